@@ -1,0 +1,7 @@
+namespace DBUtility.ApiModel.WebModel
+{
+    class WebModel{
+        public WebModel()
+        {}
+    }
+}

@@ -1,0 +1,177 @@
+using Holders;
+using Model.JsonClass;
+using System;
+using System.Data;
+using RALMEVEL.HashObject;
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>
+    /// APP的通信接口
+    /// </summary>
+    public abstract class BasePhoneInterface
+    {
+        public DataTable GetBillTypeList(string DBName, string loginid, string billtype, string type, string typename)
+        {
+            string SelectCondition = StringResources.GetString(1393674);
+            if ((Sentinel0052.IsNullOrEmpty(billtype) ? 1 : 0) == IntConstants.Get(271796))
+            {
+                SelectCondition = SingletonHolder0655.Replace(SelectCondition, StringResources.GetString(5534357), billtype, StringResources.GetString(28787));
+            }
+            else if ((Sentinel0052.IsNullOrEmpty(type) ? 1 : 0) == IntConstants.Get(271800))
+            {
+                if (StringEqualityChecker.Matches(type, StringResources.GetString(22588)))
+                {
+                    SelectCondition = SingletonHolder0746.Join(SelectCondition, StringResources.GetString(5534390));
+                }
+                else if (StringEqualityChecker.Matches(type, StringResources.GetString(114708)))
+                {
+                    SelectCondition = SingletonHolder0746.Join(SelectCondition, StringResources.GetString(5534417));
+                }
+            }
+            else if ((Sentinel0052.IsNullOrEmpty(typename) ? 1 : 0) == IntConstants.Get(271804))
+            {
+                SelectCondition = SingletonHolder0655.Replace(SelectCondition, StringResources.GetString(5534719), typename, StringResources.GetString(18361));
+            }
+            string SqlStr = SingletonHolder0835.Format(StringResources.GetString(5534750), SelectCondition, StringResources.GetString(5534896));
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(SqlStr))), IntConstants.Get(271808));
+        }
+
+        public DataTable GetUserList(string DBName, string weichatid)
+        {
+            string where = SingletonHolder0835.Format(StringResources.GetString(5534929), weichatid, StringResources.GetString(18361));
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(where))), IntConstants.Get(271812));
+        }
+
+        public DataTable GetToDayReport(string DBName, string stradate, string enddate)
+        {
+            string[] where_param = StringArrayFactory.CreateArray(IntConstants.Get(271816));
+            where_param[IntConstants.Get(271820)] = StringResources.GetString(5535030);
+            where_param[IntConstants.Get(271824)] = stradate;
+            where_param[IntConstants.Get(271828)] = StringResources.GetString(366979);
+            where_param[IntConstants.Get(271832)] = enddate;
+            where_param[IntConstants.Get(271836)] = StringResources.GetString(5536280);
+            where_param[IntConstants.Get(271840)] = stradate;
+            where_param[IntConstants.Get(271844)] = StringResources.GetString(366979);
+            where_param[IntConstants.Get(271848)] = enddate;
+            where_param[IntConstants.Get(271852)] = StringResources.GetString(5537260);
+            where_param[IntConstants.Get(271856)] = stradate;
+            where_param[IntConstants.Get(271860)] = StringResources.GetString(366979);
+            where_param[IntConstants.Get(271864)] = enddate;
+            where_param[IntConstants.Get(271868)] = StringResources.GetString(5538338);
+            string con = SelfHolder034.Build(where_param);
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(con))), IntConstants.Get(271872));
+        }
+
+        public DataTable GetToDayPaymoneyReport(string DBName, string stradate, string enddate)
+        {
+            string[] where_param = StringArrayFactory.CreateArray(IntConstants.Get(271876));
+            where_param[IntConstants.Get(271880)] = StringResources.GetString(5538742);
+            where_param[IntConstants.Get(271884)] = stradate;
+            where_param[IntConstants.Get(271888)] = StringResources.GetString(366979);
+            where_param[IntConstants.Get(271892)] = enddate;
+            where_param[IntConstants.Get(271896)] = StringResources.GetString(5539130);
+            string con = SelfHolder034.Build(where_param);
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(con))), IntConstants.Get(271900));
+        }
+
+        public DataTable GetBelrator_User(string DBName, string where)
+        {
+            string SqlStr = SingletonHolder0746.Join(StringResources.GetString(5539336), where);
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(SqlStr))), IntConstants.Get(271904));
+        }
+
+        public DataTable AlonePosting(string LoginID, string DbName, string vchcode, string BillIndexType)
+        {
+            DataTable receiptTable = InstanceHolder034.Create();
+            SingletonHolder1376.AddColumn(SlotHolder026.GetColumns(receiptTable), StringResources.GetString(35492), Sentinel0273.ResolveType(StringTypeRef.GetTypeHandle()));
+            SingletonHolder1376.AddColumn(SlotHolder026.GetColumns(receiptTable), StringResources.GetString(5539610), Sentinel0273.ResolveType(StringTypeRef.GetTypeHandle()));
+            DbContext db = InstanceHolder076.CreateContext(StaticHolder72.GetLinkDb(), DbName);
+            try
+            {
+                SqlDbParameters emp = Sentinel1274.Create();
+                InstanceHolder1145.AddValue(emp, StringResources.GetString(4588283), LoginID);
+                InstanceHolder1145.AddValue(emp, StringResources.GetString(4588728), vchcode);
+
+                if ((Sentinel0052.IsNullOrEmpty(BillIndexType) ? 1 : 0) == IntConstants.Get(271908))
+                {
+                    InstanceHolder1145.AddValue(emp, StringResources.GetString(4588363), BillIndexType);
+                }
+                SingletonHolder0244.AddParameter(emp, StringResources.GetString(4588745), string.Empty, (DbType)IntConstants.Get(271912), (ParameterDirection)IntConstants.Get(271916), null, null, null);
+                int result = Sentinel59.Execute(db, StringResources.GetString(4588764), emp, null, null);
+                DataRow newRow = Sentinel0223.NewRow(receiptTable);
+                StaticHolder52.SetValue(newRow, StringResources.GetString(35492), (object)result);
+                StaticHolder52.SetValue(newRow, StringResources.GetString(5539610), emp.Get<string>(StringResources.GetString(4588745)));
+                Sentinel0593.AddRow(SingletonHolder130.Count2(receiptTable), newRow);
+            }
+            finally
+            {
+                if (db != null)
+                {
+                    InstanceHolder0972.Release(db);
+                }
+            }
+            return receiptTable;
+        }
+
+        public string AloneCMPostingCheck(string Cmode, GraspBillDlyAccountObject Model)
+        {
+            string msg = "";
+            msg = InstanceHolder1353.Call(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder0547.GetConnection(Model)), StringResources.GetString(4588764), SharedHolder032.GetHid(Model), Cmode, InstanceHolder148.GetIsMaxBillCodeChange(Model), SharedHolder105.GetAwSequence(Model));
+            if (Sentinel120.Check(msg, StringResources.GetString(5539627)))
+            {
+                msg = "";
+            }
+            return msg;
+        }
+        public DataTable AloneCMPosting(string Cmode, GraspBillDlyAccountObject Model)
+        {
+            DataTable receiptTable = InstanceHolder034.Create();
+            receiptTable = BobbinToken.CallTable(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder0547.GetConnection(Model)), StringResources.GetString(4588764), SharedHolder032.GetHid(Model), Cmode, InstanceHolder148.GetIsMaxBillCodeChange(Model), SharedHolder105.GetAwSequence(Model), InstanceHolder034.Create());
+            return receiptTable;
+        }
+        /// <summary>
+        /// 老版调度单获取
+        /// </summary>
+        public DataTable[] GetDispatchBillDetail(GetDispatchBillDetailObject model)
+        {
+            string sqlstr = string.Empty;
+            DataTable[] dsResult = DataTableArrayHolder.Tables;
+            string FscheduleType = StringResources.GetString(5545619);
+            string FScheduleTypename = StringResources.GetString(5545668);
+            if (Sentinel120.Check(Holder068.GetLibraryToSwitch(model), StringResources.GetString(24335)))
+            {
+                FscheduleType = StringResources.GetString(5545773);
+                FScheduleTypename = StringResources.GetString(5545824);
+            }
+            sqlstr = SlotHolder079.Hash(StringResources.GetString(5545931), FscheduleType, FScheduleTypename);
+            sqlstr = SingletonHolder0746.Join(sqlstr, SelfHolder020.Format(StringResources.GetString(5546627), ObjectArrayFactory.CreateArray(IntConstants.Get(272100))));
+            DbContext db = InstanceHolder076.CreateContext(StaticHolder72.GetLinkDb(), StaticHolder57.GetDbName(model));
+            try
+            {
+                ValueList<string> parameters = Rotor.Wrap(Sentinel098.GetParameters(model));
+                dsResult = Sentinel0133.FillTables(db, sqlstr, parameters, null, null, (CommandType)IntConstants.Get(272104));
+            }
+            finally
+            {
+                if (db != null)
+                {
+                    InstanceHolder0972.Release(db);
+                }
+            }
+            return dsResult;
+        }
+        /// <summary>
+        /// 对应新版返回消息Tlb
+        /// </summary>
+        public HashObject ReturnModel(string Success, string MsgType, string Detail, object ResData)
+        {
+            HashObject ModelResult = InternalHolder071.Create();
+            HashObjectSetter.Set(ModelResult, StringResources.GetString(5549982), Success);
+            HashObjectSetter.Set(ModelResult, StringResources.GetString(5549997), MsgType);
+            HashObjectSetter.Set(ModelResult, StringResources.GetString(5550012), Detail);
+            HashObjectSetter.Set(ModelResult, StringResources.GetString(5550025), ResData);
+            return ModelResult;
+        }
+    }
+}

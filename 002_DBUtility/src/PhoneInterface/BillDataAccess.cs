@@ -1,0 +1,262 @@
+using DBUtility.PublicModule;
+using Model;
+using System;
+using System.Data;
+using Newtonsoft.Json.Linq;
+using Model.JsonClass;
+using System.Text;
+using System.Linq.Expressions;
+using System.Data.SqlClient;
+using log4net;
+using Model.Phone;
+using DBUtility.PublicModule;
+using System.Linq;
+using System.Text;
+using System.Data;
+using Model.Business;
+using Model.TypeEnum;
+using System.Data.Sql;
+using DBUtility.PublicModule;
+
+namespace DBUtility.PhoneInterface
+{
+    class BillDataAccess : BaseBillAccess
+    {
+        public BillDataAccess()
+        {
+        }
+
+        public override DataTable GetBillReportOfBillHead(GetBillReportOfBillHeadObject model)
+        {
+            string strSql = Holders.InstanceHolder0874.Invoke(Holders.ExposedHolder005.Invoke(model), Holders.StaticHolder57.Invoke(model));
+            DataTable dt = Holders.InstanceHolder034.Create();
+            DataTable[] dtBacks = Holders.DataTableArrayFactory.CreateArray(Holders.IntConstants.Get(295180));
+            string dtBackBillName = "";
+            string dtWarename = Holders.SingletonHolder108.Invoke(
+                this,
+                Holders.StaticHolder57.Invoke(model),
+                Holders.StringResources.GetString(5805452),
+                Holders.ExposedHolder005.Invoke(model)
+                );
+            object obj = Holders.SingletonHolder1363.Invoke(
+                Holders.InstanceHolder094.Invoke(model),
+                Holders.ExposedHolder005.Invoke(model),
+                Holders.Sentinel1012.Invoke(model),
+                Holders.SharedHolder76.Invoke(model),
+                dtWarename
+                );
+            DbContext beginTransaction = Holders.InstanceHolder076.Invoke(Holders.StaticHolder72.Invoke(), Holders.StaticHolder57.Invoke(model));
+            int? timeout = null;
+            try
+            {
+                dtBackBillName = Holders.SelfHolder020.Format(Holders.StringResources.GetString(5851208), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(295184)));
+                try
+                {
+                    Holders.NullableIntResetter.Reset(ref timeout);
+                    dtBacks = Holders.Sentinel0133.Invoke(beginTransaction, dtBackBillName, obj, null, timeout, (CommandType)Holders.IntConstants.Get(295188));
+                    if (dtBacks.Count() > Holders.IntConstants.Get(295192))
+                    {
+                        dt = dtBacks[Holders.IntConstants.Get(295196)];//返回的单据表
+                    }
+                }
+                catch (Exception)
+                {
+                    throw;
+                }
+            }
+            finally
+            {
+                if (beginTransaction != null) Holders.InstanceHolder0972.Invoke(beginTransaction);
+            }
+            if ((Holders.InstanceHolder1199.Invoke(Holders.SlotHolder026.Invoke(dt), Holders.StringResources.GetString(4353664)) ? 1 : 0) == Holders.IntConstants.Get(295200))
+            {
+                DataColumn colu = Holders.SingletonHolder1376.Invoke(
+                    Holders.SlotHolder026.Invoke(dt),
+                    Holders.StringResources.GetString(4353664),
+                    Holders.Sentinel0273.Invoke(Holders.DataTableTypeRef.GetTypeHandle()));
+                if (Holders.QuiverToken.Invoke(Holders.SingletonHolder130.Count2(dt)) > Holders.IntConstants.Get(295204))
+                {
+                    Holders.StaticHolder52.Invoke(
+                        Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dt), Holders.IntConstants.Get(295208)),
+                        Holders.StringResources.GetString(4353664),
+                        Holders.InstanceHolder034.Create());
+                }
+            }
+            bool fillDetail = Holders.QuiverToken.Invoke(Holders.SingletonHolder130.Count2(dt)) <= Holders.IntConstants.Get(295212)
+                ? Holders.IntConstants.Get(295224) != 0
+                : Holders.QuiverToken.Invoke(Holders.SingletonHolder130.Count2(dtBacks[Holders.IntConstants.Get(295216)])) > Holders.IntConstants.Get(295220);
+            if (fillDetail)
+            {
+                Holders.StaticHolder52.Invoke(
+                    Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dt), Holders.IntConstants.Get(295228)),
+                    Holders.StringResources.GetString(4353664),
+                    dtBacks[Holders.IntConstants.Get(295232)]);
+            }
+            return dt;
+        }
+
+        public string GetLoginName(string dbName, string loginId, string enums)
+        {
+            string ex = string.Empty;
+            if (Holders.StringEqualityChecker.Matches(enums, Holders.StringResources.GetString(22588)))
+            {
+                ex = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(6668080), loginId, Holders.StringResources.GetString(18361));
+            }
+            else if (Holders.StringEqualityChecker.Matches(enums, Holders.StringResources.GetString(114708)))
+            {
+                ex = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(4789954), loginId, Holders.StringResources.GetString(18361));
+            }
+            else if (Holders.StringEqualityChecker.Matches(enums, Holders.StringResources.GetString(114722)))
+            {
+                ex = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(6668284), loginId, Holders.StringResources.GetString(18361));
+            }
+            return Holders.InstanceHolder0247.Format(
+                Holders.SingletonHolder0104.Invoke(
+                    Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), dbName),
+                    ex));
+        }
+
+        public override DataTable IsNoApproved(GetApprovedRootObject model)
+        {
+            Holders.InstanceHolder0157.Invoke(model, GetLoginName(Holders.StaticHolder57.Invoke(model), Holders.InstanceHolder094.Invoke(model), Holders.StringResources.GetString(22588)));
+            return Holders.SingletonHolder0333.Invoke(this, model);
+        }
+
+        public override DataTable GetAuditBillQty(GetAuditBillQty model)
+        {
+            Holders.SingletonHolder68.Invoke(model, GetLoginName(Holders.StaticHolder57.Invoke(model), Holders.InstanceHolder094.Invoke(model), Holders.StringResources.GetString(22588)));
+            return Holders.SingletonHolder1182.Invoke(this, model);
+        }
+
+        public override DataTable IsAndits(
+            string DbName,
+            string STypeID_,
+            string OperatorId,
+            string BillNumberId,
+            string BillIndexType
+            )
+        {
+            StringBuilder sql = Holders.SingletonHolder1144.Invoke();
+            string BackAuditingCondition = string.Empty;
+            if (Holders.StringEqualityChecker.Matches(BillIndexType, Holders.StringResources.GetString(25274)))
+            {
+                BillIndexType = Holders.StringResources.GetString(25036);
+            }
+            if (Holders.StringEqualityChecker.Matches(BillIndexType, Holders.StringResources.GetString(25267)))
+            {
+                BillIndexType = Holders.StringResources.GetString(25043);
+            }
+            if (Holders.Sentinel0443.Invoke(BillIndexType, Holders.StringResources.GetString(6061281)))
+            {
+                BackAuditingCondition = Holders.StringResources.GetString(6061294);
+            }
+            Holders.InstanceHolder1064.Invoke(sql, Holders.StringResources.GetString(6061486));
+            Holders.InstanceHolder1064.Invoke(sql, Holders.StringResources.GetString(6061696));
+            string[] insertParts = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(295236));
+            insertParts[Holders.IntConstants.Get(295240)] = Holders.StringResources.GetString(6061930);
+            insertParts[Holders.IntConstants.Get(295244)] = BillNumberId;
+            insertParts[Holders.IntConstants.Get(295248)] = Holders.StringResources.GetString(6061973);
+            insertParts[Holders.IntConstants.Get(295252)] = BillIndexType;
+            insertParts[Holders.IntConstants.Get(295256)] = Holders.StringResources.GetString(6062014);
+            Holders.InstanceHolder1064.Invoke(sql, Holders.SelfHolder034.Build(insertParts));
+            Holders.InstanceHolder1064.Invoke(sql, Holders.StringResources.GetString(35630));
+            Holders.InstanceHolder1064.Invoke(
+                sql,
+                Holders.SingletonHolder0835.Format(
+                    Holders.StringResources.GetString(6062111),
+                    BackAuditingCondition,
+                    Holders.StringResources.GetString(6062265)));
+            Holders.InstanceHolder1064.Invoke(sql, Holders.StringResources.GetString(6062312));
+            Holders.InstanceHolder1064.Invoke(sql, Holders.StringResources.GetString(6062506));
+            return Holders.InstanceHolder1158.Convert(
+                Holders.Sentinel90.Transform(
+                    Holders.Supplier.Select2(
+                        Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DbName),
+                        Holders.InstanceHolder0247.Format(sql)),
+                    Holders.IntConstants.Get(295260)));
+        }
+
+        public override bool GetReview(
+            string DbName,
+            string STypeID_,
+            string OperatorId,
+            string nBillID,
+            string AudStat,
+            string AudExplain,
+            string BillIndexType,
+            string strReturnBillCode,
+            GetReviewRootObject model
+            )
+        {
+            OperatorId = GetLoginName(Holders.InstanceHolder0086.Invoke(model), Holders.ProtectedSelfHolder003.Invoke(model), Holders.StringResources.GetString(22588));
+            return Holders.ReviewExecutor.Invoke(this, DbName, STypeID_, OperatorId, nBillID, AudStat, AudExplain, BillIndexType, strReturnBillCode, model);
+        }
+
+        public override bool IsAudit(
+            string DbName,
+            string STypeID_,
+            string OperatorId,
+            string BillNumberId,
+            string BillType,
+            string AudExplain)
+        {
+            OperatorId = GetLoginName(DbName, OperatorId, Holders.StringResources.GetString(114722));
+            return Holders.SingletonHolder0205.Invoke(this, DbName, STypeID_, OperatorId, BillNumberId, BillType, AudExplain);
+        }
+
+        public override DataTable GetBillDateorPerson(GetBillDateorPersonRootObject UPback)
+        {
+            string strEstimateWhere = Holders.StringResources.GetString(1393674);
+            DataTable dt = Holders.InstanceHolder034.Create();
+            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.SelfHolder098.Invoke(UPback)) ? 1 : 0) == Holders.IntConstants.Get(295264))
+            {
+                strEstimateWhere = Holders.SingletonHolder0746.Join(strEstimateWhere, Holders.StringResources.GetString(6738222));
+            }
+            string strCusWhere;
+            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.Obsidian.Invoke(UPback)) ? 1 : 0) == Holders.IntConstants.Get(295268))
+            {
+                strCusWhere = Holders.InstanceHolder0874.Invoke(Holders.Obsidian.Invoke(UPback), Holders.StaticHolder57.Invoke(UPback));
+                strEstimateWhere = Holders.SingletonHolder0655.Replace(strEstimateWhere, Holders.StringResources.GetString(5941561), strCusWhere, Holders.StringResources.GetString(28787));
+            }
+            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.InstanceHolder1027.Invoke(UPback)) ? 1 : 0) == Holders.IntConstants.Get(295272))
+            {
+                strEstimateWhere = Holders.SingletonHolder0746.Join(strEstimateWhere, Holders.StringResources.GetString(6738281));
+            }
+            if (Holders.StringEqualityChecker.Matches(Holders.Holder121.Invoke(UPback), Holders.StringResources.GetString(22588)))
+            {
+                strEstimateWhere = Holders.SingletonHolder0746.Join(strEstimateWhere, Holders.StringResources.GetString(5941643));
+            }
+            string strSql = Holders.SingletonHolder80.Invoke(Holders.StringResources.GetString(6668506), strEstimateWhere);
+            DbContext beginTransaction = Holders.InstanceHolder076.Invoke(Holders.StaticHolder72.Invoke(), Holders.StaticHolder57.Invoke(UPback));
+            int? timeout = null;
+            try
+            {
+                var parameters = Holders.SelfInstanceHolder121.Invoke(Holders.SelfHolder098.Invoke(UPback), Holders.InstanceHolder1027.Invoke(UPback));
+                Holders.NullableIntResetter.Reset(ref timeout);
+                dt = Holders.SentinelHolder39.Invoke(beginTransaction, strSql, parameters, null, timeout, (CommandType)Holders.IntConstants.Get(295276));
+            }
+            finally
+            {
+                if (beginTransaction != null) Holders.InstanceHolder0972.Invoke(beginTransaction);
+            }
+
+            return dt;
+        }
+
+        public override bool IsLoginUser(RootObject mode)
+        {
+            var sqlString = Holders.SingletonHolder80.Invoke(Holders.StringResources.GetString(6696518), Holders.InstanceHolder89.Invoke(Holders.InstanceHolder0066.Invoke(mode)));
+            DataTable dt = Holders.InstanceHolder1158.Convert(
+                Holders.Sentinel90.Transform(
+                    Holders.Supplier.Select2(
+                        Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.Invoke(mode)),
+                        Holders.InstanceHolder0247.Format(sqlString)),
+                    Holders.IntConstants.Get(296064)));
+            if (Holders.QuiverToken.Invoke(Holders.SingletonHolder130.Count2(dt)) > Holders.IntConstants.Get(296068))
+            {
+                return Holders.IntConstants.Get(296072) != 0;
+            }
+            return Holders.IntConstants.Get(296076) != 0;
+        }
+    }
+}

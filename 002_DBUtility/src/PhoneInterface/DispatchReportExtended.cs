@@ -1,0 +1,6 @@
+namespace DBUtility.PhoneInterface
+{
+    internal class DispatchReportExtended : ReportPhoneInterface
+    {
+    }
+}

@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Data;
+using Model;
+using Model.JsonClass;
+using Holders;
+namespace DBUtility.PhoneInterface
+{
+    internal partial class ERPA8Top_98_3 : BasePhoneInterface
+    {
+        #region 应付款期初余额
+        /// <summary>
+        /// 应付款期初余额
+        /// </summary>
+        public decimal GetPayBeforeData(string DbName, string starttime, string BTypeID_, string STypeID_, string LoginID, ref string stypewhere)
+        {
+            decimal result = 0;
+            DecimalResetter.Reset(ref result);
+
+            #region 通用版本
+            string typewhere = "";
+            if ((Sentinel0052.IsNullOrEmpty(STypeID_) ? 1 : 0) == IntConstants.Get(252704))
+            {
+                STypeID_ = SingletonHolder0835.Format(StringResources.GetString(18361), InstanceHolder1375.Read(STypeID_, StringResources.GetString(18350), StringResources.GetString(64599)), StringResources.GetString(18361));
+                stypewhere = SingletonHolder0835.Format(StringResources.GetString(4504110), STypeID_, StringResources.GetString(23163));
+                typewhere = SingletonHolder0835.Format(StringResources.GetString(4504147), STypeID_, StringResources.GetString(1246040));
+            }
+            else
+            {
+                stypewhere = InstanceHolder0903.Resolve(this, DbName, StringResources.GetString(4292367), StringResources.GetString(4504182), LoginID);
+                typewhere = InstanceHolder0903.Resolve(this, DbName, StringResources.GetString(4292367), StringResources.GetString(4440821), LoginID);
+            }
+
+            StringBuilder builder = SingletonHolder1144.Create();
+            string[] list = StringArrayFactory.CreateArray(IntConstants.Get(252708));
+            list[IntConstants.Get(252712)] = StringResources.GetString(4523105);
+            list[IntConstants.Get(252716)] = typewhere;
+            list[IntConstants.Get(252720)] = StringResources.GetString(4523307);
+            list[IntConstants.Get(252724)] = BTypeID_;// 往来单位
+            list[IntConstants.Get(252728)] = StringResources.GetString(30185);
+            string BillSql = SelfHolder034.Build(list);
+            DataTable dt = InstanceHolder034.Create();
+            dt = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(BillSql), dt);
+
+            InstanceHolder1064.AppendText(builder, StringResources.GetString(4523340));
+            InstanceHolder1064.AppendText(builder, StringResources.GetString(4523443));
+            InstanceHolder1064.AppendText(builder, StringResources.GetString(4523677));
+            InstanceHolder1064.AppendText(builder, StringResources.GetString(4523849));
+            InstanceHolder1064.AppendText(builder, StringResources.GetString(4524093));
+            InstanceHolder1064.AppendText(builder, StringResources.GetString(4524261));
+            InstanceHolder1064.AppendText(builder, StringResources.GetString(4524491));
+            InstanceHolder1064.AppendText(builder, StringResources.GetString(4524655));
+            InstanceHolder1064.AppendText(builder, StringResources.GetString(4524672));
+            InstanceHolder1064.AppendText(builder, StringResources.GetString(4524753));
+            InstanceHolder1064.AppendText(builder, StringResources.GetString(4524780));
+            InstanceHolder1064.AppendText(builder, StringResources.GetString(4525018));
+            InstanceHolder1064.AppendText(builder, StringResources.GetString(4525262));
+            InstanceHolder1064.AppendText(builder, StringResources.GetString(4525498));
+            InstanceHolder1064.AppendText(builder, StringResources.GetString(4525724));
+            InstanceHolder1064.AppendText(builder, StringResources.GetString(4525954));
+            InstanceHolder1064.AppendText(builder, StringResources.GetString(4526196));
+            InstanceHolder1064.AppendText(builder, StringResources.GetString(4526432));
+            InstanceHolder1064.AppendText(builder, StringResources.GetString(4526652));
+            InstanceHolder1064.AppendText(builder, SingletonHolder0835.Format(StringResources.GetString(4526874), BTypeID_, StringResources.GetString(4526991)));
+            InstanceHolder1064.AppendText(builder, SingletonHolder0746.Join(stypewhere, StringResources.GetString(4527080)));
+            InstanceHolder1064.AppendText(builder, SingletonHolder0835.Format(StringResources.GetString(4527248), starttime, StringResources.GetString(4527347)));
+            InstanceHolder1064.AppendText(builder, StringResources.GetString(4527410));
+            InstanceHolder1064.AppendText(builder, StringResources.GetString(4527616));
+            DataTable resultb = InstanceHolder034.Create();
+            resultb = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(builder), resultb);
+
+            decimal result1 = 0;
+            DecimalResetter.Reset(ref result1);
+            if (QuiverToken.CountRows(SingletonHolder130.Count2(dt)) > IntConstants.Get(252732))
+            {
+                if (SingletonHolder0595.AreEqual(InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), IntConstants.Get(252736)), IntConstants.Get(252740))), ""))
+                {
+                    result1 = InstanceHolder0013.ParseDecimal(InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), IntConstants.Get(252744)), IntConstants.Get(252748))));
+                }
+            }
+            System.Collections.IEnumerator rows = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(resultb));
+            try
+            {
+                while (SingletonHolder0866.MoveNext(rows))
+                {
+                    DataRow dr = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(rows));
+                    result1 = InstanceHolder096.ToDecimal(
+                        DecimalAdder.AddDecimal(result1, InstanceHolder0013.ParseDecimal(InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(4509475))))),
+                        InstanceHolder0013.ParseDecimal(InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(4509494)))));
+                }
+            }
+            finally
+            {
+                IDisposable disposable = DisposableConverter.AsDisposable(rows);
+                if (disposable != null) InstanceHolder0972.Dispose(disposable);
+            }
+            result = result1;
+            #endregion
+
+            return result;
+        }
+        #endregion
+
+        #region 应付款列表
+
+        /// <summary>
+        /// 应付款列表
+        /// </summary>
+        /// <param name="model"></param>
+        /// <param name="beforedata"></param>
+        /// <returns></returns>
+        public override DataTable GetPayableList(GetReceivableListReportRootObject model, ref decimal beforedata)
+        {
+            string store = "";
+            beforedata = InstanceHolder1159.QueryPayableBeforeData(this, InstanceHolder1282.GetDbName(model), Sentinel0533.GetStartDate(model), SingletonHolder0206.GetEndDate(model), Sentinel1064.GetCustomer(model), SingletonHolder042.GetSupplier(model), ref store);
+
+            DataTable payablelist = InstanceHolder034.Create();
+            string sql = Cornet.Build(SingletonHolder0835.Format(StringResources.GetString(4527653), store, StringResources.GetString(4534303)), Sentinel0533.GetStartDate(model), InstanceHolder0376.GetOwner(model), SingletonHolder0206.GetEndDate(model));
+            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder1282.GetDbName(model)), sql, payablelist);
+        }
+        #endregion
+        #region 采购明细
+        /// <summary>
+        /// 采购明细
+        /// </summary>
+        /// <param name="ename"></param>
+        /// <param name="edate"></param>
+        /// <param name="DbName"></param>
+        /// <returns></returns>
+        public override DataTable GetRalvetix(string ename, string edate, string DbName)
+        {
+            DataTable dt = InstanceHolder034.Create();
+            string where = "";
+            string where1 = "";
+            string where2 = "";
+            if (SingletonHolder0595.AreEqual(Holder048.TrimText(ename), ""))
+            {
+                where1 = SingletonHolder0835.Format(StringResources.GetString(4536271), ename, StringResources.GetString(30185));
+                where2 = SingletonHolder0835.Format(StringResources.GetString(4536304), ename, StringResources.GetString(28787));
+            }
+            string[] list = StringArrayFactory.CreateArray(IntConstants.Get(252752));
+            list[IntConstants.Get(252756)] = StringResources.GetString(4536343);
+            list[IntConstants.Get(252760)] = edate;
+            list[IntConstants.Get(252764)] = StringResources.GetString(28787);
+            list[IntConstants.Get(252768)] = where1;
+            list[IntConstants.Get(252772)] = StringResources.GetString(4536975);
+            list[IntConstants.Get(252776)] = edate;
+            list[IntConstants.Get(252780)] = StringResources.GetString(28787);
+            list[IntConstants.Get(252784)] = where2;
+            list[IntConstants.Get(252788)] = StringResources.GetString(4537269);
+            where = SelfHolder034.Build(list);
+            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(where), dt);
+        }
+        #endregion
+    }
+}

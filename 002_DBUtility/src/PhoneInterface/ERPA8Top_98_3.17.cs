@@ -1,0 +1,152 @@
+using System;
+using System.Text;
+using System.Data;
+using DBUtility;
+using Holders;
+using Model.JsonClass;
+
+namespace DBUtility.PhoneInterface
+{
+    partial class ERPA8Top_98_3 : BasePhoneInterface
+    {
+
+        /// <summary>
+        /// 获取审核
+        /// </summary>
+        public override DataTable IsAndits(string DbName,string STypeID_, string OperatorId, string BillNumberId, string BillIndexType)
+        {
+            string[] sqlWhereArr = new string[7];
+            sqlWhereArr[0] = StringResources.GetString(4588947);
+            sqlWhereArr[1] = BillNumberId;
+            sqlWhereArr[2] = StringResources.GetString(4589319);
+            sqlWhereArr[3] = OperatorId;
+            sqlWhereArr[4] = StringResources.GetString(4589356);
+            sqlWhereArr[5] = BillIndexType;
+            sqlWhereArr[6] = "and";
+            string sqlwhere = string.Concat(sqlWhereArr);
+            DataTable dt = new DataTable();
+            dt = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sqlwhere, dt);
+            if (dt != null && dt.Rows.Count>0)
+            {
+                string str = Convert.ToString(dt.Rows[0]["IsVerification"]);
+                string inStr = Convert.ToString(dt.Rows[0]["SalerUser"]);
+                int IndexNext = inStr.IndexOf(string.Concat(StringResources.GetString(4589429), str)) + 1;
+                int count = inStr.IndexOf(StringResources.GetString(4589432), IndexNext);
+                inStr = inStr.Substring(IndexNext, count - IndexNext);
+                string[] array = inStr.Split(',');
+                dt.Rows[0]["SalerUser"] = array[0];
+            }
+            return dt;
+        }
+        /// <summary>
+        /// 单据审核
+        /// </summary>
+        public override bool IsAudit(string DbName,string STypeID_, string OperatorId, string BillNumberId, string BillType, string AudExplain)
+        {
+            bool result = false;
+            string corporationId = string.Empty;
+            corporationId = string.Format(StringResources.GetString(4589437), BillType, BillNumberId);
+            if (InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), corporationId), 0)).Rows.Count > 0)
+            {
+                return true;
+            }
+            IDataParameter[] pzs = new IDataParameter[3];
+            pzs[0] = InstanceHolder0927.CreateParameter(StringResources.GetString(4588283), OperatorId);
+            pzs[1] = InstanceHolder0927.CreateParameter(StringResources.GetString(4591367), BillNumberId);
+            pzs[2] = InstanceHolder0927.CreateParameter(StringResources.GetString(112228), BillType);
+            if (SlotHolder125.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), StringResources.GetString(4591394), pzs))
+            {
+                result = true;
+            }
+            else
+            {
+                result = false;
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// 鲜奶库存
+        /// </summary>
+        public override DataTable GetXNStockAreaReport(GetPTypeStockQtyObject back)
+        {
+            DataTable dataTable = new DataTable();
+            using (DbContext conn = InstanceHolder076.Open(StaticHolder72.GetInstance(), InstanceHolder068.GetDbName(back)))
+            {
+                try
+                {
+                    string S_TaskID = conn.ExecuteSingle<string>("Bus_GetSTaskIDByQRCode", StringResources.GetString(4591643), null, null, null, System.Data.CommandType.StoredProcedure);
+                    SingletonHolder1282.BeginTransaction(conn);
+                    //调用erp生产接口
+                    var args = InstanceHolder0596.CreateArguments(SharedHolder1382.GetInTime(back), SingletonHolder1422.GetTechNum(back), InstanceHolder0163.GetStoreId(back), StringResources.GetString(35630), "", S_TaskID, StringResources.GetString(114722), StringResources.GetString(4591848), "", "", StringResources.GetString(22585));
+                    dataTable = SentinelHolder39.Query(conn, "Bus_BarCodeERPXN", args, SingletonHolder0382.GetTransaction(conn), null, System.Data.CommandType.StoredProcedure);
+                    StaticHolder33.Commit(conn);
+                }
+                catch (Exception)
+                {
+                    if (ExposedHolder070.HasTransaction(conn))
+                    {
+                        SelfHolder048.Rollback(conn);
+                    }
+                    throw;
+                }
+            }
+            return dataTable;
+        }
+
+        /// <summary>
+        /// 销售出库
+        /// </summary>
+        public override DataTable GetSaleTotalReport(GetStockARTotalReport m)
+        {
+            string filter = string.Empty;
+
+            string[] sqlWhereArr1 = new string[5];
+            sqlWhereArr1[0] = "INTIME >";
+            sqlWhereArr1[1] = Latch.GetStartTime(m);
+            sqlWhereArr1[2] = "INTIME <";
+            sqlWhereArr1[3] = ModelSerializer4.GetEndTime(m);
+            sqlWhereArr1[4] = "and";
+            filter = string.Concat(sqlWhereArr1);
+
+            filter = string.Concat(filter, GetCustFilter("MA_PUBTABLE_CODE", ReportCodeHolder.GetCustomerCode(m)));
+
+            filter = string.Concat(filter, GetCustFilter("BD_BILL_NO", Sentinel1313.GetBillNo(m)));
+
+            string sqlJion = "";
+            sqlJion = RetCustSql(ProtectedSelfHolder085.GetDbName(m), StringResources.GetString(4292367), "MA_PUBTABLE_CODE", SingletonHolder0716.GetFilterValue(m));
+
+            DataTable sqllist = new DataTable();
+            StringBuilder strSql = new StringBuilder();
+
+            strSql.Append(StringResources.GetString(4592577));
+            strSql.Append(StringResources.GetString(4592747));
+            strSql.Append(StringResources.GetString(4592879));
+            strSql.Append(StringResources.GetString(4593035));
+            strSql.Append(StringResources.GetString(4593169));
+            strSql.Append(StringResources.GetString(4593305));
+            strSql.Append(StringResources.GetString(4593336));
+            strSql.Append(StringResources.GetString(4593514));
+            strSql.Append(StringResources.GetString(4593752));
+            strSql.Append(StringResources.GetString(4593775));
+            strSql.Append(StringResources.GetString(4593907));
+            strSql.Append(StringResources.GetString(4594127));
+            strSql.Append(StringResources.GetString(4594289));
+            strSql.Append(string.Concat(StringResources.GetString(4594338), sqlJion));
+            strSql.Append(string.Concat(StringResources.GetString(4594498), filter));
+            strSql.Append(StringResources.GetString(4594680));
+            strSql.Append(StringResources.GetString(4594743));
+            strSql.Append(StringResources.GetString(4594758));
+            strSql.Append(StringResources.GetString(1371488));
+            strSql.Append(string.Concat(StringResources.GetString(4594789), sqlJion));
+            strSql.Append(string.Concat(StringResources.GetString(4594955), filter));
+            strSql.Append(StringResources.GetString(4595119));
+            strSql.Append(StringResources.GetString(1371488));
+            strSql.Append(string.Concat(StringResources.GetString(4595146), sqlJion));
+            strSql.Append(string.Concat(StringResources.GetString(4595298), filter));
+            strSql.Append(StringResources.GetString(4595444));
+            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), ProtectedSelfHolder085.GetDbName(m)), strSql.ToString(), sqllist);
+        }
+    }
+}

@@ -1,0 +1,218 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Data;
+using System.Data.SqlClient;
+using System.Web;
+
+using Common;
+using DBUtility.PhoneModelHelper;
+using Model;
+using Model.JsonClass;
+using DBUtility.Tools;
+using System.Web.UI;
+using log4net;
+using Holders;
+
+
+
+namespace DBUtility.PhoneInterface
+{
+    partial class ERPA8Top_98_3 : BasePhoneInterface
+    {
+
+        /// <summary>
+        /// 根据类别获取当天销售数据
+        /// </summary>
+        /// <returns></returns>
+        public override DataTable GetDaySaleList(GetDaySalePTypeList model)
+        {
+            string hankKind = string.Empty;
+            string rank_or_jyzc = SingletonHolder08.Invoke(this, StaticHolder57.Get(model));
+
+            if (StringEqualityChecker.Matches(rank_or_jyzc, StringResources.GetString(330787)))
+            {
+                hankKind = StringResources.GetString(5093747);
+            }
+            else if (StringEqualityChecker.Matches(rank_or_jyzc, StringResources.GetString(4670390)))
+            {
+                hankKind = "";
+            }
+            else
+            {
+                hankKind = StringResources.GetString(5093780);
+            }
+
+            //初始化条件
+            string TYypeCondition = StringResources.GetString(1393674);
+
+            if ((Sentinel0052.IsNullOrEmpty(Sentinel0893.Get(model)) ? 1 : 0) == IntConstants.Get(264176))
+            {
+                TYypeCondition = SingletonHolder0655.Replace(TYypeCondition, StringResources.GetString(5093813), Sentinel0893.Get(model), StringResources.GetString(18361));
+            }
+
+            //获取条件
+            if (Sentinel0052.IsNullOrEmpty(InstanceHolder0014.Get(model)))
+            {
+                string s = YarrowMarker.Invoke(this, StaticHolder57.Get(model), InstanceHolder094.Get(model));
+                ModelOutputWriter.Write(model, s);
+            }
+
+            TYypeCondition = SingletonHolder0655.Replace(TYypeCondition, StringResources.GetString(5093842), InstanceHolder0014.Get(model), StringResources.GetString(18361));
+
+            if ((Sentinel0052.IsNullOrEmpty(Sentinel005.Get(model)) ? 1 : 0) == IntConstants.Get(264180))
+            {
+                TYypeCondition = SingletonHolder0655.Replace(TYypeCondition, StringResources.GetString(5093891), Sentinel005.Get(model), StringResources.GetString(18361));
+            }
+
+            string empKind = Sentinel144.Invoke(this, StaticHolder57.Get(model));
+            if ((Sentinel0052.IsNullOrEmpty(empKind) ? 1 : 0) == IntConstants.Get(264184))
+            {
+                TYypeCondition = SingletonHolder0655.Replace(TYypeCondition, StringResources.GetString(5093920), empKind, StringResources.GetString(23163));
+            }
+
+            if ((Sentinel0052.IsNullOrEmpty(SharedHolder22.Get(model)) ? 1 : 0) == IntConstants.Get(264188))
+            {
+                TYypeCondition = SingletonHolder0655.Replace(TYypeCondition, StringResources.GetString(5093953), SharedHolder22.Get(model), StringResources.GetString(18361));
+            }
+
+            string fieldNames = InstanceHolder0903.Resolve(this, StaticHolder57.Get(model), StringResources.GetString(4292325), StringResources.GetString(5093984), InstanceHolder094.Get(model));
+
+            //初始化表格
+            string strSQL = "";
+            if (StringEqualityChecker.Matches(InstanceHolder0734.Get(model), StringResources.GetString(24345)))
+            {
+                strSQL = Cornet.Build(StringResources.GetString(5094019), TYypeCondition, hankKind, fieldNames);
+            }
+            else if (StringEqualityChecker.Matches(InstanceHolder0734.Get(model), StringResources.GetString(5102039)))
+            {
+                strSQL = Cornet.Build(StringResources.GetString(5102048), TYypeCondition, hankKind, fieldNames);
+            }
+            else
+            {
+                strSQL = Cornet.Build(StringResources.GetString(5106600), TYypeCondition, hankKind, fieldNames);
+            }
+
+            strSQL = SingletonHolder0746.Join(strSQL, SelfHolder020.Format(StringResources.GetString(5118446), ObjectArrayFactory.CreateArray(IntConstants.Get(264192))));
+
+            //生成表的查询结果
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), InstanceHolder0247.Format(strSQL))), IntConstants.Get(264196));
+        }
+
+
+
+        /// <summary>
+        /// 根据类别获取当天销售数据
+        /// </summary>
+        /// <returns></returns>
+        public override DataTable GetDaySaleBTypeList(GetDaySaleBTypeList back)
+        {
+            //获取条件
+            string baseTypes = StringResources.GetString(5119682);
+            string where = StringResources.GetString(35630);
+
+            if ((Sentinel0052.IsNullOrEmpty(ProtectedSelfHolder110.Get(back)) ? 1 : 0) == IntConstants.Get(264200))
+            {
+                where = SingletonHolder0655.Replace(where, StringResources.GetString(5119691), ProtectedSelfHolder110.Get(back), StringResources.GetString(5119722));
+            }
+
+            if ((Sentinel0052.IsNullOrEmpty(BackRequestUser.Get(back)) ? 1 : 0) == IntConstants.Get(264204))
+            {
+                baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5093953), BackRequestUser.Get(back), StringResources.GetString(18361));
+            }
+
+            if (Sentinel0052.IsNullOrEmpty(InstanceHolder055.Get(back)))
+            {
+                string defaultValue = YarrowMarker.Invoke(this, StaticHolder57.Get(back), InstanceHolder094.Get(back));
+                Sentinel1033.Write(back, defaultValue);
+            }
+
+            baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5119755), InstanceHolder055.Get(back), StringResources.GetString(18361));
+
+            if ((Sentinel0052.IsNullOrEmpty(Sentinel0703.Get(back)) ? 1 : 0) == IntConstants.Get(264208))
+            {
+                baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5093891), Sentinel0703.Get(back), StringResources.GetString(18361));
+            }
+
+            //初始化表格
+            string SQLString0 = StringResources.GetString(5119784);
+            string SQLString1 = StringResources.GetString(5119996);
+            string SQLString2 = StringResources.GetString(5120208);
+            string SQLString3 = StringResources.GetString(5120281);
+            string SQLString4 = StringResources.GetString(5120356);
+            string SQLString5 = StringResources.GetString(5120441);
+            string SQLString6 = StringResources.GetString(5120514);
+
+            string s = Sentinel144.Invoke(this, StaticHolder57.Get(back));
+            if ((Sentinel0052.IsNullOrEmpty(s) ? 1 : 0) == IntConstants.Get(264212))
+            {
+                baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5120806), s, StringResources.GetString(23163));
+            }
+
+            string strSQL = SentinelHolder104.Invoke(this, StringResources.GetString(816484), StaticHolder57.Get(back), baseTypes, where, SQLString0, SQLString1, SQLString2, SQLString3, SQLString4, SQLString5, SQLString6);
+            strSQL = SingletonHolder0746.Join(strSQL, SelfHolder020.Format(StringResources.GetString(5120841), ObjectArrayFactory.CreateArray(IntConstants.Get(264216))));
+
+            //生成表的查询结果
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(back)), InstanceHolder0247.Format(strSQL))), IntConstants.Get(264220));
+        }
+
+
+
+        /// <summary>
+        /// 根据类别获取当天用户销售数据
+        /// </summary>
+        /// <returns></returns>
+        public override DataTable GetDaySaleUserData(GetDaySaleBTypeList back)
+        {
+            //获取条件
+            string baseTypes = StringResources.GetString(5119682);
+            string where = StringResources.GetString(35630);
+
+            if ((Sentinel0052.IsNullOrEmpty(ProtectedSelfHolder110.Get(back)) ? 1 : 0) == IntConstants.Get(264224))
+            {
+                where = SingletonHolder0655.Replace(where, StringResources.GetString(5119691), ProtectedSelfHolder110.Get(back), StringResources.GetString(5119722));
+            }
+
+            if ((Sentinel0052.IsNullOrEmpty(BackRequestUser.Get(back)) ? 1 : 0) == IntConstants.Get(264228))
+            {
+                baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5093953), BackRequestUser.Get(back), StringResources.GetString(18361));
+            }
+
+            if (Sentinel0052.IsNullOrEmpty(InstanceHolder055.Get(back)))
+            {
+                string defaultValue = YarrowMarker.Invoke(this, StaticHolder57.Get(back), InstanceHolder094.Get(back));
+                Sentinel1033.Write(back, defaultValue);
+            }
+
+            baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5119755), InstanceHolder055.Get(back), StringResources.GetString(18361));
+
+            if ((Sentinel0052.IsNullOrEmpty(Sentinel0703.Get(back)) ? 1 : 0) == IntConstants.Get(264232))
+            {
+                baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5093891), Sentinel0703.Get(back), StringResources.GetString(18361));
+            }
+
+            //初始化表格
+            string SQLString0 = StringResources.GetString(5119784);
+            string SQLString1 = StringResources.GetString(5119996);
+            string SQLString2 = StringResources.GetString(5120208);
+            string SQLString3 = StringResources.GetString(5120281);
+            string SQLString4 = StringResources.GetString(5120356);
+            string SQLString5 = StringResources.GetString(5120441);
+            string SQLString6 = StringResources.GetString(5120514);
+
+            string s = Sentinel144.Invoke(this, StaticHolder57.Get(back));
+            if ((Sentinel0052.IsNullOrEmpty(s) ? 1 : 0) == IntConstants.Get(264236))
+            {
+                baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5120806), s, StringResources.GetString(23163));
+            }
+
+            string strSQL = SentinelHolder104.Invoke(this, StringResources.GetString(359889), StaticHolder57.Get(back), baseTypes, where, SQLString0, SQLString1, SQLString2, SQLString3, SQLString4, SQLString5, SQLString6);
+            string orderFormat = SingletonHolder0835.Format(StringResources.GetString(5127605), InstanceHolder055.Get(back), StringResources.GetString(5130983));
+            strSQL = SingletonHolder0746.Join(strSQL, SelfHolder020.Format(orderFormat, ObjectArrayFactory.CreateArray(IntConstants.Get(264240))));
+
+            //生成表的查询结果
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(back)), InstanceHolder0247.Format(strSQL))), IntConstants.Get(264244));
+        }
+
+    }
+}

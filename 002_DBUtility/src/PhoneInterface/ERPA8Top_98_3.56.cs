@@ -1,0 +1,134 @@
+using System;
+using System.Data;
+using System.Collections.Generic;
+using System.Text;
+using Model.JsonClass;
+using Holders;
+
+
+namespace DBUtility.PhoneInterface
+{
+
+    partial class ERPA8Top_98_3 : BasePhoneInterface
+    {
+
+        /// <summary>
+        /// 手机端 — 客户汇总(往来账款需要判断 供应商还是客户传参)
+        /// </summary>
+        public override DataTable GetBTypeBrandYSArApTotal(BTypeBrandYSArApSumTotal uPback, ref string SumBeforeTotal, ref string SumAddTotal, ref string SumReduceTotal, ref string SumTotal, ref int count, int pageSize, int pageIndex)
+        {
+            string toqueryCompanyInfoATy = SingletonHolder0835.Format(StringResources.GetString(5214382), SingletonHolder0806.Read(uPback), StringResources.GetString(18361));
+            if ((Sentinel0052.IsNullOrEmpty(SingletonHolder1187.Read(uPback)) ? 1 : 0) == IntConstants.Get(265004))
+            {
+                toqueryCompanyInfoATy = SingletonHolder0655.Replace(toqueryCompanyInfoATy, StringResources.GetString(5214534), SingletonHolder1187.Read(uPback), StringResources.GetString(23163));
+            }
+            if ((Sentinel0052.IsNullOrEmpty(RequestFlags.Read(uPback)) ? 1 : 0) == IntConstants.Get(265008))
+            {
+                toqueryCompanyInfoATy = SingletonHolder0655.Replace(toqueryCompanyInfoATy, StringResources.GetString(5214581), RequestFlags.Read(uPback), StringResources.GetString(18361));
+            }
+
+            string customerTotal = "";
+            customerTotal = SingletonHolder0746.Join(customerTotal, InstanceHolder0903.Resolve(this, InstanceHolder96.Read(uPback), StringResources.GetString(4292367), StringResources.GetString(5197015), SharedHolder1402.Read(uPback)));
+
+            string customerTotalSum = SingletonHolder0312.Build(this, InstanceHolder96.Read(uPback), StringResources.GetString(25367), StringResources.GetString(5197040), StringResources.GetString(5197051), StringResources.GetString(5197051));
+
+            string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(265012));
+            sqlParts[IntConstants.Get(265016)] = StringResources.GetString(5197078);
+            sqlParts[IntConstants.Get(265020)] = customerTotalSum;
+            sqlParts[IntConstants.Get(265024)] = StringResources.GetString(5214634);
+            sqlParts[IntConstants.Get(265028)] = customerTotal;
+            sqlParts[IntConstants.Get(265032)] = StringResources.GetString(5215394);
+            sqlParts[IntConstants.Get(265036)] = customerTotalSum;
+            sqlParts[IntConstants.Get(265040)] = StringResources.GetString(5219882);
+            sqlParts[IntConstants.Get(265044)] = customerTotal;
+            sqlParts[IntConstants.Get(265048)] = StringResources.GetString(5220908);
+
+            string WhereNmaeS1 = SlotHolder079.Hash(SelfHolder034.Build(sqlParts), Sentinel0652.Read(uPback), toqueryCompanyInfoATy);
+
+            string ToQueryCountQ1 = SlotHolder079.Hash(StringResources.GetString(5221108), WhereNmaeS1, SingletonHolder1296.Read(uPback));
+
+            string pageSql = Cornet.Build(StringResources.GetString(5222072), WhereNmaeS1, SingletonHolder1296.Read(uPback), Sentinel0652.Read(uPback));
+
+            string orderBy = string.Empty;
+            if (StringEqualityChecker.Matches(InstanceHolder0856.Read(uPback), StringResources.GetString(22588)))
+            {
+                orderBy = StringResources.GetString(5223138);
+            }
+
+            string j11412 = Cornet.Build(StringResources.GetString(5223169), ToQueryCountQ1, pageSql, orderBy);
+
+            string sumSql = SingletonHolder80.Create(StringResources.GetString(5224921), j11412);
+
+            DataTable VtbAllotCount = new DataTable();
+            VtbAllotCount = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder96.Read(uPback)), sumSql)), IntConstants.Get(265052));
+            SumBeforeTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(VtbAllotCount), IntConstants.Get(265056)), StringResources.GetString(5225185)));
+            SumAddTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(VtbAllotCount), IntConstants.Get(265060)), StringResources.GetString(5225214)));
+            SumReduceTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(VtbAllotCount), IntConstants.Get(265064)), StringResources.GetString(5225237)));
+            SumTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(VtbAllotCount), IntConstants.Get(265068)), StringResources.GetString(4556207)));
+
+
+
+            Dictionary<string, object> TheGatewa1 = SingletonHolder1217.Create();
+            SharedHolder53.Write(TheGatewa1, StringResources.GetString(28677), IntConstants.Get(265072) != 0);
+
+            SharedHolder53.Write(TheGatewa1, StringResources.GetString(28702), pageIndex);
+            SharedHolder53.Write(TheGatewa1, StringResources.GetString(28723), pageSize);
+
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder96.Read(uPback)), InstanceHolder0247.Format(j11412))), IntConstants.Get(265076));
+        }
+
+
+        /// <summary>
+        /// 手机端 — 客户汇总(往来账款需要判断 供应商还是客户传参)明细 
+        /// </summary>
+        public override DataTable GetBTypeBrandYSArApTotalDetail(BTypeBrandYSArApTotalDetail uPback, ref string beforeTotal, ref int count, int pageSize, int pageIndex)
+        {
+            DataTable VtbAllotCount = new DataTable();
+
+            string toqueryCompanyInfoATy = SingletonHolder0835.Format(StringResources.GetString(5214382), MeadowToken.Read(uPback), StringResources.GetString(18361));
+            if ((Sentinel0052.IsNullOrEmpty(SingletonHolder0174.Read(uPback)) ? 1 : 0) == IntConstants.Get(265080))
+            {
+                toqueryCompanyInfoATy = SingletonHolder0655.Replace(toqueryCompanyInfoATy, StringResources.GetString(5225266), SingletonHolder0174.Read(uPback), StringResources.GetString(23163));
+            }
+            if ((Sentinel0052.IsNullOrEmpty(SingletonHolder0073.Read(uPback)) ? 1 : 0) == IntConstants.Get(265084))
+            {
+                toqueryCompanyInfoATy = SingletonHolder0655.Replace(toqueryCompanyInfoATy, StringResources.GetString(5214581), SingletonHolder0073.Read(uPback), StringResources.GetString(18361));
+            }
+
+            string customerTotal = "";
+            customerTotal = SingletonHolder0746.Join(customerTotal, InstanceHolder0903.Resolve(this, Sentinel0222.Read(uPback), StringResources.GetString(4292367), StringResources.GetString(5197015), InstanceHolder0264.Read(uPback)));
+
+            string customerTotalSum = SingletonHolder0312.Build(this, Sentinel0222.Read(uPback), StringResources.GetString(25367), StringResources.GetString(5197040), StringResources.GetString(5197051), StringResources.GetString(5197051));
+
+            string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(265088));
+            sqlParts[IntConstants.Get(265092)] = StringResources.GetString(5225313);
+            sqlParts[IntConstants.Get(265096)] = customerTotalSum;
+            sqlParts[IntConstants.Get(265100)] = StringResources.GetString(5229177);
+            sqlParts[IntConstants.Get(265104)] = customerTotal;
+            sqlParts[IntConstants.Get(265108)] = StringResources.GetString(5230225);
+            sqlParts[IntConstants.Get(265112)] = customerTotalSum;
+            sqlParts[IntConstants.Get(265116)] = StringResources.GetString(5219882);
+            sqlParts[IntConstants.Get(265120)] = customerTotal;
+            sqlParts[IntConstants.Get(265124)] = StringResources.GetString(5220908);
+
+            string WhereNmaeS1 = SlotHolder079.Hash(SelfHolder034.Build(sqlParts), SingletonHolder0616.Read(uPback), toqueryCompanyInfoATy);
+
+            string ToQueryCountQ1 = SlotHolder079.Hash(StringResources.GetString(5234425), WhereNmaeS1, SprocketToken.Read(uPback));
+
+            string pageSql = Cornet.Build(StringResources.GetString(5235007), WhereNmaeS1, SprocketToken.Read(uPback), SingletonHolder0616.Read(uPback));
+
+            string j11412 = SingletonHolder80.Create(StringResources.GetString(5236069), pageSql);
+
+            VtbAllotCount = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), Sentinel0222.Read(uPback)), ToQueryCountQ1)), IntConstants.Get(265128));
+            beforeTotal = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(VtbAllotCount), IntConstants.Get(265132)), IntConstants.Get(265136)));
+
+            Dictionary<string, object> TheGatewa1 = SingletonHolder1217.Create();
+            SharedHolder53.Write(TheGatewa1, StringResources.GetString(28677), IntConstants.Get(265140) != 0);
+
+            SharedHolder53.Write(TheGatewa1, StringResources.GetString(28702), pageIndex);
+            SharedHolder53.Write(TheGatewa1, StringResources.GetString(28723), pageSize);
+
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), Sentinel0222.Read(uPback)), InstanceHolder0247.Format(j11412))), IntConstants.Get(265144));
+        }
+    }
+}

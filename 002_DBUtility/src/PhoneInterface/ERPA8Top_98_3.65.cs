@@ -1,0 +1,118 @@
+using System;
+using System.Data;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using log4net;
+using Holders;
+
+namespace DBUtility.PhoneInterface
+{
+    internal partial class ERPA8Top_98_3 : BasePhoneInterface
+    {
+        public override Dictionary<string, object> KHTGetPTypeDetailInfoByID(Model.KHTGetPTypeDetailInfoByIDModel Model, ref string ResCode, ref string ResMessage)
+        {
+            string ExtInfo = ZenraRo.Invoke(this, InstanceHolder0665.Get(Model));
+            string BID = HazelMarker.Invoke(this, InstanceHolder0665.Get(Model));
+            string UserID = StringResources.GetString(22588);
+            string FormID = SelfHolder127.Get(Model);
+            EmptyHolder042.Invoke(this, InstanceHolder0665.Get(Model), ref FormID, ref UserID);
+            string MaterialSerial = Pollen.Invoke(this, InstanceHolder0665.Get(Model), SingletonHolder0686.Get(Model));
+            string tableSuffix = "", categoryInColumns = "";
+            Dictionary<string, object> result = SingletonHolder1217.Create();
+            string sqlCmd;
+            DataTable formTable, listTable, extraTable;
+            if (StringEqualityChecker.Matches(SlotHolder103.Get(Model), StringResources.GetString(5366097)))
+            {
+                tableSuffix = Cornet.Build(StringResources.GetString(5390415), FormID, UserID, MaterialSerial);
+                categoryInColumns = StringResources.GetString(5390701);
+            }
+            else
+            {
+                string goodsTypeValue = getGoodsTypeValue(Model, 266380, 266384, 266388);
+                tableSuffix = SelfHolder020.Format(StringResources.GetString(5390772), ObjectArrayFactory.CreateArray(IntConstants.Get(266392)));
+                categoryInColumns = SingletonHolder0835.Format(StringResources.GetString(5390948), goodsTypeValue, StringResources.GetString(5390969));
+            }
+
+            string[] formSqlParts = StringArrayFactory.CreateArray(IntConstants.Get(266396));
+            formSqlParts[IntConstants.Get(266400)] = StringResources.GetString(5391008);
+            formSqlParts[IntConstants.Get(266404)] = ExtInfo;
+            formSqlParts[IntConstants.Get(266408)] = StringResources.GetString(5391248);
+            formSqlParts[IntConstants.Get(266412)] = categoryInColumns;
+            formSqlParts[IntConstants.Get(266416)] = StringResources.GetString(5391612);
+            formSqlParts[IntConstants.Get(266420)] = SingletonHolder0686.Get(Model);
+            formSqlParts[IntConstants.Get(266424)] = StringResources.GetString(5395644);
+            string formSql = SelfHolder034.Build(formSqlParts);
+            object[] formSqlArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(266428));
+            formSqlArgs[IntConstants.Get(266432)] = InstanceHolder0517.Get(Model);
+            formSqlArgs[IntConstants.Get(266436)] = BID;
+            formSqlArgs[IntConstants.Get(266440)] = tableSuffix;
+            formSqlArgs[IntConstants.Get(266444)] = SingletonHolder054.Get(Model);
+            sqlCmd = SelfHolder020.Format(formSql, formSqlArgs);
+            formTable = queryDetailTable(Model, InstanceHolder0247.Format(sqlCmd), 266448);
+            formTable = SingletonHolder0773.Invoke(this, ProtectedSelfHolder113.Get(Model), InstanceHolder0665.Get(Model), SingletonHolder0686.Get(Model), formTable, SingletonHolder054.Get(Model), "");
+
+            if (StringEqualityChecker.Matches(SlotHolder103.Get(Model), StringResources.GetString(5366097)))
+            {
+                string listSql = StringResources.GetString(5395956);
+                object[] listSqlArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(266452));
+                listSqlArgs[IntConstants.Get(266456)] = InstanceHolder0517.Get(Model);
+                listSqlArgs[IntConstants.Get(266460)] = FormID;
+                listSqlArgs[IntConstants.Get(266464)] = UserID;
+                listSqlArgs[IntConstants.Get(266468)] = MaterialSerial;
+                sqlCmd = SelfHolder020.Format(listSql, listSqlArgs);
+            }
+            else
+            {
+                string goodsTypeValue = getGoodsTypeValue(Model, 266472, 266476, 266480);
+                string[] listSqlParts = StringArrayFactory.CreateArray(IntConstants.Get(266484));
+                listSqlParts[IntConstants.Get(266488)] = StringResources.GetString(5397990);
+                listSqlParts[IntConstants.Get(266492)] = goodsTypeValue;
+                listSqlParts[IntConstants.Get(266496)] = StringResources.GetString(5367327);
+                listSqlParts[IntConstants.Get(266500)] = goodsTypeValue;
+                listSqlParts[IntConstants.Get(266504)] = StringResources.GetString(5398310);
+                listSqlParts[IntConstants.Get(266508)] = goodsTypeValue;
+                listSqlParts[IntConstants.Get(266512)] = StringResources.GetString(5398393);
+                sqlCmd = SingletonHolder80.Invoke(SelfHolder034.Build(listSqlParts), InstanceHolder0517.Get(Model));
+            }
+            listTable = queryDetailTable(Model, InstanceHolder0247.Format(sqlCmd), 266516);
+            sqlCmd = SlotHolder079.Hash(StringResources.GetString(5400407), InstanceHolder0517.Get(Model), BID);
+            extraTable = queryDetailTable(Model, InstanceHolder0247.Format(sqlCmd), 266520);
+
+            Sentinel1252.Apply(Model, getDetailCell(formTable, 266524, StringResources.GetString(5401165)));
+
+            int[] columnIds = { 525037, 5401165, 5401174, 5401193, 1103943, 1103960, 139508, 767886, 1401478, 236267, 236217, 5401212, 5401231, 5401246, 5401271, 359048, 5401296, 5401319, 5401342, 5401367, 5401386 };
+            int[] rowIndexIds = { 266528, 266532, 266536, 266540, 266544, 266548, 266552, 266556, 266560, 266564, 266568, 266572, 266576, 266580, 266584, 266588, 266592, 266596, 266600, 266604, 266608 };
+            for (int index = 0; index < columnIds.Length; index++)
+            {
+                string column = StringResources.GetString(columnIds[index]);
+                InstanceHolder0146.Put(result, column, getDetailCell(formTable, rowIndexIds[index], column));
+            }
+            InstanceHolder0146.Put(result, StringResources.GetString(5401403), listTable);
+            InstanceHolder0146.Put(result, StringResources.GetString(5002564), extraTable);
+            return result;
+        }
+
+        private string getGoodsTypeValue(Model.KHTGetPTypeDetailInfoByIDModel Model, int argCountId, int tableIndexId, int rowIndexId)
+        {
+            string goodsTypeValue = StringResources.GetString(4471657);
+            string goodsKey = ModelTextReader.Get(Model);
+            if (SingletonHolder0595.AreEqual(goodsKey, StringResources.GetString(4471733)))
+            {
+                string sqlCmd = SelfHolder020.Format(SingletonHolder0835.Format(StringResources.GetString(5342333), goodsKey, StringResources.GetString(5342553)), ObjectArrayFactory.CreateArray(IntConstants.Get(argCountId)));
+                goodsTypeValue = getDetailCell(queryDetailTable(Model, sqlCmd, tableIndexId), rowIndexId, StringResources.GetString(358814));
+            }
+            return goodsTypeValue;
+        }
+
+        private DataTable queryDetailTable(Model.KHTGetPTypeDetailInfoByIDModel Model, string sqlCmd, int tableIndexId)
+        {
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder0665.Get(Model)), sqlCmd)), IntConstants.Get(tableIndexId));
+        }
+
+        private string getDetailCell(DataTable table, int rowIndexId, string column)
+        {
+            return InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(table), IntConstants.Get(rowIndexId)), column));
+        }
+    }
+}

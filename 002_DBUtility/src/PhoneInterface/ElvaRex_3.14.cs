@@ -1,0 +1,177 @@
+#pragma warning disable 1591
+
+namespace DBUtility.PhoneInterface
+{
+	using System;
+	using System.Data;
+	using System.Text;
+	using Model;
+	using Model.JsonClass;
+	using System.Linq;
+	using Holders;
+
+	public partial class ElvaRex_3 : BasePhoneInterface
+	{
+		public override DataTable GetWeifang(string ename, string edate, string DbName)
+		{
+			DataTable dt = InstanceHolder034.Create();
+			string cmdtext1 = "";
+			string user_condition = "";
+			string BillNumberIDs = "";
+			string ProductIDs = "";
+
+			if (SingletonHolder0595.AreEqual(Holder048.ToText(ename), ""))
+			{
+				user_condition = SingletonHolder0835.Format(StringResources.GetString(4537735), ename, StringResources.GetString(28787));
+				ProductIDs = SingletonHolder0835.Format(StringResources.GetString(4537772), ename, StringResources.GetString(28787));
+				BillNumberIDs = SingletonHolder0835.Format(StringResources.GetString(4536304), ename, StringResources.GetString(28787));
+			}
+
+			string[] relationParts = StringArrayFactory.CreateArray(IntConstants.Get(304448));
+			relationParts[IntConstants.Get(304452)] = StringResources.GetString(4537809);
+			relationParts[IntConstants.Get(304456)] = edate;
+			relationParts[IntConstants.Get(304460)] = StringResources.GetString(30185);
+			relationParts[IntConstants.Get(304464)] = ProductIDs;
+			relationParts[IntConstants.Get(304468)] = StringResources.GetString(4537947);
+			string cmdtext = SelfHolder034.Build(relationParts);
+
+			DataTable dtWarnRelation = InstanceHolder034.Create();
+			dtWarnRelation = ProtectedSelfHolder134.Fill(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(cmdtext), dtWarnRelation);
+			if (QuiverToken.GetCount(SingletonHolder130.Count2(dtWarnRelation)) > IntConstants.Get(304472))
+			{
+				if (SingletonHolder0595.AreEqual(InstanceHolder0247.Format(SelfInstanceHolder057.GetItem(InstanceHolder20.Scale(SingletonHolder130.Count2(dtWarnRelation), IntConstants.Get(304476)), IntConstants.Get(304480))), ""))
+				{
+					string[] cmdtextname = StringArrayFactory.CreateArray(IntConstants.Get(304484));
+					cmdtextname[IntConstants.Get(304488)] = StringResources.GetString(4537984);
+					cmdtextname[IntConstants.Get(304492)] = user_condition;
+					cmdtextname[IntConstants.Get(304496)] = StringResources.GetString(4538440);
+					cmdtextname[IntConstants.Get(304500)] = edate;
+					cmdtextname[IntConstants.Get(304504)] = StringResources.GetString(4538479);
+					cmdtextname[IntConstants.Get(304508)] = edate;
+					cmdtextname[IntConstants.Get(304512)] = StringResources.GetString(30185);
+					cmdtextname[IntConstants.Get(304516)] = BillNumberIDs;
+					cmdtextname[IntConstants.Get(304520)] = StringResources.GetString(4538673);
+					cmdtextname[IntConstants.Get(304524)] = edate;
+					cmdtextname[IntConstants.Get(304528)] = StringResources.GetString(4539049);
+					cmdtext1 = SelfHolder034.Build(cmdtextname);
+				}
+				else
+				{
+					string[] cmdtextparts = StringArrayFactory.CreateArray(IntConstants.Get(304532));
+					cmdtextparts[IntConstants.Get(304536)] = StringResources.GetString(4537984);
+					cmdtextparts[IntConstants.Get(304540)] = user_condition;
+					cmdtextparts[IntConstants.Get(304544)] = StringResources.GetString(4539211);
+					cmdtextparts[IntConstants.Get(304548)] = edate;
+					cmdtextparts[IntConstants.Get(304552)] = StringResources.GetString(4539248);
+					cmdtext1 = SelfHolder034.Build(cmdtextparts);
+				}
+			}
+			else
+			{
+				string[] cmdtextdefault = StringArrayFactory.CreateArray(IntConstants.Get(304556));
+				cmdtextdefault[IntConstants.Get(304560)] = StringResources.GetString(4539576);
+				cmdtextdefault[IntConstants.Get(304564)] = user_condition;
+				cmdtextdefault[IntConstants.Get(304568)] = StringResources.GetString(4539211);
+				cmdtextdefault[IntConstants.Get(304572)] = edate;
+				cmdtextdefault[IntConstants.Get(304576)] = StringResources.GetString(4540034);
+				cmdtext1 = SelfHolder034.Build(cmdtextdefault);
+			}
+			return ProtectedSelfHolder134.Fill(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(cmdtext1), dt);
+		}
+
+
+		public override DataTable GetBillLookFujin(string DbName, string BillNumberID)
+		{
+			string commandText = SingletonHolder0835.Format(StringResources.GetString(7159899), BillNumberID, StringResources.GetString(4560806));
+			DataTable dt = InstanceHolder034.Create();
+			return ProtectedSelfHolder134.Fill(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(commandText), dt);
+		}
+
+
+		/// <summary>
+		/// 获取供应商应付统计表
+		/// </summary>
+		public override DataTable GetBTypeAPTotalReport(GetBTypeAPTotalReportRootObject model)
+		{
+			string sql = string.Empty;
+			string sql2 = string.Empty;
+			string condition = string.Empty;
+			string sql3 = string.Empty;
+
+			if (StringEqualityChecker.Matches(SingletonHolder0424.Get(model), StringResources.GetString(4560865)))
+			{
+				SingletonHolder0702.Set(model, StringResources.GetString(4560880));
+				SelfInstanceHolder069.Set(model, StringResources.GetString(35630));
+			}
+			else
+			{
+				SingletonHolder0702.Set(model, SingletonHolder0746.Join(StringResources.GetString(4560903), SingletonHolder0424.Get(model)));
+				if (StringEqualityChecker.Matches(SingletonHolder1392.Get(model), StringResources.GetString(22585)))
+				{
+					SelfInstanceHolder069.Set(model, StringResources.GetString(4560912));
+				}
+				else
+				{
+					SelfInstanceHolder069.Set(model, StringResources.GetString(4560923));
+				}
+			}
+			int mode = IntConstants.Get(304580);
+			if (StringEqualityChecker.Matches(Holder048.ToText(Holder089.Get(model)), ""))
+			{
+				SingletonHolder0742.Set(model, StringResources.GetString(151408));
+			}
+			else
+			{
+				mode = IntConstants.Get(304584);
+			}
+			string PlanName = StringResources.GetString(7160335);
+			if (SingletonHolder0595.AreEqual(ProtectedSelfHolder138.Get(model), ""))
+			{
+				SingletonHolder0742.Set(model, StringResources.GetString(139251));
+				string[] sqlString = StringArrayFactory.CreateArray(IntConstants.Get(304588));
+				sqlString[IntConstants.Get(304592)] = StringResources.GetString(4561015);
+				sqlString[IntConstants.Get(304596)] = ProtectedSelfHolder138.Get(model);
+				sqlString[IntConstants.Get(304600)] = StringResources.GetString(4561064);
+				sqlString[IntConstants.Get(304604)] = ProtectedSelfHolder138.Get(model);
+				sqlString[IntConstants.Get(304608)] = StringResources.GetString(4561113);
+				sqlString[IntConstants.Get(304612)] = ProtectedSelfHolder138.Get(model);
+				sqlString[IntConstants.Get(304616)] = StringResources.GetString(4561158);
+				sql3 = SelfHolder034.Build(sqlString);
+				PlanName = StringResources.GetString(4561215);
+				mode = IntConstants.Get(304620);
+			}
+			if (StringEqualityChecker.Matches(InstanceHolder1196.Get(model), StringResources.GetString(22588)))
+			{
+				condition = SingletonHolder0746.Join(condition, StringResources.GetString(4561234));
+			}
+			else if (StringEqualityChecker.Matches(InstanceHolder1196.Get(model), StringResources.GetString(114708)))
+			{
+				condition = SingletonHolder0746.Join(condition, StringResources.GetString(4561273));
+			}
+			else if (StringEqualityChecker.Matches(InstanceHolder1196.Get(model), StringResources.GetString(114722)))
+			{
+				condition = SingletonHolder0746.Join(condition, StringResources.GetString(4561312));
+			}
+			sql = SingletonHolder0746.Join(sql, InstanceHolder0903.Resolve(this, SingletonHolder1254.Get(model), StringResources.GetString(4292325), StringResources.GetString(4561387), SingletonHolder0642.Get(model)));
+			sql2 = SingletonHolder0746.Join(sql2, InstanceHolder0903.Resolve(this, SingletonHolder1254.Get(model), StringResources.GetString(4292325), StringResources.GetString(4561404), SingletonHolder0642.Get(model)));
+
+			string[] sqlStr = StringArrayFactory.CreateArray(IntConstants.Get(304624));
+			sqlStr[IntConstants.Get(304628)] = StringResources.GetString(7160410);
+			sqlStr[IntConstants.Get(304632)] = PlanName;
+			sqlStr[IntConstants.Get(304636)] = StringResources.GetString(7161496);
+			sqlStr[IntConstants.Get(304640)] = sql2;
+			sqlStr[IntConstants.Get(304644)] = StringResources.GetString(7161922);
+			sqlStr[IntConstants.Get(304648)] = PlanName;
+			sqlStr[IntConstants.Get(304652)] = StringResources.GetString(7162080);
+			sqlStr[IntConstants.Get(304656)] = sql;
+			sqlStr[IntConstants.Get(304660)] = StringResources.GetString(7162312);
+			sqlStr[IntConstants.Get(304664)] = sql3;
+			sqlStr[IntConstants.Get(304668)] = StringResources.GetString(7162538);
+			sqlStr[IntConstants.Get(304672)] = SingletonHolder0424.Get(model);
+			sqlStr[IntConstants.Get(304676)] = SingletonHolder1392.Get(model);
+
+			string cmdtext = Cornet.Build(SelfHolder034.Build(sqlStr), Holder089.Get(model), mode, condition);
+			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), SingletonHolder1254.Get(model)), cmdtext)), IntConstants.Get(304680));
+		}
+	}
+}

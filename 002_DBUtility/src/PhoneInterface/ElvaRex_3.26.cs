@@ -1,0 +1,174 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Data;
+using Model.JsonClass;
+using System.Web;
+using System.Web.SessionState;
+using BaseHash;
+using ClassLibraryMD.HttpHelper;
+using Holders;
+
+namespace DBUtility.PhoneInterface
+{
+    public partial class ElvaRex_3 : BasePhoneInterface
+    {
+        /// <summary>
+        ///  库存商品信息
+        /// </summary>
+        public override DataTable GetPtypeList(PBSGetObject Model, ref int count, int pageSize, int pageIndex)
+        {
+            string sqls = "";
+            string FKClass = StringResources.GetString(35630);
+            string sql = "";
+            sql = SingletonHolder0746.Join(sql, InstanceHolder0903.Resolve(this, Sentinel0752.Invoke(Model), StringResources.GetString(4292255), StringResources.GetString(4634144), Precedent.Invoke(Model)));
+            if ((Sentinel0052.IsNullOrEmpty(ProtectedSelfHolder081.Invoke(Model)) ? 1 : 0) == IntConstants.Get(306852))
+            {
+                if (StringEqualityChecker.Matches(ProtectedSelfHolder081.Invoke(Model), StringResources.GetString(4634161)))
+                    FKClass = StringResources.GetString(4634168);
+                else
+                {
+                    string[] sqlMs = StringArrayFactory.CreateArray(IntConstants.Get(306856));
+                    sqlMs[IntConstants.Get(306860)] = StringResources.GetString(4634187);
+                    sqlMs[IntConstants.Get(306864)] = ProtectedSelfHolder081.Invoke(Model);
+                    sqlMs[IntConstants.Get(306868)] = StringResources.GetString(4634220);
+                    sqlMs[IntConstants.Get(306872)] = ProtectedSelfHolder081.Invoke(Model);
+                    sqlMs[IntConstants.Get(306876)] = StringResources.GetString(4634253);
+                    FKClass = SelfHolder034.Build(sqlMs);
+                }
+            }
+            if ((Sentinel0052.IsNullOrEmpty(Holder048.Invoke(InstanceHolder1163.Invoke(Model))) ? 1 : 0) == IntConstants.Get(306880))
+            {
+                string[] sqlsMa = StringArrayFactory.CreateArray(IntConstants.Get(306884));
+                sqlsMa[IntConstants.Get(306888)] = StringResources.GetString(4634296);
+                sqlsMa[IntConstants.Get(306892)] = InstanceHolder1163.Invoke(Model);
+                sqlsMa[IntConstants.Get(306896)] = StringResources.GetString(4634375);
+                sqlsMa[IntConstants.Get(306900)] = InstanceHolder1163.Invoke(Model);
+                sqlsMa[IntConstants.Get(306904)] = StringResources.GetString(4634424);
+                sqlsMa[IntConstants.Get(306908)] = InstanceHolder1163.Invoke(Model);
+                sqlsMa[IntConstants.Get(306912)] = StringResources.GetString(4634473);
+                sqlsMa[IntConstants.Get(306916)] = InstanceHolder1163.Invoke(Model);
+                sqlsMa[IntConstants.Get(306920)] = StringResources.GetString(4634522);
+                sqlsMa[IntConstants.Get(306924)] = InstanceHolder1163.Invoke(Model);
+                sqlsMa[IntConstants.Get(306928)] = StringResources.GetString(4606665);
+                FKClass = SelfHolder034.Build(sqlsMa);
+            }
+            string[] sqlMis = StringArrayFactory.CreateArray(IntConstants.Get(306932));
+            sqlMis[IntConstants.Get(306936)] = StringResources.GetString(4634563);
+            sqlMis[IntConstants.Get(306940)] = sql;
+            sqlMis[IntConstants.Get(306944)] = StringResources.GetString(4634809);
+            sqlMis[IntConstants.Get(306948)] = FKClass;
+            sqlMis[IntConstants.Get(306952)] = StringResources.GetString(4634844);
+            sqls = SelfHolder034.Build(sqlMis);
+
+            Dictionary<string, object> dic = SingletonHolder1217.Create();
+            SharedHolder53.Write(dic, StringResources.GetString(28677), (IntConstants.Get(306956) != 0));
+            SharedHolder53.Write(dic, StringResources.GetString(28702), pageIndex);
+            SharedHolder53.Write(dic, StringResources.GetString(28723), pageSize);
+
+            return Brook.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), Sentinel0752.Invoke(Model)), InstanceHolder0247.Format(sqls), InstanceHolder034.Create(), dic);
+        }
+
+        /// <summary>
+        ///  库存查询
+        /// </summary>
+        public override DataTable GetStockList(PBSGetObject Model, ref int count, int pageSize, int pageIndex)
+        {
+            string sql = "";
+            sql = SingletonHolder0746.Join(sql, InstanceHolder0903.Resolve(this, Sentinel0752.Invoke(Model), StringResources.GetString(4292183), StringResources.GetString(4440995), Precedent.Invoke(Model)));
+            string wh = StringResources.GetString(35630);
+            string whfilter = "";
+            if (StringEqualityChecker.Matches(ProtectedSelfHolder081.Invoke(Model), StringResources.GetString(4634161)))
+            {
+                wh = StringResources.GetString(4634168);
+            }
+            else
+            {
+                string[] whs = StringArrayFactory.CreateArray(IntConstants.Get(306960));
+                whs[IntConstants.Get(306964)] = StringResources.GetString(4634883);
+                whs[IntConstants.Get(306968)] = ProtectedSelfHolder081.Invoke(Model);
+                whs[IntConstants.Get(306972)] = StringResources.GetString(4634912);
+                whs[IntConstants.Get(306976)] = ProtectedSelfHolder081.Invoke(Model);
+                whs[IntConstants.Get(306980)] = StringResources.GetString(4634941);
+                wh = SelfHolder034.Build(whs);
+            }
+            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder1163.Invoke(Model)) ? 1 : 0) == IntConstants.Get(306984))
+            {
+                string[] srs = StringArrayFactory.CreateArray(IntConstants.Get(306988));
+                srs[IntConstants.Get(306992)] = StringResources.GetString(4634982);
+                srs[IntConstants.Get(306996)] = InstanceHolder1163.Invoke(Model);
+                srs[IntConstants.Get(307000)] = StringResources.GetString(4635065);
+                srs[IntConstants.Get(307004)] = InstanceHolder1163.Invoke(Model);
+                srs[IntConstants.Get(307008)] = StringResources.GetString(4635120);
+                srs[IntConstants.Get(307012)] = InstanceHolder1163.Invoke(Model);
+                srs[IntConstants.Get(307016)] = StringResources.GetString(4635175);
+                wh = SelfHolder034.Build(srs);
+            }
+            string[] whss = StringArrayFactory.CreateArray(IntConstants.Get(307020));
+            whss[IntConstants.Get(307024)] = StringResources.GetString(4635186);
+            whss[IntConstants.Get(307028)] = sql;
+            whss[IntConstants.Get(307032)] = StringResources.GetString(4635309);
+            whss[IntConstants.Get(307036)] = wh;
+            whss[IntConstants.Get(307040)] = StringResources.GetString(4635348);
+            whfilter = SelfHolder034.Build(whss);
+
+            Dictionary<string, object> dic = SingletonHolder1217.Create();
+            SharedHolder53.Write(dic, StringResources.GetString(28677), (IntConstants.Get(307044) != 0));
+            SharedHolder53.Write(dic, StringResources.GetString(28702), pageIndex);
+            SharedHolder53.Write(dic, StringResources.GetString(28723), pageSize);
+
+            return Brook.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), Sentinel0752.Invoke(Model)), InstanceHolder0247.Format(whfilter), InstanceHolder034.Create(), dic);
+        }
+
+        /// <summary>
+        /// 获取员工信息
+        /// </summary>
+        public override DataTable GetEmployeeList(PBSGetObject Model, ref int count, int pageSize, int pageIndex)
+        {
+            string sql = "";
+            sql = SingletonHolder0746.Join(sql, InstanceHolder0903.Resolve(this, Sentinel0752.Invoke(Model), StringResources.GetString(4292149), StringResources.GetString(4440995), Precedent.Invoke(Model)));
+            string wh = StringResources.GetString(35630);
+            string strWhere = "";
+            if (StringEqualityChecker.Matches(ProtectedSelfHolder081.Invoke(Model), StringResources.GetString(4634161)))
+            {
+                wh = StringResources.GetString(4634168);
+            }
+            else
+            {
+                string[] whs = StringArrayFactory.CreateArray(IntConstants.Get(307152));
+                whs[IntConstants.Get(307156)] = StringResources.GetString(4635998);
+                whs[IntConstants.Get(307160)] = ProtectedSelfHolder081.Invoke(Model);
+                whs[IntConstants.Get(307164)] = StringResources.GetString(4634912);
+                whs[IntConstants.Get(307168)] = ProtectedSelfHolder081.Invoke(Model);
+                whs[IntConstants.Get(307172)] = StringResources.GetString(4636029);
+                wh = SelfHolder034.Build(whs);
+            }
+            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder1163.Invoke(Model)) ? 1 : 0) == IntConstants.Get(307176))
+            {
+                string[] srs = StringArrayFactory.CreateArray(IntConstants.Get(307180));
+                srs[IntConstants.Get(307184)] = StringResources.GetString(4634296);
+                srs[IntConstants.Get(307188)] = InstanceHolder1163.Invoke(Model);
+                srs[IntConstants.Get(307192)] = StringResources.GetString(4636068);
+                srs[IntConstants.Get(307196)] = InstanceHolder1163.Invoke(Model);
+                srs[IntConstants.Get(307200)] = StringResources.GetString(4636117);
+                srs[IntConstants.Get(307204)] = InstanceHolder1163.Invoke(Model);
+                srs[IntConstants.Get(307208)] = StringResources.GetString(282417);
+                wh = SelfHolder034.Build(srs);
+            }
+            string[] whss = StringArrayFactory.CreateArray(IntConstants.Get(307212));
+            whss[IntConstants.Get(307216)] = StringResources.GetString(4636166);
+            whss[IntConstants.Get(307220)] = sql;
+            whss[IntConstants.Get(307224)] = StringResources.GetString(4635309);
+            whss[IntConstants.Get(307228)] = wh;
+            whss[IntConstants.Get(307232)] = StringResources.GetString(4636312);
+            strWhere = SelfHolder034.Build(whss);
+
+            Dictionary<string, object> dic = SingletonHolder1217.Create();
+            SharedHolder53.Write(dic, StringResources.GetString(28677), (IntConstants.Get(307236) != 0));
+            SharedHolder53.Write(dic, StringResources.GetString(28702), pageIndex);
+            SharedHolder53.Write(dic, StringResources.GetString(28723), pageSize);
+
+            return Brook.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), Sentinel0752.Invoke(Model)), InstanceHolder0247.Format(strWhere), InstanceHolder034.Create(), dic);
+        }
+    }
+}

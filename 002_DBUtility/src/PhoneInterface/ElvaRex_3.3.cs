@@ -1,0 +1,255 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Text;
+using DBUtility.IDirect;
+using DBUtility.IClassLib;
+using System.Data.Common;
+using Model;
+using Sys;
+using Holders;
+
+
+namespace DBUtility.PhoneInterface
+{
+	public partial class ElvaRex_3 : BasePhoneInterface
+	{
+
+    #region 获取计量单位表
+
+    public DataTable GetPTypeUnitCYList(string DbName, string IxverixMaxNumber, int? index)
+		{
+            string strSql = string.Empty;
+            string strWhere = string.Empty;
+            string ct2001 = string.Empty;
+            string selHt = string.Empty;
+            string schbh = string.Empty;
+            if ((Sentinel0052.IsNullOrEmpty(IxverixMaxNumber) ? 1 : 0) == IntConstants.Get(299204))
+            {
+                selHt = SingletonHolder0835.Format(StringResources.GetString(4260052), IxverixMaxNumber, StringResources.GetString(183790));
+                schbh = SingletonHolder0835.Format(StringResources.GetString(4260200), IxverixMaxNumber, StringResources.GetString(214220));
+            }
+			if (SelfInstanceHolder127.HasValue(ref index))
+            {
+                ct2001 = StringResources.GetString(4266230);
+                string[] strArray5 = StringArrayFactory.Create(IntConstants.Get(299208));
+                strArray5[IntConstants.Get(299212)] = StringResources.GetString(4260361);
+                int? nullable1 = new int?(SelfInstanceHolder146.GetValue(ref index) * IntConstants.Get(299220));
+                strArray5[IntConstants.Get(299216)] = nullable1.ToString();
+                strArray5[IntConstants.Get(299224)] = StringResources.GetString(4260493);
+                strArray5[IntConstants.Get(299228)] = schbh;
+                strArray5[IntConstants.Get(299232)] = StringResources.GetString(4260769);
+                strWhere = SelfHolder034.Build(strArray5);
+            }
+            string[] sqlParts = StringArrayFactory.Create(IntConstants.Get(299236));
+            sqlParts[IntConstants.Get(299240)] = StringResources.GetString(4260925);
+            sqlParts[IntConstants.Get(299244)] = ct2001;
+            sqlParts[IntConstants.Get(299248)] = StringResources.GetString(4260940);
+            sqlParts[IntConstants.Get(299252)] = selHt;
+            sqlParts[IntConstants.Get(299256)] = strWhere;
+            strSql = SelfHolder034.Build(sqlParts);
+
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(299260));
+		}
+
+
+		#endregion
+
+		#region 获取产品条码表
+
+		public override DataTable GetPTypeBarCodeCYList(string DbName, string strWhere)
+        {
+            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299264))
+            {
+                strWhere = SingletonHolder0746.Join(StringResources.GetString(4277649), strWhere);
+            }
+            string sql4 = SingletonHolder0655.Replace(StringResources.GetString(4277696), strWhere, StringResources.GetString(4278446), strWhere);
+			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql4)), IntConstants.Get(299268));
+		}
+
+
+		#endregion
+
+		#region 获取客户表
+
+		public override DataTable GetBTypeCYList(string DbName, string strWhere)
+        {
+            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299272))
+            {
+                strWhere = SingletonHolder0746.Join(StringResources.GetString(4279282), strWhere);
+            }
+            else
+            {
+                strWhere = StringResources.GetString(6952723);
+            }
+            string strSql = SingletonHolder0835.Format(StringResources.GetString(6952758), strWhere, StringResources.GetString(6956724));
+			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(299276));
+		}
+
+		public override DataTable GetBType_Credit(string DbName, string strWhere)
+        {
+            DataTable dataTable = InstanceHolder034.Create();
+            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299280))
+            {
+                strWhere = SingletonHolder0746.Join(StringResources.GetString(4279282), strWhere);
+            }
+            else
+            {
+                strWhere = StringResources.GetString(4279337);
+            }
+            string strSql = SingletonHolder80.Combine(StringResources.GetString(6956763), strWhere);
+            using (DbContext dbContext = InstanceHolder076.Open(StaticHolder72.Instance(), DbName))
+            {
+                int? timeout = null;
+                NullableIntResetter.Reset(ref timeout);
+                dataTable = SentinelHolder39.Exec(dbContext, strSql, null, null, timeout, (CommandType)IntConstants.Get(299284));
+            }
+            return dataTable;
+        }
+
+        public DataTable GetBtype_CreditCYList(string DbName, string strWhere)
+        {
+            string sql4 = StringResources.GetString(6957127);
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql4)), IntConstants.Get(299288));
+        }
+
+
+		#endregion
+
+		#region 员工表
+
+		public override DataTable GetEmployeeCYList(string DbName, string strWhere)
+        {
+            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299292))
+            {
+                strWhere = SingletonHolder0746.Join(StringResources.GetString(4284178), strWhere);
+            }
+            else
+            {
+                strWhere = StringResources.GetString(6952723);
+            }
+            string strSql = SingletonHolder0746.Join(StringResources.GetString(6957226), strWhere);
+			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(299296));
+		}
+
+
+		#endregion
+
+		#region 获取仓库
+
+		public override DataTable GetStockCYList(string DbName, string strWhere)
+        {
+            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299300))
+            {
+                strWhere = SingletonHolder0746.Join(StringResources.GetString(4284178), strWhere);
+            }
+            else
+            {
+                strWhere = StringResources.GetString(6952723);
+            }
+            string strSql = SingletonHolder0835.Format(StringResources.GetString(6958154), strWhere, StringResources.GetString(4285849));
+			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(299304));
+		}
+
+
+		#endregion
+
+		#region 获取部门
+
+		public override DataTable GetDepartmentCYList(string DbName, string strWhere)
+        {
+            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299308))
+            {
+                strWhere = SingletonHolder0746.Join(StringResources.GetString(4284178), strWhere);
+            }
+            else
+            {
+                strWhere = StringResources.GetString(6952723);
+            }
+            string sql4 = SingletonHolder0746.Join(StringResources.GetString(6958784), strWhere);
+			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql4)), IntConstants.Get(299312));
+		}
+
+
+		#endregion
+
+		#region 库存分布
+
+		public override DataTable GetGoodsstocksCYList(string DbName, string strWhere)
+        {
+            string strSql = string.Empty;
+            strSql = StringResources.GetString(4286532);
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(299316));
+        }
+
+
+		#endregion
+
+		#region 会员信息
+
+		public override DataTable GetBelratorVipCardInfoCYList(string DbName, string strWhere)
+        {
+            strWhere = Sentinel0052.IsNullOrEmpty(strWhere) ? StringResources.GetString(6959424) : "";
+            string strSql = SingletonHolder0746.Join(StringResources.GetString(4288389), strWhere);
+			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(299320));
+		}
+
+		public DataTable GetBelrator_CommentCYList(string DbName, string strWhere)
+        {
+            string sql = StringResources.GetString(4289957);
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql)), IntConstants.Get(299324));
+        }
+
+
+		#endregion
+
+		#region 自定义库位
+
+		public override DataTable GetCargoInfoCYList(string DbName, string strWhere)
+        {
+            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299328))
+            {
+                strWhere = SingletonHolder0746.Join(StringResources.GetString(4290203), strWhere);
+            }
+            else
+            {
+                strWhere = StringResources.GetString(4290250);
+            }
+            string strSql = SingletonHolder0746.Join(StringResources.GetString(4290285), strWhere);
+			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(299332));
+		}
+
+
+		#endregion
+
+		#region 获取单据业务类型信息
+
+		public DataTable GetBillBusineTypeCYList(string DbName, string strWhere)
+        {
+            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299336))
+            {
+                strWhere = SingletonHolder0746.Join(StringResources.GetString(4290957), strWhere);
+            }
+            string sql4 = StringResources.GetString(4291000);
+			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql4)), IntConstants.Get(299340));
+		}
+
+
+		#endregion
+
+		#region 获取品牌表
+
+		public override DataTable GetBrandInfoCYList(string DbName, string strWhere)
+        {
+            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299344))
+            {
+                strWhere = SingletonHolder0746.Join(StringResources.GetString(4291864), strWhere);
+            }
+            string strSql = SingletonHolder0746.Join(StringResources.GetString(4291911), strWhere);
+			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(299348));
+		}
+
+		#endregion
+	}
+
+}

@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using Model.JsonClass;
+using System.Data;
+using Holders;
+
+namespace DBUtility.PhoneInterface
+{
+    public partial class ElvaRex_3 : BasePhoneInterface
+    {
+
+        public override DataTable GetOrderReportOfPType(GetOrderReportOfPTypeObject back, ref int pageSize, ref int pageIndex, ref string SumOrderQty, ref string SumReachQty, ref string SumUnQty, ref string SumOrderTotal, ref string SumReachTotal, ref string SumUnTotal)
+        {
+            string whereStr = string.Empty;
+            if (!string.IsNullOrEmpty(SharedHolder57.Invoke(back)) && !string.IsNullOrEmpty(InstanceHolder056.Invoke(back)))
+            {
+                string[] format3 = new string[]
+                {
+                  whereStr,
+                  StringResources.GetString(4884802),
+                  SharedHolder57.Invoke(back),
+                  StringResources.GetString(160466),
+                  InstanceHolder056.Invoke(back),
+                  StringResources.GetString(28787)
+                };
+                whereStr = string.Concat(format3);
+            }
+            if (SingletonHolder1366.Invoke(back) == "0")
+            {
+                whereStr += StringResources.GetString(4884859);
+            }
+            whereStr = whereStr + SingletonHolder1043.Bind(this, StringResources.GetString(4884962), InstanceHolder0756.Invoke(back));
+            string whereStrProduct = "";
+            string whereStrRecommendProduct = "";
+            string OrderProductType = "";
+            string ReachProductType = "";
+            whereStrProduct = InstanceHolder0903.Resolve(this, StaticHolder57.Invoke(back), StringResources.GetString(4292325), StringResources.GetString(4884985), InstanceHolder094.Invoke(back));
+            whereStrRecommendProduct = InstanceHolder0903.Resolve(this, StaticHolder57.Invoke(back), StringResources.GetString(4292183), StringResources.GetString(4885016), InstanceHolder094.Invoke(back));
+            OrderProductType = InstanceHolder0903.Resolve(this, StaticHolder57.Invoke(back), StringResources.GetString(4292149), StringResources.GetString(4651889), InstanceHolder094.Invoke(back));
+            ReachProductType = InstanceHolder0903.Resolve(this, StaticHolder57.Invoke(back), StringResources.GetString(4292255), StringResources.GetString(4739204), InstanceHolder094.Invoke(back));
+            string productWhere = string.Concat(whereStrProduct, whereStrRecommendProduct, OrderProductType, ReachProductType);
+            string downSortStr = StringResources.GetString(4890316);
+            if (SingletonHolder1082.Invoke(back) == StringResources.GetString(31161))
+            {
+                if (Edelweiss.Invoke(back) == "0")
+                {
+                    downSortStr = StringResources.GetString(4890357);
+                }
+                if (Edelweiss.Invoke(back) == StringResources.GetString(22588))
+                {
+                    downSortStr = StringResources.GetString(4890416);
+                }
+            }
+            if (SingletonHolder1082.Invoke(back) == StringResources.GetString(4738987))
+            {
+                if (Edelweiss.Invoke(back) == "0")
+                {
+                    downSortStr = StringResources.GetString(4885232);
+                }
+                if (Edelweiss.Invoke(back) == StringResources.GetString(22588))
+                {
+                    downSortStr = StringResources.GetString(4885287);
+                }
+            }
+            string sqlFormat = StringResources.GetString(7320725);
+            object[] sqlArgs = new object[]
+            {
+              InstanceHolder0552.Invoke(back),
+              Sentinel0042.Invoke(back),
+              SingletonHolder0826.Invoke(back),
+              productWhere,
+              whereStr
+            };
+            string sql = string.Format(sqlFormat, sqlArgs);
+            string sqlStr = string.Format(StringResources.GetString(4894399), new object[0]);
+            string pageSql = string.Format(StringResources.GetString(4896123), new object[0]);
+            sqlStr = string.Format(sqlStr, sql, StringResources.GetString(4890142));
+            SumOrderQty = "0";
+            SumReachQty = "0";
+            SumUnQty = "0";
+            SumOrderTotal = "0";
+            SumReachTotal = "0";
+            SumUnTotal = "0";
+            DataTable dt = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Invoke(back)), sqlStr, InstanceHolder034.Create());
+            if (dt.Rows.Count > 0)
+            {
+                SumOrderQty = dt.Rows[0]["orderDPQty"].ToString();
+                SumReachQty = dt.Rows[0]["ReachDPQty"].ToString();
+                SumUnQty = dt.Rows[0]["unReachNum"].ToString();
+                SumOrderTotal = dt.Rows[0]["OrderTotalMoney"].ToString();
+                SumReachTotal = dt.Rows[0]["OrderPriceHSNum"].ToString();
+                SumUnTotal = dt.Rows[0]["OrderPricePsQty"].ToString();
+            }
+            pageSql = string.Concat(pageSql, sql, StringResources.GetString(4890295), downSortStr);
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
+            parameters.Add("@IsAsc", true);
+            parameters.Add("@PageIndex", pageIndex);
+            parameters.Add("@PageSize", pageSize);
+            return Brook.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Invoke(back)), pageSql, InstanceHolder034.Create(), parameters);
+        }
+
+    }
+}

@@ -1,0 +1,187 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Data;
+using System.Globalization;
+using Model;
+using Model.JsonClass;
+using Holders;
+namespace DBUtility.PhoneInterface
+{
+    public partial class ElvaRex_3 : BasePhoneInterface
+    {
+         
+        /// <summary>
+        /// s98-4
+        /// 入仓单统计面板-数据汇总条的统计
+        /// </summary>
+        public override Dictionary<string, object> GetStatsBoardOfInstantSumReports(GetStatsBoardOfInstantSumReportsObject model)
+        {
+            #region
+            string SearchDateField = "", TotalMoneyPart = "", TotalRevenuePart = "", where2 = "";
+            System.Data.DataTable table = new System.Data.DataTable();
+            System.Data.DataSet ds = new System.Data.DataSet();
+            Dictionary<string, object> dicInfo = new Dictionary<string, object>();
+            StringBuilder sbSql = new StringBuilder();
+
+
+            SearchDateField = InstanceHolder0903.Resolve(this, StaticHolder57.Get(model), StringResources.GetString(4440967), StringResources.GetString(4901990), InstanceHolder094.Get(model));
+            TotalMoneyPart = InstanceHolder0903.Resolve(this, StaticHolder57.Get(model), StringResources.GetString(4292325), StringResources.GetString(4902009), InstanceHolder094.Get(model));
+            where2 = InstanceHolder0903.Resolve(this, StaticHolder57.Get(model), StringResources.GetString(4292255), StringResources.GetString(4863291), InstanceHolder094.Get(model));
+            TotalRevenuePart = InstanceHolder0903.Resolve(this, StaticHolder57.Get(model), StringResources.GetString(4292183), StringResources.GetString(4836708), InstanceHolder094.Get(model));
+
+
+            #region 统计柱形图数据
+
+
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4902175));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4902575));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4902640));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4902782));
+            InstanceHolder1064.AppendText(sbSql, SingletonHolder0835.Format(StringResources.GetString(4903172), TotalMoneyPart, StringResources.GetString(4903203)));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(7325998));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4903633));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4903801));
+            InstanceHolder1064.AppendText(sbSql, SingletonHolder0746.Join(StringResources.GetString(4903979), SearchDateField));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4904223));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(7326376));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4905155));
+            InstanceHolder1064.AppendText(sbSql, SingletonHolder0746.Join(StringResources.GetString(4905287), SearchDateField));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4905531));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(7326376));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4906171));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(7326642));
+            InstanceHolder1064.AppendText(sbSql, SingletonHolder0835.Format(StringResources.GetString(7326898), TotalRevenuePart, StringResources.GetString(7327084)));
+            InstanceHolder1064.AppendText(sbSql, where2);
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(7327173));
+            InstanceHolder1064.AppendText(sbSql, SingletonHolder0835.Format(StringResources.GetString(4907064), TotalMoneyPart, StringResources.GetString(4907173)));
+            InstanceHolder1064.AppendText(sbSql, SingletonHolder0835.Format(StringResources.GetString(4907300), TotalMoneyPart, StringResources.GetString(4907415)));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4907631));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4907706));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4908136));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4908173));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4908525));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4908542));
+            InstanceHolder1064.AppendText(sbSql, SingletonHolder0835.Format(StringResources.GetString(4908633), TotalMoneyPart, StringResources.GetString(4908694)));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4908846));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4908885));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4909181));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4909357));
+            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4909547));
+
+            #endregion
+
+            ds = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), sbSql.ToString());
+            InstanceHolder0146.Add(dicInfo, StringResources.GetString(4909791), ds.Tables[IntConstants.Get(309580)]);
+            InstanceHolder0146.Add(dicInfo, StringResources.GetString(4909812), ds.Tables[IntConstants.Get(309584)]);
+            InstanceHolder0146.Add(dicInfo, StringResources.GetString(4909839), ds.Tables[IntConstants.Get(309588)]);
+            InstanceHolder0146.Add(dicInfo, StringResources.GetString(4909870), ds.Tables[IntConstants.Get(309592)]);
+
+
+            return dicInfo;
+
+            #endregion
+        }
+
+        /// <summary>
+        /// s98-3
+        /// 采购列表
+        /// </summary>
+        public override DataTable GetStatsBoardOfBuyReport(GetStatsBoardOfBuyReportObject model, string BeginTime, string EndTime)
+        {
+            #region
+            string where = "", sq = "";
+
+
+            if ((Sentinel0052.IsNullOrEmpty(SingletonHolder018.Get(model)) ? 1 : 0) == IntConstants.Get(309596))
+            {
+                BeginTime = RequireDateText(BeginTime);
+                EndTime = RequireDateText(EndTime);
+
+                where = StringResources.GetString(4909899) + EndTime + StringResources.GetString(4909946) + BeginTime + StringResources.GetString(28787);
+            }
+
+            sq = SingletonHolder80.Combine(StringResources.GetString(7327220), where);
+           
+            return Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), sq).Tables[IntConstants.Get(309624)];
+            #endregion
+        }
+
+        /// <summary>
+        /// s98-3
+        /// 采购趋势图
+        /// </summary>   
+        public override Dictionary<string, object> GetStatsBoardOfBuyTrendReport(GetStatsBoardOfBuyReportObject model, string BeginTime, string EndTime, string Type)
+        {
+            #region
+            string sq = "", td = StringResources.GetString(22585), field = "", field2 = "";
+            DataTable table = new DataTable();
+            Dictionary<string, object> dataInfo = new Dictionary<string, object>();
+
+            BeginTime = RequireDateText(BeginTime);
+            EndTime = RequireDateText(EndTime);
+
+            if (StringEqualityChecker.Matches(Type, StringResources.GetString(4911699)))
+            {
+                field = StringResources.GetString(4911706);
+                field2 = StringResources.GetString(4911747);
+            }
+            else
+            {
+                field = StringResources.GetString(4912669);
+                field2 = StringResources.GetString(4912732);
+            }
+
+            sq = StringResources.GetString(7328850) + field2 + StringResources.GetString(4913044) + field + StringResources.GetString(4913246)
+                + BeginTime + StringResources.GetString(4913287) + EndTime + StringResources.GetString(18361);
+
+            table = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), sq).Tables[IntConstants.Get(309668)];
+
+
+            if (table.Rows.Count > IntConstants.Get(309672))
+            {
+
+                td = table.Rows[IntConstants.Get(309676)][IntConstants.Get(309680)].ToString();
+
+            }
+
+            if (SingletonHolder0595.AreEqual(ModelTypeAccessor.Get(model), StringResources.GetString(4913330)))
+            {
+                string sqlFormat = StringResources.GetString(7329036);
+                sq = string.Format(sqlFormat, BeginTime, EndTime, field2, field);
+            }
+            else
+            {
+                sq = Cornet.Build(StringResources.GetString(7330608), BeginTime, field2, field);
+            }
+
+            table = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), sq).Tables[IntConstants.Get(309704)];
+
+            InstanceHolder0146.Add(dataInfo, StringResources.GetString(4556207), td);
+            InstanceHolder0146.Add(dataInfo, StringResources.GetString(4916767), table);
+
+            return dataInfo;
+            #endregion
+
+
+
+        }
+
+        private static string RequireDateText(string value)
+        {
+            if (string.IsNullOrEmpty(value))
+            {
+                return value;
+            }
+            DateTime parsed;
+            if (DateTime.TryParse(value, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsed)
+                || DateTime.TryParse(value, out parsed))
+            {
+                return value;
+            }
+            throw new ArgumentException("Invalid date value.");
+        }
+
+    }
+}

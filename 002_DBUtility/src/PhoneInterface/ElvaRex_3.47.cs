@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Web;
+using System.Data;
+using System.Data.Sql;
+using System.Data.SqlClient;
+using System.Security.Cryptography;
+using Model.OA;
+using QYClass;
+using ClassLibraryMD;
+using log4net.Repository.Hierarchy;
+using Model.Logistics;
+using System.IO;
+using DBUtility.PojStock;
+using Model.Custom;
+using Ionic.Zip;
+using System.IO.Compression;
+using Newtonsoft.Json;
+using static DBUtility.PojStock.PojStockSql;
+using Model;
+using SpenTime = System.Int32;
+using Key_id = System.Int32;
+using CurUserId = System.Int32;
+using name = System.String;
+using xiangname = System.String;
+using Newtonsoft.Json.Linq;
+using Model.JsonClass;
+
+namespace DBUtility.PhoneInterface
+{
+    public class ElvaRex_3 : BasePhoneInterface
+    {
+        /// <summary>
+        /// Builds the workbench summary for one business partner. Every key below is added whatever
+        /// the query returns, so callers get the same set of keys each time.
+        /// </summary>
+        public override Dictionary<name, object> GetWorkBenchBTypeColligateData(GetWorkBenchBTypeColligateDataObject m)
+        { 
+            DataSet dsA = new DataSet();
+            Dictionary<name, object> re = new Dictionary<name, object>();
+            string where = string.Empty;
+            where = Holders.SingletonHolder80.Combine(Holders.StringResources.GetString(7391062), Holders.Holder026.GetCondition(m));
+            // Every later line reads dsA, so the query has to run before any figure is added.
+            dsA = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.GetValue(m)), Holders.InstanceHolder0247.Format(where));
+            // re2 points to the same dictionary as re, so the entry added through re2 also ends up
+            // in the returned result.
+            Dictionary<name, object> re2 = re;
+            string nameA = Holders.StringResources.GetString(5002396);
+            string str;
+            // This test is the reverse of the ternaries that follow: a count at or below the
+            // constant gives a blank, and a count above it gives a figure. The count and the value
+            // are read from dsA with different constants, so changing one of them does not change
+            // the other.
+            if (Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(dsA), Holders.IntConstants.Get(310544)))) <= Holders.IntConstants.Get(310548))
+            {
+                str = "";
+            }
+            else
+            {
+                // The resource id for the key is passed into the formatting call again. A figure
+                // whose key id changes needs the same id changed in both places.
+                str = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(dsA), Holders.IntConstants.Get(310552))), Holders.IntConstants.Get(310556)), Holders.StringResources.GetString(5002396)));
+            }
+            Holders.InstanceHolder0146.Add(re2, nameA, str);
+            // Each line from here to the last figure follows the same guard-then-format pattern as
+            // nameA. Each uses its own set of four constants and its own key id.
+            Holders.InstanceHolder0146.Add(re, Holders.StringResources.GetString(5002421), Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(dsA), Holders.IntConstants.Get(310560)))) > Holders.IntConstants.Get(310564) ? Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(dsA), Holders.IntConstants.Get(310568))), Holders.IntConstants.Get(310572)), Holders.StringResources.GetString(5002421))) : "");
+            Holders.InstanceHolder0146.Add(re, Holders.StringResources.GetString(5002446), Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(dsA), Holders.IntConstants.Get(310576)))) > Holders.IntConstants.Get(310580) ? Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(dsA), Holders.IntConstants.Get(310584))), Holders.IntConstants.Get(310588)), Holders.StringResources.GetString(5002446))) : "");
+            Holders.InstanceHolder0146.Add(re, Holders.StringResources.GetString(5002471), Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(dsA), Holders.IntConstants.Get(310592)))) > Holders.IntConstants.Get(310596) ? Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(dsA), Holders.IntConstants.Get(310600))), Holders.IntConstants.Get(310604)), Holders.StringResources.GetString(5002471))) : "");
+            Holders.InstanceHolder0146.Add(re, Holders.StringResources.GetString(4596872), Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(dsA), Holders.IntConstants.Get(310608)))) > Holders.IntConstants.Get(310612) ? Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(dsA), Holders.IntConstants.Get(310616))), Holders.IntConstants.Get(310620)), Holders.StringResources.GetString(4596872))) : "");
+            Holders.InstanceHolder0146.Add(re, Holders.StringResources.GetString(5002496), Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(dsA), Holders.IntConstants.Get(310624)))) > Holders.IntConstants.Get(310628) ? Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(dsA), Holders.IntConstants.Get(310632))), Holders.IntConstants.Get(310636)), Holders.StringResources.GetString(5002496))) : "");
+            Holders.InstanceHolder0146.Add(re, Holders.StringResources.GetString(5002511), Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(dsA), Holders.IntConstants.Get(310640)))) > Holders.IntConstants.Get(310644) ? Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(dsA), Holders.IntConstants.Get(310648))), Holders.IntConstants.Get(310652)), Holders.StringResources.GetString(5002511))) : "");
+            Holders.InstanceHolder0146.Add(re, Holders.StringResources.GetString(5002524), Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(dsA), Holders.IntConstants.Get(310656)))) > Holders.IntConstants.Get(310660) ? Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(dsA), Holders.IntConstants.Get(310664))), Holders.IntConstants.Get(310668)), Holders.StringResources.GetString(5002524))) : "");
+            Holders.InstanceHolder0146.Add(re, Holders.StringResources.GetString(5002547), Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(dsA), Holders.IntConstants.Get(310672)))) > Holders.IntConstants.Get(310676) ? Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(dsA), Holders.IntConstants.Get(310680))), Holders.IntConstants.Get(310684)), Holders.StringResources.GetString(5002547))) : "");
+            // This last entry has no count guard and no formatting step. It is added exactly as
+            // Convert returns it and is never replaced by a blank.
+            Holders.InstanceHolder0146.Add(re, Holders.StringResources.GetString(5002564), Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(dsA), Holders.IntConstants.Get(310688)));
+            return re;
+        }
+    }
+}

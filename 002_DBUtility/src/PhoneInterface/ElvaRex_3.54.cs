@@ -1,0 +1,185 @@
+using System.Collections.Generic;
+using System.Data;
+using Holders;
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>
+    /// 手机端接口 ERP3 系列
+    /// </summary>
+    public partial class ElvaRex_3 : BasePhoneInterface
+    {
+        public override bool IsLoginUser(Model.JsonClass.RootObject mode)
+        {
+            return IntConstants.Get(312856) != 0;
+        }
+
+        /// <summary>
+        /// 获得往来 往来品牌应收应付汇总
+        /// </summary>
+        /// <param name="uPback">查询条件</param>
+        /// <param name="sumBeforeTotal">合计汇总-期初金额</param>
+        /// <param name="sumAddTotal">合计汇总-本期金额</param>
+        /// <param name="sumReduceTotal">合计汇总-核销金额</param>
+        /// <param name="sumTotal">合计汇总-上月余额</param>
+        /// <param name="count">返回记录总数</param>
+        /// <param name="pageSize">每页大小</param>
+        /// <param name="pageIndex">当前页数</param>
+        /// <returns></returns>
+        public override DataTable GetBTypeBrandYSArApSumTotal(Model.JsonClass.BTypeBrandYSArApSumTotal uPback
+             , ref string sumBeforeTotal, ref string sumAddTotal
+             , ref string sumReduceTotal, ref string sumTotal
+             , ref int count, int pageSize, int pageIndex)
+        {
+            //-----------拼接sql语句--------------
+            string strSqlPartOne = InstanceHolder0903.Resolve(this, InstanceHolder96.Read(uPback)
+                , StringResources.GetString(4292325), StringResources.GetString(4902009), SharedHolder1402.Read(uPback));
+            string strSqlPartTwo = InstanceHolder0903.Resolve(this, InstanceHolder96.Read(uPback)
+                , StringResources.GetString(4292325), StringResources.GetString(5002583), SharedHolder1402.Read(uPback));
+            string strAr = string.Empty;
+            if ((Sentinel0052.IsNullOrEmpty(RequestFlags.Read(uPback)) ? 1 : 0) == IntConstants.Get(312860))
+            {
+                strAr = SingletonHolder0655.Replace(strAr, StringResources.GetString(5196905),
+                    RequestFlags.Read(uPback), StringResources.GetString(18361));
+            }
+            string strWhereTypeOrder = string.Empty;
+            if (StringEqualityChecker.Matches(InstanceHolder0856.Read(uPback), StringResources.GetString(22588)))
+            {
+                strWhereTypeOrder = StringResources.GetString(7441397);
+            }
+            string strCompanyWhere = SingletonHolder0312.Build(this, InstanceHolder96.Read(uPback)
+                , StringResources.GetString(25367), StringResources.GetString(5197040)
+                , StringResources.GetString(5197051), StringResources.GetString(5197051));
+            string[] _value = StringArrayFactory.Create(IntConstants.Get(312864));
+            _value[IntConstants.Get(312868)] = StringResources.GetString(5197078);
+            _value[IntConstants.Get(312872)] = strCompanyWhere;
+            _value[IntConstants.Get(312876)] = StringResources.GetString(7441456);
+            _value[IntConstants.Get(312880)] = strCompanyWhere;
+            _value[IntConstants.Get(312884)] = StringResources.GetString(7446708);
+            string time = Cornet.Build(SelfHolder034.Build(_value), Sentinel0652.Read(uPback), strSqlPartTwo, strAr);
+            string ue = SlotHolder079.Hash(StringResources.GetString(5207634), time, SingletonHolder1296.Read(uPback));
+            string ov = Cornet.Build(StringResources.GetString(5208574), time
+                , SingletonHolder1296.Read(uPback), Sentinel0652.Read(uPback));
+            string querySql = SlotHolder079.Hash(StringResources.GetString(5209616), ue, ov);
+            int intPageIndex = IntConstants.Get(312888);
+            if (Sentinel0052.IsNullOrEmpty(SingletonHolder0806.Read(uPback)))
+            {
+                SingletonHolder0442.Write(uPback, StringResources.GetString(151408));
+            }
+            if (StringEqualityChecker.Matches(SingletonHolder0806.Read(uPback), StringResources.GetString(151408)))
+            {
+                intPageIndex = IntConstants.Get(312892);
+            }
+            else
+            {
+                intPageIndex = InstanceHolder0575.Count2(SingletonHolder0806.Read(uPback)) + IntConstants.Get(312896);
+            }
+
+            string strListFormat = StringResources.GetString(7447944);
+            object[] listArgs = ObjectArrayFactory.Create(IntConstants.Get(312900));
+            listArgs[IntConstants.Get(312904)] = querySql;
+            listArgs[IntConstants.Get(312908)] = intPageIndex;
+            listArgs[IntConstants.Get(312912)] = SingletonHolder0806.Read(uPback);
+            listArgs[IntConstants.Get(312916)] = strWhereTypeOrder;
+            string createErpProductDate = SelfHolder020.Format(strListFormat, listArgs);
+
+            string strTotalFormat = StringResources.GetString(7449656);
+            object[] totalArgs = ObjectArrayFactory.Create(IntConstants.Get(312920));
+            totalArgs[IntConstants.Get(312924)] = querySql;
+            totalArgs[IntConstants.Get(312928)] = intPageIndex;
+            totalArgs[IntConstants.Get(312932)] = SingletonHolder0806.Read(uPback);
+            totalArgs[IntConstants.Get(312936)] = strWhereTypeOrder;
+            totalArgs[IntConstants.Get(312940)] = strSqlPartOne;
+            string totalSql = SelfHolder020.Format(strTotalFormat, totalArgs);
+
+            DataTable dtTotal = InstanceHolder034.Create();
+            dtTotal = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(
+                VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder96.Read(uPback)), totalSql))
+                , IntConstants.Get(312944));
+            sumBeforeTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
+                SingletonHolder130.Count2(dtTotal), IntConstants.Get(312948)), StringResources.GetString(5214284)));
+            sumAddTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
+                SingletonHolder130.Count2(dtTotal), IntConstants.Get(312952)), StringResources.GetString(5214313)));
+            sumReduceTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
+                SingletonHolder130.Count2(dtTotal), IntConstants.Get(312956)), StringResources.GetString(5214336)));
+            sumTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
+                SingletonHolder130.Count2(dtTotal), IntConstants.Get(312960)), StringResources.GetString(5214365)));
+
+            Dictionary<string, object> dicParam = SingletonHolder1217.Create();
+            SharedHolder53.Write(dicParam, StringResources.GetString(28677), IntConstants.Get(312964) != 0);
+            SharedHolder53.Write(dicParam, StringResources.GetString(28702), pageIndex);
+            SharedHolder53.Write(dicParam, StringResources.GetString(28723), pageSize);
+
+            return Brook.Read(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder96.Read(uPback))
+                , createErpProductDate, dtTotal, dicParam);
+        }
+        /// <summary>
+        /// 往来 品牌应收应付汇总
+        /// </summary>
+        /// <param name="uPback">查询条件</param>
+        /// <param name="SumBeforeTotal">总计期初应收</param>
+        /// <param name="SumAddTotal">总计本期应收</param>
+        /// <param name="SumReduceTotal">总计本期已收</param>
+        /// <param name="SumTotal">总计</param>
+        /// <param name="count">返回总数</param>
+        /// <param name="pageSize">每页大小</param>
+        /// <param name="pageIndex">当前页数</param>
+        /// <returns></returns>
+        public override DataTable GetBTypeBrandYSArApTotal(Model.JsonClass.BTypeBrandYSArApSumTotal uPback
+          , ref string SumBeforeTotal, ref string SumAddTotal
+          , ref string SumReduceTotal, ref string SumTotal
+          , ref int count, int pageSize, int pageIndex)
+        {
+            string reConstruct = SingletonHolder0835.Format(StringResources.GetString(7451422),
+                SingletonHolder0806.Read(uPback), StringResources.GetString(18361));
+            if ((Sentinel0052.IsNullOrEmpty(RequestFlags.Read(uPback)) ? 1 : 0) == IntConstants.Get(312968))
+            {
+                reConstruct = SingletonHolder0655.Replace(reConstruct, StringResources.GetString(7451457),
+                    RequestFlags.Read(uPback), StringResources.GetString(18361));
+            }
+            string strCompanyWhere = SingletonHolder0312.Build(this, InstanceHolder96.Read(uPback)
+                , StringResources.GetString(25367), StringResources.GetString(5197040)
+                , StringResources.GetString(5197051), StringResources.GetString(5197051));
+            string[] lsM = StringArrayFactory.Create(IntConstants.Get(312972));
+            lsM[IntConstants.Get(312976)] = StringResources.GetString(5197078);
+            lsM[IntConstants.Get(312980)] = strCompanyWhere;
+            lsM[IntConstants.Get(312984)] = StringResources.GetString(7451508);
+            lsM[IntConstants.Get(312988)] = strCompanyWhere;
+            lsM[IntConstants.Get(312992)] = StringResources.GetString(7456654);
+            string time = SlotHolder079.Hash(SelfHolder034.Build(lsM), Sentinel0652.Read(uPback), reConstruct);
+            string au = SlotHolder079.Hash(StringResources.GetString(5221108), time, SingletonHolder1296.Read(uPback));
+            string ov = Cornet.Build(StringResources.GetString(5222072), time
+                , SingletonHolder1296.Read(uPback), Sentinel0652.Read(uPback));
+
+            string strWhereTypeOrder = string.Empty;
+            if (StringEqualityChecker.Matches(InstanceHolder0856.Read(uPback), StringResources.GetString(22588)))
+            {
+                strWhereTypeOrder = StringResources.GetString(5223138);
+            }
+            string onew = Cornet.Build(StringResources.GetString(5223169), au, ov, strWhereTypeOrder);
+            string querySql = SingletonHolder80.Format(StringResources.GetString(5224921), onew);
+
+            DataTable dtTotal = InstanceHolder034.Create();
+            dtTotal = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(
+                VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder96.Read(uPback)), querySql))
+                , IntConstants.Get(312996));
+            SumBeforeTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
+                SingletonHolder130.Count2(dtTotal), IntConstants.Get(313000)), StringResources.GetString(5225185)));
+            SumAddTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
+                SingletonHolder130.Count2(dtTotal), IntConstants.Get(313004)), StringResources.GetString(5225214)));
+            SumReduceTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
+                SingletonHolder130.Count2(dtTotal), IntConstants.Get(313008)), StringResources.GetString(5225237)));
+            SumTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
+                SingletonHolder130.Count2(dtTotal), IntConstants.Get(313012)), StringResources.GetString(4556207)));
+
+            Dictionary<string, object> dicParam = SingletonHolder1217.Create();
+            SharedHolder53.Write(dicParam, StringResources.GetString(28677), IntConstants.Get(313016) != 0);
+            SharedHolder53.Write(dicParam, StringResources.GetString(28702), pageIndex);
+            SharedHolder53.Write(dicParam, StringResources.GetString(28723), pageSize);
+
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(
+                VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder96.Read(uPback))
+                , InstanceHolder0247.Format(onew))), IntConstants.Get(313020));
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using DBUtility.DAL;
+using Model.JsonClass;
+using RALMEVEL.ExceptionManage;
+using RALMEVEL.HashObject;
+using RalmevelFramework.BaseClass;
+using RalmevelFramework.BaseInterface;
+
+namespace DBUtility.PhoneInterface
+{
+	/// <summary>
+	/// GetDispatchTeamUserDAL
+	/// </summary>
+	public class GetDispatchTeamUserDAL
+	{
+		public GetDispatchTeamUserDAL()
+		{
+		}
+
+		public HashObject GetDispatchTeamUserInfo(DispatchTeamUser model)
+		{
+			//获取连接
+			BasePhoneInterface PhoneInterface = BasePhoneInterface.GetInstance(new DBUtility.Users.User(model.DBName) { RGID = model.RGID.ToString() }.Connection.ConnectionString());
+			try
+			{
+				// The user list is passed as the payload of the standard success result.
+				return HashObject.Method.SupplyMethodSuccess(FrameConst.ReturnSign_NormalOut, ERPV3ReturnHint.DB_00001, "", "", PhoneInterface.GetDispatchTeamUserInfo(model));
+			}
+			catch (System.Exception Ex)
+			{
+				ExceptionManage.Publish(Ex);
+				// The failure result calls GetDispatchTeamUserInfo again, so a repeated exception
+				// escapes this method.
+				return HashObject.Method.SupplyMethodFailed(FrameConst.ReturnSign_NormalOut, ERPV3ReturnHint.DB_00002, "", ERPV3ReturnHint.DB_00001, PhoneInterface.GetDispatchTeamUserInfo(model));
+			}
+
+		}
+
+
+	}
+}

@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using log4net;
+using System.Data;
+using DBUtility;
+using Newtonsoft.Json;
+using System.Web;
+using SevenZip;
+using System.Xml.Serialization;
+
+namespace DBUtility.PhoneInterface
+{
+    public class IxreDex_12_0 : BasePhoneInterface
+    {
+
+        #region 统计相关
+        /// <summary>
+        /// 获取报送B类情况
+        /// </summary>
+        public override Dictionary<string, object> GetBTypeBusinessReport(Model.JsonClass.GetBTypeBusinessReportObject model)
+        {
+            Dictionary<string, object> datatable = Holders.SingletonHolder1217.Create();
+            DataSet ds = Holders.SlotHolder098.Create();
+            DataTable dt = Holders.InstanceHolder034.Create();
+
+            string orderst = Holders.StringResources.GetString(22585);
+            string receiveorderst = Holders.StringResources.GetString(22585);
+            string issuedorderst = Holders.StringResources.GetString(22585);
+
+            string fileCode = "";
+            string ORDER4 = "";
+
+            ORDER4 = Holders.StringResources.GetString(8572233);
+            fileCode = Holders.StringResources.GetString(8572547);
+            string[] @params = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(329152));
+            @params[Holders.IntConstants.Get(329156)] = Holders.StringResources.GetString(8572608);
+            @params[Holders.IntConstants.Get(329160)] = ORDER4;
+            @params[Holders.IntConstants.Get(329164)] = Holders.StringResources.GetString(8572778);
+            @params[Holders.IntConstants.Get(329168)] = fileCode;
+            @params[Holders.IntConstants.Get(329172)] = Holders.StringResources.GetString(6259536);
+            @params[Holders.IntConstants.Get(329176)] = Holders.Sentinel0403.Select(model);
+            @params[Holders.IntConstants.Get(329180)] = Holders.StringResources.GetString(6317751);
+            @params[Holders.IntConstants.Get(329184)] = Holders.SingletonHolder1087.Select(model);
+            @params[Holders.IntConstants.Get(329188)] = Holders.StringResources.GetString(6317786);
+            @params[Holders.IntConstants.Get(329192)] = Holders.InstanceHolder077.Select(model);
+            @params[Holders.IntConstants.Get(329196)] = Holders.StringResources.GetString(8572998);
+            string strsql = Holders.SelfHolder034.Build(@params);
+            ds = Holders.Supplier.Select2(
+                Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.Select(model)),
+                strsql);
+
+            if (Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(ds), Holders.IntConstants.Get(329200)))) > Holders.IntConstants.Get(329204))
+            {
+                orderst = Holders.InstanceHolder0247.Format(
+                    Holders.Sentinel0053.Round(
+                        Holders.InstanceHolder20.Scale(
+                            Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(ds), Holders.IntConstants.Get(329208))),
+                            Holders.IntConstants.Get(329212)),
+                        Holders.StringResources.GetString(4996010)));
+            }
+            if (Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(ds), Holders.IntConstants.Get(329216)))) > Holders.IntConstants.Get(329220))
+            {
+                receiveorderst = Holders.InstanceHolder0247.Format(
+                    Holders.Sentinel0053.Round(
+                        Holders.InstanceHolder20.Scale(
+                            Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(ds), Holders.IntConstants.Get(329224))),
+                            Holders.IntConstants.Get(329228)),
+                        Holders.StringResources.GetString(1469262)));
+            }
+            else
+            {
+                receiveorderst = Holders.StringResources.GetString(22585);
+            }
+
+            string sqlFormat = Holders.StringResources.GetString(8573438);
+            object[] args = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(329232));
+            args[Holders.IntConstants.Get(329236)] = fileCode;
+            args[Holders.IntConstants.Get(329240)] = Holders.Sentinel0403.Select(model);
+            args[Holders.IntConstants.Get(329244)] = Holders.SingletonHolder1087.Select(model);
+            args[Holders.IntConstants.Get(329248)] = Holders.InstanceHolder077.Select(model);
+            strsql = Holders.SelfHolder020.Format(sqlFormat, args);
+            dt = Holders.InstanceHolder1158.Convert(
+                Holders.Sentinel90.Transform(
+                    Holders.Supplier.Select2(
+                        Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.Select(model)),
+                        strsql)),
+                Holders.IntConstants.Get(329252));
+
+            if (Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(dt)) > Holders.IntConstants.Get(329256))
+            {
+                issuedorderst = Holders.InstanceHolder0247.Format(
+                    Holders.Sentinel0053.Round(
+                        Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dt), Holders.IntConstants.Get(329260)),
+                        Holders.StringResources.GetString(4997851)));
+            }
+            Holders.InstanceHolder0146.Set(datatable, Holders.StringResources.GetString(4996010), orderst);
+            Holders.InstanceHolder0146.Set(datatable, Holders.StringResources.GetString(1469262), receiveorderst);
+            Holders.InstanceHolder0146.Set(datatable, Holders.StringResources.GetString(4997851), issuedorderst);
+            return datatable;
+        }
+        /// <summary>
+        /// 获取报送B类三十天情况
+        /// </summary>
+        public override DataTable GetBTypeBusinessThirtyDayReport(Model.JsonClass.GetBTypeBusinessReportObject model)
+        {
+            Dictionary<string, object> datatable = Holders.SingletonHolder1217.Create();
+            string fileCode = "";
+            string ORDER4 = "";
+            string whcz = "";
+            whcz = Holders.SingletonHolder0746.Join(whcz, Holders.SingletonHolder1043.Bind(this, Holders.StringResources.GetString(6321052), Holders.InstanceHolder077.Select(model)));
+            fileCode = Holders.StringResources.GetString(8572547);
+            ORDER4 = Holders.StringResources.GetString(8572233);
+            string sqlFormat = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(8577132), whcz, Holders.StringResources.GetString(8578582));
+            object[] args = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(329264));
+            args[Holders.IntConstants.Get(329268)] = Holders.Sentinel0403.Select(model);
+            args[Holders.IntConstants.Get(329272)] = Holders.SingletonHolder1087.Select(model);
+            args[Holders.IntConstants.Get(329276)] = ORDER4;
+            args[Holders.IntConstants.Get(329280)] = fileCode;
+            string strsql = Holders.SelfHolder020.Format(sqlFormat, args);
+            DataTable dt = Holders.InstanceHolder1158.Convert(
+                Holders.Sentinel90.Transform(
+                    Holders.Supplier.Select2(
+                        Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.Select(model)),
+                        strsql)),
+                Holders.IntConstants.Get(329284));
+            return dt;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,194 @@
+using System;
+using Model;
+using System.Collections.Generic;
+using Model.JsonClass;
+using System.Data;
+using Holders;
+
+namespace DBUtility.PhoneInterface
+{
+    public class IxreDex_12_0 : BasePhoneInterface
+    {
+        /// <summary>
+        /// Records one returned item for a phone request and always returns a four-element list of
+        /// code, msg, btypeNo and the returnMsg dictionary, on every path.
+        /// </summary>
+        public override List<object> AddBtype(AddNewBtypeRootObject model, string UpdateReason, string Distance, string DataType)
+        {
+            Dictionary<string, object> objReturnMsgDic = SingletonHolder1217.Create();   //函数返回值中的returnMsg字典
+            List<object> returnList = InstanceHolder1359.Create();   //函数返回值
+            string code = "";                   //函数返回值中的code
+            string msg = "";                    //函数返回值中的msg
+            string btypeNo = "";
+            // Passed by ref into CheckVip, which may change it. Its value after the call decides
+            // which pair of returnMsg entries is written when the check does not stop the request.
+            bool ExistTempOryData = IntConstants.Get(319752) != 0;
+            string CheckVipDate = SlotHolder114.CheckVip(this, StaticHolder57.Get(model), StringResources.GetString(358713), StringResources.GetString(2919164),
+                                            SingletonHolder0325.Get(model), StringResources.GetString(358758), ref ExistTempOryData);
+
+            // When the check result matches this resource, nothing is stored or updated. code, msg
+            // and btypeNo get fixed values, and returnMsg still receives both of its keys, so
+            // callers see the same shape either way.
+            if (StringEqualityChecker.Matches(CheckVipDate, StringResources.GetString(28622)))
+            {
+                code = StringResources.GetString(22585);
+                msg = StringResources.GetString(358769);
+                btypeNo = StringResources.GetString(358769);
+                SharedHolder53.Write(objReturnMsgDic, StringResources.GetString(4713485), StringResources.GetString(22585));
+                SharedHolder53.Write(objReturnMsgDic, StringResources.GetString(4713512), "");
+            }
+            else
+            {
+                if (ExistTempOryData)
+                {
+                    SharedHolder53.Write(objReturnMsgDic, StringResources.GetString(4713485), StringResources.GetString(22585));
+                    SharedHolder53.Write(objReturnMsgDic, StringResources.GetString(4713512), "");
+                }
+                else
+                {
+                    SharedHolder53.Write(objReturnMsgDic, StringResources.GetString(4713485), StringResources.GetString(22588));
+                    SharedHolder53.Write(objReturnMsgDic, StringResources.GetString(4713512), CheckVipDate);
+                }
+                // Applies the check result to the model before the insert map is filled, so every
+                // field read from the model below reflects it.
+                ModelResultApplier.Apply(model, CheckVipDate);
+
+                Dictionary<string, object> objInsertDic = SingletonHolder1217.Create();
+                DataTable resultTable = InstanceHolder034.Create();
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(358833), AddBtypeModelSerializer.Serialize(model));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(358857), InstanceHolder0426.Get(model));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(358741), SingletonHolder0325.Get(model));
+                // The value is cut with Slice only when its count is above the limit constant;
+                // shorter values are stored whole.
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(358893), InstanceHolder0575.Count2(InstanceHolder0426.Get(model)) > IntConstants.Get(319756) ? Holder047.Slice(InstanceHolder0426.Get(model), IntConstants.Get(319760), IntConstants.Get(319764)) : InstanceHolder0426.Get(model));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919183), DateStringFormatter.Format(InstanceHolder0426.Get(model)));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(139493), SingletonHolder09.Get(model));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919196), Willow.Get(model));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(359185), "");
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919203), ModelStatusFieldReader.Read(model));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919218), "");
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(358934), "");
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(358951), SharedHolder137.Get(model));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919229), "");
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919244), SingletonHolder1126.Get(model));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(117475), SelfInstanceHolder012.Get(model));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919261), "");
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919286), "");
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(359010), StringResources.GetString(22585));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(359029), StringResources.GetString(22585));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919297), StringResources.GetString(22585));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919316), StringResources.GetString(22585));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919335), "");
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919356), InstanceHolder0687.Get(model));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919365), StringResources.GetString(22585));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919374), "");
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(359048), Sentinel22.Get(model));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919383), StringResources.GetString(22585));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919402), StringResources.GetString(2919423));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919430), "");
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(358814), "");
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919441), StringResources.GetString(22585));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919454), InstanceHolder0227.Get(model));
+                // Writes the same key as the earlier SelfInstanceHolder012 entry with the same
+                // value, so the map holds one entry for it.
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(117475), SelfInstanceHolder012.Get(model));
+                // Runs the store call on a helper built from the model and replaces resultTable
+                // with its output. Everything read below comes from this table.
+                resultTable = InstanceHolder83.ToTable(Lichen.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), StringResources.GetString(2919481), resultTable, objInsertDic));
+
+                try
+                {
+                    // The follow-up update only runs when this model field matches the empty
+                    // string. Its two values are read from resultTable, so it depends on the store
+                    // call above having returned data.
+                    if (StringEqualityChecker.Matches(InstanceHolder0227.Get(model), ""))
+                    {
+                        DbHelperSQL updateHelper = VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model));
+                        string[] updateParameters = StringArrayFactory.CreateArray(IntConstants.Get(319768));
+                        updateParameters[IntConstants.Get(319772)] = StringResources.GetString(2919544);
+                        updateParameters[IntConstants.Get(319776)] = Holder048.Trim(InstanceHolder0247.Format(SelfInstanceHolder057.GetValue(InstanceHolder20.Scale(SingletonHolder130.Count2(resultTable), IntConstants.Get(319780)), IntConstants.Get(319784))));
+                        updateParameters[IntConstants.Get(319788)] = StringResources.GetString(512741);
+                        updateParameters[IntConstants.Get(319792)] = Holder048.Trim(InstanceHolder0247.Format(SelfInstanceHolder057.GetValue(InstanceHolder20.Scale(SingletonHolder130.Count2(resultTable), IntConstants.Get(319796)), IntConstants.Get(319800))));
+                        updateParameters[IntConstants.Get(319804)] = StringResources.GetString(30185);
+                        int affected = InstanceHolder0437.Execute(updateHelper, SelfHolder034.Build(updateParameters));
+                    }
+                }
+                catch
+                {
+                }
+
+                // These stay empty when resultTable has no rows. In that case resultMsg does not
+                // match the resource at line 128, so control takes the else branch with an empty
+                // resultNo.
+                string resultNo = "";
+                string resultDetail = "";
+                string resultMsg = "";
+                string extraValue = "";
+                if (QuiverToken.Count(SingletonHolder130.Count2(resultTable)) > IntConstants.Get(319808))
+                {
+                    resultNo = Holder048.Trim(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(resultTable), IntConstants.Get(319812)), StringResources.GetString(2919516))));
+                    resultDetail = Holder048.Trim(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(resultTable), IntConstants.Get(319816)), StringResources.GetString(18731))));
+                    resultMsg = Holder048.Trim(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(resultTable), IntConstants.Get(319820)), StringResources.GetString(2919529))));
+                    // The second query is keyed on the same two model fields that were written
+                    // into the insert map, so it looks up the entry just stored.
+                    DbHelperSQL queryHelper = VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model));
+                    string[] queryParameters = StringArrayFactory.CreateArray(IntConstants.Get(319824));
+                    queryParameters[IntConstants.Get(319828)] = StringResources.GetString(8086955);
+                    queryParameters[IntConstants.Get(319832)] = SingletonHolder0325.Get(model);
+                    queryParameters[IntConstants.Get(319836)] = StringResources.GetString(8087036);
+                    queryParameters[IntConstants.Get(319840)] = InstanceHolder0426.Get(model);
+                    queryParameters[IntConstants.Get(319844)] = StringResources.GetString(30185);
+                    DataTable queryTable = SharedHolder022.Query(queryHelper, SelfHolder034.Build(queryParameters));
+                    // extraValue stays empty when this query returns no rows, and it is still
+                    // written into returnMsg.
+                    if (QuiverToken.Count(SingletonHolder130.Count2(queryTable)) > IntConstants.Get(319848))
+                    {
+                        extraValue = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(queryTable), IntConstants.Get(319852)), StringResources.GetString(8087071)));
+                    }
+                }
+                // Releases resultTable only after every value has been read from it. Any new read
+                // of the table must come before this line.
+                SelfInstanceHolder043.Release(resultTable);
+
+                // Equality with the same resource used for code on the stopped path sends the
+                // stored message and detail straight back as msg and btypeNo, and returnMsg is
+                // left as the check wrote it.
+                if (SingletonHolder0595.AreEqual(resultMsg, StringResources.GetString(22585)))
+                {
+                    code = StringResources.GetString(22585);
+                    msg = resultMsg;
+                    btypeNo = resultDetail;
+                }
+                else
+                {
+                    // resultNo is applied to the model's source even when it is empty, for example
+                    // when resultTable had no rows.
+                    InternalHolder046.Apply(StaticHolder57.Get(model), resultNo);
+                    // The second apply only happens when the model key matches the empty string. A
+                    // model that already carries a key skips it.
+                    if (SingletonHolder0595.AreEqual(ModelKeyReader.Get(model), ""))
+                    {
+                        InstanceHolder1417.Apply(StaticHolder57.Get(model), resultNo, ModelKeyReader.Get(model));
+                    }
+                    // These three entries are added only on this branch, next to the two entries
+                    // written after the check.
+                    SharedHolder53.Write(objReturnMsgDic, StringResources.GetString(2919516), InstanceHolder0247.Format(resultNo));
+                    SharedHolder53.Write(objReturnMsgDic, StringResources.GetString(4715724), extraValue);
+                    SharedHolder53.Write(objReturnMsgDic, StringResources.GetString(4727865), StringResources.GetString(22585));
+                    code = StringResources.GetString(22588);
+                    msg = "";
+                    btypeNo = "";
+                }
+            }
+
+            // The list order is fixed: code, msg, btypeNo, then the dictionary. All paths reach
+            // here, so the positions never change.
+            InstanceHolder1214.Add(returnList, code);
+            InstanceHolder1214.Add(returnList, msg);
+            InstanceHolder1214.Add(returnList, btypeNo);
+            InstanceHolder1214.Add(returnList, objReturnMsgDic);
+
+            return returnList;
+        }
+    }
+}

@@ -1,0 +1,147 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Text;
+using Holders;
+
+namespace DBUtility.PhoneInterface
+{
+    public partial class IxreDex_12_0 : BasePhoneInterface
+    {
+    /// <summary>
+    /// 判断这个往来单位是否为系统价,做返回变价前的检查
+    /// </summary>
+    /// <param name="DbName"></param>
+    /// <param name="btypeId"></param>
+    ///<param name="pricePtye">要变价的价格类型</param>
+    public static void IsBPriceType(string DbName, string btypeId, string pricePtye)
+    {
+      string sql = SingletonHolder80.Format(StringResources.GetString(8087080), btypeId);
+      if (Holder073.ToInt32(SingletonHolder0104.GetSingle(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql)) > IntConstants.Get(319856))
+      {
+        sql = SlotHolder079.Hash(StringResources.GetString(8087216), pricePtye, btypeId);
+      }
+      else
+      {
+        sql = SlotHolder079.Hash(StringResources.GetString(8087341), pricePtye, btypeId);
+      }
+      //执⾏sql
+
+      int aa = InstanceHolder0437.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql);
+    }
+    /// <summary>
+    /// 获取APP进度
+    /// 可以根据起止时间、人员、大类、小类、品牌、供应商筛选还有对应的列值。
+    /// </summary>
+    /// <param name="model"></param>
+    /// <returns></returns>
+    public DataTable GetAuditProgress(Model.JsonClass.GetApprovedRootObject model)
+    {
+      string[] ParaArray = StringArrayFactory.CreateArray(IntConstants.Get(319996));
+      ParaArray[IntConstants.Get(320000)] = StringResources.GetString(5947541);
+      ParaArray[IntConstants.Get(320004)] = SharedHolder111.Get(model);
+      ParaArray[IntConstants.Get(320008)] = StringResources.GetString(5947608);
+      ParaArray[IntConstants.Get(320012)] = Palette.Get(model);
+      ParaArray[IntConstants.Get(320016)] = StringResources.GetString(28787);
+
+      string sql = SelfHolder034.Build(ParaArray);
+      string stype = StringResources.GetString(22585);
+      if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0316.Get(model)) ? 1 : 0) == IntConstants.Get(320020))
+      {
+        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947685), InstanceHolder0316.Get(model), StringResources.GetString(18361));
+      }
+      if ((Sentinel0052.IsNullOrEmpty(Sentinel7.Get(model)) ? 1 : 0) == IntConstants.Get(320024))
+      {
+        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947712), Sentinel7.Get(model), StringResources.GetString(18361));
+      }
+      if ((Sentinel0052.IsNullOrEmpty(SingletonHolder008.Get(model)) ? 1 : 0) == IntConstants.Get(320028))
+      {
+        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947741), SingletonHolder008.Get(model), StringResources.GetString(18361));
+      }
+      if ((Sentinel0052.IsNullOrEmpty(SingletonHolder1206.Get(model)) ? 1 : 0) == IntConstants.Get(320032))
+      {
+        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947770), SingletonHolder1206.Get(model), StringResources.GetString(18361));
+      }
+      if ((Sentinel0052.IsNullOrEmpty(SelfHolder071.Get(model)) ? 1 : 0) == IntConstants.Get(320036))
+      {
+        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947799), SelfHolder071.Get(model), StringResources.GetString(18361));
+      }
+      if ((Sentinel0052.IsNullOrEmpty(SelfInstanceHolder123.Get(model)) ? 1 : 0) == IntConstants.Get(320040))
+      {
+        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947828), SelfInstanceHolder123.Get(model), StringResources.GetString(160663));
+      }
+      if (StringEqualityChecker.Matches(Sentinel0322.Get(model), StringResources.GetString(22585)))
+      {
+        stype = StringResources.GetString(8087682);
+      }
+      else if (StringEqualityChecker.Matches(Sentinel0322.Get(model), StringResources.GetString(22588)))
+      {
+        stype = StringResources.GetString(8088042);
+      }
+      string text2 = "";
+      text2 = SingletonHolder0746.Join(text2, InstanceHolder0903.Resolve(this, StaticHolder57.Get(model), StringResources.GetString(4292149), StringResources.GetString(4729591), InstanceHolder094.Get(model)));
+      if (StringEqualityChecker.Matches(InstanceHolder0216.GetValue(this, StaticHolder57.Get(model), StringResources.GetString(582284)), StringResources.GetString(529218)))
+      {
+        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5119755), LotusMarker.Build(this, StaticHolder57.Get(model), InstanceHolder094.Get(model)), StringResources.GetString(18361));
+      }
+      string text3 = Cornet.Build(StringResources.GetString(8088129), sql, text2, stype);
+      return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), text3)), IntConstants.Get(320044));
+    }
+    /// <summary>
+    /// 获取单据进度
+    /// </summary>
+    /// <param name="model"></param>
+    /// <returns></returns>
+    public override DataTable GetAuditBillQty(Model.JsonClass.GetAuditBillQty model)
+    {
+      DataTable dataTable = InstanceHolder034.Create();
+      DataTable dataTable2 = InstanceHolder034.Create();
+      IDataParameter[] array = DataParameterArrayFactory.CreateArray(IntConstants.Get(320048));
+      array[IntConstants.Get(320052)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6027148), StringResources.GetString(8087495));
+      array[IntConstants.Get(320056)] = InstanceHolder0927.CreateParameter(StringResources.GetString(8087510), StringResources.GetString(22585));
+      array[IntConstants.Get(320060)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5945061), StaticHolder08.Get(model));
+      array[IntConstants.Get(320064)] = InstanceHolder0927.CreateParameter(StringResources.GetString(8087527), StringResources.GetString(22588));
+      array[IntConstants.Get(320068)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728941), (StringEqualityChecker.Matches(Sentinel20.Get(model), StringResources.GetString(22588)) ? "" : Sentinel20.Get(model)));
+      array[IntConstants.Get(320072)] = InstanceHolder0927.CreateParameter(StringResources.GetString(1217971), "");
+      array[IntConstants.Get(320076)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492261), SentinelHolder35.Get(model));
+      array[IntConstants.Get(320080)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492282), SingletonHolder0536.Get(model));
+      array[IntConstants.Get(320084)] = InstanceHolder0927.CreateParameter(StringResources.GetString(112228), "");
+      array[IntConstants.Get(320088)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728958), "");
+      array[IntConstants.Get(320092)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728975), "");
+      array[IntConstants.Get(320096)] = InstanceHolder0927.CreateParameter(StringResources.GetString(1406776), "");
+      array[IntConstants.Get(320100)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728924), "");
+      array[IntConstants.Get(320104)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4729009), StringResources.GetString(22588));
+      dataTable = WalnutToken.Query(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), StringResources.GetString(8087542), array, dataTable);
+      IDataParameter[] array2 = DataParameterArrayFactory.CreateArray(IntConstants.Get(320108));
+      array2[IntConstants.Get(320112)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6027148), StringResources.GetString(8087495));
+      array2[IntConstants.Get(320116)] = InstanceHolder0927.CreateParameter(StringResources.GetString(8087510), StringResources.GetString(22585));
+      array2[IntConstants.Get(320120)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5945061), StaticHolder08.Get(model));
+      array2[IntConstants.Get(320124)] = InstanceHolder0927.CreateParameter(StringResources.GetString(8087527), StringResources.GetString(22588));
+      array2[IntConstants.Get(320128)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728941), (StringEqualityChecker.Matches(Sentinel20.Get(model), StringResources.GetString(22588)) ? "" : Sentinel20.Get(model)));
+      array2[IntConstants.Get(320132)] = InstanceHolder0927.CreateParameter(StringResources.GetString(1217971), "");
+      array2[IntConstants.Get(320136)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492261), SentinelHolder35.Get(model));
+      array2[IntConstants.Get(320140)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492282), SingletonHolder0536.Get(model));
+      array2[IntConstants.Get(320144)] = InstanceHolder0927.CreateParameter(StringResources.GetString(112228), "");
+      array2[IntConstants.Get(320148)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728958), "");
+      array2[IntConstants.Get(320152)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728975), "");
+      array2[IntConstants.Get(320156)] = InstanceHolder0927.CreateParameter(StringResources.GetString(1406776), "");
+      array2[IntConstants.Get(320160)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728924), "");
+      array2[IntConstants.Get(320164)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4729009), StringResources.GetString(22588));
+      dataTable2 = WalnutToken.Query(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), StringResources.GetString(8087607), array2, dataTable2);
+      if (QuiverToken.GetCount(SingletonHolder130.Count2(dataTable2)) > IntConstants.Get(320168))
+      {
+        for (int i = IntConstants.Get(320172); i < QuiverToken.GetCount(SingletonHolder130.Count2(dataTable2)); i += IntConstants.Get(320176))
+        {
+          Sentinel1184.AddRow(dataTable, InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable2), i));
+        }
+      }
+      return dataTable;
+    }
+
+    public override DataTable GetStockCargoReport(string DbName, string KTypeID_, string LoginID, string CargoID)
+    {
+      throw Sentinel0523.Create();
+    }
+
+    }
+}

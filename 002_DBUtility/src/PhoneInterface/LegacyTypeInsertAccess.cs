@@ -1,0 +1,41 @@
+using DBUtility.PublicModule;
+using Model;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Newtonsoft.Json.Linq;
+using Model.JsonClass;
+using System.Text;
+using System.Linq.Expressions;
+using System.Data.SqlClient;
+using log4net;
+using Model.Phone;
+using DBUtility.PublicModule;
+using System.Collections.Generic;
+using System.Text;
+using System.Data;
+using Model.Business;
+using Model.TypeEnum;
+using DBUtility.PublicModule;
+
+namespace DBUtility.PhoneInterface
+{
+    class LegacyTypeInsertAccess: BillDataAccess
+    {
+        public LegacyTypeInsertAccess()
+        {
+        }
+
+        public override List<Object> AddBtype(AddNewBtypeRootObject model, string UpdateReason, string Distance, string DataType)
+        {
+            Holders.SharedHolder53.Write(insertBtype, Holders.StringResources.GetString(31187), "");
+            return Holders.EmptyHolder114.Invoke(this, model, "", "", "");
+        }
+
+        public override List<Object> InsertPtype(PTypeRootObject UPback)
+        {
+            Holders.SharedHolder53.Write(insertPtype, Holders.StringResources.GetString(31187), "");
+            return Holders.InstanceHolder1237.Invoke(this, UPback);
+        }
+    }
+}

@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Data;
+using Holders;
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>
+    /// V17.0版本存储过程定义
+    /// </summary>
+    class ReportPhoneInterface : BasePhoneInterface
+    {
+        /// <summary>
+        /// 得到各种类型客户的拜访信息
+        /// </summary>
+        /// <returns></returns>
+        public override DataTable GetWeiBTypeVisitList(string DbName, string LoginID, string ConditionType, string Condition, int CountNub, int PageSize)
+        {
+            string Sqlstr = "";
+            StringBuilder stb = SingletonHolder1144.Create();
+            DataTable _dt = InstanceHolder034.Create();
+            if (StringEqualityChecker.Matches(ConditionType, StringResources.GetString(4619090)))
+            {
+                string[] strArray = StringArrayFactory.CreateArray(IntConstants.Get(283536));
+                strArray[IntConstants.Get(283540)] = StringResources.GetString(6081927);
+                strArray[IntConstants.Get(283544)] = Condition;
+                strArray[IntConstants.Get(283548)] = StringResources.GetString(4619144);
+                strArray[IntConstants.Get(283552)] = Condition;
+                strArray[IntConstants.Get(283556)] = StringResources.GetString(4619193);
+                strArray[IntConstants.Get(283560)] = Condition;
+                strArray[IntConstants.Get(283564)] = StringResources.GetString(6081974);
+                strArray[IntConstants.Get(283568)] = Condition;
+                strArray[IntConstants.Get(283572)] = StringResources.GetString(4619285);
+                Sqlstr = SelfHolder034.Build(strArray);
+            }
+            else if (StringEqualityChecker.Matches(ConditionType, StringResources.GetString(4619300)))
+            {
+                Sqlstr = SingletonHolder0835.Format(StringResources.GetString(6082021), Condition, StringResources.GetString(396578));
+            }
+            else if (StringEqualityChecker.Matches(ConditionType, StringResources.GetString(358741)))
+            {
+                Sqlstr = SingletonHolder0835.Format(StringResources.GetString(4619360), Condition, StringResources.GetString(396578));
+            }
+            else if (StringEqualityChecker.Matches(ConditionType, StringResources.GetString(358857)))
+            {
+                Sqlstr = SingletonHolder0835.Format(StringResources.GetString(4619411), Condition, StringResources.GetString(396578));
+            }
+            else if (StringEqualityChecker.Matches(ConditionType, StringResources.GetString(4619462)))
+            {
+                Sqlstr = SingletonHolder0835.Format(StringResources.GetString(6082068), Condition, StringResources.GetString(396578));
+            }
+
+            string proName = StringResources.GetString(6082115);
+            string sqlIF = Sqlstr;
+            DateTime nowDate = Clock.Now();
+            string sNowDate = InstanceHolder0206.FormatDate(ref nowDate, StringResources.GetString(115449));
+            sqlIF = Cornet.Build(proName, sqlIF, sNowDate, LoginID);
+            
+            Dictionary<string, Object> _paras = SingletonHolder1217.Create();
+            SharedHolder53.Write(_paras, StringResources.GetString(28677), (object)(IntConstants.Get(283576) != 0));
+            SharedHolder53.Write(_paras, StringResources.GetString(28702), (object)(CountNub * IntConstants.Get(283580)));
+            SharedHolder53.Write(_paras, StringResources.GetString(28723), (object)PageSize);
+            return Brook.ExecuteDataTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sqlIF, _dt, _paras);
+        }
+
+        /// <summary>
+        /// 得到拜访报表数据
+        /// </summary>
+        /// <returns></returns>
+        public override DataTable GetBaiFangSaleReport(string DbName, string Btypeid, string BeginDate, string EndDate)
+        {
+            StringBuilder stb = SingletonHolder1144.Create();
+            DataTable _dt = InstanceHolder034.Create();
+            StringBuilder qsfcmd = SentinelHolder109.Append(stb, StringResources.GetString(6091299));
+            StringBuilder rcmd = SentinelHolder109.Append(stb, StringResources.GetString(6091737));
+            StringBuilder czcmd = SentinelHolder109.Append(stb, StringResources.GetString(6091937));
+            StringBuilder fwgscmd = SentinelHolder109.Append(stb, StringResources.GetString(6092032));
+            StringBuilder tt = SentinelHolder109.Append(stb, StringResources.GetString(6092212));
+            StringBuilder yhs = SentinelHolder109.Append(stb, StringResources.GetString(6092410));
+            string[] strArray = StringArrayFactory.CreateArray(IntConstants.Get(283584));
+            strArray[IntConstants.Get(283588)] = StringResources.GetString(6092610);
+            strArray[IntConstants.Get(283592)] = Btypeid;
+            strArray[IntConstants.Get(283596)] = StringResources.GetString(6092677);
+            strArray[IntConstants.Get(283600)] = BeginDate;
+            strArray[IntConstants.Get(283604)] = StringResources.GetString(6092712);
+            strArray[IntConstants.Get(283608)] = EndDate;
+            strArray[IntConstants.Get(283612)] = StringResources.GetString(28787);
+            StringBuilder qt = SentinelHolder109.Append(stb, SelfHolder034.Build(strArray));
+            StringBuilder sb = SentinelHolder109.Append(stb, StringResources.GetString(6092745));
+            StringBuilder add = SentinelHolder109.Append(stb, StringResources.GetString(6092925));
+            return ProtectedSelfHolder134.FillDataTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(stb), _dt);
+        }
+
+        /// <summary>
+        /// 得到拜访客户信息
+        /// </summary>
+        /// <returns></returns>
+        public override DataTable GetBaiFangCusinfo(string DbName, string Btypeid)
+        {
+            StringBuilder stb = SingletonHolder1144.Create();
+            DataTable _dt = InstanceHolder034.Create();
+            StringBuilder cmd = SingletonHolder1144.Create();
+            string adso = StringResources.GetString(4631510);
+            string gai = Sentinel0603.QueryValue(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), adso, IntConstants.Get(283616));
+            if (StringEqualityChecker.Matches(gai, StringResources.GetString(22588)))
+            {
+                cmd = SingletonHolder1144.Create();
+                StringBuilder eid = SentinelHolder109.Append(cmd, StringResources.GetString(4631605));
+                int state = InstanceHolder0437.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(cmd)) > IntConstants.Get(283620) ? IntConstants.Get(283628) : IntConstants.Get(283624);
+            }
+            StringBuilder qs = SentinelHolder109.Append(stb, StringResources.GetString(4631636));
+            StringBuilder qb = SentinelHolder109.Append(stb, StringResources.GetString(6093107));
+            StringBuilder qt = SentinelHolder109.Append(stb, StringResources.GetString(4632152));
+            StringBuilder sb = SentinelHolder109.Append(stb, StringResources.GetString(6093341));
+            StringBuilder @add = SentinelHolder109.Append(stb, StringResources.GetString(6093545));
+            StringBuilder cmd2 = SentinelHolder109.Append(stb, StringResources.GetString(6093741));
+            StringBuilder cus = SentinelHolder109.Append(stb, StringResources.GetString(6093895));
+            StringBuilder eid2 = SentinelHolder109.Append(stb, StringResources.GetString(6094095));
+            StringBuilder fzt = SentinelHolder109.Append(stb, StringResources.GetString(6094365));
+            StringBuilder fzw = SentinelHolder109.Append(stb, StringResources.GetString(4633979));
+            bool flag = (InstanceHolder0437.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(stb)) > IntConstants.Get(283632) ? IntConstants.Get(283640) : IntConstants.Get(283636)) != 0;
+            DataTable result = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), SingletonHolder0835.Format(StringResources.GetString(4634040), Btypeid, StringResources.GetString(28787)))), IntConstants.Get(283644));
+            string lastCmd = StringResources.GetString(4634111);
+            int affected = InstanceHolder0437.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), lastCmd);
+            return result;
+        }
+    }
+}

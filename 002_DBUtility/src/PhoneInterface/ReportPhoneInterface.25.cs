@@ -1,0 +1,226 @@
+using System;
+using System.Linq;
+using System.Text;
+using Model.JsonClass;
+using System.Data;
+using Model;
+using Holders;
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>
+    /// 与服务器接口交互
+    /// </summary>
+    internal partial class ReportPhoneInterface : BasePhoneInterface
+    {
+        #region 查询出库货间存量
+
+        /// <summary>
+        /// 查询出库货间存量
+        /// </summary>
+        /// <param name="back">出库货间存量传递的参数</param>
+        public override DataTable GetPTypeStockQty(GetPTypeStockQtyObject back)
+        {
+            InstanceHolder74.Invoke(back, SingletonHolder0835.Format(StringResources.GetString(18361),
+                InstanceHolder1375.Read(SingletonHolder1422.Invoke(back), StringResources.GetString(18350), StringResources.GetString(64599)),
+                StringResources.GetString(18361)));
+            //得到有效的sql语句
+            string strSql = SlotHolder079.Hash(StringResources.GetString(6182618), SingletonHolder1422.Invoke(back), InstanceHolder0163.Invoke(back));
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(
+                VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder068.Invoke(back)), strSql)),
+                IntConstants.Get(286896));
+        }
+
+        #endregion
+
+        #region 客户品牌应收应付款汇总表
+
+        /// <summary>
+        /// 得到客户品牌应收款明细数据
+        /// </summary>
+        /// <param name="uPback">查询条件</param>
+        /// <param name="beforeTotal">期初余额</param>
+        /// <param name="count">合计记录</param>
+        /// <param name="pageSize">每页记录数</param>
+        /// <param name="pageIndex">页数</param>
+        /// <returns></returns>
+        public override DataTable GetBTypeBrandArApTotalDetail(BTypeBrandYSArApTotalDetail uPback, ref string beforeTotal, ref int count, int pageSize, int pageIndex)
+        {
+
+            return InstanceHolder034.Create();
+        }
+
+        /// <summary>
+        /// 客户品牌应收应付款汇总
+        /// </summary>
+        /// <param name="uPback">接收手机端传递过来的条件</param>
+        /// <param name="pageSize">每页记录数</param>
+        /// <param name="pageIndex">页数条件</param>
+        /// <param name="SumBeforeTotal">期初应收合计</param>
+        /// <param name="SumAddTotal">季度发生额合计</param>
+        /// <param name="SumReduceTotal">期末余额合计</param>
+        /// <param name="SumTotal">期初应收合计</param>
+        /// <param name="count">合计记录条数</param>
+        public override DataTable GetBTypeBrandArApTotal(BTypeBrandYSArApSumTotal uPback, ref string SumBeforeTotal, ref string SumAddTotal, ref string SumReduceTotal, ref string SumTotal, ref int count, int pageSize, int pageIndex)
+        {
+
+            return InstanceHolder034.Create();
+        }
+
+        /// <summary>
+        /// 得到客户的应收应付款总账表
+        /// </summary>
+        /// <param name="uPback">查询条件</param>
+        /// <param name="sumBeforeTotal">期初应收合计</param>
+        /// <param name="sumAddTotal">本期发生额合计</param>
+        /// <param name="sumReduceTotal">本期减少额合计</param>
+        /// <param name="sumTotal">期末余额合计</param>
+        /// <param name="count">查询条件数</param>
+        /// <param name="pageSize">每页记录数</param>
+        /// <param name="pageIndex">页数</param>
+        /// <returns></returns>
+        public override DataTable GetBTypeBrandArApSumTotal(BTypeBrandYSArApSumTotal uPback, ref string sumBeforeTotal, ref string sumAddTotal,
+          ref string sumReduceTotal, ref string sumTotal, ref int count, int pageSize, int pageIndex)
+        {
+            return InstanceHolder034.Create();
+        }
+
+        #endregion
+
+        #region 仓位数量汇总表
+
+        /// <summary>
+        /// 得到占用统计表
+        /// </summary>
+        /// <param name="back">查询条件</param>
+        /// <param name="pageSize">每面显示的记录数</param>
+        /// <param name="pageIndex">页数</param>
+        ///  <param name="SumQty">数量合计</param>
+        ///  <param name="SumTotal">金额合计</param>
+        /// <returns></returns>
+        public override DataTable GetStockCargoAreaReport(GetStockCargoAreaReportObject back, int pageSize, int pageIndex, ref string SumQty, ref string SumTotal)
+        {
+            return InstanceHolder034.Create();
+        }
+
+        #endregion
+
+        #region 仓位商品统计表
+
+        /// <summary>
+        /// 得到仓位商品统计表
+        /// </summary>
+        /// <param name="back">查询条件</param>
+        public override DataTable GetCargoPTypeReport(GetCargoPTypeReportObject back, int pageSize, int pageIndex, ref string SumQty, ref string SumTotal)
+        {
+            return InstanceHolder034.Create();
+        }
+
+
+        #endregion
+
+        #region 获取未收款单据汇总
+        /// <summary>
+        /// 获取未收款单据汇总
+        /// </summary>
+        /// <param name="model">查询条件</param>
+        /// <returns>获取未收款单据汇总</returns>
+        public override DataTable GetBTypeWaitBillGatherList(GetBTypeWaitBillGatherListModel model)
+        {
+
+            string SearchCol = "";
+
+            string YSJKOrderCol = "";
+
+            string FMoneyWhere = "";
+
+            string YSOResultSql = "";
+
+            string FMoneyFrom = "";
+            string superBTypeQX = string.Empty;
+
+            YSOResultSql = SingletonHolder0746.Join(YSOResultSql, InstanceHolder0903.Resolve(this, StaticHolder57.Invoke(model),
+                StringResources.GetString(4292149), StringResources.GetString(6203581), InstanceHolder094.Invoke(model)));
+            if (StringEqualityChecker.Matches(ModelTypeReader2.Invoke(model), StringResources.GetString(22588)))
+            {
+                YSJKOrderCol = StringResources.GetString(6203600);
+                superBTypeQX = StringResources.GetString(6203621);
+            }
+            else if (StringEqualityChecker.Matches(ModelTypeReader2.Invoke(model), StringResources.GetString(114708)))
+            {
+                YSJKOrderCol = StringResources.GetString(6203638);
+                superBTypeQX = StringResources.GetString(6203649);
+            }
+            if (StringEqualityChecker.Matches(SentinelHolder14.Invoke(model), StringResources.GetString(22588)))
+            {
+                FMoneyWhere = SingletonHolder0746.Join(FMoneyWhere, StringResources.GetString(6203666));
+            }
+            else if (StringEqualityChecker.Matches(SentinelHolder14.Invoke(model), StringResources.GetString(114708)))
+            {
+                FMoneyWhere = SingletonHolder0746.Join(FMoneyWhere, StringResources.GetString(6203872));
+            }
+            if (StringEqualityChecker.Matches(ExposedHolder091.Invoke(model), StringResources.GetString(22588)))
+            {
+                FMoneyWhere = "";
+            }
+            SearchCol = SingletonHolder80.Invoke(StringResources.GetString(6204111), YSJKOrderCol);
+            object[] formatArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(287396));
+            formatArgs[IntConstants.Get(287400)] = YSOResultSql;
+            formatArgs[IntConstants.Get(287404)] = Summit.Invoke(model);
+            formatArgs[IntConstants.Get(287408)] = FMoneyWhere;
+            formatArgs[IntConstants.Get(287412)] = superBTypeQX;
+            FMoneyFrom = SelfHolder020.Format(StringResources.GetString(6207977), formatArgs);
+            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0524.Invoke(model))
+                ? IntConstants.Get(287420)
+                : ((Sentinel0052.IsNullOrEmpty(InstanceHolder0945.Invoke(model)) ? 1 : 0) == IntConstants.Get(287416) ? 1 : 0)) != 0)
+            {
+                string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(287424));
+                parts[IntConstants.Get(287428)] = FMoneyFrom;
+                parts[IntConstants.Get(287432)] = StringResources.GetString(6210783);
+                parts[IntConstants.Get(287436)] = InstanceHolder1375.Read(InstanceHolder0524.Invoke(model), StringResources.GetString(18350), StringResources.GetString(64599));
+                parts[IntConstants.Get(287440)] = StringResources.GetString(6210812);
+                parts[IntConstants.Get(287444)] = InstanceHolder1375.Read(InstanceHolder0945.Invoke(model), StringResources.GetString(18350), StringResources.GetString(64599));
+                parts[IntConstants.Get(287448)] = StringResources.GetString(18361);
+                FMoneyFrom = SelfHolder034.Build(parts);
+            }
+            int offset = (Sentinel138.Invoke(InstanceHolder1127.Invoke(model)) - IntConstants.Get(287452)) * IntConstants.Get(287456);
+            SearchCol = SingletonHolder0746.Join(SearchCol, SingletonHolder80.Invoke(
+                SingletonHolder0835.Format(StringResources.GetString(6210847), PineMarker.Invoke(ref offset), StringResources.GetString(6212331)),
+                FMoneyFrom));
+            SearchCol = SingletonHolder0746.Join(SearchCol, StringResources.GetString(6212430));
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(
+                VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Invoke(model)), SearchCol)),
+                IntConstants.Get(287460));
+        }
+        #endregion
+
+        #region 获取收款单据汇总数据
+        /// <summary>
+        /// 获取收款单据汇总数据
+        /// </summary>
+        /// <param name="model">查询条件</param>
+        /// <returns>收款单据汇总数据</returns>
+        public override DataTable GetBillGatherData(GetBillGatherData model)
+        {
+            string otherCol = "";
+
+            if (StringEqualityChecker.Matches(Sentinel124.Invoke(model), StringResources.GetString(4355251)))
+            {
+                SharedHolder1372.Invoke(model, StringResources.GetString(114708));
+            }
+
+            if (StringEqualityChecker.Matches(SlotHolder129.Invoke(model), StringResources.GetString(22588)))
+            {
+                otherCol = SingletonHolder80.Invoke(StringResources.GetString(6212467), InstanceHolder0705.Invoke(model));
+            }
+            else
+            {
+                otherCol = SingletonHolder80.Invoke(StringResources.GetString(6215777), InstanceHolder0705.Invoke(model));
+            }
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(
+                VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Invoke(model)), InstanceHolder0247.Format(otherCol))),
+                IntConstants.Get(287464));
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Text;
+using Model.JsonClass;
+using System.Data.Common;
+using System.Data.OleDb;
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>
+    /// 订货明细Dal方法
+    /// </summary>
+    partial class ReportPhoneInterface:PhoneInterface.BasePhoneInterface
+    {
+        #region 客户订单发货情况(新)
+        /// <summary>
+        /// 客户订单发货情况(新)
+        /// </summary>
+        public override DataTable GetOrderReportOfPType(Model.JsonClass.GetOrderReportOfPTypeObject back, ref int pageSize, ref int pageIndex, ref string SumOrderQty, ref string SumReachQty, ref string SumUnQty, ref string SumOrderTotal, ref string SumReachTotal, ref string SumUnTotal)
+        {
+            string _cmd = string.Empty;
+            string sumCmd = string.Empty;
+            string query = string.Empty;
+
+            string[] InStockSqlWhereForODStrs = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(287736));
+            InStockSqlWhereForODStrs[Holders.IntConstants.Get(287740)] = Holders.StringResources.GetString(6243817);
+            InStockSqlWhereForODStrs[Holders.IntConstants.Get(287744)] = Holders.InstanceHolder0552.GetValue(back);
+            InStockSqlWhereForODStrs[Holders.IntConstants.Get(287748)] = Holders.StringResources.GetString(6241039);
+            InStockSqlWhereForODStrs[Holders.IntConstants.Get(287752)] = Holders.Sentinel0042.GetValue(back);
+            InStockSqlWhereForODStrs[Holders.IntConstants.Get(287756)] = Holders.StringResources.GetString(6241092);
+            InStockSqlWhereForODStrs[Holders.IntConstants.Get(287760)] = Holders.SingletonHolder0826.GetValue(back);
+            InStockSqlWhereForODStrs[Holders.IntConstants.Get(287764)] = Holders.StringResources.GetString(6241147);
+            string resultSql = Holders.SelfHolder034.Build(InStockSqlWhereForODStrs);
+
+            int clientState = Holders.Sentinel0052.IsNullOrEmpty(Holders.SharedHolder57.GetValue(back)) ? Holders.IntConstants.Get(287772) : (Holders.Sentinel0052.IsNullOrEmpty(Holders.InstanceHolder056.GetValue(back)) ? 1 : 0);
+            if (clientState == Holders.IntConstants.Get(287768))
+            {
+                string[] cmd = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(287776));
+                cmd[Holders.IntConstants.Get(287780)] = resultSql;
+                cmd[Holders.IntConstants.Get(287784)] = Holders.StringResources.GetString(6241192);
+                cmd[Holders.IntConstants.Get(287788)] = Holders.SharedHolder57.GetValue(back);
+                cmd[Holders.IntConstants.Get(287792)] = Holders.StringResources.GetString(160466);
+                cmd[Holders.IntConstants.Get(287796)] = Holders.InstanceHolder056.GetValue(back);
+                cmd[Holders.IntConstants.Get(287800)] = Holders.StringResources.GetString(28787);
+                resultSql = Holders.SelfHolder034.Build(cmd);
+            }
+
+            resultSql = Holders.SingletonHolder0746.Join(resultSql, Holders.SingletonHolder1043.Bind(this, Holders.StringResources.GetString(6241243), Holders.InstanceHolder0756.GetValue(back)));
+            if (Holders.StringEqualityChecker.Matches(Holders.SingletonHolder1366.GetValue(back), Holders.StringResources.GetString(22585)))
+            {
+                resultSql = Holders.SingletonHolder0746.Join(resultSql, Holders.StringResources.GetString(6241270));
+            }
+            string unitCode = Holders.StringResources.GetString(35630);
+            string SzUintCode = Holders.StringResources.GetString(35630);
+            string SzUnitMegnifyForAcc = Holders.StringResources.GetString(35630);
+            string UnitName = Holders.StringResources.GetString(35630);
+            unitCode = Holders.InstanceHolder0903.Resolve(this,Holders.StaticHolder57.GetValue(back),Holders.StringResources.GetString(4292325),Holders.StringResources.GetString(5002583),Holders.InstanceHolder094.GetValue(back)); 
+            SzUintCode  = Holders.InstanceHolder0903.Resolve(this,Holders.StaticHolder57.GetValue(back),Holders.StringResources.GetString(4292183),Holders.StringResources.GetString(4550172),Holders.InstanceHolder094.GetValue(back)); 
+	        SzUnitMegnifyForAcc = Holders.InstanceHolder0903.Resolve(this,Holders.StaticHolder57.GetValue(back),Holders.StringResources.GetString(4292149),Holders.StringResources.GetString(4292158),Holders.InstanceHolder094.GetValue(back)); 	        
+            UnitName = Holders.InstanceHolder0903.Resolve(this,Holders.StaticHolder57.GetValue(back),Holders.StringResources.GetString(4292255),Holders.StringResources.GetString(4292264),Holders.InstanceHolder094.GetValue(back));                           
+            string SzUnitFiledStr = Holders.SingletonHolder0655.Replace(unitCode, SzUintCode, SzUnitMegnifyForAcc, UnitName);
+            string CompleteFiledStr = Holders.StringResources.GetString(6243918);
+           if (Holders.StringEqualityChecker.Matches(Holders.SingletonHolder1082.GetValue(back), Holders.StringResources.GetString(31161)))
+           {
+               CompleteFiledStr = Holders.StringResources.GetString(6243967);
+           }
+           if (Holders.StringEqualityChecker.Matches(Holders.SingletonHolder1082.GetValue(back), Holders.StringResources.GetString(4738987)))
+           {
+               CompleteFiledStr = Holders.StringResources.GetString(6244014);
+           }
+            if (Holders.StringEqualityChecker.Matches(Holders.Edelweiss.GetValue(back), Holders.StringResources.GetString(22585)))
+           {
+               CompleteFiledStr = Holders.SingletonHolder0746.Join(CompleteFiledStr, Holders.StringResources.GetString(6241452));
+           }
+           
+           _cmd = Holders.SlotHolder079.Hash(Holders.StringResources.GetString(6244057), SzUnitFiledStr, resultSql);
+           sumCmd = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(6247509), _cmd, Holders.StringResources.GetString(6243793));
+
+            SumOrderQty = Holders.StringResources.GetString(22585); SumReachQty = Holders.StringResources.GetString(22585); SumUnQty = Holders.StringResources.GetString(22585); SumOrderTotal = Holders.StringResources.GetString(22585); SumReachTotal = Holders.StringResources.GetString(22585); SumUnTotal = Holders.StringResources.GetString(22585);
+                DataTable sumDataTable = Holders.ProtectedSelfHolder134.FillTable(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.GetValue(back)), Holders.InstanceHolder0247.Format(sumCmd), Holders.InstanceHolder034.Create());
+                if (Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(sumDataTable)) > Holders.IntConstants.Get(287804))
+                {
+                    SumOrderQty = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(sumDataTable), Holders.IntConstants.Get(287808)), Holders.StringResources.GetString(4890157))); 
+                    SumReachQty = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(sumDataTable), Holders.IntConstants.Get(287812)), Holders.StringResources.GetString(4890180))); SumUnQty = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(sumDataTable), Holders.IntConstants.Get(287816)), Holders.StringResources.GetString(4890203))); 
+                    SumOrderTotal = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(sumDataTable), Holders.IntConstants.Get(287820)), Holders.StringResources.GetString(4890220))); 
+                    SumReachTotal = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(sumDataTable), Holders.IntConstants.Get(287824)), Holders.StringResources.GetString(4890247)));
+                    SumUnTotal = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(sumDataTable), Holders.IntConstants.Get(287828)), Holders.StringResources.GetString(4890274))); 
+                }
+            query = Holders.SingletonHolder0655.Replace(Holders.StringResources.GetString(1572849), _cmd, Holders.StringResources.GetString(6243804), CompleteFiledStr); 
+                Dictionary<string, object> para = Holders.SingletonHolder1217.Create(); Holders.SharedHolder53.Write(para, Holders.StringResources.GetString(28677), Holders.IntConstants.Get(287832) != 0); Holders.SharedHolder53.Write(para, Holders.StringResources.GetString(28702), pageIndex); Holders.SharedHolder53.Write(para, Holders.StringResources.GetString(28723), pageSize);
+
+                return Holders.Brook.Query(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.GetValue(back)), Holders.InstanceHolder0247.Format(query), Holders.InstanceHolder034.Create(), para);
+        }
+       
+        #endregion
+    }
+}

@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Text;
+using Holders;
+
+namespace DBUtility.PhoneInterface
+{
+	partial class ReportPhoneInterface : BasePhoneInterface
+	{
+		#region 采购
+		/// <summary>
+		/// 按日分布集采／寄售看板采购走势图
+		/// </summary>
+		/// <param name="model">门店ID数组，供应商集团ID</param>
+		/// <param name="BeginTime">来往或者采购的开始时间</param>
+		/// <param name="EndTime">采购或者来往的结束时间</param>
+		/// <returns>返回走势数组</returns>
+		public override Dictionary<string, Object> GetStatsBoardOfBuyTrendReport(Model.JsonClass.GetStatsBoardOfBuyReportObject model, string BeginTime, string EndTime, string Type)
+		{
+			string strDataSet = "";
+			string datatype = StringResources.GetString(22585);
+			string headname = "";
+			string timespanname = "";
+			DataTable dtB = InstanceHolder034.Create();
+			Dictionary<string, object> resultJsonObject = SingletonHolder1217.Create();
+			if (StringEqualityChecker.Matches(Type, StringResources.GetString(4911699)))
+			{
+				headname = StringResources.GetString(6258952);
+				timespanname = StringResources.GetString(6194785);
+			}
+			else
+			{
+				headname = StringResources.GetString(6258969);
+				timespanname = StringResources.GetString(6194802);
+			}
+			string[] pararr = StringArrayFactory.CreateArray(IntConstants.Get(288024));
+			pararr[IntConstants.Get(288028)] = StringResources.GetString(6258998);
+			pararr[IntConstants.Get(288032)] = timespanname;
+			pararr[IntConstants.Get(288036)] = StringResources.GetString(6259282);
+			pararr[IntConstants.Get(288040)] = headname;
+			pararr[IntConstants.Get(288044)] = StringResources.GetString(6259536);
+			pararr[IntConstants.Get(288048)] = BeginTime;
+			pararr[IntConstants.Get(288052)] = StringResources.GetString(6259573);
+			pararr[IntConstants.Get(288056)] = EndTime;
+			pararr[IntConstants.Get(288060)] = StringResources.GetString(18361);
+			strDataSet = SelfHolder034.Build(pararr);
+			dtB = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.GetContext(model)), strDataSet)), IntConstants.Get(288064));
+			if (QuiverToken.CountRows(SingletonHolder130.Count2(dtB)) > IntConstants.Get(288068)) {
+				datatype = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(dtB), IntConstants.Get(288072)), IntConstants.Get(288076)));
+			}
+			if (SingletonHolder0595.AreEqual(ModelTypeAccessor.GetProcType(model), StringResources.GetString(4913330)))
+			{
+				string tempProcName = StringResources.GetString(6259608);
+				object[] tempParaArr = ObjectArrayFactory.CreateArray(IntConstants.Get(288080));
+				tempParaArr[IntConstants.Get(288084)] = BeginTime;
+				tempParaArr[IntConstants.Get(288088)] = EndTime;
+				tempParaArr[IntConstants.Get(288092)] = timespanname;
+				tempParaArr[IntConstants.Get(288096)] = headname;
+				strDataSet = SelfHolder020.Format(tempProcName, tempParaArr);
+			}
+			else
+			{
+				strDataSet = Cornet.Build(StringResources.GetString(6261334), BeginTime, timespanname, headname);
+			}
+			dtB = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.GetContext(model)), strDataSet)), IntConstants.Get(288100));
+			InstanceHolder0146.Add(resultJsonObject, StringResources.GetString(4556207), datatype);
+			InstanceHolder0146.Add(resultJsonObject, StringResources.GetString(4916767), dtB);
+			return resultJsonObject;
+		}
+		#endregion
+
+		#region 销售
+
+		/// <summary>
+		/// 按日寄售看板寄售走势图
+		/// </summary>
+		/// <param name="model">门店ID数组，供应商集团ID</param>
+		/// <param name="BeginTime">来往或者采购的开始时间</param>
+		/// <param name="EndTime">采购或者来往的结束时间</param>
+		/// <returns>返回走势数组</returns>
+		public override DataTable GetStatsBoardOfSaleReport(Model.JsonClass.GetStatsBoardOfBuyReportObject model, string BeginTime, string EndTime)
+		{
+			string resultstr = "";
+			string timespanname = "";
+			StringBuilder pubsb = SingletonHolder1144.Create();
+			string headname = StringResources.GetString(22588);
+			resultstr = StringResources.GetString(6250377);
+			if (StringEqualityChecker.Matches(InstanceHolder0247.Format(SingletonHolder0104.Select(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.GetContext(model)), resultstr)), StringResources.GetString(22585)))
+			{
+				headname = StringResources.GetString(22585);
+			}
+
+			if ((Sentinel0052.IsNullOrEmpty(SingletonHolder018.GetParameter(model)) ? 1 : 0) == IntConstants.Get(288104))
+			{
+				string[] iArr = StringArrayFactory.CreateArray(IntConstants.Get(288108));
+				iArr[IntConstants.Get(288112)] = StringResources.GetString(6258116);
+				iArr[IntConstants.Get(288116)] = EndTime;
+				iArr[IntConstants.Get(288120)] = StringResources.GetString(6258151);
+				iArr[IntConstants.Get(288124)] = BeginTime;
+				iArr[IntConstants.Get(288128)] = StringResources.GetString(28787);
+
+				timespanname = SelfHolder034.Build(iArr);
+			}
+
+			InstanceHolder1064.AppendText(pubsb, StringResources.GetString(6263292));
+			InstanceHolder1064.AppendText(pubsb, StringResources.GetString(6263450));
+			InstanceHolder1064.AppendText(pubsb, StringResources.GetString(6263756));
+			InstanceHolder1064.AppendText(pubsb, SingletonHolder0746.Join(StringResources.GetString(6264078), timespanname));
+			if (StringEqualityChecker.Matches(headname, StringResources.GetString(22585)))
+			{
+				InstanceHolder1064.AppendText(pubsb, SingletonHolder0746.Join(StringResources.GetString(6264264), Sentinel0052.IsNullOrEmpty(SingletonHolder018.GetParameter(model)) ? "" : SingletonHolder0835.Format(StringResources.GetString(6264444), BeginTime, StringResources.GetString(18361))));
+			}
+			else
+			{
+				InstanceHolder1064.AppendText(pubsb, SingletonHolder0746.Join(StringResources.GetString(6264473), Sentinel0052.IsNullOrEmpty(SingletonHolder018.GetParameter(model)) ? "" : SingletonHolder0835.Format(StringResources.GetString(6264693), BeginTime, StringResources.GetString(18361))));
+			}
+			InstanceHolder1064.AppendText(pubsb, StringResources.GetString(6264734));
+
+			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.GetContext(model)), InstanceHolder0247.Format(pubsb))), IntConstants.Get(288132));
+		}
+
+		/// <summary>
+		/// 获取集采寄售应收应付汇总，{DataRET:返回当前集采寄售应收应付金额，DataRED:返回上个月同期集采寄售应收应付金额}
+		/// </summary>
+		/// <param name="model">门店ID数组，供应商集团ID</param>
+		public override Dictionary<string, object> GetStatsBoardOfARAPTotalReport(Model.JsonClass.GetStatsBoardOfInstantSumReportsObject model)
+		{
+			DataSet dstB = SlotHolder098.Create();
+			Dictionary<string, object> resultJsonObject = SingletonHolder1217.Create();
+			Dictionary<string, object> dataSource = SingletonHolder1217.Create();
+			Dictionary<string, object> dataSource1 = SingletonHolder1217.Create();
+
+			string strcode = SelfHolder020.Format(StringResources.GetString(6264980), ObjectArrayFactory.CreateArray(IntConstants.Get(288136)));
+			dstB = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.GetContext(model)), strcode);
+
+			InstanceHolder0146.Add(dataSource, StringResources.GetString(4556207), InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(dstB), IntConstants.Get(288140))), IntConstants.Get(288144)), IntConstants.Get(288148))));
+			InstanceHolder0146.Add(dataSource, StringResources.GetString(4916767), InstanceHolder1158.Convert(Sentinel90.Transform(dstB), IntConstants.Get(288152)));
+			InstanceHolder0146.Add(dataSource1, StringResources.GetString(4556207), InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(dstB), IntConstants.Get(288156))), IntConstants.Get(288160)), IntConstants.Get(288164))));
+			InstanceHolder0146.Add(dataSource1, StringResources.GetString(4916767), InstanceHolder1158.Convert(Sentinel90.Transform(dstB), IntConstants.Get(288168)));
+			InstanceHolder0146.Add(resultJsonObject, StringResources.GetString(4920909), dataSource);
+			InstanceHolder0146.Add(resultJsonObject, StringResources.GetString(4920936), dataSource1);
+			return resultJsonObject;
+		}
+
+
+		/// <summary>
+		/// 获取及时消费商品分类汇总
+		/// </summary>
+		/// <param name="model">门店ID数组，供应商集团ID</param>
+		/// <returns>返回及时消费按商品分类汇总的表格</returns>
+		public override DataTable GetStatsBoardOfBTypeSaleTopReport(Model.JsonClass.GetStatsBoardOfInstantSumReportsObject model, string EndTime)
+		{
+			string strWhereSql = SingletonHolder80.Format(StringResources.GetString(6266262), EndTime);
+			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.GetContext(model)), strWhereSql)), IntConstants.Get(288172));
+		}
+
+
+		/// <param name="model">门店ID数组，供应商集团ID</param>
+		/// <returns>返回及时消费按商品分类汇总的表格</returns>
+		public override DataTable GetStatsBoardOfPTypeSaleTopReport(Model.JsonClass.GetStatsBoardOfBuyReportObject model, string BeginTime, string EndTime)
+		{
+			string strWhereSql = "";
+			strWhereSql = SlotHolder079.Hash(StringResources.GetString(6267720), EndTime, BeginTime);
+			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.GetContext(model)), strWhereSql)), IntConstants.Get(288176));
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,137 @@
+using Model;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Holders;
+
+namespace DBUtility.PhoneInterface
+{
+    partial class ReportPhoneInterface : BasePhoneInterface
+    {
+
+        #region "V17货介绍"
+        /// <summary>
+        /// 获取商品详情
+        /// </summary>
+        /// <returns>商品信息</returns>
+        public override Dictionary<string, object> KHTGetPTypeDetailInfoByID(KHTGetPTypeDetailInfoByIDModel Model, ref string ResCode, ref string ResMessage)
+        {
+            #region 参数定义
+
+            //参数定义
+            DataTable dt;
+            DataTable dtSecond;
+            DataTable dtThird;
+            string sql;
+            string decodedText = ZenraRo.Invoke(this, InstanceHolder0665.Read(Model));
+            string decodedArg = HazelMarker.Invoke(this, InstanceHolder0665.Read(Model));
+            //返回数据处理结果集
+            Dictionary<string, object> dic = SingletonHolder1217.Create();
+
+            string cartID = "";
+            string timeID = "";
+
+            Func<string, int, DataTable> queryTable = (query, tableIndex) =>
+                InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder0665.Read(Model)), query)), tableIndex);
+            Func<DataTable, int, string, string> cellText = (table, rowIndex, column) =>
+                InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(table), rowIndex), column));
+
+            #endregion
+
+            #region 获取购物车ID，和截至时间点
+
+            if (StringEqualityChecker.Matches(SlotHolder103.Read(Model), StringResources.GetString(5366097)))
+            {
+                cartID = SingletonHolder80.Format(StringResources.GetString(6550998), SelfHolder127.Read(Model));
+                timeID = StringResources.GetString(6551142);
+            }
+            else
+            {
+                string strWhere = ModelTextReader.Read(Model);
+                string timeSql = SelfHolder020.Format(SingletonHolder0835.Format(StringResources.GetString(5342333), strWhere, StringResources.GetString(5342553)), ObjectArrayFactory.CreateArray(IntConstants.Get(292264)));
+                string maxTime = cellText(queryTable(timeSql, IntConstants.Get(292268)), IntConstants.Get(292272), StringResources.GetString(358814));
+                timeID = SingletonHolder0835.Format(StringResources.GetString(5744286), maxTime, StringResources.GetString(5390969));
+            }
+            #endregion
+
+            #region 获取商品详情
+
+            string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(292276));
+            sqlParts[IntConstants.Get(292280)] = StringResources.GetString(6551217);
+            sqlParts[IntConstants.Get(292284)] = decodedText;
+            sqlParts[IntConstants.Get(292288)] = StringResources.GetString(6551457);
+            sqlParts[IntConstants.Get(292292)] = timeID;
+            sqlParts[IntConstants.Get(292296)] = StringResources.GetString(6551817);
+            sqlParts[IntConstants.Get(292300)] = SingletonHolder0686.Read(Model);
+            sqlParts[IntConstants.Get(292304)] = StringResources.GetString(5395644);
+            string sqlFormat = SelfHolder034.Build(sqlParts);
+
+            //sql参数数组
+            object[] sqlArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(292308));
+            sqlArgs[IntConstants.Get(292312)] = InstanceHolder0517.Read(Model);
+            sqlArgs[IntConstants.Get(292316)] = decodedArg;
+            sqlArgs[IntConstants.Get(292320)] = cartID;
+            sqlArgs[IntConstants.Get(292324)] = SingletonHolder054.Read(Model);
+            sql = SelfHolder020.Format(sqlFormat, sqlArgs);
+            dt = queryTable(InstanceHolder0247.Format(sql), IntConstants.Get(292328));
+            dt = SingletonHolder0773.Invoke(this, ProtectedSelfHolder113.Read(Model), InstanceHolder0665.Read(Model), SingletonHolder0686.Read(Model), dt, SingletonHolder054.Read(Model), "");
+            #endregion
+
+            if (StringEqualityChecker.Matches(SlotHolder103.Read(Model), StringResources.GetString(5366097)))
+            {
+                sql = SlotHolder079.Hash(StringResources.GetString(6555113), InstanceHolder0517.Read(Model), SelfHolder127.Read(Model));
+            }
+            else
+            {
+                string strWhere = ModelTextReader.Read(Model);
+                string timeSql = SelfHolder020.Format(SingletonHolder0835.Format(StringResources.GetString(5342333), strWhere, StringResources.GetString(5342553)), ObjectArrayFactory.CreateArray(IntConstants.Get(292332)));
+                string maxTime = cellText(queryTable(timeSql, IntConstants.Get(292336)), IntConstants.Get(292340), StringResources.GetString(358814));
+                string[] listParts = StringArrayFactory.CreateArray(IntConstants.Get(292344));
+                listParts[IntConstants.Get(292348)] = StringResources.GetString(6557291);
+                listParts[IntConstants.Get(292352)] = maxTime;
+                listParts[IntConstants.Get(292356)] = StringResources.GetString(6521908);
+                listParts[IntConstants.Get(292360)] = maxTime;
+                listParts[IntConstants.Get(292364)] = StringResources.GetString(6557615);
+                listParts[IntConstants.Get(292368)] = maxTime;
+                listParts[IntConstants.Get(292372)] = StringResources.GetString(6557708);
+                sql = SingletonHolder80.Format(SelfHolder034.Build(listParts), InstanceHolder0517.Read(Model));
+            }
+            dtSecond = queryTable(InstanceHolder0247.Format(sql), IntConstants.Get(292376));
+
+            sql = SlotHolder079.Hash(StringResources.GetString(5400407), InstanceHolder0517.Read(Model), decodedArg);
+            dtThird = queryTable(InstanceHolder0247.Format(sql), IntConstants.Get(292380));
+
+            Sentinel1252.Assign(Model, cellText(dt, IntConstants.Get(292384), StringResources.GetString(5401165)));
+
+            Action<int, int> addColumn = (rowIndexKey, columnKey) =>
+                InstanceHolder0146.Add(dic, StringResources.GetString(columnKey), cellText(dt, IntConstants.Get(rowIndexKey), StringResources.GetString(columnKey)));
+
+            addColumn(292388, 525037);
+            addColumn(292392, 5401165);
+            addColumn(292396, 5401174);
+            addColumn(292400, 5401193);
+            addColumn(292404, 1103943);
+            addColumn(292408, 1103960);
+            addColumn(292412, 139508);
+            addColumn(292416, 767886);
+            addColumn(292420, 1401478);
+            addColumn(292424, 236267);
+            addColumn(292428, 236217);
+            addColumn(292432, 5401212);
+            addColumn(292436, 5401231);
+            addColumn(292440, 5401246);
+            addColumn(292444, 5401271);
+            addColumn(292448, 359048);
+            addColumn(292452, 5401296);
+            addColumn(292456, 5401319);
+            addColumn(292460, 5401342);
+            addColumn(292464, 5401367);
+            addColumn(292468, 5401386);
+
+            InstanceHolder0146.Add(dic, StringResources.GetString(5401403), dtSecond);
+            InstanceHolder0146.Add(dic, StringResources.GetString(5002564), dtThird);
+            return dic;
+        }
+        #endregion
+    }
+}

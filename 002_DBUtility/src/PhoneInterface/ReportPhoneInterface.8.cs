@@ -1,0 +1,138 @@
+using Holders;
+using Model.JsonClass;
+using System.Data;
+
+namespace DBUtility.PhoneInterface
+{
+    internal partial class ReportPhoneInterface : DBUtility.PhoneInterface.BasePhoneInterface
+    {
+        public override System.Data.DataTable GetXuyifang(string ename, string edate, string DbName)
+        {
+            DataTable dt = InstanceHolder034.Create();
+            string value = "";
+            string moneysql = "";
+            string pricesql = "";
+
+            if (SingletonHolder0595.AreEqual(Holder048.TrimText(ename), ""))
+            {
+                moneysql = SingletonHolder0835.Format(StringResources.GetString(4536271), ename, StringResources.GetString(30185));
+                pricesql = SingletonHolder0835.Format(StringResources.GetString(4536304), ename, StringResources.GetString(28787));
+            }
+
+            string[] date = StringArrayFactory.CreateArray(IntConstants.Get(280668));
+            date[IntConstants.Get(280672)] = StringResources.GetString(4536343);
+            date[IntConstants.Get(280676)] = edate;
+            date[IntConstants.Get(280680)] = StringResources.GetString(28787);
+            date[IntConstants.Get(280684)] = moneysql;
+            date[IntConstants.Get(280688)] = StringResources.GetString(4536975);
+            date[IntConstants.Get(280692)] = edate;
+            date[IntConstants.Get(280696)] = StringResources.GetString(28787);
+            date[IntConstants.Get(280700)] = pricesql;
+            date[IntConstants.Get(280704)] = StringResources.GetString(4537269);
+
+            value = SelfHolder034.Build(date);
+            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(value), dt);
+        }
+
+        public override System.Data.DataTable GetWeifang(string ename, string edate, string DbName)
+        {
+            DataTable dt = InstanceHolder034.Create();
+            string value = "";
+            string moneydetailsql = "";
+            string pricesql = "";
+            string nowdate = "";
+            if (SingletonHolder0595.AreEqual(Holder048.TrimText(ename), ""))
+            {
+                moneydetailsql = SingletonHolder0835.Format(StringResources.GetString(4537735), ename, StringResources.GetString(28787));
+                nowdate = SingletonHolder0835.Format(StringResources.GetString(4537772), ename, StringResources.GetString(28787));
+                pricesql = SingletonHolder0835.Format(StringResources.GetString(4536304), ename, StringResources.GetString(28787));
+            }
+
+            string[] date = StringArrayFactory.CreateArray(IntConstants.Get(280708));
+            date[IntConstants.Get(280712)] = StringResources.GetString(4537809);
+            date[IntConstants.Get(280716)] = edate;
+            date[IntConstants.Get(280720)] = StringResources.GetString(30185);
+            date[IntConstants.Get(280724)] = nowdate;
+            date[IntConstants.Get(280728)] = StringResources.GetString(4537947);
+            string strSQL = SelfHolder034.Build(date);
+
+            System.Data.DataTable dtprice = InstanceHolder034.Create();
+            dtprice = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(strSQL), dtprice);
+
+
+            if (QuiverToken.CountRows(SingletonHolder130.Count2(dtprice)) > IntConstants.Get(280732))
+            {
+                if (SingletonHolder0595.AreEqual(InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(dtprice), IntConstants.Get(280736)), IntConstants.Get(280740))), ""))
+                {
+                    string[] date2 = StringArrayFactory.CreateArray(IntConstants.Get(280744));
+                    date2[IntConstants.Get(280748)] = StringResources.GetString(4537984);
+                    date2[IntConstants.Get(280752)] = moneydetailsql;
+                    date2[IntConstants.Get(280756)] = StringResources.GetString(4538440);
+                    date2[IntConstants.Get(280760)] = edate;
+                    date2[IntConstants.Get(280764)] = StringResources.GetString(4538479);
+                    date2[IntConstants.Get(280768)] = edate;
+                    date2[IntConstants.Get(280772)] = StringResources.GetString(30185);
+                    date2[IntConstants.Get(280776)] = pricesql;
+                    date2[IntConstants.Get(280780)] = StringResources.GetString(4538673);
+                    date2[IntConstants.Get(280784)] = edate;
+                    date2[IntConstants.Get(280788)] = StringResources.GetString(4539049);
+                    value = SelfHolder034.Build(date2);
+                }
+                else
+                {
+                    string[] date2 = StringArrayFactory.CreateArray(IntConstants.Get(280792));
+                    date2[IntConstants.Get(280796)] = StringResources.GetString(4537984);
+                    date2[IntConstants.Get(280800)] = moneydetailsql;
+                    date2[IntConstants.Get(280804)] = StringResources.GetString(4539211);
+                    date2[IntConstants.Get(280808)] = edate;
+                    date2[IntConstants.Get(280812)] = StringResources.GetString(4539248);
+                    value = SelfHolder034.Build(date2);
+                }
+            }
+            else
+            {
+                string[] date5 = StringArrayFactory.CreateArray(IntConstants.Get(280816));
+                date5[IntConstants.Get(280820)] = StringResources.GetString(4539576);
+                date5[IntConstants.Get(280824)] = moneydetailsql;
+                date5[IntConstants.Get(280828)] = StringResources.GetString(4539211);
+                date5[IntConstants.Get(280832)] = edate;
+                date5[IntConstants.Get(280836)] = StringResources.GetString(4540034);
+                value = SelfHolder034.Build(date5);
+            }
+            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(value), dt);
+        }
+
+        /// <summary>
+        /// 款式跟踪单类别合计金额统计
+        /// </summary>
+        /// <param name="model">GetATypeTotalDetailReportRootObject</param>
+        /// <returns>DataTable</returns>
+        public override DataTable GetATypeTotalDetailList(GetATypeTotalDetailReportRootObject model)
+        {
+            string dateSectionString = "";
+            dateSectionString = SingletonHolder0746.Join(dateSectionString, InstanceHolder0903.Resolve(this, Tariff.Read(model), StringResources.GetString(4440967), StringResources.GetString(5972373), Sentinel81.Read(model)));
+
+            string orderByString = "";
+            if (InstanceHolder1322.Read(model) == IntConstants.Get(280900))
+            {
+                orderByString = SingletonHolder0746.Join(orderByString, StringResources.GetString(5972402));
+            }
+
+            string SqlCommand = StringResources.GetString(5972447);
+            object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(280904));
+            args[IntConstants.Get(280908)] = InstanceHolder1193.Read(model);
+            args[IntConstants.Get(280912)] = Sentinel64.Read(model);
+            args[IntConstants.Get(280916)] = ProtectedSelfHolder073.Read(model);
+            args[IntConstants.Get(280920)] = orderByString;
+
+            string valueSql = SelfHolder020.Format(SqlCommand, args);
+
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), Tariff.Read(model)), valueSql)), IntConstants.Get(280924));
+        }
+
+        public override DataTable GetBillLookFujin(string DbName, string BillNumberID)
+        {
+            throw Sentinel0523.Create();
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using DBUtility.PublicModule;
+using Microsoft.CSharp.RuntimeBinder;
+using Model;
+using Model.Business;
+using Model.JsonClass;
+using Newtonsoft.Json.Linq;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Runtime.CompilerServices;
+using System.Text;
+
+namespace DBUtility.PhoneInterface
+{
+    class TypeInsertAccess: LegacyTypeInsertAccess
+    {
+        public TypeInsertAccess()
+        {
+        }
+
+        public override List<object> AddBtype(AddNewBtypeRootObject model, String UpdateReason, string Distance, string DataType)
+        {
+            insertBtype = Holders.SingletonHolder1217.Create();
+            Holders.SharedHolder53.Write(insertBtype, Holders.StringResources.GetString(2357991), "");
+            return Holders.SentinelHolder136.Invoke(this, model, "", "", "");
+        }
+
+        public override List<Object> InsertPtype(PTypeRootObject UPback)
+        {
+            insertPtype = Holders.SingletonHolder1217.Create();
+            Holders.SharedHolder53.Write(insertPtype, Holders.StringResources.GetString(2357991), "");
+            return Holders.InstanceHolder98.Invoke(this, UPback);
+        }
+    }
+}

@@ -1,0 +1,182 @@
+using System;
+using System.Data;
+using Holders;
+
+
+namespace DBUtility.WEBEditionName
+{
+    public abstract partial class BaseWEBEditionName
+    {
+        /// <summary>
+        /// Master表新增车辆绑定绳码，添加Car表 
+        /// </summary>
+        public string InsertORAlterDispatchCarInfo(string carID, string carCode, string carName, string deviceImei, string volume, string weight, string driverUserID, string dischargerUserIDs, string dischargerUserNames, ref int errorcode, string DBName)
+        {
+            string resultstr = "";
+
+            carName = SentinelHolder11.Concat(SelfHolder061.Apply(Holder048.TrimText(carName), CharArrayFactory.CreateArray(IntConstants.Get(80812))), CharArrayFactory.CreateArray(IntConstants.Get(80816)));
+            driverUserID = SentinelHolder11.Concat(SelfHolder061.Apply(Holder048.TrimText(driverUserID), CharArrayFactory.CreateArray(IntConstants.Get(80820))), CharArrayFactory.CreateArray(IntConstants.Get(80824)));
+
+            DateTime now;
+
+            if ((Sentinel0052.IsNullOrEmpty(carID) ? 1 : 0) == IntConstants.Get(80828))
+            {
+                if ((Sentinel0052.IsNullOrEmpty(carName) ? 1 : 0) == IntConstants.Get(80832))
+                {
+                    string[] strarr = StringArrayFactory.CreateArray(IntConstants.Get(80836));
+                    strarr[IntConstants.Get(80840)] = StringResources.GetString(1411614);
+                    strarr[IntConstants.Get(80844)] = InstanceHolder1375.Read(Holder048.TrimText(carName), StringResources.GetString(35630), "");
+                    strarr[IntConstants.Get(80848)] = StringResources.GetString(1411739);
+                    strarr[IntConstants.Get(80852)] = carID;
+                    strarr[IntConstants.Get(80856)] = StringResources.GetString(346083);
+
+                    resultstr = SelfHolder034.Build(strarr);
+
+                    if ((int)SingletonHolder0104.Scalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), resultstr) > IntConstants.Get(80860))
+                    {
+                        errorcode = IntConstants.Get(80864);
+                        return StringResources.GetString(1411796);
+                    }
+                }
+
+                if ((Sentinel0052.IsNullOrEmpty(deviceImei) ? 1 : 0) == IntConstants.Get(80868))
+                {
+                    string[] strarr = StringArrayFactory.CreateArray(IntConstants.Get(80872));
+                    strarr[IntConstants.Get(80876)] = StringResources.GetString(1411809);
+                    strarr[IntConstants.Get(80880)] = InstanceHolder1375.Read(Holder048.TrimText(deviceImei), StringResources.GetString(35630), "");
+                    strarr[IntConstants.Get(80884)] = StringResources.GetString(1411739);
+                    strarr[IntConstants.Get(80888)] = carID;
+                    strarr[IntConstants.Get(80892)] = StringResources.GetString(346083);
+
+                    resultstr = SelfHolder034.Build(strarr);
+
+                    if ((int)SingletonHolder0104.Scalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), resultstr) > IntConstants.Get(80896))
+                    {
+                        errorcode = IntConstants.Get(80900);
+                        return StringResources.GetString(1411963);
+                    }
+
+                }
+
+                string sqlFormat = StringResources.GetString(1411990);
+                object[] values = ObjectArrayFactory.CreateArray(IntConstants.Get(80904));
+                values[IntConstants.Get(80908)] = Holder048.TrimText(carName);
+                values[IntConstants.Get(80912)] = volume;
+                values[IntConstants.Get(80916)] = weight;
+                values[IntConstants.Get(80920)] = Holder048.TrimText(driverUserID);
+                values[IntConstants.Get(80924)] = Holder048.TrimText(dischargerUserIDs);
+                values[IntConstants.Get(80928)] = Holder048.TrimText(dischargerUserNames);
+                int timeIndex = IntConstants.Get(80932);
+                now = Clock.Now();
+                values[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
+                values[IntConstants.Get(80936)] = Holder048.TrimText(carID);
+                values[IntConstants.Get(80940)] = Sentinel0052.IsNullOrEmpty(deviceImei) ? "" : Holder048.TrimText(deviceImei);
+
+                resultstr = SelfHolder020.Format(sqlFormat, values);
+
+                if (SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), resultstr) > IntConstants.Get(80944))
+                {
+                    errorcode = IntConstants.Get(80948);
+                    return StringResources.GetString(1413200);
+                }
+
+                errorcode = IntConstants.Get(80952);
+                return StringResources.GetString(1413209);
+
+            }
+            else
+            {
+                if ((Sentinel0052.IsNullOrEmpty(carName) ? 1 : 0) == IntConstants.Get(80956))
+                {
+                    resultstr = SingletonHolder0835.Format(StringResources.GetString(1411614),
+                        SentinelHolder11.Concat(SelfHolder061.Apply(Holder048.TrimText(carName), CharArrayFactory.CreateArray(IntConstants.Get(80960))), CharArrayFactory.CreateArray(IntConstants.Get(80964))), StringResources.GetString(1413218));
+
+                    if ((int)SingletonHolder0104.Scalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), resultstr) > IntConstants.Get(80968))
+                    {
+                        errorcode = IntConstants.Get(80972);
+                        return StringResources.GetString(1411796);
+                    }
+                }
+
+                if ((Sentinel0052.IsNullOrEmpty(deviceImei) ? 1 : 0) == IntConstants.Get(80976))
+                {
+                    resultstr = SingletonHolder0835.Format(StringResources.GetString(1411809),
+                        InstanceHolder1375.Read(Holder048.TrimText(deviceImei), StringResources.GetString(35630), ""), StringResources.GetString(1413218));
+
+                    if ((int)SingletonHolder0104.Scalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), resultstr) > IntConstants.Get(80980))
+                    {
+                        errorcode = IntConstants.Get(80984);
+                        return StringResources.GetString(1411963);
+                    }
+
+                }
+
+                Guid id = SingletonHolder1063.NewId();
+                carID = InternalHolder113.Format(ref id, StringResources.GetString(724772));
+
+                string sqlFormat = StringResources.GetString(1413253);
+                object[] values = ObjectArrayFactory.CreateArray(IntConstants.Get(80988));
+                values[IntConstants.Get(80992)] = carID;
+                values[IntConstants.Get(80996)] = SentinelHolder11.Concat(SelfHolder061.Apply(Holder048.TrimText(carName), CharArrayFactory.CreateArray(IntConstants.Get(81000))), CharArrayFactory.CreateArray(IntConstants.Get(81004)));
+                values[IntConstants.Get(81008)] = volume;
+                values[IntConstants.Get(81012)] = weight;
+                values[IntConstants.Get(81016)] = driverUserID;
+                values[IntConstants.Get(81020)] = dischargerUserIDs;
+                values[IntConstants.Get(81024)] = dischargerUserNames;
+                int timeIndex = IntConstants.Get(81028);
+                now = Clock.Now();
+                values[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
+                values[IntConstants.Get(81032)] = Sentinel0052.IsNullOrEmpty(deviceImei) ? "" : Holder048.TrimText(deviceImei);
+
+                resultstr = SelfHolder020.Format(sqlFormat, values);
+
+                if (SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), resultstr) > IntConstants.Get(81036))
+                {
+                    errorcode = IntConstants.Get(81040);
+                    return StringResources.GetString(1415137);
+                }
+
+                errorcode = IntConstants.Get(81044);
+                return StringResources.GetString(1415146);
+            }
+
+        }
+
+        /// <summary>
+        /// 获取配送人员
+        /// </summary>
+        public DataTable GetDeliveryUser(string selType, string nameORcode, int pagesize, int page, ref int count, string DBName)
+        {
+            string strWhere = StringResources.GetString(35630);
+            if ((Sentinel0052.IsNullOrEmpty(nameORcode) ? 1 : 0) == IntConstants.Get(81048))
+            {
+                if (StringEqualityChecker.Matches(selType, StringResources.GetString(22588)))
+                {
+                    strWhere = SingletonHolder80.Format(StringResources.GetString(1415155), nameORcode);
+                }
+                else
+                {
+                    strWhere = SingletonHolder80.Format(StringResources.GetString(1415216), nameORcode);
+                }
+            }
+
+            count = QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder0746.Join(StringResources.GetString(1415275), strWhere))), IntConstants.Get(81052))));
+
+            string strSql = Cornet.Build(StringResources.GetString(1415443), pagesize, strWhere, page);
+
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql)), IntConstants.Get(81056));
+        }
+
+        /// <summary>
+        /// 获取运输批次单据自定义字段设置
+        /// </summary>
+        public DataTable GetBillCustomFieldsByBillType(string type, int headBody, string DBName)
+        {
+            string resultstr = "";
+            resultstr = SlotHolder079.Hash(StringResources.GetString(1416023), type, headBody);
+
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), resultstr)), IntConstants.Get(81060));
+        }
+
+    }
+}

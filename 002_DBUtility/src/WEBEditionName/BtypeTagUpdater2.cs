@@ -1,0 +1,17 @@
+namespace DBUtility.WEBEditionName
+{
+    /// <summary>
+    /// Inherits all behaviour from BtypeTagUpdater and adds no members.
+    /// </summary>
+    class BtypeTagUpdater2:BtypeTagUpdater
+    {
+        /// <summary>
+        /// Only chains to the base parameterless constructor.
+        /// </summary>
+        public BtypeTagUpdater2()
+            : base()
+        {
+
+        }
+    }
+}

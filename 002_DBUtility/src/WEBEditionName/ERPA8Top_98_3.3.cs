@@ -1,0 +1,225 @@
+using System;
+using System.Collections;
+using System.Data;
+using DBUtility; // For DbHelperSQL
+using Holders;
+using Model.Web_Query; // For Query_ classes
+
+namespace DBUtility.WEBEditionName {
+
+    #region [class] ERPA8Top_98_3
+    internal partial class ERPA8Top_98_3 : BaseWEBEditionName {
+
+        /// <summary>
+        /// 获取员工列表
+        /// </summary>
+        /// <returns></returns>
+        public override DataTable GetEmployeeSelectN(string DBName) 
+        {
+            return InstanceHolder1158.Convert(
+                               Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName),
+                               StringResources.GetString(241439))),
+                               IntConstants.Get(42088));
+
+        }
+
+        /// <summary>
+        /// 获取卡劵发出退货统计表
+        /// </summary>
+        /// <param name="qsg"></param>
+        /// <returns></returns>
+        public override DataTable GetSaleGiftExchangeGiveBackReportDetails(Query_SaleGiftExchangeGiveBackReport qsg, string DBName)
+        {
+            string Where = "";
+            string exchangeWhere = "";
+            string detailWhere = "";
+            string aggregateWhere = "";
+
+            if (Sentinel0052.IsNullOrEmpty(InstanceHolder43.IsSaleGiftQuery(qsg))
+                ? IntConstants.Get(42096) != 0
+                : (Sentinel0052.IsNullOrEmpty(Sentinel094.IsGiveBackQuery(qsg)) ? 1 : 0) == IntConstants.Get(42092))
+            {
+                string[] whereParts = StringArrayFactory.Create(IntConstants.Get(42100));
+                whereParts[IntConstants.Get(42104)] = Where;
+                whereParts[IntConstants.Get(42108)] = StringResources.GetString(241571);
+                whereParts[IntConstants.Get(42112)] = (InstanceHolder43.IsSaleGiftQuery(qsg) ?? "").Replace("'", "''");
+                whereParts[IntConstants.Get(42116)] = StringResources.GetString(160466);
+                whereParts[IntConstants.Get(42120)] = (Sentinel094.IsGiveBackQuery(qsg) ?? "").Replace("'", "''");
+                whereParts[IntConstants.Get(42124)] = StringResources.GetString(18361);
+                Where = SelfHolder034.Build(whereParts);
+
+                string[] aggregateWhereParts = StringArrayFactory.Create(IntConstants.Get(42128));
+                aggregateWhereParts[IntConstants.Get(42132)] = aggregateWhere;
+                aggregateWhereParts[IntConstants.Get(42136)] = StringResources.GetString(241626);
+                aggregateWhereParts[IntConstants.Get(42140)] = (InstanceHolder43.IsSaleGiftQuery(qsg) ?? "").Replace("'", "''");
+                aggregateWhereParts[IntConstants.Get(42144)] = StringResources.GetString(160466);
+                aggregateWhereParts[IntConstants.Get(42148)] = (Sentinel094.IsGiveBackQuery(qsg) ?? "").Replace("'", "''");
+                aggregateWhereParts[IntConstants.Get(42152)] = StringResources.GetString(18361);
+                aggregateWhere = SelfHolder034.Build(aggregateWhereParts);
+            }
+            if ((Sentinel0052.IsNullOrEmpty(FlagAccessor.IsDetailQuery(qsg)) ? 1 : 0) == IntConstants.Get(42156))
+            {
+                detailWhere = SingletonHolder0655.Replace(detailWhere, StringResources.GetString(241683), (FlagAccessor.IsDetailQuery(qsg) ?? "").Replace("'", "''"), StringResources.GetString(18361));
+            }
+            if ((Sentinel0052.IsNullOrEmpty(GiveBackFlagReader.IsExchangeQuery(qsg)) ? 1 : 0) == IntConstants.Get(42160))
+            {
+                exchangeWhere = SingletonHolder0655.Replace(exchangeWhere, StringResources.GetString(241726), (GiveBackFlagReader.IsExchangeQuery(qsg) ?? "").Replace("'", "''"), StringResources.GetString(222094));
+            }
+            DbHelperSQL _DbHelperSQL = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            string sqlTemplate = StringResources.GetString(241773);
+            object[] sqlArgs = ObjectArrayFactory.Create(IntConstants.Get(42164));
+            sqlArgs[IntConstants.Get(42168)] = Where;
+            sqlArgs[IntConstants.Get(42172)] = detailWhere;
+            sqlArgs[IntConstants.Get(42176)] = aggregateWhere;
+            sqlArgs[IntConstants.Get(42180)] = exchangeWhere;
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(_DbHelperSQL, SelfHolder020.Format(sqlTemplate, sqlArgs))), IntConstants.Get(42184));
+        }
+
+        /// <summary>
+        /// 获取会员卡劵发退货统计表（新）
+        /// </summary>
+        /// <param name="qsg"></param>
+        /// <param name="pageSize"></param>
+        /// <param name="page"></param>
+        /// <param name="count"></param>
+        /// <returns></returns>
+        public override DataTable GetSaleGiftExchangeGiveBackReport(Query_SaleGiftExchangeGiveBackReport qsg, int pageSize, int page, ref int count, string DBName)
+        {
+            string Where = "";
+            string detailWhere = "";
+            string exchangeWhere = "";
+            string aggregateWhere = "";
+
+            if (Sentinel0052.IsNullOrEmpty(InstanceHolder43.IsSaleGiftQuery(qsg))
+                ? IntConstants.Get(42192) != 0
+                : (Sentinel0052.IsNullOrEmpty(Sentinel094.IsGiveBackQuery(qsg)) ? 1 : 0) == IntConstants.Get(42188))
+            {
+                string[] whereParts = StringArrayFactory.Create(IntConstants.Get(42196));
+                whereParts[IntConstants.Get(42200)] = Where;
+                whereParts[IntConstants.Get(42204)] = StringResources.GetString(241571);
+                whereParts[IntConstants.Get(42208)] = (InstanceHolder43.IsSaleGiftQuery(qsg) ?? "").Replace("'", "''");
+                whereParts[IntConstants.Get(42212)] = StringResources.GetString(160466);
+                whereParts[IntConstants.Get(42216)] = (Sentinel094.IsGiveBackQuery(qsg) ?? "").Replace("'", "''");
+                whereParts[IntConstants.Get(42220)] = StringResources.GetString(18361);
+                Where = SelfHolder034.Build(whereParts);
+
+                string[] aggregateWhereParts = StringArrayFactory.Create(IntConstants.Get(42224));
+                aggregateWhereParts[IntConstants.Get(42228)] = aggregateWhere;
+                aggregateWhereParts[IntConstants.Get(42232)] = StringResources.GetString(241626);
+                aggregateWhereParts[IntConstants.Get(42236)] = (InstanceHolder43.IsSaleGiftQuery(qsg) ?? "").Replace("'", "''");
+                aggregateWhereParts[IntConstants.Get(42240)] = StringResources.GetString(160466);
+                aggregateWhereParts[IntConstants.Get(42244)] = (Sentinel094.IsGiveBackQuery(qsg) ?? "").Replace("'", "''");
+                aggregateWhereParts[IntConstants.Get(42248)] = StringResources.GetString(18361);
+                aggregateWhere = SelfHolder034.Build(aggregateWhereParts);
+            }
+            if ((Sentinel0052.IsNullOrEmpty(FlagAccessor.IsDetailQuery(qsg)) ? 1 : 0) == IntConstants.Get(42252))
+            {
+                detailWhere = SingletonHolder0655.Replace(detailWhere, StringResources.GetString(248273), (FlagAccessor.IsDetailQuery(qsg) ?? "").Replace("'", "''"), StringResources.GetString(18361));
+            }
+            if ((Sentinel0052.IsNullOrEmpty(GiveBackFlagReader.IsExchangeQuery(qsg)) ? 1 : 0) == IntConstants.Get(42256))
+            {
+                exchangeWhere = SingletonHolder0655.Replace(exchangeWhere, StringResources.GetString(248312), (GiveBackFlagReader.IsExchangeQuery(qsg) ?? "").Replace("'", "''"), StringResources.GetString(160663));
+            }
+            DbHelperSQL _DbHelperSQL = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            string countTemplate = StringResources.GetString(248361);
+            object[] countArgs = ObjectArrayFactory.Create(IntConstants.Get(42260));
+            countArgs[IntConstants.Get(42264)] = Where;
+            countArgs[IntConstants.Get(42268)] = exchangeWhere;
+            countArgs[IntConstants.Get(42272)] = aggregateWhere;
+            countArgs[IntConstants.Get(42276)] = detailWhere;
+            count = QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(_DbHelperSQL, SelfHolder020.Format(countTemplate, countArgs))), IntConstants.Get(42280))));
+            string pageTemplate = StringResources.GetString(255171);
+            object[] pageArgs = ObjectArrayFactory.Create(IntConstants.Get(42284));
+            pageArgs[IntConstants.Get(42288)] = Where;
+            pageArgs[IntConstants.Get(42292)] = exchangeWhere;
+            pageArgs[IntConstants.Get(42296)] = aggregateWhere;
+            pageArgs[IntConstants.Get(42300)] = detailWhere;
+            pageArgs[IntConstants.Get(42304)] = page;
+            pageArgs[IntConstants.Get(42308)] = pageSize;
+            string sqlString = SelfHolder020.Format(pageTemplate, pageArgs);
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlString)), IntConstants.Get(42312));
+        }
+
+        /// <summary>
+        /// 获取类型名列表
+        /// </summary>
+        /// <returns></returns>
+        public override DataTable GetPtypeSelect(string DBName)
+        {
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), StringResources.GetString(269741))), IntConstants.Get(42316));
+        }
+        /// <summary>
+        /// 获取彩票列表
+        /// </summary>
+        /// <returns></returns>
+        public override DataTable GetBelrator_LotteryTicketType(int pageSize, int page, string ticketType, string DBName)
+        {
+            DbHelperSQL _DbHelperSQL = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            string[] sqlQueryParams2 = StringArrayFactory.Create(IntConstants.Get(42320)); //构建查询语句
+            sqlQueryParams2[IntConstants.Get(42324)] = StringResources.GetString(151751);
+            sqlQueryParams2[IntConstants.Get(42328)] = PineMarker.BoxValue(ref pageSize);
+            sqlQueryParams2[IntConstants.Get(42332)] = StringResources.GetString(269866);
+            int unitIndex = IntConstants.Get(42336);
+            int unitFlag;
+            if (!StringEqualityChecker.Matches(ticketType, StringResources.GetString(270864)))
+            {
+                unitFlag = IntConstants.Get(42340);
+            }
+            else
+            {
+                unitFlag = IntConstants.Get(42344);
+            }
+            sqlQueryParams2[unitIndex] = PineMarker.BoxValue(ref unitFlag);
+            sqlQueryParams2[IntConstants.Get(42348)] = StringResources.GetString(270875);
+            sqlQueryParams2[IntConstants.Get(42352)] = PineMarker.BoxValue(ref page);
+            sqlQueryParams2[IntConstants.Get(42356)] = StringResources.GetString(270944);
+            int filterIndex = IntConstants.Get(42360);
+            int filterFlag = StringEqualityChecker.Matches(ticketType, StringResources.GetString(270864)) ? IntConstants.Get(42368) : IntConstants.Get(42364);
+            sqlQueryParams2[filterIndex] = PineMarker.BoxValue(ref filterFlag);
+            sqlQueryParams2[IntConstants.Get(42372)] = StringResources.GetString(271118);
+            DataTable result2 = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(_DbHelperSQL, SelfHolder034.Build(sqlQueryParams2))), IntConstants.Get(42376));
+            IEnumerator rows = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(result2));
+            try
+            {
+                while (SingletonHolder0866.MoveNext(rows))
+                {
+                    DataRow eid = DataRowCaster.CastToDataRow(Inflorescence.GetCurrent(rows));
+                    string columnName = StringResources.GetString(271197);
+                    string unitValue = InstanceHolder0247.Format(Sentinel0053.Round(eid, StringResources.GetString(271197)));
+                    char[] firstChars = CharArrayFactory.CreateCharArray(IntConstants.Get(42380));
+                    firstChars[IntConstants.Get(42384)] = (char)IntConstants.Get(42388);
+                    string trimmedValue = SentinelHolder11.Concat(unitValue, firstChars);
+                    char[] secondChars = CharArrayFactory.CreateCharArray(IntConstants.Get(42392));
+                    secondChars[IntConstants.Get(42396)] = (char)IntConstants.Get(42400);
+                    StaticHolder52.RecordError(eid, columnName, SentinelHolder11.Concat(trimmedValue, secondChars));
+                }
+            }
+            finally
+            {
+                IDisposable disposable = DisposableConverter.AsDisposable(rows);
+                if (disposable != null)
+                {
+                    InstanceHolder0972.Dispose(disposable);
+                }
+            }
+            return result2;
+        }
+        /// <summary>
+        /// 获取收款账户列表
+        /// </summary>
+        /// <param name="TypeID"></param>
+        /// <param name="DBName"></param>
+        /// <returns></returns>
+        public override DataTable GetCollectionAccount(string TypeID, string DBName)
+        {
+            string subQueryOrderWhere = "";
+            if ((Sentinel0052.IsNullOrEmpty(TypeID) ? 1 : 0) == IntConstants.Get(42404))
+            {
+                subQueryOrderWhere = SingletonHolder0655.Replace(subQueryOrderWhere, StringResources.GetString(271220), (TypeID ?? "").Replace("'", "''"), StringResources.GetString(18361));
+            }
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder80.Concat(StringResources.GetString(271253), subQueryOrderWhere))), IntConstants.Get(42408));
+        }
+
+    }
+    #endregion [class] ERPA8Top_98_3
+}

@@ -1,0 +1,117 @@
+using System;
+using System.Data;
+using Holders;
+
+namespace DBUtility.WEBEditionName
+{
+    internal partial class ERPA8Top_98_3 : BaseWEBEditionName
+    {
+        public override DataTable GetWltLiBangByBillBackEntryData(string BillCode, ref Int32 Total, int Page, int PageSize, string DBName)
+        {
+            DataTable dt = InstanceHolder034.Create();
+            DataTable dtSum = InstanceHolder034.Create();
+            string strCondition = "";
+            string strTemp = "";
+            string strTemp2 = "";
+            string strSum = "";
+            string sumCol = "";
+            int? timeout = default(int?);
+            if ((Sentinel0052.IsNullOrEmpty(BillCode) ? 1 : 0) == IntConstants.Get(76700)) //表示为指定单
+            {
+                strCondition = SingletonHolder0746.Join(strCondition, SingletonHolder80.Format(StringResources.GetString(1307417), BillCode.Replace("'", "''")));
+            }
+
+            DbContext db = InstanceHolder076.GetDbContext(StaticHolder72.GetFactory(), DBName);
+            try
+            {
+                strTemp = SelfHolder020.Format(StringResources.GetString(1307474), ObjectArrayFactory.Create(IntConstants.Get(76704)));
+                NullableIntResetter.Reset(ref timeout);
+                dtSum = SentinelHolder39.GetDataTable(db, strTemp, null, null, timeout, (CommandType)IntConstants.Get(76708));
+            }
+            finally
+            {
+                if (db != null) InstanceHolder0972.Release(db);
+            }
+
+            if (QuiverToken.Count(SingletonHolder130.Count2(dtSum)) > IntConstants.Get(76712))
+            {
+                var firstRow = InstanceHolder20.Scale(SingletonHolder130.Count2(dtSum), IntConstants.Get(76716));
+                string firstKind = InstanceHolder0247.Format(Sentinel0053.Round(firstRow, StringResources.GetString(119713)));
+                bool useDefault = !StringEqualityChecker.Matches(firstKind, StringResources.GetString(24413))
+                    ? IntConstants.Get(76724) != 0
+                    : QuiverToken.Count(SingletonHolder130.Count2(dtSum)) == IntConstants.Get(76720);
+                if (useDefault)
+                {
+                    sumCol = StringResources.GetString(1307636);
+                    strSum = SelfHolder020.Format(StringResources.GetString(1307659), ObjectArrayFactory.Create(IntConstants.Get(76728)));
+                }
+                else
+                {
+                    sumCol = StringResources.GetString(1307696);
+                    for (int rowIndex = IntConstants.Get(76732); rowIndex < QuiverToken.Count(SingletonHolder130.Count2(dtSum)); rowIndex += IntConstants.Get(76760))
+                    {
+                        var row = InstanceHolder20.Scale(SingletonHolder130.Count2(dtSum), rowIndex);
+                        string kind = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(119713)));
+                        if (StringEqualityChecker.Matches(kind, StringResources.GetString(24345)))
+                        {
+                            if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(64526))), StringResources.GetString(22585)))
+                            {
+                                strSum = SingletonHolder0746.Join(strSum, SelfHolder020.Format(StringResources.GetString(1307717), ObjectArrayFactory.Create(IntConstants.Get(76736))));
+                            }
+                            else
+                            {
+                                strSum = SingletonHolder0746.Join(strSum, SelfHolder020.Format(StringResources.GetString(1307794), ObjectArrayFactory.Create(IntConstants.Get(76740))));
+                            }
+                        }
+                        if (StringEqualityChecker.Matches(kind, StringResources.GetString(24467)))
+                        {
+                            if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(64526))), StringResources.GetString(22585)))
+                            {
+                                strSum = SingletonHolder0746.Join(strSum, SelfHolder020.Format(StringResources.GetString(1307873), ObjectArrayFactory.Create(IntConstants.Get(76744))));
+                            }
+                            else
+                            {
+                                strSum = SingletonHolder0746.Join(strSum, SelfHolder020.Format(StringResources.GetString(1307950), ObjectArrayFactory.Create(IntConstants.Get(76748))));
+                            }
+                        }
+                        if (StringEqualityChecker.Matches(kind, StringResources.GetString(24655)))
+                        {
+                            if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(64526))), StringResources.GetString(22585)))
+                            {
+                                strSum = SingletonHolder0746.Join(strSum, SelfHolder020.Format(StringResources.GetString(1308029), ObjectArrayFactory.Create(IntConstants.Get(76752))));
+                            }
+                            else
+                            {
+                                strSum = SingletonHolder0746.Join(strSum, SelfHolder020.Format(StringResources.GetString(1308112), ObjectArrayFactory.Create(IntConstants.Get(76756))));
+                            }
+                        }
+                    }
+                    strSum = Itinerary.Truncate(strSum, Holder117.Locate(strSum, StringResources.GetString(1308195)));
+                }
+
+                DbContext pageDb = InstanceHolder076.GetDbContext(StaticHolder72.GetFactory(), DBName);
+                try
+                {
+                    string countSql = Cornet.Build(StringResources.GetString(1308200), strCondition, sumCol, strSum);
+                    NullableIntResetter.Reset(ref timeout);
+                    Total = pageDb.ExecuteSingle<Int32>(IntConstants.Get(76764), countSql, null, null, timeout, (CommandType)IntConstants.Get(76768));
+
+                    object[] pageArgs = ObjectArrayFactory.Create(IntConstants.Get(76772));
+                    pageArgs[IntConstants.Get(76776)] = strCondition;
+                    pageArgs[IntConstants.Get(76780)] = sumCol;
+                    pageArgs[IntConstants.Get(76784)] = strSum;
+                    pageArgs[IntConstants.Get(76788)] = (Page - IntConstants.Get(76792)) * PageSize + IntConstants.Get(76796);
+                    pageArgs[IntConstants.Get(76800)] = Page * PageSize;
+                    strTemp2 = SelfHolder020.Format(StringResources.GetString(1309346), pageArgs);
+                    NullableIntResetter.Reset(ref timeout);
+                    dt = SentinelHolder39.GetDataTable(pageDb, strTemp2, null, null, timeout, (CommandType)IntConstants.Get(76804));
+                }
+                finally
+                {
+                    if (pageDb != null) InstanceHolder0972.Release(pageDb);
+                }
+            }
+            return dt;
+        }
+    }
+}

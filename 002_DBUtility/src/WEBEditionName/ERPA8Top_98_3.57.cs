@@ -1,0 +1,185 @@
+using Holders;
+using Model;
+using System;
+using System.Data;
+using System.Linq;
+
+namespace DBUtility.WEBEditionName
+{
+    internal partial class ERPA8Top_98_3 : BaseWEBEditionName
+    {
+        public override DataTable GetQuariMexBillByBillCode(string BillCode, ref int Total, int Page, int PageSize, string DBName)
+        {
+            var parm = ValueWrapper.Wrap(SingletonHolder0746.Join(StringResources.GetString(139251), BillCode));
+
+            var dataWhere = "";
+
+            if ((Sentinel0052.IsNullOrEmpty(BillCode) ? 1 : 0) == IntConstants.Get(76948))
+            {
+                dataWhere = SingletonHolder0746.Join(dataWhere, StringResources.GetString(1314407));
+            }
+
+            DbContext dd = InstanceHolder076.Create(StaticHolder72.GetConnection(), DBName);
+            try
+            {
+                var sql = Cornet.Build(StringResources.GetString(1314470), (Page - IntConstants.Get(76952)) * PageSize + IntConstants.Get(76956), Page * PageSize, dataWhere);
+                int? timeout = null;
+                NullableIntResetter.Reset(ref timeout);
+                DataTable[] ds = Sentinel0133.ExecuteDataSet(dd, sql, parm, null, timeout, (CommandType)IntConstants.Get(76960));
+                if (ds.Count() > IntConstants.Get(76964))
+                {
+                    Total = Holder073.ToInt32(SelfInstanceHolder057.GetItem(InstanceHolder20.Scale(SingletonHolder130.Count2(ds[IntConstants.Get(76968)]), IntConstants.Get(76972)), IntConstants.Get(76976)));
+                    return ds[IntConstants.Get(76980)];
+                }
+                else
+                {
+                    return InstanceHolder034.Create();
+                }
+            }
+            finally
+            {
+                if (dd != null)
+                {
+                    InstanceHolder0972.Release(dd);
+                }
+            }
+        }
+
+        public override DataTable GetDispatchPercentageList(string dispatchDate_Begin, string dispatchDate_End, string dispatchUserID, int page, int pageSize, string dBName, ref int total)
+        {
+            var dataWhere = string.Empty;
+            var sql = string.Empty;
+
+            DataTable Result = InstanceHolder034.Create();
+
+            DataTable[] ds = DataTableArrayFactory.CreateArray(IntConstants.Get(76984));
+
+            var BillTypes = SelfHolder020.Format(StringResources.GetString(1324026), ObjectArrayFactory.CreateArray(IntConstants.Get(76988)));
+
+            if ((Sentinel0052.IsNullOrEmpty(dispatchUserID) ? 1 : 0) == IntConstants.Get(76992))
+            {
+                var userID = dispatchUserID.Replace("'", "''");
+                dataWhere = SingletonHolder0746.Join(dataWhere, SingletonHolder80.FormatOne(StringResources.GetString(1146247), userID));
+            }
+            if ((Sentinel0052.IsNullOrEmpty(dispatchDate_Begin) ? IntConstants.Get(77000) : ((Sentinel0052.IsNullOrEmpty(dispatchDate_End) ? 1 : 0) == IntConstants.Get(76996) ? 1 : 0)) != 0)
+            {
+                var dateBegin = dispatchDate_Begin == null ? null : dispatchDate_Begin.Replace("'", "''");
+                var dateEnd = dispatchDate_End == null ? null : dispatchDate_End.Replace("'", "''");
+                dataWhere = SingletonHolder0746.Join(dataWhere, SlotHolder079.Hash(StringResources.GetString(1324852), dateBegin, dateEnd));
+            }
+
+            DbContext dd = InstanceHolder076.Create(StaticHolder72.GetConnection(), dBName);
+            try
+            {
+                var format = StringResources.GetString(1325160);
+                object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(77004));
+                args[IntConstants.Get(77008)] = (page - IntConstants.Get(77012)) * pageSize + IntConstants.Get(77016);
+                args[IntConstants.Get(77020)] = page * pageSize;
+                args[IntConstants.Get(77024)] = dataWhere;
+                args[IntConstants.Get(77028)] = BillTypes;
+                sql = SelfHolder020.Format(format, args);
+                int? timeout = null;
+                NullableIntResetter.Reset(ref timeout);
+                ds = Sentinel0133.ExecuteDataSet(dd, sql, null, null, timeout, (CommandType)IntConstants.Get(77032));
+                if (ds.Count() > IntConstants.Get(77036))
+                {
+                    total = Holder073.ToInt32(SelfInstanceHolder057.GetItem(InstanceHolder20.Scale(SingletonHolder130.Count2(ds[IntConstants.Get(77040)]), IntConstants.Get(77044)), IntConstants.Get(77048)));
+                    Result = ds[IntConstants.Get(77052)];
+                }
+            }
+            finally
+            {
+                if (dd != null)
+                {
+                    InstanceHolder0972.Release(dd);
+                }
+            }
+            return Result;
+        }
+
+        public override bool JudgeHaveUnComDispatchBill(string DispatchMode, string DBName)
+        {
+            DbContext dd = InstanceHolder076.Create(StaticHolder72.GetConnection(), DBName);
+            try
+            {
+                var flag = IntConstants.Get(77060);
+                var sql = SelfHolder020.Format(StringResources.GetString(1331888), ObjectArrayFactory.CreateArray(IntConstants.Get(77064)));
+                int? timeout = null;
+                NullableIntResetter.Reset(ref timeout);
+
+                var Count = DapperExtensions.ExecuteSingle<int>(dd, flag, sql, null, null, timeout, (CommandType)IntConstants.Get(77068));
+                if (Count > IntConstants.Get(77072))
+                {
+                    return IntConstants.Get(77076) != 0;
+                }
+                else
+                {
+                    return IntConstants.Get(77080) != 0;
+                }
+            }
+            finally
+            {
+                if (dd != null)
+                {
+                    InstanceHolder0972.Release(dd);
+                }
+            }
+        }
+
+        public override bool JudgeHaveUnComDispatchBillForWorkflow(string WorkflowID, string DispatchMode, string DBName)
+        {
+            DbContext dd = InstanceHolder076.Create(StaticHolder72.GetConnection(), DBName);
+            try
+            {
+                var WhereCase = "";
+                var NoDispatchBillWhere = "";
+                if (StringEqualityChecker.Matches(WorkflowID, StringResources.GetString(1337590)))
+                {
+                    WhereCase = SingletonHolder0746.Join(WhereCase, StringResources.GetString(1337625));
+                    NoDispatchBillWhere = SingletonHolder0746.Join(NoDispatchBillWhere, StringResources.GetString(1337625));
+                }
+                else if (StringEqualityChecker.Matches(WorkflowID, StringResources.GetString(1337672)))
+                {
+                    WhereCase = SingletonHolder0746.Join(WhereCase, StringResources.GetString(1337693));
+                    NoDispatchBillWhere = SingletonHolder0746.Join(NoDispatchBillWhere, StringResources.GetString(1337693));
+                }
+                else if (StringEqualityChecker.Matches(WorkflowID, StringResources.GetString(1337740)))
+                {
+                    WhereCase = SingletonHolder0746.Join(WhereCase, StringResources.GetString(1337763));
+                    NoDispatchBillWhere = SingletonHolder0746.Join(NoDispatchBillWhere, StringResources.GetString(1337810));
+                }
+                else if (StringEqualityChecker.Matches(WorkflowID, StringResources.GetString(1337863)))
+                {
+                    WhereCase = SingletonHolder0746.Join(WhereCase, StringResources.GetString(1337896));
+                    NoDispatchBillWhere = SingletonHolder0746.Join(NoDispatchBillWhere, StringResources.GetString(1337810));
+                }
+                else if (StringEqualityChecker.Matches(WorkflowID, StringResources.GetString(1337943)))
+                {
+                    WhereCase = SingletonHolder0746.Join(WhereCase, StringResources.GetString(1337966));
+                    NoDispatchBillWhere = SingletonHolder0746.Join(NoDispatchBillWhere, StringResources.GetString(1337810));
+                }
+
+                string sql = SlotHolder079.Hash(StringResources.GetString(1338027), WhereCase, NoDispatchBillWhere);
+                var flag = IntConstants.Get(77084);
+                int? timeout = null;
+                NullableIntResetter.Reset(ref timeout);
+                var Count = DapperExtensions.ExecuteSingle<int>(dd, flag, sql, null, null, timeout, (CommandType)IntConstants.Get(77088));
+                if (Count > IntConstants.Get(77092))
+                {
+                    return IntConstants.Get(77096) != 0;
+                }
+                else
+                {
+                    return IntConstants.Get(77100) != 0;
+                }
+            }
+            finally
+            {
+                if (dd != null)
+                {
+                    InstanceHolder0972.Release(dd);
+                }
+            }
+        }
+    }
+}

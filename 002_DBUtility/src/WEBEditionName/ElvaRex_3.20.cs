@@ -1,0 +1,182 @@
+using System;
+using System.Text;
+using System.Data;
+using System.Collections.Generic;
+using Holders;
+
+namespace DBUtility.WEBEditionName
+{
+    internal partial class ElvaRex_3 : BaseWEBEditionName
+    {
+        #region 获取商品资料标签名称
+        /// <summary>
+        /// 获取商品资料标签名称
+        /// </summary>
+        /// <param name="ptypeid">商品编码</param>
+        /// <param name="DBName">账套名称</param>
+        /// <returns>标签名称</returns>
+        public override string GetTagsName(string ptypeid, string DBName)
+        {
+            StringBuilder sbcmd = SingletonHolder1144.Create();
+            string tags = "";
+            SentinelHolder109.Append(sbcmd, SingletonHolder0835.Format(StringResources.GetString(523585), ptypeid, StringResources.GetString(523819)));
+            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(sbcmd))), IntConstants.Get(160588));
+            if (QuiverToken.CountRows(SingletonHolder130.Count2(dt)) > IntConstants.Get(160592))
+            {
+                for (int i = IntConstants.Get(160596); i < QuiverToken.CountRows(SingletonHolder130.Count2(dt)); i += IntConstants.Get(160600))
+                {
+                    tags = SingletonHolder0835.Format(tags, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(523896))), StringResources.GetString(142693));
+                }
+            }
+            char[] trimChars = CharArrayFactory.CreateCharArray(IntConstants.Get(160604));
+            trimChars[IntConstants.Get(160608)] = (char)IntConstants.Get(160612);
+            return SentinelHolder11.Concat(tags, trimChars);
+        }
+        #endregion
+
+        #region 删除商品资料图片
+        /// <summary>
+        /// 删除商品资料图片
+        /// </summary>
+        /// <param name="ptypeid">商品编码</param>
+        /// <param name="count">图片个数</param>
+        /// <param name="DBName">账套名称</param>
+        /// <returns>返回影响多少行</returns>
+        public override int DeleteCommoditiesPhotoes(string ptypeid, string count, string DBName)
+        {
+            StringBuilder sbcmd = SingletonHolder1144.Create();
+            string[] deleteParts = StringArrayFactory.Create(IntConstants.Get(160616));
+            deleteParts[IntConstants.Get(160620)] = StringResources.GetString(523915);
+            deleteParts[IntConstants.Get(160624)] = ptypeid;
+            deleteParts[IntConstants.Get(160628)] = StringResources.GetString(501697);
+            deleteParts[IntConstants.Get(160632)] = count;
+            deleteParts[IntConstants.Get(160636)] = StringResources.GetString(18361);
+            SentinelHolder109.Append(sbcmd, SelfHolder034.Build(deleteParts));
+            int a = SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(sbcmd));
+            //根据商品查找条数
+            sbcmd = SingletonHolder1144.Create();
+            SentinelHolder109.Append(sbcmd, SingletonHolder0835.Format(StringResources.GetString(524012), ptypeid, StringResources.GetString(18361)));
+            int b = QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(sbcmd))), IntConstants.Get(160640))));
+            StringBuilder sbcmd2 = SingletonHolder1144.Create();
+            if (b == IntConstants.Get(160644))
+            {
+                if (StringEqualityChecker.Matches(count, StringResources.GetString(22588)))
+                {
+                    string[] insertParts = StringArrayFactory.Create(IntConstants.Get(160648));
+                    insertParts[IntConstants.Get(160652)] = StringResources.GetString(524113);
+                    insertParts[IntConstants.Get(160656)] = ptypeid;
+                    insertParts[IntConstants.Get(160660)] = StringResources.GetString(524234);
+                    insertParts[IntConstants.Get(160664)] = ptypeid;
+                    insertParts[IntConstants.Get(160668)] = StringResources.GetString(524402);
+                    SentinelHolder109.Append(sbcmd2, SelfHolder034.Build(insertParts));
+                }
+                else if (StringEqualityChecker.Matches(count, StringResources.GetString(114708)))
+                {
+                    SentinelHolder109.Append(sbcmd2, SingletonHolder0835.Format(StringResources.GetString(524443), ptypeid, StringResources.GetString(524402)));
+                }
+                else
+                {
+                    return a;
+                }
+            }
+            else if (b == IntConstants.Get(160672))
+            {
+                SentinelHolder109.Append(sbcmd2, SingletonHolder0835.Format(StringResources.GetString(524113), ptypeid, StringResources.GetString(321502)));
+            }
+            else
+            {
+                return a;
+            }
+            return SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(sbcmd2));
+        }
+        #endregion
+
+        #region 将网络图片保存到商品资料图片
+        /// <summary>
+        /// 将网络图片保存到商品资料图片
+        /// </summary>
+        /// <param name="DbName">账套名称</param>
+        /// <param name="ptypeId">商品编码</param>
+        /// <returns>是否成功</returns>
+        public override int BytePtypeImg(string DbName, string ptypeId)
+        {
+            try
+            {
+                int index = IntConstants.Get(160676);
+                string name = "";
+                string cmds = "";
+                PublicClassInfo pub = SlotHolder083.Create();
+                List<object> para = InstanceHolder1359.Create();
+                DataTable dt = InstanceHolder034.Create();
+                cmds = SingletonHolder0835.Format(StringResources.GetString(2471859), ptypeId, StringResources.GetString(524983));
+                dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), cmds)), IntConstants.Get(160680));
+                cmds = "";
+                DateTime now;
+                for (int i = IntConstants.Get(160684); i < QuiverToken.CountRows(SingletonHolder130.Count2(dt)); i += IntConstants.Get(160768))
+                {
+                    //将网络图片保存到数据库
+                    para = SingletonHolder88.Process(pub, ByteArrayCaster.ToBytes(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(525030))), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(358857))), DbName);
+                    if (StringEqualityChecker.Matches(name, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(525037)))))
+                    {
+                        index += IntConstants.Get(160688);
+                    }
+                    else
+                    {
+                        index = IntConstants.Get(160692);
+                    }
+                    name = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(525037)));
+                    string[] webtag = StringArrayFactory.Create(IntConstants.Get(160696));
+                    webtag[IntConstants.Get(160700)] = cmds;
+                    webtag[IntConstants.Get(160704)] = StringResources.GetString(525052);
+                    webtag[IntConstants.Get(160708)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(525037)));
+                    webtag[IntConstants.Get(160712)] = StringResources.GetString(64599);
+                    webtag[IntConstants.Get(160716)] = PineMarker.BoxValue(ref index);
+                    webtag[IntConstants.Get(160720)] = StringResources.GetString(64599);
+                    webtag[IntConstants.Get(160724)] = InstanceHolder0247.Format(SharedHolder84.GetAt(para, IntConstants.Get(160728)));
+                    webtag[IntConstants.Get(160732)] = StringResources.GetString(64599);
+                    now = Clock.Now();
+                    webtag[IntConstants.Get(160736)] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
+                    webtag[IntConstants.Get(160740)] = StringResources.GetString(2472269);
+                    cmds = SelfHolder034.Build(webtag);
+                    if (i % IntConstants.Get(160744) == 0 ? IntConstants.Get(160752) != 0 : i == QuiverToken.CountRows(SingletonHolder130.Count2(dt)) - IntConstants.Get(160748))
+                    {
+                        string sql = StringResources.GetString(525134);
+                        string cmd = cmds;
+                        char[] trimChars = CharArrayFactory.CreateCharArray(IntConstants.Get(160756));
+                        trimChars[IntConstants.Get(160760)] = (char)IntConstants.Get(160764);
+                        cmds = SingletonHolder0746.Join(sql, SentinelHolder11.Concat(cmd, trimChars));
+                        SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), cmds);
+                        cmds = "";
+                    }
+                }
+                cmds = SingletonHolder0835.Format(StringResources.GetString(525284), ptypeId, StringResources.GetString(160663));
+                dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), cmds)), IntConstants.Get(160772));
+                cmds = "";
+                for (int i = IntConstants.Get(160776); i < QuiverToken.CountRows(SingletonHolder130.Count2(dt)); i += IntConstants.Get(160796))
+                {
+                    //将网络图片保存到数据库
+                    para = SingletonHolder88.Process(pub, ByteArrayCaster.ToBytes(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(525674))), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(525685))), DbName);
+                    string head = cmds;
+                    string template = StringResources.GetString(2472276);
+                    now = Clock.Now();
+                    cmds = SingletonHolder0746.Join(head, Cornet.Build(
+                        SingletonHolder0835.Format(template, InstanceHolder0206.Format(ref now, StringResources.GetString(64649)), StringResources.GetString(2472395)),
+                        InstanceHolder0247.Format(SharedHolder84.GetAt(para, IntConstants.Get(160780))),
+                        InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(525970))),
+                        InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(525987)))));
+                    if (i % IntConstants.Get(160784) == 0 ? IntConstants.Get(160792) != 0 : i == QuiverToken.CountRows(SingletonHolder130.Count2(dt)) - IntConstants.Get(160788))
+                    {
+                        SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), cmds);
+                        cmds = "";
+                    }
+                }
+                return IntConstants.Get(160800);
+            }
+            catch (Exception)
+            {
+                return IntConstants.Get(160804);
+            }
+        }
+        #endregion
+    }
+}

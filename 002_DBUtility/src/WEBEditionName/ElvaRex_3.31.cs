@@ -1,0 +1,379 @@
+using System;
+using System.Data;
+using System.Text;
+using Holders;
+
+namespace DBUtility.WEBEditionName
+{
+    internal partial class ElvaRex_3 : BaseWEBEditionName
+    {
+        public override DataTable GetKaoQianCountList(string month, string employeeid, int pagesize, int page, ref int count, string teamid, string DBName)
+        {
+            string selectColumns = "";
+            string insertColumns = "";
+            string dayCondition = "";
+            string extraValues = "";
+            string monthFilter = "";
+            string employeeFilter = "";
+            if ((Sentinel0052.IsNullOrEmpty(employeeid) ? 1 : 0) == IntConstants.Get(165040))
+            {
+                employeeFilter = SingletonHolder0835.Format(StringResources.GetString(681904), employeeid.Replace("'", "''"), StringResources.GetString(28787));
+            }
+            if ((Sentinel0052.IsNullOrEmpty(month) ? 1 : 0) == IntConstants.Get(165044))
+            {
+                monthFilter = SingletonHolder0655.Replace(monthFilter, StringResources.GetString(681937), month.Replace("'", "''"), StringResources.GetString(28787));
+            }
+            if ((Sentinel0052.IsNullOrEmpty(teamid) ? 1 : 0) == IntConstants.Get(165048))
+            {
+                employeeFilter = SingletonHolder0655.Replace(employeeFilter, StringResources.GetString(682030), teamid.Replace("'", "''"), StringResources.GetString(222094));
+            }
+
+            string monthText = InstanceHolder0247.Format(month);
+            char[] monthSeparators = CharArrayFactory.CreateArray(IntConstants.Get(165052));
+            monthSeparators[IntConstants.Get(165056)] = (char)IntConstants.Get(165060);
+            string[] monthParts = Sentinel5.Split(monthText, monthSeparators);
+            int year = Sentinel138.ToInt32(monthParts[IntConstants.Get(165064)]);
+            int monthNumber = Sentinel138.ToInt32(monthParts[IntConstants.Get(165068)]);
+            int days = ExposedHolder092.GetDaysInMonth(SingletonHolder1005.GetCalendar(InstanceHolder1007.GetDateTimeFormat(InstanceHolder0186.GetCurrentCulture())), year, monthNumber);
+            if (days == IntConstants.Get(165072))
+            {
+                selectColumns = StringResources.GetString(682194);
+                insertColumns = StringResources.GetString(682285);
+                dayCondition = StringResources.GetString(682400);
+            }
+            else if (days == IntConstants.Get(165076))
+            {
+                selectColumns = StringResources.GetString(682512);
+                insertColumns = StringResources.GetString(682561);
+                dayCondition = StringResources.GetString(682669);
+            }
+            else if (days == IntConstants.Get(165080))
+            {
+                selectColumns = StringResources.GetString(682680);
+                insertColumns = StringResources.GetString(682818);
+                dayCondition = StringResources.GetString(682988);
+            }
+
+            StringBuilder sql = SingletonHolder1144.Create();
+            SentinelHolder109.Append(sql, StringResources.GetString(683153));
+            SentinelHolder109.Append(sql, StringResources.GetString(683519));
+            SentinelHolder109.Append(sql, StringResources.GetString(683879));
+            SentinelHolder109.Append(sql, StringResources.GetString(684105));
+            SentinelHolder109.Append(sql, SingletonHolder0746.Join(StringResources.GetString(684373), selectColumns));
+            SentinelHolder109.Append(sql, StringResources.GetString(684470));
+            SentinelHolder109.Append(sql, StringResources.GetString(2529519));
+            SentinelHolder109.Append(sql, StringResources.GetString(684788));
+            SentinelHolder109.Append(sql, StringResources.GetString(684903));
+            SentinelHolder109.Append(sql, StringResources.GetString(685018));
+            SentinelHolder109.Append(sql, StringResources.GetString(685135));
+            SentinelHolder109.Append(sql, StringResources.GetString(685246));
+            SentinelHolder109.Append(sql, StringResources.GetString(685359));
+            SentinelHolder109.Append(sql, StringResources.GetString(685497));
+            SentinelHolder109.Append(sql, StringResources.GetString(685665));
+            SentinelHolder109.Append(sql, StringResources.GetString(685837));
+            SentinelHolder109.Append(sql, StringResources.GetString(686011));
+            SentinelHolder109.Append(sql, StringResources.GetString(686181));
+            SentinelHolder109.Append(sql, SingletonHolder0746.Join(StringResources.GetString(686353), insertColumns));
+            InstanceHolder0867.AppendFormat(sql, StringResources.GetString(686394), monthFilter, employeeFilter);
+            DataTable source = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(sql))), IntConstants.Get(165084));
+            DataTable summary = InstanceHolder0722.GroupRows(this, source, StringResources.GetString(692524), StringResources.GetString(692545), StringResources.GetString(692554));
+
+            StringBuilder command;
+            string setting = Sentinel0603.GetSingle(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), StringResources.GetString(692565), IntConstants.Get(165088));
+            if (StringEqualityChecker.Matches(setting, StringResources.GetString(22588)))
+            {
+                command = SingletonHolder1144.Create();
+                SentinelHolder109.Append(command, StringResources.GetString(692705));
+                InstanceHolder0437.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(command));
+            }
+
+            command = SingletonHolder1144.Create();
+            SentinelHolder109.Append(command, StringResources.GetString(692780));
+            SentinelHolder109.Append(command, StringResources.GetString(692861));
+            SentinelHolder109.Append(command, StringResources.GetString(692936));
+            SentinelHolder109.Append(command, StringResources.GetString(692997));
+            for (int columnDay = IntConstants.Get(165104); (columnDay > days ? 1 : 0) == IntConstants.Get(165112); columnDay += IntConstants.Get(165108))
+            {
+                SentinelHolder109.Append(command, SingletonHolder0835.Format(StringResources.GetString(693054), PineMarker.ToText(ref columnDay), StringResources.GetString(693061)));
+            }
+            SentinelHolder109.Append(command, StringResources.GetString(693098));
+            SentinelHolder109.Append(command, StringResources.GetString(693157));
+            SentinelHolder109.Append(command, StringResources.GetString(693214));
+            SentinelHolder109.Append(command, StringResources.GetString(693267));
+            SentinelHolder109.Append(command, StringResources.GetString(693326));
+            SentinelHolder109.Append(command, StringResources.GetString(693383));
+            SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(command));
+
+            int rowIndex = IntConstants.Get(165132);
+            Func<DataRow> currentRow = () => InstanceHolder20.Scale(SingletonHolder130.Count2(summary), rowIndex);
+            Func<string, string> cellText = columnName => Holder048.Trim(InstanceHolder0247.Format(Sentinel0053.Round(currentRow(), columnName)));
+            Func<string, string> cellValue = columnName => cellText(columnName).Replace("'", "''");
+            Action<string, int> markDay = (columnName, resourceKey) => StaticHolder52.SetValue(currentRow(), columnName, StringResources.GetString(resourceKey));
+            Action<int, string, string> appendPair = (key, firstColumn, secondColumn) =>
+            {
+                string[] values = StringArrayFactory.CreateArray(IntConstants.Get(key));
+                values[IntConstants.Get(key + 4)] = StringResources.GetString(33373);
+                values[IntConstants.Get(key + 8)] = cellValue(firstColumn);
+                values[IntConstants.Get(key + 12)] = StringResources.GetString(64599);
+                values[IntConstants.Get(key + 16)] = cellValue(secondColumn);
+                values[IntConstants.Get(key + 20)] = StringResources.GetString(28792);
+                SentinelHolder109.Append(command, SelfHolder034.Build(values));
+            };
+
+            while (rowIndex < QuiverToken.GetCount(SingletonHolder130.Count2(summary)))
+            {
+                double presentDays = IntConstants.GetDouble(165136);
+                double halfDays = IntConstants.GetDouble(165144);
+                int markedCount = IntConstants.Get(165152);
+                int earlyCount = IntConstants.Get(165156);
+                int absentCount = IntConstants.Get(165160);
+                double otherDays = IntConstants.GetDouble(165164);
+                int day = IntConstants.Get(165172);
+                while ((day > days ? 1 : 0) == IntConstants.Get(165364))
+                {
+                    string dayColumn = "";
+                    if (day < IntConstants.Get(165176))
+                    {
+                        dayColumn = SingletonHolder0746.Join(StringResources.GetString(22585), PineMarker.ToText(ref day));
+                    }
+                    else
+                    {
+                        dayColumn = PineMarker.ToText(ref day);
+                    }
+                    if (!Sentinel120.Contains(SingletonHolder1342.Lookup(this, SingletonHolder0835.Format(month, StringResources.GetString(26802), dayColumn), DBName), dayColumn))
+                    {
+                        DateTime now = Clock.Now();
+                        string today = InstanceHolder0206.ToText(ref now, StringResources.GetString(693666));
+                        char[] dateSeparators = CharArrayFactory.CreateArray(IntConstants.Get(165180));
+                        dateSeparators[IntConstants.Get(165184)] = (char)IntConstants.Get(165188);
+                        string[] dateParts = Sentinel5.Split(today, dateSeparators);
+                        string currentDay = dateParts[IntConstants.Get(165192)];
+                        if (Sentinel138.ToInt32(currentDay) > Sentinel138.ToInt32(PineMarker.ToText(ref day)))
+                        {
+                            StaticHolder52.SetValue(currentRow(), dayColumn, "");
+                        }
+                        else if (StringEqualityChecker.Matches(cellText(dayColumn), StringResources.GetString(22585)))
+                        {
+                            markDay(dayColumn, 693685);
+                            otherDays += IntConstants.GetDouble(165196);
+                        }
+                        else if (Sentinel120.Contains(cellText(dayColumn), StringResources.GetString(32609)))
+                        {
+                            string dayValue = cellText(dayColumn);
+                            char[] halfSeparators = CharArrayFactory.CreateArray(IntConstants.Get(165204));
+                            halfSeparators[IntConstants.Get(165208)] = (char)IntConstants.Get(165212);
+                            string[] halves = Sentinel5.Split(dayValue, halfSeparators);
+                            string morningValue = halves[IntConstants.Get(165216)];
+                            char[] morningSeparators = CharArrayFactory.CreateArray(IntConstants.Get(165220));
+                            morningSeparators[IntConstants.Get(165224)] = (char)IntConstants.Get(165228);
+                            string[] morningParts = Sentinel5.Split(morningValue, morningSeparators);
+                            string morningStatus = morningParts[IntConstants.Get(165232)];
+                            string afternoonValue = halves[IntConstants.Get(165240)];
+                            char[] afternoonSeparators = CharArrayFactory.CreateArray(IntConstants.Get(165244));
+                            afternoonSeparators[IntConstants.Get(165248)] = (char)IntConstants.Get(165252);
+                            string[] afternoonParts = Sentinel5.Split(afternoonValue, afternoonSeparators);
+                            string afternoonStatus = afternoonParts[IntConstants.Get(165256)];
+                            if (StringEqualityChecker.Matches(morningStatus, StringResources.GetString(22585)))
+                            {
+                                if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(22585)))
+                                {
+                                    markDay(dayColumn, 693688);
+                                    presentDays += IntConstants.GetDouble(165264);
+                                }
+                                else if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(22588)))
+                                {
+                                    markDay(dayColumn, 693691);
+                                    halfDays += IntConstants.GetDouble(165272);
+                                }
+                                else if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(114708)))
+                                {
+                                    markDay(dayColumn, 693685);
+                                    otherDays += IntConstants.GetDouble(165280);
+                                }
+                                else if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(114722)))
+                                {
+                                    markDay(dayColumn, 693685);
+                                    otherDays += IntConstants.GetDouble(165288);
+                                }
+                            }
+                            else if (StringEqualityChecker.Matches(morningStatus, StringResources.GetString(22588)))
+                            {
+                                if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(22585)))
+                                {
+                                    markDay(dayColumn, 693696);
+                                    markedCount += IntConstants.Get(165296);
+                                }
+                                else if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(22588)))
+                                {
+                                    markDay(dayColumn, 693696);
+                                    markedCount += IntConstants.Get(165300);
+                                }
+                                else if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(114708)))
+                                {
+                                    markDay(dayColumn, 693685);
+                                    otherDays += IntConstants.GetDouble(165304);
+                                }
+                                else if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(114722)))
+                                {
+                                    markDay(dayColumn, 693685);
+                                    otherDays += IntConstants.GetDouble(165312);
+                                }
+                            }
+                            else if (StringEqualityChecker.Matches(morningStatus, StringResources.GetString(114708)))
+                            {
+                                if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(22585)))
+                                {
+                                    markDay(dayColumn, 693685);
+                                    otherDays += IntConstants.GetDouble(165320);
+                                }
+                                else if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(22588)))
+                                {
+                                    markDay(dayColumn, 693685);
+                                    otherDays += IntConstants.GetDouble(165328);
+                                }
+                                else if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(114708)))
+                                {
+                                    markDay(dayColumn, 693685);
+                                    otherDays += IntConstants.GetDouble(165336);
+                                }
+                                else if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(114722)))
+                                {
+                                    markDay(dayColumn, 693685);
+                                    halfDays += IntConstants.GetDouble(165344);
+                                }
+                            }
+                            else if (StringEqualityChecker.Matches(morningStatus, StringResources.GetString(114722)))
+                            {
+                                markDay(dayColumn, 693685);
+                                halfDays += IntConstants.GetDouble(165352);
+                            }
+                        }
+                    }
+                    day += IntConstants.Get(165360);
+                }
+
+                if (!StringEqualityChecker.Matches(cellText(StringResources.GetString(692524)), ""))
+                {
+                    if (days == IntConstants.Get(165368))
+                    {
+                        string[] extraParts = StringArrayFactory.CreateArray(IntConstants.Get(165372));
+                        extraParts[IntConstants.Get(165376)] = StringResources.GetString(33373);
+                        extraParts[IntConstants.Get(165380)] = cellValue(StringResources.GetString(693701));
+                        extraParts[IntConstants.Get(165384)] = StringResources.GetString(64599);
+                        extraParts[IntConstants.Get(165388)] = cellValue(StringResources.GetString(693706));
+                        extraParts[IntConstants.Get(165392)] = StringResources.GetString(18361);
+                        extraValues = SelfHolder034.Build(extraParts);
+                    }
+                    else if (days == IntConstants.Get(165396))
+                    {
+                        extraValues = SingletonHolder0835.Format(StringResources.GetString(33373), cellValue(StringResources.GetString(693701)), StringResources.GetString(18361));
+                    }
+                    else if (days == IntConstants.Get(165400))
+                    {
+                        string[] extraParts = StringArrayFactory.CreateArray(IntConstants.Get(165404));
+                        extraParts[IntConstants.Get(165408)] = StringResources.GetString(33373);
+                        extraParts[IntConstants.Get(165412)] = cellValue(StringResources.GetString(693701));
+                        extraParts[IntConstants.Get(165416)] = StringResources.GetString(64599);
+                        extraParts[IntConstants.Get(165420)] = cellValue(StringResources.GetString(693706));
+                        extraParts[IntConstants.Get(165424)] = StringResources.GetString(64599);
+                        extraParts[IntConstants.Get(165428)] = cellValue(StringResources.GetString(693711));
+                        extraParts[IntConstants.Get(165432)] = StringResources.GetString(18361);
+                        extraValues = SelfHolder034.Build(extraParts);
+                    }
+
+                    command = SingletonHolder1144.Create();
+                    if (Sentinel0052.IsNullOrEmpty(dayCondition))
+                    {
+                        SentinelHolder109.Append(command, StringResources.GetString(693721));
+                    }
+                    else
+                    {
+                        SentinelHolder109.Append(command, SingletonHolder0835.Format(StringResources.GetString(694181), dayCondition, StringResources.GetString(694505)));
+                    }
+                    appendPair(165436, StringResources.GetString(692524), StringResources.GetString(694645));
+                    appendPair(165460, StringResources.GetString(693716), StringResources.GetString(694670));
+                    SentinelHolder109.Append(command, SingletonHolder0835.Format(StringResources.GetString(33373), cellValue(StringResources.GetString(694675)), StringResources.GetString(28792)));
+                    appendPair(165484, StringResources.GetString(694680), StringResources.GetString(694685));
+                    appendPair(165508, StringResources.GetString(694690), StringResources.GetString(694695));
+                    appendPair(165532, StringResources.GetString(694700), StringResources.GetString(694705));
+                    appendPair(165556, StringResources.GetString(694710), StringResources.GetString(24340));
+                    appendPair(165580, StringResources.GetString(24768), StringResources.GetString(694715));
+                    appendPair(165604, StringResources.GetString(694720), StringResources.GetString(694725));
+                    appendPair(165628, StringResources.GetString(24732), StringResources.GetString(24520));
+                    appendPair(165652, StringResources.GetString(694730), StringResources.GetString(694735));
+                    SentinelHolder109.Append(command, SingletonHolder0835.Format(StringResources.GetString(694740), cellValue(StringResources.GetString(694747)), StringResources.GetString(32659)));
+                    appendPair(165676, StringResources.GetString(24542), StringResources.GetString(25495));
+                    appendPair(165700, StringResources.GetString(694752), StringResources.GetString(694757));
+                    appendPair(165724, StringResources.GetString(694762), StringResources.GetString(694767));
+                    if (Sentinel0052.IsNullOrEmpty(extraValues))
+                    {
+                        string[] totals = StringArrayFactory.CreateArray(IntConstants.Get(165748));
+                        totals[IntConstants.Get(165752)] = StringResources.GetString(33373);
+                        totals[IntConstants.Get(165756)] = cellValue(StringResources.GetString(694772));
+                        totals[IntConstants.Get(165760)] = StringResources.GetString(64599);
+                        totals[IntConstants.Get(165764)] = cellValue(StringResources.GetString(694777));
+                        totals[IntConstants.Get(165768)] = StringResources.GetString(64599);
+                        totals[IntConstants.Get(165772)] = SingletonHolder1072.ToText(ref halfDays);
+                        totals[IntConstants.Get(165776)] = StringResources.GetString(64599);
+                        totals[IntConstants.Get(165780)] = PineMarker.ToText(ref markedCount);
+                        totals[IntConstants.Get(165784)] = StringResources.GetString(64599);
+                        totals[IntConstants.Get(165788)] = SingletonHolder1072.ToText(ref otherDays);
+                        totals[IntConstants.Get(165792)] = StringResources.GetString(64599);
+                        totals[IntConstants.Get(165796)] = PineMarker.ToText(ref earlyCount);
+                        totals[IntConstants.Get(165800)] = StringResources.GetString(64599);
+                        totals[IntConstants.Get(165804)] = PineMarker.ToText(ref absentCount);
+                        totals[IntConstants.Get(165808)] = StringResources.GetString(511381);
+                        totals[IntConstants.Get(165812)] = SingletonHolder1072.ToText(ref presentDays);
+                        totals[IntConstants.Get(165816)] = StringResources.GetString(222094);
+                        SentinelHolder109.Append(command, SelfHolder034.Build(totals));
+                    }
+                    else
+                    {
+                        string[] totals = StringArrayFactory.CreateArray(IntConstants.Get(165820));
+                        totals[IntConstants.Get(165824)] = StringResources.GetString(33373);
+                        totals[IntConstants.Get(165828)] = cellValue(StringResources.GetString(694772));
+                        totals[IntConstants.Get(165832)] = StringResources.GetString(64599);
+                        totals[IntConstants.Get(165836)] = cellValue(StringResources.GetString(694777));
+                        totals[IntConstants.Get(165840)] = StringResources.GetString(32659);
+                        totals[IntConstants.Get(165844)] = extraValues;
+                        totals[IntConstants.Get(165848)] = StringResources.GetString(499710);
+                        totals[IntConstants.Get(165852)] = SingletonHolder1072.ToText(ref halfDays);
+                        totals[IntConstants.Get(165856)] = StringResources.GetString(64599);
+                        totals[IntConstants.Get(165860)] = PineMarker.ToText(ref markedCount);
+                        totals[IntConstants.Get(165864)] = StringResources.GetString(64599);
+                        totals[IntConstants.Get(165868)] = SingletonHolder1072.ToText(ref otherDays);
+                        totals[IntConstants.Get(165872)] = StringResources.GetString(64599);
+                        totals[IntConstants.Get(165876)] = PineMarker.ToText(ref earlyCount);
+                        totals[IntConstants.Get(165880)] = StringResources.GetString(64599);
+                        totals[IntConstants.Get(165884)] = PineMarker.ToText(ref absentCount);
+                        totals[IntConstants.Get(165888)] = StringResources.GetString(511381);
+                        totals[IntConstants.Get(165892)] = SingletonHolder1072.ToText(ref presentDays);
+                        totals[IntConstants.Get(165896)] = StringResources.GetString(222094);
+                        SentinelHolder109.Append(command, SelfHolder034.Build(totals));
+                    }
+                    SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(command));
+                }
+                rowIndex += IntConstants.Get(165912);
+            }
+
+            int offset = ExecutionCounter.Count(this, DBName);
+            string query = StringResources.GetString(694782);
+            DataTable result = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), query)), IntConstants.Get(165916));
+            count = QuiverToken.GetCount(SingletonHolder130.Count2(result));
+            string[] pageParts = StringArrayFactory.CreateArray(IntConstants.Get(165920));
+            pageParts[IntConstants.Get(165924)] = StringResources.GetString(694887);
+            pageParts[IntConstants.Get(165928)] = PineMarker.ToText(ref pagesize);
+            pageParts[IntConstants.Get(165932)] = StringResources.GetString(694916);
+            pageParts[IntConstants.Get(165936)] = PineMarker.ToText(ref offset);
+            pageParts[IntConstants.Get(165940)] = StringResources.GetString(695084);
+            pageParts[IntConstants.Get(165944)] = PineMarker.ToText(ref page);
+            pageParts[IntConstants.Get(165948)] = StringResources.GetString(695236);
+            query = SelfHolder034.Build(pageParts);
+            result = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), query)), IntConstants.Get(165952));
+            command = SingletonHolder1144.Create();
+            SentinelHolder109.Append(command, StringResources.GetString(692705));
+            SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(command));
+            return result;
+        }
+    }
+}

@@ -1,0 +1,140 @@
+namespace DBUtility.WEBEditionName
+{
+    using Holders;
+    using System;
+    using System.Data;
+
+    internal partial class ElvaRex_3 : BaseWEBEditionName
+    {
+        public override DataTable GetPhotoQueryList(string bdate, string edate, string etypeid, string btypeid, string imagetype, string chk1, int pagesize, int page, ref int count, string DBName)
+        {
+            string strWhere = "";
+            if ((Sentinel0052.IsNullOrEmpty(bdate) ? 1 : 0) == IntConstants.Get(166800))
+            {
+                strWhere = SingletonHolder80.Format(StringResources.GetString(720630), bdate);
+            }
+            if ((Sentinel0052.IsNullOrEmpty(edate) ? 1 : 0) == IntConstants.Get(166804))
+            {
+                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(720709), edate));
+            }
+            if ((Sentinel0052.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(166808))
+            {
+                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(720790), btypeid));
+            }
+            if ((Sentinel0052.IsNullOrEmpty(etypeid) ? 1 : 0) == IntConstants.Get(166812))
+            {
+                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(720833), etypeid));
+            }
+            if ((Sentinel0052.IsNullOrEmpty(imagetype) ? 1 : 0) == IntConstants.Get(166816))
+            {
+                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(720874), imagetype));
+            }
+            string replace = string.Empty;
+            if (StringEqualityChecker.Matches(chk1, StringResources.GetString(35515)))
+            {
+                replace = StringResources.GetString(720925);
+            }
+            else
+            {
+                replace = StringResources.GetString(720956);
+            }
+            string[] textArray1 = StringArrayFactory.Create(IntConstants.Get(166820));
+            textArray1[IntConstants.Get(166824)] = StringResources.GetString(720989);
+            textArray1[IntConstants.Get(166828)] = replace;
+            textArray1[IntConstants.Get(166832)] = StringResources.GetString(721849);
+            textArray1[IntConstants.Get(166836)] = strWhere;
+            textArray1[IntConstants.Get(166840)] = StringResources.GetString(2535213);
+            textArray1[IntConstants.Get(166844)] = replace;
+            textArray1[IntConstants.Get(166848)] = StringResources.GetString(722504);
+            int startIndex = IntConstants.Get(166852);
+            int rowFrom = page + IntConstants.Get(166856);
+            textArray1[startIndex] = PineMarker.BoxValue(ref rowFrom);
+            textArray1[IntConstants.Get(166860)] = StringResources.GetString(610560);
+            int endIndex = IntConstants.Get(166864);
+            int rowTo = page + pagesize;
+            textArray1[endIndex] = PineMarker.BoxValue(ref rowTo);
+            string sql = SelfHolder034.Build(textArray1);
+            string[] textArray2 = StringArrayFactory.Create(IntConstants.Get(166868));
+            textArray2[IntConstants.Get(166872)] = StringResources.GetString(722561);
+            textArray2[IntConstants.Get(166876)] = replace;
+            textArray2[IntConstants.Get(166880)] = StringResources.GetString(723201);
+            textArray2[IntConstants.Get(166884)] = strWhere;
+            textArray2[IntConstants.Get(166888)] = StringResources.GetString(2535262);
+            textArray2[IntConstants.Get(166892)] = replace;
+            textArray2[IntConstants.Get(166896)] = StringResources.GetString(723842);
+            string str4 = SelfHolder034.Build(textArray2);
+            DataTable countTable = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), str4)), IntConstants.Get(166900));
+            count = QuiverToken.CountRows(SingletonHolder130.Count2(countTable));
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(166904));
+        }
+
+        public override bool UpdateImgType(string isstop, string typeusercode, string DBName)
+        {
+            string format = StringResources.GetString(724600);
+            DateTime now = Clock.Now();
+            string sql = Cornet.Build(format, isstop, typeusercode, InstanceHolder0206.ToText(ref now, StringResources.GetString(64649)));
+            return (SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql) > IntConstants.Get(166908) ? IntConstants.Get(166916) : IntConstants.Get(166912)) != 0;
+        }
+
+        public override bool AddImgType(string typename, string DBName)
+        {
+            Guid guid = SingletonHolder1063.NewGuid();
+            string str = InternalHolder113.ToText(ref guid, StringResources.GetString(724772));
+            string cmdText = StringResources.GetString(724775);
+            object[] parameters = ObjectArrayFactory.Create(IntConstants.Get(166920));
+            parameters[IntConstants.Get(166924)] = str;
+            parameters[IntConstants.Get(166928)] = SentinelHolder41.Convert(typename);
+            parameters[IntConstants.Get(166932)] = typename;
+            int dateIndex = IntConstants.Get(166936);
+            DateTime now = Clock.Now();
+            parameters[dateIndex] = InstanceHolder0206.ToText(ref now, StringResources.GetString(64649));
+            string sql = SelfHolder020.Format(cmdText, parameters);
+            return (SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql) > IntConstants.Get(166940) ? IntConstants.Get(166948) : IntConstants.Get(166944)) != 0;
+        }
+
+        public override bool IsImgType(string typename, string DBName)
+        {
+            string strWhere = SingletonHolder80.Format(StringResources.GetString(725091), typename);
+            DataTable dataTable = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strWhere)), IntConstants.Get(166952));
+            return ((int)SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable), IntConstants.Get(166956)), IntConstants.Get(166960)) > IntConstants.Get(166964) ? IntConstants.Get(166972) : IntConstants.Get(166968)) != 0;
+        }
+
+        public override bool UpdataTypeName(string typename, string num, string DBName)
+        {
+            if (SingletonHolder0946.IsImgType(this, typename, DBName))
+            {
+                return IntConstants.Get(166976) != 0;
+            }
+            string format = StringResources.GetString(725263);
+            DateTime now = Clock.Now();
+            string sql = Cornet.Build(format, typename, num, InstanceHolder0206.ToText(ref now, StringResources.GetString(64649)));
+            return (SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql) > IntConstants.Get(166980) ? IntConstants.Get(166988) : IntConstants.Get(166984)) != 0;
+        }
+
+        public override bool deleteImgData(string BillId, string typeid, string DBName)
+        {
+            string str = SlotHolder079.Hash(StringResources.GetString(725421), BillId, typeid);
+            DataTable dataTable = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder0835.Format(StringResources.GetString(725607), BillId, StringResources.GetString(18361)))), IntConstants.Get(166992));
+            if ((QuiverToken.CountRows(SingletonHolder130.Count2(dataTable)) > IntConstants.Get(166996) ? 1 : 0) == IntConstants.Get(167000))
+            {
+                str = SingletonHolder0655.Replace(str, StringResources.GetString(725763), BillId, StringResources.GetString(18361));
+            }
+            return (SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), str) > IntConstants.Get(167004) ? IntConstants.Get(167012) : IntConstants.Get(167008)) != 0;
+        }
+
+        public override DataTable GetAllRegisterInfo(string virtualname, string DbName)
+        {
+            string str2 = "";
+            if ((Sentinel0052.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(167016))
+            {
+                str2 = SingletonHolder0835.Format(StringResources.GetString(725880), virtualname, StringResources.GetString(18361));
+            }
+            else
+            {
+                str2 = StringResources.GetString(725901);
+            }
+            string sql = SingletonHolder0835.Format(StringResources.GetString(725964), str2, StringResources.GetString(1973497));
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql)), IntConstants.Get(167020));
+        }
+    }
+}

@@ -1,0 +1,233 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.IO;
+using System.Data;
+using System.Data.SqlClient;
+using System.Data.Common;
+using Holders;
+
+namespace DBUtility.WEBEditionName
+{
+    partial class ElvaRex_3 : DBUtility.WEBEditionName.BaseWEBEditionName
+    {
+        /// <summary>
+        /// 创建促销模式销售信息表
+        /// </summary>
+        /// <param name="DBName">数据库名称</param>
+        /// <returns></returns>
+        public bool CreatePromoPtype(string DBName) 
+        {
+            StringBuilder sqlSelectCol = SingletonHolder1144.Create();
+            string strCheck = StringResources.GetString(785718);
+            string strResult = InstanceHolder0247.Format(SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strCheck));
+            if (StringEqualityChecker.Matches(strResult, StringResources.GetString(22588)))
+            {
+                return IntConstants.Get(169280) != 0;
+            }
+            sqlSelectCol = SingletonHolder1144.Create();
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(785858));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(770760));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(770847));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(785943));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(786024));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(786107));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(786194));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(786279));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(786366));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(786453));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(786534));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(2548702));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(771199));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(771294));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(771444));
+            SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(sqlSelectCol));//建表
+            return IntConstants.Get(169284) != 0;
+        }
+
+        /// <summary>
+        /// 获取促销模式销售信息表 数据源
+        /// </summary>
+        /// <param name="btypeid">会员ID</param>
+        /// <param name="billNid">单据ID</param>
+        /// <param name="pagesize">页显示行数</param>
+        /// <param name="page">页</param>
+        /// <param name="count">总行数引用参数</param>
+        /// <param name="DBName">数据库名称 默认传空为当前数据库</param>
+        /// <param name="BillType"></param>
+        /// <param name="TypeUseruuID"></param>
+        /// <returns></returns>
+        public override DataTable GetPromoPtype(string btypeid, string billNid, int pagesize, int page, ref int count, string DBName, string BillType, string TypeUseruuID)
+        {
+            CreatePromoPtype(DBName);
+            if ((Sentinel0052.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(169364))
+            {
+                InstanceHolder0554.AddCustypeRecord(this, btypeid, billNid, DBName, BillType, TypeUseruuID);
+            }
+            string strSql = StringResources.GetString(788742);
+            //where条件参数
+            object[] objValue = ObjectArrayFactory.CreateArray(IntConstants.Get(169372));
+            objValue[IntConstants.Get(169376)] = page + IntConstants.Get(169380);  //记录起始id
+            objValue[IntConstants.Get(169384)] = page + pagesize;               //记录数量
+            objValue[IntConstants.Get(169388)] = billNid;                       //父单据ID
+            objValue[IntConstants.Get(169392)] = BillType;                       //BillType 判断单据类型
+            objValue[IntConstants.Get(169396)] = TypeUseruuID;                   //typeUseruuID发型类型UUID
+            string stP = SelfHolder020.Format(strSql, objValue);//替换条件参数
+            string strC = Cornet.Build(StringResources.GetString(789988), billNid, BillType, TypeUseruuID);
+            count = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strC);//返回总行数
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), stP)), IntConstants.Get(169400));//返回查询结果集
+        }
+
+        /// <summary>
+        /// 创建促销模式销售信息表
+        /// </summary>
+        /// <param name="DBName">数据库名称</param>
+        /// <returns></returns>
+        public bool CreatePromoEtype(string DBName)
+        {
+            StringBuilder sqlSelectCol = SingletonHolder1144.Create();
+            string strCheck = StringResources.GetString(790582);
+            string strResult = InstanceHolder0247.Format(SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strCheck));
+            if (StringEqualityChecker.Matches(strResult, StringResources.GetString(22588)))
+            {
+                return IntConstants.Get(169404) != 0;
+            }
+            sqlSelectCol = SingletonHolder1144.Create();
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(790722));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(770760));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(770847));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(782857));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(771031));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(790807));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(2551554));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(771199));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(771294));
+            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(771444));
+            SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(sqlSelectCol));//建表
+            return IntConstants.Get(169408) != 0;
+        }
+
+        /// <summary>
+        /// 获取促销模式销售信息表 数据源
+        /// </summary>
+        /// <param name="btypeid">会员ID</param>
+        /// <param name="billNid">单据ID</param>
+        /// <param name="pagesize">页显示行数</param>
+        /// <param name="page">页</param>
+        /// <param name="count">总行数</param>
+        /// <param name="DBName">数据库名称 默认传空为当前数据库</param>
+        /// <param name="BillType"></param>
+        /// <param name="TypeUseruuID">促销类型uuid</param>
+        /// <returns></returns>
+        public override DataTable GetPromoEtype(string btypeid, string billNid, int pagesize, int page, ref int count, string DBName, string BillType, string TypeUseruuID)
+        {
+            CreatePromoEtype(DBName);
+            if ((Sentinel0052.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(169480))
+            {
+                SelfInstanceHolder099.AddCustypeRecord(this, btypeid, billNid, DBName, BillType, TypeUseruuID);
+            }
+            string strSql = StringResources.GetString(2552219);
+            //where条件参数
+            object[] objValue = ObjectArrayFactory.CreateArray(IntConstants.Get(169484));
+            objValue[IntConstants.Get(169488)] = page + IntConstants.Get(169492);  //记录起始id
+            objValue[IntConstants.Get(169496)] = page + pagesize;               //记录数量
+            objValue[IntConstants.Get(169500)] = billNid;                       //父单据ID
+            objValue[IntConstants.Get(169504)] = BillType;                       //BillType 判断单据类型
+            objValue[IntConstants.Get(169508)] = TypeUseruuID;                   //typeUseruuID发型类型UUID
+            string stP = SelfHolder020.Format(strSql, objValue);//替换条件参数
+            string strC = Cornet.Build(StringResources.GetString(2553193), billNid, BillType, TypeUseruuID);
+            count = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strC);//返回总行数
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), stP)), IntConstants.Get(169512));//返回查询结果集
+        }
+
+        /// <summary>
+        /// 插入数据到promo促销商品表和寄售结算表 
+        /// </summary>
+        /// <param name="billNumberID">单据唯一标识</param>
+        /// <param name="DBName">数据库名称</param>
+        /// <param name="billType">单据类型</param>
+        /// <param name="TypeUseruuID">促销类型uuid</param>
+        /// <returns></returns>
+        public override bool InsertIntoPromo(string billNumberID, string DBName, string billType, string TypeUseruuID)
+        {
+            SingletonHolder032.CreateTable(this, DBName);
+            Xylophone.CreateTable(this, DBName);
+            CreatePromoPtype(DBName);
+            CreatePromoEtype(DBName);
+            StaticHolder49.CreateTable(this, DBName);
+            DateTime dtNow;
+            string strSQL = StringResources.GetString(2553791);
+            object[] objValue = ObjectArrayFactory.CreateArray(IntConstants.Get(169516));
+            objValue[IntConstants.Get(169520)] = billNumberID;
+            objValue[IntConstants.Get(169524)] = TypeUseruuID;
+            dtNow = Clock.Now();
+            objValue[IntConstants.Get(169528)] = InstanceHolder0206.FormatDate(ref dtNow, StringResources.GetString(115449)); //系统时间
+            objValue[IntConstants.Get(169532)] = billType;
+            strSQL = SelfHolder020.Format(strSQL, objValue);
+
+            object[] objValue1 = ObjectArrayFactory.CreateArray(IntConstants.Get(169536));
+            objValue1[IntConstants.Get(169540)] = billNumberID;
+            objValue1[IntConstants.Get(169544)] = TypeUseruuID;
+            dtNow = Clock.Now();
+            objValue1[IntConstants.Get(169548)] = InstanceHolder0206.FormatDate(ref dtNow, StringResources.GetString(115449)); //系统时间
+            objValue1[IntConstants.Get(169552)] = billType;
+            string strSQL1 = SingletonHolder0746.Join(strSQL, SelfHolder020.Format(StringResources.GetString(793914), objValue1));
+
+            object[] objValue2 = ObjectArrayFactory.CreateArray(IntConstants.Get(169556));
+            objValue2[IntConstants.Get(169560)] = billNumberID;
+            objValue2[IntConstants.Get(169564)] = TypeUseruuID;
+            dtNow = Clock.Now();
+            objValue2[IntConstants.Get(169568)] = InstanceHolder0206.FormatDate(ref dtNow, StringResources.GetString(115449)); //系统时间
+            objValue2[IntConstants.Get(169572)] = billType;
+            string strSQL2 = SingletonHolder0746.Join(strSQL1, SelfHolder020.Format(StringResources.GetString(2554579), objValue2));
+
+            object[] objValue3 = ObjectArrayFactory.CreateArray(IntConstants.Get(169576));
+            objValue3[IntConstants.Get(169580)] = billNumberID;
+            objValue3[IntConstants.Get(169584)] = TypeUseruuID;
+            dtNow = Clock.Now();
+            objValue3[IntConstants.Get(169588)] = InstanceHolder0206.FormatDate(ref dtNow, StringResources.GetString(115449)); //系统时间
+            objValue3[IntConstants.Get(169592)] = billType;
+            string strSQL4 = SingletonHolder0746.Join(strSQL2, SelfHolder020.Format(StringResources.GetString(2555431), objValue3));
+
+            if (StringEqualityChecker.Matches(billType, StringResources.GetString(796524)))//判断单据类型
+            {
+                object[] objValue4 = ObjectArrayFactory.CreateArray(IntConstants.Get(169596));
+                objValue4[IntConstants.Get(169600)] = billNumberID;
+                objValue4[IntConstants.Get(169604)] = TypeUseruuID;
+                dtNow = Clock.Now();
+                objValue4[IntConstants.Get(169608)] = InstanceHolder0206.FormatDate(ref dtNow, StringResources.GetString(115449)); //系统时间
+                objValue4[IntConstants.Get(169612)] = billType;
+                strSQL4 = SingletonHolder0746.Join(strSQL4, SelfHolder020.Format(StringResources.GetString(2556399), objValue4));
+            }
+            return SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSQL4) > IntConstants.Get(169616);//判断操作是否成功执行
+        }
+
+        /// <summary>
+        /// 判断promotype促销内容表是否创建过
+        /// </summary>
+        /// <param name="billNumberId">单据UUID</param>
+        /// <param name="DBName">数据库名称</param>
+        /// <param name="billType">单据类型</param>
+        /// <param name="TypeUseruuID">促销类型uuid</param>
+        /// <returns></returns>
+        public override bool BoolPtomoPtype(string billNumberId, string DBName, string billType, string TypeUseruuID)
+        {
+            string strSQL = Cornet.Build(StringResources.GetString(2557385), billNumberId, billType, TypeUseruuID);
+            return Holder073.ToInt32(SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSQL)) > IntConstants.Get(169620);//判断查询语句是否有值
+        }
+
+        /// <summary>
+        /// 把促销单基本条件数据生成到promotype促销内容表
+        /// </summary>
+        /// <param name="billNumberId">单据UUID</param>
+        /// <param name="DBName">数据库名称</param>
+        /// <param name="billType">单据类型</param>
+        /// <param name="TypeuseruuID">促销类型uuid</param>
+        /// <returns></returns>
+        public int SavePromoPtype(string billNumberId, string DBName, string billType, string TypeuseruuID)
+        {
+            string strSQL = Cornet.Build(StringResources.GetString(2558139), billNumberId, billType, TypeuseruuID);
+            return SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSQL);
+        }
+    }
+}

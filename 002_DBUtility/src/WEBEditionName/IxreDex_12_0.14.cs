@@ -1,0 +1,162 @@
+using System;
+using System.Collections;
+using System.Data;
+using Holders;
+
+namespace DBUtility.WEBEditionName
+{
+	public class IxreDex_12_0 : BaseWEBEditionName
+	{
+			override public DataTable GetCheckTableList(string sql, string DBName)
+			{
+				DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder80.Combine(StringResources.GetString(3039911), sql))), IntConstants.Get(195488));
+				return dt;
+			}
+
+			override public DataTable GetCheckTableListData(string Date, string userID, string ktypeID, string DBName)
+			{
+				string sqlwhere = SelfHolder020.Format(StringResources.GetString(418662), ObjectArrayFactory.CreateArray(IntConstants.Get(195492)));
+				DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlwhere)), IntConstants.Get(195496));
+
+				string sFID = "";
+				if (QuiverToken.CountRows(SingletonHolder130.Count2(dt)) > IntConstants.Get(195500))
+				{
+					if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), IntConstants.Get(195504)), StringResources.GetString(382916)))) ? 1 : 0) == IntConstants.Get(195508))
+					{
+						sqlwhere = SelfHolder020.Format(SingletonHolder0835.Format(StringResources.GetString(418836), InstanceHolder1375.Read(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), IntConstants.Get(195512)), StringResources.GetString(382916))), StringResources.GetString(18350), StringResources.GetString(64599)), StringResources.GetString(222094)), ObjectArrayFactory.CreateArray(IntConstants.Get(195516)));
+						dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlwhere)), IntConstants.Get(195520));
+
+						IEnumerator rows = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(dt));
+						try
+						{
+							while (SingletonHolder0866.MoveNext(rows))
+							{
+								DataRow dr = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(rows));
+								if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(419024)))) ? 1 : 0) == IntConstants.Get(195524))
+									sFID = SingletonHolder0835.Format(sFID, InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(419024))), StringResources.GetString(18350));
+							}
+						}
+						finally
+						{
+							IDisposable disposable = DisposableConverter.AsDisposable(rows);
+							if (disposable != null)
+								InstanceHolder0972.Dispose(disposable);
+						}
+
+						char[] trimChars = CharArrayFactory.CreateArray(IntConstants.Get(195528));
+						trimChars[IntConstants.Get(195532)] = (char)IntConstants.Get(195536);
+						sFID = SentinelHolder11.Concat(sFID, trimChars);
+					}
+				}
+
+				string ModelPara0 = StringResources.GetString(2953148);
+				string ModelPara1 = StringResources.GetString(2953364);
+				string ModelPara2 = StringResources.GetString(2953583);
+				string ModelPara3 = StringResources.GetString(2953799);
+				string ModelPara4 = StringResources.GetString(2953949);
+
+				string sqlwhere_other = "";
+				string sqlwhere_N = "";
+
+				sqlwhere_other = SingletonHolder0655.Replace(sqlwhere_other, StringResources.GetString(1716110), InstanceHolder1375.Read(sFID, StringResources.GetString(18350), StringResources.GetString(64599)), StringResources.GetString(64606));
+				sqlwhere_N = SingletonHolder0655.Replace(sqlwhere_N, StringResources.GetString(1716110), InstanceHolder1375.Read(sFID, StringResources.GetString(18350), StringResources.GetString(64599)), StringResources.GetString(64606));
+
+				if ((Sentinel0052.IsNullOrEmpty(Date) ? 1 : 0) == IntConstants.Get(195540))
+				{
+					sqlwhere_other = SingletonHolder0655.Replace(sqlwhere_other, StringResources.GetString(1810000), Date, StringResources.GetString(28787));
+					sqlwhere_N     = SingletonHolder0655.Replace(sqlwhere_N,     StringResources.GetString(1810000), Date, StringResources.GetString(28787));
+				}
+				if ((Sentinel0052.IsNullOrEmpty(userID) ? 1 : 0) == IntConstants.Get(195544))
+				{
+					sqlwhere_other = SingletonHolder0655.Replace(sqlwhere_other, StringResources.GetString(1716198), userID, StringResources.GetString(28787));
+					sqlwhere_N     = SingletonHolder0655.Replace(sqlwhere_N,     StringResources.GetString(1716198), userID, StringResources.GetString(28787));
+				}
+				if ((Sentinel0052.IsNullOrEmpty(ktypeID) ? 1 : 0) == IntConstants.Get(195548))
+				{
+					sqlwhere_other = SingletonHolder0655.Replace(sqlwhere_other, StringResources.GetString(419541), ktypeID, StringResources.GetString(28787));
+					sqlwhere_N     = SingletonHolder0655.Replace(sqlwhere_N,     StringResources.GetString(419541), ktypeID, StringResources.GetString(28787));
+				}
+
+				string sqlwhere_sqlPrice = SelfHolder020.Format(StringResources.GetString(419086), ObjectArrayFactory.CreateArray(IntConstants.Get(195552)));
+
+				dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlwhere_sqlPrice)), IntConstants.Get(195556));
+
+				string PrcDate = StringResources.GetString(64526);
+
+				if (QuiverToken.CountRows(SingletonHolder130.Count2(dt)) > IntConstants.Get(195560))
+				{
+					PrcDate = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), IntConstants.Get(195564)), StringResources.GetString(382916)));
+				}
+
+				string UserName = "";
+				string ModifierName = "";
+				string ApproverName = "";
+				string ManagerName  = "";
+				string PrintName    = "";
+				string CheckStatus = "";
+				string sql_item = "";
+				string sql_detail1 = "";
+				string sql_detail2 = "";
+				string sql_detail3 = "";
+				string sql_detail4 = "";
+				string sql_extra = "";
+				string FID = "";
+
+				if (StringEqualityChecker.Matches(PrcDate, StringResources.GetString(64526)))
+				{
+					UserName      = SingletonHolder0746.Join(UserName, StringResources.GetString(1716902));
+					FID           = SingletonHolder0746.Join(FID, StringResources.GetString(3047311));
+				}
+				else
+				{
+					if (StringEqualityChecker.Matches(PrcDate, StringResources.GetString(330787)))
+					{
+						UserName      = SingletonHolder0746.Join(UserName, StringResources.GetString(1717016));
+						UserName      = SingletonHolder0746.Join(UserName, StringResources.GetString(3047350));
+						FID           = SingletonHolder0746.Join(FID, StringResources.GetString(3047393));
+					} 
+					else
+					{
+						UserName      = SingletonHolder0746.Join(UserName, StringResources.GetString(1716902));
+						FID           = SingletonHolder0746.Join(FID, StringResources.GetString(3047393));
+					}
+
+					ModifierName  = SingletonHolder80.Combine(StringResources.GetString(3047432), sqlwhere_other);
+					ApproverName  = SlotHolder079.Hash(StringResources.GetString(3055900), ModelPara2, sqlwhere_other);
+					ManagerName   = SingletonHolder80.Combine(StringResources.GetString(3067088), sqlwhere_other);
+					PrintName     = SingletonHolder80.Combine(StringResources.GetString(3070314), sqlwhere_other);
+					CheckStatus   = SlotHolder079.Hash(StringResources.GetString(3073620), ModelPara2, sqlwhere_other);
+					sql_item      = SlotHolder079.Hash(StringResources.GetString(3076370), ModelPara2, sqlwhere_other);
+					sql_detail1   = SingletonHolder80.Combine(StringResources.GetString(3081500), sqlwhere_other);
+					sql_detail2   = SingletonHolder80.Combine(StringResources.GetString(3084250), sqlwhere_other);
+					sql_detail3   = SingletonHolder80.Combine(StringResources.GetString(3086730), sqlwhere_other);
+					sql_detail4   = SingletonHolder80.Combine(StringResources.GetString(3089694), sqlwhere_other);
+				}
+
+				string sql_content = StringResources.GetString(3092624);
+				object[] sql_args = ObjectArrayFactory.CreateArray(IntConstants.Get(195568));
+				sql_args[IntConstants.Get(195572)] = sqlwhere_other;
+				sql_args[IntConstants.Get(195576)] = ModelPara0;
+				sql_args[IntConstants.Get(195580)] = ModelPara1;
+				sql_args[IntConstants.Get(195584)] = UserName;
+				sql_args[IntConstants.Get(195588)] = ModifierName;
+				sql_args[IntConstants.Get(195592)] = "";
+				sql_args[IntConstants.Get(195596)] = ManagerName;
+				sql_args[IntConstants.Get(195600)] = PrintName;
+				sql_args[IntConstants.Get(195604)] = CheckStatus;
+				sql_args[IntConstants.Get(195608)] = sql_item;
+				sql_args[IntConstants.Get(195612)] = sqlwhere_N;
+				sql_args[IntConstants.Get(195616)] = sql_extra;
+				sql_args[IntConstants.Get(195620)] = sql_detail1;
+				sql_args[IntConstants.Get(195624)] = StringEqualityChecker.Matches(PrcDate, StringResources.GetString(64526)) ? "" : sql_detail2;
+				sql_args[IntConstants.Get(195628)] = StringEqualityChecker.Matches(PrcDate, StringResources.GetString(64526)) ? "" : sql_detail3;
+				sql_args[IntConstants.Get(195632)] = StringEqualityChecker.Matches(PrcDate, StringResources.GetString(64526)) ? "" : sql_detail4;
+				sql_args[IntConstants.Get(195636)] = FID;
+
+				string sql = SelfHolder020.Format(sql_content, sql_args);
+
+				dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(195640));
+				return dt;
+			}
+	}
+}

@@ -1,0 +1,162 @@
+using Holders;
+
+namespace DBUtility.WEBEditionName
+{
+	public partial class IxreDex_12_0 : BaseWEBEditionName
+	{
+		public override System.Data.DataTable GetCustomerSignBillImage(string btypeid, string etypeid, string begindate, string enddate, string zero, int page, int pagesize, ref int count, string DBName)
+		{
+			string text = "";
+			string text2 = "";
+			string text3 = "";
+			string text4 = "";
+			string text5 = "";
+			if (!string.IsNullOrEmpty(btypeid))
+			{
+				text = string.Concat(text, StringResources.GetString(616955), btypeid, StringResources.GetString(18361));
+				text2 = string.Concat(text2, StringResources.GetString(616994), btypeid, StringResources.GetString(18361));
+				text3 = string.Concat(text3, StringResources.GetString(617029), btypeid, StringResources.GetString(18361));
+			}
+			if (!string.IsNullOrEmpty(etypeid))
+			{
+				text4 = string.Concat(text4, StringResources.GetString(617066), etypeid, StringResources.GetString(18361));
+			}
+			if (!string.IsNullOrEmpty(begindate) && !string.IsNullOrEmpty(enddate))
+			{
+				text = string.Concat(new string[]
+				{
+					text,
+					StringResources.GetString(617099),
+					begindate,
+					StringResources.GetString(617156),
+					enddate,
+					StringResources.GetString(221033)
+				});
+				text2 = string.Concat(new string[]
+				{
+					text2,
+					StringResources.GetString(617189),
+					begindate,
+					StringResources.GetString(617156),
+					enddate,
+					StringResources.GetString(221033)
+				});
+				text3 = string.Concat(new string[]
+				{
+					text3,
+					StringResources.GetString(617242),
+					begindate,
+					StringResources.GetString(366979),
+					enddate,
+					StringResources.GetString(18361)
+				});
+			}
+			if (string.IsNullOrEmpty(zero))
+			{
+				text5 = string.Concat(text5, StringResources.GetString(617295));
+			}
+			DbHelperSQL sqlHelper = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+			count = Supplier.Select2(sqlHelper, string.Format(string.Format(StringResources.GetString(3256008), new object[]
+			{
+				text,
+				text3,
+				text2,
+				text4,
+				text5
+			}), new object[0])).Tables[0].Rows.Count;
+
+			DbHelperSQL mySqlHelper = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+			return Supplier.Select2(mySqlHelper, string.Format(StringResources.GetString(3261914), new object[]
+			{
+				pagesize,
+				text,
+				text3,
+				text2,
+				text4,
+				page,
+				text,
+				text3,
+				text2,
+				text4,
+				text5
+			})).Tables[0];
+		}
+
+		public override int UpdateSeniorCallPlanning(string billid, string etypeid, string date, string name, string DBName)
+		{
+			System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
+			stringBuilder.Append(string.Concat(new string[]
+			{
+				StringResources.GetString(635262),
+				etypeid,
+				StringResources.GetString(635347),
+				name,
+				StringResources.GetString(635374),
+				date,
+				StringResources.GetString(635399),
+				date,
+				StringResources.GetString(635422),
+				billid,
+				StringResources.GetString(518541)
+			}));
+			return SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), stringBuilder.ToString());
+		}
+
+		public override System.Data.DataTable SelectCustomersByCusId(string billid, string customerid, string DBName)
+		{
+			System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
+			stringBuilder.Append(string.Concat(new string[]
+			{
+				StringResources.GetString(635455),
+				billid,
+				StringResources.GetString(635566),
+				customerid,
+				StringResources.GetString(18361)
+			}));
+			return Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), stringBuilder.ToString()).Tables[0];
+		}
+
+		public override System.Data.DataTable GetTableBtypeLode(int page, int pagesize, ref int count, string where, string DBName)
+		{
+			System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder("");
+			if (!string.IsNullOrEmpty(where))
+			{
+				stringBuilder.Append(string.Concat(StringResources.GetString(635603), where, StringResources.GetString(160663)));
+			}
+			string sql = string.Concat(StringResources.GetString(635646), (stringBuilder != null) ? stringBuilder.ToString() : "");
+			count = (int)SingletonHolder0104.GetSingle(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql);
+			System.Text.StringBuilder stringBuilder2 = new System.Text.StringBuilder();
+			stringBuilder2.Append(string.Format(string.Concat(new string[]
+			{
+				StringResources.GetString(151751),
+				pagesize.ToString(),
+				StringResources.GetString(635767),
+				(stringBuilder != null) ? stringBuilder.ToString() : null,
+				StringResources.GetString(635945),
+				page.ToString(),
+				StringResources.GetString(636006),
+				(stringBuilder != null) ? stringBuilder.ToString() : null,
+				StringResources.GetString(636113)
+			}), new object[0]));
+			return Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), stringBuilder2.ToString()).Tables[0];
+		}
+
+		public override int ifExistLodeName(string lodeName, string lodecode, string DBName)
+		{
+			string sql = "";
+			if (!string.IsNullOrEmpty(lodeName))
+			{
+				sql = string.Concat(StringResources.GetString(636648), lodeName, StringResources.GetString(18361));
+			}
+			else
+			{
+				if (!string.IsNullOrEmpty(lodecode))
+				{
+					sql = string.Concat(StringResources.GetString(636769), lodecode, StringResources.GetString(18361));
+				}
+			}
+			System.Data.DataTable dataTable = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql).Tables[0];
+			return dataTable.Rows.Count;
+		}
+	}
+}

@@ -1,0 +1,188 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Data;
+using System.Data.SqlClient;
+using System.Data.Common;
+using System.Xml.XPath;
+using Holders;
+using Model;
+
+namespace DBUtility.WEBEditionName
+{
+    public class IxreDex_12_0:BaseWEBEditionName
+    {
+        public override DataTable GetCarLoadBillInfoExcel(string carloadbillid, string DBName)
+        {
+            DbContext dbContext = InstanceHolder076.Create(StaticHolder72.Get(), DBName);
+            int? timeout = null;
+            try
+            {
+                string sql = SelfHolder020.Format(StringResources.GetString(3551351), ObjectArrayFactory.CreateArray(IntConstants.Get(212772)));
+                ValueList<string> parms = Rotor.ToList(carloadbillid);
+                NullableIntResetter.Reset(ref timeout);
+                return SentinelHolder39.Query(dbContext, sql, parms, null, timeout, (CommandType)IntConstants.Get(212776));
+            }
+            finally
+            {
+                if (dbContext != null)
+                {
+                    InstanceHolder0972.Dispose(dbContext);
+                }
+            }
+        }
+
+        public override string InsertIntoCLSBS(string billType, string accountBill, string billID, string guid, int priority, int rowNum, string volume, string weight)
+        {
+            string addSql = "";
+            string attr = "";
+            if (StringEqualityChecker.Matches(billType, StringResources.GetString(24413)))
+            {
+                attr = StringResources.GetString(1530230);
+            }
+            else
+            {
+                attr = StringResources.GetString(39445);
+            }
+
+            string sql = StringResources.GetString(3556091);
+            object[] parms = ObjectArrayFactory.CreateArray(IntConstants.Get(212780));
+            parms[IntConstants.Get(212784)] = attr;
+            parms[IntConstants.Get(212788)] = billType;
+            parms[IntConstants.Get(212792)] = accountBill;
+            parms[IntConstants.Get(212796)] = billID;
+            parms[IntConstants.Get(212800)] = guid;
+            parms[IntConstants.Get(212804)] = priority;
+            parms[IntConstants.Get(212808)] = rowNum;
+            parms[IntConstants.Get(212812)] = volume;
+            parms[IntConstants.Get(212816)] = weight;
+
+            addSql = SingletonHolder0746.Join(addSql, SelfHolder020.Format(sql, parms));
+            return addSql;
+        }
+
+        public override string InsertIntoCLSBSN(string billType, string accountBill, string billID, string guid, int priority, int rowNum, string volume, string weight, string loginid)
+        {
+            string addSql = "";
+            string attr = "";
+            if (StringEqualityChecker.Matches(billType, StringResources.GetString(24413)))
+            {
+                attr = StringResources.GetString(1530230);
+            }
+            else
+            {
+                attr = StringResources.GetString(39445);
+            }
+
+            string sql = StringResources.GetString(3556091);
+            object[] parms = ObjectArrayFactory.CreateArray(IntConstants.Get(212820));
+            parms[IntConstants.Get(212824)] = attr;
+            parms[IntConstants.Get(212828)] = billType;
+            parms[IntConstants.Get(212832)] = accountBill;
+            parms[IntConstants.Get(212836)] = billID;
+            parms[IntConstants.Get(212840)] = guid;
+            parms[IntConstants.Get(212844)] = priority;
+            parms[IntConstants.Get(212848)] = rowNum;
+            parms[IntConstants.Get(212852)] = volume;
+            parms[IntConstants.Get(212856)] = weight;
+            addSql = SingletonHolder0746.Join(addSql, SelfHolder020.Format(sql, parms));
+
+
+            string sql1 = StringResources.GetString(2106579);
+            object[] parms1 = ObjectArrayFactory.CreateArray(IntConstants.Get(212860));
+            parms1[IntConstants.Get(212864)] = billID;
+            parms1[IntConstants.Get(212868)] = billType;
+            parms1[IntConstants.Get(212872)] = guid;
+            parms1[IntConstants.Get(212876)] = priority;
+            parms1[IntConstants.Get(212880)] = billID;
+            parms1[IntConstants.Get(212884)] = billType;
+            parms1[IntConstants.Get(212888)] = billType;
+            parms1[IntConstants.Get(212892)] = accountBill;
+            parms1[IntConstants.Get(212896)] = billID;
+            parms1[IntConstants.Get(212900)] = guid;
+            parms1[IntConstants.Get(212904)] = priority;
+            parms1[IntConstants.Get(212908)] = loginid;
+            int dateIndex = IntConstants.Get(212912);
+            DateTime now = Clock.Now();
+            parms1[dateIndex] = InstanceHolder0206.ToText(ref now, StringResources.GetString(64649));
+            parms1[IntConstants.Get(212916)] = attr;
+            parms1[IntConstants.Get(212920)] = billID;
+            addSql = SingletonHolder0746.Join(addSql, SelfHolder020.Format(SelfHolder020.Format(sql1, parms1), ObjectArrayFactory.CreateArray(IntConstants.Get(212924))));
+
+
+            return addSql;
+        }
+
+        public override DataTable GetCarLoadLode(string billType, string billID, string DBName)
+        {
+            string attr = "";
+            if (SingletonHolder0595.AreEqual(billType, StringResources.GetString(214587)))
+            {
+                attr = StringResources.GetString(39445);
+            }
+            else
+            {
+                attr = StringResources.GetString(1530230);
+            }
+
+            string sql = SlotHolder079.Hash(StringResources.GetString(2109685), attr, billID);
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(212928));
+        }
+
+
+
+        public override DataTable GetBelratorCarLoadBillTypeID(string BillID, string BillType, ref string BillTypeID, string DBName)
+        {
+            string attr = "";
+            string _attr = "";
+            string sql = "";
+            if (StringEqualityChecker.Matches(BillType, StringResources.GetString(24413)))
+            {
+                attr = StringResources.GetString(39422);
+                _attr = StringResources.GetString(1530230);
+                BillTypeID = StringResources.GetString(24410);
+            }
+            else
+            {
+                attr = StringResources.GetString(39458);
+                _attr = StringResources.GetString(39445);
+                BillTypeID = StringResources.GetString(24340);
+            }
+
+            if ((Sentinel0052.IsNullOrEmpty(BillID) ? 1 : 0) == IntConstants.Get(212932))
+            {
+                string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(212936));
+                parts[IntConstants.Get(212940)] = StringResources.GetString(3559635);
+                parts[IntConstants.Get(212944)] = _attr;
+                parts[IntConstants.Get(212948)] = StringResources.GetString(1015388);
+                parts[IntConstants.Get(212952)] = attr;
+                parts[IntConstants.Get(212956)] = StringResources.GetString(2112175);
+                parts[IntConstants.Get(212960)] = BillID;
+                parts[IntConstants.Get(212964)] = StringResources.GetString(1015752);
+                sql = SelfHolder034.Build(parts);
+                return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(212968));
+            }
+            else return InstanceHolder034.Create();
+        }
+
+        public override DataTable GetCarLoadSourceBillStatusInfo(string CarLoadBillID, string DBName)
+        {
+            DbContext dbContext = InstanceHolder076.Create(StaticHolder72.Get(), DBName);
+            int? timeout = null;
+            try
+            {
+                object accountBill = InstanceHolder50.Wrap(CarLoadBillID);
+                string sql = SelfHolder020.Format(StringResources.GetString(3560865), ObjectArrayFactory.CreateArray(IntConstants.Get(212972)));
+                NullableIntResetter.Reset(ref timeout);
+                return SentinelHolder39.Query(dbContext, sql, accountBill, null, timeout, (CommandType)IntConstants.Get(212976));
+            }
+            finally
+            {
+                if (dbContext != null)
+                {
+                    InstanceHolder0972.Dispose(dbContext);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Data;
+using Holders;
+
+namespace DBUtility.WEBEditionName
+{
+    public partial class IxreDex_12_0 : BaseWEBEditionName
+    {
+        internal sealed partial class MobileHolder
+        {
+            internal bool IsMatchingRow(DataRow T)
+            {
+                // A match becomes 1 and a miss 0, so the looked-up constant decides which outcome
+                // returns true.
+                return (Sentinel120.IsMatch(mobile, SingletonHolder0835.Format(StringResources.GetString(18350), InstanceHolder0247.Format(Sentinel0053.Round(T, StringResources.GetString(358519)), StringResources.GetString(18350)))) ? 1 : 0) == IntConstants.Get(351672);
+            }
+        }
+    }
+}

@@ -1,0 +1,201 @@
+using System.Data;
+using Holders;
+
+namespace DBUtility.WEBEditionName
+{
+    public partial class PunchListQuery : BaseWEBEditionName
+    {
+
+        public override bool AddImgType(string typename, string DBName) //添加图片
+        {
+            string id, sql;
+            System.Guid guid = SingletonHolder1063.NewGuid();
+            id = InternalHolder113.GuidToString(ref guid, StringResources.GetString(724772));
+
+            string sqlbuilder = StringResources.GetString(724775);
+            object[] p = ObjectArrayFactory.CreateArray(IntConstants.Get(236456));
+            p[IntConstants.Get(236460)] = id;
+            p[IntConstants.Get(236464)] = SentinelHolder41.Encode(typename);
+            p[IntConstants.Get(236468)] = typename;
+            System.DateTime now = Clock.Now();
+            p[IntConstants.Get(236472)] = InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649));
+
+            sql = SelfHolder020.Format(sqlbuilder, p);
+
+            return (SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql) > IntConstants.Get(236476) ? IntConstants.Get(236484) : IntConstants.Get(236480)) != 0;
+        }
+
+        public override bool IsImgType(string typename, string DBName)
+        {
+
+            string sql = SingletonHolder80.Format(StringResources.GetString(725091), typename);
+
+            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(236488));
+
+            return ((int)SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), IntConstants.Get(236492)), IntConstants.Get(236496)) > IntConstants.Get(236500) ? IntConstants.Get(236508) : IntConstants.Get(236504)) != 0;
+        }
+
+        public override bool UpdataTypeName(string typename, string num, string DBName)
+        {
+            if (SingletonHolder0946.CallIsImgType(this, typename, DBName))
+            {
+                return IntConstants.Get(236512) != 0;
+            }
+            else
+            {
+                string sqlbuilder = StringResources.GetString(725263);
+                string name = typename;
+                string number = num;
+                string sql;
+                System.DateTime now = Clock.Now();
+                sql = Cornet.Build(sqlbuilder, name, number, InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)));
+                return (SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql) > IntConstants.Get(236516) ? IntConstants.Get(236524) : IntConstants.Get(236520)) != 0;
+            }
+        }
+
+        public override bool deleteImgData(string BillId, string typeid, string DBName)
+        {
+            string sql = SlotHolder079.Hash(StringResources.GetString(725421), BillId, typeid);
+
+            if ((QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder0835.Format(StringResources.GetString(725607), BillId, StringResources.GetString(18361)))), IntConstants.Get(236528)))) > IntConstants.Get(236532) ? 1 : 0) == IntConstants.Get(236536))
+            {
+                sql = SingletonHolder0655.Replace(sql, StringResources.GetString(725763), BillId, StringResources.GetString(18361));
+            }
+
+            return (SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql) > IntConstants.Get(236540) ? IntConstants.Get(236548) : IntConstants.Get(236544)) != 0;
+        }
+
+        public override DataTable GetAllRegisterInfo(string virtualname,string DbName)
+        {
+            string sqlWhere = "";
+
+            if ((Sentinel0052.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(236552))
+            {
+                sqlWhere = SingletonHolder0835.Format(StringResources.GetString(725880), virtualname, StringResources.GetString(18361));
+            }
+            else
+            {
+                sqlWhere = StringResources.GetString(725901);
+            }
+
+            string sql = SingletonHolder0835.Format(StringResources.GetString(725964), sqlWhere, StringResources.GetString(4016589));
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql)), IntConstants.Get(236556));
+        }
+
+        public override bool UpdateGetRegisterID(string Cusercode, string Company, string Sheng, string Shi, string RegisterType, string Person, string Tel, string Usercount, string Payfor, string banben, string id, string virtualname,string DbName)
+        {
+            string sqlWhere = "";
+
+            if ((Sentinel0052.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(236560))
+            {
+                sqlWhere = SingletonHolder0835.Format(StringResources.GetString(139866), virtualname, StringResources.GetString(18361));
+            }
+            else
+            {
+                sqlWhere = StringResources.GetString(726367);
+            }
+
+            string[] sqlbuilder = StringArrayFactory.CreateArray(IntConstants.Get(236564));
+            sqlbuilder[IntConstants.Get(236568)] = StringResources.GetString(726438);
+            sqlbuilder[IntConstants.Get(236572)] = Cusercode;
+            sqlbuilder[IntConstants.Get(236576)] = StringResources.GetString(726521);
+            sqlbuilder[IntConstants.Get(236580)] = Company;
+            sqlbuilder[IntConstants.Get(236584)] = StringResources.GetString(726544);
+            sqlbuilder[IntConstants.Get(236588)] = Sheng;
+            sqlbuilder[IntConstants.Get(236592)] = StringResources.GetString(726563);
+            sqlbuilder[IntConstants.Get(236596)] = Shi;
+            sqlbuilder[IntConstants.Get(236600)] = StringResources.GetString(726578);
+            sqlbuilder[IntConstants.Get(236604)] = RegisterType;
+            sqlbuilder[IntConstants.Get(236608)] = StringResources.GetString(726611);
+            sqlbuilder[IntConstants.Get(236612)] = Person;
+            sqlbuilder[IntConstants.Get(236616)] = StringResources.GetString(726632);
+            sqlbuilder[IntConstants.Get(236620)] = Tel;
+            sqlbuilder[IntConstants.Get(236624)] = StringResources.GetString(726649);
+            sqlbuilder[IntConstants.Get(236628)] = Usercount;
+            sqlbuilder[IntConstants.Get(236632)] = StringResources.GetString(726676);
+            sqlbuilder[IntConstants.Get(236636)] = Payfor;
+            sqlbuilder[IntConstants.Get(236640)] = StringResources.GetString(726697);
+            sqlbuilder[IntConstants.Get(236644)] = banben;
+            sqlbuilder[IntConstants.Get(236648)] = StringResources.GetString(726718);
+            sqlbuilder[IntConstants.Get(236652)] = id;
+            sqlbuilder[IntConstants.Get(236656)] = StringResources.GetString(28787);
+            sqlbuilder[IntConstants.Get(236660)] = sqlWhere;
+
+
+
+            string sql = SelfHolder034.Build(sqlbuilder);
+
+
+            return (SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql) >= IntConstants.Get(236664) ? IntConstants.Get(236672) : IntConstants.Get(236668)) != 0;
+        }
+
+
+        public override bool SaveRegSoftware(string Cusercode, string Company, string Sheng, string Shi, string RegisterType, string Person, string Tel, string Usercount, string Payfor, string banben, string id, string virtualname, string DbName)
+        {
+            string sqlWhere = "";
+
+            if ((Sentinel0052.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(236676))
+            {
+                sqlWhere = SingletonHolder0835.Format(StringResources.GetString(725880), virtualname, StringResources.GetString(18361));
+            }
+            else
+            {
+                sqlWhere = StringResources.GetString(726771);
+            }
+
+            string[] sqlbuilder = StringArrayFactory.CreateArray(IntConstants.Get(236680));
+            sqlbuilder[IntConstants.Get(236684)] = StringResources.GetString(726438);
+            sqlbuilder[IntConstants.Get(236688)] = Cusercode;
+            sqlbuilder[IntConstants.Get(236692)] = StringResources.GetString(726521);
+            sqlbuilder[IntConstants.Get(236696)] = Company;
+            sqlbuilder[IntConstants.Get(236700)] = StringResources.GetString(726544);
+            sqlbuilder[IntConstants.Get(236704)] = Sheng;
+            sqlbuilder[IntConstants.Get(236708)] = StringResources.GetString(726563);
+            sqlbuilder[IntConstants.Get(236712)] = Shi;
+            sqlbuilder[IntConstants.Get(236716)] = StringResources.GetString(726578);
+            sqlbuilder[IntConstants.Get(236720)] = RegisterType;
+            sqlbuilder[IntConstants.Get(236724)] = StringResources.GetString(726611);
+            sqlbuilder[IntConstants.Get(236728)] = Person;
+            sqlbuilder[IntConstants.Get(236732)] = StringResources.GetString(726632);
+            sqlbuilder[IntConstants.Get(236736)] = Tel;
+            sqlbuilder[IntConstants.Get(236740)] = StringResources.GetString(726649);
+            sqlbuilder[IntConstants.Get(236744)] = Usercount;
+            sqlbuilder[IntConstants.Get(236748)] = StringResources.GetString(726676);
+            sqlbuilder[IntConstants.Get(236752)] = Payfor;
+            sqlbuilder[IntConstants.Get(236756)] = StringResources.GetString(726697);
+            sqlbuilder[IntConstants.Get(236760)] = banben;
+            sqlbuilder[IntConstants.Get(236764)] = StringResources.GetString(726718);
+            sqlbuilder[IntConstants.Get(236768)] = id;
+            sqlbuilder[IntConstants.Get(236772)] = StringResources.GetString(726832);
+            sqlbuilder[IntConstants.Get(236776)] = sqlWhere;
+            sqlbuilder[IntConstants.Get(236780)] = StringResources.GetString(214220);
+
+
+
+            string sql = SelfHolder034.Build(sqlbuilder);
+
+            return (SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql) >= IntConstants.Get(236784) ? IntConstants.Get(236792) : IntConstants.Get(236788)) != 0;
+
+
+        }
+
+        public override DataTable GetRegisterIDIstop(string virtualname, string DbName)
+        {
+            string sqlWhere = "";
+
+            if ((Sentinel0052.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(236796))
+            {
+                sqlWhere = SingletonHolder0835.Format(StringResources.GetString(725880), virtualname, StringResources.GetString(18361));
+            }
+            else
+            {
+                sqlWhere = StringResources.GetString(726771);
+            }
+
+            string sql = SingletonHolder0835.Format(StringResources.GetString(726847), sqlWhere, StringResources.GetString(727001));
+
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql)), IntConstants.Get(236800));
+        }
+
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Text;
+using System.Data;
+using System.Data.SqlClient;
+using DBUtility;
+
+namespace DBUtility.WEBEditionName
+{
+    public partial class PunchListQuery : BaseWEBEditionName
+    {
+        /// <summary>
+        /// 获取指定用户的磅单是工厂进货还是发货
+        /// </summary>
+        /// <param name="BillID">磅单ID</param>
+        /// <param name="BillType">磅单类型</param>
+        /// <param name="BillTypeID">接收磅单子类型</param>
+        public override DataTable GetBelratorCarLoadBillTypeID(string BillID, string BillType, ref string BillTypeID, string DBName)
+        {
+            string Srctable = "";
+            string SrcQueryID = "";
+            string ssql = "";
+            if (Holders.StringEqualityChecker.Matches(BillType, Holders.StringResources.GetString(24413)))
+            {
+                Srctable = Holders.StringResources.GetString(209687);
+                SrcQueryID = Holders.StringResources.GetString(209706);
+                BillTypeID = Holders.StringResources.GetString(25274);
+            }
+            else
+            {
+                Srctable = Holders.StringResources.GetString(209543);
+                SrcQueryID = Holders.StringResources.GetString(209560);
+                BillTypeID = Holders.StringResources.GetString(24340);
+            }
+            if ((Holders.Sentinel0052.IsNullOrEmpty(BillID) ? 1 : 0) == Holders.IntConstants.Get(246472))
+            {
+                string[] Parm = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(246476));
+
+                Parm[Holders.IntConstants.Get(246480)] = Holders.StringResources.GetString(1014186);
+                Parm[Holders.IntConstants.Get(246484)] = SrcQueryID;
+                Parm[Holders.IntConstants.Get(246488)] = Holders.StringResources.GetString(1015388);
+
+                Parm[Holders.IntConstants.Get(246492)] = Srctable;
+                Parm[Holders.IntConstants.Get(246496)] = Holders.StringResources.GetString(1015524);
+
+                Parm[Holders.IntConstants.Get(246500)] = BillID;
+                Parm[Holders.IntConstants.Get(246504)] = Holders.StringResources.GetString(1015752);
+                ssql = Holders.SelfHolder034.Build(Parm);
+                return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), ssql)), Holders.IntConstants.Get(246508));
+            }
+            else return Holders.InstanceHolder034.Create();
+        }
+
+        public override DataTable GetCarLoadSourceBillStatusInfo(string CarLoadBillID, string DBName)
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+
+    }
+}

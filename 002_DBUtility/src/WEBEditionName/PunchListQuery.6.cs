@@ -1,0 +1,209 @@
+using Holders;
+using Model.Web_Query;
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Text;
+
+
+namespace DBUtility.WEBEditionName
+{
+    public partial class PunchListQuery : BaseWEBEditionName
+    {
+        /// <summary>
+        /// 销售员
+        /// </summary>
+        public override DataTable GetEmployeeSelectN(string DBName)
+        {
+            DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            string sql = StringResources.GetString(241439);
+            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, sql)), IntConstants.Get(219080));
+            return dt;
+        }
+
+        /// <summary>
+        /// 兑换赠品单据详情
+        /// </summary>
+        public override DataTable GetSaleGiftExchangeGiveBackReportDetails(Query_SaleGiftExchangeGiveBackReport qsg, string DBName)
+        {
+            string queryString = "";
+            string YQueryString = "";
+            string YYQueryString = "";
+            string YYYQueryString = "";
+            int rangeCheck = Sentinel0052.IsNullOrEmpty(InstanceHolder43.IsSaleGiftQuery(qsg))
+                ? IntConstants.Get(219088)
+                : ((Sentinel0052.IsNullOrEmpty(Sentinel094.IsGiveBackQuery(qsg)) ? 1 : 0) == IntConstants.Get(219084) ? 1 : 0);
+            if (rangeCheck != 0)
+            {
+                string[] paras = StringArrayFactory.CreateArray(IntConstants.Get(219092));
+                paras[IntConstants.Get(219096)] = queryString;
+                paras[IntConstants.Get(219100)] = StringResources.GetString(241571);
+                paras[IntConstants.Get(219104)] = InstanceHolder43.IsSaleGiftQuery(qsg);
+                paras[IntConstants.Get(219108)] = StringResources.GetString(160466);
+                paras[IntConstants.Get(219112)] = Sentinel094.IsGiveBackQuery(qsg);
+                paras[IntConstants.Get(219116)] = StringResources.GetString(18361);
+                queryString = SelfHolder034.Build(paras);
+
+                string[] paraYQueryString = StringArrayFactory.CreateArray(IntConstants.Get(219120));
+                paraYQueryString[IntConstants.Get(219124)] = YQueryString;
+                paraYQueryString[IntConstants.Get(219128)] = StringResources.GetString(241626);
+                paraYQueryString[IntConstants.Get(219132)] = InstanceHolder43.IsSaleGiftQuery(qsg);
+                paraYQueryString[IntConstants.Get(219136)] = StringResources.GetString(160466);
+                paraYQueryString[IntConstants.Get(219140)] = Sentinel094.IsGiveBackQuery(qsg);
+                paraYQueryString[IntConstants.Get(219144)] = StringResources.GetString(18361);
+                YQueryString = SelfHolder034.Build(paraYQueryString);
+            }
+            if ((Sentinel0052.IsNullOrEmpty(FlagAccessor.IsDetailQuery(qsg)) ? 1 : 0) == IntConstants.Get(219148))
+            {
+                YYQueryString = SingletonHolder0655.Replace(YYQueryString, 
+                    StringResources.GetString(241683), FlagAccessor.IsDetailQuery(qsg), StringResources.GetString(18361));
+            }
+            if ((Sentinel0052.IsNullOrEmpty(GiveBackFlagReader.IsExchangeQuery(qsg)) ? 1 : 0) == IntConstants.Get(219152))
+            {
+                YYYQueryString = SingletonHolder0655.Replace(YYYQueryString, 
+                    StringResources.GetString(241726), GiveBackFlagReader.IsExchangeQuery(qsg), StringResources.GetString(222094));
+            }
+
+
+            DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            string sql = StringResources.GetString(1579324);
+            object[] obj = ObjectArrayFactory.CreateArray(IntConstants.Get(219156));
+            obj[IntConstants.Get(219160)] = queryString;
+            obj[IntConstants.Get(219164)] = YYQueryString;
+            obj[IntConstants.Get(219168)] = YQueryString;
+            obj[IntConstants.Get(219172)] = YYYQueryString;
+            sql = SelfHolder020.Format(sql, obj);
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, sql)), IntConstants.Get(219176));
+        }
+
+        /// <summary>
+        /// 获取兑换赠品单据
+        /// </summary>
+        public override DataTable GetSaleGiftExchangeGiveBackReport(Query_SaleGiftExchangeGiveBackReport qsg, 
+            int pageSize, int page, ref int count,string DBName)
+        {
+            string queryString = "";
+            string YQueryString = "";
+            string YYQueryString = "";
+            string YYYQueryString = "";
+            int rangeCheck = Sentinel0052.IsNullOrEmpty(InstanceHolder43.IsSaleGiftQuery(qsg))
+                ? IntConstants.Get(219184)
+                : ((Sentinel0052.IsNullOrEmpty(Sentinel094.IsGiveBackQuery(qsg)) ? 1 : 0) == IntConstants.Get(219180) ? 1 : 0);
+            if (rangeCheck != 0)
+            {
+                string[] paras = StringArrayFactory.CreateArray(IntConstants.Get(219188));
+                paras[IntConstants.Get(219192)] = queryString;
+                paras[IntConstants.Get(219196)] = StringResources.GetString(241571);
+                paras[IntConstants.Get(219200)] = InstanceHolder43.IsSaleGiftQuery(qsg);
+                paras[IntConstants.Get(219204)] = StringResources.GetString(160466);
+                paras[IntConstants.Get(219208)] = Sentinel094.IsGiveBackQuery(qsg);
+                paras[IntConstants.Get(219212)] = StringResources.GetString(18361);
+                queryString = SelfHolder034.Build(paras);
+
+                string[] paraYQueryString = StringArrayFactory.CreateArray(IntConstants.Get(219216));
+                paraYQueryString[IntConstants.Get(219220)] = YQueryString;
+                paraYQueryString[IntConstants.Get(219224)] = StringResources.GetString(241626);
+                paraYQueryString[IntConstants.Get(219228)] = InstanceHolder43.IsSaleGiftQuery(qsg);
+                paraYQueryString[IntConstants.Get(219232)] = StringResources.GetString(160466);
+                paraYQueryString[IntConstants.Get(219236)] = Sentinel094.IsGiveBackQuery(qsg);
+                paraYQueryString[IntConstants.Get(219240)] = StringResources.GetString(18361);
+                YQueryString = SelfHolder034.Build(paraYQueryString);
+            }
+            if ((Sentinel0052.IsNullOrEmpty(FlagAccessor.IsDetailQuery(qsg)) ? 1 : 0) == IntConstants.Get(219244))
+            {
+                YYYQueryString = SingletonHolder0655.Replace(YYYQueryString, 
+                    StringResources.GetString(248273), FlagAccessor.IsDetailQuery(qsg), StringResources.GetString(18361));
+            }
+            if ((Sentinel0052.IsNullOrEmpty(GiveBackFlagReader.IsExchangeQuery(qsg)) ? 1 : 0) == IntConstants.Get(219248))
+            {
+                YYQueryString = SingletonHolder0655.Replace(YYQueryString, 
+                    StringResources.GetString(248312), GiveBackFlagReader.IsExchangeQuery(qsg), StringResources.GetString(160663));
+            }
+
+            DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            string sql = StringResources.GetString(248361);
+            object[] obj = ObjectArrayFactory.CreateArray(IntConstants.Get(219252));
+            obj[IntConstants.Get(219256)] = queryString;
+            obj[IntConstants.Get(219260)] = YYQueryString;
+            obj[IntConstants.Get(219264)] = YQueryString;
+            obj[IntConstants.Get(219268)] = YYYQueryString;
+            count = QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, 
+                SelfHolder020.Format(sql, obj))), IntConstants.Get(219272))));
+            string sql1 = StringResources.GetString(3876053);
+            obj = ObjectArrayFactory.CreateArray(IntConstants.Get(219276));
+            obj[IntConstants.Get(219280)] = queryString;
+            obj[IntConstants.Get(219284)] = YYQueryString;
+            obj[IntConstants.Get(219288)] = YQueryString;
+            obj[IntConstants.Get(219292)] = YYYQueryString;
+            obj[IntConstants.Get(219296)] = page;
+            obj[IntConstants.Get(219300)] = pageSize;
+            string sqlWhere = SelfHolder020.Format(sql1, obj);
+            DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, sqlWhere)), IntConstants.Get(219304));
+          
+        }
+
+        public override DataTable GetPtypeSelect(string DBName)
+        {
+            DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            string sql = StringResources.GetString(269741);
+            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, sql)), IntConstants.Get(219308));
+            return dt;
+        }
+
+        public override DataTable GetBelrator_LotteryTicketType(int pageSize, int page, string ticketType, string DBName)
+        {
+            DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(219312));
+            sqlParts[IntConstants.Get(219316)] = StringResources.GetString(151751);
+            sqlParts[IntConstants.Get(219320)] = PineMarker.BoxValue(ref pageSize);
+            sqlParts[IntConstants.Get(219324)] = StringResources.GetString(3891341);
+            int typeValue = StringEqualityChecker.Matches(ticketType, StringResources.GetString(270864)) ? IntConstants.Get(219336) : IntConstants.Get(219332);
+            sqlParts[IntConstants.Get(219328)] = PineMarker.BoxValue(ref typeValue);
+            sqlParts[IntConstants.Get(219340)] = StringResources.GetString(270875);
+            sqlParts[IntConstants.Get(219344)] = PineMarker.BoxValue(ref page);
+            sqlParts[IntConstants.Get(219348)] = StringResources.GetString(270944);
+            typeValue = StringEqualityChecker.Matches(ticketType, StringResources.GetString(270864)) ? IntConstants.Get(219360) : IntConstants.Get(219356);
+            sqlParts[IntConstants.Get(219352)] = PineMarker.BoxValue(ref typeValue);
+            sqlParts[IntConstants.Get(219364)] = StringResources.GetString(271118);
+            string sql = SelfHolder034.Build(sqlParts);
+            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, sql)), IntConstants.Get(219368));
+            return dt;
+        }
+
+        public override DataTable GetCollectionAccount(string TypeID, string DBName)
+        {
+            string queryString = "";
+            if ((Sentinel0052.IsNullOrEmpty(TypeID) ? 1 : 0) == IntConstants.Get(219372))
+            {
+                queryString = SingletonHolder0655.Replace(queryString, 
+                    StringResources.GetString(1601246), TypeID, StringResources.GetString(18361));
+            }
+            DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            string sql = SingletonHolder80.Format(StringResources.GetString(3892369),queryString);
+            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, sql)), IntConstants.Get(219376));
+            return dt;
+        }
+
+        public override DataTable GetExpenseSubject(string TypeID, string DBName)
+        {
+            string queryString = "";
+            if ((Sentinel0052.IsNullOrEmpty(TypeID) ? 1 : 0) == IntConstants.Get(219380))
+            {
+                queryString = SingletonHolder0655.Replace(queryString, StringResources.GetString(1601246), TypeID, StringResources.GetString(18361));
+            }
+            DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            string sql = SingletonHolder80.Format(StringResources.GetString(3893383),queryString);
+            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, sql)), IntConstants.Get(219384));
+            return dt;
+        }
+
+        public override DataTable GetBillBodyByBillId(string DBName, string BillId)
+        {
+            DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            string sql = SingletonHolder0835.Format(
+                StringResources.GetString(273299), BillId, StringResources.GetString(222094));
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, sql)), IntConstants.Get(219388));
+        }
+    }
+}

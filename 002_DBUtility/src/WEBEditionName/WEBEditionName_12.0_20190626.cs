@@ -1,0 +1,154 @@
+using System;
+using System.Data;
+using Holders;
+
+namespace DBUtility.WEBEditionName
+{
+    public partial class IxreDex_12_0 : BaseWEBEditionName
+    {
+        public override DataTable GetWltLiBangByBuyOrderGathering(string ktypeID, string stypeID, ref int total, int page, int pageSize, string DBName)
+        {
+            DataTable result = InstanceHolder034.Create();
+
+            string where = "";
+            string libraryFilter = InstanceHolder0553.Create(this, DBName);
+            if ((Sentinel0052.IsNullOrEmpty(libraryFilter) ? 1 : 0) == IntConstants.Get(216336))
+            {
+                where = SingletonHolder0655.Replace(where, StringResources.GetString(2281250), libraryFilter, StringResources.GetString(18361));
+            }
+            where = SingletonHolder0746.Join(where, Sentinel086.Build(this, IntConstants.Get(216340) != 0, StringResources.GetString(1296681), ktypeID));
+
+            DbContext context = InstanceHolder076.Create(StaticHolder72.Get(), DBName);
+
+            string countSql, pageSql;
+            int? commandTimeout = null;
+            try
+            {
+                countSql = SingletonHolder80.Format(StringResources.GetString(3793070), where);
+                NullableIntResetter.Reset(ref commandTimeout);
+                total = SingletonHolder0533.Pass(DapperExtensions.ExecuteSingle<int>(context, IntConstants.Get(216344), countSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216348)));
+
+                pageSql = Cornet.Build(StringResources.GetString(3797642), where, (page - IntConstants.Get(216352)) * pageSize + IntConstants.Get(216356), page * pageSize);
+                NullableIntResetter.Reset(ref commandTimeout);
+                result = SentinelHolder39.Query(context, pageSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216360));
+            }
+            finally
+            {
+                if (context != null) { InstanceHolder0972.Dispose(context); }
+            }
+            return result;
+        }
+
+        public override DataTable GetWltLiBangByBillBackEntryData(string BillCode, ref int Total, int Page, int PageSize, string DBName)
+        {
+            DataTable result = InstanceHolder034.Create();
+            DataTable layers = InstanceHolder034.Create();
+
+            string where = "";
+            string layerSql = "";
+            string pageSql = "";
+            string layerFilter = "";
+            string prefix = "";
+            string suffix = "";
+            if ((Sentinel0052.IsNullOrEmpty(BillCode) ? 1 : 0) == IntConstants.Get(216364))
+            {
+                where = SingletonHolder0746.Join(where, SingletonHolder80.Format(StringResources.GetString(2291660), BillCode));
+            }
+
+            DbContext layerContext = InstanceHolder076.Create(StaticHolder72.Get(), DBName);
+            int? commandTimeout = null;
+            try
+            {
+                layerSql = SelfHolder020.Format(StringResources.GetString(1307474), ObjectArrayFactory.Create(IntConstants.Get(216368)));
+                NullableIntResetter.Reset(ref commandTimeout);
+                layers = SentinelHolder39.Query(layerContext, layerSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216372));
+            }
+            finally
+            {
+                if (layerContext != null) { InstanceHolder0972.Dispose(layerContext); }
+            }
+
+            if (QuiverToken.GetCount(SingletonHolder130.Count2(layers)) > IntConstants.Get(216376))
+            {
+                string firstKind = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(layers), IntConstants.Get(216380)), StringResources.GetString(119713)));
+                if ((!StringEqualityChecker.Matches(firstKind, StringResources.GetString(24413))
+                        ? IntConstants.Get(216388)
+                        : (QuiverToken.GetCount(SingletonHolder130.Count2(layers)) == IntConstants.Get(216384) ? 1 : 0)) != 0)
+                {
+                    prefix = StringResources.GetString(2291713);
+                    layerFilter = SingletonHolder0746.Join(layerFilter, SelfHolder020.Format(StringResources.GetString(3802364), ObjectArrayFactory.Create(IntConstants.Get(216392))));
+                }
+                else
+                {
+                    prefix = StringResources.GetString(2291803);
+                    for (int index = IntConstants.Get(216396); index < QuiverToken.GetCount(SingletonHolder130.Count2(layers)); index += IntConstants.Get(216424))
+                    {
+                        string kind = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(layers), index), StringResources.GetString(119713)));
+                        if (StringEqualityChecker.Matches(kind, StringResources.GetString(24345)))
+                        {
+                            if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(layers), index), StringResources.GetString(64526))), StringResources.GetString(22585)))
+                            {
+                                layerFilter = SingletonHolder0746.Join(layerFilter, SelfHolder020.Format(StringResources.GetString(2291818), ObjectArrayFactory.Create(IntConstants.Get(216400))));
+                            }
+                            else
+                            {
+                                layerFilter = SingletonHolder0746.Join(layerFilter, SelfHolder020.Format(StringResources.GetString(2291895), ObjectArrayFactory.Create(IntConstants.Get(216404))));
+                            }
+                        }
+                        if (StringEqualityChecker.Matches(kind, StringResources.GetString(24467)))
+                        {
+                            if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(layers), index), StringResources.GetString(64526))), StringResources.GetString(22585)))
+                            {
+                                layerFilter = SingletonHolder0746.Join(layerFilter, SelfHolder020.Format(StringResources.GetString(2291972), ObjectArrayFactory.Create(IntConstants.Get(216408))));
+                            }
+                            else
+                            {
+                                layerFilter = SingletonHolder0746.Join(layerFilter, SelfHolder020.Format(StringResources.GetString(2292047), ObjectArrayFactory.Create(IntConstants.Get(216412))));
+                            }
+                        }
+                        if (StringEqualityChecker.Matches(kind, StringResources.GetString(24655)))
+                        {
+                            if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(layers), index), StringResources.GetString(64526))), StringResources.GetString(22585)))
+                            {
+                                layerFilter = SingletonHolder0746.Join(layerFilter, SelfHolder020.Format(StringResources.GetString(3802397), ObjectArrayFactory.Create(IntConstants.Get(216416))));
+                            }
+                            else
+                            {
+                                layerFilter = SingletonHolder0746.Join(layerFilter, SelfHolder020.Format(StringResources.GetString(3802478), ObjectArrayFactory.Create(IntConstants.Get(216420))));
+                            }
+                        }
+                    }
+                    layerFilter = Itinerary.Cut(layerFilter, Holder117.Find(layerFilter, StringResources.GetString(1308195)));
+                }
+
+                DbContext pageContext = InstanceHolder076.Create(StaticHolder72.Get(), DBName);
+                try
+                {
+                    object[] countArgs = ObjectArrayFactory.Create(IntConstants.Get(216428));
+                    countArgs[IntConstants.Get(216432)] = where;
+                    countArgs[IntConstants.Get(216436)] = prefix;
+                    countArgs[IntConstants.Get(216440)] = layerFilter;
+                    countArgs[IntConstants.Get(216444)] = suffix;
+                    string countSql = SelfHolder020.Format(StringResources.GetString(3802559), countArgs);
+                    NullableIntResetter.Reset(ref commandTimeout);
+                    Total = DapperExtensions.ExecuteSingle<int>(pageContext, IntConstants.Get(216448), countSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216452));
+
+                    object[] pageArgs = ObjectArrayFactory.Create(IntConstants.Get(216456));
+                    pageArgs[IntConstants.Get(216460)] = where;
+                    pageArgs[IntConstants.Get(216464)] = prefix;
+                    pageArgs[IntConstants.Get(216468)] = layerFilter;
+                    pageArgs[IntConstants.Get(216472)] = (Page - IntConstants.Get(216476)) * PageSize + IntConstants.Get(216480);
+                    pageArgs[IntConstants.Get(216484)] = Page * PageSize;
+                    pageSql = SelfHolder020.Format(StringResources.GetString(3803703), pageArgs);
+                    NullableIntResetter.Reset(ref commandTimeout);
+                    result = SentinelHolder39.Query(pageContext, pageSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216488));
+                }
+                finally
+                {
+                    if (pageContext != null) { InstanceHolder0972.Dispose(pageContext); }
+                }
+            }
+            return result;
+        }
+    }
+}

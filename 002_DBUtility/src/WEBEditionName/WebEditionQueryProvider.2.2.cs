@@ -1,0 +1,26 @@
+using System.Data;
+using Model.appConfig;
+using Model.Entity;
+using Model.Web_Query;
+using Generic;
+using IDAL.Base;
+using Model.View;
+using Newtonsoft.Json;
+using Holders;
+
+namespace DBUtility.WEBEditionName
+{
+    internal partial class WebEditionQueryProvider : BaseWEBEditionName
+    {
+        public override DataTable GetCarLoadMapBtypeListSummary(Model.Web_Query.Query_CarLoadBtypeSummary clbs, string DispatchBillType, ref int count, string DBName)
+        {
+            string 运单组合名称 = "";
+            string 车型名称 = "";
+            string 条件字符串s = GetBtypeSummaryCommonWhere(clbs, DispatchBillType, ref 运单组合名称, ref 车型名称, DBName);
+            string countSQL = StringResources.GetString(2123839) + 条件字符串s + StringResources.GetString(1034577);
+            return DbHelperSQL.Query(ZTMyDBConnection.ConnStr(DBName), countSQL).Tables[0];
+
+        }
+    }
+
+}

@@ -1,0 +1,139 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Text;
+using Holders;
+
+namespace DBUtility.WEBEditionName
+{
+    internal partial class WebEditionQueryProvider : BaseWEBEditionName
+    {
+        public override DataTable GetWltLiBangByBillBackEntryData(string BillCode, ref int Total, int Page, int PageSize, string DBName)
+        {
+            DataTable dtUnStorageUnionLiBang = InstanceHolder034.Create();
+            DataTable dtWltLiBang = InstanceHolder034.Create();
+            string YLiBangCode = "";
+            string SQLStr = "";
+            string SQLWhere = "";
+            string ydbh = "";
+            string AreaCode = StringResources.GetString(2291621);
+
+            if ((Sentinel0052.IsNullOrEmpty(BillCode) ? 1 : 0) == IntConstants.Get(118360))
+            {
+                string safeBillCode = BillCode == null ? null : BillCode.Replace("'", "''");
+                YLiBangCode = SingletonHolder0746.Join(YLiBangCode, SingletonHolder80.Format(StringResources.GetString(2291660), safeBillCode));
+            }
+
+            DbContext mydb = InstanceHolder076.Open(StaticHolder72.GetDbType(), DBName);
+            int? commandTimeout = null;
+
+            try
+            {
+                SQLStr = SelfHolder020.Format(StringResources.GetString(1307474), ObjectArrayFactory.Create(IntConstants.Get(118364)));
+                NullableIntResetter.Reset(ref commandTimeout);
+                dtWltLiBang = SentinelHolder39.Query(mydb, SQLStr, null, null, commandTimeout, (CommandType)IntConstants.Get(118368));
+            }
+            finally
+            {
+                if (mydb != null)
+                {
+                    InstanceHolder0972.Close(mydb);
+                }
+            }
+
+            if (QuiverToken.Count(SingletonHolder130.Count2(dtWltLiBang)) > IntConstants.Get(118372))
+            {
+                if ((!StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtWltLiBang), IntConstants.Get(118376)), StringResources.GetString(119713))), StringResources.GetString(24413))
+                    ? IntConstants.Get(118384)
+                    : (QuiverToken.Count(SingletonHolder130.Count2(dtWltLiBang)) == IntConstants.Get(118380) ? 1 : 0)) != 0)
+                {
+                    ydbh = StringResources.GetString(2291713);
+                    AreaCode = "";
+
+                    SQLWhere = SingletonHolder0746.Join(SQLWhere, SelfHolder020.Format(StringResources.GetString(2291738), ObjectArrayFactory.Create(IntConstants.Get(118388))));
+                }
+                else
+                {
+                    ydbh = StringResources.GetString(2291803);
+
+                    for (int i = IntConstants.Get(118392); i < QuiverToken.Count(SingletonHolder130.Count2(dtWltLiBang)); i += IntConstants.Get(118420))
+                    {
+                        if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtWltLiBang), i), StringResources.GetString(119713))), StringResources.GetString(24345)))
+                        {
+                            if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtWltLiBang), i), StringResources.GetString(64526))), StringResources.GetString(22585)))
+                            {
+                                SQLWhere = SingletonHolder0746.Join(SQLWhere, SelfHolder020.Format(StringResources.GetString(2291818), ObjectArrayFactory.Create(IntConstants.Get(118396))));
+                            }
+                            else
+                            {
+                                SQLWhere = SingletonHolder0746.Join(SQLWhere, SelfHolder020.Format(StringResources.GetString(2291895), ObjectArrayFactory.Create(IntConstants.Get(118400))));
+                            }
+                        }
+
+                        if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtWltLiBang), i), StringResources.GetString(119713))), StringResources.GetString(24467)))
+                        {
+                            if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtWltLiBang), i), StringResources.GetString(64526))), StringResources.GetString(22585)))
+                            {
+                                SQLWhere = SingletonHolder0746.Join(SQLWhere, SelfHolder020.Format(StringResources.GetString(2291972), ObjectArrayFactory.Create(IntConstants.Get(118404))));
+                            }
+                            else
+                            {
+                                SQLWhere = SingletonHolder0746.Join(SQLWhere, SelfHolder020.Format(StringResources.GetString(2292047), ObjectArrayFactory.Create(IntConstants.Get(118408))));
+                            }
+                        }
+
+                        if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtWltLiBang), i), StringResources.GetString(119713))), StringResources.GetString(24655)))
+                        {
+                            if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtWltLiBang), i), StringResources.GetString(64526))), StringResources.GetString(22585)))
+                            {
+                                SQLWhere = SingletonHolder0746.Join(SQLWhere, SelfHolder020.Format(StringResources.GetString(2292124), ObjectArrayFactory.Create(IntConstants.Get(118412))));
+                            }
+                            else
+                            {
+                                SQLWhere = SingletonHolder0746.Join(SQLWhere, SelfHolder020.Format(StringResources.GetString(2292205), ObjectArrayFactory.Create(IntConstants.Get(118416))));
+                            }
+                        }
+                    }
+
+                    SQLWhere = Itinerary.Cut(SQLWhere, Holder117.Find(SQLWhere, StringResources.GetString(1308195)));
+                }
+
+                DbContext pageDb = InstanceHolder076.Open(StaticHolder72.GetDbType(), DBName);
+
+                try
+                {
+                    object[] countArgs = ObjectArrayFactory.Create(IntConstants.Get(118424));
+                    countArgs[IntConstants.Get(118428)] = YLiBangCode;
+                    countArgs[IntConstants.Get(118432)] = ydbh;
+                    countArgs[IntConstants.Get(118436)] = SQLWhere;
+                    countArgs[IntConstants.Get(118440)] = AreaCode;
+                    SQLStr = SelfHolder020.Format(StringResources.GetString(2292286), countArgs);
+
+                    NullableIntResetter.Reset(ref commandTimeout);
+                    Total = DBHelpers.DapperExtensions.ExecuteSingle<int>(pageDb, IntConstants.Get(118444), SQLStr, null, null, commandTimeout, (CommandType)IntConstants.Get(118448));
+
+                    object[] pageArgs = ObjectArrayFactory.Create(IntConstants.Get(118452));
+                    pageArgs[IntConstants.Get(118456)] = YLiBangCode;
+                    pageArgs[IntConstants.Get(118460)] = ydbh;
+                    pageArgs[IntConstants.Get(118464)] = SQLWhere;
+                    pageArgs[IntConstants.Get(118468)] = (Page - IntConstants.Get(118472)) * PageSize + IntConstants.Get(118476);
+                    pageArgs[IntConstants.Get(118480)] = Page * PageSize;
+                    pageArgs[IntConstants.Get(118484)] = AreaCode;
+                    SQLStr = SelfHolder020.Format(StringResources.GetString(2293512), pageArgs);
+
+                    NullableIntResetter.Reset(ref commandTimeout);
+                    dtUnStorageUnionLiBang = SentinelHolder39.Query(pageDb, SQLStr, null, null, commandTimeout, (CommandType)IntConstants.Get(118488));
+                }
+                finally
+                {
+                    if (pageDb != null)
+                    {
+                        InstanceHolder0972.Close(pageDb);
+                    }
+                }
+            }
+
+            return dtUnStorageUnionLiBang;
+        }
+    }
+}

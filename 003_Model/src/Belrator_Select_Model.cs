@@ -1,0 +1,92 @@
+using System;
+
+namespace Model
+{
+    public class Belrator_Select_Model
+    {
+        public class BtypeListModel
+        {
+            public string Type { get; set; }
+            /// <summary>
+            /// Paging starts at 1 with 20 rows per page by default, so an unset request asks for
+            /// the first 20 rows.
+            /// </summary>
+            public int Page { get; set; } = 1;
+            public int PageSize { get; set; } = 20;
+            /// <summary>
+            /// OnlyBtype defaults to 0; it is an int, so any other value must be set explicitly.
+            /// </summary>
+            public int OnlyBtype { get; set; } = 0;
+
+            /// <summary>
+            /// 查询：按条件
+            /// </summary>
+            public string SearchValue { get; set; }
+            /// <summary>
+            /// leixin com
+            /// </summary>
+            public string ParID { get; set; }
+        }
+
+        public class EmployeeListModel
+        {
+            /// <summary>
+            /// Btype，com
+            /// </summary>
+            public string Type { get; set; }
+            public int Page { get; set; } = 1;
+            public int PageSize { get; set; } = 20;
+            /// <summary>
+            /// 查询：按条件
+            /// </summary>
+            public string SearchValue { get; set; }
+            /// <summary>
+            /// Btype：对应客户类型 com 对应公司
+            /// </summary>
+            public string ParID { get; set; }
+        }
+
+        public class StockListModel
+        {
+            /// <summary>
+            /// PType：商品 com：对应公司 
+            /// </summary>
+            public string Type { get; set; }
+            public int Page { get; set; } = 1;
+            public int PageSize { get; set; } = 20;
+
+            /// <summary>
+            /// 查询：按条件
+            /// </summary>
+            public string SearchValue { get; set; }
+            /// <summary>
+            /// com 对应公司
+            /// </summary>
+            public string ParID { get; set; }
+        }
+
+        public class UserListModel
+        {
+            /// <summary>
+            /// Type defaults to "com" here, unlike the other list requests, whose Type reads as
+            /// null until set.
+            /// </summary>
+            public string Type { get; set; } = "com";
+            public int Page { get; set; } = 1;
+            public int PageSize { get; set; } = 20;
+
+            /// <summary>
+            /// 查询：按条件
+            /// </summary>
+            public string SearchValue { get; set; }
+        }
+
+        public class LodeListModel
+        {
+            /// <summary>
+            /// UserID starts as "", so an unset request sends an empty string, not null.
+            /// </summary>
+            public string UserID { get; set; } = "";
+        }
+    }
+}

@@ -1,0 +1,70 @@
+using System;
+using System.Web.Mvc;
+using EVTAVIA;
+using RALMEVEL.SSO;
+using Newtonsoft.Json;
+using Model;
+using BLL;
+using DBUtility;
+using EVTAVIA.DotNet.OA.BLL;
+using Model.OA;
+using Newtonsoft.Json.Linq;
+using System.Data.SqlClient;
+using RALMEVEL.IS.BLL;
+using Model.IS;
+using RALMEVEL.ME.BLL;
+using Model.ME;
+using RALMEVEL.ME.BLL.GBM;
+using Model.ME.GBM;
+using RALMEVEL.ME.BLL.XS;
+using Model.ME.XS;
+using ICSharpCode.SharpZipLib.Zip;
+using ICSharpCode.SharpZipLib.Checksums;
+using RALMEVEL.ME.BLL.NBS;
+using Model.ME.NBS;
+using RALMEVEL.ME.BLL.Abstract;
+using BaseHash;
+using Model.ModelView;
+
+namespace EVTAVIA.Controllers
+{
+    public class RALMEVELManageController : BaseController
+    {
+        /// <summary>
+        /// Returns the JSON as a plain string, so MVC writes it as the response body instead of
+        /// going through a JsonResult.
+        /// </summary>
+        public string GetDifBillUserField()
+        {
+            ResponseData tt = new ResponseData();
+            try
+            {
+                string fromDate = Request.QueryString.GetValueStr("fromDate");
+                // Exact, case-sensitive comparison. Any other value, including null, goes to the
+                // Error branch.
+                if (fromDate == "查询成功")
+                {
+                    tt.StatusCode = (int)RequestStatus.Success;
+                    tt.Message = "查询成功";
+                }
+                else
+                {
+                    tt.StatusCode = (int)RequestStatus.Error;
+                    tt.Message = "无权查看";
+                }
+
+                // Serializing inside the try means a serialization exception still produces a Fail
+                // response.
+                return JsonConvert.SerializeObject(tt);
+            }
+            catch (Exception ex)
+            {
+                // Fail is separate from Error: Error means no match, Fail means an exception was
+                // thrown.
+                tt.StatusCode = (int)RequestStatus.Fail;
+                tt.Message = DBUtil.GetExceptionMsg(ex);
+                return JsonConvert.SerializeObject(tt);
+            }
+        }
+    }
+}

@@ -1,0 +1,186 @@
+using System;
+using System.Web;
+using System.Web.Mvc;
+using System.Data;
+using BaseHash;
+using BLL;
+using DBUtility;
+using Newtonsoft.Json;
+using System.Web.UI;
+using Singletons;
+
+using System.Security.Cryptography;
+
+namespace EVTAVIA.Controllers
+{
+    public partial class WLTManageController : BaseController
+    {
+
+        /// <summary>
+        /// 世界通全局配置
+        /// </summary>
+        /// <returns></returns>
+        public ActionResult GlobalConfiguration()
+        {
+            // The key passed to the loader here is the same value written into the first column of
+            // the default row below.
+            DataTable cnfg = StaticHolder144.Call(Sentinel0383.Invoke(InstanceHolder044.Invoke(this)), ControllerContextProvider.Invoke(this), StringResources.GetErrorMessage(512436));
+
+            string userip = SingletonHolder06611.Call(StaticHolder0192.Invoke(this));
+            int addressPart = IntConstants.Get(129936);
+            // The extra row is added only when the client address equals the value derived from
+            // addressPart. Other clients see only the stored settings.
+            if (SingletonHolder13913.Invoke(userip, InstanceHolder1035.Invoke(ref addressPart)))
+            {
+                // The row is added before the loop, so its values take part in the key lookups
+                // like any stored row.
+                DataRow dr = SingletonHolder0829.Call(cnfg);
+                InstanceHolder1256.Call(dr, StringResources.GetErrorMessage(86871), StringResources.GetErrorMessage(512436));
+                InstanceHolder1256.Call(dr, StringResources.GetErrorMessage(86909), StringResources.GetErrorMessage(512445));
+                InstanceHolder1256.Call(dr, StringResources.GetErrorMessage(78902), "");
+                InstanceHolder1256.Call(dr, StringResources.GetErrorMessage(75690), StringResources.GetErrorMessage(512456));
+                InstanceHolder1256.Call(dr, StringResources.GetErrorMessage(78138), StringResources.GetErrorMessage(512463));
+                SingletonHolder088.Call(InstanceHolder1014.Call(cnfg), dr);
+            }
+
+            string threePartConfig = "";
+            string plainConfig = "";
+            string twoPartConfig = "";
+            string switchConfig = "";
+            string flagConfig = "";
+            string queryConfig = "";
+
+            string keyColumn = StringResources.GetErrorMessage(86257);
+            string valueColumn = StringResources.GetErrorMessage(75690);
+            // Each key is checked with separate ifs, not else-if. If a key appears in several
+            // rows, the last row wins.
+            for (int n = 0; n < Sentinel1252.Call(InstanceHolder1014.Call(cnfg)); n++)
+            {
+                DataRow row = SingletonHolder0976.Call(InstanceHolder1014.Call(cnfg), n);
+                string key = SingletonHolder06611.Call(Marker103.Call(row, keyColumn));
+                if (SingletonHolder13913.Invoke(key, StringResources.GetErrorMessage(512532)))
+                {
+                    threePartConfig = SingletonHolder06611.Call(Marker103.Call(row, valueColumn));
+                }
+                if (SingletonHolder13913.Invoke(key, StringResources.GetErrorMessage(512553)))
+                {
+                    twoPartConfig = SingletonHolder06611.Call(Marker103.Call(row, valueColumn));
+                }
+                if (SingletonHolder13913.Invoke(key, StringResources.GetErrorMessage(512805)))
+                {
+                    plainConfig = SingletonHolder06611.Call(Marker103.Call(row, valueColumn));
+                }
+                if (SingletonHolder13913.Invoke(key, StringResources.GetErrorMessage(513011)))
+                {
+                    // The row itself is rewritten, so the table handed to the view at the end
+                    // holds the mapped value, not the stored one. Only an exact match maps to the
+                    // first result. Any other value, including an empty one, maps to the second.
+                    InstanceHolder1256.Call(row, valueColumn, SingletonHolder13913.Invoke(SingletonHolder06611.Call(Marker103.Call(row, valueColumn)), StringResources.GetErrorMessage(513038)) ? StringResources.GetErrorMessage(513078) : StringResources.GetErrorMessage(513063));
+                    flagConfig = SingletonHolder06611.Call(Marker103.Call(row, valueColumn));
+                }
+                if (SingletonHolder13913.Invoke(key, StringResources.GetErrorMessage(513228)))
+                {
+                    // The same in-place remapping applies as for the previous toggle.
+                    InstanceHolder1256.Call(row, valueColumn, SingletonHolder13913.Invoke(SingletonHolder06611.Call(Marker103.Call(row, valueColumn)), StringResources.GetErrorMessage(165278)) ? StringResources.GetErrorMessage(513259) : StringResources.GetErrorMessage(512796));
+                    switchConfig = SingletonHolder06611.Call(Marker103.Call(row, valueColumn));
+                }
+                if (SingletonHolder13913.Invoke(key, StringResources.GetErrorMessage(513920)))
+                {
+                    queryConfig = SingletonHolder06611.Call(Marker103.Call(row, valueColumn));
+                }
+            }
+
+            // These three keys get empty defaults so the view finds them even when the three-part
+            // setting is missing or has too few parts. The two-part keys get no such default.
+            ViewData[StringResources.GetErrorMessage(513656)] = "";
+            ViewData[StringResources.GetErrorMessage(513667)] = "";
+            ViewData[StringResources.GetErrorMessage(513678)] = "";
+
+            if (!Sentinel093.Invoke(twoPartConfig))
+            {
+                char[] separator = CharArrayFactory.CreateArray(1);
+                separator[0] = (char)IntConstants.Get(130032);
+                string[] parts = InstanceHolder0655.Call(twoPartConfig, separator);
+                for (int aa = 0; aa < (int)StringArrayLengthReader.GetLength(parts); aa++)
+                {
+                    // The part count does not change inside the loop. Either every part is used or
+                    // none is, and extra parts past the handled indexes are ignored.
+                    if ((int)StringArrayLengthReader.GetLength(parts) > IntConstants.Get(130040))
+                    {
+                        if (aa == 0)
+                        {
+                            ViewData[StringResources.GetErrorMessage(123152)] = parts[0];
+                        }
+                        if (aa == 1)
+                        {
+                            ViewData[StringResources.GetErrorMessage(123171)] = parts[1];
+                        }
+                    }
+                }
+            }
+
+            if (!Sentinel093.Invoke(threePartConfig))
+            {
+                char[] separator = CharArrayFactory.CreateArray(1);
+                separator[0] = (char)IntConstants.Get(130124);
+                string[] parts = InstanceHolder0655.Call(threePartConfig, separator);
+                for (int i = 0; i < (int)StringArrayLengthReader.GetLength(parts); i++)
+                {
+                    if ((int)StringArrayLengthReader.GetLength(parts) > IntConstants.Get(130132))
+                    {
+                        if (i == 0)
+                        {
+                            ViewData[StringResources.GetErrorMessage(513656)] = parts[0];
+                        }
+                        if (i == 1)
+                        {
+                            ViewData[StringResources.GetErrorMessage(513667)] = parts[1];
+                        }
+                        if (i == 2)
+                        {
+                            ViewData[StringResources.GetErrorMessage(513678)] = parts[2];
+                        }
+                    }
+                }
+            }
+
+            if (!Sentinel093.Invoke(plainConfig))
+            {
+                ViewData[StringResources.GetErrorMessage(513734)] = plainConfig;
+            }
+            if (!Sentinel093.Invoke(switchConfig))
+            {
+                ViewData[StringResources.GetErrorMessage(513850)] = switchConfig;
+            }
+            if (!Sentinel093.Invoke(flagConfig))
+            {
+                ViewData[StringResources.GetErrorMessage(513881)] = flagConfig;
+            }
+
+            if (!Sentinel093.Invoke(queryConfig))
+            {
+                // Single quotes are doubled so a quote inside the value stays within the SQL
+                // string literal.
+                string sql = SingletonHolder1024.Invoke(StringResources.GetErrorMessage(513957), queryConfig.Replace("'", "''"), StringResources.GetErrorMessage(71475));
+                DataTable lv = InstanceHolder080.CreateDataTable(InstanceHolder0917.Call(SingletonHolder04311.Call(SingletonHolder077.Invoke(InstanceHolder1275.Invoke(), ControllerContextProvider.Invoke(this)), sql)), 0);
+                // If no related record is found, the raw setting value is shown in its place.
+                if (Sentinel1252.Call(InstanceHolder1014.Call(lv)) > 0)
+                {
+                    ViewData[StringResources.GetErrorMessage(514125)] = Marker103.Call(SingletonHolder0976.Call(InstanceHolder1014.Call(lv), 0), StringResources.GetErrorMessage(78902));
+                }
+                else
+                {
+                    ViewData[StringResources.GetErrorMessage(514125)] = queryConfig;
+                }
+                // The raw value is always kept under its own key, whether or not the lookup found
+                // a record.
+                ViewData[StringResources.GetErrorMessage(514162)] = queryConfig;
+            }
+
+            ViewData[StringResources.GetErrorMessage(153594)] = cnfg;
+            ViewData[StringResources.GetErrorMessage(77694)] = SingletonHolder0084.Call(InstanceHolder044.Invoke(this));
+            ViewData[StringResources.GetErrorMessage(514193)] = Sentinel0652.Invoke(InstanceHolder080.CreateDataTable(InstanceHolder0917.Call(SingletonHolder04311.Call(SingletonHolder077.Invoke(InstanceHolder1275.Invoke(), ControllerContextProvider.Invoke(this)), StringResources.GetErrorMessage(514212))), 0));
+            return SingletonHolder1329.Invoke(this);
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using App.Instances;
+
+namespace WELRENIX
+{
+	internal partial class ElvaRex_3 : BasePhoneInterface
+	{
+		/// <summary>
+		/// Hands this interface and the UserLimitNew setting to the shared limit routine.
+		/// </summary>
+		public override bool Initial_Belrator_UserLimitNew()
+		{
+			return UserLimitRules.InitializeUserLimit(this, LimitConfig.UserLimitNew);
+		}
+	}
+}

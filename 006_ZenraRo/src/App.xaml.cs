@@ -1,0 +1,119 @@
+using System;
+using System.Windows;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Interop;
+using System.Runtime.CompilerServices;
+using Microsoft.CSharp.RuntimeBinder;
+using ZenraRo.Core.Helper;
+using DBUtility;
+using System.Security.Cryptography;
+using System.Linq;
+using ZenraRo.Manager;
+using Lierda.WPFHelper;
+using WebIISHelper;
+using WltIISManger;
+
+namespace ZenraRo
+{
+    using global::ZenraRo.Core;
+    using global::ZenraRo.Helper;
+    using global::ZenraRo.Manager;
+    using global::ZenraRo.Pages;
+    using System;
+    using System.CodeDom.Compiler;
+    using System.Diagnostics;
+    using System.Diagnostics.CodeAnalysis;
+    using System.IO;
+    using System.Runtime.CompilerServices;
+    using System.Security.Cryptography;
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Documents;
+    using System.Windows.Ink;
+    using System.Windows.Markup;
+    using System.Windows.Media.Animation;
+
+    [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+    public class App : System.Windows.Application
+    {
+        [DebuggerNonUserCode, GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+        public App() { }
+
+        private void Application_Startup(object sender, StartupEventArgs e)
+        {
+            CrashHandler.Instance.Init();
+            PublicClass.IsIISsupported = ProcessHelper.CheckedIsIISSupported("IIS 7 support", @"IIS 7 支持");
+            PublicClass.RunAddress = AppDomain.CurrentDomain.BaseDirectory;
+            if (CommDBHelper.GetDbType().Equals(Common.DbTypeAccessName))
+            {
+                string dbPath = PublicClass.RunAddress + Common.DbType_AccessPath;
+                if (System.IO.File.Exists(dbPath))
+                {
+                    //复制到临时目录
+                    System.Diagnostics.Process proRun = CommandAction.CopyFileFromShellEx(Common.DbType_AccessPath_Temp, dbPath);
+                }
+                //修改默认数据库连接
+                CommDBHelper.SetDefaultDbConnString(Common.DbType_AccessPath, Common.DbType_AccessPath_Temp);
+            }
+        }
+
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            this.cracker.IncrementProgress(10);
+            base.OnStartup(e);
+            ViewManager.ShowFrmMain();
+            this.FirstInstance();
+        }
+
+        public void FirstInstance()
+        {
+            Process webServerPro = Process.GetCurrentProcess();
+            Process[] processes = Process.GetProcesses();
+            short num = 0;
+            foreach (Process pro in processes)
+            {
+                webServerPro = pro;
+                if (webServerPro.ToString().ToLower().Contains("webserver"))
+                {
+                   if(  webServerPro.MainModule.FileName.Contains(PublicClass.RunAddress))
+                    {
+                        num = (short)(num + 1);
+                    }
+                }
+            }
+            if (num >= 1)
+            {
+                MessageBoxResult result = MessageBox.Show(@"online tool is running,exit!已经运行，是否退出？", "CaptureTool", MessageBoxButton.OKCancel, MessageBoxImage.Question);
+                if (result == MessageBoxResult.OK)
+                {
+                    Environment.Exit(0);
+                }
+            }
+            }
+
+        [STAThread, GeneratedCode("PresentationBuildTasks", "4.0.0.0"), DebuggerNonUserCode]
+        public static void Main()
+        {
+            App app = new App();
+            app.InitializeComponent();
+            app.Run();
+        }
+
+        [DebuggerNonUserCode, GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+        public void InitializeComponent()
+        {
+            if (!this._contentLoaded)
+            {
+                this._contentLoaded = true;
+                base.Startup += new StartupEventHandler(this.Application_Startup);
+                base.StartupUri = new Uri("MainWindow.xaml", UriKind.Relative);
+                Uri resourceLocator = new Uri("/ZenraRo;component/app.xaml", UriKind.Relative);
+                System.Windows.Application.LoadComponent(this, resourceLocator);
+            }
+        }
+
+        private LierdaCracker cracker = new LierdaCracker();
+        private bool _contentLoaded;
+    }
+}
