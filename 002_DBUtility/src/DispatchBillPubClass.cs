@@ -7,7 +7,7 @@ using Common;
 using Dapper;
 using Model.JsonClass;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using DBUtility.PhoneInterface;
 using Holders;
 

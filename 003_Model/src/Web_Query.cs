@@ -8,7 +8,7 @@ namespace Model
     /// Outer container only. Every request and query shape is nested inside it, so callers refer to
     /// them as Web_Query.Query_BillCheck and so on. The outer constructor has no work to do.
     /// </summary>
-    public class Web_Query
+    public partial class Web_Query
     {
         public Web_Query()
         { }

@@ -26,7 +26,7 @@ namespace EVTAVIA
     [System.ComponentModel.ToolboxItem(false)]
     // 若要允许使用 ASP.NET AJAX 从脚本中调用此 Web 服务，请取消对下行的注释。
     [System.Web.Script.Services.ScriptService]
-    public class AndroidWebSevice : System.Web.Services.WebService
+    public partial class AndroidWebSevice : System.Web.Services.WebService
     {
 
         #region 附件

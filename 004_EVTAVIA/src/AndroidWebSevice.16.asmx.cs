@@ -23,7 +23,7 @@ namespace EVTAVIA
     [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
     [System.ComponentModel.ToolboxItem(false)]
     [System.Web.Script.Services.ScriptService]
-    public class AndroidWebSevice : System.Web.Services.WebService
+    public partial class AndroidWebSevice : System.Web.Services.WebService
     {
         [WebMethod(Description = "数据看板（业务员拜访）")]
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]

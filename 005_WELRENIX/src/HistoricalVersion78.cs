@@ -7,7 +7,7 @@ using WSM_ZD;
 
 namespace WELRENIX
 {
-    public class HistoricalVersion78
+    public partial class HistoricalVersion78
     {
         /// <summary>
         /// This helper builds the add-column and add-description statements used by TableStructure.

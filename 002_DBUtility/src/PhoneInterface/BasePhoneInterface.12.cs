@@ -4,7 +4,7 @@ using Holders;
 
 namespace DBUtility.PhoneInterface
 {
-public abstract class BasePhoneInterface
+public abstract partial class BasePhoneInterface
 {
 public DataTable GetBaiFangLv(string DbName, string eid, string bdate, string edate)
 {

@@ -9,7 +9,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// APP的通信接口
     /// </summary>
-    public abstract class BasePhoneInterface
+    public abstract partial class BasePhoneInterface
     {
         public DataTable GetBillTypeList(string DBName, string loginid, string billtype, string type, string typename)
         {

@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
     /// Shared queries for phone endpoints. Each method opens its own connection from the database
     /// name it is given, so nothing is held between calls.
     /// </summary>
-    public abstract class BasePhoneInterface
+    public abstract partial class BasePhoneInterface
     {
         public string GetBillCode(GetBillCodeModel model)
         {

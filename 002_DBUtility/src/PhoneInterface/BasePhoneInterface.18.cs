@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 项目工作台公共接口
     /// </summary>
-    public abstract class BasePhoneInterface
+    public abstract partial class BasePhoneInterface
     {
         /// <summary>
         /// 获取预约信息

@@ -11,7 +11,6 @@ using ClassLibraryDeverp;
 using ClassLibraryMD;
 using Newtonsoft.Json;
 using ClassLibraryDBSQL.UF3DCE;
-using Aspose.Cells;
 
 
 namespace DBUtility.PhoneInterface

@@ -13,7 +13,7 @@ using Newtonsoft.Json;
 using System.Web;
 using ICSharpCode.SharpZipLib.Zip;
 using ClassLibraryMD;
-using Model.GetUserAddressModel;
+using static Model.GetUserAddressModel;
 using DBUtility;
 using Model.APPApproveModel;
 using Model.CommonModelInfo;
@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 移动终端接口
     /// </summary>
-    public abstract class BasePhoneInterface
+    public abstract partial class BasePhoneInterface
     {
         /// <summary>
         /// 系统参数获取

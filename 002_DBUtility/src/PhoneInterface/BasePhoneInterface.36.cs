@@ -11,7 +11,7 @@ using Model.UserMgtClassModel;
 using DBUtility.DBConditionMgtClass;
 using Model.WltKhtModelExtend;
 using Chloe;
-using Model.WltKhtModel;
+using static Model.WltKhtModel;
 
 namespace DBUtility.PhoneInterface
 {

@@ -4,7 +4,7 @@ namespace DBUtility.PhoneInterface
     using System.Data;
     using System.Text;
 
-    public abstract class BasePhoneInterface
+    public abstract partial class BasePhoneInterface
     {
         /// <summary>
         /// Returns the class column for one unit. The table is empty when no row matches.

@@ -7,7 +7,6 @@ using System.Data.Common;
 using System.Configuration.Provider;
 using System.Web.Configuration;
 using System.Web.Security;
-using Aspose.Cells;
 using System.Net.Mail;
 using System.Security.Cryptography;
 using System.Net.Mime;

@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 手机接口基类-包含一些公共方法
     /// </summary>
-    public abstract class BasePhoneInterface
+    public abstract partial class BasePhoneInterface
     {
 
 

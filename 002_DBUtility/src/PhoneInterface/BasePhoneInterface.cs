@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface {
     /// as a DbName argument or inside the request model, so one instance can serve several account
     /// databases.
     /// </summary>
-    public abstract class BasePhoneInterface {
+    public abstract partial class BasePhoneInterface {
         /// <summary>
         /// Earth radius in the units used by distance calculations. It is private and static, so
         /// subclasses cannot read or assign it, and one value is shared across the whole process.

@@ -6,14 +6,13 @@ using DBUtility;
 using Model.MD;
 using ClassLibraryMD;
 using System.Data.Common;
-using Aspose.Cells;
 using Holders;
 
 using System.Data.OleDb;
 
 namespace DBUtility.PhoneInterface
 {
-    public class Belrator_UserKaoQin
+    public partial class Belrator_UserKaoQin
     {
         #region 撤销批准
         /// <summary>

@@ -11,7 +11,7 @@ using Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
 {
-    public class DraleRa0 : BasePhoneInterface
+    public partial class DraleRa0 : BasePhoneInterface
     {
 
         public override DataTable GetBaiFangCusinfo(string DbName, string Btypeid)

@@ -11,7 +11,7 @@ using QPTopUtil;
 using Newtonsoft.Json.Linq;
 namespace DBUtility.PhoneInterface
 {
-    public class DraleRa0 : BasePhoneInterface
+    public partial class DraleRa0 : BasePhoneInterface
     {
         public override DataTable GetGoodsNumber(Model.JsonClass.GetGoodsNumberRootObject back)
         {

@@ -7,7 +7,7 @@ namespace DBUtility.PhoneInterface
     using System.Collections.Generic;
     using System.Data;
 
-    internal class ERPA8Top_98_3 : BasePhoneInterface
+    internal partial class ERPA8Top_98_3 : BasePhoneInterface
     {
         /// <summary>
         /// 获取员工维放数量更新至当前微放表

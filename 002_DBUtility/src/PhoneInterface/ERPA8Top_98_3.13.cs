@@ -10,7 +10,7 @@ using Holders;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class ERPA8Top_98_3 : BasePhoneInterface
+    internal partial class ERPA8Top_98_3 : BasePhoneInterface
     {
         public override DataTable GetSaleDetaillxReport(Model.JsonClass.GetPTypeHistorySaleReportObject m, ref List<string> list)
         {

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace DBUtility.PhoneInterface
 {
-    class ERPA8Top_98_3 : BasePhoneInterface
+    partial class ERPA8Top_98_3 : BasePhoneInterface
     {
         public override DataTable GetProcurementDetailStat(GetProcurementDetailObject back)
         {

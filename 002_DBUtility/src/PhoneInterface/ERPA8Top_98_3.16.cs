@@ -16,7 +16,7 @@ using File = Model.AESS.File;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class ERPA8Top_98_3 : BasePhoneInterface
+    internal partial class ERPA8Top_98_3 : BasePhoneInterface
     {
         public override DataTable GetProcurementGoodsStat(GetProcurementGoodsStatObject back)
         {

@@ -6,7 +6,7 @@ using Model;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class ERPA8Top_98_3 : BasePhoneInterface
+    internal partial class ERPA8Top_98_3 : BasePhoneInterface
     {
         public override string InsertVipCard(string DbName, Model.InsertVip back)
         {

@@ -9,7 +9,6 @@ using Newtonsoft.Json;
 using Model;
 using log4net;
 using System.Web;
-using Aspose.Cells;
 
 namespace DBUtility.PhoneInterface
 {

@@ -10,7 +10,7 @@ using Holders;
 
 namespace DBUtility.PhoneInterface
 {
-    class ERPA8Top_98_3 : BasePhoneInterface
+    partial class ERPA8Top_98_3 : BasePhoneInterface
     {
          //获取商品列表
     public override DataTable GetPtypeList(Model.JsonClass.PBSGetObject Model, ref int count, int pageSize, int pageIndex)

@@ -8,7 +8,6 @@ using Model.QueryBill.GraspBill;
 using Model.SaleManageInfo;
 using Model.MyDictionary;
 using Model.ReceiptManage;
-using Aspose.Cells;
 
 using System.Data;
 using System.Data.SQLite;

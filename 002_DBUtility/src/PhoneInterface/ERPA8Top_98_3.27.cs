@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// ERP A8 Top 98 phone interface.
     /// </summary>
-    internal class ERPA8Top_98_3 : BasePhoneInterface
+    internal partial class ERPA8Top_98_3 : BasePhoneInterface
     {
         /// <summary>
         /// Saves the units and stamps their dates.

@@ -6,7 +6,7 @@ using DBUtility;
 
 namespace DBUtility.PhoneInterface
 {
-    class ERPA8Top_98_3 : BasePhoneInterface
+    partial class ERPA8Top_98_3 : BasePhoneInterface
     {
         #region 上报明细
 

@@ -7,7 +7,7 @@ using Maticsoft.DBUtility;
 
 namespace DBUtility.PhoneInterface
 {
-    class ERPA8Top_98_3 : BasePhoneInterface
+    partial class ERPA8Top_98_3 : BasePhoneInterface
     {
         private string GetPriceType(string pricetype)
         {

@@ -6,7 +6,7 @@ using System.Data;
 
 namespace DBUtility.PhoneInterface
 {
-    class ERPA8Top_98_3 : BasePhoneInterface
+    partial class ERPA8Top_98_3 : BasePhoneInterface
     {
         public override DataTable GetOrderReportOfBType(GetOrderReportOfBTypeObject back, ref int pageSize, ref int pageIndex, ref string SumOrderQty, ref string SumReachQty, ref string SumUnQty, ref string SumOrderTotal, ref string SumReachTotal, ref string SumUnTotal)
         {

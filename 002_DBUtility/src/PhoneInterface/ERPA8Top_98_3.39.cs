@@ -1,7 +1,7 @@
 using System;
 namespace DBUtility.PhoneInterface
 {
-    internal class ERPA8Top_98_3 : BasePhoneInterface
+    internal partial class ERPA8Top_98_3 : BasePhoneInterface
     {
         public override System.Data.DataTable GetOrderReportOfEType(Model.JsonClass.GetOrderReportOfETypeObject back, ref int pageSize, ref int pageIndex, ref string SumOrderQty, ref string SumReachQty, ref string SumUnQty, ref string SumOrderTotal, ref string SumReachTotal, ref string SumUnTotal)
         {

@@ -9,7 +9,7 @@ using System.Data.Common;
 
 namespace DBUtility.PhoneInterface
 {
-    class ERPA8Top_98_3 : BasePhoneInterface
+    partial class ERPA8Top_98_3 : BasePhoneInterface
     {
         /// <summary>
         /// 获取商品属性的列表(包含对应的条码和单位成本)

@@ -5,7 +5,7 @@ namespace DBUtility.PhoneInterface
     using System.Data;
     using System.Text;
 
-    internal class ERPA8Top_98_3 : BasePhoneInterface
+    internal partial class ERPA8Top_98_3 : BasePhoneInterface
     {
         private static string EscapeSql(string value)
         {

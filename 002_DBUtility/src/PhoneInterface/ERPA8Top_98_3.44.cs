@@ -8,7 +8,6 @@ using Utility.Coder;
 using Utility.Data.Connections;
 using Model;
 using System.Web.UI;
-using Aspose.Cells;
 using System.Xml.XPath;
 using Ionic.Zlib;
 using ICSharpCode.SharpZipLib.Zip;

@@ -6,7 +6,7 @@ using Model.Radon;
 
 namespace DBUtility.PhoneInterface
 {
-    class ERPA8Top_98_3 : BasePhoneInterface
+    partial class ERPA8Top_98_3 : BasePhoneInterface
     {
         /// <summary>
         /// 返回首页B类统计数目据

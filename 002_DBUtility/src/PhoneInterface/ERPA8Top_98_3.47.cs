@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// MARK : ERPA8Top_98_3 派生自 BasePhoneInterface
     /// </summary>
-    class ERPA8Top_98_3 : BasePhoneInterface
+    partial class ERPA8Top_98_3 : BasePhoneInterface
     {
         /// <summary>
         /// MARK : ERPA8Top_98_3 GetBTypeLendPTypeReport 方法

@@ -7,7 +7,6 @@ using System.Net.NetworkInformation;
 using Model.Tools;
 using DBUtility.LocalData.Namespace;
 using DBUtility.WinServiceTools;
-using Aspose.Cells;
 using System.Management;
 using System.Web;
 using Microsoft.CSharp.RuntimeBinder;

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 
-using Aspose.Cells;
 using EVTAVIA.DBUtility;
 using Model.Data;
 using Model.TopInterface;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Text;
-using Aspose.Cells;
 using DBUtility;
 using Holders;
 using Model.JsonClass;
@@ -9,7 +8,7 @@ using RALMEVEL.HashObject;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class ERPA8Top_98_3 : BasePhoneInterface
+    internal partial class ERPA8Top_98_3 : BasePhoneInterface
     {
         /// <summary>
         /// 获取送货百分比单据列表

@@ -7,7 +7,7 @@ using Holders;
 
 namespace DBUtility.PhoneInterface
 {
-    class ERPA8Top_98_3 : BasePhoneInterface
+    partial class ERPA8Top_98_3 : BasePhoneInterface
     {
         public override DataTable TodayDataa(Model.JsonClass.TodayDataaRootObject UPback)
         {

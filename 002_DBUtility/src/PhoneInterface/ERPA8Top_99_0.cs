@@ -12,7 +12,6 @@ using Model;
 using System.Data.OleDb;
 using System.Data.SQLite;
 using Common;
-using Aspose.Cells;
 using Model.JsonClass;
 using Holders;
 

@@ -8,7 +8,7 @@ namespace DBUtility.PhoneInterface
     using Holders;
     using Model.JsonClass;
 
-    public class ElvaRex_3 : BasePhoneInterface
+    public partial class ElvaRex_3 : BasePhoneInterface
     {
         /// <summary>
         /// 库存查询接口

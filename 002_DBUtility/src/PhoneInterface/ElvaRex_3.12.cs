@@ -4,7 +4,7 @@ using Holders;
 
 namespace DBUtility.PhoneInterface
 {
-   public  class ElvaRex_3 : BasePhoneInterface
+   public  partial class ElvaRex_3 : BasePhoneInterface
     {
         public override DataTable GetBillDateorPerson(Model.JsonClass.GetBillDateorPersonRootObject UPback)
         {

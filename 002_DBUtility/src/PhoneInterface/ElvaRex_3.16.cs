@@ -14,7 +14,6 @@ using Model;
 using Model.JsonClass;
 using Newtonsoft.Json;
 using ClassLibraryMD;
-using Aspose.Cells;
 using System.Web.Configuration;
 using Ionic.Zip;
 using Holders;

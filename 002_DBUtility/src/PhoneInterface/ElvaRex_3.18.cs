@@ -11,7 +11,7 @@ using System.Linq;
 
 namespace DBUtility.PhoneInterface
 {
-	public class ElvaRex_3 : BasePhoneInterface
+	public partial class ElvaRex_3 : BasePhoneInterface
 	{
 		public override DataTable GetProcurementSupplierStat(GetProcurementSupplierStatObject back)
 		{

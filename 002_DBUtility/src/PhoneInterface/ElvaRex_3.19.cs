@@ -22,7 +22,7 @@ using Holders;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ElvaRex_3 : BasePhoneInterface
+    public partial class ElvaRex_3 : BasePhoneInterface
     {
         public override DataTable GetSaleTotalReport(GetStockARTotalReport m)
         {

@@ -9,7 +9,7 @@ using DBUtility.BMP;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ElvaRex_3 : BasePhoneInterface
+    public partial class ElvaRex_3 : BasePhoneInterface
     {
         #region 初始化数据库
 

@@ -15,7 +15,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 通过API执行ERP对象的数据查询方法，对象类(适用于ERPV3.98.3DRAVOZO)
     /// </summary>
-    public class ElvaRex_3 : BasePhoneInterface
+    public partial class ElvaRex_3 : BasePhoneInterface
     {
        /// <summary>
         /// 取会员卡消费记录

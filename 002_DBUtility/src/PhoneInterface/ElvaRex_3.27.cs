@@ -7,7 +7,7 @@ using Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ElvaRex_3 : BasePhoneInterface
+    public partial class ElvaRex_3 : BasePhoneInterface
     {
         #region 往来单位_生产商
         /// <summary>

@@ -18,7 +18,7 @@ namespace DBUtility.PhoneInterface
     using System.Data;
     using System.Text;
 
-    public class ElvaRex_3 : BasePhoneInterface
+    public partial class ElvaRex_3 : BasePhoneInterface
     {
         public override DataTable GetBillFileList(string DbName, string IsBusiness, string LoginID, string BillID, string BillType, string BillTypeID)
         {

@@ -9,7 +9,7 @@ using System.Text.RegularExpressions;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ElvaRex_3 : BasePhoneInterface
+    public partial class ElvaRex_3 : BasePhoneInterface
     {
         /// <summary>
         /// 获取物料库存明细

@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// v3DravoZo_98_3供应链版的相关接口
     /// </summary>
-    public class ElvaRex_3 : BasePhoneInterface
+    public partial class ElvaRex_3 : BasePhoneInterface
     {
         /// <summary>
         /// 根据扫码的条码信息获取对应单据的列表信息

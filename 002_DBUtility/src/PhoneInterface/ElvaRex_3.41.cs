@@ -12,7 +12,7 @@ using Holders;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ElvaRex_3 : BasePhoneInterface
+    public partial class ElvaRex_3 : BasePhoneInterface
     {
         /// <param name="model">筛选条件</param>
         /// <param name="BeginTime">开始日期</param>

@@ -15,7 +15,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 仓库报表(报表专用模块)-手机接口规则
     /// </summary>
-    public class ElvaRex_3 : BasePhoneInterface
+    public partial class ElvaRex_3 : BasePhoneInterface
     {
         /// <summary>
         /// 获取会员分布(551528)

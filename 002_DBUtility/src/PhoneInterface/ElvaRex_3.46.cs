@@ -8,7 +8,7 @@ using System.Data;
 namespace DBUtility.PhoneInterface
 {
     //ERPV3
-    public class ElvaRex_3 : BasePhoneInterface
+    public partial class ElvaRex_3 : BasePhoneInterface
     {
         /// <summary>
         /// 获取B类营业报表

@@ -29,7 +29,7 @@ using Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ElvaRex_3 : BasePhoneInterface
+    public partial class ElvaRex_3 : BasePhoneInterface
     {
         /// <summary>
         /// Builds the workbench summary for one business partner. Every key below is added whatever

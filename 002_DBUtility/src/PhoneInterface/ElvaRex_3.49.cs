@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ElvaRex_3 : BasePhoneInterface
+    public partial class ElvaRex_3 : BasePhoneInterface
     {
         public override void UpdateBIllDispatchState(GetDispatchBillListModel model)
         {

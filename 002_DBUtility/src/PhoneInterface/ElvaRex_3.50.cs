@@ -3,7 +3,7 @@ using Holders;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ElvaRex_3: BasePhoneInterface
+    public partial class ElvaRex_3: BasePhoneInterface
     {
         public override System.Data.DataTable GetDispatchBillStatusList(Model.JsonClass.GetDispatchBillStatusListModel model) 
         {

@@ -12,7 +12,6 @@ using DBUtility;
 using DBUtility.PhoneInterface;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Aspose.Cells;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Data.SQLite;

@@ -1,6 +1,5 @@
 namespace DBUtility.PhoneInterface
 {
-    using Aspose.Cells;
     using DBUtility;
     using Ionic.Zip;
     using Model;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 namespace DBUtility.PhoneInterface
 {
-	public class ElvaRex_3 : BasePhoneInterface
+	public partial class ElvaRex_3 : BasePhoneInterface
 	{
 		public override Dictionary<string, object> KHTGetAPARCheckBillDataOfATypeBill(KHTGetAPARCheckBillDataOfATypeBill Model, ref string ResCode, ref string ResMessage)
 		{

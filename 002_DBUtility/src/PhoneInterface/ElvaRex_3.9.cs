@@ -11,7 +11,7 @@ using Tools.SafetyAndQuality.BusinessObject;
 using Model.SecurityModel;
 namespace DBUtility.PhoneInterface
 {
-    public class ElvaRex_3 : BasePhoneInterface
+    public partial class ElvaRex_3 : BasePhoneInterface
     {
         #region 2.生产建议成本查询
 

@@ -10,7 +10,6 @@ using System.Web;
 using System;
 using System.Collections;
 using System.Data;
-using Aspose.Cells;
 using Ionic.Zip;
 using System.Linq;
 

@@ -8,7 +8,7 @@ using Model;
 using DBUtility.Widget;
 namespace DBUtility.PhoneInterface
 {
-	public class IxreDex_12_0 : BasePhoneInterface
+	public partial class IxreDex_12_0 : BasePhoneInterface
 	{
 		public override DataTable GetProcurementGoodsStat(Model.JsonClass.GetProcurementGoodsStatObject back)
 		{

@@ -8,7 +8,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 12.0版
     /// </summary>
-    public class IxreDex_12_0: BasePhoneInterface
+    public partial class IxreDex_12_0: BasePhoneInterface
     {
 
         /// <summary>

@@ -6,7 +6,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    public class IxreDex_12_0 : BasePhoneInterface
+    public partial class IxreDex_12_0 : BasePhoneInterface
     {
         public Dictionary<string, Object> insertVipCard;
         public override string InsertVipCard(string DbName, Model.InsertVip back)

@@ -9,7 +9,6 @@ using System.Data.OleDb;
 using Model;
 using Newtonsoft.Json;
 using DBUtility.PhoneInterface;
-using Aspose.Cells;
 using Model.JsonClass;
 using Holders;
 

@@ -9,7 +9,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    public class IxreDex_12_0 : BasePhoneInterface
+    public partial class IxreDex_12_0 : BasePhoneInterface
     {
 
         /// <summary>

@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
     // <summary>
     // 手持机接口完善(全通用)
     // </summary>
-    public class IxreDex_12_0 : BasePhoneInterface
+    public partial class IxreDex_12_0 : BasePhoneInterface
     {
         /// <summary>
         /// 通过销售单据号，查询序列号是否正确【全通用】

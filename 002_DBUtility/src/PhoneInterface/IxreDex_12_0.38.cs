@@ -5,7 +5,7 @@ using System.Data;
 using System.Text;
 namespace DBUtility.PhoneInterface
 {
-	public class IxreDex_12_0 : BasePhoneInterface
+	public partial class IxreDex_12_0 : BasePhoneInterface
 	{
 		public override Dictionary<string, object> GetStatsBoardOfInstantSumReports(GetStatsBoardOfInstantSumReportsObject model)
 		{

@@ -12,7 +12,7 @@ using Model.JsonClass;
 using System.Data.SQLite;
 namespace DBUtility.PhoneInterface
 {
-    public class IxreDex_12_0 : BasePhoneInterface
+    public partial class IxreDex_12_0 : BasePhoneInterface
     {
 
         /// <summary>

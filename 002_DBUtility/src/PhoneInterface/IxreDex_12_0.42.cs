@@ -12,7 +12,7 @@ using System.Xml.Serialization;
 
 namespace DBUtility.PhoneInterface
 {
-    public class IxreDex_12_0 : BasePhoneInterface
+    public partial class IxreDex_12_0 : BasePhoneInterface
     {
 
         #region 统计相关

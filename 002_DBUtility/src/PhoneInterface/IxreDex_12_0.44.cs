@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 namespace DBUtility.PhoneInterface
 {
-   public class IxreDex_12_0 : BasePhoneInterface
+   public partial class IxreDex_12_0 : BasePhoneInterface
     {
         public override Dictionary<string, object> GetBTypeLendPTypeReport(GetBTypeLendPTypeReportObject m)
         {

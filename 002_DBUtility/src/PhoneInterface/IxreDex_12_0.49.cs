@@ -8,7 +8,7 @@ using DBUtility;
 
 namespace DBUtility.PhoneInterface
 {
-	public class IxreDex_12_0: BasePhoneInterface
+	public partial class IxreDex_12_0: BasePhoneInterface
 	{
 		public override bool IsLoginUser(RootObject mode)
 		{

@@ -7,7 +7,7 @@ using Holders;
 
 namespace DBUtility.PhoneInterface
 {
-    public class IxreDex_12_0 : BasePhoneInterface
+    public partial class IxreDex_12_0 : BasePhoneInterface
     {
         /// <summary>
         /// Records one returned item for a phone request and always returns a four-element list of

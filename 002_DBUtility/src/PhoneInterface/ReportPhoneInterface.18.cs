@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// V17.0版本存储过程定义
     /// </summary>
-    class ReportPhoneInterface : BasePhoneInterface
+    partial class ReportPhoneInterface : BasePhoneInterface
     {
         /// <summary>
         /// 得到各种类型客户的拜访信息

@@ -6,7 +6,7 @@ using Holders;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class ReportPhoneInterface : BasePhoneInterface
+    internal partial class ReportPhoneInterface : BasePhoneInterface
     {
         /// <summary>
         /// 获取单位信息

@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
 {
     /// <summary>手机接口后台代码
     /// </summary>
-    internal class ReportPhoneInterface : BasePhoneInterface
+    internal partial class ReportPhoneInterface : BasePhoneInterface
     {
         #region 修改单位价格
         protected void MedifyPtypePrice(string DBName, string PTypeID, UnitList UnitList)

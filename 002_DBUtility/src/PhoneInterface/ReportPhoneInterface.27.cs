@@ -6,7 +6,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-     internal class ReportPhoneInterface : BasePhoneInterface
+     internal partial class ReportPhoneInterface : BasePhoneInterface
     {
         /// <summary>
         /// 获取订单统计报表

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
-using Aspose.Cells;
 using System.Web;
 using System.Web.SessionState;
 using DBUtility.ModelHandler;

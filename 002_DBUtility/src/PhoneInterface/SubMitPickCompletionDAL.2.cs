@@ -5,7 +5,7 @@ using Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
 {
-    public class SubMitPickCompletionDAL
+    public partial class SubMitPickCompletionDAL
     {
         //提交拣货完成单
         public int SubmitCompletionBillData(Model.JsonClass.SubmitCompletionBillData Model)

@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 提交出库单，拣货单。
     /// </summary>
-    public class SubMitPickCompletionDAL
+    public partial class SubMitPickCompletionDAL
     {
         /// <summary>
         /// 提交附件

@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 提交订单
     /// </summary>
-    public class SubMitPickCompletionDAL
+    public partial class SubMitPickCompletionDAL
     {
         public int SubmitCompletionBillDataGM(SubmitCompletionBillDataByGraspGM Model)
         {

@@ -7,7 +7,7 @@ using Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
 {
-    public class SubMitPickCompletionDAL
+    public partial class SubMitPickCompletionDAL
     {
         public SubMitPickCompletionDAL()
         {

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using DBUtility.EditionName;
 using DBUtility;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System.Linq;
 using Common;
 

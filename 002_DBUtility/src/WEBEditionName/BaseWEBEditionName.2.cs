@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using System.Data;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Model;
 using System.Web;
 using System.Web.Configuration;
 using Model.RalmevelKhtModel;
-using Model.Belrator_Select_Model;
+using static Model.Belrator_Select_Model;
 using Model.JsonClass;
 
 

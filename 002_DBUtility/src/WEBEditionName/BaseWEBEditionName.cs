@@ -6,7 +6,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// web版！(基础数据库访问类)
     /// </summary>
-    abstract class BaseWEBEditionName
+    abstract partial class BaseWEBEditionName
     {
         #region 智能续费消费配置
         /// <summary>

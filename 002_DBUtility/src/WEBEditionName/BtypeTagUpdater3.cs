@@ -5,7 +5,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// Adds no members; all behaviour comes from TypeTagUpdater.
     /// </summary>
-    class BtypeTagUpdater3 : TypeTagUpdater
+    partial class BtypeTagUpdater3 : TypeTagUpdater
     {
 
         #region 成员方法

@@ -6,7 +6,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    class ERPA8Top_98_3: BaseWEBEditionName
+    partial class ERPA8Top_98_3: BaseWEBEditionName
     {
         /// <summary>
         /// 转义SQL字符串中的单引号

@@ -10,7 +10,6 @@ using Microsoft.Win32;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.GZip;
-using Aspose.Cells;
 using Newtonsoft.Json;
 using System.Xml.Linq;
 using System.Xml.XPath;

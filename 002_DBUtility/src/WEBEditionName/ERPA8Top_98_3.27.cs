@@ -12,7 +12,6 @@ using DBUtility.CommonName;
 using DBUtility.Model.Common;
 using DBUtility.UserServerName;
 using System.Data.SQLite;
-using Aspose.Cells;
 using Model.WMS;
 using Model.Sys;
 using Model.Manage;

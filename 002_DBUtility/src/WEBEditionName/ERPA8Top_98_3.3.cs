@@ -3,7 +3,7 @@ using System.Collections;
 using System.Data;
 using DBUtility; // For DbHelperSQL
 using Holders;
-using Model.Web_Query; // For Query_ classes
+using static Model.Web_Query; // For Query_ classes
 
 namespace DBUtility.WEBEditionName {
 

@@ -6,7 +6,7 @@ using System.Data.Common;
 using ConnUtility;
 namespace DBUtility.WEBEditionName
 {
-    class ERPA8Top_98_3 : BaseWEBEditionName
+    partial class ERPA8Top_98_3 : BaseWEBEditionName
     {
 
         private static string SqlEscape(string value)

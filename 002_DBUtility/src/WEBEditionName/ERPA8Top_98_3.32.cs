@@ -4,7 +4,7 @@ namespace DBUtility.WEBEditionName
     using System.Data;
     using System.Text;
 
-    internal class ERPA8Top_98_3 : BaseWEBEditionName
+    internal partial class ERPA8Top_98_3 : BaseWEBEditionName
     {
         /// <summary>
         /// Builds the filtered stock query, returns one page of rows and reports the total row

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
-using Model.Web_Query;
+using static Model.Web_Query;
 
 namespace DBUtility.WEBEditionName
 {

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 namespace DBUtility.WEBEditionName
 {
-    class ERPA8Top_98_3 : BaseWEBEditionName
+    partial class ERPA8Top_98_3 : BaseWEBEditionName
     {
         public override List<string[]> GetBillSaleSelect(string billType, string DBName)
         {

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using DBUtility.WEBPower;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System.Data;
 using System.Data.Common;
 using Holders;

@@ -1,6 +1,6 @@
 using System.Data;
 using System.Data.SqlClient;
-using Model.Belrator_Select_Model;
+using static Model.Belrator_Select_Model;
 
 namespace DBUtility.WEBEditionName
 {

@@ -11,7 +11,7 @@ using System.Security.Cryptography;
 
 using Model;
 using Model.OtherModel;
-using Model.Web_Query;
+using static Model.Web_Query;
 using ClassLibraryMD;
 
 using Model.ResultModel;

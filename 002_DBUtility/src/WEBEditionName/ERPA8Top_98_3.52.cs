@@ -1,7 +1,7 @@
 using Dapper;
 using DBUtility.A8VersionFunction.CusExport;
 using Holders;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System;
 using System.Collections.Generic;
 using System.Data;

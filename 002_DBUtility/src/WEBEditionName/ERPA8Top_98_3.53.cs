@@ -4,7 +4,7 @@ using Dapper.Extensions;
 using System.Data;
 using Model;
 using DBUtility;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Service;
 
 namespace DBUtility.WEBEditionName

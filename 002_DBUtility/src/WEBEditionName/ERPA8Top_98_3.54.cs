@@ -9,7 +9,7 @@ using log4net;
 using Newtonsoft.Json;
 using System.IO.Compression;
 using Model.ZZB_Query;
-using Model.Web_Query;
+using static Model.Web_Query;
 
 namespace DBUtility.WEBEditionName
 {

@@ -3,7 +3,7 @@ using Holders;
 using Model;
 using Model.JsonClass;
 using Model.SingleClass;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -12,7 +12,7 @@ using System.Data.Entity;
 using System.Text;
 namespace DBUtility.WEBEditionName
 {
-    class ERPA8Top_98_3 : BaseWEBEditionName
+    partial class ERPA8Top_98_3 : BaseWEBEditionName
     {
         /// <summary>
         ///  出库单缷批次退仓 免转单

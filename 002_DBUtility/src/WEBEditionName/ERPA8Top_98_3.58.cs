@@ -3,7 +3,7 @@ using System.Linq;
 using System.Data;
 using Dapper;
 using DBUtility.SqlHelpers.Interface;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Newtonsoft.Json;
 using System.Linq.Expressions;
 using DBUtility.Extensions;

@@ -1,5 +1,5 @@
 using System;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System.Data;
 
 namespace DBUtility.WEBEditionName

@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.WEBEditionName
 {
-    internal class ERPA8Top_98_3 : BaseWEBEditionName
+    internal partial class ERPA8Top_98_3 : BaseWEBEditionName
     {
         /// <summary>
         /// 获得树形列表

@@ -6,7 +6,7 @@ using DBUtility.WebOnly;
 using DBUtility;
 using System.Data;
 using Web.UI.BusinessLogic;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Model.Web_Table;
 using System.Web.Script.Serialization;
 using Holders;

@@ -1,7 +1,6 @@
 using System.Data;
 using System.Data.SqlClient;
 using Model;
-using Aspose.Cells;
 
 namespace DBUtility.WEBEditionName
 {

@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
     /// Builds the order list for conversion analysis from filter fragments joined into stored SQL
     /// templates.
     /// </summary>
-    class ElvaRex_3 : BaseWEBEditionName
+    partial class ElvaRex_3 : BaseWEBEditionName
     {
         /// <summary>
         /// 获取转单分析用的订单列表信息

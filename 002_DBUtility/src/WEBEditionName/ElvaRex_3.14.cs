@@ -9,7 +9,6 @@ using BaseHash;
 using Ionic.Zip;
 using Newtonsoft.Json;
 using System.Web;
-using Aspose.Cells;
 using System.Data.SQLite;
 using System.Management;
 using DBUtility;

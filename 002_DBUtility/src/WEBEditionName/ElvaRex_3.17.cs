@@ -4,7 +4,7 @@ using System.Text;
 using System.Data;
 namespace DBUtility.WEBEditionName
 {
-    class ElvaRex_3 : BaseWEBEditionName
+    partial class ElvaRex_3 : BaseWEBEditionName
     {
          /// <summary>
         /// 删除组

@@ -9,7 +9,7 @@ using Model;
 
 namespace DBUtility.WEBEditionName
 {
-    class ElvaRex_3 : BaseWEBEditionName
+    partial class ElvaRex_3 : BaseWEBEditionName
     {
         /// <summary>
         /// 更新单位扩展信息中的经纬度信息

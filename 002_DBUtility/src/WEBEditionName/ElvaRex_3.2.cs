@@ -3,14 +3,14 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Data;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 
 namespace DBUtility.WEBEditionName
 {
     /// <summary>
     /// ERPV3DravoZo(保密服装)——主版本号[9]，子版本号[8.3]
     /// </summary>
-    internal class ElvaRex_3 : BaseWEBEditionName
+    internal partial class ElvaRex_3 : BaseWEBEditionName
     {
         public override DataTable GetBelratorPtypeTable(BelratorSelector model, ref int count, string DBName)
         {

@@ -8,7 +8,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 集中对ERPV3II_T_98专业版的集成特性数据库方法处理
     /// </summary>
-    class ElvaRex_3 : BaseWEBEditionName
+    partial class ElvaRex_3 : BaseWEBEditionName
     {
         /// <summary>
         /// 设置商家信息

@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
 	/// <summary>
 	/// 用户权限
 	/// </summary>
-	internal class ElvaRex_3 : BaseWEBEditionName
+	internal partial class ElvaRex_3 : BaseWEBEditionName
 	{
         /// <summary>
         /// 转义SQL字符串中的单引号

@@ -6,7 +6,6 @@ using System.Web.SessionState;
 using Model;
 using System.Data.SqlClient;
 using System.IO;
-using Aspose.Cells;
 using System.Data.OleDb;
 using Holders;
 

@@ -4,7 +4,7 @@ using DBUtility.CommonEdition;
 using DBUtility.WEBEditionName;
 using Model;
 using Model.Common_Query;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Support;
 
 

@@ -10,7 +10,7 @@ using Common;
 using System.Data.SqlTypes;
 namespace DBUtility.WEBEditionName
 {
-    class ElvaRex_3 : BaseWEBEditionName
+    partial class ElvaRex_3 : BaseWEBEditionName
     {   /// <summary>
         /// 获取未注册的注册号
         /// </summary>

@@ -3,7 +3,7 @@ namespace DBUtility.WEBEditionName
     using System;
     using System.Data;
 
-    internal class ElvaRex_3 : BaseWEBEditionName
+    internal partial class ElvaRex_3 : BaseWEBEditionName
     {
         public override bool LeavingorRestong(string Guid, string deleted, string VirualName, string DbName)
         {

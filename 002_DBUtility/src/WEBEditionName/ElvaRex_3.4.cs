@@ -4,7 +4,7 @@ using ClassLibraryMD;
 
 namespace DBUtility.WEBEditionName
 {
-    internal class ElvaRex_3 : BaseWEBEditionName
+    internal partial class ElvaRex_3 : BaseWEBEditionName
     {
         #region 95332采购发货单补齐
         /// <summary>

@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
     /// Per-edition database layer: every value is spliced into SQL text as a quoted literal through
     /// EscapeSql, so each value must stay inside single quotes.
     /// </summary>
-    class ElvaRex_3 : BaseWEBEditionName
+    partial class ElvaRex_3 : BaseWEBEditionName
     {
         /// <summary>
         /// 修改单据走向

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using DBUtility.DBEditionNames;
 using Model;
-using Aspose.Cells;
 
 namespace DBUtility.WEBEditionName
 {

@@ -6,9 +6,6 @@ using System.Data;
 using System.Data.SqlClient;
 
 using System.IO;
-using Aspose.Cells.Charts;
-using Aspose.Cells;
-using Aspose.Cells.Drawing;
 using Ionic.Zip;
 
 using System.Security.Cryptography;

@@ -1,5 +1,5 @@
 using Holders;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System.Data;
 using System.Data.SqlClient;
 

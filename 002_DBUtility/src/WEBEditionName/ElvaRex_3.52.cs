@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 using System.Web;
 namespace DBUtility.WEBEditionName
 {
-    class ElvaRex_3 : BaseWEBEditionName
+    partial class ElvaRex_3 : BaseWEBEditionName
     {
         public override DataTable GetImageByCusDETAIL(string BTYPEID, string choosetype, string DbName)
         {

@@ -4,7 +4,7 @@ using Holders;
 
 namespace DBUtility.WEBEditionName
 {
-    internal class ElvaRex_3 : BaseWEBEditionName
+    internal partial class ElvaRex_3 : BaseWEBEditionName
     {
         public override string InsertIntoCLSBSN(string billType, string accountBill, string billID, string guid, int priority, int rowNum, string volume, string weight, string loginid)
         {

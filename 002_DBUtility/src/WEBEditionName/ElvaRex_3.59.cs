@@ -7,7 +7,7 @@ using VNetConfig;
 using System.Data.SqlClient;
 using Model;
 using Data_Query;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Newtonsoft.Json;
 using System.Data.Odbc;
 using System.Text.RegularExpressions;

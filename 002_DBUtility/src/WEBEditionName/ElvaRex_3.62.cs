@@ -8,7 +8,7 @@ using System.Data.SqlClient;
 namespace DBUtility.WEBEditionName
 {
     //ElvaRex_3
-    class ElvaRex_3: BaseWEBEditionName
+    partial class ElvaRex_3: BaseWEBEditionName
     {
         #region 客户类别报表
 

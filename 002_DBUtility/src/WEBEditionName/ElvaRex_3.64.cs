@@ -23,7 +23,7 @@ using static DBUtility.EnumUserCenterCode;
 using BLL.DataCenter.Models.SystemControl.LoginLogic.Public;
 using static BLL.DataCenter.Models.SystemControl.LoginLogic.Public.ImplementCodeBehindMethod;
 using Model.RalmevelKhtModel;
-using Model.Belrator_Select_Model;
+using static Model.Belrator_Select_Model;
 
 namespace DBUtility.WEBEditionName
 {

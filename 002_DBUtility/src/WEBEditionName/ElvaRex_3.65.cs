@@ -1,7 +1,7 @@
 using System.Data;
 using System.Data.SqlClient;
 using Holders;
-using Model.Belrator_Select_Model;
+using static Model.Belrator_Select_Model;
 namespace DBUtility.WEBEditionName
 {
     partial class ElvaRex_3 : BaseWEBEditionName

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Text;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System.Data.SqlClient;
 using System.Data;
 using Holders;

@@ -2,7 +2,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using DBUtility.WEBEditionName;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Dapper;
 using ClassLibraryMD;
 

@@ -3,7 +3,7 @@ using System.Data;
 using System.Data.SQLite;
 using DBUtility.Web_Query;
 using DBUtility.Helper;
-using Model.Web_Query;
+using static Model.Web_Query;
 
 namespace DBUtility.WEBEditionName
 {

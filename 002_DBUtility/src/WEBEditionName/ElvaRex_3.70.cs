@@ -1,7 +1,7 @@
 using Holders;
 using Model;
 using Model.JsonClass;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System;
 using System.Collections.Generic;
 using System.Data;

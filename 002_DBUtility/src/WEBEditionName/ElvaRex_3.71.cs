@@ -9,7 +9,7 @@ using Dapper;
 
 namespace DBUtility.WEBEditionName
 {
-    class ElvaRex_3 : BaseWEBEditionName
+    partial class ElvaRex_3 : BaseWEBEditionName
     {
         /// <summary>
         /// 获取理帮快递单数据

@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
     /// and loads type records. Every method opens its own context and disposes it in a finally
     /// block.
     /// </summary>
-    class ElvaRex_3 : BaseWEBEditionName
+    partial class ElvaRex_3 : BaseWEBEditionName
     {
         /// <summary>
         /// 操作表单商编

@@ -1,10 +1,10 @@
-using Model.Web_Query;
+using static Model.Web_Query;
 using System;
 using System.Data;
 
 namespace DBUtility.WEBEditionName
 {
-    internal class ElvaRex_3 : BaseWEBEditionName
+    internal partial class ElvaRex_3 : BaseWEBEditionName
     {
         public override DataTable GetEtypeList(string DBName)
         {

@@ -1,5 +1,5 @@
 using System;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -19,7 +19,6 @@ using DBUtility.UserRelatedControllerName;
 using Model.FilesData_Query;
 using Model.sheet;
 using DBUtility.SearchWordsName;
-using Aspose.Cells;
 using SevenZip;
 
 namespace DBUtility.WEBEditionName

@@ -2,7 +2,7 @@ using Dapper;
 using DapperExtensions;
 using DapperExtensions.Mapper;
 using DBUtility.WEBEditionName.FuncPublic;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System;
 using System.Data;
 using System.Data.SqlClient;

@@ -4,7 +4,7 @@ using Holders;
 
 namespace DBUtility.WEBEditionName
 {
-    public class IxreDex_12_0 : BaseWEBEditionName
+    public partial class IxreDex_12_0 : BaseWEBEditionName
     {
         #region 节点操作
         public override DataTable GetTreeSelect(string DBName, string TypeT, string id)

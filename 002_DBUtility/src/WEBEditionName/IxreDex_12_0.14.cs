@@ -5,7 +5,7 @@ using Holders;
 
 namespace DBUtility.WEBEditionName
 {
-	public class IxreDex_12_0 : BaseWEBEditionName
+	public partial class IxreDex_12_0 : BaseWEBEditionName
 	{
 			override public DataTable GetCheckTableList(string sql, string DBName)
 			{

@@ -8,7 +8,7 @@ using LJtxtDB;
 
 namespace DBUtility.WEBEditionName
 {
-	public class IxreDex_12_0 : BaseWEBEditionName
+	public partial class IxreDex_12_0 : BaseWEBEditionName
 	{
 		#region 班组设置--特有
 

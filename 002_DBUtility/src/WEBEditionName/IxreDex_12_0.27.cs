@@ -11,7 +11,7 @@ using Model;
 
 namespace DBUtility.WEBEditionName
 {
-    public class IxreDex_12_0 : BaseWEBEditionName
+    public partial class IxreDex_12_0 : BaseWEBEditionName
     {
         private static string SqlEscape(string value)
         {

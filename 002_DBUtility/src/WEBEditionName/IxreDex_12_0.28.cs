@@ -8,7 +8,7 @@ using SqlHelperNameSpace;
 
 namespace DBUtility.WEBEditionName
 {
-    public class IxreDex_12_0 : BaseWEBEditionName
+    public partial class IxreDex_12_0 : BaseWEBEditionName
     {
         /// <summary>
         /// 商家查询，进入时使用

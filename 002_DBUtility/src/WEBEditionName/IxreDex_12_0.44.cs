@@ -6,7 +6,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class IxreDex_12_0 : BaseWEBEditionName
+    public partial class IxreDex_12_0 : BaseWEBEditionName
     {
         public override DataTable GetPunchListByUser(string aLoginID, string aStrDate, string aEndDate, string aType, int pageSize, int page, ref int recordCount, string order, string teamid, string DBName)
         {

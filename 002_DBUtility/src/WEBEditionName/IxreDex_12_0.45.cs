@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 顶栏箱白
     /// </summary>
-    public class IxreDex_12_0 : BaseWEBEditionName
+    public partial class IxreDex_12_0 : BaseWEBEditionName
     {
         /// <summary>
         /// 获取客户订单的数据明细

@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
     /// Each query picks one of two storage filters, fills a format template from
     /// IxreDexConAllDates and runs it against the connection for DbName.
     /// </summary>
-    public class IxreDex_12_0 : BaseWEBEditionName
+    public partial class IxreDex_12_0 : BaseWEBEditionName
     {
         /// <summary>
         /// 根据往来单位查询物料图片数据

@@ -4,14 +4,13 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Data.OleDb;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Model.HM;
 using Model.External;
 using DBUtility.Web_Query;
 using DBUtility.Passport;
 using Model.Const;
 using Model.Basic;
-using Aspose.Cells;
 
 namespace DBUtility.WEBEditionName
 {

@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
     /// Adapter for one edition: resolves a bill type's ID, loads its print layout rows and builds
     /// user-field text for print templates.
     /// </summary>
-    public class IxreDex_12_0 : BaseWEBEditionName
+    public partial class IxreDex_12_0 : BaseWEBEditionName
     {
         public override DataTable GetAllGraspFieldByBillType(string type, string DBName)
         {

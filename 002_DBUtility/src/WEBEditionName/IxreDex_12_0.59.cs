@@ -5,12 +5,12 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using Maticsoft.DBUtility;
-using Model.WltKhtModel;
+using static Model.WltKhtModel;
 using Holders;
 
 namespace DBUtility.WEBEditionName
 {
-    public class IxreDex_12_0 : BaseWEBEditionName
+    public partial class IxreDex_12_0 : BaseWEBEditionName
     {
         /// <summary>
         /// 获取送货单明细数据集合（分页）

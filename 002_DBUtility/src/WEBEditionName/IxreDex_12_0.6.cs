@@ -6,7 +6,7 @@ using Holders;
 
 namespace DBUtility.WEBEditionName
 {
-    public class IxreDex_12_0 : BaseWEBEditionName
+    public partial class IxreDex_12_0 : BaseWEBEditionName
     {
         public override DataTable GetTree(string DBName, string TypeT, string id)
         {

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using Model.Belrator_Select_Model;
+using static Model.Belrator_Select_Model;
 using System.Data.SqlClient;
 using System.Data;
 

@@ -2,12 +2,12 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Holders;
 
 namespace DBUtility.WEBEditionName
 {
-	public class IxreDex_12_0 : BaseWEBEditionName
+	public partial class IxreDex_12_0 : BaseWEBEditionName
 	{
 		public override DataTable GetDispatchBillSetData(GetDispatchBillSetDataModel data, ref int Total, string DBName)
 		{

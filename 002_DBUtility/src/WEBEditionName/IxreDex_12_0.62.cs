@@ -1,4 +1,3 @@
-using Aspose.Cells;
 using Dapper;
 using DapperExtensions;
 using DBUtility;
@@ -7,7 +6,7 @@ using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Zip;
 using Model;
 using Model.JALDETRO;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Data;

@@ -5,7 +5,7 @@ using System.Data;
 using System.Data.SqlClient;
 
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Model.JsonClass;
 
 using Holders;

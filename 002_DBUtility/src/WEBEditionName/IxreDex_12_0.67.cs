@@ -6,7 +6,7 @@ using Model.CaseCenter;
 using Model.Common;
 using Model.JYBModel;
 using Model.TYModel;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System;
 using System.Data;
 using System.Data.OleDb;

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System.Data.SQLite;
 using BaseDBHelper;
 using Model.Print_Template;
@@ -10,7 +10,7 @@ using Model;
 
 namespace DBUtility.WEBEditionName
 {
-    public class IxreDex_12_0 : BaseWEBEditionName
+    public partial class IxreDex_12_0 : BaseWEBEditionName
     {
         /// <summary>  获取职员列表
         /// </summary>

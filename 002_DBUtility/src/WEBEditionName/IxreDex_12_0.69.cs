@@ -5,7 +5,7 @@ using System.Linq;
 using System.Data;
 using Model;
 using DapperExtensions;
-using Model.Web_Query;
+using static Model.Web_Query;
 namespace DBUtility.WEBEditionName
 {
 	 public partial class IxreDex_12_0 : BaseWEBEditionName

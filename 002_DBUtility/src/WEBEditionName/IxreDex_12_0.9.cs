@@ -1,6 +1,6 @@
 using Model;
 using Model.Custom;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System;
 using System.Data;
 using Util;
@@ -8,7 +8,7 @@ using Util;
 
 namespace DBUtility.WEBEditionName
 {
-    public class IxreDex_12_0 : BaseWEBEditionName
+    public partial class IxreDex_12_0 : BaseWEBEditionName
     {
         #region【自定义模块】
 

@@ -2,11 +2,11 @@ using System.Data;
 using System.Data.SqlClient;
 using DBUtility;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 
 namespace DBUtility.WEBEditionName
 {
-	public class IxreDex_12_0 : BaseWEBEditionName
+	public partial class IxreDex_12_0 : BaseWEBEditionName
     {
 		/// <summary>
 		/// 构架方法

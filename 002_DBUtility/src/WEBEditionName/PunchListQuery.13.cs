@@ -4,7 +4,7 @@ using Holders;
 
 namespace DBUtility.WEBEditionName
 {
-    public class PunchListQuery : BaseWEBEditionName
+    public partial class PunchListQuery : BaseWEBEditionName
     {
         public override DataTable GetDocumentBySrc(string type, string src, string fullname, string leveal, string DBName)
         {

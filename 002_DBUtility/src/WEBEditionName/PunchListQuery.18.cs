@@ -8,7 +8,7 @@ using System.Text;
 namespace DBUtility.WEBEditionName
 {
     //会员等级权限模块
-    public class PunchListQuery : BaseWEBEditionName
+    public partial class PunchListQuery : BaseWEBEditionName
     {
         /// <summary>
         /// 复制权限

@@ -8,7 +8,7 @@ using System.Text;
 namespace DBUtility.WEBEditionName
 {
 
-    public class PunchListQuery : BaseWEBEditionName
+    public partial class PunchListQuery : BaseWEBEditionName
     {
      
 

@@ -8,7 +8,7 @@ using System.Web;
 
 namespace DBUtility.WEBEditionName
 {
-    public class PunchListQuery : BaseWEBEditionName
+    public partial class PunchListQuery : BaseWEBEditionName
     {
         /// <summary>
         /// Doubles single quotes so a value cannot end the SQL string literal it is placed in; null

@@ -1,7 +1,6 @@
-using Aspose.Cells;
 using DBDAL;
 using DBUtility.Const;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -13,7 +12,7 @@ namespace DBUtility.WEBEditionName
     /// Data access for promotion queries; every query runs through SqlServerDAL.GetDataSetCache
     /// against the database named by DBName.
     /// </summary>
-    public class PunchListQuery : BaseWEBEditionName
+    public partial class PunchListQuery : BaseWEBEditionName
     {
         public override DataTable GetPromoPtype(string billnumberid, string DBName)
         {

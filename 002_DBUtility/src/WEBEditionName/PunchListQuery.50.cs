@@ -3,7 +3,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// web页面特殊处理类
     /// </summary>
-    public class PunchListQuery : BaseWEBEditionName
+    public partial class PunchListQuery : BaseWEBEditionName
     {
         /// <summary>
         /// 返回装载分标日汇总表 客户表和承运商表字段需要转换

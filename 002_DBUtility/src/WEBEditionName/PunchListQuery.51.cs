@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Holders;
-using Model.Web_Query;
+using static Model.Web_Query;
 
 namespace DBUtility.WEBEditionName
 {

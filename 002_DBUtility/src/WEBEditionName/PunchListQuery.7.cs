@@ -1,5 +1,5 @@
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System;
 using System.Data;
 using System.Linq;

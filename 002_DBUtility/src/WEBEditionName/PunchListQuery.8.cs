@@ -3,7 +3,7 @@ namespace DBUtility.WEBEditionName
     using System.Data;
     using System.Data.SqlClient;
 
-    public class PunchListQuery : BaseWEBEditionName
+    public partial class PunchListQuery : BaseWEBEditionName
     {
         /// <summary>
         /// 获取树形菜单

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using Holders;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 
 namespace DBUtility.WEBEditionName
 {  

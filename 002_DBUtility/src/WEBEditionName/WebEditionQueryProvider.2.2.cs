@@ -1,7 +1,7 @@
 using System.Data;
 using Model.appConfig;
 using Model.Entity;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Generic;
 using IDAL.Base;
 using Model.View;

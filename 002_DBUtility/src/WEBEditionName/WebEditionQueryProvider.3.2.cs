@@ -6,7 +6,6 @@ using Maticsoft.Common;
 using IDAL.Base;
 using Model.appConfig;
 using Model.View;
-using Aspose.Cells;
 using Holders;
 
 namespace DBUtility.WEBEditionName

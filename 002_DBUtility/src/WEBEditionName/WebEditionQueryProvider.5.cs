@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System.Data;
 using log4net;
 using System.Data.SQLite;

@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 using System.Text;
 using MSSqlDBHelper;
 using System.Web;
-using Model.Belrator_Select_Model;
+using static Model.Belrator_Select_Model;
 using Model.RalmevelKhtModel;
 using Holders;
 namespace DBUtility.WEBEditionName

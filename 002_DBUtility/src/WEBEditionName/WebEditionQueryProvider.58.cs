@@ -2,7 +2,7 @@ using DapperExtensions;
 using DBUtility.BaseRedefined;
 using log4net;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System;

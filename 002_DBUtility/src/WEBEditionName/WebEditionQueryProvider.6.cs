@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Data;
-using Model.Web_Query;
+using static Model.Web_Query;
 using DBUtility;
 
 namespace DBUtility.WEBEditionName

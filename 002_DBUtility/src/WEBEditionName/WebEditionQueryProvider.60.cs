@@ -6,7 +6,7 @@ using Model;
 using Model.clsOpenERPModel;
 using Model.OpenERP;
 using Model.OpenERPSynchro;
-using Model.Web_Query;
+using static Model.Web_Query;
 
 namespace DBUtility.WEBEditionName
 {

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Text;
 using Common;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using DBUtility;
 using DBUtility.BillEntryTemplateOperations;
 using DBUtility.SysSet;
@@ -19,7 +19,7 @@ using Holders;
 
 namespace DBUtility.WEBEditionName
 {
-    class WebEditionQueryProvider : BaseWEBEditionName
+    partial class WebEditionQueryProvider : BaseWEBEditionName
     {
         /// <summary>
         /// 开单 确认 

@@ -1,7 +1,7 @@
 using Dapper;
 using Holders;
 using Maticsoft.DBUtility;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System;
 using System.Data;
 using System.Text;

@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 using System.Data;
 using DBUtility;
 using Model.Web_Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Model;
 using System.Security.Cryptography;
 using Holders;

@@ -3,7 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Newtonsoft.Json;
 
 namespace DBUtility.WEBEditionName

@@ -17,7 +17,7 @@ using Newtonsoft.Json;
 using Tool;
 namespace EVTAVIA.Controllers
 {
-    public class DataQueryController : BaseController
+    public partial class DataQueryController : BaseController
     {
 
         /// <summary>

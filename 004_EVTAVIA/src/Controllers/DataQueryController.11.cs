@@ -15,7 +15,7 @@ using System.Web.Mvc.Filters;
 namespace EVTAVIA.Controllers
 {
     //数据查询相关功能控制器
-    public class DataQueryController : BaseController
+    public partial class DataQueryController : BaseController
     {
         //方法说明：移动车机（平台上面叫小改）新注册终端系统信息回传方法
         //入口参数：RegisterInfoModel model  注册终端信息实体，RegisterInfoModel定义在项目根目录Web_Query文件内

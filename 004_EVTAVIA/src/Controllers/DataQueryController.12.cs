@@ -1,7 +1,7 @@
 using BLL;
 using DBUtility;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -14,7 +14,7 @@ using NPOI.HSSF.UserModel;
 using NPOI.XSSF.Util;
 using NPOI.XSSF.UserModel;
 using System.Data.SqlClient;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System.Data.SqlTypes;
 using ClassLibraryMD;
 using DBUtility;

@@ -5,7 +5,7 @@ using System.Web.Mvc;
 using System.Data;
 using System.IO;
 using Newtonsoft.Json;
-using Model.Web_Query;
+using static Model.Web_Query;
 using BLL.Common;
 using DBUtility;
 using BLL.DbHelper;
@@ -15,7 +15,7 @@ using NPOI.SS.Util;
 
 namespace EVTAVIA.Controllers
 {
-    public class DataQueryController : BaseController
+    public partial class DataQueryController : BaseController
     {
         #region GetWltDataBoardByDispatchDetailReport
         public string endDate;

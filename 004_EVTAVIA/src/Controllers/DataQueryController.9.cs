@@ -4,7 +4,7 @@ using Model;
 using Model.ERP.QueryTrace;
 using Model.JsonClass;
 using Model.QueryTrace;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -18,7 +18,7 @@ namespace EVTAVIA.Controllers
     /// <summary>
     /// 流转单查询
     /// </summary>
-    public class DataQueryController : BaseController
+    public partial class DataQueryController : BaseController
     {
         #region 获取配送模式和审批流程
         /// <summary>

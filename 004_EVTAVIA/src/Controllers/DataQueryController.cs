@@ -15,7 +15,7 @@ namespace EVTAVIA.Controllers
     /// <summary>
     /// 数据查询
     /// </summary>
-    public class DataQueryController : BaseController
+    public partial class DataQueryController : BaseController
     {
         # region 地图签到了解
 

@@ -28,7 +28,7 @@ using Model.ModelView;
 
 namespace EVTAVIA.Controllers
 {
-    public class RALMEVELManageController : BaseController
+    public partial class RALMEVELManageController : BaseController
     {
         /// <summary>
         /// Returns the JSON as a plain string, so MVC writes it as the response body instead of

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Web.Mvc;
 using EVTAVIA.Filters;
 using EVTAVIA.Common;
-using Model.Web_Query;
+using static Model.Web_Query;
 using BLL;
 using System.Text;
 using System.Data;
@@ -28,7 +28,7 @@ using PayResultModel = Model.EvtaViaAPIVersionModel.PayResultModel;
 
 namespace EVTAVIA.Controllers
 {
-    public class RALMEVELManageController : BaseController
+    public partial class RALMEVELManageController : BaseController
     {
         /// <summary>
         ///  财务管理-分享业绩报表导出

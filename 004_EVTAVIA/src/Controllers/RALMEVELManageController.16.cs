@@ -1,5 +1,5 @@
 using DBUtility;
-using Model.Web_Query;
+using static Model.Web_Query;
 using System;
 using System.Linq;
 using System.Net.Http;
@@ -21,7 +21,7 @@ namespace EVTAVIA.Controllers
     /// action returns a JSON string and catches all exceptions, so callers get a fail message or an
     /// empty table instead of an error status.
     /// </summary>
-    public class RALMEVELManageController : BaseController
+    public partial class RALMEVELManageController : BaseController
     {
         #region 用户组权限管理
         /// <summary>

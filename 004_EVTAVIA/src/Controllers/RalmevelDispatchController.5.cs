@@ -1,7 +1,7 @@
 using DBUtility;
 using DBUtility.PhoneInterface;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Model.WMSModel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

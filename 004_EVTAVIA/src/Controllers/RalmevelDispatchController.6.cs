@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Model.Web_Result;
 using Newtonsoft.Json;
 using DBUtility;

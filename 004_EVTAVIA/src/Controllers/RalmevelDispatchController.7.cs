@@ -1,4 +1,4 @@
-using Model.Web_Query;
+using static Model.Web_Query;
 using System;
 using System.Collections.Generic;
 using Model.Web_Request;

@@ -6,14 +6,14 @@ using BLL;
 using DBUtility.ShowPageHelper;
 using Model;
 using Model.Web_Result;
-using Model.Web_Query;
+using static Model.Web_Query;
 
 /// <summary>
 /// 功能描述：转配车调度
 /// </summary>
 namespace EVTAVIA.Controllers
 {
-    public class RalmevelDispatchController : BaseController
+    public partial class RalmevelDispatchController : BaseController
     {
         #region 获取车辆配置的GPS
 

@@ -1,5 +1,5 @@
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using BLL;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,7 +15,7 @@ using System.Web.Configuration;
 
 namespace EVTAVIA.Controllers
 {
-    public class ShopController : BaseController
+    public partial class ShopController : BaseController
     {
         /// <summary>
         /// 面单导入Excel上传

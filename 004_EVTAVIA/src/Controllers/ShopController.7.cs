@@ -9,7 +9,7 @@ using System.Web.Mvc;
 using BLL;
 using DBUtility;
 using Model;
-using Model.Web_Query;
+using static Model.Web_Query;
 using WLT.HashObject;
 
 namespace EVTAVIA.Controllers

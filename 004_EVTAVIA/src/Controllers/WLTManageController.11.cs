@@ -16,7 +16,7 @@ using NPOI.SS.UserModel;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         public ActionResult GetBindingPnoneMode(int pagesize, int page, string typeid)
         {

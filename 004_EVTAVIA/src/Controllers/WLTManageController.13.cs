@@ -6,7 +6,7 @@ using OMS.ViewModels;
 namespace EVTAVIA.Controllers
 {
     //版权自动化
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         //代理人权利维护
         public ActionResult WLTMessageRightsSetting()

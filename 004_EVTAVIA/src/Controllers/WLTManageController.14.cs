@@ -27,7 +27,7 @@ using DBUtility;
 using Newtonsoft.Json;
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         /// <summary>
         /// 保存用户著作权

@@ -14,7 +14,7 @@ using Newtonsoft.Json;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         //WLT  操作页面
         public ActionResult WLTStockOrEmpRights()

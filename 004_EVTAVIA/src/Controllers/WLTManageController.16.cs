@@ -13,7 +13,7 @@ using BLL;
 using Model;
 using Newtonsoft.Json;
 using EVTAVIA.Filters;
-using Model.Web_Query;
+using static Model.Web_Query;
 namespace EVTAVIA.Controllers
 {
     public partial class WLTManageController : BaseController

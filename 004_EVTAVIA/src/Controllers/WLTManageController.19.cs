@@ -12,7 +12,7 @@ using System.Data.Linq;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         #region ?????????
         public ActionResult UpdateUserLimitWithGroupID()

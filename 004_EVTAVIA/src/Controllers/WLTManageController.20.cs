@@ -33,7 +33,7 @@ using System.Web.Hosting;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
 
         /// <summary>

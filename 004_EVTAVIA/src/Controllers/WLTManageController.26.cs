@@ -15,7 +15,7 @@ using JALVOVEL;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController:BaseController
+    public partial class WLTManageController:BaseController
     {
 
         #region 进销存跨月挂单

@@ -18,7 +18,7 @@ using WLTGJ.Service;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         /// <summary>
         /// 获取配送单位

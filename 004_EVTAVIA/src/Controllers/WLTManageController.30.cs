@@ -6,7 +6,7 @@ using OMS.Mvc.WLTGJ;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         public ActionResult GetNoClient(string btypeid, string billNid, int pagesize, int page, string billType)
         {

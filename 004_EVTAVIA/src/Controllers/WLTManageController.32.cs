@@ -21,7 +21,7 @@ namespace EVTAVIA.Controllers
     /// <summary>
     /// 物流通批发平台
     /// </summary>
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
 
         #region 促销产品

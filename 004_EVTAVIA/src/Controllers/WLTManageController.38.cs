@@ -9,14 +9,14 @@ using System.Data;
 using Model;
 using BLL;
 using DBUtility;
-using Model.Web_Query;
+using static Model.Web_Query;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController: BaseController
+    public partial class WLTManageController: BaseController
     {
         public ActionResult DeleteTags()
         {

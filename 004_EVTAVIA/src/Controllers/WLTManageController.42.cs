@@ -16,7 +16,7 @@ using Singletons;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         public ActionResult SetCustomerVisitDay()
         {

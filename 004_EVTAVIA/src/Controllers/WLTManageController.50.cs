@@ -30,7 +30,7 @@ using BLL.OMSBLL.OMSJB;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         public ActionResult SaveModifyBtype()
         {

@@ -11,7 +11,7 @@ using WLTGJ.CustomFilter;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         /// <summary>
         /// 按会话中的商品列表顺序更新商品显示排序值

@@ -15,7 +15,7 @@ using Microsoft.VisualBasic;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         // GET: /WLTManage/
         #region 工作台账 20160615

@@ -5,7 +5,7 @@ using DBUtility.WEBEditionName;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         public System.Web.Mvc.ActionResult SetCustomerDeliverDays()
         {

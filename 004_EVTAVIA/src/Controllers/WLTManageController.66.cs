@@ -5,7 +5,7 @@ using System.Web.Mvc;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         #region 物流团队
 

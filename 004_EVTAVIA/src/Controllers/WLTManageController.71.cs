@@ -11,7 +11,7 @@ using Singletons;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         /**
          * 调取账户管理列表

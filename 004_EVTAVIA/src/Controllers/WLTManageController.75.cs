@@ -21,7 +21,7 @@ namespace EVTAVIA.Controllers
     /// <summary>
     /// 交易管理
     /// </summary>
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         /// <summary>
         /// 导出钱包充值对账单

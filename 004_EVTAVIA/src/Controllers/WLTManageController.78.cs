@@ -10,7 +10,7 @@ using OMSAppHelper.ErrorCode;
 using MiscHelper;
 using DBUtility;
 using Dapper;
-using Model.Web_Query;
+using static Model.Web_Query;
 // 去除所有警告（预防万一）
 #pragma warning disable 1591
 

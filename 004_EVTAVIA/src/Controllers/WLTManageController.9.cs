@@ -10,7 +10,7 @@ using Newtonsoft.Json.Linq;
 using WL.Common;
 namespace EVTAVIA.Controllers
 {
-  public class WLTManageController : BaseController
+  public partial class WLTManageController : BaseController
   {
     /// <summary>
     /// 运单优先顺序设置

@@ -10,7 +10,7 @@ using EVTAVIA.DBUtility;
 namespace EVTAVIA.Controllers
 {
 
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
 
         JsonHelper DataToJson = new JsonHelper();

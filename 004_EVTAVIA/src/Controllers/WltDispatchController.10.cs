@@ -1,4 +1,4 @@
-using Model.Web_Query;
+using static Model.Web_Query;
 using System;
 using System.Data;
 using DBUtility;
@@ -6,7 +6,7 @@ using DBUtility;
 
 namespace EVTAVIA.Controllers
 {
-    public class WltDispatchController : BaseController
+    public partial class WltDispatchController : BaseController
     {
         /// <summary>
         /// 返回装车调度 数据

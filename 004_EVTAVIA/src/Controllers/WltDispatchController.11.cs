@@ -4,7 +4,7 @@ using System.Transactions;
 using System.Web;
 using System.Web.Http;
 using DBUtility;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Newtonsoft.Json;
 using WLTGJ.Utility;
 using System.Security.Policy;

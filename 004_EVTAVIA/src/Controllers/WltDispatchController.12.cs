@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using DBUtility;
-using Model.Web_Query;
+using static Model.Web_Query;
 
 namespace EVTAVIA.Controllers
 {

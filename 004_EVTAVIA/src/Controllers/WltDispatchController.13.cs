@@ -11,7 +11,7 @@ using Selteria.DAO.WX;
 using Selteria.IDAO.HZDW;
 using Model;
 using Model.BaseStruct;
-using Model.Web_Query;
+using static Model.Web_Query;
 using NPOI.HPSF;
 using NPOI.HSSF.Util;
 using NPOI.SS.UserModel;

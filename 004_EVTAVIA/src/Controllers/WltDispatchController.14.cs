@@ -1,5 +1,5 @@
 using DBUtility;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,7 @@ using BLL;
 using DBUtility;
 using Basic.Framework.Web;
 using System.Web.Script.Serialization;
-using Model.Web_Query;
+using static Model.Web_Query;
 using DBUtility.PhoneInterface;
 using WLTGJ.EntityModel;
 using System.ServiceModel;

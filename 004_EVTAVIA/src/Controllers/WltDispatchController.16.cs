@@ -10,7 +10,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using Model;
 using Model.JsonClass;
 using Model.NoSaveJsonclass;
-using Model.Web_Query;
+using static Model.Web_Query;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using NPOI.HSSF.UserModel;

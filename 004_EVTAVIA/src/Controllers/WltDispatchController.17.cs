@@ -4,7 +4,7 @@ using System.Data;
 using System.Web;
 using System.Web.Mvc;
 using DBUtility;
-using Model.Web_Query;
+using static Model.Web_Query;
 
 namespace EVTAVIA.Controllers
 {

@@ -4,7 +4,7 @@ using System.Web;
 using System.Web.Mvc;
 using System.Data;
 using System.Data.SqlClient;
-using Model.Web_Query;
+using static Model.Web_Query;
 using EVTAVIA.DBUtility;
 using global::DBUtility;
 using global::DBUtility.WEBEditionName;

@@ -23,7 +23,7 @@ using System.Data.SqlTypes;
 
 namespace EVTAVIA.Controllers
 {
-    public class WltDispatchController : BaseController
+    public partial class WltDispatchController : BaseController
     {
         /// <summary>
         /// Returns the per-customer load summary for the map in table form, as a JSON WebResResult

@@ -33,7 +33,7 @@ using System.Timers;
 
 namespace EVTAVIA.Controllers
 {
-    public class WltDispatchController : BaseController
+    public partial class WltDispatchController : BaseController
     {
         //
         // GET: /WltDispatch/

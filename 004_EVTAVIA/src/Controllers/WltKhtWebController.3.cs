@@ -6,7 +6,7 @@ namespace EVTAVIA.Controllers
     using System.Web.Http;
     using DBUtility;
     using System.Data.SqlClient;
-    using Model.WltKhtModel;
+    using static Model.WltKhtModel;
     using System.Collections.Generic;
     using ClassLibraryMD.SignalR;
     using Newtonsoft.Json;

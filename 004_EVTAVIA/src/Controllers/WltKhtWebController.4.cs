@@ -10,7 +10,7 @@ using System.Xml;
 
 namespace EVTAVIA.Controllers
 {
-    public class WltKhtWebController : BaseController
+    public partial class WltKhtWebController : BaseController
     {
         /// <summary>
         /// 巡柜机激活申请

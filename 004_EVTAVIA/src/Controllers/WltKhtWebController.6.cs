@@ -14,7 +14,7 @@ using System.Net.Http.Headers;
 using Model.WebAPI;
 using Model.WebAPI.LoginRes;
 using Model.WebAPI.RegisterRes;
-using Model.Web_Query;
+using static Model.Web_Query;
 
 namespace EVTAVIA.Controllers
 {

@@ -11,14 +11,14 @@ using DBUtility;
 using Newtonsoft.Json;
 using ClaHelp;
 using Newtonsoft.Json.Linq;
-using Model.Web_Query;
+using static Model.Web_Query;
 
 namespace EVTAVIA.Controllers
 {
     /// <summary>
     /// 往来客户web控制器
     /// </summary>
-    public class WltKhtWebController : BaseController
+    public partial class WltKhtWebController : BaseController
     {
         /// <summary>
         /// 查询往来客户单位

@@ -1,6 +1,6 @@
 using DBUtility;
 using Model;
-using Model.WltKhtModel;
+using static Model.WltKhtModel;
 using System;
 using System.Collections.Generic;
 using System.Data;

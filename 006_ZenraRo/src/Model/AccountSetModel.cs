@@ -7,7 +7,7 @@ namespace ZenraRo.Model
     /// unchanged. The name passed must match the property name exactly, or bound views miss the
     /// update.
     /// </summary>
-    public class AccountSetModel : ViewModelBase
+    public partial class AccountSetModel : ViewModelBase
     {
         #region 成员变量
 

@@ -6,7 +6,7 @@ namespace ZenraRo.Model
     /// Bindable row for one web virtual directory. Every setter notifies even when the value is
     /// unchanged, and the string passed to OnPropertyChanged must match the property name.
     /// </summary>
-    public class IISModel : ViewModelBase
+    public partial class IISModel : ViewModelBase
     {
         #region 成员变量
 
