@@ -1,6 +1,7 @@
 using System;
 using System.Data.SQLite;
 using System.Data.SqlClient;
+using DBUtility.PhoneInterface;
 
 
 namespace WELRENIX

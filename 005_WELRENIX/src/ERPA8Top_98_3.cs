@@ -1,7 +1,7 @@
 using System.Data.SqlClient;
 using DBUtility;
-using ClassLibraryMD.PhoneInterface;
 using ClassLibraryMD;
+using DBUtility.PhoneInterface;
 
 namespace WELRENIX
 {

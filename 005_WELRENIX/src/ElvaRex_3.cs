@@ -1,4 +1,5 @@
 using App.Instances;
+using DBUtility.PhoneInterface;
 
 namespace WELRENIX
 {

@@ -6,6 +6,7 @@ using System.Text.RegularExpressions;
 using DBUtility;
 using System.Data;
 using ClassLibraryMD;
+using DB = ClassLibraryMD.DB;
 using System.Xml;
 using System.Collections;
 namespace WELRENIX

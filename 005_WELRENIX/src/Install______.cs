@@ -6,7 +6,7 @@ using System.IO;
 using System.Data.SQLite;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
-using Ralmevel.DBUtility;
+using DBUtility;
 
 namespace WELRENIX
 {

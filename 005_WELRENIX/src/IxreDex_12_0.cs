@@ -11,6 +11,7 @@ using Newtonsoft.Json.Linq;
 using System.Data.SQLite;
 using System.Windows.Forms;
 using App.Instances;
+using DBUtility.PhoneInterface;
 namespace WELRENIX
 {
     internal partial class IxreDex_12_0 : BasePhoneInterface

@@ -3,6 +3,7 @@ using DBUtility;
 using DBUtility.VtgDataBase;
 using Newtonsoft.Json;
 using ClassLibraryMD;
+using DBUtility.PhoneInterface;
 
 namespace WELRENIX
 {

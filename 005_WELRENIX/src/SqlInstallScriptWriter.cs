@@ -3,6 +3,7 @@ using System.Data.Common;
 using System.Security.Cryptography;
 using System.Data.OleDb;
 using System.Windows.Forms;
+using DBUtility.PhoneInterface;
 
 namespace WELRENIX
 {

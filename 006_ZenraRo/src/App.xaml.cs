@@ -19,7 +19,6 @@ namespace ZenraRo
     using global::ZenraRo.Core;
     using global::ZenraRo.Helper;
     using global::ZenraRo.Manager;
-    using global::ZenraRo.Pages;
     using System;
     using System.CodeDom.Compiler;
     using System.Diagnostics;

@@ -30,6 +30,13 @@ namespace ZenraRo
             CommonHelper.ShowPageVirtualDirectoryManagement = () => Frame.Navigate(VirtualDirectoryManagementPage.GetInstance());
             CommonHelper.ShowPageAddVirtualDirectory = () => Frame.Navigate(VirtualDirectoryPage.GetInstance());
             CommonHelper.ShowPageDBConfig = () => Frame.Navigate(DatabaseConfigPage.GetInstance());
+            DataContext = new ViewModel.MainViewModel();
+        }
+
+        private void Exit_Click(object sender, RoutedEventArgs e)
+        {
+            PublicClass.exit = true;
+            Environment.Exit(0);
         }
 
 

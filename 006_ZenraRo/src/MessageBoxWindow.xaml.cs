@@ -7,7 +7,7 @@ namespace ZenraRo
     /// <summary>
     /// MessageBoxWindow.xaml 的交互逻辑
     /// </summary>
-    public partial class MessageBoxWindow : MetroWindow
+    public partial class MessageBoxWindow : MahApps.Metro.Controls.MetroWindow
     {
         public string MessageBoxText { get; set; }
         public string ImagePath { get; set; }

@@ -13,6 +13,7 @@ using System.Configuration;
 using IWshRuntimeLibrary;
 using System.Xml;
 using ZenraRo.Core.Helper;
+using PublicClass = ZenraRo.Core.Helper.PublicClass;
 
 namespace ZenraRo.Command
 {

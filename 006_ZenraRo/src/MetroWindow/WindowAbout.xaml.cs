@@ -51,6 +51,17 @@ namespace ZenraRo.MetroWindow
             }
         }
 
+        private void BtnCheckUpdate_Click(object sender, RoutedEventArgs e)
+        {
+            // One update window, hidden rather than closed (see WindowUpdate.MetroWindow_Closing).
+            if (WinUpdate == null)
+            {
+                WinUpdate = new WindowUpdate();
+            }
+            WinUpdate.Show();
+            WinUpdate.Activate();
+        }
+
         private void MetroWindow_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // Hides and cancels instead of closing, because a closed WPF window cannot be shown

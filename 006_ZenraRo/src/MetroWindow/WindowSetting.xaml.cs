@@ -16,6 +16,7 @@ namespace ZenraRo.MetroWindow
             // The saved Language value is used as an item index, so the item order in
             // cbOptLanguages must match it.
             cbOptLanguages.SelectedIndex = Properties.Settings.Default.Language;
+            DataContext = new ViewModel.WindowSettingViewModel();
         }
     }
 }

@@ -6,6 +6,7 @@ using ZenraRo.Model;
 using WELRENIX;
 using System.Data;
 using System.ComponentModel;
+using System.Windows.Input;
 using ZenraRo.Command;
 
 namespace ZenraRo.View
@@ -21,6 +22,16 @@ namespace ZenraRo.View
         {
             InitializeComponent();
 
+        }
+
+        private void CbVirtualDirectoryList_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            // Only a choice the user makes, not the list filling in.
+            if (cbVirtualDirectoryList.IsKeyboardFocusWithin)
+            {
+                ICommand changed = ((ViewModel.AccountSetViewModel)DataContext).VDSelectionChangedCommand;
+                changed.Execute(cbVirtualDirectoryList.SelectedItem);
+            }
         }
 
         private void BtnUpdateAction_Click(object sender, RoutedEventArgs e)

@@ -12,6 +12,7 @@ using WltIISManger;
 using DBUtility;
 using WELRENIX;
 using System.Windows.Threading;
+using PublicClass = ZenraRo.Core.Helper.PublicClass;
 namespace ZenraRo.View
 {
     /// <summary>

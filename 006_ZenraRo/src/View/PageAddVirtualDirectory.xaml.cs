@@ -9,7 +9,6 @@ using WltIISManger;
 using System.Security.AccessControl;
 using System.IO;
 using Lierda.WPFHelper;
-using Lierda.WPFHelper.UserControls;
 using ZenraRo.Command;
 using ZenraRo.Model;
 using ZenraRo.Core.Helper;
@@ -210,7 +209,7 @@ namespace ZenraRo.View
         {
             InstallData WriteStaus = new ZenraRo.Core.Helper.InstallData();
             string[] NeedConfig = { "Datasource", PublicClass.SqlServer, "UserID", PublicClass.SqlUser, "Pwd", PublicClass.SqlPwd };
-            string sqlDataSourceConnection = des.EncryptString(string.Concat(NeedConfig), "MagicalEMP");//数据库连接配置语句
+            string sqlDataSourceConnection = DBUtility.DESEncrypt.EncryptString(string.Concat(NeedConfig), "MagicalEMP");//数据库连接配置语句
             try
             {
                 if (WriteStaus.TemSet(Model.CenterSCPath, sqlDataSourceConnection, PublicClass.SerVer) == false)//写入Web.Config

@@ -18,6 +18,12 @@ namespace ZenraRo.View
             // loads the XAML.
             InitializeComponent();
         }
+
+        /// <summary>A PasswordBox cannot be bound, so the password goes to the view model here.</summary>
+        private void TxtUserPwd_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            ((ViewModel.PageDBConfigViewModel)DataContext).UserPwd = txtUserPwd.Password;
+        }
         
     }
 }

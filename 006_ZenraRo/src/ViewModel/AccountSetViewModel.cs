@@ -12,6 +12,7 @@ using ZenraRo.Command;
 using ZenraRo.Core.Helper;
 using ZenraRo.Core.MVVM;
 using ZenraRo.Model;
+using PublicClass = ZenraRo.Core.Helper.PublicClass;
 
 namespace ZenraRo.ViewModel
 {

@@ -11,11 +11,11 @@ using System.Windows.Input;
 using WELRENIX;
 using ZenraRo.Command;
 using ZenraRo.Core.Helper;
-using ZenraRo.Core.HttpService;
 using ZenraRo.Core.MVVM;
 using ZenraRo.HttpHelper;
 using ZenraRo.MetroWindow;
 using ZenraRo.Model;
+using PublicClass = ZenraRo.Core.Helper.PublicClass;
 
 namespace ZenraRo.ViewModel
 {

@@ -1,19 +1,15 @@
-using Command;
-using WebHelper;
 using System.Windows;
 using ZenraRo.Command;
 using ZenraRo.Core;
 using ZenraRo.Core.Common;
 using ZenraRo.Core.Helper;
 using ZenraRo.Core.MVVM;
-using ZenraRo.Interface;
 using ZenraRo.Model;
 using System.Collections.ObjectModel;
 using System.Data.SqlClient;
 using System;
 using System.Data;
 using System.Windows.Controls;
-using ZenraRo.Views;
 using DBUtility;
 ///本地参考类
 

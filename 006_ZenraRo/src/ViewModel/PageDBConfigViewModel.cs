@@ -7,6 +7,7 @@ using WELRENIX;
 using ZenraRo.Command;
 using ZenraRo.Core.Helper;
 using ZenraRo.Core.MVVM;
+using PublicClass = ZenraRo.Core.Helper.PublicClass;
 
 namespace ZenraRo.ViewModel
 {
@@ -117,7 +118,7 @@ namespace ZenraRo.ViewModel
                     {
                         ZenraRo.Core.Helper.PublicClass.DatabaseConnectionStatus = true;
                         ZenraRo.Core.Helper.PublicClass.VirtualName = string.Empty;
-                        CommonHelper.ShowPageAccountSetManagement(null);
+                        CommonHelper.ShowPageAccountSetManagement();
                     }
                     else
                         CustomMessageBox.Show(msg, CustomMessageBoxButton.OK, CustomMessageBoxIcon.Info);

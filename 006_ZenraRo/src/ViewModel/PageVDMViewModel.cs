@@ -1,4 +1,3 @@
-using MahApps.Metro.Controls.Dialogs;
 using System.Data;
 using System.Collections.ObjectModel;
 

@@ -1,0 +1,10 @@
+namespace Holders
+{
+    public static class A_Enum
+    {
+            public static object HandleOrderType { get; set; }
+
+        public static object YesNo { get; set; }
+
+}
+}

@@ -1,0 +1,7 @@
+namespace Holders
+{
+    public static class ByteArrayCaster
+    {
+        public static byte[] ToBytes(object value) => (byte[])value;
+    }
+}

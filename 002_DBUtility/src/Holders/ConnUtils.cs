@@ -1,0 +1,9 @@
+using DBUtility;
+
+namespace Holders
+{
+    public static class ConnUtils
+    {
+        public static string GetKCConn(string dbName) => PubConstant.GetConnectionString(dbName);
+    }
+}

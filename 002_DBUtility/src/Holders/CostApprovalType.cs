@@ -1,0 +1,8 @@
+namespace Holders
+{
+    public static class CostApprovalType
+    {
+            public static object Visit { get; set; }
+
+}
+}

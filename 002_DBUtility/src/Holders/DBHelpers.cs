@@ -1,0 +1,8 @@
+namespace Holders
+{
+    public static class DBHelpers
+    {
+            public static object DapperExtensions { get; set; }
+
+}
+}

@@ -1,0 +1,8 @@
+namespace Holders
+{
+    public static class DBSet
+    {
+            public static object Instance { get; set; }
+
+}
+}

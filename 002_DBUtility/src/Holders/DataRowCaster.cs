@@ -1,0 +1,11 @@
+using System.Data;
+
+namespace Holders
+{
+    public static class DataRowCaster
+    {
+        public static DataRow ToDataRow(object value) => (DataRow)value;
+
+        public static DataRow CastToDataRow(object value) => (DataRow)value;
+    }
+}

@@ -1,0 +1,8 @@
+namespace Holders
+{
+    public static class HashObjectHolder
+    {
+            public static HashObject Hasher { get; set; }
+
+}
+}

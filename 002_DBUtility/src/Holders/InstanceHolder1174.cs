@@ -1,0 +1,10 @@
+using Model.JsonClass;
+
+namespace Holders
+{
+    public static class InstanceHolder1174
+    {
+        public static string GetValue(GetCollectionTotalSumReportObj model) => model.FromDate;
+        public static string Invoke(GetCollectionTotalSumReportObj model) => model.FromDate;
+    }
+}

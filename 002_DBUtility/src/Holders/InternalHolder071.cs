@@ -1,0 +1,9 @@
+using RALMEVEL.HashObject;
+
+namespace Holders
+{
+    public static class InternalHolder071
+    {
+        public static HashObject Create() => new HashObject();
+    }
+}

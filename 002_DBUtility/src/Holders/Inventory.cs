@@ -1,0 +1,10 @@
+using Model.GetAPARStrModel;
+
+namespace Holders
+{
+    public static class Inventory
+    {
+        public static string Read(KHTGetAPARCheckReport model) => model.BeginDataDate;
+        public static string GetValue(KHTGetAPARCheckReport model) => model.BeginDataDate;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Data;
+
+namespace Holders
+{
+    public static class NullableCommandTypeResetter
+    {
+        public static void Reset(ref CommandType? value) => value = null;
+    }
+}

@@ -1,0 +1,8 @@
+namespace Holders
+{
+    public static class ObjectHolder
+    {
+            public static object Value { get; set; }
+
+}
+}

@@ -1,0 +1,8 @@
+namespace Holders
+{
+    public static class PrintRecordHolder
+    {
+            public static PrintARAP PrintRecord { get; set; }
+
+}
+}

@@ -1,0 +1,6 @@
+namespace Holders
+{
+    public static class ProtectedSelfHolder071
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using Model.JsonClass;
+
+namespace Holders
+{
+    public static class SelfHolder094
+    {
+        public static string Get(GetDispatchBillStatusListModel model) => model.ExpressCode;
+        public static string Invoke(GetDispatchBillStatusListModel model) => model.ExpressCode;
+    }
+}

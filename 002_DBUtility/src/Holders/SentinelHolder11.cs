@@ -1,0 +1,9 @@
+using -;
+
+namespace Holders
+{
+    public static class SentinelHolder11
+    {
+        public static string Concat(string text, char[] trimChars) => text.TrimEnd(trimChars);
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Holders
+{
+    public static class SingletonHolder0643
+    {
+        public static T GetItem<T>(List<T> list, int index) => list[index];
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Holders
+{
+    public static class SingletonHolder0733
+    {
+        public static T At<T>(List<T> list, int index) => list[index];
+    }
+}

@@ -1,0 +1,7 @@
+namespace Holders
+{
+    public static class StringEqualityChecker
+    {
+        public static bool Matches(string a, string b) => a == b;
+    }
+}

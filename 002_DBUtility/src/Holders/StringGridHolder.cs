@@ -1,0 +1,8 @@
+namespace Holders
+{
+    public static class StringGridHolder
+    {
+            public static object Grid { get; set; }
+
+}
+}

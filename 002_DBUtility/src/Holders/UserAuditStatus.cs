@@ -1,0 +1,8 @@
+namespace Holders
+{
+    public static class UserAuditStatus
+    {
+            public static int OModify { get; set; }
+
+}
+}

@@ -1,0 +1,8 @@
+namespace Singletons
+{
+    public class NoNeedCarLoad
+    {
+            public string state { get; set; }
+
+}
+}

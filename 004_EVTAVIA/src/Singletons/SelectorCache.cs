@@ -1,0 +1,8 @@
+namespace Singletons
+{
+    public static class SelectorCache
+    {
+            public static object MileageGroupSelector { get; set; }
+
+}
+}

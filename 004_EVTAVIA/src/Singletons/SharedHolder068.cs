@@ -1,0 +1,6 @@
+namespace Singletons
+{
+    public static class SharedHolder068
+    {
+    }
+}

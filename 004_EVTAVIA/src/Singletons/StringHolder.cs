@@ -1,0 +1,8 @@
+namespace Singletons
+{
+    public static class StringHolder
+    {
+            public static string Text { get; set; }
+
+}
+}

@@ -1,0 +1,8 @@
+namespace Singletons
+{
+    public static class WLTCenter
+    {
+            public static object Local { get; set; }
+
+}
+}

@@ -1,0 +1,8 @@
+namespace ZenraRo
+{
+    public enum CustomMessageBoxButton
+    {
+        OK,
+        Yes
+    }
+}

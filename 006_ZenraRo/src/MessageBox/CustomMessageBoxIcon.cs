@@ -1,0 +1,9 @@
+namespace ZenraRo
+{
+    public enum CustomMessageBoxIcon
+    {
+        Info,
+        Information,
+        Warning
+    }
+}

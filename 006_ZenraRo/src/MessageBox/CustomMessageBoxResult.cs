@@ -1,0 +1,11 @@
+namespace ZenraRo
+{
+    public enum CustomMessageBoxResult
+    {
+        None,
+        OK,
+        Yes,
+        No,
+        Cancel
+    }
+}
