@@ -1,5 +1,6 @@
 using System.Data.SqlClient;
 using ClassLibraryMD;
+using DBUtility.PhoneInterface;
 
 namespace WELRENIX
 {

@@ -9,6 +9,7 @@ using System.IO;
 using System.Collections;
 using System.Data.SQLite;
 using WELRENIX.HistoricalVersion;
+using DBUtility.PhoneInterface;
 namespace WELRENIX
 {
     public partial class Install

@@ -1,9 +1,7 @@
 using App.Instances;
 using BLL;
-using ClassLibrary21;
-using DAL;
 using DBUtility;
-using Enterprise;
+using DBUtility.PhoneInterface;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Data.SQLite;
 using System.Data;
 using DBUtility;
-using ClassLibraryMD.SQL;
 using ClassLibraryMD.String;
 using App.Instances;
 

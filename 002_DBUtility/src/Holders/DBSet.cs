@@ -1,8 +1,16 @@
+using DBUtility;
+
 namespace Holders
 {
-    public static class DBSet
+    /// <summary>The server connection that DbHelper.ChsToEn points at an account-set database (callers use DBSet.Instance.GetDBConn()).</summary>
+    public sealed class DBSet
     {
-            public static object Instance { get; set; }
+        private DBSet()
+        {
+        }
 
-}
+        public static DBSet Instance { get; } = new DBSet();
+
+        public string GetDBConn() => PubConstant.ConnectionString;
+    }
 }

@@ -4,7 +4,7 @@ namespace Holders
 {
     public static class InstanceHolder1174
     {
-        public static string GetValue(GetCollectionTotalSumReportObj model) => model.FromDate;
-        public static string Invoke(GetCollectionTotalSumReportObj model) => model.FromDate;
+        public static string GetValue(GetCollectionTotalSumReportObj model) => model.deptno;
+        public static string Invoke(GetCollectionTotalSumReportObj model) => model.deptno;
     }
 }

@@ -4,6 +4,6 @@ namespace Holders
 {
     public static class InstanceHolder1318
     {
-        public static string Read(GetDispatchGiveBackGoodsReportModel model) => model.Brand;
+        public static string Read(GetDispatchGiveBackGoodsReportModel model) => model.OperatDepartmentId;
     }
 }

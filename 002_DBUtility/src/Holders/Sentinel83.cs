@@ -1,5 +1,3 @@
-using -;
-
 namespace Holders
 {
     public static class Sentinel83

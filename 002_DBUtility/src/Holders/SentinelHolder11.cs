@@ -1,5 +1,3 @@
-using -;
-
 namespace Holders
 {
     public static class SentinelHolder11

@@ -4,6 +4,6 @@ namespace Holders
 {
     public static class SingletonHolder0643
     {
-        public static T GetItem<T>(List<T> list, int index) => list[index];
+        public static T GetItem<T>(IList<T> list, int index) => list[index];
     }
 }

@@ -4,6 +4,6 @@ namespace Holders
 {
     public static class SingletonHolder0733
     {
-        public static T At<T>(List<T> list, int index) => list[index];
+        public static T At<T>(IList<T> list, int index) => list[index];
     }
 }

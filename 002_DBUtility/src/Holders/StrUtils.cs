@@ -1,21 +1,24 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
+using System.Data.SQLite;
 using System.Text;
 
 namespace Holders
 {
-    /// <summary>A connection from a connection string, with one-shot query helpers (each call opens and closes it).</summary>
+    /// <summary>
+    /// A connection to an account set's SQLite database (the sibling code in IxreDex_12_0.45.cs runs
+    /// the same SQL through SqliteHelper), with one-shot query helpers: each call opens and closes it.
+    /// </summary>
     public static class StrUtils
     {
         public static StringBuilder SB() => new StringBuilder();
 
-        public static SqlConnection Conn(string connectionString) => new SqlConnection(connectionString);
+        public static SQLiteConnection Conn(string connectionString) => new SQLiteConnection(connectionString);
 
-        public static DataTable Select(this SqlConnection conn, string sql)
+        public static DataTable Select(this SQLiteConnection conn, string sql)
         {
             using (conn)
-            using (var adapter = new SqlDataAdapter(sql, conn))
+            using (var adapter = new SQLiteDataAdapter(sql, conn))
             {
                 var table = new DataTable();
                 adapter.Fill(table);
@@ -23,16 +26,16 @@ namespace Holders
             }
         }
 
-        public static string SelectValue(this SqlConnection conn, string sql, int column)
+        public static string SelectValue(this SQLiteConnection conn, string sql, int column)
         {
             DataTable table = conn.Select(sql);
             return table.Rows.Count > 0 ? Convert.ToString(table.Rows[0][column]) : null;
         }
 
-        public static int RunSql(this SqlConnection conn, string sql)
+        public static int RunSql(this SQLiteConnection conn, string sql)
         {
             using (conn)
-            using (var cmd = new SqlCommand(sql, conn))
+            using (var cmd = new SQLiteCommand(sql, conn))
             {
                 conn.Open();
                 return cmd.ExecuteNonQuery();

@@ -1,8 +1,8 @@
 namespace Holders
 {
+    /// <summary>No replacement grid (the SQLite writer's last argument when nothing is replaced).</summary>
     public static class StringGridHolder
     {
-            public static object Grid { get; set; }
-
-}
+        public static string[,] Grid => null;
+    }
 }

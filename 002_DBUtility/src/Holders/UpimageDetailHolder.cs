@@ -2,9 +2,9 @@ using Model;
 
 namespace Holders
 {
+    /// <summary>The empty starting value of a detail variable (each use assigns a new model before reading it).</summary>
     public static class UpimageDetailHolder
     {
-            public static Belrator_UpimageDetaModel Detail { get; set; }
-
-}
+        public static Belrator_UpimageDetaModel Detail => null;
+    }
 }

@@ -2,9 +2,9 @@ using Model;
 
 namespace Holders
 {
+    /// <summary>The empty starting value of a model variable (each use assigns a new model before reading it).</summary>
     public static class UpimageModelHolder
     {
-            public static Belrator_UpimageModel Upimage { get; set; }
-
-}
+        public static Belrator_UpimageModel Upimage => null;
+    }
 }

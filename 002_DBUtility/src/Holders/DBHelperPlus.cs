@@ -1,0 +1,9 @@
+using DBUtility;
+
+namespace Holders
+{
+    public static class DBHelperPlus
+    {
+        public static string GetConnectionString(string dbName) => PubConstant.GetConnectionString(dbName);
+    }
+}

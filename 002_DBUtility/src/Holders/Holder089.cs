@@ -1,0 +1,11 @@
+using Model.JsonClass;
+
+namespace Holders
+{
+    public static class Holder089
+    {
+        public static string Get(GetBTypeAPTotalReportRootObject model) => model.OABegin;
+
+        public static string Invoke(GetBTypeAPTotalReportRootObject model) => model.OABegin;
+    }
+}

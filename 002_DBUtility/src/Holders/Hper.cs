@@ -1,0 +1,9 @@
+using DBUtility;
+
+namespace Holders
+{
+    public static class Hper
+    {
+        public static DbHelperSQL CreatedbContext() => new DbHelperSQL();
+    }
+}

@@ -1,0 +1,9 @@
+using Model;
+
+namespace Holders
+{
+    public static class Narrows
+    {
+        public static string Read(InsertVip model) => model.Address;
+    }
+}

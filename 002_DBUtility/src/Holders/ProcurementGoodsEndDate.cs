@@ -1,0 +1,9 @@
+using Model.JsonClass;
+
+namespace Holders
+{
+    public static class ProcurementGoodsEndDate
+    {
+        public static string Get(GetProcurementGoodsStatObject model) => model.goodsID;
+    }
+}

@@ -1,0 +1,10 @@
+using Model;
+
+namespace Holders
+{
+    public static class SelfHolder127
+    {
+        public static string Read(KHTGetPTypeDetailInfoByIDModel model) => model.ID;
+        public static string Get(KHTGetPTypeDetailInfoByIDModel model) => model.ID;
+    }
+}

@@ -1,0 +1,9 @@
+using Model.JsonClass;
+
+namespace Holders
+{
+    public static class Sentinel011
+    {
+        public static string Get(GetBTypeDaySaleModel model) => model.ClassCode;
+    }
+}

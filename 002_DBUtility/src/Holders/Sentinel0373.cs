@@ -1,0 +1,9 @@
+using Model.JsonClass;
+
+namespace Holders
+{
+    public static class Sentinel0373
+    {
+        public static string Get(ExchangePrizeBillItem item) => item.Qty;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Holders
+{
+    public static class Sentinel63
+    {
+        public static int GetLength<T>(IList<T> list) => list.Count;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Holders
+{
+    public static class SentinelHolder85
+    {
+        public static void Add(List<string[]> list, string[] item) => list.Add(item);
+    }
+}

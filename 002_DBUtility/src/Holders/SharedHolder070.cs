@@ -1,0 +1,10 @@
+using Model.JsonClass;
+
+namespace Holders
+{
+    public static class SharedHolder070
+    {
+        public static string Get(GetOrderReportOfBTypeObject model) => model.IsForCustomer;
+        public static string Read(GetOrderReportOfBTypeObject model) => model.IsForCustomer;
+    }
+}

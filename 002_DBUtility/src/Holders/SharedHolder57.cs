@@ -1,0 +1,10 @@
+using Model.JsonClass;
+
+namespace Holders
+{
+    public static class SharedHolder57
+    {
+        public static string GetValue(GetOrderReportOfPTypeObject model) => model.Master;
+        public static string Invoke(GetOrderReportOfPTypeObject model) => model.Master;
+    }
+}

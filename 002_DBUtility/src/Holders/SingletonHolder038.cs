@@ -1,0 +1,10 @@
+using DBUtility;
+using DBUtility.PhoneInterface;
+
+namespace Holders
+{
+    public static class SingletonHolder038
+    {
+        public static ResultHelper Create() => new ResultHelper();
+    }
+}

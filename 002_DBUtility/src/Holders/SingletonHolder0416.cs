@@ -1,0 +1,9 @@
+using Model.JsonClass;
+
+namespace Holders
+{
+    public static class SingletonHolder0416
+    {
+        public static string Get(BillBodyPTypeCheckSerialObject model) => model.DepartMentID;
+    }
+}

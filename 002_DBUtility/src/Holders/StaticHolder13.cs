@@ -1,0 +1,9 @@
+using Model.JsonClass;
+
+namespace Holders
+{
+    public static class StaticHolder13
+    {
+        public static string Get(GetProcurementGoodsStatObject m) => m.gysqc;
+    }
+}

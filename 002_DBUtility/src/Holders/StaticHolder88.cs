@@ -1,0 +1,9 @@
+using Model.JsonClass;
+
+namespace Holders
+{
+    public static class StaticHolder88
+    {
+        public static string Read(GetSaleBillDispatchData m) => m.Executing;
+    }
+}

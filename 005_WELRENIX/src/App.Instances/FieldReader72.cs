@@ -1,0 +1,9 @@
+using WELRENIX;
+
+namespace App.Instances
+{
+    public static class FieldReader72
+    {
+        public static string Read(Initial_SQLTableInstallData data) => data.Part("FieldReader72");
+    }
+}

@@ -1,0 +1,11 @@
+using WELRENIX;
+
+namespace App.Instances
+{
+    public static class InstanceHolder0012
+    {
+        public static string GetValue(Initial_SQLTableInstallData data) => data.Part("InstanceHolder0012");
+
+        public static string Read(Initial_SQLTableInstallData data) => data.Part("InstanceHolder0012");
+    }
+}

@@ -1,0 +1,11 @@
+using WELRENIX;
+
+namespace App.Instances
+{
+    public static class InstanceHolder020
+    {
+        public static string GetValue(Initial_SQLTableInstallData data) => data.Part("InstanceHolder020");
+
+        public static string Read(Initial_SQLTableInstallData data) => data.Part("InstanceHolder020");
+    }
+}
