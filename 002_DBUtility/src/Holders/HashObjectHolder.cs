@@ -1,8 +1,9 @@
+using RALMEVEL.HashObject;
+
 namespace Holders
 {
     public static class HashObjectHolder
     {
-            public static HashObject Hasher { get; set; }
-
-}
+        public static HashObject Hasher => new HashObject();
+    }
 }

@@ -1,8 +1,10 @@
+using Model;
+
 namespace Holders
 {
+    /// <summary>The empty print record a GetARAPTotal starts from (null, as the plain twin IxreDex_12_0.44 starts).</summary>
     public static class PrintRecordHolder
     {
-            public static PrintARAP PrintRecord { get; set; }
-
-}
+        public static PrintARAP PrintRecord => null;
+    }
 }

@@ -4,7 +4,7 @@ namespace Holders
 {
     public static class SelfHolder127
     {
-        public static string Read(KHTGetPTypeDetailInfoByIDModel model) => model.ID;
-        public static string Get(KHTGetPTypeDetailInfoByIDModel model) => model.ID;
+        public static string Read(KHTGetPTypeDetailInfoByIDModel model) => model.UserCode;
+        public static string Get(KHTGetPTypeDetailInfoByIDModel model) => model.UserCode;
     }
 }

@@ -4,6 +4,6 @@ namespace Holders
 {
     public static class Sentinel0373
     {
-        public static string Get(ExchangePrizeBillItem item) => item.Qty;
+        public static string Get(ExchangePrizeBillBody item) => item.Qty;
     }
 }

@@ -4,6 +4,6 @@ namespace Holders
 {
     public static class Sentinel64
     {
-        public static string Read(GetATypeTotalDetailReportRootObject model) => model.stype;
+        public static string Read(GetATypeTotalDetailReportRootObject model) => model.EndDate;
     }
 }

@@ -1,3 +1,5 @@
+using DBUtility;
+
 namespace Holders
 {
     /// <summary>First value of a query's result: <c>db.GetSingle(sql)</c>.</summary>

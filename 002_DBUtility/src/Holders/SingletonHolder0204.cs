@@ -4,6 +4,6 @@ namespace Holders
 {
     public static class SingletonHolder0204
     {
-        public static string Read(GetInventoryWarnReportObject model) => model.ReportType;
+        public static string Read(GetInventoryWarnReportObject model) => model.WarnType;
     }
 }

@@ -1,3 +1,5 @@
+using DBUtility;
+
 namespace Holders
 {
     /// <summary>Runs a statement on the helper's database: <c>db.ExecuteSql(sql)</c>, rows affected.</summary>

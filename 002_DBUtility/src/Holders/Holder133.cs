@@ -1,0 +1,9 @@
+using Model.JsonClass;
+
+namespace Holders
+{
+    public static class Holder133
+    {
+        public static string Get(GetBaiduSignTripBySignType model) => model.SignType;
+    }
+}

@@ -1,0 +1,9 @@
+using Model.JsonClass;
+
+namespace Holders
+{
+    public static class Hummock
+    {
+        public static string Get(ExchangePrizeBillIndex bill) => bill.Qty;
+    }
+}

@@ -1,0 +1,11 @@
+using Model.JsonClass;
+
+namespace Holders
+{
+    public static class InstanceHolder0552
+    {
+        public static string GetValue(GetOrderReportOfPTypeObject model) => model.BeginDate;
+
+        public static string Invoke(GetOrderReportOfPTypeObject model) => model.BeginDate;
+    }
+}

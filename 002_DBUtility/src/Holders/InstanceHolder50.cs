@@ -1,0 +1,10 @@
+using DBUtility;
+
+namespace Holders
+{
+    /// <summary>The query's parameter object for one id, as WebEditionQueryProvider.47 builds it.</summary>
+    public static class InstanceHolder50
+    {
+        public static object Wrap(string value) => new ValueList<string>(value);
+    }
+}

@@ -1,0 +1,9 @@
+using Model.JsonClass;
+
+namespace Holders
+{
+    public static class ModelStatusFieldReader
+    {
+        public static string Read(AddNewBtypeRootObject model) => model.VipDate;
+    }
+}

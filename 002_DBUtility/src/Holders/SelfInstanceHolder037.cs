@@ -1,0 +1,9 @@
+using Model.JsonClass;
+
+namespace Holders
+{
+    public static class SelfInstanceHolder037
+    {
+        public static string GetValue(LossCustomerReportObject model) => model.groupby;
+    }
+}

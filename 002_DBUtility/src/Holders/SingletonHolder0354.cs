@@ -1,0 +1,10 @@
+using Model.JsonClass;
+
+namespace Holders
+{
+    public static class SingletonHolder0354
+    {
+        public static string Get(GetStockDetailReportRootObject model) => model.PType;
+        public static string GetValue(GetStockDetailReportRootObject model) => model.PType;
+    }
+}

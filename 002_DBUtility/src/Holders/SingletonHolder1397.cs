@@ -1,0 +1,9 @@
+using Model;
+
+namespace Holders
+{
+    public static class SingletonHolder1397
+    {
+        public static string Read(InsertVip m) => m.IsRecognize;
+    }
+}

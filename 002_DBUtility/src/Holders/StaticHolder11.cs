@@ -1,0 +1,9 @@
+using Model;
+
+namespace Holders
+{
+    public static class StaticHolder11
+    {
+        public static string Read(InsertVip m) => m.Fingerprinter;
+    }
+}
