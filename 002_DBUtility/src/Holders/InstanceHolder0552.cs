@@ -4,8 +4,8 @@ namespace Holders
 {
     public static class InstanceHolder0552
     {
-        public static string GetValue(GetOrderReportOfPTypeObject model) => model.BeginDate;
+        public static string GetValue(GetOrderReportOfPTypeObject model) => model.UserID;
 
-        public static string Invoke(GetOrderReportOfPTypeObject model) => model.BeginDate;
+        public static string Invoke(GetOrderReportOfPTypeObject model) => model.UserID;
     }
 }

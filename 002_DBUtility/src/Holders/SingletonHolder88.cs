@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using DBUtility.PhoneInterface;
+using DBUtility;
 
 namespace Holders
 {

@@ -4,10 +4,10 @@ namespace Holders
 {
     public static class SlotHolder036
     {
-        public static string Get(Query_CarLoadBtypeSummary m) => m.Option8;
+        public static string Get(Query_CarLoadBtypeSummary m) => m.GoodsNameRef;
 
-        public static string Read(Query_CarLoadBtypeSummary m) => m.Option8;
+        public static string Read(Query_CarLoadBtypeSummary m) => m.GoodsNameRef;
 
-        public static string Invoke(Query_CarLoadBtypeSummary m) => m.Option8;
+        public static string Invoke(Query_CarLoadBtypeSummary m) => m.GoodsNameRef;
     }
 }

@@ -1,4 +1,4 @@
-using DBUtility.PhoneInterface;
+using DBUtility;
 
 namespace Holders
 {

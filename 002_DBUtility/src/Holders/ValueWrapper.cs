@@ -1,3 +1,5 @@
+using Model.JsonClass;
+
 namespace Holders
 {
     /// <summary>A one-value query parameter object (as ParameterBuilder makes).</summary>

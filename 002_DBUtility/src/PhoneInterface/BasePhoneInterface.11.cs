@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
             parameters[0].Value = BillNumberID;
             // Returns true only when at least one row was deleted, so an id with no matching rows
             // gives false.
-            int rows = DBHelperSQL.ExecuteSql(ConfigHelper.GetNextDB(DbName), strILCols.ToString(), parameters);
+            int rows = DbHelperSQL.ExecuteSql(ConfigHelper.GetNextDB(DbName), strILCols.ToString(), parameters);
             if (rows > 0)
             {
                 return true;
@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
             // Single quotes are doubled so an id containing a quote stays inside the literal, and
             // a null id becomes an empty string.
             strILCols.Append("Where FCheckBillID=" + "'" + (BillNumberID ?? "").Replace("'", "''") + "'");
-            return DBHelperSQL.Exists(ConfigHelper.GetNextDB(DbName), strILCols.ToString());
+            return DbHelperSQL.Exists(ConfigHelper.GetNextDB(DbName), strILCols.ToString());
         }
         public bool UpLoadImagelistDelete(string DbName, string BillNumberID)
         {
@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
             SqlParameter[] parameters = new SqlParameter[1];
             parameters[0] = ConvertExtensionSQLMD.GetParameter("@BillNumberID", SqlDbType.VarChar);
             parameters[0].Value = BillNumberID;
-            int rows = DBHelperSQL.ExecuteSql(ConfigHelper.GetNextDB(DbName), strILCols.ToString(), parameters);
+            int rows = DbHelperSQL.ExecuteSql(ConfigHelper.GetNextDB(DbName), strILCols.ToString(), parameters);
             if (rows > 0)
             {
                 return true;

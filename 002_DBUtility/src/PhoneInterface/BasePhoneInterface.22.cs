@@ -258,9 +258,11 @@ drop table #tempTable
             return Result;
         }
 
+#if false // repeat of EscapeSqlLiteral in BasePhoneInterface.10.cs
         private static string EscapeSqlLiteral(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -153,9 +153,11 @@ namespace DBUtility.PhoneInterface
             }
         }
 
+#if false // repeat of EscapeSqlValue in BasePhoneInterface.41.cs
         private static string EscapeSqlValue(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

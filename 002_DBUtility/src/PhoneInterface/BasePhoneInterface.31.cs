@@ -24,7 +24,7 @@ namespace DBUtility.PhoneInterface
 			DbContext dbContext = DbContext.Conn(DbService.DBServiceHelper.GetPdaDBName(), model.StocksInstanceName);
 			try
 			{
-				dt = DBHelperSQL.ExecuteDataTable(dbContext, Proc_PhoneProc.Get_DispatchCarLoadBillList, null, null, null, CommandType.StoredProcedure);//执行存储过程
+				dt = DbHelperSQL.ExecuteDataTable(dbContext, Proc_PhoneProc.Get_DispatchCarLoadBillList, null, null, null, CommandType.StoredProcedure);//执行存储过程
 				if ((int)dbContext.DataBaseType == (int)DataBaseType.镒品配载系统)
 				{
 					if (dbContext != null) dbContext.Dispose();
@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface
 						sb.Append(" AND ( A.DispatchBillType<>1 OR A.CarID >0)");
 					}
 					string SqlFilter = String.Concat(Proc_PhoneProc.Get_DispatchCarLoadBillList_SpellQuery, sb.ToString());
-					dt = DBHelperSQL.ExecuteDataTable(dbContext, SqlFilter, new
+					dt = DbHelperSQL.ExecuteDataTable(dbContext, SqlFilter, new
 					{
 						BeginDate = model.BeginDate,
 						EndDate = model.EndDate,
@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
 					Sql.Append(" update DispatchBill set IsClosed=0 ");
 					Sql.Append(" where ID=@DispatchID ");
 					Sql.Append(" and CompanyName=@CompanyName ");
-					var err = DBHelperSQL.Execute(dbContext, Sql.ToString(), new
+					var err = DbHelperSQL.Execute(dbContext, Sql.ToString(), new
 					{
 						DispatchID = Model.DispatchID,
 						CompanyName = Model.CompanyName
@@ -164,7 +164,7 @@ namespace DBUtility.PhoneInterface
 		{
 			bool flag = false;
 			string sql = String.Concat("select 1 from StockAreaNoContrlInfoLimit where LoginID='", EscapeSqlText(loginid), "'");
-			DataTable dt = DBHelperSQL.ExecuteDataTable(new DBServicePhone().GetPdaStocksInstance(DbName), sql.ToString(), new DataTable());
+			DataTable dt = DbHelperSQL.ExecuteDataTable(new DBServicePhone().GetPdaStocksInstance(DbName), sql.ToString(), new DataTable());
 			if (dt.Rows.Count > 0)
 			{
 				flag = true;
@@ -191,7 +191,7 @@ namespace DBUtility.PhoneInterface
 					, EscapeSqlText(m.SubmiterGbillno), EscapeSqlText(m.SubmitPersonnel), EscapeSqlText(m.Reason), NowTime, CreateBillFlag, EscapeSqlText(m.IdentityCard));
 			sql = String.Concat(sql, String.Format(@"insert into WorkBenchUnfinishedReason(CGBillNo,SubmitTime,SubmitPersonnel,Reason,IsProcess,MarkingDate,CarID,DriverName,IdentityCard) values('{0}','{3}','{1}','{2}',0,'{4}','{5}','{6}','{7}')"
 					, EscapeSqlText(m.SubmiterGbillno), EscapeSqlText(m.SubmitPersonnel), EscapeSqlText(m.Reason), NowTime, BillDate, EscapeSqlText(m.CarId), EscapeSqlText(m.DriverName), EscapeSqlText(m.IdentityCard)));
-			return DBHelperSQL.ExecuteNonQuery(new DBServicePhone().GetPdaStocksInstance(m.StocksInstanceName), sql) > 0;
+			return DbHelperSQL.ExecuteNonQuery(new DBServicePhone().GetPdaStocksInstance(m.StocksInstanceName), sql) > 0;
 		}
 
 		private static string EscapeSqlText(object value)

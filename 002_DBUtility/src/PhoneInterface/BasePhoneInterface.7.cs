@@ -15,10 +15,12 @@ namespace DBUtility.PhoneInterface
     #region 方法列表
         
     {
+#if false // repeat of SqlText in BasePhoneInterface.17.cs
         private static string SqlText(object value)
         {
             return value == null ? null : value.ToString().Replace("'", "''");
         }
+#endif
 
         #region 报告人添加表单图片操作
         public bool SaveBtypeDraftImages(string DbName, string BillID, string OldBillID, string BtypeID, List<AddNewBtypeRootImageObject> ImageList)

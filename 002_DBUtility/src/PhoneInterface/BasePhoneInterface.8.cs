@@ -120,10 +120,12 @@ namespace DBUtility.PhoneInterface
             }
         }
 
+#if false // repeat of EscapeSqlLiteral in BasePhoneInterface.10.cs
         private static string EscapeSqlLiteral(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
         public DataSet BelratorUserSigningGetList(string DbName, string strWhere)
         {

@@ -5,6 +5,9 @@ using System.Data;
 using Model;
 using Model.JsonClass;
 using RALMEVEL.HashObject;
+using UserMgtClassModel = Model.UserMgtClassModel;
+using OrderClassModel = Model.OrderClassModel;
+using GetAPARStrModel = Model.GetAPARStrModel;
 
 namespace DBUtility.PhoneInterface {
     /// <summary>

@@ -52,7 +52,7 @@ namespace DBUtility.PhoneInterface
                 SqlParameter[] paras ={ new SqlParameter("@BeginDate",BeginDate),new SqlParameter("@EndDate",EndDate)};
                 // The list query runs only when this procedure returns rows for the given date
                 // range. Otherwise the method returns an empty table with no columns.
-                if (DBHelperSql.Exists(CommandType.StoredProcedure, "view_UK_SignBoss3", paras))
+                if (DbHelperSQL.Exists(CommandType.StoredProcedure, "view_UK_SignBoss3", paras))
                 {
                     _isback = true;
                 }
@@ -97,7 +97,7 @@ namespace DBUtility.PhoneInterface
                     string H_UserName = System.Configuration.ConfigurationManager.AppSettings["SqlHeader"].ToString() + "UserName";
                     PublicClassInfo pub = new PublicClassInfo();
                     string BossUser = "";
-                    DataTable tem = DBHelperSql.GetDataTable(pub.DataBaseName(DbName), CommandType.Text, "Select " + H_OpenID + " from Memo_BaseComDeploy where " + H_OpenID + " is not null and " + H_OpenID + "<>''");
+                    DataTable tem = DbHelperSQL.GetDataTable(pub.DataBaseName(DbName), CommandType.Text, "Select " + H_OpenID + " from Memo_BaseComDeploy where " + H_OpenID + " is not null and " + H_OpenID + "<>''");
                     // With more than five non-empty OpenIDs configured, both the OpenID and
                     // UserName columns are selected. This turns the first select column of the CTE
                     // into a pair, where the alias OpenID applies only to the UserName column.
@@ -145,7 +145,7 @@ select * from (select row_number()over(order by ComPayDate desc)Row, * from u)ta
                         new SqlParameter("@UseID", UseID ?? ""),
                         new SqlParameter("@TeamID", TeamID ?? "")
                     };
-                    dt = DBHelperSql.GetDataTable(pub.DataBaseName(DbName), CommandType.Text, SB.ToString(), listParas);
+                    dt = DbHelperSQL.GetDataTable(pub.DataBaseName(DbName), CommandType.Text, SB.ToString(), listParas);
 
                 }
             }

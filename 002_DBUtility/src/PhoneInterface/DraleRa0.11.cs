@@ -15,8 +15,9 @@ using Model.JsonClass.NBDish;
 using Model.JsonClass.ProductSystem;
 using static Model.InterfJsonClass.PhoneInterClass;
 using System.Collections.Concurrent;
-using static Model.UserMgtClassModel;
-using static Model.OrderClassModel;
+using Model.UserMgtClassModel;
+using Model.OrderClassModel;
+using GetAPARStrModel = Model.GetAPARStrModel;
 using Model.JsonClass.GrossProfit;
 using ICSharpCode.SharpZipLib;
 

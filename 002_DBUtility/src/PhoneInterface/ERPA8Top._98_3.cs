@@ -135,9 +135,11 @@ namespace DBUtility.PhoneInterface
             return Brook.QueryPage(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(sb), table, dictionary);
         }
 
+#if false // repeat of EscapeSqlValue in ERPA8Top_98_3.21.cs
         private static string EscapeSqlValue(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -36,7 +36,7 @@ namespace DBUtility.PhoneInterface
             ht.Add("nullable", false);
             ht.Add("curpage", pageIndex);
             ht.Add("rows", pageSize);
-            return DBHelperSQL.QueryForPager(SqlHelper.GetConnectionString(DbName), strSql.ToString(), dt, ht);
+            return DbHelperSQL.QueryForPager(SqlHelper.GetConnectionString(DbName), strSql.ToString(), dt, ht);
         }
 
         public override DataTable GetVipCardConsumption(string DbName, string VipCardID, string LoginId, string BeginDate, string EndDate, ref int count, int pageSize, int pageIndex)
@@ -110,7 +110,7 @@ namespace DBUtility.PhoneInterface
             ht.Add("nullable", false);
             ht.Add("curpage", pageIndex);
             ht.Add("rows", pageSize);
-            return DBHelperSQL.QueryForPager(SqlHelper.GetConnectionString(DbName), strSql.ToString(), dt, ht);
+            return DbHelperSQL.QueryForPager(SqlHelper.GetConnectionString(DbName), strSql.ToString(), dt, ht);
         }
     }
 }

@@ -6,6 +6,7 @@ using DBUtility;
 
 using Model;
 using Model.JsonClass;
+using UserMgtClassModel = Model.UserMgtClassModel;
 
 namespace DBUtility.PhoneInterface
 {

@@ -80,9 +80,11 @@ namespace DBUtility.PhoneInterface
             return dt;
         }
 
+#if false // repeat of EscapeSqlValue in ERPA8Top_98_3.21.cs
         private static string EscapeSqlValue(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using Holders;
 using Model;
+using JsonClass = Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
 {
@@ -129,10 +130,12 @@ namespace DBUtility.PhoneInterface
             return returnTable;
         }
 
+#if false // repeat of SqlText in ERPA8Top_98_3.28.cs
         private static object SqlText(object value)
         {
             var text = value as string;
             return text == null ? value : text.Replace("'", "''");
         }
+#endif
     }
 }

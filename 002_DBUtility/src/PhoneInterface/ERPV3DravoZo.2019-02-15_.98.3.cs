@@ -280,11 +280,13 @@ namespace DBUtility.PhoneInterface
             return info;
         }
 
+#if false // repeat of EscapeSqlValue in ElvaRex_3.29.cs
         private static string EscapeSqlValue(string value)
         {
             // Doubling single quotes keeps a value inside its '...' literal. A null input stays
             // null, which Concat treats as empty.
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

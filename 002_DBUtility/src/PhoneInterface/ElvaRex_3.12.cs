@@ -105,9 +105,11 @@ namespace DBUtility.PhoneInterface
             String SqlText = SlotHolder079.Hash(StringResources.GetString(7126494), DecapTable, Where);
             return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), SqlText)), IntConstants.Get(304248));
         }
+#if false // repeat of EscapeSqlValue in ElvaRex_3.29.cs
         private static string EscapeSqlValue(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -153,9 +153,11 @@ namespace DBUtility.PhoneInterface
                 sqlStr, dt);
         }
 
+#if false // repeat of EscapeSqlLiteral in ElvaRex_3.51.cs
         private static string EscapeSqlLiteral(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

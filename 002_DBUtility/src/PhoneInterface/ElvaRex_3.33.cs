@@ -78,9 +78,11 @@ namespace DBUtility.PhoneInterface
             return SQLHelper.Query(SQLHelper.GetDbHelper(model.CompanyCode).ConnectionString, CommandType.Text, str).Tables[0];
         }
 
+#if false // repeat of EscapeSql in ElvaRex_3.13.cs
         private static string EscapeSql(string value)
         {
             return (value == null) ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -120,9 +120,11 @@ namespace DBUtility.PhoneInterface
             return dt;
         }
 
+#if false // repeat of SqlValue in ElvaRex_3.59.cs
         private static string SqlValue(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -154,9 +154,11 @@ namespace DBUtility.PhoneInterface
             return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), back.Base_Guid), InstanceHolder0247.Format(sql))), IntConstants.Get(312344));
         }
 
+#if false // repeat of EscapeSqlValue in ElvaRex_3.29.cs
         private static string EscapeSqlValue(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -176,9 +176,11 @@ namespace DBUtility.PhoneInterface
             return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(sqlStr), groubdt);
         }
 
+#if false // repeat of EscapeSqlLiteral in IxreDex_12_0.39.cs
         private static string EscapeSqlLiteral(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

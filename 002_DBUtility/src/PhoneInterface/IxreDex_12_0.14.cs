@@ -156,10 +156,12 @@ select '2' as BillTypeFID,PND.Number,PND.UPrice as Price,'盘点单' as TypeName
             return PgHelper.Query(SQLUnityUtility.GetYHSLDBName(model.CompanyID), winKCHZQueryGalnevex).Tables[0];
         }
 
+#if false // repeat of EscapeSqlLiteral in IxreDex_12_0.39.cs
         private static string EscapeSqlLiteral(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
         private static string RequireIntegerToken(string value)
         {

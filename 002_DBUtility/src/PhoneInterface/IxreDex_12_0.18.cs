@@ -73,10 +73,12 @@ namespace DBUtility.PhoneInterface
             return DataTableHolder.Table;
         }
 
+#if false // repeat of EscapeSql in IxreDex_12_0.48.cs
         private static string EscapeSql(string value)
         {
             return value == null ? value : value.Replace("'", "''");
         }
+#endif
 
         private static string QuoteIdentifier(string value)
         {

@@ -8,7 +8,9 @@ namespace DBUtility.PhoneInterface
 {
     public partial class IxreDex_12_0 : BasePhoneInterface
     {
+#if false // repeat of insertVipCard in IxreDex_12_0.cs
         public Dictionary<string, Object> insertVipCard;
+#endif
         public override string InsertVipCard(string DbName, Model.InsertVip back)
         {
             try

@@ -125,9 +125,11 @@ namespace DBUtility.PhoneInterface
 			return DAL.PageSqlDAL.GetQueryPager(DAL.ConnUrl.GetConnUrl(Model.DbName), sql, new DataTable(), parameter);
 		}
 
+#if false // repeat of EscapeSqlValue in IxreDex_12_0.37.cs
 		private static string EscapeSqlValue(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}
+#endif
 	}
 }

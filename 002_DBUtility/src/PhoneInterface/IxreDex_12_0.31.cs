@@ -11,6 +11,7 @@ using Newtonsoft.Json;
 using DBUtility.PhoneInterface;
 using Model.JsonClass;
 using Holders;
+using JsonClass = Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
 {

@@ -116,9 +116,11 @@ namespace DBUtility.PhoneInterface
             return new DataAccess().GetDbHelper(back.DBName).ExecutePageTable(sql.ToString(), new List<DbParameter>(), pageInfo);
         }
 
+#if false // repeat of EscapeSql in IxreDex_12_0.48.cs
         private static string EscapeSql(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -44,7 +44,7 @@ namespace DBUtility.PhoneInterface
                 + "DATEDIFF(DAY,'{0}','{1}') AS Days) T";
             object[] p = new object[] { BeginTime, EndTime, LastBeginTime, LastEndTime };
             var Sql_Return = string.Format(Sql, p);
-            DataTable dt = DBHelperSQL.Query(Sql_Create_DB.F(Sql_Return, model.LogID)).Tables[0];
+            DataTable dt = DbHelperSQL.Query(Sql_Create_DB.F(Sql_Return, model.LogID)).Tables[0];
             // The statement always yields one row. A NULL average comes out as an empty string
             // through DBNull.ToString.
             if (dt.Rows.Count > 0)
@@ -70,25 +70,25 @@ namespace DBUtility.PhoneInterface
             // chronological.
             string Sql_OnLineTotal = string.Format("SELECT CONVERT(VARCHAR(10),SaleTime,120) AS SaleDay,COUNT(Id) AS Num FROM E_SaleFlow WITH(NOLOCK) WHERE ETypeID>0 AND SaleTime>='{0}' AND SaleTime<='{1}'#Where# GROUP BY CONVERT(VARCHAR(10),SaleTime,120) ORDER BY SaleDay", BeginTime, EndTime);
             string Sql_ETypeTotal = string.Format("SELECT ETypeID,ETypeName,COUNT(*) AS Num FROM E_SaleFlow WITH(NOLOCK) WHERE ETypeID>0 AND SaleTime>='{0}' AND SaleTime<='{1}' GROUP BY ETypeID,ETypeName ORDER BY Num DESC", BeginTime, EndTime);
-            dt = DBHelperSQL.Query(Sql_Create_DB.F(Sql_ETypeTotal, model.LogID)).Tables[0];
+            dt = DbHelperSQL.Query(Sql_Create_DB.F(Sql_ETypeTotal, model.LogID)).Tables[0];
             msg.Add("Msg", dt);
             string Sql_Total = string.Format("SELECT COUNT(*) AS Num FROM E_SaleFlow WITH(NOLOCK) WHERE ETypeID>0 AND SaleTime>='{0}' AND SaleTime<='{1}'", BeginTime, EndTime);
-            dt = DBHelperSQL.Query(Sql_Create_DB.F(Sql_Total, model.LogID)).Tables[0];
+            dt = DbHelperSQL.Query(Sql_Create_DB.F(Sql_Total, model.LogID)).Tables[0];
             msg.Add("TotalMsg", dt);
             // The empty condition makes DayMsg count every sale in the range, whatever its Remark.
             Sql_OnLineTotal = Sql_OnLineTotal.Replace("#Where#", "");
-            dt = DBHelperSQL.Query(Sql_Create_DB.F(Sql_OnLineTotal, model.LogID)).Tables[0];
+            dt = DbHelperSQL.Query(Sql_Create_DB.F(Sql_OnLineTotal, model.LogID)).Tables[0];
             msg.Add("DayMsg", dt);
             string Sql_UnderLineTotal = string.Format("SELECT CONVERT(VARCHAR(10),SaleTime,120) AS SaleDay,ETypeName,COUNT(Id) AS Num FROM dbo.E_SaleFlow WITH(NOLOCK) WHERE ETypeID>0 AND SaleTime>='{0}' AND SaleTime<='{1}'#Where# GROUP BY CONVERT(VARCHAR(10),SaleTime,120),ETypeName ORDER BY SaleDay", BeginTime, EndTime);
             // Only rows with a non-empty Remark are counted here, matching the online counts in
             // the first query.
             Sql_UnderLineTotal = Sql_UnderLineTotal.Replace("#Where#", " AND Remark<>''");
-            dt = DBHelperSQL.Query(Sql_Create_DB.F(Sql_UnderLineTotal, model.LogID)).Tables[0];
+            dt = DbHelperSQL.Query(Sql_Create_DB.F(Sql_UnderLineTotal, model.LogID)).Tables[0];
             msg.Add("OnLineDayMsg", dt);
             // Remark='' is the offline side. Rows with a NULL Remark match neither this nor
             // Remark<>'', so they appear only in TotalMsg and DayMsg.
             Sql_Return = string.Format("SELECT COUNT(Id) AS Num FROM dbo.E_SaleFlow WITH(NOLOCK) WHERE ETypeID>0 AND SaleTime>='{0}' AND SaleTime<='{1}' AND Remark=''", BeginTime, EndTime);
-            dt = DBHelperSQL.Query(Sql_Create_DB.F(Sql_Return, model.LogID)).Tables[0];
+            dt = DbHelperSQL.Query(Sql_Create_DB.F(Sql_Return, model.LogID)).Tables[0];
             msg.Add("UnderLineMsg", dt);
             return msg;
         }
@@ -107,7 +107,7 @@ namespace DBUtility.PhoneInterface
                 eTypeID = string.Concat(new string[] { " AND SaleTime<='", EscapeSqlLiteral(EndTime), "' AND SaleTime>='", EscapeSqlLiteral(BeginTime), "'" });
             }
             var sSql = string.Format("SELECT ETypeID,ETypeName,COUNT(*) AS Num FROM E_SaleFlow WITH(NOLOCK) WHERE ETypeID>0{0} GROUP BY ETypeID,ETypeName ORDER BY Num DESC", eTypeID);
-            return DBHelperSQL.Query(Sql_Create_DB.F(sSql, model.LogID)).Tables[0];
+            return DbHelperSQL.Query(Sql_Create_DB.F(sSql, model.LogID)).Tables[0];
         }
 
         /// <summary>

@@ -83,9 +83,11 @@ namespace DBUtility.PhoneInterface
             }
         }
 
+#if false // repeat of EscapeSql in IxreDex_12_0.48.cs
         private static string EscapeSql(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

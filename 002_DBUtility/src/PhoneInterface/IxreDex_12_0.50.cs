@@ -9,6 +9,7 @@ using DigitalPlatform.MySQLHealthy;
 using DigitalPlatform.SqlServerStory;
 using DigitalPlatform.SqlServerAdapter;
 using Holders;
+using JsonClass = Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
 {

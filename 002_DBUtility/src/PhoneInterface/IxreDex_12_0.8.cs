@@ -129,9 +129,11 @@ namespace DBUtility.PhoneInterface
             #endregion
         }
 
+#if false // repeat of EscapeSql in IxreDex_12_0.48.cs
         private static string EscapeSql(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

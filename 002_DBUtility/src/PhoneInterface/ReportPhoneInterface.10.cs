@@ -117,9 +117,11 @@ namespace DBUtility.PhoneInterface
             return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), model.DBName), query)), Holders.IntConstants.Get(281248));
         }
 
+#if false // repeat of EscapeSqlLiteral in ReportPhoneInterface.29.cs
         private static string EscapeSqlLiteral(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

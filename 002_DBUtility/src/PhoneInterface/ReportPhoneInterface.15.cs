@@ -67,9 +67,11 @@ namespace DBUtility.PhoneInterface
             return bl;
         }
 
+#if false // repeat of EscapeSqlValue in ReportPhoneInterface.34.cs
         private static string EscapeSqlValue(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -196,9 +196,11 @@ namespace DBUtility.PhoneInterface
         /// character passes through unchanged, so the result is only meant to sit inside a quoted
         /// SQL literal.
         /// </summary>
+#if false // repeat of EscapeSqlText in ReportPhoneInterface.45.cs
         private static string EscapeSqlText(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

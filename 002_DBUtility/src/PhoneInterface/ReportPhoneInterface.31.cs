@@ -83,10 +83,12 @@ namespace DBUtility.PhoneInterface
             return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.GetSearchParameter(model)), Holders.InstanceHolder0247.Format(sql))), Holders.IntConstants.Get(288312));
         }
 
+#if false // repeat of EscapeSqlValue in ReportPhoneInterface.34.cs
         private static string EscapeSqlValue(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
         #endregion
     }
 }

@@ -7,6 +7,7 @@ using System.Data.SqlClient;
 using Model;
 using Newtonsoft.Json;
 using Holders;
+using JsonClass = Model.JsonClass;
 namespace DBUtility.PhoneInterface
 {
     partial class ReportPhoneInterface : BasePhoneInterface

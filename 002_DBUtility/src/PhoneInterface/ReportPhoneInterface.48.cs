@@ -9,6 +9,7 @@ using System.Data.SqlClient;
 using System.Web;
 using System.Text;
 using BaseHash;
+using UserMgtClassModel = Model.UserMgtClassModel;
 using Model.WebSiteRelated;
 using Model.JsonClass;
 using Newtonsoft.Json.Linq;

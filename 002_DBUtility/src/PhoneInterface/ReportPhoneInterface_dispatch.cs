@@ -5,6 +5,7 @@ using RALMEVEL.HashObject;
 using Model.JsonClass;
 using System.Data;
 using Model;
+using JsonClass = Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
 {

@@ -97,10 +97,12 @@ namespace DBUtility.PhoneInterface
         /// Doubles single quotes so a value stays inside a quoted SQL literal, e.g. O'Neil becomes
         /// O''Neil; null passes through as null.
         /// </summary>
+#if false // repeat of EscapeSqlValue in SendMessageXG.cs
         private static string EscapeSqlValue(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
         #region "调度新增时的推送"
 

@@ -25,7 +25,7 @@ namespace DBUtility.PhoneInterface
                 new SqlParameter("@InData",ClassLibraryMD.ClassJsonMD.ObjectToJson(Model))
             };
             // The whole model goes to the procedure as one JSON string in @InData.
-            DataSet ds = DBHelperSQL.RunProcedure("Proc_SubmitPickBillData", parameters);
+            DataSet ds = DbHelperSQL.RunProcedure("Proc_SubmitPickBillData", parameters);
 
             ///如果执行成功并存储过程中【@TableName，stuts】
             if (ds != null && ds.Tables != null && ds.Tables.Count > 0 && ds.Tables[0].Columns.Contains("stuts") && ds.Tables[0].Columns.Contains("TableName"))
@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
                 new SqlParameter("@InData",ClassLibraryMD.ClassJsonMD.ObjectToJson(Model)),
             };
             // The completion model goes to the procedure as one JSON string in @InData.
-            DataSet ds = DBHelperSQL.RunProcedure("Proc_SubmitCompletionBillData", parameters);
+            DataSet ds = DbHelperSQL.RunProcedure("Proc_SubmitCompletionBillData", parameters);
 
             ///如果执行成功并存储过程中【@TableName，stuts】
             if (ds != null && ds.Tables != null && ds.Tables.Count > 0 && ds.Tables[0].Columns.Contains("stuts") && ds.Tables[0].Columns.Contains("TableName"))
@@ -116,7 +116,7 @@ namespace DBUtility.PhoneInterface
             // The database name is bracket-quoted and every "]" is doubled so it stays one
             // identifier, e.g. "WMS]A" gives "[WMS]]A]..Proc_IsPickBillData"; null is treated as
             // an empty name; ".." uses the default schema.
-            DataTable DtReader = DBHelperSQL.RunProcedure("[" + (DbName ?? string.Empty).Replace("]", "]]") + @"]..Proc_IsPickBillData", new SqlParameter[] { new SqlParameter("@BillNumberID", BillNumberID) }, "TablePickBillData").Tables[0];
+            DataTable DtReader = DbHelperSQL.RunProcedure("[" + (DbName ?? string.Empty).Replace("]", "]]") + @"]..Proc_IsPickBillData", new SqlParameter[] { new SqlParameter("@BillNumberID", BillNumberID) }, "TablePickBillData").Tables[0];
             ///如果执行成功并存储过程中【@TablePickBillData】
             if (DtReader.Rows.Count > 0)
             {
@@ -138,7 +138,7 @@ namespace DBUtility.PhoneInterface
         {
             // The database name is quoted the same way as in IsPickBillData, and the result table
             // is named TableCompletionBillData.
-            DataTable DtReader = DBHelperSQL.RunProcedure("[" + (DbName ?? string.Empty).Replace("]", "]]") + @"]..Proc_IsCompletionBillData", new SqlParameter[] { new SqlParameter("@BillNumberID", BillNumberID) }, "TableCompletionBillData").Tables[0];
+            DataTable DtReader = DbHelperSQL.RunProcedure("[" + (DbName ?? string.Empty).Replace("]", "]]") + @"]..Proc_IsCompletionBillData", new SqlParameter[] { new SqlParameter("@BillNumberID", BillNumberID) }, "TableCompletionBillData").Tables[0];
             ///如果执行成功并存储过程中【@TableCompletionBillData】
             if (DtReader.Rows.Count > 0)
             {

@@ -1,0 +1,351 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using Model;
+using Model.JsonClass;
+using RALMEVEL.HashObject;
+using UserMgtClassModel = Model.UserMgtClassModel;
+using OrderClassModel = Model.OrderClassModel;
+using GetAPARStrModel = Model.GetAPARStrModel;
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>
+    /// The abstract members of BasePhoneInterface for which the first commit holds no ElvaRex_3
+    /// implementation: each runs the same member of a sibling edition that has one (GetReview: the
+    /// audit edition's), or fails where no edition has one.
+    /// </summary>
+    partial class ElvaRex_3
+    {
+        /// <summary>As IxreDex_12_0 does it.</summary>
+        public override DataTable GetStockCargoReport(string DbName, string KTypeID_, string LoginID, string CargoID)
+        {
+            return new IxreDex_12_0().GetStockCargoReport(DbName, KTypeID_, LoginID, CargoID);
+        }
+
+        /// <summary>No edition of the first commit implements this member.</summary>
+        public override bool ifoverExists(string DbName, string billtype, string vchcode)
+        {
+            throw NoEditionImplementation("ifoverExists");
+        }
+
+        /// <summary>No edition of the first commit implements this member.</summary>
+        public override bool ifusedExists(string DbName, string billtype, string vchcode)
+        {
+            throw NoEditionImplementation("ifusedExists");
+        }
+
+        /// <summary>No edition of the first commit implements this member.</summary>
+        public override bool ifztExists(string DbName, string billtype, string vchcode)
+        {
+            throw NoEditionImplementation("ifztExists");
+        }
+
+        /// <summary>No edition of the first commit implements this member.</summary>
+        public override List<object> InsertPtype(PTypeRootObject UPback)
+        {
+            throw NoEditionImplementation("InsertPtype");
+        }
+
+        /// <summary>As IxreDex_12_0 does it.</summary>
+        public override string UpdatePTypeInfo(PTypeRootObject UPback)
+        {
+            return new IxreDex_12_0().UpdatePTypeInfo(UPback);
+        }
+
+        /// <summary>No edition of the first commit implements this member.</summary>
+        public override string CheckCommodity(PTypeRootObject UPback)
+        {
+            throw NoEditionImplementation("CheckCommodity");
+        }
+
+        /// <summary>As IxreDex_12_0 does it.</summary>
+        public override List<object> AddBtype(AddNewBtypeRootObject model, string UpdateReason, string Distance, string DataType)
+        {
+            return new IxreDex_12_0().AddBtype(model, UpdateReason, Distance, DataType);
+        }
+
+        /// <summary>As ReportPhoneInterface does it.</summary>
+        public override DataTable GetListTrack(string DbName, string KTypeid, string PTypeid, string JobNumber, string BeginDate, string EndDate, string LoginId)
+        {
+            return new ReportPhoneInterface().GetListTrack(DbName, KTypeid, PTypeid, JobNumber, BeginDate, EndDate, LoginId);
+        }
+
+        /// <summary>As IxreDex_12_0 does it.</summary>
+        public override DataTable GetLinearList(string EditionName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, int j, string UserId, string DbName, int NotZero, ref int count, int pageSize, int pageIndex, ref string SumQty, ref string SumTotal)
+        {
+            return new IxreDex_12_0().GetLinearList(EditionName, SortID, KTypeID_, PTypeID_, STypeID_, j, UserId, DbName, NotZero, ref count, pageSize, pageIndex, ref SumQty, ref SumTotal);
+        }
+
+        /// <summary>No edition of the first commit implements this member.</summary>
+        public override DataTable GetXNStockReport(GetXNStockReportRootObject Model, ref string SumQty, ref string SumTotal)
+        {
+            throw NoEditionImplementation("GetXNStockReport");
+        }
+
+        /// <summary>As IxreDex_12_0 does it.</summary>
+        public override DataTable GetXuyifang(string ename, string edate, string DbName)
+        {
+            return new IxreDex_12_0().GetXuyifang(ename, edate, DbName);
+        }
+
+        /// <summary>As AuditPhoneInterface does it.</summary>
+        public override bool GetReview(string DbName, string STypeID_, string OperatorId, string nBillID, string AudStat, string AudExplain, string BillIndexType, string strReturnBillCode, GetReviewRootObject model)
+        {
+            return new AuditPhoneInterface().GetReview(DbName, STypeID_, OperatorId, nBillID, AudStat, AudExplain, BillIndexType, strReturnBillCode, model);
+        }
+
+        /// <summary>As DraleRa0 does it.</summary>
+        public override string VipCardRecharge(string DbName, string CardNO, string ETypeID_, string STypeID_, string PayAtypeID_, string PayMoney, string Preferential, string Comment, string LoginID, string BillCode)
+        {
+            return new DraleRa0().VipCardRecharge(DbName, CardNO, ETypeID_, STypeID_, PayAtypeID_, PayMoney, Preferential, Comment, LoginID, BillCode);
+        }
+
+        /// <summary>As DraleRa0 does it.</summary>
+        public override DataTable GetPriceTrackOnLine(GetPriceTrackOnLineRootObject Model)
+        {
+            return new DraleRa0().GetPriceTrackOnLine(Model);
+        }
+
+        /// <summary>No edition of the first commit implements this member.</summary>
+        public override DataTable GetPhotoList(string DbName, string bdate, string edate, string imagetype, string userid, string loginid, string btypeid, string sortid, ref int count, int pageSize, int pageIndex)
+        {
+            throw NoEditionImplementation("GetPhotoList");
+        }
+
+        /// <summary>As ReportPhoneInterface does it.</summary>
+        public override void GraspBillRedAccount(GraspBillRedAccountModel gbram, ref string Success, ref string MsgType, ref string Detail)
+        {
+            new ReportPhoneInterface().GraspBillRedAccount(gbram, ref Success, ref MsgType, ref Detail);
+        }
+
+        /// <summary>No edition of the first commit implements this member.</summary>
+        public override void SelectBtypeAddress(string DbName, string BtypeID, string Longitude, string Latitude, string Address)
+        {
+            throw NoEditionImplementation("SelectBtypeAddress");
+        }
+
+        /// <summary>No edition of the first commit implements this member.</summary>
+        public override DataTable GetAllBaifangData(string DbName, string LoginID, string BeginDate, string EndDate, string BTypeID, string CountNub, string NoVistState, ref DataTable dtcount)
+        {
+            throw NoEditionImplementation("GetAllBaifangData");
+        }
+
+        /// <summary>No edition of the first commit implements this member.</summary>
+        public override bool UpdateBtype(UpdateBTypeRootObject model)
+        {
+            throw NoEditionImplementation("UpdateBtype");
+        }
+
+        /// <summary>No edition of the first commit implements this member.</summary>
+        public override DataTable GetDocuments(string DbName, string ClassID, string Condition, string CountNub)
+        {
+            throw NoEditionImplementation("GetDocuments");
+        }
+
+        /// <summary>As IxreDex_12_0 does it.</summary>
+        public override DataTable GetCustomerList(PBSGetObject Model, ref int count, int pageSize, int pageIndex)
+        {
+            return new IxreDex_12_0().GetCustomerList(Model, ref count, pageSize, pageIndex);
+        }
+
+        /// <summary>As DraleRa0 does it.</summary>
+        public override bool SetDispatchAssignmentFJImg(DispatchBill model, List<ImageLists> DisImgeList)
+        {
+            return new DraleRa0().SetDispatchAssignmentFJImg(model, DisImgeList);
+        }
+
+        /// <summary>As DraleRa0 does it.</summary>
+        public override DataTable GetOrderCallListData(OrderCallList json, int pageSize, int pageIndex)
+        {
+            return new DraleRa0().GetOrderCallListData(json, pageSize, pageIndex);
+        }
+
+        /// <summary>As DraleRa0 does it.</summary>
+        public override DataTable GetCheckFillBillList(GetCheckFillBillListObject mode, int pageSize, int pageIndex)
+        {
+            return new DraleRa0().GetCheckFillBillList(mode, pageSize, pageIndex);
+        }
+
+        /// <summary>As DraleRa0 does it.</summary>
+        public override DataTable GetCheckFillBillDetail(GetCheckFillBillDetailObject mode)
+        {
+            return new DraleRa0().GetCheckFillBillDetail(mode);
+        }
+
+        /// <summary>As IxreDex_12_0 does it.</summary>
+        public override DataTable GetStockKWTypeAreaReport(GetStockKWTypeAreaReport back, int pageSize, int pageIndex, ref string SumQty, ref string SumTotal)
+        {
+            return new IxreDex_12_0().GetStockKWTypeAreaReport(back, pageSize, pageIndex, ref SumQty, ref SumTotal);
+        }
+
+        /// <summary>As IxreDex_12_0 does it.</summary>
+        public override bool IsMonthProc(string DbName, Billndex Model, string EditionName)
+        {
+            return new IxreDex_12_0().IsMonthProc(DbName, Model, EditionName);
+        }
+
+        /// <summary>As DraleRa0 does it.</summary>
+        public override string IsOpeningAccounts(string DbName, string STypeID, string EditionName, string BillType, string BillID)
+        {
+            return new DraleRa0().IsOpeningAccounts(DbName, STypeID, EditionName, BillType, BillID);
+        }
+
+        /// <summary>As IxreDex_12_0 does it.</summary>
+        public override object GetCloudARAPTotal(BillSubmitGraspCloudPrintModel.Root subModel)
+        {
+            return new IxreDex_12_0().GetCloudARAPTotal(subModel);
+        }
+
+        /// <summary>As DraleRa0 does it.</summary>
+        public override DataTable GetBillReportOfBillList(GetBillReportOfBillListObject model)
+        {
+            return new DraleRa0().GetBillReportOfBillList(model);
+        }
+
+        /// <summary>No edition of the first commit implements this member.</summary>
+        public override DataTable GetDispatchReport(GetDispatchBillListModel model, Dictionary<string, object> list)
+        {
+            throw NoEditionImplementation("GetDispatchReport");
+        }
+
+        /// <summary>As DraleRa0 does it.</summary>
+        public override DataTable GetBillReportOfBillBody(GetBillReportOfBillBodyObject model)
+        {
+            return new DraleRa0().GetBillReportOfBillBody(model);
+        }
+
+        /// <summary>As DraleRa0 does it.</summary>
+        public override DataTable GetStockReport(GetStockReportRootObject model, ref string ReferencePriceType, ref string ReferencePriceName)
+        {
+            return new DraleRa0().GetStockReport(model, ref ReferencePriceType, ref ReferencePriceName);
+        }
+
+        /// <summary>As IxreDex_12_0 does it.</summary>
+        public override DataTable GetStockAreaReport(GetStockAreaReportRootObject model, ref string SumAuxUnitQty)
+        {
+            return new IxreDex_12_0().GetStockAreaReport(model, ref SumAuxUnitQty);
+        }
+
+        /// <summary>As IxreDex_12_0 does it.</summary>
+        public override DataTable GetATypeTotalReport(GetATypeTotalReportRootObject model)
+        {
+            return new IxreDex_12_0().GetATypeTotalReport(model);
+        }
+
+        /// <summary>As DraleRa0 does it.</summary>
+        public override DataTable GetPTypeSaleReport(GetPTypeSaleReportRootObject model)
+        {
+            return new DraleRa0().GetPTypeSaleReport(model);
+        }
+
+        /// <summary>As IxreDex_12_0 does it.</summary>
+        public override DataTable GetEmployeeSaleReport(GetEmployeeSaleReportRootObject model)
+        {
+            return new IxreDex_12_0().GetEmployeeSaleReport(model);
+        }
+
+        /// <summary>As DraleRa0 does it.</summary>
+        public override DataTable GetBTypeSaleReport(GetPTypeSaleReportRootObject model)
+        {
+            return new DraleRa0().GetBTypeSaleReport(model);
+        }
+
+        /// <summary>As DraleRa0 does it.</summary>
+        public override DataTable GetDTypeSaleReport(GetPTypeSaleReportRootObject model)
+        {
+            return new DraleRa0().GetDTypeSaleReport(model);
+        }
+
+        /// <summary>As IxreDex_12_0 does it.</summary>
+        public override DataTable GetSaleBillDispatchData(GetSaleBillDispatchData model)
+        {
+            return new IxreDex_12_0().GetSaleBillDispatchData(model);
+        }
+
+        /// <summary>No edition of the first commit implements this member.</summary>
+        public override DataTable GetUserPlatformReportFieldData(GetUserPlatformReportFieldDataObject Model)
+        {
+            throw NoEditionImplementation("GetUserPlatformReportFieldData");
+        }
+
+        /// <summary>As DraleRa0 does it.</summary>
+        public override DataTable KHTGetPTypeClassLeftList(GetPTypeClassLeftModel model)
+        {
+            return new DraleRa0().KHTGetPTypeClassLeftList(model);
+        }
+
+        /// <summary>As DraleRa0 does it.</summary>
+        public override DataTable KHTGetPTypeClassTopList(GetPTypeClassTopModel model)
+        {
+            return new DraleRa0().KHTGetPTypeClassTopList(model);
+        }
+
+        /// <summary>No edition of the first commit implements this member.</summary>
+        public override DataTable KHTGetPTypeListByClass(GetPTypeListByClassModel model, ref int RowCount)
+        {
+            throw NoEditionImplementation("KHTGetPTypeListByClass");
+        }
+
+        /// <summary>The same job under this edition's own name, SendMessageWltOpenBillAssign.</summary>
+        public override void SendMessageRalmevelOpenBillAssign(SendMessageOpenBill model)
+        {
+            SendMessageWltOpenBillAssign(model);
+        }
+
+        /// <summary>No edition of the first commit implements this member.</summary>
+        public override bool KHTSubmitBill(KHTSubmitBillReqData Model, ref string ResCode, ref string ResMessage)
+        {
+            throw NoEditionImplementation("KHTSubmitBill");
+        }
+
+        /// <summary>As DraleRa0 does it.</summary>
+        public override DataTable KHTGetPTypeListBySearch(KHTGetPTypeListBySearchDataReqData Model, ref string ResCode, ref string ResMessage)
+        {
+            return new DraleRa0().KHTGetPTypeListBySearch(Model, ref ResCode, ref ResMessage);
+        }
+
+        /// <summary>As DraleRa0 does it.</summary>
+        public override DataTable KHTGetUserPTypeFavorite(KHTGetUserPTypeFavoriteModel Model,ref string ResCode, ref string ResMessage)
+        {
+            return new DraleRa0().KHTGetUserPTypeFavorite(Model, ref ResCode, ref ResMessage);
+        }
+
+        /// <summary>As DraleRa0 does it.</summary>
+        public override DataTable GetAltaro(string ename, string edate, string DbName)
+        {
+            return new DraleRa0().GetAltaro(ename, edate, DbName);
+        }
+
+        /// <summary>As IxreDex_12_0 does it.</summary>
+        public override DataTable ZENMEFENLoginGetInfo(Model.UserMgtClassModel.ZENMEFENLoginGetInfoReqData Model, ref string ResCode, ref string ResMessage)
+        {
+            return new IxreDex_12_0().ZENMEFENLoginGetInfo(Model, ref ResCode, ref ResMessage);
+        }
+
+        /// <summary>As IxreDex_12_0 does it.</summary>
+        public override DataTable ZENMEFENGetShoppingCartPTypeData(Model.ZENMEFENGetShoppingCartPTypeDataReqData Model, ref string ResCode, ref string ResMessage)
+        {
+            return new IxreDex_12_0().ZENMEFENGetShoppingCartPTypeData(Model, ref ResCode, ref ResMessage);
+        }
+
+        /// <summary>As IxreDex_12_0 does it.</summary>
+        public override DataTable ZENMEFENGetOrderOfBillBody(Model.OrderClassModel.ZENMEFENGetOrderOfBillBody Model, ref string ResCode, ref string ResMessage)
+        {
+            return new IxreDex_12_0().ZENMEFENGetOrderOfBillBody(Model, ref ResCode, ref ResMessage);
+        }
+
+        /// <summary>As ReportPhoneInterface does it.</summary>
+        public override DataTable ZENMEFENGetAPARCheckReport(Model.GetAPARStrModel.ZENMEFENGetAPARCheckReport Model, ref string ResCode, ref string ResMessage, ref string BeforeApArTotal, ref string SumApArTotal)
+        {
+            return new ReportPhoneInterface().ZENMEFENGetAPARCheckReport(Model, ref ResCode, ref ResMessage, ref BeforeApArTotal, ref SumApArTotal);
+        }
+
+        /// <summary>As ReportPhoneInterface does it.</summary>
+        public override Dictionary<string, object> ZENMEFENGetAPARCheckBillHeadOfPTypeBill(Model.GetAPARStrModel.ZENMEFENGetAPARCheckBillHeadOfPTypeBill Model, ref string ResCode, ref string ResMessage)
+        {
+            return new ReportPhoneInterface().ZENMEFENGetAPARCheckBillHeadOfPTypeBill(Model, ref ResCode, ref ResMessage);
+        }
+    }
+}
