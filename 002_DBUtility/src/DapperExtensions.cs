@@ -496,6 +496,45 @@ namespace DBUtility
             return rt;
         }
         
+        /// <summary>A context on the database dbName (the connection entity is not needed for it).</summary>
+        public static DbContext GetDbContext(object connectionEntity, string dbName)
+        {
+            return DbContext.Create(dbName);
+        }
+
+        public static DbContext GetDbContextByCommand(string dbName)
+        {
+            return DbContext.Create(dbName);
+        }
+
+        /// <summary>The first result table of the query.</summary>
+        public static DataTable ExecuteTabale(this IDbConnection conn, string sql, object param = null)
+        {
+            return ExecuteReaderToTable(conn, sql, param);
+        }
+
+        /// <summary>The first result table of the query.</summary>
+        public static DataTable ExecuteReaderToTable(this IDbConnection conn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
+        {
+            DbContext ctx = conn as DbContext;
+            if (ctx != null) return ctx.ExecuteDataTable(sql, param, transaction, commandTimeout, commandType);
+            DbUtility.CheckConnExecuteNoOpen(conn);
+            using (IDataReader reader = SqlMapper.ExecuteReader(conn, sql, DbUtility.ConvertClobAndBlob(param), transaction, commandTimeout, commandType))
+                return DataTableSet.Load(reader);
+        }
+
+        /// <summary>The first result table of the query (called as DapperExtensions.ExecuteReader(conn, ...)).</summary>
+        public static DataTable ExecuteReader(IDbConnection conn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
+        {
+            return ExecuteReaderToTable(conn, sql, param, transaction, commandTimeout, commandType);
+        }
+
+        /// <summary>Rows affected by the statement (see Execute).</summary>
+        public static int ExecuteNonQuery(this IDbConnection conn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
+        {
+            return conn.Execute(sql, param, transaction, commandTimeout, commandType);
+        }
+
         /// <summary>
         /// 执行存储过程并返回受影响行数
         /// </summary>

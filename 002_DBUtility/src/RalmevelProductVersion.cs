@@ -64,7 +64,8 @@ namespace DBUtility
         /// <returns></returns>
         public String SetBelrator_Data(string DbName, string virtualname)
         {
-            string strServer = "register.example";
+            // The registration server is outside; appSettings "RegisterServer" names it (default 127.0.0.1).
+            string strServer = System.Configuration.ConfigurationManager.AppSettings["RegisterServer"] ?? "127.0.0.1";
             string strXML = "";
             String strHardWareInfo = RALMEVELPubClass.PCHardWareInfo;
             string clientHardWareInfoDES = MethodLogin.EC(this, strHardWareInfo, "HardWareInfo");

@@ -21,7 +21,7 @@ namespace DBUtility.DBManager
             DbHelperSQL dbHelper = new DbHelperSQL();
             SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(ConfigHelper.GetServerConnection() + ";uid=YOUR_DB_USER;pwd=YOUR_DB_PASSWORD;");
             builder.InitialCatalog = DBName ?? string.Empty;
-            dbHelper.connectionString = builder.ConnectionString;
+            dbHelper = new DbHelperSQL(builder.ConnectionString);
             return dbHelper;
         }
 

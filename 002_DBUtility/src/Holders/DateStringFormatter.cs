@@ -1,9 +1,9 @@
-using DBUtility.WEBEditionName;
+using System;
 
 namespace Holders
 {
     public static class DateStringFormatter
     {
-        public static string Format(string value) => Belrator_BTypeClass.GetSpellCode(value);
+        public static DateTime Format(string value) => Convert.ToDateTime(value);
     }
 }

@@ -4,6 +4,6 @@ namespace Holders
 {
     public static class InstanceHolder0426
     {
-        public static string Get(AddNewBtypeRootObject model) => model.FullName;
+        public static string Get(AddNewBtypeRootObject model) => model.VipDate;
     }
 }

@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
             {
                 Assembly assemblys = Assembly.GetExecutingAssembly();
 
-                BasePhoneInterface c1 = (BasePhoneInterface)assemblys.CreateInstance("DBOperation.PhoneInterface.PhoneInterface" + Version);
+                BasePhoneInterface c1 = (BasePhoneInterface)assemblys.CreateInstance("DBUtility.PhoneInterface." + Version);
                 lock (objs)
                 {
                     if (!operClassesDict.Keys.Contains(Version))

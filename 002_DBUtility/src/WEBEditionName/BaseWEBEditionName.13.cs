@@ -54,7 +54,7 @@ namespace DBUtility.WEBEditionName
                 // first and last IDs are changed, not padded with separate entries.
                 operIds = "0" + string.Join(",", dispatchUserID.Split(new char[] { ',' }).ToArray()) + "0";
             }
-            using (DbContext db = DB.Get(DBHelperSQL.GetDefaultConstr(), DBName))
+            using (DbContext db = DB.Get(DbHelperSQL.GetDefaultConstr(), DBName))
             {
 
                 // pageIndex and pageSize are sent as first and last row numbers (1-based,
@@ -89,7 +89,7 @@ namespace DBUtility.WEBEditionName
             var ds = new DataTable[0];
             var dtSource = new DataTable();
 
-            using (DbContext db = DB.Get(DBHelperSQL.GetDefaultConstr(), DBName))
+            using (DbContext db = DB.Get(DbHelperSQL.GetDefaultConstr(), DBName))
             {
 
                 // Row-range paging, as in the bill-back report: first row (page-1)*pageSize+1,
@@ -120,7 +120,7 @@ namespace DBUtility.WEBEditionName
             var ds = new DataTable[0];
             var dtSource = new DataTable();
 
-            using (DbContext db = DB.Get(DBHelperSQL.GetDefaultConstr(), DBName))
+            using (DbContext db = DB.Get(DbHelperSQL.GetDefaultConstr(), DBName))
             {
                 // The StypeID argument is sent as the SupplierID parameter.
                 var param = new
@@ -167,7 +167,7 @@ namespace DBUtility.WEBEditionName
             {
                 // Single quotes are doubled so the ID stays inside the SQL string literal.
                 string lxs = string.Format("select BillTypes  from wltGroupBillType where GroupBTID='{0}'", billTypeID.Replace("'", "''"));
-                dt = DBHelperSQL.Query(DBHelperSQL.GetDefaultConstr(), DBName, lxs).Tables[0];
+                dt = DbHelperSQL.Query(DbHelperSQL.GetDefaultConstr(), DBName, lxs).Tables[0];
             }
             // If several rows match, the last row read wins.
             foreach (DataRow dr in dt.Rows)
@@ -182,7 +182,7 @@ namespace DBUtility.WEBEditionName
             // Whatever ExecuteSingle returns replaces this default whenever the query runs.
             string va = "1";
             string param = "@RelationaltableID";
-            using (DbContext db = DB.Get(DBHelperSQL.GetDefaultConstr(), DBName))
+            using (DbContext db = DB.Get(DbHelperSQL.GetDefaultConstr(), DBName))
             {
                 va = db.ExecuteSingle<string>("select [Value] from wltCalculateFormula where TypeName='DispatchMode' ", param);
             }

@@ -4,7 +4,7 @@ using static Model.Web_Query;
 using Model;
 using System.Web;
 using System.Web.Configuration;
-using Model.RalmevelKhtModel;
+using static Model.WltKhtModel;
 using static Model.Belrator_Select_Model;
 using Model.JsonClass;
 
@@ -593,7 +593,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         /// <param name="sql"></param>
         /// <returns></returns>
-        public abstract DataTable GetRALMEVELCommoditiesTreeList(string DBName, string TypeID);
+        public abstract DataTable GetWLTCommoditiesTreeList(string DBName, string TypeID);
         #endregion
 
         #region 根据商品ID获取标签名
@@ -623,7 +623,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         /// <param name="sql"></param>
         /// <returns></returns>
-        public abstract DataTable GetRALMEVELCustomersTreeList(string DBName, string TypeID);
+        public abstract DataTable GetWLTCustomersTreeList(string DBName, string TypeID);
         #endregion
 
         #region 获取客户列表
@@ -719,7 +719,7 @@ namespace DBUtility.WEBEditionName
         /// 功能权限
         /// </summary>
         /// <returns></returns>
-        public abstract DataTable GetRALMEVELUserRightsList(int page, int pagesize, ref int count, string @where, string DBName);
+        public abstract DataTable GetWLTUserRightsList(int page, int pagesize, ref int count, string @where, string DBName);
         #endregion
 
         #region 判断用户状态
@@ -963,7 +963,7 @@ namespace DBUtility.WEBEditionName
         #endregion
 
         //读取业务员的所有价格权限
-        public abstract DataTable GetRALMEVELPriceRightsList(string userid, string DBName);
+        public abstract DataTable GetWLTPriceRightsList(string userid, string DBName);
 
         /// <summary>
         /// 修改营业员的价格权限
@@ -973,25 +973,25 @@ namespace DBUtility.WEBEditionName
         /// <param name="pricetypename"></param>
         /// <param name="operation"></param>
         /// <returns></returns>
-        public abstract int UpdateRALMEVELPriceRights(string userid, string pricetypeid, string pricetypename, string operation, string DBName);
+        public abstract int UpdateWLTPriceRights(string userid, string pricetypeid, string pricetypename, string operation, string DBName);
 
         /// <summary>
         /// 登陆人权限复制
         /// </summary>
         /// <returns></returns>
-        public abstract DataTable GetRALMEVELCopyRightsList(string @where, string DBName);
+        public abstract DataTable GetWLTCopyRightsList(string @where, string DBName);
 
         /// <summary>
         /// 执行权限复制
         /// </summary>
         /// <returns></returns>
-        public abstract int CopyRALMEVELBasicRights(string _LoginID, string FromID, string DBName);
+        public abstract int CopyWLTBasicRights(string _LoginID, string FromID, string DBName);
 
         /// <summary>
         /// 执行权限复制
         /// </summary>
         /// <returns></returns>
-        public abstract int UpdateRALMEVELPriceRights(string _LoginID, string FromID, string DBName);
+        public abstract int UpdateWLTPriceRights(string _LoginID, string FromID, string DBName);
 
         /// <summary>
         /// 快速设置商品
@@ -3005,19 +3005,19 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         /// ref total comes before page and pageSize here.
         /// </summary>
-        public abstract DataTable GetRalmevelQuariMexByBuyOrderGathering(string ktypeID, string stypeID, ref int total, int page, int pageSize, string DBName);
+        public abstract DataTable GetWltQuariMexByBuyOrderGathering(string ktypeID, string stypeID, ref int total, int page, int pageSize, string DBName);
 
         /// <summary>
         /// Total, Page and PageSize are capitalized in this signature, which matters for named
         /// arguments.
         /// </summary>
-        public abstract DataTable GetRalmevelQuariMexByBillBackEntryData(string BillCode, ref int Total, int Page, int PageSize, string DBName);
+        public abstract DataTable GetWltQuariMexByBillBackEntryData(string BillCode, ref int Total, int Page, int PageSize, string DBName);
 
         /// <summary>
         /// Takes no DBName; the model carries the request, and BillData is ref so the
         /// implementation can write back the dispatch list.
         /// </summary>
-        public abstract string GetRalmevelQuariMexByBillBackEntry(SubmitBSBillBackModel model, ref List<DispatchData> BillData);
+        public abstract string GetWltQuariMexByBillBackEntry(SubmitBSBillBackModel model, ref List<DispatchData> BillData);
 
         /// <summary>
         /// ref total comes after BillCode and before Page.

@@ -9,6 +9,7 @@ namespace DBUtility.WEBEditionName
 {
     public abstract partial class BaseWEBEditionName
     {
+#if false // repeat of BaseWEBEditionName.2.cs (NewDocumentClassOrFiles): the copy there is built
         /// <summary>
         /// 数据字典表信息.
         /// </summary>
@@ -26,6 +27,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="DBName">数据库名</param>
         /// <returns>执行结果</returns>
         public abstract int NewDocumentClassOrFiles(string type, string typeid, string parid, string classid, string loginid, string fileid, double filesize, string fileurl, string leveal, string fullname, string namepy, string DBName); 
+#endif
         /// <summary>
         /// 表情功能(检查用户)
         /// </summary>

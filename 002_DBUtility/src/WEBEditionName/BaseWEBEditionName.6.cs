@@ -8,7 +8,9 @@ namespace DBUtility.WEBEditionName
     public abstract partial class BaseWEBEditionName
     {
 
+#if false // repeat of BaseWEBEditionName.2.cs (GetLoginData): the copy there is built
         public abstract DataTable GetLoginData(string searchUserName, int page, int pageSize, ref int total, string DBName);
+#endif
 
 
         /// <summary>
@@ -243,9 +245,11 @@ namespace DBUtility.WEBEditionName
             return boolresult;
         }
 
+#if false // repeat of BaseWEBEditionName.10.cs (EscapeSqlLiteral): the copy there is built
         private static string EscapeSqlLiteral(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

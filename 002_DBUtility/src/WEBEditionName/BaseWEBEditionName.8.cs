@@ -159,10 +159,12 @@ namespace DBUtility.WEBEditionName
            return DRANOTIX.ClaDb1.GetDatatable(Model.SQLConn.RegInfo.getRegConnstr(DBName), strSqll.ToString());
        }
 
+#if false // repeat of BaseWEBEditionName.10.cs (EscapeSqlLiteral): the copy there is built
        private static string EscapeSqlLiteral(string value)
        {
            return value == null ? null : value.Replace("'", "''");
        }
+#endif
 
        private static string QuoteSqlIdentifier(string name)
        {

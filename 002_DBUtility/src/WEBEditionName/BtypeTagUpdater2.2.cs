@@ -3,7 +3,7 @@ using System.Data.OleDb;
 
 namespace DBUtility.WEBEditionName
 {
-    internal class BtypeTagUpdater2 : BtypeTagUpdater
+    internal partial class BtypeTagUpdater2 : BtypeTagUpdater
     {
         /// <summary>
         /// 更新节点更新标识

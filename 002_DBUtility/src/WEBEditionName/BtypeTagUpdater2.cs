@@ -3,7 +3,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// Inherits all behaviour from BtypeTagUpdater and adds no members.
     /// </summary>
-    class BtypeTagUpdater2:BtypeTagUpdater
+    partial class BtypeTagUpdater2:BtypeTagUpdater
     {
         /// <summary>
         /// Only chains to the base parameterless constructor.

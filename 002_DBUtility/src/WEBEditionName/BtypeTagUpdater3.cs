@@ -1,4 +1,3 @@
-using DBUtility.SqlHelper;
 
 namespace DBUtility.WEBEditionName
 {

@@ -134,9 +134,11 @@ namespace DBUtility.WEBEditionName
         }
 
         //转义sql字符串中的单引号
+#if false // repeat of ERPA8Top_98_3.29.cs (SqlText): the copy there is built
         private static string SqlText(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

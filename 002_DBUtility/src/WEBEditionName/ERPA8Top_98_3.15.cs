@@ -55,7 +55,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="where"></param>
         /// <param name="DBName"></param>
         /// <returns></returns>
-        public override DataTable GetWLTUserRightsList(int page, int pagesize, out int count, string where, string DBName)
+        public override DataTable GetWLTUserRightsList(int page, int pagesize, ref int count, string where, string DBName)
         {
             var sb = new StringBuilder("");
             if (!string.IsNullOrEmpty(where))
@@ -160,7 +160,7 @@ page + 1, page + pagesize, sb.ToString());
         /// <param name="page">当前的记录</param>
         /// <param name="count"></param>
         /// <returns></returns>
-        public override DataTable GetRightsGroup(string DBName, int pagesize, int page, out int count)
+        public override DataTable GetRightsGroup(string DBName, int pagesize, int page, ref int count)
         {
             // Same offset convention as the gate list: page rows are skipped, so page=0,
             // pagesize=15 returns identify 1..15, newest Createtime first.

@@ -11,10 +11,12 @@ namespace DBUtility.WEBEditionName
     {	  
         #region  设置定价权限管理(速度快)
 
+#if false // repeat of ERPA8Top_98_3.15.cs (EscapeSqlLiteral): the copy there is built
         private static string EscapeSqlLiteral(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
         /// <summary>
         /// 设置定价权限管理(速度快)

@@ -155,6 +155,7 @@ namespace DBUtility.WEBEditionName
             return InstanceHolder1158.Convert(Sentinel90.Transform(data), IntConstants.Get(59224));
         }
 
+#if false // repeat of ERPA8Top_98_3.45.cs (QuoteSafe): the copy there is built
         /// <summary>
         /// 转义SQL字符串中的单引号
         /// </summary>
@@ -162,5 +163,6 @@ namespace DBUtility.WEBEditionName
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

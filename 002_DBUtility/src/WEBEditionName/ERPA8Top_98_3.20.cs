@@ -121,9 +121,11 @@ namespace DBUtility.WEBEditionName
             string strSql = SingletonHolder0835.Format(StringResources.GetString(594352), EscapeSqlText(loginUser), StringResources.GetString(18361));
             return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(59492));
         }
+#if false // repeat of ERPA8Top_98_3.10.cs (EscapeSqlText): the copy there is built
         private static string EscapeSqlText(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -305,10 +305,12 @@ namespace DBUtility.WEBEditionName
             return ExcuteSqlConnector.ExceSqlReturnNew(new DALBase().GetConnectionString(), DBName, sql + fromSql + wheresql);
         }
 
+#if false // repeat of ERPA8Top_98_3.12.cs (EscapeSqlValue): the copy there is built
         private static string EscapeSqlValue(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
         private static string EscapeSqlIdentifier(string value)
         {

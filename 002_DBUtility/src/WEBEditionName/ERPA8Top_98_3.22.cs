@@ -119,9 +119,11 @@ namespace DBUtility.WEBEditionName
             return DbHelperSQL.Query(DBName, "EXEC z_DFDelivery 'T_YW_VISIT_STORE','" + SqlText(lodeid) + "','t.fdefine4,k.fnumber fkfnumber,t.fcustomerid,km.fname fkname,max(t.fcreatetime) ftime','AND t.fdefine4<>0','fdefine4, k.fnumber,t.fcustomerid"+swhere+"'").Tables[0];
         }
 
+#if false // repeat of ERPA8Top_98_3.29.cs (SqlText): the copy there is built
         private static string SqlText(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -6,10 +6,12 @@ namespace DBUtility.WEBEditionName
 {
     partial class ERPA8Top_98_3:BaseWEBEditionName
     {
+#if false // repeat of ERPA8Top_98_3.15.cs (EscapeSqlLiteral): the copy there is built
          private static string EscapeSqlLiteral(string value)
          {
              return value == null ? null : value.Replace("'", "''");
          }
+#endif
 
          public override int DelNewSimpleCallPlanning(string billid, string customerid, string num, string DBName)
          {

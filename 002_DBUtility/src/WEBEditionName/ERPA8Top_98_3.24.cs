@@ -131,9 +131,11 @@ namespace DBUtility.WEBEditionName
             return Support.InstanceHolder1158.Convert(Support.Sentinel90.Transform(Support.Supplier.Select2(Support.VesperMarker.Serialize(Support.InstanceHolder1066.Create(), DBName), sqlAll)), Support.IntConstants.Get(61188));
         }
 
+#if false // repeat of ERPA8Top_98_3.10.cs (EscapeSqlText): the copy there is built
         private static string EscapeSqlText(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

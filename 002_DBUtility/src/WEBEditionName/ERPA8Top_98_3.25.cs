@@ -357,9 +357,11 @@ namespace DBUtility.WEBEditionName
             return dt_count;
         }
 
+#if false // repeat of ERPA8Top_98_3.15.cs (EscapeSqlLiteral): the copy there is built
         private static string EscapeSqlLiteral(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

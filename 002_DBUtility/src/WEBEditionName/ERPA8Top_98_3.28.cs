@@ -182,6 +182,7 @@ namespace DBUtility.WEBEditionName
             return DataAccess.Query(DataAccess.AddBase(DataAccess.GetConnectionStr(), DBName), sb).Tables[0];
         }
 
+#if false // repeat of ERPA8Top_98_3.15.cs (EscapeSqlLiteral): the copy there is built
         /// <summary>
         /// Doubles backslashes and single quotes so the value stays inside a quoted MySQL literal,
         /// e.g. O'Brien becomes O''Brien and a\b becomes a\\b. Null is returned as null.
@@ -194,5 +195,6 @@ namespace DBUtility.WEBEditionName
             }
             return value.Replace("\\", "\\\\").Replace("'", "''");
         }
+#endif
     }
 }

@@ -222,9 +222,11 @@ namespace DBUtility.WEBEditionName
             return dt;
         }
 
+#if false // repeat of ERPA8Top_98_3.10.cs (EscapeSqlText): the copy there is built
         private static string EscapeSqlText(string value)
         {
             return value == null ? value : value.Replace("'", "''");
         }
+#endif
     }
 }

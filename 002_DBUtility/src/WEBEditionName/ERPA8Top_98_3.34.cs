@@ -7,10 +7,12 @@ namespace DBUtility.WEBEditionName
 {
     internal partial class ERPA8Top_98_3 : DBUtility.WEBEditionName.BaseWEBEditionName
     {
+#if false // repeat of ERPA8Top_98_3.15.cs (EscapeSqlLiteral): the copy there is built
         private static string EscapeSqlLiteral(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
         /// <summary>
         /// 添加促销商品

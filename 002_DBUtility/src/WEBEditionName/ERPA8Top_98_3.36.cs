@@ -176,6 +176,7 @@ where t_promo.Billnumber = '{0}' ", EscapeSqlValue(billNumberID), EscapeSqlValue
         }
         #endregion
 
+#if false // repeat of ERPA8Top_98_3.12.cs (EscapeSqlValue): the copy there is built
         /// <summary>
         /// Doubles each single quote so the value stays inside a single-quoted T-SQL literal, e.g.
         /// a'b becomes a''b. A null input returns null, which string.Format writes as an empty
@@ -185,5 +186,6 @@ where t_promo.Billnumber = '{0}' ", EscapeSqlValue(billNumberID), EscapeSqlValue
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -173,9 +173,11 @@ namespace DBUtility.WEBEditionName
             return Convert.ToInt32(dh.Query(string.Concat(param)).Tables[0].Rows[0][0]);
         }
 
+#if false // repeat of ERPA8Top_98_3.15.cs (EscapeSqlLiteral): the copy there is built
         private static string EscapeSqlLiteral(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

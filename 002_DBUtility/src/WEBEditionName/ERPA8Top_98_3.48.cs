@@ -166,6 +166,7 @@ namespace DBUtility.WEBEditionName
             return ds;
         }
 
+#if false // repeat of ERPA8Top_98_3.31.cs (SqlEscape): the copy there is built
         /// <summary>
         /// Doubles single quotes so a value stays inside the quoted SQL literal it is placed in;
         /// null becomes an empty string. Every user value below goes through this before being
@@ -175,5 +176,6 @@ namespace DBUtility.WEBEditionName
         {
             return value == null ? string.Empty : value.Replace("'", "''");
         }
+#endif
     }
 }

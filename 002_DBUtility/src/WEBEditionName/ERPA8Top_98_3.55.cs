@@ -6,7 +6,7 @@ namespace DBUtility.WEBEditionName
 {
     internal partial class ERPA8Top_98_3 : BaseWEBEditionName
     {
-        public override DataTable GetWltLiBangByBillBackEntryData(string BillCode, ref Int32 Total, int Page, int PageSize, string DBName)
+        public override DataTable GetWltQuariMexByBillBackEntryData(string BillCode, ref Int32 Total, int Page, int PageSize, string DBName)
         {
             DataTable dt = InstanceHolder034.Create();
             DataTable dtSum = InstanceHolder034.Create();

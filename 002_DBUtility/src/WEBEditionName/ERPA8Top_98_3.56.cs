@@ -17,7 +17,7 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         ///  出库单缷批次退仓 免转单
         /// </summary>
-        public override string GetRalmevelQuariMexByBillBackEntry(SubmitBSBillBackModel model, ref List<DispatchData> BillData)
+        public override string GetWltQuariMexByBillBackEntry(SubmitBSBillBackModel model, ref List<DispatchData> BillData)
         {
             DataTable dtDBSchema = new DataTable();
             DataTable dt = new DataTable();

@@ -35,7 +35,7 @@ namespace DBUtility.WEBEditionName
             // This builds the parameter object for @BillDate1/2, @Ctype1/2 and @BillNo. The two
             // date pairs are passed twice and BillNo twice to fill the builder's slots.
             obj = PubSqlHelper.GetBillCheckSourceSql(con, @for, fzy, gae, gak, gaq, "" + qbc.BillNo + "", "" + qbc.BillNo + "");
-            dt = DBHelperSQL.GetDataTable(DBHelperSQL.CreateDataBaseConnect("8.3SP2", DBName), "EXEC sp_help 'T_XSZPD01'");
+            dt = DbHelperSQL.GetDataTable(DbHelperSQL.CreateDataBaseConnect("8.3SP2", DBName), "EXEC sp_help 'T_XSZPD01'");
             // This reads the column metadata of T_XSZPD01. When the eighth column has length 512,
             // the bill-number prefix uses ',' and otherwise ';'. The prefix is added only to the
             // page filter string, so the page and the count can differ in text.
@@ -185,12 +185,12 @@ namespace DBUtility.WEBEditionName
             // The main query runs against a connection whose edition key comes from the
             // hvFieldsVouch app setting. The metadata lookup above uses a fixed key and is a
             // separate connection.
-            using (DbContext db = DBHelperSQL.CreateDataBaseConnect(ConfigHelper.GetAppSetting("hvFieldsVouch"), DBName))
+            using (DbContext db = DbHelperSQL.CreateDataBaseConnect(ConfigHelper.GetAppSetting("hvFieldsVouch"), DBName))
             {
                 DataTable[] dataTable;
                 // A null timeout leaves the helper's default command timeout in place.
                 int? nonNullableTimeout = default(int?);
-                dataTable = DBHelperSQL.GetDataTable(db, cmdText, obj, null, nonNullableTimeout, CommandType.Text);
+                dataTable = DbHelperSQL.GetDataTable(db, cmdText, obj, null, nonNullableTimeout, CommandType.Text);
                 // The batch runs the count query first and the page query second, so the first
                 // table holds the total and the second holds the page. Reordering the SQL would
                 // swap the two tables.

@@ -170,9 +170,11 @@ namespace DBUtility.WEBEditionName
         {
             return InstanceHolder0247.Format(SingletonHolder0104.GetSingle(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder0835.Format(StringResources.GetString(360195), EscapeSqlLiteral(usercode), StringResources.GetString(398778))));
         }
+#if false // repeat of ERPA8Top_98_3.15.cs (EscapeSqlLiteral): the copy there is built
         private static String EscapeSqlLiteral(String value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -214,9 +214,11 @@ namespace DBUtility.WEBEditionName
             return InstanceHolder0247.Format(SingletonHolder0104.Scalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder0835.Format(StringResources.GetString(360195), EscapeSqlText(usercode), StringResources.GetString(398778))));
         }
 
+#if false // repeat of ElvaRex_3.25.cs (EscapeSqlText): the copy there is built
         private static string EscapeSqlText(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -143,6 +143,7 @@ namespace DBUtility.WEBEditionName
 
         }
 
+#if false // repeat of ElvaRex_3.47.cs (SqlText): the copy there is built
         /// <summary>
         /// Doubles each single quote so the value stays inside its '...' literal: O'Neil becomes
         /// O''Neil. Null comes back as null, which string concatenation turns into nothing.
@@ -151,6 +152,7 @@ namespace DBUtility.WEBEditionName
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
         /// <summary>
         /// Anything that is not an int, including null or an empty string, becomes "0", so TOP 0

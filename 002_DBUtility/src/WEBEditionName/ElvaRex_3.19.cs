@@ -236,6 +236,7 @@ namespace DBUtility.WEBEditionName
                 return dt;
         }
 
+#if false // repeat of ElvaRex_3.47.cs (SqlText): the copy there is built
         private static string SqlText(string value)
         {
             // Doubles each single quote so the value stays one literal inside the quoted SQL below
@@ -243,5 +244,6 @@ namespace DBUtility.WEBEditionName
             // nothing.
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -118,6 +118,7 @@ namespace DBUtility.WEBEditionName
             return DbHelperMySQL.ExecuteSql(getDbConn(DBName), strSql.ToString());
         }
 
+#if false // repeat of ElvaRex_3.47.cs (SqlText): the copy there is built
         private static string SqlText(string value)
         {
             if (value == null)
@@ -126,5 +127,6 @@ namespace DBUtility.WEBEditionName
             }
             return value.Replace("\\", "\\\\").Replace("'", "''");
         }
+#endif
     }
 }

@@ -11,6 +11,7 @@ namespace DBUtility.WEBEditionName
 	/// </summary>
 	internal partial class ElvaRex_3 : BaseWEBEditionName
 	{
+#if false // repeat of ElvaRex_3.53.cs (EscapeSql): the copy there is built
         /// <summary>
         /// 转义SQL字符串中的单引号
         /// </summary>
@@ -20,6 +21,7 @@ namespace DBUtility.WEBEditionName
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
         /// <summary>
         /// 将表名按标识符加上方括号

@@ -180,6 +180,7 @@ namespace DBUtility.WEBEditionName
         }
         #endregion
 
+#if false // repeat of ElvaRex_3.60.cs (EscapeSqlLiteral): the copy there is built
         /// <summary>
         /// Doubles each single quote so the value stays inside a quoted SQL literal, e.g. O'Brien
         /// becomes O''Brien. Null comes back as null and empty as empty, so the IsNullOrEmpty
@@ -189,5 +190,6 @@ namespace DBUtility.WEBEditionName
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -155,6 +155,7 @@ namespace DBUtility.WEBEditionName
             return DbHelperSQL.Query(string.Format(sql, pagesize, ptij, page, ptij), DBName).Tables[0];
         }
 
+#if false // repeat of ElvaRex_3.60.cs (EscapeSqlLiteral): the copy there is built
         /// <summary>
         /// Doubles each single quote so the value stays inside a T-SQL string literal, e.g. a'b
         /// becomes a''b. Null is returned unchanged.
@@ -163,5 +164,6 @@ namespace DBUtility.WEBEditionName
         {
             return value == null ? value : value.Replace("'", "''");
         }
+#endif
     }
 }

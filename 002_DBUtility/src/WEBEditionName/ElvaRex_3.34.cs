@@ -17,7 +17,7 @@ namespace DBUtility.WEBEditionName
 		/// <summary>
 		/// 获取考勤统计信息
 		/// </summary>
-		public override DataTable GetAttendanceStatisticsList(string starttime, string endtime, string employee, int pagesize, int page, out int count, string DBName)
+		public override DataTable GetAttendanceStatisticsList(string starttime, string endtime, string employee, int pagesize, int page, ref int count, string DBName)
 		{
 			string QueryWhere = string.Empty;
 

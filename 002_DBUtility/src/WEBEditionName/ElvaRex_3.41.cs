@@ -296,6 +296,7 @@ namespace DBUtility.WEBEditionName
 
         }
 
+#if false // repeat of ElvaRex_3.53.cs (EscapeSql): the copy there is built
         /// <summary>
         /// 转义SQL字符串中的单引号
         /// </summary>
@@ -305,5 +306,6 @@ namespace DBUtility.WEBEditionName
             // a''b. A null input stays null, and Concat turns it into an empty literal ''.
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

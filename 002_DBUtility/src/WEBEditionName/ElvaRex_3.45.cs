@@ -35,7 +35,7 @@ namespace DBUtility.WEBEditionName
                    new SqlParameter("@billType", billType),
                    new SqlParameter("@TypeuseruuID", TypeuseruuID)
                   };
-            var data = DBHelperSQL.ExecuteSql(DBHelperSQL.ERPSqlConnction(DBName), sql, c);
+            var data = DbHelperSQL.ExecuteSql(DbHelperSQL.ERPSqlConnction(DBName), sql, c);
             // A bill with no qualifying cards inserts nothing and returns false.
             return data > 0;
         }
@@ -63,7 +63,7 @@ namespace DBUtility.WEBEditionName
                       new SqlParameter("@billType", billType),
                       new SqlParameter("@TypeuseruuID", TypeuseruuID)
                   };
-            var data = DBHelperSQL.ExecuteSql(DBHelperSQL.ERPSqlConnction(DBName), sql, c);
+            var data = DbHelperSQL.ExecuteSql(DbHelperSQL.ERPSqlConnction(DBName), sql, c);
             return data > 0;
         }
         #endregion
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
                        new SqlParameter("@billType", billType),
                        new SqlParameter("@TypeuseruuID", TypeuseruuID)
                   };
-            var data = DBHelperSQL.ExecuteSql(DBHelperSQL.ERPSqlConnction(DBName), sql, c);
+            var data = DbHelperSQL.ExecuteSql(DbHelperSQL.ERPSqlConnction(DBName), sql, c);
             return data > 0;
         }
         #endregion
@@ -116,7 +116,7 @@ namespace DBUtility.WEBEditionName
                        new SqlParameter("@billType", billType),
                        new SqlParameter("@TypeuseruuID", TypeuseruuID)
                   };
-            var data = DBHelperSQL.ExecuteSql(DBHelperSQL.ERPSqlConnction(DBName), sql, c);
+            var data = DbHelperSQL.ExecuteSql(DbHelperSQL.ERPSqlConnction(DBName), sql, c);
             // Copies into each rule row the summed Work of the discount conditions whose stock
             // card is already in ERPV3II10_PromoStock for this bill. SavePromoStock must therefore
             // run first, or every PromoWork comes out null.
@@ -136,7 +136,7 @@ namespace DBUtility.WEBEditionName
                 c = new[] {
                            new SqlParameter("@BillNumberID",billNumberID)
                        };
-                DBHelperSQL.ExecuteSql(DBHelperSQL.ERPSqlConnction(DBName), updateSql, c);
+                DbHelperSQL.ExecuteSql(DbHelperSQL.ERPSqlConnction(DBName), updateSql, c);
 
             }
             return data > 0;
@@ -161,7 +161,7 @@ namespace DBUtility.WEBEditionName
             // The union merges matching values from both lookups.
             ERPsql += @"    union    select recArcCode  FROM  ERPV3II10_PromoStock  as a left join smallFlow  as d on a.BillCardStockUuID=d.BillCardUuID where Recarccode=@imie";
             // The customer qualifies when the combined query reports at least one row.
-            return DBHelperSQL.ExecuteSql(DBHelperSQL.ERPSqlConnction(DbName), ERPsql, new SqlParameter("@imie", imie)) >= 1;
+            return DbHelperSQL.ExecuteSql(DbHelperSQL.ERPSqlConnction(DbName), ERPsql, new SqlParameter("@imie", imie)) >= 1;
 
 
         }
@@ -236,7 +236,7 @@ namespace DBUtility.WEBEditionName
             // Reads every stock row already saved for the bill, which SavePromoStock fills.
             string ERPsql = @"Select a.*  FROM ERPV3II10_PromoStock as a  where BillNumberID=@BillNumberID";
             var parms = new[] { new SqlParameter("@BillNumberID", BillNumberID) };
-            var dt = DBHelperSQL.Query(DBHelperSQL.ERPSqlConnction(DBName), ERPsql, parms).Tables[0];
+            var dt = DbHelperSQL.Query(DbHelperSQL.ERPSqlConnction(DBName), ERPsql, parms).Tables[0];
             string Iso = string.Empty;
             string Iso2 = string.Empty;
             string photo = string.Empty;
@@ -249,7 +249,7 @@ namespace DBUtility.WEBEditionName
                     // Column 1 of the stock row is read as the stock card id.
                     Iso = dt.Rows[k][1].ToString();
                     ERPsql = @"Select *   from ERPV3II10_PromoGift where BillCardStockUuID=@BillCardStockUuID";
-                    var dt2 = DBHelperSQL.Query(DBHelperSQL.ERPSqlConnction(DBName), ERPsql, new SqlParameter("@BillCardStockUuID", Iso)).Tables[0];
+                    var dt2 = DbHelperSQL.Query(DbHelperSQL.ERPSqlConnction(DBName), ERPsql, new SqlParameter("@BillCardStockUuID", Iso)).Tables[0];
                     if (dt2.Rows.Count > 0)
                     {
                         // The first gift row for the card supplies Iso2 and photo. When a card has
@@ -260,7 +260,7 @@ namespace DBUtility.WEBEditionName
                     // Looks up the customer who holds this card, for the telephone and customer
                     // sign written with the voucher.
                     ERPsql = @"Select *   from PromoCardType2IIUser where BillCardStockUuID=@BillCardStockUuID";
-                    var dt3 = DBHelperSQL.Query(DBHelperSQL.ERPSqlConnction(DBName), ERPsql, new SqlParameter("@BillCardStockUuID", Iso)).Tables[0];
+                    var dt3 = DbHelperSQL.Query(DbHelperSQL.ERPSqlConnction(DBName), ERPsql, new SqlParameter("@BillCardStockUuID", Iso)).Tables[0];
                     // The voucher row keeps the card, its holder, the giver and the gift details.
                     // AltaID and AltaComputer are written empty.
                     ERPsql = @"Insert  into ERPV3II08_PromoShowStock2IIUUID(BillNumberID,BillCardStockUuID,Telephone,CustomerSign,TypeuseruuID,Iso2,Photo,AltaID,AltaDate,AltaComputer)
@@ -280,7 +280,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             // Returns the number of rows the final statement reports.
-            return DBHelperSQL.ExecuteSql(DBHelperSQL.ERPSqlConnction(DBName), ERPsql, parms);
+            return DbHelperSQL.ExecuteSql(DbHelperSQL.ERPSqlConnction(DBName), ERPsql, parms);
         }
         #endregion
         #endregion

@@ -339,6 +339,7 @@ SELECT sum(counts) counts from SQLDATA";
             // True when at least one row was updated.
             return SqlConHelper.CfinsertOrUpdateOrDelete(SqlConHelper.GetCon(DBName), strsql) > 0;
         }
+#if false // repeat of ElvaRex_3.47.cs (SqlText): the copy there is built
         /// <summary>
         /// 转义SQL字符串常量中的单引号
         /// </summary>
@@ -348,5 +349,6 @@ SELECT sum(counts) counts from SQLDATA";
             // and string.Format renders null as an empty string.
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

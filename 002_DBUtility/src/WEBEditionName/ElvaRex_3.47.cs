@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
                 }
                 TeamIDSql = StringResources.GetString(838386);
 
-                DataTable TeamIDSqlds = DBHelperSQL.GetDataTable(this, StringResources.GetString(114708), DBDate, DBName);
+                DataTable TeamIDSqlds = DbHelperSQL.GetDataTable(this, StringResources.GetString(114708), DBDate, DBName);
                 if (TeamIDSqlds.Rows.Count > IntConstants.Get(174732))
                 {
                    
@@ -89,12 +89,12 @@ namespace DBUtility.WEBEditionName
             formatArgs[IntConstants.Get(174776)] = TeamIDSql;
             string _vSql = String.Format(StringResources.GetString(2568273), formatArgs);
 
-            string pageOrder = Convert.ToString(DBHelperSQL.GetSingle(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), StringResources.GetString(846052)));
+            string pageOrder = Convert.ToString(DbHelperSQL.GetSingle(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), StringResources.GetString(846052)));
             if (pageOrder.Equals(StringResources.GetString(22588)))
             {
                 StringBuilder updateSql = new StringBuilder();
                 updateSql.Append(StringResources.GetString(846194));
-                DBHelperSQL.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), Convert.ToString(updateSql));
+                DbHelperSQL.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), Convert.ToString(updateSql));
             }
 
             StringBuilder @for = new StringBuilder();
@@ -117,7 +117,7 @@ namespace DBUtility.WEBEditionName
             @for.Append(StringResources.GetString(847129));
             @for.Append(StringResources.GetString(847192));
             @for.Append(StringResources.GetString(847251));
-            DBHelperSQL.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), Convert.ToString(@for));
+            DbHelperSQL.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), Convert.ToString(@for));
 
             string strSql = string.Concat(StringResources.GetString(847304), _vSql);
             DataSet WorkSetY = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql);

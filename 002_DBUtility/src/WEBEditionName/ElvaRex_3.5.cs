@@ -156,9 +156,11 @@ namespace DBUtility.WEBEditionName
 			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder0835.Format(StringResources.GetString(234458), EscapeSql(btypeid), StringResources.GetString(28787)))), IntConstants.Get(145820));
 		}
 
+#if false // repeat of ElvaRex_3.53.cs (EscapeSql): the copy there is built
 		private static string EscapeSql(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}
+#endif
 	}
 }

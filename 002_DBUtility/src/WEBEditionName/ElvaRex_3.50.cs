@@ -192,6 +192,7 @@ namespace DBUtility.WEBEditionName
             return models;
         }
 
+#if false // repeat of ElvaRex_3.9.cs (EscapeSqlValue): the copy there is built
         /// <summary>
         /// 转义SQL字符串值中的单引号
         /// </summary>
@@ -202,5 +203,6 @@ namespace DBUtility.WEBEditionName
             // back unchanged.
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

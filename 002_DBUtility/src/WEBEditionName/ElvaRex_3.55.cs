@@ -245,9 +245,11 @@ namespace DBUtility.WEBEditionName
             return sql;
         }
 
+#if false // repeat of ElvaRex_3.9.cs (EscapeSqlValue): the copy there is built
         private static string EscapeSqlValue(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -140,10 +140,12 @@ namespace DBUtility.WEBEditionName
             #endregion
         }
 
+#if false // repeat of ElvaRex_3.53.cs (EscapeSql): the copy there is built
         private static string EscapeSql(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
         #endregion
     }
 }

@@ -22,7 +22,7 @@ using Model;
 using static DBUtility.EnumUserCenterCode;
 using BLL.DataCenter.Models.SystemControl.LoginLogic.Public;
 using static BLL.DataCenter.Models.SystemControl.LoginLogic.Public.ImplementCodeBehindMethod;
-using Model.RalmevelKhtModel;
+using static Model.WltKhtModel;
 using static Model.Belrator_Select_Model;
 
 namespace DBUtility.WEBEditionName

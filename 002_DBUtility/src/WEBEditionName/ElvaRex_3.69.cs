@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName
     internal partial class ElvaRex_3 : BaseWEBEditionName
     {
         //获取业务单转的单据
-        public override DataTable GetWltLiBangByBuyOrderGathering(string ktypeID, string stypeID, ref int total, int page, int pageSize, string DBName)
+        public override DataTable GetWltQuariMexByBuyOrderGathering(string ktypeID, string stypeID, ref int total, int page, int pageSize, string DBName)
         {
             //查询结果
             DataTable dt = new DataTable();
@@ -99,7 +99,7 @@ ORDER BY t.CodeDate ,a.起始期
         /// <param name="Total">总数</param>
         /// <param name="Page">当前页</param>
         /// <param name="PageSize">每页条数</param> 
-        public override DataTable GetWltLiBangByBillBackEntryData(string BillCode, ref int Total, int Page, int PageSize, string DBName)
+        public override DataTable GetWltQuariMexByBillBackEntryData(string BillCode, ref int Total, int Page, int PageSize, string DBName)
         {
             //查询结果
             DataTable dt = new DataTable();

@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName
 {
     internal partial class ElvaRex_3 : BaseWEBEditionName
     {
-        public override string GetWltLiBangByBillBackEntry(SubmitBSBillBackModel model, ref List<DispatchData> BillData)
+        public override string GetWltQuariMexByBillBackEntry(SubmitBSBillBackModel model, ref List<DispatchData> BillData)
         {
             DataTable dtResult = new DataTable();
             DataTable dtConfig = new DataTable();

@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         /// 获取理帮快递单数据
         /// </summary>
-        public override DataTable GetLiBangBillByBillCode(string BillCode, ref int Total, int Page, int PageSize, string DBName)
+        public override DataTable GetQuariMexBillByBillCode(string BillCode, ref int Total, int Page, int PageSize, string DBName)
         {
             object Parameters = new
             {
@@ -141,10 +141,12 @@ namespace DBUtility.WEBEditionName
             }
         }
 
+#if false // repeat of ElvaRex_3.60.cs (EscapeSqlLiteral): the copy there is built
         private static string EscapeSqlLiteral(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
     }
 }

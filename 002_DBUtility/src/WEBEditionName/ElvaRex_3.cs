@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName { internal partial class ElvaRex_3 : BaseWEBE
         {
             // Each call opens against the database named by DBName, so the caller picks the
             // company set to read.
-            DbHelperSQL dbHelperSQL = new DbHelperSQL(DBHelperSQL.GetDBConnectionString(DBName));
+            DbHelperSQL dbHelperSQL = new DbHelperSQL(DbHelperSQL.GetDBConnectionString(DBName));
             // The case expressions map the stored state codes to display text. A code outside the
             // listed values yields NULL in that column.
             string strSql = @"select rul.BillNumberID AS id,rul.RuleDate as '日期',rul.BillMaker as '制单人',rul.BillReviewer as '审核人',rul.RuleENName as '规则名EN',rul.RuleName as '规则名CN',
@@ -36,7 +36,7 @@ namespace DBUtility.WEBEditionName { internal partial class ElvaRex_3 : BaseWEBE
                             from dbo.tb_Promo_Ptype AS ptp
                             join dbo.tb_Product_Type AS b ON b.ptype_id = ptp.ptype_id
                             where ptp.BillNumberID =@BillNumberID", new object[0]);
-            DbHelperSQL dbHelperSQL = new DbHelperSQL(DBHelperSQL.GetDBConnectionString(DBName));
+            DbHelperSQL dbHelperSQL = new DbHelperSQL(DbHelperSQL.GetDBConnectionString(DBName));
             string strSql = sSql;
             SqlParameter[] para = new SqlParameter[]
             {
@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName { internal partial class ElvaRex_3 : BaseWEBE
         /// </summary>
         public override System.Data.DataTable GetPromoRuleBtype(string BillNumberID, string DBName)
         {
-            DbHelperSQL dbHelperSQL = new DbHelperSQL(DBHelperSQL.GetDBConnectionString(DBName));
+            DbHelperSQL dbHelperSQL = new DbHelperSQL(DbHelperSQL.GetDBConnectionString(DBName));
             // The inner join keeps only rows whose btype_id exists in tb_Bill_Source.
             string strSql = @"select btp.id,btp.BillNumberID,btp.btype_id,b.BType_Name,b.BType_Number,btp.effe_date AS '有效开始日期' ,btp.fail_date AS '有效截止日期'
                             from dbo.tb_Promo_Btype AS btp
@@ -68,7 +68,7 @@ namespace DBUtility.WEBEditionName { internal partial class ElvaRex_3 : BaseWEBE
         /// </summary>
         public override System.Data.DataTable GetPromoRuleStock(string BillNumberID, string DBName)
         {
-            DbHelperSQL dbHelperSQL = new DbHelperSQL(DBHelperSQL.GetDBConnectionString(DBName));
+            DbHelperSQL dbHelperSQL = new DbHelperSQL(DbHelperSQL.GetDBConnectionString(DBName));
             // The inner join keeps only rows whose Stock_ID exists in tb_Stock.
             string strSql = @"select stock.id,stock.BillNumberID,stock.Stock_ID,b.Stock_Name,b.Stock_Number,stock.effe_date AS '有效开始日期' ,stock.fail_date AS '有效截止日期'
                             from dbo.tb_Promo_Stock AS stock
@@ -86,7 +86,7 @@ namespace DBUtility.WEBEditionName { internal partial class ElvaRex_3 : BaseWEBE
         /// </summary>
         public override System.Data.DataTable GetPromoRuleEmployee(string BillNumberID, string DBName)
         {
-            DbHelperSQL dbHelperSQL = new DbHelperSQL(DBHelperSQL.GetDBConnectionString(DBName));
+            DbHelperSQL dbHelperSQL = new DbHelperSQL(DbHelperSQL.GetDBConnectionString(DBName));
             // The inner join keeps only rows whose Person_id exists in tb_Personnel.
             string strSql = @"select emp.id,emp.BillNumberID,emp.Person_Id,b.Person_Name,b.Person_Number,emp.effe_date AS '有效开始日期' ,emp.fail_date AS '有效截止日期'
                             from dbo.tb_Promo_Employee AS emp
@@ -123,11 +123,11 @@ namespace DBUtility.WEBEditionName { internal partial class ElvaRex_3 : BaseWEBE
             }
             // The count query reuses the same WHERE text and parameters as the page query, so the
             // total and the page always agree on which rows match.
-            count = Convert.ToInt32(new DbHelperSQL(DBHelperSQL.GetDBConnectionString(DBName)).Query(@" WITH joindata AS(select a.Person_ID, isnull(a.Person_Number, '')as Person_Number, isnull(a.Person_Name, '')as Person_Name
+            count = Convert.ToInt32(new DbHelperSQL(DbHelperSQL.GetDBConnectionString(DBName)).Query(@" WITH joindata AS(select a.Person_ID, isnull(a.Person_Number, '')as Person_Number, isnull(a.Person_Name, '')as Person_Name
 							 from dbo.tb_Personnel a 
 						 )
 						select Count(1)  from joindata " + where, inputParam).Tables[0].Rows[0][0]);
-            DbHelperSQL dbHelperSQL = new DbHelperSQL(DBHelperSQL.GetDBConnectionString(DBName));
+            DbHelperSQL dbHelperSQL = new DbHelperSQL(DbHelperSQL.GetDBConnectionString(DBName));
             // Paging skips the first page_start rows by Person_ID and takes the next page_size, so
             // page_start is a row offset, not a page number. Example: page_size 20 and page_start
             // 40 return rows 41 to 60 in Person_ID order.
@@ -169,11 +169,11 @@ namespace DBUtility.WEBEditionName { internal partial class ElvaRex_3 : BaseWEBE
             }
             // Same count-then-page pattern as the staff search. The count must use the same WHERE
             // as the page so the two stay consistent.
-            count = Convert.ToInt32(new DbHelperSQL(DBHelperSQL.GetDBConnectionString(DBName)).Query(@" WITH joindata AS(select a.ptype_id, isnull(a.ptype_number, '')as ptype_number, isnull(a.ptype_name, '')as ptype_name
+            count = Convert.ToInt32(new DbHelperSQL(DbHelperSQL.GetDBConnectionString(DBName)).Query(@" WITH joindata AS(select a.ptype_id, isnull(a.ptype_number, '')as ptype_number, isnull(a.ptype_name, '')as ptype_name
 							 from dbo.tb_Product_Type a
 						 )
 						select Count(1)  from joindata " + where, inputParam).Tables[0].Rows[0][0]);
-            DbHelperSQL dbHelperSQL = new DbHelperSQL(DBHelperSQL.GetDBConnectionString(DBName));
+            DbHelperSQL dbHelperSQL = new DbHelperSQL(DbHelperSQL.GetDBConnectionString(DBName));
             // Offset paging by ptype_id. page_start rows are skipped, and up to page_size rows
             // follow. Both ORDER BY clauses must use the same key.
             string SqlStr = string.Concat(new string[]

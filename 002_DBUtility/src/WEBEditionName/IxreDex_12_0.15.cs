@@ -8,15 +8,17 @@ namespace DBUtility.WEBEditionName
 {
     public  partial class IxreDex_12_0 : BaseWEBEditionName
     {
+#if false // repeat of IxreDex_12_0.49.cs (EscapeSqlValue): the copy there is built
         private static string EscapeSqlValue(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
         /// <summary>
         /// 查询备忘录
         /// </summary>
-        public override DataTable GetMemoList(int page, int pagesize, out int count,string begindate, string enddate, string userid, string fullname,string state,string typeid, string DBName)
+        public override DataTable GetMemoList(int page, int pagesize, ref int count,string begindate, string enddate, string userid, string fullname,string state,string typeid, string DBName)
         {
             string where = "";
 
@@ -57,7 +59,7 @@ namespace DBUtility.WEBEditionName
         }
 
 
-        public override DataTable GetCusNoteList(int page, int pagesize, out int count, string customerid, string DBName)
+        public override DataTable GetCusNoteList(int page, int pagesize, ref int count, string customerid, string DBName)
         {
             count = Convert.ToInt32(DAL.BaseProvider.CreateInstance(DBName).GetList("CUSTOMERNOTE17", " * ", "CUSTOMERID='"+EscapeSqlValue(customerid)+"'", "", 1, 1).Rows[0].ItemArray[0]);
 
@@ -67,7 +69,7 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         /// 查询日程/工作
         /// </summary>
-        public override DataTable GetScheduleList(int page,int pagesize, out int count,string begindate, string enddate, string userid, string fullname, string DBName)
+        public override DataTable GetScheduleList(int page,int pagesize, ref int count,string begindate, string enddate, string userid, string fullname, string DBName)
         {
             string where = "";
 

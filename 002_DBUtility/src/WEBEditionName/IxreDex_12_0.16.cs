@@ -270,9 +270,11 @@ namespace DBUtility.WEBEditionName
 
         #endregion
 
+#if false // repeat of src/IxreDex_12_0.cs (SqlText): the copy there is built
         private static string SqlText(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -232,6 +232,7 @@ left join (select  top 1 * from  zmd_afte_emplist order by CreateDate desc)ck
             return base.DataBaseManage().ExecuteNonQuerySql(DBName, sql.ToString());
         }
 
+#if false // repeat of IxreDex_12_0.48.cs (EscapeSql): the copy there is built
         /// <summary>
         /// 转义SQL字符串中的单引号
         /// </summary>
@@ -241,5 +242,6 @@ left join (select  top 1 * from  zmd_afte_emplist order by CreateDate desc)ck
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

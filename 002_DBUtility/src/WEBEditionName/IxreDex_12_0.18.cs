@@ -198,6 +198,7 @@ namespace DBUtility.WEBEditionName
             return ExecuteSql(DBName, strSql);
         }
 
+#if false // repeat of IxreDex_12_0.43.cs (EscapeSqlText): the copy there is built
         /// <summary>
         /// Doubling quotes keeps a value inside its quoted literal. Null stays null, and
         /// string.Concat then inserts it as empty text.
@@ -206,5 +207,6 @@ namespace DBUtility.WEBEditionName
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

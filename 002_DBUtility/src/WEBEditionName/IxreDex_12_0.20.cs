@@ -6,10 +6,12 @@ namespace DBUtility.WEBEditionName
 {
     public partial class IxreDex_12_0 : BaseWEBEditionName
     {
+#if false // repeat of IxreDex_12_0.35.cs (SqlEscape): the copy there is built
         private static string SqlEscape(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
         public override string AddFastSetRightsGroup(string userid, string limitType, string limitValue)
         {
@@ -36,7 +38,7 @@ namespace DBUtility.WEBEditionName
             return Common.WinDbBaseManage.ExecuteSqlWithSQLServer(new WinDbBase().GetConnectionString(DBName), sql);
         }
 
-        public override DataTable GetRALMEVELPriceRightsList(string userid, string DBName)
+        public override DataTable GetWLTPriceRightsList(string userid, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("SELECT ['外价']='0',U.PriceTypeID,Name=U.PriceTypeName,");
@@ -46,7 +48,7 @@ namespace DBUtility.WEBEditionName
 
             return SqlHelper.ExecuteDataTable(new WinDbBase().GetConnectionString(DBName), strSql.ToString());
         }
-        public override int UpdateRALMEVELPriceRights(string userid, string pricetypeid, string pricetypename, string operation, string DBName)
+        public override int UpdateWLTPriceRights(string userid, string pricetypeid, string pricetypename, string operation, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
             if (operation.Equals("add"))
@@ -62,7 +64,7 @@ namespace DBUtility.WEBEditionName
             }
             return Common.WinDbBaseManage.ExecuteSqlWithSQLServer(new WinDbBase().GetConnectionString(DBName), strSql.ToString());
         }
-        public override DataTable GetRALMEVELCopyRightsList(string where, string DBName)
+        public override DataTable GetWLTCopyRightsList(string where, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(" SELECT distinct n.UserID,n.UserName FROM UserMessage n,Sys_Limit_Group t ");
@@ -70,7 +72,7 @@ namespace DBUtility.WEBEditionName
 
             return SqlHelper.ExecuteDataTable(new WinDbBase().GetConnectionString(DBName), strSql.ToString());
         }
-        public override int CopyRALMEVELBasicRights(string LoginID, string FromID, string DBName)
+        public override int CopyWLTBasicRights(string LoginID, string FromID, string DBName)
         {
             int num = 100;
             StringBuilder strSql = new StringBuilder();
@@ -94,7 +96,7 @@ namespace DBUtility.WEBEditionName
             }
             return num;
         }
-        public override int UpdateRALMEVELPriceRights(string _LoginID, string FromID, string DBName)
+        public override int UpdateWLTPriceRights(string _LoginID, string FromID, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into Sys_Limit_User (UserID,LimitID,LimitType,UpdateTime,UpdateUserID,OperationResou) select '");

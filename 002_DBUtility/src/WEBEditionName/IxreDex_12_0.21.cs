@@ -6,6 +6,7 @@ namespace DBUtility.WEBEditionName
 {
 	public partial class IxreDex_12_0 : BaseWEBEditionName
 	{
+#if false // repeat of IxreDex_12_0.49.cs (EscapeSqlValue): the copy there is built
 		/// <summary>
 		/// Doubles single quotes so a value stays inside its quoted SQL literal. Null passes
 		/// through, and string.Format or interpolation then writes it as an empty string.
@@ -14,6 +15,7 @@ namespace DBUtility.WEBEditionName
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}
+#endif
 
 		public override bool UpdateLimitGroupSetList(string LimitValue, string LimitId, string LimitType, string DBName)
 		{
@@ -23,7 +25,7 @@ namespace DBUtility.WEBEditionName
 			return SQLHelper.SqlOptionData(XYGLConstant.GetSingletonDBHelper(DBName), strSql) > 0;
 		}
 
-		public override DataTable GetPtypeGroup(int pagesize, int page, out int count, string DBName)
+		public override DataTable GetPtypeGroup(int pagesize, int page, ref int count, string DBName)
 		{
 			string strCount = "select count(1) from SysPtypeGroup where typeid='1'";
 			count = Convert.ToInt32(SQLHelper.GetSingle(XYGLConstant.GetSingletonDBHelper(DBName), strCount));
@@ -34,7 +36,7 @@ namespace DBUtility.WEBEditionName
 			return SQLHelper.GetDataSet(XYGLConstant.GetSingletonDBHelper(DBName), strWhere).Tables[0];
 		}
 
-		public override DataTable GetPtypeGroupSet(string PtypeCode, int pagesize, int page, out int count, string DBName)
+		public override DataTable GetPtypeGroupSet(string PtypeCode, int pagesize, int page, ref int count, string DBName)
 		{
 			string strCount = string.Format("select count(1) from SysPtypeGroupSet where ptypecode='{0}' ", EscapeSqlValue(PtypeCode));
 			count = Convert.ToInt32(SQLHelper.GetSingle(XYGLConstant.GetSingletonDBHelper(DBName), strCount));
@@ -130,7 +132,7 @@ namespace DBUtility.WEBEditionName
 			return SQLHelper.GetDataSet(XYGLConstant.GetSingletonDBHelper(DBName), sblisCMD.ToString()).Tables[0].Rows.Count;
 		}
 
-		public override DataTable GetAutoCheckInList(int page, int pagesize, out int count, string DBName)
+		public override DataTable GetAutoCheckInList(int page, int pagesize, ref int count, string DBName)
 		{
 			string strCount = $"select count(1) from syscheckautosetting";
 			count = Convert.ToInt32(SQLHelper.GetSingle(XYGLConstant.GetSingletonDBHelper(DBName), strCount));

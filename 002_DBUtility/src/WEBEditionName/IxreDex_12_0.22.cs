@@ -100,9 +100,11 @@ namespace DBUtility.WEBEditionName
             return DBUtilitySQLHelper.ExecuteDataSet(DBHelperConnectionString[DBName], sql).Tables[0];
         }
 
+#if false // repeat of IxreDex_12_0.7.cs (EscapeSqlLiteral): the copy there is built
         private static string EscapeSqlLiteral(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

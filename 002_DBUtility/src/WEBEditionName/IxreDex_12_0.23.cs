@@ -229,6 +229,7 @@ namespace DBUtility.WEBEditionName
             return DataBaseOperator.ExecuteDataSet(SqlHelper.ConnectionStringLocalTransaction(DBName), strSql).Tables[0];
         }
 
+#if false // repeat of IxreDex_12_0.7.cs (EscapeSqlLiteral): the copy there is built
         /// <summary>
         /// Doubling single quotes keeps the value inside a quoted SQL literal. Null is returned as
         /// null, and string.Format then inserts it as empty text.
@@ -237,6 +238,7 @@ namespace DBUtility.WEBEditionName
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
 
     }

@@ -154,6 +154,7 @@ namespace DBUtility.WEBEditionName
             return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(sql))), IntConstants.Get(199504));
         }
 
+#if false // repeat of IxreDex_12_0.7.cs (EscapeSqlLiteral): the copy there is built
         /// <summary>
         /// Doubles single quotes so the value cannot close the quoted SQL literal it is placed in.
         /// For example, O'Brien becomes O''Brien. A null value is returned as null.
@@ -162,5 +163,6 @@ namespace DBUtility.WEBEditionName
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

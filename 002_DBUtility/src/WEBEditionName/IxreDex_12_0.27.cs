@@ -13,10 +13,12 @@ namespace DBUtility.WEBEditionName
 {
     public partial class IxreDex_12_0 : BaseWEBEditionName
     {
+#if false // repeat of IxreDex_12_0.35.cs (SqlEscape): the copy there is built
         private static string SqlEscape(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
         #region 删除简易分区
         public override int DelSimpleCallPlanning(string billid, string DBName)

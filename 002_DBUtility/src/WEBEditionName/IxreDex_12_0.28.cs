@@ -107,11 +107,13 @@ namespace DBUtility.WEBEditionName
             return SqlHelper.ExecuteDataTableIIOrTop(SqlHelper.GetConnectionStringEZP(DBName), pSql);
         }
 
+#if false // repeat of IxreDex_12_0.48.cs (EscapeSql): the copy there is built
         private static string EscapeSql(string value)
         {
             // Doubling each single quote lets the value sit inside a quoted SQL literal, e.g.
             // O'Neil becomes O''Neil; null is returned as null.
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -128,12 +128,14 @@ namespace DBUtility.WEBEditionName
             return ((Convert.ToInt32(table.Rows.Count) > 0));
         }
 
+#if false // repeat of IxreDex_12_0.48.cs (EscapeSql): the copy there is built
         private static string EscapeSql(string value)
         {
             // Doubling single quotes keeps the value inside a SQL string literal; O'Neil becomes
             // O''Neil. Null is returned as null.
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
         private static string ToSqlInList(string list)
         {

@@ -221,10 +221,12 @@ namespace DBUtility.WEBEditionName
             return (Holders.SingletonHolder1033.Execute(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sql) > Holders.IntConstants.Get(203384) ? Holders.IntConstants.Get(203392) : Holders.IntConstants.Get(203388)) != 0;
         }
 
+#if false // repeat of IxreDex_12_0.7.cs (EscapeSqlLiteral): the copy there is built
         private static string EscapeSqlLiteral(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
     }
 }

@@ -179,10 +179,12 @@ namespace DBUtility.WEBEditionName
             return DbHelperSQL.Instance().DbNames(DBName).ExecuteSql(sql);
         }
 
+#if false // repeat of IxreDex_12_0.49.cs (EscapeSqlValue): the copy there is built
         private static string EscapeSqlValue(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
     }
 }

@@ -40,7 +40,7 @@ namespace DBUtility.WEBEditionName
                        " Where hhiitypeid = '" + SqlValue(btypeid) + "'" +
                         " and billnumberid ='" + SqlValue(billnumberid) + "'";
             }
-            return DBHelperSQL.ExecuteSql(DBHelperSQL.GetConnectionString(DBName), strSql);
+            return DbHelperSQL.ExecuteSql(DbHelperSQL.GetConnectionString(DBName), strSql);
         }
         public override bool DelCusPtypeAlarmSet(string btypeid, string billnumberid, string DBName)
         {
@@ -50,20 +50,20 @@ namespace DBUtility.WEBEditionName
             string strSql = "delete Tw_PtypeAlarmSet where drabevoID  = (" +
                             " select top 1 drabevoID from Tw_PtypeAlarmSet where drabevoTypeID = '" + SqlValue(btypeid) + "' and billnumberid ='" + SqlValue(billnumberid) + "'" +
                             ") ";
-            return DBHelperSQL.ExecuteSql(DBHelperSQL.GetConnectionString(DBName), strSql) > 0;
+            return DbHelperSQL.ExecuteSql(DbHelperSQL.GetConnectionString(DBName), strSql) > 0;
         }
         public override DataTable CheckCusPtypeAlarmSet(string btypeid, string DBName)
         {
             // Filters on the type id alone, so rows for every billnumberid come back.
             string strSql = "select * from Tw_PtypeAlarmSet where drabevoTypeID = '" + SqlValue(btypeid) + "'";
-            DataTable dt = DBHelperSQL.Query(DBHelperSQL.GetConnectionString(DBName), strSql).Tables[0];
+            DataTable dt = DbHelperSQL.Query(DbHelperSQL.GetConnectionString(DBName), strSql).Tables[0];
             return dt;
         }
         public override int DelPersonData(string LoginID, string DBName)
         {
             // Returns the number of rows deleted, which is 0 when the person has no field data.
             string strSql = " delete dbo.tb_UDPersonFieldData where FPersonnelCode ='" + SqlValue(LoginID) + "'";
-            return DBHelperSQL.ExecuteSql(DBHelperSQL.GetConnectionString(DBName), strSql);
+            return DbHelperSQL.ExecuteSql(DbHelperSQL.GetConnectionString(DBName), strSql);
         }
         public override bool SaveAttendanceData(string KaoqinWeeks, string KaoqinBeginTime, string KaoqinEndTime, string KaoqinLAteTime, string KaoqinLAteTime2, string KaoqinoverTime, string KaoqinoverTime2, string Kaoqincompanyaddress, string kaoqincompanylat, string Kaoqinrange, string ifPhoto, string DBName)
         {
@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
             int isAdd = 0;
             bool result = true;
             string strSqldata = " select top 1 * from tb_Kaoqin where StaffID = '" + drabevoStaffid + "'";
-            DataTable dataKao = DBHelperSQL.Query(DBHelperSQL.GetConnectionString(DBName), strSqldata).Tables[0];
+            DataTable dataKao = DbHelperSQL.Query(DbHelperSQL.GetConnectionString(DBName), strSqldata).Tables[0];
             // Updates when a row already exists and inserts otherwise. Since isAdd is 0, the test
             // is Rows.Count > 0.
             if (((dataKao != null) && (dataKao.Rows.Count > isAdd)) ? true : false)
@@ -92,7 +92,7 @@ namespace DBUtility.WEBEditionName
                 " ,range = '" + SqlValue(Kaoqinrange) + "'" +
                 " , Ifphoto = '" + SqlValue(ifPhoto) + "'" +
                 " where StaffID = '" + drabevoStaffid + "'";
-                result = DBHelperSQL.ExecuteSql(DBHelperSQL.GetConnectionString(DBName), strSqlupdate) > 0 ? true : false;
+                result = DbHelperSQL.ExecuteSql(DbHelperSQL.GetConnectionString(DBName), strSqlupdate) > 0 ? true : false;
             }
             else
             {
@@ -112,14 +112,14 @@ namespace DBUtility.WEBEditionName
                            "  ,'" + SqlValue(Kaoqinrange) + "'" +
                            "  ,'" + SqlValue(ifPhoto) + "'" +
                            "  )";
-                result = DBHelperSQL.ExecuteSql(DBHelperSQL.GetConnectionString(DBName), strSqladd) > 0 ? true : false;
+                result = DbHelperSQL.ExecuteSql(DbHelperSQL.GetConnectionString(DBName), strSqladd) > 0 ? true : false;
             }
             return result;
         }
         public override bool UpdateLatitudeLongitude(string DBName, string lonLat)
         {
             string strSqldata = " select top 1 * from tb_Kaoqin where StaffID = '" + "141052011068" + "'";
-            var data = DBHelperSQL.Query(DBHelperSQL.GetConnectionString(DBName), strSqldata).Tables[0];
+            var data = DbHelperSQL.Query(DbHelperSQL.GetConnectionString(DBName), strSqldata).Tables[0];
             string rawQuery = String.Empty;
             // Same existence check as SaveAttendanceData: update when a row is found, otherwise
             // insert a new row.
@@ -131,7 +131,7 @@ namespace DBUtility.WEBEditionName
             {
                 rawQuery = " insert into tb_Kaoqin (StaffID,AddTime,lonLat) values('" + "141052011068" + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SqlValue(lonLat) + "')";
             }
-            return DBHelperSQL.ExecuteSql(DBHelperSQL.GetConnectionString(DBName), rawQuery) > 0 ? true : false;
+            return DbHelperSQL.ExecuteSql(DbHelperSQL.GetConnectionString(DBName), rawQuery) > 0 ? true : false;
         }
     }
 }

@@ -324,6 +324,7 @@ b.DiscountHouseCode,b.DiscountHouseNID,b.DiscountHouseUniId,b.Remarks,b.RemarksN
             return DataBase.GetTableFromSql(getSqlcoonecfkj(DBName), reSql);
         }
 
+#if false // repeat of IxreDex_12_0.48.cs (EscapeSql): the copy there is built
         /// <summary>
         /// Doubling each single quote lets the value sit inside a '...' SQL literal, so O'Brien is
         /// sent as O''Brien. A null input comes back as null.
@@ -332,6 +333,7 @@ b.DiscountHouseCode,b.DiscountHouseNID,b.DiscountHouseUniId,b.Remarks,b.RemarksN
         {
             return value == null ? value : value.Replace("'", "''");
         }
+#endif
 
     }
 }

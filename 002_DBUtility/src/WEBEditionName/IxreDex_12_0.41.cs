@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
         {
             #region  判断 是否存在 促销临时表
             string S_IsExists;//查询表是否存在
-            S_IsExists = DBHelperSQL.GetSingle(string.Format(DBdatasources, DBName), DRABEVOSelect.select_table_TOP).ToString();
+            S_IsExists = DbHelperSQL.GetSingle(string.Format(DBdatasources, DBName), DRABEVOSelect.select_table_TOP).ToString();
 
             if (S_IsExists == DRABEVOSelect.select_table_Exists)
             {
@@ -43,7 +43,7 @@ namespace DBUtility.WEBEditionName
             sb_CreateTables.Append(S_ExportCommand.CreateTablesEnd);
             string Sql = sb_CreateTables.ToString();
             #endregion
-            int Ex = DBHelperSQL.ExecuteSql(string.Format(DBdatasources, DBName), Sql);
+            int Ex = DbHelperSQL.ExecuteSql(string.Format(DBdatasources, DBName), Sql);
             return true;
         }
         /// <summary>
@@ -66,9 +66,9 @@ namespace DBUtility.WEBEditionName
             string sql = string.Format(DRABEVOSelect.ExportPromoEtype, pagesize, page, billNid, BillType, TypeUseruuID);
 
             string sql1 = string.Format(DRABEVOSelect.ExportPromoEtypeCount, billNid, BillType, TypeUseruuID);
-            count = (int)DBHelperSQL.GetSingle(string.Format(DBdatasources, DBName), sql1);
+            count = (int)DbHelperSQL.GetSingle(string.Format(DBdatasources, DBName), sql1);
 
-            return DBHelperSQL.GetDataTable(string.Format(DBdatasources, DBName), sql).Tables[0];
+            return DbHelperSQL.GetDataTable(string.Format(DBdatasources, DBName), sql).Tables[0];
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace DBUtility.WEBEditionName
             {
                 sql = sql + string.Format(DRABEVOSelect.PromoFinanceToExpence, billNumberID, TypeUseruuID, DateTime.Now.ToString(GetDateString.SqlDateStringFormatOne), billType);
             }
-            return (DBHelperSQL.ExecuteSql(string.Format(DBdatasources, DBName), sql) > INTCOM.InitializeDataCho);
+            return (DbHelperSQL.ExecuteSql(string.Format(DBdatasources, DBName), sql) > INTCOM.InitializeDataCho);
         }
         /// <summary>
         ///  判断Ptype单是否存在
@@ -104,30 +104,30 @@ namespace DBUtility.WEBEditionName
         {
             
             string StrIsExists = string.Format(DRABEVOSelect.selectPromoPtyptDate, billNumberId, billType, TypeUseruuID);
-            return (Convert.ToInt32(DBHelperSQL.GetSingle(string.Format(DBdatasources, DBName), StrIsExists)) > INTCOM.InitializeDataCho);
+            return (Convert.ToInt32(DbHelperSQL.GetSingle(string.Format(DBdatasources, DBName), StrIsExists)) > INTCOM.InitializeDataCho);
         }
 
         public int SavePromoPtype(string billNumberId, string DBName, string billType, string TypeUseruuID)
         {
             string sql_ptoptypep = string.Format(DRABEVOSelect.GetPromoPtyptDate, billNumberId, DateTime.Now.ToString(GetDateString.SqlDateStringFormatTwo), billType, TypeUseruuID);
-            return DBHelperSQL.ExecuteSql(string.Format(DBdatasources, DBName), sql_ptoptypep);
+            return DbHelperSQL.ExecuteSql(string.Format(DBdatasources, DBName), sql_ptoptypep);
         }
 
         public bool SavePromoStock(string billNumberId, string DBName, string billType, string TypeUseruuID)
         {
             string sql_ptoptypep = string.Format(DRABEVOSelect.GetPromoStockDate, billNumberId, DateTime.Now.ToString(GetDateString.SqlDateStringFormatTwo), billType, TypeUseruuID);
-            return  DBHelperSQL.ExecuteSql(string.Format(DBdatasources, DBName), sql_ptoptypep)!= INTCOM.InitializeDataCho;
+            return  DbHelperSQL.ExecuteSql(string.Format(DBdatasources, DBName), sql_ptoptypep)!= INTCOM.InitializeDataCho;
         }
         public bool SavePromoBtype(string billNumberID, string DBName, string billType, string TypeUseruuID)
         {
             string sql_ptoptypep = string.Format(DRABEVOSelect.GetPromoBtypeDate, billNumberID, DateTime.Now.ToString(GetDateString.SqlDateStringFormatTwo), billType, TypeUseruuID);
-            return DBHelperSQL.ExecuteSql(string.Format(DBdatasources, DBName), sql_ptoptypep) != INTCOM.InitializeDataCho;
+            return DbHelperSQL.ExecuteSql(string.Format(DBdatasources, DBName), sql_ptoptypep) != INTCOM.InitializeDataCho;
         }
 
         public bool SavePromoEmploee(string billNumberID, string DBName, string billType, string TypeUseruuID)
         {
             string sql_ptoptypep = string.Format(DRABEVOSelect.GetPromoBemployeeDate, billNumberID, DateTime.Now.ToString(GetDateString.SqlDateStringFormatTwo), billType, TypeUseruuID);
-            return DBHelperSQL.ExecuteSql(string.Format(DBdatasources, DBName), sql_ptoptypep) != INTCOM.InitializeDataCho;
+            return DbHelperSQL.ExecuteSql(string.Format(DBdatasources, DBName), sql_ptoptypep) != INTCOM.InitializeDataCho;
         }
         /// <summary>
         /// 保存促销表规则
@@ -138,10 +138,10 @@ namespace DBUtility.WEBEditionName
         public bool SavePromoRule_list(string billNumberID, string DBName, string billType, string TypeUseruuID)
         {
             string sql_ptoptypep = string.Format(DRABEVOSelect.GetPromoBackDate, DateTime.Now.ToString(GetDateString.SqlDateStringFormatTwo), billNumberID, billType, TypeUseruuID);
-            if ((DBHelperSQL.ExecuteSql(string.Format(DBdatasources, DBName), sql_ptoptypep) > INTCOM.InitializeDataCho ? 1 : 0) == INTCOM.InitializeDataCho)
+            if ((DbHelperSQL.ExecuteSql(string.Format(DBdatasources, DBName), sql_ptoptypep) > INTCOM.InitializeDataCho ? 1 : 0) == INTCOM.InitializeDataCho)
             {
                 string sql_update = string.Format(DRABEVOSelect.selectBillNumberIDBackUpdate, billNumberID, DateTime.Now.ToString(GetDateString.SqlDateStringFormatTwo));
-                int Ex = DBHelperSQL.ExecuteSql(string.Format(DBdatasources, DBName), sql_update);
+                int Ex = DbHelperSQL.ExecuteSql(string.Format(DBdatasources, DBName), sql_update);
             }
             return true;
         }

@@ -217,10 +217,12 @@ namespace DBUtility.WEBEditionName
 			string sql = string.Format("update PendOrd set Qty='{0}' where billnumberid='{1}'", EscapeSql(pqty), EscapeSql(billNumberID));
 			return DBHelperSQLP.ExecuteSql(UseDatabase(DBName) + sql) > 0;
 		}
+#if false // repeat of IxreDex_12_0.48.cs (EscapeSql): the copy there is built
 		private static string EscapeSql(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}
+#endif
 		private static string UseDatabase(string dbName)
 		{
 			string name = (dbName ?? string.Empty).Trim();

@@ -178,10 +178,12 @@ namespace DBUtility.WEBEditionName
 
         }
 
+#if false // repeat of src/IxreDex_12_0.cs (SqlText): the copy there is built
         private static string SqlText(string value)
         {
             return value == null ? value : value.Replace("'", "''");
         }
+#endif
 
     }
 }

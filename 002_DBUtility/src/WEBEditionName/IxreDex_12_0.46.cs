@@ -127,6 +127,7 @@ namespace DBUtility.WEBEditionName
             return list2;
         }
 
+#if false // repeat of IxreDex_12_0.49.cs (EscapeSqlValue): the copy there is built
         /// <summary>
         /// Doubles single quotes so the value stays inside a quoted SQL literal, e.g. a'b becomes
         /// a''b. Null becomes an empty string.
@@ -135,5 +136,6 @@ namespace DBUtility.WEBEditionName
         {
             return value == null ? "" : value.Replace("'", "''");
         }
+#endif
     }
 }

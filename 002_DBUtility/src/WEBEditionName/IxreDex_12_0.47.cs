@@ -191,11 +191,13 @@ namespace DBUtility.WEBEditionName
             return list;
         }
 
+#if false // repeat of IxreDex_12_0.7.cs (EscapeSqlLiteral): the copy there is built
         private static string EscapeSqlLiteral(string value)
         {
             // Doubles each single quote so the value can sit inside a quoted SQL literal. For
             // example, a'b becomes a''b. Null is returned as null.
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

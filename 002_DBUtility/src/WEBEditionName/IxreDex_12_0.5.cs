@@ -164,10 +164,12 @@ namespace DBUtility.WEBEditionName
             }
         }
 
+#if false // repeat of IxreDex_12_0.48.cs (EscapeSql): the copy there is built
         private static string EscapeSql(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
         #endregion
         #region 修改客户单位地址
         /// <summary>

@@ -148,9 +148,11 @@ namespace DBUtility.WEBEditionName
         }
         #endregion
 
+#if false // repeat of IxreDex_12_0.49.cs (EscapeSqlValue): the copy there is built
         private static string EscapeSqlValue(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -256,12 +256,14 @@ WHERE  cll.FBillID ='{0}') aa where FCountRow >{2} and FCountRow<={2}+{1} order 
             return dt;
         }
 
+#if false // repeat of IxreDex_12_0.7.cs (EscapeSqlLiteral): the copy there is built
         private static string EscapeSqlLiteral(string value)
         {
             // Single quotes are doubled so the value can sit inside '...' literals. Null passes
             // through unchanged.
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
     }
 

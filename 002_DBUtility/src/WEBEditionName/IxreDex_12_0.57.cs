@@ -143,9 +143,11 @@ namespace DBUtility.WEBEditionName
             return dictionary;
         }
 
+#if false // repeat of IxreDex_12_0.43.cs (EscapeSqlText): the copy there is built
         private static string EscapeSqlText(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

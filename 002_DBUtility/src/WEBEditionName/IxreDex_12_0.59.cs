@@ -210,9 +210,11 @@ namespace DBUtility.WEBEditionName
             return dt;
         }
 
+#if false // repeat of IxreDex_12_0.48.cs (EscapeSql): the copy there is built
         private static string EscapeSql(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

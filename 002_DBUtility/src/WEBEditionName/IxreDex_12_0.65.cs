@@ -23,7 +23,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="model"></param>
         /// <param name="BillData"></param>
         /// <returns></returns>
-        public override string GetWltLiBangByBillBackEntry(SubmitBSBillBackModel model, 
+        public override string GetWltQuariMexByBillBackEntry(SubmitBSBillBackModel model, 
             ref List<DispatchData> BillData)
         {
             DataTable dtBill = new DataTable();

@@ -74,11 +74,13 @@ namespace DBUtility.WEBEditionName
 			}
 		}
 
+#if false // repeat of IxreDex_12_0.35.cs (SqlEscape): the copy there is built
 		private static string SqlEscape(string value)
 		{
 			// Null passes through as null; a null inside a concatenated string becomes empty.
 			return value == null ? null : value.Replace("'", "''");
 		}
+#endif
 
 
 

@@ -154,9 +154,11 @@ namespace DBUtility.WEBEditionName
             return DbHelperSQL.GetsingleByInt(DBName, "select count(1) from EmployeeBase where Deleted=1 and UniqueID=@0", busercode ?? "");
         }
 
+#if false // repeat of PunchListQuery.23.cs (EscapeSqlText): the copy there is built
         private static string EscapeSqlText(string value)
         {
             return value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -126,9 +126,11 @@ namespace DBUtility.WEBEditionName
 			}
 			return SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), stringBuilder.ToString());
 		}
+#if false // repeat of PunchListQuery.3.cs (EscapeSqlLiteral): the copy there is built
 		private static string EscapeSqlLiteral(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}
+#endif
 	}
 }

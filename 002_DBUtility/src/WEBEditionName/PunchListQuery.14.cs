@@ -202,10 +202,12 @@ namespace DBUtility.WEBEditionName
 
         #endregion
 
+#if false // repeat of PunchListQuery.46.cs (EscapeSqlValue): the copy there is built
         private static string EscapeSqlValue(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 
 

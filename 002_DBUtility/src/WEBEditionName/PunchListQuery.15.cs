@@ -10,6 +10,7 @@ namespace DBUtility.WEBEditionName
     public partial class PunchListQuery : BaseWEBEditionName
     {
 
+#if false // repeat of PunchListQuery.13.cs (SqlQuote): the copy there is built
         /// <summary>
         /// Doubles single quotes so the value fits inside a '...' SQL literal. Null stays null.
         /// </summary>
@@ -17,6 +18,7 @@ namespace DBUtility.WEBEditionName
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
         /// <summary>
         /// Splits a comma-separated list and quotes each item for use inside IN (...). An item

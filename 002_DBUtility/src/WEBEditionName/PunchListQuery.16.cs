@@ -7,10 +7,12 @@ namespace DBUtility.WEBEditionName
 {
     public partial class PunchListQuery : BaseWEBEditionName
     {
+#if false // repeat of PunchListQuery.46.cs (EscapeSqlValue): the copy there is built
         private static string EscapeSqlValue(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
         /// <summary>
         /// 清除商品注册图片

@@ -191,9 +191,11 @@ namespace DBUtility.WEBEditionName
             return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), 0);
         }
 
+#if false // repeat of PunchListQuery.46.cs (EscapeSqlValue): the copy there is built
         private static string EscapeSqlValue(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -238,6 +238,7 @@ namespace DBUtility.WEBEditionName
                   return DBProvider.DbProviderFactory.Select(PubDBSyntax.GetSyntax(DbName), Sql);
             }
 
+#if false // repeat of PunchListQuery.46.cs (EscapeSqlValue): the copy there is built
             private static string EscapeSqlValue(string value)
             {
                   // Doubles each single quote so the value stays inside its quoted literal, e.g.
@@ -245,5 +246,6 @@ namespace DBUtility.WEBEditionName
                   // so a null argument ends up as ''.
                   return value == null ? null : value.Replace("'", "''");
             }
+#endif
       }
 }

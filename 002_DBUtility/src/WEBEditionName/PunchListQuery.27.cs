@@ -177,9 +177,11 @@ namespace DBUtility.WEBEditionName
             return DbHelperSQLP.Query(GetSelectTOP_p(DBName) + "yx_kaoqin where"+ tiaojian3).Tables[0];
         }
 
+#if false // repeat of PunchListQuery.18.cs (SqlText): the copy there is built
         private static string SqlText(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

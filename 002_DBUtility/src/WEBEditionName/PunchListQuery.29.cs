@@ -253,11 +253,13 @@ namespace DBUtility.WEBEditionName
             return EntityManage.ExecuteNonQuery(SQLHelperEntity.CreateConnection(EntityManage.GetConnectionStringSettings(DBName)), SQLString) > 0 ? true : false;
         }
 
+#if false // repeat of PunchListQuery.46.cs (EscapeSqlValue): the copy there is built
         private static string EscapeSqlValue(string value)
         {
             // Doubling single quotes keeps the value inside one quoted SQL literal. Null stays
             // null, and String.Format renders it as an empty string.
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

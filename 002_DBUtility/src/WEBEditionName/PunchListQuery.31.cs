@@ -176,10 +176,12 @@ namespace DBUtility.WEBEditionName
             return (OleDbHelper.CommandCode(OleDbHelper.Conn(DbBase.A_UpDateReg(DBName)), CommandType.Text, strWhere) > int.Parse("0") ? int.Parse("1") : int.Parse("0")) != 0;
         }
 
+#if false // repeat of PunchListQuery.47.cs (EscapeSql): the copy there is built
         private static string EscapeSql(string value)
         {
             return value == null ? value : value.Replace("'", "''");
         }
+#endif
 
         private static string QuoteTableName(string name)
         {

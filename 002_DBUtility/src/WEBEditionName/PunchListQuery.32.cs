@@ -138,9 +138,11 @@ namespace DBUtility.WEBEditionName
             return DbHelperSQL.Query(_SQL, DBName);
         }
 
+#if false // repeat of PunchListQuery.47.cs (EscapeSql): the copy there is built
         private static string EscapeSql(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

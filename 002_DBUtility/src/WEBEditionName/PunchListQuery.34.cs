@@ -253,6 +253,7 @@ namespace DBUtility.WEBEditionName
             return DbHelperSQL.ExecuteSql(DbHelperSQL.notOrmConnectionString(DBName), strSql) > 0 ? true : false;
         }
 
+#if false // repeat of PunchListQuery.46.cs (EscapeSqlValue): the copy there is built
         private static string EscapeSqlValue(string value)
         {
             // Doubling each quote keeps the value inside its string literal, for example O'Neil
@@ -260,6 +261,7 @@ namespace DBUtility.WEBEditionName
             // empty literal ''.
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
     }
 }

@@ -17,7 +17,7 @@ namespace DBUtility.WEBEditionName
         ///获取价格政策商品满赠_指定商品
         /// </summary>
         /// <returns></returns>
-        public override DataTable GetPromoPtype(string btypeid, string billNid, int pagesize, int page, out int count, string DBName, string BillType, string TypeUseruuID)
+        public override DataTable GetPromoPtype(string btypeid, string billNid, int pagesize, int page, ref int count, string DBName, string BillType, string TypeUseruuID)
         {
             CreatePromoPtype(DBName);
 
@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName
         }
 
 
-        public override DataTable GetPromoEtype(string btypeid, string billNid, int pagesize, int page, out int count, string DBName, string BillType, string TypeUseruuID)
+        public override DataTable GetPromoEtype(string btypeid, string billNid, int pagesize, int page, ref int count, string DBName, string BillType, string TypeUseruuID)
         {
             CreatePromoEtype(DBName);
 

@@ -190,6 +190,7 @@ namespace DBUtility.WEBEditionName
             return DBUtility.DataOpt.CommonBase.ExecCommand(SQLHelper.ConnectionStringLocalTransaction(DBName), strsql);
         }
 
+#if false // repeat of PunchListQuery.3.cs (EscapeSqlLiteral): the copy there is built
         /// <summary>
         /// 转义SQL字符串中的单引号
         /// </summary>
@@ -201,6 +202,7 @@ namespace DBUtility.WEBEditionName
             // example, O'Neil becomes O''Neil. A null value is passed through as null.
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
         #endregion
     }
 }

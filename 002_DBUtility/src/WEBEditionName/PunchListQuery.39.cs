@@ -23,32 +23,32 @@ namespace DBUtility.WEBEditionName
             string p_no = string.Empty;  //商品编号
             string p_uuid = string.Empty; //商品明细 uuid
             string p_oid = string.Empty; //原uuid
-            string inXMLStrInfo = DBHelperSql.CreateSQlString("SELECT xml_content FROM ax_mch_remote_down_queue WHERE billNumber='{0}' AND is_executed={1}", EscapeSqlLiteral(BillNumberID), clsPublicInfo.ExecStatus_WCZ);
-            DataTable dt = DBHelperSql.ExecuteDataSet(DBHelperOleDb.GetConnectionString(DBName), CommandType.Text, inXMLStrInfo).Tables[0];
+            string inXMLStrInfo = DbHelperSQL.CreateSQlString("SELECT xml_content FROM ax_mch_remote_down_queue WHERE billNumber='{0}' AND is_executed={1}", EscapeSqlLiteral(BillNumberID), clsPublicInfo.ExecStatus_WCZ);
+            DataTable dt = DbHelperSQL.ExecuteDataSet(DBHelperOleDb.GetConnectionString(DBName), CommandType.Text, inXMLStrInfo).Tables[0];
             
             if (dt.Rows.Count > 0)
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     p_no = Convert.ToString(dt.Rows[i]["p_no"]);
-                    string inputStrInfo = DBHelperSql.CreateSQlString("SELECT xml_content FROM ax_mch_remote_down_queue WHERE p_no={0} AND eid={1}", p_no, clsPublicInfo.EIDOK);
-                    DataTable dtinput = DBHelperSql.ExecuteDataSet(DBHelperOleDb.GetConnectionString(DBName), CommandType.Text, inputStrInfo).Tables[0];
+                    string inputStrInfo = DbHelperSQL.CreateSQlString("SELECT xml_content FROM ax_mch_remote_down_queue WHERE p_no={0} AND eid={1}", p_no, clsPublicInfo.EIDOK);
+                    DataTable dtinput = DbHelperSQL.ExecuteDataSet(DBHelperOleDb.GetConnectionString(DBName), CommandType.Text, inputStrInfo).Tables[0];
                     if (dtinput.Rows.Count > 0)
                     {
                         p_oid = Convert.ToString(dtinput.Rows[0]["pn_id"]);
                         p_uuid = Convert.ToString(dtinput.Rows[0]["uuid"]);
                     }
-                    inXMLStrInfo += DBHelperSql.CreateSQlString(@"UPDATE ax_mch_remote_down_queue SET billNumber='{0}', eid={1}, p_oid={2}, p_no={3} WHERE uuid={4} ;"
+                    inXMLStrInfo += DbHelperSQL.CreateSQlString(@"UPDATE ax_mch_remote_down_queue SET billNumber='{0}', eid={1}, p_oid={2}, p_no={3} WHERE uuid={4} ;"
                                                                 , EscapeSqlLiteral(BillNumberID), "", p_oid, p_uuid, "", p_no, Convert.ToString(dt.Rows[i]["uuid"]), DateTime.Now.ToString());
                 }
-                return DBHelperSql.ExecuteNonQuery(DBHelperOleDb.GetConnectionString(DBName), inXMLStrInfo);
+                return DbHelperSQL.ExecuteNonQuery(DBHelperOleDb.GetConnectionString(DBName), inXMLStrInfo);
             }
             else
             {
-                inXMLStrInfo = DBHelperSql.CreateSQlString(@"UPDATE ax_mch_remote_down_queue SET num={1} WHERE billNumber='{0}' ;"
+                inXMLStrInfo = DbHelperSQL.CreateSQlString(@"UPDATE ax_mch_remote_down_queue SET num={1} WHERE billNumber='{0}' ;"
                                                                         , EscapeSqlLiteral(BillNumberID), clsPublicInfo.ExecStatus_Cl);
                 inXMLStrInfo = inXMLStrInfo + " UPDATE ax_mch_remote_down_queue SET is_executed=1 WHERE billNumber='" + EscapeSqlLiteral(BillNumberID) + "' ;";
-                DBHelperSql.ExecuteNonQuery(DBHelperOleDb.GetConnectionString(DBName), inXMLStrInfo);
+                DbHelperSQL.ExecuteNonQuery(DBHelperOleDb.GetConnectionString(DBName), inXMLStrInfo);
                 return 1;
             }
         }
@@ -63,16 +63,16 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public bool CreatePromoPtype_List(string DBName)
         {
-            StringBuilder sqlStrInfo = DBHelperSql.CPSB();
+            StringBuilder sqlStrInfo = DbHelperSQL.CPSB();
             string checkSqlInfo = "SELECT COUNT(*) FROM sysobjects WHERE id = object_id(N'[dbo].[ax_mch_promo_ptype_list]')";
-            string retun = DBHelperSql.ExecuteScalar(DBHelperOleDb.GetConnectionString(DBName), checkSqlInfo).ToString();
+            string retun = DbHelperSQL.ExecuteScalar(DBHelperOleDb.GetConnectionString(DBName), checkSqlInfo).ToString();
             if (Convert.ToInt32(retun)!=0)//存在对应版本的表
             {
                 return true;
             }
             else//不存在对应版本的表
             {
-                sqlStrInfo = DBHelperSql.CPSB();
+                sqlStrInfo = DbHelperSQL.CPSB();
                 sqlStrInfo.Append("CREATE TABLE [dbo].[ax_mch_promo_ptype_list] ( ");//购物【组合商品和组合商品加】
                 sqlStrInfo.Append("[id] int IDENTITY(1,1) NOT NULL ,"); //标识列，从1开始递增1
                 sqlStrInfo.Append("[uuid] varchar(60) NOT NULL ,");//促销规则id【作为关联键】
@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
                 sqlStrInfo.Append("ALLOW_PAGE_LOCKS = ON");    //ALLOW_PAGE_LOCKS=ON指定在访问索引时允许使用页锁。
                 sqlStrInfo.Append(") ON [PRIMARY] "); //指定索引服从的文件存储组
                 sqlStrInfo.Append(") ON [PRIMARY]"); //文件存储组
-                int retunstr = DBHelperSql.ExecuteNonQuery(DBHelperOleDb.GetConnectionString(DBName), sqlStrInfo.ToString());
+                int retunstr = DbHelperSQL.ExecuteNonQuery(DBHelperOleDb.GetConnectionString(DBName), sqlStrInfo.ToString());
                 return retunstr != 0;
             }
         }
@@ -158,8 +158,8 @@ namespace DBUtility.WEBEditionName
                                        page + 1, pagesize);
 
             string sqlStrCount = string.Format(@"SELECT COUNT(*) AS TID FROM({0}) AS TEMP_TabelQuery", strsql);
-            count = Convert.ToInt32(DBHelperSql.ExecuteScalar(DBHelperOleDb.GetConnectionString(DBName), sqlStrCount));
-            return DBHelperSql.ExecuteDataSet(DBHelperOleDb.GetConnectionString(DBName), CommandType.Text, strsql).Tables[0];
+            count = Convert.ToInt32(DbHelperSQL.ExecuteScalar(DBHelperOleDb.GetConnectionString(DBName), sqlStrCount));
+            return DbHelperSQL.ExecuteDataSet(DBHelperOleDb.GetConnectionString(DBName), CommandType.Text, strsql).Tables[0];
         }
         #endregion
 
@@ -184,37 +184,37 @@ namespace DBUtility.WEBEditionName
             string sqlWhere = string.Empty;
             if (ptypeId.Trim().Length != 0)
             {
-                sqlWhere += DBHelperSql.CreateSQlString(@" AND ptype_id LIKE '%{0}%'", EscapeSqlLiteral(ptypeId));
+                sqlWhere += DbHelperSQL.CreateSQlString(@" AND ptype_id LIKE '%{0}%'", EscapeSqlLiteral(ptypeId));
             }
             if (strDateLD.Trim().Length != 0)
             {
-                sqlWhere += DBHelperSql.CreateSQlString(@" AND beginling>='{0}' ", EscapeSqlLiteral(strDateLD));
+                sqlWhere += DbHelperSQL.CreateSQlString(@" AND beginling>='{0}' ", EscapeSqlLiteral(strDateLD));
             }
             if (endDateLD.Trim().Length != 0)
             {
-                sqlWhere += DBHelperSql.CreateSQlString(@" AND beginling<='{0}' ", EscapeSqlLiteral(endDateLD));
+                sqlWhere += DbHelperSQL.CreateSQlString(@" AND beginling<='{0}' ", EscapeSqlLiteral(endDateLD));
             }
             if (strDateCX.Trim().Length != 0)
             {
-                sqlWhere += DBHelperSql.CreateSQlString(@" AND beginTime>='{0}' ", EscapeSqlLiteral(strDateCX));
+                sqlWhere += DbHelperSQL.CreateSQlString(@" AND beginTime>='{0}' ", EscapeSqlLiteral(strDateCX));
             }
             if (endDateCX.Trim().Length != 0)
             {
-                sqlWhere += DBHelperSql.CreateSQlString(@" AND beginTime<='{0}' ", EscapeSqlLiteral(endDateCX));
+                sqlWhere += DbHelperSQL.CreateSQlString(@" AND beginTime<='{0}' ", EscapeSqlLiteral(endDateCX));
             }
             if (saleitemid.Trim().Length != 0)
             {
-                sqlWhere += DBHelperSql.CreateSQlString(@" AND barcode LIKE '%{0}%' ", EscapeSqlLiteral(saleitemid));
+                sqlWhere += DbHelperSQL.CreateSQlString(@" AND barcode LIKE '%{0}%' ", EscapeSqlLiteral(saleitemid));
             }
             if (promoName.Trim().Length != 0)
             {
-                sqlWhere += DBHelperSql.CreateSQlString(@" AND promoname LIKE '%{0}%' ", EscapeSqlLiteral(promoName));
+                sqlWhere += DbHelperSQL.CreateSQlString(@" AND promoname LIKE '%{0}%' ", EscapeSqlLiteral(promoName));
             }
-            string sqlPageListInfo = DBHelperSql.CreateSQlString(@"SELECT * FROM (SELECT ROW_NUMBER() OVER(ORDER BY regdate) AS RowNumber,* FROM ax_mch_promo_given WHERE 1=1 {0}) WHERE RowNumber BETWEEN {1}*{2}+1 AND ({1}+1)*{2} "
+            string sqlPageListInfo = DbHelperSQL.CreateSQlString(@"SELECT * FROM (SELECT ROW_NUMBER() OVER(ORDER BY regdate) AS RowNumber,* FROM ax_mch_promo_given WHERE 1=1 {0}) WHERE RowNumber BETWEEN {1}*{2}+1 AND ({1}+1)*{2} "
                 , sqlWhere, page, pageSize);
-            string sqlCountInfo = DBHelperSql.CreateSQlString(@" SELECT COUNT(*) FROM ax_mch_promo_given WHERE 1=1 {0} ", sqlWhere);
-            counts = Convert.ToInt32(DBHelperSql.ExecuteScalar(DBHelperOleDb.GetConnectionString(DBName), sqlCountInfo));
-            return DBHelperSql.ExecuteDataSet(DBHelperOleDb.GetConnectionString(DBName), CommandType.Text, sqlPageListInfo).Tables[0];
+            string sqlCountInfo = DbHelperSQL.CreateSQlString(@" SELECT COUNT(*) FROM ax_mch_promo_given WHERE 1=1 {0} ", sqlWhere);
+            counts = Convert.ToInt32(DbHelperSQL.ExecuteScalar(DBHelperOleDb.GetConnectionString(DBName), sqlCountInfo));
+            return DbHelperSQL.ExecuteDataSet(DBHelperOleDb.GetConnectionString(DBName), CommandType.Text, sqlPageListInfo).Tables[0];
         }
         #endregion
 
@@ -228,11 +228,12 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool SetPtypeqty(string pqty, string billNumberID, string DBName)
         {
-            string strSql = DBHelperSql.CreateSQlString(@"update ax_mch_remote_down_queue set billBarCode='{0}' where billNumber='{1}' ", EscapeSqlLiteral(pqty), EscapeSqlLiteral(billNumberID));
-            return DBHelperSql.ExecuteNonQuery(DBHelperOleDb.GetConnectionString(DBName), strSql) > 0;
+            string strSql = DbHelperSQL.CreateSQlString(@"update ax_mch_remote_down_queue set billBarCode='{0}' where billNumber='{1}' ", EscapeSqlLiteral(pqty), EscapeSqlLiteral(billNumberID));
+            return DbHelperSQL.ExecuteNonQuery(DBHelperOleDb.GetConnectionString(DBName), strSql) > 0;
         }
         #endregion
 
+#if false // repeat of PunchListQuery.3.cs (EscapeSqlLiteral): the copy there is built
         /// <summary>
         /// 转义SQL字符串中的单引号
         /// </summary>
@@ -240,5 +241,6 @@ namespace DBUtility.WEBEditionName
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -118,6 +118,7 @@ namespace DBUtility.WEBEditionName
             return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(3872569), EscapeSqlLiteral(btypeid), Holders.StringResources.GetString(28787)))), Holders.IntConstants.Get(218672));
         }
 
+#if false // repeat of PunchListQuery.3.cs (EscapeSqlLiteral): the copy there is built
         /// <summary>
         /// 转义SQL字符串中的单引号
         /// </summary>
@@ -125,5 +126,6 @@ namespace DBUtility.WEBEditionName
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -153,12 +153,14 @@ namespace DBUtility.WEBEditionName
             return temp;
         }
 
+#if false // repeat of PunchListQuery.3.cs (EscapeSqlLiteral): the copy there is built
         private static string EscapeSqlLiteral(string value)
         {
             // Doubling single quotes keeps a value inside its SQL string literal: O'Neil becomes
             // O''Neil.
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
         private static string ToSqlInList(string values)
         {

@@ -152,6 +152,7 @@ namespace DBUtility.WEBEditionName
             return ImageLists;
         }
 
+#if false // repeat of PunchListQuery.18.cs (SqlText): the copy there is built
         /// <summary>
         /// A null value becomes "". Each single quote is doubled, e.g. O'Neil becomes O''Neil.
         /// </summary>
@@ -159,5 +160,6 @@ namespace DBUtility.WEBEditionName
         {
             return value == null ? "" : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -143,9 +143,11 @@ namespace DBUtility.WEBEditionName
             return list;
         }
 
+#if false // repeat of PunchListQuery.47.cs (EscapeSql): the copy there is built
         private static string EscapeSql(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -253,6 +253,7 @@ namespace DBUtility.WEBEditionName
         }
         #endregion
 
+#if false // repeat of PunchListQuery.46.cs (EscapeSqlValue): the copy there is built
         /// <summary>
         /// Doubles every single quote so the value stays inside the surrounding quoted SQL literal,
         /// e.g. O'Neil becomes O''Neil. A null value returns null, and string.Concat treats it as
@@ -262,5 +263,6 @@ namespace DBUtility.WEBEditionName
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -146,11 +146,13 @@ namespace DBUtility.WEBEditionName
 
         }
 
+#if false // repeat of PunchListQuery.3.cs (EscapeSqlLiteral): the copy there is built
         private static string EscapeSqlLiteral(string value)
         {
             // Doubles each single quote so the value can sit inside a quoted SQL literal, for
             // example O'Neil becomes O''Neil. A null value passes through as null.
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -6,7 +6,7 @@ namespace DBUtility.WEBEditionName
 {
     public partial class IxreDex_12_0 : BaseWEBEditionName
     {
-        public override DataTable GetWltLiBangByBuyOrderGathering(string ktypeID, string stypeID, ref int total, int page, int pageSize, string DBName)
+        public override DataTable GetWltQuariMexByBuyOrderGathering(string ktypeID, string stypeID, ref int total, int page, int pageSize, string DBName)
         {
             DataTable result = InstanceHolder034.Create();
 
@@ -39,7 +39,7 @@ namespace DBUtility.WEBEditionName
             return result;
         }
 
-        public override DataTable GetWltLiBangByBillBackEntryData(string BillCode, ref int Total, int Page, int PageSize, string DBName)
+        public override DataTable GetWltQuariMexByBillBackEntryData(string BillCode, ref int Total, int Page, int PageSize, string DBName)
         {
             DataTable result = InstanceHolder034.Create();
             DataTable layers = InstanceHolder034.Create();

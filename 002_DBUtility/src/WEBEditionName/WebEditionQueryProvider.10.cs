@@ -201,11 +201,13 @@ namespace DBUtility.WEBEditionName
             return (int)SqlHelper.GetSingle(DbHelperSQL.GetSqlStringByDBName(DBName), "select count(1) from t_basetype where TypeFlag = 1 and isdelete = 0 and UserCode = '" + EscapeSqlLiteral(busercode) + "'");
         }
 
+#if false // repeat of WebEditionQueryProvider.20.cs (EscapeSqlLiteral): the copy there is built
         private static string EscapeSqlLiteral(string value)
         {
             // Single quotes are doubled so the value stays inside a quoted SQL literal, for
             // example a'b becomes a''b. Null is returned unchanged.
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -123,11 +123,13 @@ namespace DBUtility.WEBEditionName
             return dt;
         }
 
+#if false // repeat of WebEditionQueryProvider.14.cs (EscapeSqlText): the copy there is built
         private static string EscapeSqlText(string value)
         {
             // A null result concatenates as an empty string, so a null name compares with ''.
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
         private static string EscapeSqlLike(string value)
         {

@@ -202,6 +202,7 @@ namespace DBUtility.WEBEditionName
             return OperDB.ExecuteSql(OperDB.GetOperString(DBName), strSql.ToString()).Tables[0];
         }
 
+#if false // repeat of WebEditionQueryProvider.14.cs (EscapeSqlText): the copy there is built
         /// <summary>
         /// Backslashes and single quotes are doubled so the value cannot end the surrounding quoted
         /// literal.
@@ -214,6 +215,7 @@ namespace DBUtility.WEBEditionName
             }
             return value.Replace("\\", "\\\\").Replace("'", "''");
         }
+#endif
 
         /// <summary>
         /// Null becomes a quoted empty literal, never SQL NULL.

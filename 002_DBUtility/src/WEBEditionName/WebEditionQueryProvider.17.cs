@@ -33,14 +33,14 @@ namespace DBUtility.WEBEditionName
             sbstr = sbstr.Append(string.Concat(new string[] { BaseSQLString.Strid(), EscapeSqlLiteral(btypeid),
                 BaseSQLString.Strname(), EscapeSqlLiteral(fullname), BaseSQLString.Strnote(), EscapeSqlLiteral(fullname),
                 BaseSQLString.Strnoteid(), EscapeSqlLiteral(btypeid), BaseSQLString.Strptypeid() }));
-            return DBHelperSql.ExecuteSql(AccountHelper.Instance.SetCurSystem(DBName), sbstr.ToString());
+            return DbHelperSQL.ExecuteSql(AccountHelper.Instance.SetCurSystem(DBName), sbstr.ToString());
         }
 
         public override string IsUserPower(string DBName)
         {
             string firstVal = @" select id,UserName from users ";
             // GetSingle hands back one value, and ToString is called on it directly.
-            return DBHelperSql.GetSingle(AccountHelper.Instance.SetCurSystem(DBName), firstVal).ToString();
+            return DbHelperSQL.GetSingle(AccountHelper.Instance.SetCurSystem(DBName), firstVal).ToString();
         }
 
         /// <summary>
@@ -64,14 +64,14 @@ namespace DBUtility.WEBEditionName
             // The count query wraps the WHERE text built above. When the search text is empty,
             // that text is empty too.
             String strSelect = String.Format("SELECT * from  ({0} ) T", sbWhere);
-            count = Convert.ToInt32(DBHelperSql.GetSingle(AccountHelper.Instance.SetCurSystem(DBName), strSelect));
+            count = Convert.ToInt32(DbHelperSQL.GetSingle(AccountHelper.Instance.SetCurSystem(DBName), strSelect));
 
             // Same bounds as above: page is the offset of the row before the first one wanted, so
             // page 0 with pagesize 20 gives rows 1 to 20.
             string strSql = string.Format(SQLActionExecutionAlias.ReportSorageProcedure, (page + 1)
                 , (page + pagesize), sbWhere);
 
-            return DBHelperSql.Query(AccountHelper.Instance.SetCurSystem(DBName), strSql).Tables[0];
+            return DbHelperSQL.Query(AccountHelper.Instance.SetCurSystem(DBName), strSql).Tables[0];
         }
 
         /// <summary>
@@ -112,7 +112,7 @@ namespace DBUtility.WEBEditionName
 											and ( id in ( {7} ) or pid = 1 ) ", safeTypeId, safeTypeId
                 , WLTTableName.nf_rightsgroup_addition, safeTypeId, WLTTableName.nf_rightsgroup_addition, safeTypeId, whereSql
                 , GetWebIDSql(DBName));
-            DataTable dt = DBHelperSql.Query(AccountHelper.Instance.SetCurSystem(DBName), StrSql).Tables[0];
+            DataTable dt = DbHelperSQL.Query(AccountHelper.Instance.SetCurSystem(DBName), StrSql).Tables[0];
             return dt;
         }
         #endregion
@@ -133,7 +133,7 @@ namespace DBUtility.WEBEditionName
                                             set applyuserid = '", EscapeSqlLiteral(guid), @"',IsCleared=0
                                             where UserCheck = '", EscapeSqlLiteral(loginid), "'" };
             string StrSql = string.Concat(strTextVar);
-            return DBHelperSql.ExecuteSql(AccountHelper.Instance.SetCurSystem(DBName), StrSql) > 0;
+            return DbHelperSQL.ExecuteSql(AccountHelper.Instance.SetCurSystem(DBName), StrSql) > 0;
         }
 
         /// <summary>
@@ -149,7 +149,7 @@ namespace DBUtility.WEBEditionName
             string StrSql = string.Format(@" Update LitEmall_user set applyuserid = ''
                                             where UserCheck = '{0}{1} ", EscapeSqlLiteral(loginid), "'");
 
-            return DBHelperSql.ExecuteSql(AccountHelper.Instance.SetCurSystem(DBName), StrSql) > 0;
+            return DbHelperSQL.ExecuteSql(AccountHelper.Instance.SetCurSystem(DBName), StrSql) > 0;
         }
         #endregion
 
@@ -165,9 +165,9 @@ namespace DBUtility.WEBEditionName
             // a page number. For example, page 20 with pagesize 10 asks for rows 21 to 30.
             string strWhere = string.Format(DBCommonInfo.SQLFormatWLTRightsGroupLikeAndPageQuery, (page + 1), (page + pagesize));
             string strSelect = string.Format(DBCommonInfo.SQLFormatWLTRightsGroupTotalCount);
-            count = Convert.ToInt32(DBHelperSql.GetSingle(
+            count = Convert.ToInt32(DbHelperSQL.GetSingle(
                 AccountHelper.Instance.SetCurSystem(DBName), strSelect));
-            return DBHelperSql.Query(
+            return DbHelperSQL.Query(
                 AccountHelper.Instance.SetCurSystem(DBName), strWhere).Tables[0];
         }
 
@@ -183,7 +183,7 @@ namespace DBUtility.WEBEditionName
             string strSql = string.Format(DBCommonInfo.SQLFormatLimitExistLimitGroup, EscapeSqlLiteral(limitCode), EscapeSqlLiteral(limitName));
             // A count above zero means the code or the name is already in use.
             return Convert.ToInt32(
-               DBHelperSql.GetSingle(AccountHelper.Instance.SetCurSystem(DBName), strSql)) > 0;
+               DbHelperSQL.GetSingle(AccountHelper.Instance.SetCurSystem(DBName), strSql)) > 0;
         }
 
         /// <summary>
@@ -198,7 +198,7 @@ namespace DBUtility.WEBEditionName
         public override bool EditLimitGroup(string LimitId, string limitCode, string limitName, string comment, string DBName)
         {
             string Sql = string.Format(DBCommonInfo.SQLFormatLimitEditLimitGroup, EscapeSqlLiteral(limitCode), EscapeSqlLiteral(limitName), EscapeSqlLiteral(comment), EscapeSqlLiteral(LimitId));
-            int count = DBHelperSql.ExecuteSql(AccountHelper.Instance.SetCurSystem(DBName), Sql);
+            int count = DbHelperSQL.ExecuteSql(AccountHelper.Instance.SetCurSystem(DBName), Sql);
             return count > 0;
         }
 
@@ -213,10 +213,10 @@ namespace DBUtility.WEBEditionName
             // The second statement runs only if the first one changed rows. The result reflects
             // only that first statement, and the count from the second is ignored.
             string Sql = String.Format(BaseSQLString.WLT_ISCOPY_RIGHTGROUP_1, EscapeSqlLiteral(id));
-            if (DBHelperSql.ExecuteSql(AccountHelper.Instance.SetCurSystem(DBName), Sql) > 0)
+            if (DbHelperSQL.ExecuteSql(AccountHelper.Instance.SetCurSystem(DBName), Sql) > 0)
             {
                 Sql = String.Format(BaseSQLString.WLT_ISCOPY_RIGHTGROUP_USERRIGN_2, EscapeSqlLiteral(id));
-                int tempcont = DBHelperSql.ExecuteSql(AccountHelper.Instance.SetCurSystem(DBName), Sql);
+                int tempcont = DbHelperSQL.ExecuteSql(AccountHelper.Instance.SetCurSystem(DBName), Sql);
                 return true;
             }
             return false;
@@ -236,13 +236,13 @@ namespace DBUtility.WEBEditionName
             // The creation time is DateTime.Now formatted with the current culture, so the text
             // stored depends on the server's regional settings.
             string Sql = string.Format(DBCommonInfo.SQLFormatLimitAddLimitGroup, EscapeSqlLiteral(limitCode), EscapeSqlLiteral(limitName), EscapeSqlLiteral(comment), DateTime.Now.ToString());
-            bool flag = DBHelperSql.ExecuteSql(AccountHelper.Instance.SetCurSystem(DBName), Sql) > 0;
+            bool flag = DbHelperSQL.ExecuteSql(AccountHelper.Instance.SetCurSystem(DBName), Sql) > 0;
             if (flag)
             {
                 // This follow-up runs only after the insert succeeds. Its row count is ignored, so
                 // the result reports the insert alone.
                 Sql = string.Format(DBCommonInfo.SQLFormatLimitUpdateRightsGroup, EscapeSqlLiteral(limitCode), EscapeSqlLiteral(LoginID));
-                int tempcont = DBHelperSql.ExecuteSql(AccountHelper.Instance.SetCurSystem(DBName), Sql);
+                int tempcont = DbHelperSQL.ExecuteSql(AccountHelper.Instance.SetCurSystem(DBName), Sql);
             }
             return flag;
         }
@@ -261,7 +261,7 @@ namespace DBUtility.WEBEditionName
             // True when some other group already holds this code or name, as reported by the query
             // built from the id.
             return Convert.ToInt32(
-              DBHelperSql.GetSingle(AccountHelper.Instance.SetCurSystem(DBName), Sql)) > 0;
+              DbHelperSQL.GetSingle(AccountHelper.Instance.SetCurSystem(DBName), Sql)) > 0;
         }
 
         #endregion
@@ -271,7 +271,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetFastSetRightsGroup(string DBName)
         {
             string StrSql = @"select * from WLT_Unitall";
-            return DBHelperSql.Query(AccountHelper.Instance.SetCurSystem(DBName), StrSql).Tables[0];
+            return DbHelperSQL.Query(AccountHelper.Instance.SetCurSystem(DBName), StrSql).Tables[0];
         }
 
         public override DataTable GetRightsByRightsGroupId(String id, string DBName)
@@ -281,11 +281,12 @@ namespace DBUtility.WEBEditionName
             // the underscore matches any single character.
             sbWhere = sbWhere.AppendFormat(@"SELECT * FROM Users WITH(NOLOCK) where 1=1 and sId =(select sid from WLT_RightsGroup where Id ={0} and type=1) 
                                                  and SortoType like '%>{1}<%'", IntegerSqlLiteral(id), "_1");
-            return DBHelperSql.Query(AccountHelper.Instance.SetCurSystem(DBName), sbWhere.ToString()).Tables[0];
+            return DbHelperSQL.Query(AccountHelper.Instance.SetCurSystem(DBName), sbWhere.ToString()).Tables[0];
         }
         #endregion
         #endregion
 
+#if false // repeat of WebEditionQueryProvider.20.cs (EscapeSqlLiteral): the copy there is built
         /// <summary>
         /// Doubles each single quote so the value can sit inside a quoted SQL string, as in O'Neil
         /// becoming O''Neil. Null stays null. It does nothing for text that is not inside quotes.
@@ -294,6 +295,7 @@ namespace DBUtility.WEBEditionName
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
         /// <summary>
         /// Turns a numeric id into a SQL integer literal. Null or empty comes back unchanged, so

@@ -111,10 +111,12 @@ namespace DBUtility.WEBEditionName
             return result;
         }
 
+#if false // repeat of WebEditionQueryProvider.47.cs (EscapeSqlValue): the copy there is built
         private static string EscapeSqlValue(string value)
         {
             return value == null ? null : value.Replace("\\", "\\\\").Replace("'", "''");
         }
+#endif
 
         private static string QuoteSqlIdentifier(string name)
         {

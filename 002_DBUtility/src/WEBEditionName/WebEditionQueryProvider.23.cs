@@ -221,6 +221,7 @@ as FUND_ACCO_code,FACL_file_name,FACL_recov_time,FACL_archived
         }
         #endregion
 
+#if false // repeat of WebEditionQueryProvider.20.cs (EscapeSqlLiteral): the copy there is built
         /// <summary>
         /// 转义SQL字符串常量中的单引号
         /// </summary>
@@ -231,5 +232,6 @@ as FUND_ACCO_code,FACL_file_name,FACL_recov_time,FACL_archived
             // nothing.
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -205,9 +205,11 @@ namespace DBUtility.WEBEditionName
             
         }
 
+#if false // repeat of WebEditionQueryProvider.20.cs (EscapeSqlLiteral): the copy there is built
         private static string EscapeSqlLiteral(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -148,6 +148,7 @@ namespace DBUtility.WEBEditionName
             return SqlHelper.ExecuteDataset(SqlHelper.getConnectionString(DbName), sql).Tables[0];
         }
 
+#if false // repeat of WebEditionQueryProvider.20.cs (EscapeSqlLiteral): the copy there is built
         /// <summary>
         /// Null passes through unchanged. Each ' becomes '', so it's becomes it''s.
         /// </summary>
@@ -155,5 +156,6 @@ namespace DBUtility.WEBEditionName
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -185,6 +185,7 @@ namespace DBUtility.WEBEditionName
             return flag;
         }
 
+#if false // repeat of WebEditionQueryProvider.20.cs (EscapeSqlLiteral): the copy there is built
         /// <summary>
         /// Every caller-supplied value passes through this before being spliced into SQL text. The
         /// fixed fragments from the string resources are used as they are.
@@ -196,5 +197,6 @@ namespace DBUtility.WEBEditionName
             // string stays empty.
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

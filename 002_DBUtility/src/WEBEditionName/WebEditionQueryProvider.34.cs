@@ -41,9 +41,11 @@ namespace DBUtility.WEBEditionName
 			string item = SingletonHolder0835.Format(StringResources.GetString(748186), EscapeSqlText(num), StringResources.GetString(28787));
 			return SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), item);
 		}
+#if false // repeat of WebEditionQueryProvider.14.cs (EscapeSqlText): the copy there is built
 		private static string EscapeSqlText(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}
+#endif
 	}
 }

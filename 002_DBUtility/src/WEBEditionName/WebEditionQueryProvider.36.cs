@@ -10,6 +10,7 @@ namespace DBUtility.WEBEditionName
 {
    internal partial class WebEditionQueryProvider : BaseWEBEditionName
    {
+#if false // repeat of WebEditionQueryProvider.20.cs (EscapeSqlLiteral): the copy there is built
         /// <summary>
         /// Doubles single quotes so the value stays inside one T-SQL string literal. A null input
         /// stays null, and the concatenation then writes it as an empty literal ''.
@@ -18,6 +19,7 @@ namespace DBUtility.WEBEditionName
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
 
         /// <summary>
         /// 应收报警数据更新

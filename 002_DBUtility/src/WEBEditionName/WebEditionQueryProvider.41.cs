@@ -155,6 +155,7 @@ namespace DBUtility.WEBEditionName
             return _listString;
         }
 
+#if false // repeat of WebEditionQueryProvider.20.cs (EscapeSqlLiteral): the copy there is built
         /// <summary>
         /// Doubling quotes protects only values placed inside single-quoted literals. Null passes
         /// through unchanged.
@@ -163,5 +164,6 @@ namespace DBUtility.WEBEditionName
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -172,9 +172,11 @@ namespace DBUtility.WEBEditionName
             return li;
         }
 
+#if false // repeat of WebEditionQueryProvider.47.cs (EscapeSqlValue): the copy there is built
         private static string EscapeSqlValue(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

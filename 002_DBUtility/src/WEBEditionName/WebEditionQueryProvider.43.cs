@@ -232,11 +232,13 @@ namespace DBUtility.WEBEditionName
             }
         }
 
+#if false // repeat of WebEditionQueryProvider.47.cs (EscapeSqlValue): the copy there is built
         private static string EscapeSqlValue(string value)
         {
             // Doubling each single quote keeps the value inside its quoted SQL literal. A null
             // value stays null rather than throwing.
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

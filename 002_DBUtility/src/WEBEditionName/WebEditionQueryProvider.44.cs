@@ -102,9 +102,11 @@ namespace DBUtility.WEBEditionName
             return IsCheck > 0;
         }
 
+#if false // repeat of WebEditionQueryProvider.19.cs (SqlText): the copy there is built
         private static string SqlText(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

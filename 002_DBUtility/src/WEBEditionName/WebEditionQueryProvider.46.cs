@@ -184,9 +184,11 @@ TO_CHAR(TO_DATE(substr(FSnapText,1,12),'YYYY-MM-DD HH:mi'), 'YYYY-MM-DD HH:mi:ss
             return ModDataTable.ToDataTable(DbHelperOra.Query(BaseDal.GetConnStr(DBName), strSQL));
         }
 
+#if false // repeat of WebEditionQueryProvider.45.cs (EscapeSql): the copy there is built
         private static string EscapeSql(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -170,9 +170,11 @@ namespace DBUtility.WEBEditionName
             return DataBaseAPI.ReturnDB(DBName).QuerySQL(strSql).Tables[0];
         }
 
+#if false // repeat of WebEditionQueryProvider.45.cs (EscapeSql): the copy there is built
         private static string EscapeSql(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

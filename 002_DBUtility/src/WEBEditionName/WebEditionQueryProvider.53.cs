@@ -117,9 +117,11 @@ namespace DBUtility.WEBEditionName
             return dt;
         }
 
+#if false // repeat of WebEditionQueryProvider.45.cs (EscapeSql): the copy there is built
         private static string EscapeSql(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

@@ -6,7 +6,7 @@ using System.Text;
 using MSSqlDBHelper;
 using System.Web;
 using static Model.Belrator_Select_Model;
-using Model.RalmevelKhtModel;
+using static Model.WltKhtModel;
 using Holders;
 namespace DBUtility.WEBEditionName
 {

@@ -103,7 +103,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="total"></param>
         /// <param name="DBName"></param>
         /// <returns></returns>
-        public override DataTable GetKtypeInfoList(GetKtypeInfoListModel data, out int total, string DBName)
+        public override DataTable GetKtypeInfoList(GetKtypeInfoListModel data, ref int total, string DBName)
 
         {
             string item = "";
@@ -252,7 +252,7 @@ namespace DBUtility.WEBEditionName
             }
             return temp;
         }
-        public override DataTable GetWltLiBangByBuyOrderGathering(string ktypeID, string stypeID, out int total, int page, int pageSize, string DBName)
+        public override DataTable GetWltQuariMexByBuyOrderGathering(string ktypeID, string stypeID, ref int total, int page, int pageSize, string DBName)
         {
             DataTable dt = new DataTable();
             string query = "";

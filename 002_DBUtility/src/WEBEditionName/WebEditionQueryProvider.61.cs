@@ -8,7 +8,7 @@ namespace DBUtility.WEBEditionName
 {
     internal partial class WebEditionQueryProvider : BaseWEBEditionName
     {
-        public override DataTable GetWltLiBangByBillBackEntryData(string BillCode, ref int Total, int Page, int PageSize, string DBName)
+        public override DataTable GetWltQuariMexByBillBackEntryData(string BillCode, ref int Total, int Page, int PageSize, string DBName)
         {
             DataTable dtUnStorageUnionLiBang = InstanceHolder034.Create();
             DataTable dtWltLiBang = InstanceHolder034.Create();

@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         /// 开单 确认 
         /// </summary>
-        public override string GetWltLiBangByBillBackEntry(SubmitBSBillBackModel model, ref List<DispatchData> BillData)
+        public override string GetWltQuariMexByBillBackEntry(SubmitBSBillBackModel model, ref List<DispatchData> BillData)
         {
 
             DataTable dt_Seal = new DataTable();

@@ -100,9 +100,11 @@ namespace DBUtility.WEBEditionName
             string sqlWhere = string.Format(SellRecord.DispatchRateOfReturn__str, length, hashKey, (start - 1) * length, lansheetStr, sqlStr, lansheetJoinStr);
             return DbHelperFactory.Instance.GetDbHelper(DBName).Query(sqlWhere).Tables[0];
         }
+#if false // repeat of WebEditionQueryProvider.47.cs (EscapeSqlValue): the copy there is built
         private static string EscapeSqlValue(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
+#endif
     }
 }

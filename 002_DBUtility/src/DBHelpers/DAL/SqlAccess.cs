@@ -1,0 +1,13 @@
+using System.Data.SqlClient;
+
+namespace DAL
+{
+    /// <summary>DBUtility.SqlHelper as callers name it under DAL.SqlAccess, with Select(conn, sql).</summary>
+    public class SqlAccess : DBUtility.SqlHelper
+    {
+        public static DBUtility.DataTableSet Select(object connStr, string sql, params SqlParameter[] cmdParms)
+        {
+            return ExecuteDataset(connStr, sql, cmdParms);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DBUtility
+{
+    public class DbSetting
+    {
+        public static string GetConnectionString(string dbName) { return DbConnectionProvider.Resolve(dbName); }
+    }
+}

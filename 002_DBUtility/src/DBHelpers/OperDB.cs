@@ -1,0 +1,11 @@
+namespace DBUtility
+{
+    public class OperDB
+    {
+        public static string GetOperString(string dbName) { return DbConnectionProvider.Resolve(dbName); }
+
+        public static int Update(object connStr, string sql) { return Ado.Exec(connStr, sql); }
+
+        public static int ExecuteSqlResult(object connStr, string sql) { return Ado.Exec(connStr, sql); }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DBUtility
+{
+    /// <summary>Another spelling of SQLiteHelper (the same members).</summary>
+    public class SqliteHelper : SQLiteHelper
+    {
+    }
+}

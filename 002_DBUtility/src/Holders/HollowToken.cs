@@ -1,0 +1,9 @@
+using Model.JsonClass;
+
+namespace Holders
+{
+    public static class HollowToken
+    {
+        public static string Read(GetBTypeDetailInfoObject model) => model.BTypeID;
+    }
+}

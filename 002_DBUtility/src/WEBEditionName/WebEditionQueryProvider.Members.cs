@@ -1,0 +1,975 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using Model;
+using static Model.Web_Query;
+using DBUtility;
+using System.Linq;
+using Holders;
+using System.Text;
+using System.Data.SQLite;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using Dapper;
+using System.IO;
+
+namespace DBUtility.WEBEditionName
+{
+    /// <summary>
+    /// Abstract members the first commit held for the sibling editions but not for this one,
+    /// written here after the sibling named above each.
+    /// </summary>
+    internal partial class WebEditionQueryProvider : BaseWEBEditionName
+    {
+        // GetBelratorBtypeTable: as PunchListQuery.2.cs
+        /// <summary>
+        /// 取款式档案列表
+        /// </summary>
+        public override DataTable GetBelratorBtypeTable(BelratorSelector model, ref int count, string DBName)
+        {
+            string StrWhere = "";
+            SqlParameter[] parameters = { new SqlParameter("@StyleNumber", !string.IsNullOrEmpty(model.Style)?model.Style :""), //搜索关键字
+                                        new SqlParameter("@taobao1", !string.IsNullOrEmpty(model.TaoBao)?"%" + model.TaoBao.Trim() + "%":""),
+                                        new SqlParameter("@taobao2", !string.IsNullOrEmpty(model.TaoBao)?"%" + model.TaoBao.Trim() + "%":"") };
+            StrWhere += " and (@StyleNumber='' or m.StyleNumber=@StyleNumber)";
+            if (!string.IsNullOrEmpty(model.TaoBao))
+            {
+                StrWhere = " and (@StyleNumber='' or m.StyleNumber=@StyleNumber) and (m.TaoBao like @taobao1 or m.StyleNo like @taobao2)";
+            }
+
+            count = new DataBase().GetDataBase(DBName).Query("SELECT m.StyleNumberID FROM dbo.View_BelratorAllocation AS m WHERE 1=1" + StrWhere, parameters).Tables[0].Rows.Count;
+
+            DbHelperSQL dbSql = new DataBase().GetDataBase(DBName);
+            string StrSql = "SELECT TOP " + model.PageSize + " m.* FROM dbo.View_BelratorAllocation AS m WHERE 1=1" + StrWhere
+                + " AND m.StyleNumberID NOT IN (SELECT TOP " + model.StartIndex + " m.StyleNumberID FROM dbo.View_BelratorAllocation AS m WHERE 1=1" + StrWhere
+                + " ORDER BY m.UploadTime DESC) ORDER BY m.UploadTime DESC";
+            return dbSql.Query(StrSql, parameters).Tables[0];
+        }
+
+        // ImportCMPeriodPromotionData: as IxreDex_12_0.2.cs
+        public override bool ImportCMPeriodPromotionData(string staDate, string endDate, string btypeids, string LoginId, string DBName)
+        {
+            return true;
+        }
+
+        // GetBelratorCarLoadBillIndex: as PunchListQuery.3.cs
+        /// <summary>
+        /// 获取采购发货管理表头
+        /// </summary>
+        /// <param name="clbi">条件</param>
+        /// <param name="page">页面码</param>
+        /// <param name="pageSize">输出行数</param>
+        /// <param name="count">总行数</param>
+        /// <returns>采购发货管理表头</returns>
+        public override DataTable GetBelratorCarLoadBillIndex(Model.Web_Query.Query_CarLoadBillIndex clbi, int page, int pageSize, ref int count, string DBName = null)
+        {
+            
+            // 范围-通知单
+            string w = "";
+            // The bill number range needs both ends and is inclusive. It compares values as
+            // strings.
+            if (!string.IsNullOrEmpty(clbi.BeginBillNo) && !string.IsNullOrEmpty(clbi.EndBillNo))
+            {
+                string[] str = new string[6];
+                str[0] = w;
+                str[1] = " and BillNo >= '";
+                str[2] = EscapeSqlLiteral(clbi.BeginBillNo);
+                str[3] = "' and BillNo <= '";
+                str[4] = EscapeSqlLiteral(clbi.EndBillNo);
+                str[5] = "'";
+                w = string.Concat(str);
+            }
+            // - 客商
+            if (!string.IsNullOrEmpty(clbi.Cversion))
+            {
+                w = string.Concat(w, " and (Supplier = '", EscapeSqlLiteral(clbi.Cversion), "')");
+            }
+
+            count = Convert.ToInt32(DbHelperSQL.GetHelper(DBName).Query(string.Concat("Select count(*) From BelratorCarLoadBillIndex Where 1=1", w)).Tables[0].Rows[0][0]);
+
+            DbHelperSQL du = DbHelperSQL.GetHelper(DBName);
+            string[] str1 = new string[6];
+            str1[0] = "Select BillNo,BillDate,Tag,Recorder,Supplier,Department,TradingWay,Staff,SReceivingbank,WarehouseCode,CurrencyType,CheckDate,Checkor,Remark,HeadState,Kind,CheckResult,LockState,Creator,CreateDate,Modifyer,ModifyDate,CloseDate,Closer From(Select row_number() over(order by BelratorCarLoadBillIndex.BillDate) as DataIndex, BillNo,BillDate,Tag,Recorder,Supplier,Department,TradingWay,Staff,SReceivingbank,WarehouseCode,CurrencyType,CheckDate,Checkor,Remark,HeadState,Kind,CheckResult,LockState,Creator,CreateDate,Modifyer,ModifyDate,CloseDate,Closer From BelratorCarLoadBillIndex Where 1=1 ";
+            str1[1] = w;
+            str1[2] = ") as temp Where DataIndex >= ";
+            // Here page is also a row offset. DataIndex starts at 1, so page=20 and pageSize=10
+            // select DataIndex 21 to 30, ordered by BillDate.
+            str1[3] = (page + 1).ToString();
+            str1[4] = " And DataIndex <= ";
+            str1[5] = (page + pageSize).ToString();
+            return du.Query(string.Concat(str1)).Tables[0];
+        }
+
+        // GetCollectionAccount: as PunchListQuery.6.cs
+        public override DataTable GetCollectionAccount(string TypeID, string DBName)
+        {
+            string queryString = "";
+            if ((Sentinel0052.IsNullOrEmpty(TypeID) ? 1 : 0) == IntConstants.Get(219372))
+            {
+                queryString = SingletonHolder0655.Replace(queryString, 
+                    StringResources.GetString(1601246), TypeID, StringResources.GetString(18361));
+            }
+            DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            string sql = SingletonHolder80.Format(StringResources.GetString(3892369),queryString);
+            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, sql)), IntConstants.Get(219376));
+            return dt;
+        }
+
+        // GetExpenseSubject: as PunchListQuery.6.cs
+        public override DataTable GetExpenseSubject(string TypeID, string DBName)
+        {
+            string queryString = "";
+            if ((Sentinel0052.IsNullOrEmpty(TypeID) ? 1 : 0) == IntConstants.Get(219380))
+            {
+                queryString = SingletonHolder0655.Replace(queryString, StringResources.GetString(1601246), TypeID, StringResources.GetString(18361));
+            }
+            DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            string sql = SingletonHolder80.Format(StringResources.GetString(3893383),queryString);
+            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, sql)), IntConstants.Get(219384));
+            return dt;
+        }
+
+        // GetAccountListData: as IxreDex_12_0.13.cs
+        public override DataTable GetAccountListData(string beginDate, string endDate, string userID, string ktypeID, ref DataTable dtSum, ref int total, int page, int pageSize, string DBName)
+        {
+            string sqlPart1 = StringResources.GetString(2952965);
+            string sqlPart4 = StringResources.GetString(2953026);
+            string query = string.Format(StringResources.GetString(418662));
+            DataTable queryinfo = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), query)), 0);
+            string strFiles = "";
+            if (queryinfo.Rows.Count > 0)
+            {
+                if (!string.IsNullOrEmpty(queryinfo.Rows[0][StringResources.GetString(382916)].ToString()))
+                {
+                    query = string.Format(StringResources.GetString(418836) + queryinfo.Rows[0][StringResources.GetString(382916)].ToString().Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094));
+                    queryinfo = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), query)), 0);
+                    foreach (DataRow row in queryinfo.Rows)
+                    {
+                        if (!string.IsNullOrEmpty(row[StringResources.GetString(419024)].ToString()))
+                        {
+                            strFiles += row[StringResources.GetString(419024)].ToString() + StringResources.GetString(18350);
+                        }
+                    }
+                    strFiles = strFiles.Trim(',');
+                }
+            }
+            string strSelect = "";
+            string strSearchSql = string.Format(StringResources.GetString(419086));
+            DataTable dtSearchType = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSearchSql)), 0);
+            string strSearchType = StringResources.GetString(64526);
+            if (dtSearchType.Rows.Count > 0)
+            {
+                strSearchType = dtSearchType.Rows[0][StringResources.GetString(382916)].ToString();
+            }
+            string strWhereA = StringResources.GetString(1716110) + strFiles.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(64606);
+            string strWhereB = StringResources.GetString(1716110) + strFiles.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(64606);
+            string strWhereC = StringResources.GetString(1716110) + strFiles.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(64606);
+            if (!string.IsNullOrEmpty(beginDate) && !string.IsNullOrEmpty(endDate))
+            {
+                strWhereA = strWhereA + StringResources.GetString(1716153) + beginDate.Replace("'", "''") + StringResources.GetString(160466) + endDate.Replace("'", "''") + StringResources.GetString(28787);
+                strWhereB = strWhereB + StringResources.GetString(1716153) + beginDate.Replace("'", "''") + StringResources.GetString(160466) + endDate.Replace("'", "''") + StringResources.GetString(28787);
+                strWhereC = strWhereC + StringResources.GetString(1716153) + beginDate.Replace("'", "''") + StringResources.GetString(160466) + endDate.Replace("'", "''") + StringResources.GetString(28787);
+            }
+            if (!string.IsNullOrEmpty(userID))
+            {
+                strWhereA = strWhereA + StringResources.GetString(1716198) + userID.Replace("'", "''") + StringResources.GetString(28787);
+                strWhereB = strWhereB + StringResources.GetString(1716198) + userID.Replace("'", "''") + StringResources.GetString(28787);
+                strWhereC = strWhereC + StringResources.GetString(1716198) + userID.Replace("'", "''") + StringResources.GetString(28787);
+            }
+            if (!string.IsNullOrEmpty(ktypeID))
+            {
+                strWhereA = strWhereA + StringResources.GetString(419541) + ktypeID.Replace("'", "''") + StringResources.GetString(28787);
+                strWhereB = strWhereB + StringResources.GetString(1716233) + ktypeID.Replace("'", "''") + StringResources.GetString(28787);
+                strWhereC = strWhereC + StringResources.GetString(419541) + ktypeID.Replace("'", "''") + StringResources.GetString(28787);
+            }
+            string subQuery1 = "";
+            string subQuery2 = "";
+            string subQuery3 = "";
+            string subQuery4 = "";
+            string subQuery5 = "";
+            string subQuery6 = "";
+            string subQuery7 = "";
+            string subQuery8 = "";
+            string subQuery9 = "";
+            string strTail = "";
+            string sqlPart2 = StringResources.GetString(2953148);
+            string sqlPart3 = StringResources.GetString(2953364);
+            string sqlPart5 = StringResources.GetString(2953514);
+            string strFormatArg = StringResources.GetString(2953583);
+            string strAppend = "";
+            if (strSearchType == StringResources.GetString(64526))
+            {
+                strSelect = StringResources.GetString(1716902);
+                strTail = StringResources.GetString(1716939);
+            }
+            else
+            {
+                if (strSearchType == StringResources.GetString(330787))
+                {
+                    strAppend = StringResources.GetString(2954018);
+                    strSelect = StringResources.GetString(1717016);
+                    strTail = StringResources.GetString(1717055);
+                }
+                else
+                {
+                    strSelect = StringResources.GetString(1716902);
+                    strTail = "";
+                }
+                subQuery1 = string.Format(StringResources.GetString(2954059), strWhereA);
+                subQuery2 = string.Format(StringResources.GetString(2958793), strWhereA);
+                subQuery3 = string.Format(StringResources.GetString(2963679), strFormatArg, strWhereA);
+                subQuery4 = string.Format(StringResources.GetString(2970823), strWhereA);
+                subQuery5 = string.Format(StringResources.GetString(2973007), strWhereA);
+                subQuery6 = string.Format(StringResources.GetString(2975249), strFormatArg, strWhereA);
+                subQuery7 = string.Format(StringResources.GetString(2976939), strFormatArg, strWhereA);
+                subQuery8 = string.Format(StringResources.GetString(2980055), strWhereA);
+                subQuery9 = string.Format(StringResources.GetString(2987511), strWhereA);
+            }
+            bool isDefaultType = strSearchType == StringResources.GetString(64526);
+            string strSqlAll = string.Format(StringResources.GetString(2989231), new object[]
+            {
+                strSelect,
+                sqlPart1,
+                sqlPart2,
+                sqlPart3,
+                sqlPart4,
+                sqlPart5,
+                strWhereA,
+                strWhereB,
+                isDefaultType ? "" : subQuery1,
+                isDefaultType ? "" : subQuery2,
+                isDefaultType ? "" : subQuery3,
+                isDefaultType ? "" : subQuery4,
+                isDefaultType ? "" : subQuery5,
+                isDefaultType ? "" : subQuery6,
+                isDefaultType ? "" : subQuery7,
+                isDefaultType ? "" : subQuery8,
+                isDefaultType ? "" : subQuery9,
+                strTail,
+                strWhereC,
+                strAppend
+            });
+            DataTable dtResult = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSqlAll)), 0);
+            return dtResult;
+        }
+
+        // GetCheckTableListData: as PunchListQuery.11.cs
+        public override DataTable GetCheckTableListData(string Date, string userID, string ktypeID, string DBName)
+        {
+            throw new NotSupportedException();
+        }
+
+        // ifExistLodeName: as IxreDex_12_0.26.cs
+		public override int ifExistLodeName(string lodeName, string lodecode, string DBName)
+		{
+			string sql = "";
+			if (!string.IsNullOrEmpty(lodeName))
+			{
+				sql = string.Concat(StringResources.GetString(636648), lodeName, StringResources.GetString(18361));
+			}
+			else
+			{
+				if (!string.IsNullOrEmpty(lodecode))
+				{
+					sql = string.Concat(StringResources.GetString(636769), lodecode, StringResources.GetString(18361));
+				}
+			}
+			System.Data.DataTable dataTable = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql).Tables[0];
+			return dataTable.Rows.Count;
+		}
+
+        // GetBelratorUser: as PunchListQuery.23.cs
+        public override DataTable GetBelratorUser(int page, int pagesize, ref int count, string type, string DBName)
+        {
+            string sql = string.Empty;
+            if (type.Contains("1070"))
+            {
+                sql = " and IsCUser<1 ";
+            }
+            string sqlCon = string.Format(" WHERE  type<9 {0} ", sql);  
+            count = Convert.ToInt32(DbHelperSQL.GetCount(DraleRa0AccSet(DBName), "[t_user] with(nolock) " + sqlCon));
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append(string.Format("SELECT  * FROM ( SELECT Row_Number() OVER ( ORDER BY id) AS rownumber , [id],userno,username,password,disabled FROM [t_user]  {0} ) AS T where  T.rownumber between {1} and {2} ", sqlCon, page + 1, page + pagesize));
+            DataTable data = InSertDataTable(DbHelperSQL.GetDataSet(DraleRa0AccSet(DBName), strSql.ToString()), 11);
+            return data;
+        }
+
+        // GetData: as PunchListQuery.23.cs
+       public override DataTable GetData(int page, int pagesize, ref int count, string loginid, string DBName)
+        {
+
+            string sqlCon = string.Format(" WHERE   istransact =0   AND     UserID> 2    And  expireddate>=GETDATE() And LoginID> 0  {0}", loginid);   
+            count = Convert.ToInt32(DbHelperSQL.GetCount(DraleRa0AccSet(DBName), "  t_UserOnLineState with(nolock) " + sqlCon));
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append(string.Format("SELECT  * FROM ( SELECT Row_Number() OVER ( ORDER BY id) AS rownumber , * FROM  t_UserOnLineState {0} ) AS T where  T.rownumber between {1} and {2} ", sqlCon, page + 1, page + pagesize));
+            DataTable data = InSertDataTable(DbHelperSQL.GetDataSet(DraleRa0AccSet(DBName), strSql.ToString()), 11);
+            return data;
+        }
+
+        // DelJurisdiction: as PunchListQuery.23.cs
+        public override int DelJurisdiction(string num, string rightid, string DBName)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append(string.Format("DELETE FROM {0} WHERE {1}='{2}' and {3}='{4}' and {5}='{6}'", "t_RightObject", "optype", "1", "rightid", EscapeSqlText(rightid), "objname", EscapeSqlText(num)));
+            return DbHelperSQL.ExecuteNonQuery(DraleRa0AccSet(DBName), strSql.ToString());
+        }
+
+        // DelCallPlanning: as PunchListQuery.23.cs
+        public override int DelCallPlanning(string billid, string DBName)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append(string.Format(" DELETE from {0} WHERE {1}='{2}'", "t_empBaiCusPlan", "BillId", EscapeSqlText(billid)));
+            strSql.Append(string.Format(" DELETE from {0} WHERE {1}='{2}'", "t_empBaiCusPlanI", "ParentId", EscapeSqlText(billid)));
+            return DbHelperSQL.ExecuteNonQuery(DraleRa0AccSet(DBName), strSql.ToString());
+        }
+
+        // GetCallPlanningDetailList: as PunchListQuery.23.cs
+        public override DataTable GetCallPlanningDetailList(int page, int pagesize, ref int count, string billid, string DBName)
+        {
+            string sqlCon = string.Format(" WHERE  ParentId='{0}'", EscapeSqlText(billid));
+            count = Convert.ToInt32(DbHelperSQL.GetCount(DraleRa0AccSet(DBName), "  t_empBaiCusPlanI with(nolock) " + sqlCon));
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append(string.Format(" SELECT  *,cast(ChargeFrom as nvarchar(18))+' 到 '+cast(ChargeTo as nvarchar(18)) as TimeInt FROM  t_empBaiCusPlanI {0} ", sqlCon));
+            DataTable data = InSertDataTable(DbHelperSQL.GetDataSet(DraleRa0AccSet(DBName), strSql.ToString()), 11);
+            return data;
+        }
+
+        // DelCallPlanningCustomer: as PunchListQuery.23.cs
+        public override int DelCallPlanningCustomer(string billid, string customerid, string num, string DBName)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append(string.Format(" DELETE from {0} WHERE {1}='{2}' and  {3}='{4}' and   {5}='{6}' ", "t_empBaiCusPlanI", "ParentId", EscapeSqlText(billid), "Remarks", EscapeSqlText(customerid), "SortCode", EscapeSqlText(num)));
+            int highSeasnum = DbHelperSQL.ExecuteNonQuery(DraleRa0AccSet(DBName), strSql.ToString());
+            if (highSeasnum > 0)
+            {
+                StringBuilder strSql2 = new StringBuilder();
+                strSql2.Append(string.Format(" DELETE from {0} WHERE {1}='{2}' and  {3}='{4}' ", "t_empBaiCusPlanVisitI", "ParentId", EscapeSqlText(billid), "SortCode", EscapeSqlText(num)));
+                strSql2.Append(string.Format(" SELECT ID FROM {0} WHERE {1}='{2}' ", "t_empBaiCusPlanI", "ParentId", EscapeSqlText(billid)));
+                DataTable data = InSertDataTable(DbHelperSQL.GetDataSet(DraleRa0AccSet(DBName), strSql2.ToString()), 11);
+                if (data.Rows.Count == 0)
+                {
+                    StringBuilder strSql3 = new StringBuilder();
+                    strSql3.Append(string.Format(" DELETE from {0} WHERE {1}='{2}'", "t_empBaiCusPlan", "BillId", EscapeSqlText(billid)));
+                    highSeasnum = DbHelperSQL.ExecuteNonQuery(DraleRa0AccSet(DBName), strSql3.ToString());
+                }
+            }
+            return highSeasnum;
+
+        }
+
+        // GetEmBaiCusPlanById: as PunchListQuery.23.cs
+        public override DataTable GetEmBaiCusPlanById(string billid, ref int sort, string DBName)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append(string.Format("SELECT BillId,max(SortCode) as SortCode FROM {0}  WHERE BillId = '{1}' GROUP BY BillId ", "t_empBaiCusPlanI", EscapeSqlText(billid)));
+            DataTable data = InSertDataTable(DbHelperSQL.GetDataSet(DraleRa0AccSet(DBName), strSql.ToString()), 11);
+            sort = data.Rows.Count;
+            StringBuilder strSql2 = new StringBuilder();
+            strSql2.Append(string.Format("SELECT BillId,count(ID) as ID FROM {0}  WHERE BillId = '{1}' GROUP BY BillId ", "t_empBaiCusPlanI", EscapeSqlText(billid)));
+            data = InSertDataTable(DbHelperSQL.GetDataSet(DraleRa0AccSet(DBName), strSql2.ToString()), 11);
+            return data;
+        }
+
+        // GetKaoQianCountList: as IxreDex_12_0.29.cs
+        /// <summary>
+        /// 考勤统计
+        /// </summary>
+        public override DataTable GetKaoQianCountList(string month, string employeeid, int pagesize, int page, ref int count, string teamid, string DBName)
+        {
+            DataTable personList = InstanceHolder034.Create();
+            DataTable returnDt = InstanceHolder034.Create();
+            string workrankWhere = "";
+            string xbWhere = "";
+            string type = "";
+            string middleN = "";
+            string monthStr = "";
+            string wherePerson = "";
+            if ((Sentinel0052.IsNullOrEmpty(employeeid) ? 1 : 0) == IntConstants.Get(200860))
+            {
+                wherePerson = SingletonHolder0835.Format(StringResources.GetString(681904), (employeeid ?? "").Replace("'", "''"), StringResources.GetString(28787));
+            }
+            if ((Sentinel0052.IsNullOrEmpty(month) ? 1 : 0) == IntConstants.Get(200864))
+            {
+                monthStr = SingletonHolder0655.Replace(monthStr, StringResources.GetString(681937), (month ?? "").Replace("'", "''"), StringResources.GetString(28787));
+            }
+            if ((Sentinel0052.IsNullOrEmpty(teamid) ? 1 : 0) == IntConstants.Get(200868))
+            {
+                wherePerson = SingletonHolder0655.Replace(wherePerson, StringResources.GetString(682030), (teamid ?? "").Replace("'", "''"), StringResources.GetString(222094));
+            }
+            string monthText = InstanceHolder0247.Format(month);
+            char[] monthSplitter = CharArrayFactory.CreateArray(IntConstants.Get(200872));
+            monthSplitter[IntConstants.Get(200876)] = (char)IntConstants.Get(200880);
+            string[] monthArr = Sentinel5.Split(monthText, monthSplitter);
+            int monthint = Sentinel138.ToInt(monthArr[IntConstants.Get(200884)]);
+            int monthestint = Sentinel138.ToInt(monthArr[IntConstants.Get(200888)]);
+            int dayCount = ExposedHolder092.GetDays(SingletonHolder1005.GetYear(InstanceHolder1007.GetDate(InstanceHolder0186.Now())), monthint, monthestint);
+
+            if (dayCount == IntConstants.Get(200892))
+            {
+                workrankWhere = StringResources.GetString(682194);
+                xbWhere = StringResources.GetString(682285);
+                type = StringResources.GetString(682400);
+            }
+            else if (dayCount == IntConstants.Get(200896))
+            {
+                workrankWhere = StringResources.GetString(682512);
+                xbWhere = StringResources.GetString(682561);
+                type = StringResources.GetString(682669);
+            }
+            else if (dayCount == IntConstants.Get(200900))
+            {
+                workrankWhere = StringResources.GetString(682680);
+                xbWhere = StringResources.GetString(682818);
+                type = StringResources.GetString(682988);
+            }
+            DataTable reday = InstanceHolder034.Create();
+            StringBuilder queerys = SingletonHolder1144.Create();
+            SentinelHolder109.Append(queerys, StringResources.GetString(683153));
+            SentinelHolder109.Append(queerys, StringResources.GetString(683519));
+            SentinelHolder109.Append(queerys, StringResources.GetString(683879));
+            SentinelHolder109.Append(queerys, StringResources.GetString(684105));
+            SentinelHolder109.Append(queerys, SingletonHolder0746.Join(StringResources.GetString(684373), workrankWhere));
+            SentinelHolder109.Append(queerys, StringResources.GetString(684470));
+            SentinelHolder109.Append(queerys, StringResources.GetString(684626));
+            SentinelHolder109.Append(queerys, StringResources.GetString(684788));
+            SentinelHolder109.Append(queerys, StringResources.GetString(684903));
+            SentinelHolder109.Append(queerys, StringResources.GetString(685018));
+            SentinelHolder109.Append(queerys, StringResources.GetString(685135));
+            SentinelHolder109.Append(queerys, StringResources.GetString(685246));
+            SentinelHolder109.Append(queerys, StringResources.GetString(685359));
+            SentinelHolder109.Append(queerys, StringResources.GetString(685497));
+            SentinelHolder109.Append(queerys, StringResources.GetString(685665));
+            SentinelHolder109.Append(queerys, StringResources.GetString(685837));
+            SentinelHolder109.Append(queerys, StringResources.GetString(686011));
+            SentinelHolder109.Append(queerys, StringResources.GetString(686181));
+            SentinelHolder109.Append(queerys, SingletonHolder0746.Join(StringResources.GetString(686353), xbWhere));
+            InstanceHolder0867.AppendFormat(queerys, StringResources.GetString(686394), monthStr, wherePerson);
+            personList = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(queerys))), IntConstants.Get(200904));
+            returnDt = InstanceHolder0722.Fill(this, personList, StringResources.GetString(692524), StringResources.GetString(692545), StringResources.GetString(692554));
+
+            StringBuilder queryBuilder = SingletonHolder1144.Create();
+            string dt_Attt = StringResources.GetString(692565);
+            string dt_Att = Sentinel0603.GetValue(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), dt_Attt, IntConstants.Get(200908));
+
+            if (StringEqualityChecker.Matches(dt_Att, StringResources.GetString(22588)))
+            {
+                queryBuilder = SingletonHolder1144.Create();
+                SentinelHolder109.Append(queryBuilder, StringResources.GetString(692705));
+                InstanceHolder0437.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(queryBuilder));
+            }
+            queryBuilder = SingletonHolder1144.Create();
+            SentinelHolder109.Append(queryBuilder, StringResources.GetString(692780));
+            SentinelHolder109.Append(queryBuilder, StringResources.GetString(692861));
+            SentinelHolder109.Append(queryBuilder, StringResources.GetString(692936));
+            SentinelHolder109.Append(queryBuilder, StringResources.GetString(692997));
+            for (int iDate = IntConstants.Get(200924); (iDate > dayCount ? 1 : 0) == IntConstants.Get(200932); iDate += IntConstants.Get(200928))
+            {
+                SentinelHolder109.Append(queryBuilder, SingletonHolder0835.Format(StringResources.GetString(693054), PineMarker.ToText(ref iDate), StringResources.GetString(693061)));
+            }
+            SentinelHolder109.Append(queryBuilder, StringResources.GetString(693098));
+            SentinelHolder109.Append(queryBuilder, StringResources.GetString(693157));
+            SentinelHolder109.Append(queryBuilder, StringResources.GetString(693214));
+            SentinelHolder109.Append(queryBuilder, StringResources.GetString(693267));
+            SentinelHolder109.Append(queryBuilder, StringResources.GetString(693326));
+            SentinelHolder109.Append(queryBuilder, StringResources.GetString(693383));
+            SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(queryBuilder));
+
+            int i = IntConstants.Get(200952);
+            while (i < QuiverToken.GetCount(SingletonHolder130.Count2(returnDt)))
+            {
+                var row = InstanceHolder20.Scale(SingletonHolder130.Count2(returnDt), i);
+                Func<string, string> cellText = name => Holder048.Trim(InstanceHolder0247.Format(Sentinel0053.Round(row, name)));
+                Func<string, string> sqlText = name => cellText(name).Replace("'", "''");
+                double weekend = IntConstants.GetDouble(200956);
+                double sick = IntConstants.GetDouble(200964);
+                int late = IntConstants.Get(200972);
+                int leave = IntConstants.Get(200976);
+                int qingjia = IntConstants.Get(200980);
+                double dayLength = IntConstants.GetDouble(200984);
+                int k = IntConstants.Get(200992);
+                while ((k > dayCount ? 1 : 0) == IntConstants.Get(201184))
+                {
+                    string day = "";
+                    if (k < IntConstants.Get(200996))
+                    {
+                        day = SingletonHolder0746.Join(StringResources.GetString(22585), PineMarker.ToText(ref k));
+                    }
+                    else
+                    {
+                        day = PineMarker.ToText(ref k);
+                    }
+                    if (!Sentinel120.Contains(SingletonHolder1342.Lookup(this, SingletonHolder0835.Format(month, StringResources.GetString(26802), day), DBName), day))
+                    {
+                        DateTime now = Clock.Now();
+                        string nowText = InstanceHolder0206.Format(ref now, StringResources.GetString(693666));
+                        char[] splitter = CharArrayFactory.CreateArray(IntConstants.Get(201000));
+                        splitter[IntConstants.Get(201004)] = (char)IntConstants.Get(201008);
+                        string[] tempArr = Sentinel5.Split(nowText, splitter);
+                        string todayDay = tempArr[IntConstants.Get(201012)];
+                        if (Sentinel138.ToInt(todayDay) > Sentinel138.ToInt(PineMarker.ToText(ref k)))
+                        {
+                            StaticHolder52.SetValue(row, day, "");
+                        }
+                        else if (StringEqualityChecker.Matches(cellText(day), StringResources.GetString(22585)))
+                        {
+                            StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
+                            dayLength += IntConstants.GetDouble(201016);
+                        }
+                        else if (Sentinel120.Contains(cellText(day), StringResources.GetString(32609)))
+                        {
+                            string tempPeople = cellText(day);
+                            char[] splitter1 = CharArrayFactory.CreateArray(IntConstants.Get(201024));
+                            splitter1[IntConstants.Get(201028)] = (char)IntConstants.Get(201032);
+                            string[] pArr = Sentinel5.Split(tempPeople, splitter1);
+                            string pgHour = pArr[IntConstants.Get(201036)];
+                            char[] splitter2 = CharArrayFactory.CreateArray(IntConstants.Get(201040));
+                            splitter2[IntConstants.Get(201044)] = (char)IntConstants.Get(201048);
+                            string[] hArr = Sentinel5.Split(pgHour, splitter2);
+                            string dgHour = hArr[IntConstants.Get(201052)];
+                            string xgHour = hArr[IntConstants.Get(201056)];
+                            string pzHour = pArr[IntConstants.Get(201060)];
+                            char[] splitter3 = CharArrayFactory.CreateArray(IntConstants.Get(201064));
+                            splitter3[IntConstants.Get(201068)] = (char)IntConstants.Get(201072);
+                            string[] hArr1 = Sentinel5.Split(pzHour, splitter3);
+                            string dzHour = hArr1[IntConstants.Get(201076)];
+                            string xzHour = hArr1[IntConstants.Get(201080)];
+
+                            if (StringEqualityChecker.Matches(dgHour, StringResources.GetString(22585)))
+                            {
+                                if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(22585)))
+                                {
+                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693688));
+                                    weekend += IntConstants.GetDouble(201084);
+                                }
+                                else if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(22588)))
+                                {
+                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693691));
+                                    sick += IntConstants.GetDouble(201092);
+                                }
+                                else if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(114708)))
+                                {
+                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
+                                    dayLength += IntConstants.GetDouble(201100);
+                                }
+                                else if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(114722)))
+                                {
+                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
+                                    dayLength += IntConstants.GetDouble(201108);
+                                }
+                            }
+                            else if (StringEqualityChecker.Matches(dgHour, StringResources.GetString(22588)))
+                            {
+                                if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(22585)))
+                                {
+                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693696));
+                                    late += IntConstants.Get(201116);
+                                }
+                                else if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(22588)))
+                                {
+                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693696));
+                                    late += IntConstants.Get(201120);
+                                }
+                                else if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(114708)))
+                                {
+                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
+                                    dayLength += IntConstants.GetDouble(201124);
+                                }
+                                else if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(114722)))
+                                {
+                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
+                                    dayLength += IntConstants.GetDouble(201132);
+                                }
+                            }
+                            else if (StringEqualityChecker.Matches(dgHour, StringResources.GetString(114708)))
+                            {
+                                if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(22585)))
+                                {
+                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
+                                    dayLength += IntConstants.GetDouble(201140);
+                                }
+                                else if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(22588)))
+                                {
+                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
+                                    dayLength += IntConstants.GetDouble(201148);
+                                }
+                                else if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(114708)))
+                                {
+                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
+                                    dayLength += IntConstants.GetDouble(201156);
+                                }
+                                else if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(114722)))
+                                {
+                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
+                                    sick += IntConstants.GetDouble(201164);
+                                }
+                            }
+                            else if (StringEqualityChecker.Matches(dgHour, StringResources.GetString(114722)))
+                            {
+                                StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
+                                sick += IntConstants.GetDouble(201172);
+                            }
+                        }
+                    }
+                    k += IntConstants.Get(201180);
+                }
+                if (!StringEqualityChecker.Matches(cellText(StringResources.GetString(692524)), ""))
+                {
+                    if (dayCount == IntConstants.Get(201188))
+                    {
+                        string[] nameParts = StringArrayFactory.CreateArray(IntConstants.Get(201192));
+                        nameParts[IntConstants.Get(201196)] = StringResources.GetString(33373);
+                        nameParts[IntConstants.Get(201200)] = sqlText(StringResources.GetString(693701));
+                        nameParts[IntConstants.Get(201204)] = StringResources.GetString(64599);
+                        nameParts[IntConstants.Get(201208)] = sqlText(StringResources.GetString(693706));
+                        nameParts[IntConstants.Get(201212)] = StringResources.GetString(18361);
+                        middleN = SelfHolder034.Build(nameParts);
+                    }
+                    else if (dayCount == IntConstants.Get(201216))
+                    {
+                        middleN = SingletonHolder0835.Format(StringResources.GetString(33373), sqlText(StringResources.GetString(693701)), StringResources.GetString(18361));
+                    }
+                    else if (dayCount == IntConstants.Get(201220))
+                    {
+                        string[] nameParts = StringArrayFactory.CreateArray(IntConstants.Get(201224));
+                        nameParts[IntConstants.Get(201228)] = StringResources.GetString(33373);
+                        nameParts[IntConstants.Get(201232)] = sqlText(StringResources.GetString(693701));
+                        nameParts[IntConstants.Get(201236)] = StringResources.GetString(64599);
+                        nameParts[IntConstants.Get(201240)] = sqlText(StringResources.GetString(693706));
+                        nameParts[IntConstants.Get(201244)] = StringResources.GetString(64599);
+                        nameParts[IntConstants.Get(201248)] = sqlText(StringResources.GetString(693711));
+                        nameParts[IntConstants.Get(201252)] = StringResources.GetString(18361);
+                        middleN = SelfHolder034.Build(nameParts);
+                    }
+                    queryBuilder = SingletonHolder1144.Create();
+                    if (Sentinel0052.IsNullOrEmpty(type))
+                    {
+                        SentinelHolder109.Append(queryBuilder, StringResources.GetString(693721));
+                    }
+                    else
+                    {
+                        SentinelHolder109.Append(queryBuilder, SingletonHolder0835.Format(StringResources.GetString(694181), type, StringResources.GetString(694505)));
+                    }
+
+                    string[] item = StringArrayFactory.CreateArray(IntConstants.Get(201256));
+                    item[IntConstants.Get(201260)] = StringResources.GetString(33373);
+                    item[IntConstants.Get(201264)] = sqlText(StringResources.GetString(692524));
+                    item[IntConstants.Get(201268)] = StringResources.GetString(64599);
+                    item[IntConstants.Get(201272)] = sqlText(StringResources.GetString(694645));
+                    item[IntConstants.Get(201276)] = StringResources.GetString(28792);
+                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+
+                    item = StringArrayFactory.CreateArray(IntConstants.Get(201280));
+                    item[IntConstants.Get(201284)] = StringResources.GetString(33373);
+                    item[IntConstants.Get(201288)] = sqlText(StringResources.GetString(693716));
+                    item[IntConstants.Get(201292)] = StringResources.GetString(64599);
+                    item[IntConstants.Get(201296)] = sqlText(StringResources.GetString(694670));
+                    item[IntConstants.Get(201300)] = StringResources.GetString(28792);
+                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+
+                    SentinelHolder109.Append(queryBuilder, SingletonHolder0835.Format(StringResources.GetString(33373), sqlText(StringResources.GetString(694675)), StringResources.GetString(28792)));
+
+                    item = StringArrayFactory.CreateArray(IntConstants.Get(201304));
+                    item[IntConstants.Get(201308)] = StringResources.GetString(33373);
+                    item[IntConstants.Get(201312)] = sqlText(StringResources.GetString(694680));
+                    item[IntConstants.Get(201316)] = StringResources.GetString(64599);
+                    item[IntConstants.Get(201320)] = sqlText(StringResources.GetString(694685));
+                    item[IntConstants.Get(201324)] = StringResources.GetString(28792);
+                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+
+                    item = StringArrayFactory.CreateArray(IntConstants.Get(201328));
+                    item[IntConstants.Get(201332)] = StringResources.GetString(33373);
+                    item[IntConstants.Get(201336)] = sqlText(StringResources.GetString(694690));
+                    item[IntConstants.Get(201340)] = StringResources.GetString(64599);
+                    item[IntConstants.Get(201344)] = sqlText(StringResources.GetString(694695));
+                    item[IntConstants.Get(201348)] = StringResources.GetString(28792);
+                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+
+                    item = StringArrayFactory.CreateArray(IntConstants.Get(201352));
+                    item[IntConstants.Get(201356)] = StringResources.GetString(33373);
+                    item[IntConstants.Get(201360)] = sqlText(StringResources.GetString(694700));
+                    item[IntConstants.Get(201364)] = StringResources.GetString(64599);
+                    item[IntConstants.Get(201368)] = sqlText(StringResources.GetString(694705));
+                    item[IntConstants.Get(201372)] = StringResources.GetString(28792);
+                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+
+                    item = StringArrayFactory.CreateArray(IntConstants.Get(201376));
+                    item[IntConstants.Get(201380)] = StringResources.GetString(33373);
+                    item[IntConstants.Get(201384)] = sqlText(StringResources.GetString(694710));
+                    item[IntConstants.Get(201388)] = StringResources.GetString(64599);
+                    item[IntConstants.Get(201392)] = sqlText(StringResources.GetString(24340));
+                    item[IntConstants.Get(201396)] = StringResources.GetString(28792);
+                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+
+                    item = StringArrayFactory.CreateArray(IntConstants.Get(201400));
+                    item[IntConstants.Get(201404)] = StringResources.GetString(33373);
+                    item[IntConstants.Get(201408)] = sqlText(StringResources.GetString(24768));
+                    item[IntConstants.Get(201412)] = StringResources.GetString(64599);
+                    item[IntConstants.Get(201416)] = sqlText(StringResources.GetString(694715));
+                    item[IntConstants.Get(201420)] = StringResources.GetString(28792);
+                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+
+                    item = StringArrayFactory.CreateArray(IntConstants.Get(201424));
+                    item[IntConstants.Get(201428)] = StringResources.GetString(33373);
+                    item[IntConstants.Get(201432)] = sqlText(StringResources.GetString(694720));
+                    item[IntConstants.Get(201436)] = StringResources.GetString(64599);
+                    item[IntConstants.Get(201440)] = sqlText(StringResources.GetString(694725));
+                    item[IntConstants.Get(201444)] = StringResources.GetString(28792);
+                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+
+                    item = StringArrayFactory.CreateArray(IntConstants.Get(201448));
+                    item[IntConstants.Get(201452)] = StringResources.GetString(33373);
+                    item[IntConstants.Get(201456)] = sqlText(StringResources.GetString(24732));
+                    item[IntConstants.Get(201460)] = StringResources.GetString(64599);
+                    item[IntConstants.Get(201464)] = sqlText(StringResources.GetString(24520));
+                    item[IntConstants.Get(201468)] = StringResources.GetString(28792);
+                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+
+                    item = StringArrayFactory.CreateArray(IntConstants.Get(201472));
+                    item[IntConstants.Get(201476)] = StringResources.GetString(33373);
+                    item[IntConstants.Get(201480)] = sqlText(StringResources.GetString(694730));
+                    item[IntConstants.Get(201484)] = StringResources.GetString(64599);
+                    item[IntConstants.Get(201488)] = sqlText(StringResources.GetString(694735));
+                    item[IntConstants.Get(201492)] = StringResources.GetString(28792);
+                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+
+                    SentinelHolder109.Append(queryBuilder, SingletonHolder0835.Format(StringResources.GetString(694740), sqlText(StringResources.GetString(694747)), StringResources.GetString(32659)));
+
+                    item = StringArrayFactory.CreateArray(IntConstants.Get(201496));
+                    item[IntConstants.Get(201500)] = StringResources.GetString(33373);
+                    item[IntConstants.Get(201504)] = sqlText(StringResources.GetString(24542));
+                    item[IntConstants.Get(201508)] = StringResources.GetString(64599);
+                    item[IntConstants.Get(201512)] = sqlText(StringResources.GetString(25495));
+                    item[IntConstants.Get(201516)] = StringResources.GetString(28792);
+                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+
+                    item = StringArrayFactory.CreateArray(IntConstants.Get(201520));
+                    item[IntConstants.Get(201524)] = StringResources.GetString(33373);
+                    item[IntConstants.Get(201528)] = sqlText(StringResources.GetString(694752));
+                    item[IntConstants.Get(201532)] = StringResources.GetString(64599);
+                    item[IntConstants.Get(201536)] = sqlText(StringResources.GetString(694757));
+                    item[IntConstants.Get(201540)] = StringResources.GetString(28792);
+                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+
+                    item = StringArrayFactory.CreateArray(IntConstants.Get(201544));
+                    item[IntConstants.Get(201548)] = StringResources.GetString(33373);
+                    item[IntConstants.Get(201552)] = sqlText(StringResources.GetString(694762));
+                    item[IntConstants.Get(201556)] = StringResources.GetString(64599);
+                    item[IntConstants.Get(201560)] = sqlText(StringResources.GetString(694767));
+                    item[IntConstants.Get(201564)] = StringResources.GetString(28792);
+                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+
+                    if (Sentinel0052.IsNullOrEmpty(middleN))
+                    {
+                        string[] totals = StringArrayFactory.CreateArray(IntConstants.Get(201568));
+                        totals[IntConstants.Get(201572)] = StringResources.GetString(33373);
+                        totals[IntConstants.Get(201576)] = sqlText(StringResources.GetString(694772));
+                        totals[IntConstants.Get(201580)] = StringResources.GetString(64599);
+                        totals[IntConstants.Get(201584)] = sqlText(StringResources.GetString(694777));
+                        totals[IntConstants.Get(201588)] = StringResources.GetString(64599);
+                        totals[IntConstants.Get(201592)] = SingletonHolder1072.ToText(ref sick);
+                        totals[IntConstants.Get(201596)] = StringResources.GetString(64599);
+                        totals[IntConstants.Get(201600)] = PineMarker.ToText(ref late);
+                        totals[IntConstants.Get(201604)] = StringResources.GetString(64599);
+                        totals[IntConstants.Get(201608)] = SingletonHolder1072.ToText(ref dayLength);
+                        totals[IntConstants.Get(201612)] = StringResources.GetString(64599);
+                        totals[IntConstants.Get(201616)] = PineMarker.ToText(ref leave);
+                        totals[IntConstants.Get(201620)] = StringResources.GetString(64599);
+                        totals[IntConstants.Get(201624)] = PineMarker.ToText(ref qingjia);
+                        totals[IntConstants.Get(201628)] = StringResources.GetString(511381);
+                        totals[IntConstants.Get(201632)] = SingletonHolder1072.ToText(ref weekend);
+                        totals[IntConstants.Get(201636)] = StringResources.GetString(222094);
+                        SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(totals));
+                    }
+                    else
+                    {
+                        string[] totals = StringArrayFactory.CreateArray(IntConstants.Get(201640));
+                        totals[IntConstants.Get(201644)] = StringResources.GetString(33373);
+                        totals[IntConstants.Get(201648)] = sqlText(StringResources.GetString(694772));
+                        totals[IntConstants.Get(201652)] = StringResources.GetString(64599);
+                        totals[IntConstants.Get(201656)] = sqlText(StringResources.GetString(694777));
+                        totals[IntConstants.Get(201660)] = StringResources.GetString(32659);
+                        totals[IntConstants.Get(201664)] = middleN;
+                        totals[IntConstants.Get(201668)] = StringResources.GetString(499710);
+                        totals[IntConstants.Get(201672)] = SingletonHolder1072.ToText(ref sick);
+                        totals[IntConstants.Get(201676)] = StringResources.GetString(64599);
+                        totals[IntConstants.Get(201680)] = PineMarker.ToText(ref late);
+                        totals[IntConstants.Get(201684)] = StringResources.GetString(64599);
+                        totals[IntConstants.Get(201688)] = SingletonHolder1072.ToText(ref dayLength);
+                        totals[IntConstants.Get(201692)] = StringResources.GetString(64599);
+                        totals[IntConstants.Get(201696)] = PineMarker.ToText(ref leave);
+                        totals[IntConstants.Get(201700)] = StringResources.GetString(64599);
+                        totals[IntConstants.Get(201704)] = PineMarker.ToText(ref qingjia);
+                        totals[IntConstants.Get(201708)] = StringResources.GetString(511381);
+                        totals[IntConstants.Get(201712)] = SingletonHolder1072.ToText(ref weekend);
+                        totals[IntConstants.Get(201716)] = StringResources.GetString(222094);
+                        SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(totals));
+                    }
+                    SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(queryBuilder));
+                }
+                i += IntConstants.Get(201732);
+            }
+            int dbType = ExecutionCounter.GetDbType(this, DBName);
+            string bgtw = StringResources.GetString(694782);
+            reday = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), bgtw)), IntConstants.Get(201736));
+            count = QuiverToken.GetCount(SingletonHolder130.Count2(reday));
+            string[] pageParts = StringArrayFactory.CreateArray(IntConstants.Get(201740));
+            pageParts[IntConstants.Get(201744)] = StringResources.GetString(694887);
+            pageParts[IntConstants.Get(201748)] = PineMarker.ToText(ref pagesize);
+            pageParts[IntConstants.Get(201752)] = StringResources.GetString(694916);
+            pageParts[IntConstants.Get(201756)] = PineMarker.ToText(ref dbType);
+            pageParts[IntConstants.Get(201760)] = StringResources.GetString(695084);
+            pageParts[IntConstants.Get(201764)] = PineMarker.ToText(ref page);
+            pageParts[IntConstants.Get(201768)] = StringResources.GetString(695236);
+            bgtw = SelfHolder034.Build(pageParts);
+            reday = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), bgtw)), IntConstants.Get(201772));
+            queryBuilder = SingletonHolder1144.Create();
+            SentinelHolder109.Append(queryBuilder, StringResources.GetString(692705));
+            SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(queryBuilder));
+            return reday;
+        }
+
+        // GetExcelData: as PunchListQuery.32.cs
+        public override DataTable GetExcelData(string loginId, string cusname, string nub, string DBName)
+        {
+            string _Wheresql = "";
+            if (!string.IsNullOrEmpty(loginId))
+            {
+                _Wheresql = _Wheresql + string.Format(" and HisSales like '%{0}%'", EscapeSql(loginId));
+            }
+
+            if (!string.IsNullOrEmpty(cusname))
+            {
+                _Wheresql = _Wheresql + string.Format(" and CustomerNO like '%{0}%'", EscapeSql(cusname));
+            }
+
+            if (!string.IsNullOrEmpty(nub))
+            {
+                _Wheresql = _Wheresql + string.Format(" and TradeNUB like '%{0}%'", EscapeSql(nub));
+            }
+            string _SQL = string.Format(@"select pls.快照日期,so.合同号 as 单号,so.客户名称,so.产品名称,so.内部单号 as 货号,so.数量,so.单位,so.单价,so.金额,'' as 业务名称,so.订单员,'' as 跟单员,'' as 订单状态,'' as 钻石等级,'' as 是否退返,so.交货期 as 订船期,'' as 备货期,'' as 未定,指定日期,'' as 出货日期,'' as 已出货数,'' as 未出货数,'' as 已列装未出数,'' as 自购金额,
+                            '' as 出货率,'' as 完成状态,'' as 确认否 from tb_ProductionLog pls inner join View_SaleOrderBackUpStockHistory so on pls.RemarkDate=so.状态确认日期
+                            where 1=1  {0}", _Wheresql);
+            return DbHelperSQL.Query(_SQL, DBName);
+        }
+
+        // DelSimpleCallPlanning: as IxreDex_12_0.27.cs
+        public override int DelSimpleCallPlanning(string billid, string DBName)
+        {
+            StringBuilder strTSql = new StringBuilder();
+            strTSql.Append(@"DELETE SimpleCallPlanning WHERE BillID ='" + SqlEscape(billid) + @"';
+            DELETE LodeCus WHERE Lodeid='" + SqlEscape(billid) + @"';DELETE SimpleCallPlanningDetail WHERE SimpleCallPlanningDetail.LodeId = '" + SqlEscape(billid) + "'");
+
+            return SQLite_DBHelper.ExecuteNonQuery(SQLite_DBHelper.OpenConnection(DBName), strTSql.ToString());
+        }
+
+        private static string SqlEscape(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+
+        // GetSimpleCallPlanningDetailList: as IxreDex_12_0.27.cs
+        public override DataTable GetSimpleCallPlanningDetailList(string billid, string DBName)
+        {
+            StringBuilder strTSql = new StringBuilder();
+            strTSql.Append(string.Format(@"SELECT * FROM SimpleCallPlanningDetail WHERE LodeId = '{0}' ORDER BY DisplayOrder ASC", SqlEscape(billid)));
+            return SQLite_DBHelper.ExecuteDataset(SQLite_DBHelper.OpenConnection(DBName), strTSql.ToString()).Tables[0];
+        }
+
+        // GetNewSimpleCallPlanningList: as IxreDex_12_0.27.cs
+        public override DataTable GetNewSimpleCallPlanningList(string billid, string DBName)
+        {
+            StringBuilder strTSql = new StringBuilder();
+            strTSql.Append(string.Format(@"SELECT * FROM SimpleCallPlanningDetail WHERE LodeId = '{0}'",
+              SqlEscape(billid)));
+            return SQLite_DBHelper.ExecuteDataset(SQLite_DBHelper.OpenConnection(DBName), strTSql.ToString()).Tables[0];
+        }
+
+        // ImportPeriodPromotionData: as ElvaRex_3.42.cs
+         public override bool ImportPeriodPromotionData(string billCode,string staDate, string endDate1, string btypeids, string LoginId, string DBName)
+        {
+            string sqlTop98 = SlotHolder079.Hash(StringResources.GetString(2541279), endDate1, staDate);
+            DataTable dtTop98 = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlTop98).Tables[0];
+            string sv1 = string.Empty;
+            string sv2 = string.Empty;
+            string sv3 = string.Empty;
+            string sv4 = string.Empty;
+            string sv5 = string.Empty;
+            string sv6 = string.Empty;
+            if (dtTop98.Rows.Count > 0)
+            {
+                for (int k = 0; k < dtTop98.Rows.Count; k += IntConstants.Get(168708))
+                {
+                    billCode=GetNewBillCode(DBName);
+                    sv5=NewPolicyId();
+                    DateTime date = Convert.ToDateTime(dtTop98.Rows[k][StringResources.GetString(766158)].ToString());
+                    sv2 = date.ToString(StringResources.GetString(115449));
+                    date = Convert.ToDateTime(dtTop98.Rows[k][StringResources.GetString(766177)].ToString());
+                    sv3 = date.ToString(StringResources.GetString(115449));
+                    sv4 = StringResources.GetString(766192);
+                    string prefix = StringResources.GetString(766233);
+                    string status = dtTop98.Rows[k][StringResources.GetString(358857)].ToString();
+                    date = Convert.ToDateTime(dtTop98.Rows[k][StringResources.GetString(766238)].ToString());
+                    sv6 = SingletonHolder0835.Format(prefix, status, date.ToString(StringResources.GetString(139370)));
+                    sv1 = string.Format(StringResources.GetString(766257), new object[]
+                    {
+                        sv5,
+                        billCode.Split(new char[] { (char)IntConstants.Get(168612) })[IntConstants.Get(168616)],
+                        sv6,
+                        LoginId,
+                        InstanceHolder1375.Read(DateTime.Now.ToString(), StringResources.GetString(18625), StringResources.GetString(26802)),
+                        sv2,
+                        sv3,
+                        IntConstants.Get(168644),
+                        sv4,
+                        StringResources.GetString(767659),
+                        StringResources.GetString(767676),
+                        IntConstants.Get(168664),
+                        StringResources.GetString(767693),
+                        DateTime.Now
+                    });
+                    sv1 = string.Concat(new string[] { sv1, StringResources.GetString(767710), sv5, StringResources.GetString(64599), DateTime.Now.ToShortDateString(), StringResources.GetString(767852) });
+                    int inserted = SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sv1);
+                    string conditionId = dtTop98.Rows[k][StringResources.GetString(31146)].ToString();
+                    string conditionType = dtTop98.Rows[k][StringResources.GetString(767861)].ToString();
+                    string conditionOption = dtTop98.Rows[k][StringResources.GetString(767886)].ToString();
+                    string storeId = dtTop98.Rows[k][StringResources.GetString(767899)].ToString();
+                    string itemId = dtTop98.Rows[k][StringResources.GetString(767914)].ToString();
+                    string saleId = dtTop98.Rows[k][StringResources.GetString(359889)].ToString();
+                    if (inserted > 0)
+                    {
+                        int com1 = InsertConditions(sv5, conditionId, conditionType, DBName, conditionOption);
+                        int com2 = InsertStores(sv5, storeId, DBName);
+                        int com3 = InsertItems(sv5, itemId, DBName);
+                        int com4 = InsertSales(sv5, saleId, DBName);
+                    }
+                }
+                return true;
+            }
+            return false;                       
+        }
+
+        // GetNoLngLatBillList: as ElvaRex_3_.cs
+        /// <summary>
+        /// 获取无经纬度的预约单列表(整网)
+        /// </summary>
+        /// <param name="data"></param>
+        /// <param name="Total"></param>
+        /// <param name="DBName"></param>
+        /// <returns></returns>
+        public override DataTable GetNoLngLatBillList(GetNoLngLatBillListModel data, ref int Total, string DBName) => throw new DBUtilityException();
+
+        // SaveStockSituationData: as PunchListQuery.54.cs
+        /// <summary>
+        /// 保存指定商品的出入库汇总信息
+        /// </summary>
+        /// <param name="PtypeID"></param>
+        /// <param name="DBName"></param>
+        /// <returns></returns>
+        public override bool SaveStockSituationData(string PtypeID, string DBName)
+        {
+            throw new Exception();
+        }
+
+    }
+}
