@@ -366,5 +366,36 @@ namespace Model
         public string CargoID2 { get; set; }
 
         #endregion Model
+        public string WaybillNumber { get; set; }
+        public string billct { get; set; }
+        public string uTime { get; set; }
+        public string beOld { get; set; }
+        public string appname { get; set; }
+        public string leixing { get; set; }
+        public string zhInfo { get; set; }
+        public string beelFactor { get; set; }
+        public string maxElFactor { get; set; }
+        public string belongIwblNumber { get; set; }
+        public string GoodsType { get; set; }
+        public string beOnly { get; set; }
+        public string buildDate { get; set; }
+        public string acceptAgentName { get; set; }
+        public string CWBTranscationType { get; set; }
+        public string Weight { get; set; }
+        public string quantity { get; set; }
+        public string coQty { get; set; }
+        public string oncecvfeet { get; set; }
+        public string companyHandleUnit { get; set; }
+        public string compName_text { get; set; }
+        public string deliverer { get; set; }
+        public string deliveryCartype { get; set; }
+        public string deliveryLicense { get; set; }
+        public string Remark { get; set; }
+        public string stationName { get; set; }
+        public string acceptAgentEmpName { get; set; }
+        public string Paytype { get; set; }
+        public string ExceptionInformation { get; set; }
+        public string CreateDate { get; set; }
+        public string Tags { get; set; }
     }
 }

@@ -83,5 +83,13 @@ namespace Model
             get { return _isstop; }
         }
         #endregion Model
+        public string FDescription { get; set; }
+        public string FBillNameID { get; set; }
+        public string FBillerID { get; set; }
+        public string FBillerName { get; set; }
+        public string FBillDate { get; set; }
+        public string FBillNumberID { get; set; }
+        public string FStuts { get; set; }
+        public string F_VisitState { get; set; }
     }
 }

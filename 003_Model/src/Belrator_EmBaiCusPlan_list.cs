@@ -1,3 +1,5 @@
+using System;
+
 namespace Model
 {
     /// <summary>
@@ -78,5 +80,9 @@ namespace Model
             get { return _isstop; }
         }
         #endregion Model
+        public string Edition { get; set; }
+        public string Guid { get; set; }
+        public string Unit { get; set; }
+        public string FRemarks { get; set; }
     }
 }

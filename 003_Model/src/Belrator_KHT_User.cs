@@ -1,3 +1,6 @@
+using System;
+using Model.JsonClass;
+
 namespace Model
 {
     /// <summary>
@@ -36,5 +39,40 @@ namespace Model
         public string XiwaMaxTime { get; set; }
         public string Explain { get; set; }
         public string Comment { get; set; }
+        public int VersionType { get; set; }
+        public string Clouds { get; set; }
+        public string UserName { get; set; }
+        public int OpenLimit { get; set; }
+        public int IsBindBType { get; set; }
+        public DateTime BindBTypeTime { get; set; }
+        public string CardNo { get; set; }
+        public string UserMobile { get; set; }
+        public string UserFullName { get; set; }
+        public int CardUserId { get; set; }
+        public string BType { get; set; }
+        public string UserIdentityCard { get; set; }
+        public string OpenID { get; set; }
+        public string NickName { get; set; }
+        public string Sex { get; set; }
+        public string Province { get; set; }
+        public string City { get; set; }
+        public string Country { get; set; }
+        public string HeadImgUrlSmall { get; set; }
+        public string HeadImgUrlLarge { get; set; }
+        public string HeadImgIconUrl { get; set; }
+        public string SysMode { get; set; }
+        public string PhoneType { get; set; }
+        public string UserNotes { get; set; }
+        public DateTime AddDateTime { get; set; }
+        public DateTime UpdateDateTime { get; set; }
+        public int IsDel { get; set; }
+        public int OrderBy { get; set; }
+        public string BaseAPIManage { get; set; }
+        public int BaseIMManageSysNo { get; set; }
+        public int BaseIMSysNo { get; set; }
+        public string OrganizationName { get; set; }
+        public string OrganizationNo { get; set; }
+        public string AccountCode { get; set; }
+        public string EditionName { get; set; }
     }
 }

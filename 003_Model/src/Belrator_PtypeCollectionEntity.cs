@@ -26,5 +26,9 @@ namespace Model
         /// 商品 1 维修资料 2  
         /// </summary>
         public string PtypeType { get; set; }
+        public string PtypeCollectionID { get; set; }
+        public string PtypeID { get; set; }
+        public string UID { get; set; }
+        public string InsertedTime { get; set; }
     }
 }

@@ -91,5 +91,11 @@ namespace Model
             get { return _IsStop; }
         }
         #endregion Model
+        public string Oemcode { get; set; }
+        public string DateTimes { get; set; }
+        public string BusinessPhone { get; set; }
+        public string RightRank { get; set; }
+        public string CompanyName { get; set; }
+        public string Mobile { get; set; }
     }
 }

@@ -26,6 +26,18 @@ namespace Model
             /// leixin com
             /// </summary>
             public string ParID { get; set; }
+            public string blocking { get; set; }
+            public string keyWord { get; set; }
+            public int page { get; set; }
+            public int rows { get; set; }
+            public string FastName { get; set; }
+            public int TypeID { get; set; }
+            public string EnableUserID { get; set; }
+            public string BtypeID { get; set; }
+            public string SCMType { get; set; }
+            public string id { get; set; }
+            public string MayOperationAfter { get; set; }
+            public int PType { get; set; }
         }
 
         public class EmployeeListModel
@@ -44,6 +56,18 @@ namespace Model
             /// Btype：对应客户类型 com 对应公司
             /// </summary>
             public string ParID { get; set; }
+            public string SearchCondition { get; set; }
+            public string EpNameSearch { get; set; }
+            public string ApproveType { get; set; }
+            public int PSize { get; set; }
+            public int PIndex { get; set; }
+            public string blocking { get; set; }
+            public string keyWord { get; set; }
+            public int rows { get; set; }
+            public int page { get; set; }
+            public string SCMType { get; set; }
+            public string id { get; set; }
+            public string Model { get; set; }
         }
 
         public class StockListModel
@@ -63,6 +87,20 @@ namespace Model
             /// com 对应公司
             /// </summary>
             public string ParID { get; set; }
+            public string SearchCondition { get; set; }
+            public string StockNameSearch { get; set; }
+            public string ApproveType { get; set; }
+            public int PSize { get; set; }
+            public int PIndex { get; set; }
+            public string blocking { get; set; }
+            public string keyWord { get; set; }
+            public int rows { get; set; }
+            public int page { get; set; }
+            public string Productattr { get; set; }
+            public string Whcode { get; set; }
+            public string Productwhere { get; set; }
+            public int Pagesize { get; set; }
+            public int Pagecount { get; set; }
         }
 
         public class UserListModel

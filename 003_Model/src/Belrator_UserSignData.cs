@@ -1,3 +1,6 @@
+using Model.JsonClass;
+using System;
+
 namespace Model
 {
     /// <summary>
@@ -147,6 +150,48 @@ namespace Model
         /// 停留时间
         /// </summary>
         public string StayTime { get; set; }
+        public string LAT { get; set; }
+        public string LNG { get; set; }
+        public DateTime CreateDateTime { get; set; }
+        public string UserId { get; set; }
+        public string SignTypeID { get; set; }
+        public string AddDateTime { get; set; }
+        public string Signnumber { get; set; }
+        public string id { get; set; }
+        public string issign { get; set; }
+        public string BAddress { get; set; }
+        public string SignIn { get; set; }
+        public string Tell { get; set; }
+        public string BName { get; set; }
+        public string contactMan { get; set; }
+        public string UserName { get; set; }
+        public string UserID { get; set; }
+        public string IsReWrite { get; set; }
+        public string ReWriteTime { get; set; }
+        public string UpDataTime { get; set; }
+        public string ReWriteContent { get; set; }
+        public string ReWritepersonName { get; set; }
+        public string Organization { get; set; }
+        public string IsReMove { get; set; }
+        public string Signing { get; set; }
+        public string SignFomt { get; set; }
+        public string SaleManID { get; set; }
+        public string SaleManName { get; set; }
+        public string APPVersion { get; set; }
+        public bool IsNewApp { get; set; }
+        public string Mark { get; set; }
+        public string Radious { get; set; }
+        public string CompanyId { get; set; }
+        public string PositionLat { get; set; }
+        public string PositionLng { get; set; }
+        public string ReMark { get; set; }
+        public string Counter { get; set; }
+        public string CDate { get; set; }
+        public string TimeLabel { get; set; }
+        public string UserNumberID { get; set; }
+        public string DepNumberID { get; set; }
+        public string TKey { get; set; }
+
     }
 
     /// <summary>

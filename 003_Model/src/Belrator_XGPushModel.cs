@@ -58,5 +58,7 @@ namespace Model
         /// </summary>
         public string ClientID { get; set; }
 
+        public string ReceiverID { get; set; }
+        public string TeamID { get; set; }
     }
 }

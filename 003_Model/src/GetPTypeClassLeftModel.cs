@@ -1,3 +1,5 @@
+using Model.JsonClass;
+
 namespace Model
 {
     public class GetPTypeClassLeftModel : PubInterModel
@@ -8,5 +10,7 @@ namespace Model
         public string ParID { get; set; }
         public string KHTUserID { get; set; }
         public string BTypeID { get; set; }
+        public string PTypeState { get; set; }
+        public string ReachRate { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+using Model.JsonClass;
+
 namespace Model
 {
     /// <summary>
@@ -21,6 +23,8 @@ namespace Model
             /// 客户通用户ID
             /// </summary>
             public string KHTUserID { get; set; }
+            public string KHTUserId { get; set; }
+            public string DbServerName { get; set; }
         }
 
         /// <summary>
@@ -127,6 +131,24 @@ namespace Model
             /// 备注
             /// </summary>
             public string Comment { get; set; }
+            public string Operator { get; set; }
+            public string KHTUserId { get; set; }
+            public string KHTUserName { get; set; }
+            public string CompanyCode { get; set; }
+            public string Link { get; set; }
+            public string Mobile { get; set; }
+            public string Phone { get; set; }
+            public string Email { get; set; }
+            public string ReceiveCounty { get; set; }
+            public string ReceiveProvince { get; set; }
+            public string ReceiveCity { get; set; }
+            public string ReceiveAddress { get; set; }
+            public string MapRx { get; set; }
+            public string MapRy { get; set; }
+            public string MapType { get; set; }
+            public bool IsActive { get; set; }
+            public string LastOperator { get; set; }
+            public string DbServerName { get; set; }
         }
 
         /// <summary>
@@ -148,6 +170,8 @@ namespace Model
             /// 地址ID
             /// </summary>
             public string AddressID { get; set; }
+            public string KHTUserId { get; set; }
+            public string DbServerName { get; set; }
         }
     }
 }

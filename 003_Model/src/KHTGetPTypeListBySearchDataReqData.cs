@@ -1,3 +1,5 @@
+using Model.JsonClass;
+
 namespace Model
 {
     public class KHTGetPTypeListBySearchDataReqData : PubInterModel

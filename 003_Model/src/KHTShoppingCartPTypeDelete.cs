@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Model.JsonClass;
 
 namespace Model
 {
@@ -9,9 +10,13 @@ namespace Model
         /// Several cart lines can be removed in one request, one entry per ShoppingCartID.
         /// </summary>
         public List<DelDataList> DelDataList { get; set; }
+        public string PGalleryId { get; set; }
+        public string CsUserId { get; set; }
+        public string CurrBillNumber { get; set; }
     }
     public class DelDataList
     {
         public string ShoppingCartID { get; set; }
+        public string BillDetailId { get; set; }
     }
 }

@@ -1,3 +1,6 @@
+using System;
+using Model.JsonClass;
+
 namespace Model
 {
     public class KHTShoppingCartPTypeEdit : PubInterModel
@@ -15,5 +18,15 @@ namespace Model
         public string UnitQty { get; set; }
         public string JoinPrice { get; set; }
         public string Comment { get; set; }
+        public string EditionName { get; set; }
+        public string CurrBillNumber { get; set; }
+        public string PTypeName { get; set; }
+        public string PackCardCode { get; set; }
+        public string UnitPrice { get; set; }
+        public string StatementNo { get; set; }
+        public string OrderPrintContent { get; set; }
+        public string OldShippingNo { get; set; }
+        public string Qty { get; set; }
+        public string Price { get; set; }
     }
 }

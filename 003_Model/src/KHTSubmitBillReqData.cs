@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Model.JsonClass;
 
 namespace Model
 {
@@ -20,6 +21,14 @@ namespace Model
         /// the cart and not from this request.
         /// </summary>
         public List<BillBody> BillBody { get; set; }
+        public string EditionName { get; set; }
+        public List<PTypeListItem> PTypeList { get; set; }
+
+        public class PTypeListItem
+        {
+            public string PTypeID { get; set; }
+        }
+        public string OrderPrintContent { get; set; }
     }
 
     public class BillHead
@@ -35,6 +44,7 @@ namespace Model
         public string Address { get; set; }//配送地详细信息
         public string AddressID { get; set; }//地址ID
         public string Comment { get; set; }//摘要
+        public string StatementNo { get; set; }
     }
     public class BillBody
     {

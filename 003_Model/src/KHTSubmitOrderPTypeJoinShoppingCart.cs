@@ -1,3 +1,5 @@
+using Model.JsonClass;
+
 namespace Model
 {
     public class KHTSubmitOrderPTypeJoinShoppingCart : PubInterModel
@@ -8,5 +10,10 @@ namespace Model
         /// BillID ties the cart submission to one order.
         /// </summary>
         public string BillID { get; set; }
+        public string MDMemberCode { get; set; }
+        public string S2Name { get; set; }
+        public string TypeNo { get; set; }
+        public string SGid { get; set; }
+        public string MemberCode { get; set; }
     }
 }

@@ -1,3 +1,6 @@
+using System;
+using Model.JsonClass;
+
 namespace Model
 {
     public class KHTSubmitPTypeJoinShoppingCart : PubInterModel
@@ -17,5 +20,15 @@ namespace Model
         public string UnitQty { get; set; }
         public string JoinPrice { get; set; }
         public string Comment { get; set; }
+        public string StatementNo { get; set; }
+        public string EditionName { get; set; }
+        public string NTable { get; set; }
+        public string NFixed { get; set; }
+        public string SFixed { get; set; }
+        public string ContractType { get; set; }
+        public string PackCardCode { get; set; }
+        public string OrderPrintContent { get; set; }
+        public string Qty { get; set; }
+        public string Price { get; set; }
     }
 }

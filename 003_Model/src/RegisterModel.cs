@@ -1,3 +1,5 @@
+using System;
+
 namespace Model
 {
     /// <summary>
@@ -16,6 +18,10 @@ namespace Model
         public string ReCode { get; set; }
         public string ReMessage { get; set; }
         public string ReValue { get; set; }
+        public string Register { get; set; }
+        public string WPassword { get; set; }
+        public string ResultCode { get; set; }
+        public string Edition { get; set; }
     }
 
     public class MethodClass
@@ -28,12 +34,30 @@ namespace Model
         /// decides how to read it.
         /// </summary>
         public object ReqData { get; set; }
+        public string DateTimes { get; set; }
+        public string MethodName { get; set; }
+        public string Ward { get; set; }
+        public ServerRegDecode ServerRegDecode { get; set; }
+
+        /// <summary>
+        /// The request as XML (XmlSerializer, UTF-16 text), the form the registration call sends in its "func" field.
+        /// </summary>
+        public string ReturnXml()
+        {
+            using (var writer = new System.IO.StringWriter())
+            {
+                new System.Xml.Serialization.XmlSerializer(typeof(MethodClass)).Serialize(writer, this);
+                return writer.ToString();
+            }
+        }
     }
 
     public class ServerRegDecode
     {
         public string CodeNumber { get; set; }
         public string ActivationCode { get; set; }
+        public string RegClientDatas { get; set; }
+        public string RegDatas { get; set; }
     }
     public class RegisterReturnModel
     {
@@ -43,5 +67,7 @@ namespace Model
         /// ReValue here is object, unlike ReTurnReger.ReValue, which is string.
         /// </summary>
         public object ReValue { get; set; }
+        public string ResultCode { get; set; }
+        public string Message { get; set; }
     }
 }

@@ -105,6 +105,47 @@ namespace Model
                 set;
                 get;
             }
+            public string StartDate { get; set; }
+            public string EndDate { get; set; }
+            public string CheckStartDate { get; set; }
+            public string CheckEndDate { get; set; }
+            public string KeyWord { get; set; }
+            public string companyName { get; set; }
+            public string ImportCompany { get; set; }
+            public string EndCountry { get; set; }
+            public string Goal { get; set; }
+            public string ShowColumns { get; set; }
+            public string BillDate1 { get; set; }
+            public string BillDate2 { get; set; }
+            public string Ctype1 { get; set; }
+            public string Ctype2 { get; set; }
+            public string BillNo { get; set; }
+            public string PartID { get; set; }
+            public string ProductID { get; set; }
+            public string IRowID { get; set; }
+            public string ISalesID { get; set; }
+            public string Ctype { get; set; }
+            public string BDate { get; set; }
+            public string EDate { get; set; }
+            public string Supplier { get; set; }
+            public string cVenCode { get; set; }
+            public string cVenName { get; set; }
+            public string cPersonCode { get; set; }
+            public string Docode { get; set; }
+            public string cInvCode { get; set; }
+            public string Contract { get; set; }
+            public string Stade { get; set; }
+            public string StartTime { get; set; }
+            public string EndTime { get; set; }
+            public string RecipientApplyTime1 { get; set; }
+            public string RecipientApplyTime2 { get; set; }
+            public string OrderCode { get; set; }
+            public string SupplierApplyTime1 { get; set; }
+            public string ReferenceApplyTime1 { get; set; }
+            public string AssessmentTime1 { get; set; }
+            public string ConfirmTime1 { get; set; }
+            public string DeptName { get; set; }
+            public string ReceivingUnitID { get; set; }
         }
         /// <summary>
         /// 【销售报表/客户查询】查询实体
@@ -361,6 +402,23 @@ namespace Model
                 set;
                 get;
             }
+            public string BegDate { get; set; }
+            public string EndDate { get; set; }
+            public string STypeID { get; set; }
+            public string 开始日期 { get; set; }
+            public string 结束日期 { get; set; }
+            public string 员工 { get; set; }
+            public string BatchCode { get; set; }
+            public string InvClass { get; set; }
+            public string FHDWBM { get; set; }
+            public string SHDWBM { get; set; }
+            public string SYY { get; set; }
+            public string StartTime { get; set; }
+            public string EndTime { get; set; }
+            public string BillNo { get; set; }
+            public string dispatchDate_begin { get; set; }
+            public string dispatchDate_end { get; set; }
+            public string userid { get; set; }
         }
         /// <summary>
         /// 动态考勤审批信息表
@@ -764,6 +822,18 @@ namespace Model
                 set;
                 get;
             }
+            public string OperatorID { get; set; }
+            public string WriterID { get; set; }
+            public string detailID { get; set; }
+            public string employeeName { get; set; }
+            public string departmentName { get; set; }
+            public string QueryEnterprise { get; set; }
+            public string QueryBeginYear { get; set; }
+            public string QueryEmployeeID { get; set; }
+            public string 种类1 { get; set; }
+            public string 种类 { get; set; }
+            public string TypeName { get; set; }
+            public string EmployeeName { get; set; }
         }
         /// <summary>
         /// 【赠品换入换出账统计报表】查询实体
@@ -792,6 +862,30 @@ namespace Model
                 set;
                 get;
             }
+            public string _typeofuse { get; set; }
+            public int _month { get; set; }
+            public string _priorityColumns { get; set; }
+            public string _people { get; set; }
+            public string PageCheckString { get; set; }
+            public string F_IdMethod { get; set; }
+            public string F_IdMethodString { get; set; }
+            public string F_TypeCode { get; set; }
+            public string F_FormatExgGiftTicketCode { get; set; }
+            public string F_TypeId { get; set; }
+            public string F_GiftId { get; set; }
+            public string DocTypeValue { get; set; }
+            public string LinkStatus { get; set; }
+            public string GiveBackCarryState { get; set; }
+            public string GiveBackCarryState2 { get; set; }
+            public string QueryDateS { get; set; }
+            public string QueryDateE { get; set; }
+            public string Query_SaleGiftGiveBackPOS { get; set; }
+            public string stardate { get; set; }
+            public string enddatedate { get; set; }
+            public string employeeid { get; set; }
+            public string BillPID { get; set; }
+            public string PTypeID { get; set; }
+            public string _year { get; set; }
         }
 
         /// <summary>
@@ -825,6 +919,10 @@ namespace Model
                 set;
                 get;
             }
+            public string pageSize { get; set; }
+            public string page { get; set; }
+            public string teamID { get; set; }
+            public string limitName { get; set; }
         }
 
         /// <summary>
@@ -916,6 +1014,27 @@ namespace Model
                 set;
                 get;
             }
+            public string consignmentSheetNo { get; set; }
+            public string licenseplatenumber { get; set; }
+            public string deviceId { get; set; }
+            public string imei { get; set; }
+            public string salestatus { get; set; }
+            public string sendcarnumber { get; set; }
+            public string wayBillStatus { get; set; }
+            public string billtypeid { get; set; }
+            public string mapName { get; set; }
+            public string mapProvinceName { get; set; }
+            public string mapCountyName { get; set; }
+            public string mapStationName { get; set; }
+            public string begindate { get; set; }
+            public string enddate { get; set; }
+            public string billcode { get; set; }
+            public string etypeid { get; set; }
+            public string ktypeid { get; set; }
+            public string stypeid { get; set; }
+            public string btypeid { get; set; }
+            public string lodeid { get; set; }
+            public string state { get; set; }
         }
 
         /// <summary>
@@ -1031,6 +1150,22 @@ namespace Model
                 set;
                 get;
             }
+            public string BeginBillNo { get; set; }
+            public string EndBillNo { get; set; }
+            public string Cversion { get; set; }
+            public string begindate { get; set; }
+            public string enddate { get; set; }
+            public string ktypeid { get; set; }
+            public string billcode { get; set; }
+            public string lodeid { get; set; }
+            public string distributestate { get; set; }
+            public string dispatchstate { get; set; }
+            public string carid { get; set; }
+            public string dispatchuserid { get; set; }
+            public string dischargeruserids { get; set; }
+            public string dispatchbegindate { get; set; }
+            public string dispatchenddate { get; set; }
+            public string isgraspsamemove { get; set; }
         }
 
         /// <summary>
@@ -1238,6 +1373,23 @@ namespace Model
                 set;
                 get;
             }
+            public string StartDate { get; set; }
+            public string SupplierCode { get; set; }
+            public string PurchaseOrderBillNo { get; set; }
+            public string FabricNo { get; set; }
+            public string BillNo { get; set; }
+            public string posId { get; set; }
+            public string pmode { get; set; }
+            public string madeBy { get; set; }
+            public string chk3 { get; set; }
+            public string contracttype { get; set; }
+            public string billType { get; set; }
+            public string PiChuang { get; set; }
+            public string Worker { get; set; }
+            public string WorkShop { get; set; }
+            public string Processes { get; set; }
+            public string PreDepartTime { get; set; }
+            public string PostDepartTime { get; set; }
         }
 
         /// <summary>
@@ -1279,6 +1431,16 @@ namespace Model
                 set;
                 get;
             }
+            public string LaunchPepole { get; set; }
+            public string ApproverPepole { get; set; }
+            public string Supplier { get; set; }
+            public string UnapprovedSheet { get; set; }
+            public string StyleState { get; set; }
+            public string Plate { get; set; }
+            public string SEls { get; set; }
+            public string StyleNumber { get; set; }
+            public string MZjm { get; set; }
+            public int IsDefault { get; set; }
         }
         /// <summary>
         /// 【载车单/按客户汇总的列表】查询实体
@@ -1332,6 +1494,38 @@ namespace Model
                 set;
                 get;
             }
+            public string QueryStartDate { get; set; }
+            public string QueryEndDate { get; set; }
+            public string Option8 { get; set; }
+            public string Option9 { get; set; }
+            public string ImportKey { get; set; }
+            public string Isect { get; set; }
+            public string Jserial { get; set; }
+            public string Cfeyingzhuangtai { get; set; }
+            public string Iscustom { get; set; }
+            public string IsPlanBatch { get; set; }
+            public string PlanBatch { get; set; }
+            public string SortName { get; set; }
+            public string SortOrder { get; set; }
+            public string CarCPName { get; set; }
+            public string CarType { get; set; }
+            public string BalaBody { get; set; }
+            public string StoreName { get; set; }
+            public string PlateNumber { get; set; }
+            public string ID { get; set; }
+            public List<string> IDs { get; set; }
+            public string SQLString { get; set; }
+            public string SubBillWordCode { get; set; }
+            public string ConLevels { get; set; }
+            public string ConsignerId { get; set; }
+            public string ConsigneeId { get; set; }
+            public string LocationCode { get; set; }
+            public string OrderMode { get; set; }
+            public string GoodsTypeRef { get; set; }
+            public string OpCode { get; set; }
+            public string QueryType { get; set; }
+            public string CarLoadCode { get; set; }
+            public string GoodsNameRef { get; set; }
         }
         /// <summary>
         /// 卫士工作台-用户可选择权限：事业部、业务员、库房、线路库等
@@ -1381,6 +1575,37 @@ namespace Model
             /// 是否要获取数据
             /// </summary>
             public string IsOnlyData { set; get; }
+            public string EmployeeKind { get; set; }
+            public string DateBegin { get; set; }
+            public string DateEnd { get; set; }
+            public int PageNum { get; set; }
+            public int PageIndex { get; set; }
+            public string OrderByField { get; set; }
+            public string SearchText { get; set; }
+            public string Department { get; set; }
+            public string Ptype { get; set; }
+            public int PageQuantity { get; set; }
+            public int Mini { get; set; }
+            public string Style { get; set; }
+            public string TaoBao { get; set; }
+            public string StartIndex { get; set; }
+            public string Peper_Number { get; set; }
+            public string Peper_Name_V2 { get; set; }
+            public string page_size { get; set; }
+            public string page_start { get; set; }
+            public string StartTime { get; set; }
+            public string EndTime { get; set; }
+            public string ContactWay { get; set; }
+            public string Distribution { get; set; }
+            public int page { get; set; }
+            public int pagesize { get; set; }
+            public string sidx { get; set; }
+            public string sord { get; set; }
+            public string Kw { get; set; }
+            public string type { get; set; }
+            public string BFullName { get; set; }
+            public string btypetype { get; set; }
+            public string BFullName1 { get; set; }
         }
 
 
@@ -1485,6 +1710,22 @@ namespace Model
                 set;
                 get;
             }
+            public string BillType { get; set; }
+            public int BaoBan { get; set; }
+            public int EngineeringNumber { get; set; }
+            public int BuildingCode { get; set; }
+            public int OrderTypeRange { get; set; }
+            public int IsConvertToPur { get; set; }
+            public string LSID { get; set; }
+            public string BaseWhere { get; set; }
+            public int IsOffset { get; set; }
+            public string BillNostr { get; set; }
+            public string BillNo { get; set; }
+            public int IsOver { get; set; }
+            public string SendBillType { get; set; }
+            public int IsSalesReturn { get; set; }
+            public string CusID { get; set; }
+            public string YHID { get; set; }
         }
         /// <summary>
         /// 【 配送/配送单据列表】 请求数据
@@ -1633,6 +1874,55 @@ namespace Model
             /// 区分  前端是否选择显示字段
             /// </summary>
             public string colshow { set; get; }
+            public string startTime { get; set; }
+            public string endTime { get; set; }
+            public string startCompDate { get; set; }
+            public string endCompDate { get; set; }
+            public string filterSql { get; set; }
+            public string filterNoSql { get; set; }
+            public string agentCorpId { get; set; }
+            public string assignCarTaskId { get; set; }
+            public string sortExpression { get; set; }
+            public string tdcorpId { get; set; }
+            public string zqcorpId { get; set; }
+            public string fromCorpId { get; set; }
+            public string cityId { get; set; }
+            public string dispatchLineId { get; set; }
+            public string exportP_id { get; set; }
+            public string exportP_k { get; set; }
+            public string exportP_n { get; set; }
+            public string exportP_o { get; set; }
+            public string exportP_r { get; set; }
+            public string exportP_s { get; set; }
+            public string exportP_v { get; set; }
+            public string pageIndex { get; set; }
+            public string pageSize { get; set; }
+            public string rowCount { get; set; }
+            public string loginfo_customer_code { get; set; }
+            public string loginfo_user_code { get; set; }
+            public string consignor { get; set; }
+            public string consignee { get; set; }
+            public string supplier_code { get; set; }
+            public string begin_date { get; set; }
+            public string end_date { get; set; }
+            public string batchStatus { get; set; }
+            public string keyword { get; set; }
+            public string finance_begin_date { get; set; }
+            public string finance_end_date { get; set; }
+            public string filter_exec { get; set; }
+            public string batch_code { get; set; }
+            public string bus_order_code { get; set; }
+            public string customer_order_code { get; set; }
+            public string signbill_code { get; set; }
+            public string startdepartment { get; set; }
+            public string destination { get; set; }
+            public string vehicle_no { get; set; }
+            public string driver_name { get; set; }
+            public string dispatch_mode { get; set; }
+            public string order_status { get; set; }
+            public string settle_status { get; set; }
+            public string offset { get; set; }
+            public string limit { get; set; }
         }
 
         /// <summary>
@@ -1735,6 +2025,31 @@ namespace Model
                 set;
                 get;
             }
+            public string SingleNumber { get; set; }
+            public string SingleID { get; set; }
+            public string InWarehouseNumber { get; set; }
+            public string OutWarehouseNumber { get; set; }
+            public string SingleType { get; set; }
+            public string SingleState { get; set; }
+            public string MainDispatchCode { get; set; }
+            public string CarCode { get; set; }
+            public string BillDispatchCode { get; set; }
+            public string EndAddress { get; set; }
+            public string MainCarCode { get; set; }
+            public string StartUnit { get; set; }
+            public string DBD_ID { get; set; }
+            public string EndDate { get; set; }
+            public string Receiver { get; set; }
+            public string M_WarID { get; set; }
+            public string AllNum { get; set; }
+            public string SBD_ID { get; set; }
+            public string B_Batch { get; set; }
+            public string A_InHouseArea { get; set; }
+            public string A_AreaCage { get; set; }
+            public string B_NoticeNum { get; set; }
+            public string vbillcode { get; set; }
+            public string warehousecode { get; set; }
+            public string fsrcbilltypecode { get; set; }
         }
         /// <summary>
         /// 【配送/设置】 请求数据
@@ -1772,6 +2087,17 @@ namespace Model
             /// 类型
             /// </summary>
             public string Type { set; get; }
+            public List<CheckDispatchBillInfo> MainData { get; set; }
+            public string dataSource { get; set; }
+            public string billType { get; set; }
+            public List<CheckListItem> CheckList { get; set; }
+
+            public class CheckListItem
+            {
+                public string BillCode { get; set; }
+                public string BusOrderCode { get; set; }
+                public string Settle_Bill_Num { get; set; }
+            }
         }
 
         /// <summary>
@@ -1819,6 +2145,35 @@ namespace Model
             /// 线路库ID
             /// </summary>
             public string LodeID { set; get; }
+            public string ProductID { get; set; }
+            public string ProductName { get; set; }
+            public string TEXT01 { get; set; }
+            public string TEXT02 { get; set; }
+            public string TEXT03 { get; set; }
+            public string Unit { get; set; }
+            public string DocType { get; set; }
+            public int PageIndex { get; set; }
+            public string BeginDate { get; set; }
+            public string EndDate { get; set; }
+            public string BType { get; set; }
+            public string EType { get; set; }
+            public string PType { get; set; }
+            public string KType { get; set; }
+            public string GroupType { get; set; }
+            public string Sort { get; set; }
+            public int Dateengage { get; set; }
+            public int isUnitCost { get; set; }
+            public int isScores { get; set; }
+            public int IsRetailerContainTax { get; set; }
+            public int IsRetailerTaxIncluded { get; set; }
+            public int IsPurchaseContainTax { get; set; }
+            public string Stock { get; set; }
+            public int IsSalesReturnContainTax { get; set; }
+            public int CurrentPage { get; set; }
+            public string PtypeGID { get; set; }
+            public int SumAmount1 { get; set; }
+            public int SumAmount2 { get; set; }
+            public string StartDate { get; set; }
         }
         /// <summary>
         /// 【销售分析/取得业务员列表】 请求数据
@@ -1837,6 +2192,9 @@ namespace Model
             /// 查询名称
             /// </summary>
             public string SalesmanName { set; get; }
+            public string BuyerFullName { get; set; }
+            public int pageSize { get; set; }
+            public int startPageIndex { get; set; }
         }
         /// <summary>
         /// 【销售分析/线路查询】 请求数据
@@ -1863,6 +2221,11 @@ namespace Model
             /// 线路名称
             /// </summary>
             public string LineName { set; get; }
+            public string plancode { get; set; }
+            public int pageIndex { get; set; }
+            public int pageSize { get; set; }
+            public string BuyerRowId { get; set; }
+            public int startPageIndex { get; set; }
         }
         /// <summary>
         /// 【销售分析/维护线路】 请求数据
@@ -1889,6 +2252,11 @@ namespace Model
             /// 备注
             /// </summary>
             public string LineComment { set; get; }
+            public string selectedTemplateData { get; set; }
+            public string templateLineId { get; set; }
+            public string ipAddress { get; set; }
+            public string plancode { get; set; }
+            public string userMac { get; set; }
         }
         /// <summary>
         /// 【销售分析/线路客户查询】 请求数据
@@ -1903,6 +2271,14 @@ namespace Model
             /// 筛选框内容
             /// </summary>
             public string Search { set; get; }
+            public string ProductTypeRight { get; set; }
+            public string UserGUID { get; set; }
+            public string PType { get; set; }
+            public string Unit { get; set; }
+            public string IsRetailerContainTax { get; set; }
+            public string Btype { get; set; }
+            public string BtypeIDs { get; set; }
+            public string CSType { get; set; }
         }
         /// <summary>
         /// 【销售分析/线路保存客户】 请求数据
@@ -1921,6 +2297,7 @@ namespace Model
                 set;
                 get;
             }
+            public List<BtypeUnderLine> BtypeUnderLine { get; set; }
         }
         /// <summary>
         /// 【销售分析/保存所选客户】 请求数据
@@ -1935,6 +2312,7 @@ namespace Model
             /// 客户编码
             /// </summary>
             public string BtypeID { set; get; }
+            public int Sort { get; set; }
         }
 
         /// <summary>
@@ -1946,6 +2324,39 @@ namespace Model
             /// 导入的结果
             /// </summary>
             public List<LodeResultModel> result { get; set; } = new List<LodeResultModel>();
+            public List<LodeResultModel> LodeResultList { get; set; }
+            public List<PtypeLodeItem> List { get; set; }
+            public List<AccountLodeItem> ResultList { get; set; }
+            public List<ShelfLodeItem> list { get; set; }
+            public string PostID { get; set; }
+            public List<string> ExcelRows { get; set; }
+
+            public class AccountLodeItem
+            {
+                public string FName { get; set; }
+                public string FAccountNumber { get; set; }
+                public string FState { get; set; }
+                public string FBankName { get; set; }
+                public string FInvoicingBase { get; set; }
+            }
+
+            public class PtypeLodeItem
+            {
+                public string PreID { get; set; }
+                public string PgroupName { get; set; }
+                public string PTypeID { get; set; }
+                public string PTypeName { get; set; }
+                public string Standard { get; set; }
+            }
+
+            public class ShelfLodeItem
+            {
+                public string Post { get; set; }
+                public string Brand { get; set; }
+                public string BoxingQty { get; set; }
+                public string Requirements { get; set; }
+                public string Point { get; set; }
+            }
         }
         /// <summary>
         /// 【销售分析/线路导入】 （子返回值）
@@ -1994,6 +2405,11 @@ namespace Model
                 get;
                 set;
             }
+            public string RelevanceIndex { get; set; }
+            public string RelevanceType { get; set; }
+            public string ClassCode { get; set; }
+            public string BarCode { get; set; }
+            public string TaskCode { get; set; }
         }
         /// <summary>
         /// 【销售分析/查询线路已选客户】 请求数据
@@ -2024,6 +2440,9 @@ namespace Model
             /// 客户地址条件
             /// </summary>
             public string Address { set; get; }
+            public string BuyerRowId { get; set; }
+            public string LineRowId { get; set; }
+            public string VisitType { get; set; }
         }
 
         /// <summary>
@@ -2039,6 +2458,7 @@ namespace Model
             /// 点击返回时传：back
             /// </summary>
             public string From { set; get; }
+            public string BaseInfoRight { get; set; }
         }
         /// <summary>
         /// 客户通---关联基础资料---线路--返回实体
@@ -2077,6 +2497,47 @@ namespace Model
             /// 查询条件
             /// </summary>
             public string SearchValue { set; get; }
+            public string CompanyID { get; set; }
+            public string LoginID { get; set; }
+            public int AccountRole { get; set; }
+            public string Filter { get; set; }
+            public string ZXBMID { get; set; }
+            public string ZXBMLINKID { get; set; }
+            public bool IsLimit { get; set; }
+            public int PageIndex { get; set; }
+            public string PlatFormID { get; set; }
+            public string SalesPlatForm { get; set; }
+            public string Category { get; set; }
+            public bool IsCheck { get; set; }
+            public string DocType { get; set; }
+            public string RightType { get; set; }
+            public string searchRule { get; set; }
+            public string userLogin { get; set; }
+            public string userCode { get; set; }
+            public bool isRightCheck { get; set; }
+            public int pageSize { get; set; }
+            public int pageIndex { get; set; }
+            public string Letter { get; set; }
+            public string ETypeID { get; set; }
+            public string YunNO { get; set; }
+            public bool IsPage { get; set; }
+            public int PageNow { get; set; }
+            public string SearchText { get; set; }
+            public string Ptype { get; set; }
+            public string id { get; set; }
+            public bool Sselect { get; set; }
+            public int limit { get; set; }
+            public int page { get; set; }
+            public string InputCode { get; set; }
+            public string ParTypeId { get; set; }
+            public int? TS { get; set; }
+            public string OperationType { get; set; }
+            public string FullContent { get; set; }
+            public string Aa191Matae { get; set; }
+            public string EntryID { get; set; }
+            public bool? IssubAid { get; set; }
+            public int Rows { get; set; }
+            public string t { get; set; }
         }
         /// <summary>
         /// 【权限设置/授权作业】 请求数据
@@ -2099,6 +2560,10 @@ namespace Model
             /// 权限类型
             /// </summary>
             public string Type { set; get; }
+            public string sign { get; set; }
+            public string User_ID { get; set; }
+            public int pageIndex { get; set; }
+            public int pageCount { get; set; }
         }
         /// <summary>
         /// 【权限设置/保存授权信息】 请求数据
@@ -2121,6 +2586,25 @@ namespace Model
             /// 0或者1
             /// </summary>
             public string RState { set; get; }
+            public string FunctionID { get; set; }
+            public string sysRightID { get; set; }
+            public string payRightID { get; set; }
+
+            /// <summary>
+            /// 1 for a system permission, anything else a payment permission; read by name through ToInt("ptype").
+            /// </summary>
+            public string ptype { get; set; }
+
+            /// <summary>
+            /// The named request value as a number (name matched without regard to case); 0 when it is absent or not a number.
+            /// </summary>
+            public int ToInt(string name)
+            {
+                var prop = GetType().GetProperty(name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
+                int value;
+                return prop != null && int.TryParse(Convert.ToString(prop.GetValue(this, null)), out value) ? value : 0;
+            }
+
         }
 
         /// <summary>
@@ -2148,6 +2632,21 @@ namespace Model
             /// 状态 启用0 不启用1
             /// </summary>
             public string StateID { set; get; }
+            public string item { get; set; }
+            public string rItem { get; set; }
+            public string KTypeName { get; set; }
+            public string KTypeCode { get; set; }
+            public int PageIndex { get; set; }
+            public string searchRule { get; set; }
+            public string searchRuleIwarehouse { get; set; }
+            public string searchRuleAinvinfo { get; set; }
+            public int pageIndex { get; set; }
+            public int pageSize { get; set; }
+            public string KtypeInput { get; set; }
+            public string KtypeChage { get; set; }
+            public int PageNow { get; set; }
+            public string LoginId { get; set; }
+            public string CompanyId { get; set; }
         }
         /// <summary>
         /// 【拖货/库存-送达方201】保存仓库经纬度
@@ -2166,6 +2665,17 @@ namespace Model
             /// 纬度
             /// </summary>
             public string Latitude { set; get; }
+            public string IsProtein { get; set; }
+            public string ProteinValue { get; set; }
+            public string PlatFormID { get; set; }
+            public string FactoryId { get; set; }
+            public string FactoryName { get; set; }
+            public string BillID { get; set; }
+            public string FieldsName { get; set; }
+            public string Value { get; set; }
+            public string ParentVINCode { get; set; }
+            public string KXH { get; set; }
+            public string SESC { get; set; }
         }
 
 
@@ -2201,6 +2711,13 @@ namespace Model
                 set;
                 get;
             }
+            public string page { get; set; }
+            public string rows { get; set; }
+            public string FromNode { get; set; }
+            public string ToNode { get; set; }
+            public string BusinessType { get; set; }
+            public string BeginDate { get; set; }
+            public string EndDate { get; set; }
         }
 
         /// <summary>
@@ -2237,6 +2754,7 @@ namespace Model
                 set;
                 get;
             }
+            public string BillID { get; set; }
         }
         /// <summary>
         /// 【用户类型/配送员】 请求数据
@@ -2259,6 +2777,9 @@ namespace Model
             /// 配送员姓名 模糊查询
             /// </summary>
             public string DispatchUser { set; get; }
+            public string TeamManager { get; set; }
+            public string UserID { get; set; }
+            public int PageIndex { get; set; }
         }
 
         /// <summary>
@@ -2282,6 +2803,9 @@ namespace Model
             /// 查询当前类型的成员中的配送员
             /// </summary>
             public string TeamID { set; get; }
+            public string RoleID { get; set; }
+            public bool IsConvert { get; set; }
+            public int PageIndex { get; set; }
         }
         /// <summary>
         /// 【用户类型/保存要添加的配送员】 请求数据
@@ -2400,6 +2924,19 @@ namespace Model
                 get;
             }
 
+            public string DISPATCHBILL_ID { get; set; }
+            public string VEHICLENO { get; set; }
+            public string PLANNETWEIGHT { get; set; }
+            public string REMARK { get; set; }
+            public string VEHICLEPOWERPLATENUMBER { get; set; }
+            public string BillSN { get; set; }
+            public string DispatchSN { get; set; }
+            public string SellerAccount { get; set; }
+            public string BuyerAccount { get; set; }
+            public string EntryId { get; set; }
+            public string DispatchBillNumber { get; set; }
+            public string DISPATCHBILLDETAIL_ID { get; set; }
+            public string IsSeller { get; set; }
         }
 
         /// <summary>
@@ -2477,6 +3014,15 @@ namespace Model
             /// 单据编码
             /// </summary>
             public string BillCode { set; get; }
+            public string txtWaybillno { get; set; }
+            public string txtLocationCode { get; set; }
+            public string rdoSatisfaction { get; set; }
+            public string txtDispatchBillNo { get; set; }
+            public string txtLng { get; set; }
+            public string txtLat { get; set; }
+            public string txtUserNo { get; set; }
+            public string txtAuthCode { get; set; }
+            public string txtSigner { get; set; }
         }
 
         /// <summary>
@@ -2510,6 +3056,7 @@ namespace Model
                 set;
                 get;
             }
+            public List<CheckedDispatchBillModel> CheckedDispatchBillList { get; set; }
         }
         /// <summary>
         /// 【工作台/待出车列表点击配送生成载车单】 请求数据
@@ -2560,6 +3107,11 @@ namespace Model
                 get;
             }
 
+            public List<CheckDispatchBillInfo> CheckDispatchBillInfos { get; set; }
+            public string CarNo { get; set; }
+            public string DriverName { get; set; }
+            public string DriverPhone { get; set; }
+            public string Remark { get; set; }
         }
 
         /// <summary>
@@ -2617,6 +3169,12 @@ namespace Model
             /// 事业部编码
             /// </summary>
             public string StypeID { set; get; } = "";
+            public string DBD_ID { get; set; }
+            public string EndDate { get; set; }
+            public string Receiver { get; set; }
+            public string M_WarID { get; set; }
+            public string AllNum { get; set; }
+            public List<CreateCarLoadPriority> PriorityList { get; set; }
         }
         /// <summary>
         /// 【工作台/待出车列表点击配送生成载车单/生成载车单的商品明细数据】 请求数据
@@ -2673,6 +3231,13 @@ namespace Model
             /// 单据类型：0全部，1出库单，2出货单，5抢行受入单，6调拨单
             /// </summary>
             public string AccountBill { set; get; }
+            public string SBD_ID { get; set; }
+            public string DBD_ID { get; set; }
+            public string B_Batch { get; set; }
+            public string AllNum { get; set; }
+            public string EndDate { get; set; }
+            public string A_InHouseArea { get; set; }
+            public string A_AreaCage { get; set; }
         }
         /// <summary>
         /// 【工作台/待分拣列表点击派车】 请求数据
@@ -2697,6 +3262,8 @@ namespace Model
                 set;
                 get;
             }
+            public string hdfChk { get; set; }
+            public string CSpecPropID { get; set; }
         }
 
         /// <summary>
@@ -2808,6 +3375,7 @@ namespace Model
                 set;
                 get;
             }
+            public string DispatchIds { get; set; }
         }
         /// <summary>
         /// 【载车单/根据配送单据取得车辆列表】 返回参数
@@ -2829,6 +3397,8 @@ namespace Model
             /// 已选择的车辆数量
             /// </summary>
             public int SelectQty { set; get; } = 1;
+            public string unitID { get; set; }
+            public string CutMsgTime { get; set; }
         }
         /// <summary>
         /// 【载车单/出车单列表导出Excel】 请求数据
@@ -3097,6 +3667,32 @@ namespace Model
                 set;
                 get;
             }
+            public string Type { get; set; }
+            public string Order { get; set; }
+            public int QueryLimit { get; set; }
+
+            /// <summary>
+            /// Applies the configured row limit: QueryLimit becomes the limit and PageSize is cut to it.
+            /// </summary>
+            public void Validate(int count)
+            {
+                QueryLimit = count;
+                if (PageSize > count)
+                {
+                    PageSize = count;
+                }
+            }
+
+            public int PageIndex { get; set; }
+            public string BegDate { get; set; }
+            public string EndDate { get; set; }
+            public string UNITID_S { get; set; }
+            public string DEPTID_S { get; set; }
+            public string StockID { get; set; }
+            public string EMPID_H { get; set; }
+            public string CodeFlag { get; set; }
+            public int BegQty { get; set; }
+            public int POQty { get; set; }
         }
         /// <summary>
         /// 【小助手/工作台统计/按配送汇总统计报表】 请求数据
@@ -3179,6 +3775,19 @@ namespace Model
                 set;
                 get;
             }
+            public string Type { get; set; }
+            public int QueryLimit { get; set; }
+            public int PageIndex { get; set; }
+            public string Order { get; set; }
+            public string BegDate { get; set; }
+            public string EndDate { get; set; }
+            public string UNITID_S { get; set; }
+            public string DEPTID_S { get; set; }
+            public string StockID { get; set; }
+            public string CodeFlag { get; set; }
+            public int BegQty { get; set; }
+            public int POQty { get; set; }
+            public string BranchNO { get; set; }
         }
         /// <summary>
         /// 【商城注册】 请求数据
@@ -3251,6 +3860,27 @@ namespace Model
                 set;
                 get;
             }
+            public string AccountNo { get; set; }
+            public string BoardID { get; set; }
+            public string ICCID { get; set; }
+            public string BoardType { get; set; }
+            public string SoftVer { get; set; }
+            public string HardVer { get; set; }
+            public string BoardLng { get; set; }
+            public string BoardLat { get; set; }
+            public string BoardLngType { get; set; }
+            public string ptid { get; set; }
+            public string ptname { get; set; }
+            public string cityid { get; set; }
+            public string cityname { get; set; }
+            public string pjproposer { get; set; }
+            public string pjrelationway { get; set; }
+            public string fbjg { get; set; }
+            public string jjrdy { get; set; }
+            public string jjrsz { get; set; }
+            public string comment { get; set; }
+            public string softwareid { get; set; }
+            public string id { get; set; }
         }
         /// <summary>
         /// 【提交回退到保存操作】 请求数据
@@ -3303,6 +3933,30 @@ namespace Model
             /// 版本名称 非必传
             /// </summary>
             public string EditionName { get; set; }
+            public Dictionary<string, string> CollectValue { get; set; }
+            public string BillNo { get; set; }
+            public string ReceNO { get; set; }
+            public string Customer { get; set; }
+            public string Company { get; set; }
+            public string UserCode { get; set; }
+            public string ForwarderID { get; set; }
+            public string BillBackspace { get; set; }
+            public string BillBackspaceOut { get; set; }
+            public string ReceiveBillBackspace { get; set; }
+            public string ConfigSettings { get; set; }
+            public string PGIDBillBackspace { get; set; }
+            public string Data { get; set; }
+            public string DispatchNoKey { get; set; }
+            public string DbName { get; set; }
+            public string Token { get; set; }
+            public string BSBillBackNo { get; set; }
+            public string SaleBillNoIDArr { get; set; }
+            public string UserAccount { get; set; }
+            public string retcode { get; set; }
+            public string retMsg { get; set; }
+            public string ApplyUserName { get; set; }
+            public string ApplyUserFullName { get; set; }
+            public string ConnectionString { get; set; }
         }
 
         /// <summary>
@@ -3359,6 +4013,24 @@ namespace Model
                 set;
                 get;
             }
+            public string SRTagVal { get; set; }
+            public int OpType { get; set; }
+            public int SupplierId { get; set; }
+            public string SiteId { get; set; }
+            public int SRTagId { get; set; }
+            public int DrawingId { get; set; }
+            public int ProjectID { get; set; }
+            public string BTagType { get; set; }
+            public string BTag_Col { get; set; }
+            public string OTag_Col { get; set; }
+            public string KTypeType { get; set; }
+            public string ReportPageDesign { get; set; }
+            public string SetReportGJ { get; set; }
+            public string CheckSaveRecord { get; set; }
+            public string JGID { get; set; }
+            public string TagSetting { get; set; }
+            public string ssfPriceUserTotaskID { get; set; }
+            public string ssfPriceUserTotaskMainEduCationAbILityID { get; set; }
         }
         //=======================右侧操作==begin===============================
         /// <summary>
@@ -3392,6 +4064,39 @@ namespace Model
             /// 查询条件
             /// </summary>
             public string SearchValue { set; get; }
+            public int SeType { get; set; }
+            public int SqType { get; set; }
+            public string SiteId { get; set; }
+            public string UserGroupID { get; set; }
+            public int ALabelId { get; set; }
+            public int BLabelId { get; set; }
+            public int ReportPeriod { get; set; }
+            public bool IsSupplier { get; set; }
+            public string SiteName { get; set; }
+            public int PageIndex { get; set; }
+            public string DataT { get; set; }
+            public string ConversionOrderGUID { get; set; }
+            public string TagType { get; set; }
+            public bool IsFilter { get; set; }
+            public string DateTimeNow { get; set; }
+            public string ks { get; set; }
+            public string UserKsdm { get; set; }
+            public string UserCode { get; set; }
+            public string IsSH { get; set; }
+            public string Guideanalysis { get; set; }
+            public int page { get; set; }
+            public string HISUsers { get; set; }
+            public string IsSHKSDM { get; set; }
+            public string isWsh { get; set; }
+            public string userRelationType { get; set; }
+            public string CRMID { get; set; }
+            public string WhereStr { get; set; }
+            public string RightSQL { get; set; }
+            public bool TagReadTowhere { get; set; }
+            public string OrderName { get; set; }
+            public string OrderType { get; set; }
+            public string UserSH3 { get; set; }
+            public string UserSH2 { get; set; }
         }
         /// <summary>
         /// 客户通---关联基础资料---右侧操作---保存权限设置
@@ -3415,6 +4120,10 @@ namespace Model
             /// 小助手：UserLimit、客户通：KhtUserLimit
             /// </summary>
             public string From { set; get; } = "";
+            public string Use_TYPE { get; set; }
+            public string Use_ID { get; set; }
+            public string Code { get; set; }
+            public string Operation { get; set; }
         }
 
         /// <summary>
@@ -3435,6 +4144,9 @@ namespace Model
             /// 客户通用户id
             /// </summary>
             public string KHTUserID { set; get; }
+            public string khsort { get; set; }
+            public int page { get; set; }
+            public int rows { get; set; }
         }
         //=======================右侧操作==end===============================
 
@@ -3456,6 +4168,13 @@ namespace Model
             /// 账套
             /// </summary>
             public string SearchValue { set; get; }
+            public string PtypeCodeOrName { get; set; }
+            public int CurrentPage { get; set; }
+            public int IsException { get; set; }
+            public string btypeid { get; set; }
+            public int Rows { get; set; }
+            public string Kht_Code { get; set; }
+            public int PageIndex { get; set; }
         }
         /// <summary>
         /// 【客户通/库存】 请求数据
@@ -3484,6 +4203,17 @@ namespace Model
             /// 查询条件
             /// </summary>
             public string SearchValue { set; get; }
+            public string EName { get; set; }
+            public string KeyWord { get; set; }
+            public int CurrentPage { get; set; }
+            public string ptype { get; set; }
+            public int IsException { get; set; }
+            public int PageIndex { get; set; }
+            public string PType { get; set; }
+            public string btypeid { get; set; }
+            public int Rows { get; set; }
+            public string Kht_Type { get; set; }
+            public string Keyword { get; set; }
         }
         /// <summary>
         /// 【客户通/库存/设置单位库存】 请求数据
@@ -3502,6 +4232,17 @@ namespace Model
             /// 修改后的实际库存
             /// </summary>
             public string Value { get; set; }
+            public string SumQtysAndPaymentTotalsSql { get; set; }
+            public string SearchFlag { get; set; }
+            public string SourceOrderCode { get; set; }
+            public string datacommon { get; set; }
+            public string type { get; set; }
+            public string param { get; set; }
+            public string Flag { get; set; }
+            public string Where { get; set; }
+            public string Operation_Date { get; set; }
+            public string OperationType { get; set; }
+            public string PtypeJson { get; set; }
         }
 
         /// <summary>
@@ -3533,6 +4274,17 @@ namespace Model
             ///  排序，暂时不用
             /// </summary>
             public int SortNum { get; set; }
+            public string FileFor { get; set; }
+            public string FileName { get; set; }
+            public string P6003_Size { get; set; }
+            public int P6003_SeqNum { get; set; }
+            public string fileGUID { get; set; }
+            public string path { get; set; }
+            public int rapidtype { get; set; }
+            public string RealUrl { get; set; }
+            public string filePath { get; set; }
+            public string pathsmall { get; set; }
+            public string base64 { get; set; }
         }
 
         /// <summary>
@@ -3556,6 +4308,7 @@ namespace Model
             ///  排序，暂时不用
             /// </summary>
             public int SortNum { get; set; }
+            public string PhotoFile { get; set; }
         }
     }
 }

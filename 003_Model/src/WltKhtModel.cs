@@ -1,4 +1,5 @@
 using System;
+using Model.JsonClass;
 
 namespace Model
 {
@@ -18,6 +19,12 @@ namespace Model
             public string KHTUserID { get; set; }
             public string OldPassword { get; set; }
             public string NewPassword { get; set; }
+            public string AccessToken { get; set; }
+            public string ByUserPasswd { get; set; }
+            public string OldUserPasswd { get; set; }
+            public string CardNo { get; set; }
+            public string UserPwdOld { get; set; }
+            public string UserPwdNew { get; set; }
         }
 
         public class HandleKHTPtypeModel
@@ -41,6 +48,11 @@ namespace Model
             /// </summary>
             public int Page { get; set; }
             public int PageSize { get; set; }
+            public string FType { get; set; }
+            public int Limit { get; set; }
+            public string KHTGUID { get; set; }
+            public int size { get; set; }
+            public string DwID { get; set; }
         }
 
         public class GetKHTUserPtypeModel
@@ -49,12 +61,21 @@ namespace Model
             public string KHTUserID { get; set; }
             public int Page { get; set; }
             public int PageSize { get; set; }
+            public string KeyWord { get; set; }
+            public string DrugsTypeId { get; set; }
+            public int size { get; set; }
+            public string ByIds { get; set; }
+            public string GUID { get; set; }
+            public string UserIds { get; set; }
+            public string OrderBy { get; set; }
         }
 
         public class GetKHTUserLimitModel
         {
             public string TeamID { get; set; }
             public string KHTUserID { get; set; }
+            public string LimitStat { get; set; }
+            public string LimitName { get; set; }
         }
 
         /// <summary>
@@ -68,6 +89,10 @@ namespace Model
             public string Value { get; set; }
             public string LimitID { get; set; }
             public string KHTUserID { get; set; }
+            public string KHTUserLimitID { get; set; }
+            public string STime { get; set; }
+            public string ETime { get; set; }
+            public string Amount { get; set; }
         }
 
         public class RegisterKHTInfoModel
@@ -92,6 +117,8 @@ namespace Model
         {
             public string PTypeRecID { get; set; }
             public string UnitNum { get; set; }
+            public string ClientInfoID { get; set; }
+            public string UnitName { get; set; }
         }
 
 

@@ -1,0 +1,9 @@
+namespace Model
+{
+    public class GetPTypeClassTopModel
+    {
+        public string TypeID { get; set; }
+        public string ReachRate { get; set; }
+        public string DBName { get; set; }
+    }
+}

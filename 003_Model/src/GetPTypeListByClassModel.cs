@@ -1,0 +1,7 @@
+namespace Model
+{
+    public class GetPTypeListByClassModel
+    {
+        public string PageIndex { get; set; }
+    }
+}

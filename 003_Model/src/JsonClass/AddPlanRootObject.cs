@@ -1,0 +1,20 @@
+namespace Model.JsonClass
+{
+    public class AddPlanRootObject
+    {
+        public string CompanyOID { get; set; }
+        public string ModelID { get; set; }
+        public string PlanType { get; set; }
+        public string DeptNumberCode { get; set; }
+        public string PlanContent { get; set; }
+        public string EmpCodes { get; set; }
+        public string PlanColor { get; set; }
+        public string PlanHook { get; set; }
+        public string CreateUID { get; set; }
+        public bool IsStop { get; set; }
+        public bool IsShare { get; set; }
+        public string PlanOID { get; set; }
+        public string UserCode { get; set; }
+        public string Token { get; set; }
+    }
+}

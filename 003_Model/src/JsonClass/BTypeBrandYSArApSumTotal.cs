@@ -1,0 +1,25 @@
+using System;
+
+namespace Model.JsonClass
+{
+    public class BTypeBrandYSArApSumTotal
+    {
+        public string BillCategory { get; set; }
+        public string DBName { get; set; }
+        public string EndDate { get; set; }
+        public string BeginDate { get; set; }
+        public string BTypeName { get; set; }
+        public string BTypeFilter { get; set; }
+        public string BTypeID { get; set; }
+        public string DepOrderBy { get; set; }
+        public string BType { get; set; }
+        public string fromBranch { get; set; }
+        public string BTypeMode { get; set; }
+        public string OTableName { get; set; }
+        public string Brand { get; set; }
+        public string CompanyCode { get; set; }
+        public string BillNo { get; set; }
+        public Guid Orgid { get; set; }
+        public string UserCode { get; set; }
+    }
+}

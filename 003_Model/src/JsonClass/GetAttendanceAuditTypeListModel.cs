@@ -1,0 +1,8 @@
+namespace Model.JsonClass
+{
+    public class GetAttendanceAuditTypeListModel
+    {
+        public string TypeValue { get; set; }
+        public string DbName { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Model.JsonClass
+{
+    public class GetAttendanceAuditTypeSetModel
+    {
+        public string BITEM { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Model.JsonClass
+{
+    /// <summary>
+    /// Body of the AR/AP total report request.
+    /// </summary>
+    public class GetBTypeAPTotalReportBody : ReportBodyData
+    {
+    }
+}

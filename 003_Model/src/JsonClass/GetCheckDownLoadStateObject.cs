@@ -1,0 +1,9 @@
+using System;
+
+namespace Model.JsonClass
+{
+    public class GetCheckDownLoadStateObject
+    {
+        public string Guid { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Model.JsonClass
+{
+    public class GetFunctionHelpDescriptionObject
+    {
+        public string moduordercode { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+namespace Model.JsonClass
+{
+    /// <summary>
+    /// Request of the phone web method GetOneUserSignData (轨迹查询：获取单个用户的签到轨迹数据（7.5+，小程序用）).
+    /// </summary>
+    public class GetOneUserSignDataObject
+    {
+        public string DBName { get; set; }
+        public string TerminalID { get; set; }
+        public string UserId { get; set; }
+        public string SXDate { get; set; }
+        public string UserID { get; set; }
+        public string Token { get; set; }
+        public string EmployeeID { get; set; }
+        public string OneNum { get; set; }
+        public string ChannelType { get; set; }
+        public string UserCode { get; set; }
+        public string Mobile { get; set; }
+        public string ServerIP { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Model.JsonClass
+{
+    public class GetUserPlatformReportFieldDataObject
+    {
+        public string PlatformType { get; set; }
+    }
+}

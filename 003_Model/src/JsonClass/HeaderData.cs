@@ -1,0 +1,7 @@
+namespace Model.JsonClass
+{
+    public class HeaderData
+    {
+        public string UserUnit { get; set; }
+    }
+}

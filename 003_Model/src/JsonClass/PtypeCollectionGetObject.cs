@@ -1,0 +1,8 @@
+namespace Model.JsonClass
+{
+    public class PtypeCollectionGetObject
+    {
+        public string BTypeID { get; set; }
+        public string SKUID { get; set; }
+    }
+}

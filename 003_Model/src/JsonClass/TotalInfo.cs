@@ -1,0 +1,6 @@
+namespace Model.JsonClass
+{
+    public class TotalInfo
+    {
+    }
+}

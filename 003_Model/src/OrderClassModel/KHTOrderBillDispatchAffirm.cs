@@ -1,0 +1,9 @@
+using System;
+
+namespace Model.OrderClassModel
+{
+    public class KHTOrderBillDispatchAffirm
+    {
+        public string Companycode { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Model.UserMgtClassModel
+{
+    public class BTypeArray
+    {
+    }
+}

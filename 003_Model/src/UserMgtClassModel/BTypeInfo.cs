@@ -1,0 +1,7 @@
+namespace Model.UserMgtClassModel
+{
+    public class BTypeInfo
+    {
+        public string code { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Model.UserMgtClassModel
+{
+    public class BindBTypeModel
+    {
+        public string BTypeCodes { get; set; }
+    }
+}

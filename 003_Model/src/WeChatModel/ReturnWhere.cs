@@ -1,0 +1,6 @@
+namespace Model.WeChatModel
+{
+    public class ReturnWhere
+    {
+    }
+}

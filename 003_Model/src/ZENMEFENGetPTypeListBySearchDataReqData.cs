@@ -1,0 +1,7 @@
+namespace Model
+{
+    public class ZENMEFENGetPTypeListBySearchDataReqData
+    {
+        public string PageIndex { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Model
+{
+    public class ZENMEFENGetUserPTypeFavoriteModel
+    {
+        public string PageIndex { get; set; }
+    }
+}

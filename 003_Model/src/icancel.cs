@@ -1,0 +1,7 @@
+namespace Model
+{
+    public class icancel
+    {
+        public string note { get; set; }
+    }
+}
