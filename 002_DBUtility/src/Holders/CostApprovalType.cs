@@ -1,8 +1,8 @@
 namespace Holders
 {
+    /// <summary>Approval types of the cost-approval query (CostApprovalRequestModel.ApprovalType).</summary>
     public static class CostApprovalType
     {
-            public static object Visit { get; set; }
-
-}
+        public const string Visit = "Visit";
+    }
 }

@@ -2,9 +2,9 @@ using System.Data;
 
 namespace Holders
 {
+    /// <summary>Initial value of a row variable that is assigned later (none yet).</summary>
     public static class DataRowHolder
     {
-            public static DataRow CurrentRow { get; set; }
-
-}
+        public static DataRow CurrentRow => null;
+    }
 }

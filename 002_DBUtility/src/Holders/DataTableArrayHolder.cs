@@ -2,9 +2,9 @@ using System.Data;
 
 namespace Holders
 {
+    /// <summary>Initial value of a table-array variable that is assigned later (none yet).</summary>
     public static class DataTableArrayHolder
     {
-            public static DataTable[] Tables { get; set; }
-
-}
+        public static DataTable[] Tables => null;
+    }
 }

@@ -4,8 +4,8 @@ namespace Holders
 {
     public static class ExposedHolder103
     {
-        public static string GetFrom(is.WltKhtModel.GetKHTPtypeModel model) => model.ParID;
+        public static string GetFrom(WltKhtModel.GetKHTPtypeModel model) => model.ParID;
 
-        public static string GetValue(is.WltKhtModel.GetKHTPtypeModel model) => model.ParID;
+        public static string GetValue(WltKhtModel.GetKHTPtypeModel model) => model.ParID;
     }
 }

@@ -1,9 +1,9 @@
-using Model;
+using Model.JsonClass;
 
 namespace Holders
 {
     public static class InstanceHolder0612
     {
-        public static string Get(object model) => model.C2;
+        public static string Get(BillIndexPick bill) => bill.C2;
     }
 }

@@ -1,0 +1,9 @@
+using Model;
+
+namespace Holders
+{
+    public static class CobaltToken
+    {
+        public static string Read(BelratorUpdateCustomerObject model) => model.Value47;
+    }
+}
