@@ -7,7 +7,6 @@ using DBUtility;
 using DBUtility.PhoneInterface;
 using RALMEVEL.HashObject;
 using BaseHashInterface;
-using BaseHash;
 using Model.JsonClass;
 
 namespace BLL.Interface

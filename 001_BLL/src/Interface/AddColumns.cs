@@ -1,4 +1,3 @@
-using BaseHash;
 using Model;
 
 namespace BLL.Interface

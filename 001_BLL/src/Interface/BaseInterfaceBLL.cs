@@ -6,8 +6,6 @@ using Model.JsonClass;
 using RALMEVEL.HashObject;
 using System.Web;
 using System.Net.Http;
-using BaseHashSystem;
-using BaseHashSystem.Model;
 using Newtonsoft.Json;
 namespace BLL.Interface
 {
@@ -52,7 +50,7 @@ namespace BLL.Interface
     /// <summary>
     /// BLL基类
     /// </summary>
-    public class BaseInterfaceBLL
+    public partial class BaseInterfaceBLL
     {
         /// <summary>
         /// 新的每页记录最大数
@@ -174,7 +172,7 @@ namespace BLL.Interface
         /// <returns></returns>
         public RALMEVEL.HashObject.HashObject SaleBillBelowMinSalePriceOfPassword(Model.JsonClass.SaleBillBelowMinSalePriceOfPasswordModel model)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface bll = new DBUtility.PhoneInterface.BasePhoneInterface(model.EditionName);
+            DBUtility.PhoneInterface.BasePhoneInterface bll = DBUtility.PhoneInterface.PhoneInterFactory.CreatePhoneInterface(model.EditionName);
             // A false result maps to code 102, and true maps to 0, the success code used
             // throughout this class.
             bool isT = bll.SaleBillBelowMinSalePriceOfPassword(model);
@@ -196,13 +194,13 @@ namespace BLL.Interface
         /// <returns></returns>
         public RALMEVEL.HashObject.HashObject GetDispatchBillBodyDetail(Model.JsonClass.GetDispatchBillCourse model)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface bll = new DBUtility.PhoneInterface.BasePhoneInterface(model.EditionName);
+            DBUtility.PhoneInterface.BasePhoneInterface bll = DBUtility.PhoneInterface.PhoneInterFactory.CreatePhoneInterface(model.EditionName);
             // Unlike the other calls, no exception is caught here, so a failure in the data call
             // reaches the caller.
             return PhoneUI.GetInterface("", "0", "", "", bll.GetDispatchBillBodyDetail(model));
         }
         #endregion
-        public class WebResResult
+        public partial class WebResResult
         {
             public WebResResult()
             {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
-using WLT.HashObject;
+using RALMEVEL.HashObject;
 using System.Web;
 using System.Net.Http;
 using System.Collections.Concurrent;
@@ -14,7 +14,7 @@ using Model.JsonClass;
 
 namespace BLL.Interface
 {
-    public class Belrator_BTypeNoteBLL : BaseInterfaceBLL
+    public partial class Belrator_BTypeNoteBLL : BaseInterfaceBLL
     {
         private static Dictionary<string, DataTable> dic = new Dictionary<string, DataTable>();
         /// <summary>

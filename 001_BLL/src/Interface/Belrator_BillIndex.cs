@@ -2,7 +2,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Collections;
-using WLT.HashObject;
+using RALMEVEL.HashObject;
 using Model.JsonClass;
 
 namespace BLL.Interface
@@ -10,7 +10,7 @@ namespace BLL.Interface
     /// <summary>
     /// Belrator_BillIndex
     /// </summary>
-    public class Belrator_BillIndex : BaseInterfaceBLL
+    public partial class Belrator_BillIndex : BaseInterfaceBLL
     {
         
         /// <summary>

@@ -1,5 +1,5 @@
 using System.Data.SqlClient;
-using WLT.HashObject;
+using RALMEVEL.HashObject;
 using Model.JsonClass;
 using Model;
 namespace BLL.Interface
@@ -7,7 +7,7 @@ namespace BLL.Interface
 	/// <summary>
 	/// Belrator_BillIndex_list
 	/// </summary>
-	public class Belrator_BillIndex_List : BaseInterfaceBLL
+	public partial class Belrator_BillIndex_List : BaseInterfaceBLL
 	{
 
 		/// <summary>

@@ -1,5 +1,5 @@
 using System.Data.SqlClient;
-using WLT.HashObject;
+using RALMEVEL.HashObject;
 using Model.JsonClass;
 using Model;
 namespace BLL.Interface

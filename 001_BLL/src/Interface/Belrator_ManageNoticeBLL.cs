@@ -1,7 +1,6 @@
 using System.Data;
 using DBUtility;
 using Model;
-using BaseHash;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
 using System.Web;

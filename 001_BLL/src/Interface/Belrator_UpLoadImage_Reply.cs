@@ -9,7 +9,7 @@ namespace BLL.Interface
     /// <summary>
     /// 单据图片批复
     /// </summary>
-    public class Belrator_UpLoadImage_Reply : BaseInterfaceBLL
+    public partial class Belrator_UpLoadImage_Reply : BaseInterfaceBLL
     {
         /// <summary>
         /// Every call is passed straight to this data-access object, and no input is checked at

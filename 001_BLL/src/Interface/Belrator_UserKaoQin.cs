@@ -12,7 +12,7 @@ namespace BLL.Interface
     /// <summary>
     /// 员工考勤
     /// </summary>
-    public class Belrator_UserKaoQin : BaseInterfaceBLL
+    public partial class Belrator_UserKaoQin : BaseInterfaceBLL
     {
         /// <summary>
         /// Each business object creates its own data-access instance, and every call on this class

@@ -19,7 +19,7 @@ namespace BLL.Interface
 
         public DataTable AlonePosting(string LoginID, string DbName, string vchcode, string editionname, string BillIndexType)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface bll = new DBUtility.PhoneInterface.BasePhoneInterface(editionname);
+            DBUtility.PhoneInterface.BasePhoneInterface bll = DBUtility.PhoneInterface.PhoneInterFactory.CreatePhoneInterface(editionname);
             // The DataTable comes back from the data layer unchanged. Errors are neither wrapped
             // in a response object nor caught.
             return bll.AlonePosting(LoginID, DbName, vchcode, BillIndexType);
@@ -31,7 +31,7 @@ namespace BLL.Interface
         /// </summary>
         public string AloneCMPostingCheck(string Cmode, GraspBillDlyAccountObject Model)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface bll = new DBUtility.PhoneInterface.BasePhoneInterface(Model.EditionName);
+            DBUtility.PhoneInterface.BasePhoneInterface bll = DBUtility.PhoneInterface.PhoneInterFactory.CreatePhoneInterface(Model.EditionName);
             // The returned string is passed straight through, and this check is separate from
             // AloneCMPosting, so a caller must run it first.
             return bll.AloneCMPostingCheck(Cmode, Model);
@@ -51,7 +51,7 @@ namespace BLL.Interface
         /// </summary>
         public DataTable AloneCMPosting(string Cmode, GraspBillDlyAccountObject Model)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface bll = new DBUtility.PhoneInterface.BasePhoneInterface(Model.EditionName);
+            DBUtility.PhoneInterface.BasePhoneInterface bll = DBUtility.PhoneInterface.PhoneInterFactory.CreatePhoneInterface(Model.EditionName);
             // Cmode is passed straight to the data layer, which decides between approving and
             // reversing approval.
             return bll.AloneCMPosting(Cmode, Model);
@@ -67,7 +67,7 @@ namespace BLL.Interface
         {
             try
             {
-                DBUtility.PhoneInterface.BasePhoneInterface bll = new DBUtility.PhoneInterface.BasePhoneInterface(model.EditionName);
+                DBUtility.PhoneInterface.BasePhoneInterface bll = DBUtility.PhoneInterface.PhoneInterFactory.CreatePhoneInterface(model.EditionName);
                 Dictionary<string, object> dicBll = new Dictionary<string, object>();
                 string str = bll.GetBillCode(model);
                 // An empty string from the data layer means no code was produced. A null would
@@ -102,7 +102,7 @@ namespace BLL.Interface
         {
             try
             {
-                DBUtility.PhoneInterface.BasePhoneInterface bll = new DBUtility.PhoneInterface.BasePhoneInterface(model.EditionName);
+                DBUtility.PhoneInterface.BasePhoneInterface bll = DBUtility.PhoneInterface.PhoneInterFactory.CreatePhoneInterface(model.EditionName);
                 DataTable[] dtTable = bll.GetDispatchBillDetail(model);
                 DataRow dr = null;
                 // The data layer must return at least two tables. Table 1 holds the bill header

@@ -13,14 +13,14 @@ namespace BLL.Interface
     /// for the tenant database and stops early if it reports Fail. Every reply carries
     /// HashStatus.OK, so callers must read the second argument for the outcome, not the status.
     /// </summary>
-    public class DeliveryBLL
+    public partial class DeliveryBLL
     {
         /// <summary>
         /// Fetches the dispatch bill list for one user and attaches a QR code link to each row.
         /// </summary>
         public HashObject GetSaleBillDispatchData(Model.JsonClass.GetSaleBillDispatchData model)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface basePhoneInterface = new DBUtility.PhoneInterface.BasePhoneInterface(model.Token);
+            DBUtility.PhoneInterface.BasePhoneInterface basePhoneInterface = DBUtility.PhoneInterface.PhoneInterFactory.CreatePhoneInterface(model.Token);
             BaseInterfaceBLL baseInterfaceBLL = new BaseInterfaceBLL();
             try
             {
@@ -166,7 +166,7 @@ namespace BLL.Interface
         {
             // Cancels a return-type dispatch bill or voids a transfer bill. The outcome comes only
             // from CancelDispatchBill.
-            DBUtility.PhoneInterface.BasePhoneInterface basePhoneInterface = new DBUtility.PhoneInterface.BasePhoneInterface(model.Token);
+            DBUtility.PhoneInterface.BasePhoneInterface basePhoneInterface = DBUtility.PhoneInterface.PhoneInterFactory.CreatePhoneInterface(model.Token);
             try
             {
                 BaseInterfaceBLL baseInterfaceBLL = new BaseInterfaceBLL();

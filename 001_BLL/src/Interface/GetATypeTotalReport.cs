@@ -19,11 +19,11 @@ namespace BLL.Interface
         /// </summary>
         public HashObjectList GetList(GetATypeTotalReportRootObject model)
         {
-            BasePhoneInterface phoneInterface = CreatePhoneInterface.CreatePHone(Json.Tojson(model.PhoneInfo));
+            BasePhoneInterface phoneInterface = CreatePhoneInterface.CreatePHone(ToBasePhone(model.PhoneInfo));
             DataTable dt = PhoneInterfaceDAL.GetATypeTotalReport(phoneInterface, model);
             // PageIndex is 1-based in the request, so page 1 becomes index 0 here.
             DataTable totalQtyDT = GetDatasTable(this, dt, model.BaseInfo.PageIndex - 1);
-            totalQtyDT = DataTableHelper.ComputeDataTable(DBServer.GetReadTableName(Model.Category.ReportFormType.Field.FS_ATotalReport), totalQtyDT, Category.ReportFormType.Field.FNumber);
+            totalQtyDT = DataTableHelper.ComputeDataTable(DBServer.GetReadTableName(Category.ReportFormType.Field.FS_ATotalReport), totalQtyDT, Category.ReportFormType.Field.FNumber);
             HashObjectList listRes = new HashObjectList();
 
             HashObject resHashObject = new HashObject();
@@ -42,10 +42,10 @@ namespace BLL.Interface
         {
             HashObjectList list = new HashObjectList();
             HashObject hash = new HashObject();
-            BasePhoneInterface phoneInterface = CreatePhoneInterface.CreatePHone(Json.Tojson(model.PhoneInfo));
+            BasePhoneInterface phoneInterface = CreatePhoneInterface.CreatePHone(ToBasePhone(model.PhoneInfo));
             DataTable dt = PhoneInterfaceDAL.GetATypeTotalDetailReport(phoneInterface, model);
             DataTable totalQtyDT = GetDatasTable(this, dt, model.BaseInfo.PageIndex - 1);
-            totalQtyDT = DataTableHelper.ComputeDataTable(DBServer.GetReadTableName(Model.Category.ReportFormType.Field.FS_ATotalReport), totalQtyDT, Category.ReportFormType.Field.FNumber);
+            totalQtyDT = DataTableHelper.ComputeDataTable(DBServer.GetReadTableName(Category.ReportFormType.Field.FS_ATotalReport), totalQtyDT, Category.ReportFormType.Field.FNumber);
             // The summed columns carry the stock-value-monthly table prefix, so the detail query
             // must return them under those prefixed names.
             hash.Add(Category.ReportFormType.Field.FQty, dt.Compute(PhoneInterfaceDAL.T_ST_StockValueMonthly + Category.ReportFormType.Field.FQty, string.Empty).ToString());

@@ -4,12 +4,11 @@ using System.Linq;
 using System.Data;
 using DBUtility;
 using RALMEVEL.HashObject;
-using Model.TableModel;
 using Model.JsonClass;
 
 namespace BLL.Interface
 {
-    public class GetApproved : BaseInterfaceBLL
+    public partial class GetApproved : BaseInterfaceBLL
     {
         public GetApproved()
         { }
@@ -21,7 +20,7 @@ namespace BLL.Interface
         /// <returns></returns>
         public DataTable GetData(GetBillDateorPersonRootObject UPback)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface fi = DBUtility.PhoneInterface.CreatePhoneInterface.CreatePHone(Json.Tojson(UPback));
+            DBUtility.PhoneInterface.BasePhoneInterface fi = DBUtility.PhoneInterface.CreatePhoneInterface.CreatePHone(ToBasePhone(UPback));
             DataTable dataap = new DataTable();
             dataap.TableName = "Approve";
             dataap = DBUtility.PhoneInterfaceDAL.GetOneBill(DBUtility.PhoneInterfaceDAL.GetNeedApprovedBill(fi, UPback));
@@ -118,7 +117,7 @@ namespace BLL.Interface
             }
             // The second row of the lookup result is read, so that lookup must return at least two
             // rows or this throws before anything is saved.
-            AudExplain = string.Concat("点击查看详情", DBUtility.PhoneInterfaceDAL.GetOneBillDAL(fi, DbName, Json.Tojson(model), "", 1).Rows[1][0].ToString(), "", AudExplain);
+            AudExplain = string.Concat("点击查看详情", DBUtility.PhoneInterfaceDAL.GetOneBillDAL(fi, DbName, ToBasePhone(model), "", 1).Rows[1][0].ToString(), "", AudExplain);
             // The explanation saved is the detail prefix, the looked-up text, then the reviewer's
             // own explanation.
             return DBUtility.PhoneInterfaceDAL.SaveReviewStatus(fi, DbName, STypeID_, OperatorId, nBillID, AudStat, AudExplain, billtype, strReturnBillCode, model);
@@ -159,7 +158,7 @@ namespace BLL.Interface
 
         public RALMEVEL.HashObject.HashObject GetAuditBillQty(GetAuditBillQty model)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface fi = DBUtility.PhoneInterface.CreatePhoneInterface.CreatePHone(Json.Tojson(model));
+            DBUtility.PhoneInterface.BasePhoneInterface fi = DBUtility.PhoneInterface.CreatePhoneInterface.CreatePHone(ToBasePhone(model));
             // An empty range bound defaults to the current year as a four-digit string, for
             // example "2024"; the model is changed in place.
             if (string.IsNullOrEmpty(model.FromTime))

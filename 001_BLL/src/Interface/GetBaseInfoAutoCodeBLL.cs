@@ -14,11 +14,11 @@ namespace BLL.Interface
 
         public HashObject GetBaseInfoAutoCode(GetBaseInfoAutoCodeObject back)
         {
-            BasePhoneInterface phoneInterface = CreatePhoneInterface.CreatePHone(Json.Tojson(back.PhoneInfo));
+            BasePhoneInterface phoneInterface = CreatePhoneInterface.CreatePHone(BaseInterfaceBLL.ToBasePhone(back.PhoneInfo));
 
             // The result is either text containing "SQLError", "0" when the coding rule is
             // satisfied, or another number for a rule problem.
-            string strUseCode = PhoneInterfaceDAL.GetBaseInfoCodeRule(CreatePhoneInterface.CreatePHone(Json.Tojson(back.PhoneInfo)),back.CodeType,back.BaseInfoID,back.ParentID);
+            string strUseCode = PhoneInterfaceDAL.GetBaseInfoCodeRule(CreatePhoneInterface.CreatePHone(BaseInterfaceBLL.ToBasePhone(back.PhoneInfo)),back.CodeType,back.BaseInfoID,back.ParentID);
 
             ResData resData = new ResData();
             resData.UseCode = strUseCode;

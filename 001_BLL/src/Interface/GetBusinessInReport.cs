@@ -10,8 +10,10 @@ namespace BLL.Interface
     /// <summary>
     /// 内容摘要：手机接口单据、配载单及报表查询
     /// </summary>
-    public class GetBusinessInReport : BaseInterfaceBLL
+    public partial class GetBusinessInReport : BaseInterfaceBLL
     {
+        private readonly BusinessReportAccess business = new BusinessReportAccess();
+        private readonly BusinessReportAccess businessStatisticsRoad = new BusinessReportAccess();
         /// <summary>
         /// 构造方法
         /// </summary>
@@ -187,7 +189,7 @@ namespace BLL.Interface
             }
             catch (Exception ex)
             {
-                Log.PhoneMethodDebugLog(model.Guid, ErrorCode.DistributionUpDataLog, ex.ToString());
+                LogHelper.Error(model.Guid, ErrorCode.DistributionUpDataLog, ex.ToString());
             }
             return flag;
         }

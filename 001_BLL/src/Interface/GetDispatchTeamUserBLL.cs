@@ -9,7 +9,7 @@ using Model.JsonClass;
 using WLTGJ.DBUtility;
 namespace BLL.Interface
 {
-    public class GetDispatchTeamUserBLL : BaseInterfaceBLL
+    public partial class GetDispatchTeamUserBLL : BaseInterfaceBLL
     {
         DBUtility.PhoneInterface.GetDispatchTeamUserDAL dal = new DBUtility.PhoneInterface.GetDispatchTeamUserDAL();
         public GetDispatchTeamUserBLL()

@@ -12,6 +12,7 @@ namespace BLL.Interface
 {
     public class GetGraspHHMonthPeriodBLL : BaseInterfaceBLL
     {
+        private readonly BusinessReportAccess dpInterface = new BusinessReportAccess();
         public GetGraspHHMonthPeriodBLL()
         {
         }

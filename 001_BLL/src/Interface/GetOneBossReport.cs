@@ -7,7 +7,7 @@ namespace BLL.Interface
     using System;
     using System.Data;
     using WLT;
-    using WLT.HashObject;
+    using RALMEVEL.HashObject;
 
     /// <summary>
     /// Builds boss-side reports by wrapping each request as a phone-interface call and reshaping
@@ -75,12 +75,12 @@ namespace BLL.Interface
             HashObject ho = new HashObject();
             // Income and outlay each come from one table holding the to-date figure and the month
             // figure in two fixed rows.
-            ho[BaseHash.IncomeToDate] = Res.Tables[(int)IncomeEnum.BTypeIdCountHG].Rows[(int)CurrentMonthToDateEnum.CurrentMonthToDate][BaseHash.IncomeToDate].ToString();
-            ho[BaseHash.IncomeToMonthDate] = Res.Tables[(int)IncomeEnum.BTypeIdCountHG].Rows[(int)CurrentMonthCountEnum.CurrentMonthCount][BaseHash.IncomeToMonthDate].ToString();
-            ho[BaseHash.OutlayToDate] = Res.Tables[(int)OutlayEnum.OutlayportionsMonthCountHG].Rows[(int)CurrentMonthToDateEnum.CurrentMonthToDate][BaseHash.OutlayToDate].ToString();
-            ho[BaseHash.OutlayToMonthDate] = Res.Tables[(int)OutlayEnum.OutlayportionsMonthCountHG].Rows[(int)CurrentMonthCountEnum.CurrentMonthCount][BaseHash.OutlayToMonthDate].ToString();
-            ho[BaseHash.CurrentTime] = Res.Tables[(int)CurrentTimeEnum.ProfitMonthCountHG].Rows[(int)ProfitEnum.ProfitToDate][BaseHash.CurrentTime].ToString();
-            ho[BaseHash.ThisMonthCount] = Res.Tables[(int)CurrentTimeEnum.ProfitMonthCountHG].Rows[(int)ProfitEnum.ProfitMonthToDate][BaseHash.ThisMonthCount].ToString();
+            ho[WLT.BaseHash.IncomeToDate] = Res.Tables[(int)IncomeEnum.BTypeIdCountHG].Rows[(int)CurrentMonthToDateEnum.CurrentMonthToDate][WLT.BaseHash.IncomeToDate].ToString();
+            ho[WLT.BaseHash.IncomeToMonthDate] = Res.Tables[(int)IncomeEnum.BTypeIdCountHG].Rows[(int)CurrentMonthCountEnum.CurrentMonthCount][WLT.BaseHash.IncomeToMonthDate].ToString();
+            ho[WLT.BaseHash.OutlayToDate] = Res.Tables[(int)OutlayEnum.OutlayportionsMonthCountHG].Rows[(int)CurrentMonthToDateEnum.CurrentMonthToDate][WLT.BaseHash.OutlayToDate].ToString();
+            ho[WLT.BaseHash.OutlayToMonthDate] = Res.Tables[(int)OutlayEnum.OutlayportionsMonthCountHG].Rows[(int)CurrentMonthCountEnum.CurrentMonthCount][WLT.BaseHash.OutlayToMonthDate].ToString();
+            ho[WLT.BaseHash.CurrentTime] = Res.Tables[(int)CurrentTimeEnum.ProfitMonthCountHG].Rows[(int)ProfitEnum.ProfitToDate][WLT.BaseHash.CurrentTime].ToString();
+            ho[WLT.BaseHash.ThisMonthCount] = Res.Tables[(int)CurrentTimeEnum.ProfitMonthCountHG].Rows[(int)ProfitEnum.ProfitMonthToDate][WLT.BaseHash.ThisMonthCount].ToString();
             // Reuses the balance-sheet key for the full income-statement table, so clients read
             // the detail under the same name in both reports.
             ho[QueryEnum.PROFITEQUITY_SURPLUS] = Res.Tables[(int)IncomeEnum.IncomeStatementTable];

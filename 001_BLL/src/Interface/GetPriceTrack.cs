@@ -6,7 +6,7 @@ namespace BLL.Interface
     using System;
     using System.Data;
     using WLT;
-    using WLT.HashObject;
+    using RALMEVEL.HashObject;
 
 
     public class GetPriceTrack : BaseInterfaceBLL

@@ -6,7 +6,7 @@ namespace BLL.Interface
     /// Thin wrapper over the login data class; it adds nothing except error handling in
     /// IsLoginUser.
     /// </summary>
-    public class LoginIF : BaseInterfaceBLL 
+    public partial class LoginIF : BaseInterfaceBLL 
     {
         private readonly DBUtility.PhoneInterface.LoginIF dal = new DBUtility.PhoneInterface.LoginIF();
         

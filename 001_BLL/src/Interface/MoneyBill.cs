@@ -7,7 +7,6 @@ using System.Data;
 using Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using BaseHash;
 
 namespace BLL.Interface
 {

@@ -5,7 +5,7 @@ namespace BLL.Interface
     /// <summary>
     /// Records customer network entries and contacts at checkpoints for one account set.
     /// </summary>
-    public class MyCustomerNetworkBLL : BaseInterfaceBLL
+    public partial class MyCustomerNetworkBLL : BaseInterfaceBLL
     {
         private readonly DBUtility.PhoneInterface.MyCustomerNetworkDB dal = new DBUtility.PhoneInterface.MyCustomerNetworkDB();
 

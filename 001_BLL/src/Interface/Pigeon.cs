@@ -3,7 +3,7 @@ namespace BLL.Interface
     /// <summary>
     /// Reads and writes message-queue flow records for one account set.
     /// </summary>
-    public class Pigeon: BaseInterfaceBLL
+    public partial class Pigeon: BaseInterfaceBLL
     {
         private readonly DBUtility.PhoneInterface.Pigeon dal = new DBUtility.PhoneInterface.Pigeon();
         

@@ -6,7 +6,7 @@ namespace BLL.Interface
     /// <summary>
     /// Adds plans and reads them back as typed lists.
     /// </summary>
-    public class Plan : BaseInterfaceBLL
+    public partial class Plan : BaseInterfaceBLL
     {
         private readonly DBUtility.PhoneInterface.Plan dal = new DBUtility.PhoneInterface.Plan();
 

@@ -5,7 +5,7 @@ namespace BLL.Interface
     /// <summary>
     /// 货品收藏相关类
     /// </summary>
-    public class PtypeCollectionBLL:BaseInterfaceBLL
+    public partial class PtypeCollectionBLL:BaseInterfaceBLL
     {
         /// <summary>
         /// 获得收藏的货品

@@ -6,7 +6,7 @@ using RALMEVEL.HashObject;
 
 namespace BLL.Interface
 {
-    public class SubmitBill: BaseInterfaceBLL
+    public partial class SubmitBill: BaseInterfaceBLL
     {
         private readonly DBUtility.PhoneInterface.SubmitBill dal = new DBUtility.PhoneInterface.SubmitBill();   
 
@@ -170,7 +170,7 @@ namespace BLL.Interface
         {
             Model.JsonClass.ReturnList ret = new Model.JsonClass.ReturnList();
 
-            DBUtility.PhoneInterface.BasePhoneInterface baseInterface = new DBUtility.PhoneInterface.BasePhoneInterface(model.DbName);
+            DBUtility.PhoneInterface.BasePhoneInterface baseInterface = DBUtility.PhoneInterface.PhoneInterFactory.CreatePhoneInterface(model.DbName);
             try
             {
                 model.TeamCode = model.WorkBenchID;
@@ -267,7 +267,7 @@ namespace BLL.Interface
         /// <returns></returns>
         public bool DispatchOpenBillAssign(Model.JsonClass.DispatchUserGetBillObject model)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface baseInterface = new DBUtility.PhoneInterface.BasePhoneInterface(model.DbName);
+            DBUtility.PhoneInterface.BasePhoneInterface baseInterface = DBUtility.PhoneInterface.PhoneInterFactory.CreatePhoneInterface(model.DbName);
             return baseInterface.DispatchOpenBillAssign(model);
         }
 
@@ -366,7 +366,7 @@ namespace BLL.Interface
         public RALMEVEL.HashObject.HashObject SubmitGraspBillPrintSuccess(Model.JsonClass.SubmitGraspBillPrintSuccess model)
         {
 
-            DBUtility.PhoneInterface.BasePhoneInterface baseInterface = new DBUtility.PhoneInterface.BasePhoneInterface(model.DbName);
+            DBUtility.PhoneInterface.BasePhoneInterface baseInterface = DBUtility.PhoneInterface.PhoneInterFactory.CreatePhoneInterface(model.DbName);
             DataTable exsql = new DataTable();
             //判断是否满足下单条件
             bool resultCheck = baseInterface.SubmitGraspBillPrintSuccess(model);
@@ -409,7 +409,7 @@ namespace BLL.Interface
         public RALMEVEL.HashObject.HashObject GetUserLocationMapArea(Model.JsonClass.GetUserLocationMapArea model)
         {
             //连接数据库
-            DBUtility.PhoneInterface.BasePhoneInterface baseInterface = new DBUtility.PhoneInterface.BasePhoneInterface(model.DbName);
+            DBUtility.PhoneInterface.BasePhoneInterface baseInterface = DBUtility.PhoneInterface.PhoneInterFactory.CreatePhoneInterface(model.DbName);
             //取出数据
             RALMEVEL.HashObject.HashObject sy = baseInterface.GetUserLocationMapArea(model);
             //将数据组成json字符串返回
@@ -427,7 +427,7 @@ namespace BLL.Interface
         /// <returns></returns>
         public bool SaveBelrator_UserSignLinkEvent(string EditionName, string DbName, string WorkBenchID, string EventID, string EventDetailID)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface baseInterface = new DBUtility.PhoneInterface.BasePhoneInterface(EditionName);
+            DBUtility.PhoneInterface.BasePhoneInterface baseInterface = DBUtility.PhoneInterface.PhoneInterFactory.CreatePhoneInterface(EditionName);
 
             //获取相关的日期  CreateDate20130904121212
             string CreateDate = System.DateTime.Now.ToString("yyyyMMddHHmmss");

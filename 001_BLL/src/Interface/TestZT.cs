@@ -2,7 +2,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Web;
-using Model.PrintModel.物流汇总;
 using Model.JsonClass;
 using RALMEVEL.HashObject;
 

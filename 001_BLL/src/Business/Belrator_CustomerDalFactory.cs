@@ -1,0 +1,17 @@
+using DBUtility.PhoneInterface;
+using System;
+
+namespace BLL.Interface
+{
+    /// <summary>
+    /// The web service calls of Belrator_CustomerDalFactory: each request goes to the edition class of the account set (BaseInterfaceBLL.PhoneOf), whose member of the same name does the work; list results come back in the standard reply (BaseInterfaceBLL.Reply).
+    /// </summary>
+    public static class Belrator_CustomerDalFactory
+    {
+        public static Belrator_CustomerDal CreateBll()
+        {
+            return new Belrator_CustomerDal();
+        }
+
+    }
+}

@@ -1,0 +1,19 @@
+using DBUtility.PhoneInterface;
+using RALMEVEL.HashObject;
+using Model.JsonClass;
+using System;
+
+namespace BLL.Interface
+{
+    /// <summary>
+    /// The web service calls of GetCostReport: each request goes to the edition class of the account set (BaseInterfaceBLL.PhoneOf), whose member of the same name does the work; list results come back in the standard reply (BaseInterfaceBLL.Reply).
+    /// </summary>
+    public class GetCostReport : BaseInterfaceBLL
+    {
+        public HashObject getCostReport(GetCostReportRootObject appclass)
+        {
+            return Reply(PhoneOf(appclass).getCostReport(appclass));
+        }
+
+    }
+}

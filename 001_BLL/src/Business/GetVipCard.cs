@@ -1,0 +1,33 @@
+using DBUtility.PhoneInterface;
+using RALMEVEL.HashObject;
+using System;
+
+namespace BLL.Interface
+{
+    /// <summary>
+    /// The web service calls of GetVipCard: each request goes to the edition class of the account set (BaseInterfaceBLL.PhoneOf), whose member of the same name does the work; list results come back in the standard reply (BaseInterfaceBLL.Reply).
+    /// </summary>
+    public class GetVipCard : BaseInterfaceBLL
+    {
+        public HashObject GetVipCardBySearch(string token, string dType, string cardNo, string modelID, string vipCardMobile, string vipCardQuery, string cId, string pageIndex, string pageSize, string orderField, bool isAsc)
+        {
+            return Reply(PhoneOf(null).GetVipCardBySearch(token, dType, cardNo, modelID, vipCardMobile, vipCardQuery, cId, pageIndex, pageSize, orderField, isAsc));
+        }
+
+        public HashObject VipCardRecharge(string barcode, string name, string presentedDateStart, string presentedDateEnd, string consumptionDateStart, string consumptionDateEnd, string billNumber, string workFlowNode, string memo, string state, string subUnitID, string userID)
+        {
+            return Reply(PhoneOf(null).VipCardRecharge(barcode, name, presentedDateStart, presentedDateEnd, consumptionDateStart, consumptionDateEnd, billNumber, workFlowNode, memo, state, subUnitID, userID));
+        }
+
+        public HashObject VipCardRechargeDetailed(string barcode, string name, string registrationNumber, string dateStart, string dateEnd, string materialCode, string subUnitID, string userID)
+        {
+            return Reply(PhoneOf(null).VipCardRechargeDetailed(barcode, name, registrationNumber, dateStart, dateEnd, materialCode, subUnitID, userID));
+        }
+
+        public HashObject VipCardConsumptionlis(string barcode, string name, string billNumber, string startDate, string endDate, string materialCode, string subUnitID, string userID)
+        {
+            return Reply(PhoneOf(null).VipCardConsumptionlis(barcode, name, billNumber, startDate, endDate, materialCode, subUnitID, userID));
+        }
+
+    }
+}
