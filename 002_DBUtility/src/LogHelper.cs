@@ -4,7 +4,7 @@ namespace DBUtility
     /// All overloads go through the one static "logError" logger, so output depends on the log4net
     /// configuration for that name.
     /// </summary>
-    public class LogHelper
+    public partial class LogHelper
     {
         //供外部调用的公共函数
 
@@ -63,6 +63,14 @@ namespace DBUtility
             // and each overload uses its own separators, so any parser of this log must handle all
             // four layouts.
             logError.Error(string.Format("[Edition：{0}][ApiMethodName：{1}][GraspBillID：{2},出错详情：{3}]", EditionName, ApiMethodName, GraspBillID, content));
+        }
+
+        /// <summary>
+        /// 异常日志记录: what failed (title) and the details, as "title：content".
+        /// </summary>
+        public static void WriteLogMsg(string title, string content)
+        {
+            logError.Error(string.Format("{0}：{1}", title, content));
         }
 
     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
+using Support = Holders;
 
 namespace DBUtility.WEBEditionName
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using BaseHash;
 using System.Data;
  
 //供应链系统

@@ -1,4 +1,3 @@
-using DBUtility.DataAccess;
 using ICSharpCode.SharpZipLib.Zip;
 using Ionic.Zip;
 using System;

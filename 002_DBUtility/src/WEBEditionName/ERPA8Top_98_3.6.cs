@@ -1,4 +1,3 @@
-using ERPA8Dao;
 using System.Data;
 using System.Data.SqlClient;
 

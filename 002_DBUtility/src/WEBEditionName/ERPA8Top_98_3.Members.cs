@@ -16,8 +16,8 @@ using System.Data.SQLite;
 using System.Security.Cryptography.X509Certificates;
 using Microsoft.Win32;
 using System.Data.Common;
-using System.Xml.XPath;
 using System.Data.OleDb;
+using System.Xml.XPath;
 using Dapper;
 using ICSharpCode.SharpZipLib.Zip;
 using log4net;
@@ -268,10 +268,27 @@ namespace DBUtility.WEBEditionName
             return InstanceHolder1158.Convert(Sentinel90.Transform(InstanceHolder072.Query(DbHelperSQL, SelfHolder034.Build(strField), parameters)), IntConstants.Get(83096));
         }
 
-        // ImportCMPeriodPromotionData: as IxreDex_12_0.2.cs
+        // ImportCMPeriodPromotionData: as ElvaRex_3.2.cs
+        /// <summary>
+        /// 导入商品活动和促销活动(对应商品)
+        /// </summary>
+        /// <param name="staDate">开始时间</param>
+        /// <param name="endDate">结束时间</param>
+        /// <param name="btypeids">商品</param>
+        /// <param name="LoginId">登录人</param>
+        /// <param name="DBName">账套</param>
+        /// <returns></returns>
         public override bool ImportCMPeriodPromotionData(string staDate, string endDate, string btypeids, string LoginId, string DBName)
         {
-            return true;
+            _DBName = DBName;
+            string strSql = "EXEC Usp_ImportCMPeriodPromotionData @staDate=@staDate,@endDate=@endDate,@btypeids=@btypeids,@LoginId=@LoginId";
+            SqlParameter[] parms = {
+                new SqlParameter("@staDate", staDate ?? ""),
+                new SqlParameter("@endDate", endDate ?? ""),
+                new SqlParameter("@btypeids", btypeids ?? ""),
+                new SqlParameter("@LoginId", LoginId ?? "")
+            };
+            return DbHelperSQL.ExecuteSql(strSql, parms, DBName) > 0 ? true : false;
         }
 
         // GetDepartmentSelect: as WebEditionQueryProvider.2.cs
@@ -869,13 +886,43 @@ SELECT TypeClassidCode AS id, NAME AS fullname,TypeClass FROM " + DBUtility.DBHe
             return DBHelper.CreateDBFactory(DBName).ExecSql(strSql.ToString());
         }
 
-        // GetBtypeSelect: as PunchListQuery.47.cs
+        // GetBtypeSelect: as WebEditionQueryProvider.45.cs
         /// <summary>
-        /// Not supported for this data store; calling it always throws.
+        /// 分页查找往来单位
         /// </summary>
-        public override DataTable GetBtypeSelect(string fullNameOrUserCode, string parid, ref int count, int page, int pageSize, string dBName)
+        public override DataTable GetBtypeSelect(string fullNameOrUserCode, string parid, ref int count, int page, int pageSize, string DBName)
         {
-            throw new NotSupportedException();
+            var sqlSearch = "";
+            var sqlCount = "";
+            var sqlBtype = "";
+
+            if (String.IsNullOrEmpty(parid))
+            {
+                if (String.IsNullOrEmpty(fullNameOrUserCode))
+                {
+                    sqlSearch += "  where  1 = 1 ";
+                }
+                else
+                {
+                    sqlSearch += "  where  (BUSINESSUNIT.FullName like '%" + EscapeSql(fullNameOrUserCode) + "%'";
+                    sqlSearch += " or BUSINESSUNIT.UserCode like '%" + EscapeSql(fullNameOrUserCode) + "%'";
+                    sqlSearch += " )";
+                }
+                sqlCount = $@"SELECT COUNT(*) AS 'COUNT' FROM [dbo].[BUSINESSUNIT]  {sqlSearch} and BUSINESSUNIT.Kind in (3,4) and BUSINESSUNIT.ISenable = 1 ";
+                sqlBtype = $@"SELECT  DBID, UserCode, FullName, Shortname, CAST(Kind AS INT) AS kind, ParentListIDFromTop  FROM (SELECT DBID, ISENABLE, UserCode, FullName, Shortname, Kind,  ROW_NUMBER() OVER ( ORDER BY BUSINESSUNIT.usercode ) AS RowNumber, ParentListIDFromTop ,CO_Model FROM    [dbo].[BUSINESSUNIT]  {sqlSearch} and BUSINESSUNIT.Kind in (3,4) and BUSINESSUNIT.ISenable = 1 ) AS a WHERE   RowNumber > { (page-1)* pageSize}    AND RowNumber <= {((page - 1) * pageSize) + pageSize} ";
+            }
+            else
+            {
+                #region 子层级
+
+                sqlCount = $@"SELECT COUNT(*) AS 'COUNT' FROM [dbo].[BUSINESSUNIT] WHERE parentid ='{EscapeSql(parid)}' and BUSINESSUNIT.Kind in (3,4) and BUSINESSUNIT.ISenable = 1 ";
+                sqlBtype = $@"SELECT DBID, UserCode, FullName, Shortname, CAST(Kind AS INT) AS kind, ParentListIDFromTop  FROM (SELECT DBID, ISENABLE, UserCode, FullName, Shortname, Kind,  ROW_NUMBER() OVER ( ORDER BY BUSINESSUNIT.usercode ) AS RowNumber, ParentListIDFromTop ,CO_Model FROM    [dbo].[BUSINESSUNIT]  WHERE parentid ='{EscapeSql(parid)}' and BUSINESSUNIT.Kind in (3,4) and BUSINESSUNIT.ISenable = 1 ) AS a WHERE   RowNumber > {(page - 1) * pageSize}    AND RowNumber <= {((page - 1) * pageSize) + pageSize} ";
+
+                #endregion
+
+            }
+            count = Convert.ToInt32(DbHelperSQL.Query(HGLoadConfig.GetSingleConfigPartInfo(DBName), sqlCount).Tables[0].Rows[0]["COUNT"]);
+            return DbHelperSQL.Query(HGLoadConfig.GetSingleConfigPartInfo(DBName), sqlBtype).Tables[0];
         }
 
         // ifExistLodeName: as IxreDex_12_0.26.cs
@@ -1604,22 +1651,154 @@ SELECT TypeClassidCode AS id, NAME AS fullname,TypeClass FROM " + DBUtility.DBHe
             }
         }
 
-        // GetPhotoSummaryDataList: as PunchListQuery.47.cs
+        // GetPhotoSummaryDataList: as ElvaRex_3.55.cs
+        /// <summary>
+        /// 获取图片统计列表
+        /// </summary>
+        /// <param name="beginDate"></param>
+        /// <param name="endDate"></param>
+        /// <param name="btypeID"></param>
+        /// <param name="imgType"></param>
+        /// <param name="userID"></param>
+        /// <param name="page">当前页</param>
+        /// <param name="pageSize">每页显示数</param>
+        /// <param name="count">总条数</param>
+        /// <returns></returns>
         public override DataTable GetPhotoSummaryDataList(string pagetype, string beginDate, string endDate, string btypeID, string imgType, string userID, int page, int pageSize, ref int count, string DBName)
         {
-            throw new NotSupportedException();
+            string wherestr = "";
+            if (DataConvert.CDBNullToStr(beginDate) != string.Empty)
+            {
+                wherestr += string.Format(" AND B.YEARMONTHDAY>= '{0}'", EscapeSqlValue(beginDate));
+            }
+            if (DataConvert.CDBNullToStr(endDate) != string.Empty)
+            {
+                wherestr += string.Format(" AND B.YEARMONTHDAY<= '{0}'", EscapeSqlValue(endDate));
+            }
+            wherestr += this.AppendWhere(imgType != "-1", " AND ", " C.ImgType='" + EscapeSqlValue(imgType) + "'");
+            wherestr += this.AppendWhere(userID != "-1", " AND ", " C.SubmitUserID='" + EscapeSqlValue(userID) + "'");
+            string countSQL = "";
+            string selectSQL = "";
+            switch (pagetype)
+            {
+                case "car":
+                    //通过调度运单来进行查询
+                    selectSQL = string.Format("SELECT * FROM dbo.fn_GALTEFEN_GetPhotoSummaryDataList({0},{1},'POWAYbill')", wherestr, 300);
+                    countSQL = string.Format("SELECT COUNT(1) FROM ({0}) A", selectSQL);
+                    selectSQL = "SELECT * FROM (SELECT *,ROW_NUMBER() OVER(order by ImgType ) Autoid FROM (" + selectSQL + ") A) Main WHERE Autoid BETWEEN " + ((page - 1) * pageSize + 1) + " AND " + page * pageSize;
+                    break;
+                default:
+                    selectSQL = string.Format("SELECT * FROM dbo.fn_GALTEFEN_GetPhotoSummaryDataList({0},{1},'{2}')", wherestr, 300, EscapeSqlValue(pagetype));
+                    countSQL = string.Format("SELECT COUNT(1) FROM ({0}) A", selectSQL);
+                    selectSQL = "SELECT * FROM (SELECT *,ROW_NUMBER() OVER(order by ImgType ) Autoid FROM (" + selectSQL + ") A) Main WHERE Autoid BETWEEN " + ((page - 1) * pageSize + 1) + " AND " + page * pageSize;
+                    break;
+            }
+            count = Convert.ToInt32(DbHelperSQL.GetSingle(DbHelperSQL.GetConnSting(DBName), countSQL));
+            return DbHelperSQL.Query(DbHelperSQL.GetConnSting(DBName), selectSQL).Tables[0];
         }
 
-        // GetPhotoDataList: as PunchListQuery.47.cs
+        // GetPhotoDataList: as ElvaRex_3.55.cs
+        /// <summary>
+        /// 获取图片列表
+        /// </summary>
+        /// <param name="beginDate"></param>
+        /// <param name="endDate"></param>
+        /// <param name="btypeID"></param>
+        /// <param name="imgType">图片类型</param>
+        /// <param name="userID"></param>
+        /// <param name="page">当前页</param>
+        /// <param name="pageSize">每页显示数</param>
+        /// <param name="count">总条数</param>
+        /// <returns></returns>
         public override DataTable GetPhotoDataList(string pagetype, string beginDate, string endDate, string btypeID, string imgType, string userID, int page, int pageSize, ref int count, string DBName)
         {
-            throw new NotSupportedException();
+            string wherestr = "";
+            if (DataConvert.CDBNullToStr(beginDate) != string.Empty)
+            {
+                wherestr += string.Format(" AND B.YEARMONTHDAY>= '{0}'", EscapeSqlValue(beginDate));
+            }
+            if (DataConvert.CDBNullToStr(endDate) != string.Empty)
+            {
+                wherestr += string.Format(" AND B.YEARMONTHDAY<= '{0}'", EscapeSqlValue(endDate));
+            }
+            wherestr += this.AppendWhere(imgType != "-1", " AND ", " C.ImgType='" + EscapeSqlValue(imgType) + "'");
+            wherestr += this.AppendWhere(userID != "-1", " AND ", " C.SubmitUserID='" + EscapeSqlValue(userID) + "'");
+            string countSQL = "";
+            string selectSQL = "";
+            selectSQL = string.Format("SELECT * FROM fn_GALTEFEN_GetPhoto({0},{1})", wherestr, 300);
+            countSQL = string.Format("SELECT COUNT(1) FROM ({0}) A", selectSQL);
+            selectSQL = "SELECT * FROM (SELECT *,ROW_NUMBER() OVER(order by ImgType ) Autoid FROM (" + selectSQL + ") A) Main WHERE Autoid BETWEEN " + ((page - 1) * pageSize + 1) + " AND " + page * pageSize;
+            count = (int)DbHelperSQL.GetSingle(DbHelperSQL.GetConnSting(DBName), countSQL);
+            return DbHelperSQL.Query(DbHelperSQL.GetConnSting(DBName), selectSQL).Tables[0];
         }
 
-        // GetPhotoUrl: as PunchListQuery.47.cs
+        // GetPhotoUrl: as ElvaRex_3.55.cs
+        /// <summary>
+        /// 获取图片地址
+        /// </summary>
+        /// <param name="beginDate"></param>
+        /// <param name="endDate"></param>
+        /// <param name="btypeID"></param>
+        /// <param name="imgType"></param>
+        /// <param name="userID"></param>
+        /// <param name="billID">单据编号</param>
+        /// <returns></returns>
         public override DataTable GetPhotoUrl(string pagetype, string beginDate, string endDate, string btypeID, string imgType, string userID, string billID, string DBName)
         {
-            throw new NotSupportedException();
+            string wherestr = "";
+            if (DataConvert.CDBNullToStr(billID) != string.Empty)
+            {
+                if (DataConvert.CDBNullToStr(beginDate) != string.Empty)
+                {
+                    wherestr += string.Format(" AND A.YEARMONTHDAY>= '{0}'", EscapeSqlValue(beginDate));
+                }
+                if (DataConvert.CDBNullToStr(endDate) != string.Empty)
+                {
+                    wherestr += string.Format(" AND A.YEARMONTHDAY<= '{0}'", EscapeSqlValue(endDate));
+                }
+            }
+            else
+            {
+                if (DataConvert.CDBNullToStr(beginDate) != string.Empty)
+                {
+                    wherestr += string.Format(" AND B.YEARMONTHDAY>= '{0}'", EscapeSqlValue(beginDate));
+                }
+                if (DataConvert.CDBNullToStr(endDate) != string.Empty)
+                {
+                    wherestr += string.Format(" AND B.YEARMONTHDAY<= '{0}'", EscapeSqlValue(endDate));
+                }
+
+            }
+            wherestr += this.AppendWhere(imgType != "-1", " AND ", " C.ImgType='" + EscapeSqlValue(imgType) + "'");
+            wherestr += this.AppendWhere(userID != "-1", " AND ", " C.SubmitUserID='" + EscapeSqlValue(userID) + "'");
+            if (DataConvert.CDBNullToStr(billID) != string.Empty)
+            {
+                wherestr += this.AppendWhere(billID != "-1", " AND ", " A.Code='" + EscapeSqlValue(billID) + "'");
+            }
+            string selectSQL = "";
+            string ftable = "";
+            switch (pagetype)
+            {
+                case "car":
+                    ftable = "POWAYBill";
+                    break;
+                case "SendBillLoad":
+                    ftable = "POOrder";
+                    break;
+                case "GPS":
+                    ftable = "POWAYBill";
+                    break;
+                case "Summary":
+                    ftable = "POWAYS";
+                    break;
+                default:
+                    break;
+            }
+            selectSQL = string.Format(@" SELECT DISTINCT C.* from {0} A 
+                                            INNER JOIN t_MB_Photos B ON A.FID=B.BillID
+                                            INNER JOIN t_MB_Photos_Files C ON B.PhotoID=C.PhotoID
+                                            WHERE 1=1 {1}",ftable,wherestr);
+            return DbHelperSQL.Query(DbHelperSQL.GetConnSting(DBName), selectSQL).Tables[0];
         }
 
         // GetCustomerVisitData: as IxreDex_12_0.51.cs
@@ -2190,6 +2369,24 @@ WHERE  cll.FBillID ='{0}') aa where FCountRow >{2} and FCountRow<={2}+{1} order 
             return temp;
         }
 
+        // GetWltQuariMexByBuyOrderGathering: as PunchListQuery.54.cs
+        /// <summary>
+        /// 根据客户采购计划汇总计划量
+        /// </summary>
+        /// <param name="ktypeID">品类ID，0代表全部品类</param>
+        /// <param name="stypeID">仓库ID，0代表全部仓</param>
+        /// <param name="total"></param>
+        /// <param name="page"></param>
+        /// <param name="pageSize"></param>
+        /// <returns></returns>
+        public override DataTable GetWltQuariMexByBuyOrderGathering(string ktypeID, string stypeID,
+            ref int total, int page, int pageSize,string DBName)
+        {
+            // This always returns an empty table and leaves total unchanged.
+            DataTable result = new DataTable();
+            return result;
+        }
+
         // SaveStockSituationData: as PunchListQuery.54.cs
         /// <summary>
         /// 保存指定商品的出入库汇总信息
@@ -2285,121 +2482,76 @@ WHERE  cll.FBillID ='{0}') aa where FCountRow >{2} and FCountRow<={2}+{1} order 
 			}
 		}
 
-        // GetKhtPtypeImage: as PunchListQuery.54.cs
-        /// <summary>
-        /// 获取商品库存标准图片
-        /// </summary>
-        /// <param name="PtypeID"></param>
-        /// <param name="DBName"></param>
-        public override string GetKhtPtypeImage(string PtypeID, string DBName)
-        {
-            throw new Exception();
-        }
+        // GetKhtPtypeImage: as IxreDex_12_0.69.cs
+		/// <summary>
+		/// 获取所有详细图片
+		/// </summary>
+		/// <param name="PtypeID">商品ID</param>
+		public override string GetKhtPtypeImage(string PtypeID, string DBName)
+		{
+			using (var dbconn = EntConnectionFactory._instance(EntConnectKeys.Ent, DBName))
+			{
+				object objParam = new { PtypeId = PtypeID };
+				string sql = @"Select [PictureUrl] From [KHT_PtypeX] Where [PTypeID]=@PtypeId Order By [PictureType] Asc";
+				DataTable dt = dbconn.Query(sql, objParam);
+				return dt.ToJson();
+			}
+		}
 
-        // GetKhtPtypeUnit: as PunchListQuery.54.cs
-        /// <summary>
-        /// 返回指定商品数量及库位信息
-        /// </summary>
-        /// <param name="PtypeID"></param>
-        /// <param name="DBName"></param>
-        /// <returns></returns>
-        public override DataTable GetKhtPtypeUnit(string PtypeID, string DBName)
-        {
-            throw new Exception();
-        }
+        // GetKhtPtypeUnit: as IxreDex_12_0.69.cs
+		/// <summary>
+		/// 获取商品单位
+		/// </summary>
+		/// <param name="PtypeID">商品ID</param>
+		/// <param name="DBName">数据库DBName库名</param>
+		public override DataTable GetKhtPtypeUnit(string PtypeID, string DBName)
+		{
+			using (var dbconn = EntConnectionFactory._instance(EntConnectKeys.Ent, DBName))
+			{
+				var objParam = new
+				{
+					PtypeId = PtypeID
+				};
+				string sql = @"Select Top 100 UnitID, UnitName,Counts [Num],PriceDef From PtypeUnit Where PTypeID=@PtypeId and PTypeID <> 'kkk'";
+				return dbconn.Query(sql, objParam);
+			}
+		}
 
-        // JudgeHaveSameBtypeName: as PunchListQuery.54.cs
+        // JudgeHaveSameBtypeName: as DBUtility.WEBEditionName.WebEditionQueryProvider.cs
         /// <summary>
-        /// 检查同账套下是否有相同客户名称，0不存在，大于0存在
+        /// 判斷是否有重复的用户名称
         /// </summary>
-        /// <param name="SysID"></param>
-        /// <param name="BtypeName"></param>
-        /// <param name="DBName"></param>
+        /// <param name="SysID">客户sysid</param>
+        /// <param name="BtypeName">用户名</param>
+        /// <param name="DBName">dbname</param>
         /// <returns></returns>
         public override int JudgeHaveSameBtypeName(string SysID, string BtypeName, string DBName)
         {
-            throw new Exception();
-        }
-
-        // GetWltQuariMexByBuyOrderGathering: as ElvaRex_3.69.cs
-        public override DataTable GetWltQuariMexByBuyOrderGathering(string ktypeID, string stypeID, ref int total, int page, int pageSize, string DBName)
-        {
-            //查询结果
-            DataTable dt = new DataTable();
-            string whereStr = "";//where条件
-            string dbstrName = DBPublicService.GetDBName(this, DBName);
-            //客户
-            if (dbstrName != DBPublicService.属性权限类型_供应商.ToString())
+            DbContext db = DBHelper.DBOper(DBHelperBase.GetConnectionObject(), DBName);
+            try
             {
-                whereStr = whereStr + " and t.KTypeID = " + ktypeID;
-            }
-            //部门
-            whereStr = whereStr + (InParam("YWG", true, " and t.SupplierID", ktypeID));
-            //业务
-            whereStr = whereStr + (InParam("ywy", false, " and t.MType", stypeID));
+                var khdsysid = new { khdsysid = SysID, BtypeName = BtypeName };
+                if (string.IsNullOrEmpty(BtypeName))
+                {
+                    // With no name given, this returns the customer's btypeid without checking for
+                    // a duplicate name. A missing row gives the default 0.
+                    var sqlNotWhere = string.Format(@"select btypeid from khd where sysid=:khdsysid");
+                    return db.ExecuteSingle<int>(0, sqlNotWhere, khdsysid, null, null, CommandType.Text);
+                }
 
-            #region sql
-            using (DbContext db = DBManageService.GetDbContext(DBContent.CreateConnectionString(), DBName))
+                // This is a substring match, so "Li" also matches "Lisa". When several match, the
+                // highest btypeid wins.
+                var sql = string.Format(@"select top 1 btypeid from khd where sysid=:khdsysid and btypeid in(
+                    select btypeid from  cbtype where 1=1 
+                    and Name like '%'+:BtypeName+'%' 
+                    ) order by btypeid desc");
+                return db.ExecuteSingle<int>(0, sql, khdsysid, null, null, CommandType.Text);
+
+            }
+            finally
             {
-                string countSql = string.Format(@"
-select COUNT(1) as Total from (SELECT t.Number,t.Type FROM AttributeUsers t
-WHERE t.IsDelete=0 {0}
-GROUP BY t.Number,t.Type) as xxx
-", whereStr);
-                total = db.ExecuteSingle<int>(countSql, null, null, null, CommandType.Text);
-
-                string sql = string.Format(@"
-WITH conedt AS (
-  SELECT 
-	MAX(CodeDate) CodeDate,t.Number,t.Datetime,c.`Name`,t.Type 
-	FROM dbo.AttributeUsers t
-	LEFT JOIN dbo.Customer c ON t.Number = c.Number 
-	WHERE t.Type in ('集合单','配送收货单','销售对账单','取消要求','送仓单') AND t.IsDelete = 0 
-	 GROUP BY t.Number,t.Type limit {1},{2}
-)
-	SELECT 
-	t.*,
-  (CASE WHEN BZDW = '集合单' THEN
-	(SELECT COUNT(1) FROM (
-		SELECT B.Number from AttributeUsers b
-		WHERE b.IsDelete = 0 AND 
-		EXISTS(SELECT 1 FROM AttributeUsers c WHERE c.IsDelete = 0 AND a.Number = c.Number)
-		GROUP BY b.Number
-	) d
-)
-	ELSE '' END) TSL,
-a.Batch,
-ifnull(a.`起始期`,(SELECT MIN(CodeDate) FROM conedt t WHERE t.Number = a.Number AND t.Type = '到售订单校验')) AS '起始期',
-ifnull(a.`截止完结期`,(SELECT MAX(CodeDate) FROM conedt t WHERE t.Number = a.Number AND t.Type = '配送收货单')) AS '截止完结期'
-	FROM(
-		SELECT a.Number,a.Datetime,CodeDate,t1.RName as Flag,t1.Name,a.Type,Coalesce(t2.Name, t3.Name, '暂无') as BZDW,
-		(SELECT C.PiYin FROM BASE.T_UserInfo C WHERE C.UserName = a.UserName)UserJp
-		From(
-		SELECT FIRST(Number) Number, GROUP_CONCAT(DISTINCT Flag) as Flag,GROUP_CONCAT(DISTINCT Batch) as Batch,
-		CodeDate, FIRST(ID) ID,Datetime, Type, FIRST(OtherVchType) OtherVchType, FIRST(UserName) UserName,
-		MAX(IF(TYPE = '送仓单', CodeDate, '')) AS '起始期',
-		MAX(if(DATEDIFF(NOW(),CodeDate) >= (SELECT CheckGQTS from BASECENTER.T_Auxiliaryptions LIMIT 1) AND(SELECT
-		COUNT(1)
-		FROM dbo.AttributeUsers t3
-        WHERE t3.IsDelete=0 AND t1.Number=t3.Number 
-        AND t3.Type IN('到售订单校验','配送收货单') limit 1)<1,CodeDate,'')) AS '截止完结期'
-		From AttributeUsers where IsDelete = 0 GROUP BY Number, Type 
-		)a 
-		Left Join BaseCenter.T_User t1 On a.Number = t1.Number 
-		Left Join Business.ERPV3Main.Customer t2 On t1.Number = t2.Number 
-		Left Join Business.ERPV3Main.Supplier t3 On t1.Number = t3.Number 
-		Where a.Type in ('集合单', '配送收货单', '销售对账单','取消要求','送仓单') 
-		{0}
-		GROUP BY a.Number, a.Type,a.CodeDate 
-	) a
-	INNER JOIN conedt t ON a.Number = t.Number 
-	AND a.Type = t.Type 
-ORDER BY t.CodeDate ,a.起始期
-    ", whereStr, ((page - 1) * pageSize), (page * pageSize));
-                dt = db.Query(sql, null, null, true, null, CommandType.Text);
+                if (db != null) { db.Close(); db = null; }
             }
-            #endregion
-            return dt;
         }
     }
 }

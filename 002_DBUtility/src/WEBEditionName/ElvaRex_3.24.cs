@@ -11,7 +11,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.Common;
 using Model;
-using MODEL;
 
 namespace DBUtility.WEBEditionName
 {

@@ -5,7 +5,7 @@ using DBUtility.WEBEditionName;
 using Model;
 using Model.Common_Query;
 using static Model.Web_Query;
-using Support;
+using Holders;
 
 
 namespace DBUtility.WEBEditionName

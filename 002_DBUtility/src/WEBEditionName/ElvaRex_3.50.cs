@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
-using BaseHash;
 using Holders;
 
 namespace DBUtility.WEBEditionName

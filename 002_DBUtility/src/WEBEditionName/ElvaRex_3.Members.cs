@@ -11,10 +11,8 @@ using DBUtility;
 using System.Data.SQLite;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
-using Newtonsoft.Json.Linq;
-using System.IO;
-using System.Web;
 using Dapper;
+using System.IO;
 
 namespace DBUtility.WEBEditionName
 {

@@ -5,8 +5,6 @@ using System.Data.SQLite;
 using System.IO;
 using System.Text;
 using DBUtility;
-using Common.PublicFunc;
-using Common;
 using Model.NewModel;
 using Holders;
 

@@ -14,7 +14,6 @@ using System.Runtime.Remoting.Messaging;
 using System.Web;
 using Model;
 using log4net;
-using LogManager = Common.Logger.LogManager;
 using Holders;
 
 namespace DBUtility.WEBEditionName

@@ -1,4 +1,3 @@
-using DBUtility.FluginN;
 using Holders;
 using Model;
 using Newtonsoft.Json.Linq;

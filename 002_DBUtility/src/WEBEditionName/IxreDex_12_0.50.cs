@@ -7,7 +7,6 @@ using System.IO;
 using DBUtility;
 using System.Data.SqlClient;
 using Microsoft.Win32;
-using BaseHash;
 using Holders;
 
 namespace DBUtility.WEBEditionName

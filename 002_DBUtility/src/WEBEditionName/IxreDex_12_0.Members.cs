@@ -10,6 +10,8 @@ using System.Text;
 using Holders;
 using Newtonsoft.Json;
 using DBUtility;
+using System.Data.Common;
+using System.Data.OleDb;
 using Dapper;
 using System.IO;
 
@@ -235,13 +237,43 @@ namespace DBUtility.WEBEditionName
             return (int)SqlHelper.GetSingle(DbHelperSQL.GetSqlStringByDBName(DBName), "select count(1) from t_basetype where TypeFlag = 1 and isdelete = 0 and UserCode = '" + EscapeSqlLiteral(busercode) + "'");
         }
 
-        // GetBtypeSelect: as PunchListQuery.47.cs
+        // GetBtypeSelect: as WebEditionQueryProvider.45.cs
         /// <summary>
-        /// Not supported for this data store; calling it always throws.
+        /// 分页查找往来单位
         /// </summary>
-        public override DataTable GetBtypeSelect(string fullNameOrUserCode, string parid, ref int count, int page, int pageSize, string dBName)
+        public override DataTable GetBtypeSelect(string fullNameOrUserCode, string parid, ref int count, int page, int pageSize, string DBName)
         {
-            throw new NotSupportedException();
+            var sqlSearch = "";
+            var sqlCount = "";
+            var sqlBtype = "";
+
+            if (String.IsNullOrEmpty(parid))
+            {
+                if (String.IsNullOrEmpty(fullNameOrUserCode))
+                {
+                    sqlSearch += "  where  1 = 1 ";
+                }
+                else
+                {
+                    sqlSearch += "  where  (BUSINESSUNIT.FullName like '%" + EscapeSql(fullNameOrUserCode) + "%'";
+                    sqlSearch += " or BUSINESSUNIT.UserCode like '%" + EscapeSql(fullNameOrUserCode) + "%'";
+                    sqlSearch += " )";
+                }
+                sqlCount = $@"SELECT COUNT(*) AS 'COUNT' FROM [dbo].[BUSINESSUNIT]  {sqlSearch} and BUSINESSUNIT.Kind in (3,4) and BUSINESSUNIT.ISenable = 1 ";
+                sqlBtype = $@"SELECT  DBID, UserCode, FullName, Shortname, CAST(Kind AS INT) AS kind, ParentListIDFromTop  FROM (SELECT DBID, ISENABLE, UserCode, FullName, Shortname, Kind,  ROW_NUMBER() OVER ( ORDER BY BUSINESSUNIT.usercode ) AS RowNumber, ParentListIDFromTop ,CO_Model FROM    [dbo].[BUSINESSUNIT]  {sqlSearch} and BUSINESSUNIT.Kind in (3,4) and BUSINESSUNIT.ISenable = 1 ) AS a WHERE   RowNumber > { (page-1)* pageSize}    AND RowNumber <= {((page - 1) * pageSize) + pageSize} ";
+            }
+            else
+            {
+                #region 子层级
+
+                sqlCount = $@"SELECT COUNT(*) AS 'COUNT' FROM [dbo].[BUSINESSUNIT] WHERE parentid ='{EscapeSql(parid)}' and BUSINESSUNIT.Kind in (3,4) and BUSINESSUNIT.ISenable = 1 ";
+                sqlBtype = $@"SELECT DBID, UserCode, FullName, Shortname, CAST(Kind AS INT) AS kind, ParentListIDFromTop  FROM (SELECT DBID, ISENABLE, UserCode, FullName, Shortname, Kind,  ROW_NUMBER() OVER ( ORDER BY BUSINESSUNIT.usercode ) AS RowNumber, ParentListIDFromTop ,CO_Model FROM    [dbo].[BUSINESSUNIT]  WHERE parentid ='{EscapeSql(parid)}' and BUSINESSUNIT.Kind in (3,4) and BUSINESSUNIT.ISenable = 1 ) AS a WHERE   RowNumber > {(page - 1) * pageSize}    AND RowNumber <= {((page - 1) * pageSize) + pageSize} ";
+
+                #endregion
+
+            }
+            count = Convert.ToInt32(DbHelperSQL.Query(HGLoadConfig.GetSingleConfigPartInfo(DBName), sqlCount).Tables[0].Rows[0]["COUNT"]);
+            return DbHelperSQL.Query(HGLoadConfig.GetSingleConfigPartInfo(DBName), sqlBtype).Tables[0];
         }
 
         // GetCusByLodeList: as WebEditionQueryProvider.24.cs
@@ -429,136 +461,6 @@ namespace DBUtility.WEBEditionName
             return true;
         }
 
-         private string GetNewBillCode(string DBName)
-         {
-             string NewBillCode = string.Empty;
-             DataTable newcode = InstanceHolder0423.Read(this, StringResources.GetString(22585), DBName);
-             string bb;
-             if (!StringEqualityChecker.Matches(newcode.Rows[0][IntConstants.Get(168724)].ToString(), ""))//判断最新单号是否为空
-             {
-                 bb = newcode.Rows[0][IntConstants.Get(168732)].ToString().Substring(IntConstants.Get(168736));
-             }
-             else
-             {
-                 bb = DateTime.Now.ToString(StringResources.GetString(115449));
-             }
-             string DateTimeNew = string.Empty;
-             if (SingletonHolder0595.AreEqual(bb, StringResources.GetString(22585)))
-             {
-                 string MaxcodePrix = bb.Substring(IntConstants.Get(168740), IntConstants.Get(168744));
-                 int num = Convert.ToInt32(bb.Substring(IntConstants.Get(168748)));
-                 if (StringEqualityChecker.Matches(MaxcodePrix, DateTime.Now.ToString(StringResources.GetString(139370))))
-                 {
-                     num += IntConstants.Get(168752);
-                     DateTimeNew = MaxcodePrix + num.ToString(StringResources.GetString(767929));
-                 }
-                 else
-                 {
-                     DateTimeNew = DateTime.Now.ToString(StringResources.GetString(139370)) + StringResources.GetString(767946);
-                 }
-             }
-             if (newcode.Rows.Count > IntConstants.Get(168756))
-             {
-                 NewBillCode = StringResources.GetString(767963) + DateTimeNew;
-             }
-             return NewBillCode;
-         }
-
-        // GetHttpPtypeSaleNum: as PunchListQuery.47.cs
-        /// <summary>
-        /// 销售数量
-        /// </summary>
-        public override string GetHttpPtypeSaleNum(string btypeid, string staDate, string endDate, string DBName)
-        {
-            // The between bounds include both ends, and they are compared as text, so both dates
-            // need the same format as the stored submitDate.
-            string sql = string.Format(@"select isnull(sum(qty), 0) from billline 
-                where btypeid = '{0}' and submitDate between '{1}' and '{2}'", EscapeSql(btypeid), EscapeSql(staDate), EscapeSql(endDate));
-            // isnull makes the scalar 0 when nothing matches, so the ToString call does not run on
-            // a null result.
-            string result = ADOhelperSqlite.executeScalar(DBHelperSQLite.GetDataBase(HttpRuntime.Cache.Get("SQLiteUrl").ToString(), DBName), sql).ToString();
-            return result;
-        }
-
-        // GetPhotoSummaryDataList: as PunchListQuery.47.cs
-        public override DataTable GetPhotoSummaryDataList(string pagetype, string beginDate, string endDate, string btypeID, string imgType, string userID, int page, int pageSize, ref int count, string DBName)
-        {
-            throw new NotSupportedException();
-        }
-
-        // GetPhotoDataList: as PunchListQuery.47.cs
-        public override DataTable GetPhotoDataList(string pagetype, string beginDate, string endDate, string btypeID, string imgType, string userID, int page, int pageSize, ref int count, string DBName)
-        {
-            throw new NotSupportedException();
-        }
-
-        // GetPhotoUrl: as PunchListQuery.47.cs
-        public override DataTable GetPhotoUrl(string pagetype, string beginDate, string endDate, string btypeID, string imgType, string userID, string billID, string DBName)
-        {
-            throw new NotSupportedException();
-        }
-
-        // GetBelratorCarLoadSourceBillBody: as PunchListQuery.47.cs
-        /// <summary>
-        /// 获取装车单的车载信息
-        /// </summary>
-        /// <param name="carLoadBillID"></param>
-        /// <param name="DBName"></param>
-        public override DataTable GetBelratorCarLoadSourceBillBody(string carLoadBillID, string DBName)
-        {
-            string sqlCommand = "";
-            // The two CASE tests compare typeName with itself or check it for null, so their THEN
-            // branch is the one taken whenever typeName is null or equal to itself; the seed type
-            // is then looked up by product code under the sort tied to the customer's parent.
-            sqlCommand = string.Format(@"SELECT 'gc' AS nativeID,gc.id AS 
-            nativeBillID,isnull(billNo,'') AS nativeBillNo,isnull(opBTypeName,'') AS 'BtypeName',gcbtype2ware.[guid], 
-isnull(ptype.fullname, '') as typeName, gcbtype2ware.loadDriver, gcbtype2ware.loadCarNo , gcbtype2ware.volume, 
-            gcbtype2ware.weight,isnull(CASE 
-                 WHEN typeName = typeName or typeName IS NULL 
-                 THEN 
-                 (SELECT stype.id FROM stype where stype.parid in(SELECT seedsortid FROM dbo.lowpricecrmdtl WHERE opBtypeID = suserObtype.parid) 
-                    and typecode =ptypecode.code ) 
-                 ELSE gcbtype2ware.stypeID END,'') AS seedTypeID, warehouse.name as warename, 
-            isnull(CASE 
-                 WHEN typeName = typeName or typeName IS NULL 
-                 THEN 
-                 (SELECT stype.fullname FROM stype where stype.parid in(SELECT seedsortid FROM dbo.lowpricecrmdtl WHERE opBtypeID = suserObtype.parid) and typecode =ptypecode.code ) 
-                 ELSE btypestype.name END,'') AS 'SeedTypeName','1' as SeedNum, gcbtype.deleteTime 
-            FROM gcline2btype  left join gcbtype on gcbtype.id = gcline2btype.bTypeID 
-            left join gc on gc.id = gcline2btype.gcID
-            left join gcbtype2ware on gcbtype2ware.gcBTypeID = gcbtype.id  left join 
-        btype as suserObtype on suserObtype.fullname =gc.opBTypeName left join btypestype on btypestype.id = gcbtype2ware.stypeid  left join 
-  warehouse on gcbtype2ware.warehouseid = warehouse.id left join ptype on ptype.id = gcbtype2ware.typeid left join ptypecode on gcbtype2ware.typeid = ptypecode.ptypeid
-WHERE gc.id = '{0}'", EscapeSql(carLoadBillID));
-            DataTable dt = DBHelperSQLite.QueryRow(DBHelperSQLite.GetDataBase(HttpRuntime.Cache.Get("SQLiteUrl").ToString(), DBName), sqlCommand);
-            // GetCarLoadLode matches nativeBillType on "gcBill" while this method maps "gc"; a
-            // caller passing the same billType to both would get "carLoadBill" here but
-            // "carLoadBillN" there.
-            return dt;
-        }
-
-        // GetNoLngLatBillList: as ElvaRex_3_.cs
-        /// <summary>
-        /// 获取无经纬度的预约单列表(整网)
-        /// </summary>
-        /// <param name="data"></param>
-        /// <param name="Total"></param>
-        /// <param name="DBName"></param>
-        /// <returns></returns>
-        public override DataTable GetNoLngLatBillList(GetNoLngLatBillListModel data, ref int Total, string DBName) => throw new DBUtilityException();
-
-        // SaveStockSituationData: as PunchListQuery.54.cs
-        /// <summary>
-        /// 保存指定商品的出入库汇总信息
-        /// </summary>
-        /// <param name="PtypeID"></param>
-        /// <param name="DBName"></param>
-        /// <returns></returns>
-        public override bool SaveStockSituationData(string PtypeID, string DBName)
-        {
-            throw new Exception();
-        }
-
         // ImportPeriodPromotionData: as PunchListQuery.35.cs
         /// <summary>
         /// 导入周期返利方案数据
@@ -637,6 +539,233 @@ WHERE gc.id = '{0}'", EscapeSql(carLoadBillID));
             {
                 return false;
             }
+        }
+
+        // GetHttpPtypeSaleNum: as PunchListQuery.47.cs
+        /// <summary>
+        /// 销售数量
+        /// </summary>
+        public override string GetHttpPtypeSaleNum(string btypeid, string staDate, string endDate, string DBName)
+        {
+            // The between bounds include both ends, and they are compared as text, so both dates
+            // need the same format as the stored submitDate.
+            string sql = string.Format(@"select isnull(sum(qty), 0) from billline 
+                where btypeid = '{0}' and submitDate between '{1}' and '{2}'", EscapeSql(btypeid), EscapeSql(staDate), EscapeSql(endDate));
+            // isnull makes the scalar 0 when nothing matches, so the ToString call does not run on
+            // a null result.
+            string result = ADOhelperSqlite.executeScalar(DBHelperSQLite.GetDataBase(HttpRuntime.Cache.Get("SQLiteUrl").ToString(), DBName), sql).ToString();
+            return result;
+        }
+
+        // GetPhotoSummaryDataList: as ElvaRex_3.55.cs
+        /// <summary>
+        /// 获取图片统计列表
+        /// </summary>
+        /// <param name="beginDate"></param>
+        /// <param name="endDate"></param>
+        /// <param name="btypeID"></param>
+        /// <param name="imgType"></param>
+        /// <param name="userID"></param>
+        /// <param name="page">当前页</param>
+        /// <param name="pageSize">每页显示数</param>
+        /// <param name="count">总条数</param>
+        /// <returns></returns>
+        public override DataTable GetPhotoSummaryDataList(string pagetype, string beginDate, string endDate, string btypeID, string imgType, string userID, int page, int pageSize, ref int count, string DBName)
+        {
+            string wherestr = "";
+            if (DataConvert.CDBNullToStr(beginDate) != string.Empty)
+            {
+                wherestr += string.Format(" AND B.YEARMONTHDAY>= '{0}'", EscapeSqlValue(beginDate));
+            }
+            if (DataConvert.CDBNullToStr(endDate) != string.Empty)
+            {
+                wherestr += string.Format(" AND B.YEARMONTHDAY<= '{0}'", EscapeSqlValue(endDate));
+            }
+            wherestr += this.AppendWhere(imgType != "-1", " AND ", " C.ImgType='" + EscapeSqlValue(imgType) + "'");
+            wherestr += this.AppendWhere(userID != "-1", " AND ", " C.SubmitUserID='" + EscapeSqlValue(userID) + "'");
+            string countSQL = "";
+            string selectSQL = "";
+            switch (pagetype)
+            {
+                case "car":
+                    //通过调度运单来进行查询
+                    selectSQL = string.Format("SELECT * FROM dbo.fn_GALTEFEN_GetPhotoSummaryDataList({0},{1},'POWAYbill')", wherestr, 300);
+                    countSQL = string.Format("SELECT COUNT(1) FROM ({0}) A", selectSQL);
+                    selectSQL = "SELECT * FROM (SELECT *,ROW_NUMBER() OVER(order by ImgType ) Autoid FROM (" + selectSQL + ") A) Main WHERE Autoid BETWEEN " + ((page - 1) * pageSize + 1) + " AND " + page * pageSize;
+                    break;
+                default:
+                    selectSQL = string.Format("SELECT * FROM dbo.fn_GALTEFEN_GetPhotoSummaryDataList({0},{1},'{2}')", wherestr, 300, EscapeSqlValue(pagetype));
+                    countSQL = string.Format("SELECT COUNT(1) FROM ({0}) A", selectSQL);
+                    selectSQL = "SELECT * FROM (SELECT *,ROW_NUMBER() OVER(order by ImgType ) Autoid FROM (" + selectSQL + ") A) Main WHERE Autoid BETWEEN " + ((page - 1) * pageSize + 1) + " AND " + page * pageSize;
+                    break;
+            }
+            count = Convert.ToInt32(DbHelperSQL.GetSingle(DbHelperSQL.GetConnSting(DBName), countSQL));
+            return DbHelperSQL.Query(DbHelperSQL.GetConnSting(DBName), selectSQL).Tables[0];
+        }
+
+        // GetPhotoDataList: as ElvaRex_3.55.cs
+        /// <summary>
+        /// 获取图片列表
+        /// </summary>
+        /// <param name="beginDate"></param>
+        /// <param name="endDate"></param>
+        /// <param name="btypeID"></param>
+        /// <param name="imgType">图片类型</param>
+        /// <param name="userID"></param>
+        /// <param name="page">当前页</param>
+        /// <param name="pageSize">每页显示数</param>
+        /// <param name="count">总条数</param>
+        /// <returns></returns>
+        public override DataTable GetPhotoDataList(string pagetype, string beginDate, string endDate, string btypeID, string imgType, string userID, int page, int pageSize, ref int count, string DBName)
+        {
+            string wherestr = "";
+            if (DataConvert.CDBNullToStr(beginDate) != string.Empty)
+            {
+                wherestr += string.Format(" AND B.YEARMONTHDAY>= '{0}'", EscapeSqlValue(beginDate));
+            }
+            if (DataConvert.CDBNullToStr(endDate) != string.Empty)
+            {
+                wherestr += string.Format(" AND B.YEARMONTHDAY<= '{0}'", EscapeSqlValue(endDate));
+            }
+            wherestr += this.AppendWhere(imgType != "-1", " AND ", " C.ImgType='" + EscapeSqlValue(imgType) + "'");
+            wherestr += this.AppendWhere(userID != "-1", " AND ", " C.SubmitUserID='" + EscapeSqlValue(userID) + "'");
+            string countSQL = "";
+            string selectSQL = "";
+            selectSQL = string.Format("SELECT * FROM fn_GALTEFEN_GetPhoto({0},{1})", wherestr, 300);
+            countSQL = string.Format("SELECT COUNT(1) FROM ({0}) A", selectSQL);
+            selectSQL = "SELECT * FROM (SELECT *,ROW_NUMBER() OVER(order by ImgType ) Autoid FROM (" + selectSQL + ") A) Main WHERE Autoid BETWEEN " + ((page - 1) * pageSize + 1) + " AND " + page * pageSize;
+            count = (int)DbHelperSQL.GetSingle(DbHelperSQL.GetConnSting(DBName), countSQL);
+            return DbHelperSQL.Query(DbHelperSQL.GetConnSting(DBName), selectSQL).Tables[0];
+        }
+
+        // GetPhotoUrl: as ElvaRex_3.55.cs
+        /// <summary>
+        /// 获取图片地址
+        /// </summary>
+        /// <param name="beginDate"></param>
+        /// <param name="endDate"></param>
+        /// <param name="btypeID"></param>
+        /// <param name="imgType"></param>
+        /// <param name="userID"></param>
+        /// <param name="billID">单据编号</param>
+        /// <returns></returns>
+        public override DataTable GetPhotoUrl(string pagetype, string beginDate, string endDate, string btypeID, string imgType, string userID, string billID, string DBName)
+        {
+            string wherestr = "";
+            if (DataConvert.CDBNullToStr(billID) != string.Empty)
+            {
+                if (DataConvert.CDBNullToStr(beginDate) != string.Empty)
+                {
+                    wherestr += string.Format(" AND A.YEARMONTHDAY>= '{0}'", EscapeSqlValue(beginDate));
+                }
+                if (DataConvert.CDBNullToStr(endDate) != string.Empty)
+                {
+                    wherestr += string.Format(" AND A.YEARMONTHDAY<= '{0}'", EscapeSqlValue(endDate));
+                }
+            }
+            else
+            {
+                if (DataConvert.CDBNullToStr(beginDate) != string.Empty)
+                {
+                    wherestr += string.Format(" AND B.YEARMONTHDAY>= '{0}'", EscapeSqlValue(beginDate));
+                }
+                if (DataConvert.CDBNullToStr(endDate) != string.Empty)
+                {
+                    wherestr += string.Format(" AND B.YEARMONTHDAY<= '{0}'", EscapeSqlValue(endDate));
+                }
+
+            }
+            wherestr += this.AppendWhere(imgType != "-1", " AND ", " C.ImgType='" + EscapeSqlValue(imgType) + "'");
+            wherestr += this.AppendWhere(userID != "-1", " AND ", " C.SubmitUserID='" + EscapeSqlValue(userID) + "'");
+            if (DataConvert.CDBNullToStr(billID) != string.Empty)
+            {
+                wherestr += this.AppendWhere(billID != "-1", " AND ", " A.Code='" + EscapeSqlValue(billID) + "'");
+            }
+            string selectSQL = "";
+            string ftable = "";
+            switch (pagetype)
+            {
+                case "car":
+                    ftable = "POWAYBill";
+                    break;
+                case "SendBillLoad":
+                    ftable = "POOrder";
+                    break;
+                case "GPS":
+                    ftable = "POWAYBill";
+                    break;
+                case "Summary":
+                    ftable = "POWAYS";
+                    break;
+                default:
+                    break;
+            }
+            selectSQL = string.Format(@" SELECT DISTINCT C.* from {0} A 
+                                            INNER JOIN t_MB_Photos B ON A.FID=B.BillID
+                                            INNER JOIN t_MB_Photos_Files C ON B.PhotoID=C.PhotoID
+                                            WHERE 1=1 {1}",ftable,wherestr);
+            return DbHelperSQL.Query(DbHelperSQL.GetConnSting(DBName), selectSQL).Tables[0];
+        }
+
+        // GetBelratorCarLoadSourceBillBody: as PunchListQuery.47.cs
+        /// <summary>
+        /// 获取装车单的车载信息
+        /// </summary>
+        /// <param name="carLoadBillID"></param>
+        /// <param name="DBName"></param>
+        public override DataTable GetBelratorCarLoadSourceBillBody(string carLoadBillID, string DBName)
+        {
+            string sqlCommand = "";
+            // The two CASE tests compare typeName with itself or check it for null, so their THEN
+            // branch is the one taken whenever typeName is null or equal to itself; the seed type
+            // is then looked up by product code under the sort tied to the customer's parent.
+            sqlCommand = string.Format(@"SELECT 'gc' AS nativeID,gc.id AS 
+            nativeBillID,isnull(billNo,'') AS nativeBillNo,isnull(opBTypeName,'') AS 'BtypeName',gcbtype2ware.[guid], 
+isnull(ptype.fullname, '') as typeName, gcbtype2ware.loadDriver, gcbtype2ware.loadCarNo , gcbtype2ware.volume, 
+            gcbtype2ware.weight,isnull(CASE 
+                 WHEN typeName = typeName or typeName IS NULL 
+                 THEN 
+                 (SELECT stype.id FROM stype where stype.parid in(SELECT seedsortid FROM dbo.lowpricecrmdtl WHERE opBtypeID = suserObtype.parid) 
+                    and typecode =ptypecode.code ) 
+                 ELSE gcbtype2ware.stypeID END,'') AS seedTypeID, warehouse.name as warename, 
+            isnull(CASE 
+                 WHEN typeName = typeName or typeName IS NULL 
+                 THEN 
+                 (SELECT stype.fullname FROM stype where stype.parid in(SELECT seedsortid FROM dbo.lowpricecrmdtl WHERE opBtypeID = suserObtype.parid) and typecode =ptypecode.code ) 
+                 ELSE btypestype.name END,'') AS 'SeedTypeName','1' as SeedNum, gcbtype.deleteTime 
+            FROM gcline2btype  left join gcbtype on gcbtype.id = gcline2btype.bTypeID 
+            left join gc on gc.id = gcline2btype.gcID
+            left join gcbtype2ware on gcbtype2ware.gcBTypeID = gcbtype.id  left join 
+        btype as suserObtype on suserObtype.fullname =gc.opBTypeName left join btypestype on btypestype.id = gcbtype2ware.stypeid  left join 
+  warehouse on gcbtype2ware.warehouseid = warehouse.id left join ptype on ptype.id = gcbtype2ware.typeid left join ptypecode on gcbtype2ware.typeid = ptypecode.ptypeid
+WHERE gc.id = '{0}'", EscapeSql(carLoadBillID));
+            DataTable dt = DBHelperSQLite.QueryRow(DBHelperSQLite.GetDataBase(HttpRuntime.Cache.Get("SQLiteUrl").ToString(), DBName), sqlCommand);
+            // GetCarLoadLode matches nativeBillType on "gcBill" while this method maps "gc"; a
+            // caller passing the same billType to both would get "carLoadBill" here but
+            // "carLoadBillN" there.
+            return dt;
+        }
+
+        // GetNoLngLatBillList: as ElvaRex_3_.cs
+        /// <summary>
+        /// 获取无经纬度的预约单列表(整网)
+        /// </summary>
+        /// <param name="data"></param>
+        /// <param name="Total"></param>
+        /// <param name="DBName"></param>
+        /// <returns></returns>
+        public override DataTable GetNoLngLatBillList(GetNoLngLatBillListModel data, ref int Total, string DBName) => throw new DBUtilityException();
+
+        // SaveStockSituationData: as PunchListQuery.54.cs
+        /// <summary>
+        /// 保存指定商品的出入库汇总信息
+        /// </summary>
+        /// <param name="PtypeID"></param>
+        /// <param name="DBName"></param>
+        /// <returns></returns>
+        public override bool SaveStockSituationData(string PtypeID, string DBName)
+        {
+            throw new Exception();
         }
     }
 }

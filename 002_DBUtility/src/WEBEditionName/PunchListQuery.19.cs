@@ -3,13 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using DBUtility.CHEditionName;
-using DBUtility.COEditionName;
-using DBUtility.TYEditionName;
-using DBUtility.YTEditionName;
-using DBUtility.BCEditionName;
-using Model.Table;
-using Model.Trans;
 
 namespace DBUtility.WEBEditionName
 {

@@ -7,8 +7,6 @@ using System.IO;
 
 using System.Security.Cryptography;
 using Model;
-using DBUtility.Entities;
-using DBUtility.SIV;
 
 namespace DBUtility.WEBEditionName
 {

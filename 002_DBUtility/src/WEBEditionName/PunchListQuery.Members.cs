@@ -26,7 +26,6 @@ using System.IO.Compression;
 using System.Security.Cryptography;
 using DBUtility.WEBEditionName;
 using System.IO;
-using Model.JsonClass;
 
 namespace DBUtility.WEBEditionName
 {
@@ -98,6 +97,135 @@ namespace DBUtility.WEBEditionName
             tmpArr[8] = DESEncrypt.DESDecrypt("2E38A83F879BAECF4B044F88538166BE");
             sql = string.Format(CommonFun.StringJoin(tmpArr), where);
             return SqlHelper.ExecuteDataTable(ERPSqlGet.ReplaceDBName(ERPSqlGet.GetUsingDBSql(DBName), DBName) + sql);
+        }
+
+        // GetCarLoadSourceBillLoading: as IxreDex_12_0.5.cs
+        /// <summary>
+        /// 装车来源单据
+        /// </summary>
+        public override DataTable GetCarLoadSourceBillLoading(Model.Web_Query.Query_CarLoadSourceBillLoading csbl,
+                                                              int page, int pageSize, ref int count,string DBName,string dispatchBillType)
+        {
+            DataTable SourceBill = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), StringResources.GetString(2798753))), IntConstants.Get(183348));
+            string strWhere = "";
+            string strWhere2 = "";
+            if (Sentinel0052.IsNullOrEmpty(MagnetToken.Read(csbl)) ? IntConstants.Get(183356) != 0 : (Sentinel0052.IsNullOrEmpty(Ridge.Read(csbl)) ? 1 : 0) == IntConstants.Get(183352))
+            {
+                string[] RandBarcode = StringArrayFactory.CreateArray(IntConstants.Get(183360));
+                RandBarcode[IntConstants.Get(183364)] = strWhere;
+                RandBarcode[IntConstants.Get(183368)] = StringResources.GetString(1563094);
+                RandBarcode[IntConstants.Get(183372)] = EscapeSql(MagnetToken.Read(csbl));
+                RandBarcode[IntConstants.Get(183376)] = StringResources.GetString(160466);
+                RandBarcode[IntConstants.Get(183380)] = EscapeSql(Ridge.Read(csbl));
+                RandBarcode[IntConstants.Get(183384)] = StringResources.GetString(18361);
+                strWhere = SelfHolder034.Build(RandBarcode);
+            }
+            if ((Sentinel0052.IsNullOrEmpty(BillFieldReader.Read(csbl)) ? 1 : 0) == IntConstants.Get(183388))
+            {
+                strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(1563151), EscapeSql(Holder048.TrimText(BillFieldReader.Read(csbl))), StringResources.GetString(160663));
+            }
+            strWhere = SingletonHolder0746.Join(strWhere, Sentinel086.BuildWhere(this, IntConstants.Get(183392) != 0, StringResources.GetString(221115), StaticHolder09.Read(csbl)));
+            strWhere = SingletonHolder0746.Join(strWhere, Sentinel086.BuildWhere(this, IntConstants.Get(183396) != 0, StringResources.GetString(1563208), SelfInstanceHolder142.Read(csbl)));
+            strWhere = SingletonHolder0746.Join(strWhere, Sentinel086.BuildWhere(this, IntConstants.Get(183400) != 0, StringResources.GetString(221189), Sentinel129.Read(csbl)));
+            strWhere = SingletonHolder0746.Join(strWhere, Sentinel086.BuildWhere(this, IntConstants.Get(183404) != 0, StringResources.GetString(221222), SingletonHolder1154.Read(csbl)));
+            strWhere2 = SingletonHolder0746.Join(strWhere2, Sentinel086.BuildWhere(this, IntConstants.Get(183408) != 0, StringResources.GetString(221255), SelfInstanceHolder084.Read(csbl)));
+            strWhere = SingletonHolder0746.Join(strWhere, Sentinel086.BuildWhere(this, IntConstants.Get(183412) != 0, StringResources.GetString(221278), SelfInstanceHolder084.Read(csbl)));
+            string strColumn = StringResources.GetString(24345);
+            string strAlias = StringResources.GetString(39458);
+            string strTable = StringResources.GetString(1534682);
+            string strKind = StringResources.GetString(24340);
+            int flag = IntConstants.Get(183416);
+            if (StringEqualityChecker.Matches(dispatchBillType, StringResources.GetString(221297)))
+            {
+                strColumn = StringResources.GetString(24413);
+                strAlias = StringResources.GetString(39422);
+                strTable = StringResources.GetString(1530230);
+                if (QuiverToken.CountRows(SingletonHolder130.Count2(SourceBill)) > IntConstants.Get(183420))
+                {
+                    strWhere = SingletonHolder0746.Join(strWhere, StringResources.GetString(2798858));
+                }
+                strWhere = SingletonHolder0746.Join(strWhere, StringResources.GetString(2798911));
+                strKind = StringResources.GetString(24410);
+            }
+            else if (StringEqualityChecker.Matches(dispatchBillType, StringResources.GetString(209635)))
+            {
+                strAlias = StringResources.GetString(39458);
+                strWhere = SingletonHolder0746.Join(strWhere, StringResources.GetString(2798968));
+                strWhere = SingletonHolder0746.Join(strWhere, StringResources.GetString(221422));
+            }
+            else if (StringEqualityChecker.Matches(dispatchBillType, StringResources.GetString(209579)))
+            {
+                flag = IntConstants.Get(183424);
+                strAlias = StringResources.GetString(1530182);
+                strWhere = SingletonHolder0746.Join(strWhere, StringResources.GetString(2798968));
+                strWhere = SingletonHolder0746.Join(strWhere, StringResources.GetString(1563294));
+            }
+            if ((Sentinel0052.IsNullOrEmpty(JarToken.Read(csbl)) ? 1 : 0) == IntConstants.Get(183428))
+            {
+                if (StringEqualityChecker.Matches(JarToken.Read(csbl), StringResources.GetString(28622)))
+                {
+                    strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(1563599), strColumn, StringResources.GetString(2799027));
+                }
+                else if (StringEqualityChecker.Matches(JarToken.Read(csbl), StringResources.GetString(22588)))
+                {
+                    strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(2799036), strColumn, StringResources.GetString(222094));
+                }
+                else if (StringEqualityChecker.Matches(JarToken.Read(csbl), StringResources.GetString(22585)))
+                {
+                    strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(2799262), strColumn, StringResources.GetString(222094));
+                }
+            }
+            string strData3 = "";
+            string[] RData3 = Sentinel1144.Load(this, DBName);
+            if (Sentinel0052.IsNullOrEmpty(RData3[IntConstants.Get(183432)]))
+            {
+                strData3 = SingletonHolder0746.Join(strData3, RData3[IntConstants.Get(183436)]);
+            }
+            else
+            {
+                if (!Sentinel120.Contains(RData3[IntConstants.Get(183440)], StringResources.GetString(2787414)) ? IntConstants.Get(183452) != 0 : InstanceHolder0187.IndexOf(RData3[IntConstants.Get(183444)], StringResources.GetString(2799488)) < IntConstants.Get(183448))
+                {
+                    strData3 = SingletonHolder0746.Join(strData3, RData3[IntConstants.Get(183456)]);
+                }
+                else
+                {
+                    strData3 = SingletonHolder0746.Join(strData3, Cornet.Build(SingletonHolder0835.Format(StringResources.GetString(2786752), StringEqualityChecker.Matches(RData3[IntConstants.Get(183460)], StringResources.GetString(2787414)) ? StringResources.GetString(2787454) : StringResources.GetString(2787435), StringResources.GetString(2799501)), RData3[IntConstants.Get(183464)], strAlias, RData3[IntConstants.Get(183468)]));
+                }
+            }
+            if (Sentinel0052.IsNullOrEmpty(RData3[IntConstants.Get(183472)]))
+            {
+                strData3 = SingletonHolder0746.Join(strData3, RData3[IntConstants.Get(183476)]);
+            }
+            else
+            {
+                strData3 = SingletonHolder0746.Join(strData3, Cornet.Build(SingletonHolder0835.Format(StringResources.GetString(2787843), StringEqualityChecker.Matches(RData3[IntConstants.Get(183480)], StringResources.GetString(2787414)) ? StringResources.GetString(2787454) : StringResources.GetString(2787435), StringResources.GetString(2799823)), RData3[IntConstants.Get(183484)], strAlias, RData3[IntConstants.Get(183488)]));
+            }
+            string strCountFormat = StringResources.GetString(2800145);
+            object[] strInData = ObjectArrayFactory.CreateArray(IntConstants.Get(183492));
+            strInData[IntConstants.Get(183496)] = strWhere;
+            strInData[IntConstants.Get(183500)] = strTable;
+            strInData[IntConstants.Get(183504)] = strAlias;
+            strInData[IntConstants.Get(183508)] = strColumn;
+            strInData[IntConstants.Get(183512)] = flag;
+            strInData[IntConstants.Get(183516)] = strData3;
+            strInData[IntConstants.Get(183520)] = strWhere2;
+            strInData[IntConstants.Get(183524)] = strKind;
+            string strCountSql = SelfHolder020.Format(strCountFormat, strInData);
+            count = (int)SingletonHolder0104.GetSingle(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strCountSql);
+            string strListFormat = StringResources.GetString(2803227);
+            object[] strInData2 = ObjectArrayFactory.CreateArray(IntConstants.Get(183528));
+            strInData2[IntConstants.Get(183532)] = strWhere;
+            strInData2[IntConstants.Get(183536)] = strTable;
+            strInData2[IntConstants.Get(183540)] = strAlias;
+            strInData2[IntConstants.Get(183544)] = strColumn;
+            strInData2[IntConstants.Get(183548)] = flag;
+            strInData2[IntConstants.Get(183552)] = strData3;
+            strInData2[IntConstants.Get(183556)] = strWhere2;
+            strInData2[IntConstants.Get(183560)] = strKind;
+            string strSql = SelfHolder020.Format(strListFormat, strInData2);
+            DataTable tempDT = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql)), IntConstants.Get(183564));
+            tempDT = GetPageTables(tempDT, page, pageSize);
+            return tempDT;
         }
 
         // GetSimpleCallPlanBtype: as IxreDex_12_0.25.cs
@@ -1338,122 +1466,32 @@ values(b.PostID,b.BrandID,b.BoxingQty,b.Requirements,b.Point,GETDATE());", index
                 if (db != null) { db.Close(); db = null; }
             }
         }
-
-        private static string SqlEscape(string value)
+    
+        /// <summary>
+        /// 获取需要的页面数据
+        /// </summary>
+        /// <param name="dt">总数据</param>
+        /// <param name="beginSize">开始位置</param>
+        /// <param name="pageSize">页面数据数量</param>
+        /// <returns>获取的数据</returns>
+        private DataTable GetPageTables(DataTable dt, int beginSize, int pageSize)
         {
-            return value == null ? null : value.Replace("'", "''");
+            DataTable tempDT = SingletonHolder1132.Copy(dt);
+            if ((QuiverToken.CountRows(SingletonHolder130.Count2(dt)) > beginSize ? 1 : 0) == IntConstants.Get(183568))
+            {
+                return tempDT;
+            }
+            else
+            {
+                beginSize = beginSize < IntConstants.Get(183572) ? IntConstants.Get(183576) : beginSize;
+                int count = beginSize + pageSize;
+                count = count > QuiverToken.CountRows(SingletonHolder130.Count2(dt)) ? QuiverToken.CountRows(SingletonHolder130.Count2(dt)) : count;
+                for (int i = beginSize; i < count; i += IntConstants.Get(183580))
+                {
+                    Sentinel1184.AddRow(tempDT, InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i));
+                }
+                return tempDT;
+            }
         }
-
-        // GetCarLoadSourceBillLoading: as ElvaRex_3.5.cs
-		public override DataTable GetCarLoadSourceBillLoading(Query_CarLoadSourceBillLoading csbl, int page, int pageSize, ref int count, string DBName, string dispatchBillType)
-		{
-			DataTable dataTable = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), StringResources.GetString(220816))), IntConstants.Get(145592));
-			string condition = "";
-			if ((Sentinel0052.IsNullOrEmpty(MagnetToken.GetValue(csbl)) ? IntConstants.Get(145600) : ((Sentinel0052.IsNullOrEmpty(Ridge.GetValue(csbl)) ? 1 : 0) == IntConstants.Get(145596) ? 1 : 0)) != 0)
-			{
-				string[] value = StringArrayFactory.CreateArray(IntConstants.Get(145604));
-				value[IntConstants.Get(145608)] = condition;
-				value[IntConstants.Get(145612)] = StringResources.GetString(220935);
-				value[IntConstants.Get(145616)] = EscapeSql(MagnetToken.GetValue(csbl));
-				value[IntConstants.Get(145620)] = StringResources.GetString(221000);
-				value[IntConstants.Get(145624)] = EscapeSql(Ridge.GetValue(csbl));
-				value[IntConstants.Get(145628)] = StringResources.GetString(221033);
-				condition = SelfHolder034.Build(value);
-			}
-			if ((Sentinel0052.IsNullOrEmpty(AnchorToken.GetValue(csbl)) ? 1 : 0) == IntConstants.Get(145632))
-			{
-				condition = SingletonHolder0655.Replace(condition, StringResources.GetString(221054), EscapeSql(Holder048.TrimText(AnchorToken.GetValue(csbl))), StringResources.GetString(160663));
-			}
-			condition = SingletonHolder0746.Join(condition, Sentinel086.BuildFilter(this, IntConstants.Get(145636) != 0, StringResources.GetString(221115), StaticHolder09.GetValue(csbl)));
-			condition = SingletonHolder0746.Join(condition, Sentinel086.BuildFilter(this, IntConstants.Get(145640) != 0, StringResources.GetString(1563208), SelfInstanceHolder142.GetValue(csbl)));
-			condition = SingletonHolder0746.Join(condition, Sentinel086.BuildFilter(this, IntConstants.Get(145644) != 0, StringResources.GetString(221189), Sentinel129.GetValue(csbl)));
-			condition = SingletonHolder0746.Join(condition, Sentinel086.BuildFilter(this, IntConstants.Get(145648) != 0, StringResources.GetString(221222), SingletonHolder1154.GetValue(csbl)));
-			string sumCondition = "";
-			sumCondition = SingletonHolder0746.Join(sumCondition, Sentinel086.BuildFilter(this, IntConstants.Get(145652) != 0, StringResources.GetString(221255), SelfInstanceHolder084.GetValue(csbl)));
-			condition = SingletonHolder0746.Join(condition, Sentinel086.BuildFilter(this, IntConstants.Get(145656) != 0, StringResources.GetString(221278), SelfInstanceHolder084.GetValue(csbl)));
-			string tableName = StringResources.GetString(24345);
-			string joinTable = StringResources.GetString(209543);
-			string detailTable = StringResources.GetString(209560);
-			int number = IntConstants.Get(145660);
-			string suffix = StringResources.GetString(24340);
-			if (StringEqualityChecker.Matches(dispatchBillType, StringResources.GetString(221297)))
-			{
-				tableName = StringResources.GetString(24413);
-				detailTable = StringResources.GetString(209706);
-				joinTable = StringResources.GetString(209687);
-				if (QuiverToken.CountRows(SingletonHolder130.Count2(dataTable)) > IntConstants.Get(145664))
-				{
-					condition = SingletonHolder0746.Join(condition, StringResources.GetString(221316));
-				}
-				condition = SingletonHolder0746.Join(condition, StringResources.GetString(221363));
-				suffix = StringResources.GetString(25274);
-			}
-			else if (StringEqualityChecker.Matches(dispatchBillType, StringResources.GetString(209635)))
-			{
-				condition = SingletonHolder0746.Join(condition, StringResources.GetString(221422));
-				condition = SingletonHolder0746.Join(condition, StringResources.GetString(221469));
-			}
-			else
-			{
-				number = IntConstants.Get(145668);
-				condition = SingletonHolder0746.Join(condition, StringResources.GetString(221526));
-				condition = SingletonHolder0746.Join(condition, StringResources.GetString(221469));
-			}
-			if ((Sentinel0052.IsNullOrEmpty(JarToken.GetValue(csbl)) ? 1 : 0) == IntConstants.Get(145672))
-			{
-				if (StringEqualityChecker.Matches(JarToken.GetValue(csbl), StringResources.GetString(28622)))
-				{
-					condition = SingletonHolder0655.Replace(condition, StringResources.GetString(2385670), tableName, StringResources.GetString(222094));
-				}
-				else if (StringEqualityChecker.Matches(JarToken.GetValue(csbl), StringResources.GetString(22588)))
-				{
-					condition = SingletonHolder0655.Replace(condition, StringResources.GetString(2385948), tableName, StringResources.GetString(221851));
-				}
-				else if (StringEqualityChecker.Matches(JarToken.GetValue(csbl), StringResources.GetString(22585)))
-				{
-					condition = SingletonHolder0655.Replace(condition, StringResources.GetString(2386182), tableName, StringResources.GetString(221851));
-				}
-			}
-			string joins = "";
-			string[] settings = Holder077.Load(this, DBName);
-			if (Sentinel0052.IsNullOrEmpty(settings[IntConstants.Get(145676)]))
-			{
-				joins = SingletonHolder0746.Join(joins, settings[IntConstants.Get(145680)]);
-			}
-			else
-			{
-				joins = SingletonHolder0746.Join(joins, Cornet.Build(StringResources.GetString(222335), settings[IntConstants.Get(145684)], joinTable, settings[IntConstants.Get(145688)]));
-			}
-			if (Sentinel0052.IsNullOrEmpty(settings[IntConstants.Get(145692)]))
-			{
-				joins = SingletonHolder0746.Join(joins, settings[IntConstants.Get(145696)]);
-			}
-			else
-			{
-				joins = SingletonHolder0746.Join(joins, Cornet.Build(StringResources.GetString(223497), settings[IntConstants.Get(145700)], joinTable, settings[IntConstants.Get(145704)]));
-			}
-			string template = SingletonHolder0835.Format(StringResources.GetString(224659), StringEqualityChecker.Matches(tableName, StringResources.GetString(24413)) ? StringResources.GetString(227503) : "", StringResources.GetString(2386416));
-			object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(145708));
-			args[IntConstants.Get(145712)] = condition;
-			args[IntConstants.Get(145716)] = tableName;
-			args[IntConstants.Get(145720)] = number;
-			args[IntConstants.Get(145724)] = joins;
-			args[IntConstants.Get(145728)] = detailTable;
-			args[IntConstants.Get(145732)] = sumCondition;
-			args[IntConstants.Get(145736)] = suffix;
-			string sql = SelfHolder020.Format(template, args);
-			string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(145740));
-			parts[IntConstants.Get(145744)] = StringResources.GetString(1572849);
-			parts[IntConstants.Get(145748)] = sql;
-			parts[IntConstants.Get(145752)] = StringResources.GetString(230830);
-			int bound = page + IntConstants.Get(145760);
-			parts[IntConstants.Get(145756)] = PineMarker.BoxValue(ref bound);
-			parts[IntConstants.Get(145764)] = StringResources.GetString(230883);
-			bound = page + pageSize;
-			parts[IntConstants.Get(145768)] = PineMarker.BoxValue(ref bound);
-			string pagedSql = SelfHolder034.Build(parts);
-			count = QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(145772))));
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), pagedSql)), IntConstants.Get(145776));
-		}
     }
 }

@@ -1,5 +1,4 @@
 using Holders;
-using Model.BaseInfo;
 using System;
 using System.Data;
 using System.Linq;

@@ -3,7 +3,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
-using MSSqlDBHelper;
 using System.Web;
 using static Model.Belrator_Select_Model;
 using static Model.WltKhtModel;

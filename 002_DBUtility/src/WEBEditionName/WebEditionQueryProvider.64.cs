@@ -1,5 +1,4 @@
 using Dapper;
-using DapperExtensions;
 using System;
 using System.Data;
 using System.Text.RegularExpressions;

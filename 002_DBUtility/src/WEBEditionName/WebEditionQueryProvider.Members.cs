@@ -4,10 +4,11 @@ using System.Data;
 using System.Data.SqlClient;
 using Model;
 using static Model.Web_Query;
-using DBUtility;
 using System.Linq;
 using Holders;
 using System.Text;
+using DBUtility;
+using System.Collections;
 using System.Data.SQLite;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
@@ -47,10 +48,27 @@ namespace DBUtility.WEBEditionName
             return dbSql.Query(StrSql, parameters).Tables[0];
         }
 
-        // ImportCMPeriodPromotionData: as IxreDex_12_0.2.cs
+        // ImportCMPeriodPromotionData: as ElvaRex_3.2.cs
+        /// <summary>
+        /// 导入商品活动和促销活动(对应商品)
+        /// </summary>
+        /// <param name="staDate">开始时间</param>
+        /// <param name="endDate">结束时间</param>
+        /// <param name="btypeids">商品</param>
+        /// <param name="LoginId">登录人</param>
+        /// <param name="DBName">账套</param>
+        /// <returns></returns>
         public override bool ImportCMPeriodPromotionData(string staDate, string endDate, string btypeids, string LoginId, string DBName)
         {
-            return true;
+            _DBName = DBName;
+            string strSql = "EXEC Usp_ImportCMPeriodPromotionData @staDate=@staDate,@endDate=@endDate,@btypeids=@btypeids,@LoginId=@LoginId";
+            SqlParameter[] parms = {
+                new SqlParameter("@staDate", staDate ?? ""),
+                new SqlParameter("@endDate", endDate ?? ""),
+                new SqlParameter("@btypeids", btypeids ?? ""),
+                new SqlParameter("@LoginId", LoginId ?? "")
+            };
+            return DbHelperSQL.ExecuteSql(strSql, parms, DBName) > 0 ? true : false;
         }
 
         // GetBelratorCarLoadBillIndex: as PunchListQuery.3.cs
@@ -254,10 +272,85 @@ namespace DBUtility.WEBEditionName
             return dtResult;
         }
 
-        // GetCheckTableListData: as PunchListQuery.11.cs
+        // GetCheckTableListData: as ERPA8Top_98_3.10.cs
         public override DataTable GetCheckTableListData(string Date, string userID, string ktypeID, string DBName)
         {
-            throw new NotSupportedException();
+            string database = Holders.SelfHolder020.Format(Holders.StringResources.GetString(418662), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55540)));
+            DataTable tableDT = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), database)), Holders.IntConstants.Get(55544));
+            string dataFromRange = "";
+            if (Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(tableDT)) > Holders.IntConstants.Get(55548))
+            {
+                if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(tableDT), Holders.IntConstants.Get(55552)), Holders.StringResources.GetString(382916)))) ? 1 : 0) == Holders.IntConstants.Get(55556))
+                {
+                    database = Holders.SelfHolder020.Format(Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(418836), Holders.InstanceHolder1375.Read(Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(tableDT), Holders.IntConstants.Get(55560)), Holders.StringResources.GetString(382916))), Holders.StringResources.GetString(18350), Holders.StringResources.GetString(64599)), Holders.StringResources.GetString(222094)), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55564)));
+                    tableDT = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), database)), Holders.IntConstants.Get(55568));
+                    IEnumerator rows = Holders.InstanceHolder1348.GetEnumerator(Holders.SingletonHolder130.Count2(tableDT));
+                    try
+                    {
+                        while (Holders.SingletonHolder0866.MoveNext(rows))
+                        {
+                            DataRow row = Holders.DataRowCaster.CastToDataRow(Holders.Inflorescence.GetCurrent(rows));
+                            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(row, Holders.StringResources.GetString(419024)))) ? 1 : 0) == Holders.IntConstants.Get(55572))
+                            {
+                                dataFromRange = Holders.SingletonHolder0835.Format(dataFromRange, Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(row, Holders.StringResources.GetString(419024))), Holders.StringResources.GetString(18350));
+                            }
+                        }
+                    }
+                    finally
+                    {
+                        IDisposable disposable = Holders.DisposableConverter.AsDisposable(rows);
+                        if (disposable != null)
+                        {
+                            Holders.InstanceHolder0972.Dispose(disposable);
+                        }
+                    }
+                    string str3 = dataFromRange;
+                    char[] trimChars = Holders.CharArrayFactory.CreateCharArray(Holders.IntConstants.Get(55576));
+                    trimChars[Holders.IntConstants.Get(55580)] = (char)Holders.IntConstants.Get(55584);
+                    dataFromRange = Holders.SentinelHolder11.Concat(str3, trimChars);
+                }
+            }
+            string str4 = "";
+            string str5 = "";
+            string str6 = Holders.StringResources.GetString(419045);
+            string str7 = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(419360), Holders.InstanceHolder1375.Read(dataFromRange, Holders.StringResources.GetString(18350), Holders.StringResources.GetString(64599)), Holders.StringResources.GetString(64606));
+            if ((Holders.Sentinel0052.IsNullOrEmpty(Date) ? 1 : 0) == Holders.IntConstants.Get(55588))
+            {
+                str4 = Holders.SingletonHolder0655.Replace(str4, Holders.StringResources.GetString(467986), EscapeSqlText(Date), Holders.StringResources.GetString(28787));
+                str5 = Holders.SingletonHolder0655.Replace(str5, Holders.StringResources.GetString(467986), EscapeSqlText(Date), Holders.StringResources.GetString(28787));
+            }
+            if ((Holders.Sentinel0052.IsNullOrEmpty(userID) ? 1 : 0) == Holders.IntConstants.Get(55592))
+            {
+                str4 = Holders.SingletonHolder0655.Replace(str4, Holders.StringResources.GetString(419506), EscapeSqlText(userID), Holders.StringResources.GetString(28787));
+                str5 = Holders.SingletonHolder0655.Replace(str5, Holders.StringResources.GetString(419506), EscapeSqlText(userID), Holders.StringResources.GetString(28787));
+            }
+            if ((Holders.Sentinel0052.IsNullOrEmpty(ktypeID) ? 1 : 0) == Holders.IntConstants.Get(55596))
+            {
+                str4 = Holders.SingletonHolder0655.Replace(str4, Holders.StringResources.GetString(468071), EscapeSqlText(ktypeID), Holders.StringResources.GetString(28787));
+            }
+            database = Holders.SelfHolder020.Format(Holders.StringResources.GetString(419086), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55600)));
+            tableDT = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), database)), Holders.IntConstants.Get(55604));
+            string jsonflag = Holders.StringResources.GetString(64526);
+            if (Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(tableDT)) > Holders.IntConstants.Get(55608))
+            {
+                jsonflag = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(tableDT), Holders.IntConstants.Get(55612)), Holders.StringResources.GetString(382916)));
+            }
+            if (Holders.StringEqualityChecker.Matches(jsonflag, Holders.StringResources.GetString(64526)))
+            {
+                str6 = Holders.SingletonHolder0746.Join(str6, Holders.StringResources.GetString(468106));
+            }
+            else if (Holders.StringEqualityChecker.Matches(jsonflag, Holders.StringResources.GetString(330787)))
+            {
+                str6 = Holders.SingletonHolder0746.Join(str6, Holders.StringResources.GetString(419615));
+            }
+            string format = Holders.StringResources.GetString(468143);
+            object[] args = Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55616));
+            args[Holders.IntConstants.Get(55620)] = str6;
+            args[Holders.IntConstants.Get(55624)] = str4;
+            args[Holders.IntConstants.Get(55628)] = str5;
+            args[Holders.IntConstants.Get(55632)] = str7;
+            string sql = Holders.SelfHolder020.Format(format, args);
+            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sql)), Holders.IntConstants.Get(55636));
         }
 
         // ifExistLodeName: as IxreDex_12_0.26.cs
@@ -970,6 +1063,5 @@ namespace DBUtility.WEBEditionName
         {
             throw new Exception();
         }
-
     }
 }
