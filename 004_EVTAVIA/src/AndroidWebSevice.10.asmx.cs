@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.Services;
 using DAL;
-using Common;
 using Model;
 using DBUtility;
 using Newtonsoft.Json;
@@ -17,10 +16,6 @@ namespace EVTAVIA
     /// <summary>
     ///AndroidWebSevice 的摘要说明
     /// </summary>
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.ComponentModel.ToolboxItem(false)]
-    [System.Web.Script.Services.ScriptService]
     public partial class AndroidWebSevice : System.Web.Services.WebService
     {
         #region 在线登录
@@ -34,7 +29,7 @@ namespace EVTAVIA
             //反序列化并且读出参数
             Model.JsonClass.LoginRootObject appclass = (Model.JsonClass.LoginRootObject)(DAL.JsonDserialize.Deserialize(BelratorValue, typeof(Model.JsonClass.LoginRootObject)));
             if (!string.IsNullOrEmpty(ToolforBraretoFactory.JsonKeyAndValue(appclass.signValue)) || (string.IsNullOrEmpty(appclass.pdaName) || appclass.pdaName.Length >= 20 || ToolforBraretoFactory.ContainsSpecialText(appclass.pdaName))) return ToolforBraretoFactory.ToastMessage(Resources.md._70975);
-            BLL.Interface.LoginIF Login = new BLL.LoginBLL();
+            BLL.Interface.LoginIF Login = new BLL.Interface.LoginIF();
             bool result = Login.getOMSamp(appclass.pdaName, appclass.pdaPwd, appclass.phoneSendPoint, appclass.versionName);
             return ToolforBraretoFactory.AlertMessageToJson(Resources.md._71905, result.ToString(), Resources.md._71930);
         }
@@ -54,7 +49,7 @@ namespace EVTAVIA
             (!string.IsNullOrEmpty(ToolforBraretoFactory.JsonKeyAndValue(appclass.signValue)) || (string.IsNullOrEmpty(appclass.pdaName) || appclass.pdaName.Length >= 20 ||
                 ToolforBraretoFactory.ContainsSpecialText(appclass.pdaName))) return ToolforBraretoFactory.ToastMessage(Resources.md._70975);
 
-            BLL.Interface.GetCostReport cr = new BLL.GetCostReportBLL();
+            BLL.Interface.GetCostReport cr = new BLL.Interface.GetCostReport();
             return ToolforBraretoFactory.DataSourceToJson(cr.getCostReport(appclass));
         }
         #endregion
@@ -81,9 +76,9 @@ namespace EVTAVIA
             Pigeon.ServiceRanking = appclass.ServiceRanking;
             Pigeon.Pigeon1 = appclass.Pigeon;
             Pigeon.RegTime = DateTime.Now.ToString(Resources.md._28219);
-            BLL.Interface.Pigeon PigeonBll = new BLL.PigeonBLL();
+            BLL.Interface.Pigeon PigeonBll = new BLL.Interface.Pigeon();
             if (PigeonBll.GetCount(appclass.pdaName, Pigeon) == 0)
-                result = PigeonBll.Insert(appclass.pdaName, Pigeon);
+                result = PigeonBll.AddPigeon(appclass.pdaName, Pigeon);
             else
                 result = PigeonBll.Update(appclass.pdaName, Pigeon);
             return ToolforBraretoFactory.AlertMessageToJson(Resources.md._71905, result.ToString(), Resources.md._71930);
@@ -101,8 +96,8 @@ namespace EVTAVIA
 
             //反序列化并且读出参数
             Model.JsonClass.PTypeRootObject appclass = (Model.JsonClass.PTypeRootObject)(DAL.JsonDserialize.Deserialize(BelratorValue, typeof(Model.JsonClass.PTypeRootObject)));
-            BLL.Interface.InsertPtype cr = new BLL.InsertPtypeBLL();
-            return ToolforBraretoFactory.DataSourceToJson(cr.getInsertPtype(appclass));
+            BLL.Interface.InsertPtype cr = new BLL.Interface.InsertPtype();
+            return ToolforBraretoFactory.DataSourceToJson(cr.InsertPTypeInfo(appclass));
         }
         #endregion
 
@@ -120,8 +115,8 @@ namespace EVTAVIA
             if
             (!string.IsNullOrEmpty(ToolforBraretoFactory.JsonKeyAndValue(appclass.signValue)) || (string.IsNullOrEmpty(appclass.pdaName) || appclass.pdaName.Length >= 20 ||
                 ToolforBraretoFactory.ContainsSpecialText(appclass.pdaName))) return ToolforBraretoFactory.ToastMessage(Resources.md._70975);
-            BLL.Interface.InsertPtype cr = new BLL.InsertPtypeBLL();
-            return ToolforBraretoFactory.DataSourceToJson(cr.getUpdatePtype(appclass));
+            BLL.Interface.InsertPtype cr = new BLL.Interface.InsertPtype();
+            return ToolforBraretoFactory.DataSourceToJson(cr.UpdatePTypeInfo(appclass));
         }
         #endregion
 
@@ -135,7 +130,7 @@ namespace EVTAVIA
 
             //反序列化并且读出参数
             Model.JsonClass.GetSaleTopDataListRootObject appclass = (Model.JsonClass.GetSaleTopDataListRootObject)(DAL.JsonDserialize.Deserialize(BelratorValue, typeof(Model.JsonClass.GetSaleTopDataListRootObject)));
-            BLL.Interface.GetSaleInfo gs = new BLL.GetSaleInfoBLL();
+            BLL.Interface.GetSaleInfo gs = new BLL.Interface.GetSaleInfo();
             return ToolforBraretoFactory.DataSourceToJson(gs.getSaleInfo(appclass));
         }
 
@@ -151,7 +146,7 @@ namespace EVTAVIA
             //反序列化并且读出参数
             Model.JsonClass.LogUpdatePwdRootObject appclass = (Model.JsonClass.LogUpdatePwdRootObject)(DAL.JsonDserialize.Deserialize(BelratorValue, typeof(Model.JsonClass.LogUpdatePwdRootObject)));
             if (!string.IsNullOrEmpty(ToolforBraretoFactory.JsonKeyAndValue(appclass.signValue)) || (string.IsNullOrEmpty(appclass.pdaName) || appclass.pdaName.Length >= 20 || ToolforBraretoFactory.ContainsSpecialText(appclass.pdaName))) return ToolforBraretoFactory.ToastMessage(Resources.md._70975);
-            BLL.Interface.LoginIF Login = new BLL.LoginBLL();
+            BLL.Interface.LoginIF Login = new BLL.Interface.LoginIF();
             string result = Login.updatePwd(appclass.pdaName, appclass.pdaPwd, appclass.NewPwd, appclass.NewPwd1, appclass.Phone);
             return result;
         }
@@ -187,7 +182,7 @@ namespace EVTAVIA
             myCustomerNetwork.BigClient = appclass.BigClient;
             myCustomerNetwork.RegTime = Resources.md._66866;
             myCustomerNetwork.EditTime = Resources.md._66866;
-            BLL.Interface.MyCustomerNetworkBLL netBLL = new BLL.MyCustomerNetworkBLL();
+            BLL.Interface.MyCustomerNetworkBLL netBLL = new BLL.Interface.MyCustomerNetworkBLL();
 
             result = netBLL.GetCount(appclass.pdaName, myCustomerNetwork) > 0 ? true : false;
             return result;
@@ -214,7 +209,7 @@ namespace EVTAVIA
             myCustomerCommunicate.fwPhone = appclass.fwPhone;
             myCustomerCommunicate.fwLxr = appclass.fwLxr;
             myCustomerCommunicate.RegTime = DateTime.Now.ToString(Resources.md._70919);
-            BLL.Interface.MyCustomerNetworkBLL netBLL = new BLL.MyCustomerNetworkBLL();
+            BLL.Interface.MyCustomerNetworkBLL netBLL = new BLL.Interface.MyCustomerNetworkBLL();
 
             result = netBLL.GetCommunicateCount(appclass.pdaName, myCustomerCommunicate) > 0 ? true : false;
             return result;

@@ -15,17 +15,13 @@ using System.Reflection.Emit;
 using Newtonsoft.Json.Linq;
 using Model;
 using Model.JsonClass;
+using JsonClass = Model.JsonClass;
 using Newtonsoft.Json;
 namespace EVTAVIA
 {
     /// <summary>
     /// AndroidWebSevice 的摘要说明
     /// </summary>
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.ComponentModel.ToolboxItem(false)]
-    // 若要允许使用 ASP.NET AJAX 从脚本中调用此 Web 服务，请取消对下行的注释。
-    [System.Web.Script.Services.ScriptService]
     public partial class AndroidWebSevice : System.Web.Services.WebService
     {
 
@@ -121,7 +117,7 @@ namespace EVTAVIA
                 return Jsons.WriteObjectJson("false", "", Jsons.Error_Message);
             }
             BLL.Interface.TestVersion Attendace = BLL.Interface.TestVersionFactory.CreateBll();
-            return Jsons.WriteObjectJson("true", "", "", Jsons.WriteSite(Attendace.GetTestVersion(EmpBeat.E_Type)));
+            return Jsons.WriteObjectJson("true", "", "", Jsons.WriteSite(Attendace.GetList(EmpBeat.E_Type)));
         } 
         #endregion
 

@@ -66,15 +66,15 @@ namespace EVTAVIA
             string newsure = sure.Substring(snlen + 6);
             if (newMykey == "GFEAEF")
             {
-                return new JavaScriptSerializer().Serialize(bll.GetZTData());
+                return new JavaScriptSerializer().Serialize(bll.GetListData());
             }
             if (BaseHash.HexHelper.HexStringToString(newMykey.ToUpper()) == BaseHash.HexHelper.HexStringToString(newsure.ToUpper()))
             {
-                return new JavaScriptSerializer().Serialize(bll.GetZTData(newMykey));
+                return new JavaScriptSerializer().Serialize(bll.GetListvirtualData(newMykey));
             }
             else
             {
-                return new JavaScriptSerializer().Serialize(bll.GetZTData());
+                return new JavaScriptSerializer().Serialize(bll.GetListData());
             }
         }
         #endregion
@@ -107,15 +107,15 @@ namespace EVTAVIA
             string newsure = sure.Substring(snlen + 6);
             if (newMykey == "GFEAEF")
             {
-                return bll.TestZT(ZTCode);
+                return bll.GetList(ZTCode);
             }
             if (BaseHash.HexHelper.HexStringToString(newMykey.ToUpper()) == BaseHash.HexHelper.HexStringToString(newsure.ToUpper()))
             {
-                return bll.TestZT(ZTCode, newMykey);
+                return bll.GetListvirytual(ZTCode, newMykey);
             }
             else
             {
-                return bll.TestZT(ZTCode);
+                return bll.GetList(ZTCode);
             }
         }
         #endregion
@@ -140,7 +140,7 @@ namespace EVTAVIA
             }
             BLL.Interface.Belrator_BTypeNoteBLL bll = BLL.Factory.BllFactory.Belrator_BTypeNoteBLL();
 
-            return new JavaScriptSerializer().Serialize(bll.InsertBTypeNote(json));
+            return new JavaScriptSerializer().Serialize(bll.InsertData(json));
         }
         /// <summary>
         /// 完成备忘接口
@@ -176,7 +176,7 @@ namespace EVTAVIA
         {
             Model.JsonClass.LookBTypeNoteRootObject json = (Model.JsonClass.LookBTypeNoteRootObject)new JavaScriptSerializer().Deserialize(BelratorValue, typeof(Model.JsonClass.LookBTypeNoteRootObject));
             BLL.Interface.Belrator_BTypeNoteBLL bll = BLL.Factory.BllFactory.Belrator_BTypeNoteBLL();
-            return new JavaScriptSerializer().Serialize(bll.LookBTypeNote(json));
+            return new JavaScriptSerializer().Serialize(bll.GetBelrator_BTypeNote(json));
         }
 
         #endregion

@@ -11,11 +11,7 @@ using System.Web.Services;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Drawing.Imaging;
 using BLL.Interface;
-using Model.Enum;
 using BLL.Factory;
-using BLL.Json;
-using WebAppOMS8._0APP.Common;
-using WebAppOMS8._0APP;
 using System.Web.Script.Services;
 
 namespace EVTAVIA
@@ -23,10 +19,6 @@ namespace EVTAVIA
     /// <summary>
     /// AndroidWebSevice 的摘要说明
     /// </summary>
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.ComponentModel.ToolboxItem(false)]
-    [System.Web.Script.Services.ScriptService]
     public partial class AndroidWebSevice : System.Web.Services.WebService
     {
         [WebMethod(Description = "获取照片的评论数据")]
@@ -84,7 +76,7 @@ namespace EVTAVIA
         {
             PBSGetObject ObjCBS = WLTNT.Json.JsonConvert.DeserializeObject<PBSGetObject>(BelratorValue);
             WeChatBaseBll DBCommCrud = new WeChatBaseBll();
-            return WLTNT.Json.JsonConvert.SerializeObject(DBCommCrud.GetWltUser(ObjCBS));
+            return WLTNT.Json.JsonConvert.SerializeObject(DBCommCrud.GetRalmevelUser(ObjCBS));
         }
         /// <summary>
         /// 获取商品信息
@@ -293,7 +285,7 @@ namespace EVTAVIA
             EmpSaleCollectionReportModel model = WLTNT.Json.JsonConvert.DeserializeObject<EmpSaleCollectionReportModel>(BelratorValue);
             if (model == null || model.version != "1.0") return "";
 
-            GetEmpSaleCollectionReport bll = new GetEmpSaleCollectionReport();
+            GetDaySaleList bll = new GetDaySaleList();
             return WLTNT.Json.JsonConvert.SerializeObject(bll.GetEmpSaleCollectionReport(model.userid, model.Androidid, model.language, model.page, model.pagesize));
         }
         /// <summary>
@@ -314,7 +306,7 @@ namespace EVTAVIA
             }
 
             MoneyBill bll = new MoneyBill();
-            return WLTNT.Json.JsonConvert.SerializeObject(bll.SubmitMoneyBill(json));
+            return WLTNT.Json.JsonConvert.SerializeObject(bll.GetHandleResult(json));
         }
 
         /// <summary>

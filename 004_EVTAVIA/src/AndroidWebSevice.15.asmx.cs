@@ -8,11 +8,7 @@ using Newtonsoft.Json;
 using Model;
 using System.Web.Script.Serialization;
 using Model.JsonClass;
-using Model.JsonClass.OrderClass;
-using Model.ProductStoreChange;
-using Model.JsonClass.ExportProductStock;
 using EVTAVIA.InterFaceService;
-using GspMobile;
 
 namespace EVTAVIA
 {
@@ -30,7 +26,7 @@ namespace EVTAVIA
             GetMbImage_GetMbAuditDetail_SubmitRepealMb Para =
                 BelratorValue.ParseTo<GetMbImage_GetMbAuditDetail_SubmitRepealMb>();
             BLL.Interface.MoneyBill BLL = new BLL.Interface.MoneyBill();
-            return BLL.GetMbImage(Para).ToJson(); ;
+            return BLL.GetMoneyBillImage(Para).ToJson(); ;
         }
 
         /// <summary>
@@ -44,7 +40,7 @@ namespace EVTAVIA
             GetMbImage_GetMbAuditDetail_SubmitRepealMb Para =
                 BelratorValue.ParseTo<GetMbImage_GetMbAuditDetail_SubmitRepealMb>();
             BLL.Interface.MoneyBill BLL = new BLL.Interface.MoneyBill();
-            return BLL.GetMbAuditDetail(Para).ToJson();
+            return BLL.GetMoneyBillAuditDetail(Para).ToJson();
         }
 
         /// <summary>
@@ -58,7 +54,7 @@ namespace EVTAVIA
             GetMbImage_GetMbAuditDetail_SubmitRepealMb Para =
                 BelratorValue.ParseTo<GetMbImage_GetMbAuditDetail_SubmitRepealMb>();
             BLL.Interface.MoneyBill BLL = new BLL.Interface.MoneyBill();
-            return BLL.SubmitRepealMb(Para).ToJson();
+            return BLL.SubmitRepealMoneyBill(Para).ToJson();
         }
 
         /// <summary>
@@ -71,7 +67,7 @@ namespace EVTAVIA
         {
             SubmitAuditMoneyBillModel Para = BelratorValue.ParseTo<SubmitAuditMoneyBillModel>();
             BLL.Interface.MoneyBill BLL = new BLL.Interface.MoneyBill();
-            return BLL.SubmitAuditMbReturnMsg(Para).ToJson();
+            return BLL.SubmitAuditMoneyBill(Para).ToJson();
         }
 
         /// <summary>
@@ -97,7 +93,7 @@ namespace EVTAVIA
            
             OrderCallList Para = BelratorValue.ParseTo<OrderCallList>();
             BLL.Interface.GetBusinessInReport BLL = new BLL.Interface.GetBusinessInReport();
-            return BLL.GetOrderCallList(Para).ToJson();
+            return BLL.GetOrderCallListData(Para).ToJson();
            
         }
 

@@ -2,27 +2,20 @@ using BLL;
 using BLL.Interface;
 using DBUtility;
 using Model;
-using Model.AddPortionObj;
 using Model.JsonClass;
-using Model.JsonClass.BillSubmitGraspCloudPrintModel;
-using Model.PartialClass;
-using Model.SelectBillMobileModel;
-using Model.RALMEVEL;
+using static Model.JsonClass.BillSubmitGraspCloudPrintModel;
 using Newtonsoft.Json;
 using System.Web;
 using System.Web.Script.Serialization;
 using System.Web.Script.Services;
 using System.Web.Services;
+using Belrator_UserSignData = BLL.Interface.Belrator_UserSignData;
 
 namespace EVTAVIA
 {
     /// <summary>
     /// AndroidWebSevice 的摘要说明
     /// </summary>
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.ComponentModel.ToolboxItem(false)]
-    [System.Web.Script.Services.ScriptService]
     public partial class AndroidWebSevice : System.Web.Services.WebService
     {
         [WebMethod(Description = "数据看板（业务员拜访）")]

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Web;
 using System.Web.Script.Serialization;
 using System.Web.Services;
-using Maticsoft.BLL.B_ARAP;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -32,7 +31,7 @@ namespace EVTAVIA
             // The return value is already a JSON string, so with ScriptMethod set to Json the
             // ASP.NET script serializer encodes it a second time (as a quoted string, inside its
             // "d" wrapper for AJAX callers). Clients have to parse the inner string again.
-            return Newtonsoft.Json.JsonConvert.SerializeObject(httpClass.DispatchStopReason(model));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(httpClass.GetDispatchStopReason(model));
         }
 
         /// <summary>
@@ -108,7 +107,7 @@ namespace EVTAVIA
             Model.JsonClass.DispatchTeamUser model = Newtonsoft.Json.JsonConvert.DeserializeObject<Model.JsonClass.DispatchTeamUser>(BelratorValue);
             //操作类
             BLL.Interface.GetDispatchTeamUserBLL httpClass = new BLL.Interface.GetDispatchTeamUserBLL();
-            return Newtonsoft.Json.JsonConvert.SerializeObject(httpClass.GetDispatchTeamUser(model));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(httpClass.GetDispatchTeamUserInfo(model));
         }
 
         /// <summary>
@@ -248,12 +247,14 @@ namespace EVTAVIA
 
 
         /// <summary>
-        /// Not used by any web method here; every method returns a raw JSON string rather than
-        /// wrapping it in this type.
+        /// The result row of UpMoreImage, UpLoadBtyBcard and UpLoadPrintBelratorBillServer.
         /// </summary>
         public class ReturnValue
         {
             public string ReturnValues { get; set; }
+            public string IsSuccess { get; set; }
+            public string Message { get; set; }
+            public int StatusCode { get; set; }
         }
     }
 }

@@ -9,18 +9,8 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.Http;
 using System.Web.Services;
-using ThoughtWorks.QRCode.Codec;
-using WFTPayAppBLL;
-using BLL.Account;
-using BLL.ChangeMealCard;
-using Model.BJHelpMealVoucher;
-using BCCS.Common;
-using MCWS;
-using DTcms.Common;
 using System.Data.SqlClient;
-using ThoughtWorks.QRCode.Codec.Util;
 using System.Security.Cryptography;
-using Model.IntegratedSaleModel;
 
 namespace EVTAVIA
 {
@@ -38,8 +28,8 @@ namespace EVTAVIA
             // handled in this call. When all four steps are already reconciled, the list is empty.
             MsgModel = new List<ColligateSaleDlyAccount>();
             ColligateSaleDlyAccount info = null;
-            BLL.Interface.Belrator_BillIndex bll = new BLL.Belrator_BillIndex();
-            BLL.Interface.SubmitBill bp = new BLL.SubmitBill();
+            BLL.Interface.Belrator_BillIndex bll = new BLL.Interface.Belrator_BillIndex();
+            BLL.Interface.SubmitBill bp = new BLL.Interface.SubmitBill();
 
             bool isSucceed = true;
             // CanSaleMoney and message are shared by all four steps. Each call therefore receives

@@ -14,6 +14,9 @@ using Model.JsonClass;
 
 namespace EVTAVIA
 {
+    using Belrator_BillIndex = BLL.Interface.Belrator_BillIndex;
+    using Belrator_BillIndex_List = BLL.Interface.Belrator_BillIndex_List;
+
     public partial class AndroidWebSevice : System.Web.Services.WebService
     {
 
@@ -35,8 +38,8 @@ namespace EVTAVIA
 
                 try
                 {
-                    Belrator_BillIndex model_indexbill = new Belrator_BillIndex();
-                    Belrator_BillIndex_List model_Billdetail = new Belrator_BillIndex_List();
+                    BLL.Interface.Belrator_BillIndex model_indexbill = new BLL.Interface.Belrator_BillIndex();
+                    BLL.Interface.Belrator_BillIndex_List model_Billdetail = new BLL.Interface.Belrator_BillIndex_List();
                     WaybillNumber = "";
                     WaybillNumber = tmpobj.Data.WaybillNumber;
 

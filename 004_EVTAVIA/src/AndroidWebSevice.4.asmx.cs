@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Web;
 using System.Web.Services;
-using OMS_WebServices.Common;
 using BLL.Report;
 
 

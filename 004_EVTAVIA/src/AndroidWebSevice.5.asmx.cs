@@ -1,6 +1,5 @@
 using BLL;
 using BLL.Interface;
-using BLL.SDate;
 using ICSharpCode.SharpZipLib.Zip;
 using Model;
 using Model.JsonClass;
@@ -35,7 +34,7 @@ namespace EVTAVIA
                 return "";
             }
             #endregion
-            return Newtonsoft.Json.JsonConvert.SerializeObject(new BLL.Interface.GetBTypeAPTotalLinearReport().Method(Object));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(new BLL.Interface.GetBTypeAPTotalReport().GetBTypeAPTotalLinearReport(Object));
         }
 
         /// <summary>
@@ -62,7 +61,7 @@ namespace EVTAVIA
             }
             #endregion
 
-            return Newtonsoft.Json.JsonConvert.SerializeObject(new GetReceivableListReport().Method(Object));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(new GetBTypeAPTotalReport().GetReceivableListReport(Object));
         }
 
         /// <summary>
@@ -89,7 +88,7 @@ namespace EVTAVIA
             }
             #endregion
 
-            return Newtonsoft.Json.JsonConvert.SerializeObject(new GetPayableListReport().Method(Object));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(new GetBTypeAPTotalReport().GetPayableListReport(Object));
         }
 
 
@@ -113,7 +112,7 @@ namespace EVTAVIA
                 Object.Type = LanguageHelper.GetKeyValue(70763, Object.lang);
             }
             #endregion
-            return Newtonsoft.Json.JsonConvert.SerializeObject(new BLL.Interface.GetATypeTotalReport().Method(Object));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(new BLL.Interface.GetATypeTotalReport().GetList(Object));
         }
 
 
@@ -143,7 +142,7 @@ namespace EVTAVIA
                 }
             }
             #endregion
-            return Newtonsoft.Json.JsonConvert.SerializeObject(new BLL.Interface.GetATypeTotalReport().Method(Object));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(new BLL.Interface.GetATypeTotalReport().GetDetailList(Object));
         }
 
         /// <summary>
@@ -174,7 +173,7 @@ namespace EVTAVIA
             }
             #endregion
 
-            return Newtonsoft.Json.JsonConvert.SerializeObject(new BLL.Interface.GetSaleReport().Method(Object));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(new BLL.Interface.GetSaleReport().GetPTypeSaleReport(Object));
         }
 
 
@@ -208,7 +207,7 @@ namespace EVTAVIA
 
             #endregion
 
-            return Newtonsoft.Json.JsonConvert.SerializeObject(new BLL.Interface.GetSaleReport().Method(Object));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(new BLL.Interface.GetSaleReport().GetBTypeSaleReport(Object));
         }
 
 
@@ -242,7 +241,7 @@ namespace EVTAVIA
             }
             #endregion
 
-            return Newtonsoft.Json.JsonConvert.SerializeObject(new BLL.Interface.GetSaleReport().Method(Object));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(new BLL.Interface.GetSaleReport().GetEmployeeSaleReport(Object));
         }
 
         /// <summary>
@@ -274,7 +273,7 @@ namespace EVTAVIA
                 }
             }
             #endregion
-            return Newtonsoft.Json.JsonConvert.SerializeObject(new BLL.Interface.GetSaleReport().Method(Object));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(new BLL.Interface.GetSaleReport().GetDTypeSaleReport(Object));
         }
         /// <summary>
         /// 销售明细报表
@@ -305,7 +304,7 @@ namespace EVTAVIA
             }
             #endregion
 
-            return Newtonsoft.Json.JsonConvert.SerializeObject(new BLL.Interface.GetSaleReport().Method(Object));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(new BLL.Interface.GetSaleReport().GetSaleDetailReport(Object));
         }
 
         /// <summary>
@@ -336,7 +335,7 @@ namespace EVTAVIA
             }
             #endregion
 
-            return Newtonsoft.Json.JsonConvert.SerializeObject(new BLL.Interface.GetSaleDetailReport().Method(Object));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(new BLL.Interface.GetSaleDetailReport().GetPTypeHistorySaleReport(Object));
         }
 
         /// <summary>
@@ -392,7 +391,7 @@ namespace EVTAVIA
 
             #endregion
 
-            return new BLL.Interface.UpdateRalmevelDatabase().Method(Object.TZDate, Newtonsoft.Json.JsonConvert.SerializeObject(gZipHelper.UnZip(Object.TZNR)));
+            return new BLL.Interface.UpdateRalmevelDatabase().Method(Object.TZDate, Newtonsoft.Json.JsonConvert.SerializeObject(gZipHelper.Decompress(Object.TZNR)));
         }
     }
 }

@@ -1,15 +1,10 @@
 using Model.JsonClass;
-using Model.JsonClass._8._0;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Web;
 using System.Web.Services;
-using EVTAVIA.model;
-using SOLTEVIK;
-using BLL.Rmes._8._0;
 using Model;
-using Model._8._0.WMSREST;
 using System.Net.Http;
 using System.Net.Http.Headers;
 

@@ -1,6 +1,5 @@
 using BLL.Interface;
 using DBUtility;
-using Model.AndroidAuth;
 using Model.JsonClass;
 using Newtonsoft.Json;
 using System.ComponentModel.DataAnnotations;
@@ -10,18 +9,12 @@ using System.Security;
 using System.Web;
 using System.Web.Services;
 using System.Data.SqlClient;
-using BLL.Bill;
-using Model.PosClass;
 
 namespace EVTAVIA
 {
     /// <summary>
     /// AndroidWebSevice 的摘要说明
     /// </summary>
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.Web.Script.Services.ScriptService]
-    [System.ComponentModel.ToolboxItem(false)]
     public partial class AndroidWebSevice : System.Web.Services.WebService
     {
         [WebMethod(Description = "查询审核单据张数")]
@@ -34,7 +27,7 @@ namespace EVTAVIA
                 return BLLCommon.GetFailText(BelratorCode.权限验证失败);
             }
             GetApproved BLL = new BLL.Interface.GetApproved();
-            return BLL.GetAuditBillQty(a);
+            return BLL.GetAuditBillQty(a).ToJson();
         }
 
         [WebMethod(Description = "查询审核单据")]
@@ -195,7 +188,7 @@ namespace EVTAVIA
                 return "";
             }
             GetPriceTrack BLL = new BLL.Interface.GetPriceTrack();
-            return BLL.GetPriceTrackOnLine(a);
+            return BLL.GetPriceTrackOnLine(a).ToJson();
         }
         #endregion
 

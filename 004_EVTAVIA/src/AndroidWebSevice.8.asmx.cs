@@ -12,10 +12,6 @@ namespace EVTAVIA
     /// <summary>
     /// AndroidWebSevice 的摘要说明
     /// </summary>
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.ComponentModel.ToolboxItem(false)]
-    [System.Web.Script.Services.ScriptService]
     public partial class AndroidWebSevice : System.Web.Services.WebService
     {
       
@@ -128,7 +124,7 @@ namespace EVTAVIA
             {
                 return Newtonsoft.Json.JsonConvert.SerializeObject(JsonToFormat.FormatJson(70975));
             }
-            if (blls.InsertPlan(jsonvalueclass.Token, models) > 0)
+            if (blls.Add(jsonvalueclass.Token, models) > 0)
             {
                 return "成功";
             }
@@ -188,7 +184,7 @@ namespace EVTAVIA
                 {
                     where += GetCustomErrrMsg.GetFormatMsg(71859) + EscapeSqlValue(jsonvalueclass.PlanTypeName) + GetCustomErrrMsg.GetFormatMsg(71475);
                 }
-                return Newtonsoft.Json.JsonConvert.SerializeObject(blls.GetPlansJson(jsonvalueclass.Token, where));
+                return Newtonsoft.Json.JsonConvert.SerializeObject(blls.GetModelList(jsonvalueclass.Token, where));
             }
         }
 

@@ -58,10 +58,6 @@ namespace EVTAVIA
             }
             
         }
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
         [WebMethod(Description = "今日在线报表--经营报表")]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json)]
         public string TodayDataa(string BelratorValue)
@@ -75,7 +71,7 @@ namespace EVTAVIA
                 return HJJsonHelper.SerializeObject("用户ID不能为空");
             }
             BLL.Interface.TodayData todayData = new BLL.Interface.TodayData();
-            return HJJsonHelper.SerializeObject(todayData.TodayDataSearch(todayDataaRootObjects));
+            return HJJsonHelper.SerializeObject(todayData.TodayyData(todayDataaRootObjects));
         }
         string GenerateId()
         {

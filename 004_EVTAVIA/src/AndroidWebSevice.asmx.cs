@@ -16,18 +16,12 @@ using Model.JsonClass;
 using Newtonsoft.Json;
 using System.Transactions;
 using System.Web.Script.Serialization;
-using Tax.Other;
 
 namespace EVTAVIA
 {
     /// <summary>
     /// AndroidWebSevice 的摘要说明
     /// </summary>
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.ComponentModel.ToolboxItem(false)]
-    // 若要允许使用 ASP.NET AJAX 从脚本中调用此 Web 服务，请取消注释以下行。 
-     [System.Web.Script.Services.ScriptService]
     public partial class AndroidWebSevice : System.Web.Services.WebService
     {
         public AndroidWebSevice()

@@ -13,10 +13,6 @@ namespace EVTAVIA
     /// <summary>
     /// 安卓数据服务接口
     /// </summary>
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.ComponentModel.ToolboxItem(false)]
-    [System.Web.Script.Services.ScriptService]
     public partial class AndroidWebSevice : System.Web.Services.WebService  
     {
         /// <summary>

@@ -23,7 +23,7 @@ namespace EVTAVIA
         {
             GetStockCargoAreaReportObject Get = JsonConvert.DeserializeObject<GetStockCargoAreaReportObject>(BelratorValue);
             GetStockReport BLL = new GetStockReport();
-            return JsonConvert.SerializeObject(BLL.GetModel(Get));
+            return JsonConvert.SerializeObject(BLL.GetStockCargoAreaReport(Get));
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace EVTAVIA
         {
             GetCargoPTypeReportObject Get = JsonConvert.DeserializeObject<GetCargoPTypeReportObject>(BelratorValue);
             GetStockReport BLL = new GetStockReport();
-            return JsonConvert.SerializeObject(BLL.GetModel(Get));
+            return JsonConvert.SerializeObject(BLL.GetCargoPTypeReport(Get));
         }
         #endregion
 
@@ -53,7 +53,7 @@ namespace EVTAVIA
         {
             BillBodyPTypeCheckSerialObject Get = JsonConvert.DeserializeObject<BillBodyPTypeCheckSerialObject>(BelratorValue);
             GetSerialTrack BLL = new GetSerialTrack();
-            return JsonConvert.SerializeObject(BLL.Gets(Get));
+            return JsonConvert.SerializeObject(BLL.BillBodyPTypeCheckSerial(Get));
         }
         #endregion
 
@@ -69,7 +69,7 @@ namespace EVTAVIA
         {
             GetInventoryWarnReportObject Get = JsonConvert.DeserializeObject<GetInventoryWarnReportObject>(BelratorValue);
             GetStockReport BLL = new GetStockReport();
-            return JsonConvert.SerializeObject(BLL.Gets(Get));
+            return JsonConvert.SerializeObject(BLL.GetInventoryWarnReport(Get));
         }
         #endregion
 
@@ -108,7 +108,7 @@ namespace EVTAVIA
         {
             GetBTypeWaitBillGatherListModel Get = JsonConvert.DeserializeObject<GetBTypeWaitBillGatherListModel>(BelratorValue);
             Belrator_BTypeNoteBLL BLL = new Belrator_BTypeNoteBLL();
-            return JsonConvert.SerializeObject(BLL.GetModel(Get));
+            return JsonConvert.SerializeObject(BLL.GetBTypeWaitBillGatherList(Get));
         }
         #endregion
 
@@ -130,7 +130,7 @@ namespace EVTAVIA
             else
             {
                 BLL.Interface.GetOneBossReport BLL = new BLL.Interface.GetOneBossReport();
-                return JsonConvert.SerializeObject(BLL.Gets(Get));
+                return JsonConvert.SerializeObject(BLL.GetBTypeWaitBillGatherList(Get));
             }
         }
         #endregion
@@ -147,7 +147,7 @@ namespace EVTAVIA
         {
             GetOrderReportOfBTypeObject Get = JsonConvert.DeserializeObject<GetOrderReportOfBTypeObject>(BelratorValue);
             GetBusinessInReport BLL = new GetBusinessInReport();
-            return JsonConvert.SerializeObject(BLL.Gets(Get));
+            return JsonConvert.SerializeObject(BLL.GetOrderReportOfBType(Get));
         }
 
         #endregion
@@ -164,7 +164,7 @@ namespace EVTAVIA
         {
             GetOrderReportOfPTypeObject Get = JsonConvert.DeserializeObject<GetOrderReportOfPTypeObject>(BelratorValue);
             GetBusinessInReport BLL = new GetBusinessInReport();
-            return JsonConvert.SerializeObject(BLL.Gets(Get));
+            return JsonConvert.SerializeObject(BLL.GetOrderReportOfPType(Get));
         }
 
         #endregion
@@ -181,7 +181,7 @@ namespace EVTAVIA
         {
             GetOrderReportOfETypeObject Get = JsonConvert.DeserializeObject<GetOrderReportOfETypeObject>(BelratorValue);
             GetBusinessInReport BLL = new GetBusinessInReport();
-            return JsonConvert.SerializeObject(BLL.Gets(Get));
+            return JsonConvert.SerializeObject(BLL.GetOrderReportOfEType(Get));
         }
 
         #endregion
@@ -204,7 +204,7 @@ namespace EVTAVIA
             else
             {
                 Belrator_StatsBoardReport BLL = new Belrator_StatsBoardReport();
-                return JsonConvert.SerializeObject(BLL.Gets(Get));
+                return JsonConvert.SerializeObject(BLL.GetStatsBoardOfInstantSumReports(Get));
             }
         }
 
@@ -228,7 +228,7 @@ namespace EVTAVIA
             else
             {
                 Belrator_StatsBoardReport BLL = new Belrator_StatsBoardReport();
-                return JsonConvert.SerializeObject(BLL.Gets(Get));
+                return JsonConvert.SerializeObject(BLL.GetStatsBoardOfBuyReport(Get));
             }
         }
         #endregion
@@ -251,7 +251,7 @@ namespace EVTAVIA
             else
             {
                 Belrator_StatsBoardReport BLL = new Belrator_StatsBoardReport();
-                return JsonConvert.SerializeObject(BLL.Gets(Get));
+                return JsonConvert.SerializeObject(BLL.GetStatsBoardOfBuyTrendReport(Get));
             }
         }
         #endregion
@@ -274,7 +274,7 @@ namespace EVTAVIA
             else
             {
                 Belrator_StatsBoardReport BLL = new Belrator_StatsBoardReport();
-                return JsonConvert.SerializeObject(BLL.Gets(Get));
+                return JsonConvert.SerializeObject(BLL.GetStatsBoardOfSaleReport(Get));
             }
         }
         #endregion
@@ -297,7 +297,7 @@ namespace EVTAVIA
             else
             {
                 Belrator_StatsBoardReport BLL = new Belrator_StatsBoardReport();
-                return JsonConvert.SerializeObject(BLL.Gets(Get));
+                return JsonConvert.SerializeObject(BLL.GetStatsBoardOfSaleTrendReport(Get));
             }
         }
         #endregion
@@ -320,7 +320,7 @@ namespace EVTAVIA
             else
             {
                 Belrator_StatsBoardReport BLL = new Belrator_StatsBoardReport();
-                return JsonConvert.SerializeObject(BLL.Gets(Get));
+                return JsonConvert.SerializeObject(BLL.GetStatsBoardOfARAPTotalReport(Get));
             }
         }
         #endregion
@@ -343,7 +343,7 @@ namespace EVTAVIA
             else
             {
                 Belrator_StatsBoardReport BLL = new Belrator_StatsBoardReport();
-                return JsonConvert.SerializeObject(BLL.Gets(Get));
+                return JsonConvert.SerializeObject(BLL.GetStatsBoardOfBTypeSaleTopReport(Get));
             }
         }
         #endregion
@@ -366,7 +366,7 @@ namespace EVTAVIA
             else
             {
                 Belrator_StatsBoardReport BLL = new Belrator_StatsBoardReport();
-                return JsonConvert.SerializeObject(BLL.Gets(Get));
+                return JsonConvert.SerializeObject(BLL.GetStatsBoardOfPTypeSaleTopReport(Get));
             }
         }
         #endregion
@@ -390,7 +390,7 @@ namespace EVTAVIA
             else
             {
                 Belrator_StatsBoardReport BLL = new Belrator_StatsBoardReport();
-                return JsonConvert.SerializeObject(BLL.Gets(Get));
+                return JsonConvert.SerializeObject(BLL.GetStatsBoardOfLossCustomerReport(Get));
             }
         }
         #endregion
@@ -408,7 +408,7 @@ namespace EVTAVIA
         {
             GetStatsBoardOfBuyReportObject Get = JsonConvert.DeserializeObject<GetStatsBoardOfBuyReportObject>(BelratorValue);
             Belrator_StatsBoardReport BLL = new Belrator_StatsBoardReport();
-            return JsonConvert.SerializeObject(BLL.Gets(Get));
+            return JsonConvert.SerializeObject(BLL.GetStatsBoardOfSaleDataReport(Get));
         }
         #endregion
 
@@ -425,7 +425,7 @@ namespace EVTAVIA
         {
             GetStatsBoardOfBuyReportObject Get = JsonConvert.DeserializeObject<GetStatsBoardOfBuyReportObject>(BelratorValue);
             Belrator_StatsBoardReport BLL = new Belrator_StatsBoardReport();
-            return JsonConvert.SerializeObject(BLL.Gets(Get));
+            return JsonConvert.SerializeObject(BLL.GetStatsBoardOfBusinessAccountReport(Get));
         }
         #endregion
 
