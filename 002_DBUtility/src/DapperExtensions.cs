@@ -91,6 +91,35 @@ namespace DBUtility
             }          
         }
 
+        // The (conn, sql, param) overloads below take exactly the arguments of the common call
+        // form, so where a file imports both Dapper and DBUtility, `conn.Execute(sql, param)`,
+        // `conn.Query(sql, param)` and `conn.Query<T>(sql, param)` bind here instead of being
+        // ambiguous with Dapper's SqlMapper methods of the same parameter list.
+
+        public static int Execute(this IDbConnection conn, string sql, object param)
+        {
+            return Execute(conn, sql, param, null, null, null);
+        }
+
+        /// <summary>
+        /// Execute on a DbContext (also picked over Dapper's Execute where a file imports both):
+        /// runs in the context's transaction when none is given.
+        /// </summary>
+        public static int Execute(this DbContext conn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
+        {
+            return Execute((IDbConnection)conn, sql, param, transaction ?? conn.Transaction, commandTimeout, commandType);
+        }
+
+        public static IEnumerable<dynamic> Query(this IDbConnection conn, string sql, object param)
+        {
+            return Query(conn, sql, param, null, true, null, null);
+        }
+
+        public static IEnumerable<T> Query<T>(this IDbConnection conn, string sql, object param)
+        {
+            return Query<T>(conn, sql, param, null, true, null, null);
+        }
+
         /// <summary>
         /// 其能够进行sql的执行信息记录
         /// </summary>
@@ -360,6 +389,30 @@ namespace DBUtility
             var reList = conn.Select(sql, newParam, transaction, commandTimeout, mandType,fieldNameToLower);
             // Further rows are still read into memory by Select and then discarded.
             return reList.Count > 0 ? reList.GetHashObject(0):null;
+        }
+
+        /// <summary>
+        /// The first row of the query as a hash object (null when there is none), its keys the
+        /// column names as the query gives them. throwIfNoSchema: a batch that returns no result
+        /// set is an error (true) or gives null (false).
+        /// </summary>
+        public static IHashObject QueryHashObject(this IDbConnection conn, string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType mandType = CommandType.Text, bool throwIfNoSchema = true)
+        {
+            DbUtility.CheckConnExecuteNoOpen(conn);
+            try
+            {
+                var newParam = DbUtility.ConvertClobAndBlob(param);
+                using (var reader = conn.ExecuteReader(sql, newParam, transaction, commandTimeout, mandType))
+                {
+                    IHashObjectList list = ReaderToObjectList(reader, false, throwIfNoSchema);
+                    return list != null && list.Count > 0 ? list[0] : null;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelper.WriteLog("SQL执行错误:%s" + (ex == null ? "null" : ex.ToString()));
+                throw;
+            }
         }
 
         /// <summary>

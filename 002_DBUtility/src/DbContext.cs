@@ -27,10 +27,10 @@ namespace DBUtility
 
         #region IDbConnection 成员
 
-        private IDbConnection Connection
+        public IDbConnection Connection
         {
             get;
-            set;
+            private set;
         }
 
         public IDbTransaction Transaction
@@ -179,6 +179,23 @@ namespace DBUtility
         public int ContextType { get; set; }
 
         public int DataBaseType { get; set; }
+
+        /// <summary>
+        /// The kind of server behind the connection: Azure SQL when the data source is an Azure
+        /// SQL host (*.database.windows.net), else SQL Server.
+        /// </summary>
+        public WLT.HashObject.SysLoginInfo.DbServerType DbType
+        {
+            get
+            {
+                string source = "";
+                try { source = new SqlConnectionStringBuilder(this.ConnectionString).DataSource ?? ""; }
+                catch (ArgumentException) { }
+                return source.IndexOf(".database.windows.net", StringComparison.OrdinalIgnoreCase) >= 0
+                    ? WLT.HashObject.SysLoginInfo.DbServerType.AzureSQL
+                    : WLT.HashObject.SysLoginInfo.DbServerType.SqlServer;
+            }
+        }
 
         public IDbTransaction CurrentTransaction
         {

@@ -21,6 +21,12 @@ namespace DBUtility
 
         public static int ExecteNonQuery(object connStr, string sql) { return Ado.Exec(connStr, sql); }
 
+        /// <summary>
+        /// The TYPETABLE key of a type class in a customer's base data table (the callers compare
+        /// it with that column): the type class's own value.
+        /// </summary>
+        public static string GetRstDBTypeSql(object typeClass, string customerCode) { return Convert.ToString(typeClass); }
+
         /// <summary>The database server's clock.</summary>
         public static DateTime GetServerSideTime() { return Convert.ToDateTime(Ado.Value(null, "SELECT GETDATE()")); }
     }

@@ -117,13 +117,45 @@ namespace DBUtility
             return d;
         }
 
+        /// <summary>
+        /// One batch for ExeNonqueryInt/GetDtNormal from { sql, "@name", value, "@name", value, ... }:
+        /// each @name is declared and set to its value (typed by the value; text quoted with its
+        /// quotes doubled), then sql runs with those parameters.
+        /// </summary>
+        public static string GetCreateParameter(object[] sqlAndParameters)
+        {
+            object[] pairs = new object[Math.Max(sqlAndParameters.Length - 1, 0)];
+            Array.Copy(sqlAndParameters, 1, pairs, 0, pairs.Length);
+            return GetCreateParameter(Convert.ToString(sqlAndParameters[0]), pairs);
+        }
+
+        /// <summary>sql after declarations of the name/value pairs (null names are skipped).</summary>
+        public static string GetCreateParameter(string sql, object[] parameters)
+        {
+            StringBuilder batch = new StringBuilder();
+            for (int i = 0; parameters != null && i + 1 < parameters.Length; i += 2)
+            {
+                string name = parameters[i] as string;
+                if (string.IsNullOrEmpty(name)) continue;
+                if (!name.StartsWith("@")) name = "@" + name;
+                batch.Append("DECLARE ").Append(name).Append(' ').Append(DeclaredValue(parameters[i + 1])).Append(";\r\n");
+            }
+            return batch.Append(sql).ToString();
+        }
+
+        private static string DeclaredValue(object value)
+        {
+            System.Globalization.CultureInfo inv = System.Globalization.CultureInfo.InvariantCulture;
+            if (value == null || value == DBNull.Value) return "NVARCHAR(MAX) = NULL";
+            if (value is bool) return "BIT = " + ((bool)value ? "1" : "0");
+            if (value is int || value is short || value is byte || value is long) return "BIGINT = " + Convert.ToString(value, inv);
+            if (value is decimal || value is double || value is float) return "DECIMAL(38,10) = " + Convert.ToDecimal(value, inv).ToString(inv);
+            if (value is DateTime) return "DATETIME = '" + ((DateTime)value).ToString("yyyy-MM-ddTHH:mm:ss.fff", inv) + "'";
+            return "NVARCHAR(MAX) = N'" + Convert.ToString(value, inv).Replace("'", "''") + "'";
+        }
+
         // The ones below build ERP-specific text; it is not in this repository, so they refuse
         // instead of guessing.
-
-        public static string GetCreateParameter(string cacheSql)
-        {
-            throw new NotSupportedException("DBHelper.GetCreateParameter: the SQL it builds is not in this repository.");
-        }
 
         public static string GetFullName(object owner, string dbName)
         {

@@ -10,5 +10,7 @@ namespace DBUtility
         public static int ExecuteNonQueryCps(object conn, string sql) { return Ado.Exec(conn, sql); }
 
         public static string GetSingleString(object conn, string sql) { return Convert.ToString(Ado.Value(conn, sql)); }
+
+        public static DataTableSet Query(object conn, string sql) { return Ado.Set(conn, sql); }
     }
 }

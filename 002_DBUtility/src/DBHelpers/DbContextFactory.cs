@@ -16,6 +16,8 @@ namespace DBUtility
 
         public DbContext GetContext(string dbName) { return DbContext.Create(dbName); }
 
+        public DbContext CreateContext(string dbName) { return DbContext.Create(dbName); }
+
         /// <summary>Gives a context back: it is closed and released.</summary>
         public void ReturnConn(DbContext context)
         {

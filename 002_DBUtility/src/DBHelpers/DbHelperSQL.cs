@@ -113,6 +113,17 @@ namespace DBUtility
             return IsTrue(GetSingle(connStr, sql, cmdParms));
         }
 
+        /// <summary>A query with parameters on the default connection.</summary>
+        public static DataTableSet Query(string sql, params SqlParameter[] cmdParms)
+        {
+            return Ado.Set(connectionString, sql, cmdParms);
+        }
+
+        public static object GetSingle(string sql, params SqlParameter[] cmdParms)
+        {
+            return Ado.Value(connectionString, sql, cmdParms);
+        }
+
         /// <summary>A query on dbName of the server of connStr.</summary>
         public static DataTableSet Query(string connStr, string dbName, string sql)
         {
@@ -605,6 +616,17 @@ namespace DBUtility
         {
             int total;
             return GetDataWithPagination(sql, pageIndex, pageSize, isPage, out total);
+        }
+
+        public DataTable ExecuteDataTable(string sql, List<System.Data.Common.DbParameter> parameters) { return Ado.Set(Connection, sql, parameters); }
+
+        /// <summary>
+        /// The query's rows, one page of them when pageInfo asks for it (IsPage, PageIndex
+        /// 1-based, PageSize; see Ado.Page).
+        /// </summary>
+        public DataTable ExecutePageTable(string sql, List<System.Data.Common.DbParameter> parameters, Dictionary<string, object> pageInfo)
+        {
+            return Ado.Page(ExecuteDataTable(sql, parameters), pageInfo);
         }
 
         public int ExcuteBySql(string sql) { return ExecuteSql(Connection, sql); }
