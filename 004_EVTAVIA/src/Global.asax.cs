@@ -15,7 +15,7 @@ namespace EVTAVIA
             RouteTable.Routes.IgnoreRoute("{resource}.axd/{*pathInfo}");
             RouteTable.Routes.IgnoreRoute("{resource}.asmx/{*pathInfo}");
             RouteTable.Routes.MapRoute("Default", "{controller}/{action}/{id}",
-                new { controller = "Login", action = "Index", id = UrlParameter.Optional });
+                new { controller = "Home", action = "Index", id = UrlParameter.Optional });
         }
     }
 }

@@ -102,7 +102,7 @@ namespace EVTAVIA.Controllers
             {
                 string sql = string.Format("SELECT top 1 count(nos) as tcount FROM [dba].[TSalBIUGImges] where cusCode in (SELECT code FROM TCustomer where ComCode in (SELECT CompCode CodeId FROM TUser WITH(NOLOCK) WHERE Code = '{0}')) and Cac028 = {1};", (GetUserId() + "").Replace("'", "''"), "8");
 
-                var cont = Convert.ToInt32(DBHelperSql.SqlDataReadToObj(sql));
+                var cont = Convert.ToInt32(DbHelperSQL.SqlDataReadToObj(sql));
                 if (cont < 1)
                 {
                     receiveData.Code = SysModel.CODE_NO;
@@ -115,7 +115,7 @@ namespace EVTAVIA.Controllers
                 sb.Append(string.Format("update [dba].[TSalBIUGImges] set Cac028 = '-1' where cusCode in (SELECT top 1 code FROM TCustomer where sno = {0}) and Cac028 = {1};", casNo, "8"));
                 sb.Append(string.Format("update [dba].[TSalBIUGImges] set Cac028 = '-1' where cusCode in (SELECT top 1 code FROM TCustomer where sno = {0}) and Cac027 = {1};", casNo, "8"));
 
-                if (DBHelperSql.ExecuteSql(sb.ToString()) < 1)
+                if (DbHelperSQL.ExecuteSql(sb.ToString()) < 1)
                 {
                     receiveData.Code = SysModel.CODE_NO;
                     receiveData.Message = "<span style='font-size:18px;'>删除失败！</span>";
@@ -155,7 +155,7 @@ namespace EVTAVIA.Controllers
                 sqlDele.Append(string.Format("update [dba].[TSalBIUGImges] set Cac028 = '-1' where cusCode in (SELECT top 1 Code FROM TCustomer where sno = {0}) and Cac028 = {1}; ", code, "8"));
                 sqlDele.Append(string.Format("update [dba].[TSalBIUGImges] set Cac028 = '-1' where cusCode in (SELECT top 1 Code FROM TCustomer where sno = {0}) and Cac027 = {1}; ", code, "8"));
 
-                if (DBHelperSql.ExecuteSql(sqlDele.ToString()) < 1)
+                if (DbHelperSQL.ExecuteSql(sqlDele.ToString()) < 1)
                 {
                     receiveData.Code = SysModel.CODE_NO;
                     receiveData.Message = "<span style='font-size:18px;'>删除失败！</span>";

@@ -14,10 +14,8 @@ namespace EVTAVIA.Controllers
 	using Newtonsoft.Json.Linq;
 	using System.Text.RegularExpressions;
 	using System.Timers;
-	using EVTAVIA.util;
 	using Model;
 	using Newtonsoft.Json.Serialization;
-	using Micromall.App_Start;
 
 	public partial class LoginController : Controller
 	{

@@ -28,7 +28,7 @@ namespace EVTAVIA.Controllers
                     model.UpdateType = StringResources.GetErrorMessage(460030);
                 }
 
-                parameterlist.Add(new SqlParameter(StringResources.GetErrorMessage(339468), ((!string.IsNullOrEmpty(model.UpdateMan) && model.UpdateType == StringResources.GetErrorMessage(76304)) ? model.UpdateMan : CurrentUser(HttpContext.Request))));
+                parameterlist.Add(new SqlParameter(StringResources.GetErrorMessage(339468), ((!string.IsNullOrEmpty(model.UpdateMan) && model.UpdateType == StringResources.GetErrorMessage(76304)) ? model.UpdateMan : CurrentUser)));
                 parameterlist.Add(new SqlParameter(StringResources.GetErrorMessage(176708), model.Id));
                 parameterlist.Add(new SqlParameter(StringResources.GetErrorMessage(686343), model.Namedata.Trim()));
                 parameterlist.Add(new SqlParameter(StringResources.GetErrorMessage(686362), (object)model.ProportionModel));

@@ -65,7 +65,7 @@ namespace EVTAVIA.Controllers
                             仓库ID = item.OutWarehouseNumber,
                             单据流程 = DispatchBillPubClass.Steps.Plan,
                             单据流程说明 = EnumHelper.EnumDescription(WebLogType.Msg.NoNeedDispatch),
-                            操作人 = GetLoginName,
+                            操作人 = GetLoginName(),
                             外部链接ID = "",
                             外部单据编号 = "",
                         });
@@ -86,7 +86,7 @@ namespace EVTAVIA.Controllers
                     messagemodel.AccessType = (int)LogAccessType.CloundAccess;
                     messagemodel.FuncName = (int)LogFunName.NoNeedDispatch;
                     messagemodel.AppOpenType = (int)DBEnum.AppOpenType.Url;
-                    messagemodel.LoginName = GetLoginName;
+                    messagemodel.LoginName = GetLoginName();
                     messagemodel.DbmodelID = GetDbmodelID;
                     messagemodel.LoginAccount = GetLoginAccount;
                     messagemodel.WarehouseID = GetWarehouseID;

@@ -45,10 +45,5 @@ namespace EVTAVIA.Controllers
                 return new EVTAVIA.BLL.BaseInfoManage(this.UserInfo).DelPromoBtype(btypeid, billnumberid, this.DbName, billType, this.CSName) ? Content(StringResources.GetErrorMessage(123093)) : Content(StringResources.GetErrorMessage(123086));
             }
         }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -40,17 +40,17 @@ namespace EVTAVIA.Controllers
                 foreach (var item in list)
                 {
                     if (CustomerArchivesBLL.GetArchiveState(LoginUser.CompanyID, item["CustomerCode"].ToString(), DbConnectionName) > 0)
-                        sbsql.Append(@"update  [OMSSecondStageDB].[dbo].[t_customerarchives] set IsGeneralAgent=1,AreaID='" + SqlEscape(workid)
+                        sbsql.Append(@"update  [OMSSecondStageDB].[dbo].[t_customerarchives] set IsGeneralAgent=1,AreaID='" + SqlEscapeQuotes(workid)
                             + "',UpdateDate='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-                            + "' where CustomerOrginalID ='" + SqlEscape(item["CustomerCode"].ToString())
+                            + "' where CustomerOrginalID ='" + SqlEscapeQuotes(item["CustomerCode"].ToString())
                             + "' ");
                     else
-                        sbsql.Append(@" exec PROC_SetCustomerArea '" + SqlEscape(workid)
-                            + "','" + SqlEscape(item["CustomerCode"].ToString())
+                        sbsql.Append(@" exec PROC_SetCustomerArea '" + SqlEscapeQuotes(workid)
+                            + "','" + SqlEscapeQuotes(item["CustomerCode"].ToString())
                             + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
                             + "' ");
 
-                    sbsql.AppendFormat(@" exec PROC_CalculatePerformanceWLT '{0}','{1}'", SqlEscape(item["CustomerCode"].ToString()), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                    sbsql.AppendFormat(@" exec PROC_CalculatePerformanceWLT '{0}','{1}'", SqlEscapeQuotes(item["CustomerCode"].ToString()), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                 }
 
                 if (SQLHelper.Instance.GetDatabase(DbConnectionName).ExecuteSql(sbsql.ToString()) > -1)
@@ -64,7 +64,7 @@ namespace EVTAVIA.Controllers
             }
         }
 
-        private static string SqlEscape(string value)
+        private static string SqlEscapeQuotes(string value)
         {
             return value == null ? value : value.Replace("'", "''");
         }

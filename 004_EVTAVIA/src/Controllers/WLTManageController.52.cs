@@ -65,7 +65,7 @@ namespace EVTAVIA.Controllers
 
                 if (Convert.ToInt32(dbHelperSql.GetSingle(checkSQL)) > 0)
                 {
-                    result.Message("打印样式提交成功.");
+                    result.Message = "打印样式提交成功.";
                 }
                 else
                 {
@@ -212,7 +212,7 @@ namespace EVTAVIA.Controllers
         }
         #endregion
 
-        public class BluetoothPrintStyle
+        public partial class BluetoothPrintStyle
         {
             public string SysID { get; set; }
             public string TeamID { get; set; }

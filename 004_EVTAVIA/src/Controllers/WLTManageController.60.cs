@@ -171,13 +171,6 @@ namespace EVTAVIA.Controllers
                 return Util.SerializeObject(res);
             }
         }
-
-        private static string EscapeSqlLiteral(string value)
-        {
-            // Single quotes are doubled so a value cannot end the quoted SQL literal it is placed
-            // in. Null stays null, which concatenates as an empty string.
-            return value == null ? null : value.Replace("'", "''");
-        }
         #endregion
 
     }

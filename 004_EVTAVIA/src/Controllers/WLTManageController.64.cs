@@ -212,17 +212,17 @@ namespace EVTAVIA.Controllers
         #endregion
 
         #region 公共参数
-        public class GetPtypeUnit_Request
+        public partial class GetPtypeUnit_Request
         {
             public string WMUserType { get; set; }
         }
 
-        public class GetNewCode_Request
+        public partial class GetNewCode_Request
         {
             public string optType { get; set; }
         }
 
-        public class GetPromoRuleDetail_Request
+        public partial class GetPromoRuleDetail_Request
         {
             public string FPK { get; set; }
         }

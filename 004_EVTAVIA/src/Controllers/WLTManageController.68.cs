@@ -60,7 +60,7 @@ namespace EVTAVIA.Controllers
                             string text5 = "";
                             foreach (DataRow row in dataTable3.Rows)
                             {
-                                bool flag5 = File.Exists(this.Server.MapPath("~/UploadFiles/" + Convert.ToString(row["FilePath"])));
+                                bool flag5 = System.IO.File.Exists(this.Server.MapPath("~/UploadFiles/" + Convert.ToString(row["FilePath"])));
                                 if (flag5)
                                 {
                                     text5 = string.Concat(text5, this.Url.Content("~/UploadFiles/" + Convert.ToString(row["FilePath"])), ",");
@@ -103,7 +103,7 @@ namespace EVTAVIA.Controllers
                 DataTable dataTable = WLTCommon.NewIBD(this.GetBD()).Query(sql).Tables[0];
                 foreach (DataRow dataRow in dataTable.Rows)
                 {
-                    bool flag = File.Exists(this.Server.MapPath("~/UploadFiles/" + Convert.ToString(dataRow["FilePath"])));
+                    bool flag = System.IO.File.Exists(this.Server.MapPath("~/UploadFiles/" + Convert.ToString(dataRow["FilePath"])));
                     if (flag)
                     {
                         dataRow["FilePath"] = this.Url.Content("~/UploadFiles/" + Convert.ToString(dataRow["FilePath"]));

@@ -113,10 +113,5 @@ namespace EVTAVIA.Controllers
                 return Sentinel0652.Invoke(Holder0462.Invoke(IntConstants.Get(171452), InstanceHolder0865.Execute(e1)));
             }
         }
-
-        private static String EscapeSqlValue(String value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -86,12 +86,10 @@ namespace EVTAVIA.Controllers
             public Object Data { get; set; }
         }
 
-        public class BluetoothPrintStyle
+        public partial class BluetoothPrintStyle
         {
             public string Type { get; set; }
-            public string SysID { get; set; }
             public string StyleName { get; set; }
-            public string BillType { get; set; }
             public string PaperID { get; set; }
             public string LineSpacing { get; set; }
             public string Padding { get; set; }
@@ -137,13 +135,13 @@ namespace EVTAVIA.Controllers
             public string etypeid { get; set; }
         }
 
-        public class GetPtypeUnit_Request
+        public partial class GetPtypeUnit_Request
         {
             [JsonProperty("ptypeid")]
             public string ptypeid { get; set; }
         }
 
-        public class GetNewCode_Request
+        public partial class GetNewCode_Request
         {
             [JsonProperty("promoType")]
             public string promoType { get; set; }
@@ -152,7 +150,7 @@ namespace EVTAVIA.Controllers
         /// <summary>
         /// 获取营销设置单据数据请求类
         /// </summary>
-        public class GetPromoRuleDetail_Request
+        public partial class GetPromoRuleDetail_Request
         {
             public string BillNumberID { get; set; }
         }

@@ -88,7 +88,7 @@ namespace EVTAVIA.Controllers
             {
                 using (DbContext dbContext = new DbContext(DataBaseConfig.GetConnectionStrings(), this.ControllerName))
                 {
-                    string textCommand = string.Format("EXEC USP_WLT_PriceRightsQuery {0}", SqlText(LoginID));
+                    string textCommand = string.Format("EXEC USP_WLT_PriceRightsQuery {0}", SqlQuoted(LoginID));
                     dataTable = dbContext.ExecuteDataTable(textCommand, null, null, null, CommandType.Text);
                 }
                 result.RetData = dataTable;
@@ -125,13 +125,13 @@ namespace EVTAVIA.Controllers
                             if (string.Equals(Type, "UserInfo"))
                             {
                                 textCommand += string.Format("UPDATE UserInfo SET {1}={2},UpdateTime={3} WHERE LoginID={0}; ",
-                                    SqlText(LoginID), SqlName(PriceList[i].Name), SqlText(PriceList[i].Value),
-                                    SqlText(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")));
+                                    SqlQuoted(LoginID), SqlName(PriceList[i].Name), SqlQuoted(PriceList[i].Value),
+                                    SqlQuoted(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")));
                             }
                             else
                             {
                                 textCommand += string.Format("UPDATE WLTPriceRights SET {1}=1 WHERE LoginID={0}; ",
-                                    SqlText(LoginID), SqlName(PriceList[i].Name));
+                                    SqlQuoted(LoginID), SqlName(PriceList[i].Name));
                             }
                         }
                         int affected = dbContext.ExecuteNonQuery(textCommand, null, null, null, null);
@@ -155,7 +155,7 @@ namespace EVTAVIA.Controllers
             }
         }
 
-        private static string SqlText(object value)
+        private static string SqlQuoted(object value)
         {
             return "'" + Convert.ToString(value).Replace("'", "''") + "'";
         }

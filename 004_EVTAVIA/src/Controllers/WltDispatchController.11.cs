@@ -204,10 +204,5 @@ namespace EVTAVIA.Controllers
                 return WebApiHelper.ObjectToJson(webRes);
             }
         }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -93,11 +93,6 @@ namespace EVTAVIA.Controllers
             }
         }
 
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
 
         /// <summary>
         /// 保存停运单

@@ -134,7 +134,7 @@ namespace EVTAVIA.Controllers
                     // The SYS_Config update and any appended tax-card or option statement are sent
                     // together as one batch with the same parameters.
                     dbContext.Execute(sqlstr, pCmdParams);
-                    wr.Set(ResultCode, "200");
+                    wr.Set("ResultCode", "200");
                     wr.Set(MSGKey, "OK");
                     return wr.ToJSON();
                 }
@@ -143,8 +143,8 @@ namespace EVTAVIA.Controllers
             {
                 // Any failure, including one in the count queries, is reported as code 500 with
                 // the exception message instead of being rethrown.
-                wr.Set(ResultCode, "500");
-                wr.Set(ResultMsg, ex.Message);
+                wr.Set("ResultCode", "500");
+                wr.Set("ResultMsg", ex.Message);
                 wr.Set(MSGKey, "Error");
                 return wr.ToJSON();
             }
@@ -158,7 +158,7 @@ namespace EVTAVIA.Controllers
         public string HandleKhtRight(HandleKhtRightModel data)
         {
             WebResResult wr = new WebResResult();
-            wr.Set(ResultCode, "200");
+            wr.Set("ResultCode", "200");
             try
             {
                 using (DbContext dbContext = new DbContext(WebLogin.accessToken, this))
@@ -174,14 +174,14 @@ namespace EVTAVIA.Controllers
                     // parameters by name.
                     dbContext.Execute("usp_next_handle_khtRigth", pCmdParams);
                 }
-                wr.Set(ResultCode, "200");
+                wr.Set("ResultCode", "200");
                 return wr.ToJSON();
             }
             catch (Exception ex)
             {
                 // ResultCode stays "200" even on failure, so callers can only detect an error
                 // through a non-empty ResultMsg.
-                wr.Set(ResultMsg, ex.Message);
+                wr.Set("ResultMsg", ex.Message);
                 return wr.ToJSON();
             }
         }

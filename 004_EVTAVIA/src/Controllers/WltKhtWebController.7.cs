@@ -277,7 +277,7 @@ namespace EVTAVIA.Controllers
                 {
                     // PhotoFile is treated as a site-root-relative path. Entries whose file is
                     // missing on disk are blanked so the filter below drops them.
-                    if (File.Exists(Server.MapPath(@"/" + lstRetKhtPtypeUrl[i].PhotoFile)))
+                    if (System.IO.File.Exists(Server.MapPath(@"/" + lstRetKhtPtypeUrl[i].PhotoFile)))
                     {
                         lstRetKhtPtypeUrl[i].PhotoFile = WebCommon.GetPtypeImageUrl(this.Request, @"/" + lstRetKhtPtypeUrl[i].PhotoFile);
                     }

@@ -239,7 +239,7 @@ namespace EVTAVIA.Controllers
         /// <summary>
         /// 返回数据格式
         /// </summary>
-        public class ResultCode
+        public partial class ResultCode
         {
             /// <summary>
             /// 返回代码

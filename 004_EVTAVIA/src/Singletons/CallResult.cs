@@ -1,10 +1,9 @@
 namespace Singletons
 {
+    /// <summary>Call status of an answer: 1 success, 0 failure.</summary>
     public static class CallResult
     {
-            public static object Fail { get; set; }
-
-        public static object Success { get; set; }
-
-}
+        public const int Fail = 0;
+        public const int Success = 1;
+    }
 }

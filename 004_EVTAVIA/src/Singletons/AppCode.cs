@@ -1,0 +1,9 @@
+using DBUtility;
+
+namespace Singletons
+{
+    public static class AppCode
+    {
+        public static string GetWltConnect() => PubConstant.ConnectionString;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Singletons
+{
+    public static class CharArrayFactory
+    {
+        public static char[] CreateArray(int length) => new char[length];
+    }
+}

@@ -1,0 +1,7 @@
+namespace Singletons
+{
+    public static class DefaultHolder107
+    {
+        public static string Invoke(string[] parts) => string.Concat(parts);
+    }
+}

@@ -1,0 +1,9 @@
+using System.Data;
+
+namespace Singletons
+{
+    public static class InstanceHolder0093
+    {
+        public static DataTable Invoke() => new DataTable();
+    }
+}

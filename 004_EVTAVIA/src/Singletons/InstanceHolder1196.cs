@@ -1,0 +1,7 @@
+namespace Singletons
+{
+    public static class InstanceHolder1196
+    {
+        public static string Invoke(string first, string second) => string.Concat(first, second);
+    }
+}

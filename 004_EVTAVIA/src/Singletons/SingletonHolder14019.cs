@@ -1,0 +1,11 @@
+using System.Web.Mvc;
+using EVTAVIA.Controllers;
+
+namespace Singletons
+{
+    /// <summary>The database (account set) of the signed-in user.</summary>
+    public static class SingletonHolder14019
+    {
+        public static string Invoke(Controller controller) => LoginTicket.Read(controller.Request).DbName;
+    }
+}
