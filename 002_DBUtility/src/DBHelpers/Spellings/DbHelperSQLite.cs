@@ -1,4 +1,5 @@
 using System.Data;
+using System.Data.SQLite;
 
 namespace DBUtility
 {
@@ -7,10 +8,10 @@ namespace DBUtility
     {
         public static string connectionString = SQLiteHelper.GetConnectionString("ERPServer");
 
-        public static int ExecuteSql(string sql) { return SQLiteHelper.ExecuteNonQuery(connectionString, sql); }
+        public static int ExecuteSql(string sql, params SQLiteParameter[] p) { return SQLiteHelper.ExecuteNonQuery(connectionString, sql, p); }
 
-        public static DataTableSet Query(string sql) { return SQLiteHelper.ExecuteDataset(connectionString, sql); }
+        public static DataTableSet Query(string sql, params SQLiteParameter[] p) { return SQLiteHelper.ExecuteDataset(connectionString, sql, p); }
 
-        public static object GetSingle(string sql) { return SQLiteHelper.ExecuteScalar(connectionString, sql); }
+        public static object GetSingle(string sql, params SQLiteParameter[] p) { return SQLiteHelper.ExecuteScalar(connectionString, sql, p); }
     }
 }
