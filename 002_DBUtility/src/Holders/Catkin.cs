@@ -1,9 +1,9 @@
-using DBUtility.Class;
+using DBUtility.PhoneInterface;
 
 namespace Holders
 {
     public static class Catkin
     {
-        public static JsonUtility Create() => new JsonUtility();
+        internal static JsonUtility Create() => new JsonUtility();
     }
 }

@@ -1,10 +1,11 @@
 using System.Data;
-using DBUtility.Class;
+using DBUtility.PhoneInterface;
+using RALMEVEL.HashObject;
 
 namespace Holders
 {
     public static class InstanceHolder0827
     {
-        public static object ToJson(JsonUtility utility, DataTable table, DataRow row) => utility.SerializerToHashObject(table, row);
+        internal static HashObject ToJson(JsonUtility utility, DataTable table, DataRow row) => utility.SerializerToHashObject(table, row);
     }
 }

@@ -14,7 +14,7 @@ namespace Holders
 
         public static string Get(GetBTypeDaySaleModel model) => model.LoginID;
 
-        public static string Get(GetBillReportOfBillHeadObject model) => model.LoginId;
+        public static string Get(GetBillReportOfBillHeadObject model) => model.ModelName;
 
         public static string Get(GetDaySaleBTypeList model) => model.LoginID;
 
@@ -72,7 +72,7 @@ namespace Holders
 
         public static string Invoke(GetBTypeWaitBillGatherListModel model) => model.LoginID;
 
-        public static string Invoke(GetBillReportOfBillHeadObject model) => model.LoginId;
+        public static string Invoke(GetBillReportOfBillHeadObject model) => model.ModelName;
 
         public static string Invoke(GetCollectionTotalSumReportObj model) => model.printno;
 

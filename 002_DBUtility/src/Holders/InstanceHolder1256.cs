@@ -6,6 +6,6 @@ namespace Holders
     public static class InstanceHolder1256
     {
         public static void Call(DataRow row, string column, object value) => row[column] = value;
-        public static ParameterTriple<string, string, int?> Create(string parTypeId, string inputCode, int? ts) => new ParameterTriple<string, string, int?>(parTypeId, inputCode, ts);
+        public static object Create(string parTypeId, string inputCode, int? ts) => new { ParTypeId = parTypeId, InputCode = inputCode, TS = ts };
     }
 }

@@ -4,7 +4,7 @@ namespace Holders
 {
     public static class Inventory
     {
-        public static string Read(KHTGetAPARCheckReport model) => model.BeginDataDate;
-        public static string GetValue(KHTGetAPARCheckReport model) => model.BeginDataDate;
+        public static string Read(KHTGetAPARCheckReport model) => model.AreaID;
+        public static string GetValue(KHTGetAPARCheckReport model) => model.AreaID;
     }
 }

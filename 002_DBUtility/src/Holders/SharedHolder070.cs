@@ -4,7 +4,7 @@ namespace Holders
 {
     public static class SharedHolder070
     {
-        public static string Get(GetOrderReportOfBTypeObject model) => model.ClientType;
-        public static string Read(GetOrderReportOfBTypeObject model) => model.ClientType;
+        public static string Get(GetOrderReportOfBTypeObject model) => model.ISNEEDCLIENTCODE;
+        public static string Read(GetOrderReportOfBTypeObject model) => model.ISNEEDCLIENTCODE;
     }
 }

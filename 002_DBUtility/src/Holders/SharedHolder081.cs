@@ -4,6 +4,6 @@ namespace Holders
 {
     public static class SharedHolder081
     {
-        public static void Set(DispatchBillPubClass.Belrator_DispatchBillCourse model, string value) => model.ConfigSettings = value;
+        public static void Set(DispatchBillPubClass.Belrator_DispatchBillCourse model, string value) => model.DbName = value;
     }
 }

@@ -4,7 +4,7 @@ namespace Holders
 {
     public static class SharedHolder57
     {
-        public static string GetValue(GetOrderReportOfPTypeObject model) => model.Master;
-        public static string Invoke(GetOrderReportOfPTypeObject model) => model.Master;
+        public static string GetValue(GetOrderReportOfPTypeObject model) => model.BeginDate;
+        public static string Invoke(GetOrderReportOfPTypeObject model) => model.BeginDate;
     }
 }

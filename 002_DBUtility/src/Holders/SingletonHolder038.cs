@@ -1,5 +1,4 @@
-using DBUtility;
-using DBUtility.PhoneInterface;
+using RALMEVEL.HashObject;
 
 namespace Holders
 {

@@ -4,6 +4,6 @@ namespace Holders
 {
     public static class SingletonHolder0493
     {
-        public static string Get(Web_Query.Query_BillCheck model) => model.BillDate1;
+        public static string Get(Web_Query.Query_BillCheck model) => model.CheckStartDate;
     }
 }

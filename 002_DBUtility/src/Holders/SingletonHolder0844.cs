@@ -1,9 +1,10 @@
+using System;
 using Model;
 
 namespace Holders
 {
     public static class SingletonHolder0844
     {
-        public static string Read(InsertVip model) => model.Birthday;
+        public static DateTime Read(InsertVip model) => model.Birthday;
     }
 }

@@ -1,0 +1,9 @@
+using Model;
+
+namespace Holders
+{
+    public static class ModelPageCounter
+    {
+        public static int GetPage(WltKhtModel.GetKHTUserPtypeModel model) => model.Page;
+    }
+}

@@ -1,0 +1,9 @@
+using Model.JsonClass;
+
+namespace Holders
+{
+    public static class SelfHolder064
+    {
+        public static string Get(GetBTypeAPARTotalObject m) => m.StationValue;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Holders
+{
+    public static class Sentinel0493
+    {
+        public static string Apply(string value) => value.Trim();
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using Model.JsonClass;
+using DBUtility.PhoneInterface;
+
+namespace Holders
+{
+    /// <summary>Runs the base class's implementation (base.AddBtype), without virtual dispatch.</summary>
+    public static class SentinelHolder136
+    {
+        internal static List<object> Invoke(TypeInsertAccess self, AddNewBtypeRootObject model, string updateReason, string distance, string dataType) =>
+            BaseCall.Invoke<List<object>>(typeof(LegacyTypeInsertAccess), "AddBtype", self, model, updateReason, distance, dataType);
+    }
+}
