@@ -45,5 +45,14 @@ namespace Model
         public string Value05 { get; set; }
         public string Value13 { get; set; }
         public string Value11 { get; set; }
+        public string Value09 { get; set; }
+        public string Value17 { get; set; }
+        public string Value23 { get; set; }
+        public string Value25 { get; set; }
+        public string Value45 { get; set; }
+        public string Value47 { get; set; }
+        public string Value49 { get; set; }
+        public string Value53 { get; set; }
+        public string Value67 { get; set; }
     }
 }

@@ -39,7 +39,7 @@ namespace Model
         public string imgsrc { get; set; }
         public List<Belrator_UpimageDetaModel> AMYDpLogPrintList { get; set; }
         public string PageId { get; set; }
-        public int Pagename { get; set; }
+        public string Pagename { get; set; }
         public string PageNum { get; set; }
         public string Papername { get; set; }
         public List<Belrator_UpimageDetaModel> DetaList { get; set; }

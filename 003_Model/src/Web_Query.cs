@@ -1726,6 +1726,12 @@ namespace Model
             public int IsSalesReturn { get; set; }
             public string CusID { get; set; }
             public string YHID { get; set; }
+
+            /// <summary>The kind of bill the list is read from: the request's DispatchBillType.</summary>
+            public string GetDataOrderType()
+            {
+                return DispatchBillType;
+            }
         }
         /// <summary>
         /// 【 配送/配送单据列表】 请求数据

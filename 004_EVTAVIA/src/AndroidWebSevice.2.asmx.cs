@@ -44,13 +44,13 @@ namespace EVTAVIA
             string dateTimeNow = DateTime.Now.ToString("yyyyMMdd");
 
             //4.1综合销售资金账户未返点对账
-            string ColligateSale_4_1 = bp.GetDlyAccountStatus(back.bll.GetUserId(), dateTimeNow + "4.1");
+            string ColligateSale_4_1 = bp.GetDlyAccountStatus(bll.GetUserId(), dateTimeNow + "4.1");
             //4.2 综合销售资金账户已返点对账
-            string ColligateSale_4_2 = bp.GetDlyAccountStatus(back.bll.GetUserId(), dateTimeNow + "4.2");
+            string ColligateSale_4_2 = bp.GetDlyAccountStatus(bll.GetUserId(), dateTimeNow + "4.2");
             //4.3综合销售资金账户交易手续费返还对账
-            string ColligateSale_4_3 = bp.GetDlyAccountStatus(back.bll.GetUserId(), dateTimeNow + "4.3");
+            string ColligateSale_4_3 = bp.GetDlyAccountStatus(bll.GetUserId(), dateTimeNow + "4.3");
             //4.4综合销售本金账户分佣对账
-            string ColligateSale_4_4 = bp.GetDlyAccountStatus(back.bll.GetUserId(), dateTimeNow + "4.4");
+            string ColligateSale_4_4 = bp.GetDlyAccountStatus(bll.GetUserId(), dateTimeNow + "4.4");
             #endregion
             #region 综合销售平台未返点对账
             // Only a status of 0 is processed. Convert.ToInt32 turns a null status into 0 and
@@ -58,7 +58,7 @@ namespace EVTAVIA
             // the later ones.
             if (Convert.ToInt32(ColligateSale_4_1) == 0)
             {
-                CommonFun.Insertloginfo(back.bll.GetUserId(), "综合销售平台未返点对账：请求进入");
+                CommonFun.Insertloginfo(bll.GetUserId(), "综合销售平台未返点对账：请求进入");
                 info = new ColligateSaleDlyAccount();
                 // Steps 4.1 to 4.3 go through OperateDlyAccountQudaoRebateCash, and only step 4.4
                 // uses OperateDlyAccountColligateSale.
@@ -75,7 +75,7 @@ namespace EVTAVIA
                     info.WLT_MCODE1 = MCWSAPI.MCWSResult.系统异常.GetCode();
                     // The status is read again after the failed attempt. This records the state
                     // the step left behind, not the status checked before it ran.
-                    info.WLT_MCODE2 = bp.GetDlyAccountStatus(back.bll.GetUserId(), dateTimeNow + "4.1");
+                    info.WLT_MCODE2 = bp.GetDlyAccountStatus(bll.GetUserId(), dateTimeNow + "4.1");
                     info.CanSaleMoney = "";
                 }
                 // The timestamp is taken after the step finishes, so each entry carries its own
@@ -87,7 +87,7 @@ namespace EVTAVIA
             #region 综合销售平台返点对账
             if (Convert.ToInt32(ColligateSale_4_2) == 0)//已返点对账情况
             {
-                CommonFun.Insertloginfo(back.bll.GetUserId(), "综合销售平台返点对账：请求进入");
+                CommonFun.Insertloginfo(bll.GetUserId(), "综合销售平台返点对账：请求进入");
                 info = new ColligateSaleDlyAccount();
                 isSucceed = OperateDlyAccountQudaoRebateCash(this, back, dateTimeNow + "4.2", ref CanSaleMoney, ref message);//综合销售平台返点对账 流水号规则：yyyyMMdd4.2
                 if (isSucceed)
@@ -100,7 +100,7 @@ namespace EVTAVIA
                 else//失败
                 {
                     info.WLT_MCODE1 = MCWSAPI.MCWSResult.系统异常.GetCode();
-                    info.WLT_MCODE2 = bp.GetDlyAccountStatus(back.bll.GetUserId(), dateTimeNow + "4.2");
+                    info.WLT_MCODE2 = bp.GetDlyAccountStatus(bll.GetUserId(), dateTimeNow + "4.2");
                     info.CanSaleMoney = "";
                 }
                 info.WLT_MDATE = DateTime.Now.ToString("yyyyMMddHHmmss");
@@ -110,7 +110,7 @@ namespace EVTAVIA
             #region 综合销售平台手续费对账返点
             if (Convert.ToInt32(ColligateSale_4_3) == 0)//已返点对账情况
             {
-                CommonFun.Insertloginfo(back.bll.GetUserId(), "综合销售平台手续费返点对账：请求进入");
+                CommonFun.Insertloginfo(bll.GetUserId(), "综合销售平台手续费返点对账：请求进入");
                 info = new ColligateSaleDlyAccount();
                 isSucceed = OperateDlyAccountQudaoRebateCash(this, back, dateTimeNow + "4.3", ref CanSaleMoney, ref message);//综合销售平台手续费对返点对账 流水号规则：yyyyMMdd4.3
                 if (isSucceed)
@@ -123,7 +123,7 @@ namespace EVTAVIA
                 else//失败
                 {
                     info.WLT_MCODE1 = MCWSAPI.MCWSResult.系统异常.GetCode();
-                    info.WLT_MCODE2 = bp.GetDlyAccountStatus(back.bll.GetUserId(), dateTimeNow + "4.3");
+                    info.WLT_MCODE2 = bp.GetDlyAccountStatus(bll.GetUserId(), dateTimeNow + "4.3");
                     info.CanSaleMoney = "";
                 }
                 info.WLT_MDATE = DateTime.Now.ToString("yyyyMMddHHmmss");
@@ -133,7 +133,7 @@ namespace EVTAVIA
             #region 综合销售平台佣金对账
             if (Convert.ToInt32(ColligateSale_4_4) == 0)
             {
-                CommonFun.Insertloginfo(back.bll.GetUserId(), "综合销售平台佣金对账：请求进入");
+                CommonFun.Insertloginfo(bll.GetUserId(), "综合销售平台佣金对账：请求进入");
                 info = new ColligateSaleDlyAccount();
                 isSucceed = OperateDlyAccountColligateSale(this, back, dateTimeNow + "4.4", ref CanSaleMoney, ref message);//4.4综合销售平台佣金对账 流水号规则：yyyyMMdd4.4
                 if (isSucceed)
@@ -146,7 +146,7 @@ namespace EVTAVIA
                 else//失败
                 {
                     info.WLT_MCODE1 = MCWSAPI.MCWSResult.系统异常.GetCode();
-                    info.WLT_MCODE2 = bp.GetDlyAccountStatus(back.bll.GetUserId(), dateTimeNow + "4.4");
+                    info.WLT_MCODE2 = bp.GetDlyAccountStatus(bll.GetUserId(), dateTimeNow + "4.4");
                     info.CanSaleMoney = "";
                 }
                 info.WLT_MDATE = DateTime.Now.ToString("yyyyMMddHHmmss");

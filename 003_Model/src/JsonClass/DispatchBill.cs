@@ -18,9 +18,9 @@ namespace Model.JsonClass
         public string DispatchNoKey { get; set; }
         public string BSBillBackNo { get; set; }
         public string BSBillBackNoID { get; set; }
-        public string DispatchCancel { get; set; }
+        public int DispatchCancel { get; set; }
         public string DispatchFlag { get; set; }
-        public string AssociateType { get; set; }
+        public int AssociateType { get; set; }
         public string SaleBillNoID { get; set; }
         public string Remark { get; set; }
         public string BarCode { get; set; }

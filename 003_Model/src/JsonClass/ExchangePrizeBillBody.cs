@@ -7,5 +7,6 @@ namespace Model.JsonClass
         public string Qty { get; set; }
         public string Price { get; set; }
         public string PTypeID { get; set; }
+        public string PTypeName { get; set; }
     }
 }

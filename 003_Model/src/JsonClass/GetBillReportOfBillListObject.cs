@@ -6,9 +6,9 @@ namespace Model.JsonClass
     {
         public string ValidatorID { get; set; }
         public string BillTypeID { get; set; }
-        public bool IsAllBillType { get; set; }
+        public string IsAllBillType { get; set; }
         public string CurrentBranchID { get; set; }
-        public int CurrentBranchIDList { get; set; }
+        public string CurrentBranchIDList { get; set; }
         public string Guid { get; set; }
         public string IntPageIndex { get; set; }
     }

@@ -25,7 +25,7 @@ namespace Model.JsonClass
         public string FactoryID { get; set; }
         public string ValidatorID { get; set; }
         public string BillTypeID { get; set; }
-        public bool IsAllBillType { get; set; }
+        public string IsAllBillType { get; set; }
         public string DispatchBillId { get; set; }
         public string GirdList { get; set; }
         public string CarList { get; set; }

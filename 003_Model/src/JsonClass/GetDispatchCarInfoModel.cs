@@ -8,5 +8,11 @@ namespace Model.JsonClass
     public class GetDispatchCarInfoModel
     {
         public string Guid { get; set; }
+        public string EditionName { get; set; }
+        public string DbName { get; set; }
+        public string LoginUser { get; set; }
+        public string QueryType { get; set; }
+        public string SearchValue { get; set; }
+        public string State { get; set; }
     }
 }

@@ -34,9 +34,9 @@ namespace Model.JsonClass
         public string CID { get; set; }
         public string UID { get; set; }
         public string SalesMan { get; set; }
-        public bool IsDirectlyCustomer { get; set; }
+        public string IsDirectlyCustomer { get; set; }
         public string OrderBy { get; set; }
-        public bool IsDesc { get; set; }
+        public string IsDesc { get; set; }
         public string EID { get; set; }
         public string IntPageIndex { get; set; }
         public string QBarCode { get; set; }

@@ -2,5 +2,7 @@ namespace Model.JsonClass
 {
     public class GetReviewRootObject
     {
+        public string DbName { get; set; }
+        public string LoginID { get; set; }
     }
 }

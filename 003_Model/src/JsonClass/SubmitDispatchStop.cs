@@ -18,7 +18,7 @@ namespace Model.JsonClass
         public Web_Query.SaveStopDispatchModel JsonComm { get; set; }
         public string UserType { get; set; }
         public string Token { get; set; }
-        public List<string> BatchIds { get; set; }
-        public List<string> Vris { get; set; }
+        public List<string> BatchIds { get; set; } = new List<string>();
+        public List<string> Vris { get; set; } = new List<string>();
     }
 }

@@ -19,5 +19,16 @@ namespace Model.JsonClass
         public string BillID { get; set; }
         public string BillDate { get; set; }
         public string BillType { get; set; }
+        public List<AuditUserList> AuditUserList { get; set; }
+        public int iType { get; set; }
+        public int iVipType { get; set; }
+        public MoneyBillData MoneyBillModel { get; set; }
+
+        public class MoneyBillData
+        {
+            public string Member { get; set; }
+            public string UserId { get; set; }
+            public string DETAILSIN { get; set; }
+        }
     }
 }

@@ -5,5 +5,6 @@ namespace Model.JsonClass
     /// </summary>
     public class WorkflowRequestModel
     {
+        public string AuditTypeEnum { get; set; }
     }
 }
