@@ -6,7 +6,7 @@ using DBUtility.PhoneInterface;
 
 namespace WELRENIX
 {
-    internal partial class ElvaRex_3 : BasePhoneInterface
+    internal partial class ElvaRex_3 : DBUtility.PhoneInterface.ElvaRex_3
     {
         public bool Initial_SQLTableInstallData(string SqlStr, Initial_SQLTableInstallData InstallData)
         {

@@ -5,7 +5,7 @@ using DBUtility.PhoneInterface;
 
 namespace WELRENIX
 {
-    internal partial class ERPA8Top_98_3:BasePhoneInterface
+    internal partial class ERPA8Top_98_3:DBUtility.PhoneInterface.ERPA8Top_98_3
     {
         /// <summary>
         /// Overrides the base entry point by forwarding this edition's own limit settings,

@@ -3,7 +3,7 @@ using DBUtility.PhoneInterface;
 
 namespace WELRENIX
 {
-	internal partial class ElvaRex_3 : BasePhoneInterface
+	internal partial class ElvaRex_3 : DBUtility.PhoneInterface.ElvaRex_3
 	{
 		/// <summary>
 		/// Hands this interface and the UserLimitNew setting to the shared limit routine.

@@ -13,7 +13,7 @@ using App.Instances;
 using DBUtility.PhoneInterface;
 namespace WELRENIX
 {
-    internal partial class IxreDex_12_0 : BasePhoneInterface
+    internal partial class IxreDex_12_0 : DBUtility.PhoneInterface.IxreDex_12_0
     {
         /// <summary>
         /// Builds the installation script from InstallData and SqlStr, passes it on for execution,

@@ -7,7 +7,7 @@ using DBUtility.PhoneInterface;
 
 namespace WELRENIX
 {
-    internal partial class PhoneUserLimitCheck : BasePhoneInterface
+    internal partial class PhoneUserLimitCheck : DBUtility.PhoneInterface.IxreDex_12_0
     {
         /// <summary>
         /// Override for this device model; delegates to the shared limit setup and returns its

@@ -7,7 +7,7 @@ using DBUtility.PhoneInterface;
 
 namespace WELRENIX
 {
-    partial class SqlInstallScriptWriter : BasePhoneInterface
+    partial class SqlInstallScriptWriter : DBUtility.PhoneInterface.MITEDEX_12_8
     {
         /// <summary>
         /// Builds one combined script that creates the mobile-side lookup table CRM_SelectColumn

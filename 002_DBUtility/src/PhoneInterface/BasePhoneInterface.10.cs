@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Maticsoft.Common;
 namespace DBUtility.PhoneInterface
 {
 	public abstract partial class BasePhoneInterface

@@ -6,7 +6,6 @@ using System.Text.RegularExpressions;
 using System.Security.Cryptography;
 using System.Web;
 using Model.JsonClass;
-using DBUtility.ADO.Method;
 
 namespace DBUtility.PhoneInterface
 {

@@ -8,8 +8,6 @@ using Model.JsonClass;
 using System.IO.Compression;
 using System.Security;
 using System.Net.Mail;
-using DapperExtensions;
-using ClassLibraryMD;
 using Model;
 namespace DBUtility.PhoneInterface
 {

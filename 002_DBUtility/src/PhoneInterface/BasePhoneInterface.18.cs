@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 using Model;
-using Common;
 using Model.JsonClass;
 using System.Runtime;
 

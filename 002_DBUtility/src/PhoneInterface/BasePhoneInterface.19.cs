@@ -1,4 +1,3 @@
-using Common;
 using Model.JsonClass;
 using System;
 using System.Data;

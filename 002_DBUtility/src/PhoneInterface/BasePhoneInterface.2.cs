@@ -7,23 +7,16 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 using Dapper;
-using DataBase;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
-using BaseHash;
-using Model.Response;
 using System.IO.Compression;
-using DBUtility.Response;
-using DBUtility.Request;
 using ICSharpCode.SharpZipLib.GZip;
 using ICSharpCode.SharpZipLib.Tar;
 using System.Web;
 using Model.JsonClass;
-using zlib_vm;
 using System.Data.SQLite;
-using ClassLibraryMD;
 
 namespace DBUtility.PhoneInterface
 {

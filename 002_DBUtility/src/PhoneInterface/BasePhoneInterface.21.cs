@@ -6,12 +6,9 @@ using System.Data;
 using Model.JsonClass;
 using DBUtility;
 using DAL;
-using Model.SysModel;
 using System.Web.Script.Serialization;
 using System.Security.Cryptography;
-using Model.InsteadModel;
 using Maticsoft.DBUtility;
-using Maticsoft.Common;
 
 namespace DBUtility.PhoneInterface {
     public abstract partial class BasePhoneInterface {

@@ -5,9 +5,6 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using Maticsoft.DBUtility;//Please add references
 using System;
-using Lib.tools;
-using ZENVETO.Models;
-using Lib.Common.CommonUtility;
 using Holders;
 
 namespace DBUtility.PhoneInterface

@@ -4,13 +4,8 @@ using System.Data;
 using System.Data.OleDb;
 using DBUtility;
 using Model.JsonClass;
-using Model.AgriculturalMachineryOperation;
 using RALMEVEL.HashObject;
-using BaseHash;
-using ClassLibraryDeverp;
-using ClassLibraryMD;
 using Newtonsoft.Json;
-using ClassLibraryDBSQL.UF3DCE;
 
 
 namespace DBUtility.PhoneInterface

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 
 using DBUtility;
 using Model.JsonClass;
-using ClassLibraryMD;
 using Holders;
 
 namespace DBUtility.PhoneInterface

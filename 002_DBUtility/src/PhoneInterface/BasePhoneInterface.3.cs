@@ -3,9 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using Tools;
 using Model.JsonClass;
-using Model.InterfaceModel;
 using log4net;
 
 namespace DBUtility.PhoneInterface

@@ -1,5 +1,4 @@
 using Dapper;
-using DBUtility.BaseHash;
 using Model;
 using Model.JsonClass;
 using Newtonsoft.Json;

@@ -1,4 +1,3 @@
-using DBUtility.DbManage;
 using Model.JsonClass;
 using System;
 using System.Data;

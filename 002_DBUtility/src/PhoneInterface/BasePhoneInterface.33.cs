@@ -4,10 +4,7 @@ using System.Reflection;
 using System.Text;
 using System.Web;
 using Model;
-using Model.MD;
-using BaseHash;
 using System.Data.SQLite;
-using BLL.MD;
 using Dapper;
 using Model.JsonClass;
 

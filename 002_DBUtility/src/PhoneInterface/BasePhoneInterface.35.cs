@@ -7,19 +7,13 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Data;
 using Model;
-using Model.SaleBillSearchModel;
 using Model.UserMgtClassModel;
 using Newtonsoft.Json;
 using System.Web;
 using ICSharpCode.SharpZipLib.Zip;
-using ClassLibraryMD;
 using static Model.GetUserAddressModel;
 using DBUtility;
-using Model.APPApproveModel;
-using Model.CommonModelInfo;
 using System.Web.Hosting;
-using Model.HandSendCarOrder;
-using DBUtility.Tools;
 
 namespace DBUtility.PhoneInterface
 {

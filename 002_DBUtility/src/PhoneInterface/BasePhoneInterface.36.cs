@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using EVTAVIA.DBUtility;
 using Model;
 using System.Data;
 using System.Data.SqlClient;
 using Model.OrderClassModel;
 using Model.UserMgtClassModel;
-using DBUtility.DBConditionMgtClass;
-using Model.WltKhtModelExtend;
-using Chloe;
 using static Model.WltKhtModel;
 
 namespace DBUtility.PhoneInterface

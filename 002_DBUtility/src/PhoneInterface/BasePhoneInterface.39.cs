@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using Model;
-using DbEntity;
-using Common;
 using Newtonsoft.Json;
 using ICSharpCode.SharpZipLib.GZip;
 

@@ -1,11 +1,9 @@
 using System;
 using System.Data;
 using System.Data.Common;
-using BHCache;
 using System.Linq;
 
 using DBUtility;
-using Tools;
 using log4net;
 using Model;
 using Newtonsoft.Json;

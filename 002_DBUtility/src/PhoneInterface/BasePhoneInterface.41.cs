@@ -4,9 +4,7 @@ using System.Data;
 using Model;
 using Model.JsonClass;
 using Dapper;
-using DapperExtensions;
 using System.Data.SqlClient;
-using DBCommon;
 using System.Configuration;
 
 namespace DBUtility.PhoneInterface

@@ -1,6 +1,5 @@
 using Ionic.Zip;
 using Model.JsonClass;
-using Model.XML.Config;
 using System;
 using System.Data;
 using System.Linq;

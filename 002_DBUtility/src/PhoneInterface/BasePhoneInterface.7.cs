@@ -1,4 +1,3 @@
-using DBUtility.Util;
 using Model;
 using Model.JsonClass;
 using System;

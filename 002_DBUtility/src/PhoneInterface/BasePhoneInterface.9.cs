@@ -10,7 +10,6 @@ using Model.JsonClass;
 using System.Drawing.Imaging;
 using System.Xml.Serialization;
 using System.Data.SqlClient;
-using ClassLibraryMD;
 namespace DBUtility.PhoneInterface
 {
     /// <summary>

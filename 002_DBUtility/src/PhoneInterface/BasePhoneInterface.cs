@@ -384,7 +384,7 @@ namespace DBUtility.PhoneInterface {
         /// 未审批单据列表
         /// </summary>
         /// <returns></returns>
-        public abstract DataTable IsNoApproved(GetApprovedRootObject model);
+        public virtual DataTable IsNoApproved(GetApprovedRootObject model) => NoApprovedBills(model);
 
         /// <summary>
         /// 获取当前登录人员待审批单据数量

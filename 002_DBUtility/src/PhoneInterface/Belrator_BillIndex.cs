@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 
 using Maticsoft.DBUtility;
 using Model.JsonClass;
-using Coldairarrow.Util.Sugars;
 using Dapper;
 using Holders;
 

@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
     /// Data access for rows of dbo.T_Bill_Index_List, each keyed by BillNumberID in the database
     /// that DbName selects.
     /// </summary>
-    public class Belrator_BillIndex_List
+    public partial class Belrator_BillIndex_List
 	{
         /// <summary>
         /// 判断是否存在

@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
     /// Inventory-control queries for the mobile terminal. Each call opens its own connection to the
     /// database that DbName selects.
     /// </summary>
-    public class Belrator_BillSubmitOfInventoryControlDAL
+    public partial class Belrator_BillSubmitOfInventoryControlDAL
     {
         /// <summary>
         /// 获取验证库存的字段

@@ -1,19 +1,12 @@
 using System.Text;
 using System.Data.SqlClient;
-using Basic.Framework.SQLHelp;
-using Basic.Framework.Logging;
-using Basic.Framework.Common;
-using Basic.Framework.Web;
-using Basic.Framework.Web.Mvc;
-using Basic.Framework.Data;
-using Basic.Framework.Configuration;
 
 namespace DBUtility.PhoneInterface
 {
     /// <summary>
     /// Builds SQL Server connection strings for a numbered customer database.
     /// </summary>
-    public class Belrator_CusCard
+    public partial class Belrator_CusCard
     {
         /// <summary>
         /// 构建连接字符串

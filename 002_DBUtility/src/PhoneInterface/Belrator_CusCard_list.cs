@@ -1,19 +1,12 @@
 using System.Data.SqlClient;
-using Basic.Framework.SQLHelp;
-using Basic.Framework.Logging;
-using Basic.Framework.Common;
-using Basic.Framework.Web;
-using Basic.Framework.Web.Mvc;
-using Basic.Framework.Data;
-using Basic.Framework.Configuration;
 using DBUtility;
 
 namespace DBUtility.PhoneInterface
 {                     
     /// <summary>
-    /// Declares no members; an instance offers only what object provides.
+    /// Data class of the customer card lines (its Add is in Members/Callers.DAL.Members.cs).
     /// </summary>
-    public class Belrator_CusCard_list
+    public partial class Belrator_CusCard_list
 	{
 	}
 }

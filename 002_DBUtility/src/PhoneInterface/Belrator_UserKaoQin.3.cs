@@ -3,8 +3,6 @@ using System.Web;
 using System.Data;
 using Model;
 using DBUtility;
-using Model.MD;
-using ClassLibraryMD;
 using System.Data.Common;
 using Holders;
 

@@ -1,16 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using RALMEVEL.Json;
 using Model;
 using Model.JsonClass;
 using DBUtility;
 using DBUtility.DBManager;
 using RALMEVEL.HashObject;
 using System.ComponentModel.DataAnnotations;
-using Model.WebModel.WeiXin;
-using Model.WebModel.Apply;
-using Model.WebModel.workflow;
 
 namespace DBUtility.PhoneInterface
 {

@@ -1,4 +1,3 @@
-using DBUtility.PublicModule;
 using Model;
 using System;
 using System.Data;
@@ -8,15 +7,10 @@ using System.Text;
 using System.Linq.Expressions;
 using System.Data.SqlClient;
 using log4net;
-using Model.Phone;
-using DBUtility.PublicModule;
 using System.Linq;
 using System.Text;
 using System.Data;
-using Model.Business;
-using Model.TypeEnum;
 using System.Data.Sql;
-using DBUtility.PublicModule;
 
 namespace DBUtility.PhoneInterface
 {

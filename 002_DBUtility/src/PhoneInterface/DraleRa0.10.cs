@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
-using Common;
 using System.IO;
 using Model.JsonClass;
 using System.Web.UI.WebControls;
-using ClassLibraryMD.Handle;
-using ClassLibraryMD.Base;
 
 using System.Runtime.Serialization.Json;
 using System.Xml.Serialization;

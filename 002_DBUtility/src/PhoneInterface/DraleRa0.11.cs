@@ -2,23 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using RALMEVEL.SQLServerDAL;
 using Model;
 using Newtonsoft.Json;
-using Model.InterfJsonClass;
-using RALMEVEL.BusinessLogic;
 using Model.JsonClass;
-using Model.JsonClass.LeasinOutWarehouse;
-using Model.JsonClass.InventoryStatistics;
-using RALMEVEL.SQLServerDAL.JsonPack;
-using Model.JsonClass.NBDish;
-using Model.JsonClass.ProductSystem;
 using static Model.InterfJsonClass.PhoneInterClass;
 using System.Collections.Concurrent;
 using Model.UserMgtClassModel;
 using Model.OrderClassModel;
 using GetAPARStrModel = Model.GetAPARStrModel;
-using Model.JsonClass.GrossProfit;
 using ICSharpCode.SharpZipLib;
 
 namespace DBUtility.PhoneInterface

@@ -1,18 +1,9 @@
 using System.Text;
 using System.Data;
-using Dradadex_NetCore.Data;
-using Dradadex_NetCore.TopPageQuery;
-using Dradadex_NetCore.Data.Sqldb;
-using RALMEVEL.BLL;
 using RALMEVEL.HashObject;
-using Dradadex_NetCore.FastExtensions;
 using Model;
-using Dradadex_NetCore.IO;
-using Dradadex_NetCore.Char;
 using Model.JsonClass;
 using System.Web;
-using TopPageQuery.Common;
-using RALMEVEL.Logging;
 using Holders;
 
 namespace DBUtility.PhoneInterface

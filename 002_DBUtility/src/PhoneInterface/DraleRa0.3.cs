@@ -6,8 +6,6 @@ using Model.JsonClass;
 using DBUtility;
 using System.Data.SqlClient;
 using Model;
-using Model.POS;
-using QPTopUtil;
 using Newtonsoft.Json.Linq;
 namespace DBUtility.PhoneInterface
 {

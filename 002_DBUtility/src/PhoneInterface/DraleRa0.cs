@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using DBUtility.SqlServerInfo;
 using Model.JsonClass;
 using System.Data;
 using Model;

@@ -1,10 +1,8 @@
 using System;
 using System.Text;
 using System.Data;
-using DBUtility.DbOrderHelper;
 using Holders;
 using Model;
-using Model.ToolClass;
 using Model.JsonClass;
 namespace DBUtility.PhoneInterface
 {

@@ -4,10 +4,8 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using Model.JsonClass;
-using Model.PhoneInterface;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Model.WB;
 
 namespace DBUtility.PhoneInterface
 {

@@ -2,14 +2,9 @@
 
 using System;
 using System.Data;
-using DBUtility.log4;
-using DBUtility.log4.pub;
 using Holders;
 using Model;
-using Model.AESS;
-using Model.db;
 using Model.JsonClass;
-using Model.XSDClass;
 using File = Model.AESS.File;
 
 #endregion

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using Model.JsonClass;
 using System.Data;
-using DBUtility.PhoneResource;
 
 namespace DBUtility.PhoneInterface
 {

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Text;
 using Model;
 using Model.JsonClass;
-using ClassLibraryMD;
 using System;
 using Holders;
 

@@ -1,29 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Model.QueryBill;
-using Model.BaseInfoModel;
-using Model.UserInfo;
-using Model.QueryBill.GraspBill;
-using Model.SaleManageInfo;
-using Model.MyDictionary;
-using Model.ReceiptManage;
 
 using System.Data;
 using System.Data.SQLite;
 using System.Linq;
 
 using System.Management;
-using DBUtility.ScanModel;
-using DBUtility.BarCode;
-using DBUtility.CmdEnum;
-using DBHelper;
-using Model.Cache;
-using ClassLibraryMD;
 using DBUtility;
 using System.Linq.Expressions;
-using Model.ReturnManage;
-using DBUtility.AllCache;
 using Newtonsoft.Json;
 using Model.JsonClass;
 using System.Data.SqlClient;

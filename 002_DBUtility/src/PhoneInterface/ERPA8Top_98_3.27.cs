@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Web;
-using DBServer;
 using Model;
 using Model.JsonClass;
-using Common;
 using log4net;
 using Newtonsoft.Json;
 

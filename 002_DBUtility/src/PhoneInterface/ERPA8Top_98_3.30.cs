@@ -7,11 +7,9 @@ using log4net;
 using System.Data.Common;
 
 using System.IO;
-using Model.Products;
 using Model;
 using System.Data.SqlClient;
 using Model.JsonClass;
-using DBUtility.Common;
 using System.Net.Sockets;
 
 namespace DBUtility.PhoneInterface

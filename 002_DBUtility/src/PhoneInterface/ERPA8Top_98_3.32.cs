@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Model.JsonClass;
 using System.Data.SqlClient;
-using Model.PhoneInterface;
 
 namespace DBUtility.PhoneInterface
 {

@@ -1,20 +1,10 @@
-using DBUtility.Busyness;
-using DBUtility.Config;
-using DBUtility.HelpConfig;
 using Model;
-using Model.Enum;
-using Model.FastSuppLEntitys;
 using Model.JsonClass;
-using Model.sp_model;
 using System;
 using System.Data;
 using System.Text;
-using ClassLibraryMD;
 
 using Newtonsoft.Json;
-using Model.AppPaymentsReceived;
-using DBUtility.StorageDelivery;
-using Model.stockMove;
 using Holders;
 
 

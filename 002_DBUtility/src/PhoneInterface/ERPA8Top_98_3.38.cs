@@ -1,4 +1,3 @@
-using DBUtility.SelreRoDbHelper;
 using Model;
 using Model.JsonClass;
 using System;

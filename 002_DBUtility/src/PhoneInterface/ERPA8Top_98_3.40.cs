@@ -1,6 +1,4 @@
-using ClassLibraryMD;
 using Holders;
-using Model.PhoneInterface;
 using System;
 using System.Collections.Generic;
 using System.Data;

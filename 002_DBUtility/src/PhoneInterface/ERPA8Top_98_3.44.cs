@@ -4,19 +4,15 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
 using System.Runtime.InteropServices;
-using Utility.Coder;
-using Utility.Data.Connections;
 using Model;
 using System.Web.UI;
 using System.Xml.XPath;
 using Ionic.Zlib;
 using ICSharpCode.SharpZipLib.Zip;
-using SevenZip;
 using System.Data.SQLite;
 using System.Dynamic;
 using System.Windows;
 using System.Security.Principal;
-using ClassLibraryMD;
 using System.Management;
 
 namespace DBUtility.PhoneInterface

@@ -2,7 +2,6 @@ using DBUtility;
 using System.Collections.Generic;
 using System.Data;
 using Model;
-using Model.Radon;
 
 namespace DBUtility.PhoneInterface
 {

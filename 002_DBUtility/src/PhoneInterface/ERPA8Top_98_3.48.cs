@@ -1,8 +1,5 @@
 using Model;
 using System.Data;
-using DBHelperSQLServerV3;
-using MyDBHelper;
-using BaseHash;
 
 namespace DBUtility.PhoneInterface
 {

@@ -1,4 +1,3 @@
-using Evolution.ERPDBHelper;
 using Holders;
 using Model.JsonClass;
 using System.Data;

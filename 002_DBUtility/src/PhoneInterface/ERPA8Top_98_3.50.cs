@@ -1,13 +1,9 @@
 using System;
 using System.Data;
 using System.Web;
-using DBHelper;
 using Holders;
 using Model;
 using Model.JsonClass;
-using Model.JsonClass.V2;
-using Model.OtherClass;
-using Model.ThirdModel.UCDeviceUpload;
 
 namespace DBUtility.PhoneInterface
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using DBUtility;
-using DBUtility.Common;
 using Model.JsonClass;
 using Model;
 using RALMEVEL.HashObject;

@@ -5,11 +5,8 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Web;
 
-using Common;
-using DBUtility.PhoneModelHelper;
 using Model;
 using Model.JsonClass;
-using DBUtility.Tools;
 using System.Web.UI;
 using log4net;
 using Holders;

@@ -2,18 +2,10 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
-using Utility;
-using Model.SystemModel;
-using Model.PlatformModel;
 using Model;
-using Model.OrderModel;
-using Model.FixedAssetsModel;
-using Model.Login;
-using Log_clientService;
 using DBUtility;
 using Model.JsonClass;
 using System.Data.Common;
-using Model.Enum;
 
 namespace DBUtility.PhoneInterface
 {

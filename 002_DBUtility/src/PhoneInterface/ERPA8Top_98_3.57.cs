@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
 using Model;
-using Model.PrintReportModel;
 using Model.JsonClass;
 using System.Data.OleDb;
 

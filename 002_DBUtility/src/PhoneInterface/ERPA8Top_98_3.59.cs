@@ -1,19 +1,14 @@
-using Model.Helper;
 using DBUtility;
 using System;
 using System.Linq;
 using System.Text;
 using System.Data;
 using Model.JsonClass;
-using Model.Class;
 using System.Web;
-using Model.Tables;
 using Model;
 using System.IO;
 using System.Data.Common;
-using Model.PrologueSql;
 using System.Data.SqlClient;
-using Model.PrologueTables;
 using System.Data.SQLite;
 using Holders;
 

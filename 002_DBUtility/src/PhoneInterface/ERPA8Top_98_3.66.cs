@@ -5,17 +5,8 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 
-using EVTAVIA.DBUtility;
-using Model.Data;
-using Model.TopInterface;
-using Model.ClassModel;
 using Model.UserMgtClassModel;
-using Model.UserMgtClassModel.BrandMgtClassModel;
 using Model.JsonClass;
-using EVTAVIA;
-using DBUtility.PhoneInterface.ClassDDD.Repositories;
-using DBUtility.PhoneInterface.ClassDDD.IRepositories;
-using DBUtility.PhoneInterface.ClassDDD.DomainModel;
 using Holders;
 
 

@@ -11,13 +11,12 @@ using Newtonsoft.Json;
 using Model;
 using System.Data.OleDb;
 using System.Data.SQLite;
-using Common;
 using Model.JsonClass;
 using Holders;
 
 namespace DBUtility.PhoneInterface
 {
-    class ERPA8Top_99_0 : ERPA8Top_98_5
+    partial class ERPA8Top_99_0 : ERPA8Top_98_5
     {
         public ERPA8Top_99_0() : base() { }
  

@@ -4,7 +4,6 @@ using System.Drawing.Imaging;
 using ICSharpCode.SharpZipLib.Zip;
 using DBUtility;
 using Newtonsoft.Json;
-using Common;
 using System.Data.OleDb;
 using System.Data.SQLite;
 using Model;

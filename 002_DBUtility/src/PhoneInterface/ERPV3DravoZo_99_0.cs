@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// ERPV3DravoZo_99_0
     /// </summary>
-    class ERPV3DravoZo_99_0 : ElvaRex_5
+    partial class ERPV3DravoZo_99_0 : ElvaRex_5
     {
         public ERPV3DravoZo_99_0()
         {

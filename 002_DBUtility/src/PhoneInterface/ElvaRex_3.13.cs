@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Web;
-using DBUtility.ERPV3;
-using DBUtility.ERPTIP;
 using Model.JsonClass;
 using System.Linq;
 

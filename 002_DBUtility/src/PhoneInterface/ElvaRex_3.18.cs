@@ -1,10 +1,7 @@
 using Holders;
-using DBUtility.Base;
-using DBUtility.ExtensionClass;
 using log4net;
 using Model;
 using Model.JsonClass;
-using Model.ReturnClass;
 using System;
 using System.Data;
 using System.Linq;

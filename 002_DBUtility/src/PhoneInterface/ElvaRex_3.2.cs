@@ -1,11 +1,9 @@
 using System;
 using System.Linq;
 
-using Model.Attribute;
 using Model;
 using System.Data;
 using log4net;
-using DBUtility.BMP;
 
 namespace DBUtility.PhoneInterface
 {

@@ -4,9 +4,7 @@ using System.Data;
 
 using System.Linq;
 using System.Text;
-using Commons;
 using DBUtility;
-using DBUtility.PhoneInterfaceMode;
 using Model.JsonClass;
 using Newtonsoft.Json;
 

@@ -5,8 +5,6 @@ using System.Data;
 using Model.JsonClass;
 using System.Web;
 using System.Web.SessionState;
-using BaseHash;
-using ClassLibraryMD.HttpHelper;
 using Holders;
 
 namespace DBUtility.PhoneInterface

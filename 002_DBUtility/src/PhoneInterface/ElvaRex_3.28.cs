@@ -1,19 +1,6 @@
 namespace DBUtility.PhoneInterface
 {
-    using DBUtility.TracEnumType.CRM;
-    using DBUtility.TracEnumType.ERPV3.II;
     using Model.JsonClass;
-    using Model.JsonEntity.Portal.Company;
-    using Model.JsonEntity.Portal.Finance;
-    using Model.Portal;
-    using Model.Portal.Card;
-    using Model.Portal.Cooper;
-    using Model.ViewModel;
-    using Model.ViewModel.Portal.Card;
-    using Model.ViewModel.Portal.Finance;
-    using Model.ViewModel.Portal.Operate;
-    using Model.ViewModel.Portal.WHSE;
-    using Model.ViewModel.ReportPortal;
     using System;
     using System.Data;
     using System.Text;

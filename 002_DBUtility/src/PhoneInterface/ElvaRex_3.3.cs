@@ -2,11 +2,8 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Text;
-using DBUtility.IDirect;
-using DBUtility.IClassLib;
 using System.Data.Common;
 using Model;
-using Sys;
 using Holders;
 
 

@@ -1,5 +1,3 @@
-using DBUtility.Data;
-using MODEL;
 using Model;
 using Model.JsonClass;
 using System;

@@ -3,12 +3,7 @@ using System.Text;
 using System.Data;
 using Model;
 using Model.JsonClass;
-using Model.Enum;
 using System.Data.SQLite;
-using DBUtility.SQLite;
-using ClassLibraryMD;
-using ClassLibraryMD.SQLite;
-using DBUtility.Dm;
 using Holders;
 #region 
 namespace DBUtility.PhoneInterface

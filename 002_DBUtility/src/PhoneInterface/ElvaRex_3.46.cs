@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Model.JsonClass;
-using BaseModel;
 using System.Data;
 
 namespace DBUtility.PhoneInterface

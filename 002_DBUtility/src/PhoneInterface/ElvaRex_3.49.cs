@@ -1,7 +1,5 @@
-using DBUtility.MethodExten;
 
 using Model.JsonClass;
-using VELRIVEX.Data.Mysql;
 using System.Data;
 using System.Linq;
 

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Web;
-using DBUtility.Class;
+using RALMEVEL.HashObject;
 using Model.JsonClass;
-using BaseHash;
-using Model.Class;
 using System.Text;
-using ClassLibraryMD;
 
 using WLT.HashObject;
 

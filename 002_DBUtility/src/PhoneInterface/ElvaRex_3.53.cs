@@ -18,7 +18,6 @@ using System.Data.SQLite;
 using System.Management;
 using System.Xml.Serialization;
 using System.Xml.XPath;
-using BaseHash;
 using Ionic.Zip;
 using System.Security.Cryptography;
 using Holders;

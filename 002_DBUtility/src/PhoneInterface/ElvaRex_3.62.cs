@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using Model;
-using Model.ERPV3IIModel;
 using Model.JsonClass;
-using Model.JsonClass.ERPV3IIModel;
 using Model.UserMgtClassModel;
 using Newtonsoft.Json;
-using EVTAVIA.DBUtility;
 
 namespace DBUtility.PhoneInterface
 {

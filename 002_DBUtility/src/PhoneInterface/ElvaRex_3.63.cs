@@ -3,6 +3,7 @@ using System.Text;
 using Holders;
 using Model.JsonClass;
 using WLT.HashObject;
+using RALMEVEL.HashObject;
 
 namespace DBUtility.PhoneInterface
 {

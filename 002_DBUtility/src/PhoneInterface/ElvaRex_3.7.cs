@@ -1,4 +1,3 @@
-using DBUtility.HttpPhoneSynDAO;
 using Holders;
 using Model.JsonClass;
 using System;

@@ -1,14 +1,7 @@
 using System;
 using System.Data;
 using Model;
-using Model.System.Common;
 using Model.JsonClass;
-using Tools.TypeExpTools;
-using Tools.SytemTools;
-using Tools.FileTools;
-using Tools.LogTools;
-using Tools.SafetyAndQuality.BusinessObject;
-using Model.SecurityModel;
 namespace DBUtility.PhoneInterface
 {
     public partial class ElvaRex_3 : BasePhoneInterface

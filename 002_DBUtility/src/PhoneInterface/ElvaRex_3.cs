@@ -1,10 +1,5 @@
-using ClassLibraryMD;
 using DBUtility;
-using DBUtility.Entity;
-using DBUtility.BaseHash;
-using DBUtility.Spider;
 using Model;
-using Model.SpiderThreads_Config;
 using System.Management;
 using System.Web;
 using System;

@@ -1,9 +1,5 @@
-using DBUtility.DAL;
 using Model.JsonClass;
-using RALMEVEL.ExceptionManage;
 using RALMEVEL.HashObject;
-using RalmevelFramework.BaseClass;
-using RalmevelFramework.BaseInterface;
 
 namespace DBUtility.PhoneInterface
 {

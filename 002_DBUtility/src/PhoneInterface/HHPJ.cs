@@ -1,9 +1,5 @@
-using BH.ClassLibraryMD;
-using DBUtility.Factory;
-using DBUtility.PhoneInterface.Upgrade_3._0;
 using Model;
 using Model.JsonClass;
-using Model.JsonClass.Kpi;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -202,7 +198,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// [v12.9] 返回安卓插入数据
     /// </summary>
-    internal class PhoneInterface12Rev9 : PhoneInterface12Rev8
+    internal partial class PhoneInterface12Rev9 : PhoneInterface12Rev8
     {
         public override List<object> InsertPtype(PTypeRootObject UPback)
         {
@@ -214,7 +210,7 @@ namespace DBUtility.PhoneInterface
     #endregion
 
     #region [v13.0]
-    internal class PhoneInterface13Base : IxreDex_13_0
+    internal partial class PhoneInterface13Base : IxreDex_13_0
     {
         public override List<object> InsertPtype(PTypeRootObject UPback)
         {

@@ -32,9 +32,9 @@ namespace DBUtility.PhoneInterface
             return SqlHelper.ExecuteNonQuery(SqlHelper.LocalSqlServer, CommandType.Text, strSql, parameters) != 0;
         }
 
-        public override WLT.HashObject.HashObject GetSignDetailBySignID(Model.JsonClass.GetSignDetailBySignID model)
+        public override RALMEVEL.HashObject.HashObject GetSignDetailBySignID(Model.JsonClass.GetSignDetailBySignID model)
         {
-            WLT.HashObject.HashObject hash = new WLT.HashObject.HashObject();
+            RALMEVEL.HashObject.HashObject hash = new RALMEVEL.HashObject.HashObject();
 
             string condition = "";
             //名称

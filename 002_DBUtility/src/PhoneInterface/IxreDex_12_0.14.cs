@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
 using System.Globalization;
-using ClassLibraryMD;
 using Model.JsonClass;
 
 namespace DBUtility.PhoneInterface

@@ -1,4 +1,3 @@
-using DBUtility.BLL.S1011;
 using Model.JsonClass;
 using System.Linq;
 using System.Data;

@@ -5,7 +5,6 @@ using System.Data.OleDb;
 using System.Data.Odbc;
 using System.Text;
 using Model;
-using DBUtility.Widget;
 namespace DBUtility.PhoneInterface
 {
 	public partial class IxreDex_12_0 : BasePhoneInterface

@@ -3,8 +3,6 @@ using System;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using DBUtility.DataConvert;
-using FENNOZA.Cache;
 using Holders;
 
 namespace DBUtility.PhoneInterface

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SQLite;
 using System.Text;
 using Holders;
-using Model.Base;
 
 namespace DBUtility.PhoneInterface
 {

@@ -6,12 +6,7 @@ using Model;
 using DBUtility;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using Model.ReportForms;
-using BIReport.Data.Utilits;
 using System.Data.SqlTypes;
-using Model.others;
-using Model.Attendance;
-using ClassLibraryMD;
 using Model.JsonClass;
 using System.Data.Common;
 

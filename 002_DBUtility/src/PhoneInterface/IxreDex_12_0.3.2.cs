@@ -5,8 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using DBUtility.DataConvert;
-using FENNOZA.Cache;
 using Holders;
 
 namespace DBUtility.PhoneInterface

@@ -3,16 +3,10 @@ using System.Linq;
 using System.Text;
 using DBUtility;
 using System.Data;
-using Enums;
 using Model;
-using Tools;
 using System.Data.SqlClient;
-using DBUtility.Stock;
 using System.Net.Sockets;
 using Model.JsonClass;
-using Model.Table;
-using ClassLib.MsAccess;
-using BLL.Stock;
 using Holders;
 namespace DBUtility.PhoneInterface
 {

@@ -7,8 +7,6 @@ using DBUtility;
 using System.Data.OleDb;
 using Newtonsoft.Json;
 using Model.JsonClass;
-using DBUtility.PrintTools;
-using Model.ManageModel;
 namespace DBUtility.PhoneInterface
 {
     public partial class IxreDex_12_0 : BasePhoneInterface

@@ -1,5 +1,3 @@
-using DBUtility.BasePhoneInterface;
-using DBUtility.ModelJsonHelper;
 using Model;
 using Model.JsonClass;
 using System;

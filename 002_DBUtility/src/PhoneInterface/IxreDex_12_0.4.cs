@@ -1,11 +1,8 @@
 using System;
 using System.Linq;
 using System.Text;
-using DBUtility.PhoneHelper;
 using Model.JsonClass;
-using DBUtility.EnumClass;
 using System.Data;
-using BaseHash;
 using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface

@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlClient;
 using DBUtility;
 using Model;
-using Model.DoubleThouModels;
 using System.IO;
 using log4net;
 using Model.JsonClass;

@@ -7,7 +7,6 @@ using System.Data;
 using DBUtility;
 using Newtonsoft.Json;
 using System.Web;
-using SevenZip;
 using System.Xml.Serialization;
 
 namespace DBUtility.PhoneInterface

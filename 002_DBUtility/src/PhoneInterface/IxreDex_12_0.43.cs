@@ -3,7 +3,6 @@ using System.Text;
 using DBUtility;
 using Model.JsonClass;
 using System.Data;
-using Model.Get_JsonObject;
 using System.Data.SqlClient;
 using DBUtility.PhoneInterface;
 using Holders;

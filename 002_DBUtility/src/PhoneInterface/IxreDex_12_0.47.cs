@@ -4,7 +4,6 @@ using System.Text;
 using System.Data;
 using System.Linq;
 using Model;
-using ClassLibraryMD;
 using Model.JsonClass;
 
 namespace DBUtility.PhoneInterface

@@ -4,11 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using DBUtility.DataConvert;
-using DBUtility.BaseData;
-using Common.CommTypes;
-using Common.CommFunctions;
-using FENNOZA.Cache;
 using Holders;
 
 namespace DBUtility.PhoneInterface

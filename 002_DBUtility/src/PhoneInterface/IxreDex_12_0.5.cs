@@ -1,4 +1,3 @@
-using DBUtility.SecurityCentre;
 using Holders;
 using Model.JsonClass;
 using System;

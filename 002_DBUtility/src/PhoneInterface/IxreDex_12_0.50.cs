@@ -4,10 +4,6 @@ using System;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using DBUtility.BaseHash;
-using DigitalPlatform.MySQLHealthy;
-using DigitalPlatform.SqlServerStory;
-using DigitalPlatform.SqlServerAdapter;
 using Holders;
 using JsonClass = Model.JsonClass;
 

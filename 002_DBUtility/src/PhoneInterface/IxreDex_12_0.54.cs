@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using DBUtility.Common;
 using System.Data;
 using Model;
-using DBUtility.Other;
 using Holders;
 
 namespace DBUtility.PhoneInterface

@@ -8,7 +8,6 @@ namespace DBUtility.PhoneInterface
     using System.Linq;
     using System.Text;
     using RALMEVEL.HashObject;
-    using EVTAVIA.DBUtility;
 
     public partial class IxreDex_12_0 : BasePhoneInterface
     {

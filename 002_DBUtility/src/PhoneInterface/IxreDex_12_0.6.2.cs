@@ -4,8 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using FENNOZA.Cache;
-using DBUtility.DataConvert;
 using Holders;
 
 

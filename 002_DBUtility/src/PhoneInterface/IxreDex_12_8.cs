@@ -7,10 +7,9 @@ using DBUtility.PhoneInterface;
 using DBUtility;
 
 using Model.JsonClass;
-using ClassLibraryMD.SimpleEncrypt;
 namespace DBUtility.PhoneInterface
 {
-    internal class IxreDex_12_8 : IxreDex_12_7
+    internal partial class IxreDex_12_8 : IxreDex_12_7
     {
         public IxreDex_12_8()
         {

@@ -6,12 +6,10 @@ using System.Data;
 using System.Data.SqlClient;
 using DBUtility.PhoneInterface;
 using DBUtility;
-using ClassLibraryMD;
 using Model.JsonClass;
-using ClassLibraryMD.SimpleEncrypt;
 namespace DBUtility.PhoneInterface
 {
-    internal class IxreDex_12_9 : IxreDex_12_8
+    internal partial class IxreDex_12_9 : IxreDex_12_8
     {
         public IxreDex_12_9()
         {

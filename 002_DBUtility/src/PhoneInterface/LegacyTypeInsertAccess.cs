@@ -1,4 +1,3 @@
-using DBUtility.PublicModule;
 using Model;
 using System;
 using System.Collections.Generic;
@@ -9,14 +8,9 @@ using System.Text;
 using System.Linq.Expressions;
 using System.Data.SqlClient;
 using log4net;
-using Model.Phone;
-using DBUtility.PublicModule;
 using System.Collections.Generic;
 using System.Text;
 using System.Data;
-using Model.Business;
-using Model.TypeEnum;
-using DBUtility.PublicModule;
 
 namespace DBUtility.PhoneInterface
 {

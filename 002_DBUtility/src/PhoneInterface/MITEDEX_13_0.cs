@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 返回至当前版本数据
     /// </summary>
-    class MITEDEX_13_0 : MITEDEX_12_8
+    partial class MITEDEX_13_0 : MITEDEX_12_8
     {
         #region 公用类方法
         /// <summary>

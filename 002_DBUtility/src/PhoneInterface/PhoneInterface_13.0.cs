@@ -7,14 +7,13 @@ using DBUtility;
 using log4net;
 using Model.JsonClass;
 using Newtonsoft.Json;
-using ZipFolder;
 
 namespace DBUtility.PhoneInterface
 {
     /// <summary>
     /// 会员消费版（进销存）
     /// </summary>
-    internal class IxreDex_13_0 : IxreDex_12_9
+    internal partial class IxreDex_13_0 : IxreDex_12_9
     {
         public IxreDex_13_0()
         {

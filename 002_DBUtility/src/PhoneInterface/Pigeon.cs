@@ -9,7 +9,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 数据访问类:Pigeon
     /// </summary>
-    public class Pigeon
+    public partial class Pigeon
     {
         public Pigeon()
         { }

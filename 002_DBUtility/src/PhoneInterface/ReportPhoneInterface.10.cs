@@ -2,10 +2,8 @@ using System;
 using System.Data;
 using Model;
 using Model.JsonClass;
-using DBUtility.OAService;
 using Newtonsoft.Json;
 using log4net;
-using Model.OAService;
 
 namespace DBUtility.PhoneInterface
 {

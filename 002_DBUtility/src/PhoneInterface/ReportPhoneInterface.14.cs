@@ -4,11 +4,8 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
-using DBUtility.DBConnHelper;
 using Model;
 using Model.JsonClass;
-using DBUtility.Instrument;
-using DBUtility.DbNameConfig;
 namespace DBUtility.PhoneInterface
 {
     /// <summary>

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Model;
-using Model.ParmaSetting;
-using Model.PhoneInterface;
 using System.Data;
 namespace DBUtility.PhoneInterface
 {

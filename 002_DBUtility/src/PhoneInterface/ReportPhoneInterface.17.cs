@@ -3,27 +3,17 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using DBUtility.PhoneInterface;
-using Utility;
 using System.Data;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
-using DBUtility.MD;
 using log4net;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Web;
 using Ionic.Zip;
-using Model.TempModel;
 using System.Drawing.Imaging;
 using Model;
-using DBUtility.PhoneOrder.Sales;
-using DBUtility.Model;
 using System.Security.Cryptography;
 using Model.JsonClass;
-using MHMP;
-using MessageClass;
-using Model.JsonClass.UpLoad;
-using Model.JsonClass.DownLoad;
-using Model.JsonClass.J65;
 
 namespace DBUtility.PhoneInterface
 {

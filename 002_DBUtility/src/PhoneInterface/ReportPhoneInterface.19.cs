@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Model.JsonClass;
-using Model.SCSHelper;
 using Model;
 
 namespace DBUtility.PhoneInterface

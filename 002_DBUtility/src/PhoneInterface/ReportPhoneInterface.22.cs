@@ -6,7 +6,6 @@ using System.Text;
 using System;
 using Model.JsonClass;
 
-using ClassLibraryMD;
 using System.Linq.Expressions;
 using Holders;
 namespace DBUtility.PhoneInterface

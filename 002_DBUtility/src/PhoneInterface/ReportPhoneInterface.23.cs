@@ -7,9 +7,7 @@ using System.Security;
 using System.Web.Hosting;
 using System.Security.Cryptography;
 using System.Web.Script.Serialization;
-using DBHelper.Properties;
 using Model.JsonClass;
-using DBUtility.PhoneInterface.JsonMode;
 
 
 namespace DBUtility.PhoneInterface

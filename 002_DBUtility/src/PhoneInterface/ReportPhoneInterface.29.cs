@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Web;
 using System.Web.SessionState;
-using DBUtility.ModelHandler;
 using Model;
 using Model.JsonClass;
 using Newtonsoft.Json;

@@ -1,6 +1,4 @@
-using ClassLibraryMD;
 using Model;
-using Model.Interface;
 using Model.JsonClass;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using RALMEVEL.HashObject;
 using Model.JsonClass;
 using System.Data.SQLite;
 using Model;
-using ClassLibraryMD;
 using Holders;
 
 namespace DBUtility.PhoneInterface

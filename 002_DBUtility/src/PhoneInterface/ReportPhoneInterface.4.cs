@@ -6,8 +6,6 @@ using Model;
 using System.Data.Common;
 using System.Linq;
 using System;
-using BaseHash;
-using BaseHash.Api;
 namespace DBUtility.PhoneInterface
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using DBUtility.phoneinterfaceclassmodel;
 using Holders;
 using Model.JsonClass;
 using System;

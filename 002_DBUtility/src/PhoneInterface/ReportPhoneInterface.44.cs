@@ -7,7 +7,6 @@ using System.Data.Odbc;
 using Model;
 
 using Model.OrderClassModel;
-using Model.ProcedureClassModel;
 namespace DBUtility.PhoneInterface
 {
     internal partial class ReportPhoneInterface : BasePhoneInterface

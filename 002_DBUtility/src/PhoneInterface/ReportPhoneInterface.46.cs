@@ -1,17 +1,7 @@
-using BaseHash;
-using Model.ClientModel;
 using Model.GetAPARStrModel;
-using Model.GetAPARStrModel.ProductOverview;
-using Model.GetAPARStrModel.StockById;
-using Model.QnyworkModel;
-using Model.StockStrModel;
-using Model.StockStrModel.Stock;
-using Model.TaxRevenueClassModel;
 using Model.UserMgtClassModel;
-using Model.wmsmodel;
 using System.Collections.Generic;
 using System.Data;
-using DBUtility.CustomException;
 namespace DBUtility.PhoneInterface
 {
     internal partial class ReportPhoneInterface : BasePhoneInterface

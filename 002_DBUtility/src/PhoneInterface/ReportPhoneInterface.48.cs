@@ -1,16 +1,12 @@
 using Model;
-using Model.PhoneRelated;
 using System;
 using System.Collections.Generic;
-using EVTAVIA.DBUtility;
 using System.IO;
 using System.Data;
 using System.Data.SqlClient;
 using System.Web;
 using System.Text;
-using BaseHash;
 using UserMgtClassModel = Model.UserMgtClassModel;
-using Model.WebSiteRelated;
 using Model.JsonClass;
 using Newtonsoft.Json.Linq;
 using Holders;

@@ -9,7 +9,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using DBUtility;
 using Holders;
-using Maticsoft.Common;
 using Model;
 using Model.JsonClass;
 using Newtonsoft.Json;

@@ -5,8 +5,6 @@ using System.Text;
 using System.Web;
 using Dapper;
 using Model;
-using DapperExtensions;
-using DBUtility.Common;
 using Model.JsonClass;
 using Holders;
 

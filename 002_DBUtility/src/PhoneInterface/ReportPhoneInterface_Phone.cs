@@ -2,16 +2,13 @@ using System.IO;
 using System.Text;
 using System.Data;
 using System.Linq;
-using Tool;
 using Newtonsoft.Json;
 using log4net;
-using BLL;
 using Holders;
 
 namespace DBUtility.PhoneInterface
 {
     using Model;
-    using BLL;
     using JsonClass = Model.JsonClass;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using DBUtility.SQLDALogin;
 using Holders;
 
 
@@ -106,7 +105,7 @@ namespace DBUtility.PhoneInterface
 
         #region "调度新增时的推送"
 
-        public class SendMessageDispatchModel
+        public partial class SendMessageDispatchModel
         {
             /// <summary>
             /// 车辆单还是其他 1:车辆单 2，其他

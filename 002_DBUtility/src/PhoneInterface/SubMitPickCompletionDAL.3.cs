@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
-using ClassLibraryMD;
 using DBUtility;
 
 namespace DBUtility.PhoneInterface

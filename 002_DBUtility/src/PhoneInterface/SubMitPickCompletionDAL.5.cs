@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using DBUtility;
 using Model.JsonClass;
 using System.Web;
-using ClassLibraryMD;
 using DBUtility.PhoneInterface;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;

@@ -1,11 +1,9 @@
-using DBUtility.SqlHelperNamespace;
 using Model.JsonClass;
 using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using BaseHash;
 using Ionic.Zip;
 using System.Security.Cryptography;
 using DBUtility;

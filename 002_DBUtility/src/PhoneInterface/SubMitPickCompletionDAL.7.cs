@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using Model.JsonClass;
-using BaseHash;
-using Common;
 
 namespace DBUtility.PhoneInterface
 {

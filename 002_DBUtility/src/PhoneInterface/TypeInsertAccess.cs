@@ -1,7 +1,5 @@
-using DBUtility.PublicModule;
 using Microsoft.CSharp.RuntimeBinder;
 using Model;
-using Model.Business;
 using Model.JsonClass;
 using Newtonsoft.Json.Linq;
 using System;

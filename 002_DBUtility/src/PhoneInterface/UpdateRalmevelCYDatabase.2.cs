@@ -3,8 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Web;
 using DBUtility;
-using lorbeVo.BaseHash;
-using lorbeVo.ClassLibraryMD;
 using System.Web.Configuration;
 
 namespace DBUtility.PhoneInterface

@@ -4,7 +4,6 @@ namespace DBUtility.PhoneInterface
     using Model;
     using System;
     using System.Collections.Generic;
-    using System.CustomClass;
     using System.Data;
     using System.Data.SqlClient;
     using System.Web;

@@ -9,7 +9,7 @@ namespace DBUtility.PhoneInterface
 	/// <summary>
     /// 数据访问类:belrator_cusstock
 	/// </summary>
-	public class belrator_cusstock
+	public partial class belrator_cusstock
     {
         public belrator_cusstock()
 		{}

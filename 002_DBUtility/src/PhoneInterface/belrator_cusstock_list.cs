@@ -5,10 +5,10 @@ namespace DBUtility.PhoneInterface
 	/// <summary>
 	/// 数据访问类:belrator_cusstock_list
 	/// </summary>
-	public class belrator_cusstock_list
+	public partial class belrator_cusstock_list
 	{
 		/// <summary>
-		/// Empty constructor; the class holds no state or methods.
+		/// Empty constructor; the class holds no state.
 		/// </summary>
 		public belrator_cusstock_list()
 		{}

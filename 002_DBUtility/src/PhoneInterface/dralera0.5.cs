@@ -9,11 +9,8 @@ using System.Text;
 using Model;
 using log4net;
 using System.Linq;
-using ExecScriptDB;
 using Model.JsonClass;
 using System.Management;
-using Model._40PosModel; 
-using Model._40PosModel.RequestObject;
 
 
 namespace DBUtility.PhoneInterface

@@ -62,5 +62,11 @@ namespace DBUtility
         {
             return phone.GetAuditBillQty(model);
         }
+
+        /// <summary>The code a new base-information record gets by the account set's code rule (the rule is not in this repository).</summary>
+        public static string GetBaseInfoCodeRule(BasePhoneInterface phone, string codeType, string baseInfoId, string parentId)
+        {
+            throw NotInRepository.Rule("PhoneInterfaceDAL.GetBaseInfoCodeRule");
+        }
     }
 }

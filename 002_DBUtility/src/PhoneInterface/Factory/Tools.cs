@@ -85,5 +85,26 @@ namespace DBUtility.PhoneInterface
                 DBUtility.LogHelper.Error(text);
             }
         }
+        /// <summary>The rows <paramref name="sql"/> returns on the helper's account set.</summary>
+        public static DataTable CreateDataTableHelper(DbHelperSQL helper, string sql)
+        {
+            return Ado.Set(helper.Connection, sql).Tables[0];
+        }
+
+        /// <summary>Codes of the WeChat applet's merchants and their bills.</summary>
+        public static class PhoneInterfaceComm
+        {
+            /// <summary>The merchant bill id of an applet form in a collection.</summary>
+            public static string GetMchCrp_Code(string formCode, string collCode)
+            {
+                throw NotInRepository.Rule("Tools.PhoneInterfaceComm.GetMchCrp_Code");
+            }
+
+            /// <summary>The merchant (company) name of an applet company in a collection.</summary>
+            public static string GetMchCrp_Code(BasePhoneInterface owner, string comId, string collCode)
+            {
+                throw NotInRepository.Rule("Tools.PhoneInterfaceComm.GetMchCrp_Code");
+            }
+        }
     }
 }

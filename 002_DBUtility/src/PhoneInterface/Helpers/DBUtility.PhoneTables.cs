@@ -1,0 +1,14 @@
+namespace DBUtility
+{
+    /// <summary>The phone tables' names (not in this repository: reading one fails, naming it).</summary>
+    internal static class PhoneTable
+    {
+        public static string AcquisitionSys { get { return DBUtility.PhoneInterface.NotInRepository.Text("PhoneTable.AcquisitionSys"); } }
+    }
+
+    /// <summary>The phone tables' columns (not in this repository: reading one fails, naming it).</summary>
+    internal static class PhoneColumn
+    {
+        public static string AutoAllocate { get { return DBUtility.PhoneInterface.NotInRepository.Text("PhoneColumn.AutoAllocate"); } }
+    }
+}

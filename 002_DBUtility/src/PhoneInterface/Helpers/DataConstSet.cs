@@ -1,0 +1,21 @@
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>The named values of DataConstSet that the phone classes read. A value this repository does not hold fails when read, naming itself.</summary>
+    internal static class DataConstSet
+    {
+        public static string DATE_ST
+        {
+            get { return NotInRepository.Value<string>("DataConstSet.DATE_ST"); }
+        }
+
+        public static string FULL_DATE_ST
+        {
+            get { return NotInRepository.Value<string>("DataConstSet.FULL_DATE_ST"); }
+        }
+
+        public static string FULL_DATE_ST_Short
+        {
+            get { return NotInRepository.Value<string>("DataConstSet.FULL_DATE_ST_Short"); }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>SQL fragments of the phone data package (hidden text: reading one fails, naming it).</summary>
+    internal static class ERPV3IIChanDB_0
+    {
+        public static string htmlc
+        {
+            get { return NotInRepository.Text("ERPV3IIChanDB_0.htmlc"); }
+        }
+    }
+}

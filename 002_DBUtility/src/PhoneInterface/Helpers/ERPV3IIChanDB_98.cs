@@ -1,0 +1,8 @@
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>SQL fragments of the phone data package (hidden text: reading one fails, naming it).</summary>
+    internal static class ERPV3IIChanDB_98
+    {
+        public static readonly HiddenTextTable html2 = new HiddenTextTable("ERPV3IIChanDB_98.html2");
+    }
+}

@@ -1,0 +1,71 @@
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>The named values of GSqlSentenceComponentStr that the phone classes read. A value this repository does not hold fails when read, naming itself.</summary>
+    internal static class GSqlSentenceComponentStr
+    {
+        public static string BillID
+        {
+            get { return NotInRepository.Value<string>("GSqlSentenceComponentStr.BillID"); }
+        }
+
+        public static string CName
+        {
+            get { return NotInRepository.Value<string>("GSqlSentenceComponentStr.CName"); }
+        }
+
+        public static string Image
+        {
+            get { return NotInRepository.Value<string>("GSqlSentenceComponentStr.Image"); }
+        }
+
+        public static string GenderName
+        {
+            get { return NotInRepository.Value<string>("GSqlSentenceComponentStr.GenderName"); }
+        }
+
+        public static string ImageDate
+        {
+            get { return NotInRepository.Value<string>("GSqlSentenceComponentStr.ImageDate"); }
+        }
+
+        public static string CounterName
+        {
+            get { return NotInRepository.Value<string>("GSqlSentenceComponentStr.CounterName"); }
+        }
+
+        public static string Belrator_UserSignData
+        {
+            get { return NotInRepository.Value<string>("GSqlSentenceComponentStr.Belrator_UserSignData"); }
+        }
+
+        public static string ANDCommand
+        {
+            get { return NotInRepository.Value<string>("GSqlSentenceComponentStr.ANDCommand"); }
+        }
+
+        public static string CDateName
+        {
+            get { return NotInRepository.Value<string>("GSqlSentenceComponentStr.CDateName"); }
+        }
+
+        public static string TimeLabelName
+        {
+            get { return NotInRepository.Value<string>("GSqlSentenceComponentStr.TimeLabelName"); }
+        }
+
+        public static string StartName
+        {
+            get { return NotInRepository.Value<string>("GSqlSentenceComponentStr.StartName"); }
+        }
+
+        public static string EndName
+        {
+            get { return NotInRepository.Value<string>("GSqlSentenceComponentStr.EndName"); }
+        }
+
+        public static string WLABCODEName
+        {
+            get { return NotInRepository.Value<string>("GSqlSentenceComponentStr.WLABCODEName"); }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace DBUtility.PhoneInterface
+{
+    internal static class convert
+    {
+        /// <summary>The text of a value; null and DBNull give "".</summary>
+        public static new string ToString(object value)
+        {
+            return value == null || value == DBNull.Value ? "" : value.ToString();
+        }
+    }
+}

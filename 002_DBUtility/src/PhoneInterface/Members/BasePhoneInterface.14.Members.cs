@@ -1,0 +1,20 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Text;
+using Model;
+using Model.JsonClass;
+using RALMEVEL.HashObject;
+
+namespace DBUtility.PhoneInterface
+{
+    public abstract partial class BasePhoneInterface
+    {
+        private string GetSearchtSignTotalData(string dbName, string beginDate, string endDate, string userID, string loginID)
+        {
+            throw NotInRepository.Rule("BasePhoneInterface.GetSearchtSignTotalData");
+        }
+    }
+}

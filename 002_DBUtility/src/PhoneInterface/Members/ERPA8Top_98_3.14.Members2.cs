@@ -1,0 +1,25 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Text;
+using Model;
+using Model.JsonClass;
+using RALMEVEL.HashObject;
+
+namespace DBUtility.PhoneInterface
+{
+    partial class ERPA8Top_98_3
+    {
+        private object SelectTradeType(string v, string billType)
+        {
+            throw NotInRepository.Rule("ERPA8Top_98_3.SelectTradeType");
+        }
+
+        private object GetDateCondition(string aID, string v1, string v2, string dateType)
+        {
+            throw NotInRepository.Rule("ERPA8Top_98_3.GetDateCondition");
+        }
+    }
+}

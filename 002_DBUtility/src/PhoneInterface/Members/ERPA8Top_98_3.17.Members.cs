@@ -1,0 +1,25 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Text;
+using Model;
+using Model.JsonClass;
+using RALMEVEL.HashObject;
+
+namespace DBUtility.PhoneInterface
+{
+    partial class ERPA8Top_98_3
+    {
+        private object GetCustFilter(string v1, string v2)
+        {
+            throw NotInRepository.Rule("ERPA8Top_98_3.GetCustFilter");
+        }
+
+        private string RetCustSql(string v1, string v2, string v3, string v4)
+        {
+            throw NotInRepository.Rule("ERPA8Top_98_3.RetCustSql");
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Text;
+using Model;
+using Model.JsonClass;
+using RALMEVEL.HashObject;
+
+namespace DBUtility.PhoneInterface
+{
+    partial class ERPA8Top_98_3
+    {
+        private DataTable QueryForDataTable(object value1, string sqlStrWei, object value2)
+        {
+            throw NotInRepository.Rule("ERPA8Top_98_3.QueryForDataTable");
+        }
+
+        private object GetDbConnStr(string dbName)
+        {
+            throw NotInRepository.Rule("ERPA8Top_98_3.GetDbConnStr");
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Text;
+using Model;
+using Model.JsonClass;
+using RALMEVEL.HashObject;
+
+namespace DBUtility.PhoneInterface
+{
+    partial class ERPA8Top_98_3
+    {
+        private string GetControlIuputSql(string v, string qBarCode)
+        {
+            throw NotInRepository.Rule("ERPA8Top_98_3.GetControlIuputSql");
+        }
+
+        private string GetReportDataSql(string companyCode, string v1, string v2, string userID)
+        {
+            throw NotInRepository.Rule("ERPA8Top_98_3.GetReportDataSql");
+        }
+    }
+}

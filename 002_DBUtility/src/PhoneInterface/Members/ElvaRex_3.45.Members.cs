@@ -1,0 +1,20 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Text;
+using Model;
+using Model.JsonClass;
+using RALMEVEL.HashObject;
+
+namespace DBUtility.PhoneInterface
+{
+    partial class ElvaRex_3
+    {
+        private string CombSql(string btypeUpdatesql, string v)
+        {
+            throw NotInRepository.Rule("ElvaRex_3.CombSql");
+        }
+    }
+}

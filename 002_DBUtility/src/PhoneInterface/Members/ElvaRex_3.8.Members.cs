@@ -1,0 +1,25 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Text;
+using Model;
+using Model.JsonClass;
+using RALMEVEL.HashObject;
+
+namespace DBUtility.PhoneInterface
+{
+    partial class ElvaRex_3
+    {
+        private string GetDelLookEntryCodeSql(string aID)
+        {
+            throw NotInRepository.Rule("ElvaRex_3.GetDelLookEntryCodeSql");
+        }
+
+        private bool PUnitEntryCode(string dbName, string editionName, string entryCode, string ptypeId)
+        {
+            throw NotInRepository.Rule("ElvaRex_3.PUnitEntryCode");
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Text;
+using Model;
+using Model.JsonClass;
+using RALMEVEL.HashObject;
+
+namespace DBUtility.PhoneInterface
+{
+    partial class ElvaRex_3
+    {
+        private object GetCostReportWuliu(string handleParameterValue, string v, object sLaborPrice, string code)
+        {
+            throw NotInRepository.Rule("ElvaRex_3.GetCostReportWuliu");
+        }
+
+        private string GetSystemSql(string v)
+        {
+            throw NotInRepository.Rule("ElvaRex_3.GetSystemSql");
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Text;
+using Model;
+using Model.JsonClass;
+using RALMEVEL.HashObject;
+
+namespace DBUtility.PhoneInterface
+{
+    partial class IxreDex_12_0
+    {
+        private string GetPType(string userID)
+        {
+            throw NotInRepository.Rule("IxreDex_12_0.GetPType");
+        }
+    }
+}

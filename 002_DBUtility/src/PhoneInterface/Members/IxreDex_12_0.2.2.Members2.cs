@@ -1,0 +1,25 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Text;
+using Model;
+using Model.JsonClass;
+using RALMEVEL.HashObject;
+
+namespace DBUtility.PhoneInterface
+{
+    partial class IxreDex_12_0
+    {
+        private bool IsShowCostPrice(string dBName, string userName)
+        {
+            throw NotInRepository.Rule("IxreDex_12_0.IsShowCostPrice");
+        }
+
+        private bool IsSysAdmin(string dBName, string userName)
+        {
+            throw NotInRepository.Rule("IxreDex_12_0.IsSysAdmin");
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Text;
+using Model;
+using Model.JsonClass;
+using RALMEVEL.HashObject;
+using DBUtility.PhoneInterface;
+
+namespace DBUtility
+{
+    public partial class PublicClassInfo
+    {
+        internal bool IsSignAdmin(string token, string employeeID)
+        {
+            throw NotInRepository.Rule("PublicClassInfo.IsSignAdmin");
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Text;
+using Model;
+using Model.JsonClass;
+using RALMEVEL.HashObject;
+
+namespace DBUtility.PhoneInterface
+{
+    partial class IxreDex_12_0
+    {
+        private string GetMaxUpperSql(string dBName, string v1, string v2, string v3, string v4)
+        {
+            throw NotInRepository.Rule("IxreDex_12_0.GetMaxUpperSql");
+        }
+
+        private bool IsAppLocking(string dBName, string v1, string v2)
+        {
+            throw NotInRepository.Rule("IxreDex_12_0.IsAppLocking");
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Text;
+using Model;
+using Model.JsonClass;
+using RALMEVEL.HashObject;
+
+namespace DBUtility.PhoneInterface
+{
+    partial class ReportPhoneInterface
+    {
+        private object GetTradeType(string sessionId)
+        {
+            throw NotInRepository.Rule("ReportPhoneInterface.GetTradeType");
+        }
+
+        private string GetPrice(string sessionId)
+        {
+            throw NotInRepository.Rule("ReportPhoneInterface.GetPrice");
+        }
+    }
+}
