@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
-using Common;
 using Dapper;
 using Model.JsonClass;
 using Model;
@@ -92,6 +91,16 @@ namespace DBUtility
             /// 派车(BS提货单派车退票)
             /// </summary>
             , BsGathering = 16
+            // The members below are the steps the web editions name; the product's numbers are not in
+            // this repository: they continue the numbering.
+            , OtherBills = 17
+            , under_wait = 18
+            , BillBackEntry = 19
+            // The steps the phone classes (PhoneInterface) name; their numbers are not in this
+            // repository either: they continue the numbering.
+            , WeChatApplet = 20
+            , deletebill = 21
+            , 采购确认出站自动开单 = 22
         }
         #endregion
 
@@ -281,7 +290,7 @@ namespace DBUtility
             return IsSucceed;
         }
 
-        public class SubmitBillDispatchDataModel
+        public partial class SubmitBillDispatchDataModel
         {
             /// <summary>
             /// 当前账套(库连接)
@@ -338,7 +347,7 @@ namespace DBUtility
             return num > Number.Number0 ? true : false;
         }
 
-        public class Belrator_DispatchBillBodyDetail
+        public partial class Belrator_DispatchBillBodyDetail
         {
             /// <summary>
             /// 当前账套(库连接)
@@ -361,7 +370,7 @@ namespace DBUtility
             public string BillID { get; set; }
         }
 
-        public class Belrator_DispatchBillCourse
+        public partial class Belrator_DispatchBillCourse
         {
             /// <summary>
             /// 当前账套(库连接)
@@ -407,6 +416,77 @@ namespace DBUtility
             /// 备注
             /// </summary>
             public string Comment { get; set; }
+
+            // Fields the web editions fill for a bill's course record (their bill-back and
+            // write-back jobs).
+            public string ConfigSettings { get; set; }
+            public string BillNOData { get; set; }
+            public string FEntrySelfB0153 { get; set; }
+            public string FEntrySelfB0153Name { get; set; }
+            public string FEntrySelfB0154 { get; set; }
+            public Steps DispatchBillMESType { get; set; }
+            public object PGID { get; set; }
+            public string OnlyTag { get; set; }
+            public string p_company { get; set; }
+            public string p_Source { get; set; }
+            public string p_SendUsercode { get; set; }
+            public string p_OperationType { get; set; }
+            public string p_Memo { get; set; }
+            public string p_Forwarder { get; set; }
+            public string p_DocuNo { get; set; }
+            public string p_BillNO { get; set; }
+            public string initiatedOrgCode { get; set; }
+            public Steps dicDispatchStep { get; set; }
+            public string ReceivingMemberCode { get; set; }
+            public string LeaseeCode { get; set; }
+            public string DispatchiBllSource { get; set; }
+            public Steps DispatchStep { get; set; }
+            public string DeliverydocumentsRefLink { get; set; }
+            public string ClientOrgName { get; set; }
+            public string ClientOrgCode { get; set; }
+            public string BillOrDispatchBill { get; set; }
+        }
+
+        /// <summary>The course record of a bill step (the name the web editions call SaveDispatchBillCourse by).</summary>
+        public bool DispatchBillCourse(Belrator_DispatchBillCourse Model)
+        {
+            return SaveDispatchBillCourse(Model);
+        }
+
+        public bool AddDispatchBillCourse(Belrator_DispatchBillCourse Model)
+        {
+            return SaveDispatchBillCourse(Model);
+        }
+
+        public bool InsertOperate_DispatchBillCourse(Belrator_DispatchBillCourse Model)
+        {
+            return SaveDispatchBillCourse(Model);
+        }
+
+        /// <summary>The write-back into the order check table (the names the web editions call DispatchWriteGraspBill by).</summary>
+        public bool WriteGraspBill(DispatchWriteGraspBillModel Model)
+        {
+            return DispatchWriteGraspBill(Model);
+        }
+
+        public bool Service_DispatchWriteGraspBill(DispatchWriteGraspBillModel Model)
+        {
+            return DispatchWriteGraspBill(Model);
+        }
+
+        /// <summary>Logs an error of a dispatch job.</summary>
+        private static void ExceptionToLog(string EditionName, string title, string content)
+        {
+            LogHelper.Error(EditionName, title, content);
+        }
+
+        /// <summary>
+        /// The login name of a login id in the account set. The phone classes look it up per edition
+        /// (BasePhoneInterface.GetLoginName) and no edition is named here, so it fails naming itself.
+        /// </summary>
+        private static string GetLoginNameByessID(string loginID, string DBName)
+        {
+            throw new NotSupportedException("DispatchBillPubClass.GetLoginNameByessID: the lookup belongs to an edition and none is named.");
         }
 
         /// <summary>
@@ -623,7 +703,7 @@ namespace DBUtility
         }
 
 
-        public class UpdateBelratorKHTBillIndexModel
+        public partial class UpdateBelratorKHTBillIndexModel
         {
             /// <summary>
             ///

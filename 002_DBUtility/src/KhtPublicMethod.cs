@@ -112,7 +112,7 @@ namespace DBUtility
         /// </summary>
         /// <param name="Model">客户通实体</param>
         /// <returns></returns>
-        public string GetBindKHTUserStatus(UserMgtClassModel.KHTLoginGetInfoReqData Model)
+        public string GetBindKHTUserStatus(Model.UserMgtClassModel.KHTLoginGetInfoReqData Model)
         {
             string bl = SC.Empty;
             try

@@ -10,6 +10,12 @@ namespace DBUtility.GTPush
         public EncryptAndDecryptHelper()
         { }
 
+        /// <summary>The text encrypted with DES under the key (DESEncrypt: key's first 8 bytes, Base64 result).</summary>
+        public static string Encrypt(string text, string key)
+        {
+            return DESEncrypt.EncryptString(text, key);
+        }
+
 
     }
 }

@@ -1,10 +1,8 @@
 using System;
 using System.Data;
-using DBUtility.EditionName;
 using DBUtility;
 using static Model.Web_Query;
 using System.Linq;
-using Common;
 
 namespace DBUtility.WEBEditionName
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Text;
-using DBUtility.DapperUnity;
 using Holders;
 
 namespace DBUtility.WEBEditionName

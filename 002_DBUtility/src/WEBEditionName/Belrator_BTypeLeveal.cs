@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Belrator_BData;
 
 namespace DBUtility.WEBEditionName
 {

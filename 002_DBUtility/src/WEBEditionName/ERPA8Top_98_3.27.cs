@@ -8,21 +8,12 @@ using System.Web.Security;
 using System.Management;
 using Model;
 using System.Net.Mail;
-using DBUtility.CommonName;
-using DBUtility.Model.Common;
-using DBUtility.UserServerName;
 using System.Data.SQLite;
-using Model.WMS;
-using Model.Sys;
-using Model.Manage;
-using BaseHash;
 using System.Drawing.Imaging;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DBUtility.WEBEditionName;
-using ClassLibraryMD;
 using DBUtility;
-using DBUtility.ClassName;
 
 namespace DBUtility.WEBEditionName
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using DBUtility.WEBPower;
 using static Model.Web_Query;
 using System.Data;
 using System.Data.Common;

@@ -10,12 +10,8 @@ using System.Security.Cryptography;
 
 
 using Model;
-using Model.OtherModel;
 using static Model.Web_Query;
-using ClassLibraryMD;
 
-using Model.ResultModel;
-using Model.PostData;
 
 namespace DBUtility.WEBEditionName
 {

@@ -1,5 +1,4 @@
 using Dapper;
-using DBUtility.A8VersionFunction.CusExport;
 using Holders;
 using static Model.Web_Query;
 using System;

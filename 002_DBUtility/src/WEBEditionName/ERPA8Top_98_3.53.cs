@@ -5,7 +5,6 @@ using System.Data;
 using Model;
 using DBUtility;
 using static Model.Web_Query;
-using Service;
 
 namespace DBUtility.WEBEditionName
 {

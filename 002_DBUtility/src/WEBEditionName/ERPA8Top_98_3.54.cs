@@ -4,11 +4,9 @@ using System.Data.SqlClient;
 using DBUtility;
 using Model;
 using Dapper;
-using ClassLibraryMD;
 using log4net;
 using Newtonsoft.Json;
 using System.IO.Compression;
-using Model.ZZB_Query;
 using static Model.Web_Query;
 
 namespace DBUtility.WEBEditionName

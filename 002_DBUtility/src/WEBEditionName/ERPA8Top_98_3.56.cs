@@ -1,14 +1,11 @@
-using DBUtility.PrintTag;
 using Holders;
 using Model;
 using Model.JsonClass;
-using Model.SingleClass;
 using static Model.Web_Query;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.Entity;
 using System.Text;
 namespace DBUtility.WEBEditionName
 {

@@ -6,7 +6,6 @@ using DBUtility.SqlHelpers.Interface;
 using static Model.Web_Query;
 using Newtonsoft.Json;
 using System.Linq.Expressions;
-using DBUtility.Extensions;
 namespace DBUtility.WEBEditionName
 {
     partial class ERPA8Top_98_3 : BaseWEBEditionName

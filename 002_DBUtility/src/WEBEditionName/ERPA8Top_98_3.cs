@@ -5,9 +5,7 @@ using System.Data.SqlClient;
 using DBUtility.WebOnly;
 using DBUtility;
 using System.Data;
-using Web.UI.BusinessLogic;
 using static Model.Web_Query;
-using Model.Web_Table;
 using System.Web.Script.Serialization;
 using Holders;
 

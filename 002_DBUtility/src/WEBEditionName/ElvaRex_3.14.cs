@@ -5,18 +5,13 @@ using System.Data;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 using Model;
-using BaseHash;
 using Ionic.Zip;
 using Newtonsoft.Json;
 using System.Web;
 using System.Data.SQLite;
 using System.Management;
 using DBUtility;
-using Web.Common;
-using SevenZip;
-using ClassLibraryMD;
 using Newtonsoft.Json.Linq;
-using DBUtility.hrm;
 using Holders;
 
 namespace DBUtility.WEBEditionName

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using ClassLibrary1;
 using Model;
 
 namespace DBUtility.WEBEditionName

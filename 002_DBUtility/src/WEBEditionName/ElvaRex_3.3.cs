@@ -1,9 +1,7 @@
 using System;
 using System.Data;
-using DBUtility.CommonEdition;
 using DBUtility.WEBEditionName;
 using Model;
-using Model.Common_Query;
 using static Model.Web_Query;
 using Holders;
 

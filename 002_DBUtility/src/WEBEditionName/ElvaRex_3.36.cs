@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using DBUtility;
 using System.Data.Common;
 using System.Data.OleDb;
-using Common;
 using System.Data.SqlTypes;
 namespace DBUtility.WEBEditionName
 {

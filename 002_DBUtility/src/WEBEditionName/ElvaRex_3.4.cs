@@ -1,6 +1,5 @@
 using System.Data;
 using System.Data.SqlClient;
-using ClassLibraryMD;
 
 namespace DBUtility.WEBEditionName
 {

@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
             strse.Append(" where isnull(at1.ispfc,0)=1 ");
 
             string strpfc = "";
-            if (SQLHelper.SqlServerHelper.ExecuteScalar(PubConstant.ConnectionString(DBName),strse.ToString()) != null)
+            if (SQLHelper.SqlServerHelper.ExecuteScalar(PubConstant.GetConnectionString(DBName),strse.ToString()) != null)
             {
                 strpfc = " 0 ";
 
@@ -96,9 +96,9 @@ namespace DBUtility.WEBEditionName
                 strse.Append(" and a.PurPFC=k.InPFC   ) l )  m ");
 
 
-                if (SQLHelper.SqlServerHelper.ExecuteDataTable(PubConstant.ConnectionString(DBName), strse.ToString()).Rows[0][0].ToString() != "")
+                if (SQLHelper.SqlServerHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), strse.ToString()).Rows[0][0].ToString() != "")
                 {
-                    strpfc = SQLHelper.SqlServerHelper.ExecuteDataTable(PubConstant.ConnectionString(DBName), strse.ToString()).Rows[0][0].ToString();
+                    strpfc = SQLHelper.SqlServerHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), strse.ToString()).Rows[0][0].ToString();
                 }
                 
             }
@@ -199,9 +199,9 @@ namespace DBUtility.WEBEditionName
             
                 str13.AppendFormat("  ) t where 1=1  {0} ",surwhere.ToString());
 
-                if (SQLHelper.SqlServerHelper.ExecuteDataTable(PubConstant.ConnectionString(DBName), str15.Append(str11.ToString() + str13.ToString()).ToString()).Rows.Count != 0)
+                if (SQLHelper.SqlServerHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), str15.Append(str11.ToString() + str13.ToString()).ToString()).Rows.Count != 0)
                 {
-                    count = Convert.ToInt32(SQLHelper.SqlServerHelper.ExecuteDataTable(PubConstant.ConnectionString(DBName), str15.ToString()).Rows[0][0]);
+                    count = Convert.ToInt32(SQLHelper.SqlServerHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), str15.ToString()).Rows[0][0]);
                 }
             }
 
@@ -218,19 +218,19 @@ namespace DBUtility.WEBEditionName
             ss[7]="";
             str14.Append(SqlLocal.getPageStr(ss, 0, 0, "", obj));
 
-            DataTable dt = SQLHelper.SqlServerHelper.ExecuteDataTable(PubConstant.ConnectionString(DBName), 
+            DataTable dt = SQLHelper.SqlServerHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), 
                 str01.ToString()+str1.ToString()+str14.ToString());
             return dt;
         }
 
         public override DataTable GetPtypeById(string typeId, string DBName) {
             string sql = string.Concat("select * from Ptype where TypeID = '", (typeId ?? "").Replace("'", "''"), "'");
-            DataTable dt = SQLHelper.SqlServerHelper.ExecuteDataTable(PubConstant.ConnectionString(DBName), sql);
+            DataTable dt = SQLHelper.SqlServerHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), sql);
             return dt;
         }
         public override bool DelPtypeAlarmSetNull(string DBName) {
             string sqlptypeAlarmSet = "delete from PtypeAlarmSet";
-            return SQLHelper.SqlServerHelper.ExecuteNonquery(PubConstant.ConnectionString(DBName), sqlptypeAlarmSet) > 0 ? true : false;
+            return SQLHelper.SqlServerHelper.ExecuteNonquery(PubConstant.GetConnectionString(DBName), sqlptypeAlarmSet) > 0 ? true : false;
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using DBUtility.DBEditionNames;
 using Model;
 
 namespace DBUtility.WEBEditionName

@@ -9,7 +9,6 @@ using DBUtility;
 using Newtonsoft.Json;
 using System.Data.SqlTypes;
 using System.Security.Cryptography;
-using BaseHash;
 
 namespace DBUtility.WEBEditionName
 {

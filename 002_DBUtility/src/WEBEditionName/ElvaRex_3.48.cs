@@ -12,13 +12,10 @@ using System.Security.Cryptography;
 using System.Xml.Serialization;
 using System.Data.Common;
 using System.Data.SQLite;
-using BaseHash;
 
 
-using MyClass;
 using Model;
 
-using Tool;
 using DBUtility;
 using System.Web.UI.WebControls;
 using System.Net.Sockets;

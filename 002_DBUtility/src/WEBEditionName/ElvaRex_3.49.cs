@@ -4,9 +4,7 @@ using System.Linq;
 using System.Web;
 using System.Data;
 using Model;
-using Dal;
 using System.Text;
-using ServiceCalculator;
 using Holders;
 
 namespace DBUtility.WEBEditionName

@@ -2,16 +2,12 @@ using System;
 using System.Data;
 using System.Linq;
 using DBUtility;
-using System.Windows.Forms;
-using VNetConfig;
 using System.Data.SqlClient;
 using Model;
-using Data_Query;
 using static Model.Web_Query;
 using Newtonsoft.Json;
 using System.Data.Odbc;
 using System.Text.RegularExpressions;
-using ClassLibraryMD.Data;
 using System.Web;
 
 namespace DBUtility.WEBEditionName

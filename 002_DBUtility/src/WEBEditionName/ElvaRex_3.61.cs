@@ -1,4 +1,3 @@
-using DBUtility.SQLEngine.Common;
 using DBUtility.WEBEditionName;
 using System;
 using System.Data;

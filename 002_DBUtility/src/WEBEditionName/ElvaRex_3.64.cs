@@ -1,27 +1,13 @@
-using DBUtility.BaseHash;
 using System;
 using System.Linq;
 using System.Text;
 using System.Data.SqlClient;
 using System.Data;
-using Model.RalmevelModelQueryWEBEditionFiledModel;
-using static DBUtility.SqlHelperERP;
 using System.IO;
 using System.Web;
-using DBUtility.ConstantWEBEditionName;
-using BLL.DataCenter.Models.SystemControl.LoginLogic;
-using BLL.DataCenter.Models.SystemControl.LoginLogic.Model;
-using BLL.DataCenter.CommonManage.EnumStatusCode;
 using Newtonsoft.Json;
-using Model.KHTModel;
-using DBUtility.SqlExecuteCode;
 using static DBUtility.WEBEditionName.BaseWEBEditionName;
-using Model.RalmevelSJKModel;
-using Model.RalmevelKCBDModel;
 using Model;
-using static DBUtility.EnumUserCenterCode;
-using BLL.DataCenter.Models.SystemControl.LoginLogic.Public;
-using static BLL.DataCenter.Models.SystemControl.LoginLogic.Public.ImplementCodeBehindMethod;
 using static Model.WltKhtModel;
 using static Model.Belrator_Select_Model;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using DBUtility.WEBEditionName;
 using static Model.Web_Query;
 using Dapper;
-using ClassLibraryMD;
 
 namespace DBUtility.WEBEditionName
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.SQLite;
-using DBUtility.Web_Query;
 using DBUtility.Helper;
 using static Model.Web_Query;
 

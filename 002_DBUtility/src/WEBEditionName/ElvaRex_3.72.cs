@@ -1,6 +1,4 @@
-using DBUtility.BaseUtility;
 using Model;
-using Model.WebData.WEB;
 using System;
 using System.Data;
 using System.Linq;

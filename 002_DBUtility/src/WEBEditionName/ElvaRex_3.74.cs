@@ -3,23 +3,7 @@ using static Model.Web_Query;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using DBUtility.UserRelatedName;
-using DBUtility.WPFDataName;
-using DBUtility.WindowDataName;
-using DBUtility.FolderComparisonName;
-using DBUtility.PurchaseName;
-using Model.Interface_Query;
-using Model.SysN_Query;
-using BaseHash;
 using Newtonsoft.Json;
-using ClassLibraryMD.fn_query;
-using Model.Receiving_Query;
-using Model.VideoNVR_Query;
-using DBUtility.UserRelatedControllerName;
-using Model.FilesData_Query;
-using Model.sheet;
-using DBUtility.SearchWordsName;
-using SevenZip;
 
 namespace DBUtility.WEBEditionName
 {

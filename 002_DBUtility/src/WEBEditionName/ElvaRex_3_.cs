@@ -1,7 +1,4 @@
 using Dapper;
-using DapperExtensions;
-using DapperExtensions.Mapper;
-using DBUtility.WEBEditionName.FuncPublic;
 using static Model.Web_Query;
 using System;
 using System.Data;

@@ -4,7 +4,6 @@ using System.Data.SQLite;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using BaseHash;
 using DBUtility;
 
 namespace DBUtility.WEBEditionName

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 using System.Web;
-using LJtxtDB;
 
 namespace DBUtility.WEBEditionName
 {

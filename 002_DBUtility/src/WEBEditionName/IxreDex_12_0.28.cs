@@ -3,8 +3,6 @@ using System.Data;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using DbHelperSQLP;
-using SqlHelperNameSpace;
 
 namespace DBUtility.WEBEditionName
 {

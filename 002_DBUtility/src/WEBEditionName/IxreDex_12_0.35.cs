@@ -1,4 +1,3 @@
-using DBUtility.AppCode;
 using System;
 using System.Data;
 using System.Linq;

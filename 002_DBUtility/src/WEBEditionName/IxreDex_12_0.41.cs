@@ -1,10 +1,6 @@
-using DBUtility.BaseOrTopEdition;
 using System;
 using System.Data;
 using System.Text;
-using ClassLibraryMD;
-using Model.AuthorityControlModel;
-using DBUtility.BaseClass;
 
 namespace DBUtility.WEBEditionName
 {

@@ -1,4 +1,3 @@
-using DBUtility.WEBProcedureName;
 using Model;
 using System;
 using System.Data;

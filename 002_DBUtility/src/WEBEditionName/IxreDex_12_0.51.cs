@@ -1,6 +1,4 @@
-using DBUtility.EntityModel;
 using Holders;
-using Model.CustomModel;
 using System.Data;
 using System.Linq;
 using System.Text;

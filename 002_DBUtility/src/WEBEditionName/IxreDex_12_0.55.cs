@@ -5,12 +5,6 @@ using System.Linq;
 using System.Data.OleDb;
 using Model;
 using static Model.Web_Query;
-using Model.HM;
-using Model.External;
-using DBUtility.Web_Query;
-using DBUtility.Passport;
-using Model.Const;
-using Model.Basic;
 
 namespace DBUtility.WEBEditionName
 {

@@ -1,11 +1,9 @@
 using Dapper;
-using DapperExtensions;
 using DBUtility;
 using Holders;
 using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Zip;
 using Model;
-using Model.JALDETRO;
 using static Model.Web_Query;
 using Newtonsoft.Json.Linq;
 using System;

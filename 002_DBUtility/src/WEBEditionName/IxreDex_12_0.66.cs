@@ -4,7 +4,6 @@ using System.Linq;
 using Model;
 using DBUtility;
 using Holders;
-using Ag.Common.Data;
 
 namespace DBUtility.WEBEditionName
 {

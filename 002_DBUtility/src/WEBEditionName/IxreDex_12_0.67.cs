@@ -1,18 +1,9 @@
 using DBUtility;
-using DBUtility.Access2003;
-using DBUtility.SqlServer;
 using Model;
-using Model.CaseCenter;
-using Model.Common;
-using Model.JYBModel;
-using Model.TYModel;
 using static Model.Web_Query;
 using System;
 using System.Data;
 using System.Data.OleDb;
-using They.Common.Utility;
-using Tools;
-using Tools.LogHelper;
 
 namespace DBUtility.WEBEditionName
 {

@@ -4,8 +4,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using static Model.Web_Query;
 using System.Data.SQLite;
-using BaseDBHelper;
-using Model.Print_Template;
 using Model;
 
 namespace DBUtility.WEBEditionName

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Data;
 using Model;
-using DapperExtensions;
 using static Model.Web_Query;
 namespace DBUtility.WEBEditionName
 {

@@ -1,9 +1,7 @@
 using Model;
-using Model.Custom;
 using static Model.Web_Query;
 using System;
 using System.Data;
-using Util;
 
 
 namespace DBUtility.WEBEditionName

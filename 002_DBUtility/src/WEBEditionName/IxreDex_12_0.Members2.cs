@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using Model;
@@ -387,5 +388,162 @@ namespace DBUtility.WEBEditionName
             }
             return rows > 0;
         }
+            #region helpers the edition's own pieces call (no file of the first commit holds them)
+
+        /// <summary>The connection template of the account sets: the helpers resolve the name put into {0}.</summary>
+        private const string DBdatasources = "{0}";
+
+        /// <summary>A value the promotion checks compare with: 0 (no rows; an empty btypeid counts as 1).</summary>
+        private static class INTCOM
+        {
+            public const int InitializeDataCho = 0;
+        }
+
+        /// <summary>Date formats of the promotion SQL (the product's formats are not in this repository: both are SQL Server's yyyy-MM-dd HH:mm:ss).</summary>
+        private static class GetDateString
+        {
+            public const string SqlDateStringFormatOne = "yyyy-MM-dd HH:mm:ss";
+            public const string SqlDateStringFormatTwo = "yyyy-MM-dd HH:mm:ss";
+        }
+
+        /// <summary>The connection string of each account set, by its name.</summary>
+        private static readonly ConnectionIndex DBHelperConnectionString = new ConnectionIndex();
+
+        private sealed class ConnectionIndex
+        {
+            public string this[string DBName]
+            {
+                get { return DbConnectionProvider.Resolve(DBName); }
+            }
+        }
+
+        private int ExecuteSqlDML(string DBName, string sql)
+        {
+            return Ado.Exec(DBName, sql);
+        }
+
+        private DataTable ExecuteSql(string DBName, string sql)
+        {
+            return Ado.Set(DBName, sql).ToDataTable();
+        }
+
+        private object GetSingle(string DBName, string sql)
+        {
+            return Ado.Value(DBName, sql);
+        }
+
+        /// <summary>The connection string of the account set.</summary>
+        private string getSqlcoonecfkj(string DBName)
+        {
+            return DbConnectionProvider.Resolve(DBName);
+        }
+
+        /// <summary>Where GetConnectionStr puts the linked-server prefix, the server and the database.</summary>
+        private static readonly Dictionary<string, int> sqlInfoIndex = new Dictionary<string, int> { { "preFix", 0 }, { "server", 1 }, { "DB", 2 } };
+
+        /// <summary>
+        /// The account set's connection as [prefix, server, database] (see sqlInfoIndex); no
+        /// linked-server prefix is configured, so the prefix is "".
+        /// </summary>
+        private string[] GetConnectionStr(string DBName)
+        {
+            System.Data.SqlClient.SqlConnectionStringBuilder b = new System.Data.SqlClient.SqlConnectionStringBuilder(DbConnectionProvider.Resolve(DBName));
+            return new[] { "", b.DataSource, b.InitialCatalog };
+        }
+
+        /// <summary>The Chinese weekday of a yyyy-MM-dd date (the edition's Week, which ifweeks compares with).</summary>
+        private string NumberToChinese(string date)
+        {
+            return Week(date);
+        }
+
+        private bool isPromoStock(string DBName)
+        {
+            return NotInRepository.Value<bool>("IxreDex_12_0.isPromoStock");
+        }
+
+        private bool isPromoPtype(string DBName)
+        {
+            return NotInRepository.Value<bool>("IxreDex_12_0.isPromoPtype");
+        }
+
+        private bool isflbuilder(string DBName)
+        {
+            return NotInRepository.Value<bool>("IxreDex_12_0.isflbuilder");
+        }
+
+        private bool G_Stock(string btypeid, string billNid, string DBName, string BillType, string TypeUseruuID)
+        {
+            return NotInRepository.Value<bool>("IxreDex_12_0.G_Stock");
+        }
+
+        private bool G_PromoPtype(string btypeid, string billNid, string DBName, string BillType, string TypeUseruuID)
+        {
+            return NotInRepository.Value<bool>("IxreDex_12_0.G_PromoPtype");
+        }
+
+        private bool G_btype(string btypeid, string billNid, string DBName, string BillType, string TypeUseruuID)
+        {
+            return NotInRepository.Value<bool>("IxreDex_12_0.G_btype");
+        }
+
+        private void reg_lock(string DBName)
+        {
+            throw NotInRepository.Rule("IxreDex_12_0.reg_lock");
+        }
+
+        private void Determine_sales_Num_Price(string btypeid, string billNid, string DBName, string BillType, string TypeUseruuID)
+        {
+            throw NotInRepository.Rule("IxreDex_12_0.Determine_sales_Num_Price");
+        }
+
+        private bool DeleteRecordBtype(string btypeid, string billNid, string DBName, string BillType, string TypeUseruuID)
+        {
+            return NotInRepository.Value<bool>("IxreDex_12_0.DeleteRecordBtype");
+        }
+
+        private bool CreatePromoRule_list(string DBName)
+        {
+            return NotInRepository.Value<bool>("IxreDex_12_0.CreatePromoRule_list");
+        }
+
+        private string[] StationNameOrLineChanged(string DBName)
+        {
+            return NotInRepository.Value<string[]>("IxreDex_12_0.StationNameOrLineChanged");
+        }
+
+        private string GetMaxBillCode(IxreDex_12_0 edition, string DBName)
+        {
+            return NotInRepository.Value<string>("IxreDex_12_0.GetMaxBillCode");
+        }
+
+        private object ReturnParamater(GetKhtPtypeStockStandardModel data, int page, int start, int end)
+        {
+            return NotInRepository.Value<object>("IxreDex_12_0.ReturnParamater");
+        }
+
+        private bool ifdatef(string day, string DBName)
+        {
+            return NotInRepository.Value<bool>("IxreDex_12_0.ifdatef");
+        }
+
+        #endregion
+
+        #region helpers the edition's own pieces call (no file of the first commit holds them)
+
+        private static string GetCreateSql { get { return NotInRepository.Text("IxreDex_12_0.GetCreateSql"); } }
+
+        /// <summary>The server-level connection string.</summary>
+        private static string ConnStr { get { return DbConnectionProvider.DefaultConnection; } }
+
+        private static readonly Dialect.SqlDialect sqldialect = Dialect.SqlDialect.SqlServer;
+
+        /// <summary>The statistics database of an account set (or an organisation): the name as given, no separate one is configured.</summary>
+        private static class _statDBContextProvider
+        {
+            public static string GetStatDbName(string name) { return name; }
+        }
+
+        #endregion
     }
 }

@@ -5,9 +5,7 @@ using System.Data.SqlClient;
 using System.Data.Odbc;
 using DBUtility;//请先添加引用
 using Maticsoft.DBUtility;
-using DAL.Tools;
 using System.Linq;
-using Plat.DAL;
 using System.Data.Common;
 
 namespace DBUtility.WEBEditionName

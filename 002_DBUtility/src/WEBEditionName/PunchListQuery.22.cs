@@ -1,4 +1,3 @@
-using DataEntity;
 using System;
 using System.Data;
 using System.Linq;

@@ -1,4 +1,3 @@
-using DBUtility.Efficiency;
 using Holders;
 using System;
 using System.Data;

@@ -6,15 +6,9 @@ using System.Data.OleDb;
 using System.Web;
 using DBUtility.WEBEditionName;
 using Model;
-using Model.Server;
 using System.Net.Mail;
 using System.IO;
-using Model.poi;
-using ClassLibraryMD;
 using System.Web.Caching;
-using DBUtility.Entities;
-using Model.Button;
-using Model.pos;
 namespace DBUtility.WEBEditionName
 {
     public partial class PunchListQuery : BaseWEBEditionName

@@ -1,9 +1,7 @@
 using Model;
-using Model.Platform;
 using System;
 using System.Data;
 using System.Text;
-using DBUtility.Common;
 
 namespace DBUtility.WEBEditionName
 {

@@ -3,9 +3,6 @@ using System.Data;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Common;
-using DBUtility.DataPortal;
-using DBUtility.EnumPublic;
 using Holders;
 namespace DBUtility.WEBEditionName
 {

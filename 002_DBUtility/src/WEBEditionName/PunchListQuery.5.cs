@@ -1,5 +1,3 @@
-using DBDAL;
-using DBUtility.Const;
 using static Model.Web_Query;
 using System;
 using System.Data;

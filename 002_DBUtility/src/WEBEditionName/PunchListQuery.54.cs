@@ -2,18 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using DapperExtensions;
 using Dapper;
 using System.IO;
-using DBRepository;
-using Model.Appwork_Query;
-using Model.Sys;
-using Model.ViewModel;
 using Model;
-using Model.Tms;
-using Model.ECCompute;
-using BELTANOR;
-using Model.Database;
 using DBUtility;
 
 namespace DBUtility.WEBEditionName

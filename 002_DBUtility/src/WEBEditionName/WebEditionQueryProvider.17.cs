@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using DBUtility.TabelEntity;
 using Model;
-using Model.CMBV_17_0;
 using Newtonsoft.Json.Linq;
 
 namespace DBUtility.WEBEditionName

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using BRIRINEX.Model;
 using System.Web.UI.WebControls;
 
 

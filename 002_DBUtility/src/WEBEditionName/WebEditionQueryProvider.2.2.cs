@@ -1,10 +1,5 @@
 using System.Data;
-using Model.appConfig;
-using Model.Entity;
 using static Model.Web_Query;
-using Generic;
-using IDAL.Base;
-using Model.View;
 using Newtonsoft.Json;
 using Holders;
 

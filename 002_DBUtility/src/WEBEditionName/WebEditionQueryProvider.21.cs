@@ -5,7 +5,6 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
-using zlib;
 
 namespace DBUtility.WEBEditionName
 {

@@ -1,11 +1,5 @@
 using System;
 using System.Data;
-using Model.Entity;
-using Generic;
-using Maticsoft.Common;
-using IDAL.Base;
-using Model.appConfig;
-using Model.View;
 using Holders;
 
 namespace DBUtility.WEBEditionName

@@ -1,5 +1,3 @@
-using DBUtility.BSBDName;
-using DBUtility.HEJB;
 using Model;
 using System;
 using System.Data;

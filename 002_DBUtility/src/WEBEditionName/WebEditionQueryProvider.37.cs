@@ -1,4 +1,3 @@
-using Model.WEBEditionNameCollection;
 using System;
 using System.Data;
 using System.Globalization;

@@ -7,7 +7,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    internal partial class WebEditionQueryProvider : BaseWEB.BaseWEBEditionName
+    internal partial class WebEditionQueryProvider : BaseWEBEditionName
     {
         /// <summary>
         /// 获取车间产品的需要执行的产品中选择出某个时间的排单日期产品

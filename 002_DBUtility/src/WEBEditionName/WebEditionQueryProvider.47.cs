@@ -1,5 +1,4 @@
 using DBUtility;
-using Maticsoft.DB;
 using System;
 using System.Data;
 using System.Data.Common;

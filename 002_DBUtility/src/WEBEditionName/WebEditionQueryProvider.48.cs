@@ -1,10 +1,5 @@
 using System.Data;
 using System.Data.SqlClient;
-using Weather.Logging;
-using Weather.Factory;
-using Weather.Provider;
-using Weather.Util;
-using Weather.Elements;
 
 
 namespace DBUtility.WEBEditionName

@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 
 using Model;
 using DBUtility;
-using ClassLibraryMD.DAC.SQLServer;
 using Holders;
 namespace DBUtility.WEBEditionName
 {

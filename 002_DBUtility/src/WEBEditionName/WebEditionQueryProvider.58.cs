@@ -1,5 +1,3 @@
-using DapperExtensions;
-using DBUtility.BaseRedefined;
 using log4net;
 using Model;
 using static Model.Web_Query;

@@ -3,9 +3,6 @@ using System.Data;
 using System.Web;
 using Dapper;
 using Model;
-using Model.clsOpenERPModel;
-using Model.OpenERP;
-using Model.OpenERPSynchro;
 using static Model.Web_Query;
 
 namespace DBUtility.WEBEditionName

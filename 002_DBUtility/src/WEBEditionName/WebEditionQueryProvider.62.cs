@@ -1,20 +1,11 @@
-using Common.Extensions;
 using System;
 using System.Data;
 using System.Collections.Generic;
 using System.Text;
-using Common;
 using Model;
 using static Model.Web_Query;
 using DBUtility;
-using DBUtility.BillEntryTemplateOperations;
-using DBUtility.SysSet;
-using DBUtility.ElectronicWeighbridge;
-using DBUtility.AutomobileWeighbridge;
-using DBUtility.LiBang;
-using Model.OtherClass;
 using Model.JsonClass;
-using Model.Query;
 using Holders;
 
 namespace DBUtility.WEBEditionName

@@ -5,7 +5,6 @@ using System.Text;
 using System.Data.SqlClient;
 using System.Data;
 using DBUtility;
-using Model.Web_Model;
 using static Model.Web_Query;
 using Model;
 using System.Security.Cryptography;

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using Model;
@@ -387,5 +388,188 @@ namespace DBUtility.WEBEditionName
             }
             return rows > 0;
         }
+
+        #region helpers the edition's own pieces call (no file of the first commit holds them)
+
+        private string _GetStockDeptIDinAccessCondition(string DBName)
+        {
+            return NotInRepository.Value<string>("WebEditionQueryProvider._GetStockDeptIDinAccessCondition");
+        }
+
+        private string GetBtypeSummaryCommonWhere(Query_CarLoadBtypeSummary clbs, string DispatchBillType, ref string billGroupName, ref string carTypeName, string DBName)
+        {
+            return NotInRepository.Value<string>("WebEditionQueryProvider.GetBtypeSummaryCommonWhere");
+        }
+
+        private string GetCPSStr(DataTable row)
+        {
+            throw NotInRepository.Rule("WebEditionQueryProvider.GetCPSStr");
+        }
+
+        private string GetConnectionString(string DBName)
+        {
+            return NotInRepository.Value<string>("WebEditionQueryProvider.GetConnectionString");
+        }
+
+        private string GetImgUrl(string realUrl, string key, string imageDB, string syncHelpSql, string DBName)
+        {
+            return NotInRepository.Value<string>("WebEditionQueryProvider.GetImgUrl");
+        }
+
+        private string GetInstanceByDBName(string info)
+        {
+            return NotInRepository.Value<string>("WebEditionQueryProvider.GetInstanceByDBName");
+        }
+
+        private bool ifworkday(string connection, string DBName)
+        {
+            return NotInRepository.Value<bool>("WebEditionQueryProvider.ifworkday");
+        }
+
+        private DataTable GetPunchCategoryTable(string kind, string date, string DBName)
+        {
+            return NotInRepository.Value<DataTable>("WebEditionQueryProvider.GetPunchCategoryTable");
+        }
+
+        private string GetRoleSQLWhere(string roleId, string alias, string editionName)
+        {
+            throw NotInRepository.Rule("WebEditionQueryProvider.GetRoleSQLWhere");
+        }
+
+        private string GetTableNameByBtype(string type, string DBName)
+        {
+            return NotInRepository.Value<string>("WebEditionQueryProvider.GetTableNameByBtype");
+        }
+
+        private string GetWebIDSql(string DBName)
+        {
+            return NotInRepository.Value<string>("WebEditionQueryProvider.GetWebIDSql");
+        }
+
+        private DataTable GetWebRightInfo(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            return NotInRepository.Value<DataTable>("WebEditionQueryProvider.GetWebRightInfo");
+        }
+
+        private DataTable GetJobRightInfo(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            return NotInRepository.Value<DataTable>("WebEditionQueryProvider.GetJobRightInfo");
+        }
+
+        private DataTable GetUpgradeInfo(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            return NotInRepository.Value<DataTable>("WebEditionQueryProvider.GetUpgradeInfo");
+        }
+
+        private DataTable GetSqlJobInfo(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            return NotInRepository.Value<DataTable>("WebEditionQueryProvider.GetSqlJobInfo");
+        }
+
+        private DataTable GetNoticeInfo(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            return NotInRepository.Value<DataTable>("WebEditionQueryProvider.GetNoticeInfo");
+        }
+
+        private DataTable GetMobileSmsLog(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            return NotInRepository.Value<DataTable>("WebEditionQueryProvider.GetMobileSmsLog");
+        }
+
+        private object GetInteger(string fragment, string value, params string[] names)
+        {
+            throw NotInRepository.Rule("WebEditionQueryProvider.GetInteger");
+        }
+
+        private static string SQL_AddCapping_Add { get { return NotInRepository.Text("WebEditionQueryProvider.SQL_AddCapping_Add"); } }
+
+        private static string SQL_AddCapping_Modify { get { return NotInRepository.Text("WebEditionQueryProvider.SQL_AddCapping_Modify"); } }
+
+        private static string SQL_GetPromoGiveScoreVerByQuery { get { return NotInRepository.Text("WebEditionQueryProvider.SQL_GetPromoGiveScoreVerByQuery"); } }
+
+        private static string SQL_GetPromoGiveVerByQuery { get { return NotInRepository.Text("WebEditionQueryProvider.SQL_GetPromoGiveVerByQuery"); } }
+
+        private static string SQL_GetPromoGiveVerS { get { return NotInRepository.Text("WebEditionQueryProvider.SQL_GetPromoGiveVerS"); } }
+
+        private static string SQL_SavePromoBtype { get { return NotInRepository.Text("WebEditionQueryProvider.SQL_SavePromoBtype"); } }
+
+        private static string SQL_SavePromoEmploee { get { return NotInRepository.Text("WebEditionQueryProvider.SQL_SavePromoEmploee"); } }
+
+        private static string SQL_SavePromoRule_list { get { return NotInRepository.Text("WebEditionQueryProvider.SQL_SavePromoRule_list"); } }
+
+        private static string Web_Url { get { return NotInRepository.Text("WebEditionQueryProvider.Web_Url"); } }
+
+        private static string str8 { get { return NotInRepository.Text("WebEditionQueryProvider.str8"); } }
+
+        /// <summary>The where text with the fragment added; values, when given, are put into the fragment's {0}, {1}, ...</summary>
+        private static string Add(string where, string fragment, params string[] values)
+        {
+            return (where ?? "") + (values != null && values.Length > 0 ? string.Format(fragment, values) : fragment);
+        }
+
+        /// <summary>" and field in ({0})": the stock ids go into {0}.</summary>
+        private static string GetStockIdInIdsCondition(string field)
+        {
+            return " and " + field + " in ({0})";
+        }
+
+        private string DBConnectionString(string DBName)
+        {
+            return DbConnectionProvider.Resolve(DBName);
+        }
+
+        /// <summary>The account set's SQLite file connection.</summary>
+        private string GetDBStr(string DBName)
+        {
+            return SQLiteHelper.GetConnectionString(DBName);
+        }
+
+        /// <summary>The query with the three where parts put into its {0}, {1}, {2}.</summary>
+        private static string SplicingWhere(string sql, string where1, string where2, string where3)
+        {
+            return string.Format(sql, where1, where2, where3);
+        }
+
+        private static int ToInt32(object value)
+        {
+            return value == null || value == DBNull.Value ? 0 : Convert.ToInt32(value);
+        }
+
+        /// <summary>The value, or the default when it is null or empty.</summary>
+        private static T ToObj<T>(T value, T defaultValue)
+        {
+            return value == null || value.ToString().Length == 0 ? defaultValue : value;
+        }
+
+        #endregion
+
+        #region helpers the edition's own pieces call (no file of the first commit holds them)
+
+        /// <summary>The text that selects an account set: the helpers move "use [db]" in front of the SQL and run it on the server connection.</summary>
+        private const string SQL_UseDataBaseTemplate = "use [{0}]";
+
+        #endregion
+
+        #region helpers the edition's own pieces call (no file of the first commit holds them)
+
+        private static string AStockDateColumnBill { get { return NotInRepository.Text("WebEditionQueryProvider.AStockDateColumnBill"); } }
+
+        private static string PStockDateColumnBill { get { return NotInRepository.Text("WebEditionQueryProvider.PStockDateColumnBill"); } }
+
+        private static string ChargeDateColumnBill { get { return NotInRepository.Text("WebEditionQueryProvider.ChargeDateColumnBill"); } }
+
+        private static string ChagedEmployeeID { get { return NotInRepository.Text("WebEditionQueryProvider.ChagedEmployeeID"); } }
+
+        private static string ChargeTypeBillID { get { return NotInRepository.Text("WebEditionQueryProvider.ChargeTypeBillID"); } }
+
+        private static string ChargeBillTypeID { get { return NotInRepository.Text("WebEditionQueryProvider.ChargeBillTypeID"); } }
+
+        private static string ChargeStateBillID { get { return NotInRepository.Text("WebEditionQueryProvider.ChargeStateBillID"); } }
+
+        private static string ChargeAtypeDetailID { get { return NotInRepository.Text("WebEditionQueryProvider.ChargeAtypeDetailID"); } }
+
+        private static string ChargeAccountDetailID { get { return NotInRepository.Text("WebEditionQueryProvider.ChargeAccountDetailID"); } }
+
+        #endregion
     }
 }

@@ -9,6 +9,12 @@ namespace DBUtility.WEBEditionName
             return Funcs.GetInt(value);
         }
 
+        /// <summary>The text of a value; "" for null and DBNull.</summary>
+        public static string ToString(object value)
+        {
+            return Funcs.GetString(value);
+        }
+
         public static bool CompareStr(string a, string b)
         {
             return string.Equals(a, b);

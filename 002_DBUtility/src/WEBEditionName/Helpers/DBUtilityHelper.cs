@@ -1,0 +1,20 @@
+using System.Data;
+
+namespace DBUtility.WEBEditionName
+{
+    /// <summary>SQL on a context, which is closed afterwards.</summary>
+    internal static class DBUtilityHelper
+    {
+        public static DataSet ExecuteDataSets(DbContext context, string sql)
+        {
+            using (context)
+                return context.ExecuteDataSet(sql);
+        }
+
+        public static int ExecuteNonQuery(DbContext context, string sql)
+        {
+            using (context)
+                return context.ExecuteNonQuery(sql);
+        }
+    }
+}

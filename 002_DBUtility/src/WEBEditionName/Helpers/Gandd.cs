@@ -1,0 +1,12 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+
+namespace DBUtility.WEBEditionName
+{
+    /// <summary>SQL runs of PunchListQuery's reports.</summary>
+    internal sealed class Gandd
+    {
+        public DataSet SQLReturnDS(string DBName, string sql) { return Ado.Set(DBName, sql); }
+    }
+}

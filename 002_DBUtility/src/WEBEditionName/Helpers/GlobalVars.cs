@@ -1,0 +1,11 @@
+namespace DBUtility.WEBEditionName
+{
+    /// <summary>The connection string of an account set (a connection string passes through), under the name the web editions call it by.</summary>
+    internal static class GlobalVars
+    {
+        public static string WeaveDBCon(string DBName)
+        {
+            return DbConnectionProvider.Resolve(DBName);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+
+namespace DBUtility.WEBEditionName
+{
+    /// <summary>Import kinds of IxreDex_12_0's carload imports (values not in this repository: each holds its own name).</summary>
+    internal static class ImportKeyValue
+    {
+        public const string HDCarJustAll = "HDCarJustAll";
+    }
+}

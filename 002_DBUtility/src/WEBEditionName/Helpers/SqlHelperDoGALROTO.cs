@@ -1,0 +1,12 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+
+namespace DBUtility.WEBEditionName
+{
+    /// <summary>SQL runs of PunchListQuery's photo jobs.</summary>
+    internal static class SqlHelperDoGALROTO
+    {
+        public static DataTable GetDataTable(string connection, CommandType type, string sql, params SqlParameter[] parameters) { return Ado.Set(connection, sql, parameters, type).ToDataTable(); }
+    }
+}

@@ -1,0 +1,12 @@
+namespace DBUtility.WEBEditionName
+{
+    /// <summary>Column names of the department table; not in this repository, each fails naming itself.</summary>
+    internal static class YB_KSBM
+    {
+        public static string KTypeType { get { return NotInRepository.Value<string>("YB_KSBM.KTypeType"); } }
+
+        public static string ksdm { get { return NotInRepository.Value<string>("YB_KSBM.ksdm"); } }
+
+        public static string ksmc { get { return NotInRepository.Value<string>("YB_KSBM.ksmc"); } }
+    }
+}
