@@ -12,7 +12,7 @@ namespace BLL.Interface
     {
         public HashObject GetBillLookFujin(string billNumber, string deptID, string userID)
         {
-            return Reply(PhoneOf(null).GetBillLookFujin(billNumber, deptID, userID));
+            return Reply(PhoneOf(null).GetBillLookFujin(DbNameOf(null), billNumber));
         }
 
         public HashObject GetProcurementGoodsStat(GetProcurementGoodsStatObject value)

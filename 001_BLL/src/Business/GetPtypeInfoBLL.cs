@@ -2,6 +2,7 @@ using DBUtility.PhoneInterface;
 using RALMEVEL.HashObject;
 using Model.JsonClass;
 using System;
+using System.Data;
 
 namespace BLL.Interface
 {
@@ -20,12 +21,16 @@ namespace BLL.Interface
 
         public HashObject GetPTypeUnitList(GetPTypeUnitListObject objCBS, string userid, string androidid, string pagesize, string page)
         {
-            return Reply(PhoneOf(objCBS).GetPTypeUnitList(objCBS, userid, androidid, pagesize, page));
+            DataTable units = PhoneOf(objCBS).GetPTypeUnitList(DbNameOf(objCBS), userid, FieldOf(objCBS, "PTypeID"));
+            // page counts from 1; without a page size the whole list goes back.
+            return Reply(g.GetMyInt(pagesize) > 0 ? GetPageTable(units, Math.Max(g.GetMyInt(page) - 1, 0), g.GetMyInt(pagesize)) : units);
         }
 
         public HashObject GetReportFormPush(GetReportFormPushObject objCBS, string userid, string androidid, string reportType)
         {
-            return Reply(PhoneOf(objCBS).GetReportFormPush(objCBS, userid, androidid, reportType));
+            // The push data of the day the request names, else of today.
+            string date = FieldOf(objCBS, "Date");
+            return Reply(PhoneOf(objCBS).GetReportFormPush(DbNameOf(objCBS), userid, date.Length > 0 ? date : Today));
         }
 
         public HashObject GetPTypeImageList(GetPTypeImageRootListObject tg)

@@ -28,7 +28,8 @@ namespace BLL.Interface
 
         public string GetSerialStock(string comId, string code, string wID, string sID, string departmentId)
         {
-            return PhoneOf(null).GetSerialStock(comId, code, wID, sID, departmentId);
+            // The serial stock of product code in warehouse wID of branch sID, in the installation's account set.
+            return Newtonsoft.Json.JsonConvert.SerializeObject(PhoneOf(null).GetSerialStock(DbNameOf(null), sID, wID, code));
         }
 
         public string GetSerialBill(GetSerialBillRootObject a)

@@ -72,7 +72,8 @@ namespace BLL.Interface
 
         public HashObject ZtUnique(string departmentID, string apkVersion)
         {
-            return Reply(PhoneOf(null).ZtUnique(departmentID, apkVersion));
+            // The unique number of the installation's account set (the app version is checked by the caller).
+            return Reply(PhoneOf(null).ZtUnique(DbNameOf(null)));
         }
 
     }

@@ -105,6 +105,23 @@ namespace BLL.Interface
             int page;
             return token != null && int.TryParse(token.ToString(), out page) ? page : 1;
         }
+
+        /// <summary>The request's field <paramref name="name"/> as text (any case; "" when it sends none).</summary>
+        public static string FieldOf(object model, string name)
+        {
+            JToken token = model == null || model is string ? null : JObject.FromObject(model).GetValue(name, StringComparison.OrdinalIgnoreCase);
+            return token == null || token.Type == JTokenType.Null ? "" : token.ToString();
+        }
+
+        /// <summary>
+        /// The account set (database) a request names in its DbName, else the web app's setting
+        /// DbName (the account set of this installation), as PhoneOf does for the edition.
+        /// </summary>
+        public static string DbNameOf(object model)
+        {
+            string dbName = FieldOf(model, "DbName");
+            return dbName.Length > 0 ? dbName : ConfigurationManager.AppSettings["DbName"] ?? "";
+        }
         #endregion
 
         #region edition calls of the boss reports

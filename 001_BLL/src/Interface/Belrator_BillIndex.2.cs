@@ -2,6 +2,8 @@ using DBUtility.PhoneInterface;
 using RALMEVEL.HashObject;
 using Model.JsonClass;
 using System;
+using System.Web;
+using System.Web.Security;
 
 namespace BLL.Interface
 {
@@ -30,6 +32,28 @@ namespace BLL.Interface
         public string GetBillByEntityID_TypeIDAsDate(Guid guid, string timeYesterdayStr)
         {
             return dal.GetBillByEntityID_TypeIDAsDate(guid, timeYesterdayStr);
+        }
+
+        /// <summary>
+        /// The id of the user signed in on the request being served: the UserData of its
+        /// forms-authentication ticket, as the login writes it ("" when no one is signed in).
+        /// </summary>
+        public string GetUserId()
+        {
+            HttpCookie cookie = HttpContext.Current == null ? null : HttpContext.Current.Request.Cookies[FormsAuthentication.FormsCookieName];
+            if (cookie == null || string.IsNullOrEmpty(cookie.Value))
+            {
+                return "";
+            }
+            try
+            {
+                FormsAuthenticationTicket ticket = FormsAuthentication.Decrypt(cookie.Value);
+                return ticket == null || ticket.Expired ? "" : ticket.UserData ?? "";
+            }
+            catch (Exception)
+            {
+                return "";
+            }
         }
 
     }

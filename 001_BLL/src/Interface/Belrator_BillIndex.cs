@@ -40,9 +40,8 @@ namespace BLL.Interface
         /// </summary>
         public DataTable GetBtypecard(string DbName, string btypeid)
         {
-            // The records come back as a list and are turned into a DataTable by the same data
-            // layer's converter.
-            return ToDataTable(dal.Btypecard(DbName, btypeid));
+            // The data layer returns the card's records as a table.
+            return dal.Btypecard(DbName, btypeid);
         }
         #endregion 上传验收单--------------------------------------
 
@@ -180,8 +179,8 @@ namespace BLL.Interface
         /// </summary>
         public DataTable ToDataTable(IList list)
         {
-            // Shared by GetBtypecard; it turns any IList into a DataTable through the data layer.
-            return dal.ToDataTable(list);
+            // Each item's public properties become the columns (read through its JSON).
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<DataTable>(Newtonsoft.Json.JsonConvert.SerializeObject(list ?? new ArrayList()));
         }
         #endregion 通用方法------------------
 

@@ -109,7 +109,7 @@ namespace BLL.Interface
 
         public bool CancelDispatchBill(BasePhoneInterface bp, GetBillListByQCodeModel model, ref int count)
         {
-            return bp.CancelDispatchBill(model, ref count);
+            return bp.DispatchBillCancel(model, ref count);
         }
 
         public DataTable GetDispatchBillCourse(BasePhoneInterface bp, GetDispatchBillCourse model)

@@ -117,7 +117,7 @@ namespace BLL.Interface
             }
             // The second row of the lookup result is read, so that lookup must return at least two
             // rows or this throws before anything is saved.
-            AudExplain = string.Concat("点击查看详情", DBUtility.PhoneInterfaceDAL.GetOneBillDAL(fi, DbName, ToBasePhone(model), "", 1).Rows[1][0].ToString(), "", AudExplain);
+            AudExplain = string.Concat("点击查看详情", DBUtility.PhoneInterfaceDAL.GetOneBillDAL(fi, DbName, STypeID_, OperatorId, nBillID, billtype).Rows[1][0].ToString(), "", AudExplain);
             // The explanation saved is the detail prefix, the looked-up text, then the reviewer's
             // own explanation.
             return DBUtility.PhoneInterfaceDAL.SaveReviewStatus(fi, DbName, STypeID_, OperatorId, nBillID, AudStat, AudExplain, billtype, strReturnBillCode, model);

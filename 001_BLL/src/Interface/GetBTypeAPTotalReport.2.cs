@@ -14,12 +14,18 @@ namespace BLL.Interface
 
         public HashObject GetReceivableListReport(GetReceivableListReportRootObject @object)
         {
-            return Reply(PhoneOf(@object).GetReceivableListReport(@object));
+            decimal beforeData = 0;
+            HashObject reply = Reply(PhoneOf(@object).GetReceivableList(@object, ref beforeData));
+            reply["BeforeData"] = beforeData;
+            return reply;
         }
 
         public HashObject GetPayableListReport(GetReceivableListReportRootObject @object)
         {
-            return Reply(PhoneOf(@object).GetPayableListReport(@object));
+            decimal beforeData = 0;
+            HashObject reply = Reply(PhoneOf(@object).GetPayableList(@object, ref beforeData));
+            reply["BeforeData"] = beforeData;
+            return reply;
         }
 
     }

@@ -29,14 +29,14 @@ namespace BLL.Interface
             // Errors from creating the connection or running the query are not caught in this
             // method and reach the caller; only the response-building step is inside the try.
             DBUtility.PhoneInterface.BasePhoneInterface tranSQL = CreateBasePhoneInterface(model.Cust_Code);
-            System.Data.DataTable Table = dal.GetDispatchStopReason(tranSQL, model);
+            System.Data.DataTable Table = tranSQL.GetDispatchStopReason(model);
             try
             {
                 return CHashObj(M_Result_Info_Failure, HandleMsg(RE_OK), "", "", Table);
             }
             catch (Exception Err)
             {
-                dal.WriteErrorLog(ExceptionHanding(Err));
+                LogHelper.Error(ExceptionHanding(Err));
                 return CHashObj(M_Result_Info_Failure, HandleMsg(RE_ERROR), "", HandleMsg(ERR_PGM_ABEND), Table);
             }
         }
@@ -59,7 +59,7 @@ namespace BLL.Interface
                 bigSmailType = "C";
             }
             model.BigSmailType = bigSmailType;
-            DataTable[] ds = dal.GetDispatchPercentageByEmployee(tranSQL, model);
+            DataTable[] ds = tranSQL.GetDispatchPercentageByEmployee(model);
             try
             {
                 Dictionary<string, object> returnDic = new Dictionary<string, object>();
@@ -113,7 +113,7 @@ namespace BLL.Interface
             }
             catch (Exception Err)
             {
-                dal.WriteErrorLog(ExceptionHanding(Err));
+                LogHelper.Error(ExceptionHanding(Err));
                 // On failure the raw table array is returned instead of the dictionary.
                 return CHashObj(M_Result_Info_Failure, HandleMsg(RE_ERROR), "", HandleMsg(ERR_PGM_ABEND), ds);
             }
@@ -125,14 +125,14 @@ namespace BLL.Interface
         public HashObject GetDispatchPercentageBillList(GetDispatchPercentageByEmployee model)
         {
             DBUtility.PhoneInterface.BasePhoneInterface tranSQL = CreateBasePhoneInterface(model.Cust_Code);
-            DataTable ds = dal.GetDispatchPercentageBillList(tranSQL, model);
+            DataTable ds = tranSQL.GetDispatchPercentageBillList(model);
             try
             {
                 return CHashObj(M_Result_Info_Failure, HandleMsg(RE_OK), "", "", ds);
             }
             catch (Exception Err)
             {
-                dal.WriteErrorLog(ExceptionHanding(Err));
+                LogHelper.Error(ExceptionHanding(Err));
                 return CHashObj(M_Result_Info_Failure, HandleMsg(RE_ERROR), "", HandleMsg(ERR_PGM_ABEND), ds);
             }
         }
@@ -143,7 +143,7 @@ namespace BLL.Interface
             System.Data.DataTable returnSum = new DataTable();//回退单合计
             HashObject Ht = new HashObject();
             // The returned hash is not used; only the two out tables reach the response.
-            HashObject hs = dal.GetDispatchGiveBackGoodsReport(tranSQL, Model, out returnTable,out returnSum);
+            HashObject hs = tranSQL.GetDispatchGiveBackGoodsReport(Model, ref returnTable, ref returnSum);
             // The decrypted head's length sets the list's column count, minus 12 for the list and
             // 13 for the totals, so a head of length 20 yields 8 and 7.
             Ht.Add(HandleMsg("记录集"), GetResultTable(returnTable, LengthHeng(DeCrypt(Model.Coordinate.Head)) - 12));

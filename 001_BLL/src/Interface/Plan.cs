@@ -27,7 +27,7 @@ namespace BLL.Interface
         public List<Model.Plan> GetModelList(string DbName, string strWhere)
         {
             // strWhere is passed to the data layer as the filter condition.
-            DataSet ds = dal.GetModel(DbName, strWhere);
+            DataSet ds = dal.GetList(DbName, strWhere);
             // Only the first table of the result set is converted into the list.
             return this.DataTableToList<Model.Plan>(ds.Tables[0]);
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using DBUtility;
 using RALMEVEL.HashObject;
 
 namespace BLL.Interface
@@ -142,8 +143,8 @@ namespace BLL.Interface
 
         private bool SubmitDispatchBillIndex(Model.JsonClass.DispatchBill model, ref Model.JsonClass.ReturnList ret)
         {
-            Model.Belrator_BillIndex belrator_BillIndex = new Model.Belrator_BillIndex();
-            int index = belrator_BillIndex.SubmitDispatchBillIndex(model);
+            Belrator_BillIndex belrator_BillIndex = new Belrator_BillIndex();
+            int index = belrator_BillIndex.Insert_DispatchBillIndex(model);
             if (index > 0)
             {
                 ret.result = "true";

@@ -2,6 +2,7 @@ using DBUtility.PhoneInterface;
 using RALMEVEL.HashObject;
 using Model.JsonClass;
 using System;
+using Newtonsoft.Json;
 
 namespace BLL.Interface
 {
@@ -9,7 +10,7 @@ namespace BLL.Interface
     {
         public string GetUserLimits(UserLimits objCBS)
         {
-            return PhoneOf(objCBS).GetUserLimits(objCBS);
+            return JsonConvert.SerializeObject(PhoneOf(objCBS).GetUserLimits(DbNameOf(objCBS), FieldOf(objCBS, "LoginID"), FieldOf(objCBS, "Limits")));
         }
 
         public HashObject GetBtypeList(PBSGetObject objCBS)
@@ -19,7 +20,8 @@ namespace BLL.Interface
 
         public HashObject GetBillTypeList(GetBillTypeObject objCBS, string webID, string userid, string androidid, string language, string isMarketExt)
         {
-            return Reply(PhoneOf(objCBS).GetBillTypeList(objCBS, webID, userid, androidid, language, isMarketExt));
+            // Every bill type the user may use (no bill type, kind or name asked for).
+            return Reply(PhoneOf(objCBS).GetBillTypeList(DbNameOf(objCBS), userid, "", "", ""));
         }
 
         public HashObject GetUserInfoList(Belrator_UserObject objCBS, string userid, string androidid, string language)

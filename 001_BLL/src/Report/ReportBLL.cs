@@ -14,7 +14,8 @@ namespace BLL.Report
         public static HashObject GetStockARTotalReport(HeaderData header, ReportBodyData body, string billType, string groupTypeList, string filterDate)
         {
             GetStockARTotalReport model = new GetStockARTotalReport { Header = header, Body = body, BillType = billType, GroupTypeList = groupTypeList, FilterDate = filterDate };
-            return BaseInterfaceBLL.Reply(BaseInterfaceBLL.PhoneOf(model).GetStockARTotalReport(model));
+            // The request names no branch, warehouse or login: every branch and warehouse.
+            return BaseInterfaceBLL.Reply(BaseInterfaceBLL.PhoneOf(model).GetStockARTotalReport(BaseInterfaceBLL.DbNameOf(model), "", "", ""));
         }
 
         public static HashObject GetSaleTotalReport(HeaderData header, GetStockARTotalReport model)
@@ -54,7 +55,8 @@ namespace BLL.Report
         public static HashObject GetStockCargoReport(HeaderData header, ReportBodyData body, string wTypeIDList, string brandIDList, string nIDList, string pTypeIDList, string reportTypes)
         {
             GetStockAreaReportRootObject model = new GetStockAreaReportRootObject { Header = header, Body = body, WTypeIDList = wTypeIDList, BrandIDList = brandIDList, NIDList = nIDList, PTypeIDList = pTypeIDList, ReportTypes = reportTypes };
-            return BaseInterfaceBLL.Reply(BaseInterfaceBLL.PhoneOf(model).GetStockCargoReport(model));
+            // The warehouses (KType) of the request; it names no login or cargo space.
+            return BaseInterfaceBLL.Reply(BaseInterfaceBLL.PhoneOf(model).GetStockCargoReport(BaseInterfaceBLL.DbNameOf(model), wTypeIDList ?? "", "", ""));
         }
 
         /// <summary>The stock by area and cargo space, with the total in the auxiliary unit.</summary>

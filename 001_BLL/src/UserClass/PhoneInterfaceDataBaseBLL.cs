@@ -33,7 +33,8 @@ namespace DBUtility.UserClass
 
         public static DataTable GetPTypeListByClass(BasePhoneInterface basePhoneInterface, GetPTypeListByClassModel getPTypeListByClassModel, ref string interfaceCallBackCode, ref string interfaceCallBackMarkcodeInfo)
         {
-            return basePhoneInterface.GetPTypeListByClass(getPTypeListByClassModel, ref interfaceCallBackCode, ref interfaceCallBackMarkcodeInfo);
+            int rowCount = 0;
+            return basePhoneInterface.KHTGetPTypeListByClass(getPTypeListByClassModel, ref rowCount);
         }
 
         public static DataTable ZENMEFENGetPTypeListBySearchDataReqData(BasePhoneInterface basePhoneInterface, ZENMEFENGetPTypeListBySearchDataReqData zenmeFenGetPTypeListBySearchDataReqData, ref string interfaceCallBackCode, ref string interfaceCallBackMarkcodeInfo)

@@ -138,7 +138,7 @@ namespace BLL.CodeClass.PhoneClass
 
                     if (khtPublicMethod.IsFristKhtLogin(khtLoginGetInfoAPIData.CardNo))//首次登陆 添加用户信息
                     {
-                        khtPublicMethod.AddKhtUserInfo(kht_Belrator_KHT_User);
+                        khtPublicMethod.AddKHTUser(kht_Belrator_KHT_User);
                     }
                     else
                     {

@@ -69,10 +69,10 @@ namespace BLL.CodeClass.PhoneClass
             DataTable dataTable = PhoneInterfaceDataBaseBLL.ZENMEFENGetUserPTypeFavorite(basePhoneInterface, zenmeFenGetUserPTypeFavoriteModel, ref  interfaceCallBackCode, ref  interfaceCallBackMarkcodeInfo);
 
             // PageIndex arrives 1-based from the client and is shifted to a 0-based index before
-            // slicing, so page 1 becomes index 0. The shift is applied to whatever GetIntByString
+            // slicing, so page 1 becomes index 0. The shift is applied to whatever GetMyInt
             // returns, so its result for an empty or non-numeric value also passes through the
             // minus one.
-            dataTable = ZENMEFENGetDataTableReQData(dataTable, Common.CommonHelper.GetIntByString(zenmeFenGetUserPTypeFavoriteModel.PageIndex) - 1);
+            dataTable = ZENMEFENGetDataTableReQData(dataTable, g.GetMyInt(zenmeFenGetUserPTypeFavoriteModel.PageIndex) - 1);
 
             // The response code is always successCode. It is not the interfaceCallBackCode that
             // the database call may have set, so a lookup that failed inside the data layer still
@@ -138,7 +138,7 @@ namespace BLL.CodeClass.PhoneClass
             DataTable dataTable = PhoneInterfaceDataBaseBLL.GetPTypeListByClass(basePhoneInterface, GetPTypeListByClassModel, ref  interfaceCallBackCode, ref  interfaceCallBackMarkcodeInfo);
             // Same 1-based to 0-based page shift as the favourites list. The database call returns
             // the full class list, and only the slice for the requested page is sent back.
-            dataTable = ZENMEFENGetDataTableReQData(dataTable, Common.CommonHelper.GetIntByString(GetPTypeListByClassModel.PageIndex) - 1);
+            dataTable = ZENMEFENGetDataTableReQData(dataTable, g.GetMyInt(GetPTypeListByClassModel.PageIndex) - 1);
             return HttpResponseMessageHelper.SetDataToMessage(Model.CodeModel.InterfaceReceive.successCode, "", dataTable);
         }
         #endregion
@@ -159,7 +159,7 @@ namespace BLL.CodeClass.PhoneClass
             DataTable dataTable = PhoneInterfaceDataBaseBLL.ZENMEFENGetPTypeListBySearchDataReqData(basePhoneInterface, zenmeFenGetPTypeListBySearchDataReqData, ref  interfaceCallBackCode, ref  interfaceCallBackMarkcodeInfo);
             // Search results are paged here, after the query, rather than in the database call.
             // Page 2 from the client becomes index 1 for ZENMEFENGetDataTableReQData.
-            dataTable = ZENMEFENGetDataTableReQData(dataTable, Common.CommonHelper.GetIntByString(zenmeFenGetPTypeListBySearchDataReqData.PageIndex) - 1);
+            dataTable = ZENMEFENGetDataTableReQData(dataTable, g.GetMyInt(zenmeFenGetPTypeListBySearchDataReqData.PageIndex) - 1);
             return HttpResponseMessageHelper.SetDataToMessage(Model.CodeModel.InterfaceReceive.successCode, "", dataTable);
         }
 
