@@ -16,7 +16,7 @@ namespace DBUtility
     /// <summary>
     /// Dapper 扩展类
     /// </summary>
-    public static class DapperExtensions
+    public static partial class DapperExtensions
     {
         private static string _dbName { get; set; }
 

@@ -4,6 +4,6 @@ namespace DBUtility
     {
         public string GetConnectionString(string dbName) { return DbConnectionProvider.Resolve(dbName); }
 
-        public string GetConnection(string dbName) { return DbConnectionProvider.Resolve(dbName); }
+        public static DbContext GetConnection(string dbName) { return DbContext.Create(dbName); }
     }
 }

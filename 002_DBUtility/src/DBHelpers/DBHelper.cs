@@ -10,7 +10,7 @@ namespace DBUtility
     /// Database helper whose static members mostly take the database name first; an instance is
     /// bound to one connection (DBHelper.CreateDBFactory(db), DBHelper.Helper).
     /// </summary>
-    public class DBHelper
+    public partial class DBHelper
     {
         /// <summary>Named connections (Web.config key of the same name, else the default connection).</summary>
         public static string ConnStr

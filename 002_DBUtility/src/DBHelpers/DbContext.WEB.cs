@@ -14,9 +14,25 @@ namespace DBUtility
             return this.ExecuteDataTable(sql, param, transaction, commandTimeout, commandType);
         }
 
-        public DataTable Query(string sql, object param, object transaction, bool buffered, object commandTimeout, CommandType commandType)
+        /// <summary>
+        /// Dapper's Query shape (with parameters) with the rows read as tables: every result set of the batch, which
+        /// reads as its first table, as DataTable[] or as IEnumerable&lt;DataTable&gt;.
+        /// </summary>
+        public DataTableSet Query(string sql, object param, IDbTransaction transaction = null, bool buffered = true, int? commandTimeout = null, CommandType? commandType = null)
         {
-            return this.ExecuteDataTable(sql, param, transaction, commandTimeout, commandType);
+            return this.ExecuteDataSet(sql, param, transaction, commandTimeout, commandType);
+        }
+
+        /// <summary>Query(sql, commandType: ...) without parameters.</summary>
+        public DataTableSet Query(string sql, CommandType? commandType)
+        {
+            return this.ExecuteDataSet(sql, null, null, null, commandType);
+        }
+
+        /// <summary>Query&lt;DataTable&gt;: the same result sets (row types other than DataTable go to Dapper).</summary>
+        public DataTableSet Query<T>(string sql, object param, IDbTransaction transaction = null, bool buffered = true, int? commandTimeout = null, CommandType? commandType = null) where T : DataTable
+        {
+            return this.ExecuteDataSet(sql, param, transaction, commandTimeout, commandType);
         }
 
         /// <summary>ExecuteSingle with the command type named CommandType (ERPA8Top_98_3's call).</summary>

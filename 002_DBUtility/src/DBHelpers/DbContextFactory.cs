@@ -1,7 +1,7 @@
 namespace DBUtility
 {
     /// <summary>Contexts by database; Current/Instance hand them out and take them back.</summary>
-    public class DbContextFactory
+    public partial class DbContextFactory
     {
         public static readonly DbContextFactory Instance = new DbContextFactory();
 

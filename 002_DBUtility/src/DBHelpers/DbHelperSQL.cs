@@ -13,7 +13,7 @@ namespace DBUtility
     /// Instance forms whose parameter lists equal a static form's are in DbHelperSQLExtensions.
     /// Results that callers read both as a DataSet and as a DataTable are DataTableSet.
     /// </summary>
-    public class DbHelperSQL
+    public partial class DbHelperSQL
     {
         /// <summary>The default connection of the static forms without one.</summary>
         public static string connectionString = DbConnectionProvider.DefaultConnection;

@@ -11,7 +11,7 @@ namespace DBUtility
     /// file path, or a database name whose file is &lt;appSettings "SQLitePath"&gt;/&lt;name&gt;.db (default
     /// folder: the application's Data folder). The other SQLite spellings derive from it.
     /// </summary>
-    public class SQLiteHelper
+    public partial class SQLiteHelper
     {
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(typeof(SQLiteHelper));
 

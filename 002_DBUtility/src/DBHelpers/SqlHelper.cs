@@ -13,7 +13,7 @@ namespace DBUtility
     /// SqlTransaction (see Ado.Of). Spellings of the same helper (SQLHelper, ...) derive from it.
     /// Instance forms whose parameter lists equal a static form's are in SqlHelperExtensions.
     /// </summary>
-    public class SqlHelper
+    public partial class SqlHelper
     {
         /// <summary>The default connection (appSettings "ConnectionString").</summary>
         public static string ConnectionString

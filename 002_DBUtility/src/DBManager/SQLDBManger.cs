@@ -5,7 +5,7 @@ namespace DBUtility.DBManager
     /// <summary>
     /// 数据库管理类
     /// </summary>
-    public class SQLDBManger
+    public partial class SQLDBManger
     {
         public SQLDBManger()
         {}

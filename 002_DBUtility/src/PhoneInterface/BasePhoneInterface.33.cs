@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public bool GetDispatchBillAutoAllocate(GetDispatchBillListModel model)
         {
-            string TableName = DataSet.DataTableName.YHFlowIMEIData;
+            string TableName = DBUtility.PhoneTable.YHFlowIMEIData;
 
             DataTable dt = this.GetTable(DBUtility.PhoneTable.AcquisitionSys, PhoneCommon.AppendWhere(
                                          PhoneCommon.AppendWhere("TableName ='" + TableName + "'", model), TableName));

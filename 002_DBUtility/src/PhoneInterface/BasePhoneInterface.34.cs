@@ -186,7 +186,7 @@ namespace DBUtility.PhoneInterface
             string strSql = string.Format("Select USER_HISTORY from BT_TABL_DEFIN Where TABLE_NAME='NM_LOGIN_INFO' AND PROP_=2");
             using (DbContext db = PhoneFactory.Instance().GetDalUserDataBase(DBName))
             {
-                dt = db.Execute(strSql, new ParamBinding<string>(LoginId));
+                dt = db.ExecuteDataTable(strSql, new ParamBinding<string>(LoginId));
             }
             return dt;
         }

@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
             String cmdStr = DbHelperSQL.GetSQLString(972657);
             using (DbContext db = DapperExtensions.GetDbContext(new ConnectionEntity(), Model.DbServerName))
             {
-                t = DbHelperSQL.ExecuteSql(db, cmdStr);
+                t = DbHelperSQL.ExecuteDataTable(db, cmdStr);
             }
             return t;
         }
@@ -47,7 +47,7 @@ namespace DBUtility.PhoneInterface
             String cmdStr = string.Format(DbHelperSQL.GetSQLString(972661));
             using (DbContext db = DapperExtensions.GetDbContext(new ConnectionEntity(), Model.DbServerName))
             {
-                t = DbHelperSQL.ExecuteSql(db, Tools.StringPlus.ObjectToStr(cmdStr));
+                t = DbHelperSQL.ExecuteDataTable(db, Tools.StringPlus.ObjectToStr(cmdStr));
             }
             return t;
         }
@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
             String cmdStr = string.Format(DbHelperSQL.GetSQLString(972669));
             using (DbContext db = DapperExtensions.GetDbContext(new ConnectionEntity(), Model.DbServerName))
             {
-                t = DbHelperSQL.ExecuteSql(db, cmdStr, new { KHTUserId = Model.KHTUserId });
+                t = DbHelperSQL.ExecuteDataTable(db, cmdStr, new { KHTUserId = Model.KHTUserId });
             }
             return t;
         }
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
                 }
                 catch (Exception)
                 {
-                    if (db.Transaction) { db.Rollback(); }
+                    if (db.HasTransaction) { db.Rollback(); }
                     throw;
                 }
               
@@ -199,7 +199,7 @@ namespace DBUtility.PhoneInterface
                 }
                 catch (Exception)
                 {
-                    if (db.Transaction) { db.Rollback(); }
+                    if (db.HasTransaction) { db.Rollback(); }
                     throw;
                 }
             }

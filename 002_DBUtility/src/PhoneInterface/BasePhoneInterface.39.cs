@@ -64,7 +64,7 @@ namespace DBUtility.PhoneInterface
 			};
 
 
-                if (DbHelperSQL.ExecuteSql(DbTool.DbConnection(Model), "P_KHTAPI_SubmitBillGrasp", _paramArray))
+                if (DbHelperSQL.ExecuteSql(DbTool.DbConnection(Model), "P_KHTAPI_SubmitBillGrasp", _paramArray) > 0)
                 {
                     ResCode = "1";
                     ResMessage = "Succeed";

@@ -174,7 +174,7 @@ namespace DBUtility.PhoneInterface
             {
                 string NameMessage = string.Format("ptypesortingsetting");
 
-                using (Dapper.DbContext db = DapperExtensions.GetDbContextByCommand(Model.ReceiveCode))
+                using (DbContext db = DapperExtensions.GetDbContextByCommand(Model.ReceiveCode))
                 {
                     result = DapperExtensions.ExecuteTabale(db, Tools.ConvertToString(NameMessage));
                 }

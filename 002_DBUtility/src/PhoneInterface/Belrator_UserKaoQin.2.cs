@@ -118,7 +118,7 @@ and isnull(b.EndDate,99991231)>={0} and a.TeamID='{1}' and b.Status<>4 and b.Sta
         public DataTable GetUserKaoQinAuditBillImage(GetUserKaoQinAuditBillImageObject back)
         {
             string insert = "Submit_DocInfo_dailyscheduleImage_get";
-            DataTable dt =  SqlHelper.GetDataTable(SqlHelper.CreateSqlStringInit(back.DbName)+ SqlHelper.CreateSqlString(insert, CommandType.StoredProcedure, new string[] { "@LoginID","@DocNo"}, back.LoginID,back.DocNo), CommandType.Text);
+            DataTable dt =  SqlHelper.GetDataTable(back.DbName, CommandType.StoredProcedure, insert, new System.Data.SqlClient.SqlParameter("@LoginID", back.LoginID), new System.Data.SqlClient.SqlParameter("@DocNo", back.DocNo));
             return dt;
         }
         /// <summary>
@@ -129,7 +129,7 @@ and isnull(b.EndDate,99991231)>={0} and a.TeamID='{1}' and b.Status<>4 and b.Sta
         public DataTable GetUserKaoQinAuditBillAuditDetail(GetUserKaoQinAuditBillImageObject back)
         {
             string insert = "rp_OA_BillApprovalRecord_get";
-            DataTable dt = SqlHelper.GetDataTable(SqlHelper.CreateSqlStringInit(back.DbName) + SqlHelper.CreateSqlString(insert, CommandType.StoredProcedure, new string[] { "@LoginID","@DocNO"},back.LoginID, back.DocNo), CommandType.Text);
+            DataTable dt = SqlHelper.GetDataTable(back.DbName, CommandType.StoredProcedure, insert, new System.Data.SqlClient.SqlParameter("@LoginID", back.LoginID), new System.Data.SqlClient.SqlParameter("@DocNO", back.DocNo));
             return dt;
         }
 

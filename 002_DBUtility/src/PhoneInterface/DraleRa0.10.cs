@@ -331,7 +331,7 @@ namespace DBUtility.PhoneInterface
             parms[1] = EscapeSqlLiteral(endDate);
             parms[2] = EscapeSqlLiteral(STypeID);
             parms[3] = EscapeSqlLiteral(OperatorID);
-            return dbhelper.Query(string.Format(sqlStr, parms), 0).Tables[0];
+            return DbHelperSQL.Query(dbhelper, string.Format(sqlStr, parms), 0).Tables[0];
         }
 
         private static string EscapeSqlLiteral(string value)

@@ -5,7 +5,6 @@ using System.Linq;
 using Model;
 using Newtonsoft.Json;
 using Model.JsonClass;
-using static Model.InterfJsonClass.PhoneInterClass;
 using System.Collections.Concurrent;
 using Model.UserMgtClassModel;
 using Model.OrderClassModel;

@@ -5,7 +5,6 @@ using System.Data;
 using Holders;
 using Model;
 using Model.JsonClass;
-using File = Model.AESS.File;
 
 #endregion
 

@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
-using Log = DBUtility.TxtFileHelper;
 namespace DBUtility.PhoneInterface
 {
     partial class ERPA8Top_98_3 : BasePhoneInterface

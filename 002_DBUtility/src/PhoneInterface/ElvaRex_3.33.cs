@@ -69,13 +69,13 @@ namespace DBUtility.PhoneInterface
                 builder.Append(string.Format(" OFFSET ({0}-1)*{1} ROWS FETCH NEXT {3} ROWS ONLY ", new object[] { pageNum, PageSize, pageNum, PageSize }));
                 builder.Append(" ");
             }
-            return SQLHelper.Query(SQLHelper.GetDbHelper(model.CompanyCode).ConnectionString, CommandType.Text, builder.ToString()).Tables[0];
+            return SQLHelper.Query(SQLHelper.GetConnectionString(model.CompanyCode), CommandType.Text, builder.ToString()).Tables[0];
         }
 
         public override DataTable GetBillGatherData(GetBillGatherData model)
         {
             string str = string.Format(" SELECT '' , CreditAmount=0 , vfz.amount-vfz.ActualPayment as ReceiveAmount FROM BD_Vouch vfz WHERE vfz.djhao='{0}' ", EscapeSql(model.DaJuHao));
-            return SQLHelper.Query(SQLHelper.GetDbHelper(model.CompanyCode).ConnectionString, CommandType.Text, str).Tables[0];
+            return SQLHelper.Query(SQLHelper.GetConnectionString(model.CompanyCode), CommandType.Text, str).Tables[0];
         }
 
 #if false // repeat of EscapeSql in ElvaRex_3.13.cs

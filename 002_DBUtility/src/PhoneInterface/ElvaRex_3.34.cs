@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
                 EscapeSqlText(beginDate), EscapeSqlText(endDate), EscapeSqlText(STypeID), EscapeSqlText(OperatorID)
             };
 
-            return dbHelper.Query(string.Format(sqlWhere, objParams), 600).Tables[0];
+            return DbHelperSQL.Query(dbHelper, string.Format(sqlWhere, objParams), 600).Tables[0];
         }
 
         private static string EscapeSqlText(object value)

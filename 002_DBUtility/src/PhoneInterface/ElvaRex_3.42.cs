@@ -47,7 +47,7 @@ namespace DBUtility.PhoneInterface
             }
             // The procedure returns its rows as a single JSON string, which is parsed below
             // against eight generic columns.
-            string strJson = SQLHelper.GetSingle("P_StatsBoardOfETypeVistReport", StoreNumbers);
+            string strJson = Convert.ToString(SQLHelper.GetSingle(null, "exec P_StatsBoardOfETypeVistReport @p0", new SqlParameter("@p0", (object)StoreNumbers ?? DBNull.Value)));
             //将字符串转换为DataTable
             DataTable NewDt = Common.CommonHelper.JsonToDataTable(Common.CommonHelper.AddDataTableFirst("Column1,Column2,Column3,Column4,Column5,Column6,Column7,Column8"), strJson);
             // Both board methods pass "3" here, so their output tables are shaped the same way.
@@ -81,7 +81,7 @@ namespace DBUtility.PhoneInterface
                 ArrStore[5] = "StoreNumber";
                 StoreNumbers = Common.CommonHelper.ArrayToJson(ArrStore);
             }
-            string strJson = SQLHelper.GetSingle("P_StatsBoardOfETypeSaleReport", StoreNumbers);
+            string strJson = Convert.ToString(SQLHelper.GetSingle(null, "exec P_StatsBoardOfETypeSaleReport @p0", new SqlParameter("@p0", (object)StoreNumbers ?? DBNull.Value)));
             //将字符串转换为DataTable
             DataTable NewDt = Common.CommonHelper.JsonToDataTable(Common.CommonHelper.AddDataTableFirst(Common.CommonHelper.GetDataTableColumnAppendValue("Column", 8)), strJson);
             return Common.CommonHelper.RemoveDataTableNumber(NewDt, "3");

@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
                 title2 = "保健接生收入";
             }
             //科目类型条件
-            twh = SqlText.Append(twh, GetTServicerwhere("bd.fitemGID", model.subject_type));
+            twh = string.Concat(twh, GetTServicerwhere("bd.fitemGID", model.subject_type));
             //获取营业报表
             var sSql = "select IIF(Sum(oc.fFactincome) is null,0, Sum(oc.fFactincome)) as '" + title2 +
                        "', IIF(Count(*) is null,0, Count(*)) as '" + title1 +
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
                 title2 = "保健接生收入";
             }
             //科目类型条件
-            twh = SqlText.Append(twh, GetTServicerwhere("oci.FDiagnoseFeeGID", model.subject_type));
+            twh = string.Concat(twh, GetTServicerwhere("oci.FDiagnoseFeeGID", model.subject_type));
             var sSql = string.Format("select IIF(Count(*) is null,0, Count(*)) as '{3}'" +
                      ",IIF(Sum(fFactincome) is null,0, Sum(fFactincome)) as '{2}'" +
                      ",IIF(Sum(fp1price) is null,0, Sum(fp1price)) as '门诊费用(现金部分)'" +

@@ -11,7 +11,6 @@ using System.IO;
 using Ionic.Zip;
 using System.IO.Compression;
 using Newtonsoft.Json;
-using static DBUtility.PojStock.PojStockSql;
 using Model;
 using SpenTime = System.Int32;
 using Key_id = System.Int32;

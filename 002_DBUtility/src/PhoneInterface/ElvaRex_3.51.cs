@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface
 
                 string proc = string.Format("WebServiceProc", new object[0]);
                 StringBuilder originBillSql = new StringBuilder();
-                using (DbContext db = new DbContext(DbType.GetDbTypeBySimpleName(), DbName))
+                using (DbContext db = new DbContext(WLT.HashObject.DbType.GetDbTypeBySimpleName(), DbName))
                 {
                     KeyValueParameters2<string, string> parameters = new KeyValueParameters2<string, string>(originBillCode, BillID);
                     timeOut = null;

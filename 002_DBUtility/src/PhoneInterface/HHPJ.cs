@@ -88,7 +88,7 @@ namespace DBUtility.PhoneInterface
                     new SqlParameter("@SCNumber", (object)model.SCNumber ?? string.Empty),
                     new SqlParameter("@AssessYearMonth", (object)model.AssessYearMonth ?? string.Empty)
                 };
-                sqlresult = SqlHelper.ExecuteDataTable(dbContext, Sqlstr, idbs, null, extra, CommandType.Text);
+                sqlresult = SqlHelper.ExecuteTables(dbContext, Sqlstr, idbs, null, extra, CommandType.Text);
             }
             return sqlresult;
         }
@@ -162,7 +162,7 @@ namespace DBUtility.PhoneInterface
                     new SqlParameter("@EndTime", (object)model.EndTime ?? string.Empty),
                     new SqlParameter("@SCNumber", (object)model.SCNumber ?? string.Empty)
                 };
-                sqlresult = SqlHelper.ExecuteDataTable(dbContext, Sqlstr, idbs, null, PageCounts, CommandType.Text);
+                sqlresult = SqlHelper.ExecuteTables(dbContext, Sqlstr, idbs, null, PageCounts, CommandType.Text);
             }
             return sqlresult[0];
         }

@@ -1,7 +1,6 @@
 using global::System;
 using global::System.Collections.Generic;
 using global::System.Data;
-using global::DBUtility.Logic_Qyrq_Define;
 
 namespace DBUtility.PhoneInterface
 {

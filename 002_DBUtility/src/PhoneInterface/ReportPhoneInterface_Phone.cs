@@ -53,7 +53,7 @@ namespace DBUtility.PhoneInterface
             }
 
             string sql = string.Format(StringResources.GetString(6314505) + where + StringResources.GetString(6314801), time, model.SXDate);
-            return DbHelperFactory.Create().GetHelper(model.DBName).GetDataTable(sql, string.Empty);
+            return DbHelperFactory.Create().GetHelper(model.DBName).Query_DataTable(sql);
         }
         #endregion
 
@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
             string sql = string.Format(StringResources.GetString(4990110), model.UserId, timewhere, model.SXDate);
             SignCounts = DbHelperFactory.Create().GetHelper(model.DBName).GetSingle(sql).ToString();
             sql = string.Format(StringResources.GetString(4990508), model.UserId, timewhere, model.SXDate);
-            return DbHelperFactory.Create().GetHelper(model.DBName).GetDataTable(sql, string.Empty);
+            return DbHelperFactory.Create().GetHelper(model.DBName).Query_DataTable(sql);
         }
         #endregion 
 
@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
             string strWhere = "";
             strWhere = ConvertJson.ContactWhereString(strWhere, CreateSql(model.DBName, "Creator='", " and isnull(latitude,0)<>0 and isnull(longitude,0)<>0", model.UserId));
             string sql = string.Format("select BtypeID as mbid  from CM_Btype where " + strWhere + StringResources.GetString(6315895));
-            return DbHelperFactory.Create().GetHelper(model.DBName).GetDataTable(sql, string.Empty);
+            return DbHelperFactory.Create().GetHelper(model.DBName).Query_DataTable(sql);
         }
 
         /// <summary>

@@ -312,7 +312,7 @@ namespace DBUtility.PhoneInterface
             string x_hash = string.Empty;
             try
             {
-                Belrator_Register belrator_Register = new Belrator_Register();
+                Model.Belrator_Register belrator_Register = new Model.Belrator_Register();
 
                 x_hash = productVersion.GetAppVerCode(RALMEVELPubClass.PCHardWareInfo, "");
                 string virualSql = $"select t_Msgid from {virualName} where t_HardwareNumber='{x_hash}'";

@@ -34,7 +34,7 @@ namespace Model.JsonClass
 
         public class BarCodesItem
         {
-            public List<object> region { get; set; }
+            public List<BarCodeData> region { get; set; }
             public string bindBarcode { get; set; }
         }
 

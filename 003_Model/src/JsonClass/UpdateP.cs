@@ -9,7 +9,7 @@ namespace Model.JsonClass
 
         public class FromListDataItem
         {
-            public List<object> BarCodeData { get; set; }
+            public List<BarCodeData> BarCodeData { get; set; }
             public string PTypeID { get; set; }
         }
     }

@@ -5,11 +5,12 @@ using DBUtility.PhoneInterface;
 namespace App.Instances
 {
     /// <summary>
-    /// The edition the SQLite table-data installers build on: the seed scripts of the basic reference
+    /// The edition the SQLite table-data installers build on: the 12.0 edition (IxreDex_12_0), whose
+    /// install pattern SqlTableDataInstaller repeats, plus the seed scripts of the basic reference
     /// tables and the preparation step before them. Their SQL is not in this repository: each fails,
     /// naming itself.
     /// </summary>
-    public abstract class CMBV_18_5 : BasePhoneInterface
+    public abstract class CMBV_18_5 : IxreDex_12_0
     {
         /// <summary>Joins the seed scripts into one.</summary>
         protected readonly ScriptJoiner stringBuilder = new ScriptJoiner();

@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 namespace DBUtility.Helper
 {
     /// <summary>DBUtility.SQLHelper as callers name it under DBUtility.Helper, with the default-connection forms they use.</summary>
-    public class SQLHelper : DBUtility.SQLHelper
+    public partial class SQLHelper : DBUtility.SQLHelper
     {
         public static DataTableSet ExecuteDataSet(string sql, SqlParameter[] cmdParms, CommandType commandType)
         {

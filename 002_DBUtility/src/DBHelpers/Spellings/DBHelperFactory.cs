@@ -1,7 +1,7 @@
 namespace DBUtility
 {
     /// <summary>Another spelling of DbHelperFactory, with the forms only its callers use.</summary>
-    public class DBHelperFactory
+    public partial class DBHelperFactory
     {
         /// <summary>The default connection string.</summary>
         public static string DefaultConnection

@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 namespace DBUtility
 {
     /// <summary>DbHelperSQL under another name, with the forms only its callers use.</summary>
-    public class DbHelperSQLP : DbHelperSQL
+    public partial class DbHelperSQLP : DbHelperSQL
     {
         public string OpenConnection(string dbName) { return GetConnectionString(dbName); }
 

@@ -80,6 +80,9 @@ namespace DBUtility.PhoneInterface
 
         /// <summary>The SQL of a dispatch step.</summary>
         public virtual string ExecDispatchOperStepSql(string dbName, string step) { throw NotInRepository.Rule(GetType().Name + ".ExecDispatchOperStepSql"); }
+
+        /// <summary>The refund of a BS pick-up bill's dispatch (DispatchBillPubClass.SubmitBSBillBack); <paramref name="BillData"/> receives the bills.</summary>
+        public virtual string SubmitBSBillBack(Model.Web_Query.SubmitBSBillBackModel model, ref System.Collections.Generic.List<DispatchData> BillData) { throw NotInRepository.Rule(GetType().Name + ".SubmitBSBillBack"); }
         #endregion
 
         #region other jobs of the web service and the BLL

@@ -4,6 +4,9 @@ namespace DBUtility
     internal static class PhoneTable
     {
         public static string AcquisitionSys { get { return DBUtility.PhoneInterface.NotInRepository.Text("PhoneTable.AcquisitionSys"); } }
+
+        /// <summary>The phone-flow IMEI data table (read as DataSet.DataTableName.YHFlowIMEIData).</summary>
+        public static string YHFlowIMEIData { get { return DBUtility.PhoneInterface.NotInRepository.Text("DataSet.DataTableName.YHFlowIMEIData"); } }
     }
 
     /// <summary>The phone tables' columns (not in this repository: reading one fails, naming it).</summary>

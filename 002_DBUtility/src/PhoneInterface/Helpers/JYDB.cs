@@ -1,13 +1,21 @@
-using System;
+using System.Data;
 
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The helpers of JYDB that the phone classes call. Where how one works is not in this repository, it fails, naming itself.</summary>
+    /// <summary>Statements and existence checks of the sign-in and image tables on a connection.</summary>
     internal static class JYDB
     {
-        public static bool ExistsDate(object value, string v)
+        /// <summary>Runs <paramref name="sql"/>; the number of rows it changed.</summary>
+        public static int ExecuteSql(string connectionString, string sql)
         {
-            throw NotInRepository.Rule("JYDB.ExistsDate");
+            return Ado.Exec(connectionString, sql);
+        }
+
+        /// <summary>True when the query <paramref name="sql"/> returns at least one row.</summary>
+        public static bool ExistsDate(string connectionString, string sql)
+        {
+            DataTable dt = Ado.Set(connectionString, sql);
+            return dt.Rows.Count > 0;
         }
     }
 }

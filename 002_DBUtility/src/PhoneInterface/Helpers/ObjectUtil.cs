@@ -2,17 +2,20 @@ using System;
 
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The helpers of ObjectUtil that the phone classes call. Where how one works is not in this repository, it fails, naming itself.</summary>
+    /// <summary>Values read without failing (the 12.0 edition's colour and size numbers, the report settings).</summary>
     internal static class ObjectUtil
     {
-        public static int ObjectToInt(string colorNo)
+        /// <summary>The value as a whole number; 0 when it is none (null, DBNull, text that is no number).</summary>
+        public static int ObjectToInt(object value)
         {
-            throw NotInRepository.Rule("ObjectUtil.ObjectToInt");
+            int result;
+            return int.TryParse(GetString(value).Trim(), out result) ? result : 0;
         }
 
-        public static string GetString(object v)
+        /// <summary>The text of a value; null and DBNull give "".</summary>
+        public static string GetString(object value)
         {
-            throw NotInRepository.Rule("ObjectUtil.GetString");
+            return value == null || value == DBNull.Value ? "" : value.ToString();
         }
     }
 }

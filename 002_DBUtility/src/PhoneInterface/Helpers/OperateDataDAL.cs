@@ -1,13 +1,14 @@
-using System;
+using System.Data;
 
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The helpers of OperateDataDAL that the phone classes call. Where how one works is not in this repository, it fails, naming itself.</summary>
+    /// <summary>Queries of the ERP A8 edition's comment, unit and setting lists on a connection.</summary>
     internal static class OperateDataDAL
     {
-        public static object QueryBack(object value, string sql)
+        /// <summary>The result sets of <paramref name="sql"/> on that connection.</summary>
+        public static DataSet QueryBack(string connection, string sql)
         {
-            throw NotInRepository.Rule("OperateDataDAL.QueryBack");
+            return Ado.Set(connection, sql);
         }
     }
 }

@@ -1,24 +1,33 @@
 using Model.JsonClass;
-using System;
+using System.Data;
 
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The helpers of SPHelperSQL that the phone classes call. Where how one works is not in this repository, it fails, naming itself.</summary>
+    /// <summary>The 12.0 edition's store stock report: its account set, the procedure's arguments and the call.</summary>
     internal static class SPHelperSQL
     {
-        public static object convertr(GetPTypeStockQtyObject back)
+        /// <summary>The account set the request names.</summary>
+        public static string convertr(GetPTypeStockQtyObject back)
         {
-            throw NotInRepository.Rule("SPHelperSQL.convertr");
+            return back == null ? null : back.DBname;
         }
 
-        public static object CreateSqlParameterList(string beginDate, string endDate, string v1, string v2, string v3, string shopID)
+        /// <summary>The procedure's arguments in the order it declares its parameters (see ValueList).</summary>
+        public static ValueList<string> CreateSqlParameterList(string beginDate, string endDate, string v1, string v2, string v3, string shopID)
         {
-            throw NotInRepository.Rule("SPHelperSQL.CreateSqlParameterList");
+            return new ValueList<string>(beginDate, endDate, v1, v2, v3, shopID);
         }
 
-        public static object WithRow(DbContext context)
+        /// <summary>The context's transaction (the call runs in it).</summary>
+        public static IDbTransaction WithRow(DbContext context)
         {
-            throw NotInRepository.Rule("SPHelperSQL.WithRow");
+            return context.Transaction;
+        }
+
+        /// <summary>The rows of the command on the context.</summary>
+        public static DataTable Query(DbContext context, string sql, object param, IDbTransaction transaction, int? commandTimeout, CommandType commandType)
+        {
+            return context.ExecuteDataTable(sql, param, transaction, commandTimeout, commandType);
         }
     }
 }

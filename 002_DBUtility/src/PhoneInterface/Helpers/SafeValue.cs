@@ -2,22 +2,26 @@ using System;
 
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The helpers of SafeValue that the phone classes call. Where how one works is not in this repository, it fails, naming itself.</summary>
+    /// <summary>Values read without failing: null, DBNull and unreadable text give a default.</summary>
     internal static class SafeValue
     {
-        public static string SafeString(string btypeid)
+        /// <summary>The text of a value; null and DBNull give "".</summary>
+        public static string SafeString(object value)
         {
-            throw NotInRepository.Rule("SafeValue.SafeString");
+            return value == null || value == DBNull.Value ? "" : value.ToString();
         }
 
-        public static int SafeInt(object bspSys)
+        /// <summary>The value as a whole number; 0 when it is none.</summary>
+        public static int SafeInt(object value)
         {
-            throw NotInRepository.Rule("SafeValue.SafeInt");
+            return SafeInt(value, 0);
         }
 
-        public static int SafeInt(object value, int v)
+        /// <summary>The value as a whole number; <paramref name="defaultValue"/> when it is none.</summary>
+        public static int SafeInt(object value, int defaultValue)
         {
-            throw NotInRepository.Rule("SafeValue.SafeInt");
+            int result;
+            return int.TryParse(SafeString(value).Trim(), out result) ? result : defaultValue;
         }
     }
 }

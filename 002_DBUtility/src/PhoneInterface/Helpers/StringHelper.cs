@@ -29,6 +29,12 @@ namespace DBUtility.PhoneInterface
             return string.IsNullOrEmpty(value);
         }
 
+        /// <summary>True for null, DBNull and a value whose text is empty (a scalar query's result).</summary>
+        public static bool IsNullOrEmpty(object value)
+        {
+            return value == null || value == System.DBNull.Value || value.ToString().Length == 0;
+        }
+
         public static bool Eq(string a, string b)
         {
             return a == b;

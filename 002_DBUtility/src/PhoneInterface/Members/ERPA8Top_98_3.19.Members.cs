@@ -12,19 +12,21 @@ namespace DBUtility.PhoneInterface
 {
     partial class ERPA8Top_98_3
     {
+        /// <summary>Fills <paramref name="dt"/> with the rows of <paramref name="sqlStr"/> on the connection <paramref name="value"/>.</summary>
         private DataTable ExecDataTable(object value, string sqlStr, DataTable dt)
         {
-            throw NotInRepository.Rule("ERPA8Top_98_3.ExecDataTable");
+            return Ado.Fill(dt, Ado.Set(value, sqlStr));
         }
 
+        /// <summary>Fills <paramref name="dt"/> with one page (PageIndex, PageSize) of the rows of <paramref name="sqlStr"/>, passing the @parameters it names.</summary>
         private DataTable ExecDataTableOfPage(object value, string sqlStr, DataTable dt, Dictionary<string, object> parameters)
         {
-            throw NotInRepository.Rule("ERPA8Top_98_3.ExecDataTableOfPage");
+            return Ado.Fill(dt, Ado.Page(Ado.Set(value, sqlStr, Ado.Named(parameters, sqlStr)), parameters));
         }
 
         private DataSet ExecDataSet(object value, string v)
         {
-            throw NotInRepository.Rule("ERPA8Top_98_3.ExecDataSet");
+            return Ado.Set(value, v);
         }
     }
 }

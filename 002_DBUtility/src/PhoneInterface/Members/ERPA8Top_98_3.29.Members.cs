@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
             throw NotInRepository.Rule("ERPA8Top_98_3.CmdExcuteSqlList");
         }
 
-        private object QueryDbTable(object v, string ptypeRes)
+        private DataTable QueryDbTable(object v, string ptypeRes)
         {
             throw NotInRepository.Rule("ERPA8Top_98_3.QueryDbTable");
         }

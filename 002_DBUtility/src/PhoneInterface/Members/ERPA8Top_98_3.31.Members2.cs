@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
 {
     partial class ERPA8Top_98_3
     {
-        private object f_GetSql(string dbName, string sql, string billtype)
+        private string f_GetSql(string dbName, string sql, string billtype)
         {
             throw NotInRepository.Rule("ERPA8Top_98_3.f_GetSql");
         }

@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
 {
     partial class ERPA8Top_98_3
     {
-        private object GetReportSql(string v, string shopCode, DataTable dtShopCode, Dictionary<string, object> parm)
+        private string GetReportSql(string v, string shopCode, DataTable dtShopCode, Dictionary<string, object> parm)
         {
             throw NotInRepository.Rule("ERPA8Top_98_3.GetReportSql");
         }

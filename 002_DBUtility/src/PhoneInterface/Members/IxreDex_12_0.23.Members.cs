@@ -17,29 +17,36 @@ namespace DBUtility.PhoneInterface
             throw NotInRepository.Rule("IxreDex_12_0.Getdictionary");
         }
 
+        /// <summary>A new (empty) set of procedure or paging arguments.</summary>
         private Dictionary<string, object> GetRetDic()
         {
-            throw NotInRepository.Rule("IxreDex_12_0.GetRetDic");
+            return new Dictionary<string, object>();
         }
 
         private DataTable GetEmptyTable()
         {
-            throw NotInRepository.Rule("IxreDex_12_0.GetEmptyTable");
+            return new DataTable();
+        }
+
+        /// <summary>Sets the argument <paramref name="name"/> of a set of arguments.</summary>
+        private void Add2Dic(object para, string name, object value)
+        {
+            ((IDictionary<string, object>)para)[name] = value;
         }
 
         private void Add2Dic(object para, string v1, string v2)
         {
-            throw NotInRepository.Rule("IxreDex_12_0.Add2Dic");
+            Add2Dic(para, v1, (object)v2);
         }
 
         private void Add2Dic(object para, string v, DateTime birthday)
         {
-            throw NotInRepository.Rule("IxreDex_12_0.Add2Dic");
+            Add2Dic(para, v, (object)birthday);
         }
 
         private void Add2Dic(object para, string v1, int v2)
         {
-            throw NotInRepository.Rule("IxreDex_12_0.Add2Dic");
+            Add2Dic(para, v1, (object)v2);
         }
 
         private bool GetYYType(IxreDex_12_0 ixreDex_12_0, string dbName, string loginid)
@@ -49,7 +56,7 @@ namespace DBUtility.PhoneInterface
 
         private void Add2Dic(object para, string v1, bool v2)
         {
-            throw NotInRepository.Rule("IxreDex_12_0.Add2Dic");
+            Add2Dic(para, v1, (object)v2);
         }
     }
 }

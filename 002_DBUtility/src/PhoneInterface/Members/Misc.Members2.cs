@@ -5,6 +5,12 @@ namespace DBUtility.PhoneInterface
     // Further members single queries of the editions call (their SQL or rules are not in this
     // repository: each fails, naming itself).
 
+    partial class ERPA8Top_98_3
+    {
+        /// <summary>The material serial of a user's company (ERPA8Top_98_3's own GetData, which hides the base's unit-class query for this class; Holders.Pollen calls it).</summary>
+        internal new string GetData(string dbName, string companyCode) { throw NotInRepository.Rule("ERPA8Top_98_3.GetData"); }
+    }
+
     public partial class ElvaRex_3
     {
         private string GetUserName(string salesMan) { throw NotInRepository.Rule("ElvaRex_3.GetUserName"); }
@@ -33,9 +39,25 @@ namespace DBUtility.PhoneInterface
             }
 
             /// <summary>A helper bound to the user's account set.</summary>
-            public static DbHelperSQL Create(string connectionString, string dbName)
+            public static Helper Create(string connectionString, string dbName)
             {
-                return new DbHelperSQL(connectionString, dbName);
+                return new Helper(DbHelperSQL.Bind(connectionString, dbName));
+            }
+
+            internal sealed class Helper
+            {
+                private readonly string connection;
+
+                public Helper(string connection)
+                {
+                    this.connection = connection;
+                }
+
+                /// <summary>The result sets of the stored procedure <paramref name="procName"/> with those parameters.</summary>
+                public DataSet ExecuteDataSet(string procName, params System.Data.SqlClient.SqlParameter[] parameters)
+                {
+                    return Ado.Set(connection, procName, parameters, CommandType.StoredProcedure);
+                }
             }
         }
     }

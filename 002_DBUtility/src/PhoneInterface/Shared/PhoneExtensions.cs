@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using Newtonsoft.Json.Linq;
 
@@ -164,6 +165,59 @@ namespace DBUtility.PhoneInterface
         {
             JToken value = token == null ? null : token[name];
             return value == null || value.Type == JTokenType.Null ? "" : value.ToString();
+        }
+
+        /// <summary>
+        /// Dapper's rows (each a name/value dictionary) as a table: the columns of the first row,
+        /// typed by their first non-null value. No rows give an empty table without columns.
+        /// </summary>
+        public static DataTable AsTable(this IEnumerable<object> rows)
+        {
+            DataTable dt = new DataTable();
+            foreach (object row in rows)
+            {
+                IDictionary<string, object> values = (IDictionary<string, object>)row;
+                if (dt.Columns.Count == 0)
+                    foreach (KeyValuePair<string, object> kv in values)
+                        dt.Columns.Add(kv.Key, kv.Value == null ? typeof(object) : kv.Value.GetType());
+                DataRow dr = dt.NewRow();
+                foreach (KeyValuePair<string, object> kv in values)
+                    dr[kv.Key] = kv.Value ?? DBNull.Value;
+                dt.Rows.Add(dr);
+            }
+            return dt;
+        }
+
+        /// <summary>Dapper's rows as a table (see AsTable).</summary>
+        public static DataTable ToDataTable(this IEnumerable<object> rows)
+        {
+            return AsTable(rows);
+        }
+
+        /// <summary>Dapper's rows as a table (see AsTable); the number the callers pass (hidden text) does not change the table.</summary>
+        public static DataTable ToDataTable(this IEnumerable<object> rows, int unused)
+        {
+            return AsTable(rows);
+        }
+
+        /// <summary>Fills <paramref name="table"/> with the rows of <paramref name="sql"/> on the connection, which is closed afterwards.</summary>
+        public static DataTable FillDataTable(this System.Data.SqlClient.SqlConnection connection, string sql, DataTable table)
+        {
+            using (connection)
+                return DBUtility.Ado.Fill(table, DBUtility.Ado.Table(connection, sql));
+        }
+
+        /// <summary>
+        /// The text an enum gives a name: the Description of the member called
+        /// <paramref name="name"/>, or its name; a name the enum does not define is given back as
+        /// it is.
+        /// </summary>
+        public static string GetEnumText(this Type enumType, string name)
+        {
+            if (string.IsNullOrEmpty(name) || !Enum.IsDefined(enumType, name)) return name;
+            System.Reflection.FieldInfo field = enumType.GetField(name);
+            System.ComponentModel.DescriptionAttribute description = (System.ComponentModel.DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(System.ComponentModel.DescriptionAttribute));
+            return description == null ? name : description.Description;
         }
         #endregion
     }

@@ -1,0 +1,12 @@
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>The system configuration's connection.</summary>
+    internal static class SystemConfigHelper
+    {
+        /// <summary>The server connection (the default connection; a context takes the account set as its database).</summary>
+        public static string ConnectionString
+        {
+            get { return DbConnectionProvider.DefaultConnection; }
+        }
+    }
+}
