@@ -9,7 +9,6 @@ using DBUtility;
 using BLL;
 using BLL.Interface;
 using Model;
-using Tools;
 using System.Data.SqlClient;
 using DBUtility.PhoneInterface;
 using System.Linq;
@@ -41,7 +40,7 @@ namespace EVTAVIA.Controllers
                 search.BillType = BillType;
                 // The phone interface instance is chosen by the caller's PublicKey, the same key
                 // placed in the search request.
-                BasePhoneInterface phone = DBUtility.PhoneInterface.PhoneInterface.GetInTance(BaseControllerInterface.PublicKey);
+                BasePhoneInterface phone = PhoneInterFactory.CreatePhoneInterface(BaseControllerInterface.PublicKey);
                 dt = phone.GetDispatchBillCourse(search);
                 result.Content = dt;
                 result.Success = true;

@@ -1,11 +1,7 @@
 using BLL;
 using BLL.TelephoneOrderService;
 using DBUtility;
-using Maticsoft.Common;
 using Model;
-using Model.Account;
-using Model.DataQuery;
-using Model.Hardware;
 using Newtonsoft.Json;
 using Singletons;
 using System;

@@ -16,7 +16,6 @@ using NPOI.XSSF.UserModel;
 using System.Data.SqlClient;
 using static Model.Web_Query;
 using System.Data.SqlTypes;
-using ClassLibraryMD;
 using DBUtility;
 namespace EVTAVIA.Controllers
 {
@@ -59,8 +58,8 @@ namespace EVTAVIA.Controllers
                 IRow row = sheet.CreateRow(0);
                 row.CreateCell(0).SetCellValue(XlsxName_WltDataBoardByDeliveryReportModel);
                 NPOI.SS.UserModel.ICellStyle titleCellStyle = hssfworkbook.CreateCellStyle();
-                titleCellStyle.VerticalAlignment = VerticalAlignment.CENTER;
-                titleCellStyle.Alignment = HorizontalAlignment.CENTER;
+                titleCellStyle.VerticalAlignment = VerticalAlignment.Center;
+                titleCellStyle.Alignment = HorizontalAlignment.Center;
                 row.GetCell(0).CellStyle = titleCellStyle;
                 IRow row2 = sheet.CreateRow(1);
                 row2.CreateCell(0).SetCellValue(DeliveryDateTitle);
@@ -105,8 +104,8 @@ namespace EVTAVIA.Controllers
                 row.CreateCell(0).SetCellValue(XlsxName_WltDataBoardByDeliveryReportModel);
 
                 NPOI.SS.UserModel.ICellStyle titleCellStyle = hssfworkbook.CreateCellStyle();
-                titleCellStyle.VerticalAlignment = VerticalAlignment.CENTER;
-                titleCellStyle.Alignment = HorizontalAlignment.CENTER;
+                titleCellStyle.VerticalAlignment = VerticalAlignment.Center;
+                titleCellStyle.Alignment = HorizontalAlignment.Center;
                 row.GetCell(0).CellStyle = titleCellStyle;
                 IRow row2 = sheet.CreateRow(1);
                 row2.CreateCell(0).SetCellValue(DeliveryDateTitle);

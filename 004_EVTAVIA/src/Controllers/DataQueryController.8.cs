@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 using static Model.Web_Query;
 using BLL.Common;
 using DBUtility;
-using BLL.DbHelper;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;

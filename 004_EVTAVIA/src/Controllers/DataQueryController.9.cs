@@ -1,9 +1,7 @@
 using BLL.Interface;
 using Microsoft.VisualBasic;
 using Model;
-using Model.ERP.QueryTrace;
 using Model.JsonClass;
-using Model.QueryTrace;
 using static Model.Web_Query;
 using Newtonsoft.Json;
 using System;

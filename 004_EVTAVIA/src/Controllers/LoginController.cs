@@ -145,7 +145,7 @@ namespace EVTAVIA.Controllers
 		public JsonResult GetZtData()
 		{
 
-			string ztdata = DBUtility.DesEncrypt.Decrypt(Request["ztdata"]);
+			string ztdata = DBUtility.DESEncrypt.Decrypt(Request["ztdata"]);
 
 			JsonResult jr = new JsonResult();
 			jr.Data = BLL.LY_sptb_dlb.constr.Gettable(ztdata);

@@ -1,30 +1,14 @@
 using System;
 using System.Web.Mvc;
 using EVTAVIA;
-using RALMEVEL.SSO;
 using Newtonsoft.Json;
 using Model;
 using BLL;
 using DBUtility;
-using EVTAVIA.DotNet.OA.BLL;
-using Model.OA;
 using Newtonsoft.Json.Linq;
 using System.Data.SqlClient;
-using RALMEVEL.IS.BLL;
-using Model.IS;
-using RALMEVEL.ME.BLL;
-using Model.ME;
-using RALMEVEL.ME.BLL.GBM;
-using Model.ME.GBM;
-using RALMEVEL.ME.BLL.XS;
-using Model.ME.XS;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
-using RALMEVEL.ME.BLL.NBS;
-using Model.ME.NBS;
-using RALMEVEL.ME.BLL.Abstract;
 using BaseHash;
-using Model.ModelView;
 
 namespace EVTAVIA.Controllers
 {

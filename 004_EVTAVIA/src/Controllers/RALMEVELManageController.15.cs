@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Web.Mvc;
-using EVTAVIA.Filters;
-using EVTAVIA.Common;
 using static Model.Web_Query;
 using BLL;
 using System.Text;
@@ -20,11 +18,6 @@ using System.IO;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
-using Evtavia;
-using Model.EvtaViaOrder;
-using Model.EvtaViaAPIVersionModel;
-using PayReqModel = Model.EvtaViaAPIVersionModel.PayReqModel;
-using PayResultModel = Model.EvtaViaAPIVersionModel.PayResultModel;
 
 namespace EVTAVIA.Controllers
 {

@@ -8,11 +8,8 @@ using System.Web.Http;
 using System.Data;
 using BLL.Server;
 using EVTAVIA.Utility;
-using EVTAVIA.AOP;
 using System.Data.SqlClient;
-using static BLL.Util.GetModels;
 using BLL;
-using RALMEVELParameter;
 
 namespace EVTAVIA.Controllers
 {
@@ -34,7 +31,7 @@ namespace EVTAVIA.Controllers
             log.Info(LogHeaderBuild(9) + "开始引用服务器API");
             try
             {
-                using (DbContext db = DbHelper.Conn("Plat", CurrentUser(this)))
+                using (DbContext db = DbHelper.Conn("Plat", CurrentUser))
                 {
                     var Parameters = new
                     {
@@ -71,7 +68,7 @@ namespace EVTAVIA.Controllers
             try
             {
                 DataTable dt = new DataTable();
-                using (DbContext db = DbHelper.Conn("Plat", CurrentUser(this)))
+                using (DbContext db = DbHelper.Conn("Plat", CurrentUser))
                 {
                     // Only groups belonging to customer SD are listed, in PGOrderNum order. The
                     // database name is fixed in the query text.
@@ -103,7 +100,7 @@ WHERE [CustomerNo]='SD'  ORDER BY [PGOrderNum];";
             log.Info(LogHeaderBuild(9) + "开始引用服务器API");
             try
             {
-                using (DbContext db = DbHelper.Conn("Plat", CurrentUser(this)))
+                using (DbContext db = DbHelper.Conn("Plat", CurrentUser))
                 {
                     var Parameters = new { PtypeGroupID = PtypeGroupID };
                     DataTable dt = db.SqlQuery("GetPtypeGroup", Parameters, System.Data.CommandType.StoredProcedure);
@@ -161,7 +158,7 @@ WHERE [CustomerNo]='SD'  ORDER BY [PGOrderNum];";
             string LogResult = "";
             try
             {
-                KtypeInfoServer.DiffKtypeInfo(DbHelper.WLTMAIN(), KtypeID, CurrentUser(this));
+                KtypeInfoServer.DiffKtypeInfo(DbHelper.WLTMAIN(), KtypeID, CurrentUser);
                 log.Info(LogHeaderBuild(7) + "返回操作成功");
                 result.AddMessage("CString", ResultMsg.CreateSuccMsg("SUCC", LogResult));
                return ReturnJson(result);
@@ -186,7 +183,7 @@ WHERE [CustomerNo]='SD'  ORDER BY [PGOrderNum];";
                 int RecordCount = 0;
                 // RecordCount is filled by reference with the total row count for paging, while dt
                 // holds only the rows returned by the server method.
-                DataTable dt = KtypeInfoServer.GetKtypeInfoList(DbHelper.WLTMAIN(), data, ref RecordCount, CurrentUser(this));
+                DataTable dt = KtypeInfoServer.GetKtypeInfoList(DbHelper.WLTMAIN(), data, ref RecordCount, CurrentUser);
                 log.Info(LogHeaderBuild(7) + "返回操作成功");
                 result.AddMessage("Total", RecordCount);
                 result.AddMessage("rows", dt);
@@ -219,7 +216,7 @@ WHERE [CustomerNo]='SD'  ORDER BY [PGOrderNum];";
                     return ReturnJson(result);
                 }
 
-                if (KtypeInfoServer.SetBelrator_StockExtendInfo(DbHelper.WLTMAIN(), data, CurrentUser(this)))
+                if (KtypeInfoServer.SetBelrator_StockExtendInfo(DbHelper.WLTMAIN(), data, CurrentUser))
                 {
                     result.AddMessage("CString", ResultMsg.CreateSuccMsg("修改成功", "SUCC"));
                     log.Info(LogHeaderBuild(7) + "返回操作成功");
@@ -253,7 +250,7 @@ WHERE [CustomerNo]='SD'  ORDER BY [PGOrderNum];";
             log.Info(LogHeaderBuild(6) + "开始引用服务器API");
             try
             {
-                using (DbContext db = DbHelper.Conn("WLTMAIN", CurrentUser(this)))
+                using (DbContext db = DbHelper.Conn("WLTMAIN", CurrentUser))
                 {
                     // The stored procedure takes no parameters and returns every team it considers
                     // valid. Team filtering happens inside the procedure.
@@ -282,7 +279,7 @@ WHERE [CustomerNo]='SD'  ORDER BY [PGOrderNum];";
             log.Info(LogHeaderBuild(6) + "开始引用服务器API");
             try
             {
-                using (DbContext db = DbHelper.Conn("Plat", CurrentUser(this)))
+                using (DbContext db = DbHelper.Conn("Plat", CurrentUser))
                 {
                     // When TeamID.isNullNum() returns 1 the filter becomes (1=1) and every active
                     // SD user is listed regardless of team. The @TeamID parameter is still added

@@ -6,7 +6,6 @@ using System.Data;
 
 using Model;
 using BLL;
-using EVTAVIA.DBUtility;
 using System.Data.SqlClient;
 using System.IO;
 using System.Text;
@@ -153,7 +152,7 @@ namespace EVTAVIA.Controllers
         public ActionResult Belrator_Restore()
         {
             IDataParameter[] parameters = {};
-            bool Result = DataBase.ExecuteNonQuery(DataBase.GetConn(), EVTAVIA.BLL.Base_Function.Belrator_Restore(Request.Cookies.Get("EID").Value), parameters);
+            bool Result = DataBase.ExecuteNonQuery(DataBase.GetConn(), Base_Function.Belrator_Restore(Request.Cookies.Get("EID").Value), parameters);
             if (Result == true)
             {
                 return WLTGJsonResult(this,"还原完成");
@@ -216,9 +215,9 @@ namespace EVTAVIA.Controllers
         public ActionResult GetFrontDeskGlobalConfiguration()
         {
             DataTable DataTableTemp;
-            DataTableTemp = DataBase.GetDataTable(EVTAVIA.BLL.Base_Function.GetFrontDeskGlobalConfiguration(Request.Cookies.Get("EID").Value), DataBase.GetConn());
+            DataTableTemp = DataBase.GetDataTable(Base_Function.GetFrontDeskGlobalConfiguration(Request.Cookies.Get("EID").Value), DataBase.GetConn());
 
-            AjaxListResult<Belrator_Sysdata> paraDispatch = EVTAVIA.BLL.Base_Function.GetSysDataByCode("XPTTPRINTAMOUNT");
+            AjaxListResult<Belrator_Sysdata> paraDispatch = Base_Function.GetSysDataByCode("XPTTPRINTAMOUNT");
 
             return WLTGJsonResult(this, DataToJson.DataToJSON(paraDispatch));
         }

@@ -7,7 +7,6 @@ using System.Web.Services;
 using BLL;
 using Model;
 using Newtonsoft.Json;
-using EVTAVIA.Common;
 using Microsoft.VisualBasic; 
 
 namespace EVTAVIA.Controllers

@@ -6,7 +6,6 @@ using Newtonsoft.Json;
 using System.Data.SqlClient;
 using Model;
 using DBUtility;
-using ClassLibraryMD;
 
 namespace EVTAVIA.Controllers
 {

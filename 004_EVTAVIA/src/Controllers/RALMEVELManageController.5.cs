@@ -1,7 +1,5 @@
 using BLL;
-using BLL.OMS_RALMEVEL;
 using DBUtility;
-using Ilib;
 using Model;
 using Newtonsoft.Json;
 using NPOI.HSSF.UserModel;

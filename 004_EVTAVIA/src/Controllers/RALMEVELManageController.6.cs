@@ -14,11 +14,7 @@ using DBUtility;
 using System.ServiceModel;
 using System.Security.Cryptography;
 using System.Text;
-using Common;
-using EVTAVIA.ModelSystem.ModelHandler;
-using EVTAVIA.Models;
 using System.Data.Linq;
-using EVTAVIA.CommonHandler.CommonHandler;
 
 namespace EVTAVIA.Controllers
 {

@@ -1,5 +1,4 @@
 using DBUtility;
-using DBUtility.Model;
 using DBUtility.WEBEditionName;
 using System;
 using System.Data;
@@ -30,7 +29,7 @@ namespace EVTAVIA.Controllers
         public ActionResult GetBTypeClass(int pagesize, int page, string parID)
         {
             int count = 0;
-            var table = classRepository.GetBTypeClass(GetWebUrl(), pagesize, page, parID, out count);
+            var table = classRepository.GetBTypeClass(GetWebUrl(), pagesize, page, parID, ref count);
             AjaxTableResult<object> obj = new AjaxTableResult<object>();
             obj.data = table;
             // The edit flag comes from privilege 157908; the area list uses 157932 instead.
@@ -54,7 +53,7 @@ namespace EVTAVIA.Controllers
         {
             // userCode must be present, because Trim on null throws before the repository is
             // called.
-            return Content(classRepository.AddBTypeClass(GetWebUrl(), parentTypeID, fullName, userCode.Trim(), comment, typeimg));
+            return Content(classRepository.AddBtypeClasss(GetWebUrl(), parentTypeID, fullName, userCode.Trim(), comment, typeimg));
         }
         /// <summary>
         /// 编辑
@@ -63,14 +62,14 @@ namespace EVTAVIA.Controllers
         {
             // The repository receives typeimg before comment here, which is the reverse of the add
             // call.
-            return Content(classRepository.UpdateBTypeClass(GetWebUrl(), typeID, fullName, userCode.Trim(), typeimg,comment));
+            return Content(classRepository.EditBtypeClasss(GetWebUrl(), typeID, fullName, userCode.Trim(), typeimg,comment));
         }
         /// <summary>
         /// 返回上级
         /// </summary>
         public ActionResult BackBtypeClass(string parid)
         {
-            return Content(classRepository.BackBTypeClass(GetWebUrl(), parid));
+            return Content(classRepository.BackBtypeClass(GetWebUrl(), parid));
         }
         /// <summary>
         /// 删除
@@ -78,7 +77,7 @@ namespace EVTAVIA.Controllers
         public ActionResult DelBtypeClass(string typeID)
         {
             // The repository's boolean result is mapped to the shared TRUE/FALSE messages.
-            return Content(classRepository.DelBTypeClass(GetWebUrl(), typeID) ? ResultMessage.TRUE : ResultMessage.FALSE);
+            return Content(classRepository.DelBtypeClass(GetWebUrl(), typeID) ? ResultMessage.TRUE : ResultMessage.FALSE);
         }
 
 
@@ -134,7 +133,7 @@ namespace EVTAVIA.Controllers
         /// </summary>
         public ActionResult IfUseBtypeArea()
         {
-            DbContext DB = MvcApplication.DBHelpers.GetWebUrl(GetWebUrl());
+            DbContext DB = DataBase.GetConn(GetWebUrl());
             try
             {
                 string sqlWhere = "";

@@ -1,11 +1,8 @@
-using Action1;
 using BLL;
 using ClassLibraryMD.Common;
 using Model;
 using Newtonsoft.Json;
 using ORG.Entitys;
-using ORG.Entitys.Systems;
-using ORG.Extend;
 using Singletons;
 using System;
 using System.Collections.Generic;
@@ -13,7 +10,6 @@ using System.Data;
 using System.Web;
 using System.Web.Mvc;
 using WLTGJAPI.Common;
-using static OMS.Web.Controllers.BelratorController;
 
 namespace EVTAVIA.Controllers
 {

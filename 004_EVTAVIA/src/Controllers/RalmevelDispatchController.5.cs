@@ -2,7 +2,6 @@ using DBUtility;
 using DBUtility.PhoneInterface;
 using Model;
 using static Model.Web_Query;
-using Model.WMSModel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

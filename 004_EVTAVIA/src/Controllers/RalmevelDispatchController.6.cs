@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using static Model.Web_Query;
-using Model.Web_Result;
 using Newtonsoft.Json;
 using DBUtility;
 

@@ -1,8 +1,6 @@
 using static Model.Web_Query;
 using System;
 using System.Collections.Generic;
-using Model.Web_Request;
-using Model.Web_Respone;
 using System.Linq;
 using System.Data;
 using DBUtility;

@@ -3,9 +3,7 @@ using System.Web;
 using System.Web.Mvc;
 using System.Data;
 using BLL;
-using DBUtility.ShowPageHelper;
 using Model;
-using Model.Web_Result;
 using static Model.Web_Query;
 
 /// <summary>

@@ -6,7 +6,6 @@ using System.Web;
 using System.Web.Mvc;
 using BLL;
 using Model;
-using EVTAVIA.Common;
 using System.Data.OleDb;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -23,7 +22,6 @@ using System.Net.NetworkInformation;
 using System.Timers;
 using System.Net.Sockets;
 using BaseHash;
-using Maticsoft.Common;
 using System.Linq.Expressions;
 
 

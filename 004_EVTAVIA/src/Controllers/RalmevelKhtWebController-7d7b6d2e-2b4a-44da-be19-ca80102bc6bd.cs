@@ -15,20 +15,17 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data;
 using System.Data.SqlClient;
-using EVTAVIA.Models;
 using Model;
 using Model.dto;
 using BLL;
-using BLL.ralmevel_dzywxcx;
 using DBUtility;
 using BaseHash;
 using Newtonsoft.Json;
-using System.Web.Http.WebHost;
 using System.Web.Configuration;
 using ClassLibraryMD;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Converters;
-using EVTAVIA.Models;
+using ResultCode = EVTAVIA.Controllers.KhtResultCode;
 
 namespace EVTAVIA.Controllers {
     /// 公共接口

@@ -1,14 +1,9 @@
 using System.Web;
 using System.Web.Mvc;
-using WLTGJ.Common;
-using WLTGJ.DAL;
-using WLTGJ.Models;
 using BLL;
 using Model;
 using DBUtility;
 using Newtonsoft.Json;
-using WLTGJ.Common.DataPage;
-using Cyvolin;
 using Singletons;
 namespace EVTAVIA.Controllers
 {

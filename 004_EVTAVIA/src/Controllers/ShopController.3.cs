@@ -13,7 +13,6 @@ using NPOI.POIFS.FileSystem;
 using NPOI.HSSF.Util;
 using NPOI.SS.UserModel;
 using Dapper;
-using EVTAVIA.DBUtility;
 
 namespace EVTAVIA.Controllers
 {

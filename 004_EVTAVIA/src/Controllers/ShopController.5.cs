@@ -6,23 +6,17 @@ using System.Web.Mvc;
 using System.Data;
 using System.Data.SqlClient;
 using Model;
-using Model.AppModel;
 using Newtonsoft.Json;
-using Model.CoreSD;
 using DBUtility;
 using BLL;
-using BLL.CoreSD;
 using Utility;
 using ClassLibrary;
 using System.Drawing.Imaging;
 using ClassLibraryMD;
-using Model.WLTModel;
 using NPOI.XSSF.UserModel;
 using NPOI.SS.UserModel;
 using System.Runtime.Serialization.Json;
 using System.Xml.Serialization;
-using OwenUtility;
-using ComputerInfo;
 
 namespace EVTAVIA.Controllers
 {

@@ -11,6 +11,7 @@ using DBUtility;
 using Model;
 using static Model.Web_Query;
 using WLT.HashObject;
+using RALMEVEL.HashObject;
 
 namespace EVTAVIA.Controllers
 {

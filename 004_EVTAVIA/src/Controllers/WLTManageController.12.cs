@@ -9,8 +9,6 @@ namespace EVTAVIA.Controllers
     using System.Security.Cryptography;
     using System.Web;
     using System.Web.Mvc;
-    using WLTGJ.Models;
-    using WLTGJ.BLL;
     using WLTGJ.DBUtility;
 
 

@@ -1,7 +1,6 @@
 using System.Data;
 using System.Text;
 using System.Web.Mvc;
-using OMS.ViewModels;
 
 namespace EVTAVIA.Controllers
 {

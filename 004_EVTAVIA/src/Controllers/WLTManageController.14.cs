@@ -9,7 +9,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.ServiceModel;
 
 using OMS;
-using Users;
 using Model;
 using BLL;
 using System.IO.Compression;

@@ -2,17 +2,12 @@ using System;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using EVTAVIA_DBUtility;
 using DBUtility;
-using WLTModel;
 using System.Data;
-using EVTAVIA.Models;
 using System.Data.SqlClient;
-using EVTAVIA.DBUtility;
 using BLL;
 using Model;
 using Newtonsoft.Json;
-using EVTAVIA.Filters;
 using static Model.Web_Query;
 namespace EVTAVIA.Controllers
 {
@@ -134,8 +129,8 @@ namespace EVTAVIA.Controllers
                 // Page size is read from the "rows" value and the page number from "page"; both
                 // are converted with Util.ToInt before they are written into the paging slots
                 // below.
-                query.pageSize = Util.ToInt(Request_All("rows"));
-                query.page = Util.ToInt(Request_All("page"));
+                query.pageSize = Util.ToInt(Request_All("rows")).ToString();
+                query.page = Util.ToInt(Request_All("page")).ToString();
                 query.teamID = Util.ToString(Request_All("teamID"));
                 query.limitName = Util.ToString(Request_All("limitName"));
                 string where = "";

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using BLL.WLTGJ.WLTManage;
 using Singletons;
 
 namespace EVTAVIA.Controllers

@@ -1,10 +1,8 @@
-using BLL.WLTCKSerivce;
 using ClassLibraryMD;
 using Newtonsoft.Json;
 using System;
 using System.Web;
 using System.Web.Mvc;
-using EVTAVIA.Controllers.Att;
 
 namespace EVTAVIA.Controllers
 {

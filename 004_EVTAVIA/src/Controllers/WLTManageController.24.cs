@@ -2,17 +2,13 @@ using System;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using WLTGJ.Common;
 using Model;
 using System.Data;
 using BLL;
 using Newtonsoft.Json;
 using DBUtility;
-using Ent.BaseHash;
 using System.Configuration;
-using TALLETEC.FRMSCore;
 using System.Data.SqlClient;
-using ExcelHelper = WLTGJ.Common.ExcelHelper;
 
 namespace EVTAVIA.Controllers
 {

@@ -1,17 +1,10 @@
-using Hop.Utility;
 using System;
 using System.Web;
 using System.Web.Mvc;
-using JALVOVEL.Utility;
 using System.Data;
 using EVTAVIA.Utility;
-using EVTAVIA.DBHelper;
-using JALVOVEL.HttpSend;
 using DBUtility;
 using System.Web.Security;
-using OMS.Utility;
-using JALVOVEL.Model;
-using JALVOVEL;
 
 namespace EVTAVIA.Controllers
 {

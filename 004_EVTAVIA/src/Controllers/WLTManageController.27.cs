@@ -5,8 +5,6 @@ using Newtonsoft.Json;
 using System;
 using System.Web.Http;
 using System.Web.Mvc;
-using EVTAVIA.Common;
-using EVTAVIA.Models;
 
 namespace EVTAVIA.Controllers
 {

@@ -13,8 +13,6 @@ using System.Web.Configuration;
 using System.Web.Mvc;
 using System.Web.Security;
 using EVTAVIA.App_Start;
-using WLTGJ.Common;
-using WLTGJ.Service;
 
 namespace EVTAVIA.Controllers
 {

@@ -1,8 +1,5 @@
-using WLT.Model;
-using WLT.BLL;
 using System.Web;
 using System.Web.Mvc;
-using OMS.Mvc.WLTGJ;
 
 namespace EVTAVIA.Controllers
 {
@@ -22,7 +19,7 @@ namespace EVTAVIA.Controllers
         }
         int rows=0;
         // rows receives the total matching count across all pages, not the size of this page.
-        var dt=EVTAVIA.BLL.WLTManage.GetNoClient(Utils.DBBase64Decode(this.Curr__User_().Cust_id),btypeid, billNid, pagesize, page, out rows,this.Curr__User_().User_id, billType, this.Curr__User_().Role_id);
+        var dt=WLTManage.GetNoClient(Utils.DBBase64Decode(this.Curr__User_().Cust_id),btypeid, billNid, pagesize, page, out rows,this.Curr__User_().User_id, billType, this.Curr__User_().Role_id);
         AjaxTableResult<object> tres = new AjaxTableResult<object>();
         tres.rows =dt;
         tres.total = rows;

@@ -42,7 +42,7 @@ namespace EVTAVIA.Controllers
             }
             else
             {
-                return new EVTAVIA.BLL.BaseInfoManage(this.UserInfo).DelPromoBtype(btypeid, billnumberid, this.DbName, billType, this.CSName) ? Content(StringResources.GetErrorMessage(123093)) : Content(StringResources.GetErrorMessage(123086));
+                return new BaseInfoManage(this.UserInfo).DelPromoBtype(btypeid, billnumberid, this.DbName, billType, this.CSName) ? Content(StringResources.GetErrorMessage(123093)) : Content(StringResources.GetErrorMessage(123086));
             }
         }
     }

@@ -5,7 +5,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Web.Mvc;
-using EVTAVIA.Comm;
 
 namespace EVTAVIA.Controllers
 {

@@ -4,9 +4,6 @@ using System.Web.Mvc;
 using System.Drawing.Imaging;
 using System.Security.Cryptography;
 using System.Data;
-using EVTAVIA.BLL;
-using EVTAVIA.Model;
-using EVTAVIA.DBUtility;
 using Newtonsoft.Json;
 using System.Web.Http;
 using Newtonsoft.Json.Linq;
@@ -14,8 +11,6 @@ using System.Net.Http;
 using System.Net.Http.Formatting;
 using System.Web.SessionState;
 using System.Web.Http;
-using EVTAVIA.ClassLibraryCSharpCodeMD;
-using EVTAVIA.ClassLibraryCSharpCodeMD.jianda;
 
 namespace EVTAVIA.Controllers
 {

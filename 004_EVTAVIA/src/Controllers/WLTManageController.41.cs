@@ -4,10 +4,8 @@ using System.ServiceModel;
 using System.Text;
 using System.Web;
 using System.Web.Mvc;
-using WLTGJ.WebStart;
 using Model;
 using BLL;
-using BLL.WLTManage;
 using DBUtility;
 using System.Web.Http;
 using Newtonsoft.Json;
@@ -16,7 +14,6 @@ using System.Net.Http;
 using System.Web.Http.Results;
 using System.Net.Http.Headers;
 using WLTGJ.Classes;
-using BLL.SystemManage;
 using System.IO;
 
 

@@ -5,13 +5,10 @@ using System.Web;
 using System.Web.Mvc;
 using BLL;
 using DBUtility;
-using Model.Json;
 using Newtonsoft.Json.Linq;
 using System.Data.OleDb;
 using System.Text;
 using Newtonsoft.Json;
-using Model.RequestEntity;
-using Common;
 using Singletons;
 
 namespace EVTAVIA.Controllers
@@ -27,7 +24,7 @@ namespace EVTAVIA.Controllers
                 StringBuilder c = new StringBuilder();
                 foreach (dynamic e in a[StringResources.GetErrorMessage(606074)])
                 {
-                    if (CurrentUser.EditionName.GetRecordCount(e[StringResources.GetErrorMessage(159917)].ToString(), DbName) > 0)
+                    if (CurrentUser.EditionName.GetRecordCount((string)e[StringResources.GetErrorMessage(159917)].ToString(), DbName) > 0)
                     {
                         c.Append(StringResources.GetErrorMessage(607747) + b + StringResources.GetErrorMessage(273904)
                             + DateTime.Now.ToString(StringResources.GetErrorMessage(70919)) + StringResources.GetErrorMessage(606180)

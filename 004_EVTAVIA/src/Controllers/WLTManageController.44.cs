@@ -8,7 +8,6 @@ using System.Web.Script.Serialization;
 using Newtonsoft.Json;
 using Model;
 using BLL;
-using Model.Ext;
 using DBUtility;
 using System.Data.SqlClient;
 

@@ -1,4 +1,3 @@
-using BLL.TPLog;
 using System;
 using System.Linq;
 using System.Web;
@@ -9,12 +8,8 @@ using DBUtility;
 using System.Security.Cryptography;
 using System.IO;
 using System.Timers;
-using WLTGJ.Tools;
-using WLTGJ.Models;
-using WLTGJ.ImgSave;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
-using WLTService;
 namespace EVTAVIA.Controllers
 {
     /// <summary>

@@ -1,5 +1,3 @@
-using JifenApi.Model;
-using Model.Event;
 using System.Web.Http;
 using System;
 using System.Web;

@@ -1,32 +1,11 @@
 using System;
 using System.Web;
 using System.Web.Mvc;
-using MODEL.ExchangeModel;
-using BLL.ExchangeBLL;
-using Common.BLL.SysBLL;
-using Common.Model.SysModel;
-using Common.BLL;
-using Common.Handle.Wecaht;
-using Common.Model;
-using BLL.OMSBLL;
 
 
-using MODEL;
 using BLL;
 using System.Web.Script.Serialization;
-using BLL.RemoteInvokBLL;
-using Common.BLL.Wallet;
 using System.Transactions;
-using BLL.Infrastructure;
-using BLL.ExchangeBLL.LvTong;
-using CE.BLL;
-using Common.Helpers;
-using MODEL.ExchangeModel.Wcf_OMSModel;
-using MODEL.OMS;
-using MODEL.ExchangeModel.CE;
-using MODEL.Enum;
-using MODEL.ExchangeModel.Wallet;
-using BLL.OMSBLL.OMSJB;
 
 namespace EVTAVIA.Controllers
 {

@@ -6,7 +6,6 @@ using System.Web;
 using System.Web.Mvc;
 using EVTAVIA;
 using EVTAVIA.Controllers;
-using EVTAVIA.DBUtility;
 using Newtonsoft.Json.Linq;
 using System.Data.SqlClient;
 using Newtonsoft.Json;

@@ -5,9 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Net.Sockets;
 using DBUtility;
-using WLTGJ.Model;
-using WLTGJ.Common;
-using WLTGJ.BLL;
 namespace EVTAVIA.Controllers
 {
     public partial class WLTManageController : BaseController

@@ -1,9 +1,6 @@
 using System;
 using System.Web;
 using System.Web.Mvc;
-using XHD.Common;
-using XHD.BLL;
-using XHD.Model;
 using DBUtility;
 
 

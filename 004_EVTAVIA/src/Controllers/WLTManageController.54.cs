@@ -4,10 +4,7 @@ using System.Web;
 using System.Web.Mvc;
 using System.Data.SqlClient;
 using BLL;
-using BLL.WLTBLL;
 using Model;
-using WLTGJ.Class;
-using WLTGJ.CustomFilter;
 
 namespace EVTAVIA.Controllers
 {

@@ -2,14 +2,12 @@ using System;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using Common;
 using Model;
 using ClassLibraryMD;
 using System.Net.Http.Headers;
 using BLL;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using Words;
 using DBUtility;
 using Microsoft.VisualBasic;
 

@@ -1,13 +1,12 @@
 using System;
+using DBUtility;
 using System.Data;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using ICSharpCode.SharpZipLib.Zip;
 
-using WLTModel;
 using WLTBLL;
-using WLTReport;
 using System.Data.Common;
 
 namespace EVTAVIA.Controllers

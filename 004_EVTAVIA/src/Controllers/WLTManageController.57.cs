@@ -14,7 +14,7 @@ namespace EVTAVIA.Controllers {
 				StringBuilder sqlText = new StringBuilder();
 				foreach ( var item in data["list"] ) {
 					var con = BLLConn.GetBaseWEBEditionName(Name());
-					if ( con.GetVisitCount(item["FCHLID"].Value, DBName) > 0 ) {
+					if ( con.GetVisitCount((string)item["FCHLID"].Value, DBName) > 0 ) {
 						sqlText.AppendLine("update-head" + month + "update-set" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "update-where" + item["FCHLID"].Value + "update-tail");
 					} else {
 						sqlText.AppendLine("insert-head" + month + "value-separator" + item["FCHLID"].Value + "value-separator" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "insert-tail");

@@ -1,4 +1,5 @@
 using System;
+using DBUtility;
 using System.Text;
 using Newtonsoft.Json;
 using DBUtility.WEBEditionName;
@@ -20,7 +21,7 @@ namespace EVTAVIA.Controllers
                 {
                     BaseWEBEditionName webEditionName = BaseWEBEditionName.GetInstance(this.EditionName);
 
-                    if (webEditionName.GetCustomerCount(customer["id"].ToString(), this.DbName) > 0)
+                    if (webEditionName.GetCustomerCount((string)customer["id"].ToString(), this.DbName) > 0)
                     {
                         stringBuilder.AppendLine("update mbusermanage set VCGYSDELIVERINCLUDESUNDAY = '" + days +
                                                  "', dtmonthenddate = '" + DateTime.Now.ToString("d") +

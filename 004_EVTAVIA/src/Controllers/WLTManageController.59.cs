@@ -1,4 +1,5 @@
 using System;
+using DBUtility;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -54,7 +55,7 @@ namespace EVTAVIA.Controllers
                 string sql = "DispatchManage.DispatchOpeator.SetDataFileName";
                 object[] parms = new object[] { (graspField ?? "").Replace("'", "''"), (graspFieldName ?? "").Replace("'", "''"), (billType ?? "").Replace("'", "''"), (dataField ?? "").Replace("'", "''") };
                 ret = string.Format(sql, parms);
-                if (DbHelperSQL.ExecuteSqlTran(ret) > 0)
+                if (new DbHelperSQL().ExecuteSqlTran(ret) > 0)
                 {
                     return "SetDataFileNameSucess";
                 }
@@ -187,7 +188,7 @@ namespace EVTAVIA.Controllers
                         sbSql.Append(sqlItem);
                     }
                 }
-                if (DbHelperSQL.ExecuteSqlTran(sbSql.ToString()) > 0)
+                if (new DbHelperSQL().ExecuteSqlTran(sbSql.ToString()) > 0)
                 {
                     return RemoteResult(getRetMsg(GlobalString.Success));
                 }

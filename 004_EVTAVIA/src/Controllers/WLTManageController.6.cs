@@ -5,7 +5,6 @@ using System.Net.Http;
 using System.Data;
 using Model;
 using BLL;
-using Common;
 using Newtonsoft.Json;
 using System.Net.Http.Headers;
 using System.Security.Cryptography;

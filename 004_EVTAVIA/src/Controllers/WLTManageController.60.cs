@@ -1,15 +1,10 @@
-using BLL.OMS;
 using DBUtility;
 using Model;
-using Model.OMS;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Web.Mvc;
-using WLTGJ.Models;
-using WLTGJ.Models.Controllers;
-using WLTGJ.Models.Filters;
 
 namespace EVTAVIA.Controllers
 {

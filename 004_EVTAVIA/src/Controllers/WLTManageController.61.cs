@@ -18,7 +18,7 @@ namespace EVTAVIA.Controllers
         {
             string _database = AreaHelper.GetDataBase();
             DbHelperSQL _dbHelperSql = new DbHelperSQL(_database, ControllerContext);
-            BaseWEBEditionName baseName = BaseWEBEditionName.GetInstance(WebEdition);
+            BaseWEBEditionName baseName = BaseWEBEditionName.GetInstance(WebEdition.ToString());
 
             // Empty defaults mean the view gets a value for every key, even when a setting row is
             // absent.

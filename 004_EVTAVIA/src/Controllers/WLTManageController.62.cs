@@ -7,10 +7,7 @@ using System.Web.Mvc;
 using BLL;
 using System.ServiceModel;
 using System.Data;
-using OMS.ModelComm;
 using DBUtility;
-using BLL.WLTManageBLL;
-using Model.WLTManageModel;
 using System.Web.UI;
 using Newtonsoft.Json;
 

@@ -1,6 +1,5 @@
 using DAL;
 using DBUtility;
-using ExamItncSvc.SimTData;
 using Model;
 using Newtonsoft.Json;
 using System;
@@ -8,9 +7,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Web.Http;
-using WLTMaster.Models;
-using WLTMasterService;
-using cm;
 
 namespace EVTAVIA.Controllers
 {

@@ -1,21 +1,11 @@
 using System;
 using System.Linq;
 using System.Web.Mvc;
-using Model.Administration;
 using System.Web.Security;
-using BLL.Administration;
-using Model.Manage;
-using Common;
-using BLL.Manage;
-using BLL.MasterData;
-using Model.MasterData;
 using System.Data;
-using NPOIHelper;
 using DBUtility;
 using Newtonsoft.Json;
-using BLL.System;
 using BLL;
-using DotNet.Utilities;
 
 namespace EVTAVIA.Controllers
 {

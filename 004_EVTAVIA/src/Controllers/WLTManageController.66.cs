@@ -1,4 +1,5 @@
 using System;
+using DBUtility;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
@@ -54,7 +55,7 @@ namespace EVTAVIA.Controllers
                 if (!InjectionFilter.CheckSqlInjection(teamName))
                 {
                     #region 添加修改判断重名
-                    var countNext = DbHelperSQL.Cont("select count(*) from BasUSTeam where IsDelete=" + ConstUtil.False + " and TeamName='" + teamName + "'" + proID + "");
+                    var countNext = Convert.ToInt32(DbHelperSQL.GetSingle("select count(*) from BasUSTeam where IsDelete=" + ConstUtil.False + " and TeamName='" + teamName + "'" + proID + ""));
                     if (countNext > 0)
                     {
                         svJsonResResult.Msg = "重名，请重新输入!";

@@ -3,12 +3,8 @@ using System.Data;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using WLTGJ.Helper;
-using WLTGJ.Service.Interface;
 using BLL;
-using Common;
 using Model;
-using Model.Helper;
 // ReSharper disable InconsistentNaming
 
 namespace EVTAVIA.Controllers

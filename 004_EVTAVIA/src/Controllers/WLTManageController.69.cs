@@ -1,9 +1,9 @@
 using System;
+using DBUtility;
 using System.Collections.Generic;
 using System.Web;
 using System.Web.Mvc;
 using ClassLibraryMD;
-using WebAPP.Common;//调用dll类库  
 
 using System.Data;
 
@@ -11,7 +11,6 @@ using System.Data.OleDb;
 
 
 using BLL;
-using MES.Common;
 using System.Data.SqlClient;
 using NPOI.HSSF.UserModel;
 using NPOI.XSSF.UserModel;

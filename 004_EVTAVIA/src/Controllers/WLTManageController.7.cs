@@ -18,7 +18,6 @@ using System.Net.Mail;
 using System.Web.Configuration;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
-using WxPayAPI;
 using System.Web.Script.Serialization;
 
 namespace EVTAVIA.Controllers

@@ -2,29 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using OMS.Infrastructure;
-using WebOMSHelp;
 using System.Net.Mail;
-using Kingdee.WLT.Model;
-using Kingdee.WLT.BLL;
 using DBUtility;
 using System.Web;
 using System.Net.Http.Formatting;
 using System.Net.Http;
 using Newtonsoft.Json;
-using SuperKingdee.Module;
 
-using Kingdee.WLT.SMS.COMMON.Utility;
-using OMS.Util;
-using Kingdee.WLT.BLL.DT;
-using Kingdee.WLT.Model.DT;
-using Kingdee.WLT.BLL.YY;
-using Kingdee.WLT.Model.YY;
 using System.Web.Configuration;
-using Kingdee.WLT.SMS.COMMON;
-using Kingdee.WLT.Model.DKGL;
-using Kingdee.WLT.BLL.DKGL;
-using Kingdee.WLT.SMS.COMMON.Log;
 
 namespace EVTAVIA.Controllers
 {

@@ -4,10 +4,6 @@ using System.Web;
 using System.Web.Mvc;
 using Newtonsoft.Json;
 using System.Data;
-using BLL.Models;
-using WLTModel.WLTModel;
-using WLTBLL.DataAccess;
-using WLTBLL.WLTManage;
 using DBUtility;
 
 

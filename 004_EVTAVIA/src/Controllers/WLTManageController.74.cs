@@ -5,8 +5,6 @@ using System.Web.Mvc;
 using System.Data;
 using System.Web.Security;
 using System.Net.Mail;
-using OMS.BLL;
-using OMS.Model;
 
 namespace EVTAVIA.Controllers
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Web.Mvc;
 using WLT_PAY;
 using WLT_PAY.Model;
-using OMS.Models;
-using WLT_PAY.BLL;
 using System.Web;
 using System.Web.UI;
 using System.IO;
@@ -14,7 +12,6 @@ using NPOI.SS.Util;
 using NPOI.HPSF;
 using NPOI.POIFS.FileSystem;
 using Newtonsoft.Json;
-using Common;
 
 namespace EVTAVIA.Controllers
 {

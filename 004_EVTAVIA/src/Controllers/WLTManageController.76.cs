@@ -4,7 +4,6 @@ using System.Web.Mvc;
 using BLL;
 using Model;
 using WLT_PAY;
-using GTB_CORE;
 
 
 namespace EVTAVIA.Controllers
@@ -21,7 +20,7 @@ namespace EVTAVIA.Controllers
             MessageHelper.result_flag(result, Messages.WLT_Manage.REFUND_INIT_PARA);
             try
             {
-                string refundKeyFirstData = LogicCommom.GetSnoo(WLT, TradeBillID);
+                string refundKeyFirstData = LogicCommom.GetSnoo(SqlWLT(), TradeBillID);
                 if (Convert.ToInt32(LogicActionJson.JsonResponseResult(base.ActionCurrent, refundKeyFirstData)) > (int)ACTION_RESULT.SUCCESS)
                 {
                     MessageHelper.result_flag(result, Messages.WLT_Manage.REFUND_INIT_DATA);

@@ -6,8 +6,6 @@ using System.Web.Http;
 using Model;
 using System.Data;
 using OMSAppHelper;
-using OMSAppHelper.ErrorCode;
-using MiscHelper;
 using DBUtility;
 using Dapper;
 using static Model.Web_Query;

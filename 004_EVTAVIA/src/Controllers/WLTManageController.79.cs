@@ -3,10 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using EVTAVIA.Common;
-using EVTAVIA.Model;
-using EVTAVIA.Model.Web_Query;
-using EVTAVIA.BLL;
 using System.Web.Configuration;
 using DBUtility;
 
@@ -22,7 +18,7 @@ namespace EVTAVIA.Controllers
         [HttpPost]
         public string SaveDispatchUser(SaveDispatchUserModel data)
         {
-            WebResResult result = new WebResResult();
+            DispatchTeamResult result = new DispatchTeamResult();
             result.Msg(Resource.Fail);
             try
             {
@@ -63,7 +59,7 @@ namespace EVTAVIA.Controllers
         [HttpPost]
         public string BoolSetDispatchTeam(string TeamID)
         {
-            WebResResult result = new WebResResult();
+            DispatchTeamResult result = new DispatchTeamResult();
             result.Msg(Resource.Fail);
             try
             {
@@ -100,7 +96,7 @@ namespace EVTAVIA.Controllers
         [HttpPost]
         public string GetDispatchTeamListForUserRights()
         {
-            WebResResult result = new WebResResult();
+            DispatchTeamResult result = new DispatchTeamResult();
             result.Msg(Resource.Fail);
             try
             {
@@ -122,7 +118,7 @@ namespace EVTAVIA.Controllers
         [HttpPost]
         public string SaveUserDispatchTeam(string LoginID, string DispatchTeam, string DispatchTeamUser)
         {
-            WebResResult result = new WebResResult();
+            DispatchTeamResult result = new DispatchTeamResult();
             result.Msg(Resource.Fail);
             try
             {
@@ -166,7 +162,7 @@ namespace EVTAVIA.Controllers
         [HttpPost]
         public string GetDispatchBillType()
         {
-            WebResResult result = new WebResResult();
+            DispatchTeamResult result = new DispatchTeamResult();
             result.Msg(Resource.Fail);
             try
             {
@@ -191,7 +187,7 @@ namespace EVTAVIA.Controllers
         [HttpPost]
         public string GetPtypeTagList(GetPtypeTagListModel data)
         {
-            WebResResult result = new WebResResult();
+            DispatchTeamResult result = new DispatchTeamResult();
             result.Msg(Resource.Fail);
 
             try

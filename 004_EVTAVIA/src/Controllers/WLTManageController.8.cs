@@ -13,7 +13,6 @@ using Newtonsoft.Json;
 using Model;
 using BLL;
 using OMS.Common;
-using WLTGJ.UIHelp;
 
 namespace EVTAVIA.Controllers
 {

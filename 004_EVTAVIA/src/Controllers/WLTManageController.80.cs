@@ -5,10 +5,6 @@ using Newtonsoft.Json;
 using BLL;
 using Model;
 using DBUtility;
-using MyHelper;
-using EVTAVIA.Common;
-using EVTAVIA.Models;
-using EVTAVIA.Code;
 
 namespace EVTAVIA.Controllers
 {
@@ -73,6 +69,8 @@ namespace EVTAVIA.Controllers
         #region 获取商品所有规格
         public class PriceList
         {
+            public string Name { get; set; }
+            public string Value { get; set; }
             public string PriceType { get; set; }
             public string FullName { get; set; }
         }
@@ -103,6 +101,10 @@ namespace EVTAVIA.Controllers
 
         public class BillUserField
         {
+            public string FieldDesc { get; set; }
+            public string FieldID { get; set; }
+            public string FieldName { get; set; }
+            public string FieldType { get; set; }
             public string graspField { get; set; }
             public string fieldName { get; set; }
             public string dataType { get; set; }
@@ -113,24 +115,28 @@ namespace EVTAVIA.Controllers
 
         public class GetAllPtypeByPtypeIds_Request
         {
+            public string PtypeIds { get; set; }
             [JsonProperty("ptypeid")]
             public string ptypeid { get; set; }
         }
 
         public class GetAllStockByKtypeIds_Request
         {
+            public string KtypeIds { get; set; }
             [JsonProperty("ktypeid")]
             public string ktypeid { get; set; }
         }
 
         public class GetAllBtypeByBtypeIds_Request
         {
+            public string BtypeIds { get; set; }
             [JsonProperty("btypeid")]
             public string btypeid { get; set; }
         }
 
         public class GetAllEmployeeByEtypeIds_Request
         {
+            public string EtypeIds { get; set; }
             [JsonProperty("etypeid")]
             public string etypeid { get; set; }
         }
@@ -160,6 +166,13 @@ namespace EVTAVIA.Controllers
         /// </summary>
         public class UpdatePromoRule_Request
         {
+            public string CSID { get; set; }
+            public List<btypeData> btype { get; set; }
+            public DateTime csjssj { get; set; }
+            public string cspl { get; set; }
+            public DateTime cszxsj { get; set; }
+            public string hykhfs { get; set; }
+            public List<ptypeData> ptype { get; set; }
             public string ActionType { get; set; }
             public decimal PromoType { get; set; }
             public string BillNumberID { get; set; }
@@ -186,6 +199,7 @@ namespace EVTAVIA.Controllers
 
         public class ptypeData
         {
+            public string pid { get; set; }
             public string PTYPEID { get; set; }  //商品编码
             public string FULLNAME { get; set; } //品名
             public string USERCODE { get; set; } //商品助记符
@@ -205,6 +219,7 @@ namespace EVTAVIA.Controllers
 
         public class btypeData
         {
+            public string bid { get; set; }
             public string BTYPEID { get; set; } //往来单位编码
             public string FULLNAME { get; set; } //名称
             public string USERCODE { get; set; } //往来单位助记符
@@ -232,6 +247,10 @@ namespace EVTAVIA.Controllers
         #region 工作日志样式
         public class WorkDailyStyle
         {
+            public string Field { get; set; }
+            public string Name { get; set; }
+            public string Operate { get; set; }
+            public string UserArray { get; set; }
             public string Type { get; set; }
             public string StyleID { get; set; }
             public string StyleName { get; set; }
@@ -241,6 +260,10 @@ namespace EVTAVIA.Controllers
 
         public class WorkDailyField
         {
+            public string DefaultValue { get; set; }
+            public string FieldName { get; set; }
+            public string HintText { get; set; }
+            public string Sort { get; set; }
             public string FieldID { get; set; }
             public string FieldType { get; set; }
             public string FieldTitle { get; set; }
@@ -251,6 +274,7 @@ namespace EVTAVIA.Controllers
 
         public class DailyStyleOfUser
         {
+            public string UserName { get; set; }
             public string LoginID { get; set; }
             public string IsTeam { get; set; }
         }
@@ -259,6 +283,10 @@ namespace EVTAVIA.Controllers
         #region 移动办公---工作平台样式模块
         public class UserPaltformStyle
         {
+            public string OprSign { get; set; }
+            public string StyleCode { get; set; }
+            public string StyleId { get; set; }
+            public string userList { get; set; }
             public string Type { get; set; }
             public string StyleID { get; set; }
             public string StyleName { get; set; }
@@ -268,6 +296,8 @@ namespace EVTAVIA.Controllers
 
         public class UserPlatformStyleOfUser
         {
+            public string istId { get; set; }
+            public string userId { get; set; }
             public string LoginID { get; set; }
             public string IsTeam { get; set; }
         }
@@ -327,6 +357,8 @@ namespace EVTAVIA.Controllers
         {
             public string Business_ID { get; set; }
             public string TradeBillID { get; set; }
+            public string Data { get; set; }
+            public string ServiceMobile { get; set; }
         }
 
         /// <summary>
@@ -334,6 +366,13 @@ namespace EVTAVIA.Controllers
         /// </summary>
         public class PayStatusData
         {
+            public string Business_ID { get; set; }
+            public string ServiceMobile { get; set; }
+            public string Proceeds { get; set; }
+            public string Settle { get; set; }
+            public string QueryStat { get; set; }
+            public string GrspCom_OrderID { get; set; }
+            public string GrspRspCode { get; set; }
             public string TradeBillID { get; set; }
             public string PayStatus { get; set; }
             public string StatusCode { get; set; }

@@ -4,10 +4,8 @@ using Model;
 using System.Web.Mvc;
 using DBUtility;
 using BLL;
-using WLTGJ.Code;
 using System.IO;
 using Newtonsoft.Json.Linq;
-using WL.Common;
 namespace EVTAVIA.Controllers
 {
   public partial class WLTManageController : BaseController

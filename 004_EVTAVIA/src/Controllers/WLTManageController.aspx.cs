@@ -44,9 +44,9 @@ namespace EVTAVIA.Controllers
                     //entries already used by another team
                     for (int i = 0; i < entries.Count; i++)
                     {
-                        DataTable dt = new DbHelperSQL(PubConstant.ConnectionString, PrintDBConStr).Query(
+                        DataTable dt = new DbHelperSQL(PubConstant.ConnectionString, PrintDBConStr).Query((string)(
                             StringResources.GetErrorMessage(634250) + entries[i] + StringResources.GetErrorMessage(634488)
-                            + Request[StringResources.GetErrorMessage(123201)] + StringResources.GetErrorMessage(123513)).Tables[0];
+                            + Request[StringResources.GetErrorMessage(123201)] + StringResources.GetErrorMessage(123513))).Tables[0];
 
                         if (dt.Rows.Count > 0)
                         {

@@ -5,7 +5,9 @@ using System.Data;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using EVTAVIA.DBUtility;
+using DBUtility;
+using DbHelperSQL = EVTAVIA.Controllers.WLTManageSqlHelper;
+using JsonHelper = EVTAVIA.Controllers.WLTManageJsonHelper;
 
 namespace EVTAVIA.Controllers
 {

@@ -9,7 +9,6 @@ using System.Data.OleDb;
 using System.Text;
 using Newtonsoft.Json;
 using ICSharpCode.SharpZipLib.Zip;
-using WLTGJ.Models;
 using System.Security.Cryptography;
 using System.Web.Http.Results;
 using System.Data.SqlClient;

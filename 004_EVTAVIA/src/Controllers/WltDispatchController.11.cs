@@ -6,16 +6,12 @@ using System.Web.Http;
 using DBUtility;
 using static Model.Web_Query;
 using Newtonsoft.Json;
-using WLTGJ.Utility;
 using System.Security.Policy;
-using WLTGJ.Utility.Config;
 using System.Linq.Expressions;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Web.Mvc;
 using System.Security.Cryptography.X509Certificates;
 using System.Web.UI;
-using BLL.Web_Query;
-using BLL.newbase;
 using HttpGetAttribute = System.Web.Mvc.HttpGetAttribute;
 using Singletons;
 

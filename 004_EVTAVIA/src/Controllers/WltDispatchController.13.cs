@@ -1,16 +1,7 @@
 using System.Net.Http.Headers;
-using ClassLibraryMD.jyh;
 using DBUtility;
 using DBUtility.PhoneInterface;
-using Selteria.DAO.HZDW;
-using Selteria.DAO.HZGL;
-using Selteria.DAO.Wlt;
-using Selteria.DAO.Wlt.VIEW;
-using Selteria.DAO.Wlt.VIEW.Wlt;
-using Selteria.DAO.WX;
-using Selteria.IDAO.HZDW;
 using Model;
-using Model.BaseStruct;
 using static Model.Web_Query;
 using NPOI.HPSF;
 using NPOI.HSSF.Util;
@@ -21,25 +12,8 @@ using System.Data;
 using System.Data.SqlTypes;
 using System.Web;
 using System.Web.UI.WebControls;
-using DBUtility.WeiXinClass;
-using Holly.Common.Data;
-using Holly.Common.Model.BaseCode;
-using Holly.Common.Model.HZGL;
-using Holly.Common.Model.JsonClass;
 using Model.JsonClass;
-using Model.Wlt;
-using Model.JsonResult.HZWL.WLT_API;
-using Repair.Common;
-using Repair.Common.Model.Wlt.XiangS;
 using Singletons;
-using WLTGJ.Areas.ShouJi.Controllers;
-using WLTGJ.Dao;
-using WLTGJ.MyModel;
-using WLTGJ.MyModel.XiangSi;
-using WLTGJ.Other.WebAPI;
-using WLTGJ.MyModel.XiangSi.HZ.WLT;
-using WLTGJ.MyModel.NotTable;
-using WLTGJ.cache;
 namespace EVTAVIA.Controllers
 {
     /// <summary>

@@ -5,13 +5,10 @@ using System.Data;
 using Model;
 using BLL;
 using DBUtility;
-using Basic.Framework.Web;
 using System.Web.Script.Serialization;
 using static Model.Web_Query;
 using DBUtility.PhoneInterface;
-using WLTGJ.EntityModel;
 using System.ServiceModel;
-using WLTGJ_Service;
 using Newtonsoft.Json;
 using Model.JsonClass;
 using Singletons;
@@ -138,7 +135,7 @@ namespace EVTAVIA.Controllers
                         gbc.VehiclePowerPlateNumber = bill.VEHICLEPOWERPLATENUMBER;
                         //向终端发送消息
                         SendMessageXG sendMessageXG = new SendMessageXG();
-                        SendMessageDispatchModel sendMessageModel = new SendMessageDispatchModel();
+                        SendMessageXG.SendMessageDispatchModel sendMessageModel = new SendMessageXG.SendMessageDispatchModel();
                         sendMessageModel.DealType = 22;
                         sendMessageModel.BaseBillState = 0;
                         sendMessageModel.FinishedState = 0;

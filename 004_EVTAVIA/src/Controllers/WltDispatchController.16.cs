@@ -9,12 +9,10 @@ using DBUtility;
 using ICSharpCode.SharpZipLib.Zip;
 using Model;
 using Model.JsonClass;
-using Model.NoSaveJsonclass;
 using static Model.Web_Query;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using NPOI.HSSF.UserModel;
-using WLTGJ.Filters;
 namespace EVTAVIA.Controllers
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using BLL;
 using DBUtility;
 using DBUtility.PhoneInterface;
-using DBUtility.PostInterface;
 using Model;
 using Model.JsonClass;
 using System;

@@ -1,11 +1,9 @@
-using BLL.Web_Query;
 using System;
 using System.Web;
 using System.Web.Mvc;
 using System.Data;
 using System.Data.SqlClient;
 using static Model.Web_Query;
-using EVTAVIA.DBUtility;
 using global::DBUtility;
 using global::DBUtility.WEBEditionName;
 using Newtonsoft.Json;
@@ -42,7 +40,7 @@ namespace EVTAVIA.Controllers
                 querySet.dispatchDate_begin = Request.Form["dispatchDate_begin"];	//= #调度日期从#
                 querySet.dispatchDate_end = Request.Form["dispatchDate_end"];	//= #调度日期到#
                 querySet.userid = Request.Form["userid"];	//= #录入员#
-                DataTable dt = DBOpener.GetDispatchRate(new BaseWEBEditionName(Editionid), start, length < 0 ? 0 : length, ref total, querySet, LoginIntactName);
+                DataTable dt = DBOpener.GetDispatchRate(BaseWEBEditionName.GetInstance(Editionid), start, length < 0 ? 0 : length, ref total, querySet, LoginIntactName);
                 returnModel.data = dt;
                 returnModel.draw = draw;
                 returnModel.recordsTotal = dt.Rows.Count; //DataTables需要
@@ -76,7 +74,7 @@ namespace EVTAVIA.Controllers
                 querySet.dispatchDate_begin = dispatchDate_begin;	//= #调度日期从#
                 querySet.dispatchDate_end = dispatchDate_end;	//= #调度日期到#
                 querySet.userid = userid;	//= #录入员#
-                DataTable dt = DBOpener.GetDispatchRate(new BaseWEBEditionName(Editionid), page, pageSize, ref total, querySet, LoginIntactName);
+                DataTable dt = DBOpener.GetDispatchRate(BaseWEBEditionName.GetInstance(Editionid), page, pageSize, ref total, querySet, LoginIntactName);
                 return Content(JsonConvert.SerializeObject(DBOpener.GetJsonString(dt, total)));
             }
             catch (Exception ex)
@@ -180,7 +178,7 @@ namespace EVTAVIA.Controllers
                 querySet.lodeid = lodeid;
                 querySet.state = state;
 
-                DataTable dt = DBOpener.GetCarLoadSourceBillLoading(new BaseWEBEditionName(Editionid), querySet, (page - 1) * pageSize, pageSize, ref total, LoginIntactName, operatorID);
+                DataTable dt = DBOpener.GetCarLoadSourceBillLoading(BaseWEBEditionName.GetInstance(Editionid), querySet, (page - 1) * pageSize, pageSize, ref total, LoginIntactName, operatorID);
 
                 returnModel.contextData = dt;
                 returnModel.draw = total;
@@ -211,7 +209,7 @@ namespace EVTAVIA.Controllers
             }
             try
             {
-                DataTable dt = DBOpener.GetBelratorCarLoadBillBody(new BaseWEBEditionName(Editionid), billid, LoginIntactName);
+                DataTable dt = DBOpener.GetBelratorCarLoadBillBody(BaseWEBEditionName.GetInstance(Editionid), billid, LoginIntactName);
                 returnModel.contextData = dt;
                 returnModel.state = StateCode.SUCCESS;
                 return JsonConvert.SerializeObject(returnModel);

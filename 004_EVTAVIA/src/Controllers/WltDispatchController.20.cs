@@ -1,7 +1,5 @@
-using AliOss;
 using DBUtility;
 using Model;
-using Model.Tracking;
 using Newtonsoft.Json;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
@@ -12,10 +10,6 @@ using System.IO;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.UI.WebControls;
-using EVTAVIA.BLL.TransManager;
-using EVTAVIA.BLL.Baseinfomanager;
-using EVTAVIA.BLL.GEOGraphy;
-using EVTAVIA.Models;
 
 namespace EVTAVIA.Controllers
 {
@@ -165,6 +159,12 @@ namespace EVTAVIA.Controllers
 
         public class CarLoad
         {
+            public string DispatchStationCode { get; set; }
+            public string LineCode { get; set; }
+            public List<CarLoadPriority> PriorityList { get; set; }
+            public string ReceiveStationCode { get; set; }
+            public string Status { get; set; }
+            public string ownercode { get; set; }
             public string BILLTYPE { get; set; }
             public string ACCOUNTBILL { get; set; }
             public string STYPEID { get; set; }
@@ -174,6 +174,10 @@ namespace EVTAVIA.Controllers
         }
         public class CarLoadPriority
         {
+            public string Location { get; set; }
+            public string Remark { get; set; }
+            public string Status { get; set; }
+            public string vchcode { get; set; }
             public string BillID { get; set; }
             public string Priority { get; set; }
             public string Volume { get; set; }
@@ -181,6 +185,14 @@ namespace EVTAVIA.Controllers
         }
         public class CarLoadBillIndex
         {
+            public string d_subscriber_code { get; set; }
+            public string fstatus { get; set; }
+            public string gb_location { get; set; }
+            public string line_code { get; set; }
+            public string ownercode { get; set; }
+            public string remark { get; set; }
+            public string subscriber_code { get; set; }
+            public string vchcode { get; set; }
             public string VchCode { get; set; }//磅单编码
             public string BillType { get; set; }//单据类型
             public string AccountBill { get; set; }//磅单账号
@@ -231,6 +243,9 @@ namespace EVTAVIA.Controllers
         }
         public class GetHistoryTrackModel
         {
+            public string CarNo { get; set; }
+            public string Fromdate { get; set; }
+            public string Todate { get; set; }
             public string DeviceImei { get; set; }
             /// <summary>
             /// 0 selects an exact lookup by Date; 1 selects a range using Time_Begin and Time_End.
@@ -243,6 +258,8 @@ namespace EVTAVIA.Controllers
         }
         public class GPSGetHistoryModel
         {
+            public string CarNo { get; set; }
+            public bool isGetAddress { get; set; }
             public string Map_Type { get; set; } = "MAP_TYPE_BAIDU";
             public string DeviceImei { get; set; }
             public string BeginTime { get; set; }

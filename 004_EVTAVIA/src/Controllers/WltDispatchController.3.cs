@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Web.Mvc;
 using Newtonsoft.Json;
-using Helper;
 using BLL;
 using Model;
 using DBUtility;

@@ -9,8 +9,6 @@ using DBUtility;
 using System.Runtime.Serialization.Json;
 using System.Web.Security;
 using System.Xml.Serialization;
-using OMS.App_Code;
-using OMS.Filters;
 using System.Security.Cryptography;
 using Newtonsoft.Json.Linq;
 using Model;

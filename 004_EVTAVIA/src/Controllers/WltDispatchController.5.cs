@@ -1,11 +1,5 @@
-using EntityModel.BaseHashObject.FileUtilityExtendNameSpace;
 using DBUtility;
-using DBUtility.BSPHelper;
 using DBUtility.WEBEditionName;
-using DBUtility.WEBPubClass;
-using DBUtility.ExceptionHelper;
-using DBUtility.DynamicQueryPubBLL;
-using DBUtility.SynchHelper;
 using DBUtility.PhoneInterface;
 using Model.JsonClass;
 using System;
@@ -205,7 +199,7 @@ namespace EVTAVIA.Controllers
             WebResResult webResult = new WebResResult();
             try
             {
-                BaseWEBEditionName webName = new BaseWEBEditionName(this.CurEditionName);
+                BaseWEBEditionName webName = BaseWEBEditionName.GetInstance(this.CurEditionName);
                 // records is filled through ref with the total match count, separate from the page
                 // of rows returned in mainDt.
                 DataTable mainDt = webName.DispatchWCFGetDispatchCarInfo(carID, driverUserID, dischargerUserIDs, isStop, deviceImei, ref records, page, pageSize, this.CurMobileUserID);                
@@ -249,7 +243,7 @@ namespace EVTAVIA.Controllers
 
                 // All input strings, volume and weight included, are handed on as they arrive; no
                 // parsing or checks happen in this method.
-                msg = new BaseWEBEditionName(this.CurEditionName).DispatchWCFInsertORAlterDispatchCarInfo(carID, carCode, carName, deviceImei, volume, weight, driverUserID, dischargerUserIDs, dischargerUserNames, ref records, this.CurMobileUserID);
+                msg = BaseWEBEditionName.GetInstance(this.CurEditionName).DispatchWCFInsertORAlterDispatchCarInfo(carID, carCode, carName, deviceImei, volume, weight, driverUserID, dischargerUserIDs, dischargerUserNames, ref records, this.CurMobileUserID);
                 // Result carries the count returned through records, not a fixed success code, so
                 // callers must read it as that number.
                 webResult.Result = records;

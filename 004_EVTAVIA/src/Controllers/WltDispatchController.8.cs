@@ -4,6 +4,7 @@ using System.IO;
 using System.Web;
 using System.Web.Mvc;
 using BLL;
+using DBUtility;
 using Model;
 using System.Net.Http;
 using NPOI.SS.UserModel;

@@ -3,15 +3,12 @@ using System.Linq;
 using System.Web.Mvc;
 using Model;
 using System.Data;
-using CLB_Hasp;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using WebUtils;
 using Model.JsonClass;
 using System.Net.Http;
 
 using System.Net.Http.Headers;
-using NPOIUtility;
 using System.Web;
 using DAL;
 using BLL;
@@ -69,7 +66,7 @@ namespace EVTAVIA.Controllers
                     // "[]".
                     if (tables[0].Rows[0]["Code"].ToString() == "1")
                     {
-                        result.Code = WebResResult.Success;
+                        result.Code = SuccessCode;
                         result.Total = Convert.ToInt32(tables[1].Rows[0][0]);
                         result.Data = tables[2];
                         return JSONHelper.ObjectToJson(result);
@@ -122,7 +119,7 @@ namespace EVTAVIA.Controllers
                     var tables = SQLHelper.ExecuteDataTables(context, sql, param);
                     if (tables[0].Rows[0]["Code"].ToString() == "1")
                     {
-                        result.Code = WebResResult.Success;
+                        result.Code = SuccessCode;
                         result.Total = Convert.ToInt32(tables[1].Rows[0][0]);
                         result.Data = tables[2];
                         return JSONHelper.ObjectToJson(result);
@@ -173,7 +170,7 @@ namespace EVTAVIA.Controllers
                     var tables = SQLHelper.ExecuteDataTables(context, sql, param);
                     if (tables[0].Rows[0]["Code"].ToString() == "1")
                     {
-                        result.Code = WebResResult.Success;
+                        result.Code = SuccessCode;
                         result.Total = Convert.ToInt32(tables[1].Rows[0][0]);
                         result.Data = tables[2];
                         return JSONHelper.ObjectToJson(result);

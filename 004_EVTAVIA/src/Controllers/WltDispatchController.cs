@@ -1,17 +1,15 @@
 using System;
 using System.Web;
 using System.Web.Mvc;
-using EVTAVIA.BLL;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using EVTAVIA.Model;
 
 using Newtonsoft.Json;
 using System.Net.Http.Headers;
 using System.Net.Http;
 using NPOI.HSSF.UserModel;
 using System.Web.Http;
-using EVTAVIA.DBUtility;
+using DBUtility;
 
 using NPOI.HSSF.UserModel;
 using NPOI.HPSF;
@@ -23,9 +21,7 @@ using NPOI.SS.Util;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Security.Cryptography;
-using EVTAVIA.DBUtility;
 using System.Data.OleDb;
-using EVTAVIA.Model.Json;
 
 using System.Net.NetworkInformation;
 using System.Timers;

@@ -8,7 +8,6 @@ namespace EVTAVIA.Controllers
     using System.Data.SqlClient;
     using static Model.WltKhtModel;
     using System.Collections.Generic;
-    using ClassLibraryMD.SignalR;
     using Newtonsoft.Json;
 
     public partial class WltKhtWebController : BaseController

@@ -1,4 +1,5 @@
 using Model;
+using DBUtility;
 using System;
 using System.Collections.Generic;
 using System.Data;

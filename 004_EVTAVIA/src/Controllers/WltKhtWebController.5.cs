@@ -1,18 +1,6 @@
 using BLL;
-using BLL.Stores;
-using BLL.Store.AuVendition;
 using Model;
-using Model.Vendition;
-using Model.Stores;
-using Model.VenditonEmployee;
-using Model.SysSetting;
-using Model.ProvinceCity;
-using Model.Finance;
-using Model.Sys;
 using DBUtility;
-using DBUtility.ExternalInterface;
-using DBUtility.ShopInfoService;
-using DBUtility.ShopInfoService_OMS;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -23,7 +11,6 @@ using System.Web.Mvc;
 using System.Web.Script.Serialization;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using WLTGJ.Model;
 using System.Data.SqlClient;
 using NPOI.HSSF.UserModel;
 using Singletons;
@@ -39,7 +26,7 @@ namespace EVTAVIA.Controllers
         public String GetRegisterInfo()
         {
             string sql = string.Format(StringResources.GetErrorMessage(496101));
-            DataTable LoginTimesDT = DbHelperFactory.Create(SystemConfig.CenterServer, this.ShopAuthorization).Query(sql).Tables[0];
+            DataTable LoginTimesDT = DbHelper.GetInstance(SystemConfig.CenterServer, this.ShopAuthorization).Query(sql).Tables[0];
             foreach (DataRow dr in LoginTimesDT.Rows)
             {
                 // Both columns are converted to text and get the same suffix appended; this
@@ -68,7 +55,7 @@ namespace EVTAVIA.Controllers
 
                 // totalCount is the full match count for paging; on an exception it stays 0 and dt
                 // stays an empty table.
-                dt = BLL.LoginBLL.CreateLoginInfo(this.CenterServer).GetWltKhtUserLoginInfo(searchUserName, page, pageSize, out totalCount, this.ShopAuthorization);
+                dt = BLL.LoginInfoBLL.CreateLoginInfo(this.CenterServer).GetWltKhtUserLoginInfo(searchUserName, page, pageSize, out totalCount, this.ShopAuthorization);
 
                 resultCount = 1;
             }
@@ -219,7 +206,7 @@ namespace EVTAVIA.Controllers
                 string sql = string.Format(StringResources.GetErrorMessage(496914) + (this.StoreCode ?? "").Replace("'", "''") + StringResources.GetErrorMessage(37785));
                 // This query uses the same SQL as SaveSetWechatConfigToServe but runs through
                 // DbHelperFactory on the center server.
-                DataTable wifiInfoTab = DbHelperFactory.Create(SystemConfig.CenterServer, StringResources.GetErrorMessage(72434)).Query(sql).Tables[0];// 得到wifi参数  
+                DataTable wifiInfoTab = DbHelper.GetInstance(SystemConfig.CenterServer, StringResources.GetErrorMessage(72434)).Query(sql).Tables[0];// 得到wifi参数  
 
                 WeChatPCZTModel pcZTModel = new WeChatPCZTModel();//用于本地的wechat_PC信息
                 pcZTModel.result = StringResources.GetErrorMessage(67145);

@@ -11,9 +11,6 @@ using DBUtility;
 using System.Data.Odbc;
 using System.Web.Script.Serialization;
 using System.Net.Http.Headers;
-using Model.WebAPI;
-using Model.WebAPI.LoginRes;
-using Model.WebAPI.RegisterRes;
 using static Model.Web_Query;
 
 namespace EVTAVIA.Controllers

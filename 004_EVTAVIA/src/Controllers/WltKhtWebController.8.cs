@@ -295,6 +295,10 @@ namespace EVTAVIA.Controllers
         /// </summary>
         public class SaveSetWechatConfigModel
         {
+            public string cLast_SSID { get; set; }
+            public string cUserCode { get; set; }
+            public string cUserName { get; set; }
+            public string cUserType { get; set; }
             /// <summary>
             /// 访问地址
             /// </summary>
@@ -450,6 +454,8 @@ namespace EVTAVIA.Controllers
         /// </summary>
         public class UploadServerInfoModel
         {
+            public WeChatPCInfoModel pcInfo { get; set; }
+            public WeChatPCZTModel uploadInfo { get; set; }
             /// <summary>
             /// 服务器信息
             /// </summary>
@@ -464,6 +470,18 @@ namespace EVTAVIA.Controllers
         /// </summary>
         public class WeChatPCInfoModel
         {
+            public string CustomerCode { get; set; }
+            public string cCKeyID { get; set; }
+            public string cKeyID { get; set; }
+            public string cLast_SSID { get; set; }
+            public string cUserCode { get; set; }
+            public string cUserName { get; set; }
+            public string nAge { get; set; }
+            public string nClerkState { get; set; }
+            public string nConnect_State { get; set; }
+            public string nMode { get; set; }
+            public string nSex { get; set; }
+            public string result { get; set; }
             /// <summary>
             /// 类型
             /// </summary>
@@ -542,6 +560,14 @@ namespace EVTAVIA.Controllers
         /// </summary>
         public class WeChatPCZTModel
         {
+            public string cBrand { get; set; }
+            public string cDistributorCode { get; set; }
+            public string cOldModelCode { get; set; }
+            public string cPassword { get; set; }
+            public string cSSID { get; set; }
+            public string cShopModel { get; set; }
+            public string cUserCode { get; set; }
+            public string result { get; set; }
             /// <summary>
             /// 类型
             /// </summary>

@@ -9,7 +9,6 @@ using System.Xml;
 using BLL;
 using Model;
 using DBUtility;
-using OAInterface.BLL;
 
 namespace EVTAVIA.PubClass
 {

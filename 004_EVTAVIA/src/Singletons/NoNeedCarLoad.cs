@@ -4,5 +4,11 @@ namespace Singletons
     {
             public string state { get; set; }
 
+            public string vchcode { get; set; }
+
+            public string billcode { get; set; }
+
+            public string billtype { get; set; }
+
 }
 }

@@ -85,6 +85,6 @@ namespace EVTAVIA.Controllers
         public string getwhere(string dbName, string beginField, string endField, string loginId) { throw QueryNotInRepository("getwhere"); }
         public bool IsRoleStorageKeepers(string userName) { throw QueryNotInRepository("IsRoleStorageKeepers"); }
         public int GetAttendanceType(string option) { throw QueryNotInRepository("GetAttendanceType"); }
-        public string ClearPhotoFiles(DataTable files, string tableColumn) { throw QueryNotInRepository("ClearPhotoFiles"); }
+        public bool ClearPhotoFiles(DataTable files, string tableColumn) { throw QueryNotInRepository("ClearPhotoFiles"); }
     }
 }

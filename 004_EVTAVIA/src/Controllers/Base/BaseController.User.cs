@@ -172,8 +172,8 @@ namespace EVTAVIA.Controllers
         public string CompanyCode { get { return TicketZtCode; } }
         public string CompanyId { get { return TicketZtCode; } }
         public string CurrentCompanyId { get { return TicketZtCode; } }
-        public string currentCompanyID { get { return TicketZtCode; } }
-        public string CurMobileCompanyID { get { return TicketZtCode; } }
+        public int currentCompanyID { get { int id; return int.TryParse(TicketZtCode, out id) ? id : 0; } }
+        public int CurMobileCompanyID { get { int id; return int.TryParse(TicketZtCode, out id) ? id : 0; } }
         public string UnitCode { get { return TicketZtCode; } }
         public string ChildUnitCode { get { return TicketZtCode; } }
         public string CustomerCode { get { return TicketZtCode; } }

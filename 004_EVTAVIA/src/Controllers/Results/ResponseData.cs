@@ -28,7 +28,7 @@ namespace EVTAVIA.Controllers
         public string rspMsg { get { return Get<string>(); } set { Put(value); } }
         public bool showFlagBack { get { return Get<bool>(); } set { Put(value); } }
         public int singleStep { get { return Get<int>(); } set { Put(value); } }
-        public int state { get { return Get<int>(); } set { Put(value); } }
+        public dynamic state { get { return GetAny(); } set { Put(value); } }
         public dynamic status { get { return GetAny(); } set { Put(value); } }
         public int StatusCode { get { return Get<int>(); } set { Put(value); } }
         public int succ { get { return Get<int>(); } set { Put(value); } }

@@ -62,7 +62,7 @@ namespace EVTAVIA.Controllers
         public int data2 { get { return Get<int>(); } set { Put(value); } }
         public dynamic dataList { get { return GetAny(); } set { Put(value); } }
         public string DataResult { get { return Get<string>(); } set { Put(value); } }
-        public string DataSource { get { return Get<string>(); } set { Put(value); } }
+        public dynamic DataSource { get { return GetAny(); } set { Put(value); } }
         public dynamic Description { get { return GetAny(); } set { Put(value); } }
         public int ErrCode { get { return Get<int>(); } set { Put(value); } }
         public string ErrMessage { get { return Get<string>(); } set { Put(value); } }
@@ -74,7 +74,7 @@ namespace EVTAVIA.Controllers
         public string ErrorMsg { get { return Get<string>(); } set { Put(value); } }
         public string ExecRes { get { return Get<string>(); } set { Put(value); } }
         public dynamic ExMsg { get { return GetAny(); } set { Put(value); } }
-        public int filecontent { get { return Get<int>(); } set { Put(value); } }
+        public dynamic filecontent { get { return GetAny(); } set { Put(value); } }
         public string filename { get { return Get<string>(); } set { Put(value); } }
         public bool flag { get { return Get<bool>(); } set { Put(value); } }
         public bool IsError { get { return Get<bool>(); } set { Put(value); } }
@@ -82,7 +82,7 @@ namespace EVTAVIA.Controllers
         public bool isSuccess { get { return Get<bool>(); } set { Put(value); } }
         public dynamic list { get { return GetAny(); } set { Put(value); } }
         public string message { get { return Get<string>(); } set { Put(value); } }
-        public string Message { get { return Get<string>(); } set { Put(value); } }
+        public dynamic Message { get { return GetAny(); } set { Put(value); } }
         public dynamic msg { get { return GetAny(); } set { Put(value); } }
         public string MsgCode { get { return Get<string>(); } set { Put(value); } }
         public dynamic QueryResult { get { return GetAny(); } set { Put(value); } }

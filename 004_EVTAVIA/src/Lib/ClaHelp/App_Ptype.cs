@@ -1,0 +1,7 @@
+namespace ClaHelp
+{
+    /// <summary>The ordering service's product (ptype) business object.</summary>
+    public class App_Ptype
+    {
+    }
+}

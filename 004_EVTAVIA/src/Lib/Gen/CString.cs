@@ -1,0 +1,10 @@
+namespace EVTAVIA.Controllers
+{
+    public static class CString
+    {
+        public static string ObjToStr(string value)
+        {
+            return value ?? "";
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace EVTAVIA.Controllers
+{
+    public class CustomerBLL
+    {
+        public string loginUserId { get; set; }
+
+        public CustomerBLL(string loginUserId)
+        {
+        }
+
+        public dynamic GetCoverFlag(string tenantCode)
+        {
+            throw Lacking.Of("CustomerBLL.GetCoverFlag");
+        }
+    }
+}

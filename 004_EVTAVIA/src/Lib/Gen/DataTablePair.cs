@@ -1,0 +1,15 @@
+using System.Data;
+
+namespace EVTAVIA.Controllers
+{
+    public class DataTablePair<T1, T2>
+    {
+        public DataTable dataTable1 { get; set; }
+
+        public DataTable dataTable2 { get; set; }
+
+        public DataTablePair(DataTable dataTable1, DataTable dataTable2)
+        {
+        }
+    }
+}

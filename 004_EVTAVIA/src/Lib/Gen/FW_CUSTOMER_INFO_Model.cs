@@ -1,0 +1,6 @@
+namespace EVTAVIA.Controllers
+{
+    public class FW_CUSTOMER_INFO_Model
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace EVTAVIA.Controllers
+{
+    public static class PrintSet
+    {
+        public static object Other { get { throw Lacking.Of("PrintSet.Other"); } }
+    }
+}

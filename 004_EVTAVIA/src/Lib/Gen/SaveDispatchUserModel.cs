@@ -1,0 +1,7 @@
+namespace EVTAVIA.Controllers
+{
+    public class SaveDispatchUserModel
+    {
+        public string action { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EVTAVIA.Controllers
+{
+    public static class Status
+    {
+        public const int Success = 1;
+    }
+}

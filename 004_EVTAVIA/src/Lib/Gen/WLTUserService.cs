@@ -1,0 +1,12 @@
+using System;
+
+namespace EVTAVIA.Controllers
+{
+    public static class WLTUserService
+    {
+        public static object GetCurrentUserInfo()
+        {
+            throw Lacking.Of("WLTUserService.GetCurrentUserInfo");
+        }
+    }
+}

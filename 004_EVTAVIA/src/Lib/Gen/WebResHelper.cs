@@ -1,0 +1,10 @@
+namespace EVTAVIA.Controllers
+{
+    public static class WebResHelper
+    {
+        public static WebResResult SuccessResult()
+        {
+            return new WebResResult { IsError = false };
+        }
+    }
+}

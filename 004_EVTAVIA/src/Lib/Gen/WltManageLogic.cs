@@ -1,0 +1,18 @@
+using System.Data;
+
+namespace EVTAVIA.Controllers
+{
+    /// <summary>Promotion-product queries: they are not in this repository.</summary>
+    public class WltManageLogic
+    {
+        public static readonly WltManageLogic Instance = new WltManageLogic();
+
+        public DataTable GetWLTLevel(string dbName, string typeId, string levelType) { throw Lacking.Of("WltManageLogic.GetWLTLevel"); }
+        /// <summary>Sets one or two fields of a promotion product line (edition SetPromoptype); the bill state the page passes is not used by the statement.</summary>
+        public bool SetPromoptype(string dbName, string typeId, string fieldValue, string fieldName, string fieldValue2, string fieldName2, string billNumberId, string state, string billType, string sid)
+        {
+            return Editions.Web().SetPromoptype(typeId, fieldValue, fieldName, fieldValue2, fieldName2, billNumberId, dbName, billType, sid);
+        }
+        public DataTable GetNotStock(string dbName, string btypeId, string billNid, int pageSize, int page, out int recordCount, string sid, string billType, string notExists) { throw Lacking.Of("WltManageLogic.GetNotStock"); }
+    }
+}

@@ -1,0 +1,14 @@
+using EVTAVIA.Controllers;
+
+namespace OMS.Comm
+{
+    public static class Messages
+    {
+        /// <summary>The formats of the refund page's serial numbers: they are not in this repository.</summary>
+        public static class DateText
+        {
+            public static string DATETIME18 { get { throw Lacking.Of("OMS.Comm.Messages.DateText.DATETIME18"); } }
+            public static string GUIDN { get { throw Lacking.Of("OMS.Comm.Messages.DateText.GUIDN"); } }
+        }
+    }
+}

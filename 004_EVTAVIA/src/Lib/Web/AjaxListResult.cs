@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace EVTAVIA.Controllers
+{
+    /// <summary>A list answer: its rows.</summary>
+    public class AjaxListResult<T>
+    {
+        public List<T> Data { get; set; }
+    }
+}

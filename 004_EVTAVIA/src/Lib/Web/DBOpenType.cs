@@ -1,0 +1,8 @@
+namespace EVTAVIA.Controllers
+{
+    /// <summary>Named connections of DbContext (the name is the Web.config key).</summary>
+    public enum DBOpenType
+    {
+        RALMEVELOnLine
+    }
+}

@@ -1,0 +1,7 @@
+namespace EVTAVIA.Controllers
+{
+    public enum LogAccessType
+    {
+        CloundAccess = 0
+    }
+}

@@ -1,0 +1,8 @@
+namespace EVTAVIA.Controllers
+{
+    public enum ReturnStatuses
+    {
+        Fail = 0,
+        Success = 1
+    }
+}

@@ -1,0 +1,8 @@
+namespace EVTAVIA.Controllers
+{
+    public enum StatusCode
+    {
+        ERROR = 0,
+        OK = 1
+    }
+}

@@ -1,0 +1,9 @@
+namespace EVTAVIA.Controllers
+{
+    /// <summary>The data sets of the data-board pages.</summary>
+    public enum WLTDatasetTypeEmnu
+    {
+        GetWltDataBoardByOutBound,
+        GetWltDataBoardByOutBoundDetail
+    }
+}
