@@ -101,6 +101,13 @@ namespace DBUtility
             , WeChatApplet = 20
             , deletebill = 21
             , 采购确认出站自动开单 = 22
+            // The steps of the delivery workflow (DeliveryBLL): T_B_Action rows are matched by
+            // these names; their numbers are not in this repository either.
+            , Save = 23
+            , Submit = 24
+            , Audit = 25
+            , Gathering = 26
+            , BSBillBack = 27
         }
         #endregion
 
@@ -1386,5 +1393,113 @@ namespace DBUtility
                 }
             }
         }
+
+        #region 送货派车流程 (DeliveryBLL's steps)
+
+        /// <summary>订单派车(保存): each bill's dispatch record and its Save course step.</summary>
+        public List<ReturnResData> SaveSaleBillDispatch(SubmitSaleBillDispatchData model)
+        {
+            return DispatchSaleBills(model, Steps.Save, false);
+        }
+
+        /// <summary>订单派车(提交): as saving, then the body detail and the write-back into the order check table.</summary>
+        public List<ReturnResData> SubmitSaleBillDispatch(SubmitSaleBillDispatchData model)
+        {
+            return DispatchSaleBills(model, Steps.Submit, true);
+        }
+
+        /// <summary>订单派车(转单提交): the whole model submitted at once (recorded as a Submit step).</summary>
+        public List<ReturnResData> SubmitSaleBillTransferDispatch(SubmitSaleBillDispatchData model)
+        {
+            return DispatchSaleBills(model, Steps.Submit, true);
+        }
+
+        /// <summary>BS提货单退票: the return bill of the sale bills (as SubmitBSBillBack).</summary>
+        public string SubmitBSBillBackData(SubmitBSBillBackModel model, ref List<DispatchData> BillData)
+        {
+            return SubmitBSBillBack(model, ref BillData);
+        }
+
+        /// <summary>收款(普通): the payment of a dispatch (as SubmitAppBillGathering).</summary>
+        public string SaveNormalGathering(SubmitSaleBillDispatchGatheringData model)
+        {
+            return SubmitAppBillGathering(model);
+        }
+
+        /// <summary>BS提货单收款: the return payment of a dispatch (as SubmitBsGathering).</summary>
+        public void SaveBsGatheringBillDispatch(SubmitBsGatheringModel model)
+        {
+            SubmitBsGathering(model);
+        }
+
+        /// <summary>
+        /// Records each bill of the request as dispatched (SubmitBillDispatchData) with the step's
+        /// course record; on submit also its body detail and the order-check write-back. One result
+        /// per bill, with the codes the other dispatch jobs of this class give.
+        /// </summary>
+        private List<ReturnResData> DispatchSaleBills(SubmitSaleBillDispatchData model, Steps step, bool submit)
+        {
+            List<ReturnResData> res = new List<ReturnResData>();
+            if (model.DispatchData == null) return res;
+            foreach (DispatchData item in model.DispatchData)
+            {
+                ReturnResData model_r = new ReturnResData();
+                model_r.BillCode = item.ReturnBillcode;
+                model_r.BillID = item.BillID;
+
+                SubmitBillDispatchDataModel modelDispatch = new SubmitBillDispatchDataModel();
+                modelDispatch.DbName = model.DbName;
+                modelDispatch.EditionName = model.EditionName;
+                modelDispatch.BillType = item.BillType;
+                modelDispatch.BillID = item.BillID;
+                modelDispatch.LoginID = model.LoginID;
+                modelDispatch.DispatchTime = model.DispatchTime;
+
+                if (SubmitBillDispatchData(modelDispatch))
+                {
+                    Belrator_DispatchBillCourse modelcourse = new Belrator_DispatchBillCourse();
+                    modelcourse.DbName = model.DbName;
+                    modelcourse.BillType = item.BillType;
+                    modelcourse.BillID = item.BillID;
+                    modelcourse.BillCode = item.ReturnBillcode;
+                    modelcourse.StepEnum = step;
+                    modelcourse.UserRole = "";
+                    modelcourse.UserID = model.LoginID;
+                    modelcourse.Content = "";
+                    modelcourse.Comment = "";
+                    SaveDispatchBillCourse(modelcourse);
+
+                    if (submit)
+                    {
+                        Belrator_DispatchBillBodyDetail modelDetail = new Belrator_DispatchBillBodyDetail();
+                        modelDetail.DbName = model.DbName;
+                        modelDetail.EditionName = model.EditionName;
+                        modelDetail.BillType = item.BillType;
+                        modelDetail.BillID = item.BillID;
+                        SubmitDispatchBillBodyDetail(modelDetail);
+
+                        DispatchWriteGraspBillModel modelDelivery = new DispatchWriteGraspBillModel();
+                        modelDelivery.EditionName = model.EditionName;
+                        modelDelivery.DbName = model.DbName;
+                        modelDelivery.BillID = item.BillID;
+                        modelDelivery.BillType = item.BillType;
+                        modelDelivery.IsCheck = "";
+                        DispatchWriteGraspBill(modelDelivery);
+                    }
+
+                    model_r.code = StringResources.GetString(22588);
+                    model_r.msg = "";
+                }
+                else
+                {
+                    model_r.code = StringResources.GetString(22585);
+                    model_r.msg = StringResources.GetString(114779);
+                }
+                res.Add(model_r);
+            }
+            return res;
+        }
+
+        #endregion
     }
 }

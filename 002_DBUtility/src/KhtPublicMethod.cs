@@ -263,5 +263,37 @@ namespace DBUtility
             return blReturn;
         }
         #endregion
+
+        #region 客户通登录 (the calls KhtUserMgtClass makes)
+
+        /// <summary>
+        /// Reads the card holder's data from the customer-card (客户通) service into the model;
+        /// gives the service's result code (token expired, card user unknown, or success). The
+        /// service and its address are not in this repository.
+        /// </summary>
+        public string KHTGetUserCardInfo(Model.UserMgtClassModel.KHTLoginGetInfoReqData Model)
+        {
+            throw DBUtility.WEBEditionName.NotInRepository.Rule("KhtPublicMethod.KHTGetUserCardInfo");
+        }
+
+        /// <summary>Whether no customer-card user has the card yet (first login); the user table's query is not in this repository.</summary>
+        public bool IsFristKhtLogin(string cardNo)
+        {
+            throw DBUtility.WEBEditionName.NotInRepository.Rule("KhtPublicMethod.IsFristKhtLogin");
+        }
+
+        /// <summary>The customer-card user id of the card; the user table's query is not in this repository.</summary>
+        public string GetKhtUserIDByCardNo(string cardNo)
+        {
+            throw DBUtility.WEBEditionName.NotInRepository.Rule("KhtPublicMethod.GetKhtUserIDByCardNo");
+        }
+
+        /// <summary>The merchant (BType) codes bound to the base user of the given user type; the query is not in this repository.</summary>
+        public string GetBTypeSysWithBaseUserIDType(string baseUserID, string userType)
+        {
+            throw DBUtility.WEBEditionName.NotInRepository.Rule("KhtPublicMethod.GetBTypeSysWithBaseUserIDType");
+        }
+
+        #endregion
     }
 }

@@ -59,6 +59,15 @@ namespace DBUtility
 
 
         /// <summary>
+        /// 当前系统版本类型: the edition the registration of this machine and virtual directory
+        /// gives (as GetRalmevelProductVersion).
+        /// </summary>
+        public String GetVersion(string virtualname)
+        {
+            return GetRalmevelProductVersion(virtualname);
+        }
+
+        /// <summary>
         ///   从数据库中得到序列号信息
         /// </summary>
         /// <returns></returns>

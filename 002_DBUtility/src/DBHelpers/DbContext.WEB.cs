@@ -35,6 +35,18 @@ namespace DBUtility
             return this.ExecuteDataSet(sql, param, transaction, commandTimeout, commandType);
         }
 
+        /// <summary>Every result set of sql, read as its first table or as DataTable[] (IxreDex_12_0's notice query).</summary>
+        public DataTableSet GetDataTable(string sql, object param, object transaction, int? commandTimeout, CommandType commandType)
+        {
+            return this.ExecuteDataSet(sql, param, transaction, commandTimeout, commandType);
+        }
+
+        /// <summary>Every result set of the batch or procedure (Dapper's QueryMultiple, read as tables).</summary>
+        public DataTableSet QueryMultiple(string sql, object param = null, IDbTransaction transaction = null, int? commandTimeout = null, CommandType? commandType = null)
+        {
+            return this.ExecuteDataSet(sql, param, transaction, commandTimeout, commandType);
+        }
+
         /// <summary>ExecuteSingle with the command type named CommandType (ERPA8Top_98_3's call).</summary>
         public T ExecuteSingle<T>(T defaultValue, string sql, object param, CommandType CommandType)
         {

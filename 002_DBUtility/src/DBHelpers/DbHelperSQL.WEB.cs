@@ -54,6 +54,14 @@ namespace DBUtility
             throw new NotSupportedException("DbHelperSQL.ConnectifPa8Top(page, pageSize, out count, dbName): how the total is counted is not in this repository.");
         }
 
+
+
+        /// <summary>Column index of the first row of sql, as text ("" when there is no row).</summary>
+        public string GetSingle(string sql, int index)
+        {
+            return GetSingleString(sql, index);
+        }
+
         /// <summary>Runs an update or insert on this helper's connection; the rows affected.</summary>
         public int ExecuteCommand(string sql)
         {

@@ -319,6 +319,40 @@ namespace DBUtility.WEBEditionName
             return NotInRepository.Value<bool>("BaseWEBEditionName.BoolPtomoPtype(btypeid, ...)");
         }
 
+        /// <summary>
+        /// Adds the customer's record to the promotion employee table of the bill (the step the
+        /// editions run before listing GetPromoEtype); the SQL is not in this repository.
+        /// </summary>
+        public virtual bool BoolEtomoEtype(string btypeid, string billNid, string DBName, string BillType, string TypeUseruuID)
+        {
+            return NotInRepository.Value<bool>("BaseWEBEditionName.BoolEtomoEtype");
+        }
+
+        /// <summary>
+        /// The account set Newgetdatatable reads its web settings from: the method takes none and
+        /// the editions are shared between account sets, so which one is meant is not known here.
+        /// </summary>
+        protected static string DBName
+        {
+            get { return NotInRepository.Text("BaseWEBEditionName.DBName"); }
+        }
+
+        /// <summary>
+        /// Changes a customer card's password (source names the caller, "KHT"): the result code and
+        /// message that KhtUserMgtClass hands back. The card store it changes (no account set is
+        /// given) and its statement are not in this repository.
+        /// </summary>
+        public virtual ResultCode ApiModifyPassword(string source, string cardNo, string oldPwd, string newPwd)
+        {
+            throw NotInRepository.Rule("BaseWEBEditionName.ApiModifyPassword");
+        }
+
+        /// <summary>The server connection as configured, not yet bound to an account set.</summary>
+        protected static string GetDbConfigNotDeal()
+        {
+            return DbConnectionProvider.DefaultConnection;
+        }
+
         /// <summary>The edition's label text for a key (web console views); the texts are not in this repository.</summary>
         public virtual object getSqlSaveName(string key, object controllerContext)
         {

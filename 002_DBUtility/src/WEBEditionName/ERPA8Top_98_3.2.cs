@@ -154,7 +154,7 @@ namespace DBUtility.WEBEditionName
             // This lists bills whose biller is an employee with F_98_DECIMAL1 = 1, ordered by
             // FDate and then FTime, newest first. sourceBillNo comes out as the integer column
             // FMobile ahead of the bill columns.
-            return DBHelperSQLite.CreateCon(DBHelperSQLite.connectionString(DBName)).GetDataTable($"select cast(sourceBillNo as integer) as FMobile,* from T_SA_SaleBill where FBillerID in (select FEmpID from t_emp where F_98_DECIMAL1 = 1) order by FDate desc, FTime DESC").Tables[0];
+            return DBHelperSQLite.CreateCon(DBHelperSQLite.connectionString(DBName)).GetDataTable($"select cast(sourceBillNo as integer) as FMobile,* from T_SA_SaleBill where FBillerID in (select FEmpID from t_emp where F_98_DECIMAL1 = 1) order by FDate desc, FTime DESC");
         }
     }
 }

@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
             List<string[]> list = new List<string[]>();
             // The bill query is wrapped with b.ID as the key field.
             string cus = string.Format(_businessSQLCommon.GetFieldValueByMaxId, sql, "b.ID");
-            DataTable dt = SqlHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), cus).Tables[0];
+            DataTable dt = SqlHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), cus);
             foreach (DataRow row in dt.Rows)
             {
                 // Only slots 0 and 2 are filled; slot 1 stays null for callers that index by
@@ -30,7 +30,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetAtypeBankList(string DBName)
         {
             string cus = string.Format(sqlFactory.Instance.GetAtypeBankList);
-            DataTable ds = SqlHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), cus).Tables[0];
+            DataTable ds = SqlHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), cus);
             return ds;
         }
 
@@ -70,7 +70,7 @@ namespace DBUtility.WEBEditionName
             doc[2] = (page - 1) * pageSize;//当前页数-1*每页数量
             doc[3] = SqlEscape(EditionName);
             string selectSql = string.Format(cus, doc);
-            DataTable dt = SqlHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), selectSql).Tables[0];
+            DataTable dt = SqlHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), selectSql);
             return dt;
         }
 
@@ -117,9 +117,9 @@ namespace DBUtility.WEBEditionName
             string commstr = string.Format(sqlFactory.Instance.GetShareAccountData, strWhere);
             total = (int)SqlHelper.ExecuteScalar(PubConstant.GetConnectionString(DBName), commstr);
             string sum = string.Format(sqlFactory.Instance.GetShareAccountDataSum, strWhere);
-            dtSum = SqlHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), sum).Tables[0];
+            dtSum = SqlHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), sum);
             string cus = string.Format(sqlFactory.Instance.GetShareAccountDataList, strWhere, pageSize, (page - 1) * pageSize);
-            return SqlHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), cus).Tables[0];
+            return SqlHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), cus);
         }
 
         public override DataTable GetDetailDispatchPtypeList(string dispatchDate_begin, string dispatchDate_end, string userid, string dispatchState, string dispatchBilltype, ref int total, int page, int pageSize, string DBName)

@@ -71,16 +71,16 @@ namespace DBUtility.WEBEditionName
 
             if (data.OrderTypeRange == 76020)
             {
-                StrWhere = StrWhere + " and Exists (Select 1 From tO_SendDList (NOLOCK) Where SendID = c.SendID and isnull(OrderTypeID,0) = " + Math.Floor(data.IsConvertToPur)+ ") ";
+                StrWhere = StrWhere + " and Exists (Select 1 From tO_SendDList (NOLOCK) Where SendID = c.SendID and isnull(OrderTypeID,0) = " + Math.Floor((decimal)data.IsConvertToPur)+ ") ";
             } else if (data.OrderTypeRange == 76028)
             {
                 if (data.IsConvertToPur == 76032)
                 {
-                    StrWhere = StrWhere + " and Exists (Select 1 From tO_SendDList (NOLOCK) Where SendID = c.SendID and isnull(OrderTypeID,0) <> " + Math.Floor(data.IsConvertToPur) + " )";
+                    StrWhere = StrWhere + " and Exists (Select 1 From tO_SendDList (NOLOCK) Where SendID = c.SendID and isnull(OrderTypeID,0) <> " + Math.Floor((decimal)data.IsConvertToPur) + " )";
                 }
                 else
                 {
-                    StrWhere = StrWhere + " and Exists (Select 1 From tO_SendDList (NOLOCK) Where SendID = c.SendID and isnull(OrderTypeID,0) = " + Math.Floor(data.IsConvertToPur) + " )";
+                    StrWhere = StrWhere + " and Exists (Select 1 From tO_SendDList (NOLOCK) Where SendID = c.SendID and isnull(OrderTypeID,0) = " + Math.Floor((decimal)data.IsConvertToPur) + " )";
                 }
             }
 

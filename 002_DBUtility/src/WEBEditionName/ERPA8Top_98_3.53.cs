@@ -1,6 +1,5 @@
 using System.Linq;
 using Dapper;
-using Dapper.Extensions;
 using System.Data;
 using Model;
 using DBUtility;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Data;
 using Dapper;
-using DBUtility.SqlHelpers.Interface;
 using static Model.Web_Query;
 using Newtonsoft.Json;
 using System.Linq.Expressions;

@@ -486,7 +486,7 @@ namespace DBUtility.WEBEditionName
         }
 
         /// <summary>A where fragment of the order query; its rule (what the two numbers select) is not in this repository.</summary>
-        private string stWhere(bool use, string alias, string field, string value, string op, string billNostr, int first, int second, string billNo)
+        private string stWhere(bool use, string alias, string field, string value, string op, string billNostr, int first, int second, object billNo)
         {
             throw NotInRepository.Rule("ERPA8Top_98_3.stWhere");
         }
@@ -598,8 +598,35 @@ namespace DBUtility.WEBEditionName
         private static class _businessSQLCommon
         {
             public static string GetFieldValueByMaxId { get { return NotInRepository.Text("ERPA8Top_98_3._businessSQLCommon.GetFieldValueByMaxId"); } }
+
+            public static string GetGraspPayData { get { return NotInRepository.Text("ERPA8Top_98_3._businessSQLCommon.GetGraspPayData"); } }
         }
 
         #endregion
+
+        #region the promotion tables InsertIntoPromo makes sure of (customer, stock, goods list: the same checks GetPromoBtype, GetPromoStock and the goods list run)
+
+        public bool Boolmarkdown(string DBName)
+        {
+            return CreatePromoBtype(DBName);
+        }
+
+        public bool BoolUntitledFW(string DBName)
+        {
+            return CreatPromoStock(DBName);
+        }
+
+        public bool BoolPtomoLengthClass(string DBName)
+        {
+            return CreatePromoPtype_List(DBName);
+        }
+
+        #endregion
+
+        /// <summary>The promotion text every sale-bill row gets (F_Promotion); how it is made is not in this repository.</summary>
+        private object GetPromoList()
+        {
+            return NotInRepository.Value<object>("ERPA8Top_98_3.GetPromoList");
+        }
     }
 }

@@ -581,5 +581,40 @@ namespace DBUtility.WEBEditionName
         }
 
         #endregion
+
+        #region the promotion tables InsertIntoPromo makes sure of (customer, stock, goods list: the same checks GetPromoBtype, GetPromoStock and the goods list run)
+
+        public bool Boolmarkdown(string DBName)
+        {
+            return CreatePromoBtype(DBName);
+        }
+
+        public bool BoolUntitledFW(string DBName)
+        {
+            return CreatPromoStock(DBName);
+        }
+
+        public bool BoolPtomoLengthClass(string DBName)
+        {
+            return CreatePromoPtype_List(DBName);
+        }
+
+        #endregion
+
+        #region helpers the edition's own pieces call (no file of the first commit holds them)
+
+        /// <summary>The server connection the edition's contexts are opened on (the account set is set on each).</summary>
+        private string GetConnection()
+        {
+            return DbConnectionProvider.DefaultConnection;
+        }
+
+        /// <summary>The select list of the bill-type field query; its text is not in this repository.</summary>
+        private string GetColumnSql(string type, string DBName)
+        {
+            return NotInRepository.Text("ElvaRex_3.GetColumnSql");
+        }
+
+        #endregion
     }
 }

@@ -18,7 +18,7 @@ namespace DBUtility.WEBEditionName
             else
                 sqlItemsData = " AND PCH_RQ >= '" + beginDate.Replace("'", "''") + " 00:00:00' AND PCH_RQ <= '" + endDate.Replace("'", "''") + "'";
 
-            DataTable dataAccount = HBDAS.SQL(DBUtility.GetDbConfigNotDeal(), DBName).Query("SELECT PCH_WZ_BH,PCH_SB_BH,PCH_FILE_NAME,PCH_KS_CODE,PCH_RQ,PCH_BRXM,PCH_BRID,PCH_COPY_PATH,PCH_IPTIME FROM MFrom_File_Log ").Tables[0];
+            DataTable dataAccount = HBDAS.SQL(GetDbConfigNotDeal(), DBName).Query("SELECT PCH_WZ_BH,PCH_SB_BH,PCH_FILE_NAME,PCH_KS_CODE,PCH_RQ,PCH_BRXM,PCH_BRID,PCH_COPY_PATH,PCH_IPTIME FROM MFrom_File_Log ").Tables[0];
             string NameAO = "";
             string NameMV = "";
             string NameBI = "";
@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            DbHelperSQL dbHelper = HBDAS.SQL(DBUtility.GetDbConfigNotDeal(), DBName);
+            DbHelperSQL dbHelper = HBDAS.SQL(GetDbConfigNotDeal(), DBName);
 
             string sqlstrData = "MV_QXGN_CX";
             object[] pmdatavp = new object[] { sql, NameMV, NameBI, NameBD, NameCT, NameCD, NameCW, NameCX, NameDG, NameDH, sqlItemsData };

@@ -438,17 +438,17 @@ namespace DBUtility.WEBEditionName
             return DbConnectionProvider.Resolve(DBName);
         }
 
-        /// <summary>Where GetConnectionStr puts the linked-server prefix, the server and the database.</summary>
-        private static readonly Dictionary<string, int> sqlInfoIndex = new Dictionary<string, int> { { "preFix", 0 }, { "server", 1 }, { "DB", 2 } };
+        /// <summary>Where GetConnectionStr puts the linked-server prefix, the server, the database and the suffix.</summary>
+        private static readonly Dictionary<string, int> sqlInfoIndex = new Dictionary<string, int> { { "preFix", 0 }, { "server", 1 }, { "DB", 2 }, { "suffix", 3 } };
 
         /// <summary>
-        /// The account set's connection as [prefix, server, database] (see sqlInfoIndex); no
-        /// linked-server prefix is configured, so the prefix is "".
+        /// The account set's connection as [prefix, server, database, suffix] (see sqlInfoIndex); no
+        /// linked-server prefix or suffix is configured, so both are "".
         /// </summary>
         private string[] GetConnectionStr(string DBName)
         {
             System.Data.SqlClient.SqlConnectionStringBuilder b = new System.Data.SqlClient.SqlConnectionStringBuilder(DbConnectionProvider.Resolve(DBName));
-            return new[] { "", b.DataSource, b.InitialCatalog };
+            return new[] { "", b.DataSource, b.InitialCatalog, "" };
         }
 
         /// <summary>The Chinese weekday of a yyyy-MM-dd date (the edition's Week, which ifweeks compares with).</summary>
@@ -522,6 +522,12 @@ namespace DBUtility.WEBEditionName
             return NotInRepository.Value<object>("IxreDex_12_0.ReturnParamater");
         }
 
+        /// <summary>The parameters of the stock list query (GetKhtStockSelectList); their names are not in this repository.</summary>
+        private object ReturnParamater(GetKhtStockSelectListModel data, int page, int start, int end)
+        {
+            return NotInRepository.Value<object>("IxreDex_12_0.ReturnParamater(GetKhtStockSelectListModel)");
+        }
+
         private bool ifdatef(string day, string DBName)
         {
             return NotInRepository.Value<bool>("IxreDex_12_0.ifdatef");
@@ -539,11 +545,85 @@ namespace DBUtility.WEBEditionName
         private static readonly Dialect.SqlDialect sqldialect = Dialect.SqlDialect.SqlServer;
 
         /// <summary>The statistics database of an account set (or an organisation): the name as given, no separate one is configured.</summary>
-        private static class _statDBContextProvider
+        private sealed class StatDBContextProvider
         {
-            public static string GetStatDbName(string name) { return name; }
+            public string GetStatDbName(string name) { return name; }
+        }
+
+        /// <summary>The statistics contexts' provider (DbContext.GetInstance(_statDBContextProvider, db) opens the account set itself).</summary>
+        private static readonly StatDBContextProvider _statDBContextProvider = new StatDBContextProvider();
+
+        #endregion
+
+        internal sealed partial class MobileHolder
+        {
+            /// <summary>The mobile number the rows are matched against.</summary>
+            internal string mobile;
+        }
+
+        /// <summary>The supplier and employee lists' page conversion (GetDataTable.convert(table)).</summary>
+        private new static class GetDataTable
+        {
+            /// <summary>The page as the web lists read it; how the rows are converted is not in this repository.</summary>
+            public static DataTable convert(DataTable table)
+            {
+                throw NotInRepository.Rule("IxreDex_12_0.GetDataTable.convert");
+            }
+        }
+
+        /// <summary>The paged store-back query (pagesize {0}, page {1}, parent id {2}); its text is not in this repository.</summary>
+        private string StoreBackSelect()
+        {
+            return NotInRepository.Text("IxreDex_12_0.StoreBackSelect");
+        }
+
+        /// <summary>The branch list of this edition, which keeps no branches: a table without rows.</summary>
+        private DataTable NullBranch()
+        {
+            return new DataTable("Branch");
+        }
+
+        #region the right-info lists by document type (GetRightInfoSelectList): their queries are not in this repository
+
+        private DataTable GetSyncList800025(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            throw NotInRepository.Rule("IxreDex_12_0.GetSyncList800025");
+        }
+
+        private DataTable GetSyncList800110(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            throw NotInRepository.Rule("IxreDex_12_0.GetSyncList800110");
+        }
+
+        private DataTable GetSyncList900301(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            throw NotInRepository.Rule("IxreDex_12_0.GetSyncList900301");
+        }
+
+        private DataTable GetSyncList900302(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            throw NotInRepository.Rule("IxreDex_12_0.GetSyncList900302");
+        }
+
+        private DataTable GetSyncList5040(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            throw NotInRepository.Rule("IxreDex_12_0.GetSyncList5040");
+        }
+
+        private DataTable GetSyncList900303(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            throw NotInRepository.Rule("IxreDex_12_0.GetSyncList900303");
         }
 
         #endregion
+
+        /// <summary>
+        /// The material filters of the production report: [number list switch, number list,
+        /// number prefix, other condition]; where the edition keeps them is not in this repository.
+        /// </summary>
+        internal string[] GetMaterialList_number(string DBName)
+        {
+            return NotInRepository.Value<string[]>("IxreDex_12_0.GetMaterialList_number");
+        }
     }
 }

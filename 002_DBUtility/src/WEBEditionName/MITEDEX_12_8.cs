@@ -105,5 +105,11 @@ namespace DBUtility.WEBEditionName
                 return " 1=1 ";
             }
         }
+
+        /// <summary>The bill type's own user-field filter (the outer WHERE of the grasp-field query); its text is not in this repository.</summary>
+        private string GetBillUserFieldByBillType(string type, string DBName)
+        {
+            return NotInRepository.Text("MITEDEX_12_8.GetBillUserFieldByBillType");
+        }
     }
 }

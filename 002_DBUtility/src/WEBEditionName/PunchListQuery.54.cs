@@ -195,7 +195,7 @@ SELECT T_KType.[KTypeID],T_KType.[SortCode],T_KType.[KTypeCode],T_KType.[KTypeNa
                                             WHERE ( CASE WHEN isDeleted IS NULL THEN '0' ELSE isDeleted END ) = 0 {0}) AS TABLE1",
                         BillCodeData, fieldSql, unionSql);
 
-                    total = DapperExtensions.DapperExtensions.ExecuteSingle<int>(db, 0, countSql, new { BillCode });
+                    total = DapperExtensions.ExecuteSingle<int>(db, 0, countSql, new { BillCode });
 
                     // Paging is by ROW_NUMBER over BillDate DESC, BillTime DESC. For example, Page
                     // 3 with PageSize 20 keeps rows 41 through 60. Page and PageSize are formatted

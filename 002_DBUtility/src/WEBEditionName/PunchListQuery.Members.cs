@@ -1170,7 +1170,7 @@ values(b.PostID,b.BrandID,b.BoxingQty,b.Requirements,b.Point,GETDATE());", index
           strSql += "Select Name from QH_BaseInfo.dbo.GoodShelfInfo where ID=@PostID";
           parameters.Add(new SqlParameter("@PostID", (object)data.PostID ?? DBNull.Value));
           // All merges and the final select go out in one command with a 7200-second timeout.
-          var ds = DapperExtensions.DapperExtensions.ExecuteToDataSet(db, strSql, parameters.ToArray(), null, 7200, CommandType.Text);
+          var ds = DapperExtensions.ExecuteToDataSet(db, strSql, parameters.ToArray(), null, 7200, CommandType.Text);
           // The first value of Tables[0] is read as an int above zero to pick status 3, which
           // carries the names from Tables[1]. Otherwise the method returns status 1 with msg OK.
           // Both results are JSON strings.

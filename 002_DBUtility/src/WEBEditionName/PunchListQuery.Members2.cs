@@ -574,5 +574,45 @@ namespace DBUtility.WEBEditionName
         }
 
         #endregion
+
+        #region the right-info lists by document type (GetRightInfoSelectList): their queries are not in this repository
+
+        private DataTable GetSyncList800025(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            throw NotInRepository.Rule("PunchListQuery.GetSyncList800025");
+        }
+
+        private DataTable GetSyncList800110(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            throw NotInRepository.Rule("PunchListQuery.GetSyncList800110");
+        }
+
+        private DataTable GetSyncList900301(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            throw NotInRepository.Rule("PunchListQuery.GetSyncList900301");
+        }
+
+        private DataTable GetSyncList900302(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            throw NotInRepository.Rule("PunchListQuery.GetSyncList900302");
+        }
+
+        private DataTable GetSyncList5040(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            throw NotInRepository.Rule("PunchListQuery.GetSyncList5040");
+        }
+
+        private DataTable GetSyncList900303(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            throw NotInRepository.Rule("PunchListQuery.GetSyncList900303");
+        }
+
+        #endregion
+
+        /// <summary>The remark text of a discount rule row; how it is made is not in this repository.</summary>
+        private string GetPromotionremark(DataRow rule)
+        {
+            return NotInRepository.Text("PunchListQuery.GetPromotionremark");
+        }
     }
 }

@@ -98,7 +98,7 @@ Select  ID,ID as GroupBID,FullName as BillDate,ChainName as BillTime,INPUTDATE a
         // The query yields three result sets: Tables[0] is the rows, Tables[1] row 0 supplies
         // Total from AllNumber, Tables[2] becomes dtSum. Reordering the batch would shift these
         // indexes. The 3600-second timeout allows the report to run for up to an hour.
-        DataSet ds1 = DapperExtensions.DapperExtensions.ExecuteToDataSet(db, SplicingWhere(sq, WhereC1, WhereC2, WhereC3), paramenters1, null, 3600, CommandType.Text);
+        DataSet ds1 = DapperExtensions.ExecuteToDataSet(db, SplicingWhere(sq, WhereC1, WhereC2, WhereC3), paramenters1, null, 3600, CommandType.Text);
         Total = ToInt32(ds1.Tables[1].Rows[0]["AllNumber"]);
         dtSum = ds1.Tables[2];
         return ds1.Tables[0];
@@ -140,7 +140,7 @@ Select  ID,ID as GroupBID,FullName as BillDate,ChainName as BillTime,INPUTDATE a
   WHERE Charindex('|' + @BtypeIDs + '|',t.UseIDList)>0   OR
 ChainName like '%'+@BtypeIDs+'%' {CSTypeWhere} ) ";
         DbContext db = XDatabase.GetYGGLConn(DBName);
-        DataSet ds1 = DapperExtensions.DapperExtensions.ExecuteToDataSet(db, sq1, paramenters1);
+        DataSet ds1 = DapperExtensions.ExecuteToDataSet(db, sq1, paramenters1);
         return ds1.Tables[0];
       }
 
@@ -178,7 +178,7 @@ values(b.PostID,b.BrandID,b.BoxingQty,b.Requirements,b.Point,GETDATE());", index
           strSql += "Select Name from QH_BaseInfo.dbo.GoodShelfInfo where ID=@PostID";
           parameters.Add(new SqlParameter("@PostID", (object)data.PostID ?? DBNull.Value));
           // All merges and the final select go out in one command with a 7200-second timeout.
-          var ds = DapperExtensions.DapperExtensions.ExecuteToDataSet(db, strSql, parameters.ToArray(), null, 7200, CommandType.Text);
+          var ds = DapperExtensions.ExecuteToDataSet(db, strSql, parameters.ToArray(), null, 7200, CommandType.Text);
           // The first value of Tables[0] is read as an int above zero to pick status 3, which
           // carries the names from Tables[1]. Otherwise the method returns status 1 with msg OK.
           // Both results are JSON strings.

@@ -476,9 +476,21 @@ namespace DBUtility.WEBEditionName
             return NotInRepository.Value<DataTable>("WebEditionQueryProvider.GetMobileSmsLog");
         }
 
-        private object GetInteger(string fragment, string value, params string[] names)
+        /// <summary>
+        /// The fragment with its parameter (@name for each name given, else every @parameter) set
+        /// to value when value is a whole number; "" (no condition) otherwise. Only a parsed
+        /// number goes into the SQL text.
+        /// </summary>
+        private string GetInteger(string fragment, string value, params string[] names)
         {
-            throw NotInRepository.Rule("WebEditionQueryProvider.GetInteger");
+            long number;
+            if (!long.TryParse((value ?? "").Trim(), out number)) return "";
+            string text = number.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            if (names == null || names.Length == 0)
+                return System.Text.RegularExpressions.Regex.Replace(fragment, @"@\w+", text);
+            foreach (string name in names)
+                fragment = System.Text.RegularExpressions.Regex.Replace(fragment, "@" + System.Text.RegularExpressions.Regex.Escape(name) + @"\b", text);
+            return fragment;
         }
 
         private static string SQL_AddCapping_Add { get { return NotInRepository.Text("WebEditionQueryProvider.SQL_AddCapping_Add"); } }
@@ -571,5 +583,76 @@ namespace DBUtility.WEBEditionName
         private static string ChargeAccountDetailID { get { return NotInRepository.Text("WebEditionQueryProvider.ChargeAccountDetailID"); } }
 
         #endregion
+
+        #region the promotion tables InsertIntoPromo makes sure of (customer, stock, goods list: the same checks GetPromoBtype, GetPromoStock and the goods list run)
+
+        public bool Boolmarkdown(string DBName)
+        {
+            return CreatePromoBtype(DBName);
+        }
+
+        public bool BoolUntitledFW(string DBName)
+        {
+            return CreatPromoStock(DBName);
+        }
+
+        public bool BoolPtomoLengthClass(string DBName)
+        {
+            return CreatePromoPtype_List(DBName);
+        }
+
+        #endregion
+
+        #region helpers the edition's own pieces call (no file of the first commit holds them)
+
+        /// <summary>GetPromoBtype's table check (as CreatePromoBtype).</summary>
+        internal static bool PromoBtypesBillWrite(WebEditionQueryProvider provider, string DBName)
+        {
+            return provider.CreatePromoBtype(DBName);
+        }
+
+        /// <summary>GetPromoStock's table check (as CreatPromoStock).</summary>
+        internal static bool PromoStockBillWrite(WebEditionQueryProvider provider, string DBName)
+        {
+            return provider.CreatPromoStock(DBName);
+        }
+
+        /// <summary>Adds the customer's rows to the bill's promotion customer table; the SQL is not in this repository.</summary>
+        internal static bool WritePromoBtype(WebEditionQueryProvider provider, string btypeid, string billNid, string DBName, string BillType, string TypeUseruuID)
+        {
+            return NotInRepository.Value<bool>("WebEditionQueryProvider.WritePromoBtype");
+        }
+
+        /// <summary>Adds the customer's rows to the bill's promotion stock table; the SQL is not in this repository.</summary>
+        internal static bool WritePromoStock(WebEditionQueryProvider provider, string btypeid, string billNid, string DBName, string BillType, string TypeUseruuID)
+        {
+            return NotInRepository.Value<bool>("WebEditionQueryProvider.WritePromoStock");
+        }
+
+        /// <summary>Whether the photo filters match by part (like) instead of exactly; the setting that decides it is not in this repository.</summary>
+        private bool CheckIsChangShang()
+        {
+            return NotInRepository.Value<bool>("WebEditionQueryProvider.CheckIsChangShang");
+        }
+
+        /// <summary>The number of rows sql returns on the photo reports' connection.</summary>
+        private object GetCount(string sql, string DBName)
+        {
+            return Convert.ToInt32(Ado.Value(BaseDal.GetConnStr(DBName), "select count(1) from (" + sql + ") t"));
+        }
+
+        #endregion
+
+        internal sealed partial class MobileHolder
+        {
+            /// <summary>The mobile number the rows are matched against.</summary>
+            internal string mobile;
+        }
+
+        /// <summary>Adds the customer's gift rows to the bill's promotion tables (SavePromoGive); the SQL is not in this repository.</summary>
+        private bool SavePromoBtype(string btypeid, string billNid, string DBName, string BillType, string TypeUseruuID)
+        {
+            return NotInRepository.Value<bool>("WebEditionQueryProvider.SavePromoBtype(btypeid, ...)");
+        }
     }
 }

@@ -8,5 +8,8 @@ namespace DBUtility.WEBEditionName
     internal static class BaseBll
     {
         public static object WriteToLog(string connection, string sql) { throw NotInRepository.Rule("BaseBll.WriteToLog"); }
+
+        /// <summary>The text handed back for an exception: its message.</summary>
+        public static string ShowMsg(System.Exception ex) { return ex.Message; }
     }
 }

@@ -9,5 +9,9 @@ namespace DBUtility.WEBEditionName
     {
         public enum BillType { CheckinBillType }
         public const BillType CheckinBillType = BillType.CheckinBillType;
+
+        /// <summary>The bill type ids of the check-in and check-out documents (the product's values are not in this repository: reading one fails, naming it).</summary>
+        public static string CheckinBillCode { get { return NotInRepository.Text("BillTypeClass.CheckinBillCode"); } }
+        public static string CheckoutBillCode { get { return NotInRepository.Text("BillTypeClass.CheckoutBillCode"); } }
     }
 }

@@ -9,5 +9,8 @@ namespace DBUtility.WEBEditionName
     {
         /// <summary>The where text with prefix + value + suffix added (the callers double the value's quotes).</summary>
         public static string BindSqlWhere(string where, string prefix, string value, string suffix) { return (where ?? "") + prefix + value + suffix; }
+
+        /// <summary>A helper on the account set.</summary>
+        public static DbHelperSQL GetDbHelper(string DBName) { return new DbHelperSQL(DBName); }
     }
 }

@@ -8,5 +8,8 @@ namespace DBUtility.WEBEditionName
     internal static class ConstValue
     {
         public const string returnData = "returnData";
+
+        /// <summary>The server connection of the sale-type report.</summary>
+        public static string GetConnectionSQL() { return DbConnectionProvider.DefaultConnection; }
     }
 }

@@ -8,5 +8,6 @@ namespace DBUtility.WEBEditionName
     internal static class Const_Value
     {
         public const string BillTypeID_YCKTZD = "BillTypeID_YCKTZD";
+        public const string BillTypeID_CRKTZTC = "BillTypeID_CRKTZTC";
     }
 }

@@ -39,8 +39,15 @@ namespace DBUtility
         }
     }
 
-    internal static class ContextFactory
+    internal sealed class ContextFactory
     {
+        public static readonly ContextFactory Instance = new ContextFactory();
+
+        /// <summary>A context on the ERP database the settings name (an account set or a connection string).</summary>
+        public DbContext ConnectERPData(string configSettings)
+        {
+            return DbContext.Create(configSettings);
+        }
         public static string BuildKey()
         {
             return "user";
@@ -59,6 +66,13 @@ namespace DBUtility
         public static string JoinInSql(string field, string values)
         {
             return " " + field + " in (" + WEBEditionName.WebExtensions.GetSQLSplit(values) + ")";
+        }
+
+        /// <summary>" field in ('a','b')" for the values (single quotes doubled).</summary>
+        public static string JoinInSql(string field, string[] values)
+        {
+            string[] quoted = System.Array.ConvertAll(values ?? new string[0], v => "'" + (v ?? "").Replace("'", "''") + "'");
+            return " " + field + " in (" + string.Join(",", quoted) + ")";
         }
     }
 }

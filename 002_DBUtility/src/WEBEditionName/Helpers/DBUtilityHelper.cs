@@ -5,7 +5,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>SQL on a context, which is closed afterwards.</summary>
     internal static class DBUtilityHelper
     {
-        public static DataSet ExecuteDataSets(DbContext context, string sql)
+        public static DataTableSet ExecuteDataSets(DbContext context, string sql)
         {
             using (context)
                 return context.ExecuteDataSet(sql);

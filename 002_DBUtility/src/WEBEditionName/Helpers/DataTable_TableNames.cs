@@ -8,5 +8,7 @@ namespace DBUtility.WEBEditionName
     internal static class DataTable_TableNames
     {
         public const string T_TABLE = "T_TABLE";
+        public const string T_TABLE_NAME = "T_TABLE_NAME";
+        public const string TABLE_TABLE_NAME = "TABLE_TABLE_NAME";
     }
 }

@@ -8,6 +8,6 @@ namespace DBUtility.WEBEditionName
     internal static class DictionaryHelper
     {
         /// <summary>Whether the table has the column (the third argument is unused here).</summary>
-        public static bool IsHaveFieldInDb(string connection, string tableName, int kind) { throw NotInRepository.Rule("DictionaryHelper.IsHaveFieldInDb"); }
+public static string IsHaveFieldInDb(string connection, string tableName, int kind) { throw NotInRepository.Rule("DictionaryHelper.IsHaveFieldInDb"); }
     }
 }

@@ -6,15 +6,15 @@ namespace DBUtility.WEBEditionName
 {
     internal static class EnumClass
     {
-        /// <summary>The map kinds of ERPA8Top_98_3's dispatch maps.</summary>
-        public enum MapName
+        /// <summary>The map kinds of ERPA8Top_98_3's dispatch maps (the request's mapName text).</summary>
+        public static class MapName
         {
-            none,
-            dispatchRanking,
-            dispatchCityRanking,
-            dispatchBillCityRanking,
-            cityDispatchRanking,
-            cityInDispatchRanking
+            public const string none = "none";
+            public const string dispatchRanking = "dispatchRanking";
+            public const string dispatchCityRanking = "dispatchCityRanking";
+            public const string dispatchBillCityRanking = "dispatchBillCityRanking";
+            public const string cityDispatchRanking = "cityDispatchRanking";
+            public const string cityInDispatchRanking = "cityInDispatchRanking";
         }
 
         /// <summary>The member's [Description] text, or its name.</summary>
@@ -58,6 +58,7 @@ namespace DBUtility.WEBEditionName
 
     internal enum Bar
     {
-        BarT5
+        BarT5,
+        BarT3
     }
 }

@@ -22,6 +22,33 @@ namespace DBUtility.WEBEditionName
             return string.Equals(a, b, System.StringComparison.OrdinalIgnoreCase);
         }
 
+        /// <summary>
+        /// Procedure arguments from name/value pairs: @name1=N'value1',@name2=N'value2' (single
+        /// quotes in the values doubled).
+        /// </summary>
+        public static string BackSqlString(string[] pairs)
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            for (int i = 0; i + 1 < pairs.Length; i += 2)
+            {
+                if (sb.Length > 0) sb.Append(",");
+                sb.Append("@").Append(pairs[i]).Append("=N'").Append(StrSafe(pairs[i + 1])).Append("'");
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>The call of the named stored procedure ("exec name").</summary>
+        public static string GetSqlString(string procedureName)
+        {
+            return "exec " + procedureName;
+        }
+
+        /// <summary>The procedure call with its arguments.</summary>
+        public static string SetProcedureParametersSqlString(string arguments, string procedureCall)
+        {
+            return procedureCall + " " + arguments;
+        }
+
         /// <summary>value for a quoted SQL literal: single quotes doubled, null as "".</summary>
         public static string StrSafe(string value)
         {

@@ -7,6 +7,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>SQL runs of PunchListQuery's reports.</summary>
     internal sealed class Gandd
     {
-        public DataSet SQLReturnDS(string DBName, string sql) { return Ado.Set(DBName, sql); }
+        /// <summary>The first result table of sql on the account set.</summary>
+        public DataTable SQLReturnDS(string DBName, string sql) { return Ado.Set(DBName, sql).ToDataTable(); }
     }
 }

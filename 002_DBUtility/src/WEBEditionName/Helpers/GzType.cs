@@ -8,5 +8,9 @@ namespace DBUtility.WEBEditionName
     internal static class GzType
     {
         public const string ERPA8 = "ERPA8";
+        public const string ERPA8Name = "ERPA8Name";
+        public const string 查询 = "查询";
+        /// <summary>@ApprovalState: 0 not audited, 1 audited (the caller's note).</summary>
+        public const int 审核 = 1;
     }
 }

@@ -7,6 +7,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>Helpers bound to an account set.</summary>
     internal static class HBDAS
     {
-        public static AccountSetSql SQL(object config, string DBName) { return new AccountSetSql(DBName); }
+        /// <summary>A helper on the server connection config with its database set to DBName.</summary>
+        public static DbHelperSQL SQL(object config, string DBName) { return DbHelperSQL.Create(config, DBName); }
     }
 }

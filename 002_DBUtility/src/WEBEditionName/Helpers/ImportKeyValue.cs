@@ -8,5 +8,7 @@ namespace DBUtility.WEBEditionName
     internal static class ImportKeyValue
     {
         public const string HDCarJustAll = "HDCarJustAll";
+        public const string LeaveCarJustAll = "LeaveCarJustAll";
+        public const string MoveCarJustAll = "MoveCarJustAll";
     }
 }

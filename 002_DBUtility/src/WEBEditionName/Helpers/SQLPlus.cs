@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 
 namespace DBUtility.WEBEditionName
@@ -6,6 +7,12 @@ namespace DBUtility.WEBEditionName
     internal static class SQLPlus
     {
         /// <summary>Whether the text is a number.</summary>
+        /// <summary>Whether the search kind is the one named (IxreDex_12_0's customer search: "id", "code", "name", ...), ignoring case.</summary>
+        public static bool CheckNumber(string selType, string kind)
+        {
+            return string.Equals((selType ?? "").Trim(), kind, StringComparison.OrdinalIgnoreCase);
+        }
+
         public static bool CheckNumber(string value)
         {
             decimal d;

@@ -6,9 +6,10 @@ namespace DBUtility.WEBEditionName
     /// <summary>SQL on an account set by name (ElvaRex_3's routes).</summary>
     internal static class ServerBasis
     {
-        public static object GetSingle(string DBName, string sql)
+        /// <summary>The first value of sql as text ("" when there is none).</summary>
+        public static string GetSingle(string DBName, string sql)
         {
-            return Ado.Value(DBName, sql);
+            return Convert.ToString(Ado.Value(DBName, sql));
         }
 
         public static int ExecuteSql(string DBName, string sql)

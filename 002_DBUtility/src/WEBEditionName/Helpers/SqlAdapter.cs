@@ -9,5 +9,8 @@ namespace DBUtility.WEBEditionName
     {
         /// <summary>Whether the field text starts with a character that is not part of a plain column name (an operator or bracket).</summary>
         public static bool BeginsWithIllegalCharacter(string field) { return !string.IsNullOrEmpty(field) && !(char.IsLetterOrDigit(field[0]) || field[0] == '_' || field[0] == '['); }
+
+        /// <summary>Whether the text is null, empty or blanks.</summary>
+        public static bool checkStrIsNull(string value) { return string.IsNullOrWhiteSpace(value); }
     }
 }

@@ -15,9 +15,9 @@ namespace DBUtility.WEBEditionName
             return Ado.Exec(connection, sql, parameters, type);
         }
 
-        public static DataTable ExecuteQuery(string connection, CommandType type, string sql, params SqlParameter[] parameters)
+        public static DataTableSet ExecuteQuery(string connection, CommandType type, string sql, params SqlParameter[] parameters)
         {
-            return Ado.Set(connection, sql, parameters, type).ToDataTable();
+            return Ado.Set(connection, sql, parameters, type);
         }
     }
 }

@@ -8,5 +8,7 @@ namespace DBUtility.WEBEditionName
     internal static class StaticConst
     {
         public const string LOGMODULENAME_COMMPLAN = "LOGMODULENAME_COMMPLAN";
+        public const string CERTIFICATETYPE_LODEPLAN = "CERTIFICATETYPE_LODEPLAN";
+        public const string AppVer = "AppVer";
     }
 }

@@ -25,6 +25,15 @@ namespace DBUtility.WEBEditionName
             return !string.IsNullOrWhiteSpace(value);
         }
 
+        /// <summary>
+        /// WebEditionQueryProvider's photo-link query from its slots (file types, link base,
+        /// report path, customer id, link column); the statement it fills is not in this repository.
+        /// </summary>
+        public static string SqlReplace(string[] slots)
+        {
+            throw NotInRepository.Rule("StringPlus.SqlReplace");
+        }
+
         /// <summary>value as text; defaultValue for null or DBNull.</summary>
         public static string obj2Str(object value, string defaultValue)
         {

@@ -8,5 +8,13 @@ namespace DBUtility.WEBEditionName
     internal static class VALROTECCommon
     {
         public static string joinStr(string[] parts) { return string.Join(",", parts); }
+
+        /// <summary>An array of count empty strings (the pieces of a statement filled in order).</summary>
+        public static string[] InitArray(int count)
+        {
+            string[] parts = new string[count];
+            for (int i = 0; i < count; i++) parts[i] = "";
+            return parts;
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Data.SqlClient;
 
 namespace DBUtility.WEBEditionName
 {
@@ -15,6 +16,12 @@ namespace DBUtility.WEBEditionName
         {
             using (context)
                 return context.ExecuteDataSet(sql);
+        }
+
+        public static DataSet ExecuteDataSet_TSql(DbContext context, string sql, SqlParameter[] parameters)
+        {
+            using (context)
+                return context.ExecuteDataSet(sql, parameters);
         }
     }
 }

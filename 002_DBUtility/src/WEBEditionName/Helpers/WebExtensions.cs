@@ -57,6 +57,18 @@ namespace DBUtility.WEBEditionName
             return decimal.TryParse((value ?? "").Trim(), NumberStyles.Number, CultureInfo.InvariantCulture, out d) ? d : 0m;
         }
 
+        /// <summary>Whether the text is null or empty.</summary>
+        public static bool IsNullOrEmpty(this string value)
+        {
+            return string.IsNullOrEmpty(value);
+        }
+
+        /// <summary>The value as text ("" for null and DBNull).</summary>
+        public static string CString(this object value)
+        {
+            return value == null || value is DBNull ? "" : value.ToString();
+        }
+
         public static bool EqualsIC(this string value, string other)
         {
             return string.Equals(value, other, StringComparison.OrdinalIgnoreCase);
@@ -118,6 +130,12 @@ namespace DBUtility.WEBEditionName
         {
             return string.Join(",", (values ?? "").Split(',').Select(v => v.Trim()).Where(v => v.Length > 0)
                 .Select(v => "'" + v.Trim('\'').Replace("'", "''") + "'"));
+        }
+
+        /// <summary>Comma-separated values as a SQL list of quoted texts (as GetSQLSplit).</summary>
+        public static string ToSQLSplit(this string values)
+        {
+            return GetSQLSplit(values);
         }
 
         /// <summary>

@@ -8,5 +8,8 @@ namespace DBUtility.WEBEditionName
     internal static class XT_T_CarInventory_BLL
     {
         public static void AddSqlParameter(params object[] args) { throw NotInRepository.Rule("XT_T_CarInventory_BLL.AddSqlParameter"); }
+
+        /// <summary>The number of NuclearLoadBill car bills that the joins and conditions select; which database it counts in is not in this repository.</summary>
+        public static object WebGetStringPagingSqlCount(string joinsAndWhere) { throw NotInRepository.Rule("XT_T_CarInventory_BLL.WebGetStringPagingSqlCount"); }
     }
 }

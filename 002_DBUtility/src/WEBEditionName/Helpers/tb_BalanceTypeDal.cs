@@ -7,6 +7,6 @@ namespace DBUtility.WEBEditionName
     /// <summary>Balance types of ElvaRex_3 (the query by edition is not in this repository).</summary>
     internal sealed class tb_BalanceTypeDal
     {
-        public DataTable GetListByEdition(params object[] args) { return NotInRepository.Value<DataTable>("tb_BalanceTypeDal.GetListByEdition"); }
+public DataTableSet GetListByEdition(params object[] args) { return NotInRepository.Value<DataTableSet>("tb_BalanceTypeDal.GetListByEdition"); }
     }
 }

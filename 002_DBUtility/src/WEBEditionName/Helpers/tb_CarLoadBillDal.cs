@@ -8,5 +8,8 @@ namespace DBUtility.WEBEditionName
     internal sealed class tb_CarLoadBillDal
     {
         public object GetSingle(string connection, string DBName, string sql) { return Ado.Value(DbConnectionProvider.WithCatalog(connection, DBName), sql); }
+
+        /// <summary>The result sets of sql on the connection with its database set to DBName.</summary>
+        public DataTableSet Query(string connection, string DBName, string sql) { return Ado.Set(DbConnectionProvider.WithCatalog(connection, DBName), sql); }
     }
 }

@@ -28,5 +28,17 @@ namespace DAL
                 sql += " order by " + order + " offset " + ((page - 1) * size) + " rows fetch next " + size + " rows only";
             return DBUtility.Ado.Set(dbName, sql).ToDataTable();
         }
+
+        /// <summary>Page page (1-based, as GetList) of size rows of "select fields from table [where ...]", in the order given (the table's own order when none).</summary>
+        public DataTable GetListByPage(string table, string fields, int size, string where, string order, int page)
+        {
+            return GetList(table, fields, where, string.IsNullOrWhiteSpace(order) ? "(select null)" : order, page, size);
+        }
+
+        /// <summary>Runs an insert, update or delete; the rows affected.</summary>
+        public int Update(string sql)
+        {
+            return DBUtility.Ado.Exec(dbName, sql);
+        }
     }
 }

@@ -3,9 +3,9 @@ namespace DBUtility.WEBEditionName
     internal static class dbbase
     {
         /// <summary>A helper on the account set.</summary>
-        public static AccountSetSql getDbhPubs(string DBName)
+        public static DbHelperSQL getDbhPubs(string DBName)
         {
-            return new AccountSetSql(DBName);
+            return new DbHelperSQL(DBName);
         }
     }
 }
