@@ -7,7 +7,7 @@ using DBUtility.PhoneInterface;
 using Model;
 namespace DBUtility.PhoneInterface
 {
-    public class Plan
+    public partial class Plan
     {
         public DataSet GetList(string DbName, string strWhere)
         {

@@ -3,7 +3,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface
 {
-    public class TestVersion
+    public partial class TestVersion
     {
         public DataTable GetList(string DbName)
         {

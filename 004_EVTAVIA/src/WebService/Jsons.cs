@@ -32,6 +32,12 @@ namespace EVTAVIA
             return reply.ToString(Newtonsoft.Json.Formatting.None);
         }
 
+        /// <summary>A reply whose data is an object (a business reply): "Data" holds it as JSON.</summary>
+        public static string WriteObjectJson(string state, string value, string message, object data)
+        {
+            return WriteObjectJson(state, value, message, data == null ? null : WriteSite(data));
+        }
+
         /// <summary>The data of a reply as JSON.</summary>
         public static string WriteSite(object data)
         {

@@ -26,6 +26,7 @@ namespace DBUtility.PhoneInterface
         public int Add(string dbName, Billndex model, string editionName) { throw NotInRepository.Rule("Belrator_BillIndex.Add"); }
         public int Add(int empNo, RootObject.DataInfo data, string requestType) { throw NotInRepository.Rule("Belrator_BillIndex.Add"); }
         public object UpLoadBtyBcard(HeaderData header, ReportBodyData body) { throw NotInRepository.Rule("Belrator_BillIndex.UpLoadBtyBcard"); }
+        public bool Exists(int empNo, string waybillNumber) { throw NotInRepository.Rule("Belrator_BillIndex.Exists(empNo, waybillNumber)"); }
         public bool IsPrinted(int empNo, string waybillNumber) { throw NotInRepository.Rule("Belrator_BillIndex.IsPrinted"); }
         public string GetBillByEntityID_TypeIDAsDate(Guid entityId, string since) { throw NotInRepository.Rule("Belrator_BillIndex.GetBillByEntityID_TypeIDAsDate"); }
     }
@@ -34,6 +35,7 @@ namespace DBUtility.PhoneInterface
     {
         public int Add(string editionName, string dbName, Model.Belrator_BillIndex_List model) { throw NotInRepository.Rule("Belrator_BillIndex_List.Add"); }
         public int Add(string requestType, int empNo, Model.Belrator_BillIndex_List model) { throw NotInRepository.Rule("Belrator_BillIndex_List.Add"); }
+        public bool Exists(int empNo, string waybillNumber) { throw NotInRepository.Rule("Belrator_BillIndex_List.Exists(empNo, waybillNumber)"); }
         public bool IsPrinted(int empNo, string waybillNumber) { throw NotInRepository.Rule("Belrator_BillIndex_List.IsPrinted"); }
     }
 
