@@ -108,6 +108,16 @@ namespace DBUtility
             , Audit = 25
             , Gathering = 26
             , BSBillBack = 27
+            // The steps the web app's dispatch controllers name; their numbers are not in this
+            // repository either: they continue the numbering.
+            , Apply = 28
+            , CancelDispatch = 29
+            , Dispatch = 30
+            , Grasp = 31
+            , Plan = 32
+            , 始发地 = 33
+            , 审批流程 = 34
+            , 重新获取物流数据 = 35
         }
         #endregion
 

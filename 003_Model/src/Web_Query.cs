@@ -3268,8 +3268,17 @@ namespace Model
                 set;
                 get;
             }
-            public string hdfChk { get; set; }
+            public List<CheckedBill> hdfChk { get; set; }
             public string CSpecPropID { get; set; }
+
+            /// <summary>A chosen order (type, id, number, carrier).</summary>
+            public class CheckedBill
+            {
+                public string CBillType { get; set; }
+                public string NBillId { get; set; }
+                public string CBillNumber { get; set; }
+                public string NCarrierId { get; set; }
+            }
         }
 
         /// <summary>

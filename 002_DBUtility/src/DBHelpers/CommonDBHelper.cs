@@ -21,6 +21,8 @@ namespace DBUtility
 
         public static int ExecteNonQuery(object connStr, string sql) { return Ado.Exec(connStr, sql); }
 
+        public static object GetSingle(object connStr, string sql) { return Ado.Value(connStr, sql); }
+
         /// <summary>
         /// The TYPETABLE key of a type class in a customer's base data table (the callers compare
         /// it with that column): the type class's own value.

@@ -22,6 +22,12 @@ namespace DBUtility
             return Ado.Set(connStr, procName, cmdParms, CommandType.StoredProcedure);
         }
 
+        /// <summary>A stored procedure on connStr that takes the callers' "name=value|..." text as its one parameter.</summary>
+        public static DataTable GetDataTable(string connStr, string procName, string parameters)
+        {
+            return Ado.Set(connStr, procName, new[] { new SqlParameter("@Parameters", parameters ?? "") }, CommandType.StoredProcedure);
+        }
+
         /// <summary>The first table of a result (an empty table when there is none).</summary>
         public static DataTable ReturnDataTable(DataSet ds, params object[] ignored)
         {
@@ -32,6 +38,9 @@ namespace DBUtility
         public static int table_rows() { return 1; }
 
         public static int table_getrows(DataTable dt) { return dt == null ? 0 : dt.Rows.Count; }
+
+        /// <summary>0 for an empty filter text, else 1.</summary>
+        public static int table_getrows(string text) { return string.IsNullOrEmpty(text) ? 0 : 1; }
 
         public static int table_getrows_int(DataSet ds) { return ds == null || ds.Tables.Count == 0 ? 0 : ds.Tables[0].Rows.Count; }
 
@@ -56,7 +65,10 @@ namespace DBUtility
             return where + (esc.Length == 0 ? fragment : string.Format(fragment, esc));
         }
 
-        public static DataSet GetDataSetByProduce(string procedure, string data)
+        /// <summary>The fragment with {0}, {1}... filled by the values (quotes doubled).</summary>
+        public static string str_add(string fragment, object[] values) { return str_add("", fragment, values); }
+
+        public static DataTableSet GetDataSetByProduce(string procedure, string data)
         {
             throw new NotSupportedException("DBHelperSQLP.GetDataSetByProduce: the procedure call it makes is not in this repository.");
         }

@@ -16,6 +16,9 @@ namespace DBUtility
             get { return DbConnectionProvider.DefaultConnection; }
         }
 
+        /// <summary>The server's default connection (the account set is chosen by the caller).</summary>
+        public static string GetConnectionString() { return ConnectionString; }
+
         public static string GetConnectionString(string dbName)
         {
             return DbConnectionProvider.Resolve(dbName);

@@ -2,6 +2,8 @@ namespace Model.UserMgtClassModel
 {
     public class KHTLoginGetInfoReqData
     {
+        public string LoginName { get; set; }
+
         public string CompanyCode { get; set; }
         public string Branch_NO { get; set; }
         public string Customer_ID { get; set; }

@@ -9,5 +9,13 @@ namespace DAL
         {
             return ExecuteDataset(connStr, sql, cmdParms);
         }
+
+        /// <summary>The query's first table, under the given name.</summary>
+        public static System.Data.DataTable Select(object connStr, string sql, string tableName)
+        {
+            System.Data.DataTable table = ExecuteDataset(connStr, sql);
+            table.TableName = tableName;
+            return table;
+        }
     }
 }

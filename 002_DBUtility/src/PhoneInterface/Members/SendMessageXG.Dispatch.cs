@@ -35,6 +35,7 @@ namespace DBUtility.PhoneInterface
             public int AccessType { get; set; }
             public string Action { get; set; }
             public int AppOpenType { get; set; }
+            public int BaseBillState { get; set; }
             public string BID { get; set; }
             public int BillArea { get; set; }
             public string BillBtypeID { get; set; }
@@ -63,11 +64,14 @@ namespace DBUtility.PhoneInterface
             public string DBKey { get; set; }
             public string DbmodelID { get; set; }
             public string DbName { get; set; }
+            public int DealType { get; set; }
             public string DeviceType { get; set; }
+            public string DispatchCode { get; set; }
             public string doUrl { get; set; }
             public string DownBillState { get; set; }
             public string eid { get; set; }
             public int ETYPE { get; set; }
+            public int FinishedState { get; set; }
             public int FuncName { get; set; }
             public string GID { get; set; }
             public string GoodsType { get; set; }
@@ -106,6 +110,7 @@ namespace DBUtility.PhoneInterface
             public int PushType { get; set; }
             public int ReadState { get; set; }
             public int ReceiverType { get; set; }
+            public string Remark { get; set; }
             public string SenderAccount { get; set; }
             public string SenderID { get; set; }
             public string SenderName { get; set; }
@@ -127,6 +132,8 @@ namespace DBUtility.PhoneInterface
             public string UserName { get; set; }
             public string UserPhone { get; set; }
             public object ValvoZa { get; set; }
+            public string VehicleNo { get; set; }
+            public string VehiclePowerPlateNumber { get; set; }
             public string WarehouseID { get; set; }
             public string WorkBenchID { get; set; }
             public string 临时DataContext { get; set; }
