@@ -44,7 +44,7 @@ namespace EVTAVIA.Controllers
                     }
                     foreach (CheckDispatchBillInfo item in CheckData)
                     {
-                        string SQLText = string.Format(EnumHelper.EnumDescription(DBSql.DispatchBillChangePlannedState), item.SingleNumber, item.SingleID, item.SingleType, item.SingleNumber, item.SingleID, item.SingleID, item.SingleState, item.SingleType, item.SingleNumber, item.OutWarehouseNumber, GetLoginName, DateTime.Now.ToString(), item.SingleNumber, item.SingleID, GetLoginName, item.SingleNumber, item.SingleID, item.SingleType);
+                        string SQLText = string.Format(EnumHelper.EnumDescription(DBSql.DispatchBillChangePlannedState), item.SingleNumber, item.SingleID, item.SingleType, item.SingleNumber, item.SingleID, item.SingleID, item.SingleState, item.SingleType, item.SingleNumber, item.OutWarehouseNumber, GetLoginName(), DateTime.Now.ToString(), item.SingleNumber, item.SingleID, GetLoginName(), item.SingleNumber, item.SingleID, item.SingleType);
                         //更新单据状态为已调度，调度时间为当前时间
                         int Success = SqlHelper.ExecuteNonQuery(dbc, SQLText, null, null, null, null);
                         DispatchBillPubClass PubClass = new DispatchBillPubClass();

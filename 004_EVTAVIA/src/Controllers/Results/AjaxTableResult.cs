@@ -9,24 +9,24 @@ namespace EVTAVIA.Controllers
     /// </summary>
     public class AjaxTableResult<T> : ResultBag
     {
-        public dynamic aaData { get { return GetAny(); } set { Put(value); } }
+        public dynamic aaData { get { return GetAny(); } set { Put((object)value); } }
         public bool bAllowDelete { get { return Get<bool>(); } set { Put(value); } }
-        public dynamic data { get { return GetAny(); } set { Put(value); } }
-        public dynamic Data { get { return GetAny(); } set { Put(value); } }
+        public dynamic data { get { return GetAny(); } set { Put((object)value); } }
+        public dynamic Data { get { return GetAny(); } set { Put((object)value); } }
         public string extension { get { return Get<string>(); } set { Put(value); } }
         public bool HasCheckBox { get { return Get<bool>(); } set { Put(value); } }
-        public dynamic hasPervilige { get { return GetAny(); } set { Put(value); } }
+        public dynamic hasPervilige { get { return GetAny(); } set { Put((object)value); } }
         public bool IsFinish { get { return Get<bool>(); } set { Put(value); } }
         public bool IsSuccess { get { return Get<bool>(); } set { Put(value); } }
         public int iTotalRecords { get { return Get<int>(); } set { Put(value); } }
         public int loadFlag { get { return Get<int>(); } set { Put(value); } }
-        public dynamic message { get { return GetAny(); } set { Put(value); } }
+        public dynamic message { get { return GetAny(); } set { Put((object)value); } }
         public bool noStock { get { return Get<bool>(); } set { Put(value); } }
         public int pageCount { get { return Get<int>(); } set { Put(value); } }
         public int recordsFiltered { get { return Get<int>(); } set { Put(value); } }
         public int recordsTotal { get { return Get<int>(); } set { Put(value); } }
-        public dynamic Rows { get { return GetAny(); } set { Put(value); } }
-        public dynamic rows { get { return GetAny(); } set { Put(value); } }
+        public dynamic Rows { get { return GetAny(); } set { Put((object)value); } }
+        public dynamic rows { get { return GetAny(); } set { Put((object)value); } }
         public int RowsTotalCount { get { return Get<int>(); } set { Put(value); } }
         public bool showFlagBack { get { return Get<bool>(); } set { Put(value); } }
         public bool state { get { return Get<bool>(); } set { Put(value); } }
@@ -36,7 +36,7 @@ namespace EVTAVIA.Controllers
         public int total { get { return Get<int>(); } set { Put(value); } }
         public int Total { get { return Get<int>(); } set { Put(value); } }
         public int totalProperty { get { return Get<int>(); } set { Put(value); } }
-        public dynamic Totle { get { return GetAny(); } set { Put(value); } }
+        public dynamic Totle { get { return GetAny(); } set { Put((object)value); } }
 
         public void SetSuccess(bool value) { success = value; }
         public void setSuccess(bool value) { success = value; }

@@ -1,0 +1,82 @@
+using System;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Threading;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>
+    /// Starts the back end as start.sh does (SQL Server stand-in, Mono's ASP.NET, nginx) on ports of
+    /// its own, and stops it when the tests are done.
+    /// </summary>
+    public sealed class HostFixture : IDisposable
+    {
+        public readonly string BaseUrl;
+        public readonly HttpClient Http = new HttpClient { Timeout = TimeSpan.FromSeconds(120) };
+        private readonly Process process;
+
+        public HostFixture()
+        {
+            var root = FindRoot();
+            var port = 18080 + new Random().Next(0, 500);
+            BaseUrl = "http://127.0.0.1:" + port + "/";
+            var psi = new ProcessStartInfo("setsid", "bash " + Path.Combine(root, "start.sh"))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            psi.EnvironmentVariables["PORT"] = port.ToString();
+            psi.EnvironmentVariables["FASTCGI_PORT"] = (port + 1000).ToString();
+            psi.EnvironmentVariables["DATA_DIR"] = Path.Combine(Path.GetTempPath(), "backend-test-data-" + port);
+            process = Process.Start(psi);
+            process.OutputDataReceived += (s, e) => { };
+            process.ErrorDataReceived += (s, e) => { };
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
+            var until = DateTime.Now.AddSeconds(120);
+            while (DateTime.Now < until)
+            {
+                try
+                {
+                    using (var r = Http.GetAsync(BaseUrl + "AndroidWebSevice.asmx?wsdl").Result)
+                        if (r.StatusCode != HttpStatusCode.BadGateway) return;
+                }
+                catch (AggregateException) { }
+                Thread.Sleep(500);
+            }
+            throw new TimeoutException("the host did not start");
+        }
+
+        /// <summary>Runs SQL on an account-set database of the started host (the SQL Server stand-in).</summary>
+        public void Sql(string database, string sql)
+        {
+            using (var connection = new SqlConnection("Server=127.0.0.1,1433;Database=" + database + ";User ID=sa;Password=Test_12345;Encrypt=False"))
+            using (var command = new SqlCommand(sql, connection))
+            {
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
+        private static string FindRoot()
+        {
+            var dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (dir != null && !File.Exists(Path.Combine(dir, "start.sh"))) dir = Path.GetDirectoryName(dir);
+            return dir;
+        }
+
+        public void Dispose()
+        {
+            try { Process.Start("kill", "-TERM -- -" + process.Id).WaitForExit(); } catch (Exception) { }
+            process.WaitForExit(10000);
+        }
+    }
+
+    [CollectionDefinition("host")]
+    public class HostCollection : ICollectionFixture<HostFixture> { }
+}
