@@ -273,25 +273,25 @@ namespace DBUtility
         /// </summary>
         public string KHTGetUserCardInfo(Model.UserMgtClassModel.KHTLoginGetInfoReqData Model)
         {
-            throw DBUtility.WEBEditionName.NotInRepository.Rule("KhtPublicMethod.KHTGetUserCardInfo");
+            throw DBUtility.NotInRepository.Rule("KhtPublicMethod.KHTGetUserCardInfo");
         }
 
         /// <summary>Whether no customer-card user has the card yet (first login); the user table's query is not in this repository.</summary>
         public bool IsFristKhtLogin(string cardNo)
         {
-            throw DBUtility.WEBEditionName.NotInRepository.Rule("KhtPublicMethod.IsFristKhtLogin");
+            throw DBUtility.NotInRepository.Rule("KhtPublicMethod.IsFristKhtLogin");
         }
 
         /// <summary>The customer-card user id of the card; the user table's query is not in this repository.</summary>
         public string GetKhtUserIDByCardNo(string cardNo)
         {
-            throw DBUtility.WEBEditionName.NotInRepository.Rule("KhtPublicMethod.GetKhtUserIDByCardNo");
+            throw DBUtility.NotInRepository.Rule("KhtPublicMethod.GetKhtUserIDByCardNo");
         }
 
         /// <summary>The merchant (BType) codes bound to the base user of the given user type; the query is not in this repository.</summary>
         public string GetBTypeSysWithBaseUserIDType(string baseUserID, string userType)
         {
-            throw DBUtility.WEBEditionName.NotInRepository.Rule("KhtPublicMethod.GetBTypeSysWithBaseUserIDType");
+            throw DBUtility.NotInRepository.Rule("KhtPublicMethod.GetBTypeSysWithBaseUserIDType");
         }
 
         #endregion

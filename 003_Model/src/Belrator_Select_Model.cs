@@ -28,7 +28,7 @@ namespace Model
             public string ParID { get; set; }
             public string blocking { get; set; }
             public string keyWord { get; set; }
-            public int page { get; set; }
+            public int page { get { return Page; } set { Page = value; } } // same value as Page: JSON names match case-insensitively
             public int rows { get; set; }
             public string FastName { get; set; }
             public int TypeID { get; set; }
@@ -64,7 +64,7 @@ namespace Model
             public string blocking { get; set; }
             public string keyWord { get; set; }
             public int rows { get; set; }
-            public int page { get; set; }
+            public int page { get { return Page; } set { Page = value; } }
             public string SCMType { get; set; }
             public string id { get; set; }
             public string Model { get; set; }
@@ -95,11 +95,11 @@ namespace Model
             public string blocking { get; set; }
             public string keyWord { get; set; }
             public int rows { get; set; }
-            public int page { get; set; }
+            public int page { get { return Page; } set { Page = value; } }
             public string Productattr { get; set; }
             public string Whcode { get; set; }
             public string Productwhere { get; set; }
-            public int Pagesize { get; set; }
+            public int Pagesize { get { return PageSize; } set { PageSize = value; } }
             public int Pagecount { get; set; }
         }
 

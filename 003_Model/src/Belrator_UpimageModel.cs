@@ -42,14 +42,14 @@ namespace Model
         public string Pagename { get; set; }
         public string PageNum { get; set; }
         public string Papername { get; set; }
-        public List<Belrator_UpimageDetaModel> DetaList { get; set; }
+        public List<Belrator_UpimageDetaModel> DetaList { get { return detalist; } set { detalist = value; } } // same value as detalist: JSON names match case-insensitively
         public string _id { get; set; }
         public string imagename { get; set; }
-        public string pagenum { get; set; }
+        public string pagenum { get { return PageNum; } set { PageNum = value; } }
         public List<Belrator_UpimageDetaModel> E_publicationsListDetails { get; set; }
         public string imgtime { get; set; }
         public string title { get; set; }
-        public string name { get; set; }
+        public string name { get { return Name; } set { Name = value; } }
         public string btid { get; set; }
         public List<Belrator_UpimageDetaModel> url { get; set; }
         public string Drchecktime { get; set; }
@@ -103,7 +103,7 @@ namespace Model
         public string baTitle { get; set; }
         public string baDesc { get; set; }
         public string bTypeid { get; set; }
-        public string pagetype { get; set; }
+        public string pagetype { get { return pageType; } set { pageType = value; } }
         public string Fileurl { get; set; }
         public string SmallImageUrl { get; set; }
         public string mediumFileurl { get; set; }
@@ -141,7 +141,7 @@ namespace Model
         public string FATQD02 { get; set; }
         public string FATQD03 { get; set; }
         public string FATQD04 { get; set; }
-        public string ETypeId { get; set; }
+        public string ETypeId { get { return eTypeid; } set { eTypeid = value; } }
         public string scorderno { get; set; }
         public string Speed { get; set; }
         public string speedxt { get; set; }
@@ -149,12 +149,12 @@ namespace Model
         public string pszie { get; set; }
         public string pptsh { get; set; }
         public string BusinessType { get; set; }
-        public string PageType { get; set; }
-        public string ID { get; set; }
+        public string PageType { get { return pageType; } set { pageType = value; } }
+        public string ID { get { return id; } set { id = value; } }
         public string ImageName { get; set; }
         public string ImageUrl { get; set; }
         public string UploadTime { get; set; }
-        public string Remark { get; set; }
+        public string Remark { get { return remark; } set { remark = value; } }
         public string TypeID { get; set; }
         public string Img_Name { get; set; }
         public string Img_Top { get; set; }

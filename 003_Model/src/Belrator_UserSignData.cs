@@ -165,7 +165,7 @@ namespace Model
         public string BName { get; set; }
         public string contactMan { get; set; }
         public string UserName { get; set; }
-        public string UserID { get; set; }
+        public string UserID { get { return UserId; } set { UserId = value; } } // same value as UserId: JSON names match case-insensitively
         public string IsReWrite { get; set; }
         public string ReWriteTime { get; set; }
         public string UpDataTime { get; set; }

@@ -23,7 +23,7 @@ namespace Model
             /// 客户通用户ID
             /// </summary>
             public string KHTUserID { get; set; }
-            public string KHTUserId { get; set; }
+            public string KHTUserId { get { return KHTUserID; } set { KHTUserID = value; } } // same value as KHTUserID: JSON names match case-insensitively
             public string DbServerName { get; set; }
         }
 
@@ -132,7 +132,7 @@ namespace Model
             /// </summary>
             public string Comment { get; set; }
             public string Operator { get; set; }
-            public string KHTUserId { get; set; }
+            public string KHTUserId { get { return KHTUserID; } set { KHTUserID = value; } }
             public string KHTUserName { get; set; }
             public string CompanyCode { get; set; }
             public string Link { get; set; }
@@ -170,7 +170,7 @@ namespace Model
             /// 地址ID
             /// </summary>
             public string AddressID { get; set; }
-            public string KHTUserId { get; set; }
+            public string KHTUserId { get { return KHTUserID; } set { KHTUserID = value; } }
             public string DbServerName { get; set; }
         }
     }

@@ -45,7 +45,7 @@ namespace Model
         public string SaleMoney { get; set; }
         public string ARAP2 { get; set; }
         public string ARAP3 { get; set; }
-        public string DBName { get; set; }
+        public string DBName { get { return DbName; } set { DbName = value; } } // same value as DbName: JSON names match case-insensitively
         public string CompName { get; set; }
         public string BillType { get; set; }
         public string Address { get; set; }
@@ -70,7 +70,7 @@ namespace Model
         public string XPhone { get; set; }
         public string CompanyName { get; set; }
         public string Phone { get; set; }
-        public string Fax { get; set; }
+        public string Fax { get { return FAX; } set { FAX = value; } }
         public string BillID { get; set; }
     }
 }

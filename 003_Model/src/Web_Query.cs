@@ -416,9 +416,9 @@ namespace Model
             public string StartTime { get; set; }
             public string EndTime { get; set; }
             public string BillNo { get; set; }
-            public string dispatchDate_begin { get; set; }
-            public string dispatchDate_end { get; set; }
-            public string userid { get; set; }
+            public string dispatchDate_begin { get { return DispatchDate_Begin; } set { DispatchDate_Begin = value; } }
+            public string dispatchDate_end { get { return DispatchDate_End; } set { DispatchDate_End = value; } }
+            public string userid { get { return UserID; } set { UserID = value; } }
         }
         /// <summary>
         /// 动态考勤审批信息表
@@ -833,7 +833,7 @@ namespace Model
             public string 种类1 { get; set; }
             public string 种类 { get; set; }
             public string TypeName { get; set; }
-            public string EmployeeName { get; set; }
+            public string EmployeeName { get { return employeeName; } set { employeeName = value; } }
         }
         /// <summary>
         /// 【赠品换入换出账统计报表】查询实体
@@ -884,7 +884,7 @@ namespace Model
             public string enddatedate { get; set; }
             public string employeeid { get; set; }
             public string BillPID { get; set; }
-            public string PTypeID { get; set; }
+            public string PTypeID { get { return PtypeID; } set { PtypeID = value; } }
             public string _year { get; set; }
         }
 
@@ -921,7 +921,7 @@ namespace Model
             }
             public string pageSize { get; set; }
             public string page { get; set; }
-            public string teamID { get; set; }
+            public string teamID { get { return TeamID; } set { TeamID = value; } }
             public string limitName { get; set; }
         }
 
@@ -1026,14 +1026,14 @@ namespace Model
             public string mapProvinceName { get; set; }
             public string mapCountyName { get; set; }
             public string mapStationName { get; set; }
-            public string begindate { get; set; }
-            public string enddate { get; set; }
-            public string billcode { get; set; }
-            public string etypeid { get; set; }
-            public string ktypeid { get; set; }
-            public string stypeid { get; set; }
-            public string btypeid { get; set; }
-            public string lodeid { get; set; }
+            public string begindate { get { return BeginDate; } set { BeginDate = value; } }
+            public string enddate { get { return EndDate; } set { EndDate = value; } }
+            public string billcode { get { return BillCode; } set { BillCode = value; } }
+            public string etypeid { get { return ETypeID; } set { ETypeID = value; } }
+            public string ktypeid { get { return KTypeID; } set { KTypeID = value; } }
+            public string stypeid { get { return STypeID; } set { STypeID = value; } }
+            public string btypeid { get { return BTypeID; } set { BTypeID = value; } }
+            public string lodeid { get { return LodeID; } set { LodeID = value; } }
             public string state { get; set; }
         }
 
@@ -1153,19 +1153,19 @@ namespace Model
             public string BeginBillNo { get; set; }
             public string EndBillNo { get; set; }
             public string Cversion { get; set; }
-            public string begindate { get; set; }
-            public string enddate { get; set; }
-            public string ktypeid { get; set; }
-            public string billcode { get; set; }
-            public string lodeid { get; set; }
-            public string distributestate { get; set; }
-            public string dispatchstate { get; set; }
-            public string carid { get; set; }
-            public string dispatchuserid { get; set; }
-            public string dischargeruserids { get; set; }
-            public string dispatchbegindate { get; set; }
-            public string dispatchenddate { get; set; }
-            public string isgraspsamemove { get; set; }
+            public string begindate { get { return BeginDate; } set { BeginDate = value; } }
+            public string enddate { get { return EndDate; } set { EndDate = value; } }
+            public string ktypeid { get { return KTypeID; } set { KTypeID = value; } }
+            public string billcode { get { return BillCode; } set { BillCode = value; } }
+            public string lodeid { get { return LodeID; } set { LodeID = value; } }
+            public string distributestate { get { return DistributeState; } set { DistributeState = value; } }
+            public string dispatchstate { get { return DispatchState; } set { DispatchState = value; } }
+            public string carid { get { return CarID; } set { CarID = value; } }
+            public string dispatchuserid { get { return DispatchUserID; } set { DispatchUserID = value; } }
+            public string dischargeruserids { get { return DischargerUserIDs; } set { DischargerUserIDs = value; } }
+            public string dispatchbegindate { get { return DispatchBeginDate; } set { DispatchBeginDate = value; } }
+            public string dispatchenddate { get { return DispatchEndDate; } set { DispatchEndDate = value; } }
+            public string isgraspsamemove { get { return IsGraspSameMove; } set { IsGraspSameMove = value; } }
         }
 
         /// <summary>
@@ -1597,8 +1597,8 @@ namespace Model
             public string EndTime { get; set; }
             public string ContactWay { get; set; }
             public string Distribution { get; set; }
-            public int page { get; set; }
-            public int pagesize { get; set; }
+            public int page { get { return Page; } set { Page = value; } }
+            public int pagesize { get { return PageSize; } set { PageSize = value; } }
             public string sidx { get; set; }
             public string sord { get; set; }
             public string Kw { get; set; }
@@ -1902,7 +1902,6 @@ namespace Model
             public string exportP_s { get; set; }
             public string exportP_v { get; set; }
             public string pageIndex { get; set; }
-            public string pageSize { get; set; }
             public string rowCount { get; set; }
             public string loginfo_customer_code { get; set; }
             public string loginfo_user_code { get; set; }
@@ -2199,7 +2198,6 @@ namespace Model
             /// </summary>
             public string SalesmanName { set; get; }
             public string BuyerFullName { get; set; }
-            public int pageSize { get; set; }
             public int startPageIndex { get; set; }
         }
         /// <summary>
@@ -2229,7 +2227,6 @@ namespace Model
             public string LineName { set; get; }
             public string plancode { get; set; }
             public int pageIndex { get; set; }
-            public int pageSize { get; set; }
             public string BuyerRowId { get; set; }
             public int startPageIndex { get; set; }
         }
@@ -2331,7 +2328,6 @@ namespace Model
             /// </summary>
             public List<LodeResultModel> result { get; set; } = new List<LodeResultModel>();
             public List<LodeResultModel> LodeResultList { get; set; }
-            public List<PtypeLodeItem> List { get; set; }
             public List<AccountLodeItem> ResultList { get; set; }
             public List<ShelfLodeItem> list { get; set; }
             public string PostID { get; set; }
@@ -2355,7 +2351,7 @@ namespace Model
                 public string Standard { get; set; }
             }
 
-            public class ShelfLodeItem
+            public class ShelfLodeItem : PtypeLodeItem // `list` holds the rows of either template
             {
                 public string Post { get; set; }
                 public string Brand { get; set; }
@@ -2521,10 +2517,10 @@ namespace Model
             public string userLogin { get; set; }
             public string userCode { get; set; }
             public bool isRightCheck { get; set; }
-            public int pageSize { get; set; }
-            public int pageIndex { get; set; }
+            public int pageSize { get { return PageSize; } set { PageSize = value; } }
+            public int pageIndex { get { return PageIndex; } set { PageIndex = value; } }
             public string Letter { get; set; }
-            public string ETypeID { get; set; }
+            public string ETypeID { get { return Etypeid; } set { Etypeid = value; } }
             public string YunNO { get; set; }
             public bool IsPage { get; set; }
             public int PageNow { get; set; }
@@ -2533,7 +2529,7 @@ namespace Model
             public string id { get; set; }
             public bool Sselect { get; set; }
             public int limit { get; set; }
-            public int page { get; set; }
+            public int page { get { return Page; } set { Page = value; } }
             public string InputCode { get; set; }
             public string ParTypeId { get; set; }
             public int? TS { get; set; }
@@ -2642,12 +2638,10 @@ namespace Model
             public string rItem { get; set; }
             public string KTypeName { get; set; }
             public string KTypeCode { get; set; }
-            public int PageIndex { get; set; }
             public string searchRule { get; set; }
             public string searchRuleIwarehouse { get; set; }
             public string searchRuleAinvinfo { get; set; }
             public int pageIndex { get; set; }
-            public int pageSize { get; set; }
             public string KtypeInput { get; set; }
             public string KtypeChage { get; set; }
             public int PageNow { get; set; }
@@ -2717,7 +2711,6 @@ namespace Model
                 set;
                 get;
             }
-            public string page { get; set; }
             public string rows { get; set; }
             public string FromNode { get; set; }
             public string ToNode { get; set; }
@@ -3887,7 +3880,6 @@ namespace Model
             public string ptid { get; set; }
             public string ptname { get; set; }
             public string cityid { get; set; }
-            public string cityname { get; set; }
             public string pjproposer { get; set; }
             public string pjrelationway { get; set; }
             public string fbjg { get; set; }
@@ -3962,7 +3954,7 @@ namespace Model
             public string PGIDBillBackspace { get; set; }
             public string Data { get; set; }
             public string DispatchNoKey { get; set; }
-            public string DbName { get; set; }
+            public string DbName { get { return DBName; } set { DBName = value; } }
             public string Token { get; set; }
             public string BSBillBackNo { get; set; }
             public string SaleBillNoIDArr { get; set; }
@@ -4099,7 +4091,7 @@ namespace Model
             public string UserCode { get; set; }
             public string IsSH { get; set; }
             public string Guideanalysis { get; set; }
-            public int page { get; set; }
+            public int page { get { return Page; } set { Page = value; } }
             public string HISUsers { get; set; }
             public string IsSHKSDM { get; set; }
             public string isWsh { get; set; }
@@ -4160,7 +4152,6 @@ namespace Model
             /// </summary>
             public string KHTUserID { set; get; }
             public string khsort { get; set; }
-            public int page { get; set; }
             public int rows { get; set; }
         }
         //=======================右侧操作==end===============================
@@ -4224,11 +4215,11 @@ namespace Model
             public string ptype { get; set; }
             public int IsException { get; set; }
             public int PageIndex { get; set; }
-            public string PType { get; set; }
+            public string PType { get { return ptype; } set { ptype = value; } }
             public string btypeid { get; set; }
             public int Rows { get; set; }
             public string Kht_Type { get; set; }
-            public string Keyword { get; set; }
+            public string Keyword { get { return KeyWord; } set { KeyWord = value; } }
         }
         /// <summary>
         /// 【客户通/库存/设置单位库存】 请求数据
@@ -4251,7 +4242,6 @@ namespace Model
             public string SearchFlag { get; set; }
             public string SourceOrderCode { get; set; }
             public string datacommon { get; set; }
-            public string type { get; set; }
             public string param { get; set; }
             public string Flag { get; set; }
             public string Where { get; set; }

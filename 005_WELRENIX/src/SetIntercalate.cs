@@ -86,15 +86,12 @@ namespace WELRENIX
             return DbHelperSQLite.Query("SELECT Edition, ShowEditionName FROM t_Edition WHERE 1 = 1 " + condition).Tables[0];
         }
 
-        /// <summary>Registers a new account set and installs the add-on's tables in its database.</summary>
+        /// <summary>Installs the add-on's tables in a new account set's database and, when that worked, registers it.</summary>
         public bool CuteAccess(string ztCode, string ZtName, string EditionType, string EditionName, string EditionShowName, string DBGraspName, string VirtualName)
         {
-            if (!Register(ztCode, ZtName, EditionType, EditionName, EditionShowName, DBGraspName, VirtualName))
-            {
-                return false;
-            }
             DbHelperSQL.connectionString = DbHelperSQL.connectionStringtextSqlZT;
-            return new Install().RunScript("CreateTable240");
+            return new Install().RunScript("CreateTable240")
+                && Register(ztCode, ZtName, EditionType, EditionName, EditionShowName, DBGraspName, VirtualName);
         }
 
         /// <summary>Registers an account set whose database already holds the add-on's tables.</summary>
@@ -137,7 +134,7 @@ namespace WELRENIX
                 new SQLiteParameter("@ZTCode", ztCode), new SQLiteParameter("@ZTName", ztName),
                 new SQLiteParameter("@EditionType", editionType), new SQLiteParameter("@EditionName", editionName),
                 new SQLiteParameter("@ShowEditionName", showName), new SQLiteParameter("@name", dbName),
-                new SQLiteParameter("@DirectoryName", virtualName ?? string.Empty), new SQLiteParameter("@SqlName", server.DataSource),
+                new SQLiteParameter("@DirectoryName", virtualName == "ROOT" ? string.Empty : virtualName ?? string.Empty), new SQLiteParameter("@SqlName", server.DataSource),
                 new SQLiteParameter("@SqlUser", server.UserID), new SQLiteParameter("@SqlPwd", server.Password),
                 new SQLiteParameter("@DateTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"))) > 0;
         }

@@ -37,7 +37,7 @@ namespace SqlServerStandIn
             Simple(t, currentDb, databases);
             Separate(t);
             for (int i = 0; i < t.Count; i++) ConvertAndCast(t, i);
-            for (int i = 0; i < t.Count; i++) { Concatenation(t, i); i = Top(t, i); OffsetFetch(t, i); i = SelectInto(t, i); Identity(t, i); }
+            for (int i = 0; i < t.Count; i++) { Concatenation(t, i); SelectAlias(t, i); i = Top(t, i); OffsetFetch(t, i); i = SelectInto(t, i); Identity(t, i); }
             return string.Concat(t.Select(x => x.Text));
         }
 
@@ -197,6 +197,11 @@ namespace SqlServerStandIn
                     Drop(t, i, i + 1);
                     if (At(t, i - 1).P(".") && At(t, i - 2).Name) Database(t, i - 2, currentDb, databases);
                 }
+                // schema.table after FROM, JOIN, UPDATE or INTO with another schema than dbo: dropped too.
+                else if (x.Name && At(t, i + 1).P(".") && At(t, i + 2).Name && !At(t, i + 3).P(".") && At(t, Prev(t, i - 1)).Is("FROM", "JOIN", "UPDATE", "INTO"))
+                {
+                    Drop(t, i, i + 1);
+                }
                 else if (x.P(".") && At(t, i + 1).P(".") && At(t, i - 1).Name)
                 {
                     t[i + 1].Drop();
@@ -297,6 +302,30 @@ namespace SqlServerStandIn
                 else if (t[k].P(")")) depth--;
                 else if (depth == 0 && t[k].Kind == K.Str) return true;
             return false;
+        }
+
+        // SELECT name = expr, …: T-SQL's form of a column alias; SQLite reads it as a comparison, so it
+        // becomes expr AS name.
+        static void SelectAlias(List<Tok> t, int i)
+        {
+            if (!t[i].Is("SELECT")) return;
+            var items = new List<(int Name, int Eq, int Last)>();
+            for (int k = i + 1, start = k, depth = 0; ; k++)
+            {
+                bool end = k >= t.Count || depth == 0 && (t[k].P(",") || t[k].P(";") || t[k].Is("FROM", "INTO", "WHERE", "GROUP", "ORDER", "HAVING", "UNION", "EXCEPT", "INTERSECT"));
+                if (!end && t[k].P("(")) depth++;
+                else if (!end && t[k].P(")") && depth-- == 0) end = true;
+                if (!end) continue;
+                int name = Next(t, start), eq = Next(t, name + 1), last = Prev(t, k - 1);
+                if (At(t, name).Name && At(t, eq).P("=") && last > eq) items.Add((name, eq, last));
+                if (k >= t.Count || !t[k].P(",")) break;
+                start = k + 1;
+            }
+            for (int n = items.Count - 1; n >= 0; n--)
+            {
+                t.Insert(items[n].Last + 1, new Tok(K.Raw, " AS " + t[items[n].Name].Text));
+                Drop(t, items[n].Name, items[n].Eq);
+            }
         }
 
         // SELECT [DISTINCT] TOP n …: SQLite has LIMIT n at the end of the SELECT instead. A SELECT that is

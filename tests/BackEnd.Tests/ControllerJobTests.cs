@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
 using Xunit;
@@ -12,37 +11,24 @@ namespace BackEnd.Tests
     [Collection("host")]
     public class ControllerJobTests
     {
-        private const string Login = "id=7&name=admin&editionName=ERPA8Top_98_3&dBName=TESTDB&ztcode=01&pwd=x&LimitGroupID=1&LimitAutoSync=0&systype=1";
         private readonly HostFixture host;
-        private readonly HttpClient browser;
+        private readonly Browser browser;
 
         public ControllerJobTests(HostFixture host)
         {
             this.host = host;
-            browser = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false }) { BaseAddress = new System.Uri(host.BaseUrl) };
-        }
-
-        private string Post(string path, string form)
-        {
-            var content = new StringContent(form, System.Text.Encoding.UTF8, "application/x-www-form-urlencoded");
-            using (var r = browser.PostAsync(path, content).Result)
-                return r.Content.ReadAsStringAsync().Result;
-        }
-
-        private void SignIn()
-        {
-            Post("Login/FormsAuthen", Login);
+            browser = new Browser(host);
         }
 
         [Fact]
         public void SigningInOpensTheSecurityGateAndSigningOutClosesIt()
         {
-            Assert.Contains("GateSecurityFail", Post("WltKhtWeb/ActiveRegisterInfo", "EditionCode=1"));
-            SignIn();
-            Assert.DoesNotContain("GateSecurityFail", Post("WltKhtWeb/ActiveRegisterInfo", "EditionCode=1"));
-            using (var r = browser.GetAsync("Login/Cancellation").Result)
+            Assert.Contains("GateSecurityFail", browser.Post("WltKhtWeb/ActiveRegisterInfo", "EditionCode=1"));
+            browser.SignIn();
+            Assert.DoesNotContain("GateSecurityFail", browser.Post("WltKhtWeb/ActiveRegisterInfo", "EditionCode=1"));
+            using (var r = browser.Get("Login/Cancellation"))
                 Assert.Equal("/Login/V_Login", r.Headers.Location.OriginalString);
-            Assert.Contains("GateSecurityFail", Post("WltKhtWeb/ActiveRegisterInfo", "EditionCode=1"));
+            Assert.Contains("GateSecurityFail", browser.Post("WltKhtWeb/ActiveRegisterInfo", "EditionCode=1"));
         }
 
         [Theory]
@@ -54,8 +40,8 @@ namespace BackEnd.Tests
         [InlineData("WLTManage/V_Sysdata", "<h1>WLTManage/V_Sysdata</h1>")]
         public void EachConsoleRendersItsPages(string path, string expected)
         {
-            SignIn();
-            using (var r = browser.GetAsync(path).Result)
+            browser.SignIn();
+            using (var r = browser.Get(path))
             {
                 Assert.Equal(HttpStatusCode.OK, r.StatusCode);
                 Assert.Contains(expected, r.Content.ReadAsStringAsync().Result);
@@ -67,8 +53,8 @@ namespace BackEnd.Tests
         {
             host.Sql("01", "create table if not exists WLT_COMPANY_INFO(CompanyName nvarchar(50), Contact nvarchar(50), Address nvarchar(50))");
             host.Sql("01", "insert into WLT_COMPANY_INFO values('Probe Company', 'Li', 'Road 1')");
-            SignIn();
-            Assert.Contains("Probe Company", browser.GetStringAsync("WLTManage/QRCode").Result);
+            browser.SignIn();
+            Assert.Contains("Probe Company", browser.Get("WLTManage/QRCode").Content.ReadAsStringAsync().Result);
         }
 
         [Fact]
@@ -76,8 +62,8 @@ namespace BackEnd.Tests
         {
             host.Sql("TESTDB", "create table if not exists W_USERTEAM(TEAMID int, TEAMNAME nvarchar(50), TEAMSTATEID int, TEAMUSERID nvarchar(50), TEAMCODE nvarchar(50), TEAMLEADER nvarchar(50))");
             host.Sql("TESTDB", "insert into W_USERTEAM values(1, 'Probe Team', 1, 'u1', 'T1', 'l1')");
-            SignIn();
-            var answer = Post("WLTManage/GetUserTeamSelect", "");
+            browser.SignIn();
+            var answer = browser.Post("WLTManage/GetUserTeamSelect", "");
             Assert.Contains("\"success\":true", answer);
             Assert.Contains("\"TEAMNAME\":\"Probe Team\"", answer);
         }

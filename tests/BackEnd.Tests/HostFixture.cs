@@ -55,11 +55,17 @@ namespace BackEnd.Tests
         /// <summary>Runs SQL on an account-set database of the started host (the SQL Server stand-in).</summary>
         public void Sql(string database, string sql)
         {
+            Query(database, sql);
+        }
+
+        /// <summary>The first value SQL selects in an account-set database of the started host.</summary>
+        public object Query(string database, string sql)
+        {
             using (var connection = new SqlConnection("Server=127.0.0.1,1433;Database=" + database + ";User ID=sa;Password=Test_12345;Encrypt=False"))
             using (var command = new SqlCommand(sql, connection))
             {
                 connection.Open();
-                command.ExecuteNonQuery();
+                return command.ExecuteScalar();
             }
         }
 
@@ -74,6 +80,38 @@ namespace BackEnd.Tests
         {
             try { Process.Start("kill", "-TERM -- -" + process.Id).WaitForExit(); } catch (Exception) { }
             process.WaitForExit(10000);
+        }
+    }
+
+    /// <summary>A browser on the started host: its cookies, form posts and page reads.</summary>
+    public sealed class Browser
+    {
+        /// <summary>The web login's form for the test user (account set 01, database TESTDB).</summary>
+        public const string Login = "id=7&name=admin&editionName=ERPA8Top_98_3&dBName=TESTDB&ztcode=01&pwd=x&LimitGroupID=1&LimitAutoSync=0&systype=1";
+        public readonly HttpClient Http;
+
+        public Browser(HostFixture host)
+        {
+            Http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false }) { BaseAddress = new Uri(host.BaseUrl) };
+        }
+
+        public string Post(string path, string form)
+        {
+            var content = new StringContent(form, System.Text.Encoding.UTF8, "application/x-www-form-urlencoded");
+            using (var r = Http.PostAsync(path, content).Result)
+                return r.Content.ReadAsStringAsync().Result;
+        }
+
+        public HttpResponseMessage Get(string path)
+        {
+            return Http.GetAsync(path).Result;
+        }
+
+        /// <summary>Signs the test user in through LoginController.FormsAuthen.</summary>
+        public Browser SignIn()
+        {
+            Post("Login/FormsAuthen", Login);
+            return this;
         }
     }
 

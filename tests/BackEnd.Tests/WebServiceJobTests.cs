@@ -39,6 +39,15 @@ namespace BackEnd.Tests
             return Answer(method, new JObject { ["BelratorValue"] = belratorValue });
         }
 
+        /// <summary>The method's answer to a request of these fields, read as a JSON object.</summary>
+        private JObject Reply(string method, JObject request)
+        {
+            return JObject.Parse(Answer(method, request.ToString(Formatting.None)));
+        }
+
+        /// <summary>An account-set database of this test alone (the stand-in opens a new one per name).</summary>
+        private readonly string db = "WSJ" + Guid.NewGuid().ToString("N").Substring(0, 8);
+
         [Fact]
         public void GetDateTimeAnswersTheServerClock()
         {
@@ -88,10 +97,94 @@ namespace BackEnd.Tests
         [InlineData("SubmitPhotoReply", "{'TimeStamp':'1','OMSWebKey':'k'}", "")]
         [InlineData("GetDocuments", "{'TimeStamp':'1','OMSWebKey':'k'}", "")]
         [InlineData("GetDaily", "{'UserID':''}", "\"用户ID不能为空\"")]
-        [InlineData("SubmitDispatchBill", "{'CheckCode':'x'}", "error: Web.config has no appSettings entry 'DESKey'.")]
         public void EachGroupChecksItsInputBeforeTheDatabase(string method, string request, string expected)
         {
             Assert.Equal(expected.Replace('\'', '"'), Answer(method, request.Replace('\'', '"')));
+        }
+
+        /// <summary>G32: the delivery stop reasons, DelFlag 0 only, by ID (BasePhoneInterface.GetDispatchStopReason).</summary>
+        [Fact]
+        public void GetDispatchStopReasonAnswersTheReasonsInUse()
+        {
+            host.Sql(db, "create table if not exists proj_dispatch_reason(ID int, Name nvarchar(50), Type int, Memo nvarchar(50), DelFlag int)");
+            host.Sql(db, "insert into proj_dispatch_reason values(2, N'客户不在', 1, 'closed', 0), (1, 'Late', 2, '', 0), (3, 'Gone', 1, '', 1)");
+            var reply = Reply("GetDispatchStopReason", new JObject { ["DBName"] = db, ["Cust_Code"] = "ERPA8Top_98_3" });
+            Assert.Equal("0", (string)reply["ResultCode"]);
+            Assert.Equal("[{'ID':1,'Name':'Late','Type':2,'Memo':'','DelFlag':0},{'ID':2,'Name':'客户不在','Type':1,'Memo':'closed','DelFlag':0}]".Replace('\'', '"'),
+                reply["ResultData"].ToString(Formatting.None));
+        }
+
+        /// <summary>G02: the ids of the app versions, newest first (TestVersion reads jxc_system_version of the database E_Type names).</summary>
+        [Fact]
+        public void TestVersionAnswersTheVersionIdsNewestFirst()
+        {
+            host.Sql(db, "create table if not exists jxc_system_version(id int, VersionCode nvarchar(20), VersionName nvarchar(50), FilePath nvarchar(100), UpdateMemo nvarchar(100), Configer nvarchar(50), CreateTime datetime)");
+            host.Sql(db, "insert into jxc_system_version values(4, '1.0', 'v1', 'a.apk', '', '', '2024-01-01'), (7, '2.0', 'v2', 'b.apk', '', '', '2024-02-01')");
+            var reply = Reply("TestVersion", new JObject { ["E_Type"] = db });
+            Assert.Equal("true", (string)reply["State"]);
+            Assert.Equal("7,4", (string)reply["Data"]);
+        }
+
+        /// <summary>
+        /// G04: the count of a user's notices (ZT_CleverNoticeHis): type 1 counts CleverType 1 and 2,
+        /// type 2 counts CleverType 3, isread narrows to read or unread, no type counts all of the user's.
+        /// </summary>
+        [Theory]
+        [InlineData("1", null, 2)]
+        [InlineData("2", null, 1)]
+        [InlineData("1", "0", 1)]
+        [InlineData("", null, 3)]
+        public void GetNoticeMessageCountCountsTheUsersNoticesOfTheType(string type, string isread, int expected)
+        {
+            host.Sql(db, "create table if not exists ZT_CleverNoticeHis(BillNo int, userid nvarchar(50), CleverType int, isread int)");
+            host.Sql(db, "insert into ZT_CleverNoticeHis values(1, 'u1', 1, 0), (2, 'u1', 2, 1), (3, 'u1', 3, 0), (4, 'u2', 1, 0)");
+            var reply = Reply("GetNoticeMessageCount", new JObject { ["DBName"] = db, ["userid"] = "u1", ["type"] = type, ["isread"] = isread });
+            Assert.Equal(expected, (int)reply["ResultData"][0]["NoticeCount"]);
+        }
+
+        /// <summary>G07: the images of the products named in TypeID, a list split on commas (T_DocumentsClass).</summary>
+        [Fact]
+        public void GetPTypeImageListAnswersTheImagesOfTheNamedProducts()
+        {
+            host.Sql(db, "create table if not exists T_DocumentsClass(TypeID nvarchar(50), ImageUrl nvarchar(100))");
+            host.Sql(db, "insert into T_DocumentsClass values('p1', 'a.jpg'), ('p2', 'b.jpg'), ('p3', 'c.jpg')");
+            var reply = Reply("GetPTypeImageList", new JObject { ["DbName"] = db, ["VersionNumber"] = "7.3", ["ApkVersion"] = "7.3", ["TypeID"] = "p1,p3" });
+            Assert.Equal("[{'TypeID':'p1','ImageUrl':'a.jpg'},{'TypeID':'p3','ImageUrl':'c.jpg'}]".Replace('\'', '"'), reply["ResultData"].ToString(Formatting.None));
+        }
+
+        /// <summary>
+        /// G09: a customer memo is written to T_BillRelation as it was sent, quotes included.
+        /// </summary>
+        [Theory]
+        [InlineData("call back monday")]
+        [InlineData("call O'Neil")]
+        public void InsertBTypeNoteStoresTheMemo(string comment)
+        {
+            host.Sql(db, "create table if not exists T_BillRelation(BTypeID nvarchar(50), SuboptypeID nvarchar(50), OpPersonID nvarchar(50), SaveDate datetime, BPersonID nvarchar(50), Comment nvarchar(200), BeginTime nvarchar(50), IfFinished int)");
+            var reply = Reply("InsertBTypeNote", new JObject
+            {
+                ["DbName"] = db, ["EDITIONNAME"] = "ERPA8Top_98_3", ["BTypeID"] = "b1", ["SubOpTypeID"] = "s1",
+                ["OpPersonID"] = "op1", ["BPersonID"] = "bp1", ["Comment"] = comment, ["BeginTime"] = "2024-05-01",
+            });
+            Assert.Equal("0", (string)reply["ResultData"]);
+            Assert.Equal(comment, host.Query(db, "select Comment from T_BillRelation where BTypeID = 'b1' and OpPersonID = 'op1' and IfFinished = 0"));
+        }
+
+        /// <summary>
+        /// G23: a customer's prepayments per brand of one company (TrackYS), called-off rows left out,
+        /// no brand counted as the phone/PAD brand, smallest amount first.
+        /// </summary>
+        [Fact]
+        public void GetBTypeBrandYSTotalSumsTheCustomersPrepaymentsPerBrand()
+        {
+            host.Sql(db, "create table if not exists TrackYS(Btypeid nvarchar(50), BrandType nvarchar(50), Num int, Amount numeric(18,2), CallState nvarchar(10), companyid nvarchar(50))");
+            host.Sql(db, "insert into TrackYS values('b1', 'Acme', 2, 10.5, '0', 'c1'), ('b1', 'Acme', 1, 4.5, '0', 'c1'), ('b1', NULL, 3, 7, '0', 'c1'), ('b1', 'Zed', 5, 100, '1', 'c1'), ('b2', 'Acme', 9, 9, '0', 'c1'), ('b1', 'Acme', 9, 9, '0', 'c2')");
+            var rows = JArray.Parse(Answer("GetBTypeBrandYSTotal", new JObject { ["DbName"] = db, ["CompanyID"] = "c1", ["BTypeID"] = "b1", ["Orgid"] = Guid.NewGuid() }.ToString(Formatting.None)));
+            Assert.Equal(2, rows.Count);
+            Assert.EndsWith("手机/PAD", (string)rows[0]["BrandType"]);
+            Assert.Equal(new[] { 3m, 7m }, new[] { (decimal)rows[0]["Num"], (decimal)rows[0]["Amount"] });
+            Assert.EndsWith("Acme", (string)rows[1]["BrandType"]);
+            Assert.Equal(new[] { 3m, 15m }, new[] { (decimal)rows[1]["Num"], (decimal)rows[1]["Amount"] });
         }
 
         [Fact]

@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
             using (var db = DapperHelperFactory.GetDbContext(DBName))
             {
                 string sql = SqlHelper.GetPublicSQL(StringResources.GetString(1246651));
-                foreach (var item in data.List)
+                foreach (var item in data.list)
                 {
                     sql += SqlHelper.GetPublicSQL(StringResources.GetString(1248779), SqlText(item.PreID), SqlText(item.PgroupName), SqlText(item.PTypeID), SqlText(item.PTypeName), SqlText(item.Standard));
                 }

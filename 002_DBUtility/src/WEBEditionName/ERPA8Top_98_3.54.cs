@@ -273,7 +273,7 @@ namespace DBUtility.WEBEditionName
 
                 // Paging uses an inclusive 1-based ROW_NUMBER range: pageIndex 2 with pageSize 15
                 // selects 16 to 30.
-                string sqlCommandText = string.Format("{2}  AND ROW_NUMBER BETWEEN {0} AND {1} ORDER BY ROW_NUMBER", (data.pageIndex - 1) * data.pageSize + 1, data.pageIndex * data.pageSize, strSearchRule);
+                string sqlCommandText = string.Format("{2}  AND ROW_NUMBER BETWEEN {0} AND {1} ORDER BY ROW_NUMBER", (data.pageIndex - 1) * data.PageSize + 1, data.pageIndex * data.PageSize, strSearchRule);
 
                 return CommonClass.DataToTable(DBA, sqlCommandText, pars, null, null, CommandType.Text);
             }

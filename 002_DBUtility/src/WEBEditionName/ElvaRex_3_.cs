@@ -172,7 +172,7 @@ namespace DBUtility.WEBEditionName
                 total = DB.ExecuteSingle<int>((int)Convert_98_3.DBName, cmdstr, parameter);
 
 
-                return (DataTable)DB.ExecuteReader(string.Format(WebDBGG.Base.SQLMapper.WayBillCenter.GetKtypeInfoList317885, (data.PageIndex - 1) * data.PageSize + 1, (data.PageIndex) * data.PageSize, strWhere), parameter);
+                return (DataTable)DB.ExecuteReader(string.Format(WebDBGG.Base.SQLMapper.WayBillCenter.GetKtypeInfoList317885, (data.pageIndex - 1) * data.PageSize + 1, (data.pageIndex) * data.PageSize, strWhere), parameter);
             }
         }
 

@@ -76,7 +76,7 @@ namespace DBUtility.WEBEditionName
             int billidValue;
             int.TryParse(billid, out billidValue);
             string sqlString = string.Format(" SELECT	0 id,(SELECT TOP 1 PARTS_ID1 FROM dbo.bomgy WHERE (BOM_ID = T.BOMID) AND (PART_ID = T.PARTSID) AND (GONGXU = T.MKGXBIANMA)) MokuaiBh,'root' parentid,'1' painterLevel,shebeibh, MKGXBIANMA,GongDanHao,DANHAOID,PARTSID,sum(HASSCSL) HASSCSL  FROM   (SELECT HASSCSL, UPPER(JIAJU_SHEBEIBH) + '.' + ltrim(CAST(CONFIG AS varchar(50))) AS SHEBEIBH, PARTSID, GONGDANHAO, MKGXBIANMA, BUMEN_ID, BOMID, DANHAOID FROM dbo.V_MATERIALSOUT in1 WHERE (BILLID = CAST(@billid AS INT)) AND (WLYONGLIANG = 1)) AS T group by MKGXBIANMA,SHEBEIBH,GongDanHao,DANHAOID,PARTSID,BOMID ORDER BY SHEBEIBH, PARTSID, GONGDANHAO ", billidValue);
-            return SqlHelper.GetDataTable(new DbHelperSQL(DBUtility.WEBEditionName.IxreDex_12_0.DbHelperSQLStringHead + DBName), sqlString);
+            return SqlHelper.GetDataTable(new DbHelperSQL(DBUtility.WEBEditionName.IxreDex_12_0.DbHelperSQLStringHead + DBName), CommandType.Text, sqlString, new System.Data.SqlClient.SqlParameter("@billid", billidValue));
         }
 
         public override DataTable GetBelratorCarLoadBillBodyDetailExcel(string billid, string DBName)
@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
             int billidValue;
             int.TryParse(billid, out billidValue);
             string sqlString = string.Format(" SELECT	0 id,(SELECT TOP 1 PARTS_ID1 FROM dbo.bomgy WHERE (BOM_ID = T.BOMID) AND (PART_ID = T.PARTSID) AND (GONGXU = T.MKGXBIANMA)) MokuaiBh,'root' parentid,'1' painterLevel,shebeibh, MKGXBIANMA,GongDanHao,DANHAOID,PARTSID,sum(HASSCSL) HASSCSL  FROM   (SELECT HASSCSL, UPPER(JIAJU_SHEBEIBH) + '.' + ltrim(CAST(CONFIG AS varchar(50))) AS SHEBEIBH, PARTSID, GONGDANHAO, MKGXBIANMA, BUMEN_ID, BOMID, DANHAOID FROM dbo.V_MATERIALSOUT_EXCEL in1 WHERE (BILLID = CAST(@billid AS INT)) ) AS T group by MKGXBIANMA,SHEBEIBH,GongDanHao,DANHAOID,PARTSID,BOMID ORDER BY SHEBEIBH, PARTSID, GONGDANHAO ", billidValue);
-            return SqlHelper.GetDataTable(new DbHelperSQL(DBUtility.WEBEditionName.IxreDex_12_0.DbHelperSQLStringHead + DBName), sqlString);
+            return SqlHelper.GetDataTable(new DbHelperSQL(DBUtility.WEBEditionName.IxreDex_12_0.DbHelperSQLStringHead + DBName), CommandType.Text, sqlString, new System.Data.SqlClient.SqlParameter("@billid", billidValue));
         }
 
         public override DataTable GetDlySaleAndBakDlyOrder(string billtype, string vchcode, string DBName, string dispatchBillType)

@@ -103,9 +103,9 @@ namespace DBUtility.WEBEditionName
                 var cmdText = DBCode_two.GetDBCode(1288806, data.datacommon);
                 int result;
                 //产品
-                if (data.type == "0") result = db.Execute(cmdText, parame, commandType: CommandType.Text);
+                if (data.Type == "0") result = db.Execute(cmdText, parame, commandType: CommandType.Text);
                 //商品
-                else if (data.type == "1") result = db.Execute(cmdText, parame, commandType: CommandType.Text);
+                else if (data.Type == "1") result = db.Execute(cmdText, parame, commandType: CommandType.Text);
                 else
                 {
                     var cmdText2 = DBCode_two.GetDBCode(608477, DBCode_two.GetDBCode(657987, cmdText, DBCode_two.GetDBCode(167595)));

@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
             int billidValue;
             int.TryParse(billid, out billidValue);
             string sqlString = string.Format(" SELECT	0 id,(SELECT TOP 1 PARTS_ID1 FROM dbo.bomgy WHERE (BOM_ID = T.BOMID) AND (PART_ID = T.PARTSID) AND (GONGXU = T.MKGXBIANMA)) MokuaiBh,'root' parentid,'1' painterLevel,shebeibh, MKGXBIANMA,GongDanHao,DANHAOID,PARTSID,sum(HASSCSL) HASSCSL  FROM   (SELECT HASSCSL, UPPER(JIAJU_SHEBEIBH) + '.' + ltrim(CAST(CONFIG AS varchar(50))) AS SHEBEIBH, PARTSID, GONGDANHAO, MKGXBIANMA, BUMEN_ID, BOMID, DANHAOID FROM dbo.V_MATERIALSOUT_EXCEL in1 WHERE (BILLID = CAST(@billid AS INT)) ) AS T group by MKGXBIANMA,SHEBEIBH,GongDanHao,DANHAOID,PARTSID,BOMID ORDER BY SHEBEIBH, PARTSID, GONGDANHAO ", billidValue);
-            return SqlHelper.GetDataTable(new DbHelperSQL(DBUtility.WEBEditionName.IxreDex_12_0.DbHelperSQLStringHead + DBName), sqlString);
+            return SqlHelper.GetDataTable(new DbHelperSQL(DBUtility.WEBEditionName.IxreDex_12_0.DbHelperSQLStringHead + DBName), CommandType.Text, sqlString, new System.Data.SqlClient.SqlParameter("@billid", billidValue));
         }
 
         // GetDlySaleAndBakDlyOrderN: as ElvaRex_3.4.cs
@@ -1315,7 +1315,7 @@ values(b.PostID,b.BrandID,b.BoxingQty,b.Requirements,b.Point,GETDATE());", index
 
                 // Paging uses an inclusive 1-based ROW_NUMBER range: pageIndex 2 with pageSize 15
                 // selects 16 to 30.
-                string sqlCommandText = string.Format("{2}  AND ROW_NUMBER BETWEEN {0} AND {1} ORDER BY ROW_NUMBER", (data.pageIndex - 1) * data.pageSize + 1, data.pageIndex * data.pageSize, strSearchRule);
+                string sqlCommandText = string.Format("{2}  AND ROW_NUMBER BETWEEN {0} AND {1} ORDER BY ROW_NUMBER", (data.pageIndex - 1) * data.PageSize + 1, data.pageIndex * data.PageSize, strSearchRule);
 
                 return CommonClass.DataToTable(DBA, sqlCommandText, pars, null, null, CommandType.Text);
             }

@@ -8,7 +8,7 @@ namespace Model.JsonClass
         public string Number { get; set; }
         public string EntryCode { get; set; }
         public string ID { get; set; }
-        public string Barcode { get; set; }
+        public string Barcode { get { return barCode; } set { barCode = value; } } // same value as barCode: JSON names match case-insensitively
         public string operateType { get; set; }
     }
 }

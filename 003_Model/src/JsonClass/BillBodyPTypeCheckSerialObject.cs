@@ -17,7 +17,7 @@ namespace Model.JsonClass
         public string IsReEmsNameID { get; set; }
         public string Unitary { get; set; }
         public string TableName { get; set; }
-        public string DBName { get; set; }
+        public string DBName { get { return DbName; } set { DbName = value; } } // same value as DbName: JSON names match case-insensitively
         public List<string> TotalList { get; set; }
         public string StaffID { get; set; }
         public string ListNoCode { get; set; }

@@ -17,7 +17,7 @@ namespace Model.JsonClass
             public List<string> SelectBillIDList { get; set; }
             public CustomerInfo CustomerModel { get; set; }
             public string CloudUserName { get; set; }
-            public string BillID { get; set; }
+            public string BillID { get { return BillId; } set { BillId = value; } } // same value as BillId: JSON names match case-insensitively
             public string BillTemplate { get; set; }
             public string ClientName { get; set; }
 

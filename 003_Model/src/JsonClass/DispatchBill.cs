@@ -43,7 +43,7 @@ namespace Model.JsonClass
         public string lat { get; set; }
         public string precode { get; set; }
         public string type { get; set; }
-        public string usercode { get; set; }
+        public string usercode { get { return userCode; } set { userCode = value; } } // same value as userCode: JSON names match case-insensitively
         public string code { get; set; }
         public string orderno { get; set; }
         public string authcode { get; set; }
@@ -54,7 +54,7 @@ namespace Model.JsonClass
         public string lntcode { get; set; }
         public string time { get; set; }
         public string result { get; set; }
-        public string remark { get; set; }
+        public string remark { get { return Remark; } set { Remark = value; } }
         public string photo { get; set; }
         public string uuid { get; set; }
         public string backKey { get; set; }

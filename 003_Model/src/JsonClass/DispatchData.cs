@@ -13,7 +13,7 @@ namespace Model.JsonClass
         public string MatrixID { get; set; }
         public string XMatrixID { get; set; }
         public string BillID { get; set; }
-        public string BillNO { get; set; }
+        public string BillNO { get { return BillNo; } set { BillNo = value; } } // same value as BillNo: JSON names match case-insensitively
         public string EntryID { get; set; }
         public string ItemID { get; set; }
         public string Qty { get; set; }

@@ -25,7 +25,7 @@ namespace Model.JsonClass
         public string ModelForRelease { get; set; }
         public string gDNumber { get; set; }
         public string FormID { get; set; }
-        public string DBName { get; set; }
+        public string DBName { get { return DbName; } set { DbName = value; } } // same value as DbName: JSON names match case-insensitively
         public string TeamCode { get; set; }
         public string WorkBenchID { get; set; }
         public string ClientCode { get; set; }

@@ -24,7 +24,7 @@ namespace Model.JsonClass
         public string pr_bill_code { get; set; }
         public string pr_bill_id { get; set; }
         public string pr_billid { get; set; }
-        public string DBName { get; set; }
+        public string DBName { get { return DbName; } set { DbName = value; } } // same value as DbName: JSON names match case-insensitively
         public string ModifyUserNo { get; set; }
         public string ModifyUserName { get; set; }
         public string BillNo { get; set; }

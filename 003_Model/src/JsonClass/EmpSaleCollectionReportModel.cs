@@ -28,7 +28,7 @@ namespace Model.JsonClass
         public string Date2 { get; set; }
         public string BTypeID { get; set; }
         public string ETypeID { get; set; }
-        public string PageSize { get; set; }
+        public string PageSize { get { return pagesize; } set { pagesize = value; } } // same value as pagesize: JSON names match case-insensitively
         public string Index { get; set; }
     }
 }

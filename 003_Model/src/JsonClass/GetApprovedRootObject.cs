@@ -31,13 +31,13 @@ namespace Model.JsonClass
         public string Company { get; set; }
         public string Bustype { get; set; }
         public string Bustypename { get; set; }
-        public string Remark { get; set; }
+        public string Remark { get { return remark; } set { remark = value; } } // same value as remark: JSON names match case-insensitively
         public string SaveMan { get; set; }
         public string SaveDate { get; set; }
         public string State { get; set; }
         public string AuditLevel { get; set; }
-        public string DbName { get; set; }
+        public string DbName { get { return dbname; } set { dbname = value; } }
         public string begin_date { get; set; }
-        public string userid { get; set; }
+        public string userid { get { return Userid; } set { Userid = value; } }
     }
 }

@@ -15,7 +15,7 @@ namespace Model.JsonClass
         public string status { get; set; }
         public string is_talrelia { get; set; }
         public string flag { get; set; }
-        public string dbname { get; set; }
+        public string dbname { get { return DbName; } set { DbName = value; } } // same value as DbName: JSON names match case-insensitively
         public string FromTime { get; set; }
         public string ToTime { get; set; }
         public string Userid { get; set; }

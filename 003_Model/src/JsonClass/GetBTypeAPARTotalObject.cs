@@ -12,7 +12,7 @@ namespace Model.JsonClass
         public string sidsid { get; set; }
         public string StationSelect { get; set; }
         public string DsType { get; set; }
-        public string DBName { get; set; }
+        public string DBName { get { return DbName; } set { DbName = value; } } // same value as DbName: JSON names match case-insensitively
         public string LocalWareList { get; set; }
         public string LoginID { get; set; }
         public string sid { get; set; }

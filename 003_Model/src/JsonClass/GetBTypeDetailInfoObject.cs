@@ -7,10 +7,10 @@ namespace Model.JsonClass
     {
         public string Key { get; set; }
         public string BTypeID { get; set; }
-        public string BTypeId { get; set; }
+        public string BTypeId { get { return BTypeID; } set { BTypeID = value; } } // same value as BTypeID: JSON names match case-insensitively
         public string AppCode { get; set; }
         public string LoginName { get; set; }
         public string DBName { get; set; }
-        public string DbName { get; set; }
+        public string DbName { get { return DBName; } set { DBName = value; } }
     }
 }

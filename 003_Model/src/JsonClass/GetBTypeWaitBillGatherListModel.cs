@@ -41,6 +41,6 @@ namespace Model.JsonClass
         public string LoginID { get; set; }
         public string CompanyCode { get; set; }
         public string OperatorID { get; set; }
-        public string PageIndex { get; set; }
+        public string PageIndex { get { return pageIndex; } set { pageIndex = value; } } // same value as pageIndex: JSON names match case-insensitively
     }
 }

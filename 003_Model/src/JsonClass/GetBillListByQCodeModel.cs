@@ -15,7 +15,7 @@ namespace Model.JsonClass
         public string CusIDTextBox { get; set; }
         public string OrDeliveryCodeTextBox { get; set; }
         public string toPurchaseOrderID { get; set; }
-        public string DBName { get; set; }
+        public string DBName { get { return DbName; } set { DbName = value; } } // same value as DbName: JSON names match case-insensitively
         public string XSS { get; set; }
         public string YWLX { get; set; }
         public string KPLX { get; set; }

@@ -9,7 +9,7 @@ namespace Model.JsonClass
         public string Payment { get; set; }
         public string DbKey { get; set; }
         public string LoginId { get; set; }
-        public string DBName { get; set; }
+        public string DBName { get { return DbName; } set { DbName = value; } } // same value as DbName: JSON names match case-insensitively
         public string BillNo { get; set; }
         public string BookID { get; set; }
         public string qcode { get; set; }

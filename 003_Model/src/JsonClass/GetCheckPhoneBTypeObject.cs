@@ -7,7 +7,7 @@ namespace Model.JsonClass
         public string DBName { get; set; }
         public string Page { get; set; }
         public string acttype { get; set; }
-        public string DbName { get; set; }
+        public string DbName { get { return DBName; } set { DBName = value; } } // same value as DBName: JSON names match case-insensitively
 
         public class JsonParamsInfo
         {

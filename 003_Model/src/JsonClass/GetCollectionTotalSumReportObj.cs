@@ -24,7 +24,7 @@ namespace Model.JsonClass
         public string LoginID { get; set; }
         public string unitid { get; set; }
         public string printno { get; set; }
-        public string DbName { get; set; }
+        public string DbName { get { return DBName; } set { DBName = value; } } // same value as DBName: JSON names match case-insensitively
         public string State { get; set; }
     }
 }

@@ -22,7 +22,7 @@ namespace Model.JsonClass
         public string MerchantId { get; set; }
         public string DistributionMode { get; set; }
         public int Start { get; set; }
-        public string UserId { get; set; }
+        public string UserId { get { return UserID; } set { UserID = value; } } // same value as UserID: JSON names match case-insensitively
         public string AreaPos { get; set; }
         public string StorePositionPos { get; set; }
         public string PasPluPidNameModel { get; set; }
@@ -54,7 +54,7 @@ namespace Model.JsonClass
         public string BillDateEnd { get; set; }
         public string ReceiveCustomerID { get; set; }
         public string TransportType { get; set; }
-        public int PageIndex { get; set; }
+        public int PageIndex { get { return pageIndex; } set { pageIndex = value; } }
         public string IsRetail { get; set; }
     }
 }

@@ -9,7 +9,7 @@ namespace Model.JsonClass
         public string TerminalID { get; set; }
         public string UserId { get; set; }
         public string SXDate { get; set; }
-        public string UserID { get; set; }
+        public string UserID { get { return UserId; } set { UserId = value; } } // same value as UserId: JSON names match case-insensitively
         public string Token { get; set; }
         public string EmployeeID { get; set; }
         public string OneNum { get; set; }

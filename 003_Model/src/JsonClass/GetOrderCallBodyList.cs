@@ -11,7 +11,7 @@ namespace Model.JsonClass
         public string CustomerNumber { get; set; }
         public string typeflag { get; set; }
         public string UserType { get; set; }
-        public string DBName { get; set; }
+        public string DBName { get { return DbName; } set { DbName = value; } } // same value as DbName: JSON names match case-insensitively
         public string FStatus { get; set; }
 
         public class JsonParamsInfo

@@ -26,7 +26,7 @@ namespace Model.JsonClass
         public string CLIENTBLNAME { get; set; }
         public string ClientType { get; set; }
         public string BEGINDATE { get; set; }
-        public string ENDDATE { get; set; }
+        public string ENDDATE { get { return EndDate; } set { EndDate = value; } } // same value as EndDate: JSON names match case-insensitively
         public string XINTAI { get; set; }
         public string Guid { get; set; }
         public string SortType { get; set; }

@@ -30,7 +30,7 @@ namespace Model.JsonClass
         public string OType { get; set; }
         public string StoreID { get; set; }
         public string strDate { get; set; }
-        public string endDate { get; set; }
+        public string endDate { get { return EndDate; } set { EndDate = value; } } // same value as EndDate: JSON names match case-insensitively
         public string CID { get; set; }
         public string UID { get; set; }
         public string SalesMan { get; set; }

@@ -13,7 +13,7 @@ namespace Model.JsonClass
         public string IsLogin { get; set; }
         public string Type { get; set; }
         public string StatisticsRole { get; set; }
-        public string DBName { get; set; }
+        public string DBName { get { return DbName; } set { DbName = value; } } // same value as DbName: JSON names match case-insensitively
         public string BeginDate { get; set; }
         public string EndDate { get; set; }
         public string Maker { get; set; }

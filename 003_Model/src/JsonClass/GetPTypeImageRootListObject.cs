@@ -17,7 +17,7 @@ namespace Model.JsonClass
         public string ApkVersion { get; set; }
         public string LoginID { get; set; }
         public string TypeID { get; set; }
-        public string loginId { get; set; }
+        public string loginId { get { return LoginID; } set { LoginID = value; } } // same value as LoginID: JSON names match case-insensitively
         public string LType { get; set; }
         public string PID { get; set; }
         public string GodownID { get; set; }

@@ -17,6 +17,6 @@ namespace Model.JsonClass
         public string LoginID { get; set; }
         public string UserName { get; set; }
         public string LoginUser { get; set; }
-        public string DbName { get; set; }
+        public string DbName { get { return DBName; } set { DBName = value; } } // same value as DBName: JSON names match case-insensitively
     }
 }

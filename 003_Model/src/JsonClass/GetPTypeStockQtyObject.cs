@@ -15,10 +15,10 @@ namespace Model.JsonClass
         public string ETLStatus { get; set; }
         public string OPType { get; set; }
         public string StatementNo { get; set; }
-        public string ktypeid { get; set; }
+        public string ktypeid { get { return KTypeID; } set { KTypeID = value; } } // same value as KTypeID: JSON names match case-insensitively
         public string IDs { get; set; }
         public string stypeid { get; set; }
-        public string DBName { get; set; }
+        public string DBName { get { return DBname; } set { DBname = value; } }
         public string KHTUserID { get; set; }
         public string IsKHTUserTable { get; set; }
         public string comcode { get; set; }
@@ -29,8 +29,8 @@ namespace Model.JsonClass
         public string ShopID { get; set; }
         public string BTypeID { get; set; }
         public string lib { get; set; }
-        public string ptypeid { get; set; }
-        public string StypeID { get; set; }
+        public string ptypeid { get { return PTypeID; } set { PTypeID = value; } }
+        public string StypeID { get { return stypeid; } set { stypeid = value; } }
         public bool WithChild { get; set; }
         public HeaderData Header { get; set; }
         public string WTypeID { get; set; }

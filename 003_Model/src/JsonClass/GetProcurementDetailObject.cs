@@ -44,7 +44,7 @@ namespace Model.JsonClass
         public string voucher { get; set; }
         public string itemid { get; set; }
         public string PUT { get; set; }
-        public string endDate { get; set; }
+        public string endDate { get { return EndDate; } set { EndDate = value; } } // same value as EndDate: JSON names match case-insensitively
 
         /// <summary>
         /// Keeps a statement that the query built from this request.

@@ -9,7 +9,7 @@ namespace Model.JsonClass
         public string Where { get; set; }
         public string goodsid { get; set; }
         public string RowID { get; set; }
-        public string goodsID { get; set; }
+        public string goodsID { get { return goodsid; } set { goodsid = value; } } // same value as goodsid: JSON names match case-insensitively
         public string goodsFullName { get; set; }
         public string gysqc { get; set; }
         public int yuecaigou { get; set; }

@@ -13,7 +13,7 @@ namespace Model.JsonClass
         public string useID { get; set; }
         public string goodsFullName { get; set; }
         public string goodsID { get; set; }
-        public string goodsid { get; set; }
+        public string goodsid { get { return goodsID; } set { goodsID = value; } } // same value as goodsID: JSON names match case-insensitively
         public int yuecaigou { get; set; }
         public string enddate { get; set; }
     }

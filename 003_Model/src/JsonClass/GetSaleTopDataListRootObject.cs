@@ -15,11 +15,11 @@ namespace Model.JsonClass
         public string KTypeIDStr { get; set; }
         public string PTypeIDStr { get; set; }
         public string Cmode { get; set; }
-        public string DbName { get; set; }
+        public string DbName { get { return DBName; } set { DBName = value; } } // same value as DBName: JSON names match case-insensitively
         public string STypeID { get; set; }
-        public string StypeID { get; set; }
+        public string StypeID { get { return STypeID; } set { STypeID = value; } }
         public string ETypeID { get; set; }
-        public string STypeId { get; set; }
-        public string EmpID { get; set; }
+        public string STypeId { get { return STypeID; } set { STypeID = value; } }
+        public string EmpID { get { return EmpId; } set { EmpId = value; } }
     }
 }

@@ -20,7 +20,7 @@ namespace Model.JsonClass
         public string CreateUserId { get; set; }
         public string FollowUserId { get; set; }
         public string ExecuteUserId { get; set; }
-        public string BTypeId { get; set; }
+        public string BTypeId { get { return BTypeID; } set { BTypeID = value; } } // same value as BTypeID: JSON names match case-insensitively
         public string Cmd { get; set; }
         public string EDITIONNAME { get; set; }
         public string LoginID { get; set; }

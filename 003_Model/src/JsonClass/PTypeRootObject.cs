@@ -29,7 +29,7 @@ namespace Model.JsonClass
         public string signValue { get; set; }
         public string pdaName { get; set; }
         public string PictureType { get; set; }
-        public string DbName { get; set; }
+        public string DbName { get { return DBName; } set { DBName = value; } } // same value as DBName: JSON names match case-insensitively
         public string configcode { get; set; }
 
         public class BarCodesItem

@@ -7,7 +7,7 @@ namespace Model.JsonClass
     {
         public string DBName { get; set; }
         public string UserID { get; set; }
-        public string UserId { get; set; }
+        public string UserId { get { return UserID; } set { UserID = value; } } // same value as UserID: JSON names match case-insensitively
         public string MerchantId { get; set; }
         public string StoreID { get; set; }
         public string UserCode { get; set; }
@@ -16,7 +16,7 @@ namespace Model.JsonClass
         public string ServerIP { get; set; }
         public string LoginID { get; set; }
         public string CID { get; set; }
-        public string DbName { get; set; }
+        public string DbName { get { return DBName; } set { DBName = value; } }
         public string EmployeeID { get; set; }
     }
 }

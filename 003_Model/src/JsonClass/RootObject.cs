@@ -9,12 +9,12 @@ namespace Model.JsonClass
         public List<string> list { get; set; }
         public BillInfo Bill { get; set; }
         public string BillNumberID { get; set; }
-        public DataInfo Data { get; set; }
+        public AuditDataInfo Data { get; set; }
         public int EmpNo { get; set; }
         public string RequestType { get; set; }
         public DateTime CreateDate { get; set; }
         public byte[] EntityID { get; set; }
-        public AuditDataInfo data { get; set; }
+        public AuditDataInfo data { get { return Data; } set { Data = value; } } // same value as Data: JSON names match case-insensitively
         public string BigBagData { get; set; }
         public string AppKey { get; set; }
         public string SerialNumber { get; set; }
@@ -35,7 +35,7 @@ namespace Model.JsonClass
             public string PayMethods { get; set; }
         }
 
-        public class AuditDataInfo
+        public class AuditDataInfo : DataInfo
         {
             public string Total_fees { get; set; }
             public string Total_others { get; set; }

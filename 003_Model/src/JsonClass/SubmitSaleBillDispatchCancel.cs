@@ -10,6 +10,6 @@ namespace Model.JsonClass
         public string ModifyUserNo { get; set; }
         public string ModifyUserName { get; set; }
         public string Token { get; set; }
-        public string DbName { get; set; }
+        public string DbName { get { return DBName; } set { DBName = value; } } // same value as DBName: JSON names match case-insensitively
     }
 }

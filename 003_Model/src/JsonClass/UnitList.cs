@@ -22,7 +22,7 @@ namespace Model.JsonClass
         public string Fid { get; set; }
         public string EditType { get; set; }
         public string DateTime { get; set; }
-        public List<PriceData> priceData { get; set; }
+        public List<PriceData> priceData { get { return PriceData; } set { PriceData = value; } } // same value as PriceData: JSON names match case-insensitively
         public string key { get; set; }
         public string value { get; set; }
         public string detailValue { get; set; }

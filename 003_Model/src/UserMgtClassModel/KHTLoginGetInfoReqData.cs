@@ -50,7 +50,7 @@ namespace Model.UserMgtClassModel
         public string BaseRoleID { get; set; }
         public bool SaveLoginInfo { get; set; }
         public string CID { get; set; }
-        public string DBName { get; set; }
+        public string DBName { get { return DbName; } set { DbName = value; } } // same value as DbName: JSON names match case-insensitively
         public string FieldID { get; set; }
         public string Input { get; set; }
         public string SysUsers { get; set; }

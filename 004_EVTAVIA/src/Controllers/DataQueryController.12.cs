@@ -73,7 +73,7 @@ namespace EVTAVIA.Controllers
                     ptid = data.ptid,
                     ptname = data.ptname,
                     cityid = data.cityid,
-                    cityname = data.cityname,
+                    cityname = data.CityName,
                     pjproposer = data.pjproposer,
                     pjrelationway = data.pjrelationway,
                     fbjg = data.fbjg,

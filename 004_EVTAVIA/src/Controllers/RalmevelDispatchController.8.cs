@@ -52,7 +52,7 @@ namespace EVTAVIA.Controllers
             result.ResCode = 3;
             try
             {
-                string Page = data.page;
+                string Page = data.Page.ToString();
                 string Rows = data.rows;
                 string FromNode = (string.IsNullOrEmpty(data.FromNode) == true) ? "" : data.FromNode.Replace("'", "''");//始发网点
                 string ToNode = (string.IsNullOrEmpty(data.ToNode) == true) ? "" : data.ToNode.Replace("'", "''");//终到网点

@@ -160,7 +160,7 @@ View_PLANNING a
 where 1=1 {0}
  ) t
  ) p where RowNo>{1} and RowNo<={1}+{2}
-", strwhere, (data.pageIndex - 1) * data.pageSize, data.pageSize);
+", strwhere, (data.pageIndex - 1) * data.PageSize, data.PageSize);
                 DataTable dt = DbHelperSQL.ExecuteTable(CommandType.Text, sqlstr, Parameters).Tables[0];
  
                 result.status = ClassLibrary.StatusClass.success;

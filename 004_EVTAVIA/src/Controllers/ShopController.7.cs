@@ -55,7 +55,7 @@ namespace EVTAVIA.Controllers
                         FROM    (SELECT ROW_NUMBER() OVER ( ORDER BY ShopCode ) AS Row ,*
                         FROM BuyerSalesmanShopV1 AS BuyerShop
                         WHERE   1=1 {2}) AS BuyerSalesmanShop
-                        WHERE   Row >{1}", data.pageSize, data.pageSize * (data.startPageIndex - 1), strSqlWhere);
+                        WHERE   Row >{1}", data.PageSize, data.PageSize * (data.startPageIndex - 1), strSqlWhere);
                     }
                     else
                     {
@@ -64,7 +64,7 @@ namespace EVTAVIA.Controllers
             FROM    (SELECT ROW_NUMBER() OVER ( ORDER BY ShopCode ) AS Row ,*
             FROM BuyerSalesmanShopV1 AS BuyerShop
             WHERE   BuyerShop.DepartmentId=@DepartmentId {2}) AS BuyerSalesmanShop
-            WHERE   Row >{1}", data.pageSize, data.pageSize * (data.startPageIndex - 1), strSqlWhere);
+            WHERE   Row >{1}", data.PageSize, data.PageSize * (data.startPageIndex - 1), strSqlWhere);
                     }
 
                     IHashObject hashObject = conn.QueryHashObject(strSql, param, null, null, CommandType.Text, true);
@@ -122,7 +122,7 @@ namespace EVTAVIA.Controllers
                     string strCountSql = "SELECT COUNT(1) AS RecordCount FROM BuyerLine WHERE 1=1 " + strSqlWhere;
                     strSql.AppendFormat(@"SELECT TOP {1} tempA.* 
                     FROM   (SELECT ROW_NUMBER() OVER ( ORDER BY RowId ) AS row ,* FROM BuyerLine WHERE 1=1 {0})  tempA
-                    WHERE   row >{2}", strSqlWhere, data.pageSize, data.pageSize * (data.startPageIndex - 1));
+                    WHERE   row >{2}", strSqlWhere, data.PageSize, data.PageSize * (data.startPageIndex - 1));
 
                     using (DbContext conn = new DbContext(ConfigHelper.ConnectionString, this.GetUserId()))
                     {

@@ -42,7 +42,7 @@ namespace EVTAVIA.Controllers
                     string exportP_r = data.exportP_r.IsNullOrWhiteSpace() ? "" : data.exportP_r;
                     string exportP_s = data.exportP_s;
                     string exportP_v = data.exportP_v.IsNullOrWhiteSpace() ? "" : data.exportP_v;
-                    object obj = new { startTime, endTime, startCompDate, endCompDate, filterSql, filterNoSql, agentCorpId, assignCarTaskId, sortExpression, tdcorpId, zqcorpId, fromCorpId, cityId, dispatchLineId, exportP_id, exportP_k, exportP_n, exportP_o, exportP_r, exportP_s, exportP_v, data.pageIndex, data.pageSize, data.rowCount }; // 调度列表
+                    object obj = new { startTime, endTime, startCompDate, endCompDate, filterSql, filterNoSql, agentCorpId, assignCarTaskId, sortExpression, tdcorpId, zqcorpId, fromCorpId, cityId, dispatchLineId, exportP_id, exportP_k, exportP_n, exportP_o, exportP_r, exportP_s, exportP_v, data.pageIndex, data.PageSize, data.rowCount }; // 调度列表
                     string tableName = string.Format(Dispatch_Page.GetDispatchBillSetData);
                     DataTable[] dt = DbHelperSQL.QueryDataSet(db, tableName, obj, null, null, CommandType.StoredProcedure); // 执行存储过程
                     if (dt[0].Rows[0][Dispatch_Page.ErrorIndex].ToString() == Dispatch_Page.SuccessFlag)

@@ -37,7 +37,7 @@ namespace EVTAVIA.Controllers
                     // query, e.g. page 3 with 20 rows gives start row 41 and end row 60. A page of
                     // 0 yields a negative start, and page or rows being zero or negative is not
                     // checked here.
-                    object paranJson = new { data.khsort, UserInfo, page = (data.page - 1) * data.rows + 1, snStr = data.rows * data.page };
+                    object paranJson = new { data.khsort, UserInfo, page = (data.Page - 1) * data.rows + 1, snStr = data.rows * data.Page };
                     // The SQL text is chosen by the hash code of the request model, so the lookup
                     // key depends on how that type computes GetHashCode.
                     string strSql = CSqlDic.GetSqlInfo(data.GetHashCode(), db, CSqlDic.strPT_AppSql, true);

@@ -1,4 +1,3 @@
-using System.Reflection;
 using System.Web;
 
 namespace EVTAVIA
@@ -6,16 +5,12 @@ namespace EVTAVIA
     /// <summary>Prepares a request's text values before the memo methods build SQL text from them.</summary>
     public static class UserInfoHelper
     {
-        /// <summary>Doubles the single quotes in every string property of the request.</summary>
+        /// <summary>
+        /// Nothing is left to prepare: the memo methods of the data layer quote every value they write
+        /// into SQL (BasePhoneInterface.InsertData, EscapeSqlLiteral), so the text stays as it came.
+        /// </summary>
         public static void OperateSqlString(object request, HttpContext context)
         {
-            if (request == null) return;
-            foreach (PropertyInfo p in request.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
-            {
-                if (p.PropertyType != typeof(string) || !p.CanRead || !p.CanWrite || p.GetIndexParameters().Length > 0) continue;
-                string value = (string)p.GetValue(request, null);
-                if (value != null) p.SetValue(request, value.Replace("'", "''"), null);
-            }
         }
     }
 

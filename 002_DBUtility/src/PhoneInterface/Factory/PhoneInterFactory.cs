@@ -67,16 +67,14 @@ namespace DBUtility.PhoneInterface
 
         /// <summary>
         /// A new instance of the edition class named by <paramref name="editionOrJson"/> (an
-        /// edition name or a request's JSON). An empty or unknown name is an error.
+        /// edition name or a request's JSON). What names no edition class (no EditionName, or a user
+        /// code or connection handed in its place) gets the edition this installation runs
+        /// (appSettings "EditionName"), as BaseInterfaceBLL.PhoneOf does.
         /// </summary>
         public static BasePhoneInterface CreatePhoneInterface(string editionOrJson)
         {
             string name = GetEditionName(editionOrJson);
-            if (name.Length == 0)
-            {
-                throw new ArgumentException("The request names no EditionName.", "editionOrJson");
-            }
-            Type type = FindEdition(name);
+            Type type = FindEdition(name) ?? FindEdition(System.Configuration.ConfigurationManager.AppSettings["EditionName"]);
             if (type == null)
             {
                 throw new ArgumentException("No phone interface class for the edition " + name + ".", "editionOrJson");

@@ -5,7 +5,7 @@ namespace DAL
     {
         public static string GetSysSetting(string connection, string key)
         {
-            throw DBUtility.PhoneInterface.NotInRepository.Rule("DAL.CommonFunction.GetSysSetting");
+            throw DBUtility.NotInRepository.Rule("DAL.CommonFunction.GetSysSetting");
         }
     }
 }

@@ -15,15 +15,15 @@ namespace Model
         /// <summary>Codes of the classification filter (not in this repository: reading one fails, naming it).</summary>
         internal static class Classification
         {
-            public static int ChildSingle { get { return DBUtility.PhoneInterface.NotInRepository.Number("PublicClass.Classification.ChildSingle"); } }
-            public static int ChildrenAll { get { return DBUtility.PhoneInterface.NotInRepository.Number("PublicClass.Classification.ChildrenAll"); } }
+            public static int ChildSingle { get { return DBUtility.NotInRepository.Number("PublicClass.Classification.ChildSingle"); } }
+            public static int ChildrenAll { get { return DBUtility.NotInRepository.Number("PublicClass.Classification.ChildrenAll"); } }
         }
 
         /// <summary>Menu item ids of the role rights (not in this repository: reading one fails, naming it).</summary>
         internal static class FunctionMenuItemID
         {
-            public static long SaleListNo_CV { get { return DBUtility.PhoneInterface.NotInRepository.Value<long>("PublicClass.FunctionMenuItemID.SaleListNo_CV"); } }
-            public static long TotalIntegralCalc_CV { get { return DBUtility.PhoneInterface.NotInRepository.Value<long>("PublicClass.FunctionMenuItemID.TotalIntegralCalc_CV"); } }
+            public static long SaleListNo_CV { get { return DBUtility.NotInRepository.Value<long>("PublicClass.FunctionMenuItemID.SaleListNo_CV"); } }
+            public static long TotalIntegralCalc_CV { get { return DBUtility.NotInRepository.Value<long>("PublicClass.FunctionMenuItemID.TotalIntegralCalc_CV"); } }
         }
     }
 }

@@ -14,13 +14,13 @@ namespace DBUtility
         public static class PublicValue
         {
             /// <summary>The user condition appended to the image and registration queries (not in this repository).</summary>
-            public static string Alluser { get { return WEBEditionName.NotInRepository.Text("CommonClass.PublicValue.Alluser"); } }
+            public static string Alluser { get { return DBUtility.NotInRepository.Text("CommonClass.PublicValue.Alluser"); } }
         }
 
         /// <summary>The statement stored under key, joined with the search rule (the statements are not in this repository).</summary>
         public static string SqlSplicing(string key, string searchRule)
         {
-            return WEBEditionName.NotInRepository.Text("CommonClass.SqlSplicing(" + key + ")");
+            return DBUtility.NotInRepository.Text("CommonClass.SqlSplicing(" + key + ")");
         }
 
         /// <summary>The first result table of sql on the context.</summary>

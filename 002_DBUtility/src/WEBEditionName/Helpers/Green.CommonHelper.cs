@@ -6,7 +6,7 @@ namespace Green
         public static class InstallHelper
         {
             /// <summary>The code of the installed client project; where it is recorded is not in this repository.</summary>
-            public static int InstallCode { get { return global::DBUtility.WEBEditionName.NotInRepository.Value<int>("Green.CommonHelper.InstallHelper.InstallCode"); } }
+            public static int InstallCode { get { return global::DBUtility.NotInRepository.Value<int>("Green.CommonHelper.InstallHelper.InstallCode"); } }
         }
     }
 }

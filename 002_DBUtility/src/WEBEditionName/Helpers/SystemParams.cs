@@ -4,6 +4,6 @@ namespace Maticsoft.BLL
     internal static class SystemParams
     {
         /// <summary>The decimals of quantities; the setting it reads is not in this repository.</summary>
-        public static int DecimalPointQTY { get { return global::DBUtility.WEBEditionName.NotInRepository.Value<int>("Maticsoft.BLL.SystemParams.DecimalPointQTY"); } }
+        public static int DecimalPointQTY { get { return global::DBUtility.NotInRepository.Value<int>("Maticsoft.BLL.SystemParams.DecimalPointQTY"); } }
     }
 }

@@ -8,7 +8,7 @@ namespace DBUtility.Old_Query
         /// <summary>The rows of the restore kind on the connection; the query is not in this repository.</summary>
         public static DataTable SelectRevoltuionStatus(string connection, int kind)
         {
-            throw WEBEditionName.NotInRepository.Rule("Old_Query.WhetherToAddCheckResult.SelectRevoltuionStatus");
+            throw DBUtility.NotInRepository.Rule("Old_Query.WhetherToAddCheckResult.SelectRevoltuionStatus");
         }
     }
 }

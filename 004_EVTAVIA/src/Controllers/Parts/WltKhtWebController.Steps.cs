@@ -10,6 +10,6 @@ namespace EVTAVIA.Controllers
             return new ResultCode { code = ResultCode.Success.ResCode, ResCode = ResultCode.Success.ResCode, message = result, ResData = uploadInfo };
         }
 
-        private List<GjpEdition> GetAllGjpEditionList(string clientId) { throw new System.InvalidOperationException("{0}: the query it runs is not in this repository"); }
+        private List<GjpEdition> GetAllGjpEditionList(string clientId) { throw new System.InvalidOperationException("GetAllGjpEditionList: the query it runs is not in this repository"); }
     }
 }

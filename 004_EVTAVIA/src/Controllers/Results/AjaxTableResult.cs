@@ -60,7 +60,8 @@ namespace EVTAVIA.Controllers
         public void AddData(DataTable table) { SetTable(table); }
         public void Set(DataTable table) { SetTable(table); }
         public void IntPut(DataTable table) { SetTable(table); }
-        public void loadData(DataTable table) { SetTable(table); }
+        /// <summary>Loads the rows; loadFlag tells the caller whether a table came back.</summary>
+        public void loadData(DataTable table) { SetTable(table); loadFlag = table == null ? 0 : 1; }
         public void SetTableData(DataTable table) { SetTable(table); }
 
         public AjaxTableResult<T> GetResult() { return this; }

@@ -13,7 +13,9 @@ namespace EVTAVIA.Controllers
 
         public static DataTable GetDispatchStopReason(string dbName, Model.Web_Query.DispatchStopReason model, string userId, ref int count)
         {
-            DataTable table = Editions.Phone().GetDispatchStopReason(Newtonsoft.Json.JsonConvert.DeserializeObject<Model.JsonClass.DispatchStopReason>(Newtonsoft.Json.JsonConvert.SerializeObject(model)));
+            var query = Newtonsoft.Json.JsonConvert.DeserializeObject<Model.JsonClass.DispatchStopReason>(Newtonsoft.Json.JsonConvert.SerializeObject(model));
+            query.DBName = dbName;
+            DataTable table = Editions.Phone().GetDispatchStopReason(query);
             count = table == null ? 0 : table.Rows.Count;
             return table;
         }

@@ -11,7 +11,7 @@ namespace BasePressType
     {
         private static string Hidden(string name)
         {
-            return DBUtility.WEBEditionName.NotInRepository.Text("SC." + name);
+            return DBUtility.NotInRepository.Text("SC." + name);
         }
 
         public const string Empty = "";

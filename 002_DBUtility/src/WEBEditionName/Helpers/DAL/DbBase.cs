@@ -18,12 +18,12 @@ namespace DAL.Base
 
         public static string Where1(string field, string value, bool numeric)
         {
-            throw DBUtility.WEBEditionName.NotInRepository.Rule("DAL.Base.DbBase.Where1");
+            throw DBUtility.NotInRepository.Rule("DAL.Base.DbBase.Where1");
         }
 
         public static string Where2(string field, string value, bool numeric)
         {
-            throw DBUtility.WEBEditionName.NotInRepository.Rule("DAL.Base.DbBase.Where2");
+            throw DBUtility.NotInRepository.Rule("DAL.Base.DbBase.Where2");
         }
     }
 }

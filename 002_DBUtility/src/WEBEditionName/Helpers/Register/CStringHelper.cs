@@ -9,7 +9,7 @@ namespace ClassLibraryMD.StringEx
         /// </summary>
         public static string StrConcat(object productVersion, string hardwareInfo, string separator)
         {
-            throw global::DBUtility.WEBEditionName.NotInRepository.Rule("ClassLibraryMD.StringEx.CStringHelper.StrConcat");
+            throw global::DBUtility.NotInRepository.Rule("ClassLibraryMD.StringEx.CStringHelper.StrConcat");
         }
     }
 }

@@ -9,7 +9,7 @@ namespace DBUtility.database
         /// </summary>
         public static string[] moveSendConAndTable(string DBName)
         {
-            return WEBEditionName.NotInRepository.Value<string[]>("bill2dt.moveSendConAndTable");
+            return DBUtility.NotInRepository.Value<string[]>("bill2dt.moveSendConAndTable");
         }
     }
 }

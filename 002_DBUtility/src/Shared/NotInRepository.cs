@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 
-namespace DBUtility.PhoneInterface
+namespace DBUtility
 {
     /// <summary>
     /// The failure of a named value (SQL text, a column or table name, a message, a number) that
-    /// the phone classes use but that this repository does not hold: reading it fails with an
+    /// the phone and web-edition classes use but that this repository does not hold: reading it fails with an
     /// exception that names it, as the hidden-text lookups (StringResources) do.
     /// </summary>
     internal static class NotInRepository

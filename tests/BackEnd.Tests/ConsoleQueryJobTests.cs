@@ -1,0 +1,200 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>
+    /// Jobs of the web console's DataQuery and RALMEVELManage controllers, called as the browser
+    /// calls them on the started host, signed in as the test user (account set TESTDB).
+    /// </summary>
+    [Collection("host")]
+    public class ConsoleQueryJobTests
+    {
+        private readonly HostFixture host;
+        private readonly Browser browser;
+
+        public ConsoleQueryJobTests(HostFixture host)
+        {
+            this.host = host;
+            browser = new Browser(host).SignIn();
+        }
+
+        private string Read(string path)
+        {
+            using (var r = browser.Get(path)) return r.Content.ReadAsStringAsync().Result;
+        }
+
+        private static string Unique(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+        private static string Form(params string[] pairs)
+        {
+            return string.Join("&", Enumerable.Range(0, pairs.Length / 2).Select(i => pairs[2 * i] + "=" + Uri.EscapeDataString(pairs[2 * i + 1])));
+        }
+
+        // DataQuery 1: the lines of a customer-card bill.
+        [Fact]
+        public void GetDetails1ListsTheLinesOfACustomerCardBill()
+        {
+            string bill = Unique("cqj-b");
+            host.Sql("TESTDB", "create table if not exists best_advice(BillNumber nvarchar(50), FullName nvarchar(50))");
+            host.Sql("TESTDB", "insert into best_advice values('" + bill + "', 'Probe Card Co'), ('other', 'Other Co')");
+            var list = (JArray)JObject.Parse(Read("DataQuery/GetDetails1?billnumberid=" + bill))["list"];
+            Assert.Equal("Probe Card Co", (string)Assert.Single(list)["FullName"]);
+        }
+
+        // DataQuery 3: cancelling an image deletion marks the customer's flagged images -1.
+        [Fact]
+        public void CancelDelUploadImagesUnflagsTheCustomersImages()
+        {
+            int sno = new Random().Next(100000, 999999);
+            string code = Unique("cqj-c");
+            host.Sql("WLTMAIN", "create table if not exists TCustomer(sno int, Code nvarchar(50), ComCode nvarchar(50))");
+            host.Sql("WLTMAIN", "create table if not exists TSalBIUGImges(nos int, cusCode nvarchar(50), Cac027 nvarchar(10), Cac028 nvarchar(10))");
+            host.Sql("WLTMAIN", "insert into TCustomer values(" + sno + ", '" + code + "', 'X')");
+            host.Sql("WLTMAIN", "insert into TSalBIUGImges values(1, '" + code + "', '0', '8')");
+            Assert.Contains("\"Code\":1", Read("DataQuery/CancelDelUploadImages?Code=" + sno));
+            Assert.Equal("-1", host.Query("WLTMAIN", "select Cac028 from TSalBIUGImges where cusCode = '" + code + "'"));
+        }
+
+        [Fact]
+        public void TheImageDeletionReviewSendsAVisitorWhoIsNotSignedInToTheLogin()
+        {
+            using (var r = new Browser(host).Get("DataQuery/CancelDelUploadImages?Code=1"))
+            {
+                Assert.Equal(HttpStatusCode.Found, r.StatusCode);
+                Assert.Equal("/Login/V_Login", r.Headers.Location.OriginalString);
+            }
+        }
+
+        // DataQuery 4: the user totals of the data board, by the roles each Type names.
+        [Fact]
+        public void GetTotalCountCountsTheUsersOfTheRolesItsTypeNames()
+        {
+            host.Sql("TESTDB", "create table if not exists SysUsers(UserID nvarchar(50), UserRoleType nvarchar(50))");
+            string[] types = { "1", "2", "3", "4" };
+            Func<int[]> counts = () => types.Select(t => (int)JObject.Parse(Read("DataQuery/GetTotalCount?Type=" + t))["Content"]).ToArray();
+            int[] before = counts();
+            host.Sql("TESTDB", "insert into SysUsers values('" + Unique("cqj-u") + "', '总代'), ('" + Unique("cqj-u") + "', '代办'), ('" + Unique("cqj-u") + "', '店员')");
+            Assert.Equal(new[] { 2, 1, 1, 0 }, counts().Zip(before, (a, b) => a - b));
+        }
+
+        // DataQuery 5: the dispatch mode is the default node of the approval step in state 10.
+        [Fact]
+        public void GetDispatchModeAnswersTheDefaultNodeOfState10()
+        {
+            host.Sql("TESTDB", "create table if not exists Web_ShApproval(Node_Default nvarchar(50), Node_OnState nvarchar(10))");
+            host.Sql("TESTDB", "insert into Web_ShApproval values('cqj-other', '9'), ('cqj-mode', '10')");
+            Assert.Equal("\"cqj-mode\"", browser.Post("DataQuery/GetDispatchMode", ""));
+        }
+
+        [Theory]
+        [InlineData("DataQuery/GetWltQuariMexByBillBackEntryData", "BillCode=%20&Page=1&PageSize=10", "{\"flag\":true,\"filecontent\":\"无数据！\"}")]
+        [InlineData("DataQuery/GetWltQuariMexByBillBackEntry", "billCode=%20", "{\"filename\":\"无数据！\",\"filecontent\":\"无数据！\"}")]
+        public void TheReturnBillLookupsAnswerNoDataForABlankBillCode(string path, string form, string expected)
+        {
+            Assert.Equal(expected, browser.Post(path, form));
+        }
+
+        // DataQuery 6 (licence): the data-board trial stays over; nothing here may make it pass.
+        [Fact]
+        public void TheDataBoardTrialCountsAsExpired()
+        {
+            Assert.Equal("true", Read("DataQuery/TrialPeriodExpired?ProductCode=P1"));
+        }
+
+        // RALMEVELManage 1: the bill user fields are shown only for the query-success marker.
+        [Theory]
+        [InlineData("查询成功", "{\"StatusCode\":0,\"Message\":\"查询成功\"}")]
+        [InlineData("2024-01-01", "{\"StatusCode\":1,\"Message\":\"无权查看\"}")]
+        public void GetDifBillUserFieldAnswersByItsMarker(string fromDate, string expected)
+        {
+            Assert.Equal(expected, Read("RALMEVELManage/GetDifBillUserField?fromDate=" + Uri.EscapeDataString(fromDate)));
+        }
+
+        // RALMEVELManage 2: the dispatch image setting is the first row of Belrator_Dispatch_Table by IID.
+        [Fact]
+        public void GetDispatchImageSettingAnswersTheFirstSettingRow()
+        {
+            host.Sql("TESTDB", "create table if not exists Belrator_Dispatch_Table(IID int, IMAGE_SETTING nvarchar(50))");
+            host.Sql("TESTDB", "insert into Belrator_Dispatch_Table values(2, 'cqj-second'), (1, 'cqj-first')");
+            Assert.Equal("{\"ResultCode\":200,\"Data\":[{\"IID\":1,\"IMAGE_SETTING\":\"cqj-first\"}],\"RecordCount\":1}",
+                Read("RALMEVELManage/GetDispatchImageSetting"));
+        }
+
+        // RALMEVELManage 3: setting a producer renames the prototype ("o"); the other answers say why nothing changed.
+        [Fact]
+        public void SetProducerRenamesThePrototype()
+        {
+            string id = Unique("cqj-p");
+            host.Sql("TESTDB", "create table if not exists Prototype(OrganizationtypeID nvarchar(50), prototypename nvarchar(50), fullname nvarchar(50), fastsequence nvarchar(50))");
+            host.Sql("TESTDB", "insert into Prototype values('" + id + "', 'old', 'old', 'old')");
+            Assert.Equal("o", browser.Post("RALMEVELManage/SetProducer", Form("id", id, "num", "Probe Maker")));
+            Assert.Equal("Probe Maker", host.Query("TESTDB", "select fullname from Prototype where OrganizationtypeID = '" + id + "'"));
+            Assert.Equal("修改失败", browser.Post("RALMEVELManage/SetProducer", Form("id", Unique("cqj-none"), "num", "x")));
+            Assert.Equal("参数错误", browser.Post("RALMEVELManage/SetProducer", Form("id", id)));
+        }
+
+        // RALMEVELManage 4: an edit of a vehicle type needs ParentVINCode, KXH and SESC 1; past the
+        // check it reaches the vehicle-type statement, which is not in this repository (FAIL).
+        [Theory]
+        [InlineData("ParentVINCode=V1&KXH=K1&SESC=2", "{\"success\":false,\"msg\":\"修改信息有误\",\"data\":\"FORBID\"}")]
+        [InlineData("KXH=K1&SESC=1", "{\"success\":false,\"msg\":\"修改信息有误\",\"data\":\"FORBID\"}")]
+        [InlineData("ParentVINCode=V1&KXH=K1&SESC=1", "{\"success\":false,\"msg\":\"修改失败\",\"data\":\"FAIL\"}")]
+        public void SetBelrator_StockExtendInfoChecksTheEdit(string form, string expected)
+        {
+            Assert.Equal("{\"CString\":" + expected + "}", browser.Post("RALMEVELManage/SetBelrator_StockExtendInfo", form));
+        }
+
+        // RALMEVELManage 5: a customer that has an address resolution gets its new longitude.
+        [Fact]
+        public void SingleAddressResolutionUpdatesAnExistingResolution()
+        {
+            int id = new Random().Next(100000, 999999);
+            host.Sql("TESTDB", "create table if not exists t_resolutionaddress(BTypeID nvarchar(50), SDID int, Longitude nvarchar(50), Latitude nvarchar(50))");
+            host.Sql("TESTDB", "insert into t_resolutionaddress values('" + id + "', " + id + ", '0', '0')");
+            Assert.Equal("\"地址解析保存成功！\"", browser.Post("RALMEVELManage/SingleAddressResolution", Form("HalfSingleBuilt", id.ToString(), "Longitude", "113.5", "Latitude", "22.1")));
+            Assert.Equal("113.5", host.Query("TESTDB", "select Longitude from t_resolutionaddress where SDID = " + id));
+            Assert.Equal("\"参数不完整，无法进行解析……\"", browser.Post("RALMEVELManage/SingleAddressResolution", Form("HalfSingleBuilt", id.ToString(), "Longitude", "1")));
+        }
+
+        // RALMEVELManage 6: deleting a customer class disables it.
+        [Fact]
+        public void DelBtypeClassDisablesTheClass()
+        {
+            string id = Unique("cqj-t");
+            host.Sql("TESTDB", "create table if not exists Woollen_PMK_BasicType(TypeID nvarchar(50), ParentTypeID nvarchar(50), FullName nvarchar(50), UserCode nvarchar(50), SpellCode nvarchar(50), SortCode int, DisplayView int, Comment nvarchar(50), CreateDate datetime, EditDate datetime, Disabled nvarchar(1), [image] nvarchar(50), Grade int)");
+            host.Sql("TESTDB", "insert into Woollen_PMK_BasicType(TypeID, ParentTypeID, FullName, Disabled) values('" + id + "', '0', 'Probe Class', '0')");
+            Assert.Equal("true", browser.Post("RALMEVELManage/DelBtypeClass", "typeID=" + id));
+            Assert.Equal("1", host.Query("TESTDB", "select Disabled from Woollen_PMK_BasicType where TypeID = '" + id + "'"));
+            Assert.Equal("false", browser.Post("RALMEVELManage/DelBtypeClass", "typeID=" + Unique("cqj-none")));
+        }
+
+        // RALMEVELManage 7: a report form is logged, under the error log when the engineer's login fails.
+        [Theory]
+        [InlineData("pw", "T_RALMEVEL_DATA_LOG")]
+        [InlineData("wrong", "T_RALMEVEL_DATA_LOG_ERROR")]
+        public void SaveReportFormsLogsTheReport(string password, string table)
+        {
+            string login = Unique("cqj-e"), report = Unique("report-");
+            host.Sql("TESTDB", "create table if not exists eng_user(LoginName nvarchar(50), Password nvarchar(50), status nvarchar(1))");
+            host.Sql("TESTDB", "create table if not exists " + table + "(SJD_CWFWBG_JSON nvarchar(4000), LOGINNAME nvarchar(50), PASSWORD nvarchar(50), RECORDTIME datetime)");
+            host.Sql("TESTDB", "insert into eng_user values('" + login + "', 'pw', '1')");
+            var body = new JObject { ["loginname"] = login, ["password"] = password, ["galaxisfinish"] = report };
+            Assert.Equal("\"success\"", browser.Post("RALMEVELManage/SaveReportForms", body.ToString()));
+            Assert.Equal(login, host.Query("TESTDB", "select LOGINNAME from " + table + " where SJD_CWFWBG_JSON = '" + report + "'"));
+        }
+
+        // RALMEVELManage 8: when the payment platform does not answer, the account data says so with code 1.
+        [Fact]
+        public void GetGraspPayAccountDataReportsAPaymentPlatformThatDoesNotAnswer()
+        {
+            var reply = JObject.Parse(Read("RALMEVELManage/GetGraspPayAccountData?Business_ID=1&Date=2024-01-01&Pay_Type=-1&Status=-1&Page=1&PageSize=10"));
+            Assert.Equal(1, (int)reply["Code"]);
+            Assert.StartsWith("The service at http://127.0.0.1:8081/CATEGORY did not answer", (string)reply["Msg"]);
+        }
+    }
+}

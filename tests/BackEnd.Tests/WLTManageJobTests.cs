@@ -1,0 +1,212 @@
+using System;
+using System.Net;
+using System.Text;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>
+    /// Jobs of the web console's WLTManageController, one per job group, called as the browser calls
+    /// them on the started host with the test user signed in (ticket database TESTDB, account set 01,
+    /// default connection WLTMAIN).
+    /// </summary>
+    [Collection("host")]
+    public class WLTManageJobTests
+    {
+        private const string CustomerLode = "(vcl_id nvarchar(50), vcl_config int, vcl_party_id_relation nvarchar(50), vcl_last_time_record nvarchar(50), vcl_last_time_visit nvarchar(50))";
+        private readonly HostFixture host;
+        private readonly Browser browser;
+
+        public WLTManageJobTests(HostFixture host)
+        {
+            this.host = host;
+            browser = new Browser(host).SignIn();
+        }
+
+        private static string NewId() { return Guid.NewGuid().ToString("N").Substring(0, 12); }
+
+        /// <summary>The JSON inside an answer that is a JSON string holding JSON.</summary>
+        private static JToken Inner(string answer) { return JToken.Parse((string)JToken.Parse(answer)); }
+
+        // Group 2: global & module configuration (photo watermark switch).
+        [Fact]
+        public void ThePhotoWatermarkSwitchIsReadFromTheConfigParameters()
+        {
+            host.Sql("TESTDB", "create table if not exists Config_Parameter(ID int, ParameterValue nvarchar(50), LastUpdateTime nvarchar(50))");
+            host.Sql("TESTDB", "insert into Config_Parameter values(111, 'wm-on', ''), (112, 'wm-other', '')");
+            var rows = Inner(browser.Post("WLTManage/GetPhotoWaterMark", ""));
+            Assert.Contains("wm-on", rows.ToString());
+            Assert.DoesNotContain("wm-other", rows.ToString());
+        }
+
+        // Group 3: phone users & rights (the staff list that rights are copied between).
+        [Fact]
+        public void TheCopyRightsListShowsTheStaffOfTheSignedInCompanyTrimmed()
+        {
+            string mine = NewId(), other = NewId();
+            host.Sql("TESTDB", "create table if not exists HR_staff_info(user_id nvarchar(50), user_name nvarchar(50), user_type nvarchar(50), user_post nvarchar(50), user_org nvarchar(50), user_log nvarchar(50), FCompanyID int)");
+            host.Sql("TESTDB", "insert into HR_staff_info values('" + mine + " ', 'Staff Probe ', 't', 'p', 'o', 'l', 1), ('" + other + "', 'Other', 't', 'p', 'o', 'l', 2)");
+            var answer = browser.Post("WLTManage/GetWLTCopyRightsList", "");
+            Assert.Contains("{\"Id\":\"" + mine + "\",\"Name\":\"Staff Probe\",\"Type\":\"t\",\"Post\":\"p\",\"Org\":\"o\",\"Log\":\"l\"}", answer);
+            Assert.DoesNotContain(other, answer);
+        }
+
+        // Group 4: attendance (new hires).
+        [Fact]
+        public void TheNewHireListFindsAPersonByName()
+        {
+            string name = "hire-" + NewId();
+            host.Sql("WLTMAIN", "create table if not exists personnew_v(PersonID nvarchar(50), personname nvarchar(50), NewCheckInDate nvarchar(50))");
+            host.Sql("WLTMAIN", "insert into personnew_v values('p1', '" + name + "', '2024-03-04'), ('p2', 'other-" + name + "', '2024-03-05')");
+            var answer = JObject.Parse(browser.Post("WLTManage/GetNewCheckInPersonList", "page=1&pagesize=10&personname=" + name));
+            Assert.Equal(1, (int)answer["recordsTotal"]);
+            Assert.Equal(name, (string)answer["rows"][0]["personname"]);
+            Assert.True((bool)answer["success"]);
+        }
+
+        // Group 5: promotions (the period promotion rule list, filtered by its date range).
+        [Fact]
+        public void ThePromotionRuleListKeepsTheRulesOfTheDateRange()
+        {
+            string late = NewId(), early = NewId();
+            var day = new DateTime(2100, 1, 1).AddDays(Guid.NewGuid().GetHashCode() & 0x3FFFF);
+            host.Sql("TESTDB", "create table if not exists IV_PromoRule(PTypeID nvarchar(50), BTypeName nvarchar(50), WeShallNone nvarchar(50), DateX nvarchar(50), DateXs nvarchar(50))");
+            host.Sql("TESTDB", "insert into IV_PromoRule values('" + late + "', 'Shop', 'Rule', '" + day.ToString("yyyy-MM-dd") + "', ''), ('" + early + "', 'Shop', 'Rule', '" + day.AddDays(-1).ToString("yyyy-MM-dd") + "', '')");
+            var answer = Inner(browser.Post("WLTManage/GetPromoRule", "pageSize=10&page=0&strDateLD=" + day.ToString("yyyy-MM-dd") + "&endDateLD=" + day.ToString("yyyy-MM-dd")));
+            Assert.Equal(1, (int)answer["total"]);
+            Assert.Equal(late, (string)answer["rows"][0]["PTypeID"]);
+        }
+
+        // Group 6: products (image types): an unused type is deleted, one that collected data uses is kept.
+        [Theory]
+        [InlineData(false, "删除成功！", 0)]
+        [InlineData(true, "影响业务数据操作，请先删除拥有该图片类型的业务采集数据！", 1)]
+        public void AnImageTypeIsDeletedOnlyWhenNoCollectedDataUsesIt(bool inUse, string expected, int left)
+        {
+            int id = (Guid.NewGuid().GetHashCode() & 0x3FFFFFFF) + 1;
+            host.Sql("01", "create table if not exists WLT_TYPE_IMG(ID int, TypeName nvarchar(50))");
+            host.Sql("01", "create table if not exists WLT_CLIENT_INFO(ID int, ImgTypeID int)");
+            host.Sql("01", "insert into WLT_TYPE_IMG values(" + id + ", 'probe')");
+            if (inUse) host.Sql("01", "insert into WLT_CLIENT_INFO values(1, " + id + ")");
+            Assert.Equal(expected, browser.Post("WLTManage/DeleteImageType", "id=" + id));
+            Assert.Equal(left, Convert.ToInt32(host.Query("01", "select count(*) from WLT_TYPE_IMG where ID=" + id)));
+        }
+
+        // Group 7: customer master data (lock and unlock): the first call adds a locked record, the next flips it.
+        [Fact]
+        public void LockingACustomerTwiceLocksThenUnlocks()
+        {
+            host.Sql("TESTDB", "create table if not exists vt_customer_lode" + CustomerLode);
+            host.Sql("TESTDB", "create table if not exists vt_customer_lode_his" + CustomerLode);
+            host.Sql("TESTDB", "delete from vt_customer_lode where vcl_id='7'");
+            host.Sql("TESTDB", "delete from vt_customer_lode_his where vcl_id='7'");
+            Assert.Equal("操作成功！", browser.Post("WLTManage/LockingCustomer", ""));
+            Assert.Equal(1, Convert.ToInt32(host.Query("TESTDB", "select vcl_config from vt_customer_lode where vcl_id='7'")));
+            Assert.Equal("操作成功！", browser.Post("WLTManage/LockingCustomer", ""));
+            Assert.Equal(0, Convert.ToInt32(host.Query("TESTDB", "select vcl_config from vt_customer_lode where vcl_id='7'")));
+            Assert.Equal(0, Convert.ToInt32(host.Query("TESTDB", "select vcl_config from vt_customer_lode_his where vcl_id='7'")));
+        }
+
+        // Group 8: customer visit planning (customer note record): created with its history, then its visit time refreshed.
+        [Fact]
+        public void ACustomerNoteRecordIsCreatedThenItsVisitTimeRefreshed()
+        {
+            string id = NewId();
+            host.Sql("TESTDB", "create table if not exists vt_customer_lode" + CustomerLode);
+            host.Sql("TESTDB", "create table if not exists vt_customer_lode_his" + CustomerLode);
+            Assert.Equal("修改完成！", browser.Post("WLTManage/UpdataCusLodeTp", "id=" + id));
+            Assert.Equal("7", host.Query("TESTDB", "select vcl_party_id_relation from vt_customer_lode where vcl_id='" + id + "' and vcl_config=0 and vcl_last_time_visit is null"));
+            Assert.Equal(1, Convert.ToInt32(host.Query("TESTDB", "select count(*) from vt_customer_lode_his where vcl_id='" + id + "'")));
+            Assert.Equal("修改完成！", browser.Post("WLTManage/UpdataCusLodeTp", "id=" + id));
+            Assert.NotNull(host.Query("TESTDB", "select vcl_last_time_visit from vt_customer_lode where vcl_id='" + id + "'"));
+            Assert.Equal(1, Convert.ToInt32(host.Query("TESTDB", "select count(*) from vt_customer_lode_his where vcl_id='" + id + "'")));
+        }
+
+        // Group 9: Bluetooth print teams: an edited team takes its new name and reps unless another team has the name.
+        [Theory]
+        [InlineData(false, "{\"code\":1}")]
+        [InlineData(true, "{\"code\":0,\"msg\":\"打印组名称已存在\"}")]
+        public void EditingAPrintTeamRenamesItUnlessTheNameIsTaken(bool taken, string expected)
+        {
+            string team = NewId(), rep = NewId();
+            foreach (var table in new[] { "T_BluetoothPrintTeam(ID nvarchar(50), Name nvarchar(50), TeamID nvarchar(50))", "T_BluetoothPrintRep(RepID nvarchar(50), BluetoothTeamID nvarchar(50))",
+                "T_BluetoothPrintStyle(StyleID nvarchar(50), BluetoothTeamID nvarchar(50))", "T_Reps(ID nvarchar(50), BluetoothTeamID nvarchar(50))", "T_Products(ID nvarchar(50), BluetoothTeamID nvarchar(50))" })
+                host.Sql("WLTMAIN", "create table if not exists " + table);
+            host.Sql("WLTMAIN", "insert into T_BluetoothPrintTeam values('" + team + "', 'old-" + team + "', 't'), ('x" + team + "', 'taken-" + team + "', 't')");
+            host.Sql("WLTMAIN", "insert into T_Reps values('" + rep + "', null)");
+            string name = (taken ? "taken-" : "new-") + team;
+            Assert.Equal(expected, browser.Post("WLTManage/SubmitBluetoothPrintTeam", "teamID=" + team + "&teamName=" + name + "&userIDs=" + rep + "&styleIDs=none"));
+            Assert.Equal(taken ? "old-" + team : name, host.Query("WLTMAIN", "select Name from T_BluetoothPrintTeam where ID='" + team + "'"));
+            Assert.Equal(taken ? null : team, host.Query("WLTMAIN", "select BluetoothTeamID from T_Reps where ID='" + rep + "'") as string);
+        }
+
+        // Group 10: dispatch teams (the members of one team with their roles).
+        [Fact]
+        public void TheDispatchTeamMembersAreListedWithTheirRoles()
+        {
+            string team = NewId(), member = NewId(), outsider = NewId();
+            host.Sql("TESTDB", "create table if not exists v2_userrole(UserID nvarchar(50), RoleID nvarchar(50))");
+            host.Sql("TESTDB", "create table if not exists v2_dispatchteamuser(DispatchTeamSysID nvarchar(50), UserID nvarchar(50))");
+            host.Sql("TESTDB", "create table if not exists v2_role(SysID nvarchar(50), RoleName nvarchar(50))");
+            host.Sql("TESTDB", "insert into v2_role values('r" + team + "', 'Driver')");
+            host.Sql("TESTDB", "insert into v2_userrole values('" + member + "', 'r" + team + "'), ('" + outsider + "', 'r" + team + "')");
+            host.Sql("TESTDB", "insert into v2_dispatchteamuser values('" + team + "', '" + member + "'), ('x" + team + "', '" + outsider + "')");
+            var answer = browser.Post("WLTManage/GetDispatchTeamUser", "TeamID=" + team);
+            Assert.StartsWith("{\"Success\":1,\"total\":1,", answer);
+            Assert.Contains("\"UserID\":\"" + member + "\"", answer);
+            Assert.Contains("\"RoleName\":\"Driver\"", answer);
+            Assert.DoesNotContain(outsider, answer);
+        }
+
+        // Group 12: work-daily styles: a deleted system preset is restored.
+        [Fact]
+        public void ADeletedDailyPresetIsRestored()
+        {
+            string style = NewId();
+            host.Sql("TESTDB", "create table if not exists DailyStyle(StyleID nvarchar(50), SelectStyleID nvarchar(50), LinkStyleID nvarchar(50), DeleteStatus nvarchar(50), DeleteTime nvarchar(50), modifytime nvarchar(50))");
+            host.Sql("TESTDB", "insert into DailyStyle values('" + style + "', 'sel', '', 'Y', '', '2024-01-01')");
+            Assert.Equal("{\"result\":1001}", browser.Post("WLTManage/RestoreSystemDailyStyle", "styleID=" + style + "&selectStyleID=sel"));
+            Assert.Equal("N", host.Query("TESTDB", "select DeleteStatus from DailyStyle where StyleID='" + style + "'"));
+            Assert.Contains(style, browser.Post("WLTManage/GetSystemDailyList", ""));
+        }
+
+        // Group 12 rule: a daily style another style links to is not deleted.
+        [Fact]
+        public void ADailyStyleThatAnotherLinksToIsNotDeleted()
+        {
+            string style = NewId();
+            host.Sql("TESTDB", "create table if not exists DailyStyle(StyleID nvarchar(50), SelectStyleID nvarchar(50), LinkStyleID nvarchar(50), DeleteStatus nvarchar(50), DeleteTime nvarchar(50), modifytime nvarchar(50))");
+            host.Sql("TESTDB", "insert into DailyStyle values('" + style + "', 'sel', '', 'N', '', '2024-01-01'), ('x" + style + "', 'sel', '" + style + "', 'N', '', '2024-01-01')");
+            Assert.Equal("{\"code\":2,\"message\":\"该事件被其它事件引用，暂时不能删除！\"}", browser.Post("WLTManage/DeletedDailyStyle", "styleID=" + style));
+            Assert.Equal("N", host.Query("TESTDB", "select DeleteStatus from DailyStyle where StyleID='" + style + "'"));
+        }
+
+        // Group 13: user platform styles (the users of a platform, filtered and paged).
+        [Fact]
+        public void TheUserPlatformListFiltersAndPages()
+        {
+            string platform = NewId();
+            host.Sql("TESTDB", "create table if not exists UserPlatform(UserName nvarchar(50), PlatformName nvarchar(50))");
+            host.Sql("TESTDB", "insert into UserPlatform values('ann-p', '" + platform + "'), ('bob-p', '" + platform + "'), ('cat-p', '" + platform + "'), ('dan-q', '" + platform + "'), ('eve-p', 'x" + platform + "')");
+            var answer = browser.Post("WLTManage/GetUserPlatformData", "platformName=" + platform + "&userSelect=-p&page=2&pageSize=2");
+            Assert.Equal("{\"result\":1001,\"data\":[{\"UserName\":\"cat-p\",\"PlatformName\":\"" + platform + "\"}],\"total\":3}", answer);
+        }
+
+        // Group 14: payment platform (wallet recharge statement): the workbook carries the query's
+        // criteria and the header even when the payment platform does not answer.
+        [Fact]
+        public void TheRechargeStatementExportWritesTheCriteriaIntoAWorkbook()
+        {
+            using (var r = browser.Get("WLTManage/ExportPayAccountData?Business_ID=b1&Date=2024-05-01&TradeBillID=T901&BusinessName=Shop"))
+            {
+                Assert.Equal(HttpStatusCode.OK, r.StatusCode);
+                Assert.Equal("application/vnd.ms-excel.sheet.binary.macroEnabled.12", r.Content.Headers.ContentType.MediaType);
+                var latin = Encoding.GetEncoding(28591);
+                string file = latin.GetString(r.Content.ReadAsByteArrayAsync().Result);
+                foreach (var text in new[] { "日期2024-05-01", "商户名称Shop", "订单号T901", "充值日期" })
+                    Assert.Contains(latin.GetString(Encoding.Unicode.GetBytes(text)), file);
+            }
+        }
+    }
+}

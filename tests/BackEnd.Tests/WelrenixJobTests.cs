@@ -1,0 +1,99 @@
+using System;
+using System.Data;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using DBUtility;
+using WELRENIX;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>
+    /// Jobs of the configuration tool (006_ZenraRo) on WELRENIX's account-set register, called in-process
+    /// with the arguments ZenraRo's pages and view models pass. The register (ERPServer.db) is a temp file.
+    /// </summary>
+    public class WelrenixJobTests
+    {
+        static WelrenixJobTests()
+        {
+            DbHelperSQLite.connectionString = "Data Source=" + Path.Combine(Path.GetTempPath(), "welrenix-" + Guid.NewGuid().ToString("N") + ".db");
+        }
+
+        private static string Unique(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+        /// <summary>PageAddAccountSet: GetDBGraspEdition points connectionStringtextSqlZT at the chosen database, DoWork saves.</summary>
+        private static bool Add(string type, string db, string virtualName)
+        {
+            DbHelperSQL.connectionStringtextSqlZT = string.Format(@"Data Source={0};Initial Catalog={1};User ID={2};PWD={3}", "127.0.0.1", db, "sa", "pw1");
+            SetIntercalate DAL = new SetIntercalate();
+            return type == "新建账套"
+                ? DAL.CuteAccess(ztCode: "01", ZtName: "Probe Co", EditionType: "1", EditionName: "ERPA8Top_98_3", EditionShowName: "A8", DBGraspName: db, VirtualName: virtualName)
+                : DAL.CuteNewZT(ztCode: "01", ZtName: "Probe Co", EditionType: "1", EditionName: "ERPA8Top_98_3", EditionShowName: "A8", DBGraspName: db, VirtualName: virtualName);
+        }
+
+        /// <summary>AccountSetViewModel.GetAccountSetListData: ROOT is looked up as "".</summary>
+        private static DataRow[] List(string selectedVD)
+        {
+            return new SetIntercalate().GetDBName("程序", selectedVD != "ROOT" ? selectedVD : "", true, "1").Rows.Cast<DataRow>().ToArray();
+        }
+
+        // J4 add an existing account set, then J3 lists it under the chosen directory (ROOT is listed as "").
+        [Theory]
+        [InlineData("vd")]
+        [InlineData("ROOT")]
+        public void AnAddedAccountSetIsListedUnderItsDirectory(string vd)
+        {
+            if (vd != "ROOT") vd = Unique(vd);
+            string db = Unique("WTDB");
+            Assert.True(Add("选择已有账套", db, vd));
+            DataRow row = Assert.Single(List(vd), r => r["name"].ToString() == db);
+            Assert.Equal(new[] { "127.0.0.1", "sa", "pw1", "Probe Co", "ERPA8Top_98_3" },
+                new[] { "SqlName", "SqlUser", "SqlPwd", "ZTName", "EditionName" }.Select(c => row[c].ToString()));
+        }
+
+        // J3 list: ZenraRo lists only enabled account sets of the directory; the register keeps the others.
+        [Fact]
+        public void TheListLeavesOutDisabledAccountSets()
+        {
+            string vd = Unique("vd"), on = Unique("ON"), off = Unique("OFF");
+            Add("", on, vd);
+            Add("", off, vd);
+            DbHelperSQLite.ExecuteSql("UPDATE ZT_AccountSet SET State = '停用' WHERE name = @name", new SQLiteParameter("@name", off));
+            Assert.Equal(new[] { on }, List(vd).Select(r => r["name"].ToString()));
+            Assert.Equal(2, new SetIntercalate().GetDBName("程序", vd, false, "1").Rows.Count);
+        }
+
+        // J3 delete: DeleteAccountSet passes the listed row's name and directory; the row leaves the list.
+        [Fact]
+        public void DeletingAnAccountSetTakesItOffTheList()
+        {
+            string vd = Unique("vd"), db = Unique("DEL");
+            Add("", db, vd);
+            DataRow row = List(vd).Single();
+            Assert.True(new SetIntercalate().DeleteZT(row["name"].ToString(), row["DirectoryName"].ToString()));
+            Assert.Empty(List(vd));
+        }
+
+        // J6 edit a virtual directory: its account sets move to the new name.
+        [Fact]
+        public void RenamingAVirtualDirectoryMovesItsAccountSets()
+        {
+            string oldVd = Unique("old"), newVd = Unique("new"), db = Unique("MOV");
+            Add("", db, oldVd);
+            Assert.True(new SetIntercalate().UpdateVirtualName(oldVd, newVd));
+            Assert.Empty(List(oldVd));
+            Assert.Equal(db, List(newVd).Single()["name"].ToString());
+        }
+
+        // J4 add a new account set: when installing the add-on's tables fails (no Backup\CreateTable240.sql
+        // here) the page says "add again", so the account set must not stay registered.
+        [Fact]
+        public void AFailedNewAccountSetIsNotRegistered()
+        {
+            string vd = Unique("vd");
+            Assert.False(Add("新建账套", Unique("NEW"), vd));
+            Assert.Empty(List(vd));
+        }
+    }
+}
