@@ -65,13 +65,12 @@ namespace BLL.Interface
         }
 
         /// <summary>
-        /// The edition class for a request: the EditionName it carries, else the web app's setting
-        /// EditionName (the edition of this installation).
+        /// The edition class for a request: the EditionName it carries, else (as the factory does)
+        /// the web app's setting EditionName (the edition of this installation).
         /// </summary>
         public static BasePhoneInterface PhoneOf(object model)
         {
-            string edition = model == null ? "" : PhoneInterFactory.GetEditionName(ToBasePhone(model));
-            return ToBasePhoneInterface(edition.Length > 0 ? edition : ConfigurationManager.AppSettings["EditionName"] ?? "");
+            return ToBasePhoneInterface(model == null ? "" : ToBasePhone(model));
         }
 
         /// <summary>The first day of the current month (the start of the data-board periods).</summary>

@@ -7,12 +7,12 @@ namespace DBUtility
     {
         public static int Execute(string sql)
         {
-            return Ado.Exec(DbHelperSQL.connectionString, sql);
+            return DbHelperSQL.ExecuteSql(sql);
         }
 
         public static T ExecuteScalar<T>(string sql)
         {
-            object value = Ado.Value(DbHelperSQL.connectionString, sql);
+            object value = DbHelperSQL.GetSingle(sql);
             return value == null || value == DBNull.Value ? default(T) : (T)Convert.ChangeType(value, typeof(T));
         }
     }

@@ -67,13 +67,13 @@ namespace DBUtility
             return GetEnumerator();
         }
 
-        /// <summary>The first table (an empty one when there is none).</summary>
         /// <summary>The first cell of the first table, as text (a procedure that answers one value).</summary>
         public static implicit operator string(DataTableSet set)
         {
             return set == null || set.Tables.Count == 0 || set.Tables[0].Rows.Count == 0 ? null : Convert.ToString(set.Tables[0].Rows[0][0]);
         }
 
+        /// <summary>The first table (an empty one when there is none).</summary>
         public static implicit operator DataTable(DataTableSet set)
         {
             return set == null ? null : set.Tables.Count > 0 ? set.Tables[0] : new DataTable();
