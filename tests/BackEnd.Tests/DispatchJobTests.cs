@@ -68,6 +68,23 @@ namespace BackEnd.Tests
             Assert.DoesNotContain("DSP reason deleted", reply["ResData"].ToString());
         }
 
+        // WltDispatch 1. Dispatch bill settings: the page opens for the signed-in user.
+        [Fact]
+        public void TheDispatchBillSettingsPageOpensAfterSignIn()
+        {
+            using (var r = browser.Get("WltDispatch/V_WltDispatchBillSet"))
+                Assert.Equal(HttpStatusCode.OK, r.StatusCode);
+        }
+
+        // WltDispatch 2. Load-plan source analysis: the query runs on the account set's SQLite database.
+        [Fact]
+        public void TheLoadPlanSourceQueryReachesTheAccountSetsSQLiteDatabase()
+        {
+            var data = (string)JObject.Parse(browser.Post("WltDispatch/GetBelratorCarLoadSourceBillBody", "carloadbillid=DSP-SRC"))["data"];
+            Assert.Contains("SQLiteException", data);
+            Assert.DoesNotContain("NullReferenceException", data);
+        }
+
         // WltDispatch 3. Car-load bills (loading, settlement, map)
         [Fact]
         public void TheTransportContractListsTheLinesOfOneCarLoadBill()

@@ -61,11 +61,14 @@ namespace BackEnd.Tests
             Assert.Equal("{\"Success\":false}", browser.Post("WltKhtWeb/DeleteKhtPtypeImage", "SysID=SHOP-IMG1"));
         }
 
-        // Shop 1. Customer contacts on routes
+        // Shop 1. Customer contacts on routes: the signed-in user is the salesman; the delete itself
+        // stops at its statement, which no edition class holds.
         [Fact]
-        public void DeletingAContactAsksForTheSalesmansSignIn()
+        public void DeletingAContactGoesPastTheSalesmansSignIn()
         {
-            Assert.Equal("{\"status\":\"error\",\"msg\":\"saleLogin\"}", browser.Post("Shop/DelCustomerLode", "shopnum=S1&Linkman=Li"));
+            var answer = browser.Post("Shop/DelCustomerLode", "shopnum=S1&Linkman=Li");
+            Assert.DoesNotContain("saleLogin", answer);
+            Assert.Contains("sys_customerLine.Delete", answer);
         }
 
         // Shop 2. Call planning & visit cycles

@@ -1,6 +1,7 @@
 using System;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -38,6 +39,29 @@ namespace BackEnd.Tests
             var rows = Inner(browser.Post("WLTManage/GetPhotoWaterMark", ""));
             Assert.Contains("wm-on", rows.ToString());
             Assert.DoesNotContain("wm-other", rows.ToString());
+        }
+
+        // Group 2: the photo watermark switch is changed by a signed-in user of an account set that has one.
+        [Fact]
+        public void ThePhotoWatermarkSwitchIsChanged()
+        {
+            int id = (Guid.NewGuid().GetHashCode() & 0x3FFFFFFF) + 1000;
+            host.Sql("TESTDB", "create table if not exists Config_Parameter(ID int, ParameterValue nvarchar(50), LastUpdateTime nvarchar(50))");
+            host.Sql("TESTDB", "insert into Config_Parameter values(111, 'wm-on', ''), (" + id + ", '0', '')");
+            Assert.Equal("\"1\"", browser.Post("WLTManage/UpdatePhotoWaterMark", "ID=" + id + "&ParameterValue=1"));
+            Assert.Equal("1", host.Query("TESTDB", "select ParameterValue from Config_Parameter where ID=" + id));
+        }
+
+        // Group 3: the copyright page shows the signed-in user and account set.
+        [Fact]
+        public void TheCopyRightsPageShowsTheSignedInUserAndAccountSet()
+        {
+            using (var r = browser.Get("WLTManage/WLTCopyRights"))
+            {
+                string page = Regex.Replace(r.Content.ReadAsStringAsync().Result, @"\s+", "");
+                Assert.Contains("<th>WId</th><td>01</td>", page);
+                Assert.Contains("<th>UserName</th><td>admin</td>", page);
+            }
         }
 
         // Group 3: phone users & rights (the staff list that rights are copied between).
@@ -139,6 +163,17 @@ namespace BackEnd.Tests
             Assert.Equal(expected, browser.Post("WLTManage/SubmitBluetoothPrintTeam", "teamID=" + team + "&teamName=" + name + "&userIDs=" + rep + "&styleIDs=none"));
             Assert.Equal(taken ? "old-" + team : name, host.Query("WLTMAIN", "select Name from T_BluetoothPrintTeam where ID='" + team + "'"));
             Assert.Equal(taken ? null : team, host.Query("WLTMAIN", "select BluetoothTeamID from T_Reps where ID='" + rep + "'") as string);
+        }
+
+        // Group 9: Bluetooth print styles, in the database of the account the sign-in keeps in its cookie.
+        [Fact]
+        public void ADeletedBluetoothPrintStyleIsMarkedDeleted()
+        {
+            string style = NewId();
+            host.Sql("TESTDB", "create table if not exists BluetoothPrintStyle(SysID nvarchar(50), DeleteStatus int)");
+            host.Sql("TESTDB", "insert into BluetoothPrintStyle values('" + style + "', 0)");
+            browser.Post("WLTManage/DeletedBluetoothPrintStyle", "sysID=" + style);
+            Assert.Equal(1, Convert.ToInt32(host.Query("TESTDB", "select DeleteStatus from BluetoothPrintStyle where SysID='" + style + "'")));
         }
 
         // Group 10: dispatch teams (the members of one team with their roles).

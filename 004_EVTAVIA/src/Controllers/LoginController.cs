@@ -111,6 +111,12 @@ namespace EVTAVIA.Controllers
 			var newTicket = new FormsAuthenticationTicket(ticket.Version, ticket.Name, ticket.IssueDate, ticket.Expiration, ticket.IsPersistent, id);
 			cookie.Value = FormsAuthentication.Encrypt(newTicket);
 			this.Response.Cookies.Add(cookie);
+			// What the pages read of the signed-in user besides the ticket: the account set's DB account (cookie), the user and its account set (session).
+			this.Response.Cookies.Add(new HttpCookie("DBAccout", HttpUtility.UrlEncode(Common.DESEncrypt.Encrypt(PubConstant.GetConnectionString(dBName)))));
+			Session["UserInfo"] = new Model_SYS_USERINFO();
+			Session["USERID"] = Session[SysPublics.CommonVar.AdminID] = id;
+			Session["UserName"] = name;
+			Session["WId"] = ztcode;
 		}
 		#endregion
 

@@ -208,7 +208,8 @@ namespace EVTAVIA.Controllers
         public string UserAddress { get { return SessionText("UserAddress"); } }
         public string UserPhone { get { return SessionText("UserPhone"); } }
         public string UserMobile { get { return SessionText("UserPhone"); } }
-        public string PhotoWaterMark { get { return SessionText("PhotoWaterMark"); } }
+        /// <summary>The photo watermark switch of the user's account set, where GetPhotoWaterMark reads it.</summary>
+        public string PhotoWaterMark { get { return Convert.ToString(WLTBLL.SQLHelper.ExecuteScalar(UserConnectionString, "Select ParameterValue From Config_Parameter Where ID=111")); } }
         public string CodeNumber { get { return SessionText("CodeNumber"); } }
         public string BtypeID { get { return SessionText("BtypeID"); } }
         public string btypeid { get { return SessionText("BtypeID"); } }

@@ -98,12 +98,20 @@ namespace EVTAVIA.Controllers
             }
         }
 
-        /// <summary>The DB account the console keeps encrypted in its "DBAccout" cookie (DES, appSettings "DESKey").</summary>
+        /// <summary>
+        /// The DB account the console keeps encrypted in its "DBAccout" cookie (DES, appSettings
+        /// "CookieDESKey": the cookie's own key, not the phone service's check-code key "DESKey").
+        /// </summary>
         public static class DESEncrypt
         {
+            public static string Encrypt(string text)
+            {
+                return new DBUtility.DESEncrypt().Encrypt(text, DBUtility.DbConnectionProvider.Text("CookieDESKey"));
+            }
+
             public static string Decrypt(string text)
             {
-                return DBUtility.DESEncrypt.Decrypt(text);
+                return new DBUtility.DESEncrypt().Decrypt(text, DBUtility.DbConnectionProvider.Text("CookieDESKey"));
             }
         }
 
