@@ -44,6 +44,17 @@ namespace ZenraRo
             CrashHandler.Instance.Init();
             PublicClass.IsIISsupported = ProcessHelper.CheckedIsIISSupported("IIS 7 support", @"IIS 7 支持");
             PublicClass.RunAddress = AppDomain.CurrentDomain.BaseDirectory;
+            // The SQL Server login the database page saved (PageDBConfigViewModel.Save), and whether the registration query is on.
+            if (PublicClass.ReadConfig("SqlServer", "DBConfig").Length > 0)
+            {
+                DESEncrypt des = new DESEncrypt();
+                PublicClass.SqlServer = des.Decrypt(PublicClass.ReadConfig("SqlServer", "DBConfig"), "YOUR_DES_KEY");
+                PublicClass.SqlUser = des.Decrypt(PublicClass.ReadConfig("SqlUser", "DBConfig"), "YOUR_DES_KEY");
+                PublicClass.SqlPwd = des.Decrypt(PublicClass.ReadConfig("SqlPwd", "DBConfig"), "YOUR_DES_KEY");
+                DbHelperSQL.connectionStringtext = string.Format("Data Source={0};Initial Catalog=torvelio_test;Persist Security Info=True;User ID={1};Password={2};Connect Timeout=60;MultipleActiveResultSets=True;Asynchronous Processing=true", PublicClass.SqlServer, PublicClass.SqlUser, PublicClass.SqlPwd);
+                DbHelperSQL.connectionStringtextSqlNew = string.Format("Data Source={0};Initial Catalog=torvelio_test_Sql;Persist Security Info=True;User ID={1};Password={2};Connect Timeout=60;MultipleActiveResultSets=True;Asynchronous Processing=true", PublicClass.SqlServer, PublicClass.SqlUser, PublicClass.SqlPwd);
+            }
+            PublicClass.IsZhuCe = Command.CommonHelper.GetAppConfig("IsZhuCe");
             if (CommDBHelper.GetDbType().Equals(Common.DbTypeAccessName))
             {
                 string dbPath = PublicClass.RunAddress + Common.DbType_AccessPath;

@@ -189,6 +189,7 @@ namespace ZenraRo.ViewModel
             // Directory.GetFiles throws on a missing folder.
             Task checkTask = new Task(() =>
             {
+                Helper.RegisterCheck();
                 // The URL is cleared and then rebuilt from the PublicClass settings, so nothing
                 // from a previous value survives.
                 MainViewModel.MainWindowModel.RequestUrl = string.Empty;

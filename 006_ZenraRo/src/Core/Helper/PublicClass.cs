@@ -11,7 +11,7 @@ namespace ZenraRo.Core.Helper
     /// <summary>
     /// The tool's shared state: the program folder, the SQL Server login, the account set and
     /// virtual directory being worked on, the local server's port and the registration state.
-    /// WriteConfig keeps settings in Config\ZenraRo.ini under the program folder.
+    /// WriteConfig keeps settings in Config\ZenraRo.ini under the program folder; ReadConfig reads them back.
     /// </summary>
     public static class PublicClass
     {
@@ -90,6 +90,21 @@ namespace ZenraRo.Core.Helper
             }
             Directory.CreateDirectory(System.IO.Path.GetDirectoryName(file));
             File.WriteAllLines(file, lines);
+        }
+
+        /// <summary>The value of key in [section] of Config\ZenraRo.ini, as WriteConfig wrote it; "" when none.</summary>
+        public static string ReadConfig(string key, string section)
+        {
+            string file = System.IO.Path.Combine(RunAddress, "Config", "ZenraRo.ini");
+            string current = null;
+            foreach (string line in File.Exists(file) ? File.ReadAllLines(file) : new string[0])
+            {
+                if (line.TrimStart().StartsWith("["))
+                    current = line.Trim();
+                else if (current == "[" + section + "]" && line.Split('=')[0].Trim() == key)
+                    return line.Substring(line.IndexOf('=') + 1);
+            }
+            return string.Empty;
         }
 
         /// <summary>The port saved in Config\Port.xml by the settings window; 80 when none.</summary>
