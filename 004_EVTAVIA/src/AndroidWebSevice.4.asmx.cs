@@ -292,7 +292,7 @@ namespace EVTAVIA
         /// </summary>
         /// <param name="BelratorValue"></param>
         /// <returns></returns>
-        [WebMethod(Description = "虚拟库存状况报表")]
+        [WebMethod(Description = "虚拟库存状况报表", EnableSession = true)]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json)]
         public string GetXNStockReport(string BelratorValue)
         {

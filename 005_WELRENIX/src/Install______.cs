@@ -25,7 +25,6 @@ namespace WELRENIX
                 // false.
                 string sql = File.ReadAllText(Path.Combine(strPath, "Backup\\CreateTable240.sql"), Encoding.GetEncoding("GB2312"));
                 DBSql.Execute(sql);
-                int currVersion = DBSql.ExecuteScalar<int>(sql);
                 return true;//创建成功
             }
             catch (Exception ex)
@@ -93,10 +92,10 @@ namespace WELRENIX
         public string AddColumn(string TableName, string ColumnName, string DataType, string Constraint)
         {
             StringBuilder strTableName = new StringBuilder();
-            // The check text and the ALTER text are joined into one string. The column test
-            // matches the name anywhere in the stored CREATE TABLE text.
+            // The check text and the ALTER text are joined into one batch, ';' between them. The
+            // column test matches the name anywhere in the stored CREATE TABLE text.
             strTableName.Append("select count(0) from sqlite_master where type='table' and name='" + TableName + "' and sql like '%CREATE TABLE%" + ColumnName + "%'");
-            strTableName.Append("");
+            strTableName.Append(";");
             strTableName.Append(" ALTER TABLE " + TableName + "  ADD " + ColumnName + " " + DataType + " " + Constraint + " ");
             strTableName.Append("");
             int i = DBHelperSQLite.ExecuteScalar<int>(strTableName.ToString());

@@ -161,6 +161,29 @@ namespace BackEnd.Tests
             Assert.Equal("\"参数不完整，无法进行解析……\"", browser.Post("RALMEVELManage/SingleAddressResolution", Form("HalfSingleBuilt", id.ToString(), "Longitude", "1")));
         }
 
+        // RALMEVELManage 5: a customer without an address resolution gets it on its own row of A2008's CUSTOMER_ADDRESS_RESOLUTION.
+        [Fact]
+        public void SingleAddressResolutionAddsTheResolutionOfThatCustomerOnly()
+        {
+            string id = Unique("cqj-b"), other = Unique("cqj-b");
+            host.Sql("TESTDB", "create table if not exists t_resolutionaddress(BTypeID nvarchar(50), SDID int, Longitude nvarchar(50), Latitude nvarchar(50))");
+            host.Sql("A2008", "create table if not exists CUSTOMER_ADDRESS_RESOLUTION(btypeid nvarchar(50), fEMP_ID nvarchar(50), fX nvarchar(50), fY nvarchar(50), fDate_in nvarchar(50))");
+            host.Sql("A2008", "insert into CUSTOMER_ADDRESS_RESOLUTION(btypeid, fX) values('" + id + "', ''), ('" + other + "', 'kept')");
+            Assert.Equal("\"地址解析保存成功！\"", browser.Post("RALMEVELManage/SingleAddressResolution", Form("HalfSingleBuilt", id, "Longitude", "113.5", "Latitude", "22.1")));
+            Assert.Equal("113.5", host.Query("A2008", "select fX from CUSTOMER_ADDRESS_RESOLUTION where btypeid = '" + id + "'"));
+            Assert.Equal("kept", host.Query("A2008", "select fX from CUSTOMER_ADDRESS_RESOLUTION where btypeid = '" + other + "'"));
+        }
+
+        // RALMEVELManage 6: adding the first child of a class (no SortCode under it yet).
+        [Fact]
+        public void AddBtypeClasssAddsTheFirstChildOfAClass()
+        {
+            string parent = Unique("cqj-p");
+            host.Sql("TESTDB", "create table if not exists Woollen_PMK_BasicType(TypeID nvarchar(50), ParentTypeID nvarchar(50), FullName nvarchar(50), UserCode nvarchar(50), SpellCode nvarchar(50), SortCode int, DisplayView int, Comment nvarchar(50), CreateDate datetime, EditDate datetime, Disabled nvarchar(1), [image] nvarchar(50), Grade int)");
+            Assert.Equal("1406567", browser.Post("RALMEVELManage/AddBtypeClasss", Form("parentTypeID", parent, "fullName", "Child", "userCode", Unique("cqj-u"), "comment", "", "typeimg", "")));
+            Assert.Equal("Child", host.Query("TESTDB", "select FullName from Woollen_PMK_BasicType where ParentTypeID = '" + parent + "'"));
+        }
+
         // RALMEVELManage 6: deleting a customer class disables it.
         [Fact]
         public void DelBtypeClassDisablesTheClass()

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text;
@@ -93,6 +94,22 @@ namespace BackEnd.Tests
                 "hdfChk[0].CBillType=" + k[0] + "&hdfChk[0].NBillId=" + k[1] + "&hdfChk[0].CBillNumber=" + k[2] + "&hdfChk[0].NCarrierId=" + k[3]));
             Assert.Equal(code, (int)reply["Code"]);
             Assert.Contains(expected, reply["Data"].ToString());
+        }
+
+        // WltDispatch 4. Cancelling dispatch: the checked entries (two bills) are judged, no other dispatch row.
+        [Fact]
+        public void CancellingDispatchJudgesTheCheckedEntriesOnly()
+        {
+            int entry = new Random().Next(100000, 999999);
+            host.Sql(Db, "create table if not exists SC_Dispatch(DispatchId int, VoucherTypeNo nvarchar(10), TransState nvarchar(10), cGTRowState int, cMaker nvarchar(50), cSCType int, DeliveryCode nvarchar(50))");
+            host.Sql(Db, "create table if not exists SC_DispatchEntry(cEntryID int, DispatchId int)");
+            host.Sql(Db, "create table if not exists POD_Deliver(SourceID int, PodState nvarchar(10))");
+            host.Sql(Db, "insert into SC_Dispatch values(" + entry + ", 'SC2', '0', 1, 'Wang', 2, NULL), (" + (entry + 1) + ", 'SC4', '0', 1, 'Li', 4, NULL), (" + (entry + 2) + ", 'SC2', '0', 1, 'Zhao', 2, NULL)");
+            host.Sql(Db, "insert into SC_DispatchEntry values(" + entry + ", " + entry + "), (" + (entry + 1) + ", " + (entry + 1) + "), (" + (entry + 2) + ", " + (entry + 2) + ")");
+            var reply = JObject.Parse(browser.Post("WltDispatch/JudgeCancelDispatchEligibility",
+                "CheckData[0].EntryId=" + entry + "&CheckData[0].DispatchBillNumber=D-1&CheckData[1].EntryId=" + (entry + 1) + "&CheckData[1].DispatchBillNumber=D-2"));
+            Assert.Equal(2, (int)reply["Tag"]);
+            Assert.Equal(new[] { "Wang-通过WMS创建以销定调", "Li-通过WMS创建的生产调度单" }, ((JArray)reply["Message"]).Select(r => (string)r["CMaker"]));
         }
 
         // WltDispatch 5. Vehicles & dispatch start addresses

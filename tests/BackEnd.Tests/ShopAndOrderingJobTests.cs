@@ -21,13 +21,14 @@ namespace BackEnd.Tests
 
         // WltKhtWeb 1. KHT accounts, users & ordering units
         [Fact]
-        public void EditingOrderingUnitsClearsTheirUnitDetail()
+        public void EditingOrderingUnitsClearsTheClientsUnitDetailOnly()
         {
             host.Sql("TESTDB", "create table if not exists WltKh_OrderingUnit(ClientInfoID nvarchar(50), UnitName nvarchar(50), UnitDetail nvarchar(200))");
-            host.Sql("TESTDB", "insert into WltKh_OrderingUnit values('SHOP-C1', 'Box', 'old detail')");
+            host.Sql("TESTDB", "insert into WltKh_OrderingUnit values('SHOP-C1', 'Box', 'old detail'), ('SHOP-C2', 'Box', 'kept')");
             var units = Uri.EscapeDataString("[{\"ClientInfoID\":\"SHOP-C1\",\"UnitName\":\"Box\"}]");
             Assert.Equal("{\"Status\":0,\"Message\":\"\",\"Value\":\"\"}", browser.Post("WltKhtWeb/EditOrderingUnit", "UnitModel=" + units));
             Assert.Equal("", host.Query("TESTDB", "select UnitDetail from WltKh_OrderingUnit where ClientInfoID='SHOP-C1'"));
+            Assert.Equal("kept", host.Query("TESTDB", "select UnitDetail from WltKh_OrderingUnit where ClientInfoID='SHOP-C2'"));
         }
 
         // WltKhtWeb 2. KHT customer grades, spending limits & rights

@@ -65,9 +65,9 @@ namespace BackEnd.Tests
             Assert.True((bool)answer["success"]);
         }
 
-        // Group 5: promotions (the period promotion rule list, filtered by its date range).
+        // Group 5: promotions (the period promotion rule list, filtered by its date range or its product).
         [Fact]
-        public void ThePromotionRuleListKeepsTheRulesOfTheDateRange()
+        public void ThePromotionRuleListKeepsTheRulesOfTheDateRangeOrProduct()
         {
             string late = NewId(), early = NewId();
             var day = new DateTime(2100, 1, 1).AddDays(Guid.NewGuid().GetHashCode() & 0x3FFFF);
@@ -76,6 +76,9 @@ namespace BackEnd.Tests
             var answer = Inner(browser.Post("WLTManage/GetPromoRule", "pageSize=10&page=0&strDateLD=" + day.ToString("yyyy-MM-dd") + "&endDateLD=" + day.ToString("yyyy-MM-dd")));
             Assert.Equal(1, (int)answer["total"]);
             Assert.Equal(late, (string)answer["rows"][0]["PTypeID"]);
+            answer = Inner(browser.Post("WLTManage/GetPromoRule", "pageSize=10&page=0&ptypeId=" + early));
+            Assert.Equal(1, (int)answer["total"]);
+            Assert.Equal(early, (string)answer["rows"][0]["PTypeID"]);
         }
 
         // Group 6: products (image types): an unused type is deleted, one that collected data uses is kept.

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Net.Http;
 using System.Text;
 using Newtonsoft.Json;
@@ -90,6 +91,7 @@ namespace BackEnd.Tests
         [InlineData("GetPTypeSaleReport", "{'UserName':'u1','Type':'1'}", "")]
         [InlineData("GetProcurementGoodsStat", "{'TimeStamp':'1','OMSWebKey':'k'}", "")]
         [InlineData("GetBTypeAPTotalReport", "{'Header':{'UserUnit':''}}", "")]
+        [InlineData("GetXNStockReport", "{'Header':{'UserUnit':''}}", "")]
         [InlineData("GetBTypeBrandYSTotal", "{'BTypeID':'1'}", "[]")]
         [InlineData("GetStatsBoardOfInstantSumReports", "{'DbCode':'D1'}", "{'State':'Error','Value':'传入值错误！'}")]
         [InlineData("GetOneReport", "{'CompanyCode':'C1'}", "{'State':'Error','Value':'传入值错误！'}")]
@@ -142,6 +144,16 @@ namespace BackEnd.Tests
             Assert.Equal(expected, (int)reply["ResultData"][0]["NoticeCount"]);
         }
 
+        /// <summary>G05: the first page of the operators (wlt_user of MdbName), ten to a page, newest id first.</summary>
+        [Fact]
+        public void GetWltUserAnswersTheFirstPageOfOperatorsNewestFirst()
+        {
+            host.Sql(db, "create table if not exists wlt_user(id int, name nvarchar(50))");
+            host.Sql(db, "insert into wlt_user values" + string.Join(", ", Enumerable.Range(1, 12).Select(i => "(" + i + ", 'op')")));
+            var rows = JArray.Parse(Answer("GetWltUser", new JObject { ["MdbName"] = db }.ToString(Formatting.None)));
+            Assert.Equal(new[] { 12, 11, 10, 9, 8, 7, 6, 5, 4, 3 }, rows.Select(r => (int)r["id"]));
+        }
+
         /// <summary>G07: the images of the products named in TypeID, a list split on commas (T_DocumentsClass).</summary>
         [Fact]
         public void GetPTypeImageListAnswersTheImagesOfTheNamedProducts()
@@ -181,9 +193,9 @@ namespace BackEnd.Tests
             host.Sql(db, "insert into TrackYS values('b1', 'Acme', 2, 10.5, '0', 'c1'), ('b1', 'Acme', 1, 4.5, '0', 'c1'), ('b1', NULL, 3, 7, '0', 'c1'), ('b1', 'Zed', 5, 100, '1', 'c1'), ('b2', 'Acme', 9, 9, '0', 'c1'), ('b1', 'Acme', 9, 9, '0', 'c2')");
             var rows = JArray.Parse(Answer("GetBTypeBrandYSTotal", new JObject { ["DbName"] = db, ["CompanyID"] = "c1", ["BTypeID"] = "b1", ["Orgid"] = Guid.NewGuid() }.ToString(Formatting.None)));
             Assert.Equal(2, rows.Count);
-            Assert.EndsWith("手机/PAD", (string)rows[0]["BrandType"]);
+            Assert.Equal("手机/PAD", (string)rows[0]["BrandType"]);
             Assert.Equal(new[] { 3m, 7m }, new[] { (decimal)rows[0]["Num"], (decimal)rows[0]["Amount"] });
-            Assert.EndsWith("Acme", (string)rows[1]["BrandType"]);
+            Assert.Equal("Acme", (string)rows[1]["BrandType"]);
             Assert.Equal(new[] { 3m, 15m }, new[] { (decimal)rows[1]["Num"], (decimal)rows[1]["Amount"] });
         }
 

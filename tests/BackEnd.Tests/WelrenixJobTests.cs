@@ -86,6 +86,16 @@ namespace BackEnd.Tests
             Assert.Equal(db, List(newVd).Single()["name"].ToString());
         }
 
+        // Install.AddColumn: the check and the ALTER run as one batch on the tool's SQLite database, which gains the column.
+        [Fact]
+        public void AddColumnAddsTheColumnToTheTable()
+        {
+            string table = Unique("T");
+            DbHelperSQLite.ExecuteSql("CREATE TABLE " + table + " (id int)");
+            new Install().AddColumn(table, "Memo", "varchar(50)", "");
+            Assert.Contains("Memo", DbHelperSQLite.GetSingle("SELECT sql FROM sqlite_master WHERE name = @name", new SQLiteParameter("@name", table)).ToString());
+        }
+
         // J4 add a new account set: when installing the add-on's tables fails (no Backup\CreateTable240.sql
         // here) the page says "add again", so the account set must not stay registered.
         [Fact]

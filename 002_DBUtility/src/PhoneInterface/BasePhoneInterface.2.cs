@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
                 sqlStr.Append(
                     $@"select * from (SELECT *, id as RowNum from  wlt_user where 1=1 order by {Model.OrderBy} {Model.SortType}");
             }
-            ;
+            sqlStr.Append(" OFFSET @pageIndex ROWS FETCH NEXT @pageSize ROWS ONLY) a) b");
             // @first is true only for page index 0.
             Dictionary<string, object> paramObject = new Dictionary<string, object>()
             {

@@ -139,7 +139,7 @@ namespace DBUtility.PhoneInterface
                                                                     WHERE a.CallState<>'1' and a.companyid=@CompanyID and a.Btypeid=@BTypeID
                                                                     GROUP BY a.Btypeid,'anyType{}'+ISNULL(a.BrandType,'手机/PAD')
 
-                                                                    SELECT Btypeid,SUBSTRING(BrandType,9,LEN(BrandType)) BrandType,Num,Amount 
+                                                                    SELECT Btypeid,SUBSTRING(BrandType,10,LEN(BrandType)) BrandType,Num,Amount 
                                                                     FROM #t 
                                                                     ORDER BY Btypeid,Amount";
 

@@ -15,7 +15,7 @@ namespace DBUtility.PhoneInterface
 		public HashObject GetDispatchTeamUserInfo(DispatchTeamUser model)
 		{
 			//获取连接
-			BasePhoneInterface PhoneInterface = BasePhoneInterface.GetInstance(new DBUtility.Users.User(model.DBName) { RGID = model.RGID.ToString() }.Connection.ConnectionString());
+			BasePhoneInterface PhoneInterface = BasePhoneInterface.GetInstance(new DBUtility.Users.User(model.DBName) { RGID = model.RGID }.Connection.ConnectionString());
 			try
 			{
 				// The user list is passed as the payload of the standard success result.
@@ -24,9 +24,7 @@ namespace DBUtility.PhoneInterface
 			catch (System.Exception Ex)
 			{
 				ExceptionManage.Publish(Ex);
-				// The failure result calls GetDispatchTeamUserInfo again, so a repeated exception
-				// escapes this method.
-				return HashObject.Method.SupplyMethodFailed(FrameConst.ReturnSign_NormalOut, ERPV3ReturnHint.DB_00002, "", ERPV3ReturnHint.DB_00001, PhoneInterface.GetDispatchTeamUserInfo(model));
+				return HashObject.Method.SupplyMethodFailed(FrameConst.ReturnSign_NormalOut, ERPV3ReturnHint.DB_00002, "", ERPV3ReturnHint.DB_00001, null);
 			}
 
 		}

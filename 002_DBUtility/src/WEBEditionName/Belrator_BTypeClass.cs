@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
             {
                 string text = "0001";
                 string text2 = "select top 1 SortCode from [Woollen_PMK_BasicType] where [ParentTypeID]='" + SqlText(parentTypeID) + "' order by SortCode desc";
-                int num = (int)DbHelperSQLP.GetSingleAfterReopen(GlobalVars.WeaveDBCon(dBName), text2) + 1;
+                int num = Convert.ToInt32(DbHelperSQLP.GetSingleAfterReopen(GlobalVars.WeaveDBCon(dBName), text2)) + 1;
                 text = text + num.ToString();
                 text = ("0".Equals(parentTypeID) ? "" : parentTypeID) + text.Substring(text.Length - 4);
                 string spellCode = GetSpellCode(fullName);

@@ -124,7 +124,7 @@ namespace DBUtility.WEBEditionName
             string sqlWhere = string.Empty;
             if (!string.IsNullOrEmpty(ptypeId) == true)
             {
-                sqlWhere += string.Format(" and tm.PTypeID='{0}'", EscapeSqlLiteral(ptypeId));
+                sqlWhere += string.Format(" and PTypeID='{0}'", EscapeSqlLiteral(ptypeId));
             }
             if (!string.IsNullOrEmpty(strDateLD) == true)
             {
@@ -144,7 +144,7 @@ namespace DBUtility.WEBEditionName
             }
             if (!string.IsNullOrEmpty(name) == true)
             {
-                sqlWhere += string.Format(" AND (BTypeName like '%{1}%' or tm.WeShallNone like '%{1}%')", btypeid, EscapeSqlLiteral(name));
+                sqlWhere += string.Format(" AND (BTypeName like '%{1}%' or WeShallNone like '%{1}%')", btypeid, EscapeSqlLiteral(name));
             }
             string sql = _mySql.PgingCountSql("IV_PromoRule", sqlWhere, page + 1, page + pageSize);
             string count = string.Format(" SELECT COUNT(0)AS iCount FROM IV_PromoRule WHERE 1=1 {0}", sqlWhere);

@@ -171,7 +171,7 @@ SELECT TypeClassidCode AS id, NAME AS fullname,TypeClass FROM " + DBUtility.DBHe
                 + "' ,fX = '" + EscapeSqlText(Longitude)
                 + "' ,fY = '" + EscapeSqlText(Latitude)
                 + "',fDate_in = '" + System.DateTime.Now.ToString("yyyy-MM-dd")
-                + "'");
+                + "' WHERE btypeid = '" + EscapeSqlText(btypeid) + "'");
             return DBHelper.CreateDBFactory(DBName).ExecSql(strSql.ToString());
         }
 

@@ -39,10 +39,10 @@ namespace EVTAVIA.Controllers
                 var whereStr = "";
                 foreach (var item in CheckData)
                 {
-                    whereStr = whereStr + string.Format(
-                               " (CASE WHEN (E.cEntryID=" + item.EntryId + ") THEN (CASE WHEN (A.VoucherTypeNo='SC4' AND F.PodState='3') THEN ' true' WHEN (A.VoucherTypeNo='SC2') THEN ' true' ELSE ' false' END) END) ||" +
-                               " (CASE WHEN (E.cEntryID=" + item.EntryId + ") THEN (CASE WHEN (A.VoucherTypeNo='SC4' AND F.PodState IN ('3','5')) THEN ' true' WHEN (A.VoucherTypeNo='SC4' AND F.PodState='1' AND DeliveryCode IS NULL) THEN ' true' WHEN (A.VoucherTypeNo='SC2' AND A.TransState='0' AND DeliveryCode IS NULL) THEN ' true' ELSE ' false' END) END) ||" +
-                               item.DispatchBillNumber + "、");
+                    whereStr = whereStr + (whereStr == "" ? "" : "+'、'+") + string.Format(
+                               " (CASE WHEN (E.cEntryID=" + item.EntryId + ") THEN (CASE WHEN (A.VoucherTypeNo='SC4' AND F.PodState='3') THEN ' true' WHEN (A.VoucherTypeNo='SC2') THEN ' true' ELSE ' false' END) ELSE '' END) +" +
+                               " (CASE WHEN (E.cEntryID=" + item.EntryId + ") THEN (CASE WHEN (A.VoucherTypeNo='SC4' AND F.PodState IN ('3','5')) THEN ' true' WHEN (A.VoucherTypeNo='SC4' AND F.PodState='1' AND DeliveryCode IS NULL) THEN ' true' WHEN (A.VoucherTypeNo='SC2' AND A.TransState='0' AND DeliveryCode IS NULL) THEN ' true' ELSE ' false' END) ELSE '' END) +" +
+                               "'" + EscapeSql(item.DispatchBillNumber) + "'");
                 }
 
                 whereStr = whereStr.Trim().TrimEnd('|').TrimEnd('、') + " AS Result";
@@ -54,7 +54,7 @@ namespace EVTAVIA.Controllers
                                     " AS CMaker" +
                                     " FROM SC_Dispatch A" +
                                     " INNER JOIN SC_DispatchEntry E ON E.DispatchId=A.DispatchId" +
-                                    " LEFT JOIN POD_Deliver F ON F.SourceID=A.DispatchId", whereStr);
+                                    " LEFT JOIN POD_Deliver F ON F.SourceID=A.DispatchId WHERE E.cEntryID IN ({1})", whereStr, string.Join(",", CheckData.ConvertAll(c => c.EntryId)));
 
                     DataTable dt = wltDataSql.ExecuteDataTable(strSql);
                     if (Convert.ToInt32(dt.Rows.Count) > 0)

@@ -32,7 +32,7 @@ namespace EVTAVIA.Controllers
                             strdetail += " + CONVERT(NVARCHAR(MAX),(select Top 1 UnitId,'#&' from WltKh_WardRoomNumber where ClientInfoID=@ClientInfoID and BuildID=@BuildID and FloorName=@FloorName and UnitName='所有单元' and IsDel=0))";
                     }
                 }
-                string sql = "update dbo.WltKh_OrderingUnit set UnitDetail = ''" + strdetail;
+                string sql = "update dbo.WltKh_OrderingUnit set UnitDetail = ''" + strdetail + " where ClientInfoID=@ClientInfoID";
                 DbContext Baseconnection = DbContext.GetInstance(SQLKh.GetWebConfigConnectString(), CompayInfo);
                 try
                 {
