@@ -69,6 +69,8 @@ namespace SqlServerStandIn
                     return raw.sqlite3_step(stmt) == raw.SQLITE_ROW ? raw.sqlite3_column_int64(stmt, 0) : null;
                 }
             });
+            // SERVERPROPERTY('ProductVersion'): the version the stand-in gives at login (Session.PreLoginReply); other properties NULL.
+            F("SERVERPROPERTY", a => !Null(a, 1) && Str(a[0]).Equals("ProductVersion", StringComparison.OrdinalIgnoreCase) ? "15.0.2000.0" : null);
             F("YEAR", a => Null(a, 1) ? null : (long)Date(a[0]).Year);
             F("MONTH", a => Null(a, 1) ? null : (long)Date(a[0]).Month);
             F("DAY", a => Null(a, 1) ? null : (long)Date(a[0]).Day);

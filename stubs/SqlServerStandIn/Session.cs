@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
+using System.Text.Json;
 using System.Text.RegularExpressions;
 using Microsoft.Data.Sqlite;
 using SQLitePCL;
@@ -132,6 +133,14 @@ namespace SqlServerStandIn
                 // A statement stops when the client sends an attention (cancel) or closes the connection meanwhile.
                 raw.sqlite3_progress_handler(next.Handle, 100000, _ => client.Client.Poll(0, SelectMode.SelectRead) ? 1 : 0, null);
                 Functions.Register(next);
+                // The catalogue views the jobs read (TSql names sys.X "sys.X"): sysobjects and sys.objects, the tables and
+                // views of this database (xtype and type U or V, id as OBJECT_ID gives it); sys.databases, master (id 1)
+                // and the other files of the data folder (ids from 5, after SQL Server's system databases).
+                next.CreateFunction("STANDIN_DATABASES", () => JsonSerializer.Serialize(Files().Where(f => !f.Equals("master", StringComparison.OrdinalIgnoreCase)).Order().Prepend("master")));
+                raw.sqlite3_exec(next.Handle, "CREATE TEMP VIEW sysobjects AS SELECT name, id, id AS object_id, t AS xtype, t AS type FROM (SELECT name COLLATE NOCASE AS name, rowid AS id, " +
+                    "CASE type WHEN 'table' THEN 'U' ELSE 'V' END COLLATE NOCASE AS t FROM main.sqlite_master WHERE type IN ('table', 'view') AND name NOT LIKE 'sqlite!_%' ESCAPE '!'); " +
+                    "CREATE TEMP VIEW \"sys.objects\" AS SELECT * FROM sysobjects; " +
+                    "CREATE TEMP VIEW \"sys.databases\" AS SELECT value COLLATE NOCASE AS name, CASE key WHEN 0 THEN 1 ELSE key + 4 END AS database_id FROM json_each(STANDIN_DATABASES())");
             }
             catch (Exception e) { next.Dispose(); return e.Message; }
             conn?.Dispose();
@@ -142,9 +151,9 @@ namespace SqlServerStandIn
         }
 
         // Database names are case-insensitive as on SQL Server: an existing file of another case is used.
-        string ExistingName(string name) =>
-            Directory.GetFiles(dataDir, "*.db").Select(f => Path.GetFileNameWithoutExtension(f))
-                .FirstOrDefault(f => f.Equals(name, StringComparison.OrdinalIgnoreCase)) ?? name;
+        string ExistingName(string name) => Files().FirstOrDefault(f => f.Equals(name, StringComparison.OrdinalIgnoreCase)) ?? name;
+
+        IEnumerable<string> Files() => Directory.GetFiles(dataDir, "*.db").Select(f => Path.GetFileNameWithoutExtension(f));
 
         void Batch(byte[] message, TdsWriter w)
         {
@@ -233,10 +242,11 @@ namespace SqlServerStandIn
         }
 
         static readonly Regex UseStatement = new Regex(@"^\s*USE\s+(\[(?<n>[^\]]+)\]|""(?<n>[^""]+)""|(?<n>[^\s;]+))\s*;?", RegexOptions.IgnoreCase);
-        static readonly Regex ExecStatement = new Regex(@"^\s*EXEC(UTE)?\s+(@\w+\s*=\s*)?(?<n>[\w\.\[\]""#]+)", RegexOptions.IgnoreCase);
+        // EXEC name …, or a batch that begins with a name that is no statement: T-SQL calls that procedure.
+        static readonly Regex ExecStatement = new Regex(@"^\s*(EXEC(UTE)?\s+(@\w+\s*=\s*)?|(?!(" + string.Join("|", TSql.Statements) + @")\b))(?<n>[\w\.\[\]""#]+)", RegexOptions.IgnoreCase);
 
-        /// <summary>Runs a batch statement by statement; token is DONE (0xFD) or DONEINPROC (0xFF).</summary>
-        bool Execute(string sql, List<KeyValuePair<string, object>> args, TdsWriter w, int token)
+        /// <summary>Runs a batch statement by statement; token is DONE (0xFD) or DONEINPROC (0xFF); capture takes the rows instead of the client.</summary>
+        bool Execute(string sql, List<KeyValuePair<string, object>> args, TdsWriter w, int token, List<object[]> capture = null)
         {
             for (Match m; (m = UseStatement.Match(sql)).Success; sql = sql.Substring(m.Length))
             {
@@ -248,6 +258,13 @@ namespace SqlServerStandIn
             }
             var exec = ExecStatement.Match(sql);
             if (exec.Success) return Fail(w, $"Could not find stored procedure '{exec.Groups["n"].Value}'.", 2812);
+            // IF … [ELSE …] (TSql.If): the statements before it, the condition as a SELECT, the branch it chooses, the rest.
+            if (TSql.If(sql, out string before, out string test, out string then, out string otherwise, out string after))
+            {
+                var value = new List<object[]>();
+                if (!Execute(before, args, w, token) || !Execute($"SELECT CASE WHEN {test} THEN 1 ELSE 0 END", args, w, token, value)) return false;
+                return Execute(value.Count > 0 && value[0][0] is long l && l == 1 ? then : otherwise, args, w, token) && Execute(after, args, w, token);
+            }
 
             string text = TSql.Rewrite(sql, database, out var databases);
             foreach (var db in databases.Where(d => !attached.Contains(d)))
@@ -290,7 +307,8 @@ namespace SqlServerStandIn
                     }
                     string verb = raw.sqlite3_sql(stmt).utf8_to_string().TrimStart().Split(' ', '\t', '\r', '\n')[0].ToUpperInvariant();
                     TransactionChange(w, wasAutocommit, verb == "ROLLBACK");
-                    if (columns > 0)
+                    if (capture != null) capture.AddRange(rows);
+                    else if (columns > 0)
                     {
                         Values.WriteResult(w, stmt, rows);
                         w.Done(token, TdsWriter.More | TdsWriter.Count, TdsWriter.CmdSelect, rows.Count);

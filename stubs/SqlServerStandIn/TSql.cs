@@ -177,18 +177,15 @@ namespace SqlServerStandIn
                 // CREATE TABLE #temp: a temporary table in SQLite is CREATE TEMP TABLE.
                 else if (x.Is("CREATE") && next.Is("TABLE") && t.Skip(n + 1).FirstOrDefault(k => k.Kind != K.Space && k.Kind != K.Raw)?.Text.StartsWith("\"#") == true)
                     t.Insert(n, new Tok(K.Raw, "TEMP "));
-                // IF OBJECT_ID('t') IS NOT NULL DROP TABLE t / IF OBJECT_ID('t') IS NULL CREATE TABLE t: SQLite has
-                // no IF statement; it writes DROP TABLE IF EXISTS t / CREATE TABLE IF NOT EXISTS t.
-                else if (x.Is("IF") && next.Is("OBJECT_ID") && At(t, Next(t, n + 1)).P("("))
+                // DELETE table WHERE …: T-SQL may leave out FROM, SQLite may not.
+                else if (x.Is("DELETE") && next.Name && !next.Is("FROM") && !At(t, Prev(t, i - 1)).Is("ON", "FOR", "OF", "AFTER") && !At(t, Prev(t, i - 1)).P(","))
+                    t.Insert(n, new Tok(K.Raw, "FROM "));
+                // sys.objects, sys.databases …: SQLite would take sys for a database; the name becomes one, "sys.objects",
+                // a catalogue view of Session.Open (the others stay unknown tables).
+                else if (x.Is("sys") && next.P(".") && At(t, n + 1).Name)
                 {
-                    int @is = Next(t, Close(t, Next(t, n + 1)) + 1), not = Next(t, @is + 1);
-                    bool exists = At(t, not).Is("NOT");
-                    int @null = exists ? Next(t, not + 1) : not, verb = Next(t, @null + 1), table = Next(t, verb + 1);
-                    if (At(t, @is).Is("IS") && At(t, @null).Is("NULL") && At(t, table).Is("TABLE") && At(t, verb).Is(exists ? "DROP" : "CREATE"))
-                    {
-                        Drop(t, i, @null);
-                        t.Insert(table + 1, new Tok(K.Raw, exists ? " IF EXISTS" : " IF NOT EXISTS"));
-                    }
+                    x.Kind = K.Quoted; x.Text = "\"sys." + t[n + 1].Bare + "\"";
+                    Drop(t, n, n + 1);
                 }
                 // dbo.table: SQLite takes dbo for a database name; the schema is dropped. db.dbo.table and
                 // db..table name another database: its file is attached as db (the current one needs no name).
@@ -234,6 +231,68 @@ namespace SqlServerStandIn
                 values |= x.Is("VALUES");
                 selected |= x.Is("SELECT");
             }
+        }
+
+        // IF condition statement [ELSE statement]: SQLite has no IF. The batch is split at its first IF: Session runs the
+        // statements before it, tests the condition with a SELECT, runs the branch it chooses (one statement, or those of
+        // a BEGIN … END block) and then the rest. IF after TABLE, INDEX … (CREATE TABLE IF NOT EXISTS) is SQLite's own.
+        // Statements: the words that begin a T-SQL statement (and end a condition); a batch that begins with another
+        // name calls that procedure (Session).
+        public static readonly string[] Statements = { "SELECT", "INSERT", "UPDATE", "DELETE", "MERGE", "WITH", "CREATE", "ALTER", "DROP", "TRUNCATE", "IF", "BEGIN", "COMMIT", "ROLLBACK", "SAVE", "SET", "DECLARE", "PRINT", "RETURN", "WHILE", "BREAK", "CONTINUE", "GOTO", "USE", "EXEC", "EXECUTE", "GRANT", "REVOKE", "DENY", "RAISERROR", "THROW", "WAITFOR", "OPEN", "CLOSE", "FETCH", "DEALLOCATE", "DBCC", "BACKUP", "RESTORE", "CHECKPOINT", "KILL" };
+
+        public static bool If(string sql, out string before, out string test, out string then, out string otherwise, out string after)
+        {
+            var t = Tokenize(sql);
+            Separate(t);
+            before = test = then = otherwise = after = "";
+            int @if = 0;
+            for (int depth = 0; @if < t.Count && !(depth == 0 && IsIf(t, @if)); @if++) depth += t[@if].P("(") ? 1 : t[@if].P(")") ? -1 : 0;
+            if (@if == t.Count) return false;
+            int end = IfEnd(t, @if, out test, out then, out otherwise);
+            before = Join(t, 0, @if - 1);
+            after = Join(t, end, t.Count - 1);
+            return true;
+        }
+
+        /// <summary>The index past the IF statement at i: its condition, branch and ELSE branch (or "").</summary>
+        static int IfEnd(List<Tok> t, int i, out string test, out string then, out string otherwise)
+        {
+            int start = i + 1;
+            for (int depth = 0; start < t.Count && !(depth == 0 && (t[start].Is(Statements) || t[start].Text == ";")); start++) depth += t[start].P("(") ? 1 : t[start].P(")") ? -1 : 0;
+            test = Join(t, i + 1, start - 1);
+            otherwise = "";
+            int end = Branch(t, start, out then), e = Skip(t, end);
+            return At(t, e).Is("ELSE") ? Branch(t, e + 1, out otherwise) : end;
+        }
+
+        static bool IsIf(List<Tok> t, int i) => t[i].Is("IF") && !At(t, Prev(t, i - 1)).Is("TABLE", "VIEW", "INDEX", "TRIGGER", "COLUMN", "CONSTRAINT", "PROCEDURE", "PROC", "FUNCTION");
+        static bool IsBlock(List<Tok> t, int i) => t[i].Is("BEGIN") && !At(t, Next(t, i + 1)).Is("TRAN", "TRANSACTION", "DISTRIBUTED");
+        static int Skip(List<Tok> t, int i) { while (i < t.Count && (t[i].Kind == K.Space || t[i].Text == ";")) i++; return i; }
+
+        /// <summary>The branch at s: its text (a block's without BEGIN and END) and the index past it.</summary>
+        static int Branch(List<Tok> t, int s, out string text)
+        {
+            s = Skip(t, s);
+            if (s < t.Count && IsIf(t, s))
+            {
+                int end = IfEnd(t, s, out _, out _, out _);
+                text = Join(t, s, end - 1);
+                return end;
+            }
+            bool block = s < t.Count && IsBlock(t, s);
+            int i = s, nest = 0;
+            for (int depth = 0; i < t.Count; i++)
+            {
+                var x = t[i];
+                if (x.P("(")) depth++;
+                else if (x.P(")")) depth--;
+                else if (depth != 0) continue;
+                else if (x.Is("CASE") || IsBlock(t, i)) nest++;
+                else if (x.Is("END") && --nest == 0 && block) break;
+                else if (!block && nest == 0 && i > s && (x.Text == ";" || x.Is("ELSE") || IsIf(t, i))) break;
+            }
+            text = block ? Join(t, s + 1, i - 1) : Join(t, s, i - 1);
+            return block ? i + 1 : i;
         }
 
         static void Database(List<Tok> t, int i, string currentDb, List<string> databases)

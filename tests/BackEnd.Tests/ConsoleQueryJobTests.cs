@@ -46,6 +46,18 @@ namespace BackEnd.Tests
             Assert.Equal("Probe Card Co", (string)Assert.Single(list)["FullName"]);
         }
 
+        // DataQuery 2: the customer-card statistics of ERPA8Top_98_3 first send the table name data_crm_badvice as a
+        // batch (ToSqlDB.TableSchema), which SQL Server runs as a procedure call: the ERP has no such procedure.
+        [Fact]
+        public void GetCustomerCardStat1StopsAtTheTableNameItSendsAsAProcedureCall()
+        {
+            using (var r = browser.Get("DataQuery/GetCustomerCardStat1?btypeid=1"))
+            {
+                Assert.Equal(HttpStatusCode.InternalServerError, r.StatusCode);
+                Assert.Contains("Could not find stored procedure 'data_crm_badvice'.", WebUtility.HtmlDecode(r.Content.ReadAsStringAsync().Result));
+            }
+        }
+
         // DataQuery 3: cancelling an image deletion marks the customer's flagged images -1.
         [Fact]
         public void CancelDelUploadImagesUnflagsTheCustomersImages()
@@ -113,6 +125,20 @@ namespace BackEnd.Tests
         public void GetDifBillUserFieldAnswersByItsMarker(string fromDate, string expected)
         {
             Assert.Equal(expected, Read("RALMEVELManage/GetDifBillUserField?fromDate=" + Uri.EscapeDataString(fromDate)));
+        }
+
+        // RALMEVELManage 1b: the use check of a delivery area runs its IF EXISTS … BEGIN … END ELSE batch on the bills,
+        // then stops at the product-line type name it reads from appSettings, which Web.config does not set.
+        [Fact]
+        public void IfUseBtypeAreaRunsItsBillCheckUpToTheUnsetProductLineSetting()
+        {
+            host.Sql("TESTDB", "create table if not exists T59_BillInfo(f60Channel nvarchar(50), f60FactoryID nvarchar(50))");
+            host.Sql("TESTDB", "insert into T59_BillInfo values('cqj-area', 'cqj-area')");
+            using (var r = browser.Get("RALMEVELManage/IfUseBtypeArea?PageType=151&typeid=cqj-area"))
+            {
+                Assert.Equal(HttpStatusCode.InternalServerError, r.StatusCode);
+                Assert.Contains("appSettings key 'T60_BaseProductLineName' is not set", WebUtility.HtmlDecode(r.Content.ReadAsStringAsync().Result));
+            }
         }
 
         // RALMEVELManage 2: the dispatch image setting is the first row of Belrator_Dispatch_Table by IID.

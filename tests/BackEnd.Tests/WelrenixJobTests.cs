@@ -11,10 +11,19 @@ namespace BackEnd.Tests
 {
     /// <summary>
     /// Jobs of the configuration tool (006_ZenraRo) on WELRENIX's account-set register, called in-process
-    /// with the arguments ZenraRo's pages and view models pass. The register (ERPServer.db) is a temp file.
+    /// with the arguments ZenraRo's pages and view models pass. The register (ERPServer.db) is a temp file;
+    /// the SQL Server is the started host's.
     /// </summary>
+    [Collection("host")]
     public class WelrenixJobTests
     {
+        private readonly HostFixture host;
+
+        public WelrenixJobTests(HostFixture host)
+        {
+            this.host = host;
+        }
+
         static WelrenixJobTests()
         {
             DbHelperSQLite.connectionString = "Data Source=" + Path.Combine(Path.GetTempPath(), "welrenix-" + Guid.NewGuid().ToString("N") + ".db");
@@ -50,6 +59,46 @@ namespace BackEnd.Tests
             DataRow row = Assert.Single(List(vd), r => r["name"].ToString() == db);
             Assert.Equal(new[] { "127.0.0.1", "sa", "pw1", "Probe Co", "ERPA8Top_98_3" },
                 new[] { "SqlName", "SqlUser", "SqlPwd", "ZTName", "EditionName" }.Select(c => row[c].ToString()));
+        }
+
+        // J2 the database settings: the server must hold the database the tool works in (torvelio_test). The page's
+        // connection string less "Asynchronous Processing", which Mono's SqlClient does not take.
+        [Fact]
+        public void TheDatabaseSettingsAreTakenOnlyForAServerThatHoldsTheToolsDatabase()
+        {
+            host.Sql("torvelio_test", "select 1");
+            Func<string, bool> check = db =>
+            {
+                DbHelperSQL.connectionStringtext = string.Format("Data Source={0};Initial Catalog={1};Persist Security Info=True;User ID={2};Password={3};Connect Timeout=60;MultipleActiveResultSets=True", "127.0.0.1", db, "sa", "pw1");
+                Install install = new Install();
+                Assert.True(install.Connect(), install.Message);
+                return install.IsExistTORVELIO();
+            };
+            Assert.True(check("torvelio_test"));
+            Assert.False(check(Unique("torvelio_none")));
+        }
+
+        // J4 add an existing account set: the drop-down lists the server's user databases; the chosen one must hold
+        // the ERP's func_Edition_new (a view of that name stands in for the ERP's function) and be added once.
+        [Fact]
+        public void AnAccountSetIsChosenFromTheServersDatabasesAndAddedOnce()
+        {
+            string vd = Unique("vd"), db = Unique("WTDB"), plain = Unique("WTDB");
+            host.Sql(db, "create view func_Edition_new as select 1 as Edition");
+            host.Sql(plain, "select 1");
+            DbHelperSQL.connectionStringtext = string.Format(@"Data Source={0};Initial Catalog=master;User ID={1};PWD={2}", "127.0.0.1", "sa", "pw1");
+            var names = new SetIntercalate().Queryzttablename().Rows.Cast<DataRow>().Select(r => r["name"].ToString()).ToList();
+            Assert.Contains(db, names);
+            Assert.DoesNotContain("master", names);
+            Func<string, string> choose = name =>
+            {
+                DbHelperSQL.connectionStringtextSqlZT = string.Format(@"Data Source={0};Initial Catalog={1};User ID={2};PWD={3}", "127.0.0.1", name, "sa", "pw1");
+                return new SetIntercalate().GetGraspDBEditionNew(name);
+            };
+            Assert.Equal("所选数据库不是ERP帐套数据库！", choose(plain));
+            Assert.Equal("", choose(db));
+            Assert.True(Add("选择已有账套", db, vd));
+            Assert.Equal("该帐套已经添加！", choose(db));
         }
 
         // J3 list: ZenraRo lists only enabled account sets of the directory; the register keeps the others.
