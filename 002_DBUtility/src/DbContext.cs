@@ -567,6 +567,12 @@ namespace DBUtility
             return this.ExecuteSingle<T>(default(T), sql, param, transaction, commandTimeout, commandType);
         }
 
+        /// <summary>Two texts: ("", sql) is a default and a statement; (sql, "@name") a statement and its parameter.</summary>
+        public T ExecuteSingle<T>(string sql, string param)
+        {
+            return string.IsNullOrEmpty(sql) ? this.ExecuteSingle<T>((T)(object)sql, param) : this.ExecuteSingle<T>(sql, (object)param);
+        }
+
         /// <summary>The first result table when T is DataTable, else the first value as T.</summary>
         public T QueryOne<T>(string sql, object param = null, object transaction = null, object commandTimeout = null, CommandType? commandType = null)
         {

@@ -99,6 +99,45 @@ namespace BackEnd.Tests
             Assert.Equal(expected, browser.Post(path, form));
         }
 
+        // DataQuery 5: fetching the logistics again reads the workflow steps T_B_Action lists for the mode and step.
+        [Theory]
+        [InlineData("DataQuery/UpdatelGathering", "sysID=1&bsGatheringStatus=1", "{\"state\":false,\"msg\":\"错误 请联系技术人员！\"}")]
+        [InlineData("DataQuery/GetWltQuariMexByBillBackEntry", "billCode=B1", "{\"filecontent\":\"\"}")]
+        public void FetchingTheLogisticsAgainReadsTheWorkflowSteps(string path, string form, string expected)
+        {
+            host.Sql("WLTMAIN", "create table if not exists T_B_Action(WorkFlowSortNum nvarchar(10), DispatchMode nvarchar(50), StepName nvarchar(50))");
+            Assert.Equal(expected, browser.Post(path, form));
+        }
+
+        // DataQuery 5: the circulation list reads the user's dispatch mode before it runs its procedure (not in this repository).
+        [Fact]
+        public void TheCirculationListReadsTheDispatchModeBeforeItsProcedure()
+        {
+            host.Sql("TESTDB", "create table if not exists wltCalculateFormula(TypeName nvarchar(50), [Value] nvarchar(50))");
+            Assert.Contains("Could not find stored procedure '[wltWormByCirculationData]'", browser.Post("DataQuery/GetWltQuariMexByCirculationData", "PageSize=10&Page=1"));
+        }
+
+        // DataQuery 5: ERPA8Top_98_3's purchase-order gathering runs ElvaRex_3's query, which stops at a value not in this repository.
+        [Fact]
+        public void TheBuyOrderGatheringRunsTheSiblingEditionsQuery()
+        {
+            Assert.Equal("{\"state\":false,\"msg\":\"DBPublicService.GetDBName: the value is not in this repository.\"}",
+                browser.Post("DataQuery/GetWltQuariMexByBuyOrderGathering", "ktypeID=1&stypeID=1&page=1&pageSize=10"));
+        }
+
+        // DataQuery 6: the register list shows every registration with its edition's name.
+        [Fact]
+        public void GetRegisterInfoListsTheRegistrationsWithTheirEditionNames()
+        {
+            int id = new Random().Next(100000, 999999);
+            host.Sql("WLTMAIN", "create table if not exists web_registinfo(id int, EDITION nvarchar(50), SOFTWARE nvarchar(50))");
+            host.Sql("WLTMAIN", "create table if not exists web_editionandmartket(CODE nvarchar(50), NAME nvarchar(50), EDITIONNAME nvarchar(50))");
+            host.Sql("WLTMAIN", "insert into web_registinfo values(" + id + ", 'cqj-e" + id + "', 'none')");
+            host.Sql("WLTMAIN", "insert into web_editionandmartket values('cqj-e" + id + "', 'Probe Edition', '')");
+            var rows = (JArray)JObject.Parse(Read("DataQuery/GetRegisterInfo"))["data"];
+            Assert.Equal("Probe Edition", (string)rows.Single(r => (int)r["id"] == id)["EDITION"]);
+        }
+
         // DataQuery 6 (licence): the data-board trial stays over; nothing here may make it pass.
         [Fact]
         public void TheDataBoardTrialCountsAsExpired()
@@ -159,6 +198,17 @@ namespace BackEnd.Tests
             Assert.Equal("\"地址解析保存成功！\"", browser.Post("RALMEVELManage/SingleAddressResolution", Form("HalfSingleBuilt", id.ToString(), "Longitude", "113.5", "Latitude", "22.1")));
             Assert.Equal("113.5", host.Query("TESTDB", "select Longitude from t_resolutionaddress where SDID = " + id));
             Assert.Equal("\"参数不完整，无法进行解析……\"", browser.Post("RALMEVELManage/SingleAddressResolution", Form("HalfSingleBuilt", id.ToString(), "Longitude", "1")));
+        }
+
+        // RALMEVELManage 5: removing resolved documents deletes the records of each customer listed.
+        [Fact]
+        public void RemoveResolutionDeletesTheRecordsOfTheListedCustomers()
+        {
+            string a = Unique("cqj-r"), b = Unique("cqj-r'");
+            host.Sql("TESTDB", "create table if not exists Belrator_BtypeExtend(BtypeID nvarchar(50))");
+            host.Sql("TESTDB", "insert into Belrator_BtypeExtend values('" + a + "'), ('" + b.Replace("'", "''") + "'), ('" + a + "x')");
+            Assert.Equal("\"删除成功行2条\"", browser.Post("RALMEVELManage/RemoveResolution", Form("HalfSingleBuilt", new JArray(a, b).ToString())));
+            Assert.Equal(1, Convert.ToInt32(host.Query("TESTDB", "select count(*) from Belrator_BtypeExtend where BtypeID in ('" + a + "', '" + b.Replace("'", "''") + "', '" + a + "x')")));
         }
 
         // RALMEVELManage 6: deleting a customer class disables it.

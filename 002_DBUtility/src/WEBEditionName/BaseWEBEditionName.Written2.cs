@@ -311,13 +311,15 @@ namespace DBUtility.WEBEditionName
         }
 
         /// <summary>
-        /// Removes a customer's extension record (Belrator_BtypeExtend); count receives how many
-        /// there were before.
+        /// Removes the extension records (Belrator_BtypeExtend) of the customers btypeid lists as the
+        /// console sends them ('a','b', quotes inside doubled); count receives how many there were before.
         /// </summary>
         protected int EditionRemoveResolution(string btypeid, ref int count, string DBName)
         {
-            count = Convert.ToInt32(EditionScalar(DBName, "select count(1) from Belrator_BtypeExtend where BtypeID=@BtypeID", EditionParam("@BtypeID", btypeid)));
-            return EditionExecute(DBName, "delete from Belrator_BtypeExtend where BtypeID=@BtypeID", EditionParam("@BtypeID", btypeid));
+            List<SqlParameter> ps = new List<SqlParameter>();
+            string where = " where BtypeID in (" + EditionInList("b", EditionSplit(btypeid).Select(id => id.Trim().Trim('\'').Replace("''", "'")), ps) + ")";
+            count = Convert.ToInt32(EditionScalar(DBName, "select count(1) from Belrator_BtypeExtend" + where, ps.ToArray()));
+            return EditionExecute(DBName, "delete from Belrator_BtypeExtend" + where, ps.Select(p => EditionParam(p.ParameterName, p.Value)).ToArray());
         }
 
         /// <summary>Adds a route (T_Line: Number, Name, Comment, LineColor).</summary>

@@ -2369,22 +2369,10 @@ WHERE  cll.FBillID ='{0}') aa where FCountRow >{2} and FCountRow<={2}+{1} order 
             return temp;
         }
 
-        // GetWltQuariMexByBuyOrderGathering: as PunchListQuery.54.cs
-        /// <summary>
-        /// 根据客户采购计划汇总计划量
-        /// </summary>
-        /// <param name="ktypeID">品类ID，0代表全部品类</param>
-        /// <param name="stypeID">仓库ID，0代表全部仓</param>
-        /// <param name="total"></param>
-        /// <param name="page"></param>
-        /// <param name="pageSize"></param>
-        /// <returns></returns>
-        public override DataTable GetWltQuariMexByBuyOrderGathering(string ktypeID, string stypeID,
-            ref int total, int page, int pageSize,string DBName)
+        /// <summary>As ElvaRex_3 does it.</summary>
+        public override DataTable GetWltQuariMexByBuyOrderGathering(string ktypeID, string stypeID, ref int total, int page, int pageSize, string DBName)
         {
-            // This always returns an empty table and leaves total unchanged.
-            DataTable result = new DataTable();
-            return result;
+            return new ElvaRex_3().GetWltQuariMexByBuyOrderGathering(ktypeID, stypeID, ref total, page, pageSize, DBName);
         }
 
         // SaveStockSituationData: as PunchListQuery.54.cs

@@ -19,6 +19,9 @@ namespace EVTAVIA.Controllers
     {
         #region MyRegion
 
+        /// <summary>The condition of the register list: every registration (web_registinfo) of the installation.</summary>
+        private new string GetConnection() { return "1=1"; }
+
         public string GetRegisterInfo()
         {
             DataTable dt = new DataTable();
