@@ -1,4 +1,5 @@
 using System;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -93,6 +94,28 @@ namespace BackEnd.Tests
             Assert.Equal("{\"status\":\"fail\",\"data\":\"该计划单已存在相同的选线明细！\"}", save("L1"));
             host.Sql("WLTMAIN", "update PLAN_LINE_TEMPLATE set ISLOCKED=1 where PLANID='SHOP-P1'");
             Assert.Equal("{\"status\":\"fail\",\"data\":\"该计划单的选线明细已锁定，不能保存！\"}", save("L2"));
+        }
+
+        // Shop 3: a customer taken off a route is deleted where it was found (the shop's default database).
+        [Fact]
+        public void ACustomerTakenOffARouteIsDeleted()
+        {
+            host.Sql("WLTMAIN", "create table if not exists StandardBtype(LodeID nvarchar(50), BtypeID nvarchar(50), Sort int, Std0 nvarchar(50), Std30 nvarchar(50))");
+            host.Sql("WLTMAIN", "create table if not exists StandardLine(ID nvarchar(50), UpdateTime nvarchar(50))");
+            host.Sql("WLTMAIN", "insert into StandardBtype(LodeID, BtypeID) values('SHOP-L1', 'SHOP-B1'), ('SHOP-L1', 'SHOP-B2')");
+            Assert.Equal("{\"res\":0,\"msg\":\"删除成功\",\"errmsg\":\"\",\"Data\":null}", browser.Post("Shop/DeleteBtypeLine", "BtypeID=SHOP-B1&LodeID=SHOP-L1"));
+            Assert.Equal("SHOP-B2", host.Query("WLTMAIN", "select BtypeID from StandardBtype where LodeID='SHOP-L1'"));
+        }
+
+        // Shop 3: the salesman shops of the user's department whose name matches, from the shop's database.
+        [Fact]
+        public void TheSalesmanShopListKeepsTheDepartmentsShopsOfTheName()
+        {
+            host.Sql("WLTMAIN", "create table if not exists BuyerSalesmanShopV1(ShopCode nvarchar(50), CompanyName nvarchar(50), DepartmentId nvarchar(50))");
+            host.Sql("WLTMAIN", "insert into BuyerSalesmanShopV1 values('SHOP-S1', 'Probe Shop A', '1'), ('SHOP-S2', 'Probe Shop B', '1'), ('SHOP-S3', 'Probe Shop A', '2')");
+            var reply = JObject.Parse(browser.Post("Shop/GetSalesmanInfoList", "PageSize=10&startPageIndex=1&BuyerFullName=Shop%20A"));
+            Assert.Equal(1, (int)reply["RecordCount"]);
+            Assert.Equal("SHOP-S1", (string)Assert.Single((JArray)reply["msg"])["ShopCode"]);
         }
 
         // Shop 4. Excel templates & import

@@ -79,7 +79,7 @@ namespace EVTAVIA.Controllers
         public string BaseCpntUserId { get { return TicketUserId; } }
         public string OperatorID { get { return TicketUserId; } }
         public string BasePartyId { get { return TicketUserId; } }
-        public string GetUserId() { return TicketUserId; }
+        public int GetUserId() { int id; return int.TryParse(TicketUserId, out id) ? id : 0; } // a number, as its callers read it: a DbContext or DbHelper keeps it as context, not as a database
         public string LoadUserID() { return TicketUserId; }
         public string GetUserLoginId() { return TicketUserId; }
         public string GetRalmevelUseridByOptr(string optr) { return string.IsNullOrEmpty(optr) ? TicketUserId : optr; }
@@ -163,7 +163,7 @@ namespace EVTAVIA.Controllers
         public string WltConnName { get { return DBUtility.PubConstant.ConnectionString; } }
         public string SqlWLT() { return DBUtility.PubConstant.ConnectionString; }
         public string mySqlConnStr { get { return UserConnectionString; } }
-        public string LocalSqlDbInfo { get { return UserConnectionString; } }
+        public string LocalSqlDbInfo { get { return DBUtility.PubConstant.ConnectionString; } } // the shop's tables: the default database
         public string CompanyDBUrl { get { return UserConnectionString; } }
         /// <summary>The name of the connectionStrings entry in Web.config.</summary>
         public string DefaultConnection { get { return "DefaultConnection"; } }

@@ -13,7 +13,7 @@ namespace EVTAVIA.Controllers
         }
 
         /// <summary>The customers of the lines that match: the query is not in this repository.</summary>
-        public DataTable GetBTypeByLineList(string where, string userId)
+        public DataTable GetBTypeByLineList(string where, int userId)
         {
             throw new NotSupportedException("BuyerLineBLL.GetBTypeByLineList: the line-customer query is not in this repository");
         }

@@ -6,14 +6,14 @@ namespace EVTAVIA.Controllers
     /// <summary>Customer-level rows (BELRATOR_BTYPELEVEAL) of an account set.</summary>
     public class UserHandler
     {
-        private readonly string userId;
+        private readonly int userId;
 
-        private UserHandler(string userId)
+        private UserHandler(int userId)
         {
             this.userId = userId;
         }
 
-        public static UserHandler GetHandler(string userId)
+        public static UserHandler GetHandler(int userId)
         {
             return new UserHandler(userId);
         }
