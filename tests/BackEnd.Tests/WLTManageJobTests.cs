@@ -141,6 +141,26 @@ namespace BackEnd.Tests
             Assert.Equal(taken ? null : team, host.Query("WLTMAIN", "select BluetoothTeamID from T_Reps where ID='" + rep + "'") as string);
         }
 
+        // Group 9: the product display order needs a signed-in user; a visitor is sent to the login.
+        [Fact]
+        public void TheDisplayOrderUpdateSendsOnlyAVisitorToTheLogin()
+        {
+            Func<Browser, HttpStatusCode> status = b => { using (var r = b.Http.PostAsync("WLTManage/UpdatePtypeShowSortNum", null).Result) return r.StatusCode; };
+            Assert.Equal(HttpStatusCode.Found, status(new Browser(host)));
+            Assert.NotEqual(HttpStatusCode.Found, status(browser));
+        }
+
+        // Group 10: bill custom fields: the posted fields are stored, numbered after the bill type's existing ones.
+        [Fact]
+        public void AddingBillCustomFieldsStoresThePostedFields()
+        {
+            string type = NewId();
+            host.Sql("TESTDB", "create table if not exists B_BillCustomFields(CustomType nvarchar(50), HeadBody nvarchar(50), FieldType nvarchar(50), FieldID nvarchar(50), FieldName nvarchar(50), FieldDesc nvarchar(50), Used int, CreateDate nvarchar(50), SYSCODE nvarchar(50))");
+            Assert.Equal("{\"rspCode\":1000,\"rspMsg\":\"操作成功\"}", browser.Post("WLTManage/AddBillCustomFields",
+                "billType=" + type + "&headBody=H&dataList[0].FieldName=f1&dataList[0].FieldType=t&dataList[0].FieldID=i1&dataList[0].FieldDesc=d1"));
+            Assert.Equal("f1", host.Query("TESTDB", "select FieldName from B_BillCustomFields where CustomType='" + type + "' and SYSCODE='MAXSQLBILLNO@1'"));
+        }
+
         // Group 10: dispatch teams (the members of one team with their roles).
         [Fact]
         public void TheDispatchTeamMembersAreListedWithTheirRoles()
@@ -157,6 +177,18 @@ namespace BackEnd.Tests
             Assert.Contains("\"UserID\":\"" + member + "\"", answer);
             Assert.Contains("\"RoleName\":\"Driver\"", answer);
             Assert.DoesNotContain(outsider, answer);
+        }
+
+        // Group 11: user teams: a name without a team id adds a team, with one renames it.
+        [Fact]
+        public void ATeamNameWithoutAnIdAddsATeamAndWithOneRenamesIt()
+        {
+            string name = NewId();
+            host.Sql("WLTMAIN", "create table if not exists BasUSTeam(SysID integer primary key, IsDelete int, TeamName nvarchar(50), CreateTime nvarchar(50), LastUpdateTime nvarchar(50))");
+            Assert.Equal("{\"RetCode\":1,\"Msg\":\"添加成功!\"}", browser.Post("WLTManage/InsertOrEditTeamName", "sysID=&teamName=" + name));
+            object id = host.Query("WLTMAIN", "select SysID from BasUSTeam where TeamName='" + name + "'");
+            Assert.Equal("{\"RetCode\":1,\"Msg\":\"修改成功!\"}", browser.Post("WLTManage/InsertOrEditTeamName", "sysID=" + id + "&teamName=x" + name));
+            Assert.Equal("x" + name, host.Query("WLTMAIN", "select TeamName from BasUSTeam where SysID=" + id));
         }
 
         // Group 12: work-daily styles: a deleted system preset is restored.
@@ -191,6 +223,14 @@ namespace BackEnd.Tests
             host.Sql("TESTDB", "insert into UserPlatform values('ann-p', '" + platform + "'), ('bob-p', '" + platform + "'), ('cat-p', '" + platform + "'), ('dan-q', '" + platform + "'), ('eve-p', 'x" + platform + "')");
             var answer = browser.Post("WLTManage/GetUserPlatformData", "platformName=" + platform + "&userSelect=-p&page=2&pageSize=2");
             Assert.Equal("{\"result\":1001,\"data\":[{\"UserName\":\"cat-p\",\"PlatformName\":\"" + platform + "\"}],\"total\":3}", answer);
+        }
+
+        // Group 13: a posted platform style reaches its checks (the style-name query is not in this repository).
+        [Fact]
+        public void SubmittingAPlatformStyleReachesItsNameCheck()
+        {
+            Assert.Equal("{\"IsError\":true,\"Msg\":\"BLL_SendMedicinePlatformStyle.CountStyleNameSql: the query, text or rule it needs is not in this repository\"}",
+                browser.Post("WLTManage/SubmitUserPlatformStyle", "StyleId=1&StyleName=probe&OprSign=1"));
         }
 
         // Group 14: payment platform (wallet recharge statement): the workbook carries the query's

@@ -41,7 +41,7 @@ namespace EVTAVIA.Controllers
                     saveList += string.Format("Insert into B_BillCustomFields(CustomType,HeadBody,FieldType,FieldID,FieldName,FieldDesc,Used,CreateDate,SYSCODE) values('{0}','{1}','{2}','{3}','{4}','{5}',1,'{6}','{7}');",
                         EscapeSqlLiteral(billType), EscapeSqlLiteral(headBody),
                         EscapeSqlLiteral(Convert.ToString(r.FieldType)), EscapeSqlLiteral(Convert.ToString(r.FieldID)),
-                        EscapeSqlLiteral(Convert.ToString(r.FieldName)), EscapeSqlLiteral(Convert.ToString(r.FieldDesc)),
+                        EscapeSqlLiteral(Convert.ToString(r.fieldName)), EscapeSqlLiteral(Convert.ToString(r.FieldDesc)),
                         DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), fieldCode);
                 }
                 if (string.IsNullOrEmpty(saveList))

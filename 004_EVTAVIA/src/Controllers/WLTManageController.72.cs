@@ -30,7 +30,7 @@ namespace EVTAVIA.Controllers
                         string strCountLogisticsSql = string.Format(BLL_SendMedicinePlatformStyle.CountStyleNameSql, EscapeSql(userPaltform.StyleName));
                         if (userPaltform.OprSign == BLL_SendMedicinePlatformStyle.EditOprSign)
                         {
-                            strCountLogisticsSql = string.Concat(strCountLogisticsSql, string.Format(BLL_SendMedicinePlatformStyle.ExcludeStyleIdSql, EscapeSql(userPaltform.StyleId)));
+                            strCountLogisticsSql = string.Concat(strCountLogisticsSql, string.Format(BLL_SendMedicinePlatformStyle.ExcludeStyleIdSql, EscapeSql(userPaltform.StyleID)));
                         }
                         string strSet = "";
                         int nCount = (int)BLL_SendMedicinePlatformStyle.Helper.ExecuteScalar(strCountLogisticsSql);
@@ -42,22 +42,22 @@ namespace EVTAVIA.Controllers
                         if (userPaltform.OprSign == BLL_SendMedicinePlatformStyle.EditOprSign)
                         {
                             //修改
-                            strSet = string.Concat(strSet, string.Format(ResString.wlt_spxxx_0000113, EscapeSql(userPaltform.StyleName), EscapeSql(userPaltform.StyleId), EscapeSql(userPaltform.StyleCode)));
-                            strSet = string.Concat(strSet, string.Format(BLL_SendMedicinePlatformStyle.UpdateModifyTimeSql, EscapeSql(userPaltform.StyleId), DateTime.Now.ToString(BLL_SendMedicinePlatformStyle.DateTimeFormat)));
-                            strSet = string.Concat(strSet, string.Format(BLL_SendMedicinePlatformStyle.DeleteStyleUserSql, EscapeSql(userPaltform.StyleId)));
+                            strSet = string.Concat(strSet, string.Format(ResString.wlt_spxxx_0000113, EscapeSql(userPaltform.StyleName), EscapeSql(userPaltform.StyleID), EscapeSql(userPaltform.StyleCode)));
+                            strSet = string.Concat(strSet, string.Format(BLL_SendMedicinePlatformStyle.UpdateModifyTimeSql, EscapeSql(userPaltform.StyleID), DateTime.Now.ToString(BLL_SendMedicinePlatformStyle.DateTimeFormat)));
+                            strSet = string.Concat(strSet, string.Format(BLL_SendMedicinePlatformStyle.DeleteStyleUserSql, EscapeSql(userPaltform.StyleID)));
                             List<UserPlatformStyleOfUser> userList = JsonConvert.DeserializeObject<List<UserPlatformStyleOfUser>>(userPaltform.userList);
                             foreach (var user in userList)
                             {
                                 if (!string.IsNullOrEmpty(user.userId))
                                 {
-                                    strSet = string.Concat(strSet, string.Format(ResString.wlt_spxxx_0000114, EscapeSql(userPaltform.StyleId), EscapeSql(user.istId), EscapeSql(user.userId)));
+                                    strSet = string.Concat(strSet, string.Format(ResString.wlt_spxxx_0000114, EscapeSql(userPaltform.StyleID), EscapeSql(user.istId), EscapeSql(user.userId)));
                                     if (user.istId == "0")
                                     {
-                                        strSet = string.Concat(strSet, string.Format(ResString.wlt_spxxx_0000115, EscapeSql(userPaltform.StyleId), EscapeSql(user.userId)));
+                                        strSet = string.Concat(strSet, string.Format(ResString.wlt_spxxx_0000115, EscapeSql(userPaltform.StyleID), EscapeSql(user.userId)));
                                     }
                                     else
                                     {
-                                        strSet = string.Concat(strSet, string.Format(ResString.wlt_spxxx_0000116, EscapeSql(userPaltform.StyleId), EscapeSql(user.userId)));
+                                        strSet = string.Concat(strSet, string.Format(ResString.wlt_spxxx_0000116, EscapeSql(userPaltform.StyleID), EscapeSql(user.userId)));
                                     }
                                 }
                             }

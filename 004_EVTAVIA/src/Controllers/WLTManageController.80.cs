@@ -103,7 +103,6 @@ namespace EVTAVIA.Controllers
         {
             public string FieldDesc { get; set; }
             public string FieldID { get; set; }
-            public string FieldName { get; set; }
             public string FieldType { get; set; }
             public string graspField { get; set; }
             public string fieldName { get; set; }
@@ -285,7 +284,6 @@ namespace EVTAVIA.Controllers
         {
             public string OprSign { get; set; }
             public string StyleCode { get; set; }
-            public string StyleId { get; set; }
             public string userList { get; set; }
             public string Type { get; set; }
             public string StyleID { get; set; }

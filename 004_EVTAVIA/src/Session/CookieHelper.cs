@@ -5,10 +5,10 @@ namespace EVTAVIA
 {
     public static class CookieHelper
     {
-        /// <summary>Whether the request carries a valid login ticket.</summary>
+        /// <summary>True when the request carries no valid login ticket: the pages that test it send the visitor to the login.</summary>
         public static bool IsLogin(HttpRequestBase request)
         {
-            return !string.IsNullOrEmpty(LoginTicket.Read(request).UserName);
+            return string.IsNullOrEmpty(LoginTicket.Read(request).UserName);
         }
     }
 }
