@@ -187,6 +187,16 @@ namespace BackEnd.Tests
             Assert.Equal(new[] { 3m, 15m }, new[] { (decimal)rows[1]["Num"], (decimal)rows[1]["Amount"] });
         }
 
+        /// <summary>G16, G17: the order-call and check-fill lists, which no edition computes, fail naming the member.</summary>
+        [Theory]
+        [InlineData("GetOrderCallList", "GetOrderCallListData")]
+        [InlineData("GetCheckFillBillList", "GetCheckFillBillList")]
+        [InlineData("GetCheckFillBillDetail", "GetCheckFillBillDetail")]
+        public void TheListsNoEditionComputesFailNamingTheMember(string method, string member)
+        {
+            Assert.Equal("error: ERPA8Top_98_3." + member + ": no edition of the phone interface implements this member.", Answer(method, "{\"IntPageIndex\":\"1\"}"));
+        }
+
         [Fact]
         public void GetZTDataRefusesTheWithdrawnCodeWord()
         {

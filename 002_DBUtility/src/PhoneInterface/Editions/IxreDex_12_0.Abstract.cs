@@ -162,22 +162,22 @@ namespace DBUtility.PhoneInterface
             return new DraleRa0().SetDispatchAssignmentFJImg(model, DisImgeList);
         }
 
-        /// <summary>As DraleRa0 does it.</summary>
+        /// <summary>No edition of the first commit implements this member.</summary>
         public override DataTable GetOrderCallListData(OrderCallList json, int pageSize, int pageIndex)
         {
-            return new DraleRa0().GetOrderCallListData(json, pageSize, pageIndex);
+            throw NoEditionImplementation("GetOrderCallListData");
         }
 
-        /// <summary>As DraleRa0 does it.</summary>
+        /// <summary>No edition of the first commit implements this member.</summary>
         public override DataTable GetCheckFillBillList(GetCheckFillBillListObject mode, int pageSize, int pageIndex)
         {
-            return new DraleRa0().GetCheckFillBillList(mode, pageSize, pageIndex);
+            throw NoEditionImplementation("GetCheckFillBillList");
         }
 
-        /// <summary>As DraleRa0 does it.</summary>
+        /// <summary>No edition of the first commit implements this member.</summary>
         public override DataTable GetCheckFillBillDetail(GetCheckFillBillDetailObject mode)
         {
-            return new DraleRa0().GetCheckFillBillDetail(mode);
+            throw NoEditionImplementation("GetCheckFillBillDetail");
         }
 
         /// <summary>As DraleRa0 does it.</summary>
