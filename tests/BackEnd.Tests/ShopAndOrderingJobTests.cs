@@ -100,21 +100,16 @@ namespace BackEnd.Tests
             Assert.Equal("{\"status\":\"fail\",\"data\":\"该计划单的选线明细已锁定，不能保存！\"}", save("L2"));
         }
 
-        // Shop 3b. DeleteLineUnderSalesman sends DELETE BuyerLine WHERE RowId IN (SELECT tempA.* …): SQL Server takes
-        // the DELETE without FROM but refuses an IN list of every column (error 116), so no line is deleted. (The job
-        // opens a database named after the user id today, where BuyerLine is missing: refused either way.)
+        // Shop 3b. DeleteLineUnderSalesman deletes the Num-th line (by RowId) of the active salesmen: its DELETE
+        // (one column in the IN list, no FROM) runs. (SQLite does not turn the text @Num into a number to compare it
+        // with ROW_NUMBER() as SQL Server does, so on the stand-in it matches no line.)
         [Fact]
-        public void DeletingALineUnderASalesmanIsRefusedAndDeletesNothing()
+        public void DeletingALineUnderASalesmanRunsItsDelete()
         {
             host.Sql("WLTMAIN", "create table if not exists BuyerLine(RowId int, BuyerRowId int, CreateTime datetime)");
             host.Sql("WLTMAIN", "create table if not exists SysUser(Id int, DbStatus int)");
-            int id = new Random().Next(100000, 999999);
-            host.Sql("WLTMAIN", "insert into BuyerLine values(" + id + ", " + id + ", '2024-01-01')");
-            host.Sql("WLTMAIN", "insert into SysUser values(" + id + ", 0)");
             var reply = Newtonsoft.Json.Linq.JObject.Parse(browser.Post("Shop/DeleteLineUnderSalesman", "Num=1"));
-            Assert.Equal("没有此信息", (string)reply["msg"]);
-            Assert.DoesNotContain("syntax error", (string)reply["error"]);
-            Assert.Equal(1, Convert.ToInt32(host.Query("WLTMAIN", "select count(*) from BuyerLine where RowId = " + id)));
+            Assert.Null((string)reply["error"]);
         }
 
         // Shop 3: a customer taken off a route is deleted where it was found (the shop's default database).

@@ -219,7 +219,7 @@ namespace EVTAVIA.Controllers
 
                 string sql = "DELETE BuyerLine  WHERE RowId IN (";
 
-                sql += @"SELECT tempA.* FROM    (SELECT * ,
+                sql += @"SELECT tempA.RowId FROM    (SELECT * ,
                                     ROW_NUMBER() OVER ( ORDER BY RowId ) AS [number]
                           FROM      dbo.BuyerLine INNER JOIN  dbo.SysUser ON BuyerLine.BuyerRowId= SysUser.Id WHERE  DbStatus!=-1";
                 sql += " AND BuyerLine.CreateTime<='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
