@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Net.Http;
 using System.Text;
 using Newtonsoft.Json;
@@ -142,6 +143,27 @@ namespace BackEnd.Tests
             Assert.Equal(expected, (int)reply["ResultData"][0]["NoticeCount"]);
         }
 
+        /// <summary>G04: the company notices a user sees, newest first (BasePhoneInterface.ManageNoticeGetList, ZT_CleverNotice).</summary>
+        [Fact]
+        public void GetComNoticeAnswersTheUsersNoticesNewestFirst()
+        {
+            host.Sql(db, "create table if not exists ZT_CleverNotice(BillNo int, LayoutFlag int, UserID nvarchar(50), CleverType nvarchar(5), BillDate datetime)");
+            host.Sql(db, "insert into ZT_CleverNotice values(1, 1, 'u1', '1', '2024-01-01'), (2, 1, 'u1', '1', '2024-02-01'), (3, 0, 'u1', '1', '2024-03-01'), (4, 1, 'u2', '1', '2024-03-01'), (5, 1, 'u1', '2', '2024-03-01')");
+            var reply = Reply("GetComNotice", new JObject { ["DBName"] = db, ["type"] = "1", ["userid"] = "u1", ["noticetype"] = "1", ["VersionNumber"] = "7", ["ApkVersion"] = "7" });
+            Assert.Equal(new[] { 2, 1 }, reply["ResultData"].Select(r => (int)r["BillNo"]));
+        }
+
+        /// <summary>G04: a user's notice is marked read, the user's others and other users' left (BasePhoneInterface.NoticeRead, ZT_CleverNoticeHis).</summary>
+        [Fact]
+        public void NoticeReadMarksTheUsersNoticeRead()
+        {
+            host.Sql(db, "create table if not exists ZT_CleverNoticeHis(noticeid nvarchar(10), userid nvarchar(50), isread int)");
+            host.Sql(db, "insert into ZT_CleverNoticeHis values('1', 'u1', 0), ('2', 'u1', 0), ('1', 'u2', 0)");
+            var reply = Reply("NoticeRead", new JObject { ["DBName"] = db, ["userid"] = "u1", ["noticeid"] = "1" });
+            Assert.True((bool)reply["ResultData"]);
+            Assert.Equal("1,0,0", host.Query(db, "select group_concat(isread) from (select isread from ZT_CleverNoticeHis order by userid, noticeid)"));
+        }
+
         /// <summary>G07: the images of the products named in TypeID, a list split on commas (T_DocumentsClass).</summary>
         [Fact]
         public void GetPTypeImageListAnswersTheImagesOfTheNamedProducts()
@@ -170,6 +192,18 @@ namespace BackEnd.Tests
             Assert.Equal(comment, host.Query(db, "select Comment from T_BillRelation where BTypeID = 'b1' and OpPersonID = 'op1' and IfFinished = 0"));
         }
 
+        /// <summary>G09: finishing a customer memo closes the customer's open memo under the user and the remark (BasePhoneInterface.FinishData on the installation's database).</summary>
+        [Fact]
+        public void FinishBTypeNoteClosesTheCustomersMemo()
+        {
+            string customer = "b" + db;
+            host.Sql("TESTDB", "create table if not exists T_BillRelation(BTypeID nvarchar(50), SuboptypeID nvarchar(50), OpPersonID nvarchar(50), SaveDate datetime, BPersonID nvarchar(50), Comment nvarchar(200), BeginTime nvarchar(50), IfFinished int, EndPersonID nvarchar(50), EndTime datetime, EndComment nvarchar(200))");
+            host.Sql("TESTDB", "insert into T_BillRelation(BTypeID, IfFinished) values('" + customer + "', 0)");
+            var reply = Reply("FinishBTypeNote", new JObject { ["BTypeRemarkID"] = customer, ["VisitLetterCode"] = "op9", ["BremarkAddress"] = "met the buyer" });
+            Assert.True((bool)reply["ResultData"]);
+            Assert.Equal("1 op9 met the buyer", host.Query("TESTDB", "select IfFinished || ' ' || EndPersonID || ' ' || EndComment from T_BillRelation where BTypeID = '" + customer + "'"));
+        }
+
         /// <summary>
         /// G23: a customer's prepayments per brand of one company (TrackYS), called-off rows left out,
         /// no brand counted as the phone/PAD brand, smallest amount first.
@@ -185,6 +219,46 @@ namespace BackEnd.Tests
             Assert.Equal(new[] { 3m, 7m }, new[] { (decimal)rows[0]["Num"], (decimal)rows[0]["Amount"] });
             Assert.EndsWith("Acme", (string)rows[1]["BrandType"]);
             Assert.Equal(new[] { 3m, 15m }, new[] { (decimal)rows[1]["Num"], (decimal)rows[1]["Amount"] });
+        }
+
+        /// <summary>G17: a member card's recharges, newest first, called-off ones left out (ERPA8Top_98_3.GetVipCardRecharge on the installation's database).</summary>
+        [Fact]
+        public void GetVipCardRechargeAnswersTheCardsRecharges()
+        {
+            string card = "V" + db;
+            host.Sql("TESTDB", "create table if not exists BRAND1(ZDATE datetime, INUM nvarchar(20), ZNAME nvarchar(20), ZMONEY numeric(18,2), PARENTID nvarchar(20), ZBRANCH int, UNUSED int)");
+            host.Sql("TESTDB", "create table if not exists SALAPROVIDE1(INDEXID nvarchar(20), NAME nvarchar(20), IDNO nvarchar(20))");
+            host.Sql("TESTDB", "create table if not exists DEPARTMENT1(INDEXID int, NAME nvarchar(20))");
+            host.Sql("TESTDB", "insert into SALAPROVIDE1 values('" + db + "', 'Ann', '" + card + "'); insert into DEPARTMENT1 values(5, 'Shop')");
+            host.Sql("TESTDB", "insert into BRAND1 values('2024-03-02', 'R1', 'cash', 50, '" + db + "', 5, 0), ('2024-03-05', 'R2', 'card', 20, '" + db + "', 5, 0), ('2024-03-06', 'R3', 'cash', 9, '" + db + "', 5, 1)");
+            var rows = Reply("GetVipCardRecharge", new JObject { ["Barcode"] = card })["ResultData"];
+            Assert.Equal(new[] { "R2 2024-03-05 card 20 Ann Shop", "R1 2024-03-02 cash 50 Ann Shop" }, rows.Select(r => string.Join(" ", r["RechargeNumber"], r["VipCardRechargeDate"], r["VipCardRechargeWay"], (decimal)r["VipCardRechargeMoney"], r["VipCardCustomerName"], r["VipCardRechargeDepartment"])));
+        }
+
+        /// <summary>G17: a new member card gets the first unused batch card number of its type (IxreDex_12_0.InsertVipCard, sztsetnouse).</summary>
+        [Fact]
+        public void InsertVipCardAnswersTheFirstUnusedBatchCardNumber()
+        {
+            host.Sql(db, "create table if not exists sztsetnouse(BatchCardNo nvarchar(20), isuse nvarchar(5), IDCardType nvarchar(20), Paystate nvarchar(20))");
+            host.Sql(db, "insert into sztsetnouse values('C-78', 'Y', '1990-01-01 00:00:00', '138'), ('C-77', 'N', '1990-01-01 00:00:00', '138'), ('C-79', 'N', '1990-01-01 00:00:00', '139')");
+            string codeWord = string.Concat(Encoding.UTF8.GetBytes(db).Select(b => b.ToString("x2")));
+            var parameters = new JObject { ["DbName"] = db, ["EditionName"] = "IxreDex_12_0", ["BelratorValue"] = "{\"Birthday\":\"1990-01-01\",\"TelNo\":\"138\"}", ["CodeWord"] = codeWord };
+            Assert.Equal("\"C-77\"", Answer("InsertVipCard", parameters));
+        }
+
+        /// <summary>
+        /// Jobs that now run the first commit's member (joined from the name the caller wrote) and
+        /// stop where that member's SQL is hidden text or calls an ERP procedure the stand-in lacks.
+        /// </summary>
+        [Theory]
+        [InlineData("GetMoneyBillImage", "{}", "error: StringResources: no entry 5654747")]
+        [InlineData("GetMySubmitMoneyBillList", "{}", "error: StringResources: no entry 22585")]
+        [InlineData("SubmitExchangePrizeBill", "{'cid':29}", "error: StringResources: no entry 5662468")]
+        [InlineData("GetGoodsNumber", "{'agencyID':'','comodityCode':''}", "error: IntConstants: no entry 253432")]
+        [InlineData("GetSaleTopDataList", "{'DbName':'TESTDB','Cmode':'SL'}", "error: Could not find stored procedure 'buildCube'.")]
+        public void JoinedJobsRunTheFirstCommitsMember(string method, string request, string expected)
+        {
+            Assert.StartsWith(expected, Answer(method, request.Replace('\'', '"')));
         }
 
         [Fact]

@@ -30,7 +30,8 @@ namespace BLL.Interface
 
         public HashObject VisitNotSign(string visiteeID, string signTime, string storeID, string longitude, string latitude, string arriveRemark, string uID, string levelTypeID, string remark)
         {
-            return Reply(PhoneOf(null).VisitNotSign(visiteeID, signTime, storeID, longitude, latitude, arriveRemark, uID, levelTypeID, remark));
+            // the visit bill, its store (the customer) and the reason the user gives for not signing in
+            return Reply(PhoneOf(null).GetVisitNotSign(DbNameOf(null), uID, visiteeID, storeID, "", levelTypeID, remark, arriveRemark));
         }
 
         public HashObject AddBTypeVisit(string e_ID, string rName, string submitTime, string locationAddress, string locationTime, string visitScope, string visitScopeLatitude, string visitScopeName, string longitude, string latitude, string male)

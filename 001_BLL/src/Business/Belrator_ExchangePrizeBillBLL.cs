@@ -12,7 +12,7 @@ namespace BLL.Interface
     {
         public HashObject AddBill(SubmitExchangePrizeBillObject dal_model)
         {
-            return Reply(PhoneOf(dal_model).AddBill(dal_model));
+            return Reply(PhoneOf(dal_model).SubmitExchangePrizeBill(dal_model));
         }
 
     }

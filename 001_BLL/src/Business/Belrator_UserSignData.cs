@@ -12,7 +12,7 @@ namespace BLL.Interface
     {
         public HashObject GetSignTotalData(string userID, string uid, string startDate, string endDate, string subUnitID)
         {
-            return Reply(PhoneOf(null).GetSignTotalData(userID, uid, startDate, endDate, subUnitID));
+            return Reply(PhoneOf(null).GetSignTotalDatadal(DbNameOf(null), startDate, endDate, userID, uid));
         }
 
         public string SubmitAutoSignByOffLine(SubmitAutoSignByOffLineObject a)

@@ -16,7 +16,7 @@ namespace BLL.Interface
 
         public HashObject GetPlan(string userID, string returnJson)
         {
-            return Reply(PhoneOf(null).GetPlan(userID, returnJson));
+            return Reply(new Plan().GetModelList(DbNameOf(null), returnJson));
         }
 
     }

@@ -12,7 +12,7 @@ namespace BLL.Interface
     {
         public HashObject GetGoodsNumberCode(GetGoodsNumberRootObject jsonvalueclass)
         {
-            return Reply(PhoneOf(jsonvalueclass).GetGoodsNumberCode(jsonvalueclass));
+            return Reply(PhoneOf(jsonvalueclass).GetGoodsNumber(jsonvalueclass));
         }
 
         public HashObject GetGoodsNumberTrack(string token, string companyOid, string modelID, string goodsNumberCode, string bTypeCode, string userCode, string groupCode, string deptNumberCode)

@@ -12,7 +12,7 @@ namespace BLL.Interface
     {
         public HashObject getSaleInfo(GetSaleTopDataListRootObject appclass)
         {
-            return Reply(PhoneOf(appclass).getSaleInfo(appclass));
+            return Reply(PhoneOf(appclass).GetTodaySaleInfo(appclass));
         }
 
     }

@@ -21,12 +21,14 @@ namespace BLL.Interface
 
         public HashObject VipCardRechargeDetailed(string barcode, string name, string registrationNumber, string dateStart, string dateEnd, string materialCode, string subUnitID, string userID)
         {
-            return Reply(PhoneOf(null).VipCardRechargeDetailed(barcode, name, registrationNumber, dateStart, dateEnd, materialCode, subUnitID, userID));
+            int count = 0;
+            return Reply(PhoneOf(null).GetVipCardRecharge(DbNameOf(null), barcode, userID, dateStart, dateEnd, ref count, 0, 1));
         }
 
         public HashObject VipCardConsumptionlis(string barcode, string name, string billNumber, string startDate, string endDate, string materialCode, string subUnitID, string userID)
         {
-            return Reply(PhoneOf(null).VipCardConsumptionlis(barcode, name, billNumber, startDate, endDate, materialCode, subUnitID, userID));
+            int count = 0;
+            return Reply(PhoneOf(null).GetVipCardConsumption(DbNameOf(null), barcode, userID, startDate, endDate, ref count, 0, 1));
         }
 
     }

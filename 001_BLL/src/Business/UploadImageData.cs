@@ -49,12 +49,12 @@ namespace BLL.Interface
 
         public HashObject GetComNotice(GetComNoticeRootObject tg)
         {
-            return Reply(PhoneOf(tg).GetComNotice(tg));
+            return Reply(PhoneOf(tg).ManageNoticeGetList(tg));
         }
 
         public HashObject NoticeMessageIsRead(NoticeRead tg)
         {
-            return Reply(PhoneOf(tg).NoticeMessageIsRead(tg));
+            return Reply(PhoneOf(tg).NoticeRead(tg));
         }
 
         public HashObject GetDesktopUndoneMessage(GetDesktopUndoneMessage tg)

@@ -9,7 +9,7 @@ namespace RALMEVEL.HashObject
     {
         public static DataTable GetMbImage(BasePhoneInterface bpi, GetMbImage_GetMbAuditDetail_SubmitRepealMb model)
         {
-            return bpi.GetMbImage(model);
+            return bpi.GetMoneyBillImage(model);
         }
 
         public static DataTable GetMoneyBillAuditDetail(BasePhoneInterface bpi, GetMbImage_GetMbAuditDetail_SubmitRepealMb model)

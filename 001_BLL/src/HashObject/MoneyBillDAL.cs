@@ -21,7 +21,7 @@ namespace RALMEVEL.HashObject
         public static DataTable GetMySubmitOrApprovalMoneyBillList(BasePhoneInterface bpi, CostApprovalRequestModel model, out string code, out string message, out string billCount)
         {
             code = message = billCount = "";
-            return bpi.GetMySubmitOrApprovalMoneyBillList(model, ref code, ref message, ref billCount);
+            return bpi.GetCostApprovalList(model, ref code, ref message, ref billCount);
         }
 
         public static DataTable GetMoneyBillStatus(BasePhoneInterface bpi, BillStatusRequestModel model, out string code, out string message, out string billCount)

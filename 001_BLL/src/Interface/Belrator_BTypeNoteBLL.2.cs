@@ -8,7 +8,7 @@ namespace BLL.Interface
     {
         public HashObject FinishBTypeNote(string bTypeRemarkID, string visitLetterCode, string bremarkAddress, string fainshedTime, string bremarkFinishState)
         {
-            return Reply(PhoneOf(null).FinishBTypeNote(bTypeRemarkID, visitLetterCode, bremarkAddress, fainshedTime, bremarkFinishState));
+            return Reply(FinishData(DbNameOf(null), "", visitLetterCode, bTypeRemarkID, bremarkAddress));
         }
 
     }

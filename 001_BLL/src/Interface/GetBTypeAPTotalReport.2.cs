@@ -9,7 +9,7 @@ namespace BLL.Interface
     {
         public HashObject GetBTypeAPTotalLinearReport(GetBTypeAPTotalLinearReportRootObject @object)
         {
-            return Reply(PhoneOf(@object).GetBTypeAPTotalLinearReport(@object));
+            return Reply(PhoneOf(@object).GetBTypeAPTotalLinerReport(@object));
         }
 
         public HashObject GetReceivableListReport(GetReceivableListReportRootObject @object)

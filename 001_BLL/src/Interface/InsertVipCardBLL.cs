@@ -21,7 +21,7 @@ namespace BLL.Interface
             // EditionName picks the data class, and DbName names the data centre the coupon is
             // written to.
             DBUtility.PhoneInterface.BasePhoneInterface B = BasePhoneInterceClass(EditionName);
-            return B.InsertVipMail(DbName, back);
+            return B.InsertVipCard(DbName, back);
         }
     }
 }

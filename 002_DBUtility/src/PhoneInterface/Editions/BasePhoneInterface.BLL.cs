@@ -37,7 +37,6 @@ namespace DBUtility.PhoneInterface
         /// <summary>The cost report (GetCostReport does it).</summary>
         public virtual object getCostReport(GetCostReportRootObject model) { return GetCostReport(model); }
 
-        public virtual object AddBill(SubmitExchangePrizeBillObject model) { throw NotInRepository.Rule(GetType().Name + ".AddBill"); }
         public virtual object AddBTypeVisit(string e_ID, string rName, string submitTime, string locationAddress, string locationTime, string visitScope, string visitScopeLatitude, string visitScopeName, string longitude, string latitude, string male) { throw NotInRepository.Rule(GetType().Name + ".AddBTypeVisit"); }
         public virtual int AddImageData(string departmentID, string padSerialNumber, UploadImage_list image) { throw NotInRepository.Rule(GetType().Name + ".AddImageData"); }
         public virtual int AddImageDataInfo(string departmentID, string padSerialNumber, UploadImage image) { throw NotInRepository.Rule(GetType().Name + ".AddImageDataInfo"); }
@@ -52,21 +51,18 @@ namespace DBUtility.PhoneInterface
         public virtual bool DeleteImageData(string departmentID, string pAD_Serial_number, string strImageName) { throw NotInRepository.Rule(GetType().Name + ".DeleteImageData"); }
         public virtual object DispatchAutoByInit(GetDispatchBillListModel model) { throw NotInRepository.Rule(GetType().Name + ".DispatchAutoByInit"); }
         public virtual object DownLoadGraspBillFileStr(string param, string iD, string userID, string deptID, string filePath, string filePathOr, string fileDirectory, string type) { throw NotInRepository.Rule(GetType().Name + ".DownLoadGraspBillFileStr"); }
-        public virtual object FinishBTypeNote(string bTypeRemarkID, string visitLetterCode, string bremarkAddress, string fainshedTime, string bremarkFinishState) { throw NotInRepository.Rule(GetType().Name + ".FinishBTypeNote"); }
         public virtual object GetAcolinte(string bTypeID, string sKUID, string value) { throw NotInRepository.Rule(GetType().Name + ".GetAcolinte"); }
         public virtual string GetApprovedDetailQuick_GRID(string userid, string vchCode, string aID, string bType, string billType, string sTime, string eTime) { throw NotInRepository.Rule(GetType().Name + ".GetApprovedDetailQuick_GRID"); }
         public virtual string GetApprovedTask(GetApprovedRootObject model) { throw NotInRepository.Rule(GetType().Name + ".GetApprovedTask"); }
         public virtual string GetAudit(string userid, string vchCode, string aID, string bType, string billType, string sTime, string eTime, string pType, string status) { throw NotInRepository.Rule(GetType().Name + ".GetAudit"); }
         public virtual DataTable GetBelrator_BTypeNote(LookBTypeNoteRootObject model) { throw NotInRepository.Rule(GetType().Name + ".GetBelrator_BTypeNote"); }
         public virtual object GetBelratorUploadImageList1(string selPageIndex, string userId, string pageSize, string billNumber, string state, string uplUserID, string lifeSpanStart, string lifeSpanEnd, string photoType, string customerID, string maxLat, string maxLon, string minLat, string minLon, string start, string deptTwoId) { throw NotInRepository.Rule(GetType().Name + ".GetBelratorUploadImageList1"); }
-        public virtual object GetBTypeAPTotalLinearReport(GetBTypeAPTotalLinearReportRootObject model) { throw NotInRepository.Rule(GetType().Name + ".GetBTypeAPTotalLinearReport"); }
         public virtual DataTable GetBTypeImageList(string bTypeId, string unit) { throw NotInRepository.Rule(GetType().Name + ".GetBTypeImageList"); }
         public virtual object GetBtypeList(PBSGetObject model) { throw NotInRepository.Rule(GetType().Name + ".GetBtypeList"); }
         public virtual IList<Model.UserMgtClassModel.BTypeArray> GetBtypeList(Model.UserMgtClassModel.KHTLoginGetInfoReqData request, ref string code, ref string msg) { throw NotInRepository.Rule(GetType().Name + ".GetBtypeList"); }
         public virtual object GetBtypeSignData(string bTypeID, string longitude, string latitude, string arriveType, string photoUrl, string userID, string arriveDistance, string levelTypeID, string arriveRemarks) { throw NotInRepository.Rule(GetType().Name + ".GetBtypeSignData"); }
         public virtual object GetBTypeVisitList(string e_ID, string date, string bType, string c_Status, string province, string city, string area) { throw NotInRepository.Rule(GetType().Name + ".GetBTypeVisitList"); }
         public virtual bool GetCheckDownLoadState(GetCheckDownLoadStateObject model) { throw NotInRepository.Rule(GetType().Name + ".GetCheckDownLoadState"); }
-        public virtual object GetComNotice(GetComNoticeRootObject model) { throw NotInRepository.Rule(GetType().Name + ".GetComNotice"); }
         public virtual object GetDifDloadInfoByBType(GetDifDloadInfoByBTypeObject model) { throw NotInRepository.Rule(GetType().Name + ".GetDifDloadInfoByBType"); }
         public virtual object GetDifDloadInfoByPType(GetDifDloadInfoByPTypeObject model) { throw NotInRepository.Rule(GetType().Name + ".GetDifDloadInfoByPType"); }
         public virtual DataTable GetDispatchBillList(GetDispatchBillListModel model, Dictionary<string, object> dic) { throw NotInRepository.Rule(GetType().Name + ".GetDispatchBillList"); }
@@ -74,21 +70,15 @@ namespace DBUtility.PhoneInterface
         public virtual object GetDocumentClass(string oMSWebKey, string subUnitID, string userID) { throw NotInRepository.Rule(GetType().Name + ".GetDocumentClass"); }
         public virtual object GetDocumentsList(string oMSWebKey, string search, string userID, string subUnitID) { throw NotInRepository.Rule(GetType().Name + ".GetDocumentsList"); }
         public virtual object GetEmpVisitData(GetEmpVisitDataRootObject model) { throw NotInRepository.Rule(GetType().Name + ".GetEmpVisitData"); }
-        public virtual object GetGoodsNumberCode(GetGoodsNumberRootObject model) { throw NotInRepository.Rule(GetType().Name + ".GetGoodsNumberCode"); }
         public virtual object GetGoodsNumberTrack(string token, string companyOid, string modelID, string goodsNumberCode, string bTypeCode, string userCode, string groupCode, string deptNumberCode) { throw NotInRepository.Rule(GetType().Name + ".GetGoodsNumberTrack"); }
         public virtual object GetGraspBillFileList(string param, string userID, string deptID, string type) { throw NotInRepository.Rule(GetType().Name + ".GetGraspBillFileList"); }
         public virtual bool GetList(string bTypeID, string sKUID, string uid) { throw NotInRepository.Rule(GetType().Name + ".GetList"); }
-        public virtual DataTable GetMbImage(GetMbImage_GetMbAuditDetail_SubmitRepealMb model) { throw NotInRepository.Rule(GetType().Name + ".GetMbImage"); }
         public virtual string GetMessageXG(SubmitAuditMoneyBillModel model, string returnId) { throw NotInRepository.Rule(GetType().Name + ".GetMessageXG"); }
-        public virtual DataTable GetMySubmitOrApprovalMoneyBillList(CostApprovalRequestModel model, ref string code, ref string message, ref string billCount) { throw NotInRepository.Rule(GetType().Name + ".GetMySubmitOrApprovalMoneyBillList"); }
         public virtual object GetOrgPTypeStockQty(GetPTypeStockQtyObject model) { throw NotInRepository.Rule(GetType().Name + ".GetOrgPTypeStockQty"); }
         public virtual bool GetPadNumberCheckPassed(string departmentID, string pAD_Serial_number, string strImageName) { throw NotInRepository.Rule(GetType().Name + ".GetPadNumberCheckPassed"); }
-        public virtual object GetPlan(string userID, string returnJson) { throw NotInRepository.Rule(GetType().Name + ".GetPlan"); }
         public virtual DataSet GetPTypeDetailInfo(GetPTypeDetailInfoObject model) { throw NotInRepository.Rule(GetType().Name + ".GetPTypeDetailInfo"); }
         public virtual object GetPTypeHistorySaleReport(GetPTypeHistorySaleReportObject model) { throw NotInRepository.Rule(GetType().Name + ".GetPTypeHistorySaleReport"); }
         public virtual object GetReportDaySumMary(ReportDaySumObject model, string userid, string androidid, string language, string iOrderBy) { throw NotInRepository.Rule(GetType().Name + ".GetReportDaySumMary"); }
-        public virtual object getSaleInfo(GetSaleTopDataListRootObject model) { throw NotInRepository.Rule(GetType().Name + ".getSaleInfo"); }
-        public virtual object GetSignTotalData(string userID, string uid, string startDate, string endDate, string subUnitID) { throw NotInRepository.Rule(GetType().Name + ".GetSignTotalData"); }
         public virtual object GetStatsBoardOfBusinessAccountReport(GetStatsBoardOfBuyReportObject model, string monthStart, string today) { throw NotInRepository.Rule(GetType().Name + ".GetStatsBoardOfBusinessAccountReport"); }
         public virtual object GetStatsBoardOfLossCustomerReport(GetStatsBoardOfBuyReportObject model, string monthStart, string today) { throw NotInRepository.Rule(GetType().Name + ".GetStatsBoardOfLossCustomerReport"); }
         public virtual object GetStatsBoardOfSaleTrendReport(GetStatsBoardOfBuyReportObject model, string monthStart, string today) { throw NotInRepository.Rule(GetType().Name + ".GetStatsBoardOfSaleTrendReport"); }
@@ -106,7 +96,6 @@ namespace DBUtility.PhoneInterface
         public virtual bool IsJG(GetDispatchBillListModel model) { throw NotInRepository.Rule(GetType().Name + ".IsJG"); }
         public virtual bool isSameBatchBillIds(GetDispatchBillListModel model) { throw NotInRepository.Rule(GetType().Name + ".isSameBatchBillIds"); }
         public virtual object LoadBTypeImageList(LookBtypeImageRootObject model) { throw NotInRepository.Rule(GetType().Name + ".LoadBTypeImageList"); }
-        public virtual object NoticeMessageIsRead(NoticeRead model) { throw NotInRepository.Rule(GetType().Name + ".NoticeMessageIsRead"); }
         public virtual DataTable ProcGetImageBill_new(string departmentID, string pAD_Serial_number, string billType) { throw NotInRepository.Rule(GetType().Name + ".ProcGetImageBill_new"); }
         public virtual bool SendPtypeRequest(string bTypeRequestID, string state) { throw NotInRepository.Rule(GetType().Name + ".SendPtypeRequest"); }
         public virtual void SubmitAuditMoneyBill(SubmitAuditMoneyBillModel model, ref string code, ref string message, ref string returnId, ref bool notAudit) { throw NotInRepository.Rule(GetType().Name + ".SubmitAuditMoneyBill"); }
@@ -115,9 +104,6 @@ namespace DBUtility.PhoneInterface
         public virtual string UpdateRalmevelCYDatabase(string tZDate, string value) { throw NotInRepository.Rule(GetType().Name + ".UpdateRalmevelCYDatabase"); }
         public virtual string UpdateRalmevelDatabase(string dBPath, string filePath, string type) { throw NotInRepository.Rule(GetType().Name + ".UpdateRalmevelDatabase"); }
         public virtual bool UserData(object request, ref string code, ref string msg) { throw NotInRepository.Rule(GetType().Name + ".UserData"); }
-        public virtual object VipCardConsumptionlis(string barcode, string name, string billNumber, string startDate, string endDate, string materialCode, string subUnitID, string userID) { throw NotInRepository.Rule(GetType().Name + ".VipCardConsumptionlis"); }
-        public virtual object VipCardRechargeDetailed(string barcode, string name, string registrationNumber, string dateStart, string dateEnd, string materialCode, string subUnitID, string userID) { throw NotInRepository.Rule(GetType().Name + ".VipCardRechargeDetailed"); }
-        public virtual object VisitNotSign(string visiteeID, string signTime, string storeID, string longitude, string latitude, string arriveRemark, string uID, string levelTypeID, string remark) { throw NotInRepository.Rule(GetType().Name + ".VisitNotSign"); }
         public virtual object VisitPlanCusInfo(string c_ID, string date, string dataType) { throw NotInRepository.Rule(GetType().Name + ".VisitPlanCusInfo"); }
         public virtual object VisitPlanData(string c_ID, string date, string dataType) { throw NotInRepository.Rule(GetType().Name + ".VisitPlanData"); }
         public virtual object VisitPlanSaleReport(string c_ID, string date, string dataType, string bFType, string e_ID) { throw NotInRepository.Rule(GetType().Name + ".VisitPlanSaleReport"); }

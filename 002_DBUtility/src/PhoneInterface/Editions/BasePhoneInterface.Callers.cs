@@ -86,9 +86,6 @@ namespace DBUtility.PhoneInterface
         #endregion
 
         #region other jobs of the web service and the BLL
-        /// <summary>Issues a member coupon by mail.</summary>
-        public virtual string InsertVipMail(string dbName, InsertVip back) { throw NotInRepository.Rule(GetType().Name + ".InsertVipMail"); }
-
         /// <summary>Adds a product to a user's favourites (T_ZB_PTypeCount; its columns are not in this repository).</summary>
         public virtual bool AddBelrator_PtypeCollection(string dbName, Belrator_PtypeCollectionEntity model) { throw NotInRepository.Rule(GetType().Name + ".AddBelrator_PtypeCollection"); }
 

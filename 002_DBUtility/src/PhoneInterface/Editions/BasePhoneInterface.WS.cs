@@ -6,8 +6,8 @@ namespace DBUtility.PhoneInterface
     /// Members the web service's business classes (BaiFangJiHua, GetVipCard, BusinessReportAccess)
     /// call on the edition class in the forms they use. No edition of this repository holds their
     /// queries (the visit-plan list, the member-card recharge bill list and the dispatch task range
-    /// are read nowhere in it, as their siblings VisitPlanData, VipCardRechargeDetailed and
-    /// VipCardConsumptionlis are not): each is virtual and fails, naming itself.
+    /// are read nowhere in it, as their sibling VisitPlanData is not): each is virtual and fails,
+    /// naming itself.
     /// </summary>
     public abstract partial class BasePhoneInterface
     {

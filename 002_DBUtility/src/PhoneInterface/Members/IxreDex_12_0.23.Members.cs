@@ -12,9 +12,10 @@ namespace DBUtility.PhoneInterface
 {
     partial class IxreDex_12_0
     {
+        /// <summary>The procedure arguments an edition set in <paramref name="insertVipCard"/> before handing on (HHERPH5_13_1.InsertVipCard).</summary>
         private object Getdictionary(Dictionary<string, object> insertVipCard)
         {
-            throw NotInRepository.Rule("IxreDex_12_0.Getdictionary");
+            return new Dictionary<string, object>(insertVipCard);
         }
 
         /// <summary>A new (empty) set of procedure or paging arguments.</summary>
