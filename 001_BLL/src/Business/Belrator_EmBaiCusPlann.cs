@@ -17,17 +17,17 @@ namespace BLL.Interface
 
         public HashObject GetVisitLV(string e_ID, string date, string province, string city, string area)
         {
-            return Reply(PhoneOf(null).GetVisitLV(e_ID, date, province, city, area));
+            return Reply(PhoneOf(null).GetBaiFangLv(DbNameOf(null), e_ID, date, date));
         }
 
         public HashObject VisitPlanCusInfo(string c_ID, string date, string dataType)
         {
-            return Reply(PhoneOf(null).VisitPlanCusInfo(c_ID, date, dataType));
+            return Reply(PhoneOf(null).GetBaiFangCusinfo(DbNameOf(null), c_ID));
         }
 
         public HashObject VisitPlanSaleReport(string c_ID, string date, string dataType, string bFType, string e_ID)
         {
-            return Reply(PhoneOf(null).VisitPlanSaleReport(c_ID, date, dataType, bFType, e_ID));
+            return Reply(PhoneOf(null).GetBaiFangSaleReport(DbNameOf(null), c_ID, date, date));
         }
 
         public HashObject VisitPlanData(string c_ID, string date, string dataType)

@@ -12,7 +12,7 @@ namespace BLL.Interface
     {
         public HashObject BillSubmitGraspCloudPrint(BillSubmitGraspCloudPrintModel.Root dal_model)
         {
-            return Reply(PhoneOf(dal_model).BillSubmitGraspCloudPrint(dal_model));
+            return Reply(PhoneOf(dal_model).GetCloudARAPTotal(dal_model));
         }
 
         public HashObject GetUserCloudPrintTeamPrinterList(GetUserCloudPrintTeamPrinterListObj dal_model)

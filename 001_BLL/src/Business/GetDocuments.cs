@@ -16,7 +16,7 @@ namespace BLL.Interface
 
         public HashObject GetDocumentClass(string oMSWebKey, string subUnitID, string userID)
         {
-            return Reply(PhoneOf(null).GetDocumentClass(oMSWebKey, subUnitID, userID));
+            return Reply(PhoneOf(null).GetDocumentsClass(DbNameOf(null), subUnitID, userID));
         }
 
     }

@@ -11,7 +11,9 @@ namespace BLL.Interface
     {
         public HashObject GetVipCardBySearch(string token, string dType, string cardNo, string modelID, string vipCardMobile, string vipCardQuery, string cId, string pageIndex, string pageSize, string orderField, bool isAsc)
         {
-            return Reply(PhoneOf(null).GetVipCardBySearch(token, dType, cardNo, modelID, vipCardMobile, vipCardQuery, cId, pageIndex, pageSize, orderField, isAsc));
+            int count = 0;
+            // the card number, name and mobile searched for, the card type, one page of the cards
+            return Reply(PhoneOf(null).GetVipCard(DbNameOf(null), cardNo, vipCardQuery, vipCardMobile, "", "", "", dType, "", ref count, Convert.ToInt32(pageSize), Convert.ToInt32(pageIndex)));
         }
 
         public HashObject VipCardRecharge(string barcode, string name, string presentedDateStart, string presentedDateEnd, string consumptionDateStart, string consumptionDateEnd, string billNumber, string workFlowNode, string memo, string state, string subUnitID, string userID)

@@ -12,7 +12,9 @@ namespace BLL.Interface
     {
         public HashObject CheckSuccess(GraspBillRedAccountModel para)
         {
-            return Reply(PhoneOf(para).CheckSuccess(para));
+            string success = "", msgType = "", detail = "";
+            PhoneOf(para).GraspBillRedAccount(para, ref success, ref msgType, ref detail);
+            return GetHashObject(GetRequestOkHashBase(), success, msgType, detail, "");
         }
 
     }

@@ -29,7 +29,7 @@ namespace BLL.CodeMessage
         /// <summary>The customers the card user is bound to.</summary>
         protected IList<BTypeArray> GetBtypeList(BasePhoneInterface phone, KHTLoginGetInfoReqData request, ref string code, ref string msg)
         {
-            return phone.GetBtypeList(request, ref code, ref msg) ?? new List<BTypeArray>();
+            return phone.BindGraspContactUnit(request, ref code, ref msg) ?? new List<BTypeArray>();
         }
 
         protected DataTable GetUserAddressList(BasePhoneInterface phone, Model.GetUserAddressModel.KHTGetUserAddressAddressList request, ref string code, ref string msg)

@@ -15,7 +15,7 @@ namespace BLL.Interface
 
         public HashObject UpdateBTypeAPP(UpdateBTypeRootObject jsonvalueclass)
         {
-            return Reply(PhoneOf(jsonvalueclass).UpdateBTypeAPP(jsonvalueclass));
+            return Reply(PhoneOf(jsonvalueclass).UpdateBtype(jsonvalueclass));
         }
 
         public HashObject LoadBTypeImageList(LookBtypeImageRootObject jsonvalueclass)

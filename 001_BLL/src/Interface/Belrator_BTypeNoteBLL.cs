@@ -28,7 +28,7 @@ namespace BLL.Interface
             {
                 DataTable dt = new DataTable();
                 //查询的代码
-                dt = g.GetDBUtility(model.EDITIONNAME).GetBelrator_BTypeNote(model);
+                dt = g.GetDBUtility(model.EDITIONNAME).LookBTypeNote(model);
                 //将查询到的结果转化为JSON字符串内嵌内JSON返回
                 dt = DataTableToJson(dt, "NOTEJSON");
                 // Each row's detail is sent back as embedded JSON in column NOTEJSON, not as flat

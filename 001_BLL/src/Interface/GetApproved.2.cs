@@ -13,12 +13,13 @@ namespace BLL.Interface
 
         public string GetApprovedTask(GetApprovedRootObject a)
         {
-            return PhoneOf(a).GetApprovedTask(a);
+            return Newtonsoft.Json.JsonConvert.SerializeObject(PhoneOf(a).IsNoApproved(a));
         }
 
         public string GetApprovedDetailQuick_GRID(string userid, string vchCode, string aID, string bType, string billType, string sTime, string eTime)
         {
-            return PhoneOf(null).GetApprovedDetailQuick_GRID(userid, vchCode, aID, bType, billType, sTime, eTime);
+            // the account set (AID), the unit, the user, the bill and its type, as IsAndits takes them
+            return Newtonsoft.Json.JsonConvert.SerializeObject(IsAndits(aID, bType, null, userid, vchCode, billType));
         }
 
         public string GetAudit(string userid, string vchCode, string aID, string bType, string billType, string sTime, string eTime, string pType, string status)

@@ -59,7 +59,7 @@ namespace BLL.Interface
 
         public DataSet GetPTypeDetailInfoData(BasePhoneInterface phone, GetPTypeDetailInfoObject model)
         {
-            return phone.GetPTypeDetailInfo(model);
+            return phone.GetPtypeInfo(model);
         }
 
         public DataTable GetWeChatLoginGetInfoData(BasePhoneInterface phone, PubInterModel model)

@@ -5,17 +5,17 @@ using System;
 
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The bill data class behind BLL.Interface.SubmitBill (posting, audit checks, bill uploads, dispatch bills) and the revocation step of ReportPhoneInterface.CMUnAuditing. The first commit holds none of its queries: each member fails, naming itself.</summary>
+    /// <summary>The bill data class behind BLL.Interface.SubmitBill (posting, audit checks, bill uploads, dispatch bills) and the revocation step of ReportPhoneInterface.CMUnAuditing. The posting steps run the edition's AlonePosting, AloneCMPostingCheck and AloneCMPosting; for the rest the first commit holds no query, and each fails, naming itself.</summary>
     public class SubmitBill
     {
         public string CMPostingCheck(string dbName, string loginId, string cmode, string vchcode, string editionName)
         {
-            throw NotInRepository.Rule("SubmitBill.CMPostingCheck");
+            return PhoneInterFactory.CreatePhoneInterface(editionName).AloneCMPostingCheck(cmode, new GraspBillDlyAccountObject { DbName = dbName, EditionName = editionName, Hid = vchcode });
         }
 
         public DataTable HHPosting(string dbName, string loginID, string vchcode, string billIndexType, string editionname)
         {
-            throw NotInRepository.Rule("SubmitBill.HHPosting");
+            return PhoneInterFactory.CreatePhoneInterface(editionname).AlonePosting(loginID, dbName, vchcode, billIndexType);
         }
 
         public bool GetCargoCheckDaata(string dbName, string stockid, string klocationid)
@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
 
         public DataTable CMPosting(string dbName, string loginID, string cmode, string vchcode, string editionname)
         {
-            throw NotInRepository.Rule("SubmitBill.CMPosting");
+            return PhoneInterFactory.CreatePhoneInterface(editionname).AloneCMPosting(cmode, new GraspBillDlyAccountObject { DbName = dbName, EditionName = editionname, Hid = vchcode });
         }
 
         public void CMPJDelData(RootObject m)

@@ -37,13 +37,14 @@ namespace DBUtility.PhoneInterface
         /// <summary>The cost report (GetCostReport does it).</summary>
         public virtual object getCostReport(GetCostReportRootObject model) { return GetCostReport(model); }
 
+        /// <summary>Reverses the audit of a bill (ReportPhoneInterface.CMUnAuditing does it: the account set, the user, the bill, its type, the reason and the state).</summary>
+        public virtual string GetAudit(string userid, string vchCode, string aID, string bType, string billType, string sTime, string eTime, string pType, string status) { return new ReportPhoneInterface().CMUnAuditing(aID, userid, vchCode, billType, userid, pType, status); }
+
         public virtual object AddBTypeVisit(string e_ID, string rName, string submitTime, string locationAddress, string locationTime, string visitScope, string visitScopeLatitude, string visitScopeName, string longitude, string latitude, string male) { throw NotInRepository.Rule(GetType().Name + ".AddBTypeVisit"); }
         public virtual int AddImageData(string departmentID, string padSerialNumber, UploadImage_list image) { throw NotInRepository.Rule(GetType().Name + ".AddImageData"); }
         public virtual int AddImageDataInfo(string departmentID, string padSerialNumber, UploadImage image) { throw NotInRepository.Rule(GetType().Name + ".AddImageDataInfo"); }
         public virtual string AutoSignin(string btype, string userid, string returnData) { throw NotInRepository.Rule(GetType().Name + ".AutoSignin"); }
         public virtual object BaiFangCount(HeaderData header, string beginDate, string endDate, string departMentIDList, string el_UserIDList) { throw NotInRepository.Rule(GetType().Name + ".BaiFangCount"); }
-        public virtual object BillSubmitGraspCloudPrint(BillSubmitGraspCloudPrintModel.Root model) { throw NotInRepository.Rule(GetType().Name + ".BillSubmitGraspCloudPrint"); }
-        public virtual object CheckSuccess(GraspBillRedAccountModel model) { throw NotInRepository.Rule(GetType().Name + ".CheckSuccess"); }
         public virtual string CheckVersion(PTypeRootObject model) { throw NotInRepository.Rule(GetType().Name + ".CheckVersion"); }
         public virtual void DeleteAllBillPackage(GetDispatchBillListModel model) { throw NotInRepository.Rule(GetType().Name + ".DeleteAllBillPackage"); }
         public virtual string DeleteDispatchBillDetail(string dispatchBillType, string guid, string billIds, string state, string splitChar, ref string deleteBillId) { throw NotInRepository.Rule(GetType().Name + ".DeleteDispatchBillDetail"); }
@@ -52,14 +53,9 @@ namespace DBUtility.PhoneInterface
         public virtual object DispatchAutoByInit(GetDispatchBillListModel model) { throw NotInRepository.Rule(GetType().Name + ".DispatchAutoByInit"); }
         public virtual object DownLoadGraspBillFileStr(string param, string iD, string userID, string deptID, string filePath, string filePathOr, string fileDirectory, string type) { throw NotInRepository.Rule(GetType().Name + ".DownLoadGraspBillFileStr"); }
         public virtual object GetAcolinte(string bTypeID, string sKUID, string value) { throw NotInRepository.Rule(GetType().Name + ".GetAcolinte"); }
-        public virtual string GetApprovedDetailQuick_GRID(string userid, string vchCode, string aID, string bType, string billType, string sTime, string eTime) { throw NotInRepository.Rule(GetType().Name + ".GetApprovedDetailQuick_GRID"); }
-        public virtual string GetApprovedTask(GetApprovedRootObject model) { throw NotInRepository.Rule(GetType().Name + ".GetApprovedTask"); }
-        public virtual string GetAudit(string userid, string vchCode, string aID, string bType, string billType, string sTime, string eTime, string pType, string status) { throw NotInRepository.Rule(GetType().Name + ".GetAudit"); }
-        public virtual DataTable GetBelrator_BTypeNote(LookBTypeNoteRootObject model) { throw NotInRepository.Rule(GetType().Name + ".GetBelrator_BTypeNote"); }
         public virtual object GetBelratorUploadImageList1(string selPageIndex, string userId, string pageSize, string billNumber, string state, string uplUserID, string lifeSpanStart, string lifeSpanEnd, string photoType, string customerID, string maxLat, string maxLon, string minLat, string minLon, string start, string deptTwoId) { throw NotInRepository.Rule(GetType().Name + ".GetBelratorUploadImageList1"); }
         public virtual DataTable GetBTypeImageList(string bTypeId, string unit) { throw NotInRepository.Rule(GetType().Name + ".GetBTypeImageList"); }
         public virtual object GetBtypeList(PBSGetObject model) { throw NotInRepository.Rule(GetType().Name + ".GetBtypeList"); }
-        public virtual IList<Model.UserMgtClassModel.BTypeArray> GetBtypeList(Model.UserMgtClassModel.KHTLoginGetInfoReqData request, ref string code, ref string msg) { throw NotInRepository.Rule(GetType().Name + ".GetBtypeList"); }
         public virtual object GetBtypeSignData(string bTypeID, string longitude, string latitude, string arriveType, string photoUrl, string userID, string arriveDistance, string levelTypeID, string arriveRemarks) { throw NotInRepository.Rule(GetType().Name + ".GetBtypeSignData"); }
         public virtual object GetBTypeVisitList(string e_ID, string date, string bType, string c_Status, string province, string city, string area) { throw NotInRepository.Rule(GetType().Name + ".GetBTypeVisitList"); }
         public virtual bool GetCheckDownLoadState(GetCheckDownLoadStateObject model) { throw NotInRepository.Rule(GetType().Name + ".GetCheckDownLoadState"); }
@@ -67,7 +63,6 @@ namespace DBUtility.PhoneInterface
         public virtual object GetDifDloadInfoByPType(GetDifDloadInfoByPTypeObject model) { throw NotInRepository.Rule(GetType().Name + ".GetDifDloadInfoByPType"); }
         public virtual DataTable GetDispatchBillList(GetDispatchBillListModel model, Dictionary<string, object> dic) { throw NotInRepository.Rule(GetType().Name + ".GetDispatchBillList"); }
         public virtual DataTable GetDispatchCarInfo(GetDispatchCarInfoModel model) { throw NotInRepository.Rule(GetType().Name + ".GetDispatchCarInfo"); }
-        public virtual object GetDocumentClass(string oMSWebKey, string subUnitID, string userID) { throw NotInRepository.Rule(GetType().Name + ".GetDocumentClass"); }
         public virtual object GetDocumentsList(string oMSWebKey, string search, string userID, string subUnitID) { throw NotInRepository.Rule(GetType().Name + ".GetDocumentsList"); }
         public virtual object GetEmpVisitData(GetEmpVisitDataRootObject model) { throw NotInRepository.Rule(GetType().Name + ".GetEmpVisitData"); }
         public virtual object GetGoodsNumberTrack(string token, string companyOid, string modelID, string goodsNumberCode, string bTypeCode, string userCode, string groupCode, string deptNumberCode) { throw NotInRepository.Rule(GetType().Name + ".GetGoodsNumberTrack"); }
@@ -76,7 +71,6 @@ namespace DBUtility.PhoneInterface
         public virtual string GetMessageXG(SubmitAuditMoneyBillModel model, string returnId) { throw NotInRepository.Rule(GetType().Name + ".GetMessageXG"); }
         public virtual object GetOrgPTypeStockQty(GetPTypeStockQtyObject model) { throw NotInRepository.Rule(GetType().Name + ".GetOrgPTypeStockQty"); }
         public virtual bool GetPadNumberCheckPassed(string departmentID, string pAD_Serial_number, string strImageName) { throw NotInRepository.Rule(GetType().Name + ".GetPadNumberCheckPassed"); }
-        public virtual DataSet GetPTypeDetailInfo(GetPTypeDetailInfoObject model) { throw NotInRepository.Rule(GetType().Name + ".GetPTypeDetailInfo"); }
         public virtual object GetPTypeHistorySaleReport(GetPTypeHistorySaleReportObject model) { throw NotInRepository.Rule(GetType().Name + ".GetPTypeHistorySaleReport"); }
         public virtual object GetReportDaySumMary(ReportDaySumObject model, string userid, string androidid, string language, string iOrderBy) { throw NotInRepository.Rule(GetType().Name + ".GetReportDaySumMary"); }
         public virtual object GetStatsBoardOfBusinessAccountReport(GetStatsBoardOfBuyReportObject model, string monthStart, string today) { throw NotInRepository.Rule(GetType().Name + ".GetStatsBoardOfBusinessAccountReport"); }
@@ -88,8 +82,6 @@ namespace DBUtility.PhoneInterface
         public virtual object GetUserCloudPrintTeamPrinterList(GetUserCloudPrintTeamPrinterListObj model) { throw NotInRepository.Rule(GetType().Name + ".GetUserCloudPrintTeamPrinterList"); }
         public virtual DataTable GetUserIDByUserLogin(Model.UserMgtClassModel.KHTLoginGetInfoReqData request, ref string code, ref string msg) { throw NotInRepository.Rule(GetType().Name + ".GetUserIDByUserLogin"); }
         public virtual object GetUserInfoList(Belrator_UserObject model, string userid, string androidid, string language) { throw NotInRepository.Rule(GetType().Name + ".GetUserInfoList"); }
-        public virtual object GetVipCardBySearch(string token, string dType, string cardNo, string modelID, string vipCardMobile, string vipCardQuery, string cId, string pageIndex, string pageSize, string orderField, bool isAsc) { throw NotInRepository.Rule(GetType().Name + ".GetVipCardBySearch"); }
-        public virtual object GetVisitLV(string e_ID, string date, string province, string city, string area) { throw NotInRepository.Rule(GetType().Name + ".GetVisitLV"); }
         public virtual bool InsertCollection(string bTypeID, string skuID, Belrator_PtypeCollectionEntity entity) { throw NotInRepository.Rule(GetType().Name + ".InsertCollection"); }
         public virtual int InsertDaily(string token, Daily daily) { throw NotInRepository.Rule(GetType().Name + ".InsertDaily"); }
         public virtual bool InsertPTypeImg(string bTypeRequestID, string state, string workBenchID, string serialNumber, string makeNapper) { throw NotInRepository.Rule(GetType().Name + ".InsertPTypeImg"); }
@@ -100,13 +92,10 @@ namespace DBUtility.PhoneInterface
         public virtual bool SendPtypeRequest(string bTypeRequestID, string state) { throw NotInRepository.Rule(GetType().Name + ".SendPtypeRequest"); }
         public virtual void SubmitAuditMoneyBill(SubmitAuditMoneyBillModel model, ref string code, ref string message, ref string returnId, ref bool notAudit) { throw NotInRepository.Rule(GetType().Name + ".SubmitAuditMoneyBill"); }
         public virtual Model.UserMgtClassModel.BTypeInfo u_GetBaseInfoBySerialNo(string baseIMManageSysNo, string kind, string serialNos) { throw NotInRepository.Rule(GetType().Name + ".u_GetBaseInfoBySerialNo"); }
-        public virtual object UpdateBTypeAPP(UpdateBTypeRootObject model) { throw NotInRepository.Rule(GetType().Name + ".UpdateBTypeAPP"); }
         public virtual string UpdateRalmevelCYDatabase(string tZDate, string value) { throw NotInRepository.Rule(GetType().Name + ".UpdateRalmevelCYDatabase"); }
         public virtual string UpdateRalmevelDatabase(string dBPath, string filePath, string type) { throw NotInRepository.Rule(GetType().Name + ".UpdateRalmevelDatabase"); }
         public virtual bool UserData(object request, ref string code, ref string msg) { throw NotInRepository.Rule(GetType().Name + ".UserData"); }
-        public virtual object VisitPlanCusInfo(string c_ID, string date, string dataType) { throw NotInRepository.Rule(GetType().Name + ".VisitPlanCusInfo"); }
         public virtual object VisitPlanData(string c_ID, string date, string dataType) { throw NotInRepository.Rule(GetType().Name + ".VisitPlanData"); }
-        public virtual object VisitPlanSaleReport(string c_ID, string date, string dataType, string bFType, string e_ID) { throw NotInRepository.Rule(GetType().Name + ".VisitPlanSaleReport"); }
         public virtual bool WltQueryBaseList(string kind, ref DataTable list, ref string code, ref string msg) { throw NotInRepository.Rule(GetType().Name + ".WltQueryBaseList"); }
         public virtual bool WriteExecutiveFee(string total_fees, string total_others, string value) { throw NotInRepository.Rule(GetType().Name + ".WriteExecutiveFee"); }
         public virtual DataTable ZENMEFENGetBrandOrLableInfoList(ZENMEFENGetBrandOrLableInfoListModel model, ref string code, ref string msg) { throw NotInRepository.Rule(GetType().Name + ".ZENMEFENGetBrandOrLableInfoList"); }
