@@ -108,7 +108,7 @@ namespace DBUtility.PhoneInterface
             bool b = true;
             do
             {
-                UserCodes = GetNextUserCode(DbName, "UB13");
+                UserCodes = GetNewUserCode(DbName, "UB13");
                 NewUserCodes = string.Format("ERPA8Top_98_3_qry_NewUserCode", UserCodes, dbo);
                 if (QueryDbTable(Source.GetConn(DbName), NewUserCodes).Rows.Count > 0)
                 {

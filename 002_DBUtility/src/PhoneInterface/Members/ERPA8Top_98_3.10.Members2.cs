@@ -12,9 +12,10 @@ namespace DBUtility.PhoneInterface
 {
     partial class ERPA8Top_98_3
     {
+        /// <summary>The connection string of the account set <paramref name="dbName"/>.</summary>
         private object connectionString(string dbName)
         {
-            throw NotInRepository.Rule("ERPA8Top_98_3.connectionString");
+            return DbConnectionProvider.Resolve(dbName);
         }
     }
 }

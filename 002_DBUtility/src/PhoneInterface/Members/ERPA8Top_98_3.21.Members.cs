@@ -17,14 +17,16 @@ namespace DBUtility.PhoneInterface
             throw NotInRepository.Rule("ERPA8Top_98_3.InRole");
         }
 
+        /// <summary>The rows of <paramref name="v"/> on the connection <paramref name="value"/>, one page when <paramref name="m"/> asks for it, into <paramref name="dt"/>.</summary>
         private DataTable GetDataTableOut(object value, string v, DataTable dt, Dictionary<string, object> m)
         {
-            throw NotInRepository.Rule("ERPA8Top_98_3.GetDataTableOut");
+            return Ado.Fill(dt, Ado.Page(SqlHelper.ExecuteDataTable(value, v), m));
         }
 
+        /// <summary>The connection string of the account set <paramref name="dbName"/>.</summary>
         private object TldDb(string dbName)
         {
-            throw NotInRepository.Rule("ERPA8Top_98_3.TldDb");
+            return DbConnectionProvider.Resolve(dbName);
         }
 
         private string GetSelectFirstValue(object value, string v1, string v2, string cmd)
@@ -39,12 +41,13 @@ namespace DBUtility.PhoneInterface
 
         private DataTable GetDataTableOut(object value, string sqls, DataTable dt)
         {
-            throw NotInRepository.Rule("ERPA8Top_98_3.GetDataTableOut");
+            return SqlHelper.ExecuteDataTable(value, sqls, dt);
         }
 
+        /// <summary>The connection string of the database <paramref name="database"/>.</summary>
         private object StartConnection(string database)
         {
-            throw NotInRepository.Rule("ERPA8Top_98_3.StartConnection");
+            return DbConnectionProvider.Resolve(database);
         }
     }
 }

@@ -14,12 +14,13 @@ namespace DBUtility.PhoneInterface
     {
         private DataTable QueryForDataTable(object value1, string sqlStrWei, object value2)
         {
-            throw NotInRepository.Rule("ERPA8Top_98_3.QueryForDataTable");
+            return SqlHelper.ExecuteDataTable(value1, sqlStrWei);
         }
 
+        /// <summary>The connection string of the account set <paramref name="dbName"/>.</summary>
         private object GetDbConnStr(string dbName)
         {
-            throw NotInRepository.Rule("ERPA8Top_98_3.GetDbConnStr");
+            return DbConnectionProvider.Resolve(dbName);
         }
     }
 }

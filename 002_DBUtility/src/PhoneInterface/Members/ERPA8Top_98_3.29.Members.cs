@@ -12,39 +12,38 @@ namespace DBUtility.PhoneInterface
 {
     partial class ERPA8Top_98_3
     {
+        /// <summary>Runs the statements in one transaction on the connection <paramref name="v"/> (Source.GetConn).</summary>
         private int CmdExcuteSqlList(object v, List<string> sqllist)
         {
-            throw NotInRepository.Rule("ERPA8Top_98_3.CmdExcuteSqlList");
+            return DbHelperSQL.ExecuteSqlTran((string)v, sqllist);
         }
 
         private DataTable QueryDbTable(object v, string ptypeRes)
         {
-            throw NotInRepository.Rule("ERPA8Top_98_3.QueryDbTable");
+            return DbHelperSQL.QueryTable((string)v, ptypeRes);
         }
 
-        private string GetNextUserCode(string dbName, string v)
-        {
-            throw NotInRepository.Rule("ERPA8Top_98_3.GetNextUserCode");
-        }
 
         private int CmdExcuteSql(object v, string sql)
         {
-            throw NotInRepository.Rule("ERPA8Top_98_3.CmdExcuteSql");
+            return DbHelperSQL.ExecuteSql((string)v, sql);
         }
 
         private DataTable QueryDbTable(object v1, string v2, DataTable dataTable)
         {
-            throw NotInRepository.Rule("ERPA8Top_98_3.QueryDbTable");
+            return DbHelperSQL.QueryTable(v1, v2, dataTable);
         }
 
+        /// <summary>The procedure argument @<paramref name="v"/>.</summary>
         private IDataParameter CreateParam(string v, string typeid)
         {
-            throw NotInRepository.Rule("ERPA8Top_98_3.CreateParam");
+            return new SqlParameter("@" + v, (object)typeid ?? DBNull.Value);
         }
 
+        /// <summary>The rows of the procedure <paramref name="v2"/> run with <paramref name="para"/>, into <paramref name="dt"/>.</summary>
         private DataTable QueryDbTable(object v1, string v2, IDataParameter[] para, DataTable dt)
         {
-            throw NotInRepository.Rule("ERPA8Top_98_3.QueryDbTable");
+            return Ado.Fill(dt, DbHelperSQL.RunProcedure((string)v1, v2, para));
         }
     }
 }
