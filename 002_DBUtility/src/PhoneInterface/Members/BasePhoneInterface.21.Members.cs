@@ -12,9 +12,10 @@ namespace DBUtility.PhoneInterface
 {
     public abstract partial class BasePhoneInterface
     {
+        /// <summary>A column value as text (DBNull as "").</summary>
         private object SqlGetString(object v)
         {
-            throw NotInRepository.Rule("BasePhoneInterface.SqlGetString");
+            return Convert.ToString(v);
         }
     }
 }

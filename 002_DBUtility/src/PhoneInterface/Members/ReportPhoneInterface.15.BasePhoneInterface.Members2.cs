@@ -12,9 +12,10 @@ namespace DBUtility.PhoneInterface
 {
     public abstract partial class BasePhoneInterface
     {
+        /// <summary>The rows of <paramref name="str1"/> in the account set <paramref name="dbName"/>.</summary>
         protected static DataTable DBQuery(string dbName, string str1)
         {
-            throw NotInRepository.Rule("BasePhoneInterface.DBQuery");
+            return DbHelperSQL.Query(DbConnectionProvider.Resolve(dbName), str1);
         }
     }
 }
