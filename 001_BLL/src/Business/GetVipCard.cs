@@ -11,7 +11,9 @@ namespace BLL.Interface
     {
         public HashObject GetVipCardBySearch(string token, string dType, string cardNo, string modelID, string vipCardMobile, string vipCardQuery, string cId, string pageIndex, string pageSize, string orderField, bool isAsc)
         {
-            return Reply(PhoneOf(null).GetVipCardBySearch(token, dType, cardNo, modelID, vipCardMobile, vipCardQuery, cId, pageIndex, pageSize, orderField, isAsc));
+            int count = 0;
+            // the card number, name and mobile searched for, the card type, one page of the cards
+            return Reply(PhoneOf(null).GetVipCard(DbNameOf(null), cardNo, vipCardQuery, vipCardMobile, "", "", "", dType, "", ref count, Convert.ToInt32(pageSize), Convert.ToInt32(pageIndex)));
         }
 
         public HashObject VipCardRecharge(string barcode, string name, string presentedDateStart, string presentedDateEnd, string consumptionDateStart, string consumptionDateEnd, string billNumber, string workFlowNode, string memo, string state, string subUnitID, string userID)
@@ -21,12 +23,14 @@ namespace BLL.Interface
 
         public HashObject VipCardRechargeDetailed(string barcode, string name, string registrationNumber, string dateStart, string dateEnd, string materialCode, string subUnitID, string userID)
         {
-            return Reply(PhoneOf(null).VipCardRechargeDetailed(barcode, name, registrationNumber, dateStart, dateEnd, materialCode, subUnitID, userID));
+            int count = 0;
+            return Reply(PhoneOf(null).GetVipCardRecharge(DbNameOf(null), barcode, userID, dateStart, dateEnd, ref count, 0, 1));
         }
 
         public HashObject VipCardConsumptionlis(string barcode, string name, string billNumber, string startDate, string endDate, string materialCode, string subUnitID, string userID)
         {
-            return Reply(PhoneOf(null).VipCardConsumptionlis(barcode, name, billNumber, startDate, endDate, materialCode, subUnitID, userID));
+            int count = 0;
+            return Reply(PhoneOf(null).GetVipCardConsumption(DbNameOf(null), barcode, userID, startDate, endDate, ref count, 0, 1));
         }
 
     }
