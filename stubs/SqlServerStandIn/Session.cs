@@ -135,11 +135,17 @@ namespace SqlServerStandIn
                 Functions.Register(next);
                 // The catalogue views the jobs read (TSql names sys.X "sys.X"): sysobjects and sys.objects, the tables and
                 // views of this database (xtype and type U or V, id as OBJECT_ID gives it); sys.databases, master (id 1)
-                // and the other files of the data folder (ids from 5, after SQL Server's system databases).
+                // and the other files of the data folder (ids from 5, after SQL Server's system databases); sys.tables, the tables;
+                // syscolumns and sys.indexes, their columns and indexes (SQLite's table_info and index_list); sys.extended_properties,
+                // the descriptions, of which SQLite keeps none.
                 next.CreateFunction("STANDIN_DATABASES", () => JsonSerializer.Serialize(Files().Where(f => !f.Equals("master", StringComparison.OrdinalIgnoreCase)).Order().Prepend("master")));
                 raw.sqlite3_exec(next.Handle, "CREATE TEMP VIEW sysobjects AS SELECT name, id, id AS object_id, t AS xtype, t AS type FROM (SELECT name COLLATE NOCASE AS name, rowid AS id, " +
                     "CASE type WHEN 'table' THEN 'U' ELSE 'V' END COLLATE NOCASE AS t FROM main.sqlite_master WHERE type IN ('table', 'view') AND name NOT LIKE 'sqlite!_%' ESCAPE '!'); " +
                     "CREATE TEMP VIEW \"sys.objects\" AS SELECT * FROM sysobjects; " +
+                    "CREATE TEMP VIEW \"sys.tables\" AS SELECT name, object_id FROM sysobjects WHERE type = 'U'; " +
+                    "CREATE TEMP VIEW syscolumns AS SELECT c.name COLLATE NOCASE AS name, o.id FROM sysobjects o, pragma_table_info(o.name, 'main') c; " +
+                    "CREATE TEMP VIEW \"sys.indexes\" AS SELECT i.name COLLATE NOCASE AS name, o.id AS object_id FROM sysobjects o, pragma_index_list(o.name, 'main') i; " +
+                    "CREATE TEMP VIEW \"sys.extended_properties\" AS SELECT 0 AS major_id, 0 AS minor_id, '' AS name WHERE 0; " +
                     "CREATE TEMP VIEW \"sys.databases\" AS SELECT value COLLATE NOCASE AS name, CASE key WHEN 0 THEN 1 ELSE key + 4 END AS database_id FROM json_each(STANDIN_DATABASES())");
             }
             catch (Exception e) { next.Dispose(); return e.Message; }

@@ -337,8 +337,8 @@ namespace SqlServerStandIn
         }
 
         // 'a' + x: T-SQL joins strings with +, SQLite with ||. A + is changed where one side is plainly
-        // text: a string literal, a string function's result, CONVERT/CAST to a character type, or
-        // ISNULL/COALESCE with a string literal in it.
+        // text: a string literal, a string function's result, CONVERT/CAST to a character type,
+        // ISNULL/COALESCE with a string literal in it, or a CASE (bare or in parentheses) whose results are all text.
         static readonly string[] StringFunctions = { "\"LEFT\"", "\"RIGHT\"", "SUBSTRING", "LTRIM", "RTRIM", "UPPER", "LOWER", "REPLACE", "STUFF", "NEWID" };
 
         static void Concatenation(List<Tok> t, int i)
@@ -349,6 +349,8 @@ namespace SqlServerStandIn
         static bool IsText(List<Tok> t, int i, bool left)
         {
             if (At(t, i).Kind == K.Str) return true;
+            int @case = left ? (At(t, i).Is("END") ? CaseOf(t, i) : At(t, i).P(")") ? Next(t, Open(t, i) + 1) : -1) : At(t, i).P("(") ? Next(t, i + 1) : i;
+            if (At(t, @case).Is("CASE")) return CaseIsText(t, @case);
             int open = left ? (At(t, i).P(")") ? Open(t, i) : -1) : Next(t, i + 1);
             if (open < 0 || !At(t, open).P("(")) return false;
             var f = At(t, left ? Prev(t, open - 1) : i);
@@ -360,6 +362,30 @@ namespace SqlServerStandIn
                 if (t[k].P("(")) depth++;
                 else if (t[k].P(")")) depth--;
                 else if (depth == 0 && t[k].Kind == K.Str) return true;
+            return false;
+        }
+
+        /// <summary>The CASE of the END at end, or -1.</summary>
+        static int CaseOf(List<Tok> t, int end)
+        {
+            for (int k = end, nest = 0, depth = 0; k >= 0; k--)
+                if (t[k].P(")")) depth++;
+                else if (t[k].P("(")) depth--;
+                else if (depth == 0 && t[k].Is("END")) nest++;
+                else if (depth == 0 && t[k].Is("CASE") && --nest == 0) return k;
+            return -1;
+        }
+
+        /// <summary>Whether each result (after THEN and ELSE) of the CASE at c begins with text.</summary>
+        static bool CaseIsText(List<Tok> t, int c)
+        {
+            for (int k = c + 1, nest = 0, depth = 0; k < t.Count; k++)
+                if (t[k].P("(")) depth++;
+                else if (t[k].P(")")) depth--;
+                else if (depth != 0) continue;
+                else if (t[k].Is("CASE")) nest++;
+                else if (t[k].Is("END") && nest-- == 0) return true;
+                else if (nest == 0 && t[k].Is("THEN", "ELSE") && !IsText(t, Next(t, k + 1), false)) return false;
             return false;
         }
 

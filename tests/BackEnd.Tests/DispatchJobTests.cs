@@ -127,6 +127,7 @@ namespace BackEnd.Tests
                 "CheckData[0].EntryId=" + entry + "&CheckData[0].DispatchBillNumber=D-1&CheckData[1].EntryId=" + (entry + 1) + "&CheckData[1].DispatchBillNumber=D-2"));
             Assert.Equal(2, (int)reply["Tag"]);
             Assert.Equal(new[] { "Wang-通过WMS创建以销定调", "Li-通过WMS创建的生产调度单" }, ((JArray)reply["Message"]).Select(r => (string)r["CMaker"]));
+            Assert.Equal(new[] { " true trueD-1、D-2", "D-1、 false falseD-2" }, ((JArray)reply["Message"]).Select(r => (string)r["Result"]));
         }
 
         // WltDispatch 5. Vehicles & dispatch start addresses

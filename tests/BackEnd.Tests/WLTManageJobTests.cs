@@ -174,9 +174,20 @@ namespace BackEnd.Tests
         {
             string style = NewId();
             host.Sql("TESTDB", "create table if not exists BluetoothPrintStyle(SysID nvarchar(50), DeleteStatus int)");
-            host.Sql("TESTDB", "insert into BluetoothPrintStyle values('" + style + "', 0)");
+            host.Sql("TESTDB", "insert into BluetoothPrintStyle(SysID, DeleteStatus) values('" + style + "', 0)");
             browser.Post("WLTManage/DeletedBluetoothPrintStyle", "sysID=" + style);
             Assert.Equal(1, Convert.ToInt32(host.Query("TESTDB", "select DeleteStatus from BluetoothPrintStyle where SysID='" + style + "'")));
+        }
+
+        // Group 9: a print style read by its id: the table gains TeamName and SysName once (read in syscolumns), blank for earlier rows.
+        [Fact]
+        public void AReadPrintStyleHasTheTeamAndSystemNameColumns()
+        {
+            string style = NewId();
+            host.Sql("TESTDB", "create table if not exists BluetoothPrintStyle(SysID nvarchar(50), DeleteStatus int)");
+            host.Sql("TESTDB", "insert into BluetoothPrintStyle(SysID, DeleteStatus) values('" + style + "', 0)");
+            browser.Post("WLTManage/GetBluetoothPrintStyleOfSysID", "sysID=" + style);
+            Assert.Equal("[{\"SysID\":\"" + style + "\",\"DeleteStatus\":0,\"TeamName\":\"\",\"SysName\":\"\"}]", browser.Post("WLTManage/GetBluetoothPrintStyleOfSysID", "sysID=" + style));
         }
 
         // Group 10: dispatch teams (the members of one team with their roles).
