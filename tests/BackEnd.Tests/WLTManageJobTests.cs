@@ -174,7 +174,7 @@ namespace BackEnd.Tests
         {
             string style = NewId();
             host.Sql("TESTDB", "create table if not exists BluetoothPrintStyle(SysID nvarchar(50), DeleteStatus int)");
-            host.Sql("TESTDB", "insert into BluetoothPrintStyle values('" + style + "', 0)");
+            host.Sql("TESTDB", "insert into BluetoothPrintStyle(SysID, DeleteStatus) values('" + style + "', 0)");
             browser.Post("WLTManage/DeletedBluetoothPrintStyle", "sysID=" + style);
             Assert.Equal(1, Convert.ToInt32(host.Query("TESTDB", "select DeleteStatus from BluetoothPrintStyle where SysID='" + style + "'")));
         }
@@ -197,6 +197,17 @@ namespace BackEnd.Tests
             Assert.Equal("{\"rspCode\":1000,\"rspMsg\":\"操作成功\"}", browser.Post("WLTManage/AddBillCustomFields",
                 "billType=" + type + "&headBody=H&dataList[0].FieldName=f1&dataList[0].FieldType=t&dataList[0].FieldID=i1&dataList[0].FieldDesc=d1"));
             Assert.Equal("f1", host.Query("TESTDB", "select FieldName from B_BillCustomFields where CustomType='" + type + "' and SYSCODE='MAXSQLBILLNO@1'"));
+        }
+
+        // Group 9: a print style read by its id: the table gains TeamName and SysName once (read in syscolumns), blank for earlier rows.
+        [Fact]
+        public void AReadPrintStyleHasTheTeamAndSystemNameColumns()
+        {
+            string style = NewId();
+            host.Sql("TESTDB", "create table if not exists BluetoothPrintStyle(SysID nvarchar(50), DeleteStatus int)");
+            host.Sql("TESTDB", "insert into BluetoothPrintStyle(SysID, DeleteStatus) values('" + style + "', 0)");
+            browser.Post("WLTManage/GetBluetoothPrintStyleOfSysID", "sysID=" + style);
+            Assert.Equal("[{\"SysID\":\"" + style + "\",\"DeleteStatus\":0,\"TeamName\":\"\",\"SysName\":\"\"}]", browser.Post("WLTManage/GetBluetoothPrintStyleOfSysID", "sysID=" + style));
         }
 
         // Group 10: dispatch teams (the members of one team with their roles).
