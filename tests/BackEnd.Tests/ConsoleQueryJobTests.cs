@@ -139,7 +139,7 @@ namespace BackEnd.Tests
         }
 
         // RALMEVELManage 4: an edit of a vehicle type needs ParentVINCode, KXH and SESC 1; past the
-        // check it reaches the vehicle-type statement, which is not in this repository (FAIL).
+        // check it reaches the edition's vehicle-type statement, whose text is hidden (FAIL).
         [Theory]
         [InlineData("ParentVINCode=V1&KXH=K1&SESC=2", "{\"success\":false,\"msg\":\"修改信息有误\",\"data\":\"FORBID\"}")]
         [InlineData("KXH=K1&SESC=1", "{\"success\":false,\"msg\":\"修改信息有误\",\"data\":\"FORBID\"}")]
@@ -171,6 +171,39 @@ namespace BackEnd.Tests
             Assert.Equal("true", browser.Post("RALMEVELManage/DelBtypeClass", "typeID=" + id));
             Assert.Equal("1", host.Query("TESTDB", "select Disabled from Woollen_PMK_BasicType where TypeID = '" + id + "'"));
             Assert.Equal("false", browser.Post("RALMEVELManage/DelBtypeClass", "typeID=" + Unique("cqj-none")));
+        }
+
+        // RALMEVELManage 6b: customer levels (Belrator_BTypeLeveal, the user's SQLite file under
+        // Web.config's SQLitePath): an added level is listed under its parent.
+        [Fact]
+        public void AnAddedCustomerLevelIsListedUnderItsParent()
+        {
+            string parent = Unique("cqj-l");
+            using (var db = new System.Data.SQLite.SQLiteConnection("Data Source=/tmp/backend/sqlite/TESTDB.db"))
+            {
+                System.IO.Directory.CreateDirectory("/tmp/backend/sqlite");
+                db.Open();
+                foreach (var sql in new[] { "create table if not exists BTypeLeveal(TypeID, TypeCode, ParentID, TypeNo, FullName, SpellCode, Comment, DateTimeStamp, State, SortNo)", "create table if not exists BWorker(WorkerID, State)" })
+                    using (var c = new System.Data.SQLite.SQLiteCommand(sql, db)) c.ExecuteNonQuery();
+            }
+            Assert.Equal("\"success\"", browser.Post("RALMEVELManage/AddBtypeLeveles", Form("parentTypeID", parent, "fullName", "Gold", "userCode", "G 1", "comment", "c")));
+            var page = JObject.Parse((string)JToken.Parse(browser.Post("RALMEVELManage/GetBTypeLeveal", Form("pagesize", "10", "page", "0", "parID", parent))));
+            Assert.Equal(1, (int)page["total"]);
+            Assert.Equal(parent + "001", (string)page["data"][0]["TypeID"]);
+            Assert.Equal("G1", (string)page["data"][0]["TypeNo"]);
+        }
+
+        // RALMEVELManage 6c: the data-collection engineers (tk_user): one is found by name, then deleted (dr 1).
+        [Fact]
+        public void AnEngineerIsFoundByNameThenDeleted()
+        {
+            string id = Unique("cqj-u");
+            host.Sql("TESTDB", "create table if not exists tk_user(pk_user nvarchar(50), fullname nvarchar(50), loginname nvarchar(50), qq nvarchar(50), usercode nvarchar(50), picturepath nvarchar(50), phone nvarchar(50), remark nvarchar(50), dr int)");
+            host.Sql("TESTDB", "insert into tk_user(pk_user, fullname, loginname, usercode, dr) values('" + id + "', 'Eng " + id + "', 'l', 'u', 0), ('x" + id + "', 'Eng " + id + "', 'l', 'u', 1)");
+            var list = JObject.Parse((string)JToken.Parse(browser.Post("RALMEVELManage/GetCollectionInfoList", Form("fullname", id, "loginname", "", "usercode", "", "pagesize", "10", "page", "0"))));
+            Assert.Equal(id, (string)Assert.Single((JArray)list["Rows"])["人员编码"]);
+            Assert.Equal("\"success\"", browser.Post("RALMEVELManage/DeleteCollectionInfo", "ids=" + id));
+            Assert.Equal(1, Convert.ToInt32(host.Query("TESTDB", "select dr from tk_user where pk_user = '" + id + "'")));
         }
 
         // RALMEVELManage 7: a report form is logged, under the error log when the engineer's login fails.

@@ -61,6 +61,16 @@ namespace BackEnd.Tests
             Assert.Equal("{\"Success\":false}", browser.Post("WltKhtWeb/DeleteKhtPtypeImage", "SysID=SHOP-IMG1"));
         }
 
+        // WltKhtWeb 5b. Buyer stock situation: a product's units (the edition's GetKhtPtypeUnit).
+        [Fact]
+        public void TheUnitsOfAProductAreListed()
+        {
+            string ptype = "SHOP-U" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            host.Sql("TESTDB", "create table if not exists PtypeUnit(PTypeID nvarchar(50), UnitID int, UnitName nvarchar(50), Counts int, PriceDef int)");
+            host.Sql("TESTDB", "insert into PtypeUnit values('" + ptype + "', 2, 'Box', 12, 1), ('x" + ptype + "', 3, 'Bag', 1, 0)");
+            Assert.Equal("{\"success\":2,\"ResData\":{\"rows\":[{\"UnitID\":2,\"UnitName\":\"Box\",\"Num\":12,\"PriceDef\":1}],\"total\":1}}", browser.Post("WltKhtWeb/GetKhtPtypeUnit", "ptypeid=" + ptype));
+        }
+
         // Shop 1. Customer contacts on routes
         [Fact]
         public void DeletingAContactAsksForTheSalesmansSignIn()

@@ -111,7 +111,7 @@ namespace EVTAVIA.Controllers
         /// <returns></returns>
         public ActionResult GetDefPriceID()
         {
-            DataTable DT = DataBase.GetDataTable(Base_Function.GetDefPriceID(Request.Cookies.Get("EID").Value), DataBase.GetConn());
+            DataTable DT = Editions.Web().GetDefPriceID(DbName);
             StringBuilder strjson = new StringBuilder();
             for (int i = 0; i < DT.Rows.Count; i++)
             {
@@ -123,7 +123,7 @@ namespace EVTAVIA.Controllers
         [HttpPost]
         public ActionResult GetAlertUserConfiguration()
         {
-            DataTable DTDefPriceID = DataBase.GetDataTable(Base_Function.GetAlertUserConfiguration(Request.Cookies.Get("EID").Value), DataBase.GetConn());
+            DataTable DTDefPriceID = Editions.Web().GetAlertUserConfiguration(DbName);
             string strjson = DataToJson.DataToJSON(DTDefPriceID, DTDefPriceID.Rows.Count);
             ViewBag.AlertUserConfiguration = DTDefPriceID;
             return WLTGJsonResult(this, strjson);
@@ -215,7 +215,7 @@ namespace EVTAVIA.Controllers
         public ActionResult GetFrontDeskGlobalConfiguration()
         {
             DataTable DataTableTemp;
-            DataTableTemp = DataBase.GetDataTable(Base_Function.GetFrontDeskGlobalConfiguration(Request.Cookies.Get("EID").Value), DataBase.GetConn());
+            DataTableTemp = Editions.Web().GetFrontDeskGlobalConfiguration(DbName);
 
             AjaxListResult<Belrator_Sysdata> paraDispatch = Base_Function.GetSysDataByCode("XPTTPRINTAMOUNT");
 

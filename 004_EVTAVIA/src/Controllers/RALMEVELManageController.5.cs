@@ -164,7 +164,7 @@ namespace EVTAVIA.Controllers
         public ActionResult GetBTypeLeveal(int pagesize, int page, string parID)
         {
             int total = 0;
-            var dt = businessLogic.GetBTypeLeveal(ViewBaseUser.UserToken, pagesize, page, parID, out total);
+            var dt = businessLogic.GetBTypeLevel(ViewBaseUser.UserToken, pagesize, page, parID, out total);
             var result = new AjaxTableResult<dynamic>();
             result.data = dt;
             result.success = true;
@@ -197,7 +197,7 @@ namespace EVTAVIA.Controllers
         {
             // Spaces are stripped from userCode, so "A 01" is stored as "A01"; a null userCode
             // throws here.
-            return Json(businessLogic.AddBtypeLevel(ViewBaseUser.UserToken, parentTypeID, fullName, userCode.Replace(" ", ""), comment));
+            return Json(businessLogic.AddBtypeLeveles(ViewBaseUser.UserToken, parentTypeID, fullName, userCode.Replace(" ", ""), comment));
         }
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace EVTAVIA.Controllers
         public ActionResult EditBtypeLeveles(string typeID, string fullName, string userCode, string comment)
         {
             // Same space stripping as on add, so edited codes compare the same way.
-            return Json(businessLogic.EditeBtypeLevel(ViewBaseUser.UserToken, typeID, fullName, userCode.Replace(" ", ""), comment));
+            return Json(businessLogic.EditBtypeLeveles(ViewBaseUser.UserToken, typeID, fullName, userCode.Replace(" ", ""), comment));
         }
 
 

@@ -2,13 +2,11 @@ using System;
 
 namespace EVTAVIA.Controllers
 {
-    /// <summary>The SQL of the dispatch global-settings pages, by account set: it is not in this repository.</summary>
+    /// <summary>The SQL of the dispatch global-settings pages' saves and restore, by account set: it is not in this repository (the pages read through the edition's GetDefPriceID, GetAlertUserConfiguration and GetFrontDeskGlobalConfiguration).</summary>
     public static class Base_Function
     {
-        public static string GetDefPriceID(string eid) { throw NotHeld("GetDefPriceID"); }
         public static string GetAlertUserConfiguration(string eid) { throw NotHeld("GetAlertUserConfiguration"); }
         public static string Belrator_Restore(string eid) { throw NotHeld("Belrator_Restore"); }
-        public static string GetFrontDeskGlobalConfiguration(string eid) { throw NotHeld("GetFrontDeskGlobalConfiguration"); }
         public static AjaxListResult<Belrator_Sysdata> GetSysDataByCode(string code) { throw NotHeld("GetSysDataByCode"); }
 
         private static Exception NotHeld(string name)

@@ -20,7 +20,7 @@ namespace EVTAVIA.Controllers
             return table;
         }
 
-        public static DataTable GetLongitudeAndLatitudeByKtypeID(string dbName, string ktypeId, string userId) { throw NotHeld("GetLongitudeAndLatitudeByKtypeID"); }
+        public static DataTable GetLongitudeAndLatitudeByKtypeID(string dbName, string ktypeId, string userId) => Editions.Web().GetLatitudeAndLongitude(ktypeId, dbName);
 
         public static object GetNoLngLatBillListNew(string page, string rows, string fromNode, string toNode, string businessType, string a, string b, string c, string beginDate, string endDate)
         {
@@ -31,7 +31,7 @@ namespace EVTAVIA.Controllers
 
         public static DataTable GetDispatchPercentageList(string dbName, string beginDate, string endDate, string dispatchUserId, int page, int pageSize, string userId, ref int count)
         {
-            throw NotHeld("GetDispatchPercentageList");
+            return Editions.Web().GetDispatchPercentageList(beginDate, endDate, dispatchUserId, page, pageSize, dbName, ref count);
         }
 
         public static string BaseGetFilterSQL(string where, string column) { throw NotHeld("BaseGetFilterSQL"); }
