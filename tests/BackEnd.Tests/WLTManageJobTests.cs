@@ -65,6 +65,22 @@ namespace BackEnd.Tests
             Assert.True((bool)answer["success"]);
         }
 
+        // Group 4b: attendance (the edition's DelHolidayData and UpdateLatitudeLongitude): a holiday is
+        // deleted, and the clock-in place is stored.
+        [Fact]
+        public void AHolidayIsDeletedAndTheClockInPlaceStored()
+        {
+            string place = NewId();
+            host.Sql("TESTDB", "create table if not exists z_Portal_ApplyAutomationHead(AutomationID integer primary key, KaoqinID int, KaoqinDate nvarchar(50), Type nvarchar(50), CreateTime nvarchar(50))");
+            host.Sql("TESTDB", "create table if not exists tb_Kaoqin(StaffID nvarchar(50), AddTime nvarchar(50), lonLat nvarchar(50))");
+            host.Sql("TESTDB", "insert into z_Portal_ApplyAutomationHead(KaoqinID, KaoqinDate, Type) values(-1, '" + place + "', '节假日')");
+            var id = host.Query("TESTDB", "select AutomationID from z_Portal_ApplyAutomationHead where KaoqinDate='" + place + "'");
+            Assert.Equal("删除假日设置成功，原来安排到该天的排班任务已失效！", browser.Post("WLTManage/DelHolidayData", "Num=" + id));
+            Assert.Equal(0, Convert.ToInt32(host.Query("TESTDB", "select count(*) from z_Portal_ApplyAutomationHead where KaoqinDate='" + place + "'")));
+            Assert.Equal("保存成功!", browser.Post("WLTManage/UpdateLatitudeLongitude", "ulongitude=" + place));
+            Assert.Equal(place, host.Query("TESTDB", "select lonLat from tb_Kaoqin where StaffID='141052011068'"));
+        }
+
         // Group 5: promotions (the period promotion rule list, filtered by its date range).
         [Fact]
         public void ThePromotionRuleListKeepsTheRulesOfTheDateRange()
@@ -91,6 +107,31 @@ namespace BackEnd.Tests
             if (inUse) host.Sql("01", "insert into WLT_CLIENT_INFO values(1, " + id + ")");
             Assert.Equal(expected, browser.Post("WLTManage/DeleteImageType", "id=" + id));
             Assert.Equal(left, Convert.ToInt32(host.Query("01", "select count(*) from WLT_TYPE_IMG where ID=" + id)));
+        }
+
+        // Group 6b: products (product groups, the edition's AddPtypeGroup and DelPtypeGroup): a group is added, then deleted with its set.
+        [Fact]
+        public void AProductGroupIsAddedThenDeletedWithItsSet()
+        {
+            string code = NewId();
+            host.Sql("TESTDB", "create table if not exists Ptype_Group(PtypeID integer primary key, PtypeCode nvarchar(50), PtypeName nvarchar(50), Del int, Comment nvarchar(50), Xsj nvarchar(50))");
+            host.Sql("TESTDB", "create table if not exists Ptype_Groupset(PtypeID int, SetID nvarchar(50), Del int, CommTypeId int)");
+            browser.Post("WLTManage/AddPtypeGroup", "ptypeCode=" + code + "&ptypeName=Drinks&comment=c");
+            var id = Convert.ToInt32(host.Query("TESTDB", "select PtypeID from Ptype_Group where PtypeCode='" + code + "' and PtypeName='Drinks' and Del=0"));
+            host.Sql("TESTDB", "insert into Ptype_Groupset values(1, 's', 0, " + id + ")");
+            browser.Post("WLTManage/DelPtypeGroup", "ptypeId=" + id);
+            Assert.Equal(1, Convert.ToInt32(host.Query("TESTDB", "select Del from Ptype_Group where PtypeID=" + id)));
+            Assert.Equal(0, Convert.ToInt32(host.Query("TESTDB", "select count(*) from Ptype_Groupset where CommTypeId=" + id)));
+        }
+
+        // Group 6c: products (stock standard, the edition's SaveStockStandard): a standard is written into the type's table.
+        [Fact]
+        public void AStockStandardIsSavedIntoTheTypesTable()
+        {
+            string type = NewId();
+            host.Sql("TESTDB", "create table t_Type" + type + "(ParType nvarchar(50), StockStandard nvarchar(50), FullName nvarchar(50), Remark nvarchar(50), IsCanEdit int, IsEnabled int)");
+            browser.Post("WLTManage/SaveStockStandard", "value1=12&value2=Shelf&typeid=" + type);
+            Assert.Equal("12", host.Query("TESTDB", "select StockStandard from t_Type" + type + " where ParType='" + type + "' and FullName='Shelf' and IsEnabled=1"));
         }
 
         // Group 7: customer master data (lock and unlock): the first call adds a locked record, the next flips it.
@@ -121,6 +162,20 @@ namespace BackEnd.Tests
             Assert.Equal("修改完成！", browser.Post("WLTManage/UpdataCusLodeTp", "id=" + id));
             Assert.NotNull(host.Query("TESTDB", "select vcl_last_time_visit from vt_customer_lode where vcl_id='" + id + "'"));
             Assert.Equal(1, Convert.ToInt32(host.Query("TESTDB", "select count(*) from vt_customer_lode_his where vcl_id='" + id + "'")));
+        }
+
+        // Group 8b: customer visit planning (overdue visits, the edition's GetOverdueVisitList): the partners of type-4 stores.
+        [Fact]
+        public void TheOverdueVisitListHoldsThePartnersOfType4Stores()
+        {
+            string store = NewId();
+            host.Sql("TESTDB", "create table if not exists T_ASSOCIATEDBUSINESS(ABID nvarchar(50), AssociatedType int)");
+            host.Sql("TESTDB", "create table if not exists t_bustorepartner(SDID integer primary key, BTStoreID nvarchar(50), PartnerName nvarchar(50))");
+            host.Sql("TESTDB", "insert into T_ASSOCIATEDBUSINESS values('" + store + "', 4), ('x" + store + "', 3)");
+            host.Sql("TESTDB", "insert into t_bustorepartner(BTStoreID, PartnerName) values('" + store + "', 'p-" + store + "'), ('x" + store + "', 'q-" + store + "')");
+            var answer = browser.Post("WLTManage/GetOverdueVisitList", "page=1&pagesize=100");
+            Assert.Contains("\"PartnerName\":\"p-" + store + "\"", answer);
+            Assert.DoesNotContain("q-" + store, answer);
         }
 
         // Group 9: Bluetooth print teams: an edited team takes its new name and reps unless another team has the name.

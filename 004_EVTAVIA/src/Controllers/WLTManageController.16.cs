@@ -24,11 +24,11 @@ namespace EVTAVIA.Controllers
             // The overload that takes the comment runs only when this call returns false, so a
             // successful first call adds the group without the comment. Success from either call
             // answers Success; Error is returned only when both return false.
-            if (BelratorSystemBLL.AddPtypeGroup(UserAccount, ptypeCode, ptypeName, SessionHelper.GetSessionHallID(this)))
+            if (Editions.Web().AddPtypeGroup(ptypeCode, ptypeName, "", DbName))
             {
                 return this.EasyUIJsonResult(OperationResultType.Success);
             }
-            else if (BelratorSystemBLL.AddPtypeGroup(UserAccount, ptypeCode, ptypeName, comment, SessionHelper.GetSessionHallID(this)))
+            else if (Editions.Web().AddPtypeGroup(ptypeCode, ptypeName, comment, DbName))
             {
                 return this.EasyUIJsonResult(OperationResultType.Success);
             }
@@ -49,11 +49,11 @@ namespace EVTAVIA.Controllers
         {
             // Same fallback as adding: the comment is passed on only when this edit without it
             // returns false, and Error comes back only when both calls fail.
-            if (BelratorSystemBLL.EditPtypeGroup(UserAccount, ptypeId, ptypeCode, ptypeName, SessionHelper.GetSessionHallID(this)))
+            if (Editions.Web().EditPtypeGroup(ptypeId, ptypeCode, ptypeName, "", DbName))
             {
                 return this.EasyUIJsonResult(OperationResultType.Success);
             }
-            else if (BelratorSystemBLL.EditPtypeGroup(UserAccount, ptypeId, ptypeCode, ptypeName, comment, SessionHelper.GetSessionHallID(this)))
+            else if (Editions.Web().EditPtypeGroup(ptypeId, ptypeCode, ptypeName, comment, DbName))
             {
                 return this.EasyUIJsonResult(OperationResultType.Success);
             }
@@ -71,7 +71,7 @@ namespace EVTAVIA.Controllers
         {
             // Every group action passes the hall ID from the session alongside the user account,
             // so each BLL call is given the current session's hall.
-            if (BelratorSystemBLL.DelPtypeGroup(UserAccount, ptypeId, SessionHelper.GetSessionHallID(this)))
+            if (Editions.Web().DelPtypeGroup(ptypeId, DbName))
             {
                 return this.EasyUIJsonResult(OperationResultType.Success);
             }
@@ -99,7 +99,7 @@ namespace EVTAVIA.Controllers
         {
             // Success is answered only when the BLL returns true; any false result becomes a plain
             // Error with no message.
-            return (BelratorSystemBLL.AddPtypeGroupSet(UserAccount, ptypeid, commodityBtypeid, SessionHelper.GetSessionHallID(this))) ? this.EasyUIJsonResult(OperationResultType.Success) : this.EasyUIJsonResult(OperationResultType.Error);
+            return (Editions.Web().AddPtypeGroupSet(ptypeid, commodityBtypeid, DbName)) ? this.EasyUIJsonResult(OperationResultType.Success) : this.EasyUIJsonResult(OperationResultType.Error);
         }
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace EVTAVIA.Controllers
         /// <returns></returns>
         public ActionResult DelPtypeGroupSet(string ptypeId, string typeid)
         {
-            return (BelratorSystemBLL.DelPtypeGroupSet(UserAccount, ptypeId, typeid, SessionHelper.GetSessionHallID(this))) ? this.EasyUIJsonResult(OperationResultType.Success) : this.EasyUIJsonResult(OperationResultType.Error);
+            return (Editions.Web().DelPtypeGroupSet(ptypeId, typeid, DbName)) ? this.EasyUIJsonResult(OperationResultType.Success) : this.EasyUIJsonResult(OperationResultType.Error);
 
         }
 

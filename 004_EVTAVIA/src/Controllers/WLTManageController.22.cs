@@ -84,7 +84,7 @@ namespace EVTAVIA.Controllers
         /// <returns></returns>
         public ActionResult GetAttenInterval()
         {
-            DataTable dt = DAL.Wltgj_Attendance_DetailBLL.g(GetCompanyid()).GetAttenIntervalList(Request[""], GetCurrentUserName());
+            DataTable dt = Editions.Web().GetAttenIntervalList(Request[""], DbName);
             AjaxTableResult<object> ajaxResult = GetDefaultAjaxTableResult();
 
             ajaxResult.Set_total(dt);

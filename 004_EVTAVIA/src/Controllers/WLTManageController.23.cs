@@ -24,7 +24,7 @@ namespace EVTAVIA.Controllers
                     {
                         // A positive result selects the message that warns existing schedules have
                         // lapsed.
-                        if (db_common.getdictionaryF6(getuserUnitID(this), date, type, getuserGroupID(this)) > 0)
+                        if (Editions.Web().SaveHoliday(date, type, DbName) > 0)
                         {
                             return Content("设置节假日成功，原有排班任务已失效！");
                         }
@@ -40,7 +40,7 @@ namespace EVTAVIA.Controllers
                     {
                         return Content("设置休息日失败，请选择节假日设置！");
                     }
-                    if (db_common.getdictionaryF6(getuserUnitID(this), date, type, getuserGroupID(this)) > 0)
+                    if (Editions.Web().SaveHoliday(date, type, DbName) > 0)
                     {
                         return Content("设置节假日成功，原有排班任务已失效！");
                     }
@@ -77,7 +77,7 @@ namespace EVTAVIA.Controllers
         {
             try
             {
-                if (db_common.getdictionaryF5(getuserUnitID(this), Num, getuserGroupID(this)) > 0)
+                if (Editions.Web().DelHolidayData(Num, DbName) > 0)
                 {
                     return Content("删除假日设置成功，原来安排到该天的排班任务已失效！");
                 }
@@ -124,7 +124,7 @@ namespace EVTAVIA.Controllers
             }
             else
             {
-                return Content(db_common.UpdateLatitudeLongitude(getuserUnitID(this), getuserGroupID(this), ulongitude) == true ? "保存成功!" : "保存失败");
+                return Content(Editions.Web().UpdateLatitudeLongitude(DbName, ulongitude) == true ? "保存成功!" : "保存失败");
             }
         }
 

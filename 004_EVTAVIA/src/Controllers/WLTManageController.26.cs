@@ -37,7 +37,7 @@ namespace EVTAVIA.Controllers
             }
 
             string messCode = string.Empty;
-            DataTable periodPromotion = Model.WLTManageIndentAO.getPeriodPromotion(GetDBCon(), promotype, GetCompanyCode());
+            DataTable periodPromotion = Editions.Web().GetMaxBIllcode(promotype, DbName);
             string codeDesc, codeMaxNo;
 
             //判断是否存在进行中的促销单
@@ -103,7 +103,7 @@ namespace EVTAVIA.Controllers
         public String GetNewBillCode()
         {
             string messCode = string.Empty;
-            DataTable periodPromotion = Model.WLTManageIndentAO.getPeriodPromotion(GetDBCon(), StaticConstant.PromotionBillTypeTimeSlot, GetCompanyCode());
+            DataTable periodPromotion = Editions.Web().GetMaxBIllcode(StaticConstant.PromotionBillTypeTimeSlot, DbName);
             string codeDesc, codeMaxNo;
 
             //判断是否存在进行中的促销单
@@ -158,7 +158,7 @@ namespace EVTAVIA.Controllers
                 return RedirectToAction("ToDefault", "Transaction");
             }
 
-            if (Model.WLTManageIndentAO.InsertIntoPromo(GetDBCon(), billNumberID, GetCompanyCode(), billType, GetUserCode()))
+            if (Editions.Web().InsertIntoPromo(billNumberID, DbName, billType, GetUserCode()))
             {
                 return Json(CommonHelper.ResultType.Default.GetHashCode());
             }
@@ -177,7 +177,7 @@ namespace EVTAVIA.Controllers
             // text throws FormatException.
             if (Convert.ToInt32(Id) == -1)
             {
-                Model.WLTManageIndentAO.ClearPromo(GetDBCon(), GetCompanyCode(), Id, billType, GetUserCode());
+                Editions.Web().ClearPromo(DbName, Id, billType, GetUserCode());
             }
         }
 

@@ -107,7 +107,7 @@ namespace EVTAVIA.Controllers
             if (string.IsNullOrEmpty(billnumberid))
                 billnumberid = this.userid;
 
-            if (bBillTypeId.delPromoPtype_List(this.getDBConn(), typeid, billnumberid, this.acctid, this.username, this.useriscs))
+            if (Editions.Web().delPromoPtype_List(typeid, billnumberid, this.getDBConn(), this.username, this.useriscs))
             {
                 return this.Content(StaticResource.SaveSuccessContext);
             }
@@ -153,7 +153,7 @@ namespace EVTAVIA.Controllers
         /// <returns></returns>
         public ActionResult SetPtypeqty(string pqty, string billnumberid)
         {
-            bool b = bBillTypeId.SetPtypeqty(this.getDBConn(), pqty, billnumberid, this.acctid);
+            bool b = Editions.Web().SetPtypeqty(pqty, billnumberid, this.getDBConn());
             string aa = "";
             if (b == false)
             {
@@ -173,7 +173,7 @@ namespace EVTAVIA.Controllers
         public ActionResult GetPromoGive(string ptypeId, string strDateLD, string endDateLD, string strDateCX, string endDateCX, int pageSize, int page, string saleitemid, string promoName)
         {
             Int32 RowCount = 0;
-            DataTable dt = bBillTypeId.GetPromoGive(this.getDBConn(), ptypeId, strDateLD, endDateLD, strDateCX, endDateCX, saleitemid, promoName, pageSize, page, out RowCount, this.acctid);
+            DataTable dt = Editions.Web().GetPromoGive(ptypeId, strDateLD, endDateLD, strDateCX, endDateCX, saleitemid, promoName, pageSize, page, ref RowCount, this.getDBConn());
             return this.Content(DataToJson.DataTableToJson(dt, RowCount));
         }
 
@@ -183,7 +183,7 @@ namespace EVTAVIA.Controllers
         /// <returns></returns>
         public ActionResult SetQty(string qty)
         {
-            bool b = bBillTypeId.SetQty(this.getDBConn(), qty, this.acctid, this.useriscs);
+            bool b = Editions.Web().SetQty(qty, this.getDBConn(), this.useriscs);
             string aa = "";
             if (b == false)
             {
@@ -210,7 +210,7 @@ namespace EVTAVIA.Controllers
         /// <returns></returns>
         public ActionResult SetPromoptype_List(string typeid, string fieldValue, string fieldName, string fieldValue2, string fieldName2)
         {
-            bool b = bBillTypeId.SetPromoptype_List(this.getDBConn(), typeid, fieldValue, fieldName, fieldValue2, fieldName2, this.acctid, this.username, this.useriscs);
+            bool b = Editions.Web().SetPromoptype_List(typeid, fieldValue, fieldName, fieldValue2, fieldName2, this.getDBConn(), this.username, this.useriscs);
             string aa = "";
             if (b == false)
             {

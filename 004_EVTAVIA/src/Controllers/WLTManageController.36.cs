@@ -126,7 +126,7 @@ namespace EVTAVIA.Controllers
             // Errors are returned as JSON error content instead of propagating.
             try
             {
-                return Content(DataToJson.Json(WLTManage.GetPTypeByUserSelect(UserOperator.GetUsingOrgId(this), Request["pid"], Operator.GetIId(this))));
+                return Content(DataToJson.Json(Singletons.WLTManage.GetPTypeByUserSelect(UserOperator.GetUsingOrgId(this), Request["pid"], Operator.GetIId(this))));
             }
             catch (Exception err)
             {
@@ -245,7 +245,7 @@ namespace EVTAVIA.Controllers
         public ActionResult SaveStockStandard(string value1, string value2, string typeid)
         {
             // Only a positive result counts as saved; zero or less returns the failure message.
-            if (WLTManage.SaveStockStandard(UserOperator.GetUsingOrgId(this), value1, value2, typeid, Operator.GetIId(this)) > 0)
+            if (Singletons.WLTManage.SaveStockStandard(UserOperator.GetUsingOrgId(this), value1, value2, typeid, Operator.GetIId(this)) > 0)
             {
                 return Content(JSON_STANSUCCESS);
             }

@@ -135,7 +135,7 @@ namespace EVTAVIA.Controllers
                 int len = 0;
                 // Only a return value of 1 is a success; the result is always the encoded JSON
                 // string, even when an exception is caught.
-                len =wlt_tagsBLL.instance.SaveTagSetting(CurrentUser.BM_AdminUserID, data);
+                len = Editions.Web().SaveTagSetting(data);
                 if (len == 1)
                 {
                     ret.success = true;

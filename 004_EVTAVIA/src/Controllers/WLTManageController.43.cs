@@ -92,7 +92,7 @@ namespace EVTAVIA.Controllers
             try
             {
                 var total = 0;
-                var CustomerData = new WltBus().GetCustomerInfo2(UserInfo.DealerID, page, pagesize, out total);
+                var CustomerData = Editions.Web().GetOverdueVisitList(page, pagesize, ref total, DbName);
                 var ajaxResult = new AjaxTableResult<object>();
                 ajaxResult.rows = CustomerData;
                 ajaxResult.total = total;

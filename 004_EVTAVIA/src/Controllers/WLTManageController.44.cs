@@ -43,7 +43,7 @@ namespace EVTAVIA.Controllers
         {
             int total = 0;
             // The call fills total through ref with the full row count used for paging.
-            DataTable result = BLL.vt_customer_note_info.GetListByPage(QueryWhere, page, pagesize, ref total, CusId, DbName);
+            DataTable result = Editions.Web().GetCusNoteList(page, pagesize, ref total, CusId, DbName);
             AjaxTableResult<dynamic> r = new AjaxTableResult<dynamic>();
             r.aaData = result;
             r.iTotalRecords = total;

@@ -150,8 +150,7 @@ namespace EVTAVIA.Controllers
         public ActionResult GetDeliveryUser(string selType, string nameORcode, int pagesize, int page)
         {
             int totalCount = 0;
-            string sql = Common.GetSql_by_StrOfPath("DispatchManage.DispatchOpeator.GetDeliveryUser");
-            var ds = Common.QueryDataSetPage(sql, selType, nameORcode, pagesize, page, out totalCount);
+            var ds = Editions.Web().GetDeliveryUser(selType, nameORcode, pagesize, page, ref totalCount, DbName);
 
             AjaxTableResult<object> ret = new AjaxTableResult<object>();
             ret.data = ds;

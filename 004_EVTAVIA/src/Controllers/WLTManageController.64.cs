@@ -86,7 +86,7 @@ namespace EVTAVIA.Controllers
         public string GetNewBillCodeWithPromoType(string promoType)
         {
             string newBillCode = string.Empty;
-            DataTable dt_PromoRule = ServiceFactory.WltmasterService.GetPromoRule(promoType, WMUserType);
+            DataTable dt_PromoRule = Editions.Web().GetMaxBIllcode(promoType, DbName);
 
             string str_BillCode;
             string str_PK;

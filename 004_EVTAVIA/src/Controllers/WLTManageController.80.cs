@@ -17,8 +17,7 @@ namespace EVTAVIA.Controllers
             webres.code = -1;
             try
             {
-                ptype_tag_BLL ptblt = new ptype_tag_BLL(mySqlConnStr);
-                ptblt.DeletePtypeAllTag(PtypeID, ctl);
+                Editions.Web().DeletePtypeAllTag(PtypeID, DbName);
                 webres.code = 0;
                 webres.msg = "删除成功";
                 return rowsToJson(webres);

@@ -196,13 +196,9 @@ namespace EVTAVIA.Controllers
 
             try
             {
-                using (var context = new DbContext(ConnStr, this.LoginAreaCode()))
-                {
-                    string sql = string.Format(Resource.wltSqlServer.wltDispatchDal);
-                    resResult.dataList = context.ExecuteSingle<string>("", sql);
-                    resResult.isSuccess = true;
-                    return ToJson(resResult);
-                }
+                resResult.dataList = Editions.Phone().GetDispatchBillMode(this.LoginAreaCode());
+                resResult.isSuccess = true;
+                return ToJson(resResult);
             }
             catch (Exception ex)
             {

@@ -71,17 +71,6 @@ namespace EVTAVIA.Controllers
             throw new NotSupportedException("Common.GetCompanyCode: the account-to-company lookup is not in this repository");
         }
 
-        /// <summary>A statement of the SQL store by its path: the store is not in this repository.</summary>
-        public static string GetSql_by_StrOfPath(string path)
-        {
-            throw new NotSupportedException("Common.GetSql_by_StrOfPath: the statement '" + path + "' is not in this repository");
-        }
-
-        public static DataTable QueryDataSetPage(string sql, string selectType, string nameOrCode, int pageSize, int page, out int totalCount)
-        {
-            throw new NotSupportedException("Common.QueryDataSetPage: the paging statement of the SQL store is not in this repository");
-        }
-
         public static class PubFunction
         {
             public static string GetErrorMsg(Exception ex)

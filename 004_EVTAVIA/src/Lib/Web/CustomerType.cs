@@ -1,14 +1,10 @@
-using System;
 using System.Data;
 
 namespace EVTAVIA.Controllers
 {
     public static class CustomerType
     {
-        /// <summary>The ordering units of a distributor: the query is not in this repository.</summary>
-        public static DataTable GetOrderingUnit(string connectionString, string distributor, string ptypeId)
-        {
-            throw new NotSupportedException("CustomerType.GetOrderingUnit: the ordering-unit query is not in this repository");
-        }
+        /// <summary>The ordering units of a product (the edition's GetOrderingUnit) in the signed-in user's account set.</summary>
+        public static DataTable GetOrderingUnit(string connectionString, string distributor, string ptypeId) => Editions.Web().GetOrderingUnit(LoginTicket.Current.DbName, ptypeId);
     }
 }

@@ -37,11 +37,8 @@ namespace EVTAVIA.Controllers
 
         public static class ModifyBtype
         {
-            /// <summary>Approves customer changes: the review table is not in this repository.</summary>
-            public static int DeleteModifyBtype(string ids, string userName)
-            {
-                throw new NotSupportedException("ModifyBtype.DeleteModifyBtype: the customer-change review statement is not in this repository");
-            }
+            /// <summary>Approves customer changes (the edition's DeleteModifyBtype) in the signed-in user's account set.</summary>
+            public static int DeleteModifyBtype(string ids, string userName) => Editions.Web().DeleteModifyBtype(ids, LoginTicket.Current.DbName);
         }
     }
 }
