@@ -243,7 +243,7 @@ namespace EVTAVIA.Controllers
 
                 // All input strings, volume and weight included, are handed on as they arrive; no
                 // parsing or checks happen in this method.
-                msg = BaseWEBEditionName.GetInstance(this.CurEditionName).DispatchWCFInsertORAlterDispatchCarInfo(carID, carCode, carName, deviceImei, volume, weight, driverUserID, dischargerUserIDs, dischargerUserNames, ref records, this.CurMobileUserID);
+                msg = BaseWEBEditionName.GetInstance(this.CurEditionName).InsertORAlterDispatchCarInfo(carID, carCode, carName, deviceImei, volume, weight, driverUserID, dischargerUserIDs, dischargerUserNames, ref records, this.DbName);
                 // Result carries the count returned through records, not a fixed success code, so
                 // callers must read it as that number.
                 webResult.Result = records;

@@ -9,8 +9,8 @@ namespace EVTAVIA.Controllers
         /// <summary>The customer levels, as WLTManageController declares them.</summary>
         Belrator_BTypeLeveal businessLogic = new Belrator_BTypeLeveal();
 
-        private FileResult ExportPayAccountData_old(string businessId, string date, string tradeBillId, string payType, string status, string businessName, string typeName, string statusName) { throw new System.InvalidOperationException("{0}: the query it runs is not in this repository"); }
+        private FileResult ExportPayAccountData_old(string businessId, string date, string tradeBillId, string payType, string status, string businessName, string typeName, string statusName) { throw new System.InvalidOperationException("ExportPayAccountData_old: the query it runs is not in this repository"); }
 
-        private string OperationUser(string userId, string optr, string motelId, string account, string password, string name, string level, string mobile, string address, string regCode, string fatherAccount, string limitLevels, string openCity, string remarks, string isRecommend) { throw new System.InvalidOperationException("{0}: the query it runs is not in this repository"); }
+        private string OperationUser(string userId, string optr, string motelId, string account, string password, string name, string level, string mobile, string address, string regCode, string fatherAccount, string limitLevels, string openCity, string remarks, string isRecommend) { throw new System.InvalidOperationException("OperationUser: the query it runs is not in this repository"); }
     }
 }

@@ -12,8 +12,8 @@ namespace EVTAVIA.Controllers
             return CompleteDispatchCarLoad(data);
         }
 
-        private bool HaveHaleDispatch(BasePhoneInterface phone, Model.JsonClass.SubmitDispatchStop stop, ref string reason) { throw new System.InvalidOperationException("{0}: the query it runs is not in this repository"); }
+        private bool HaveHaleDispatch(BasePhoneInterface phone, Model.JsonClass.SubmitDispatchStop stop, ref string reason) { throw new System.InvalidOperationException("HaveHaleDispatch: the query it runs is not in this repository"); }
 
-        private string IndentificationOfCheckDataQuantity(List<CheckedDispatchBillModel> checkData) { throw new System.InvalidOperationException("{0}: the query it runs is not in this repository"); }
+        private string IndentificationOfCheckDataQuantity(List<CheckedDispatchBillModel> checkData) { throw new System.InvalidOperationException("IndentificationOfCheckDataQuantity: the query it runs is not in this repository"); }
     }
 }
