@@ -105,6 +105,22 @@ namespace BackEnd.Tests
             Assert.Equal("{\"status\":\"fail\",\"data\":\"该计划单的选线明细已锁定，不能保存！\"}", save("L2"));
         }
 
+        // Shop 3b. Routes (the edition's GetBtypeLine_BtypeID): the line of each customer asked for.
+        [Fact]
+        public void TheLinesOfTheCustomersAreListed()
+        {
+            string cus = "SHOP-L" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            host.Sql("TESTDB", "create table if not exists btype(typeId nvarchar(50), FullName nvarchar(50))");
+            host.Sql("TESTDB", "create table if not exists LodeCus(Cusid nvarchar(50), Lodeid nvarchar(50))");
+            host.Sql("TESTDB", "create table if not exists T_Line(ItemID nvarchar(50), Name nvarchar(50))");
+            host.Sql("TESTDB", "insert into btype values('" + cus + "', 'Corner Shop'), ('x" + cus + "', 'Other')");
+            host.Sql("TESTDB", "insert into LodeCus values('" + cus + "', 'L" + cus + "')");
+            host.Sql("TESTDB", "insert into T_Line values('L" + cus + "', 'North Route')");
+            var answer = browser.Post("Shop/GetBtypeLine_BtypeID", "BtypeIDs=" + cus);
+            Assert.Contains("\"BtypeName\":\"Corner Shop\",\"LodeID\":\"L" + cus + "\",\"LodeName\":\"North Route\"", answer);
+            Assert.DoesNotContain("Other", answer);
+        }
+
         // Shop 4. Excel templates & import
         [Theory]
         [InlineData("ExcelRows[0]=Sheet1&ExcelRows[1]=row")]

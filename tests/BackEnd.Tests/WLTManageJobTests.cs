@@ -81,6 +81,18 @@ namespace BackEnd.Tests
             Assert.Equal(place, host.Query("TESTDB", "select lonLat from tb_Kaoqin where StaffID='141052011068'"));
         }
 
+        // Group 4c: attendance (the edition's GetHolidayList): the team's lock dates are listed.
+        [Fact]
+        public void TheHolidayListShowsTheLockDates()
+        {
+            string day = NewId();
+            host.Sql("TESTDB", "create table if not exists z_Portal_ApplyOvertimeLockDate(LockDate nvarchar(50), IsDel int, KeyValue nvarchar(50))");
+            host.Sql("TESTDB", "insert into z_Portal_ApplyOvertimeLockDate values('" + day + "', 2, ''), ('x" + day + "', 1, '')");
+            var list = browser.Post("WLTManage/GetHolidayList", "type=1");
+            Assert.Contains("\"LockDate\":\"" + day + "\"", list);
+            Assert.DoesNotContain("x" + day, list);
+        }
+
         // Group 5: promotions (the period promotion rule list, filtered by its date range).
         [Fact]
         public void ThePromotionRuleListKeepsTheRulesOfTheDateRange()
@@ -147,6 +159,17 @@ namespace BackEnd.Tests
             Assert.Equal("操作成功！", browser.Post("WLTManage/LockingCustomer", ""));
             Assert.Equal(0, Convert.ToInt32(host.Query("TESTDB", "select vcl_config from vt_customer_lode where vcl_id='7'")));
             Assert.Equal(0, Convert.ToInt32(host.Query("TESTDB", "select vcl_config from vt_customer_lode_his where vcl_id='7'")));
+        }
+
+        // Group 7b: customer master data (a customer's position, the edition's SaveLatLong): added, then moved.
+        [Fact]
+        public void ACustomersPositionIsAddedThenMoved()
+        {
+            string cus = NewId();
+            host.Sql("TESTDB", "create table if not exists CUSTOMER_ADDRESS_RESOLUTION(btypeid nvarchar(50), fLONG nvarchar(50), fLAT nvarchar(50), fDate nvarchar(50))");
+            Assert.Equal("设置成功", browser.Post("WLTManage/SaveLatLong", "Lat=22.5&Long=113.9&typeid=" + cus));
+            Assert.Equal("设置成功", browser.Post("WLTManage/SaveLatLong", "Lat=23.1&Long=114.2&typeid=" + cus));
+            Assert.Equal(1, Convert.ToInt32(host.Query("TESTDB", "select count(*) from CUSTOMER_ADDRESS_RESOLUTION where btypeid='" + cus + "' and fLAT='23.1' and fLONG='114.2'")));
         }
 
         // Group 8: customer visit planning (customer note record): created with its history, then its visit time refreshed.

@@ -131,7 +131,7 @@ namespace EVTAVIA.Controllers
                     string[] adqx = value.Split('☆');
                     string[] tmpValues = strValues.Split('☆');
 
-                    if (DAL.Wltgj_Attendance_DetailBLL.g(GetCompanyid()).Insert_Person_Data(adqx, tmpValues, GetCurrentUserName()) > 0)
+                    if (Editions.Web().SavePersonData(adqx, tmpValues, DbName) > 0)
                     {
                         return ResultToJson("保存人员数据成功");
                     }
@@ -157,7 +157,7 @@ namespace EVTAVIA.Controllers
         {
             try
             {
-                if (DAL.Wltgj_Attendance_DetailBLL.g(GetCompanyid()).Del_Person__Data(loginid, GetCurrentUserName()) > 0)
+                if (Editions.Web().DelPersonData(loginid, DbName) > 0)
                 {
                     return ResultToJson("删除数据成功");
                 }
@@ -187,7 +187,7 @@ namespace EVTAVIA.Controllers
         {
             try
             {
-                DataTable dt = DAL.Wltgj_Attendance_DetailBLL.g(GetCompanyid()).Holiday_Query(type, Request[""], GetCurrentUserName());
+                DataTable dt = Editions.Web().GetHolidayList(type, Request[""], DbName);
                 AjaxTableResult<object> ajaxResult = GetDefaultAjaxTableResult();
 
                 ajaxResult.Set_total(dt);

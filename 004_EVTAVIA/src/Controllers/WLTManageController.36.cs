@@ -189,7 +189,7 @@ namespace EVTAVIA.Controllers
             {
                 commodityFType = CString.ObjToStr(UserOperator.GetFormValue(this, "SelFType"));
             }
-            return Content(DataToJson.Json(WLTManage.GetCommoditiesTreeList(UserOperator.GetUsingOrgId(this), Operator.GetIId(this), Operator.GetUnitCode(this), commodityFType)));
+            return Content(DataToJson.Json(Singletons.WLTManage.GetCommoditiesTreeList(UserOperator.GetUsingOrgId(this), Operator.GetIId(this), Operator.GetUnitCode(this), commodityFType)));
         }
 
         /// <summary>

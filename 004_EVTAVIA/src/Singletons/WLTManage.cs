@@ -20,7 +20,7 @@ namespace Singletons
         
         public static DataTable GetPTypeByUserSelect(string orgId, string ptypeId, string operatorId) => Edition.GetPTypeByUserSelect(ptypeId, orgId);
         
-        public static DataTable GetCommoditiesTreeList(string orgId, string operatorId, string unitCode, string commodityType) { throw new System.InvalidOperationException("WLTManage.GetCommoditiesTreeList: the query it runs is not in this repository"); }
+        public static DataTable GetCommoditiesTreeList(string orgId, string operatorId, string unitCode, string commodityType) => Edition.GetWLTCommoditiesTreeList(orgId, commodityType);
         
         public static DataSet GetPromotionYear(string orgId) { throw new System.InvalidOperationException("WLTManage.GetPromotionYear: the query it runs is not in this repository"); }
         

@@ -1,9 +1,11 @@
 using System.Data;
+using EVTAVIA.Controllers;
 
 namespace Singletons
 {
     public static class _invbarcode2
     {
-        public static DataTable GetBtypeModify(string id, string loginId) { throw new System.InvalidOperationException("_invbarcode2.GetBtypeModify: the query it runs is not in this repository"); }
+        /// <summary>A customer's change record (the edition's UpdateBtypeModify) in the signed-in user's account set.</summary>
+        public static DataTable GetBtypeModify(string id, string loginId) => Editions.Web().UpdateBtypeModify(id, LoginTicket.Current.DbName);
     }
 }

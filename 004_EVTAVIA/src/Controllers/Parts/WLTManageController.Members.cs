@@ -85,10 +85,10 @@ namespace EVTAVIA.Controllers
             private readonly BaseController controller;
             public DispatchSession(BaseController controller) { this.controller = controller; }
             public string GetCurUserCode() { return controller.GetCurUserCode(); }
-            public bool ExistUnComDispatchBill(string userCode) { throw Lacking.Of("IDispatchSess.ExistUnComDispatchBill"); }
+            public bool ExistUnComDispatchBill(string userCode) => Editions.Web().JudgeHaveUnComDispatchBill(userCode, controller.DbName);
             public int GetInt(string billCode) { throw Lacking.Of("IDispatchSess.GetInt"); }
-            public DataTable GetBillCustomFields(string billType, int singleStep) { throw Lacking.Of("IDispatchSess.GetBillCustomFields"); }
-            public DataTable GetAllGraspField(string billType) { throw Lacking.Of("IDispatchSess.GetAllGraspField"); }
+            public DataTable GetBillCustomFields(string billType, int singleStep) => Editions.Web().GetBillCustomFieldsByBillType(billType, singleStep, controller.DbName);
+            public DataTable GetAllGraspField(string billType) => Editions.Web().GetAllGraspFieldByBillType(billType, controller.DbName);
         }
 
         private readonly PriceTypeContext _bllContext = new PriceTypeContext();

@@ -8,11 +8,8 @@ namespace EVTAVIA.Controllers
     {
         public static class CustomerDistribution
         {
-            /// <summary>The customers linked to distributions: the query is not in this repository.</summary>
-            public static DataTable GetAssemblyCustomerLinkDistribution(string dbName)
-            {
-                throw new NotSupportedException("CustomerDistribution.GetAssemblyCustomerLinkDistribution: the query is not in this repository");
-            }
+            /// <summary>The customers with their contacts and addresses (the edition's GetBtypecuslodeExcel).</summary>
+            public static DataTable GetAssemblyCustomerLinkDistribution(string dbName) => Editions.Web().GetBtypecuslodeExcel(dbName);
 
             public static int ExistsAddressResolution(string btypeId, string dbName)
             {

@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 
 namespace EVTAVIA.Controllers
@@ -11,10 +10,10 @@ namespace EVTAVIA.Controllers
             return Editions.Web().GetLineBtypeData(data, LoginTicket.Current.DbName);
         }
 
-        /// <summary>The standard lines of customers: the query is not in this repository.</summary>
+        /// <summary>The lines of customers btypeIds (the edition's GetBtypeLine_BtypeID).</summary>
         public static DataTable GetStandardLineBtypeData(string token, string[] btypeIds, string logUrl)
         {
-            throw new NotSupportedException("WebQueryHelp.GetStandardLineBtypeData: the standard-line query is not in this repository");
+            return Editions.Web().GetBtypeLine_BtypeID(btypeIds, LoginTicket.Current.DbName);
         }
     }
 }

@@ -1,13 +1,8 @@
-using System;
-
 namespace EVTAVIA.Controllers
 {
     public static class WebQuery_BillInfoDetail_BLL
     {
-        /// <summary>Stores an imported face-sheet template: the statement is not in this repository.</summary>
-        public static string UploadExcel(string token, Model.Web_Query.LodeTemplateImportExcelModel data, string logUrl)
-        {
-            throw new NotSupportedException("WebQuery_BillInfoDetail_BLL.UploadExcel: the face-sheet template statement is not in this repository");
-        }
+        /// <summary>Stores an imported face-sheet template (the edition's LodeTemplateImportExcel) in the signed-in user's account set.</summary>
+        public static string UploadExcel(string token, Model.Web_Query.LodeTemplateImportExcelModel data, string logUrl) => Editions.Web().LodeTemplateImportExcel(data, LoginTicket.Current.DbName);
     }
 }
