@@ -40,6 +40,16 @@ namespace BackEnd.Tests
             Assert.DoesNotContain("wm-other", rows.ToString());
         }
 
+        // Group 2b: global configuration (the seal image, the edition's DelImageSeals): deleting it empties tbBaseImageSeals.
+        [Fact]
+        public void DeletingTheSealImageEmptiesItsTable()
+        {
+            host.Sql("TESTDB", "create table if not exists tbBaseImageSeals(ImgSrc nvarchar(50))");
+            host.Sql("TESTDB", "insert into tbBaseImageSeals values('" + NewId() + "')");
+            Assert.Contains("\"retcode\":1", browser.Post("WLTManage/DelImageSeals", ""));
+            Assert.Equal(0, Convert.ToInt32(host.Query("TESTDB", "select count(*) from tbBaseImageSeals")));
+        }
+
         // Group 3: phone users & rights (the staff list that rights are copied between).
         [Fact]
         public void TheCopyRightsListShowsTheStaffOfTheSignedInCompanyTrimmed()
@@ -144,6 +154,18 @@ namespace BackEnd.Tests
             host.Sql("TESTDB", "create table t_Type" + type + "(ParType nvarchar(50), StockStandard nvarchar(50), FullName nvarchar(50), Remark nvarchar(50), IsCanEdit int, IsEnabled int)");
             browser.Post("WLTManage/SaveStockStandard", "value1=12&value2=Shelf&typeid=" + type);
             Assert.Equal("12", host.Query("TESTDB", "select StockStandard from t_Type" + type + " where ParType='" + type + "' and FullName='Shelf' and IsEnabled=1"));
+        }
+
+        // Group 6d: products (the chosen products, the edition's GetPTypeByUserSelect): the records of the ids asked for.
+        [Fact]
+        public void TheChosenProductsAreListed()
+        {
+            string id = NewId();
+            host.Sql("TESTDB", "create table if not exists ptype(typeId nvarchar(50), FullName nvarchar(50))");
+            host.Sql("TESTDB", "insert into ptype values('" + id + "', 'Green Tea'), ('x" + id + "', 'Other')");
+            var answer = browser.Post("WLTManage/GetPTypeByUserSelect", "pid=" + id);
+            Assert.Contains("Green Tea", answer);
+            Assert.DoesNotContain("Other", answer);
         }
 
         // Group 7: customer master data (lock and unlock): the first call adds a locked record, the next flips it.

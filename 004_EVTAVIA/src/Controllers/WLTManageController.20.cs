@@ -138,7 +138,7 @@ namespace EVTAVIA.Controllers
             try
             {
 
-                    if (new FMOperation().GetAllMemberGroup(Request["perid"], SessionHandler.EmployeeID) <= 0)
+                    if (Editions.Web().DelTeam(Request["perid"], DbName) <= 0)
                     {
                         return Json(AjaxResult.Error("你无权操作！"));
                     }

@@ -43,7 +43,7 @@ namespace EVTAVIA.Controllers
         //导入促销政策
         public ActionResult ImportPeriodPromotionData(string staDate, string endDate, string btypeids)
         {
-            bool flag = WLTExcel.ImportPeriodPromoData(CheckLogin().GSID, BtypeID, staDate, endDate, btypeids, LoginName, UserName);
+            bool flag = Editions.Web().ImportPeriodPromotionData(BtypeID, staDate, endDate, btypeids, LoginName, DbName);
             string msg;
             if (flag)
             {

@@ -229,7 +229,7 @@ namespace EVTAVIA.Controllers
         /// </summary>
         public ActionResult SetPrices(string price, string billnumberid,string billType)
         {
-            if (Model.WLTManageIndentAO.sp_WLT_IndentPriceManage(GetDBCon(), price, billnumberid, GetCompanyCode(), billType, GetUserCode()))
+            if (Editions.Web().SetPrices(price, billnumberid, DbName, billType, GetUserCode()))
             {
                 return Json(CommonHelper.ResultType.Default.GetHashCode());
             }

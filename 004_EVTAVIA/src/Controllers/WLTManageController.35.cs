@@ -25,7 +25,7 @@ namespace EVTAVIA.Controllers
         /// <returns></returns>
         public ActionResult GetPtypeByPtypeID()
         {
-            DataTable DT = bBillTypeId.GetPtypeByPtypeID(this.getDBConn(), this.btypeid, this.acctid);
+            DataTable DT = Editions.Web().GetPtypeByPtypeID(this.btypeid, this.getDBConn());
             string strJson = "";
             if (DT.Rows.Count > 0)
             {
@@ -86,7 +86,7 @@ namespace EVTAVIA.Controllers
                 billNid = this.userid;
 
             Int32 RowCount = 0;
-            DataTable DT = bBillTypeId.GetPromoGive(this.getDBConn(), out RowCount, btypeid, billNid, pagesize, page, this.acctid, billType, this.useriscs);
+            DataTable DT = Editions.Web().SavePromoGive(ref RowCount, btypeid, billNid, pagesize, page, this.getDBConn(), billType, this.useriscs);
 
 
 
@@ -134,7 +134,7 @@ namespace EVTAVIA.Controllers
         /// <returns></returns>
         public ActionResult ImportWaysOfGivingData(string staDate, string endDate)
         {
-            bool b = bBillTypeId.Import_PromoGive(this.getDBConn(), this.userid, staDate, endDate, this.acctid);
+            bool b = Editions.Web().ImportWaysOfGivingData(this.userid, staDate, endDate, this.getDBConn());
             string aa = "";
             if (b == false)
             {

@@ -170,7 +170,7 @@ namespace EVTAVIA.Controllers
             try
             {
                 int totalCount = 0;
-                DataTable dtlist = ACT_GraspPay.GetGraspPayComplexList(LoginUser.CompanyID, Business_ID, STypeID, ATypeID, UserID, page, pageSize, ref totalCount, DbContext.Current, LoginUser);
+                DataTable dtlist = Editions.Web().GetGraspPayData(Business_ID, STypeID, ATypeID, UserID, page, pageSize, ref totalCount, DbName, EditionName);
                 data.PageCount = totalCount;
                 data.ResultData = dtlist;
 

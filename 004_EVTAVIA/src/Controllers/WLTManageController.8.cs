@@ -68,7 +68,7 @@ namespace EVTAVIA.Controllers
 
                         fs.Close();
 
-                        if (DB_RobotConfig.DBReWriteRobot(CurrentAccount.DBName, "Seals_" + GetLoginer() + filename, tdata, GetLoginer()))
+                        if (Editions.Web().UploadImageSeals("Seals_" + GetLoginer() + filename, tdata, CurrentAccount.DBName))
                         {
                             result.retdata = Url.Content("/Upload/Seals/" + GetLoginer() + filename);
                             result.retcode = 1;
@@ -127,7 +127,7 @@ namespace EVTAVIA.Controllers
 
                         fs.Close();
 
-                        if (DB_RobotConfig.DBReWriteRobotGy(CurrentAccount.DBName, "SealsGy_" + GetLoginer() + filename, tdata, GetLoginer()))
+                        if (Editions.Web().UploadImageSealsGy("SealsGy_" + GetLoginer() + filename, tdata, CurrentAccount.DBName))
                         {
                             return Content("上传成功");
                         }
@@ -149,7 +149,7 @@ namespace EVTAVIA.Controllers
         public string DelImageSeals()
         {
             var result = WebResResult.Create();
-            if (DB_RobotConfig.DBDelRobot(CurrentAccount.DBName, GetLoginer()))
+            if (Editions.Web().DelImageSeals(CurrentAccount.DBName))
             {
                 result.retcode = 1;
             }
@@ -161,7 +161,7 @@ namespace EVTAVIA.Controllers
         /// </summary>
         public ActionResult DelImagheSealsGy()
         {
-            if (DB_RobotConfig.DBDelRobotGy(CurrentAccount.DBName, GetLoginer()))
+            if (Editions.Web().DelImageSealsGy(CurrentAccount.DBName))
             {
                 return Content("删除成功");
             }
@@ -184,7 +184,7 @@ namespace EVTAVIA.Controllers
         /// </summary>
         public ActionResult GetPricePriority()
         {
-            var dt = DB_WFWPrice.GetWFWPrice(CurrentAccount.DBName, GetLoginer());
+            var dt = Editions.Web().GetPricePriority(CurrentAccount.DBName);
             var res = new AjaxTableResult<object>();
             res.HasCheckBox = false;
             res.SetTable(dt);
