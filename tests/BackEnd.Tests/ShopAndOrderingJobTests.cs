@@ -63,6 +63,16 @@ namespace BackEnd.Tests
             Assert.Equal("{\"Success\":false}", browser.Post("WltKhtWeb/DeleteKhtPtypeImage", "SysID=SHOP-IMG1"));
         }
 
+        // WltKhtWeb 5b. Buyer stock situation: a product's units (the edition's GetKhtPtypeUnit).
+        [Fact]
+        public void TheUnitsOfAProductAreListed()
+        {
+            string ptype = "SHOP-U" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            host.Sql("TESTDB", "create table if not exists PtypeUnit(PTypeID nvarchar(50), UnitID int, UnitName nvarchar(50), Counts int, PriceDef int)");
+            host.Sql("TESTDB", "insert into PtypeUnit values('" + ptype + "', 2, 'Box', 12, 1), ('x" + ptype + "', 3, 'Bag', 1, 0)");
+            Assert.Equal("{\"success\":2,\"ResData\":{\"rows\":[{\"UnitID\":2,\"UnitName\":\"Box\",\"Num\":12,\"PriceDef\":1}],\"total\":1}}", browser.Post("WltKhtWeb/GetKhtPtypeUnit", "ptypeid=" + ptype));
+        }
+
         // Shop 1. Customer contacts on routes: the signed-in user is the salesman; the delete itself
         // stops at its statement, which no edition class holds.
         [Fact]
@@ -132,6 +142,22 @@ namespace BackEnd.Tests
             var reply = JObject.Parse(browser.Post("Shop/GetSalesmanInfoList", "PageSize=10&startPageIndex=1&BuyerFullName=Shop%20A"));
             Assert.Equal(1, (int)reply["RecordCount"]);
             Assert.Equal("SHOP-S1", (string)Assert.Single((JArray)reply["msg"])["ShopCode"]);
+        }
+
+        // Shop 3b. Routes (the edition's GetBtypeLine_BtypeID): the line of each customer asked for.
+        [Fact]
+        public void TheLinesOfTheCustomersAreListed()
+        {
+            string cus = "SHOP-L" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            host.Sql("TESTDB", "create table if not exists btype(typeId nvarchar(50), FullName nvarchar(50))");
+            host.Sql("TESTDB", "create table if not exists LodeCus(Cusid nvarchar(50), Lodeid nvarchar(50))");
+            host.Sql("TESTDB", "create table if not exists T_Line(ItemID nvarchar(50), Name nvarchar(50))");
+            host.Sql("TESTDB", "insert into btype values('" + cus + "', 'Corner Shop'), ('x" + cus + "', 'Other')");
+            host.Sql("TESTDB", "insert into LodeCus values('" + cus + "', 'L" + cus + "')");
+            host.Sql("TESTDB", "insert into T_Line values('L" + cus + "', 'North Route')");
+            var answer = browser.Post("Shop/GetBtypeLine_BtypeID", "BtypeIDs=" + cus);
+            Assert.Contains("\"BtypeName\":\"Corner Shop\",\"LodeID\":\"L" + cus + "\",\"LodeName\":\"North Route\"", answer);
+            Assert.DoesNotContain("Other", answer);
         }
 
         // Shop 4. Excel templates & import

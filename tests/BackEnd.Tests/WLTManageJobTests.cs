@@ -62,6 +62,15 @@ namespace BackEnd.Tests
                 Assert.Contains("<th>WId</th><td>01</td>", page);
                 Assert.Contains("<th>UserName</th><td>admin</td>", page);
             }
+
+        // Group 2b: global configuration (the seal image, the edition's DelImageSeals): deleting it empties tbBaseImageSeals.
+        [Fact]
+        public void DeletingTheSealImageEmptiesItsTable()
+        {
+            host.Sql("TESTDB", "create table if not exists tbBaseImageSeals(ImgSrc nvarchar(50))");
+            host.Sql("TESTDB", "insert into tbBaseImageSeals values('" + NewId() + "')");
+            Assert.Contains("\"retcode\":1", browser.Post("WLTManage/DelImageSeals", ""));
+            Assert.Equal(0, Convert.ToInt32(host.Query("TESTDB", "select count(*) from tbBaseImageSeals")));
         }
 
         // Group 3: phone users & rights (the staff list that rights are copied between).
@@ -87,6 +96,34 @@ namespace BackEnd.Tests
             Assert.Equal(1, (int)answer["recordsTotal"]);
             Assert.Equal(name, (string)answer["rows"][0]["personname"]);
             Assert.True((bool)answer["success"]);
+        }
+
+        // Group 4b: attendance (the edition's DelHolidayData and UpdateLatitudeLongitude): a holiday is
+        // deleted, and the clock-in place is stored.
+        [Fact]
+        public void AHolidayIsDeletedAndTheClockInPlaceStored()
+        {
+            string place = NewId();
+            host.Sql("TESTDB", "create table if not exists z_Portal_ApplyAutomationHead(AutomationID integer primary key, KaoqinID int, KaoqinDate nvarchar(50), Type nvarchar(50), CreateTime nvarchar(50))");
+            host.Sql("TESTDB", "create table if not exists tb_Kaoqin(StaffID nvarchar(50), AddTime nvarchar(50), lonLat nvarchar(50))");
+            host.Sql("TESTDB", "insert into z_Portal_ApplyAutomationHead(KaoqinID, KaoqinDate, Type) values(-1, '" + place + "', '节假日')");
+            var id = host.Query("TESTDB", "select AutomationID from z_Portal_ApplyAutomationHead where KaoqinDate='" + place + "'");
+            Assert.Equal("删除假日设置成功，原来安排到该天的排班任务已失效！", browser.Post("WLTManage/DelHolidayData", "Num=" + id));
+            Assert.Equal(0, Convert.ToInt32(host.Query("TESTDB", "select count(*) from z_Portal_ApplyAutomationHead where KaoqinDate='" + place + "'")));
+            Assert.Equal("保存成功!", browser.Post("WLTManage/UpdateLatitudeLongitude", "ulongitude=" + place));
+            Assert.Equal(place, host.Query("TESTDB", "select lonLat from tb_Kaoqin where StaffID='141052011068'"));
+        }
+
+        // Group 4c: attendance (the edition's GetHolidayList): the team's lock dates are listed.
+        [Fact]
+        public void TheHolidayListShowsTheLockDates()
+        {
+            string day = NewId();
+            host.Sql("TESTDB", "create table if not exists z_Portal_ApplyOvertimeLockDate(LockDate nvarchar(50), IsDel int, KeyValue nvarchar(50))");
+            host.Sql("TESTDB", "insert into z_Portal_ApplyOvertimeLockDate values('" + day + "', 2, ''), ('x" + day + "', 1, '')");
+            var list = browser.Post("WLTManage/GetHolidayList", "type=1");
+            Assert.Contains("\"LockDate\":\"" + day + "\"", list);
+            Assert.DoesNotContain("x" + day, list);
         }
 
         // Group 5: promotions (the period promotion rule list, filtered by its date range or its product).
@@ -120,6 +157,43 @@ namespace BackEnd.Tests
             Assert.Equal(left, Convert.ToInt32(host.Query("01", "select count(*) from WLT_TYPE_IMG where ID=" + id)));
         }
 
+        // Group 6b: products (product groups, the edition's AddPtypeGroup and DelPtypeGroup): a group is added, then deleted with its set.
+        [Fact]
+        public void AProductGroupIsAddedThenDeletedWithItsSet()
+        {
+            string code = NewId();
+            host.Sql("TESTDB", "create table if not exists Ptype_Group(PtypeID integer primary key, PtypeCode nvarchar(50), PtypeName nvarchar(50), Del int, Comment nvarchar(50), Xsj nvarchar(50))");
+            host.Sql("TESTDB", "create table if not exists Ptype_Groupset(PtypeID int, SetID nvarchar(50), Del int, CommTypeId int)");
+            browser.Post("WLTManage/AddPtypeGroup", "ptypeCode=" + code + "&ptypeName=Drinks&comment=c");
+            var id = Convert.ToInt32(host.Query("TESTDB", "select PtypeID from Ptype_Group where PtypeCode='" + code + "' and PtypeName='Drinks' and Del=0"));
+            host.Sql("TESTDB", "insert into Ptype_Groupset values(1, 's', 0, " + id + ")");
+            browser.Post("WLTManage/DelPtypeGroup", "ptypeId=" + id);
+            Assert.Equal(1, Convert.ToInt32(host.Query("TESTDB", "select Del from Ptype_Group where PtypeID=" + id)));
+            Assert.Equal(0, Convert.ToInt32(host.Query("TESTDB", "select count(*) from Ptype_Groupset where CommTypeId=" + id)));
+        }
+
+        // Group 6c: products (stock standard, the edition's SaveStockStandard): a standard is written into the type's table.
+        [Fact]
+        public void AStockStandardIsSavedIntoTheTypesTable()
+        {
+            string type = NewId();
+            host.Sql("TESTDB", "create table t_Type" + type + "(ParType nvarchar(50), StockStandard nvarchar(50), FullName nvarchar(50), Remark nvarchar(50), IsCanEdit int, IsEnabled int)");
+            browser.Post("WLTManage/SaveStockStandard", "value1=12&value2=Shelf&typeid=" + type);
+            Assert.Equal("12", host.Query("TESTDB", "select StockStandard from t_Type" + type + " where ParType='" + type + "' and FullName='Shelf' and IsEnabled=1"));
+        }
+
+        // Group 6d: products (the chosen products, the edition's GetPTypeByUserSelect): the records of the ids asked for.
+        [Fact]
+        public void TheChosenProductsAreListed()
+        {
+            string id = NewId();
+            host.Sql("TESTDB", "create table if not exists ptype(typeId nvarchar(50), FullName nvarchar(50))");
+            host.Sql("TESTDB", "insert into ptype values('" + id + "', 'Green Tea'), ('x" + id + "', 'Other')");
+            var answer = browser.Post("WLTManage/GetPTypeByUserSelect", "pid=" + id);
+            Assert.Contains("Green Tea", answer);
+            Assert.DoesNotContain("Other", answer);
+        }
+
         // Group 7: customer master data (lock and unlock): the first call adds a locked record, the next flips it.
         [Fact]
         public void LockingACustomerTwiceLocksThenUnlocks()
@@ -135,6 +209,17 @@ namespace BackEnd.Tests
             Assert.Equal(0, Convert.ToInt32(host.Query("TESTDB", "select vcl_config from vt_customer_lode_his where vcl_id='7'")));
         }
 
+        // Group 7b: customer master data (a customer's position, the edition's SaveLatLong): added, then moved.
+        [Fact]
+        public void ACustomersPositionIsAddedThenMoved()
+        {
+            string cus = NewId();
+            host.Sql("TESTDB", "create table if not exists CUSTOMER_ADDRESS_RESOLUTION(btypeid nvarchar(50), fLONG nvarchar(50), fLAT nvarchar(50), fDate nvarchar(50))");
+            Assert.Equal("设置成功", browser.Post("WLTManage/SaveLatLong", "Lat=22.5&Long=113.9&typeid=" + cus));
+            Assert.Equal("设置成功", browser.Post("WLTManage/SaveLatLong", "Lat=23.1&Long=114.2&typeid=" + cus));
+            Assert.Equal(1, Convert.ToInt32(host.Query("TESTDB", "select count(*) from CUSTOMER_ADDRESS_RESOLUTION where btypeid='" + cus + "' and fLAT='23.1' and fLONG='114.2'")));
+        }
+
         // Group 8: customer visit planning (customer note record): created with its history, then its visit time refreshed.
         [Fact]
         public void ACustomerNoteRecordIsCreatedThenItsVisitTimeRefreshed()
@@ -148,6 +233,20 @@ namespace BackEnd.Tests
             Assert.Equal("修改完成！", browser.Post("WLTManage/UpdataCusLodeTp", "id=" + id));
             Assert.NotNull(host.Query("TESTDB", "select vcl_last_time_visit from vt_customer_lode where vcl_id='" + id + "'"));
             Assert.Equal(1, Convert.ToInt32(host.Query("TESTDB", "select count(*) from vt_customer_lode_his where vcl_id='" + id + "'")));
+        }
+
+        // Group 8b: customer visit planning (overdue visits, the edition's GetOverdueVisitList): the partners of type-4 stores.
+        [Fact]
+        public void TheOverdueVisitListHoldsThePartnersOfType4Stores()
+        {
+            string store = NewId();
+            host.Sql("TESTDB", "create table if not exists T_ASSOCIATEDBUSINESS(ABID nvarchar(50), AssociatedType int)");
+            host.Sql("TESTDB", "create table if not exists t_bustorepartner(SDID integer primary key, BTStoreID nvarchar(50), PartnerName nvarchar(50))");
+            host.Sql("TESTDB", "insert into T_ASSOCIATEDBUSINESS values('" + store + "', 4), ('x" + store + "', 3)");
+            host.Sql("TESTDB", "insert into t_bustorepartner(BTStoreID, PartnerName) values('" + store + "', 'p-" + store + "'), ('x" + store + "', 'q-" + store + "')");
+            var answer = browser.Post("WLTManage/GetOverdueVisitList", "page=1&pagesize=100");
+            Assert.Contains("\"PartnerName\":\"p-" + store + "\"", answer);
+            Assert.DoesNotContain("q-" + store, answer);
         }
 
         // Group 9: Bluetooth print teams: an edited team takes its new name and reps unless another team has the name.

@@ -8,11 +8,8 @@ namespace EVTAVIA.Controllers
     {
         public static class CustomerDistribution
         {
-            /// <summary>The customers linked to distributions: the query is not in this repository.</summary>
-            public static DataTable GetAssemblyCustomerLinkDistribution(string dbName)
-            {
-                throw new NotSupportedException("CustomerDistribution.GetAssemblyCustomerLinkDistribution: the query is not in this repository");
-            }
+            /// <summary>The customers with their contacts and addresses (the edition's GetBtypecuslodeExcel).</summary>
+            public static DataTable GetAssemblyCustomerLinkDistribution(string dbName) => Editions.Web().GetBtypecuslodeExcel(dbName);
 
             public static int ExistsAddressResolution(string btypeId, string dbName)
             {
@@ -37,11 +34,8 @@ namespace EVTAVIA.Controllers
 
         public static class ModifyBtype
         {
-            /// <summary>Approves customer changes: the review table is not in this repository.</summary>
-            public static int DeleteModifyBtype(string ids, string userName)
-            {
-                throw new NotSupportedException("ModifyBtype.DeleteModifyBtype: the customer-change review statement is not in this repository");
-            }
+            /// <summary>Approves customer changes (the edition's DeleteModifyBtype) in the signed-in user's account set.</summary>
+            public static int DeleteModifyBtype(string ids, string userName) => Editions.Web().DeleteModifyBtype(ids, LoginTicket.Current.DbName);
         }
     }
 }
