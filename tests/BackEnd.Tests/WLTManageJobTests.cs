@@ -62,6 +62,7 @@ namespace BackEnd.Tests
                 Assert.Contains("<th>WId</th><td>01</td>", page);
                 Assert.Contains("<th>UserName</th><td>admin</td>", page);
             }
+        }
 
         // Group 2b: global configuration (the seal image, the edition's DelImageSeals): deleting it empties tbBaseImageSeals.
         [Fact]
