@@ -299,6 +299,18 @@ namespace BackEnd.Tests
             Assert.Equal("f1", host.Query("TESTDB", "select FieldName from B_BillCustomFields where CustomType='" + type + "' and SYSCODE='MAXSQLBILLNO@1'"));
         }
 
+        // Group 10b: the grasp fields of a bill type (its ERPA8 set-up rows, enabled ones only).
+        [Fact]
+        public void TheGraspFieldsOfABillTypeAreListed()
+        {
+            string field = NewId();
+            host.Sql("TESTDB", "create table if not exists t_GraspField(ID int, BillType nvarchar(50), UserID nvarchar(50), FieldName nvarchar(50), Caption nvarchar(50), default1 nvarchar(50), Width int, Visible int, TabIndex int, Format nvarchar(50), Edit int, Lookup nvarchar(50), Disable int, Alise nvarchar(50), billtypeid int)");
+            host.Sql("TESTDB", "insert into t_GraspField(FieldName, Disable, Alise, billtypeid, BillType) values('" + field + "', 1, 'GenericSetUpA8', 2001, ''), ('x" + field + "', 0, 'GenericSetUpA8', 2001, '')");
+            var answer = browser.Post("WLTManage/GetAllGraspFieldByBillType", "type=");
+            Assert.Contains("\"FieldName\":\"" + field + "\"", answer);
+            Assert.DoesNotContain("x" + field, answer);
+        }
+
         // Group 9: a print style read by its id: the table gains TeamName and SysName once (read in syscolumns), blank for earlier rows.
         [Fact]
         public void AReadPrintStyleHasTheTeamAndSystemNameColumns()

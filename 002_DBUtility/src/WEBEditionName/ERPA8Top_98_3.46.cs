@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
             strWhere = string.Format(" and billtypeid={0} and billtype='{1}'", strBillTypeID, (type ?? "").Replace("'", "''"));
 
             return SqlHelper.ExecuteDataTable(DBUtility.SqlHelperParameterCache.GetDBConnection(DBName, DatalConection.MicroOrder), CommandType.Text, "select a.ID,a.BillType,a.UserID,a.FieldName,a.Caption,a.default1,a.Width,a.Visible,a.TabIndex,a.Format,a.Edit," +
-              "a.Lookup from t_GraspField a where t_GraspField.Disable=1 and t_GraspField.Alise='GenericSetUpA8' " + strWhere + " order by TabIndex asc");
+              "a.Lookup from t_GraspField a where a.Disable=1 and a.Alise='GenericSetUpA8' " + strWhere + " order by TabIndex asc");
         }
 
         public override string GetDifBillUserField(string DBName)
