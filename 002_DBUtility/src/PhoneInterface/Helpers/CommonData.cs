@@ -1,11 +1,11 @@
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The named values of CommonData that the phone classes read. A value this repository does not hold fails when read, naming itself.</summary>
+    /// <summary>The named values of CommonData that the phone classes read.</summary>
     internal static class CommonData
     {
         public static string ZeroInt
         {
-            get { return NotInRepository.Value<string>("CommonData.ZeroInt"); }
+            get { return "0"; }
         }
     }
 }

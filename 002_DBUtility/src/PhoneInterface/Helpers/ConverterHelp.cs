@@ -2,12 +2,12 @@ using System;
 
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The helpers of ConverterHelp that the phone classes call. Where how one works is not in this repository, it fails, naming itself.</summary>
+    /// <summary>The helpers of ConverterHelp that the phone classes call.</summary>
     internal static class ConverterHelp
     {
         public static decimal ToDecimal(object v)
         {
-            throw NotInRepository.Rule("ConverterHelp.ToDecimal");
+            return v.ToNonNullString().ToDecimal();
         }
     }
 }

@@ -5,12 +5,12 @@ namespace DBUtility.PhoneInterface
     {
         public static string DATE_ST
         {
-            get { return NotInRepository.Value<string>("DataConstSet.DATE_ST"); }
+            get { return "yyyy-MM-dd"; }
         }
 
         public static string FULL_DATE_ST
         {
-            get { return NotInRepository.Value<string>("DataConstSet.FULL_DATE_ST"); }
+            get { return "yyyy-MM-dd HH:mm:ss"; }
         }
 
         public static string FULL_DATE_ST_Short

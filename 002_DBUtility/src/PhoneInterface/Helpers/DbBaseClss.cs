@@ -6,8 +6,8 @@ namespace DBUtility.PhoneInterface
         public static string Belrator_DispatchBilCourse_GetDataByTransactionStamp { get { return NotInRepository.Text("DbBaseClss.Belrator_DispatchBilCourse_GetDataByTransactionStamp"); } }
         public static string Belrator_DispatchBill_IsExitStamp { get { return NotInRepository.Text("DbBaseClss.Belrator_DispatchBill_IsExitStamp"); } }
         public static string Belrator_DispatchBill_UpdateByStamp { get { return NotInRepository.Text("DbBaseClss.Belrator_DispatchBill_UpdateByStamp"); } }
-        public static string Column_ConfirmStatus { get { return NotInRepository.Text("DbBaseClss.Column_ConfirmStatus"); } }
-        public static string Column_CurWareHouse { get { return NotInRepository.Text("DbBaseClss.Column_CurWareHouse"); } }
+        public static string Column_ConfirmStatus { get { return "ConfirmStatus"; } }
+        public static string Column_CurWareHouse { get { return "CurWareHouse"; } }
 
         /// <summary>The confirm states of a dispatch bill: each one's text is its name, its stored number is not in this repository.</summary>
         internal static class Belrator_DispatchBill_ConfirmStatus

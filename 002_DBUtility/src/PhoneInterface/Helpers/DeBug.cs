@@ -2,12 +2,12 @@ using System;
 
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The helpers of DeBug that the phone classes call. Where how one works is not in this repository, it fails, naming itself.</summary>
+    /// <summary>The helpers of DeBug that the phone classes call.</summary>
     internal static class DeBug
     {
         public static void WriteLogPhone(string v)
         {
-            throw NotInRepository.Rule("DeBug.WriteLogPhone");
+            LogHelper.Error(v);
         }
     }
 }

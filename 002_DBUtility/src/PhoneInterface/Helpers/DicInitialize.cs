@@ -4,27 +4,27 @@ using System.Data;
 
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The helpers of DicInitialize that the phone classes call. Where how one works is not in this repository, it fails, naming itself.</summary>
+    /// <summary>The helpers of DicInitialize that the phone classes call.</summary>
     internal static class DicInitialize
     {
         public static Dictionary<string, object> Dictionary()
         {
-            throw NotInRepository.Rule("DicInitialize.Dictionary");
+            return new Dictionary<string, object>();
         }
 
         public static void AddDicData(Dictionary<string, object> dataDic, string v, object value)
         {
-            throw NotInRepository.Rule("DicInitialize.AddDicData");
+            dataDic[v] = value;
         }
 
         public static void AddDicData(Dictionary<string, object> dataDic, string v, string value)
         {
-            throw NotInRepository.Rule("DicInitialize.AddDicData");
+            dataDic[v] = value;
         }
 
         public static void AddDicData(Dictionary<string, object> dataDic, string v, DataTable value)
         {
-            throw NotInRepository.Rule("DicInitialize.AddDicData");
+            dataDic[v] = value;
         }
     }
 }

@@ -3,17 +3,17 @@ using System;
 
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The helpers of DtypeHelper that the phone classes call. Where how one works is not in this repository, it fails, naming itself.</summary>
+    /// <summary>The helpers of DtypeHelper that the phone classes call.</summary>
     internal static class DtypeHelper
     {
-        public static object IsToString(string bLicence)
+        public static string IsToString(string bLicence)
         {
-            throw NotInRepository.Rule("DtypeHelper.IsToString");
+            return bLicence.ToNonNullString();
         }
 
-        public static object IsToString(KHTLoginGetInfoReqData bLicence)
+        public static string IsToString(KHTLoginGetInfoReqData bLicence)
         {
-            throw NotInRepository.Rule("DtypeHelper.IsToString");
+            return bLicence.ToNonNullString();
         }
     }
 }

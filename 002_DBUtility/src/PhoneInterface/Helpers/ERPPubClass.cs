@@ -2,12 +2,12 @@ using System;
 
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The helpers of ERPPubClass that the phone classes call. Where how one works is not in this repository, it fails, naming itself.</summary>
+    /// <summary>The helpers of ERPPubClass that the phone classes call.</summary>
     internal static class ERPPubClass
     {
         public static decimal ToInt(string v)
         {
-            throw NotInRepository.Rule("ERPPubClass.ToInt");
+            return v.TryToInt();
         }
     }
 }

@@ -2,12 +2,12 @@ using System;
 
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The helpers of EditionHelper that the phone classes call. Where how one works is not in this repository, it fails, naming itself.</summary>
+    /// <summary>The helpers of EditionHelper that the phone classes call.</summary>
     internal static class EditionHelper
     {
         public static BasePhoneInterface GetPhoneEditionInterface(string editionName)
         {
-            throw NotInRepository.Rule("EditionHelper.GetPhoneEditionInterface");
+            return PhoneInterFactory.CreatePhoneInterface(editionName);
         }
     }
 }

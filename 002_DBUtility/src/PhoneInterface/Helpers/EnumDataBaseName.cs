@@ -1,76 +1,76 @@
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The named values of EnumDataBaseName that the phone classes read. A value this repository does not hold fails when read, naming itself.</summary>
+    /// <summary>The named values of EnumDataBaseName that the phone classes read.</summary>
     internal static class EnumDataBaseName
     {
         public static string MainData
         {
-            get { return NotInRepository.Value<string>("EnumDataBaseName.MainData"); }
+            get { return "MainData"; }
         }
 
         public static string ProUnit
         {
-            get { return NotInRepository.Value<string>("EnumDataBaseName.ProUnit"); }
+            get { return "ProUnit"; }
         }
 
         public static string ProType2
         {
-            get { return NotInRepository.Value<string>("EnumDataBaseName.ProType2"); }
+            get { return "ProType2"; }
         }
 
         public static string KeHu
         {
-            get { return NotInRepository.Value<string>("EnumDataBaseName.KeHu"); }
+            get { return "KeHu"; }
         }
 
         public static string KuCun
         {
-            get { return NotInRepository.Value<string>("EnumDataBaseName.KuCun"); }
+            get { return "KuCun"; }
         }
 
         public static string ShouKuan
         {
-            get { return NotInRepository.Value<string>("EnumDataBaseName.ShouKuan"); }
+            get { return "ShouKuan"; }
         }
 
         public static string SaleOrder
         {
-            get { return NotInRepository.Value<string>("EnumDataBaseName.SaleOrder"); }
+            get { return "SaleOrder"; }
         }
 
         public static string Cabinet
         {
-            get { return NotInRepository.Value<string>("EnumDataBaseName.Cabinet"); }
+            get { return "Cabinet"; }
         }
 
         public static string CabinetDetail
         {
-            get { return NotInRepository.Value<string>("EnumDataBaseName.CabinetDetail"); }
+            get { return "CabinetDetail"; }
         }
 
         public static string AssignmentType
         {
-            get { return NotInRepository.Value<string>("EnumDataBaseName.AssignmentType"); }
+            get { return "AssignmentType"; }
         }
 
         public static string KindList
         {
-            get { return NotInRepository.Value<string>("EnumDataBaseName.KindList"); }
+            get { return "KindList"; }
         }
 
         public static string LittleData
         {
-            get { return NotInRepository.Value<string>("EnumDataBaseName.LittleData"); }
+            get { return "LittleData"; }
         }
 
         public static string JiChu
         {
-            get { return NotInRepository.Value<string>("EnumDataBaseName.JiChu"); }
+            get { return "JiChu"; }
         }
 
         public static string ProType
         {
-            get { return NotInRepository.Value<string>("EnumDataBaseName.ProType"); }
+            get { return "ProType"; }
         }
     }
 }

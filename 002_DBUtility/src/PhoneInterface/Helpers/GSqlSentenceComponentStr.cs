@@ -5,7 +5,7 @@ namespace DBUtility.PhoneInterface
     {
         public static string BillID
         {
-            get { return NotInRepository.Value<string>("GSqlSentenceComponentStr.BillID"); }
+            get { return "BillID"; }
         }
 
         public static string CName
@@ -30,32 +30,32 @@ namespace DBUtility.PhoneInterface
 
         public static string CounterName
         {
-            get { return NotInRepository.Value<string>("GSqlSentenceComponentStr.CounterName"); }
+            get { return "Counter"; }
         }
 
         public static string Belrator_UserSignData
         {
-            get { return NotInRepository.Value<string>("GSqlSentenceComponentStr.Belrator_UserSignData"); }
+            get { return "Belrator_UserSignData"; }
         }
 
         public static string ANDCommand
         {
-            get { return NotInRepository.Value<string>("GSqlSentenceComponentStr.ANDCommand"); }
+            get { return " AND "; }
         }
 
         public static string CDateName
         {
-            get { return NotInRepository.Value<string>("GSqlSentenceComponentStr.CDateName"); }
+            get { return "CDate"; }
         }
 
         public static string TimeLabelName
         {
-            get { return NotInRepository.Value<string>("GSqlSentenceComponentStr.TimeLabelName"); }
+            get { return "TimeLabel"; }
         }
 
         public static string StartName
         {
-            get { return NotInRepository.Value<string>("GSqlSentenceComponentStr.StartName"); }
+            get { return "Start"; }
         }
 
         public static string EndName

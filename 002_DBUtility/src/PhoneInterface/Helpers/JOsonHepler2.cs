@@ -8,7 +8,11 @@ namespace DBUtility.PhoneInterface
     {
         public static Dictionary<string, object> RemoveEmptyItems(Dictionary<string, object> insertPtype)
         {
-            throw NotInRepository.Rule("JOsonHepler2.RemoveEmptyItems");
+            foreach (string key in new List<string>(insertPtype.Keys))
+            {
+                if (insertPtype[key].ToNonNullString() == "") insertPtype.Remove(key);
+            }
+            return insertPtype;
         }
 
         public static void DtToDatabaseSj(Dictionary<string, object> insertPtype, string v1, string v2)

@@ -2,12 +2,12 @@ using System;
 
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The helpers of KHTLogHelper that the phone classes call. Where how one works is not in this repository, it fails, naming itself.</summary>
+    /// <summary>The helpers of KHTLogHelper that the phone classes call.</summary>
     internal static class KHTLogHelper
     {
         public static void WriteLog(string v)
         {
-            throw NotInRepository.Rule("KHTLogHelper.WriteLog");
+            LogHelper.Error(v);
         }
     }
 }

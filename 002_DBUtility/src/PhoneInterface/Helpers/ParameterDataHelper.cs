@@ -2,12 +2,12 @@ using System;
 
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The helpers of ParameterDataHelper that the phone classes call. Where how one works is not in this repository, it fails, naming itself.</summary>
+    /// <summary>The helpers of ParameterDataHelper that the phone classes call.</summary>
     internal static class ParameterDataHelper
     {
         public static float ToFloat(object value)
         {
-            throw NotInRepository.Rule("ParameterDataHelper.ToFloat");
+            return (float)value.ToNonNullString().ToDecimal();
         }
     }
 }

@@ -2,12 +2,12 @@ using System;
 
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The helpers of PhoneInterfaceFactory that the phone classes call. Where how one works is not in this repository, it fails, naming itself.</summary>
+    /// <summary>The helpers of PhoneInterfaceFactory that the phone classes call.</summary>
     internal static class PhoneInterfaceFactory
     {
         public static BasePhoneInterface Create(string editionName)
         {
-            throw NotInRepository.Rule("PhoneInterfaceFactory.Create");
+            return PhoneInterFactory.CreatePhoneInterface(editionName);
         }
     }
 }

@@ -1,17 +1,17 @@
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>Flags, messages and cashier types of the hospital edition (not in this repository: reading one fails, naming it).</summary>
+    /// <summary>Flags, messages and cashier types of the hospital edition (the cashier types are not in this repository: reading one fails, naming it).</summary>
     internal static class Pubilc
     {
         internal static class Flag
         {
-            public static string FlagFail { get { return NotInRepository.Text("Pubilc.Flag.FlagFail"); } }
-            public static string FlagSuccess { get { return NotInRepository.Text("Pubilc.Flag.FlagSuccess"); } }
+            public static string FlagFail { get { return "1"; } }
+            public static string FlagSuccess { get { return "0"; } }
         }
 
         internal static class Message
         {
-            public static string Systemerror { get { return NotInRepository.Text("Pubilc.Message.Systemerror"); } }
+            public static string Systemerror { get { return "系统错误"; } }
         }
 
         internal static class CashierType

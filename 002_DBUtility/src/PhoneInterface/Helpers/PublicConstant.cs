@@ -6,8 +6,8 @@ namespace DBUtility.PhoneInterface
     /// </summary>
     internal static class PublicConstant
     {
-        public static string CityID_40 { get { return NotInRepository.Text("PublicConstant.CityID_40"); } }
-        public static string CityID_42 { get { return NotInRepository.Text("PublicConstant.CityID_42"); } }
+        public static string CityID_40 { get { return "40"; } }
+        public static string CityID_42 { get { return "42"; } }
         public static string Endtime_Modify { get { return NotInRepository.Text("PublicConstant.Endtime_Modify"); } }
         public static string HHTopKey_New { get { return NotInRepository.Text("PublicConstant.HHTopKey_New"); } }
         public static string HHTopKey_Old { get { return NotInRepository.Text("PublicConstant.HHTopKey_Old"); } }

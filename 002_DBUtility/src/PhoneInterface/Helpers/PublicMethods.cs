@@ -2,17 +2,17 @@ using System;
 
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The helpers of PublicMethods that the phone classes call. Where how one works is not in this repository, it fails, naming itself.</summary>
+    /// <summary>The helpers of PublicMethods that the phone classes call.</summary>
     internal static class PublicMethods
     {
-        public static object MySubString(string startTime, int v)
+        public static string MySubString(string startTime, int v)
         {
-            throw NotInRepository.Rule("PublicMethods.MySubString");
+            return startTime == null || startTime.Length <= v ? startTime ?? "" : startTime.Substring(0, v);
         }
 
-        public static object MySubString(DateTime startTime, int v)
+        public static string MySubString(DateTime startTime, int v)
         {
-            throw NotInRepository.Rule("PublicMethods.MySubString");
+            return MySubString(startTime.ToString("yyyy-MM-dd HH:mm:ss"), v);
         }
     }
 }

@@ -3,17 +3,17 @@ using System.Data;
 
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The helpers of RefHelper that the phone classes call. Where how one works is not in this repository, it fails, naming itself.</summary>
+    /// <summary>The helpers of RefHelper that the phone classes call.</summary>
     internal static class RefHelper
     {
         public static DataTable GetSqlDTC(string v, string strSql)
         {
-            throw NotInRepository.Rule("RefHelper.GetSqlDTC");
+            return DbHelperSQL.Query(v, strSql).Tables[0];
         }
 
         public static string GetRowI(DataTable dt, int v1, int v2)
         {
-            throw NotInRepository.Rule("RefHelper.GetRowI");
+            return dt.Rows[v1][v2].ToNonNullString();
         }
     }
 }

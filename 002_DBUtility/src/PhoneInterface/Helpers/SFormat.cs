@@ -27,11 +27,11 @@ namespace DBUtility.PhoneInterface
             }
         }
 
-        /// <summary>Platform codes (not in this repository: reading one fails, naming it).</summary>
+        /// <summary>Platform codes (the number in each name).</summary>
         internal static class SystemConst
         {
-            public static string PlatformType0includeCash { get { return NotInRepository.Text("SFormat.SystemConst.PlatformType0includeCash"); } }
-            public static string PlatformType1includeOther { get { return NotInRepository.Text("SFormat.SystemConst.PlatformType1includeOther"); } }
+            public static string PlatformType0includeCash { get { return "0"; } }
+            public static string PlatformType1includeOther { get { return "1"; } }
         }
     }
 }

@@ -5,7 +5,7 @@ namespace DBUtility.PhoneInterface
     {
         public static string Null
         {
-            get { return NotInRepository.Value<string>("SQLConstStr.Null"); }
+            get { return ""; }
         }
 
         public static string Y1
@@ -125,12 +125,12 @@ namespace DBUtility.PhoneInterface
 
         public static string SQLY
         {
-            get { return NotInRepository.Value<string>("SQLConstStr.SQLY"); }
+            get { return "Y"; }
         }
 
         public static string SQLN
         {
-            get { return NotInRepository.Value<string>("SQLConstStr.SQLN"); }
+            get { return "N"; }
         }
 
         public static int COLUMN_NAME

@@ -2,12 +2,12 @@ using System;
 
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The helpers of SoapStreamFormatterHelper that the phone classes call. Where how one works is not in this repository, it fails, naming itself.</summary>
+    /// <summary>The helpers of SoapStreamFormatterHelper that the phone classes call.</summary>
     internal static class SoapStreamFormatterHelper
     {
         public static string IOControlBase64Encode(byte[] img)
         {
-            throw NotInRepository.Rule("SoapStreamFormatterHelper.IOControlBase64Encode");
+            return Convert.ToBase64String(img);
         }
     }
 }

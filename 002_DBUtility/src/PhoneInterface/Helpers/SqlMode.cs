@@ -7,8 +7,8 @@ namespace DBUtility.PhoneInterface
         {
             internal static class SystemConst
             {
-                public static string String_0 { get { return NotInRepository.Text("SqlMode.SQLM_s_r.SystemConst.String_0"); } }
-                public static string String_1 { get { return NotInRepository.Text("SqlMode.SQLM_s_r.SystemConst.String_1"); } }
+                public static string String_0 { get { return "0"; } }
+                public static string String_1 { get { return "1"; } }
             }
 
             internal static class ERPObj

@@ -2,12 +2,12 @@ using System;
 
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The helpers of StringExt that the phone classes call. Where how one works is not in this repository, it fails, naming itself.</summary>
+    /// <summary>The helpers of StringExt that the phone classes call.</summary>
     internal static class StringExt
     {
         public static string ConvertTo(string orderStatus, string v)
         {
-            throw NotInRepository.Rule("StringExt.ConvertTo");
+            return string.IsNullOrEmpty(orderStatus) ? v : orderStatus;
         }
     }
 }

@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
 
         public static int GetInt(bool isSpecial)
         {
-            throw NotInRepository.Rule("StringUtil.GetInt");
+            return isSpecial.ToInt();
         }
     }
 }

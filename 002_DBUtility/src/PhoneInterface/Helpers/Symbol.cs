@@ -1,11 +1,11 @@
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The named values of Symbol that the phone classes read. A value this repository does not hold fails when read, naming itself.</summary>
+    /// <summary>The named values of Symbol that the phone classes read.</summary>
     internal static class Symbol
     {
         public static string SingleQuotationMark
         {
-            get { return NotInRepository.Value<string>("Symbol.SingleQuotationMark"); }
+            get { return "'"; }
         }
     }
 }

@@ -2,12 +2,12 @@ using System;
 
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The helpers of ToolError that the phone classes call. Where how one works is not in this repository, it fails, naming itself.</summary>
+    /// <summary>The helpers of ToolError that the phone classes call.</summary>
     internal static class ToolError
     {
         public static string ErrorDoneBug(Exception myerr)
         {
-            throw NotInRepository.Rule("ToolError.ErrorDoneBug");
+            return myerr.Message;
         }
     }
 }

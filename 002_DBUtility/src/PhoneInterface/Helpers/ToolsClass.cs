@@ -2,12 +2,12 @@ using System;
 
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The helpers of ToolsClass that the phone classes call. Where how one works is not in this repository, it fails, naming itself.</summary>
+    /// <summary>The helpers of ToolsClass that the phone classes call.</summary>
     internal static class ToolsClass
     {
         public static string ObjToStr(object v)
         {
-            throw NotInRepository.Rule("ToolsClass.ObjToStr");
+            return v.ToNonNullString();
         }
     }
 }

@@ -7,7 +7,7 @@ namespace DBUtility.PhoneInterface
     {
         public static bool isEmpty(string noteFID)
         {
-            throw NotInRepository.Rule("jcsql.isEmpty");
+            return string.IsNullOrEmpty(noteFID);
         }
 
         public static string jsonToSqlStr(string noteFID)

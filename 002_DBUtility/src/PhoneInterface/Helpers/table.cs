@@ -2,22 +2,22 @@ using System;
 
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The named values of table that the phone classes read. A value this repository does not hold fails when read, naming itself.</summary>
+    /// <summary>The named values of table that the phone classes read.</summary>
     internal static class table
     {
         public static string PRestriction()
         {
-            return NotInRepository.Text("table.PRestriction");
+            return "PRestriction";
         }
 
         public static string tb_PTypeEditionCustom()
         {
-            return NotInRepository.Text("table.tb_PTypeEditionCustom");
+            return "tb_PTypeEditionCustom";
         }
 
         public static string tb_PType()
         {
-            return NotInRepository.Text("table.tb_PType");
+            return "tb_PType";
         }
     }
 }

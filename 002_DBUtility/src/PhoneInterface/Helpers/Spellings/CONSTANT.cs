@@ -25,7 +25,7 @@ namespace DBUtility.PhoneInterface
 
         public static string SPLITE_COMMON
         {
-            get { return NotInRepository.Value<string>("CONSTANT.SPLITE_COMMON"); }
+            get { return ","; }
         }
 
         public static string COL_GPS_MODIFY_TIME
@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
 
         public static string COL_VALUES
         {
-            get { return NotInRepository.Value<string>("CONSTANT.COL_VALUES"); }
+            get { return " VALUES "; }
         }
 
         public static string QUOTE_DOUBLE_CHAR
@@ -95,7 +95,7 @@ namespace DBUtility.PhoneInterface
 
         public static string SQL_WHERE
         {
-            get { return NotInRepository.Value<string>("CONSTANT.SQL_WHERE"); }
+            get { return "WHERE "; }
         }
 
         public static string COL_BTYPE_CODE
@@ -110,12 +110,12 @@ namespace DBUtility.PhoneInterface
 
         public static bool YES
         {
-            get { return NotInRepository.Value<bool>("CONSTANT.YES"); }
+            get { return true; }
         }
 
         public static bool NO
         {
-            get { return NotInRepository.Value<bool>("CONSTANT.NO"); }
+            get { return false; }
         }
 
         public static string COL_BTYPE_PURCHARSE_PRICE { get { return NotInRepository.Text("CONSTANT.COL_BTYPE_PURCHARSE_PRICE"); } }
