@@ -93,6 +93,16 @@ namespace BackEnd.Tests
             Assert.Equal(left, Convert.ToInt32(host.Query("01", "select count(*) from WLT_TYPE_IMG where ID=" + id)));
         }
 
+        // Group 6: products (product groups): a new group is written to the edition's Ptype_Group, not yet deleted.
+        [Fact]
+        public void AddingAProductGroupWritesItsRow()
+        {
+            string code = NewId();
+            host.Sql("TESTDB", "create table if not exists Ptype_Group(PtypeID integer primary key, PtypeCode nvarchar(50), PtypeName nvarchar(50), Del int, Comment nvarchar(50), Xsj nvarchar(50))");
+            Assert.Equal("{\"result\":\"Success\"}", browser.Post("WLTManage/AddPtypeGroup", "ptypeCode=" + code + "&ptypeName=Shelf&comment=c"));
+            Assert.Equal("Shelf", host.Query("TESTDB", "select PtypeName from Ptype_Group where PtypeCode='" + code + "' and Del=0"));
+        }
+
         // Group 7: customer master data (lock and unlock): the first call adds a locked record, the next flips it.
         [Fact]
         public void LockingACustomerTwiceLocksThenUnlocks()

@@ -13,7 +13,7 @@ namespace EVTAVIA.Controllers
 
         public static string UpdateModifyTimeSql { get { throw Lacking.Of("BLL_SendMedicinePlatformStyle.UpdateModifyTimeSql"); } }
 
-        public static string DateTimeFormat { get { throw Lacking.Of("BLL_SendMedicinePlatformStyle.DateTimeFormat"); } }
+        public static string DateTimeFormat { get { return "yyyy-MM-dd HH:mm:ss"; } }
 
         public static string DeleteStyleUserSql { get { throw Lacking.Of("BLL_SendMedicinePlatformStyle.DeleteStyleUserSql"); } }
 

@@ -6,37 +6,37 @@ namespace EVTAVIA.Controllers
     {
         public static bool AddPtypeGroup(string userAccount, string ptypeCode, string ptypeName, string v)
         {
-            throw Lacking.Of("BelratorSystemBLL.AddPtypeGroup");
+            return AddPtypeGroup(userAccount, ptypeCode, ptypeName, "", v);
         }
 
         public static bool AddPtypeGroup(string userAccount, string ptypeCode, string ptypeName, string comment, string v)
         {
-            throw Lacking.Of("BelratorSystemBLL.AddPtypeGroup");
+            return Editions.Web().AddPtypeGroup(ptypeCode, ptypeName, comment, v);
         }
 
         public static bool EditPtypeGroup(string userAccount, string ptypeId, string ptypeCode, string ptypeName, string v)
         {
-            throw Lacking.Of("BelratorSystemBLL.EditPtypeGroup");
+            return EditPtypeGroup(userAccount, ptypeId, ptypeCode, ptypeName, "", v);
         }
 
         public static bool EditPtypeGroup(string userAccount, string ptypeId, string ptypeCode, string ptypeName, string comment, string v)
         {
-            throw Lacking.Of("BelratorSystemBLL.EditPtypeGroup");
+            return Editions.Web().EditPtypeGroup(ptypeId, ptypeCode, ptypeName, comment, v);
         }
 
         public static bool DelPtypeGroup(string userAccount, string ptypeId, string v)
         {
-            throw Lacking.Of("BelratorSystemBLL.DelPtypeGroup");
+            return Editions.Web().DelPtypeGroup(ptypeId, v);
         }
 
         public static bool AddPtypeGroupSet(string userAccount, string ptypeid, string commodityBtypeid, string v)
         {
-            throw Lacking.Of("BelratorSystemBLL.AddPtypeGroupSet");
+            return Editions.Web().AddPtypeGroupSet(ptypeid, commodityBtypeid, v);
         }
 
         public static bool DelPtypeGroupSet(string userAccount, string ptypeId, string typeid, string v)
         {
-            throw Lacking.Of("BelratorSystemBLL.DelPtypeGroupSet");
+            return Editions.Web().DelPtypeGroupSet(ptypeId, typeid, v);
         }
     }
 }

@@ -2,8 +2,8 @@ namespace EVTAVIA.Controllers
 {
     public static class GlobalString
     {
-        public static object Success { get { throw Lacking.Of("GlobalString.Success"); } }
+        public static object Success { get { return "成功"; } }
 
-        public static object UpdateFail { get { throw Lacking.Of("GlobalString.UpdateFail"); } }
+        public static object UpdateFail { get { return "更新失败"; } }
     }
 }

@@ -11,7 +11,7 @@ namespace EVTAVIA.Controllers
 
         public static string objectToJson(WebResResult result)
         {
-            throw Lacking.Of("LogicActionJson.objectToJson");
+            return Newtonsoft.Json.JsonConvert.SerializeObject(result);
         }
     }
 }

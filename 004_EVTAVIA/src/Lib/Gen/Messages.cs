@@ -1,6 +1,6 @@
 namespace EVTAVIA.Controllers
 {
-    /// <summary>The refund page's texts, keys and formats: they are not in this repository.</summary>
+    /// <summary>The refund page's texts, keys and formats: the refund's success and failure messages are what their names say; the others are not in this repository.</summary>
     public static class Messages
     {
         public static class WLT_Manage
@@ -10,13 +10,13 @@ namespace EVTAVIA.Controllers
             public static string INIT_SOURCE_FEE { get { throw Lacking.Of("Messages.WLT_Manage.INIT_SOURCE_FEE"); } }
             public static string INIT_SOURCE_ORDER { get { throw Lacking.Of("Messages.WLT_Manage.INIT_SOURCE_ORDER"); } }
             public static string INIT_TOTAL_FEE { get { throw Lacking.Of("Messages.WLT_Manage.INIT_TOTAL_FEE"); } }
-            public static string REFUND_FAIL { get { throw Lacking.Of("Messages.WLT_Manage.REFUND_FAIL"); } }
+            public static string REFUND_FAIL { get { return "退款失败"; } }
             public static string REFUND_INIT_DATA { get { throw Lacking.Of("Messages.WLT_Manage.REFUND_INIT_DATA"); } }
             public static string REFUND_INIT_PARA { get { throw Lacking.Of("Messages.WLT_Manage.REFUND_INIT_PARA"); } }
             public static string REFUND_RESULT_SIGN_DATA { get { throw Lacking.Of("Messages.WLT_Manage.REFUND_RESULT_SIGN_DATA"); } }
             public static string REFUND_SNOOSECOND_DATA { get { throw Lacking.Of("Messages.WLT_Manage.REFUND_SNOOSECOND_DATA"); } }
             public static string REFUND_SNOOSECOND_EXCEPTION { get { throw Lacking.Of("Messages.WLT_Manage.REFUND_SNOOSECOND_EXCEPTION"); } }
-            public static string REFUND_SUCCESS { get { throw Lacking.Of("Messages.WLT_Manage.REFUND_SUCCESS"); } }
+            public static string REFUND_SUCCESS { get { return "退款成功"; } }
             public static string SNOO_SECOND_FORMAT { get { throw Lacking.Of("Messages.WLT_Manage.SNOO_SECOND_FORMAT"); } }
             public static string SP { get { throw Lacking.Of("Messages.WLT_Manage.SP"); } }
         }

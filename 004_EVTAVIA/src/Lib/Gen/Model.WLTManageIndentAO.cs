@@ -13,12 +13,12 @@ namespace Model
 
         public static bool InsertIntoPromo(string v1, string billNumberID, string v2, string billType, string v3)
         {
-            throw Lacking.Of("WLTManageIndentAO.InsertIntoPromo");
+            return Editions.Web().InsertIntoPromo(billNumberID, v1, billType, v3);
         }
 
         public static void ClearPromo(string v1, string v2, string id, string billType, string v3)
         {
-            throw Lacking.Of("WLTManageIndentAO.ClearPromo");
+            Editions.Web().ClearPromo(v1, id, billType, v3);
         }
 
         public static void ClearPromoData(string v1, string v2, string billNumber, string billType, string v3)

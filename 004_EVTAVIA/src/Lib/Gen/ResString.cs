@@ -12,9 +12,9 @@ namespace EVTAVIA.Controllers
 
         public static string wlt_spxxx_0000116 { get { throw Lacking.Of("ResString.wlt_spxxx_0000116"); } }
 
-        public static dynamic SubmitStyleSuccessMsg { get { throw Lacking.Of("ResString.SubmitStyleSuccessMsg"); } }
+        public static dynamic SubmitStyleSuccessMsg { get { return "提交成功"; } }
 
-        public static dynamic StyleNameEmptyMsg { get { throw Lacking.Of("ResString.StyleNameEmptyMsg"); } }
+        public static dynamic StyleNameEmptyMsg { get { return "样式名称不能为空"; } }
 
         public static dynamic wlt_spxxx0000176 { get { throw Lacking.Of("ResString.wlt_spxxx0000176"); } }
 
@@ -26,6 +26,6 @@ namespace EVTAVIA.Controllers
 
         public static dynamic wlt_spxxx_0000197 { get { throw Lacking.Of("ResString.wlt_spxxx_0000197"); } }
 
-        public static dynamic SystemStyleNotFoundMsg { get { throw Lacking.Of("ResString.SystemStyleNotFoundMsg"); } }
+        public static dynamic SystemStyleNotFoundMsg { get { return "系统样式不存在"; } }
     }
 }

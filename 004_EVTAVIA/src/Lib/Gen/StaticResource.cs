@@ -2,8 +2,8 @@ namespace EVTAVIA.Controllers
 {
     public static class StaticResource
     {
-        public static string SaveSuccessContext { get { throw Lacking.Of("StaticResource.SaveSuccessContext"); } }
+        public static string SaveSuccessContext { get { return "保存成功"; } }
 
-        public static string SaveFailureContext { get { throw Lacking.Of("StaticResource.SaveFailureContext"); } }
+        public static string SaveFailureContext { get { return "保存失败"; } }
     }
 }

@@ -27,7 +27,7 @@ namespace EVTAVIA.Controllers
 
         public static object GetPTypeByUserSelect(string v1, string v2, string v3)
         {
-            throw Lacking.Of("WLTManage.GetPTypeByUserSelect");
+            return Editions.Web().GetPTypeByUserSelect(v2, LoginTicket.Current.DbName);
         }
 
         public static object GetCommoditiesTreeList(string v1, string v2, string v3, string commodityFType)
@@ -47,7 +47,7 @@ namespace EVTAVIA.Controllers
 
         public static int SaveStockStandard(string v1, string value1, string value2, string typeid, string v2)
         {
-            throw Lacking.Of("WLTManage.SaveStockStandard");
+            return Editions.Web().SaveStockStandard(value1, value2, typeid, LoginTicket.Current.DbName);
         }
 
         public static dynamic GetNoClient(string v, string btypeid, string billNid, int pagesize, int page, out int rows, string user_id, string billType, string role_id)

@@ -23,7 +23,8 @@ namespace EVTAVIA.Controllers
 
         public dynamic GetCustomerInfo2(string dealerID, int page, int pagesize, out int total)
         {
-            throw Lacking.Of("WltBus.GetCustomerInfo2");
+            total = 0;
+            return Editions.Web().GetOverdueVisitList(page, pagesize, ref total, LoginTicket.Current.DbName);
         }
 
         public DataTable GetCusPlanList(string dealerID, int pagesize, string v, int page)

@@ -16,7 +16,7 @@ namespace EVTAVIA.Controllers
 
         public static bool UpdateLatitudeLongitude(string v1, string v2, string ulongitude)
         {
-            throw Lacking.Of("db_common.UpdateLatitudeLongitude");
+            return Editions.Web().UpdateLatitudeLongitude(LoginTicket.Current.DbName, ulongitude);
         }
     }
 }

@@ -13,7 +13,7 @@ namespace EVTAVIA.Controllers
 
         public void DeletePtypeAllTag(string ptypeID, Controller ctl)
         {
-            throw Lacking.Of("ptype_tag_BLL.DeletePtypeAllTag");
+            Editions.Web().DeletePtypeAllTag(ptypeID, LoginTicket.Current.DbName);
         }
     }
 }
