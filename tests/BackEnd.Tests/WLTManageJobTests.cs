@@ -52,6 +52,19 @@ namespace BackEnd.Tests
             Assert.DoesNotContain(other, answer);
         }
 
+        // Group 3: phone users & rights (price rights): each price named is switched on for that login only.
+        [Fact]
+        public void UpdatingPriceRightsSwitchesOnThePricesNamed()
+        {
+            string mine = NewId(), other = NewId();
+            host.Sql("TESTDB", "create table if not exists WLTPriceRights(LoginID nvarchar(50), SalePrice int)");
+            host.Sql("TESTDB", "insert into WLTPriceRights values('" + mine + "', 0), ('" + other + "', 0)");
+            var answer = JObject.Parse(browser.Post("WLTManage/UpdateWLTPriceRights", "LoginID=" + mine + "&Type=Rights&PriceList[0].Name=SalePrice&PriceList[0].Value=1"));
+            Assert.Equal("执行成功", (string)answer["RetMsg"]);
+            Assert.Equal(1, Convert.ToInt32(host.Query("TESTDB", "select SalePrice from WLTPriceRights where LoginID='" + mine + "'")));
+            Assert.Equal(0, Convert.ToInt32(host.Query("TESTDB", "select SalePrice from WLTPriceRights where LoginID='" + other + "'")));
+        }
+
         // Group 4: attendance (new hires).
         [Fact]
         public void TheNewHireListFindsAPersonByName()

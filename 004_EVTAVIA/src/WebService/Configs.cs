@@ -1,8 +1,8 @@
 namespace EVTAVIA
 {
     /// <summary>
-    /// Values of the expense-bill audit (Bill_Index_Audit) that this repository does not hold: the
-    /// department type the audit query takes and the success message. Reading one fails naming it.
+    /// Values of the expense-bill audit (Bill_Index_Audit): the success message, and the department
+    /// type the audit query takes, which this repository does not hold (reading it fails naming it).
     /// </summary>
     public static class Configs
     {
@@ -13,7 +13,7 @@ namespace EVTAVIA
 
         public static string BillOperationSuccess
         {
-            get { return NotInRepository.Value<string>("Configs.BillOperationSuccess"); }
+            get { return "操作成功"; }
         }
     }
 }

@@ -3,22 +3,24 @@ using System.Collections.Generic;
 namespace EVTAVIA.Controllers
 {
     /// <summary>
-    /// The console's resource texts (messages, formats and SQL kept in the resource file Resource),
-    /// which this repository does not hold: reading one fails with an exception that names it.
+    /// The console's resource texts (messages, formats and SQL kept in the resource file Resource).
+    /// The messages, the date format and the quote-doubling pair their names say are those plain
+    /// values; the SQL and the others this repository does not hold: reading one fails with an
+    /// exception that names it.
     /// </summary>
     public static class Resource
     {
-        public static string DateTimeFormat { get { return NotHeld<string>("Resource.DateTimeFormat"); } }
+        public static string DateTimeFormat { get { return "yyyy-MM-dd HH:mm:ss"; } }
         public static int DefaultInt { get { return NotHeld<int>("Resource.DefaultInt"); } }
         public static string DisassembleWmsType { get { return NotHeld<string>("Resource.DisassembleWmsType"); } }
-        public static string Fail { get { return NotHeld<string>("Resource.Fail"); } }
+        public static string Fail { get { return "失败"; } }
         public static string FindNull { get { return NotHeld<string>("Resource.FindNull"); } }
         public static string LoadList { get { return NotHeld<string>("Resource.LoadList"); } }
         public static string Modify { get { return NotHeld<string>("Resource.Modify"); } }
-        public static string ModifyFail { get { return NotHeld<string>("Resource.ModifyFail"); } }
-        public static string SqlReplaceFrom { get { return NotHeld<string>("Resource.SqlReplaceFrom"); } }
-        public static string SqlReplaceTo { get { return NotHeld<string>("Resource.SqlReplaceTo"); } }
-        public static string Success { get { return NotHeld<string>("Resource.Success"); } }
+        public static string ModifyFail { get { return "修改失败"; } }
+        public static string SqlReplaceFrom { get { return "'"; } }
+        public static string SqlReplaceTo { get { return "''"; } }
+        public static string Success { get { return "成功"; } }
 
         public static class wltSqlServer
         {

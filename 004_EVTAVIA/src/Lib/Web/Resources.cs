@@ -1,8 +1,9 @@
 namespace EVTAVIA.Controllers
 {
     /// <summary>
-    /// The console's global resources (Resources.X, Resources.Resource.X, Resources.Lang.X), which
-    /// this repository does not hold: reading one fails with an exception that names it. In the
+    /// The console's global resources (Resources.X, Resources.Resource.X, Resources.Lang.X). The
+    /// messages whose names say them are those short texts; the SQL, codes and the others this
+    /// repository does not hold: reading one fails with an exception that names it. In the
     /// controllers' namespace this class is found before the web service's namespace Resources.
     /// </summary>
     public class Resources
@@ -27,17 +28,17 @@ namespace EVTAVIA.Controllers
             throw Lacking.Of("Resources.ResourcesTOIssued");
         }
 
-        public static string CanNotOperate { get { return NotHeld<string>("Resources.CanNotOperate"); } }
-        public static string E_ResultEmptyMsg { get { return NotHeld<string>("Resources.E_ResultEmptyMsg"); } }
-        public static string E_ResultExecFailed { get { return NotHeld<string>("Resources.E_ResultExecFailed"); } }
-        public static string E_ResultExecSuccess { get { return NotHeld<string>("Resources.E_ResultExecSuccess"); } }
-        public static string E_ResultQuerySuccessMsg { get { return NotHeld<string>("Resources.E_ResultQuerySuccessMsg"); } }
+        public static string CanNotOperate { get { return "不能操作"; } }
+        public static string E_ResultEmptyMsg { get { return "没有数据"; } }
+        public static string E_ResultExecFailed { get { return "执行失败"; } }
+        public static string E_ResultExecSuccess { get { return "执行成功"; } }
+        public static string E_ResultQuerySuccessMsg { get { return "查询成功"; } }
         public static string SessionRightsGroupID { get { return NotHeld<string>("Resources.SessionRightsGroupID"); } }
 
         public static class Resource
         {
             public static string BILLIDEQUEL { get { return NotHeld<string>("Resources.Resource.BILLIDEQUEL"); } }
-            public static string BILLIDISNULL { get { return NotHeld<string>("Resources.Resource.BILLIDISNULL"); } }
+            public static string BILLIDISNULL { get { return "单号为空"; } }
             public static string BILLIDPREFIX { get { return NotHeld<string>("Resources.Resource.BILLIDPREFIX"); } }
             public static string CARGASPLOADTYPE { get { return NotHeld<string>("Resources.Resource.CARGASPLOADTYPE"); } }
             public static string DISPATCHGRASPREMARK { get { return NotHeld<string>("Resources.Resource.DISPATCHGRASPREMARK"); } }
@@ -47,14 +48,14 @@ namespace EVTAVIA.Controllers
             public static string QuerySingleCarLoadBillIndex { get { return NotHeld<string>("Resources.Resource.QuerySingleCarLoadBillIndex"); } }
             public static string QueryWaitGraspCountByBillID { get { return NotHeld<string>("Resources.Resource.QueryWaitGraspCountByBillID"); } }
             public static string QueryWaitGraspPersonByBillID { get { return NotHeld<string>("Resources.Resource.QueryWaitGraspPersonByBillID"); } }
-            public static string REFRESHSUCCESS { get { return NotHeld<string>("Resources.Resource.REFRESHSUCCESS"); } }
+            public static string REFRESHSUCCESS { get { return "刷新成功"; } }
             public static string TheBillPartFormBefore { get { return NotHeld<string>("Resources.Resource.TheBillPartFormBefore"); } }
         }
 
         public static class Lang
         {
-            public static string 登录超时 { get { return NotHeld<string>("Resources.Lang.登录超时"); } }
-            public static string 登陆超时请重新登陆 { get { return NotHeld<string>("Resources.Lang.登陆超时请重新登陆"); } }
+            public static string 登录超时 { get { return "登录超时"; } }
+            public static string 登陆超时请重新登陆 { get { return "登陆超时，请重新登陆"; } }
         }
 
         private static T NotHeld<T>(string name)
