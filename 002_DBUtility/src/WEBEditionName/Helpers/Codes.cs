@@ -1,6 +1,6 @@
 namespace DBUtility.WEBEditionName
 {
-    /// <summary>SQL texts and defaults of the loading-place, department and employee queries; the texts are not in this repository, so each fails naming itself.</summary>
+    /// <summary>SQL texts and defaults of the loading-place, department and employee queries; the date format and the LIKE wildcard are what their names say, the texts are not in this repository, so each fails naming itself.</summary>
     internal static class Codes
     {
         internal sealed class NSTools
@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
 
             public string CYWriteDiffKtype { get { return NotInRepository.Text("Codes.NSTools.CYWriteDiffKtype"); } }
 
-            public string DateTimeFormat { get { return NotInRepository.Text("Codes.NSTools.DateTimeFormat"); } }
+            public string DateTimeFormat { get { return "yyyy-MM-dd HH:mm:ss"; } }
 
             public string DefaultETypeID { get { return NotInRepository.Text("Codes.NSTools.DefaultETypeID"); } }
 
@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
 
             public string KChageIDWhere2 { get { return NotInRepository.Text("Codes.NSTools.KChageIDWhere2"); } }
 
-            public string LikeMark { get { return NotInRepository.Text("Codes.NSTools.LikeMark"); } }
+            public string LikeMark { get { return "%"; } }
 
             public string LoadingPlaceIndexSortQueryWhere { get { return NotInRepository.Text("Codes.NSTools.LoadingPlaceIndexSortQueryWhere"); } }
 

@@ -1,8 +1,8 @@
 namespace DBUtility.WEBEditionName
 {
-    /// <summary>Formats of PunchListQuery's location update; not in this repository, each fails naming itself.</summary>
+    /// <summary>Formats of PunchListQuery's location update (the long date: date and time).</summary>
     internal static class ConstantUtils
     {
-        public static string LongDate_FormatL { get { return NotInRepository.Value<string>("ConstantUtils.LongDate_FormatL"); } }
+        public static string LongDate_FormatL { get { return "yyyy-MM-dd HH:mm:ss"; } }
     }
 }
