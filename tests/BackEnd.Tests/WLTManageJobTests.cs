@@ -78,6 +78,16 @@ namespace BackEnd.Tests
             Assert.True((bool)answer["success"]);
         }
 
+        // Group 4: attendance (clock-in place): the place is kept on the edition's attendance setting row.
+        [Fact]
+        public void TheClockInPlaceIsSavedOnTheAttendanceSetting()
+        {
+            string place = "120.1," + NewId();
+            host.Sql("TESTDB", "create table if not exists tb_Kaoqin(StaffID nvarchar(50), AddTime nvarchar(50), lonLat nvarchar(50))");
+            Assert.Equal("保存成功!", browser.Post("WLTManage/UpdateLatitudeLongitude", "ulongitude=" + place));
+            Assert.Equal(place, host.Query("TESTDB", "select lonLat from tb_Kaoqin where StaffID='141052011068'"));
+        }
+
         // Group 5: promotions (the period promotion rule list, filtered by its date range).
         [Fact]
         public void ThePromotionRuleListKeepsTheRulesOfTheDateRange()
@@ -144,6 +154,20 @@ namespace BackEnd.Tests
             Assert.Equal("修改完成！", browser.Post("WLTManage/UpdataCusLodeTp", "id=" + id));
             Assert.NotNull(host.Query("TESTDB", "select vcl_last_time_visit from vt_customer_lode where vcl_id='" + id + "'"));
             Assert.Equal(1, Convert.ToInt32(host.Query("TESTDB", "select count(*) from vt_customer_lode_his where vcl_id='" + id + "'")));
+        }
+
+        // Group 8: customer visit planning (overdue visits): the partners of the stores associated as type 4.
+        [Fact]
+        public void TheOverdueVisitListShowsThePartnersOfTypeFourStores()
+        {
+            string due = NewId(), other = NewId();
+            host.Sql("TESTDB", "create table if not exists T_ASSOCIATEDBUSINESS(ABID nvarchar(50), AssociatedType int)");
+            host.Sql("TESTDB", "create table if not exists t_bustorepartner(SDID integer primary key, BTStoreID nvarchar(50))");
+            host.Sql("TESTDB", "insert into T_ASSOCIATEDBUSINESS values('" + due + "', 4), ('" + other + "', 3)");
+            host.Sql("TESTDB", "insert into t_bustorepartner(BTStoreID) values('" + due + "'), ('" + other + "')");
+            var answer = browser.Post("WLTManage/GetOverdueVisitList", "page=1&pagesize=1000");
+            Assert.Contains(due, answer);
+            Assert.DoesNotContain(other, answer);
         }
 
         // Group 9: Bluetooth print teams: an edited team takes its new name and reps unless another team has the name.

@@ -8,6 +8,6 @@ namespace DBUtility.PhoneInterface
             get { return NotInRepository.Value<string>("Proc_PhoneProc.Get_DispatchCarLoadBillList_SpellQuery"); }
         }
 
-        public static string Get_DispatchCarLoadBillList { get { return NotInRepository.Text("Proc_PhoneProc.Get_DispatchCarLoadBillList"); } }
+        public static string Get_DispatchCarLoadBillList { get { return "Get_DispatchCarLoadBillList"; } }
     }
 }
