@@ -18,450 +18,100 @@ using System.IO;
 namespace DBUtility.WEBEditionName
 {
     /// <summary>
-    /// Abstract members the first commit held for the sibling editions but not for this one,
-    /// written here after the sibling named above each.
+    /// Abstract members the first commit held for the sibling editions but not for this one:
+    /// each runs the same member of the sibling named above it, or is written here after it
+    /// where it calls this edition's own helpers (GetWorkDay, ifdatecount, GetNewBillCode).
     /// </summary>
     internal partial class WebEditionQueryProvider : BaseWEBEditionName
     {
-        // GetBelratorBtypeTable: as PunchListQuery.2.cs
-        /// <summary>
-        /// 取款式档案列表
-        /// </summary>
+        /// <summary>As PunchListQuery does it.</summary>
         public override DataTable GetBelratorBtypeTable(BelratorSelector model, ref int count, string DBName)
         {
-            string StrWhere = "";
-            SqlParameter[] parameters = { new SqlParameter("@StyleNumber", !string.IsNullOrEmpty(model.Style)?model.Style :""), //搜索关键字
-                                        new SqlParameter("@taobao1", !string.IsNullOrEmpty(model.TaoBao)?"%" + model.TaoBao.Trim() + "%":""),
-                                        new SqlParameter("@taobao2", !string.IsNullOrEmpty(model.TaoBao)?"%" + model.TaoBao.Trim() + "%":"") };
-            StrWhere += " and (@StyleNumber='' or m.StyleNumber=@StyleNumber)";
-            if (!string.IsNullOrEmpty(model.TaoBao))
-            {
-                StrWhere = " and (@StyleNumber='' or m.StyleNumber=@StyleNumber) and (m.TaoBao like @taobao1 or m.StyleNo like @taobao2)";
-            }
-
-            count = new DataBase().GetDataBase(DBName).Query("SELECT m.StyleNumberID FROM dbo.View_BelratorAllocation AS m WHERE 1=1" + StrWhere, parameters).Tables[0].Rows.Count;
-
-            DbHelperSQL dbSql = new DataBase().GetDataBase(DBName);
-            string StrSql = "SELECT TOP " + model.PageSize + " m.* FROM dbo.View_BelratorAllocation AS m WHERE 1=1" + StrWhere
-                + " AND m.StyleNumberID NOT IN (SELECT TOP " + model.StartIndex + " m.StyleNumberID FROM dbo.View_BelratorAllocation AS m WHERE 1=1" + StrWhere
-                + " ORDER BY m.UploadTime DESC) ORDER BY m.UploadTime DESC";
-            return dbSql.Query(StrSql, parameters).Tables[0];
+            return new PunchListQuery().GetBelratorBtypeTable(model, ref count, DBName);
         }
 
-        // ImportCMPeriodPromotionData: as ElvaRex_3.2.cs
-        /// <summary>
-        /// 导入商品活动和促销活动(对应商品)
-        /// </summary>
-        /// <param name="staDate">开始时间</param>
-        /// <param name="endDate">结束时间</param>
-        /// <param name="btypeids">商品</param>
-        /// <param name="LoginId">登录人</param>
-        /// <param name="DBName">账套</param>
-        /// <returns></returns>
+        /// <summary>As ElvaRex_3 does it.</summary>
         public override bool ImportCMPeriodPromotionData(string staDate, string endDate, string btypeids, string LoginId, string DBName)
         {
-            _DBName = DBName;
-            string strSql = "EXEC Usp_ImportCMPeriodPromotionData @staDate=@staDate,@endDate=@endDate,@btypeids=@btypeids,@LoginId=@LoginId";
-            SqlParameter[] parms = {
-                new SqlParameter("@staDate", staDate ?? ""),
-                new SqlParameter("@endDate", endDate ?? ""),
-                new SqlParameter("@btypeids", btypeids ?? ""),
-                new SqlParameter("@LoginId", LoginId ?? "")
-            };
-            return DbHelperSQL.ExecuteSql(strSql, parms, DBName) > 0 ? true : false;
+            return new ElvaRex_3().ImportCMPeriodPromotionData(staDate, endDate, btypeids, LoginId, DBName);
         }
 
-        // GetBelratorCarLoadBillIndex: as PunchListQuery.3.cs
-        /// <summary>
-        /// 获取采购发货管理表头
-        /// </summary>
-        /// <param name="clbi">条件</param>
-        /// <param name="page">页面码</param>
-        /// <param name="pageSize">输出行数</param>
-        /// <param name="count">总行数</param>
-        /// <returns>采购发货管理表头</returns>
+        /// <summary>As PunchListQuery does it.</summary>
         public override DataTable GetBelratorCarLoadBillIndex(Model.Web_Query.Query_CarLoadBillIndex clbi, int page, int pageSize, ref int count, string DBName = null)
         {
-            
-            // 范围-通知单
-            string w = "";
-            // The bill number range needs both ends and is inclusive. It compares values as
-            // strings.
-            if (!string.IsNullOrEmpty(clbi.BeginBillNo) && !string.IsNullOrEmpty(clbi.EndBillNo))
-            {
-                string[] str = new string[6];
-                str[0] = w;
-                str[1] = " and BillNo >= '";
-                str[2] = EscapeSqlLiteral(clbi.BeginBillNo);
-                str[3] = "' and BillNo <= '";
-                str[4] = EscapeSqlLiteral(clbi.EndBillNo);
-                str[5] = "'";
-                w = string.Concat(str);
-            }
-            // - 客商
-            if (!string.IsNullOrEmpty(clbi.Cversion))
-            {
-                w = string.Concat(w, " and (Supplier = '", EscapeSqlLiteral(clbi.Cversion), "')");
-            }
-
-            count = Convert.ToInt32(DbHelperSQL.GetHelper(DBName).Query(string.Concat("Select count(*) From BelratorCarLoadBillIndex Where 1=1", w)).Tables[0].Rows[0][0]);
-
-            DbHelperSQL du = DbHelperSQL.GetHelper(DBName);
-            string[] str1 = new string[6];
-            str1[0] = "Select BillNo,BillDate,Tag,Recorder,Supplier,Department,TradingWay,Staff,SReceivingbank,WarehouseCode,CurrencyType,CheckDate,Checkor,Remark,HeadState,Kind,CheckResult,LockState,Creator,CreateDate,Modifyer,ModifyDate,CloseDate,Closer From(Select row_number() over(order by BelratorCarLoadBillIndex.BillDate) as DataIndex, BillNo,BillDate,Tag,Recorder,Supplier,Department,TradingWay,Staff,SReceivingbank,WarehouseCode,CurrencyType,CheckDate,Checkor,Remark,HeadState,Kind,CheckResult,LockState,Creator,CreateDate,Modifyer,ModifyDate,CloseDate,Closer From BelratorCarLoadBillIndex Where 1=1 ";
-            str1[1] = w;
-            str1[2] = ") as temp Where DataIndex >= ";
-            // Here page is also a row offset. DataIndex starts at 1, so page=20 and pageSize=10
-            // select DataIndex 21 to 30, ordered by BillDate.
-            str1[3] = (page + 1).ToString();
-            str1[4] = " And DataIndex <= ";
-            str1[5] = (page + pageSize).ToString();
-            return du.Query(string.Concat(str1)).Tables[0];
+            return new PunchListQuery().GetBelratorCarLoadBillIndex(clbi, page, pageSize, ref count, DBName);
         }
 
-        // GetCollectionAccount: as PunchListQuery.6.cs
+        /// <summary>As PunchListQuery does it.</summary>
         public override DataTable GetCollectionAccount(string TypeID, string DBName)
         {
-            string queryString = "";
-            if ((Sentinel0052.IsNullOrEmpty(TypeID) ? 1 : 0) == IntConstants.Get(219372))
-            {
-                queryString = SingletonHolder0655.Replace(queryString, 
-                    StringResources.GetString(1601246), TypeID, StringResources.GetString(18361));
-            }
-            DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
-            string sql = SingletonHolder80.Format(StringResources.GetString(3892369),queryString);
-            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, sql)), IntConstants.Get(219376));
-            return dt;
+            return new PunchListQuery().GetCollectionAccount(TypeID, DBName);
         }
 
-        // GetExpenseSubject: as PunchListQuery.6.cs
+        /// <summary>As PunchListQuery does it.</summary>
         public override DataTable GetExpenseSubject(string TypeID, string DBName)
         {
-            string queryString = "";
-            if ((Sentinel0052.IsNullOrEmpty(TypeID) ? 1 : 0) == IntConstants.Get(219380))
-            {
-                queryString = SingletonHolder0655.Replace(queryString, StringResources.GetString(1601246), TypeID, StringResources.GetString(18361));
-            }
-            DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
-            string sql = SingletonHolder80.Format(StringResources.GetString(3893383),queryString);
-            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, sql)), IntConstants.Get(219384));
-            return dt;
+            return new PunchListQuery().GetExpenseSubject(TypeID, DBName);
         }
 
-        // GetAccountListData: as IxreDex_12_0.13.cs
+        /// <summary>As IxreDex_12_0 does it.</summary>
         public override DataTable GetAccountListData(string beginDate, string endDate, string userID, string ktypeID, ref DataTable dtSum, ref int total, int page, int pageSize, string DBName)
         {
-            string sqlPart1 = StringResources.GetString(2952965);
-            string sqlPart4 = StringResources.GetString(2953026);
-            string query = string.Format(StringResources.GetString(418662));
-            DataTable queryinfo = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), query)), 0);
-            string strFiles = "";
-            if (queryinfo.Rows.Count > 0)
-            {
-                if (!string.IsNullOrEmpty(queryinfo.Rows[0][StringResources.GetString(382916)].ToString()))
-                {
-                    query = string.Format(StringResources.GetString(418836) + queryinfo.Rows[0][StringResources.GetString(382916)].ToString().Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094));
-                    queryinfo = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), query)), 0);
-                    foreach (DataRow row in queryinfo.Rows)
-                    {
-                        if (!string.IsNullOrEmpty(row[StringResources.GetString(419024)].ToString()))
-                        {
-                            strFiles += row[StringResources.GetString(419024)].ToString() + StringResources.GetString(18350);
-                        }
-                    }
-                    strFiles = strFiles.Trim(',');
-                }
-            }
-            string strSelect = "";
-            string strSearchSql = string.Format(StringResources.GetString(419086));
-            DataTable dtSearchType = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSearchSql)), 0);
-            string strSearchType = StringResources.GetString(64526);
-            if (dtSearchType.Rows.Count > 0)
-            {
-                strSearchType = dtSearchType.Rows[0][StringResources.GetString(382916)].ToString();
-            }
-            string strWhereA = StringResources.GetString(1716110) + strFiles.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(64606);
-            string strWhereB = StringResources.GetString(1716110) + strFiles.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(64606);
-            string strWhereC = StringResources.GetString(1716110) + strFiles.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(64606);
-            if (!string.IsNullOrEmpty(beginDate) && !string.IsNullOrEmpty(endDate))
-            {
-                strWhereA = strWhereA + StringResources.GetString(1716153) + beginDate.Replace("'", "''") + StringResources.GetString(160466) + endDate.Replace("'", "''") + StringResources.GetString(28787);
-                strWhereB = strWhereB + StringResources.GetString(1716153) + beginDate.Replace("'", "''") + StringResources.GetString(160466) + endDate.Replace("'", "''") + StringResources.GetString(28787);
-                strWhereC = strWhereC + StringResources.GetString(1716153) + beginDate.Replace("'", "''") + StringResources.GetString(160466) + endDate.Replace("'", "''") + StringResources.GetString(28787);
-            }
-            if (!string.IsNullOrEmpty(userID))
-            {
-                strWhereA = strWhereA + StringResources.GetString(1716198) + userID.Replace("'", "''") + StringResources.GetString(28787);
-                strWhereB = strWhereB + StringResources.GetString(1716198) + userID.Replace("'", "''") + StringResources.GetString(28787);
-                strWhereC = strWhereC + StringResources.GetString(1716198) + userID.Replace("'", "''") + StringResources.GetString(28787);
-            }
-            if (!string.IsNullOrEmpty(ktypeID))
-            {
-                strWhereA = strWhereA + StringResources.GetString(419541) + ktypeID.Replace("'", "''") + StringResources.GetString(28787);
-                strWhereB = strWhereB + StringResources.GetString(1716233) + ktypeID.Replace("'", "''") + StringResources.GetString(28787);
-                strWhereC = strWhereC + StringResources.GetString(419541) + ktypeID.Replace("'", "''") + StringResources.GetString(28787);
-            }
-            string subQuery1 = "";
-            string subQuery2 = "";
-            string subQuery3 = "";
-            string subQuery4 = "";
-            string subQuery5 = "";
-            string subQuery6 = "";
-            string subQuery7 = "";
-            string subQuery8 = "";
-            string subQuery9 = "";
-            string strTail = "";
-            string sqlPart2 = StringResources.GetString(2953148);
-            string sqlPart3 = StringResources.GetString(2953364);
-            string sqlPart5 = StringResources.GetString(2953514);
-            string strFormatArg = StringResources.GetString(2953583);
-            string strAppend = "";
-            if (strSearchType == StringResources.GetString(64526))
-            {
-                strSelect = StringResources.GetString(1716902);
-                strTail = StringResources.GetString(1716939);
-            }
-            else
-            {
-                if (strSearchType == StringResources.GetString(330787))
-                {
-                    strAppend = StringResources.GetString(2954018);
-                    strSelect = StringResources.GetString(1717016);
-                    strTail = StringResources.GetString(1717055);
-                }
-                else
-                {
-                    strSelect = StringResources.GetString(1716902);
-                    strTail = "";
-                }
-                subQuery1 = string.Format(StringResources.GetString(2954059), strWhereA);
-                subQuery2 = string.Format(StringResources.GetString(2958793), strWhereA);
-                subQuery3 = string.Format(StringResources.GetString(2963679), strFormatArg, strWhereA);
-                subQuery4 = string.Format(StringResources.GetString(2970823), strWhereA);
-                subQuery5 = string.Format(StringResources.GetString(2973007), strWhereA);
-                subQuery6 = string.Format(StringResources.GetString(2975249), strFormatArg, strWhereA);
-                subQuery7 = string.Format(StringResources.GetString(2976939), strFormatArg, strWhereA);
-                subQuery8 = string.Format(StringResources.GetString(2980055), strWhereA);
-                subQuery9 = string.Format(StringResources.GetString(2987511), strWhereA);
-            }
-            bool isDefaultType = strSearchType == StringResources.GetString(64526);
-            string strSqlAll = string.Format(StringResources.GetString(2989231), new object[]
-            {
-                strSelect,
-                sqlPart1,
-                sqlPart2,
-                sqlPart3,
-                sqlPart4,
-                sqlPart5,
-                strWhereA,
-                strWhereB,
-                isDefaultType ? "" : subQuery1,
-                isDefaultType ? "" : subQuery2,
-                isDefaultType ? "" : subQuery3,
-                isDefaultType ? "" : subQuery4,
-                isDefaultType ? "" : subQuery5,
-                isDefaultType ? "" : subQuery6,
-                isDefaultType ? "" : subQuery7,
-                isDefaultType ? "" : subQuery8,
-                isDefaultType ? "" : subQuery9,
-                strTail,
-                strWhereC,
-                strAppend
-            });
-            DataTable dtResult = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSqlAll)), 0);
-            return dtResult;
+            return new IxreDex_12_0().GetAccountListData(beginDate, endDate, userID, ktypeID, ref dtSum, ref total, page, pageSize, DBName);
         }
 
-        // GetCheckTableListData: as ERPA8Top_98_3.10.cs
+        /// <summary>As ERPA8Top_98_3 does it.</summary>
         public override DataTable GetCheckTableListData(string Date, string userID, string ktypeID, string DBName)
         {
-            string database = Holders.SelfHolder020.Format(Holders.StringResources.GetString(418662), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55540)));
-            DataTable tableDT = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), database)), Holders.IntConstants.Get(55544));
-            string dataFromRange = "";
-            if (Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(tableDT)) > Holders.IntConstants.Get(55548))
-            {
-                if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(tableDT), Holders.IntConstants.Get(55552)), Holders.StringResources.GetString(382916)))) ? 1 : 0) == Holders.IntConstants.Get(55556))
-                {
-                    database = Holders.SelfHolder020.Format(Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(418836), Holders.InstanceHolder1375.Read(Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(tableDT), Holders.IntConstants.Get(55560)), Holders.StringResources.GetString(382916))), Holders.StringResources.GetString(18350), Holders.StringResources.GetString(64599)), Holders.StringResources.GetString(222094)), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55564)));
-                    tableDT = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), database)), Holders.IntConstants.Get(55568));
-                    IEnumerator rows = Holders.InstanceHolder1348.GetEnumerator(Holders.SingletonHolder130.Count2(tableDT));
-                    try
-                    {
-                        while (Holders.SingletonHolder0866.MoveNext(rows))
-                        {
-                            DataRow row = Holders.DataRowCaster.CastToDataRow(Holders.Inflorescence.GetCurrent(rows));
-                            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(row, Holders.StringResources.GetString(419024)))) ? 1 : 0) == Holders.IntConstants.Get(55572))
-                            {
-                                dataFromRange = Holders.SingletonHolder0835.Format(dataFromRange, Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(row, Holders.StringResources.GetString(419024))), Holders.StringResources.GetString(18350));
-                            }
-                        }
-                    }
-                    finally
-                    {
-                        IDisposable disposable = Holders.DisposableConverter.AsDisposable(rows);
-                        if (disposable != null)
-                        {
-                            Holders.InstanceHolder0972.Dispose(disposable);
-                        }
-                    }
-                    string str3 = dataFromRange;
-                    char[] trimChars = Holders.CharArrayFactory.CreateCharArray(Holders.IntConstants.Get(55576));
-                    trimChars[Holders.IntConstants.Get(55580)] = (char)Holders.IntConstants.Get(55584);
-                    dataFromRange = Holders.SentinelHolder11.Concat(str3, trimChars);
-                }
-            }
-            string str4 = "";
-            string str5 = "";
-            string str6 = Holders.StringResources.GetString(419045);
-            string str7 = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(419360), Holders.InstanceHolder1375.Read(dataFromRange, Holders.StringResources.GetString(18350), Holders.StringResources.GetString(64599)), Holders.StringResources.GetString(64606));
-            if ((Holders.Sentinel0052.IsNullOrEmpty(Date) ? 1 : 0) == Holders.IntConstants.Get(55588))
-            {
-                str4 = Holders.SingletonHolder0655.Replace(str4, Holders.StringResources.GetString(467986), EscapeSqlText(Date), Holders.StringResources.GetString(28787));
-                str5 = Holders.SingletonHolder0655.Replace(str5, Holders.StringResources.GetString(467986), EscapeSqlText(Date), Holders.StringResources.GetString(28787));
-            }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(userID) ? 1 : 0) == Holders.IntConstants.Get(55592))
-            {
-                str4 = Holders.SingletonHolder0655.Replace(str4, Holders.StringResources.GetString(419506), EscapeSqlText(userID), Holders.StringResources.GetString(28787));
-                str5 = Holders.SingletonHolder0655.Replace(str5, Holders.StringResources.GetString(419506), EscapeSqlText(userID), Holders.StringResources.GetString(28787));
-            }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(ktypeID) ? 1 : 0) == Holders.IntConstants.Get(55596))
-            {
-                str4 = Holders.SingletonHolder0655.Replace(str4, Holders.StringResources.GetString(468071), EscapeSqlText(ktypeID), Holders.StringResources.GetString(28787));
-            }
-            database = Holders.SelfHolder020.Format(Holders.StringResources.GetString(419086), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55600)));
-            tableDT = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), database)), Holders.IntConstants.Get(55604));
-            string jsonflag = Holders.StringResources.GetString(64526);
-            if (Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(tableDT)) > Holders.IntConstants.Get(55608))
-            {
-                jsonflag = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(tableDT), Holders.IntConstants.Get(55612)), Holders.StringResources.GetString(382916)));
-            }
-            if (Holders.StringEqualityChecker.Matches(jsonflag, Holders.StringResources.GetString(64526)))
-            {
-                str6 = Holders.SingletonHolder0746.Join(str6, Holders.StringResources.GetString(468106));
-            }
-            else if (Holders.StringEqualityChecker.Matches(jsonflag, Holders.StringResources.GetString(330787)))
-            {
-                str6 = Holders.SingletonHolder0746.Join(str6, Holders.StringResources.GetString(419615));
-            }
-            string format = Holders.StringResources.GetString(468143);
-            object[] args = Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55616));
-            args[Holders.IntConstants.Get(55620)] = str6;
-            args[Holders.IntConstants.Get(55624)] = str4;
-            args[Holders.IntConstants.Get(55628)] = str5;
-            args[Holders.IntConstants.Get(55632)] = str7;
-            string sql = Holders.SelfHolder020.Format(format, args);
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sql)), Holders.IntConstants.Get(55636));
+            return new ERPA8Top_98_3().GetCheckTableListData(Date, userID, ktypeID, DBName);
         }
 
-        // ifExistLodeName: as IxreDex_12_0.26.cs
-		public override int ifExistLodeName(string lodeName, string lodecode, string DBName)
-		{
-			string sql = "";
-			if (!string.IsNullOrEmpty(lodeName))
-			{
-				sql = string.Concat(StringResources.GetString(636648), lodeName, StringResources.GetString(18361));
-			}
-			else
-			{
-				if (!string.IsNullOrEmpty(lodecode))
-				{
-					sql = string.Concat(StringResources.GetString(636769), lodecode, StringResources.GetString(18361));
-				}
-			}
-			System.Data.DataTable dataTable = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql).Tables[0];
-			return dataTable.Rows.Count;
-		}
+        /// <summary>As IxreDex_12_0 does it.</summary>
+        public override int ifExistLodeName(string lodeName, string lodecode, string DBName)
+        {
+            return new IxreDex_12_0().ifExistLodeName(lodeName, lodecode, DBName);
+        }
 
-        // GetBelratorUser: as PunchListQuery.23.cs
+        /// <summary>As PunchListQuery does it.</summary>
         public override DataTable GetBelratorUser(int page, int pagesize, ref int count, string type, string DBName)
         {
-            string sql = string.Empty;
-            if (type.Contains("1070"))
-            {
-                sql = " and IsCUser<1 ";
-            }
-            string sqlCon = string.Format(" WHERE  type<9 {0} ", sql);  
-            count = Convert.ToInt32(DbHelperSQL.GetCount(DraleRa0AccSet(DBName), "[t_user] with(nolock) " + sqlCon));
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append(string.Format("SELECT  * FROM ( SELECT Row_Number() OVER ( ORDER BY id) AS rownumber , [id],userno,username,password,disabled FROM [t_user]  {0} ) AS T where  T.rownumber between {1} and {2} ", sqlCon, page + 1, page + pagesize));
-            DataTable data = InSertDataTable(DbHelperSQL.GetDataSet(DraleRa0AccSet(DBName), strSql.ToString()), 11);
-            return data;
+            return new PunchListQuery().GetBelratorUser(page, pagesize, ref count, type, DBName);
         }
 
-        // GetData: as PunchListQuery.23.cs
-       public override DataTable GetData(int page, int pagesize, ref int count, string loginid, string DBName)
+        /// <summary>As PunchListQuery does it.</summary>
+        public override DataTable GetData(int page, int pagesize, ref int count, string loginid, string DBName)
         {
-
-            string sqlCon = string.Format(" WHERE   istransact =0   AND     UserID> 2    And  expireddate>=GETDATE() And LoginID> 0  {0}", loginid);   
-            count = Convert.ToInt32(DbHelperSQL.GetCount(DraleRa0AccSet(DBName), "  t_UserOnLineState with(nolock) " + sqlCon));
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append(string.Format("SELECT  * FROM ( SELECT Row_Number() OVER ( ORDER BY id) AS rownumber , * FROM  t_UserOnLineState {0} ) AS T where  T.rownumber between {1} and {2} ", sqlCon, page + 1, page + pagesize));
-            DataTable data = InSertDataTable(DbHelperSQL.GetDataSet(DraleRa0AccSet(DBName), strSql.ToString()), 11);
-            return data;
+            return new PunchListQuery().GetData(page, pagesize, ref count, loginid, DBName);
         }
 
-        // DelJurisdiction: as PunchListQuery.23.cs
+        /// <summary>As PunchListQuery does it.</summary>
         public override int DelJurisdiction(string num, string rightid, string DBName)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append(string.Format("DELETE FROM {0} WHERE {1}='{2}' and {3}='{4}' and {5}='{6}'", "t_RightObject", "optype", "1", "rightid", EscapeSqlText(rightid), "objname", EscapeSqlText(num)));
-            return DbHelperSQL.ExecuteNonQuery(DraleRa0AccSet(DBName), strSql.ToString());
+            return new PunchListQuery().DelJurisdiction(num, rightid, DBName);
         }
 
-        // DelCallPlanning: as PunchListQuery.23.cs
+        /// <summary>As PunchListQuery does it.</summary>
         public override int DelCallPlanning(string billid, string DBName)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append(string.Format(" DELETE from {0} WHERE {1}='{2}'", "t_empBaiCusPlan", "BillId", EscapeSqlText(billid)));
-            strSql.Append(string.Format(" DELETE from {0} WHERE {1}='{2}'", "t_empBaiCusPlanI", "ParentId", EscapeSqlText(billid)));
-            return DbHelperSQL.ExecuteNonQuery(DraleRa0AccSet(DBName), strSql.ToString());
+            return new PunchListQuery().DelCallPlanning(billid, DBName);
         }
 
-        // GetCallPlanningDetailList: as PunchListQuery.23.cs
+        /// <summary>As PunchListQuery does it.</summary>
         public override DataTable GetCallPlanningDetailList(int page, int pagesize, ref int count, string billid, string DBName)
         {
-            string sqlCon = string.Format(" WHERE  ParentId='{0}'", EscapeSqlText(billid));
-            count = Convert.ToInt32(DbHelperSQL.GetCount(DraleRa0AccSet(DBName), "  t_empBaiCusPlanI with(nolock) " + sqlCon));
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append(string.Format(" SELECT  *,cast(ChargeFrom as nvarchar(18))+' 到 '+cast(ChargeTo as nvarchar(18)) as TimeInt FROM  t_empBaiCusPlanI {0} ", sqlCon));
-            DataTable data = InSertDataTable(DbHelperSQL.GetDataSet(DraleRa0AccSet(DBName), strSql.ToString()), 11);
-            return data;
+            return new PunchListQuery().GetCallPlanningDetailList(page, pagesize, ref count, billid, DBName);
         }
 
-        // DelCallPlanningCustomer: as PunchListQuery.23.cs
+        /// <summary>As PunchListQuery does it.</summary>
         public override int DelCallPlanningCustomer(string billid, string customerid, string num, string DBName)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append(string.Format(" DELETE from {0} WHERE {1}='{2}' and  {3}='{4}' and   {5}='{6}' ", "t_empBaiCusPlanI", "ParentId", EscapeSqlText(billid), "Remarks", EscapeSqlText(customerid), "SortCode", EscapeSqlText(num)));
-            int highSeasnum = DbHelperSQL.ExecuteNonQuery(DraleRa0AccSet(DBName), strSql.ToString());
-            if (highSeasnum > 0)
-            {
-                StringBuilder strSql2 = new StringBuilder();
-                strSql2.Append(string.Format(" DELETE from {0} WHERE {1}='{2}' and  {3}='{4}' ", "t_empBaiCusPlanVisitI", "ParentId", EscapeSqlText(billid), "SortCode", EscapeSqlText(num)));
-                strSql2.Append(string.Format(" SELECT ID FROM {0} WHERE {1}='{2}' ", "t_empBaiCusPlanI", "ParentId", EscapeSqlText(billid)));
-                DataTable data = InSertDataTable(DbHelperSQL.GetDataSet(DraleRa0AccSet(DBName), strSql2.ToString()), 11);
-                if (data.Rows.Count == 0)
-                {
-                    StringBuilder strSql3 = new StringBuilder();
-                    strSql3.Append(string.Format(" DELETE from {0} WHERE {1}='{2}'", "t_empBaiCusPlan", "BillId", EscapeSqlText(billid)));
-                    highSeasnum = DbHelperSQL.ExecuteNonQuery(DraleRa0AccSet(DBName), strSql3.ToString());
-                }
-            }
-            return highSeasnum;
-
+            return new PunchListQuery().DelCallPlanningCustomer(billid, customerid, num, DBName);
         }
 
-        // GetEmBaiCusPlanById: as PunchListQuery.23.cs
+        /// <summary>As PunchListQuery does it.</summary>
         public override DataTable GetEmBaiCusPlanById(string billid, ref int sort, string DBName)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append(string.Format("SELECT BillId,max(SortCode) as SortCode FROM {0}  WHERE BillId = '{1}' GROUP BY BillId ", "t_empBaiCusPlanI", EscapeSqlText(billid)));
-            DataTable data = InSertDataTable(DbHelperSQL.GetDataSet(DraleRa0AccSet(DBName), strSql.ToString()), 11);
-            sort = data.Rows.Count;
-            StringBuilder strSql2 = new StringBuilder();
-            strSql2.Append(string.Format("SELECT BillId,count(ID) as ID FROM {0}  WHERE BillId = '{1}' GROUP BY BillId ", "t_empBaiCusPlanI", EscapeSqlText(billid)));
-            data = InSertDataTable(DbHelperSQL.GetDataSet(DraleRa0AccSet(DBName), strSql2.ToString()), 11);
-            return data;
+            return new PunchListQuery().GetEmBaiCusPlanById(billid, ref sort, DBName);
         }
 
         // GetKaoQianCountList: as IxreDex_12_0.29.cs
@@ -922,60 +572,28 @@ namespace DBUtility.WEBEditionName
             return reday;
         }
 
-        // GetExcelData: as PunchListQuery.32.cs
+        /// <summary>As PunchListQuery does it.</summary>
         public override DataTable GetExcelData(string loginId, string cusname, string nub, string DBName)
         {
-            string _Wheresql = "";
-            if (!string.IsNullOrEmpty(loginId))
-            {
-                _Wheresql = _Wheresql + string.Format(" and HisSales like '%{0}%'", EscapeSql(loginId));
-            }
-
-            if (!string.IsNullOrEmpty(cusname))
-            {
-                _Wheresql = _Wheresql + string.Format(" and CustomerNO like '%{0}%'", EscapeSql(cusname));
-            }
-
-            if (!string.IsNullOrEmpty(nub))
-            {
-                _Wheresql = _Wheresql + string.Format(" and TradeNUB like '%{0}%'", EscapeSql(nub));
-            }
-            string _SQL = string.Format(@"select pls.快照日期,so.合同号 as 单号,so.客户名称,so.产品名称,so.内部单号 as 货号,so.数量,so.单位,so.单价,so.金额,'' as 业务名称,so.订单员,'' as 跟单员,'' as 订单状态,'' as 钻石等级,'' as 是否退返,so.交货期 as 订船期,'' as 备货期,'' as 未定,指定日期,'' as 出货日期,'' as 已出货数,'' as 未出货数,'' as 已列装未出数,'' as 自购金额,
-                            '' as 出货率,'' as 完成状态,'' as 确认否 from tb_ProductionLog pls inner join View_SaleOrderBackUpStockHistory so on pls.RemarkDate=so.状态确认日期
-                            where 1=1  {0}", _Wheresql);
-            return DbHelperSQL.Query(_SQL, DBName);
+            return new PunchListQuery().GetExcelData(loginId, cusname, nub, DBName);
         }
 
-        // DelSimpleCallPlanning: as IxreDex_12_0.27.cs
+        /// <summary>As IxreDex_12_0 does it.</summary>
         public override int DelSimpleCallPlanning(string billid, string DBName)
         {
-            StringBuilder strTSql = new StringBuilder();
-            strTSql.Append(@"DELETE SimpleCallPlanning WHERE BillID ='" + SqlEscape(billid) + @"';
-            DELETE LodeCus WHERE Lodeid='" + SqlEscape(billid) + @"';DELETE SimpleCallPlanningDetail WHERE SimpleCallPlanningDetail.LodeId = '" + SqlEscape(billid) + "'");
-
-            return SQLite_DBHelper.ExecuteNonQuery(SQLite_DBHelper.OpenConnection(DBName), strTSql.ToString());
+            return new IxreDex_12_0().DelSimpleCallPlanning(billid, DBName);
         }
 
-        private static string SqlEscape(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
-        // GetSimpleCallPlanningDetailList: as IxreDex_12_0.27.cs
+        /// <summary>As IxreDex_12_0 does it.</summary>
         public override DataTable GetSimpleCallPlanningDetailList(string billid, string DBName)
         {
-            StringBuilder strTSql = new StringBuilder();
-            strTSql.Append(string.Format(@"SELECT * FROM SimpleCallPlanningDetail WHERE LodeId = '{0}' ORDER BY DisplayOrder ASC", SqlEscape(billid)));
-            return SQLite_DBHelper.ExecuteDataset(SQLite_DBHelper.OpenConnection(DBName), strTSql.ToString()).Tables[0];
+            return new IxreDex_12_0().GetSimpleCallPlanningDetailList(billid, DBName);
         }
 
-        // GetNewSimpleCallPlanningList: as IxreDex_12_0.27.cs
+        /// <summary>As IxreDex_12_0 does it.</summary>
         public override DataTable GetNewSimpleCallPlanningList(string billid, string DBName)
         {
-            StringBuilder strTSql = new StringBuilder();
-            strTSql.Append(string.Format(@"SELECT * FROM SimpleCallPlanningDetail WHERE LodeId = '{0}'",
-              SqlEscape(billid)));
-            return SQLite_DBHelper.ExecuteDataset(SQLite_DBHelper.OpenConnection(DBName), strTSql.ToString()).Tables[0];
+            return new IxreDex_12_0().GetNewSimpleCallPlanningList(billid, DBName);
         }
 
         // ImportPeriodPromotionData: as ElvaRex_3.42.cs
@@ -1042,26 +660,16 @@ namespace DBUtility.WEBEditionName
             return false;                       
         }
 
-        // GetNoLngLatBillList: as ElvaRex_3_.cs
-        /// <summary>
-        /// 获取无经纬度的预约单列表(整网)
-        /// </summary>
-        /// <param name="data"></param>
-        /// <param name="Total"></param>
-        /// <param name="DBName"></param>
-        /// <returns></returns>
-        public override DataTable GetNoLngLatBillList(GetNoLngLatBillListModel data, ref int Total, string DBName) => throw new DBUtilityException();
+        /// <summary>As ElvaRex_3 does it.</summary>
+        public override DataTable GetNoLngLatBillList(GetNoLngLatBillListModel data, ref int Total, string DBName)
+        {
+            return new ElvaRex_3().GetNoLngLatBillList(data, ref Total, DBName);
+        }
 
-        // SaveStockSituationData: as PunchListQuery.54.cs
-        /// <summary>
-        /// 保存指定商品的出入库汇总信息
-        /// </summary>
-        /// <param name="PtypeID"></param>
-        /// <param name="DBName"></param>
-        /// <returns></returns>
+        /// <summary>As PunchListQuery does it.</summary>
         public override bool SaveStockSituationData(string PtypeID, string DBName)
         {
-            throw new Exception();
+            return new PunchListQuery().SaveStockSituationData(PtypeID, DBName);
         }
     }
 }
