@@ -65,10 +65,10 @@ namespace DBUtility.WEBEditionName
         /// The four ByUserSelect lookups take a single id string plus DBName and do no paging,
         /// unlike the selector table lookups above.
         /// </summary>
-        public abstract DataTable GetEmployeeByUserSelect(string etypeid, string DBName);//业务员
-        public abstract DataTable GetStockByUserSelect(string ktypeid, string DBName);//仓库
-        public abstract DataTable GetBTypeByUserSelect(string btypeid, string DBName);//客户
-        public abstract DataTable GetPTypeByUserSelect(string ptypeid, string DBName);//商品
+        public virtual DataTable GetEmployeeByUserSelect(string etypeid, string DBName) => EditionGetEmployeeByUserSelect(etypeid, DBName);//业务员
+        public virtual DataTable GetStockByUserSelect(string ktypeid, string DBName) => EditionGetStockByUserSelect(ktypeid, DBName);//仓库
+        public virtual DataTable GetBTypeByUserSelect(string btypeid, string DBName) => EditionGetBTypeByUserSelect(btypeid, DBName);//客户
+        public virtual DataTable GetPTypeByUserSelect(string ptypeid, string DBName) => EditionGetPTypeByUserSelect(ptypeid, DBName);//商品
         /// <summary>
         /// Returns bool rather than a row count, so callers can only tell success from failure, not
         /// how many rows were affected.
@@ -232,7 +232,7 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         /// 获取奖罚规则存货信息
         /// </summary>
-        public abstract DataTable GetPtypeByPtypeID(string PtypeID, string DBName);
+        public virtual DataTable GetPtypeByPtypeID(string PtypeID, string DBName) => EditionGetPtypeByPtypeID(PtypeID, DBName);
         #endregion
 
 		/// <summary>
@@ -351,7 +351,7 @@ namespace DBUtility.WEBEditionName
 
         #region 获取图片上传的图片信息
         ///获取图片上传的图片信息
-        public abstract DataTable GetUploadImages(Query_UploadImages qu, int page, int pageSize, ref int count, string DBName);
+        public virtual DataTable GetUploadImages(Query_UploadImages qu, int page, int pageSize, ref int count, string DBName) => EditionGetUploadImages(qu, page, pageSize, ref count, DBName);
         #endregion
 
         #region 根据客户代码或名称获得客户信息
@@ -366,7 +366,7 @@ namespace DBUtility.WEBEditionName
 
         #region 获取派单信息
         ///获取派单信息
-        public abstract DataTable GetDispatchBill(int start, int length, ref int count, Query_DispathBillSet db, string DBName);
+        public virtual DataTable GetDispatchBill(int start, int length, ref int count, Query_DispathBillSet db, string DBName) => EditionGetDispatchBill(start, length, ref count, db, DBName);
         #endregion
 
         #region 跑一下完成率
@@ -376,28 +376,28 @@ namespace DBUtility.WEBEditionName
 
         #region 调用派单程序
         ///调用派单程序
-        public abstract string GetDispatchAutoContent(object data, string LoginId, string DBName, string EditionName);
+        public virtual string GetDispatchAutoContent(object data, string LoginId, string DBName, string EditionName) => EditionGetDispatchAutoContent(data, LoginId, DBName, EditionName);
         #endregion
 
         #region 获取客户清单(派单参数设置用)
         /// <summary>
         /// 获取客户清单(派单参数设置用)
         /// </summary>
-        public abstract DataTable GetBtypeSelect(int page, int pagesize, ref int count, Query_Btype qb, string DBName);
+        public virtual DataTable GetBtypeSelect(int page, int pagesize, ref int count, Query_Btype qb, string DBName) => EditionGetBtypeSelect(page, pagesize, ref count, qb, DBName);
         #endregion
 
         #region 获取业务员清单(派单参数设置用)
         /// <summary>
         /// 获取业务员清单(派单参数设置用)
         /// </summary>
-        public abstract DataTable GetEtypeSelect(int page, int pagesize, ref int count, Query_Etype qe, string DBName);
+        public virtual DataTable GetEtypeSelect(int page, int pagesize, ref int count, Query_Etype qe, string DBName) => EditionGetEtypeSelect(page, pagesize, ref count, qe, DBName);
         #endregion
 
         #region 获取仓库清单(派单参数设置用)
         /// <summary>
         /// 获取仓库清单(派单参数设置用)
         /// </summary>
-        public abstract DataTable GetKtypeSelect(int page, int pagesize, ref int count, Query_Ktype qk, string DBName);
+        public virtual DataTable GetKtypeSelect(int page, int pagesize, ref int count, Query_Ktype qk, string DBName) => EditionGetKtypeSelect(page, pagesize, ref count, qk, DBName);
         #endregion
 
         #region 获取树形(派单参数设置用)
@@ -414,7 +414,7 @@ namespace DBUtility.WEBEditionName
 
         #region 审核客户,只有客服角色的账户才能审核客户
         /// 审核客户
-        public abstract string ToExamineCustomer(object cusinfo, string loginid, string DBName, string EditionName);
+        public virtual string ToExamineCustomer(object cusinfo, string loginid, string DBName, string EditionName) => EditionToExamineCustomer(cusinfo, loginid, DBName, EditionName);
         #endregion
 
         #region 修改客户档案时判断手机号的唯一性
@@ -470,7 +470,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="dt"></param>
         /// <param name="DBName"></param>
         /// <returns></returns>
-        public abstract int ExcelCallPlanning(DataTable plan, DataTable dt, string loginid, string EditionName, string DBName);
+        public virtual int ExcelCallPlanning(DataTable plan, DataTable dt, string loginid, string EditionName, string DBName) => EditionExcelCallPlanning(plan, dt, loginid, EditionName, DBName);
         #endregion
 
         #region 根据业务员编号读取业务员的ID
@@ -669,7 +669,7 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         /// 删除客户扩展信息
         /// </summary>
-        public abstract int RemoveResolution(string btypeid, ref int count, string DBName);
+        public virtual int RemoveResolution(string btypeid, ref int count, string DBName) => EditionRemoveResolution(btypeid, ref count, DBName);
 
         #region 获取所有线路用于线路选择
         /// <summary>
@@ -758,7 +758,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="etypeid"></param>
         /// <param name="dt"></param>
         /// <returns></returns>
-        public abstract int PLImportEmploee(string DBName, ref string fullName, string typeid);
+        public virtual int PLImportEmploee(string DBName, ref string fullName, string typeid) => EditionPLImportEmploee(DBName, ref fullName, typeid);
 
         /// <summary>
         /// 系统权限报表查看是否有权限
@@ -1017,13 +1017,13 @@ namespace DBUtility.WEBEditionName
         /// <param name="linenums"></param>
         /// <param name="DBName"></param>
         /// <returns></returns>
-        public abstract int CopyeCustomerLodes(string etypeid, string str, string linenums, string DBName);
+        public virtual int CopyeCustomerLodes(string etypeid, string str, string linenums, string DBName) => EditionCopyeCustomerLodes(etypeid, str, linenums, DBName);
 
         /// <summary>
         /// 单个对象
         /// </summary>
         /// <returns></returns>
-        public abstract DataTable GetCustomeresByLode(string strWhere, string DBName);
+        public virtual DataTable GetCustomeresByLode(string strWhere, string DBName) => EditionGetCustomeresByLode(strWhere, DBName);
 
         /// <summary>
         /// 高级拜访计划登记
@@ -1050,7 +1050,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="customerid"></param>
         /// <param name="DBName"></param>
         /// <returns></returns>
-        public abstract DataTable GetSimpleCustomeres(string customerid, string DBName);
+        public virtual DataTable GetSimpleCustomeres(string customerid, string DBName) => EditionGetSimpleCustomeres(customerid, DBName);
 
         /// <summary>
         /// 上移或下移线路中的客户
@@ -1061,7 +1061,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="operation"></param>
         /// <param name="DBName"></param>
         /// <returns></returns>
-        public abstract int UpOrDownCustomersByLode(string lodeid, string sort, string num, string operation, string DBName);
+        public virtual int UpOrDownCustomersByLode(string lodeid, string sort, string num, string operation, string DBName) => EditionUpOrDownCustomersByLode(lodeid, sort, num, operation, DBName);
 
         #region 文档管理
         /// <summary>
@@ -1113,7 +1113,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="typeids"></param>
         /// <param name="DBName"></param>
         /// <returns></returns>
-        public abstract DataTable GetCusBySelect(string typeids, string DBName);
+        public virtual DataTable GetCusBySelect(string typeids, string DBName) => EditionGetCusBySelect(typeids, DBName);
         /// <summary>
         /// 处理
         /// </summary>
@@ -1121,7 +1121,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="teamid"></param>
         /// <param name="DBName"></param>
         /// <returns></returns>
-        public abstract int ImportEmployee(string empids, string DBName);
+        public virtual int ImportEmployee(string empids, string DBName) => EditionImportEmployee(empids, DBName);
 
         /// <summary>
         /// 获取备忘记录
@@ -1182,7 +1182,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="pageSize"></param>
         /// <param name="DBName"></param>
         /// <returns></returns>
-        public abstract DataTable GetSaleDataTableList(string begindate, string enddate, string btypeid, string loginid, string lode, string showtype, string parid, string dotype, string DBName);
+        public virtual DataTable GetSaleDataTableList(string begindate, string enddate, string btypeid, string loginid, string lode, string showtype, string parid, string dotype, string DBName) => EditionGetSaleDataTableList(begindate, enddate, btypeid, loginid, lode, showtype, parid, dotype, DBName);
 
         /// <summary>
         /// 分品牌/品类别分析表中客户查询条件中调用的
@@ -1220,10 +1220,10 @@ namespace DBUtility.WEBEditionName
         /// <param name="LimitAutoSync"></param>
         /// <param name="DBName"></param>
         /// <returns></returns>
-        public abstract int NewOrUpdateUser(string OperationType, int SysType, string LoginCode, string LoginID, string LoginName,
+        public virtual int NewOrUpdateUser(string OperationType, int SysType, string LoginCode, string LoginID, string LoginName,
             string PassWord, string empore, string loginset, string Comment, string DBName, string LimitGroupID,
             string LimitAutoSync, string empid, string empname, string defstockin, string defstockinname, string defstockout,
-            string defstockoutname, string begintime, string endtime, string defstockmove, string defstockmovename, string distribution);
+            string defstockoutname, string begintime, string endtime, string defstockmove, string defstockmovename, string distribution) => EditionNewOrUpdateUser(OperationType, SysType, LoginCode, LoginID, LoginName, PassWord, empore, loginset, Comment, DBName, LimitGroupID, LimitAutoSync, empid, empname, defstockin, defstockinname, defstockout, defstockoutname, begintime, endtime, defstockmove, defstockmovename, distribution);
 
 
         #region 自动签到模块
@@ -1282,7 +1282,7 @@ namespace DBUtility.WEBEditionName
         /// 修改参数
         /// </summary>
         /// <returns></returns>
-        public abstract int UpdateAutoCheckInPerson(string Operation, string[] LoginID, string[] LoginName, string DBName);
+        public virtual int UpdateAutoCheckInPerson(string Operation, string[] LoginID, string[] LoginName, string DBName) => EditionUpdateAutoCheckInPerson(Operation, LoginID, LoginName, DBName);
 
         /// <summary>
         /// 是否录入
@@ -1333,7 +1333,7 @@ namespace DBUtility.WEBEditionName
         /// 保存配置
         /// </summary>
         /// <returns></returns>
-        public abstract bool SaveSetting(string DBName, string[] setData);
+        public virtual bool SaveSetting(string DBName, string[] setData) => EditionSaveSetting(DBName, setData);
 
         /// <summary>
         /// Overload of SaveSetting that stores a single name and value pair instead of the setData
@@ -1479,7 +1479,7 @@ namespace DBUtility.WEBEditionName
         /// 根据条件获得客户位置超距预警结果
         /// </summary>
         /// <returns></returns>
-        public abstract DataTable GetBtypeSignList(string loginid, string EtypeId, string BtypeId, string BeginTime, string EndTime, int page, int pagesize, ref int count, string DBName, string maxAccuracy, string minAccuracy, string signType, string SysType);
+        public virtual DataTable GetBtypeSignList(string loginid, string EtypeId, string BtypeId, string BeginTime, string EndTime, int page, int pagesize, ref int count, string DBName, string maxAccuracy, string minAccuracy, string signType, string SysType) => EditionGetBtypeSignList(loginid, EtypeId, BtypeId, BeginTime, EndTime, page, pagesize, ref count, DBName, maxAccuracy, minAccuracy, signType, SysType);
 
         /// <summary>
         /// 删除选择的特殊银行人
@@ -1543,7 +1543,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="lodecomment"></param>
         /// <param name="DBName"></param>
         /// <returns></returns>
-        public abstract int NewBtypeLode(string lodeusercode, string lodename, string lodecomment, string linecolor, string DBName);
+        public virtual int NewBtypeLode(string lodeusercode, string lodename, string lodecomment, string linecolor, string DBName) => EditionNewBtypeLode(lodeusercode, lodename, lodecomment, linecolor, DBName);
         #endregion
 
         #region 删除线路
@@ -1553,7 +1553,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="num"></param>
         /// <param name="DBName"></param>
         /// <returns></returns>
-        public abstract int DeleteBtypeLode(string num, string DBName);
+        public virtual int DeleteBtypeLode(string num, string DBName) => EditionDeleteBtypeLode(num, DBName);
         #endregion
 
         #region 修改线路
@@ -1565,7 +1565,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="num"></param>
         /// <param name="DBName"></param>
         /// <returns></returns>
-        public abstract int UpdateBtypeLode(string lodeusercode, string lodename, string lodecomment, string num, string linecolor, string DBName);
+        public virtual int UpdateBtypeLode(string lodeusercode, string lodename, string lodecomment, string num, string linecolor, string DBName) => EditionUpdateBtypeLode(lodeusercode, lodename, lodecomment, num, linecolor, DBName);
         #endregion
 
         #region 获取客户线路明细
@@ -1573,7 +1573,7 @@ namespace DBUtility.WEBEditionName
         /// 获取客户线路明细
         /// </summary>
         /// <returns></returns>
-        public abstract DataTable GetTableBtypeLodeBysale(int page, int pagesize, ref int count, string strWhere, string DBName);
+        public virtual DataTable GetTableBtypeLodeBysale(int page, int pagesize, ref int count, string strWhere, string DBName) => EditionGetTableBtypeLodeBysale(page, pagesize, ref count, strWhere, DBName);
         #endregion
 
         #region 获取客户线路配置管理的线路客户表
@@ -1582,7 +1582,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         /// <param name="DBName"></param>
         /// <returns></returns>
-        public abstract DataTable Getlodecus(int page, int pagesize, ref int count, string strWhere, string DBName);
+        public virtual DataTable Getlodecus(int page, int pagesize, ref int count, string strWhere, string DBName) => EditionGetlodecus(page, pagesize, ref count, strWhere, DBName);
         #endregion
 
         #region 删除线路客户
@@ -1593,7 +1593,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="lodeid"></param>
         /// <param name="DBName"></param>
         /// <returns></returns>
-        public abstract int DelCusLode(string num, string lodeid, string DBName);
+        public virtual int DelCusLode(string num, string lodeid, string DBName) => EditionDelCusLode(num, lodeid, DBName);
         #endregion
 
         #region 查看拜访记录
@@ -1607,7 +1607,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="userid"></param>
         /// <param name="DBName"></param>
         /// <returns></returns>
-        public abstract DataTable GetViewCusBaiFangList(int page, int pagesize, ref int count, string userid, string begindate, string enddate, string DBName);
+        public virtual DataTable GetViewCusBaiFangList(int page, int pagesize, ref int count, string userid, string begindate, string enddate, string DBName) => EditionGetViewCusBaiFangList(page, pagesize, ref count, userid, begindate, enddate, DBName);
         #endregion
 
         #region 拜访记录明细
@@ -1620,7 +1620,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="type"></param>
         /// <param name="DBName"></param>
         /// <returns></returns>
-        public abstract DataTable GetVisitDetailList(int page, int pagesize, ref int count, string state, string billid, string DBName);
+        public virtual DataTable GetVisitDetailList(int page, int pagesize, ref int count, string state, string billid, string DBName) => EditionGetVisitDetailList(page, pagesize, ref count, state, billid, DBName);
         #endregion
 
         #region 获取功能权限选项
@@ -1697,7 +1697,7 @@ namespace DBUtility.WEBEditionName
         /// 生成主键
         /// </summary>
         /// <returns></returns>
-        public abstract string GenerateId();
+        public virtual string GenerateId() => EditionNewId();
         #endregion
 
         #region 查询存货信息
@@ -1802,12 +1802,12 @@ namespace DBUtility.WEBEditionName
         /// <param name="aSel"></param>
         /// <param name="aCondition"></param>
         /// <returns></returns>
-        public abstract DataTable GetEmployeeList(string aSel, string aCondition, string parid, string DBName);
+        public virtual DataTable GetEmployeeList(string aSel, string aCondition, string parid, string DBName) => EditionGetEmployeeList(aSel, aCondition, parid, DBName);
         /// <summary>
         /// Same parameter list as GetEmployeeList above, so only the method name separates the two
         /// at call sites.
         /// </summary>
-        public abstract DataTable GetEmployeeListReturn(string aSel, string aCondition, string parid, string DBName);
+        public virtual DataTable GetEmployeeListReturn(string aSel, string aCondition, string parid, string DBName) => EditionGetEmployeeListReturn(aSel, aCondition, parid, DBName);
         /// <summary>
         /// Unlike the two employee lookups above, this one takes no parid.
         /// </summary>
@@ -1901,7 +1901,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="CvrtColumn"></param>
         /// <param name="ValueColumn"></param>
         /// <returns></returns>
-        public abstract DataTable GetCrossTable(DataTable Dt, string OnlyColumn, string CvrtColumn, string ValueColumn);
+        public virtual DataTable GetCrossTable(DataTable Dt, string OnlyColumn, string CvrtColumn, string ValueColumn) => EditionCrossTable(Dt, OnlyColumn, CvrtColumn, ValueColumn);
         #endregion
 
         #region 考勤设置下次新增从上次最后一个开始
@@ -2257,7 +2257,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="billid"></param>
         /// <param name="DBName"></param>
         /// <returns></returns>
-        public abstract DataTable GetSelectCustomersToSimple(string customerid, string billid, string DBName);
+        public virtual DataTable GetSelectCustomersToSimple(string customerid, string billid, string DBName) => EditionGetSelectCustomersToSimple(customerid, billid, DBName);
         #endregion
 
         #region 图片点击展示
@@ -2294,7 +2294,7 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         /// 保存员工
         /// </summary>
-        public abstract int SavePersonData(string[] LoginID, string[] LoginName, string DBName);
+        public virtual int SavePersonData(string[] LoginID, string[] LoginName, string DBName) => EditionSavePersonData(LoginID, LoginName, DBName);
         #endregion
         #region 删除员工
         /// <summary>
@@ -2333,15 +2333,15 @@ namespace DBUtility.WEBEditionName
         /// The four GetDataBy members share one shape: a single contion string plus DbName,
         /// returning a table.
         /// </summary>
-        public abstract DataTable GetDataByCus(string contion, string DbName);
-        public abstract DataTable GetDataByEmp(string contion, string DbName);
-        public abstract DataTable GetDataByImgType(string contion, string DbName);
-        public abstract DataTable GetDataByDate(string contion, string DbName);
+        public virtual DataTable GetDataByCus(string contion, string DbName) => EditionGetDataByCus(contion, DbName);
+        public virtual DataTable GetDataByEmp(string contion, string DbName) => EditionGetDataByEmp(contion, DbName);
+        public virtual DataTable GetDataByImgType(string contion, string DbName) => EditionGetDataByImgType(contion, DbName);
+        public virtual DataTable GetDataByDate(string contion, string DbName) => EditionGetDataByDate(contion, DbName);
         /// <summary>
         /// Takes only DbName and serves the image type list the GetDataByImgType filter is drawn
         /// from.
         /// </summary>
-        public abstract DataTable GetImgType(string DbName);
+        public virtual DataTable GetImgType(string DbName) => EditionGetImgType(DbName);
 
         #region 图像分析随想
         //根据客户查询每个业务员拍照详情 
@@ -2393,14 +2393,14 @@ namespace DBUtility.WEBEditionName
         public abstract DataTable SavePromoGive(ref int count, string btypeid, string billNid, int pagesize, int page, string DBName, string BillType, string TypeUseruuID);
 
         //选择按时间段促销
-        public abstract bool EditSavePeriod(string check, string pmStartDate, string pmEndDate, string strdatename, string enddatename, string txtbfullname, string rsRemark, string billNid, string billnumberId, string LoginId, string DBName, string billType, string TypeUseruuID, string PtypeData);
+        public virtual bool EditSavePeriod(string check, string pmStartDate, string pmEndDate, string strdatename, string enddatename, string txtbfullname, string rsRemark, string billNid, string billnumberId, string LoginId, string DBName, string billType, string TypeUseruuID, string PtypeData) => EditionEditSavePeriod(check, pmStartDate, pmEndDate, strdatename, enddatename, txtbfullname, rsRemark, billNid, billnumberId, LoginId, DBName, billType, TypeUseruuID, PtypeData);
 
         /// <summary>
         /// Same parameters as EditSavePeriod above except the login parameter is spelled loginid
         /// here, which matters for named arguments.
         /// </summary>
-        public abstract bool AddSavePeriod(string check, string pmStartDate, string pmEndDate, string strdatename, string enddatename,
-            string txtbfullname, string rsRemark, string billNid, string billnumberId, string loginid, string DBName, string billType, string TypeUseruuID, string PtypeData);
+        public virtual bool AddSavePeriod(string check, string pmStartDate, string pmEndDate, string strdatename, string enddatename,
+            string txtbfullname, string rsRemark, string billNid, string billnumberId, string loginid, string DBName, string billType, string TypeUseruuID, string PtypeData) => EditionAddSavePeriod(check, pmStartDate, pmEndDate, strdatename, enddatename, txtbfullname, rsRemark, billNid, billnumberId, loginid, DBName, billType, TypeUseruuID, PtypeData);
 
         //选择按送货方式促销
         public abstract DataTable GetPromoGive(string ptypeId, string strDateLD, string endDateLD, string strDateCX,
@@ -2416,14 +2416,14 @@ namespace DBUtility.WEBEditionName
         /// AddSavePromoGive and EditSavePromoGive take identical parameter lists, so a caller can
         /// switch between add and edit without reordering.
         /// </summary>
-        public abstract bool AddSavePromoGive(string check, string pmStartDate, string pmEndDate, string strdatename, string enddatename, string saleitem, string txtbfullname,
-            string rsRemark, string billNid, string billnumberId, string loginid, string DBName, string sumqty, string giveqty, string billType, string TypeUseruuID);
+        public virtual bool AddSavePromoGive(string check, string pmStartDate, string pmEndDate, string strdatename, string enddatename, string saleitem, string txtbfullname,
+            string rsRemark, string billNid, string billnumberId, string loginid, string DBName, string sumqty, string giveqty, string billType, string TypeUseruuID) => EditionAddSavePromoGive(check, pmStartDate, pmEndDate, strdatename, enddatename, saleitem, txtbfullname, rsRemark, billNid, billnumberId, loginid, DBName, sumqty, giveqty, billType, TypeUseruuID);
 
         /// <summary>
         /// Same parameter list as AddSavePromoGive.
         /// </summary>
-        public abstract bool EditSavePromoGive(string check, string pmStartDate, string pmEndDate, string strdatename, string enddatename, string saleitem, string txtbfullname,
-            string rsRemark, string billNid, string billnumberId, string loginid, string DBName, string sumqty, string giveqty, string billType, string TypeUseruuID);
+        public virtual bool EditSavePromoGive(string check, string pmStartDate, string pmEndDate, string strdatename, string enddatename, string saleitem, string txtbfullname,
+            string rsRemark, string billNid, string billnumberId, string loginid, string DBName, string sumqty, string giveqty, string billType, string TypeUseruuID) => EditionEditSavePromoGive(check, pmStartDate, pmEndDate, strdatename, enddatename, saleitem, txtbfullname, rsRemark, billNid, billnumberId, loginid, DBName, sumqty, giveqty, billType, TypeUseruuID);
 
         /// <summary>
         /// Overload of GetPromoPtype; the earlier overload takes only a bill number and DBName,
@@ -2459,8 +2459,8 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         /// Same filters as GetPunchListByUser without paging or the ref count.
         /// </summary>
-        public abstract DataTable GetExcelPunchListByUser(string aLoginID, string aStrDate, string aEndDate,
-            string aType, string order, string teamid, string DBName);
+        public virtual DataTable GetExcelPunchListByUser(string aLoginID, string aStrDate, string aEndDate,
+            string aType, string order, string teamid, string DBName) => EditionGetExcelPunchListByUser(aLoginID, aStrDate, aEndDate, aType, order, teamid, DBName);
 
         #endregion
         #region 综合统计
@@ -2480,7 +2480,7 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         ///客户存货配置表 
         /// </summary>
-        public abstract DataTable GetCusPtypeAlarmSet(string btypeid, string ptypeid, string DBName);
+        public virtual DataTable GetCusPtypeAlarmSet(string btypeid, string ptypeid, string DBName) => EditionGetCusPtypeAlarmSet(btypeid, ptypeid, DBName);
         /// <summary>
         /// 查看客户是否存在
         /// </summary>
@@ -2500,7 +2500,7 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         /// aFlag is a plain string passed through to the implementation unchanged.
         /// </summary>
-        public abstract DataTable GetInOutImg(string loginID, string aQDate, string timeID, string aFlag, string DBName);
+        public virtual DataTable GetInOutImg(string loginID, string aQDate, string timeID, string aFlag, string DBName) => EditionGetInOutImg(loginID, aQDate, timeID, aFlag, DBName);
 
         #endregion
         #region 其它方法
@@ -2531,20 +2531,20 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         /// Returns bool only, so callers cannot tell how many rows were removed.
         /// </summary>
-        public abstract bool delHttpBill(string billid, string DBName);
+        public virtual bool delHttpBill(string billid, string DBName) => EditionDelHttpBill(billid, DBName);
         /// <summary>
         /// Copies from btypeid and billNid; the bool result is the only signal of success.
         /// </summary>
-        public abstract bool CopyHttpbill(string btypeid, string billNid, string DBName);
+        public virtual bool CopyHttpbill(string btypeid, string billNid, string DBName) => EditionCopyHttpbill(btypeid, billNid, DBName);
         /// <summary>
         /// Paged index with the ref count placed after page and before DBName.
         /// </summary>
-        public abstract DataTable GetHttpBillindex(string btypeid, string date, string endate, string name,
-        int pageSize, int page, ref int count, string DBName);
+        public virtual DataTable GetHttpBillindex(string btypeid, string date, string endate, string name,
+        int pageSize, int page, ref int count, string DBName) => EditionGetHttpBillindex(btypeid, date, endate, name, pageSize, page, ref count, DBName);
 
         //促销政策执行detail
-        public abstract DataTable GetHttpPtype(string btypeid, string billNid, int pagesize, int page,
-            ref int count, string DBName, string TypeuseruuID);
+        public virtual DataTable GetHttpPtype(string btypeid, string billNid, int pagesize, int page,
+            ref int count, string DBName, string TypeuseruuID) => EditionGetHttpPtype(btypeid, billNid, pagesize, page, ref count, DBName, TypeuseruuID);
         /// <summary>
         /// Returns the sale number as a string, so callers must parse it themselves.
         /// </summary>
@@ -2552,50 +2552,50 @@ namespace DBUtility.WEBEditionName
           string DBName);
 
         //促销政策插入价格或数量
-        public abstract bool SethttpPricQty(string price, string qty, string billNid, string DBName, string TypeuseruuID);
+        public virtual bool SethttpPricQty(string price, string qty, string billNid, string DBName, string TypeuseruuID) => EditionSethttpPricQty(price, qty, billNid, DBName, TypeuseruuID);
 
         //更新库存或备用备货量
-        public abstract bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string DBName, string TypeUseruuID);
+        public virtual bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string DBName, string TypeUseruuID) => EditionSetPriceOrQtyOrComment(value, field, tyepid, DBName, TypeUseruuID);
         //判断促销政策执行客户里是否存在药店
-        public abstract bool BoolHttpBillBtype(string billnumberId, string DBName);
+        public virtual bool BoolHttpBillBtype(string billnumberId, string DBName) => EditionBoolHttpBillBtype(billnumberId, DBName);
         /// <summary>
         /// SaveAddHttpBill and SaveUpdateHttpBill take the same parameters in the same order.
         /// </summary>
-        public abstract bool SaveAddHttpBill(string billnumberId, string httpBillName, string btypeid,
-            string staDate, string endDate, string LoginID, string DBName, string TypeUseruuID);
+        public virtual bool SaveAddHttpBill(string billnumberId, string httpBillName, string btypeid,
+            string staDate, string endDate, string LoginID, string DBName, string TypeUseruuID) => EditionSaveAddHttpBill(billnumberId, httpBillName, btypeid, staDate, endDate, LoginID, DBName, TypeUseruuID);
 
         /// <summary>
         /// Same parameter list as SaveAddHttpBill.
         /// </summary>
-        public abstract bool SaveUpdateHttpBill(string billnumberId, string httpBillName, string btypeid,
-            string staDate, string endDate, string LoginID, string DBName, string TypeUseruuID);
+        public virtual bool SaveUpdateHttpBill(string billnumberId, string httpBillName, string btypeid,
+            string staDate, string endDate, string LoginID, string DBName, string TypeUseruuID) => EditionSaveUpdateHttpBill(billnumberId, httpBillName, btypeid, staDate, endDate, LoginID, DBName, TypeUseruuID);
 
         /// <summary>
         /// The last parameter is spelled typeuseruuID here, unlike the TypeUseruuID spelling
         /// elsewhere, which matters for named arguments.
         /// </summary>
-        public abstract bool SavePromoHttpPtpype(string billNid, string DBName, string typeuseruuID);
+        public virtual bool SavePromoHttpPtpype(string billNid, string DBName, string typeuseruuID) => EditionSavePromoHttpPtpype(billNid, DBName, typeuseruuID);
         /// <summary>
         /// Takes both typeid and billnid, so a delete is scoped to one row of one bill.
         /// </summary>
-        public abstract bool DelHttpPtype(string typeid, string billnid, string DBName, string typeuseruuID);
+        public virtual bool DelHttpPtype(string typeid, string billnid, string DBName, string typeuseruuID) => EditionDelHttpPtype(typeid, billnid, DBName, typeuseruuID);
         /// <summary>
         /// Scoped only by typeuseruuID and DBName, with no bill id.
         /// </summary>
-        public abstract bool ClearHttpPromoPtype(string DBName, string typeuseruuID);
+        public virtual bool ClearHttpPromoPtype(string DBName, string typeuseruuID) => EditionClearHttpPromoPtype(DBName, typeuseruuID);
         /// <summary>
         /// Takes only DBName, so it carries no per-user scope.
         /// </summary>
-        public abstract bool CreateHttpPromoPtype(string DBName);
+        public virtual bool CreateHttpPromoPtype(string DBName) => EditionCreateHttpPromoPtype(DBName);
 
         //促销政策贮存更新
-        public abstract bool IntoHttpBill(string staDate, string endDate, string btypeid, string billNid, string DBName, string TypeUseruuID);
+        public virtual bool IntoHttpBill(string staDate, string endDate, string btypeid, string billNid, string DBName, string TypeUseruuID) => EditionIntoHttpBill(staDate, endDate, btypeid, billNid, DBName, TypeUseruuID);
 
         /// <summary>
         /// The last parameter is spelled TypeuseruuID here, so named arguments must match this
         /// spelling.
         /// </summary>
-        public abstract bool SaveHttpPtype(string ptypeId, string billNid, string DBName, string TypeuseruuID);
+        public virtual bool SaveHttpPtype(string ptypeId, string billNid, string DBName, string TypeuseruuID) => EditionSaveHttpPtype(ptypeId, billNid, DBName, TypeuseruuID);
 
         #endregion
         #region 老板简易版报表
@@ -2616,7 +2616,7 @@ namespace DBUtility.WEBEditionName
         /// 获取列表中单击详情
         /// </summary>
         /// <returns></returns>
-        public abstract DataTable GetSaleReportPriceDetail(string billid, string DbName);
+        public virtual DataTable GetSaleReportPriceDetail(string billid, string DbName) => EditionGetSaleReportPriceDetail(billid, DbName);
 
         /// <summary>
         /// 带看数量坏账率复核率
@@ -2823,8 +2823,8 @@ namespace DBUtility.WEBEditionName
         /// 获取调度计划明细列表
         /// </summary>
         /// <returns></returns>
-        public abstract DataTable GetDetailDispatchBillList(string dispatchDate_begin, string dispatchDate_end, string userid,
-            string dispatchState, string dispatchUnCom, ref int total, int page, int pageSize, string DBName, string dispatchBilltype);
+        public virtual DataTable GetDetailDispatchBillList(string dispatchDate_begin, string dispatchDate_end, string userid,
+            string dispatchState, string dispatchUnCom, ref int total, int page, int pageSize, string DBName, string dispatchBilltype) => EditionGetDetailDispatchBillList(dispatchDate_begin, dispatchDate_end, userid, dispatchState, dispatchUnCom, ref total, page, pageSize, DBName, dispatchBilltype);
         /// <summary>
         /// 获取调度计划存货明细列表
         /// </summary>
@@ -2865,7 +2865,7 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         /// Same model plus ref Total shape as GetKHTPtype.
         /// </summary>
-        public abstract DataTable GetKHTUser(GetKHTUserModel data, ref int Total, string DBName);
+        public virtual DataTable GetKHTUser(GetKHTUserModel data, ref int Total, string DBName) => EditionGetKHTUser(data, ref Total, DBName);
         /// <summary>
         /// Returns a string rather than bool, so callers must compare its text to act on it.
         /// </summary>
@@ -2878,8 +2878,8 @@ namespace DBUtility.WEBEditionName
         /// sameMobile and noMobile are ref so the import can report them back alongside its string
         /// result.
         /// </summary>
-        public abstract string ImportKHTUser(string BtypeID, string WeChatAppID, ref string sameMobile,
-            ref int noMobile, string Registcode, string ZTCode, string DBName);
+        public virtual string ImportKHTUser(string BtypeID, string WeChatAppID, ref string sameMobile,
+            ref int noMobile, string Registcode, string ZTCode, string DBName) => EditionImportKHTUser(BtypeID, WeChatAppID, ref sameMobile, ref noMobile, Registcode, ZTCode, DBName);
         #endregion
         #region 抽取公共方法
         /// <summary>
@@ -2928,7 +2928,7 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         /// 根据客户ID获取客户ID，名称，线路ID、线路名称
         /// </summary>
-        public abstract DataTable GetBtypeLine_BtypeID(string[] BtypeIDs, string DBName);
+        public virtual DataTable GetBtypeLine_BtypeID(string[] BtypeIDs, string DBName) => EditionGetBtypeLine_BtypeID(BtypeIDs, DBName);
 
         /// <summary>
         /// 上传保存线路模板

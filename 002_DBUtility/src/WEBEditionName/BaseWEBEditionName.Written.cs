@@ -7,8 +7,8 @@ using System.Linq;
 namespace DBUtility.WEBEditionName
 {
     /// <summary>
-    /// Helpers of the abstract members the first commit held for no edition (written in each
-    /// edition's Members2 file): the account set's connection, parameter lists and row paging.
+    /// Helpers of the abstract members the first commit held for no edition (written in
+    /// BaseWEBEditionName.Written2.cs): the account set's connection, parameter lists and row paging.
     /// </summary>
     public abstract partial class BaseWEBEditionName
     {

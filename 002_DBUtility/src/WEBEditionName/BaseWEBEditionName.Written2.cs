@@ -11,8 +11,9 @@ using static Model.WltKhtModel;
 namespace DBUtility.WEBEditionName
 {
     /// <summary>
-    /// The abstract members that the first commit implemented in no edition. Each edition's
-    /// Members2 file overrides them by calling the method of the same name here. Where an edition
+    /// The abstract members that the first commit implemented in no edition. The base's member
+    /// of the same name (virtual, where the first commit had it abstract) runs the method here for
+    /// every edition. Where an edition
     /// already has a member that does the same job on its own tables (GetPunchListByUser,
     /// GetEmployeeList, CheckCusPtypeAlarmSet, SaveModifyBtype, ...), that member is used; the
     /// rest work on the account set's base tables (btype, ptype, employee, stock: typeId,

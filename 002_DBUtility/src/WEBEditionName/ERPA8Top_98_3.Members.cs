@@ -3,12 +3,15 @@ using System.Collections.Generic;
 using System.Data;
 using Model;
 using static Model.Web_Query;
+using static Model.WltKhtModel;
 
 namespace DBUtility.WEBEditionName
 {
     /// <summary>
     /// Abstract members the first commit held for the sibling editions but not for this one:
     /// each runs the same member of the sibling named above it.
+    /// After them: AddPtypeGroupSet on this edition's own table, and the helpers the
+    /// edition's own pieces call.
     /// </summary>
     internal partial class ERPA8Top_98_3 : BaseWEBEditionName
     {
@@ -532,6 +535,262 @@ namespace DBUtility.WEBEditionName
         public override int JudgeHaveSameBtypeName(string SysID, string BtypeName, string DBName)
         {
             return new WebEditionQueryProvider().JudgeHaveSameBtypeName(SysID, BtypeName, DBName);
+        }
+
+        /// <summary>
+        /// Adds the products commodityBtypeid (comma-separated ids) to product group ptypeid in
+        /// Ptype_Groupset (PtypeID, SetID, Del), the table its GetPtypeGroupSet and DelPtypeGroupSet use; a pair already there is skipped. True when a row was added.
+        /// </summary>
+        public override bool AddPtypeGroupSet(string ptypeid, string commodityBtypeid, string DBName)
+        {
+            int rows = 0;
+            foreach (string id in EditionSplit(commodityBtypeid))
+            {
+                rows += EditionExecute(DBName, "insert into Ptype_Groupset(PtypeID, SetID, Del) select @Group, @Item, 0"
+                    + " where not exists(select 1 from Ptype_Groupset where PtypeID=@Group and SetID=@Item)",
+                    EditionParam("@Group", ptypeid), EditionParam("@Item", id.Trim()));
+            }
+            return rows > 0;
+        }
+
+        #region helpers the edition's own pieces call (no file of the first commit holds them)
+
+        /// <summary>The edition's table-name prefix of the account set; the rule is not in this repository.</summary>
+        private string GetPrefix(string DBName)
+        {
+            return NotInRepository.Text("ERPA8Top_98_3.GetPrefix");
+        }
+
+        /// <summary>The account set's working-mode value ("脱机模式" or other); its source is not in this repository.</summary>
+        private string GetConnectionStringValue(string DBName)
+        {
+            return NotInRepository.Text("ERPA8Top_98_3.GetConnectionStringValue");
+        }
+
+        /// <summary>Whether the day (yyyyMMdd) is a rest day of the account set's calendar; the SQL is not in this repository.</summary>
+        private bool IsATD4(string sday, string DBName)
+        {
+            return NotInRepository.Value<bool>("ERPA8Top_98_3.IsATD4");
+        }
+
+        private int ProductSearch(string InCode, string remark1, string remark2, string DBName, string remark3)
+        {
+            return NotInRepository.Value<int>("ERPA8Top_98_3.ProductSearch");
+        }
+
+        private int SupplierSearch(string InCode, string remark4, string DBName)
+        {
+            return NotInRepository.Value<int>("ERPA8Top_98_3.SupplierSearch");
+        }
+
+        private int ProductSearchStore(string InCode, string remark5, string DBName)
+        {
+            return NotInRepository.Value<int>("ERPA8Top_98_3.ProductSearchStore");
+        }
+
+        private int SupplierSearchStore(string InCode, string remark6, string DBName)
+        {
+            return NotInRepository.Value<int>("ERPA8Top_98_3.SupplierSearchStore");
+        }
+
+        /// <summary>The latest bill code of today for a bill type; the SQL is not in this repository.</summary>
+        private DataTable GetCurDateMaxBillCode(string billType, string DBName)
+        {
+            return NotInRepository.Value<DataTable>("ERPA8Top_98_3.GetCurDateMaxBillCode");
+        }
+
+        /// <summary>A new promotion order id.</summary>
+        private string SaveMasterPromotionOrder()
+        {
+            return Guid.NewGuid().ToString();
+        }
+
+        private bool SameDepartment(string btypeid, string billNid, string DBName, string BillType, string TypeUseruuID)
+        {
+            return NotInRepository.Value<bool>("ERPA8Top_98_3.SameDepartment");
+        }
+
+        /// <summary>The bill type related to a transfer bill type; the mapping is not in this repository.</summary>
+        private string GetTransferIn(string billType, string DBName)
+        {
+            return NotInRepository.Text("ERPA8Top_98_3.GetTransferIn");
+        }
+
+        /// <summary>A helper whose queries return all result tables of a batch.</summary>
+        private EditionTables GetDBHelper(string DBName)
+        {
+            return new EditionTables(DBName);
+        }
+
+        /// <summary>The user id behind a login id; the SQL is not in this repository.</summary>
+        private object GetUserID(string DBName, string YHID)
+        {
+            return NotInRepository.Value<object>("ERPA8Top_98_3.GetUserID");
+        }
+
+        /// <summary>The connection string of the account set (the first argument names the database kind, one server serves all).</summary>
+        private string GetConnectionStr(string kind, string DBName)
+        {
+            return DbConnectionProvider.Resolve(DBName);
+        }
+
+        private bool IsA7(string dataOrderType)
+        {
+            throw NotInRepository.Rule("ERPA8Top_98_3.IsA7");
+        }
+
+        private bool IsA7Ckd(string dataOrderType)
+        {
+            throw NotInRepository.Rule("ERPA8Top_98_3.IsA7Ckd");
+        }
+
+        private bool IsA8Sale(string dataOrderType)
+        {
+            throw NotInRepository.Rule("ERPA8Top_98_3.IsA8Sale");
+        }
+
+        /// <summary>A where fragment of the order query; its rule (what the two numbers select) is not in this repository.</summary>
+        private string stWhere(bool use, string alias, string field, string value, string op, string billNostr, int first, int second, object billNo)
+        {
+            throw NotInRepository.Rule("ERPA8Top_98_3.stWhere");
+        }
+
+        /// <summary>The number in the text; 0 for null, empty or no number.</summary>
+        private double NullToDouble(string value)
+        {
+            double d;
+            return double.TryParse((value ?? "").Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d) ? d : 0d;
+        }
+
+        private DataTable GetRightInfoSelectList_SXM(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            return NotInRepository.Value<DataTable>("ERPA8Top_98_3.GetRightInfoSelectList_SXM");
+        }
+
+        private DataTable GetRightInfoSelectList_PIN(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            return NotInRepository.Value<DataTable>("ERPA8Top_98_3.GetRightInfoSelectList_PIN");
+        }
+
+        private DataTable GetRightInfoSelectList_BYM(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            return NotInRepository.Value<DataTable>("ERPA8Top_98_3.GetRightInfoSelectList_BYM");
+        }
+
+        private DataTable GetRightInfoSelectList_BCAT(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            return NotInRepository.Value<DataTable>("ERPA8Top_98_3.GetRightInfoSelectList_BCAT");
+        }
+
+        private DataTable GetRightInfoSelectList_BCOD(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            return NotInRepository.Value<DataTable>("ERPA8Top_98_3.GetRightInfoSelectList_BCOD");
+        }
+
+        private DataTable GetRightInfoSelectList_EMP(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            return NotInRepository.Value<DataTable>("ERPA8Top_98_3.GetRightInfoSelectList_EMP");
+        }
+
+        private DataTable GetRightInfoSelectList_DET(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            return NotInRepository.Value<DataTable>("ERPA8Top_98_3.GetRightInfoSelectList_DET");
+        }
+
+        /// <summary>The rows as read: no conversion rule for them is in this repository.</summary>
+        private DataTable Reserialization(DataTable table)
+        {
+            return table;
+        }
+
+        private DbContext GetDbContext(string DBName)
+        {
+            return DbContext.Create(DBName);
+        }
+
+        /// <summary>SQL text by its key; the texts are not in this repository.</summary>
+        private string CmdText(string key)
+        {
+            return NotInRepository.Text("ERPA8Top_98_3.CmdText(" + key + ")");
+        }
+
+        private string Convert_Time(ref DateTime time, string format)
+        {
+            return time.ToString(format);
+        }
+
+        /// <summary>The database the attendance pieces run on: the account set itself.</summary>
+        private string ReturnDBName(string DBName)
+        {
+            return DBName;
+        }
+
+        private int AccessMySql(string DBName, string sql)
+        {
+            return Ado.Exec(DBName, sql);
+        }
+
+        private DataSet AccessSql_Read(string DBName, string sql)
+        {
+            return Ado.Set(DBName, sql);
+        }
+
+        private static readonly EditionConnections _mySql = new EditionConnections();
+
+        private static readonly EditionSqlRunner _ado = new EditionSqlRunner();
+
+        /// <summary>A context on the account set.</summary>
+        private DbContext BuildContext(string DBName)
+        {
+            return DbContext.Create(DBName);
+        }
+
+        #endregion
+
+        #region helpers the edition's own pieces call (no file of the first commit holds them)
+
+        /// <summary>The connection string of the account set.</summary>
+        private string GetConnection(string DBName)
+        {
+            return DbConnectionProvider.Resolve(DBName);
+        }
+
+        #endregion
+
+        #region helpers the edition's own pieces call (no file of the first commit holds them)
+
+        private static class _businessSQLCommon
+        {
+            public static string GetFieldValueByMaxId { get { return NotInRepository.Text("ERPA8Top_98_3._businessSQLCommon.GetFieldValueByMaxId"); } }
+
+            public static string GetGraspPayData { get { return NotInRepository.Text("ERPA8Top_98_3._businessSQLCommon.GetGraspPayData"); } }
+        }
+
+        #endregion
+
+        #region the promotion tables InsertIntoPromo makes sure of (customer, stock, goods list: the same checks GetPromoBtype, GetPromoStock and the goods list run)
+
+        public bool Boolmarkdown(string DBName)
+        {
+            return CreatePromoBtype(DBName);
+        }
+
+        public bool BoolUntitledFW(string DBName)
+        {
+            return CreatPromoStock(DBName);
+        }
+
+        public bool BoolPtomoLengthClass(string DBName)
+        {
+            return CreatePromoPtype_List(DBName);
+        }
+
+        #endregion
+
+        /// <summary>The promotion text every sale-bill row gets (F_Promotion); how it is made is not in this repository.</summary>
+        private object GetPromoList()
+        {
+            return NotInRepository.Value<object>("ERPA8Top_98_3.GetPromoList");
         }
     }
 }

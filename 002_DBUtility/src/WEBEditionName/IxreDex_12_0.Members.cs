@@ -14,6 +14,7 @@ using System.Data.Common;
 using System.Data.OleDb;
 using Dapper;
 using System.IO;
+using static Model.WltKhtModel;
 
 namespace DBUtility.WEBEditionName
 {
@@ -21,6 +22,8 @@ namespace DBUtility.WEBEditionName
     /// Abstract members the first commit held for the sibling editions but not for this one:
     /// each runs the same member of the sibling named above it, or is written here after it
     /// where it calls this edition's own helpers (GetMaxBillCode).
+    /// After them: AddPtypeGroupSet on this edition's own table, and the helpers the
+    /// edition's own pieces call.
     /// </summary>
     public partial class IxreDex_12_0 : BaseWEBEditionName
     {
@@ -276,6 +279,259 @@ namespace DBUtility.WEBEditionName
         public override bool SaveStockSituationData(string PtypeID, string DBName)
         {
             return new PunchListQuery().SaveStockSituationData(PtypeID, DBName);
+        }
+
+        /// <summary>
+        /// Adds the products commodityBtypeid (comma-separated ids) to product group ptypeid in
+        /// SysPtypeGroupSet (ptypeid, typeid), the table its GetPtypeGroupSet and DelPtypeGroupSet use; a pair already there is skipped. True when a row was added.
+        /// </summary>
+        public override bool AddPtypeGroupSet(string ptypeid, string commodityBtypeid, string DBName)
+        {
+            int rows = 0;
+            foreach (string id in EditionSplit(commodityBtypeid))
+            {
+                rows += EditionExecute(DBName, "insert into SysPtypeGroupSet(ptypeid, typeid) select @Group, @Item"
+                    + " where not exists(select 1 from SysPtypeGroupSet where ptypeid=@Group and typeid=@Item)",
+                    EditionParam("@Group", ptypeid), EditionParam("@Item", id.Trim()));
+            }
+            return rows > 0;
+        }
+        #region helpers the edition's own pieces call (no file of the first commit holds them)
+
+        /// <summary>The connection template of the account sets: the helpers resolve the name put into {0}.</summary>
+        private const string DBdatasources = "{0}";
+
+        /// <summary>A value the promotion checks compare with: 0 (no rows; an empty btypeid counts as 1).</summary>
+        private static class INTCOM
+        {
+            public const int InitializeDataCho = 0;
+        }
+
+        /// <summary>Date formats of the promotion SQL (the product's formats are not in this repository: both are SQL Server's yyyy-MM-dd HH:mm:ss).</summary>
+        private static class GetDateString
+        {
+            public const string SqlDateStringFormatOne = "yyyy-MM-dd HH:mm:ss";
+            public const string SqlDateStringFormatTwo = "yyyy-MM-dd HH:mm:ss";
+        }
+
+        /// <summary>The connection string of each account set, by its name.</summary>
+        private static readonly ConnectionIndex DBHelperConnectionString = new ConnectionIndex();
+
+        private sealed class ConnectionIndex
+        {
+            public string this[string DBName]
+            {
+                get { return DbConnectionProvider.Resolve(DBName); }
+            }
+        }
+
+        private int ExecuteSqlDML(string DBName, string sql)
+        {
+            return Ado.Exec(DBName, sql);
+        }
+
+        private DataTable ExecuteSql(string DBName, string sql)
+        {
+            return Ado.Set(DBName, sql).ToDataTable();
+        }
+
+        private object GetSingle(string DBName, string sql)
+        {
+            return Ado.Value(DBName, sql);
+        }
+
+        /// <summary>The connection string of the account set.</summary>
+        private string getSqlcoonecfkj(string DBName)
+        {
+            return DbConnectionProvider.Resolve(DBName);
+        }
+
+        /// <summary>Where GetConnectionStr puts the linked-server prefix, the server, the database and the suffix.</summary>
+        private static readonly Dictionary<string, int> sqlInfoIndex = new Dictionary<string, int> { { "preFix", 0 }, { "server", 1 }, { "DB", 2 }, { "suffix", 3 } };
+
+        /// <summary>
+        /// The account set's connection as [prefix, server, database, suffix] (see sqlInfoIndex); no
+        /// linked-server prefix or suffix is configured, so both are "".
+        /// </summary>
+        private string[] GetConnectionStr(string DBName)
+        {
+            System.Data.SqlClient.SqlConnectionStringBuilder b = new System.Data.SqlClient.SqlConnectionStringBuilder(DbConnectionProvider.Resolve(DBName));
+            return new[] { "", b.DataSource, b.InitialCatalog, "" };
+        }
+
+        /// <summary>The Chinese weekday of a yyyy-MM-dd date (the edition's Week, which ifweeks compares with).</summary>
+        private string NumberToChinese(string date)
+        {
+            return Week(date);
+        }
+
+        private bool isPromoStock(string DBName)
+        {
+            return NotInRepository.Value<bool>("IxreDex_12_0.isPromoStock");
+        }
+
+        private bool isPromoPtype(string DBName)
+        {
+            return NotInRepository.Value<bool>("IxreDex_12_0.isPromoPtype");
+        }
+
+        private bool isflbuilder(string DBName)
+        {
+            return NotInRepository.Value<bool>("IxreDex_12_0.isflbuilder");
+        }
+
+        private bool G_Stock(string btypeid, string billNid, string DBName, string BillType, string TypeUseruuID)
+        {
+            return NotInRepository.Value<bool>("IxreDex_12_0.G_Stock");
+        }
+
+        private bool G_PromoPtype(string btypeid, string billNid, string DBName, string BillType, string TypeUseruuID)
+        {
+            return NotInRepository.Value<bool>("IxreDex_12_0.G_PromoPtype");
+        }
+
+        private bool G_btype(string btypeid, string billNid, string DBName, string BillType, string TypeUseruuID)
+        {
+            return NotInRepository.Value<bool>("IxreDex_12_0.G_btype");
+        }
+
+        private void reg_lock(string DBName)
+        {
+            throw NotInRepository.Rule("IxreDex_12_0.reg_lock");
+        }
+
+        private void Determine_sales_Num_Price(string btypeid, string billNid, string DBName, string BillType, string TypeUseruuID)
+        {
+            throw NotInRepository.Rule("IxreDex_12_0.Determine_sales_Num_Price");
+        }
+
+        private bool DeleteRecordBtype(string btypeid, string billNid, string DBName, string BillType, string TypeUseruuID)
+        {
+            return NotInRepository.Value<bool>("IxreDex_12_0.DeleteRecordBtype");
+        }
+
+        private bool CreatePromoRule_list(string DBName)
+        {
+            return NotInRepository.Value<bool>("IxreDex_12_0.CreatePromoRule_list");
+        }
+
+        private string[] StationNameOrLineChanged(string DBName)
+        {
+            return NotInRepository.Value<string[]>("IxreDex_12_0.StationNameOrLineChanged");
+        }
+
+        private string GetMaxBillCode(IxreDex_12_0 edition, string DBName)
+        {
+            return NotInRepository.Value<string>("IxreDex_12_0.GetMaxBillCode");
+        }
+
+        private object ReturnParamater(GetKhtPtypeStockStandardModel data, int page, int start, int end)
+        {
+            return NotInRepository.Value<object>("IxreDex_12_0.ReturnParamater");
+        }
+
+        /// <summary>The parameters of the stock list query (GetKhtStockSelectList); their names are not in this repository.</summary>
+        private object ReturnParamater(GetKhtStockSelectListModel data, int page, int start, int end)
+        {
+            return NotInRepository.Value<object>("IxreDex_12_0.ReturnParamater(GetKhtStockSelectListModel)");
+        }
+
+        private bool ifdatef(string day, string DBName)
+        {
+            return NotInRepository.Value<bool>("IxreDex_12_0.ifdatef");
+        }
+
+        #endregion
+
+        #region helpers the edition's own pieces call (no file of the first commit holds them)
+
+        private static string GetCreateSql { get { return NotInRepository.Text("IxreDex_12_0.GetCreateSql"); } }
+
+        /// <summary>The server-level connection string.</summary>
+        private static string ConnStr { get { return DbConnectionProvider.DefaultConnection; } }
+
+        private static readonly Dialect.SqlDialect sqldialect = Dialect.SqlDialect.SqlServer;
+
+        /// <summary>The statistics database of an account set (or an organisation): the name as given, no separate one is configured.</summary>
+        private sealed class StatDBContextProvider
+        {
+            public string GetStatDbName(string name) { return name; }
+        }
+
+        /// <summary>The statistics contexts' provider (DbContext.GetInstance(_statDBContextProvider, db) opens the account set itself).</summary>
+        private static readonly StatDBContextProvider _statDBContextProvider = new StatDBContextProvider();
+
+        #endregion
+
+        internal sealed partial class MobileHolder
+        {
+            /// <summary>The mobile number the rows are matched against.</summary>
+            internal string mobile;
+        }
+
+        /// <summary>The supplier and employee lists' page conversion (GetDataTable.convert(table)).</summary>
+        private new static class GetDataTable
+        {
+            /// <summary>The page as the web lists read it; how the rows are converted is not in this repository.</summary>
+            public static DataTable convert(DataTable table)
+            {
+                throw NotInRepository.Rule("IxreDex_12_0.GetDataTable.convert");
+            }
+        }
+
+        /// <summary>The paged store-back query (pagesize {0}, page {1}, parent id {2}); its text is not in this repository.</summary>
+        private string StoreBackSelect()
+        {
+            return NotInRepository.Text("IxreDex_12_0.StoreBackSelect");
+        }
+
+        /// <summary>The branch list of this edition, which keeps no branches: a table without rows.</summary>
+        private DataTable NullBranch()
+        {
+            return new DataTable("Branch");
+        }
+
+        #region the right-info lists by document type (GetRightInfoSelectList): their queries are not in this repository
+
+        private DataTable GetSyncList800025(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            throw NotInRepository.Rule("IxreDex_12_0.GetSyncList800025");
+        }
+
+        private DataTable GetSyncList800110(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            throw NotInRepository.Rule("IxreDex_12_0.GetSyncList800110");
+        }
+
+        private DataTable GetSyncList900301(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            throw NotInRepository.Rule("IxreDex_12_0.GetSyncList900301");
+        }
+
+        private DataTable GetSyncList900302(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            throw NotInRepository.Rule("IxreDex_12_0.GetSyncList900302");
+        }
+
+        private DataTable GetSyncList5040(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            throw NotInRepository.Rule("IxreDex_12_0.GetSyncList5040");
+        }
+
+        private DataTable GetSyncList900303(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            throw NotInRepository.Rule("IxreDex_12_0.GetSyncList900303");
+        }
+
+        #endregion
+
+        /// <summary>
+        /// The material filters of the production report: [number list switch, number list,
+        /// number prefix, other condition]; where the edition keeps them is not in this repository.
+        /// </summary>
+        internal string[] GetMaterialList_number(string DBName)
+        {
+            return NotInRepository.Value<string[]>("IxreDex_12_0.GetMaterialList_number");
         }
     }
 }

@@ -14,6 +14,7 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Dapper;
 using System.IO;
+using static Model.WltKhtModel;
 
 namespace DBUtility.WEBEditionName
 {
@@ -21,6 +22,8 @@ namespace DBUtility.WEBEditionName
     /// Abstract members the first commit held for the sibling editions but not for this one:
     /// each runs the same member of the sibling named above it, or is written here after it
     /// where it calls this edition's own helpers (GetWorkDay, ifdatecount, GetNewBillCode).
+    /// After them: AddPtypeGroupSet on this edition's own table, and the helpers the
+    /// edition's own pieces call.
     /// </summary>
     internal partial class WebEditionQueryProvider : BaseWEBEditionName
     {
@@ -670,6 +673,288 @@ namespace DBUtility.WEBEditionName
         public override bool SaveStockSituationData(string PtypeID, string DBName)
         {
             return new PunchListQuery().SaveStockSituationData(PtypeID, DBName);
+        }
+
+        /// <summary>
+        /// Adds the products commodityBtypeid (comma-separated ids) to product group ptypeid in
+        /// INTE_PTYPEGROUPSET (TYPEID, PTYPECODE), the table its GetPtypeGroupSet and DelPtypeGroupSet use; a pair already there is skipped. True when a row was added.
+        /// </summary>
+        public override bool AddPtypeGroupSet(string ptypeid, string commodityBtypeid, string DBName)
+        {
+            int rows = 0;
+            foreach (string id in EditionSplit(commodityBtypeid))
+            {
+                rows += EditionExecute(DBName, "insert into INTE_PTYPEGROUPSET(TYPEID, PTYPECODE) select @Group, @Item"
+                    + " where not exists(select 1 from INTE_PTYPEGROUPSET where TYPEID=@Group and PTYPECODE=@Item)",
+                    EditionParam("@Group", ptypeid), EditionParam("@Item", id.Trim()));
+            }
+            return rows > 0;
+        }
+
+        #region helpers the edition's own pieces call (no file of the first commit holds them)
+
+        private string _GetStockDeptIDinAccessCondition(string DBName)
+        {
+            return NotInRepository.Value<string>("WebEditionQueryProvider._GetStockDeptIDinAccessCondition");
+        }
+
+        private string GetBtypeSummaryCommonWhere(Query_CarLoadBtypeSummary clbs, string DispatchBillType, ref string billGroupName, ref string carTypeName, string DBName)
+        {
+            return NotInRepository.Value<string>("WebEditionQueryProvider.GetBtypeSummaryCommonWhere");
+        }
+
+        private string GetCPSStr(DataTable row)
+        {
+            throw NotInRepository.Rule("WebEditionQueryProvider.GetCPSStr");
+        }
+
+        private string GetConnectionString(string DBName)
+        {
+            return NotInRepository.Value<string>("WebEditionQueryProvider.GetConnectionString");
+        }
+
+        private string GetImgUrl(string realUrl, string key, string imageDB, string syncHelpSql, string DBName)
+        {
+            return NotInRepository.Value<string>("WebEditionQueryProvider.GetImgUrl");
+        }
+
+        private string GetInstanceByDBName(string info)
+        {
+            return NotInRepository.Value<string>("WebEditionQueryProvider.GetInstanceByDBName");
+        }
+
+        private bool ifworkday(string connection, string DBName)
+        {
+            return NotInRepository.Value<bool>("WebEditionQueryProvider.ifworkday");
+        }
+
+        private DataTable GetPunchCategoryTable(string kind, string date, string DBName)
+        {
+            return NotInRepository.Value<DataTable>("WebEditionQueryProvider.GetPunchCategoryTable");
+        }
+
+        private string GetRoleSQLWhere(string roleId, string alias, string editionName)
+        {
+            throw NotInRepository.Rule("WebEditionQueryProvider.GetRoleSQLWhere");
+        }
+
+        private string GetTableNameByBtype(string type, string DBName)
+        {
+            return NotInRepository.Value<string>("WebEditionQueryProvider.GetTableNameByBtype");
+        }
+
+        private string GetWebIDSql(string DBName)
+        {
+            return NotInRepository.Value<string>("WebEditionQueryProvider.GetWebIDSql");
+        }
+
+        private DataTable GetWebRightInfo(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            return NotInRepository.Value<DataTable>("WebEditionQueryProvider.GetWebRightInfo");
+        }
+
+        private DataTable GetJobRightInfo(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            return NotInRepository.Value<DataTable>("WebEditionQueryProvider.GetJobRightInfo");
+        }
+
+        private DataTable GetUpgradeInfo(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            return NotInRepository.Value<DataTable>("WebEditionQueryProvider.GetUpgradeInfo");
+        }
+
+        private DataTable GetSqlJobInfo(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            return NotInRepository.Value<DataTable>("WebEditionQueryProvider.GetSqlJobInfo");
+        }
+
+        private DataTable GetNoticeInfo(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            return NotInRepository.Value<DataTable>("WebEditionQueryProvider.GetNoticeInfo");
+        }
+
+        private DataTable GetMobileSmsLog(GetRightInfoSelectListModel data, ref int Total, string DBName)
+        {
+            return NotInRepository.Value<DataTable>("WebEditionQueryProvider.GetMobileSmsLog");
+        }
+
+        /// <summary>
+        /// The fragment with its parameter (@name for each name given, else every @parameter) set
+        /// to value when value is a whole number; "" (no condition) otherwise. Only a parsed
+        /// number goes into the SQL text.
+        /// </summary>
+        private string GetInteger(string fragment, string value, params string[] names)
+        {
+            long number;
+            if (!long.TryParse((value ?? "").Trim(), out number)) return "";
+            string text = number.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            if (names == null || names.Length == 0)
+                return System.Text.RegularExpressions.Regex.Replace(fragment, @"@\w+", text);
+            foreach (string name in names)
+                fragment = System.Text.RegularExpressions.Regex.Replace(fragment, "@" + System.Text.RegularExpressions.Regex.Escape(name) + @"\b", text);
+            return fragment;
+        }
+
+        private static string SQL_AddCapping_Add { get { return NotInRepository.Text("WebEditionQueryProvider.SQL_AddCapping_Add"); } }
+
+        private static string SQL_AddCapping_Modify { get { return NotInRepository.Text("WebEditionQueryProvider.SQL_AddCapping_Modify"); } }
+
+        private static string SQL_GetPromoGiveScoreVerByQuery { get { return NotInRepository.Text("WebEditionQueryProvider.SQL_GetPromoGiveScoreVerByQuery"); } }
+
+        private static string SQL_GetPromoGiveVerByQuery { get { return NotInRepository.Text("WebEditionQueryProvider.SQL_GetPromoGiveVerByQuery"); } }
+
+        private static string SQL_GetPromoGiveVerS { get { return NotInRepository.Text("WebEditionQueryProvider.SQL_GetPromoGiveVerS"); } }
+
+        private static string SQL_SavePromoBtype { get { return NotInRepository.Text("WebEditionQueryProvider.SQL_SavePromoBtype"); } }
+
+        private static string SQL_SavePromoEmploee { get { return NotInRepository.Text("WebEditionQueryProvider.SQL_SavePromoEmploee"); } }
+
+        private static string SQL_SavePromoRule_list { get { return NotInRepository.Text("WebEditionQueryProvider.SQL_SavePromoRule_list"); } }
+
+        private static string Web_Url { get { return NotInRepository.Text("WebEditionQueryProvider.Web_Url"); } }
+
+        private static string str8 { get { return NotInRepository.Text("WebEditionQueryProvider.str8"); } }
+
+        /// <summary>The where text with the fragment added; values, when given, are put into the fragment's {0}, {1}, ...</summary>
+        private static string Add(string where, string fragment, params string[] values)
+        {
+            return (where ?? "") + (values != null && values.Length > 0 ? string.Format(fragment, values) : fragment);
+        }
+
+        /// <summary>" and field in ({0})": the stock ids go into {0}.</summary>
+        private static string GetStockIdInIdsCondition(string field)
+        {
+            return " and " + field + " in ({0})";
+        }
+
+        private string DBConnectionString(string DBName)
+        {
+            return DbConnectionProvider.Resolve(DBName);
+        }
+
+        /// <summary>The account set's SQLite file connection.</summary>
+        private string GetDBStr(string DBName)
+        {
+            return SQLiteHelper.GetConnectionString(DBName);
+        }
+
+        /// <summary>The query with the three where parts put into its {0}, {1}, {2}.</summary>
+        private static string SplicingWhere(string sql, string where1, string where2, string where3)
+        {
+            return string.Format(sql, where1, where2, where3);
+        }
+
+        private static int ToInt32(object value)
+        {
+            return value == null || value == DBNull.Value ? 0 : Convert.ToInt32(value);
+        }
+
+        /// <summary>The value, or the default when it is null or empty.</summary>
+        private static T ToObj<T>(T value, T defaultValue)
+        {
+            return value == null || value.ToString().Length == 0 ? defaultValue : value;
+        }
+
+        #endregion
+
+        #region helpers the edition's own pieces call (no file of the first commit holds them)
+
+        /// <summary>The text that selects an account set: the helpers move "use [db]" in front of the SQL and run it on the server connection.</summary>
+        private const string SQL_UseDataBaseTemplate = "use [{0}]";
+
+        #endregion
+
+        #region helpers the edition's own pieces call (no file of the first commit holds them)
+
+        private static string AStockDateColumnBill { get { return NotInRepository.Text("WebEditionQueryProvider.AStockDateColumnBill"); } }
+
+        private static string PStockDateColumnBill { get { return NotInRepository.Text("WebEditionQueryProvider.PStockDateColumnBill"); } }
+
+        private static string ChargeDateColumnBill { get { return NotInRepository.Text("WebEditionQueryProvider.ChargeDateColumnBill"); } }
+
+        private static string ChagedEmployeeID { get { return NotInRepository.Text("WebEditionQueryProvider.ChagedEmployeeID"); } }
+
+        private static string ChargeTypeBillID { get { return NotInRepository.Text("WebEditionQueryProvider.ChargeTypeBillID"); } }
+
+        private static string ChargeBillTypeID { get { return NotInRepository.Text("WebEditionQueryProvider.ChargeBillTypeID"); } }
+
+        private static string ChargeStateBillID { get { return NotInRepository.Text("WebEditionQueryProvider.ChargeStateBillID"); } }
+
+        private static string ChargeAtypeDetailID { get { return NotInRepository.Text("WebEditionQueryProvider.ChargeAtypeDetailID"); } }
+
+        private static string ChargeAccountDetailID { get { return NotInRepository.Text("WebEditionQueryProvider.ChargeAccountDetailID"); } }
+
+        #endregion
+
+        #region the promotion tables InsertIntoPromo makes sure of (customer, stock, goods list: the same checks GetPromoBtype, GetPromoStock and the goods list run)
+
+        public bool Boolmarkdown(string DBName)
+        {
+            return CreatePromoBtype(DBName);
+        }
+
+        public bool BoolUntitledFW(string DBName)
+        {
+            return CreatPromoStock(DBName);
+        }
+
+        public bool BoolPtomoLengthClass(string DBName)
+        {
+            return CreatePromoPtype_List(DBName);
+        }
+
+        #endregion
+
+        #region helpers the edition's own pieces call (no file of the first commit holds them)
+
+        /// <summary>GetPromoBtype's table check (as CreatePromoBtype).</summary>
+        internal static bool PromoBtypesBillWrite(WebEditionQueryProvider provider, string DBName)
+        {
+            return provider.CreatePromoBtype(DBName);
+        }
+
+        /// <summary>GetPromoStock's table check (as CreatPromoStock).</summary>
+        internal static bool PromoStockBillWrite(WebEditionQueryProvider provider, string DBName)
+        {
+            return provider.CreatPromoStock(DBName);
+        }
+
+        /// <summary>Adds the customer's rows to the bill's promotion customer table; the SQL is not in this repository.</summary>
+        internal static bool WritePromoBtype(WebEditionQueryProvider provider, string btypeid, string billNid, string DBName, string BillType, string TypeUseruuID)
+        {
+            return NotInRepository.Value<bool>("WebEditionQueryProvider.WritePromoBtype");
+        }
+
+        /// <summary>Adds the customer's rows to the bill's promotion stock table; the SQL is not in this repository.</summary>
+        internal static bool WritePromoStock(WebEditionQueryProvider provider, string btypeid, string billNid, string DBName, string BillType, string TypeUseruuID)
+        {
+            return NotInRepository.Value<bool>("WebEditionQueryProvider.WritePromoStock");
+        }
+
+        /// <summary>Whether the photo filters match by part (like) instead of exactly; the setting that decides it is not in this repository.</summary>
+        private bool CheckIsChangShang()
+        {
+            return NotInRepository.Value<bool>("WebEditionQueryProvider.CheckIsChangShang");
+        }
+
+        /// <summary>The number of rows sql returns on the photo reports' connection.</summary>
+        private object GetCount(string sql, string DBName)
+        {
+            return Convert.ToInt32(Ado.Value(BaseDal.GetConnStr(DBName), "select count(1) from (" + sql + ") t"));
+        }
+
+        #endregion
+
+        internal sealed partial class MobileHolder
+        {
+            /// <summary>The mobile number the rows are matched against.</summary>
+            internal string mobile;
+        }
+
+        /// <summary>Adds the customer's gift rows to the bill's promotion tables (SavePromoGive); the SQL is not in this repository.</summary>
+        private bool SavePromoBtype(string btypeid, string billNid, string DBName, string BillType, string TypeUseruuID)
+        {
+            return NotInRepository.Value<bool>("WebEditionQueryProvider.SavePromoBtype(btypeid, ...)");
         }
     }
 }
