@@ -10,10 +10,5 @@ namespace EVTAVIA.Controllers
         {
             throw Lacking.Of("ACT_GraspPay.GetGraspPayType");
         }
-
-        public static DataTable GetGraspPayComplexList(string companyID, string business_ID, string sTypeID, string aTypeID, string userID, int page, int pageSize, ref int totalCount, DbContext current, WebUser loginUser)
-        {
-            throw Lacking.Of("ACT_GraspPay.GetGraspPayComplexList");
-        }
     }
 }

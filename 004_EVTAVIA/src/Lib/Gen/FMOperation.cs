@@ -13,10 +13,5 @@ namespace EVTAVIA.Controllers
         {
             throw Lacking.Of("FMOperation.AddGroupMember");
         }
-
-        public int GetAllMemberGroup(string v, string employeeID)
-        {
-            throw Lacking.Of("FMOperation.GetAllMemberGroup");
-        }
     }
 }

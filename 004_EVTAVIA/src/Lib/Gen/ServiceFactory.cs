@@ -9,7 +9,6 @@ namespace EVTAVIA.Controllers
         /// <summary>Promotion-rule queries of the master service: they are not in this repository.</summary>
         public class WltmasterServiceClient
         {
-            public DataTable GetPromoRule(object promoType, object userType) { throw Lacking.Of("WltmasterService.GetPromoRule"); }
             public DataTable GetPromoRuleDetail(object key, object userType) { throw Lacking.Of("WltmasterService.GetPromoRuleDetail"); }
             public DataTable GetPromoRuleDetailSource(object key, object userType) { throw Lacking.Of("WltmasterService.GetPromoRuleDetailSource"); }
             public DataTable GetPromoRuleTempItm(object key, object userType) { throw Lacking.Of("WltmasterService.GetPromoRuleTempItm"); }

@@ -25,16 +25,6 @@ namespace EVTAVIA.Controllers
             throw Lacking.Of("WLTManage.PromoStateId");
         }
 
-        public static object GetPTypeByUserSelect(string v1, string v2, string v3)
-        {
-            return Editions.Web().GetPTypeByUserSelect(v2, LoginTicket.Current.DbName);
-        }
-
-        public static object GetCommoditiesTreeList(string v1, string v2, string v3, string commodityFType)
-        {
-            throw Lacking.Of("WLTManage.GetCommoditiesTreeList");
-        }
-
         public static DataSet GetPromotionYear(string v)
         {
             throw Lacking.Of("WLTManage.GetPromotionYear");
@@ -43,11 +33,6 @@ namespace EVTAVIA.Controllers
         public static DataTable GetCommoditiesTableTableList(string v1, int page, int pagesize, ref int totalNumber, string v2, string v3, string v4, string idGId, DataTable dataTable, string v5)
         {
             throw Lacking.Of("WLTManage.GetCommoditiesTableTableList");
-        }
-
-        public static int SaveStockStandard(string v1, string value1, string value2, string typeid, string v2)
-        {
-            return Editions.Web().SaveStockStandard(value1, value2, typeid, LoginTicket.Current.DbName);
         }
 
         public static dynamic GetNoClient(string v, string btypeid, string billNid, int pagesize, int page, out int rows, string user_id, string billType, string role_id)

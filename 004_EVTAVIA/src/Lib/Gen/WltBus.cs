@@ -21,12 +21,6 @@ namespace EVTAVIA.Controllers
             throw Lacking.Of("WltBus.GetLastThreeTimes");
         }
 
-        public dynamic GetCustomerInfo2(string dealerID, int page, int pagesize, out int total)
-        {
-            total = 0;
-            return Editions.Web().GetOverdueVisitList(page, pagesize, ref total, LoginTicket.Current.DbName);
-        }
-
         public DataTable GetCusPlanList(string dealerID, int pagesize, string v, int page)
         {
             throw Lacking.Of("WltBus.GetCusPlanList");
