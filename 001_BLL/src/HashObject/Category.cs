@@ -5,7 +5,6 @@ namespace RALMEVEL.HashObject
     {
         public static class Res
         {
-            public const string SuccessCode = HashObject.成功;
             public const string ErrorCode = HashObject.失败;
             /// <summary>Key of the report rows.</summary>
             public const string source = "source";

@@ -4,8 +4,6 @@ namespace EVTAVIA.Controllers
 {
     public class BaseInfoManage
     {
-        public WebUser userInfo { get; set; }
-
         public BaseInfoManage(WebUser userInfo)
         {
         }

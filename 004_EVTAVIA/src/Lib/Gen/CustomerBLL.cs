@@ -4,8 +4,6 @@ namespace EVTAVIA.Controllers
 {
     public class CustomerBLL
     {
-        public string loginUserId { get; set; }
-
         public CustomerBLL(string loginUserId)
         {
         }

@@ -15,7 +15,6 @@ namespace WLT_PAY
         {
             bank_wlt,
             CommonRefund,
-            BatchStatus,
             BatchStatus1
         }
 

@@ -28,11 +28,6 @@ namespace WLT_PAY
             values[name] = value;
         }
 
-        public void SetValue(string name, string value)
-        {
-            values[name] = value;
-        }
-
         public static class GraspPayActions
         {
             public static void SetParameter(GraspPayData data, string name, string value)

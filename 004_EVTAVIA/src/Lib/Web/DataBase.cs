@@ -44,10 +44,5 @@ namespace EVTAVIA.Controllers
         {
             throw new NotSupportedException("DataBase.InsertData: the statement that saves the posted settings is not in this repository");
         }
-
-        public static DataTable GetData(DbContext context, string sql)
-        {
-            return context.GetDataTable(sql);
-        }
     }
 }

@@ -21,11 +21,6 @@ namespace EVTAVIA.Controllers
             log.Error(message);
         }
 
-        public static void LogWriteString(string title, string message)
-        {
-            log.Info(title + " " + message);
-        }
-
         public static void Log(Type source, string title, string message)
         {
             LogManager.GetLogger(source).Error(title + " " + message);

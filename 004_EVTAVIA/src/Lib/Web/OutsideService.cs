@@ -39,11 +39,6 @@ namespace EVTAVIA.Controllers
             return Send(Url(settingKey, path), "POST", "application/json", json);
         }
 
-        public static string Get(string settingKey, string path)
-        {
-            return Send(Url(settingKey, path), "GET", null, null);
-        }
-
         public static string Send(string url, string method, string contentType, string body)
         {
             try
