@@ -281,6 +281,21 @@ namespace BackEnd.Tests
             Assert.Equal(taken ? null : team, host.Query("WLTMAIN", "select BluetoothTeamID from T_Reps where ID='" + rep + "'") as string);
         }
 
+        // Group 9: a print team's users: the active users, and the ones the team holds.
+        [Fact]
+        public void ThePrintTeamUsersListTheActiveUsersAndTheTeams()
+        {
+            string team = NewId();
+            host.Sql("TESTDB", "create table if not exists User_U(UserID nvarchar(50), UserName nvarchar(50), DeleteStatus int)");
+            host.Sql("TESTDB", "create table if not exists BluetoothPTeamUser(UserID nvarchar(50), TeamID nvarchar(50))");
+            host.Sql("TESTDB", "insert into User_U values('u-" + team + "', 'Ann', 0), ('x-" + team + "', 'Bob', 1)");
+            host.Sql("TESTDB", "insert into BluetoothPTeamUser values('u-" + team + "', '" + team + "')");
+            var answer = JObject.Parse(browser.Post("WLTManage/GetBluetoothPrintTeamUser", "teamID=" + team));
+            Assert.Contains("u-" + team, answer["dataTable1"].ToString());
+            Assert.DoesNotContain("x-" + team, answer["dataTable1"].ToString());
+            Assert.Equal("u-" + team, (string)Assert.Single((JArray)answer["dataTable2"])["UserID"]);
+        }
+
         // Group 9: Bluetooth print styles, in the database of the account the sign-in keeps in its cookie.
         [Fact]
         public void ADeletedBluetoothPrintStyleIsMarkedDeleted()

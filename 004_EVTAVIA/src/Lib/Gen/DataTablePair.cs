@@ -10,6 +10,8 @@ namespace EVTAVIA.Controllers
 
         public DataTablePair(DataTable dataTable1, DataTable dataTable2)
         {
+            this.dataTable1 = dataTable1;
+            this.dataTable2 = dataTable2;
         }
     }
 }
