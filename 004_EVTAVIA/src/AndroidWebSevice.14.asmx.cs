@@ -112,7 +112,7 @@ namespace EVTAVIA
         {
             PBSGetObject ObjCBS = WLTNT.Json.JsonConvert.DeserializeObject<PBSGetObject>(BelratorValue);
             WeChatBaseBll DBCommCrud = new WeChatBaseBll();
-            return WLTNT.Json.JsonConvert.SerializeObject(DBCommCrud.GetBtypeList(ObjCBS));
+            return WLTNT.Json.JsonConvert.SerializeObject(DBCommCrud.GetCustomerWx(ObjCBS));
         }
         /// <summary>
         /// 获取经手人信息

@@ -88,7 +88,7 @@ namespace EVTAVIA
             try
             {
                 BLL.Interface.AddBtypeBLL bll = BLL.Factory.BLLInterfaceFactory.GetAddBtypeBLL();
-                return Newtonsoft.Json.JsonConvert.SerializeObject(bll.LoadBTypeImageList(jsonvalueclass));
+                return Newtonsoft.Json.JsonConvert.SerializeObject(bll.GetData(jsonvalueclass));
             }
             catch (Exception)
             {

@@ -18,10 +18,5 @@ namespace BLL.Interface
             return Reply(PhoneOf(jsonvalueclass).UpdateBtype(jsonvalueclass));
         }
 
-        public HashObject LoadBTypeImageList(LookBtypeImageRootObject jsonvalueclass)
-        {
-            return Reply(PhoneOf(jsonvalueclass).LoadBTypeImageList(jsonvalueclass));
-        }
-
     }
 }

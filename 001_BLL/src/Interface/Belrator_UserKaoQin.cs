@@ -324,7 +324,7 @@ namespace BLL.Interface
             // query with a different audit type, so the type set here is what tells the two lists
             // apart.
             CheckMethodResultStatus(Model, AuditTypeEnum.审批发起);
-            System.Data.DataTable dtWorkflowBillInfo = dal.GetMySubmitWorkflowBillList(Model, ref resultCode, ref localFailReason, ref fMessage);
+            System.Data.DataTable dtWorkflowBillInfo = dal.GetWorkflowApprovalList(Model, ref resultCode, ref localFailReason, ref fMessage);
             // The outer status is always success. The data layer reports its own outcome through
             // resultCode, localFailReason and fMessage, which start out as success and empty.
             return HashObject.BuildResult(HashObject.成功, resultCode, localFailReason, fMessage, dtWorkflowBillInfo);
@@ -344,7 +344,7 @@ namespace BLL.Interface
             // set here separates approvals (pending, processed, approved) from bills the user
             // raised.
             CheckMethodResultStatus(Model, AuditTypeEnum.审批单据);
-            System.Data.DataTable dtWorkflowBillInfo = dal.GetMySubmitWorkflowBillList(Model, ref resultCode, ref localFailReason, ref fMessage);
+            System.Data.DataTable dtWorkflowBillInfo = dal.GetWorkflowApprovalList(Model, ref resultCode, ref localFailReason, ref fMessage);
             return HashObject.BuildResult(HashObject.成功, resultCode, localFailReason, fMessage, dtWorkflowBillInfo);
         }
         /// <summary>

@@ -165,7 +165,7 @@ namespace BLL.Interface
         public HashObject SubmitSaleBillDispatchCancel(Model.JsonClass.SubmitSaleBillDispatchCancel model)
         {
             // Cancels a return-type dispatch bill or voids a transfer bill. The outcome comes only
-            // from CancelDispatchBill.
+            // from SubmitSaleBillDispatchCancel.
             DBUtility.PhoneInterface.BasePhoneInterface basePhoneInterface = DBUtility.PhoneInterface.PhoneInterFactory.CreatePhoneInterface(model.Token);
             try
             {
@@ -181,7 +181,7 @@ namespace BLL.Interface
                 // ERP_Return is filled whether or not the cancel succeeds. It is sent back in both
                 // the detail field and the message field so the app can show the text from the
                 // backend.
-                bool isCancel = basePhoneInterface.CancelDispatchBill(model, out ERP_Return);
+                bool isCancel = basePhoneInterface.SubmitSaleBillDispatchCancel(model, ref ERP_Return);
                 if (isCancel)
                 {
                     return new HashObject(HashObject.HashStatus.OK, StringTable.ReadString(3006), ERP_Return, ERP_Return, "");

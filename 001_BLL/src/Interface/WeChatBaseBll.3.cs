@@ -13,20 +13,16 @@ namespace BLL.Interface
             return JsonConvert.SerializeObject(PhoneOf(objCBS).GetUserLimits(DbNameOf(objCBS), FieldOf(objCBS, "LoginID"), FieldOf(objCBS, "Limits")));
         }
 
-        public HashObject GetBtypeList(PBSGetObject objCBS)
-        {
-            return Reply(PhoneOf(objCBS).GetBtypeList(objCBS));
-        }
-
         public HashObject GetBillTypeList(GetBillTypeObject objCBS, string webID, string userid, string androidid, string language, string isMarketExt)
         {
             // Every bill type the user may use (no bill type, kind or name asked for).
             return Reply(PhoneOf(objCBS).GetBillTypeList(DbNameOf(objCBS), userid, "", "", ""));
         }
 
-        public HashObject GetUserInfoList(Belrator_UserObject objCBS, string userid, string androidid, string language)
+        public Model.WeChatModel.GetUserData GetUserInfoList(Belrator_UserObject objCBS, string userid, string androidid, string language)
         {
-            return Reply(PhoneOf(objCBS).GetUserInfoList(objCBS, userid, androidid, language));
+            // the user of a WeChat id (GetUserList; no edition named: the WeChat user store's)
+            return GetUserList("", DbNameOf(objCBS), userid);
         }
 
         public HashObject GetReportDaySumMary(ReportDaySumObject objCBS, string userid, string androidid, string language, string iOrderBy)

@@ -3,10 +3,10 @@ using Model;
 
 namespace Holders
 {
-    /// <summary>self.CalcARAPTotal(info), as the plain twin IxreDex_12_0.44 GetARAPTotal returns.</summary>
+    /// <summary>self.SetARAPTotal(info) (the print totals), as the plain twin IxreDex_12_0.44 GetARAPTotal returns.</summary>
     public static class SelfHolder126
     {
-        public static object Build(BasePhoneInterface self, PrintARAP info) => self.CalcARAPTotal(info);
-        public static object Invoke(BasePhoneInterface self, PrintARAP info) => self.CalcARAPTotal(info);
+        public static object Build(BasePhoneInterface self, PrintARAP info) => self.SetARAPTotal(info);
+        public static object Invoke(BasePhoneInterface self, PrintARAP info) => self.SetARAPTotal(info);
     }
 }

@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetPayableList(GetReceivableListReportRootObject model, ref decimal beforedata)
         {
             string store = "";
-            beforedata = InstanceHolder1159.QueryPayableBeforeData(this, InstanceHolder1282.GetDbName(model), Sentinel0533.GetStartDate(model), SingletonHolder0206.GetEndDate(model), Sentinel1064.GetCustomer(model), SingletonHolder042.GetSupplier(model), ref store);
+            beforedata = GetPayBeforeData(InstanceHolder1282.GetDbName(model), Sentinel0533.GetStartDate(model), Sentinel1064.GetCustomer(model), SingletonHolder042.GetSupplier(model), model.loginid, ref store);
 
             DataTable payablelist = InstanceHolder034.Create();
             string sql = Cornet.Build(SingletonHolder0835.Format(StringResources.GetString(4527653), store, StringResources.GetString(4534303)), Sentinel0533.GetStartDate(model), InstanceHolder0376.GetOwner(model), SingletonHolder0206.GetEndDate(model));

@@ -75,7 +75,7 @@ namespace DBUtility.PhoneInterface
                 calculate.Operator = Convert.ToString(t1.Rows[0][StringResources.GetString(5002496)]);
 
                 calcResult = calculate;
-                return CalcARAPTotal(calcResult);
+                return SetARAPTotal(calcResult);
             }
             else
             {

@@ -55,7 +55,6 @@ namespace DBUtility.PhoneInterface
         public virtual object GetAcolinte(string bTypeID, string sKUID, string value) { throw NotInRepository.Rule(GetType().Name + ".GetAcolinte"); }
         public virtual object GetBelratorUploadImageList1(string selPageIndex, string userId, string pageSize, string billNumber, string state, string uplUserID, string lifeSpanStart, string lifeSpanEnd, string photoType, string customerID, string maxLat, string maxLon, string minLat, string minLon, string start, string deptTwoId) { throw NotInRepository.Rule(GetType().Name + ".GetBelratorUploadImageList1"); }
         public virtual DataTable GetBTypeImageList(string bTypeId, string unit) { throw NotInRepository.Rule(GetType().Name + ".GetBTypeImageList"); }
-        public virtual object GetBtypeList(PBSGetObject model) { throw NotInRepository.Rule(GetType().Name + ".GetBtypeList"); }
         public virtual object GetBtypeSignData(string bTypeID, string longitude, string latitude, string arriveType, string photoUrl, string userID, string arriveDistance, string levelTypeID, string arriveRemarks) { throw NotInRepository.Rule(GetType().Name + ".GetBtypeSignData"); }
         public virtual object GetBTypeVisitList(string e_ID, string date, string bType, string c_Status, string province, string city, string area) { throw NotInRepository.Rule(GetType().Name + ".GetBTypeVisitList"); }
         public virtual bool GetCheckDownLoadState(GetCheckDownLoadStateObject model) { throw NotInRepository.Rule(GetType().Name + ".GetCheckDownLoadState"); }
@@ -81,13 +80,11 @@ namespace DBUtility.PhoneInterface
         public virtual bool GetUploadImageConflict(string departmentID, string pAD_Serial_number, string strImageName) { throw NotInRepository.Rule(GetType().Name + ".GetUploadImageConflict"); }
         public virtual object GetUserCloudPrintTeamPrinterList(GetUserCloudPrintTeamPrinterListObj model) { throw NotInRepository.Rule(GetType().Name + ".GetUserCloudPrintTeamPrinterList"); }
         public virtual DataTable GetUserIDByUserLogin(Model.UserMgtClassModel.KHTLoginGetInfoReqData request, ref string code, ref string msg) { throw NotInRepository.Rule(GetType().Name + ".GetUserIDByUserLogin"); }
-        public virtual object GetUserInfoList(Belrator_UserObject model, string userid, string androidid, string language) { throw NotInRepository.Rule(GetType().Name + ".GetUserInfoList"); }
         public virtual bool InsertCollection(string bTypeID, string skuID, Belrator_PtypeCollectionEntity entity) { throw NotInRepository.Rule(GetType().Name + ".InsertCollection"); }
         public virtual int InsertDaily(string token, Daily daily) { throw NotInRepository.Rule(GetType().Name + ".InsertDaily"); }
         public virtual bool InsertPTypeImg(string bTypeRequestID, string state, string workBenchID, string serialNumber, string makeNapper) { throw NotInRepository.Rule(GetType().Name + ".InsertPTypeImg"); }
         public virtual bool IsJG(GetDispatchBillListModel model) { throw NotInRepository.Rule(GetType().Name + ".IsJG"); }
         public virtual bool isSameBatchBillIds(GetDispatchBillListModel model) { throw NotInRepository.Rule(GetType().Name + ".isSameBatchBillIds"); }
-        public virtual object LoadBTypeImageList(LookBtypeImageRootObject model) { throw NotInRepository.Rule(GetType().Name + ".LoadBTypeImageList"); }
         public virtual DataTable ProcGetImageBill_new(string departmentID, string pAD_Serial_number, string billType) { throw NotInRepository.Rule(GetType().Name + ".ProcGetImageBill_new"); }
         public virtual bool SendPtypeRequest(string bTypeRequestID, string state) { throw NotInRepository.Rule(GetType().Name + ".SendPtypeRequest"); }
         public virtual void SubmitAuditMoneyBill(SubmitAuditMoneyBillModel model, ref string code, ref string message, ref string returnId, ref bool notAudit) { throw NotInRepository.Rule(GetType().Name + ".SubmitAuditMoneyBill"); }

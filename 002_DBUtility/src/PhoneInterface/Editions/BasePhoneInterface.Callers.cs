@@ -25,12 +25,6 @@ namespace DBUtility.PhoneInterface
         /// <summary>The department of a user.</summary>
         public virtual string GetUserDeptId(string dbName, string userId) { throw NotInRepository.Rule(GetType().Name + ".GetUserDeptId"); }
 
-        /// <summary>The receivable/payable totals of a print request.</summary>
-        public virtual object CalcARAPTotal(PrintARAP info) { throw NotInRepository.Rule(GetType().Name + ".CalcARAPTotal"); }
-
-        /// <summary>The payable balance before a period.</summary>
-        public virtual decimal QueryPayableBeforeData(string dbName, string startDate, string endDate, string customer, string supplier, ref string store) { throw NotInRepository.Rule(GetType().Name + ".QueryPayableBeforeData"); }
-
         /// <summary>The account set's kind (its type GUID).</summary>
         public virtual string GetTypes(string dbName) { throw NotInRepository.Rule(GetType().Name + ".GetTypes"); }
 
@@ -39,9 +33,6 @@ namespace DBUtility.PhoneInterface
 
         /// <summary>The condition on the product types of all departments.</summary>
         public virtual string GetDeptTypesGUIDList(string dbName) { throw NotInRepository.Rule(GetType().Name + ".GetDeptTypesGUIDList"); }
-
-        /// <summary>The member-card check of a bill; tells whether temporary data exists.</summary>
-        public virtual string CheckVip(string dbName, string a, string b, string c, string d, ref bool existTempOryData) { throw NotInRepository.Rule(GetType().Name + ".CheckVip"); }
         #endregion
 
         #region dispatch (SubmitBill, DeliveryBLL, BaseInterfaceBLL, DispatchBillPubClass, the dispatch controllers)
@@ -59,9 +50,6 @@ namespace DBUtility.PhoneInterface
 
         /// <summary>The message about a dispatched bill.</summary>
         public virtual DataTable GetSendMessageContent(DispatchUserGetBillObject model) { throw NotInRepository.Rule(GetType().Name + ".GetSendMessageContent"); }
-
-        /// <summary>Cancels a dispatched sale bill; <paramref name="erpReturn"/> carries the ERP's reply.</summary>
-        public virtual bool CancelDispatchBill(SubmitSaleBillDispatchCancel model, out string erpReturn) { throw NotInRepository.Rule(GetType().Name + ".CancelDispatchBill"); }
 
         /// <summary>The account a phone user's return-bill query runs as, and its calculation data.</summary>
         public virtual string GetMobileAppCal(string dbName, string token, string userAccount, string state, string kind, out string appCalData) { throw NotInRepository.Rule(GetType().Name + ".GetMobileAppCal"); }

@@ -53,7 +53,6 @@ namespace DBUtility.PhoneInterface
     {
         public DataTable GetUserKaoQinAuditBillList(GetUserKaoQinAuditBillListObject back, int pageSize, int minRow) { throw NotInRepository.Rule("Belrator_UserKaoQin.GetUserKaoQinAuditBillList"); }
         public bool SubmitAuditUserKaoQinAuditBill(SubmitAuditUserKaoQinAuditBillObject back) { throw NotInRepository.Rule("Belrator_UserKaoQin.SubmitAuditUserKaoQinAuditBill"); }
-        public DataTable GetMySubmitWorkflowBillList(WorkflowRequestModel model, ref string resultCode, ref string failReason, ref string message) { throw NotInRepository.Rule("Belrator_UserKaoQin.GetMySubmitWorkflowBillList"); }
     }
 
     public partial class SubMitPickCompletionDAL
