@@ -36,7 +36,7 @@ namespace DBUtility.PhoneInterface
                 string strCurDateTime = DateTime.Now.ToString(StringResources.GetString(9261817));
                 // The leave check runs before every other check, so a person on leave gets this
                 // answer whatever else applies.
-                if (IsLeaveByTeamid(DbName, LoginID, TeamID))
+                if (ifloginids(DbName, LoginID, TeamID))
                 {
                     ReturnList item;
                     item = new ReturnList();
@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
 
                 // The duplicate check is keyed by date, user, sign type, team and shift, so each
                 // of these combinations is stored once per day.
-                if (CheckIsHasTodayKaoQin(DbName, strCurDate, LoginID, SignType,  TeamID, TimeID))
+                if (GetIfQian(DbName, strCurDate, LoginID, SignType,  TeamID, TimeID))
                 {
                     ReturnList item;
                     item = new ReturnList();
@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
 
                 // A phone number already tied to a different user for today is rejected, and that
                 // user's name column is shown in the remark.
-                DataTable dtUser = GetUseridByPhoneNum(DbName, PhoneNum,   strCurDate);
+                DataTable dtUser = GetLoginid(DbName, PhoneNum,   strCurDate);
                 if (dtUser.Rows.Count > 0)
                 {
                     if (Convert.ToString(dtUser.Rows[0][0]) != LoginID)
@@ -99,12 +99,12 @@ namespace DBUtility.PhoneInterface
                     }
                 }
 
-                string strWeekDay = GetCurWeekDay();
+                string strWeekDay = Week();
                 // On a working weekday, a holiday rejects the sign. On a non-working weekday, the
                 // sign is rejected unless the date is an adjusted work day.
-                if (IsWorkWeekDay(DbName, strWeekDay, TeamID))
+                if (ifweeks(DbName, strWeekDay, TeamID))
                 {
-                    if (IsHoliday(DbName, strCurDate, TeamID))
+                    if (ifdates(DbName, strCurDate, TeamID))
                     {
                         ReturnList item;
                         item = new ReturnList();
@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    if (IsNotAdjustWorkDay(DbName, strCurDate, TeamID))
+                    if (!ifdatesjiaban(DbName, strCurDate, TeamID))
                     {
                         ReturnList item;
                         item = new ReturnList();
