@@ -8,9 +8,10 @@ namespace EVTAVIA.Controllers
         {
         }
 
+        /// <summary>Takes customers off a promotion bill (edition DelPromoBtypeByID).</summary>
         public bool DelPromoBtype(string btypeid, string billnumberid, string dbName, string billType, string cSName)
         {
-            throw Lacking.Of("BaseInfoManage.DelPromoBtype");
+            return Editions.Web().DelPromoBtypeByID(btypeid, billnumberid, dbName, billType, cSName);
         }
     }
 }

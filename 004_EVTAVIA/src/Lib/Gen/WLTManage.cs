@@ -35,9 +35,11 @@ namespace EVTAVIA.Controllers
             throw Lacking.Of("WLTManage.GetCommoditiesTableTableList");
         }
 
+        /// <summary>One page of a promotion bill's customers (edition GetPromoBtype) in the user's account set.</summary>
         public static dynamic GetNoClient(string v, string btypeid, string billNid, int pagesize, int page, out int rows, string user_id, string billType, string role_id)
         {
-            throw Lacking.Of("WLTManage.GetNoClient");
+            rows = 0;
+            return Editions.Web().GetPromoBtype(btypeid, billNid, pagesize, page, ref rows, LoginTicket.Current.DbName, billType, user_id);
         }
     }
 }

@@ -2,7 +2,7 @@ using System.Data;
 
 namespace EVTAVIA.Controllers
 {
-    /// <summary>Promotion-product queries: they are not in this repository.</summary>
+    /// <summary>Promotion-product queries: the levels query is not in this repository; the others are the edition's.</summary>
     public class WltManageLogic
     {
         public static readonly WltManageLogic Instance = new WltManageLogic();
@@ -13,6 +13,11 @@ namespace EVTAVIA.Controllers
         {
             return Editions.Web().SetPromoptype(typeId, fieldValue, fieldName, fieldValue2, fieldName2, billNumberId, dbName, billType, sid);
         }
-        public DataTable GetNotStock(string dbName, string btypeId, string billNid, int pageSize, int page, out int recordCount, string sid, string billType, string notExists) { throw Lacking.Of("WltManageLogic.GetNotStock"); }
+        /// <summary>One page of a promotion bill's stocks (edition GetPromoStock).</summary>
+        public DataTable GetNotStock(string dbName, string btypeId, string billNid, int pageSize, int page, out int recordCount, string sid, string billType, string notExists)
+        {
+            recordCount = 0;
+            return Editions.Web().GetPromoStock(btypeId, billNid, pageSize, page, ref recordCount, LoginTicket.Current.DbName, billType, sid);
+        }
     }
 }

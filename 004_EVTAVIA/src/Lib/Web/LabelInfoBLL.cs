@@ -3,7 +3,7 @@ using System.Data;
 
 namespace EVTAVIA.Controllers
 {
-    /// <summary>Brands and tags of the product-image pages: their queries are not in this repository.</summary>
+    /// <summary>Brands and tags of the product-image pages: the brand queries are not in this repository.</summary>
     public static class LabelInfoBLL
     {
         public static DataTable GetBrandList(string connStr, string business, string domainNoId)
@@ -16,9 +16,10 @@ namespace EVTAVIA.Controllers
             throw new NotSupportedException("LabelInfoBLL.GetBrandCount: the brand query is not in this repository");
         }
 
+        /// <summary>One page of the tags or tag classes (edition GetTagsList; dir is the class name) in the user's account set.</summary>
         public static DataTable GetTagsTableList(string connStr, int page, int pageSize, string labelTag, ref int count, string dir, string domainNoId)
         {
-            throw new NotSupportedException("LabelInfoBLL.GetTagsTableList: the tag query is not in this repository");
+            return Editions.Web().GetTagsList(page, pageSize, labelTag, ref count, dir, LoginTicket.Current.DbName);
         }
     }
 }
