@@ -74,6 +74,18 @@ namespace BackEnd.Tests
             Assert.Equal(0, Convert.ToInt32(host.Query("TESTDB", "select count(*) from tbBaseImageSeals")));
         }
 
+        // Group 2c: system data types (payment codes) of the cloud-print database: one class's are listed.
+        [Fact]
+        public void TheSystemDataTypesOfAClassAreListed()
+        {
+            string typeclass = NewId();
+            host.Sql("CloudPrintDB", "create table if not exists SysDataTypeClass(id int, typeclass nvarchar(50), aliOrWeChat nvarchar(50))");
+            host.Sql("CloudPrintDB", "insert into SysDataTypeClass values(1, '" + typeclass + "', 'mine'), (2, 'other', 'theirs')");
+            var answer = browser.Post("WLTManage/GetSysDataByTypeClass", "typeclass=" + typeclass);
+            Assert.Contains("\"aliOrWeChat\":\"mine\"", answer);
+            Assert.DoesNotContain("theirs", answer);
+        }
+
         // Group 3: phone users & rights (the staff list that rights are copied between).
         [Fact]
         public void TheCopyRightsListShowsTheStaffOfTheSignedInCompanyTrimmed()

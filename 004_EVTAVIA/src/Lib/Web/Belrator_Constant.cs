@@ -1,13 +1,11 @@
-using System;
-
 namespace EVTAVIA.Controllers
 {
     public static class Belrator_Constant
     {
-        /// <summary>The table of the system data types (payment codes): its name is not in this repository.</summary>
+        /// <summary>The table of the system data types (payment codes) that SysDataTypeClassBLL reads.</summary>
         public static string TableName_SysDataTypeClass
         {
-            get { throw new NotSupportedException("Belrator_Constant.TableName_SysDataTypeClass: the table name is not in this repository"); }
+            get { return "SysDataTypeClass"; }
         }
     }
 }
