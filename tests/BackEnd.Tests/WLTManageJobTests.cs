@@ -246,6 +246,17 @@ namespace BackEnd.Tests
             Assert.Equal(1, Convert.ToInt32(host.Query("TESTDB", "select count(*) from CUSTOMER_ADDRESS_RESOLUTION where btypeid='" + cus + "' and fLAT='23.1' and fLONG='114.2'")));
         }
 
+        // Group 7c: customer master data (delivery days): a customer's row is inserted, then updated.
+        [Fact]
+        public void ACustomersDeliveryDaysAreInsertedThenUpdated()
+        {
+            string cus = NewId();
+            host.Sql("TESTDB", "create table if not exists mbusermanage(vcuserid nvarchar(50), VCGYSDELIVERINCLUDESUNDAY nvarchar(50), dtmonthenddate nvarchar(50))");
+            Assert.Equal("操作完成", browser.Post("WLTManage/SetCustomerDeliverDays", "data={\"配送周期\":\"3\",\"customers\":[{\"id\":\"" + cus + "\"}]}"));
+            Assert.Equal("操作完成", browser.Post("WLTManage/SetCustomerDeliverDays", "data={\"配送周期\":\"5\",\"customers\":[{\"id\":\"" + cus + "\"}]}"));
+            Assert.Equal("5", host.Query("TESTDB", "select group_concat(VCGYSDELIVERINCLUDESUNDAY) from mbusermanage where vcuserid='" + cus + "'"));
+        }
+
         // Group 8: customer visit planning (customer note record): created with its history, then its visit time refreshed.
         [Fact]
         public void ACustomerNoteRecordIsCreatedThenItsVisitTimeRefreshed()

@@ -2,12 +2,13 @@ using System.Data;
 
 namespace EVTAVIA.Controllers
 {
-    /// <summary>Promotion-product queries: the levels query is not in this repository; the others are the edition's.</summary>
+    /// <summary>Promotion-product queries, through the signed-in user's web edition.</summary>
     public class WltManageLogic
     {
         public static readonly WltManageLogic Instance = new WltManageLogic();
 
-        public DataTable GetWLTLevel(string dbName, string typeId, string levelType) { throw Lacking.Of("WltManageLogic.GetWLTLevel"); }
+        /// <summary>The delivery units of a partner type (edition GetUnitName); the level kind the page passes is not used.</summary>
+        public DataTable GetWLTLevel(string dbName, string typeId, string levelType) { return Editions.Web().GetUnitName(typeId, LoginTicket.Current.DbName); }
         /// <summary>Sets one or two fields of a promotion product line (edition SetPromoptype); the bill state the page passes is not used by the statement.</summary>
         public bool SetPromoptype(string dbName, string typeId, string fieldValue, string fieldName, string fieldValue2, string fieldName2, string billNumberId, string state, string billType, string sid)
         {

@@ -1,10 +1,14 @@
+using System;
+using System.Data.SqlClient;
+using DBUtility;
 using DBUtility.WEBEditionName;
 
 namespace EVTAVIA.Controllers
 {
     /// <summary>
-    /// Record counts the "update if present, else insert" pages ask of the edition class; no edition
-    /// class in this repository holds these queries, so they fail naming what is missing.
+    /// Record counts the "update if present, else insert" pages ask of the edition class: the
+    /// customer's is read from the table the page writes; the monthly visits' table is not in this
+    /// repository, so that count fails naming what is missing.
     /// </summary>
     public static class EditionCountExtensions
     {
@@ -14,10 +18,13 @@ namespace EVTAVIA.Controllers
             throw Lacking.Of("BaseWEBEditionName.GetVisitCount(customerId, DBName)");
         }
 
-        /// <summary>The rows of one customer by id (the edition's GetCustomerCount searches by name and parent instead).</summary>
+        /// <summary>
+        /// The delivery-day rows (mbusermanage, by vcuserid) of one customer, the table the page
+        /// then updates or inserts into (the edition's GetCustomerCount searches by name and parent instead).
+        /// </summary>
         public static int GetCustomerCount(this BaseWEBEditionName edition, string customerId, string dbName)
         {
-            throw Lacking.Of("BaseWEBEditionName.GetCustomerCount(customerId, DBName)");
+            return Convert.ToInt32(DbHelperSQL.GetSingle(DbHelperSQL.Bind(PubConstant.ConnectionString, dbName), "select count(*) from mbusermanage where vcuserid=@id", new SqlParameter("@id", customerId)));
         }
     }
 }

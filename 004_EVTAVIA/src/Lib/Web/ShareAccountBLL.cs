@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 
 namespace EVTAVIA.Controllers
@@ -12,11 +11,11 @@ namespace EVTAVIA.Controllers
             this.systemName = systemName;
         }
 
-        /// <summary>The settlement (share) records of the export: their query is not in this repository.</summary>
+        /// <summary>The settlement (share) records of the export (edition GetShareAccountData) in the user's account set.</summary>
         public DataTable GetDataSet(string businessId, string beginDate, string endDate, string shareUser, string btypeId, string payStatus,
             ref int total, ref DataTable totals, int page, int pageSize, string dbName)
         {
-            throw new NotSupportedException("ShareAccountBLL.GetDataSet: the share-account query is not in this repository");
+            return Editions.Web().GetShareAccountData(businessId, beginDate, endDate, shareUser, btypeId, payStatus, ref total, ref totals, page, pageSize, LoginTicket.Current.DbName);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using DBUtility;
 
@@ -6,10 +5,11 @@ namespace EVTAVIA.Controllers
 {
     public static class WltDispatchManager
     {
-        /// <summary>A page of the transport plans: the query is not in this repository.</summary>
+        /// <summary>A page of the transport plans of the export (edition GetDispatchPercentageList, the list the export repeats).</summary>
         public static DataTable GetScheduledPage(DbContext context, string beginDate, string endDate, string dispatchUserId, int page, int pageSize, string departmentId, out int total)
         {
-            throw new NotSupportedException("WltDispatchManager.GetScheduledPage: the transport-plan query is not in this repository");
+            total = 0;
+            return Editions.Web().GetDispatchPercentageList(beginDate, endDate, dispatchUserId, page, pageSize, LoginTicket.Current.DbName, ref total);
         }
     }
 }
