@@ -74,6 +74,18 @@ namespace BackEnd.Tests
             Assert.Equal(0, Convert.ToInt32(host.Query("TESTDB", "select count(*) from tbBaseImageSeals")));
         }
 
+        // Group 2c: system data types (payment codes) of the cloud-print database: one class's are listed.
+        [Fact]
+        public void TheSystemDataTypesOfAClassAreListed()
+        {
+            string typeclass = NewId();
+            host.Sql("CloudPrintDB", "create table if not exists SysDataTypeClass(id int, typeclass nvarchar(50), aliOrWeChat nvarchar(50))");
+            host.Sql("CloudPrintDB", "insert into SysDataTypeClass values(1, '" + typeclass + "', 'mine'), (2, 'other', 'theirs')");
+            var answer = browser.Post("WLTManage/GetSysDataByTypeClass", "typeclass=" + typeclass);
+            Assert.Contains("\"aliOrWeChat\":\"mine\"", answer);
+            Assert.DoesNotContain("theirs", answer);
+        }
+
         // Group 3: phone users & rights (the staff list that rights are copied between).
         [Fact]
         public void TheCopyRightsListShowsTheStaffOfTheSignedInCompanyTrimmed()
@@ -232,6 +244,17 @@ namespace BackEnd.Tests
             Assert.Equal("设置成功", browser.Post("WLTManage/SaveLatLong", "Lat=22.5&Long=113.9&typeid=" + cus));
             Assert.Equal("设置成功", browser.Post("WLTManage/SaveLatLong", "Lat=23.1&Long=114.2&typeid=" + cus));
             Assert.Equal(1, Convert.ToInt32(host.Query("TESTDB", "select count(*) from CUSTOMER_ADDRESS_RESOLUTION where btypeid='" + cus + "' and fLAT='23.1' and fLONG='114.2'")));
+        }
+
+        // Group 7c: customer master data (delivery days): a customer's row is inserted, then updated.
+        [Fact]
+        public void ACustomersDeliveryDaysAreInsertedThenUpdated()
+        {
+            string cus = NewId();
+            host.Sql("TESTDB", "create table if not exists mbusermanage(vcuserid nvarchar(50), VCGYSDELIVERINCLUDESUNDAY nvarchar(50), dtmonthenddate nvarchar(50))");
+            Assert.Equal("操作完成", browser.Post("WLTManage/SetCustomerDeliverDays", "data={\"配送周期\":\"3\",\"customers\":[{\"id\":\"" + cus + "\"}]}"));
+            Assert.Equal("操作完成", browser.Post("WLTManage/SetCustomerDeliverDays", "data={\"配送周期\":\"5\",\"customers\":[{\"id\":\"" + cus + "\"}]}"));
+            Assert.Equal("5", host.Query("TESTDB", "select group_concat(VCGYSDELIVERINCLUDESUNDAY) from mbusermanage where vcuserid='" + cus + "'"));
         }
 
         // Group 8: customer visit planning (customer note record): created with its history, then its visit time refreshed.
