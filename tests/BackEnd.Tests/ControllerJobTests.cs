@@ -51,8 +51,8 @@ namespace BackEnd.Tests
         [Fact]
         public void TheQRCodePageShowsTheCompanyOfTheAccountSet()
         {
-            host.Sql("01", "create table if not exists WLT_COMPANY_INFO(CompanyName nvarchar(50), Contact nvarchar(50), Address nvarchar(50))");
-            host.Sql("01", "insert into WLT_COMPANY_INFO values('Probe Company', 'Li', 'Road 1')");
+            host.Sql("TESTDB", "create table if not exists WLT_COMPANY_INFO(CompanyName nvarchar(50), Contact nvarchar(50), Address nvarchar(50))");
+            host.Sql("TESTDB", "insert into WLT_COMPANY_INFO values('Probe Company', 'Li', 'Road 1')");
             browser.SignIn();
             Assert.Contains("Probe Company", browser.Get("WLTManage/QRCode").Content.ReadAsStringAsync().Result);
         }

@@ -156,19 +156,19 @@ namespace BackEnd.Tests
             Assert.Equal(early, (string)answer["rows"][0]["PTypeID"]);
         }
 
-        // Group 6: products (image types): an unused type is deleted, one that collected data uses is kept.
+        // Group 6: products (image types, in the account set's database): an unused type is deleted, one that collected data uses is kept.
         [Theory]
         [InlineData(false, "删除成功！", 0)]
         [InlineData(true, "影响业务数据操作，请先删除拥有该图片类型的业务采集数据！", 1)]
         public void AnImageTypeIsDeletedOnlyWhenNoCollectedDataUsesIt(bool inUse, string expected, int left)
         {
             int id = (Guid.NewGuid().GetHashCode() & 0x3FFFFFFF) + 1;
-            host.Sql("01", "create table if not exists WLT_TYPE_IMG(ID int, TypeName nvarchar(50))");
-            host.Sql("01", "create table if not exists WLT_CLIENT_INFO(ID int, ImgTypeID int)");
-            host.Sql("01", "insert into WLT_TYPE_IMG values(" + id + ", 'probe')");
-            if (inUse) host.Sql("01", "insert into WLT_CLIENT_INFO values(1, " + id + ")");
+            host.Sql("TESTDB", "create table if not exists WLT_TYPE_IMG(ID int, TypeName nvarchar(50))");
+            host.Sql("TESTDB", "create table if not exists WLT_CLIENT_INFO(ID int, ImgTypeID int)");
+            host.Sql("TESTDB", "insert into WLT_TYPE_IMG values(" + id + ", 'probe')");
+            if (inUse) host.Sql("TESTDB", "insert into WLT_CLIENT_INFO values(1, " + id + ")");
             Assert.Equal(expected, browser.Post("WLTManage/DeleteImageType", "id=" + id));
-            Assert.Equal(left, Convert.ToInt32(host.Query("01", "select count(*) from WLT_TYPE_IMG where ID=" + id)));
+            Assert.Equal(left, Convert.ToInt32(host.Query("TESTDB", "select count(*) from WLT_TYPE_IMG where ID=" + id)));
         }
 
         // Group 6b: products (product groups, the edition's AddPtypeGroup and DelPtypeGroup): a group is added, then deleted with its set.

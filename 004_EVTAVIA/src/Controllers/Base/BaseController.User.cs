@@ -129,6 +129,7 @@ namespace EVTAVIA.Controllers
         public string PrintDBConStr { get { return TicketDbName; } }
         public string LoginIntactName { get { return TicketDbName; } }
         public string Company { get { return TicketDbName; } }
+        public string CompanyCode { get { return TicketDbName; } } // the database its callers open (DbHelperFactory.Create, new DbHelper(conn, CompanyCode))
         public string CompayInfo { get { return TicketDbName; } }
         public string DBConnection { get { return TicketDbName; } }
         public string DbConnectionName { get { return TicketDbName; } }
@@ -169,7 +170,6 @@ namespace EVTAVIA.Controllers
         public string DefaultConnection { get { return "DefaultConnection"; } }
 
         // The user's account set (company) code.
-        public string CompanyCode { get { return TicketZtCode; } }
         public string CompanyId { get { return TicketZtCode; } }
         public string CurrentCompanyId { get { return TicketZtCode; } }
         public int currentCompanyID { get { int id; return int.TryParse(TicketZtCode, out id) ? id : 0; } }
