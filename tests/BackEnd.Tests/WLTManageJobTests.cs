@@ -156,6 +156,15 @@ namespace BackEnd.Tests
             Assert.Equal(early, (string)answer["rows"][0]["PTypeID"]);
         }
 
+        // Group 5: promotions (adding promotion goods first makes sure of its views): a missing Promo_Stock view is created.
+        [Fact]
+        public void AddingPromotionGoodsCreatesTheMissingStockView()
+        {
+            host.Sql("TESTDB", "create view if not exists Promo_Btype as select 1 as Id");
+            browser.Post("WLTManage/InsertIntoPromo", "billNumberID=" + NewId() + "&billType=9");
+            Assert.Equal(1, Convert.ToInt32(host.Query("TESTDB", "select count(*) from sysobjects where type='V' and name='Promo_Stock'")));
+        }
+
         // Group 6: products (image types, in the account set's database): an unused type is deleted, one that collected data uses is kept.
         [Theory]
         [InlineData(false, "删除成功！", 0)]

@@ -31,9 +31,10 @@ namespace DBUtility.WEBEditionName
             return Ado.Exec(connection, sql);
         }
 
+        /// <summary>The first value, as its callers read it: "" when there is none (a view that does not exist yet).</summary>
         public object GetSingle(string connection, string sql)
         {
-            return Ado.Value(connection, sql);
+            return Ado.Value(connection, sql) ?? "";
         }
     }
 }
