@@ -2,11 +2,15 @@ using System;
 
 namespace EVTAVIA.Controllers
 {
-    /// <summary>The dispatch API's result codes and push settings: they are not in this repository.</summary>
+    /// <summary>
+    /// The dispatch API's result codes, which are the console's operation codes
+    /// (Constant.OPERATE_SUCCESS / OPERATE_FAIL), and its push settings and count default, which
+    /// are not in this repository.
+    /// </summary>
     public static class Parameter
     {
-        public static int WEBOperationFailure { get { throw NotHeld("WEBOperationFailure"); } }
-        public static int OptSuccess { get { throw NotHeld("OptSuccess"); } }
+        public static int WEBOperationFailure { get { return Constant.OPERATE_FAIL; } }
+        public static int OptSuccess { get { return Constant.OPERATE_SUCCESS; } }
         public static int timeOut { get { throw NotHeld("timeOut"); } }
         public static string JPushDispatchClientId { get { throw NotHeld("JPushDispatchClientId"); } }
         public static string MessagePromptTone { get { throw NotHeld("MessagePromptTone"); } }
