@@ -32,7 +32,10 @@ namespace BackEnd.Tests
             };
             psi.EnvironmentVariables["PORT"] = port.ToString();
             psi.EnvironmentVariables["FASTCGI_PORT"] = (port + 1000).ToString();
-            psi.EnvironmentVariables["DATA_DIR"] = Path.Combine(Path.GetTempPath(), "backend-test-data-" + port);
+            // A new, empty data folder: rows of an earlier run on the same port would be counted again.
+            var data = Path.Combine(Path.GetTempPath(), "backend-test-data-" + port);
+            if (Directory.Exists(data)) Directory.Delete(data, true);
+            psi.EnvironmentVariables["DATA_DIR"] = data;
             process = Process.Start(psi);
             process.OutputDataReceived += (s, e) => { };
             process.ErrorDataReceived += (s, e) => { };
