@@ -42,6 +42,16 @@ namespace BackEnd.Tests
             Assert.Equal("DSP-EARLY", (string)Assert.Single((JArray)reply["data"])["BillNo"]);
         }
 
+        // RalmevelDispatch 1b. Orders that need no dispatch: a failed submit answers its envelope, failure code and reason.
+        [Fact]
+        public void ANoDispatchSubmitThatFailsAnswersWhy()
+        {
+            var reply = JObject.Parse(browser.Post("RalmevelDispatch/NoNeedDispatchBill", "CheckData[0].SingleID=1"));
+            Assert.Equal(0, (int)reply["Code"]);
+            Assert.Equal("失败", (string)reply["Msg"]);
+            Assert.False(string.IsNullOrEmpty((string)reply["ExMsg"]));
+        }
+
         // RalmevelDispatch 2. Car-load bill creation & status.
         [Fact]
         public void TheLoadBillExportNamesItsFileAfterTheSealNumber()

@@ -41,7 +41,8 @@ namespace EVTAVIA.Controllers
 
         public dynamic Data { get { return GetAny(); } set { Put((object)value); } }
         public dynamic Msg { get { return GetAny(); } set { Put((object)value); } }
-        public dynamic Result { get { return GetAny(); } set { Put((object)value); } }
+        /// <summary>A value set as Result, or, while none is, the envelope's JSON text as a call: Result.Result().</summary>
+        public dynamic Result { get { return GetAny() ?? (System.Func<string>)ToJson; } set { Put((object)value); } }
         public dynamic SetData { get { return GetAny(); } set { Put((object)value); } }
         public int retcode { get { return Get<int>(); } set { Put(value); } }
         public string retmsg { get { return Get<string>(); } set { Put(value); } }
