@@ -23,5 +23,6 @@ namespace Model.JsonClass
         public string DbName { get; set; }
         public string Entity { get; set; }
         public string cDBSource { get; set; }
+        public string PageIndex { get; set; }
     }
 }
