@@ -195,6 +195,16 @@ namespace BackEnd.Tests
             Assert.Equal("[{'TypeID':'p1','ImageUrl':'a.jpg'},{'TypeID':'p3','ImageUrl':'c.jpg'}]".Replace('\'', '"'), reply["ResultData"].ToString(Formatting.None));
         }
 
+        /// <summary>G07: a request that names no product gets no images (the piece's own quoting helper reads a missing TypeID as empty).</summary>
+        [Fact]
+        public void GetPTypeImageListAnswersNoImagesWhenNoProductIsNamed()
+        {
+            host.Sql(db, "create table if not exists T_DocumentsClass(TypeID nvarchar(50), ImageUrl nvarchar(100))");
+            host.Sql(db, "insert into T_DocumentsClass values('p1', 'a.jpg')");
+            var reply = Reply("GetPTypeImageList", new JObject { ["DbName"] = db, ["VersionNumber"] = "7.3", ["ApkVersion"] = "7.3" });
+            Assert.Equal("[]", reply["ResultData"].ToString(Formatting.None));
+        }
+
         /// <summary>
         /// G09: a customer memo is written to T_BillRelation as it was sent, quotes included.
         /// </summary>

@@ -108,7 +108,7 @@ namespace DBUtility.PhoneInterface
         #region 单据打印取图片
         public DataTable GetPTypeImageList(Model.JsonClass.GetPTypeImageRootListObject model)
         {  
-            string sqlSel = "Select * from T_DocumentsClass where TypeID in ('" + EscapeSqlLiteral(model.TypeID).Replace(",", "','") + "')";
+            string sqlSel = "Select * from T_DocumentsClass where TypeID in ('" + EscapeSqlLiteral((object)model.TypeID).Replace(",", "','") + "')";
 
             DataTable resultdt = new DataTable();
 
