@@ -154,6 +154,16 @@ namespace BackEnd.Tests
             Assert.Equal(new[] { 12, 11, 10, 9, 8, 7, 6, 5, 4, 3 }, rows.Select(r => (int)r["id"]));
         }
 
+        /// <summary>G05: the page of operators the request's PageIndex names (the second holds the last two).</summary>
+        [Fact]
+        public void GetWltUserAnswersTheRequestedPage()
+        {
+            host.Sql(db, "create table if not exists wlt_user(id int, name nvarchar(50))");
+            host.Sql(db, "insert into wlt_user values" + string.Join(", ", Enumerable.Range(1, 12).Select(i => "(" + i + ", 'op')")));
+            var rows = JArray.Parse(Answer("GetWltUser", new JObject { ["MdbName"] = db, ["PageIndex"] = "2" }.ToString(Formatting.None)));
+            Assert.Equal(new[] { 2, 1 }, rows.Select(r => (int)r["id"]));
+        }
+
         /// <summary>G04: the company notices a user sees, newest first (BasePhoneInterface.ManageNoticeGetList, ZT_CleverNotice).</summary>
         [Fact]
         public void GetComNoticeAnswersTheUsersNoticesNewestFirst()
@@ -183,6 +193,16 @@ namespace BackEnd.Tests
             host.Sql(db, "insert into T_DocumentsClass values('p1', 'a.jpg'), ('p2', 'b.jpg'), ('p3', 'c.jpg')");
             var reply = Reply("GetPTypeImageList", new JObject { ["DbName"] = db, ["VersionNumber"] = "7.3", ["ApkVersion"] = "7.3", ["TypeID"] = "p1,p3" });
             Assert.Equal("[{'TypeID':'p1','ImageUrl':'a.jpg'},{'TypeID':'p3','ImageUrl':'c.jpg'}]".Replace('\'', '"'), reply["ResultData"].ToString(Formatting.None));
+        }
+
+        /// <summary>G07: a request that names no product gets no images (the piece's own quoting helper reads a missing TypeID as empty).</summary>
+        [Fact]
+        public void GetPTypeImageListAnswersNoImagesWhenNoProductIsNamed()
+        {
+            host.Sql(db, "create table if not exists T_DocumentsClass(TypeID nvarchar(50), ImageUrl nvarchar(100))");
+            host.Sql(db, "insert into T_DocumentsClass values('p1', 'a.jpg')");
+            var reply = Reply("GetPTypeImageList", new JObject { ["DbName"] = db, ["VersionNumber"] = "7.3", ["ApkVersion"] = "7.3" });
+            Assert.Equal("[]", reply["ResultData"].ToString(Formatting.None));
         }
 
         /// <summary>
