@@ -62,6 +62,15 @@ namespace DBUtility.WEBEditionName
             return (ids ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
         }
 
+        /// <summary>Runs sql once for each id of items (comma-separated) as @Item, with group as @Group; true when a row was written.</summary>
+        protected static bool EditionExecuteEach(string DBName, string sql, string group, string items)
+        {
+            int rows = 0;
+            foreach (string id in EditionSplit(items))
+                rows += EditionExecute(DBName, sql, EditionParam("@Group", group), EditionParam("@Item", id.Trim()));
+            return rows > 0;
+        }
+
         /// <summary>
         /// Rows first+1 .. first+pageSize of "select columns from source" in orderBy order; count
         /// receives the number of rows of the whole select.

@@ -543,14 +543,8 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override bool AddPtypeGroupSet(string ptypeid, string commodityBtypeid, string DBName)
         {
-            int rows = 0;
-            foreach (string id in EditionSplit(commodityBtypeid))
-            {
-                rows += EditionExecute(DBName, "insert into Ptype_Groupset(PtypeID, SetID, Del) select @Group, @Item, 0"
-                    + " where not exists(select 1 from Ptype_Groupset where PtypeID=@Group and SetID=@Item)",
-                    EditionParam("@Group", ptypeid), EditionParam("@Item", id.Trim()));
-            }
-            return rows > 0;
+            return EditionExecuteEach(DBName, "insert into Ptype_Groupset(PtypeID, SetID, Del) select @Group, @Item, 0"
+                + " where not exists(select 1 from Ptype_Groupset where PtypeID=@Group and SetID=@Item)", ptypeid, commodityBtypeid);
         }
 
         #region helpers the edition's own pieces call (no file of the first commit holds them)

@@ -118,14 +118,8 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override bool AddPtypeGroupSet(string ptypeid, string commodityBtypeid, string DBName)
         {
-            int rows = 0;
-            foreach (string id in EditionSplit(commodityBtypeid))
-            {
-                rows += EditionExecute(DBName, "insert into PtypeGroupSet(PtypeId, TypeId) select @Group, @Item"
-                    + " where not exists(select 1 from PtypeGroupSet where PtypeId=@Group and TypeId=@Item)",
-                    EditionParam("@Group", ptypeid), EditionParam("@Item", id.Trim()));
-            }
-            return rows > 0;
+            return EditionExecuteEach(DBName, "insert into PtypeGroupSet(PtypeId, TypeId) select @Group, @Item"
+                + " where not exists(select 1 from PtypeGroupSet where PtypeId=@Group and TypeId=@Item)", ptypeid, commodityBtypeid);
         }
         #region helpers the edition's own pieces call (no file of the first commit holds them)
 

@@ -209,14 +209,8 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override bool AddPtypeGroupSet(string ptypeid, string commodityBtypeid, string DBName)
         {
-            int rows = 0;
-            foreach (string id in EditionSplit(commodityBtypeid))
-            {
-                rows += EditionExecute(DBName, "insert into TP_Ptypegroup_set(ptypeId, tptypeId) select @Group, @Item"
-                    + " where not exists(select 1 from TP_Ptypegroup_set where ptypeId=@Group and tptypeId=@Item)",
-                    EditionParam("@Group", ptypeid), EditionParam("@Item", id.Trim()));
-            }
-            return rows > 0;
+            return EditionExecuteEach(DBName, "insert into TP_Ptypegroup_set(ptypeId, tptypeId) select @Group, @Item"
+                + " where not exists(select 1 from TP_Ptypegroup_set where ptypeId=@Group and tptypeId=@Item)", ptypeid, commodityBtypeid);
         }
 
         #region helpers the edition's own pieces call (no file of the first commit holds them)
