@@ -10,5 +10,8 @@ namespace Model.JsonClass
         public string Androidid { get; set; }
         public string pagesize { get; set; }
         public string page { get; set; }
+        public string EditionName { get; set; }
+        public string DbName { get; set; }
+        public string PTypeID { get; set; }
     }
 }

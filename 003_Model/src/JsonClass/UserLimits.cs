@@ -5,5 +5,9 @@ namespace Model.JsonClass
     /// </summary>
     public class UserLimits
     {
+        public string EditionName { get; set; }
+        public string DbName { get; set; }
+        public string LoginID { get; set; }
+        public string Limits { get; set; }
     }
 }
