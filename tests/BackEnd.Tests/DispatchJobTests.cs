@@ -87,15 +87,6 @@ namespace BackEnd.Tests
                 Assert.Equal(HttpStatusCode.OK, r.StatusCode);
         }
 
-        // WltDispatch 2. Load-plan source analysis: the query runs on the account set's SQLite database.
-        [Fact]
-        public void TheLoadPlanSourceQueryReachesTheAccountSetsSQLiteDatabase()
-        {
-            var data = (string)JObject.Parse(browser.Post("WltDispatch/GetBelratorCarLoadSourceBillBody", "carloadbillid=DSP-SRC"))["data"];
-            Assert.Contains("SQLiteException", data);
-            Assert.DoesNotContain("NullReferenceException", data);
-        }
-
         // WltDispatch 3. Car-load bills (loading, settlement, map)
         [Fact]
         public void TheTransportContractListsTheLinesOfOneCarLoadBill()

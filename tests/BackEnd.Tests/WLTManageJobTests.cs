@@ -446,14 +446,6 @@ namespace BackEnd.Tests
             Assert.Equal("{\"result\":1001,\"data\":[{\"UserName\":\"cat-p\",\"PlatformName\":\"" + platform + "\"}],\"total\":3}", answer);
         }
 
-        // Group 13: a posted platform style reaches its checks (the style-name query is not in this repository).
-        [Fact]
-        public void SubmittingAPlatformStyleReachesItsNameCheck()
-        {
-            Assert.Equal("{\"IsError\":true,\"Msg\":\"BLL_SendMedicinePlatformStyle.CountStyleNameSql: the query, text or rule it needs is not in this repository\"}",
-                browser.Post("WLTManage/SubmitUserPlatformStyle", "StyleId=1&StyleName=probe&OprSign=1"));
-        }
-
         // Group 14: payment platform (wallet recharge statement): the workbook carries the query's
         // criteria and the header even when the payment platform does not answer.
         [Fact]

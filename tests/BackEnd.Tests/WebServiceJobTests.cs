@@ -144,24 +144,16 @@ namespace BackEnd.Tests
             Assert.Equal(expected, (int)reply["ResultData"][0]["NoticeCount"]);
         }
 
-        /// <summary>G05: the first page of the operators (wlt_user of MdbName), ten to a page, newest id first.</summary>
+        /// <summary>G05: the operators (wlt_user of MdbName), ten to a page, newest id first: the first page, and the page PageIndex names.</summary>
         [Fact]
-        public void GetWltUserAnswersTheFirstPageOfOperatorsNewestFirst()
+        public void GetWltUserAnswersTheOperatorsPageByPageNewestFirst()
         {
             host.Sql(db, "create table if not exists wlt_user(id int, name nvarchar(50))");
             host.Sql(db, "insert into wlt_user values" + string.Join(", ", Enumerable.Range(1, 12).Select(i => "(" + i + ", 'op')")));
-            var rows = JArray.Parse(Answer("GetWltUser", new JObject { ["MdbName"] = db }.ToString(Formatting.None)));
-            Assert.Equal(new[] { 12, 11, 10, 9, 8, 7, 6, 5, 4, 3 }, rows.Select(r => (int)r["id"]));
-        }
-
-        /// <summary>G05: the page of operators the request's PageIndex names (the second holds the last two).</summary>
-        [Fact]
-        public void GetWltUserAnswersTheRequestedPage()
-        {
-            host.Sql(db, "create table if not exists wlt_user(id int, name nvarchar(50))");
-            host.Sql(db, "insert into wlt_user values" + string.Join(", ", Enumerable.Range(1, 12).Select(i => "(" + i + ", 'op')")));
-            var rows = JArray.Parse(Answer("GetWltUser", new JObject { ["MdbName"] = db, ["PageIndex"] = "2" }.ToString(Formatting.None)));
-            Assert.Equal(new[] { 2, 1 }, rows.Select(r => (int)r["id"]));
+            var first = JArray.Parse(Answer("GetWltUser", new JObject { ["MdbName"] = db }.ToString(Formatting.None)));
+            var second = JArray.Parse(Answer("GetWltUser", new JObject { ["MdbName"] = db, ["PageIndex"] = "2" }.ToString(Formatting.None)));
+            Assert.Equal(new[] { 12, 11, 10, 9, 8, 7, 6, 5, 4, 3 }, first.Select(r => (int)r["id"]));
+            Assert.Equal(new[] { 2, 1 }, second.Select(r => (int)r["id"]));
         }
 
         /// <summary>G04: the company notices a user sees, newest first (BasePhoneInterface.ManageNoticeGetList, ZT_CleverNotice).</summary>
