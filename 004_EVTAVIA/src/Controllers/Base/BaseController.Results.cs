@@ -224,7 +224,7 @@ namespace EVTAVIA.Controllers
             }
         }
 
-        /// <summary>A copy of a table: its structure and rows.</summary>
-        public DataTable DataCopy(DataTable table) { return table == null ? null : table.Copy(); }
+        /// <summary>A copy of a table's structure, without its rows (GetBindingPnoneMode adds the rows of its page).</summary>
+        public DataTable DataCopy(DataTable table) { return table == null ? null : table.Clone(); }
     }
 }
