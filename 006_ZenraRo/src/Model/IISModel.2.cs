@@ -47,17 +47,17 @@ namespace ZenraRo.Model
         private string _siteName;
         public string SiteName { get { return _siteName; } set { _siteName = value; OnPropertyChanged("SiteName"); } }
 
-        private int _site;
-        public int Site { get { return _site; } set { _site = value; OnPropertyChanged("Site"); } }
+        /// <summary>Same value as ID.</summary>
+        public int Site { get { return ID; } set { ID = value; } }
 
-        private string _virtualDirectoryName;
-        public string VirtualDirectoryName { get { return _virtualDirectoryName; } set { _virtualDirectoryName = value; OnPropertyChanged("VirtualDirectoryName"); } }
+        /// <summary>Same value as Name.</summary>
+        public string VirtualDirectoryName { get { return Name; } set { Name = value; } }
 
         private string _bindingInfo;
         public string BindingInfo { get { return _bindingInfo; } set { _bindingInfo = value; OnPropertyChanged("BindingInfo"); } }
 
-        private string _physicalPath;
-        public string PhysicalPath { get { return _physicalPath; } set { _physicalPath = value; OnPropertyChanged("PhysicalPath"); } }
+        /// <summary>Same value as CenterSCPath.</summary>
+        public string PhysicalPath { get { return CenterSCPath; } set { CenterSCPath = value; } }
 
         private string _appPoolName;
         public string AppPoolName { get { return _appPoolName; } set { _appPoolName = value; OnPropertyChanged("AppPoolName"); } }
