@@ -6,7 +6,7 @@ using DBUtility;
 
 namespace ZenraRo.Core.Helper
 {
-    /// <summary>Runs the upgrade scripts left in a folder on the account-set database.</summary>
+    /// <summary>Runs the upgrade scripts left in a folder on the tool's database (DbHelperSQL.connectionStringtext, which the start restores).</summary>
     public static class DB_Backup
     {
         /// <summary>
@@ -26,7 +26,7 @@ namespace ZenraRo.Core.Helper
                     {
                         if (batch.Trim().Length > 0)
                         {
-                            DbHelperSQL.ExecuteSql(batch);
+                            DbHelperSQL.ExecuteSql(DbHelperSQL.connectionStringtext, batch);
                         }
                     }
                     File.Delete(file);
