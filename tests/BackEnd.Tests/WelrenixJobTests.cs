@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using DBUtility;
 using WELRENIX;
 using Xunit;
@@ -11,8 +12,8 @@ namespace BackEnd.Tests
 {
     /// <summary>
     /// Jobs of the configuration tool (006_ZenraRo) on WELRENIX's account-set register, called in-process
-    /// with the arguments ZenraRo's pages and view models pass. The register (ERPServer.db) is a temp file;
-    /// the SQL Server is the started host's.
+    /// with the arguments ZenraRo's pages and view models pass (ZenraRo's own DB_Backup from the built ZenraRo.exe).
+    /// The register (ERPServer.db) is a temp file, but for the test of its default path; the SQL Server is the started host's.
     /// </summary>
     [Collection("host")]
     public class WelrenixJobTests
@@ -153,6 +154,37 @@ namespace BackEnd.Tests
             string vd = Unique("vd");
             Assert.False(Add("新建账套", Unique("NEW"), vd));
             Assert.Empty(List(vd));
+        }
+
+        // J4 then a restart: an account set added on the register the tool starts with is still listed once the
+        // drop-down (PageAddAccountSet.BindDbName) has switched to the register's path.
+        [Fact]
+        public void TheRegisterTheToolStartsWithIsTheOneTheDropDownOpens()
+        {
+            string temp = DbHelperSQLite.connectionString, vd = Unique("vd"), db = Unique("REG");
+            try
+            {
+                Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + @"Software\分布式账套数据库服务\企业运营管理系统自动部署服务工具2012");
+                typeof(DbHelperSQLite).TypeInitializer.Invoke(null, null);
+                Add("", db, vd);
+                DbHelperSQLite.connectionString = String.Format(@"Data Source={0}Software\分布式账套数据库服务\企业运营管理系统自动部署服务工具2012\ERPServer.db", AppDomain.CurrentDomain.BaseDirectory);
+                Assert.Equal(db, List(vd).Single()["name"].ToString());
+            }
+            finally { DbHelperSQLite.connectionString = temp; }
+        }
+
+        // The start's upgrade step (MainViewModel.UnZip: DB_Backup.ExecSql on ClientBin\SQL\UpGrade) runs the scripts on
+        // the tool's database, which the start (App.xaml.cs) restores; DB_Backup is called in ZenraRo.exe as built.
+        [Fact]
+        public void TheStartsUpgradeScriptsRunOnTheToolsDatabase()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Unique("UpGrade"))).FullName, table = Unique("T");
+            File.WriteAllText(Path.Combine(folder, "1.sql"), "create table " + table + " (id int)\nGO\ninsert into " + table + " values (1)");
+            host.Sql("torvelio_test", "select 1");
+            DbHelperSQL.connectionStringtext = "Data Source=127.0.0.1;Initial Catalog=torvelio_test;User ID=sa;Password=pw1";
+            var exe = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../006_ZenraRo/bin/Debug/ZenraRo.exe"));
+            Assert.True((bool)exe.GetType("ZenraRo.Core.Helper.DB_Backup").GetMethod("ExecSql").Invoke(null, new object[] { folder }));
+            Assert.Equal(1L, Convert.ToInt64(host.Query("torvelio_test", "select count(*) from " + table)));
         }
     }
 }
