@@ -37,11 +37,13 @@ namespace SqlServerStandIn
             {
                 if (Null(a, 2)) return null;
                 string p = Str(a[0]);
-                string core = string.Concat(Regex.Split(p.Trim('%'), @"(\[[^\]]*\]|%|_)").Select(x =>
-                    x == "%" ? ".*" : x == "_" ? "." : x.StartsWith("[") && x.EndsWith("]") ? x : Regex.Escape(x)));
-                var m = Regex.Match(Str(a[1]), (p.StartsWith("%") ? "" : "^") + core + (p.EndsWith("%") ? "" : "$"), RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                var m = Regex.Match(Str(a[1]), (p.StartsWith("%") ? "" : "^") + Pattern(p.Trim('%')) + (p.EndsWith("%") ? "" : "$"), RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 return m.Success ? m.Index + 1L : 0L;
             });
+            // x LIKE pattern calls like(pattern, x): SQLite's knows no [0-9] / [^a] classes. This one reads the pattern as
+            // SQL Server does, case-insensitive as the _CI_ collation. LIKE … ESCAPE (three arguments) stays SQLite's.
+            c.CreateFunction<object, object, object>("like", (p, x) => p is null or DBNull || x is null or DBNull ? null
+                : Regex.IsMatch(Str(x), "^" + Pattern(Str(p)) + "$", RegexOptions.IgnoreCase | RegexOptions.Singleline) ? 1L : 0L);
             F("LEFT", a => Null(a, 2) ? null : Str(a[0]).Substring(0, (int)Math.Clamp(Num(a[1]), 0, Str(a[0]).Length)));
             F("RIGHT", a =>
             {
@@ -79,6 +81,10 @@ namespace SqlServerStandIn
             F("DATEDIFF", a => Null(a, 3) ? null : Diff(Str(a[0]), Date(a[1]), Date(a[2])));
             F("CONVERT", a => a.Length < 2 || a[1] == null ? null : Convert(Str(a[0]), a[1], a.Length > 2 && a[2] != null ? Num(a[2]) : (long?)null));
         }
+
+        /// <summary>A LIKE pattern as a regular expression: % any text, _ one character, [..] a class as it stands.</summary>
+        static string Pattern(string p) => string.Concat(Regex.Split(p, @"(\[[^\]]*\]|%|_)").Select(x =>
+            x == "%" ? ".*" : x == "_" ? "." : x.StartsWith("[") && x.EndsWith("]") ? x : Regex.Escape(x)));
 
         static string Str(object v) => v switch
         {

@@ -264,6 +264,19 @@ namespace SqlServerStandIn
             }
             var exec = ExecStatement.Match(sql);
             if (exec.Success) return Fail(w, $"Could not find stored procedure '{exec.Groups["n"].Value}'.", 2812);
+            // DECLARE (TSql.Declare): the statements before it, each variable's value, the rest with the variables as parameters.
+            if (TSql.Declare(sql, out string head, out var variables, out string rest))
+            {
+                if (!Execute(head, args, w, token)) return false;
+                args = new List<KeyValuePair<string, object>>(args ?? Enumerable.Empty<KeyValuePair<string, object>>());
+                foreach (var (name, type, init) in variables)
+                {
+                    var value = new List<object[]>();
+                    if (!Execute($"SELECT CAST({init} AS {type})", args, w, token, value)) return false;
+                    args.Add(new KeyValuePair<string, object>(name, value[0][0]));
+                }
+                return Execute(rest, args, w, token);
+            }
             // IF … [ELSE …] (TSql.If): the statements before it, the condition as a SELECT, the branch it chooses, the rest.
             if (TSql.If(sql, out string before, out string test, out string then, out string otherwise, out string after))
             {

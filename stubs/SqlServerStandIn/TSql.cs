@@ -2,7 +2,7 @@
 // token; everything else goes to SQLite as the job sent it. Each rewrite is named where it is made.
 // What SQLite already reads ([bracketed] names, LEFT JOIN, CASE, IIF, UNION, ROW_NUMBER() OVER,
 // CTEs, LIKE, SUBSTRING, REPLACE ...) is left alone; the SQL Server functions that SQLite lacks are
-// registered in Functions.cs.
+// registered in Functions.cs, and so is like(), which reads LIKE's patterns as SQL Server does ([0-9] classes).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -37,7 +37,7 @@ namespace SqlServerStandIn
             Simple(t, currentDb, databases);
             Separate(t);
             for (int i = 0; i < t.Count; i++) ConvertAndCast(t, i);
-            for (int i = 0; i < t.Count; i++) { Concatenation(t, i); SelectAlias(t, i); i = Top(t, i); OffsetFetch(t, i); i = SelectInto(t, i); Identity(t, i); }
+            for (int i = 0; i < t.Count; i++) { Concatenation(t, i); SelectAlias(t, i); i = Top(t, i); OffsetFetch(t, i); i = SelectInto(t, i); Identity(t, i); UpdateSet(t, i); }
             return string.Concat(t.Select(x => x.Text));
         }
 
@@ -295,6 +295,38 @@ namespace SqlServerStandIn
             return block ? i + 1 : i;
         }
 
+        // DECLARE @name type [= value], …: SQLite has no variables. A batch whose first DECLARE comes before its first IF
+        // is split there: Session runs the statements before it, reads each value as its type with a SELECT (NULL where
+        // none is given) and runs the rest with the variables bound as parameters. TABLE and CURSOR variables are left
+        // for SQLite to refuse.
+        public static bool Declare(string sql, out string before, out List<(string Name, string Type, string Value)> variables, out string after)
+        {
+            var t = Tokenize(sql);
+            before = after = "";
+            variables = new List<(string, string, string)>();
+            int declare = 0;
+            for (int depth = 0; declare < t.Count && !(depth == 0 && (t[declare].Is("DECLARE") || IsIf(t, declare))); declare++) depth += t[declare].P("(") ? 1 : t[declare].P(")") ? -1 : 0;
+            if (declare == t.Count || !t[declare].Is("DECLARE")) return false;
+            int end = declare + 1;
+            for (int depth = 0, start = end; ; end++)
+            {
+                bool last = end == t.Count || depth == 0 && (t[end].Is(Statements) || t[end].Text == ";");
+                if (!last && t[end].P("(")) depth++;
+                else if (!last && t[end].P(")")) depth--;
+                if (!last && !(depth == 0 && t[end].P(","))) continue;
+                int name = Next(t, start), type = Next(t, name + 1), eq = type;
+                if (At(t, type).Is("AS")) type = Next(t, type + 1);
+                while (eq < end && !t[eq].P("=")) eq++;
+                if (At(t, name).Kind != K.Var || At(t, type).Is("TABLE", "CURSOR")) return false;
+                variables.Add((t[name].Text, Join(t, type, eq - 1), eq < end ? Join(t, eq + 1, end - 1) : "NULL"));
+                if (last) break;
+                start = end + 1;
+            }
+            before = Join(t, 0, declare - 1);
+            after = Join(t, end, t.Count - 1);
+            return true;
+        }
+
         static void Database(List<Tok> t, int i, string currentDb, List<string> databases)
         {
             string name = t[i].Bare;
@@ -481,6 +513,19 @@ namespace SqlServerStandIn
             Drop(t, i, last);
             t.Insert(select, new Tok(K.Raw, (table.StartsWith("\"#") ? "CREATE TEMP TABLE " : "CREATE TABLE ") + table + " AS "));
             return i + 1;
+        }
+
+        // UPDATE t SET t.col = …: SQLite names a SET column without its table; the table is dropped.
+        static void UpdateSet(List<Tok> t, int i)
+        {
+            if (!t[i].Is("SET")) return;
+            for (int k = i, depth = 0; k < t.Count && depth >= 0 && !(depth == 0 && (t[k].Text == ";" || t[k].Is("FROM", "WHERE"))); k++)
+            {
+                depth += t[k].P("(") ? 1 : t[k].P(")") ? -1 : 0;
+                int name = Next(t, k + 1);
+                if (depth == 0 && (k == i || t[k].P(",")) && At(t, name).Name && At(t, name + 1).P(".") && At(t, name + 2).Name && At(t, Next(t, name + 3)).P("="))
+                    Drop(t, name, name + 1);
+            }
         }
 
         // col INT IDENTITY(1,1) in CREATE TABLE: SQLite numbers rows itself only in an
