@@ -36,7 +36,7 @@ namespace DBUtility.PhoneInterface
                 string strCurDateTime = DateTime.Now.ToString(StringResources.GetString(9261817));
                 // The leave check runs before every other check, so a person on leave gets this
                 // answer whatever else applies.
-                if (ifloginids(DbName, LoginID, TeamID))
+                if (IsLeaveByTeamid(DbName, LoginID, TeamID))
                 {
                     ReturnList item;
                     item = new ReturnList();
@@ -308,6 +308,12 @@ namespace DBUtility.PhoneInterface
             }
 
             return listReturnList;
+        }
+
+        /// <summary>Whether the login is on leave in the team (nothing holds its query).</summary>
+        private bool IsLeaveByTeamid(string DbName, string LoginID, string TeamID)
+        {
+            throw NotInRepository.Rule("Belrator_UserKaoQin.IsLeaveByTeamid");
         }
 
         private static string EscapeSqlText(string value)
