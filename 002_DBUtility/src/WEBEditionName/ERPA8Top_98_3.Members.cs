@@ -710,7 +710,7 @@ namespace DBUtility.WEBEditionName
 
         private string Convert_Time(ref DateTime time, string format)
         {
-            return time.ToString(format);
+            return time.ToString(format == "datetime" ? "yyyy-MM-dd HH:mm:ss" : format);
         }
 
         /// <summary>The database the attendance pieces run on: the account set itself.</summary>
