@@ -45,7 +45,7 @@ namespace DBUtility
         /// <summary>The API procedure name (appSettings "proc_CURD").</summary>
         public static string proc_CURD
         {
-            get { return DbConnectionProvider.Setting("proc_CURD") ?? "proc_CURD"; }
+            get { return DbConnectionProvider.Text("proc_CURD"); }
         }
 
         /// <summary>A shared helper on the default connection.</summary>
