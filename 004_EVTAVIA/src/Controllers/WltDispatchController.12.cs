@@ -47,6 +47,7 @@ namespace EVTAVIA.Controllers
 
                 whereStr = whereStr.Trim().TrimEnd('|').TrimEnd('、') + " AS Result";
 
+                var ids = CheckData.ConvertAll(c => new System.Data.SqlClient.SqlParameter("@p" + CheckData.IndexOf(c), c.EntryId));
                 using (var wltDataSql = new DbContext(WltDbSourceMappingUtility.GetDbSourceBy(Request)))
                 {
                     string strSql = string.Format(" SELECT{0}" +
@@ -54,9 +55,9 @@ namespace EVTAVIA.Controllers
                                     " AS CMaker" +
                                     " FROM SC_Dispatch A" +
                                     " INNER JOIN SC_DispatchEntry E ON E.DispatchId=A.DispatchId" +
-                                    " LEFT JOIN POD_Deliver F ON F.SourceID=A.DispatchId WHERE E.cEntryID IN ({1})", whereStr, string.Join(",", CheckData.ConvertAll(c => c.EntryId)));
+                                    " LEFT JOIN POD_Deliver F ON F.SourceID=A.DispatchId WHERE E.cEntryID IN ({1})", whereStr, string.Join(",", ids.ConvertAll(p => p.ParameterName)));
 
-                    DataTable dt = wltDataSql.ExecuteDataTable(strSql);
+                    DataTable dt = wltDataSql.ExecuteDataTable(strSql, ids.ToArray());
                     if (Convert.ToInt32(dt.Rows.Count) > 0)
                     {
                         resResult.Tag = 2;
