@@ -1,6 +1,6 @@
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>Result codes and messages of the price-inquiry login (hidden text: reading one fails, naming it).</summary>
+    /// <summary>Result codes and messages of the price-inquiry login (RES_LOGIN_SUPERUPDATE is hidden text: reading it fails, naming it).</summary>
     internal static class Config
     {
         public static string RES_CODE_FAIL { get { return "1"; } }

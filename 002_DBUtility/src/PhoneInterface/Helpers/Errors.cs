@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
 
         public static void WriteFile(string dbName, string v1, string v2)
         {
-            LogHelper.Error(v1, dbName + ": " + v2);;
+            LogHelper.Error(v1, dbName + ": " + v2);
         }
     }
 }

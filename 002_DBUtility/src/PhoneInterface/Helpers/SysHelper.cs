@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
 
         public static void WriteCatch(object value1, object value2, string v)
         {
-            LogHelper.Error(value1.ToNonNullString() + " " + value2.ToNonNullString(), v);;
+            LogHelper.Error(value1.ToNonNullString() + " " + value2.ToNonNullString(), v);
         }
     }
 }
