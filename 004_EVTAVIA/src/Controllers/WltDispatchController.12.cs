@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using DBUtility;
 using static Model.Web_Query;
 
@@ -47,7 +48,7 @@ namespace EVTAVIA.Controllers
 
                 whereStr = whereStr.Trim().TrimEnd('|').TrimEnd('、') + " AS Result";
 
-                var ids = CheckData.ConvertAll(c => new System.Data.SqlClient.SqlParameter("@p" + CheckData.IndexOf(c), c.EntryId));
+                var ids = CheckData.Select((c, i) => new System.Data.SqlClient.SqlParameter("@p" + i, c.EntryId)).ToList();
                 using (var wltDataSql = new DbContext(WltDbSourceMappingUtility.GetDbSourceBy(Request)))
                 {
                     string strSql = string.Format(" SELECT{0}" +
