@@ -37,7 +37,7 @@ namespace SqlServerStandIn
             Simple(t, currentDb, databases);
             Separate(t);
             for (int i = 0; i < t.Count; i++) ConvertAndCast(t, i);
-            for (int i = 0; i < t.Count; i++) { Concatenation(t, i); SelectAlias(t, i); i = Top(t, i); OffsetFetch(t, i); i = SelectInto(t, i); Identity(t, i); UpdateSet(t, i); }
+            for (int i = 0; i < t.Count; i++) { Concatenation(t, i); SelectAlias(t, i); i = Top(t, i); OffsetFetch(t, i); i = SelectInto(t, i); Identity(t, i); UpdateFrom(t, i); UpdateSet(t, i); }
             return string.Concat(t.Select(x => x.Text));
         }
 
@@ -513,6 +513,56 @@ namespace SqlServerStandIn
             Drop(t, i, last);
             t.Insert(select, new Tok(K.Raw, (table.StartsWith("\"#") ? "CREATE TEMP TABLE " : "CREATE TABLE ") + table + " AS "));
             return i + 1;
+        }
+
+        // UPDATE x SET … FROM … x … (the target named again in FROM, as a table or as an alias): SQLite's UPDATE … FROM may
+        // not name its target again, nor read it in an ON clause. The FROM, WHERE and SET values are read as written in a
+        // subquery, with the rowid of x's row, and the table is updated by that rowid, so that a LEFT JOIN's row without a
+        // match is updated too, with NULLs: UPDATE table SET col = standin_from.v0, … FROM (SELECT x.rowid AS standin_rowid,
+        // value AS v0, … FROM … WHERE …) AS standin_from WHERE table.rowid = standin_from.standin_rowid.
+        static void UpdateFrom(List<Tok> t, int i)
+        {
+            int x = Next(t, i + 1), set = Next(t, x + 1), from = -1, end = set, table = -1, first = -1;
+            if (!t[i].Is("UPDATE") || !At(t, x).Name || !At(t, set).Is("SET")) return;
+            for (int depth = 0; end < t.Count && !(depth == 0 && (t[end].Text == ";" || t[end].P(")"))); end++)
+            {
+                depth += t[end].P("(") ? 1 : t[end].P(")") ? -1 : 0;
+                if (depth == 0 && from < 0 && t[end].Is("FROM")) from = end;
+                if (depth != 0 || from < 0 || table >= 0 || !t[end].Name || !t[end].Bare.Equals(t[x].Bare, StringComparison.OrdinalIgnoreCase) || At(t, end - 1).P(".") || At(t, end + 1).P(".")) continue;
+                int p = Prev(t, end - 1), after = Next(t, end + 1);
+                if (At(t, p).Is("FROM", "JOIN") || At(t, p).P(",")) // the table itself, with no alias
+                {
+                    if (!At(t, after).Name || At(t, after).Is("ON", "WHERE", "LEFT", "RIGHT", "INNER", "JOIN", "CROSS", "FULL")) table = first = end;
+                    continue;
+                }
+                if (At(t, p).Is("AS")) p = Prev(t, p - 1);
+                for (first = p; At(t, Prev(t, first - 1)).P("."); ) first = Prev(t, Prev(t, first - 1) - 1);
+                if (At(t, p).Name && (At(t, Prev(t, first - 1)).Is("FROM", "JOIN") || At(t, Prev(t, first - 1)).P(","))) table = p; // the table, x its alias
+            }
+            if (table < 0) return;
+            string name = Join(t, first, table);
+            var moved = new List<Tok> { new Tok(K.Raw, " " + name + " SET ") };
+            var values = new List<Tok> { new Tok(K.Raw, " FROM (SELECT " + t[x].Text + ".rowid AS standin_rowid") };
+            for (int k = set + 1, start = k, depth = 0, n = 0; k <= from; k++)
+            {
+                depth += t[k].P("(") ? 1 : t[k].P(")") ? -1 : 0;
+                if (k < from && !(depth == 0 && t[k].P(","))) continue;
+                int eq = start;
+                while (eq < k && !t[eq].P("=")) eq++;
+                if (eq == k) return;
+                moved.Add(new Tok(K.Raw, (n > 0 ? ", " : "") + t[Prev(t, eq - 1)].Text + " = standin_from.v" + n));
+                values.Add(new Tok(K.Raw, ", "));
+                values.AddRange(t.Skip(eq + 1).Take(Prev(t, k - 1) - eq));
+                values.Add(new Tok(K.Raw, " AS v" + n++));
+                start = k + 1;
+            }
+            int last = Prev(t, end - 1);
+            moved.AddRange(values);
+            moved.Add(new Tok(K.Raw, " "));
+            moved.AddRange(t.Skip(from).Take(last - from + 1));
+            moved.Add(new Tok(K.Raw, ") AS standin_from WHERE " + t[table].Text + ".rowid = standin_from.standin_rowid"));
+            t.RemoveRange(i + 1, last - i);
+            t.InsertRange(i + 1, moved);
         }
 
         // UPDATE t SET t.col = …: SQLite names a SET column without its table; the table is dropped.

@@ -9,8 +9,8 @@ using Xunit;
 namespace BackEnd.Tests
 {
     /// <summary>
-    /// Jobs that send a T-SQL form SQLite reads otherwise (a table-qualified SET column, DECLARE with a
-    /// value, LIKE with a character class), run on the started host.
+    /// Jobs that send a T-SQL form SQLite reads otherwise (a table-qualified SET column, an UPDATE whose
+    /// target stands again in FROM, DECLARE with a value, LIKE with a character class), run on the started host.
     /// </summary>
     [Collection("host")]
     public class StandInFormJobTests
@@ -28,20 +28,24 @@ namespace BackEnd.Tests
                 return (string)JObject.Parse(r.Content.ReadAsStringAsync().Result)["d"];
         }
 
-        // UpdatePTypeInfo, edition IxreDex_12_0 (configcode): UPDATE tbArticle set tbArticle.Name=@Name, … changes the product named, not the other.
+        // UpdatePTypeInfo, edition IxreDex_12_0 (configcode): UPDATE tbArticle set tbArticle.Name=@Name, … changes the product named, not the other;
+        // UPDATE tbArticleFot set … from tbArticleFot left join tbarticle … copies its class and style to its rows of the four PFTypes. The job then
+        // stops at InsertIfNotExist (not in this repository) and answers its failure text.
         [Fact]
         public void UpdatePTypeInfoChangesTheProductsNameCodeAndStyle()
         {
             string db = "SIF" + NewId();
             host.Sql(db, "create table tbArticle(Nbr int, Status int, Code nvarchar(50), ArticleNumber nvarchar(50), Name nvarchar(50), Stamp nvarchar(50), Style int, ClassNbr int, cTime datetime, mTime datetime)");
             host.Sql(db, "create table standardseries(nbr int, name nvarchar(50)); insert into standardseries values(7, 'S-7')");
-            host.Sql(db, "insert into tbArticle(Nbr, Code, ArticleNumber, Name) values(1, 'old', 'A1', 'Old name'), (2, 'keep', 'A2', 'Other')");
+            host.Sql(db, "insert into tbArticle(Nbr, Code, ArticleNumber, Name, ClassNbr) values(1, 'old', 'A1', 'Old name', 3), (2, 'keep', 'A2', 'Other', 4)");
+            host.Sql(db, "create table tbArticleFot(ArticleNumber nvarchar(50), PFType int, ClassNbr int, Style int, mTime datetime); insert into tbArticleFot values('A1', 5981, null, null, null), ('A1', 1, null, null, null), ('A2', 5568, null, null, null)");
             Answer("UpdatePTypeInfo", new JObject
             {
                 ["pdaName"] = "p1", ["configcode"] = "IxreDex_12_0", ["connection"] = db, ["articleNumber"] = "A1",
                 ["name"] = "New name", ["code"] = "C-9", ["style"] = "S-7", ["skus"] = new JArray(),
             });
             Assert.Equal("A1 C-9 New name 7|A2 keep Other ", host.Query(db, "select group_concat(ArticleNumber || ' ' || Code || ' ' || Name || ' ' || ifnull(Style, ''), '|') from (select * from tbArticle order by Nbr)"));
+            Assert.Equal("A1 5981 3 7|A1 1 - -|A2 5568 - -", host.Query(db, "select group_concat(ArticleNumber || ' ' || PFType || ' ' || ifnull(ClassNbr, '-') || ' ' || ifnull(Style, '-'), '|') from tbArticleFot"));
         }
 
         // VisitPlanCusInfo (GetBaiFangCusinfo of the installation's edition): DECLARE @LoginID nvarchar(100) = '…' then the customer read by @LoginID.
