@@ -111,13 +111,12 @@ namespace BackEnd.Tests
             Assert.Equal(expected, browser.Post(path, form));
         }
 
-        // DataQuery 5: fetching the logistics again reads the workflow steps T_B_Action lists for the mode and step.
+        // DataQuery 5: fetching the logistics again (receipt status, return bill) stops at DeliveryBLL.UpdateBsData, whose body is not in this repository.
         [Theory]
-        [InlineData("DataQuery/UpdatelGathering", "sysID=1&bsGatheringStatus=1", "{\"state\":false,\"msg\":\"错误 请联系技术人员！\"}")]
-        [InlineData("DataQuery/GetWltQuariMexByBillBackEntry", "billCode=B1", "{\"filecontent\":\"\"}")]
-        public void FetchingTheLogisticsAgainReadsTheWorkflowSteps(string path, string form, string expected)
+        [InlineData("DataQuery/UpdatelGathering", "sysID=5&bsGatheringStatus=2", "{\"state\":false,\"msg\":\"DeliveryBLL.UpdateBsData: what the 审批流程 step runs is not in this repository\"}")]
+        [InlineData("DataQuery/GetWltQuariMexByBillBackEntry", "billCode=RB-7", "{\"flag\":false,\"filename\":\"DeliveryBLL.UpdateBsData: what the 重新获取物流数据 step runs is not in this repository\"}")]
+        public void FetchingTheLogisticsAgainStopsAtUpdateBsData(string path, string form, string expected)
         {
-            host.Sql("WLTMAIN", "create table if not exists T_B_Action(WorkFlowSortNum nvarchar(10), DispatchMode nvarchar(50), StepName nvarchar(50))");
             Assert.Equal(expected, browser.Post(path, form));
         }
 
