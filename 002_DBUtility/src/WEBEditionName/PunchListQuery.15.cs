@@ -88,7 +88,7 @@ namespace DBUtility.WEBEditionName
 
             // Lines with no verifier or no matching employee still appear, with empty employee_id
             // and employee_name.
-            SB.Append(@"   select line_id,line_no,line_name,isnull(b.employee_id,'')employee_id,isnull(employee_name,'')employee_name,'('+isnull(employee_no,'')+')'+employee_name as employeeName 
+            SB.Append(@"   select line_id,line_no,line_name,isnull(b.EmployeeID,'')employee_id,isnull(employee_name,'')employee_name,'('+isnull(employee_no,'')+')'+employee_name as employeeName 
             from Edit_Lines as a  left join (select EmployeeID ,Name,Code+')'+Name as employee_name,Code employee_no from System_Employee where TypeId='2acc6705c2b84fa9b619ab9a8fe6d745') as b on a.verifier=b.EmployeeID ");
 
             return DbHelperSQL.Query(PubConstant.GetConnectionString(DBName), SB.ToString()).Tables[0];
@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder SB = new StringBuilder();
             SB.Append($@" select count(1) c from BType_ExtendInfo where BtypeId='{SqlQuote(btypeid)}' ");
-            return DbHelperSQL.Query(PubConstant.GetConnectionString(DBName), SB.ToString()).Tables[0].Rows.Count;
+            return Convert.ToInt32(DbHelperSQL.Query(PubConstant.GetConnectionString(DBName), SB.ToString()).Tables[0].Rows[0][0]);
 
         }
 
@@ -139,7 +139,7 @@ end
             // by id desc, so page 3 with pagesize 20 gives rows 41–60. Only that page is then
             // sorted by the later of LastPlanTime and LastVisitTime. The isnull defaults only
             // decide which column wins, so the chosen value can still be null.
-            return DbHelperSQL.Query(PubConstant.GetConnectionString(DBName), string.Format(@"select * from (select ROW_NUMBER()OVER(ORDER BY  id desc)rownuber,id,TypeID,Name,FullName,Code,ReceiveYD_Id,ResponsibleID,TypeName,TypeName2,ManageMode,BillLineID,BillLineCode,BillLineName,Longitude,Latitude,Linkman,BillBusinessID,BillBusinessName,Withdraw from dbo.V_Customer ) as T where 1=1    AND rownuber > {0}*({1}-1) and rownuber<= {0}*({1}-1) + {0}   order by IIF(isnull(LastPlanTime,'2010-1-1')>isnull(LastVisitTime,'1999-1-1'),LastPlanTime,LastVisitTime)", pagesize, page)).Tables[0];
+            return DbHelperSQL.Query(PubConstant.GetConnectionString(DBName), string.Format(@"select * from (select ROW_NUMBER()OVER(ORDER BY  id desc)rownuber,id,TypeID,Name,FullName,Code,ReceiveYD_Id,ResponsibleID,TypeName,TypeName2,ManageMode,BillLineID,BillLineCode,BillLineName,Longitude,Latitude,Linkman,BillBusinessID,BillBusinessName,Withdraw,LastPlanTime,LastVisitTime from dbo.V_Customer ) as T where 1=1    AND rownuber > {0}*({1}-1) and rownuber<= {0}*({1}-1) + {0}   order by IIF(isnull(LastPlanTime,'2010-1-1')>isnull(LastVisitTime,'1999-1-1'),LastPlanTime,LastVisitTime)", pagesize, page)).Tables[0];
         }
 
 
