@@ -93,7 +93,7 @@ namespace DBUtility.WEBEditionName
             string cmdText = string.Concat(@"select count(*) FROM Best_Base_QuanXian where 1=1 ", whereBulider.ToString());
             count = (int)DBHelpSQLServer.GetValue(DBName, cmdText);
             StringBuilder pr = new StringBuilder();
-            pr.Append(string.Format(@"Select * from (SELECT ROW_NUMBER() OVER (ORDER BY QuanId) AS RowNumber, QuanId,UserName,PassWord,Password_Salt,Comment BillFlag FROM Best_Base_QuanXian where 1=1 {2})A where RowNumber>{0} and RowNumber<={1}", (page + 1), (page + pagesize), whereBulider.ToString()));
+            pr.Append(string.Format(@"Select * from (SELECT ROW_NUMBER() OVER (ORDER BY QuanId) AS RowNumber, QuanId,UserName,PassWord,Password_Salt,Comment BillFlag FROM Best_Base_QuanXian where 1=1 {2})A where RowNumber>{0} and RowNumber<={1}", page, (page + pagesize), whereBulider.ToString()));
             return DBHelpSQLServer.SelectDataTable(DBName, pr.ToString());
         }
 
@@ -134,14 +134,14 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetRightsGroup(string DBName, int pagesize, int page, ref int count)
         {
             string strSql = string.Format(@"SELECT Distinct QuanId,quanCode,quanName,Memo FROM Best_Base_QuanXian where 1=1 order by quanCode ", page + 0, page + pagesize);
-            string cntSql = string.Format(@"SELECT Distinct QuanId,quanCode,quanName,Memo FROM Best_Base_QuanXian", new object[0]);
+            string cntSql = string.Format(@"SELECT count(*) FROM (SELECT Distinct QuanId,quanCode,quanName,Memo FROM Best_Base_QuanXian) T", new object[0]);
             count = (int)DBHelpSQLServer.GetValue(DBName, cntSql);
             return DBHelpSQLServer.SelectDataTable(DBName, strSql);
         }
 
         public override bool ExistLimitGroup(string limitCode, string limitName, string DBName)
         {
-            string sql = string.Format(@"select top 1 * from Best_Base_QuanXian where quanCode = '{0}' or quanName = '{1}' ", EscapeSqlValue(limitCode), EscapeSqlValue(limitName));
+            string sql = string.Format(@"select count(*) from Best_Base_QuanXian where quanCode = '{0}' or quanName = '{1}' ", EscapeSqlValue(limitCode), EscapeSqlValue(limitName));
             return (int)DBHelpSQLServer.GetValue(DBName, sql) > 0;
         }
 
@@ -156,7 +156,7 @@ namespace DBUtility.WEBEditionName
         public override bool DelLimitGroup(string id, string DBName)
         {
             string sql = string.Format(@"select top 1 * from  Best_Base_QuanXian where quanId = '{0}'", EscapeSqlValue(id));
-            if (DBHelpSQLServer.Run(DBName, sql) > 0)
+            if (DBHelpSQLServer.SelectDataTable(DBName, sql).Rows.Count > 0)
             {
                 sql = string.Format(@"delete from  Best_Base_QuanXian where quanId = '{0}'", EscapeSqlValue(id));
                 return DBHelpSQLServer.Run(DBName, sql) != 0;
