@@ -55,7 +55,7 @@ namespace DBUtility.WEBEditionName
         public override bool EditCheckPtypeCode(string ptypeId, string ptypeCode, string ptypeName, String DBName)
         {
             string[] str ={@"SELECT ",
-                           " SUM(raxis_num) raxis_Count ",
+                           " COUNT(1) raxis_Count ",
                            " FROM TP_ListImages WHERE ",
                            " ptypeCode=@ptypeCode",
                            " AND ptypeName=@ptypeName",
@@ -208,7 +208,7 @@ namespace DBUtility.WEBEditionName
             string strsql = @"select count(1) from TY_Hour_Info where FLAG=0 ";
             count = (int)DbHelperSQL.GetSingle(SqlHelpers.GetConnection(DBName), strsql);
             StringBuilder str = new StringBuilder();
-            str.Append(string.Format(@"select * from (select ROW_NUMBER() OVER( order by Hour_Id Asc) as rowNum,* from TY_Hour_Info where FLAG=0 ) as a where rowNum >{0} and rowNum <={1} ", page + 1, page + pagesize));
+            str.Append(string.Format(@"select * from (select ROW_NUMBER() OVER( order by Hour_Id Asc) as rowNum,* from TY_Hour_Info where FLAG=0 ) as a where rowNum >{0} and rowNum <={1} ", page, page + pagesize));
             return DbHelperSQL.Query(SqlHelpers.GetConnection(DBName), str.ToString()).Tables[0];
         }
 
@@ -323,7 +323,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder str = new StringBuilder();
             str.Append(string.Format(@"SELECT * from 
 		                    (select ROW_NUMBER() OVER( order by AutoR_Id asc) as rowNum,* from TP_AutoReso where FLAG='0' {0}) as a 
-		                    where rowNum >{1} and rowNum <={2}", where, page + 1, page + pagesize));
+		                    where rowNum >{1} and rowNum <={2}", where, page, page + pagesize));
             return DbHelperSQL.Query(SqlHelpers.GetConnection(DBName), str.ToString()).Tables[0];
 
             #endregion
