@@ -84,6 +84,7 @@ namespace DBUtility.WEBEditionName
                   sbPatrolSql.Append("pc.pc_PriceClassName,");
                   sbPatrolSql.Append("d.BTypeID,d.R_ID ");
                   sbPatrolSql.Append("FROM t_Customer d  ");
+                  sbPatrolSql.Append("left join t_mid_Customer as md on d.Number=md.Number ");
                   sbPatrolSql.Append("left join t_Employee as p on d.EmployeeID=p.ID ");
                   sbPatrolSql.Append("left join t_PriceClass as pc on d.PriceClassID=pc.ID ");
                   sbPatrolSql.Append("left join t_Category as cate on d.btTypeID=cate.ta_CategoryNumber ");
@@ -206,7 +207,7 @@ namespace DBUtility.WEBEditionName
                       " BillName ='" + EscapeSqlValue(newPerson) + "'," +
                       " BillTel ='" + EscapeSqlValue(newTel) + "'," +
                       " BillAddr ='" + EscapeSqlValue(newAddress) + "'," +
-                      " btTypeID ='" + EscapeSqlValue(typeid) + "'," +
+                      " btTypeID = btTypeID," +
                       " BillPhone ='" + EscapeSqlValue(newPhone) + "'," +
                       " btName='" + EscapeSqlValue(btypeName) + "'," +
                       " Number='" + billNo + "'," +
