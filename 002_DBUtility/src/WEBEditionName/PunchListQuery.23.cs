@@ -91,7 +91,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             strSql.Append(string.Format("SELECT BillId,max(SortCode) as SortCode FROM {0}  WHERE BillId = '{1}' GROUP BY BillId ", "t_empBaiCusPlanI", EscapeSqlText(billid)));
             DataTable data = InSertDataTable(DbHelperSQL.GetDataSet(DraleRa0AccSet(DBName), strSql.ToString()), 11);
-            sort = data.Rows.Count;
+            sort = data.Rows.Count > 0 && data.Rows[0]["SortCode"] != DBNull.Value ? Convert.ToInt32(data.Rows[0]["SortCode"]) : 0;
             StringBuilder strSql2 = new StringBuilder();
             strSql2.Append(string.Format("SELECT BillId,count(ID) as ID FROM {0}  WHERE BillId = '{1}' GROUP BY BillId ", "t_empBaiCusPlanI", EscapeSqlText(billid)));
             data = InSertDataTable(DbHelperSQL.GetDataSet(DraleRa0AccSet(DBName), strSql2.ToString()), 11);
