@@ -151,15 +151,15 @@ namespace DBUtility.WEBEditionName
                 }
             }
             string[] array = new string[7];
-            array[0] = "Select * from ";
+            array[0] = "Select * from DCStore where 1=1 ";
             array[1] = empty;
-            array[2] = " and GlobalNO in (Select GlobalNO from ( SELECT Rows=ROW_NUMBER() OVER (ORDER BY GlobalNO),* FROM ( SELECT GlobalNO,ID,Name from DCStore where isnull(_IsBlank,0)!=1 union all SELECT GlobalNO,ID,Name from Customer ) a WHERE Rows between ";
+            array[2] = " and GlobalNO in (Select GlobalNO from ( SELECT Rows=ROW_NUMBER() OVER (ORDER BY GlobalNO),* FROM ( SELECT GlobalNO,ID,Name from DCStore where isnull(_IsBlank,0)!=1 union all SELECT GlobalNO,ID,Name from Customer ) a ) X WHERE Rows between ";
             int num = page + 1;
             array[3] = num.ToString();
             array[4] = " AND ";
             num = page + pagesize;
             array[5] = num.ToString();
-            array[6] = " ) X) order by GlobalNO ";
+            array[6] = " ) order by GlobalNO ";
             string cmdText = string.Concat(array);
             return SqlHelper.ExecuteDataset(BaseHelper.FormatDb(DBName), cmdText).Tables[0];
         }
@@ -189,7 +189,7 @@ namespace DBUtility.WEBEditionName
                     }
                 }
             }
-            text = string.Format("select count(*) from ({0} and isnull(_IsBlank,0)!=1 union all {0}) Y where 1=1", str);
+            text = string.Format("select count(*) from (select GlobalNO,ID,Name from DCStore where 1=1 {0} and isnull(_IsBlank,0)!=1 union all select GlobalNO,ID,Name from Customer where 1=1 {0}) Y where 1=1", str);
             return (int)SqlHelper.GetSingle(BaseHelper.FormatDb(DBName), text);
         }
         public override DataTable GetStoreBack(int pagesize, int page, string parid, string DBName)
@@ -197,7 +197,7 @@ namespace DBUtility.WEBEditionName
             string[] array = new string[7];
             array[0] = "Select * from ( SELECT Rows=ROW_NUMBER() OVER (ORDER BY GlobalNO),* FROM ( SELECT GlobalNO,ID,Name from DCStore where PtypeId= '";
             array[1] = ToSqlText(parid);
-            array[2] = "' and isnull(_IsBlank,0)!=1 ) a WHERE Rows between ";
+            array[2] = "' and isnull(_IsBlank,0)!=1 ) a ) X WHERE Rows between ";
             int num = page + 1;
             array[3] = num.ToString();
             array[4] = " AND ";
