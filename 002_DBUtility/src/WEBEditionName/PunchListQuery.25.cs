@@ -74,7 +74,7 @@ namespace DBUtility.WEBEditionName
                 " and B.ACenter='1' " +
 
                 "Order By D.Sdel Desc, D.Checkout Asc, D.Stoid Asc",
-                 "Limit " + (page + Holders.IntConstants.Get(234552)).ToString() + "," + (page + pagesize).ToString() + "");
+                 "Limit " + (page + Holders.IntConstants.Get(234552)).ToString() + "," + pagesize.ToString() + "");
 
             return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), strSql)), Holders.IntConstants.Get(234572));
         }
