@@ -24,15 +24,15 @@ namespace DBUtility.WEBEditionName
             string tmpTeam = "";
             if ((Sentinel0052.IsNullOrEmpty(employeeid) ? 1 : 0) == IntConstants.Get(234664))
             {
-                tmpTeam = SingletonHolder0835.Format(StringResources.GetString(681904), employeeid, StringResources.GetString(28787));
+                tmpTeam = SingletonHolder0835.Format(StringResources.GetString(681904), employeeid.Replace("'", "''"), StringResources.GetString(28787));
             }
             if ((Sentinel0052.IsNullOrEmpty(month) ? 1 : 0) == IntConstants.Get(234668))
             {
-                tmpWhere1 = SingletonHolder0655.Replace(tmpWhere1, StringResources.GetString(681937), month, StringResources.GetString(28787));
+                tmpWhere1 = SingletonHolder0655.Replace(tmpWhere1, StringResources.GetString(681937), month.Replace("'", "''"), StringResources.GetString(28787));
             }
             if ((Sentinel0052.IsNullOrEmpty(teamid) ? 1 : 0) == IntConstants.Get(234672))
             {
-                tmpTeam = SingletonHolder0655.Replace(tmpTeam, StringResources.GetString(682030), teamid, StringResources.GetString(222094));
+                tmpTeam = SingletonHolder0655.Replace(tmpTeam, StringResources.GetString(682030), teamid.Replace("'", "''"), StringResources.GetString(222094));
             }
 
             string monthText = InstanceHolder0247.Format(month);
