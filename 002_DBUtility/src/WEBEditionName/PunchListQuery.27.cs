@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
                             }
                             else
                             {
-                                String[] kstr123 = { Convert.ToString(ytotday), "月", weekit, "月", Convert.ToString(k) };
+                                String[] kstr123 = { Convert.ToString(ytotday), "月", weekit, Convert.ToString(k) };
                                 zhou = String.Concat(kstr123);
                             }
                             string zhouday12 = Week(zhou);
@@ -149,10 +149,10 @@ namespace DBUtility.WEBEditionName
 
         public override System.Data.DataTable GetAttendanceList(string starttime, string endtime, string employee, string zt, string rg, int pagesize, int page, ref int count, string cusname, string DBName)
         {
-            string tiaojian3 = string.Empty;
+            string tiaojian3 = " 1=1";
             if (starttime != "" || endtime != "")
             {
-                tiaojian3 += tiaojian3;
+                tiaojian3 += " and";
                 tiaojian3 += " 页面刷新时间 >= '";
                 tiaojian3 += SqlText(starttime);
                 tiaojian3 += "' and 页面刷新时间 <= '";
