@@ -23,13 +23,13 @@ namespace DBUtility.WEBEditionName
             StringBuilder str_date4 = strSql.Append(" SUM(b.AAnnualHoliday) AS AAnnualHoliday, SUM(b.ABusinessBig) AS ABusinessBig, SUM(b.ASickBig) AS ASickBig, SUM(b.AMaternity) AS AMaternity,");
             StringBuilder str_date5 = strSql.Append(" SUM(b.APublic) AS APublic, SUM(b.AEtc) AS AEtc,");
             StringBuilder str_date6 = strSql.Append(" SUM(b.AStatutoryHoliday) AS AStatutoryHoliday, SUM(b.TwoOvertimeFeast) AS TwoOvertimeFeast, SUM(b.ThreeOvertimeFeast) AS ThreeOvertimeFeast");
-            StringBuilder str_date7 = strSql.Append(" from BatchSource b ");
+            StringBuilder str_date7 = strSql.Append(" from BatchSource b where 0=0 ");
 
             // employeeid and starttime must not be null because Length is read directly. btypeid
             // may be null.
             if (employeeid.Length > 0)
             {
-                StringBuilder str_date26 = strSql.Append(String.Format(" where b.EmployeeID = '{0}' and ", EscapeSqlValue(employeeid)));
+                StringBuilder str_date26 = strSql.Append(String.Format(" and b.EmployeeID = '{0}' ", EscapeSqlValue(employeeid)));
 
             }
             if (starttime.Length > 0)
@@ -39,11 +39,11 @@ namespace DBUtility.WEBEditionName
                 // start and exclude its end.
                 if (starttime.Length > 7)
                 {
-                    StringBuilder str_date28 = strSql.Append(String.Format(" b.ClassDate < (DATEADD(day,1,'{0}')) and b.ClassDate >= '{0}' ", EscapeSqlValue(starttime)));
+                    StringBuilder str_date28 = strSql.Append(String.Format(" and b.ClassDate < (DATEADD(day,1,'{0}')) and b.ClassDate >= '{0}' ", EscapeSqlValue(starttime)));
                 }
                 else
                 {
-                    StringBuilder str_date27 = strSql.Append(String.Format(" b.ClassDate < (DATEADD(month,1,'{0}')) and b.ClassDate >= '{0}' ", EscapeSqlValue(starttime)));
+                    StringBuilder str_date27 = strSql.Append(String.Format(" and b.ClassDate < (DATEADD(month,1,'{0}')) and b.ClassDate >= '{0}' ", EscapeSqlValue(starttime)));
                 }
 
             }
@@ -83,9 +83,8 @@ namespace DBUtility.WEBEditionName
             DataTable dt = SQLHelperEntity.GetTable(SQLHelperEntity.CreateConnection(EntityManage.GetConnectionStringSettings(DBName)), sql);
             if (dt.Rows.Count > 0)
             {
-                // Only the first row's first column is examined. The result is true only when it
-                // equals "Saturday", and false when no row matches.
-                if (Convert.ToString(dt.Rows[0][0]) == "Saturday")
+                // Any matching overtime row makes the result true, and false when no row matches.
+                if (dt.Rows.Count > 0)
                 {
                     strvalue = true;
                 }
