@@ -28,7 +28,7 @@ namespace DBUtility.WEBEditionName
         public override bool IsImgType(string typename, string DBName)
         {
 
-            string sql = SingletonHolder80.Format(StringResources.GetString(725091), typename);
+            string sql = SingletonHolder80.Format(StringResources.GetString(725091), EscapeSqlText(typename));
 
             DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(236488));
 
@@ -44,8 +44,8 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string sqlbuilder = StringResources.GetString(725263);
-                string name = typename;
-                string number = num;
+                string name = EscapeSqlText(typename);
+                string number = EscapeSqlText(num);
                 string sql;
                 System.DateTime now = Clock.Now();
                 sql = Cornet.Build(sqlbuilder, name, number, InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)));
@@ -55,6 +55,8 @@ namespace DBUtility.WEBEditionName
 
         public override bool deleteImgData(string BillId, string typeid, string DBName)
         {
+            BillId = EscapeSqlText(BillId);
+            typeid = EscapeSqlText(typeid);
             string sql = SlotHolder079.Hash(StringResources.GetString(725421), BillId, typeid);
 
             if ((QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder0835.Format(StringResources.GetString(725607), BillId, StringResources.GetString(18361)))), IntConstants.Get(236528)))) > IntConstants.Get(236532) ? 1 : 0) == IntConstants.Get(236536))
