@@ -108,7 +108,7 @@ namespace DBUtility.WEBEditionName
             }
             if (string.IsNullOrEmpty(name) == false)
             {
-                strUserWhere = string.Format(" Company like '%{0}%'", EscapeSql(name));
+                strUserWhere = strUserWhere + string.Format(" AND Company like '%{0}%'", EscapeSql(name));
             }
             strWhere = string.Format("SELECT Guid,Cusercode,Company,Sheng,Shi,Person,Tel,virualname,topersonid,Usertime,Isnumber,Isdeleted FROM (SELECT ROW_NUMBER() OVER (ORDER BY Usertime DESC) AS RowNumber,Guid,Cusercode,Company,Sheng,Shi,Person,Tel,virualname,topersonid,Usertime,Isnumber,Isdeleted from pc_productinfo WHERE {0})temp_row WHERE RowNumber BETWEEN {1} and {2}", strUserWhere, page + int.Parse("1"), page + pagesize);
             return OleDbHelper.ExecuteDataTable(OleDbHelper.Conn(DbBase.A_UpDateReg(DBName)), CommandType.Text, strWhere);
@@ -147,7 +147,7 @@ namespace DBUtility.WEBEditionName
             }
             if (string.IsNullOrEmpty(name) == false)
             {
-                strUserWhere = string.Format(" Company like '%{0}%'", EscapeSql(name));
+                strUserWhere = strUserWhere + string.Format(" AND Company like '%{0}%'", EscapeSql(name));
             }
             string strWhere = string.Format("SELECT COUNT(*) AS Expr1 FROM pc_productinfo WHERE {0}", strUserWhere);
             return Convert.ToInt32(OleDbHelper.Scalar(OleDbHelper.Conn(DbBase.A_UpDateReg(DBName)), CommandType.Text, strWhere));
