@@ -48,7 +48,7 @@ namespace DBUtility.WEBEditionName
 
             sbSql.Append(",k.Attn,k.Attn2");
             //测试卡状态
-            sbSql.Append(" ,CASE WHEN C.FswiftTax IS NULL THEN IsNull(S.SstockNum,0) ELSE C.FSTATE END AS TestSstockNum ");
+            sbSql.Append(" ,CASE WHEN C.FswiftTax IS NULL THEN IsNull(S.SstockNum,0) ELSE F.FSTATE END AS TestSstockNum ");
 
             sbSql.Append(" ");
 
@@ -68,7 +68,7 @@ namespace DBUtility.WEBEditionName
             sbSql.Append("                                          WHERE ( D.Dtype = 'A' AND Y.TYPE IN ( 'PCB', 'LCC')           "); 
             sbSql.Append("                                            AND D.state <> 'T' AND D.cType <> 'B' )                 "); 
             sbSql.Append("                                             AND ( ( D.cType <> 'B' AND ( c.CType = 'B' OR c.FlightR > 0 ))   OR D.cType = 'B' ) "); 
-            sbSql.Append("                                               GROUP BY D.Linkman,C.ID ) C ON C.id = c.id  ");
+            sbSql.Append("                                               GROUP BY D.Linkman,C.ID ) F ON F.id = c.id  ");
             sbSql.Append(" LEFT JOIN ( SELECT Linkman, MAX(CASE WHEN STATE = 'K' AND cType = 'B' THEN 21 WHEN STATE='K' THEN 6 WHEN STATE='L' THEN 1 WHEN STATE='M' THEN 2  WHEN STATE = 'N' THEN 7 WHEN STATE = 'O'THEN 13 WHEN STATE = 'P' THEN 10 " );
             sbSql.Append("WHEN STATE = 'Q' THEN 14 WHEN STATE = 'R' THEN 17  WHEN STATE = 'S' THEN 20   WHEN STATE = 'T' THEN 21 END  ) AS SstockNum  ");
             sbSql.Append("FROM  Family WHERE Dtype = 'A' AND STATE <> 'T' GROUP BY Linkman ) S ON C.AutoID = S.Linkman");
@@ -85,7 +85,7 @@ namespace DBUtility.WEBEditionName
             sbSql.Append(" ,k.Leadlock,k.Station,k.fast,k.Linkman,k.FlightM");
             sbSql.Append(" ,k.Mail,k.Analysis,k.Career,k.Dj");
             sbSql.Append(",d.PostalCode,d.Demo,d.BungLinkman,d.BungTel,d.Fax,d.DZTel,k.Attn,k.Attn2");
-            sbSql.Append(",k.Code,S.SstockNum,c.FswiftTax,C.FSTATE");
+            sbSql.Append(",k.Code,S.SstockNum,c.FswiftTax,F.FSTATE");
             sbSql.Append(" ) a");
             return SqlHelper.ExecuteDataset(Common.StaticClass.ConnBill(DBName), CommandType.Text, sbSql.ToString()).Tables[0];
         }
