@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
             string currentCode;
             DateTime now;
             string prefix;
-            if (Convert.ToString(dt.Rows[0][IntConstants.Get(238220)]) != "")
+            if (dt.Rows.Count > 0 && Convert.ToString(dt.Rows[0][IntConstants.Get(238220)]) != "")
                 prefix = Convert.ToString(dt.Rows[0][IntConstants.Get(238228)]).Substring(IntConstants.Get(238232));
             else
             {
