@@ -109,8 +109,8 @@ namespace DBUtility.WEBEditionName
                 bool istrua1 = AddPromoBtype(btypeid, billNid, DBName, BillType, TypeUseruuID);
             }
             string selectSQL = String.Format(@"select * FROM
-               (SELECT  ROW_NUMBER() OVER(ORDER BY [bi_BtName] asc) AS RowNumber ,* From [ATO_BillBtype] WHERE [bi_LocalType]=@bi_LocalType) Tem
-               WHERE RowNumber BETWEEN {0} and {1} and [bi_BillNid]=@bi_BillNid and bi_BillType= @bi_BillType and bi_TypeUseruuID=@bi_TypeUseruuID", page + 1, page + pagesize);
+               (SELECT  ROW_NUMBER() OVER(ORDER BY [bi_BtName] asc) AS RowNumber ,* From [ATO_BillBtype] WHERE [bi_LocalType]=@bi_LocalType and [bi_BillNid]=@bi_BillNid and bi_BillType= @bi_BillType and bi_TypeUseruuID=@bi_TypeUseruuID) Tem
+               WHERE RowNumber BETWEEN {0} and {1}", page + 1, page + pagesize);
 
             String selectSQLCount = string.Format(@"SELECT COUNT(*) FROM [ATO_BillBtype] WHERE bi_LocalType='PM' and [bi_BillNid]=@bi_BillNid and bi_BillType=@bi_BillType and bi_TypeUseruuID=@bi_TypeUseruuID");
 
@@ -153,8 +153,8 @@ namespace DBUtility.WEBEditionName
                 bool istrua1 = AddPromoStock(btypeid, billNid, DBName, BillType, TypeUseruuID);
             }
             string selectSQL = String.Format(@"select * FROM
-               (SELECT  ROW_NUMBER() OVER(ORDER BY [bi_BtName] asc) AS RowNumber ,* From [ATO_BillBtype] WHERE  [bi_LocalType]=@bi_LocalType) Tem
-               WHERE RowNumber BETWEEN {0} and {1} and [bi_BillNid]=@bi_BillNid and bi_BillType= @bi_BillType and bi_TypeUseruuID=@bi_TypeUseruuID", page + 1, page + pagesize);
+               (SELECT  ROW_NUMBER() OVER(ORDER BY [bi_BtName] asc) AS RowNumber ,* From [ATO_BillBtype] WHERE  [bi_LocalType]=@bi_LocalType and [bi_BillNid]=@bi_BillNid and bi_BillType= @bi_BillType and bi_TypeUseruuID=@bi_TypeUseruuID) Tem
+               WHERE RowNumber BETWEEN {0} and {1}", page + 1, page + pagesize);
 
             String selectSQLCount = string.Format(@"SELECT COUNT(*) FROM [ATO_BillBtype] WHERE bi_LocalType='PL' and [bi_BillNid]=@bi_BillNid and bi_BillType=@bi_BillType and bi_TypeUseruuID=@bi_TypeUseruuID");
 
