@@ -27,7 +27,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string sql = SingPageSql(Sql_PromoPtype, (page + 1).ToString(), (page + pagesize).ToString(), billNid, BillType, TypeUseruuID);
-            string CountSql = string.Format(Sql_PromoPtype1_count, billNid, BillType, TypeUseruuID);
+            string CountSql = string.Format(Sql_PromoPtype1_count, EscapeSqlLiteral(billNid), EscapeSqlLiteral(BillType), EscapeSqlLiteral(TypeUseruuID));
             count = Convert.ToInt32(CommonDBHelper.GetSingle(DBCenterFun.GetConnectionOfBookNumber(DBName), CountSql));
             return CommonDBHelper.ExecuteTable(DBCenterFun.GetConnectionOfBookNumber(DBName), sql);
         }
@@ -75,7 +75,7 @@ namespace DBUtility.WEBEditionName
 
 
             string sql = SingPageSql(Sql_PromoEtype, (page + 1).ToString(), (page + pagesize).ToString(), billNid, BillType, TypeUseruuID);
-            string CountSql = string.Format(Sql_PromoEtype_count, billNid, BillType, TypeUseruuID);
+            string CountSql = string.Format(Sql_PromoEtype_count, EscapeSqlLiteral(billNid), BillType, EscapeSqlLiteral(TypeUseruuID));
             count = Convert.ToInt32(CommonDBHelper.GetSingle(DBCenterFun.GetConnectionOfBookNumber(DBName), CountSql));
             return CommonDBHelper.ExecuteTable(DBCenterFun.GetConnectionOfBookNumber(DBName), sql);
         }
@@ -92,13 +92,13 @@ namespace DBUtility.WEBEditionName
             CreatePromoEmpType(DBName);
 
 
-            string sql = string.Format(InsertPromoPC, billNumberID, TypeUseruuID, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType);
-            sql += string.Format(InsertPromoPC1, billNumberID, TypeUseruuID, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType);
-            sql += string.Format(InsertPromoPC1c1, billNumberID, TypeUseruuID, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType);
-            sql += string.Format(InsertPromoPC1u1, billNumberID, TypeUseruuID, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType);
+            string sql = string.Format(InsertPromoPC, EscapeSqlLiteral(billNumberID), EscapeSqlLiteral(TypeUseruuID), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType);
+            sql += string.Format(InsertPromoPC1, EscapeSqlLiteral(billNumberID), EscapeSqlLiteral(TypeUseruuID), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType);
+            sql += string.Format(InsertPromoPC1c1, EscapeSqlLiteral(billNumberID), EscapeSqlLiteral(TypeUseruuID), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType);
+            sql += string.Format(InsertPromoPC1u1, EscapeSqlLiteral(billNumberID), EscapeSqlLiteral(TypeUseruuID), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType);
             if (billType == "SalBalance")
             {
-                sql += string.Format(YzYInsertPromoPC, billNumberID, TypeUseruuID, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType); 
+                sql += string.Format(YzYInsertPromoPC, EscapeSqlLiteral(billNumberID), EscapeSqlLiteral(TypeUseruuID), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType); 
             }
 
             return CommonDBHelper.ExecteNonQuery(DBCenterFun.GetConnectionOfBookNumber(DBName), sql) > 0;
@@ -112,7 +112,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool BoolPtomoPtype(string billNumberId, string DBName, string billType, string TypeUseruuID)
         {
-            string Sql = string.Format(InserPromoPCTypeNew, billNumberId, billType, TypeUseruuID);
+            string Sql = string.Format(InserPromoPCTypeNew, EscapeSqlLiteral(billNumberId), billType, TypeUseruuID);
             return Convert.ToInt32(CommonDBHelper.GetSingle(DBCenterFun.GetConnectionOfBookNumber(DBName), Sql)) > 0;
         }
         /// <summary>
@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public int SavePromoPtype(string billNumberId, string DBName, string billType, string TypeuseruuID)
         {
-            string Sql = string.Format(Insert_PromoPtype, billNumberId, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType,TypeuseruuID);
+            string Sql = string.Format(Insert_PromoPtype, EscapeSqlLiteral(billNumberId), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType,EscapeSqlLiteral(TypeuseruuID));
             int WS = CommonDBHelper.ExecteNonQuery(DBCenterFun.GetConnectionOfBookNumber(DBName), Sql);
             return WS;
         }
@@ -135,7 +135,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public bool SavePromoStock(string billNumberId, string DBName, string billType, string TypeuseruuID)
         {
-            string Sql = string.Format(Insert_SavePromoStock, billNumberId, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType, TypeuseruuID);
+            string Sql = string.Format(Insert_SavePromoStock, EscapeSqlLiteral(billNumberId), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType, EscapeSqlLiteral(TypeuseruuID));
             int WS = CommonDBHelper.ExecteNonQuery(DBCenterFun.GetConnectionOfBookNumber(DBName), Sql);
             return WS!=0;
         }
@@ -148,7 +148,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public bool SavePromoBtype(string billNumberID, string DBName, string billType, string TypeuseruuID)
         {
-            string Sql = string.Format(Insert_SavePromoBtype, billNumberID, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType, TypeuseruuID);
+            string Sql = string.Format(Insert_SavePromoBtype, EscapeSqlLiteral(billNumberID), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType, EscapeSqlLiteral(TypeuseruuID));
             int WS = CommonDBHelper.ExecteNonQuery(DBCenterFun.GetConnectionOfBookNumber(DBName), Sql);
             return WS!=0;
         }
