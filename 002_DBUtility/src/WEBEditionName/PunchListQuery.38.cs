@@ -54,7 +54,6 @@ namespace DBUtility.WEBEditionName
 
             if ((DBUtility.DataOpt.CommonBase.ExecCommand(SQLHelper.ConnectionStringLocalTransaction(DBName), strsql) > 0 ? true : false) == true)
             {
-                DBUtility.DataOpt.CommonBase.ExecCommand(SQLHelper.ConnectionStringLocalTransaction(DBName), strsql);
 
             }
 
@@ -162,14 +161,14 @@ namespace DBUtility.WEBEditionName
                     DataTable dt_PromoGift_Temp = SQLHelper.ExecuteDataTable(SQLHelper.ConnectionStringLocalTransaction(DBName), selectsql_PromoGift_Temp);
 
 
-                    // strsql is cleared on every pass, so it holds only the statement that was
-                    // built last.
-                    strsql = string.Empty;
+                    // strsql is cleared on the first pass and each statement is appended, so it
+                    // holds every insert that was built.
+                    if (i_PromoGift == 0) strsql = string.Empty;
                     // The insert template takes nine values in order: bill, gift code, the two
                     // looked-up columns, the gift row's own column, item code, price, the current
                     // time, and an empty final value.
                     string instr_jitregid_PromoGift = StringResources.GetString(814713);
-                    strsql = strsql + string.Format(instr_jitregid_PromoGift,
+                    strsql = strsql + Environment.NewLine + string.Format(instr_jitregid_PromoGift,
                                                     EscapeSqlLiteral(BillNumberID),
                                                     EscapeSqlLiteral(BillingNumber),
                                                     EscapeSqlLiteral(dt_PromoGift_Temp.Rows[0][StringResources.GetString(358724)].ToString()),
