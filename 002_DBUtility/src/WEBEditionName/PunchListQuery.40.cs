@@ -52,9 +52,9 @@ namespace DBUtility.WEBEditionName
                     int StrNmaes = strClinte[0].ToInt();
                     int StrTime = strClinte[1].ToInt();
                     // The year and month filter keeps rows in or before the given month: for 2023
-                    // and 5 it matches any year up to 2023, and in 2023 only months up to May.
-                    sbStrIfoverTime.AppendFormat("and (Year(TukaDatetime)<={0} or YEAR(TukaDatetime)={0} and month(TukaDatetime)<={1})", StrNmaes, StrTime);
-                    sbStrQingJia.AppendFormat("and (Year(StartDateTime)<={0} or YEAR(StartDateTime)={0} and month(StartDateTime)<={1})", StrNmaes, StrTime);
+                    // and 5 it matches any year before 2023, and in 2023 only months up to May.
+                    sbStrIfoverTime.AppendFormat("and (Year(TukaDatetime)<{0} or YEAR(TukaDatetime)={0} and month(TukaDatetime)<={1})", StrNmaes, StrTime);
+                    sbStrQingJia.AppendFormat("and (Year(StartDateTime)<{0} or YEAR(StartDateTime)={0} and month(StartDateTime)<={1})", StrNmaes, StrTime);
                 }
                 strListDate = "DateListStart";
                 //获取考勤月份
