@@ -67,7 +67,7 @@ namespace DBUtility.WEBEditionName
                     string[] values = new string[21];
                     // Every value, ID included, is written as a quoted literal and left to the
                     // column type to convert.
-                    values[0] = "values('";
+                    values[0] = "select '";
                     values[1] = SqlText(row["ID"].ToString());
                     values[2] = "','";
                     values[3] = SqlText(row["detacode"].ToString());
@@ -87,7 +87,7 @@ namespace DBUtility.WEBEditionName
                     values[17] = SqlText(row["detaname"].ToString());
                     values[18] = "','";
                     values[19] = SqlText(bTypeid);
-                    values[20] = "')";
+                    values[20] = string.Concat("' where not exists(select 1 from belrator_upimage where ID='", values[1], "' and FCtypeid='", values[19], "')");
                     strSql.Append(string.Concat(values));
                 }
                 SqlHelper.ExecuteSql(connString, strSql.ToString());
