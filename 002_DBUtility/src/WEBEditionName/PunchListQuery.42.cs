@@ -84,7 +84,14 @@ namespace DBUtility.WEBEditionName
                     sb_sb.Append(" FROM Belrator_UpimageDeta where drEdittype<>1 and drEditEidforEmpl=@drEditEidforEmpl ");
                     // This runs one query per day, matching on the same key column the day list
                     // was grouped by.
-                    sb_sb.Append(" and " + strdrEditDatetimeTime + "Search=@" + strdrEditDatetimeTime + "Search ");
+                    if (drTmp.Drchecktime.Trim() != "")
+                    {
+                        sb_sb.Append(" and " + strdrEditDatetimeTime + "Search=@" + strdrEditDatetimeTime + "Search ");
+                    }
+                    else
+                    {
+                        sb_sb.Append(" and (" + strdrEditDatetimeTime + "Search is null or " + strdrEditDatetimeTime + "Search='') ");
+                    }
                     sb_sb.Append(" order by " + strdrEditDatetimeTime);
                     listParameter = new List<SqlParameter>();
                     listParameter.Add(GetSqlParameter("@drEditEidforEmpl", SqlDbType.VarChar, 50, ParameterDirection.Input, eTypeid));
