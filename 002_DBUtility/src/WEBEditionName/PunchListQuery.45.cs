@@ -28,7 +28,7 @@ namespace DBUtility.WEBEditionName
             // Style 120 with char(10) cuts vchdate to its yyyy-mm-dd part, so callers get a date
             // string with no time.
             strfor[0] = "select btype,bname,convert(char(10),vchdate,120) as vchdate from v_vch1info where 1=1 and ";
-            strfor[1] = strwhere;
+            strfor[1] = string.Format(strwhere, DateTime.Now.Year);
             // Keeps rows whose khwentime is null or equal to vchdate, and drops every row with
             // sort 4. The other detail and photo queries use the same filter.
             strfor[2] = " and isnull(khwentime,vchdate)=vchdate and sort<>4 and btype='";
@@ -58,7 +58,7 @@ namespace DBUtility.WEBEditionName
             }
             string[] strfor = new string[5];
             strfor[0] = "select kcid,kcname,convert(char(10),vchdate,120) as vchdate from v_vch1info where 1=1 and ";
-            strfor[1] = strwhere;
+            strfor[1] = string.Format(strwhere, DateTime.Now.Year);
             strfor[2] = " and isnull(khwentime,vchdate)=vchdate and sort<>4 and etypeid='";
             strfor[3] = EscapeSqlValue(ETYPEID);
             strfor[4] = "' order by vchdate";
@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
             }
             string[] strfor = new string[5];
             strfor[0] = "select kcid,kcname,convert(char(10),vchdate,120) as vchdate from v_vch1info where 1=1 and ";
-            strfor[1] = strwhere;
+            strfor[1] = string.Format(strwhere, DateTime.Now.Year);
             strfor[2] = " and isnull(khwentime,vchdate)=vchdate and sort<>4 and kcid='";
             strfor[3] = EscapeSqlValue(TYPEID);
             strfor[4] = "' order by vchdate";
@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
             }
             string[] strfor = new string[5];
             strfor[0] = "select kcid,kcname,convert(char(10),vchdate,120) as vchdate from v_vch1info where 1=1 and ";
-            strfor[1] = strwhere;
+            strfor[1] = string.Format(strwhere, DateTime.Now.Year);
             // The value is compared with vchdate after the same char(10)/style 120 conversion.
             // Date must therefore be given as yyyy-mm-dd, or no row matches.
             strfor[2] = " and isnull(khwentime,vchdate)=vchdate and sort<>4 and convert(char(10),vchdate,120)='";
@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
                 }
                 string[] strfor = new string[5];
                 strfor[0] = "select btype,bname,sort,kcid,convert(char(10),vchdate,120) as vchdate from v_vch1info where 1=1 and ";
-                strfor[1] = strwhere;
+                strfor[1] = string.Format(strwhere, DateTime.Now.Year);
                 strfor[2] = " and isnull(khwentime,vchdate)=vchdate and sort<>4 and btype='";
                 strfor[3] = EscapeSqlValue(id);
                 // The photo lists show the newest vchdate first, while the chart detail methods
@@ -167,7 +167,7 @@ namespace DBUtility.WEBEditionName
                 }
                 string[] strfor = new string[5];
                 strfor[0] = "select etypeid,etype,sort,kcid,convert(char(10),vchdate,120) as vchdate from v_vch1info where 1=1 and ";
-                strfor[1] = strwhere;
+                strfor[1] = string.Format(strwhere, DateTime.Now.Year);
                 strfor[2] = " and isnull(khwentime,vchdate)=vchdate and sort<>4 and etypeid='";
                 strfor[3] = EscapeSqlValue(id);
                 strfor[4] = "'  order by vchdate desc";
@@ -188,7 +188,7 @@ namespace DBUtility.WEBEditionName
                 // This branch selects the employee columns but filters by kcid, so its result
                 // columns match the photoemp branch.
                 strfor[0] = "select etypeid,etype,sort,kcid,convert(char(10),vchdate,120) as vchdate from v_vch1info where 1=1 and ";
-                strfor[1] = strwhere;
+                strfor[1] = string.Format(strwhere, DateTime.Now.Year);
                 strfor[2] = " and isnull(khwentime,vchdate)=vchdate and sort<>4 and kcid='";
                 strfor[3] = EscapeSqlValue(id);
                 strfor[4] = "'  order by vchdate desc";
@@ -209,7 +209,7 @@ namespace DBUtility.WEBEditionName
                 // The date branch returns usercode in place of an id/name pair, so callers must
                 // read the columns by pagetype.
                 strfor[0] = "select kcid,kcname,sort,usercode,convert(char(10),vchdate,120) as vchdate from v_vch1info where 1=1 and ";
-                strfor[1] = strwhere;
+                strfor[1] = string.Format(strwhere, DateTime.Now.Year);
                 // As in GetImageByDateDetail, id here is a yyyy-mm-dd date and not a key.
                 strfor[2] = " and isnull(khwentime,vchdate)=vchdate and sort<>4 and convert(char(10),vchdate,120)='";
                 strfor[3] = EscapeSqlValue(id);
