@@ -42,7 +42,7 @@ namespace DBUtility.WEBEditionName
                 Parm[Holders.IntConstants.Get(246492)] = Srctable;
                 Parm[Holders.IntConstants.Get(246496)] = Holders.StringResources.GetString(1015524);
 
-                Parm[Holders.IntConstants.Get(246500)] = BillID;
+                Parm[Holders.IntConstants.Get(246500)] = BillID.Replace("'", "''");
                 Parm[Holders.IntConstants.Get(246504)] = Holders.StringResources.GetString(1015752);
                 ssql = Holders.SelfHolder034.Build(Parm);
                 return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), ssql)), Holders.IntConstants.Get(246508));
