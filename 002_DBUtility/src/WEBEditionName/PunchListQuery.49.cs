@@ -26,6 +26,7 @@ namespace DBUtility.WEBEditionName
                     + dt.Rows[0][StringResources.GetString(1023334)].ToString() + StringResources.GetString(1024113);
             }
 
+            if (dt.Rows.Count == 0) return;
             sql = string.Format(StringResources.GetString(1024116), dt.Rows[0][StringResources.GetString(1025018)].ToString());
             dt = Helper.GetDataTable(ConnectUtil.ConnectionString(DBName), sql);
 
