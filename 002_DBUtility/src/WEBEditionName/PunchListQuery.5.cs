@@ -101,6 +101,7 @@ WHERE promotiontimetype  like  '时'  AND effectivetype  like  '积分'  AND due
             {
                 yschange = @"  and ( a.rowstatus='审核' and (b.rowstatus is null or (b.rowstatus='审核'and b.enddata>isnull(a.samewayconvertedthan,a.enddata)))) and a.operationcontent='" + EscapeLiteral(sgb._typeofuse) + "' and b.begindata<='" + EscapeLiteral(sgb._year) + "-" + EscapeLiteral(sgb._month > 9 ? ("" + sgb._month) : ("0" + sgb._month)) + "'";
             }
+            string countFilter = yschange;
             // An order by is appended only for this column; the second sort key is bracket-quoted.
             if (sgb._priorityColumns == "权项编码")
             {
@@ -109,7 +110,7 @@ WHERE promotiontimetype  like  '时'  AND effectivetype  like  '积分'  AND due
             // The count uses the same filter as the page query, so the total matches the pages.
             count = Convert.ToInt32(SqlServerDAL.GetDataSetCache(
                               @"Select Count(*) as count from QP_BradenoMiniprogram.dbo.BradenoPromotionQueryView 
-WHERE promotiontimetype  like  '时'  AND effectivetype  like  '积分'  AND dueorvoucher  like  'N1'  " + yschange, DBName).Tables[0].Rows[0]["count"]);
+WHERE promotiontimetype  like  '时'  AND effectivetype  like  '积分'  AND dueorvoucher  like  'N1'  " + countFilter, DBName).Tables[0].Rows[0]["count"]);
             // The filter travels inside a quoted argument, so its quotes are doubled again: O'Neil
             // becomes O''Neil, then O''''Neil.
             return SqlServerDAL.GetDataSetCache(@"exec dpCorpPage 
