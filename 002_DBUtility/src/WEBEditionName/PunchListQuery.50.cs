@@ -17,7 +17,7 @@ namespace DBUtility.WEBEditionName
             }
             else if (DispatchBillType.Equals("IN"))
             {//入库单
-                btypename = "出库";
+                btypename = "入库";
             }
             else
             {
