@@ -23,9 +23,9 @@ namespace DBUtility.WEBEditionName
                 string[] FZTArray = StringArrayFactory.CreateArray(IntConstants.Get(246936));
                 FZTArray[IntConstants.Get(246940)] = SqlExten;
                 FZTArray[IntConstants.Get(246944)] = StringResources.GetString(504086);
-                FZTArray[IntConstants.Get(246948)] = StaticHolder19.Invoke(clbs);
+                FZTArray[IntConstants.Get(246948)] = EscapeSqlLiteral(StaticHolder19.Invoke(clbs));
                 FZTArray[IntConstants.Get(246952)] = StringResources.GetString(160466);
-                FZTArray[IntConstants.Get(246956)] = Sentinel0283.Invoke(clbs);
+                FZTArray[IntConstants.Get(246956)] = EscapeSqlLiteral(Sentinel0283.Invoke(clbs));
                 FZTArray[IntConstants.Get(246960)] = StringResources.GetString(18361);
                 SqlExten = SelfHolder034.Build(FZTArray);
             }
@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
                 Query_CarLoadBtypeSummary TempModel = clbs;
                 string Wrapper = StringResources.GetString(18361);
                 string Separator = StringResources.GetString(64599);
-                string Btype_INFO = InstanceHolder0635.Invoke(clbs);
+                string Btype_INFO = EscapeSqlLiteral(InstanceHolder0635.Invoke(clbs));
                 char[] SplitString_Array = CharArrayFactory.CreateArray(IntConstants.Get(246968));
                 SplitString_Array[IntConstants.Get(246972)] = (char)IntConstants.Get(246976);
                 SharedHolder52.Invoke(TempModel, SingletonHolder0835.Format(Wrapper, Dial.Invoke(Separator, ((IEnumerable<string>)Sentinel5.Invoke(Btype_INFO, SplitString_Array)).ToArray()), StringResources.GetString(18361)));
@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
                 Query_CarLoadBtypeSummary TempModel2 = clbs;
                 string Wrapper2 = StringResources.GetString(18361);
                 string Separator2 = StringResources.GetString(64599);
-                string Btype_INFO2 = SlotHolder036.Invoke(clbs);
+                string Btype_INFO2 = EscapeSqlLiteral(SlotHolder036.Invoke(clbs));
                 char[] SplitString_Array2 = CharArrayFactory.CreateArray(IntConstants.Get(246984));
                 SplitString_Array2[IntConstants.Get(246988)] = (char)IntConstants.Get(246992);
                 SingletonHolder0753.Invoke(TempModel2, SingletonHolder0835.Format(Wrapper2, Dial.Invoke(Separator2, ((IEnumerable<string>)Sentinel5.Invoke(Btype_INFO2, SplitString_Array2)).ToArray()), StringResources.GetString(18361)));
@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
                 Query_CarLoadBtypeSummary TempModel3 = clbs;
                 string Wrapper3 = StringResources.GetString(18361);
                 string Separator3 = StringResources.GetString(64599);
-                string Btype_INFO3 = CarLoadCodeReader.Invoke(clbs);
+                string Btype_INFO3 = EscapeSqlLiteral(CarLoadCodeReader.Invoke(clbs));
                 char[] SplitString_Array3 = CharArrayFactory.CreateArray(IntConstants.Get(247000));
                 SplitString_Array3[IntConstants.Get(247004)] = (char)IntConstants.Get(247008);
                 Sentinel108.Invoke(TempModel3, SingletonHolder0835.Format(Wrapper3, Dial.Invoke(Separator3, ((IEnumerable<string>)Sentinel5.Invoke(Btype_INFO3, SplitString_Array3)).ToArray()), StringResources.GetString(18361)));
@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName
             }
             if ((Sentinel0052.IsNullOrEmpty(BtypeID) ? 1 : 0) == IntConstants.Get(247012))
             {
-                SqlExten = SingletonHolder0655.Replace(SqlExten, StringResources.GetString(2125570), BtypeID, StringResources.GetString(18361));
+                SqlExten = SingletonHolder0655.Replace(SqlExten, StringResources.GetString(2125570), EscapeSqlLiteral(BtypeID), StringResources.GetString(18361));
             }
             if (StringEqualityChecker.Matches(DispatchBillType, StringResources.GetString(209635)))
             {
