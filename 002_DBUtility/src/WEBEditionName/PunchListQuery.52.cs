@@ -66,25 +66,25 @@ namespace DBUtility.WEBEditionName
 
             if (!string.IsNullOrEmpty(StaticHolder19.Get(clbs)) && !string.IsNullOrEmpty(Sentinel0283.Get(clbs)))
             {
-                strWhere = strWhere + StringResources.GetString(504086) + StaticHolder19.Get(clbs) + StringResources.GetString(160466) + Sentinel0283.Get(clbs) + StringResources.GetString(18361);
+                strWhere = strWhere + StringResources.GetString(504086) + StaticHolder19.Get(clbs).Replace("'", "''") + StringResources.GetString(160466) + Sentinel0283.Get(clbs).Replace("'", "''") + StringResources.GetString(18361);
             }
 
             if (!string.IsNullOrEmpty(InstanceHolder0635.Get(clbs)))
             {
-                SharedHolder52.Set(clbs, StringResources.GetString(18361) + string.Join(StringResources.GetString(64599), InstanceHolder0635.Get(clbs).Split(new char[] { (char)IntConstants.Get(247200) }).ToArray()) + StringResources.GetString(18361));
+                SharedHolder52.Set(clbs, StringResources.GetString(18361) + string.Join(StringResources.GetString(64599), InstanceHolder0635.Get(clbs).Replace("'", "''").Split(new char[] { (char)IntConstants.Get(247200) }).ToArray()) + StringResources.GetString(18361));
                 strWhere = strWhere + StringResources.GetString(1035225) + InstanceHolder0635.Get(clbs) + StringResources.GetString(23163);
             }
 
             //处理地图数据
             if (!string.IsNullOrEmpty(SlotHolder036.Get(clbs)))
             {
-                SingletonHolder0753.Set(clbs, StringResources.GetString(18361) + string.Join(StringResources.GetString(64599), SlotHolder036.Get(clbs).Split(new char[] { (char)IntConstants.Get(247216) }).ToArray()) + StringResources.GetString(18361));
+                SingletonHolder0753.Set(clbs, StringResources.GetString(18361) + string.Join(StringResources.GetString(64599), SlotHolder036.Get(clbs).Replace("'", "''").Split(new char[] { (char)IntConstants.Get(247216) }).ToArray()) + StringResources.GetString(18361));
                 strWhere2 = StringResources.GetString(1046331) + SlotHolder036.Get(clbs) + StringResources.GetString(23163);
             }
 
             if (!string.IsNullOrEmpty(CarLoadCodeReader.Get(clbs)))
             {
-                Sentinel108.Set(clbs, StringResources.GetString(18361) + string.Join(StringResources.GetString(64599), CarLoadCodeReader.Get(clbs).Split(new char[] { (char)IntConstants.Get(247232) }).ToArray()) + StringResources.GetString(18361));
+                Sentinel108.Set(clbs, StringResources.GetString(18361) + string.Join(StringResources.GetString(64599), CarLoadCodeReader.Get(clbs).Replace("'", "''").Split(new char[] { (char)IntConstants.Get(247232) }).ToArray()) + StringResources.GetString(18361));
                 strWhere = strWhere + StringResources.GetString(1035424) + CarLoadCodeReader.Get(clbs) + StringResources.GetString(23163);
             }
 
