@@ -26,7 +26,7 @@ namespace DBUtility.WEBEditionName
                 ConditionString = ConditionString + "     And RalmevelPayBill.WXUserId='" + UserID.Replace("'", "''") + "'     ";
 			}
 
-            string strCount = string.Format("Select Count(1) From RalmevelPayBill Where 1=1 {0}", ConditionString);
+            string strCount = string.Format("Select Count(1) From {1}WxBill RalmevelPayBill Where 1=1 {0}", ConditionString, EditionName);
             total = (int)SqlSplicingAttachDB.ExecuteScalar(DbHelperSQL.GetAttachConn(PubFun.AttachDBString(), DBName), strCount);
 
             string strQuery = "" + //分页时的查询语句
