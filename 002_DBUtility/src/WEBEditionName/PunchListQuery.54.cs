@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
                 // The first branch applies the optional warehouse filter. The second branch always
                 // adds categories that have no T_KTypeStype link at all, with a null STypeCode, so
                 // unlinked categories show up for every warehouse.
-                string strSqlMain = string.Format(@"SELECT [KTypeID],[SortCode],[KTypeCode],[KTypeName],[Summary],[PID],[STypeCode] FROM T_KType (NOLOCK) WHERE 1=1 {0} UNION
+                string strSqlMain = string.Format(@"SELECT T_KType.[KTypeID],T_KType.[SortCode],T_KType.[KTypeCode],T_KType.[KTypeName],T_KType.[Summary],T_KType.[PID],[STypeCode] FROM T_KType (NOLOCK) INNER JOIN T_KTypeStype (NOLOCK) ON T_KTypeStype.KTypeID=T_KType.KTypeID WHERE 1=1 {0} UNION
 SELECT T_KType.[KTypeID],T_KType.[SortCode],T_KType.[KTypeCode],T_KType.[KTypeName],T_KType.[Summary],T_KType.[PID],NULL AS [STypeCode] FROM T_KType (NOLOCK) WHERE NOT EXISTS(SELECT 1 FROM T_KTypeStype (NOLOCK) WHERE T_KTypeStype.KTypeID=T_KType.KTypeID)", strSql);
 
                 dt = connection.ExecuteQueryDataTable(strSqlMain, new { STypeID });
@@ -233,11 +233,12 @@ SELECT T_KType.[KTypeID],T_KType.[SortCode],T_KType.[KTypeCode],T_KType.[KTypeNa
             if (!string.IsNullOrEmpty(dispatchUserID))
                 sqlWhere += " and EtypeID=@DispatchUserID";
 
-            // BETWEEN is added when either date is supplied. A missing bound is sent as an empty
-            // string, so giving only one date still compares against the converted empty string on
-            // the other side.
-            if (!string.IsNullOrEmpty(dispatchDate_Begin) || !string.IsNullOrEmpty(dispatchDate_End))
-                sqlWhere += " and convert(date,CreateDateTime) BETWEEN @DispatchDateBegin and @DispatchDateEnd";
+            // Each supplied date adds its own bound. A missing date leaves that side of the range
+            // open.
+            if (!string.IsNullOrEmpty(dispatchDate_Begin))
+                sqlWhere += " and convert(date,CreateDateTime) >= @DispatchDateBegin";
+            if (!string.IsNullOrEmpty(dispatchDate_End))
+                sqlWhere += " and convert(date,CreateDateTime) <= @DispatchDateEnd";
 
             using (DbContext db = DB_Context.GetDbContext(DA.Instance.Create(), dBName))
             {
