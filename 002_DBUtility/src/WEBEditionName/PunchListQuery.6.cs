@@ -177,7 +177,7 @@ namespace DBUtility.WEBEditionName
             if ((Sentinel0052.IsNullOrEmpty(TypeID) ? 1 : 0) == IntConstants.Get(219372))
             {
                 queryString = SingletonHolder0655.Replace(queryString, 
-                    StringResources.GetString(1601246), TypeID, StringResources.GetString(18361));
+                    StringResources.GetString(1601246), TypeID.Replace("'", "''"), StringResources.GetString(18361));
             }
             DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
             string sql = SingletonHolder80.Format(StringResources.GetString(3892369),queryString);
@@ -190,7 +190,7 @@ namespace DBUtility.WEBEditionName
             string queryString = "";
             if ((Sentinel0052.IsNullOrEmpty(TypeID) ? 1 : 0) == IntConstants.Get(219380))
             {
-                queryString = SingletonHolder0655.Replace(queryString, StringResources.GetString(1601246), TypeID, StringResources.GetString(18361));
+                queryString = SingletonHolder0655.Replace(queryString, StringResources.GetString(1601246), TypeID.Replace("'", "''"), StringResources.GetString(18361));
             }
             DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
             string sql = SingletonHolder80.Format(StringResources.GetString(3893383),queryString);
@@ -202,7 +202,7 @@ namespace DBUtility.WEBEditionName
         {
             DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
             string sql = SingletonHolder0835.Format(
-                StringResources.GetString(273299), BillId, StringResources.GetString(222094));
+                StringResources.GetString(273299), (BillId ?? "").Replace("'", "''"), StringResources.GetString(222094));
             return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, sql)), IntConstants.Get(219388));
         }
     }
