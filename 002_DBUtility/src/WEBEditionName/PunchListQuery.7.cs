@@ -34,9 +34,9 @@ namespace DBUtility.WEBEditionName
             {
                 whereSql = string.Format("{0} and 种类 = '{1}' ", whereSql, EscapeSqlLiteral(qt.种类));
             }
-            // The total is the number of distinct 员工 groups across the whole table, found by
+            // The total is the number of distinct 员工 groups matching the filters, found by
             // loading those rows and counting them.
-            count = new DbHelperSQL("", DBName).Query(@"  SELECT 员工  FROM G_QY_员工目标比例换算表_ GROUP BY 员工 ").Tables[0].Rows.Count;
+            count = new DbHelperSQL("", DBName).Query(string.Concat(@"  SELECT 员工  FROM G_QY_员工目标比例换算表_ WHERE 1=1 ", whereSql, " GROUP BY 员工 ")).Tables[0].Rows.Count;
             DbHelperSQL dh = new DbHelperSQL("", DBName);
             string[] parm = new string[9];
             parm[0] = "@top";
