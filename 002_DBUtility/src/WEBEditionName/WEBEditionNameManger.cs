@@ -10,6 +10,8 @@ namespace DBUtility.WEBEditionName
         public static Dictionary<string, object> operClassesDict = new Dictionary<string, object>();
         public static BaseWEBEditionName getPhoneInterfaceVersion(string Version)
         {
+            lock (objs)
+            {
             if ((operClassesDict.Keys.Contains(Version) ? 1 : 0) == 0)
             {
                 System.Reflection.Assembly asm = System.Reflection.Assembly.GetExecutingAssembly();
@@ -35,6 +37,7 @@ namespace DBUtility.WEBEditionName
                 object webEditionName = null;
                 operClassesDict.TryGetValue(Version, out webEditionName);
                 return (BaseWEBEditionName)webEditionName;
+            }
             }
         }
     }
