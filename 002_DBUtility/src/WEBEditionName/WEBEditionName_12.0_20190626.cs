@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
             string suffix = "";
             if ((Sentinel0052.IsNullOrEmpty(BillCode) ? 1 : 0) == IntConstants.Get(216364))
             {
-                where = SingletonHolder0746.Join(where, SingletonHolder80.Format(StringResources.GetString(2291660), BillCode));
+                where = SingletonHolder0746.Join(where, SingletonHolder80.Format(StringResources.GetString(2291660), BillCode.Replace("'", "''")));
             }
 
             DbContext layerContext = InstanceHolder076.Create(StaticHolder72.Get(), DBName);
