@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
                 strsql[0] = wheresql;
                 strsql[1] = " and (CreateTime>='";
                 strsql[2] = EscapeSqlLiteral(begindate);
-                strsql[3] = "' OR CreateTime<='";
+                strsql[3] = "' AND CreateTime<='";
                 strsql[4] = EscapeSqlLiteral(enddate);
                 strsql[5] = "')";
                 wheresql = string.Concat(strsql);
@@ -77,9 +77,9 @@ namespace DBUtility.WEBEditionName
                 strsql[0] = wheresql;
                 strsql[1] = " and (EditTime>='";
                 strsql[2] = EscapeSqlLiteral(begindate);
-                strsql[3] = "' Or EditTime<='";
+                strsql[3] = "' AND EditTime<='";
                 strsql[4] = EscapeSqlLiteral(enddate);
-                strsql[5] = "' Or Begintime<='";
+                strsql[5] = "')";
                 wheresql = string.Concat(strsql);
             }
             if (!string.IsNullOrEmpty(userid))
