@@ -37,8 +37,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append("update systemtable SET datetime1 = now() Where tablename = 'bclientvisit' And linkid = " +
                           ToSqlLiteral(btypeid));
 
-            DataTable dt = OperDB.ExecuteSql(OperDB.GetOperString(DBName), strSql.ToString()).Tables[0];
-            return dt.Rows.Count;
+            return OperDB.Update(OperDB.GetOperString(DBName), strSql.ToString());
         }
 
         public override DataTable GetAllLinesForSelect(string DBName)
@@ -168,12 +167,12 @@ namespace DBUtility.WEBEditionName
 
             // Where 1 = 1 lets every condition start with " And". The count and page queries must
             // keep the same joins so they filter alike.
-            string selectCount = string.Format(@"select count(id) as totalSize from commodity left outer join V_commoditycategory on " +
+            string selectCount = string.Format(@"select count(commodity.id) as totalSize from commodity left outer join V_commoditycategory on " +
                                                @"V_commoditycategory.ctgid = commodity.TypeID left outer join commimagebind c2 on " +
                                                @"c2.OrderID = commodity.id and c2.TypeID = 1 " +
                                                @"Where 1 = 1 {0}", strCondition);
 
-            count = OperDB.ExecuteSql(OperDB.GetOperString(DBName), selectCount).Tables[0].Rows.Count;
+            count = Convert.ToInt32(OperDB.ExecuteSql(OperDB.GetOperString(DBName), selectCount).Tables[0].Rows[0][0]);
 
             StringBuilder strResult = new StringBuilder();
 
