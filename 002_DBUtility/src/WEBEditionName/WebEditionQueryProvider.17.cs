@@ -89,14 +89,14 @@ namespace DBUtility.WEBEditionName
                 whereSql = 0 == typeid.Length ? @" and pid=1 " : @" ";
             // typeid is parsed only after typeid.Length has been read, so a null typeid fails on
             // the length check rather than here. An empty typeid adds the "pid=1" filter and
-            // leaves the CASE slots empty.
-            string safeTypeId = IntegerSqlLiteral(typeid);
-            // Placeholders {0} and {1} both take the same typeid. A positive id makes the CASE
+            // fills the CASE slots with NULL.
+            string safeTypeId = 0 == typeid.Length ? "NULL" : IntegerSqlLiteral(typeid);
+            // Placeholder {1} takes the typeid; {0} is passed but not used. A positive id makes the CASE
             // yield 1, so every menu passes that test. Otherwise a menu passes only when ",pid,"
             // is found in the group's menus plus bpid text. The last line also keeps only ids from
             // GetWebIDSql, or rows with pid 1.
             string StrSql = String.Format(@"SELECT * FROM Litemall_Webmenu WITH(NOLOCK)
-											WHERE ( {0} 1 = CASE 
+											WHERE ( 1 = CASE 
 												  WHEN {1} > 0 THEN 1
 												  WHEN INSTR ( ( SELECT  (menus + bpid)
 													FROM    {2} WITH(NOLOCK)
