@@ -73,19 +73,19 @@ namespace DBUtility.WEBEditionName
             string strWhere = "";
             if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0953.Get(wufb)) ? 1 : 0) == IntConstants.Get(83504))
             {
-                strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(158931), InstanceHolder0953.Get(wufb), StringResources.GetString(18361));
+                strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(158931), EscapeSqlLiteral(InstanceHolder0953.Get(wufb)), StringResources.GetString(18361));
             }
             if ((Sentinel0052.IsNullOrEmpty(SingletonHolder1123.Get(wufb)) ? 1 : 0) == IntConstants.Get(83508))
             {
-                strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(158968), SingletonHolder1123.Get(wufb), StringResources.GetString(18361));
+                strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(158968), EscapeSqlLiteral(SingletonHolder1123.Get(wufb)), StringResources.GetString(18361));
             }
             if ((Sentinel0052.IsNullOrEmpty(InstanceHolder1269.Get(wufb)) ? 1 : 0) == IntConstants.Get(83512))
             {
-                strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(159007), InstanceHolder1269.Get(wufb), StringResources.GetString(18361));
+                strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(159007), EscapeSqlLiteral(InstanceHolder1269.Get(wufb)), StringResources.GetString(18361));
             }
             if ((Sentinel0052.IsNullOrEmpty(Yew.Get(wufb)) ? 1 : 0) == IntConstants.Get(83516))
             {
-                strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(159044), Yew.Get(wufb), StringResources.GetString(18361));
+                strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(159044), EscapeSqlLiteral(Yew.Get(wufb)), StringResources.GetString(18361));
             }
 
             count = QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder0746.Join(StringResources.GetString(159085), strWhere))), IntConstants.Get(83520))));
@@ -112,27 +112,27 @@ namespace DBUtility.WEBEditionName
                 string[] temp = StringArrayFactory.CreateArray(IntConstants.Get(83576));
                 temp[IntConstants.Get(83580)] = strWhere;
                 temp[IntConstants.Get(83584)] = StringResources.GetString(160409);
-                temp[IntConstants.Get(83588)] = ExposedHolder015.Get(wufi);
+                temp[IntConstants.Get(83588)] = EscapeSqlLiteral(ExposedHolder015.Get(wufi));
                 temp[IntConstants.Get(83592)] = StringResources.GetString(160466);
-                temp[IntConstants.Get(83596)] = InstanceHolder1306.Get(wufi);
+                temp[IntConstants.Get(83596)] = EscapeSqlLiteral(InstanceHolder1306.Get(wufi));
                 temp[IntConstants.Get(83600)] = StringResources.GetString(18361);
                 strWhere = SelfHolder034.Build(temp);
             }
             if ((Sentinel0052.IsNullOrEmpty(StaticHolder55.Get(wufi)) ? 1 : 0) == IntConstants.Get(83604))
             {
-                strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(160481), StaticHolder55.Get(wufi), StringResources.GetString(23163));
+                strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(160481), EscapeSqlLiteral(StaticHolder55.Get(wufi)), StringResources.GetString(23163));
             }
             if ((Sentinel0052.IsNullOrEmpty(ExposedHolder058.Get(wufi)) ? 1 : 0) == IntConstants.Get(83608))
             {
-                strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(160526), ExposedHolder058.Get(wufi), StringResources.GetString(23163));
+                strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(160526), EscapeSqlLiteral(ExposedHolder058.Get(wufi)), StringResources.GetString(23163));
             }
             if ((Sentinel0052.IsNullOrEmpty(SlotHolder132.Get(wufi)) ? 1 : 0) == IntConstants.Get(83612))
             {
-                strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(160569), SlotHolder132.Get(wufi), StringResources.GetString(23163));
+                strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(160569), EscapeSqlLiteral(SlotHolder132.Get(wufi)), StringResources.GetString(23163));
             }
             if ((Sentinel0052.IsNullOrEmpty(Sentinel1394.Get(wufi)) ? 1 : 0) == IntConstants.Get(83616))
             {
-                strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(160612), Sentinel1394.Get(wufi), StringResources.GetString(160663));
+                strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(160612), EscapeSqlLiteral(Sentinel1394.Get(wufi)), StringResources.GetString(160663));
             }
             count = QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder0746.Join(StringResources.GetString(160668), strWhere))), IntConstants.Get(83620))));
             DbHelperSQL DbHelperSQL = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
@@ -148,5 +148,6 @@ namespace DBUtility.WEBEditionName
             strField[IntConstants.Get(83660)] = StringResources.GetString(162217);
             return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DbHelperSQL, SelfHolder034.Build(strField))), IntConstants.Get(83664));
         }
+
     }
 }
