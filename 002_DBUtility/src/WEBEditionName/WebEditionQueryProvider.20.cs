@@ -68,13 +68,13 @@ WHERE YearMonthDay = CONVERT(VARCHAR(10),DATEADD(day,-1,GETDATE()),111)
         {
             var sb = new StringBuilder();
             sb.Append("SELECT count(1) from  Automaticcheckingin where Number = '" + EscapeSqlLiteral(LoginID) + "' and DelFlag = '0'");
-            return PubConstant.GetConnectionString(DBName).ToDataTable(sb.ToString()).Rows.Count;
+            return int.Parse(PubConstant.GetConnectionString(DBName).ToDataTable(sb.ToString()).Rows[0][0].ToString());
         }
 
         public override DataTable GetNewAutoCheckInPersonList(int page, int pagesize, ref int count, string where, string DBName)
         {
             string getcounttsql = @"SELECT COUNT(*) from dbo.sys_Users sus
-left join Automaticcheckingin m on sus.EmployeeNo = m.Number " + where;
+left join Automaticcheckingin m on sus.EmployeeNo = m.Number " + where + " and DelFlag = '0' AND m.ID is null";
           
             count = int.Parse(PubConstant.GetConnectionString(DBName).ToDataTable(getcounttsql).Rows[0][0].ToString());
 
