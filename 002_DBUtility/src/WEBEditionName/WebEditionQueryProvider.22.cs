@@ -13,11 +13,11 @@ namespace DBUtility.WEBEditionName
 			StringBuilder strSql = SingletonHolder1144.Create();
 			if ((Sentinel0052.IsNullOrEmpty(datatype) ? 1 : 0) == IntConstants.Get(101528))
 			{
-				strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(587670), datatype, StringResources.GetString(18361));
+				strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(587670), EscapeSql(datatype), StringResources.GetString(18361));
 			}
 			if ((Sentinel0052.IsNullOrEmpty(uploadliginid) ? 1 : 0) == IntConstants.Get(101532))
 			{
-				strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(587705), uploadliginid, StringResources.GetString(18361));
+				strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(587705), EscapeSql(uploadliginid), StringResources.GetString(18361));
 			}
 			if ((Sentinel0052.IsNullOrEmpty(shnehezt) ? 1 : 0) == IntConstants.Get(101536))
 			{
@@ -43,19 +43,19 @@ namespace DBUtility.WEBEditionName
 			}
 			if ((Sentinel0052.IsNullOrEmpty(loginUser) ? 1 : 0) == IntConstants.Get(101544))
 			{
-				strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(587882), loginUser, StringResources.GetString(18361));
+				strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(587882), EscapeSql(loginUser), StringResources.GetString(18361));
 			}
 			if ((Sentinel0052.IsNullOrEmpty(stardate) ? 1 : 0) == IntConstants.Get(101548))
 			{
-				strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(587923), stardate, StringResources.GetString(28787));
+				strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(587923), EscapeSql(stardate), StringResources.GetString(28787));
 			}
 			if ((Sentinel0052.IsNullOrEmpty(enddate) ? 1 : 0) == IntConstants.Get(101552))
 			{
-				strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(587962), enddate, StringResources.GetString(28787));
+				strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(587962), EscapeSql(enddate), StringResources.GetString(28787));
 			}
 			if ((Sentinel0052.IsNullOrEmpty(customerId) ? 1 : 0) == IntConstants.Get(101556))
 			{
-				strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(588001), customerId, StringResources.GetString(18361));
+				strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(588001), EscapeSql(customerId), StringResources.GetString(18361));
 			}
 			SentinelHolder109.Append(strSql, StringResources.GetString(1916741));
 			SentinelHolder109.Append(strSql, StringResources.GetString(588940));
@@ -72,6 +72,7 @@ namespace DBUtility.WEBEditionName
 		}
 		public override DataTable GetUpdateCustomerImage(string id, string DBName)
 		{
+			id = EscapeSql(id);
 			string[] valueList = StringArrayFactory.Create(IntConstants.Get(101564));
 			valueList[IntConstants.Get(101568)] = StringResources.GetString(1918793);
 			valueList[IntConstants.Get(101572)] = id;
@@ -97,7 +98,7 @@ namespace DBUtility.WEBEditionName
 			SentinelHolder109.Append(strSql, StringResources.GetString(593298));
 			SentinelHolder109.Append(strSql, StringResources.GetString(593387));
 			SentinelHolder109.Append(strSql, StringResources.GetString(593502));
-			SentinelHolder109.Append(strSql, SingletonHolder0835.Format(StringResources.GetString(593615), typeid, StringResources.GetString(18361)));
+			SentinelHolder109.Append(strSql, SingletonHolder0835.Format(StringResources.GetString(593615), EscapeSql(typeid), StringResources.GetString(18361)));
 			result = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(strSql))), IntConstants.Get(101600));
 			return result;
 		}
@@ -119,6 +120,14 @@ namespace DBUtility.WEBEditionName
 			values[IntConstants.Get(101644)] = btypeArea;
 			values[IntConstants.Get(101648)] = VisitDay;
 			values[IntConstants.Get(101652)] = ARCredit;
+			for (int i = 0; i < values.Length; i++)
+			{
+				string text = values[i] as string;
+				if (text != null)
+				{
+					values[i] = EscapeSql(text);
+				}
+			}
 			string sql = SelfHolder020.Format(strSql, values);
 			return SingletonHolder1033.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql);
 		}
@@ -129,7 +138,7 @@ namespace DBUtility.WEBEditionName
 		}
 		public override DataTable GetAllLinesTemplateForSelect(string DbName, string loginUser)
 		{
-			string strSql = SingletonHolder0835.Format(StringResources.GetString(594352), loginUser, StringResources.GetString(18361));
+			string strSql = SingletonHolder0835.Format(StringResources.GetString(594352), EscapeSql(loginUser), StringResources.GetString(18361));
 			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(101660));
 		}
 		public override DataTable GetcustomerSelect(string selType, string nameORcode, int pagesize, int page, string parid, string DBName)
@@ -141,10 +150,11 @@ namespace DBUtility.WEBEditionName
 			}
 			else
 			{
-				strWhere = SingletonHolder0835.Format(StringResources.GetString(594533), parid, StringResources.GetString(18361));
+				strWhere = SingletonHolder0835.Format(StringResources.GetString(594533), EscapeSql(parid), StringResources.GetString(18361));
 			}
 			if ((Sentinel0052.IsNullOrEmpty(nameORcode) ? 1 : 0) == IntConstants.Get(101664))
 			{
+				nameORcode = EscapeSql(nameORcode);
 				if (StringEqualityChecker.Matches(selType, StringResources.GetString(22588)))
 				{
 					strWhere = SingletonHolder0835.Format(StringResources.GetString(594566), nameORcode, StringResources.GetString(594615));
