@@ -30,7 +30,7 @@ namespace DBUtility.WEBEditionName
             }
 
             //判断搜索框有没内容
-            if (string.IsNullOrWhiteSpace(search) == true)
+            if (string.IsNullOrWhiteSpace(search) == false)
             {
                 switch (selectType)
                 {
@@ -53,7 +53,7 @@ namespace DBUtility.WEBEditionName
                         break;
                 }
 
-                strWhere = (strWhere + " and  status != '0' order by create_time desc ");
+                strWhere = (strWhere + " and  status != '0' ");
             }
 
             string SqlCount = (" SELECT count(*) FROM V_HM_plan_set where 1=1 " + strWhere);
@@ -78,7 +78,8 @@ CRR_alter_id,
 IIF(status=1,'已审核','审核失败') as statusName
 from 
 (select *,ROW_NUMBER()over(order by create_time) as num from V_HM_plan_set where 1=1 {1}) as t1
-where num>{0}*{2}"
+where num>{0}*{2}
+order by num"
             , pageSize, strWhere, (page - 1));
 
             DataSet ds = DbHelperSQL.Query(DBNameConfig.GetHM_rpt(DBName), Sql);
@@ -97,7 +98,7 @@ where num>{0}*{2}"
             if (string.IsNullOrWhiteSpace(parid)) { strWhere = (strWhere + " and  DataUtility=2 "); } else { strWhere = (strWhere + " and CRR_alter_id  ='" + EscapeSqlLiteral(parid) + "' "); }
 
             //判断搜索框有没内容
-            if (string.IsNullOrWhiteSpace(nameORcode))
+            if (string.IsNullOrWhiteSpace(nameORcode) == false)
             {
                 switch (selType)
                 {
