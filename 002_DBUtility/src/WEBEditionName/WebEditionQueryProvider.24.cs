@@ -18,6 +18,7 @@ namespace DBUtility.WEBEditionName
             string zeroWhere = "";
             if ((Sentinel0052.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(101944))
             {
+                btypeid = EscapeSqlLiteral(btypeid);
                 typeWhere = SingletonHolder0655.Replace(typeWhere, StringResources.GetString(616955), btypeid, StringResources.GetString(18361));
                 dateWhere = SingletonHolder0655.Replace(dateWhere, StringResources.GetString(616994), btypeid, StringResources.GetString(18361));
                 balanceWhere = SingletonHolder0655.Replace(balanceWhere, StringResources.GetString(617029), btypeid, StringResources.GetString(18361));
@@ -88,15 +89,15 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = SingletonHolder1144.Create();
             string[] strings = StringArrayFactory.CreateArray(IntConstants.Get(102128));
             strings[IntConstants.Get(102132)] = StringResources.GetString(635262);
-            strings[IntConstants.Get(102136)] = etypeid;
+            strings[IntConstants.Get(102136)] = EscapeSqlLiteral(etypeid);
             strings[IntConstants.Get(102140)] = StringResources.GetString(635347);
-            strings[IntConstants.Get(102144)] = name;
+            strings[IntConstants.Get(102144)] = EscapeSqlLiteral(name);
             strings[IntConstants.Get(102148)] = StringResources.GetString(635374);
-            strings[IntConstants.Get(102152)] = date;
+            strings[IntConstants.Get(102152)] = EscapeSqlLiteral(date);
             strings[IntConstants.Get(102156)] = StringResources.GetString(635399);
-            strings[IntConstants.Get(102160)] = date;
+            strings[IntConstants.Get(102160)] = EscapeSqlLiteral(date);
             strings[IntConstants.Get(102164)] = StringResources.GetString(635422);
-            strings[IntConstants.Get(102168)] = billid;
+            strings[IntConstants.Get(102168)] = EscapeSqlLiteral(billid);
             strings[IntConstants.Get(102172)] = StringResources.GetString(518541);
             SentinelHolder109.Append(strSql, SelfHolder034.Build(strings));
             return SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(strSql));
@@ -107,9 +108,9 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = SingletonHolder1144.Create();
             string[] strings = StringArrayFactory.CreateArray(IntConstants.Get(102176));
             strings[IntConstants.Get(102180)] = StringResources.GetString(635455);
-            strings[IntConstants.Get(102184)] = billid;
+            strings[IntConstants.Get(102184)] = EscapeSqlLiteral(billid);
             strings[IntConstants.Get(102188)] = StringResources.GetString(635566);
-            strings[IntConstants.Get(102192)] = customerid;
+            strings[IntConstants.Get(102192)] = EscapeSqlLiteral(customerid);
             strings[IntConstants.Get(102196)] = StringResources.GetString(18361);
             SentinelHolder109.Append(strSql, SelfHolder034.Build(strings));
             return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(strSql))), IntConstants.Get(102200));
@@ -149,11 +150,12 @@ namespace DBUtility.WEBEditionName
             DbHelperSQL dbHelperSQL = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
             string[] strings = StringArrayFactory.CreateArray(IntConstants.Get(102260));
             strings[IntConstants.Get(102264)] = StringResources.GetString(636178);
-            strings[IntConstants.Get(102268)] = lodeid;
+            strings[IntConstants.Get(102268)] = EscapeSqlLiteral(lodeid);
             strings[IntConstants.Get(102272)] = StringResources.GetString(636576);
             strings[IntConstants.Get(102276)] = rtn;
             strings[IntConstants.Get(102280)] = StringResources.GetString(636615);
             return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(dbHelperSQL, SelfHolder034.Build(strings))), IntConstants.Get(102284));
         }
+
     }
 }
