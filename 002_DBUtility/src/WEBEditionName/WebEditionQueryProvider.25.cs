@@ -21,6 +21,7 @@ namespace DBUtility.WEBEditionName
             strsql.Append("" + " " + "" + "DeleteDate" + "=" + "'" + EscapeSqlLiteral(billid) + "'" + ",");
             strsql.Append("" + " " + "" + "Deleter" + "=" + "'" + EscapeSqlLiteral(customerid) + "'" + ",");
             strsql.Append("" + " " + "" + "DeleteTime" + "=" + "'" + EscapeSqlLiteral(num) + "'");
+            strsql.Append(" where SimplePlanningMainID=" + "'" + EscapeSqlLiteral(billid) + "'");
             int x = SQLHelper.ExecteNoneQuery(DBUtility.DBConManage.ReturnConn(DBName), CommandType.Text, strsql.ToString());
             if (x > 0)
             {
