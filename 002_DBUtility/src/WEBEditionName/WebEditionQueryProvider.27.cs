@@ -57,11 +57,14 @@ namespace DBUtility.WEBEditionName
                         }
 
                         string DataBaseConnection = GetInstanceByDBName(info);
+                        DateTime day = dtStart.Date.AddDays(p - dtStart.Day);
+                        string daySql = day.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
+                        string dayLong = day.ToLongDateString();
                         // One day can add up to two: one when ifdate is false and one when ifweeks
                         // is true.
                         if (ifworkday(DataBaseConnection, DBName))
                         {
-                            if (ifdate(info, DBName))
+                            if (ifdate(daySql, DBName))
                             {
                             }
                             else
@@ -69,14 +72,14 @@ namespace DBUtility.WEBEditionName
                                 k = k + 1;//判断是否是工作日（考勤日期字段）
                             }
 
-                            if (ifweeks(info, DBName))
+                            if (ifweeks(dayLong, DBName))
                             {
                                 k = k + 1;
                             }
                         }
                         else
                         {
-                            if (ifweeks(info, DBName))
+                            if (ifweeks(dayLong, DBName))
                             {
                                 k = k + 1;
                             }
@@ -107,8 +110,8 @@ namespace DBUtility.WEBEditionName
             DataTable dt = CHR.Exec.CHRExecFactory.GetCHRExec().GetExec(DBName).GetDataSet(sql).Tables[0];
             if (dt.Rows.Count > 0)
             {
-                // Only the first returned row is compared, in long-date form.
-                if ((DateTimeHelper.DateAdd("d", 0, Convert.ToDateTime(dt.Rows[0]["DATENAME"].ToString())).ToLongDateString()) == weeks)
+                // Only the first returned row is compared, in the yyyyMMdd form GetWorkDay passes.
+                if ((DateTimeHelper.DateAdd("d", 0, Convert.ToDateTime(dt.Rows[0]["DATENAME"].ToString())).ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture)) == weeks)
                 {
                     fg = true;
                 }
