@@ -26,7 +26,7 @@ namespace DBUtility.WEBEditionName
             if ((Sentinel0052.IsNullOrEmpty(employee) ? 1 : 0) == IntConstants.Get(104852))
             {
                 //添加人员条件
-                strSqlWhere = SingletonHolder0655.Replace(strSqlWhere, StringResources.GetString(717040), employee, StringResources.GetString(18361));
+                strSqlWhere = SingletonHolder0655.Replace(strSqlWhere, StringResources.GetString(717040), EscapeSqlLiteral(employee), StringResources.GetString(18361));
             }
 
             StringBuilder textbuilder = SingletonHolder1144.Create();
@@ -75,22 +75,22 @@ namespace DBUtility.WEBEditionName
             SentinelHolder109.Append(textbuilder, StringResources.GetString(719919));
             if (InstanceHolder0575.Count2(employeeid) > IntConstants.Get(104900))
             {
-                SentinelHolder109.Append(textbuilder, SingletonHolder0835.Format(StringResources.GetString(720004), employeeid, StringResources.GetString(28787)));
+                SentinelHolder109.Append(textbuilder, SingletonHolder0835.Format(StringResources.GetString(720004), EscapeSqlLiteral(employeeid), StringResources.GetString(28787)));
             }
             if (InstanceHolder0575.Count2(starttime) > IntConstants.Get(104904))
             {
                 if (InstanceHolder0575.Count2(starttime) > IntConstants.Get(104908))
                 {
-                    SentinelHolder109.Append(textbuilder, SingletonHolder0835.Format(StringResources.GetString(1971965), starttime, StringResources.GetString(28787)));
+                    SentinelHolder109.Append(textbuilder, SingletonHolder0835.Format(StringResources.GetString(1971965), EscapeSqlLiteral(starttime), StringResources.GetString(28787)));
                 }
                 else
                 {
-                    SentinelHolder109.Append(textbuilder, SingletonHolder0835.Format(StringResources.GetString(1971996), starttime, StringResources.GetString(28787)));
+                    SentinelHolder109.Append(textbuilder, SingletonHolder0835.Format(StringResources.GetString(1971996), EscapeSqlLiteral(starttime), StringResources.GetString(28787)));
                 }
             }
             if ((Sentinel0052.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(104912))
             {
-                SentinelHolder109.Append(textbuilder, SingletonHolder0835.Format(StringResources.GetString(720139), btypeid, StringResources.GetString(18361)));
+                SentinelHolder109.Append(textbuilder, SingletonHolder0835.Format(StringResources.GetString(720139), EscapeSqlLiteral(btypeid), StringResources.GetString(18361)));
             }
             SentinelHolder109.Append(textbuilder, StringResources.GetString(1972059));
 
@@ -100,13 +100,13 @@ namespace DBUtility.WEBEditionName
         public override string ifdatecount(string weeks, string DBName)
         {
             string lsSql = "";
-            string lsSql2 = SingletonHolder0835.Format(StringResources.GetString(720258), weeks, StringResources.GetString(695483));
+            string lsSql2 = SingletonHolder0835.Format(StringResources.GetString(720258), EscapeSqlLiteral(weeks), StringResources.GetString(695483));
             DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), lsSql2)), IntConstants.Get(105048));
             if (QuiverToken.CountRows(SingletonHolder130.Count2(dt)) > IntConstants.Get(105052))
             {
                 for (int i = IntConstants.Get(105056); i < QuiverToken.CountRows(SingletonHolder130.Count2(dt)); i += IntConstants.Get(105060))
                 {
-                    lsSql = SingletonHolder0746.Join(StringResources.GetString(18350), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(720436))));
+                    lsSql = SingletonHolder0746.Join(lsSql, SingletonHolder0746.Join(StringResources.GetString(18350), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(720436)))));
                 }
                 lsSql = ProtectedSelfHolder071.TrimEnd(lsSql, IntConstants.Get(105064));
             }
@@ -117,7 +117,7 @@ namespace DBUtility.WEBEditionName
         public override bool ifdatejiaban(string weeks, string DBName)
         {
             bool ifjia = IntConstants.Get(105068) != 0;
-            string strsql = SingletonHolder0835.Format(StringResources.GetString(695341), weeks, StringResources.GetString(720443));
+            string strsql = SingletonHolder0835.Format(StringResources.GetString(695341), EscapeSqlLiteral(weeks), StringResources.GetString(720443));
             DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strsql)), IntConstants.Get(105072));
             if (QuiverToken.CountRows(SingletonHolder130.Count2(dt)) > IntConstants.Get(105076))
             {
@@ -149,23 +149,23 @@ namespace DBUtility.WEBEditionName
             string strWhere = "";
             if ((Sentinel0052.IsNullOrEmpty(bdate) ? 1 : 0) == IntConstants.Get(105100))
             {
-                strWhere = SingletonHolder80.Concat(StringResources.GetString(720630), bdate);
+                strWhere = SingletonHolder80.Concat(StringResources.GetString(720630), EscapeSqlLiteral(bdate));
             }
             if ((Sentinel0052.IsNullOrEmpty(edate) ? 1 : 0) == IntConstants.Get(105104))
             {
-                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Concat(StringResources.GetString(720709), edate));
+                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Concat(StringResources.GetString(720709), EscapeSqlLiteral(edate)));
             }
             if ((Sentinel0052.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(105108))
             {
-                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Concat(StringResources.GetString(720790), btypeid));
+                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Concat(StringResources.GetString(720790), EscapeSqlLiteral(btypeid)));
             }
             if ((Sentinel0052.IsNullOrEmpty(etypeid) ? 1 : 0) == IntConstants.Get(105112))
             {
-                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Concat(StringResources.GetString(723917), etypeid));
+                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Concat(StringResources.GetString(723917), EscapeSqlLiteral(etypeid)));
             }
             if ((Sentinel0052.IsNullOrEmpty(imagetype) ? 1 : 0) == IntConstants.Get(105116))
             {
-                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Concat(StringResources.GetString(720874), imagetype));
+                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Concat(StringResources.GetString(720874), EscapeSqlLiteral(imagetype)));
             }
             string ChkWhere = string.Empty;
             if (StringEqualityChecker.Matches(chk1, StringResources.GetString(35515)))
@@ -174,7 +174,7 @@ namespace DBUtility.WEBEditionName
             }
             else
                 ChkWhere = StringResources.GetString(720956);
-            string SearchSql = SingletonHolder80.Concat(StringResources.GetString(723962), strWhere);
+            string SearchSql = SingletonHolder0746.Join(SingletonHolder80.Concat(StringResources.GetString(723962), strWhere), ChkWhere);
             return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SearchSql)), IntConstants.Get(105120));
         }
     }
