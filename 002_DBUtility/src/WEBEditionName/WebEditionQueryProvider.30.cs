@@ -71,7 +71,7 @@ namespace DBUtility.WEBEditionName
 
         public override bool UpdateImgType(string isstop, string typeusercode, string DBName)
         {
-            string sql = "Update WareImgType set isstop =@isstop ,Operators =@Operators,OperTime=@OperTime where ID =@ID";
+            string sql = "Update WareImgType set isstop ='{0}' ,OperTime='{2}' where ID ='{1}'";
             sql = string.Format(sql, EscapeSqlLiteral(isstop), EscapeSqlLiteral(typeusercode), DateTime.Now.ToString("yyyy-MM-dd"));
             return SqlHelper.ExecuteSql(SqlHelper.getConnectionString(DBName), sql) > 0 ? true : false;
         }
@@ -80,7 +80,7 @@ namespace DBUtility.WEBEditionName
         {
             Guid gd = System.Guid.NewGuid();
             string guid = gd.ToString();
-            string sql = "insert into WareImgType(ID,TypeName,MenuNa,isstop,Operators,OperTime) values(@ID,@typename,@menuna,'N',@Operators,@OperTime)";
+            string sql = "insert into WareImgType(ID,TypeName,MenuNa,isstop,OperTime) values('{0}','{1}','{2}','N','{3}')";
             object[] obj = new object[4]
 			{
 				guid,
@@ -97,7 +97,7 @@ namespace DBUtility.WEBEditionName
             string sql = string.Format("select isstop,ID from  WareImgType where ID ='{0}'", EscapeSqlLiteral(typename));
             DataTable dt = SqlHelper.ExecuteDataset(SqlHelper.getConnectionString(DBName), sql).Tables[0];
             // An unknown ID yields no rows, so Rows[0] throws.
-            return (int)dt.Rows[0][0] > 0 ? true : false;
+            return Convert.ToString(dt.Rows[0][0]) != "N" ? true : false;
             
         }
 
@@ -109,7 +109,7 @@ namespace DBUtility.WEBEditionName
                 return false;
             }
 
-            string sql = "Update WareImgType set TypeName =@typename ,Operator =@Operators,OperTime=@OperTime where ID =@ID";
+            string sql = "Update WareImgType set TypeName ='{0}' ,OperTime='{2}' where ID ='{1}'";
             sql = string.Format(sql, EscapeSqlLiteral(typename), EscapeSqlLiteral(num), DateTime.Now.ToString("yyyy-MM-dd"));
             return SqlHelper.ExecuteSql(SqlHelper.getConnectionString(DBName), sql) > 0 ? true : false;
         }
