@@ -13,23 +13,23 @@ namespace DBUtility.WEBEditionName
             string condition = "";
             if (!string.IsNullOrEmpty(loginId))
             {
-                condition = string.Concat(condition, string.Format("AND zhr.LoginID='{0}' ", loginId));
+                condition = string.Concat(condition, string.Format("AND zhr.LoginID='{0}' ", EscapeSql(loginId)));
             }
 
             if (!string.IsNullOrEmpty(cusname))
             {
-                condition = string.Concat(condition, string.Format("AND zhi.FullName like '%{0}%' ", cusname));
+                condition = string.Concat(condition, string.Format("AND zhi.FullName like '%{0}%' ", EscapeSql(cusname)));
             }
 
             if (!string.IsNullOrEmpty(nub))
             {
-                condition = string.Concat(condition, string.Format("AND zhi.Mobil LIKE '%{0}%' ", nub));
+                condition = string.Concat(condition, string.Format("AND zhi.Mobil LIKE '%{0}%' ", EscapeSql(nub)));
             }
 
             string cdn = string.Concat("WHERE 1=1  ", condition);
             DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), cdn)), 0);
             count = Convert.ToInt32(dt.Rows[0][0].ToString());
-            string sqlstr = string.Format(" limit {0},{1} ", pageSize, page, condition);
+            string sqlstr = string.Format("{2} limit {0},{1} ", (page - 1) * pageSize, pageSize, cdn);
             return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlstr)), 0);
         }
 
@@ -38,22 +38,22 @@ namespace DBUtility.WEBEditionName
             string condition = "";
             DataTable dtResult = new DataTable();
             if (!string.IsNullOrEmpty(btypeid))
-                condition = string.Concat(condition, " and ymt.BTypeID='", btypeid, "'");
+                condition = string.Concat(condition, " and ymt.BTypeID='", EscapeSql(btypeid), "'");
 
             if (!string.IsNullOrEmpty(loginid))
-                condition = string.Concat(condition, "  and ymbus.CreatorID=0 ", loginid, " ");
+                condition = string.Concat(condition, "  and ymbus.CreatorID='", EscapeSql(loginid), "' ");
 
             if (!string.IsNullOrEmpty(begindate))
-                condition = string.Concat(condition, "  and ymt.DDate=", begindate, " ");
+                condition = string.Concat(condition, "  and ymt.DDate>='", EscapeSql(begindate), "' ");
 
             if (!string.IsNullOrEmpty(enddate))
-                condition = string.Concat(condition, "  and ymt.DDate=", enddate, " ");
+                condition = string.Concat(condition, "  and ymt.DDate<='", EscapeSql(enddate), "' ");
 
             DbContext dbc = InstanceHolder076.CreateContext(StaticHolder72.GetProvider(), DBName);
 
             try
             {
-                string sqlstrCount = string.Format(@" call conditionColumnnew('{0}' ,'{1}','{2}');SELECT FOUND_ROWS() as count ", condition, (((page - 1) * pageSize) + 1), page * pageSize);
+                string sqlstrCount = string.Format(@" call conditionColumnnew('{0}' ,'{1}','{2}');SELECT FOUND_ROWS() as count ", EscapeSql(condition), (((page - 1) * pageSize) + 1), page * pageSize);
                 DataTable[] dt = Sentinel0133.GetDataSets(dbc, sqlstrCount);
 
                 // 针对获取count的值的判断如果小于1则不进行取值
@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
             strBuilder = new StringBuilder();
             StringBuilder table = strBuilder.Append("SELECT ");
             StringBuilder number = strBuilder.Append("MemberCardId,MemberCardName");
-            StringBuilder unknown = strBuilder.Append(" , ");
+            StringBuilder unknown = strBuilder.Append(" ");
             StringBuilder seriaNo = strBuilder.Append(" from ");
             StringBuilder name = strBuilder.Append("ztm_custommembercardstat");
             StringBuilder tablebillNumber = strBuilder.Append(" group by 1");
@@ -116,7 +116,7 @@ namespace DBUtility.WEBEditionName
 
             try
             {
-                string billsType = string.Format("call conditionTableNamebillsType('{0}');", billnumberid);
+                string billsType = string.Format("call conditionTableNamebillsType('{0}');", EscapeSql(billnumberid));
                 dt = Sentinel0133.GetDataSets(dbc, billsType);
                 if (dt.Count() > 1)
                 {
@@ -147,8 +147,8 @@ namespace DBUtility.WEBEditionName
         {
             if (!string.IsNullOrEmpty(Num) && !string.IsNullOrEmpty(Sort) && !string.IsNullOrEmpty(Numon) && !string.IsNullOrEmpty(Sorton))
             {
-                string sqlstr = string.Format(@"  UPDATE bms_TablesSet SET Sort='{0}' WHERE TablesNum='{1}' ;", (int.Parse(Sort) - 1), Num);
-                sqlstr = string.Concat(sqlstr, string.Format(@"  UPDATE bms_TablesSet SET Sort='{0}' WHERE TablesNum='{1}' ;", (int.Parse(Sorton) + 1), Numon));
+                string sqlstr = string.Format(@"  UPDATE bms_TablesSet SET Sort='{0}' WHERE TablesNum='{1}' ;", (int.Parse(Sort) - 1), EscapeSql(Num));
+                sqlstr = string.Concat(sqlstr, string.Format(@"  UPDATE bms_TablesSet SET Sort='{0}' WHERE TablesNum='{1}' ;", (int.Parse(Sorton) + 1), EscapeSql(Numon)));
                 return SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlstr) > 0;
             }
             else
@@ -162,14 +162,14 @@ namespace DBUtility.WEBEditionName
             string whereType = string.Empty;
             if (!string.IsNullOrEmpty(typeName))
             {
-                whereType = string.Concat("AND ImageTypeName LIKE '%", typeName, "%'");
+                whereType = string.Concat("AND ImageTypeName LIKE '%", EscapeSql(typeName), "%'");
             }
 
             string[] s = new string[8];
             s[0] = "call mms_GetData('sp_getimageData";
-            s[1] = Billid;
+            s[1] = EscapeSql(Billid);
             s[2] = "','";
-            s[3] = whereType;
+            s[3] = EscapeSql(whereType);
             s[4] = "'); ";
             string sqlstr = string.Concat(s);
             return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlstr)), 0);
