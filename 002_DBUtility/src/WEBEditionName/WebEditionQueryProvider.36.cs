@@ -84,11 +84,11 @@ namespace DBUtility.WEBEditionName
         public override bool SaveAttendanceData(string KaoqinWeeks, string KaoqinBeginTime, string KaoqinEndTime, string KaoqinLAteTime, string KaoqinLAteTime2, string KaoqinoverTime, string KaoqinoverTime2, string Kaoqincompanyaddress, string kaoqincompanylat, string Kaoqinrange, string ifPhoto, string DBName)
         {
             bool flag = false;
-            string json = "SELECT COUNT(1) FROM dbo.Warning_list WHERE 1=1 ";
+            string json = "SELECT COUNT(1) FROM dbo.KaoqinList WHERE Status_IB = 1 ";
             DataTable LogType = SqlHelper.ExecuteDataTable(SqlHelper.CreateConn(ConfigurationManager.AppSettings[DBName]), CommandType.Text, json);
             string LastSql;
-            // The count comes back as a single cell, so the text "0" means Warning_list has no
-            // rows.
+            // The count comes back as a single cell, so the text "0" means KaoqinList has no
+            // row flagged Status_IB = 1.
             if (LogType.Rows[0][0].ToString() == "0")
             {
                 // [Begin] receives KaoqinBeginTime, while BeginTime records when the rules were
