@@ -121,6 +121,7 @@ namespace DBUtility.WEBEditionName
         {
             string newBillCode = string.Empty;
             DataTable dtMaxCode = GetMaxBIllcode("BillCodeColumns", DBName);
+            if (dtMaxCode.Rows.Count == 0) { return newBillCode; }
             string strLastCode, strNextCode;
             DateTime now;
             string strCode;
