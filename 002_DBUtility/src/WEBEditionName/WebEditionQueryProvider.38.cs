@@ -45,6 +45,9 @@ namespace DBUtility.WEBEditionName
             {
                 SingletonHolder0653.Invoke(this, btypeid, billNid, DBName, BillType, TypeUseruuID);
             }
+            billNid = EscapeSqlText(billNid);
+            BillType = EscapeSqlText(BillType);
+            TypeUseruuID = EscapeSqlText(TypeUseruuID);
 
             string format = StringResources.GetString(1994209);
             object[] args = new object[IntConstants.Get(107744)];
@@ -91,6 +94,9 @@ namespace DBUtility.WEBEditionName
             {
                 StaticHolder61.Invoke(this, btypeid, billNid, DBName, BillType, TypeUseruuID);
             }
+            billNid = EscapeSqlText(billNid);
+            BillType = EscapeSqlText(BillType);
+            TypeUseruuID = EscapeSqlText(TypeUseruuID);
             string format = StringResources.GetString(1995546);
             object[] args = new object[IntConstants.Get(107852)];
             args[IntConstants.Get(107856)] = page + IntConstants.Get(107860);
@@ -114,33 +120,36 @@ namespace DBUtility.WEBEditionName
             SingletonHolder0665.Invoke(this, DBName);
             InstanceHolder0147.Invoke(this, DBName);
             SelfInstanceHolder019.Invoke(this, DBName);
+            billNumberID = EscapeSqlText(billNumberID);
+            TypeUseruuID = EscapeSqlText(TypeUseruuID);
+            string billTypeSql = EscapeSqlText(billType);
 
             object[] args = new object[IntConstants.Get(107884)];
             args[IntConstants.Get(107888)] = billNumberID;
             args[IntConstants.Get(107892)] = TypeUseruuID;
             args[IntConstants.Get(107896)] = Clock.Invoke().ToString(StringResources.GetString(115449));
-            args[IntConstants.Get(107900)] = billType;
+            args[IntConstants.Get(107900)] = billTypeSql;
             string sql_insert = SelfHolder020.Format(StringResources.GetString(793128), args);
 
             object[] args_1 = new object[IntConstants.Get(107904)];
             args_1[IntConstants.Get(107908)] = billNumberID;
             args_1[IntConstants.Get(107912)] = TypeUseruuID;
             args_1[IntConstants.Get(107916)] = Clock.Invoke().ToString(StringResources.GetString(115449));
-            args_1[IntConstants.Get(107920)] = billType;
+            args_1[IntConstants.Get(107920)] = billTypeSql;
             string sql_insert_1 = SingletonHolder0746.Join(sql_insert, SelfHolder020.Format(StringResources.GetString(1997118), args_1));
 
             object[] args_2 = new object[IntConstants.Get(107924)];
             args_2[IntConstants.Get(107928)] = billNumberID;
             args_2[IntConstants.Get(107932)] = TypeUseruuID;
             args_2[IntConstants.Get(107936)] = Clock.Invoke().ToString(StringResources.GetString(115449));
-            args_2[IntConstants.Get(107940)] = billType;
+            args_2[IntConstants.Get(107940)] = billTypeSql;
             string sql_insert_2 = SingletonHolder0746.Join(sql_insert_1, SelfHolder020.Format(StringResources.GetString(1997874), args_2));
 
             object[] args_3 = new object[IntConstants.Get(107944)];
             args_3[IntConstants.Get(107948)] = billNumberID;
             args_3[IntConstants.Get(107952)] = TypeUseruuID;
             args_3[IntConstants.Get(107956)] = Clock.Invoke().ToString(StringResources.GetString(115449));
-            args_3[IntConstants.Get(107960)] = billType;
+            args_3[IntConstants.Get(107960)] = billTypeSql;
             string strSql = SingletonHolder0746.Join(sql_insert_2, SelfHolder020.Format(StringResources.GetString(1998724), args_3));
 
             if (StringEqualityChecker.Matches(billType, StringResources.GetString(796524)))
@@ -149,7 +158,7 @@ namespace DBUtility.WEBEditionName
                 args_4[IntConstants.Get(107968)] = billNumberID;
                 args_4[IntConstants.Get(107972)] = TypeUseruuID;
                 args_4[IntConstants.Get(107976)] = Clock.Invoke().ToString(StringResources.GetString(115449));
-                args_4[IntConstants.Get(107980)] = billType;
+                args_4[IntConstants.Get(107980)] = billTypeSql;
                 strSql = SingletonHolder0746.Join(strSql, SelfHolder020.Format(StringResources.GetString(1999656), args_4));
             }
 
@@ -160,23 +169,24 @@ namespace DBUtility.WEBEditionName
 
         public override bool BoolPtomoPtype(string billNumberId, string DBName, string billType, string TypeUseruuID)
         {
-            string strSql = Cornet.Build(StringResources.GetString(797527), billNumberId, billType, TypeUseruuID);
+            string strSql = Cornet.Build(StringResources.GetString(797527), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
             return Holder073.Invoke(SingletonHolder0104.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql)) > IntConstants.Get(107988);
         }
 
         public int SavePromoPtype(string billNumberId, string DBName, string billType, string TypeUseruuID)
         {
-            string strSql = Cornet.Build(StringResources.GetString(2000610), billNumberId, billType, TypeUseruuID);
+            string strSql = Cornet.Build(StringResources.GetString(2000610), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
             int intpromoptype = SingletonHolder1033.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql);
             return intpromoptype;
         }
 
         public bool SavePromoStock(string billNumberId, string DBName, string billType, string TypeUseruuID)
         {
-            string strSql = Cornet.Build(StringResources.GetString(804790), billNumberId, billType, TypeUseruuID);
+            string strSql = Cornet.Build(StringResources.GetString(804790), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
             SingletonHolder1033.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql);
 
             return IntConstants.Get(112216) != 0;
         }
+
     }
 }
