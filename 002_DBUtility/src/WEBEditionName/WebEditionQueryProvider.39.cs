@@ -41,10 +41,6 @@ namespace DBUtility.WEBEditionName
         {
             string sql = string.Format(SQL_SavePromoRule_list, EscapePromoSqlText(billNumberID), EscapePromoSqlText(billType), EscapePromoSqlText(TypeUseruuID));
             int count = DbHelperSQL.ExecuteSql(string.Format(SQL_UseDataBaseTemplate, DBName), sql);
-            if (count > 0)
-            {
-                int x = DbHelperSQL.ExecuteSql(string.Format(SQL_UseDataBaseTemplate, DBName), sql);
-            }
             return (WB.ReturnCode.SUCCESS == WB.ReturnCode.Success);
         }
 
@@ -86,10 +82,7 @@ namespace DBUtility.WEBEditionName
 
             GetBtypeStr = new StringBuilder();
             GetBtypeStr.Append(@"INSERT INTO dbo.t_PromoPtype_List
-(PL_ID,,PTypeID,CreateDC,FundsProportion,BTypeID,RuleProportion,BatchID,Price,AddDeduct,SaleItemFundsProportion)
-            SELECT 1001 001001 WHERE EXISTS(--1表示该用户已绑定分店
-                 SELECT * FROM dbo.t_CheckFunction WHERE FunID=1000001004    --表示该用户已拥有此项权限 0表示该用户未绑定分店
-                 )
+(PL_ID,PTypeID,CreateDC,FundsProportion,BTypeID,RuleProportion,BatchID,Price,AddDeduct,SaleItemFundsProportion)
                   SELECT 
 BP.BTypeID+bh.BasicHashValue,
 bh.BasicHashValue,
@@ -130,7 +123,7 @@ BP.SaleItemFundsProportion
             param1[3] = EscapePromoSqlText(BillType);
             param1[4] = EscapePromoSqlText(TypeUseruuID);
             string grd = string.Format(sql, param1);
-            count = (int)DbHelperSQL.ExecuteScalar(string.Format(SQL_UseDataBaseTemplate, DBName), string.Format(@"SELECT * FROM t_CheckUseFunctions WHERE BatchID='28b0fe2e-04b8-4b52-8bb0-ae7e0ef223ed' and billtype='{0}' and TypeUseruuID='{1}'", EscapePromoSqlText(BillType), EscapePromoSqlText(TypeUseruuID)));
+            count = Convert.ToInt32(DbHelperSQL.ExecuteScalar(string.Format(SQL_UseDataBaseTemplate, DBName), string.Format(@"SELECT COUNT(*) FROM t_CheckUseFunctions WHERE BatchID='28b0fe2e-04b8-4b52-8bb0-ae7e0ef223ed' and billtype='{0}' and TypeUseruuID='{1}'", EscapePromoSqlText(BillType), EscapePromoSqlText(TypeUseruuID))));
             return DbHelperSQL.Query(string.Format(SQL_UseDataBaseTemplate, DBName), grd).Tables[0];
         }
 
