@@ -18,15 +18,15 @@ namespace DBUtility.WEBEditionName
                string[] param = StringArrayFactory.Create(IntConstants.Get(84052));
                param[IntConstants.Get(84056)] = mWhereString;
                param[IntConstants.Get(84060)] = StringResources.GetString(1563094);
-               param[IntConstants.Get(84064)] = MagnetToken.GetValue(csbl);
+               param[IntConstants.Get(84064)] = EscapeSqlLiteral(MagnetToken.GetValue(csbl));
                param[IntConstants.Get(84068)] = StringResources.GetString(160466);
-               param[IntConstants.Get(84072)] = Ridge.GetValue(csbl);
+               param[IntConstants.Get(84072)] = EscapeSqlLiteral(Ridge.GetValue(csbl));
                param[IntConstants.Get(84076)] = StringResources.GetString(18361);
                mWhereString = SelfHolder034.Build(param);
            }
            if((Sentinel0052.IsNullOrEmpty(FieldAccessor.GetValue(csbl)) ? 1 : 0) == IntConstants.Get(84080))
            {
-               mWhereString = SingletonHolder0655.Replace(mWhereString, StringResources.GetString(1563151), Holder048.TrimText(FieldAccessor.GetValue(csbl)), StringResources.GetString(160663));
+               mWhereString = SingletonHolder0655.Replace(mWhereString, StringResources.GetString(1563151), EscapeSqlLiteral(Holder048.TrimText(FieldAccessor.GetValue(csbl))), StringResources.GetString(160663));
            }
            mWhereString = SingletonHolder0746.Join(mWhereString, Sentinel086.BuildCondition(this, IntConstants.Get(84084) != 0, StringResources.GetString(221115), StaticHolder09.GetValue(csbl)));
            mWhereString = SingletonHolder0746.Join(mWhereString, Sentinel086.BuildCondition(this, IntConstants.Get(84088) != 0, StringResources.GetString(1563208), SelfInstanceHolder142.GetValue(csbl)));
@@ -130,9 +130,9 @@ namespace DBUtility.WEBEditionName
             DbHelperSQL db = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
             string[] sqlParts = StringArrayFactory.Create(IntConstants.Get(84232));
             sqlParts[IntConstants.Get(84236)] = StringResources.GetString(230894);
-            sqlParts[IntConstants.Get(84240)] = address;
+            sqlParts[IntConstants.Get(84240)] = EscapeSqlLiteral(address);
             sqlParts[IntConstants.Get(84244)] = StringResources.GetString(230959);
-            sqlParts[IntConstants.Get(84248)] = btypeid;
+            sqlParts[IntConstants.Get(84248)] = EscapeSqlLiteral(btypeid);
             sqlParts[IntConstants.Get(84252)] = StringResources.GetString(18361);
             return SingletonHolder1033.Execute(db, SelfHolder034.Build(sqlParts));
         }
@@ -153,12 +153,12 @@ namespace DBUtility.WEBEditionName
         }
         public override DataTable GetTodayBillTotalWithMap(string btypeid,string DBName)
         {
-            string tempSql = SingletonHolder80.Format(StringResources.GetString(1572880), btypeid);
+            string tempSql = SingletonHolder80.Format(StringResources.GetString(1572880), EscapeSqlLiteral(btypeid));
             return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), tempSql)), IntConstants.Get(84268));
         }
         public override DataTable GetCustomerInfoWithMap(string btypeid,string DBName)
         {
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder0835.Format(StringResources.GetString(1576460), btypeid, StringResources.GetString(28787)))), IntConstants.Get(84272));
+            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder0835.Format(StringResources.GetString(1576460), EscapeSqlLiteral(btypeid), StringResources.GetString(28787)))), IntConstants.Get(84272));
         }
     }
 
