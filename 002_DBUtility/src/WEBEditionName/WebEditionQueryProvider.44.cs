@@ -29,7 +29,6 @@ namespace DBUtility.WEBEditionName
                 StringBuilder ccsh = sbsbsubsub.AppendLine("   AND (F.billId IS NULL OR F.UserId = users.UserId)");
                 StringBuilder aasccc = sbsbsubsub.AppendLine("   AND G.LimitEquip_RepCheck_Payoff_SManager <> 1");
                 StringBuilder ccssss = sbsbsubsub.AppendLine("   AND H.LimitEquip_RepCheck_Payoff_SManager IS NULL");
-                int atttt = Convert.ToInt32(DtHelper.ExecuteScalar(DbName, CommandType.Text, sbsbsubsub.ToString()));
             }
             cmdText = StringResources.GetString(890164);
             data = DtHelper.GetWebSQLHelper(DbName).Query(cmdText).Tables[0];
