@@ -28,7 +28,7 @@ namespace DBUtility.WEBEditionName
                 string visitPersonWhere = "";
                 if (SysType == "CRM")
                 {
-                    visitPersonWhere = string.Format("[拜访人员] IN (select EmpCode FROM tbEmployee where OPID = {0})");
+                    visitPersonWhere = string.Format("[拜访人员] IN (select EmpCode FROM tbEmployee where OPID = '{0}')", EscapeSqlValue(loginid));
                 }
                 else
                 {
@@ -53,6 +53,10 @@ namespace DBUtility.WEBEditionName
                         whereStr = whereStr + "'" + EscapeSqlValue(visitPersonText) + "',";
                     }
                 }
+                if (tblvisitPerson.Rows.Count == 0)
+                {
+                    whereStr = whereStr + "NULL)";
+                }
             }
 
             if (!string.IsNullOrEmpty(stateData))
@@ -73,9 +77,10 @@ namespace DBUtility.WEBEditionName
 
             using (DbContext db = DbContexts.GetDbContext(DBName))
             {
-                string strSql = string.Format("select * from ((select CN.*,CV.[名称] as 区域名称,CV.[级别名称] as 客户级别名称 from CRMNameCodeName CN left join (select CustomerID as 客户编码,Name as 名称,AreaCode as 区域编码,AreaName as 区域名称,LevelCode as 客户级别编码,LevelName as 级别名称"
-                    + ",VisitEmpID,VisitEmpCode as 拜访人员,BeginVisitTime,EndVisitTime,OPID,VisitEmpName as 拜访业务员 from vCRM_CustomerVisitMaster) CV on CN.客户编码 = CV.客户编码 where (({1}) and (({0}))),按区域编码排序,按推荐参数客户编码排序) "
-                    + ") order by ORDERID", searchData, whereStr, page, page + pageSize - 1);
+                string fromStr = "from CRMNameCodeName CN left join (select CustomerID as 客户编码,Name as 名称,AreaCode as 区域编码,AreaName as 区域名称,LevelCode as 客户级别编码,LevelName as 级别名称"
+                    + ",VisitEmpID,VisitEmpCode as 拜访人员,BeginVisitTime,EndVisitTime,OPID,VisitEmpName as 拜访业务员 from vCRM_CustomerVisitMaster) CV on CN.客户编码 = CV.客户编码 where ((1=1{1}) and (({0})))";
+                string strSql = string.Format("select count(*) " + fromStr + "; select * from (select ROW_NUMBER() over (order by CV.区域编码, CN.客户编码) as ORDERID, CN.*,CV.[名称] as 区域名称,CV.[级别名称] as 客户级别名称 " + fromStr
+                    + ") T where ORDERID between {2} and {3} order by ORDERID", searchData, whereStr, page, page + pageSize - 1);
 
                 dt = db.QueryTables(strSql, null, null, null, CommandType.Text);
 
@@ -149,11 +154,11 @@ namespace DBUtility.WEBEditionName
             string chineseStr = "";
             if (billType == "DHD_1")
             {
-                chineseStr = "送货单";
+                chineseStr = "订货单";
             }
             else
             {
-                chineseStr = "订货单";
+                chineseStr = "送货单";
             }
 
             strSql = strSql + string.Format(" INSERT INTO crm_CarLoadSourceBillBodyS (ChineseBillID, BillTypeCodeID, AccountBill, SourceBillID, SourceBillBodyGUID, Priority, RowNum, TableVolume, TableWeight)"
@@ -161,7 +166,7 @@ namespace DBUtility.WEBEditionName
 
             string strSql1 = "";
             strSql1 = strSql1 + string.Format(string.Format(" INSERT INTO crm_CarLoadSourceBillBodyS (BillID, ChineseBillID, BillTypeCodeID, AccountBill, SourceBillID, SourceBillBodyGUID, Priority, RowNum, TableVolume, TableWeight)"
-                + " VALUES ('{0}', '{1}', '{2}', '{3}', '{4}', '{5}', '{6}', '{7}', '{8}', '{9}')", EscapeSqlValue(billID), EscapeSqlValue(billType), EscapeSqlValue(guid), priority, EscapeSqlValue(billID), EscapeSqlValue(billType), EscapeSqlValue(billType), EscapeSqlValue(accountBill), EscapeSqlValue(billID), EscapeSqlValue(guid), priority, EscapeSqlValue(loginid), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"), chineseStr, EscapeSqlValue(billID)));
+                + " VALUES ('{0}', '{1}', '{2}', '{3}', '{4}', '{5}', '{6}', '{7}', '{8}', '{9}')", EscapeSqlValue(billID), chineseStr, EscapeSqlValue(billType), EscapeSqlValue(accountBill), EscapeSqlValue(billID), EscapeSqlValue(guid), priority, rowNum, EscapeSqlValue(volume), EscapeSqlValue(weight)).Replace("{", "{{").Replace("}", "}}"));
 
             return strSql + strSql1;
         }
