@@ -123,7 +123,7 @@ from VIEW_SaleD a inner join VIEW_SaleD b on a.RelatedID=b.GUID  where b.GUID in
                 where = where + " and c.billdate >='" + sgb.stardate.Replace("'", "''") + "' and  c.billdate <= '" + sgb.enddatedate.Replace("'", "''") + "' ";
             }
             //查询导购员统计数据
-            DataTable dtsgb = SqliteDataBase.GetDataSet(GetDBStr(DBName), CommandType.Text, "SELECT  (case c.Type when 1  then'兑奖' when 3 then '换购监督' END) as Type,d.Name BillEmployeeNam,d.Number BillEmployeeID,Sum(DQty) as Qty, Sum(TotalMoney) AS TotalMoney  FROM VIEW_PromotionBase a inner join  View_SaleGiftControl b on a.GUID=b.BaseGUID  inner join VIEW_Sale c on c.SaleBillNo =b.GNO inner join VIEW_SaleD d on c.GUID=d.BillGUID where 1=1 " + where).Tables[0];
+            DataTable dtsgb = SqliteDataBase.GetDataSet(GetDBStr(DBName), CommandType.Text, "SELECT  (case c.Type when 1  then'兑奖' when 3 then '换购监督' END) as Type,d.Name BillEmployeeNam,d.Number BillEmployeeID,Sum(DQty) as Qty, Sum(TotalMoney) AS TotalMoney  FROM VIEW_PromotionBase a inner join  View_SaleGiftControl b on a.GUID=b.BaseGUID  inner join VIEW_Sale c on c.SaleBillNo =b.GNO inner join VIEW_SaleD d on c.GUID=d.BillGUID where 1=1 " + where + " group by c.Type,d.Name,d.Number").Tables[0];
             return dtsgb;
 
         }
