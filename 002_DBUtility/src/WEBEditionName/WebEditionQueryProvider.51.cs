@@ -144,20 +144,20 @@ namespace DBUtility.WEBEditionName
             DataSet ds = DataBaseAPI.ReturnDB(DBName).QuerySQL(sql);
             DataTable dv = ds.Tables[0];
             DataTable dw = ds.Tables[1];
-            if (!dv.Columns.Contains("Consigner"))
+            if (!dv.Columns.Contains("ConsignerDetail"))
             {
-                dv.Columns.Add("Consigner", typeof(DataTable));
+                dv.Columns.Add("ConsignerDetail", typeof(DataTable));
             }
             foreach (DataRow row in dv.Rows)
             {
                 RowHolder holder = new RowHolder();
                 holder.Row = row;
-                holder.Row["Consigner"] = new DataTable();
+                holder.Row["ConsignerDetail"] = new DataTable();
                 IEnumerable<DataRow> matched = dw.AsEnumerable().Where(new Func<DataRow, bool>(holder.Matches));
                 if (matched.Any())
                 {
                     DataTable dt = matched.CopyToDataTable();
-                    holder.Row["Consigner"] = dt;
+                    holder.Row["ConsignerDetail"] = dt;
                 }
             }
             return dv;
