@@ -17,7 +17,7 @@ namespace DBUtility.WEBEditionName
 
             if ((Sentinel0052.IsNullOrEmpty(Business_ID) ? 1 : 0) == IntConstants.Get(116720))
             {
-                StrSql = SingletonHolder0655.Replace(StrSql, StringResources.GetString(1128903), InstanceHolder1267.Combine(Business_ID, StringResources.GetString(1128950)), StringResources.GetString(28787));
+                StrSql = SingletonHolder0655.Replace(StrSql, StringResources.GetString(1128903), InstanceHolder1267.Combine(InstanceHolder1375.Read(Business_ID, StringResources.GetString(18350), StringResources.GetString(64599)), StringResources.GetString(1128950)), StringResources.GetString(28787));
             }
 
             if ((Sentinel0052.IsNullOrEmpty(STypeID) ? 1 : 0) == IntConstants.Get(116724))
@@ -62,9 +62,9 @@ namespace DBUtility.WEBEditionName
                 string[] str = StringArrayFactory.CreateArray(IntConstants.Get(116776));
                 str[IntConstants.Get(116780)] = StrSql;
                 str[IntConstants.Get(116784)] = StringResources.GetString(1132841);
-                str[IntConstants.Get(116788)] = BeginDate;
+                str[IntConstants.Get(116788)] = InstanceHolder1375.Read(BeginDate, StringResources.GetString(18350), StringResources.GetString(64599));
                 str[IntConstants.Get(116792)] = StringResources.GetString(160466);
-                str[IntConstants.Get(116796)] = EndDate;
+                str[IntConstants.Get(116796)] = InstanceHolder1375.Read(EndDate, StringResources.GetString(18350), StringResources.GetString(64599));
                 str[IntConstants.Get(116800)] = StringResources.GetString(28787);
                 StrSql = SelfHolder034.Build(str);
             }
@@ -76,7 +76,7 @@ namespace DBUtility.WEBEditionName
 
             if ((Sentinel0052.IsNullOrEmpty(BtypeID) ? 1 : 0) == IntConstants.Get(116808))
             {
-                StrSql = SingletonHolder0655.Replace(StrSql, StringResources.GetString(1132995), BtypeID, StringResources.GetString(1133149));
+                StrSql = SingletonHolder0655.Replace(StrSql, StringResources.GetString(1132995), InstanceHolder1375.Read(BtypeID, StringResources.GetString(18350), StringResources.GetString(64599)), StringResources.GetString(1133149));
             }
 
             if ((Sentinel0052.IsNullOrEmpty(PayStatus) ? 1 : 0) == IntConstants.Get(116812))
@@ -107,11 +107,11 @@ namespace DBUtility.WEBEditionName
             DataTable dt = InstanceHolder034.Create();
             if ((Sentinel0052.IsNullOrEmpty(dispatchDate_begin) ? IntConstants.Get(116940) : ((Sentinel0052.IsNullOrEmpty(dispatchDate_end) ? 1 : 0) == IntConstants.Get(116936) ? 1 : 0)) != 0)
             {
-                strwhere = SingletonHolder0746.Join(strwhere, SlotHolder079.Hash(StringResources.GetString(2195140), dispatchDate_begin, dispatchDate_end));
+                strwhere = SingletonHolder0746.Join(strwhere, SlotHolder079.Hash(StringResources.GetString(2195140), InstanceHolder1375.Read(dispatchDate_begin, StringResources.GetString(18350), StringResources.GetString(64599)), InstanceHolder1375.Read(dispatchDate_end, StringResources.GetString(18350), StringResources.GetString(64599))));
             }
             if ((Sentinel0052.IsNullOrEmpty(userid) ? 1 : 0) == IntConstants.Get(116944))
             {
-                strwhere = SingletonHolder0746.Join(strwhere, SingletonHolder80.Apply(StringResources.GetString(2195434), userid));
+                strwhere = SingletonHolder0746.Join(strwhere, SingletonHolder80.Apply(StringResources.GetString(2195434), InstanceHolder1375.Read(userid, StringResources.GetString(18350), StringResources.GetString(64599))));
             }
             if ((Sentinel0052.IsNullOrEmpty(dispatchBilltype) ? 1 : 0) == IntConstants.Get(116948))
             {
@@ -147,11 +147,11 @@ namespace DBUtility.WEBEditionName
 
             if ((Sentinel0052.IsNullOrEmpty(Vchcode) ? 1 : 0) == IntConstants.Get(116984))
             {
-                strwhere = SingletonHolder0746.Join(strwhere, SingletonHolder80.Apply(StringResources.GetString(1160153), Vchcode));
+                strwhere = SingletonHolder0746.Join(strwhere, SingletonHolder80.Apply(StringResources.GetString(1160153), InstanceHolder1375.Read(Vchcode, StringResources.GetString(18350), StringResources.GetString(64599))));
             }
             if ((Sentinel0052.IsNullOrEmpty(BillCode) ? 1 : 0) == IntConstants.Get(116988))
             {
-                strwhere = SingletonHolder0746.Join(strwhere, SingletonHolder80.Apply(StringResources.GetString(1160198), BillCode));
+                strwhere = SingletonHolder0746.Join(strwhere, SingletonHolder80.Apply(StringResources.GetString(1160198), InstanceHolder1375.Read(BillCode, StringResources.GetString(18350), StringResources.GetString(64599))));
             }
             DbContext contextEDIDB = InstanceHolder076.Open(StaticHolder72.Current(), DBName);
             int? optionalValue = null;
@@ -178,8 +178,8 @@ namespace DBUtility.WEBEditionName
             {
                 SingletonHolder1413.SetValue(model, StringResources.GetString(151408));
             }
-            strwhere = SingletonHolder80.Apply(StringResources.GetString(1171505), ExposedHolder103.GetValue(model));
-            Sql = Cornet.Build(StringResources.GetString(2200765), ExposedHolder103.GetValue(model), KilnToken.GetValue(model), (Sprocket.GetValue(model) - IntConstants.Get(116996)) * KilnToken.GetValue(model));
+            strwhere = SingletonHolder80.Apply(StringResources.GetString(1171505), InstanceHolder1375.Read(ExposedHolder103.GetValue(model), StringResources.GetString(18350), StringResources.GetString(64599)));
+            Sql = Cornet.Build(StringResources.GetString(2200765), InstanceHolder1375.Read(ExposedHolder103.GetValue(model), StringResources.GetString(18350), StringResources.GetString(64599)), KilnToken.GetValue(model), (Sprocket.GetValue(model) - IntConstants.Get(116996)) * KilnToken.GetValue(model));
             Total = (int)SingletonHolder0104.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strwhere);
 
             return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), Sql)), IntConstants.Get(117000));
@@ -191,11 +191,11 @@ namespace DBUtility.WEBEditionName
             string strWhere = "";
             if (StringEqualityChecker.Matches(From, StringResources.GetString(329291)))
             {
-                strWhere = SingletonHolder80.Apply(StringResources.GetString(1185912), ParID);
+                strWhere = SingletonHolder80.Apply(StringResources.GetString(1185912), InstanceHolder1375.Read(ParID ?? "", StringResources.GetString(18350), StringResources.GetString(64599)));
             }
             else
             {
-                strWhere = SingletonHolder80.Apply(StringResources.GetString(1186088), ParID);
+                strWhere = SingletonHolder80.Apply(StringResources.GetString(1186088), InstanceHolder1375.Read(ParID ?? "", StringResources.GetString(18350), StringResources.GetString(64599)));
             }
             int count = (int)SingletonHolder0104.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strWhere);
             if (count > IntConstants.Get(117032))
