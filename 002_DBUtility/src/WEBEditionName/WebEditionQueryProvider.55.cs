@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
             {
                 string qrytpyewhere = "";
                 if (string.IsNullOrEmpty(model.UserIds) == false)
-                    qrytpyewhere = $"{qrytpyewhere}{StringResources.GetString(1182500)}{model.UserIds}{StringResources.GetString(28787)}";
+                    qrytpyewhere = $"{qrytpyewhere}{StringResources.GetString(1182500)}{model.UserIds.Replace("'", "''")}{StringResources.GetString(28787)}";
                 else
                     qrytpyewhere = $"{qrytpyewhere}{StringResources.GetString(1182529)}{Userid}{StringResources.GetString(28787)}";
 
