@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
             if (qsg.F_GiftId != null && qsg.F_GiftId != "")
             {
                 string[] s1 = "D.F_PTypeId|||".Split('|');
-                s1[0] = (TypeSql == "" || TypeSql == null) ? "" : " and ";
+                s1[0] = TypeSql;
                 s1[1] = "D.F_PTypeId";
                 s1[2] = qsg.F_GiftId;
                 s1[3] = "=";
