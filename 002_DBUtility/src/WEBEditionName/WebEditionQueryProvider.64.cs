@@ -98,7 +98,7 @@ namespace DBUtility.WEBEditionName
 
                     // Evaluates to 1 when a group id appears in PT_Rihgts. This decides whether
                     // the unit types come from PT_UnitRight or from the PT_Authorize roles below.
-                    int IsType = dc.Connection.ExecuteSingle<int>("SELECT 1 FROM PT_Rihgts WHERE  ID IN (" + UserGroupID + ")", commandType: System.Data.CommandType.Text);
+                    int IsType = string.IsNullOrEmpty(UserGroupID) ? 0 : dc.Connection.ExecuteSingle<int>("SELECT 1 FROM PT_Rihgts WHERE  ID IN (" + UserGroupID + ")", commandType: System.Data.CommandType.Text);
                     // SqType 1 restricts to SiteId's unit type and ignores the user group filter.
                     if (data.SqType == 1)
                     {
@@ -109,10 +109,10 @@ namespace DBUtility.WEBEditionName
                     {
                         if (IsType > 0)
                         {
-                            // FRIGHTID is compared with "=", so this branch expects a single group
-                            // id rather than a list.
-                            InSql += "AND tb.UnitType IN (SELECT DISTINCT FUNITTYPE FROM PT_UnitRight WHERE FRIGHTID = " + UserGroupID + ")" + System.Environment.NewLine;
-                            OutSql += "AND a.FUnitType IN (SELECT DISTINCT FUNITTYPE FROM PT_UnitRight WHERE FRIGHTID = " + UserGroupID + ")" + System.Environment.NewLine;
+                            // FRIGHTID is matched with IN, so this branch accepts a single group
+                            // id or a list.
+                            InSql += "AND tb.UnitType IN (SELECT DISTINCT FUNITTYPE FROM PT_UnitRight WHERE FRIGHTID IN (" + UserGroupID + "))" + System.Environment.NewLine;
+                            OutSql += "AND a.FUnitType IN (SELECT DISTINCT FUNITTYPE FROM PT_UnitRight WHERE FRIGHTID IN (" + UserGroupID + "))" + System.Environment.NewLine;
                         }
                         else
                         {
@@ -278,7 +278,7 @@ namespace DBUtility.WEBEditionName
                                                     FROM ST_UnitTag tsu
                                                         LEFT JOIN ST_SiteTag tg ON tg.TagId = tsu.TagId
                                                         LEFT JOIN ST_UnitType tb ON tsu.UnitType = tb.UnitTypeId
-                                                    WHERE tsu.SiteId = 1014 AND tsu.UseType = -1 AND tsu.DrawingId = -1 {sql}
+                                                    WHERE tsu.SiteId = {data.SiteId} AND tsu.UseType = -1 AND tsu.DrawingId = -1 {sql}
                                                 ) a
                                            )";
                     // The page is materialised into base.TemporaryTableName, and Total comes back
