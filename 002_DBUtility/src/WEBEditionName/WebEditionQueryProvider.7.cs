@@ -67,10 +67,10 @@ namespace DBUtility.WEBEditionName
         {
             DbHelperSQL sqlHelper = DbHelperFactory.Instance.GetDbHelper(DBName);
             string[] keys = new string[5];
-            keys[0] = "SELECT BType.ID FROM BType WHERE BType.SendDate >'";
-            keys[1] = Convert.ToDateTime(date).ToString("yyyy-MM");
+            keys[0] = "SELECT BType.ID FROM BType WHERE BType.SendDate >='";
+            keys[1] = Convert.ToDateTime(date).ToString("yyyy-MM-01");
             keys[2] = "' AND BType.SendDate <'";
-            keys[3] = Convert.ToDateTime(date).ToString("yyyy-MM");
+            keys[3] = Convert.ToDateTime(date).AddMonths(1).ToString("yyyy-MM-01");
             keys[4] = "'";
             return sqlHelper.Query(string.Concat(keys)).Tables[0].Rows.Count;
         }
