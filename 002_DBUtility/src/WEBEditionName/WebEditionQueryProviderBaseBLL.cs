@@ -42,7 +42,7 @@ namespace DBUtility.WEBEditionName
                 DataTable categoryTable;
                 if (string.IsNullOrEmpty(aStrDate) == false)
                 {
-                    strSQL.Append(@"and CONVERT(varchar(100), t3.createtime,23) ='{0}'");
+                    strSQL.AppendFormat(@"and CONVERT(varchar(100), t3.createtime,23) ='{0}'", aStrDate.Replace("'", "''"));
                     string[] TimeWhere = aStrDate.ToString().Split('-');
                     int mInputDateYear = int.Parse(TimeWhere[0]);
                     int mInputDateMonth = int.Parse(TimeWhere[1]);
