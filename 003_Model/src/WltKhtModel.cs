@@ -132,10 +132,9 @@ namespace Model
             public string UserTeam { get; set; }
             public string SelectType { get; set; }
             /// <summary>
-            /// Page defaults to 200 like PageSize, so a request without Page starts at page 200
-            /// rather than the first page.
+            /// Page defaults to 1, so a request without Page starts at the first page.
             /// </summary>
-            public int Page { get; set; } = 200;
+            public int Page { get; set; } = 1;
             public int PageSize { get; set; } = 200;
         }
         #endregion
