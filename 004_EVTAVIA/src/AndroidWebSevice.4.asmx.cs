@@ -297,7 +297,6 @@ namespace EVTAVIA
         public string GetXNStockReport(string BelratorValue)
         {
 
-            this.Session["Account"] = BelratorValue;
             try
             {
                 GetXNStockReportRootObject Model = JsonConvert.DeserializeObject<GetXNStockReportRootObject>(BelratorValue);
