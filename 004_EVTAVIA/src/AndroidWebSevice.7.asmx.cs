@@ -72,6 +72,10 @@ namespace EVTAVIA
         {
             GetAnditsRootObject a = JsonConvert.DeserializeObject<GetAnditsRootObject>(BelratorValue);
             GetApproved BLL = new BLL.Interface.GetApproved();
+            if (AuthManage.Instance.CheckUserAndRoleInDB(a.Userid, a.BelratorSign))
+            {
+                return BLLCommon.GetFailText(BelratorCode.权限验证失败);
+            }
             return BLL.GetAudit(a.Userid, a.VchCode, a.AID, a.BType, a.BillType, a.STime, a.ETime, a.PType, a.Status);
         }
         /// <summary>
