@@ -189,7 +189,7 @@ namespace EVTAVIA
                 else
                 {
                     Msg = GetOperationBack.GetBillHint("70113");
-                    Error = dt.Rows[0]["Description"].ToString();
+                    Error = Msg;
                 }
             }
             return flag;
