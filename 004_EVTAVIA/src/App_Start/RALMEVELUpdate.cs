@@ -61,9 +61,9 @@ namespace EVTAVIA.App_Start
                     string text = File.ReadAllText(RALMEVELAddress + "wltup.txt");
                     string[] result = text.Split(new Char[] { ',' });
 
-                    // The updater branch is reached only when the split gives more than two parts.
+                    // The updater branch is reached only when the split gives at least two parts.
                     // Any other line is replaced with today's date and a new random threshold.
-                    if (result.Length > 2)
+                    if (result.Length >= 2)
                     {
                         string strVersion = string.Empty;
                         // Both dates are cut to midnight, so execTime is always a whole number of
