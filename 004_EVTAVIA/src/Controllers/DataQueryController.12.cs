@@ -153,6 +153,7 @@ namespace EVTAVIA.Controllers
             return string.Format("{0:x}", i - DateTime.Now.Ticks);
         }
 
+        [NonAction]
         public string HttpPost(string strURL, PostData data)
         {
             try
@@ -174,8 +175,9 @@ namespace EVTAVIA.Controllers
                 {
                     System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(sr);
                     reader.DtdProcessing = DtdProcessing.Prohibit;
+                    reader.MoveToContent();
                     XmlNodeType type = reader.NodeType;
-                    string str = reader.Value;
+                    string str = reader.ReadString();
                     str = str.Replace("&lt;", "<");
                     str = str.Replace("&gt;", ">");
                     return str;
