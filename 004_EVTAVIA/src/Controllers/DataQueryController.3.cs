@@ -64,7 +64,7 @@ namespace EVTAVIA.Controllers
 
                 result.AddData(list);
                 result.SetSuccess(true);
-                result.SetTotalCount(list.Rows.Count);
+                result.SetTotalCount(count);
 
                 return Json(result.GetResult());
             }
