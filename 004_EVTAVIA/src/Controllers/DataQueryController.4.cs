@@ -51,11 +51,11 @@ namespace EVTAVIA.Controllers
             string[] hdsql = new string[11];
             hdsql[0] = "select count(distinct a.cuscode) as counts from VAppCustomerForColor a with(nolock) where 1=1 ";
             hdsql[1] = whereStr;
-            hdsql[2] = "' as name, count(distinct cuscode) as counts from VAppCustomerForColor t where 1=1 and BDate>='";
+            hdsql[2] = " and BDate>='";
             hdsql[3] = ToSqlText(bdate);
             hdsql[4] = "' and BDate<='";
             hdsql[5] = ToSqlText(edate);
-            hdsql[6] = " and CusCode in(";
+            hdsql[6] = "' and CusCode in(";
             hdsql[7] = visitcount;
             hdsql[8] = ")";
             string hd = string.Concat(hdsql);
@@ -111,9 +111,10 @@ namespace EVTAVIA.Controllers
                 }
 
                 var casNo = ToSqlNumber(Request["Code"]);
+                var userCode = (GetUserId() + "").Replace("'", "''");
                 StringBuilder sb = new StringBuilder();
-                sb.Append(string.Format("update [dba].[TSalBIUGImges] set Cac028 = '-1' where cusCode in (SELECT top 1 code FROM TCustomer where sno = {0}) and Cac028 = {1};", casNo, "8"));
-                sb.Append(string.Format("update [dba].[TSalBIUGImges] set Cac028 = '-1' where cusCode in (SELECT top 1 code FROM TCustomer where sno = {0}) and Cac027 = {1};", casNo, "8"));
+                sb.Append(string.Format("update [dba].[TSalBIUGImges] set Cac028 = '-1' where cusCode in (SELECT top 1 code FROM TCustomer where sno = {0} and ComCode in (SELECT CompCode FROM TUser WITH(NOLOCK) WHERE Code = '{2}')) and Cac028 = {1};", casNo, "8", userCode));
+                sb.Append(string.Format("update [dba].[TSalBIUGImges] set Cac028 = '-1' where cusCode in (SELECT top 1 code FROM TCustomer where sno = {0} and ComCode in (SELECT CompCode FROM TUser WITH(NOLOCK) WHERE Code = '{2}')) and Cac027 = {1};", casNo, "8", userCode));
 
                 if (DbHelperSQL.ExecuteSql(sb.ToString()) < 1)
                 {
