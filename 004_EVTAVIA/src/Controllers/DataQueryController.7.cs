@@ -29,7 +29,7 @@ namespace EVTAVIA.Controllers
                 #region 传参验证
                 int IsExist = 0;
                 string SelectExistSql = @"
-                    SELECT COUNT(1) 
+                    SELECT TOP 1 CompanyID 
                     FROM t_CompanyCode 
                     WHERE bDelete = 0 
                         AND CompanyID > 0 
@@ -192,7 +192,7 @@ namespace EVTAVIA.Controllers
                 #region 传参验证
                 int IsExist = 0;
                 string SelectExistSql = @"
-                    SELECT COUNT(1) 
+                    SELECT TOP 1 CompanyID 
                     FROM t_CompanyCode 
                     WHERE bDelete = 0 
                         AND CompanyID > 0 
