@@ -39,10 +39,10 @@ namespace EVTAVIA.Controllers
                 using (DbContext _db = new DbContext(PubConstant.ConnectionString, HubName))
                 {
                     // Counts the grouped rows, one per B.StypeID among out-stock rows with Status
-                    // 1. The page size is raised to that count only when it exceeds 65535;
-                    // otherwise the incoming PageSize stands.
+                    // 1. The page size is raised to that count only when it exceeds the incoming
+                    // PageSize; otherwise the incoming PageSize stands.
                     dataCount = ((IDbConnection)_db).ExecuteSingle<int>(0, sql, null, null, null, CommandType.Text);
-                    if (dataCount > 65535)
+                    if (dataCount > data.PageSize)
                     {
                         data.PageSize = dataCount;
                     }
