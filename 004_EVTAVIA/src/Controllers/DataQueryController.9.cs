@@ -120,8 +120,8 @@ namespace EVTAVIA.Controllers
 
             try
             {
-                // Starts as failure with a contact-support message; nothing below changes it, so
-                // the reply keeps these values after UpdateBsData returns.
+                // Starts as failure with a contact-support message; these values are replaced by
+                // success and RetMsg unless UpdateBsData reports "error".
                 resData.state = (false);
                 resData.msg = ("错误 请联系技术人员！");
                 List<ReturnResData> returnResDatas = new List<ReturnResData>();
@@ -144,6 +144,11 @@ namespace EVTAVIA.Controllers
                 // the other slot; the return-bill endpoint passes them the other way round.
                 deliveryBll.UpdateBsData(Config.OMS_ConnectionString, DBUtility.DispatchBillPubClass.Steps.审批流程,
                     "重新获取物流数据", null, null, new SubmitBSBillBackModel(), submitBsModel, out returnResDatas, out dispatchNoteNumber, out dispatchDatas, out RetMsg);
+                if (!"error".Equals(RetMsg))
+                {
+                    resData.state = (true);
+                    resData.msg = (RetMsg);
+                }
                 return resData.ToJson();
             }
             catch (Exception ex)
