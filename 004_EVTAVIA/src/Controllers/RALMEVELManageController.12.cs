@@ -53,6 +53,7 @@ namespace EVTAVIA.Controllers
                     if (model.UpdateType == StringResources.GetErrorMessage(76304))
                     {
                         model.PaymentMethod = "";
+                        parameterlist.Find(p => p.ParameterName == StringResources.GetErrorMessage(153756)).Value = model.PaymentMethod;
                     }
 
                     if ((string.IsNullOrEmpty(model.UpdateMan) ? 1 : 0) == IntConstants.GetValue(169824))
