@@ -158,12 +158,12 @@ namespace EVTAVIA.Controllers
 								begin
 								select 0 TT
 								end;";
-                int isCount = DB.CommandDML(sql, null, null, null, null);
+                int isCount = DB.ExecuteSingle<int>(0, sql);
                 sql = string.Format(@"exec proc_Check_UseCountInfo {0}", BaseFunction.GetOneTypeNameList(GetWebUrl(), typeName: T60_BaseProductLineName));
                 int ab = DB.CommandDML(sql, null, null, null, CommandType.Text);
-                // Only the procedure's count decides the answer. Any positive count returns FALSE,
+                // Bill usage or the procedure's count decides the answer. Any positive result returns FALSE,
                 // so FALSE means the area is still in use and TRUE means no use was found.
-                if (ab > 0)
+                if (isCount > 0 || ab > 0)
                 {
                     return Content(ResultMessage.FALSE);
                 }
