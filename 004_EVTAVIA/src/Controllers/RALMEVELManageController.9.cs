@@ -111,7 +111,7 @@ namespace EVTAVIA.Controllers
                 string[] paramJson = new string[3];
                 paramJson[0] = "json:" + (data["galaxisfinish"] != null ? data["galaxisfinish"].ToString() : null);
                 paramJson[1] = param[0];
-                paramJson[2] = param[1];
+                paramJson[2] = "p_Password:" + null;
                 if (Convert.ToInt32(DB.GetSingle(sqlLogin, param)) > 0)
                 {
                     sb.Append("insert into T_RALMEVEL_DATA_LOG(SJD_CWFWBG_JSON,LOGINNAME,PASSWORD,RECORDTIME) values(@json,@p_LoginName,@p_Password,getdate())");
