@@ -32,9 +32,9 @@ namespace EVTAVIA.Controllers
         {
             string[] p = new string[5];
             p[0] = "@id";
-            p[1] = EscapeSql(typevalues);
+            p[1] = "'" + EscapeSql(typevalues) + "'";
             p[2] = "@runmode";
-            p[3] = EscapeSql(typename);
+            p[3] = "'" + EscapeSql(typename) + "'";
             p[4] = "@type=5";
             string sql = string.Concat(p);
             if (operationDB.ExecuteNonQuery(sql) > 0)
