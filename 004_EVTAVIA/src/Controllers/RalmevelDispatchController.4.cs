@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Collections.Generic;
 using System.Web;
 using DBUtility;
 using System.Data;
@@ -40,31 +41,33 @@ namespace EVTAVIA.Controllers
                     {
                         string MainNo = DapperExtensions.ExecuteSingle<string>(context, "", StringResources.GetErrorMessage(385725), new { DataSource = data.dataSource }, null, null, CommandType.Text);
                         string BillSql = "";
+                        List<global::Model.Web_Query.CheckDispatchBillInfo> BillItems = new List<global::Model.Web_Query.CheckDispatchBillInfo>();
                         foreach (global::Model.Web_Query.CheckDispatchBillInfo item in data.MainData)
                         {
-                            string CheckSql = string.Format(StringResources.GetErrorMessage(385973) + item.MainDispatchCode + StringResources.GetErrorMessage(356029) + item.CarCode + StringResources.GetErrorMessage(386147));
+                            string CheckSql = string.Format(StringResources.GetErrorMessage(385973) + EscapeSqlLiteral(item.MainDispatchCode) + StringResources.GetErrorMessage(356029) + EscapeSqlLiteral(item.CarCode) + StringResources.GetErrorMessage(386147));
                             if (DapperExtensions.ExecuteSingle<int>(context, dataProcedureName.WriteSqlString, CheckSql, null, null, null, CommandType.Text) != 0)
                                 continue;
                             if (string.IsNullOrEmpty(item.CarCode))
                                 continue;
+                            BillItems.Add(item);
 
                             BillSql = BillSql + string.Format(
-                                StringResources.GetErrorMessage(355875) + item.MainDispatchCode +
-                                StringResources.GetErrorMessage(356029) + item.CarCode +
-                                StringResources.GetErrorMessage(356066) + item.BillDispatchCode +
-                                StringResources.GetErrorMessage(386154) + data.dataSource +
-                                StringResources.GetErrorMessage(356443) + data.billType +
-                                StringResources.GetErrorMessage(386578) + item.CarCode +
-                                StringResources.GetErrorMessage(337751) + item.MainDispatchCode +
-                                StringResources.GetErrorMessage(356066) + item.BillDispatchCode +
-                                StringResources.GetErrorMessage(386734) + item.BillDispatchCode +
-                                StringResources.GetErrorMessage(113390) + item.EndAddress +
-                                StringResources.GetErrorMessage(113390) + item.CarCode +
-                                StringResources.GetErrorMessage(113390) + item.MainDispatchCode +
-                                StringResources.GetErrorMessage(113390) + item.MainCarCode +
-                                StringResources.GetErrorMessage(388896) + data.billType +
-                                StringResources.GetErrorMessage(113390) + data.dataSource +
-                                StringResources.GetErrorMessage(358637) + UserCode +
+                                StringResources.GetErrorMessage(355875) + EscapeSqlLiteral(item.MainDispatchCode) +
+                                StringResources.GetErrorMessage(356029) + EscapeSqlLiteral(item.CarCode) +
+                                StringResources.GetErrorMessage(356066) + EscapeSqlLiteral(item.BillDispatchCode) +
+                                StringResources.GetErrorMessage(386154) + EscapeSqlLiteral(data.dataSource) +
+                                StringResources.GetErrorMessage(356443) + EscapeSqlLiteral(data.billType) +
+                                StringResources.GetErrorMessage(386578) + EscapeSqlLiteral(item.CarCode) +
+                                StringResources.GetErrorMessage(337751) + EscapeSqlLiteral(item.MainDispatchCode) +
+                                StringResources.GetErrorMessage(356066) + EscapeSqlLiteral(item.BillDispatchCode) +
+                                StringResources.GetErrorMessage(386734) + EscapeSqlLiteral(item.BillDispatchCode) +
+                                StringResources.GetErrorMessage(113390) + EscapeSqlLiteral(item.EndAddress) +
+                                StringResources.GetErrorMessage(113390) + EscapeSqlLiteral(item.CarCode) +
+                                StringResources.GetErrorMessage(113390) + EscapeSqlLiteral(item.MainDispatchCode) +
+                                StringResources.GetErrorMessage(113390) + EscapeSqlLiteral(item.MainCarCode) +
+                                StringResources.GetErrorMessage(388896) + EscapeSqlLiteral(data.billType) +
+                                StringResources.GetErrorMessage(113390) + EscapeSqlLiteral(data.dataSource) +
+                                StringResources.GetErrorMessage(358637) + EscapeSqlLiteral(UserCode) +
                                 StringResources.GetErrorMessage(113390) + DateTime.Now.ToString(StringResources.GetErrorMessage(70919)) +
                                 StringResources.GetErrorMessage(388919));
 
@@ -144,7 +147,7 @@ namespace EVTAVIA.Controllers
                         DataTable DispatchTable9 = GetMessageTable(DispatchState9);
                         if (context.Execute(BillSql) > 0)
                         {
-                            foreach (global::Model.Web_Query.CheckDispatchBillInfo item in data.MainData)
+                            foreach (global::Model.Web_Query.CheckDispatchBillInfo item in BillItems)
                             {
                                 global::Model.JsonClass.DispatchWriteGraspBillModel graspBillModel = new global::Model.JsonClass.DispatchWriteGraspBillModel();
                                 graspBillModel.ChildUnitCode = ChildUnitCode;
