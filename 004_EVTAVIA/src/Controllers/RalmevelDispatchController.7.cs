@@ -91,7 +91,7 @@ namespace EVTAVIA.Controllers
                             List<CreateCarLoadPriority> priorityList = new List<CreateCarLoadPriority>();
                             foreach (var item in data.CheckDispatchBillInfos)
                             {
-                                if (group.Key.M_WarID.ToString() == item.M_WarID.ToString())
+                                if (group.Key.M_WarID.ToString() == item.M_WarID.ToString() && Equals(group.Key.Receiver, item.Receiver))
                                 {
                                     CreateCarLoadPriority priority = new CreateCarLoadPriority();
                                     priority.SBD_ID = item.SBD_ID.ToString();
