@@ -154,8 +154,8 @@ namespace EVTAVIA.Controllers
                          region = new CellRangeAddress(lines, lines, 5, 8);
                          t = sheet.AddMergedRegion(region);
                          groupRow.CreateCell(0).SetCellValue(groupNo);
-                         groupRow.CreateCell(1).SetCellValue("车牌号：" + dtToExportorder.Rows[i]["6"].ToString());
-                         groupRow.CreateCell(5).SetCellValue("司机电话：" + dtToExportorder.Rows[i]["7"].ToString());
+                         groupRow.CreateCell(1).SetCellValue("车牌号：" + dtToExportorder.Rows[i][6].ToString());
+                         groupRow.CreateCell(5).SetCellValue("司机电话：" + dtToExportorder.Rows[i][7].ToString());
                          lines += 1;
 
                          groupRow = sheet.CreateRow(lines);
@@ -171,7 +171,7 @@ namespace EVTAVIA.Controllers
                          lines += 1;
                          rowNo = 1;
                      }
-                     else if (dtToExportorder.Rows[i]["8"].ToString() != dtToExportorder.Rows[i - 1]["8"].ToString())
+                     else if (dtToExportorder.Rows[i][8].ToString() != dtToExportorder.Rows[i - 1][8].ToString())
                      {
                          // Leaves one blank row between the previous group and the next heading.
                          lines += 1;
@@ -184,8 +184,8 @@ namespace EVTAVIA.Controllers
                          region = new CellRangeAddress(lines, lines, 5, 8);
                          t = sheet.AddMergedRegion(region);
                          groupRow.CreateCell(0).SetCellValue(groupNo);
-                         groupRow.CreateCell(1).SetCellValue("车牌号：" + dtToExportorder.Rows[i]["6"].ToString());
-                         groupRow.CreateCell(5).SetCellValue("司机电话：" + dtToExportorder.Rows[i]["7"].ToString());
+                         groupRow.CreateCell(1).SetCellValue("车牌号：" + dtToExportorder.Rows[i][6].ToString());
+                         groupRow.CreateCell(5).SetCellValue("司机电话：" + dtToExportorder.Rows[i][7].ToString());
                          lines += 1;
 
                          groupRow = sheet.CreateRow(lines);
