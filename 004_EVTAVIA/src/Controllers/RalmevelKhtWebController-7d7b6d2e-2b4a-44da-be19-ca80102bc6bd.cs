@@ -63,18 +63,17 @@ namespace EVTAVIA.Controllers {
                     // also changes data.
                     param.SETTINGNAME = val.Trim(new char[] { ' ' });
                     data.SETTINGNAME = data.SETTINGNAME + "";
-                    // Substring(0, 4) throws when the trimmed value has fewer than four
-                    // characters, so such input falls to the catch below and returns an Error
-                    // result instead of saving.
-                    if (data.SETTINGNAME.Substring(0, 4) != "") {
+                    // Substring(0, 4) is read only when the trimmed value has at least four
+                    // characters, so shorter input is kept as it is and goes on to the save.
+                    if (data.SETTINGNAME.Length >= 4 && data.SETTINGNAME.Substring(0, 4) != "") {
                         data.SETTINGNAME = "" + data.SETTINGNAME;
                     }
                 }
-                // If the overload reports success, its data is returned at once and neither config
-                // write below runs. The reply's code still holds Error, because wr.code is only
-                // set to Success at the final insert.
+                // If the overload reports success, its data is returned at once with a Success
+                // code and neither config write below runs.
                 var result = SaveSetWechatConfig(this, data);
                 if (result.code == ResultCode.Success.GetDesc()) {
+                    wr.code = (int)ResultCode.Success;
                     wr.result = result.data;
                     return JsonConvert.SerializeObject(wr);
                 }
@@ -173,6 +172,7 @@ namespace EVTAVIA.Controllers {
                     // The secret row must be stored before the app ID list is updated. A zero row
                     // count stops here, so the list is not updated.
                     if (!(db.Execute(sb.ToString(), new {
+                        code = WeChatAppID,
                         settingname = WeChatAppSecret
                     }) > 0)) {
                         return Utils.ObjectToJson(new {
