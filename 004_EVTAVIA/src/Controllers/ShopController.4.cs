@@ -15,9 +15,10 @@ namespace EVTAVIA.Controllers
         public System.Web.Mvc.ActionResult V_NewSimpleCallPlanning()
         {
             System.Data.DataTable callPlanTable = BLL.OrderStatus.GetRUserSimpleCallingPlanResult(this.UserProfile.UserId, this.Plan);
-            // bool.Parse accepts only "true" or "false", ignoring case and surrounding spaces. A
-            // missing value or any other text throws here, before anything is put into ViewData.
-            if (bool.Parse(base.Request[StringResources.GetErrorMessage(129279)]))
+            // bool.TryParse accepts only "true" or "false", ignoring case and surrounding spaces. A
+            // missing value or any other text is treated as false here.
+            bool flag;
+            if (bool.TryParse(base.Request[StringResources.GetErrorMessage(129279)], out flag) && flag)
             {
                 base.ViewData[StringResources.GetErrorMessage(129279)] = base.Request[StringResources.GetErrorMessage(129279)];
             }
