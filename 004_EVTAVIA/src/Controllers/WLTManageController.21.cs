@@ -24,10 +24,10 @@ namespace EVTAVIA.Controllers
                 {
                     ViewBag.AttendanceSet = "Excel";//Excel
                 }
-                // Unlike the checks below, this value is lowercased without a null or empty check.
+                // Like the checks below, a missing value is treated as not automatic.
                 string att = GlobalDictionary.Get(CommonKey.SystemU8AttendanceSetIsAuto, EnumDictionaryDesc.Type.SYSCONTROL_PARAM);
                 //U8考勤规则
-                if (att.ToLower() == "true")
+                if (att != null && att.ToLower() == "true")
                 {
                     ViewBag.AttendanceSetIsAuto = "True";//自动
                 }
