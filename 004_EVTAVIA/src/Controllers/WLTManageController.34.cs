@@ -109,10 +109,10 @@ namespace EVTAVIA.Controllers
                 else
                 {
                     DateTime now = DateTime.Now;
-                    // This fallback holds no "WLT", so newnum stays empty below.
+                    // This fallback holds no "WLT", so newnum keeps today's first serial below.
                     billnum = now.ToString("yyyy-MM-dd");
                 }
-                string newnum = string.Empty;
+                string newnum = DateTime.Now.ToString("yyyyMMdd") + "0001";
                 if (billnum.Contains("WLT"))
                 {
                     // Expects "WLT" + yyyyMMdd + serial. With today's date and serial "0007" this
@@ -131,15 +131,15 @@ namespace EVTAVIA.Controllers
                         newnum = DateTime.Now.ToString("yyyyMMdd") + "0001";
                     }
                 }
-                // With rows but an empty first cell, errorinfo becomes just "WLT". With no rows it
-                // stays empty. It is passed to the save as the number.
-                if (dtnum.Rows.Count > 0)
+                // errorinfo always becomes "WLT" plus a dated serial. It is passed to the save as
+                // the number.
+                if (newnum.Length > 0)
                 {
                     errorinfo = "WLT" + newnum;
                 }
                 bool re = BLL.cbper2.SaveWLTPeriod(dbo.GetUser(this), check, pmStartDate, pmEndDate, strdatename, enddatename, txtbfullname, rsRemark, errorinfo, billnumberId, dbo.GetComId(this), this.ControllerContext, "WLTPeriod", dbo.GetUserName(this), this.Session["WLT_comid"]);
                 BLL.con.ResetComnId(this, billnumberId, "WLTPeriod");
-                return Content("发布成功!");
+                return Content(re ? "发布成功!" : "指定事务失败");
             }
             else if (type == "Save")
             {
@@ -217,7 +217,7 @@ namespace EVTAVIA.Controllers
                 }
                 bool re = BLL.cbper2.AddWLTPeriod(dbo.GetUser(this), check, pmStartDate, pmEndDate, strdatename, enddatename, txtbfullname, rsRemark, billNid, billnumberId, dbo.GetComId(this), this.ControllerContext, "WLTPeriod", dbo.GetUserName(this), this.Session["WLT_comid"]);
                 BLL.con.ResetComnId(this, billnumberId, "WLTPeriod");
-                return Content("发布成功!");
+                return Content(re ? "发布成功!" : "指定事务失败");
             }
             else
             {
