@@ -50,7 +50,7 @@ namespace EVTAVIA.Controllers
                 string startMonth;
                 // When the PM start field has a value, the start month is read from the configured
                 // start field; otherwise it is the current month as "yyyy-MM".
-                if (!Str.ObjectToStr(dataTable.Rows[0][WLTCenter.Local.PMStartD]).Equals(""))
+                if (dataTable.Rows.Count > 0 && !Str.ObjectToStr(dataTable.Rows[0][WLTCenter.Local.PMStartD]).Equals(""))
                 {
                     startMonth = Str.ObjectToStr(dataTable.Rows[0][WLTCenter.Local.StartD]);
                 }
@@ -94,6 +94,10 @@ namespace EVTAVIA.Controllers
                 // The new-type path passes the built campaign code where the edit path passes
                 // billNid, so the two types differ only in that argument.
                 bool flg = WLTManage.AddOrEditPromo(UserOperator.GetUsingOrgId(this), check, pmStartDate, pmEndDate, strdatename, enddatename, saleitem, txtbfullname, rsRemark, programa, billnumberId, Operator.GetOpName(this), Operator.GetIId(this), sumqty, giveqty, this.CheckCommitType, Operator.GetCode(this));
+                if (!flg)
+                {
+                    return Content(JSON_ERROR(new Exception("Save failed.")));
+                }
                 // The state refresh runs after the save and uses the same billnumberId.
                 WLTManage.PromoStateId(this, billnumberId, this.CheckCommitType);
                 return Content(JSON_SUCCESS);
@@ -101,6 +105,10 @@ namespace EVTAVIA.Controllers
             else if (type.Equals(JSON_TYPE2))
             {
                 bool flg = WLTManage.AddOrEditPromo(UserOperator.GetUsingOrgId(this), check, pmStartDate, pmEndDate, strdatename, enddatename, saleitem, txtbfullname, rsRemark, billNid, billnumberId, Operator.GetOpName(this), Operator.GetIId(this), sumqty, giveqty, this.CheckCommitType, Operator.GetCode(this));
+                if (!flg)
+                {
+                    return Content(JSON_ERROR(new Exception("Save failed.")));
+                }
                 WLTManage.PromoStateId(this, billnumberId, this.CheckCommitType);
                 return Content(JSON_SUCCESS);
             }
