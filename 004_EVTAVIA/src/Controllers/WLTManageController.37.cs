@@ -49,7 +49,7 @@ namespace EVTAVIA.Controllers
                 {
                     // WriteImagesToUrl receives the stored bytes, and its first returned element
                     // becomes the new 53value.
-                    Params = pub.WriteImagesToUrl((byte[])dt.Rows[i]["53value"], dt.Rows[i]["wltmanage"].ToString(), DomainNoID);
+                    Params = pub.WriteImagesToUrl((byte[])dt.Rows[i]["53value"], dt.Rows[i]["labelid"].ToString() + "_" + Guid.NewGuid().ToString("N"), DomainNoID);
                     // Quotes are doubled so each value stays inside its SQL string literal;
                     // statements are joined with ';' and run as one batch.
                     json += string.Format("update labelinfo set 53value='{0}' where addtime='{1}' and dir='{2}';",
