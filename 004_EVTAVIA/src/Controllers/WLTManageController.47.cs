@@ -146,7 +146,7 @@ namespace EVTAVIA.Controllers
                 ret.Rows.Add(dt.Rows[i].ItemArray);
             }
             tbr.data.Add(ret);
-            tbr.recordsFiltered = pagesize;
+            tbr.recordsFiltered = Convert.ToInt32(dt.Rows.Count);
             tbr.recordsTotal = Convert.ToInt32(dt.Rows.Count);
             return Content(DataToJson.ToJson(tbr));
         }
