@@ -26,6 +26,8 @@ namespace EVTAVIA.Controllers
                 // Only the first row is expanded; the other rows keep their stored codes. If the
                 // query returns no rows, Rows[0] throws and the catch below returns the exception
                 // message instead of a table.
+                if (WIPlanationsheetsTitledt.Columns.Contains("Column1"))
+                {
                 string typePath1 = string.Join(",", GetParentsByTypeID(DBName, "TypeA", WIPlanationsheetsTitledt.Rows[0]["Column1"].ToString()));
                 string typePath2 = string.Join(",", GetParentsByTypeID(DBName, "TypeA", WIPlanationsheetsTitledt.Rows[0]["Column2"].ToString()));
                 string typePath3 = string.Join(",", GetParentsByTypeID(DBName, "TypeA", WIPlanationsheetsTitledt.Rows[0]["Column3"].ToString()));
@@ -55,6 +57,7 @@ namespace EVTAVIA.Controllers
                 WIPlanationsheetsTitledt.Rows[0]["Column10"] = typePath10;
                 WIPlanationsheetsTitledt.Rows[0]["Column11"] = typePath11;
                 WIPlanationsheetsTitledt.Rows[0]["Column12"] = typePath12;
+                }
                 return Json(DataToJson.DtToJson(WIPlanationsheetsTitledt));
 
             }
