@@ -43,11 +43,11 @@ namespace EVTAVIA.Controllers
                     param[8] = "' from T_Reps where ID in('";
                     param[9] = userIDs.Replace("'", "''").Replace(",", "','");
                     //新增商品方案
-                    param[10] = "');insert into T_BluetoothPrintStyle(StyleID,BluetoothTeamID) select ID,'";
+                    param[10] = string.Concat("');update T_Reps set BluetoothTeamID='", teamID, "' where ID in('", userIDs.Replace("'", "''").Replace(",", "','"), "');insert into T_BluetoothPrintStyle(StyleID,BluetoothTeamID) select ID,'");
                     param[11] = teamID;
                     param[12] = "' from T_Products where ID in('";
                     param[13] = styleIDs.Replace("'", "''").Replace(",", "','");
-                    param[14] = "')";
+                    param[14] = string.Concat("');update T_Products set BluetoothTeamID='", teamID, "' where ID in('", styleIDs.Replace("'", "''").Replace(",", "','"), "')");
 
                     yuxu = string.Concat(param);
                 }
