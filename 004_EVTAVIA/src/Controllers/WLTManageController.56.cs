@@ -150,7 +150,7 @@ namespace EVTAVIA.Controllers
                 }
             }
             string beginVisitOfMonth = "";
-            for (int i = 1; i < postMonth; i++)
+            for (int i = 1; i <= postMonth; i++)
             {
                 beginVisitOfMonth += string.Format(@"<option value='{0}'>{1}</option>", i, i);
             }
@@ -175,7 +175,7 @@ namespace EVTAVIA.Controllers
                 }
             }
             string endVisitOfMonth = "";
-            for (int i = 1; i < postMonth; i += 1)
+            for (int i = 1; i <= postMonth; i += 1)
             {
                 endVisitOfMonth += string.Format(@"<option value='{0}'>{1}</option>", i, i);
             }
