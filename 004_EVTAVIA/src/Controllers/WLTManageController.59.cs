@@ -176,14 +176,14 @@ namespace EVTAVIA.Controllers
                     {
                         //当前派发模式为派发开单自由模式
 
-                        var sqlItem = sqlHead + " '" + deliveryUser.Replace("'", "''") + "' , PushActualPickTime = '" + TimeHelper.GetServerTime().ToString() + "' WHERE BillCode = '" + Convert.ToString(item["BillCode"]).Replace("'", "''") + "';";
+                        var sqlItem = sqlHead + "'" + deliveryUser.Replace("'", "''") + "' , PushActualPickTime = '" + TimeHelper.GetServerTime().ToString() + "' WHERE BillCode = '" + Convert.ToString(item["BillCode"]).Replace("'", "''") + "';";
                         sbSql.Append(sqlItem);
                     }
                     else
                     {
                         //当前派发模式为市场路线模式
 
-                        var sqlItem = sqlHead + " '" + deliveryUser.Replace("'", "''") + "' , PushActualPickTime = '" + TimeHelper.GetServerTime().ToString() + "' WHERE BillCode = '" + Convert.ToString(item["BillCode"]).Replace("'", "''") + "' AND DeliveryUser = ''; UPDATE DispatchApply SET DeliveryUserName = (SELECT Name FROM Customer WHERE Code = DispatchApply.DeliveryUser AND StoreId = DispatchApply.StoreId) , DeliveryUserContactTel = (SELECT Tel FROM Customer WHERE Code = DispatchApply.DeliveryUser AND StoreId = DispatchApply.StoreId) WHERE BillCode = '" + Convert.ToString(item["BillCode"]).Replace("'", "''") + "';";
+                        var sqlItem = sqlHead + "'" + deliveryUser.Replace("'", "''") + "' , PushActualPickTime = '" + TimeHelper.GetServerTime().ToString() + "' WHERE BillCode = '" + Convert.ToString(item["BillCode"]).Replace("'", "''") + "' AND DeliveryUser = ''; UPDATE DispatchApply SET DeliveryUserName = (SELECT Name FROM Customer WHERE Code = DispatchApply.DeliveryUser AND StoreId = DispatchApply.StoreId) , DeliveryUserContactTel = (SELECT Tel FROM Customer WHERE Code = DispatchApply.DeliveryUser AND StoreId = DispatchApply.StoreId) WHERE BillCode = '" + Convert.ToString(item["BillCode"]).Replace("'", "''") + "';";
                         sbSql.Append(sqlItem);
                     }
                 }
