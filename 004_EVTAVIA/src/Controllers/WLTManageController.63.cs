@@ -73,7 +73,7 @@ namespace EVTAVIA.Controllers
                 else
                 {
                     // This counts every row in WLT_billPromotionItem, not just the rows for this
-                    // bill. The count is the only input to the numbers assigned below.
+                    // bill. The numbers assigned below are worked out inside the insert instead.
                     int rowCount = ExectQuery.GetDbHelper(ExectQuery.GetNotznDbName(), OrgID).Query("select sysID from WLT_billPromotionItem").Tables[0].Rows.Count;
                     //判断是否已存在
                     if (ExectQuery.GetDbHelper(ExectQuery.GetNotznDbName(), OrgID).Query("select * from WLT_billPromotionItem where F_ref='" + EscapeSqlText(fullName) + "'").Tables[0].Rows.Count > 0)
@@ -84,22 +84,20 @@ namespace EVTAVIA.Controllers
                     {
                         DbHelperSQL dbHelperSQL = ExectQuery.GetDbHelper(ExectQuery.GetNotznDbName(), OrgID);
                         int nextNumber = rowCount + 1;
-                        // The new record's numbers come from the table's row count as read before
-                        // the duplicate check. With 41 existing rows, SysID becomes "000042"
-                        // (padded to six digits) and F_Order becomes "42". Deleted rows or
-                        // concurrent calls change the count, so the same number can be produced
-                        // twice.
-                        string sysNumber = nextNumber.ToString("000000");
+                        // The new record's numbers come from the highest all-digit SysID, read and
+                        // locked in the same statement as the insert. With 41 as the highest, SysID
+                        // becomes "000042" (padded to six digits) and F_Order becomes "42".
+                        string sysNumber = "right(replicate('0', 6) + cast(n as varchar(20)), case when n < 1000000 then 6 else len(cast(n as varchar(20))) end)";
                         nextNumber = rowCount + 1;
-                        string orderNumber = nextNumber.ToString();
+                        string orderNumber = "cast(n as varchar(20))";
                         createTime = System.DateTime.Now;
                         string[] strInsert = {
-                            "insert into WLT_billPromotionItem (SysID,F_Order,F_ref,F_Id,F_status,F_Date) values ('", sysNumber,
-                            "','", orderNumber,
-                            "','", EscapeSqlText(fullName),
+                            "insert into WLT_billPromotionItem (SysID,F_Order,F_ref,F_Id,F_status,F_Date) select ", sysNumber,
+                            ",", orderNumber,
+                            ",'", EscapeSqlText(fullName),
                             "','", EscapeSqlText(giftType),
                             "','促销','", createTime.ToString("yyyy-MM-dd HH:mm:ss:fff"),
-                            "')"
+                            "' from (select isnull(max(cast(SysID as bigint)),0) + 1 as n from WLT_billPromotionItem with (updlock, holdlock) where SysID not like '%[^0-9]%' and len(SysID) between 1 and 18) t"
                         };
                         if (dbHelperSQL.ExecuteSqlTran(string.Concat(strInsert)) > 0)
                         {
