@@ -53,6 +53,7 @@ namespace EVTAVIA.Controllers
                     bool flag4 = ifExportExcel == "true";
                     if (flag4)
                     {
+                        dataTable.Columns.Add("Images", typeof(string));
                         foreach (DataRow dataRow in dataTable.Rows)
                         {
                             string sql3 = string.Format("select * from [V_WLTGJ_dailyProjectNameList] WHERE MainID = '{0}'", Convert.ToString(dataRow["BillID"]).Replace("'", "''"));
