@@ -19,7 +19,7 @@ namespace EVTAVIA.Controllers
         public string GetUserPlatformStyleFieldOfSysID(string styleID)
         {
 
-            if (styleID.Length != 18 || !styleID.All(c => char.IsLetterOrDigit(c) || c == ','))
+            if (string.IsNullOrEmpty(styleID) || !styleID.All(c => char.IsLetterOrDigit(c) || c == ','))
             {
                 return JsonConvert.SerializeObject(new { result = "0", sidOfStyle = "", stynameOfStyle = "" });
             }
