@@ -45,7 +45,7 @@ namespace EVTAVIA.Controllers
                     GraspPayData.GraspPayActions.SetParameter(GraspPayData, Messages.WLT_Manage.INIT_REP_SN, repSN);
                     GraspPayData.GraspPayActions.SetParameter(GraspPayData, Messages.WLT_Manage.INIT_SOURCE_ORDER, TradeBillID);
                     GraspPayData.GraspPayActions.SetParameter(GraspPayData, Messages.WLT_Manage.INIT_TOTAL_FEE, Total_Fee);
-                    GraspPayData.GraspPayActions.SetParameter(GraspPayData, Messages.WLT_Manage.INIT_SOURCE_FEE, Total_Fee);
+                    GraspPayData.GraspPayActions.SetParameter(GraspPayData, Messages.WLT_Manage.INIT_SOURCE_FEE, SourceTotal_Fee);
                     //提交退款参数
                     ResultMsg msg = WLT_PAY.GraspPayAction.SubmitPayInfo(GraspPayData, WLT_PAY.GraspPayAction.PayTypeEnum.CommonRefund);
                     if (OMS.Comm.ToolsHelper.ToStr(msg.Flag).Equals(Messages.CommonText.RESULT_SUCCESS))
