@@ -38,12 +38,12 @@ namespace EVTAVIA.Controllers
                 string query  = "";
                 // Each optional clause starts with " or", so it widens the IN subquery condition
                 // after "team.ManageUserSysID=USER.SysID". With no clause added, that condition
-                // alone applies. TeamManager is lower-cased before comparing to "true", but UserID
-                // is compared as is, so only the exact text "true" adds its clause.
+                // alone applies. TeamManager is lower-cased before comparing to "true", and a
+                // non-empty UserID adds the membership clause.
                 if (Convert.ToString(data.TeamManager).ToLower() == "true")
                     query = string.Concat(query, " or team.ManageUserSysID like @UserID");
-                if (Convert.ToString(data.UserID) == "true")
-                    query = string.Concat(query, " or find_in_set(@TeamManager,replace(teamuser._userid,' ', ''))");
+                if (!Convert.ToString(data.UserID).IsNullOrEmpty())
+                    query = string.Concat(query, " or find_in_set(@UserID,replace(teamuser._userid,' ', ''))");
 
                 // 参数进行相应调整
                 int pagebegin      = (data.PageIndex - 1) * data.PageSize + 1,
