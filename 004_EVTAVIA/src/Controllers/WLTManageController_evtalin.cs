@@ -26,9 +26,9 @@ namespace EVTAVIA.Controllers
                 {
                     StringBuilder s = new StringBuilder();
                     //1：获取所有一级部门
-                    const string f = @"SELECT * FROM [RightsGroup] WHERE [RugroupID]=@RugroupID";
+                    const string f = @"SELECT * FROM [RightsGroup] WHERE [RugroupID]='{0}'";
                     DataTable tableRightsGroup =
-                        DbContext.ExecuteDataTable(string.Format(f, Session["loginRightsGroupID"]), string.Empty);
+                        DbContext.ExecuteDataTable(string.Format(f, SqlText(Session["loginRightsGroupID"])), string.Empty);
                     if (tableRightsGroup.Rows.Count > 0)
                     {
                         //2：取出所有下级部门
@@ -39,7 +39,7 @@ namespace EVTAVIA.Controllers
                         }
                         s.ReplaceEnd(",");
                         var querySub = from i in tableRightsGroup.AsEnumerable().AsQueryable()
-                                       where s.ToString().Contains(i.Field<string>("UpGroupID"))
+                                       where s.ToString().Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Contains(i.Field<string>("UpGroupID"))
                                        select i;
                         if (querySub.Count() > 0)
                         {
