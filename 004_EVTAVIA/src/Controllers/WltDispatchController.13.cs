@@ -34,6 +34,7 @@ namespace EVTAVIA.Controllers
             string sqlCodeup = "";
             string sqlCodedown = "";
             string checkSql;
+            bool allRecorded = true;
 
             DataTable upDT;
             DataTable downDT;
@@ -109,6 +110,8 @@ namespace EVTAVIA.Controllers
                                 _khtbillindex.OriginatorName = "";
                                 _khtbillindex.BeneficiaryName = "";
                                 bool abc = ab.UpdateKHTBillIndex(_khtbillindex);
+                                if (!courseResult || !graspResult || !abc)
+                                    allRecorded = false;
                             }
                         }
                     }
@@ -143,7 +146,7 @@ namespace EVTAVIA.Controllers
                     if (dbContext != null)
                         dbContext.Disposal();
                 }
-                res.RetState = ResultEncoding.success;
+                res.RetState = allRecorded ? ResultEncoding.success : ResultEncoding.error;
                 return JsonHellper.Serialize(res);
             }
             catch (Exception ex)
