@@ -100,14 +100,15 @@ namespace EVTAVIA.Controllers
                 {
                     // Keys here have three fields (type, id and number) and no carrier, unlike the
                     // eligibility check.
-                    BillList = BillList + string.Format(",'" + SqlValue(item.CBillType) + "|" + SqlValue(item.NBillId) + "|" + SqlValue(item.CBillNumber) + "'");
+                    BillList = BillList + ",''" + SqlValue(item.CBillType) + "|" + SqlValue(item.NBillId) + "|" + SqlValue(item.CBillNumber) + "''";
                 }
 
                 {
 
                     // This reshapes the text to fit the quote that line 113 already opens. For one
-                    // order, ",,'T|1|N1'" is trimmed of commas to "'T|1|N1'", then of quotes to
-                    // "T|1|N1", and becomes "T|1|N1'". An empty list ends as a lone "'", which
+                    // order, ",,''T|1|N1''" is trimmed of commas to "''T|1|N1''", then of quotes to
+                    // "T|1|N1", and becomes "T|1|N1'". Inner quotes between keys stay doubled, so
+                    // the list remains one literal. An empty list ends as a lone "'", which
                     // gives ''.
                     string RtnStr = BillList.Trim();
                     char[] trimChar = new char[1];
