@@ -139,13 +139,14 @@ namespace EVTAVIA.Controllers
                         securityBill.Bill20 = string.Empty;
                         securityBill.Bill21 = LoginProID();
                         var rullMessage = Newtonsoft.Json.JsonConvert.DeserializeObject<Model.JsonClass.ReturnList>(ToJson(submitBill.SubmitSecurityInfo(securityBill)));
-                        if (rullMessage.success == "1")
+                        if (rullMessage.success != "1")
                         {
                             result += 1;
                         }
                     }
                     if (result > 1)
                     {
+                        resResult.isSuccess = false;
                         resResult.dataList = "定车装车完成反写安检单失败";
                         return ToJson(resResult);
                     }
