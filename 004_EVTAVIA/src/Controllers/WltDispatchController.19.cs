@@ -62,6 +62,7 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception ae)
             {
+                ret.Catalog = Enums.WebApiReturnCatalog.失败;
                 ret.Msg = FormatException(ae);
                 ret.DataSource = "使用接口异常，发送的参数为：" + model.ToString() + ";";
                 return CommFunc.JsonSerialize(ret);
@@ -97,11 +98,9 @@ namespace EVTAVIA.Controllers
                 }
                 else
                 {
-                    // With no Todate, this overwrites any BeginTime set from Fromdate and leaves
-                    // EndTime unset. ConvertTimestamp measures from the local-time epoch, so its
-                    // result differs from the Fromdate arithmetic above by the local UTC offset
-                    // plus 8 hours.
-                    hisModel.BeginTime = ConvertTimestamp(DateTime.Now.ToLocalTime()).ToString();
+                    // With no Todate, EndTime is set to the current time using the same
+                    // arithmetic as the Fromdate and Todate values above.
+                    hisModel.EndTime = (((int)(DateTime.Now - Convert.ToDateTime("1970-01-01 00:00:00")).TotalSeconds) + 8 * 60 * 60).ToString();
                 }
                 string buss = CommFunc.JsonSerialize(hisModel);
                 //添加GPS查询记录
@@ -259,6 +258,7 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception ae)
             {
+                x.Catalog = Enums.WebApiReturnCatalog.失败;
                 x.Msg = FormatException(ae);
                 // On exception, DataSource holds an error string instead of a table, which is
                 // unlike the other list methods.
