@@ -116,7 +116,16 @@ namespace EVTAVIA.Controllers
                 int TotalCount = 0 ;
                 // TotalCount is filled by the call but not written to the sheet; only the rows of
                 // the requested page are exported.
-                DataTable dt = WltDispatchManager.GetScheduledPage(DbContext.GetByCurUser(ApplicationContext, this), DispatchDate_Begin, DispatchDate_End, DispatchUserID, Page, PageSize, this.ApplicationContext.CurWarning.DepartMentID, out TotalCount);
+                DbContext dbContext = DbContext.GetByCurUser(ApplicationContext, this);
+                DataTable dt;
+                try
+                {
+                    dt = WltDispatchManager.GetScheduledPage(dbContext, DispatchDate_Begin, DispatchDate_End, DispatchUserID, Page, PageSize, this.ApplicationContext.CurWarning.DepartMentID, out TotalCount);
+                }
+                finally
+                {
+                    if (dbContext != null) dbContext.Dispose();
+                }
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     // Data rows start at sheet row 1 because row 0 holds the header.
