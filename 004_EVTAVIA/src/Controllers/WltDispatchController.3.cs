@@ -26,6 +26,9 @@ namespace EVTAVIA.Controllers
             if (string.IsNullOrEmpty(UserID))
             {
                 RedirectToAction("LoginOut", "Login", new { errMes = Resources.Lang.登录超时, tag = Resources.Lang.登陆超时请重新登陆 });
+                res.result = 0;
+                res.message = Resources.Lang.登录超时;
+                return JsonConvert.SerializeObject(res);
             }
             #endregion
             try
@@ -161,8 +164,8 @@ namespace EVTAVIA.Controllers
                                     + "','" + Convert.ToDouble(row[Str.GetErrorMessage(339455)].ToString()).ToString()
                                     + Str.GetErrorMessage(339224) + EscapeSql(carLoad.LineCode)
                                     + "','" + EscapeSql(carLoad.ownercode)
-                                    + "','" + (remarkValue == null ? null : remarkValue.ToString())
-                                    + "','" + (extraValue == null ? null : extraValue.ToString())
+                                    + "','" + EscapeSql(remarkValue == null ? null : remarkValue.ToString())
+                                    + "','" + EscapeSql(extraValue == null ? null : extraValue.ToString())
                                     + Str.GetErrorMessage(116342);
                             }
                         }
