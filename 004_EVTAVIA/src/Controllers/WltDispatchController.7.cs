@@ -203,7 +203,7 @@ namespace EVTAVIA.Controllers
                         // single ExecuteNonQuery call. The helper calls in this loop run before
                         // that batch, so they see the course rows as they were before this
                         // request.
-                        pushResultStr = strContent + string.Format(string.Concat(strAllContentArr));
+                        pushResultStr = strContent + string.Concat(strAllContentArr);
 
                         DBUtility.DispatchBillPubClass.Belrator_DispatchBillCourse courseModel = new DBUtility.DispatchBillPubClass.Belrator_DispatchBillCourse();
                         courseModel.临时DataContext = DataContext;
