@@ -57,7 +57,7 @@ namespace EVTAVIA.Controllers
                 // ignored.
                 for (int j = 0; j < 24; j += 4)
                 {
-                    region = new CellRangeAddress(j + 2, j + 2, 2, 3);
+                    region = new CellRangeAddress(startRow, startRow, 2, 3);
                     sheet.AddMergedRegion(region);
                     IRow numberRow = sheet.CreateRow(startRow);
 
