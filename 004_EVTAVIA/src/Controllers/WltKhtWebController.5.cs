@@ -222,9 +222,10 @@ namespace EVTAVIA.Controllers
 
                     message = StringResources.GetErrorMessage(497223);
                     content = JsonHelper.SerializeObject(pcZTModel);
-                    // The ResultCode is built but not used, and this method returns an empty
-                    // string on every path, including errors.
+                    // The ResultCode is returned serialized when Wi-Fi settings exist; otherwise
+                    // this method returns an empty string, including on errors.
                     ResultCode resultCode = this.GetResultCode(message, content);
+                    return JsonHelper.SerializeObject(resultCode);
                 }
 
                 return "";
