@@ -173,10 +173,13 @@ namespace EVTAVIA.Controllers
             {
                 using (DbContext db = BLLFactory<App_Ptype>.Instance.GetDbHelper(UserInfo, Request))
                 {
-                    // Success is reported regardless of the value the service returns; only an
-                    // exception marks this call as failed.
+                    // The value the service returns decides success; an exception also marks
+                    // this call as failed.
                     bool isBaoCun = App_PtypeService.SaveStockSituationData(BLLFactory<App_Ptype>.Instance.GetDbHelper(UserInfo, Request), data, this);
-                    webResResult.Success = enumWebAPIResult.成功.GetEnumInt();
+                    if (isBaoCun)
+                        webResResult.Success = enumWebAPIResult.成功.GetEnumInt();
+                    else
+                        webResResult.ResData = "保存库存情况错误，联系管理员";
                     return EntityToJsonAPI(webResResult);
                 }
             }
