@@ -181,7 +181,7 @@ namespace EVTAVIA.Controllers
             DataTable dtKHTTree = new DbHelperSQL().UseParameter(PageInfo).ExecuteDataSet(strSql).Tables[0];
             foreach (DataRow author in dtKHTTree.Rows)
             {
-                if (author["haschildren"].ToString() == "Y")
+                if (author["haschildren"].ToString() != "Y")
                 {
                     list.Add(new { id = author["limitname"].ToString(), text = author["limitname"].ToString() });
                 }
