@@ -135,6 +135,7 @@ namespace EVTAVIA.PubClass
                     // With a null resolver, external DTDs and entities referenced by the response
                     // are not fetched.
                     xmlreader.XmlResolver = null;
+                    xmlreader.MoveToContent();
                     XmlNodeType nType = xmlreader.NodeType;
                     // Only the text content of the first element is returned; escaped markup in it
                     // is turned back into "<" and ">".
