@@ -84,10 +84,11 @@ namespace WELRENIX
             }
             catch (Exception Ex)
             {
-                // The exception is only logged. The caller still receives true.
+                // The exception is logged and the caller receives false.
                 DBManager.WriteLog("Install Sql Database", new string[] { "Function Error:", Ex.ToString() });
+                return false;
             }
-            // This is reached both after success and after a logged failure.
+            // This is reached only after success.
             return true;
         }
         /// <summary>
@@ -163,12 +164,12 @@ namespace WELRENIX
                     {
                         if (Directory.Exists(fileList[i]))                          //是否文件夹
                         {
-                            Directory.Delete(fileList[i]);
                             PublicFunction.DelectDir(fileList[i]);
                         }
                         else
                         {
                             bool eFResult = DeleteDir(fileList[i]);
+                            File.Delete(fileList[i]);
                         }
                     }
                     Directory.Delete(file);                                  //删除文件夹
