@@ -59,6 +59,7 @@ namespace WELRENIX
 			parts2[IndexTable.Value(1000)] = StringTable.Get(88311);
 			StringBuilderAppender.Call(stringBuilder, InstanceHolder0872.Invoke(parts2));
 			StringBuilderAppender.Call(stringBuilder, StringTable.Get(88318));
+			VectorPin.Invoke(InstanceHolder1442.Call(stringBuilder));
 			int num2 = StringLengthReader.Invoke(InstanceHolder1442.Call(stringBuilder));
 			return result;
 		}
