@@ -86,9 +86,18 @@ namespace ZenraRo
                 webServerPro = pro;
                 if (webServerPro.ToString().ToLower().Contains("webserver"))
                 {
+                    try
+                    {
                    if(  webServerPro.MainModule.FileName.Contains(PublicClass.RunAddress))
                     {
                         num = (short)(num + 1);
+                    }
+                    }
+                    catch (System.ComponentModel.Win32Exception)
+                    {
+                    }
+                    catch (InvalidOperationException)
+                    {
                     }
                 }
             }
