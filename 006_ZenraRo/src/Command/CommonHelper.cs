@@ -297,7 +297,6 @@ namespace ZenraRo.Command
             }
             catch (Exception)
             {
-                PublicClass._server.Start();
                 PublicClass.exit = true;
                 System.Environment.Exit(0);
             }
