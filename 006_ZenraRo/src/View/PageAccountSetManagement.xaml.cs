@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using ZenraRo.Model;
@@ -36,9 +37,13 @@ namespace ZenraRo.View
 
         private void BtnUpdateAction_Click(object sender, RoutedEventArgs e)
         {
-            // The account set is taken from the grid's current selection, not from the button's
-            // row data.
-            AccountSetModel obj = ((AccountSetModel)dg_VirtualDirectoryData.SelectedItem);
+            // The account set is taken from the button's row data, not from the grid's current
+            // selection.
+            AccountSetModel obj = ((FrameworkElement)sender).DataContext as AccountSetModel;
+            if (obj == null)
+            {
+                return;
+            }
 
             string[] connectionString = new string[9];
             connectionString[0] = WELRENIX.PublicClass.ProSer;
@@ -52,7 +57,7 @@ namespace ZenraRo.View
             connectionString[8] = "";
             // Shared static connection string that the data-layer calls in
             // CheckAccountSetVersionAsync read, so it must be set before the call below. It points
-            // at the database of the selected row.
+            // at the database of the clicked row.
             DBUtility.DbHelperSQL.connectionString = string.Concat(connectionString);
 
             CheckAccountSetVersionAsync(false);
@@ -117,8 +122,8 @@ namespace ZenraRo.View
                 }
 
                 // With only an OK button the box returns OK however it is closed, so the upgrade
-                // starts after either message.
-                if (System.Windows.MessageBox.Show(strRtn, "温馨提示", MessageBoxButton.OK, MessageBoxImage.Error) == MessageBoxResult.OK)
+                // starts only when the account set is compatible.
+                if (System.Windows.MessageBox.Show(strRtn, "温馨提示", MessageBoxButton.OK, MessageBoxImage.Error) == MessageBoxResult.OK && sqlUpdate.Contains(DB_Ver))
                 {
                     DoWork();
                 }
@@ -129,7 +134,7 @@ namespace ZenraRo.View
         public void DoWork()
         {
             // Each call creates a new worker, and the field keeps only the latest one. The
-            // one-click loop therefore starts one worker per account set without waiting.
+            // one-click upgrade starts the next account set only after this worker completes.
             bgMeet = new BackgroundWorker();
             // Shared by both handlers: written on the worker thread, read when the work completes.
             string ReturnValues = string.Empty;//记录更新后的返回值
@@ -176,11 +181,40 @@ namespace ZenraRo.View
                 }
 
                 System.Windows.MessageBoxResult mbr = System.Windows.MessageBox.Show(msg, "温馨提示", MessageBoxButton.OK, MessageBoxImage.Information);
+                if (upgradeQueue != null && upgradeQueue.Count > 0)
+                {
+                    UpgradeNextAccountSet();
+                }
             });
             bgMeet.RunWorkerAsync();
         }
 
         private System.ComponentModel.BackgroundWorker bgMeet;
+
+        private Queue<AccountSetModel> upgradeQueue;
+
+        private void UpgradeNextAccountSet()
+        {
+            AccountSetModel accountSetModel = upgradeQueue.Dequeue();
+            // Static values set per account set before its check, so each pass
+            // overwrites the previous one.
+            ZenraRo.Core.Helper.PublicClass.SqlDbs = accountSetModel.SqlDataBase;
+            ZenraRo.Core.Helper.PublicClass.EditionName = accountSetModel.EditionName;
+
+            string[] connectionString = new string[9];
+            connectionString[0] = WELRENIX.PublicClass.ProSer;
+            connectionString[1] = ZenraRo.Core.Helper.PublicClass.SqlServer;
+            connectionString[2] = WELRENIX.PublicClass.ProCat;
+            connectionString[3] = accountSetModel.SqlDataBase;
+            connectionString[4] = WELRENIX.PublicClass.ProUser;
+            connectionString[5] = ZenraRo.Core.Helper.PublicClass.SqlUser;
+            connectionString[6] = WELRENIX.PublicClass.ProPassword;
+            connectionString[7] = ZenraRo.Core.Helper.PublicClass.SqlPwd;
+            connectionString[8] = "";
+            DBUtility.DbHelperSQL.connectionString = string.Concat(connectionString);
+
+            CheckAccountSetVersionAsync(true);
+        }
 
         private void BtnOneClickUpgrade_ClickAsync(object sender, RoutedEventArgs e)
         {
@@ -191,27 +225,9 @@ namespace ZenraRo.View
                 // With an empty grid nothing is upgraded and only a warning is shown.
                 if (dg_VirtualDirectoryData.Items.Count > 0)
                 {
-                    foreach (AccountSetModel accountSetModel in dg_VirtualDirectoryData.Items)
-                    {
-                        // Static values set per account set before its check, so each pass
-                        // overwrites the previous one.
-                        ZenraRo.Core.Helper.PublicClass.SqlDbs = accountSetModel.SqlDataBase;
-                        ZenraRo.Core.Helper.PublicClass.EditionName = accountSetModel.EditionName;
-
-                        string[] connectionString = new string[9];
-                        connectionString[0] = WELRENIX.PublicClass.ProSer;
-                        connectionString[1] = ZenraRo.Core.Helper.PublicClass.SqlServer;
-                        connectionString[2] = WELRENIX.PublicClass.ProCat;
-                        connectionString[3] = accountSetModel.SqlDataBase;
-                        connectionString[4] = WELRENIX.PublicClass.ProUser;
-                        connectionString[5] = ZenraRo.Core.Helper.PublicClass.SqlUser;
-                        connectionString[6] = WELRENIX.PublicClass.ProPassword;
-                        connectionString[7] = ZenraRo.Core.Helper.PublicClass.SqlPwd;
-                        connectionString[8] = "";
-                        DBUtility.DbHelperSQL.connectionString = string.Concat(connectionString);
-
-                        CheckAccountSetVersionAsync(true);
-                    }
+                    // Account sets are upgraded one after another; each starts when the previous worker completes.
+                    upgradeQueue = new Queue<AccountSetModel>(dg_VirtualDirectoryData.Items.Cast<AccountSetModel>());
+                    UpgradeNextAccountSet();
                 }
                 else
                 {
