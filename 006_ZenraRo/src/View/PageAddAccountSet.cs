@@ -325,8 +325,8 @@ namespace ZenraRo.View
 
                 if (cbWLTVersionList.SelectedItem == null)
                 {
-                    // Save is enabled only on this path, where no edition is selected; any later
-                    // selection change disables it again.
+                    // Save is also enabled on this path, where no edition is selected; a later
+                    // selection change sets it from the new selection.
                     btnSave.IsEnabled = true;
                     string messageBox = string.Empty;
                     switch (billMenu)
@@ -365,11 +365,9 @@ namespace ZenraRo.View
         /// </summary>
         private void CbWLTVersionList_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (btnSave.IsEnabled == true)
-            {
-                // Any edition selection change, including the one set in code, turns Save off.
-                btnSave.IsEnabled = false;
-            }
+            // Save follows the edition selection, including one set in code: on when an edition
+            // is selected, off when none is.
+            btnSave.IsEnabled = cbWLTVersionList.SelectedItem != null;
         }
         /// <summary>
         /// 帐套下拉框
