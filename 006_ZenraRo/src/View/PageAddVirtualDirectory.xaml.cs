@@ -105,7 +105,7 @@ namespace ZenraRo.View
             }
             else
             {
-                Regex regex = new Regex("[A-Za-z0-9\\_]");
+                Regex regex = new Regex("^[A-Za-z0-9\\_]+$");
                 if (regex.IsMatch(txtVDName.Text) == false)
                 {
                     MessageBoxResult Result = MessageBox.Show(Lierda.WPFHelper.Language.LangModel.GetLangModel("V00004_MessageBoxVirtualNameError").Content, Lierda.WPFHelper.Language.LangModel.GetLangModel("S00001_MessageTitle").Content, MessageBoxButton.OK, MessageBoxImage.Information);//目录名称不能包含空格以及特殊字符
@@ -127,12 +127,17 @@ namespace ZenraRo.View
                     Model.CenterSCPath = txtPhysicalPath.Text;
                     Model.CorporateName = txtCorporateName.Text;
                     Model.Version = string.Format("{0}.{1}", PublicClass.SerVer, PublicClass.SerEdition);
+                    if (cbWebSiteName.SelectedItem == null)
+                    {
+                        MessageBoxResult IISerror = MessageBox.Show(Lierda.WPFHelper.Language.LangModel.GetLangModel("S00001_MessageBoxSelectIISIsNull").Content);//检查是否安装IIS并创建站点！
+                        return;
+                    }
                     Model.SiteName = cbWebSiteName.SelectedItem.ToString();
                     try
                     {
                         VirtualDirectoryHelper NewHelper = new VirtualDirectoryHelper();
                         var Newres = Directory.Exists(Model.CenterSCPath);//检查物理路径是否已经存在
-                        if (Newres == true)
+                        if (Newres == true && !(CommonHelper.EditVirtualDirectory.Id != 0 && string.Equals(Model.CenterSCPath, Path, StringComparison.OrdinalIgnoreCase)))
                         {
                             MessageBoxResult Message = MessageBox.Show(Lierda.WPFHelper.Language.LangModel.GetLangModel("S00001_MessageBoxCreateIsError").Content, Lierda.WPFHelper.Language.LangModel.GetLangModel("S00001_MessageTitle").Content, MessageBoxButton.OK, MessageBoxImage.Information);
                             return;
@@ -215,12 +220,13 @@ namespace ZenraRo.View
                 if (WriteStaus.TemSet(Model.CenterSCPath, sqlDataSourceConnection, PublicClass.SerVer) == false)//写入Web.Config
                 {
                     MessageBoxResult Message = MessageBox.Show(Lierda.WPFHelper.Language.LangModel.GetLangModel("V00026_MessageBoxWriteConfigError").Content, Lierda.WPFHelper.Language.LangModel.GetLangModel("S00001_MessageTitle").Content, MessageBoxButton.OK, MessageBoxImage.Information);//写入Config发生错误
-                    return;
+                    throw new InvalidOperationException("写入Config发生错误");
                 }
             }
             catch (Exception ex)
             {
                 Debug.WriteLine(PublicMethod.GetDateTimeNow() + "：" + "创建站点-写入Config发生错误：\r\n" + ex.ToString());
+                throw;
             }
         }
     }
