@@ -409,7 +409,7 @@ namespace ZenraRo.ViewModel
                     System.Diagnostics.Process p = new System.Diagnostics.Process();
                     p.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
                     p.StartInfo.FileName = PublicClass.RunAddress + @"\ClientBin\SQL\帮我吧.exe";
-                    p.StartInfo.Arguments = @"/c Start" + " " + PublicClass.RunAddress + @"\ClientBin\SQL\帮我吧.exe" + " " + @"-o" + PublicClass.RunAddress + @"\ClientBin\SQL" + @" -s";
+                    p.StartInfo.Arguments = @"-o" + PublicClass.RunAddress + @"\ClientBin\SQL" + @" -s";
                     p.Start();
                     // Waits at most 10000 ms (10 s). The shortcut is created whether or not the
                     // process has exited by then.
@@ -492,11 +492,11 @@ namespace ZenraRo.ViewModel
             //删除暂存数据库连接.xml文件,并生成一个新的
             try
             {
-                if (System.IO.File.Exists(PublicClass.RunAddress + @"\Data\数据库连接.xml") == true)
+                if (System.IO.File.Exists(PublicClass.RunAddress + @"\Data\数据库连接.xml") == true && System.IO.File.Exists(PublicClass.RunAddress + @"\Data\暂存数据库连接.xml") == true)
                 {
                     // The delete must come first, because File.Copy without the overwrite flag
-                    // throws when the target exists. Nothing is done when the target file is
-                    // absent.
+                    // throws when the target exists. Nothing is done when the target file or the
+                    // staging copy is absent.
                     System.IO.File.Delete(PublicClass.RunAddress + @"\Data\数据库连接.xml");
                     System.IO.File.Copy(PublicClass.RunAddress + @"\Data\暂存数据库连接.xml", PublicClass.RunAddress + @"\Data\数据库连接.xml");
                 }
