@@ -148,6 +148,8 @@ namespace ZenraRo.ViewModel
                 bool IsInitialized = install.Connect();
                 if (IsInitialized == false)
                 {
+                    DbHelperSQL.connectionStringtext = string.Format("Data Source={0};Initial Catalog=torvelio_test;Persist Security Info=True;User ID={1};Password={2};Connect Timeout=60;MultipleActiveResultSets=True;Asynchronous Processing=true", PublicClass.SqlServer, PublicClass.SqlUser, PublicClass.SqlPwd);
+                    DbHelperSQL.connectionStringtextSqlNew = string.Format("Data Source={0};Initial Catalog=torvelio_test_Sql;Persist Security Info=True;User ID={1};Password={2};Connect Timeout=60;MultipleActiveResultSets=True;Asynchronous Processing=true", PublicClass.SqlServer, PublicClass.SqlUser, PublicClass.SqlPwd);
                     return string.Format("数据库连接失败!", new object[0]);
                 }
                 #endregion
