@@ -251,7 +251,6 @@ namespace ZenraRo.ViewModel
                 // and then the port cannot be changed.
                 if (PublicClass.IsIISsupported == "no")
                 {
-                    // A null Port throws on Trim and falls through to the general error message.
                     if (Port.Trim() != PublicClass.port.ToString())
                     {
                         // Accepts 1 to 19999 with no leading zero: 80 and 19999 pass, while 0, 080
@@ -275,6 +274,8 @@ namespace ZenraRo.ViewModel
                             var result = MessageBox.Show("端口更换成功，需重启服务器，" + PublicClass.SystemName + "才会生效！", "提示",
                               MessageBoxButton.OK,
                               MessageBoxImage.Information);
+                            StartCommand.MessagebroadCast("", PublicClass.SqlServer, "11111", PublicClass.port.ToString());
+                            DialogResult = true;
                             return;
                         }
                         else
@@ -330,11 +331,12 @@ namespace ZenraRo.ViewModel
         {
             SystemContext.Current.Invoke(() =>
             {
-                // Without IIS the port box is shown but not filled in. With IIS only the current
-                // port text is set.
+                // The current port text is set in both cases. Without IIS the port box is also
+                // shown.
                 if (PublicClass.IsIISsupported == "no")
                 {
                     SpPort = Visibility.Visible;
+                    Port = PublicClass.port.ToString();
                 }
                 else
                 {
