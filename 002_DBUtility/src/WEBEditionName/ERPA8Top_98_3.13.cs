@@ -80,7 +80,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(1) AS C from t_btypeextendinfo ");
             strSql.Append(" where BTypeID='" + SqlValue(btypeid) + "'");
-            return DataBase.GetDatabase(DBName).Query(strSql.ToString()).Tables[0].Rows.Count;
+            return Convert.ToInt32(DataBase.GetDatabase(DBName).Query(strSql.ToString()).Tables[0].Rows[0][0]);
         }
 
         /// <summary>
