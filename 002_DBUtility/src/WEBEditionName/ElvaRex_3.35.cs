@@ -94,7 +94,7 @@ namespace DBUtility.WEBEditionName
 
         public override bool IsImgType(string typename, string DBName)
         {
-            string strWhere = SingletonHolder80.Format(StringResources.GetString(725091), typename);
+            string strWhere = SingletonHolder80.Format(StringResources.GetString(725091), EscapeSqlText(typename));
             DataTable dataTable = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strWhere)), IntConstants.Get(166952));
             return ((int)SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable), IntConstants.Get(166956)), IntConstants.Get(166960)) > IntConstants.Get(166964) ? IntConstants.Get(166972) : IntConstants.Get(166968)) != 0;
         }
@@ -107,12 +107,14 @@ namespace DBUtility.WEBEditionName
             }
             string format = StringResources.GetString(725263);
             DateTime now = Clock.Now();
-            string sql = Cornet.Build(format, typename, num, InstanceHolder0206.ToText(ref now, StringResources.GetString(64649)));
+            string sql = Cornet.Build(format, EscapeSqlText(typename), EscapeSqlText(num), InstanceHolder0206.ToText(ref now, StringResources.GetString(64649)));
             return (SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql) > IntConstants.Get(166980) ? IntConstants.Get(166988) : IntConstants.Get(166984)) != 0;
         }
 
         public override bool deleteImgData(string BillId, string typeid, string DBName)
         {
+            BillId = EscapeSqlText(BillId);
+            typeid = EscapeSqlText(typeid);
             string str = SlotHolder079.Hash(StringResources.GetString(725421), BillId, typeid);
             DataTable dataTable = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder0835.Format(StringResources.GetString(725607), BillId, StringResources.GetString(18361)))), IntConstants.Get(166992));
             if ((QuiverToken.CountRows(SingletonHolder130.Count2(dataTable)) > IntConstants.Get(166996) ? 1 : 0) == IntConstants.Get(167000))
