@@ -120,7 +120,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override DataTable GetRightsGroup(string DBName, int pagesize, int page, ref int count)
         {
-            string t1 = string.Format(@"select * from (select row_number() over (order by id desc) as '__RN',* from rightsGroup)t1 where __RN>{0} and __RN<{1} ", page + 1, page + pagesize);
+            string t1 = string.Format(@"select * from (select row_number() over (order by id desc) as '__RN',* from rightsGroup)t1 where __RN>{0} and __RN<{1} ", page, page + pagesize);
             string t2 = string.Format(@"select count(*) from (select row_number() over (order by id desc) as '__RN',* from rightsGroup)t1");
             count = Convert.ToInt32(DbHelperSQL.GetSingle(SqlConfig(DBName), t2));
             return DbHelperSQL.Query(SqlConfig(DBName), t1).Tables[0];
