@@ -33,6 +33,19 @@ namespace BackEnd.Tests
             Assert.Equal("g1", (string)((JArray)answer["rows"]).Single()["f_ICGuid"]);
         }
 
+        // The same job in edition PunchListQuery (Best_Base_QuanXian): page 0 starts at the first row.
+        [Fact]
+        public void TheUserRightsListOfEditionPunchListQueryStartsAtTheFirstRow()
+        {
+            var punch = new Browser(host);
+            punch.Post("Login/FormsAuthen", Browser.Login.Replace("ERPA8Top_98_3", "PunchListQuery"));
+            host.Sql("TESTDB", "create table Best_Base_QuanXian(QuanId int, UserName nvarchar(50), PassWord nvarchar(50), Password_Salt nvarchar(50), Comment nvarchar(50))");
+            host.Sql("TESTDB", "insert into Best_Base_QuanXian(QuanId, UserName) values(1, 'one'), (2, 'two'), (3, 'three')");
+            var answer = JObject.Parse(punch.Post("WLTManage/GetUserRightsList", "pagesize=2&page=0"));
+            Assert.Equal(3, (int)answer["total"]);
+            Assert.Equal(new[] { "one", "two" }, ((JArray)answer["rows"]).Select(r => (string)r["UserName"]));
+        }
+
         // WLTManage/GetBindingPnoneMode runs the edition's GetisstopUserRegister (the sys_Personnel rows that
         // updateBindingPnoneMode and delBindingPnoneMode bind and unbind); the action pages the rows itself.
         [Fact]

@@ -295,6 +295,19 @@ namespace BackEnd.Tests
             Assert.DoesNotContain("q-" + store, answer);
         }
 
+        // Group 8b in edition PunchListQuery (V_Customer): the page is ordered by the later of plan and visit time.
+        [Fact]
+        public void TheOverdueVisitListOfEditionPunchListQueryIsOrderedByPlanOrVisitTime()
+        {
+            var punch = new Browser(host);
+            punch.Post("Login/FormsAuthen", Browser.Login.Replace("ERPA8Top_98_3", "PunchListQuery"));
+            host.Sql("TESTDB", "create table V_Customer(id int, TypeID nvarchar(50), Name nvarchar(50), FullName nvarchar(50), Code nvarchar(50), ReceiveYD_Id nvarchar(50), ResponsibleID nvarchar(50), TypeName nvarchar(50), TypeName2 nvarchar(50), ManageMode nvarchar(50), BillLineID nvarchar(50), BillLineCode nvarchar(50), BillLineName nvarchar(50), Longitude nvarchar(50), Latitude nvarchar(50), Linkman nvarchar(50), BillBusinessID nvarchar(50), BillBusinessName nvarchar(50), Withdraw nvarchar(50), LastPlanTime nvarchar(50), LastVisitTime nvarchar(50))");
+            host.Sql("TESTDB", "insert into V_Customer(id, Name, LastPlanTime, LastVisitTime) values(1, 'sooner', '2024-01-01', '2024-02-01'), (2, 'later', '2024-03-01', '2024-01-01')");
+            var answer = punch.Post("WLTManage/GetOverdueVisitList", "page=1&pagesize=100");
+            Assert.Contains("\"Name\":\"later\"", answer);
+            Assert.True(answer.IndexOf("\"Name\":\"sooner\"") > 0 && answer.IndexOf("\"Name\":\"sooner\"") < answer.IndexOf("\"Name\":\"later\""), answer);
+        }
+
         // Group 9: Bluetooth print teams: an edited team takes its new name and reps unless another team has the name.
         [Theory]
         [InlineData(false, "{\"code\":1}")]
