@@ -145,9 +145,7 @@ AND FCcyRateType = 'PO|FISCAL'", (endDate1 ?? string.Empty).Replace("'", "''"), 
             string com = string.Empty;
             string encmb = null;
             DataTable dt = GetCurDateMaxBillCode(BillResultMessageInfo.促销单.ToString(), DBName);
-            // Rows[0] is read before the row count is checked, so the query must return at least
-            // one row.
-            if (dt.Rows[0][0].ToString() != "")
+            if (dt.Rows.Count > 0 && dt.Rows[0][0].ToString() != "")
             {
                 // Drop the two-letter "CX" prefix so the rest starts with the date.
                 encmb = dt.Rows[0][0].ToString().Substring(2);

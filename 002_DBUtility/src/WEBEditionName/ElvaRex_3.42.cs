@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
              string NewBillCode = string.Empty;
              DataTable newcode = InstanceHolder0423.Read(this, StringResources.GetString(22585), DBName);
              string bb;
-             if (!StringEqualityChecker.Matches(newcode.Rows[0][IntConstants.Get(168724)].ToString(), ""))//判断最新单号是否为空
+             if (newcode.Rows.Count > 0 && !StringEqualityChecker.Matches(newcode.Rows[0][IntConstants.Get(168724)].ToString(), ""))//判断最新单号是否为空
              {
                  bb = newcode.Rows[0][IntConstants.Get(168732)].ToString().Substring(IntConstants.Get(168736));
              }
