@@ -157,10 +157,10 @@ where t_promo.Billnumber = '{0}' ", EscapeSqlValue(billNumberID), EscapeSqlValue
                     }
                     var ruleSql = string.Format(@"select * from t_promo_rule where promoid = '{0}'", EscapeSqlValue(code));
                     var dtrule = DBHelper.GetDataTable(DBName, ruleSql);
-                    MySqlCls = string.Empty;
+                    if (i == 0) MySqlCls = string.Empty;
                     // This needs at least one t_promo_rule row for the code; otherwise Rows[0]
-                    // throws. Each iteration replaces MySqlCls rather than appending to it.
-                    MySqlCls += string.Format("exec web_Createbills '{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}'",
+                    // throws. Each iteration appends its call to MySqlCls.
+                    MySqlCls += Environment.NewLine + string.Format("exec web_Createbills '{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}'",
                         EscapeSqlValue(BillNumberID),
                         EscapeSqlValue(code),
                         EscapeSqlValue(dtrule.Rows[0]["Ktypeid"].ToString()),

@@ -276,6 +276,7 @@ namespace DBUtility.WEBEditionName
                            new SqlParameter("@AltaDate", DateTime.Now),
                            new SqlParameter("@AltaComputer", "")
                        };
+                    if (k < dt.Rows.Count - 1) DbHelperSQL.ExecuteSql(DbHelperSQL.ERPSqlConnction(DBName), ERPsql, parms);
 
                 }
             }

@@ -64,8 +64,8 @@ namespace DBUtility.WEBEditionName
 					}
 					string text5 = string.Format("SELECT GiftProductID, GiftPTypeID,GiftQty,ConextDesc,StartDate,EndDate FROM GiftTerm WHERE PTypeID in ('{0}')", text2);
 					System.Data.DataTable dataTable3 = DBHelperSQLP.Query(UseDatabase(DBName) + text5).Tables[0];
-					sql = string.Empty;
-					string text6 = sql;
+					if (i == 0) sql = string.Empty;
+					string text6 = sql + Environment.NewLine;
 					string format = "INSERT INTO HHPtypeGive(BillNumberID,ProductID,PTypeID,GiftProductID,GiftPTypeID,GiftQty,POrderID,UpdateFlag,LastUpdTime) VALUES('{0}','{5}','{6}','{2}','{3}','{4}','{8}','2','{7}')";
 					object[] array = new object[]
 					{
