@@ -17,6 +17,8 @@ namespace DBUtility.PhoneInterface
 
         public static BasePhoneInterface getPhoneInterfaceVersion(string Version)
         {
+            lock (objs)
+            {
             if (!operClassesDict.Keys.Contains(Version))
             {
                 Assembly assemblys = Assembly.GetExecutingAssembly();
@@ -36,6 +38,7 @@ namespace DBUtility.PhoneInterface
                 object objs;
                 operClassesDict.TryGetValue(Version, out objs);
                 return (BasePhoneInterface)objs;
+            }
             }
         }
     }
