@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
             {
                 for (int i = 0; i < dt.Rows.Count; i = i + 1)
                 {
-                    a = string.Concat(",", dt.Rows[i]["hd_date"].ToString());
+                    a = string.Concat(a, ",", dt.Rows[i]["hd_date"].ToString());
                 }
                 // Removes the leading comma. When there are no rows the result stays an empty
                 // string.
