@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
         public override string ifdatecount(string weeks, string DBName)
         {
             string str = "";
-            string sql = StringResources.GetString(720258) + weeks + StringResources.GetString(695483);
+            string sql = StringResources.GetString(720258) + EscapeSqlLiteral(weeks) + StringResources.GetString(695483);
 
             DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), 0);
             int count = dt.Rows.Count;
@@ -120,7 +120,7 @@ namespace DBUtility.WEBEditionName
         public override bool ifdatejiaban(string weeks, string DBName)
         {
             bool str = false;
-            string sql = StringResources.GetString(695341) + weeks + StringResources.GetString(720443);
+            string sql = StringResources.GetString(695341) + EscapeSqlLiteral(weeks) + StringResources.GetString(720443);
             DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), 0);
             int count = dt.Rows.Count;
             if (Convert.ToInt32(count) > 0)
