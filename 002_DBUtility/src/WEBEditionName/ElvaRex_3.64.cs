@@ -86,7 +86,7 @@ namespace DBUtility.WEBEditionName
                 string number = "";
                 if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.SharedHolder051.GetSerialNumber(model)) ? 1 : 0) == Holders.IntConstants.Get(179924))
                 {
-                    number = Holders.SingletonHolder0655.Replace(number, Holders.StringResources.GetString(1182500), Holders.SharedHolder051.GetSerialNumber(model), Holders.StringResources.GetString(28787));
+                    number = Holders.SingletonHolder0655.Replace(number, Holders.StringResources.GetString(1182500), EscapeSqlLiteral(Holders.SharedHolder051.GetSerialNumber(model)), Holders.StringResources.GetString(28787));
                 }
                 else
                 {
