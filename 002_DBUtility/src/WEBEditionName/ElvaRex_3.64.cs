@@ -22,11 +22,11 @@ namespace DBUtility.WEBEditionName
             DataTable dt = Holders.InstanceHolder034.Create();
             if ((Holders.Sentinel0052.IsNullOrEmpty(Vchcode) ? 1 : 0) == Holders.IntConstants.Get(179860))
             {
-                searchWhere = Holders.SingletonHolder0746.Join(searchWhere, Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1160153), Vchcode));
+                searchWhere = Holders.SingletonHolder0746.Join(searchWhere, Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1160153), EscapeSqlLiteral(Vchcode)));
             }
             if ((Holders.Sentinel0052.IsNullOrEmpty(BillCode) ? 1 : 0) == Holders.IntConstants.Get(179864))
             {
-                searchWhere = Holders.SingletonHolder0746.Join(searchWhere, Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1160198), BillCode));
+                searchWhere = Holders.SingletonHolder0746.Join(searchWhere, Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1160198), EscapeSqlLiteral(BillCode)));
             }
             DbContext RF = Holders.InstanceHolder076.Open(Holders.StaticHolder72.GetKind(), DBName);
             try
@@ -48,8 +48,8 @@ namespace DBUtility.WEBEditionName
             {
                 Holders.SingletonHolder1413.SetFrom(model, Holders.StringResources.GetString(151408));
             }
-            sqlcount = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1171505), Holders.ExposedHolder103.GetFrom(model));
-            sqllist = Holders.Cornet.Build(Holders.StringResources.GetString(1171701), Holders.ExposedHolder103.GetFrom(model), Holders.KilnToken.GetPageSize(model), (Holders.Sprocket.GetPage(model) - Holders.IntConstants.Get(179872)) * Holders.KilnToken.GetPageSize(model));
+            sqlcount = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1171505), EscapeSqlLiteral(Holders.ExposedHolder103.GetFrom(model)));
+            sqllist = Holders.Cornet.Build(Holders.StringResources.GetString(1171701), EscapeSqlLiteral(Holders.ExposedHolder103.GetFrom(model)), Holders.KilnToken.GetPageSize(model), (Holders.Sprocket.GetPage(model) - Holders.IntConstants.Get(179872)) * Holders.KilnToken.GetPageSize(model));
             Total = (int)Holders.SingletonHolder0104.ExecuteScalar(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sqlcount);
             return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sqllist)), Holders.IntConstants.Get(179876));
         }
@@ -59,11 +59,11 @@ namespace DBUtility.WEBEditionName
             string sql = "";
             if (Holders.StringEqualityChecker.Matches(From, Holders.StringResources.GetString(329291)))
             {
-                sql = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1185912), ParID);
+                sql = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1185912), EscapeSqlLiteral(ParID));
             }
             else
             {
-                sql = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1186088), ParID);
+                sql = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1186088), EscapeSqlLiteral(ParID));
             }
             int ret = (int)Holders.SingletonHolder0104.ExecuteScalar(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sql);
             if (ret > Holders.IntConstants.Get(179912))

@@ -83,7 +83,7 @@ namespace DBUtility.WEBEditionName
       string sqlWhere = "";
       if ((Sentinel0052.IsNullOrEmpty(Business_ID) ? 1 : 0) == IntConstants.Get(214752))
       {
-        sqlWhere = SingletonHolder0655.Replace(sqlWhere, StringResources.GetString(1128903), InstanceHolder1267.Wrap(Business_ID, StringResources.GetString(1128950)), StringResources.GetString(28787));
+        sqlWhere = SingletonHolder0655.Replace(sqlWhere, StringResources.GetString(1128903), InstanceHolder1267.Wrap(InstanceHolder1375.Read(Business_ID, StringResources.GetString(18350), StringResources.GetString(64599)), StringResources.GetString(1128950)), StringResources.GetString(28787));
       }
       if ((Sentinel0052.IsNullOrEmpty(STypeID) ? 1 : 0) == IntConstants.Get(214756))
       {
