@@ -53,6 +53,9 @@ namespace DBUtility.WEBEditionName
             {
                 bool bolBoolPtomoPtype = this.BoolPtomoPtype(btypeid, billNid, DBName, BillType, TypeUseruuID);
             }
+            billNid = EscapeSqlText(billNid);
+            BillType = EscapeSqlText(BillType);
+            TypeUseruuID = EscapeSqlText(TypeUseruuID);
 
             string strSql = ResourceStrings.GetString(788742);
             string strSql_1 = string.Format(ResourceStrings.GetString(789988), billNid, BillType, TypeUseruuID);
@@ -109,6 +112,9 @@ namespace DBUtility.WEBEditionName
             {
                 bool bolBoolEtomoEtype = this.BoolEtomoEtype(btypeid, billNid, DBName, BillType, TypeUseruuID);
             }
+            billNid = EscapeSqlText(billNid);
+            BillType = EscapeSqlText(BillType);
+            TypeUseruuID = EscapeSqlText(TypeUseruuID);
 
             string strSql = ResourceStrings.GetString(791554);
             string strSql_1 = string.Format(ResourceStrings.GetString(792526), billNid, BillType, TypeUseruuID);
@@ -139,6 +145,9 @@ namespace DBUtility.WEBEditionName
             bool bolRetailPtype = this.CreatePromoPtype(DBName);
             bool bolUntitled6 = this.CreatePromoEtype(DBName);
             bool bolUntitled7 = this.BoolPtomoLengthClass(DBName);
+            billNumberID = EscapeSqlText(billNumberID);
+            billType = EscapeSqlText(billType);
+            TypeUseruuID = EscapeSqlText(TypeUseruuID);
 
             string strSql = string.Format(ResourceStrings.GetString(793128), new object[]
 			{
@@ -188,7 +197,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override bool BoolPtomoPtype(string billNumberId, string DBName, string billType, string TypeUseruuID)
         {
-            string strSql = string.Format(ResourceStrings.GetString(797527), billNumberId, billType, TypeUseruuID);
+            string strSql = string.Format(ResourceStrings.GetString(797527), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
 
             return Convert.ToInt32(SqlHelper.ExecuteScalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql)) > 0;
         }

@@ -64,6 +64,9 @@ namespace DBUtility.WEBEditionName
             {
                 InstanceHolder0554.AddCustypeRecord(this, btypeid, billNid, DBName, BillType, TypeUseruuID);
             }
+            billNid = EscapeSqlText(billNid);
+            BillType = EscapeSqlText(BillType);
+            TypeUseruuID = EscapeSqlText(TypeUseruuID);
             string strSql = StringResources.GetString(788742);
             //where条件参数
             object[] objValue = ObjectArrayFactory.CreateArray(IntConstants.Get(169372));
@@ -126,6 +129,9 @@ namespace DBUtility.WEBEditionName
             {
                 SelfInstanceHolder099.AddCustypeRecord(this, btypeid, billNid, DBName, BillType, TypeUseruuID);
             }
+            billNid = EscapeSqlText(billNid);
+            BillType = EscapeSqlText(BillType);
+            TypeUseruuID = EscapeSqlText(TypeUseruuID);
             string strSql = StringResources.GetString(2552219);
             //where条件参数
             object[] objValue = ObjectArrayFactory.CreateArray(IntConstants.Get(169484));
@@ -155,6 +161,9 @@ namespace DBUtility.WEBEditionName
             CreatePromoPtype(DBName);
             CreatePromoEtype(DBName);
             StaticHolder49.CreateTable(this, DBName);
+            billNumberID = EscapeSqlText(billNumberID);
+            billType = EscapeSqlText(billType);
+            TypeUseruuID = EscapeSqlText(TypeUseruuID);
             DateTime dtNow;
             string strSQL = StringResources.GetString(2553791);
             object[] objValue = ObjectArrayFactory.CreateArray(IntConstants.Get(169516));
@@ -212,7 +221,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool BoolPtomoPtype(string billNumberId, string DBName, string billType, string TypeUseruuID)
         {
-            string strSQL = Cornet.Build(StringResources.GetString(2557385), billNumberId, billType, TypeUseruuID);
+            string strSQL = Cornet.Build(StringResources.GetString(2557385), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
             return Holder073.ToInt32(SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSQL)) > IntConstants.Get(169620);//判断查询语句是否有值
         }
 
@@ -226,7 +235,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public int SavePromoPtype(string billNumberId, string DBName, string billType, string TypeuseruuID)
         {
-            string strSQL = Cornet.Build(StringResources.GetString(2558139), billNumberId, billType, TypeuseruuID);
+            string strSQL = Cornet.Build(StringResources.GetString(2558139), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeuseruuID));
             return SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSQL);
         }
     }
