@@ -32,6 +32,16 @@ namespace BackEnd.Tests
             Assert.Equal("kept", host.Query("TESTDB", "select UnitDetail from WltKh_OrderingUnit where ClientInfoID='SHOP-C2'"));
         }
 
+        // WltKhtWeb 1b. KHT users: a list request without Page starts at the first page.
+        [Fact]
+        public void TheKhtUserListStartsAtTheFirstPageWhenNoPageIsSent()
+        {
+            string name = "SHOP-K" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            host.Sql("TESTDB", "create table if not exists WltKh_User(BtypeID nvarchar(50), BtypeName nvarchar(100), Mobile nvarchar(50), Person nvarchar(50), UserTeam nvarchar(50), StypeID nvarchar(50))");
+            host.Sql("TESTDB", "insert into WltKh_User(BtypeID, BtypeName, Mobile) values('B1', '" + name + "', '139')");
+            Assert.Contains(name, browser.Post("WltKhtWeb/GetKHTUser", "BtypeName=" + name));
+        }
+
         // WltKhtWeb 2. KHT customer grades, spending limits & rights
         [Fact]
         public void ChangingAKhtSettingWritesItToSysConfig()

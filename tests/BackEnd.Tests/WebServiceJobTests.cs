@@ -289,7 +289,7 @@ namespace BackEnd.Tests
         [InlineData("SubmitExchangePrizeBill", "{'cid':29}", "error: StringResources: no entry 5662468")]
         [InlineData("GetGoodsNumber", "{'agencyID':'','comodityCode':''}", "error: IntConstants: no entry 253432")]
         [InlineData("GetSaleTopDataList", "{'DbName':'TESTDB','Cmode':'SL'}", "error: Could not find stored procedure 'buildCube'.")]
-        [InlineData("GetAudit", "{}", "error: IntConstants: no entry 282160")]
+        [InlineData("GetAudit", "{}", "{\"State\":\"false\",\"Code\":1,\"Message\":\"权限验证失败\"}")]
         public void JoinedJobsRunTheFirstCommitsMember(string method, string request, string expected)
         {
             Assert.StartsWith(expected, Answer(method, request.Replace('\'', '"')));
