@@ -304,7 +304,7 @@ namespace BackEnd.Tests
             Assert.Equal(1, Convert.ToInt32(host.Query("TESTDB", "select dr from tk_user where pk_user = '" + id + "'")));
         }
 
-        // RALMEVELManage 7: a report form is logged, under the error log when the engineer's login fails.
+        // RALMEVELManage 7: a report form is logged, under the error log when the engineer's login fails, without the password.
         [Theory]
         [InlineData("pw", "T_RALMEVEL_DATA_LOG")]
         [InlineData("wrong", "T_RALMEVEL_DATA_LOG_ERROR")]
@@ -317,6 +317,7 @@ namespace BackEnd.Tests
             var body = new JObject { ["loginname"] = login, ["password"] = password, ["galaxisfinish"] = report };
             Assert.Equal("\"success\"", browser.Post("RALMEVELManage/SaveReportForms", body.ToString()));
             Assert.Equal(login, host.Query("TESTDB", "select LOGINNAME from " + table + " where SJD_CWFWBG_JSON = '" + report + "'"));
+            Assert.NotEqual(password, host.Query("TESTDB", "select PASSWORD from " + table + " where SJD_CWFWBG_JSON = '" + report + "'"));
         }
 
         // RALMEVELManage 8: when the payment platform does not answer, the account data says so with code 1.

@@ -141,5 +141,13 @@ namespace BackEnd.Tests
             Assert.Contains("DSP-CAR-ON", cars);
             Assert.DoesNotContain("DSP-CAR-OFF", cars);
         }
+
+        // WltDispatch 5b. A tracking check the GPS gateway does not answer is reported as failed.
+        [Fact]
+        public void ATrackingCheckTheGatewayDoesNotAnswerFails()
+        {
+            var reply = JObject.Parse(browser.Post("WltDispatch/BoolExistimei", "DeviceImei=1"));
+            Assert.Equal(0, (int)reply["Catalog"]);
+        }
     }
 }
