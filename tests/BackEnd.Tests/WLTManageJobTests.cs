@@ -266,6 +266,18 @@ namespace BackEnd.Tests
             Assert.Equal("5", host.Query("TESTDB", "select group_concat(VCGYSDELIVERINCLUDESUNDAY) from mbusermanage where vcuserid='" + cus + "'"));
         }
 
+        // Group 7: the supplier list holds the signed-in employee's suppliers.
+        [Fact]
+        public void TheSupplierListHoldsTheEmployeesSuppliers()
+        {
+            string code = NewId();
+            host.Sql("WLTMAIN", "create table if not exists Basic_Data_Counterparty(Code nvarchar(50), Name nvarchar(50), QQ nvarchar(50), Connector nvarchar(50), Telephone nvarchar(50), Employee_Code nvarchar(50), CreateDate nvarchar(50), ComePay int, Status int)");
+            host.Sql("WLTMAIN", "create table if not exists Basic_Personnel(Employee_Code nvarchar(50), Employee_Name nvarchar(50))");
+            host.Sql("WLTMAIN", "insert into Basic_Personnel values('7', 'Ann')");
+            host.Sql("WLTMAIN", "insert into Basic_Data_Counterparty values('" + code + "', 'S', '', '', '', '7', '2024-01-01', 1, 0)");
+            Assert.Contains(code, browser.Post("WLTManage/GetBelratorUpdateCustomer", ""));
+        }
+
         // Group 8: customer visit planning (customer note record): created with its history, then its visit time refreshed.
         [Fact]
         public void ACustomerNoteRecordIsCreatedThenItsVisitTimeRefreshed()
