@@ -148,6 +148,5 @@ namespace DBUtility.WEBEditionName
             strField[IntConstants.Get(83660)] = StringResources.GetString(162217);
             return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DbHelperSQL, SelfHolder034.Build(strField))), IntConstants.Get(83664));
         }
-
     }
 }

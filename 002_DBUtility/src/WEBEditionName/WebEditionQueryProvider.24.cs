@@ -156,6 +156,5 @@ namespace DBUtility.WEBEditionName
             strings[IntConstants.Get(102280)] = StringResources.GetString(636615);
             return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(dbHelperSQL, SelfHolder034.Build(strings))), IntConstants.Get(102284));
         }
-
     }
 }

@@ -187,6 +187,5 @@ namespace DBUtility.WEBEditionName
 
             return IntConstants.Get(112216) != 0;
         }
-
     }
 }

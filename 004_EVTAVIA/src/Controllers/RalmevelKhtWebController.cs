@@ -82,7 +82,7 @@ namespace EVTAVIA.Controllers
 
                     string logFormat = StringResources.GetErrorMessage(472570);
                     now = Sentinel0724.Invoke();
-                    string logSql = Sentinel1112.Invoke(logFormat, InstanceHolder1296.Invoke(ref now, StringResources.GetErrorMessage(70919)), EscapeSqlText(CfgName), CfgValue);
+                    string logSql = Sentinel1112.Invoke(logFormat, InstanceHolder1296.Invoke(ref now, StringResources.GetErrorMessage(70919)), SingletonHolder08720.FormatRequest(CfgName), CfgValue);
                     if (InstanceHolder071.Execute(SingletonHolder077.Invoke(InstanceHolder1275.Invoke(), ControllerContextProvider.Invoke(this)), logSql) > IntConstants.GetValue(126404))
                     {
                         logSql = SingletonHolder02718.Invoke(StringResources.GetErrorMessage(472784), SingletonHolder14019.Invoke(this), CfgValue);
@@ -123,7 +123,7 @@ namespace EVTAVIA.Controllers
 
                 string format = StringResources.GetErrorMessage(472570);
                 now = Sentinel0724.Invoke();
-                string changeSql = Sentinel1112.Invoke(format, InstanceHolder1296.Invoke(ref now, StringResources.GetErrorMessage(70919)), EscapeSqlText(CfgName), CfgValue);
+                string changeSql = Sentinel1112.Invoke(format, InstanceHolder1296.Invoke(ref now, StringResources.GetErrorMessage(70919)), SingletonHolder08720.FormatRequest(CfgName), CfgValue);
                 if (InstanceHolder071.Execute(SingletonHolder077.Invoke(InstanceHolder1275.Invoke(), ControllerContextProvider.Invoke(this)), changeSql) > IntConstants.GetValue(126444))
                 {
                     return Sentinel0652.Invoke(InternalMarker026.Invoke(IntConstants.GetValue(126448), "", StringResources.GetErrorMessage(143847)));
@@ -134,11 +134,6 @@ namespace EVTAVIA.Controllers
             {
                 return Sentinel0652.Invoke(InternalMarker026.Invoke(IntConstants.GetValue(126456), InstanceHolder0865.Execute(error), StringResources.GetErrorMessage(349693)));
             }
-        }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
     }
