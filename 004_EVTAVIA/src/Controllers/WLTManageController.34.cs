@@ -126,17 +126,10 @@ namespace EVTAVIA.Controllers
                         serial += 1;
                         newnum = datepart + serial.ToString("0000");
                     }
-                    else
-                    {
-                        newnum = DateTime.Now.ToString("yyyyMMdd") + "0001";
-                    }
                 }
                 // errorinfo always becomes "WLT" plus a dated serial. It is passed to the save as
                 // the number.
-                if (newnum.Length > 0)
-                {
-                    errorinfo = "WLT" + newnum;
-                }
+                errorinfo = "WLT" + newnum;
                 bool re = BLL.cbper2.SaveWLTPeriod(dbo.GetUser(this), check, pmStartDate, pmEndDate, strdatename, enddatename, txtbfullname, rsRemark, errorinfo, billnumberId, dbo.GetComId(this), this.ControllerContext, "WLTPeriod", dbo.GetUserName(this), this.Session["WLT_comid"]);
                 BLL.con.ResetComnId(this, billnumberId, "WLTPeriod");
                 return Content(re ? "发布成功!" : "指定事务失败");

@@ -72,9 +72,6 @@ namespace EVTAVIA.Controllers
 
                 else
                 {
-                    // This counts every row in WLT_billPromotionItem, not just the rows for this
-                    // bill. The numbers assigned below are worked out inside the insert instead.
-                    int rowCount = ExectQuery.GetDbHelper(ExectQuery.GetNotznDbName(), OrgID).Query("select sysID from WLT_billPromotionItem").Tables[0].Rows.Count;
                     //判断是否已存在
                     if (ExectQuery.GetDbHelper(ExectQuery.GetNotznDbName(), OrgID).Query("select * from WLT_billPromotionItem where F_ref='" + EscapeSqlText(fullName) + "'").Tables[0].Rows.Count > 0)
                     {
@@ -83,12 +80,10 @@ namespace EVTAVIA.Controllers
                     else
                     {
                         DbHelperSQL dbHelperSQL = ExectQuery.GetDbHelper(ExectQuery.GetNotznDbName(), OrgID);
-                        int nextNumber = rowCount + 1;
                         // The new record's numbers come from the highest all-digit SysID, read and
                         // locked in the same statement as the insert. With 41 as the highest, SysID
                         // becomes "000042" (padded to six digits) and F_Order becomes "42".
                         string sysNumber = "right(replicate('0', 6) + cast(n as varchar(20)), case when n < 1000000 then 6 else len(cast(n as varchar(20))) end)";
-                        nextNumber = rowCount + 1;
                         string orderNumber = "cast(n as varchar(20))";
                         createTime = System.DateTime.Now;
                         string[] strInsert = {
