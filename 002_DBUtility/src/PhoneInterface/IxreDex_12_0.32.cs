@@ -49,10 +49,10 @@ order by y.BillDate asc";
             fl = mySqlDbUtility.GetString(sql, m.BTypeID, m.DepOrderBy, m.EndDate, extendfl, m.BeginDate, searchtype);
             ds = new DbUtilityFactory().GetDbUtility(m.DBName).GetDataSet(fl.ToString());
 
-            SumBeforeTotal = ds.Tables[0].Rows[0]["AmtBefore"].ToString();
-            SumAddTotal = ds.Tables[0].Rows[0]["AmtAdd"].ToString();
-            SumReduceTotal = ds.Tables[0].Rows[0]["AmtReduce"].ToString();
-            SumTotal = ds.Tables[0].Rows[0]["AmtAfter"].ToString();
+            SumBeforeTotal = SumColumn(ds.Tables[0], "AmtBefore");
+            SumAddTotal = SumColumn(ds.Tables[0], "AmtAdd");
+            SumReduceTotal = SumColumn(ds.Tables[0], "AmtReduce");
+            SumTotal = SumColumn(ds.Tables[0], "AmtAfter");
             return ds.Tables[0];
         }
         public override DataTable GetBTypeBrandYSArApTotal(BTypeBrandYSArApSumTotal m, ref string SumBeforeTotal, ref string SumAddTotal, ref string SumReduceTotal, ref string SumTotal, ref int count, int pageSize, int pageIndex)
@@ -90,10 +90,10 @@ order by y.BillDate asc";
             fl = mySqlDbUtility.GetString(sql, m.BTypeID, m.DepOrderBy, m.EndDate, extendfl, m.BeginDate, searchtype);
             ds = new DbUtilityFactory().GetDbUtility(m.DBName).GetDataSet(fl.ToString());
 
-            SumBeforeTotal = ds.Tables[0].Rows[0]["AmtBefore"].ToString();
-            SumAddTotal = ds.Tables[0].Rows[0]["AmtAdd"].ToString();
-            SumReduceTotal = ds.Tables[0].Rows[0]["AmtReduce"].ToString();
-            SumTotal = ds.Tables[0].Rows[0]["AmtAfter"].ToString();
+            SumBeforeTotal = SumColumn(ds.Tables[0], "AmtBefore");
+            SumAddTotal = SumColumn(ds.Tables[0], "AmtAdd");
+            SumReduceTotal = SumColumn(ds.Tables[0], "AmtReduce");
+            SumTotal = SumColumn(ds.Tables[0], "AmtAfter");
             return ds.Tables[0];
         }
         /// <summary>
@@ -122,7 +122,7 @@ order by y.BillDate asc";
 
             if (ds.Tables[0].Rows.Count > 0)
             {
-                beforeTotal = ds.Tables[0].Rows[0]["Beg"].ToString();
+                beforeTotal = ds.Tables[0].Rows[0]["AmtBefore"].ToString();
             }
             else
             {
@@ -152,6 +152,11 @@ order by y.BillDate asc";
         public override DataTable GetCargoPTypeReport(GetCargoPTypeReportObject back, int pageSize, int pageIndex, ref string SumQty, ref string SumTotal)
         {
             return FangCheng.GetERP_Table();
+        }
+
+        private static string SumColumn(DataTable dt, string column)
+        {
+            return dt.Rows.Count > 0 ? dt.Compute("Sum(" + column + ")", "").ToString() : "0";
         }
     }
 }
