@@ -129,7 +129,7 @@ namespace DBUtility.PhoneInterface
                 billType = "AND BillType NOT IN ('SaleDD', 'BuyOrderIn')";
             }
             DataSum.AppendLine(DBHelper.Helper.Format(SQL.SalBill.GetSaleBillGatherList(), CurLogin.LoginID, CurLogin.UGroupCode, SQLWhere, FiledAndGroupBy, billType));
-            Data.AppendLine(DBHelper.Helper.Format("Select * From ({0}) as junApp WHERE {1} ORDER BY {2}", PhoneCommonServices.GetBTypeSqlFilter(CurLogin.LoginID, model), DataSum.ToString(), SQLOrderBy));
+            Data.AppendLine(DBHelper.Helper.Format("Select * From ({0}) as junApp WHERE {1} ORDER BY {2}", DataSum.ToString(), PhoneCommonServices.GetBTypeSqlFilter(CurLogin.LoginID, model), SQLOrderBy));
             return DBHelper.Helper.GetPublicTable(DBHelper.Helper.GetPublicTableSQL(Data.ToString(), CurLogin.CompanyCode, "*"), CurLogin.CompanyCode, "junApp.BTypeCode", null);
         }
 
