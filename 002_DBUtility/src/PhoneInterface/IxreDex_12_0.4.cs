@@ -84,7 +84,7 @@ namespace DBUtility.PhoneInterface
                 // when the query returned more than one table. When resultDt has no rows this
                 // branch is skipped, so an empty head never causes the detail table to be
                 // accessed.
-                if ((resultDt.Rows.Count <= Holders.IntConstants.Get(318960) ? Holders.IntConstants.Get(318972) : (dts[Holders.IntConstants.Get(318964)].Rows.Count > Holders.IntConstants.Get(318968) ? 1 : 0)) != 0)
+                if ((resultDt.Rows.Count <= Holders.IntConstants.Get(318960) ? Holders.IntConstants.Get(318972) : (dts.Length > Holders.IntConstants.Get(318964) && dts.Length > Holders.IntConstants.Get(318980) && dts[Holders.IntConstants.Get(318964)].Rows.Count > Holders.IntConstants.Get(318968) ? 1 : 0)) != 0)
                 {
                     // The detail table is attached only to the first head row, so any further head
                     // rows keep the empty table or DBNull value set earlier.
@@ -123,7 +123,7 @@ namespace DBUtility.PhoneInterface
                 DestID = Holders.StringResources.GetString(24410);
             }
 
-            string s = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(4431554), billType, Holders.StringResources.GetString(4431804));
+            string s = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(4431554), billType == null ? null : billType.Replace("'", "''"), Holders.StringResources.GetString(4431804));
             DataTable dt = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), s)), Holders.IntConstants.Get(319216));
             // Both parts below read a value from the first row, so they need at least one row to
             // exist.
