@@ -40,7 +40,7 @@ namespace DBUtility.PhoneInterface
             if (!string.IsNullOrEmpty(m.CusStatusName))
             {
                 sql6 = StringResources.GetString(6296207);
-                sql2 = sql2 + string.Format(StringResources.GetString(4952415), m.CusStatusName);
+                sql2 = sql2 + string.Format(StringResources.GetString(4952415), EscapeSql(m.CusStatusName));
             }
             string backtype = m.backtype;
             if (backtype == StringResources.GetString(4952452))
@@ -125,14 +125,14 @@ namespace DBUtility.PhoneInterface
             {
                 sql = string.Format(StringResources.GetString(4967282));
                 sumsql = string.Format(sqlvalue2 + StringResources.GetString(8559265), SumTotal);
-                wheresql = string.Format(StringResources.GetString(8559691), string.IsNullOrEmpty(m.LocalWareList) ? "" : m.LocalWareList.Replace(StringResources.GetString(18350), StringResources.GetString(64599)), date);
+                wheresql = string.Format(StringResources.GetString(8559691), string.IsNullOrEmpty(m.LocalWareList) ? "" : EscapeSql(m.LocalWareList).Replace(StringResources.GetString(18350), StringResources.GetString(64599)), date);
             }
             else
             {
                 sumsql = StringResources.GetString(4979963);
             }
             basesql = string.Format(StringResources.GetString(7907748), sql, sumsql, wheresql,
-                string.IsNullOrEmpty(m.LocalWareList) ? "" : StringResources.GetString(7908526) + m.LocalWareList.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094));
+                string.IsNullOrEmpty(m.LocalWareList) ? "" : StringResources.GetString(7908526) + EscapeSql(m.LocalWareList).Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094));
             return SqlCommandInfo.Query(new DbConStr().Con(m.DBName), basesql).Tables[0];
         }
     }
