@@ -375,7 +375,7 @@ AND ras.ActionStatus = 'GSYAU'
                 wherestr += " ) ";
             }
 
-            strExeSql += wherestr;
+            if (dt.Rows.Count > 0) strExeSql += wherestr;
 
 
             int countrow = DbHelperSQL.ExecuteSql(strExeSql, parameters.ToArray());
