@@ -39,11 +39,11 @@ namespace DBUtility.PhoneInterface
             @params[Holders.IntConstants.Get(329164)] = Holders.StringResources.GetString(8572778);
             @params[Holders.IntConstants.Get(329168)] = fileCode;
             @params[Holders.IntConstants.Get(329172)] = Holders.StringResources.GetString(6259536);
-            @params[Holders.IntConstants.Get(329176)] = Holders.Sentinel0403.Select(model);
+            @params[Holders.IntConstants.Get(329176)] = EscapeSql(Holders.Sentinel0403.Select(model));
             @params[Holders.IntConstants.Get(329180)] = Holders.StringResources.GetString(6317751);
-            @params[Holders.IntConstants.Get(329184)] = Holders.SingletonHolder1087.Select(model);
+            @params[Holders.IntConstants.Get(329184)] = EscapeSql(Holders.SingletonHolder1087.Select(model));
             @params[Holders.IntConstants.Get(329188)] = Holders.StringResources.GetString(6317786);
-            @params[Holders.IntConstants.Get(329192)] = Holders.InstanceHolder077.Select(model);
+            @params[Holders.IntConstants.Get(329192)] = EscapeSql(Holders.InstanceHolder077.Select(model));
             @params[Holders.IntConstants.Get(329196)] = Holders.StringResources.GetString(8572998);
             string strsql = Holders.SelfHolder034.Build(@params);
             ds = Holders.Supplier.Select2(
@@ -76,9 +76,9 @@ namespace DBUtility.PhoneInterface
             string sqlFormat = Holders.StringResources.GetString(8573438);
             object[] args = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(329232));
             args[Holders.IntConstants.Get(329236)] = fileCode;
-            args[Holders.IntConstants.Get(329240)] = Holders.Sentinel0403.Select(model);
-            args[Holders.IntConstants.Get(329244)] = Holders.SingletonHolder1087.Select(model);
-            args[Holders.IntConstants.Get(329248)] = Holders.InstanceHolder077.Select(model);
+            args[Holders.IntConstants.Get(329240)] = EscapeSql(Holders.Sentinel0403.Select(model));
+            args[Holders.IntConstants.Get(329244)] = EscapeSql(Holders.SingletonHolder1087.Select(model));
+            args[Holders.IntConstants.Get(329248)] = EscapeSql(Holders.InstanceHolder077.Select(model));
             strsql = Holders.SelfHolder020.Format(sqlFormat, args);
             dt = Holders.InstanceHolder1158.Convert(
                 Holders.Sentinel90.Transform(
@@ -113,8 +113,8 @@ namespace DBUtility.PhoneInterface
             ORDER4 = Holders.StringResources.GetString(8572233);
             string sqlFormat = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(8577132), whcz, Holders.StringResources.GetString(8578582));
             object[] args = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(329264));
-            args[Holders.IntConstants.Get(329268)] = Holders.Sentinel0403.Select(model);
-            args[Holders.IntConstants.Get(329272)] = Holders.SingletonHolder1087.Select(model);
+            args[Holders.IntConstants.Get(329268)] = EscapeSql(Holders.Sentinel0403.Select(model));
+            args[Holders.IntConstants.Get(329272)] = EscapeSql(Holders.SingletonHolder1087.Select(model));
             args[Holders.IntConstants.Get(329276)] = ORDER4;
             args[Holders.IntConstants.Get(329280)] = fileCode;
             string strsql = Holders.SelfHolder020.Format(sqlFormat, args);
