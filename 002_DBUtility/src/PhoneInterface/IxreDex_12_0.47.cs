@@ -17,7 +17,8 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override System.Data.DataTable GetDispatchBillStatusList(GetDispatchBillStatusListModel model)
         {
-            string orderBy = " oi.OITime ASC ";
+            string orderBy = " 1=1 ";
+            string sortBy = " oi.OITime ASC ";
             string logisticsFunctions = "IsOutStorehouse";
             string expressTitle = "dispatchlistID";
             if (string.Equals(model.Method, "orderoutStorehouse"))
@@ -25,7 +26,7 @@ namespace DBUtility.PhoneInterface
                 logisticsFunctions = "All";
                 expressTitle = "orderoutStorehouseID";
             }
-            orderBy = orderBy + ConstraintHelp.AppendParamConstraint("oi.LastModifiedTime DESC", model.Method);
+            sortBy = sortBy + ConstraintHelp.AppendParamConstraint("oi.LastModifiedTime DESC", model.Method);
             if (model.OrderByStr == "DESC")
             {
                 model.IsOutStorehouse = "Yes";
@@ -106,7 +107,7 @@ namespace DBUtility.PhoneInterface
                                           + " AND 1=1 "
                                           + strWhere
                                           + " AND {1} ORDER BY "
-                                          + model.OrderByStr
+                                          + sortBy
                                           + " ",
                                           logisticsFunctions, orderBy);
             DataTable dt = new DataTable();
