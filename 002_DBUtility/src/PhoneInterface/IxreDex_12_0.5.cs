@@ -100,7 +100,7 @@ namespace DBUtility.PhoneInterface
             sqlarr[3] = StringResources.GetString(8051456);
             sqlarr[4] = appLockingPID;
             sqlarr[5] = StringResources.GetString(8052644);
-            string sql = string.Format(string.Concat(sqlarr), Model.Number);
+            string sql = string.Format(string.Concat(sqlarr), (Model.Number ?? string.Empty).Replace("'", "''"));
 
             return DBOperate.ExecSelSQLRetDataTable(sql, Model.DBName);
         }
@@ -113,7 +113,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetManufactureBillQueryOfBillBody(GetManufactureBillQueryOfBillBody Model)
         {
-            string sql = string.Format(StringResources.GetString(8052776), Model.Number);
+            string sql = string.Format(StringResources.GetString(8052776), (Model.Number ?? string.Empty).Replace("'", "''"));
             return DBOperate.ExecSelSQLRetDataTable(sql, Model.DBName);
         }
 
@@ -202,9 +202,10 @@ namespace DBUtility.PhoneInterface
 
             string mainWhere = string.Empty;
             string userKey = string.Concat(json.UserType, json.DBName);
+            string fStatus = (json.FStatus ?? string.Empty).Replace("'", "''");
             if (json.UserType == "25000")
             {
-                mainWhere = string.Format(StringResources.GetString(8066595), json.FStatus, userKey);
+                mainWhere = string.Format(StringResources.GetString(8066595), fStatus, userKey);
             }
             else
             {
@@ -213,7 +214,7 @@ namespace DBUtility.PhoneInterface
                 {
                     filterBills = ConfigSql.GetFilterBills(this, json.UserType, json.DBName);
                 }
-                mainWhere = string.Format(StringResources.GetString(8075483), json.FStatus, userKey, filterBills);
+                mainWhere = string.Format(StringResources.GetString(8075483), fStatus, userKey, filterBills);
             }
             return DBOperate.ExecSelSQLRetDataTable(mainWhere, json.DBName);
         }
