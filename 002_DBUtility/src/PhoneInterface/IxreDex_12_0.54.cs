@@ -24,7 +24,7 @@ namespace DBUtility.PhoneInterface
 
             if (DBUtilityCommon.GetParamValue(Model, "AppSceneType") == "3")
             {
-                companyCondition = string.Format(StringResources.GetString(8865624), DBUtilityCommon.GetParamValue(Model, "companyId"));
+                companyCondition = string.Format(StringResources.GetString(8865624), SqlValue(DBUtilityCommon.GetParamValue(Model, "companyId")));
                 companyTable = StringResources.GetString(8865922);
             }
             else
@@ -40,15 +40,15 @@ namespace DBUtility.PhoneInterface
 
             //通过主键直接读取产品详细信息
             sql = string.Format(string.Concat(StringResources.GetString(8866318), tableName, StringResources.GetString(8866528), companyTable,
-                StringResources.GetString(8866886), DBUtilityCommon.GetParamValue(Model, "data_table"), StringResources.GetString(8870170)),
-                DBUtilityCommon.GetParamValue(Model, "id"), ownerCode, companyCondition, DBUtilityCommon.GetParamValue(Model, "UserId"));
+                StringResources.GetString(8866886), SqlName(DBUtilityCommon.GetParamValue(Model, "data_table")), StringResources.GetString(8870170)),
+                SqlValue(DBUtilityCommon.GetParamValue(Model, "id")), ownerCode, companyCondition, SqlValue(DBUtilityCommon.GetParamValue(Model, "UserId")));
             dt_Detail = new DbHelperFactory().GetHelper(unit).Query(sql).Tables[0];
             dt_Detail = FilterDataTable(DBUtilityCommon.GetParamValue(Model, "queryType"), unit, DBUtilityCommon.GetParamValue(Model, "data_table"),
                 dt_Detail, DBUtilityCommon.GetParamValue(Model, "UserId"), "");
 
             if (DBUtilityCommon.GetParamValue(Model, "AppSceneType") == "3")
             {
-                sql = string.Format(StringResources.GetString(8870492), DBUtilityCommon.GetParamValue(Model, "id"), DBUtilityCommon.GetParamValue(Model, "companyId"));
+                sql = string.Format(StringResources.GetString(8870492), SqlValue(DBUtilityCommon.GetParamValue(Model, "id")), SqlValue(DBUtilityCommon.GetParamValue(Model, "companyId")));
             }
             else
             {
@@ -57,11 +57,11 @@ namespace DBUtility.PhoneInterface
                     whereStr.Replace(StringResources.GetString(270864), StringResources.GetString(5742805)), StringResources.GetString(28787)));
                 string companyId = new DbHelperFactory().GetHelper(unit).Query(sqlGetUserRoleCompanyID).Tables[0].Rows[0][StringResources.GetString(4472138)].ToString();
                 sql = string.Format(string.Concat(StringResources.GetString(8872486), companyId, StringResources.GetString(8874618), companyId,
-                    StringResources.GetString(8875052)), DBUtilityCommon.GetParamValue(Model, "id"));
+                    StringResources.GetString(8875052)), SqlValue(DBUtilityCommon.GetParamValue(Model, "id")));
             }
             dt_Related = new DbHelperFactory().GetHelper(unit).Query(sql).Tables[0];
 
-            sql = string.Format(StringResources.GetString(5400407), DBUtilityCommon.GetParamValue(Model, "id"), ownerCode);
+            sql = string.Format(StringResources.GetString(5400407), SqlValue(DBUtilityCommon.GetParamValue(Model, "id")), ownerCode);
             dt_Owned = new DbHelperFactory().GetHelper(unit).Query(sql).Tables[0];
 
             Model.sysGuid = dt_Detail.Rows[0][StringResources.GetString(5401165)].ToString();
@@ -81,6 +81,17 @@ namespace DBUtility.PhoneInterface
             DBUtilityCommon.AddDictionary(NewDictionary, StringResources.GetString(5002564), dt_Owned);
 
             return NewDictionary;
+        }
+
+        private static string SqlName(string value)
+        {
+            if (string.IsNullOrEmpty(value)) return value;
+            foreach (char c in value)
+            {
+                if (!char.IsLetterOrDigit(c) && c != '_' && c != '.')
+                    throw new ArgumentException("data_table");
+            }
+            return value;
         }
     }
 }
