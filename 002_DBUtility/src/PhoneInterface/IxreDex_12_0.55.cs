@@ -25,7 +25,7 @@ namespace DBUtility.PhoneInterface
                 WhereStr = WhereStr + QueryProvider.GetString(8875400);
             }
 
-            string cmdText = QueryProvider.GetString(8875435) + Model.SheetMakerID + WhereStr;
+            string cmdText = QueryProvider.GetString(8875435) + WhereStr;
 
             using (var db = DbContextFactory.Create(Model.DbName))
             {
