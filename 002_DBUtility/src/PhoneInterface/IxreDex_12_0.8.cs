@@ -48,7 +48,15 @@ namespace DBUtility.PhoneInterface
                             if (!string.IsNullOrEmpty(item.barCode))
                             {
                                 string[] updateErrorArray = new string[]{
-                                    "insert into tbBarCode(ArticleNumber,ColorNo,BarCode,SizeNo) values(N'",
+                                    "if not exists(select 1 from tbBarCode where ArticleNumber=N'",
+                                    EscapeSql(UPback.articleNumber),
+                                    "' and ColorNo='",
+                                    (ObjectUtil.ObjectToInt(UPback.skus[p].colorNo) - 1).ToString(),
+                                    "' and BarCode='",
+                                    EscapeSql(item.barCode),
+                                    "' and SizeNo='",
+                                    (ObjectUtil.ObjectToInt(item.sizeNo) - 1).ToString(),
+                                    "') insert into tbBarCode(ArticleNumber,ColorNo,BarCode,SizeNo) values(N'",
                                     EscapeSql(UPback.articleNumber),
                                     "','",
                                     (ObjectUtil.ObjectToInt(UPback.skus[p].colorNo) - 1).ToString(),
