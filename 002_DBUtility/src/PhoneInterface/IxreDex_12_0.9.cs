@@ -18,10 +18,10 @@ namespace DBUtility.PhoneInterface
             {
                 if (!string.IsNullOrEmpty(PriceData[i].Price))
                 {
-                    str2 = Convert.ToString(PriceData[i].Price);
+                    str2 = Convert.ToString(PriceData[i].Price).Replace("'", "''");
                     string str3 = str;
-                    string format = " update PType_UnitPrice set SmallQty={0} ,Price={1} , PriceRemark='{3}' ,PriceClassName='' where PType_UnitPrice.PTypeID ={0} and PType_UnitPrice.UnitID = {1} and isnull(PriceActiveId,1)='{2}' ";
-                    object[] args = new object[] { PtypeId, UnitID, PriceData[i].PriceActiveId, str2, "'", "'" };
+                    string format = " update PType_UnitPrice set Price='{3}' , PriceRemark='{3}' ,PriceClassName='' where PType_UnitPrice.PTypeID ={0} and PType_UnitPrice.UnitID = {1} and isnull(PriceActiveId,1)='{2}' ";
+                    object[] args = new object[] { PtypeId, UnitID, EscapeSqlLiteral(PriceData[i].PriceActiveId), str2, "'", "'" };
                     str = string.Concat(str3, string.Format(format, args));
                 }
             }
@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
             DataTable table = new DataTable();
             try
             {
-                for (int j = 0; j < UPback.PictureList.Count; j += 2)
+                for (int j = 0; j < UPback.PictureList.Count; j++)
                 {
                     if (!string.IsNullOrEmpty(Convert.ToBase64String(UPback.PictureList[j]).Trim()))
                     {
@@ -89,21 +89,22 @@ namespace DBUtility.PhoneInterface
                                 DateTime now = DateTime.Now;
                                 msg = string.Concat("28|", ptypeId, Convert.ToBase64String(UPback.PictureList[j]), now.ToString());
                             }
-                            int num2 = DbHelperSQLP.ExecuteNewPlatformSql(new DbHelperSQLP().OpenConnection(UPback.DBName), msg, Convert.ToString(list2[3]));
+                            int num2 = DbHelperSQLP.ExecuteNewPlatformSql(new DbHelperSQLP().OpenConnection(UPback.DBName), msg, (byte[])list2[3]);
                         }
                         catch
                         {
                         }
                         if (j == (UPback.PictureList.Count - 1))
                         {
-                            msg = string.Format("select count(*) from PTypeImage where PtypeId = {0} and FgWeb = {1}", ptypeId, "1");
+                            string safeId = ptypeId.Replace("'", "''");
+                            msg = string.Format("select count(*) from PTypeImage where PtypeId = '{0}' and FgWeb = {1}", safeId, "1");
                             if (DbHelperSQLP.Query(new DbHelperSQLP().OpenConnection(UPback.DBName), msg).Tables[0].Rows.Count > 10)
                             {
-                                msg = string.Format("exec SelPtypeImage {0},{1}", ptypeId, "0");
+                                msg = string.Format("exec SelPtypeImage '{0}',{1}", safeId, "0");
                             }
                             else
                             {
-                                msg = string.Format("exec GetPTypeImage {0}", ptypeId);
+                                msg = string.Format("exec GetPTypeImage '{0}'", safeId);
                             }
                             int num3 = DbHelperSQLP.ExecuteNewPlatformSql(new DbHelperSQLP().OpenConnection(UPback.DBName), msg, (byte[])list2[3]);
                         }
