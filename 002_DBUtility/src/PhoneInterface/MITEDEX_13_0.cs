@@ -49,14 +49,14 @@ namespace DBUtility.PhoneInterface
                     int tin146 = No_Version_Item(TN, "PriceType");
                     PriceType_dt = PriceTypeData(DbName, null, EditionName);
                     bol = createDataTable.CreateDataSetToSqliteTableName(PriceType_dt, "PriceType", connectstr);
-                    // Once the PriceType table has been written, the method returns here.
+                    // If writing the PriceType table fails, the method returns here.
                     // PriceType9 and the base fill are then skipped.
-                    if (bol == true)
+                    if (bol == false)
                     {
-                        return bol = true;
+                        return bol = false;
                     }
                 }
-                // This is reached only when PriceType is not listed or writing its table failed.
+                // This is reached when PriceType is not listed or its table was written.
                 if (Is_Version_Item(TN, "PriceType9") == true)
                 {
                     int tin148 = No_Version_Item(TN, "PriceType9");
