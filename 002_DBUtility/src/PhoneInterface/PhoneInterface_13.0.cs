@@ -65,9 +65,12 @@ namespace DBUtility.PhoneInterface
                 if (TN.IndexOf(table.tb_PType()) >= 0)
                 {
                     allowTable = tb_PType(DbName, null, EditionName);
-                    // This result is overwritten by nothing but also never checked, so the base
-                    // fill runs even when this insert fails.
+                    // A failed tb_PType insert stops here, before the base fill runs.
                     IsSuccess = homeExpress.SqliteBulkInsert(allowTable, table.tb_PType(), connectstr);
+                    if (!IsSuccess)
+                    {
+                        return false;
+                    }
                 }
             }
             return base.Belrator_PriceType_BasicInfoData_FillSqlite(DbName, connectstr, typeid, EditionName, xiwamaxnumber, TN);
