@@ -39,19 +39,19 @@ namespace DBUtility.PhoneInterface
             sql.Append(Holders.StringResources.GetString(5991936));
             sql.Append(Holders.StringResources.GetString(5991989));
             sql.Append(Holders.StringResources.GetString(5992323) + firstFilter);
-            sql.Append(Holders.StringResources.GetString(5992551) + Holders.SelfInstanceHolder076.Get(back) + Holders.StringResources.GetString(5992590) + Holders.Sentinel017.Get(back) + Holders.StringResources.GetString(4606502));
+            sql.Append(Holders.StringResources.GetString(5992551) + EscapeSqlLiteral(Holders.SelfInstanceHolder076.Get(back)) + Holders.StringResources.GetString(5992590) + EscapeSqlLiteral(Holders.Sentinel017.Get(back)) + Holders.StringResources.GetString(4606502));
             sql.Append(Holders.StringResources.GetString(5992633));
             sql.Append(Holders.StringResources.GetString(5992799));
-            sql.Append(Holders.StringResources.GetString(5992957) + secondFilter + Holders.StringResources.GetString(5993149) + Holders.SelfInstanceHolder076.Get(back) + Holders.StringResources.GetString(396578));
-            sql.Append(Holders.StringResources.GetString(5993190) + Holders.Sentinel017.Get(back) + Holders.StringResources.GetString(5993243));
+            sql.Append(Holders.StringResources.GetString(5992957) + secondFilter + Holders.StringResources.GetString(5993149) + EscapeSqlLiteral(Holders.SelfInstanceHolder076.Get(back)) + Holders.StringResources.GetString(396578));
+            sql.Append(Holders.StringResources.GetString(5993190) + EscapeSqlLiteral(Holders.Sentinel017.Get(back)) + Holders.StringResources.GetString(5993243));
             sql.Append(Holders.StringResources.GetString(5993455));
             sql.Append(Holders.StringResources.GetString(5993534));
             sql.Append(Holders.StringResources.GetString(5993812) + thirdFilter + Holders.StringResources.GetString(33295));
-            sql.Append(Holders.StringResources.GetString(5993841) + Holders.SelfInstanceHolder076.Get(back) + Holders.StringResources.GetString(5992590) + Holders.Sentinel017.Get(back) + Holders.StringResources.GetString(5993888));
+            sql.Append(Holders.StringResources.GetString(5993841) + EscapeSqlLiteral(Holders.SelfInstanceHolder076.Get(back)) + Holders.StringResources.GetString(5992590) + EscapeSqlLiteral(Holders.Sentinel017.Get(back)) + Holders.StringResources.GetString(5993888));
             sql.Append(Holders.StringResources.GetString(5993965));
             sql.Append(Holders.StringResources.GetString(5994151));
             sql.Append(Holders.StringResources.GetString(5994307) + fourthFilter + Holders.StringResources.GetString(33295));
-            sql.Append(Holders.StringResources.GetString(5993841) + Holders.SelfInstanceHolder076.Get(back) + Holders.StringResources.GetString(5992590) + Holders.Sentinel017.Get(back) + Holders.StringResources.GetString(5994529));
+            sql.Append(Holders.StringResources.GetString(5993841) + EscapeSqlLiteral(Holders.SelfInstanceHolder076.Get(back)) + Holders.StringResources.GetString(5992590) + EscapeSqlLiteral(Holders.Sentinel017.Get(back)) + Holders.StringResources.GetString(5994529));
             sql.Append(Holders.StringResources.GetString(5994701));
             sql.Append(Holders.StringResources.GetString(5995037));
             sql.Append(Holders.StringResources.GetString(5995385));
@@ -114,13 +114,13 @@ namespace DBUtility.PhoneInterface
 
             string sqlFormat = Holders.StringResources.GetString(5995830) + PreSql + Holders.StringResources.GetString(5998186);
             string sql = string.Format(sqlFormat,
-                Holders.DriftToken.Get(back),
-                Holders.SingletonHolder0075.Get(back),
-                Holders.InstanceHolder1436.Get(back),
-                Holders.SelfInstanceHolder143.Get(back),
-                Holders.SelfInstanceHolder044.Get(back),
+                EscapeSqlLiteral(Holders.DriftToken.Get(back)),
+                EscapeSqlLiteral(Holders.SingletonHolder0075.Get(back)),
+                EscapeSqlLiteral(Holders.InstanceHolder1436.Get(back)),
+                EscapeSqlLiteral(Holders.SelfInstanceHolder143.Get(back)),
+                EscapeSqlLiteral(Holders.SelfInstanceHolder044.Get(back)),
                 Holders.ExposedHolder099.Get(back),
-                Holders.SharedHolder101.Get(back),
+                EscapeSqlLiteral(Holders.SharedHolder101.Get(back)),
                 extraCondition,
                 rankName);
             return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.LatticeToken.Get(back)), sql)), Holders.IntConstants.Get(281392));
