@@ -44,7 +44,7 @@ namespace DBUtility.PhoneInterface
                 orderby = StringResources.GetString(151408);
             }
             string orderSql = SingletonHolder0835.Format(StringResources.GetString(5999200), PineMarker.BoxValue(ref order), StringResources.GetString(23163));
-            if (SingletonHolder0595.AreEqual(SelfHolder040.Get(back), ""))
+            if (!SingletonHolder0595.AreEqual(SelfHolder040.Get(back), ""))
             {
                 string[] groupParts = StringArrayFactory.CreateArray(IntConstants.Get(281404));
                 groupParts[IntConstants.Get(281408)] = StringResources.GetString(5999275);
