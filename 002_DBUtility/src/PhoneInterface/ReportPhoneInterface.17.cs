@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
                     isBoss = (new CMBV_18_2()).EmpisPermissionIsBoss(CommModel.cdp, DbName, loginid);
                     if (!isBoss)
                     {
-                        emp = String.Format(" where DEPARTENID in  ({0}) ", ToPhoneSaleCommQueryCommand.GetDeptIds(loginid));
+                        emp = String.Format(" and DEPARTENID in  ({0}) ", ToPhoneSaleCommQueryCommand.GetDeptIds(loginid));
                     }
                 }
             }
@@ -146,12 +146,12 @@ namespace DBUtility.PhoneInterface
             }
             if (String.IsNullOrWhiteSpace(m.BType) == false)
             {
-                cmd = string.Format("{0} union  select ptid from productType where PtName like '%{1}%'", cmd, m.BType.Replace("'", "''"));
+                cmd = string.Format("{0}{2}select ptid from productType where PtName like '%{1}%'", cmd, m.BType.Replace("'", "''"), cmd == "" ? "" : " union  ");
             }
             if (String.IsNullOrWhiteSpace(m.CName) == false)
             {
                 StringBuilder sb = new StringBuilder();
-                sb.Append(cmd).Append(" union ");
+                sb.Append(cmd).Append(cmd == "" ? "" : " union ");
                 sb.AppendFormat("select PtID from cpType where isnull(cpname,'')='{0}'", m.CName.Replace("'", "''"));
 
                 cmd = sb.ToString();
@@ -160,14 +160,14 @@ namespace DBUtility.PhoneInterface
             {
 
                 StringBuilder sb = new StringBuilder();
-                sb.Append(cmd).Append(" union ");
+                sb.Append(cmd).Append(cmd == "" ? "" : " union ");
                 sb.AppendFormat("select PtID from productArticleType where artcilename='{0}' ", m.Article.Replace("'", "''"));
                 cmd = sb.ToString();
             }
             if (String.IsNullOrWhiteSpace(m.MinQty) == false)
             {
                 StringBuilder sb = new StringBuilder();
-                sb.Append(cmd).Append(" union ");
+                sb.Append(cmd).Append(cmd == "" ? "" : " union ");
                 sb.Append("select ptid from ProductType where ptid in (");
                 string[] value = new string[9];
                 value[0] = " select PTID from productType ";
