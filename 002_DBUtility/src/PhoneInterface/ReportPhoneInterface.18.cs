@@ -81,11 +81,11 @@ namespace DBUtility.PhoneInterface
             StringBuilder yhs = SentinelHolder109.Append(stb, StringResources.GetString(6092410));
             string[] strArray = StringArrayFactory.CreateArray(IntConstants.Get(283584));
             strArray[IntConstants.Get(283588)] = StringResources.GetString(6092610);
-            strArray[IntConstants.Get(283592)] = Btypeid;
+            strArray[IntConstants.Get(283592)] = EscapeSqlLiteral(Btypeid);
             strArray[IntConstants.Get(283596)] = StringResources.GetString(6092677);
-            strArray[IntConstants.Get(283600)] = BeginDate;
+            strArray[IntConstants.Get(283600)] = EscapeSqlLiteral(BeginDate);
             strArray[IntConstants.Get(283604)] = StringResources.GetString(6092712);
-            strArray[IntConstants.Get(283608)] = EndDate;
+            strArray[IntConstants.Get(283608)] = EscapeSqlLiteral(EndDate);
             strArray[IntConstants.Get(283612)] = StringResources.GetString(28787);
             StringBuilder qt = SentinelHolder109.Append(stb, SelfHolder034.Build(strArray));
             StringBuilder sb = SentinelHolder109.Append(stb, StringResources.GetString(6092745));
@@ -121,7 +121,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder fzt = SentinelHolder109.Append(stb, StringResources.GetString(6094365));
             StringBuilder fzw = SentinelHolder109.Append(stb, StringResources.GetString(4633979));
             bool flag = (InstanceHolder0437.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(stb)) > IntConstants.Get(283632) ? IntConstants.Get(283640) : IntConstants.Get(283636)) != 0;
-            DataTable result = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), SingletonHolder0835.Format(StringResources.GetString(4634040), Btypeid, StringResources.GetString(28787)))), IntConstants.Get(283644));
+            DataTable result = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), SingletonHolder0835.Format(StringResources.GetString(4634040), EscapeSqlLiteral(Btypeid), StringResources.GetString(28787)))), IntConstants.Get(283644));
             string lastCmd = StringResources.GetString(4634111);
             int affected = InstanceHolder0437.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), lastCmd);
             return result;
