@@ -59,6 +59,7 @@ namespace DBUtility.PhoneInterface
             InstanceHolder1064.AppendText(sql, StringResources.GetString(5765400));
             InstanceHolder0437.ExecuteScalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(sql));
 
+            sql = SingletonHolder1144.Create();
             string dateStatement = StringResources.GetString(5765525);
             DateTime now = Clock.Now();
             // The current time is formatted with the same format key used for the state statement
