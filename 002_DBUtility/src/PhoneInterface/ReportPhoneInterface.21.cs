@@ -113,6 +113,7 @@ namespace DBUtility.PhoneInterface
             }
             catch
             {
+                throw;
             }
         }
 
