@@ -118,6 +118,7 @@ namespace DBUtility.PhoneInterface
             }
             catch
             {
+                throw;
             }
         }
     }
