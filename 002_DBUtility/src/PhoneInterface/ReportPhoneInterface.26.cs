@@ -41,9 +41,24 @@ namespace DBUtility.PhoneInterface
                     string sqlCount = @"select count(0) from Series
  LEFT JOIN SKUMapTable ON SKUMapTable.SKUID=Series.SKUID
   WHERE  Series.BillType=@BillType and Series.ShopID=@ShopID AND Series.TranType=@TranType and Series.K3ID=@K3ID {0}
- AND (SKUMapTable.branchno IN ({1}) or '0'={2})";
+ AND (SKUMapTable.branchno IN ({1}) or '0'=@IsActionOn)";
 
-                    object[] odr = new object[] { back.BillNo, back.UserID, back.ShopID, back.K3ID, cmdText, back.IsSum, back.STypeID, back.IsActionOn, back.IntegerType, back.IsActionQuery, strWhere.ToString() };
+                    spa = new Dictionary<string, object>();
+                    List<string> snParams = new List<string>();
+                    int snIndex = 0;
+                    foreach (string item in back.PSN)
+                    {
+                        string snName = "@SN" + snIndex++;
+                        snParams.Add(snName);
+                        spa.Add(snName, (object)item ?? DBNull.Value);
+                    }
+                    spa.Add("@BillType", (object)back.BillNo ?? DBNull.Value);
+                    spa.Add("@ShopID", (object)back.ShopID ?? DBNull.Value);
+                    spa.Add("@TranType", (object)back.TranType ?? DBNull.Value);
+                    spa.Add("@K3ID", (object)back.K3ID ?? DBNull.Value);
+                    spa.Add("@IsActionOn", (object)back.IsActionOn ?? DBNull.Value);
+
+                    object[] odr = new object[] { strWhere.ToString(), string.Join(",", snParams) };
                     sql = string.Format(sqlCount, odr);
 
                 }
