@@ -30,7 +30,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = " and " + strWhere + StringResources.GetString(28787);
             }
             else
-            { strWhere = " and a.FBrevity like '[" + System.Convert.ToChar(65).ToString().ToLower() + "-" + System.Convert.ToChar(90).ToString().ToLower() + "]%'"; }//默认
+            { strWhere = " and FBrevity like '[" + System.Convert.ToChar(65).ToString().ToLower() + "-" + System.Convert.ToChar(90).ToString().ToLower() + "]%'"; }//默认
 
             strCondition = " Select '天波版本:您是否要添加以下往来：'+ "
                 + " Stuff((Select '、'+FName from ICCompany where FStatus!='1' and FName is not null and FBrevity !='undefined' and FBrevity !='' and FBrevity !='0' and FComCatFlag LIKE '%B%' "
@@ -85,13 +85,13 @@ namespace DBUtility.PhoneInterface
         public DataTable GetPTypeUnitCYList(string DbName, string strWhere, int? index)
         {
             string packagingLimit = string.Empty;
-            string orderbyDirection = string.Empty;
+            string orderbyDirection = "order by (select 0)";
             string strWhereDb = string.Empty;
             string ps = string.Empty;
             if (strWhere.Trim().Length != 1)
             {
                 strWhere = " and " + strWhere;
-                ps = " and " + strWhere;
+                ps = strWhere;
             }
             if (index != null)
             {
