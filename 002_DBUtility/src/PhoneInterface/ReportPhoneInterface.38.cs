@@ -74,6 +74,10 @@ namespace DBUtility.PhoneInterface
                 value3[IntConstants.Get(289248)] = StringResources.GetString(5032671);
                 text = SelfHolder020.Format(SelfHolder034.Build(value3), ObjectArrayFactory.CreateArray(IntConstants.Get(289252)));
             }
+            if (string.IsNullOrEmpty(text))
+            {
+                return;
+            }
             DbContext updateContext = InstanceHolder076.Open(StaticHolder72.Current(), StaticHolder57.GetKey(model));
             bool updated;
             CommandType? commandType = default(CommandType?);
