@@ -27,9 +27,8 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         new public static DataTable GetBelrator_BillUserFieldItemCYList(string DbName, string strWhere)
         {
-            // This text begins with "union", so on its own it is not a complete statement; it is
-            // meant to follow another SELECT that has the same two columns, ID and name.
-            string strSql = @" union SELECT 'I'+CONVERT(NVARCHAR(50), WANGLAI_フィールドグループID) ID ,wlfzmc name FROM wlfzfl ";
+            // This text is a complete statement on its own, returning the two columns ID and name.
+            string strSql = @" SELECT 'I'+CONVERT(NVARCHAR(50), WANGLAI_フィールドグループID) ID ,wlfzmc name FROM wlfzfl ";
             return DBOperate.GetDataTable(bllDbContext.InitializeDbContext(DbName), strSql);
         }
         public override DataTable GetBillReportOfBillHead(GetBillReportOfBillHeadObject model)
@@ -82,9 +81,9 @@ namespace DBUtility.PhoneInterface
                 }
             }
 
-            // dts[1] is read only after the first table has a row; if the batch returns one result
-            // set, dts[1] does not exist and this line throws.
-            if (returnDt.Rows.Count > 0 && dts[1].Rows.Count > 0)
+            // dts[1] is read only after the first table has a row and a second result set exists;
+            // if the batch returns one result set, the empty detail table stays in place.
+            if (returnDt.Rows.Count > 0 && dts.Length > 1 && dts[1].Rows.Count > 0)
             {
                 returnDt.Rows[0].SetField("标识", dts[1]);
             }
