@@ -233,7 +233,7 @@ LEFT JOIN (
                                     left join Customer on SaleHead.CustomerCode = Customer.CustomerCode and SaleHead.CompanyCode = Customer.CompanyCode
                                     left join Vender Vc on Customer.CustomerID = Vc.CustomerID 
                                     WHERE   (SaleDetail.SaleType=1 
-                                              " + (sqlHasPower != "1" ? "OR dbo.f_GetSaleHeadList_AmHeads(SaleHead.SaleHeadID)=1" : "") + @")
+                                              " + (intHasPower != 1 ? "OR dbo.f_GetSaleHeadList_AmHeads(SaleHead.SaleHeadID)=1" : "") + @")
                                     and IFMemo = 0 " + strDTCondition + @"
                                     GROUP BY SaleHead.SaleHeadID
                                           ," + (model.CompanyCode.TryToInt() != 363819 ? "0" : "SaleHead.sl6") + @"
@@ -271,7 +271,7 @@ LEFT JOIN (
                                     left join Customer on vSaleHead.CustomerCode = Customer.CustomerCode and vSaleHead.CompanyCode = Customer.CompanyCode
                                     left join Vender Vc on Customer.CustomerID = Vc.CustomerID
                                     WHERE   (VSaleDetail.SaleType=1 
-                                             " + (sqlHasPower != "1" ? "OR dbo.f_GetSaleHeadList_AmHeads(VSaleHead.SaleHeadID)=1" : "") + @" )
+                                             " + (intHasPower != 1 ? "OR dbo.f_GetSaleHeadList_AmHeads(VSaleHead.SaleHeadID)=1" : "") + @" )
                                     and IFMemo = 0 " + strDTCondition + @"
                                     GROUP BY VSaleHead.SaleHeadID
                                           ," + (model.CompanyCode.TryToInt() != 363819 ? "0" : "VSaleHead.sl6") + @"
@@ -294,6 +294,7 @@ LEFT JOIN (
                         || model.IntClassification == Model.PublicClass.ConvertObjToInt(Model.PublicClass.Classification.ChildrenAll)
                         ? @" LEFT JOIN Vender ChildVender ON Ptype.ChildID = ChildVender.VendorID" : "") + @"
                                     " + (model.ExportType.TryToInt() == 1 ? @" LEFT JOIN SaleDetail WITH(NOLOCK) ON Sale.SaleHeadID = SaleDetail.SaleHeadID AND Sale.PtypeID = SaleDetail.PtypeID AND Sale.UnitCode = SaleDetail.UnitCode" : "") + @"
+                                    WHERE 1=1 " + strCalcPtypeIDCondition + @"
                                     ORDER BY" + strOrderBy;
             }
             DataTable dt = MySqlHelper.GetDataTable(DBUtility.PhoneBLL.connectionString, CommandType.Text, strsql);
