@@ -72,9 +72,8 @@ namespace DBUtility.PhoneInterface
             {
                 dtSub = new DataTable();
 
-                // Steps through the rows eight at a time, so only rows 0, 8, 16 and so on become
-                // records. With 20 rows that gives records from rows 0, 8 and 16.
-                for (i1 = 0; i1 < dt.Rows.Count; i1 = i1 + 8)
+                // Steps through every row, so each row becomes a record.
+                for (i1 = 0; i1 < dt.Rows.Count; i1++)
                 {
                     dics = new Dictionary<string, object>();
 
