@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
             }
 
             #region 累计合计
-            DateTime sumDate = Convert.ToDateTime(Model.SearchDate);
+            DateTime sumDate = Convert.ToDateTime(string.IsNullOrEmpty(Model.SearchDate) ? null : Model.SearchDate);
             sumDate = sumDate.AddDays(1);
             totalTable = GetAPARTotalTable(Model.DBName, sumDate.ToString(), Model.SearchDate, Model.OrgID, "CW112");
             if (totalTable.Rows.Count > 0)
