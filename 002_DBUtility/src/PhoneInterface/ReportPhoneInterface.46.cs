@@ -25,6 +25,8 @@ namespace DBUtility.PhoneInterface
             strSql = string.Format(SysStr.UnityData[(int)AppSMRule.GetTotalArrivalQtyByBAILT], Model.ToString(), Model.BillID);
             DataTable TableTotalArrivalQty = this.poolClient.Value.DBQueryFunction(new DBBillParMark(Model, ProcedureMark.JesoonQueryFunctionMark, "TotalArrivalQty", 9, strSql, 2));
 
+            if (TableSerial.Rows.Count == 0)
+                TableSerial.Rows.Add(TableSerial.NewRow());
             Dic.Add("SerialField1", TableSerial.Rows[0]["SerialField1"].ToString());
             Dic.Add("SerialField2", TableSerial.Rows[0]["SerialField2"].ToString());
             Dic.Add("SerialField3", TableSerial.Rows[0]["SerialField3"].ToString());
