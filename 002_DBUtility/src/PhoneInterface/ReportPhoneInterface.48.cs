@@ -44,7 +44,7 @@ namespace DBUtility.PhoneInterface
 	                        dbo.FormatNumeric(isnull(PI2.Quantity-PI2.OrderQuantity,pt.TotalRepertory),*SysSetting.PriceDecimalDigits*) as TotalRepertory,dbo.FormatNumeric(isnull(pt.GroupBuyPrice,0),*SysSetting.PriceDecimalDigits*) GroupBuyPrice,dbo.FormatNumeric(case pt.isplprice when 1 then isnull(pt.PLPrice,pt.price) else isnull(pt.Price,0) end ,*SysSetting.PriceDecimalDigits*) PPrice,
 	                        case pt.isplprice when 1 then N'零售价' else N'批发价' end PLPriceTitle,case pt.isplprice when 1 then '1' else '0' end PLPriceValue,
 	                        pt.OPrice as OPriceValue,dbo.FormatNumeric(pt.OPrice,*SysSetting.PriceDecimalDigits*) as OPrice,
-	                        pt.Price as PriceValue,case pt.Price when 0 then '' else '' end +dbo.FormatNumeric(pt.Price,*SysSetting.PriceDecimalSettheDigits*) as Price,
+	                        pt.Price as PriceValue,case pt.Price when 0 then '' else '' end +dbo.FormatNumeric(pt.Price,*SysSetting.PriceDecimalDigits*) as Price,
 	                        isnull(pp.CountType,'0') as CountTypeValue,case isnull(pp.CountType,'0') when '0' then N'非计重产品' else N'短称重' end as CountTypeTitle,case pp.CountType when '1' then N'短称重' when '2' then N'长称重' else N'' end as CountType,isnull(pw.SpecValueName,N'无') as PSpecValueName,
 	                        case when (select COUNT(*) from EnumValue where EnumID='ebe473cf-673a-48ef-aade-dc0d07c8cd31' and EnumValue='建议零售价（允许改价）')>0 then '1' else '0' end IsAllowEditPrice,
 	                        case pt.IsPriceUnitID when '0' then isnull(pu.UnitName,N'数量') else isnull(pu2.UnitName,N'数量') end as CountUnit,dbo.FormatNumeric(isnull(PS.Income,0),4) as Income,isnull(PS.Income,0) as IncomeValue
