@@ -13,12 +13,14 @@ namespace DBUtility.PhoneInterface
             string moneysql = "";
             string pricesql = "";
 
-            if (SingletonHolder0595.AreEqual(Holder048.TrimText(ename), ""))
+            ename = EscapeSqlLiteral(ename);
+            if (!SingletonHolder0595.AreEqual(Holder048.TrimText(ename), ""))
             {
                 moneysql = SingletonHolder0835.Format(StringResources.GetString(4536271), ename, StringResources.GetString(30185));
                 pricesql = SingletonHolder0835.Format(StringResources.GetString(4536304), ename, StringResources.GetString(28787));
             }
 
+            if (edate != null) edate = edate.Replace("'", "''");
             string[] date = StringArrayFactory.CreateArray(IntConstants.Get(280668));
             date[IntConstants.Get(280672)] = StringResources.GetString(4536343);
             date[IntConstants.Get(280676)] = edate;
@@ -48,6 +50,7 @@ namespace DBUtility.PhoneInterface
                 pricesql = SingletonHolder0835.Format(StringResources.GetString(4536304), ename, StringResources.GetString(28787));
             }
 
+            if (edate != null) edate = edate.Replace("'", "''");
             string[] date = StringArrayFactory.CreateArray(IntConstants.Get(280708));
             date[IntConstants.Get(280712)] = StringResources.GetString(4537809);
             date[IntConstants.Get(280716)] = edate;
