@@ -25,7 +25,7 @@ namespace DBUtility.PhoneInterface
             tmpModel.SourceListNo = String.IsNullOrEmpty(tmpModel.SourceListNo) ? defaultValue : tmpModel.SourceListNo;
 
             string strSQLBillIndex = StringResources.GetString(9128609);
-            string tmpSQLBillIndex = String.Format(strSQLBillIndex,
+            string tmpSQLBillIndex = String.Format(strSQLBillIndex, SqlValues(
                 tmpModel.PickBillNo,
                 tmpModel.ListNo,
                 tmpModel.WHCode,
@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
                 tmpModel.CompletionTime,
                 tmpModel.PickWorkerIndexCode,
                 tmpModel.ContractorCode,
-                tmpModel.DeviceCode);
+                tmpModel.DeviceCode));
 
             string resultBillInfoSQL = "";
             for (int i = 0; i < Model.pickBillInfos.Count; i++)
@@ -53,7 +53,7 @@ namespace DBUtility.PhoneInterface
                 Model.pickBillInfos[i].sourceListNo = String.IsNullOrEmpty(Model.pickBillInfos[i].sourceListNo) ? defaultValue : Model.pickBillInfos[i].sourceListNo;
 
                 string strSQLBillInfo = StringResources.GetString(9134265);
-                string tmpSQliQuantity = String.Format(strSQLBillInfo,
+                string tmpSQliQuantity = String.Format(strSQLBillInfo, SqlValues(
                     tmpModel.PickBillNo,
                     Model.pickBillInfos[i].whCode,//仓库编码 
                     Model.pickBillInfos[i].cargoCode,
@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
                     Model.pickBillInfos[i].sourceListNo,
                     Model.pickBillInfos[i].isGift,
                     Model.pickBillInfos[i].contractorCode,
-                    Model.pickBillInfos[i].deviceCode);
+                    Model.pickBillInfos[i].deviceCode));
                 resultBillInfoSQL = resultBillInfoSQL + tmpSQliQuantity;
             }
 
@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
                 Model.billHeaderAtts[i].expectedDate = String.IsNullOrEmpty(Model.billHeaderAtts[i].expectedDate) ? defaultValue : Model.billHeaderAtts[i].expectedDate;
 
                 string strBillHeaderAtt = StringResources.GetString(9106809);
-                string tmpSQLBillHeader = String.Format(strBillHeaderAtt,
+                string tmpSQLBillHeader = String.Format(strBillHeaderAtt, SqlValues(
                     tmpModel.PickBillNo,
                     Model.billHeaderAtts[i].listNo,
                     Model.billHeaderAtts[i].gsWBillNo,
@@ -108,7 +108,7 @@ namespace DBUtility.PhoneInterface
                     Model.billHeaderAtts[i].mailNo,
                     Model.billHeaderAtts[i].wareHouseCode,
                     Model.billHeaderAtts[i].sourceBillType,
-                    Model.billHeaderAtts[i].sourceBillNo);
+                    Model.billHeaderAtts[i].sourceBillNo));
                 resultBillHeaderAttSQL = resultBillHeaderAttSQL + tmpSQLBillHeader;
             }
 
