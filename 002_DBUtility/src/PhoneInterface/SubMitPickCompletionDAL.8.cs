@@ -28,6 +28,7 @@ namespace DBUtility.PhoneInterface
             string AFFileName = "";
             string AFFileGUID = "";
             string AFFileShowName = "";
+            bool saved = true;
 
             List<string> List = SingletonHolder0592.Create();
 
@@ -50,7 +51,7 @@ namespace DBUtility.PhoneInterface
                 {
                     InstanceHolder069.Add(List, SingletonHolder0336.Get(ZitherToken.Get(DataPickModel)));
                 }
-                FSBL = SingletonHolder0835.Format(StringResources.GetString(9140631), SelfHolder043.Get(ZitherToken.Get(DataPickModel)), StringResources.GetString(9114618));
+                FSBL = SingletonHolder0835.Format(StringResources.GetString(9140631), SqlText(SelfHolder043.Get(ZitherToken.Get(DataPickModel))), StringResources.GetString(9114618));
 
                 var Dt_AF = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(DataPickModel)), FSBL)), IntConstants.Get(343244));
                 if (QuiverToken.Get(SingletonHolder130.Count2(Dt_AF)) > IntConstants.Get(343248))
@@ -97,7 +98,7 @@ namespace DBUtility.PhoneInterface
                         int loadAF = SentinelHolder27.Save(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(DataPickModel)), multiArray, Image);
                     }
                     catch (Exception ex)
-                    { }
+                    { saved = false; }
                 }
                 string data_QRCODE = SingletonHolder80.Concat(StringResources.GetString(9140949), strAFfilenameList);
                 int loadInt = SingletonHolder1033.Update(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(DataPickModel)), data_QRCODE);
@@ -121,7 +122,7 @@ namespace DBUtility.PhoneInterface
                 {
                     InstanceHolder069.Add(List, Holder144.Get(ExposedHolder119.Get(DataCompletionModel)));
                 }
-                FSBL = SingletonHolder0835.Format(StringResources.GetString(9141523), SharedHolder035.Get(ExposedHolder119.Get(DataCompletionModel)), StringResources.GetString(9114618));
+                FSBL = SingletonHolder0835.Format(StringResources.GetString(9141523), SqlText(SharedHolder035.Get(ExposedHolder119.Get(DataCompletionModel))), StringResources.GetString(9114618));
 
                 System.Data.DataTable Dt_AF = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(DataCompletionModel)), FSBL)), IntConstants.Get(343316));
                 if (QuiverToken.Get(SingletonHolder130.Count2(Dt_AF)) > IntConstants.Get(343320))
@@ -168,12 +169,12 @@ namespace DBUtility.PhoneInterface
                         int loadAF = SentinelHolder27.Save(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(DataCompletionModel)), multiArray, Image);
                     }
                     catch (Exception ex)
-                    { }
+                    { saved = false; }
                 }
                 string data_QRCODE = SingletonHolder80.Concat(StringResources.GetString(9140949), strAFfilenameList);
                 int loadInt = SingletonHolder1033.Update(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(DataCompletionModel)), data_QRCODE);
             }
-            return IntConstants.Get(343368) != 0;
+            return saved && IntConstants.Get(343368) != 0;
         }
     }
 }
