@@ -38,7 +38,7 @@ namespace DBUtility.PhoneInterface
             bool flag = false;
 
             DataTable dt = new DataTable();
-            string sql = " Select #Qty=isnull(Qty,0) from jxc_inventory_detail where  inventory_status = " + (int)Inventory_Status.Enable + " and virtualwarehouse_guid = '" + InterfaceDeclare.Disp_Good + "' and product_guid =(Select guid from jxc_shelves where [code]=@code and a[shelveslevel]=@virtualname)";
+            string sql = " Select #Qty=isnull(Qty,0) from jxc_inventory_detail where  inventory_status = " + (int)Inventory_Status.Enable + " and virtualwarehouse_guid = '" + InterfaceDeclare.Disp_Good + "' and product_guid =(Select guid from jxc_shelves where [code]=@code and [shelveslevel]=@virtualname)";
 
             // Both values fall back to an empty string when null, like the single-code lookup.
             dt = DbHelperSQL.Query(sql, new SqlParameter("@code", ZTCode ?? string.Empty), new SqlParameter("@virtualname", virtualname ?? string.Empty)).Tables[0];
@@ -56,7 +56,7 @@ namespace DBUtility.PhoneInterface
         public DataTable GetListvirtualData(string virtualname)
         {
             DataTable dt = new DataTable();
-            var sql = "select code from jxc_shelves where a[shelveslevel]=@virtualname";
+            var sql = "select code from jxc_shelves where [shelveslevel]=@virtualname";
             // A null level name is passed as an empty string rather than as a database null.
             dt = DbHelperSQL.Query(sql, new SqlParameter("@virtualname", virtualname ?? string.Empty)).Tables[0];
             return dt;
@@ -74,7 +74,7 @@ namespace DBUtility.PhoneInterface
         public string GetDispatchShareUrl(Model.JsonClass.GetDispatchShareUrlObject model)
         {
             string result = string.Empty;
-            var sql = string.Format("select guid from jxc_dispatchvoucher where DispatchVoucherNumber = @queryNoticeCode and appkey = @appKey and appsecret = @appSecret");
+            var sql = string.Format("select shareurl from rtb_shareurl where materialcode = @queryNoticeCode and appkey = @appKey and appsecret = @appSecret");
             using (var db = DbContext.Create(DataBaseID.DataBase))
             {
                 // When a row matches the notice number, key and secret, its stored value is
