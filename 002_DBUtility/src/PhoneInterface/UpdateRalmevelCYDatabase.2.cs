@@ -100,13 +100,13 @@ namespace DBUtility.PhoneInterface
         /// <returns>返回表</returns>
         public static DataTable SqliteBelrator_PromoRule_listCYH(string DbName, string XW) {
             XW = string.IsNullOrEmpty(XW) ? "" : " WHERE [Status]='Y' And " + XW + " ";
-            string sqlstring = @"Select Unid,Bill,Sec,Status,ICode,Stype,StockOut From B_PromoStock " + //[限制商品-库存清单][(1-限制、2-不限制)]
+            string sqlstring = @"Select * From (Select Unid,Bill,Sec,Status,ICode,Stype,StockOut From B_PromoStock " + //[限制商品-库存清单][(1-限制、2-不限制)]
                                " UNION ALL " +
                                @"Select Unid,Bill,Sec,Status,BCode as ICode,Ptype as Stype,StockP1 as StockOut From B_PromoBtype " + //[让利会员-折扣对应会员清单]
                                " UNION ALL " +
                                @"Select Unid,Bill,Sec,Status,ICode,Ptype as Stype,StockP1 as StockOut From B_PromoPtype " + //[商品分类-折扣清单]
                                " UNION ALL " +
-                               @"Select Unid,Bill,Sec,Status,ICode,'AG' as Stype,GiftNumber as StockOut From B_PromoEtype " + XW; //[赠品内容]
+                               @"Select Unid,Bill,Sec,Status,ICode,'AG' as Stype,GiftNumber as StockOut From B_PromoEtype) T " + XW; //[赠品内容]
             return SqliteHelper.ExecuteDataTable(CommonFileds.getDataConnection().ConnectionString(DbName), sqlstring);
         }
 
@@ -142,7 +142,7 @@ namespace DBUtility.PhoneInterface
         /// <returns>返回表</returns>
         public static DataTable SqliteBelrator_PromoStockCYH(string DbName, string XW) {
             XW = string.IsNullOrEmpty(XW) ? "" : " WHERE [Status]='Y' And " + XW + " ";
-            string sqlstring = @"Select Unid,Bill,Sec,Status,Stype,ICode as Stype,isnull(ICode,StockOut) as StockOut From B_PromoStock " + XW;
+            string sqlstring = @"Select Unid,Bill,Sec,Status,ICode,Stype,StockOut From B_PromoStock " + XW;
             return SqliteHelper.ExecuteDataTable(CommonFileds.getDataConnection().ConnectionString(DbName), sqlstring);
         }
 
