@@ -184,9 +184,9 @@ namespace DBUtility.PhoneInterface
             {
                 XW = "";
             }
-            SqlParameter[] param = new SqlParameter[] { 
-            new SqlParameter("@{XW}", XW)
-         };
+            List<SqlParameter> list = new List<SqlParameter>();
+            string names = AddInParameters(XW, list);
+            SqlParameter[] param = list.ToArray();
             // This fallback runs after the parameter has already been built, so only the local XW
             // changes.
             if (string.IsNullOrWhiteSpace(XW))
@@ -194,7 +194,7 @@ namespace DBUtility.PhoneInterface
                 XW = "888" + "88888888888888888888888888888888";
             }
             // The marker row is listed literally, so it is returned for any XW.
-            string sql = "SELECT *,1Flag\r\n                                    FROM   View_AutoSignSetCYH\r\n                                    WHERE  XW = '888" + "88888888888888888888888888888888' OR XW IN (@{XW})";
+            string sql = "SELECT *,1Flag\r\n                                    FROM   View_AutoSignSetCYH\r\n                                    WHERE  XW = '888" + "88888888888888888888888888888888' OR XW IN (" + names + ")";
             return Execute.ExecuteDatatable(DbContext.GetDbContextBySharding(typeof(UserID).GetEnumText(DbName)), CommandType.Text, sql, param);
         }
 
@@ -231,14 +231,14 @@ namespace DBUtility.PhoneInterface
                 XW = "";
             }
             SqlParameter[] param = new SqlParameter[] { 
-            new SqlParameter("@{XW}", XW)
+            new SqlParameter("@XW", XW)
          };
             if (string.IsNullOrWhiteSpace(XW))
             {
                 XW = "888" + "88888888888888888888888888888888";
             }
             // The marker row is listed literally, so it is returned for any XW.
-            string sql = "SELECT *,1Flag\r\n                                    FROM   View_PtypeClassCYH\r\n                                    WHERE  XW = '888" + "88888888888888888888888888888888' OR XW IN (@{XW})";
+            string sql = "SELECT *,1Flag\r\n                                    FROM   View_PtypeClassCYH\r\n                                    WHERE  XW = '888" + "88888888888888888888888888888888' OR XW IN (@XW)";
             return Execute.ExecuteDatatable(DbContext.GetDbContextBySharding(typeof(UserID).GetEnumText(DbName)), CommandType.Text, sql, param);
         }
 
@@ -252,13 +252,13 @@ namespace DBUtility.PhoneInterface
                 XW = "";
             }
             SqlParameter[] param = new SqlParameter[] { 
-            new SqlParameter("@{XW}", XW)
+            new SqlParameter("@XW", XW)
          };
             if (string.IsNullOrWhiteSpace(XW))
             {
                 XW = "888" + "88888888888888888888888888888888";
             }
-            string sql = "SELECT *,1Flag\r\n                                    FROM   View_PtypeClass_RelatedCYH\r\n                                    WHERE  XW = '888" + "88888888888888888888888888888888' OR XW IN (@{XW})";
+            string sql = "SELECT *,1Flag\r\n                                    FROM   View_PtypeClass_RelatedCYH\r\n                                    WHERE  XW = '888" + "88888888888888888888888888888888' OR XW IN (@XW)";
             return Execute.ExecuteDatatable(DbContext.GetDbContextBySharding(typeof(UserID).GetEnumText(DbName)), CommandType.Text, sql, param);
         }
 
@@ -272,13 +272,13 @@ namespace DBUtility.PhoneInterface
                 XW = "";
             }
             SqlParameter[] param = new SqlParameter[] { 
-            new SqlParameter("@{XW}", XW)
+            new SqlParameter("@XW", XW)
          };
             if (string.IsNullOrWhiteSpace(XW))
             {
                 XW = "888" + "88888888888888888888888888888888";
             }
-            string sql = "" + "SELECT *,1 Flag FROM   View_PtypeCollectionCYH WHERE  XW = '888" + "88888888888888888888888888888888' OR XW IN (@{XW})";
+            string sql = "" + "SELECT *,1 Flag FROM   View_PtypeCollectionCYH WHERE  XW = '888" + "88888888888888888888888888888888' OR XW IN (@XW)";
             return Execute.ExecuteDatatable(DbContext.GetDbContextBySharding(typeof(UserID).GetEnumText(DbName)), CommandType.Text, sql, param);
         }
 
