@@ -12,9 +12,10 @@ namespace DBUtility.PhoneInterface
         #region 客户类型扩展属性
         public static DataTable SqliteBelrator_BTypeExtendInfoCYH(string DbName, string XW)
         {
-            XW = StringHelper.isStringEmpty(XW) ? "全部" : StringHelper.isEqual("全部", XW, false) ? "" : XW;
+            SqlParameter[] pars = { new SqlParameter("@XW", XW == null ? "" : XW) };
+            XW = StringHelper.isStringEmpty(XW) ? "" : StringHelper.isEqual("全部", XW, false) ? "" : " and convert(varchar,xw)=@XW ";
             string sql = @"SELECT name as BTypeExtendInfoName,value AS BTypeExtendInfoValue, desc1 as EditForm,value2 FROM  dbo.ralmevelYH_SysConfig WHERE state=0 " + XW;
-            return NewDataBase(DbName).ExecuteDataTable(sql, null);
+            return NewDataBase(DbName).ExecuteDataTable(sql, pars);
         }
 
         #endregion
@@ -22,7 +23,7 @@ namespace DBUtility.PhoneInterface
         #region 客户日常拜访次数限制（考勤限制）
         public static DataTable SqliteBelrator_UserKaoQinTimeCYH(string DbName, string XW)
         {
-            XW = StringHelper.isStringEmpty(XW) ? "全部" : "";
+            XW = StringHelper.isStringEmpty(XW) ? "" : "";
             string sql = @"SELECT  name AS UserKaoQinTimeName,value AS UserKaoQinTimeValue,value2 FROM  dbo.ralmevelYH_SysConfig WHERE state=0 "+XW;
             return NewDataBase(DbName).ExecuteDataTable(sql, null);
         }
@@ -40,7 +41,7 @@ namespace DBUtility.PhoneInterface
         #region 客户联系人职务表
         public static DataTable SqliteBelrator_ContactsCYH(string DbName, string XW)
         {
-            XW = StringHelper.isStringEmpty(XW) ? "全部" : "";
+            XW = StringHelper.isStringEmpty(XW) ? "" : "";
             string sql = @"SELECT ID, " +
                          "sys1_Contacts AS Contacts from dbo.ralmevel_sys1_condition WHERE sys1_state=0 and type=2  "+XW;
             return NewDataBase(DbName).ExecuteDataTable(sql, null);
@@ -49,9 +50,10 @@ namespace DBUtility.PhoneInterface
         #region 客户级别
         public static DataTable SqliteBelrator_BTypeLevelCYH(string DbName, string XW)
         {
-            XW = StringHelper.isStringEmpty(XW) ? "全部" : StringHelper.isEqual("全部", XW, false) ? "" : XW;
+            SqlParameter[] pars = { new SqlParameter("@XW", XW == null ? "" : XW) };
+            XW = StringHelper.isStringEmpty(XW) ? "" : StringHelper.isEqual("全部", XW, false) ? "" : " and convert(varchar,xw)=@XW ";
             string sql = @"SELECT name as BTypeLevelName,value AS BTypeLevelValue, desc1 as EditForm,value2 FROM  dbo.ralmevelYH_SysConfig WHERE state=0  and type=2"+XW;
-            return NewDataBase(DbName).ExecuteDataTable(sql, null);
+            return NewDataBase(DbName).ExecuteDataTable(sql, pars);
         }
         #endregion
         #region 客户交易类型
@@ -71,9 +73,10 @@ namespace DBUtility.PhoneInterface
         #region 客户附件类型
         public static DataTable SqliteBelrator_BTypeImageTypeCYH(string DbName, string XW)
         {
-            XW = StringHelper.isStringEmpty(XW) ? "全部" : StringHelper.isEqual("全部", XW, false) ? "" : XW;
+            SqlParameter[] pars = { new SqlParameter("@XW", XW == null ? "" : XW) };
+            XW = StringHelper.isStringEmpty(XW) ? "" : StringHelper.isEqual("全部", XW, false) ? "" : " and convert(varchar,xw)=@XW ";
             string sql = @"SELECT name as BTypeImageTypeName,value AS BTypeImageTypeValue, desc1 as EditForm,value2 FROM  dbo.ralmevelYH_SysConfig WHERE state=0 and type=4"+XW;
-            return NewDataBase(DbName).ExecuteDataTable(sql, null);
+            return NewDataBase(DbName).ExecuteDataTable(sql, pars);
         }
         #endregion
         #region 签到附件类型
@@ -126,7 +129,7 @@ namespace DBUtility.PhoneInterface
         #region 联系单位表
         public static DataTable SqliteBelrator_MyCustomerNetworkCYH(string DbName, string XW)
         {
-            XW = StringHelper.isStringEmpty(XW) ? "全部" : "";
+            XW = StringHelper.isStringEmpty(XW) ? "" : "";
             string sql = @"SELECT ID,sys_name AS MyCustomerNetworkName FROM dbo.ralmevelYH_SysConfig WHERE  sys_status=0 and type=17 " + XW;
             return NewDataBase(DbName).ExecuteDataTable(sql, null);
         }
