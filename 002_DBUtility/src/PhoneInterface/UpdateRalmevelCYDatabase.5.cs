@@ -74,13 +74,13 @@ namespace DBUtility.PhoneInterface
             DbHelperSQL sql = CreateDbHelperSQL(DbName);
             //合并款号并查询重复
             sb.Append("update  " + DbName + ".dbo.Belrator_BluetoothPrintStyle set OrderAllNo=BillNo");
-            sb.Append(" update aaa set OrderAllNo=(select BillNo+',' from " + DbName + ".dbo.Belrator_BluetoothPrintStyle where BillNo<>'' and OrderAllNo like '%,'+BillNo+',%'FOR XML PATH(''))");
+            sb.Append(" update aaa set OrderAllNo=(select BillNo+',' from " + DbName + ".dbo.Belrator_BluetoothPrintStyle where BillNo<>'' and ','+aaa.OrderAllNo+',' like '%,'+BillNo+',%'FOR XML PATH(''))");
             sb.Append(" from " + DbName + ".dbo.Belrator_BluetoothPrintStyle aaa");
             sb.Append(" where ID in(select id from (SELECT id,OrderAllNo FROM " + DbName + ".dbo.Belrator_BluetoothPrintStyle A");
             sb.Append(" WHERE (SELECT COUNT(*) FROM " + DbName + ".dbo.Belrator_BluetoothPrintStyle WHERE A.OrderAllNo=OrderAllNo)>1)as a)");
             sql.ExcuteBySql(sb.ToString());
             sb = GetSQLStringBuilder();
-            sb.Append("update Belrator_BluetoothPrintStyle set OrderAllNo=(SUBSTRING(OrderAllNo, 0, len(OrderAllNo)));");
+            sb.Append("update " + DbName + ".dbo.Belrator_BluetoothPrintStyle set OrderAllNo=(SUBSTRING(OrderAllNo, 0, len(OrderAllNo))) where OrderAllNo like '%,';");
             sql.ExcuteBySql(sb.ToString());
             //去重
             sb = GetSQLStringBuilder();
@@ -159,7 +159,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public static DataTable SqliteBelrator_DailyStyleCYH(string DbName, string XW)
         {
-            XW = string.IsNullOrEmpty(XW) ? "0" : GetCyAndXwIdSql("111113", XW, "'') not in ('");
+            XW = string.IsNullOrEmpty(XW) ? "0=0" : GetCyAndXwIdSql("111113", XW, "'') not in ('");
             string sqlTable = "select CONVERT(varchar(100), NowTime, 23) NowTime,OrderAllNo_New as OrderAllNo,Style_id,StyleNo ,StyleName ,MarkNo ,MarkColor ,BillNo ,isnull( sum(CutNumber),0) CutNumber " +
                               "from Belrator_DailyStyle " +
                               " where  " + XW + @" 
@@ -174,7 +174,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public static DataTable SqliteBelrator_DailyStyleFieldCYH(string DbName, string XW)
         {
-            XW = string.IsNullOrEmpty(XW) ? "'0'" : GetCyAndXwIdSql("111113", XW, "'') not in ('");
+            XW = string.IsNullOrEmpty(XW) ? "0=0" : GetCyAndXwIdSql("111113", XW, "'') not in ('");
             string sqlTable = "select CONVERT(varchar(100), NowTime, 23) NowTime ,OrderAllNo ,OrderAllNo_New,Style_id,StyleNo ,StyleName ,MarkNo ,MarkColor ,BillNo  ,isnull( sum(CutNumber),0) CutNumber,OperName "+
                               "from Belrator_DailyStyle " +
                               " where " + XW + @" 
@@ -189,7 +189,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public static DataTable SqliteBelrator_DailyStyleOfUserCYH(string DbName,string XW)
         {
-            XW = string.IsNullOrEmpty(XW) ? "'0'" : GetCyAndXwIdSql("111113", XW, "'') not in ('");
+            XW = string.IsNullOrEmpty(XW) ? "0=0" : GetCyAndXwIdSql("111113", XW, "'') not in ('");
             string sqlTable = "select CONVERT(varchar(100), NowTime, 23) NowTime,OrderAllNo_New as OrderAllNo,Style_id,StyleNo ,StyleName ,MarkNo ,MarkColor ,BillNo  ,isnull( sum(CutNumber),0) CutNumber,OperUser " +
                               "from Belrator_DailyStyle " +
                               " where " + XW + @" 
@@ -204,7 +204,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public static DataTable SqliteBelrator_GraspPayAccountInfoCYH(string DbName, string XW)
         {
-            XW = string.IsNullOrEmpty(XW) ? "'0'" : GetCyAndXwIdSql("111113", XW, "'') not in ('");
+            XW = string.IsNullOrEmpty(XW) ? "0=0" : GetCyAndXwIdSql("111113", XW, "'') not in ('");
             string sqlTable = "select Id ,OperUser ,Ststus ,etime ,RemitCustomer ,RemitObject ,RemitType ,SortType_id ,CustomerGrade ,OrderClose ,OtherExpenses ,Scheduler ,etime ,EditAdd ,FinanceComfirm ,FinanceConfirmer ,CheckAdd ,CheckConfirm ,CheckConfirmer ,OrderWages ,WagesRate " +
                               "from brimetor_GraspPayAccountInfo " +
                               " where " +XW + @" 
