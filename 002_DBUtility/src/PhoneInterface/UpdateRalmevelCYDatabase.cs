@@ -407,7 +407,7 @@ namespace DBUtility.PhoneInterface
                                       }}
                                     }}";
 
-            string SqlStr = $@" select t_Id,t_Type,t_Name,t_Code,t_PhoneNumber from Belrator_Btype {XW}";
+            string SqlStr = $@" select t_Id,t_Type,t_Name,t_Code,t_PhoneNumber from Belrator_Btype where {XW}";
             return UpdateRalmevelCYDataSet(DataTool.SqlHelper.ExecuteDataTable(GetConnectionStringByDbName(DbName, ConfigDbType.Business), CommandType.Text, SqlStr), GetServerSqlType(DbName));
         }
         #endregion
