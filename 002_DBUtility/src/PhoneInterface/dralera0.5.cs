@@ -39,11 +39,11 @@ namespace DBUtility.PhoneInterface
             StringBuilder strSql = new StringBuilder();
             if (PTypeid.Trim() != "")
             {
-                strWhere = string.Format("{0} and {1} like '%{2}%'", strWhere, "1=1", PTypeid.Replace("'", "''"));
+                strWhere = string.Format("{0} and {1} like '%{2}%'", strWhere, "BasTemp.Ptypeid", PTypeid.Replace("'", "''"));
             }
             if (KTypeid.Trim() != "")
             {
-                strWhere = string.Format("{0} and {1} = '{2}'", strWhere, "1=1", KTypeid.Replace("'", "''"));
+                strWhere = string.Format("{0} and {1} = '{2}'", strWhere, "BasTemp.KTypeid", KTypeid.Replace("'", "''"));
             }
 
             strSql.Append("select StockGoodsNumber.ModelID ModelID,StockGoodsNumber.KTypeid KTypeid,StorageRack.KTypeName KTypeName,");
@@ -166,6 +166,7 @@ left join STypeModel on STypeModel.STypeID=VipCardType.STypeID
                         result.Rows[num].Delete();
                     }
                 }
+                result.AcceptChanges();
             }
             DataTable list2 = GetList(model.DbName, model.STypeID, model.BeginDate, model.EndDate, "ADD_UsedAmount").Copy();
             foreach (DataRow dataRow in list2.Rows)
