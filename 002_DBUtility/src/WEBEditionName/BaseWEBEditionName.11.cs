@@ -25,9 +25,9 @@ namespace DBUtility.WEBEditionName
                 {
                     string[] strarr = StringArrayFactory.CreateArray(IntConstants.Get(80836));
                     strarr[IntConstants.Get(80840)] = StringResources.GetString(1411614);
-                    strarr[IntConstants.Get(80844)] = InstanceHolder1375.Read(Holder048.TrimText(carName), StringResources.GetString(35630), "");
+                    strarr[IntConstants.Get(80844)] = EscapeSqlLiteral(InstanceHolder1375.Read(Holder048.TrimText(carName), StringResources.GetString(35630), ""));
                     strarr[IntConstants.Get(80848)] = StringResources.GetString(1411739);
-                    strarr[IntConstants.Get(80852)] = carID;
+                    strarr[IntConstants.Get(80852)] = EscapeSqlLiteral(carID);
                     strarr[IntConstants.Get(80856)] = StringResources.GetString(346083);
 
                     resultstr = SelfHolder034.Build(strarr);
@@ -43,9 +43,9 @@ namespace DBUtility.WEBEditionName
                 {
                     string[] strarr = StringArrayFactory.CreateArray(IntConstants.Get(80872));
                     strarr[IntConstants.Get(80876)] = StringResources.GetString(1411809);
-                    strarr[IntConstants.Get(80880)] = InstanceHolder1375.Read(Holder048.TrimText(deviceImei), StringResources.GetString(35630), "");
+                    strarr[IntConstants.Get(80880)] = EscapeSqlLiteral(InstanceHolder1375.Read(Holder048.TrimText(deviceImei), StringResources.GetString(35630), ""));
                     strarr[IntConstants.Get(80884)] = StringResources.GetString(1411739);
-                    strarr[IntConstants.Get(80888)] = carID;
+                    strarr[IntConstants.Get(80888)] = EscapeSqlLiteral(carID);
                     strarr[IntConstants.Get(80892)] = StringResources.GetString(346083);
 
                     resultstr = SelfHolder034.Build(strarr);
@@ -60,17 +60,17 @@ namespace DBUtility.WEBEditionName
 
                 string sqlFormat = StringResources.GetString(1411990);
                 object[] values = ObjectArrayFactory.CreateArray(IntConstants.Get(80904));
-                values[IntConstants.Get(80908)] = Holder048.TrimText(carName);
-                values[IntConstants.Get(80912)] = volume;
-                values[IntConstants.Get(80916)] = weight;
-                values[IntConstants.Get(80920)] = Holder048.TrimText(driverUserID);
-                values[IntConstants.Get(80924)] = Holder048.TrimText(dischargerUserIDs);
-                values[IntConstants.Get(80928)] = Holder048.TrimText(dischargerUserNames);
+                values[IntConstants.Get(80908)] = EscapeSqlLiteral(Holder048.TrimText(carName));
+                values[IntConstants.Get(80912)] = EscapeSqlLiteral(volume);
+                values[IntConstants.Get(80916)] = EscapeSqlLiteral(weight);
+                values[IntConstants.Get(80920)] = EscapeSqlLiteral(Holder048.TrimText(driverUserID));
+                values[IntConstants.Get(80924)] = EscapeSqlLiteral(Holder048.TrimText(dischargerUserIDs));
+                values[IntConstants.Get(80928)] = EscapeSqlLiteral(Holder048.TrimText(dischargerUserNames));
                 int timeIndex = IntConstants.Get(80932);
                 now = Clock.Now();
                 values[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
-                values[IntConstants.Get(80936)] = Holder048.TrimText(carID);
-                values[IntConstants.Get(80940)] = Sentinel0052.IsNullOrEmpty(deviceImei) ? "" : Holder048.TrimText(deviceImei);
+                values[IntConstants.Get(80936)] = EscapeSqlLiteral(Holder048.TrimText(carID));
+                values[IntConstants.Get(80940)] = Sentinel0052.IsNullOrEmpty(deviceImei) ? "" : EscapeSqlLiteral(Holder048.TrimText(deviceImei));
 
                 resultstr = SelfHolder020.Format(sqlFormat, values);
 
@@ -89,7 +89,7 @@ namespace DBUtility.WEBEditionName
                 if ((Sentinel0052.IsNullOrEmpty(carName) ? 1 : 0) == IntConstants.Get(80956))
                 {
                     resultstr = SingletonHolder0835.Format(StringResources.GetString(1411614),
-                        SentinelHolder11.Concat(SelfHolder061.Apply(Holder048.TrimText(carName), CharArrayFactory.CreateArray(IntConstants.Get(80960))), CharArrayFactory.CreateArray(IntConstants.Get(80964))), StringResources.GetString(1413218));
+                        EscapeSqlLiteral(SentinelHolder11.Concat(SelfHolder061.Apply(Holder048.TrimText(carName), CharArrayFactory.CreateArray(IntConstants.Get(80960))), CharArrayFactory.CreateArray(IntConstants.Get(80964)))), StringResources.GetString(1413218));
 
                     if ((int)SingletonHolder0104.Scalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), resultstr) > IntConstants.Get(80968))
                     {
@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
                 if ((Sentinel0052.IsNullOrEmpty(deviceImei) ? 1 : 0) == IntConstants.Get(80976))
                 {
                     resultstr = SingletonHolder0835.Format(StringResources.GetString(1411809),
-                        InstanceHolder1375.Read(Holder048.TrimText(deviceImei), StringResources.GetString(35630), ""), StringResources.GetString(1413218));
+                        EscapeSqlLiteral(InstanceHolder1375.Read(Holder048.TrimText(deviceImei), StringResources.GetString(35630), "")), StringResources.GetString(1413218));
 
                     if ((int)SingletonHolder0104.Scalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), resultstr) > IntConstants.Get(80980))
                     {
@@ -117,16 +117,16 @@ namespace DBUtility.WEBEditionName
                 string sqlFormat = StringResources.GetString(1413253);
                 object[] values = ObjectArrayFactory.CreateArray(IntConstants.Get(80988));
                 values[IntConstants.Get(80992)] = carID;
-                values[IntConstants.Get(80996)] = SentinelHolder11.Concat(SelfHolder061.Apply(Holder048.TrimText(carName), CharArrayFactory.CreateArray(IntConstants.Get(81000))), CharArrayFactory.CreateArray(IntConstants.Get(81004)));
-                values[IntConstants.Get(81008)] = volume;
-                values[IntConstants.Get(81012)] = weight;
-                values[IntConstants.Get(81016)] = driverUserID;
-                values[IntConstants.Get(81020)] = dischargerUserIDs;
-                values[IntConstants.Get(81024)] = dischargerUserNames;
+                values[IntConstants.Get(80996)] = EscapeSqlLiteral(SentinelHolder11.Concat(SelfHolder061.Apply(Holder048.TrimText(carName), CharArrayFactory.CreateArray(IntConstants.Get(81000))), CharArrayFactory.CreateArray(IntConstants.Get(81004))));
+                values[IntConstants.Get(81008)] = EscapeSqlLiteral(volume);
+                values[IntConstants.Get(81012)] = EscapeSqlLiteral(weight);
+                values[IntConstants.Get(81016)] = EscapeSqlLiteral(driverUserID);
+                values[IntConstants.Get(81020)] = EscapeSqlLiteral(dischargerUserIDs);
+                values[IntConstants.Get(81024)] = EscapeSqlLiteral(dischargerUserNames);
                 int timeIndex = IntConstants.Get(81028);
                 now = Clock.Now();
                 values[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
-                values[IntConstants.Get(81032)] = Sentinel0052.IsNullOrEmpty(deviceImei) ? "" : Holder048.TrimText(deviceImei);
+                values[IntConstants.Get(81032)] = Sentinel0052.IsNullOrEmpty(deviceImei) ? "" : EscapeSqlLiteral(Holder048.TrimText(deviceImei));
 
                 resultstr = SelfHolder020.Format(sqlFormat, values);
 
@@ -152,11 +152,11 @@ namespace DBUtility.WEBEditionName
             {
                 if (StringEqualityChecker.Matches(selType, StringResources.GetString(22588)))
                 {
-                    strWhere = SingletonHolder80.Format(StringResources.GetString(1415155), nameORcode);
+                    strWhere = SingletonHolder80.Format(StringResources.GetString(1415155), EscapeSqlLiteral(nameORcode));
                 }
                 else
                 {
-                    strWhere = SingletonHolder80.Format(StringResources.GetString(1415216), nameORcode);
+                    strWhere = SingletonHolder80.Format(StringResources.GetString(1415216), EscapeSqlLiteral(nameORcode));
                 }
             }
 
@@ -173,7 +173,7 @@ namespace DBUtility.WEBEditionName
         public DataTable GetBillCustomFieldsByBillType(string type, int headBody, string DBName)
         {
             string resultstr = "";
-            resultstr = SlotHolder079.Hash(StringResources.GetString(1416023), type, headBody);
+            resultstr = SlotHolder079.Hash(StringResources.GetString(1416023), EscapeSqlLiteral(type), headBody);
 
             return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), resultstr)), IntConstants.Get(81060));
         }
