@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
                 // This call adds BranchNO ahead of the paging bounds that the dispatch query
                 // passes.
                 object parameters = CreateParameters(FullName, model.BegDate, model.EndDate, model.UNITID_S, model.DEPTID_S, model.StockID, _ExecSql, model.CodeFlag, model.BranchNO, (model.BegQty - 1) * model.POQty + 1, model.BegQty * model.POQty, Config.排序子字段);
-                dataList = dbContext.ExecuteDataSet("p_WltDataBoardByDeliveryDetailReport", parameters, null, null, CommandType.StoredProcedure);
+                dataList = dbContext.ExecuteDataSet("p_WltDataBoardByDispatchDetailReport", parameters, null, null, CommandType.StoredProcedure);
                 if (dataList.Count() > 3)
                 {
                     // If the procedure returns no more than three result sets, Total and SumQty
