@@ -50,9 +50,9 @@ namespace DBUtility.WEBEditionName
             string operIds = "";
             if (!string.IsNullOrEmpty(dispatchUserID))
             {
-                // Wraps the ID list in a leading and trailing "0", e.g. "3,5" becomes "03,50". The
-                // first and last IDs are changed, not padded with separate entries.
-                operIds = "0" + string.Join(",", dispatchUserID.Split(new char[] { ',' }).ToArray()) + "0";
+                // Wraps the ID list in a leading and trailing "0", e.g. "3,5" becomes "0,3,5,0". The
+                // first and last IDs are kept, padded with separate entries.
+                operIds = "0," + string.Join(",", dispatchUserID.Split(new char[] { ',' }).ToArray()) + ",0";
             }
             using (DbContext db = DB.Get(DbHelperSQL.GetDefaultConstr(), DBName))
             {
@@ -195,9 +195,9 @@ namespace DBUtility.WEBEditionName
             {
                 for (int i = 0; i < dt.Rows.Count; i += 1)
                 {
-                    // Each row adds a "((charindex(Column,Types)>0)) " term directly after the
-                    // previous one, with no AND or OR between terms.
-                    String[] BillTypes = { aa, "((charindex(", ColumnName, ",", dt.Rows[i]["BillTypes"].ToString(), ")>0)) " };
+                    // Each row adds a "((charindex(Column,Types)>0)) " term after the
+                    // previous one, with OR between terms.
+                    String[] BillTypes = { aa, i > 0 ? "or " : "", "((charindex(", ColumnName, ",", dt.Rows[i]["BillTypes"].ToString(), ")>0)) " };
                     aa = string.Concat(BillTypes);
                 }
                 // Removes only the final trailing space. An empty table returns an empty string.
