@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
         {   
             //查询是否存在记录
             StringBuilder strSql0 = new StringBuilder();
-            StringBuilder strSql = strSql0.Append("if(select count(*) from tbWebSetInfo where ifTemp=0)>0 ");
+            StringBuilder strSql = strSql0.Append("if(select count(*) from tbWebSetInfo where ifTemp=0)=0 ");
             StringBuilder strSql1 = strSql0.Append(" insert into tbWebSetInfo (SysID,");
             strSql1.Append("Compary,");
             strSql1.Append("Industry,");
@@ -156,7 +156,7 @@ namespace DBUtility.WEBEditionName
            StringBuilder strSqll = new StringBuilder();
            StringBuilder strSql11 = strSqll.Append(" " + where + "");
 
-           return DRANOTIX.ClaDb1.GetDatatable(Model.SQLConn.RegInfo.getRegConnstr(DBName), strSqll.ToString());
+           return DRANOTIX.ClaDb1.GetDatatable(Model.SQLConn.RegInfo.getRegConnstr(DBName), strSql.ToString());
        }
 
 #if false // repeat of BaseWEBEditionName.10.cs (EscapeSqlLiteral): the copy there is built
