@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName
             parameters[2].Value = LoginID;
             parameters[3].Value = Mobile;
             parameters[4].Value = Person;
-            parameters[5].Value = DateTime.Now.ToString("yyyyMMdd");
+            parameters[5].Value = DateTime.Now;
             parameters[6].Value = Comment;
              int rows = DBUtility.DbHelperSQL.GetDbHelperSQLForDBName(DBUtility.DbHelperSQL.GetConnectionString(), DBName).ExecuteSql(strSql.ToString(), parameters);
             if (rows > 0)
@@ -76,7 +76,7 @@ namespace DBUtility.WEBEditionName
             parameters[1].Value = LoginID;
             parameters[2].Value = Mobile;
             parameters[3].Value = Person;
-            parameters[4].Value = DateTime.Now.ToString("yyyyMMdd");
+            parameters[4].Value = DateTime.Now;
             parameters[5].Value = Comment;
             parameters[6].Value = SysID;
 
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
                 parameters[1].Value = LoginID;
                 parameters[2].Value = Mobile;
                 parameters[3].Value = Person;
-                parameters[4].Value = DateTime.Now.ToString("yyyyMMdd");
+                parameters[4].Value = DateTime.Now;
                 parameters[5].Value = Comment;
                 parameters[6].Value = SysID;
 
@@ -144,7 +144,7 @@ namespace DBUtility.WEBEditionName
                 parameters[1].Value = LoginID;
                 parameters[2].Value = Mobile;
                 parameters[3].Value = Person;
-                parameters[4].Value = DateTime.Now.ToString("yyyyMMdd");
+                parameters[4].Value = DateTime.Now;
                 parameters[5].Value = Comment;
                 parameters[6].Value = SysID;
 
