@@ -118,7 +118,7 @@ namespace DBUtility.WEBEditionName
 			else {
 				// parid is read as a number of characters here, and int.Parse throws when it is
 				// not numeric.
-				wheres = string.Format("where LEN(ParentID)={0} ", int.Parse(parid.Trim()));
+				wheres = string.Format("where LENGTH(ParentID)={0} ", int.Parse(parid.Trim()));
 			}
 			
 			if (!string.IsNullOrEmpty(nameORcode))
@@ -150,7 +150,7 @@ namespace DBUtility.WEBEditionName
 			}
 			else
 			{
-				wheres = string.Format("where LEN(ParentID)={0} ", int.Parse(parid.Trim()));
+				wheres = string.Format("where LENGTH(ParentID)={0} ", int.Parse(parid.Trim()));
 			}
 
 			if (!string.IsNullOrEmpty(nameORcode))
