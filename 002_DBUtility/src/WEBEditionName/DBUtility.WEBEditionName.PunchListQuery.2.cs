@@ -65,7 +65,6 @@ namespace DBUtility.WEBEditionName
       strSql.Append(" ,t2.TotalAmount as StandardInventory,t2.TotalAmount2  ");
       strSql.Append(" from ICInvBatch1 t1");
       strSql.Append(" left join PType t2 on t2.Id=t1.typeid");
-      strSql.Append(" order by T2.HandSize desc,T1.curinvHangTag " + strTemp);
       strSql.Append(" left join PType t3 on t3.Id=t1.BatchFormId");
       strSql.Append(" left join PType t4 on t4.Id=t1.TypeColorId");
       strSql.Append(" left join PType t5 on t5.Id=t1.TypeSizeId");
@@ -75,6 +74,8 @@ namespace DBUtility.WEBEditionName
       // (ParentId -1), and the four listed cost and material types.
       strSql.AppendFormat(" where t1.curinvHangTag!=2 and (t1.batchnum!=0 or t1.generalReceivedusedamount!=0) and t2.ParentId!=-1 and t2.TypeId not in ({0},{1},{2},{3}) ",
       DbTypeConvert.ToDB(PTypeType.PrintingMakingTypeId), DbTypeConvert.ToDB(PTypeType.LaundryTypeId), DbTypeConvert.ToDB(PTypeType.MakingCostsTypeId), DbTypeConvert.ToDB(PTypeType.FabricTypeId));
+      strSql.Append(strTemp);
+      strSql.Append(" order by T2.HandSize desc,T1.curinvHangTag ");
       StringBuilder strbTemp = new StringBuilder();
       string strResult = "";
       string strCheckSql = "";
