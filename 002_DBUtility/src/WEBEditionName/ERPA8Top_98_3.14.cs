@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder sb = new StringBuilder("", 550);
             string imgname = "";
-            sb.Append(Support.StringResources.GetString(523585) + ptypeid + Support.StringResources.GetString(523819));
+            sb.Append(Support.StringResources.GetString(523585) + SqlText(ptypeid) + Support.StringResources.GetString(523819));
             DataTable dt = SqlHelperAccess.Query(SqlHelperAccess.BaseConnectionStrings(SqlHelperAccess.GetDbConnStr(DBName)), CommandType.Text, sb.ToString()).Tables[Support.IntConstants.Get(56708)];
             if (dt.Rows.Count > Support.IntConstants.Get(56712))
             {
@@ -31,21 +31,21 @@ namespace DBUtility.WEBEditionName
         public override int DeleteCommoditiesPhotoes(string ptypeid, string count, string DBName)//删除ERP图片数据
         {
             StringBuilder sb = new StringBuilder("", 550);
-            sb.Append(Support.StringResources.GetString(523915) + ptypeid + Support.StringResources.GetString(501697) + count + Support.StringResources.GetString(18361));
+            sb.Append(Support.StringResources.GetString(523915) + SqlText(ptypeid) + Support.StringResources.GetString(501697) + SqlText(count) + Support.StringResources.GetString(18361));
             int stepValue = SqlHelperAccess.ExecuteSql(SqlHelperAccess.BaseConnectionStrings(SqlHelperAccess.GetDbConnStr(DBName)), CommandType.Text, sb.ToString());
             StringBuilder sbSQL = new StringBuilder("", 550);
-            sbSQL.Append(Support.StringResources.GetString(524012) + ptypeid + Support.StringResources.GetString(18361));
+            sbSQL.Append(Support.StringResources.GetString(524012) + SqlText(ptypeid) + Support.StringResources.GetString(18361));
             int returnValue = SqlHelperAccess.Query(SqlHelperAccess.BaseConnectionStrings(SqlHelperAccess.GetDbConnStr(DBName)), CommandType.Text, sbSQL.ToString()).Tables[Support.IntConstants.Get(56760)].Rows.Count;
             StringBuilder NewsbSQL = new StringBuilder("", 550);
             if (returnValue == Support.IntConstants.Get(56764))
             {
                 if (count == Support.StringResources.GetString(22588))
                 {
-                    NewsbSQL.Append(Support.StringResources.GetString(524113) + ptypeid + Support.StringResources.GetString(524234) + ptypeid + Support.StringResources.GetString(524402));
+                    NewsbSQL.Append(Support.StringResources.GetString(524113) + SqlText(ptypeid) + Support.StringResources.GetString(524234) + SqlText(ptypeid) + Support.StringResources.GetString(524402));
                 }
                 else if (count == Support.StringResources.GetString(114708))
                 {
-                    NewsbSQL.Append(Support.StringResources.GetString(524443) + ptypeid + Support.StringResources.GetString(524402));
+                    NewsbSQL.Append(Support.StringResources.GetString(524443) + SqlText(ptypeid) + Support.StringResources.GetString(524402));
                 }
                 else
                 {
@@ -54,7 +54,7 @@ namespace DBUtility.WEBEditionName
             }
             else if (returnValue == Support.IntConstants.Get(56792))
             {
-                NewsbSQL.Append(Support.StringResources.GetString(524113) + ptypeid + Support.StringResources.GetString(321502));
+                NewsbSQL.Append(Support.StringResources.GetString(524113) + SqlText(ptypeid) + Support.StringResources.GetString(321502));
             }
             else
             {
@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
                 PublicClassInfo pub = new PublicClassInfo();
                 List<object> imgCollection = new List<object>();
                 DataTable dt = new DataTable();
-                descriptionName = Support.StringResources.GetString(524573) + ptypeId + Support.StringResources.GetString(524983);
+                descriptionName = Support.StringResources.GetString(524573) + SqlText(ptypeId) + Support.StringResources.GetString(524983);
                 dt = SqlHelperAccess.Query(SqlHelperAccess.BaseConnectionStrings(SqlHelperAccess.GetDbConnStr(DbName)), CommandType.Text, descriptionName).Tables[Support.IntConstants.Get(56800)];
                 descriptionName = "";
                 for (int j = Support.IntConstants.Get(56804); j < dt.Rows.Count; j += Support.IntConstants.Get(56880))
@@ -99,7 +99,7 @@ namespace DBUtility.WEBEditionName
                         descriptionName = "";
                     }
                 }
-            descriptionName = Support.StringResources.GetString(525284) + ptypeId + Support.StringResources.GetString(160663) ;
+            descriptionName = Support.StringResources.GetString(525284) + SqlText(ptypeId) + Support.StringResources.GetString(160663) ;
         dt = SqlHelperAccess.Query(SqlHelperAccess.BaseConnectionStrings(SqlHelperAccess.GetDbConnStr(DbName)), CommandType.Text, descriptionName).Tables[Support.IntConstants.Get(56884)];
             descriptionName = "";
             for (int j = Support.IntConstants.Get(56888); j < dt.Rows.Count; j += Support.IntConstants.Get(56908))
