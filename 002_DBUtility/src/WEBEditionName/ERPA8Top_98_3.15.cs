@@ -251,12 +251,12 @@ page + 1, page + pagesize, sb.ToString());
             bool flag = (DBCenter.ExecuteNonQuery(sqlstr, DBName) > 0);
             if (flag)
             {
-                // The new group's limitCode, not a generated Id, is written as limitid here, so
-                // links made at creation key on the code while DelLimitGroup deletes links by Id;
+                // The new group's Id, looked up by its limitCode, is written as limitid here, so
+                // links made at creation match the Id that DelLimitGroup deletes links by;
                 // the creator is linked only if the loginid matches a sys_Personnel row, otherwise
                 // zero rows are inserted and the method still returns true.
                 sqlstr = string.Format(@"insert into personnellimit(limitid,prototypename,fullname,loginid) 
- select  '{0}',s.prototypename,s.fullname,s.loginid from sys_Personnel s where s.loginid='{1}'", EscapeSqlLiteral(limitCode), EscapeSqlLiteral(LoginID));
+ select  (select top 1 g.Id from Limitgroup g where g.limitCode='{0}' and g.deletesign=0 order by g.Createtime desc),s.prototypename,s.fullname,s.loginid from sys_Personnel s where s.loginid='{1}'", EscapeSqlLiteral(limitCode), EscapeSqlLiteral(LoginID));
                int ds = DBCenter.ExecuteNonQuery(sqlstr, DBName);
             }
             return flag;
