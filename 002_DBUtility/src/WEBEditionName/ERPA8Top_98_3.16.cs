@@ -60,10 +60,10 @@ namespace DBUtility.WEBEditionName
             strSql.Append("SELECT  DISTINCT   " +
                           " PriceType.PriceTypeID,PriceType.PriceTypeName,WLTPriceRights.PriceRightsID  " +
                           " FROM         PriceType LEFT OUTER JOIN " +
-                          " (SELECT     PriceTypeID, PriceRightsID " +
+                          " (SELECT     user_id, PriceTypeID, PriceRightsID " +
                           " FROM          WLTPriceRights " +
                           " WHERE      (user_id = '" + EscapeSqlLiteral(userid) + "') " +
-                          " GROUP BY PriceTypeID, PriceRightsID) " +
+                          " GROUP BY user_id, PriceTypeID, PriceRightsID) " +
                           " WLTPriceRights ON  PriceType.PriceTypeID = WLTPriceRights.PriceTypeID " +
 
                           " WHERE      (( PriceType.pre_fix <> 'baojia' or PriceType.pre_fix IS Null) AND (PriceType.PriceTypeName <> '含税不含运费' or PriceType.PriceTypeName IS Null) AND "+
