@@ -22,13 +22,13 @@ namespace DBUtility.WEBEditionName
         /// <returns="">DataTable</returns
         public override DataTable GetLimitGroupSet(int pagesize, int page, string LimitId, ref int count, string DBName)
         {
-            string sql = string.Format("SELECT COUNT(*) FROM [Limitgroupset] WHERE [LimitId]='{0}'", LimitId);
+            string sql = string.Format("SELECT COUNT(*) FROM [Limitgroupset] WHERE [LimitId]='{0}'", EscapeSqlLiteral(LimitId));
             count = Convert.ToInt32(DbHelperSQL.GetSingle(DBUtility.DBHelperSQLP.ConnectionStringList(DBName), sql));
 
             sql = string.Format(@"SELECT * FROM
                           (SELECT [LimitsetID],[LimitId],[LimitName],[LimitValue],ROW_NUMBER()OVER(ORDER BY [LimitId] ASC)AS rn FROM [Limitgroupset] WHERE [LimitId]='{0}'
             )AS cT
-	        WHERE cT.rn BETWEEN {1} AND {2}", LimitId, page + 1, page + pagesize);
+	        WHERE cT.rn BETWEEN {1} AND {2}", EscapeSqlLiteral(LimitId), page + 1, page + pagesize);
 
             return DbHelperSQL.Query(DBUtility.DBHelperSQLP.ConnectionStringList(DBName), sql).Tables[0];
         }
@@ -55,9 +55,9 @@ namespace DBUtility.WEBEditionName
 
             string[] sqlArray = new string[5];
             sqlArray[0] = "SELECT COUNT(*) FROM [Solvotec_UserLimitType] WHERE [Sort]='";
-            sqlArray[1] = sort;
+            sqlArray[1] = EscapeSqlLiteral(sort);
             sqlArray[2] = "' and Solvotec_UserLimitType.[LimitId]='";
-            sqlArray[3] = LimitId;
+            sqlArray[3] = EscapeSqlLiteral(LimitId);
             sqlArray[4] = "'";
             string sql = string.Concat(sqlArray);
             count = Convert.ToInt32(DbHelperSQL.GetSingle(DBUtility.DBHelperSQLP.ConnectionStringList(DBName), sql));
@@ -65,7 +65,7 @@ namespace DBUtility.WEBEditionName
                           (SELECT (SELECT LimitName FROM [dbo].[Limitgroup] WHERE Solvotec_UserLimitType.LimitType=Limitgroup.LimitId) LimitName,[LimitType],[Sort],[StateFlag],ROW_NUMBER()OVER(ORDER BY [LimitType] DESC)AS rn FROM [Solvotec_UserLimitType] WHERE [Sort]='{0}'AND [LimitId]='{3}'
             )AS cT
 	        WHERE cT.rn BETWEEN {1} AND {2}";
-            string sqlPage = string.Format(s, sort, page + 1, page + pagesize,LimitId);
+            string sqlPage = string.Format(s, EscapeSqlLiteral(sort), page + 1, page + pagesize, EscapeSqlLiteral(LimitId));
             return DbHelperSQL.Query(DBUtility.DBHelperSQLP.ConnectionStringList(DBName), sqlPage).Tables[0];
         }
 
@@ -78,7 +78,7 @@ namespace DBUtility.WEBEditionName
         /// <returns="bool">成功返回true，失败返回false</returns
         public override bool UpdateLimitGroupSet(string LimitValue, string LimitId, string Sort, string LimitType, string DBName)
         {
-            string sql = string.Format("UPDATE  [Solvotec_UserLimitType]  SET[LimitValue]='{0}' WHERE [LimitId]={1} AND Sort={2} AND [LimitType]={3}", LimitValue, LimitId, Sort, LimitType);
+            string sql = string.Format("UPDATE  [Solvotec_UserLimitType]  SET[LimitValue]='{0}' WHERE [LimitId]='{1}' AND Sort='{2}' AND [LimitType]='{3}'", EscapeSqlLiteral(LimitValue), EscapeSqlLiteral(LimitId), EscapeSqlLiteral(Sort), EscapeSqlLiteral(LimitType));
             return DbHelperSQL.ExecuteSql(DBUtility.DBHelperSQLP.ConnectionStringList(DBName), sql) > 0;
         }
 
@@ -95,7 +95,7 @@ namespace DBUtility.WEBEditionName
 
             s = "'" + s + "'";
 
-            string sql = string.Format("UPDATE [Solvotec_UserLimitType] SET [LimitValue]='{0}' WHERE [LimitId]={1} AND [LimitType] IN ({2})", LimitValue, LimitId, s);
+            string sql = string.Format("UPDATE [Solvotec_UserLimitType] SET [LimitValue]='{0}' WHERE [LimitId]='{1}' AND [LimitType] IN ({2})", EscapeSqlLiteral(LimitValue), EscapeSqlLiteral(LimitId), s);
             return DbHelperSQL.ExecuteSql(DBUtility.DBHelperSQLP.ConnectionStringList(DBName), sql) > 0;
         }
 
@@ -108,11 +108,11 @@ namespace DBUtility.WEBEditionName
         /// <returns="datatable">datatable</returns
         public override DataTable GetPtypeGroup(int pagesize, int page, ref int count, string DBName)
         {
-            string sql = "SELECT COUNT(*) FROM [Ptype_Group]";
+            string sql = "SELECT COUNT(*) FROM [Ptype_Group] WHERE [Del]=0";
             count = Convert.ToInt32(DbHelperSQL.GetSingle(DBUtility.DBHelperSQLP.ConnectionStringList(DBName), sql));
 
             sql = String.Format(@"SELECT [PtypeName],[PtypeCode],[PtypeID],[Comment]
-	        FROM (SELECT [PtypeName],[PtypeCode],[PtypeID],[Comment],ROW_NUMBER()OVER(ORDER BY [PtypeID] DESC)AS rn FROM [Ptype_Group])AS tab
+	        FROM (SELECT [PtypeName],[PtypeCode],[PtypeID],[Comment],ROW_NUMBER()OVER(ORDER BY [PtypeID] DESC)AS rn FROM [Ptype_Group] WHERE [Del]=0)AS tab
 	        WHERE rn BETWEEN {0}
 	        AND {1}", page + 1, page + pagesize);
 
@@ -150,9 +150,9 @@ namespace DBUtility.WEBEditionName
         {
             string[] strArray = new string[5];
             strArray[0] = "SELECT COUNT(*) FROM [Ptype_Group] WHERE ([PtypeCode]='";
-            strArray[1] = ptypeCode;
+            strArray[1] = EscapeSqlLiteral(ptypeCode);
             strArray[2] = "' OR [PtypeName]='";
-            strArray[3] = ptypeName;
+            strArray[3] = EscapeSqlLiteral(ptypeName);
             strArray[4] = "') AND [Del]=0";
             return Convert.ToInt32(DbHelperSQL.GetSingle(DBUtility.DBHelperSQLP.ConnectionStringList(DBName), string.Concat(strArray))) > 0;
         }
@@ -169,7 +169,7 @@ namespace DBUtility.WEBEditionName
         {
             string sql = string.Format(@"INSERT INTO [Ptype_Group]
             ([PtypeCode],[PtypeName],[Del],[Comment],[Xsj])
-            VALUES ('{0}','{1}',{2},'{3}','{4}')", ptypeCode, ptypeName, 0, comment, DateTime.Now.ToLocalTime());
+            VALUES ('{0}','{1}',{2},'{3}','{4}')", EscapeSqlLiteral(ptypeCode), EscapeSqlLiteral(ptypeName), 0, EscapeSqlLiteral(comment), DateTime.Now.ToLocalTime());
             return DbHelperSQL.ExecuteSql(DBUtility.DBHelperSQLP.ConnectionStringList(DBName), sql) > 0;
         }
 
@@ -183,11 +183,11 @@ namespace DBUtility.WEBEditionName
         {
             string[] strArray = new string[7];
             strArray[0] = "SELECT COUNT(*) FROM [Ptype_Group] WHERE ([PtypeCode]='";
-            strArray[1] = ptypeCode;
+            strArray[1] = EscapeSqlLiteral(ptypeCode);
             strArray[2] = "' OR [PtypeName]='";
-            strArray[3] = ptypeName;
+            strArray[3] = EscapeSqlLiteral(ptypeName);
             strArray[4] = "') AND [Del]=0 AND [PtypeID]<>'";
-            strArray[5] = ptypeId;
+            strArray[5] = EscapeSqlLiteral(ptypeId);
             strArray[6] = "'";
             return Convert.ToInt32(DbHelperSQL.GetSingle(DBUtility.DBHelperSQLP.ConnectionStringList(DBName), string.Concat(strArray))) > 0;
         }
@@ -202,7 +202,7 @@ namespace DBUtility.WEBEditionName
         /// <returns="bool">成功返回true，失败返回false</returns>
         public override bool EditPtypeGroup(string ptypeId, string ptypeCode, string ptypeName, string comment, string DBName)
         {
-            string sql = string.Format("UPDATE [Ptype_Group] SET [PtypeCode] = '{0}',[PtypeName] = '{1}' , [Comment] ='{2}' WHERE [PtypeID] = {3}", ptypeCode, ptypeName, comment, ptypeId);
+            string sql = string.Format("UPDATE [Ptype_Group] SET [PtypeCode] = '{0}',[PtypeName] = '{1}' , [Comment] ='{2}' WHERE [PtypeID] = '{3}'", EscapeSqlLiteral(ptypeCode), EscapeSqlLiteral(ptypeName), EscapeSqlLiteral(comment), EscapeSqlLiteral(ptypeId));
             return DbHelperSQL.ExecuteSql(DBUtility.DBHelperSQLP.ConnectionStringList(DBName), sql) > 0;
         }
 
@@ -213,8 +213,8 @@ namespace DBUtility.WEBEditionName
         /// <returns="bool">成功返回true，失败返回false</returns>
         public override bool DelPtypeGroup(string ptypeId, string DBName)
         {
-            string sql = "UPDATE [Ptype_Group] SET [Del]=1 WHERE [PtypeID] = " + ptypeId + ";";
-            sql += " DELETE FROM [Ptype_Groupset] WHERE [CommTypeId]=" + ptypeId + ";";
+            string sql = "UPDATE [Ptype_Group] SET [Del]=1 WHERE [PtypeID] = '" + EscapeSqlLiteral(ptypeId) + "';";
+            sql += " DELETE FROM [Ptype_Groupset] WHERE [CommTypeId]='" + EscapeSqlLiteral(ptypeId) + "';";
             return DbHelperSQL.ExecuteSql(DBUtility.DBHelperSQLP.ConnectionStringList(DBName), sql) > 0;
         }
 
@@ -241,12 +241,12 @@ namespace DBUtility.WEBEditionName
         public override bool DelPtypeGroupSet(string ptypeId, string typeid,string DBName)
         {
             string[] strArray = new string[5];
-            strArray[0] = "UPDATE [Ptype_Groupset] SET [Del]=1 WHERE [PtypeID]=";
-            strArray[1] = ptypeId;
-            strArray[2] = " AND [SetID]='";
-            strArray[3] = typeid;
+            strArray[0] = "UPDATE [Ptype_Groupset] SET [Del]=1 WHERE [PtypeID]='";
+            strArray[1] = EscapeSqlLiteral(ptypeId);
+            strArray[2] = "' AND [SetID]='";
+            strArray[3] = EscapeSqlLiteral(typeid);
             strArray[4] = "'";
-            string sql = string.Format(string.Concat(strArray), new object[0]);
+            string sql = string.Concat(strArray);
           
             return DbHelperSQL.ExecuteSql(DBUtility.DBHelperSQLP.ConnectionStringList(DBName), sql) > 0;
         }
@@ -257,7 +257,7 @@ namespace DBUtility.WEBEditionName
         public override int DelCollection(string nub,string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("DELETE MakeCollectionList WHERE [m_Id]='" + nub + "'");
+            strSql.Append("DELETE MakeCollectionList WHERE [m_Id]='" + EscapeSqlLiteral(nub) + "'");
             return DbHelperSQL.ExecuteSql(DBUtility.DBHelperSQLP.ConnectionStringList(DBName), strSql.ToString());
         }
 
@@ -269,7 +269,7 @@ namespace DBUtility.WEBEditionName
         public override int RepeatLoginID(string LoginID, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * FROM USER_INFO WHERE [LoginID]='" + LoginID + "' and DEL=0");
+            strSql.Append("SELECT * FROM USER_INFO WHERE [LoginID]='" + EscapeSqlLiteral(LoginID) + "' and DEL=0");
 
             return DbHelperSQL.Query(DBUtility.DBHelperSQLP.ConnectionStringList(DBName), strSql.ToString()).Tables[0].Rows.Count;
         }
