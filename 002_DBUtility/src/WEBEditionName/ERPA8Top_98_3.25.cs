@@ -169,7 +169,7 @@ namespace DBUtility.WEBEditionName
                     string today = Holders.InstanceHolder0206.Format(ref now, text(693666));
                     string[] todayParts = Holders.Sentinel5.Split(today, separators(61332));
                     string todayValue = todayParts[number(61344)];
-                    if (Holders.Sentinel138.Parse(todayValue) > Holders.Sentinel138.Parse(Holders.PineMarker.ToText(ref day)))
+                    if (now.Year == cdate && now.Month == cdate1 && Holders.Sentinel138.Parse(todayValue) > Holders.Sentinel138.Parse(Holders.PineMarker.ToText(ref day)))
                     {
                         setCell(dayColumn, "");
                     }
