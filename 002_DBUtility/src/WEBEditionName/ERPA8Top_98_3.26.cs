@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName
                 return workday;
             }
             DateTime toda = System.DateTime.Now;
-            string today = toda.ToString("yyyyMMdd");
+            string today = toda.ToString("yyyy|MM|dd");
             string[] arr = today.Split('|');
             int year = int.Parse(arr[0]);
             string month = arr[1];
@@ -44,7 +44,7 @@ namespace DBUtility.WEBEditionName
                     {
                         sday = string.Concat(year, "|", month, "|", i);
                     }
-                    string weekday = Week(sday);
+                    string weekday = Week(sday.Replace('|', '-'));
                     if (ifweeks(weekday, DBName))
                     {
                         if (ifdate(sday, DBName) == false)
@@ -108,11 +108,11 @@ namespace DBUtility.WEBEditionName
         public override bool ifweeks(string weeks, string DBName)
         {
             bool week = false;
-            string sql = "select * from earning where DAYWEEK =7 and  dayweek=1";
+            string sql = "select * from earning where DAYWEEK =7 or  dayweek=1";
             DataTable dt = SqlFun.ExecuteRecordset(SqlFun.getconn(), sql);
             if (dt.AsEnumerable().Count() > 0)
             {
-                if (dt.Rows[0]["DAYWEEK"].ToString() == weeks)
+                if (dt.AsEnumerable().Any(r => r["DAYWEEK"].ToString() == weeks))
                 {
                     week = true;
                 }
