@@ -31,7 +31,7 @@ namespace DBUtility.WEBEditionName
             if (!string.IsNullOrEmpty(employee))
             {
                 att_where = string.Format(" {0} A.yggh like '%{1}%' ", att_where == "" ? "" : att_where + " and ", employee.Replace("'", "''"));
-                strWhere = string.Format(" {0} C.u_ygid like '%{1}%' ", strWhere == "" ? "" : strWhere + " and ", employee.Replace("'", "''"));
+                strWhere = string.Format(" {0} B.SchInid in (select ID from att_web_sch where yggh like '%{1}%') ", strWhere == "" ? "" : strWhere + " and ", employee.Replace("'", "''"));
             }
             if (!string.IsNullOrEmpty(zt))
             {
@@ -40,10 +40,12 @@ namespace DBUtility.WEBEditionName
             }
             if (!string.IsNullOrEmpty(cusname))
             {
-                att_where = string.Format(" {0} D.name like '%{1}%' ", att_where == "" ? "" : att_where + " and ", cusname.Replace("'", "''"));
+                att_where = string.Format(" {0} A.u_freeProject in (select C.u_fpid from u_base_FreeProject C join base_customer D on C.u_name=D.fid where D.name like '%{1}%') ", att_where == "" ? "" : att_where + " and ", cusname.Replace("'", "''"));
             }
             string sqlstr = "";
             string result = "";
+            if (att_where == "") att_where = " 1=1 ";
+            if (strWhere == "") strWhere = " 1=1 ";
             if (CommonFun.NewIsNumberNull(rg, false))
             {
                 sqlstr = string.Format(@"select COUNT(1) Total from(select * from att_web_sch A where {0} ) A
@@ -51,7 +53,7 @@ namespace DBUtility.WEBEditionName
                                             att_where, strWhere);
                 count = Int32.Parse(DbHelperSQL.GetSingle(AccessHelper.GetInstance().ConnectionStr(DBName), sqlstr).ToString());
 
-                string sql2 = @" select * from (select *,  ROW_NUMBER() over(order by SchInid) as row_num from( select ROW_NUMBER() over(order By  A.ID, B.Times) as Row_num,* from (select * from att_web_sch A where {0} ) A
+                string sql2 = @" select * from (select *,  ROW_NUMBER() over(order by SchInid) as row_num from( select ROW_NUMBER() over(order By  A.ID, B.Times) as Item_num,* from (select * from att_web_sch A where {0} ) A
                                                LEFT join (select * from Att_Web_Sch_Item B where {1} ) B on B.SchInid=A.ID) C ) C where   row_num between {2} and {3}";
                 object[] obj2 = { att_where, strWhere, page + 1, page + pagesize };
                 result = string.Format(sql2, obj2);
@@ -64,7 +66,7 @@ namespace DBUtility.WEBEditionName
                                           att_where, strWhere);
                 count = Int32.Parse(DbHelperSQL.GetSingle(AccessHelper.GetInstance().ConnectionStr(DBName), sqlstr).ToString());
 
-                string sql2 = @" select * from (select *,  ROW_NUMBER() over(order by SchInid) as row_num from( select ROW_NUMBER() over(order By  A.ID, B.Times) as Row_num,* from (select * from att_web_sch A where {0} ) A
+                string sql2 = @" select * from (select *,  ROW_NUMBER() over(order by SchInid) as row_num from( select ROW_NUMBER() over(order By  A.ID, B.Times) as Item_num,* from (select * from att_web_sch A where {0} ) A
                                                LEFT join (select * from Att_Web_Sch_Item B where {1} ) B on B.SchInid=A.ID) C ) C where   row_num between {2} and {3}";
                 object[] obj2 = { att_where, strWhere, page + 1, page + pagesize };
                 result = string.Format(sql2, obj2);
@@ -81,7 +83,7 @@ namespace DBUtility.WEBEditionName
                 DataTable dtxn = DbHelperSQL.Query(AccessHelper.GetInstance().ConnectionStr(DBName), sqlstr).Tables[0];
                 count = dtxn.Rows.Count;
 
-                string sql2 = @" select * from (select *,  ROW_NUMBER() over(order by ygid) as row_num from( select ROW_NUMBER() over(order By  A.ID, B.Times) as Row_num,* from (select * from att_web_sch A where {0} ) A
+                string sql2 = @" select * from (select *,  ROW_NUMBER() over(order by ygid) as row_num from( select ROW_NUMBER() over(order By  A.ID, B.Times) as Item_num,* from (select * from att_web_sch A where {0} ) A
                                                LEFT join (select * from Att_Web_Sch_Item B where {1} ) B on B.SchInid=A.ID) C ) C where   row_num between {2} and {3}";
                 object[] obj2 = { att_where, strWhere, page + 1, page + pagesize };
                 result = string.Format(sql2, obj2);
@@ -104,6 +106,7 @@ namespace DBUtility.WEBEditionName
                 strWhere = string.Format(" {0} A.u_createtime BETWEEN '{1} 00:00:00' and '{2} 23:59:59' ",
                                   strWhere == "" ? "" : strWhere + " and ", CommonName.SafeStr(starttime), CommonName.SafeStr(endtime));
             }
+            if (strWhere == "") strWhere = " 1=1 ";
             count = Convert.ToInt32(DbHelperSQL.Query(AccessHelper.GetInstance().ConnectionStr(DBName),
                 string.Format(@"SELECT COUNT(1) FROM t_CustomerCheck A  where {0} ", strWhere)).Tables[0].Rows[0][0]);
             return DbHelperSQL.Query(AccessHelper.GetInstance().ConnectionStr(DBName),
@@ -128,13 +131,14 @@ namespace DBUtility.WEBEditionName
             {
                 strWhere = string.Format(" {0} B.u_user='{1}' ", strWhere == "" ? "" : strWhere + " and ", loginid.Replace("'", "''"));
             }
+            if (strWhere == "") strWhere = " 1=1 ";
             count = Convert.ToInt32(DbHelperSQL.Query(AccessHelper.GetInstance().ConnectionStr(DBName),
                 string.Format(@"select COUNT(1)  from (SELECT A.* FROM u_base_phsoto_record AS A join t_CustomerCheck AS B ON A.u_khid = B.id where {0}) AS C
 					LEFT JOIN [dbo].[base_unit] AS D ON D.[fid]=C.u_gyid
 					LEFT JOIN base_department AS E ON E.fid=C.u_department 
 					LEFT JOIN base_users AS F ON F.fid=C.u_name", strWhere)).Tables[0].Rows[0][0]);
             return DbHelperSQL.Query(AccessHelper.GetInstance().ConnectionStr(DBName),
-                string.Format(@"select * from (SELECT *,row_NUMBER() OVER(ORDER BY A.u_time desc) AS row_num from (SELECT A.id,D.[name] AS gyname,E.[name] AS department,F.[name] AS uname,A.u_name,A.u_leixing,A.u_lctime,A.u_lcsj,A.u_time,A.u_plshi,A.u_lon,A.u_lat FROM [dbo].[u_base_phsoto_record] AS A
+                string.Format(@"select * from (SELECT *,row_NUMBER() OVER(ORDER BY A.u_time desc) AS row_num from (SELECT A.id,D.[name] AS gyname,E.[name] AS department,F.[name] AS uname,A.u_name,A.u_leixing,A.u_lctime,A.u_lcsj,A.u_time,A.u_plshi,A.u_lon,A.u_lat FROM [dbo].[u_base_phsoto_record] AS A join t_CustomerCheck AS B ON A.u_khid = B.id
 					LEFT JOIN [dbo].[base_unit] AS D ON D.[fid]=A.u_gyid
 					LEFT JOIN base_department AS E ON E.fid=A.u_department 
 					LEFT JOIN base_users AS F ON F.fid=A.u_name where {0}
