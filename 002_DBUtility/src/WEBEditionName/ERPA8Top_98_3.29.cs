@@ -67,8 +67,8 @@ namespace DBUtility.WEBEditionName
                 "'30013' as typeid,billid, billno as billno from sellreceivebill where isnull(mid,0) > 0  union all " +
                 "select '' as id,'30014' as typeid,billid, billno as billno from salesoutbill where isnull(mid,0) > 0 ) b) G   " +
                 " ON A.BillId = G.billid   " +
-                " left join (select * from jc_jybg) jc on jc.u_dh = BillNo   " +
-                " left join hz_wg_img_tp tu on tu.billid = billno   " +
+                " left join (select * from jc_jybg) jc on jc.u_dh = A.BillNo   " +
+                " left join hz_wg_img_tp tu on tu.billid = A.BillNo   " +
                 " WHERE A.typeid = G.typeid ";
             sb1[1] = typeid_hz;
             sb1[2] = " ";
@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
                 " FROM GenBaseBill A                        Left Join hz_wg_img B on a.billno = b.billid                       LEFT JOIN hz_wg_img_Type C ON b.ImageTypeCode = C.TypeCode                        INNER JOIN (select * from (SELECT  '' as id,'30009' as typeid,billid, billno as billno from buygoodsbill  where isnull(mid,0) > 0 " +
                 " union all select '' as id,'30013' as typeid,billid, billno as billno from sellreceivebill  where isnull(mid,0) > 0  " +
                 " union all select '' as id,'30014' as typeid,billid, billno as billno from salesoutbill where isnull(mid,0) > 0  " +
-                ") b) G        ON A.BillId = G.billid                       left join (select * from jc_jybg) jc on jc.u_dh = BillNo                       left join hz_wg_img_tp tu on tu.billid = billno                         WHERE A.typeid = G.typeid ";
+                ") b) G        ON A.BillId = G.billid                       left join (select * from jc_jybg) jc on jc.u_dh = A.BillNo                       left join hz_wg_img_tp tu on tu.billid = A.BillNo                         WHERE A.typeid = G.typeid ";
             sb1[5] = typeid_hz;
             // Closes the ROW_NUMBER wrapper, which numbers rows by Billid descending, then appends
             // the offset window.
@@ -99,8 +99,8 @@ namespace DBUtility.WEBEditionName
                 "'30013' as typeid,billid, billno as billno from sellreceivebill where isnull(mid,0) > 0  union all " +
                 "select '' as id,'30014' as typeid,billid, billno as billno from salesoutbill where isnull(mid,0) > 0 ) b) G   " +
                 " ON A.BillId = G.billid   " +
-                " left join (select * from jc_jybg) jc on jc.u_dh = BillNo   " +
-                " left join hz_wg_img_tp tu on tu.billid = billno   " +
+                " left join (select * from jc_jybg) jc on jc.u_dh = A.BillNo   " +
+                " left join hz_wg_img_tp tu on tu.billid = A.BillNo   " +
                 " WHERE A.typeid = G.typeid ";
             SQLStr[1] = typeid_hz;
             SQLStr[2] = " ";
@@ -109,7 +109,7 @@ namespace DBUtility.WEBEditionName
                 " FROM GenBaseBill A                        Left Join hz_wg_img B on a.billno = b.billid                       LEFT JOIN hz_wg_img_Type C ON b.ImageTypeCode = C.TypeCode                        INNER JOIN (select * from (SELECT  '' as id,'30009' as typeid,billid, billno as billno from buygoodsbill  where isnull(mid,0) > 0 " +
                 " union all select '' as id,'30013' as typeid,billid, billno as billno from sellreceivebill  where isnull(mid,0) > 0  " +
                 " union all select '' as id,'30014' as typeid,billid, billno as billno from salesoutbill where isnull(mid,0) > 0  " +
-                ") b) G        ON A.BillId = G.billid                       left join (select * from jc_jybg) jc on jc.u_dh = BillNo                       left join hz_wg_img_tp tu on tu.billid = billno                         WHERE A.typeid = G.typeid ";
+                ") b) G        ON A.BillId = G.billid                       left join (select * from jc_jybg) jc on jc.u_dh = A.BillNo                       left join hz_wg_img_tp tu on tu.billid = A.BillNo                         WHERE A.typeid = G.typeid ";
             SQLStr[5] = typeid_hz;
             SQLStr[6] = "  group by A.BillNo , C.TypeId , C.TypeName ,A.BillDate  , B.FullName ) A   ";
             string str18 = string.Concat(SQLStr);
