@@ -62,9 +62,9 @@ namespace DBUtility.WEBEditionName
             }
             if (name != "" && name != null)//客户姓名（如果为空则不加入条件）
             {
-                LikerStr = ToolFast.BaseFilterStr("a.Cus_Name", name);
+                LikerStr = ToolFast.GetString(LikerStr, ToolFast.BaseFilterStr("a.Cus_Name", name));
             }
-            string strsql = ToolFast.GetString("select * from (select top ", page + 1, " * from (select top ", page + pagesize, " * from V2008_Cus_InfoAddition a where 1=1 and ", LikerStr, " order by Cus_DateAdded desc) as newtab order by Cus_DateAdded) as newtab2 order by Cus_DateAdded desc");
+            string strsql = ToolFast.GetString("select * from (select top ", pagesize, " * from (select top ", page + pagesize, " * from V2008_Cus_InfoAddition a where 1=1 ", LikerStr, " order by Cus_DateAdded desc) as newtab order by Cus_DateAdded) as newtab2 order by Cus_DateAdded desc");
            DataTable dt = CServices.GetCDADataHandler(BaseConfiguration.ConnectionString(DBName)).InvokeQueryList(strsql);
             return dt;
         }
@@ -81,7 +81,7 @@ namespace DBUtility.WEBEditionName
             {
                 if (parid == "0")
                 {
-                    LikerStr = ToolFast.GetString(LikerStr, string.Format(" DefaultValue=91791"));
+                    LikerStr = ToolFast.GetString(LikerStr, string.Format(" and DefaultValue=91791"));
                 }
                 else
                 {
@@ -111,7 +111,7 @@ namespace DBUtility.WEBEditionName
             }
             if (name != "" && name != null)//客户姓名（如果为空则不加入条件）
             {
-                LikerStr = ToolFast.BaseFilterStr("a.Cus_Name", name);
+                LikerStr = ToolFast.GetString(LikerStr, ToolFast.BaseFilterStr("a.Cus_Name", name));
             }
             string count_Sql = ToolFast.GetString(@"SELECT * FROM V2008_Cus_InfoAddition a WHERE 1=1 ", LikerStr);
             return CServices.GetCDADataHandler(BaseConfiguration.ConnectionString(DBName)).GetRecordCount(count_Sql);
@@ -125,7 +125,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override DataTable GetCustomerBack(int pagesize, int page, string parid, string DBName)
         {
-            string strsql = ToolFast.GetString("select * from (select top ", page + 1, " * from (select top ", page + pagesize, " * from V2008_Back_Cus_InfoAddition where Cus_CasNub='", EscapeSqlText(parid), "' order by Cus_DateAdded desc) as newtab order by Cus_DateAdded) as newtab2 order by Cus_DateAdded desc");
+            string strsql = ToolFast.GetString("select * from (select top ", pagesize, " * from (select top ", page + pagesize, " * from V2008_Back_Cus_InfoAddition where Cus_CasNub='", EscapeSqlText(parid), "' order by Cus_DateAdded desc) as newtab order by Cus_DateAdded) as newtab2 order by Cus_DateAdded desc");
            DataTable dt = CServices.GetCDADataHandler(BaseConfiguration.ConnectionString(DBName)).InvokeQueryList(strsql);
             return dt;
         }
@@ -200,7 +200,7 @@ namespace DBUtility.WEBEditionName
                 and_str_where_wap += ToolFast.GetString(" and Cus_Nub ='", EscapeSqlText(nub), "'");
             }
 
-            string sql = ToolFast.GetString("select * from (select top ", page + 1, " *  from (select top ", page + pageSize, @" a.*,b.Cus_OtherName rtype_name 
+            string sql = ToolFast.GetString("select * from (select top ", pageSize, " *  from (select top ", page + pageSize, @" a.*,b.Cus_OtherName rtype_name 
             from V2008_offices_tab a
             left outer join V2008_Cus_InfoAddition b on a.marketnub=b.Cus_Nub
             where 1=1 ", and_str_where_wap, " order by Cus_LastOfficeDate desc)as newtab order by Cus_LastOfficeDate) as newtab2 order by Cus_LastOfficeDate desc");
