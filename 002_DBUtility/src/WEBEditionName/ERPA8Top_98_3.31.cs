@@ -73,20 +73,20 @@ namespace DBUtility.WEBEditionName
 
             if (!string.IsNullOrEmpty(btypeid))
             {
-                strSql += "and btype1.Bid ='" + SqlEscape(btypeid) + "'";
+                strSql += "and Bdetail.Bid ='" + SqlEscape(btypeid) + "'";
             }
             if (!string.IsNullOrEmpty(loginid))
             {
-                strSql += " and a.billround='" + SqlEscape(loginid) + "'";
+                strSql += " and Bdetail.billround='" + SqlEscape(loginid) + "'";
             }
             if (!string.IsNullOrEmpty(begindate))
             {
-                strSql += " and isnull(BDATE.BillDate,getdate())>='" + SqlEscape(begindate) + "'";
+                strSql += " and isnull(Bdetail.BillDate,getdate())>='" + SqlEscape(begindate) + "'";
             }
 
             if (!string.IsNullOrEmpty(enddate))
             {
-                strSql += " and isnull( BDATE.BillDate,getdate())<'" + SqlEscape(enddate) + "'";
+                strSql += " and isnull( Bdetail.BillDate,getdate())<'" + SqlEscape(enddate) + "'";
             }
 
           
@@ -121,7 +121,7 @@ SELECT  CONVERT(varchar(20),a.H_TA_D_QQQX_Date,120)as BillDate, --单据日期
 
  --单据几表
 BDATE as (
-select CONVERT(varchar(20),isnull(BillDate,(case when BType='开业投资金额' then  DATEADD(day,-365,getdate())  ELSE DATEADD(day,-364,getdate()) end)),120)as BillDate,BType,FullName,BillNumber  from Bdetail a
+select CONVERT(varchar(20),isnull(dis.BillDate,(case when BType='开业投资金额' then  DATEADD(day,-365,getdate())  ELSE DATEADD(day,-364,getdate()) end)),120)as BillDate,BType,a.FullName,a.BillNumber  from Bdetail a
 left outer join  (
 --真实入账
 select 销售日期 as BillDate,'营业额增加' as BType, FullName,BillNumber from data_crm_badvice where  [FullName]  like 'IN-%' --状态入账
@@ -167,7 +167,7 @@ select [无入账支付] as BillDate, '无入账支付' as BType, FullName,BillN
 where  a.[FullName] not  like 'IN-%'
 
 )
-as dis on Bdetail.BillNumber =  dis.BillNumber  ),
+as dis on a.BillNumber =  dis.BillNumber  ),
 
 PageCTE as (
 select  FullName,BInfo as ProvinceInfo,BoInfo,bis,biz,biw,
@@ -195,9 +195,9 @@ left outer join (select BillDate as [最近算账日期],   FullName from BDATE 
 
 left outer join (select BillDate as [最终算账日期],   FullName,BillNumber from BDATE where BType='算账') SUlast on SUlast.BillNumber =  Bdetail.BillNumber
 left outer join ( select BillDate as [首次申请日期],   FullName,BillNumber from BDATE where BType='首次申请')FSAd on FSAd.FullName =  BDetail.FullName
-left outer join (select BillDate as [开发日期],  [调整示范日期] ,   FullName from BDATE where BType='开业投资金额' or BType='调整示范') KFD on KFD.FullName = Bdetail.FullName
+left outer join (select BillDate as [开发日期],   FullName from BDATE where BType='开业投资金额' or BType='调整示范') KFD on KFD.FullName = Bdetail.FullName
 left outer join (select BillDate as [终止附属服务日],   FullName from BDATE where BType='有效期限') ZZD on ZZD.FullName =  Bdetail.FullName
-left outer join (select BillDate as [续费日],  [最近入账日期],  FullName from BDATE where BType='续费日') XF on XF.FullName = Bdetail.FullName or XF.[最近入账日期]=BillDate
+left outer join (select BillDate as [续费日],  FullName from BDATE where BType='续费日') XF on XF.FullName = Bdetail.FullName
 
 left outer join (select  商品名称 as [再指定套餐],  FullName from data_tb_個案実績 where  [商品名称] like '再指定%' ) ZZDs on ZZDs.FullName=ZZD.FullName
 
@@ -286,7 +286,7 @@ DROP TABLE #PageTemp
 
             string sum = "";
 
-            string sqlstr = "data_crm_badvice";
+            string sqlstr = "best_advice";
 
 
             sum = ToSqlDB.TableSchema(ConnUtility.ADOTControl.WebDB(ConnUtility.ConfigHelper.GetConfigString("K3SysName"),DBName), sqlstr, 0);
@@ -316,41 +316,41 @@ DROP TABLE #PageTemp
 
             ToSqlDB.ExecuteSql(ConnUtility.ADOTControl.WebDB(ConnUtility.ConfigHelper.GetConfigString("K3SysName"),DBName), filterSql);
 
-            string titleSql = @"	Select 1 as Cx,'条件筛选(业种类)：' as 业种,1 as 已开通,1 as 已开通,-1 as 客户数, 1 as [本月到期],1 as [本月会账件数],0 as [占比%] from (select * from #best_advice) a 
-								Union select 2 as Cx,'条件:记录条数：' as 业种,isnull(count(*),0) as 业种1 ,1 as 已开通,1 as 已开通,-1 as 客户数, 1 as [本月到期],1 as [本月会账件数],0 as [占比%] from (select * from #best_advice) a 
-								Union select 3 as Cx,'条件:开通记录条数' as 业种,isnull(count(*),0) as 业种1,isnull(count(*),0) 已开通,1 as 已开通, 1 as 客户数,1 as [本月到期],1 as [本月会账件数],0 as [占比%] from (select * from #best_advice) a Where 开通>0 
-								union select 4 as Cx,'条件:开通客户记录条数' as 业种, 1 as 业种1,1 as 已开通,count(*) as 已开通, count(distinct FullName) as 客户数, 1 as [本月到期],1 as [本月会账件数],0 as [占比%] from (select * from #best_advice) a Where 开通>0 
-								union select 5 as Cx,'条件:本月到期记录条数：' as 业种,isnull(count(*),0) as 业种1 ,1 as 已开通,1 as 已开通,-1 as 客户数,isnull(sum(case when Month(终止附属服务日)=Month(getdate()) then 1 else 0 end),0) as [本月到期],1 as [本月会账件数],0 as [占比%] from (select * from #best_advice) a Where 开通>0 
-								union select 6 as Cx,'条件:本月会账件数(人)：' as 业种, count(a.FullName) as 业种1 ,1 as 已开通,1 as 已开通,-1 as 客户数, 1 as [本月到期],-1 as [本月会账件数],0 as [占比%] from (select * from #totalbono) a 
-								union select 7 as Cx,'条件:本月会账件数(张)：' as 业种,isnull(sum(iWSales),0) as 业种1, 1 as 已开通,1 as 已开通,-1 as 客户数, 1 as [本月到期],-1 as [本月会账件数],0 as [占比%] from (select * from #totalbono) a  
+            string titleSql = @"	Select 1 as Cx,'条件筛选(业种类)：' as 业种,1 as 业种1,1 as 已开通,1 as 已开通,-1 as 客户数, 1 as [本月到期],1 as [本月会账件数],0 as [占比%] from (select * from best_advice) a 
+								Union select 2 as Cx,'条件:记录条数：' as 业种,isnull(count(*),0) as 业种1 ,1 as 已开通,1 as 已开通,-1 as 客户数, 1 as [本月到期],1 as [本月会账件数],0 as [占比%] from (select * from best_advice) a 
+								Union select 3 as Cx,'条件:开通记录条数' as 业种,isnull(count(*),0) as 业种1,isnull(count(*),0) 已开通,1 as 已开通, 1 as 客户数,1 as [本月到期],1 as [本月会账件数],0 as [占比%] from (select * from best_advice) a Where 开通>0 
+								union select 4 as Cx,'条件:开通客户记录条数' as 业种, 1 as 业种1,1 as 已开通,count(*) as 已开通, count(distinct FullName) as 客户数, 1 as [本月到期],1 as [本月会账件数],0 as [占比%] from (select * from best_advice) a Where 开通>0 
+								union select 5 as Cx,'条件:本月到期记录条数：' as 业种,isnull(count(*),0) as 业种1 ,1 as 已开通,1 as 已开通,-1 as 客户数,isnull(sum(case when Month(终止附属服务日)=Month(getdate()) then 1 else 0 end),0) as [本月到期],1 as [本月会账件数],0 as [占比%] from (select * from best_advice) a Where 开通>0 
+								union select 6 as Cx,'条件:本月会账件数(人)：' as 业种, count(a.FullName) as 业种1 ,1 as 已开通,1 as 已开通,-1 as 客户数, 1 as [本月到期],-1 as [本月会账件数],0 as [占比%] from (select * from totalbono) a 
+								union select 7 as Cx,'条件:本月会账件数(张)：' as 业种,isnull(sum(iWSales),0) as 业种1, 1 as 已开通,1 as 已开通,-1 as 客户数, 1 as [本月到期],-1 as [本月会账件数],0 as [占比%] from (select * from totalbono) a  
 							";
 
             dtTitle = ToSqlDB.ERPToSql(ConnUtility.ADOTControl.WebDB(ConnUtility.ConfigHelper.GetConfigString("K3SysName"),DBName), titleSql).Tables[0];
 
             str = new StringBuilder();
 
-            str.Append(@"		select 1 as Cx,'条件筛选记录数：' as 业种,count(*) as 统计数值1,'' as [占比%]	 from (select * from #best_advice) a
+            str.Append(@"		select 1 as Cx,'条件筛选记录数：' as 业种,count(*) as 统计数值1,'' as [占比%],'' as 统计数值3	 from (select * from best_advice) a
 									union Select 2 as Cx,'开通条件' as 业种,'当前' as 统计数值1,'本月新增' as 统计数值2  ,'本月到期' as 统计数值3
-									union select 3 as Cx,'1.网上申请' as 业种,sum(case when CHARINDEX('0',stat)>0  then 1 else 0 end) as 统计数值1, sum(case when Month(申请日时)=Month(getdate()) then 1 else 0 end)  as 统计数值2 ,sum(case when Month(终止附属服务日)=Month(getdate()) then 1 else 0 end)  as 统计数值3 from (select * from #best_advice) a
+									union select 3 as Cx,'1.网上申请' as 业种,sum(case when CHARINDEX('0',stat)>0  then 1 else 0 end) as 统计数值1, sum(case when Month(申请日时)=Month(getdate()) then 1 else 0 end)  as 统计数值2 ,sum(case when Month(终止附属服务日)=Month(getdate()) then 1 else 0 end)  as 统计数值3 from (select * from best_advice) a
 ");
-            str.Append(@"									union select 4 as Cx,'2.资格确认' as  业种,sum(case when CHARINDEX('1',stat)>0  then 1 else 0 end)  as 统计数值1, sum(case when Month(申请日时)=Month(getdate()) then 1 else 0 end)  as 统计数值2 ,sum(case when Month(终止附属服务日)=Month(getdate()) then 1 else 0 end)  as 统计数值3 from (select * from #best_advice) a
-									union select 5 as Cx,'3.商业部店舗登陆' as 业种,sum(case when CHARINDEX('2',stat)>0  then 1 else 0 end)  as 统计数值1, sum(case when Month(申请日时)=Month(getdate()) then 1 else 0 end)  as 统计数值2 ,sum(case when Month(终止附属服务日)=Month(getdate()) then 1 else 0 end)  as 统计数值3 from (select * from #best_advice) a
-									union select 6 as Cx,'4.开通' as 业种,sum(case when CHARINDEX('7',stat)>0  then 1 else 0 end)  as 统计数值1, sum(case when Month(申请日时)=Month(getdate()) then 1 else 0 end)  as 统计数值2,sum(case when Month(终止附属服务日)=Month(getdate()) then 1 else 0 end)  as 统计数值3 from (select * from #best_advice) a
+            str.Append(@"									union select 4 as Cx,'2.资格确认' as  业种,sum(case when CHARINDEX('1',stat)>0  then 1 else 0 end)  as 统计数值1, sum(case when Month(申请日时)=Month(getdate()) then 1 else 0 end)  as 统计数值2 ,sum(case when Month(终止附属服务日)=Month(getdate()) then 1 else 0 end)  as 统计数值3 from (select * from best_advice) a
+									union select 5 as Cx,'3.商业部店舗登陆' as 业种,sum(case when CHARINDEX('2',stat)>0  then 1 else 0 end)  as 统计数值1, sum(case when Month(申请日时)=Month(getdate()) then 1 else 0 end)  as 统计数值2 ,sum(case when Month(终止附属服务日)=Month(getdate()) then 1 else 0 end)  as 统计数值3 from (select * from best_advice) a
+									union select 6 as Cx,'4.开通' as 业种,sum(case when CHARINDEX('7',stat)>0  then 1 else 0 end)  as 统计数值1, sum(case when Month(申请日时)=Month(getdate()) then 1 else 0 end)  as 统计数值2,sum(case when Month(终止附属服务日)=Month(getdate()) then 1 else 0 end)  as 统计数值3 from (select * from best_advice) a
 ");
-            str.Append(@"									union select 7 as Cx,'[有效开通记录数]' as 业种,sum(case when CHARINDEX('4',stat)>0 then 1 else 0 end ) as 统计数值1, sum(case when Month(申请日时)=Month(getdate()) then 1 else 0 end)  as 统计数值2  ,sum(case when Month(终止附属服务日)=Month(getdate()) then 1 else 0 end)  as 统计数值3 from (select * from #best_advice) a
-									union select 8 as Cx,'[三个月内开通记录数]' as 业种,sum(case when CHARINDEX('5',stat)>0 then 1 else 0 end )  as 统计数值1, sum(case when Month(申请日时)=Month(getdate()) then 1 else 0 end)  as 统计数值2,sum(case when Month(终止附属服务日)=Month(getdate()) then 1 else 0 end)  as 统计数值3 from (select * from #best_advice) a
-									union select 9 as Cx,'[开通后69天记录数]' as 业种,sum(case when CHARINDEX('6',stat)>0 then 1 else 0 end ) as 统计数值1, sum(case when Month(申请日时)=Month(getdate()) then 1 else 0 end)  as 统计数值2 ,sum(case when Month(终止附属服务日)=Month(getdate()) then 1 else 0 end)  as 统计数值3 from (select * from #best_advice) a
+            str.Append(@"									union select 7 as Cx,'[有效开通记录数]' as 业种,sum(case when CHARINDEX('4',stat)>0 then 1 else 0 end ) as 统计数值1, sum(case when Month(申请日时)=Month(getdate()) then 1 else 0 end)  as 统计数值2  ,sum(case when Month(终止附属服务日)=Month(getdate()) then 1 else 0 end)  as 统计数值3 from (select * from best_advice) a
+									union select 8 as Cx,'[三个月内开通记录数]' as 业种,sum(case when CHARINDEX('5',stat)>0 then 1 else 0 end )  as 统计数值1, sum(case when Month(申请日时)=Month(getdate()) then 1 else 0 end)  as 统计数值2,sum(case when Month(终止附属服务日)=Month(getdate()) then 1 else 0 end)  as 统计数值3 from (select * from best_advice) a
+									union select 9 as Cx,'[开通后69天记录数]' as 业种,sum(case when CHARINDEX('6',stat)>0 then 1 else 0 end ) as 统计数值1, sum(case when Month(申请日时)=Month(getdate()) then 1 else 0 end)  as 统计数值2 ,sum(case when Month(终止附属服务日)=Month(getdate()) then 1 else 0 end)  as 统计数值3 from (select * from best_advice) a
 ");
-            str.Append(@"									union select 10 as Cx,'[开通后启用商家记录数(开通277天以内)]' as 业种,sum(case when CHARINDEX('7',stat)>0 then 1 else 0 end )  as 统计数值1, sum(case when Month(申请日时)=Month(getdate()) then 1 else 0 end)  as 统计数值2 ,sum(case when Month(终止附属服务日)=Month(getdate()) then 1 else 0 end)  as 统计数值3 from (select * from #best_advice) a
-									union select 11 as Cx,'[停用开通后69天以内结清的开通期间数]' as 业种,(sum(case when CHARINDEX('8',stat)>0 then 1 else 0 end )/2)  as 统计数值1, 0  as 统计数值2  ,0 as 统计数值3 from (select * from #best_advice) a
-									union select 12 as Cx,'[公差分]' AS 业种 ,sum(case when CHARINDEX('3',stat)>0 then 1 else 0 end ) as 统计数值1, sum(case when Month(终止附属服务日)=Month(getdate()) then 1 else 0 end)  as 统计数值2 ,0 as 统计数值3 from (select * from #best_advice) a
+            str.Append(@"									union select 10 as Cx,'[开通后启用商家记录数(开通277天以内)]' as 业种,sum(case when CHARINDEX('7',stat)>0 then 1 else 0 end )  as 统计数值1, sum(case when Month(申请日时)=Month(getdate()) then 1 else 0 end)  as 统计数值2 ,sum(case when Month(终止附属服务日)=Month(getdate()) then 1 else 0 end)  as 统计数值3 from (select * from best_advice) a
+									union select 11 as Cx,'[停用开通后69天以内结清的开通期间数]' as 业种,(sum(case when CHARINDEX('8',stat)>0 then 1 else 0 end )/2)  as 统计数值1, 0  as 统计数值2  ,0 as 统计数值3 from (select * from best_advice) a
+									union select 12 as Cx,'[公差分]' AS 业种 ,sum(case when CHARINDEX('3',stat)>0 then 1 else 0 end ) as 统计数值1, sum(case when Month(终止附属服务日)=Month(getdate()) then 1 else 0 end)  as 统计数值2 ,0 as 统计数值3 from (select * from best_advice) a
 ");
-            str.Append(@"									union select 13 as Cx,'[入账次数]' as 业种,isnull(count(case when a.typeBill='IN' then 1 else null end),0) as 统计数值1, 0 as 统计数值2 ,0 as 统计数值3 from (select * from #advice where carrymoney is not null) a
-									union select 14 as Cx,'[入账后改算次数]' as 业种,isnull(count(case when a.typeBill='OUT' then 1 else null end),0) as 统计数值1,0 as 统计数值2 ,0 as 统计数值3 from (select * from #advice where carrymoney is not null) a
-									union select 15 as Cx,'[国外张数]' as 业种,isnull(sum(cout),0) as 统计数值1,0 as 统计数值2,0 as 统计数值3 from ( Select case when a.countries='JPN' then 1 when a.should='外国' then 1 else 0 end as cout from (select * from #advice where carrymoney is not null) a) a
+            str.Append(@"									union select 13 as Cx,'[入账次数]' as 业种,isnull(count(case when a.typeBill='IN' then 1 else null end),0) as 统计数值1, 0 as 统计数值2 ,0 as 统计数值3 from (select * from advice where carrymoney is not null) a
+									union select 14 as Cx,'[入账后改算次数]' as 业种,isnull(count(case when a.typeBill='OUT' then 1 else null end),0) as 统计数值1,0 as 统计数值2 ,0 as 统计数值3 from (select * from advice where carrymoney is not null) a
+									union select 15 as Cx,'[国外张数]' as 业种,isnull(sum(cout),0) as 统计数值1,0 as 统计数值2,0 as 统计数值3 from ( Select case when a.countries='JPN' then 1 when a.should='外国' then 1 else 0 end as cout from (select * from advice where carrymoney is not null) a) a
 ");
-            str.Append(@"									Union select 16 as Cx,'存在令状支付记录数' as 业种,isnull(count(*),0) as 统计数值1,0 as 统计数值2,0 as 统计数值3 from #unpaidadvice  a
-									union select 17 as Cx,'存在拖欠支付记录数' as 业种,isnull(count(*),0) as 统计数值1,0 as 统计数值2,0 as 统计数值3 from #nottimelyadvice  a
+            str.Append(@"									Union select 16 as Cx,'存在令状支付记录数' as 业种,isnull(count(*),0) as 统计数值1,0 as 统计数值2,0 as 统计数值3 from unpaidadvice  a
+									union select 17 as Cx,'存在拖欠支付记录数' as 业种,isnull(count(*),0) as 统计数值1,0 as 统计数值2,0 as 统计数值3 from nottimelyadvice  a
 									union select 18 as Cx,'条件筛选记录数：' AS 业种,'本月到期' as 统计数值1, (getdate()) as 统计数值2,datepart(ww,(getdate()) ) as 统计数值3
 
 ");
@@ -470,11 +470,11 @@ select
 	,@t_Price1 =Price
 	,@t_peroid=SkillMonth
 from productimage where id=@t_id
-and DateDiff(day, getdate(), StartTime)>=0
-and DateDiff(day, getdate(), EndTime)<=0 
+and DateDiff(day, StartTime, getdate())>=0
+and DateDiff(day, getdate(), EndTime)>=0 
 
 if len(@t_Price1)>0 and (len(@t_date2)>0 
-	and DateDiff(day, getdate(), @t_date2)>=0)
+	and DateDiff(day, @t_date2, getdate())>=0)
 BEGIN	
 	SET @t_numberCount = 1
 	SET @v_length = @t_numberCount
@@ -498,8 +498,8 @@ BEGIN
 	BEGIN
 		select ProductName as productdetail,productimage.num as coding,name as imgurl,img as Imagename,img as barcode, isnull(@t_peroid,0) as Unit, isnull(@t_Price1,0) as Price,name as Imgsmall,stock from productimage
 		where id=@t_id
-		and DateDiff(day, @t_date1, StartTime)>=0 
-	   and DateDiff(day, @t_date1, EndTime)<=0 
+		and DateDiff(day, StartTime, @t_date1)>=0 
+	   and DateDiff(day, @t_date1, EndTime)>=0 
 	END	
 	ELSE
 		select ProductName as productdetail,productimage.num as coding,name as imgurl,img as Imagename,img as barcode, isnull(@t_Array1,0) as Unit, isnull(@t_numberString,0) as Price,name as Imgsmall,stock from productimage

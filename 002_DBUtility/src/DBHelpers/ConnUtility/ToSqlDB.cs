@@ -21,8 +21,12 @@ namespace ConnUtility
 
         public static DataTableSet ERPToSql(object connStr, string sql) { return SqlHelper.ExecuteDataset(connStr, sql); }
 
-        /// <summary>Column index of the first row as text ("" when there is no row).</summary>
-        public static string TableSchema(object connStr, string sql, int index) { return SqlHelper.GetString(connStr, sql, index); }
+        /// <summary>Whether the named table is in the database: column index of its sysobjects count ("0" when it is not).</summary>
+        public static string TableSchema(object connStr, string tableName, int index)
+        {
+            DataTable dt = SqlHelper.GetDataTable(connStr, CommandType.Text, "select count(*) from sysobjects where type='U' and name=@name", new System.Data.SqlClient.SqlParameter("@name", tableName));
+            return System.Convert.ToString(dt.Rows[0][index]);
+        }
 
         public static int WebExecuteNonQuery(object connStr, string sql) { return SqlHelper.ExecuteNonQuery(connStr, sql); }
 
