@@ -33,33 +33,31 @@ namespace DBUtility.WEBEditionName
                 str = str + string.Format(" and e.empid='{0}'", empid.Replace("'", "''"));
             }
             builder.Append("IF OBJECT_ID('TempDB..#GoodsTypeStockInfo')IS NOT NULL DROP TABLE #GoodsTypeStockInfo ");
-            builder.Append(") ");
-            builder.Append("INSERT INTO #GoodsTypeStockInfo ");
             // Each branch tags its rows with a one-letter MaterialsType naming the stock table it
             // reads. Only the fachstock branch fills ProcessId; the others leave it empty.
-            builder.Append("SELECT DISTINCT e.id as typeid,ptid AS GoodsId,'w' AS MaterialsType,'' AS ProcessId FROM ptypestock AS w LEFT OUTER JOIN ptype AS e ON e.ptid=w.typeid ");
+            builder.Append("SELECT DISTINCT e.id as typeid,ptid AS GoodsId,'w' AS MaterialsType,'' AS ProcessId INTO #GoodsTypeStockInfo FROM ptypestock AS w LEFT OUTER JOIN ptype AS e ON e.ptid=w.typeid ");
             // WHERE 1=1 lets any appended condition start with " and".
-            builder.Append("LEFT OUTER JOIN stockrec AS b ON b.id=w.billid and b.typeid=w.soucetypeid and b.beclose=1 LEFT OUTER JOIN stockin AS a ON a.sid=b.infid WHERE 1=1 ");
+            builder.Append("LEFT OUTER JOIN stockrec AS b ON b.id=w.billid and b.typeid=w.soucetypeid and b.beclose=1 LEFT OUTER JOIN stockin AS a ON a.sid=b.infid WHERE 1=1 " + str);
             builder.Append("UNION ALL ");
             builder.Append("SELECT DISTINCT e.id as typeid,ptid AS GoodsId,'x' AS MaterialsType,'' AS ProcessId FROM ptypestock AS x LEFT OUTER JOIN ptype AS e ON e.ptid=x.typeid ");
-            builder.Append("LEFT OUTER JOIN selfcheck AS b ON b.sid=x.billid and x.soucetypeid=9101 LEFT OUTER JOIN groupstockin AS a ON a.gsid=b.inauxid WHERE 1=1 ");
+            builder.Append("LEFT OUTER JOIN selfcheck AS b ON b.sid=x.billid and x.soucetypeid=9101 LEFT OUTER JOIN groupstockin AS a ON a.gsid=b.inauxid WHERE 1=1 " + str);
             builder.Append("UNION ALL ");
             builder.Append("SELECT DISTINCT e.id as typeid,ptid AS GoodsId,'f' AS MaterialsType,y.fachid AS ProcessId FROM fachstock AS y LEFT OUTER JOIN ptype AS e ON e.ptid=y.typeid ");
-            builder.Append("LEFT OUTER JOIN sendclothes AS b ON b.id=y.billid LEFT OUTER JOIN sendorder AS a ON a.id=b.sdoid WHERE 1=1 ");
+            builder.Append("LEFT OUTER JOIN sendclothes AS b ON b.id=y.billid LEFT OUTER JOIN sendorder AS a ON a.id=b.sdoid WHERE 1=1 " + str);
             builder.Append("UNION ALL ");
             builder.Append("SELECT DISTINCT e.id as typeid,ptid AS GoodsId,'g' AS MaterialsType,'' AS ProcessId FROM ptypestock AS z LEFT OUTER JOIN ptype AS e ON e.ptid=z.typeid ");
-            builder.Append("LEFT OUTER JOIN pgrecord AS b ON b.pid=z.billid LEFT OUTER JOIN purprdorder AS a ON a.gdid=b.pdid WHERE 1=1 ");
+            builder.Append("LEFT OUTER JOIN pgrecord AS b ON b.pid=z.billid LEFT OUTER JOIN purprdorder AS a ON a.gdid=b.pdid WHERE 1=1 " + str);
             builder.Append("UNION ALL ");
             builder.Append("SELECT DISTINCT e.id as typeid,ptid AS GoodsId,'a' AS MaterialsType,'' AS ProcessId FROM cusordfitstock AS s LEFT OUTER JOIN ptype AS e ON e.ptid=s.typeid ");
-            builder.Append("LEFT OUTER JOIN cusfitreorder AS b ON b.id=s.billid LEFT OUTER JOIN cusfitrerec AS a ON a.id=b.croid WHERE 1=1 ");
+            builder.Append("LEFT OUTER JOIN cusfitreorder AS b ON b.id=s.billid LEFT OUTER JOIN cusfitrerec AS a ON a.id=b.croid WHERE 1=1 " + str);
             builder.Append("UNION ALL ");
             builder.Append("SELECT DISTINCT e.id as typeid,ptid AS GoodsId,'z' AS MaterialsType,'' AS ProcessId FROM cusrcvstock AS p LEFT OUTER JOIN ptype e ON e.ptid=p.typeid ");
-            // The date, customer and employee filter is appended only to this branch of the union.
-            // The other branches end at WHERE 1=1 with no further condition.
+            // The date, customer and employee filter is appended to every branch of the union.
+            // Each branch ends at WHERE 1=1 followed by that condition.
             builder.Append("LEFT OUTER JOIN cusrcvrec AS b ON b.id=p.billid LEFT OUTER JOIN cusreceive AS a ON a.id=b.crid WHERE 1=1 " + str);
             builder.Append("UNION ALL ");
             builder.Append("SELECT DISTINCT e.id as typeid,ptid AS GoodsId,'b' AS MaterialsType,'' AS ProcessId FROM cusbordstock AS q LEFT OUTER JOIN ptype AS e ON e.ptid=q.typeid ");
-            builder.Append("LEFT OUTER JOIN cusborrec AS b ON b.id=q.billid LEFT OUTER JOIN cusborreinit AS a ON a.id=b.croobid WHERE 1=1 ");
+            builder.Append("LEFT OUTER JOIN cusborrec AS b ON b.id=q.billid LEFT OUTER JOIN cusborreinit AS a ON a.id=b.croobid WHERE 1=1 " + str);
             builder.Append("SELECT * FROM #GoodsTypeStockInfo ORDER BY MaterialsType ");
             builder.Append(") ");
             builder.Append(") ");
