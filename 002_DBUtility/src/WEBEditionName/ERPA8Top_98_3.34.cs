@@ -176,7 +176,7 @@ namespace DBUtility.WEBEditionName
                 bool ba = SameDepartment(btypeid, billNid, DBName, BillType, TypeUseruuID);
             }
             string sql = string.Format("select * from (SELECT ROW_NUMBER() OVER ( ORDER BY  Promo_Btype.BtypeType,Promo_Btype.Id)AS rownumber, Promo_Btype.* from Promo_Btype  join Erp_PromotionBill on Erp_PromotionBill.KeyID=Promo_Btype.Id  where Erp_PromotionBill.PID='{2}' ) as temp_row where rownumber >= {0} and rownumber <= {1}", page + 1, page + pagesize, EscapeSqlLiteral(billNid), EscapeSqlLiteral(BillType), EscapeSqlLiteral(TypeUseruuID));
-            string countSql = string.Format("SELECT COUNT(0)AS iCount FROM Promo_Btype JOIN Erp_PromotionBill ON Erp_PromotionBill.BillNumber='{0}'AND Erp_PromotionBill.PBType=9 AND Erp_PromotionBill.ContraryID='{2}'where Erp_PromotionBill.PID='{1}' ", EscapeSqlLiteral(billNid), EscapeSqlLiteral(BillType), EscapeSqlLiteral(TypeUseruuID));
+            string countSql = string.Format("SELECT COUNT(0)AS iCount FROM Promo_Btype JOIN Erp_PromotionBill ON Erp_PromotionBill.KeyID=Promo_Btype.Id where Erp_PromotionBill.PID='{0}' ", EscapeSqlLiteral(billNid), EscapeSqlLiteral(BillType), EscapeSqlLiteral(TypeUseruuID));
             count = (int)_ado.GetSingle(_mySql._DbContext(DBName), countSql);
             return _ado.ExecDataTable(_mySql._DbContext(DBName), sql);
         }
