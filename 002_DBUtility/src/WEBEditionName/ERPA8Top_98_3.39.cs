@@ -34,6 +34,7 @@ namespace DBUtility.WEBEditionName
 " left join   dbo.wj_show on   dbo.wj_show.ShoBaBid=dbo.wj_background.BaBid" +
 " where    dbo.wj_background.BaAPStatus ='审核通过' and  dbo.wj_background.BaIsShow=1 and dbo.wj_show.ShoType=1" +
 " and dbo.wj_background.BaBTypeid=";
+            sqlStr[14] = ToSqlNumber(bTypeid);
             sqlStr[17] = whereStr;
             sqlStr[15] = " and dbo.wj_background.BaSTypeid=";
             // Only a parsed long reaches the SQL text. For example, "12" gives "12" and " 7" gives
