@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
             strParameter[IntConstants.Get(72156)] = StringResources.GetString(882333);
             strParameter[IntConstants.Get(72160)] = Months;
             strParameter[IntConstants.Get(72164)] = StringResources.GetString(882487);
-            strParameter[IntConstants.Get(72168)] = Date;
+            strParameter[IntConstants.Get(72168)] = EscapeSqlLiteral(Date);
             strParameter[IntConstants.Get(72172)] = StringResources.GetString(883243);
             string strWhere = string.Concat(strParameter);
 
@@ -67,25 +67,25 @@ namespace DBUtility.WEBEditionName
 
                     string[] iStrs = new string[IntConstants.Get(72204)];
                     iStrs[IntConstants.Get(72208)] = StringResources.GetString(878678);
-                    iStrs[IntConstants.Get(72212)] = Convert.ToString(row[StringResources.GetString(878701)]);
+                    iStrs[IntConstants.Get(72212)] = EscapeSqlLiteral(Convert.ToString(row[StringResources.GetString(878701)]));
                     iStrs[IntConstants.Get(72216)] = StringResources.GetString(64599);
-                    iStrs[IntConstants.Get(72220)] = Convert.ToString(row[StringResources.GetString(878712)]);
+                    iStrs[IntConstants.Get(72220)] = EscapeSqlLiteral(Convert.ToString(row[StringResources.GetString(878712)]));
                     iStrs[IntConstants.Get(72224)] = StringResources.GetString(64599);
-                    iStrs[IntConstants.Get(72228)] = Date;
+                    iStrs[IntConstants.Get(72228)] = EscapeSqlLiteral(Date);
                     iStrs[IntConstants.Get(72232)] = StringResources.GetString(64599);
-                    iStrs[IntConstants.Get(72236)] = Convert.ToString(row[StringResources.GetString(878721)]);
+                    iStrs[IntConstants.Get(72236)] = EscapeSqlLiteral(Convert.ToString(row[StringResources.GetString(878721)]));
                     iStrs[IntConstants.Get(72240)] = StringResources.GetString(64599);
-                    iStrs[IntConstants.Get(72244)] = Convert.ToString(row[StringResources.GetString(878738)]);
+                    iStrs[IntConstants.Get(72244)] = EscapeSqlLiteral(Convert.ToString(row[StringResources.GetString(878738)]));
                     iStrs[IntConstants.Get(72248)] = StringResources.GetString(64599);
-                    iStrs[IntConstants.Get(72252)] = Convert.ToString(row[StringResources.GetString(878753)]);
+                    iStrs[IntConstants.Get(72252)] = EscapeSqlLiteral(Convert.ToString(row[StringResources.GetString(878753)]));
                     iStrs[IntConstants.Get(72256)] = StringResources.GetString(64599);
-                    iStrs[IntConstants.Get(72260)] = Convert.ToString(row[StringResources.GetString(878770)]);
+                    iStrs[IntConstants.Get(72260)] = EscapeSqlLiteral(Convert.ToString(row[StringResources.GetString(878770)]));
                     iStrs[IntConstants.Get(72264)] = StringResources.GetString(64599);
-                    iStrs[IntConstants.Get(72268)] = Convert.ToString(row[StringResources.GetString(692554)]);
+                    iStrs[IntConstants.Get(72268)] = EscapeSqlLiteral(Convert.ToString(row[StringResources.GetString(692554)]));
                     iStrs[IntConstants.Get(72272)] = StringResources.GetString(64599);
-                    iStrs[IntConstants.Get(72276)] = Convert.ToString(row[StringResources.GetString(878721)]);
+                    iStrs[IntConstants.Get(72276)] = EscapeSqlLiteral(Convert.ToString(row[StringResources.GetString(878721)]));
                     iStrs[IntConstants.Get(72280)] = StringResources.GetString(64599);
-                    iStrs[IntConstants.Get(72284)] = Convert.ToString(row[StringResources.GetString(878721)]);
+                    iStrs[IntConstants.Get(72284)] = EscapeSqlLiteral(Convert.ToString(row[StringResources.GetString(878721)]));
                     iStrs[IntConstants.Get(72288)] = StringResources.GetString(64606);
                     stringBuilder1.Append(string.Concat(iStrs));
                 }
