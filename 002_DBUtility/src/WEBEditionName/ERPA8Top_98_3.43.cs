@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string[] data = new string[]{"select GS_ID,GS_FORMNAME,GS_FORMTYPEID,GS_Url from [GS_GRAPHSTATE] where   GS_FORMTYPEID='", 
-                                         "客户", "' and  GS_CHOSETYPE=", tt, " and GS_Typ=", BTYPEID};
+                                         "客户", "' and  GS_CHOSETYPE=", tt, " and GS_Typ=", QuoteSqlText(BTYPEID)};
             string Sql = string.Concat(data);
             return DbHelperSQL.Query(Sql, DbName).Tables[0];
 
@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
                 tt = Convert.ToDateTime(DateTime.Now).ToString("yyyy");
             }
             string[] data = new string[]{" select GS_ID,GS_FORMNAME,GS_FORMTYPEID,GS_Url from [GS_GRAPHSTATE] where   GS_FORMTYPEID='", 
-                                         "人员", "' and  GS_CHOSETYPE=", tt, " and GS_Typ=", ETYPEID, " Order by GS_ID asc"};
+                                         "人员", "' and  GS_CHOSETYPE=", tt, " and GS_Typ=", QuoteSqlText(ETYPEID), " Order by GS_ID asc"};
             string Sql = string.Concat(data);
             return DbHelperSQL.Query(Sql, DbName).Tables[0];
 
@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
                 tt = Convert.ToDateTime(DateTime.Now).ToString("yyyy");
             }
             string[] data = new string[]{" select GS_ID,GS_FORMNAME,GS_FORMTYPEID,GS_Url from [GS_GRAPHSTATE] where   GS_FORMTYPEID='", 
-                                         "人员", "' and  GS_CHOSETYPE=", tt, " and GS_Typ=", TYPEID, " Order by GS_ID asc"};
+                                         "人员", "' and  GS_CHOSETYPE=", tt, " and GS_Typ=", QuoteSqlText(TYPEID), " Order by GS_ID asc"};
             string Sql = string.Concat(data);
             return DbHelperSQL.Query(Sql, DbName).Tables[0];
 
@@ -78,7 +78,7 @@ namespace DBUtility.WEBEditionName
                 tt = Convert.ToDateTime(DateTime.Now).ToString("yyyy");
             }
             string[] data = new string[]{" select GS_ID,GS_FORMNAME,GS_FORMTYPEID,GS_Url from [GS_GRAPHSTATE] where   GS_FORMTYPEID='", 
-                                         "人员", "' and  GS_CHOSETYPE=", tt, " and GS_Typ=", Date, " Order by GS_ID asc"};
+                                         "人员", "' and  GS_CHOSETYPE=", tt, " and GS_Typ=", QuoteSqlText(Date), " Order by GS_ID asc"};
             string Sql = string.Concat(data);
             return DbHelperSQL.Query(Sql, DbName).Tables[0];
         
@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
                     }
                     
                     string[] dfd = new string[]{"Select GS_Url,GS_FORMNAME,GS_FORMTYPEID from [GS_GRAPHSTATE] where GS_FORMTYPEID='", 
-                                                "客户", "' and GS_CHOSETYPE=", tt, " and GS_Typ=", id};
+                                                "客户", "' and GS_CHOSETYPE=", tt, " and GS_Typ=", QuoteSqlText(id)};
                     sql = string.Concat(dfd);
                 }
                 else if ("销售员".Equals(pagetype))
@@ -119,7 +119,7 @@ namespace DBUtility.WEBEditionName
                         tt = Convert.ToDateTime(DateTime.Now).ToString("yyyy");
                     }
                     string[] dz = new string[]{"Select GS_Url,GS_FORMNAME,GS_FORMTYPEID from [GS_GRAPHSTATE] where GS_FORMTYPEID='", 
-                                               "人员", "' and GS_CHOSETYPE=", tt, " and GS_Typ=", id};
+                                               "人员", "' and GS_CHOSETYPE=", tt, " and GS_Typ=", QuoteSqlText(id)};
                     sql = string.Concat(dz);
                 }
                 else if ("经办人".Equals(pagetype))
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
                         tt = Convert.ToDateTime(DateTime.Now).ToString("yyyy");
                     }
                     string[] fzy = new string[]{"Select GS_Url,GS_FORMNAME,GS_FORMTYPEID from [GS_GRAPHSTATE] where GS_FORMTYPEID='", 
-                                                "人员", "' and GS_CHOSETYPE=", tt, " and GS_Typ=", id};
+                                                "人员", "' and GS_CHOSETYPE=", tt, " and GS_Typ=", QuoteSqlText(id)};
                     sql = string.Concat(fzy);
                 }
                 else if ("日期".Equals(pagetype))
@@ -149,10 +149,15 @@ namespace DBUtility.WEBEditionName
                         tt = Convert.ToDateTime(DateTime.Now).ToString("yyyy");
                     }
                     string[] gar = new string[]{"Select GS_Url,GS_FORMNAME,GS_FORMTYPEID from [GS_GRAPHSTATE] where GS_FORMTYPEID='", 
-                                               "日期", "' and GS_CHOSETYPE=", tt, " and GS_Typ=", id};
+                                               "日期", "' and GS_CHOSETYPE=", tt, " and GS_Typ=", QuoteSqlText(id)};
                     sql = string.Concat(gar);
                 }
                 return DbHelperSQL.Query(sql, DbName).Tables[0];
+        }
+
+        private static string QuoteSqlText(string value)
+        {
+            return "'" + (value ?? string.Empty).Replace("'", "''") + "'";
         }
 
         public override bool isHighModle(string DbName)
