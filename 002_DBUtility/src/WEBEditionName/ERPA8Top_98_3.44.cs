@@ -89,6 +89,10 @@ namespace DBUtility.WEBEditionName
                     strPrefixedValue = string.Concat(text, StringResources.GetString(1023329), dt.Rows[0][StringResources.GetString(1023334)].ToString(), StringResources.GetString(1024113));
                 }
 
+                if (dt.Rows.Count == 0)
+                {
+                    return;
+                }
                 strFSql = string.Format(StringResources.GetString(1024116), dt.Rows[0][StringResources.GetString(1025018)].ToString());
                 dt = SQLHelper.ExecuteDataset(SQLHelper.GetConnection(DBName), CommandType.Text, strFSql).Tables[0];
 
