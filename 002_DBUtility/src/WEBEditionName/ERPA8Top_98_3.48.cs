@@ -136,7 +136,7 @@ namespace DBUtility.WEBEditionName
 
             if (!string.IsNullOrWhiteSpace(dispatchDate_begin) && !string.IsNullOrWhiteSpace(dispatchDate_end))
             {
-                strWhere += string.Format(" and datediff(d,'{0}',pd.dispatch_date)<=0 and datediff(d,pd.dispatch_date,'{1}')<=0", SqlEscape(dispatchDate_begin), SqlEscape(dispatchDate_end));
+                strWhere += string.Format(" and datediff(d,'{0}',pd.dispatch_date)>=0 and datediff(d,pd.dispatch_date,'{1}')>=0", SqlEscape(dispatchDate_begin), SqlEscape(dispatchDate_end));
             }
 
             if (!string.IsNullOrWhiteSpace(dispatchBilltype))
