@@ -22,14 +22,14 @@ namespace DBUtility.WEBEditionName
             string searchRule = "";
 
             // When search text is given, the name is matched anywhere inside it. Otherwise the
-            // name is compared for equality against the same parameter.
+            // name is matched with LIKE against the same parameter, which then matches every name.
             if (string.IsNullOrEmpty(data.searchRule) == false)
             {
                 searchRule = searchRule + " AND a.ATypeName LIKE '%'+@searchRule+'%'";
             }
             else
             {
-                searchRule = searchRule + " AND a.ATypeName = @searchRule";
+                searchRule = searchRule + " AND a.ATypeName LIKE @searchRule";
 
                 // The exclusion lists for userLogin "1" to "4" apply only when no search text is
                 // given. Any other value, including empty, excludes nothing.
@@ -112,7 +112,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                searchRule = searchRule + " AND a.ETypeName = @searchRule";
+                searchRule = searchRule + " AND a.ETypeName LIKE @searchRule";
             }
 
             DbContext DBA = DbStart(DBConcurrency.ReadContext(), DBName);
@@ -166,7 +166,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                searchRule = searchRule + " AND a.DepartmentName = @searchRule";
+                searchRule = searchRule + " AND a.DepartmentName LIKE @searchRule";
             }
 
             DbContext DBA = DbStart(DBConcurrency.ReadContext(), DBName);
