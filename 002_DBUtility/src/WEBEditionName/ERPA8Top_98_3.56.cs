@@ -28,11 +28,11 @@ namespace DBUtility.WEBEditionName
             #endregion
             if (!string.IsNullOrEmpty(model.BillBackspace))
             {
-                BherArray = BherArray + string.Format(StringResources.GetString(1307417), model.BillBackspace);
+                BherArray = BherArray + string.Format(StringResources.GetString(1307417), SqlText(model.BillBackspace));
             }
             else
             {
-                BherArray = BherArray + string.Format(StringResources.GetString(1311744), model.BillBackspaceOut, model.ReceiveBillBackspace);
+                BherArray = BherArray + string.Format(StringResources.GetString(1311744), SqlText(model.BillBackspaceOut), SqlText(model.ReceiveBillBackspace));
             }
             using (DbContext dbcontctERPDB = ContextFactory.Instance.ConnectERPData(model.ConfigSettings))
             {
@@ -113,7 +113,7 @@ namespace DBUtility.WEBEditionName
 
                     foreach (DataRow row in dtDBSchema.Rows)
                     {
-                        strUpdateSQL = strUpdateSQL + string.Format(StringResources.GetString(1314153) + model.PGIDBillBackspace + StringResources.GetString(1314307) + DateTime.Now.ToString(StringResources.GetString(64649)) + StringResources.GetString(1314344) + Convert.ToString(row[StringResources.GetString(134330)]) + StringResources.GetString(346083));
+                        strUpdateSQL = strUpdateSQL + string.Format(StringResources.GetString(1314153) + SqlText(model.PGIDBillBackspace) + StringResources.GetString(1314307) + DateTime.Now.ToString(StringResources.GetString(64649)) + StringResources.GetString(1314344) + Convert.ToString(row[StringResources.GetString(134330)]) + StringResources.GetString(346083));
                     }
 
                     if (!string.IsNullOrEmpty(strUpdateSQL))
@@ -159,8 +159,9 @@ namespace DBUtility.WEBEditionName
                                     dispatchBillPubClass.WriteGraspBill(dispatchWriteGraspBillModel);
                                 }
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
+                                return ex.Message;
                             }
                         }
                     }
