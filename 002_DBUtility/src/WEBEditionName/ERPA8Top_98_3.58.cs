@@ -113,14 +113,14 @@ namespace DBUtility.WEBEditionName
                     }
                     string CountSql = string.Format(@"SELECT Distinct Total=		 
                               Count(1) 
-                              OVER () FROM (select Distinct ID,{0} FROM [AfterSalesTag] WHERE ID=@ConversionOrderGUID ", ColSELECT, ColSELECTAS);
+                              OVER () FROM (select Distinct ID,{0} FROM [AfterSalesTag] WHERE ID=@ConversionOrderGUID ) AS T", ColSELECT.TrimEnd().TrimEnd(','), ColSELECTAS);
                     Total = DapperExtensions.ExecuteSingle<int>(ErpDb, 0, CountSql, UserDetailDataList, null, null, CommandType.Text);
 
-                    string SqlString = string.Format(@" select Distinct ID{3},Total from ( select ID,{0}
+                    string SqlString = string.Format(@" select Distinct ID{3},Total from ( select ID,{0},
                               ROW_NUMBER() OVER (ORDER BY ID DESC) RowNumber,
                               Count(1) 
                               OVER () Total FROM [AfterSalesTag] WHERE ConversionOrderGUID=@ConversionOrderGUID
-                              ) AS T WHERE RowNumber BETWEEN {1} AND {2}", ColSELECT, (data.PageIndex - 1) * data.PageSize + 1, data.PageIndex * data.PageSize, ColSELECTAS);
+                              ) AS T WHERE RowNumber BETWEEN {1} AND {2}", ColSELECT.TrimEnd().TrimEnd(','), (data.PageIndex - 1) * data.PageSize + 1, data.PageIndex * data.PageSize, ColSELECTAS);
                     return ErpDb.DALDEFENExecuteReader(SqlString, UserDetailDataList, null, null, CommandType.Text);
                 }
                 else
@@ -152,14 +152,14 @@ namespace DBUtility.WEBEditionName
 
                     string CountSql = string.Format(@"SELECT Distinct Total=		 
                               Count(1) 
-                              OVER () FROM (select Distinct ID,{0} FROM [AfterSalesTag] WHERE ID=@ConversionOrderGUID ", ColSELECT);
+                              OVER () FROM (select Distinct ID,{0} FROM [AfterSalesTag] WHERE ID=@ConversionOrderGUID ) AS T", ColSELECT.TrimEnd().TrimEnd(','));
                     Total = DapperExtensions.ExecuteSingle<int>(ErpDb, 0, CountSql, UserDetailDataList, null, null, CommandType.Text);
 
-                    string SqlString = string.Format(@" select Distinct ID AfterSalesTagGUID,{0},Total from ( select ID,{0},
+                    string SqlString = string.Format(@" select Distinct ID AfterSalesTagGUID,Col1,Coldata1,Total from ( select ID,{0},
                               Count(1) 
                               OVER () Total FROM [AfterSalesTag] WHERE ConversionOrderGUID=@ConversionOrderGUID
                               ) AS T  ORDER BY ID DESC OFFSET {2} ROWS
-                              FETCH NEXT {1} ROWS ONLY", ColSELECT, data.PageSize, (data.PageIndex - 1) * data.PageSize);
+                              FETCH NEXT {1} ROWS ONLY", ColSELECT.TrimEnd().TrimEnd(','), data.PageSize, (data.PageIndex - 1) * data.PageSize);
                     return ErpDb.DALDEFENExecuteReader(SqlString, UserDetailDataList, null, null, CommandType.Text);
 
                 }
@@ -183,7 +183,7 @@ namespace DBUtility.WEBEditionName
                 string FROM = "";
                 if (!string.IsNullOrEmpty(DBName))
                 {
-                    FROM = string.Concat(FROM, "Pattern = '冷藏柜',");
+                    FROM = string.Concat(FROM, "Pattern = '冷藏柜' AND ");
                 }
                 string SqlString = string.Format("SELECT INTERNALCODE as StypeName, COMPANYUSERDATA as StypeID FROM StorageCondition WHERE {0} COMPANYUSERDATA = @StypeID", FROM);
                 return ErpDb.DALDEFENExecuteReader(SqlString, UserDetailDataList, null, null, CommandType.Text);
