@@ -17,6 +17,7 @@ namespace DBUtility.WEBEditionName
             string attachmentSQL = "";
             string attachmentSQLCountSql = "";
             string orderBy = "";
+            string memoPrefix = "";
             object obj;
             DataTable dt;
             string t;
@@ -36,19 +37,19 @@ namespace DBUtility.WEBEditionName
             obj = PubSqlHelper.GetBillCheckSourceSql(con, @for, fzy, gae, gak, gaq, "" + qbc.BillNo + "", "" + qbc.BillNo + "");
             dt = DbHelperSQL.GetDataTable(DbHelperSQL.CreateDataBaseConnect("8.3SP2", DBName), "EXEC sp_help 'T_XSZPD01'");
             // This reads the column metadata of T_XSZPD01. When the eighth column has length 512,
-            // the bill-number prefix uses ',' and otherwise ';'. The prefix is added only to the
-            // page filter string, so the page and the count can differ in text.
+            // the bill-number prefix uses ',' and otherwise ';'. The prefix is placed before the
+            // tMemo column of the page query only, so the page and the count can differ in text.
             if (dt.Rows.Count > 7)
             {
                 if (!string.IsNullOrEmpty(dt.Rows[6]["Length"].ToString()))
                 {
                     if (string.Equals(dt.Rows[7]["Length"].ToString(), "512"))
                     {
-                        attachmentSQL += " tab.ordernumber+','+";
+                        memoPrefix += " tab.ordernumber+','+";
                     }
                     else
                     {
-                        attachmentSQL += " tab.ordernumber+';'+";
+                        memoPrefix += " tab.ordernumber+';'+";
                     }
                 }
             }
@@ -166,7 +167,7 @@ namespace DBUtility.WEBEditionName
             text += " WHERE 1=1 {0} ";
             text += "   ) AS TAB ";
             text += "   SELECT * FROM (SELECT ROW_NUMBER() OVER(ORDER BY tab.BillDate) AS RowNumber, '' AS AuditType, tab.ordernumber as ordernumber,NULL AS BillTicket,tab.[BillDate]  ,isnull(tab.DeptID,0) AS DeptID ,tab.Remark,tab.SalesID,cu.cCusName AS cufullname, ck.Cwhcode,ck.Cfullname, pd.pfullname,pd.pmodel, pd.pshortname,pd.punit, ISNULL(kc.boosnumb, 0) AS boosnumb, ISNULL(kc.AvaNumb, 0) AS AvaNumb, kc.cBatch AS lotnumb, NULL AS kcrq, NULL AS scrq, NULL AS yxq, kc.sl ";
-            text += "   , NULL ";
+            text += "   , " + memoPrefix + " NULL ";
             text += " as tMemo,ISNULL(kc.SL1, 0) AS SL1,NULL AS RN, NULL AS N, NULL AS MODIFYTIME,NULL AS Operationplan, 0 as AuxiliaryActualQty From    (SELECT * FROM (SELECT NULL AS invids, NULL AS irowid, DocCode AS ordercode, BillNumber AS ordernumber, CONVERT(varchar(100), DocDate, 23) as BillDate, CustomerCode AS cabbname, CustomerName AS cabbshort, SalesDeptCode AS DeptID, NULL AS iyear, NULL AS iperiod, DocMemo AS Remark, Maker AS forname, SalesCode AS SalesID,NULL AS MODIFYTIME FROM t_xsbd01 with (nolock) WHERE DocState = 1  AND DocCode in (41231, 5125, 5536, 6010) {2} ";
             text += "UNION  ALL  SELECT NULL AS invids, NULL AS irowid, DocCode AS ordercode, BillNumber AS ordernumber, CONVERT(varchar(100), DocDate, 23) AS BillDate, CustomerCode AS cabbname, CustomerName AS cabbshort, SalesDeptCode AS DeptID, NULL AS iyear, NULL AS iperiod, DocMemo AS Remark, NULL AS forname, SalesCode AS SalesID,Cast(MODIFYTIME as datetime) AS MODIFYTIME FROM T_XSTH01 with (nolock) ";
             text += " WHERE DocState=1 and DocCode in (41233, 5127, 5538, 6012) {2} ) tab ) tab LEFT JOIN (select cCusCode, CuDefine15, cCusShortName, cCusName, ccodetypef, cspstypef, cSPSSCSpID, cSPSSCSpCode from t_customer with (nolock)) cu  ON tab.cabbname  COLLATE Chinese_PRC_CS_AS_KS_WS =cu.cCusCode LEFT JOIN t_invmassemble  bi ON bi.invids=tab.invids LEFT JOIN t_inventory pd with(nolock)  ON tab.cabbname COLLATE Chinese_PRC_CS_AS_KS_WS=pd.pShortName LEFT JOIN  (SELECT cWhCode, cWhName, Cfullname, CfPosition, CfPosition2, CfPosition3,cfPosition4, cfPosition5, cfPosition6, cfPosition7 FROM    dbo.t_Warehouse ck) ck  ON tab.cabbname COLLATE Chinese_PRC_CS_AS_KS_WS = ck.CfullName  left join (select iZoneID,iInvID,cBatch,AvaNumb=SUM(iQuantity),DiscountRate=SUM(DiscountRate),boosnumb=SUM(boosnumb),SL1 = SUM(SL1),SL=SUM(SL),b.cPosCode,a.ExpirationDate,a.dRDate,a.cMemo,a.PlancePrice,a.iExpiratDateCalcu,a.dVDate,ABCClass from t_stocktrackingin a with(nolock)  LEFT JOIN (SELECT cPosCode, cWhNametemp,i.iwhid FROM t_position a with(Nolock) LEFT JOIN t_warehouse i with(Nolock) ON a.cWhCode = I.cWhCode) AS b ON b.iwhid = a.cWhID where 1=1 group by a.iZoneID,a.iInvID,a.cBatch,a.cMemo,a.ExpirationDate,a.dRDate,a.PlancePrice,b.cPosCode,a.iExpiratDateCalcu,a.dVDate,ABCClass) kc on pd.pid=kc.iinvid   WHERE 1=1 {1} ";
