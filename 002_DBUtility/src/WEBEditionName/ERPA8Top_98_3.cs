@@ -32,7 +32,7 @@ namespace DBUtility.WEBEditionName
                 where = string.Concat(values);
             }
             if (!string.IsNullOrEmpty(csbl.salestatus))
-                where = WEBUtility.combindStringAnd(where, "  and cc.HasWayBill='" + csbl.salestatus + "'  ", Define.SPACE, "");
+                where = WEBUtility.combindStringAnd(where, "  and cc.HasWayBill='" + EscapeSqlLiteral(csbl.salestatus) + "'  ", Define.SPACE, "");
             where = WEBUtility.combindStringAnd(where, new CommonSQL(this, !string.IsNullOrEmpty(csbl.sendcarnumber), Define.SPACE, csbl.sendcarnumber).CarNumberSQL, "cs.consignmentSheetDid in (select consignmentSheetDid from DispatchSheetSingleAB");
             where = WEBUtility.combindStringAnd(where, new CommonSQL(this, !string.IsNullOrEmpty(csbl.wayBillStatus), "  and wayBillStatus='", csbl.wayBillStatus, "'").WayBillStatusSQL, "cs.Id in (select csId from DispatchSheetSingleAB", false, true);
             where = WEBUtility.combindStringAnd(where, new CommonSQL(this, !string.IsNullOrEmpty(csbl.billtypeid), " and billTypeId='", csbl.billtypeid, "'", " and statementsStatus=0 and billTypeId!=''").StatementsStatusSQL, "cs.consignmentSheetDid in (select consignmentSheetDid from DispatchSheetSingleA", false);
@@ -85,8 +85,8 @@ namespace DBUtility.WEBEditionName
                 if (csbl.mapName != EnumClass.MapName.none)
                 {
 
-                    subsql = WEBUtility.combindStringAnd(subsql, string.Concat(Define.SPACE, " and ul.phoneName in (select value from fn_Split(N'", csbl.mapProvinceName, "',',')) and ul.Status!=0 ", csbl.mapCountyName == "" ? "" : " and nvl(cs.receiverAddress,c.fullName)" + " like N'%" + csbl.mapCountyName + "%' ", csbl.mapStationName == "" ? "" : " and nvl(cs.receiverAddress,c.fullName)" + " like N'%" + csbl.mapStationName + "%'"), EnumClass.MapName.dispatchRanking.ToString(), EnumClass.MapName.dispatchCityRanking.ToString(), EnumClass.MapName.dispatchBillCityRanking.ToString(), EnumClass.MapName.cityDispatchRanking.ToString(), EnumClass.MapName.cityInDispatchRanking.ToString());
-                    subsql = WEBUtility.combindStringAnd(subsql, string.Concat("  and cs.stationid in(select value from fn_Split(N'", csbl.mapProvinceName, "',',')) ", csbl.mapCountyName == "" ? "" : " and nvl(cs.receiverAddress,c.fullName)" + " like N'%" + csbl.mapCountyName + "%' ", csbl.mapStationName == "" ? "" : " and nvl(cs.receiverAddress,c.fullName)" + " like N'%" + csbl.mapStationName + "%'"), EnumClass.MapName.dispatchRanking.ToString(), EnumClass.MapName.dispatchCityRanking.ToString(), EnumClass.MapName.dispatchBillCityRanking.ToString(), EnumClass.MapName.cityDispatchRanking.ToString(), EnumClass.MapName.cityInDispatchRanking.ToString());
+                    subsql = WEBUtility.combindStringAnd(subsql, string.Concat(Define.SPACE, " and ul.phoneName in (select value from fn_Split(N'", EscapeSqlLiteral(csbl.mapProvinceName), "',',')) and ul.Status!=0 ", csbl.mapCountyName == "" ? "" : " and nvl(cs.receiverAddress,c.fullName)" + " like N'%" + EscapeSqlLiteral(csbl.mapCountyName) + "%' ", csbl.mapStationName == "" ? "" : " and nvl(cs.receiverAddress,c.fullName)" + " like N'%" + EscapeSqlLiteral(csbl.mapStationName) + "%'"), EnumClass.MapName.dispatchRanking.ToString(), EnumClass.MapName.dispatchCityRanking.ToString(), EnumClass.MapName.dispatchBillCityRanking.ToString(), EnumClass.MapName.cityDispatchRanking.ToString(), EnumClass.MapName.cityInDispatchRanking.ToString());
+                    subsql = WEBUtility.combindStringAnd(subsql, string.Concat("  and cs.stationid in(select value from fn_Split(N'", EscapeSqlLiteral(csbl.mapProvinceName), "',',')) ", csbl.mapCountyName == "" ? "" : " and nvl(cs.receiverAddress,c.fullName)" + " like N'%" + EscapeSqlLiteral(csbl.mapCountyName) + "%' ", csbl.mapStationName == "" ? "" : " and nvl(cs.receiverAddress,c.fullName)" + " like N'%" + EscapeSqlLiteral(csbl.mapStationName) + "%'"), EnumClass.MapName.dispatchRanking.ToString(), EnumClass.MapName.dispatchCityRanking.ToString(), EnumClass.MapName.dispatchBillCityRanking.ToString(), EnumClass.MapName.cityDispatchRanking.ToString(), EnumClass.MapName.cityInDispatchRanking.ToString());
                 }
             }
             DbHelperSQL myDB = DbHelperSQL.ConnectifPa8Top(page, pageSize, out count, DatabaseCRUDDAL.ConfigDbName(DBName));
@@ -98,11 +98,11 @@ namespace DBUtility.WEBEditionName
         {
             DbHelperSQL myDB = DbHelperSQL.ConnectifPa8Top(DatabaseCRUDDAL.ConfigDbName(DBName));
             string[] values = new string[5];
-            values[0] = " update btype set modelRemark=";
-            values[1] = address;
-            values[2] = " where id=";
-            values[3] = btypeid;
-            values[4] = " ";
+            values[0] = " update btype set modelRemark=N'";
+            values[1] = EscapeSqlLiteral(address);
+            values[2] = "' where id='";
+            values[3] = EscapeSqlLiteral(btypeid);
+            values[4] = "' ";
             return Convert.ToInt32(MSSQLDAL.OperateMSSQL(myDB, string.Concat(values), false));
         }
         public override DataTable GetTree(string DBName, string TypeT, string id)
