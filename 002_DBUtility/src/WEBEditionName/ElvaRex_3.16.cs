@@ -35,19 +35,19 @@ namespace DBUtility.WEBEditionName
                 string[] strArray = new string[6];
                 strArray[0] = strWhere;
                 strArray[1] = StringResources.GetString(497415);
-                strArray[2] = begindate;
+                strArray[2] = EscapeSqlLiteral(begindate);
                 strArray[3] = StringResources.GetString(221000);
-                strArray[4] = enddate;
+                strArray[4] = EscapeSqlLiteral(enddate);
                 strArray[5] = StringResources.GetString(497458);
                 strWhere = string.Concat(strArray);
             }
             if (!string.IsNullOrEmpty(userid))
             {
-                strWhere = string.Concat(strWhere, StringResources.GetString(497481), userid, StringResources.GetString(28787));
+                strWhere = string.Concat(strWhere, StringResources.GetString(497481), EscapeSqlLiteral(userid), StringResources.GetString(28787));
             }
             if (!string.IsNullOrEmpty(fullname))
             {
-                strWhere = string.Concat(strWhere, StringResources.GetString(497522), fullname, StringResources.GetString(160663));
+                strWhere = string.Concat(strWhere, StringResources.GetString(497522), EscapeSqlLiteral(fullname), StringResources.GetString(160663));
             }
 
             count = (int)DalQLQW.ExecuteEditionScalar(new SQLConn().GetConn(DBName), string.Format(StringResources.GetString(497577) + strWhere));
@@ -78,11 +78,11 @@ namespace DBUtility.WEBEditionName
             if (type == StringResources.GetString(499439))//文档
             {
                 sbsqlstr.Append(string.Concat(StringResources.GetString(499448)
-                    , classid, StringResources.GetString(64599), loginid, StringResources.GetString(64599)
+                    , EscapeSqlLiteral(classid), StringResources.GetString(64599), EscapeSqlLiteral(loginid), StringResources.GetString(64599)
                     , DateTime.Now.ToString(StringResources.GetString(64649))
                     , StringResources.GetString(64599)
-                    , fileid, StringResources.GetString(32659), filesize.ToString(), StringResources.GetString(499710)
-                    , fullname, StringResources.GetString(64599), fileurl,
+                    , EscapeSqlLiteral(fileid), StringResources.GetString(32659), filesize.ToString(), StringResources.GetString(499710)
+                    , EscapeSqlLiteral(fullname), StringResources.GetString(64599), EscapeSqlLiteral(fileurl),
                     StringResources.GetString(64599), DateTime.Now.ToString(StringResources.GetString(64649))
                     , StringResources.GetString(499715)
                     , DateTime.Now.ToString(StringResources.GetString(64649)),
@@ -91,10 +91,10 @@ namespace DBUtility.WEBEditionName
             else
             {
                 sbsqlstr.Append(string.Concat(StringResources.GetString(499730),
-                    typeid, StringResources.GetString(64599), parid, StringResources.GetString(64599),
-                    leveal, StringResources.GetString(499964), fullname, StringResources.GetString(64599),
-                    namepy, StringResources.GetString(499715), DateTime.Now.ToString(StringResources.GetString(64649)), StringResources.GetString(322555)));
-                sbsqlstr.Append(string.Concat(StringResources.GetString(499987), parid, StringResources.GetString(500157)));
+                    EscapeSqlLiteral(typeid), StringResources.GetString(64599), EscapeSqlLiteral(parid), StringResources.GetString(64599),
+                    EscapeSqlLiteral(leveal), StringResources.GetString(499964), EscapeSqlLiteral(fullname), StringResources.GetString(64599),
+                    EscapeSqlLiteral(namepy), StringResources.GetString(499715), DateTime.Now.ToString(StringResources.GetString(64649)), StringResources.GetString(322555)));
+                sbsqlstr.Append(string.Concat(StringResources.GetString(499987), EscapeSqlLiteral(parid), StringResources.GetString(500157)));
             }
             return DalQLQW.DoEditionDB(new SQLConn().GetConn(DBName), (sbsqlstr.ToString()));
         }
@@ -121,12 +121,12 @@ namespace DBUtility.WEBEditionName
                 if (operation == StringResources.GetString(500192))//删除
                 {
                     sbsqlstr.Append(string.Concat(StringResources.GetString(499987)
-                        , typeid, StringResources.GetString(500157)));
+                        , EscapeSqlLiteral(typeid), StringResources.GetString(500157)));
                 }
                 else if (operation == StringResources.GetString(500199))//重命名
                 {
                     sbsqlstr.Append(string.Concat(
-                        StringResources.GetString(500212), newname, StringResources.GetString(500301), typeid,
+                        StringResources.GetString(500212), EscapeSqlLiteral(newname), StringResources.GetString(500301), EscapeSqlLiteral(typeid),
                         StringResources.GetString(500157)));
                 }
             }
@@ -149,13 +149,13 @@ namespace DBUtility.WEBEditionName
             if (type == StringResources.GetString(499439))//文档
             {
                 sbsqlstr.Append(string.Concat(
-                    StringResources.GetString(500334), src,
+                    StringResources.GetString(500334), EscapeSqlLiteral(src),
                     StringResources.GetString(500157)));
             }
             else
             {
                 sbsqlstr.Append(string.Concat(
-                    StringResources.GetString(500429), fullname, StringResources.GetString(500536), leveal, StringResources.GetString(500157)));
+                    StringResources.GetString(500429), EscapeSqlLiteral(fullname), StringResources.GetString(500536), EscapeSqlLiteral(leveal), StringResources.GetString(500157)));
             }
             return DalQLQW.QueryEditionDataSet(new SQLConn().GetConn(DBName), (sbsqlstr.ToString())).Tables[0];
         }
@@ -175,12 +175,12 @@ namespace DBUtility.WEBEditionName
             if (type == StringResources.GetString(499439))//文档
             {
                 sbsqlstr.Append(string.Concat(StringResources.GetString(500565),
-                    newname, StringResources.GetString(500644), fileid, StringResources.GetString(500157)));
+                    EscapeSqlLiteral(newname), StringResources.GetString(500644), EscapeSqlLiteral(fileid), StringResources.GetString(500157)));
             }
             else
             {
                 sbsqlstr.Append(string.Concat(StringResources.GetString(500212),
-                    newname, StringResources.GetString(500301), fileid, StringResources.GetString(500157)));
+                    EscapeSqlLiteral(newname), StringResources.GetString(500301), EscapeSqlLiteral(fileid), StringResources.GetString(500157)));
             }
             return DalQLQW.DoEditionDB(new SQLConn().GetConn(DBName), (sbsqlstr.ToString()));
         }  
