@@ -14,9 +14,9 @@ namespace DBUtility.PhoneInterface {
                 string[] as0 = StringArrayFactory.Create(IntConstants.Get(309288));
                 as0[IntConstants.Get(309292)] = sysType;
                 as0[IntConstants.Get(309296)] = StringResources.GetString(4884802);
-                as0[IntConstants.Get(309300)] = BTypeOrderAccessor.Get(back);
+                as0[IntConstants.Get(309300)] = EscapeSql(BTypeOrderAccessor.Get(back));
                 as0[IntConstants.Get(309304)] = StringResources.GetString(160466);
-                as0[IntConstants.Get(309308)] = Sentinel0803.Get(back);
+                as0[IntConstants.Get(309308)] = EscapeSql(Sentinel0803.Get(back));
                 as0[IntConstants.Get(309312)] = StringResources.GetString(28787);
                 sysType = SelfHolder034.Build(as0);
             }
