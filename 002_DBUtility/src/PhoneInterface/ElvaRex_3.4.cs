@@ -107,7 +107,7 @@ namespace DBUtility.PhoneInterface
                 col = Const.constOpp1037564;
             }
 
-            string sqlQueryDefSql = string.Format(Const.constOpp1036573, billType, Const.constOpp1000053);
+            string sqlQueryDefSql = string.Format(Const.constOpp1036573, EscapeSql(billType), Const.constOpp1000053);
 
             DataTable dtRoleMessage = dbContext(DBName).GetDataSet(sqlQueryDefSql)[Const.constZeroValue];
 
