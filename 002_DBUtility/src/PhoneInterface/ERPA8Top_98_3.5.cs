@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
             string[] remarksBillType = new string[] { BillEnum.TrialStartSO, BillEnum.TrialReturnSO, BillEnum.SaleSO, BillEnum.SaleChargeSO, BillEnum.SaleFCRO };
             if (remarksBillType.Contains(model.BillType))
             {
-                if (dt.Rows.Count > 0 && ds[1].Rows.Count > 0)
+                if (dt.Rows.Count > 0 && ds.Length > 1 && ds[1].Rows.Count > 0)
                 {
                     dt.Rows[0]["Remarks"] = ds[1];
                 }
