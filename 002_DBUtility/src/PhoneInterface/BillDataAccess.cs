@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
             }
             bool fillDetail = Holders.QuiverToken.Invoke(Holders.SingletonHolder130.Count2(dt)) <= Holders.IntConstants.Get(295212)
                 ? Holders.IntConstants.Get(295224) != 0
-                : Holders.QuiverToken.Invoke(Holders.SingletonHolder130.Count2(dtBacks[Holders.IntConstants.Get(295216)])) > Holders.IntConstants.Get(295220);
+                : dtBacks.Length > Holders.IntConstants.Get(295216) && dtBacks.Length > Holders.IntConstants.Get(295232) && Holders.QuiverToken.Invoke(Holders.SingletonHolder130.Count2(dtBacks[Holders.IntConstants.Get(295216)])) > Holders.IntConstants.Get(295220);
             if (fillDetail)
             {
                 Holders.StaticHolder52.Invoke(
