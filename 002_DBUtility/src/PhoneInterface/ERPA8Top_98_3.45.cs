@@ -37,9 +37,9 @@ namespace DBUtility.PhoneInterface
             b1[2] = StringResources.GetString(4995315);
             b1[3] = SaleAmountTotol;
             b1[4] = StringResources.GetString(4995533);
-            b1[5] = model.BeginDate;
+            b1[5] = EscapeSqlLiteral(model.BeginDate);
             b1[6] = StringResources.GetString(4292536);
-            b1[7] = model.EndDate;
+            b1[7] = EscapeSqlLiteral(model.EndDate);
             b1[8] = StringResources.GetString(28787);
             b1[9] = Conditions;
             b1[10] = StringResources.GetString(4995578);
@@ -61,8 +61,8 @@ namespace DBUtility.PhoneInterface
             object[] objArray = new object[4];
             objArray[0] = SaleAmountTotol;
             objArray[1] = Conditions;
-            objArray[2] = model.BeginDate;
-            objArray[3] = model.EndDate;
+            objArray[2] = EscapeSqlLiteral(model.BeginDate);
+            objArray[3] = EscapeSqlLiteral(model.EndDate);
             Sql = String.Format(Sql10, objArray);
             table = DbHelperSQL.Query(new UserCacheHelper().GetCacheByLoginUserID(model.UserName), Sql).Tables[0];
             if (table.Rows.Count > 0)
@@ -93,8 +93,8 @@ namespace DBUtility.PhoneInterface
             Conditions += this.GetWhereCondition(StringResources.GetString(4997899), model.FItemID);
             string Sql = StringResources.GetString(4997932);
             object[] objArray = new object[5];
-            objArray[0] = model.BeginDate;
-            objArray[1] = model.EndDate;
+            objArray[0] = EscapeSqlLiteral(model.BeginDate);
+            objArray[1] = EscapeSqlLiteral(model.EndDate);
             objArray[2] = SaleAmountShouldAccountH;
             objArray[3] = SaleAmountTotol;
             objArray[4] = Conditions;
