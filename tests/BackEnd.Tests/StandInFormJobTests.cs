@@ -48,6 +48,30 @@ namespace BackEnd.Tests
             Assert.Equal("A1 5981 3 7|A1 1 - -|A2 5568 - -", host.Query(db, "select group_concat(ArticleNumber || ' ' || PFType || ' ' || ifnull(ClassNbr, '-') || ' ' || ifnull(Style, '-'), '|') from tbArticleFot"));
         }
 
+        // UpdatePTypeInfo, edition IxreDex_12_0: a second update of a product with the same SKU barcode inserts no second tbBarCode row.
+        [Fact]
+        public void UpdatePTypeInfoTwiceKeepsOneRowPerBarcode()
+        {
+            string db = "SIF" + NewId();
+            host.Sql(db, "create table tbArticle(Nbr int, Status int, Code nvarchar(50), ArticleNumber nvarchar(50), Name nvarchar(50), Stamp nvarchar(50), Style int, ClassNbr int, cTime datetime, mTime datetime)");
+            host.Sql(db, "create table standardseries(nbr int, name nvarchar(50)); create table tbArticleFot(ArticleNumber nvarchar(50), PFType int, ClassNbr int, Style int, mTime datetime)");
+            host.Sql(db, "create table tbBarCode(ArticleNumber nvarchar(50), ColorNo int, BarCode nvarchar(50), SizeNo int)");
+            host.Sql(db, "create table tbArticleColor(ArticleNumber nvarchar(50), ColorCode nvarchar(50), ColorName nvarchar(50), Alias nvarchar(50), ColorNo int, cTime datetime, mTime datetime)");
+            host.Sql(db, "insert into tbArticle(Nbr, Code, ArticleNumber, Name) values(1, 'C1', 'A1', 'Shirt')");
+            var request = new JObject
+            {
+                ["pdaName"] = "p1", ["configcode"] = "IxreDex_12_0", ["connection"] = db, ["articleNumber"] = "A1", ["name"] = "Shirt", ["code"] = "C1", ["style"] = "S-7",
+                ["skus"] = new JArray(new JObject
+                {
+                    ["colorNo"] = "1", ["picUrl"] = "", ["colorCode"] = "R", ["colorName"] = "Red", ["colorAlias"] = "Red",
+                    ["barCodes"] = new JArray(new JObject { ["barCode"] = "690001", ["sizeNo"] = "1" }),
+                }),
+            };
+            Answer("UpdatePTypeInfo", request);
+            Answer("UpdatePTypeInfo", request);
+            Assert.Equal("A1 0 690001 0", host.Query(db, "select group_concat(ArticleNumber || ' ' || ColorNo || ' ' || BarCode || ' ' || SizeNo, '|') from tbBarCode"));
+        }
+
         // VisitPlanCusInfo (GetBaiFangCusinfo of the installation's edition): DECLARE @LoginID nvarchar(100) = '…' then the customer read by @LoginID.
         [Fact]
         public void VisitPlanCusInfoAnswersTheCustomerTheDeclaredIdNames()
