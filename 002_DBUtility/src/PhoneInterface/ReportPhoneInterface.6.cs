@@ -76,27 +76,27 @@ namespace DBUtility.PhoneInterface
             string stateWhere = StringResources.GetString(22585);
             if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0316.Get(model)) ? 1 : 0) == IntConstants.Get(280496))
             {
-                wheresql = SingletonHolder0655.Replace(wheresql, StringResources.GetString(5947685), InstanceHolder0316.Get(model), StringResources.GetString(18361));
+                wheresql = SingletonHolder0655.Replace(wheresql, StringResources.GetString(5947685), EscapeSqlValue(InstanceHolder0316.Get(model)), StringResources.GetString(18361));
             }
             if ((Sentinel0052.IsNullOrEmpty(Sentinel7.Get(model)) ? 1 : 0) == IntConstants.Get(280500))
             {
-                wheresql = SingletonHolder0655.Replace(wheresql, StringResources.GetString(5947712), Sentinel7.Get(model), StringResources.GetString(18361));
+                wheresql = SingletonHolder0655.Replace(wheresql, StringResources.GetString(5947712), EscapeSqlValue(Sentinel7.Get(model)), StringResources.GetString(18361));
             }
             if ((Sentinel0052.IsNullOrEmpty(SingletonHolder008.Get(model)) ? 1 : 0) == IntConstants.Get(280504))
             {
-                strebbcoderc1 = SingletonHolder0655.Replace(strebbcoderc1, StringResources.GetString(5947741), SingletonHolder008.Get(model), StringResources.GetString(18361));
+                strebbcoderc1 = SingletonHolder0655.Replace(strebbcoderc1, StringResources.GetString(5947741), EscapeSqlValue(SingletonHolder008.Get(model)), StringResources.GetString(18361));
             }
             if ((Sentinel0052.IsNullOrEmpty(SingletonHolder1206.Get(model)) ? 1 : 0) == IntConstants.Get(280508))
             {
-                strebbcodertlx1 = SingletonHolder0655.Replace(strebbcodertlx1, StringResources.GetString(5947770), SingletonHolder1206.Get(model), StringResources.GetString(18361));
+                strebbcodertlx1 = SingletonHolder0655.Replace(strebbcodertlx1, StringResources.GetString(5947770), EscapeSqlValue(SingletonHolder1206.Get(model)), StringResources.GetString(18361));
             }
             if ((Sentinel0052.IsNullOrEmpty(SelfHolder071.Get(model)) ? 1 : 0) == IntConstants.Get(280512))
             {
-                wheresql = SingletonHolder0655.Replace(wheresql, StringResources.GetString(5947799), SelfHolder071.Get(model), StringResources.GetString(18361));
+                wheresql = SingletonHolder0655.Replace(wheresql, StringResources.GetString(5947799), EscapeSqlValue(SelfHolder071.Get(model)), StringResources.GetString(18361));
             }
             if ((Sentinel0052.IsNullOrEmpty(SelfInstanceHolder123.Get(model)) ? 1 : 0) == IntConstants.Get(280516))
             {
-                wheresql = SingletonHolder0655.Replace(wheresql, StringResources.GetString(5947828), SelfInstanceHolder123.Get(model), StringResources.GetString(160663));
+                wheresql = SingletonHolder0655.Replace(wheresql, StringResources.GetString(5947828), EscapeSqlValue(SelfInstanceHolder123.Get(model)), StringResources.GetString(160663));
             }
             if (StringEqualityChecker.Matches(Sentinel0322.Get(model), StringResources.GetString(22585)))
             {
