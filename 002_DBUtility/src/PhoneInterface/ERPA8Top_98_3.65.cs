@@ -44,7 +44,7 @@ namespace DBUtility.PhoneInterface
             formSqlParts[IntConstants.Get(266424)] = StringResources.GetString(5395644);
             string formSql = SelfHolder034.Build(formSqlParts);
             object[] formSqlArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(266428));
-            formSqlArgs[IntConstants.Get(266432)] = InstanceHolder0517.Get(Model);
+            formSqlArgs[IntConstants.Get(266432)] = EscapeSqlLiteral(InstanceHolder0517.Get(Model));
             formSqlArgs[IntConstants.Get(266436)] = BID;
             formSqlArgs[IntConstants.Get(266440)] = tableSuffix;
             formSqlArgs[IntConstants.Get(266444)] = SingletonHolder054.Get(Model);
@@ -56,7 +56,7 @@ namespace DBUtility.PhoneInterface
             {
                 string listSql = StringResources.GetString(5395956);
                 object[] listSqlArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(266452));
-                listSqlArgs[IntConstants.Get(266456)] = InstanceHolder0517.Get(Model);
+                listSqlArgs[IntConstants.Get(266456)] = EscapeSqlLiteral(InstanceHolder0517.Get(Model));
                 listSqlArgs[IntConstants.Get(266460)] = FormID;
                 listSqlArgs[IntConstants.Get(266464)] = UserID;
                 listSqlArgs[IntConstants.Get(266468)] = MaterialSerial;
@@ -73,10 +73,10 @@ namespace DBUtility.PhoneInterface
                 listSqlParts[IntConstants.Get(266504)] = StringResources.GetString(5398310);
                 listSqlParts[IntConstants.Get(266508)] = goodsTypeValue;
                 listSqlParts[IntConstants.Get(266512)] = StringResources.GetString(5398393);
-                sqlCmd = SingletonHolder80.Invoke(SelfHolder034.Build(listSqlParts), InstanceHolder0517.Get(Model));
+                sqlCmd = SingletonHolder80.Invoke(SelfHolder034.Build(listSqlParts), EscapeSqlLiteral(InstanceHolder0517.Get(Model)));
             }
             listTable = queryDetailTable(Model, InstanceHolder0247.Format(sqlCmd), 266516);
-            sqlCmd = SlotHolder079.Hash(StringResources.GetString(5400407), InstanceHolder0517.Get(Model), BID);
+            sqlCmd = SlotHolder079.Hash(StringResources.GetString(5400407), EscapeSqlLiteral(InstanceHolder0517.Get(Model)), BID);
             extraTable = queryDetailTable(Model, InstanceHolder0247.Format(sqlCmd), 266520);
 
             Sentinel1252.Apply(Model, getDetailCell(formTable, 266524, StringResources.GetString(5401165)));
