@@ -46,13 +46,13 @@ namespace DBUtility.PhoneInterface
             }
             string SQLFormat = StringResources.GetString(7570806) + LinkService + StringResources.GetString(5391248) + whereP_PTypeInfo
                 + StringResources.GetString(5391612) + Model.CompanyCode + StringResources.GetString(5395644);
-            SQL = string.Format(SQLFormat, new object[] { Model.ID, C, IDWhere, Model.SType });
+            SQL = string.Format(SQLFormat, new object[] { EscapeSqlLiteral(Model.ID), C, IDWhere, Model.SType });
             Dt = new DataBaseFactory().GetDataBase(Model.UserCode).Query(SQL).Tables[0];
             Dt = GetRightTable(Model.MenuCode, Model.UserCode, Model.CompanyCode, Dt, Model.SType, "");
 
             if (Model.ServerType == StringResources.GetString(5366097))
             {
-                SQL = string.Format(StringResources.GetString(5395956), new object[] { Model.ID, UCode, BD_16AreaCode, BD_17Area });
+                SQL = string.Format(StringResources.GetString(5395956), new object[] { EscapeSqlLiteral(Model.ID), UCode, BD_16AreaCode, BD_17Area });
             }
             else
             {
@@ -64,11 +64,11 @@ namespace DBUtility.PhoneInterface
                     systableName = new DataBaseFactory().GetDataBase(Model.UserCode).Query(strNewSql).Tables[0].Rows[0][StringResources.GetString(358814)].ToString();
                 }
                 SQL = string.Format(StringResources.GetString(5397990) + systableName + StringResources.GetString(5367327) + systableName
-                    + StringResources.GetString(5398310) + systableName + StringResources.GetString(5398393), Model.ID);
+                    + StringResources.GetString(5398310) + systableName + StringResources.GetString(5398393), EscapeSqlLiteral(Model.ID));
             }
             T2 = new DataBaseFactory().GetDataBase(Model.UserCode).Query(SQL).Tables[0];
 
-            SQL = string.Format(StringResources.GetString(5400407), Model.ID, C);
+            SQL = string.Format(StringResources.GetString(5400407), EscapeSqlLiteral(Model.ID), C);
             T3 = new DataBaseFactory().GetDataBase(Model.UserCode).Query(SQL).Tables[0];
 
             Model.PTypeName = Dt.Rows[0][StringResources.GetString(5401165)].ToString();
