@@ -68,7 +68,7 @@ namespace DBUtility.PhoneInterface
 
             //sql参数数组
             object[] sqlArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(292308));
-            sqlArgs[IntConstants.Get(292312)] = InstanceHolder0517.Read(Model);
+            sqlArgs[IntConstants.Get(292312)] = EscapeSqlLiteral(InstanceHolder0517.Read(Model));
             sqlArgs[IntConstants.Get(292316)] = decodedArg;
             sqlArgs[IntConstants.Get(292320)] = cartID;
             sqlArgs[IntConstants.Get(292324)] = SingletonHolder054.Read(Model);
@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
 
             if (StringEqualityChecker.Matches(SlotHolder103.Read(Model), StringResources.GetString(5366097)))
             {
-                sql = SlotHolder079.Hash(StringResources.GetString(6555113), InstanceHolder0517.Read(Model), SelfHolder127.Read(Model));
+                sql = SlotHolder079.Hash(StringResources.GetString(6555113), EscapeSqlLiteral(InstanceHolder0517.Read(Model)), SelfHolder127.Read(Model));
             }
             else
             {
@@ -94,11 +94,11 @@ namespace DBUtility.PhoneInterface
                 listParts[IntConstants.Get(292364)] = StringResources.GetString(6557615);
                 listParts[IntConstants.Get(292368)] = maxTime;
                 listParts[IntConstants.Get(292372)] = StringResources.GetString(6557708);
-                sql = SingletonHolder80.Format(SelfHolder034.Build(listParts), InstanceHolder0517.Read(Model));
+                sql = SingletonHolder80.Format(SelfHolder034.Build(listParts), EscapeSqlLiteral(InstanceHolder0517.Read(Model)));
             }
             dtSecond = queryTable(InstanceHolder0247.Format(sql), IntConstants.Get(292376));
 
-            sql = SlotHolder079.Hash(StringResources.GetString(5400407), InstanceHolder0517.Read(Model), decodedArg);
+            sql = SlotHolder079.Hash(StringResources.GetString(5400407), EscapeSqlLiteral(InstanceHolder0517.Read(Model)), decodedArg);
             dtThird = queryTable(InstanceHolder0247.Format(sql), IntConstants.Get(292380));
 
             Sentinel1252.Assign(Model, cellText(dt, IntConstants.Get(292384), StringResources.GetString(5401165)));
