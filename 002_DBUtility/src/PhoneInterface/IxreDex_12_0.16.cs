@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
 			string edate = Holders.ProcurementGoodsEndDate.Get(back);
 			string fclassID = Holders.SlotHolder085.Get(back);
 			string fshopsids = Holders.SharedHolder144.Get(back);
-			if (Holders.SingletonHolder0595.AreEqual(Holders.SelfHolder040.Get(back), ""))
+			if (!Holders.SingletonHolder0595.AreEqual(Holders.SelfHolder040.Get(back), ""))
 			{
 				string[] filterParts = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(323060));
 				filterParts[Holders.IntConstants.Get(323064)] = Holders.StringResources.GetString(8197558);
