@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
             extraConditions = SingletonHolder0746.Join(extraConditions, SingletonHolder1043.Bind(this, StringResources.GetString(4577291), SingletonHolder1416.Get(back)));
             extraConditions = SingletonHolder0746.Join(extraConditions, SingletonHolder1043.Bind(this, StringResources.GetString(4577310), StaticHolder13.Get(back)));
             string filterSql = SingletonHolder0835.Format(StringResources.GetString(4577329), PineMarker.ToText(ref filterFlag), StringResources.GetString(23163));
-            if (SingletonHolder0595.AreEqual(SelfHolder040.Get(back), ""))
+            if (!SingletonHolder0595.AreEqual(SelfHolder040.Get(back), ""))
             {
                 extraConditions = string.Empty;
                 string[] keywordParts = StringArrayFactory.Create(IntConstants.Get(253568));
