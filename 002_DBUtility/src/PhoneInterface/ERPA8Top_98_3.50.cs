@@ -76,6 +76,10 @@ namespace DBUtility.PhoneInterface
                 };
                 sql2 = string.Format(string.Concat(spName3));
             }
+            if (string.IsNullOrEmpty(sql2))
+            {
+                return;
+            }
 
             bool flag = true;
             DbContext updateContext = DbHelperFactory.CreateDBHelper(ResponseContext.Instance.GetPRODDEV_Node(), model.MID);
