@@ -69,6 +69,10 @@ namespace DBUtility.PhoneInterface
                 updateArray[Holders.IntConstants.Get(329820)] = Holders.StringResources.GetString(5032671);
                 sql = Holders.SelfHolder020.Format(Holders.SelfHolder034.Build(updateArray), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(329824)));
             }
+            if (string.IsNullOrEmpty(sql))
+            {
+                return;
+            }
 
             DbContext context = Holders.InstanceHolder076.Invoke(Holders.StaticHolder72.Invoke(), Holders.StaticHolder57.Get(model));
             bool result;
