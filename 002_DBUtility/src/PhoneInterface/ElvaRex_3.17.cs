@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface
             }
 
             string sqlFormat = StringResources.GetString(7180273) + yutj + StringResources.GetString(7184403);
-            string querySql = string.Format(sqlFormat, back.MonthDate, back.YearTaDate, back.StartDate, back.EndDate, back.CreatorName, back.CreatorID, back.DepartmentID, strYueCaiGouJiHua, strStatType);
+            string querySql = string.Format(sqlFormat, EscapeSqlLiteral(back.MonthDate), EscapeSqlLiteral(back.YearTaDate), EscapeSqlLiteral(back.StartDate), EscapeSqlLiteral(back.EndDate), EscapeSqlLiteral(back.CreatorName), back.CreatorID, EscapeSqlLiteral(back.DepartmentID), strYueCaiGouJiHua, strStatType);
             return DBFactory.Create().GetDBHelper(back.useID).Query(querySql).Tables[0];
        }
 
