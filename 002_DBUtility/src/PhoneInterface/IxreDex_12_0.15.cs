@@ -91,11 +91,11 @@ namespace DBUtility.PhoneInterface
             string sql = "";
             if (CommonTools.ConvertToString(back.PUnit_code) != "")
             {
-                sqlwhere += CommonTools.StringFormat(" and a.{0}='{1}' ", "Bpcode", back.PUnit_code);
+                sqlwhere += CommonTools.StringFormat(" and a.{0}='{1}' ", "Bpcode", EscapeSqlLiteral(back.PUnit_code));
             }
             if (CommonTools.ConvertToString(back.departdr) != "")
             {
-                sqlwhere += CommonTools.StringFormat(" and a.{0}='{1}'", "Idpcode", back.departdr);
+                sqlwhere += CommonTools.StringFormat(" and a.{0}='{1}'", "Idpcode", EscapeSqlLiteral(back.departdr));
             }
             if (!string.IsNullOrEmpty(back.isGetZero))
             {
