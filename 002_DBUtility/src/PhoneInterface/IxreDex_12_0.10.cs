@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
         /// <summary>
