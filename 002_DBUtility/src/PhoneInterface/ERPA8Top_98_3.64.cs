@@ -31,6 +31,8 @@ namespace DBUtility.PhoneInterface
 
             DataTable detailData = MyERPHelpClass.GetInstance().GetDbHelper(Model.Comon).Query(strSql).Tables[0];
 
+            if (mainData.Rows.Count == 0)
+                mainData.Rows.Add(mainData.NewRow());
             toReturn.Add(SQLQeury.CheckBillField1, mainData.Rows[0][SQLQeury.CheckBillField1].ToString());
             toReturn.Add(SQLQeury.CheckBillField2, mainData.Rows[0][SQLQeury.CheckBillField2].ToString());
             toReturn.Add("TOut4CheckAndImportSXCondition", mainData.Rows[0]["TOut4CheckAndImportSXCondition"].ToString());
