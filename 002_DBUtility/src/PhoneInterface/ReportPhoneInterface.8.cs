@@ -43,7 +43,8 @@ namespace DBUtility.PhoneInterface
             string moneydetailsql = "";
             string pricesql = "";
             string nowdate = "";
-            if (SingletonHolder0595.AreEqual(Holder048.TrimText(ename), ""))
+            ename = EscapeSqlLiteral(ename);
+            if (!SingletonHolder0595.AreEqual(Holder048.TrimText(ename), ""))
             {
                 moneydetailsql = SingletonHolder0835.Format(StringResources.GetString(4537735), ename, StringResources.GetString(28787));
                 nowdate = SingletonHolder0835.Format(StringResources.GetString(4537772), ename, StringResources.GetString(28787));
