@@ -21,7 +21,9 @@ namespace DBUtility.PhoneInterface
             string str4 = "";
             string str5 = "";
             string str6 = "";
-            if (SingletonHolder0595.AreEqual(Holder048.TrimText(ename), ""))
+            ename = EscapeSqlValue(ename);
+            edate = EscapeSqlValue(edate);
+            if (!SingletonHolder0595.AreEqual(Holder048.TrimText(ename), ""))
             {
                 str4 = SingletonHolder0835.Format(StringResources.GetString(4537735), ename, StringResources.GetString(28787));
                 str6 = SingletonHolder0835.Format(StringResources.GetString(4537772), ename, StringResources.GetString(28787));
