@@ -20,7 +20,9 @@ namespace DBUtility.PhoneInterface
 			string BillNumberIDs = "";
 			string ProductIDs = "";
 
-			if (SingletonHolder0595.AreEqual(Holder048.ToText(ename), ""))
+			ename = EscapeSqlValue(ename);
+			edate = EscapeSqlValue(edate);
+			if (!SingletonHolder0595.AreEqual(Holder048.ToText(ename), ""))
 			{
 				user_condition = SingletonHolder0835.Format(StringResources.GetString(4537735), ename, StringResources.GetString(28787));
 				ProductIDs = SingletonHolder0835.Format(StringResources.GetString(4537772), ename, StringResources.GetString(28787));
