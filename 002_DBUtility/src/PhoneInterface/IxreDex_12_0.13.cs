@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
             string sqlStr = string.Empty;
             string beforeWhere = string.Empty;
             string afterWhere = string.Empty;
-            if (SingletonHolder0595.AreEqual(Holder048.TrimText(ename), ""))
+            if (!SingletonHolder0595.AreEqual(Holder048.TrimText(ename), ""))
             {
                 beforeWhere = SingletonHolder0835.Format(StringResources.GetString(4536271), ename, StringResources.GetString(30185));
                 afterWhere = SingletonHolder0835.Format(StringResources.GetString(4536304), ename, StringResources.GetString(28787));
@@ -122,7 +122,7 @@ namespace DBUtility.PhoneInterface
             sqlStrTempParts[IntConstants.Get(322524)] = StringResources.GetString(8172852);
             string sqlStrTemp = SelfHolder034.Build(sqlStrTempParts);
 
-            if (SingletonHolder0595.AreEqual(Holder048.TrimText(ename), ""))
+            if (!SingletonHolder0595.AreEqual(Holder048.TrimText(ename), ""))
             {
                 beforeWhere = SingletonHolder0835.Format(StringResources.GetString(4537735), ename, StringResources.GetString(28787));
                 afterWhere = SingletonHolder0835.Format(StringResources.GetString(4536304), ename, StringResources.GetString(28787));
