@@ -32,6 +32,7 @@ namespace DBUtility.PhoneInterface
             List<string> FILE_PATHS = new List<string>();
 
             byte[] Bytes = { };
+            bool saved = true;
             PublicClassInfo pc = new PublicClassInfo();
 
             // Any type other than "Pick" is handled as a completion bill.
@@ -84,6 +85,7 @@ namespace DBUtility.PhoneInterface
                     }
                     catch (Exception te)
                     {
+                        saved = false;
                         Log4netuntil.Log4NetHelper.Error("附件上传错误" + te);
                     }
                 }
@@ -128,13 +130,14 @@ namespace DBUtility.PhoneInterface
                     }
                     catch (Exception)
                     {
+                        saved = false;
                     }
                 }
             }
 
 
-            // True is returned whatever the uploads did.
-            return true;
+            // False is returned when any upload failed.
+            return saved;
         }
 
         private static string SqlText(string value)
