@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
                         "update t_resolutionaddress set Latitude='", SqlValue(Latitude),
                         "',Longitude='", SqlValue(Longitude),
                         "',Latitude=", DateTime.Now.ToString("yyyyMMddHHmmss"),
-                        " where (SDID = ", SqlValue(btypeid), ")"
+                        " where (SDID = '", SqlValue(btypeid), "')"
                         }));
             return DataBase.GetDatabase(DBName).GeneralUpdate(strSql.ToString());
         }
