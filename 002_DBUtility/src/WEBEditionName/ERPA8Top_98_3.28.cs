@@ -69,7 +69,7 @@ namespace DBUtility.WEBEditionName
             string[] sbsql = new string[5];
             // The row count to skip is page as given, not page times pagesize; with pagesize 20
             // and page 40 this returns rows 41 to 60 in descending oid order.
-            sbsql[0] = "select a.* from att_kqday a where 1=1 order by a.oid desc limit ";
+            sbsql[0] = string.Concat("select a.* from att_kqday a,wp_zz_zhengchang zz where a.daka_oid=zz.oid", tj, " order by a.oid desc limit ");
             sbsql[1] = pagesize.ToString();
             sbsql[2] = " offset ";
             sbsql[3] = page.ToString();
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
             sb.Append("wo.HOUR_RATE hour_rate,kqw.kd_dangqinjbzenum CQJBBZTS,kq.kd_shoulishoushu SAJQJML,kq.kd_yuejqbs QJBS,kq.kd_yuedunum - kqw.kd_yuejqbs - kq.kd_shijiquekan CQB,");
             sb.Append("kqw.kd_guanjialszc GJSTS,kqw.kd_kuanggongnum KGSS,kq.kd_MORNING DKSJ,kqw.kd_BOLUO BWDKSJ,kqw.kd_qingjiaanalyze AQJTS,kq.kd_zaotuitime ZTSJ,kqw.kd_BGDays BGTS ");
             sb.Append(" from att_kqday kq,att_kqdaywz kqw,att_work_outwork wo,att_shift shift,att_employees_sectionday d1,");
-            sb.Append("att_employees_sectionday d2,att_employees_sectionday d3,att_employees_sectionday d4,wp_pers_employees ep,wp_zz_zhengchang zz ");
+            sb.Append("att_employees_sectionday d2,att_employees_sectionday d3,att_employees_sectionday d4,wp_zz_zhengchang zz,wp_pers_employees ep ");
             sb.Append("left join att_holidays hol on ep.holidays=hol.oid ");
             // att_employees_sectionday is joined four times. d1 and d2 are tied to kq with JG 1
             // and 2, and d3 and d4 are tied to kqw with JG 1 and 2.
@@ -126,7 +126,7 @@ namespace DBUtility.WEBEditionName
             {
                 sb.Append(string.Concat(" and kqw.typeid = '", EscapeSqlLiteral(btypeid), "'"));
             }
-            sb.Append(" order by * 1 desc ");
+            sb.Append(" order by 1 desc ");
             return DataAccess.Query(DataAccess.AddBase(DataAccess.GetConnectionStr(), DBName), sb.ToString()).Tables[0];
         }
         #endregion
