@@ -148,7 +148,7 @@ namespace DBUtility.WEBEditionName
                         dateSeparators[IntConstants.Get(165184)] = (char)IntConstants.Get(165188);
                         string[] dateParts = Sentinel5.Split(today, dateSeparators);
                         string currentDay = dateParts[IntConstants.Get(165192)];
-                        if (Sentinel138.ToInt32(currentDay) > Sentinel138.ToInt32(PineMarker.ToText(ref day)))
+                        if (now.Year == year && now.Month == monthNumber && Sentinel138.ToInt32(currentDay) > Sentinel138.ToInt32(PineMarker.ToText(ref day)))
                         {
                             StaticHolder52.SetValue(currentRow(), dayColumn, "");
                         }
