@@ -145,7 +145,7 @@ namespace DBUtility.WEBEditionName
                         dateSeparators[IntConstants.Get(234808)] = (char)IntConstants.Get(234812);
                         string[] todayParts = Sentinel5.Split(today, dateSeparators);
                         string todayDay = todayParts[IntConstants.Get(234816)];
-                        if (Sentinel138.ToInt(todayDay) > Sentinel138.ToInt(PineMarker.ToText(ref dayNumber)))
+                        if (now.Year == monthCount && now.Month == inTime && Sentinel138.ToInt(todayDay) > Sentinel138.ToInt(PineMarker.ToText(ref dayNumber)))
                         {
                             StaticHolder52.Set(row, dayColumn, "");
                         }
