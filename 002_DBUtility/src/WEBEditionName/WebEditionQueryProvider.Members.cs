@@ -253,7 +253,7 @@ namespace DBUtility.WEBEditionName
                         splitter[IntConstants.Get(201004)] = (char)IntConstants.Get(201008);
                         string[] tempArr = Sentinel5.Split(nowText, splitter);
                         string todayDay = tempArr[IntConstants.Get(201012)];
-                        if (Sentinel138.ToInt(todayDay) > Sentinel138.ToInt(PineMarker.ToText(ref k)))
+                        if (now.Year == monthint && now.Month == monthestint && Sentinel138.ToInt(todayDay) > Sentinel138.ToInt(PineMarker.ToText(ref k)))
                         {
                             StaticHolder52.SetValue(row, day, "");
                         }
