@@ -46,15 +46,21 @@ namespace BackEnd.Tests
             Assert.Equal("Probe Card Co", (string)Assert.Single(list)["FullName"]);
         }
 
-        // DataQuery 2: the customer-card statistics of ERPA8Top_98_3 first send the table name data_crm_badvice as a
-        // batch (ToSqlDB.TableSchema), which SQL Server runs as a procedure call: the ERP has no such procedure.
+        // DataQuery 2: the customer-card statistics of ERPA8Top_98_3 on a first run (an account set without best_advice)
+        // make best_advice from data_crm_badvice and count its cards.
         [Fact]
-        public void GetCustomerCardStat1StopsAtTheTableNameItSendsAsAProcedureCall()
+        public void GetCustomerCardStat1CountsTheCardsOnAFirstRun()
         {
-            using (var r = browser.Get("DataQuery/GetCustomerCardStat1?btypeid=1"))
+            var card = new Browser(host);
+            card.Post("Login/FormsAuthen", Browser.Login.Replace("TESTDB", "CARDDB"));
+            host.Sql("CARDDB", "create table if not exists data_crm_badvice(FullName nvarchar(50), 开通 int, stat nvarchar(50), 申请日时 datetime, 终止附属服务日 datetime)");
+            host.Sql("CARDDB", "insert into data_crm_badvice values('Card One', 1, '0', null, null), ('Card Two', 0, '1', null, null)");
+            foreach (string table in new[] { "advice(typeBill nvarchar(10), carrymoney money, countries nvarchar(10), should nvarchar(10))", "unpaidadvice(id int)", "nottimelyadvice(id int)", "totalbono(FullName nvarchar(50), iWSales int)" })
+                host.Sql("CARDDB", "create table if not exists " + table);
+            using (var r = card.Get("DataQuery/GetCustomerCardStat1"))
             {
-                Assert.Equal(HttpStatusCode.InternalServerError, r.StatusCode);
-                Assert.Contains("Could not find stored procedure 'data_crm_badvice'.", WebUtility.HtmlDecode(r.Content.ReadAsStringAsync().Result));
+                var list = (JArray)JObject.Parse(r.Content.ReadAsStringAsync().Result)["list"];
+                Assert.Equal("2", (string)list.Single(row => (int)row["Cx"] == 1)["统计数值1"]);
             }
         }
 
