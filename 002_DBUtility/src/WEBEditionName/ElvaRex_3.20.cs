@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sbcmd = SingletonHolder1144.Create();
             string tags = "";
-            SentinelHolder109.Append(sbcmd, SingletonHolder0835.Format(StringResources.GetString(523585), ptypeid, StringResources.GetString(523819)));
+            SentinelHolder109.Append(sbcmd, SingletonHolder0835.Format(StringResources.GetString(523585), SqlText(ptypeid), StringResources.GetString(523819)));
             DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(sbcmd))), IntConstants.Get(160588));
             if (QuiverToken.CountRows(SingletonHolder130.Count2(dt)) > IntConstants.Get(160592))
             {
@@ -47,15 +47,15 @@ namespace DBUtility.WEBEditionName
             StringBuilder sbcmd = SingletonHolder1144.Create();
             string[] deleteParts = StringArrayFactory.Create(IntConstants.Get(160616));
             deleteParts[IntConstants.Get(160620)] = StringResources.GetString(523915);
-            deleteParts[IntConstants.Get(160624)] = ptypeid;
+            deleteParts[IntConstants.Get(160624)] = SqlText(ptypeid);
             deleteParts[IntConstants.Get(160628)] = StringResources.GetString(501697);
-            deleteParts[IntConstants.Get(160632)] = count;
+            deleteParts[IntConstants.Get(160632)] = SqlText(count);
             deleteParts[IntConstants.Get(160636)] = StringResources.GetString(18361);
             SentinelHolder109.Append(sbcmd, SelfHolder034.Build(deleteParts));
             int a = SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(sbcmd));
             //根据商品查找条数
             sbcmd = SingletonHolder1144.Create();
-            SentinelHolder109.Append(sbcmd, SingletonHolder0835.Format(StringResources.GetString(524012), ptypeid, StringResources.GetString(18361)));
+            SentinelHolder109.Append(sbcmd, SingletonHolder0835.Format(StringResources.GetString(524012), SqlText(ptypeid), StringResources.GetString(18361)));
             int b = QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(sbcmd))), IntConstants.Get(160640))));
             StringBuilder sbcmd2 = SingletonHolder1144.Create();
             if (b == IntConstants.Get(160644))
@@ -64,15 +64,15 @@ namespace DBUtility.WEBEditionName
                 {
                     string[] insertParts = StringArrayFactory.Create(IntConstants.Get(160648));
                     insertParts[IntConstants.Get(160652)] = StringResources.GetString(524113);
-                    insertParts[IntConstants.Get(160656)] = ptypeid;
+                    insertParts[IntConstants.Get(160656)] = SqlText(ptypeid);
                     insertParts[IntConstants.Get(160660)] = StringResources.GetString(524234);
-                    insertParts[IntConstants.Get(160664)] = ptypeid;
+                    insertParts[IntConstants.Get(160664)] = SqlText(ptypeid);
                     insertParts[IntConstants.Get(160668)] = StringResources.GetString(524402);
                     SentinelHolder109.Append(sbcmd2, SelfHolder034.Build(insertParts));
                 }
                 else if (StringEqualityChecker.Matches(count, StringResources.GetString(114708)))
                 {
-                    SentinelHolder109.Append(sbcmd2, SingletonHolder0835.Format(StringResources.GetString(524443), ptypeid, StringResources.GetString(524402)));
+                    SentinelHolder109.Append(sbcmd2, SingletonHolder0835.Format(StringResources.GetString(524443), SqlText(ptypeid), StringResources.GetString(524402)));
                 }
                 else
                 {
@@ -81,7 +81,7 @@ namespace DBUtility.WEBEditionName
             }
             else if (b == IntConstants.Get(160672))
             {
-                SentinelHolder109.Append(sbcmd2, SingletonHolder0835.Format(StringResources.GetString(524113), ptypeid, StringResources.GetString(321502)));
+                SentinelHolder109.Append(sbcmd2, SingletonHolder0835.Format(StringResources.GetString(524113), SqlText(ptypeid), StringResources.GetString(321502)));
             }
             else
             {
@@ -108,7 +108,7 @@ namespace DBUtility.WEBEditionName
                 PublicClassInfo pub = SlotHolder083.Create();
                 List<object> para = InstanceHolder1359.Create();
                 DataTable dt = InstanceHolder034.Create();
-                cmds = SingletonHolder0835.Format(StringResources.GetString(2471859), ptypeId, StringResources.GetString(524983));
+                cmds = SingletonHolder0835.Format(StringResources.GetString(2471859), SqlText(ptypeId), StringResources.GetString(524983));
                 dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), cmds)), IntConstants.Get(160680));
                 cmds = "";
                 DateTime now;
@@ -149,7 +149,7 @@ namespace DBUtility.WEBEditionName
                         cmds = "";
                     }
                 }
-                cmds = SingletonHolder0835.Format(StringResources.GetString(525284), ptypeId, StringResources.GetString(160663));
+                cmds = SingletonHolder0835.Format(StringResources.GetString(525284), SqlText(ptypeId), StringResources.GetString(160663));
                 dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), cmds)), IntConstants.Get(160772));
                 cmds = "";
                 for (int i = IntConstants.Get(160776); i < QuiverToken.CountRows(SingletonHolder130.Count2(dt)); i += IntConstants.Get(160796))
