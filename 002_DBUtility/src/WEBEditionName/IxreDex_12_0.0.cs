@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName
                 PublicClassInfo pb = SlotHolder083.Create();
                 List<object> ob = InstanceHolder1359.Create();
                 DataTable dt = InstanceHolder034.Create();
-                cx = SingletonHolder0835.Format(StringResources.GetString(3187345), ptypeId, StringResources.GetString(3187755));
+                cx = SingletonHolder0835.Format(StringResources.GetString(3187345), EscapeSqlLiteral(ptypeId), StringResources.GetString(3187755));
                 dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), cx)), IntConstants.Get(196712));
                 cx = "";
                 for (int i = IntConstants.Get(196716); i < QuiverToken.CountRows(SingletonHolder130.Count2(dt)); i += IntConstants.Get(196792))
@@ -59,7 +59,7 @@ namespace DBUtility.WEBEditionName
                         cx = "";
                     }
                 }
-                cx = SingletonHolder0835.Format(StringResources.GetString(3187847), ptypeId, StringResources.GetString(160663));
+                cx = SingletonHolder0835.Format(StringResources.GetString(3187847), EscapeSqlLiteral(ptypeId), StringResources.GetString(160663));
                 dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), cx)), IntConstants.Get(196796));
                 cx = "";
                 for (int i = IntConstants.Get(196800); i < QuiverToken.CountRows(SingletonHolder130.Count2(dt)); i += IntConstants.Get(196820))
@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sb = SingletonHolder1144.Create();
             string righttag = "";
-            SentinelHolder109.Append(sb, SingletonHolder0835.Format(StringResources.GetString(523585), ptypeid, StringResources.GetString(523819)));
+            SentinelHolder109.Append(sb, SingletonHolder0835.Format(StringResources.GetString(523585), EscapeSqlLiteral(ptypeid), StringResources.GetString(523819)));
             DataTable d = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(sb))), IntConstants.Get(196832));
             if (QuiverToken.CountRows(SingletonHolder130.Count2(d)) > IntConstants.Get(196836))
             {
@@ -104,15 +104,15 @@ namespace DBUtility.WEBEditionName
             StringBuilder cmd = SingletonHolder1144.Create();
             string[] s1 = StringArrayFactory.CreateArray(IntConstants.Get(196860));
             s1[IntConstants.Get(196864)] = StringResources.GetString(523915);
-            s1[IntConstants.Get(196868)] = ptypeid;
+            s1[IntConstants.Get(196868)] = EscapeSqlLiteral(ptypeid);
             s1[IntConstants.Get(196872)] = StringResources.GetString(501697);
-            s1[IntConstants.Get(196876)] = count;
+            s1[IntConstants.Get(196876)] = EscapeSqlLiteral(count);
             s1[IntConstants.Get(196880)] = StringResources.GetString(18361);
             SentinelHolder109.Append(cmd, SelfHolder034.Build(s1));
             int i = SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(cmd));
 
             StringBuilder len = SingletonHolder1144.Create();
-            SentinelHolder109.Append(len, SingletonHolder0835.Format(StringResources.GetString(524012), ptypeid, StringResources.GetString(18361)));
+            SentinelHolder109.Append(len, SingletonHolder0835.Format(StringResources.GetString(524012), EscapeSqlLiteral(ptypeid), StringResources.GetString(18361)));
             int id = QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(len))), IntConstants.Get(196884))));
 
             StringBuilder inf = SingletonHolder1144.Create();
@@ -122,21 +122,21 @@ namespace DBUtility.WEBEditionName
                 {
                     string[] s2 = StringArrayFactory.CreateArray(IntConstants.Get(196892));
                     s2[IntConstants.Get(196896)] = StringResources.GetString(524113);
-                    s2[IntConstants.Get(196900)] = ptypeid;
+                    s2[IntConstants.Get(196900)] = EscapeSqlLiteral(ptypeid);
                     s2[IntConstants.Get(196904)] = StringResources.GetString(524234);
-                    s2[IntConstants.Get(196908)] = ptypeid;
+                    s2[IntConstants.Get(196908)] = EscapeSqlLiteral(ptypeid);
                     s2[IntConstants.Get(196912)] = StringResources.GetString(524402);
                     SentinelHolder109.Append(inf, SelfHolder034.Build(s2));
                 }
                 else if (StringEqualityChecker.Matches(count, StringResources.GetString(114708)))
                 {
-                    SentinelHolder109.Append(inf, SingletonHolder0835.Format(StringResources.GetString(524443), ptypeid, StringResources.GetString(524402)));
+                    SentinelHolder109.Append(inf, SingletonHolder0835.Format(StringResources.GetString(524443), EscapeSqlLiteral(ptypeid), StringResources.GetString(524402)));
                 }
                 else { return i; }
             }
             else if (id == IntConstants.Get(196916))
             {
-                SentinelHolder109.Append(inf, SingletonHolder0835.Format(StringResources.GetString(524113), ptypeid, StringResources.GetString(321502)));
+                SentinelHolder109.Append(inf, SingletonHolder0835.Format(StringResources.GetString(524113), EscapeSqlLiteral(ptypeid), StringResources.GetString(321502)));
             }else { return i; }
             return SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(inf));
         }
