@@ -94,6 +94,7 @@ namespace DBUtility.WEBEditionName
                     carIds = firstText + StringResources.GetString(1023329) + table.Rows[0][StringResources.GetString(1023334)].ToString() + StringResources.GetString(1024113);
                 }
 
+                if (table.Rows.Count == 0) return;
                 sql = string.Format(StringResources.GetString(2623853), table.Rows[0][StringResources.GetString(1025018)].ToString());
                 table = SQLHelper.Query(SQLHelper.ConnOfDisSrv(DBName), sql).Tables[0];
                 string field1 = table.Rows[0][StringResources.GetString(1021591)].ToString();
