@@ -190,6 +190,7 @@ namespace DBUtility.WEBEditionName
 					templatePath = SingletonHolder0655.Replace(templateText, StringResources.GetString(1023329), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(table), IntConstants.Get(213256)), StringResources.GetString(1023334))), StringResources.GetString(1024113));
 				}
 
+				if (table.Rows.Count == 0) return;
 				sql = SingletonHolder80.Format(StringResources.GetString(2623853), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(table), IntConstants.Get(213260)), StringResources.GetString(1025018))));
 				table = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(213264));
 
