@@ -162,6 +162,7 @@ namespace DBUtility.WEBEditionName
                     resolvedTemplate = SingletonHolder0655.Replace(template, StringResources.GetString(1023329), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(table), IntConstants.Get(115364)), StringResources.GetString(1023334))), StringResources.GetString(1024113));
                 }
 
+                if (table.Rows.Count == 0) return;
                 sql = SingletonHolder80.Format(StringResources.GetString(1024116), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(table), IntConstants.Get(115368)), StringResources.GetString(1025018))));
                 table = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(115372));
                 string firstValue = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(table), IntConstants.Get(115376)), StringResources.GetString(1021591)));
