@@ -21,11 +21,11 @@ namespace DBUtility.WEBEditionName
             string strHead = "";
             if ((string.IsNullOrEmpty(Holder017.Read(model)) ? 1 : 0) == IntConstants.Get(181392))
             {
-                strCustomerLimit += string.Format(StringResources.GetString(1307417), Holder017.Read(model));
+                strCustomerLimit += string.Format(StringResources.GetString(1307417), EscapeSql(Holder017.Read(model)));
             }
             else
             {
-                strCustomerLimit += string.Format(StringResources.GetString(1311744), InstanceHolder1345.Read(model), ExposedHolder055.Read(model));
+                strCustomerLimit += string.Format(StringResources.GetString(1311744), EscapeSql(InstanceHolder1345.Read(model)), EscapeSql(ExposedHolder055.Read(model)));
             }
             using (DbContext dc = InstanceHolder076.Create(StaticHolder72.Get(), Sentinel1372.Read(model)))
             {
@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
                     {
                         string[] parts = new string[IntConstants.Get(181488)];
                         parts[IntConstants.Get(181492)] = StringResources.GetString(1314153);
-                        parts[IntConstants.Get(181496)] = Sentinel1374.Read(model);
+                        parts[IntConstants.Get(181496)] = EscapeSql(Sentinel1374.Read(model));
                         parts[IntConstants.Get(181500)] = StringResources.GetString(1314307);
                         parts[IntConstants.Get(181504)] = DateTime.Now.ToString(StringResources.GetString(64649));
                         parts[IntConstants.Get(181508)] = StringResources.GetString(1314344);
@@ -150,8 +150,9 @@ namespace DBUtility.WEBEditionName
                                     SlotHolder126.Run(billPub, grasp);
                                 }
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
+                                return ex.Message;
                             }
                         }
                     }
