@@ -39,12 +39,12 @@ namespace DBUtility.WEBEditionName
 
             if (!string.IsNullOrEmpty(model.BillNo))
             {
-                sql = sql + string.Format(StringResources.GetString(2291660), model.BillNo);
+                sql = sql + string.Format(StringResources.GetString(2291660), EscapeSql(model.BillNo));
             }
             else
             {
                 sql = sql + string.Format(StringResources.GetString(1311744), 
-                    model.ReceNO, model.Customer);
+                    EscapeSql(model.ReceNO), EscapeSql(model.Customer));
             }
 
             using (DbContext dbCq = CommParams.GetCommParams().commContext(model.Company))
@@ -133,7 +133,7 @@ namespace DBUtility.WEBEditionName
 
                     foreach (DataRow dr in dtBill.Rows)
                     {
-                        strInsert = strInsert + string.Format(StringResources.GetString(1314153) + model.UserCode +
+                        strInsert = strInsert + string.Format(StringResources.GetString(1314153) + EscapeSql(model.UserCode) +
                             StringResources.GetString(1314307) + DateTime.Now.ToString(StringResources.GetString(64649)) +
                             StringResources.GetString(1314344) + dr[StringResources.GetString(134330)].ToString() +
                             StringResources.GetString(321502));
@@ -186,8 +186,9 @@ namespace DBUtility.WEBEditionName
                                     dispatchBill.Service_DispatchWriteGraspBill(model_WriteBill);
                                 }
                             }
-                            catch (System.Exception)
+                            catch (System.Exception ex)
                             {
+                                return ex.Message;
                             }
                         }
                     }
