@@ -49,12 +49,13 @@ namespace DBUtility.WEBEditionName
        {
             StringBuilder pstr = new StringBuilder();
             // ptypeid must not be null, because Trim would throw.
-            if(ptypeid.Trim().ToString()!="")
-            {
             // Only types with CSUBSECTION=1 are joined, and at most numcount distinct rows are
             // taken.
             pstr.Append("SELECT DISTINCT TOP " + SqlNumber(numcount) + " P.BTYPECODE,PHOTOSID, PHOTOSNAME, PHOTOSPATH,PHOTOSCONTENT,CONVERT(CHAR(19), CREATEDATE, 120) AS CREATEDATE  FROM PHOTOSWALL  INNER JOIN  ");
-            pstr.Append("SK_PHOTOSTYPE AS P ON PHOTOSWALL.PHOTOSTYPEID = P.BTYPECODE  where P.CSUBSECTION=1 AND  PHOTOSTYPEID='"+SqlText(ptypeid)+"'");
+            pstr.Append("SK_PHOTOSTYPE AS P ON PHOTOSWALL.PHOTOSTYPEID = P.BTYPECODE  where P.CSUBSECTION=1");
+            if(ptypeid.Trim().ToString()!="")
+            {
+            pstr.Append(" AND  PHOTOSTYPEID='"+SqlText(ptypeid)+"'");
             }
              StringBuilder strSql;
               strSql=new StringBuilder(" SELECT  * from ( ");
