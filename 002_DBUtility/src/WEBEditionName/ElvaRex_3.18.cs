@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName
             string WhereStrTablePV = StringResources.GetString(2462109);
             if ((Sentinel0052.IsNullOrEmpty(fullname) ? 1 : 0) == IntConstants.Get(160116))
             {
-                WhereStrTablePV = SingletonHolder0655.Replace(WhereStrTablePV, StringResources.GetString(504039), fullname, StringResources.GetString(160663));
+                WhereStrTablePV = SingletonHolder0655.Replace(WhereStrTablePV, StringResources.GetString(504039), EscapeSql(fullname), StringResources.GetString(160663));
             }
 
             int dateFilter = Sentinel0052.IsNullOrEmpty(begindate) ? IntConstants.Get(160124) : ((Sentinel0052.IsNullOrEmpty(enddate) ? 1 : 0) == IntConstants.Get(160120) ? 1 : 0);
@@ -68,12 +68,12 @@ namespace DBUtility.WEBEditionName
 
             if ((Sentinel0052.IsNullOrEmpty(tel) ? 1 : 0) == IntConstants.Get(160192))
             {
-                WhereStrTablePV = SingletonHolder0655.Replace(WhereStrTablePV, StringResources.GetString(504211), tel, StringResources.GetString(160663));
+                WhereStrTablePV = SingletonHolder0655.Replace(WhereStrTablePV, StringResources.GetString(504211), EscapeSql(tel), StringResources.GetString(160663));
             }
 
             if ((Sentinel0052.IsNullOrEmpty(address) ? 1 : 0) == IntConstants.Get(160196))
             {
-                WhereStrTablePV = SingletonHolder0655.Replace(WhereStrTablePV, StringResources.GetString(504264), address, StringResources.GetString(160663));
+                WhereStrTablePV = SingletonHolder0655.Replace(WhereStrTablePV, StringResources.GetString(504264), EscapeSql(address), StringResources.GetString(160663));
             }
 
             if ((Sentinel0052.IsNullOrEmpty(lodeid) ? 1 : 0) == IntConstants.Get(160200))
@@ -144,14 +144,14 @@ namespace DBUtility.WEBEditionName
         {
             string[] SQLString = StringArrayFactory.CreateArray(IntConstants.Get(160240));
             SQLString.SetValue(StringResources.GetString(511109), IntConstants.Get(160244));
-            SQLString.SetValue(Long, IntConstants.Get(160248));
+            SQLString.SetValue(EscapeSql(Long), IntConstants.Get(160248));
             SQLString.SetValue(StringResources.GetString(511196), IntConstants.Get(160252));
-            SQLString.SetValue(Lat, IntConstants.Get(160256));
+            SQLString.SetValue(EscapeSql(Lat), IntConstants.Get(160256));
             SQLString.SetValue(StringResources.GetString(511223), IntConstants.Get(160260));
             DateTime now = Clock.Now();
             SQLString.SetValue(InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)), IntConstants.Get(160264));
             SQLString.SetValue(StringResources.GetString(511254), IntConstants.Get(160268));
-            SQLString.SetValue(typeid, IntConstants.Get(160272));
+            SQLString.SetValue(EscapeSql(typeid), IntConstants.Get(160272));
             SQLString.SetValue(StringResources.GetString(511289), IntConstants.Get(160276));
             string SQLWhere = SelfHolder034.Build(SQLString);
             int bl = SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SQLWhere);
@@ -159,11 +159,11 @@ namespace DBUtility.WEBEditionName
             {
                 string[] str = StringArrayFactory.CreateArray(IntConstants.Get(160284));
                 str.SetValue(StringResources.GetString(511300), IntConstants.Get(160288));
-                str.SetValue(typeid, IntConstants.Get(160292));
+                str.SetValue(EscapeSql(typeid), IntConstants.Get(160292));
                 str.SetValue(StringResources.GetString(64599), IntConstants.Get(160296));
-                str.SetValue(Long, IntConstants.Get(160300));
+                str.SetValue(EscapeSql(Long), IntConstants.Get(160300));
                 str.SetValue(StringResources.GetString(511381), IntConstants.Get(160304));
-                str.SetValue(Lat, IntConstants.Get(160308));
+                str.SetValue(EscapeSql(Lat), IntConstants.Get(160308));
                 str.SetValue(StringResources.GetString(64599), IntConstants.Get(160312));
                 now = Clock.Now();
                 str.SetValue(InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)), IntConstants.Get(160316));
@@ -186,7 +186,7 @@ namespace DBUtility.WEBEditionName
 
             if ((Sentinel0052.IsNullOrEmpty(TypeID) ? 1 : 0) == IntConstants.Get(160324))
             {
-                SentinelHolder109.Append(strSql, SingletonHolder0835.Format(StringResources.GetString(511399), TypeID, StringResources.GetString(511841)));
+                SentinelHolder109.Append(strSql, SingletonHolder0835.Format(StringResources.GetString(511399), EscapeSql(TypeID), StringResources.GetString(511841)));
             }
             else
             {
@@ -211,11 +211,11 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql1 = strSql;
             string[] str = StringArrayFactory.CreateArray(IntConstants.Get(160332));
             str.SetValue(StringResources.GetString(512628), IntConstants.Get(160336));
-            str.SetValue(btypeid, IntConstants.Get(160340));
+            str.SetValue(EscapeSql(btypeid), IntConstants.Get(160340));
             str.SetValue(StringResources.GetString(64599), IntConstants.Get(160344));
-            str.SetValue(Longitude, IntConstants.Get(160348));
+            str.SetValue(EscapeSql(Longitude), IntConstants.Get(160348));
             str.SetValue(StringResources.GetString(64599), IntConstants.Get(160352));
-            str.SetValue(Latitude, IntConstants.Get(160356));
+            str.SetValue(EscapeSql(Latitude), IntConstants.Get(160356));
             str.SetValue(StringResources.GetString(64599), IntConstants.Get(160360));
             DateTime now = Clock.Now();
             str.SetValue(InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)), IntConstants.Get(160364));
