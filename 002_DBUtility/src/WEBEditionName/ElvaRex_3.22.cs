@@ -19,11 +19,11 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             if (limitType == "100503")
             {
-                strSql.Append("select " + limitValue + " as SetMask,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' as LapseDate,'" + SqlText(userid) + "' as User,'100503' as LimitType,'业务模块' as LimitName");
+                strSql.Append("select '" + SqlText(limitValue) + "' as SetMask,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' as LapseDate,'" + SqlText(userid) + "' as User,'100503' as LimitType,'业务模块' as LimitName");
             }
             else
             {
-                strSql.Append("select " + limitValue + " as SetMask,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' as LapseDate,'" + SqlText(userid) + "' as User,'客户权限集合' as LimitName,'" + SqlText(limitType) + "' as LimitType");
+                strSql.Append("select '" + SqlText(limitValue) + "' as SetMask,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' as LapseDate,'" + SqlText(userid) + "' as User,'客户权限集合' as LimitName,'" + SqlText(limitType) + "' as LimitType");
             }
             return strSql.ToString();
         }
@@ -67,7 +67,7 @@ namespace DBUtility.WEBEditionName
             }
             else//删除
             {
-                strSql.Append("delete from Sys_RolePriceRights_tb where UserID='" + SqlText(userid) + "' and GroupID=0 and CompareValue='" + SqlText(pricetypeid) + "'");
+                strSql.Append("delete from Sys_RolePriceRights_tb where UserID='" + SqlText(userid) + "' and GroupID=0 and LimitType='" + SqlText(pricetypeid) + "'");
             }
             return DbHelperMySQL.ExecuteSql(getDbConn(DBName), strSql.ToString());
         }
