@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName
             string sql = string.Format(@"WITH CTE AS (
                     SELECT sp.LimitName,sp.LimitGroupSetId,sp.LimitValue,sp.CreateTime,ROW_NUMBER() OVER(ORDER BY sp.Sort DESC) RowNum FROM SC_LimitGroupSet sp WHERE sp.[LimitId]='{0}'
                      )
-                    SELECT a.LimitName,a.LimitGroupSetId,a.LimitValue,a.CreateTime FROM CTE a  WHERE RowNum > {1} AND RowNum <= {2}", EscapeSql(LimitId), page + 1, page + pagesize);
+                    SELECT a.LimitName,a.LimitGroupSetId,a.LimitValue,a.CreateTime FROM CTE a  WHERE RowNum > {1} AND RowNum <= {2}", EscapeSql(LimitId), page, page + pagesize);
 
             return DBHelper.GetDtNormal(DBName, sql);
             #endregion
@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
             #endregion
             #region 生成sql
             string sql = @"WITH tt AS (
-            SELECT [LimitGroupSetId],[LimitValue] FROM [SC_LimitGroupSet] WHERE LimitType=@LimitId ORDER BY Sort DESC
+            SELECT [LimitGroupSetId],[LimitValue],[Sort] FROM [SC_LimitGroupSet] WHERE LimitType=@LimitId
             ),CTE AS (
             SELECT x.* FROM (
             SELECT CPId,PersonalId,VeidooId,FirmId FROM [SC_BelratorGroupPower] WHERE BelratorType=@LimitId
@@ -132,7 +132,7 @@ namespace DBUtility.WEBEditionName
             CacheSqlPara[1] = "@LimitId";
             CacheSqlPara[2] = LimitId;
             CacheSqlPara[3] = "@page4";
-            CacheSqlPara[4] = page + 1;
+            CacheSqlPara[4] = page;
             CacheSqlPara[5] = "@page5";
             CacheSqlPara[6] = page + pagesize;
             return DBHelper.GetDtNormal(DBName, DBHelper.GetCreateParameter(CacheSqlPara));
@@ -191,7 +191,7 @@ namespace DBUtility.WEBEditionName
 
             string sql = string.Format(@";WITH a AS(
 SELECT [PtypeId],[PtypeCode],[PtypeName],(row_number() over(order by [CreateTime] desc)) AS RecNo FROM [SC_PtypeGroup])
-SELECT b.[PtypeId],b.[PtypeCode],b.[PtypeName] FROM a b WHERE RecNo>{0} and RecNo<={1}", page + 1, page + pagesize);
+SELECT b.[PtypeId],b.[PtypeCode],b.[PtypeName] FROM a b WHERE RecNo>{0} and RecNo<={1}", page, page + pagesize);
 
             //现实所有类别
             return DBHelper.GetDtNormal(DBName, sql);
@@ -215,9 +215,9 @@ SELECT b.[PtypeId],b.[PtypeCode],b.[PtypeName] FROM a b WHERE RecNo>{0} and RecN
             #endregion
             #region 生成sql
             countSql = string.Format(@"WITH a AS (
-SELECT [PtypeId],[PtypeCode],[PtypeName],[Comment],(row_number() over(order by [CreateTime] desc)) AS RecNo FROM [SC_PtypeGroup]
+SELECT [PtypeId],[PtypeCode],[PtypeName],[Comment],(row_number() over(order by [CreateTime] desc)) AS RecNo FROM [SC_PtypeGroup] WHERE [PtypeCode] ='{2}'
 )
-SELECT [PtypeId],[PtypeCode],[PtypeName],[Comment] FROM a WHERE RecNo>{0} and RecNo<={1} AND a.[PtypeCode] ='{2}'", page + 1, page + pagesize, EscapeSql(PtypeCode));
+SELECT [PtypeId],[PtypeCode],[PtypeName],[Comment] FROM a WHERE RecNo>{0} and RecNo<={1}", page, page + pagesize, EscapeSql(PtypeCode));
             //商品分类
             return DBHelper.GetDtNormal(DBName, countSql);
             #endregion
