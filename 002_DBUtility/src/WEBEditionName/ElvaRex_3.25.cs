@@ -29,11 +29,11 @@ namespace DBUtility.WEBEditionName
                 // A price name that matches none of these branches is stored unchanged.
                 if (TypeValues.Equals("零售价"))
                 {
-                    TypeValues = "P1批发价";
+                    TypeValues = "P1零售价";
                 }
                 else if (TypeValues.Equals("批发价"))
                 {
-                    TypeValues = "P2会员价";
+                    TypeValues = "P2批发价";
                 }
                 else if (TypeValues.Equals("会员价"))
                 {
