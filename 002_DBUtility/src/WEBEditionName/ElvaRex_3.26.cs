@@ -37,11 +37,11 @@ namespace DBUtility.WEBEditionName
 
             if ((Sentinel0052.IsNullOrEmpty(datatype) ? 1 : 0) == IntConstants.Get(163240))
             {
-                where = SingletonHolder0655.Replace(where, StringResources.GetString(587670), datatype, StringResources.GetString(18361));
+                where = SingletonHolder0655.Replace(where, StringResources.GetString(587670), EscapeSql(datatype), StringResources.GetString(18361));
             }
             if ((Sentinel0052.IsNullOrEmpty(uploadliginid) ? 1 : 0) == IntConstants.Get(163244))
             {
-                where = SingletonHolder0655.Replace(where, StringResources.GetString(587705), uploadliginid, StringResources.GetString(18361));
+                where = SingletonHolder0655.Replace(where, StringResources.GetString(587705), EscapeSql(uploadliginid), StringResources.GetString(18361));
             }
             if ((Sentinel0052.IsNullOrEmpty(shnehezt) ? 1 : 0) == IntConstants.Get(163248))
             {
@@ -67,17 +67,17 @@ namespace DBUtility.WEBEditionName
             }
             if ((Sentinel0052.IsNullOrEmpty(loginUser) ? 1 : 0) == IntConstants.Get(163256))
             {
-                where = SingletonHolder0655.Replace(where, StringResources.GetString(587882), loginUser, StringResources.GetString(18361));
+                where = SingletonHolder0655.Replace(where, StringResources.GetString(587882), EscapeSql(loginUser), StringResources.GetString(18361));
             }
             if ((Sentinel0052.IsNullOrEmpty(stardate) ? 1 : 0) == IntConstants.Get(163260))
             {
-                where = SingletonHolder0655.Replace(where, StringResources.GetString(587923), stardate, StringResources.GetString(28787));
+                where = SingletonHolder0655.Replace(where, StringResources.GetString(587923), EscapeSql(stardate), StringResources.GetString(28787));
             }
             if ((Sentinel0052.IsNullOrEmpty(enddate) ? 1 : 0) == IntConstants.Get(163264))
             {
-                where = SingletonHolder0655.Replace(where, StringResources.GetString(587962), enddate, StringResources.GetString(28787));
+                where = SingletonHolder0655.Replace(where, StringResources.GetString(587962), EscapeSql(enddate), StringResources.GetString(28787));
             }
-            if ((Sentinel0052.IsNullOrEmpty(customerId) ? 1 : 0) == IntConstants.Get(163268)) where = SingletonHolder0655.Replace(where, StringResources.GetString(588001), customerId, StringResources.GetString(18361));
+            if ((Sentinel0052.IsNullOrEmpty(customerId) ? 1 : 0) == IntConstants.Get(163268)) where = SingletonHolder0655.Replace(where, StringResources.GetString(588001), EscapeSql(customerId), StringResources.GetString(18361));
 
             StringBuilder strSql = SentinelHolder109.Append(strHtml, StringResources.GetString(2498206));
             StringBuilder strSqlFrom = SentinelHolder109.Append(strHtml, StringResources.GetString(2498972));
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
         }
         public override DataTable GetUpdateCustomerImage(string id,string DBName)
         {
-            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder80.Format(StringResources.GetString(2499785), id))), IntConstants.Get(163276));
+            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder80.Format(StringResources.GetString(2499785), EscapeSql(id)))), IntConstants.Get(163276));
             return dt;
         }
         /// <summary>
@@ -121,7 +121,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSqlFromT8 = SentinelHolder109.Append(strHtml, StringResources.GetString(593298));
             StringBuilder strSqlFromT9 = SentinelHolder109.Append(strHtml, StringResources.GetString(593387));
             StringBuilder strSqlFromT10 = SentinelHolder109.Append(strHtml, StringResources.GetString(593502));
-            StringBuilder strSqlFromT11 = SentinelHolder109.Append(strHtml, SingletonHolder0835.Format(StringResources.GetString(593615), typeid, StringResources.GetString(18361)));
+            StringBuilder strSqlFromT11 = SentinelHolder109.Append(strHtml, SingletonHolder0835.Format(StringResources.GetString(593615), EscapeSql(typeid), StringResources.GetString(18361)));
             dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(strHtml))), IntConstants.Get(163280));
             return dt;
         }
@@ -145,6 +145,7 @@ namespace DBUtility.WEBEditionName
             sqlArr[IntConstants.Get(163324)] = btypeArea;//客户区域
             sqlArr[IntConstants.Get(163328)] = VisitDay;//访问必须天数
             sqlArr[IntConstants.Get(163332)] = ARCredit;//客户信用额度
+            for (int i = 0; i < sqlArr.Length; i++) sqlArr[i] = EscapeSql((string)sqlArr[i]);
             sql = SelfHolder020.Format(sql1, sqlArr);
             return SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql);
 
@@ -167,7 +168,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override DataTable GetAllLinesTemplateForSelect(string DbName,string loginUser)
         {
-            string sql = SingletonHolder0835.Format(StringResources.GetString(594352), loginUser, StringResources.GetString(18361));
+            string sql = SingletonHolder0835.Format(StringResources.GetString(594352), EscapeSql(loginUser), StringResources.GetString(18361));
             return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql)), IntConstants.Get(163340));
         }
         /// <summary>
@@ -183,6 +184,8 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetcustomerSelect(string selType, string nameORcode, int pagesize, int page, string parid, string DBName)
         {
             string sql = "";
+            parid = EscapeSql(parid);
+            nameORcode = EscapeSql(nameORcode);
             if (Sentinel0052.IsNullOrEmpty(parid))
             {
                 sql = StringResources.GetString(594490);
