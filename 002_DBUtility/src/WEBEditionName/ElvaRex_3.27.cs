@@ -50,10 +50,10 @@ namespace DBUtility.WEBEditionName
             }
             // The count uses the same strWhere as the page query, so total counts every matching
             // row, not only those on the returned page.
-            string cmdText = "select count(*) from ERP_SimpleCallPlan where 1=1 " + strWhere;
+            string cmdText = "select count(*) from ERP_SimpleCallPlan t1 where 1=1 " + strWhere;
             total = base.FunDatabase.GetCount(cmdText, DBName);
             // page is 1-based: page 3 with pageSize 20 gives offset 40, and page 1 gives offset 0.
-            string sql = "select * from ERP_SimpleCallPlan where 1=1 " + strWhere + "  order by PlanDate desc limit " + pageSize + "  offset " + ((page - 1) * pageSize);
+            string sql = "select * from ERP_SimpleCallPlan t1 where 1=1 " + strWhere + "  order by PlanDate desc limit " + pageSize + "  offset " + ((page - 1) * pageSize);
             return base.FunDatabase.GetDataTable(sql.ConvertTop(), DBName);
         }
         #endregion
@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
                 switch (selType)
                 {
                     case "0":
-                        strWhere = strWhere + "  and  ERP_Customer.Customer_Name like '%" + nameORcode + "%'  ";
+                        strWhere = strWhere + "  and  t1.Customer_Name like '%" + nameORcode + "%'  ";
                         break;
                     case "1":
                         strWhere = strWhere + "  and    Authorizor like '%" + nameORcode + "%'";
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
                 }
 
             }
-            string sql = "select * from [dbo].[View_ERP_Customer] where 1=1 " + strWhere;
+            string sql = "select * from [dbo].[View_ERP_Customer] t1 where 1=1 " + strWhere;
             // The whole result is loaded and its rows counted, so the count grows with table size.
             return FunDatabase.GetRowsCount(FunDatabase.GetDataTable(FunDatabase.ConWhere(FunDatabase.GetDBObject(sql), DBName)));
         }
@@ -113,17 +113,17 @@ namespace DBUtility.WEBEditionName
             }
             parid = EscapeSqlLiteral(parid);
             String[] _arr = new String[6];
-            _arr[0] = " select   ERP_Customer.* from [dbo].[View_ERP_Customer] ,  ERP_Share where  ERP_Customer.Customer_Guid = ERP_Share.Data_Guid and ERP_Share.StaffName = '";
+            _arr[0] = " select   ERP_Customer.* from [dbo].[View_ERP_Customer] ERP_Customer ,  ERP_Share where  ERP_Customer.Customer_Guid = ERP_Share.Data_Guid and ERP_Share.StaffName = '";
             _arr[1] = parid;
             _arr[2] = "' order by Guid desc   offset ";
-            // With page 10 and pagesize 20 this builds "offset 10 rows fetch next 30", because
-            // page and pagesize go into the text as given.
+            // page is a row offset: with page 20 and pagesize 10 this builds
+            // "offset 20 rows fetch next 10 rows only".
             int i= 0 +page;	String _i= i.ToString();
 		    _arr[3] =_i;
             _arr[4] = "  rows fetch next ";
-            int a = page + pagesize;
+            int a = pagesize;
             String _a = a.ToString();
-            _arr[5] = _a;
+            _arr[5] = _a + "  rows only";
             String sql = String.Concat(_arr);
             return FunDatabase.GetDataTable(FunDatabase.ConWhere(FunDatabase.GetDBObject(sql), DBName));
         }
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
                 parid = "admin";
             }
             parid = EscapeSqlLiteral(parid);
-            string sql = "select ERP_Customer.* from [dbo].[View_ERP_Customer],ERP_Share where ERP_Customer.Customer_Guid = ERP_Share.Data_Guid and ERP_Share.StaffName = '" + parid + "'";
+            string sql = "select ERP_Customer.* from [dbo].[View_ERP_Customer] ERP_Customer,ERP_Share where ERP_Customer.Customer_Guid = ERP_Share.Data_Guid and ERP_Share.StaffName = '" + parid + "'";
             return FunDatabase.GetRowsCount(FunDatabase.GetDataTable(FunDatabase.ConWhere(FunDatabase.GetDBObject(sql), DBName)));
         }
         #endregion
@@ -163,7 +163,7 @@ namespace DBUtility.WEBEditionName
 
             if (String.IsNullOrEmpty(loginname) == false)
             {
-                sqlwhere = String.Concat(sqlwhere, " and Tel or Supplier_LinkTel like '%", loginname,"%' ");
+                sqlwhere = String.Concat(sqlwhere, " and (Tel like '%", loginname, "%' or Supplier_LinkTel like '%", loginname,"%') ");
             }
 
             if ( String.IsNullOrEmpty(usercode) == false)
