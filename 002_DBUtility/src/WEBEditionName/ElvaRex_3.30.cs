@@ -35,12 +35,12 @@ namespace DBUtility.WEBEditionName
             {
                 if (StringEqualityChecker.Matches(selType, StringResources.GetString(22588)))
                 {
-                    filters = SingletonHolder80.Format(StringResources.GetString(679713), nameORcode);
+                    filters = SingletonHolder80.Format(StringResources.GetString(679713), EscapeSql(nameORcode));
 
                 }
                 else
                 {
-                    filters = SingletonHolder80.Format(StringResources.GetString(678173), nameORcode);
+                    filters = SingletonHolder80.Format(StringResources.GetString(678173), EscapeSql(nameORcode));
                 }
             }
 
@@ -81,12 +81,12 @@ namespace DBUtility.WEBEditionName
             {
                 if (StringEqualityChecker.Matches(selType, StringResources.GetString(22588)))
                 {
-                    filters = SingletonHolder0835.Format(StringResources.GetString(678842), nameORcode, StringResources.GetString(1968815));
+                    filters = SingletonHolder0835.Format(StringResources.GetString(678842), EscapeSql(nameORcode), StringResources.GetString(1968815));
 
                 }
                 else if (StringEqualityChecker.Matches(selType, StringResources.GetString(114708)))
                 {
-                    filters = SingletonHolder0835.Format(StringResources.GetString(678924), nameORcode, StringResources.GetString(678959));
+                    filters = SingletonHolder0835.Format(StringResources.GetString(678924), EscapeSql(nameORcode), StringResources.GetString(678959));
                 }
             }
             countsql = SingletonHolder0655.Replace(countsql, StringResources.GetString(680304), filters, StringResources.GetString(35630));
@@ -133,11 +133,11 @@ namespace DBUtility.WEBEditionName
             string filters = string.Empty;
             if (StringEqualityChecker.Matches(aSel, StringResources.GetString(22585)))
             {
-                filters = SingletonHolder0655.Replace(filters, StringResources.GetString(681560), aCondition, StringResources.GetString(396578));
+                filters = SingletonHolder0655.Replace(filters, StringResources.GetString(681560), EscapeSql(aCondition), StringResources.GetString(396578));
             }
             else if (StringEqualityChecker.Matches(aSel, StringResources.GetString(22588)))
             {
-                filters = SingletonHolder0655.Replace(filters, StringResources.GetString(681605), aCondition, StringResources.GetString(396578));
+                filters = SingletonHolder0655.Replace(filters, StringResources.GetString(681605), EscapeSql(aCondition), StringResources.GetString(396578));
             }
             string finalsql = SingletonHolder0746.Join(StringResources.GetString(681650), filters);
             //访问数据库
