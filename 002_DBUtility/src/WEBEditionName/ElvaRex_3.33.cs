@@ -125,11 +125,11 @@ namespace DBUtility.WEBEditionName
             // count applies ptij to this join.
             count = DbHelperSQL.Query(@"SELECT * from  ATTENDANCE as a
 			                  join MEMLIST as b on a.UserID = b.UserID
-			                  join KQ_KQQUKQ as c ON c.qd = B.DanWei AND B.MobliePhone=c.sj AND B.PaidaoMC = C.Flg / J:1 and b.OtherName =substring(c.CusName ,0,CHARINDEX(':',c.CusName)) /
+			                  join KQ_KQQUKQ as c ON c.qd = B.DanWei AND B.MobliePhone=c.sj AND B.PaidaoMC = C.Flg / J:1 and b.OtherName =substring(c.CusName,CHARINDEX(':',c.CusName)+1, len(c.CusName)) /
 			                  join KQ_PAIDAO as d  on  d.MC=' ' and c.qd =d.QD and c.Flg = d.Flg  / J:1 And d.Flg1 = B.DanWei  AND b.Photo is not null and d.Flg1 =b.DanWei /,
-			                  ENCUS as f,MEMLIST as self where isnull(b.deleted,0)=0 and f.EnCode=b.UserID and self.EnCode=c.FID and self.PaiDaoHum != '0'" + ptij, DBName).Tables[0].Rows.Count;
+			                  ENCUS as f,MEMLIST as self where isnull(b.deleted,0)=0 and f.EnCode=b.UserID and self.EnCode=c.FID and self.BeUsed=0 collate SQL_Latin1_General_CP1_CI_AS and self.PaiDao = 'jinchuang-queding'" + ptij, DBName).Tables[0].Rows.Count;
 
-            string sql = "select * from (select ROW_NUMBER() over(order by Ghid asc) as nid,*,F.CusName as LoginID from ATTENDANCE as a join MEMLIST as b on a.UserID = b.UserID join KQ_KQQUKQ as c ON c.qd = B.DanWei AND B.MobliePhone=c.sj AND B.PaidaoMC = C.Flg / J:1 and b.OtherName  =substring(c.CusName,CHARINDEX(':',c.CusName)+1, len(c.CusName)) /join KQ_PAIDAO as d  on  d.MC=' ' and c.qd =d.QD and c.Flg = d.Flg / J:1 And d.Flg1 = B.DanWei  AND b.Photo is not null and d.Flg1 =b.DanWei /,ENCUS as f,MEMLIST as self where isnull(b.deleted,0)=0 and f.EnCode=b.UserID and self.EnCode=c.FID and self.BeUsed=0 collate SQL_Latin1_General_CP1_CI_AS and self.PaiDao = 'jinchuang-queding'";
+            string sql = "select * from (select ROW_NUMBER() over(order by Ghid asc) as nid,*,F.CusName as LoginID from ATTENDANCE as a join MEMLIST as b on a.UserID = b.UserID join KQ_KQQUKQ as c ON c.qd = B.DanWei AND B.MobliePhone=c.sj AND B.PaidaoMC = C.Flg / J:1 and b.OtherName  =substring(c.CusName,CHARINDEX(':',c.CusName)+1, len(c.CusName)) /join KQ_PAIDAO as d  on  d.MC=' ' and c.qd =d.QD and c.Flg = d.Flg / J:1 And d.Flg1 = B.DanWei  AND b.Photo is not null and d.Flg1 =b.DanWei /,ENCUS as f,MEMLIST as self where isnull(b.deleted,0)=0 and f.EnCode=b.UserID and self.EnCode=c.FID and self.BeUsed=0 collate SQL_Latin1_General_CP1_CI_AS and self.PaiDao = 'jinchuang-queding' {1}) as T where nid > {2} AND nid <= {2} + {0}";
             return DbHelperSQL.Query(string.Format(sql, pagesize, ptij, page, ptij), DBName).Tables[0];
         }
 
@@ -151,7 +151,7 @@ namespace DBUtility.WEBEditionName
             // Only rows with BBOOL = 0 are counted, narrowed by the date, customer and login
             // filters.
             count = DbHelperSQL.Query(@"SELECT * FROM BADPHOTO_RECORD WHERE BBOOL = 0 " + ptij, DBName).Tables[0].Rows.Count;
-            string sql = @"SELECT * FROM BADPHOTO_RECORD WHERE BBOOL = 0 ";
+            string sql = @"SELECT * FROM (SELECT ROW_NUMBER() over(order by OPERATIONTIME desc) as nid,* FROM BADPHOTO_RECORD WHERE BBOOL = 0 {1}) as T where nid > {2} AND nid <= {2} + {0}";
             return DbHelperSQL.Query(string.Format(sql, pagesize, ptij, page, ptij), DBName).Tables[0];
         }
 
