@@ -78,7 +78,9 @@ namespace DBUtility.WEBEditionName
 			count = ServerBasis.GetTotalNumber(DBName, countSql);
 			// 构造分页存储
 			string sqlTxt = string.Concat(new string[]{
-				"exec Pr_AGL_GetData @TableName='attendance_statistics v',@PKField='autoid',@PageSize=",
+				"exec Pr_AGL_GetData @TableName='(select * from attendance_statistics v where 1=1 ",
+				QueryWhere.Replace("'", "''"),
+				") v',@PKField='autoid',@PageSize=",
 				pagesize.ToString(),
 				",@CurrPage=",
 				page.ToString(),
