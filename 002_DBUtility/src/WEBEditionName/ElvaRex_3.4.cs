@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
             //发货单实体
             string ords = "";
             string[] dlyInfo = GetDlyAccInfo(DBName);
-            if (CommonFun.StringIsNullOrEmpty(dlyInfo[1]))
+            if (!CommonFun.StringIsNullOrEmpty(dlyInfo[1]))
             {
                 ords += dlyInfo[1];
             }
@@ -38,7 +38,7 @@ namespace DBUtility.WEBEditionName
                 ords += string.Format(DESEncrypt.DESDecrypt("99C49966CC490252A838DB532FF53565"), dlyInfo[4], dlyInfo[5]);
             }
 
-            if (CommonFun.StringIsNullOrEmpty(dlyInfo[2]))
+            if (!CommonFun.StringIsNullOrEmpty(dlyInfo[2]))
             {
                 ords += dlyInfo[2];
             }
