@@ -49,7 +49,7 @@ namespace DBUtility.WEBEditionName
             strse.Append("select t1.TypeID  from (select TypeId,sum(p.qty)  qty  from PtypeStock p  where (p.qty<>0 or p.OStockQty<>0)  ");
             strse.Append(" group by p.TypeId ) t1 ");
             strse.AppendFormat(" left join ptypeAlarmSet  at{0} on t1.TypeId= at{0}.TypeId ",DBName);
-            strse.Append(" where isnull(at1.ispfc,0)=1 ");
+            strse.AppendFormat(" where isnull(at{0}.ispfc,0)=1 ", DBName);
 
             string strpfc = "";
             if (SQLHelper.SqlServerHelper.ExecuteScalar(PubConstant.GetConnectionString(DBName),strse.ToString()) != null)
@@ -58,7 +58,7 @@ namespace DBUtility.WEBEditionName
 
                 strse.Clear();
                 strse.Append("select max(ImportStockPFC)  ImportStockPFC from  ( ");
-                strse.Append("select distinct  (( l.Day30+l.Day60+l.Day90 ) / 3) ImportStockPFC  from (     (select  sum(p.qty)  qty,");
+                strse.Append("select distinct  (( l.PDay30+l.PDay60+l.PDay90 ) / 3) ImportStockPFC  from (     (select  sum(p.qty)  qty,");
                 strse.Append("ps.price PurPrice,ps.pfc PurPFC,0 OPurPrice,0 OPurPFC  from PtypeOrder p ");
                 strse.Append(" inner join Purchase  ps  on ps.BillNo=p.BillNo  where p.ProcessID=0  and p.BillType=0 ");
                 strse.Append(" and p.BillStatus=1  and p.qty<>0  group by  ps.price ,ps.pfc   union all ");
@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
             str01.Clear();
             str01.Append("select t.ptypeId as ptypeid,p.A1 as pTypeName,p.A2 as Pspec,p.A3 as Unit,p.A6 as pGroup,p.A10 as Exchrate,t.qty,");  
             str01.Append("t.AvgPrice,t.Inventoryamt,t.Outqty,t.LatestInDay,t.LatestOutDay,isnull(t.LatestOutDay,t.LatestInDay) as LatestDate,");
-            str01.Append("t.saleAmt,t.ISexists,d.Max7Qty-round(t.qty/d.Max7Qty,0)*d.Max7Qty as Max7Qty,d.EveryUseQty,");
+            str01.Append("t.saleAmt,t.ISexists,d.Max7Qty-round(t.qty/nullif(d.Max7Qty,0),0)*d.Max7Qty as Max7Qty,d.EveryUseQty,");
             str01.Append("d.LogisticsDay,d.LogisticsType,d.SaleTurnover,ps.Day30 as SaleDay30,ps.Sday60,ps.Day90,");
             str01.Append("((case when ps.Day30>0 then 1 else 0 end)+(case when ps.Day60>0 then 1 else 0 end)+(case when ps.Day90>0 then 1 else 0 end)) as refcount,");
             str01.Append("ps.isz30 as issday30,ps.isz60 as issday60,ps.isz90 as issday90,");
@@ -172,7 +172,7 @@ namespace DBUtility.WEBEditionName
             str1.AppendFormat(" left join Ptype{0} p on t.ptypeId =p.TypeID",DBName);
             str1.AppendFormat(" left join PtypePics{0} as sp on sp.PtypeID = p.TypeID",DBName);
             str1.AppendFormat(" left join ptypeAlarmSet at{0} on p.TypeID=at{0}.TypeId",DBName);
-            str1.AppendFormat(" left join ptypedevelRow pd{0} on t.ptypeId=pd.typeid",DBName);
+            str1.AppendFormat(" left join ptypedevelRow pd on t.ptypeId=pd.typeid",DBName);
             str1.AppendFormat(" left join cType c1{0} on c1.cTypeID=p.cTypeID", DBName);
             str1.AppendFormat(" left join Storehouse s{0} on   s.storehouseid = t.ptypeId", DBName);
             str1.AppendFormat(" left join CusFi v{0} on v.CusID = t.ptypeId", DBName);
@@ -197,7 +197,7 @@ namespace DBUtility.WEBEditionName
                 str11.AppendFormat(" left join CusFi v{0} on v.CusID = t.ptypeId", DBName);
                 str11.AppendFormat(" left join PtypePics pp{0} on pp.PtypeID=t.ptypeId ", DBName);
             
-                str13.AppendFormat("  ) t where 1=1  {0} ",surwhere.ToString());
+                str13.AppendFormat("  where 1=1  {0} ",surwhere.ToString());
 
                 if (SQLHelper.SqlServerHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), str15.Append(str11.ToString() + str13.ToString()).ToString()).Rows.Count != 0)
                 {
