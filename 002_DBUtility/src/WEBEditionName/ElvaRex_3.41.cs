@@ -161,9 +161,9 @@ namespace DBUtility.WEBEditionName
 
             DataTable dd = SQLHelper.GetDataTable(SQLHelper.GetConnection(DBName), Sql);
 
-            // The table must hold at least one row, or Rows[0] throws. Only the first row's itemid
+            // An empty table leads to an insert. Only the first row's itemid
             // is checked, and any value other than "1" leads to an insert.
-            if (dd.Rows[0]["itemid"].ToString() != "1")
+            if (dd.Rows.Count == 0 || dd.Rows[0]["itemid"].ToString() != "1")
             {
                 string[] str = new string[26];
                 // The column order differs from the parameter order because KaoqinBeginTime comes
