@@ -22,8 +22,8 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public int InsertPtype(string BillNumberID, string DBName)
         {
-            // Prior-row values of saleitemid and DetailList stay set when a later product has no
-            // matching template row, so that row's insert reuses them.
+            // saleitemid and DetailList are cleared for each product, so a product with no
+            // matching template row gets empty values.
             string psptypeID = string.Empty;//产品ID
             string saleitemid = string.Empty;
             string DetailList = string.Empty;
@@ -40,6 +40,8 @@ namespace DBUtility.WEBEditionName
                     // are copied into the new record.
                     string strsql1 = " select * from corp_ptypeSaleItem where ProductID = '" + SqlText(psptypeID) + "' and SaleItem = '采购confFaliCharge' ";
                     DataTable dt = SqlConHelper.CfDataTable(SqlConHelper.GetCon(DBName), strsql1);
+                    saleitemid = string.Empty;
+                    DetailList = string.Empty;
                     if (dt.Rows.Count > 0)
                     {
                         saleitemid = dt.Rows[0]["SaleItemType"].ToString();
@@ -92,9 +94,8 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sb = new StringBuilder();
             string barCode = "";
-            // Only one arbitrary row is checked (top 1 with no order by); if its label is "1" the
-            // copy is skipped.
-            barCode = SqlConHelper.ObjectToString(SqlConHelper.CfObject(SqlConHelper.GetCon(DBName), "select top 1  PBillLabelType from TABLEA"));
+            // If any row has label "1" the copy is skipped.
+            barCode = SqlConHelper.ObjectToString(SqlConHelper.CfObject(SqlConHelper.GetCon(DBName), "select top 1  PBillLabelType from TABLEA where PBillLabelType = '1'"));
             //1、检查是否已经有了记录
             if (barCode.Equals("1"))
             {
@@ -104,14 +105,14 @@ namespace DBUtility.WEBEditionName
             {
                 sb = new StringBuilder();
                 // Copies every label-'0' row across all bills, with a new UUID from
-                // dbo.Fun_NewComb() and PPrice reset to 0.00. PBillLabelType is copied unchanged,
-                // so the copies are also label '0'.
+                // dbo.Fun_NewComb() and PPrice reset to 0.00. PBillLabelType is set to '1' on
+                // the copies.
                 sb.Append(@"
 insert into TABLEA(PBillLabelType,Number,ParentID,BillNumberID,UUID,InputDate,InputUserBM,InputUserID,InputUser,PTypeBM,PType,PfromUUID,PProductID,PCode,PName,PrincipalBillNumberID,PrincipalUUID,PrincipalNumber,
 PTypename1,PTypeName2,PTypeName1BM,PTypeName2BM,PKuCunSL,PrimeCost,PInitialMomey,PPrice,PMasterUnits,PHuiLv,MCode,PStandard,ProducingArea,ChandiMS,J001,J002,J003,J004,PPriceCost,
 PInitialMomey1,PInitialSCost,PAuxiliaryUnits,LargeGift,HDGoodsID,SalesEntityUUID,PtypeUUID,HDGoodsBM,HDGoodsName,POtherbillsBM,POtherbillsNumber,POtherUUID,PLimits,AssistUnit,SalePrice,
 PBatchNO,PMPS,Gift,GiftType,FreeType,PRetailUnitPrice)
-SELECT PBillLabelType,Number,ParentID,BillNumberID,dbo.Fun_NewComb(),InputDate,InputUserBM,InputUserID,InputUser,PTypeBM,PType,PfromUUID,PProductID,PCode,PName,PrincipalBillNumberID,PrincipalUUID,PrincipalNumber,
+SELECT '1',Number,ParentID,BillNumberID,dbo.Fun_NewComb(),InputDate,InputUserBM,InputUserID,InputUser,PTypeBM,PType,PfromUUID,PProductID,PCode,PName,PrincipalBillNumberID,PrincipalUUID,PrincipalNumber,
 PTypename1,PTypeName2,PTypeName1BM,PTypeName2BM,PKuCunSL,PrimeCost,PInitialMomey,0.00,PMasterUnits,PHuiLv,MCode,PStandard,ProducingArea,ChandiMS,J001,J002,J003,J004,PPriceCost,
 PInitialMomey1,PInitialSCost,PAuxiliaryUnits,LargeGift,HDGoodsID,SalesEntityUUID,PtypeUUID,HDGoodsBM,HDGoodsName,POtherbillsBM,POtherbillsNumber,POtherUUID,PLimits,AssistUnit,SalePrice,
 PBatchNO,PMPS,Gift,GiftType,FreeType,PRetailUnitPrice
@@ -144,7 +145,7 @@ from TABLEA A where A.PBillLabelType='0'");
             //2、取税后单价表的数据
             string strsql = @"select * from (
 select 
-0 as IntegerValueA,numbers,BTypeName,BillNumber,BillDate as PDate,BillLabelType,BillClassification,
+top 100 percent 0 as IntegerValueA,numbers,BTypeName,BillNumber,BillDate as PDate,BillLabelType,BillClassification,
 BTypeID,AgenterID,AgenterName,UserID,BMID,BMName,PUnitPrice,PSCost,SalesGross,ActualSales,ActualProcure,TaxRate,TaxMomey,PTypeDesignID,PType,PTypeBM,PTypename,
 PStandard,sum(PQty) as PQty,PMasterUnits,PAuxiliaryUnits,PPrice,max(PSNum) as PSNum,sum(PTotal) as PTotal,PCode,PName,PStandard2,Remarks,PTypename1,PTypename2,PBatchNO,PExpireDate,PProductDate,
 00 as States,BillNumberID,TABLEAUUID,isnull(DID,0) as DID,
@@ -249,7 +250,7 @@ F.SellID
 ,G.psnum
 ,F.price
 ,F.cost
-,(case 1 when J.整件=1 then G.psnum2 when J.中包=1 then G.psnum1 when J.小包=1 then G.psnum0 else 1 end)/100 as prehl
+,(case when J.整件=1 then G.psnum2 when J.中包=1 then G.psnum1 when J.小包=1 then G.psnum0 else 1 end)/100 as prehl
 ,F.Remarks
 ,G.AuxiliaryMeasurement
 ,F.PyCode
