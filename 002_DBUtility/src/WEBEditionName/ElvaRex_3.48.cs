@@ -31,11 +31,11 @@ namespace DBUtility.WEBEditionName
             string dateAreaWhere = "";
             if (StringTool.InArray(dateType, ("2,3")))
             {
-                dateAreaWhere = "and mb.create_date >= DATEADD (MONTH, DATEDIFF ( MONTH, 0, GETDATE()), 0) and mb.create_date <= DATEADD (MONTH, DATEDIFF ( MONTH, -1, GETDATE()), -1) ";
+                dateAreaWhere = "and mb.create_date >= DATEADD (MONTH, DATEDIFF ( MONTH, 0, GETDATE()), 0) and mb.create_date < DATEADD (MONTH, DATEDIFF ( MONTH, 0, GETDATE()) + 1, 0) ";
             }
             else
             {
-                dateAreaWhere = "and mb.create_date >= DATEADD (yy,DATEDIFF (yyyy,0,getdate()),0) and mb.create_date <= DATEADD (yy,DATEDIFF (yyyy,0,getdate()) + 1,-1)";
+                dateAreaWhere = "and mb.create_date >= DATEADD (yy,DATEDIFF (yyyy,0,getdate()),0) and mb.create_date < DATEADD (yy,DATEDIFF (yyyy,0,getdate()) + 1,0)";
             }
 
             string[] sqlParamsDetail = VALROTECCommon.InitArray(5);
