@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
                 time = StringResources.GetString(876580);
             }
 
-            string sql = StringResources.GetString(879528) + time + StringResources.GetString(879684) + eTypeid + StringResources.GetString(880336);
+            string sql = StringResources.GetString(879528) + time + StringResources.GetString(879684) + eTypeid.Replace("'", "''") + StringResources.GetString(880336);
 
             DataTable dtSource = DbHelperSQLSugar.Query(CacheHelper.GetDatabaseName(DbName), sql).Tables[0];
 
@@ -73,16 +73,16 @@ namespace DBUtility.WEBEditionName
                 {
                     DataRow row = dtSource.Rows[index];
                     strSql.Append(StringResources.GetString(878454));
-                    strSql.Append(StringResources.GetString(878678) + row[StringResources.GetString(878701)].ToString()
-                        + StringResources.GetString(64599) + row[StringResources.GetString(878712)].ToString()
-                        + StringResources.GetString(64599) + row[StringResources.GetString(878721)].ToString()
-                        + StringResources.GetString(64599) + row[StringResources.GetString(878738)].ToString()
-                        + StringResources.GetString(64599) + row[StringResources.GetString(878753)].ToString()
-                        + StringResources.GetString(64599) + row[StringResources.GetString(878770)].ToString()
-                        + StringResources.GetString(64599) + row[StringResources.GetString(692554)].ToString()
-                        + StringResources.GetString(64599) + row[StringResources.GetString(878789)].ToString()
-                        + StringResources.GetString(64599) + row[StringResources.GetString(878770)].ToString()
-                        + StringResources.GetString(64599) + eTypeid
+                    strSql.Append(StringResources.GetString(878678) + row[StringResources.GetString(878701)].ToString().Replace("'", "''")
+                        + StringResources.GetString(64599) + row[StringResources.GetString(878712)].ToString().Replace("'", "''")
+                        + StringResources.GetString(64599) + row[StringResources.GetString(878721)].ToString().Replace("'", "''")
+                        + StringResources.GetString(64599) + row[StringResources.GetString(878738)].ToString().Replace("'", "''")
+                        + StringResources.GetString(64599) + row[StringResources.GetString(878753)].ToString().Replace("'", "''")
+                        + StringResources.GetString(64599) + row[StringResources.GetString(878770)].ToString().Replace("'", "''")
+                        + StringResources.GetString(64599) + row[StringResources.GetString(692554)].ToString().Replace("'", "''")
+                        + StringResources.GetString(64599) + row[StringResources.GetString(878789)].ToString().Replace("'", "''")
+                        + StringResources.GetString(64599) + row[StringResources.GetString(878770)].ToString().Replace("'", "''")
+                        + StringResources.GetString(64599) + eTypeid.Replace("'", "''")
                         + StringResources.GetString(64606));
                 }
                 DbHelperSQLSugar.ExecuteNonQuery(CacheHelper.GetDatabaseName(DbName), strSql.ToString());
