@@ -129,14 +129,14 @@ namespace DBUtility.WEBEditionName
                 if (DBHelperSQLP.str_IsEqualIgnoreCase(stateData, "3"))//已成交客户
                 {
                     strWhere = DBHelperSQLP.str_add(strWhere, DBHelperSQLP.str_add(DBUtility.DBCommProduce.GetCode_GetCustomerVisitData_Arrears(), searchData));
-                    if (DBHelperSQLP.str_IsEqualIgnoreCase(stateData, "5"))//催账客户
-                    {
-                        strWhere = DBHelperSQLP.str_add(strWhere, DBUtility.DBCommProduce.GetCode_GetCustomerVisitData_HasBill());
-                    }
-                    else if (DBHelperSQLP.str_IsEqualIgnoreCase(stateData, "6"))//财会催账客户
-                    {
-                        strWhere = DBHelperSQLP.str_add(strWhere, DBUtility.DBCommProduce.GetCode_GetCustomerVisitData_HasAccountBill());
-                    }
+                }
+                else if (DBHelperSQLP.str_IsEqualIgnoreCase(stateData, "5"))//催账客户
+                {
+                    strWhere = DBHelperSQLP.str_add(strWhere, DBUtility.DBCommProduce.GetCode_GetCustomerVisitData_HasBill());
+                }
+                else if (DBHelperSQLP.str_IsEqualIgnoreCase(stateData, "6"))//财会催账客户
+                {
+                    strWhere = DBHelperSQLP.str_add(strWhere, DBUtility.DBCommProduce.GetCode_GetCustomerVisitData_HasAccountBill());
                 }
             }
             string strSqlCount = DBHelperSQLP.str_add(DBUtility.DBCommProduce.GetCode_GetCustomerVisitData_Arrears3(), searchData, strWhere);
@@ -147,8 +147,8 @@ namespace DBUtility.WEBEditionName
             object[] pageArgs = new object[4];
             pageArgs[0] = searchData;
             pageArgs[1] = strWhere;
-            pageArgs[2] = page;
-            pageArgs[3] = page + pageSize - 1;
+            pageArgs[2] = (page - 1) * pageSize + 1;
+            pageArgs[3] = page * pageSize;
             pageSql = DBHelperSQLP.str_add(DBUtility.DBCommProduce.GetCode_GetCustomerVisitData_Arrears5(), pageArgs);
 
             return DBHelperSQLP.ReturnDataTable(DBHelperSQLP.GetDataSetByProduce(DBUtility.DBCommProduce.PRO_NAME_DAL_DAYCARE + DBName, pageSql), ErrMessageEint.vgrt_btype_Select);
