@@ -42,12 +42,12 @@ namespace DBUtility.WEBEditionName
             {
                 case "car":
                     //通过调度运单来进行查询
-                    selectSQL = string.Format("SELECT * FROM dbo.fn_GALTEFEN_GetPhotoSummaryDataList({0},{1},'POWAYbill')", wherestr, 300);
+                    selectSQL = string.Format("SELECT * FROM dbo.fn_GALTEFEN_GetPhotoSummaryDataList('{0}',{1},'POWAYbill')", EscapeSqlValue(wherestr), 300);
                     countSQL = string.Format("SELECT COUNT(1) FROM ({0}) A", selectSQL);
                     selectSQL = "SELECT * FROM (SELECT *,ROW_NUMBER() OVER(order by ImgType ) Autoid FROM (" + selectSQL + ") A) Main WHERE Autoid BETWEEN " + ((page - 1) * pageSize + 1) + " AND " + page * pageSize;
                     break;
                 default:
-                    selectSQL = string.Format("SELECT * FROM dbo.fn_GALTEFEN_GetPhotoSummaryDataList({0},{1},'{2}')", wherestr, 300, EscapeSqlValue(pagetype));
+                    selectSQL = string.Format("SELECT * FROM dbo.fn_GALTEFEN_GetPhotoSummaryDataList('{0}',{1},'{2}')", EscapeSqlValue(wherestr), 300, EscapeSqlValue(pagetype));
                     countSQL = string.Format("SELECT COUNT(1) FROM ({0}) A", selectSQL);
                     selectSQL = "SELECT * FROM (SELECT *,ROW_NUMBER() OVER(order by ImgType ) Autoid FROM (" + selectSQL + ") A) Main WHERE Autoid BETWEEN " + ((page - 1) * pageSize + 1) + " AND " + page * pageSize;
                     break;
@@ -82,7 +82,7 @@ namespace DBUtility.WEBEditionName
             wherestr += this.AppendWhere(userID != "-1", " AND ", " C.SubmitUserID='" + EscapeSqlValue(userID) + "'");
             string countSQL = "";
             string selectSQL = "";
-            selectSQL = string.Format("SELECT * FROM fn_GALTEFEN_GetPhoto({0},{1})", wherestr, 300);
+            selectSQL = string.Format("SELECT * FROM fn_GALTEFEN_GetPhoto('{0}',{1})", EscapeSqlValue(wherestr), 300);
             countSQL = string.Format("SELECT COUNT(1) FROM ({0}) A", selectSQL);
             selectSQL = "SELECT * FROM (SELECT *,ROW_NUMBER() OVER(order by ImgType ) Autoid FROM (" + selectSQL + ") A) Main WHERE Autoid BETWEEN " + ((page - 1) * pageSize + 1) + " AND " + page * pageSize;
             count = (int)DbHelperSQL.GetSingle(DbHelperSQL.GetConnSting(DBName), countSQL);
