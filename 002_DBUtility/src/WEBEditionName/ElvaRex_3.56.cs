@@ -15,6 +15,12 @@ namespace DBUtility.WEBEditionName
                  protocol = StringResources.GetString(209706);
             else
                  protocol = StringResources.GetString(209560);
+            billType = EscapeSqlText(billType);
+            accountBill = EscapeSqlText(accountBill);
+            billID = EscapeSqlText(billID);
+            guid = EscapeSqlText(guid);
+            volume = EscapeSqlText(volume);
+            weight = EscapeSqlText(weight);
             result += string.Format(StringResources.GetString(1006192),
                                     protocol,
                                     billType,
