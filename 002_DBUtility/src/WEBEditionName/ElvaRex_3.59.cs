@@ -141,7 +141,7 @@ namespace DBUtility.WEBEditionName
                     "INNER JOIN [dbo].XBillLifecycle AS B ON BT.[ID] = B.[BillTypeID] " +
                     "INNER JOIN [dbo].XBase_ClientProperty AS P on BT.CarCPID = P.ID " +
                     "INNER JOIN [dbo].XCar AS CP on XCarPlan.CarCode = CP.CarCode " +
-                    "INNER JOIN [dbo].XCarModel AS XM ON XCarPlan.CarModelCode = XM.CarModelCode " +
+                    "INNER JOIN [dbo].XCarModel AS CM ON XCarPlan.CarModelCode = CM.CarModelCode " +
                     "WHERE B.[DataStatus] >= '" + dataStatus + "' AND BT.BillTypeCode='BalaTrunksBill'  AND BT.ConStatusCode = 0 AND BT.BillStatus= " + (int)Model.BillStatusEnum.派车中 + " " +
                     whereString + "  " + orderByStr;
 
