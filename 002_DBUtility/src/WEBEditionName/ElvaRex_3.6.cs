@@ -119,7 +119,7 @@ namespace DBUtility.WEBEditionName
                   " where (a.主题='购物赠礼' and a.样式='兑换记录'){0}" +
                   ") as tab1" +
                   " group by 专柜" +
-                  " ORDER BY 专柜 ASC LIMIT {1},{2}", strPaiXuMa1, page, pageSize)).Tables[0];
+                  " ORDER BY 专柜 ASC LIMIT {1},{2}", strPaiXuMa1, (page - 1) * pageSize, pageSize)).Tables[0];
         }
 
         public override DataTable GetEmployeeSelect(string DBName)
