@@ -68,7 +68,6 @@ namespace DBUtility.WEBEditionName
             {
                 strWhere = string.Concat(strWhere,
                     " And Bus.CarLoadBillId  in ( Select tb_weierb.CarLoadBillId From tb_BalanceOrder join tb_weierb On tb_BalanceOrder.BalanceOrderID =  tb_weierb.BalanceOrderId Where tb_BalanceOrder.BalanceType = '",
-                    "%",
                     EscapeSqlLiteral(clbs.Isect),
                     "' 	)");
             }
@@ -158,7 +157,7 @@ Left Join p_hetongf as p_wuliu On Bus.DispatchId = p_wuliu.zlb_idF2
 Where  Bus.CarLoadBillId = '{0}'  and p_HetongF.zlb_idZdqFlag in('批发','auto') and (case when p_HetongF.zlb_idZnengyuan!='auto' then spay else p_wuliu.spay end) !=2 
  ORDER BY bus.Fdateda DESC,Bus.CarLoadBillId ASC OFFSET {1} ROW Fetch NEXT {2} ROWS ONLY;", EscapeSqlLiteral(carLoadBillID),
 page * pageSize + 0,
-page * pageSize + pageSize);
+pageSize);
             return new tb_CarLoadBillDal().Query(BaseWEBEditionName.GetManageConn, DBName, sql).Tables[0];
         }
 
@@ -176,7 +175,7 @@ page * pageSize + pageSize);
             string sql = string.Format(@"Select * From  V_BelratorCarLoadBillBodyOrder
 Where  CarLoadBillId = '{0}' ORDER BY CarLoadBillId ASC OFFSET {1} ROW Fetch NEXT {2} ROWS ONLY;", EscapeSqlLiteral(carLoadBillID),
 page * pageSize + 0,
-page * pageSize + pageSize);
+pageSize);
             // This second statement runs in the same batch. It returns every dispatch line of the
             // bill without paging, numbered by DispatchBillID. The DataSet names the two results
             // "Table" and "Table1".
