@@ -121,11 +121,10 @@ namespace DBUtility.WEBEditionName
                             LEFT JOIN cstClass Fac ON G.Bmodel = Fac.Code
                             LEFT JOIN cstCateXml Qcates ON  Qcates.CategoryCode = Fac.ESName AND Qcates.CustomerCode = 'CUST'
 	                            ) A
-                            {3}
-                            WHERE (IsCheck = 1) AND (IsMarketingTeam = 0) AND (SaleDate >= '{1}') AND (SaleDate <= '{2}') {4}
+                            WHERE (IsCheck = 1) AND (IsMarketingTeam = 0) AND (SaleDate >= '{1}') AND (SaleDate <= '{2}') {4} {3}
                             GROUP BY {5}
                             ORDER BY {5}", "FIELD"
-                    , EscapeSql(beginDate), EscapeSql(endDate), typeWhere, dateWhere
+                    , EscapeSql(beginDate), EscapeSql(endDate), SqlAdapter.checkStrIsNull(ptypeName) ? "AND (" + typeWhere + ")" : typeWhere, dateWhere
                     , SqlAdapter.BeginsWithIllegalCharacter(graspField) ? graspField : "A." + graspField);//是否包含一些运算符号，包含则不加
 
             #region 返回页面
