@@ -105,7 +105,7 @@ namespace DBUtility.WEBEditionName
             string strRate = "";
             if (Utils.ObjectToInt(data.IsRetailerContainTax) == 180848)
             {
-                strRate = strRate + ",A.FRate";
+                strRate = strRate + ",FRate";
             }
 
             string sql = string.Format(@"select row_number() OVER ( ORDER BY [FCreateTime]) AS Row,* from (select {0} ,0 as FmoneyBZsj, convert(varchar(100),0) bzID,0 as Fqmynye  from erpiisale.dbo.Function_GetPtypeSaleToalRetailerData(@IsRetailerContainTax,@dwlb)
