@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
             //客户
             if (dbstrName != DBPublicService.属性权限类型_供应商.ToString())
             {
-                whereStr = whereStr + " and t.KTypeID = " + ktypeID;
+                whereStr = whereStr + " and t.KTypeID = '" + EscapeSqlLiteral(ktypeID) + "'";
             }
             //部门
             whereStr = whereStr + (InParam("YWG", true, " and t.SupplierID", ktypeID));
@@ -84,7 +84,7 @@ ifnull(a.`截止完结期`,(SELECT MAX(CodeDate) FROM conedt t WHERE t.Number = 
 	INNER JOIN conedt t ON a.Number = t.Number 
 	AND a.Type = t.Type 
 ORDER BY t.CodeDate ,a.起始期
-    ", whereStr, ((page - 1) * pageSize), (page * pageSize));
+    ", whereStr, ((page - 1) * pageSize), pageSize);
                 dt = db.Query(sql, null, null, true, null, CommandType.Text);
             }
             #endregion
@@ -154,7 +154,7 @@ select Number, Type from AttributeUsers where IsDelete = 0 GROUP BY Number, Type
                 string TypeCountSql2 = string.Format(@"select {1}  FIRST(Number) Number, '{0}' as ThistimeEntryType,'{2}' as Title, GROUP_CONCAT(DISTINCT Flag)  Flag,GROUP_CONCAT(DISTINCT Batch) as Batch,
 CodeDate, FIRST(ID) ID,Datetime, Type, FIRST(OtherVchType) OtherVchType, FIRST(UserName) UserName
 From AttributeUsers where IsDelete = 0 and Number in ({3}) and Type != '付款申请'
-GROUP BY Number, if(Type in('送仓单','集合单'),CodeDate,Type)  ", name, BillCode, BillCode, Numberstrs1);
+GROUP BY Number, if(Type in('送仓单','集合单'),CodeDate,Type)  ", BillCode, name, BillCode, Numberstrs1);
                 dt = db.Query(TypeCountSql2, null, null, true, null, CommandType.Text);
             }
             if (dt.Rows.Count > 0)
@@ -181,10 +181,10 @@ WHERE t.IsDelete=0 {0}   GROUP BY t.Number,t.Type) as xxx
 ", Number1, name);
                 Total = db.ExecuteSingle<int>(countSql, null, null, null, CommandType.Text);
 
-                string sql = string.Format(@"select {3} * from (select FIRST(Number) Number, '{0}' as ThistimeEntryType,'{4}' as Title,'{5}' as  Total, GROUP_CONCAT(DISTINCT Flag) as Flag,GROUP_CONCAT(DISTINCT Batch) as Batch,
+                string sql = string.Format(@"select {0} aa.* from (select FIRST(Number) Number, '{1}' as ThistimeEntryType,'{4}' as Title,'{5}' as  Total, GROUP_CONCAT(DISTINCT Flag) as Flag,GROUP_CONCAT(DISTINCT Batch) as Batch,
 CodeDate, FIRST(ID) ID,Datetime, Type, FIRST(OtherVchType) OtherVchType, FIRST(UserName) UserName
 From AttributeUsers where IsDelete = 0 and Number = '{1}' and Type != '付款申请'
-   GROUP BY Number, Type ) as aa  order by CodeDate DESC  limit {2},{6}  ", name, BillCode, (Page - 1) * PageSize, PageSize, BillCode, Total, Page * PageSize);
+   GROUP BY Number, Type ) as aa  order by CodeDate DESC  limit {2},{3}  ", name, BillCode, (Page - 1) * PageSize, PageSize, BillCode, Total, Page * PageSize);
                 dt = db.Query(sql, null, null, true, null, CommandType.Text);
             }
             #endregion
