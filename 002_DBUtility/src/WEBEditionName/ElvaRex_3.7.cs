@@ -16,8 +16,8 @@ namespace DBUtility.WEBEditionName
         {
             DbHelperSQL dbh = dbbase.getDbhPubs(DBName);
             string sql = "select HStaff_Code ,HStaff_Name from [ALDETRA].[dbo].T_ERPHRStaff where HIsDelete=0 and HIsUsing=1 and " +
-                "(( HStaff_Code like '02%%'  and HStaff_Code in(select HStaff_Code from [ALDETRA].[dbo].T_ERPHRStaff where substring(HStaff_Code,0,3)='02' and (charindex('.',HStaff_Code)<0 or HStaff_Code='02.05.003')))" +
-                 "or (HStaff_Code like '06%%' and  HStaff_Code in(select HStaff_Code from [ALDETRA].[dbo].T_ERPHRStaff where substring(HStaff_Code,0,3)='06' and (charindex('.',HStaff_Code)<0 or HStaff_Code='06.01.018' or HStaff_Code='06.03.005'))" +
+                "(( HStaff_Code like '02%%'  and HStaff_Code in(select HStaff_Code from [ALDETRA].[dbo].T_ERPHRStaff where substring(HStaff_Code,0,3)='02' and (charindex('.',HStaff_Code)=0 or HStaff_Code='02.05.003')))" +
+                 "or (HStaff_Code like '06%%' and  HStaff_Code in(select HStaff_Code from [ALDETRA].[dbo].T_ERPHRStaff where substring(HStaff_Code,0,3)='06' and (charindex('.',HStaff_Code)=0 or HStaff_Code='06.01.018' or HStaff_Code='06.03.005'))" +
                             "))";
             return dbh.Query(sql).Tables[0];
         }
@@ -54,7 +54,7 @@ namespace DBUtility.WEBEditionName
             // not from the view.
             string sql = "with FTableALDETRA1 as(select 'GiftSale' SourceChannel, HBillsCode,HQuantity,HDeliveryNumber,HFaHuoShouCi,HFaHuoPiCi,HCreateDate,HDate_Audit,HStatus from  {1}..git_v_saleGift where HIsDelete=0 and HIsUsing=1 and HIsExist=0 {0}" +
                          " union all select 'GiveBack' SourceChannel,HBillsCode,HQuantity,HDeliveryNumber,HFaHuoShouCi,HFaHuoPiCi,HCreateDate,HDate_Audit,HStatus from {1}..git_v_giveBack where HIsDelete=0 and HIsUsing=1 and HIsExist=0  {3}" +
-                        " union all select 'ExchangeBack' SourceChannel,HBillsCode,HQuantity,HDeliveryNumber,HFaHuoShouCi,HFaHuoPiCi,HCreateDate,HDate_Audit,HStatus  from {1}..git_v_exchangeBack where   HIsDelete=0 and HIsUsing=1 and HIsExist=0    {5}" +
+                        " union all select 'ExchangeBack' SourceChannel,HBillsCode,HQuantity,HDeliveryNumber,HFaHuoShouCi,HFaHuoPiCi,HCreateDate,HDate_Audit,HStatus  from {1}..git_v_exchangeBack where   HIsDelete=0 and HIsUsing=1 and HIsExist=0    {2}" +
                    ") select a.SourceChannel,a.HBillsCode,b.HCustomerCode,sum(a.HQuantity) HQuantity,a.HDeliveryNumber,a.HFaHuoShouCi,a.HFaHuoPiCi,b.HCreateDate,b.HDate_Audit,HStatus from FTableALDETRA1 a,{1}..GiftSale b " +
                     " where a.HBillsCode=b.HBillsCode and a.SourceChannel='GiftSale' " +
                     " group by a.SourceChannel,a.HBillsCode,b.HCustomerCode,a.HDeliveryNumber,a.HFaHuoShouCi,a.HFaHuoPiCi,b.HCreateDate,b.HDate_Audit,HStatus " +
@@ -106,7 +106,7 @@ namespace DBUtility.WEBEditionName
             DbHelperSQL dbh = dbbase.getDbhPubs(DBName);
             const string sql = "with FTableALDETRA1 as(select 'GiftSale' SourceChannel, HBillsCode,HQuantity,HDeliveryNumber,HFaHuoShouCi,HFaHuoPiCi,HCreateDate,HDate_Audit,HStatus from  {1}..git_v_saleGift where HIsDelete=0 and HIsUsing=1 and HIsExist=0 {0}" +
                " union all select 'GiveBack' SourceChannel,HBillsCode,HQuantity,HDeliveryNumber,HFaHuoShouCi,HFaHuoPiCi,HCreateDate,HDate_Audit,HStatus from {1}..git_v_giveBack where HIsDelete=0 and HIsUsing=1 and HIsExist=0  {3}" +
-              " union all select 'ExchangeBack' SourceChannel,HBillsCode,HQuantity,HDeliveryNumber,HFaHuoShouCi,HFaHuoPiCi,HCreateDate,HDate_Audit,HStatus  from {1}..git_v_exchangeBack where   HIsDelete=0 and HIsUsing=1 and HIsExist=0    {5}" +
+              " union all select 'ExchangeBack' SourceChannel,HBillsCode,HQuantity,HDeliveryNumber,HFaHuoShouCi,HFaHuoPiCi,HCreateDate,HDate_Audit,HStatus  from {1}..git_v_exchangeBack where   HIsDelete=0 and HIsUsing=1 and HIsExist=0    {2}" +
                         ") select TempGiftSale.HBillsCode,TempGiftSale.HCustomerCode,TempGiftSale.HCreateDate,TempGiftSale.HDate_Audit,TempGiftSale.HDeliveryNumber,TempGiftSale.HFaHuoShouCi,TempGiftSale.HFaHuoPiCi,case TempGiftSale.HStatus when 1 then '审核中' when 2 then '已审核' when 3 then '已落实' else '未知' end HasCarry" +
                         ",isnull(TempGiftSale.GiftSaleCount,0) HQuantity,isnull(TempGiveBack.GiveBackCount,0) HGiveBackQuantity,isnull(TempExchangeBack.ExchangeBackCount,0) HExchangeBackQuantity" +
                         ",isnull(TempGiveBackTeam.HTeamCarryState,'未知') HGiveBackTeamCarryState,isnull(TempGiveBackTeam.HTeamCarryState2,'未知') HGiveBack2TeamCarryState" +
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
                     " on TempGiftSale.HBillsCode=TempExchangeBack.HBillsCode" +
 
                         ""+
-                 " left join(select a.HBillsCode,b.HCustomerCode,b.HTeamCarryState,b.HTeamCarryState2,a.HFaHuoShouCi,a.HFaHuoPiCi,b.HCreateDate,b.HDate_Audit,a.HStatus"+
+                 " left join(select distinct a.HBillsCode,b.HTeamCarryState,b.HTeamCarryState2"+
                   " from FTableALDETRA1 a,{1}..GiveBackTeam b where a.HBillsCode=b.HBillsCode and a.SourceChannel='GiveBack'" +
                   " ) TempGiveBackTeam" +
                   " on TempGiftSale.HBillsCode=TempGiveBackTeam.HBillsCode" +
