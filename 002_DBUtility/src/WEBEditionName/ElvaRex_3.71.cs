@@ -18,7 +18,8 @@ namespace DBUtility.WEBEditionName
         {
             object Parameters = new
             {
-                billCode = BillCode
+                billCode = BillCode,
+                orderNO = BillCode
             };
             string where = "";
             if (!string.IsNullOrEmpty(BillCode))
