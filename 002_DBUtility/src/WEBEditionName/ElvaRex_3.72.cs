@@ -144,11 +144,11 @@ namespace DBUtility.WEBEditionName
                         wfrStatus.StatusName desc,ssfFollowUp.TradingParty,TSstatus.SortID desc";
                     }
                     // This runs after the three-way branch on purpose. Whenever any '模拟用户' row
-                    // exists, it replaces whatever sort order was chosen above with TradingParty
-                    // alone.
+                    // exists, it replaces whatever sort order was chosen above with TradingParty,
+                    // then FollowUpID.
                     if (modelCount > 0)
                     {
-                        ORDERST = @" ssfFollowUp.TradingParty ";
+                        ORDERST = @" ssfFollowUp.TradingParty, ssfFollowUp.FollowUpID ";
                     }
                     // Restricts the list and the count to rows with SolutionOrAppend = 0.
                     if (data.TagReadTowhere)
