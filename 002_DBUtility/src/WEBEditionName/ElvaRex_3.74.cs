@@ -35,7 +35,7 @@ namespace DBUtility.WEBEditionName
                     }
                 }
 
-                if (sql != "") db.Execute(sql);
+                if (sql != "") db.Execute(sql, new { PtypeID = PtypeID });
                 return true;
             }
             finally
