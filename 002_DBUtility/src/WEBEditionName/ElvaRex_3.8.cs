@@ -35,7 +35,7 @@ FROM    [ExpenseSubject]
 WHERE   ID IN (SELECT   MAX(id)
                FROM     ExpenseSubject
                WHERE    Level = '2'
-               GROUP BY Code + Name)  and level<2 {0} ", strWhere)).Tables[0];
+               GROUP BY Code + Name)  and level=2 {0} ", strWhere)).Tables[0];
         }
         #endregion
         #region 查询费用开支单明细
@@ -70,15 +70,15 @@ WHERE   ID IN (SELECT   MAX(id)
                 filter_EmployeeID = "";
             if (qt.QueryEnterprise.Trim() != "")
             {
-                filter_Enterprise = SetFilter(filter_Enterprise, " SType.STypeID in ", qt.QueryEnterprise, ",");
+                filter_Enterprise = SetFilter(filter_Enterprise, " TB.ESTypeID in ", qt.QueryEnterprise, ",");
             }
             if (qt.QueryBeginYear.Trim() != "")
             {
-                filter_BeginYear = SetFilter(filter_BeginYear, " Tast.Year = ", qt.QueryBeginYear);
+                filter_BeginYear = SetFilter(filter_BeginYear, " TB.Year = ", qt.QueryBeginYear);
             }
             if (qt.QueryEmployeeID.Trim() != "")
             {
-                filter_EmployeeID = SetFilter(filter_EmployeeID, " Employee.ID in ", qt.QueryEmployeeID, ",");
+                filter_EmployeeID = SetFilter(filter_EmployeeID, " TB.EmployeeID in ", qt.QueryEmployeeID, ",");
             }
 
             string strSql1 = ""; //拼接的查询条件字符串
@@ -97,6 +97,7 @@ WITH    TaskAllotResult AS ( SELECT   ComeFrom + '_' + CAST(TaskAllotResult.Year
                                                 Employee.Number ,
                                                 Employee.Name ,
                                                 '' AS TaskDate ,
+                                                TaskAllotResult.Year ,
                                                 t.ItemValue AS TaskValue ,
                                                 TaskAllotResult.SubType ,
                                                 SType.Name AS STypeName ,
@@ -152,14 +153,14 @@ WITH    TaskAllotResult AS ( SELECT   ComeFrom + '_' + CAST(TaskAllotResult.Year
                                                 '' AS BusinessAreas ,
                                                 Customer.ID ,
                                                 Customer.Code ,
-                                                Customer.Name ,
-                                                Customer.Native ,
+                                                Customer.Name AS CName ,
+                                                Customer.Native AS CNative ,
                                                 Customer.AreaID ,
                                                 Customer.GradeID ,
                                                 Customer.ParentID ,
                                                 Customer.BType ,
-                                                Customer.PTypeID ,
-                                                Customer.PDutyID ,
+                                                Customer.PTypeID AS CPTypeID ,
+                                                Customer.PDutyID AS CPDutyID ,
                                                 Customer.SystemID ,
                                                 Customer.Nature ,
                                                 Customer.TaxCode ,
@@ -171,31 +172,31 @@ WITH    TaskAllotResult AS ( SELECT   ComeFrom + '_' + CAST(TaskAllotResult.Year
                                                 Customer.Duty ,
                                                 Customer.Phone ,
                                                 Customer.HandTel ,
-                                                Customer.Email ,
-                                                Customer.QQ ,
-                                                Customer.MSN ,
-                                                Customer.Address ,
+                                                Customer.Email AS CEmail ,
+                                                Customer.QQ AS CQQ ,
+                                                Customer.MSN AS CMSN ,
+                                                Customer.Address AS CAddress ,
                                                 Customer.Postalcode ,
                                                 Customer.HomePage ,
                                                 Customer.CusLev ,
-                                                Customer.AddDate ,
+                                                Customer.AddDate AS CAddDate ,
                                                 Customer.PaymentClause ,
                                                 Customer.BankName ,
                                                 Customer.BankNo ,
-                                                Customer.ADDID ,
+                                                Customer.ADDID AS CADDID ,
                                                 Customer.OperatID AS COperatID ,
                                                 Customer.STypeID ,
                                                 Customer.DepartmentID ,
-                                                Customer.StaffID ,
+                                                Customer.StaffID AS CStaffID ,
                                                 Customer.BillPrefix ,
                                                 Customer.CreditLines ,
                                                 Customer.CreditDate ,
                                                 Customer.PassDate ,
-                                                Customer. Status ,
+                                                Customer. Status AS CStatus ,
                                                 Customer.TotalIntegral ,
                                                 Customer.IntegralSurPlus ,
                                                 Customer.IntegralUtilization ,
-                                                Customer.Sex
+                                                Customer.Sex AS CSex
                                      FROM       TaskAllotResult
                                                 LEFT JOIN Employee ON Employee.CustID = TaskAllotResult.ComeFromID
                                                 LEFT JOIN SType ON SType.STypeID = Employee.ESTypeID
@@ -203,7 +204,7 @@ WITH    TaskAllotResult AS ( SELECT   ComeFrom + '_' + CAST(TaskAllotResult.Year
                                                 LEFT JOIN Customer ON Customer.ID = TaskAllotResult.ComeFromID
                                                 CROSS APPLY ( SELECT   *
                                                               FROM     dbo.SplitStr2(matches)
-                                                            ) AS T{0}
+                                                            ) AS T
                                      WHERE      taskallotresult.ComeFrom = 'Employee'),
                Query_FSaleBill AS ( SELECT  SUM(FSaleBill.Amount) AS Amount ,
                                             MAX(BusFlow.PreVoucherID) AS PreVoucherID ,
@@ -266,6 +267,7 @@ WITH    TaskAllotResult AS ( SELECT   ComeFrom + '_' + CAST(TaskAllotResult.Year
                                                 Employee.ID AS EmployeeID ,
                                                 Employee.Number ,
                                                 Employee.Name ,
+                                                TaskAllotResult.Year ,
                                                 t.ItemValue AS TaskValue ,
                                                 TaskAllotResult.SubType ,
                                                 SType.Name AS STypeName ,
@@ -321,14 +323,14 @@ WITH    TaskAllotResult AS ( SELECT   ComeFrom + '_' + CAST(TaskAllotResult.Year
                                                 '' AS BusinessAreas ,
                                                 Customer.ID ,
                                                 Customer.Code ,
-                                                Customer.Name ,
-                                                Customer.Native ,
+                                                Customer.Name AS CName ,
+                                                Customer.Native AS CNative ,
                                                 Customer.AreaID ,
                                                 Customer.GradeID ,
                                                 Customer.ParentID ,
                                                 Customer.BType ,
-                                                Customer.PTypeID ,
-                                                Customer.PDutyID ,
+                                                Customer.PTypeID AS CPTypeID ,
+                                                Customer.PDutyID AS CPDutyID ,
                                                 Customer.SystemID ,
                                                 Customer.Nature ,
                                                 Customer.TaxCode ,
@@ -340,31 +342,31 @@ WITH    TaskAllotResult AS ( SELECT   ComeFrom + '_' + CAST(TaskAllotResult.Year
                                                 Customer.Duty ,
                                                 Customer.Phone ,
                                                 Customer.HandTel ,
-                                                Customer.Email ,
-                                                Customer.QQ ,
-                                                Customer.MSN ,
-                                                Customer.Address ,
+                                                Customer.Email AS CEmail ,
+                                                Customer.QQ AS CQQ ,
+                                                Customer.MSN AS CMSN ,
+                                                Customer.Address AS CAddress ,
                                                 Customer.Postalcode ,
                                                 Customer.HomePage ,
                                                 Customer.CusLev ,
-                                                Customer.AddDate ,
+                                                Customer.AddDate AS CAddDate ,
                                                 Customer.PaymentClause ,
                                                 Customer.BankName ,
                                                 Customer.BankNo ,
-                                                Customer.ADDID ,
+                                                Customer.ADDID AS CADDID ,
                                                 Customer.OperatID AS COperatID ,
                                                 Customer.STypeID ,
                                                 Customer.DepartmentID ,
-                                                Customer.StaffID ,
+                                                Customer.StaffID AS CStaffID ,
                                                 Customer.BillPrefix ,
                                                 Customer.CreditLines ,
                                                 Customer.CreditDate ,
                                                 Customer.PassDate ,
-                                                Customer. Status ,
+                                                Customer. Status AS CStatus ,
                                                 Customer.TotalIntegral ,
                                                 Customer.IntegralSurPlus ,
                                                 Customer.IntegralUtilization ,
-                                                Customer.Sex
+                                                Customer.Sex AS CSex
                                      FROM       TaskAllotResult
                                                 LEFT JOIN Employee ON Employee.CustID = TaskAllotResult.ComeFromID
                                                 LEFT JOIN SType ON SType.STypeID = Employee.ESTypeID
@@ -372,7 +374,7 @@ WITH    TaskAllotResult AS ( SELECT   ComeFrom + '_' + CAST(TaskAllotResult.Year
                                                 LEFT JOIN Customer ON Customer.ID = TaskAllotResult.ComeFromID
                                                 CROSS APPLY ( SELECT   *
                                                               FROM     dbo.SplitStr2(matches)
-                                                            ) AS T{0}
+                                                            ) AS T
                                      WHERE      taskallotresult.ComeFrom = 'Employee'),
                Query_FSaleBill AS ( SELECT  SUM(FSaleBill.Amount) AS Amount ,
                                             MAX(BusFlow.PreVoucherID) AS PreVoucherID ,
@@ -534,8 +536,8 @@ WITH    TaskAllotResult AS ( SELECT   ComeFrom + '_' + CAST(TaskAllotResult.Year
             return DbHelperSQL.GetCon_sa(ConnectionStringLocalTransaction(DBName)).Query(string.Format(@"
 select employee.Name,Employee.ID,Employee.code,Employee.ESTypeID,stype.name as sname from employee
 left join stype on stype.stypeid=employee.ESTypeID
-left join department  on department.id=employee.DepartmentID where   Status=0 and ComeFrom=0 
-", STypeID)).Tables[0];
+left join department  on department.id=employee.DepartmentID where   Status=0 and ComeFrom=0 {0}
+", (STypeID ?? "").Trim() != "" ? SetFilter("", " employee.ESTypeID in ", STypeID, ",") : "")).Tables[0];
         }
         #endregion
         #region 搜索往来单位
