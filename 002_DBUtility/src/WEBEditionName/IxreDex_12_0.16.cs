@@ -99,7 +99,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder sb = new StringBuilder("begin tran DELETE FROM T_TeamPerson WHERE TeamNumber = '" + SqlText(num));
             sb.AppendFormat(@"' DELETE FROM T_Team WHERE TeamNumber = '{0}'", SqlText(num));//删除
             sb.AppendFormat(@" UPDATE T_Person SET Warrant = '普通' WHERE Warrant = '班组长' AND Number = '{0}'", SqlText(num));
-            sb.AppendFormat(@" UPDATE T_Person SET Department = '无' WHERE Number = '{0}'", SqlText(num));
+            sb.AppendFormat(@" UPDATE T_Person SET Department = '无' WHERE Number = '{0}' commit tran", SqlText(num));
             return SQLServerHelper.ExecuteSql(BaseConfiguration.GetConnString(DBName), sb.ToString());
         }
         /// <summary>
