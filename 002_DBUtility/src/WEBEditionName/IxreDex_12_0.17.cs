@@ -138,7 +138,13 @@ namespace DBUtility.WEBEditionName
             string tablename = Common.GetDataTableName(Model.DataTableType.BasicInformationOfMembers);
 
             count = Convert.ToInt32(base.DataBaseManage().ExecuteScalarSql(DBName, string.Format(@"select Count(*) from zmd_btypeinfo bt 
-                    left join {0} bm on bt.id=bm.id where 1=1 {1}", tablename, where)));
+                    left join {0} bm on bt.id=bm.id 
+                    left join (select mm.*, nn.fullname as cjname, oo.fullname1
+                    from (select bfe.*, case when ROW_NUMBER() over(partition by bfe.id order by bfe.createdate desc) = 1 then 1 else 0 end as IsMip
+                    from zmd_beautybyfollowedby bfe) mm
+                    left join tb_a_employee nn on mm.fistoperid = nn.ID
+                    left join tb_a_employee oo on mm.Operid = oo.id
+                    where mm.IsMip = 1) as bf on bt.id = bf.id where 1=1 {1}", tablename, where)));
 
             var sql = new StringBuilder();
             sql.Append(string.Format(@"select * from (select row_number() over(order by paixu asc,accdate desc) as rows,* 
