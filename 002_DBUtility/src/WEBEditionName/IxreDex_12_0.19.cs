@@ -42,6 +42,10 @@ namespace DBUtility.WEBEditionName
 
                      OR  DeptJC LIKE  '%{1}%' ", where, where);
             }
+            else
+            {
+                sb.Append(" ) ");
+            }
             string limitWhere = string.Format(@"IsMgr='1' AND ( RecordState<>0 {0} ", sb.ToString());
             count = int.Parse(DbHelperSQL.GetSingle(PathHelper.CallHistoryDBNameByGuid(DBName), @"SELECT COUNT(0) FROM  WLT_UserLimit  WITH (NOLOCK) WHERE  " + limitWhere).ToString());
 
@@ -55,8 +59,8 @@ namespace DBUtility.WEBEditionName
                                             ,DeptGUID
                                             ,RecordState,LimitsInfo,
                                             DeptID,JobGUID,DeptJC,JobID,DeptNO,
-                                            UserLevel,CompanyName FROM WLT_UserLimit  WITH ( NOLOCK )  WHERE({1}) ORDER BY RecordState desc;SELECT count(1) FROM {0} ",
-                                  pagesize, limitWhere);
+                                            UserLevel,CompanyName FROM (SELECT *, ROW_NUMBER() OVER (ORDER BY RecordState desc) AS RowNo FROM WLT_UserLimit  WITH ( NOLOCK )  WHERE({1})) AS T WHERE RowNo > {2} ORDER BY RowNo;SELECT count(1) FROM WLT_UserLimit  WITH ( NOLOCK )  WHERE({1}) ",
+                                  pagesize, limitWhere, page);
             return DbHelperSQL.Query(PathHelper.CallHistoryDBNameByGuid(DBName), fastSql).Tables[0];
         }
 
@@ -90,20 +94,20 @@ namespace DBUtility.WEBEditionName
 
         public override bool updateBindingPnoneMode(string loginid, string guid, string DBName)
         {
-            string strSql = string.Format(@"UPDATE [WLT_UserLimit] SET [BindingGuid] = '{1}',DoNotBind='0' WHERE UserLoginID='{0}'", loginid, guid);
+            string strSql = string.Format(@"UPDATE [WLT_UserLimit] SET [BindingGuid] = '{1}',DoNotBind='0' WHERE UserLoginID='{0}'", SqlText(loginid), SqlText(guid));
 
             return DbHelperSQL.ExecuteSql(PathHelper.CallHistoryDBNameByGuid(DBName), strSql) > Define.FAIL ? true : false;
         }
 
         public override bool delBindingPnoneMode(string loginid, string DBName)
         {
-            string strSql = string.Format("UPDATE [WLT_UserLimit] SET [BindingGuid] = '',DoNotBind='0' WHERE UserLoginID='{0}'", loginid);
+            string strSql = string.Format("UPDATE [WLT_UserLimit] SET [BindingGuid] = '',DoNotBind='0' WHERE UserLoginID='{0}'", SqlText(loginid));
             return DbHelperSQL.ExecuteSql(PathHelper.CallHistoryDBNameByGuid(DBName), strSql) > Define.FAIL ? true : false;
         }
 
         public override DataTable GetRightsGroup(string DBName, int pagesize, int page, ref int count)
         {
-            string strSql = string.Format("SELECT * FROM [RightsGroup]  ORDER BY RecordState desc;SELECT count(1) FROM {0} ", pagesize, page);
+            string strSql = string.Format("SELECT TOP {0} * FROM (SELECT *, ROW_NUMBER() OVER (ORDER BY RecordState desc) AS RowNo FROM [RightsGroup]) AS T WHERE RowNo > {1} ORDER BY RowNo;SELECT count(1) FROM [RightsGroup] ", pagesize, page);
             string allcountsql = string.Format(@"SELECT count(1) from [RightsGroup] ");
             count = int.Parse(DbHelperSQL.GetSingle(PathHelper.CallHistoryDBNameByGuid(DBName), allcountsql).ToString());
 
@@ -112,7 +116,7 @@ namespace DBUtility.WEBEditionName
 
         public override bool ExistLimitGroup(string limitCode, string limitName, string DBName)
         {
-            string strSql = string.Format("select count(0) from Systemsetleft where LimitCode='{0}' or LimitName='{1}'", limitCode, limitName);
+            string strSql = string.Format("select count(0) from Systemsetleft where LimitCode='{0}' or LimitName='{1}'", SqlText(limitCode), SqlText(limitName));
             return int.Parse(DbHelperSQL.GetSingle(PathHelper.CallHistoryDBNameByGuid(DBName), strSql).ToString()) > Define.FAIL;
         }
 
@@ -141,9 +145,9 @@ namespace DBUtility.WEBEditionName
 
         public override bool AddLimitGroup(string limitCode, string limitName, string comment, string DBName, string LoginID)
         {
-            string strSql = @"insert into Systemsetleft(LimitCode,LimitName,comment,RecordState) values({0},{1},{2},{3})";
+            string strSql = @"insert into Systemsetleft(LimitCode,LimitName,comment,RecordState) values('{0}','{1}','{2}','{3}')";
 
-            strSql = string.Format(strSql, limitCode, limitName, comment, DateTime.Now.ToString());
+            strSql = string.Format(strSql, SqlText(limitCode), SqlText(limitName), SqlText(comment), DateTime.Now.ToString());
             bool flag = DbHelperSQL.ExecuteSql(PathHelper.CallHistoryDBNameByGuid(DBName), strSql) > Define.FAIL;
 
             if (flag)
@@ -278,7 +282,7 @@ namespace DBUtility.WEBEditionName
 	                                            ,ISNULL((SELECT PValue FROM dbo.fn_WLT_BasePromission(T2.UserID,62)),'0')
 	                                            ,ISNULL((SELECT PValue FROM dbo.fn_WLT_BasePromission(T2.UserID,65)),'0')
 	                                            ,ISNULL((SELECT PValue FROM dbo.fn_WLT_BasePromission(T2.UserID,66)),'0')
-	                                            ,ISNULL((SELECT PValue FROM dbo.fn_WLT_BasePromission(T2.UserID,8)),'0')
+	                                            ,ISNULL((SELECT PValue FROM dbo.fn_WLT_BasePromission(T2.UserID,12)),'0')
 	                                            ,ISNULL((SELECT PValue FROM dbo.fn_WLT_BasePromission(T2.UserID,147)),'0')
 	                                            ,ISNULL((SELECT PValue FROM dbo.fn_WLT_BasePromission(T2.UserID,148)),'0')
                                                 );").ToString();
@@ -286,7 +290,7 @@ namespace DBUtility.WEBEditionName
 
             #endregion
             DataSet ds = DbHelperSQL.Query(PathHelper.CallHistoryDBNameByGuid(DBName), sqlstr);
-            return ds.Tables[0];
+            return ds.Tables.Count > 0 ? ds.Tables[0] : new DataTable();
         }
         public override DataTable GetRightsByRightsGroupId(string id, string DBName)
         {
