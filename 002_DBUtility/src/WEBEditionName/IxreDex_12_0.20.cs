@@ -42,8 +42,8 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("SELECT ['外价']='0',U.PriceTypeID,Name=U.PriceTypeName,");
-            strSql.Append("Sel=(SELECT COUNT(*) FROM Sys_Limit_User WHERE LimitType='3' AND OperationResou='" + SqlEscape(userid) + "' AND LimitID=U.PriceTypeID),");
-            strSql.Append("ID=(SELECT ID FROM Sys_Limit_User WHERE LimitType='3' AND OperationResou='" + SqlEscape(userid) + "' AND LimitID=U.PriceTypeID)");
+            strSql.Append("Sel=(SELECT COUNT(*) FROM Sys_Limit_User WHERE LimitType='3' AND UserID='" + SqlEscape(userid) + "' AND LimitID=U.PriceTypeID),");
+            strSql.Append("ID=(SELECT ID FROM Sys_Limit_User WHERE LimitType='3' AND UserID='" + SqlEscape(userid) + "' AND LimitID=U.PriceTypeID)");
             strSql.Append("FROM dbo.Base_DictionaryPriceType U WHERE U.Status=1");
 
             return SqlHelper.ExecuteDataTable(new WinDbBase().GetConnectionString(DBName), strSql.ToString());
