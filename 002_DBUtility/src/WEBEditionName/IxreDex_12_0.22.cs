@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
 		",
                     EscapeSqlLiteral(LoginID)
            );
-            return DBUtilitySQLHelper.ExecuteDataSet(DBHelperConnectionString[DBName], sql.ToString()).Tables[0].Rows.Count;
+            return DBUtilitySQLHelper.ExecuteNonQuery(DBHelperConnectionString[DBName], sql.ToString());
         }
 
         public override DataTable GetNewAutoCheckInPersonList(int page, int pagesize, ref int count, string where, string DBName)
@@ -38,7 +38,7 @@ namespace DBUtility.WEBEditionName
             String SQLstr = String.Concat(@"select count(*) from [AutoCheckInPerson]", where);
             count = Convert.ToInt32(DBUtilitySQLHelper.ExecuteScalar(DBHelperConnectionString[DBName], SQLstr));
             StringBuilder sql = new StringBuilder();
-            sql.AppendFormat(@"SELECT * FROM (SELECT TOP {1} isDefaultPerson,ID,ordinal,InforSort,Num,[exposuresummary],IsAutoExit,IsDefaultPerson, IsSwitchPage,isApplySite, row_number() over(order by ID) as rowindex FROM [AutoCheckInPerson] {0}) T WHERE T.rowindex>(({2} - 1) * {1}) ORDER BY ISNULL(Num,0)", where, pagesize, page);
+            sql.AppendFormat(@"SELECT * FROM (SELECT TOP ({2} * {1}) isDefaultPerson,ID,ordinal,InforSort,Num,[exposuresummary],IsAutoExit,IsDefaultPerson, IsSwitchPage,isApplySite, row_number() over(order by ID) as rowindex FROM [AutoCheckInPerson] {0}) T WHERE T.rowindex>(({2} - 1) * {1}) ORDER BY ISNULL(Num,0)", where, pagesize, page);
             return DBUtilitySQLHelper.ExecuteDataSet(DBHelperConnectionString[DBName], sql.ToString()).Tables[0];
 
 
@@ -65,7 +65,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateAliOrWeChat(string type, byte[] imagebyte, string src, string DBName)
         {
             StringBuilder sql = new StringBuilder();
-            sql.AppendFormat(@"Update PayInformationCode set Src='{0}',[`Index`]=@index,PayType='{1}' Where PayType=@type ",
+            sql.AppendFormat(@"Update PayInformationCode set Src='{0}',[`Index`]=@image,PayType='{1}' Where PayType='{1}' ",
                               EscapeSqlLiteral(src), EscapeSqlLiteral(type)
                               );
             return JpegImageHelper.ExecuteNonQuery(DBHelperConnectionString[DBName], sql.ToString(), imagebyte);
