@@ -137,7 +137,7 @@ namespace DBUtility.WEBEditionName
 
             select  @parentID = [ParID] from [ETypeModify] where ([ID]='{0}') and[有效值]=18361;--根据修改客户档案客户表ID查找ETypeModify中的上级ID
 
-            declare @parentName int;--客户分类名称
+            declare @parentName nvarchar(max);--客户分类名称
 
             if(isnull(@parentID,1) =1)
             begin
