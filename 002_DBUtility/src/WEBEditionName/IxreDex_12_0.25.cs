@@ -85,27 +85,27 @@ namespace DBUtility.WEBEditionName
             if ((Sentinel0052.IsNullOrEmpty(nameORcode) ? 1 : 0) == IntConstants.Get(199300))
             {
                 string safeNameOrCode = EscapeSqlLiteral(nameORcode);
-                // Each branch builds where afresh from the search text and does not keep the
-                // parent-category condition built above.
+                // Each branch appends its search condition to the parent-category condition
+                // built above.
                 if (StringEqualityChecker.Matches(selType, StringResources.GetString(22588)))
                 {
-                    where = SingletonHolder0835.Format(StringResources.GetString(3235272), safeNameOrCode, StringResources.GetString(3235323));
+                    where += SingletonHolder0835.Format(StringResources.GetString(3235272), safeNameOrCode, StringResources.GetString(3235323));
                 }
                 else if (StringEqualityChecker.Matches(selType, StringResources.GetString(114708)))
                 {
-                    where = SingletonHolder0835.Format(StringResources.GetString(3235362), safeNameOrCode, StringResources.GetString(3235413));
+                    where += SingletonHolder0835.Format(StringResources.GetString(3235362), safeNameOrCode, StringResources.GetString(3235413));
                 }
                 else if (StringEqualityChecker.Matches(selType, StringResources.GetString(114722)))
                 {
-                    where = SingletonHolder0835.Format(StringResources.GetString(594736), safeNameOrCode, StringResources.GetString(3235413));
+                    where += SingletonHolder0835.Format(StringResources.GetString(594736), safeNameOrCode, StringResources.GetString(3235413));
                 }
                 else if (StringEqualityChecker.Matches(selType, StringResources.GetString(24680)))
                 {
-                    where = SingletonHolder0835.Format(StringResources.GetString(594787), safeNameOrCode, StringResources.GetString(3235413));
+                    where += SingletonHolder0835.Format(StringResources.GetString(594787), safeNameOrCode, StringResources.GetString(3235413));
                 }
                 else if (StringEqualityChecker.Matches(selType, StringResources.GetString(114747)))
                 {
-                    where = SingletonHolder0835.Format(StringResources.GetString(3235450), safeNameOrCode, StringResources.GetString(3235413));
+                    where += SingletonHolder0835.Format(StringResources.GetString(3235450), safeNameOrCode, StringResources.GetString(3235413));
                 }
             }
             string countSql = SelfHolder020.Format(SingletonHolder0746.Join(StringResources.GetString(3244515), where), ObjectArrayFactory.Create(IntConstants.Get(199304)));
