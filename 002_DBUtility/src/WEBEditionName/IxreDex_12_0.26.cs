@@ -11,6 +11,10 @@ namespace DBUtility.WEBEditionName
 			string text3 = "";
 			string text4 = "";
 			string text5 = "";
+			btypeid = EscapeSqlLiteral(btypeid);
+			etypeid = EscapeSqlLiteral(etypeid);
+			begindate = EscapeSqlLiteral(begindate);
+			enddate = EscapeSqlLiteral(enddate);
 			if (!string.IsNullOrEmpty(btypeid))
 			{
 				text = string.Concat(text, StringResources.GetString(616955), btypeid, StringResources.GetString(18361));
@@ -84,6 +88,10 @@ namespace DBUtility.WEBEditionName
 
 		public override int UpdateSeniorCallPlanning(string billid, string etypeid, string date, string name, string DBName)
 		{
+			billid = EscapeSqlLiteral(billid);
+			etypeid = EscapeSqlLiteral(etypeid);
+			date = EscapeSqlLiteral(date);
+			name = EscapeSqlLiteral(name);
 			System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
 			stringBuilder.Append(string.Concat(new string[]
 			{
@@ -104,6 +112,8 @@ namespace DBUtility.WEBEditionName
 
 		public override System.Data.DataTable SelectCustomersByCusId(string billid, string customerid, string DBName)
 		{
+			billid = EscapeSqlLiteral(billid);
+			customerid = EscapeSqlLiteral(customerid);
 			System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
 			stringBuilder.Append(string.Concat(new string[]
 			{
@@ -144,6 +154,8 @@ namespace DBUtility.WEBEditionName
 		public override int ifExistLodeName(string lodeName, string lodecode, string DBName)
 		{
 			string sql = "";
+			lodeName = EscapeSqlLiteral(lodeName);
+			lodecode = EscapeSqlLiteral(lodecode);
 			if (!string.IsNullOrEmpty(lodeName))
 			{
 				sql = string.Concat(StringResources.GetString(636648), lodeName, StringResources.GetString(18361));
@@ -154,6 +166,10 @@ namespace DBUtility.WEBEditionName
 				{
 					sql = string.Concat(StringResources.GetString(636769), lodecode, StringResources.GetString(18361));
 				}
+			}
+			if (string.IsNullOrEmpty(sql))
+			{
+				return 0;
 			}
 			System.Data.DataTable dataTable = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql).Tables[0];
 			return dataTable.Rows.Count;
