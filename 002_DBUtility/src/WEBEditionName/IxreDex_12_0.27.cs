@@ -24,8 +24,8 @@ namespace DBUtility.WEBEditionName
         public override int DelSimpleCallPlanning(string billid, string DBName)
         {
             StringBuilder strTSql = new StringBuilder();
-            strTSql.Append(@"DELETE SimpleCallPlanning WHERE BillID ='" + SqlEscape(billid) + @"';
-            DELETE LodeCus WHERE Lodeid='" + SqlEscape(billid) + @"';DELETE SimpleCallPlanningDetail WHERE SimpleCallPlanningDetail.LodeId = '" + SqlEscape(billid) + "'");
+            strTSql.Append(@"DELETE FROM SimpleCallPlanning WHERE BillID ='" + SqlEscape(billid) + @"';
+            DELETE FROM LodeCus WHERE Lodeid='" + SqlEscape(billid) + @"';DELETE FROM SimpleCallPlanningDetail WHERE SimpleCallPlanningDetail.LodeId = '" + SqlEscape(billid) + "'");
 
             return SQLite_DBHelper.ExecuteNonQuery(SQLite_DBHelper.OpenConnection(DBName), strTSql.ToString());
         }
@@ -55,7 +55,7 @@ namespace DBUtility.WEBEditionName
         public override int DelNewSimpleCallPlanning(string billid, string customerid, string num, string DBName)
         {
             StringBuilder strTSql = new StringBuilder();
-            strTSql.Append("DELETE LodeCus WHERE Lodeid='" + SqlEscape(billid) + "' AND cusid ='" + SqlEscape(customerid) + "' AND num='" + SqlEscape(num) + "'");
+            strTSql.Append("DELETE FROM LodeCus WHERE Lodeid='" + SqlEscape(billid) + "' AND cusid ='" + SqlEscape(customerid) + "' AND num='" + SqlEscape(num) + "'");
 
             int count = SQLite_DBHelper.ExecuteNonQuery(SQLite_DBHelper.OpenConnection(DBName), strTSql.ToString());
             if (count > 0)
@@ -68,7 +68,7 @@ namespace DBUtility.WEBEditionName
                 if (UtilConvert.ObjToInt(dt.Rows.Count) == 0)
                 {
                     StringBuilder sql = new StringBuilder();
-                    sql.Append(string.Format(@"DELETE SimpleCallPlanning WHERE BillID ='{0}'", SqlEscape(billid)));
+                    sql.Append(string.Format(@"DELETE FROM SimpleCallPlanning WHERE BillID ='{0}'", SqlEscape(billid)));
                     int da = SQLite_DBHelper.ExecuteNonQuery(SQLite_DBHelper.OpenConnection(DBName), sql.ToString());
                 }
             }
@@ -98,11 +98,11 @@ namespace DBUtility.WEBEditionName
 
             if (issave == "0")
             {
-                strTSql.Append("DELETE SimpleCallPlanning WHERE BillID IN( SELECT  TOP " + topCount + " BillID FROM SimpleCallPlanning WHERE BillNo='')");
+                strTSql.Append("DELETE FROM SimpleCallPlanning WHERE BillID IN( SELECT BillID FROM SimpleCallPlanning WHERE BillNo='' LIMIT " + topCount + ")");
             }
             else
             {
-                strTSql.Append("DELETE SimpleCallPlanning WHERE BillID IN( SELECT  TOP " + topCount + " BillID FROM  SimpleCallPlanning)");
+                strTSql.Append("DELETE FROM SimpleCallPlanning WHERE BillID IN( SELECT BillID FROM  SimpleCallPlanning LIMIT " + topCount + ")");
             }
             return SQLite_DBHelper.ExecuteNonQuery(SQLite_DBHelper.OpenConnection(DBName), strTSql.ToString());
         }
@@ -114,7 +114,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetPtypeList(string aSel, string aCondition, string parid, string DBName)
         {
-            string whereStr = string.Empty;
+            string whereStr = " 1=1 ";
             if (!UtilConvert.IsNull(parid))
             {
                 if (UtilConvert.ToInt(parid) != 0)
@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             else
-                whereStr = " _1=1 ";
+                whereStr = " 1=1 ";
 
             if (!UtilConvert.IsNull(aSel) && !UtilConvert.IsNull(aCondition))
             {
@@ -141,7 +141,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             DataTable dt = new DataTable();
-            string sqlstr = "select top 50 [ptypeid],[parid],[ptypename],[cp2],[isleft] from ptype where " + whereStr +" union select [ptypeid],[parid],[ptypename],[cp2],[isleft] from ptype where parid = '0' order by parid";
+            string sqlstr = "select * from (select [ptypeid],[parid],[ptypename],[cp2],[isleft] from ptype where " + whereStr + " limit 50) union select [ptypeid],[parid],[ptypename],[cp2],[isleft] from ptype where parid = '0' order by parid";
             return SQLite_DBHelper.ExecuteDataset(SQLite_DBHelper.OpenConnection(DBName), sqlstr).Tables[0];
         }
         public override string GetPtypeParid(string Parid, string DBName)
@@ -167,7 +167,7 @@ namespace DBUtility.WEBEditionName
             string parindex = "";
             if (UtilConvert.IsNull(parid))
             {
-                parindex = "  _1=1 ";
+                parindex = "  1=1 ";
             }
             else
             {
@@ -202,7 +202,7 @@ namespace DBUtility.WEBEditionName
 
             if (UtilConvert.IsNull(parid))
             {
-                parindex = "  _1=1 ";
+                parindex = "  1=1 ";
             }
             else
             {
