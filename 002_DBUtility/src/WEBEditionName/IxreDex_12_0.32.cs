@@ -87,7 +87,7 @@ namespace DBUtility.WEBEditionName
             // This query has no paging, so count holds the total number of matches before the page
             // is cut.
             count = table.Rows.Count;
-            string[] strArray2 = new string[] { "\r\nselect rep.row_id as id,rep.row_thumb_uri as ImageUrl,info.StuID as stuid,student.StuName as stuname,student.StuNumber from STi_Sign_Report as rep\r\nleft join SCF_Sign as info on rep.id=info.id and rep.row_id=info.row_id\r\nleft join Tab_Student as student on student.StuID=info.StuID\r\nwhere 1=1", str, "\r\norder by ", str2, " desc" };
+            string[] strArray2 = new string[] { "\r\nselect TOP 100 PERCENT rep.row_id as id,rep.row_thumb_uri as ImageUrl,info.StuID as stuid,student.StuName as stuname,student.StuNumber from STi_Sign_Report as rep\r\nleft join SCF_Sign as info on rep.id=info.id and rep.row_id=info.row_id\r\nleft join Tab_Student as student on student.StuID=info.StuID\r\nwhere 1=1", str, "\r\norder by ", str2, " desc" };
             sqlText = string.Concat(strArray2);
             // Pages are 1-based and numbered by id descending; page 3 with pagesize 20 returns
             // rows 41 to 60.
