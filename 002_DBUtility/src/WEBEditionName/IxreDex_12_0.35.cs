@@ -86,7 +86,7 @@ from t_bankInfo where  FBankId = {0}", dt.Rows[0]["FBankId"]);
             }
 
 
-            string selSql = @"SELECT * FROM View_GetPirce_Cus WHERE 1 = 1" + term;
+            string selSql = @"SELECT COUNT(*) FROM View_GetPirce_Cus WHERE 1 = 1" + term;
 
             DataTable dt2 = DBUtilityHelper.ExecuteDataSets(DbContext.CreateContext(DBName), selSql)[0];
 
@@ -269,7 +269,7 @@ Select * from (
                 term = term + string.Format(" AND FTel='{0}'", SqlEscape(nub));
             }
 
-            string selSql = @"SELECT * FROM View_GetPirce_Cus WHERE 1 = 1" + term;
+            string selSql = @"SELECT COUNT(*) FROM View_GetPirce_Cus WHERE 1 = 1" + term;
 
             DataTable dt2 = DBUtilityHelper.ExecuteDataSets(DbContext.CreateContext(DBName), selSql)[0];
             count = Convert.ToInt32(dt2.Rows[0][0].ToString());
