@@ -47,6 +47,7 @@ namespace DBUtility.WEBEditionName
             sb.Append(",'' as [加班&签退]");
             sb.Append(",'' as [最终加班&签退]");
             sb.Append(",'' as [漏刷卡记录]");
+            sb.Append(" from drp_CaoZuoRiZhi ");
 
             return DbHelperSQL.Instance().DbNames(DBName).Query(sb.ToString()).Tables[0];
         }
@@ -148,7 +149,7 @@ namespace DBUtility.WEBEditionName
             string sqlSeletc = string.Concat(strs);
 
             string[] values = new string[8];
-            values[0] = sqlSeletc;
+            values[0] = string.Empty;
             values[1] = " Insert into web_KaoqinHoliday(KaoqinDate,Kind) values ('";
             values[2] = EscapeSqlValue(KaoqinDate);
             values[3] = "','";
