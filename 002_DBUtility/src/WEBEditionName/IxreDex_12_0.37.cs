@@ -83,19 +83,20 @@ namespace DBUtility.WEBEditionName
             sbCol.Append(" from ptype left join  ptypepizhu on ptype.typeid=ptypepizhu.ptypeid left join  ptypecust on ptype.cpid=ptypecust.typeid left join ptypeansysetting on ptype.typeid=ptypeansysetting.ptypeid left join ptypeansysetting1 on ptype.typeid=ptypeansysetting1.ptypeid left join ptypename on ptypename.business_id=ptypeansysetting1.businessname where 1=1 " + strwhere);
 
             StringBuilder strSql1 = new StringBuilder();
-            string sqlExists = "select count(1) from sysobjects where name='tmpPtypeStock' and xtype='U'";
+            string tableName = "tmpPtypeStock_" + Guid.NewGuid().ToString("N");
+            string sqlExists = "select count(1) from sysobjects where name='" + tableName + "' and xtype='U'";
             string exists = Convert.ToString(SQLHelper.GetSingleOtherDB(DBName, sqlExists, CommandType.Text));
             // Dropping and recreating the table restarts the identity at 1 on every call, which
             // the id-range paging below depends on.
             if (exists == "1")
             {
                 strSql1 = new StringBuilder();
-                strSql1.Append("drop table tmpPtypeStock");
+                strSql1.Append("drop table " + tableName);
                 SQLHelper.ExecuteSqlOtherDB(DBName, strSql1.ToString());
             }
 
             strSql1 = new StringBuilder();
-            strSql1.Append("create table tmpPtypeStock(id int identity(1,1) primary key,");
+            strSql1.Append("create table " + tableName + "(id int identity(1,1) primary key,");
             strSql1.Append("a nvarchar(500),b nvarchar(500),c nvarchar(500),d nvarchar(500),");
             strSql1.Append("e nvarchar(500),f nvarchar(500),g nvarchar(500),h nvarchar(500),");
             strSql1.Append("i nvarchar(500),j nvarchar(500),k nvarchar(500),l nvarchar(500),");
@@ -110,10 +111,10 @@ namespace DBUtility.WEBEditionName
 
             // The column list must stay in the same order as the select list built in sbCol, a
             // through an, 40 columns.
-            string strInsert = "insert into tmpPtypeStock(a,b,c,d,e,f,g,h,i,j,k,l,m,n,o,p,q,r,s,t,u,v,w,x,y,z,aa,ab,ac,ad,ae,af,ag,ah,ai,aj,ak,al,am,an) " + sbCol.ToString();
+            string strInsert = "insert into " + tableName + "(a,b,c,d,e,f,g,h,i,j,k,l,m,n,o,p,q,r,s,t,u,v,w,x,y,z,aa,ab,ac,ad,ae,af,ag,ah,ai,aj,ak,al,am,an) " + sbCol.ToString();
             SQLHelper.GetIntOtherDB(DBName, strInsert);
 
-            string strSql = "select count(1) from tmpPtypeStock";
+            string strSql = "select count(1) from " + tableName;
             DataTable ds = SQLHelper.GetDataTableOtherDB(DBName, strSql, CommandType.Text);
             // This is the total of all filtered rows, not just the returned page.
             count = Convert.ToInt32(ds.Rows[0][0].ToString());
@@ -121,8 +122,9 @@ namespace DBUtility.WEBEditionName
             // Paging relies on ids running from 1 with no gaps, which holds because the table is
             // recreated just above. For example, pageSize 20 and page 3 return ids 41 to 60; a
             // page of 0 or less returns no rows.
-            strSql = "declare @size int,@page int;select @size=" + pageSize.ToString() + ",@page=" + page.ToString() + ";select * from tmpPtypeStock where id>@size*(@page-1) and id<=@size*@page order by id";
+            strSql = "declare @size int,@page int;select @size=" + pageSize.ToString() + ",@page=" + page.ToString() + ";select * from " + tableName + " where id>@size*(@page-1) and id<=@size*@page order by id";
             ds = SQLHelper.GetDataTableOtherDB(DBName, strSql, CommandType.Text);
+            SQLHelper.ExecuteSqlOtherDB(DBName, "drop table " + tableName);
             return ds;
         }
         //根据typeid获取系统货号
