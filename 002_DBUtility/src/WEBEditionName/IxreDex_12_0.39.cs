@@ -155,8 +155,8 @@ namespace DBUtility.WEBEditionName
            StringBuilder textExpStbld = new StringBuilder();
            string exptextstr = string.Empty;
            string CheckTableExist_ = @"select * from 系统资料";
-           exptextstr = Convert.ToString(DBHelperOleDb.GetSingleString(DB.ConnectionStringForAccessCps(DBName),
-                                   CheckTableExist_));
+           DataTable sysTable = DBHelperOleDb.Query(DB.ConnectionStringForAccessCps(DBName), CheckTableExist_).Tables[0];
+           exptextstr = string.Join(",", sysTable.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
            // The presence of 搜索范围 in the returned text is the only check, so the other nine
            // columns are assumed to be present or absent together with it.
            if (exptextstr.Contains("搜索范围"))
