@@ -100,7 +100,7 @@ select distinct a.BType,a.PromoBtype_uni_id,(select top 1 code from BType where 
 (select  Area from BType where Nid=(select Nid from BType where uni_id=a.BType_uni_id)) as Area,
 (select  Street from BType where Nid=(select Nid from BType where uni_id=a.BType_uni_id)) as Street
  from PromoBType as a left outer join BType as b on a.BType_uni_id=b.uni_id where 1!=1)aa)aaa where aaa.number between {0} and {1}";
-            object[] aaa = { new int(), pagesize, page, EscapeSql(billNid), EscapeSql(BillType), EscapeSql(TypeUseruuID) };
+            object[] aaa = { page + 1, page + pagesize, page, EscapeSql(billNid), EscapeSql(BillType), EscapeSql(TypeUseruuID) };
             string reSql = string.Format(qSql, aaa);
             string sql = string.Format(@"select count(distinct  BType) from PromoBType where 1!=1", EscapeSql(billNid), EscapeSql(BillType), EscapeSql(TypeUseruuID));
             count = Convert.ToInt32(SqlHelper.ExecuteScalar(getSqlcoonecfkj(DBName), sql));
@@ -130,7 +130,7 @@ select distinct a.BType,a.PromoBtype_uni_id,(select top 1 code from BType where 
                 builder = new StringBuilder();
                 builder.Append(
 @"
- alter TABLE [dbo].[PromoStock](
+ create TABLE [dbo].[PromoStock](
 	[uni_id] [uniqueidentifier] not NULL,
 	[Code] [nvarchar](50) NULL,
 	[Nid] [int] IDENTITY(1,1) NOT NULL,
@@ -196,7 +196,7 @@ select distinct a.BType,a.PromoBtype_uni_id,(select top 1 code from BType where 
 (select  Area from BType where Nid=(select Nid from BType where uni_id=a.BType_uni_id)) as Area,
 (select  Street from BType where Nid=(select Nid from BType where uni_id=a.BType_uni_id)) as Street
  from PromoBType as a left outer join BType as b on a.BType_uni_id=b.uni_id where 1!=1)aa)aaa where aaa.number between {0} and {1}";
-            object[] aaa = { new int(), pagesize, page, EscapeSql(billNid), EscapeSql(BillType), EscapeSql(TypeUseruuID) };
+            object[] aaa = { page + 1, page + pagesize, page, EscapeSql(billNid), EscapeSql(BillType), EscapeSql(TypeUseruuID) };
             string reSql = string.Format(qSql, aaa);
             string sql = string.Format(@"select count(distinct  BType) from PromoStock where 1!=1", EscapeSql(billNid), EscapeSql(BillType), EscapeSql(TypeUseruuID));
             count = Convert.ToInt32(SqlHelper.ExecuteScalar(getSqlcoonecfkj(DBName), sql));
@@ -225,7 +225,7 @@ select distinct a.BType,a.PromoBtype_uni_id,(select top 1 code from BType where 
                 builder = new StringBuilder();
                 builder.Append(
 @"
- alter TABLE [dbo].[PromoPtype](
+ create TABLE [dbo].[PromoPtype](
 	[uni_id] [uniqueidentifier] not NULL,
 	[Code] [nvarchar](50) NULL,
 	[Nid] [int] IDENTITY(1,1) NOT NULL,
@@ -296,7 +296,7 @@ select distinct a.BType,a.PromoBtype_uni_id,(select top 1 code from BType where 
             // PromoRule and fills in the rule name and code. The second half covers the rest, with
             // empty strings in those two columns. union drops rows that are identical in both
             // halves.
-            string qSql = @"select * from (select row_number() over(order by aa.PromoBtype_uni_id desc) as number, * from (
+            string qSql = @"select * from (select row_number() over(order by aa.PromoPtype_uni_id desc) as number, * from (
 select * from (
 select distinct a.PromoPtype_uni_id,a.PtCode_uni_id,a.PtCodeProperty,
 (select top 1 Code from PtCode where uni_id=a.PtCode_uni_id) as Code,
@@ -306,7 +306,7 @@ b.EditBillNumber,b.EditBillUserName,b.EditBillDate,b.CreatedTime,b.State,b.UpDat
 b.DiscountHouseCode,b.DiscountHouseNID,b.DiscountHouseUniId,b.Remarks,b.RemarksNumber,b.RemarksScale,b.Kind_Category,b.WeekDay,b.DateKind,b.beginTime,b.EndTime,
 (select top 1 name from PromoRule as c where c.PromoRule_uni_id=b.PromoRule_uni_id) as 促销名称,
 (select top 1 code from PromoRule as c where c.PromoRule_uni_id=b.PromoRule_uni_id) as 促销编码
- from PromoPType as a left outer join PromoRule as b on a.PromoRule_uni_id=b.PromoRule_uni_id and  a.PromoPtype_uni_id in(select PromoPType_uni_id from PromoRule)
+ from PromoPType as a left outer join PromoRule as b on a.PromoRule_uni_id=b.PromoRule_uni_id where  a.PromoPtype_uni_id in(select PromoPType_uni_id from PromoRule)
 union
 select distinct a.PromoPtype_uni_id,a.PtCode_uni_id,a.PtCodeProperty,
 (select top 1 Code from PtCode where uni_id=a.PtCode_uni_id) as Code,
@@ -315,11 +315,11 @@ b.MakeBillUserID_uni_id,b.MakeBillNumber,b.MakeBillUserName,b.MakeBillDate,b.Edi
 b.EditBillNumber,b.EditBillUserName,b.EditBillDate,b.CreatedTime,b.State,b.UpDateControl,
 b.DiscountHouseCode,b.DiscountHouseNID,b.DiscountHouseUniId,b.Remarks,b.RemarksNumber,b.RemarksScale,b.Kind_Category,b.WeekDay,b.DateKind,b.beginTime,b.EndTime,
 '' as 促销名称,'' as 促销编码
- from PromoPType as a left outer join PromoRule as b on a.PromoRule_uni_id=b.PromoRule_uni_id and a.PromoPtype_uni_id not in(select PromoPType_uni_id from PromoRule))dd
+ from PromoPType as a left outer join PromoRule as b on a.PromoRule_uni_id=b.PromoRule_uni_id where a.PromoPtype_uni_id not in(select PromoPType_uni_id from PromoRule))dd
  )aa)aaa where aaa.number between {0} and {1}";
-            object[] aaa = { new int(), pagesize, page, EscapeSql(billNid), EscapeSql(BillType), EscapeSql(TypeUseruuID) };
+            object[] aaa = { page + 1, page + pagesize, page, EscapeSql(billNid), EscapeSql(BillType), EscapeSql(TypeUseruuID) };
             string reSql = string.Format(qSql, aaa);
-            string sql = string.Format(@"select count(distinct  BType) from PromoPtype where 1!=1", EscapeSql(billNid), EscapeSql(BillType), EscapeSql(TypeUseruuID));
+            string sql = string.Format(@"select count(distinct  PromoPtype_uni_id) from PromoPtype", EscapeSql(billNid), EscapeSql(BillType), EscapeSql(TypeUseruuID));
             count = Convert.ToInt32(SqlHelper.ExecuteScalar(getSqlcoonecfkj(DBName), sql));
             return DataBase.GetTableFromSql(getSqlcoonecfkj(DBName), reSql);
         }
