@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
             {
                 mtime = aStrDate;
             }
-            DateTime month = Convert.ToDateTime(mtime);
+            DateTime month = aType == "alluser" ? System.DateTime.Now : Convert.ToDateTime(mtime);
             yearmonth = month.ToString("yyyy-MM-dd");
             string filter = "";
 
@@ -63,13 +63,21 @@ namespace DBUtility.WEBEditionName
                     zbh.AppendFormat(" anbzcode= '{0}'", EscapeSql(teamid));
                     fzt.AppendFormat(" anbzcode= '{0}'", EscapeSql(teamid));
                 }
+                if (zbh.Length > 0)
+                {
+                    zbh.Insert(0, " where");
+                }
                 if (!string.IsNullOrEmpty(aStrDate) && !string.IsNullOrEmpty(aEndDate))
                 {
+                    zbh.Append(zbh.Length == 0 ? " where" : " and");
+                    fzt.Append(fzt.Length == 0 ? "" : " and");
                     zbh.AppendFormat(" artcreatetime between '{0}' and '{1}'", EscapeSql(aStrDate), EscapeSql(aEndDate));
                     fzt.AppendFormat(" artcreatetime between '{0}' and '{1}'", EscapeSql(aStrDate), EscapeSql(aEndDate));
                 }
                 else if ((string.IsNullOrEmpty(aStrDate) ? 1 : 0) == 0)
                 {
+                    zbh.Append(zbh.Length == 0 ? " where" : " and");
+                    fzt.Append(fzt.Length == 0 ? "" : " and");
                     zbh.AppendFormat(" year(artcreatetime) = '{0}'", EscapeSql(aStrDate));
                     fzt.AppendFormat(" year(artcreatetime) = '{0}'", EscapeSql(aStrDate));
                 }
@@ -81,17 +89,18 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder createSql = new StringBuilder();
             string exists = "";
-            string existsSql = "select case when object_id('PunchListByUserTemp') is null then 'user' else 'alluser' end";
+            string tempTable = "PunchListByUserTemp_" + Guid.NewGuid().ToString("N");
+            string existsSql = "select case when object_id('" + tempTable + "') is null then 'user' else 'alluser' end";
             exists = DbHelperSQL.GetSingle(ConnectionStringProvider.Create().GetConnectionString(DBName), existsSql).ToString();
             if (exists == "alluser")
             {
                 createSql = new StringBuilder();
-                createSql.Append("drop table PunchListByUserTemp");
+                createSql.Append("drop table " + tempTable);
                 DbHelperSQL.ExecuteSql(ConnectionStringProvider.Create().GetConnectionString(DBName), createSql.ToString());
             }
 
             createSql = new StringBuilder();
-            createSql.Append("create table PunchListByUserTemp (");
+            createSql.Append("create table " + tempTable + " (");
             createSql.Append("artid int null,");
             createSql.Append("arttbile nvarchar(200) null,");
             createSql.Append("arttcode nvarchar(100) null,");
@@ -111,10 +120,10 @@ namespace DBUtility.WEBEditionName
             createSql.Append(")");
             DbHelperSQL.ExecuteSql(ConnectionStringProvider.Create().GetConnectionString(DBName), createSql.ToString());
 
-            string insertSql = string.Concat("insert into PunchListByUserTemp ", sql);
+            string insertSql = string.Concat("insert into " + tempTable + " ", sql);
             DbHelperSQL.Query(ConnectionStringProvider.Create().GetConnectionString(DBName), insertSql);
 
-            string count = "select count(0) from PunchListByUserTemp";
+            string count = "select count(0) from " + tempTable;
             DataTable result = DbHelperSQL.Query(ConnectionStringProvider.Create().GetConnectionString(DBName), count).Tables[0];
             recordCount = Convert.ToInt32(result.Rows[0][0].ToString());
 
@@ -123,9 +132,10 @@ namespace DBUtility.WEBEditionName
                 pageSize.ToString(),
                 "; declare @page int; set @page = ",
                 page.ToString(),
-                "; select * from (select row_number() over(order by arttcreatetime desc) as rownum,* from PunchListByUserTemp) t where rownum between (@page-1)*@pageSize+1 and @page*@pageSize"
+                "; select * from (select row_number() over(order by arttcreatetime desc) as rownum,* from " + tempTable + ") t where rownum between (@page-1)*@pageSize+1 and @page*@pageSize"
             });
             result = DbHelperSQL.Query(ConnectionStringProvider.Create().GetConnectionString(DBName), count).Tables[0];
+            DbHelperSQL.ExecuteSql(ConnectionStringProvider.Create().GetConnectionString(DBName), "drop table " + tempTable);
             return result;
         }
 
