@@ -41,7 +41,6 @@ namespace DBUtility.WEBEditionName
             {
                 sb1 = new StringBuilder();
                 sb1.Append(" and SubToTableCode <> 'SubToLie_103'");
-                DbHelperSQL.ExecuteSql(new MakeManageServerEncipher().JiaMiZhuanHuanModular(DbName), sb1.ToString());
             }
             sb1 = new StringBuilder();
             sb1.Append(" update UpImageSource ");
@@ -123,7 +122,6 @@ namespace DBUtility.WEBEditionName
             }
             sb1 = new StringBuilder();
             sb1.Append(" and SubToTableCode <> 'SubToLie_103'");
-            DbHelperSQL.ExecuteSqlTran(new MakeManageServerEncipher().JiaMiZhuanHuanModular(DbName), sb1.ToString());
             return list2;
         }
 
