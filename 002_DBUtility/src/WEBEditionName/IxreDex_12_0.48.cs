@@ -94,7 +94,7 @@ namespace DBUtility.WEBEditionName
                         model.PageId = Common.DataConvert.ToString(dtinfo.Rows[i]["PageId"]);
                         model.Pagename = Common.DataConvert.ToString(dtinfo.Rows[i]["Pagenum"]) + "版:" + Common.DataConvert.ToString(dtinfo.Rows[i]["Pagename"]);
                         model.PageNum = Common.DataConvert.ToString(dtinfo.Rows[i]["Pagenum"]);
-                        string newSql = "select top 1 Fileurl,SmallImageUrl,mediumFileurl,largeFileurl,remark from " + DbName + ".dbo.BelratorUpimage where " + selectwhere + " and pagenum<" + EscapeSql(Common.DataConvert.ToString(dtinfo.Rows[i]["Pagename"])) + " order by pagenum desc";
+                        string newSql = "select top 1 Fileurl,SmallImageUrl,mediumFileurl,largeFileurl,remark from " + DbName + ".dbo.BelratorUpimage where " + selectwhere + " and pagenum<" + EscapeSql(Common.DataConvert.ToString(dtinfo.Rows[i]["Pagenum"])) + " order by pagenum desc";
                         DataTable newdt = Common.ReadNewspaperInfo.ReadNewspaperInfoList(BaseDataProvider.localsqlServer.BaseSqlHelper(BaseWEBEditionName.SysPath), DbName, newSql);
                         List<Belrator_UpimageDetaModel> detaList = new List<Belrator_UpimageDetaModel>();
                         Belrator_UpimageDetaModel deta = null;
@@ -108,7 +108,7 @@ namespace DBUtility.WEBEditionName
                                 deta.mediumFileurl = Common.DataConvert.ToString(newdt.Rows[k]["mediumFileurl"]);
                                 deta.largeFileurl = Common.DataConvert.ToString(newdt.Rows[k]["largeFileurl"]);
                                 deta.remark = Common.DataConvert.ToString(newdt.Rows[k]["remark"]);
-                                model.Papername = Common.DataConvert.ToString(dtinfo.Rows[i]["Pagename"]);
+                                model.Papername = Common.DataConvert.ToString(dtinfo.Rows[i]["Papername"]);
                                 deta.UpDate = Date;
                                 deta.pagetype = pagetype;
                                 detaList.Add(deta);
