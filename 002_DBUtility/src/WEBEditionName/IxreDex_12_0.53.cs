@@ -21,6 +21,7 @@ namespace DBUtility.WEBEditionName
 
 			if ((Sentinel0052.IsNullOrEmpty(carLoadBillID) ? 1 : 0) == IntConstants.Get(212980))
 			{
+				carLoadBillID = EscapeSqlLiteral(carLoadBillID);
 				string orderQuery = SingletonHolder0835.Format(StringResources.GetString(1019306), carLoadBillID, StringResources.GetString(1020480));
 				DataTable orders = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), orderQuery)), IntConstants.Get(212984));
 
@@ -171,6 +172,8 @@ namespace DBUtility.WEBEditionName
 			}
 			else
 			{
+				billID = EscapeSqlLiteral(billID);
+				billType = EscapeSqlLiteral(billType);
 				string sql = SlotHolder079.Hash(StringResources.GetString(1023373), billID, billType);
 				DataTable table = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(213244));
 
