@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
                         return new DataTable();
                     }
                     // The alias a only exists in the joined query built when search text is given.
-                    cmdText += " and a.GDTypeModeID = @id";
+                    cmdText += string.IsNullOrEmpty(data.SearchText) ? " and ID in (select Rpid from REL_PtypeModelSP where GDTypeModeID = @id)" : " and a.GDTypeModeID = @id";
                 }
                 // The count runs with the same parameters as the page query, so both see the same
                 // filter.
@@ -91,7 +91,7 @@ namespace DBUtility.WEBEditionName
                     {
                         return new DataTable();
                     }
-                    cmdText += " and a.GDTypeModeID = @id";
+                    cmdText += string.IsNullOrEmpty(data.SearchText) ? " and ID in (select Rpid from REL_PtypeModelSP where GDTypeModeID = @id)" : " and a.GDTypeModeID = @id";
                 }
                 Total = db.ExecuteSingle<int>(string.Format(@"select count(1) from ({0}) tb", cmdText), cnn);
                 // Paging mirrors the product list: OFFSET is (page - 1) * limit, ordered by 如意行号
@@ -129,7 +129,7 @@ namespace DBUtility.WEBEditionName
                     {
                         return new DataTable();
                     }
-                    cmdText += " and a.GDTypeModeID = @id";
+                    cmdText += string.IsNullOrEmpty(data.SearchText) ? " and ID in (select Rpid from REL_PtypeModelSP where GDTypeModeID = @id)" : " and a.GDTypeModeID = @id";
                 }
                 Total = db.ExecuteSingle<int>(string.Format(@"select count(1) from ({0}) tb", cmdText), cnn);
                 // Series rows return Url图片2 and the series name fields instead of the
@@ -177,7 +177,7 @@ namespace DBUtility.WEBEditionName
                     {
                         return new DataTable();
                     }
-                    cmdText += " and a.GDTypeModeID = @id";
+                    cmdText += string.IsNullOrEmpty(data.SearchText) ? " and ID in (select Rpid from REL_PtypeModelSP where GDTypeModeID = @id)" : " and a.GDTypeModeID = @id";
                 }
                 Total = db.ExecuteSingle<int>(string.Format(@"select count(1) from ({0}) tb", cmdText), cnn);
                 // Engine rows return power, torque, displacement and engine model and brand
