@@ -36,18 +36,18 @@ namespace DBUtility.WEBEditionName
                     sql += YB_RYLB.KYSH + " = B." + YB_RYLB.KYSH + ",";
                     sql += YB_RYLB.FZYGH + " = B." + YB_RYLB.FZYGH + ",";
                     sql += YB_RYLB.ShFlag + "=A." + YB_RYLB.ShFlag + "";
-                    sql += " from " + YB_RYLB.Tab + " A,JCCONFIG B where A." + YB_RYLB.jgid + " = B." + YB_RYLB.jgid + ")" + YB_RYLB.ks + " = B." + YB_RYLB.ks;
+                    sql += " from " + YB_RYLB.Tab + " A,JCCONFIG B where A." + YB_RYLB.jgid + " = B." + YB_RYLB.jgid + " AND A." + YB_RYLB.ks + " = B." + YB_RYLB.ks + " AND A." + YB_RYLB.jgid + " = @JGID;";
                 }
                 if (data.SetReportGJ == "1")
                 {
-                    sql += " update " + YB_RYLB.Tab + " set submitpsd= " + YB_RYLB.submitpsd + "," + YB_RYLB.resetpsd + "= " + YB_RYLB.resetpsd + ",shpsd" + YB_RYLB.shpsd + ",";
-                    sql += YB_RYLB.SH2psd + "= " + YB_RYLB.SH2psd + " where " + YB_RYLB.jgid + " = @JGID);";
+                    sql += " update " + YB_RYLB.Tab + " set submitpsd= " + YB_RYLB.submitpsd + "," + YB_RYLB.resetpsd + "= " + YB_RYLB.resetpsd + ",shpsd= " + YB_RYLB.shpsd + ",";
+                    sql += YB_RYLB.SH2psd + "= " + YB_RYLB.SH2psd + " where " + YB_RYLB.jgid + " = @JGID;";
                 }
                 if (data.CheckSaveRecord == "1")
                 {
                     sql += "update users set result" + YB_RYLB._AutoCode + " = " + YB_RYLB.resultAutoCode + ",month" + YB_RYLB._AutoCode + " =" + YB_RYLB.resultAutoCode;
-                    sql += ",day" + YB_RYLB._AutoCode + " = " + YB_RYLB.resultAutoCode + ",year" + YB_RYLB._AutoCode + " =" + YB_RYLB.resultAutoCode + " where submitpsd !='' or resetpsd !='' or shpsd" + YB_RYLB.shpsd;
-                    sql += " !='' or SH2psd " + YB_RYLB.SH2psd + "!='' or sh3psd " + YB_RYLB.sh3psd + "!='' and result" + YB_RYLB._AutoCode + " <> ''";
+                    sql += ",day" + YB_RYLB._AutoCode + " = " + YB_RYLB.resultAutoCode + ",year" + YB_RYLB._AutoCode + " =" + YB_RYLB.resultAutoCode + " where (submitpsd !='' or resetpsd !='' or shpsd" + YB_RYLB.shpsd;
+                    sql += " !='' or SH2psd " + YB_RYLB.SH2psd + "!='' or sh3psd " + YB_RYLB.sh3psd + "!='') and result" + YB_RYLB._AutoCode + " <> ''";
                     sql += "update users set resultsatus" + YB_RYLB._AutoCode + " = '',reason" + YB_RYLB._AutoCode + " = '' where submitpsd = '' and resetpsd = '' and shpsd" + YB_RYLB.shpsd;
                     sql += " = '' and SH2psd" + YB_RYLB.SH2psd + " = '' and sh3psd" + YB_RYLB.sh3psd + " = ''";
                     sql += " update users set sh" + YB_RYLB._AutoCode + "shdate = " + YB_RYLB.shdateAutoCode + ",SH2" + YB_RYLB._AutoCode + "SH2Date = " + YB_RYLB.SH2dateAutoCode;
@@ -126,7 +126,7 @@ namespace DBUtility.WEBEditionName
                         {
                             sqlOrder += " Order By  kstype." + YB_KSBM.ksdm + " Asc";
                         }
-                        sqlOrder += ", " + YB_RYLB.Tab + "." + YB_RYLB.tjrq + " Desc";
+                        sqlOrder += (indexKS > 1 ? ", " : " Order By ") + YB_RYLB.Tab + "." + YB_RYLB.tjrq + " Desc";
                     }
                     else
                     {
@@ -192,11 +192,12 @@ namespace DBUtility.WEBEditionName
                 {
                     sql1 = " Select RYBH,Name,Sex,KS,KSDM,result,BGRQ from (";
                 }
-                sql1 += " SELECT " + YB_RYLB.Tab + "." + YB_RYLB.RYBH + "," + YB_RYLB.name + "," + YB_RYLB.sex + "," + YB_RYLB.ks + ",kstype." + YB_KSBM.ksmc + " AS KS," + YB_RYLB.ksdm + "," + YB_RYLB.result + ",convert(varchar(10),bgrq,120) as bgrq   FROM " + YB_RYLB.Tab + " LEFT JOIN kstype ON " + YB_RYLB.Tab + "." + YB_RYLB.ksdm + " = kstype." + YB_KSBM.ksdm + " WHERE ";
+                sql1 += " SELECT " + YB_RYLB.Tab + "." + YB_RYLB.RYBH + "," + YB_RYLB.name + "," + YB_RYLB.sex + "," + YB_RYLB.ks + ",kstype." + YB_KSBM.ksmc + " AS KS," + YB_RYLB.Tab + "." + YB_RYLB.ksdm + "," + YB_RYLB.result + ",convert(varchar(10),bgrq,120) as bgrq   FROM " + YB_RYLB.Tab + " LEFT JOIN kstype ON " + YB_RYLB.Tab + "." + YB_RYLB.ksdm + " = kstype." + YB_KSBM.ksdm + " WHERE 1=1 ";
+                int filterStart = sql1.Length;
                 var relationType = "";
                 if (data.userRelationType == "true")
                 {
-                    relationType = isSH + " AND " + YB_RYLB.submitpsd + " != '' AND  " + YB_RYLB.shpsd + " = '' AND " + YB_RYLB.result + " !=''";
+                    relationType = " AND " + isSH + " AND " + YB_RYLB.submitpsd + " != '' AND  " + YB_RYLB.shpsd + " = '' AND " + YB_RYLB.result + " !=''";
                     sql1 += relationType;
                 }
                 else if (data.userRelationType == ("false"))
@@ -218,11 +219,11 @@ namespace DBUtility.WEBEditionName
                     }
                     else if (data.isWsh == "1")
                     {
-                        sql1 += " AND " + sqlCondition;
+                        sql1 += sqlCondition;
 
-                        // For isWsh "1", the built select becomes derived table B, filtered to
-                        // rows whose SH is the current user.
-                        sql1 = "(" + sql1 + ") as B where SH = @UserCode";
+                        // For isWsh "1", the built select is filtered to rows whose SH is the
+                        // current user.
+                        sql1 += " AND SH = @UserCode";
                         relationType = sql1;
                     }
                     else if (data.HISUsers.IndexOf("BGRWShDoctor") > -1)
@@ -247,7 +248,7 @@ namespace DBUtility.WEBEditionName
                         {
                             sql1 += " and SH=''";
                         }
-                        sql1 += "AND " + YB_RYLB.submitpsd + " != '' AND  " + YB_RYLB.shpsd + " = ''  AND " + YB_RYLB.result + "<>''" + sqlCondition;
+                        sql1 += " AND " + YB_RYLB.submitpsd + " != '' AND  " + YB_RYLB.shpsd + " = ''  AND " + YB_RYLB.result + "<>''" + sqlCondition;
                     }
                 }
                 // Total is left untouched when userRelationType is "false" and isWsh is "1" or
@@ -255,7 +256,8 @@ namespace DBUtility.WEBEditionName
                 // filter built above.
                 if (!((data.isWsh == "1" || data.isWsh == "") && data.userRelationType == "false"))
                 {
-                    string sqlCount = "SELECT COUNT(" + YB_RYLB.Tab + "." + YB_RYLB.RYBH + ") FROM " + YB_RYLB.Tab + " WHERE " + relationType;
+                    relationType = sql1.Substring(filterStart);
+                    string sqlCount = "SELECT COUNT(" + YB_RYLB.Tab + "." + YB_RYLB.RYBH + ") FROM " + YB_RYLB.Tab + " WHERE 1=1 " + relationType;
                     Total = context.ExecuteSingle<int>(0, sqlCount, param, null, null, CommandType.Text);
                 }
                 if (indexkstype > 1 && string.IsNullOrWhiteSpace(data.ks))
