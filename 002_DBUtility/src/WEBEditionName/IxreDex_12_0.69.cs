@@ -31,10 +31,10 @@ namespace DBUtility.WEBEditionName
 				// into the SQL text rather than passed as parameters.
 				var FileArr = FileList.Where(T => T.path == "").Select(T => SqlEscape(T.pathsmall)).ToArray();
 				// Kept pictures arrive with an empty path and are matched by their small-picture
-				// URL; every row for this Sysid whose URL is not in that list is deleted. If
+				// URL; every row for this product whose URL is not in that list is deleted. If
 				// nothing is kept, the list is a single empty string, so every row except one with
 				// an empty URL is removed.
-				sqlstr += "Delete From [KHT_PtypeX] Where [PictureUrl] Not In ('" + string.Join("','", FileArr) + "') And [Sysid]='" + SqlEscape(stri) + "';";
+				sqlstr += "Delete From [KHT_PtypeX] Where [PictureUrl] Not In ('" + string.Join("','", FileArr) + "') And [Sysid]='" + SqlEscape(stri) + "' And [PTypeID]='" + SqlEscape(PtypeID) + "';";
 
 
 				//定义参数
@@ -55,8 +55,9 @@ namespace DBUtility.WEBEditionName
 						// The upload runs before any SQL is executed, so if the later batch fails,
 						// the uploaded file stays on the server without a row.
 						string PictureUrl = UploadPtypeImage(FData.base64, PtypeID + FData.rapidtype.ToString(), ServerFilePath, strftppath, DBName);
-						sqlstr += "Insert into [KHT_PtypeX] ([Sysid],[PictureType],[PictureUrl],[UpdateTime]) Values (";
+						sqlstr += "Insert into [KHT_PtypeX] ([Sysid],[PTypeID],[PictureType],[PictureUrl],[UpdateTime]) Values (";
 						sqlstr += "'" + SqlEscape(stri) + "',";
+						sqlstr += "'" + SqlEscape(PtypeID) + "',";
 						sqlstr += "'" + (FData.rapidtype + 1).ToString() + "',";
 						sqlstr += "'" + SqlEscape(PictureUrl) + "',";
 						sqlstr += "'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + @"');";
