@@ -95,7 +95,7 @@ namespace DBUtility.WEBEditionName
             {
                 strWhere = strWhere + " and v.EmployeeName = '" + qt.EmployeeName.Replace("'", "''") + "'";
             }
-            count = new DbHelperSQL(ConnectionStringFactory.GetConnectionString(DBName)).Query("SELECT v.TBMID FROM v_TaskSchedule v INNER JOIN HH_TaskScheduleEmployeeTarget ht ON ht.EmployeeTargetID = v.TPTID WHERE v.isStop = 0").Tables[0].Rows.Count;
+            count = new DbHelperSQL(ConnectionStringFactory.GetConnectionString(DBName)).Query("SELECT v.TBMID FROM v_TaskSchedule v INNER JOIN HH_TaskScheduleEmployeeTarget ht ON ht.EmployeeTargetID = v.TPTID WHERE v.isStop = 0" + strWhere).Tables[0].Rows.Count;
             DbHelperSQL _dbHelperSQL = new DbHelperSQL(ConnectionStringFactory.GetConnectionString(DBName));
             string[] strList = { "SELECT TOP "
                              , pageSize.ToString()
