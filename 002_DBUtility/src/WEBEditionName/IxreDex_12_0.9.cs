@@ -26,8 +26,8 @@ namespace DBUtility.WEBEditionName
             string filterStr = "";
             if (string.IsNullOrWhiteSpace(db.FHDWBM) == false && string.IsNullOrWhiteSpace(db.SHDWBM) == false)
             {
-                string fhdwbm = db.FHDWBM.Replace("'", "''");
-                string shdwbm = db.SHDWBM.Replace("'", "''");
+                string fhdwbm = "'" + db.FHDWBM.Replace("'", "''") + "'";
+                string shdwbm = "'" + db.SHDWBM.Replace("'", "''") + "'";
 
                 string[] strRelation = new string[6];
                 strRelation[0x0] = srlx;
@@ -62,7 +62,7 @@ namespace DBUtility.WEBEditionName
             }
             if (string.IsNullOrWhiteSpace(db.SYY) == false)
             {
-                string syy = db.SYY.Replace("'", "''");
+                string syy = "'" + db.SYY.Replace("'", "''") + "'";
                 srlx = string.Concat(srlx, "ShopID", syy, "Operator");
                 filterStr = string.Concat(filterStr, "ShopID", syy, "Operator");
             }
