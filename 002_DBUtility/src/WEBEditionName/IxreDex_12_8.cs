@@ -10,6 +10,11 @@ namespace DBUtility.WEBEditionName
         {
         }
 
+        private static string EscapeQuotes(string value)
+        {
+            return value == null ? value : value.Replace("'", "''");
+        }
+
         public int InsertPtype(DataTable dt, string DBName)
         {
             string prcstr = string.Empty;
@@ -21,8 +26,8 @@ namespace DBUtility.WEBEditionName
             {
                 for (int t = IntConstants.Get(217504); t < QuiverToken.Count(SingletonHolder130.Count2(dt)); t += IntConstants.Get(217584))
                 {
-                    pNumber = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), t), StringResources.GetString(3376827)));
-                    pName = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), t), StringResources.GetString(3376838)));
+                    pNumber = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), t), StringResources.GetString(3376827))));
+                    pName = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), t), StringResources.GetString(3376838))));
                     string[] cmParams = StringArrayFactory.CreateArray(IntConstants.Get(217508));
                     cmParams[IntConstants.Get(217512)] = StringResources.GetString(3376853);
                     cmParams[IntConstants.Get(217516)] = pName;
@@ -31,6 +36,8 @@ namespace DBUtility.WEBEditionName
                     cmParams[IntConstants.Get(217528)] = StringResources.GetString(28787);
                     string sqlstr = SelfHolder034.Build(cmParams);
                     DataTable dsimp = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlstr)), IntConstants.Get(217532));
+                    pScale = string.Empty;
+                    id = string.Empty;
                     if (QuiverToken.Count(SingletonHolder130.Count2(dsimp)) > IntConstants.Get(217536))
                     {
                         pScale = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dsimp), IntConstants.Get(217540)), StringResources.GetString(236169)));
@@ -38,13 +45,13 @@ namespace DBUtility.WEBEditionName
                     }
                     string rowFormat = StringResources.GetString(3377100);
                     object[] rowArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(217548));
-                    rowArgs[IntConstants.Get(217552)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), t), StringResources.GetString(3374831)));
-                    rowArgs[IntConstants.Get(217556)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), t), StringResources.GetString(3377580)));
+                    rowArgs[IntConstants.Get(217552)] = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), t), StringResources.GetString(3374831))));
+                    rowArgs[IntConstants.Get(217556)] = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), t), StringResources.GetString(3377580))));
                     rowArgs[IntConstants.Get(217560)] = pScale;
                     rowArgs[IntConstants.Get(217564)] = id;
-                    rowArgs[IntConstants.Get(217568)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), t), StringResources.GetString(878738)));
+                    rowArgs[IntConstants.Get(217568)] = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), t), StringResources.GetString(878738))));
                     rowArgs[IntConstants.Get(217572)] = pName;
-                    rowArgs[IntConstants.Get(217576)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), t), StringResources.GetString(3377601)));
+                    rowArgs[IntConstants.Get(217576)] = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), t), StringResources.GetString(3377601))));
                     DateTime now = Clock.Now();
                     rowArgs[IntConstants.Get(217580)] = InstanceHolder12.ToText(ref now);
                     prcstr = SingletonHolder0746.Join(prcstr, SelfHolder020.Format(rowFormat, rowArgs));
