@@ -42,10 +42,9 @@ namespace DBUtility.WEBEditionName
             {
                 return base.GetDifBillUserField(DBName);
             }
-            // These are placed into the query as text rather than bound as parameters. Only the
-            // first two end up in the query.
-            string sdFInTerID = "@FInterId";
-            string FBillNo = "@FBillNo";
+            // Only the first two end up in the query, as the columns that must not be null.
+            string sdFInTerID = "FInterId";
+            string FBillNo = "FBillNo";
             string FinRgl = "@FinRgl";
             string FPlanType = "@FPlanType";
             string FPlanDate = "@FPlanDate";
