@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
 
         public override int GetTypeIDByUserCode(string busercode, string logincode, string fullname, string DBName)
         {
-            return DbHelperSQL.GetsingleByInt(DBName, "select count(1) from BillAndSort where TypeID=150 and UniqueID=@0 and (FullName like @1+'%' or code like @1+'%')", busercode ?? "", fullname ?? "", logincode ?? "");
+            return DbHelperSQL.GetsingleByInt(DBName, "select count(1) from BillAndSort where TypeID=150 and UniqueID=@0 and (FullName like @1+'%' or code like @2+'%')", busercode ?? "", fullname ?? "", logincode ?? "");
         }
 
         public override int GetNumByBUserCode(string busercode, string DBName)
