@@ -28,7 +28,7 @@ namespace DBUtility.WEBEditionName
 			{
 				if (state == "0")
 				{
-					s1 = SingletonHolder0746.Join(s1, "STATE=1 OR (STATE IS NULL)");
+					s1 = SingletonHolder0746.Join(s1, "STATE=0 OR (STATE IS NULL)");
 				}
 				else
 				{
