@@ -121,7 +121,7 @@ namespace DBUtility.WEBEditionName
                 wherestr += IntegratedSQLWhereStr(wherestr.ToString(), "BussinessInfo.Backup2", etypeID, "&");
             }
 
-            string SqlRecordCount = string.Format(DotNetToSqlServerEnumTools.CustomerWhereStrToSqlStr(wherestr));
+            string SqlRecordCount = string.Format(" select count(1) from ( " + DotNetToSqlServerEnumTools.CustomerWhereStrToSqlStr(wherestr) + " ) as BussinessInfo ");
 
             count = Convert.ToInt32(User.Common.Query(CurDBUser.FillConnValue(DBName), SqlRecordCount));
 

@@ -7,9 +7,9 @@ namespace DBUtility.WEBEditionName
     {
         internal static class Common
         {
-            public static DataSet Query(string connection, string sql)
+            public static object Query(string connection, string sql)
             {
-                return Ado.Set(connection, sql);
+                return Ado.Value(connection, sql);
             }
 
             public static DataTable QueryTable(string connection, string sql)
