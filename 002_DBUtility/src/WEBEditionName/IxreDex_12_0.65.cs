@@ -105,7 +105,11 @@ namespace DBUtility.WEBEditionName
                         }
                     }
 
-                    strCondition = strCondition.Remove(strCondition.LastIndexOf(StringResources.GetString(1308195)));
+                    int idxLast = strCondition.LastIndexOf(StringResources.GetString(1308195));
+                    if (idxLast >= 0)
+                    {
+                        strCondition = strCondition.Remove(idxLast);
+                    }
                 }
 
                 using (DbContext dbCq = CommParams.GetCommParams().commContext(model.Company))
