@@ -86,7 +86,11 @@ namespace DBUtility.WEBEditionName
                             }
                         }
                     }
-                    strWhere = strWhere.Remove(strWhere.LastIndexOf(StringResources.GetString(1308195)));
+                    int idxLast = strWhere.LastIndexOf(StringResources.GetString(1308195));
+                    if (idxLast >= 0)
+                    {
+                        strWhere = strWhere.Remove(idxLast);
+                    }
                 }
                 using (DbContext dbcontctERPDB = ContextFactory.Instance.ConnectERPData(model.ConfigSettings))
                 {

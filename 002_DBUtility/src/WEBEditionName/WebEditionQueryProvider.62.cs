@@ -76,7 +76,11 @@ namespace DBUtility.WEBEditionName
                             cLiBangStateValue = string.Concat(cLiBangStateValue, string.Format(StringResources.GetString(isSigned ? 2292124 : 2292205)));
                         }
                     }
-                    cLiBangStateValue = cLiBangStateValue.Remove(cLiBangStateValue.LastIndexOf(StringResources.GetString(1308195)));
+                    int idxLast = cLiBangStateValue.LastIndexOf(StringResources.GetString(1308195));
+                    if (idxLast >= 0)
+                    {
+                        cLiBangStateValue = cLiBangStateValue.Remove(idxLast);
+                    }
                 }
                 using (DbContext _RENMEVELContext = new DbContext(ConfigurationSet.GetInstance().DBIndex("RENMEVEL"), LoggingSessionInfo.CurrentUser))
                 {
