@@ -49,14 +49,14 @@ namespace DBUtility.WEBEditionName
             sb.Append("");
             if (where.Trim().Length > 0)
             {
-                sb.Append(string.Format(@",AuthenticationPower where {0} order by {1}", where, where));
+                sb.Append(string.Format(@",AuthenticationPower where {0}", where));
             }
 
             string t1 = @"select * from (select row_number() over (order by 对象编码 asc) as '__RN',* from(select dbo.getstaffId(loginid)对象编码,比较类型,j.loginid 登录名,staffName 对象名称,perms+'\'+0px as perms from AuthenticationPower j join UserLogin b on b.LoginID=j.loginid)t)t1" + sb.ToString();
-            count = Convert.ToInt32(DbHelperSQL.GetSingle(SqlConfig(DBName), t1));
+            count = Convert.ToInt32(DbHelperSQL.GetSingle(SqlConfig(DBName), "select count(*) from (" + t1 + ")c"));
 
             var sql = new StringBuilder();
-            sql.Append(string.Format(@" select * from t1 where __RN>{0} and __RN<{1} ORDER BY {2}", page + 1, page + pagesize, sb.ToString()));
+            sql.Append(string.Format(@" select * from ({2})t2 where __RN>{0} and __RN<={1} ORDER BY __RN", page, page + pagesize, t1));
             return DbHelperSQL.Query(SqlConfig(DBName), sql.ToString()).Tables[0];
         }
 
@@ -120,7 +120,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override DataTable GetRightsGroup(string DBName, int pagesize, int page, ref int count)
         {
-            string t1 = string.Format(@"select * from (select row_number() over (order by id desc) as '__RN',* from rightsGroup)t1 where __RN>{0} and __RN<{1} ", page, page + pagesize);
+            string t1 = string.Format(@"select * from (select row_number() over (order by id desc) as '__RN',* from rightsGroup)t1 where __RN>{0} and __RN<={1} ", page, page + pagesize);
             string t2 = string.Format(@"select count(*) from (select row_number() over (order by id desc) as '__RN',* from rightsGroup)t1");
             count = Convert.ToInt32(DbHelperSQL.GetSingle(SqlConfig(DBName), t2));
             return DbHelperSQL.Query(SqlConfig(DBName), t1).Tables[0];
@@ -159,13 +159,13 @@ namespace DBUtility.WEBEditionName
         public override bool DelLimitGroup(string id, string DBName)
         {
             string sql = string.Format(@"select count(1)记录数 from UserLogin where 权限组ID='{0}'", SqlEscape(id));
-            if (DbHelperSQL.ExecuteSql(SqlConfig(DBName), sql) > 0)
+            if (Convert.ToInt32(DbHelperSQL.GetSingle(SqlConfig(DBName), sql)) > 0)
             {
                 sql = string.Format(@"update UserLogin set 权限组ID=(select top(1)ID from rightsGroup where 名称编码='系统管理员') where 权限组ID='{0}'", SqlEscape(id));
                 int i = DbHelperSQL.ExecuteSql(SqlConfig(DBName), sql);
-                return false;
             }
-            return true;
+            sql = string.Format(@"delete from rightsGroup where ID='{0}'", SqlEscape(id));
+            return DbHelperSQL.ExecuteSql(SqlConfig(DBName), sql) > 0;
         }
 
         /// <summary>
@@ -222,7 +222,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetRightsByRightsGroupId(string id, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(string.Format(@"select top(1)isnull(btypeid,'') className  from  rightsgroup where id='{0}' and length(btypeid)=12", SqlEscape(id)));
+            strSql.Append(string.Format(@"select top(1)isnull(btypeid,'') className  from  rightsgroup where id='{0}' and len(btypeid)=12", SqlEscape(id)));
             return DbHelperSQL.Query(SqlConfig(DBName), strSql.ToString()).Tables[0];
         }
 
