@@ -334,5 +334,18 @@ namespace BackEnd.Tests
             Assert.Equal(1, (int)reply["Code"]);
             Assert.StartsWith("The service at http://127.0.0.1:8081/CATEGORY did not answer", (string)reply["Msg"]);
         }
+
+        // RALMEVELManage 6c in edition ElvaRex_3 (View_ERP_Supplier_Sales): a phone filter keeps only the rows whose phone holds it.
+        [Fact]
+        public void TheCollectionInfoListOfEditionElvaRex3FiltersByPhone()
+        {
+            var elva = new Browser(host);
+            elva.Post("Login/FormsAuthen", Browser.Login.Replace("ERPA8Top_98_3", "ElvaRex_3"));
+            string id = Unique("cqj-s");
+            host.Sql("TESTDB", "create table if not exists View_ERP_Supplier_Sales(AuthorName nvarchar(50), Tel nvarchar(50), Supplier_LinkTel nvarchar(50), SupplierAddress nvarchar(50))");
+            host.Sql("TESTDB", "insert into View_ERP_Supplier_Sales values('" + id + "', '5550001', '', ''), ('" + id + "', '7770001', '', '')");
+            var list = JObject.Parse((string)JToken.Parse(elva.Post("RALMEVELManage/GetCollectionInfoList", Form("fullname", id, "loginname", "555", "usercode", "", "pagesize", "10", "page", "0"))));
+            Assert.Equal("5550001", (string)Assert.Single((JArray)list["Rows"])["Tel"]);
+        }
     }
 }
