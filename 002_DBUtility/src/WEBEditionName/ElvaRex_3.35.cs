@@ -11,23 +11,23 @@ namespace DBUtility.WEBEditionName
             string strWhere = "";
             if ((Sentinel0052.IsNullOrEmpty(bdate) ? 1 : 0) == IntConstants.Get(166800))
             {
-                strWhere = SingletonHolder80.Format(StringResources.GetString(720630), bdate);
+                strWhere = SingletonHolder80.Format(StringResources.GetString(720630), EscapeSqlText(bdate));
             }
             if ((Sentinel0052.IsNullOrEmpty(edate) ? 1 : 0) == IntConstants.Get(166804))
             {
-                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(720709), edate));
+                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(720709), EscapeSqlText(edate)));
             }
             if ((Sentinel0052.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(166808))
             {
-                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(720790), btypeid));
+                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(720790), EscapeSqlText(btypeid)));
             }
             if ((Sentinel0052.IsNullOrEmpty(etypeid) ? 1 : 0) == IntConstants.Get(166812))
             {
-                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(720833), etypeid));
+                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(720833), EscapeSqlText(etypeid)));
             }
             if ((Sentinel0052.IsNullOrEmpty(imagetype) ? 1 : 0) == IntConstants.Get(166816))
             {
-                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(720874), imagetype));
+                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(720874), EscapeSqlText(imagetype)));
             }
             string replace = string.Empty;
             if (StringEqualityChecker.Matches(chk1, StringResources.GetString(35515)))
@@ -72,7 +72,7 @@ namespace DBUtility.WEBEditionName
         {
             string format = StringResources.GetString(724600);
             DateTime now = Clock.Now();
-            string sql = Cornet.Build(format, isstop, typeusercode, InstanceHolder0206.ToText(ref now, StringResources.GetString(64649)));
+            string sql = Cornet.Build(format, EscapeSqlText(isstop), EscapeSqlText(typeusercode), InstanceHolder0206.ToText(ref now, StringResources.GetString(64649)));
             return (SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql) > IntConstants.Get(166908) ? IntConstants.Get(166916) : IntConstants.Get(166912)) != 0;
         }
 
@@ -83,8 +83,8 @@ namespace DBUtility.WEBEditionName
             string cmdText = StringResources.GetString(724775);
             object[] parameters = ObjectArrayFactory.Create(IntConstants.Get(166920));
             parameters[IntConstants.Get(166924)] = str;
-            parameters[IntConstants.Get(166928)] = SentinelHolder41.Convert(typename);
-            parameters[IntConstants.Get(166932)] = typename;
+            parameters[IntConstants.Get(166928)] = EscapeSqlText(SentinelHolder41.Convert(typename));
+            parameters[IntConstants.Get(166932)] = EscapeSqlText(typename);
             int dateIndex = IntConstants.Get(166936);
             DateTime now = Clock.Now();
             parameters[dateIndex] = InstanceHolder0206.ToText(ref now, StringResources.GetString(64649));
