@@ -15,8 +15,8 @@ namespace DBUtility.WEBEditionName
             string sqlbuilder = StringResources.GetString(724775);
             object[] p = ObjectArrayFactory.CreateArray(IntConstants.Get(236456));
             p[IntConstants.Get(236460)] = id;
-            p[IntConstants.Get(236464)] = SentinelHolder41.Encode(typename);
-            p[IntConstants.Get(236468)] = typename;
+            p[IntConstants.Get(236464)] = EscapeSqlText(SentinelHolder41.Encode(typename));
+            p[IntConstants.Get(236468)] = EscapeSqlText(typename);
             System.DateTime now = Clock.Now();
             p[IntConstants.Get(236472)] = InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649));
 
