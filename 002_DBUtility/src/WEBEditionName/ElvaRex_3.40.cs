@@ -173,10 +173,10 @@ namespace DBUtility.WEBEditionName
             str1.AppendFormat(" left join PtypePics{0} as sp on sp.PtypeID = p.TypeID",DBName);
             str1.AppendFormat(" left join ptypeAlarmSet at{0} on p.TypeID=at{0}.TypeId",DBName);
             str1.AppendFormat(" left join ptypedevelRow pd on t.ptypeId=pd.typeid",DBName);
-            str1.AppendFormat(" left join cType c1{0} on c1.cTypeID=p.cTypeID", DBName);
-            str1.AppendFormat(" left join Storehouse s{0} on   s.storehouseid = t.ptypeId", DBName);
-            str1.AppendFormat(" left join CusFi v{0} on v.CusID = t.ptypeId", DBName);
-            str1.AppendFormat(" left join PtypePics pp{0} on pp.PtypeID=t.ptypeId ", DBName);
+            str1.AppendFormat(" left join cType c1 on c1.cTypeID=p.cTypeID", DBName);
+            str1.AppendFormat(" left join Storehouse s on   s.storehouseid = t.ptypeId", DBName);
+            str1.AppendFormat(" left join CusFi v on v.CusID = t.ptypeId", DBName);
+            str1.AppendFormat(" left join PtypePics pp on pp.PtypeID=t.ptypeId ", DBName);
 
             if (pageSize > 0)
             {
@@ -192,10 +192,10 @@ namespace DBUtility.WEBEditionName
                 str11.AppendFormat(") as t left join Ptype{0} p on t.ptypeId =p.TypeID",DBName);
                 str11.AppendFormat(" left join PtypePics{0} as sp on sp.PtypeID=p.TypeID",DBName);
                 str11.AppendFormat(" left join ptypeAlarmSet at{0} on p.TypeID=at{0}.TypeId",DBName);
-                str11.AppendFormat(" left join ptypedevelRow pd{0} on t.ptypeId=pd.typeid",DBName);
-                str11.AppendFormat(" left join Storehouse s{0} on   s.storehouseid = t.ptypeId", DBName);
-                str11.AppendFormat(" left join CusFi v{0} on v.CusID = t.ptypeId", DBName);
-                str11.AppendFormat(" left join PtypePics pp{0} on pp.PtypeID=t.ptypeId ", DBName);
+                str11.AppendFormat(" left join ptypedevelRow pd on t.ptypeId=pd.typeid",DBName);
+                str11.AppendFormat(" left join Storehouse s on   s.storehouseid = t.ptypeId", DBName);
+                str11.AppendFormat(" left join CusFi v on v.CusID = t.ptypeId", DBName);
+                str11.AppendFormat(" left join PtypePics pp on pp.PtypeID=t.ptypeId ", DBName);
             
                 str13.AppendFormat("  where 1=1  {0} ",surwhere.ToString());
 
