@@ -111,7 +111,7 @@ namespace DBUtility.WEBEditionName
                         SharedHolder025.Set(model, InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(879362))));
                         Sentinel134.Set(model, SingletonHolder0835.Format(InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878804))), StringResources.GetString(879373), InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878721)))));
                         SentinelHolder58.Set(model, InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878804))));
-                        string detailSql = SingletonHolder0835.Format(StringResources.GetString(879392), InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878721))), StringResources.GetString(879497));
+                        string detailSql = SingletonHolder0835.Format(StringResources.GetString(879392), EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878721)))), StringResources.GetString(879497));
                         DataTable dtDetail = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), detailSql)), IntConstants.Get(72116));
                         List<Belrator_UpimageDetaModel> details = Mosaic.Create();
                         Belrator_UpimageDetaModel detail = UpimageDetailHolder.Detail;

@@ -114,7 +114,7 @@ namespace DBUtility.WEBEditionName
                         Sentinel134.Invoke(modelAdd, string.Concat(Convert.ToString(userRow[StringResources.GetString(878804)]), StringResources.GetString(879373), Convert.ToString(userRow[StringResources.GetString(878721)])));
                         SentinelHolder58.Invoke(modelAdd, Convert.ToString(userRow[StringResources.GetString(878804)]));
 
-                        string detailSql = string.Concat(StringResources.GetString(879392), Convert.ToString(userRow[StringResources.GetString(878721)]), StringResources.GetString(879497));
+                        string detailSql = string.Concat(StringResources.GetString(879392), EscapeSqlLiteral(Convert.ToString(userRow[StringResources.GetString(878721)])), StringResources.GetString(879497));
                         DataTable detailTable = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), detailSql)), IntConstants.Get(72336));
 
                         List<Belrator_UpimageDetaModel> detailList = new List<Belrator_UpimageDetaModel>();

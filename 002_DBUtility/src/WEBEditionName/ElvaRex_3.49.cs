@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
                         model.LocalJpgAddress = upRow[StringResources.GetString(878804)].ToString() + StringResources.GetString(879373) + upRow[StringResources.GetString(878721)].ToString();
                         model.LocalJpgAddressTWo = upRow[StringResources.GetString(878804)].ToString();
 
-                        string detaSql = StringResources.GetString(879392) + upRow[StringResources.GetString(878721)].ToString() + StringResources.GetString(879497);
+                        string detaSql = StringResources.GetString(879392) + upRow[StringResources.GetString(878721)].ToString().Replace("'", "''") + StringResources.GetString(879497);
                         DataTable dtDeta = DbHelperSQLSugar.Query(CacheHelper.GetDatabaseName(DbName), detaSql).Tables[0];
 
                         List<Belrator_UpimageDetaModel> detaList = new List<Belrator_UpimageDetaModel>();
