@@ -28,7 +28,7 @@ namespace DBUtility.WEBEditionName
             _ondutyname[IntConstants.Get(71716)] = StringResources.GetString(879528);
             _ondutyname[IntConstants.Get(71720)] = ondutyonoff;
             _ondutyname[IntConstants.Get(71724)] = StringResources.GetString(879684);
-            _ondutyname[IntConstants.Get(71728)] = eTypeid;
+            _ondutyname[IntConstants.Get(71728)] = EscapeSqlLiteral(eTypeid);
             _ondutyname[IntConstants.Get(71732)] = StringResources.GetString(880336);
 
             string appcolumn = SelfHolder034.Build(_ondutyname);
@@ -69,25 +69,25 @@ namespace DBUtility.WEBEditionName
                     SentinelHolder109.Append(strWhere, StringResources.GetString(878454));
                     string[] rowValues = StringArrayFactory.CreateArray(IntConstants.Get(71764));
                     rowValues[IntConstants.Get(71768)] = StringResources.GetString(878678);
-                    rowValues[IntConstants.Get(71772)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878701)));
+                    rowValues[IntConstants.Get(71772)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878701))));
                     rowValues[IntConstants.Get(71776)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71780)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878712)));
+                    rowValues[IntConstants.Get(71780)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878712))));
                     rowValues[IntConstants.Get(71784)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71788)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878721)));
+                    rowValues[IntConstants.Get(71788)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878721))));
                     rowValues[IntConstants.Get(71792)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71796)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878738)));
+                    rowValues[IntConstants.Get(71796)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878738))));
                     rowValues[IntConstants.Get(71800)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71804)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878753)));
+                    rowValues[IntConstants.Get(71804)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878753))));
                     rowValues[IntConstants.Get(71808)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71812)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878770)));
+                    rowValues[IntConstants.Get(71812)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878770))));
                     rowValues[IntConstants.Get(71816)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71820)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(692554)));
+                    rowValues[IntConstants.Get(71820)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(692554))));
                     rowValues[IntConstants.Get(71824)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71828)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878789)));
+                    rowValues[IntConstants.Get(71828)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878789))));
                     rowValues[IntConstants.Get(71832)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71836)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878770)));
+                    rowValues[IntConstants.Get(71836)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878770))));
                     rowValues[IntConstants.Get(71840)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71844)] = eTypeid;
+                    rowValues[IntConstants.Get(71844)] = EscapeSqlLiteral(eTypeid);
                     rowValues[IntConstants.Get(71848)] = StringResources.GetString(64606);
                     SentinelHolder109.Append(strWhere, SelfHolder034.Build(rowValues));
                 }
