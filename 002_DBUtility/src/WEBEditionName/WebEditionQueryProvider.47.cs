@@ -80,7 +80,7 @@ namespace DBUtility.WEBEditionName
                 string fromStr = "from CRMNameCodeName CN left join (select CustomerID as 客户编码,Name as 名称,AreaCode as 区域编码,AreaName as 区域名称,LevelCode as 客户级别编码,LevelName as 级别名称"
                     + ",VisitEmpID,VisitEmpCode as 拜访人员,BeginVisitTime,EndVisitTime,OPID,VisitEmpName as 拜访业务员 from vCRM_CustomerVisitMaster) CV on CN.客户编码 = CV.客户编码 where ((1=1{1}) and (({0})))";
                 string strSql = string.Format("select count(*) " + fromStr + "; select * from (select ROW_NUMBER() over (order by CV.区域编码, CN.客户编码) as ORDERID, CN.*,CV.[名称] as 区域名称,CV.[级别名称] as 客户级别名称 " + fromStr
-                    + ") T where ORDERID between {2} and {3} order by ORDERID", searchData, whereStr, page, page + pageSize - 1);
+                    + ") T where ORDERID between {2} and {3} order by ORDERID", searchData, whereStr, (page - 1) * pageSize + 1, page * pageSize);
 
                 dt = db.QueryTables(strSql, null, null, null, CommandType.Text);
 
