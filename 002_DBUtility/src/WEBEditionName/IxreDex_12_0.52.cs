@@ -73,6 +73,12 @@ namespace DBUtility.WEBEditionName
             {
                 attr = StringResources.GetString(39445);
             }
+            billType = EscapeSqlLiteral(billType);
+            accountBill = EscapeSqlLiteral(accountBill);
+            billID = EscapeSqlLiteral(billID);
+            guid = EscapeSqlLiteral(guid);
+            volume = EscapeSqlLiteral(volume);
+            weight = EscapeSqlLiteral(weight);
 
             string sql = StringResources.GetString(3556091);
             object[] parms = ObjectArrayFactory.CreateArray(IntConstants.Get(212820));
