@@ -124,7 +124,7 @@ namespace DBUtility.WEBEditionName
             string searchWhere = "";
             if ((Holders.Sentinel0052.IsNullOrEmpty(searchUserName) ? 1 : 0) == Holders.IntConstants.Get(180436))
             {
-                searchWhere = Holders.SingletonHolder0655.Replace(searchWhere, Holders.StringResources.GetString(1196293), searchUserName, Holders.StringResources.GetString(396578));
+                searchWhere = Holders.SingletonHolder0655.Replace(searchWhere, Holders.StringResources.GetString(1196293), EscapeSqlLiteral(searchUserName), Holders.StringResources.GetString(396578));
             }
             string sqlCount = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1196340), searchWhere);
             total = (int)Holders.SingletonHolder0104.ExecuteScalar(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sqlCount);
