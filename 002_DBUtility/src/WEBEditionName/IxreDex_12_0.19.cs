@@ -152,7 +152,7 @@ namespace DBUtility.WEBEditionName
 
             if (flag)
             {//记录访问日志
-                strSql = string.Format(@"insert into WLT_AccessLog(LogType,State,UserLoginID,Comment,CreateTime) values('AddLimitGroup','User_Add','{1}','添加权限编码{0}',GETDATE())", limitCode, LoginID);
+                strSql = string.Format(@"insert into WLT_AccessLog(LogType,State,UserLoginID,Comment,CreateTime) values('AddLimitGroup','User_Add','{1}','添加权限编码{0}',GETDATE())", SqlText(limitCode), LoginID);
                 int i = DbHelperSQL.ExecuteSql(PathHelper.CallHistoryDBNameByGuid(DBName), strSql);
             }
             return flag;
