@@ -122,8 +122,8 @@ namespace DBUtility.WEBEditionName
 
         public override bool EditLimitGroup(string LimitId, string limitCode, string limitName, string comment, string DBName)
         {
-            string strSql = @"Update Systemsetleft set LimitCode ={0} ,LimitName={1},comment={2} where LimitID={3}";
-            strSql = string.Format(strSql, limitCode, limitName, comment, LimitId);
+            string strSql = @"Update Systemsetleft set LimitCode ='{0}' ,LimitName='{1}',comment='{2}' where LimitID={3}";
+            strSql = string.Format(strSql, SqlText(limitCode), SqlText(limitName), SqlText(comment), LimitId);
 
             return DbHelperSQL.ExecuteSql(PathHelper.CallHistoryDBNameByGuid(DBName), strSql) > Define.FAIL;
         }
@@ -160,10 +160,10 @@ namespace DBUtility.WEBEditionName
 
         public override bool ExistEditLimitGroup(string LimitId, string limitCode, string limitName, string DBName)
         {
-            string strSql = @"select count(0) from Systemsetleft where (LimitCode={0} or LimitName={1}) and LimitId!={2} ";
+            string strSql = @"select count(0) from Systemsetleft where (LimitCode='{0}' or LimitName='{1}') and LimitId!={2} ";
             return int.Parse(DbHelperSQL.GetSingle(
                            PathHelper.CallHistoryDBNameByGuid(DBName)
-                            , string.Format(strSql, limitCode, limitName, LimitId)).ToString()) > Define.FAIL;
+                            , string.Format(strSql, SqlText(limitCode), SqlText(limitName), LimitId)).ToString()) > Define.FAIL;
         }
 
         public override DataTable GetFastSetRightsGroup(string DBName)
