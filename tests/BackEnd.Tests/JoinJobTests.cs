@@ -57,5 +57,18 @@ namespace BackEnd.Tests
             Assert.Equal(2, (int)answer["total"]);
             Assert.Equal("u2", (string)((JArray)answer["rows"]).Single()["loginid"]);
         }
+
+        // The same job in edition IxreDex_12_0 (the managers of WLT_UserLimit, newest RecordState first): page is a row offset.
+        [Fact]
+        public void TheUserRightsListOfEditionIxreDex_12_0AnswersThePageAskedForAndTheTotal()
+        {
+            var ixre = new Browser(host);
+            ixre.Post("Login/FormsAuthen", Browser.Login.Replace("ERPA8Top_98_3", "IxreDex_12_0"));
+            host.Sql("TESTDB", "create table WLT_UserLimit(UserGUID nvarchar(50), UserLoginID nvarchar(50), Password nvarchar(50), UserName nvarchar(50), Email nvarchar(50), IsMgr nvarchar(10), CompanyGUID nvarchar(50), DeptGUID nvarchar(50), RecordState int, LimitsInfo nvarchar(50), DeptID nvarchar(50), JobGUID nvarchar(50), DeptJC nvarchar(50), JobID nvarchar(50), DeptNO nvarchar(50), UserLevel nvarchar(50), CompanyName nvarchar(50))");
+            host.Sql("TESTDB", "insert into WLT_UserLimit(UserLoginID, IsMgr, RecordState) values('m1', '1', 1), ('m3', '1', 3), ('m2', '1', 2), ('s1', '0', 4), ('gone', '1', 0)");
+            var answer = JObject.Parse(ixre.Post("WLTManage/GetUserRightsList", "pagesize=1&page=1"));
+            Assert.Equal(3, (int)answer["total"]);
+            Assert.Equal("m2", (string)((JArray)answer["rows"]).Single()["UserLoginID"]);
+        }
     }
 }
