@@ -486,5 +486,22 @@ namespace BackEnd.Tests
                     Assert.Contains(latin.GetString(Encoding.Unicode.GetBytes(text)), file);
             }
         }
+
+        // Group 4d: attendance teams in edition IxreDex_12_0: a deleted team and its members stay deleted.
+        [Fact]
+        public void ADeletedTeamOfEditionIxreDex_12_0StaysDeleted()
+        {
+            string team = NewId();
+            var ixre = new Browser(host);
+            ixre.Post("Login/FormsAuthen", Browser.Login.Replace("ERPA8Top_98_3", "IxreDex_12_0"));
+            host.Sql("TESTDB", "create table if not exists T_TeamPerson(TeamNumber nvarchar(50))");
+            host.Sql("TESTDB", "create table if not exists T_Team(TeamNumber nvarchar(50))");
+            host.Sql("TESTDB", "create table if not exists T_Person(Number nvarchar(50), Warrant nvarchar(50), Department nvarchar(50))");
+            host.Sql("TESTDB", "insert into T_TeamPerson values('" + team + "')");
+            host.Sql("TESTDB", "insert into T_Team values('" + team + "')");
+            ixre.Post("WLTManage/DelTeam", "perid=" + team);
+            Assert.Equal(0, Convert.ToInt32(host.Query("TESTDB", "select count(*) from T_Team where TeamNumber='" + team + "'")));
+            Assert.Equal(0, Convert.ToInt32(host.Query("TESTDB", "select count(*) from T_TeamPerson where TeamNumber='" + team + "'")));
+        }
     }
 }
