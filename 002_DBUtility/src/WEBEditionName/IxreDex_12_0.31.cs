@@ -24,11 +24,11 @@ namespace DBUtility.WEBEditionName
             string time = string.Empty;
             if (!string.IsNullOrEmpty(starttime) && !string.IsNullOrEmpty(endtime))
             {
-                time = time + StringResources.GetString(716941) + starttime + StringResources.GetString(366979) + endtime + StringResources.GetString(28787);
+                time = time + StringResources.GetString(716941) + EscapeSqlLiteral(starttime) + StringResources.GetString(366979) + EscapeSqlLiteral(endtime) + StringResources.GetString(28787);
             }
             if (!string.IsNullOrEmpty(employee))//查询某一员工或全部员工的查询语句
             {
-                time = time + StringResources.GetString(717040) + employee + StringResources.GetString(18361);
+                time = time + StringResources.GetString(717040) + EscapeSqlLiteral(employee) + StringResources.GetString(18361);
             }
             StringBuilder str = new StringBuilder();
             string tableName = StringResources.GetString(717073);
@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
             {
                 if (employeeid.Length > 0)
                 {
-                    str.Append(StringResources.GetString(720004) + employeeid + StringResources.GetString(28787));
+                    str.Append(StringResources.GetString(720004) + EscapeSqlLiteral(employeeid) + StringResources.GetString(28787));
                 }
             }
 
@@ -81,17 +81,17 @@ namespace DBUtility.WEBEditionName
             {
                 if (starttime.Length > IntConstants.Get(202408))
                 {
-                    str.Append(StringResources.GetString(1971965) + starttime + StringResources.GetString(28787));
+                    str.Append(StringResources.GetString(1971965) + EscapeSqlLiteral(starttime) + StringResources.GetString(28787));
                 }
                 else
                 {
-                    str.Append(StringResources.GetString(3344538) + starttime + StringResources.GetString(617156) + starttime + StringResources.GetString(280160));
+                    str.Append(StringResources.GetString(3344538) + EscapeSqlLiteral(starttime) + StringResources.GetString(617156) + EscapeSqlLiteral(starttime) + StringResources.GetString(280160));
                 }
             }
 
             if (!string.IsNullOrEmpty(btypeid))
             {
-                str.Append(StringResources.GetString(720139) + btypeid + StringResources.GetString(18361));
+                str.Append(StringResources.GetString(720139) + EscapeSqlLiteral(btypeid) + StringResources.GetString(18361));
             }
 
             str.Append(StringResources.GetString(1972059));
