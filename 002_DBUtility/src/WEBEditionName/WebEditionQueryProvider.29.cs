@@ -17,9 +17,9 @@ namespace DBUtility.WEBEditionName
                 string[] sins = StringArrayFactory.Create(IntConstants.Get(104824));
                 sins[IntConstants.Get(104828)] = strSqlWhere;
                 sins[IntConstants.Get(104832)] = StringResources.GetString(716941);
-                sins[IntConstants.Get(104836)] = InstanceHolder0247.Format(starttime);
+                sins[IntConstants.Get(104836)] = EscapeSqlLiteral(starttime);
                 sins[IntConstants.Get(104840)] = StringResources.GetString(366979);
-                sins[IntConstants.Get(104844)] = InstanceHolder0247.Format(endtime);
+                sins[IntConstants.Get(104844)] = EscapeSqlLiteral(endtime);
                 sins[IntConstants.Get(104848)] = StringResources.GetString(28787);
                 strSqlWhere = SelfHolder034.Build(sins);
             }
