@@ -25,10 +25,13 @@ namespace DBUtility.WEBEditionName
             }
             if ((Sentinel0052.IsNullOrEmpty(etypeid) ? 1 : 0) == IntConstants.Get(101948))
             {
+                etypeid = EscapeSqlLiteral(etypeid);
                 turnOverwhere = SingletonHolder0655.Replace(turnOverwhere, StringResources.GetString(617066), etypeid, StringResources.GetString(18361));
             }
             if ((Sentinel0052.IsNullOrEmpty(begindate) ? IntConstants.Get(101956) : ((Sentinel0052.IsNullOrEmpty(enddate) ? 1 : 0) == IntConstants.Get(101952) ? 1 : 0)) != 0)
             {
+                begindate = EscapeSqlLiteral(begindate);
+                enddate = EscapeSqlLiteral(enddate);
                 string[] strings = StringArrayFactory.CreateArray(IntConstants.Get(101960));
                 strings[IntConstants.Get(101964)] = typeWhere;
                 strings[IntConstants.Get(101968)] = StringResources.GetString(617099);
