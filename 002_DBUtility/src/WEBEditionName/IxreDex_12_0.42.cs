@@ -133,9 +133,10 @@ namespace DBUtility.WEBEditionName
 				stringBuilder.Append("begin ");
 				stringBuilder.Append("select @ProductID = ProductID,@PTypeID = PTypeID from HyperPtype where BillNumberID=@BillNumberID and PTypeID=@ProductID and Qty>0 ");
 				stringBuilder.Append("select @price = price from BTypePtype(nolock) where PTypeID = @ProductID ");
+				stringBuilder.Append("set @Promo14 = null ");
 				stringBuilder.Append("select top 1 @Promo14 = Promotion,@Promo15 = PromoType  from HyperPtype where BillNumberID=@BillNumberID and ProductID=@ProductID  ");
 				stringBuilder.Append("and cast(CONVERT(varchar(100), LastUpdateTime, 23) AS datetime) between PromoStartDate and PromoEndDate and Promotion>0  and not exists(select 1 from BTypePtype(nolock) where PTypeID = @ProductID and Type=4) order by Promotion  ");
-				stringBuilder.Append("if @Promo14>0 ");
+				stringBuilder.Append("if @Promo14>0 begin ");
 				stringBuilder.Append("select @Promo13 = StartTime + '-' + EndTime,@Promo2 = Monday,@Promo3 = Tuesday, ");
 				stringBuilder.Append("@Promo4 = Wednesday,@Promo5 = Thursday,@Promo6 = Friday,@Promo7 = Saturday,@Promo8 = Day,@Promo9 = Week,@Promo10 = Days,@Promo11 = @Months,@Promo12 = @Years, ");
 				stringBuilder.Append("@Promo1 = @price*HONMajor/100,@SchemeType = SchemeType,@SchemeID = SchemeID,@ConextCode = ConextCode,@qty = @qty, ");
@@ -186,8 +187,8 @@ namespace DBUtility.WEBEditionName
 				stringBuilder.Append("GETDATE(), ");
 				stringBuilder.Append("GETDATE(), ");
 				stringBuilder.Append("'admin', ");
-				stringBuilder.Append("GETDATE())fetch next from my_cursor into @ProductID,@PTypeID,@tid,@TCode end close my_cursor deallocate my_cursor end");
-				DBHelperSQLP.ExecuteNonQuery(UseDatabase(DBName) + stringBuilder.ToString());
+				stringBuilder.Append("GETDATE()) end fetch next from my_cursor into @ProductID,@PTypeID,@tid,@TCode end close my_cursor deallocate my_cursor end");
+				DBHelperSQLP.ExecuteNonQuery(UseDatabase(DBName) + "exec('" + stringBuilder.ToString().Replace("'", "''") + "')");
 				return true;
 			}
 			return false;
@@ -195,15 +196,15 @@ namespace DBUtility.WEBEditionName
 		public override System.Data.DataTable SavePromoGive(ref int count, string btypeid, string billNid, int pagesize, int page, string DBName, string BillType, string TypeUseruuID)
 		{
 			reg_lock(DBName);
-			if ((btypeid == null ? 0 : btypeid.Length) == 0)
+			if ((btypeid == null ? 0 : btypeid.Length) > 0)
 			{
 				Determine_sales_Num_Price(btypeid, billNid, DBName, BillType, TypeUseruuID);
 			}
 			string format = "begin select ROW_NUMBER()OVER(ORDER BY BillNumberID desc) AS RowNumber , BillNumberID,BTypeID,BType,case when BillType=3 then '退货' when BillType=4 then '盘点调整' when BillType=5 then '中转调整' when BillType=13 then '积分兑换' when billtype= 24 then '售出' when (BillType=19 or BillType=17) then '赠送' else '售出' end BillType,Amounts,BillDateTime into #PendPays4 from Paybilllog where billtype not in (4, 5) and typeuseruuid='{4}' and Transtatus in (0,2) order by BillDateTime desc  select  t.*,case when billtype= 24 then Amounts when (Billtype=19 or Billtype=17) then Amounts else Amounts end from #PendPays4 t  WHERE RowNumber BETWEEN {0}  and {1} AND billnumberid='{2}' and BillType='{3}' and BTypeId ='{4}' end";
 			object[] array = new object[]
 			{
-				pagesize,
-				page,
+				page + 1,
+				page + pagesize,
 				EscapeSql(billNid),
 				EscapeSql(BillType),
 				EscapeSql(TypeUseruuID)
