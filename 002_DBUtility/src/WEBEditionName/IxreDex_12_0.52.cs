@@ -131,7 +131,7 @@ namespace DBUtility.WEBEditionName
                 attr = StringResources.GetString(1530230);
             }
 
-            string sql = SlotHolder079.Hash(StringResources.GetString(2109685), attr, billID);
+            string sql = SlotHolder079.Hash(StringResources.GetString(2109685), attr, EscapeSqlText(billID));
             return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(212928));
         }
 
