@@ -9,6 +9,7 @@ namespace DBUtility.WEBEditionName
         {
             if (!string.IsNullOrEmpty(carLoadBillID))
             {
+                carLoadBillID = EscapeSqlLiteral(carLoadBillID);
                 string sql = StringResources.GetString(1019306) + carLoadBillID + StringResources.GetString(1020480);
                 DataTable carTable = SQLHelper.Query(SQLHelper.ConnOfDisSrv(DBName), sql).Tables[0];
 
@@ -80,6 +81,8 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
+                billID = EscapeSqlLiteral(billID);
+                billType = EscapeSqlLiteral(billType);
                 string sql = string.Format(StringResources.GetString(1023373), billID, billType);
                 DataTable table = SQLHelper.Query(SQLHelper.ConnOfDisSrv(DBName), sql).Tables[0];
                 string carIds = "";
