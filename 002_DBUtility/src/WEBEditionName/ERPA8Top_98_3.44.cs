@@ -11,6 +11,7 @@ namespace DBUtility.WEBEditionName
         {
             if (!string.IsNullOrEmpty(carLoadBillID))
             {
+                carLoadBillID = EscapeSqlLiteral(carLoadBillID);
                 string strSQL = string.Concat(StringResources.GetString(1019306), carLoadBillID, StringResources.GetString(1020480));
                 DataTable dtCarLoadEntry = SQLHelper.ExecuteDataset(SQLHelper.GetConnection(DBName), CommandType.Text, strSQL).Tables[0];
 
@@ -78,6 +79,8 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
+                billID = EscapeSqlLiteral(billID);
+                billType = EscapeSqlLiteral(billType);
                 string strFSql = string.Format(StringResources.GetString(1023373), billID, billType);
                 DataTable dt = SQLHelper.ExecuteDataset(SQLHelper.GetConnection(DBName), CommandType.Text, strFSql).Tables[0];
 
