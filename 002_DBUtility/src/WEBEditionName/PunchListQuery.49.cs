@@ -16,6 +16,8 @@ namespace DBUtility.WEBEditionName
         /// <param name="billType">调度的类型</param>
         public override void SetDispatchField(string billID, string billType, string carLoadBillID, string DBName)
         {
+            billID = EscapeSqlLiteral(billID);
+            billType = EscapeSqlLiteral(billType);
             string sql = string.Format(StringResources.GetString(1023373), billID, billType);
             DataTable dt = Helper.GetDataTable(ConnectUtil.ConnectionString(DBName), sql);
 
