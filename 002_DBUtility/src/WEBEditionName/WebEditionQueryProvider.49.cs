@@ -11,6 +11,7 @@ namespace DBUtility.WEBEditionName
         {
             if ((Sentinel0052.IsNullOrEmpty(carLoadBillID) ? 1 : 0) == IntConstants.Get(115060))
             {
+                carLoadBillID = EscapeSqlLiteral(carLoadBillID);
                 string detailsSelectSql = SingletonHolder0835.Format(StringResources.GetString(1019306), carLoadBillID, StringResources.GetString(1020480));
                 DataTable detailData = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), detailsSelectSql)), IntConstants.Get(115064));
                 string expenseSelectSql = SingletonHolder80.Format(StringResources.GetString(1020555), carLoadBillID);
@@ -152,6 +153,8 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
+                billID = EscapeSqlLiteral(billID);
+                billType = EscapeSqlLiteral(billType);
                 string sql = SlotHolder079.Hash(StringResources.GetString(1023373), billID, billType);
                 DataTable table = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(115352));
                 string resolvedTemplate = "";
