@@ -82,20 +82,10 @@ namespace DBUtility.WEBEditionName
             // The 1=1 lets every filter begin with " and".
             sbCol.Append(" from ptype left join  ptypepizhu on ptype.typeid=ptypepizhu.ptypeid left join  ptypecust on ptype.cpid=ptypecust.typeid left join ptypeansysetting on ptype.typeid=ptypeansysetting.ptypeid left join ptypeansysetting1 on ptype.typeid=ptypeansysetting1.ptypeid left join ptypename on ptypename.business_id=ptypeansysetting1.businessname where 1=1 " + strwhere);
 
-            StringBuilder strSql1 = new StringBuilder();
+            // Each call fills a new table of its own name, so its identity starts at 1, which the
+            // id-range paging below depends on.
             string tableName = "tmpPtypeStock_" + Guid.NewGuid().ToString("N");
-            string sqlExists = "select count(1) from sysobjects where name='" + tableName + "' and xtype='U'";
-            string exists = Convert.ToString(SQLHelper.GetSingleOtherDB(DBName, sqlExists, CommandType.Text));
-            // Dropping and recreating the table restarts the identity at 1 on every call, which
-            // the id-range paging below depends on.
-            if (exists == "1")
-            {
-                strSql1 = new StringBuilder();
-                strSql1.Append("drop table " + tableName);
-                SQLHelper.ExecuteSqlOtherDB(DBName, strSql1.ToString());
-            }
-
-            strSql1 = new StringBuilder();
+            StringBuilder strSql1 = new StringBuilder();
             strSql1.Append("create table " + tableName + "(id int identity(1,1) primary key,");
             strSql1.Append("a nvarchar(500),b nvarchar(500),c nvarchar(500),d nvarchar(500),");
             strSql1.Append("e nvarchar(500),f nvarchar(500),g nvarchar(500),h nvarchar(500),");
@@ -120,7 +110,7 @@ namespace DBUtility.WEBEditionName
             count = Convert.ToInt32(ds.Rows[0][0].ToString());
 
             // Paging relies on ids running from 1 with no gaps, which holds because the table is
-            // recreated just above. For example, pageSize 20 and page 3 return ids 41 to 60; a
+            // created just above. For example, pageSize 20 and page 3 return ids 41 to 60; a
             // page of 0 or less returns no rows.
             strSql = "declare @size int,@page int;select @size=" + pageSize.ToString() + ",@page=" + page.ToString() + ";select * from " + tableName + " where id>@size*(@page-1) and id<=@size*@page order by id";
             ds = SQLHelper.GetDataTableOtherDB(DBName, strSql, CommandType.Text);

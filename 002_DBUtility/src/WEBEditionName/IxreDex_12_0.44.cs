@@ -87,19 +87,9 @@ namespace DBUtility.WEBEditionName
             string commandText = @"select * from (select yds.artid,yds.arttbile,yds.arttcode,yds.arttno,yds.artzb1userid,yds.artzb1dsdcount,yds.artzb2userid,yds.artzb2dsdcount,yds.artzb3userid,yds.artzb3dsdcount,isnull(dss.artslyydscount,0) as artslyydscount,isnull(dsz.artzlyydscount,0) as artzlyydscount,isnull(ts.arttcount,0) as arttcount,ts.arttctype,ts.arttmemo,yds.arttcreatetime from SubcontractorYDSMain yds left join SubcontractorDSDSlMain dss on yds.arttno=dss.arttno left join SubcontractorDSDSlMain dsz on yds.arttno=dsz.arttno left join SubcontractorTSMain ts on yds.arttno=ts.arttno and ts.ArttORquality=0 {1}) as qysj where {3} {0} {2}";
             string sql = string.Format(commandText, fzt, zbh, anotin, filter);
 
-            StringBuilder createSql = new StringBuilder();
-            string exists = "";
+            // Each call fills a table of its own name, so it is new and needs no drop first.
             string tempTable = "PunchListByUserTemp_" + Guid.NewGuid().ToString("N");
-            string existsSql = "select case when object_id('" + tempTable + "') is null then 'user' else 'alluser' end";
-            exists = DbHelperSQL.GetSingle(ConnectionStringProvider.Create().GetConnectionString(DBName), existsSql).ToString();
-            if (exists == "alluser")
-            {
-                createSql = new StringBuilder();
-                createSql.Append("drop table " + tempTable);
-                DbHelperSQL.ExecuteSql(ConnectionStringProvider.Create().GetConnectionString(DBName), createSql.ToString());
-            }
-
-            createSql = new StringBuilder();
+            StringBuilder createSql = new StringBuilder();
             createSql.Append("create table " + tempTable + " (");
             createSql.Append("artid int null,");
             createSql.Append("arttbile nvarchar(200) null,");
