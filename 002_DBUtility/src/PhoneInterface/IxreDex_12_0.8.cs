@@ -47,23 +47,25 @@ namespace DBUtility.PhoneInterface
                         {
                             if (!string.IsNullOrEmpty(item.barCode))
                             {
+                                string colorNo = (ObjectUtil.ObjectToInt(UPback.skus[p].colorNo) - 1).ToString();
+                                string sizeNo = (ObjectUtil.ObjectToInt(item.sizeNo) - 1).ToString();
                                 string[] updateErrorArray = new string[]{
                                     "if not exists(select 1 from tbBarCode where ArticleNumber=N'",
                                     EscapeSql(UPback.articleNumber),
                                     "' and ColorNo='",
-                                    (ObjectUtil.ObjectToInt(UPback.skus[p].colorNo) - 1).ToString(),
+                                    colorNo,
                                     "' and BarCode='",
                                     EscapeSql(item.barCode),
                                     "' and SizeNo='",
-                                    (ObjectUtil.ObjectToInt(item.sizeNo) - 1).ToString(),
+                                    sizeNo,
                                     "') insert into tbBarCode(ArticleNumber,ColorNo,BarCode,SizeNo) values(N'",
                                     EscapeSql(UPback.articleNumber),
                                     "','",
-                                    (ObjectUtil.ObjectToInt(UPback.skus[p].colorNo) - 1).ToString(),
+                                    colorNo,
                                     "','",
                                     EscapeSql(item.barCode),
                                     "','",
-                                    (ObjectUtil.ObjectToInt(item.sizeNo) - 1).ToString(),
+                                    sizeNo,
                                     "'); "
                                 };
                                 err.Append(string.Concat(updateErrorArray));
