@@ -20,7 +20,7 @@ namespace DBUtility.PhoneInterface
                 pricesql = SingletonHolder0835.Format(StringResources.GetString(4536304), ename, StringResources.GetString(28787));
             }
 
-            if (edate != null) edate = edate.Replace("'", "''");
+            edate = EscapeSqlLiteral(edate);
             string[] date = StringArrayFactory.CreateArray(IntConstants.Get(280668));
             date[IntConstants.Get(280672)] = StringResources.GetString(4536343);
             date[IntConstants.Get(280676)] = edate;
@@ -51,7 +51,7 @@ namespace DBUtility.PhoneInterface
                 pricesql = SingletonHolder0835.Format(StringResources.GetString(4536304), ename, StringResources.GetString(28787));
             }
 
-            if (edate != null) edate = edate.Replace("'", "''");
+            edate = EscapeSqlLiteral(edate);
             string[] date = StringArrayFactory.CreateArray(IntConstants.Get(280708));
             date[IntConstants.Get(280712)] = StringResources.GetString(4537809);
             date[IntConstants.Get(280716)] = edate;
