@@ -16,14 +16,14 @@ namespace DBUtility.PhoneInterface
     ///<param name="pricePtye">要变价的价格类型</param>
     public static void IsBPriceType(string DbName, string btypeId, string pricePtye)
     {
-      string sql = SingletonHolder80.Format(StringResources.GetString(8087080), btypeId?.Replace("'", "''"));
+      string sql = SingletonHolder80.Format(StringResources.GetString(8087080), EscapeSql(btypeId));
       if (Holder073.ToInt32(SingletonHolder0104.GetSingle(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql)) > IntConstants.Get(319856))
       {
-        sql = SlotHolder079.Hash(StringResources.GetString(8087216), pricePtye?.Replace("'", "''"), btypeId?.Replace("'", "''"));
+        sql = SlotHolder079.Hash(StringResources.GetString(8087216), EscapeSql(pricePtye), EscapeSql(btypeId));
       }
       else
       {
-        sql = SlotHolder079.Hash(StringResources.GetString(8087341), pricePtye?.Replace("'", "''"), btypeId?.Replace("'", "''"));
+        sql = SlotHolder079.Hash(StringResources.GetString(8087341), EscapeSql(pricePtye), EscapeSql(btypeId));
       }
       //执⾏sql
 
@@ -48,27 +48,27 @@ namespace DBUtility.PhoneInterface
       string stype = StringResources.GetString(22585);
       if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0316.Get(model)) ? 1 : 0) == IntConstants.Get(320020))
       {
-        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947685), InstanceHolder0316.Get(model)?.Replace("'", "''"), StringResources.GetString(18361));
+        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947685), EscapeSql(InstanceHolder0316.Get(model)), StringResources.GetString(18361));
       }
       if ((Sentinel0052.IsNullOrEmpty(Sentinel7.Get(model)) ? 1 : 0) == IntConstants.Get(320024))
       {
-        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947712), Sentinel7.Get(model)?.Replace("'", "''"), StringResources.GetString(18361));
+        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947712), EscapeSql(Sentinel7.Get(model)), StringResources.GetString(18361));
       }
       if ((Sentinel0052.IsNullOrEmpty(SingletonHolder008.Get(model)) ? 1 : 0) == IntConstants.Get(320028))
       {
-        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947741), SingletonHolder008.Get(model)?.Replace("'", "''"), StringResources.GetString(18361));
+        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947741), EscapeSql(SingletonHolder008.Get(model)), StringResources.GetString(18361));
       }
       if ((Sentinel0052.IsNullOrEmpty(SingletonHolder1206.Get(model)) ? 1 : 0) == IntConstants.Get(320032))
       {
-        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947770), SingletonHolder1206.Get(model)?.Replace("'", "''"), StringResources.GetString(18361));
+        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947770), EscapeSql(SingletonHolder1206.Get(model)), StringResources.GetString(18361));
       }
       if ((Sentinel0052.IsNullOrEmpty(SelfHolder071.Get(model)) ? 1 : 0) == IntConstants.Get(320036))
       {
-        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947799), SelfHolder071.Get(model)?.Replace("'", "''"), StringResources.GetString(18361));
+        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947799), EscapeSql(SelfHolder071.Get(model)), StringResources.GetString(18361));
       }
       if ((Sentinel0052.IsNullOrEmpty(SelfInstanceHolder123.Get(model)) ? 1 : 0) == IntConstants.Get(320040))
       {
-        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947828), SelfInstanceHolder123.Get(model)?.Replace("'", "''"), StringResources.GetString(160663));
+        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947828), EscapeSql(SelfInstanceHolder123.Get(model)), StringResources.GetString(160663));
       }
       if (StringEqualityChecker.Matches(Sentinel0322.Get(model), StringResources.GetString(22585)))
       {
