@@ -123,7 +123,7 @@ namespace DBUtility.PhoneInterface
                 DestID = Holders.StringResources.GetString(24410);
             }
 
-            string s = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(4431554), billType == null ? null : billType.Replace("'", "''"), Holders.StringResources.GetString(4431804));
+            string s = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(4431554), EscapeSql(billType), Holders.StringResources.GetString(4431804));
             DataTable dt = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), s)), Holders.IntConstants.Get(319216));
             // Both parts below read a value from the first row, so they need at least one row to
             // exist.
