@@ -100,7 +100,7 @@ namespace DBUtility.PhoneInterface
             sqlarr[3] = StringResources.GetString(8051456);
             sqlarr[4] = appLockingPID;
             sqlarr[5] = StringResources.GetString(8052644);
-            string sql = string.Format(string.Concat(sqlarr), (Model.Number ?? string.Empty).Replace("'", "''"));
+            string sql = string.Format(string.Concat(sqlarr), EscapeSql(Model.Number));
 
             return DBOperate.ExecSelSQLRetDataTable(sql, Model.DBName);
         }
@@ -113,7 +113,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetManufactureBillQueryOfBillBody(GetManufactureBillQueryOfBillBody Model)
         {
-            string sql = string.Format(StringResources.GetString(8052776), (Model.Number ?? string.Empty).Replace("'", "''"));
+            string sql = string.Format(StringResources.GetString(8052776), EscapeSql(Model.Number));
             return DBOperate.ExecSelSQLRetDataTable(sql, Model.DBName);
         }
 
@@ -202,7 +202,7 @@ namespace DBUtility.PhoneInterface
 
             string mainWhere = string.Empty;
             string userKey = string.Concat(json.UserType, json.DBName);
-            string fStatus = (json.FStatus ?? string.Empty).Replace("'", "''");
+            string fStatus = EscapeSql(json.FStatus);
             if (json.UserType == "25000")
             {
                 mainWhere = string.Format(StringResources.GetString(8066595), fStatus, userKey);
