@@ -18,9 +18,9 @@ namespace DBUtility.PhoneInterface
                 string[] strArray = StringArrayFactory.Create(IntConstants.Get(328220));
                 strArray[IntConstants.Get(328224)] = str;
                 strArray[IntConstants.Get(328228)] = StringResources.GetString(8470670);
-                strArray[IntConstants.Get(328232)] = (BTypeOrderAccessor.Read(back) ?? string.Empty).Replace("'", "''");
+                strArray[IntConstants.Get(328232)] = EscapeSql(BTypeOrderAccessor.Read(back));
                 strArray[IntConstants.Get(328236)] = StringResources.GetString(160466);
-                strArray[IntConstants.Get(328240)] = (Sentinel0803.Read(back) ?? string.Empty).Replace("'", "''");
+                strArray[IntConstants.Get(328240)] = EscapeSql(Sentinel0803.Read(back));
                 strArray[IntConstants.Get(328244)] = StringResources.GetString(28787);
                 str = SelfHolder034.Build(strArray);
             }
