@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
                                                                                                                                    
             DRIDCondition = BandTypeDRIDWhere(Model);
             string sql = string.Format(@"select Spp.spp005 from Spp9550, Graph
- Where Spp9550 = spp001 And Gid = '{0}'", (Convert.ToString(Model.id) ?? string.Empty).Replace("'", "''"), Model.spp001);
+ Where Spp9550 = spp001 And Gid = '{0}'", SqlValue(Model.id), Model.spp001);
             string Id = CommonHelper.ds(sql);
             Model.sql = string.Format(@" {0} Select bunitid,bunit
 from unit
