@@ -18,7 +18,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (!string.IsNullOrEmpty(PriceData[i].Price))
                 {
-                    str2 = Convert.ToString(PriceData[i].Price).Replace("'", "''");
+                    str2 = EscapeSqlLiteral(Convert.ToString(PriceData[i].Price));
                     string str3 = str;
                     string format = " update PType_UnitPrice set Price='{3}' , PriceRemark='{3}' ,PriceClassName='' where PType_UnitPrice.PTypeID ={0} and PType_UnitPrice.UnitID = {1} and isnull(PriceActiveId,1)='{2}' ";
                     object[] args = new object[] { PtypeId, UnitID, EscapeSqlLiteral(PriceData[i].PriceActiveId), str2, "'", "'" };
