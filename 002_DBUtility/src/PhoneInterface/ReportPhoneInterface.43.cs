@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    sbSql.AppendFormat(StringResources.GetString(6521591), (Model.BranchNo ?? string.Empty).Replace("'", "''"));
+                    sbSql.AppendFormat(StringResources.GetString(6521591), EscapeSqlLiteral(Model.BranchNo));
                     var inStr = DbHelperFactory.Instance.GetDbHelper(Model.SessionId).Query(sbSql.ToString()).Tables[0].Rows[0][StringResources.GetString(358814)].ToString();
                     var strValues = new string[]
                     {
@@ -74,7 +74,7 @@ namespace DBUtility.PhoneInterface
             var tempSql = StringResources.GetString(1393674);
             if (!string.IsNullOrEmpty(Model.BillNo))
             {
-                tempSql = string.Concat(tempSql, StringResources.GetString(5371720), Model.BillNo.Replace("'", "''"), StringResources.GetString(18361));
+                tempSql = string.Concat(tempSql, StringResources.GetString(5371720), EscapeSqlLiteral(Model.BillNo), StringResources.GetString(18361));
             }
             
             var strSql = string.Format(StringResources.GetString(6525657), tempSql, price);
