@@ -24,13 +24,7 @@ namespace DBUtility.PhoneInterface
                 Assembly assemblys = Assembly.GetExecutingAssembly();
 
                 BasePhoneInterface c1 = (BasePhoneInterface)assemblys.CreateInstance("DBUtility.PhoneInterface." + Version);
-                lock (objs)
-                {
-                    if (!operClassesDict.Keys.Contains(Version))
-                    {
-                        operClassesDict[Version] = c1;
-                    }
-                }
+                operClassesDict[Version] = c1;
                 return c1;
             }
             else
