@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
             neweshu[IntConstants.Get(71936)] = StringResources.GetString(879528);
             neweshu[IntConstants.Get(71940)] = pagetypeNew;
             neweshu[IntConstants.Get(71944)] = StringResources.GetString(880903);
-            neweshu[IntConstants.Get(71948)] = imgType?.Replace("'", "''");
+            neweshu[IntConstants.Get(71948)] = EscapeSqlLiteral(imgType);
             neweshu[IntConstants.Get(71952)] = StringResources.GetString(881565);
             string eshu = SelfHolder034.Build(neweshu);
             DataTable dt_auth = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), eshu)), IntConstants.Get(71956));
@@ -83,7 +83,7 @@ namespace DBUtility.WEBEditionName
                     values[IntConstants.Get(72052)] = StringResources.GetString(64599);
                     values[IntConstants.Get(72056)] = InstanceHolder0247.Format(Sentinel0053.Round(authRow, StringResources.GetString(878753)));
                     values[IntConstants.Get(72060)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(72064)] = imgType?.Replace("'", "''");
+                    values[IntConstants.Get(72064)] = EscapeSqlLiteral(imgType);
                     values[IntConstants.Get(72068)] = StringResources.GetString(64606);
                     SentinelHolder109.Append(strSql, SelfHolder034.Build(values));
                 }
