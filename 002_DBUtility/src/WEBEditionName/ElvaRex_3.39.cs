@@ -8,8 +8,8 @@ namespace DBUtility.WEBEditionName
     {
         public override int SaveHoliday(string KaoqinDate, string type, string DBName)
         {
-            KaoqinDate = KaoqinDate == null ? null : KaoqinDate.Replace("'", "''");
-            type = type == null ? null : type.Replace("'", "''");
+            KaoqinDate = EscapeSqlText(KaoqinDate);
+            type = EscapeSqlText(type);
             string[] xmlValue = StringArrayFactory.CreateArray(IntConstants.Get(167868));
             xmlValue[IntConstants.Get(167872)] = StringResources.GetString(747642);
             xmlValue[IntConstants.Get(167876)] = KaoqinDate;
