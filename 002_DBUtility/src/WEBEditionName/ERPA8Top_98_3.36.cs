@@ -143,6 +143,7 @@ where t_promo.Billnumber = '{0}' ", EscapeSqlValue(billNumberID), EscapeSqlValue
             var OutCode = string.Empty;
             if (dtgift.Rows.Count > 0)
             {
+                MySqlCls = string.Empty;
                 for (var i = 0; i < dtgift.Rows.Count; i++)
                 {
                     code = dtgift.Rows[i]["cls"].ToString();
@@ -157,7 +158,6 @@ where t_promo.Billnumber = '{0}' ", EscapeSqlValue(billNumberID), EscapeSqlValue
                     }
                     var ruleSql = string.Format(@"select * from t_promo_rule where promoid = '{0}'", EscapeSqlValue(code));
                     var dtrule = DBHelper.GetDataTable(DBName, ruleSql);
-                    if (i == 0) MySqlCls = string.Empty;
                     // This needs at least one t_promo_rule row for the code; otherwise Rows[0]
                     // throws. Each iteration appends its call to MySqlCls.
                     MySqlCls += Environment.NewLine + string.Format("exec web_Createbills '{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}'",
