@@ -135,9 +135,9 @@ namespace DBUtility.WEBEditionName
             strbuilder3.Append(@"select count(Num) from zl_yskaoqinlog where LoginID=@LoginID and datediff(d,ykqdate,GETDATE())=0");
             StringBuilder strbuilder2 = new StringBuilder();
             strbuilder2.Append(strbuilder3.ToString());
-            return Convert.ToInt32(SqlHelper.ExecuteDataTable(
+            return Convert.ToInt32(SqlHelper.ExecuteScalar(
             SqlHelper.CreateConnectionByDBName(
-            SqlHelper.GetConnectionStringByDBName(DBName)), CommandType.Text, strbuilder2.ToString(), new SqlParameter("LoginID", (object)LoginID ?? DBNull.Value)).Rows[0][0]);
+            SqlHelper.GetConnectionStringByDBName(DBName)), CommandType.Text, strbuilder2.ToString(), new SqlParameter("LoginID", (object)LoginID ?? DBNull.Value)));
         }
         /// <summary>
         /// 获取新增签到信息(后台使用)
