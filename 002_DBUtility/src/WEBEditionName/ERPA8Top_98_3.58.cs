@@ -111,16 +111,17 @@ namespace DBUtility.WEBEditionName
                     {
                         ColSELECT = string.Concat(ColSELECT, "");
                     }
+                    ColSELECT = ColSELECT.TrimEnd().TrimEnd(',');
                     string CountSql = string.Format(@"SELECT Distinct Total=		 
                               Count(1) 
-                              OVER () FROM (select Distinct ID,{0} FROM [AfterSalesTag] WHERE ID=@ConversionOrderGUID ) AS T", ColSELECT.TrimEnd().TrimEnd(','), ColSELECTAS);
+                              OVER () FROM (select Distinct ID,{0} FROM [AfterSalesTag] WHERE ID=@ConversionOrderGUID ) AS T", ColSELECT, ColSELECTAS);
                     Total = DapperExtensions.ExecuteSingle<int>(ErpDb, 0, CountSql, UserDetailDataList, null, null, CommandType.Text);
 
                     string SqlString = string.Format(@" select Distinct ID{3},Total from ( select ID,{0},
                               ROW_NUMBER() OVER (ORDER BY ID DESC) RowNumber,
                               Count(1) 
                               OVER () Total FROM [AfterSalesTag] WHERE ConversionOrderGUID=@ConversionOrderGUID
-                              ) AS T WHERE RowNumber BETWEEN {1} AND {2}", ColSELECT.TrimEnd().TrimEnd(','), (data.PageIndex - 1) * data.PageSize + 1, data.PageIndex * data.PageSize, ColSELECTAS);
+                              ) AS T WHERE RowNumber BETWEEN {1} AND {2}", ColSELECT, (data.PageIndex - 1) * data.PageSize + 1, data.PageIndex * data.PageSize, ColSELECTAS);
                     return ErpDb.DALDEFENExecuteReader(SqlString, UserDetailDataList, null, null, CommandType.Text);
                 }
                 else
@@ -150,16 +151,17 @@ namespace DBUtility.WEBEditionName
                         ColSELECT = string.Concat(ColSELECT, "[RoutingToDorder] as Coldata1");
                     }
 
+                    ColSELECT = ColSELECT.TrimEnd().TrimEnd(',');
                     string CountSql = string.Format(@"SELECT Distinct Total=		 
                               Count(1) 
-                              OVER () FROM (select Distinct ID,{0} FROM [AfterSalesTag] WHERE ID=@ConversionOrderGUID ) AS T", ColSELECT.TrimEnd().TrimEnd(','));
+                              OVER () FROM (select Distinct ID,{0} FROM [AfterSalesTag] WHERE ID=@ConversionOrderGUID ) AS T", ColSELECT);
                     Total = DapperExtensions.ExecuteSingle<int>(ErpDb, 0, CountSql, UserDetailDataList, null, null, CommandType.Text);
 
                     string SqlString = string.Format(@" select Distinct ID AfterSalesTagGUID,Col1,Coldata1,Total from ( select ID,{0},
                               Count(1) 
                               OVER () Total FROM [AfterSalesTag] WHERE ConversionOrderGUID=@ConversionOrderGUID
                               ) AS T  ORDER BY ID DESC OFFSET {2} ROWS
-                              FETCH NEXT {1} ROWS ONLY", ColSELECT.TrimEnd().TrimEnd(','), data.PageSize, (data.PageIndex - 1) * data.PageSize);
+                              FETCH NEXT {1} ROWS ONLY", ColSELECT, data.PageSize, (data.PageIndex - 1) * data.PageSize);
                     return ErpDb.DALDEFENExecuteReader(SqlString, UserDetailDataList, null, null, CommandType.Text);
 
                 }
