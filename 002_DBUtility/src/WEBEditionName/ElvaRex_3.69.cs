@@ -184,7 +184,7 @@ WHERE t.IsDelete=0 {0}   GROUP BY t.Number,t.Type) as xxx
                 string sql = string.Format(@"select {0} aa.* from (select FIRST(Number) Number, '{1}' as ThistimeEntryType,'{4}' as Title,'{5}' as  Total, GROUP_CONCAT(DISTINCT Flag) as Flag,GROUP_CONCAT(DISTINCT Batch) as Batch,
 CodeDate, FIRST(ID) ID,Datetime, Type, FIRST(OtherVchType) OtherVchType, FIRST(UserName) UserName
 From AttributeUsers where IsDelete = 0 and Number = '{1}' and Type != '付款申请'
-   GROUP BY Number, Type ) as aa  order by CodeDate DESC  limit {2},{3}  ", name, BillCode, (Page - 1) * PageSize, PageSize, BillCode, Total, Page * PageSize);
+   GROUP BY Number, Type ) as aa  order by CodeDate DESC  limit {2},{3}  ", name, BillCode, (Page - 1) * PageSize, PageSize, BillCode, Total);
                 dt = db.Query(sql, null, null, true, null, CommandType.Text);
             }
             #endregion
