@@ -79,7 +79,7 @@ namespace DBUtility.WEBEditionName
 			// 构造分页存储
 			string sqlTxt = string.Concat(new string[]{
 				"exec Pr_AGL_GetData @TableName='(select * from attendance_statistics v where 1=1 ",
-				QueryWhere.Replace("'", "''"),
+				QuoteSqlText(QueryWhere),
 				") v',@PKField='autoid',@PageSize=",
 				pagesize.ToString(),
 				",@CurrPage=",
