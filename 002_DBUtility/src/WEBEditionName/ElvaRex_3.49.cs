@@ -33,7 +33,8 @@ namespace DBUtility.WEBEditionName
                 time = StringResources.GetString(876580);
             }
 
-            string sql = StringResources.GetString(879528) + time + StringResources.GetString(879684) + eTypeid.Replace("'", "''") + StringResources.GetString(880336);
+            string eTypeidSql = EscapeSql(eTypeid);
+            string sql = StringResources.GetString(879528) + time + StringResources.GetString(879684) + eTypeidSql + StringResources.GetString(880336);
 
             DataTable dtSource = DbHelperSQLSugar.Query(CacheHelper.GetDatabaseName(DbName), sql).Tables[0];
 
@@ -73,16 +74,16 @@ namespace DBUtility.WEBEditionName
                 {
                     DataRow row = dtSource.Rows[index];
                     strSql.Append(StringResources.GetString(878454));
-                    strSql.Append(StringResources.GetString(878678) + row[StringResources.GetString(878701)].ToString().Replace("'", "''")
-                        + StringResources.GetString(64599) + row[StringResources.GetString(878712)].ToString().Replace("'", "''")
-                        + StringResources.GetString(64599) + row[StringResources.GetString(878721)].ToString().Replace("'", "''")
-                        + StringResources.GetString(64599) + row[StringResources.GetString(878738)].ToString().Replace("'", "''")
-                        + StringResources.GetString(64599) + row[StringResources.GetString(878753)].ToString().Replace("'", "''")
-                        + StringResources.GetString(64599) + row[StringResources.GetString(878770)].ToString().Replace("'", "''")
-                        + StringResources.GetString(64599) + row[StringResources.GetString(692554)].ToString().Replace("'", "''")
-                        + StringResources.GetString(64599) + row[StringResources.GetString(878789)].ToString().Replace("'", "''")
-                        + StringResources.GetString(64599) + row[StringResources.GetString(878770)].ToString().Replace("'", "''")
-                        + StringResources.GetString(64599) + eTypeid.Replace("'", "''")
+                    strSql.Append(StringResources.GetString(878678) + EscapeSql(row[StringResources.GetString(878701)].ToString())
+                        + StringResources.GetString(64599) + EscapeSql(row[StringResources.GetString(878712)].ToString())
+                        + StringResources.GetString(64599) + EscapeSql(row[StringResources.GetString(878721)].ToString())
+                        + StringResources.GetString(64599) + EscapeSql(row[StringResources.GetString(878738)].ToString())
+                        + StringResources.GetString(64599) + EscapeSql(row[StringResources.GetString(878753)].ToString())
+                        + StringResources.GetString(64599) + EscapeSql(row[StringResources.GetString(878770)].ToString())
+                        + StringResources.GetString(64599) + EscapeSql(row[StringResources.GetString(692554)].ToString())
+                        + StringResources.GetString(64599) + EscapeSql(row[StringResources.GetString(878789)].ToString())
+                        + StringResources.GetString(64599) + EscapeSql(row[StringResources.GetString(878770)].ToString())
+                        + StringResources.GetString(64599) + eTypeidSql
                         + StringResources.GetString(64606));
                 }
                 DbHelperSQLSugar.ExecuteNonQuery(CacheHelper.GetDatabaseName(DbName), strSql.ToString());
@@ -110,7 +111,7 @@ namespace DBUtility.WEBEditionName
                         model.LocalJpgAddress = upRow[StringResources.GetString(878804)].ToString() + StringResources.GetString(879373) + upRow[StringResources.GetString(878721)].ToString();
                         model.LocalJpgAddressTWo = upRow[StringResources.GetString(878804)].ToString();
 
-                        string detaSql = StringResources.GetString(879392) + upRow[StringResources.GetString(878721)].ToString().Replace("'", "''") + StringResources.GetString(879497);
+                        string detaSql = StringResources.GetString(879392) + EscapeSql(upRow[StringResources.GetString(878721)].ToString()) + StringResources.GetString(879497);
                         DataTable dtDeta = DbHelperSQLSugar.Query(CacheHelper.GetDatabaseName(DbName), detaSql).Tables[0];
 
                         List<Belrator_UpimageDetaModel> detaList = new List<Belrator_UpimageDetaModel>();
