@@ -59,7 +59,7 @@ namespace DBUtility.WEBEditionName
                                             ,DeptGUID
                                             ,RecordState,LimitsInfo,
                                             DeptID,JobGUID,DeptJC,JobID,DeptNO,
-                                            UserLevel,CompanyName FROM (SELECT *, ROW_NUMBER() OVER (ORDER BY RecordState desc) AS RowNo FROM WLT_UserLimit  WITH ( NOLOCK )  WHERE({1})) AS T WHERE RowNo > {2} ORDER BY RowNo;SELECT count(1) FROM WLT_UserLimit  WITH ( NOLOCK )  WHERE({1}) ",
+                                            UserLevel,CompanyName FROM (SELECT *, ROW_NUMBER() OVER (ORDER BY RecordState desc) AS RowNo FROM WLT_UserLimit  WITH ( NOLOCK )  WHERE({1})) AS T WHERE RowNo > {2} ORDER BY RowNo",
                                   pagesize, limitWhere, page);
             return DbHelperSQL.Query(PathHelper.CallHistoryDBNameByGuid(DBName), fastSql).Tables[0];
         }
@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetRightsGroup(string DBName, int pagesize, int page, ref int count)
         {
-            string strSql = string.Format("SELECT TOP {0} * FROM (SELECT *, ROW_NUMBER() OVER (ORDER BY RecordState desc) AS RowNo FROM [RightsGroup]) AS T WHERE RowNo > {1} ORDER BY RowNo;SELECT count(1) FROM [RightsGroup] ", pagesize, page);
+            string strSql = string.Format("SELECT TOP {0} * FROM (SELECT *, ROW_NUMBER() OVER (ORDER BY RecordState desc) AS RowNo FROM [RightsGroup]) AS T WHERE RowNo > {1} ORDER BY RowNo", pagesize, page);
             string allcountsql = string.Format(@"SELECT count(1) from [RightsGroup] ");
             count = int.Parse(DbHelperSQL.GetSingle(PathHelper.CallHistoryDBNameByGuid(DBName), allcountsql).ToString());
 
