@@ -35,13 +35,7 @@ namespace DBUtility.WEBEditionName
            DataTable dtUp = DbHelperSQL.Query(new MakeManageServerEncipher().JiaMiZhuanHuanModular(DbName), sql).Tables[0];
 
             StringBuilder sb1 = new StringBuilder();
-            string tableName = "SYS_Employee";
-            tableName = TqData.GetListDataOrHis(new MakeManageServerEncipher().JiaMiZhuanHuanModular(DbName), tableName, 0);
-            if (tableName == "是")
-            {
-                sb1 = new StringBuilder();
-                sb1.Append(" and SubToTableCode <> 'SubToLie_103'");
-            }
+            TqData.GetListDataOrHis(new MakeManageServerEncipher().JiaMiZhuanHuanModular(DbName), "SYS_Employee", 0);
             sb1 = new StringBuilder();
             sb1.Append(" update UpImageSource ");
             sb1.Append(" set ISUPLoadss='否' ");
@@ -120,8 +114,6 @@ namespace DBUtility.WEBEditionName
                    }
                 }
             }
-            sb1 = new StringBuilder();
-            sb1.Append(" and SubToTableCode <> 'SubToLie_103'");
             return list2;
         }
 
