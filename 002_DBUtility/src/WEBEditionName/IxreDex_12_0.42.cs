@@ -43,6 +43,7 @@ namespace DBUtility.WEBEditionName
 			string text4 = string.Empty;
 			if (Convert.ToInt32(dataTable.Rows.Count) > 0)
 			{
+				sql = string.Empty;
 				for (int i = 0; i < Convert.ToInt32(dataTable.Rows.Count); i++)
 				{
 					text = Convert.ToString(dataTable.Rows[i]["ProductID"]);
@@ -64,7 +65,6 @@ namespace DBUtility.WEBEditionName
 					}
 					string text5 = string.Format("SELECT GiftProductID, GiftPTypeID,GiftQty,ConextDesc,StartDate,EndDate FROM GiftTerm WHERE PTypeID in ('{0}')", text2);
 					System.Data.DataTable dataTable3 = DBHelperSQLP.Query(UseDatabase(DBName) + text5).Tables[0];
-					if (i == 0) sql = string.Empty;
 					string text6 = sql + Environment.NewLine;
 					string format = "INSERT INTO HHPtypeGive(BillNumberID,ProductID,PTypeID,GiftProductID,GiftPTypeID,GiftQty,POrderID,UpdateFlag,LastUpdTime) VALUES('{0}','{5}','{6}','{2}','{3}','{4}','{8}','2','{7}')";
 					object[] array = new object[]
