@@ -122,8 +122,6 @@ namespace DBUtility.WEBEditionName
                     whereStr = "ptypeID='" + SqlEscape(parid) + "'";
                 }
             }
-            else
-                whereStr = " 1=1 ";
 
             if (!UtilConvert.IsNull(aSel) && !UtilConvert.IsNull(aCondition))
             {
