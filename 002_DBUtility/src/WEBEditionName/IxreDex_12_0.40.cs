@@ -319,7 +319,7 @@ b.DiscountHouseCode,b.DiscountHouseNID,b.DiscountHouseUniId,b.Remarks,b.RemarksN
  )aa)aaa where aaa.number between {0} and {1}";
             object[] aaa = { page + 1, page + pagesize, page, EscapeSql(billNid), EscapeSql(BillType), EscapeSql(TypeUseruuID) };
             string reSql = string.Format(qSql, aaa);
-            string sql = string.Format(@"select count(distinct  PromoPtype_uni_id) from PromoPtype", EscapeSql(billNid), EscapeSql(BillType), EscapeSql(TypeUseruuID));
+            string sql = @"select count(distinct  PromoPtype_uni_id) from PromoPtype";
             count = Convert.ToInt32(SqlHelper.ExecuteScalar(getSqlcoonecfkj(DBName), sql));
             return DataBase.GetTableFromSql(getSqlcoonecfkj(DBName), reSql);
         }
