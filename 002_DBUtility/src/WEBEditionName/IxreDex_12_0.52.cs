@@ -163,7 +163,7 @@ namespace DBUtility.WEBEditionName
                 parts[IntConstants.Get(212948)] = StringResources.GetString(1015388);
                 parts[IntConstants.Get(212952)] = attr;
                 parts[IntConstants.Get(212956)] = StringResources.GetString(2112175);
-                parts[IntConstants.Get(212960)] = BillID.Replace("'", "''");
+                parts[IntConstants.Get(212960)] = EscapeSqlLiteral(BillID);
                 parts[IntConstants.Get(212964)] = StringResources.GetString(1015752);
                 sql = SelfHolder034.Build(parts);
                 return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(212968));
