@@ -90,15 +90,17 @@ namespace DBUtility.WEBEditionName
             CreatePromoEtype(DBName);
             CreatePromoBtype(DBName);
             CreatePromoEmpType(DBName);
+            billNumberID = EscapeSqlLiteral(billNumberID);
+            TypeUseruuID = EscapeSqlLiteral(TypeUseruuID);
 
 
-            string sql = string.Format(InsertPromoPC, EscapeSqlLiteral(billNumberID), EscapeSqlLiteral(TypeUseruuID), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType);
-            sql += string.Format(InsertPromoPC1, EscapeSqlLiteral(billNumberID), EscapeSqlLiteral(TypeUseruuID), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType);
-            sql += string.Format(InsertPromoPC1c1, EscapeSqlLiteral(billNumberID), EscapeSqlLiteral(TypeUseruuID), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType);
-            sql += string.Format(InsertPromoPC1u1, EscapeSqlLiteral(billNumberID), EscapeSqlLiteral(TypeUseruuID), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType);
+            string sql = string.Format(InsertPromoPC, billNumberID, TypeUseruuID, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType);
+            sql += string.Format(InsertPromoPC1, billNumberID, TypeUseruuID, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType);
+            sql += string.Format(InsertPromoPC1c1, billNumberID, TypeUseruuID, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType);
+            sql += string.Format(InsertPromoPC1u1, billNumberID, TypeUseruuID, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType);
             if (billType == "SalBalance")
             {
-                sql += string.Format(YzYInsertPromoPC, EscapeSqlLiteral(billNumberID), EscapeSqlLiteral(TypeUseruuID), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType); 
+                sql += string.Format(YzYInsertPromoPC, billNumberID, TypeUseruuID, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), billType); 
             }
 
             return CommonDBHelper.ExecteNonQuery(DBCenterFun.GetConnectionOfBookNumber(DBName), sql) > 0;
