@@ -331,17 +331,12 @@ namespace ZenraRo.ViewModel
         {
             SystemContext.Current.Invoke(() =>
             {
-                // The current port text is set in both cases. Without IIS the port box is also
-                // shown.
+                // Without IIS the port box is shown. The current port text is set in both cases.
                 if (PublicClass.IsIISsupported == "no")
                 {
                     SpPort = Visibility.Visible;
-                    Port = PublicClass.port.ToString();
                 }
-                else
-                {
-                    Port = PublicClass.port.ToString();
-                }
+                Port = PublicClass.port.ToString();
                 PowerBoot = AutoRunJudge();
                 AutoRun = PowerBoot;
 
