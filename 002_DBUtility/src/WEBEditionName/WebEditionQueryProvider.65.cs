@@ -96,20 +96,21 @@ namespace DBUtility.WEBEditionName
                     Operation_Date = operationDate,
                     Now = time2.ToString(StringResources.GetString(64649))
                 };
+                string ptypeJson = data.PtypeJson.Replace(StringResources.GetString(18350), StringResources.GetString(64599)).Replace("{", "{{").Replace("}", "}}");
                 if (data.OperationType == StringResources.GetString(1361078))
                 {
-                    string sqlLine = string.Format(StringResources.GetString(2338958) + data.PtypeJson.Replace(StringResources.GetString(18350), StringResources.GetString(64599)).Replace("{", "{{").Replace("}", "}}") + StringResources.GetString(64606), ObjectArrayFactory.CreateArray(IntConstants.Get(119120)));
+                    string sqlLine = string.Format(StringResources.GetString(2338958) + ptypeJson + StringResources.GetString(64606), ObjectArrayFactory.CreateArray(IntConstants.Get(119120)));
                     DB.Execute(sqlLine, parameters, null, null, null);
                 }
                 else if (data.OperationType == StringResources.GetString(1363081))
                 {
-                    string name = string.Format(StringResources.GetString(2340932) + data.PtypeJson.Replace(StringResources.GetString(18350), StringResources.GetString(64599)).Replace("{", "{{").Replace("}", "}}") + StringResources.GetString(64606), ObjectArrayFactory.CreateArray(IntConstants.Get(119124)));
+                    string name = string.Format(StringResources.GetString(2340932) + ptypeJson + StringResources.GetString(64606), ObjectArrayFactory.CreateArray(IntConstants.Get(119124)));
                     DB.Execute(name, parameters, null, null, null);
                 }
                 else
                 {
-                    string str2 = string.Format(StringResources.GetString(1365070) + data.PtypeJson.Replace(StringResources.GetString(18350), StringResources.GetString(64599)).Replace("{", "{{").Replace("}", "}}") + StringResources.GetString(64606), ObjectArrayFactory.CreateArray(IntConstants.Get(119128)));
-                    str2 += string.Format(StringResources.GetString(2342890) + data.PtypeJson.Replace(StringResources.GetString(18350), StringResources.GetString(64599)).Replace("{", "{{").Replace("}", "}}") + StringResources.GetString(64606), ObjectArrayFactory.CreateArray(IntConstants.Get(119132)));
+                    string str2 = string.Format(StringResources.GetString(1365070) + ptypeJson + StringResources.GetString(64606), ObjectArrayFactory.CreateArray(IntConstants.Get(119128)));
+                    str2 += string.Format(StringResources.GetString(2342890) + ptypeJson + StringResources.GetString(64606), ObjectArrayFactory.CreateArray(IntConstants.Get(119132)));
                     DB.Execute(str2, parameters, null, null, null);
                 }
                 return true;
