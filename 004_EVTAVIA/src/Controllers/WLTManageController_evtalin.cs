@@ -38,8 +38,9 @@ namespace EVTAVIA.Controllers
                             s.Append(string.Format(",{0}", tableRightsGroup.Rows[i]["RurgroupID"] as string));
                         }
                         s.ReplaceEnd(",");
+                        string[] groupIDs = s.ToString().Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                         var querySub = from i in tableRightsGroup.AsEnumerable().AsQueryable()
-                                       where s.ToString().Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Contains(i.Field<string>("UpGroupID"))
+                                       where groupIDs.Contains(i.Field<string>("UpGroupID"))
                                        select i;
                         if (querySub.Count() > 0)
                         {
