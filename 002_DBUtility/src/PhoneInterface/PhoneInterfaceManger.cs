@@ -24,7 +24,13 @@ namespace DBUtility.PhoneInterface
                 Assembly assemblys = Assembly.GetExecutingAssembly();
 
                 BasePhoneInterface c1 = (BasePhoneInterface)assemblys.CreateInstance("DBUtility.PhoneInterface." + Version);
-                operClassesDict[Version] = c1;
+                lock (objs)
+                {
+                    if (!operClassesDict.Keys.Contains(Version))
+                    {
+                        operClassesDict[Version] = c1;
+                    }
+                }
                 return c1;
             }
             else

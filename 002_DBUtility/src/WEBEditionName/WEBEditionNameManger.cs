@@ -21,9 +21,15 @@ namespace DBUtility.WEBEditionName
                 // then cached too.
                 BaseWEBEditionName webEditionName =
                    (BaseWEBEditionName)asm.CreateInstance(asm.GetName().Name + ".WEBEditionName." + Version);
-                // The whole method runs under the lock, so no other thread can have stored an entry
-                // since the check above.
-                operClassesDict[Version] = webEditionName;
+                lock (objs)
+                {
+                    // Checked again under the lock so an entry already stored by another thread is
+                    // kept.
+                    if ((operClassesDict.Keys.Contains(Version) ? 1 : 0) == 0)
+                    {
+                        operClassesDict[Version] = webEditionName;
+                    }
+                }
                 return webEditionName;
             }
             else
