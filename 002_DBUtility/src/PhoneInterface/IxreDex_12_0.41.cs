@@ -373,8 +373,9 @@ AND ras.ActionStatus = 'GSYAU'
                 }
                 wherestr = wherestr.Substring(0, wherestr.Length - 1);
                 wherestr += " ) ";
-                strExeSql += wherestr;
             }
+
+            if (dt.Rows.Count > 0) strExeSql += wherestr;
 
 
             int countrow = DbHelperSQL.ExecuteSql(strExeSql, parameters.ToArray());
