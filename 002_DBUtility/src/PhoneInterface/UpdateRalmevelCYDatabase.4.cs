@@ -23,7 +23,8 @@ namespace DBUtility.PhoneInterface
         #region 客户日常拜访次数限制（考勤限制）
         public static DataTable SqliteBelrator_UserKaoQinTimeCYH(string DbName, string XW)
         {
-            string sql = @"SELECT  name AS UserKaoQinTimeName,value AS UserKaoQinTimeValue,value2 FROM  dbo.ralmevelYH_SysConfig WHERE state=0 ";
+            XW = StringHelper.isStringEmpty(XW) ? "" : "";
+            string sql = @"SELECT  name AS UserKaoQinTimeName,value AS UserKaoQinTimeValue,value2 FROM  dbo.ralmevelYH_SysConfig WHERE state=0 "+XW;
             return NewDataBase(DbName).ExecuteDataTable(sql, null);
         }
         #endregion
@@ -40,8 +41,9 @@ namespace DBUtility.PhoneInterface
         #region 客户联系人职务表
         public static DataTable SqliteBelrator_ContactsCYH(string DbName, string XW)
         {
+            XW = StringHelper.isStringEmpty(XW) ? "" : "";
             string sql = @"SELECT ID, " +
-                         "sys1_Contacts AS Contacts from dbo.ralmevel_sys1_condition WHERE sys1_state=0 and type=2  ";
+                         "sys1_Contacts AS Contacts from dbo.ralmevel_sys1_condition WHERE sys1_state=0 and type=2  "+XW;
             return NewDataBase(DbName).ExecuteDataTable(sql, null);
         }
         #endregion
@@ -127,7 +129,8 @@ namespace DBUtility.PhoneInterface
         #region 联系单位表
         public static DataTable SqliteBelrator_MyCustomerNetworkCYH(string DbName, string XW)
         {
-            string sql = @"SELECT ID,sys_name AS MyCustomerNetworkName FROM dbo.ralmevelYH_SysConfig WHERE  sys_status=0 and type=17 ";
+            XW = StringHelper.isStringEmpty(XW) ? "" : "";
+            string sql = @"SELECT ID,sys_name AS MyCustomerNetworkName FROM dbo.ralmevelYH_SysConfig WHERE  sys_status=0 and type=17 " + XW;
             return NewDataBase(DbName).ExecuteDataTable(sql, null);
         }
         #endregion
