@@ -107,9 +107,21 @@ namespace DBUtility.WEBEditionName
         /// <returns>周天：true</returns>
         public override bool ifweeks(string weeks, string DBName)
         {
+            bool week = false;
             string sql = "select * from earning where DAYWEEK =7 or  dayweek=1";
             DataTable dt = SqlFun.ExecuteRecordset(SqlFun.getconn(), sql);
-            return dt.AsEnumerable().Any(r => r["DAYWEEK"].ToString() == weeks);
+            if (dt.AsEnumerable().Count() > 0)
+            {
+                if (dt.AsEnumerable().Any(r => r["DAYWEEK"].ToString() == weeks))
+                {
+                    week = true;
+                }
+                else
+                {
+                    week = false;
+                }
+            }
+            return week;
         }
         /// <summary>
         /// 返回日期是周几
