@@ -84,15 +84,18 @@ namespace DBUtility.WEBEditionName
                 string strFSql = string.Format(StringResources.GetString(1023373), billID, billType);
                 DataTable dt = SQLHelper.ExecuteDataset(SQLHelper.GetConnection(DBName), CommandType.Text, strFSql).Tables[0];
 
+                string strPrefixedValue = "";
+                if (dt.Rows.Count > 0)
+                {
+                    object value = dt.Rows[0][StringResources.GetString(119743)];
+                    string text = value == null ? null : value.ToString();
+                    strPrefixedValue = string.Concat(text, StringResources.GetString(1023329), dt.Rows[0][StringResources.GetString(1023334)].ToString(), StringResources.GetString(1024113));
+                }
+
                 if (dt.Rows.Count == 0)
                 {
                     return;
                 }
-
-                object value = dt.Rows[0][StringResources.GetString(119743)];
-                string text = value == null ? null : value.ToString();
-                string strPrefixedValue = string.Concat(text, StringResources.GetString(1023329), dt.Rows[0][StringResources.GetString(1023334)].ToString(), StringResources.GetString(1024113));
-
                 strFSql = string.Format(StringResources.GetString(1024116), dt.Rows[0][StringResources.GetString(1025018)].ToString());
                 dt = SQLHelper.ExecuteDataset(SQLHelper.GetConnection(DBName), CommandType.Text, strFSql).Tables[0];
 
