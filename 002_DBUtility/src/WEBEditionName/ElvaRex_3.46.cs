@@ -22,7 +22,11 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public int InsertPtype(string BillNumberID, string DBName)
         {
+            // saleitemid and DetailList are cleared for each product, so a product with no
+            // matching template row gets empty values.
             string psptypeID = string.Empty;//产品ID
+            string saleitemid = string.Empty;
+            string DetailList = string.Empty;
             // Rows with PBillLabelType '1' and PTypename '0' pick the first branch; if there are
             // none, the cost-copy branch runs instead.
             string strsql = " select * from TABLEA where PBillLabelType = '1' and PTypename = '0' and BillNumberID = '" + SqlText(BillNumberID) + "' ";
@@ -36,10 +40,8 @@ namespace DBUtility.WEBEditionName
                     // are copied into the new record.
                     string strsql1 = " select * from corp_ptypeSaleItem where ProductID = '" + SqlText(psptypeID) + "' and SaleItem = '采购confFaliCharge' ";
                     DataTable dt = SqlConHelper.CfDataTable(SqlConHelper.GetCon(DBName), strsql1);
-                    // saleitemid and DetailList start empty for each product, so a product with
-                    // no matching template row gets empty values.
-                    string saleitemid = string.Empty;
-                    string DetailList = string.Empty;
+                    saleitemid = string.Empty;
+                    DetailList = string.Empty;
                     if (dt.Rows.Count > 0)
                     {
                         saleitemid = dt.Rows[0]["SaleItemType"].ToString();
