@@ -85,15 +85,19 @@ namespace DBUtility.WEBEditionName
                 billType = EscapeSqlLiteral(billType);
                 string sql = string.Format(StringResources.GetString(1023373), billID, billType);
                 DataTable table = SQLHelper.Query(SQLHelper.ConnOfDisSrv(DBName), sql).Tables[0];
-                if (table.Rows.Count == 0) return;
-                object firstValue = table.Rows[0][StringResources.GetString(119743)];
-                string firstText;
-                if (firstValue == null)
-                    firstText = null;
-                else
-                    firstText = firstValue.ToString();
-                string carIds = firstText + StringResources.GetString(1023329) + table.Rows[0][StringResources.GetString(1023334)].ToString() + StringResources.GetString(1024113);
+                string carIds = "";
+                if (table.Rows.Count > 0)
+                {
+                    object firstValue = table.Rows[0][StringResources.GetString(119743)];
+                    string firstText;
+                    if (firstValue == null)
+                        firstText = null;
+                    else
+                        firstText = firstValue.ToString();
+                    carIds = firstText + StringResources.GetString(1023329) + table.Rows[0][StringResources.GetString(1023334)].ToString() + StringResources.GetString(1024113);
+                }
 
+                if (table.Rows.Count == 0) return;
                 sql = string.Format(StringResources.GetString(2623853), table.Rows[0][StringResources.GetString(1025018)].ToString());
                 table = SQLHelper.Query(SQLHelper.ConnOfDisSrv(DBName), sql).Tables[0];
                 string field1 = table.Rows[0][StringResources.GetString(1021591)].ToString();
