@@ -122,6 +122,8 @@ namespace DBUtility.WEBEditionName
                     whereStr = "ptypeID='" + SqlEscape(parid) + "'";
                 }
             }
+            else
+                whereStr = " 1=1 ";
 
             if (!UtilConvert.IsNull(aSel) && !UtilConvert.IsNull(aCondition))
             {
