@@ -140,6 +140,14 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override int SaveHoliday(string KaoqinDate, string type, string DBName)
         {
+            string[] strs = new string[5];
+            strs[0] = "web_KaoqinHoliday";
+            strs[1] = EscapeSqlValue(KaoqinDate);
+            strs[2] = "KaoqinDate";
+            strs[3] = EscapeSqlValue(type);
+            strs[4] = "Kind";
+            string sqlSeletc = string.Concat(strs);
+
             string[] values = new string[8];
             values[0] = string.Empty;
             values[1] = " Insert into web_KaoqinHoliday(KaoqinDate,Kind) values ('";
@@ -149,7 +157,7 @@ namespace DBUtility.WEBEditionName
             values[5] = "','";
             values[6] = DateTime.Now.ToString("yyyy-MM-dd");
             values[7] = "')";
-            string sqlSeletc = string.Concat(values);
+            sqlSeletc = string.Concat(values);
             return DbHelperSQL.Instance().DbNames(DBName).ExecuteSql(sqlSeletc);
         }
         /// <summary>
