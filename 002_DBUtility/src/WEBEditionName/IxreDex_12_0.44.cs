@@ -60,8 +60,12 @@ namespace DBUtility.WEBEditionName
                 if ((string.IsNullOrEmpty(teamid) ? 1 : 0) == 0)
                 {
                     //加班组过滤条件
-                    zbh.AppendFormat(" where anbzcode= '{0}'", EscapeSql(teamid));
+                    zbh.AppendFormat(" anbzcode= '{0}'", EscapeSql(teamid));
                     fzt.AppendFormat(" anbzcode= '{0}'", EscapeSql(teamid));
+                }
+                if (zbh.Length > 0)
+                {
+                    zbh.Insert(0, " where");
                 }
                 if (!string.IsNullOrEmpty(aStrDate) && !string.IsNullOrEmpty(aEndDate))
                 {
