@@ -35,7 +35,13 @@ namespace DBUtility.WEBEditionName
            DataTable dtUp = DbHelperSQL.Query(new MakeManageServerEncipher().JiaMiZhuanHuanModular(DbName), sql).Tables[0];
 
             StringBuilder sb1 = new StringBuilder();
-            TqData.GetListDataOrHis(new MakeManageServerEncipher().JiaMiZhuanHuanModular(DbName), "SYS_Employee", 0);
+            string tableName = "SYS_Employee";
+            tableName = TqData.GetListDataOrHis(new MakeManageServerEncipher().JiaMiZhuanHuanModular(DbName), tableName, 0);
+            if (tableName == "是")
+            {
+                sb1 = new StringBuilder();
+                sb1.Append(" and SubToTableCode <> 'SubToLie_103'");
+            }
             sb1 = new StringBuilder();
             sb1.Append(" update UpImageSource ");
             sb1.Append(" set ISUPLoadss='否' ");
@@ -114,6 +120,8 @@ namespace DBUtility.WEBEditionName
                    }
                 }
             }
+            sb1 = new StringBuilder();
+            sb1.Append(" and SubToTableCode <> 'SubToLie_103'");
             return list2;
         }
 
