@@ -124,12 +124,9 @@ namespace DBUtility.WEBEditionName
                         sqlWhere += " AND KTypeType = '0'";
                         if (indexKS > 1)
                         {
-                            sqlOrder += " Order By  kstype." + YB_KSBM.ksdm + " Asc, " + YB_RYLB.Tab + "." + YB_RYLB.tjrq + " Desc";
+                            sqlOrder += " Order By  kstype." + YB_KSBM.ksdm + " Asc";
                         }
-                        else
-                        {
-                            sqlOrder += " Order By " + YB_RYLB.Tab + "." + YB_RYLB.tjrq + " Desc";
-                        }
+                        sqlOrder += (indexKS > 1 ? ", " : " Order By ") + YB_RYLB.Tab + "." + YB_RYLB.tjrq + " Desc";
                     }
                     else
                     {
