@@ -77,11 +77,23 @@ namespace DBUtility.WEBEditionName
 
         public override bool ifdatejiaban(string weeks, string DBName)
         {
+            bool strvalue = false;
             //考勤加班
             string sql = String.Format(@"select EmployeeID from tb_jiaban where '{0}' between StartTime and EndTime", EscapeSqlValue(weeks));
             DataTable dt = SQLHelperEntity.GetTable(SQLHelperEntity.CreateConnection(EntityManage.GetConnectionStringSettings(DBName)), sql);
-            // Any matching overtime row makes the result true, and false when no row matches.
-            return dt.Rows.Count > 0;
+            if (dt.Rows.Count > 0)
+            {
+                // Any matching overtime row makes the result true, and false when no row matches.
+                if (dt.Rows.Count > 0)
+                {
+                    strvalue = true;
+                }
+                else
+                {
+                    strvalue = false;
+                }
+            }
+            return strvalue;
         }
 
         /// <summary>
