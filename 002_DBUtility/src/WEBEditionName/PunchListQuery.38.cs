@@ -52,7 +52,10 @@ namespace DBUtility.WEBEditionName
                                           EscapeSqlLiteral(billType),
                                           EscapeSqlLiteral(TypeuseruuID));
 
-            DBUtility.DataOpt.CommonBase.ExecCommand(SQLHelper.ConnectionStringLocalTransaction(DBName), strsql);
+            if ((DBUtility.DataOpt.CommonBase.ExecCommand(SQLHelper.ConnectionStringLocalTransaction(DBName), strsql) > 0 ? true : false) == true)
+            {
+
+            }
 
             return true;
         }
@@ -138,9 +141,6 @@ namespace DBUtility.WEBEditionName
             string InitPrice = string.Empty;
             if (dt_PromoGift.Rows.Count > 0)
             {
-                // strsql is cleared before the first pass and each statement is appended, so it
-                // holds every insert that was built.
-                strsql = string.Empty;
                 for (int i_PromoGift = 0; i_PromoGift < dt_PromoGift.Rows.Count; i_PromoGift = i_PromoGift + 1)
                 {
                     BillingNumber = dt_PromoGift.Rows[i_PromoGift]["GiftCode"].ToString();
@@ -161,6 +161,9 @@ namespace DBUtility.WEBEditionName
                     DataTable dt_PromoGift_Temp = SQLHelper.ExecuteDataTable(SQLHelper.ConnectionStringLocalTransaction(DBName), selectsql_PromoGift_Temp);
 
 
+                    // strsql is cleared on the first pass and each statement is appended, so it
+                    // holds every insert that was built.
+                    if (i_PromoGift == 0) strsql = string.Empty;
                     // The insert template takes nine values in order: bill, gift code, the two
                     // looked-up columns, the gift row's own column, item code, price, the current
                     // time, and an empty final value.
