@@ -82,20 +82,24 @@ namespace DBUtility.WEBEditionName
                     sb_sb = new StringBuilder();
                     sb_sb.Append(" SELECT * ");
                     sb_sb.Append(" FROM Belrator_UpimageDeta where drEdittype<>1 and drEditEidforEmpl=@drEditEidforEmpl ");
-                    listParameter = new List<SqlParameter>();
-                    listParameter.Add(GetSqlParameter("@drEditEidforEmpl", SqlDbType.VarChar, 50, ParameterDirection.Input, eTypeid));
                     // This runs one query per day, matching on the same key column the day list
-                    // was grouped by. A blank day key adds no parameter for the key column.
+                    // was grouped by.
                     if (drTmp.Drchecktime.Trim() != "")
                     {
                         sb_sb.Append(" and " + strdrEditDatetimeTime + "Search=@" + strdrEditDatetimeTime + "Search ");
-                        listParameter.Add(GetSqlParameter("@" + strdrEditDatetimeTime + "Search", SqlDbType.VarChar, 50, ParameterDirection.Input, drTmp.Drchecktime));
                     }
                     else
                     {
                         sb_sb.Append(" and (" + strdrEditDatetimeTime + "Search is null or " + strdrEditDatetimeTime + "Search='') ");
                     }
                     sb_sb.Append(" order by " + strdrEditDatetimeTime);
+                    listParameter = new List<SqlParameter>();
+                    listParameter.Add(GetSqlParameter("@drEditEidforEmpl", SqlDbType.VarChar, 50, ParameterDirection.Input, eTypeid));
+                    // A blank day key adds no parameter for the key column.
+                    if (drTmp.Drchecktime.Trim() != "")
+                    {
+                        listParameter.Add(GetSqlParameter("@" + strdrEditDatetimeTime + "Search", SqlDbType.VarChar, 50, ParameterDirection.Input, drTmp.Drchecktime));
+                    }
                     dt2 = SqlHelperDoGALROTO.GetDataTable(GetConnString(DbName), CommandType.Text, sb_sb.ToString(), listParameter.ToArray());
                     if (dt2.Rows.Count > 0)
                     {
