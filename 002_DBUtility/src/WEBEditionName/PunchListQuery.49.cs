@@ -21,10 +21,14 @@ namespace DBUtility.WEBEditionName
             string sql = string.Format(StringResources.GetString(1023373), billID, billType);
             DataTable dt = Helper.GetDataTable(ConnectUtil.ConnectionString(DBName), sql);
 
-            if (dt.Rows.Count == 0) return;
-            string queryF = dt.Rows[0][StringResources.GetString(119743)] + StringResources.GetString(1023329)
-                + dt.Rows[0][StringResources.GetString(1023334)].ToString() + StringResources.GetString(1024113);
+            string queryF = "";
+            if (dt.Rows.Count > 0)
+            {
+                queryF = dt.Rows[0][StringResources.GetString(119743)] + StringResources.GetString(1023329)
+                    + dt.Rows[0][StringResources.GetString(1023334)].ToString() + StringResources.GetString(1024113);
+            }
 
+            if (dt.Rows.Count == 0) return;
             sql = string.Format(StringResources.GetString(1024116), dt.Rows[0][StringResources.GetString(1025018)].ToString());
             dt = Helper.GetDataTable(ConnectUtil.ConnectionString(DBName), sql);
 
