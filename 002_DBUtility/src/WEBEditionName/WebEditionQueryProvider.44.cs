@@ -10,6 +10,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetSaleReportPriceList(string stardate, string enddate, string userid, string btypeId, int pagesize, int page, ref int count, string DbName)
         {
 
+            StringBuilder sbsbsubsub = new StringBuilder();
             string Att_BranchManager = "";
             StringBuilder verify = new StringBuilder();
             StringBuilder verifyLine = verify.AppendLine(StringResources.GetString(889736));
@@ -17,6 +18,18 @@ namespace DBUtility.WEBEditionName
             string cmdText;
             DataTable data;
             string mode, dateWhere, fullWhere;
+            if(Att_BranchManager.Equals("1"))
+            {
+
+            }
+            else
+            {
+                sbsbsubsub = new StringBuilder();
+                StringBuilder assf = sbsbsubsub.AppendLine("   AND E.UserId = users.UserId");
+                StringBuilder ccsh = sbsbsubsub.AppendLine("   AND (F.billId IS NULL OR F.UserId = users.UserId)");
+                StringBuilder aasccc = sbsbsubsub.AppendLine("   AND G.LimitEquip_RepCheck_Payoff_SManager <> 1");
+                StringBuilder ccssss = sbsbsubsub.AppendLine("   AND H.LimitEquip_RepCheck_Payoff_SManager IS NULL");
+            }
             cmdText = StringResources.GetString(890164);
             data = DtHelper.GetWebSQLHelper(DbName).Query(cmdText).Tables[0];
             mode = string.Empty;
