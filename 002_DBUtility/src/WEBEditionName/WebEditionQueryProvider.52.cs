@@ -18,13 +18,9 @@ namespace DBUtility.WEBEditionName
             {
                 foreach (DataRow dr in dt.Rows)
                 {
-                    // Single quotes are doubled so each value can sit inside a quoted SQL
-                    // literal.
-                    string userField = dr["BillUserField"].ToStrValue().Replace("'", "''");
-                    string typeValue = dr["BillTypeValue"].ToStrValue().Replace("'", "''");
                     if (dr["BillUserField"].ToStrValue().Equals("johomedocument"))
                     {
-                        BillUserField += string.Format("update Bill_DifBillUserField set DocumentSID='" + (dr["BillUserField"] == null ? null : dr["BillUserField"].ToStrValue()) + "' where BillUserField='" + userField + "' and BillTypeValue='" + typeValue + "';");
+                        BillUserField += string.Format("update Bill_DifBillUserField set DocumentSID='" + (dr["BillUserField"] == null ? null : dr["BillUserField"].ToStrValue()) + "' where BillUserField='" + dr["BillUserField"].ToStrValue().Replace("'", "''") + "' and BillTypeValue='" + dr["BillTypeValue"].ToStrValue().Replace("'", "''") + "';");
                     }
                     else
                     {
@@ -35,6 +31,10 @@ namespace DBUtility.WEBEditionName
                         {
                             type = Const_Value.BillTypeID_YCKTZD;
                         }
+                        // Single quotes are doubled so each value can sit inside a quoted SQL
+                        // literal.
+                        string userField = dr["BillUserField"].ToStrValue().Replace("'", "''");
+                        string typeValue = dr["BillTypeValue"].ToStrValue().Replace("'", "''");
                         // AuditingDate takes the current local time as text, e.g. "2024-03-05
                         // 14:07:09".
                         BillUserField += string.Format("update Bill_DifBillUserField set BillUserField='{0}',BillTypeValue='{1}',DocumentSID='{2}',AuditingDate='{3}',BillTypeID='{4}' where BillUserField='{0}' and BillTypeValue='{1}';", userField, typeValue, userField, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), type.Replace("'", "''"));
