@@ -100,8 +100,7 @@ namespace EVTAVIA.Controllers
             ResponseData receiveData = new ResponseData();
             try
             {
-                var userCode = (GetUserId() + "").Replace("'", "''");
-                string sql = string.Format("SELECT top 1 count(nos) as tcount FROM [dba].[TSalBIUGImges] where cusCode in (SELECT code FROM TCustomer where ComCode in (SELECT CompCode CodeId FROM TUser WITH(NOLOCK) WHERE Code = '{0}')) and Cac028 = {1};", userCode, "8");
+                string sql = string.Format("SELECT top 1 count(nos) as tcount FROM [dba].[TSalBIUGImges] where cusCode in (SELECT code FROM TCustomer where ComCode in (SELECT CompCode CodeId FROM TUser WITH(NOLOCK) WHERE Code = '{0}')) and Cac028 = {1};", (GetUserId() + "").Replace("'", "''"), "8");
 
                 var cont = Convert.ToInt32(DbHelperSQL.SqlDataReadToObj(sql));
                 if (cont < 1)
@@ -112,6 +111,7 @@ namespace EVTAVIA.Controllers
                 }
 
                 var casNo = ToSqlNumber(Request["Code"]);
+                var userCode = (GetUserId() + "").Replace("'", "''");
                 StringBuilder sb = new StringBuilder();
                 sb.Append(string.Format("update [dba].[TSalBIUGImges] set Cac028 = '-1' where cusCode in (SELECT top 1 code FROM TCustomer where sno = {0} and ComCode in (SELECT CompCode FROM TUser WITH(NOLOCK) WHERE Code = '{2}')) and Cac028 = {1};", casNo, "8", userCode));
                 sb.Append(string.Format("update [dba].[TSalBIUGImges] set Cac028 = '-1' where cusCode in (SELECT top 1 code FROM TCustomer where sno = {0} and ComCode in (SELECT CompCode FROM TUser WITH(NOLOCK) WHERE Code = '{2}')) and Cac027 = {1};", casNo, "8", userCode));
