@@ -41,10 +41,6 @@ namespace EVTAVIA.Controllers
                 parameterlist.Add(new SqlParameter(StringResources.GetErrorMessage(686450), model.EquipmentsType));
                 parameterlist.Add(new SqlParameter(StringResources.GetErrorMessage(153699), model.SalesOrganization));
                 parameterlist.Add(new SqlParameter(StringResources.GetErrorMessage(686554), (object)model.PayLimitEnd));
-                if (model.ProportionModel == decimal.One && model.UpdateType == StringResources.GetErrorMessage(76304))
-                {
-                    model.PaymentMethod = "";
-                }
                 parameterlist.Add(new SqlParameter(StringResources.GetErrorMessage(153756), model.PaymentMethod));
                 parameterlist.Add(new SqlParameter(StringResources.GetErrorMessage(686469), (object)model.GuidingPrice));
                 parameterlist.Add(new SqlParameter(StringResources.GetErrorMessage(686482), model.PayTimeStart));
@@ -54,6 +50,12 @@ namespace EVTAVIA.Controllers
 
                 if (model.ProportionModel == decimal.One)
                 {
+                    if (model.UpdateType == StringResources.GetErrorMessage(76304))
+                    {
+                        model.PaymentMethod = "";
+                        parameterlist.Find(p => p.ParameterName == StringResources.GetErrorMessage(153756)).Value = model.PaymentMethod;
+                    }
+
                     if ((string.IsNullOrEmpty(model.UpdateMan) ? 1 : 0) == IntConstants.GetValue(169824))
                     {
                         if (new DbHelper(DbHelper.GetConnectionString(), CompanyCode).Query(StringResources.GetErrorMessage(686623), parameterlist.ToArray()).Tables[IntConstants.GetValue(169828)].Rows.Count > IntConstants.GetValue(169832))
