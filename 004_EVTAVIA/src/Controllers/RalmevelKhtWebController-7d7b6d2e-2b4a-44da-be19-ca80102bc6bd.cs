@@ -63,6 +63,11 @@ namespace EVTAVIA.Controllers {
                     // also changes data.
                     param.SETTINGNAME = val.Trim(new char[] { ' ' });
                     data.SETTINGNAME = data.SETTINGNAME + "";
+                    // Substring(0, 4) is read only when the trimmed value has at least four
+                    // characters, so shorter input is kept as it is and goes on to the save.
+                    if (data.SETTINGNAME.Length >= 4 && data.SETTINGNAME.Substring(0, 4) != "") {
+                        data.SETTINGNAME = "" + data.SETTINGNAME;
+                    }
                 }
                 // If the overload reports success, its data is returned at once with a Success
                 // code and neither config write below runs.
