@@ -98,6 +98,7 @@ namespace EVTAVIA.Controllers
                     if (isdefault && iscopy)
                         return Content("selack");
                 }
+                string errorinfo = string.Empty;
                 DataTable dtnum = BLL.cbper2.GetMaxWLTNumber(dbo.GetUser(this), "WLT", this.ControllerContext);
                 string billnum;
                 if (dtnum.Rows.Count > 0 && dtnum.Rows[0][0].ToString() != "")
@@ -128,7 +129,7 @@ namespace EVTAVIA.Controllers
                 }
                 // errorinfo always becomes "WLT" plus a dated serial. It is passed to the save as
                 // the number.
-                string errorinfo = "WLT" + newnum;
+                errorinfo = "WLT" + newnum;
                 bool re = BLL.cbper2.SaveWLTPeriod(dbo.GetUser(this), check, pmStartDate, pmEndDate, strdatename, enddatename, txtbfullname, rsRemark, errorinfo, billnumberId, dbo.GetComId(this), this.ControllerContext, "WLTPeriod", dbo.GetUserName(this), this.Session["WLT_comid"]);
                 BLL.con.ResetComnId(this, billnumberId, "WLTPeriod");
                 return Content(re ? "发布成功!" : "指定事务失败");
