@@ -41,15 +41,13 @@ namespace EVTAVIA.Controllers
                     param[6] = "');insert into T_BluetoothPrintRep(RepID,BluetoothTeamID) select ID,'";
                     param[7] = teamID;
                     param[8] = "' from T_Reps where ID in('";
-                    string userIDList = userIDs.Replace("'", "''").Replace(",", "','");
-                    param[9] = userIDList;
+                    param[9] = userIDs.Replace("'", "''").Replace(",", "','");
                     //新增商品方案
-                    param[10] = string.Concat("');update T_Reps set BluetoothTeamID='", teamID, "' where ID in('", userIDList, "');insert into T_BluetoothPrintStyle(StyleID,BluetoothTeamID) select ID,'");
+                    param[10] = string.Concat("');update T_Reps set BluetoothTeamID='", teamID, "' where ID in('", userIDs.Replace("'", "''").Replace(",", "','"), "');insert into T_BluetoothPrintStyle(StyleID,BluetoothTeamID) select ID,'");
                     param[11] = teamID;
                     param[12] = "' from T_Products where ID in('";
-                    string styleIDList = styleIDs.Replace("'", "''").Replace(",", "','");
-                    param[13] = styleIDList;
-                    param[14] = string.Concat("');update T_Products set BluetoothTeamID='", teamID, "' where ID in('", styleIDList, "')");
+                    param[13] = styleIDs.Replace("'", "''").Replace(",", "','");
+                    param[14] = string.Concat("');update T_Products set BluetoothTeamID='", teamID, "' where ID in('", styleIDs.Replace("'", "''").Replace(",", "','"), "')");
 
                     yuxu = string.Concat(param);
                 }
