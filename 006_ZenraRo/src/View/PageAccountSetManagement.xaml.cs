@@ -45,29 +45,24 @@ namespace ZenraRo.View
                 return;
             }
 
-            // Shared static connection string that the data-layer calls in
-            // CheckAccountSetVersionAsync read, so it must be set before the call below. It points
-            // at the database of the clicked row.
-            DBUtility.DbHelperSQL.connectionString = BuildConnectionString(obj.SqlDataBase);
-
-            CheckAccountSetVersionAsync(false);
-
-            
-        }
-
-        private static string BuildConnectionString(string sqlDataBase)
-        {
             string[] connectionString = new string[9];
             connectionString[0] = WELRENIX.PublicClass.ProSer;
             connectionString[1] = ZenraRo.Core.Helper.PublicClass.SqlServer;
             connectionString[2] = WELRENIX.PublicClass.ProCat;
-            connectionString[3] = sqlDataBase;
+            connectionString[3] = obj.SqlDataBase;
             connectionString[4] = WELRENIX.PublicClass.ProUser;
             connectionString[5] = ZenraRo.Core.Helper.PublicClass.SqlUser;
             connectionString[6] = WELRENIX.PublicClass.ProPassword;
             connectionString[7] = ZenraRo.Core.Helper.PublicClass.SqlPwd;
             connectionString[8] = "";
-            return string.Concat(connectionString);
+            // Shared static connection string that the data-layer calls in
+            // CheckAccountSetVersionAsync read, so it must be set before the call below. It points
+            // at the database of the clicked row.
+            DBUtility.DbHelperSQL.connectionString = string.Concat(connectionString);
+
+            CheckAccountSetVersionAsync(false);
+
+            
         }
 
         /// <summary>
@@ -110,8 +105,7 @@ namespace ZenraRo.View
                 // Ends in ";" to match a whole entry, as when server version V and edition E give
                 // "VE;".
                 string DB_Ver = ZenraRo.Core.Helper.PublicClass.SerVer + "" + ZenraRo.Core.Helper.PublicClass.SerEdition + ";";
-                bool isCompatible = sqlUpdate.Contains(DB_Ver);
-                if (isCompatible)
+                if (sqlUpdate.Contains(DB_Ver))
                 {
                     string[] messageParts = new string[6];
                     messageParts[0] = ZenraRo.Core.Helper.PublicClass.SystemName;
@@ -129,7 +123,7 @@ namespace ZenraRo.View
 
                 // With only an OK button the box returns OK however it is closed, so the upgrade
                 // starts only when the account set is compatible.
-                if (System.Windows.MessageBox.Show(strRtn, "温馨提示", MessageBoxButton.OK, MessageBoxImage.Error) == MessageBoxResult.OK && isCompatible)
+                if (System.Windows.MessageBox.Show(strRtn, "温馨提示", MessageBoxButton.OK, MessageBoxImage.Error) == MessageBoxResult.OK && sqlUpdate.Contains(DB_Ver))
                 {
                     DoWork();
                 }
@@ -207,7 +201,17 @@ namespace ZenraRo.View
             ZenraRo.Core.Helper.PublicClass.SqlDbs = accountSetModel.SqlDataBase;
             ZenraRo.Core.Helper.PublicClass.EditionName = accountSetModel.EditionName;
 
-            DBUtility.DbHelperSQL.connectionString = BuildConnectionString(accountSetModel.SqlDataBase);
+            string[] connectionString = new string[9];
+            connectionString[0] = WELRENIX.PublicClass.ProSer;
+            connectionString[1] = ZenraRo.Core.Helper.PublicClass.SqlServer;
+            connectionString[2] = WELRENIX.PublicClass.ProCat;
+            connectionString[3] = accountSetModel.SqlDataBase;
+            connectionString[4] = WELRENIX.PublicClass.ProUser;
+            connectionString[5] = ZenraRo.Core.Helper.PublicClass.SqlUser;
+            connectionString[6] = WELRENIX.PublicClass.ProPassword;
+            connectionString[7] = ZenraRo.Core.Helper.PublicClass.SqlPwd;
+            connectionString[8] = "";
+            DBUtility.DbHelperSQL.connectionString = string.Concat(connectionString);
 
             CheckAccountSetVersionAsync(true);
         }
