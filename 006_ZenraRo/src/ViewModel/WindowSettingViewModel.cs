@@ -331,12 +331,17 @@ namespace ZenraRo.ViewModel
         {
             SystemContext.Current.Invoke(() =>
             {
-                // Without IIS the port box is shown. The current port text is set in both cases.
+                // The current port text is set in both cases. Without IIS the port box is also
+                // shown.
                 if (PublicClass.IsIISsupported == "no")
                 {
                     SpPort = Visibility.Visible;
+                    Port = PublicClass.port.ToString();
                 }
-                Port = PublicClass.port.ToString();
+                else
+                {
+                    Port = PublicClass.port.ToString();
+                }
                 PowerBoot = AutoRunJudge();
                 AutoRun = PowerBoot;
 
