@@ -131,11 +131,11 @@ namespace BLL.Interface
 
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                // The full exception text, including its stack trace, goes back in the message
-                // field of the response.
-                return PhoneInterFactory.ReturnMessageObject(PhoneInterFactory.ReturnHashObject(), HanderNameDefine.ResultIDCheckError, HanderNameDefine.CatchException + ex.ToString(), BackTypeDefine.ValueDataIsNot, "");
+                // Only the general exception message goes back in the message field of the
+                // response.
+                return PhoneInterFactory.ReturnMessageObject(PhoneInterFactory.ReturnHashObject(), HanderNameDefine.ResultIDCheckError, HanderNameDefine.CatchException, BackTypeDefine.ValueDataIsNot, "");
             }
         }
  
