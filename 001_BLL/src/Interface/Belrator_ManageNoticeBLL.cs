@@ -22,7 +22,7 @@ namespace BLL.Interface
         /// <returns></returns>
         public DataTable GetPigeonLoginId(string DbName, string NoticeID)
         {
-            string sqlWhere = StaticHolder114.Invoke(StringTable.GetMessage(43752), NoticeID);
+            string sqlWhere = StaticHolder114.Invoke(StringTable.GetMessage(43752), NoticeID == null ? null : NoticeID.Replace("'", "''"));
             return ReedMarker.Query(SentinelHolder083.Query(StaticHolder120.Query(ConnectionFactory.Invoke(StaticHolder0772.Invoke(), DbName), sqlWhere)), BinaryBlobReader.ToEnumValue(8280));
         }
 
@@ -34,7 +34,7 @@ namespace BLL.Interface
         /// <returns></returns>
         public DataTable GetPigeonLoginIdByID(string DBName, string loginID)
         {
-            string sqlWhere = StaticHolder114.Invoke(StringTable.GetMessage(44704), loginID);
+            string sqlWhere = StaticHolder114.Invoke(StringTable.GetMessage(44704), loginID == null ? null : loginID.Replace("'", "''"));
             return ReedMarker.Query(SentinelHolder083.Query(StaticHolder120.Query(ConnectionFactory.Invoke(StaticHolder0772.Invoke(), DBName), sqlWhere)), BinaryBlobReader.ToEnumValue(8284));
 
         }
