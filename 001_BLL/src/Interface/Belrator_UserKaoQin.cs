@@ -156,12 +156,15 @@ namespace BLL.Interface
         /// <returns></returns>
         public HashObject SubmitAuditUserKaoQinAuditBill(SubmitAuditUserKaoQinAuditBillObject back)
         {
-            // The returned flag is not checked, so this method reports success whenever the
-            // data-layer call returns without throwing.
+            // The returned flag decides between the success and fail results.
             bool IsSuccess = dal.SubmitAuditUserKaoQinAuditBill(back);
             try
             {
-                return HashObject.BuildSucessJson("");
+                if (IsSuccess)
+                {
+                    return HashObject.BuildSucessJson("");
+                }
+                return HashObject.BuildFailJson((int)Language.返回状态码.数据源错误, (int)Language.返回状态码.审核失败, "");
             }
             catch
             {
