@@ -114,6 +114,7 @@ namespace BLL.Interface
             {
                 msg = "执行保存操作失败";
                 errMsg = "执行修改操作失败";
+                result = RALMEVEL.CONFIG.Pub.CONST_FAILED;
                 pTypeID = pTypeID + ex.Message;
             }
 
