@@ -27,9 +27,9 @@ namespace BLL.Interface
                 // Each id is added with a leading comma, e.g. ids 4 and 7 give ",4,7".
                 j = j + "," + dt.Rows[i]["id"].ToString();
             }
-            // The leading comma is removed only when the string is longer than 3 characters, so a
-            // single short id such as ",5" keeps its comma; no rows gives "".
-            if (j.Length > 3)
+            // The leading comma is removed whenever the string is not empty, so a
+            // single short id such as ",5" gives "5"; no rows gives "".
+            if (j.Length > 0)
             {
                 j = j.Substring(1);
             }
