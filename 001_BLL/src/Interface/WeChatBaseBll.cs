@@ -315,9 +315,8 @@ namespace BLL.Interface
         /// </summary>
         public HashObject WeChatLoginGetInfo(PubInterModel model)
         {
-            // The code starts as the error code and nothing in this method changes it, so even a
-            // found login is returned with the error code. Callers have to look at the data, not
-            // the code, to tell the two apart.
+            // The code starts as the error code and is set to the success code only when a
+            // matching login row has been read.
             string Return_Code = HashConstBLL.Error_code;
             string Return_Remark = string.Empty;
             string Return_Condition = string.Empty;
@@ -342,6 +341,8 @@ namespace BLL.Interface
                     returnClass.Add(GlobalConstBLL.LoginType, dt.Rows[0][GlobalConstBLL.LoginType]);
 
                     returnClass.Add("UserType", dt.Rows[0]["UserType"]);
+
+                    Return_Code = HashConstBLL.Success_code;
 
                 }
             }
