@@ -43,8 +43,8 @@ namespace DBUtility
                 mandType = commandType.Value;
             }
 
-            // QueryDataTable closes the connection in its finally block, so the connection is
-            // closed when this method returns even if the caller opened it.
+            // QueryDataTable closes the connection in its finally block when no transaction is
+            // passed, so the connection is then closed when this method returns even if the caller opened it.
             DataTable dataTable = conn.QueryDataTable(sql, param, transaction, commandTimeout, mandType);
             if (dataTable == null || dataTable.Rows.Count == 0)
                 return null;
@@ -443,10 +443,9 @@ namespace DBUtility
             }
             finally
             {
-                // Any open connection is closed here on success and on failure alike. Callers that
-                // need the connection afterwards, or that run under a transaction on it, must
-                // reopen it or avoid this method.
-                if (conn != null && conn.State == ConnectionState.Open) conn.Close();
+                // Any open connection is closed here on success and on failure alike, unless a
+                // transaction was passed. Callers that need the connection afterwards must reopen it.
+                if (conn != null && transaction == null && conn.State == ConnectionState.Open) conn.Close();
             }  
         }
 
@@ -483,8 +482,8 @@ namespace DBUtility
             }
             finally
             {
-                // As in QueryDataTable, the connection is closed whenever it is left open,
-                // whichever way the method exits.
+                // The connection is closed whenever it is left open, whichever way the
+                // method exits.
                 if (conn != null && conn.State == ConnectionState.Open) conn.Close();
             }  
         }
@@ -707,7 +706,15 @@ namespace DBUtility
             {
                 // Column types come from the reader, so each DataColumn keeps the provider's CLR
                 // type instead of defaulting to string.
-                DataColumn tableColumn = newTable.Columns.Add(reader.GetName(i), reader.GetFieldType(i));
+                string columnName = reader.GetName(i);
+                string uniqueName = columnName;
+                int num = 1;
+                while (newTable.Columns.Cast<DataColumn>().Any(c => c.ColumnName == uniqueName))
+                {
+                    num++;
+                    uniqueName = columnName + num.ToString(CultureInfo.InvariantCulture);
+                }
+                DataColumn tableColumn = newTable.Columns.Add(uniqueName, reader.GetFieldType(i));
             }
             //将数据读入DataTable
             newTable.AcceptChanges();
