@@ -73,7 +73,7 @@ namespace DBUtility
                     string sql = "";
                     if (UtilityClass.DBString(rg, "c1") == "1")//打印文档
                     {
-                        wh = UtilityClass.StrCats("", "SELECT CreateDate ,ztid ,ztname ,employee ,count(*) AS FrequencyMoney FROM", DBUtility.SQLTool.TableName(DBName, "rginfo"), "WHERE 1=1", where);
+                        wh = UtilityClass.StrCats("", "SELECT CreateDate ,ztid ,ztname ,employee ,count(*) AS FrequencyMoney ,sum(PagesNumber) AS PagesNumber ,sum(documentpagenumber) AS documentpagenumber ,sum(QBCapacity) AS QBCapacity FROM", DBUtility.SQLTool.TableName(DBName, "rginfo"), "WHERE 1=1", where);
                         wh = UtilityClass.StrCats(wh, " group by CreateDate ,ztid,ztname ,employee");
                         string _col = "CreateDate ,ztid ,ztname,sum(FrequencyMoney) as FrequencyMoney ,sum(PagesNumber) as PagesNumber,";
                         _col += "sum(documentpagenumber) as documentpagenumber,sum(QBCapacity) as QBCapacity,employee";
@@ -99,7 +99,7 @@ namespace DBUtility
                     else if (UtilityClass.DBString(rg, "c1") == "3")//打印图片数量
                     {
                         // Builds the same grouped query as the rg "1" branch.
-                        wh = UtilityClass.StrCats("", "SELECT CreateDate ,ztid ,ztname ,employee ,count(*) AS FrequencyMoney FROM", DBUtility.SQLTool.TableName(DBName, "rginfo"), "WHERE 1=1", where);
+                        wh = UtilityClass.StrCats("", "SELECT CreateDate ,ztid ,ztname ,employee ,count(*) AS FrequencyMoney ,sum(PagesNumber) AS PagesNumber ,sum(documentpagenumber) AS documentpagenumber ,sum(QBCapacity) AS QBCapacity FROM", DBUtility.SQLTool.TableName(DBName, "rginfo"), "WHERE 1=1", where);
                         wh = UtilityClass.StrCats(wh, " group by CreateDate ,ztid,ztname ,employee");
                         string _col = "CreateDate ,ztid ,ztname,sum(FrequencyMoney) as FrequencyMoney ,sum(PagesNumber) as PagesNumber,";
                         _col += "sum(documentpagenumber) as documentpagenumber,sum(QBCapacity) as QBCapacity,employee";
@@ -208,9 +208,13 @@ namespace DBUtility
                 string where = "";
                 // No default range here. With both dates blank, all dates are listed, and both
                 // bounds are inclusive when given.
-                if (!string.IsNullOrWhiteSpace(begindate) || !string.IsNullOrWhiteSpace(enddate))
+                if (!string.IsNullOrWhiteSpace(begindate))
                 {
-                    where = UtilityClass.StrCat(where, "and createdate >='", SqlText(begindate), "' and createdate<='", SqlText(enddate), "'");
+                    where = UtilityClass.StrCat(where, "and createdate >='", SqlText(begindate), "'");
+                }
+                if (!string.IsNullOrWhiteSpace(enddate))
+                {
+                    where = UtilityClass.StrCat(where, " and createdate<='", SqlText(enddate), "'");
                 }
                 if (!string.IsNullOrWhiteSpace(btypeid))
                 {
