@@ -6,16 +6,16 @@ namespace DBUtility.PhoneInterface
 	{
 		public string GetMaxToDaySignDataNotBenchID(string DbName, Model.Belrator_UserSignData model)
 		{
-			// Grouping by every selected column makes max() work per distinct row, so this returns
-			// every row signed today, in no set order. The having clause drops rows created within
+			// Grouping by every selected column makes max() work per distinct row, so this orders
+			// today's rows by time and takes the latest. The having clause drops rows created within
 			// the current minute.
-			string cmdTopOne = string.Format("select max(CreateDateTime) as CreateDateTime,UserNumberID,DepNumberID,LAT,LNG,Title,Office,Remark,BenchNumberID,TKey,VhCurKilo,YxRiCheng,SafeID,CusNumberID,WlTkey  from Belrator_UserSignData where UserNumberID='{0}' and DepNumberID='{1}' and datediff(day, CreateDateTime ,getdate())=0  group by UserNumberID,DepNumberID,LAT,LNG,Title,Office,Remark,BenchNumberID,TKey,VhCurKilo,YxRiCheng,SafeID,CusNumberID,WlTkey having min(DATEDIFF(MINUTE, CreateDateTime, GETDATE())) > 0", EscapeSqlLiteral(model.UserNumberID), EscapeSqlLiteral(model.DepNumberID));
+			string cmdTopOne = string.Format("select top 1 max(CreateDateTime) as CreateDateTime,UserNumberID,DepNumberID,LAT,LNG,Title,Office,Remark,BenchNumberID,TKey,VhCurKilo,YxRiCheng,SafeID,CusNumberID,WlTkey  from Belrator_UserSignData where UserNumberID='{0}' and DepNumberID='{1}' and datediff(day, CreateDateTime ,getdate())=0  group by UserNumberID,DepNumberID,LAT,LNG,Title,Office,Remark,BenchNumberID,TKey,VhCurKilo,YxRiCheng,SafeID,CusNumberID,WlTkey having min(DATEDIFF(MINUTE, CreateDateTime, GETDATE())) > 0 order by max(CreateDateTime) desc", EscapeSqlLiteral(model.UserNumberID), EscapeSqlLiteral(model.DepNumberID));
 			DataTable checkdt = new DataBaseHelper().Select(new DataBaseModel().GetSearchData(DbName, cmdTopOne), System.Data.CommandType.Text);
 			if (checkdt.Rows.Count > 0)
 			{
 				string voyageWay = GetSysSetValue(DbName, "SysSetPlanVoyageWay");
 				string voyageDistance = GetSysSetValue(DbName, "SysSetPlanVoyageDistance");
-				// Rows[0] is whichever row the server returns first. LAT and LNG must hold
+				// Rows[0] is the latest row signed today. LAT and LNG must hold
 				// numbers, or Convert throws.
 				double distance = GetDistance(Convert.ToDouble(checkdt.Rows[0]["LAT"].ToString()), Convert.ToDouble(checkdt.Rows[0]["LNG"].ToString()), Convert.ToDouble(model.LAT), Convert.ToDouble(model.LNG));
 				long timesmp = TimeDiff(Convert.ToDateTime(checkdt.Rows[0]["CreateDateTime"].ToString()), Convert.ToDateTime(model.CreateDateTime));
@@ -118,7 +118,7 @@ namespace DBUtility.PhoneInterface
 				"' and DepNumberID='",
 				//查询该门店当天所有点
 				EscapeSqlLiteral(model.DepNumberID),
-                "' and CreateDateTime>=convert(varchar(10),getdate(),120) and CreateDateTime<convert(varchar(10),DateAdd(day,1,getdate()),120) order by CreateDateTime ) A order by A.RowNumber "
+                "' and CreateDateTime>=convert(varchar(10),getdate(),120) and CreateDateTime<convert(varchar(10),DateAdd(day,1,getdate()),120) ) A order by A.RowNumber "
 			};
 			string vsal = string.Concat(ArrayVal);
 			DataTable dt = new DataBaseHelper().Select(new DataBaseModel().GetSearchData(DbName, vsal), System.Data.CommandType.Text);
