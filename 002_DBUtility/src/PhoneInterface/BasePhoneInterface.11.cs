@@ -27,7 +27,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder strSql = new StringBuilder();
             StringBuilder strILCols = strSql.Append("Delete T_Biz_BelratorUploadImage Where FCheckBillID=@BillNumberID");
 
-            StringBuilder strILVals = strSql.Append("and FBillType=@FBillType");
+            StringBuilder strILVals = new StringBuilder().Append("and FBillType=@FBillType");
 
             SqlParameter[] parameters = new SqlParameter[1];
             parameters[0] = ConvertExtensionSQLMD.GetParameter("@BillNumberID", SqlDbType.VarChar);
@@ -59,7 +59,7 @@ namespace DBUtility.PhoneInterface
         {
             StringBuilder strSql = new StringBuilder();
             StringBuilder strILCols = strSql.Append("Delete T_Biz_BelratorUploadImage Where FPhotoList=@BillNumberID");
-            StringBuilder strILVals = strSql.Append("and FPhotoState=@FPhotoState");
+            StringBuilder strILVals = new StringBuilder().Append("and FPhotoState=@FPhotoState");
             SqlParameter[] parameters = new SqlParameter[1];
             parameters[0] = ConvertExtensionSQLMD.GetParameter("@BillNumberID", SqlDbType.VarChar);
             parameters[0].Value = BillNumberID;
