@@ -74,7 +74,7 @@ public  Model.JsonClass.ReturnList GetVisitNotSign(string DbName, string LoginID
         string VisitDate = DateTime.Now.ToString("yyyyMMdd");
         string Remark = DateTime.Now.ToString("yyyyMMdd HH:mm:ss") + SqlText(Reason) + (string.IsNullOrEmpty( Comment) ? "" : SqlText(Comment)) + "(登记人:手机端)";
           string StrSQL = string.Format(@"insert into dbo.zt_billvisit( VisitDate, VisitTime, FillerID, ApproverID,Editor,CheckerID, BTypeID,LodeID,  [LodeName],      ResonID,   VisitResult, Remark, [Comment],[optime],uptime)
-              select  '{4}',VisitTime,FillerID = '{1}',ApproverID ='{1}',EDITOR = '{1}', CHECKERID = '{1}',BTypeID = '{2}',LodeID='{3}',LodeName={9},ResonID = '{5}',VisitResult = {6},Remark = '{8}' + Remark,[Comment]='{7}',[optime]='{4}',uptime='{4}'  where BillID = '{0}'", SqlText(BillID), SqlText(LoginID), SqlText(BTypeID), SqlText(LodeID), VisitDate, SqlText(ReasonID), "1", SqlText(Comment), Remark, LodeName);
+              select  '{4}',VisitTime,FillerID = '{1}',ApproverID ='{1}',EDITOR = '{1}', CHECKERID = '{1}',BTypeID = '{2}',LodeID='{3}',LodeName={9},ResonID = '{5}',VisitResult = {6},Remark = '{8}' + Remark,[Comment]='{7}',[optime]='{4}',uptime='{4}' from dbo.zt_billvisit where BillID = '{0}'", SqlText(BillID), SqlText(LoginID), SqlText(BTypeID), SqlText(LodeID), VisitDate, SqlText(ReasonID), "1", SqlText(Comment), Remark, LodeName);
           StrSQL = StrSQL + string.Format(@";update dbo.zt_billvisit set Remark = '{0}',uptime='{1}' where FillerID = '{2}' and BTypeID = '{3}' and LodeName = {4} and [optime] = '{5}'", Remark, VisitDate, SqlText(LoginID), SqlText(BTypeID), LodeName, VisitDate);
           int resut = SqlHelper.ExecuteSql(DBContext.GetConnStr(DbName), StrSQL);
         if (resut > 0)
