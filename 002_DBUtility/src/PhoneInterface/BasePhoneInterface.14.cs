@@ -21,6 +21,10 @@ namespace DBUtility.PhoneInterface
             DataTable dt = AdoHelper.CreateHelper(DbName).ExecuteDataTable(CommandType.Text, SqlSel);
             if (dt.Rows.Count > 0)
             {
+                if (dt.Rows[0]["FREECANLOCKTIME"] == DBNull.Value)
+                {
+                    return true;
+                }
                 if (Convert.ToDecimal(dt.Rows[0]["FREECANLOCKTIME"]) > 5)
                 {
                     return dt.Rows[0]["IfFinish"] == DBNull.Value ? false : Convert.ToInt32(dt.Rows[0]["IfFinish"]) != 0;//锁定
@@ -206,7 +210,7 @@ namespace DBUtility.PhoneInterface
                     GetEquipmentNo = " and CompanyCode='" + EscapeSqlLiteral(LoginID);
                 }
 
-                string[] values = { " Select CompanyCode, SignDate, Count(1) Num from T_SignRecord Where 1=1 ", sqlSel, " ", GetEquipmentNo, "' {1} Group by CompanyCode,convert(varchar(20),SignDate,112)--,SignDate " };
+                string[] values = { " Select CompanyCode, convert(varchar(20),SignDate,112) SignDate, Count(1) Num from T_SignRecord Where 1=1 ", sqlSel, " ", GetEquipmentNo, "' {1} Group by CompanyCode,convert(varchar(20),SignDate,112)--,SignDate " };
                 string sql = string.Format(string.Concat(values), EscapeSqlLiteral(LoginID), strPara);
                 resultdt = AdoHelper.CreateHelper(DbName).ExecuteDataTable(CommandType.Text, sql);
             }
