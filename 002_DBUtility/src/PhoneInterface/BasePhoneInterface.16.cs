@@ -27,7 +27,7 @@ namespace DBUtility.PhoneInterface
 
             if (BaseInfo == "erp_baseinfo")
             {
-                string sqlfind = string.Format("select MAX(カCODE) カCODE from {0} ", "erp_baseinfo");
+                string sqlfind = string.Format("select 'MaxCode' PropertyName, MAX(カCODE) カCODE from {0} ", "erp_baseinfo");
 
                 DataTable dtnew = DBMgr.GetDataTable(new BSPubMethod().ReturnDb(DbName), sqlfind, "");
                 // When the query returns no rows, strcode stays empty and is returned without
@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                string sqlfindhr = string.Format("select MAX(カCODE) カCODE from {0} ", "erp_baseinfo_hr");
+                string sqlfindhr = string.Format("select 'HrMaxCode' PropertyName, MAX(カCODE) カCODE from {0} ", "erp_baseinfo_hr");
 
                 DataTable dthr = DBMgr.GetDataTable(new BSPubMethod().ReturnDb(DbName), sqlfindhr, "");
                 if (dthr.Rows.Count > 0)
@@ -113,7 +113,7 @@ namespace DBUtility.PhoneInterface
 
             if (BaseInfo == "erp_baseinfo")
             {
-                string strformatsql = "select MAX(カCODE) カCODE from erp_baseinfo ";
+                string strformatsql = "select 'MaxCode' PropertyName, MAX(カCODE) カCODE from erp_baseinfo ";
                 var dt = DBMgr.GetDataTable(new BSPubMethod().ReturnDb(DbName), strformatsql, "");
                 if (dt.Rows.Count > 0)
                 {
@@ -143,7 +143,7 @@ namespace DBUtility.PhoneInterface
             else
             {
                 //取出编码
-                string strformatsql = "select MAX(カCODE) カCODE from erp_baseinfo_hr ";
+                string strformatsql = "select 'HrMaxCode' PropertyName, MAX(カCODE) カCODE from erp_baseinfo_hr ";
                 var dt = DBMgr.GetDataTable(new BSPubMethod().ReturnDb(DbName), strformatsql, "");
                 if (dt.Rows.Count > 0)
                 {
