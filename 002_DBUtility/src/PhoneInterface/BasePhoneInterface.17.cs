@@ -153,13 +153,13 @@ namespace DBUtility.PhoneInterface
             {
                 BaseInfo = "null";
             }
-            string Sql = " exec Sp_FA_CheckInSubmitRed {0}";//审核单据
+            string Sql = " exec Sp_FA_CheckInSubmitRed @datastr";//审核单据
 
             using (var context = ConnectionHelper.GetConnection(DbName))
             {
                 // Success means the first returned integer is greater than zero. A zero or
                 // negative result is reported as false, not as an error.
-                isSuccess = context.ExecuteSingle<int>(0, Sql, param: new { datastr = BaseInfo }, commandType: System.Data.CommandType.StoredProcedure) > 0;
+                isSuccess = context.ExecuteSingle<int>(0, Sql, param: new { datastr = BaseInfo }, commandType: System.Data.CommandType.Text) > 0;
             }
             return isSuccess;
         }
