@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
                         Result = context.ExecuteDataTable(SQLText.ToString(), null, null, 30, CommandType.Text);
                     }
                     Detail = "请查看捡货状态必须统一!";
-                    return true;
+                    return false;
                 }
                 SQLText = SQLText.Clear();
                 appendSQL = SQLText.Append(string.Format(@"delete from Bill_Base where BillNo='{0}' AND BillType='{1}'", EscapeSqlLiteral(model.BillNo), (int)Model.BillType.FHD));
