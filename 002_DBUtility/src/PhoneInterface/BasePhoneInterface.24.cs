@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
             string command = StringResources.GetString(5644761);
             if ((Sentinel0052.IsNullOrEmpty(Sinter.Get(model)) ? 1 : 0) == IntConstants.Get(274500))
             {
-                command = SingletonHolder0655.Replace(command, StringResources.GetString(5071103), Sinter.Get(model), StringResources.GetString(18361));
+                command = SingletonHolder0655.Replace(command, StringResources.GetString(5071103), Sinter.Get(model)?.Replace("'", "''"), StringResources.GetString(18361));
             }
 
             //先检查签到
@@ -26,16 +26,16 @@ namespace DBUtility.PhoneInterface
                 string[] Result = StringArrayFactory.CreateArray(IntConstants.Get(274512));
                 Result[IntConstants.Get(274516)] = command;
                 Result[IntConstants.Get(274520)] = StringResources.GetString(5644943);
-                Result[IntConstants.Get(274524)] = Holder133.Get(model);
+                Result[IntConstants.Get(274524)] = Holder133.Get(model)?.Replace("'", "''");
                 Result[IntConstants.Get(274528)] = StringResources.GetString(160466);
-                Result[IntConstants.Get(274532)] = SingletonHolder0905.Get(model);
+                Result[IntConstants.Get(274532)] = SingletonHolder0905.Get(model)?.Replace("'", "''");
                 Result[IntConstants.Get(274536)] = StringResources.GetString(18361);
                 command = SelfHolder034.Build(Result);
             }
 
             if (SingletonHolder0595.AreEqual(SingletonHolder0605.Get(model), StringResources.GetString(114708)))
             {
-                command = SingletonHolder0655.Replace(command, StringResources.GetString(5644998), SingletonHolder0605.Get(model), StringResources.GetString(18361));
+                command = SingletonHolder0655.Replace(command, StringResources.GetString(5644998), SingletonHolder0605.Get(model)?.Replace("'", "''"), StringResources.GetString(18361));
             }
 
             string[] query = StringArrayFactory.CreateArray(IntConstants.Get(274540));
