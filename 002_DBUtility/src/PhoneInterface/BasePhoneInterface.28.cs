@@ -66,19 +66,19 @@ namespace DBUtility.PhoneInterface
                     sql = "select Id,Name from dbo.Staff where Id in (select Id from dbo.UserStaff where UserId=@UserId)";
                     break;
                 case 2:
-                    sql = "select Id,Name from dbo.Staff where Id in (select Id from dbo.[User] where Id in (select ApproverID from dbo.MoneyBillDetail where BillID=@BillId)";
+                    sql = "select Id,Name from dbo.Staff where Id in (select Id from dbo.[User] where Id in (select ApproverID from dbo.MoneyBillDetail where BillID=@BillId))";
                     break;
                 case 3:
                     sql = "select Id,Name from dbo.Staff where id in (select UserId from dbo.UserStaff where UserID in (select ApproverID from dbo.MoneyBillDetail where BillID=@BillId+'" + StringResources.GetString(5657634);
                     break;
                 case 4:
-                    sql = "select Id,Name from dbo.Staff where Id in (select Id from dbo.[User] where id in (select Operator from dbo.MoneyBillDetail where BillID=@BillId)";
+                    sql = "select Id,Name from dbo.Staff where Id in (select Id from dbo.[User] where id in (select Operator from dbo.MoneyBillDetail where BillID=@BillId))";
                     break;
                 case 5:
                     sql = "select Id,Name from dbo.Staff where id in (select UserId from dbo.UserStaff where UserID =@UserId)";
                     break;
                 case 6:
-                    sql = "select Id,Name from dbo.Staff where Id in (select StaffId from dbo.StaffPost where PostId in (select PostID from dbo.MoneyBillDetail where BillID=@BillId)";
+                    sql = "select Id,Name from dbo.Staff where Id in (select StaffId from dbo.StaffPost where PostId in (select PostID from dbo.MoneyBillDetail where BillID=@BillId))";
                     break;
             }
             System.Data.DataTable dt = new System.Data.DataTable();
