@@ -27,6 +27,7 @@ namespace DBUtility.PhoneInterface
 				if ((int)dbContext.DataBaseType == (int)DataBaseType.镒品配载系统)
 				{
 					if (dbContext != null) dbContext.Dispose();
+					dbContext = DbContext.Conn(DbService.DBServiceHelper.GetPdaDBName(), model.StocksInstanceName);
 				}
 
 				if (dt.Rows.Count > 0)
