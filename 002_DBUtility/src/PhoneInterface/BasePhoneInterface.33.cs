@@ -78,9 +78,10 @@ namespace DBUtility.PhoneInterface
             string result = string.Empty;
             string Col = string.Empty;
             // The selected column is "1" only when TypeValues is null or empty.
-            if (string.IsNullOrEmpty(TypeValues)) { Col = "1"; };
+            if (string.IsNullOrEmpty(TypeValues)) { Col = "1"; } else { Col = "TypeValues"; };
             StringBuilder sb = new StringBuilder();
-            sb.Append(" select "+ Col  + " from SysDataValues ");
+            sb.Append(" select "+ Col  + " from SysDataValues where TypeName=@TypeName ");
+            if (!string.IsNullOrEmpty(TypeValues)) { sb.Append(" and TypeValues=@TypeValues "); }
             using DbContext context = DbHelperFactory.createDbHelperForApptDb(DbName);
             try { result = context.ExecuteSingle<string>(string.Empty, sb.ToString(), new { TypeName, TypeValues }); }
             catch (Exception ex) { MSLog4.Loggin(MethodBase.GetCurrentMethod().Name, ex == null ? null : ex.ToString()); }
