@@ -296,6 +296,7 @@ namespace DBUtility.PhoneInterface
             catch (Exception ex)
             {
                 Tools.LogHelper.createTxt(string.Concat("#666#" + Resources.StringLangSaas.Common_ValueError, ex.Message));
+                Result = Resources.StringLangSaas.ResCode_ErrorCode;
                
             }
             return Result;
