@@ -132,7 +132,7 @@ namespace DBUtility.PhoneInterface
                 {
                     #region
 
-                    sSql = string.Format(Global.Sql_KHT.KHT_ModifyPassword_Sql, Model.ByUserPasswd, Model.OldUserPasswd);
+                    sSql = string.Format(Global.Sql_KHT.KHT_ModifyPassword_Sql, SqlText(Model.ByUserPasswd), SqlText(Model.OldUserPasswd));
 
                     int iResult = SqlHelper.ExecuteNonQuery(Model.DBName, CommandType.Text, sSql);
                     if (iResult > 0)
@@ -172,7 +172,7 @@ namespace DBUtility.PhoneInterface
             List<SqlParameter> parameters = new List<SqlParameter>();
             if (!Model.sScheduleStr.IsNullOrEmptyOrWhiteSpace() && !Model.sStatusStr.IsNullOrEmptyOrWhiteSpace())
             {
-                sWhere += " and (sSchedule in (" + Model.sScheduleStr + ") or status in (" + Model.sStatusStr + "))";
+                sWhere += " and (sSchedule in (" + ToInParams(Model.sScheduleStr, "@sSchedule", parameters) + ") or status in (" + ToInParams(Model.sStatusStr, "@sStatus", parameters) + "))";
             }
             if (!Convert.ToString(Model.sNo).IsNullOrEmptyOrWhiteSpace())
             {
@@ -223,6 +223,21 @@ namespace DBUtility.PhoneInterface
 
             string sCmdText = string.Format(Global.Sql_KHT.KHT_GetOrderOfBillHead, sWhere);
             return SqlHelper.ExecuteDataTable(Model.DBName, CommandType.Text, sCmdText, parameters.ToArray());
+        }
+
+        /// <summary>
+        /// 将逗号分隔的列表转换为参数名列表
+        /// </summary>
+        private static string ToInParams(string sList, string sPrefix, List<SqlParameter> parameters)
+        {
+            List<string> names = new List<string>();
+            foreach (string sItem in sList.Split(','))
+            {
+                string sName = sPrefix + names.Count;
+                names.Add(sName);
+                parameters.Add(new SqlParameter(sName, sItem.Trim().Trim('\'')));
+            }
+            return string.Join(",", names.ToArray());
         }
     }
 }
