@@ -25,7 +25,7 @@ namespace DBUtility.PhoneInterface
             ref string ResCode,
             ref string ResMessage)
         {
-            string returnjson = string.Format("KHT_OrderDispatchConfirm {0}", Model.ToJson());
+            string returnjson = string.Format("KHT_OrderDispatchConfirm N'{0}'", Model.ToJson().Replace("'", "''"));
             int int_result = new SqlHelper().GetDataBase(Model.Companycode).ExecuteNonQuery(returnjson);
             if(int_result >0)
             {
