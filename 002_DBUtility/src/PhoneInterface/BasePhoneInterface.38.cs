@@ -36,13 +36,13 @@ namespace DBUtility.PhoneInterface
             else if (CheckType.Equals("FormEdit"))
             {
                 DBname = ModelShoppEdit.DecryptDBName();
-                StatementNo = ModelShopp.StatementNo;
+                StatementNo = ModelShoppEdit.StatementNo;
                 EditionName = ModelShoppEdit.EditionName;
             }
             else
             {
                 DBname = Model.DecryptDBName();
-                StatementNo = ModelShopp.StatementNo;
+                StatementNo = Model.BillHead.StatementNo;
                 EditionName = Model.EditionName;
             }
             // Parameters and the stock check are read through the interface for EditionName rather
