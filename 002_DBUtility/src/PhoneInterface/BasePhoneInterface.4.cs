@@ -46,8 +46,9 @@ namespace DBUtility.PhoneInterface
                         {
                             str3 = DbTableType == SQLConstStr.BARCODE_TABLE_TYPE ? SQLConstStr.PARA_BARCODE_PREFIX : SQLConstStr.PARA_BARCODE_PREFIX_BASE;
                             str2 = this.GetSqlExecuteScalar(DbName, str3);
-                            num3 = int.Parse(DbValue.Substring(str2.Length, DbValue.Length - str2.Length));
                             str3 = DbTableType == SQLConstStr.BARCODE_TABLE_TYPE ? SQLConstStr.PARA_BARCODE_NO : SQLConstStr.PARA_BARCODE_NO_BASE;
+                            if (str2 == null || !DbValue.StartsWith(str2) || !int.TryParse(DbValue.Substring(str2.Length), out num3))
+                                num3 = Convert.ToInt32(this.GetSqlExecuteScalar(DbName, str3));
                             baseInfoID = string.Format(SQLConstStr.UPDATE_BARCODE_NO);
                             int nextNo = num3 + 1;
                             db.Execute(baseInfoID, new { szName = str3, szValue = nextNo.ToString() });
@@ -157,7 +158,10 @@ namespace DBUtility.PhoneInterface
             {
                 str = string.Format(SQLConstStr.Select_USER_LIMITS_U, limits, loginID);
             }
-            return ConfigManager.ConnetionDB.OpenDb(dbName).Query(str).AsTable();
+            using (DbContext db = ConfigManager.ConnetionDB.OpenDb(dbName))
+            {
+                return db.Query(str).AsTable();
+            }
         }
 
         /// <summary>
@@ -178,7 +182,11 @@ namespace DBUtility.PhoneInterface
             {
                 strSql = string.Format(SQLConstStr.SELECT_CUSTOMER1, BTypeID, SQLConstStr.SQLN);
             }
-            DataTable dt = ConfigManager.ConnetionDB.OpenDb(DbName).Query(strSql).AsTable();
+            DataTable dt;
+            using (DbContext db = ConfigManager.ConnetionDB.OpenDb(DbName))
+            {
+                dt = db.Query(strSql).AsTable();
+            }
             if (dt.Rows.Count > ConstBack.RDTABLE_0)
             {
                 return dt.Rows[ConstBack.RDTABLE_0][SQLConstStr.COLUMN_NAME].ToString();
