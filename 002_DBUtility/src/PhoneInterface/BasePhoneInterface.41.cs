@@ -281,7 +281,7 @@ namespace DBUtility.PhoneInterface
                 string sql1 = @"select userid from (
                                 select UserID from proj_dispatch_team_user where 1=1 {0}
                                 union all
-                                select UserID from user where DelFlag=0 and IsActivity=@IsActivity
+                                select UserID from user where DelFlag=0
                                 ) A where UserID=@UserID limit 1";
                 using (DbContext db = DapperExtensions.GetDbContextByCommand(model.DBName))
                 {
