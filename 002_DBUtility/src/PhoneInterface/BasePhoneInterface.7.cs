@@ -30,7 +30,7 @@ namespace DBUtility.PhoneInterface
 
                 string SearchSql = string.Concat("SELECT count(*) FROM Belrator_Images WHERE " + GSqlSentenceComponentStr.BillID + "='", SqlText(OldBillID), "'");
                 int FindImgedCount = JYDB.ExecuteSql(Configs.GetConnectionString(DbName), SearchSql.ToString());
-                for (int i = 0; i < ImageList.Count; i += 2)
+                for (int i = 0; i < ImageList.Count; i++)
                 {
                     string[] sqlstringarray = new string[12];
                     sqlstringarray[0] = sql;
@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
 
                 string SearchSql = string.Concat("SELECT count(*) FROM Belrator_Images WHERE " + GSqlSentenceComponentStr.CName + "='", SqlText(btypeid), "'");
                 int FindImgedCount = JYDB.ExecuteSql(Configs.GetConnectionString(DbName), SearchSql.ToString());
-                for (int i = 0; i < ImageList.Count; i += 2)
+                for (int i = 0; i < ImageList.Count; i++)
                 {
                     string[] sqlstringarray = new string[10];
                     sqlstringarray[0] = sql;
