@@ -180,6 +180,7 @@ namespace DBUtility.PhoneInterface
                                            @contactMan , -- UserName - nvarchar(100)
                                            @UserName , -- UserID - varchar(36)
                                            @UserID , -- AddDateTime - nchar(20)
+                                           @AddDateTime ,
                                            @IsReWrite , -- IsReWrite - char(1)
                                            @ReWriteTime , -- ReWriteTime - nchar(20)
                                            @UpDataTime , -- UpDataTime - nchar(20)
