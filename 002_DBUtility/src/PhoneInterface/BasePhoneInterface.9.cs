@@ -55,6 +55,7 @@ namespace DBUtility.PhoneInterface
             }
             catch
             {
+                throw;
             }
             return SignID;
 
