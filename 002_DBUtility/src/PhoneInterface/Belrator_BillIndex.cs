@@ -440,7 +440,7 @@ namespace DBUtility.PhoneInterface
                     sb.Append(StringResources.GetString(8932452));
                     j.Append(quoteBegin + SqlText(billNumberID) + quoteEnd);
                     sb.Append(StringResources.GetString(9187467));
-                    j.Append(quoteBegin + i + 1 + quoteEnd);
+                    j.Append(quoteBegin + (i + 1) + quoteEnd);
 
                     DispatchBillList item = model[i];
                     if (!string.IsNullOrEmpty(item.PtypeID))
