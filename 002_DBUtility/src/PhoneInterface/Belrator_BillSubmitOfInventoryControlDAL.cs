@@ -58,11 +58,10 @@ namespace DBUtility.PhoneInterface
                 // Empty when the page is not listed or T_Bill_Index has no rows.
                 return strBillNumber;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                // A failure comes back as the exception text, in the same string a bill number
-                // would use.
-                return ex.Message;
+                // A failure is passed on to the caller.
+                throw;
             }
         }
 
@@ -86,9 +85,9 @@ namespace DBUtility.PhoneInterface
                 }
                 return Result;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                return ex.Message;
+                throw;
             }
 
         }
