@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
                         SqlHelper.CreateSqlString("tbPubTeam", strWhere, "top 1 ClockInState,ClockOutState,IsClockInRequired,IsClockoutRequired"), CommandType.Text);
                     return dt;
                 }
-                strWhere = string.Format(@"and StartDate<={0} and ISNULL(EndDate,991231)>={0} and LoginID='{1}'", SqlWhere, safeLoginID);
+                strWhere = string.Format(@"and StartDate<={0} and ISNULL(EndDate,99991231)>={0} and LoginID='{1}'", SqlWhere, safeLoginID);
                 ds = SqlHelper.GetDataTable(SqlHelper.CreateSqlStringInit(DbName) +
                     SqlHelper.CreateSqlString("tb_OA_dailySchedule", strWhere, "*"), CommandType.Text);
                 StringBuilder cmd = strSql.Append(string.Format(@"select a.IsClockInRequired,a.IsClockoutRequired,b.ClockInState,b.ClockOutState,b.RestState,b.RestState2,b.RestState3
@@ -98,7 +98,7 @@ and isnull(b.EndDate,99991231)>={0} and a.TeamID='{1}' and b.Status<>4 and b.Sta
             parameterList.Add(photoNameS);
 
             object result=  SqlHelper.ExecuteSqlTran(SqlHelper.CreateSqlStringInit("JaldeNor") + SqlHelper.CreateSqlString(cmdtext), parameterList);
-            if(result== "success")
+            if(result is int || "success".Equals(result))
             {
                 return true;
             }
@@ -106,7 +106,7 @@ and isnull(b.EndDate,99991231)>={0} and a.TeamID='{1}' and b.Status<>4 and b.Sta
             {
                 SendMessageXG xg = new SendMessageXG();
                 xg.CloudPush(back.TeamID,back.LoginID, "服务器发生异常,请客户到系统中重新提交考勤单据!", "订单提交", "订单状态变更提示", back.SstateS, "", "");
-                return true;
+                return false;
             }
         }
 
