@@ -79,10 +79,10 @@ namespace DBUtility.PhoneInterface
             string wherestr = string.Empty;
             if (pubcls.HaveDeptUserList(model.UserID, model.LoginId))
             {
-                wherestr = " AND fj.BITEM IN(SELECT fj.BITEM FROM dbo.FJOBUSER fj WHERE fj.LoginID='" + loginId + "' ) ";
+                wherestr = " AND sz.HANDLEI IN(SELECT fj.BITEM FROM dbo.FJOBUSER fj WHERE fj.LoginID='" + loginId + "' ) ";
             }
             else {
-                wherestr = " AND fj.BITEM IN(SELECT fj.BITEM FROM dbo.FJOBUSER fj WHERE fj.FJOBNUM='" + loginId + "' ) ";
+                wherestr = " AND sz.HANDLEI IN(SELECT fj.BITEM FROM dbo.FJOBUSER fj WHERE fj.FJOBNUM='" + loginId + "' ) ";
             }
             
             string wherestr1 = "";
@@ -129,7 +129,7 @@ namespace DBUtility.PhoneInterface
                               LEFT JOIN dbo.FTYPE_B bz ON bs.bitem3=bz.BITEM
                               LEFT JOIN dbo.FCOMONEY g ON bs.BITEM1=g.BITEM
                               LEFT JOIN dbo.FJOBUSER fu ON bs.handlei=fu.BITEM 
-                              WHERE bs.BLEIXING NOT IN(3,8,9) " + wherestr1 + @" 
+                              WHERE bs.BLEIXING NOT IN(3,8,9) " + wherestr1 + @" " + wherestr.Replace("sz.HANDLEI", "bs.HANDLEI") + @" 
                               UNION ALL 
                               SELECT a.BITEM,a.BITEM1,a.BITEM2,a.BITEM3,a.BCODE CustCode,a.BNAME CustName,(CASE WHEN Sz_B.MERCID IS NULL THEN 0 ELSE 1 END) VisitValue,b.DeptShortName DEPTNAME
                               ,a.BITEM3 ComMerchantBType,(CASE WHEN a.FINUMBER IN(SELECT BITEM FROM #DeptID) THEN '商户' ELSE '客户' END) BelongType
@@ -149,7 +149,7 @@ namespace DBUtility.PhoneInterface
                               WHERE 1=1 " + wherestr1 + @" " + wherestr2.Replace("bz.BITEM", "a.BITEM3") + @"
                               ) vcr 
                               LEFT JOIN dbo.FTYPE_B zd_fb ON vcr.ComMerchantBType=zd_fb.BITEM
-                              WHERE 1=1  "+wherestr;
+                              WHERE 1=1  ";
             return pubcls.OpenSql(sqlStr);
         }
 
