@@ -122,14 +122,14 @@ namespace DBUtility.PhoneInterface
                     // nothing.
                     SB.Append(@"
 ;with temp as (
-select " + BossUser + @" OpenID,[SignState] = ( select max(SignType) from [dbo].[Belrator_UserKaoQinList] where SignDate = t.SignDate ),
+select " + BossUser + @" OpenID,[SignState] = ( select max(SignType) from [dbo].[Belrator_UserKaoQinList] where SignDate = t.SignDate " + UsLike + @" ),
      SignDate ComPayDate,
      SignTime ComPayTime,
      BelongMonth ComBelongMonth,
-     (select MAX(isnull(SignTeam,0)) from dbo.Belrator_UserKaoQinList where SignDate = t.SignDate) SignTeam,
-     (select count(1) from dbo.Belrator_UserKaoQinList where SignDate = t.SignDate and isnull(SignType,0) in (1,3)) qianTime,
-     (select count(1) from dbo.Belrator_UserKaoQinList where SignDate = t.SignDate and isnull(SignType,0) in (2,4)) qiaoTime
-     from [dbo].[Belrator_UserKaoQinList] t where 1=1 " + UsLike + @"  " + UsState + @"   group by SignDate,SignTime,BelongMonth),
+     (select MAX(isnull(SignTeam,0)) from dbo.Belrator_UserKaoQinList where SignDate = t.SignDate " + UsLike + @") SignTeam,
+     (select count(1) from dbo.Belrator_UserKaoQinList where SignDate = t.SignDate " + UsLike + @" and isnull(SignType,0) in (1,3)) qianTime,
+     (select count(1) from dbo.Belrator_UserKaoQinList where SignDate = t.SignDate " + UsLike + @" and isnull(SignType,0) in (2,4)) qiaoTime
+     from [dbo].[Belrator_UserKaoQinList] t where 1=1 " + UsLike + @"  " + UsState + @"   group by " + BossUser + @",SignDate,SignTime,BelongMonth),
 u as (
 select u.*, t.* from  temp t
  left join Belrator_UsersWeb u
