@@ -92,6 +92,7 @@ namespace DBUtility.PhoneInterface
         public string GetLoginName(string dbName, string loginId, string enums)
         {
             string ex = string.Empty;
+            loginId = EscapeSqlLiteral(loginId);
             if (Holders.StringEqualityChecker.Matches(enums, Holders.StringResources.GetString(22588)))
             {
                 ex = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(6668080), loginId, Holders.StringResources.GetString(18361));
@@ -108,6 +109,11 @@ namespace DBUtility.PhoneInterface
                 Holders.SingletonHolder0104.Invoke(
                     Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), dbName),
                     ex));
+        }
+
+        private static string EscapeSqlLiteral(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
         }
 
         public override DataTable IsNoApproved(GetApprovedRootObject model)
@@ -148,9 +154,9 @@ namespace DBUtility.PhoneInterface
             Holders.InstanceHolder1064.Invoke(sql, Holders.StringResources.GetString(6061696));
             string[] insertParts = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(295236));
             insertParts[Holders.IntConstants.Get(295240)] = Holders.StringResources.GetString(6061930);
-            insertParts[Holders.IntConstants.Get(295244)] = BillNumberId;
+            insertParts[Holders.IntConstants.Get(295244)] = EscapeSqlLiteral(BillNumberId);
             insertParts[Holders.IntConstants.Get(295248)] = Holders.StringResources.GetString(6061973);
-            insertParts[Holders.IntConstants.Get(295252)] = BillIndexType;
+            insertParts[Holders.IntConstants.Get(295252)] = EscapeSqlLiteral(BillIndexType);
             insertParts[Holders.IntConstants.Get(295256)] = Holders.StringResources.GetString(6062014);
             Holders.InstanceHolder1064.Invoke(sql, Holders.SelfHolder034.Build(insertParts));
             Holders.InstanceHolder1064.Invoke(sql, Holders.StringResources.GetString(35630));
