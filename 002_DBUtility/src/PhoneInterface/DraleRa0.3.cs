@@ -38,7 +38,7 @@ namespace DBUtility.PhoneInterface
         {
             DataTable dt = new DataTable();
             string sql = "";
-            sql = "select * from t_HSfeiyong where pbtooption=923579 ";
+            sql = "select * from t_HSfeiyong where pbtooption=923579 " + strWhere;
             return BD_MELNERIA_BLL.Global.BD_PUBLIC_BLL.query(BD_MELNERIA_BLL.Global.XQ_MTMASTER_BLL.GetDBInstance(DbName), sql, dt);
         }
 
