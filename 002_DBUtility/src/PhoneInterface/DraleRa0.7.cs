@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
                 if (dtParm.Rows[0][0].ToString() != "")
                 {
                     string[] strArray = new string[11];
-                    strArray[0] = " select code,name,sizeName,chr(9)+convert(varchar(20),matCode) as matCode,price,PiHao,sn,ENGLISH_NAME,COLOR_NAME,Tax_Rate,isnull(NEW_CODE,'') as NEW_CODE,retailprice from Commodity with(nolock) where flag=1 and isnull(deleted,0) != 1 ";
+                    strArray[0] = " select code,name,sizeName,char(9)+convert(varchar(20),matCode) as matCode,price,PiHao,sn,ENGLISH_NAME,COLOR_NAME,Tax_Rate,isnull(NEW_CODE,'') as NEW_CODE,retailprice from Commodity with(nolock) where flag=1 and isnull(deleted,0) != 1 ";
                     strArray[1] = CYSqlWhere;
                     strArray[2] = " and code in (select a.code from txt_fahuo a with(nolock) where a.riqi like '";
                     strArray[3] = safeDate;
@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     string[] strArray = new string[5];
-                    strArray[0] = " select code,name,sizeName,chr(9)+convert(varchar(20),matCode) as matCode,price,PiHao,sn,ENGLISH_NAME,COLOR_NAME,Tax_Rate,isnull(NEW_CODE,'') as NEW_CODE,retailprice from Commodity with(nolock) where flag=1 and isnull(deleted,0) != 1 ";
+                    strArray[0] = " select code,name,sizeName,char(9)+convert(varchar(20),matCode) as matCode,price,PiHao,sn,ENGLISH_NAME,COLOR_NAME,Tax_Rate,isnull(NEW_CODE,'') as NEW_CODE,retailprice from Commodity with(nolock) where flag=1 and isnull(deleted,0) != 1 ";
                     strArray[1] = CYSqlWhere;
                     strArray[2] = " and isnull(upddate,'') like '";
                     strArray[3] = safeDate;
@@ -68,7 +68,7 @@ namespace DBUtility.PhoneInterface
             else
             {
                 string[] strArray = new string[5];
-                strArray[0] = " select code,name,sizeName,chr(9)+convert(varchar(20),matCode) as matCode,price,PiHao,sn,retailprice from Commodity with(nolock) where isnull(deleted,0) != 1 ";
+                strArray[0] = " select code,name,sizeName,char(9)+convert(varchar(20),matCode) as matCode,price,PiHao,sn,retailprice from Commodity with(nolock) where isnull(deleted,0) != 1 ";
                 strArray[1] = CYSqlWhere;
                 strArray[2] = " and isnull(upddate,'') like '";
                 strArray[3] = safeDate;
@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface
             string[] strArray = new string[9];
             strArray[0] = @" select 
                            code,name,sizeName,
-                           chr(9)+convert(varchar(20),matCode) as matCode,
+                           char(9)+convert(varchar(20),matCode) as matCode,
                            case when len(gcate)=10 then gcate
                                  when gcate!='' then left(gcate,len(gcate)-1)
                                  else '全部' end as gcate,
@@ -126,7 +126,7 @@ namespace DBUtility.PhoneInterface
             strArray[1] = safeDate;
             strArray[2] = "%' ";
             strArray[3] = CYSqlWhere;
-            strArray[4] = " and code not in (select a.code from goodsinfo100 a with(nolock) where a.riqi like '";
+            strArray[4] = " and code not in (select a.code from txt_tuihuo a with(nolock) where a.riqi like '";
             strArray[5] = safeDate;
             strArray[6] = "%' ";
             strArray[7] = CYSqlWhereForTxt;
