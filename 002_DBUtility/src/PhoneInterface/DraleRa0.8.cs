@@ -14,10 +14,11 @@ namespace DBUtility.PhoneInterface
         public override bool IsAudit(string DbName, string STypeID_, string OperatorId, string BillNumberId, string BillType, string AudExplain)
         {
             bool flag = false;
-            IDataParameter[] pars = new IDataParameter[3];
+            IDataParameter[] pars = new IDataParameter[4];
             pars[0] = new SqlParameter("@OperatorId", OperatorId);
             pars[1] = new SqlParameter("@BillNumberId", BillNumberId);
             pars[2] = new SqlParameter("@BillType", BillType);
+            pars[3] = new SqlParameter("@STypeID_", STypeID_);
             if (SqlHelper.Exists(DataBases.GetDataBase(DbName), "select 1 from XSpxSaleSKhd where BillNumberId=@BillNumberId and STypeID_=@STypeID_", pars))
             {
                 flag = true;
