@@ -49,8 +49,8 @@ namespace DBUtility.PhoneInterface
             {
                 string tpddd = "";
                 System.Text.StringBuilder sqlstr2;
-                // Three passes run, with i = 0, 30 and 60. Each pass inserts into pay, bank,
-                // yucebank and nz, and any failed insert ends the method with false.
+                // Three passes run, with i = 0, 30 and 60. Each pass inserts into pay and bank,
+                // the first pass also into yucebank and nz, and any failed insert ends the method with false.
                 for (int i = 0; i < 90; i += 30)
                 {
 
@@ -67,10 +67,13 @@ namespace DBUtility.PhoneInterface
                         tpddd = GetSubString("'YA','YB','YE','YF','YJ','YL','YM','YN'", ",", i);
                     }
                     sqlstr2.AppendFormat("select code as id,name as name,0 as bz,typecode from paytype where typecode in ({0})", tpddd);
-                    // Two fixed rows are added next to the paytype rows that match: bank transfer
+                    // On the first pass, two fixed rows are added next to the paytype rows that match: bank transfer
                     // with bz 8888 and card-to-card with bz 8889.
-                    sqlstr2.AppendLine("union all select '8888' as id,'银行转账' as name,8888 as bz,null as typecode");
-                    sqlstr2.AppendLine("union all select '8888_' as id,'卡转卡' as name,8889 as bz,null as typecode");
+                    if (i == 0)
+                    {
+                        sqlstr2.AppendLine("union all select '8888' as id,'银行转账' as name,8888 as bz,null as typecode");
+                        sqlstr2.AppendLine("union all select '8888_' as id,'卡转卡' as name,8889 as bz,null as typecode");
+                    }
                     sqlstr2.Append(");");
 
                     rs = ExecuteSql(DbName, sqlstr2.ToString());
@@ -93,25 +96,31 @@ namespace DBUtility.PhoneInterface
                             return t;
                         }
                     }
-                    sqlstr2 = new System.Text.StringBuilder();
-                    // Besides the bank whose code is '000', yucebank gets a fixed cheque row with
-                    // id and code 1388.
-                    sqlstr2.AppendLine("insert into yucebank select '1388' as id,'支票' as name,'1388' as code union all");
-                    sqlstr2.AppendLine("select id,bankname as name,bankcode as code from yinhang where bankcode='000';");
-
-                    rs = ExecuteSql(DbName, sqlstr2.ToString());
-                    if (rs < 0)
+                    if (i == 0)
                     {
-                        return t;
+                        sqlstr2 = new System.Text.StringBuilder();
+                        // Besides the bank whose code is '000', yucebank gets a fixed cheque row with
+                        // id and code 1388.
+                        sqlstr2.AppendLine("insert into yucebank select '1388' as id,'支票' as name,'1388' as code union all");
+                        sqlstr2.AppendLine("select id,bankname as name,bankcode as code from yinhang where bankcode='000';");
+
+                        rs = ExecuteSql(DbName, sqlstr2.ToString());
+                        if (rs < 0)
+                        {
+                            return t;
+                        }
                     }
-                    sqlstr2 = new System.Text.StringBuilder();
-                    sqlstr2.AppendLine("insert into nz select id,goodsname as name,0 as bz,0 as bl,goodsname as name2 from nzd");
-                    sqlstr2.AppendFormat("where goodsname in ('PINK','ivory','Purple','Coffee','GOLD','SILVER');");
-                    rs = ExecuteSql(DbName, sqlstr2.ToString());
-
-                    if (rs < 0)
+                    if (i == 0)
                     {
-                        return t;
+                        sqlstr2 = new System.Text.StringBuilder();
+                        sqlstr2.AppendLine("insert into nz select id,goodsname as name,0 as bz,0 as bl,goodsname as name2 from nzd");
+                        sqlstr2.AppendFormat("where goodsname in ('PINK','ivory','Purple','Coffee','GOLD','SILVER');");
+                        rs = ExecuteSql(DbName, sqlstr2.ToString());
+
+                        if (rs < 0)
+                        {
+                            return t;
+                        }
                     }
 
                 }
