@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
             string typewhere = "";
             if ((Sentinel0052.IsNullOrEmpty(STypeID_) ? 1 : 0) == IntConstants.Get(252704))
             {
-                STypeID_ = SingletonHolder0835.Format(StringResources.GetString(18361), InstanceHolder1375.Read(STypeID_, StringResources.GetString(18350), StringResources.GetString(64599)), StringResources.GetString(18361));
+                STypeID_ = SingletonHolder0835.Format(StringResources.GetString(18361), InstanceHolder1375.Read(EscapeSql(STypeID_), StringResources.GetString(18350), StringResources.GetString(64599)), StringResources.GetString(18361));
                 stypewhere = SingletonHolder0835.Format(StringResources.GetString(4504110), STypeID_, StringResources.GetString(23163));
                 typewhere = SingletonHolder0835.Format(StringResources.GetString(4504147), STypeID_, StringResources.GetString(1246040));
             }
@@ -38,7 +38,7 @@ namespace DBUtility.PhoneInterface
             list[IntConstants.Get(252712)] = StringResources.GetString(4523105);
             list[IntConstants.Get(252716)] = typewhere;
             list[IntConstants.Get(252720)] = StringResources.GetString(4523307);
-            list[IntConstants.Get(252724)] = BTypeID_;// 往来单位
+            list[IntConstants.Get(252724)] = EscapeSql(BTypeID_);// 往来单位
             list[IntConstants.Get(252728)] = StringResources.GetString(30185);
             string BillSql = SelfHolder034.Build(list);
             DataTable dt = InstanceHolder034.Create();
@@ -63,9 +63,9 @@ namespace DBUtility.PhoneInterface
             InstanceHolder1064.AppendText(builder, StringResources.GetString(4526196));
             InstanceHolder1064.AppendText(builder, StringResources.GetString(4526432));
             InstanceHolder1064.AppendText(builder, StringResources.GetString(4526652));
-            InstanceHolder1064.AppendText(builder, SingletonHolder0835.Format(StringResources.GetString(4526874), BTypeID_, StringResources.GetString(4526991)));
+            InstanceHolder1064.AppendText(builder, SingletonHolder0835.Format(StringResources.GetString(4526874), EscapeSql(BTypeID_), StringResources.GetString(4526991)));
             InstanceHolder1064.AppendText(builder, SingletonHolder0746.Join(stypewhere, StringResources.GetString(4527080)));
-            InstanceHolder1064.AppendText(builder, SingletonHolder0835.Format(StringResources.GetString(4527248), starttime, StringResources.GetString(4527347)));
+            InstanceHolder1064.AppendText(builder, SingletonHolder0835.Format(StringResources.GetString(4527248), EscapeSql(starttime), StringResources.GetString(4527347)));
             InstanceHolder1064.AppendText(builder, StringResources.GetString(4527410));
             InstanceHolder1064.AppendText(builder, StringResources.GetString(4527616));
             DataTable resultb = InstanceHolder034.Create();
@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
             beforedata = GetPayBeforeData(InstanceHolder1282.GetDbName(model), Sentinel0533.GetStartDate(model), Sentinel1064.GetCustomer(model), SingletonHolder042.GetSupplier(model), model.loginid, ref store);
 
             DataTable payablelist = InstanceHolder034.Create();
-            string sql = Cornet.Build(SingletonHolder0835.Format(StringResources.GetString(4527653), store, StringResources.GetString(4534303)), Sentinel0533.GetStartDate(model), InstanceHolder0376.GetOwner(model), SingletonHolder0206.GetEndDate(model));
+            string sql = Cornet.Build(SingletonHolder0835.Format(StringResources.GetString(4527653), store, StringResources.GetString(4534303)), EscapeSql(Sentinel0533.GetStartDate(model)), EscapeSql(InstanceHolder0376.GetOwner(model)), EscapeSql(SingletonHolder0206.GetEndDate(model)));
             return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder1282.GetDbName(model)), sql, payablelist);
         }
         #endregion
@@ -137,16 +137,16 @@ namespace DBUtility.PhoneInterface
             string where2 = "";
             if (SingletonHolder0595.AreEqual(Holder048.TrimText(ename), ""))
             {
-                where1 = SingletonHolder0835.Format(StringResources.GetString(4536271), ename, StringResources.GetString(30185));
-                where2 = SingletonHolder0835.Format(StringResources.GetString(4536304), ename, StringResources.GetString(28787));
+                where1 = SingletonHolder0835.Format(StringResources.GetString(4536271), EscapeSql(ename), StringResources.GetString(30185));
+                where2 = SingletonHolder0835.Format(StringResources.GetString(4536304), EscapeSql(ename), StringResources.GetString(28787));
             }
             string[] list = StringArrayFactory.CreateArray(IntConstants.Get(252752));
             list[IntConstants.Get(252756)] = StringResources.GetString(4536343);
-            list[IntConstants.Get(252760)] = edate;
+            list[IntConstants.Get(252760)] = EscapeSql(edate);
             list[IntConstants.Get(252764)] = StringResources.GetString(28787);
             list[IntConstants.Get(252768)] = where1;
             list[IntConstants.Get(252772)] = StringResources.GetString(4536975);
-            list[IntConstants.Get(252776)] = edate;
+            list[IntConstants.Get(252776)] = EscapeSql(edate);
             list[IntConstants.Get(252780)] = StringResources.GetString(28787);
             list[IntConstants.Get(252784)] = where2;
             list[IntConstants.Get(252788)] = StringResources.GetString(4537269);
