@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
             gbq[4] = "','";
             gbq[5] = model.rows.orderPerson.Replace("'", "''");
             gbq[6] = (model.rows.OrderType ?? "").Replace("'", "''");
-            sql = string.Format(string.Concat(gbq), (model.rows.comodityCode ?? "").Replace("'", "''"), halfWhere, orderSelect);
+            sql = string.Format(string.Concat(gbq), (model.rows.comodityCode ?? "").Replace("'", "''"), halfWhere, orderSelect.Replace("'", "''"));
 
             return DBHelperFactory.Create().GetHelper(model.rows.AID).Query(sql).Tables[0];
         }
