@@ -16,11 +16,11 @@ namespace DBUtility.PhoneInterface
             string maintenanece_material_where = string.Empty;
             string partsnumber_where = string.Empty;
             string mmnumber_where = string.Empty;
-            year_where = this.GetYearWhere(back.userid, "A.VOUDATE", "B.DATAAREAID", back.dataAreaId);
-            month_where = this.GetYearWhere(back.userid, "A.VOUDATE", "B.DATAAREAID", back.dataAreaId);
-            parts_where = this.GetYearWhere(back.userid, "A.VOUCHER", "A.DATAAREAID", back.dataAreaId);
+            year_where = this.GetYearWhere(back.userid, "V.VOUDATE", "V.DATAAREAID", back.dataAreaId);
+            month_where = this.GetYearWhere(back.userid, "V.VOUDATE", "V.DATAAREAID", back.dataAreaId);
+            parts_where = this.GetYearWhere(back.userid, "V.VOUCHER", "V.DATAAREAID", back.dataAreaId);
             maintenanece_material_where = this.GetYearWhere(back.userid, "V.VOUDATE", "V.DATAAREAID", back.dataAreaId);
-            where = this.GetYearWhere(back.userid, "A.VOUDATE", "B.DATAAREAID", back.dataAreaId);
+            where = this.GetYearWhere(back.userid, "V.VOUDATE", "V.DATAAREAID", back.dataAreaId);
 
             string[] wherearr = { year_where, month_where, parts_where, maintenanece_material_where, where };
             partsnumber_where = string.Concat(wherearr);
