@@ -17,11 +17,11 @@ namespace DBUtility.PhoneInterface
         {
             string[] sqlWhereArr = new string[7];
             sqlWhereArr[0] = StringResources.GetString(4588947);
-            sqlWhereArr[1] = BillNumberId;
+            sqlWhereArr[1] = EscapeSqlText(BillNumberId);
             sqlWhereArr[2] = StringResources.GetString(4589319);
-            sqlWhereArr[3] = OperatorId;
+            sqlWhereArr[3] = EscapeSqlText(OperatorId);
             sqlWhereArr[4] = StringResources.GetString(4589356);
-            sqlWhereArr[5] = BillIndexType;
+            sqlWhereArr[5] = EscapeSqlText(BillIndexType);
             sqlWhereArr[6] = "and";
             string sqlwhere = string.Concat(sqlWhereArr);
             DataTable dt = new DataTable();
@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface
         {
             bool result = false;
             string corporationId = string.Empty;
-            corporationId = string.Format(StringResources.GetString(4589437), BillType, BillNumberId);
+            corporationId = string.Format(StringResources.GetString(4589437), EscapeSqlText(BillType), EscapeSqlText(BillNumberId));
             if (InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), corporationId), 0)).Rows.Count > 0)
             {
                 return true;
@@ -103,11 +103,11 @@ namespace DBUtility.PhoneInterface
             string filter = string.Empty;
 
             string[] sqlWhereArr1 = new string[5];
-            sqlWhereArr1[0] = "INTIME >";
-            sqlWhereArr1[1] = Latch.GetStartTime(m);
-            sqlWhereArr1[2] = "INTIME <";
-            sqlWhereArr1[3] = ModelSerializer4.GetEndTime(m);
-            sqlWhereArr1[4] = "and";
+            sqlWhereArr1[0] = " INTIME >'";
+            sqlWhereArr1[1] = EscapeSqlText(Latch.GetStartTime(m));
+            sqlWhereArr1[2] = "' and INTIME <'";
+            sqlWhereArr1[3] = EscapeSqlText(ModelSerializer4.GetEndTime(m));
+            sqlWhereArr1[4] = "' and ";
             filter = string.Concat(sqlWhereArr1);
 
             filter = string.Concat(filter, GetCustFilter("MA_PUBTABLE_CODE", ReportCodeHolder.GetCustomerCode(m)));
