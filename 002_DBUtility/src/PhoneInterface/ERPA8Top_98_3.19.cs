@@ -19,8 +19,8 @@ namespace DBUtility.PhoneInterface
             string OUT_ID = "";
             string strWhere = "";
             if (SortID == "0") { strWhere = "Convert(nvarchar(10),Sm.Date,23) ={0} and "; }
-            else if (SortID == "1") { strWhere = "Date_format(Stock_Manager.DATE,'%Y-%m-%d')={0} and "; }
-            else if (SortID == "2") { strWhere = "Date_format(Stock_Manager.DATE,'%Y-%m-%d')={0} and "; }
+            else if (SortID == "1") { strWhere = "Convert(nvarchar(10),Sm.Date,23) ={0} and "; }
+            else if (SortID == "2") { strWhere = "Convert(nvarchar(10),Sm.Date,23) ={0} and "; }
             else if (SortID == "3") { strWhere = "Convert(nvarchar(10),Sm.Date,23)>={0} and Convert(nvarchar(10),Sm.Date,23)<={1} and "; }
             else if (SortID == "4") { strWhere = "convert(char(7),Sm.date,120)=convert(char(7),dateadd(month,{0},getdate()),120) and "; }
             else if (SortID == "5") { strWhere = "year(Sm.date) =year(getdate()) and datepart(quarter,Sm.date) =datepart(quarter,getdate()+{0}) and "; }
@@ -46,7 +46,7 @@ namespace DBUtility.PhoneInterface
             sqlFrom.Append(" " + PTypeID_ + " " + strNotZero);
             sql.Append("select count(1) as RowsCount, sum(Sm.Qty*Isnull(U.DefCoef,1)) as SumQty, ");
             sql.Append(" sum(Sm.Total) as SumTotal ");
-            sqlStr = sql.ToString() + sqlFrom.ToString();
+            sqlStr = sql.ToString() + sqlFrom.ToString() + " and " + strWhere + " 1=1 ";
             dt = ExecDataTable(new SysPara().GetOAConnStr(DbName), sqlStr, dt);
             count = 0;
             SumQty = "0";
