@@ -51,7 +51,7 @@ namespace DBUtility.PhoneInterface
             {
                 strSql.Append(kfid);
             }
-            if (BtypeId != "")
+            if (!string.IsNullOrEmpty(BtypeId))
             {
                 strWhere += string.Format(" and BtypeId={0}", QuoteSqlValue(BtypeId));//客服负责客户
             }
