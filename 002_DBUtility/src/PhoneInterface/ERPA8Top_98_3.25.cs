@@ -41,14 +41,15 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    string[] str = { " and (物料.产品Uid='", Model.PTypeID, "' or 物料.产品分类Uid='", Model.PTypeID, "')" };
+                    string[] str = { " and (物料.产品Uid='", EscapeSqlText(Model.PTypeID), "' or 物料.产品分类Uid='", EscapeSqlText(Model.PTypeID), "')" };
                     PTypeWhere = string.Concat(str);
                 }
             }
             if (!string.IsNullOrEmpty(Model.PName.Trim()))
             {
-                string[] str = { " and (物料.编码 like '%", Model.PName, "%' or 物料.名称 like '%", Model.PName, "%' or 物料.规格型号 like '%", Model.PName, "%' or 产品分类.编码 like '%", Model.PName, "%')" };
-                PTypeWhere = string.Concat(str);
+                string pName = EscapeSqlText(Model.PName);
+                string[] str = { " and (物料.编码 like '%", pName, "%' or 物料.名称 like '%", pName, "%' or 物料.规格型号 like '%", pName, "%' or 产品分类.编码 like '%", pName, "%')" };
+                PTypeWhere = PTypeWhere + string.Concat(str);
             }
             #endregion
 
@@ -92,7 +93,7 @@ namespace DBUtility.PhoneInterface
             string Bill = string.Empty;
             if (!string.IsNullOrEmpty(BillID) && !string.IsNullOrEmpty(BillTypeID))
             {
-                string[] SqlQuery = {"select ebom.F_QueryBillFile('",BillID,"',", BillTypeID,", '')"};
+                string[] SqlQuery = {"select ebom.F_QueryBillFile('",EscapeSqlText(BillID),"',", BillTypeID,", '')"};
                 Bill = string.Concat(SqlQuery);
             }
             else
@@ -100,7 +101,7 @@ namespace DBUtility.PhoneInterface
                 return dt;
             }
 
-            string sql = string.Format("exec dbo.h_findnamebyid '{0}'", Bill);
+            string sql = string.Format("exec dbo.h_findnamebyid '{0}'", EscapeSqlText(Bill));
             dt = SQLiteHelper.ExecuteDataset(Common.ConnectionString(DbName), sql).Tables[0];
             return dt;
         }
@@ -133,14 +134,14 @@ namespace DBUtility.PhoneInterface
 
             if (!string.IsNullOrEmpty(FileID))
             {
-                Bill = string.Concat(Bill, " where F_ID='", FileID, "'");
+                Bill = string.Concat(Bill, " where F_ID='", EscapeSqlText(FileID), "'");
             }
             else
             {
                 return dt;
             }
 
-            string query = string.Format("exec dbo.h_findnamebyid '{0}'", Bill);
+            string query = string.Format("exec dbo.h_findnamebyid '{0}'", EscapeSqlText(Bill));
             dt = SQLiteHelper.ExecuteDataset(Common.ConnectionString(DbName), query).Tables[0];
             return dt;
         }
@@ -161,7 +162,7 @@ namespace DBUtility.PhoneInterface
 
             if (!string.IsNullOrEmpty(back.BeginDate) && !string.IsNullOrEmpty(back.EndDate))
             {
-                string[] BookingDate = {strWhere, " and (单据.预约入厂时间 between '", back.BeginDate, " 00:00:00' and '", back.EndDate, " 23:59:59' or 单据.预约入厂时间 is null)"};
+                string[] BookingDate = {strWhere, " and (单据.预约入厂时间 between '", EscapeSqlText(back.BeginDate), " 00:00:00' and '", EscapeSqlText(back.EndDate), " 23:59:59' or 单据.预约入厂时间 is null)"};
                 strWhere = string.Concat(BookingDate);
             }
             if (!string.IsNullOrEmpty(back.PTypeID))
@@ -184,7 +185,7 @@ namespace DBUtility.PhoneInterface
             #region M3 查询
             string sqlFormat = "select 单据.* from 单据 where 单据.出厂方库房Uid='{0}'{1} and isnull(单据.是否包装,'') <> '{2}'{3}{4}{5}";
             object[] args = new object[6];
-            args[0] = back.OurAddressID;
+            args[0] = EscapeSqlText(back.OurAddressID);
             args[1] = strWhere;
             args[2] = isPack;
             args[3] = strRole;
