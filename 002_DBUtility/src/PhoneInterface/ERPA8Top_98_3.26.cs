@@ -21,9 +21,9 @@ namespace DBUtility.PhoneInterface
                 string[] parts = new string[6];
                 parts[0] = deptfilter;
                 parts[1] = StringResources.GetString(4665221);
-                parts[2] = back.deptno;
+                parts[2] = back.deptno.Replace("'", "''");
                 parts[3] = StringResources.GetString(4665310);
-                parts[4] = back.deptsyslv;
+                parts[4] = back.deptsyslv.Replace("'", "''");
                 parts[5] = StringResources.GetString(28787);
                 deptfilter = string.Concat(parts);
             }
@@ -35,8 +35,8 @@ namespace DBUtility.PhoneInterface
 
             if (!string.IsNullOrEmpty(back.accountno))
             {
-                deptfilter = string.Concat(deptfilter, StringResources.GetString(4665422), back.accountno, StringResources.GetString(396578));
-                revaccountfilter = string.Concat(revaccountfilter, StringResources.GetString(4665469), back.accountno, StringResources.GetString(160663));
+                deptfilter = string.Concat(deptfilter, StringResources.GetString(4665422), back.accountno.Replace("'", "''"), StringResources.GetString(396578));
+                revaccountfilter = string.Concat(revaccountfilter, StringResources.GetString(4665469), back.accountno.Replace("'", "''"), StringResources.GetString(160663));
             }
 
             if (back.revsession == StringResources.GetString(22585))
@@ -79,9 +79,9 @@ namespace DBUtility.PhoneInterface
                 string[] parts = new string[6];
                 parts[0] = deptfilter;
                 parts[1] = StringResources.GetString(4665221);
-                parts[2] = back.deptno;
+                parts[2] = back.deptno.Replace("'", "''");
                 parts[3] = StringResources.GetString(4665310);
-                parts[4] = back.deptsyslv;
+                parts[4] = back.deptsyslv.Replace("'", "''");
                 parts[5] = StringResources.GetString(28787);
                 deptfilter = string.Concat(parts);
             }
@@ -93,8 +93,8 @@ namespace DBUtility.PhoneInterface
 
             if (!string.IsNullOrEmpty(back.accountno))
             {
-                deptfilter = string.Concat(deptfilter, StringResources.GetString(4665422), back.accountno, StringResources.GetString(396578));
-                revaccountfilter = string.Concat(revaccountfilter, StringResources.GetString(4665469), back.accountno, StringResources.GetString(160663));
+                deptfilter = string.Concat(deptfilter, StringResources.GetString(4665422), back.accountno.Replace("'", "''"), StringResources.GetString(396578));
+                revaccountfilter = string.Concat(revaccountfilter, StringResources.GetString(4665469), back.accountno.Replace("'", "''"), StringResources.GetString(160663));
             }
 
             if (back.revsession == StringResources.GetString(22585))
