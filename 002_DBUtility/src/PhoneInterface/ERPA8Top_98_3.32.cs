@@ -132,7 +132,7 @@ namespace DBUtility.PhoneInterface
                 /*供应商应付总余额*/
                 ISNULL((SELECT SUM(APBalance) FROM v_inv_ap_balance WHERE (1=1 " + strWhere + @")),0) AS APBalance2,
                 /*供应商预付总余额*/
-                ISNULL((SELECT SUM(APBalance) FROM v_inv_ap_balance WHERE (1=1 " + strWhere + @")),0) AS AdvanceARBalance
+                ISNULL((SELECT SUM(ARBalance) FROM v_inv_ap_balance WHERE (1=1 " + strWhere + @")),0) AS AdvanceARBalance
                 ", new ItemList<string>(sTypeID_), null, null, System.Data.CommandType.Text);
             }
             finally
