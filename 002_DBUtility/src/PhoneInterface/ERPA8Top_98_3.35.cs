@@ -108,6 +108,18 @@ namespace DBUtility.PhoneInterface
                 sqlWhere = "left JOIN \r\nt_Stock_InList il2 ON il2.IN_Id=e.EnterpriseId\r\nLEFT JOIN\r\n( SELECT Sum(IL.Sx_Qty)AS Sx_Qty,Sum(IL.Total_Qty) AS Total_Qty,\r\n Sum( IL.Sx_Je) AS Sx_Je ,Sum(IL.Total_Je) AS Total_Je,lg.P_Type,lg.ProductId\r\n FROM t_Stock_InList IL\r\n    LEFT JOIN t_stock_Inbound lg on lg.IN_Id=IL.IN_Id\r\n WHERE (1=1) " + whereType + " and Lg.CreateTime between @BDate and @EDate and lg.InShop_Id>0 and lg.InDriver_Id>0\r\n Group by lg.P_Type,lg.ProductId)  lg2 on lg.ProductId=il2.P_Id\r\nleft join t_Distribution t on il2.P_Id = t.P_Id";
                 sqlSelect = "t.NAME as Supplier_Name, lg2.Sx_Qty as SumQty,\r\nlg2.Total_Qty as OwnQty,\r\nlg2.Sx_Je as SumAmount,\r\nlg2.Total_Je as OwnAmount, lg.Remark ";
             }
+            string storageWhere = TopHelper.ConvertSqlWhere(ConvertModelToSqlPro(back, new string[,]{
+				{"s.","UnitsID,"},
+				{"s.","ProductId,"},
+				{"s.","P_Type,"},
+				{"s.","ProductId,"},
+				{"s.","Storehouse_Id,"},
+				{"s.","YearMonthDay,"}
+			}));
+            if (!string.IsNullOrEmpty(storageWhere))
+            {
+                storageWhere = " and " + storageWhere;
+            }
             var sql = @"SELECT
 p.ProductName,
 p.ProductNumber,
@@ -141,14 +153,7 @@ left join (select t_dw.relationunitsid,t_dw.structname,t_dd.deptid from t_Crm_De
 left join t_Crm_Positions  t_dw on t_dd.deptid=t_dw.parentid ) 
 as t_dw on t_dw.relationunitsid=s.UnitsID
 {3}
-" + TopHelper.ConvertSqlWhere(ConvertModelToSqlPro(back, new string[,]{
-				{"s.","UnitsID,"},
-				{"s.","ProductId,"},
-				{"s.","P_Type,"},
-				{"s.","ProductId,"},
-				{"s.","Storehouse_Id,"},
-				{"s.","YearMonthDay,"}
-			})) + @"
+" + storageWhere + @"
  and p.IsColseProduct=0 " + HaveStock + " " + WhereStockQty + WhereStockBalance + @" 1=1
 group by 
 p.ProductName,
@@ -217,7 +222,7 @@ lg.Remark
             var sqlProductName = "";
             if (!string.IsNullOrEmpty(model.productName))
             {
-                sqlProductName = " where  ProductName = @productName or ProductID = @productId";
+                sqlProductName = " and (ProductName = @productName or ProductID = @productId)";
             }
             var sql = @"SELECT
 				lg.Buyer_Id as UnitsID,
