@@ -193,7 +193,7 @@ select t.ShopId,t.ProcessDate from Inoutdetail t
  where 
  t.BillType in ('A0155', 'A0156', 'A0162', 'A0150') and ShopId is not null )  
 k group by k.ShopId having sum(case when k.ProcessDate<{3} then 1 else -1 end)<0)
-)", "@ShopId", EsAllAPI.ApiClass.GetFun(35630), EsAllAPI.ApiClass.GetFun(4863308), "@ConditionTime");
+", "@ShopId", EsAllAPI.ApiClass.GetFun(35630), EsAllAPI.ApiClass.GetFun(4863308), "@ConditionTime");
 
                 }
                 else if (model.Type == "10")//胶片
@@ -209,7 +209,7 @@ select t.ShopId,t.ProcessDate from Inoutdetail t
  where 
  t.BillType in ('A0155', 'A0156', 'A0162', 'A0150') and ShopId is not null )  
 k group by k.ShopId having sum(case when k.ProcessDate<{3} then 1 else -1 end)<0)
-)", "@ShopId", EsAllAPI.ApiClass.GetFun(4876657), EsAllAPI.ApiClass.GetFun(4863308), "@ConditionTime");
+", "@ShopId", EsAllAPI.ApiClass.GetFun(4876657), EsAllAPI.ApiClass.GetFun(4863308), "@ConditionTime");
                 }
                 else
                 {
@@ -224,7 +224,7 @@ select t.ShopId,t.ProcessDate from Inoutdetail t
  where 
  t.BillType in ('A0155', 'A0156', 'A0162', 'A0150') and ShopId is not null )  
 k group by k.ShopId having sum(case when k.ProcessDate<'{3}' then 1 else -1 end)<0)
-)", "@ShopId", EsAllAPI.ApiClass.GetFun(4879209), EsAllAPI.ApiClass.GetFun(4863308), EsAllAPI.ApiClass.FormatConditionTime(time, EsAllAPI.ApiClass.GetFun(4874060), EsAllAPI.ApiClass.GetFun(4874073)));
+", "@ShopId", EsAllAPI.ApiClass.GetFun(4879209), EsAllAPI.ApiClass.GetFun(4863308), EsAllAPI.ApiClass.FormatConditionTime(time, EsAllAPI.ApiClass.GetFun(4874060), EsAllAPI.ApiClass.GetFun(4874073)));
                 }
 
             }
