@@ -5,7 +5,7 @@ namespace DBUtility.PhoneInterface
     {
         public override System.Data.DataTable GetOrderReportOfEType(Model.JsonClass.GetOrderReportOfETypeObject back, ref int pageSize, ref int pageIndex, ref string SumOrderQty, ref string SumReachQty, ref string SumUnQty, ref string SumOrderTotal, ref string SumReachTotal, ref string SumUnTotal)
         {
-            string selectSql = "select code as QBarCode,name as QBarName,cus_name as CustomUnit,isnull(quantity,'0') as OrderQty from CWMOL_Base";
+            string selectSql = "select code as QBarCode,name as QBarName,cus_name as CustomUnit,isnull(quantity,'0') as OrderQty from CWMOL_Base where 1=1";
             if (!string.IsNullOrEmpty(back.BeginDate) && !string.IsNullOrEmpty(back.EndDate))
             {
                 string[] store = new string[] { selectSql, " and OrderDate>='", back.BeginDate.Replace("'", "''"), "' and OrderDate<='", back.EndDate.Replace("'", "''"), "'" };
