@@ -24,7 +24,7 @@ namespace DBUtility.PhoneInterface
             if ((string.IsNullOrEmpty(GetSubChildCompany(model)) ? 1 : 0) == IntConstants.Get(261244))
             {
                 AddCompanyCodeToSqlWhere(model, SingletonHolder0835.Format(StringResources.GetString(18361), InstanceHolder1375.Read(GetSubChildCompany(model), StringResources.GetString(18350), StringResources.GetString(64599)), StringResources.GetString(18361)));
-                join = SingletonHolder0835.Format(StringResources.GetString(4918150), GetSubChildCompany(model), StringResources.GetString(23163));
+                join = SingletonHolder0835.Format(StringResources.GetString(4918150), EscapeSql(GetSubChildCompany(model)), StringResources.GetString(23163));
             }
             DataSet ds = new DataSet();
             Dictionary<string, object> retListName = new Dictionary<string, object>();
