@@ -26,9 +26,9 @@ namespace DBUtility.PhoneInterface
             {
                 string[] dicItems = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(261640));
                 dicItems[Holders.IntConstants.Get(261644)] = Holders.StringResources.GetString(4949050);
-                dicItems[Holders.IntConstants.Get(261648)] = EndTime;
+                dicItems[Holders.IntConstants.Get(261648)] = EscapeSqlText(EndTime);
                 dicItems[Holders.IntConstants.Get(261652)] = Holders.StringResources.GetString(4949137);
-                dicItems[Holders.IntConstants.Get(261656)] = BeginTime;
+                dicItems[Holders.IntConstants.Get(261656)] = EscapeSqlText(BeginTime);
                 dicItems[Holders.IntConstants.Get(261660)] = Holders.StringResources.GetString(28787);
                  
                 companycode = Holders.SelfHolder034.Build(dicItems);
@@ -166,36 +166,36 @@ namespace DBUtility.PhoneInterface
             string strSql = string.Empty;
             if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.ExposedHolder014.Get(m)) ? 1 : 0) == Holders.IntConstants.Get(261948))
             {
-                strSql = Holders.SingletonHolder0655.Replace(strSql, Holders.StringResources.GetString(4982472), Holders.ExposedHolder014.Get(m), Holders.StringResources.GetString(28787));
+                strSql = Holders.SingletonHolder0655.Replace(strSql, Holders.StringResources.GetString(4982472), EscapeSqlText(Holders.ExposedHolder014.Get(m)), Holders.StringResources.GetString(28787));
             }
             if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.InstanceHolder1148.Get(m)) ? 1 : 0) == Holders.IntConstants.Get(261952))
             {
-                strSql = Holders.SingletonHolder0655.Replace(strSql, Holders.StringResources.GetString(4982511), Holders.InstanceHolder1148.Get(m), Holders.StringResources.GetString(28787));
+                strSql = Holders.SingletonHolder0655.Replace(strSql, Holders.StringResources.GetString(4982511), EscapeSqlText(Holders.InstanceHolder1148.Get(m)), Holders.StringResources.GetString(28787));
             }
             if (Holders.InstanceHolder1448.Check(this, Holders.StaticHolder57.Get(m)))
             {
                 if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.SentinelHolder19.Get(m)) ? 1 : 0) == Holders.IntConstants.Get(261956))
                 {
-                    strSql = Holders.SingletonHolder0655.Replace(strSql, Holders.StringResources.GetString(4982548), Holders.SentinelHolder19.Get(m), Holders.StringResources.GetString(28787));
+                    strSql = Holders.SingletonHolder0655.Replace(strSql, Holders.StringResources.GetString(4982548), EscapeSqlText(Holders.SentinelHolder19.Get(m)), Holders.StringResources.GetString(28787));
                 }
                 if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.PTypeSerialThirdReader.Read(m)) ? 1 : 0) == Holders.IntConstants.Get(261960))
                 {
-                    strSql = Holders.SingletonHolder0655.Replace(strSql, Holders.StringResources.GetString(4982583), Holders.PTypeSerialThirdReader.Read(m), Holders.StringResources.GetString(28787));
+                    strSql = Holders.SingletonHolder0655.Replace(strSql, Holders.StringResources.GetString(4982583), EscapeSqlText(Holders.PTypeSerialThirdReader.Read(m)), Holders.StringResources.GetString(28787));
                 }
                 if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.InstanceHolder064.Get(m)) ? 1 : 0) == Holders.IntConstants.Get(261964))
                 {
-                    strSql = Holders.SingletonHolder0655.Replace(strSql, Holders.StringResources.GetString(4982620), Holders.InstanceHolder064.Get(m), Holders.StringResources.GetString(18361));
+                    strSql = Holders.SingletonHolder0655.Replace(strSql, Holders.StringResources.GetString(4982620), EscapeSqlText(Holders.InstanceHolder064.Get(m)), Holders.StringResources.GetString(18361));
                 }
                 if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.SingletonHolder092.Get(m)) ? 1 : 0) == Holders.IntConstants.Get(261968))
                 {
-                    strSql = Holders.SingletonHolder0655.Replace(strSql, Holders.StringResources.GetString(4982667), Holders.SingletonHolder092.Get(m), Holders.StringResources.GetString(18361));
+                    strSql = Holders.SingletonHolder0655.Replace(strSql, Holders.StringResources.GetString(4982667), EscapeSqlText(Holders.SingletonHolder092.Get(m)), Holders.StringResources.GetString(18361));
                 }
                 if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.SingletonHolder1357.Get(m)) ? 1 : 0) == Holders.IntConstants.Get(261972))
                 {
-                    strSql = Holders.SingletonHolder0655.Replace(strSql, Holders.StringResources.GetString(4982706), Holders.SingletonHolder1357.Get(m), Holders.StringResources.GetString(18361));
+                    strSql = Holders.SingletonHolder0655.Replace(strSql, Holders.StringResources.GetString(4982706), EscapeSqlText(Holders.SingletonHolder1357.Get(m)), Holders.StringResources.GetString(18361));
                 }
             }
-            strState = Holders.SlotHolder079.Hash(Holders.StringResources.GetString(4982749), Holders.Quagmire.Get(m), strSql);
+            strState = Holders.SlotHolder079.Hash(Holders.StringResources.GetString(4982749), EscapeSqlText(Holders.Quagmire.Get(m)), strSql);
             return Holders.InstanceHolder1158.Convert(
                 Holders.Sentinel90.Transform(
                     Holders.Supplier.Select2(
