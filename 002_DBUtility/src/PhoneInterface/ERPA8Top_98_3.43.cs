@@ -12,6 +12,11 @@ namespace DBUtility.PhoneInterface
             return (value == null) ? null : value.Replace("'", "''");
         }
 
+        private static string EscapeJson(string value)
+        {
+            return (value == null) ? null : value.Replace("\\", "\\\\").Replace("\"", "\\\"");
+        }
+
         public override DataTable GetAllCustomerGps(PubInterModel model)
         {
             string str = "";
@@ -31,9 +36,9 @@ namespace DBUtility.PhoneInterface
             {
                 str = $"Mobile='{EscapeSql(model.ChannelType)}'";
             }
-            string str2 = string.Format("{{\"SysName\":\"SW_PhoneOWebApi_PmSText\",\"AddrName\":\"{1}\",\"UserCode\":\"{0}\",\"Mobile\":\"{2}\"}}", model.UserCode, str, model.Mobile);
+            string str2 = string.Format("{{\"SysName\":\"SW_PhoneOWebApi_PmSText\",\"AddrName\":\"{1}\",\"UserCode\":\"{0}\",\"Mobile\":\"{2}\"}}", EscapeJson(model.UserCode), EscapeJson(str), EscapeJson(model.Mobile));
             SignCounts = new PubPhoneOWebApi_Data_EntLib_Method().GetPhoneOWebApi(model.ServerIP).GetScalar(str2.ToString()).ToString();
-            str2 = string.Format("{{\"SysName\":\"SW_PhoneOWebApi_PmSText\",\"AddrName\":\"{1}\",\"UserCode\":\"{0}\",\"Mobile\":\"{2}\"}}", model.UserCode, str, model.Mobile);
+            str2 = string.Format("{{\"SysName\":\"SW_PhoneOWebApi_PmSText\",\"AddrName\":\"{1}\",\"UserCode\":\"{0}\",\"Mobile\":\"{2}\"}}", EscapeJson(model.UserCode), EscapeJson(str), EscapeJson(model.Mobile));
             return new PubPhoneOWebApi_Data_EntLib_Method().GetPhoneOWebApi(model.ServerIP).GetDataTable(str2.ToString(), Encoding.UTF8);
         }
 
@@ -107,7 +112,7 @@ namespace DBUtility.PhoneInterface
             DataTable table = new PubPhoneOWebApi_Data_EntLib_Method().GetPhoneOWebApi(model.ServerIP).GetDataSet(countSql.ToString()).Tables[0];
             if ((table.Rows.Count > 0))
             {
-                string[] values = new string[] { "(select a.*,(SELECT SIGNNAME FROM dbo.PM_STSIGN WHERE dbo.PM_STSIGN.SIGN_SN=a.SIGN_SN) as SIGNNAME from PM_STSIGNLOG a WHERE a.STATE1 IN ('1','2') and a.`ISREAD`=1 and ", EscapeSql(model.UserCode), " and a.STIME>DATE_ADD(CURDATE(),INTERVAL -2 MONTH)", EscapeSql(model.UserCode), ")" };
+                string[] values = new string[] { "(select a.*,(SELECT SIGNNAME FROM dbo.PM_STSIGN WHERE dbo.PM_STSIGN.SIGN_SN=a.SIGN_SN) as SIGNNAME from PM_STSIGNLOG a WHERE a.STATE1 IN ('1','2') and a.`ISREAD`=1 and ", EscapeSql(model.UserCode), " and a.STIME>DATE_ADD(CURDATE(),INTERVAL -2 MONTH) and ", EscapeSql(model.UserCode), ")" };
                 str2 = string.Format(string.Concat(values));
             }
             else if (info.IsAdminUser(model.ServerIP, model.UserCode))
@@ -116,9 +121,9 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                str2 = "(select a.*,(SELECT SIGNNAME FROM dbo.PM_STSIGN WHERE dbo.PM_STSIGN.SIGN_SN=a.SIGN_SN) as SIGNNAME from PM_STSIGNLOG a WHERE a.STATE1 IN ('1','2') and " + EscapeSql(model.UserCode);
+                str2 = "(select a.*,(SELECT SIGNNAME FROM dbo.PM_STSIGN WHERE dbo.PM_STSIGN.SIGN_SN=a.SIGN_SN) as SIGNNAME from PM_STSIGNLOG a WHERE a.STATE1 IN ('1','2') and " + EscapeSql(model.UserCode) + ")";
             }
-            string credentials = string.Format("{{\"ClassName\":\"SW_PhoneOWebApi_PmSText.GetUserSignDataUserList\",\"Para\":{{\"jsonPara\":{{\"SysName\":\"SW_PhoneOWebApi_PmSText\",\"AddrName\":\"{1}\",\"SqlSentence\":\"SELECT Dataid,local_sn,Sign_SN,concat(lpad(date_format(STIME,'%Y-'),17,' '),(case WEEKDAY(STIME) when '0' then '周一' when '1' then '周二' when '2' then '周三' when '3' then '周四' when '4' then '周五' when '5' then '周六' when '6' then '周日' end),lpad(date_format(STIME,' %m-%d'),6,' '),  LPAD(DATE_FORMAT(STIME,' %H:%i:%s'),10,' '),  case when UserState2='-1' then '123' else 'Null' end,'#SWLINE#',User_SN,'#SWLINE#',UserName,'#SWLINE#',Mobile,'#SWLINE#',User_SN,'#SWLINE#',UserName,'#SWLINE#',Mobile,'#SWLINE#',(CASE WHEN `SignAddr` !='' THEN `SignAddr` ELSE IFNULL(`COOR_SCOPENAME`,'') END),'#SWLINE#',`SignNote`,'#SWLINE#',IFNULL(`ATTACH1`,'Null'),'#SWLINE#',Position_Name,'#SWLINE#',UserCode,'#SWLINE#',SIGNNAME,'#SWLINE#',IFNULL(IframeUrl,'Null'),'#SWLINE#',IFNULL(CoorType,0),'#SWLINE#',IFNULL(STATE1,0),'#SWLINE#',CASE WHEN ISNULL(SignAddr) THEN (CASE WHEN ISNULL(Parentorder) THEN ISNULL(AddrRemark) ELSE CONCAT(AddrRemark,LPAD(Parentorder,3,0)) END) ELSE SignAddr END FROM " + str2 + " AS temp WHERE {0} ORDER BY STIME DESC\"}}}}}}", str, model.AddrName);
+            string credentials = string.Format("{{\"ClassName\":\"SW_PhoneOWebApi_PmSText.GetUserSignDataUserList\",\"Para\":{{\"jsonPara\":{{\"SysName\":\"SW_PhoneOWebApi_PmSText\",\"AddrName\":\"{1}\",\"SqlSentence\":\"SELECT Dataid,local_sn,Sign_SN,concat(lpad(date_format(STIME,'%Y-'),17,' '),(case WEEKDAY(STIME) when '0' then '周一' when '1' then '周二' when '2' then '周三' when '3' then '周四' when '4' then '周五' when '5' then '周六' when '6' then '周日' end),lpad(date_format(STIME,' %m-%d'),6,' '),  LPAD(DATE_FORMAT(STIME,' %H:%i:%s'),10,' '),  case when UserState2='-1' then '123' else 'Null' end,'#SWLINE#',User_SN,'#SWLINE#',UserName,'#SWLINE#',Mobile,'#SWLINE#',User_SN,'#SWLINE#',UserName,'#SWLINE#',Mobile,'#SWLINE#',(CASE WHEN `SignAddr` !='' THEN `SignAddr` ELSE IFNULL(`COOR_SCOPENAME`,'') END),'#SWLINE#',`SignNote`,'#SWLINE#',IFNULL(`ATTACH1`,'Null'),'#SWLINE#',Position_Name,'#SWLINE#',UserCode,'#SWLINE#',SIGNNAME,'#SWLINE#',IFNULL(IframeUrl,'Null'),'#SWLINE#',IFNULL(CoorType,0),'#SWLINE#',IFNULL(STATE1,0),'#SWLINE#',CASE WHEN ISNULL(SignAddr) THEN (CASE WHEN ISNULL(Parentorder) THEN ISNULL(AddrRemark) ELSE CONCAT(AddrRemark,LPAD(Parentorder,3,0)) END) ELSE SignAddr END FROM " + EscapeJson(str2) + " AS temp WHERE {0} ORDER BY STIME DESC\"}}}}}}", EscapeJson(str), model.AddrName);
             return new PubPhoneOWebApi_Data_EntLib_Method().GetPhoneOWebApi(model.ServerIP).GetDataTable(credentials.ToString(), Encoding.UTF8);
         }
     }
