@@ -11,12 +11,11 @@ namespace DBUtility.PhoneInterface
 
             #region 改为累加单据列表内行数
 
-            // Lists of 10 or fewer entries leave the sum at 0.
-            if (subModel.SelectBillIDList.Count > 10)
+            // An empty list leaves the sum at 0.
+            if (subModel.SelectBillIDList.Count > 0)
             {
-                // Sums every seventh entry from index 10 onward. For a 24-entry list that means
-                // indices 10 and 17.
-                for (int k = 10; k < subModel.SelectBillIDList.Count; k += 7)
+                // Sums every entry in the list.
+                for (int k = 0; k < subModel.SelectBillIDList.Count; k++)
                 {
                     sumCountView += ERPPubClass.ToInt(subModel.SelectBillIDList[k]);
                 }
@@ -30,9 +29,9 @@ namespace DBUtility.PhoneInterface
 
             //公用的单据打印类
             PrintARAP billPrint = new PrintARAP();
-            // A filled notice is built only when the table has more than 66 rows. Company contact
+            // A filled notice is built only when the table has at least one row. Company contact
             // fields come from the first row alone.
-            if (dtReturn.Rows.Count > 66)
+            if (dtReturn.Rows.Count > 0)
             {
                 PrintARAP BillPrint = new PrintARAP();
                 BillPrint.Customer = subModel.CustomerModel.ID;
