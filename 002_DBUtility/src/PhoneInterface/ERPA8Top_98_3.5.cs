@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
             {
                 strWhere = "AND " + strWhere;
             }
-            string sql = "SELECT id as ID ,Name AS Name FROM BillBusineType WHERE (DelMark = 0 or DelMark is null) AND ISNULL(Hide,0) = 0 ";
+            string sql = "SELECT id as ID ,Name AS Name FROM BillBusineType WHERE (DelMark = 0 or DelMark is null) AND ISNULL(Hide,0) = 0 " + strWhere;
             return OperateDataDAL.QueryBack(DBConnectionRepository.GetConnStr(ClientCurrentInfo.LoginType, DbName), sql).Tables[0];
         }
         public override DataTable GetBrandInfoCYList(string DbName, string strWhere)
