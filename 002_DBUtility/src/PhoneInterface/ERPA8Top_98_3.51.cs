@@ -71,14 +71,14 @@ namespace DBUtility.PhoneInterface
                             sql.Append(Sql.TheBillCollectionTotalIsUpdatedSuccessfullyTrue);
                             sql.Append(string.Format(Sql.BillCollectionUpdateMoney, itemClient.cMoney));
                             sql.Append(Sql.BillCollectionUpdateWhere);
-                            sql.Append(string.Format(Sql.BillCollectionUpdateClient, itemClient.cClientFatherDeptID));
+                            sql.Append(string.Format(Sql.BillCollectionUpdateClient, itemClient.cClientFatherDeptID?.Replace("'", "''")));
                         }
                         else
                         {
                             sql.Append(Sql.TheBillCollectionTotalIsUpdatedSuccessfullyFalse);
-                            sql.Append(string.Format(Sql.BillCollectionInsertClient, itemClient.cClientFatherDeptID));
+                            sql.Append(string.Format(Sql.BillCollectionInsertClient, itemClient.cClientFatherDeptID?.Replace("'", "''")));
                             sql.Append(Sql.BillCollectionInsertSeparator);
-                            sql.Append(string.Format(Sql.BillCollectionInsertMoney, itemClient.cMoney));
+                            sql.Append(string.Format(Sql.BillCollectionInsertMoney, Convert.ToDecimal(itemClient.cMoney)));
                             sql.Append(Sql.BillCollectionInsertEnd);
                         }
                     }
