@@ -51,14 +51,14 @@ namespace DBUtility.PhoneInterface
                                 '</ec_rate>'+
                                 '</report>' as cStr 
                                 from schedule_order kk left join 
-                                    (select co_id, min(d_date) as d_date, min(warehousename) as warehousename, min(vdef3) as vdef3  from ERPA8Data.DBO.v_schedule_demand where " + @where + @") as k_bill 
+                                    (select co_id, min(d_date) as d_date, min(warehousename) as warehousename, min(vdef3) as vdef3  from ERPA8Data.DBO.v_schedule_demand where " + @where + @" group by co_id) as k_bill 
                                 on (kk.co_id=k_bill.co_id), 
                                 (select co_id,bno,mo_id,opno,sum(qty*ku) as qty,min(rn) as rn from 
                                   (select co_id,opno,finishedbno as bno,co_id as mo_id,rn,qty,1 as ku,d_date from ERPA8Data.DBO.v_schedule_demand where " + @where + ") as bb" + whereatype1 + @"
                                  group by co_id,bno,mo_id,opno 
                                 ) as bb 
                                 where "
-                                + "kk." + kwhere + " and "
+                                + "kk." + kwhere + (kakwhere == "" ? "" : " and ")
                                 + kakwhere + @" 
                                 ) as report " + whereatype3 + whereatype7;
 
@@ -68,7 +68,7 @@ namespace DBUtility.PhoneInterface
                                 set @errmsg=''
                                 declare @kk varchar(100)
                                 declare @mm table(kk varchar(100))
-                                select kk from 
+                                select @kk = kk from 
                                 (select '/U" + usebtype + @"' as kk," + itembom[0] + @" 
                                 ) as a
                                 where kk not in (select case when left(code,1)='/' then code else '/'+code end from [203.0.113.10].k3_test.dbo.fun_ccheckpurmonextbut_icsaletype())
@@ -84,8 +84,10 @@ namespace DBUtility.PhoneInterface
                                 end
                                 else
                                 begin    
+                                    create table #all_value(item_value varchar(100),report nvarchar(max))
+                                    insert into #all_value
                                     select '/U" + usebtype + @"' as kk," + itembom[0] + @"
-                                    Do While exists (select * from #all_value) 
+                                    While exists (select * from #all_value) 
                                     Begin 
                                         Select Top 1 @kk = item_value from #all_value 
                                         set @errmsg='' -- 使用 Convert 映射之前，先清除消息变量。 
