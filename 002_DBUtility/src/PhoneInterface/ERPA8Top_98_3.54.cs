@@ -54,7 +54,7 @@ namespace DBUtility.PhoneInterface
             if (!string.IsNullOrEmpty(model.gDNumber))
             {
                 string sql = @"select EmpID as FSupplierID,EmpName as FName,Sem.FMobilePhone,'{0}' as CustomType,
-    (select top 1 {5}.Fname from {5} where {5}.FNumber = {0} and {5}.FIsDelete = 0) as CustomName
+    (select top 1 {4}.Fname from {4} where {4}.FNumber = {0} and {4}.FIsDelete = 0) as CustomName
     from t_Emp Sem where   Sem.EmpID = {1}  and Sem.FIsBan = 0 and Sem.FIsDelete<>1 
 ";
                 sql = sql.RepString(model.gDNumber, model.ModelForRelease, model.FormID, model.BillID, viewCustomerOrigin);
@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
             if (!string.IsNullOrEmpty(model.gDNumber))
             {
                 string sql = @"select T_Cus_IxmeRoDispatch_PersonList.FEid as FSupplierID,CUES.FName as FName,CUES.FMobilePhone,'{0}' as CustomType,
-    (select top 1 {5}.Fname from {5} where {5}.FNumber = {0} and {5}.FIsDelete = 0) as CustomName
+    (select top 1 {4}.Fname from {4} where {4}.FNumber = {0} and {4}.FIsDelete = 0) as CustomName
     from T_Cus_IxmeRoDispatch_PersonList 
     LEFT JOIN T_PM_ProjectManagementPhase ON T_Cus_IxmeRoDispatch_PersonList.FClassID = T_PM_ProjectManagementPhase.FitemID
     LEFT JOIN CusRPT_IxmeRoDispatch_Phone3 ON CusRPT_IxmeRoDispatch_Phone3.FPhaseID = T_PM_ProjectManagementPhase.Fitemid AND 
