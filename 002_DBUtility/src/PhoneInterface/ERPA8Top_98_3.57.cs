@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
 
             string sqlexp = GetTwoDataSqlEx(uPback.CompanyCode, "22999", "corperation_obj", "item", "item");
             //条件
-            string AtableSql = string.Format(@"SELECT a.C01298,a.C01300,a.C01302,a.BillDate,a.BillCode,a.BillTypeName,a.BqAdd,a.BqReduce,t.E01628 as itemCode,t.E01186 as itemid," + sqlexp + @" FROM {0} as a left join item t on a.C01298=t.E01186 where 1=1 " + sqlwhere + @" and {1} ", uPback.OTableName, where);
+            string AtableSql = string.Format(@"SELECT a.C01298,a.C01300,a.C01302,a.BillDate,a.BillCode,a.BillTypeName,a.BqAdd,a.BqReduce,t.E01628 as itemCode,t.E01186 as itemid," + sqlexp + @" FROM {0} as a left join item t on a.C01298=t.E01186 where 1=1 " + sqlwhere + @" and {1} ", CheckArApTableName(uPback.OTableName), where);
 
             string beginDate = (uPback.BeginDate ?? "").Replace("'", "''");
             string totalSql = string.Format(@"select isnull(sum(C01302),0) from ({0}) as a where BillDate<'{1}'", AtableSql, beginDate);
@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
 
             string sqlexp = GetTwoDataSqlEx(uPback.CompanyCode, "22999", "corperation_obj", "item", "item");
             //条件
-            string AtableSql = string.Format(@"SELECT a.e05990,a.e01629 as ItemCode,a.C01302,a.BillDate,a.BqAdd,a.BqReduce," + sqlexp + @" FROM {0} as a left join item t on a.C01298=t.E01186 where 1=1 " + sqlwhere + @" and {1} ", uPback.OTableName, where);
+            string AtableSql = string.Format(@"SELECT a.e05990,a.e01629 as ItemCode,a.C01302,a.BillDate,a.BqAdd,a.BqReduce," + sqlexp + @" FROM {0} as a left join item t on a.C01298=t.E01186 where 1=1 " + sqlwhere + @" and {1} ", CheckArApTableName(uPback.OTableName), where);
 
             string beginDate = (uPback.BeginDate ?? "").Replace("'", "''");
             string beforeSql = string.Format(@"select e05990,isnull(sum(C01302),0) as BqYue from ({0}) as b where BillDate<'{1}' group by e05990", AtableSql, beginDate);
@@ -144,6 +144,15 @@ namespace DBUtility.PhoneInterface
             listSql = "set nocount on; " + listSql;
 
             return new SqlHelper().GetDbHelper(uPback.CompanyCode).ExecuteDataSet(listSql).Tables[0];
+        }
+
+        private static string CheckArApTableName(string name)
+        {
+            if (string.IsNullOrEmpty(name) || !name.All(ch => char.IsLetterOrDigit(ch) || ch == '_' || ch == '#' || ch == '.' || ch == '[' || ch == ']'))
+            {
+                throw new ArgumentException("OTableName");
+            }
+            return name;
         }
 
     }
