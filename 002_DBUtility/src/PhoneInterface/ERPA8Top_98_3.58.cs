@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
             wetherBillYear = string.Concat(wetherBillYear, DbHelpers.GetWetherBillYear(this, "dDate", uPback.EndDate));
             if (!string.IsNullOrEmpty(Holders.RequestFlags.Read(uPback)))
             {
-                wetherBillYear = string.Concat(wetherBillYear, Holders.StringResources.GetString(5274991), Holders.RequestFlags.Read(uPback), Holders.StringResources.GetString(18361));
+                wetherBillYear = string.Concat(wetherBillYear, Holders.StringResources.GetString(5274991), Holders.RequestFlags.Read(uPback).Replace("'", "''"), Holders.StringResources.GetString(18361));
             }
             string billNO = string.Empty;
             if (string.Equals(uPback.BillNo, "--全部--"))
@@ -66,7 +66,7 @@ namespace DBUtility.PhoneInterface
             object[] pageArgs = new object[5];
             pageArgs[0] = unionSql;
             pageArgs[1] = rowStart;
-            pageArgs[2] = uPback.BillCategory;
+            pageArgs[2] = uPback.BillCategory.Replace("'", "''");
             pageArgs[3] = billNO;
             pageArgs[4] = sWhereB.Replace(Holders.StringResources.GetString(5275089), Holders.StringResources.GetString(4902009));
             string strSqlRentPage = string.Format(Holders.StringResources.GetString(5305272), pageArgs);
@@ -74,7 +74,7 @@ namespace DBUtility.PhoneInterface
             object[] sumArgs = new object[4];
             sumArgs[0] = unionSql;
             sumArgs[1] = rowStart;
-            sumArgs[2] = uPback.BillCategory;
+            sumArgs[2] = uPback.BillCategory.Replace("'", "''");
             sumArgs[3] = billNO;
             string sumSql = string.Format(Holders.StringResources.GetString(5307258), sumArgs);
 
