@@ -80,21 +80,21 @@ namespace DBUtility.PhoneInterface
             string strSQLHARepAllWhereAdd = StringResources.GetString(35630);
             if ((Sentinel0052.IsNullOrEmpty(InstanceHolder1462.Get(back)) ? 1 : 0) == IntConstants.Get(265476))
             {
-                strSQLHARepAllWhereAdd = SingletonHolder0655.Replace(strSQLHARepAllWhereAdd, StringResources.GetString(5119691), InstanceHolder1462.Get(back), StringResources.GetString(5119722));
+                strSQLHARepAllWhereAdd = SingletonHolder0655.Replace(strSQLHARepAllWhereAdd, StringResources.GetString(5119691), EscapeSqlLiteral(InstanceHolder1462.Get(back)), StringResources.GetString(5119722));
             }
             if ((Sentinel0052.IsNullOrEmpty(Sentinel011.Get(back)) ? 1 : 0) == IntConstants.Get(265480))
             {
-                strSQLWhereAdd = SingletonHolder0655.Replace(strSQLWhereAdd, StringResources.GetString(5093953), Sentinel011.Get(back), StringResources.GetString(18361));
+                strSQLWhereAdd = SingletonHolder0655.Replace(strSQLWhereAdd, StringResources.GetString(5093953), EscapeSqlLiteral(Sentinel011.Get(back)), StringResources.GetString(18361));
             }
             if (Sentinel0052.IsNullOrEmpty(SentinelHolder8.Get(back)))
             {
                 string provinceId = YarrowMarker.Resolve(this, StaticHolder57.Get(back), InstanceHolder094.Get(back));
                 SingletonHolder129.Set(back, provinceId);
             }
-            strSQLWhereAdd = SingletonHolder0655.Replace(strSQLWhereAdd, StringResources.GetString(5119755), SentinelHolder8.Get(back), StringResources.GetString(18361));
+            strSQLWhereAdd = SingletonHolder0655.Replace(strSQLWhereAdd, StringResources.GetString(5119755), EscapeSqlLiteral(SentinelHolder8.Get(back)), StringResources.GetString(18361));
             if ((Sentinel0052.IsNullOrEmpty(SingletonHolder0736.Get(back)) ? 1 : 0) == IntConstants.Get(265484))
             {
-                strSQLWhereAdd = SingletonHolder0655.Replace(strSQLWhereAdd, StringResources.GetString(5093891), SingletonHolder0736.Get(back), StringResources.GetString(18361));
+                strSQLWhereAdd = SingletonHolder0655.Replace(strSQLWhereAdd, StringResources.GetString(5093891), EscapeSqlLiteral(SingletonHolder0736.Get(back)), StringResources.GetString(18361));
             }
 
             string strSQLSBtpeWhereAdd = StringResources.GetString(5119784);
