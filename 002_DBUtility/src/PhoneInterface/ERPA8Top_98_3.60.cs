@@ -174,7 +174,7 @@ namespace DBUtility.PhoneInterface
 
                 if (Model.LoadType == "Stock")
                 {
-                    strSqlColor = string.Format(@" ,ISNULL(PColorValueIndex1,0) AS PColorValueIndex ,ISNULL(PSizeValueIndex1,0) AS PSizeValueIndex ,'{0}' AS [37] ,'{1}' AS IsDirtyData ,'{2}' AS SizeGroupIID ", PCode, IsDirtyData, strSizeGroupIID);
+                    strSqlColor = string.Format(@" ,ISNULL(PColorValueIndex1,0) AS PColorValueIndex ,ISNULL(PSizeValueIndex1,0) AS PSizeValueIndex ,@StockPCode AS [37] ,'{1}' AS IsDirtyData ,'{2}' AS SizeGroupIID ", PCode, IsDirtyData, strSizeGroupIID);
                     strSqlWhere = "WHERE s.CodeID IN(SELECT p.PinfoIID FROM dbo.BOrderPackingSeries P WITH(NOLOCK) WHERE P.LinkType = '单据序列号表' AND P.LinkIID = @LinkIID ) ";
                 }
                 else
@@ -182,8 +182,8 @@ namespace DBUtility.PhoneInterface
                     string sEBillstateID = "12";
                     if (Model.LinkType == "进货订单")
                     {
-                        sbSql.Append("select EBillStateid from BOrder WITH(NOLOCK) where BillID = @LinkType");
-                        dtCheck = new DbHelperFactory().GetDbHelper(Model.phoneIMEI).Query(sbSql.ToString(), new SqlParameter[] { new SqlParameter("@LinkType", Model.LinkType) }).Tables[0];
+                        sbSql.Append("select EBillStateid from BOrder WITH(NOLOCK) where BillID = @LinkIID");
+                        dtCheck = new DbHelperFactory().GetDbHelper(Model.phoneIMEI).Query(sbSql.ToString(), new SqlParameter[] { new SqlParameter("@LinkIID", Model.LinkIID) }).Tables[0];
                         if (dtCheck.Rows.Count > 0)
                         {
                             sEBillstateID = dtCheck.Rows[0]["EBillstateid"].ToString();
@@ -210,7 +210,8 @@ namespace DBUtility.PhoneInterface
                                                      new SqlParameter("@SizeSQL", Model.SizeSQL),
                                                      new SqlParameter("@LinkType", Model.LinkType),
                                                      new SqlParameter("@Optional1", Model.optional1),
-                                                     new SqlParameter("@SizeGroupButton", CompleteRangeType)
+                                                     new SqlParameter("@SizeGroupButton", CompleteRangeType),
+                                                     new SqlParameter("@StockPCode", PCode ?? string.Empty)
                                                  };
 
                 dtCheck = new DbHelperFactory().GetDbHelper(Model.phoneIMEI).Query(strSqlWhere, mParameter).Tables[0];
