@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable KHTPTypeSerialTrace(KHTPTypeSerialTrace Model, ref string ResCode, ref string ResMessage)
         {
-            string queryStr = string.Format(SQLQeury.Selecttop200PTypeSerialTraceInfo, Model.SerialNo);
+            string queryStr = string.Format(SQLQeury.Selecttop200PTypeSerialTraceInfo, (Model.SerialNo ?? "").Replace("'", "''"));
 
             return MyERPHelpClass.GetInstance().GetDbHelper(Model.Comon).Query(queryStr).Tables[0];
         }
