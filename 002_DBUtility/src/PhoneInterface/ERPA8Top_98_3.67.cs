@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
             //线上
             if ((Sentinel0052.IsNullOrEmpty(SingletonHolder083.Read(model)) ? 1 : 0) == IntConstants.Get(267052))
             {
-                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(1146247), SingletonHolder083.Read(model)));
+                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(1146247), EscapeSqlValue(SingletonHolder083.Read(model))));
             }
             if ((Sentinel0052.IsNullOrEmpty(ModelTypeReader.Read(model)) ? 1 : 0) == IntConstants.Get(267056))
             {
@@ -95,7 +95,7 @@ namespace DBUtility.PhoneInterface
                     }
                     else
                     {
-                        tranType = ModelTypeReader.Read(model);
+                        tranType = EscapeSqlValue(ModelTypeReader.Read(model));
                     }
                     strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(5444053), tranType));
                 }
@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface
             //是否零售
             if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0127.Read(model)) ? 1 : 0) == IntConstants.Get(267060))
             {
-                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(5444090), InstanceHolder0127.Read(model)));
+                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(5444090), EscapeSqlValue(InstanceHolder0127.Read(model))));
             }
             DbContext dbContent = InstanceHolder076.Open(StaticHolder72.Get(), StaticHolder57.Read(model));
             try
