@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
             List<SqlParameter> parameters = new List<SqlParameter>();
             if (ComFunction.NoNullConvert(PTypeid).Trim() != "")
             {
-                filter = filter + string.Format(" and ({0}.{1} like '%'+@{1}+'%' or {2}.{1} like '%'+@{1}+'%')",  "View_Commodity", "Spell", "小类编号");//代码
+                filter = filter + string.Format(" and ({0}.{1} like '%'+@{1}+'%' or {0}.{2} like '%'+@{1}+'%')",  "View_Commodity", "Spell", "小类编号");//代码
                 parameters.Add(new SqlParameter("@Spell", PTypeid));
             }
             if (ComFunction.NoNullConvert(KTypeid).Trim() != "")
@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
             strfilter = strfilter + GetPartFilter(STypeID_, " {0}.{1}=@{1} and ", "Com_SerialNoStock", "STypeID");//stypeid
             if (ComFunction.NoNullConvert(PtypeId) != string.Empty)
             {
-                strfilter = strfilter + string.Format(" {0}.{1} like '%'+@{1}+'%' and ", "View_SerialNoStock", "Code");//ptypeid
+                strfilter = strfilter + GetPartFilter(PtypeId, " {0}.{1} like '%'+@{1}+'%' and ", "View_SerialNoStock", "Code");//ptypeid
             }
             string strSql = string.Format(
                 "select {0}.*,{1}.*,就绪时间,{5}.{6} "+   
@@ -158,7 +158,7 @@ namespace DBUtility.PhoneInterface
             if (m.Type == "待交付")
             {
                 sbSql.AppendLine();
-                sbSql.AppendLine("select com_serialnostock.VchrNo,com_serialnotrack.SerialNo, com_mainstat.MTypeID, com_owinggoods.Quantity_BillLack AS Quantity,  com_mainstat.ActPayment, com_mainstat.ActMoney,  com_owinggoods.TaxRate, com_owinggoods.TaxMoney, com_owinggoods.Standard AS Specification, com_owinggoods.PTypeID, view_commodity.TypeDescription, view_commodity.FullName, view_commodity.UnitName,  view_commodity.FullName + " + "'('" + " + com_owinggoods.Standard + " + "')'))))" + " AS GoodsFullName, Employee.EmployeeName, CustomerCasual.CustomerName, com_warehouse.KTypeID, com_warehouse.KTypeName,   com_owinggoods.VchrType, com_owinggoods.TypeID,  com_owinggoods.VchrDetailID, com_owinggoods.VchrNo AS owingVchrNo,  com_owinggoods.RelationIndexID");
+                sbSql.AppendLine("select com_serialnostock.VchrNo,com_serialnotrack.SerialNo, com_mainstat.MTypeID, com_owinggoods.Quantity_BillLack AS Quantity,  com_mainstat.ActPayment, com_mainstat.ActMoney,  com_owinggoods.TaxRate, com_owinggoods.TaxMoney, com_owinggoods.Standard AS Specification, com_owinggoods.PTypeID, view_commodity.TypeDescription, view_commodity.FullName, view_commodity.UnitName,  view_commodity.FullName + " + "'('" + " + com_owinggoods.Standard + " + "')'" + " AS GoodsFullName, Employee.EmployeeName, CustomerCasual.CustomerName, com_warehouse.KTypeID, com_warehouse.KTypeName,   com_owinggoods.VchrType, com_owinggoods.TypeID,  com_owinggoods.VchrDetailID, com_owinggoods.VchrNo AS owingVchrNo,  com_owinggoods.RelationIndexID");
 
                 sbSql.AppendLine("FROM  Customer RIGHT OUTER JOIN com_owinggoods ON Customer.CustomerID = com_owinggoods.CustomerID LEFT OUTER JOIN  com_warehouse ON com_warehouse.KTypeID = com_owinggoods.KTypeID LEFT OUTER JOIN");
                 sbSql.AppendLine(" CustomerCasual ON com_owinggoods.CustomerID = CustomerCasual.CustomerID LEFT OUTER JOIN Employee RIGHT OUTER JOIN view_commodity ON Employee.EmployeeID = view_commodity.EmployeeID ");
@@ -174,7 +174,7 @@ namespace DBUtility.PhoneInterface
             {
                 sbSql.AppendLine();
                 sbSql.AppendLine("SELECT DISTINCT details.TypeID, details.VchrType,  details.VchrNo, details.VchrDetailID, com_mainstat.MTypeID,details.PTypeID,");
-                sbSql.AppendLine("  mainstat.ActMoney, details.Standard as Specification, details.Quantity_Lack AS Quantity,0.0 AS TaxMoney,  details.QuantityReturn_Lack, details.QuantityReturn_Lack AS Quantity_ReturnHave,");
+                sbSql.AppendLine("  com_mainstat.ActMoney, details.Standard as Specification, details.Quantity_Lack AS Quantity,0.0 AS TaxMoney,  details.QuantityReturn_Lack, details.QuantityReturn_Lack AS Quantity_ReturnHave,");
                 sbSql.AppendLine("  details.TaxPrice,0.0 AS TaxRate, akeep.quantity AS Quantity_Stock, com_mainstat.ActPayment, CASE StockCheckMode WHEN 0 THEN 0 WHEN 1 THEN 1 WHEN 2 THEN  (SELECT COUNT(*) AS Expr1 FROM com_serialnostock AS s1");
 
                 sbSql.AppendLine("  WHERE (vchr_detail.vchrno = VchrNo) AND (vchr_detail.vchrdetailid = vchrdetailid) AND (s1.KTypeID = vchr_detail.KTypeID)) END AS SerialNoStock, EmployeeID AS OrderEmployeeID,  EmployeeOprId AS OrderEmployeeOprId, DateOpr AS OrderDateOpr,   details.DateBill, VIEW_Commodity.ProjectCode, VIEW_Commodity.MainColour,   VIEW_Commodity.YearType, VIEW_Commodity.FullName AS GoodsFullName");
@@ -182,7 +182,7 @@ namespace DBUtility.PhoneInterface
                 sbSql.AppendLine(" FROM sysvchrtypemain LEFT OUTER JOIN   com_owinggoods AS details RIGHT OUTER JOIN  com_mainstat LEFT OUTER JOIN  CustomerCasual ON com_mainstat.CustomerID = CustomerCasual.CustomerID LEFT OUTER JOIN ");
                 sbSql.AppendLine(" Customer ON com_mainstat.CustomerID = Customer.CustomerID ON details.VchrNo = com_mainstat.VchrNo LEFT OUTER JOIN com_akeep RIGHT OUTER JOIN com_base_frombase RIGHT OUTER JOIN ");
                 sbSql.AppendLine(" com_serialnoTrack ON com_base_frombase.KTypeID = com_serialnoTrack.KTypeID AND com_base_frombase.TypeID = com_serialnoTrack.TypeID AND  com_base_frombase.VchrNo = com_serialnoTrack.VchrNO AND com_base_frombase.VchrDetailID = com_serialnoTrack.VchrDetailID RIGHT OUTER JOIN ");
-                sbSql.AppendLine(" View_Commodity RIGHT OUTER JOIN vchr_detail ON View_Commodity.PTypeID = vchr_detail.PTypeID ON com_serialnoTrack.VchrDetailID = vchr_detail.VchrDetailID AND com_serialnoTrack.PTypeID = vchr_detail.PTypeID AND com_serialnoTrack.KTypeID = vchr_detail.KTypeID AND com_serialnoTrack.VchrNO = vchr_detail.vchrno AND com_serialnoTrack.TypeID = vchr_detail.TypeID ON com_akeep.PTypeID = vchr_detail.PTypeID ON  sysvchrtypemain.TypeID = vchr_detail.TypeID LEFT OUTER JOIN details");
+                sbSql.AppendLine(" View_Commodity RIGHT OUTER JOIN vchr_detail ON View_Commodity.PTypeID = vchr_detail.PTypeID ON com_serialnoTrack.VchrDetailID = vchr_detail.VchrDetailID AND com_serialnoTrack.PTypeID = vchr_detail.PTypeID AND com_serialnoTrack.KTypeID = vchr_detail.KTypeID AND com_serialnoTrack.VchrNO = vchr_detail.vchrno AND com_serialnoTrack.TypeID = vchr_detail.TypeID ON com_akeep.PTypeID = vchr_detail.PTypeID ON  sysvchrtypemain.TypeID = vchr_detail.TypeID LEFT OUTER JOIN");
 
                 sbSql.AppendLine(" Employee ON sysvchrtypemain.EmployeeID = Employee.EmployeeID" + groupSerialNo);
                 sbSql.Append(" AND (LOWER(com_serialnoTrack.SerialNo) = @SerialNo) ORDER BY VchrNo, NO");
