@@ -24,16 +24,16 @@ namespace DBUtility.PhoneInterface
 
             if ((Sentinel0052.IsNullOrEmpty(SelfHolder098.Get(UPback)) ? 1 : 0) == IntConstants.Get(252160))
             {
-                sql = SingletonHolder0655.Replace(sql, StringResources.GetString(4465028), SelfHolder098.Get(UPback), StringResources.GetString(28787));
+                sql = SingletonHolder0655.Replace(sql, StringResources.GetString(4465028), EscapeSqlValue(SelfHolder098.Get(UPback)), StringResources.GetString(28787));
             }
             if ((Sentinel0052.IsNullOrEmpty(Obsidian.Get(UPback)) ? 1 : 0) == IntConstants.Get(252164))
             {
                 string Customername = InstanceHolder0874.Invoke(Obsidian.Get(UPback), StaticHolder57.Get(UPback));
-                sql = SingletonHolder0655.Replace(sql, StringResources.GetString(4465083), Customername, StringResources.GetString(28787));
+                sql = SingletonHolder0655.Replace(sql, StringResources.GetString(4465083), EscapeSqlValue(Customername), StringResources.GetString(28787));
             }
             if ((Sentinel0052.IsNullOrEmpty(InstanceHolder1027.Get(UPback)) ? 1 : 0) == IntConstants.Get(252168))
             {
-                sql = SingletonHolder0655.Replace(sql, StringResources.GetString(4465138), InstanceHolder1027.Get(UPback), StringResources.GetString(28787));
+                sql = SingletonHolder0655.Replace(sql, StringResources.GetString(4465138), EscapeSqlValue(InstanceHolder1027.Get(UPback)), StringResources.GetString(28787));
             }
             if (StringEqualityChecker.Matches(Holder121.Get(UPback), StringResources.GetString(22588)))
             {
