@@ -59,7 +59,7 @@ namespace DBUtility.PhoneInterface
                     IsSucc = SqliteData.SqlBulkCopyData.InsertDataByBulkcopy(BTypeData, "maxpricenumber", connectstr);
                     if ((IsSucc ? 1 : 0) == 0)
                     {
-                        return true;
+                        return false;
                     }
                 }
             }
