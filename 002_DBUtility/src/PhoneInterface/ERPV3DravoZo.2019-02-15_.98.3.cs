@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
                         INNER JOIN HCSPD (NOLOCK) ON SheetDetail.GUID = HCSPD.GUID 
                         WHERE 1 = 1 {0} AND SubType LIKE '1_' AND PTypeTypeID3 = '8020001' 
                         AND HCSPD.Typenumber = 'VIP_GIFT' GROUP BY date)HSTABLE ";
-            string strHuoTuiHuan = @" SELECT ISNULL(SUM(ISNULL(HSTABLE.货退换,0)),0) FROM (SELECT SheetDetail.Price *COUNT(SheetNumber)*1.0 AS 货退换 FROM Sheet 
+            string strHuoTuiHuan = @" SELECT ISNULL(SUM(ISNULL(HSTABLE.货退换,0)),0) FROM (SELECT MAX(SheetDetail.Price) *COUNT(SheetNumber)*1.0 AS 货退换 FROM Sheet 
                         INNER JOIN SheetDetail ON SheetDetail.SheetNumber = Sheet.number 
                         WHERE 1 = 1 {0} AND SubType ='270' )HSTABLE ";
             string strZj = " SELECT '' AS 主键ID,dbo_Stock.Name AS 店名,CONVERT(nvarchar(20), Sheet.AddTime, 120) AS date,"
