@@ -40,7 +40,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (this.FillBasicInfoData_Sqlite(DbName, typeid, xiwamaxnumber) == false)
                 {
-                    return true;
+                    return false;
                 }
             }
 
@@ -53,7 +53,7 @@ namespace DBUtility.PhoneInterface
                     flag = FillDataToSqlite(dtPriceType, StringResources.GetString(358758), connectstr);
                     if (flag == false)
                     {
-                        return true;
+                        return false;
                     }
                 }
             }
