@@ -46,12 +46,12 @@ namespace DBUtility.PhoneInterface
             decimal beforedata = 0;
             string cmd = "";
             cmd = "select SUM(t_BalanceSheet.FYSFin) as FYSFin from t_BalanceSheet, (select Convert(datetime,'" + EscapeSql(starttime)
-                + "') as StartTime) p where ((YEAR(FDate) = YEAR(p.StartTime) and MONTH(FDate) = MONTH(p.StartTime) and FInterID<'" + EscapeSql(BTypeID_)
-                + "') or (YEAR(FDate)<YEAR(p.StartTime) and FInterID<'" + EscapeSql(BTypeID_)
+                + "') as StartTime) p where ((YEAR(FDate) = YEAR(p.StartTime) and MONTH(FDate)<MONTH(p.StartTime) and FInterID='" + EscapeSql(BTypeID_)
+                + "') or (YEAR(FDate)<YEAR(p.StartTime) and FInterID='" + EscapeSql(BTypeID_)
                 + "'))";
             DataTable bfdataFYS = new DataTable();
             bfdataFYS = DbHelperSQL.QueryAllServer(DbName, cmd, bfdataFYS);
-            if (bfdataFYS.Rows.Count > 0)
+            if (bfdataFYS.Rows.Count > 0 && bfdataFYS.Rows[0]["FYSFin"] != DBNull.Value)
             {
                 beforedata = Convert.ToDecimal(bfdataFYS.Rows[0]["FYSFin"].ToString());
             }
@@ -152,7 +152,7 @@ select
 
             DataTable bfdataFYF = new DataTable();
             bfdataFYF = DbHelperSQL.QueryAllServer(DbName, cmd, bfdataFYF);
-            if (bfdataFYF.Rows.Count > 0)
+            if (bfdataFYF.Rows.Count > 0 && bfdataFYF.Rows[0]["FYSFin"] != DBNull.Value)
             {
                 beforedata = Convert.ToDecimal(bfdataFYF.Rows[0]["FYSFin"].ToString());
             }
