@@ -84,6 +84,7 @@ namespace DBUtility.PhoneInterface
 
 		public override DataTable GetBillLookFujin(string DbName, string BillNumberID)
 		{
+			BillNumberID = EscapeSqlValue(BillNumberID);
 			string commandText = SingletonHolder0835.Format(StringResources.GetString(7159899), BillNumberID, StringResources.GetString(4560806));
 			DataTable dt = InstanceHolder034.Create();
 			return ProtectedSelfHolder134.Fill(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(commandText), dt);
