@@ -33,18 +33,18 @@ namespace DBUtility.PhoneInterface
             }
             if ((Sentinel0052.IsNullOrEmpty(Sentinel140.Get(model)) ? 1 : 0) == IntConstants.Get(304684))
             {
-                condition = SingletonHolder0655.Replace(condition, StringResources.GetString(4565471), Sentinel140.Get(model), StringResources.GetString(396578));
+                condition = SingletonHolder0655.Replace(condition, StringResources.GetString(4565471), EscapeSqlText(Sentinel140.Get(model)), StringResources.GetString(396578));
             }
             if ((Sentinel0052.IsNullOrEmpty(InstanceHolder1038.Get(model)) ? 1 : 0) == IntConstants.Get(304688))
             {
                 string[] dtBuilder = StringArrayFactory.CreateArray(IntConstants.Get(304692));
                 dtBuilder[IntConstants.Get(304696)] = condition;
                 dtBuilder[IntConstants.Get(304700)] = StringResources.GetString(4561015);
-                dtBuilder[IntConstants.Get(304704)] = InstanceHolder1038.Get(model);
+                dtBuilder[IntConstants.Get(304704)] = EscapeSqlText(InstanceHolder1038.Get(model));
                 dtBuilder[IntConstants.Get(304708)] = StringResources.GetString(4561064);
-                dtBuilder[IntConstants.Get(304712)] = InstanceHolder1038.Get(model);
+                dtBuilder[IntConstants.Get(304712)] = EscapeSqlText(InstanceHolder1038.Get(model));
                 dtBuilder[IntConstants.Get(304716)] = StringResources.GetString(4561113);
-                dtBuilder[IntConstants.Get(304720)] = InstanceHolder1038.Get(model);
+                dtBuilder[IntConstants.Get(304720)] = EscapeSqlText(InstanceHolder1038.Get(model));
                 dtBuilder[IntConstants.Get(304724)] = StringResources.GetString(4565512);
                 condition = SelfHolder034.Build(dtBuilder);
             }
@@ -84,23 +84,23 @@ namespace DBUtility.PhoneInterface
             string[] @is = StringArrayFactory.CreateArray(IntConstants.Get(304756));
             @is[IntConstants.Get(304760)] = billDetailCondition;
             @is[IntConstants.Get(304764)] = StringResources.GetString(4550199);
-            @is[IntConstants.Get(304768)] = Sentinel115.Get(m);
+            @is[IntConstants.Get(304768)] = EscapeSqlText(Sentinel115.Get(m));
             @is[IntConstants.Get(304772)] = StringResources.GetString(4455930);
-            @is[IntConstants.Get(304776)] = SlotHolder008.Get(m);
+            @is[IntConstants.Get(304776)] = EscapeSqlText(SlotHolder008.Get(m));
             @is[IntConstants.Get(304780)] = StringResources.GetString(28787);
             billDetailCondition = SelfHolder034.Build(@is);
             colligateQuery = SingletonHolder0746.Join(colligateQuery, InternalSelfHolder128.BuildColligateQuery(this, StringResources.GetString(4470025), StringResources.GetString(4550244), Theodolite.Get(m)));
             if ((Sentinel0052.IsNullOrEmpty(SlotHolder145.Get(m)) ? 1 : 0) == IntConstants.Get(304784))
             {
-                billDetailCondition = SingletonHolder0655.Replace(billDetailCondition, StringResources.GetString(4550290), SlotHolder145.Get(m), StringResources.GetString(396578));
+                billDetailCondition = SingletonHolder0655.Replace(billDetailCondition, StringResources.GetString(4550290), EscapeSqlText(SlotHolder145.Get(m)), StringResources.GetString(396578));
             }
             if ((Sentinel0052.IsNullOrEmpty(Sentinel1024.Get(m)) ? 1 : 0) == IntConstants.Get(304788))
             {
-                billDetailCondition = SingletonHolder0655.Replace(billDetailCondition, StringResources.GetString(4550347), Sentinel1024.Get(m), StringResources.GetString(396578));
+                billDetailCondition = SingletonHolder0655.Replace(billDetailCondition, StringResources.GetString(4550347), EscapeSqlText(Sentinel1024.Get(m)), StringResources.GetString(396578));
             }
             if ((Sentinel0052.IsNullOrEmpty(Sentinel020.Get(m)) ? 1 : 0) == IntConstants.Get(304792))
             {
-                billDetailCondition = SingletonHolder0655.Replace(billDetailCondition, StringResources.GetString(4292714), Sentinel020.Get(m), StringResources.GetString(396578));
+                billDetailCondition = SingletonHolder0655.Replace(billDetailCondition, StringResources.GetString(4292714), EscapeSqlText(Sentinel020.Get(m)), StringResources.GetString(396578));
             }
             if (StringEqualityChecker.Matches(Sentinel1303.Get(m), StringResources.GetString(114708)))
             {
@@ -112,7 +112,7 @@ namespace DBUtility.PhoneInterface
                 {
                     Sentinel0242.Set(m, "");
                 }
-                summaryQuery = Cornet.Build(StringResources.GetString(7164780), detailQuery, billDetailCondition, Sentinel1024.Get(m));
+                summaryQuery = Cornet.Build(StringResources.GetString(7164780), detailQuery, billDetailCondition, EscapeSqlText(Sentinel1024.Get(m)));
             }
             query = SlotHolder079.Hash(StringResources.GetString(7166234), summaryQuery, colligateQuery);
             ds = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(m)), InstanceHolder0247.Format(query));
