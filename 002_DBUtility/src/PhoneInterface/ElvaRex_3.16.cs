@@ -38,15 +38,15 @@ namespace DBUtility.PhoneInterface
             stypeFilter = stypeFilter + getChildrenSql(StringResources.GetString(4470025), StringResources.GetString(4556224), m.flag);
             if ((string.IsNullOrEmpty(m.stypes) ? 1 : 0) == IntConstants.Get(304852))
             {
-                sqlQurey = sqlQurey + StringResources.GetString(4550290) + m.stypes + StringResources.GetString(396578);
+                sqlQurey = sqlQurey + StringResources.GetString(4550290) + EscapeSqlText(m.stypes) + StringResources.GetString(396578);
             }
             if ((string.IsNullOrEmpty(m.ptype) ? 1 : 0) == IntConstants.Get(304856))
             {
-                sqlQurey = sqlQurey + StringResources.GetString(4550347) + m.ptype + StringResources.GetString(396578);
+                sqlQurey = sqlQurey + StringResources.GetString(4550347) + EscapeSqlText(m.ptype) + StringResources.GetString(396578);
             }
             if ((string.IsNullOrEmpty(m.prcode) ? 1 : 0) == IntConstants.Get(304860))
             {
-                sqlQurey = sqlQurey + StringResources.GetString(4292714) + m.prcode + StringResources.GetString(396578);
+                sqlQurey = sqlQurey + StringResources.GetString(4292714) + EscapeSqlText(m.prcode) + StringResources.GetString(396578);
             }
             string sqlFormat = StringResources.GetString(7169052);
             object[] formatArgs = new object[IntConstants.Get(304864)];
@@ -69,13 +69,13 @@ namespace DBUtility.PhoneInterface
             string issmQuery = "";
             DataTable table = new DataTable();
             issmQuery = issmQuery + GetBaseParam(model.cfdm, StringResources.GetString(4440967), StringResources.GetString(7173212), model.shandh);
-            Sql = StringResources.GetString(4543015) + model.stype + StringResources.GetString(18361);
+            Sql = StringResources.GetString(4543015) + EscapeSqlText(model.stype) + StringResources.GetString(18361);
             table = new DBHelperFactory().CreateDBHelper(model.cfdm).Query(Sql).Tables[IntConstants.Get(304912)];
             if (table.Rows.Count > IntConstants.Get(304916))
             {
                 SetTotalObject(model, DBValueConvertHelp.ToString(table.Rows[IntConstants.Get(304920)][IntConstants.Get(304924)]));
             }
-            Sql = string.Format(StringResources.GetString(7173233) + issmQuery + StringResources.GetString(7177737), model.PageIndex, model.PageSize, model.stype);
+            Sql = string.Format(StringResources.GetString(7173233) + issmQuery + StringResources.GetString(7177737), model.PageIndex, model.PageSize, EscapeSqlText(model.stype));
             return new DBHelperFactory().CreateDBHelper(model.cfdm).Query(Sql).Tables[IntConstants.Get(304928)];
         }
 
@@ -85,15 +85,15 @@ namespace DBUtility.PhoneInterface
             StringBuilder sqlQuery = new StringBuilder();
             if (DBValueConvertHelp.ToString(back.yssm).Trim() != "")
             {
-                filter = filter + StringResources.GetString(4456000) + back.yssm + StringResources.GetString(4456035);
+                filter = filter + StringResources.GetString(4456000) + EscapeSqlText(back.yssm) + StringResources.GetString(4456035);
             }
             if (DBValueConvertHelp.ToString(back.searchIndex).Trim() != "")
             {
-                filter = filter + StringResources.GetString(4456048) + back.searchIndex + StringResources.GetString(30185);
+                filter = filter + StringResources.GetString(4456048) + EscapeSqlText(back.searchIndex) + StringResources.GetString(30185);
             }
             if ((string.IsNullOrEmpty(back.type) ? 1 : 0) == IntConstants.Get(304932))
             {
-                filter = filter + StringResources.GetString(4569417) + back.type + StringResources.GetString(18361);
+                filter = filter + StringResources.GetString(4569417) + EscapeSqlText(back.type) + StringResources.GetString(18361);
             }
             sqlQuery.Append(StringResources.GetString(4569454));
             sqlQuery.Append(StringResources.GetString(4569792));
