@@ -10,7 +10,10 @@ namespace DBUtility.PhoneInterface
     {
         public override DataTable GetStockARTotalReport(string DbName, string stypeid, string KTypeID_, string Loginid)
         {
-            stypeid = "114";
+            if (string.IsNullOrEmpty(stypeid))
+            {
+                stypeid = "114";
+            }
 
             string currenttotalsql = "";
             string retailtotalsql = "";
