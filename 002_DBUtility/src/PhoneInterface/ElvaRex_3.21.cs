@@ -370,11 +370,11 @@ namespace DBUtility.PhoneInterface
 	      sql.AppendLine(" Create Table #TempTable15 (id int IDENTITY(1,1), fr_type nvarchar(32), account nvarchar(32), name nvarchar(128), Vip_id nvarchar(16), VipCardID nvarchar(32), ");
 	      sql.AppendLine(" billcode nvarchar(30), Refbillcode nvarchar(30), Refbilltype  nvarchar(30), SaleDate datetime, ");
 	      sql.AppendLine(" Source nvarchar(32), gcicecaraccount decimal(18, 2), gcicecarprice decimal(18, 2), ");
-	      sql.AppendLine(" Money2 numeric(18,2), Note nvarchar(128), Memo nvarchar(128), [address] nvarchar(128))	 ");
+	      sql.AppendLine(" Money2 numeric(18,2), Note nvarchar(128), Memo nvarchar(128), [address] nvarchar(128), VipBalances numeric(18,2), VipPoints numeric(18,2), Shxqstate nvarchar(16), Ssnote nvarchar(128))	 ");
 	      sql.AppendLine(" Set NoCount OFF ");
 	      sql.AppendLine();
 	      sql.AppendLine(" Insert Into #TempTable15 (fr_type, account, name, Vip_id, VipCardID, billcode, Refbillcode, Refbilltype, SaleDate, "); 
-	      sql.AppendLine(" Source, gcicecaraccount , gcicecarprice, Money2, Note, Memo, [address]) ");
+	      sql.AppendLine(" Source, gcicecaraccount , gcicecarprice, Money2, Note, Memo, [address], VipBalances, VipPoints, Shxqstate, Ssnote) ");
 	      sql.AppendLine(" Select "); 
 	      sql.AppendLine(" 'fr_icesellcash', isnull(vip.Account, '') AS account, isnull(vip.Name, '') AS name, isnull(v.VipCardID, '') AS Vipaccount, isnull(v.VipCardID, '') AS VipCardID, ");
 	      sql.AppendLine(" isnull(d.Billcode, '') AS Billcode, isnull(s.Wsticket, '') AS refbillcode, isnull(s.Billtype, '') AS refbilltype , isnull(d.Billdate, '') AS salesdate, ");
@@ -386,7 +386,11 @@ namespace DBUtility.PhoneInterface
 	      sql.AppendLine(" isnull(cl.Vipranknum, 0) AS Money2, ");
 	      sql.AppendLine(" isnull(d.Showbillkind, '') AS Note, ");
 	      sql.AppendLine(" isnull(d.remark, '') AS Memo, ");
-	      sql.AppendLine(" isnull(c.Address, '') AS address ");
+	      sql.AppendLine(" isnull(c.Address, '') AS address, ");
+	      sql.AppendLine(" isnull(v.Vipranknum, 0) AS VipBalances, ");
+	      sql.AppendLine(" isnull(v.Vipnum0, 0) AS VipPoints, ");
+	      sql.AppendLine(" isnull(s.Shxqstate, '') AS Shxqstate , ");
+	      sql.AppendLine(" isnull(s.Ssnote, '') AS Ssnote ");
 	       // The left join keeps cash bills that have no Vip_wSellCash4 line. For those bills both
 	       // price subqueries yield 0.
 	       sql.AppendLine(" From Vip_wSellCash cl left outer join Vip_wSellCash4 Vip_wSellCash4 on Vip_wSellCash4.Relationbillcode = cl.Billcode ");
