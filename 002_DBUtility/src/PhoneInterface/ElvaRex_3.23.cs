@@ -69,14 +69,16 @@ namespace DBUtility.PhoneInterface
                 SharedHolder53.Write(input, StringResources.GetString(4612308), IntConstants.Get(306504));
                 SharedHolder53.Write(input, StringResources.GetString(4612333), StringResources.GetString(22585));
 
-                // Any failure of the procedure call is swallowed here, so dt keeps the empty table
+                // Any failure of the procedure call is caught and kept here, so dt keeps the empty table
                 // from above and the code goes on to the database error lookup.
+                Exception callError = null;
                 try
                 {
                     dt = InstanceHolder83.Extract(Sentinel1134.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), StringResources.GetString(4612352), dt, input));
                 }
-                catch
+                catch (Exception ex)
                 {
+                    callError = ex;
                 }
 
                 string Error = "";
@@ -103,7 +105,7 @@ namespace DBUtility.PhoneInterface
                     {
                         Error = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(ds), IntConstants.Get(306552)), IntConstants.Get(306556)));
                     }
-                    else { Error = ""; }
+                    else { Error = callError != null ? callError.Message : ""; }
                 }
                 // Whitespace-only error text counts as success, because the text is trimmed before
                 // the comparison.
