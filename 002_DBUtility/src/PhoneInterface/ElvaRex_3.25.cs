@@ -98,7 +98,7 @@ namespace DBUtility.PhoneInterface
 
                         WHERE 1=1
                         and ISNULL(wbvf.NoSee,0) = 0
-	                    and wbvf.FUserID in (select FEMPID from t_UserInfo
+	                    and wbvf.FUserID in (select FLoginID from t_UserInfo
 	                    WHERE FCusRegionID IN (SELECT CODE FROM Cus_GeneralModel WHERE ','+FLoginIDS+','like '%,{2},%'))
 	                    for xml path('')
 	            ),1,1,'') as visitFeedbackContents ,
@@ -211,7 +211,7 @@ namespace DBUtility.PhoneInterface
                  changxiaochi,
                 CONVERT(int,baiya)+CONVERT(int,baixie)+CONVERT(int,baiti)+CONVERT(int,baixiatan)+CONVERT(int,baiyu) minyuan,
                 CONVERT(int,caigou)+CONVERT(int,ruwei)+CONVERT(int,baiya)+CONVERT(int,baitongqin)+CONVERT(int,baixiatan)+CONVERT(int,baiyu) meiti,
-                CONVERT(int,minguan)+CONVERT(int,minyuan)+CONVERT(int,minsuxiaoxin)+CONVERT(int,daxiaochi)+CONVERT(int,changxiaochi)+CONVERT(int,meiti) qita
+                CONVERT(int,minguan)+(CONVERT(int,baiya)+CONVERT(int,baixie)+CONVERT(int,baiti)+CONVERT(int,baixiatan)+CONVERT(int,baiyu))+CONVERT(int,minsuxiaoxin)+(CONVERT(int,baileishang)+CONVERT(int,baiti)+CONVERT(int,baisi)+CONVERT(int,baichao)+CONVERT(int,baiyu)+CONVERT(int,baixiatan))+(CONVERT(int,baichao)+CONVERT(int,chawang)+CONVERT(int,chufang)+CONVERT(int,caigou)+CONVERT(int,ruwei)+CONVERT(int,songshou)+CONVERT(int,rutong))+(CONVERT(int,caigou)+CONVERT(int,ruwei)+CONVERT(int,baiya)+CONVERT(int,baitongqin)+CONVERT(int,baixiatan)+CONVERT(int,baiyu)) qita
                 from (");
             strSql.Append(visitColumns);
             strSql.Append(visitJoins);
@@ -287,7 +287,8 @@ namespace DBUtility.PhoneInterface
 					  select case when visitVagueClueType = '网络寻找新客户' then '' else crm.CCode End as CCode
 					  from WeiBTypeVisit wbv
 	                  left join CRM_visitWeb crm on wbv.cusPCode = crm.CusPCode
-	                  where wbv.WeiBTypeID = wbt.ID)
+	                  where wbv.WeiBTypeID = wbt.ID
+	                  and (visitVagueClueType = '网络寻找新客户' or crm.CCode is not null))
                       union all
                     select wbv.WeiBTypeID,2 as rn,
                     case when visitVagueClueType = '网络寻找新客户' then 'ssf3'
