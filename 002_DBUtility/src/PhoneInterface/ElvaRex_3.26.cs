@@ -28,9 +28,9 @@ namespace DBUtility.PhoneInterface
                 {
                     string[] sqlMs = StringArrayFactory.CreateArray(IntConstants.Get(306856));
                     sqlMs[IntConstants.Get(306860)] = StringResources.GetString(4634187);
-                    sqlMs[IntConstants.Get(306864)] = ProtectedSelfHolder081.Invoke(Model);
+                    sqlMs[IntConstants.Get(306864)] = EscapeSqlText(ProtectedSelfHolder081.Invoke(Model));
                     sqlMs[IntConstants.Get(306868)] = StringResources.GetString(4634220);
-                    sqlMs[IntConstants.Get(306872)] = ProtectedSelfHolder081.Invoke(Model);
+                    sqlMs[IntConstants.Get(306872)] = EscapeSqlText(ProtectedSelfHolder081.Invoke(Model));
                     sqlMs[IntConstants.Get(306876)] = StringResources.GetString(4634253);
                     FKClass = SelfHolder034.Build(sqlMs);
                 }
@@ -39,15 +39,15 @@ namespace DBUtility.PhoneInterface
             {
                 string[] sqlsMa = StringArrayFactory.CreateArray(IntConstants.Get(306884));
                 sqlsMa[IntConstants.Get(306888)] = StringResources.GetString(4634296);
-                sqlsMa[IntConstants.Get(306892)] = InstanceHolder1163.Invoke(Model);
+                sqlsMa[IntConstants.Get(306892)] = EscapeSqlText(InstanceHolder1163.Invoke(Model));
                 sqlsMa[IntConstants.Get(306896)] = StringResources.GetString(4634375);
-                sqlsMa[IntConstants.Get(306900)] = InstanceHolder1163.Invoke(Model);
+                sqlsMa[IntConstants.Get(306900)] = EscapeSqlText(InstanceHolder1163.Invoke(Model));
                 sqlsMa[IntConstants.Get(306904)] = StringResources.GetString(4634424);
-                sqlsMa[IntConstants.Get(306908)] = InstanceHolder1163.Invoke(Model);
+                sqlsMa[IntConstants.Get(306908)] = EscapeSqlText(InstanceHolder1163.Invoke(Model));
                 sqlsMa[IntConstants.Get(306912)] = StringResources.GetString(4634473);
-                sqlsMa[IntConstants.Get(306916)] = InstanceHolder1163.Invoke(Model);
+                sqlsMa[IntConstants.Get(306916)] = EscapeSqlText(InstanceHolder1163.Invoke(Model));
                 sqlsMa[IntConstants.Get(306920)] = StringResources.GetString(4634522);
-                sqlsMa[IntConstants.Get(306924)] = InstanceHolder1163.Invoke(Model);
+                sqlsMa[IntConstants.Get(306924)] = EscapeSqlText(InstanceHolder1163.Invoke(Model));
                 sqlsMa[IntConstants.Get(306928)] = StringResources.GetString(4606665);
                 FKClass = SelfHolder034.Build(sqlsMa);
             }
@@ -84,9 +84,9 @@ namespace DBUtility.PhoneInterface
             {
                 string[] whs = StringArrayFactory.CreateArray(IntConstants.Get(306960));
                 whs[IntConstants.Get(306964)] = StringResources.GetString(4634883);
-                whs[IntConstants.Get(306968)] = ProtectedSelfHolder081.Invoke(Model);
+                whs[IntConstants.Get(306968)] = EscapeSqlText(ProtectedSelfHolder081.Invoke(Model));
                 whs[IntConstants.Get(306972)] = StringResources.GetString(4634912);
-                whs[IntConstants.Get(306976)] = ProtectedSelfHolder081.Invoke(Model);
+                whs[IntConstants.Get(306976)] = EscapeSqlText(ProtectedSelfHolder081.Invoke(Model));
                 whs[IntConstants.Get(306980)] = StringResources.GetString(4634941);
                 wh = SelfHolder034.Build(whs);
             }
@@ -94,11 +94,11 @@ namespace DBUtility.PhoneInterface
             {
                 string[] srs = StringArrayFactory.CreateArray(IntConstants.Get(306988));
                 srs[IntConstants.Get(306992)] = StringResources.GetString(4634982);
-                srs[IntConstants.Get(306996)] = InstanceHolder1163.Invoke(Model);
+                srs[IntConstants.Get(306996)] = EscapeSqlText(InstanceHolder1163.Invoke(Model));
                 srs[IntConstants.Get(307000)] = StringResources.GetString(4635065);
-                srs[IntConstants.Get(307004)] = InstanceHolder1163.Invoke(Model);
+                srs[IntConstants.Get(307004)] = EscapeSqlText(InstanceHolder1163.Invoke(Model));
                 srs[IntConstants.Get(307008)] = StringResources.GetString(4635120);
-                srs[IntConstants.Get(307012)] = InstanceHolder1163.Invoke(Model);
+                srs[IntConstants.Get(307012)] = EscapeSqlText(InstanceHolder1163.Invoke(Model));
                 srs[IntConstants.Get(307016)] = StringResources.GetString(4635175);
                 wh = SelfHolder034.Build(srs);
             }
@@ -135,9 +135,9 @@ namespace DBUtility.PhoneInterface
             {
                 string[] whs = StringArrayFactory.CreateArray(IntConstants.Get(307152));
                 whs[IntConstants.Get(307156)] = StringResources.GetString(4635998);
-                whs[IntConstants.Get(307160)] = ProtectedSelfHolder081.Invoke(Model);
+                whs[IntConstants.Get(307160)] = EscapeSqlText(ProtectedSelfHolder081.Invoke(Model));
                 whs[IntConstants.Get(307164)] = StringResources.GetString(4634912);
-                whs[IntConstants.Get(307168)] = ProtectedSelfHolder081.Invoke(Model);
+                whs[IntConstants.Get(307168)] = EscapeSqlText(ProtectedSelfHolder081.Invoke(Model));
                 whs[IntConstants.Get(307172)] = StringResources.GetString(4636029);
                 wh = SelfHolder034.Build(whs);
             }
@@ -145,11 +145,11 @@ namespace DBUtility.PhoneInterface
             {
                 string[] srs = StringArrayFactory.CreateArray(IntConstants.Get(307180));
                 srs[IntConstants.Get(307184)] = StringResources.GetString(4634296);
-                srs[IntConstants.Get(307188)] = InstanceHolder1163.Invoke(Model);
+                srs[IntConstants.Get(307188)] = EscapeSqlText(InstanceHolder1163.Invoke(Model));
                 srs[IntConstants.Get(307192)] = StringResources.GetString(4636068);
-                srs[IntConstants.Get(307196)] = InstanceHolder1163.Invoke(Model);
+                srs[IntConstants.Get(307196)] = EscapeSqlText(InstanceHolder1163.Invoke(Model));
                 srs[IntConstants.Get(307200)] = StringResources.GetString(4636117);
-                srs[IntConstants.Get(307204)] = InstanceHolder1163.Invoke(Model);
+                srs[IntConstants.Get(307204)] = EscapeSqlText(InstanceHolder1163.Invoke(Model));
                 srs[IntConstants.Get(307208)] = StringResources.GetString(282417);
                 wh = SelfHolder034.Build(srs);
             }
