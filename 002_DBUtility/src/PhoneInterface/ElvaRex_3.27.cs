@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
                 str[2] = " and ";
                 str[3] = loginUser;
                 str[4] = " like  '%'+Convert(varchar(50),LoginUser_at_Room)+'%' or ";
-                str[5] = loginUser;
+                str[5] = "WarehouseId_at_Room=" + loginUser;
                 strWhere = string.Concat(str);
                 supflag = strWhere;
             }
@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
             {
                 field = this.GetInventory(model.LoginUser, "PTypeFID_at_SKU", "32118", ref num, "32102", model.DbName);
             }
-            sqltext = Library.String.Printf("select *   from ptype where PTypeFID='{0}' and IsType does not in('29602')", key);
+            sqltext = Library.String.Printf("select *   from ptype where PTypeFID='{0}' and IsType not in('29602')", key);
             sqltext = sqltext + Library.String.Printf(" select ISNULL(a.unit_at_pallet,0) UnitMoreLinkId,a.*  from pallet a  where (weavevisible=1) and   PTypeFID_at_pallet='{0}'", key);
             sqltext = sqltext + Library.String.Printf(" select * from OtherUnitConvers where PTypeFID_at_OtherUnitConvers='{0}'", key);
             sqltext = sqltext + Library.String.Printf(" select top 5 * from(select rn=row_number()over(partition by MeterNumber_at_MeterReading order by ReadingDate desc)-1,* from view_at_MeterReading where 1=1 {0})t where 1=1 ", field);
@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
 
             sbSql.Append("select ");
             sbSql.Append("top 1 userid ");
-            sbSql.Append("from(Select  userid, 30801,max (SignTime_at_sign) SignTime_at_sign ");
+            sbSql.Append("from(Select  userid, 30801 BillFormID,max (SignTime_at_sign) SignTime_at_sign ");
             sbSql.Append(@"
                 from sign Left Join [User] on User_ID=UserID
                 and BillFormID_at_sign=30801 where 1=1 " + signType);
