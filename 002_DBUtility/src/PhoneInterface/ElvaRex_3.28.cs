@@ -15,9 +15,9 @@ namespace DBUtility.PhoneInterface
             {
                 string[] textArray1 = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(307472));
                 textArray1[Holders.IntConstants.Get(307476)] = Holders.StringResources.GetString(4650165);
-                textArray1[Holders.IntConstants.Get(307480)] = BillID;
+                textArray1[Holders.IntConstants.Get(307480)] = EscapeSqlValue(BillID);
                 textArray1[Holders.IntConstants.Get(307484)] = Holders.StringResources.GetString(780501);
-                textArray1[Holders.IntConstants.Get(307488)] = BillTypeID;
+                textArray1[Holders.IntConstants.Get(307488)] = EscapeSqlValue(BillTypeID);
                 textArray1[Holders.IntConstants.Get(307492)] = Holders.StringResources.GetString(18361);
                 str = Holders.SelfHolder034.Build(textArray1);
             }
@@ -38,9 +38,9 @@ namespace DBUtility.PhoneInterface
             {
                 string[] textArray1 = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(307508));
                 textArray1[Holders.IntConstants.Get(307512)] = Holders.StringResources.GetString(4650165);
-                textArray1[Holders.IntConstants.Get(307516)] = BillID;
+                textArray1[Holders.IntConstants.Get(307516)] = EscapeSqlValue(BillID);
                 textArray1[Holders.IntConstants.Get(307520)] = Holders.StringResources.GetString(780501);
-                textArray1[Holders.IntConstants.Get(307524)] = BillTypeID;
+                textArray1[Holders.IntConstants.Get(307524)] = EscapeSqlValue(BillTypeID);
                 textArray1[Holders.IntConstants.Get(307528)] = Holders.StringResources.GetString(18361);
                 str = Holders.SelfHolder034.Build(textArray1);
             }
@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface
             }
             if ((Holders.Sentinel0052.IsNullOrEmpty(FileID) ? 1 : 0) == Holders.IntConstants.Get(307532))
             {
-                str = Holders.SingletonHolder0655.Replace(str, Holders.StringResources.GetString(4651368), FileID, Holders.StringResources.GetString(18361));
+                str = Holders.SingletonHolder0655.Replace(str, Holders.StringResources.GetString(4651368), EscapeSqlValue(FileID), Holders.StringResources.GetString(18361));
             }
             else
             {
@@ -72,9 +72,9 @@ namespace DBUtility.PhoneInterface
                 string[] textArray1 = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(307548));
                 textArray1[Holders.IntConstants.Get(307552)] = str2;
                 textArray1[Holders.IntConstants.Get(307556)] = Holders.StringResources.GetString(4651621);
-                textArray1[Holders.IntConstants.Get(307560)] = Holders.InstanceHolder1174.GetValue(back);
+                textArray1[Holders.IntConstants.Get(307560)] = EscapeSqlValue(Holders.InstanceHolder1174.GetValue(back));
                 textArray1[Holders.IntConstants.Get(307564)] = Holders.StringResources.GetString(4651712);
-                textArray1[Holders.IntConstants.Get(307568)] = Holders.InstanceHolder0093.GetValue(back);
+                textArray1[Holders.IntConstants.Get(307568)] = EscapeSqlValue(Holders.InstanceHolder0093.GetValue(back));
                 textArray1[Holders.IntConstants.Get(307572)] = Holders.StringResources.GetString(28787);
                 str2 = Holders.SelfHolder034.Build(textArray1);
             }
@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
             str4 = Holders.SingletonHolder0746.Join(str4, Holders.InstanceHolder0903.Resolve(this, Holders.StaticHolder57.GetValue(back), Holders.StringResources.GetString(4440967), Holders.StringResources.GetString(4651912), Holders.InstanceHolder094.GetValue(back)));
             string format = Holders.StringResources.GetString(7228951);
             object[] objArray1 = Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(307576));
-            objArray1[Holders.IntConstants.Get(307580)] = Holders.Sentinel1463.GetValue(back);
+            objArray1[Holders.IntConstants.Get(307580)] = EscapeSqlValue(Holders.Sentinel1463.GetValue(back));
             objArray1[Holders.IntConstants.Get(307584)] = str2;
             objArray1[Holders.IntConstants.Get(307588)] = str;
             objArray1[Holders.IntConstants.Get(307592)] = str3;
@@ -108,16 +108,16 @@ namespace DBUtility.PhoneInterface
                 string[] textArray1 = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(307612));
                 textArray1[Holders.IntConstants.Get(307616)] = integratedQuery;
                 textArray1[Holders.IntConstants.Get(307620)] = Holders.StringResources.GetString(4665221);
-                textArray1[Holders.IntConstants.Get(307624)] = Holders.InstanceHolder1174.GetValue(back);
+                textArray1[Holders.IntConstants.Get(307624)] = EscapeSqlValue(Holders.InstanceHolder1174.GetValue(back));
                 textArray1[Holders.IntConstants.Get(307628)] = Holders.StringResources.GetString(4665310);
-                textArray1[Holders.IntConstants.Get(307632)] = Holders.InstanceHolder0093.GetValue(back);
+                textArray1[Holders.IntConstants.Get(307632)] = EscapeSqlValue(Holders.InstanceHolder0093.GetValue(back));
                 textArray1[Holders.IntConstants.Get(307636)] = Holders.StringResources.GetString(28787);
                 integratedQuery = Holders.SelfHolder034.Build(textArray1);
             }
             if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.Sentinel1463.GetValue(back)) ? 1 : 0) == Holders.IntConstants.Get(307640))
             {
-                integratedQuery = Holders.SingletonHolder0655.Replace(integratedQuery, Holders.StringResources.GetString(4665422), Holders.Sentinel1463.GetValue(back), Holders.StringResources.GetString(396578));
-                TotalQuery = Holders.SingletonHolder0655.Replace(TotalQuery, Holders.StringResources.GetString(4665469), Holders.Sentinel1463.GetValue(back), Holders.StringResources.GetString(160663));
+                integratedQuery = Holders.SingletonHolder0655.Replace(integratedQuery, Holders.StringResources.GetString(4665422), EscapeSqlValue(Holders.Sentinel1463.GetValue(back)), Holders.StringResources.GetString(396578));
+                TotalQuery = Holders.SingletonHolder0655.Replace(TotalQuery, Holders.StringResources.GetString(4665469), EscapeSqlValue(Holders.Sentinel1463.GetValue(back)), Holders.StringResources.GetString(160663));
             }
             if (Holders.StringEqualityChecker.Matches(Holders.InstanceHolder0693.GetValue(back), Holders.StringResources.GetString(22585)))
             {
