@@ -186,7 +186,7 @@ namespace DBUtility.PhoneInterface
 
 		public override DataTable GetBelratorVipCardInfoCYList(string DbName, string strWhere)
         {
-            strWhere = Sentinel0052.IsNullOrEmpty(strWhere) ? StringResources.GetString(6959424) : "";
+            strWhere = Sentinel0052.IsNullOrEmpty(strWhere) ? StringResources.GetString(6959424) : strWhere;
             string strSql = SingletonHolder0746.Join(StringResources.GetString(4288389), strWhere);
 			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(299320));
 		}
