@@ -19,9 +19,9 @@ namespace DBUtility.PhoneInterface
                 {
                   whereStr,
                   StringResources.GetString(4884802),
-                  SharedHolder57.Invoke(back),
+                  SharedHolder57.Invoke(back).Replace("'", "''"),
                   StringResources.GetString(160466),
-                  InstanceHolder056.Invoke(back),
+                  InstanceHolder056.Invoke(back).Replace("'", "''"),
                   StringResources.GetString(28787)
                 };
                 whereStr = string.Concat(format3);
@@ -66,9 +66,9 @@ namespace DBUtility.PhoneInterface
             string sqlFormat = StringResources.GetString(7320725);
             object[] sqlArgs = new object[]
             {
-              InstanceHolder0552.Invoke(back),
-              Sentinel0042.Invoke(back),
-              SingletonHolder0826.Invoke(back),
+              EscapeSql(InstanceHolder0552.Invoke(back)),
+              EscapeSql(Sentinel0042.Invoke(back)),
+              EscapeSql(SingletonHolder0826.Invoke(back)),
               productWhere,
               whereStr
             };
