@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
             String dateFrom = "";
             if (!String.IsNullOrEmpty(back.OrderDateFrom) && !String.IsNullOrEmpty(back.OrderDateTo))
             {
-                dateFrom = dateFrom + " and o.ConfirmTime between '" + back.OrderDateFrom + "' and '" + back.OrderDateTo + "'";
+                dateFrom = dateFrom + " and o.ConfirmTime between '" + back.OrderDateFrom.Replace("'", "''") + "' and '" + back.OrderDateTo.Replace("'", "''") + "'";
             }
             if (back.IsStatus == "0")
             {
