@@ -103,29 +103,29 @@ namespace DBUtility.PhoneInterface
             String sql = string.Empty;
             String sqlWhere = string.Empty;
             if ((Sentinel0052.IsNullOrEmpty(ExposedHolder014.Read(m)) ? 1 : 0) == IntConstants.Get(310104)) {
-                sqlWhere = SingletonHolder0655.Replace(sqlWhere, StringResources.GetString(4982472), ExposedHolder014.Read(m), StringResources.GetString(28787));
+                sqlWhere = SingletonHolder0655.Replace(sqlWhere, StringResources.GetString(4982472), EscapeSql(ExposedHolder014.Read(m)), StringResources.GetString(28787));
             }
             if ((Sentinel0052.IsNullOrEmpty(InstanceHolder1148.Read(m)) ? 1 : 0) == IntConstants.Get(310108)) {
-                sqlWhere = SingletonHolder0655.Replace(sqlWhere, StringResources.GetString(4982511), InstanceHolder1148.Read(m), StringResources.GetString(28787));
+                sqlWhere = SingletonHolder0655.Replace(sqlWhere, StringResources.GetString(4982511), EscapeSql(InstanceHolder1148.Read(m)), StringResources.GetString(28787));
             }
             if (InstanceHolder1448.Check(this, StaticHolder57.Read(m))) {
                 if ((Sentinel0052.IsNullOrEmpty(SentinelHolder19.Read(m)) ? 1 : 0) == IntConstants.Get(310112)) {
-                    sqlWhere = SingletonHolder0655.Replace(sqlWhere, StringResources.GetString(4982548), SentinelHolder19.Read(m), StringResources.GetString(28787));
+                    sqlWhere = SingletonHolder0655.Replace(sqlWhere, StringResources.GetString(4982548), EscapeSql(SentinelHolder19.Read(m)), StringResources.GetString(28787));
                 }
                 if ((Sentinel0052.IsNullOrEmpty(PTypeSerialThirdReader.Read(m)) ? 1 : 0) == IntConstants.Get(310116)) {
-                    sqlWhere = SingletonHolder0655.Replace(sqlWhere, StringResources.GetString(4982583), PTypeSerialThirdReader.Read(m), StringResources.GetString(28787));
+                    sqlWhere = SingletonHolder0655.Replace(sqlWhere, StringResources.GetString(4982583), EscapeSql(PTypeSerialThirdReader.Read(m)), StringResources.GetString(28787));
                 }
                 if ((Sentinel0052.IsNullOrEmpty(InstanceHolder064.Read(m)) ? 1 : 0) == IntConstants.Get(310120)) {
-                    sqlWhere = SingletonHolder0655.Replace(sqlWhere, StringResources.GetString(4982620), InstanceHolder064.Read(m), StringResources.GetString(18361));
+                    sqlWhere = SingletonHolder0655.Replace(sqlWhere, StringResources.GetString(4982620), EscapeSql(InstanceHolder064.Read(m)), StringResources.GetString(18361));
                 }
                 if ((Sentinel0052.IsNullOrEmpty(SingletonHolder092.Read(m)) ? 1 : 0) == IntConstants.Get(310124)) {
-                    sqlWhere = SingletonHolder0655.Replace(sqlWhere, StringResources.GetString(4982667), SingletonHolder092.Read(m), StringResources.GetString(18361));
+                    sqlWhere = SingletonHolder0655.Replace(sqlWhere, StringResources.GetString(4982667), EscapeSql(SingletonHolder092.Read(m)), StringResources.GetString(18361));
                 }
                 if ((Sentinel0052.IsNullOrEmpty(SingletonHolder1357.Read(m)) ? 1 : 0) == IntConstants.Get(310128)) {
-                    sqlWhere = SingletonHolder0655.Replace(sqlWhere, StringResources.GetString(4982706), SingletonHolder1357.Read(m), StringResources.GetString(18361));
+                    sqlWhere = SingletonHolder0655.Replace(sqlWhere, StringResources.GetString(4982706), EscapeSql(SingletonHolder1357.Read(m)), StringResources.GetString(18361));
                 }
             }
-            sql = SlotHolder079.Hash(StringResources.GetString(4982749), Quagmire.Read(m), sqlWhere);
+            sql = SlotHolder079.Hash(StringResources.GetString(4982749), EscapeSql(Quagmire.Read(m)), sqlWhere);
             return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Read(m)), sql)), IntConstants.Get(310132));
         }
         public override DataTable GetPTypeStockCargoQty(GetPTypeStockCargoQtyObject model)
@@ -133,11 +133,11 @@ namespace DBUtility.PhoneInterface
             String sqlPTypeDestinationRelation = string.Empty;
             if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0817.Read(model)) ? 1 : 0) == IntConstants.Get(310136))
             {
-                sqlPTypeDestinationRelation = SingletonHolder0655.Replace(sqlPTypeDestinationRelation, StringResources.GetString(4983005), InstanceHolder0817.Read(model), StringResources.GetString(28787));
+                sqlPTypeDestinationRelation = SingletonHolder0655.Replace(sqlPTypeDestinationRelation, StringResources.GetString(4983005), EscapeSql(InstanceHolder0817.Read(model)), StringResources.GetString(28787));
             }
             if ((Sentinel0052.IsNullOrEmpty(SharedHolder108.Read(model)) ? 1 : 0) == IntConstants.Get(310140))
             {
-                sqlPTypeDestinationRelation = SingletonHolder0655.Replace(sqlPTypeDestinationRelation, StringResources.GetString(4983044), SharedHolder108.Read(model), StringResources.GetString(18361));
+                sqlPTypeDestinationRelation = SingletonHolder0655.Replace(sqlPTypeDestinationRelation, StringResources.GetString(4983044), EscapeSql(SharedHolder108.Read(model)), StringResources.GetString(18361));
             }
             if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0212.Read(model)) ? 1 : 0) == IntConstants.Get(310144))
             {
@@ -145,9 +145,9 @@ namespace DBUtility.PhoneInterface
             }
             String[] sql = StringArrayFactory.CreateArray(IntConstants.Get(310148));
             sql[IntConstants.Get(310152)] = StringResources.GetString(4983167);
-            sql[IntConstants.Get(310156)] = SharedHolder108.Read(model);
+            sql[IntConstants.Get(310156)] = (SharedHolder108.Read(model) ?? string.Empty).Replace("'", "''");
             sql[IntConstants.Get(310160)] = StringResources.GetString(4984661);
-            sql[IntConstants.Get(310164)] = SharedHolder108.Read(model);
+            sql[IntConstants.Get(310164)] = (SharedHolder108.Read(model) ?? string.Empty).Replace("'", "''");
             sql[IntConstants.Get(310168)] = StringResources.GetString(4985243);
             String start = SingletonHolder80.Concat(SelfHolder034.Build(sql), sqlPTypeDestinationRelation);
             return ProtectedSelfHolder134.Query(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Read(model)), InstanceHolder0247.Format(start), InstanceHolder034.Create());
