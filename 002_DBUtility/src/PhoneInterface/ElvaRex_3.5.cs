@@ -156,7 +156,7 @@ namespace DBUtility.PhoneInterface
             //期初数据汇总
             BeforeData = DBHelperSQLNewERPFromPool(m.JsonParams.DbName).Query(sql, parameters).Tables[0].Rows[0][0].ToString();
             sql = @"SELECT  a.InterID, a. Number ,a . CheckDate AS Date, a. Contact, CONVERT ( VARCHAR ( 8000) , a.Explanation )  Explanation, a. GUID
-        FROM " + Where + BeforeDateSql;
+        FROM " + Where + DateSql + BeforeDateSql;
             return DBHelperSQLNewERPFromPool(m.JsonParams.DbName).Query(sql, parameters).Tables[0];
         }
     }
