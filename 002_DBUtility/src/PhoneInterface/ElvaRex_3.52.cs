@@ -58,7 +58,7 @@ namespace DBUtility.PhoneInterface
             string sqlCode4 = "";
             if (model.ShowNoSaleLarge == "YES")
             {
-                sqlCode4 = string.Format(" select * from ( select G.ClientSimpCode,B.CodeBarseq,B.C1ColorGUID, (isnull(P.Tel1, 0) + isnull(P.C5,0) + isnull(P.C10,0) + isnull(P.C12,0) + isnull(P.C13,0) + isnull(P.C16,0) + isnull(P.EP2,0)) ProStock,A.* from V_SellNoData A inner join TB_Client G on A.ClientID=G.RecordID INNER JOIN V_BarCode B ON A.GoodsID=B.GoodsID {1} left outer join View_PridatiasProperty B5 on A.GoodsID=B5.GoodsID inner join TB_ProductList P on A.GoodsID = P.s1 inner join TB_Employee GG on GG.Number=A.X1 where 1 = 1   and A.Depid = '{0}' and datediff(day,GETDATE(),MonthDate) <= 60   ) A where 1=1 ", sqlCode, img, sqlCode3);
+                sqlCode4 = string.Format(" select * from ( select G.ClientSimpCode,B.CodeBarseq,B.C1ColorGUID, (isnull(P.Tel1, 0) + isnull(P.C5,0) + isnull(P.C10,0) + isnull(P.C12,0) + isnull(P.C13,0) + isnull(P.C16,0) + isnull(P.EP2,0)) ProStock,A.* from V_SellNoData A inner join TB_Client G on A.ClientID=G.RecordID INNER JOIN V_BarCode B ON A.GoodsID=B.GoodsID {1} left outer join View_PridatiasProperty B5 on A.GoodsID=B5.GoodsID inner join TB_ProductList P on A.GoodsID = P.s1 inner join TB_Employee GG on GG.Number=A.X1 where 1 = 1   {0} {2} and datediff(day,GETDATE(),MonthDate) <= 60   ) A where 1=1 ", sqlCode, img, sqlCode3);
             }
             else if (model.ShowNoSaleLarge == "")
             {
