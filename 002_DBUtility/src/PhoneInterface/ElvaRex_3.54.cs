@@ -40,7 +40,7 @@ namespace DBUtility.PhoneInterface
             if ((Sentinel0052.IsNullOrEmpty(RequestFlags.Read(uPback)) ? 1 : 0) == IntConstants.Get(312860))
             {
                 strAr = SingletonHolder0655.Replace(strAr, StringResources.GetString(5196905),
-                    RequestFlags.Read(uPback), StringResources.GetString(18361));
+                    EscapeSql(RequestFlags.Read(uPback)), StringResources.GetString(18361));
             }
             string strWhereTypeOrder = string.Empty;
             if (StringEqualityChecker.Matches(InstanceHolder0856.Read(uPback), StringResources.GetString(22588)))
@@ -135,7 +135,7 @@ namespace DBUtility.PhoneInterface
             if ((Sentinel0052.IsNullOrEmpty(RequestFlags.Read(uPback)) ? 1 : 0) == IntConstants.Get(312968))
             {
                 reConstruct = SingletonHolder0655.Replace(reConstruct, StringResources.GetString(7451457),
-                    RequestFlags.Read(uPback), StringResources.GetString(18361));
+                    EscapeSql(RequestFlags.Read(uPback)), StringResources.GetString(18361));
             }
             string strCompanyWhere = SingletonHolder0312.Build(this, InstanceHolder96.Read(uPback)
                 , StringResources.GetString(25367), StringResources.GetString(5197040)
