@@ -93,11 +93,11 @@ namespace DBUtility.PhoneInterface
 			sqlBefodd[IntConstants.Get(313252)] = StringResources.GetString(7535190);
 			string sqlTemplate = SelfHolder034.Build(sqlBefodd);
 			object[] sqlArgs = ObjectArrayFactory.Create(IntConstants.Get(313256));
-			sqlArgs[IntConstants.Get(313260)] = StaticHolder71.Read(back);
-			sqlArgs[IntConstants.Get(313264)] = begindate;
-			sqlArgs[IntConstants.Get(313268)] = enddate;
-			sqlArgs[IntConstants.Get(313272)] = SingletonHolder0983.Read(back);
-			sqlArgs[IntConstants.Get(313276)] = SelfInstanceHolder129.Read(back);
+			sqlArgs[IntConstants.Get(313260)] = EscapeSql(StaticHolder71.Read(back));
+			sqlArgs[IntConstants.Get(313264)] = EscapeSql(begindate);
+			sqlArgs[IntConstants.Get(313268)] = EscapeSql(enddate);
+			sqlArgs[IntConstants.Get(313272)] = EscapeSql(SingletonHolder0983.Read(back));
+			sqlArgs[IntConstants.Get(313276)] = EscapeSql(SelfInstanceHolder129.Read(back));
 			sqlArgs[IntConstants.Get(313280)] = strGro;
 			strSql = SelfHolder020.Format(sqlTemplate, sqlArgs);
 			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Read(back)), strSql)), IntConstants.Get(313284));
