@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
             string UPD_Dictionary = StringResources.GetString( 1393674 );
             if( ( Sentinel0052.IsNullOrEmpty( InstanceHolder0436.GetValue( Model ) ) ? 1 : 0 ) == IntConstants.Get( 314068 ) )
             {
-                UPD_Dictionary = SingletonHolder0655.Replace( UPD_Dictionary , StringResources.GetString( 5371720 ) , InstanceHolder0436.GetValue( Model ) , StringResources.GetString( 18361 ) );
+                UPD_Dictionary = SingletonHolder0655.Replace( UPD_Dictionary , StringResources.GetString( 5371720 ) , InstanceHolder0436.GetValue( Model )?.Replace( "'" , "''" ) , StringResources.GetString( 18361 ) );
             }
             string GetOrderOfBillBody_SQL = SlotHolder079.Hash( StringResources.GetString( 7560025 ) , UPD_Dictionary , TableName );
             return InstanceHolder1158.Convert( Sentinel90.Transform( Supplier.Select2( VesperMarker.Serialize( InstanceHolder1066.Create( ) , InstanceHolder0665.GetValue( Model ) ) , InstanceHolder0247.Format( GetOrderOfBillBody_SQL ) ) ) , IntConstants.Get( 314072 ) );
@@ -35,19 +35,19 @@ namespace DBUtility.PhoneInterface
                 string[] getDateSQl = StringArrayFactory.CreateArray( IntConstants.Get( 314084 ) );
                 getDateSQl[ IntConstants.Get( 314088 ) ] = getDate_SQL;
                 getDateSQl[ IntConstants.Get( 314092 ) ] = StringResources.GetString( 5374241 );
-                getDateSQl[ IntConstants.Get( 314096 ) ] = Inventory.GetValue( Model );
+                getDateSQl[ IntConstants.Get( 314096 ) ] = Inventory.GetValue( Model )?.Replace( "'" , "''" );
                 getDateSQl[ IntConstants.Get( 314100 ) ] = StringResources.GetString( 5374336 );
-                getDateSQl[ IntConstants.Get( 314104 ) ] = InstanceHolder0786.GetValue( Model );
+                getDateSQl[ IntConstants.Get( 314104 ) ] = InstanceHolder0786.GetValue( Model )?.Replace( "'" , "''" );
                 getDateSQl[ IntConstants.Get( 314108 ) ] = StringResources.GetString( 28787 );
                 getDate_SQL = SelfHolder034.Build( getDateSQl );
             }
             if( ( Sentinel0052.IsNullOrEmpty( SingletonHolder13.GetValue( Model ) ) ? 1 : 0 ) == IntConstants.Get( 314112 ) )
             {
-                getDate_SQL = SingletonHolder0655.Replace( getDate_SQL , StringResources.GetString( 5374435 ) , SingletonHolder13.GetValue( Model ) , StringResources.GetString( 28787 ) );
+                getDate_SQL = SingletonHolder0655.Replace( getDate_SQL , StringResources.GetString( 5374435 ) , SingletonHolder13.GetValue( Model )?.Replace( "'" , "''" ) , StringResources.GetString( 28787 ) );
             }
             if( ( Sentinel0052.IsNullOrEmpty( SingletonHolder1447.GetValue( Model ) ) ? 1 : 0 ) == IntConstants.Get( 314116 ) )
             {
-                getDate_SQL = SingletonHolder0655.Replace( getDate_SQL , StringResources.GetString( 5374484 ) , SingletonHolder1447.GetValue( Model ) , StringResources.GetString( 28787 ) );
+                getDate_SQL = SingletonHolder0655.Replace( getDate_SQL , StringResources.GetString( 5374484 ) , SingletonHolder1447.GetValue( Model )?.Replace( "'" , "''" ) , StringResources.GetString( 28787 ) );
             }
             if( StringEqualityChecker.Matches( InstanceHolder0082.GetValue( Model ) , StringResources.GetString( 22588 ) ) )
             {
@@ -67,10 +67,13 @@ namespace DBUtility.PhoneInterface
             decimal BeforeApArTotalCount = SingletonHolder0904.Compute( this , InstanceHolder0665.GetValue( Model ) , Inventory.GetValue( Model ) , SingletonHolder13.GetValue( Model ) );
             BeforeApArTotal = EmptyHolder006.ToText( ref BeforeApArTotalCount );
 
-            DateTime CheckDate = SingletonHolder0624.Parse( InstanceHolder0786.GetValue( Model ) );
-            CheckDate = EmptyHolder104.Shift( ref CheckDate , IntConstants.GetDouble( 314124 ) );
-            decimal SumApArTotalCount = SingletonHolder0904.Compute( this , InstanceHolder0665.GetValue( Model ) , InstanceHolder12.ToDateString( ref CheckDate ) , SingletonHolder13.GetValue( Model ) );
-            SumApArTotal = EmptyHolder006.ToText( ref SumApArTotalCount );
+            if( !Sentinel0052.IsNullOrEmpty( InstanceHolder0786.GetValue( Model ) ) )
+            {
+                DateTime CheckDate = SingletonHolder0624.Parse( InstanceHolder0786.GetValue( Model ) );
+                CheckDate = EmptyHolder104.Shift( ref CheckDate , IntConstants.GetDouble( 314124 ) );
+                decimal SumApArTotalCount = SingletonHolder0904.Compute( this , InstanceHolder0665.GetValue( Model ) , InstanceHolder12.ToDateString( ref CheckDate ) , SingletonHolder13.GetValue( Model ) );
+                SumApArTotal = EmptyHolder006.ToText( ref SumApArTotalCount );
+            }
 
             return DT;
         }
