@@ -38,6 +38,11 @@ namespace DBUtility.PhoneInterface
                                                 where CustomerNo = '{0}' and cast(PBizType as varchar(20)) + OrgNo = '{1}'", SqlValue(Model.CustomerNo), SqlValue(Model.PBizType) + SqlValue(Model.OrgNo));
             DataTable figureSqlDt = DBStatic.PUB_ComClient.GetDbHelper(Model.OrgNo).Query(figureSql).Tables[0];
 
+            if (dt.Rows.Count == 0)
+            {
+                Content.Add("data", figureSqlDt);
+                return Content;
+            }
             Content.Add("BillNo", dt.Rows[0]["BillNo"].ToString());
             Content.Add("CustomerNo", dt.Rows[0]["CustomerNo"].ToString());
             Content.Add("OrgNo", dt.Rows[0]["OrgNo"].ToString());
