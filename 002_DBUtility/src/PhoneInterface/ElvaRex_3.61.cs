@@ -71,6 +71,10 @@ namespace DBUtility.PhoneInterface
             SQL = string.Format(StringResources.GetString(5400407), EscapeSqlLiteral(Model.ID), C);
             T3 = new DataBaseFactory().GetDataBase(Model.UserCode).Query(SQL).Tables[0];
 
+            if (Dt.Rows.Count == 0)
+            {
+                return ReObj;
+            }
             Model.PTypeName = Dt.Rows[0][StringResources.GetString(5401165)].ToString();
 
             int[] fields = new int[] { 525037, 5401165, 5401174, 5401193, 1103943, 1103960, 139508, 767886, 1401478, 236267,
