@@ -23,6 +23,8 @@ namespace DBUtility.PhoneInterface
                 bar1 = StringResources.GetString(4719653);
                 foreach (UnitList body in UPback.Result)
                 {
+                    price1 = price2 = price3 = price4 = price5 = price6 = price7 = price8 = price9 = price10 = StringResources.GetString(22585);
+                    price11 = price12 = price13 = price14 = price15 = price16 = price17 = price18 = price19 = price20 = StringResources.GetString(22585);
                     foreach (PriceData b in body.PriceData)
                     {
                         if (string.IsNullOrEmpty(b.KeyName))
