@@ -302,7 +302,7 @@ namespace DBUtility.PhoneInterface
 
             }
             #endregion
-            return false;
+            return result;
         }
     }
 }
