@@ -235,8 +235,16 @@ namespace DBUtility.PhoneInterface
             }
             if (back.body.orderType == "17350")
             {
-                return DapperExtension.InitContext(back.DbName,3)
-                    .session.ExecuteQueryPagelist("python3_Sproduct", " tuse=0 order by tserial2 ",back.body.productSerial, "tserial");
+                DbContext context = DapperExtension.InitContext(back.DbName,3);
+                try
+                {
+                    return context
+                        .session.ExecuteQueryPagelist("python3_Sproduct", " tuse=0 order by tserial2 ",back.body.productSerial, "tserial");
+                }
+                finally
+                {
+                    if (context != null) { context.Dispose(); }
+                }
             }
             else if (back.body.orderType == "22543")
             {
