@@ -68,17 +68,17 @@ namespace DBUtility.PhoneInterface
             string strWhere = String.Format(@"select 右表.Guid,0 as State,0 as Flag ,左表.GatherList, 右表.VoucherNumber,右表.Date, 右表.CustomerName,右表.ClientID,右表.ShortName,右表.InvoicesName,
 右表.InvoicesCode,右表.Money, 右表.Operator,右表.Remarks, 左表.VoucherDetailsRemark from
 (select FluxGuid,STUFF((select ',' + FluxGatheringBillID +'|'+ ToBeVerificationAmount+'|'+ClientAccount from (
-select max(FluxGuid) as FluxGuid,'SJ' as PType from {0} where FluxGuid=@Guid {3} group by FluxGuid
+select max(FluxGuid) as FluxGuid,'SJ' as PType from {0} where FluxGuid=@Guid group by FluxGuid
 union all
-select max(FluxGuid) as FluxGuid,'WF' as PType from {1} where FluxGuid=@Guid {3} group by FluxGuid
-) left_show where y.FluxGuid=left_show.FluxGuid FOR XML path('')),1,1,'') AS GatherList,VoucherDetailsRemark from {2} as y where FluxGuid=@Guid {3} group by FluxGuid,VoucherDetailsRemark) as 左表
-left join {4} as 右表 on 左表.FluxGuid=右表.Guid", TB.TB_ClearingDetail.GetTabName(model.UserID)
+select max(FluxGuid) as FluxGuid,'WF' as PType from {1} where FluxGuid=@Guid group by FluxGuid
+) left_show where y.FluxGuid=left_show.FluxGuid FOR XML path('')),1,1,'') AS GatherList,VoucherDetailsRemark from {2} as y where FluxGuid=@Guid group by FluxGuid,VoucherDetailsRemark) as 左表
+left join {4} as 右表 on 左表.FluxGuid=右表.Guid where 0=0 {3}", TB.TB_ClearingDetail.GetTabName(model.UserID)
     , TB.TB_ClearingMoneyDetail.GetTabName(model.UserID), TB.TB_ClearingFlux.GetTabName(model.UserID), condition
     , TB.TB_ClearingFlux.GetTabName(model.UserID));
 
             // The first list takes rows whose Flag equals either the all-state or the ls-state
             // value.
-            string strSql = String.Format("select top {2} {0} \r\n  from ({1}) 左表 where 0=0 {3} and (Flag={5} or Flag={4})", "*",
+            string strSql = String.Format("select top {2} {0} \r\n  from ({1}) 左表 where 0=0 and (Flag={5} or Flag={4})", "*",
                 strWhere, Utils.IntPageMaxRow(10), condition, Utils.Query_allState, Utils.Query_lsState);
             DataTable dt = SqlHelper.ExecuteDataTable(SqlHelper.LocalSqlServer, CommandType.Text, strSql, GetSignDetailParameters(clientName, saveName));
             // Keeps at most ten rows in the list.
@@ -92,7 +92,7 @@ left join {4} as 右表 on 左表.FluxGuid=右表.Guid", TB.TB_ClearingDetail.Ge
             }
 
 
-            strSql = String.Format("select top {2} {0} \r\n  from ({1}) 左表 where 左表.Flag={3} {4}", "*",
+            strSql = String.Format("select top {2} {0} \r\n  from ({1}) 左表 where 左表.Flag={3}", "*",
     strWhere, Utils.IntPageMaxRow(10), Utils.Query_wfState, condition);
             dt = SqlHelper.ExecuteDataTable(SqlHelper.LocalSqlServer, CommandType.Text, strSql, GetSignDetailParameters(clientName, saveName));
             if (dt.Rows.Count > 10)
@@ -103,7 +103,7 @@ left join {4} as 右表 on 左表.FluxGuid=右表.Guid", TB.TB_ClearingDetail.Ge
             {
                 hash.Add("wfList", Utils.HashDataTable(dt, 0, dt.Rows.Count));
             }
-            strSql = String.Format("select top {2} {0} \r\n  from ({1}) 左表 where 左表.Flag={3} {4}", "*",
+            strSql = String.Format("select top {2} {0} \r\n  from ({1}) 左表 where 左表.Flag={3}", "*",
     strWhere, Utils.IntPageMaxRow(10), Utils.Query_xsState, condition);
             dt = SqlHelper.ExecuteDataTable(SqlHelper.LocalSqlServer, CommandType.Text, strSql, GetSignDetailParameters(clientName, saveName));
             // Unlike the other two lists, xsList takes every row the query returned.
