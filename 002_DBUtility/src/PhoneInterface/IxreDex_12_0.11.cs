@@ -40,7 +40,7 @@ namespace DBUtility.PhoneInterface
             text = SingletonHolder0746.Join(text, SingletonHolder1043.Bind(this, StringResources.GetString(4458293), STypeID_));
             if ((Sentinel0052.IsNullOrEmpty(PtypeId) ? 1 : 0) == IntConstants.Get(322164))
             {
-                text = SingletonHolder0655.Replace(text, StringResources.GetString(4458312), PtypeId, StringResources.GetString(18361));
+                text = SingletonHolder0655.Replace(text, StringResources.GetString(4458312), EscapeSqlLiteral(PtypeId), StringResources.GetString(18361));
             }
             string text2 = SingletonHolder0746.Join(StringResources.GetString(8128350), text);
 
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
             string sql = StringResources.GetString(1393674);
             if ((Sentinel0052.IsNullOrEmpty(SelfHolder098.Get(UPback)) ? 1 : 0) == IntConstants.Get(322264))
             {
-                sql = SingletonHolder0655.Replace(sql, StringResources.GetString(8138760), SelfHolder098.Get(UPback), StringResources.GetString(28787));
+                sql = SingletonHolder0655.Replace(sql, StringResources.GetString(8138760), EscapeSqlLiteral(SelfHolder098.Get(UPback)), StringResources.GetString(28787));
             }
             bool flag = (Sentinel0052.IsNullOrEmpty(Obsidian.Get(UPback)) ? 1 : 0) == IntConstants.Get(322268);
             if (flag)
@@ -113,7 +113,7 @@ namespace DBUtility.PhoneInterface
             bool flag2 = (Sentinel0052.IsNullOrEmpty(InstanceHolder1027.Get(UPback)) ? 1 : 0) == IntConstants.Get(322272);
             if (flag2)
             {
-                sql = SingletonHolder0655.Replace(sql, StringResources.GetString(8138834), InstanceHolder1027.Get(UPback), StringResources.GetString(28787));
+                sql = SingletonHolder0655.Replace(sql, StringResources.GetString(8138834), EscapeSqlLiteral(InstanceHolder1027.Get(UPback)), StringResources.GetString(28787));
             }
             string sql2 = SingletonHolder80.Combine(StringResources.GetString(8138871), sql);
             return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(UPback)), InstanceHolder0247.Format(sql2))), IntConstants.Get(322276));
