@@ -23,9 +23,9 @@ namespace DBUtility.PhoneInterface
 
             string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(322280));
             parts[IntConstants.Get(322284)] = StringResources.GetString(5805372);
-            parts[IntConstants.Get(322288)] = Sentinel115.Get(m);
+            parts[IntConstants.Get(322288)] = EscapeSqlLiteral(Sentinel115.Get(m));
             parts[IntConstants.Get(322292)] = StringResources.GetString(8144065);
-            parts[IntConstants.Get(322296)] = SlotHolder008.Get(m);
+            parts[IntConstants.Get(322296)] = EscapeSqlLiteral(SlotHolder008.Get(m));
             parts[IntConstants.Get(322300)] = StringResources.GetString(28787);
             filter = SelfHolder034.Build(parts);
 
@@ -34,15 +34,15 @@ namespace DBUtility.PhoneInterface
 
             if ((Sentinel0052.IsNullOrEmpty(Sentinel1024.Get(m)) ? 1 : 0) == IntConstants.Get(322304))
             {
-                filter = SingletonHolder0655.Replace(filter, StringResources.GetString(4550347), Sentinel1024.Get(m), StringResources.GetString(396578));
+                filter = SingletonHolder0655.Replace(filter, StringResources.GetString(4550347), EscapeSqlLiteral(Sentinel1024.Get(m)), StringResources.GetString(396578));
             }
             if ((Sentinel0052.IsNullOrEmpty(SlotHolder145.Get(m)) ? 1 : 0) == IntConstants.Get(322308))
             {
-                filter = SingletonHolder0655.Replace(filter, StringResources.GetString(8144106), SlotHolder145.Get(m), StringResources.GetString(396578));
+                filter = SingletonHolder0655.Replace(filter, StringResources.GetString(8144106), EscapeSqlLiteral(SlotHolder145.Get(m)), StringResources.GetString(396578));
             }
             if ((Sentinel0052.IsNullOrEmpty(Sentinel020.Get(m)) ? 1 : 0) == IntConstants.Get(322312))
             {
-                filter = SingletonHolder0655.Replace(filter, StringResources.GetString(8144149), Sentinel020.Get(m), StringResources.GetString(160663));
+                filter = SingletonHolder0655.Replace(filter, StringResources.GetString(8144149), EscapeSqlLiteral(Sentinel020.Get(m)), StringResources.GetString(160663));
             }
 
             if (StringEqualityChecker.Matches(Sentinel1303.Get(m), StringResources.GetString(114708)))
@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
                 {
                     Sentinel0242.Set(m, "");
                 }
-                innerSql = Cornet.Build(StringResources.GetString(8145570), typeWhere, filter, Sentinel1024.Get(m));
+                innerSql = Cornet.Build(StringResources.GetString(8145570), typeWhere, filter, EscapeSqlLiteral(Sentinel1024.Get(m)));
             }
 
             str = SlotHolder079.Hash(StringResources.GetString(8147172), innerSql, colligate);
@@ -86,9 +86,9 @@ namespace DBUtility.PhoneInterface
 
             string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(322344));
             parts[IntConstants.Get(322348)] = StringResources.GetString(5976167);
-            parts[IntConstants.Get(322352)] = Sentinel115.Get(m);
+            parts[IntConstants.Get(322352)] = EscapeSqlLiteral(Sentinel115.Get(m));
             parts[IntConstants.Get(322356)] = StringResources.GetString(5976202);
-            parts[IntConstants.Get(322360)] = SlotHolder008.Get(m);
+            parts[IntConstants.Get(322360)] = EscapeSqlLiteral(SlotHolder008.Get(m));
             parts[IntConstants.Get(322364)] = StringResources.GetString(28787);
             filter = SelfHolder034.Build(parts);
 
@@ -97,15 +97,15 @@ namespace DBUtility.PhoneInterface
 
             if ((Sentinel0052.IsNullOrEmpty(Sentinel020.Get(m)) ? 1 : 0) == IntConstants.Get(322368))
             {
-                filter = SingletonHolder0655.Replace(filter, StringResources.GetString(5976239), Sentinel020.Get(m), StringResources.GetString(396578));
+                filter = SingletonHolder0655.Replace(filter, StringResources.GetString(5976239), EscapeSqlLiteral(Sentinel020.Get(m)), StringResources.GetString(396578));
             }
             if ((Sentinel0052.IsNullOrEmpty(SlotHolder145.Get(m)) ? 1 : 0) == IntConstants.Get(322372))
             {
-                filter = SingletonHolder0655.Replace(filter, StringResources.GetString(8150520), SlotHolder145.Get(m), StringResources.GetString(396578));
+                filter = SingletonHolder0655.Replace(filter, StringResources.GetString(8150520), EscapeSqlLiteral(SlotHolder145.Get(m)), StringResources.GetString(396578));
             }
             if ((Sentinel0052.IsNullOrEmpty(Sentinel1024.Get(m)) ? 1 : 0) == IntConstants.Get(322376))
             {
-                filter = SingletonHolder0655.Replace(filter, StringResources.GetString(4550347), Sentinel1024.Get(m), StringResources.GetString(396578));
+                filter = SingletonHolder0655.Replace(filter, StringResources.GetString(4550347), EscapeSqlLiteral(Sentinel1024.Get(m)), StringResources.GetString(396578));
             }
 
             string format = StringResources.GetString(8150563);
@@ -132,14 +132,14 @@ namespace DBUtility.PhoneInterface
         public System.Data.DataTable GetQiChuDatA(string DbName, string BTypeID_)
         {
             DataTable dt = InstanceHolder034.Create();
-            string sqltxt = SingletonHolder0835.Format(StringResources.GetString(8156257), BTypeID_, StringResources.GetString(28787));
+            string sqltxt = SingletonHolder0835.Format(StringResources.GetString(8156257), EscapeSqlLiteral(BTypeID_), StringResources.GetString(28787));
 
             return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(sqltxt), dt);
         }
 
         public System.Data.DataTable GetQiChuyingfu(string DbName, string BTypeID_)
         {
-            string sqltxt = SingletonHolder0835.Format(StringResources.GetString(8156515), BTypeID_, StringResources.GetString(28787));
+            string sqltxt = SingletonHolder0835.Format(StringResources.GetString(8156515), EscapeSqlLiteral(BTypeID_), StringResources.GetString(28787));
             DataTable dt = InstanceHolder034.Create();
             dt = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(sqltxt), dt);
             return dt;
@@ -149,7 +149,7 @@ namespace DBUtility.PhoneInterface
         {
             DataTable dt = InstanceHolder034.Create();
             string sqltxt = "";
-            sqltxt = SlotHolder079.Hash(StringResources.GetString(8156771), BTypeID_, BeginDate);
+            sqltxt = SlotHolder079.Hash(StringResources.GetString(8156771), EscapeSqlLiteral(BTypeID_), EscapeSqlLiteral(BeginDate));
             return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(sqltxt), dt);
         }
 
