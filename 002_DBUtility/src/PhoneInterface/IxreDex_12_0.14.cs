@@ -25,7 +25,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                strDateWhereGalnevex = " AND KCWH_left.DateType = '" + EscapeSqlLiteral(model.DateType) + "'";
+                strDateWhereGalnevex = " AND KCWH_left.DateType = ''" + EscapeSqlLiteral(EscapeSqlLiteral(model.DateType)) + "''";
                 strDateTypeGalnevex = EscapeSqlLiteral(model.DateType);
             }
             //根据参数确认是否根据单位换算区分数量
@@ -122,7 +122,7 @@ select '2' as BillTypeFID,PND.Number,PND.UPrice as Price,'盘点单' as TypeName
             if (model.KeyWord != "")
             {
                 model.NotGetUnEx = "1";
-                strSqlWhereKeyWordGalnevex = " AND (MATERIAL.GoodsNO LIKE '%" + EscapeSqlLiteral(model.KeyWord) + "%' OR MATERIAL.Name LIKE '%" + EscapeSqlLiteral(model.KeyWord) + "%' OR MATERIAL.Model LIKE '%" + EscapeSqlLiteral(model.KeyWord) + "%')";
+                strSqlWhereKeyWordGalnevex = " AND (MATERIAL.GoodsNO LIKE ''%" + EscapeSqlLiteral(EscapeSqlLiteral(model.KeyWord)) + "%'' OR MATERIAL.Name LIKE ''%" + EscapeSqlLiteral(EscapeSqlLiteral(model.KeyWord)) + "%'' OR MATERIAL.Model LIKE ''%" + EscapeSqlLiteral(EscapeSqlLiteral(model.KeyWord)) + "%'')";
                 strColWLZT = "Utility_PkgWLZT_NameGalnevex";
                 intKCWLZT = 2;
             }
