@@ -142,18 +142,18 @@ namespace DBUtility.PhoneInterface
             //【把状态为Y的值过滤出来】
             if (!string.IsNullOrWhiteSpace(strWhere))
             {
-                strWhere = "Where ProductTypeStatus=1";
+                strWhere = "Where " + strWhere + Environment.NewLine + "And ProductTypeStatus=1";
             }
             else
             {
-                strWhere = string.Empty;
+                strWhere = "Where ProductTypeStatus=1";
             }
             DBMainName = WebAccess.AddHHPosKeHuPath(AccessHHPos.GetConnection(), DbName + EnumDataBaseName.ProType.ToString()).ToString();
             string[] param = new string[] { "Select * FROM ["
                                        , DBMainName
                                        , "].[tbProductType] "
                                        , "Where ProductTypeTypeId in(Select ProductTypeStatus from [", DBMainName, "].[tbProductType] ", strWhere, ")"
-                                       , strWhere
+                                       , ""
                                        , "" };
             string strSql = StringHelper.JoinStrings(param);
             StringBuilder oldConnection = WebAccess.AddHHPosKeHuPath(AccessHHPos.GetConnection(), DbName + EnumDataBaseName.ProType.ToString());
@@ -173,11 +173,12 @@ namespace DBUtility.PhoneInterface
             string DBMainName = string.Empty;
             string strSqlMingCheng = string.Empty;
             string mingchengwhere = string.Empty;
+            string typeId = strWhere;
             //【过滤名称显示字段】
             if (!string.IsNullOrWhiteSpace(strWhere))
             {
                 strWhere = "Where Pr_UpperLevelId=" + strWhere;
-                mingchengwhere = " Where ProductTypeTypeId=" + strWhere;
+                mingchengwhere = " Where ProductTypeTypeId=" + typeId;
             }
             //名称获取值
             if (index != null)
@@ -188,12 +189,12 @@ namespace DBUtility.PhoneInterface
                 {
                     IxreDex_12_0 h = this;
                     DBMainName = WebAccess.AddHHPosKeHuPath(AccessHHPos.GetConnection(), DbName + EnumDataBaseName.ProType.ToString()).ToString();
-                    var obj = h.GetATypeCYList(DbName, sqlindex + "=" + strWhere);
+                    var obj = hhposAccess.GetDataTable(DBMainName, "Select * From tbProType Where " + sqlindex + "=" + typeId);
                     var cnt = obj.Rows.Count;
                     if (cnt > 0)
                     {
                         strSqlMingCheng += "," + sqlindex;
-                        mingchengwhere = string.Format(" and {0}={1}", sqlindex, strWhere);
+                        mingchengwhere += string.Format(" and {0}={1}", sqlindex, typeId);
                     }
                     else
                     {
