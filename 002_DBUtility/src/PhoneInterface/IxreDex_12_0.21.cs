@@ -72,7 +72,7 @@ namespace DBUtility.PhoneInterface
 
             object[] array = new object[]
 			{
-				 string.Concat("select gx.*, ",cmdtext,",",cus,",",eid,",",fzt,",",fzw,",",gaf,",",fzz, ",isnull((",sd,"),0) as Balance,ref1.BankRemark from ( select * from (select top 100 PERCENT *  from ( SELECT distinct a.VipID, a.VipBankID,row_number() over(order by CardCode desc) rownum2  from VipCardRecord  a ), a where rownum2 > ", (pageIndex - 1) * pageSize, " order by rownum2) as gx LEFT JOIN VipCardRecord a ON gx.VipBankID=a.VipBankID LEFT JOIN VipFile b ON a.VipID=b.id ",
+				 string.Concat("select gx.*, ",cmdtext,",",cus,",",eid,",",fzt,",",fzw,",",gaf,",",fzz, ",isnull((",sd,"),0) as Balance,ref1.BankRemark from (select top 100 PERCENT *  from ( SELECT distinct a.VipID, a.VipBankID,row_number() over(order by CardCode desc) rownum2  from VipCardRecord  a ) as gxp where rownum2 > ", (pageIndex - 1) * pageSize, " order by rownum2) as gx LEFT JOIN VipCardRecord a ON gx.VipBankID=a.VipBankID LEFT JOIN VipFile b ON a.VipID=b.id ",
                  " LEFT join (select gx.code as csbm, max(gx.rid) as csmc from dtype gx group by gx.code) as gx on (case b.VipCardClassID  when '' then '' else  b.VipCardClassID  end)  = gx.csbm ",
 				  strWhere, SqlCreate.FormatHc(strWhere,ref strWhere),@" left join BankData as ref1 on a.VipBankID=ref1.Code Order BY gx.rownum2 ASC  "),
                 Environment.NewLine,
@@ -175,7 +175,7 @@ namespace DBUtility.PhoneInterface
 
             }
 
-            cmdText = SqlCreate.SelectCloni(cmdText," select a.BillCode, a.BillDate, isnull((case isnull(ref2.RealName,'') when '' then a.OperName else ref2.realname end),'" + "','" + DbHelperSQL.fromdb("a.CleanJF") + "', b.billcode as CRQTBillCode,b.realname as SaleName,case when a.payatypeid='Bank08' then 0.00 else a.SumMoney end as SumMoney,a.Payatypeid  from VipCZDetail as a left join (select ref2.RealName, ref1.FocusBillCode from CzdSale as ref1 left join Handheld as ref2 on ref1.focususer = ref2.logid group by ref2.RealName, ref1.FocusBillCode) as ref2 on ref2.FocusBillCode = a.BillCode left join (select ref2.RealName, ref1.checkbillcode from VipCZDetail as ref1 left join Handheld as ref2 on ref2.logid = ref1.OperName group by ref2.RealName, ref1.checkbillcode) as b on a.billcode = b.checkbillcode " + strWhere + " ORDER BY a.BillDate DESC ");
+            cmdText = SqlCreate.SelectCloni(cmdText," select a.BillCode, a.BillDate, isnull((case isnull(ref2.RealName,'') when '' then a.OperName else ref2.realname end),'') as OperName, " + DbHelperSQL.fromdb("a.CleanJF") + " as CleanJF, b.billcode as CRQTBillCode,b.realname as SaleName,case when a.payatypeid='Bank08' then 0.00 else a.SumMoney end as SumMoney,a.Payatypeid  from VipCZDetail as a left join (select ref2.RealName, ref1.FocusBillCode from CzdSale as ref1 left join Handheld as ref2 on ref1.focususer = ref2.logid group by ref2.RealName, ref1.FocusBillCode) as ref2 on ref2.FocusBillCode = a.BillCode left join (select ref2.RealName, ref1.checkbillcode from VipCZDetail as ref1 left join Handheld as ref2 on ref2.logid = ref1.OperName group by ref2.RealName, ref1.checkbillcode) as b on a.billcode = b.checkbillcode " + strWhere + " ORDER BY a.BillDate DESC ");
             return DbHelperSQL.Query(ConnectMis.ConnectionStringMis(DbName,ClassLibraryMD.TransitCloudCommon.NewInterface), cmdText, dt, SqlCreate.ReturnParameters(new
             {
                 dp = (count != 1),
