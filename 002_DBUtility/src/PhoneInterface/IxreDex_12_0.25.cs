@@ -18,7 +18,6 @@ namespace DBUtility.PhoneInterface
 			{
 				sbWhere = new StringBuilder();
 				sbWhere.Append(" AND (ctrl.CTRL_CODE = '15' or  ctrl.CTRL_CODE = '23' ) ");
-				int iCTRLCODE = DAL.DataAccess.ExecuteNonQuery(DAL.ConnUrl.GetConnUrl(DbName), sbWhere.ToString()) > 0 ? 15 : 23;
 			}
 			sbMsg.Append("SELECT  cus.CUSID ROWID ,  cus.CUSID , ");
 			sbMsg.Append(" cus.CUSNAME cusname ,  cus.ADDRESS cusaddress , ");
@@ -33,9 +32,9 @@ namespace DBUtility.PhoneInterface
 			sbMsg.Append(" FROM dbo.T_BASE_CUSTOMER cus ");
 			sbMsg.Append(" LEFT JOIN dbo.T_SY_CTRLDETAIL cidtl ON cidtl.GRPID = cus.GRPID AND cidtl.DELETED = 0 LEFT JOIN dbo.T_SY_CTRL ctrl ON ctrl.CTRLID=cidtl.CTRLID ");
 			bool flag = DAL.DataAccess.ExecuteNonQuery(DAL.ConnUrl.GetConnUrl(DbName), sbMsg.ToString()) > 0;
-			returnValue = DAL.DataAccess.GetDataSet(DAL.ConnUrl.GetConnUrl(DbName), " WHERE cus.DELETED=0 AND cus.BTYPEID ='" + EscapeSqlValue(Btypeid) + "' ").Tables[0];
+			returnValue = DAL.DataAccess.GetDataSet(DAL.ConnUrl.GetConnUrl(DbName), sbMsg.ToString() + " WHERE cus.DELETED=0 AND cus.BTYPEID ='" + EscapeSqlValue(Btypeid) + "' " + sbWhere.ToString()).Tables[0];
 			string usableSql = "";
-			int num2 = DAL.DataAccess.ExecuteNonQuery(DAL.ConnUrl.GetConnUrl(DbName), usableSql);
+			int num2 = string.IsNullOrEmpty(usableSql) ? 0 : DAL.DataAccess.ExecuteNonQuery(DAL.ConnUrl.GetConnUrl(DbName), usableSql);
 			return returnValue;
 		}
 
@@ -53,27 +52,27 @@ namespace DBUtility.PhoneInterface
 				else
 				{
 					string[] sbSql = new string[5];
-					sbSql[0] = " and pk.WAREID exists( select count(*) from dbo.T_Base_WareArea wap where wap.WAREID=pk.WAREID and wap.GRPID=dbo.fun_GetGrpIDByWareId('";
+					sbSql[0] = " and exists( select 1 from dbo.T_Base_WareArea wap where wap.WAREID=pk.WAREID and wap.GRPID=dbo.fun_GetGrpIDByWareId('";
 					sbSql[1] = EscapeSqlValue(Model.WareId);
-					sbSql[2] = "')>0 ";
+					sbSql[2] = "')) and pk.WAREID='";
 					sbSql[3] = EscapeSqlValue(Model.WareId);
-					sbSql[4] = " ";
+					sbSql[4] = "' ";
 					wareId = string.Concat(sbSql);
 				}
 			}
-			if (!string.IsNullOrEmpty(Model.WareAreaID.Trim()))
+			if (!string.IsNullOrEmpty(Model.WareAreaID) && !string.IsNullOrEmpty(Model.WareAreaID.Trim()))
 			{
 				string[] sbSql = new string[11];
-				sbSql[0] = " and pk.WAREID exists( select count(*) from dbo.T_Base_WareArea wap where wap.GRPID=pk.GRPID AND wap.WAREID=pk.WAREID and wap.GRPID=dbo.fun_GetGrpIDByWareId('";
+				sbSql[0] = " and exists( select 1 from dbo.T_Base_WareArea wap where wap.GRPID=pk.GRPID AND wap.WAREID=pk.WAREID and wap.GRPID=dbo.fun_GetGrpIDByWareId('";
 				sbSql[1] = EscapeSqlValue(Model.WareAreaID);
 				sbSql[2] = "') AND (PCNAME LIKE '%";
 				sbSql[3] = EscapeSqlValue(Model.WareAreaID);
-				sbSql[4] = "%')>0 ";
-				sbSql[5] = EscapeSqlValue(Model.WareAreaID);
+				sbSql[4] = "%')) ";
+				sbSql[5] = "";
 				sbSql[6] = "";
-				sbSql[7] = EscapeSqlValue(Model.WareAreaID);
+				sbSql[7] = "";
 				sbSql[8] = "";
-				sbSql[9] = EscapeSqlValue(Model.WareAreaID);
+				sbSql[9] = "";
 				sbSql[10] = "";
 				wareId = string.Concat(sbSql);
 			}
@@ -98,22 +97,22 @@ namespace DBUtility.PhoneInterface
 			else
 			{
 				string[] sbSql = new string[5];
-				sbSql[0] = " AND sk.WAREID exists( select count(*) from dbo.T_Base_WareArea wap where wap.WAREID=sk.WAREID and wap.GRPID=dbo.fun_GetGrpIDByWareId('";
+				sbSql[0] = " AND exists( select 1 from dbo.T_Base_WareArea wap where wap.WAREID=sk.WAREID and wap.GRPID=dbo.fun_GetGrpIDByWareId('";
 				sbSql[1] = EscapeSqlValue(Model.WareId);
-				sbSql[2] = "')>0 ";
+				sbSql[2] = "')) AND sk.WAREID='";
 				sbSql[3] = EscapeSqlValue(Model.WareId);
-				sbSql[4] = " ";
+				sbSql[4] = "' ";
 				pdatype = string.Concat(sbSql);
 			}
 			if (!string.IsNullOrEmpty(Model.WareAreaID))
 			{
 				string[] sbSql = new string[7];
-				sbSql[0] = " AND sk.WAREID exists( select count(*) from dbo.T_Base_WareArea wap where wap.GRPID=sk.GRPID AND wap.WAREID=sk.WAREID and wap.GRPID=dbo.fun_GetGrpIDByWareId('";
+				sbSql[0] = " AND exists( select 1 from dbo.T_Base_WareArea wap where wap.GRPID=sk.GRPID AND wap.WAREID=sk.WAREID and wap.GRPID=dbo.fun_GetGrpIDByWareId('";
 				sbSql[1] = EscapeSqlValue(Model.WareAreaID);
 				sbSql[2] = "') AND (PCNAME LIKE '%";
 				sbSql[3] = EscapeSqlValue(Model.WareAreaID);
-				sbSql[4] = "%')>0 ";
-				sbSql[5] = EscapeSqlValue(Model.WareAreaID);
+				sbSql[4] = "%')) ";
+				sbSql[5] = "";
 				sbSql[6] = "";
 				pdatype = string.Concat(sbSql);
 			}
