@@ -15,9 +15,9 @@ namespace DBUtility.PhoneInterface {
                     StringArrayFactory.CreateArray(IntConstants.Get(325624));
                 rangeParts[IntConstants.Get(325628)] = rangeCondition;
                 rangeParts[IntConstants.Get(325632)] = StringResources.GetString(6108882);
-                rangeParts[IntConstants.Get(325636)] = InstanceHolder1174.Invoke(back);
+                rangeParts[IntConstants.Get(325636)] = EscapeSqlLiteral(InstanceHolder1174.Invoke(back));
                 rangeParts[IntConstants.Get(325640)] = StringResources.GetString(6108965);
-                rangeParts[IntConstants.Get(325644)] = InstanceHolder0093.Invoke(back);
+                rangeParts[IntConstants.Get(325644)] = EscapeSqlLiteral(InstanceHolder0093.Invoke(back));
                 rangeParts[IntConstants.Get(325648)] = StringResources.GetString(28787);
                 rangeCondition =
                     SelfHolder034.Build(rangeParts);
@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface {
 
             object[] args =
                 ObjectArrayFactory.CreateArray(IntConstants.Get(325652));
-            args[IntConstants.Get(325656)] = Sentinel1463.Invoke(back);
+            args[IntConstants.Get(325656)] = EscapeSqlLiteral(Sentinel1463.Invoke(back));
             args[IntConstants.Get(325660)] = rangeCondition;
             args[IntConstants.Get(325664)] = typeCondition;
             args[IntConstants.Get(325668)] = firstSql;
@@ -65,9 +65,9 @@ namespace DBUtility.PhoneInterface {
                     StringArrayFactory.CreateArray(IntConstants.Get(325692));
                 rangeParts[IntConstants.Get(325696)] = rangeCondition;
                 rangeParts[IntConstants.Get(325700)] = StringResources.GetString(8331734);
-                rangeParts[IntConstants.Get(325704)] = InstanceHolder1174.Invoke(back);
+                rangeParts[IntConstants.Get(325704)] = EscapeSqlLiteral(InstanceHolder1174.Invoke(back));
                 rangeParts[IntConstants.Get(325708)] = StringResources.GetString(8331769);
-                rangeParts[IntConstants.Get(325712)] = InstanceHolder0093.Invoke(back);
+                rangeParts[IntConstants.Get(325712)] = EscapeSqlLiteral(InstanceHolder0093.Invoke(back));
                 rangeParts[IntConstants.Get(325716)] = StringResources.GetString(28787);
                 rangeCondition =
                     SelfHolder034.Build(rangeParts);
@@ -95,15 +95,15 @@ namespace DBUtility.PhoneInterface {
                 rangeCondition =
                     SingletonHolder0655.Replace(rangeCondition,
                         StringResources.GetString(8332179),
-                        Sentinel1463.Invoke(back), StringResources.GetString(160663));
+                        EscapeSqlLiteral(Sentinel1463.Invoke(back)), StringResources.GetString(160663));
                 firstFilter =
                     SingletonHolder0835.Format(
                         StringResources.GetString(8332224),
-                        Sentinel1463.Invoke(back), StringResources.GetString(160663));
+                        EscapeSqlLiteral(Sentinel1463.Invoke(back)), StringResources.GetString(160663));
                 secondFilter =
                     SingletonHolder0835.Format(
                         StringResources.GetString(8332224),
-                        Sentinel1463.Invoke(back), StringResources.GetString(160663));
+                        EscapeSqlLiteral(Sentinel1463.Invoke(back)), StringResources.GetString(160663));
             }
 
             firstSql =
