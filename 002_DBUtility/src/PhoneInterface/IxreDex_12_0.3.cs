@@ -13,11 +13,11 @@ namespace DBUtility.PhoneInterface
         {
             if (strWhere.Trim().Length == 0)
             {
-                strWhere = " PTypeBarCode.BarCode=@BarCode ";
+                strWhere = " WHERE 1=0 ";
             }
             else
             {
-                strWhere = strWhere + " AND PTypeBarCode.BarCode=@BarCode ";
+                strWhere = " WHERE " + strWhere;
             }
 
             string sqlText = @"SELECT PTypeBarCode.*,PType.HighPrice
