@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
 			if ((Sentinel0052.IsNullOrEmpty(ExposedHolder097.GetValue(back)) ? 1 : 0) == IntConstants.Get(326756))
 			{
 				arg = StringResources.GetString(8258264);
-				value = SingletonHolder0655.Replace(value, StringResources.GetString(7699589), ExposedHolder097.GetValue(back), StringResources.GetString(28787));
+				value = SingletonHolder0655.Replace(value, StringResources.GetString(7699589), EscapeSqlLiteral(ExposedHolder097.GetValue(back)), StringResources.GetString(28787));
 			}
 			value = SingletonHolder0746.Join(value, SingletonHolder1043.Bind(this, StringResources.GetString(7701025), InstanceHolder0163.GetValue(back)));
 			empty = SlotHolder079.Hash(StringResources.GetString(8383367), arg, value);
@@ -100,13 +100,13 @@ namespace DBUtility.PhoneInterface
 			string value = string.Empty;
 			if ((Sentinel0052.IsNullOrEmpty(SingletonHolder0073.GetValue(m)) ? 1 : 0) == IntConstants.Get(327544))
 			{
-				value = SingletonHolder0835.Format(StringResources.GetString(8394769), SingletonHolder0073.GetValue(m), StringResources.GetString(160663));
+				value = SingletonHolder0835.Format(StringResources.GetString(8394769), EscapeSqlLiteral(SingletonHolder0073.GetValue(m)), StringResources.GetString(160663));
 			}
 			string cmdText = StringResources.GetString(8394828);
 			object[] array = ObjectArrayFactory.CreateArray(IntConstants.Get(327548));
-			array[IntConstants.Get(327552)] = SprocketToken.GetValue(m);
-			array[IntConstants.Get(327556)] = SingletonHolder0616.GetValue(m);
-			array[IntConstants.Get(327560)] = MeadowToken.GetValue(m);
+			array[IntConstants.Get(327552)] = EscapeSqlLiteral(SprocketToken.GetValue(m));
+			array[IntConstants.Get(327556)] = EscapeSqlLiteral(SingletonHolder0616.GetValue(m));
+			array[IntConstants.Get(327560)] = EscapeSqlLiteral(MeadowToken.GetValue(m));
 			array[IntConstants.Get(327564)] = Sentinel93.Invoke(this, StringResources.GetString(24335), StringResources.GetString(8398400));
 			array[IntConstants.Get(327568)] = value;
 			empty = SelfHolder020.Format(cmdText, array);
