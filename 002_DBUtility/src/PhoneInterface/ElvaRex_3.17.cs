@@ -116,10 +116,11 @@ namespace DBUtility.PhoneInterface
             string userCondition = StringResources.GetString(5999200) + userid.ToString() + StringResources.GetString(23163);
             if (back.Where != "")
             {
-                yutjqx = StringResources.GetString(4471157) + back.Where
-                    + StringResources.GetString(4471208) + back.Where
-                    + StringResources.GetString(4471255) + back.Where
-                    + StringResources.GetString(7186922) + back.Where
+                string safeWhere = EscapeSqlLiteral(back.Where ?? "").Replace("{", "{{").Replace("}", "}}");
+                yutjqx = StringResources.GetString(4471157) + safeWhere
+                    + StringResources.GetString(4471208) + safeWhere
+                    + StringResources.GetString(4471255) + safeWhere
+                    + StringResources.GetString(7186922) + safeWhere
                     + StringResources.GetString(4986083);
                 RowID = StringResources.GetString(139251);
                 goodsID = StringResources.GetString(139251);
@@ -134,7 +135,7 @@ namespace DBUtility.PhoneInterface
                 + StringResources.GetString(4581804) + userCondition
                 + StringResources.GetString(7190859) + yutjqx
                 + StringResources.GetString(7191901);
-            string querySql = string.Format(sqlFormat, back.MonthDate, back.YearTaDate, RowID, gysqc, goodsID, goodsFullName, goodsid, strYueCaiGouJiHua);
+            string querySql = string.Format(sqlFormat, EscapeSqlLiteral(back.MonthDate), EscapeSqlLiteral(back.YearTaDate), RowID, gysqc, goodsID, goodsFullName, goodsid, strYueCaiGouJiHua);
             return DBFactory.Create().GetDBHelper(back.useID).Query(querySql).Tables[0];
         }
     }
