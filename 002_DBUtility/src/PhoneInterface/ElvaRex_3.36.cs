@@ -52,9 +52,9 @@ namespace DBUtility.PhoneInterface {
             }
             string template = StringResources.GetString(4885340);
             object[] as1 = ObjectArrayFactory.Create(IntConstants.Get(309316));
-            as1[IntConstants.Get(309320)] = Sentinel92.Get(back);
-            as1[IntConstants.Get(309324)] = InstanceHolder1387.Get(back);
-            as1[IntConstants.Get(309328)] = InstanceHolder0736.Get(back);
+            as1[IntConstants.Get(309320)] = EscapeSql(Sentinel92.Get(back));
+            as1[IntConstants.Get(309324)] = EscapeSql(InstanceHolder1387.Get(back));
+            as1[IntConstants.Get(309328)] = EscapeSql(InstanceHolder0736.Get(back));
             as1[IntConstants.Get(309332)] = sumColumns;
             as1[IntConstants.Get(309336)] = sysType;
             string filter = SelfHolder020.Format(template,as1);
