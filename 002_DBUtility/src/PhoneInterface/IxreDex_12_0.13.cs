@@ -51,7 +51,7 @@ namespace DBUtility.PhoneInterface
             DataTable befordt = Sentinel069.GetBeforeData(this, InstanceHolder1282.GetDbName(model), SingletonHolder0206.GetEndDate(model));
             DataTable dt = DataAccessor.GetLayoutData(this, InstanceHolder1282.GetDbName(model), SingletonHolder0206.GetEndDate(model), Sentinel0533.GetStartDate(model));
             var rows = SingletonHolder130.Count2(dt);
-            string flagText = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(rows, IntConstants.Get(322448)), IntConstants.Get(322452)));
+            string flagText = QuiverToken.CountRows(rows) > IntConstants.Get(322448) ? InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(rows, IntConstants.Get(322448)), IntConstants.Get(322452))) : null;
             if (SingletonHolder0595.AreEqual(flagText, ""))
             {
                 string balanceText = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(rows, IntConstants.Get(322456)), IntConstants.Get(322460)));
