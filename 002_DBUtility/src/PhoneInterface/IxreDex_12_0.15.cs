@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                model.StatisticalScope = string.Concat(StringDefault.SQLServer1040, model.StatisticalScope);
+                model.StatisticalScope = string.Concat(StringDefault.SQLServer1040, EscapeSqlLiteral(model.StatisticalScope)?.Replace("{", "{{").Replace("}", "}}"));
                 if (model.ProductType == StringDefault.SQLServer1041)
                 {
                     model.TaskType = StringDefault.SQLServer1042;
@@ -40,18 +40,18 @@ namespace DBUtility.PhoneInterface
             }
             if (!string.IsNullOrEmpty(model.DaBaoshi))
             {
-                state = string.Concat(state, StringDefault.SQLServer1045, model.DaBaoshi, StringDefault.SQLServer902);
+                state = string.Concat(state, StringDefault.SQLServer1045, EscapeSqlLiteral(model.DaBaoshi), StringDefault.SQLServer902);
             }
             if (!string.IsNullOrEmpty(model.NeiMo))
             {
                 string[] words = new string[8];
                 words[0] = state;
                 words[1] = StringDefault.SQLServer1050;
-                words[2] = model.NeiMo;
+                words[2] = EscapeSqlLiteral(model.NeiMo);
                 words[3] = StringDefault.SQLServer1053;
-                words[4] = model.NeiMo;
+                words[4] = EscapeSqlLiteral(model.NeiMo);
                 words[5] = StringDefault.SQLServer1056;
-                words[6] = model.NeiMo;
+                words[6] = EscapeSqlLiteral(model.NeiMo);
                 words[7] = StringDefault.SQLServer1059;
                 state = string.Concat(words);
             }
@@ -73,8 +73,8 @@ namespace DBUtility.PhoneInterface
             parts[1] = sql;
             parts[2] = DataBaseContants.SQLServer8187028;
             parts[3] = model.StatisticalScope;
-            parts[4] = model.ProductType;
-            string praSql = string.Format(string.Concat(parts), model.DaBaoshi, state);
+            parts[4] = EscapeSqlLiteral(model.ProductType)?.Replace("{", "{{").Replace("}", "}}");
+            string praSql = string.Format(string.Concat(parts), EscapeSqlLiteral(model.DaBaoshi), state);
             return SQLHelper.GetInstance().GetDataBase(model.UserUnit).ExecuteDataSet(praSql).Tables[0];
             }
         #endregion
@@ -99,7 +99,7 @@ namespace DBUtility.PhoneInterface
             }
             if (!string.IsNullOrEmpty(back.isGetZero))
             {
-                sqlwhere = string.Concat(sqlwhere, DataBaseContants.SQLServer7705533, back.isGetZero, DataBaseContants.SQLServer30185);
+                sqlwhere = string.Concat(sqlwhere, DataBaseContants.SQLServer7705533, EscapeSqlLiteral(back.isGetZero), DataBaseContants.SQLServer30185);
                 sql = string.Format(DataBaseContants.SQLServer8187745, sqlwhere);
             }
             else
@@ -164,13 +164,13 @@ namespace DBUtility.PhoneInterface
             }
             string sql = DataBaseHelp.GetSQLManagerStatement(DataBaseContants.SQLServer8192578, sllStr, DataBaseContants.SQLServer8195622);
             object[] sqlParams = new object[9];
-            sqlParams[0] = back.materialType;
-            sqlParams[1] = back.repairCode;
-            sqlParams[2] = back.repairType;
-            sqlParams[3] = back.minorType;
-            sqlParams[4] = back.PUnit_code;
-            sqlParams[5] = back.dutyDepart;
-            sqlParams[6] = back.agent;
+            sqlParams[0] = EscapeSqlLiteral(back.materialType);
+            sqlParams[1] = EscapeSqlLiteral(back.repairCode);
+            sqlParams[2] = EscapeSqlLiteral(back.repairType);
+            sqlParams[3] = EscapeSqlLiteral(back.minorType);
+            sqlParams[4] = EscapeSqlLiteral(back.PUnit_code);
+            sqlParams[5] = EscapeSqlLiteral(back.dutyDepart);
+            sqlParams[6] = EscapeSqlLiteral(back.agent);
             sqlParams[7] = fnum;
             sqlParams[8] = whereClause;
             string sqls = string.Format(sql, sqlParams);
