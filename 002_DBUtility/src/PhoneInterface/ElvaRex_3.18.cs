@@ -121,16 +121,16 @@ namespace DBUtility.PhoneInterface
 			}
 			if ((Sentinel0052.IsNullOrEmpty(SentinelHolder122.Read(m)) ? 1 : 0) == IntConstants.Get(305780))
 			{
-				text2 = SingletonHolder0655.Replace(text2, StringResources.GetString(4292714), SentinelHolder122.Read(m), StringResources.GetString(396578));
+				text2 = SingletonHolder0655.Replace(text2, StringResources.GetString(4292714), EscapeSqlText(SentinelHolder122.Read(m)), StringResources.GetString(396578));
 			}
 			if ((Sentinel0052.IsNullOrEmpty(SingletonHolder0805.Read(m)) ? 1 : 0) == IntConstants.Get(305784))
 			{
-				text2 = SingletonHolder0655.Replace(text2, StringResources.GetString(4739417), SingletonHolder0805.Read(m), StringResources.GetString(396578));
+				text2 = SingletonHolder0655.Replace(text2, StringResources.GetString(4739417), EscapeSqlText(SingletonHolder0805.Read(m)), StringResources.GetString(396578));
 			}
 			text2 = SingletonHolder0746.Join(text2, SingletonHolder1043.Bind(this, StringResources.GetString(4550172), SentinelHolder115.Read(m)));
 			if ((Sentinel0052.IsNullOrEmpty(SingletonHolder1062.Read(m)) ? 1 : 0) == IntConstants.Get(305788))
 			{
-				text2 = SingletonHolder0655.Replace(text2, StringResources.GetString(4550347), SingletonHolder1062.Read(m), StringResources.GetString(396578));
+				text2 = SingletonHolder0655.Replace(text2, StringResources.GetString(4550347), EscapeSqlText(SingletonHolder1062.Read(m)), StringResources.GetString(396578));
 			}
 			if (SingletonHolder0834.Read(m) == IntConstants.Get(305792))
 			{
