@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface
 
             if ((Sentinel0052.IsNullOrEmpty(Sentinel0893.Get(model)) ? 1 : 0) == IntConstants.Get(264176))
             {
-                TYypeCondition = SingletonHolder0655.Replace(TYypeCondition, StringResources.GetString(5093813), Sentinel0893.Get(model), StringResources.GetString(18361));
+                TYypeCondition = SingletonHolder0655.Replace(TYypeCondition, StringResources.GetString(5093813), EscapeSqlLiteral(Sentinel0893.Get(model)), StringResources.GetString(18361));
             }
 
             //获取条件
@@ -55,11 +55,11 @@ namespace DBUtility.PhoneInterface
                 ModelOutputWriter.Write(model, s);
             }
 
-            TYypeCondition = SingletonHolder0655.Replace(TYypeCondition, StringResources.GetString(5093842), InstanceHolder0014.Get(model), StringResources.GetString(18361));
+            TYypeCondition = SingletonHolder0655.Replace(TYypeCondition, StringResources.GetString(5093842), EscapeSqlLiteral(InstanceHolder0014.Get(model)), StringResources.GetString(18361));
 
             if ((Sentinel0052.IsNullOrEmpty(Sentinel005.Get(model)) ? 1 : 0) == IntConstants.Get(264180))
             {
-                TYypeCondition = SingletonHolder0655.Replace(TYypeCondition, StringResources.GetString(5093891), Sentinel005.Get(model), StringResources.GetString(18361));
+                TYypeCondition = SingletonHolder0655.Replace(TYypeCondition, StringResources.GetString(5093891), EscapeSqlLiteral(Sentinel005.Get(model)), StringResources.GetString(18361));
             }
 
             string empKind = Sentinel144.Invoke(this, StaticHolder57.Get(model));
@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
 
             if ((Sentinel0052.IsNullOrEmpty(SharedHolder22.Get(model)) ? 1 : 0) == IntConstants.Get(264188))
             {
-                TYypeCondition = SingletonHolder0655.Replace(TYypeCondition, StringResources.GetString(5093953), SharedHolder22.Get(model), StringResources.GetString(18361));
+                TYypeCondition = SingletonHolder0655.Replace(TYypeCondition, StringResources.GetString(5093953), EscapeSqlLiteral(SharedHolder22.Get(model)), StringResources.GetString(18361));
             }
 
             string fieldNames = InstanceHolder0903.Resolve(this, StaticHolder57.Get(model), StringResources.GetString(4292325), StringResources.GetString(5093984), InstanceHolder094.Get(model));
@@ -110,12 +110,12 @@ namespace DBUtility.PhoneInterface
 
             if ((Sentinel0052.IsNullOrEmpty(ProtectedSelfHolder110.Get(back)) ? 1 : 0) == IntConstants.Get(264200))
             {
-                where = SingletonHolder0655.Replace(where, StringResources.GetString(5119691), ProtectedSelfHolder110.Get(back), StringResources.GetString(5119722));
+                where = SingletonHolder0655.Replace(where, StringResources.GetString(5119691), EscapeSqlLiteral(ProtectedSelfHolder110.Get(back)), StringResources.GetString(5119722));
             }
 
             if ((Sentinel0052.IsNullOrEmpty(BackRequestUser.Get(back)) ? 1 : 0) == IntConstants.Get(264204))
             {
-                baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5093953), BackRequestUser.Get(back), StringResources.GetString(18361));
+                baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5093953), EscapeSqlLiteral(BackRequestUser.Get(back)), StringResources.GetString(18361));
             }
 
             if (Sentinel0052.IsNullOrEmpty(InstanceHolder055.Get(back)))
@@ -124,11 +124,11 @@ namespace DBUtility.PhoneInterface
                 Sentinel1033.Write(back, defaultValue);
             }
 
-            baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5119755), InstanceHolder055.Get(back), StringResources.GetString(18361));
+            baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5119755), EscapeSqlLiteral(InstanceHolder055.Get(back)), StringResources.GetString(18361));
 
             if ((Sentinel0052.IsNullOrEmpty(Sentinel0703.Get(back)) ? 1 : 0) == IntConstants.Get(264208))
             {
-                baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5093891), Sentinel0703.Get(back), StringResources.GetString(18361));
+                baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5093891), EscapeSqlLiteral(Sentinel0703.Get(back)), StringResources.GetString(18361));
             }
 
             //初始化表格
@@ -167,12 +167,12 @@ namespace DBUtility.PhoneInterface
 
             if ((Sentinel0052.IsNullOrEmpty(ProtectedSelfHolder110.Get(back)) ? 1 : 0) == IntConstants.Get(264224))
             {
-                where = SingletonHolder0655.Replace(where, StringResources.GetString(5119691), ProtectedSelfHolder110.Get(back), StringResources.GetString(5119722));
+                where = SingletonHolder0655.Replace(where, StringResources.GetString(5119691), EscapeSqlLiteral(ProtectedSelfHolder110.Get(back)), StringResources.GetString(5119722));
             }
 
             if ((Sentinel0052.IsNullOrEmpty(BackRequestUser.Get(back)) ? 1 : 0) == IntConstants.Get(264228))
             {
-                baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5093953), BackRequestUser.Get(back), StringResources.GetString(18361));
+                baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5093953), EscapeSqlLiteral(BackRequestUser.Get(back)), StringResources.GetString(18361));
             }
 
             if (Sentinel0052.IsNullOrEmpty(InstanceHolder055.Get(back)))
@@ -181,11 +181,11 @@ namespace DBUtility.PhoneInterface
                 Sentinel1033.Write(back, defaultValue);
             }
 
-            baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5119755), InstanceHolder055.Get(back), StringResources.GetString(18361));
+            baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5119755), EscapeSqlLiteral(InstanceHolder055.Get(back)), StringResources.GetString(18361));
 
             if ((Sentinel0052.IsNullOrEmpty(Sentinel0703.Get(back)) ? 1 : 0) == IntConstants.Get(264232))
             {
-                baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5093891), Sentinel0703.Get(back), StringResources.GetString(18361));
+                baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5093891), EscapeSqlLiteral(Sentinel0703.Get(back)), StringResources.GetString(18361));
             }
 
             //初始化表格
