@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
             brandCondition = SingletonHolder0746.Join(brandCondition, SingletonHolder1043.Bind(this, StringResources.GetString(4550265), SingletonHolder1187.Read(uPback)));
             if ((Sentinel0052.IsNullOrEmpty(RequestFlags.Read(uPback)) ? 1 : 0) == IntConstants.Get(264880))
             {
-                brandCondition = SingletonHolder0655.Replace(brandCondition, StringResources.GetString(5196905), RequestFlags.Read(uPback), StringResources.GetString(18361));
+                brandCondition = SingletonHolder0655.Replace(brandCondition, StringResources.GetString(5196905), EscapeSqlLiteral(RequestFlags.Read(uPback)), StringResources.GetString(18361));
             }
 
             string statusCondition = string.Empty;
