@@ -24,7 +24,7 @@ namespace DBUtility.PhoneInterface
             }
             if ((Sentinel0052.IsNullOrEmpty(RequestFlags.Read(uPback)) ? 1 : 0) == IntConstants.Get(265008))
             {
-                toqueryCompanyInfoATy = SingletonHolder0655.Replace(toqueryCompanyInfoATy, StringResources.GetString(5214581), RequestFlags.Read(uPback), StringResources.GetString(18361));
+                toqueryCompanyInfoATy = SingletonHolder0655.Replace(toqueryCompanyInfoATy, StringResources.GetString(5214581), EscapeSqlLiteral(RequestFlags.Read(uPback)), StringResources.GetString(18361));
             }
 
             string customerTotal = "";
@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
             }
             if ((Sentinel0052.IsNullOrEmpty(SingletonHolder0073.Read(uPback)) ? 1 : 0) == IntConstants.Get(265084))
             {
-                toqueryCompanyInfoATy = SingletonHolder0655.Replace(toqueryCompanyInfoATy, StringResources.GetString(5214581), SingletonHolder0073.Read(uPback), StringResources.GetString(18361));
+                toqueryCompanyInfoATy = SingletonHolder0655.Replace(toqueryCompanyInfoATy, StringResources.GetString(5214581), EscapeSqlLiteral(SingletonHolder0073.Read(uPback)), StringResources.GetString(18361));
             }
 
             string customerTotal = "";
