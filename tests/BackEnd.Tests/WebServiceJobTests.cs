@@ -116,15 +116,17 @@ namespace BackEnd.Tests
                 reply["ResultData"].ToString(Formatting.None));
         }
 
-        /// <summary>G02: the ids of the app versions, newest first (TestVersion reads jxc_system_version of the database E_Type names).</summary>
-        [Fact]
-        public void TestVersionAnswersTheVersionIdsNewestFirst()
+        /// <summary>G02: the ids of the app versions, newest first (TestVersion reads jxc_system_version of the database E_Type names); one short id has no leading comma.</summary>
+        [Theory]
+        [InlineData("(4, '1.0', 'v1', 'a.apk', '', '', '2024-01-01'), (7, '2.0', 'v2', 'b.apk', '', '', '2024-02-01')", "7,4")]
+        [InlineData("(5, '1.0', 'v1', 'a.apk', '', '', '2024-01-01')", "5")]
+        public void TestVersionAnswersTheVersionIdsNewestFirst(string rows, string expected)
         {
             host.Sql(db, "create table if not exists jxc_system_version(id int, VersionCode nvarchar(20), VersionName nvarchar(50), FilePath nvarchar(100), UpdateMemo nvarchar(100), Configer nvarchar(50), CreateTime datetime)");
-            host.Sql(db, "insert into jxc_system_version values(4, '1.0', 'v1', 'a.apk', '', '', '2024-01-01'), (7, '2.0', 'v2', 'b.apk', '', '', '2024-02-01')");
+            host.Sql(db, "insert into jxc_system_version values" + rows);
             var reply = Reply("TestVersion", new JObject { ["E_Type"] = db });
             Assert.Equal("true", (string)reply["State"]);
-            Assert.Equal("7,4", (string)reply["Data"]);
+            Assert.Equal(expected, (string)reply["Data"]);
         }
 
         /// <summary>
