@@ -96,24 +96,24 @@ namespace DBUtility.PhoneInterface
             string[] strArray = StringArrayFactory.CreateArray(IntConstants.Get(253064));
             strArray[IntConstants.Get(253068)] = str3;
             strArray[IntConstants.Get(253072)] = StringResources.GetString(4550199);
-            strArray[IntConstants.Get(253076)] = Sentinel115.Get(m);
+            strArray[IntConstants.Get(253076)] = EscapeSqlText(Sentinel115.Get(m));
             strArray[IntConstants.Get(253080)] = StringResources.GetString(4455930);
-            strArray[IntConstants.Get(253084)] = SlotHolder008.GetOType(m);
+            strArray[IntConstants.Get(253084)] = EscapeSqlText(SlotHolder008.GetOType(m));
             strArray[IntConstants.Get(253088)] = StringResources.GetString(28787);
             str3 = SelfHolder034.Build(strArray);
             str5 = SingletonHolder0746.Join(str5, InternalSelfHolder128.BuildColligateQuery(this, StringResources.GetString(4470025), StringResources.GetString(4550244), Theodolite.Get(m)));
             str3 = SingletonHolder0746.Join(str3, SingletonHolder1043.Bind(this, StringResources.GetString(4550265), Sentinel0083.Get(m)));
             if ((Sentinel0052.IsNullOrEmpty(SlotHolder145.Get(m)) ? 1 : 0) == IntConstants.Get(253092))
             {
-                str3 = SingletonHolder0655.Replace(str3, StringResources.GetString(4550290), SlotHolder145.Get(m), StringResources.GetString(396578));
+                str3 = SingletonHolder0655.Replace(str3, StringResources.GetString(4550290), EscapeSqlText(SlotHolder145.Get(m)), StringResources.GetString(396578));
             }
             if ((Sentinel0052.IsNullOrEmpty(Sentinel1024.Get(m)) ? 1 : 0) == IntConstants.Get(253096))
             {
-                str3 = SingletonHolder0655.Replace(str3, StringResources.GetString(4550347), Sentinel1024.Get(m), StringResources.GetString(396578));
+                str3 = SingletonHolder0655.Replace(str3, StringResources.GetString(4550347), EscapeSqlText(Sentinel1024.Get(m)), StringResources.GetString(396578));
             }
             if ((Sentinel0052.IsNullOrEmpty(Sentinel020.Get(m)) ? 1 : 0) == IntConstants.Get(253100))
             {
-                str3 = SingletonHolder0655.Replace(str3, StringResources.GetString(4292714), Sentinel020.Get(m), StringResources.GetString(396578));
+                str3 = SingletonHolder0655.Replace(str3, StringResources.GetString(4292714), EscapeSqlText(Sentinel020.Get(m)), StringResources.GetString(396578));
             }
             if (StringEqualityChecker.Matches(Sentinel1303.Get(m), StringResources.GetString(114708)))
             {
@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
                 {
                     Sentinel0242.Set(m, "");
                 }
-                str4 = Cornet.Build(StringResources.GetString(4551662), str2, str3, Sentinel1024.Get(m));
+                str4 = Cornet.Build(StringResources.GetString(4551662), str2, str3, EscapeSqlText(Sentinel1024.Get(m)));
             }
             text = SlotHolder079.Hash(StringResources.GetString(4553378), str4, str5);
             ds = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.GetDbName(m)), InstanceHolder0247.Format(text));
