@@ -63,9 +63,9 @@ namespace DBUtility.PhoneInterface
                 + Holders.StringResources.GetString(4739372) + Holders.InstanceHolder0233.Get(m)
                 + Holders.StringResources.GetString(28787);
             balanceamt += Holders.StringResources.GetString(4755194) + Holders.SingletonHolder105.Get(m) + Holders.StringResources.GetString(396578);
-            balanceamt += Holders.StringResources.GetString(4292714) + Holders.SentinelHolder122.Get(m) + Holders.StringResources.GetString(396578);
-            balanceamt += Holders.StringResources.GetString(4739417) + Holders.SingletonHolder0805.Get(m) + Holders.StringResources.GetString(396578);
-            balanceamt += Holders.StringResources.GetString(4550347) + Holders.SingletonHolder1062.Get(m) + Holders.StringResources.GetString(396578);
+            balanceamt += Holders.StringResources.GetString(4292714) + EscapeSqlText(Holders.SentinelHolder122.Get(m)) + Holders.StringResources.GetString(396578);
+            balanceamt += Holders.StringResources.GetString(4739417) + EscapeSqlText(Holders.SingletonHolder0805.Get(m)) + Holders.StringResources.GetString(396578);
+            balanceamt += Holders.StringResources.GetString(4550347) + EscapeSqlText(Holders.SingletonHolder1062.Get(m)) + Holders.StringResources.GetString(396578);
             balanceamt += Holders.SingletonHolder1043.Bind(this, Holders.StringResources.GetString(4550172), Holders.SentinelHolder115.Get(m));
             balanceamt += Holders.SingletonHolder1043.Bind(this, Holders.StringResources.GetString(4745643), Holders.Sentinel110.Get(m));
             if (Holders.SingletonHolder0834.Get(m) == Holders.IntConstants.Get(258748))
