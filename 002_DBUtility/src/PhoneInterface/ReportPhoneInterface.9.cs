@@ -22,9 +22,9 @@ namespace DBUtility.PhoneInterface
 
             string[] fields = StringArrayFactory.Create(IntConstants.Get(280928));
             fields[IntConstants.Get(280932)] = StringResources.GetString(5976167);
-            fields[IntConstants.Get(280936)] = Sentinel115.Get(m);
+            fields[IntConstants.Get(280936)] = EscapeSqlText(Sentinel115.Get(m));
             fields[IntConstants.Get(280940)] = StringResources.GetString(5976202);
-            fields[IntConstants.Get(280944)] = SlotHolder008.Get(m);
+            fields[IntConstants.Get(280944)] = EscapeSqlText(SlotHolder008.Get(m));
             fields[IntConstants.Get(280948)] = StringResources.GetString(28787);
             ydsql = SelfHolder034.Build(fields);
 
@@ -32,15 +32,15 @@ namespace DBUtility.PhoneInterface
 
             if ((Sentinel0052.IsNullOrEmpty(Sentinel020.Get(m)) ? 1 : 0) == IntConstants.Get(280952))
             {
-                ydsql = SingletonHolder0655.Replace(ydsql, StringResources.GetString(5976239), Sentinel020.Get(m), StringResources.GetString(396578));
+                ydsql = SingletonHolder0655.Replace(ydsql, StringResources.GetString(5976239), EscapeSqlText(Sentinel020.Get(m)), StringResources.GetString(396578));
             }
             if ((Sentinel0052.IsNullOrEmpty(SlotHolder145.Get(m)) ? 1 : 0) == IntConstants.Get(280956))
             {
-                ydsql = SingletonHolder0655.Replace(ydsql, StringResources.GetString(5976282), SlotHolder145.Get(m), StringResources.GetString(396578));
+                ydsql = SingletonHolder0655.Replace(ydsql, StringResources.GetString(5976282), EscapeSqlText(SlotHolder145.Get(m)), StringResources.GetString(396578));
             }
             if ((Sentinel0052.IsNullOrEmpty(Sentinel1024.Get(m)) ? 1 : 0) == IntConstants.Get(280960))
             {
-                ydsql = SingletonHolder0655.Replace(ydsql, StringResources.GetString(4550347), Sentinel1024.Get(m), StringResources.GetString(396578));
+                ydsql = SingletonHolder0655.Replace(ydsql, StringResources.GetString(4550347), EscapeSqlText(Sentinel1024.Get(m)), StringResources.GetString(396578));
             }
 
             if (StringEqualityChecker.Matches(Sentinel1303.Get(m), StringResources.GetString(114708)))
@@ -53,7 +53,7 @@ namespace DBUtility.PhoneInterface
                 {
                     Sentinel0242.Set(m, "");
                 }
-                ycsql = Cornet.Build(StringResources.GetString(5977681), szWhere, ydsql, Sentinel1024.Get(m));
+                ycsql = Cornet.Build(StringResources.GetString(5977681), szWhere, ydsql, EscapeSqlText(Sentinel1024.Get(m)));
             }
 
             sql = SlotHolder079.Hash(StringResources.GetString(5979279), ycsql, szOrderBy);
@@ -78,9 +78,9 @@ namespace DBUtility.PhoneInterface
 
             string[] fields = StringArrayFactory.Create(IntConstants.Get(280992));
             fields[IntConstants.Get(280996)] = StringResources.GetString(5976167);
-            fields[IntConstants.Get(281000)] = Sentinel115.Get(m);
+            fields[IntConstants.Get(281000)] = EscapeSqlText(Sentinel115.Get(m));
             fields[IntConstants.Get(281004)] = StringResources.GetString(5976202);
-            fields[IntConstants.Get(281008)] = SlotHolder008.Get(m);
+            fields[IntConstants.Get(281008)] = EscapeSqlText(SlotHolder008.Get(m));
             fields[IntConstants.Get(281012)] = StringResources.GetString(28787);
             outsql = SelfHolder034.Build(fields);
 
@@ -88,15 +88,15 @@ namespace DBUtility.PhoneInterface
 
             if ((Sentinel0052.IsNullOrEmpty(Sentinel020.Get(m)) ? 1 : 0) == IntConstants.Get(281016))
             {
-                outsql = SingletonHolder0655.Replace(outsql, StringResources.GetString(5976239), Sentinel020.Get(m), StringResources.GetString(396578));
+                outsql = SingletonHolder0655.Replace(outsql, StringResources.GetString(5976239), EscapeSqlText(Sentinel020.Get(m)), StringResources.GetString(396578));
             }
             if ((Sentinel0052.IsNullOrEmpty(SlotHolder145.Get(m)) ? 1 : 0) == IntConstants.Get(281020))
             {
-                outsql = SingletonHolder0655.Replace(outsql, StringResources.GetString(5976282), SlotHolder145.Get(m), StringResources.GetString(396578));
+                outsql = SingletonHolder0655.Replace(outsql, StringResources.GetString(5976282), EscapeSqlText(SlotHolder145.Get(m)), StringResources.GetString(396578));
             }
             if ((Sentinel0052.IsNullOrEmpty(Sentinel1024.Get(m)) ? 1 : 0) == IntConstants.Get(281024))
             {
-                outsql = SingletonHolder0746.Join(outsql, SingletonHolder80.Format(StringResources.GetString(5981893), Sentinel1024.Get(m)));
+                outsql = SingletonHolder0746.Join(outsql, SingletonHolder80.Format(StringResources.GetString(5981893), EscapeSqlText(Sentinel1024.Get(m))));
             }
 
             string format = StringResources.GetString(5981956);
