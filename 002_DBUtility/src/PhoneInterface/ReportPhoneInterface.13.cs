@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
 			parts[IntConstants.Get(282140)] = StringResources.GetString(28787);
 			columns = SelfHolder034.Build(parts);
 			columns = SingletonHolder0655.Replace(columns, StringResources.GetString(4755194), SingletonHolder105.Get(m), StringResources.GetString(396578));
-			columns = SingletonHolder0655.Replace(columns, StringResources.GetString(4550347), SingletonHolder1062.Get(m), StringResources.GetString(396578));
+			columns = SingletonHolder0655.Replace(columns, StringResources.GetString(4550347), EscapeSqlText(SingletonHolder1062.Get(m)), StringResources.GetString(396578));
 			columns = SingletonHolder0746.Join(columns, SingletonHolder1043.Bind(this, StringResources.GetString(4550172), SentinelHolder115.Get(m)));
 			if (StringEqualityChecker.Matches(SentinelHolder122.Get(m), StringResources.GetString(6023212)))
 			{
@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
 			}
 			else if ((Sentinel0052.IsNullOrEmpty(SentinelHolder122.Get(m)) ? 1 : 0) == IntConstants.Get(282144))
 			{
-				columns = SingletonHolder0655.Replace(columns, StringResources.GetString(4292714), SentinelHolder122.Get(m), StringResources.GetString(396578));
+				columns = SingletonHolder0655.Replace(columns, StringResources.GetString(4292714), EscapeSqlText(SentinelHolder122.Get(m)), StringResources.GetString(396578));
 			}
 			if (StringEqualityChecker.Matches(SingletonHolder0805.Get(m), StringResources.GetString(6023212)))
 			{
@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
 			}
 			else if ((Sentinel0052.IsNullOrEmpty(SingletonHolder0805.Get(m)) ? 1 : 0) == IntConstants.Get(282148))
 			{
-				columns = SingletonHolder0655.Replace(columns, StringResources.GetString(6008508), SingletonHolder0805.Get(m), StringResources.GetString(396578));
+				columns = SingletonHolder0655.Replace(columns, StringResources.GetString(6008508), EscapeSqlText(SingletonHolder0805.Get(m)), StringResources.GetString(396578));
 			}
 			if (SingletonHolder0834.Get(m) == IntConstants.Get(282152))
 			{
