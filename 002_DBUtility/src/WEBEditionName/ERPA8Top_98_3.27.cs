@@ -101,10 +101,15 @@ namespace DBUtility.WEBEditionName
             {
                 strWhere = string.Format(" {0} A.u_btid='{1}' ", strWhere == "" ? "" : strWhere + " and ", btypeid.Replace("'", "''"));
             }
-            if (!string.IsNullOrEmpty(starttime) || !string.IsNullOrEmpty(endtime))
+            if (!string.IsNullOrEmpty(starttime))
             {
-                strWhere = string.Format(" {0} A.u_createtime BETWEEN '{1} 00:00:00' and '{2} 23:59:59' ",
-                                  strWhere == "" ? "" : strWhere + " and ", CommonName.SafeStr(starttime), CommonName.SafeStr(endtime));
+                strWhere = string.Format(" {0} A.u_createtime >= '{1} 00:00:00' ",
+                                  strWhere == "" ? "" : strWhere + " and ", CommonName.SafeStr(starttime));
+            }
+            if (!string.IsNullOrEmpty(endtime))
+            {
+                strWhere = string.Format(" {0} A.u_createtime <= '{1} 23:59:59' ",
+                                  strWhere == "" ? "" : strWhere + " and ", CommonName.SafeStr(endtime));
             }
             if (strWhere == "") strWhere = " 1=1 ";
             count = Convert.ToInt32(DbHelperSQL.Query(AccessHelper.GetInstance().ConnectionStr(DBName),
@@ -118,10 +123,15 @@ namespace DBUtility.WEBEditionName
         public override DataTable ShowCusPhotoList(int pagesize, int page, string begindate, string enddate, string btypeid, string loginid, ref int count, string DBName)
         {
             string strWhere = "";
-            if (!string.IsNullOrEmpty(begindate) || !string.IsNullOrEmpty(enddate))
+            if (!string.IsNullOrEmpty(begindate))
             {
-                strWhere = string.Format(" {0} A.u_time BETWEEN '{1} 00:00:00' and '{2} 23:59:59' ",
-                                  strWhere == "" ? "" : " and ", CommonName.SafeStr(begindate), CommonName.SafeStr(enddate));
+                strWhere = string.Format(" {0} A.u_time >= '{1} 00:00:00' ",
+                                  strWhere == "" ? "" : " and ", CommonName.SafeStr(begindate));
+            }
+            if (!string.IsNullOrEmpty(enddate))
+            {
+                strWhere = string.Format(" {0} A.u_time <= '{1} 23:59:59' ",
+                                  strWhere == "" ? "" : strWhere + " and ", CommonName.SafeStr(enddate));
             }
             if (!string.IsNullOrEmpty(btypeid))
             {
