@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
             string billTypeFilter = SingletonHolder0835.Format(StringResources.GetString(5214382), MeadowToken.Read(uPback), StringResources.GetString(18361));
             if ((Sentinel0052.IsNullOrEmpty(SingletonHolder0073.Read(uPback)) ? 1 : 0) == IntConstants.Get(313024))
             {
-                billTypeFilter = SingletonHolder0655.Replace(billTypeFilter, StringResources.GetString(5214581), SingletonHolder0073.Read(uPback), StringResources.GetString(18361));
+                billTypeFilter = SingletonHolder0655.Replace(billTypeFilter, StringResources.GetString(5214581), EscapeSqlLiteral(SingletonHolder0073.Read(uPback)), StringResources.GetString(18361));
             }
             string dateFilter = SingletonHolder0312.Build(this, Sentinel0222.Read(uPback), StringResources.GetString(25367), StringResources.GetString(5197040), StringResources.GetString(5197051), StringResources.GetString(5197051));
 
@@ -51,7 +51,7 @@ namespace DBUtility.PhoneInterface
             string makeFilter = string.Empty;
             if ((Sentinel0052.IsNullOrEmpty(RequestFlags.Read(uPback)) ? 1 : 0) == IntConstants.Get(313072))
             {
-                makeFilter = SingletonHolder0655.Replace(makeFilter, StringResources.GetString(5274991), RequestFlags.Read(uPback), StringResources.GetString(18361));
+                makeFilter = SingletonHolder0655.Replace(makeFilter, StringResources.GetString(5274991), EscapeSqlLiteral(RequestFlags.Read(uPback)), StringResources.GetString(18361));
             }
             string immFilter = string.Empty;
             if (StringEqualityChecker.Matches(InstanceHolder0856.Read(uPback), StringResources.GetString(22588)))
