@@ -153,12 +153,12 @@ namespace DBUtility.PhoneInterface
 			string TpOrgID = Holders.StringResources.GetString(35630);
 			if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.InstanceHolder1462.Get(Model)) ? 1 : 0) == Holders.IntConstants.Get(331760))
 			{
-				TpOrgID = Holders.SingletonHolder0655.Replace(TpOrgID, Holders.StringResources.GetString(5119691), Holders.InstanceHolder1462.Get(Model), Holders.StringResources.GetString(5119722));
+				TpOrgID = Holders.SingletonHolder0655.Replace(TpOrgID, Holders.StringResources.GetString(5119691), EscapeSqlLiteral(Holders.InstanceHolder1462.Get(Model)), Holders.StringResources.GetString(5119722));
 			}
 
 			if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.Sentinel011.Get(Model)) ? 1 : 0) == Holders.IntConstants.Get(331764))
 			{
-				ClassrCode = Holders.SingletonHolder0655.Replace(ClassrCode, Holders.StringResources.GetString(5093953), Holders.Sentinel011.Get(Model), Holders.StringResources.GetString(18361));
+				ClassrCode = Holders.SingletonHolder0655.Replace(ClassrCode, Holders.StringResources.GetString(5093953), EscapeSqlLiteral(Holders.Sentinel011.Get(Model)), Holders.StringResources.GetString(18361));
 			}
 
 			if (Holders.Sentinel0052.IsNullOrEmpty(Holders.SentinelHolder8.Get(Model)))
@@ -167,7 +167,7 @@ namespace DBUtility.PhoneInterface
 				Holders.SingletonHolder129.Set(Model, StrWarehouse);
 			}
 
-			ClassrCode = Holders.SingletonHolder0655.Replace(ClassrCode, Holders.StringResources.GetString(5119755), Holders.SentinelHolder8.Get(Model), Holders.StringResources.GetString(18361));
+			ClassrCode = Holders.SingletonHolder0655.Replace(ClassrCode, Holders.StringResources.GetString(5119755), EscapeSqlLiteral(Holders.SentinelHolder8.Get(Model)), Holders.StringResources.GetString(18361));
 			string sqlPart1 = Holders.StringResources.GetString(8699952);
 			string sqlPart2 = Holders.StringResources.GetString(8700176);
 			string sqlPart3 = Holders.StringResources.GetString(8692387);
