@@ -64,6 +64,10 @@ namespace DBUtility.PhoneInterface
             sql = string.Format(StringResources.GetString(5400407), SqlValue(DBUtilityCommon.GetParamValue(Model, "id")), ownerCode);
             dt_Owned = new DbHelperFactory().GetHelper(unit).Query(sql).Tables[0];
 
+            if (dt_Detail.Rows.Count == 0)
+            {
+                return NewDictionary;
+            }
             Model.sysGuid = dt_Detail.Rows[0][StringResources.GetString(5401165)].ToString();
 
             int[] detailColumns = new int[]
