@@ -72,11 +72,14 @@ namespace DBUtility.PhoneInterface
 
             decimal SumBeforeApArTotal = GetBeforeApArTotal(Model.ProvinceID, Model.AreaID, Model.OpType, temp);
             BeforeApArTotal = SumBeforeApArTotal.ToString();
-            DateTime date = DateTime.Parse(Model.BeginDataDate);
-            date = date.AddMonths(IntConstants.GetValue(266196));
-            string endDate = date.ToString();
-            decimal SumBeforeApArTotalNosettlement = GetBeforeApArTotal(Model.ProvinceID, endDate, Model.OpType, temp);
-            SumApArTotal = SumBeforeApArTotalNosettlement.ToString();
+            if (!string.IsNullOrEmpty(Model.BeginDataDate))
+            {
+                DateTime date = DateTime.Parse(Model.BeginDataDate);
+                date = date.AddMonths(IntConstants.GetValue(266196));
+                string endDate = date.ToString();
+                decimal SumBeforeApArTotalNosettlement = GetBeforeApArTotal(Model.ProvinceID, endDate, Model.OpType, temp);
+                SumApArTotal = SumBeforeApArTotalNosettlement.ToString();
+            }
             return dt;
         }
 
