@@ -29,21 +29,21 @@ namespace DBUtility.PhoneInterface
                 string[] strTemp = StringArrayFactory.CreateArray(IntConstants.Get(332452));
                 strTemp[IntConstants.Get(332456)] = sqlStr;
                 strTemp[IntConstants.Get(332460)] = StringResources.GetString(8847958);
-                strTemp[IntConstants.Get(332464)] = Inventory.Read(Model);
+                strTemp[IntConstants.Get(332464)] = EscapeSqlLiteral(Inventory.Read(Model));
                 strTemp[IntConstants.Get(332468)] = StringResources.GetString(6535959);
-                strTemp[IntConstants.Get(332472)] = InstanceHolder0786.Read(Model);
+                strTemp[IntConstants.Get(332472)] = EscapeSqlLiteral(InstanceHolder0786.Read(Model));
                 strTemp[IntConstants.Get(332476)] = StringResources.GetString(28787);
                 sqlStr = SelfHolder034.Build(strTemp);
             }
             if ((Sentinel0052.IsNullOrEmpty(SingletonHolder13.Read(Model)) ? 1 : 0) == IntConstants.Get(332480))
             {
                 sqlStr = SingletonHolder0655.Replace(sqlStr, StringResources.GetString(8848047),
-                    SingletonHolder13.Read(Model), StringResources.GetString(28787));
+                    EscapeSqlLiteral(SingletonHolder13.Read(Model)), StringResources.GetString(28787));
             }
             if ((Sentinel0052.IsNullOrEmpty(SingletonHolder1447.Read(Model)) ? 1 : 0) == IntConstants.Get(332484))
             {
                 sqlStr = SingletonHolder0655.Replace(sqlStr, StringResources.GetString(5374484),
-                    SingletonHolder1447.Read(Model), StringResources.GetString(28787));
+                    EscapeSqlLiteral(SingletonHolder1447.Read(Model)), StringResources.GetString(28787));
             }
             if (StringEqualityChecker.Matches(InstanceHolder0082.Read(Model), StringResources.GetString(22588)))
             {
@@ -76,18 +76,21 @@ namespace DBUtility.PhoneInterface
             }
             string hospitalCode = InstanceHolder0665.Read(Model);
             string filter = SingletonHolder13.Read(Model);
-            DateTime endDate = SingletonHolder0624.Parse(InstanceHolder0786.Read(Model));
-            endDate = EmptyHolder104.AddDays(ref endDate, IntConstants.GetDouble(332504));
-            dtPaySummary = DataAccessor.Query(this, hospitalCode, filter, InstanceHolder12.ToText(ref endDate));
-            if (QuiverToken.CountRows(SingletonHolder130.Count2(dtPaySummary)) > IntConstants.Get(332512))
+            if (!Sentinel0052.IsNullOrEmpty(InstanceHolder0786.Read(Model)))
             {
-                SumApArTotal = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(
-                    InstanceHolder20.Scale(SingletonHolder130.Count2(dtPaySummary), IntConstants.Get(332516)),
-                    IntConstants.Get(332520)));
-            }
-            else
-            {
-                SumApArTotal = StringResources.GetString(22585);
+                DateTime endDate = SingletonHolder0624.Parse(InstanceHolder0786.Read(Model));
+                endDate = EmptyHolder104.AddDays(ref endDate, IntConstants.GetDouble(332504));
+                dtPaySummary = DataAccessor.Query(this, hospitalCode, filter, InstanceHolder12.ToText(ref endDate));
+                if (QuiverToken.CountRows(SingletonHolder130.Count2(dtPaySummary)) > IntConstants.Get(332512))
+                {
+                    SumApArTotal = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(
+                        InstanceHolder20.Scale(SingletonHolder130.Count2(dtPaySummary), IntConstants.Get(332516)),
+                        IntConstants.Get(332520)));
+                }
+                else
+                {
+                    SumApArTotal = StringResources.GetString(22585);
+                }
             }
             return dt;
         }
