@@ -109,9 +109,6 @@ namespace DBUtility.PhoneInterface
                         {
                             return t;
                         }
-                    }
-                    if (i == 0)
-                    {
                         sqlstr2 = new System.Text.StringBuilder();
                         sqlstr2.AppendLine("insert into nz select id,goodsname as name,0 as bz,0 as bl,goodsname as name2 from nzd");
                         sqlstr2.AppendFormat("where goodsname in ('PINK','ivory','Purple','Coffee','GOLD','SILVER');");
