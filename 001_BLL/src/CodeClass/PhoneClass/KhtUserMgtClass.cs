@@ -96,7 +96,7 @@ namespace BLL.CodeClass.PhoneClass
                         kht_Belrator_KHT_User.OrderBy = 0;
                         khtLoginGetInfoResData.IsBindBType = "1";
                     }
-                    else if (IBtypeList.Count == 1)
+                    else
                     {                        
                         Model.Belrator_KHT_User model = new Model.Belrator_KHT_User();
                         model.CardNo = khtLoginGetInfoAPIData.CardNo;
@@ -129,40 +129,7 @@ namespace BLL.CodeClass.PhoneClass
                         model.IsDel = 0;
                         model.OrderBy = 0;
                         kht_Belrator_KHT_User = model;
-                        khtLoginGetInfoResData.IsBindBType = "2";//已绑定企业但是只有一个企业
-                    }
-                    else if (IBtypeList.Count > 1)
-                    {
-                        kht_Belrator_KHT_User.CardNo = khtLoginGetInfoAPIData.CardNo;
-                        kht_Belrator_KHT_User.UserCode = khtLoginGetInfoAPIData.UserCode;
-                        kht_Belrator_KHT_User.UserMobile = khtLoginGetInfoAPIData.UserMobile;
-                        kht_Belrator_KHT_User.UserName = khtLoginGetInfoAPIData.UserName;
-                        kht_Belrator_KHT_User.UserFullName = khtLoginGetInfoAPIData.RealName;
-                        kht_Belrator_KHT_User.CardUserId = Convert.ToInt32(khtLoginGetInfoAPIData.CardUserId);
-                        kht_Belrator_KHT_User.BType = khtLoginGetInfoAPIData.BType;
-                        kht_Belrator_KHT_User.UserIdentityCard = khtLoginGetInfoAPIData.RealNumber;
-                        kht_Belrator_KHT_User.OpenID = basePhoneInterface.WeUserOpenID;
-                        kht_Belrator_KHT_User.NickName = basePhoneInterface.WeUserNickName;
-                        kht_Belrator_KHT_User.Sex = basePhoneInterface.WeUserSex;
-                        kht_Belrator_KHT_User.Province = basePhoneInterface.WeUserProvince;
-                        kht_Belrator_KHT_User.City = basePhoneInterface.WeUserCity;
-                        kht_Belrator_KHT_User.Country = basePhoneInterface.WeUserCountry;
-                        kht_Belrator_KHT_User.HeadImgUrlSmall = basePhoneInterface.WeUserHeadImgUrlSmall;
-                        kht_Belrator_KHT_User.HeadImgUrlLarge = basePhoneInterface.WeUserHeadImgUrlLarge;
-                        kht_Belrator_KHT_User.HeadImgIconUrl = basePhoneInterface.WeUserHeadImgIconUrl;
-                        kht_Belrator_KHT_User.BaseAPIManage = basePhoneInterface.BaseAPIManage;
-                        kht_Belrator_KHT_User.BaseIMManageSysNo = Convert.ToInt32(basePhoneInterface.BaseIMManageSysNo);
-                        kht_Belrator_KHT_User.BaseIMSysNo = Convert.ToInt32(basePhoneInterface.BaseIMSysNo);
-                        kht_Belrator_KHT_User.OrganizationName = basePhoneInterface.OrganizationName;
-                        kht_Belrator_KHT_User.OrganizationNo = basePhoneInterface.OrganizationNo;
-                        kht_Belrator_KHT_User.SysMode = basePhoneInterface.SysMode;
-                        kht_Belrator_KHT_User.PhoneType = basePhoneInterface.PhoneType;
-                        kht_Belrator_KHT_User.UserNotes = basePhoneInterface.UserNotes;
-                        kht_Belrator_KHT_User.AddDateTime = DateTime.Now;
-                        kht_Belrator_KHT_User.UpdateDateTime = DateTime.Now;
-                        kht_Belrator_KHT_User.IsDel = 0;
-                        kht_Belrator_KHT_User.OrderBy = 0;
-                        khtLoginGetInfoResData.IsBindBType = "2";//已绑定企业但有多个企业
+                        khtLoginGetInfoResData.IsBindBType = "2";//已绑定企业(一个或多个企业)
                     }
 
                     if (khtPublicMethod.IsFristKhtLogin(khtLoginGetInfoAPIData.CardNo))//首次登陆 添加用户信息
