@@ -6,7 +6,7 @@ using Xunit;
 namespace BackEnd.Tests
 {
     /// <summary>
-    /// Jobs whose written code gave a wrong answer or ran another rule (issue 26), called as the
+    /// Jobs whose written code gave a wrong answer or ran another rule, called as the
     /// console's pages call them on the started host, signed in as the test user (tables in TESTDB).
     /// </summary>
     [Collection("host")]
