@@ -10,7 +10,7 @@ namespace WELRENIX
 		/// </summary>
 		public override bool Initial_Belrator_UserLimitNew()
 		{
-			return UserLimitRules.InitializeUserLimit(this, LimitConfig.UserLimitNew);
+			return this.Initial_Belrator_UserLimitNew(LimitConfig.UserLimitNew);
 		}
 	}
 }

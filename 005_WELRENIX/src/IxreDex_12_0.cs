@@ -93,18 +93,18 @@ namespace WELRENIX
             }
             // This builds the script from the filled array. Any slot no reader wrote to is still
             // null at this point.
-            string text = InstanceHolder0872.Run(array);
+            string text = string.Concat(array);
             // SqlStr is merged only after the whole array has been combined into one text, so the
             // caller's table key is never seen by the readers.
-            text = RubySeal.Run(text, SqlStr);
+            text = string.Format(text, SqlStr);
             // This call's result is handed straight to VectorPin and is not kept. The text
             // variable is not changed, so the return check below still measures the script as
             // built on the lines above.
-            VectorPin.Run(RubySeal.Run(InstallDataScript, text));
+            DbHelperSQL.ExecuteSql(string.Format(InstallDataScript, text));
             // The return value depends only on the lookup picked by the length comparison against
             // the key 109912 threshold: it is true when that lookup is non-zero. The text from the
             // call above plays no part in it.
-            return (StringLengthReader.Run(InstanceHolder1442.GetValue(text)) > IndexTable.Get(109912) ? IndexTable.Get(109920) : IndexTable.Get(109916)) != 0;
+            return (InstanceHolder1442.GetValue(text).Length > IndexTable.Get(109912) ? IndexTable.Get(109920) : IndexTable.Get(109916)) != 0;
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using App.Instances;
+using DBUtility;
 
 namespace WELRENIX
 {
@@ -82,16 +83,16 @@ namespace WELRENIX
             }
             // The merge takes array2 after every reader has filled its slot. Slots that no reader
             // wrote still hold whatever StringArrayFactory put there.
-            string result = InstanceHolder0872.Invoke(array2);
+            string result = string.Concat(array2);
             // The merged script is combined with InstallDataScript and passed straight on. No
             // check on its length or content happens before this call.
-            InstanceHolder0362.Invoke(RubySeal.Invoke(InstallDataScript, result));
+            DbHelperSQL.ExecuteSql(string.Format(InstallDataScript, result));
             // The result depends only on the length of the merged script, taken after
             // InstanceHolder1442 processes it. If that length exceeds the value at offset 61468,
             // the value at 61476 is chosen, otherwise the value at 61472. The method returns true
             // when the chosen value is nonzero. This check runs after the script has already been
             // applied, so a false result does not undo it.
-            return (StringLengthReader.Invoke(InstanceHolder1442.Read(result)) > IndexTable.Value(61468) ? IndexTable.Value(61476) : IndexTable.Value(61472)) != 0;
+            return (InstanceHolder1442.Read(result).Length > IndexTable.Value(61468) ? IndexTable.Value(61476) : IndexTable.Value(61472)) != 0;
         }
     }
 }

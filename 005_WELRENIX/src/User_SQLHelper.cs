@@ -100,13 +100,13 @@ namespace WELRENIX
             // the default.
             if (InstallData == InstallScriptParts.EmptyInstallData.Instance)
             {
-                InstallData = Initial_SQLTableInstallDataType.GmBpBillV3();
+                InstallData = new Initial_SQLTableInstallData("GmBpBillV3");
             }
             string _BaseSqlStr = string.Empty;
-            _BaseSqlStr = InitialSqlClassHelper.GetSQLBaseTableScript(InstallData);
+            _BaseSqlStr = InstallData.Part("SQLBaseTableScript");
             // Caller SQL is joined after the generated base-table script, so it runs after the
             // base tables are set up.
-            _BaseSqlStr = CSSql.JoinSQLFrom(_BaseSqlStr, SqlStr);
+            _BaseSqlStr = _BaseSqlStr + SqlStr;
             // This calls GMInitial_SQLTableInstallData on the base rather than the overridable
             // entry point, so the base class's own script choice does not replace this one.
             return base.GMInitial_SQLTableInstallData(_BaseSqlStr, InstallData);
@@ -129,14 +129,13 @@ namespace WELRENIX
         {
             if (InstallData == InstallScriptParts.EmptyInstallData.Instance)
             {
-                InstallData = Initial_SQLTableInstallDataType.GmBpBillV3();
+                InstallData = new Initial_SQLTableInstallData("GmBpBillV3");
             }
             string _BaseSqlStr = string.Empty;
             // The C bill view script comes before the P bill view script, and any caller SQL is
             // joined after both.
-            _BaseSqlStr = CSSql.JoinSQLFrom(InitialSqlClassHelper.GetSQLQueryCBillViewScript(InstallData),
-                InitialSqlClassHelper.GetSQLQueryPBillViewScript(InstallData));
-            _BaseSqlStr = CSSql.JoinSQLFrom(_BaseSqlStr, SqlStr);
+            _BaseSqlStr = InstallData.Part("SQLQueryCBillViewScript") + InstallData.Part("SQLQueryPBillViewScript");
+            _BaseSqlStr = _BaseSqlStr + SqlStr;
             // This goes to the MITEDEX_12_8 two-argument overload, so the base-table script is also
             // added to the front of this view script before the install runs.
             return base.Initial_SQLTableInstallData(_BaseSqlStr, InstallData);

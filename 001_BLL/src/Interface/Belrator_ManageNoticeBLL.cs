@@ -22,8 +22,8 @@ namespace BLL.Interface
         /// <returns></returns>
         public DataTable GetPigeonLoginId(string DbName, string NoticeID)
         {
-            string sqlWhere = StaticHolder114.Invoke(StringTable.GetMessage(43752), NoticeID == null ? null : NoticeID.Replace("'", "''"));
-            return ReedMarker.Query(SentinelHolder083.Query(StaticHolder120.Query(ConnectionFactory.Invoke(StaticHolder0772.Invoke(), DbName), sqlWhere)), BinaryBlobReader.ToEnumValue(8280));
+            string sqlWhere = string.Format(StringTable.GetMessage(43752), NoticeID == null ? null : NoticeID.Replace("'", "''"));
+            return DBUtility.DbHelperSQL.Query(ConnectionFactory.Invoke(DBUtility.DbHelperSQL.ConnectionString, DbName), sqlWhere).Tables[BinaryBlobReader.ToEnumValue(8280)];
         }
 
         /// <summary>
@@ -34,8 +34,8 @@ namespace BLL.Interface
         /// <returns></returns>
         public DataTable GetPigeonLoginIdByID(string DBName, string loginID)
         {
-            string sqlWhere = StaticHolder114.Invoke(StringTable.GetMessage(44704), loginID == null ? null : loginID.Replace("'", "''"));
-            return ReedMarker.Query(SentinelHolder083.Query(StaticHolder120.Query(ConnectionFactory.Invoke(StaticHolder0772.Invoke(), DBName), sqlWhere)), BinaryBlobReader.ToEnumValue(8284));
+            string sqlWhere = string.Format(StringTable.GetMessage(44704), loginID == null ? null : loginID.Replace("'", "''"));
+            return DBUtility.DbHelperSQL.Query(ConnectionFactory.Invoke(DBUtility.DbHelperSQL.ConnectionString, DBName), sqlWhere).Tables[BinaryBlobReader.ToEnumValue(8284)];
 
         }
 

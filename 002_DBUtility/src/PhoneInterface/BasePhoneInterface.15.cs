@@ -14,33 +14,33 @@ namespace DBUtility.PhoneInterface
         public DataTable GetBillTypeList(string DBName, string loginid, string billtype, string type, string typename)
         {
             string SelectCondition = StringResources.GetString(1393674);
-            if ((Sentinel0052.IsNullOrEmpty(billtype) ? 1 : 0) == IntConstants.Get(271796))
+            if ((string.IsNullOrEmpty(billtype) ? 1 : 0) == IntConstants.Get(271796))
             {
-                SelectCondition = SingletonHolder0655.Replace(SelectCondition, StringResources.GetString(5534357), billtype, StringResources.GetString(28787));
+                SelectCondition = SelectCondition + StringResources.GetString(5534357) + billtype + StringResources.GetString(28787);
             }
-            else if ((Sentinel0052.IsNullOrEmpty(type) ? 1 : 0) == IntConstants.Get(271800))
+            else if ((string.IsNullOrEmpty(type) ? 1 : 0) == IntConstants.Get(271800))
             {
-                if (StringEqualityChecker.Matches(type, StringResources.GetString(22588)))
+                if (type == StringResources.GetString(22588))
                 {
-                    SelectCondition = SingletonHolder0746.Join(SelectCondition, StringResources.GetString(5534390));
+                    SelectCondition = SelectCondition + StringResources.GetString(5534390);
                 }
-                else if (StringEqualityChecker.Matches(type, StringResources.GetString(114708)))
+                else if (type == StringResources.GetString(114708))
                 {
-                    SelectCondition = SingletonHolder0746.Join(SelectCondition, StringResources.GetString(5534417));
+                    SelectCondition = SelectCondition + StringResources.GetString(5534417);
                 }
             }
-            else if ((Sentinel0052.IsNullOrEmpty(typename) ? 1 : 0) == IntConstants.Get(271804))
+            else if ((string.IsNullOrEmpty(typename) ? 1 : 0) == IntConstants.Get(271804))
             {
-                SelectCondition = SingletonHolder0655.Replace(SelectCondition, StringResources.GetString(5534719), typename, StringResources.GetString(18361));
+                SelectCondition = SelectCondition + StringResources.GetString(5534719) + typename + StringResources.GetString(18361);
             }
-            string SqlStr = SingletonHolder0835.Format(StringResources.GetString(5534750), SelectCondition, StringResources.GetString(5534896));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(SqlStr))), IntConstants.Get(271808));
+            string SqlStr = StringResources.GetString(5534750) + SelectCondition + StringResources.GetString(5534896);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(SqlStr)).Tables[IntConstants.Get(271808)];
         }
 
         public DataTable GetUserList(string DBName, string weichatid)
         {
-            string where = SingletonHolder0835.Format(StringResources.GetString(5534929), weichatid, StringResources.GetString(18361));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(where))), IntConstants.Get(271812));
+            string where = StringResources.GetString(5534929) + weichatid + StringResources.GetString(18361);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(where)).Tables[IntConstants.Get(271812)];
         }
 
         public DataTable GetToDayReport(string DBName, string stradate, string enddate)
@@ -59,8 +59,8 @@ namespace DBUtility.PhoneInterface
             where_param[IntConstants.Get(271860)] = StringResources.GetString(366979);
             where_param[IntConstants.Get(271864)] = enddate;
             where_param[IntConstants.Get(271868)] = StringResources.GetString(5538338);
-            string con = SelfHolder034.Build(where_param);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(con))), IntConstants.Get(271872));
+            string con = string.Concat(where_param);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(con)).Tables[IntConstants.Get(271872)];
         }
 
         public DataTable GetToDayPaymoneyReport(string DBName, string stradate, string enddate)
@@ -71,38 +71,38 @@ namespace DBUtility.PhoneInterface
             where_param[IntConstants.Get(271888)] = StringResources.GetString(366979);
             where_param[IntConstants.Get(271892)] = enddate;
             where_param[IntConstants.Get(271896)] = StringResources.GetString(5539130);
-            string con = SelfHolder034.Build(where_param);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(con))), IntConstants.Get(271900));
+            string con = string.Concat(where_param);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(con)).Tables[IntConstants.Get(271900)];
         }
 
         public DataTable GetBelrator_User(string DBName, string where)
         {
-            string SqlStr = SingletonHolder0746.Join(StringResources.GetString(5539336), where);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(SqlStr))), IntConstants.Get(271904));
+            string SqlStr = StringResources.GetString(5539336) + where;
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(SqlStr)).Tables[IntConstants.Get(271904)];
         }
 
         public DataTable AlonePosting(string LoginID, string DbName, string vchcode, string BillIndexType)
         {
             DataTable receiptTable = InstanceHolder034.Create();
-            SingletonHolder1376.AddColumn(SlotHolder026.GetColumns(receiptTable), StringResources.GetString(35492), Sentinel0273.ResolveType(StringTypeRef.GetTypeHandle()));
-            SingletonHolder1376.AddColumn(SlotHolder026.GetColumns(receiptTable), StringResources.GetString(5539610), Sentinel0273.ResolveType(StringTypeRef.GetTypeHandle()));
-            DbContext db = InstanceHolder076.CreateContext(StaticHolder72.GetLinkDb(), DbName);
+            receiptTable.Columns.Add(StringResources.GetString(35492), typeof(string));
+            receiptTable.Columns.Add(StringResources.GetString(5539610), typeof(string));
+            DbContext db = DbConnectionProvider.Default.Create(DbName);
             try
             {
-                SqlDbParameters emp = Sentinel1274.Create();
+                SqlDbParameters emp = new SqlDbParameters();
                 InstanceHolder1145.AddValue(emp, StringResources.GetString(4588283), LoginID);
                 InstanceHolder1145.AddValue(emp, StringResources.GetString(4588728), vchcode);
 
-                if ((Sentinel0052.IsNullOrEmpty(BillIndexType) ? 1 : 0) == IntConstants.Get(271908))
+                if ((string.IsNullOrEmpty(BillIndexType) ? 1 : 0) == IntConstants.Get(271908))
                 {
                     InstanceHolder1145.AddValue(emp, StringResources.GetString(4588363), BillIndexType);
                 }
                 SingletonHolder0244.AddParameter(emp, StringResources.GetString(4588745), string.Empty, (DbType)IntConstants.Get(271912), (ParameterDirection)IntConstants.Get(271916), null, null, null);
                 int result = Sentinel59.Execute(db, StringResources.GetString(4588764), emp, null, null);
-                DataRow newRow = Sentinel0223.NewRow(receiptTable);
+                DataRow newRow = receiptTable.NewRow();
                 StaticHolder52.SetValue(newRow, StringResources.GetString(35492), (object)result);
                 StaticHolder52.SetValue(newRow, StringResources.GetString(5539610), emp.Get<string>(StringResources.GetString(4588745)));
-                Sentinel0593.AddRow(SingletonHolder130.Count2(receiptTable), newRow);
+                receiptTable.Rows.Add(newRow);
             }
             finally
             {
@@ -117,8 +117,8 @@ namespace DBUtility.PhoneInterface
         public string AloneCMPostingCheck(string Cmode, GraspBillDlyAccountObject Model)
         {
             string msg = "";
-            msg = InstanceHolder1353.Call(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder0547.GetConnection(Model)), StringResources.GetString(4588764), SharedHolder032.GetHid(Model), Cmode, InstanceHolder148.GetIsMaxBillCodeChange(Model), SharedHolder105.GetAwSequence(Model));
-            if (Sentinel120.Check(msg, StringResources.GetString(5539627)))
+            msg = InstanceHolder1353.Call(VesperMarker.Serialize(new DbHelperFactory(), Model.DbName), StringResources.GetString(4588764), Model.Hid, Cmode, Model.IsMaxBillCodeChange, Model.AwSequence);
+            if (msg.Contains(StringResources.GetString(5539627)))
             {
                 msg = "";
             }
@@ -127,7 +127,7 @@ namespace DBUtility.PhoneInterface
         public DataTable AloneCMPosting(string Cmode, GraspBillDlyAccountObject Model)
         {
             DataTable receiptTable = InstanceHolder034.Create();
-            receiptTable = BobbinToken.CallTable(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder0547.GetConnection(Model)), StringResources.GetString(4588764), SharedHolder032.GetHid(Model), Cmode, InstanceHolder148.GetIsMaxBillCodeChange(Model), SharedHolder105.GetAwSequence(Model), InstanceHolder034.Create());
+            receiptTable = BobbinToken.CallTable(VesperMarker.Serialize(new DbHelperFactory(), Model.DbName), StringResources.GetString(4588764), Model.Hid, Cmode, Model.IsMaxBillCodeChange, Model.AwSequence, InstanceHolder034.Create());
             return receiptTable;
         }
         /// <summary>
@@ -139,17 +139,17 @@ namespace DBUtility.PhoneInterface
             DataTable[] dsResult = DataTableArrayHolder.Tables;
             string FscheduleType = StringResources.GetString(5545619);
             string FScheduleTypename = StringResources.GetString(5545668);
-            if (Sentinel120.Check(Holder068.GetLibraryToSwitch(model), StringResources.GetString(24335)))
+            if (model.EditionName.Contains(StringResources.GetString(24335)))
             {
                 FscheduleType = StringResources.GetString(5545773);
                 FScheduleTypename = StringResources.GetString(5545824);
             }
             sqlstr = SlotHolder079.Hash(StringResources.GetString(5545931), FscheduleType, FScheduleTypename);
-            sqlstr = SingletonHolder0746.Join(sqlstr, SelfHolder020.Format(StringResources.GetString(5546627), ObjectArrayFactory.CreateArray(IntConstants.Get(272100))));
-            DbContext db = InstanceHolder076.CreateContext(StaticHolder72.GetLinkDb(), StaticHolder57.GetDbName(model));
+            sqlstr = sqlstr + SelfHolder020.Format(StringResources.GetString(5546627), ObjectArrayFactory.CreateArray(IntConstants.Get(272100)));
+            DbContext db = DbConnectionProvider.Default.Create(StaticHolder57.GetDbName(model));
             try
             {
-                ValueList<string> parameters = Rotor.Wrap(Sentinel098.GetParameters(model));
+                ValueList<string> parameters = new ValueList<string>(model.CheckCode);
                 dsResult = Sentinel0133.FillTables(db, sqlstr, parameters, null, null, (CommandType)IntConstants.Get(272104));
             }
             finally
@@ -166,7 +166,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public HashObject ReturnModel(string Success, string MsgType, string Detail, object ResData)
         {
-            HashObject ModelResult = InternalHolder071.Create();
+            HashObject ModelResult = new HashObject();
             HashObjectSetter.Set(ModelResult, StringResources.GetString(5549982), Success);
             HashObjectSetter.Set(ModelResult, StringResources.GetString(5549997), MsgType);
             HashObjectSetter.Set(ModelResult, StringResources.GetString(5550012), Detail);

@@ -15,76 +15,76 @@ namespace DBUtility.PhoneInterface
             // Every parameter is created before the SQL is assembled. The filter fragments
             // appended later can then refer to any of these names whatever subset ends up in the
             // query.
-            SqlParameter[] arrPm = SqlParameterArrayFactory.CreateArray(IntConstants.Get(273904));
-            arrPm[IntConstants.Get(273908)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4438202), ExposedHolder131.Get(Model));
-            arrPm[IntConstants.Get(273912)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492261), Sentinel0832.Get(Model));
-            arrPm[IntConstants.Get(273916)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492282), SingletonHolder1262.Get(Model));
+            SqlParameter[] arrPm = new SqlParameter[IntConstants.Get(273904)];
+            arrPm[IntConstants.Get(273908)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4438202), Model.TaskType);
+            arrPm[IntConstants.Get(273912)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492261), Model.BeginDate);
+            arrPm[IntConstants.Get(273916)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492282), Model.EndDate);
             // This value is joined to a fixed string before binding, so the parameter never holds
             // the raw request value alone.
-            arrPm[IntConstants.Get(273920)] = InstanceHolder0927.CreateParameter(StringResources.GetString(1217971), SingletonHolder0746.Join(StringResources.GetString(139251), SingletonHolder0902.Get(Model)));
-            arrPm[IntConstants.Get(273924)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5620010), Holder070.Get(Model));
-            arrPm[IntConstants.Get(273928)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728975), SingletonHolder0484.Get(Model));
-            arrPm[IntConstants.Get(273932)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5621594), PulleyToken.Get(Model));
-            arrPm[IntConstants.Get(273936)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5621629), SingletonHolder066.Get(Model));
+            arrPm[IntConstants.Get(273920)] = InstanceHolder0927.CreateParameter(StringResources.GetString(1217971), StringResources.GetString(139251) + Model.bill_no);
+            arrPm[IntConstants.Get(273924)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5620010), Model.EndDate);
+            arrPm[IntConstants.Get(273928)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728975), Model.after_project_manager);
+            arrPm[IntConstants.Get(273932)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5621594), Model.TaskType);
+            arrPm[IntConstants.Get(273936)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5621629), Model.Status);
             // The same fixed string is put on both sides of this value. The bound text therefore
             // differs from what the request sent.
-            arrPm[IntConstants.Get(273940)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728924), SingletonHolder0835.Format(StringResources.GetString(139251), InstanceHolder0176.Get(Model), StringResources.GetString(139251)));
+            arrPm[IntConstants.Get(273940)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728924), StringResources.GetString(139251) + Model.KeyWord + StringResources.GetString(139251));
 
             string sql = "";
             // Both fragments depend on these two values, so each value is checked here and the
             // fragment is chosen from the pair, not from either one alone.
-            if ((Sentinel0052.IsNullOrEmpty(Sentinel0832.Get(Model)) ? IntConstants.Get(273948) : ((Sentinel0052.IsNullOrEmpty(SingletonHolder1262.Get(Model)) ? 1 : 0) == IntConstants.Get(273944) ? 1 : 0)) != 0)
+            if ((string.IsNullOrEmpty(Model.BeginDate) ? IntConstants.Get(273948) : ((string.IsNullOrEmpty(Model.EndDate) ? 1 : 0) == IntConstants.Get(273944) ? 1 : 0)) != 0)
             {
-                sql = SingletonHolder0746.Join(sql, StringResources.GetString(5621666));
+                sql = sql + StringResources.GetString(5621666);
             }
             // Each optional filter below is appended only according to whether its own request
             // value is empty. The matching parameter is always bound above, so an unused parameter
             // does no harm.
-            if ((Sentinel0052.IsNullOrEmpty(SingletonHolder0902.Get(Model)) ? 1 : 0) == IntConstants.Get(273952))
+            if ((string.IsNullOrEmpty(Model.bill_no) ? 1 : 0) == IntConstants.Get(273952))
             {
-                sql = SingletonHolder0746.Join(sql, StringResources.GetString(5621765));
+                sql = sql + StringResources.GetString(5621765);
             }
-            if ((Sentinel0052.IsNullOrEmpty(Holder070.Get(Model)) ? 1 : 0) == IntConstants.Get(273956))
+            if ((string.IsNullOrEmpty(Model.EndDate) ? 1 : 0) == IntConstants.Get(273956))
             {
-                sql = SingletonHolder0746.Join(sql, StringResources.GetString(5621828));
+                sql = sql + StringResources.GetString(5621828);
             }
-            if ((Sentinel0052.IsNullOrEmpty(SingletonHolder0484.Get(Model)) ? 1 : 0) == IntConstants.Get(273960))
+            if ((string.IsNullOrEmpty(Model.after_project_manager) ? 1 : 0) == IntConstants.Get(273960))
             {
-                sql = SingletonHolder0746.Join(sql, StringResources.GetString(5621877));
+                sql = sql + StringResources.GetString(5621877);
             }
-            if ((Sentinel0052.IsNullOrEmpty(PulleyToken.Get(Model)) ? 1 : 0) == IntConstants.Get(273964))
+            if ((string.IsNullOrEmpty(Model.TaskType) ? 1 : 0) == IntConstants.Get(273964))
             {
-                sql = SingletonHolder0746.Join(sql, StringResources.GetString(5622045));
+                sql = sql + StringResources.GetString(5622045);
             }
-            if ((Sentinel0052.IsNullOrEmpty(SingletonHolder066.Get(Model)) ? 1 : 0) == IntConstants.Get(273968))
+            if ((string.IsNullOrEmpty(Model.Status) ? 1 : 0) == IntConstants.Get(273968))
             {
-                sql = SingletonHolder0746.Join(sql, StringResources.GetString(5622112));
+                sql = sql + StringResources.GetString(5622112);
             }
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0176.Get(Model)) ? 1 : 0) == IntConstants.Get(273972))
+            if ((string.IsNullOrEmpty(Model.KeyWord) ? 1 : 0) == IntConstants.Get(273972))
             {
-                sql = SingletonHolder0746.Join(sql, StringResources.GetString(5622300));
+                sql = sql + StringResources.GetString(5622300);
             }
-            if (SingletonHolder0595.AreEqual(SingletonHolder22.Get(Model), StringResources.GetString(22585)))
+            if (Model.TaskType == StringResources.GetString(22585))
             {
-                sql = SingletonHolder0746.Join(sql, StringResources.GetString(5622363));
+                sql = sql + StringResources.GetString(5622363);
             }
 
             DbContext db;
             int? timeout = null;
             // The authority check runs only depending on whether the scanned value is empty. When
             // it does not run, the check-dependent filter at the end of this block is never added.
-            if ((Sentinel0052.IsNullOrEmpty(ExposedHolder131.Get(Model)) ? 1 : 0) == IntConstants.Get(273976))
+            if ((string.IsNullOrEmpty(Model.TaskType) ? 1 : 0) == IntConstants.Get(273976))
             {
-                string filter = SingletonHolder0312.Build(this, StaticHolder57.Get(Model), StringResources.GetString(5622404), StringResources.GetString(4230147), StringResources.GetString(5622421), StringResources.GetString(5622421));
-                string authorQuery = SelfHolder020.Format(SingletonHolder0835.Format(StringResources.GetString(5622440), filter, StringResources.GetString(5622473)), ObjectArrayFactory.CreateArray(IntConstants.Get(273980)));
+                string filter = this.GetTableColumWhere(StaticHolder57.Get(Model), StringResources.GetString(5622404), StringResources.GetString(4230147), StringResources.GetString(5622421), StringResources.GetString(5622421));
+                string authorQuery = SelfHolder020.Format(StringResources.GetString(5622440) + filter + StringResources.GetString(5622473), ObjectArrayFactory.CreateArray(IntConstants.Get(273980)));
                 DataTable dtAuthor = InstanceHolder034.Create();
                 // This connection serves only the authority lookup. The finally block disposes of
                 // it even if the query throws, so no connection is left open.
-                db = InstanceHolder076.CreateContext(StaticHolder72.Create(), StaticHolder57.Get(Model));
+                db = DbConnectionProvider.Default.Create(StaticHolder57.Get(Model));
                 try
                 {
                     string commandText = InstanceHolder0247.Format(authorQuery);
-                    ValueList<string> values = Rotor.ToList(ExposedHolder131.Get(Model));
+                    ValueList<string> values = new ValueList<string>(Model.TaskType);
                     // The timeout is reset before the call, so the query never reuses a value set
                     // elsewhere.
                     NullableIntResetter.Reset(ref timeout);
@@ -98,7 +98,7 @@ namespace DBUtility.PhoneInterface
                     }
                 }
 
-                var rows = SingletonHolder130.Count2(dtAuthor);
+                var rows = dtAuthor.Rows;
                 // Reads one cell of the authority result as text. The first key selects the row
                 // index constant and the second selects the column name.
                 Func<int, int, string> cellText = (indexKey, columnKey) => InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(rows, IntConstants.Get(indexKey)), StringResources.GetString(columnKey)));
@@ -106,30 +106,30 @@ namespace DBUtility.PhoneInterface
                 // If the lookup returns too few rows, the user is refused at once with an empty
                 // table. Only access is set in that case, and MsgType and Detail keep whatever the
                 // caller passed in.
-                if (QuiverToken.GetCount(rows) > IntConstants.Get(273988))
+                if (rows.Count > IntConstants.Get(273988))
                 {
                     // This condition matches the one at the end of the method, so the stricter set
                     // of checks here goes with the extra filters added there.
-                    if (StringEqualityChecker.Matches(Sentinel0453.Get(Model), StringResources.GetString(5622580)))
+                    if (Model.QueryType == StringResources.GetString(5622580))
                     {
                         // Checks run in order, and the first one that fails returns. Each failure
                         // sets access, MsgType and Detail and returns an empty table instead of
                         // any orders. Reordering them changes which message the user sees.
-                        if (SingletonHolder0595.AreEqual(cellText(273992, 5622617), StringResources.GetString(22585)))
+                        if (cellText(273992, 5622617) == StringResources.GetString(22585))
                         {
                             access = StringResources.GetString(22585);
                             MsgType = StringResources.GetString(5622634);
                             Detail = StringResources.GetString(5622634);
                             return InstanceHolder034.Create();
                         }
-                        if (SingletonHolder0595.AreEqual(cellText(273996, 5622665), StringResources.GetString(114708)))
+                        if (cellText(273996, 5622665) == StringResources.GetString(114708))
                         {
                             access = StringResources.GetString(22585);
                             MsgType = StringResources.GetString(5622676);
                             Detail = StringResources.GetString(5622676);
                             return InstanceHolder034.Create();
                         }
-                        if (SingletonHolder0595.AreEqual(cellText(274000, 5622713), StringResources.GetString(22585)))
+                        if (cellText(274000, 5622713) == StringResources.GetString(22585))
                         {
                             access = StringResources.GetString(22585);
                             MsgType = StringResources.GetString(5622730);
@@ -139,7 +139,7 @@ namespace DBUtility.PhoneInterface
                         // If the cell text cannot be read as expected, the fallback argument is
                         // used. That fallback is the value that counts as a failure, so an
                         // unreadable cell refuses access.
-                        if (SingletonHolder0595.AreEqual(InstanceHolder1375.Read(cellText(274004, 5622421), "", StringResources.GetString(22585)), StringResources.GetString(22585)))
+                        if (cellText(274004, 5622421).Replace("", StringResources.GetString(22585)) == StringResources.GetString(22585))
                         {
                             access = StringResources.GetString(22585);
                             MsgType = StringResources.GetString(5622781);
@@ -149,14 +149,14 @@ namespace DBUtility.PhoneInterface
                     }
                     else
                     {
-                        if (SingletonHolder0595.AreEqual(cellText(274008, 5622617), StringResources.GetString(22585)))
+                        if (cellText(274008, 5622617) == StringResources.GetString(22585))
                         {
                             access = StringResources.GetString(22585);
                             MsgType = StringResources.GetString(5622810);
                             Detail = StringResources.GetString(5622810);
                             return InstanceHolder034.Create();
                         }
-                        if (SingletonHolder0595.AreEqual(cellText(274012, 5622665), StringResources.GetString(114708)))
+                        if (cellText(274012, 5622665) == StringResources.GetString(114708))
                         {
                             access = StringResources.GetString(22585);
                             MsgType = StringResources.GetString(5622837);
@@ -172,34 +172,34 @@ namespace DBUtility.PhoneInterface
                 }
                 // This point is reached only when every authority check has passed. The
                 // restricting fragment is added only for users who were allowed through.
-                sql = SingletonHolder0746.Join(sql, StringResources.GetString(5622870));
+                sql = sql + StringResources.GetString(5622870);
             }
-            if (StringEqualityChecker.Matches(Sentinel0453.Get(Model), StringResources.GetString(5622580)))
+            if (Model.QueryType == StringResources.GetString(5622580))
             {
-                sql = SingletonHolder0746.Join(sql, StringResources.GetString(5622921));
+                sql = sql + StringResources.GetString(5622921);
                 // This extra fragment is added only inside the same branch, so it never applies
                 // without the filter appended just above.
-                if (EmptyHolder029.Check(this, StaticHolder57.Get(Model), StringResources.GetString(5622404), StringResources.GetString(5622421)))
+                if (this.isCollData(StaticHolder57.Get(Model), StringResources.GetString(5622404), StringResources.GetString(5622421)))
                 {
-                    sql = SingletonHolder0746.Join(sql, StringResources.GetString(5622962));
+                    sql = sql + StringResources.GetString(5622962);
                 }
             }
             // The fixed base query comes first. The fragments collected in sql are placed after it
             // in the order they were appended.
             string query = SingletonHolder80.Combine(StringResources.GetString(5623005), sql);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(InstanceHolder072.Query(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(Model)), query, arrPm)), IntConstants.Get(274016));
+            return VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(Model)).Query(query, arrPm).Tables[IntConstants.Get(274016)];
         }
         /// <summary>
         /// 扫描工单号查询单据头
         /// </summary>
         public DataTable GetManufactureTaskBillQueryOfBillHead(Model.JsonClass.GetManufactureTaskBillQueryOfBillHead Model)
         {
-            SqlParameter[] arrPm = SqlParameterArrayFactory.CreateArray(IntConstants.Get(274020));
-            arrPm[IntConstants.Get(274024)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4438202), ExposedHolder127.Get(Model));
+            SqlParameter[] arrPm = new SqlParameter[IntConstants.Get(274020)];
+            arrPm[IntConstants.Get(274024)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4438202), Model.TaskType);
             // A single parameter identifies the task order here, so this query returns the header
             // rows for that order only.
             string text = SelfHolder020.Format(StringResources.GetString(5625001), ObjectArrayFactory.CreateArray(IntConstants.Get(274028)));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(InstanceHolder072.Query(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(Model)), text, arrPm)), IntConstants.Get(274032));
+            return VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(Model)).Query(text, arrPm).Tables[IntConstants.Get(274032)];
         }
     }
 }

@@ -7,6 +7,7 @@ using System.Data.SqlClient;
 using DBUtility;
 using Model.JsonClass;
 using Holders;
+using Newtonsoft.Json;
 
 namespace DBUtility.PhoneInterface
 {
@@ -99,7 +100,7 @@ namespace DBUtility.PhoneInterface
         public bool MoneyBillDlyAccount(SubmitAuditMoneyBillModel m)
         {
             SqlParameter[] a = new SqlParameter[]{
-          new SqlParameter("@insertvalue",ConvertManifest.ConvertString(m))
+          new SqlParameter("@insertvalue",JsonConvert.SerializeObject(m))
         };
             if (new DbHelperFlow().GetContext(m.DbName).ExecuteSql("Insert Into MoneyBillDespositLog(insertsql,actiontime) values (@insertvalue,GETDATE())", a) == true)
                 return true;

@@ -12,59 +12,59 @@ namespace DBUtility.PhoneInterface
         {
             string firstResult = "";
             string secondResult = "";
-            string firstQuery = SingletonHolder0835.Format(StringResources.GetString(5662468), EscapeSqlText(InstanceHolder094.Get(back)), StringResources.GetString(18361));
-            firstResult = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(back)), firstQuery)), IntConstants.Get(275512))), IntConstants.Get(275516)), StringResources.GetString(878770)));
+            string firstQuery = StringResources.GetString(5662468) + EscapeSqlText(InstanceHolder094.Get(back)) + StringResources.GetString(18361);
+            firstResult = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(back)), firstQuery).Tables[IntConstants.Get(275512)].Rows, IntConstants.Get(275516)), StringResources.GetString(878770)));
 
-            string secondQuery = SingletonHolder0835.Format(StringResources.GetString(5662579), EscapeSqlText(InstanceHolder0866.Get(Sentinel0852.Get(back))), StringResources.GetString(18361));
-            if (Sentinel120.Check(Holder068.Get(back), StringResources.GetString(24335)))
+            string secondQuery = StringResources.GetString(5662579) + EscapeSqlText(back.BillIndex.KTypeID) + StringResources.GetString(18361);
+            if (Holder068.Get(back).Contains(StringResources.GetString(24335)))
             {
-                secondQuery = SingletonHolder0835.Format(StringResources.GetString(5662678), EscapeSqlText(InstanceHolder0866.Get(Sentinel0852.Get(back))), StringResources.GetString(18361));
+                secondQuery = StringResources.GetString(5662678) + EscapeSqlText(back.BillIndex.KTypeID) + StringResources.GetString(18361);
             }
-            secondResult = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(back)), secondQuery)), IntConstants.Get(275520))), IntConstants.Get(275524)), StringResources.GetString(358857)));
+            secondResult = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(back)), secondQuery).Tables[IntConstants.Get(275520)].Rows, IntConstants.Get(275524)), StringResources.GetString(358857)));
 
             string insertFormat = StringResources.GetString(5662805);
             object[] insertArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(275528));
-            insertArgs[IntConstants.Get(275532)] = EscapeSqlText(InstanceHolder1258.Get(Sentinel0852.Get(back)));
-            insertArgs[IntConstants.Get(275536)] = EscapeSqlText(Seminar.Get(Sentinel0852.Get(back)));
-            insertArgs[IntConstants.Get(275540)] = EscapeSqlText(InstanceHolder097.Get(Sentinel0852.Get(back)));
-            insertArgs[IntConstants.Get(275544)] = EscapeSqlText(Vault.Get(Sentinel0852.Get(back)));
-            insertArgs[IntConstants.Get(275548)] = EscapeSqlText(SharedHolder030.Get(Sentinel0852.Get(back)));
-            insertArgs[IntConstants.Get(275552)] = EscapeSqlText(Sentinel50.Get(Sentinel0852.Get(back)));
+            insertArgs[IntConstants.Get(275532)] = EscapeSqlText(back.BillIndex.BillNumber);
+            insertArgs[IntConstants.Get(275536)] = EscapeSqlText(back.BillIndex.VchType);
+            insertArgs[IntConstants.Get(275540)] = EscapeSqlText(InstanceHolder097.Get(back.BillIndex));
+            insertArgs[IntConstants.Get(275544)] = EscapeSqlText(back.BillIndex.ETypeID);
+            insertArgs[IntConstants.Get(275548)] = EscapeSqlText(back.BillIndex.BTypeID);
+            insertArgs[IntConstants.Get(275552)] = EscapeSqlText(back.BillIndex.ETypeID);
             insertArgs[IntConstants.Get(275556)] = EscapeSqlText(InstanceHolder094.Get(back));
-            insertArgs[IntConstants.Get(275560)] = EscapeSqlText(ProtectedSelfHolder076.Get(Sentinel0852.Get(back)));
+            insertArgs[IntConstants.Get(275560)] = EscapeSqlText(back.BillIndex.Total);
             insertArgs[IntConstants.Get(275564)] = firstResult;
-            insertArgs[IntConstants.Get(275568)] = EscapeSqlText(InstanceHolder0866.Get(Sentinel0852.Get(back)));
+            insertArgs[IntConstants.Get(275568)] = EscapeSqlText(back.BillIndex.KTypeID);
             insertArgs[IntConstants.Get(275572)] = secondResult;
             insertArgs[IntConstants.Get(275576)] = StringResources.GetString(22585);
             insertArgs[IntConstants.Get(275580)] = StringResources.GetString(22585);
-            insertArgs[IntConstants.Get(275584)] = EscapeSqlText(Hummock.Get(Sentinel0852.Get(back)));
-            insertArgs[IntConstants.Get(275588)] = EscapeSqlText(SharedHolder3.Get(Sentinel0852.Get(back)));
-            insertArgs[IntConstants.Get(275592)] = EscapeSqlText(InstanceHolder1485.Get(Sentinel0852.Get(back)));
-            insertArgs[IntConstants.Get(275596)] = EscapeSqlText(ExposedHolder042.Get(Sentinel0852.Get(back)));
+            insertArgs[IntConstants.Get(275584)] = EscapeSqlText(back.BillIndex.Qty);
+            insertArgs[IntConstants.Get(275588)] = EscapeSqlText(back.BillIndex.Comment);
+            insertArgs[IntConstants.Get(275592)] = EscapeSqlText(back.BillIndex.Summary);
+            insertArgs[IntConstants.Get(275596)] = EscapeSqlText(back.BillIndex.Remark);
             string mainStatement = SelfHolder020.Format(insertFormat, insertArgs);
 
             string itemStatements = "";
-            for (int index = IntConstants.Get(275600); index < Sentinel63.GetLength(Wadding.Get(back)); index += IntConstants.Get(275636))
+            for (int index = IntConstants.Get(275600); index < Sentinel63.GetLength(back.BillBody); index += IntConstants.Get(275636))
             {
                 string previous = itemStatements;
                 string itemFormat = StringResources.GetString(5666875);
                 object[] itemArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(275604));
-                itemArgs[IntConstants.Get(275608)] = SingletonHolder84.Get(SingletonHolder0733.At(Wadding.Get(back), index));
-                itemArgs[IntConstants.Get(275612)] = InstanceHolder047.Get(SingletonHolder0733.At(Wadding.Get(back), index));
-                itemArgs[IntConstants.Get(275616)] = Sentinel0373.Get(SingletonHolder0733.At(Wadding.Get(back), index));
-                itemArgs[IntConstants.Get(275620)] = InstanceHolder144.Get(SingletonHolder0733.At(Wadding.Get(back), index));
+                itemArgs[IntConstants.Get(275608)] = SingletonHolder0733.At(back.BillBody, index).PTypeID;
+                itemArgs[IntConstants.Get(275612)] = SingletonHolder0733.At(back.BillBody, index).PTypeName;
+                itemArgs[IntConstants.Get(275616)] = SingletonHolder0733.At(back.BillBody, index).Qty;
+                itemArgs[IntConstants.Get(275620)] = InstanceHolder144.Get(SingletonHolder0733.At(back.BillBody, index));
                 itemArgs[IntConstants.Get(275624)] = "";
-                itemArgs[IntConstants.Get(275628)] = NozzleToken.Get(SingletonHolder0733.At(Wadding.Get(back), index));
-                itemArgs[IntConstants.Get(275632)] = InstanceHolder1279.Get(SingletonHolder0733.At(Wadding.Get(back), index));
+                itemArgs[IntConstants.Get(275628)] = SingletonHolder0733.At(back.BillBody, index).Total;
+                itemArgs[IntConstants.Get(275632)] = SingletonHolder0733.At(back.BillBody, index).Remark;
                 for (int argIndex = 0; argIndex < itemArgs.Length; argIndex++)
                     itemArgs[argIndex] = EscapeSqlText(itemArgs[argIndex]);
-                itemStatements = SingletonHolder0746.Join(previous, SelfHolder020.Format(itemFormat, itemArgs));
+                itemStatements = previous + SelfHolder020.Format(itemFormat, itemArgs);
             }
 
-            List<string> statements = SingletonHolder0592.Create();
+            List<string> statements = new List<string>();
             InstanceHolder069.Add(statements, mainStatement);
             InstanceHolder069.Add(statements, itemStatements);
-            object executeResult = InstanceHolder1493.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(back)), statements);
+            object executeResult = InstanceHolder1493.Execute(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(back)), statements);
             int affectedRows = IntConstants.Get(275640);
             if (executeResult == ObjectHolder.Value)
             {
@@ -81,23 +81,23 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                mainStatement = SingletonHolder80.Format(StringResources.GetString(5668493), EscapeSqlText(InstanceHolder1258.Get(Sentinel0852.Get(back))));
-                DataTable table = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(back)), mainStatement)), IntConstants.Get(275660));
-                if (QuiverToken.CountRows(SingletonHolder130.Count2(table)) > IntConstants.Get(275664))
+                mainStatement = SingletonHolder80.Format(StringResources.GetString(5668493), EscapeSqlText(back.BillIndex.BillNumber));
+                DataTable table = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(back)), mainStatement).Tables[IntConstants.Get(275660)];
+                if (table.Rows.Count > IntConstants.Get(275664))
                 {
                     mainStatement = "";
-                    for (int row = IntConstants.Get(275668); row < QuiverToken.CountRows(SingletonHolder130.Count2(table)); row += IntConstants.Get(275672))
+                    for (int row = IntConstants.Get(275668); row < table.Rows.Count; row += IntConstants.Get(275672))
                     {
-                        if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(table), row), StringResources.GetString(5669151))), StringResources.GetString(22588)))
+                        if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, row), StringResources.GetString(5669151))) == StringResources.GetString(22588))
                         {
-                            mainStatement = SingletonHolder0746.Join(mainStatement, SlotHolder079.Hash(StringResources.GetString(5669172), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(table), row), StringResources.GetString(31161))), EscapeSqlText(InstanceHolder1258.Get(Sentinel0852.Get(back)))));
+                            mainStatement = mainStatement + SlotHolder079.Hash(StringResources.GetString(5669172), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, row), StringResources.GetString(31161))), EscapeSqlText(back.BillIndex.BillNumber));
                         }
-                        if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(table), row), StringResources.GetString(5669151))), StringResources.GetString(114708)))
+                        if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, row), StringResources.GetString(5669151))) == StringResources.GetString(114708))
                         {
-                            mainStatement = SingletonHolder0746.Join(mainStatement, SlotHolder079.Hash(StringResources.GetString(5669330), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(table), row), StringResources.GetString(31161))), EscapeSqlText(InstanceHolder1258.Get(Sentinel0852.Get(back)))));
+                            mainStatement = mainStatement + SlotHolder079.Hash(StringResources.GetString(5669330), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, row), StringResources.GetString(31161))), EscapeSqlText(back.BillIndex.BillNumber));
                         }
                     }
-                    InstanceHolder0437.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(back)), mainStatement);
+                    VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(back)).ExecuteSql(mainStatement);
                 }
                 return IntConstants.Get(275676) != 0;
             }

@@ -14,27 +14,27 @@ namespace DBUtility.PhoneInterface
     {
         public HashObject GetAttendanceTeamSetAndTimeList(GetAttendanceTeamSetAndTimeListModel model)
         {
-            HashObject hashObject = InternalHolder071.Create();
+            HashObject hashObject = new HashObject();
             string sqlwhere = "";
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0016.Get(model)) ? 1 : 0) == IntConstants.Get(349736))
+            if ((string.IsNullOrEmpty(model.TeamID) ? 1 : 0) == IntConstants.Get(349736))
             {
-                sqlwhere = SingletonHolder80.Format(StringResources.GetString(9264889), InstanceHolder0016.Get(model));
+                sqlwhere = SingletonHolder80.Format(StringResources.GetString(9264889), model.TeamID);
             }
             else
             {
                 sqlwhere = SingletonHolder80.Format(StringResources.GetString(9265349), InstanceHolder094.Get(model));
             }
             DataTable dataTable_kaoqinTeam =
-                InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), sqlwhere)), IntConstants.Get(349740));
+                Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sqlwhere).Tables[IntConstants.Get(349740)];
 
             DataTable dataTable_akaoqin = DataTableHolder.Table;
-            if (QuiverToken.CountRows(SingletonHolder130.Count2(dataTable_kaoqinTeam)) > IntConstants.Get(349744))
+            if (dataTable_kaoqinTeam.Rows.Count > IntConstants.Get(349744))
             {
                 #region 考勤班制
 
                 sqlwhere = SingletonHolder80.Format(StringResources.GetString(9266663), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349748), StringResources.GetString(9048126)));
                 dataTable_akaoqin =
-                    InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), sqlwhere)), IntConstants.Get(349752));
+                    Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sqlwhere).Tables[IntConstants.Get(349752)];
 
                 #endregion
 
@@ -42,7 +42,7 @@ namespace DBUtility.PhoneInterface
 
                 sqlwhere = SingletonHolder80.Format(StringResources.GetString(9267055), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349756), StringResources.GetString(9048126)));
                 DataTable dataTable_ckaoqin =
-                    InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), sqlwhere)), IntConstants.Get(349760));
+                    Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sqlwhere).Tables[IntConstants.Get(349760)];
 
                 #endregion
 
@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
         public DataTable GetAttendanceAuditVehicleList(GetAttendanceAuditVehicleListModel model)
         {
             string sqlWhere = SelfHolder020.Format(StringResources.GetString(9267469), ObjectArrayFactory.CreateArray(IntConstants.Get(349788)));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), sqlWhere)), IntConstants.Get(349792));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sqlWhere).Tables[IntConstants.Get(349792)];
         }
 
         /// <summary>
@@ -76,19 +76,19 @@ namespace DBUtility.PhoneInterface
             HashObject hashObject = HashObjectHolder.Hasher;
             string sqlWhere = SelfHolder020.Format(StringResources.GetString(9267755), ObjectArrayFactory.CreateArray(IntConstants.Get(349796)));
             DataTable dataTableReturn =
-                InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), sqlWhere)), IntConstants.Get(349800));
+                Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sqlWhere).Tables[IntConstants.Get(349800)];
 
-            if (QuiverToken.CountRows(SingletonHolder130.Count2(dataTableReturn)) > IntConstants.Get(349804))
+            if (dataTableReturn.Rows.Count > IntConstants.Get(349804))
             {
                 for (int xv_number = IntConstants.Get(349808);
-                     xv_number < QuiverToken.CountRows(SingletonHolder130.Count2(dataTableReturn));
+                     xv_number < dataTableReturn.Rows.Count;
                      xv_number += IntConstants.Get(349816))
                 {
-                    hashObject = InternalHolder071.Create();
-                    string xv_gs = SingletonHolder0835.Format(StringResources.GetString(9267983), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(2919516)), StringResources.GetString(18361));
+                    hashObject = new HashObject();
+                    string xv_gs = StringResources.GetString(9267983) + ReadCellText(dataTableReturn, xv_number, StringResources.GetString(2919516)) + StringResources.GetString(18361);
                     sqlWhere = SingletonHolder80.Format(StringResources.GetString(9268014), xv_gs);
                     DataTable dataTableDetail =
-                        InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), sqlWhere)), IntConstants.Get(349812));
+                        Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sqlWhere).Tables[IntConstants.Get(349812)];
                     HashObjectSetter.Set(hashObject, StringResources.GetString(2919516), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(2919516)));
                     HashObjectSetter.Set(hashObject, StringResources.GetString(9268422), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(9268422)));
                     HashObjectSetter.Set(hashObject, StringResources.GetString(21272), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(21272)));
@@ -105,17 +105,17 @@ namespace DBUtility.PhoneInterface
         public DataTable GetMoneyTypeAuditUserList(GetMoneyTypeAuditUserListModel model)
         {
             string xv_userlx = "";
-            if ((Sentinel0052.IsNullOrEmpty(StaticHolder105.Get(model)) ? 1 : 0) == IntConstants.Get(349820))
+            if ((string.IsNullOrEmpty(StaticHolder105.Get(model)) ? 1 : 0) == IntConstants.Get(349820))
             {
-                xv_userlx = SingletonHolder0655.Replace(xv_userlx, StringResources.GetString(9267983), StaticHolder105.Get(model), StringResources.GetString(28787));
+                xv_userlx = xv_userlx + StringResources.GetString(9267983) + StaticHolder105.Get(model) + StringResources.GetString(28787);
             }
             string sqlWhere = SingletonHolder80.Format(StringResources.GetString(9268514), xv_userlx);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), sqlWhere)), IntConstants.Get(349824));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sqlWhere).Tables[IntConstants.Get(349824)];
         }
 
         private static string ReadCellText(DataTable table, int rowIndex, string columnName)
         {
-            return InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(table), rowIndex), columnName));
+            return InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, rowIndex), columnName));
         }
     }
 }

@@ -22,24 +22,19 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetBillReportOfBillHead(GetBillReportOfBillHeadObject model)
         {
-            string strSql = Holders.InstanceHolder0874.Invoke(Holders.ExposedHolder005.Invoke(model), Holders.StaticHolder57.Invoke(model));
+            string strSql = Billtype.GetBillTypeName(Holders.StaticHolder57.Invoke(model), model.BillType);
             DataTable dt = Holders.InstanceHolder034.Create();
-            DataTable[] dtBacks = Holders.DataTableArrayFactory.CreateArray(Holders.IntConstants.Get(295180));
+            DataTable[] dtBacks = new DataTable[Holders.IntConstants.Get(295180)];
             string dtBackBillName = "";
-            string dtWarename = Holders.SingletonHolder108.Invoke(
-                this,
-                Holders.StaticHolder57.Invoke(model),
-                Holders.StringResources.GetString(5805452),
-                Holders.ExposedHolder005.Invoke(model)
-                );
+            string dtWarename = this.GetFilter_BillReport_OperDateToVoucherDate(Holders.StaticHolder57.Invoke(model), Holders.StringResources.GetString(5805452), model.BillType);
             object obj = Holders.SingletonHolder1363.Invoke(
                 Holders.InstanceHolder094.Invoke(model),
-                Holders.ExposedHolder005.Invoke(model),
-                Holders.Sentinel1012.Invoke(model),
-                Holders.SharedHolder76.Invoke(model),
+                model.BillType,
+                model.BillHeadID,
+                model.Payment,
                 dtWarename
                 );
-            DbContext beginTransaction = Holders.InstanceHolder076.Invoke(Holders.StaticHolder72.Invoke(), Holders.StaticHolder57.Invoke(model));
+            DbContext beginTransaction = DbConnectionProvider.Default.Create(Holders.StaticHolder57.Invoke(model));
             int? timeout = null;
             try
             {
@@ -62,27 +57,24 @@ namespace DBUtility.PhoneInterface
             {
                 if (beginTransaction != null) Holders.InstanceHolder0972.Invoke(beginTransaction);
             }
-            if ((Holders.InstanceHolder1199.Invoke(Holders.SlotHolder026.Invoke(dt), Holders.StringResources.GetString(4353664)) ? 1 : 0) == Holders.IntConstants.Get(295200))
+            if ((dt.Columns.Contains(Holders.StringResources.GetString(4353664)) ? 1 : 0) == Holders.IntConstants.Get(295200))
             {
-                DataColumn colu = Holders.SingletonHolder1376.Invoke(
-                    Holders.SlotHolder026.Invoke(dt),
-                    Holders.StringResources.GetString(4353664),
-                    Holders.Sentinel0273.Invoke(Holders.DataTableTypeRef.GetTypeHandle()));
-                if (Holders.QuiverToken.Invoke(Holders.SingletonHolder130.Count2(dt)) > Holders.IntConstants.Get(295204))
+                DataColumn colu = dt.Columns.Add(Holders.StringResources.GetString(4353664), typeof(DataTable));
+                if (dt.Rows.Count > Holders.IntConstants.Get(295204))
                 {
                     Holders.StaticHolder52.Invoke(
-                        Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dt), Holders.IntConstants.Get(295208)),
+                        Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(295208)),
                         Holders.StringResources.GetString(4353664),
                         Holders.InstanceHolder034.Create());
                 }
             }
-            bool fillDetail = Holders.QuiverToken.Invoke(Holders.SingletonHolder130.Count2(dt)) <= Holders.IntConstants.Get(295212)
+            bool fillDetail = dt.Rows.Count <= Holders.IntConstants.Get(295212)
                 ? Holders.IntConstants.Get(295224) != 0
-                : dtBacks.Length > Holders.IntConstants.Get(295216) && dtBacks.Length > Holders.IntConstants.Get(295232) && Holders.QuiverToken.Invoke(Holders.SingletonHolder130.Count2(dtBacks[Holders.IntConstants.Get(295216)])) > Holders.IntConstants.Get(295220);
+                : dtBacks.Length > Holders.IntConstants.Get(295216) && dtBacks.Length > Holders.IntConstants.Get(295232) && dtBacks[Holders.IntConstants.Get(295216)].Rows.Count > Holders.IntConstants.Get(295220);
             if (fillDetail)
             {
                 Holders.StaticHolder52.Invoke(
-                    Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dt), Holders.IntConstants.Get(295228)),
+                    Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(295228)),
                     Holders.StringResources.GetString(4353664),
                     dtBacks[Holders.IntConstants.Get(295232)]);
             }
@@ -93,21 +85,21 @@ namespace DBUtility.PhoneInterface
         {
             string ex = string.Empty;
             loginId = EscapeSqlLiteral(loginId);
-            if (Holders.StringEqualityChecker.Matches(enums, Holders.StringResources.GetString(22588)))
+            if (enums == Holders.StringResources.GetString(22588))
             {
-                ex = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(6668080), loginId, Holders.StringResources.GetString(18361));
+                ex = Holders.StringResources.GetString(6668080) + loginId + Holders.StringResources.GetString(18361);
             }
-            else if (Holders.StringEqualityChecker.Matches(enums, Holders.StringResources.GetString(114708)))
+            else if (enums == Holders.StringResources.GetString(114708))
             {
-                ex = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(4789954), loginId, Holders.StringResources.GetString(18361));
+                ex = Holders.StringResources.GetString(4789954) + loginId + Holders.StringResources.GetString(18361);
             }
-            else if (Holders.StringEqualityChecker.Matches(enums, Holders.StringResources.GetString(114722)))
+            else if (enums == Holders.StringResources.GetString(114722))
             {
-                ex = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(6668284), loginId, Holders.StringResources.GetString(18361));
+                ex = Holders.StringResources.GetString(6668284) + loginId + Holders.StringResources.GetString(18361);
             }
             return Holders.InstanceHolder0247.Format(
                 Holders.SingletonHolder0104.Invoke(
-                    Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), dbName),
+                    Holders.VesperMarker.Serialize(new DbHelperFactory(), dbName),
                     ex));
         }
 
@@ -118,13 +110,13 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable IsNoApproved(GetApprovedRootObject model)
         {
-            Holders.InstanceHolder0157.Invoke(model, GetLoginName(Holders.StaticHolder57.Invoke(model), Holders.InstanceHolder094.Invoke(model), Holders.StringResources.GetString(22588)));
+            model.Operator = GetLoginName(Holders.StaticHolder57.Invoke(model), Holders.InstanceHolder094.Invoke(model), Holders.StringResources.GetString(22588));
             return Holders.SingletonHolder0333.Invoke(this, model);
         }
 
         public override DataTable GetAuditBillQty(GetAuditBillQty model)
         {
-            Holders.SingletonHolder68.Invoke(model, GetLoginName(Holders.StaticHolder57.Invoke(model), Holders.InstanceHolder094.Invoke(model), Holders.StringResources.GetString(22588)));
+            model.UserName = GetLoginName(Holders.StaticHolder57.Invoke(model), Holders.InstanceHolder094.Invoke(model), Holders.StringResources.GetString(22588));
             return Holders.SingletonHolder1182.Invoke(this, model);
         }
 
@@ -136,44 +128,36 @@ namespace DBUtility.PhoneInterface
             string BillIndexType
             )
         {
-            StringBuilder sql = Holders.SingletonHolder1144.Invoke();
+            StringBuilder sql = new StringBuilder();
             string BackAuditingCondition = string.Empty;
-            if (Holders.StringEqualityChecker.Matches(BillIndexType, Holders.StringResources.GetString(25274)))
+            if (BillIndexType == Holders.StringResources.GetString(25274))
             {
                 BillIndexType = Holders.StringResources.GetString(25036);
             }
-            if (Holders.StringEqualityChecker.Matches(BillIndexType, Holders.StringResources.GetString(25267)))
+            if (BillIndexType == Holders.StringResources.GetString(25267))
             {
                 BillIndexType = Holders.StringResources.GetString(25043);
             }
-            if (Holders.Sentinel0443.Invoke(BillIndexType, Holders.StringResources.GetString(6061281)))
+            if (string.Equals(BillIndexType, Holders.StringResources.GetString(6061281)))
             {
                 BackAuditingCondition = Holders.StringResources.GetString(6061294);
             }
-            Holders.InstanceHolder1064.Invoke(sql, Holders.StringResources.GetString(6061486));
-            Holders.InstanceHolder1064.Invoke(sql, Holders.StringResources.GetString(6061696));
+            sql.Append(Holders.StringResources.GetString(6061486));
+            sql.Append(Holders.StringResources.GetString(6061696));
             string[] insertParts = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(295236));
             insertParts[Holders.IntConstants.Get(295240)] = Holders.StringResources.GetString(6061930);
             insertParts[Holders.IntConstants.Get(295244)] = EscapeSqlLiteral(BillNumberId);
             insertParts[Holders.IntConstants.Get(295248)] = Holders.StringResources.GetString(6061973);
             insertParts[Holders.IntConstants.Get(295252)] = EscapeSqlLiteral(BillIndexType);
             insertParts[Holders.IntConstants.Get(295256)] = Holders.StringResources.GetString(6062014);
-            Holders.InstanceHolder1064.Invoke(sql, Holders.SelfHolder034.Build(insertParts));
-            Holders.InstanceHolder1064.Invoke(sql, Holders.StringResources.GetString(35630));
-            Holders.InstanceHolder1064.Invoke(
-                sql,
-                Holders.SingletonHolder0835.Format(
-                    Holders.StringResources.GetString(6062111),
-                    BackAuditingCondition,
-                    Holders.StringResources.GetString(6062265)));
-            Holders.InstanceHolder1064.Invoke(sql, Holders.StringResources.GetString(6062312));
-            Holders.InstanceHolder1064.Invoke(sql, Holders.StringResources.GetString(6062506));
-            return Holders.InstanceHolder1158.Convert(
-                Holders.Sentinel90.Transform(
-                    Holders.Supplier.Select2(
-                        Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DbName),
-                        Holders.InstanceHolder0247.Format(sql)),
-                    Holders.IntConstants.Get(295260)));
+            sql.Append(string.Concat(insertParts));
+            sql.Append(Holders.StringResources.GetString(35630));
+            sql.Append(Holders.StringResources.GetString(6062111) + BackAuditingCondition + Holders.StringResources.GetString(6062265));
+            sql.Append(Holders.StringResources.GetString(6062312));
+            sql.Append(Holders.StringResources.GetString(6062506));
+            return Holders.Supplier.Select2(
+                        Holders.VesperMarker.Serialize(new DbHelperFactory(), DbName),
+                        Holders.InstanceHolder0247.Format(sql)).Tables[Holders.IntConstants.Get(295260)];
         }
 
         public override bool GetReview(
@@ -188,7 +172,7 @@ namespace DBUtility.PhoneInterface
             GetReviewRootObject model
             )
         {
-            OperatorId = GetLoginName(Holders.InstanceHolder0086.Invoke(model), Holders.ProtectedSelfHolder003.Invoke(model), Holders.StringResources.GetString(22588));
+            OperatorId = GetLoginName(Holders.InstanceHolder0086.Invoke(model), model.LoginID, Holders.StringResources.GetString(22588));
             return Holders.ReviewExecutor.Invoke(this, DbName, STypeID_, OperatorId, nBillID, AudStat, AudExplain, BillIndexType, strReturnBillCode, model);
         }
 
@@ -208,30 +192,30 @@ namespace DBUtility.PhoneInterface
         {
             string strEstimateWhere = Holders.StringResources.GetString(1393674);
             DataTable dt = Holders.InstanceHolder034.Create();
-            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.SelfHolder098.Invoke(UPback)) ? 1 : 0) == Holders.IntConstants.Get(295264))
+            if ((string.IsNullOrEmpty(UPback.LastDate) ? 1 : 0) == Holders.IntConstants.Get(295264))
             {
-                strEstimateWhere = Holders.SingletonHolder0746.Join(strEstimateWhere, Holders.StringResources.GetString(6738222));
+                strEstimateWhere = strEstimateWhere + Holders.StringResources.GetString(6738222);
             }
             string strCusWhere;
-            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.Obsidian.Invoke(UPback)) ? 1 : 0) == Holders.IntConstants.Get(295268))
+            if ((string.IsNullOrEmpty(UPback.DataClass) ? 1 : 0) == Holders.IntConstants.Get(295268))
             {
-                strCusWhere = Holders.InstanceHolder0874.Invoke(Holders.Obsidian.Invoke(UPback), Holders.StaticHolder57.Invoke(UPback));
-                strEstimateWhere = Holders.SingletonHolder0655.Replace(strEstimateWhere, Holders.StringResources.GetString(5941561), strCusWhere, Holders.StringResources.GetString(28787));
+                strCusWhere = Billtype.GetBillTypeName(Holders.StaticHolder57.Invoke(UPback), UPback.DataClass);
+                strEstimateWhere = strEstimateWhere + Holders.StringResources.GetString(5941561) + strCusWhere + Holders.StringResources.GetString(28787);
             }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.InstanceHolder1027.Invoke(UPback)) ? 1 : 0) == Holders.IntConstants.Get(295272))
+            if ((string.IsNullOrEmpty(UPback.EntryId) ? 1 : 0) == Holders.IntConstants.Get(295272))
             {
-                strEstimateWhere = Holders.SingletonHolder0746.Join(strEstimateWhere, Holders.StringResources.GetString(6738281));
+                strEstimateWhere = strEstimateWhere + Holders.StringResources.GetString(6738281);
             }
-            if (Holders.StringEqualityChecker.Matches(Holders.Holder121.Invoke(UPback), Holders.StringResources.GetString(22588)))
+            if (UPback.TradeTypeLgn == Holders.StringResources.GetString(22588))
             {
-                strEstimateWhere = Holders.SingletonHolder0746.Join(strEstimateWhere, Holders.StringResources.GetString(5941643));
+                strEstimateWhere = strEstimateWhere + Holders.StringResources.GetString(5941643);
             }
             string strSql = Holders.SingletonHolder80.Invoke(Holders.StringResources.GetString(6668506), strEstimateWhere);
-            DbContext beginTransaction = Holders.InstanceHolder076.Invoke(Holders.StaticHolder72.Invoke(), Holders.StaticHolder57.Invoke(UPback));
+            DbContext beginTransaction = DbConnectionProvider.Default.Create(Holders.StaticHolder57.Invoke(UPback));
             int? timeout = null;
             try
             {
-                var parameters = Holders.SelfInstanceHolder121.Invoke(Holders.SelfHolder098.Invoke(UPback), Holders.InstanceHolder1027.Invoke(UPback));
+                var parameters = Holders.SelfInstanceHolder121.Invoke(UPback.LastDate, UPback.EntryId);
                 Holders.NullableIntResetter.Reset(ref timeout);
                 dt = Holders.SentinelHolder39.Invoke(beginTransaction, strSql, parameters, null, timeout, (CommandType)Holders.IntConstants.Get(295276));
             }
@@ -245,14 +229,11 @@ namespace DBUtility.PhoneInterface
 
         public override bool IsLoginUser(RootObject mode)
         {
-            var sqlString = Holders.SingletonHolder80.Invoke(Holders.StringResources.GetString(6696518), Holders.InstanceHolder89.Invoke(Holders.InstanceHolder0066.Invoke(mode)));
-            DataTable dt = Holders.InstanceHolder1158.Convert(
-                Holders.Sentinel90.Transform(
-                    Holders.Supplier.Select2(
-                        Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.Invoke(mode)),
-                        Holders.InstanceHolder0247.Format(sqlString)),
-                    Holders.IntConstants.Get(296064)));
-            if (Holders.QuiverToken.Invoke(Holders.SingletonHolder130.Count2(dt)) > Holders.IntConstants.Get(296068))
+            var sqlString = Holders.SingletonHolder80.Invoke(Holders.StringResources.GetString(6696518), mode.data.Current_user);
+            DataTable dt = Holders.Supplier.Select2(
+                        Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Invoke(mode)),
+                        Holders.InstanceHolder0247.Format(sqlString)).Tables[Holders.IntConstants.Get(296064)];
+            if (dt.Rows.Count > Holders.IntConstants.Get(296068))
             {
                 return Holders.IntConstants.Get(296072) != 0;
             }

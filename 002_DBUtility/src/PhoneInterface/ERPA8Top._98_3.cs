@@ -16,90 +16,90 @@ namespace DBUtility.PhoneInterface
             string scope4 = "";
             string scope2 = "";
             string scope5 = "";
-            scope1 = InstanceHolder0903.Resolve(this, DbName, StringResources.GetString(4292255), StringResources.GetString(4595507), Loginid);
-            scope2 = InstanceHolder0903.Resolve(this, DbName, StringResources.GetString(4292183), StringResources.GetString(4595528), Loginid);
-            scope3 = InstanceHolder0903.Resolve(this, DbName, StringResources.GetString(4292367), StringResources.GetString(4595549), Loginid);
-            scope4 = InstanceHolder0903.Resolve(this, DbName, StringResources.GetString(4440967), StringResources.GetString(4595568), Loginid);
-            scope5 = InstanceHolder0903.Resolve(this, DbName, StringResources.GetString(4292325), StringResources.GetString(4595587), Loginid);
+            scope1 = this.GetLimitTable(DbName, StringResources.GetString(4292255), StringResources.GetString(4595507), Loginid);
+            scope2 = this.GetLimitTable(DbName, StringResources.GetString(4292183), StringResources.GetString(4595528), Loginid);
+            scope3 = this.GetLimitTable(DbName, StringResources.GetString(4292367), StringResources.GetString(4595549), Loginid);
+            scope4 = this.GetLimitTable(DbName, StringResources.GetString(4440967), StringResources.GetString(4595568), Loginid);
+            scope5 = this.GetLimitTable(DbName, StringResources.GetString(4292325), StringResources.GetString(4595587), Loginid);
             DataTable result = InstanceHolder034.Create();
             string sqlWhereStr = "";
             string stypeWhere = "";
             string ktypeWhere = "";
-            stypeWhere = SingletonHolder0746.Join(stypeWhere, SingletonHolder1043.Bind(this, StringResources.GetString(4595549), stypeid));
-            ktypeWhere = SingletonHolder0746.Join(ktypeWhere, SingletonHolder1043.Bind(this, StringResources.GetString(4595604), KTypeID_));
+            stypeWhere = stypeWhere + this.GetMoreLikes(StringResources.GetString(4595549), stypeid);
+            ktypeWhere = ktypeWhere + this.GetMoreLikes(StringResources.GetString(4595604), KTypeID_);
             string[] totalParts = StringArrayFactory.Create(IntConstants.Get(254100));
             totalParts[IntConstants.Get(254104)] = StringResources.GetString(4595621);
             totalParts[IntConstants.Get(254108)] = scope2;
             totalParts[IntConstants.Get(254112)] = scope1;
             totalParts[IntConstants.Get(254116)] = scope3;
             totalParts[IntConstants.Get(254120)] = StringResources.GetString(4596047);
-            sqlWhereStr = SingletonHolder80.Merge(SelfHolder034.Build(totalParts), SingletonHolder0746.Join(stypeWhere, ktypeWhere));
-            result = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(sqlWhereStr))), IntConstants.Get(254124));
-            if (QuiverToken.Count(SingletonHolder130.Count2(result)) > IntConstants.Get(254128))
+            sqlWhereStr = SingletonHolder80.Merge(string.Concat(totalParts), stypeWhere + ktypeWhere);
+            result = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sqlWhereStr)).Tables[IntConstants.Get(254124)];
+            if (result.Rows.Count > IntConstants.Get(254128))
             {
-                if ((InstanceHolder1199.Contains(SlotHolder026.GetColumns(result), StringResources.GetString(4596152)) ? 1 : 0) == IntConstants.Get(254132))
+                if ((result.Columns.Contains(StringResources.GetString(4596152)) ? 1 : 0) == IntConstants.Get(254132))
                 {
-                    SingletonHolder1376.AddColumn(SlotHolder026.GetColumns(result), StringResources.GetString(4596152), Sentinel0273.FromHandle(StringTypeRef.GetTypeHandle()));
+                    result.Columns.Add(StringResources.GetString(4596152), typeof(string));
                 }
             }
             string[] detailParts = StringArrayFactory.Create(IntConstants.Get(254136));
             detailParts[IntConstants.Get(254140)] = StringResources.GetString(4596177);
             detailParts[IntConstants.Get(254144)] = scope4;
             detailParts[IntConstants.Get(254148)] = StringResources.GetString(4596411);
-            detailParts[IntConstants.Get(254152)] = InstanceHolder1375.Read(scope3, StringResources.GetString(4595549), StringResources.GetString(4596653));
+            detailParts[IntConstants.Get(254152)] = scope3.Replace(StringResources.GetString(4595549), StringResources.GetString(4596653));
             detailParts[IntConstants.Get(254156)] = StringResources.GetString(4596674);
-            sqlWhereStr = SingletonHolder80.Merge(SelfHolder034.Build(detailParts), InstanceHolder1375.Read(stypeWhere, StringResources.GetString(4595549), StringResources.GetString(4596653)));
-            DataTable detailTable = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(sqlWhereStr))), IntConstants.Get(254160));
+            sqlWhereStr = SingletonHolder80.Merge(string.Concat(detailParts), stypeWhere.Replace(StringResources.GetString(4595549), StringResources.GetString(4596653)));
+            DataTable detailTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sqlWhereStr)).Tables[IntConstants.Get(254160)];
             DataTable sumTable;
             IDisposable disposable;
-            if (QuiverToken.Count(SingletonHolder130.Count2(detailTable)) > IntConstants.Get(254164))
+            if (detailTable.Rows.Count > IntConstants.Get(254164))
             {
-                IEnumerator rows = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(result));
+                IEnumerator rows = result.Rows.GetEnumerator();
                 try
                 {
-                    while (SingletonHolder0866.MoveNext(rows))
+                    while (rows.MoveNext())
                     {
                         DataRow row = DataRowCaster.ToDataRow(Inflorescence.Current(rows));
-                        StaticHolder52.SetValue(row, StringResources.GetString(4596152), InstanceHolder0247.Format(SelfInstanceHolder057.GetValue(InstanceHolder20.Scale(SingletonHolder130.Count2(detailTable), IntConstants.Get(254168)), IntConstants.Get(254172))));
+                        StaticHolder52.SetValue(row, StringResources.GetString(4596152), InstanceHolder0247.Format(SelfInstanceHolder057.GetValue(InstanceHolder20.Scale(detailTable.Rows, IntConstants.Get(254168)), IntConstants.Get(254172))));
                     }
                 }
                 finally
                 {
-                    disposable = DisposableConverter.AsDisposable(rows);
+                    disposable = rows as IDisposable;
                     if (disposable != null) InstanceHolder0972.Dispose(disposable);
                 }
             }
-            if ((InstanceHolder1199.Contains(SlotHolder026.GetColumns(result), StringResources.GetString(4596872)) ? 1 : 0) == IntConstants.Get(254176))
+            if ((result.Columns.Contains(StringResources.GetString(4596872)) ? 1 : 0) == IntConstants.Get(254176))
             {
-                SingletonHolder1376.AddColumn(SlotHolder026.GetColumns(result), StringResources.GetString(4596872), Sentinel0273.FromHandle(StringTypeRef.GetTypeHandle()));
+                result.Columns.Add(StringResources.GetString(4596872), typeof(string));
             }
-            if ((InstanceHolder1199.Contains(SlotHolder026.GetColumns(result), StringResources.GetString(4596887)) ? 1 : 0) == IntConstants.Get(254180))
+            if ((result.Columns.Contains(StringResources.GetString(4596887)) ? 1 : 0) == IntConstants.Get(254180))
             {
-                SingletonHolder1376.AddColumn(SlotHolder026.GetColumns(result), StringResources.GetString(4596887), Sentinel0273.FromHandle(StringTypeRef.GetTypeHandle()));
+                result.Columns.Add(StringResources.GetString(4596887), typeof(string));
             }
             string[] sumParts = StringArrayFactory.Create(IntConstants.Get(254184));
             sumParts[IntConstants.Get(254188)] = StringResources.GetString(4596902);
             sumParts[IntConstants.Get(254192)] = scope5;
             sumParts[IntConstants.Get(254196)] = StringResources.GetString(4597642);
-            sumParts[IntConstants.Get(254200)] = InstanceHolder1375.Read(scope3, StringResources.GetString(4598266), "");
+            sumParts[IntConstants.Get(254200)] = scope3.Replace(StringResources.GetString(4598266), "");
             sumParts[IntConstants.Get(254204)] = StringResources.GetString(4598271);
-            sqlWhereStr = SelfHolder020.Format(SelfHolder034.Build(sumParts), ObjectArrayFactory.Create(IntConstants.Get(254208)));
-            sumTable = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(sqlWhereStr))), IntConstants.Get(254212));
-            if (QuiverToken.Count(SingletonHolder130.Count2(sumTable)) > IntConstants.Get(254216))
+            sqlWhereStr = SelfHolder020.Format(string.Concat(sumParts), ObjectArrayFactory.Create(IntConstants.Get(254208)));
+            sumTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sqlWhereStr)).Tables[IntConstants.Get(254212)];
+            if (sumTable.Rows.Count > IntConstants.Get(254216))
             {
-                IEnumerator rows = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(result));
+                IEnumerator rows = result.Rows.GetEnumerator();
                 try
                 {
-                    while (SingletonHolder0866.MoveNext(rows))
+                    while (rows.MoveNext())
                     {
                         DataRow row = DataRowCaster.ToDataRow(Inflorescence.Current(rows));
-                        StaticHolder52.SetValue(row, StringResources.GetString(4596872), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(sumTable), IntConstants.Get(254220)), StringResources.GetString(4596872))));
-                        StaticHolder52.SetValue(row, StringResources.GetString(4596887), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(sumTable), IntConstants.Get(254224)), StringResources.GetString(4596887))));
+                        StaticHolder52.SetValue(row, StringResources.GetString(4596872), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(sumTable.Rows, IntConstants.Get(254220)), StringResources.GetString(4596872))));
+                        StaticHolder52.SetValue(row, StringResources.GetString(4596887), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(sumTable.Rows, IntConstants.Get(254224)), StringResources.GetString(4596887))));
                     }
                 }
                 finally
                 {
-                    disposable = DisposableConverter.AsDisposable(rows);
+                    disposable = rows as IDisposable;
                     if (disposable != null) InstanceHolder0972.Dispose(disposable);
                 }
             }
@@ -109,13 +109,13 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetVipCard(string DbName, string VipCardCode, string VipCardName, string VipCardPhone, string BeginDate, string EndDate, string STypeID_, string CardType, string CardZT, ref int count, int pageSize, int pageIndex)
         {
             DataTable table = InstanceHolder034.Create();
-            StringBuilder sb = SingletonHolder1144.Create();
-            InstanceHolder1064.Append(sb, StringResources.GetString(4598947));
-            InstanceHolder1064.Append(sb, StringResources.GetString(4599525));
-            InstanceHolder1064.Append(sb, StringResources.GetString(4599733));
-            InstanceHolder1064.Append(sb, StringResources.GetString(4600043));
-            InstanceHolder1064.Append(sb, StringResources.GetString(4600191));
-            InstanceHolder1064.Append(sb, StringResources.GetString(4600292));
+            StringBuilder sb = new StringBuilder();
+            sb.Append(StringResources.GetString(4598947));
+            sb.Append(StringResources.GetString(4599525));
+            sb.Append(StringResources.GetString(4599733));
+            sb.Append(StringResources.GetString(4600043));
+            sb.Append(StringResources.GetString(4600191));
+            sb.Append(StringResources.GetString(4600292));
             string[] fs = StringArrayFactory.Create(IntConstants.Get(254228));
             fs[IntConstants.Get(254232)] = StringResources.GetString(4600426);
             fs[IntConstants.Get(254236)] = EscapeSqlValue(VipCardCode);
@@ -126,13 +126,13 @@ namespace DBUtility.PhoneInterface
             fs[IntConstants.Get(254256)] = StringResources.GetString(4600615);
             fs[IntConstants.Get(254260)] = EscapeSqlValue(VipCardPhone);
             fs[IntConstants.Get(254264)] = StringResources.GetString(396578);
-            InstanceHolder1064.Append(sb, SelfHolder034.Build(fs));
-            InstanceHolder1064.Append(sb, StringResources.GetString(4600658));
-            Dictionary<string, object> dictionary = SingletonHolder1217.Create();
+            sb.Append(string.Concat(fs));
+            sb.Append(StringResources.GetString(4600658));
+            Dictionary<string, object> dictionary = new Dictionary<string, object>();
             SharedHolder53.Write(dictionary, StringResources.GetString(28677), IntConstants.Get(254268) != 0);
             SharedHolder53.Write(dictionary, StringResources.GetString(28702), pageIndex);
             SharedHolder53.Write(dictionary, StringResources.GetString(28723), pageSize);
-            return Brook.QueryPage(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(sb), table, dictionary);
+            return Brook.QueryPage(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sb), table, dictionary);
         }
 
 #if false // repeat of EscapeSqlValue in ERPA8Top_98_3.21.cs

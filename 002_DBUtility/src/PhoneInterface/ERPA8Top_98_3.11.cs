@@ -21,69 +21,69 @@ namespace DBUtility.PhoneInterface
 
             #region 通用版本
             string typewhere = "";
-            if ((Sentinel0052.IsNullOrEmpty(STypeID_) ? 1 : 0) == IntConstants.Get(252704))
+            if ((string.IsNullOrEmpty(STypeID_) ? 1 : 0) == IntConstants.Get(252704))
             {
-                STypeID_ = SingletonHolder0835.Format(StringResources.GetString(18361), InstanceHolder1375.Read(EscapeSql(STypeID_), StringResources.GetString(18350), StringResources.GetString(64599)), StringResources.GetString(18361));
-                stypewhere = SingletonHolder0835.Format(StringResources.GetString(4504110), STypeID_, StringResources.GetString(23163));
-                typewhere = SingletonHolder0835.Format(StringResources.GetString(4504147), STypeID_, StringResources.GetString(1246040));
+                STypeID_ = StringResources.GetString(18361) + EscapeSql(STypeID_).Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(18361);
+                stypewhere = StringResources.GetString(4504110) + STypeID_ + StringResources.GetString(23163);
+                typewhere = StringResources.GetString(4504147) + STypeID_ + StringResources.GetString(1246040);
             }
             else
             {
-                stypewhere = InstanceHolder0903.Resolve(this, DbName, StringResources.GetString(4292367), StringResources.GetString(4504182), LoginID);
-                typewhere = InstanceHolder0903.Resolve(this, DbName, StringResources.GetString(4292367), StringResources.GetString(4440821), LoginID);
+                stypewhere = this.GetLimitTable(DbName, StringResources.GetString(4292367), StringResources.GetString(4504182), LoginID);
+                typewhere = this.GetLimitTable(DbName, StringResources.GetString(4292367), StringResources.GetString(4440821), LoginID);
             }
 
-            StringBuilder builder = SingletonHolder1144.Create();
+            StringBuilder builder = new StringBuilder();
             string[] list = StringArrayFactory.CreateArray(IntConstants.Get(252708));
             list[IntConstants.Get(252712)] = StringResources.GetString(4523105);
             list[IntConstants.Get(252716)] = typewhere;
             list[IntConstants.Get(252720)] = StringResources.GetString(4523307);
             list[IntConstants.Get(252724)] = EscapeSql(BTypeID_);// 往来单位
             list[IntConstants.Get(252728)] = StringResources.GetString(30185);
-            string BillSql = SelfHolder034.Build(list);
+            string BillSql = string.Concat(list);
             DataTable dt = InstanceHolder034.Create();
-            dt = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(BillSql), dt);
+            dt = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(BillSql), dt);
 
-            InstanceHolder1064.AppendText(builder, StringResources.GetString(4523340));
-            InstanceHolder1064.AppendText(builder, StringResources.GetString(4523443));
-            InstanceHolder1064.AppendText(builder, StringResources.GetString(4523677));
-            InstanceHolder1064.AppendText(builder, StringResources.GetString(4523849));
-            InstanceHolder1064.AppendText(builder, StringResources.GetString(4524093));
-            InstanceHolder1064.AppendText(builder, StringResources.GetString(4524261));
-            InstanceHolder1064.AppendText(builder, StringResources.GetString(4524491));
-            InstanceHolder1064.AppendText(builder, StringResources.GetString(4524655));
-            InstanceHolder1064.AppendText(builder, StringResources.GetString(4524672));
-            InstanceHolder1064.AppendText(builder, StringResources.GetString(4524753));
-            InstanceHolder1064.AppendText(builder, StringResources.GetString(4524780));
-            InstanceHolder1064.AppendText(builder, StringResources.GetString(4525018));
-            InstanceHolder1064.AppendText(builder, StringResources.GetString(4525262));
-            InstanceHolder1064.AppendText(builder, StringResources.GetString(4525498));
-            InstanceHolder1064.AppendText(builder, StringResources.GetString(4525724));
-            InstanceHolder1064.AppendText(builder, StringResources.GetString(4525954));
-            InstanceHolder1064.AppendText(builder, StringResources.GetString(4526196));
-            InstanceHolder1064.AppendText(builder, StringResources.GetString(4526432));
-            InstanceHolder1064.AppendText(builder, StringResources.GetString(4526652));
-            InstanceHolder1064.AppendText(builder, SingletonHolder0835.Format(StringResources.GetString(4526874), EscapeSql(BTypeID_), StringResources.GetString(4526991)));
-            InstanceHolder1064.AppendText(builder, SingletonHolder0746.Join(stypewhere, StringResources.GetString(4527080)));
-            InstanceHolder1064.AppendText(builder, SingletonHolder0835.Format(StringResources.GetString(4527248), EscapeSql(starttime), StringResources.GetString(4527347)));
-            InstanceHolder1064.AppendText(builder, StringResources.GetString(4527410));
-            InstanceHolder1064.AppendText(builder, StringResources.GetString(4527616));
+            builder.Append(StringResources.GetString(4523340));
+            builder.Append(StringResources.GetString(4523443));
+            builder.Append(StringResources.GetString(4523677));
+            builder.Append(StringResources.GetString(4523849));
+            builder.Append(StringResources.GetString(4524093));
+            builder.Append(StringResources.GetString(4524261));
+            builder.Append(StringResources.GetString(4524491));
+            builder.Append(StringResources.GetString(4524655));
+            builder.Append(StringResources.GetString(4524672));
+            builder.Append(StringResources.GetString(4524753));
+            builder.Append(StringResources.GetString(4524780));
+            builder.Append(StringResources.GetString(4525018));
+            builder.Append(StringResources.GetString(4525262));
+            builder.Append(StringResources.GetString(4525498));
+            builder.Append(StringResources.GetString(4525724));
+            builder.Append(StringResources.GetString(4525954));
+            builder.Append(StringResources.GetString(4526196));
+            builder.Append(StringResources.GetString(4526432));
+            builder.Append(StringResources.GetString(4526652));
+            builder.Append(StringResources.GetString(4526874) + EscapeSql(BTypeID_) + StringResources.GetString(4526991));
+            builder.Append(stypewhere + StringResources.GetString(4527080));
+            builder.Append(StringResources.GetString(4527248) + EscapeSql(starttime) + StringResources.GetString(4527347));
+            builder.Append(StringResources.GetString(4527410));
+            builder.Append(StringResources.GetString(4527616));
             DataTable resultb = InstanceHolder034.Create();
-            resultb = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(builder), resultb);
+            resultb = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(builder), resultb);
 
             decimal result1 = 0;
             DecimalResetter.Reset(ref result1);
-            if (QuiverToken.CountRows(SingletonHolder130.Count2(dt)) > IntConstants.Get(252732))
+            if (dt.Rows.Count > IntConstants.Get(252732))
             {
-                if (SingletonHolder0595.AreEqual(InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), IntConstants.Get(252736)), IntConstants.Get(252740))), ""))
+                if (InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(252736)), IntConstants.Get(252740))) == "")
                 {
-                    result1 = InstanceHolder0013.ParseDecimal(InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), IntConstants.Get(252744)), IntConstants.Get(252748))));
+                    result1 = InstanceHolder0013.ParseDecimal(InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(252744)), IntConstants.Get(252748))));
                 }
             }
-            System.Collections.IEnumerator rows = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(resultb));
+            System.Collections.IEnumerator rows = resultb.Rows.GetEnumerator();
             try
             {
-                while (SingletonHolder0866.MoveNext(rows))
+                while (rows.MoveNext())
                 {
                     DataRow dr = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(rows));
                     result1 = InstanceHolder096.ToDecimal(
@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
             }
             finally
             {
-                IDisposable disposable = DisposableConverter.AsDisposable(rows);
+                IDisposable disposable = rows as IDisposable;
                 if (disposable != null) InstanceHolder0972.Dispose(disposable);
             }
             result = result1;
@@ -114,11 +114,11 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetPayableList(GetReceivableListReportRootObject model, ref decimal beforedata)
         {
             string store = "";
-            beforedata = GetPayBeforeData(InstanceHolder1282.GetDbName(model), Sentinel0533.GetStartDate(model), Sentinel1064.GetCustomer(model), SingletonHolder042.GetSupplier(model), model.loginid, ref store);
+            beforedata = GetPayBeforeData(InstanceHolder1282.GetDbName(model), model.starttime, model.btype_id, model.stype_id, model.loginid, ref store);
 
             DataTable payablelist = InstanceHolder034.Create();
-            string sql = Cornet.Build(SingletonHolder0835.Format(StringResources.GetString(4527653), store, StringResources.GetString(4534303)), EscapeSql(Sentinel0533.GetStartDate(model)), EscapeSql(InstanceHolder0376.GetOwner(model)), EscapeSql(SingletonHolder0206.GetEndDate(model)));
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder1282.GetDbName(model)), sql, payablelist);
+            string sql = Cornet.Build(StringResources.GetString(4527653) + store + StringResources.GetString(4534303), EscapeSql(model.starttime), EscapeSql(model.BTypeId), EscapeSql(model.endtime));
+            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder1282.GetDbName(model)), sql, payablelist);
         }
         #endregion
         #region 采购明细
@@ -135,10 +135,10 @@ namespace DBUtility.PhoneInterface
             string where = "";
             string where1 = "";
             string where2 = "";
-            if (SingletonHolder0595.AreEqual(Holder048.TrimText(ename), ""))
+            if (ename.Trim() == "")
             {
-                where1 = SingletonHolder0835.Format(StringResources.GetString(4536271), EscapeSql(ename), StringResources.GetString(30185));
-                where2 = SingletonHolder0835.Format(StringResources.GetString(4536304), EscapeSql(ename), StringResources.GetString(28787));
+                where1 = StringResources.GetString(4536271) + EscapeSql(ename) + StringResources.GetString(30185);
+                where2 = StringResources.GetString(4536304) + EscapeSql(ename) + StringResources.GetString(28787);
             }
             string[] list = StringArrayFactory.CreateArray(IntConstants.Get(252752));
             list[IntConstants.Get(252756)] = StringResources.GetString(4536343);
@@ -150,8 +150,8 @@ namespace DBUtility.PhoneInterface
             list[IntConstants.Get(252780)] = StringResources.GetString(28787);
             list[IntConstants.Get(252784)] = where2;
             list[IntConstants.Get(252788)] = StringResources.GetString(4537269);
-            where = SelfHolder034.Build(list);
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(where), dt);
+            where = string.Concat(list);
+            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(where), dt);
         }
         #endregion
     }

@@ -21,25 +21,25 @@ namespace DBUtility.PhoneInterface
             string defAppstatSql3 = string.Empty;
             string allData = string.Empty;
             string extraConditions = string.Empty;
-            string taxNo = SharedHolder144.Get(back);
-            string belongNo = SharedHolder069.Get(back);
-            string dateTo = ProcurementGoodsEndDate.Get(back);
-            string dateFrom = SlotHolder085.Get(back);
+            string taxNo = back.goodsid;
+            string belongNo = back.Where;
+            string dateTo = back.goodsID;
+            string dateFrom = back.RowID;
             string burderAt = string.Empty;
-            qryParmsCondition = InstanceHolder0903.Resolve(this, ProcurementGoodsSearchKey.Get(back), StringResources.GetString(4292255), StringResources.GetString(4569967), Sentinel1123.Get(back));
-            defAppstatSql1 = InstanceHolder0903.Resolve(this, ProcurementGoodsSearchKey.Get(back), StringResources.GetString(4292325), StringResources.GetString(4569986), Sentinel1123.Get(back));
-            defAppstatSql2 = InstanceHolder0903.Resolve(this, ProcurementGoodsSearchKey.Get(back), StringResources.GetString(4292149), StringResources.GetString(4570013), Sentinel1123.Get(back));
-            defAppstatSql3 = InstanceHolder0903.Resolve(this, ProcurementGoodsSearchKey.Get(back), StringResources.GetString(4292367), StringResources.GetString(4570032), Sentinel1123.Get(back));
-            Orgid = InstanceHolder0903.Resolve(this, ProcurementGoodsSearchKey.Get(back), StringResources.GetString(4292291), StringResources.GetString(4570051), Sentinel1123.Get(back));
+            qryParmsCondition = this.GetLimitTable(back.useID, StringResources.GetString(4292255), StringResources.GetString(4569967), back.PUT);
+            defAppstatSql1 = this.GetLimitTable(back.useID, StringResources.GetString(4292325), StringResources.GetString(4569986), back.PUT);
+            defAppstatSql2 = this.GetLimitTable(back.useID, StringResources.GetString(4292149), StringResources.GetString(4570013), back.PUT);
+            defAppstatSql3 = this.GetLimitTable(back.useID, StringResources.GetString(4292367), StringResources.GetString(4570032), back.PUT);
+            Orgid = this.GetLimitTable(back.useID, StringResources.GetString(4292291), StringResources.GetString(4570051), back.PUT);
             string[] qryparms = StringArrayFactory.Create(IntConstants.Get(253532));
             qryparms[IntConstants.Get(253536)] = qryParmsCondition;
             qryparms[IntConstants.Get(253540)] = defAppstatSql1;
             qryparms[IntConstants.Get(253544)] = defAppstatSql2;
             qryparms[IntConstants.Get(253548)] = defAppstatSql3;
             qryparms[IntConstants.Get(253552)] = Orgid;
-            allData = SelfHolder034.Build(qryparms);
+            allData = string.Concat(qryparms);
             int filterFlag = IntConstants.Get(253556);
-            if (StringEqualityChecker.Matches(Holder048.Normalize(SharedHolder144.Get(back)), ""))
+            if (back.goodsid.Trim() == "")
             {
                 taxNo = StringResources.GetString(151408);
             }
@@ -48,27 +48,27 @@ namespace DBUtility.PhoneInterface
                 filterFlag = IntConstants.Get(253560);
             }
             string groupSql = string.Empty;
-            if (InstanceHolder0335.Get(back) == IntConstants.Get(253564))
+            if (back.yuecaigou == IntConstants.Get(253564))
             {
                 groupSql = StringResources.GetString(4577220);
             }
-            extraConditions = SingletonHolder0746.Join(extraConditions, SingletonHolder1043.Bind(this, StringResources.GetString(4577291), SingletonHolder1416.Get(back)));
-            extraConditions = SingletonHolder0746.Join(extraConditions, SingletonHolder1043.Bind(this, StringResources.GetString(4577310), StaticHolder13.Get(back)));
-            string filterSql = SingletonHolder0835.Format(StringResources.GetString(4577329), PineMarker.ToText(ref filterFlag), StringResources.GetString(23163));
-            if (!SingletonHolder0595.AreEqual(SelfHolder040.Get(back), ""))
+            extraConditions = extraConditions + this.GetMoreLikes(StringResources.GetString(4577291), back.goodsFullName);
+            extraConditions = extraConditions + this.GetMoreLikes(StringResources.GetString(4577310), back.gysqc);
+            string filterSql = StringResources.GetString(4577329) + PineMarker.ToText(ref filterFlag) + StringResources.GetString(23163);
+            if (!(back.Where == ""))
             {
                 extraConditions = string.Empty;
                 string[] keywordParts = StringArrayFactory.Create(IntConstants.Get(253568));
                 keywordParts[IntConstants.Get(253572)] = StringResources.GetString(4471157);
-                keywordParts[IntConstants.Get(253576)] = SelfHolder040.Get(back);
+                keywordParts[IntConstants.Get(253576)] = back.Where;
                 keywordParts[IntConstants.Get(253580)] = StringResources.GetString(4471208);
-                keywordParts[IntConstants.Get(253584)] = SelfHolder040.Get(back);
+                keywordParts[IntConstants.Get(253584)] = back.Where;
                 keywordParts[IntConstants.Get(253588)] = StringResources.GetString(4471255);
-                keywordParts[IntConstants.Get(253592)] = SelfHolder040.Get(back);
+                keywordParts[IntConstants.Get(253592)] = back.Where;
                 keywordParts[IntConstants.Get(253596)] = StringResources.GetString(4577404);
-                keywordParts[IntConstants.Get(253600)] = SelfHolder040.Get(back);
+                keywordParts[IntConstants.Get(253600)] = back.Where;
                 keywordParts[IntConstants.Get(253604)] = StringResources.GetString(4577562);
-                burderAt = SelfHolder034.Build(keywordParts);
+                burderAt = string.Concat(keywordParts);
                 belongNo = StringResources.GetString(139251);
                 dateTo = StringResources.GetString(139251);
                 dateFrom = StringResources.GetString(139251);
@@ -89,17 +89,17 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(253652)] = StringResources.GetString(4581931);
             sqlParts[IntConstants.Get(253656)] = burderAt;
             sqlParts[IntConstants.Get(253660)] = StringResources.GetString(4582975);
-            string sqlTemplate = SelfHolder034.Build(sqlParts);
+            string sqlTemplate = string.Concat(sqlParts);
             object[] sqlArgs = ObjectArrayFactory.Create(IntConstants.Get(253664));
-            sqlArgs[IntConstants.Get(253668)] = SingletonHolder0384.Get(back);
-            sqlArgs[IntConstants.Get(253672)] = ProcurementQuantityField.Get(back);
+            sqlArgs[IntConstants.Get(253668)] = back.RowID;
+            sqlArgs[IntConstants.Get(253672)] = back.YearTaDate;
             sqlArgs[IntConstants.Get(253676)] = belongNo;
             sqlArgs[IntConstants.Get(253680)] = dateTo;
             sqlArgs[IntConstants.Get(253684)] = dateFrom;
             sqlArgs[IntConstants.Get(253688)] = taxNo;
             sqlArgs[IntConstants.Get(253692)] = groupSql;
             string qrysql = SelfHolder020.Format(sqlTemplate, sqlArgs);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), ProcurementGoodsSearchKey.Get(back)), qrysql)), IntConstants.Get(253696));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), back.useID), qrysql).Tables[IntConstants.Get(253696)];
         }
 
         public override DataTable GetProcurementSupplierStat(GetProcurementSupplierStatObject back)
@@ -111,34 +111,34 @@ namespace DBUtility.PhoneInterface
             string defAppstatSql3 = string.Empty;
             string cnt = string.Empty;
             string extraConditions = string.Empty;
-            qryParmsCondition = InstanceHolder0903.Resolve(this, Sentinel1383.Get(back), StringResources.GetString(4292255), StringResources.GetString(4569967), ProcurementSupplierStatEndDate.Get(back));
-            defAppstatSql1 = InstanceHolder0903.Resolve(this, Sentinel1383.Get(back), StringResources.GetString(4292325), StringResources.GetString(4583119), ProcurementSupplierStatEndDate.Get(back));
-            defAppstatSql2 = InstanceHolder0903.Resolve(this, Sentinel1383.Get(back), StringResources.GetString(4292149), StringResources.GetString(4570013), ProcurementSupplierStatEndDate.Get(back));
-            defAppstatSql3 = InstanceHolder0903.Resolve(this, Sentinel1383.Get(back), StringResources.GetString(4292367), StringResources.GetString(4570032), ProcurementSupplierStatEndDate.Get(back));
-            Orgid = InstanceHolder0903.Resolve(this, Sentinel1383.Get(back), StringResources.GetString(4292291), StringResources.GetString(4570051), ProcurementSupplierStatEndDate.Get(back));
+            qryParmsCondition = this.GetLimitTable(back.useID, StringResources.GetString(4292255), StringResources.GetString(4569967), back.PUT);
+            defAppstatSql1 = this.GetLimitTable(back.useID, StringResources.GetString(4292325), StringResources.GetString(4583119), back.PUT);
+            defAppstatSql2 = this.GetLimitTable(back.useID, StringResources.GetString(4292149), StringResources.GetString(4570013), back.PUT);
+            defAppstatSql3 = this.GetLimitTable(back.useID, StringResources.GetString(4292367), StringResources.GetString(4570032), back.PUT);
+            Orgid = this.GetLimitTable(back.useID, StringResources.GetString(4292291), StringResources.GetString(4570051), back.PUT);
             string[] qryparms = StringArrayFactory.Create(IntConstants.Get(253700));
             qryparms[IntConstants.Get(253704)] = qryParmsCondition;
             qryparms[IntConstants.Get(253708)] = defAppstatSql1;
             qryparms[IntConstants.Get(253712)] = defAppstatSql2;
             qryparms[IntConstants.Get(253716)] = defAppstatSql3;
             qryparms[IntConstants.Get(253720)] = Orgid;
-            cnt = SelfHolder034.Build(qryparms);
+            cnt = string.Concat(qryparms);
             int filterFlag = IntConstants.Get(253724);
-            if (StringEqualityChecker.Matches(Holder048.Normalize(SharedHolder142.Get(back)), ""))
+            if (back.goodsid.Trim() == "")
             {
-                ExposedHolder139.Set(back, StringResources.GetString(151408));
+                back.goodsid = StringResources.GetString(151408);
             }
             else
             {
                 filterFlag = IntConstants.Get(253728);
             }
             string groupSql = string.Empty;
-            if (Elder.Get(back) == IntConstants.Get(253732))
+            if (back.yuecaigou == IntConstants.Get(253732))
             {
                 groupSql = StringResources.GetString(4583138);
             }
-            extraConditions = SingletonHolder0746.Join(extraConditions, SingletonHolder1043.Bind(this, StringResources.GetString(4577291), SentinelHolder119.Get(back)));
-            extraConditions = SingletonHolder0746.Join(extraConditions, SingletonHolder1043.Bind(this, StringResources.GetString(4577310), ProcurementSupplierStatRange.Get(back)));
+            extraConditions = extraConditions + this.GetMoreLikes(StringResources.GetString(4577291), back.goodsFullName);
+            extraConditions = extraConditions + this.GetMoreLikes(StringResources.GetString(4577310), back.gysqc);
             string[] sqlParts = StringArrayFactory.Create(IntConstants.Get(253736));
             sqlParts[IntConstants.Get(253740)] = StringResources.GetString(4583173);
             sqlParts[IntConstants.Get(253744)] = PineMarker.ToText(ref filterFlag);
@@ -149,24 +149,24 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(253764)] = StringResources.GetString(4587631);
             sqlParts[IntConstants.Get(253768)] = PineMarker.ToText(ref filterFlag);
             sqlParts[IntConstants.Get(253772)] = StringResources.GetString(4587857);
-            string sqlTemplate = SelfHolder034.Build(sqlParts);
+            string sqlTemplate = string.Concat(sqlParts);
             object[] sqlArgs = ObjectArrayFactory.Create(IntConstants.Get(253776));
-            sqlArgs[IntConstants.Get(253780)] = SingletonHolder81.Get(back);
-            sqlArgs[IntConstants.Get(253784)] = Holder061.Get(back);
-            sqlArgs[IntConstants.Get(253788)] = ExposedHolder021.Get(back);
-            sqlArgs[IntConstants.Get(253792)] = SharedHolder057.Get(back);
-            sqlArgs[IntConstants.Get(253796)] = SingletonHolder0143.Get(back);
-            sqlArgs[IntConstants.Get(253800)] = SharedHolder142.Get(back);
+            sqlArgs[IntConstants.Get(253780)] = back.begindate;
+            sqlArgs[IntConstants.Get(253784)] = back.begindate;
+            sqlArgs[IntConstants.Get(253788)] = back.enddate;
+            sqlArgs[IntConstants.Get(253792)] = back.goodsID;
+            sqlArgs[IntConstants.Get(253796)] = back.goodsFullName;
+            sqlArgs[IntConstants.Get(253800)] = back.goodsid;
             sqlArgs[IntConstants.Get(253804)] = extraConditions;
             sqlArgs[IntConstants.Get(253808)] = groupSql;
             string qrysql = SelfHolder020.Format(sqlTemplate, sqlArgs);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), Sentinel1383.Get(back)), qrysql)), IntConstants.Get(253812));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), back.useID), qrysql).Tables[IntConstants.Get(253812)];
         }
 
         public override string GetTimes(string DbName)
         {
-            string aId = Sentinel0603.Read(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), StringResources.GetString(4588807), IntConstants.Get(253896));
-            if (InstanceHolder0575.Count2(aId) == IntConstants.Get(253900))
+            string aId = VesperMarker.Serialize(new DbHelperFactory(), DbName).GetSingleString(StringResources.GetString(4588807), IntConstants.Get(253896));
+            if (aId.Length == IntConstants.Get(253900))
                 return StringResources.GetString(28622);
             return aId;
         }

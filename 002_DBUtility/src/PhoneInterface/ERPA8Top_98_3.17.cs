@@ -25,7 +25,7 @@ namespace DBUtility.PhoneInterface
             sqlWhereArr[6] = "and";
             string sqlwhere = string.Concat(sqlWhereArr);
             DataTable dt = new DataTable();
-            dt = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sqlwhere, dt);
+            dt = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), sqlwhere, dt);
             if (dt != null && dt.Rows.Count>0)
             {
                 string str = Convert.ToString(dt.Rows[0]["IsVerification"]);
@@ -46,7 +46,7 @@ namespace DBUtility.PhoneInterface
             bool result = false;
             string corporationId = string.Empty;
             corporationId = string.Format(StringResources.GetString(4589437), EscapeSqlText(BillType), EscapeSqlText(BillNumberId));
-            if (InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), corporationId), 0)).Rows.Count > 0)
+            if (Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), corporationId).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
@@ -54,7 +54,7 @@ namespace DBUtility.PhoneInterface
             pzs[0] = InstanceHolder0927.CreateParameter(StringResources.GetString(4588283), OperatorId);
             pzs[1] = InstanceHolder0927.CreateParameter(StringResources.GetString(4591367), BillNumberId);
             pzs[2] = InstanceHolder0927.CreateParameter(StringResources.GetString(112228), BillType);
-            if (SlotHolder125.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), StringResources.GetString(4591394), pzs))
+            if (SlotHolder125.Execute(VesperMarker.Serialize(new DbHelperFactory(), DbName), StringResources.GetString(4591394), pzs))
             {
                 result = true;
             }
@@ -72,22 +72,22 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetXNStockAreaReport(GetPTypeStockQtyObject back)
         {
             DataTable dataTable = new DataTable();
-            using (DbContext conn = InstanceHolder076.Open(StaticHolder72.GetInstance(), InstanceHolder068.GetDbName(back)))
+            using (DbContext conn = DbConnectionProvider.Default.Create(InstanceHolder068.GetDbName(back)))
             {
                 try
                 {
                     string S_TaskID = conn.ExecuteSingle<string>("Bus_GetSTaskIDByQRCode", StringResources.GetString(4591643), null, null, null, System.Data.CommandType.StoredProcedure);
-                    SingletonHolder1282.BeginTransaction(conn);
+                    conn.BeginTransaction();
                     //调用erp生产接口
-                    var args = InstanceHolder0596.CreateArguments(SharedHolder1382.GetInTime(back), SingletonHolder1422.GetTechNum(back), InstanceHolder0163.GetStoreId(back), StringResources.GetString(35630), "", S_TaskID, StringResources.GetString(114722), StringResources.GetString(4591848), "", "", StringResources.GetString(22585));
-                    dataTable = SentinelHolder39.Query(conn, "Bus_BarCodeERPXN", args, SingletonHolder0382.GetTransaction(conn), null, System.Data.CommandType.StoredProcedure);
-                    StaticHolder33.Commit(conn);
+                    var args = InstanceHolder0596.CreateArguments(back.InTime, back.lib, back.KTypeID, StringResources.GetString(35630), "", S_TaskID, StringResources.GetString(114722), StringResources.GetString(4591848), "", "", StringResources.GetString(22585));
+                    dataTable = SentinelHolder39.Query(conn, "Bus_BarCodeERPXN", args, conn.Transaction, null, System.Data.CommandType.StoredProcedure);
+                    conn.Commit();
                 }
                 catch (Exception)
                 {
-                    if (ExposedHolder070.HasTransaction(conn))
+                    if (conn.Transaction != null)
                     {
-                        SelfHolder048.Rollback(conn);
+                        conn.Rollback();
                     }
                     throw;
                 }
@@ -104,18 +104,18 @@ namespace DBUtility.PhoneInterface
 
             string[] sqlWhereArr1 = new string[5];
             sqlWhereArr1[0] = " INTIME >'";
-            sqlWhereArr1[1] = EscapeSqlText(Latch.GetStartTime(m));
+            sqlWhereArr1[1] = EscapeSqlText(m.BeginDate);
             sqlWhereArr1[2] = "' and INTIME <'";
-            sqlWhereArr1[3] = EscapeSqlText(ModelSerializer4.GetEndTime(m));
+            sqlWhereArr1[3] = EscapeSqlText(m.EndDate);
             sqlWhereArr1[4] = "' and ";
             filter = string.Concat(sqlWhereArr1);
 
-            filter = string.Concat(filter, GetCustFilter("MA_PUBTABLE_CODE", ReportCodeHolder.GetCustomerCode(m)));
+            filter = string.Concat(filter, GetCustFilter("MA_PUBTABLE_CODE", m.CustomerCode));
 
-            filter = string.Concat(filter, GetCustFilter("BD_BILL_NO", Sentinel1313.GetBillNo(m)));
+            filter = string.Concat(filter, GetCustFilter("BD_BILL_NO", m.BillNo));
 
             string sqlJion = "";
-            sqlJion = RetCustSql(ProtectedSelfHolder085.GetDbName(m), StringResources.GetString(4292367), "MA_PUBTABLE_CODE", SingletonHolder0716.GetFilterValue(m));
+            sqlJion = RetCustSql(m.DbName, StringResources.GetString(4292367), "MA_PUBTABLE_CODE", m.formCode);
 
             DataTable sqllist = new DataTable();
             StringBuilder strSql = new StringBuilder();
@@ -146,7 +146,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(string.Concat(StringResources.GetString(4595146), sqlJion));
             strSql.Append(string.Concat(StringResources.GetString(4595298), filter));
             strSql.Append(StringResources.GetString(4595444));
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), ProtectedSelfHolder085.GetDbName(m)), strSql.ToString(), sqllist);
+            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), m.DbName), strSql.ToString(), sqllist);
         }
     }
 }

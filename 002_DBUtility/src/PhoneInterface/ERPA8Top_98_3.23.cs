@@ -19,29 +19,29 @@ namespace DBUtility.PhoneInterface
 
         string ztSql = StringResources.GetString(35630);
         string rightSql = "";
-        rightSql = string.Concat(rightSql, InstanceHolder0903.Resolve(this, Sentinel0752.Get(Model), StringResources.GetString(4292255), StringResources.GetString(4634144), Precedent.Get(Model)));
-        if (!string.IsNullOrEmpty(ProtectedSelfHolder081.Get(Model)))
+        rightSql = string.Concat(rightSql, this.GetLimitTable(Model.DbName, StringResources.GetString(4292255), StringResources.GetString(4634144), Model.LoginName));
+        if (!string.IsNullOrEmpty(Model.SortTypeID))
         {
-            if (ProtectedSelfHolder081.Get(Model) == StringResources.GetString(4634161))
+            if (Model.SortTypeID == StringResources.GetString(4634161))
             {
                 ztSql = StringResources.GetString(4634168);
             }
             else
             {
-                string[] ztAsArray = { StringResources.GetString(4634187), ProtectedSelfHolder081.Get(Model), StringResources.GetString(4634220), ProtectedSelfHolder081.Get(Model), StringResources.GetString(4634253) };
+                string[] ztAsArray = { StringResources.GetString(4634187), Model.SortTypeID, StringResources.GetString(4634220), Model.SortTypeID, StringResources.GetString(4634253) };
                 ztSql = string.Concat(ztAsArray);
             }
         }
 
-        if (!string.IsNullOrEmpty(Holder048.Apply(InstanceHolder1163.Get(Model))))
+        if (!string.IsNullOrEmpty(Model.keyword.Trim()))
         {
             string[] searchAry = new string[]
             {
-                StringResources.GetString(4634296), InstanceHolder1163.Get(Model),
-                StringResources.GetString(4634375), InstanceHolder1163.Get(Model),
-                StringResources.GetString(4634424), InstanceHolder1163.Get(Model),
-                StringResources.GetString(4634473), InstanceHolder1163.Get(Model),
-                StringResources.GetString(4634522), InstanceHolder1163.Get(Model),
+                StringResources.GetString(4634296), Model.keyword,
+                StringResources.GetString(4634375), Model.keyword,
+                StringResources.GetString(4634424), Model.keyword,
+                StringResources.GetString(4634473), Model.keyword,
+                StringResources.GetString(4634522), Model.keyword,
                 StringResources.GetString(4606665)
             };
             ztSql = string.Concat(searchAry);
@@ -58,32 +58,32 @@ namespace DBUtility.PhoneInterface
         outCountParams.Add(StringResources.GetString(28702), pageIndex);
         outCountParams.Add(StringResources.GetString(28723), pageSize);
 
-        return Brook.Query(VesperMarker.Serialize(InstanceHolder1066.Create(), Sentinel0752.Get(Model)), InstanceHolder0247.Format(strSql), InstanceHolder034.Create(), outCountParams);
+        return Brook.Query(VesperMarker.Serialize(new DbHelperFactory(), Model.DbName), InstanceHolder0247.Format(strSql), InstanceHolder034.Create(), outCountParams);
     }
     
     //获取仓库列表
     public override DataTable GetStockList(Model.JsonClass.PBSGetObject Model, ref int count, int pageSize, int pageIndex)
     {
         string rightSql = "";
-        rightSql = string.Concat(rightSql, InstanceHolder0903.Resolve(this, Sentinel0752.Get(Model), StringResources.GetString(4292183), StringResources.GetString(4440995), Precedent.Get(Model)));
+        rightSql = string.Concat(rightSql, this.GetLimitTable(Model.DbName, StringResources.GetString(4292183), StringResources.GetString(4440995), Model.LoginName));
         string ztSql = StringResources.GetString(35630);
         string strSql = "";
-        if (ProtectedSelfHolder081.Get(Model) == StringResources.GetString(4634161))
+        if (Model.SortTypeID == StringResources.GetString(4634161))
         {
             ztSql = StringResources.GetString(4634168);
         }
         else
         {
-            string[] ztAsArray = { StringResources.GetString(4634883), ProtectedSelfHolder081.Get(Model), StringResources.GetString(4634912), ProtectedSelfHolder081.Get(Model), StringResources.GetString(4634941) };
+            string[] ztAsArray = { StringResources.GetString(4634883), Model.SortTypeID, StringResources.GetString(4634912), Model.SortTypeID, StringResources.GetString(4634941) };
             ztSql = string.Concat(ztAsArray);
         }
 
-        if (!string.IsNullOrEmpty(InstanceHolder1163.Get(Model)))
+        if (!string.IsNullOrEmpty(Model.keyword))
         {
             string[] searchAry = {
-                StringResources.GetString(4634982), InstanceHolder1163.Get(Model),
-                StringResources.GetString(4635065), InstanceHolder1163.Get(Model),
-                StringResources.GetString(4635120), InstanceHolder1163.Get(Model),
+                StringResources.GetString(4634982), Model.keyword,
+                StringResources.GetString(4635065), Model.keyword,
+                StringResources.GetString(4635120), Model.keyword,
                 StringResources.GetString(4635175) };
             ztSql = String.Concat(searchAry);
         }
@@ -96,32 +96,32 @@ namespace DBUtility.PhoneInterface
         outCountParams.Add(StringResources.GetString(28702), pageIndex);
         outCountParams.Add(StringResources.GetString(28723), pageSize);
 
-        return Brook.Query(VesperMarker.Serialize(InstanceHolder1066.Create(), Sentinel0752.Get(Model)), InstanceHolder0247.Format(strSql), InstanceHolder034.Create(), outCountParams);
+        return Brook.Query(VesperMarker.Serialize(new DbHelperFactory(), Model.DbName), InstanceHolder0247.Format(strSql), InstanceHolder034.Create(), outCountParams);
     }
 
     //获取员工列表
     public override DataTable GetEmployeeList(Model.JsonClass.PBSGetObject Model, ref int count, int pageSize, int pageIndex)
     {
         string rightSql = "";
-        rightSql = string.Concat(rightSql, InstanceHolder0903.Resolve(this, Sentinel0752.Get(Model), StringResources.GetString(4292149), StringResources.GetString(4440995), Precedent.Get(Model)));
+        rightSql = string.Concat(rightSql, this.GetLimitTable(Model.DbName, StringResources.GetString(4292149), StringResources.GetString(4440995), Model.LoginName));
         string ztSql = StringResources.GetString(35630);
         string strSql = "";
-        if (ProtectedSelfHolder081.Get(Model) == StringResources.GetString(4634161))
+        if (Model.SortTypeID == StringResources.GetString(4634161))
         {
             ztSql = StringResources.GetString(4634168);
         }
         else
         {
-            string[] ztAsArray = { StringResources.GetString(4635998), ProtectedSelfHolder081.Get(Model), StringResources.GetString(4634912), ProtectedSelfHolder081.Get(Model), StringResources.GetString(4636029) };
+            string[] ztAsArray = { StringResources.GetString(4635998), Model.SortTypeID, StringResources.GetString(4634912), Model.SortTypeID, StringResources.GetString(4636029) };
             ztSql = string.Concat(ztAsArray);
         }
 
-        if (!string.IsNullOrEmpty(InstanceHolder1163.Get(Model)))
+        if (!string.IsNullOrEmpty(Model.keyword))
         {
             string[] searchAry = {
-                StringResources.GetString(4634296), InstanceHolder1163.Get(Model),
-                StringResources.GetString(4636068), InstanceHolder1163.Get(Model),
-                StringResources.GetString(4636117), InstanceHolder1163.Get(Model),
+                StringResources.GetString(4634296), Model.keyword,
+                StringResources.GetString(4636068), Model.keyword,
+                StringResources.GetString(4636117), Model.keyword,
                 StringResources.GetString(282417) };
             ztSql = String.Concat(searchAry);
         }
@@ -138,7 +138,7 @@ namespace DBUtility.PhoneInterface
         outCountParams.Add(StringResources.GetString(28702), pageIndex);
         outCountParams.Add(StringResources.GetString(28723), pageSize);
 
-        return Brook.Query(VesperMarker.Serialize(InstanceHolder1066.Create(), Sentinel0752.Get(Model)), InstanceHolder0247.Format(strSql), InstanceHolder034.Create(), outCountParams);
+        return Brook.Query(VesperMarker.Serialize(new DbHelperFactory(), Model.DbName), InstanceHolder0247.Format(strSql), InstanceHolder034.Create(), outCountParams);
     }
     }
 

@@ -30,7 +30,7 @@ namespace DBUtility.PhoneInterface
 
             if (!string.IsNullOrEmpty(back.payertel))
             {
-                deptfilter = string.Concat(deptfilter, SingletonHolder1043.Bind(this, StringResources.GetString(4665401), back.payertel));
+                deptfilter = string.Concat(deptfilter, this.GetMoreLikes(StringResources.GetString(4665401), back.payertel));
             }
 
             if (!string.IsNullOrEmpty(back.accountno))
@@ -44,9 +44,9 @@ namespace DBUtility.PhoneInterface
                 period = string.Format(StringResources.GetString(4665510));
             }
 
-            retsessionfilter = string.Concat(retsessionfilter, InstanceHolder0903.Resolve(this, back.unitid, StringResources.GetString(4292149), StringResources.GetString(4665850), back.printno));
-            revsessionfilter = string.Concat(revsessionfilter, InstanceHolder0903.Resolve(this, back.unitid, StringResources.GetString(4440967), StringResources.GetString(4651912), back.printno));
-            retprintfilter = string.Concat(retprintfilter, InstanceHolder0903.Resolve(this, back.unitid, StringResources.GetString(4292367), StringResources.GetString(4665867), back.printno));
+            retsessionfilter = string.Concat(retsessionfilter, this.GetLimitTable(back.unitid, StringResources.GetString(4292149), StringResources.GetString(4665850), back.printno));
+            revsessionfilter = string.Concat(revsessionfilter, this.GetLimitTable(back.unitid, StringResources.GetString(4440967), StringResources.GetString(4651912), back.printno));
+            retprintfilter = string.Concat(retprintfilter, this.GetLimitTable(back.unitid, StringResources.GetString(4292367), StringResources.GetString(4665867), back.printno));
 
             string[] sqlParts = new string[9];
             sqlParts[0] = StringResources.GetString(4665888);
@@ -59,7 +59,7 @@ namespace DBUtility.PhoneInterface
             sqlParts[7] = retsessionfilter;
             sqlParts[8] = StringResources.GetString(4669934);
             files = string.Format(string.Concat(sqlParts), deptfilter, revaccountfilter, period);
-            return Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), back.unitid), InstanceHolder0247.Format(files));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), back.unitid), InstanceHolder0247.Format(files));
         }
 
         public override DataSet GetATypeGatherListReport(GetCollectionTotalSumReportObj back)
@@ -88,7 +88,7 @@ namespace DBUtility.PhoneInterface
 
             if (!string.IsNullOrEmpty(back.payertel))
             {
-                deptfilter = string.Concat(deptfilter, SingletonHolder1043.Bind(this, StringResources.GetString(4665401), back.payertel));
+                deptfilter = string.Concat(deptfilter, this.GetMoreLikes(StringResources.GetString(4665401), back.payertel));
             }
 
             if (!string.IsNullOrEmpty(back.accountno))
@@ -122,9 +122,9 @@ namespace DBUtility.PhoneInterface
                 deptfilter = string.Concat(deptfilter, StringResources.GetString(4670552), departnoname, StringResources.GetString(23163));
             }
 
-            retsessionfilter = string.Concat(retsessionfilter, InstanceHolder0903.Resolve(this, back.unitid, StringResources.GetString(4292149), StringResources.GetString(4665850), back.printno));
-            revsessionfilter = string.Concat(revsessionfilter, InstanceHolder0903.Resolve(this, back.unitid, StringResources.GetString(4440967), StringResources.GetString(4651912), back.printno));
-            retprintfilter = string.Concat(retprintfilter, InstanceHolder0903.Resolve(this, back.unitid, StringResources.GetString(4292367), StringResources.GetString(4665867), back.printno));
+            retsessionfilter = string.Concat(retsessionfilter, this.GetLimitTable(back.unitid, StringResources.GetString(4292149), StringResources.GetString(4665850), back.printno));
+            revsessionfilter = string.Concat(revsessionfilter, this.GetLimitTable(back.unitid, StringResources.GetString(4440967), StringResources.GetString(4651912), back.printno));
+            retprintfilter = string.Concat(retprintfilter, this.GetLimitTable(back.unitid, StringResources.GetString(4292367), StringResources.GetString(4665867), back.printno));
 
             string[] sqlParts = new string[9];
             sqlParts[0] = StringResources.GetString(4670593);
@@ -144,7 +144,7 @@ namespace DBUtility.PhoneInterface
             args[2] = period;
             args[3] = cxzscj;
             s = string.Format(template, args);
-            return Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), back.unitid), InstanceHolder0247.Format(s));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), back.unitid), InstanceHolder0247.Format(s));
         }
     }
 }

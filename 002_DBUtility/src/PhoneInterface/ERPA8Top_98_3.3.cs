@@ -24,13 +24,13 @@ namespace DBUtility.PhoneInterface
             string zsql = string.Empty;       //组合SQL
 
             sql = StringResources.GetString(4243608);
-            if (InstanceHolder0437.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql) < IntConstants.Get(249532))
+            if (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sql) < IntConstants.Get(249532))
                 return IntConstants.Get(249536) != 0;
 
             for (int j = IntConstants.Get(249540); j < IntConstants.Get(249632); j += IntConstants.Get(249628))
             {
-                sql = SingletonHolder0746.Join(StringResources.GetString(4243673), PineMarker.BoxValue(ref j));
-                sql = Holder047.Remove(sql, InstanceHolder0575.Count2(sql) - IntConstants.Get(249544), IntConstants.Get(249548));
+                sql = StringResources.GetString(4243673) + PineMarker.BoxValue(ref j);
+                sql = sql.Remove(sql.Length - IntConstants.Get(249544), IntConstants.Get(249548));
                 //组合成脚本
                 string[] dt = StringArrayFactory.CreateArray(IntConstants.Get(249552));
                 dt[IntConstants.Get(249556)] = cysql;
@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
                 dt[IntConstants.Get(249576)] = StringResources.GetString(4243935);
                 dt[IntConstants.Get(249580)] = PineMarker.BoxValue(ref j);
                 dt[IntConstants.Get(249584)] = StringResources.GetString(346083);
-                cysql = SelfHolder034.Build(dt);             //合并脚本
+                cysql = string.Concat(dt);             //合并脚本
 
                 if (j < IntConstants.Get(249588))
                 {
@@ -55,31 +55,31 @@ namespace DBUtility.PhoneInterface
                     zt[IntConstants.Get(249616)] = StringResources.GetString(4244221);
                     zt[IntConstants.Get(249620)] = PineMarker.BoxValue(ref j);
                     zt[IntConstants.Get(249624)] = StringResources.GetString(346083);
-                    zsql = SelfHolder034.Build(zt);          //合并脚本
+                    zsql = string.Concat(zt);          //合并脚本
                 }
             }
 
-            sql = SingletonHolder0746.Join(cysql, zsql);
-            if (InstanceHolder0437.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql) < IntConstants.Get(249636))
+            sql = cysql + zsql;
+            if (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sql) < IntConstants.Get(249636))
                 return IntConstants.Get(249640) != 0;
 
             sql = StringResources.GetString(4244248);
-            if (InstanceHolder0437.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql) < IntConstants.Get(249644))
+            if (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sql) < IntConstants.Get(249644))
                 return IntConstants.Get(249648) != 0;
 
             sql = StringResources.GetString(4245202);
-            if (InstanceHolder0437.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql) < IntConstants.Get(249652))
+            if (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sql) < IntConstants.Get(249652))
                 return IntConstants.Get(249656) != 0;
 
             string firstTemplate = StringResources.GetString(4245602);
-            DateTime now = Clock.Now();
-            sql = SingletonHolder0835.Format(firstTemplate, InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)), StringResources.GetString(4246052));
-            InstanceHolder0437.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql);
+            DateTime now = DateTime.Now;
+            sql = firstTemplate + InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)) + StringResources.GetString(4246052);
+            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sql);
 
             string secondTemplate = StringResources.GetString(4246147);
-            now = Clock.Now();
-            sql = SingletonHolder0835.Format(secondTemplate, InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)), StringResources.GetString(4246565));
-            if (InstanceHolder0437.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql) < IntConstants.Get(249660))
+            now = DateTime.Now;
+            sql = secondTemplate + InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)) + StringResources.GetString(4246565);
+            if (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sql) < IntConstants.Get(249660))
                 return IntConstants.Get(249664) != 0;
 
             SingletonHolder055.Apply(this, DbName, StringResources.GetString(22588));
@@ -115,17 +115,17 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetPTypeDefaultStockCargoCYList(string DbName, string strWhere)
         {
-            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(249672))
+            if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(249672))
             {
-                strWhere = SingletonHolder0835.Format(StringResources.GetString(4247053), strWhere, StringResources.GetString(28787));
+                strWhere = StringResources.GetString(4247053) + strWhere + StringResources.GetString(28787);
             }
             else
             {
                 strWhere = StringResources.GetString(4247104);
             }
-            string FromFormatFrom = SingletonHolder0312.Build(this, DbName, StringResources.GetString(4247147), StringResources.GetString(4247172), StringResources.GetString(4247181), StringResources.GetString(4247181));
-            string Fromformat = SingletonHolder0655.Replace(StringResources.GetString(4247196), FromFormatFrom, StringResources.GetString(4247261), strWhere);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(Fromformat))), IntConstants.Get(249676));
+            string FromFormatFrom = this.GetTableColumWhere(DbName, StringResources.GetString(4247147), StringResources.GetString(4247172), StringResources.GetString(4247181), StringResources.GetString(4247181));
+            string Fromformat = StringResources.GetString(4247196) + FromFormatFrom + StringResources.GetString(4247261) + strWhere;
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(Fromformat)).Tables[IntConstants.Get(249676)];
         }
         /// <summary>
         /// 得到产品列表
@@ -138,16 +138,16 @@ namespace DBUtility.PhoneInterface
         {
             string _strwhere = string.Empty;        //_strwhere
             string _strwhere2 = string.Empty;       //_strwhere2
-            if ((Sentinel0052.IsNullOrEmpty(XiwaMaxNumber) ? 1 : 0) == IntConstants.Get(249680))
+            if ((string.IsNullOrEmpty(XiwaMaxNumber) ? 1 : 0) == IntConstants.Get(249680))
             {
-                _strwhere2 = SingletonHolder0746.Join(StringResources.GetString(4247505), XiwaMaxNumber);
+                _strwhere2 = StringResources.GetString(4247505) + XiwaMaxNumber;
             }
             else
             {
                 _strwhere2 = StringResources.GetString(4247548);
             }
-            _strwhere = SingletonHolder0835.Format(_strwhere, StringResources.GetString(4247585), _strwhere2);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), _strwhere)), IntConstants.Get(249684));
+            _strwhere = _strwhere + StringResources.GetString(4247585) + _strwhere2;
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), _strwhere).Tables[IntConstants.Get(249684)];
         }
         /// <summary>
         /// 得到组合销售产品列表(产品类型)
@@ -158,12 +158,12 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public DataTable GetGroupSalePTypeCYList(string DbName, string strWhere)
         {
-            if (Sentinel0052.IsNullOrEmpty(strWhere))
+            if (string.IsNullOrEmpty(strWhere))
             {
                 strWhere = StringResources.GetString(4250717);
             }
-            string Fromformat2 = SingletonHolder0746.Join(StringResources.GetString(4250746), strWhere);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), Fromformat2)), IntConstants.Get(249688));
+            string Fromformat2 = StringResources.GetString(4250746) + strWhere;
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), Fromformat2).Tables[IntConstants.Get(249688)];
         }
         /// <summary>
         /// 得到组合销售产品列表(明细)(产品类型)
@@ -175,7 +175,7 @@ namespace DBUtility.PhoneInterface
         public DataTable GetGroupSalePTypeDetailCYList(string DbName, string strWhere)
         {
             string Fromformat = StringResources.GetString(4252340);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), Fromformat)), IntConstants.Get(249692));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), Fromformat).Tables[IntConstants.Get(249692)];
         }
         /// <summary>
         /// 得到费用
@@ -188,16 +188,16 @@ namespace DBUtility.PhoneInterface
         {
             string _strwhere = string.Empty;        //_strwhere
             string _strwhere2 = string.Empty;       //_strwhere2
-            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(249696))
+            if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(249696))
             {
-                _strwhere2 = SingletonHolder0835.Format(StringResources.GetString(4253238), strWhere, StringResources.GetString(28787));
+                _strwhere2 = StringResources.GetString(4253238) + strWhere + StringResources.GetString(28787);
             }
             else
             {
                 _strwhere2 = StringResources.GetString(4253285);
             }
-            _strwhere = SingletonHolder0835.Format(StringResources.GetString(4253328), _strwhere2, StringResources.GetString(4254278));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), _strwhere)), IntConstants.Get(249700));
+            _strwhere = StringResources.GetString(4253328) + _strwhere2 + StringResources.GetString(4254278);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), _strwhere).Tables[IntConstants.Get(249700)];
         }
         /// <summary>
         /// 得到费用
@@ -210,16 +210,16 @@ namespace DBUtility.PhoneInterface
         {
             string _strwhere = string.Empty;        //_strwhere
             string _strwhere2 = string.Empty;       //_strwhere2
-            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(249704))
+            if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(249704))
             {
-                _strwhere2 = SingletonHolder0835.Format(StringResources.GetString(4253238), strWhere, StringResources.GetString(28787));
+                _strwhere2 = StringResources.GetString(4253238) + strWhere + StringResources.GetString(28787);
             }
             else
             {
                 _strwhere2 = StringResources.GetString(4253285);
             }
-            _strwhere = SingletonHolder0835.Format(StringResources.GetString(4254361), _strwhere2, StringResources.GetString(4254278));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), _strwhere)), IntConstants.Get(249708));
+            _strwhere = StringResources.GetString(4254361) + _strwhere2 + StringResources.GetString(4254278);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), _strwhere).Tables[IntConstants.Get(249708)];
         }
         /// <summary>
         /// 得到收入单类型
@@ -232,16 +232,16 @@ namespace DBUtility.PhoneInterface
         {
             string _strwhere = string.Empty;        //_strwhere
             string _strwhere2 = string.Empty;       //_strwhere2
-            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(249712))
+            if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(249712))
             {
-                _strwhere2 = SingletonHolder0835.Format(StringResources.GetString(4253238), strWhere, StringResources.GetString(28787));
+                _strwhere2 = StringResources.GetString(4253238) + strWhere + StringResources.GetString(28787);
             }
             else
             {
                 _strwhere2 = StringResources.GetString(4253285);
             }
-            _strwhere = SingletonHolder0835.Format(StringResources.GetString(4256093), _strwhere2, StringResources.GetString(4254278));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), _strwhere)), IntConstants.Get(249716));
+            _strwhere = StringResources.GetString(4256093) + _strwhere2 + StringResources.GetString(4254278);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), _strwhere).Tables[IntConstants.Get(249716)];
         }
         /// <summary>
         /// 得到使用类型
@@ -254,16 +254,16 @@ namespace DBUtility.PhoneInterface
         {
             string _strwhere = string.Empty;        //_strwhere
             string _strwhere2 = string.Empty;       //_strwhere2
-            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(249720))
+            if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(249720))
             {
-                _strwhere2 = SingletonHolder0746.Join(StringResources.GetString(4257283), strWhere);
+                _strwhere2 = StringResources.GetString(4257283) + strWhere;
             }
             else
             {
                 _strwhere2 = StringResources.GetString(4257330);
             }
-            _strwhere = SingletonHolder0835.Format(StringResources.GetString(4257373), _strwhere2, StringResources.GetString(4258085));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), _strwhere)), IntConstants.Get(249724));
+            _strwhere = StringResources.GetString(4257373) + _strwhere2 + StringResources.GetString(4258085);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), _strwhere).Tables[IntConstants.Get(249724)];
         }
         /// <summary>
         /// 油墨一手价格使用类型
@@ -274,7 +274,7 @@ namespace DBUtility.PhoneInterface
         public DataTable GetOneSelfPriceSTypeList(string DbName)
         {
             string Fromformat2 = StringResources.GetString(4258136);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), Fromformat2)), IntConstants.Get(249728));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), Fromformat2).Tables[IntConstants.Get(249728)];
         }
         /// <summary>
         /// 得到产品自带的单位信息

@@ -51,34 +51,31 @@ namespace DBUtility.PhoneInterface
                     break;
             }
 
-            salebody += Holders.InstanceHolder0903.Resolve(this, m.DbName, Holders.StringResources.GetString(4292255), Holders.StringResources.GetString(4751559), Holders.InstanceHolder094.Get(m));
-            salebody += Holders.InstanceHolder0903.Resolve(this, m.DbName, Holders.StringResources.GetString(4292325), Holders.StringResources.GetString(4755124), Holders.InstanceHolder094.Get(m));
-            salebody += Holders.InstanceHolder0903.Resolve(this, m.DbName, Holders.StringResources.GetString(4292149), Holders.StringResources.GetString(4739254), Holders.InstanceHolder094.Get(m));
-            salebody += Holders.InstanceHolder0903.Resolve(this, m.DbName, Holders.StringResources.GetString(4292183), Holders.StringResources.GetString(4550172), Holders.InstanceHolder094.Get(m));
-            salebody += Holders.InstanceHolder0903.Resolve(this, m.DbName, Holders.StringResources.GetString(4292291), Holders.StringResources.GetString(4745618), Holders.InstanceHolder094.Get(m));
-            salebody += Holders.InstanceHolder0903.Resolve(this, m.DbName, Holders.StringResources.GetString(4292367), Holders.StringResources.GetString(4745643), Holders.InstanceHolder094.Get(m));
+            salebody += this.GetLimitTable(m.DbName, Holders.StringResources.GetString(4292255), Holders.StringResources.GetString(4751559), Holders.InstanceHolder094.Get(m));
+            salebody += this.GetLimitTable(m.DbName, Holders.StringResources.GetString(4292325), Holders.StringResources.GetString(4755124), Holders.InstanceHolder094.Get(m));
+            salebody += this.GetLimitTable(m.DbName, Holders.StringResources.GetString(4292149), Holders.StringResources.GetString(4739254), Holders.InstanceHolder094.Get(m));
+            salebody += this.GetLimitTable(m.DbName, Holders.StringResources.GetString(4292183), Holders.StringResources.GetString(4550172), Holders.InstanceHolder094.Get(m));
+            salebody += this.GetLimitTable(m.DbName, Holders.StringResources.GetString(4292291), Holders.StringResources.GetString(4745618), Holders.InstanceHolder094.Get(m));
+            salebody += this.GetLimitTable(m.DbName, Holders.StringResources.GetString(4292367), Holders.StringResources.GetString(4745643), Holders.InstanceHolder094.Get(m));
 
             balanceamt = balanceamt
-                + Holders.StringResources.GetString(4755149) + Holders.BillReader.Get(m)
-                + Holders.StringResources.GetString(4739372) + Holders.InstanceHolder0233.Get(m)
+                + Holders.StringResources.GetString(4755149) + m.BeginDate
+                + Holders.StringResources.GetString(4739372) + m.EndDate
                 + Holders.StringResources.GetString(28787);
-            balanceamt += Holders.StringResources.GetString(4755194) + Holders.SingletonHolder105.Get(m) + Holders.StringResources.GetString(396578);
-            balanceamt += Holders.StringResources.GetString(4292714) + EscapeSqlText(Holders.SentinelHolder122.Get(m)) + Holders.StringResources.GetString(396578);
-            balanceamt += Holders.StringResources.GetString(4739417) + EscapeSqlText(Holders.SingletonHolder0805.Get(m)) + Holders.StringResources.GetString(396578);
-            balanceamt += Holders.StringResources.GetString(4550347) + EscapeSqlText(Holders.SingletonHolder1062.Get(m)) + Holders.StringResources.GetString(396578);
-            balanceamt += Holders.SingletonHolder1043.Bind(this, Holders.StringResources.GetString(4550172), Holders.SentinelHolder115.Get(m));
-            balanceamt += Holders.SingletonHolder1043.Bind(this, Holders.StringResources.GetString(4745643), Holders.Sentinel110.Get(m));
-            if (Holders.SingletonHolder0834.Get(m) == Holders.IntConstants.Get(258748))
+            balanceamt += Holders.StringResources.GetString(4755194) + m.btype + Holders.StringResources.GetString(396578);
+            balanceamt += Holders.StringResources.GetString(4292714) + EscapeSqlText(m.SNo) + Holders.StringResources.GetString(396578);
+            balanceamt += Holders.StringResources.GetString(4739417) + EscapeSqlText(m.STypeID) + Holders.StringResources.GetString(396578);
+            balanceamt += Holders.StringResources.GetString(4550347) + EscapeSqlText(m.ptype) + Holders.StringResources.GetString(396578);
+            balanceamt += this.GetMoreLikes(Holders.StringResources.GetString(4550172), m.KtypeID);
+            balanceamt += this.GetMoreLikes(Holders.StringResources.GetString(4745643), m.USNo);
+            if (int.Parse(m.ReportID) == Holders.IntConstants.Get(258748))
             {
                 balanceamt += Holders.StringResources.GetString(4755235);
             }
 
             Updatetext = string.Format(Holders.StringResources.GetString(4755326) + salebody + Holders.StringResources.GetString(4757486), balanceamt + finalPrice);
 
-            return Holders.InstanceHolder1158.Convert(
-                Holders.Sentinel90.Transform(
-                    Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), m.DbName), Updatetext)),
-                Holders.IntConstants.Get(258752));
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), m.DbName), Updatetext).Tables[Holders.IntConstants.Get(258752)];
 
         }
         #endregion
@@ -124,7 +121,7 @@ namespace DBUtility.PhoneInterface
                 + json.CustomerNumber.Replace(Holders.StringResources.GetString(18350), Holders.StringResources.GetString(64599))
                 + Holders.StringResources.GetString(18361);
 
-            string FieldGroupIdInfo = Holders.SingletonHolder0312.Build(this, json.DbName, Holders.StringResources.GetString(4355270), Holders.StringResources.GetString(35533), Holders.StringResources.GetString(4355281), Holders.StringResources.GetString(4355308));
+            string FieldGroupIdInfo = this.GetTableColumWhere(json.DbName, Holders.StringResources.GetString(4355270), Holders.StringResources.GetString(35533), Holders.StringResources.GetString(4355281), Holders.StringResources.GetString(4355308));
             if (json.typeflag == "3")
             {
                 Recid = string.Format(Holders.StringResources.GetString(4776905) + FieldGroupIdInfo + Holders.StringResources.GetString(4777227), json.CustomerNumber);
@@ -144,7 +141,7 @@ namespace DBUtility.PhoneInterface
             }
 
             return Holders.ProtectedSelfHolder134.FillTable(
-                Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), json.DbName),
+                Holders.VesperMarker.Serialize(new DbHelperFactory(), json.DbName),
                 Holders.InstanceHolder0247.Format(Recid),
                 dt);
         }

@@ -23,8 +23,8 @@ namespace DBUtility.PhoneInterface
             string join = StringResources.GetString(1393674);
             if ((string.IsNullOrEmpty(GetSubChildCompany(model)) ? 1 : 0) == IntConstants.Get(261244))
             {
-                AddCompanyCodeToSqlWhere(model, SingletonHolder0835.Format(StringResources.GetString(18361), InstanceHolder1375.Read(GetSubChildCompany(model), StringResources.GetString(18350), StringResources.GetString(64599)), StringResources.GetString(18361)));
-                join = SingletonHolder0835.Format(StringResources.GetString(4918150), EscapeSql(GetSubChildCompany(model)), StringResources.GetString(23163));
+                AddCompanyCodeToSqlWhere(model, StringResources.GetString(18361) + GetSubChildCompany(model).Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(18361));
+                join = StringResources.GetString(4918150) + EscapeSql(GetSubChildCompany(model)) + StringResources.GetString(23163);
             }
             DataSet ds = new DataSet();
             Dictionary<string, object> retListName = new Dictionary<string, object>();
@@ -40,9 +40,9 @@ namespace DBUtility.PhoneInterface
             strArray1[IntConstants.Get(261276)] = StringResources.GetString(4919543);
             strArray1[IntConstants.Get(261280)] = upanalysisDate;
             strArray1[IntConstants.Get(261284)] = StringResources.GetString(4920591);
-            string sql1 = Global.CombinHandStr(SelfHolder034.Build(strArray1), join);
+            string sql1 = Global.CombinHandStr(string.Concat(strArray1), join);
 
-            ds = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), A8AccountDatabase(model)), sql1);
+            ds = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), A8AccountDatabase(model)), sql1);
             retList1.Add(StringResources.GetString(4556207), Convert.ToDouble(ds.Tables[IntConstants.Get(261288)].Rows[IntConstants.Get(261292)][IntConstants.Get(261296)]));
             retList1.Add(StringResources.GetString(4916767), ds.Tables[IntConstants.Get(261300)]);
 

@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
         {
             #region
             string companycode = "";
-            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.Sentinel0442.Get(model)) ? 1 : 0) == Holders.IntConstants.Get(261636))
+            if ((string.IsNullOrEmpty(model.ETypeID) ? 1 : 0) == Holders.IntConstants.Get(261636))
             {
                 string[] dicItems = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(261640));
                 dicItems[Holders.IntConstants.Get(261644)] = Holders.StringResources.GetString(4949050);
@@ -31,16 +31,13 @@ namespace DBUtility.PhoneInterface
                 dicItems[Holders.IntConstants.Get(261656)] = EscapeSqlText(BeginTime);
                 dicItems[Holders.IntConstants.Get(261660)] = Holders.StringResources.GetString(28787);
                  
-                companycode = Holders.SelfHolder034.Build(dicItems);
+                companycode = string.Concat(dicItems);
             }
 
             string Mody = Holders.SingletonHolder80.Concat(Holders.StringResources.GetString(4949226), companycode);
-            return Holders.InstanceHolder1158.Convert(
-                Holders.Sentinel90.Transform(
-                    Holders.Supplier.Select2(
-                        Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.Get(model)),
-                        Holders.InstanceHolder0247.Format(Mody))),
-                Holders.IntConstants.Get(261664));
+            return Holders.Supplier.Select2(
+                        Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(model)),
+                        Holders.InstanceHolder0247.Format(Mody)).Tables[Holders.IntConstants.Get(261664)];
             #endregion
         }
         #endregion
@@ -62,34 +59,34 @@ namespace DBUtility.PhoneInterface
             string nowdate, periodSql, result;
             DataTable dt1;
             string BeginDate, firstFlag, secondFlag;
-            DateTime NowTime = Holders.Clock.Now();
+            DateTime NowTime = DateTime.Now;
             nowdate = Holders.InstanceHolder0206.Format(ref NowTime, Holders.StringResources.GetString(115449));
             periodSql = string.Empty;
             result = string.Empty;
             dt1 = Holders.InstanceHolder034.Create();
-            if (Holders.Sentinel0052.IsNullOrEmpty(Holders.SelfHolder064.Get(m))) //为空，执行的方法
+            if (string.IsNullOrEmpty(m.StationValue)) //为空，执行的方法
             {
-                OderbyCol = Holders.InstanceHolder0903.Resolve(this, Holders.StaticHolder57.Get(m), Holders.StringResources.GetString(4292367), Holders.StringResources.GetString(4504182), Holders.InstanceHolder094.Get(m));
+                OderbyCol = this.GetLimitTable(Holders.StaticHolder57.Get(m), Holders.StringResources.GetString(4292367), Holders.StringResources.GetString(4504182), Holders.InstanceHolder094.Get(m));
             }
             else
             {
-                endSql = Holders.SingletonHolder0655.Replace(endSql, Holders.StringResources.GetString(4965172), Holders.InstanceHolder1375.Read(Holders.SelfHolder064.Get(m), Holders.StringResources.GetString(18350), Holders.StringResources.GetString(64599)), Holders.StringResources.GetString(64606));
+                endSql = endSql + Holders.StringResources.GetString(4965172) + m.StationValue.Replace(Holders.StringResources.GetString(18350), Holders.StringResources.GetString(64599)) + Holders.StringResources.GetString(64606);
             }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.AlertCodeReader.Read(m)) ? 1 : 0) == Holders.IntConstants.Get(261892))
+            if ((string.IsNullOrEmpty(m.beginDate) ? 1 : 0) == Holders.IntConstants.Get(261892))
             {
-                endSql = Holders.SingletonHolder0655.Replace(endSql, Holders.StringResources.GetString(4965211), Holders.InstanceHolder1375.Read(Holders.AlertCodeReader.Read(m), Holders.StringResources.GetString(18350), Holders.StringResources.GetString(64599)), Holders.StringResources.GetString(222094));
+                endSql = endSql + Holders.StringResources.GetString(4965211) + m.beginDate.Replace(Holders.StringResources.GetString(18350), Holders.StringResources.GetString(64599)) + Holders.StringResources.GetString(222094);
             }
             BeginDate = Holders.StringResources.GetString(529218);
-            if (Holders.Sentinel120.AreEqual(Holders.SelfHolder051.Get(m), Holders.StringResources.GetString(24413)))
+            if (m.BillType.Contains(Holders.StringResources.GetString(24413)))
             {
                 result = Holders.StringResources.GetString(4965248);
-                dt1 = Holders.SharedHolder022.Query(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.Get(m)), result);
-                if (Holders.QuiverToken.Count(Holders.SingletonHolder130.Count2(dt1)) > Holders.IntConstants.Get(261896))
+                dt1 = Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(m)).Query(result).Tables[0];
+                if (dt1.Rows.Count > Holders.IntConstants.Get(261896))
                 {
-                    BeginDate = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dt1), Holders.IntConstants.Get(261900)), Holders.StringResources.GetString(382916)));
+                    BeginDate = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt1.Rows, Holders.IntConstants.Get(261900)), Holders.StringResources.GetString(382916)));
                 }
             }
-            if (Holders.Sentinel0443.AreEqual(BeginDate, Holders.StringResources.GetString(153284)))
+            if (string.Equals(BeginDate, Holders.StringResources.GetString(153284)))
             {
                 periodSql = Holders.StringResources.GetString(4965446);
             }
@@ -99,38 +96,38 @@ namespace DBUtility.PhoneInterface
             }
             firstFlag = string.Empty;
             result = Holders.StringResources.GetString(4965644);
-            dt1 = Holders.SharedHolder022.Query(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.Get(m)), result);
-            if (Holders.QuiverToken.Count(Holders.SingletonHolder130.Count2(dt1)) > Holders.IntConstants.Get(261904))
+            dt1 = Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(m)).Query(result).Tables[0];
+            if (dt1.Rows.Count > Holders.IntConstants.Get(261904))
             {
-                firstFlag = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dt1), Holders.IntConstants.Get(261908)), Holders.StringResources.GetString(382916)));
+                firstFlag = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt1.Rows, Holders.IntConstants.Get(261908)), Holders.StringResources.GetString(382916)));
             }
             secondFlag = string.Empty;
             result = Holders.StringResources.GetString(4965848);
-            dt1 = Holders.SharedHolder022.Query(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.Get(m)), result);
-            if (Holders.QuiverToken.Count(Holders.SingletonHolder130.Count2(dt1)) > Holders.IntConstants.Get(261912))
+            dt1 = Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(m)).Query(result).Tables[0];
+            if (dt1.Rows.Count > Holders.IntConstants.Get(261912))
             {
-                secondFlag = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dt1), Holders.IntConstants.Get(261916)), Holders.StringResources.GetString(382916)));
+                secondFlag = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt1.Rows, Holders.IntConstants.Get(261916)), Holders.StringResources.GetString(382916)));
             }
-            if (Holders.StringEqualityChecker.Matches(firstFlag, Holders.StringResources.GetString(153284)))
+            if (firstFlag == Holders.StringResources.GetString(153284))
             {
-                if (Holders.StringEqualityChecker.Matches(secondFlag, Holders.StringResources.GetString(153284)))
+                if (secondFlag == Holders.StringResources.GetString(153284))
                     secondFlag = Holders.StringResources.GetString(4966042);
                 else
                     secondFlag = Holders.StringResources.GetString(4966396);
             }
             else
             {
-                if (Holders.StringEqualityChecker.Matches(secondFlag, Holders.StringResources.GetString(153284)))
+                if (secondFlag == Holders.StringResources.GetString(153284))
                     secondFlag = Holders.StringResources.GetString(4966708);
                 else
                     secondFlag = Holders.StringResources.GetString(4967016);
             }
-            if (Holders.Sentinel120.AreEqual(periodSql, Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(18350), Holders.SelfHolder051.Get(m), Holders.StringResources.GetString(18350))))
+            if (periodSql.Contains(Holders.StringResources.GetString(18350) + m.BillType + Holders.StringResources.GetString(18350)))
             {
                 strState = Holders.SelfHolder020.Format(Holders.StringResources.GetString(4967282), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(261920)));
-                strSql = Holders.SingletonHolder80.Concat(Holders.SingletonHolder0746.Join(secondFlag, Holders.StringResources.GetString(4968948)), SumTotal);
-                filterSql = Holders.SingletonHolder0822.Check(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.Get(m)), Holders.StringResources.GetString(4969370)) ? Holders.StringResources.GetString(4969403) : "";
-                OderbyCol = Holders.SingletonHolder0746.Join(OderbyCol, Holders.SlotHolder079.Hash(Holders.StringResources.GetString(4970217), nowdate, filterSql));
+                strSql = Holders.SingletonHolder80.Concat(secondFlag + Holders.StringResources.GetString(4968948), SumTotal);
+                filterSql = DbHelperSQL.Exists(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(m)).Connection, Holders.StringResources.GetString(4969370)) ? Holders.StringResources.GetString(4969403) : "";
+                OderbyCol = OderbyCol + Holders.SlotHolder079.Hash(Holders.StringResources.GetString(4970217), nowdate, filterSql);
             }
             else
             {
@@ -143,12 +140,9 @@ namespace DBUtility.PhoneInterface
             formatArgs[Holders.IntConstants.Get(261936)] = OderbyCol;
             formatArgs[Holders.IntConstants.Get(261940)] = endSql;
             fullSql = Holders.SelfHolder020.Format(formatText, formatArgs);
-            return Holders.InstanceHolder1158.Convert(
-                Holders.Sentinel90.Transform(
-                    Holders.Supplier.Select2(
-                        Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.Get(m)),
-                        fullSql)),
-                Holders.IntConstants.Get(261944));
+            return Holders.Supplier.Select2(
+                        Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(m)),
+                        fullSql).Tables[Holders.IntConstants.Get(261944)];
             #endregion
         }
         #endregion
@@ -164,44 +158,41 @@ namespace DBUtility.PhoneInterface
             #region
             string strState = string.Empty;
             string strSql = string.Empty;
-            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.ExposedHolder014.Get(m)) ? 1 : 0) == Holders.IntConstants.Get(261948))
+            if ((string.IsNullOrEmpty(m.BillBTypeID) ? 1 : 0) == Holders.IntConstants.Get(261948))
             {
-                strSql = Holders.SingletonHolder0655.Replace(strSql, Holders.StringResources.GetString(4982472), EscapeSqlText(Holders.ExposedHolder014.Get(m)), Holders.StringResources.GetString(28787));
+                strSql = strSql + Holders.StringResources.GetString(4982472) + EscapeSqlText(m.BillBTypeID) + Holders.StringResources.GetString(28787);
             }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.InstanceHolder1148.Get(m)) ? 1 : 0) == Holders.IntConstants.Get(261952))
+            if ((string.IsNullOrEmpty(m.BillUserID) ? 1 : 0) == Holders.IntConstants.Get(261952))
             {
-                strSql = Holders.SingletonHolder0655.Replace(strSql, Holders.StringResources.GetString(4982511), EscapeSqlText(Holders.InstanceHolder1148.Get(m)), Holders.StringResources.GetString(28787));
+                strSql = strSql + Holders.StringResources.GetString(4982511) + EscapeSqlText(m.BillUserID) + Holders.StringResources.GetString(28787);
             }
-            if (Holders.InstanceHolder1448.Check(this, Holders.StaticHolder57.Get(m)))
+            if (this.StockPermissionsFailure(Holders.StaticHolder57.Get(m)))
             {
-                if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.SentinelHolder19.Get(m)) ? 1 : 0) == Holders.IntConstants.Get(261956))
+                if ((string.IsNullOrEmpty(m.BillETypeOtherID) ? 1 : 0) == Holders.IntConstants.Get(261956))
                 {
-                    strSql = Holders.SingletonHolder0655.Replace(strSql, Holders.StringResources.GetString(4982548), EscapeSqlText(Holders.SentinelHolder19.Get(m)), Holders.StringResources.GetString(28787));
+                    strSql = strSql + Holders.StringResources.GetString(4982548) + EscapeSqlText(m.BillETypeOtherID) + Holders.StringResources.GetString(28787);
                 }
-                if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.PTypeSerialThirdReader.Read(m)) ? 1 : 0) == Holders.IntConstants.Get(261960))
+                if ((string.IsNullOrEmpty(m.BillETypeOtherID2) ? 1 : 0) == Holders.IntConstants.Get(261960))
                 {
-                    strSql = Holders.SingletonHolder0655.Replace(strSql, Holders.StringResources.GetString(4982583), EscapeSqlText(Holders.PTypeSerialThirdReader.Read(m)), Holders.StringResources.GetString(28787));
+                    strSql = strSql + Holders.StringResources.GetString(4982583) + EscapeSqlText(m.BillETypeOtherID2) + Holders.StringResources.GetString(28787);
                 }
-                if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.InstanceHolder064.Get(m)) ? 1 : 0) == Holders.IntConstants.Get(261964))
+                if ((string.IsNullOrEmpty(Holders.InstanceHolder064.Get(m)) ? 1 : 0) == Holders.IntConstants.Get(261964))
                 {
-                    strSql = Holders.SingletonHolder0655.Replace(strSql, Holders.StringResources.GetString(4982620), EscapeSqlText(Holders.InstanceHolder064.Get(m)), Holders.StringResources.GetString(18361));
+                    strSql = strSql + Holders.StringResources.GetString(4982620) + EscapeSqlText(Holders.InstanceHolder064.Get(m)) + Holders.StringResources.GetString(18361);
                 }
-                if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.SingletonHolder092.Get(m)) ? 1 : 0) == Holders.IntConstants.Get(261968))
+                if ((string.IsNullOrEmpty(m.BillETypeOtherID4) ? 1 : 0) == Holders.IntConstants.Get(261968))
                 {
-                    strSql = Holders.SingletonHolder0655.Replace(strSql, Holders.StringResources.GetString(4982667), EscapeSqlText(Holders.SingletonHolder092.Get(m)), Holders.StringResources.GetString(18361));
+                    strSql = strSql + Holders.StringResources.GetString(4982667) + EscapeSqlText(m.BillETypeOtherID4) + Holders.StringResources.GetString(18361);
                 }
-                if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.SingletonHolder1357.Get(m)) ? 1 : 0) == Holders.IntConstants.Get(261972))
+                if ((string.IsNullOrEmpty(m.BillETypeOtherID5) ? 1 : 0) == Holders.IntConstants.Get(261972))
                 {
-                    strSql = Holders.SingletonHolder0655.Replace(strSql, Holders.StringResources.GetString(4982706), EscapeSqlText(Holders.SingletonHolder1357.Get(m)), Holders.StringResources.GetString(18361));
+                    strSql = strSql + Holders.StringResources.GetString(4982706) + EscapeSqlText(m.BillETypeOtherID5) + Holders.StringResources.GetString(18361);
                 }
             }
-            strState = Holders.SlotHolder079.Hash(Holders.StringResources.GetString(4982749), EscapeSqlText(Holders.Quagmire.Get(m)), strSql);
-            return Holders.InstanceHolder1158.Convert(
-                Holders.Sentinel90.Transform(
-                    Holders.Supplier.Select2(
-                        Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.Get(m)),
-                        strState)),
-                Holders.IntConstants.Get(261976));
+            strState = Holders.SlotHolder079.Hash(Holders.StringResources.GetString(4982749), EscapeSqlText(m.PTypeID), strSql);
+            return Holders.Supplier.Select2(
+                        Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(m)),
+                        strState).Tables[Holders.IntConstants.Get(261976)];
             #endregion
         }
         #endregion

@@ -25,13 +25,13 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetDaySaleList(GetDaySalePTypeList model)
         {
             string hankKind = string.Empty;
-            string rank_or_jyzc = SingletonHolder08.Invoke(this, StaticHolder57.Get(model));
+            string rank_or_jyzc = this.GetTypes(StaticHolder57.Get(model));
 
-            if (StringEqualityChecker.Matches(rank_or_jyzc, StringResources.GetString(330787)))
+            if (rank_or_jyzc == StringResources.GetString(330787))
             {
                 hankKind = StringResources.GetString(5093747);
             }
-            else if (StringEqualityChecker.Matches(rank_or_jyzc, StringResources.GetString(4670390)))
+            else if (rank_or_jyzc == StringResources.GetString(4670390))
             {
                 hankKind = "";
             }
@@ -43,45 +43,45 @@ namespace DBUtility.PhoneInterface
             //初始化条件
             string TYypeCondition = StringResources.GetString(1393674);
 
-            if ((Sentinel0052.IsNullOrEmpty(Sentinel0893.Get(model)) ? 1 : 0) == IntConstants.Get(264176))
+            if ((string.IsNullOrEmpty(model.ParentCode) ? 1 : 0) == IntConstants.Get(264176))
             {
-                TYypeCondition = SingletonHolder0655.Replace(TYypeCondition, StringResources.GetString(5093813), EscapeSqlLiteral(Sentinel0893.Get(model)), StringResources.GetString(18361));
+                TYypeCondition = TYypeCondition + StringResources.GetString(5093813) + EscapeSqlLiteral(model.ParentCode) + StringResources.GetString(18361);
             }
 
             //获取条件
-            if (Sentinel0052.IsNullOrEmpty(InstanceHolder0014.Get(model)))
+            if (string.IsNullOrEmpty(model.PType_TypeGUID))
             {
-                string s = YarrowMarker.Invoke(this, StaticHolder57.Get(model), InstanceHolder094.Get(model));
-                ModelOutputWriter.Write(model, s);
+                string s = this.GetDeptTypesGUID(StaticHolder57.Get(model), InstanceHolder094.Get(model));
+                model.PType_TypeGUID = s;
             }
 
-            TYypeCondition = SingletonHolder0655.Replace(TYypeCondition, StringResources.GetString(5093842), EscapeSqlLiteral(InstanceHolder0014.Get(model)), StringResources.GetString(18361));
+            TYypeCondition = TYypeCondition + StringResources.GetString(5093842) + EscapeSqlLiteral(model.PType_TypeGUID) + StringResources.GetString(18361);
 
-            if ((Sentinel0052.IsNullOrEmpty(Sentinel005.Get(model)) ? 1 : 0) == IntConstants.Get(264180))
+            if ((string.IsNullOrEmpty(model.PType_TypeGUID) ? 1 : 0) == IntConstants.Get(264180))
             {
-                TYypeCondition = SingletonHolder0655.Replace(TYypeCondition, StringResources.GetString(5093891), EscapeSqlLiteral(Sentinel005.Get(model)), StringResources.GetString(18361));
+                TYypeCondition = TYypeCondition + StringResources.GetString(5093891) + EscapeSqlLiteral(model.PType_TypeGUID) + StringResources.GetString(18361);
             }
 
-            string empKind = Sentinel144.Invoke(this, StaticHolder57.Get(model));
-            if ((Sentinel0052.IsNullOrEmpty(empKind) ? 1 : 0) == IntConstants.Get(264184))
+            string empKind = this.GetDeptTypesGUIDList(StaticHolder57.Get(model));
+            if ((string.IsNullOrEmpty(empKind) ? 1 : 0) == IntConstants.Get(264184))
             {
-                TYypeCondition = SingletonHolder0655.Replace(TYypeCondition, StringResources.GetString(5093920), empKind, StringResources.GetString(23163));
+                TYypeCondition = TYypeCondition + StringResources.GetString(5093920) + empKind + StringResources.GetString(23163);
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(SharedHolder22.Get(model)) ? 1 : 0) == IntConstants.Get(264188))
+            if ((string.IsNullOrEmpty(model.ClassCode) ? 1 : 0) == IntConstants.Get(264188))
             {
-                TYypeCondition = SingletonHolder0655.Replace(TYypeCondition, StringResources.GetString(5093953), EscapeSqlLiteral(SharedHolder22.Get(model)), StringResources.GetString(18361));
+                TYypeCondition = TYypeCondition + StringResources.GetString(5093953) + EscapeSqlLiteral(model.ClassCode) + StringResources.GetString(18361);
             }
 
-            string fieldNames = InstanceHolder0903.Resolve(this, StaticHolder57.Get(model), StringResources.GetString(4292325), StringResources.GetString(5093984), InstanceHolder094.Get(model));
+            string fieldNames = this.GetLimitTable(StaticHolder57.Get(model), StringResources.GetString(4292325), StringResources.GetString(5093984), InstanceHolder094.Get(model));
 
             //初始化表格
             string strSQL = "";
-            if (StringEqualityChecker.Matches(InstanceHolder0734.Get(model), StringResources.GetString(24345)))
+            if (model.OperationType == StringResources.GetString(24345))
             {
                 strSQL = Cornet.Build(StringResources.GetString(5094019), TYypeCondition, hankKind, fieldNames);
             }
-            else if (StringEqualityChecker.Matches(InstanceHolder0734.Get(model), StringResources.GetString(5102039)))
+            else if (model.OperationType == StringResources.GetString(5102039))
             {
                 strSQL = Cornet.Build(StringResources.GetString(5102048), TYypeCondition, hankKind, fieldNames);
             }
@@ -90,10 +90,10 @@ namespace DBUtility.PhoneInterface
                 strSQL = Cornet.Build(StringResources.GetString(5106600), TYypeCondition, hankKind, fieldNames);
             }
 
-            strSQL = SingletonHolder0746.Join(strSQL, SelfHolder020.Format(StringResources.GetString(5118446), ObjectArrayFactory.CreateArray(IntConstants.Get(264192))));
+            strSQL = strSQL + SelfHolder020.Format(StringResources.GetString(5118446), ObjectArrayFactory.CreateArray(IntConstants.Get(264192)));
 
             //生成表的查询结果
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), InstanceHolder0247.Format(strSQL))), IntConstants.Get(264196));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), InstanceHolder0247.Format(strSQL)).Tables[IntConstants.Get(264196)];
         }
 
 
@@ -108,27 +108,27 @@ namespace DBUtility.PhoneInterface
             string baseTypes = StringResources.GetString(5119682);
             string where = StringResources.GetString(35630);
 
-            if ((Sentinel0052.IsNullOrEmpty(ProtectedSelfHolder110.Get(back)) ? 1 : 0) == IntConstants.Get(264200))
+            if ((string.IsNullOrEmpty(back.BarCode) ? 1 : 0) == IntConstants.Get(264200))
             {
-                where = SingletonHolder0655.Replace(where, StringResources.GetString(5119691), EscapeSqlLiteral(ProtectedSelfHolder110.Get(back)), StringResources.GetString(5119722));
+                where = where + StringResources.GetString(5119691) + EscapeSqlLiteral(back.BarCode) + StringResources.GetString(5119722);
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(BackRequestUser.Get(back)) ? 1 : 0) == IntConstants.Get(264204))
+            if ((string.IsNullOrEmpty(back.User_Guid) ? 1 : 0) == IntConstants.Get(264204))
             {
-                baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5093953), EscapeSqlLiteral(BackRequestUser.Get(back)), StringResources.GetString(18361));
+                baseTypes = baseTypes + StringResources.GetString(5093953) + EscapeSqlLiteral(back.User_Guid) + StringResources.GetString(18361);
             }
 
-            if (Sentinel0052.IsNullOrEmpty(InstanceHolder055.Get(back)))
+            if (string.IsNullOrEmpty(InstanceHolder055.Get(back)))
             {
-                string defaultValue = YarrowMarker.Invoke(this, StaticHolder57.Get(back), InstanceHolder094.Get(back));
-                Sentinel1033.Write(back, defaultValue);
+                string defaultValue = this.GetDeptTypesGUID(StaticHolder57.Get(back), InstanceHolder094.Get(back));
+                back.DateRange = defaultValue;
             }
 
-            baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5119755), EscapeSqlLiteral(InstanceHolder055.Get(back)), StringResources.GetString(18361));
+            baseTypes = baseTypes + StringResources.GetString(5119755) + EscapeSqlLiteral(InstanceHolder055.Get(back)) + StringResources.GetString(18361);
 
-            if ((Sentinel0052.IsNullOrEmpty(Sentinel0703.Get(back)) ? 1 : 0) == IntConstants.Get(264208))
+            if ((string.IsNullOrEmpty(back.BTypeId) ? 1 : 0) == IntConstants.Get(264208))
             {
-                baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5093891), EscapeSqlLiteral(Sentinel0703.Get(back)), StringResources.GetString(18361));
+                baseTypes = baseTypes + StringResources.GetString(5093891) + EscapeSqlLiteral(back.BTypeId) + StringResources.GetString(18361);
             }
 
             //初始化表格
@@ -140,17 +140,17 @@ namespace DBUtility.PhoneInterface
             string SQLString5 = StringResources.GetString(5120441);
             string SQLString6 = StringResources.GetString(5120514);
 
-            string s = Sentinel144.Invoke(this, StaticHolder57.Get(back));
-            if ((Sentinel0052.IsNullOrEmpty(s) ? 1 : 0) == IntConstants.Get(264212))
+            string s = this.GetDeptTypesGUIDList(StaticHolder57.Get(back));
+            if ((string.IsNullOrEmpty(s) ? 1 : 0) == IntConstants.Get(264212))
             {
-                baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5120806), s, StringResources.GetString(23163));
+                baseTypes = baseTypes + StringResources.GetString(5120806) + s + StringResources.GetString(23163);
             }
 
             string strSQL = SentinelHolder104.Invoke(this, StringResources.GetString(816484), StaticHolder57.Get(back), baseTypes, where, SQLString0, SQLString1, SQLString2, SQLString3, SQLString4, SQLString5, SQLString6);
-            strSQL = SingletonHolder0746.Join(strSQL, SelfHolder020.Format(StringResources.GetString(5120841), ObjectArrayFactory.CreateArray(IntConstants.Get(264216))));
+            strSQL = strSQL + SelfHolder020.Format(StringResources.GetString(5120841), ObjectArrayFactory.CreateArray(IntConstants.Get(264216)));
 
             //生成表的查询结果
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(back)), InstanceHolder0247.Format(strSQL))), IntConstants.Get(264220));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(back)), InstanceHolder0247.Format(strSQL)).Tables[IntConstants.Get(264220)];
         }
 
 
@@ -165,27 +165,27 @@ namespace DBUtility.PhoneInterface
             string baseTypes = StringResources.GetString(5119682);
             string where = StringResources.GetString(35630);
 
-            if ((Sentinel0052.IsNullOrEmpty(ProtectedSelfHolder110.Get(back)) ? 1 : 0) == IntConstants.Get(264224))
+            if ((string.IsNullOrEmpty(back.BarCode) ? 1 : 0) == IntConstants.Get(264224))
             {
-                where = SingletonHolder0655.Replace(where, StringResources.GetString(5119691), EscapeSqlLiteral(ProtectedSelfHolder110.Get(back)), StringResources.GetString(5119722));
+                where = where + StringResources.GetString(5119691) + EscapeSqlLiteral(back.BarCode) + StringResources.GetString(5119722);
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(BackRequestUser.Get(back)) ? 1 : 0) == IntConstants.Get(264228))
+            if ((string.IsNullOrEmpty(back.User_Guid) ? 1 : 0) == IntConstants.Get(264228))
             {
-                baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5093953), EscapeSqlLiteral(BackRequestUser.Get(back)), StringResources.GetString(18361));
+                baseTypes = baseTypes + StringResources.GetString(5093953) + EscapeSqlLiteral(back.User_Guid) + StringResources.GetString(18361);
             }
 
-            if (Sentinel0052.IsNullOrEmpty(InstanceHolder055.Get(back)))
+            if (string.IsNullOrEmpty(InstanceHolder055.Get(back)))
             {
-                string defaultValue = YarrowMarker.Invoke(this, StaticHolder57.Get(back), InstanceHolder094.Get(back));
-                Sentinel1033.Write(back, defaultValue);
+                string defaultValue = this.GetDeptTypesGUID(StaticHolder57.Get(back), InstanceHolder094.Get(back));
+                back.DateRange = defaultValue;
             }
 
-            baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5119755), EscapeSqlLiteral(InstanceHolder055.Get(back)), StringResources.GetString(18361));
+            baseTypes = baseTypes + StringResources.GetString(5119755) + EscapeSqlLiteral(InstanceHolder055.Get(back)) + StringResources.GetString(18361);
 
-            if ((Sentinel0052.IsNullOrEmpty(Sentinel0703.Get(back)) ? 1 : 0) == IntConstants.Get(264232))
+            if ((string.IsNullOrEmpty(back.BTypeId) ? 1 : 0) == IntConstants.Get(264232))
             {
-                baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5093891), EscapeSqlLiteral(Sentinel0703.Get(back)), StringResources.GetString(18361));
+                baseTypes = baseTypes + StringResources.GetString(5093891) + EscapeSqlLiteral(back.BTypeId) + StringResources.GetString(18361);
             }
 
             //初始化表格
@@ -197,18 +197,18 @@ namespace DBUtility.PhoneInterface
             string SQLString5 = StringResources.GetString(5120441);
             string SQLString6 = StringResources.GetString(5120514);
 
-            string s = Sentinel144.Invoke(this, StaticHolder57.Get(back));
-            if ((Sentinel0052.IsNullOrEmpty(s) ? 1 : 0) == IntConstants.Get(264236))
+            string s = this.GetDeptTypesGUIDList(StaticHolder57.Get(back));
+            if ((string.IsNullOrEmpty(s) ? 1 : 0) == IntConstants.Get(264236))
             {
-                baseTypes = SingletonHolder0655.Replace(baseTypes, StringResources.GetString(5120806), s, StringResources.GetString(23163));
+                baseTypes = baseTypes + StringResources.GetString(5120806) + s + StringResources.GetString(23163);
             }
 
             string strSQL = SentinelHolder104.Invoke(this, StringResources.GetString(359889), StaticHolder57.Get(back), baseTypes, where, SQLString0, SQLString1, SQLString2, SQLString3, SQLString4, SQLString5, SQLString6);
-            string orderFormat = SingletonHolder0835.Format(StringResources.GetString(5127605), InstanceHolder055.Get(back), StringResources.GetString(5130983));
-            strSQL = SingletonHolder0746.Join(strSQL, SelfHolder020.Format(orderFormat, ObjectArrayFactory.CreateArray(IntConstants.Get(264240))));
+            string orderFormat = StringResources.GetString(5127605) + InstanceHolder055.Get(back) + StringResources.GetString(5130983);
+            strSQL = strSQL + SelfHolder020.Format(orderFormat, ObjectArrayFactory.CreateArray(IntConstants.Get(264240)));
 
             //生成表的查询结果
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(back)), InstanceHolder0247.Format(strSQL))), IntConstants.Get(264244));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(back)), InstanceHolder0247.Format(strSQL)).Tables[IntConstants.Get(264244)];
         }
 
     }

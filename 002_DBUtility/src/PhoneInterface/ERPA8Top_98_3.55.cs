@@ -23,24 +23,24 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBTypeBrandYSArApSumTotal(BTypeBrandYSArApSumTotal uPback, ref string sumBeforeTotal, ref string sumAddTotal, ref string sumReduceTotal, ref string sumTotal, ref int count, int pageSize, int pageIndex)
         {
             string brandCondition = string.Empty;
-            brandCondition = SingletonHolder0746.Join(brandCondition, SingletonHolder1043.Bind(this, StringResources.GetString(4550265), SingletonHolder1187.Read(uPback)));
-            if ((Sentinel0052.IsNullOrEmpty(RequestFlags.Read(uPback)) ? 1 : 0) == IntConstants.Get(264880))
+            brandCondition = brandCondition + this.GetMoreLikes(StringResources.GetString(4550265), uPback.Brand);
+            if ((string.IsNullOrEmpty(uPback.BTypeFilter) ? 1 : 0) == IntConstants.Get(264880))
             {
-                brandCondition = SingletonHolder0655.Replace(brandCondition, StringResources.GetString(5196905), EscapeSqlLiteral(RequestFlags.Read(uPback)), StringResources.GetString(18361));
+                brandCondition = brandCondition + StringResources.GetString(5196905) + EscapeSqlLiteral(uPback.BTypeFilter) + StringResources.GetString(18361);
             }
 
             string statusCondition = string.Empty;
-            if (StringEqualityChecker.Matches(InstanceHolder0856.Read(uPback), StringResources.GetString(22588)))
+            if (uPback.BType == StringResources.GetString(22588))
             {
                 statusCondition = StringResources.GetString(5196958);
             }
 
             string outerDateCondition = "";
             string innerDateCondition = "";
-            outerDateCondition = SingletonHolder0746.Join(outerDateCondition, InstanceHolder0903.Resolve(this, InstanceHolder96.Read(uPback), StringResources.GetString(4292367), StringResources.GetString(5197015), SharedHolder1402.Read(uPback)));
-            innerDateCondition = SingletonHolder0746.Join(innerDateCondition, InstanceHolder0903.Resolve(this, InstanceHolder96.Read(uPback), StringResources.GetString(4292325), StringResources.GetString(5002583), SharedHolder1402.Read(uPback)));
+            outerDateCondition = outerDateCondition + this.GetLimitTable(uPback.DBName, StringResources.GetString(4292367), StringResources.GetString(5197015), uPback.UserCode);
+            innerDateCondition = innerDateCondition + this.GetLimitTable(uPback.DBName, StringResources.GetString(4292325), StringResources.GetString(5002583), uPback.UserCode);
 
-            string dateField = SingletonHolder0312.Build(this, InstanceHolder96.Read(uPback), StringResources.GetString(25367), StringResources.GetString(5197040), StringResources.GetString(5197051), StringResources.GetString(5197051));
+            string dateField = this.GetTableColumWhere(uPback.DBName, StringResources.GetString(25367), StringResources.GetString(5197040), StringResources.GetString(5197051), StringResources.GetString(5197051));
 
             string[] sqlParts = new string[]
             {
@@ -55,23 +55,23 @@ namespace DBUtility.PhoneInterface
                 StringResources.GetString(5207140)
             };
 
-            string sqlArap = Cornet.Build(SelfHolder034.Build(sqlParts), Sentinel0652.Read(uPback), innerDateCondition, brandCondition);
-            string groupSql = SlotHolder079.Hash(StringResources.GetString(5207634), sqlArap, SingletonHolder1296.Read(uPback));
-            string detailSql = Cornet.Build(StringResources.GetString(5208574), sqlArap, SingletonHolder1296.Read(uPback), Sentinel0652.Read(uPback));
+            string sqlArap = Cornet.Build(string.Concat(sqlParts), Sentinel0652.Read(uPback), innerDateCondition, brandCondition);
+            string groupSql = SlotHolder079.Hash(StringResources.GetString(5207634), sqlArap, uPback.BeginDate);
+            string detailSql = Cornet.Build(StringResources.GetString(5208574), sqlArap, uPback.BeginDate, Sentinel0652.Read(uPback));
             string sqlView = SlotHolder079.Hash(StringResources.GetString(5209616), groupSql, detailSql);
 
             int pageStart = IntConstants.Get(264924);
-            if (Sentinel0052.IsNullOrEmpty(SingletonHolder0806.Read(uPback)))
+            if (string.IsNullOrEmpty(uPback.BillCategory))
             {
-                SingletonHolder0442.Write(uPback, StringResources.GetString(151408));
+                uPback.BillCategory = StringResources.GetString(151408);
             }
-            if (StringEqualityChecker.Matches(SingletonHolder0806.Read(uPback), StringResources.GetString(151408)))
+            if (uPback.BillCategory == StringResources.GetString(151408))
             {
                 pageStart = IntConstants.Get(264928);
             }
             else
             {
-                pageStart = InstanceHolder0575.Count2(SingletonHolder0806.Read(uPback)) + IntConstants.Get(264932);
+                pageStart = uPback.BillCategory.Length + IntConstants.Get(264932);
             }
 
             string sqlPageTmp = StringResources.GetString(5210882);
@@ -79,9 +79,9 @@ namespace DBUtility.PhoneInterface
             {
                 sqlView,
                 pageStart,
-                SingletonHolder0806.Read(uPback),
+                uPback.BillCategory,
                 statusCondition,
-                InstanceHolder1375.Read(innerDateCondition, StringResources.GetString(5002583), StringResources.GetString(4902009))
+                innerDateCondition.Replace(StringResources.GetString(5002583), StringResources.GetString(4902009))
             };
             string retSql = SelfHolder020.Format(sqlPageTmp, pageArgs);
 
@@ -90,25 +90,25 @@ namespace DBUtility.PhoneInterface
             {
                 sqlView,
                 pageStart,
-                SingletonHolder0806.Read(uPback),
+                uPback.BillCategory,
                 statusCondition
             };
             string sumSql = SelfHolder020.Format(sumSqlTmp, sumArgs);
 
             DataTable dt_sumTotal = InstanceHolder034.Create();
-            dt_sumTotal = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder96.Read(uPback)), sumSql)), IntConstants.Get(264980));
+            dt_sumTotal = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), sumSql).Tables[IntConstants.Get(264980)];
 
-            sumBeforeTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt_sumTotal), IntConstants.Get(264984)), StringResources.GetString(5214284)));
-            sumAddTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt_sumTotal), IntConstants.Get(264988)), StringResources.GetString(5214313)));
-            sumReduceTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt_sumTotal), IntConstants.Get(264992)), StringResources.GetString(5214336)));
-            sumTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt_sumTotal), IntConstants.Get(264996)), StringResources.GetString(5214365)));
+            sumBeforeTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt_sumTotal.Rows, IntConstants.Get(264984)), StringResources.GetString(5214284)));
+            sumAddTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt_sumTotal.Rows, IntConstants.Get(264988)), StringResources.GetString(5214313)));
+            sumReduceTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt_sumTotal.Rows, IntConstants.Get(264992)), StringResources.GetString(5214336)));
+            sumTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt_sumTotal.Rows, IntConstants.Get(264996)), StringResources.GetString(5214365)));
 
-            Dictionary<string, object> dict = SingletonHolder1217.Create();
+            Dictionary<string, object> dict = new Dictionary<string, object>();
             SharedHolder53.Write(dict, StringResources.GetString(28677), IntConstants.Get(265000) != 0);
             SharedHolder53.Write(dict, StringResources.GetString(28702), pageIndex);
             SharedHolder53.Write(dict, StringResources.GetString(28723), pageSize);
 
-            return Brook.Read(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder96.Read(uPback)), retSql, dt_sumTotal, dict);
+            return Brook.Read(VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), retSql, dt_sumTotal, dict);
         }
         #endregion
     }

@@ -17,20 +17,20 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override DataTable GetBTypeBrandYSArApTotal(BTypeBrandYSArApSumTotal uPback, ref string SumBeforeTotal, ref string SumAddTotal, ref string SumReduceTotal, ref string SumTotal, ref int count, int pageSize, int pageIndex)
         {
-            string toqueryCompanyInfoATy = SingletonHolder0835.Format(StringResources.GetString(5214382), SingletonHolder0806.Read(uPback), StringResources.GetString(18361));
-            if ((Sentinel0052.IsNullOrEmpty(SingletonHolder1187.Read(uPback)) ? 1 : 0) == IntConstants.Get(265004))
+            string toqueryCompanyInfoATy = StringResources.GetString(5214382) + uPback.BillCategory + StringResources.GetString(18361);
+            if ((string.IsNullOrEmpty(uPback.Brand) ? 1 : 0) == IntConstants.Get(265004))
             {
-                toqueryCompanyInfoATy = SingletonHolder0655.Replace(toqueryCompanyInfoATy, StringResources.GetString(5214534), SingletonHolder1187.Read(uPback), StringResources.GetString(23163));
+                toqueryCompanyInfoATy = toqueryCompanyInfoATy + StringResources.GetString(5214534) + uPback.Brand + StringResources.GetString(23163);
             }
-            if ((Sentinel0052.IsNullOrEmpty(RequestFlags.Read(uPback)) ? 1 : 0) == IntConstants.Get(265008))
+            if ((string.IsNullOrEmpty(uPback.BTypeFilter) ? 1 : 0) == IntConstants.Get(265008))
             {
-                toqueryCompanyInfoATy = SingletonHolder0655.Replace(toqueryCompanyInfoATy, StringResources.GetString(5214581), EscapeSqlLiteral(RequestFlags.Read(uPback)), StringResources.GetString(18361));
+                toqueryCompanyInfoATy = toqueryCompanyInfoATy + StringResources.GetString(5214581) + EscapeSqlLiteral(uPback.BTypeFilter) + StringResources.GetString(18361);
             }
 
             string customerTotal = "";
-            customerTotal = SingletonHolder0746.Join(customerTotal, InstanceHolder0903.Resolve(this, InstanceHolder96.Read(uPback), StringResources.GetString(4292367), StringResources.GetString(5197015), SharedHolder1402.Read(uPback)));
+            customerTotal = customerTotal + this.GetLimitTable(uPback.DBName, StringResources.GetString(4292367), StringResources.GetString(5197015), uPback.UserCode);
 
-            string customerTotalSum = SingletonHolder0312.Build(this, InstanceHolder96.Read(uPback), StringResources.GetString(25367), StringResources.GetString(5197040), StringResources.GetString(5197051), StringResources.GetString(5197051));
+            string customerTotalSum = this.GetTableColumWhere(uPback.DBName, StringResources.GetString(25367), StringResources.GetString(5197040), StringResources.GetString(5197051), StringResources.GetString(5197051));
 
             string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(265012));
             sqlParts[IntConstants.Get(265016)] = StringResources.GetString(5197078);
@@ -43,14 +43,14 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(265044)] = customerTotal;
             sqlParts[IntConstants.Get(265048)] = StringResources.GetString(5220908);
 
-            string WhereNmaeS1 = SlotHolder079.Hash(SelfHolder034.Build(sqlParts), Sentinel0652.Read(uPback), toqueryCompanyInfoATy);
+            string WhereNmaeS1 = SlotHolder079.Hash(string.Concat(sqlParts), Sentinel0652.Read(uPback), toqueryCompanyInfoATy);
 
-            string ToQueryCountQ1 = SlotHolder079.Hash(StringResources.GetString(5221108), WhereNmaeS1, SingletonHolder1296.Read(uPback));
+            string ToQueryCountQ1 = SlotHolder079.Hash(StringResources.GetString(5221108), WhereNmaeS1, uPback.BeginDate);
 
-            string pageSql = Cornet.Build(StringResources.GetString(5222072), WhereNmaeS1, SingletonHolder1296.Read(uPback), Sentinel0652.Read(uPback));
+            string pageSql = Cornet.Build(StringResources.GetString(5222072), WhereNmaeS1, uPback.BeginDate, Sentinel0652.Read(uPback));
 
             string orderBy = string.Empty;
-            if (StringEqualityChecker.Matches(InstanceHolder0856.Read(uPback), StringResources.GetString(22588)))
+            if (uPback.BType == StringResources.GetString(22588))
             {
                 orderBy = StringResources.GetString(5223138);
             }
@@ -60,21 +60,21 @@ namespace DBUtility.PhoneInterface
             string sumSql = SingletonHolder80.Create(StringResources.GetString(5224921), j11412);
 
             DataTable VtbAllotCount = new DataTable();
-            VtbAllotCount = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder96.Read(uPback)), sumSql)), IntConstants.Get(265052));
-            SumBeforeTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(VtbAllotCount), IntConstants.Get(265056)), StringResources.GetString(5225185)));
-            SumAddTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(VtbAllotCount), IntConstants.Get(265060)), StringResources.GetString(5225214)));
-            SumReduceTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(VtbAllotCount), IntConstants.Get(265064)), StringResources.GetString(5225237)));
-            SumTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(VtbAllotCount), IntConstants.Get(265068)), StringResources.GetString(4556207)));
+            VtbAllotCount = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), sumSql).Tables[IntConstants.Get(265052)];
+            SumBeforeTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(VtbAllotCount.Rows, IntConstants.Get(265056)), StringResources.GetString(5225185)));
+            SumAddTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(VtbAllotCount.Rows, IntConstants.Get(265060)), StringResources.GetString(5225214)));
+            SumReduceTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(VtbAllotCount.Rows, IntConstants.Get(265064)), StringResources.GetString(5225237)));
+            SumTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(VtbAllotCount.Rows, IntConstants.Get(265068)), StringResources.GetString(4556207)));
 
 
 
-            Dictionary<string, object> TheGatewa1 = SingletonHolder1217.Create();
+            Dictionary<string, object> TheGatewa1 = new Dictionary<string, object>();
             SharedHolder53.Write(TheGatewa1, StringResources.GetString(28677), IntConstants.Get(265072) != 0);
 
             SharedHolder53.Write(TheGatewa1, StringResources.GetString(28702), pageIndex);
             SharedHolder53.Write(TheGatewa1, StringResources.GetString(28723), pageSize);
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder96.Read(uPback)), InstanceHolder0247.Format(j11412))), IntConstants.Get(265076));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), InstanceHolder0247.Format(j11412)).Tables[IntConstants.Get(265076)];
         }
 
 
@@ -85,20 +85,20 @@ namespace DBUtility.PhoneInterface
         {
             DataTable VtbAllotCount = new DataTable();
 
-            string toqueryCompanyInfoATy = SingletonHolder0835.Format(StringResources.GetString(5214382), MeadowToken.Read(uPback), StringResources.GetString(18361));
-            if ((Sentinel0052.IsNullOrEmpty(SingletonHolder0174.Read(uPback)) ? 1 : 0) == IntConstants.Get(265080))
+            string toqueryCompanyInfoATy = StringResources.GetString(5214382) + uPback.BillType + StringResources.GetString(18361);
+            if ((string.IsNullOrEmpty(uPback.CompanyCode) ? 1 : 0) == IntConstants.Get(265080))
             {
-                toqueryCompanyInfoATy = SingletonHolder0655.Replace(toqueryCompanyInfoATy, StringResources.GetString(5225266), SingletonHolder0174.Read(uPback), StringResources.GetString(23163));
+                toqueryCompanyInfoATy = toqueryCompanyInfoATy + StringResources.GetString(5225266) + uPback.CompanyCode + StringResources.GetString(23163);
             }
-            if ((Sentinel0052.IsNullOrEmpty(SingletonHolder0073.Read(uPback)) ? 1 : 0) == IntConstants.Get(265084))
+            if ((string.IsNullOrEmpty(uPback.SupplierName) ? 1 : 0) == IntConstants.Get(265084))
             {
-                toqueryCompanyInfoATy = SingletonHolder0655.Replace(toqueryCompanyInfoATy, StringResources.GetString(5214581), EscapeSqlLiteral(SingletonHolder0073.Read(uPback)), StringResources.GetString(18361));
+                toqueryCompanyInfoATy = toqueryCompanyInfoATy + StringResources.GetString(5214581) + EscapeSqlLiteral(uPback.SupplierName) + StringResources.GetString(18361);
             }
 
             string customerTotal = "";
-            customerTotal = SingletonHolder0746.Join(customerTotal, InstanceHolder0903.Resolve(this, Sentinel0222.Read(uPback), StringResources.GetString(4292367), StringResources.GetString(5197015), InstanceHolder0264.Read(uPback)));
+            customerTotal = customerTotal + this.GetLimitTable(uPback.DBName, StringResources.GetString(4292367), StringResources.GetString(5197015), uPback.UserCode);
 
-            string customerTotalSum = SingletonHolder0312.Build(this, Sentinel0222.Read(uPback), StringResources.GetString(25367), StringResources.GetString(5197040), StringResources.GetString(5197051), StringResources.GetString(5197051));
+            string customerTotalSum = this.GetTableColumWhere(uPback.DBName, StringResources.GetString(25367), StringResources.GetString(5197040), StringResources.GetString(5197051), StringResources.GetString(5197051));
 
             string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(265088));
             sqlParts[IntConstants.Get(265092)] = StringResources.GetString(5225313);
@@ -111,24 +111,24 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(265120)] = customerTotal;
             sqlParts[IntConstants.Get(265124)] = StringResources.GetString(5220908);
 
-            string WhereNmaeS1 = SlotHolder079.Hash(SelfHolder034.Build(sqlParts), SingletonHolder0616.Read(uPback), toqueryCompanyInfoATy);
+            string WhereNmaeS1 = SlotHolder079.Hash(string.Concat(sqlParts), uPback.EndDate, toqueryCompanyInfoATy);
 
-            string ToQueryCountQ1 = SlotHolder079.Hash(StringResources.GetString(5234425), WhereNmaeS1, SprocketToken.Read(uPback));
+            string ToQueryCountQ1 = SlotHolder079.Hash(StringResources.GetString(5234425), WhereNmaeS1, uPback.BeginDate);
 
-            string pageSql = Cornet.Build(StringResources.GetString(5235007), WhereNmaeS1, SprocketToken.Read(uPback), SingletonHolder0616.Read(uPback));
+            string pageSql = Cornet.Build(StringResources.GetString(5235007), WhereNmaeS1, uPback.BeginDate, uPback.EndDate);
 
             string j11412 = SingletonHolder80.Create(StringResources.GetString(5236069), pageSql);
 
-            VtbAllotCount = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), Sentinel0222.Read(uPback)), ToQueryCountQ1)), IntConstants.Get(265128));
-            beforeTotal = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(VtbAllotCount), IntConstants.Get(265132)), IntConstants.Get(265136)));
+            VtbAllotCount = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), ToQueryCountQ1).Tables[IntConstants.Get(265128)];
+            beforeTotal = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(VtbAllotCount.Rows, IntConstants.Get(265132)), IntConstants.Get(265136)));
 
-            Dictionary<string, object> TheGatewa1 = SingletonHolder1217.Create();
+            Dictionary<string, object> TheGatewa1 = new Dictionary<string, object>();
             SharedHolder53.Write(TheGatewa1, StringResources.GetString(28677), IntConstants.Get(265140) != 0);
 
             SharedHolder53.Write(TheGatewa1, StringResources.GetString(28702), pageIndex);
             SharedHolder53.Write(TheGatewa1, StringResources.GetString(28723), pageSize);
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), Sentinel0222.Read(uPback)), InstanceHolder0247.Format(j11412))), IntConstants.Get(265144));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), InstanceHolder0247.Format(j11412)).Tables[IntConstants.Get(265144)];
         }
     }
 }

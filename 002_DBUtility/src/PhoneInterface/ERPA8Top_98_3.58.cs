@@ -19,9 +19,9 @@ namespace DBUtility.PhoneInterface
                 wetherBillYear = string.Concat(Holders.StringResources.GetString(5238321), uPback.BillCategory, Holders.StringResources.GetString(160663));
             }
             wetherBillYear = string.Concat(wetherBillYear, DbHelpers.GetWetherBillYear(this, "dDate", uPback.EndDate));
-            if (!string.IsNullOrEmpty(Holders.RequestFlags.Read(uPback)))
+            if (!string.IsNullOrEmpty(uPback.BTypeFilter))
             {
-                wetherBillYear = string.Concat(wetherBillYear, Holders.StringResources.GetString(5274991), Holders.RequestFlags.Read(uPback).Replace("'", "''"), Holders.StringResources.GetString(18361));
+                wetherBillYear = string.Concat(wetherBillYear, Holders.StringResources.GetString(5274991), uPback.BTypeFilter.Replace("'", "''"), Holders.StringResources.GetString(18361));
             }
             string billNO = string.Empty;
             if (string.Equals(uPback.BillNo, "--全部--"))
@@ -30,12 +30,9 @@ namespace DBUtility.PhoneInterface
             }
 
             string sWhereA = "", sWhereB = "";
-            sWhereA = string.Concat(sWhereA, Holders.InstanceHolder0903.Resolve(this, Holders.InstanceHolder96.Read(uPback),
-                Holders.StringResources.GetString(4292367), Holders.StringResources.GetString(4504182), Holders.SharedHolder1402.Read(uPback)));
-            sWhereB = string.Concat(sWhereB, Holders.InstanceHolder0903.Resolve(this, Holders.InstanceHolder96.Read(uPback),
-                Holders.StringResources.GetString(4292325), Holders.StringResources.GetString(5275089), Holders.SharedHolder1402.Read(uPback)));
-            string brandSql = Holders.SingletonHolder0312.Build(this, Holders.InstanceHolder96.Read(uPback), Holders.StringResources.GetString(25367),
-                Holders.StringResources.GetString(5197040), Holders.StringResources.GetString(5197051), Holders.StringResources.GetString(5197051));
+            sWhereA = string.Concat(sWhereA, this.GetLimitTable(uPback.DBName, Holders.StringResources.GetString(4292367), Holders.StringResources.GetString(4504182), uPback.UserCode));
+            sWhereB = string.Concat(sWhereB, this.GetLimitTable(uPback.DBName, Holders.StringResources.GetString(4292325), Holders.StringResources.GetString(5275089), uPback.UserCode));
+            string brandSql = this.GetTableColumWhere(uPback.DBName, Holders.StringResources.GetString(25367), Holders.StringResources.GetString(5197040), Holders.StringResources.GetString(5197051), Holders.StringResources.GetString(5197051));
 
             string[] sqlParts = new string[5];
             sqlParts[0] = Holders.StringResources.GetString(5275108);
@@ -45,8 +42,8 @@ namespace DBUtility.PhoneInterface
             sqlParts[4] = Holders.StringResources.GetString(5301616);
             string strSql = string.Format(string.Concat(sqlParts), Holders.Sentinel0652.Read(uPback), wetherBillYear, sWhereB);
 
-            string getBeginBalanceSql = string.Format(Holders.StringResources.GetString(5302128), strSql, Holders.SingletonHolder1296.Read(uPback));
-            string periodSql = string.Format(Holders.StringResources.GetString(5303060), strSql, Holders.SingletonHolder1296.Read(uPback), Holders.Sentinel0652.Read(uPback));
+            string getBeginBalanceSql = string.Format(Holders.StringResources.GetString(5302128), strSql, uPback.BeginDate);
+            string periodSql = string.Format(Holders.StringResources.GetString(5303060), strSql, uPback.BeginDate, Holders.Sentinel0652.Read(uPback));
             string unionSql = string.Format(Holders.StringResources.GetString(5304086), getBeginBalanceSql, periodSql);
 
             int rowStart = 0;
@@ -60,7 +57,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                rowStart = Holders.InstanceHolder0575.Count2(uPback.BillCategory) + Holders.IntConstants.Get(265296);
+                rowStart = uPback.BillCategory.Length + Holders.IntConstants.Get(265296);
             }
 
             object[] pageArgs = new object[5];
@@ -79,12 +76,12 @@ namespace DBUtility.PhoneInterface
             string sumSql = string.Format(Holders.StringResources.GetString(5307258), sumArgs);
 
             DataTable sumTable = new DataTable();
-            sumTable = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.InstanceHolder96.Read(uPback)), sumSql).Tables[0];
+            sumTable = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), sumSql).Tables[0];
             sumBeforeTotal = sumTable.Rows[0][Holders.StringResources.GetString(5214284)].ToString();
             sumAddTotal = sumTable.Rows[0][Holders.StringResources.GetString(5214313)].ToString();
             sumReduceTotal = sumTable.Rows[0][Holders.StringResources.GetString(5214336)].ToString();
             sumTotal = sumTable.Rows[0][Holders.StringResources.GetString(5214365)].ToString();
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.InstanceHolder96.Read(uPback)), strSqlRentPage).Tables[0];
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), strSqlRentPage).Tables[0];
         }
     }
 }

@@ -12,17 +12,17 @@ namespace DBUtility.PhoneInterface
     {
         public override Dictionary<string, object> KHTGetPTypeDetailInfoByID(Model.KHTGetPTypeDetailInfoByIDModel Model, ref string ResCode, ref string ResMessage)
         {
-            string ExtInfo = ZenraRo.Invoke(this, InstanceHolder0665.Get(Model));
-            string BID = HazelMarker.Invoke(this, InstanceHolder0665.Get(Model));
+            string ExtInfo = ZenraRo.Invoke(this, Model.FUCompanyID);
+            string BID = WebDependentAssemblyAccess.getTableIDCondition_KHT(this, Model.FUCompanyID);
             string UserID = StringResources.GetString(22588);
-            string FormID = SelfHolder127.Get(Model);
-            EmptyHolder042.Invoke(this, InstanceHolder0665.Get(Model), ref FormID, ref UserID);
-            string MaterialSerial = Pollen.Invoke(this, InstanceHolder0665.Get(Model), SingletonHolder0686.Get(Model));
+            string FormID = Model.UserCode;
+            EmptyHolder042.Invoke(this, Model.FUCompanyID, ref FormID, ref UserID);
+            string MaterialSerial = Pollen.Invoke(this, Model.FUCompanyID, Model.UserCode);
             string tableSuffix = "", categoryInColumns = "";
-            Dictionary<string, object> result = SingletonHolder1217.Create();
+            Dictionary<string, object> result = new Dictionary<string, object>();
             string sqlCmd;
             DataTable formTable, listTable, extraTable;
-            if (StringEqualityChecker.Matches(SlotHolder103.Get(Model), StringResources.GetString(5366097)))
+            if (Model.ServerType == StringResources.GetString(5366097))
             {
                 tableSuffix = Cornet.Build(StringResources.GetString(5390415), FormID, UserID, MaterialSerial);
                 categoryInColumns = StringResources.GetString(5390701);
@@ -31,7 +31,7 @@ namespace DBUtility.PhoneInterface
             {
                 string goodsTypeValue = getGoodsTypeValue(Model, 266380, 266384, 266388);
                 tableSuffix = SelfHolder020.Format(StringResources.GetString(5390772), ObjectArrayFactory.CreateArray(IntConstants.Get(266392)));
-                categoryInColumns = SingletonHolder0835.Format(StringResources.GetString(5390948), goodsTypeValue, StringResources.GetString(5390969));
+                categoryInColumns = StringResources.GetString(5390948) + goodsTypeValue + StringResources.GetString(5390969);
             }
 
             string[] formSqlParts = StringArrayFactory.CreateArray(IntConstants.Get(266396));
@@ -40,23 +40,23 @@ namespace DBUtility.PhoneInterface
             formSqlParts[IntConstants.Get(266408)] = StringResources.GetString(5391248);
             formSqlParts[IntConstants.Get(266412)] = categoryInColumns;
             formSqlParts[IntConstants.Get(266416)] = StringResources.GetString(5391612);
-            formSqlParts[IntConstants.Get(266420)] = SingletonHolder0686.Get(Model);
+            formSqlParts[IntConstants.Get(266420)] = Model.UserCode;
             formSqlParts[IntConstants.Get(266424)] = StringResources.GetString(5395644);
-            string formSql = SelfHolder034.Build(formSqlParts);
+            string formSql = string.Concat(formSqlParts);
             object[] formSqlArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(266428));
-            formSqlArgs[IntConstants.Get(266432)] = EscapeSqlLiteral(InstanceHolder0517.Get(Model));
+            formSqlArgs[IntConstants.Get(266432)] = EscapeSqlLiteral(Model.ID);
             formSqlArgs[IntConstants.Get(266436)] = BID;
             formSqlArgs[IntConstants.Get(266440)] = tableSuffix;
-            formSqlArgs[IntConstants.Get(266444)] = SingletonHolder054.Get(Model);
+            formSqlArgs[IntConstants.Get(266444)] = Model.KTypeID;
             sqlCmd = SelfHolder020.Format(formSql, formSqlArgs);
             formTable = queryDetailTable(Model, InstanceHolder0247.Format(sqlCmd), 266448);
-            formTable = SingletonHolder0773.Invoke(this, ProtectedSelfHolder113.Get(Model), InstanceHolder0665.Get(Model), SingletonHolder0686.Get(Model), formTable, SingletonHolder054.Get(Model), "");
+            formTable = this.getStockQty(Model.EditionName, Model.FUCompanyID, Model.UserCode, formTable, Model.KTypeID, "");
 
-            if (StringEqualityChecker.Matches(SlotHolder103.Get(Model), StringResources.GetString(5366097)))
+            if (Model.ServerType == StringResources.GetString(5366097))
             {
                 string listSql = StringResources.GetString(5395956);
                 object[] listSqlArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(266452));
-                listSqlArgs[IntConstants.Get(266456)] = EscapeSqlLiteral(InstanceHolder0517.Get(Model));
+                listSqlArgs[IntConstants.Get(266456)] = EscapeSqlLiteral(Model.ID);
                 listSqlArgs[IntConstants.Get(266460)] = FormID;
                 listSqlArgs[IntConstants.Get(266464)] = UserID;
                 listSqlArgs[IntConstants.Get(266468)] = MaterialSerial;
@@ -73,10 +73,10 @@ namespace DBUtility.PhoneInterface
                 listSqlParts[IntConstants.Get(266504)] = StringResources.GetString(5398310);
                 listSqlParts[IntConstants.Get(266508)] = goodsTypeValue;
                 listSqlParts[IntConstants.Get(266512)] = StringResources.GetString(5398393);
-                sqlCmd = SingletonHolder80.Invoke(SelfHolder034.Build(listSqlParts), EscapeSqlLiteral(InstanceHolder0517.Get(Model)));
+                sqlCmd = SingletonHolder80.Invoke(string.Concat(listSqlParts), EscapeSqlLiteral(Model.ID));
             }
             listTable = queryDetailTable(Model, InstanceHolder0247.Format(sqlCmd), 266516);
-            sqlCmd = SlotHolder079.Hash(StringResources.GetString(5400407), EscapeSqlLiteral(InstanceHolder0517.Get(Model)), BID);
+            sqlCmd = SlotHolder079.Hash(StringResources.GetString(5400407), EscapeSqlLiteral(Model.ID), BID);
             extraTable = queryDetailTable(Model, InstanceHolder0247.Format(sqlCmd), 266520);
 
             Sentinel1252.Apply(Model, getDetailCell(formTable, 266524, StringResources.GetString(5401165)));
@@ -96,10 +96,10 @@ namespace DBUtility.PhoneInterface
         private string getGoodsTypeValue(Model.KHTGetPTypeDetailInfoByIDModel Model, int argCountId, int tableIndexId, int rowIndexId)
         {
             string goodsTypeValue = StringResources.GetString(4471657);
-            string goodsKey = ModelTextReader.Get(Model);
-            if (SingletonHolder0595.AreEqual(goodsKey, StringResources.GetString(4471733)))
+            string goodsKey = Model.Flag;
+            if (goodsKey == StringResources.GetString(4471733))
             {
-                string sqlCmd = SelfHolder020.Format(SingletonHolder0835.Format(StringResources.GetString(5342333), goodsKey, StringResources.GetString(5342553)), ObjectArrayFactory.CreateArray(IntConstants.Get(argCountId)));
+                string sqlCmd = SelfHolder020.Format(StringResources.GetString(5342333) + goodsKey + StringResources.GetString(5342553), ObjectArrayFactory.CreateArray(IntConstants.Get(argCountId)));
                 goodsTypeValue = getDetailCell(queryDetailTable(Model, sqlCmd, tableIndexId), rowIndexId, StringResources.GetString(358814));
             }
             return goodsTypeValue;
@@ -107,12 +107,12 @@ namespace DBUtility.PhoneInterface
 
         private DataTable queryDetailTable(Model.KHTGetPTypeDetailInfoByIDModel Model, string sqlCmd, int tableIndexId)
         {
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder0665.Get(Model)), sqlCmd)), IntConstants.Get(tableIndexId));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), Model.FUCompanyID), sqlCmd).Tables[IntConstants.Get(tableIndexId)];
         }
 
         private string getDetailCell(DataTable table, int rowIndexId, string column)
         {
-            return InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(table), IntConstants.Get(rowIndexId)), column));
+            return InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, IntConstants.Get(rowIndexId)), column));
         }
     }
 }

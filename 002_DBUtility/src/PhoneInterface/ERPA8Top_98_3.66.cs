@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
             }
             catch (Exception e)
             {
-                LogWriter.Error(StringResources.GetString(5420113), e.ToString());
+                LogHelper.Error(StringResources.GetString(5420113), e.ToString());
             }
             return dt;
         }
@@ -110,7 +110,7 @@ namespace DBUtility.PhoneInterface
             }
             catch (Exception ex)
             {
-                LogWriter.Info(Model.CID, StringResources.GetString(5424403), ex.ToString());
+                LogHelper.Error(Model.CID, StringResources.GetString(5424403), ex.ToString());
             }
             return Mlist;
         }

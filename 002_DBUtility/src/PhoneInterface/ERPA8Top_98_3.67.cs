@@ -27,7 +27,7 @@ namespace DBUtility.PhoneInterface
             string extraWhere = "";
             string dateWhere = "";
             string dateSql = "";
-            DbContext dbContentidtemp = InstanceHolder076.Open(StaticHolder72.Get(), StaticHolder57.Read(model));
+            DbContext dbContentidtemp = DbConnectionProvider.Default.Create(StaticHolder57.Read(model));
             int? option = null;
             try
             {
@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
                 sql = SelfHolder020.Format(StringResources.GetString(5436555), ObjectArrayFactory.Create(IntConstants.Get(267012)));
                 NullableIntResetter.Reset(ref option);
                 dt = SentinelHolder39.Query(dbContentidtemp, sql, null, null, option, (CommandType)IntConstants.Get(267016));
-                recordCount = QuiverToken.ToInt(SingletonHolder130.Count2(dt));
+                recordCount = dt.Rows.Count;
             }
             finally
             {
@@ -45,74 +45,74 @@ namespace DBUtility.PhoneInterface
                 }
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder1226.Read(model)) ? 1 : 0) == IntConstants.Get(267020))
+            if ((string.IsNullOrEmpty(model.BackOrderType) ? 1 : 0) == IntConstants.Get(267020))
             {
                 extraWhere = SelfHolder020.Format(StringResources.GetString(5436693), ObjectArrayFactory.Create(IntConstants.Get(267024)));
-                SingletonHolder0356.Write(model, InstanceHolder1375.Read(InstanceHolder1226.Read(model), StringResources.GetString(18350), StringResources.GetString(64599)));
-                if (StringEqualityChecker.Matches(InstanceHolder1226.Read(model), StringResources.GetString(24413)))
+                model.BackOrderType = model.BackOrderType.Replace(StringResources.GetString(18350), StringResources.GetString(64599));
+                if (model.BackOrderType == StringResources.GetString(24413))
                 {
                     strOrderBy = StringResources.GetString(1307636);
                     dateSql = SelfHolder020.Format(StringResources.GetString(5438367), ObjectArrayFactory.Create(IntConstants.Get(267028)));
-                    strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(5438406), InstanceHolder1226.Read(model)));
-                    dateWhere = SingletonHolder0746.Join(dateWhere, SelfHolder020.Format(StringResources.GetString(5438461), ObjectArrayFactory.Create(IntConstants.Get(267032))));
+                    strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(5438406), model.BackOrderType);
+                    dateWhere = dateWhere + SelfHolder020.Format(StringResources.GetString(5438461), ObjectArrayFactory.Create(IntConstants.Get(267032)));
                 }
                 else
                 {
                     strOrderBy = StringResources.GetString(1307696);
                     dateSql = SelfHolder020.Format(StringResources.GetString(5440655), ObjectArrayFactory.Create(IntConstants.Get(267036)));
-                    strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(5438406), InstanceHolder1226.Read(model)));
-                    dateWhere = SingletonHolder0746.Join(dateWhere, SelfHolder020.Format(StringResources.GetString(5441445), ObjectArrayFactory.Create(IntConstants.Get(267040))));
+                    strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(5438406), model.BackOrderType);
+                    dateWhere = dateWhere + SelfHolder020.Format(StringResources.GetString(5441445), ObjectArrayFactory.Create(IntConstants.Get(267040)));
                 }
             }
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder1093.Read(model)) ? IntConstants.Get(267048) : ((Sentinel0052.IsNullOrEmpty(SingletonHolder1324.Read(model)) ? 1 : 0) == IntConstants.Get(267044) ? 1 : 0)) != 0)
+            if ((string.IsNullOrEmpty(model.StartTime) ? IntConstants.Get(267048) : ((string.IsNullOrEmpty(model.OrderNo) ? 1 : 0) == IntConstants.Get(267044) ? 1 : 0)) != 0)
             {
-                strWhere = SingletonHolder0746.Join(strWhere, SlotHolder079.Hash(StringResources.GetString(5443747), InstanceHolder1093.Read(model), SingletonHolder1324.Read(model)));
+                strWhere = strWhere + SlotHolder079.Hash(StringResources.GetString(5443747), model.StartTime, model.OrderNo);
             }
             //线上
-            if ((Sentinel0052.IsNullOrEmpty(SingletonHolder083.Read(model)) ? 1 : 0) == IntConstants.Get(267052))
+            if ((string.IsNullOrEmpty(model.EmployeeID) ? 1 : 0) == IntConstants.Get(267052))
             {
-                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(1146247), EscapeSqlValue(SingletonHolder083.Read(model))));
+                strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(1146247), EscapeSqlValue(model.EmployeeID));
             }
-            if ((Sentinel0052.IsNullOrEmpty(ModelTypeReader.Read(model)) ? 1 : 0) == IntConstants.Get(267056))
+            if ((string.IsNullOrEmpty(model.ItType) ? 1 : 0) == IntConstants.Get(267056))
             {
-                if (StringEqualityChecker.Matches(ModelTypeReader.Read(model), StringResources.GetString(22585)))
+                if (model.ItType == StringResources.GetString(22585))
                 {
                     strWhere = strWhere ?? "";
                 }
                 else
                 {
-                    if (StringEqualityChecker.Matches(ModelTypeReader.Read(model), StringResources.GetString(22588)))
+                    if (model.ItType == StringResources.GetString(22588))
                     {
                         tranType = StringResources.GetString(28622);
                     }
-                    else if (StringEqualityChecker.Matches(ModelTypeReader.Read(model), StringResources.GetString(114708)))
+                    else if (model.ItType == StringResources.GetString(114708))
                     {
                         tranType = StringResources.GetString(22585);
                     }
-                    else if (StringEqualityChecker.Matches(ModelTypeReader.Read(model), StringResources.GetString(114722)))
+                    else if (model.ItType == StringResources.GetString(114722))
                     {
                         tranType = StringResources.GetString(22588);
                     }
                     else
                     {
-                        tranType = EscapeSqlValue(ModelTypeReader.Read(model));
+                        tranType = EscapeSqlValue(model.ItType);
                     }
-                    strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(5444053), tranType));
+                    strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(5444053), tranType);
                 }
             }
             //是否零售
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0127.Read(model)) ? 1 : 0) == IntConstants.Get(267060))
+            if ((string.IsNullOrEmpty(model.IsRetail) ? 1 : 0) == IntConstants.Get(267060))
             {
-                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(5444090), EscapeSqlValue(InstanceHolder0127.Read(model))));
+                strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(5444090), EscapeSqlValue(model.IsRetail));
             }
-            DbContext dbContent = InstanceHolder076.Open(StaticHolder72.Get(), StaticHolder57.Read(model));
+            DbContext dbContent = DbConnectionProvider.Default.Create(StaticHolder57.Read(model));
             try
             {
                 string format = StringResources.GetString(5444141);
                 object[] args = ObjectArrayFactory.Create(IntConstants.Get(267064));
                 args[IntConstants.Get(267068)] = strWhere;
-                args[IntConstants.Get(267072)] = (SelfHolder095.Read(model) - IntConstants.Get(267076)) * model.PageSize + IntConstants.Get(267080);
-                args[IntConstants.Get(267084)] = SelfHolder095.Read(model) * model.PageSize;
+                args[IntConstants.Get(267072)] = (model.Page - IntConstants.Get(267076)) * model.PageSize + IntConstants.Get(267080);
+                args[IntConstants.Get(267084)] = model.Page * model.PageSize;
                 args[IntConstants.Get(267088)] = strOrderBy;
                 args[IntConstants.Get(267092)] = extraWhere;
                 args[IntConstants.Get(267096)] = dateWhere;
@@ -141,33 +141,33 @@ namespace DBUtility.PhoneInterface
 
             string strWher = string.Empty;
             string strDel = string.Empty;
-            HashObject hoRiskParameter = InternalHolder071.Create();
-            StringBuilder sb = SingletonHolder1144.Create();
-            if ((Sentinel0052.IsNullOrEmpty(Hinge.Read(Model)) ? 1 : 0) == IntConstants.Get(267108))
+            HashObject hoRiskParameter = new HashObject();
+            StringBuilder sb = new StringBuilder();
+            if ((string.IsNullOrEmpty(Model.Classify) ? 1 : 0) == IntConstants.Get(267108))
             {
-                strWher = SingletonHolder0746.Join(strWher, SingletonHolder1043.Bind(this, StringResources.GetString(4292192), Hinge.Read(Model)));
+                strWher = strWher + this.GetMoreLikes(StringResources.GetString(4292192), Model.Classify);
             }
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder1318.Read(Model)) ? 1 : 0) == IntConstants.Get(267112))
+            if ((string.IsNullOrEmpty(Model.OperatDepartmentId) ? 1 : 0) == IntConstants.Get(267112))
             {
-                strWher = SingletonHolder0746.Join(strWher, SingletonHolder1043.Bind(this, StringResources.GetString(5197015), InstanceHolder1318.Read(Model)));
+                strWher = strWher + this.GetMoreLikes(StringResources.GetString(5197015), Model.OperatDepartmentId);
             }
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0122.Read(Model)) ? IntConstants.Get(267120) : ((Sentinel0052.IsNullOrEmpty(EndDateReader.Read(Model)) ? 1 : 0) == IntConstants.Get(267116) ? 1 : 0)) != 0)
+            if ((string.IsNullOrEmpty(InstanceHolder0122.Read(Model)) ? IntConstants.Get(267120) : ((string.IsNullOrEmpty(Model.Brand) ? 1 : 0) == IntConstants.Get(267116) ? 1 : 0)) != 0)
             {
-                strWher = SingletonHolder0746.Join(strWher, StringResources.GetString(5450347));
+                strWher = strWher + StringResources.GetString(5450347);
             }
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0235.Read(Model)) ? 1 : 0) == IntConstants.Get(267124))
+            if ((string.IsNullOrEmpty(Model.ModelLabel) ? 1 : 0) == IntConstants.Get(267124))
             {
-                strWher = SingletonHolder0746.Join(strWher, StringResources.GetString(5450687));
+                strWher = strWher + StringResources.GetString(5450687);
             }
-            if (StringEqualityChecker.Matches(Holder096.Read(Model), StringResources.GetString(5450754)))
+            if (Model.ViewState == StringResources.GetString(5450754))
             {
-                strDel = SingletonHolder0746.Join(strDel, StringResources.GetString(5450781));
+                strDel = strDel + StringResources.GetString(5450781);
             }
             else
             {
-                if (StringEqualityChecker.Matches(StaticHolder90.Read(Model), StringResources.GetString(22585)))
+                if (Model.Dir == StringResources.GetString(22585))
                 {
-                    strDel = SingletonHolder0746.Join(strDel, StringResources.GetString(5450844));
+                    strDel = strDel + StringResources.GetString(5450844);
                 }
             }
             DataTable dtMany = InstanceHolder034.Create();
@@ -175,14 +175,14 @@ namespace DBUtility.PhoneInterface
             string sql;
             DbContext dbContentM;
             int? option = null;
-            if (StringEqualityChecker.Matches(Holder096.Read(Model), StringResources.GetString(5450754)))
+            if (Model.ViewState == StringResources.GetString(5450754))
             {
                 sql = SingletonHolder80.Format(StringResources.GetString(5450909), strWher);
-                dbContentM = InstanceHolder076.Open(StaticHolder72.Get(), StaticHolder57.Read(Model));
+                dbContentM = DbConnectionProvider.Default.Create(StaticHolder57.Read(Model));
                 try
                 {
                     string commandText = InstanceHolder0247.Format(sql);
-                    ParameterTriple<string, string, string> parameters = SelfHolder132.Create(InstanceHolder0122.Read(Model), EndDateReader.Read(Model), InstanceHolder0235.Read(Model));
+                    ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(InstanceHolder0122.Read(Model), Model.Brand, Model.ModelLabel);
                     NullableIntResetter.Reset(ref option);
                     dtMany = SentinelHolder39.Query(dbContentM, commandText, parameters, null, option, (CommandType)IntConstants.Get(267128));
                 }
@@ -197,11 +197,11 @@ namespace DBUtility.PhoneInterface
             }
             InstanceHolder0867.AppendFormat(sb, StringResources.GetString(5454245), strWher, strDel);
             dtall = InstanceHolder034.Create();
-            DbContext dbContentA = InstanceHolder076.Open(StaticHolder72.Get(), StaticHolder57.Read(Model));
+            DbContext dbContentA = DbConnectionProvider.Default.Create(StaticHolder57.Read(Model));
             try
             {
                 string commandText = InstanceHolder0247.Format(sb);
-                ParameterTriple<string, string, string> parameters = SelfHolder132.Create(InstanceHolder0122.Read(Model), EndDateReader.Read(Model), InstanceHolder0235.Read(Model));
+                ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(InstanceHolder0122.Read(Model), Model.Brand, Model.ModelLabel);
                 NullableIntResetter.Reset(ref option);
                 dtall = SentinelHolder39.Query(dbContentA, commandText, parameters, null, option, (CommandType)IntConstants.Get(267132));
 

@@ -16,13 +16,13 @@ namespace DBUtility.PhoneInterface
             var itemid = "";
             string d, d1;
             StringBuilder ccsb;
-            List<string>.Enumerator items = InstanceHolder0655.GetEnumerator(Holder044.Get(back));
+            List<string>.Enumerator items = InstanceHolder0655.GetEnumerator(back.PSN);
             try
             {
                 while (InstanceHolder1277.MoveNext(ref items))
                 {
                     string item = Sentinel101.GetCurrent(ref items);
-                    itemid = SingletonHolder0835.Format(itemid, item, StringResources.GetString(18350));
+                    itemid = itemid + item + StringResources.GetString(18350);
                 }
             }
             finally
@@ -32,54 +32,54 @@ namespace DBUtility.PhoneInterface
             string ids = itemid;
             char[] trimChars = CharArrayFactory.CreateArray(IntConstants.Get(260140));
             trimChars[IntConstants.Get(260144)] = (char)IntConstants.Get(260148);
-            itemid = SentinelHolder11.Concat(ids, trimChars);
+            itemid = ids.TrimEnd(trimChars);
             d = "";
             d1 = "";
-            ccsb = SingletonHolder1144.Create();
-            if (InstanceHolder1448.Check(this, StaticHolder57.Get(back)))
+            ccsb = new StringBuilder();
+            if (this.StockPermissionsFailure(StaticHolder57.Get(back)))
             {
-                if ((Sentinel0052.IsNullOrEmpty(SelfInstanceHolder065.Get(back)) ? 1 : 0) == IntConstants.Get(260152))
+                if ((string.IsNullOrEmpty(SelfInstanceHolder065.Get(back)) ? 1 : 0) == IntConstants.Get(260152))
                 {
                     d = StringResources.GetString(4854988);
                 }
-                if ((Sentinel0052.IsNullOrEmpty(SharedHolder91.Get(back)) ? 1 : 0) == IntConstants.Get(260156))
+                if ((string.IsNullOrEmpty(back.BillNoCode) ? 1 : 0) == IntConstants.Get(260156))
                 {
                     d1 = StringResources.GetString(4855055);
                 }
-                if ((Sentinel0052.IsNullOrEmpty(Sentinel0032.Get(back)) ? 1 : 0) == IntConstants.Get(260160))
+                if ((string.IsNullOrEmpty(back.IsSum) ? 1 : 0) == IntConstants.Get(260160))
                 {
-                    SentinelHolder109.Append(ccsb, StringResources.GetString(4855130));
+                    ccsb.Append(StringResources.GetString(4855130));
                 }
-                if ((Sentinel0052.IsNullOrEmpty(SingletonHolder75.Get(back)) ? 1 : 0) == IntConstants.Get(260164))
+                if ((string.IsNullOrEmpty(back.IsReCBrandID) ? 1 : 0) == IntConstants.Get(260164))
                 {
-                    SentinelHolder109.Append(ccsb, StringResources.GetString(4855217));
+                    ccsb.Append(StringResources.GetString(4855217));
                 }
-                if ((Sentinel0052.IsNullOrEmpty(StaticHolder20.Get(back)) ? 1 : 0) == IntConstants.Get(260168))
+                if ((string.IsNullOrEmpty(back.IsReEmsNameID) ? 1 : 0) == IntConstants.Get(260168))
                 {
-                    SentinelHolder109.Append(ccsb, StringResources.GetString(4855304));
+                    ccsb.Append(StringResources.GetString(4855304));
                 }
             }
 
-            if (Sentinel0443.Matches(SingletonHolder58.Get(back), StringResources.GetString(4463341)))
+            if (string.Equals(back.Unitary, StringResources.GetString(4463341)))
             {
                 string[] fzu = StringArrayFactory.CreateArray(IntConstants.Get(260172));
                 fzu[IntConstants.Get(260176)] = StringResources.GetString(25842);
                 fzu[IntConstants.Get(260180)] = StringResources.GetString(25872);
                 fzu[IntConstants.Get(260184)] = StringResources.GetString(25911);
-                if (fzu.Contains(InstanceHolder1245.Get(back)))
+                if (fzu.Contains(back.TranType))
                 {
-                    string sql = SingletonHolder0655.Replace(StringResources.GetString(4855383), d1, d, StringResources.GetString(4857455));
+                    string sql = StringResources.GetString(4855383) + d1 + d + StringResources.GetString(4857455);
                     object[] arm = ObjectArrayFactory.CreateArray(IntConstants.Get(260188));
-                    arm[IntConstants.Get(260192)] = SqlText(Sentinel0312.Get(back));
-                    arm[IntConstants.Get(260196)] = SqlText(Cedar.Get(back));
-                    arm[IntConstants.Get(260200)] = SqlText(SharedHolder91.Get(back));
+                    arm[IntConstants.Get(260192)] = SqlText(back.BillNo);
+                    arm[IntConstants.Get(260196)] = SqlText(back.UserID);
+                    arm[IntConstants.Get(260200)] = SqlText(back.BillNoCode);
                     arm[IntConstants.Get(260204)] = SqlText(SelfInstanceHolder065.Get(back));
                     arm[IntConstants.Get(260208)] = SqlText(itemid);
-                    arm[IntConstants.Get(260212)] = SqlText(Sentinel0032.Get(back));
-                    arm[IntConstants.Get(260216)] = SqlText(SlotHolder062.Get(back));
-                    arm[IntConstants.Get(260220)] = SqlText(SingletonHolder0416.Get(back));
-                    arm[IntConstants.Get(260224)] = SqlText(SingletonHolder75.Get(back));
-                    arm[IntConstants.Get(260228)] = SqlText(StaticHolder20.Get(back));
+                    arm[IntConstants.Get(260212)] = SqlText(back.IsSum);
+                    arm[IntConstants.Get(260216)] = SqlText(back.PTypeID);
+                    arm[IntConstants.Get(260220)] = SqlText(back.DepartMentID);
+                    arm[IntConstants.Get(260224)] = SqlText(back.IsReCBrandID);
+                    arm[IntConstants.Get(260228)] = SqlText(back.IsReEmsNameID);
                     arm[IntConstants.Get(260232)] = InstanceHolder0247.Format(ccsb);
                     RetuenValue = SelfHolder020.Format(sql, arm);
                 }
@@ -87,37 +87,37 @@ namespace DBUtility.PhoneInterface
                 {
                     string sql = StringResources.GetString(4860157);
                     object[] arm = ObjectArrayFactory.CreateArray(IntConstants.Get(260236));
-                    arm[IntConstants.Get(260240)] = SqlText(Sentinel0312.Get(back));
-                    arm[IntConstants.Get(260244)] = SqlText(Cedar.Get(back));
-                    arm[IntConstants.Get(260248)] = SqlText(SharedHolder91.Get(back));
+                    arm[IntConstants.Get(260240)] = SqlText(back.BillNo);
+                    arm[IntConstants.Get(260244)] = SqlText(back.UserID);
+                    arm[IntConstants.Get(260248)] = SqlText(back.BillNoCode);
                     arm[IntConstants.Get(260252)] = SqlText(SelfInstanceHolder065.Get(back));
                     arm[IntConstants.Get(260256)] = SqlText(itemid);
                     RetuenValue = SelfHolder020.Format(sql, arm);
                 }
             }
-            else if (Sentinel0443.Matches(SingletonHolder58.Get(back), StringResources.GetString(4464616)))
+            else if (string.Equals(back.Unitary, StringResources.GetString(4464616)))
             {
-                string sql = SingletonHolder0655.Replace(StringResources.GetString(4861661), d1, d, StringResources.GetString(4863103));
+                string sql = StringResources.GetString(4861661) + d1 + d + StringResources.GetString(4863103);
                 object[] arm = ObjectArrayFactory.CreateArray(IntConstants.Get(260260));
-                arm[IntConstants.Get(260264)] = SqlText(Sentinel0312.Get(back));
-                arm[IntConstants.Get(260268)] = SqlText(Cedar.Get(back));
-                arm[IntConstants.Get(260272)] = SqlText(SharedHolder91.Get(back));
+                arm[IntConstants.Get(260264)] = SqlText(back.BillNo);
+                arm[IntConstants.Get(260268)] = SqlText(back.UserID);
+                arm[IntConstants.Get(260272)] = SqlText(back.BillNoCode);
                 arm[IntConstants.Get(260276)] = SqlText(SelfInstanceHolder065.Get(back));
                 arm[IntConstants.Get(260280)] = SqlText(itemid);
-                arm[IntConstants.Get(260284)] = SqlText(Sentinel0032.Get(back));
-                arm[IntConstants.Get(260288)] = SqlText(SlotHolder062.Get(back));
-                arm[IntConstants.Get(260292)] = SqlText(SingletonHolder0416.Get(back));
-                arm[IntConstants.Get(260296)] = SqlText(SingletonHolder75.Get(back));
-                arm[IntConstants.Get(260300)] = SqlText(StaticHolder20.Get(back));
+                arm[IntConstants.Get(260284)] = SqlText(back.IsSum);
+                arm[IntConstants.Get(260288)] = SqlText(back.PTypeID);
+                arm[IntConstants.Get(260292)] = SqlText(back.DepartMentID);
+                arm[IntConstants.Get(260296)] = SqlText(back.IsReCBrandID);
+                arm[IntConstants.Get(260300)] = SqlText(back.IsReEmsNameID);
                 arm[IntConstants.Get(260304)] = InstanceHolder0247.Format(ccsb);
                 RetuenValue = SelfHolder020.Format(sql, arm);
             }
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(back)), InstanceHolder0247.Format(RetuenValue))), IntConstants.Get(260308));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(back)), InstanceHolder0247.Format(RetuenValue)).Tables[IntConstants.Get(260308)];
         }
 
         public override DataTable GetBossOneTable(string beginDate, string endDate, string STypeID, string OperatorID, string DBName)
         {
-            DbHelperSQL DBHelperSQL = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            DbHelperSQL DBHelperSQL = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             var sqlStr = StringResources.GetString(282424);
             object[] arm = ObjectArrayFactory.CreateArray(IntConstants.Get(260312));
             arm[IntConstants.Get(260316)] = SqlText(beginDate);
@@ -126,7 +126,7 @@ namespace DBUtility.PhoneInterface
             arm[IntConstants.Get(260328)] = SqlText(OperatorID);
             var dt = ProtectedSelfHolder095.Query(DBHelperSQL, SelfHolder020.Format(sqlStr, arm), IntConstants.Get(260332));
 
-            var returnTable = InstanceHolder1158.Convert(Sentinel90.Transform(dt), IntConstants.Get(260336));
+            var returnTable = dt.Tables[IntConstants.Get(260336)];
             return returnTable;
         }
 

@@ -21,34 +21,34 @@ namespace DBUtility.PhoneInterface
         {
             string Wherestr = "";
             StringBuilder Sqlstr = new StringBuilder();
-            if (SingletonHolder0595.AreEqual(Holder048.Normalize(InstanceHolder0247.Format(PTypeid)), ""))
+            if (InstanceHolder0247.Format(PTypeid).Trim() == "")
             {
-                Wherestr = SingletonHolder0655.Replace(Wherestr, StringResources.GetString(4456000), PTypeid, StringResources.GetString(4456035));
+                Wherestr = Wherestr + StringResources.GetString(4456000) + PTypeid + StringResources.GetString(4456035);
             }
 
-            if (SingletonHolder0595.AreEqual(Holder048.Normalize(InstanceHolder0247.Format(KTypeid)), ""))
+            if (InstanceHolder0247.Format(KTypeid).Trim() == "")
             {
-                Wherestr = SingletonHolder0655.Replace(Wherestr, StringResources.GetString(4456048), KTypeid, StringResources.GetString(30185));
+                Wherestr = Wherestr + StringResources.GetString(4456048) + KTypeid + StringResources.GetString(30185);
             }
 
-            InstanceHolder1064.Append(Sqlstr, StringResources.GetString(4456083));
-            InstanceHolder1064.Append(Sqlstr, StringResources.GetString(4456329));
-            InstanceHolder1064.Append(Sqlstr, StringResources.GetString(4456517));
-            InstanceHolder1064.Append(Sqlstr, StringResources.GetString(4456647));
-            InstanceHolder1064.Append(Sqlstr, StringResources.GetString(4456879));
-            InstanceHolder1064.Append(Sqlstr, StringResources.GetString(4456914));
-            InstanceHolder1064.Append(Sqlstr, StringResources.GetString(4457001));
+            Sqlstr.Append(StringResources.GetString(4456083));
+            Sqlstr.Append(StringResources.GetString(4456329));
+            Sqlstr.Append(StringResources.GetString(4456517));
+            Sqlstr.Append(StringResources.GetString(4456647));
+            Sqlstr.Append(StringResources.GetString(4456879));
+            Sqlstr.Append(StringResources.GetString(4456914));
+            Sqlstr.Append(StringResources.GetString(4457001));
 
-            if (SingletonHolder0595.AreEqual(Sentinel0603.GetValue(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), StringResources.GetString(4457165), IntConstants.Get(304096)), StringResources.GetString(22585)))
+            if (VesperMarker.Serialize(new DbHelperFactory(), DbName).GetSingleString(StringResources.GetString(4457165), IntConstants.Get(304096)) == StringResources.GetString(22585))
             {
-                InstanceHolder1064.Append(Sqlstr, StringResources.GetString(7121797));
+                Sqlstr.Append(StringResources.GetString(7121797));
             }
 
-            InstanceHolder1064.Append(Sqlstr, SingletonHolder0746.Join(StringResources.GetString(7122079), Wherestr));
-            InstanceHolder1064.Append(Sqlstr, StringResources.GetString(4457715));
-            InstanceHolder1064.Append(Sqlstr, StringResources.GetString(4457895));
+            Sqlstr.Append(StringResources.GetString(7122079) + Wherestr);
+            Sqlstr.Append(StringResources.GetString(4457715));
+            Sqlstr.Append(StringResources.GetString(4457895));
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(Sqlstr))), IntConstants.Get(304100));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(Sqlstr)).Tables[IntConstants.Get(304100)];
         }
 
         /// <summary>
@@ -59,23 +59,23 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetSerialBill(GetSerialBillRootObject UPback)
         {
             DataTable dt = new DataTable();
-            string Wherestr = SelfInstanceHolder140.BuildWhere(this, StaticHolder57.Get(UPback), StringResources.GetString(419024), ExposedHolder063.Get(UPback));
-            if ((Sentinel0052.IsNullOrEmpty(Wherestr) ? 1 : 0) == IntConstants.Get(304104))
+            string Wherestr = this.GetTableName(StaticHolder57.Get(UPback), StringResources.GetString(419024), UPback.ROCode);
+            if ((string.IsNullOrEmpty(Wherestr) ? 1 : 0) == IntConstants.Get(304104))
             {
                 try
                 {
                     string sqlS = SingletonHolder80.Combine(StringResources.GetString(4458097), Wherestr);
-                    using (DbContext conn = InstanceHolder076.Open(StaticHolder72.Create(), StaticHolder57.Get(UPback)))
+                    using (DbContext conn = DbConnectionProvider.Default.Create(StaticHolder57.Get(UPback)))
                     {
                         string cmds = sqlS;
-                        Dictionary<string, string> dics = SingletonHolder1453.CreateParameters(StaticHolder02.Get(UPback), SingletonHolder53.Get(UPback));
+                        Dictionary<string, string> dics = new Dictionary<string, string> { { "DateBegin", UPback.DateBegin }, { "DateEnd", UPback.DateEnd } };
                         int? cmdt = null;
                         dt = SentinelHolder39.Query(conn, cmds, dics, null, cmdt, (CommandType)IntConstants.Get(304108));
                     }
                 }
                 catch (Exception ex)
                 {
-                    Sentinel1153.Log(Holder068.Get(UPback), StringResources.GetString(4458247), InstanceHolder0247.Format(ex));
+                    LogHelper.Error(Holder068.Get(UPback), StringResources.GetString(4458247), InstanceHolder0247.Format(ex));
                 }
             }
 
@@ -94,15 +94,15 @@ namespace DBUtility.PhoneInterface
         {
             DataTable dt = new DataTable();
             string Wherestr = "";
-            Wherestr = SingletonHolder1043.Bind(this, StringResources.GetString(4458274), KtypeId);
-            Wherestr = SingletonHolder0746.Join(Wherestr, SingletonHolder1043.Bind(this, StringResources.GetString(4458293), STypeID_));
-            if ((Sentinel0052.IsNullOrEmpty(PtypeId) ? 1 : 0) == IntConstants.Get(304112))
+            Wherestr = this.GetMoreLikes(StringResources.GetString(4458274), KtypeId);
+            Wherestr = Wherestr + this.GetMoreLikes(StringResources.GetString(4458293), STypeID_);
+            if ((string.IsNullOrEmpty(PtypeId) ? 1 : 0) == IntConstants.Get(304112))
             {
-                Wherestr = SingletonHolder0655.Replace(Wherestr, StringResources.GetString(4458312), PtypeId, StringResources.GetString(18361));
+                Wherestr = Wherestr + StringResources.GetString(4458312) + PtypeId + StringResources.GetString(18361);
             }
 
-            var sql = SingletonHolder0835.Format(StringResources.GetString(7122223), Wherestr, StringResources.GetString(7122923));
-            return ProtectedSelfHolder134.Fill(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(sql), dt);
+            var sql = StringResources.GetString(7122223) + Wherestr + StringResources.GetString(7122923);
+            return ProtectedSelfHolder134.Fill(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sql), dt);
         }
 
         /// <summary>
@@ -114,9 +114,9 @@ namespace DBUtility.PhoneInterface
         {
             DataTable dt = new DataTable();
             string Wherestr = "";
-            Wherestr = SingletonHolder0746.Join(Wherestr, InstanceHolder0903.Resolve(this, StaticHolder57.Get(model), StringResources.GetString(4292183), StringResources.GetString(4459300), InstanceHolder094.Get(model)));
-            var sqlS = SingletonHolder80.Combine(SingletonHolder0835.Format(StringResources.GetString(7123095), Wherestr, StringResources.GetString(7125281)), InstanceHolder1406.Get(model));
-            return ProtectedSelfHolder134.Fill(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), InstanceHolder0247.Format(sqlS), dt);
+            Wherestr = Wherestr + this.GetLimitTable(StaticHolder57.Get(model), StringResources.GetString(4292183), StringResources.GetString(4459300), InstanceHolder094.Get(model));
+            var sqlS = SingletonHolder80.Combine(StringResources.GetString(7123095) + Wherestr + StringResources.GetString(7125281), model.serial);
+            return ProtectedSelfHolder134.Fill(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), InstanceHolder0247.Format(sqlS), dt);
         }
 
         /// <summary>
@@ -128,38 +128,38 @@ namespace DBUtility.PhoneInterface
         {
             StringBuilder sqlS = new StringBuilder();
             string w = string.Empty;
-            if (InstanceHolder1448.Check(this, StaticHolder57.Get(m)))
+            if (this.StockPermissionsFailure(StaticHolder57.Get(m)))
             {
                 w = SelfHolder020.Format(StringResources.GetString(4462979), ObjectArrayFactory.CreateArray(IntConstants.Get(304116)));
             }
 
-            if (StringEqualityChecker.Matches(Holder018.Get(m), StringResources.GetString(4463341)))
+            if (m.TypeId == StringResources.GetString(4463341))
             {
-                SentinelHolder109.Append(SentinelHolder109.Append(sqlS, StringResources.GetString(4463346)), StringResources.GetString(26729));
-                SentinelHolder109.Append(SentinelHolder109.Append(sqlS, StringResources.GetString(4463642)), StringResources.GetString(26729));
-                SentinelHolder109.Append(SentinelHolder109.Append(sqlS, StringResources.GetString(4463717)), StringResources.GetString(26729));
-                SentinelHolder109.Append(SentinelHolder109.Append(sqlS, StringResources.GetString(1371488)), StringResources.GetString(26729));
-                SentinelHolder109.Append(SentinelHolder109.Append(sqlS, StringResources.GetString(4463740)), StringResources.GetString(26729));
-                SentinelHolder109.Append(SentinelHolder109.Append(sqlS, StringResources.GetString(4464128)), StringResources.GetString(26729));
-                SentinelHolder109.Append(SentinelHolder109.Append(sqlS, SingletonHolder0746.Join(StringResources.GetString(4464312), w)), StringResources.GetString(26729));
-                SentinelHolder109.Append(sqlS, StringResources.GetString(4464454));
+                sqlS.Append(StringResources.GetString(4463346)).Append(StringResources.GetString(26729));
+                sqlS.Append(StringResources.GetString(4463642)).Append(StringResources.GetString(26729));
+                sqlS.Append(StringResources.GetString(4463717)).Append(StringResources.GetString(26729));
+                sqlS.Append(StringResources.GetString(1371488)).Append(StringResources.GetString(26729));
+                sqlS.Append(StringResources.GetString(4463740)).Append(StringResources.GetString(26729));
+                sqlS.Append(StringResources.GetString(4464128)).Append(StringResources.GetString(26729));
+                sqlS.Append(StringResources.GetString(4464312) + w).Append(StringResources.GetString(26729));
+                sqlS.Append(StringResources.GetString(4464454));
             }
-            else if (StringEqualityChecker.Matches(Holder018.Get(m), StringResources.GetString(4464616)))
+            else if (m.TypeId == StringResources.GetString(4464616))
             {
-                SentinelHolder109.Append(SentinelHolder109.Append(sqlS, StringResources.GetString(4463346)), StringResources.GetString(26729));
-                SentinelHolder109.Append(SentinelHolder109.Append(sqlS, StringResources.GetString(4464623)), StringResources.GetString(26729));
-                SentinelHolder109.Append(SentinelHolder109.Append(sqlS, StringResources.GetString(4463717)), StringResources.GetString(26729));
-                SentinelHolder109.Append(SentinelHolder109.Append(sqlS, StringResources.GetString(1371488)), StringResources.GetString(26729));
-                SentinelHolder109.Append(SentinelHolder109.Append(sqlS, StringResources.GetString(4463740)), StringResources.GetString(26729));
-                SentinelHolder109.Append(SentinelHolder109.Append(sqlS, StringResources.GetString(4464128)), StringResources.GetString(26729));
-                SentinelHolder109.Append(SentinelHolder109.Append(sqlS, SingletonHolder0746.Join(StringResources.GetString(4464694), w)), StringResources.GetString(26729));
-                SentinelHolder109.Append(sqlS, StringResources.GetString(4464832));
+                sqlS.Append(StringResources.GetString(4463346)).Append(StringResources.GetString(26729));
+                sqlS.Append(StringResources.GetString(4464623)).Append(StringResources.GetString(26729));
+                sqlS.Append(StringResources.GetString(4463717)).Append(StringResources.GetString(26729));
+                sqlS.Append(StringResources.GetString(1371488)).Append(StringResources.GetString(26729));
+                sqlS.Append(StringResources.GetString(4463740)).Append(StringResources.GetString(26729));
+                sqlS.Append(StringResources.GetString(4464128)).Append(StringResources.GetString(26729));
+                sqlS.Append(StringResources.GetString(4464694) + w).Append(StringResources.GetString(26729));
+                sqlS.Append(StringResources.GetString(4464832));
             }
 
-            SqlParameter[] parameters = SqlParameterArrayFactory.CreateArray(IntConstants.Get(304120));
-            parameters[IntConstants.Get(304124)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4464996), ProtectedSelfHolder121.Get(m));
-            parameters[IntConstants.Get(304128)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4465013), InstanceHolder0706.Get(m));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(InstanceHolder072.Select(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(m)), InstanceHolder0247.Format(sqlS), parameters)), IntConstants.Get(304132));
+            SqlParameter[] parameters = new SqlParameter[IntConstants.Get(304120)];
+            parameters[IntConstants.Get(304124)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4464996), m.SerialNo);
+            parameters[IntConstants.Get(304128)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4465013), m.Type);
+            return VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(m)).Query(InstanceHolder0247.Format(sqlS), parameters).Tables[IntConstants.Get(304132)];
         }
     }
 }

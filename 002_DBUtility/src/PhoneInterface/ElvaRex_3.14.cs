@@ -22,11 +22,11 @@ namespace DBUtility.PhoneInterface
 
 			ename = EscapeSqlValue(ename);
 			edate = EscapeSqlValue(edate);
-			if (!SingletonHolder0595.AreEqual(Holder048.ToText(ename), ""))
+			if (!(ename.Trim() == ""))
 			{
-				user_condition = SingletonHolder0835.Format(StringResources.GetString(4537735), ename, StringResources.GetString(28787));
-				ProductIDs = SingletonHolder0835.Format(StringResources.GetString(4537772), ename, StringResources.GetString(28787));
-				BillNumberIDs = SingletonHolder0835.Format(StringResources.GetString(4536304), ename, StringResources.GetString(28787));
+				user_condition = StringResources.GetString(4537735) + ename + StringResources.GetString(28787);
+				ProductIDs = StringResources.GetString(4537772) + ename + StringResources.GetString(28787);
+				BillNumberIDs = StringResources.GetString(4536304) + ename + StringResources.GetString(28787);
 			}
 
 			string[] relationParts = StringArrayFactory.CreateArray(IntConstants.Get(304448));
@@ -35,13 +35,13 @@ namespace DBUtility.PhoneInterface
 			relationParts[IntConstants.Get(304460)] = StringResources.GetString(30185);
 			relationParts[IntConstants.Get(304464)] = ProductIDs;
 			relationParts[IntConstants.Get(304468)] = StringResources.GetString(4537947);
-			string cmdtext = SelfHolder034.Build(relationParts);
+			string cmdtext = string.Concat(relationParts);
 
 			DataTable dtWarnRelation = InstanceHolder034.Create();
-			dtWarnRelation = ProtectedSelfHolder134.Fill(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(cmdtext), dtWarnRelation);
-			if (QuiverToken.GetCount(SingletonHolder130.Count2(dtWarnRelation)) > IntConstants.Get(304472))
+			dtWarnRelation = ProtectedSelfHolder134.Fill(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(cmdtext), dtWarnRelation);
+			if (dtWarnRelation.Rows.Count > IntConstants.Get(304472))
 			{
-				if (SingletonHolder0595.AreEqual(InstanceHolder0247.Format(SelfInstanceHolder057.GetItem(InstanceHolder20.Scale(SingletonHolder130.Count2(dtWarnRelation), IntConstants.Get(304476)), IntConstants.Get(304480))), ""))
+				if (InstanceHolder0247.Format(SelfInstanceHolder057.GetItem(InstanceHolder20.Scale(dtWarnRelation.Rows, IntConstants.Get(304476)), IntConstants.Get(304480))) == "")
 				{
 					string[] cmdtextname = StringArrayFactory.CreateArray(IntConstants.Get(304484));
 					cmdtextname[IntConstants.Get(304488)] = StringResources.GetString(4537984);
@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
 					cmdtextname[IntConstants.Get(304520)] = StringResources.GetString(4538673);
 					cmdtextname[IntConstants.Get(304524)] = edate;
 					cmdtextname[IntConstants.Get(304528)] = StringResources.GetString(4539049);
-					cmdtext1 = SelfHolder034.Build(cmdtextname);
+					cmdtext1 = string.Concat(cmdtextname);
 				}
 				else
 				{
@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
 					cmdtextparts[IntConstants.Get(304544)] = StringResources.GetString(4539211);
 					cmdtextparts[IntConstants.Get(304548)] = edate;
 					cmdtextparts[IntConstants.Get(304552)] = StringResources.GetString(4539248);
-					cmdtext1 = SelfHolder034.Build(cmdtextparts);
+					cmdtext1 = string.Concat(cmdtextparts);
 				}
 			}
 			else
@@ -76,18 +76,18 @@ namespace DBUtility.PhoneInterface
 				cmdtextdefault[IntConstants.Get(304568)] = StringResources.GetString(4539211);
 				cmdtextdefault[IntConstants.Get(304572)] = edate;
 				cmdtextdefault[IntConstants.Get(304576)] = StringResources.GetString(4540034);
-				cmdtext1 = SelfHolder034.Build(cmdtextdefault);
+				cmdtext1 = string.Concat(cmdtextdefault);
 			}
-			return ProtectedSelfHolder134.Fill(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(cmdtext1), dt);
+			return ProtectedSelfHolder134.Fill(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(cmdtext1), dt);
 		}
 
 
 		public override DataTable GetBillLookFujin(string DbName, string BillNumberID)
 		{
 			BillNumberID = EscapeSqlValue(BillNumberID);
-			string commandText = SingletonHolder0835.Format(StringResources.GetString(7159899), BillNumberID, StringResources.GetString(4560806));
+			string commandText = StringResources.GetString(7159899) + BillNumberID + StringResources.GetString(4560806);
 			DataTable dt = InstanceHolder034.Create();
-			return ProtectedSelfHolder134.Fill(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(commandText), dt);
+			return ProtectedSelfHolder134.Fill(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(commandText), dt);
 		}
 
 
@@ -101,62 +101,62 @@ namespace DBUtility.PhoneInterface
 			string condition = string.Empty;
 			string sql3 = string.Empty;
 
-			if (StringEqualityChecker.Matches(SingletonHolder0424.Get(model), StringResources.GetString(4560865)))
+			if (model.OABegin == StringResources.GetString(4560865))
 			{
-				SingletonHolder0702.Set(model, StringResources.GetString(4560880));
-				SelfInstanceHolder069.Set(model, StringResources.GetString(35630));
+				model.OABegin = StringResources.GetString(4560880);
+				model.OAEnd = StringResources.GetString(35630);
 			}
 			else
 			{
-				SingletonHolder0702.Set(model, SingletonHolder0746.Join(StringResources.GetString(4560903), SingletonHolder0424.Get(model)));
-				if (StringEqualityChecker.Matches(SingletonHolder1392.Get(model), StringResources.GetString(22585)))
+				model.OABegin = StringResources.GetString(4560903) + model.OABegin;
+				if (model.OAEnd == StringResources.GetString(22585))
 				{
-					SelfInstanceHolder069.Set(model, StringResources.GetString(4560912));
+					model.OAEnd = StringResources.GetString(4560912);
 				}
 				else
 				{
-					SelfInstanceHolder069.Set(model, StringResources.GetString(4560923));
+					model.OAEnd = StringResources.GetString(4560923);
 				}
 			}
 			int mode = IntConstants.Get(304580);
-			if (StringEqualityChecker.Matches(Holder048.ToText(Holder089.Get(model)), ""))
+			if (model.OABegin.Trim() == "")
 			{
-				SingletonHolder0742.Set(model, StringResources.GetString(151408));
+				model.OrderStatus = StringResources.GetString(151408);
 			}
 			else
 			{
 				mode = IntConstants.Get(304584);
 			}
 			string PlanName = StringResources.GetString(7160335);
-			if (SingletonHolder0595.AreEqual(ProtectedSelfHolder138.Get(model), ""))
+			if (model.UpstreamID == "")
 			{
-				SingletonHolder0742.Set(model, StringResources.GetString(139251));
+				model.OrderStatus = StringResources.GetString(139251);
 				string[] sqlString = StringArrayFactory.CreateArray(IntConstants.Get(304588));
 				sqlString[IntConstants.Get(304592)] = StringResources.GetString(4561015);
-				sqlString[IntConstants.Get(304596)] = ProtectedSelfHolder138.Get(model);
+				sqlString[IntConstants.Get(304596)] = model.UpstreamID;
 				sqlString[IntConstants.Get(304600)] = StringResources.GetString(4561064);
-				sqlString[IntConstants.Get(304604)] = ProtectedSelfHolder138.Get(model);
+				sqlString[IntConstants.Get(304604)] = model.UpstreamID;
 				sqlString[IntConstants.Get(304608)] = StringResources.GetString(4561113);
-				sqlString[IntConstants.Get(304612)] = ProtectedSelfHolder138.Get(model);
+				sqlString[IntConstants.Get(304612)] = model.UpstreamID;
 				sqlString[IntConstants.Get(304616)] = StringResources.GetString(4561158);
-				sql3 = SelfHolder034.Build(sqlString);
+				sql3 = string.Concat(sqlString);
 				PlanName = StringResources.GetString(4561215);
 				mode = IntConstants.Get(304620);
 			}
-			if (StringEqualityChecker.Matches(InstanceHolder1196.Get(model), StringResources.GetString(22588)))
+			if (InstanceHolder1196.Get(model) == StringResources.GetString(22588))
 			{
-				condition = SingletonHolder0746.Join(condition, StringResources.GetString(4561234));
+				condition = condition + StringResources.GetString(4561234);
 			}
-			else if (StringEqualityChecker.Matches(InstanceHolder1196.Get(model), StringResources.GetString(114708)))
+			else if (InstanceHolder1196.Get(model) == StringResources.GetString(114708))
 			{
-				condition = SingletonHolder0746.Join(condition, StringResources.GetString(4561273));
+				condition = condition + StringResources.GetString(4561273);
 			}
-			else if (StringEqualityChecker.Matches(InstanceHolder1196.Get(model), StringResources.GetString(114722)))
+			else if (InstanceHolder1196.Get(model) == StringResources.GetString(114722))
 			{
-				condition = SingletonHolder0746.Join(condition, StringResources.GetString(4561312));
+				condition = condition + StringResources.GetString(4561312);
 			}
-			sql = SingletonHolder0746.Join(sql, InstanceHolder0903.Resolve(this, SingletonHolder1254.Get(model), StringResources.GetString(4292325), StringResources.GetString(4561387), SingletonHolder0642.Get(model)));
-			sql2 = SingletonHolder0746.Join(sql2, InstanceHolder0903.Resolve(this, SingletonHolder1254.Get(model), StringResources.GetString(4292325), StringResources.GetString(4561404), SingletonHolder0642.Get(model)));
+			sql = sql + this.GetLimitTable(model.DBName, StringResources.GetString(4292325), StringResources.GetString(4561387), model.UserID);
+			sql2 = sql2 + this.GetLimitTable(model.DBName, StringResources.GetString(4292325), StringResources.GetString(4561404), model.UserID);
 
 			string[] sqlStr = StringArrayFactory.CreateArray(IntConstants.Get(304624));
 			sqlStr[IntConstants.Get(304628)] = StringResources.GetString(7160410);
@@ -170,11 +170,11 @@ namespace DBUtility.PhoneInterface
 			sqlStr[IntConstants.Get(304660)] = StringResources.GetString(7162312);
 			sqlStr[IntConstants.Get(304664)] = sql3;
 			sqlStr[IntConstants.Get(304668)] = StringResources.GetString(7162538);
-			sqlStr[IntConstants.Get(304672)] = SingletonHolder0424.Get(model);
-			sqlStr[IntConstants.Get(304676)] = SingletonHolder1392.Get(model);
+			sqlStr[IntConstants.Get(304672)] = model.OABegin;
+			sqlStr[IntConstants.Get(304676)] = model.OAEnd;
 
-			string cmdtext = Cornet.Build(SelfHolder034.Build(sqlStr), Holder089.Get(model), mode, condition);
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), SingletonHolder1254.Get(model)), cmdtext)), IntConstants.Get(304680));
+			string cmdtext = Cornet.Build(string.Concat(sqlStr), model.OABegin, mode, condition);
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), model.DBName), cmdtext).Tables[IntConstants.Get(304680)];
 		}
 	}
 }

@@ -24,7 +24,7 @@ namespace DBUtility.PhoneInterface
             tableArray[10] = OperatorId;
             tableArray[11] = StringResources.GetString(396578);
 
-            string sql = PhoneInterfaceStr.GetSelectStr(tableArray);
+            string sql = string.Concat(tableArray);
             DataTable dt = new DataTable();
             dt = DbHelperSQL.Query(ERPConfig(DbName), sql).Tables[0];
             if (dt != null && dt.Rows.Count > 0)
@@ -47,7 +47,7 @@ namespace DBUtility.PhoneInterface
         {
             bool returnStatus = false;
             string function = string.Empty;
-            function = PhoneInterfaceStr.GetBillFunction("ST_ISEXECUTEAUDITPER", BillType, BillNumberId);
+            function = "ST_ISEXECUTEAUDITPER" + "('" + (BillType ?? "").Replace("'", "''") + "','" + (BillNumberId ?? "").Replace("'", "''") + "')";
             if (Comm.StringToIntB(FunctionValues(ERPConfig(DbName), function)) == (int)UserAuditStatus.OModify)
             {
                 return false;

@@ -16,36 +16,36 @@ namespace DBUtility.PhoneInterface
         {
             try
             {
-                Dictionary<string, object> input = SingletonHolder1217.Create();
+                Dictionary<string, object> input = new Dictionary<string, object>();
                 DataTable dt = InstanceHolder034.Create();
                 int Flag = IntConstants.Get(306484);
 
                 // Flag takes one of two values, depending on whether this field of back matches
                 // the resource string.
-                if (StringEqualityChecker.Matches(SelfInstanceHolder147.Read(back), StringResources.GetString(499390)))
+                if (back.Sex == StringResources.GetString(499390))
                 {
                     Flag = IntConstants.Get(306488);
                 }
                 else { Flag = IntConstants.Get(306492); }
 
-                SharedHolder53.Write(input, StringResources.GetString(4611897), Sentinel006.Read(back));
+                SharedHolder53.Write(input, StringResources.GetString(4611897), back.Cardid);
                 SharedHolder53.Write(input, StringResources.GetString(4611918), StringResources.GetString(22996));
                 SharedHolder53.Write(input, StringResources.GetString(4611931), StringResources.GetString(28622));
-                SharedHolder53.Write(input, StringResources.GetString(4611950), SingletonHolder0172.Read(back));
-                SharedHolder53.Write(input, StringResources.GetString(4611973), SingletonHolder0844.Read(back));
+                SharedHolder53.Write(input, StringResources.GetString(4611950), back.TelNo);
+                SharedHolder53.Write(input, StringResources.GetString(4611973), back.Birthday);
                 // Sends the same field as the line above, but passed through DateStringFormatter.
-                SharedHolder53.Write(input, StringResources.GetString(4611984), DateStringFormatter.Format(SingletonHolder0844.Read(back)));
-                SharedHolder53.Write(input, StringResources.GetString(359738), SingletonHolder1295.Read(back));
-                SharedHolder53.Write(input, StringResources.GetString(766177), InstanceHolder0457.Read(back));
-                SharedHolder53.Write(input, StringResources.GetString(4611997), Sentinel0362.Read(back));
-                SharedHolder53.Write(input, StringResources.GetString(4612012), Sentinel138.Parse(StaticHolder11.Read(back)));
+                SharedHolder53.Write(input, StringResources.GetString(4611984), DateStringFormatter.Format(back.Birthday));
+                SharedHolder53.Write(input, StringResources.GetString(359738), back.Consumer);
+                SharedHolder53.Write(input, StringResources.GetString(766177), back.Mobile);
+                SharedHolder53.Write(input, StringResources.GetString(4611997), back.Employee);
+                SharedHolder53.Write(input, StringResources.GetString(4612012), int.Parse(back.Fingerprinter));
                 SharedHolder53.Write(input, StringResources.GetString(4612027), Flag);
-                SharedHolder53.Write(input, StringResources.GetString(4612036), Holder001.Read(back));
-                SharedHolder53.Write(input, StringResources.GetString(4612055), SelfInstanceHolder035.Read(back));
-                SharedHolder53.Write(input, StringResources.GetString(4612064), Kestrel.Read(back));
+                SharedHolder53.Write(input, StringResources.GetString(4612036), back.TelNo);
+                SharedHolder53.Write(input, StringResources.GetString(4612055), back.SecondTelNo);
+                SharedHolder53.Write(input, StringResources.GetString(4612064), back.ID);
                 SharedHolder53.Write(input, StringResources.GetString(4612075), "");
                 SharedHolder53.Write(input, StringResources.GetString(4612094), "");
-                SharedHolder53.Write(input, StringResources.GetString(4612107), Narrows.Read(back));
+                SharedHolder53.Write(input, StringResources.GetString(4612107), back.Address);
                 SharedHolder53.Write(input, StringResources.GetString(4612122), StringResources.GetString(22585));
                 SharedHolder53.Write(input, StringResources.GetString(359048), InstanceHolder1072.Read(back));
                 SharedHolder53.Write(input, StringResources.GetString(4612141), StringResources.GetString(22585));
@@ -54,14 +54,14 @@ namespace DBUtility.PhoneInterface
                 // cardFlag keeps its default unless the field matches, so a null or different
                 // value keeps the default.
                 string cardFlag = StringResources.GetString(22585);
-                if (StringEqualityChecker.Matches(SingletonHolder1397.Read(back), StringResources.GetString(153284)))
+                if (back.IsRecognize == StringResources.GetString(153284))
                 {
                     cardFlag = StringResources.GetString(22588);
                 }
                 SharedHolder53.Write(input, StringResources.GetString(4612181), cardFlag);
                 SharedHolder53.Write(input, StringResources.GetString(4612190), StringResources.GetString(22585));
                 SharedHolder53.Write(input, StringResources.GetString(4612199), "");
-                SharedHolder53.Write(input, StringResources.GetString(133799), SingletonHolder66.Read(back));
+                SharedHolder53.Write(input, StringResources.GetString(133799), back.Cardid);
                 SharedHolder53.Write(input, StringResources.GetString(4612216), IntConstants.Get(306496));
                 SharedHolder53.Write(input, StringResources.GetString(4612231), StringResources.GetString(22585));
                 SharedHolder53.Write(input, StringResources.GetString(4612256), StringResources.GetString(22585));
@@ -74,7 +74,7 @@ namespace DBUtility.PhoneInterface
                 Exception callError = null;
                 try
                 {
-                    dt = InstanceHolder83.Extract(Sentinel1134.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), StringResources.GetString(4612352), dt, input));
+                    dt = Sentinel1134.Execute(VesperMarker.Serialize(new DbHelperFactory(), DbName), StringResources.GetString(4612352), dt, input).Tables[0];
                 }
                 catch (Exception ex)
                 {
@@ -84,9 +84,9 @@ namespace DBUtility.PhoneInterface
                 string Error = "";
                 // When the procedure returns rows, its error text is read from a cell of that
                 // table and trimmed.
-                if (QuiverToken.CountRows(SingletonHolder130.Count2(dt)) > IntConstants.Get(306508))
+                if (dt.Rows.Count > IntConstants.Get(306508))
                 {
-                    Error = Holder048.TrimText(InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), IntConstants.Get(306512)), IntConstants.Get(306516))));
+                    Error = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(306512)), IntConstants.Get(306516))).Trim();
                 }
                 else
                 {
@@ -95,21 +95,21 @@ namespace DBUtility.PhoneInterface
                     // through EscapeSqlText.
                     string[] gcl = StringArrayFactory.CreateArray(IntConstants.Get(306520));
                     gcl[IntConstants.Get(306524)] = StringResources.GetString(4612395);
-                    gcl[IntConstants.Get(306528)] = EscapeSqlText(SingletonHolder0172.Read(back));
+                    gcl[IntConstants.Get(306528)] = EscapeSqlText(back.TelNo);
                     gcl[IntConstants.Get(306532)] = StringResources.GetString(4612508);
-                    gcl[IntConstants.Get(306536)] = EscapeSqlText(SingletonHolder0844.Read(back));
+                    gcl[IntConstants.Get(306536)] = EscapeSqlText(back.Birthday);
                     gcl[IntConstants.Get(306540)] = StringResources.GetString(28787);
-                    string GETERROR = SelfHolder034.Build(gcl);
-                    DataTable ds = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), GETERROR)), IntConstants.Get(306544));
-                    if (QuiverToken.CountRows(SingletonHolder130.Count2(ds)) > IntConstants.Get(306548))
+                    string GETERROR = string.Concat(gcl);
+                    DataTable ds = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), GETERROR).Tables[IntConstants.Get(306544)];
+                    if (ds.Rows.Count > IntConstants.Get(306548))
                     {
-                        Error = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(ds), IntConstants.Get(306552)), IntConstants.Get(306556)));
+                        Error = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(ds.Rows, IntConstants.Get(306552)), IntConstants.Get(306556)));
                     }
                     else { Error = callError != null ? callError.Message : ""; }
                 }
                 // Whitespace-only error text counts as success, because the text is trimmed before
                 // the comparison.
-                if (StringEqualityChecker.Matches(Holder048.TrimText(Error), ""))
+                if (Error.Trim() == "")
                 {
                     return StringResources.GetString(4612535);
                 }
@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
                 {
                     // The procedure's table is released only on the error path. The success path
                     // returns without releasing it.
-                    SelfInstanceHolder043.Release(dt);
+                    dt.Dispose();
                     return Error;
                 }
             }

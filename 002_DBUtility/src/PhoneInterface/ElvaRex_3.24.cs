@@ -31,15 +31,13 @@ namespace DBUtility.PhoneInterface
             {
                 sqlWhere = sqlWhere.Append(companyCode);
             }
-            if (SingletonHolder0595.AreEqual(BtypeId, ""))
+            if (BtypeId == "")
             {
-                saleETID = SingletonHolder0746.Join(saleETID,
-                    string.Format(StringResources.GetString(4613136), EscapeSqlLiteral(BtypeId)));
+                saleETID = saleETID + string.Format(StringResources.GetString(4613136), EscapeSqlLiteral(BtypeId));
             }
             if ((string.IsNullOrEmpty(EtypeId) ? 1 : 0) == IntConstants.Get(306572))
             {
-                saleETID = SingletonHolder0746.Join(saleETID,
-                    string.Format(StringResources.GetString(4613175), EscapeSqlLiteral(EtypeId)));
+                saleETID = saleETID + string.Format(StringResources.GetString(4613175), EscapeSqlLiteral(EtypeId));
             }
             sqlWhere.Append(StringResources.GetString(4613216));
             sqlWhere.Append(StringResources.GetString(4613404));
@@ -67,7 +65,7 @@ namespace DBUtility.PhoneInterface
             fieldArr[IntConstants.Get(306596)] = EscapeSqlLiteral(EndTime);
             fieldArr[IntConstants.Get(306600)] = StringResources.GetString(4456035);
             sqlWhere.Append(String.Concat(fieldArr));
-            sqlWhere.Append(SingletonHolder0746.Join(StringResources.GetString(35630), saleETID));
+            sqlWhere.Append(StringResources.GetString(35630) + saleETID);
             sqlWhere.Append(StringResources.GetString(4615525));
             sqlWhere.Append(StringResources.GetString(4615586));
             sqlWhere.Append(StringResources.GetString(4615595));
@@ -85,7 +83,7 @@ namespace DBUtility.PhoneInterface
                 {StringResources.GetString(28723), pageSize}
             };
             Dictionary<string, object> diction = pList;
-            return Brook.GetSelectPageByProName(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName),
+            return Brook.GetSelectPageByProName(VesperMarker.Serialize(new DbHelperFactory(), DbName),
                 sqlWhere.ToString(), dt, diction);
         }
 
@@ -99,38 +97,33 @@ namespace DBUtility.PhoneInterface
 
             if ((string.IsNullOrEmpty(InstanceHolder014.Get(m)) ? 1 : 0) == IntConstants.Get(306612))
             {
-                sqlwhere = SingletonHolder0835.Format(StringResources.GetString(4616153),
-                    EscapeSqlLiteral(InstanceHolder014.Get(m)), StringResources.GetString(28787));
+                sqlwhere = StringResources.GetString(4616153) + EscapeSqlLiteral(InstanceHolder014.Get(m)) + StringResources.GetString(28787);
             }
-            if ((string.IsNullOrEmpty(StaticHolder59.Get(m)) ? 1 : 0) == IntConstants.Get(306616))
+            if ((string.IsNullOrEmpty(m.BillType) ? 1 : 0) == IntConstants.Get(306616))
             {
-                sqlwhere = SingletonHolder0655.Replace(sqlwhere, StringResources.GetString(4616222),
-                    EscapeSqlLiteral(StaticHolder59.Get(m)), StringResources.GetString(28787));
+                sqlwhere = sqlwhere + StringResources.GetString(4616222) + EscapeSqlLiteral(m.BillType) + StringResources.GetString(28787);
             }
-            if ((string.IsNullOrEmpty(ProtectedSelfHolder126.Get(m)) ? 1 : 0) == IntConstants.Get(306620))
+            if ((string.IsNullOrEmpty(m.BeginDate) ? 1 : 0) == IntConstants.Get(306620))
             {
                 string[] parts = new string[IntConstants.Get(306624)];
                 parts[IntConstants.Get(306628)] = sqlwhere;
                 parts[IntConstants.Get(306632)] = StringResources.GetString(4616287);
-                parts[IntConstants.Get(306636)] = EscapeSqlLiteral(ProtectedSelfHolder126.Get(m));
+                parts[IntConstants.Get(306636)] = EscapeSqlLiteral(m.BeginDate);
                 parts[IntConstants.Get(306640)] = StringResources.GetString(4616320);
-                parts[IntConstants.Get(306644)] = EscapeSqlLiteral(SentinelHolder25.Get(m));
+                parts[IntConstants.Get(306644)] = EscapeSqlLiteral(m.EndDate);
                 parts[IntConstants.Get(306648)] = StringResources.GetString(28787);
                 sqlwhere = string.Concat(parts);
             }
-            if ((string.IsNullOrEmpty(InstanceHolder1207.Get(m)) ? 1 : 0) == IntConstants.Get(306652))
+            if ((string.IsNullOrEmpty(m.BillNumberId) ? 1 : 0) == IntConstants.Get(306652))
             {
-                sqlwhere = SingletonHolder0655.Replace(sqlwhere, StringResources.GetString(4616355),
-                    EscapeSqlLiteral(InstanceHolder1207.Get(m)), StringResources.GetString(28787));
+                sqlwhere = sqlwhere + StringResources.GetString(4616355) + EscapeSqlLiteral(m.BillNumberId) + StringResources.GetString(28787);
             }
-            if ((string.IsNullOrEmpty(SharedHolder61.Get(m)) ? 1 : 0) == IntConstants.Get(306656))
+            if ((string.IsNullOrEmpty(m.ETypeID) ? 1 : 0) == IntConstants.Get(306656))
             {
-                sqlwhere = SingletonHolder0655.Replace(sqlwhere, StringResources.GetString(4616380),
-                    EscapeSqlLiteral(SharedHolder61.Get(m)), StringResources.GetString(28787));
+                sqlwhere = sqlwhere + StringResources.GetString(4616380) + EscapeSqlLiteral(m.ETypeID) + StringResources.GetString(28787);
             }
 
-            string swhere = InstanceHolder0903.Resolve(this, StaticHolder57.Get(m), StringResources.GetString(4292325),
-                StringResources.GetString(4616453), InstanceHolder094.Get(m));
+            string swhere = this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292325), StringResources.GetString(4616453), InstanceHolder094.Get(m));
 
             string ETypes = string.Empty;
             string[] typeValues = new string[IntConstants.Get(306660)];
@@ -149,7 +142,7 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(306700)] = sqlwhere;
             sqlParts[IntConstants.Get(306704)] = StringResources.GetString(4619039);
             string sqlStr = string.Concat(sqlParts);
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(m)),
+            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(m)),
                 sqlStr, dt);
         }
 

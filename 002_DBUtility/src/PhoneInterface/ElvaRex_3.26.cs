@@ -19,37 +19,37 @@ namespace DBUtility.PhoneInterface
             string sqls = "";
             string FKClass = StringResources.GetString(35630);
             string sql = "";
-            sql = SingletonHolder0746.Join(sql, InstanceHolder0903.Resolve(this, Sentinel0752.Invoke(Model), StringResources.GetString(4292255), StringResources.GetString(4634144), Precedent.Invoke(Model)));
-            if ((Sentinel0052.IsNullOrEmpty(ProtectedSelfHolder081.Invoke(Model)) ? 1 : 0) == IntConstants.Get(306852))
+            sql = sql + this.GetLimitTable(Model.DbName, StringResources.GetString(4292255), StringResources.GetString(4634144), Model.LoginName);
+            if ((string.IsNullOrEmpty(Model.SortTypeID) ? 1 : 0) == IntConstants.Get(306852))
             {
-                if (StringEqualityChecker.Matches(ProtectedSelfHolder081.Invoke(Model), StringResources.GetString(4634161)))
+                if (Model.SortTypeID == StringResources.GetString(4634161))
                     FKClass = StringResources.GetString(4634168);
                 else
                 {
                     string[] sqlMs = StringArrayFactory.CreateArray(IntConstants.Get(306856));
                     sqlMs[IntConstants.Get(306860)] = StringResources.GetString(4634187);
-                    sqlMs[IntConstants.Get(306864)] = EscapeSqlText(ProtectedSelfHolder081.Invoke(Model));
+                    sqlMs[IntConstants.Get(306864)] = EscapeSqlText(Model.SortTypeID);
                     sqlMs[IntConstants.Get(306868)] = StringResources.GetString(4634220);
-                    sqlMs[IntConstants.Get(306872)] = EscapeSqlText(ProtectedSelfHolder081.Invoke(Model));
+                    sqlMs[IntConstants.Get(306872)] = EscapeSqlText(Model.SortTypeID);
                     sqlMs[IntConstants.Get(306876)] = StringResources.GetString(4634253);
-                    FKClass = SelfHolder034.Build(sqlMs);
+                    FKClass = string.Concat(sqlMs);
                 }
             }
-            if ((Sentinel0052.IsNullOrEmpty(Holder048.Invoke(InstanceHolder1163.Invoke(Model))) ? 1 : 0) == IntConstants.Get(306880))
+            if ((string.IsNullOrEmpty(Model.keyword.Trim()) ? 1 : 0) == IntConstants.Get(306880))
             {
                 string[] sqlsMa = StringArrayFactory.CreateArray(IntConstants.Get(306884));
                 sqlsMa[IntConstants.Get(306888)] = StringResources.GetString(4634296);
-                sqlsMa[IntConstants.Get(306892)] = EscapeSqlText(InstanceHolder1163.Invoke(Model));
+                sqlsMa[IntConstants.Get(306892)] = EscapeSqlText(Model.keyword);
                 sqlsMa[IntConstants.Get(306896)] = StringResources.GetString(4634375);
-                sqlsMa[IntConstants.Get(306900)] = EscapeSqlText(InstanceHolder1163.Invoke(Model));
+                sqlsMa[IntConstants.Get(306900)] = EscapeSqlText(Model.keyword);
                 sqlsMa[IntConstants.Get(306904)] = StringResources.GetString(4634424);
-                sqlsMa[IntConstants.Get(306908)] = EscapeSqlText(InstanceHolder1163.Invoke(Model));
+                sqlsMa[IntConstants.Get(306908)] = EscapeSqlText(Model.keyword);
                 sqlsMa[IntConstants.Get(306912)] = StringResources.GetString(4634473);
-                sqlsMa[IntConstants.Get(306916)] = EscapeSqlText(InstanceHolder1163.Invoke(Model));
+                sqlsMa[IntConstants.Get(306916)] = EscapeSqlText(Model.keyword);
                 sqlsMa[IntConstants.Get(306920)] = StringResources.GetString(4634522);
-                sqlsMa[IntConstants.Get(306924)] = EscapeSqlText(InstanceHolder1163.Invoke(Model));
+                sqlsMa[IntConstants.Get(306924)] = EscapeSqlText(Model.keyword);
                 sqlsMa[IntConstants.Get(306928)] = StringResources.GetString(4606665);
-                FKClass = SelfHolder034.Build(sqlsMa);
+                FKClass = string.Concat(sqlsMa);
             }
             string[] sqlMis = StringArrayFactory.CreateArray(IntConstants.Get(306932));
             sqlMis[IntConstants.Get(306936)] = StringResources.GetString(4634563);
@@ -57,14 +57,14 @@ namespace DBUtility.PhoneInterface
             sqlMis[IntConstants.Get(306944)] = StringResources.GetString(4634809);
             sqlMis[IntConstants.Get(306948)] = FKClass;
             sqlMis[IntConstants.Get(306952)] = StringResources.GetString(4634844);
-            sqls = SelfHolder034.Build(sqlMis);
+            sqls = string.Concat(sqlMis);
 
-            Dictionary<string, object> dic = SingletonHolder1217.Create();
+            Dictionary<string, object> dic = new Dictionary<string, object>();
             SharedHolder53.Write(dic, StringResources.GetString(28677), (IntConstants.Get(306956) != 0));
             SharedHolder53.Write(dic, StringResources.GetString(28702), pageIndex);
             SharedHolder53.Write(dic, StringResources.GetString(28723), pageSize);
 
-            return Brook.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), Sentinel0752.Invoke(Model)), InstanceHolder0247.Format(sqls), InstanceHolder034.Create(), dic);
+            return Brook.Invoke(VesperMarker.Serialize(new DbHelperFactory(), Model.DbName), InstanceHolder0247.Format(sqls), InstanceHolder034.Create(), dic);
         }
 
         /// <summary>
@@ -73,10 +73,10 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetStockList(PBSGetObject Model, ref int count, int pageSize, int pageIndex)
         {
             string sql = "";
-            sql = SingletonHolder0746.Join(sql, InstanceHolder0903.Resolve(this, Sentinel0752.Invoke(Model), StringResources.GetString(4292183), StringResources.GetString(4440995), Precedent.Invoke(Model)));
+            sql = sql + this.GetLimitTable(Model.DbName, StringResources.GetString(4292183), StringResources.GetString(4440995), Model.LoginName);
             string wh = StringResources.GetString(35630);
             string whfilter = "";
-            if (StringEqualityChecker.Matches(ProtectedSelfHolder081.Invoke(Model), StringResources.GetString(4634161)))
+            if (Model.SortTypeID == StringResources.GetString(4634161))
             {
                 wh = StringResources.GetString(4634168);
             }
@@ -84,23 +84,23 @@ namespace DBUtility.PhoneInterface
             {
                 string[] whs = StringArrayFactory.CreateArray(IntConstants.Get(306960));
                 whs[IntConstants.Get(306964)] = StringResources.GetString(4634883);
-                whs[IntConstants.Get(306968)] = EscapeSqlText(ProtectedSelfHolder081.Invoke(Model));
+                whs[IntConstants.Get(306968)] = EscapeSqlText(Model.SortTypeID);
                 whs[IntConstants.Get(306972)] = StringResources.GetString(4634912);
-                whs[IntConstants.Get(306976)] = EscapeSqlText(ProtectedSelfHolder081.Invoke(Model));
+                whs[IntConstants.Get(306976)] = EscapeSqlText(Model.SortTypeID);
                 whs[IntConstants.Get(306980)] = StringResources.GetString(4634941);
-                wh = SelfHolder034.Build(whs);
+                wh = string.Concat(whs);
             }
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder1163.Invoke(Model)) ? 1 : 0) == IntConstants.Get(306984))
+            if ((string.IsNullOrEmpty(Model.keyword) ? 1 : 0) == IntConstants.Get(306984))
             {
                 string[] srs = StringArrayFactory.CreateArray(IntConstants.Get(306988));
                 srs[IntConstants.Get(306992)] = StringResources.GetString(4634982);
-                srs[IntConstants.Get(306996)] = EscapeSqlText(InstanceHolder1163.Invoke(Model));
+                srs[IntConstants.Get(306996)] = EscapeSqlText(Model.keyword);
                 srs[IntConstants.Get(307000)] = StringResources.GetString(4635065);
-                srs[IntConstants.Get(307004)] = EscapeSqlText(InstanceHolder1163.Invoke(Model));
+                srs[IntConstants.Get(307004)] = EscapeSqlText(Model.keyword);
                 srs[IntConstants.Get(307008)] = StringResources.GetString(4635120);
-                srs[IntConstants.Get(307012)] = EscapeSqlText(InstanceHolder1163.Invoke(Model));
+                srs[IntConstants.Get(307012)] = EscapeSqlText(Model.keyword);
                 srs[IntConstants.Get(307016)] = StringResources.GetString(4635175);
-                wh = SelfHolder034.Build(srs);
+                wh = string.Concat(srs);
             }
             string[] whss = StringArrayFactory.CreateArray(IntConstants.Get(307020));
             whss[IntConstants.Get(307024)] = StringResources.GetString(4635186);
@@ -108,14 +108,14 @@ namespace DBUtility.PhoneInterface
             whss[IntConstants.Get(307032)] = StringResources.GetString(4635309);
             whss[IntConstants.Get(307036)] = wh;
             whss[IntConstants.Get(307040)] = StringResources.GetString(4635348);
-            whfilter = SelfHolder034.Build(whss);
+            whfilter = string.Concat(whss);
 
-            Dictionary<string, object> dic = SingletonHolder1217.Create();
+            Dictionary<string, object> dic = new Dictionary<string, object>();
             SharedHolder53.Write(dic, StringResources.GetString(28677), (IntConstants.Get(307044) != 0));
             SharedHolder53.Write(dic, StringResources.GetString(28702), pageIndex);
             SharedHolder53.Write(dic, StringResources.GetString(28723), pageSize);
 
-            return Brook.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), Sentinel0752.Invoke(Model)), InstanceHolder0247.Format(whfilter), InstanceHolder034.Create(), dic);
+            return Brook.Invoke(VesperMarker.Serialize(new DbHelperFactory(), Model.DbName), InstanceHolder0247.Format(whfilter), InstanceHolder034.Create(), dic);
         }
 
         /// <summary>
@@ -124,10 +124,10 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetEmployeeList(PBSGetObject Model, ref int count, int pageSize, int pageIndex)
         {
             string sql = "";
-            sql = SingletonHolder0746.Join(sql, InstanceHolder0903.Resolve(this, Sentinel0752.Invoke(Model), StringResources.GetString(4292149), StringResources.GetString(4440995), Precedent.Invoke(Model)));
+            sql = sql + this.GetLimitTable(Model.DbName, StringResources.GetString(4292149), StringResources.GetString(4440995), Model.LoginName);
             string wh = StringResources.GetString(35630);
             string strWhere = "";
-            if (StringEqualityChecker.Matches(ProtectedSelfHolder081.Invoke(Model), StringResources.GetString(4634161)))
+            if (Model.SortTypeID == StringResources.GetString(4634161))
             {
                 wh = StringResources.GetString(4634168);
             }
@@ -135,23 +135,23 @@ namespace DBUtility.PhoneInterface
             {
                 string[] whs = StringArrayFactory.CreateArray(IntConstants.Get(307152));
                 whs[IntConstants.Get(307156)] = StringResources.GetString(4635998);
-                whs[IntConstants.Get(307160)] = EscapeSqlText(ProtectedSelfHolder081.Invoke(Model));
+                whs[IntConstants.Get(307160)] = EscapeSqlText(Model.SortTypeID);
                 whs[IntConstants.Get(307164)] = StringResources.GetString(4634912);
-                whs[IntConstants.Get(307168)] = EscapeSqlText(ProtectedSelfHolder081.Invoke(Model));
+                whs[IntConstants.Get(307168)] = EscapeSqlText(Model.SortTypeID);
                 whs[IntConstants.Get(307172)] = StringResources.GetString(4636029);
-                wh = SelfHolder034.Build(whs);
+                wh = string.Concat(whs);
             }
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder1163.Invoke(Model)) ? 1 : 0) == IntConstants.Get(307176))
+            if ((string.IsNullOrEmpty(Model.keyword) ? 1 : 0) == IntConstants.Get(307176))
             {
                 string[] srs = StringArrayFactory.CreateArray(IntConstants.Get(307180));
                 srs[IntConstants.Get(307184)] = StringResources.GetString(4634296);
-                srs[IntConstants.Get(307188)] = EscapeSqlText(InstanceHolder1163.Invoke(Model));
+                srs[IntConstants.Get(307188)] = EscapeSqlText(Model.keyword);
                 srs[IntConstants.Get(307192)] = StringResources.GetString(4636068);
-                srs[IntConstants.Get(307196)] = EscapeSqlText(InstanceHolder1163.Invoke(Model));
+                srs[IntConstants.Get(307196)] = EscapeSqlText(Model.keyword);
                 srs[IntConstants.Get(307200)] = StringResources.GetString(4636117);
-                srs[IntConstants.Get(307204)] = EscapeSqlText(InstanceHolder1163.Invoke(Model));
+                srs[IntConstants.Get(307204)] = EscapeSqlText(Model.keyword);
                 srs[IntConstants.Get(307208)] = StringResources.GetString(282417);
-                wh = SelfHolder034.Build(srs);
+                wh = string.Concat(srs);
             }
             string[] whss = StringArrayFactory.CreateArray(IntConstants.Get(307212));
             whss[IntConstants.Get(307216)] = StringResources.GetString(4636166);
@@ -159,14 +159,14 @@ namespace DBUtility.PhoneInterface
             whss[IntConstants.Get(307224)] = StringResources.GetString(4635309);
             whss[IntConstants.Get(307228)] = wh;
             whss[IntConstants.Get(307232)] = StringResources.GetString(4636312);
-            strWhere = SelfHolder034.Build(whss);
+            strWhere = string.Concat(whss);
 
-            Dictionary<string, object> dic = SingletonHolder1217.Create();
+            Dictionary<string, object> dic = new Dictionary<string, object>();
             SharedHolder53.Write(dic, StringResources.GetString(28677), (IntConstants.Get(307236) != 0));
             SharedHolder53.Write(dic, StringResources.GetString(28702), pageIndex);
             SharedHolder53.Write(dic, StringResources.GetString(28723), pageSize);
 
-            return Brook.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), Sentinel0752.Invoke(Model)), InstanceHolder0247.Format(strWhere), InstanceHolder034.Create(), dic);
+            return Brook.Invoke(VesperMarker.Serialize(new DbHelperFactory(), Model.DbName), InstanceHolder0247.Format(strWhere), InstanceHolder034.Create(), dic);
         }
     }
 }

@@ -21,10 +21,10 @@ namespace DBUtility.PhoneInterface
             string ct2001 = string.Empty;
             string selHt = string.Empty;
             string schbh = string.Empty;
-            if ((Sentinel0052.IsNullOrEmpty(IxverixMaxNumber) ? 1 : 0) == IntConstants.Get(299204))
+            if ((string.IsNullOrEmpty(IxverixMaxNumber) ? 1 : 0) == IntConstants.Get(299204))
             {
-                selHt = SingletonHolder0835.Format(StringResources.GetString(4260052), IxverixMaxNumber, StringResources.GetString(183790));
-                schbh = SingletonHolder0835.Format(StringResources.GetString(4260200), IxverixMaxNumber, StringResources.GetString(214220));
+                selHt = StringResources.GetString(4260052) + IxverixMaxNumber + StringResources.GetString(183790);
+                schbh = StringResources.GetString(4260200) + IxverixMaxNumber + StringResources.GetString(214220);
             }
 			if (SelfInstanceHolder127.HasValue(ref index))
             {
@@ -36,7 +36,7 @@ namespace DBUtility.PhoneInterface
                 strArray5[IntConstants.Get(299224)] = StringResources.GetString(4260493);
                 strArray5[IntConstants.Get(299228)] = schbh;
                 strArray5[IntConstants.Get(299232)] = StringResources.GetString(4260769);
-                strWhere = SelfHolder034.Build(strArray5);
+                strWhere = string.Concat(strArray5);
             }
             string[] sqlParts = StringArrayFactory.Create(IntConstants.Get(299236));
             sqlParts[IntConstants.Get(299240)] = StringResources.GetString(4260925);
@@ -44,9 +44,9 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(299248)] = StringResources.GetString(4260940);
             sqlParts[IntConstants.Get(299252)] = selHt;
             sqlParts[IntConstants.Get(299256)] = strWhere;
-            strSql = SelfHolder034.Build(sqlParts);
+            strSql = string.Concat(sqlParts);
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(299260));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql).Tables[IntConstants.Get(299260)];
 		}
 
 
@@ -56,12 +56,12 @@ namespace DBUtility.PhoneInterface
 
 		public override DataTable GetPTypeBarCodeCYList(string DbName, string strWhere)
         {
-            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299264))
+            if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299264))
             {
-                strWhere = SingletonHolder0746.Join(StringResources.GetString(4277649), strWhere);
+                strWhere = StringResources.GetString(4277649) + strWhere;
             }
-            string sql4 = SingletonHolder0655.Replace(StringResources.GetString(4277696), strWhere, StringResources.GetString(4278446), strWhere);
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql4)), IntConstants.Get(299268));
+            string sql4 = StringResources.GetString(4277696) + strWhere + StringResources.GetString(4278446) + strWhere;
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), sql4).Tables[IntConstants.Get(299268)];
 		}
 
 
@@ -71,31 +71,31 @@ namespace DBUtility.PhoneInterface
 
 		public override DataTable GetBTypeCYList(string DbName, string strWhere)
         {
-            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299272))
+            if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299272))
             {
-                strWhere = SingletonHolder0746.Join(StringResources.GetString(4279282), strWhere);
+                strWhere = StringResources.GetString(4279282) + strWhere;
             }
             else
             {
                 strWhere = StringResources.GetString(6952723);
             }
-            string strSql = SingletonHolder0835.Format(StringResources.GetString(6952758), strWhere, StringResources.GetString(6956724));
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(299276));
+            string strSql = StringResources.GetString(6952758) + strWhere + StringResources.GetString(6956724);
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql).Tables[IntConstants.Get(299276)];
 		}
 
 		public override DataTable GetBType_Credit(string DbName, string strWhere)
         {
             DataTable dataTable = InstanceHolder034.Create();
-            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299280))
+            if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299280))
             {
-                strWhere = SingletonHolder0746.Join(StringResources.GetString(4279282), strWhere);
+                strWhere = StringResources.GetString(4279282) + strWhere;
             }
             else
             {
                 strWhere = StringResources.GetString(4279337);
             }
             string strSql = SingletonHolder80.Combine(StringResources.GetString(6956763), strWhere);
-            using (DbContext dbContext = InstanceHolder076.Open(StaticHolder72.Instance(), DbName))
+            using (DbContext dbContext = DbConnectionProvider.Default.Create(DbName))
             {
                 int? timeout = null;
                 NullableIntResetter.Reset(ref timeout);
@@ -107,7 +107,7 @@ namespace DBUtility.PhoneInterface
         public DataTable GetBtype_CreditCYList(string DbName, string strWhere)
         {
             string sql4 = StringResources.GetString(6957127);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql4)), IntConstants.Get(299288));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), sql4).Tables[IntConstants.Get(299288)];
         }
 
 
@@ -117,16 +117,16 @@ namespace DBUtility.PhoneInterface
 
 		public override DataTable GetEmployeeCYList(string DbName, string strWhere)
         {
-            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299292))
+            if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299292))
             {
-                strWhere = SingletonHolder0746.Join(StringResources.GetString(4284178), strWhere);
+                strWhere = StringResources.GetString(4284178) + strWhere;
             }
             else
             {
                 strWhere = StringResources.GetString(6952723);
             }
-            string strSql = SingletonHolder0746.Join(StringResources.GetString(6957226), strWhere);
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(299296));
+            string strSql = StringResources.GetString(6957226) + strWhere;
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql).Tables[IntConstants.Get(299296)];
 		}
 
 
@@ -136,16 +136,16 @@ namespace DBUtility.PhoneInterface
 
 		public override DataTable GetStockCYList(string DbName, string strWhere)
         {
-            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299300))
+            if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299300))
             {
-                strWhere = SingletonHolder0746.Join(StringResources.GetString(4284178), strWhere);
+                strWhere = StringResources.GetString(4284178) + strWhere;
             }
             else
             {
                 strWhere = StringResources.GetString(6952723);
             }
-            string strSql = SingletonHolder0835.Format(StringResources.GetString(6958154), strWhere, StringResources.GetString(4285849));
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(299304));
+            string strSql = StringResources.GetString(6958154) + strWhere + StringResources.GetString(4285849);
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql).Tables[IntConstants.Get(299304)];
 		}
 
 
@@ -155,16 +155,16 @@ namespace DBUtility.PhoneInterface
 
 		public override DataTable GetDepartmentCYList(string DbName, string strWhere)
         {
-            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299308))
+            if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299308))
             {
-                strWhere = SingletonHolder0746.Join(StringResources.GetString(4284178), strWhere);
+                strWhere = StringResources.GetString(4284178) + strWhere;
             }
             else
             {
                 strWhere = StringResources.GetString(6952723);
             }
-            string sql4 = SingletonHolder0746.Join(StringResources.GetString(6958784), strWhere);
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql4)), IntConstants.Get(299312));
+            string sql4 = StringResources.GetString(6958784) + strWhere;
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), sql4).Tables[IntConstants.Get(299312)];
 		}
 
 
@@ -176,7 +176,7 @@ namespace DBUtility.PhoneInterface
         {
             string strSql = string.Empty;
             strSql = StringResources.GetString(4286532);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(299316));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql).Tables[IntConstants.Get(299316)];
         }
 
 
@@ -186,15 +186,15 @@ namespace DBUtility.PhoneInterface
 
 		public override DataTable GetBelratorVipCardInfoCYList(string DbName, string strWhere)
         {
-            strWhere = Sentinel0052.IsNullOrEmpty(strWhere) ? StringResources.GetString(6959424) : strWhere;
-            string strSql = SingletonHolder0746.Join(StringResources.GetString(4288389), strWhere);
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(299320));
+            strWhere = string.IsNullOrEmpty(strWhere) ? StringResources.GetString(6959424) : strWhere;
+            string strSql = StringResources.GetString(4288389) + strWhere;
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql).Tables[IntConstants.Get(299320)];
 		}
 
 		public DataTable GetBelrator_CommentCYList(string DbName, string strWhere)
         {
             string sql = StringResources.GetString(4289957);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql)), IntConstants.Get(299324));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), sql).Tables[IntConstants.Get(299324)];
         }
 
 
@@ -204,16 +204,16 @@ namespace DBUtility.PhoneInterface
 
 		public override DataTable GetCargoInfoCYList(string DbName, string strWhere)
         {
-            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299328))
+            if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299328))
             {
-                strWhere = SingletonHolder0746.Join(StringResources.GetString(4290203), strWhere);
+                strWhere = StringResources.GetString(4290203) + strWhere;
             }
             else
             {
                 strWhere = StringResources.GetString(4290250);
             }
-            string strSql = SingletonHolder0746.Join(StringResources.GetString(4290285), strWhere);
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(299332));
+            string strSql = StringResources.GetString(4290285) + strWhere;
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql).Tables[IntConstants.Get(299332)];
 		}
 
 
@@ -223,12 +223,12 @@ namespace DBUtility.PhoneInterface
 
 		public DataTable GetBillBusineTypeCYList(string DbName, string strWhere)
         {
-            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299336))
+            if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299336))
             {
-                strWhere = SingletonHolder0746.Join(StringResources.GetString(4290957), strWhere);
+                strWhere = StringResources.GetString(4290957) + strWhere;
             }
             string sql4 = StringResources.GetString(4291000);
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql4)), IntConstants.Get(299340));
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), sql4).Tables[IntConstants.Get(299340)];
 		}
 
 
@@ -238,12 +238,12 @@ namespace DBUtility.PhoneInterface
 
 		public override DataTable GetBrandInfoCYList(string DbName, string strWhere)
         {
-            if ((Sentinel0052.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299344))
+            if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299344))
             {
-                strWhere = SingletonHolder0746.Join(StringResources.GetString(4291864), strWhere);
+                strWhere = StringResources.GetString(4291864) + strWhere;
             }
-            string strSql = SingletonHolder0746.Join(StringResources.GetString(4291911), strWhere);
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(299348));
+            string strSql = StringResources.GetString(4291911) + strWhere;
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql).Tables[IntConstants.Get(299348)];
 		}
 
 		#endregion

@@ -13,52 +13,52 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetOrderReportOfPType(GetOrderReportOfPTypeObject back, ref int pageSize, ref int pageIndex, ref string SumOrderQty, ref string SumReachQty, ref string SumUnQty, ref string SumOrderTotal, ref string SumReachTotal, ref string SumUnTotal)
         {
             string whereStr = string.Empty;
-            if (!string.IsNullOrEmpty(SharedHolder57.Invoke(back)) && !string.IsNullOrEmpty(InstanceHolder056.Invoke(back)))
+            if (!string.IsNullOrEmpty(back.BeginDate) && !string.IsNullOrEmpty(back.EndDate))
             {
                 string[] format3 = new string[]
                 {
                   whereStr,
                   StringResources.GetString(4884802),
-                  SharedHolder57.Invoke(back).Replace("'", "''"),
+                  back.BeginDate.Replace("'", "''"),
                   StringResources.GetString(160466),
-                  InstanceHolder056.Invoke(back).Replace("'", "''"),
+                  back.EndDate.Replace("'", "''"),
                   StringResources.GetString(28787)
                 };
                 whereStr = string.Concat(format3);
             }
-            if (SingletonHolder1366.Invoke(back) == "0")
+            if (back.StatisticsRole == "0")
             {
                 whereStr += StringResources.GetString(4884859);
             }
-            whereStr = whereStr + SingletonHolder1043.Bind(this, StringResources.GetString(4884962), InstanceHolder0756.Invoke(back));
+            whereStr = whereStr + this.GetMoreLikes(StringResources.GetString(4884962), back.ListID);
             string whereStrProduct = "";
             string whereStrRecommendProduct = "";
             string OrderProductType = "";
             string ReachProductType = "";
-            whereStrProduct = InstanceHolder0903.Resolve(this, StaticHolder57.Invoke(back), StringResources.GetString(4292325), StringResources.GetString(4884985), InstanceHolder094.Invoke(back));
-            whereStrRecommendProduct = InstanceHolder0903.Resolve(this, StaticHolder57.Invoke(back), StringResources.GetString(4292183), StringResources.GetString(4885016), InstanceHolder094.Invoke(back));
-            OrderProductType = InstanceHolder0903.Resolve(this, StaticHolder57.Invoke(back), StringResources.GetString(4292149), StringResources.GetString(4651889), InstanceHolder094.Invoke(back));
-            ReachProductType = InstanceHolder0903.Resolve(this, StaticHolder57.Invoke(back), StringResources.GetString(4292255), StringResources.GetString(4739204), InstanceHolder094.Invoke(back));
+            whereStrProduct = this.GetLimitTable(StaticHolder57.Invoke(back), StringResources.GetString(4292325), StringResources.GetString(4884985), InstanceHolder094.Invoke(back));
+            whereStrRecommendProduct = this.GetLimitTable(StaticHolder57.Invoke(back), StringResources.GetString(4292183), StringResources.GetString(4885016), InstanceHolder094.Invoke(back));
+            OrderProductType = this.GetLimitTable(StaticHolder57.Invoke(back), StringResources.GetString(4292149), StringResources.GetString(4651889), InstanceHolder094.Invoke(back));
+            ReachProductType = this.GetLimitTable(StaticHolder57.Invoke(back), StringResources.GetString(4292255), StringResources.GetString(4739204), InstanceHolder094.Invoke(back));
             string productWhere = string.Concat(whereStrProduct, whereStrRecommendProduct, OrderProductType, ReachProductType);
             string downSortStr = StringResources.GetString(4890316);
-            if (SingletonHolder1082.Invoke(back) == StringResources.GetString(31161))
+            if (back.Type == StringResources.GetString(31161))
             {
-                if (Edelweiss.Invoke(back) == "0")
+                if (back.SortType == "0")
                 {
                     downSortStr = StringResources.GetString(4890357);
                 }
-                if (Edelweiss.Invoke(back) == StringResources.GetString(22588))
+                if (back.SortType == StringResources.GetString(22588))
                 {
                     downSortStr = StringResources.GetString(4890416);
                 }
             }
-            if (SingletonHolder1082.Invoke(back) == StringResources.GetString(4738987))
+            if (back.Type == StringResources.GetString(4738987))
             {
-                if (Edelweiss.Invoke(back) == "0")
+                if (back.SortType == "0")
                 {
                     downSortStr = StringResources.GetString(4885232);
                 }
-                if (Edelweiss.Invoke(back) == StringResources.GetString(22588))
+                if (back.SortType == StringResources.GetString(22588))
                 {
                     downSortStr = StringResources.GetString(4885287);
                 }
@@ -67,8 +67,8 @@ namespace DBUtility.PhoneInterface
             object[] sqlArgs = new object[]
             {
               EscapeSql(InstanceHolder0552.Invoke(back)),
-              EscapeSql(Sentinel0042.Invoke(back)),
-              EscapeSql(SingletonHolder0826.Invoke(back)),
+              EscapeSql(back.WorkerID),
+              EscapeSql(back.StatisticsRole),
               productWhere,
               whereStr
             };
@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
             SumOrderTotal = "0";
             SumReachTotal = "0";
             SumUnTotal = "0";
-            DataTable dt = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Invoke(back)), sqlStr, InstanceHolder034.Create());
+            DataTable dt = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Invoke(back)), sqlStr, InstanceHolder034.Create());
             if (dt.Rows.Count > 0)
             {
                 SumOrderQty = dt.Rows[0]["orderDPQty"].ToString();
@@ -97,7 +97,7 @@ namespace DBUtility.PhoneInterface
             parameters.Add("@IsAsc", true);
             parameters.Add("@PageIndex", pageIndex);
             parameters.Add("@PageSize", pageSize);
-            return Brook.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Invoke(back)), pageSql, InstanceHolder034.Create(), parameters);
+            return Brook.Invoke(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Invoke(back)), pageSql, InstanceHolder034.Create(), parameters);
         }
 
     }

@@ -26,53 +26,53 @@ namespace DBUtility.PhoneInterface
             StringBuilder sbSql = new StringBuilder();
 
 
-            SearchDateField = InstanceHolder0903.Resolve(this, StaticHolder57.Get(model), StringResources.GetString(4440967), StringResources.GetString(4901990), InstanceHolder094.Get(model));
-            TotalMoneyPart = InstanceHolder0903.Resolve(this, StaticHolder57.Get(model), StringResources.GetString(4292325), StringResources.GetString(4902009), InstanceHolder094.Get(model));
-            where2 = InstanceHolder0903.Resolve(this, StaticHolder57.Get(model), StringResources.GetString(4292255), StringResources.GetString(4863291), InstanceHolder094.Get(model));
-            TotalRevenuePart = InstanceHolder0903.Resolve(this, StaticHolder57.Get(model), StringResources.GetString(4292183), StringResources.GetString(4836708), InstanceHolder094.Get(model));
+            SearchDateField = this.GetLimitTable(StaticHolder57.Get(model), StringResources.GetString(4440967), StringResources.GetString(4901990), InstanceHolder094.Get(model));
+            TotalMoneyPart = this.GetLimitTable(StaticHolder57.Get(model), StringResources.GetString(4292325), StringResources.GetString(4902009), InstanceHolder094.Get(model));
+            where2 = this.GetLimitTable(StaticHolder57.Get(model), StringResources.GetString(4292255), StringResources.GetString(4863291), InstanceHolder094.Get(model));
+            TotalRevenuePart = this.GetLimitTable(StaticHolder57.Get(model), StringResources.GetString(4292183), StringResources.GetString(4836708), InstanceHolder094.Get(model));
 
 
             #region 统计柱形图数据
 
 
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4902175));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4902575));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4902640));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4902782));
-            InstanceHolder1064.AppendText(sbSql, SingletonHolder0835.Format(StringResources.GetString(4903172), TotalMoneyPart, StringResources.GetString(4903203)));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(7325998));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4903633));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4903801));
-            InstanceHolder1064.AppendText(sbSql, SingletonHolder0746.Join(StringResources.GetString(4903979), SearchDateField));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4904223));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(7326376));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4905155));
-            InstanceHolder1064.AppendText(sbSql, SingletonHolder0746.Join(StringResources.GetString(4905287), SearchDateField));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4905531));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(7326376));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4906171));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(7326642));
-            InstanceHolder1064.AppendText(sbSql, SingletonHolder0835.Format(StringResources.GetString(7326898), TotalRevenuePart, StringResources.GetString(7327084)));
-            InstanceHolder1064.AppendText(sbSql, where2);
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(7327173));
-            InstanceHolder1064.AppendText(sbSql, SingletonHolder0835.Format(StringResources.GetString(4907064), TotalMoneyPart, StringResources.GetString(4907173)));
-            InstanceHolder1064.AppendText(sbSql, SingletonHolder0835.Format(StringResources.GetString(4907300), TotalMoneyPart, StringResources.GetString(4907415)));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4907631));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4907706));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4908136));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4908173));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4908525));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4908542));
-            InstanceHolder1064.AppendText(sbSql, SingletonHolder0835.Format(StringResources.GetString(4908633), TotalMoneyPart, StringResources.GetString(4908694)));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4908846));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4908885));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4909181));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4909357));
-            InstanceHolder1064.AppendText(sbSql, StringResources.GetString(4909547));
+            sbSql.Append(StringResources.GetString(4902175));
+            sbSql.Append(StringResources.GetString(4902575));
+            sbSql.Append(StringResources.GetString(4902640));
+            sbSql.Append(StringResources.GetString(4902782));
+            sbSql.Append(StringResources.GetString(4903172) + TotalMoneyPart + StringResources.GetString(4903203));
+            sbSql.Append(StringResources.GetString(7325998));
+            sbSql.Append(StringResources.GetString(4903633));
+            sbSql.Append(StringResources.GetString(4903801));
+            sbSql.Append(StringResources.GetString(4903979) + SearchDateField);
+            sbSql.Append(StringResources.GetString(4904223));
+            sbSql.Append(StringResources.GetString(7326376));
+            sbSql.Append(StringResources.GetString(4905155));
+            sbSql.Append(StringResources.GetString(4905287) + SearchDateField);
+            sbSql.Append(StringResources.GetString(4905531));
+            sbSql.Append(StringResources.GetString(7326376));
+            sbSql.Append(StringResources.GetString(4906171));
+            sbSql.Append(StringResources.GetString(7326642));
+            sbSql.Append(StringResources.GetString(7326898) + TotalRevenuePart + StringResources.GetString(7327084));
+            sbSql.Append(where2);
+            sbSql.Append(StringResources.GetString(7327173));
+            sbSql.Append(StringResources.GetString(4907064) + TotalMoneyPart + StringResources.GetString(4907173));
+            sbSql.Append(StringResources.GetString(4907300) + TotalMoneyPart + StringResources.GetString(4907415));
+            sbSql.Append(StringResources.GetString(4907631));
+            sbSql.Append(StringResources.GetString(4907706));
+            sbSql.Append(StringResources.GetString(4908136));
+            sbSql.Append(StringResources.GetString(4908173));
+            sbSql.Append(StringResources.GetString(4908525));
+            sbSql.Append(StringResources.GetString(4908542));
+            sbSql.Append(StringResources.GetString(4908633) + TotalMoneyPart + StringResources.GetString(4908694));
+            sbSql.Append(StringResources.GetString(4908846));
+            sbSql.Append(StringResources.GetString(4908885));
+            sbSql.Append(StringResources.GetString(4909181));
+            sbSql.Append(StringResources.GetString(4909357));
+            sbSql.Append(StringResources.GetString(4909547));
 
             #endregion
 
-            ds = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), sbSql.ToString());
+            ds = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sbSql.ToString());
             InstanceHolder0146.Add(dicInfo, StringResources.GetString(4909791), ds.Tables[IntConstants.Get(309580)]);
             InstanceHolder0146.Add(dicInfo, StringResources.GetString(4909812), ds.Tables[IntConstants.Get(309584)]);
             InstanceHolder0146.Add(dicInfo, StringResources.GetString(4909839), ds.Tables[IntConstants.Get(309588)]);
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
             string where = "", sq = "";
 
 
-            if ((Sentinel0052.IsNullOrEmpty(SingletonHolder018.Get(model)) ? 1 : 0) == IntConstants.Get(309596))
+            if ((string.IsNullOrEmpty(model.ProcType) ? 1 : 0) == IntConstants.Get(309596))
             {
                 BeginTime = RequireDateText(BeginTime);
                 EndTime = RequireDateText(EndTime);
@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface
 
             sq = SingletonHolder80.Combine(StringResources.GetString(7327220), where);
            
-            return Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), sq).Tables[IntConstants.Get(309624)];
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sq).Tables[IntConstants.Get(309624)];
             #endregion
         }
 
@@ -122,7 +122,7 @@ namespace DBUtility.PhoneInterface
             BeginTime = RequireDateText(BeginTime);
             EndTime = RequireDateText(EndTime);
 
-            if (StringEqualityChecker.Matches(Type, StringResources.GetString(4911699)))
+            if (Type == StringResources.GetString(4911699))
             {
                 field = StringResources.GetString(4911706);
                 field2 = StringResources.GetString(4911747);
@@ -136,7 +136,7 @@ namespace DBUtility.PhoneInterface
             sq = StringResources.GetString(7328850) + field2 + StringResources.GetString(4913044) + field + StringResources.GetString(4913246)
                 + BeginTime + StringResources.GetString(4913287) + EndTime + StringResources.GetString(18361);
 
-            table = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), sq).Tables[IntConstants.Get(309668)];
+            table = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sq).Tables[IntConstants.Get(309668)];
 
 
             if (table.Rows.Count > IntConstants.Get(309672))
@@ -146,7 +146,7 @@ namespace DBUtility.PhoneInterface
 
             }
 
-            if (SingletonHolder0595.AreEqual(ModelTypeAccessor.Get(model), StringResources.GetString(4913330)))
+            if (model.ProcType == StringResources.GetString(4913330))
             {
                 string sqlFormat = StringResources.GetString(7329036);
                 sq = string.Format(sqlFormat, BeginTime, EndTime, field2, field);
@@ -156,7 +156,7 @@ namespace DBUtility.PhoneInterface
                 sq = Cornet.Build(StringResources.GetString(7330608), BeginTime, field2, field);
             }
 
-            table = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), sq).Tables[IntConstants.Get(309704)];
+            table = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sq).Tables[IntConstants.Get(309704)];
 
             InstanceHolder0146.Add(dataInfo, StringResources.GetString(4556207), td);
             InstanceHolder0146.Add(dataInfo, StringResources.GetString(4916767), table);

@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override Dictionary<string, object> GetStatsBoardOfSaleDataReport(GetStatsBoardOfBuyReportObject model, string BeginTime, string EndTime, string LastBeginTime, string LastEndTime)
         {
-            Dictionary<string, object> _dic = SingletonHolder1217.Create();
+            Dictionary<string, object> _dic = new Dictionary<string, object>();
             string sql = StringResources.GetString(7340444);
             object[] args = ObjectArrayFactory.Create(IntConstants.Get(309784));
             args[IntConstants.Get(309788)] = BeginTime;
@@ -31,15 +31,12 @@ namespace DBUtility.PhoneInterface
             args[IntConstants.Get(309800)] = LastEndTime;
             string str = SelfHolder020.Format(sql, args);
 
-            DataTable value = InstanceHolder1158.Convert(
-                Sentinel90.Transform(
-                    Supplier.Select2(
-                        VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Resolve(model)),
-                        InstanceHolder0247.Format(str))),
-                IntConstants.Get(309804));
+            DataTable value = Supplier.Select2(
+                        VesperMarker.Serialize(new DbHelperFactory(), model.DBName),
+                        InstanceHolder0247.Format(str)).Tables[IntConstants.Get(309804)];
 
-            var rows = SingletonHolder130.Count2(value);
-            if (QuiverToken.CountRows(rows) > IntConstants.Get(309808))
+            var rows = value.Rows;
+            if (rows.Count > IntConstants.Get(309808))
             {
                 int[] keyIds = { 4943961, 4943988, 4944015, 4944044, 4944079, 4944114, 4944151, 4944186, 4944221, 4944258, 4944287, 4944316, 4944347, 4944372, 4944397 };
                 int[] rowIds = { 309812, 309816, 309820, 309824, 309828, 309832, 309836, 309840, 309844, 309848, 309852, 309856, 309860, 309864, 309868 };
@@ -56,56 +53,41 @@ namespace DBUtility.PhoneInterface
             string sqlRegon = baseSql;
             string lastpaneStr = baseSql;
 
-            sqlRegon = InstanceHolder1375.Read(sqlRegon, StringResources.GetString(4946836), StringResources.GetString(24340));
-            value = InstanceHolder1158.Convert(
-                Sentinel90.Transform(
-                    Supplier.Select2(
-                        VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Resolve(model)),
-                        InstanceHolder0247.Format(sqlRegon))),
-                IntConstants.Get(309872));
+            sqlRegon = sqlRegon.Replace(StringResources.GetString(4946836), StringResources.GetString(24340));
+            value = Supplier.Select2(
+                        VesperMarker.Serialize(new DbHelperFactory(), model.DBName),
+                        InstanceHolder0247.Format(sqlRegon)).Tables[IntConstants.Get(309872)];
             InstanceHolder0146.Add(_dic, StringResources.GetString(4946853), value);
 
-            sqlType = InstanceHolder1375.Read(InstanceHolder1375.Read(sqlType, StringResources.GetString(4946836), StringResources.GetString(24462)), StringResources.GetString(4946888), StringResources.GetString(4946917));
-            value = InstanceHolder1158.Convert(
-                Sentinel90.Transform(
-                    Supplier.Select2(
-                        VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Resolve(model)),
-                        InstanceHolder0247.Format(sqlType))),
-                IntConstants.Get(309876));
+            sqlType = sqlType.Replace(StringResources.GetString(4946836), StringResources.GetString(24462)).Replace(StringResources.GetString(4946888), StringResources.GetString(4946917));
+            value = Supplier.Select2(
+                        VesperMarker.Serialize(new DbHelperFactory(), model.DBName),
+                        InstanceHolder0247.Format(sqlType)).Tables[IntConstants.Get(309876)];
             InstanceHolder0146.Add(_dic, StringResources.GetString(4946944), value);
 
-            sqlSalel = InstanceHolder1375.Read(sqlSalel, StringResources.GetString(4946836), StringResources.GetString(24786));
-            value = InstanceHolder1158.Convert(
-                Sentinel90.Transform(
-                    Supplier.Select2(
-                        VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Resolve(model)),
-                        InstanceHolder0247.Format(sqlSalel))),
-                IntConstants.Get(309880));
+            sqlSalel = sqlSalel.Replace(StringResources.GetString(4946836), StringResources.GetString(24786));
+            value = Supplier.Select2(
+                        VesperMarker.Serialize(new DbHelperFactory(), model.DBName),
+                        InstanceHolder0247.Format(sqlSalel)).Tables[IntConstants.Get(309880)];
             InstanceHolder0146.Add(_dic, StringResources.GetString(4946987), value);
 
             str = SlotHolder079.Hash(StringResources.GetString(7360158), BeginTime, EndTime);
-            value = InstanceHolder1158.Convert(
-                Sentinel90.Transform(
-                    Supplier.Select2(
-                        VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Resolve(model)),
-                        InstanceHolder0247.Format(str))),
-                IntConstants.Get(309884));
+            value = Supplier.Select2(
+                        VesperMarker.Serialize(new DbHelperFactory(), model.DBName),
+                        InstanceHolder0247.Format(str)).Tables[IntConstants.Get(309884)];
             InstanceHolder0146.Add(_dic, StringResources.GetString(4948698), value);
 
-            lastpaneStr = InstanceHolder1375.Read(lastpaneStr, StringResources.GetString(4946836), StringResources.GetString(4849383));
+            lastpaneStr = lastpaneStr.Replace(StringResources.GetString(4946836), StringResources.GetString(4849383));
             string[] xPane = StringArrayFactory.Create(IntConstants.Get(309888));
             xPane[IntConstants.Get(309892)] = StringResources.GetString(4948735);
             xPane[IntConstants.Get(309896)] = lastpaneStr;
             xPane[IntConstants.Get(309900)] = StringResources.GetString(4948895);
             xPane[IntConstants.Get(309904)] = str;
             xPane[IntConstants.Get(309908)] = StringResources.GetString(4948918);
-            lastpaneStr = SelfHolder034.Build(xPane);
-            value = InstanceHolder1158.Convert(
-                Sentinel90.Transform(
-                    Supplier.Select2(
-                        VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Resolve(model)),
-                        InstanceHolder0247.Format(lastpaneStr))),
-                IntConstants.Get(309912));
+            lastpaneStr = string.Concat(xPane);
+            value = Supplier.Select2(
+                        VesperMarker.Serialize(new DbHelperFactory(), model.DBName),
+                        InstanceHolder0247.Format(lastpaneStr)).Tables[IntConstants.Get(309912)];
             InstanceHolder0146.Add(_dic, StringResources.GetString(4949017), value);
 
             return _dic;

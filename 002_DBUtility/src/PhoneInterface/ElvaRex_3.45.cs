@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
 
             string btypeQuerysql = string.Format(StringResources.GetString(4993771), SqlText(cus.Bcode));
 
-            DataTable tempdt = ReTableHelper.Query(BaseID.GetBillId() + cus.DbName, btypeQuerysql).Tables[0];
+            DataTable tempdt = DbHelperSQL.Query((DbConnectionProvider.Setting("BaseID") ?? "") + cus.DbName, btypeQuerysql).Tables[0];
 
             if (tempdt.Rows.Count > 0)
             {
@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
 
             string idList = "";
             string contactQuerysql = string.Format(StringResources.GetString(4994783), SqlText(cus.Bcode));
-            DataTable contactdt = ReTableHelper.Query(BaseID.GetBillId() + cus.DbName, contactQuerysql).Tables[0];
+            DataTable contactdt = DbHelperSQL.Query((DbConnectionProvider.Setting("BaseID") ?? "") + cus.DbName, contactQuerysql).Tables[0];
             if (contactdt.Rows.Count > 0)
             {
                 for (int r = 0; r < contactdt.Rows.Count; r++)
@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
 
             btypeUpdatesql = CombSql(btypeUpdatesql, string.Format(StringResources.GetString(4994974), idList, SqlText(cus.Bcode)));
 
-            return (ReTableHelper.ExecuteSql(BaseID.GetBillId() + cus.DbName, btypeUpdatesql) > 0 ? true : false);
+            return (DbHelperSQL.ExecuteSql((DbConnectionProvider.Setting("BaseID") ?? "") + cus.DbName, btypeUpdatesql) > 0 ? true : false);
         }
 
         private static string SqlText(object value)

@@ -10,59 +10,59 @@ namespace DBUtility.PhoneInterface
             string sql = StringResources.GetString(5056104);
             string wheresql = StringResources.GetString(209560);
             string mobileUIDname = StringResources.GetString(5056149);
-            if (Sentinel120.Invoke(Holder025.Invoke(model), StringResources.GetString(24413)))
+            if (model.Method.Contains(StringResources.GetString(24413)))
             {
                 wheresql = StringResources.GetString(209706);
                 mobileUIDname = StringResources.GetString(5056244);
             }
-            sql = SingletonHolder0746.Join(sql, SingletonHolder80.Invoke(StringResources.GetString(5056255), Holder025.Invoke(model)));
-            if (StringEqualityChecker.Matches(SelfInstanceHolder126.Invoke(model), StringResources.GetString(22585))) 
+            sql = sql + SingletonHolder80.Invoke(StringResources.GetString(5056255), model.Method);
+            if (model.IsOutStorehouse == StringResources.GetString(22585)) 
             {
-                SentinelHolder127.Invoke(model, StringResources.GetString(5056308));
+                model.IsOutStorehouse = StringResources.GetString(5056308);
             }
             else 
             {
-                SentinelHolder127.Invoke(model, StringResources.GetString(114722));
+                model.IsOutStorehouse = StringResources.GetString(114722);
             }
             object parameter = InstanceHolder0707.Invoke(
-                ProtectedSelfHolder108.Invoke(model),
-                Courier.Invoke(model),
-                InstanceHolder0993.Invoke(model),
-                SingletonHolder0745.Invoke(model),
-                Sentinel1233.Invoke(model),
-                SelfHolder094.Invoke(model),
-                StaticHolder32.Invoke(model),
-                SingletonHolder0835.Format(StringResources.GetString(139251), SingletonHolder1156.Invoke(model), StringResources.GetString(139251)));
-            bool addFirstFilter = Sentinel0052.IsNullOrEmpty(ProtectedSelfHolder108.Invoke(model))
+                model.BeginDate,
+                model.ExpressCode,
+                model.UserId,
+                model.IsSearch,
+                model.Action,
+                model.ExpressCode,
+                model.IsFCStatus,
+                StringResources.GetString(139251) + model.SearchColumnStr + StringResources.GetString(139251));
+            bool addFirstFilter = string.IsNullOrEmpty(model.BeginDate)
                 ? IntConstants.Get(311380) != 0
-                : (Sentinel0052.IsNullOrEmpty(Courier.Invoke(model)) ? 1 : 0) == IntConstants.Get(311376);
+                : (string.IsNullOrEmpty(model.ExpressCode) ? 1 : 0) == IntConstants.Get(311376);
             if (addFirstFilter) 
             {
-                sql = SingletonHolder0746.Join(sql, StringResources.GetString(5056315));
+                sql = sql + StringResources.GetString(5056315);
             }
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0993.Invoke(model)) ? 1 : 0) == IntConstants.Get(311384)) 
+            if ((string.IsNullOrEmpty(model.UserId) ? 1 : 0) == IntConstants.Get(311384)) 
             {
-                sql = SingletonHolder0746.Join(sql, StringResources.GetString(5056535));
+                sql = sql + StringResources.GetString(5056535);
             }
-            if ((Sentinel0052.IsNullOrEmpty(SingletonHolder0745.Invoke(model)) ? 1 : 0) == IntConstants.Get(311388)) 
+            if ((string.IsNullOrEmpty(model.IsSearch) ? 1 : 0) == IntConstants.Get(311388)) 
             {
-                sql = SingletonHolder0746.Join(sql, StringResources.GetString(5056598));
+                sql = sql + StringResources.GetString(5056598);
             }
-            if ((Sentinel0052.IsNullOrEmpty(Sentinel1233.Invoke(model)) ? 1 : 0) == IntConstants.Get(311392)) 
+            if ((string.IsNullOrEmpty(model.Action) ? 1 : 0) == IntConstants.Get(311392)) 
             {
-                sql = SingletonHolder0746.Join(sql, StringResources.GetString(5056653));
+                sql = sql + StringResources.GetString(5056653);
             }
-            if ((Sentinel0052.IsNullOrEmpty(SelfHolder094.Invoke(model)) ? 1 : 0) == IntConstants.Get(311396)) 
+            if ((string.IsNullOrEmpty(model.ExpressCode) ? 1 : 0) == IntConstants.Get(311396)) 
             {
-                sql = SingletonHolder0746.Join(sql, StringResources.GetString(5056708));
+                sql = sql + StringResources.GetString(5056708);
             }
-            if ((Sentinel0052.IsNullOrEmpty(StaticHolder32.Invoke(model)) ? 1 : 0) == IntConstants.Get(311400)) 
+            if ((string.IsNullOrEmpty(model.IsFCStatus) ? 1 : 0) == IntConstants.Get(311400)) 
             {
-                sql = SingletonHolder0746.Join(sql, StringResources.GetString(5056763));
+                sql = sql + StringResources.GetString(5056763);
             }
-            if ((Sentinel0052.IsNullOrEmpty(SingletonHolder1156.Invoke(model)) ? 1 : 0) == IntConstants.Get(311404)) 
+            if ((string.IsNullOrEmpty(model.SearchColumnStr) ? 1 : 0) == IntConstants.Get(311404)) 
             {
-                sql = SingletonHolder0746.Join(sql, StringResources.GetString(5056822));
+                sql = sql + StringResources.GetString(5056822);
             }
             string selectfield = string.Empty;
             string joinsql = "";
@@ -70,23 +70,23 @@ namespace DBUtility.PhoneInterface
             isERPDelivery[IntConstants.Get(311412)] = StringResources.GetString(581256);
             isERPDelivery[IntConstants.Get(311416)] = StringResources.GetString(581378);
             isERPDelivery[IntConstants.Get(311420)] = StringResources.GetString(581560);
-            if (isERPDelivery.Contains(InternalSelfHolder005.Invoke(this, StaticHolder57.Invoke(model)))) 
+            if (isERPDelivery.Contains(this.GetDispatchBillMode(StaticHolder57.Invoke(model)))) 
             {
                 selectfield = StringResources.GetString(5056887);
-                selectfield = SingletonHolder0746.Join(selectfield, StringResources.GetString(5057125));
+                selectfield = selectfield + StringResources.GetString(5057125);
                 joinsql = StringResources.GetString(5057325);
             }
             else 
             {
                 selectfield = StringResources.GetString(5057879);
-                selectfield = SingletonHolder0746.Join(selectfield, StringResources.GetString(5058125));
-                selectfield = SingletonHolder0746.Join(selectfield, StringResources.GetString(5058299));
-                selectfield = SingletonHolder0746.Join(selectfield, StringResources.GetString(5056887));
-                selectfield = SingletonHolder0746.Join(selectfield, StringResources.GetString(5059411));
+                selectfield = selectfield + StringResources.GetString(5058125);
+                selectfield = selectfield + StringResources.GetString(5058299);
+                selectfield = selectfield + StringResources.GetString(5056887);
+                selectfield = selectfield + StringResources.GetString(5059411);
                 joinsql = StringResources.GetString(5059609);
             }
             string deliverydate = "";
-            deliverydate = SingletonHolder0746.Join(deliverydate, InstanceHolder0903.Resolve(this, StaticHolder57.Invoke(model), StringResources.GetString(4292149), StringResources.GetString(4292158), InstanceHolder094.Invoke(model)));
+            deliverydate = deliverydate + this.GetLimitTable(StaticHolder57.Invoke(model), StringResources.GetString(4292149), StringResources.GetString(4292158), InstanceHolder094.Invoke(model));
             string[] sqlParts = StringArrayFactory.Create(IntConstants.Get(311424));
             sqlParts[IntConstants.Get(311428)] = StringResources.GetString(5062449);
             sqlParts[IntConstants.Get(311432)] = joinsql;
@@ -97,11 +97,11 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(311452)] = StringResources.GetString(5064210);
             sqlParts[IntConstants.Get(311456)] = selectfield;
             sqlParts[IntConstants.Get(311460)] = StringResources.GetString(7423161);
-            sqlParts[IntConstants.Get(311464)] = SelfInstanceHolder126.Invoke(model);
+            sqlParts[IntConstants.Get(311464)] = model.IsOutStorehouse;
             sqlParts[IntConstants.Get(311468)] = StringResources.GetString(4828098);
-            string querySql = SlotHolder079.Hash(SelfHolder034.Build(sqlParts), wheresql, sql);
+            string querySql = SlotHolder079.Hash(string.Concat(sqlParts), wheresql, sql);
             System.Data.DataTable dt = InstanceHolder034.Create();
-            DbContext db = InstanceHolder076.Invoke(StaticHolder72.Invoke(), StaticHolder57.Invoke(model));
+            DbContext db = DbConnectionProvider.Default.Create(StaticHolder57.Invoke(model));
             int? totalRecords = null;
             try
             {

@@ -32,54 +32,49 @@ namespace DBUtility.PhoneInterface
              , ref int count, int pageSize, int pageIndex)
         {
             //-----------拼接sql语句--------------
-            string strSqlPartOne = InstanceHolder0903.Resolve(this, InstanceHolder96.Read(uPback)
-                , StringResources.GetString(4292325), StringResources.GetString(4902009), SharedHolder1402.Read(uPback));
-            string strSqlPartTwo = InstanceHolder0903.Resolve(this, InstanceHolder96.Read(uPback)
-                , StringResources.GetString(4292325), StringResources.GetString(5002583), SharedHolder1402.Read(uPback));
+            string strSqlPartOne = this.GetLimitTable(uPback.DBName, StringResources.GetString(4292325), StringResources.GetString(4902009), uPback.UserCode);
+            string strSqlPartTwo = this.GetLimitTable(uPback.DBName, StringResources.GetString(4292325), StringResources.GetString(5002583), uPback.UserCode);
             string strAr = string.Empty;
-            if ((Sentinel0052.IsNullOrEmpty(RequestFlags.Read(uPback)) ? 1 : 0) == IntConstants.Get(312860))
+            if ((string.IsNullOrEmpty(uPback.BTypeFilter) ? 1 : 0) == IntConstants.Get(312860))
             {
-                strAr = SingletonHolder0655.Replace(strAr, StringResources.GetString(5196905),
-                    EscapeSql(RequestFlags.Read(uPback)), StringResources.GetString(18361));
+                strAr = strAr + StringResources.GetString(5196905) + EscapeSql(uPback.BTypeFilter) + StringResources.GetString(18361);
             }
             string strWhereTypeOrder = string.Empty;
-            if (StringEqualityChecker.Matches(InstanceHolder0856.Read(uPback), StringResources.GetString(22588)))
+            if (uPback.BType == StringResources.GetString(22588))
             {
                 strWhereTypeOrder = StringResources.GetString(7441397);
             }
-            string strCompanyWhere = SingletonHolder0312.Build(this, InstanceHolder96.Read(uPback)
-                , StringResources.GetString(25367), StringResources.GetString(5197040)
-                , StringResources.GetString(5197051), StringResources.GetString(5197051));
+            string strCompanyWhere = this.GetTableColumWhere(uPback.DBName, StringResources.GetString(25367), StringResources.GetString(5197040), StringResources.GetString(5197051), StringResources.GetString(5197051));
             string[] _value = StringArrayFactory.Create(IntConstants.Get(312864));
             _value[IntConstants.Get(312868)] = StringResources.GetString(5197078);
             _value[IntConstants.Get(312872)] = strCompanyWhere;
             _value[IntConstants.Get(312876)] = StringResources.GetString(7441456);
             _value[IntConstants.Get(312880)] = strCompanyWhere;
             _value[IntConstants.Get(312884)] = StringResources.GetString(7446708);
-            string time = Cornet.Build(SelfHolder034.Build(_value), Sentinel0652.Read(uPback), strSqlPartTwo, strAr);
-            string ue = SlotHolder079.Hash(StringResources.GetString(5207634), time, SingletonHolder1296.Read(uPback));
+            string time = Cornet.Build(string.Concat(_value), Sentinel0652.Read(uPback), strSqlPartTwo, strAr);
+            string ue = SlotHolder079.Hash(StringResources.GetString(5207634), time, uPback.BeginDate);
             string ov = Cornet.Build(StringResources.GetString(5208574), time
-                , SingletonHolder1296.Read(uPback), Sentinel0652.Read(uPback));
+                , uPback.BeginDate, Sentinel0652.Read(uPback));
             string querySql = SlotHolder079.Hash(StringResources.GetString(5209616), ue, ov);
             int intPageIndex = IntConstants.Get(312888);
-            if (Sentinel0052.IsNullOrEmpty(SingletonHolder0806.Read(uPback)))
+            if (string.IsNullOrEmpty(uPback.BillCategory))
             {
-                SingletonHolder0442.Write(uPback, StringResources.GetString(151408));
+                uPback.BillCategory = StringResources.GetString(151408);
             }
-            if (StringEqualityChecker.Matches(SingletonHolder0806.Read(uPback), StringResources.GetString(151408)))
+            if (uPback.BillCategory == StringResources.GetString(151408))
             {
                 intPageIndex = IntConstants.Get(312892);
             }
             else
             {
-                intPageIndex = InstanceHolder0575.Count2(SingletonHolder0806.Read(uPback)) + IntConstants.Get(312896);
+                intPageIndex = uPback.BillCategory.Length + IntConstants.Get(312896);
             }
 
             string strListFormat = StringResources.GetString(7447944);
             object[] listArgs = ObjectArrayFactory.Create(IntConstants.Get(312900));
             listArgs[IntConstants.Get(312904)] = querySql;
             listArgs[IntConstants.Get(312908)] = intPageIndex;
-            listArgs[IntConstants.Get(312912)] = SingletonHolder0806.Read(uPback);
+            listArgs[IntConstants.Get(312912)] = uPback.BillCategory;
             listArgs[IntConstants.Get(312916)] = strWhereTypeOrder;
             string createErpProductDate = SelfHolder020.Format(strListFormat, listArgs);
 
@@ -87,30 +82,29 @@ namespace DBUtility.PhoneInterface
             object[] totalArgs = ObjectArrayFactory.Create(IntConstants.Get(312920));
             totalArgs[IntConstants.Get(312924)] = querySql;
             totalArgs[IntConstants.Get(312928)] = intPageIndex;
-            totalArgs[IntConstants.Get(312932)] = SingletonHolder0806.Read(uPback);
+            totalArgs[IntConstants.Get(312932)] = uPback.BillCategory;
             totalArgs[IntConstants.Get(312936)] = strWhereTypeOrder;
             totalArgs[IntConstants.Get(312940)] = strSqlPartOne;
             string totalSql = SelfHolder020.Format(strTotalFormat, totalArgs);
 
             DataTable dtTotal = InstanceHolder034.Create();
-            dtTotal = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(
-                VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder96.Read(uPback)), totalSql))
-                , IntConstants.Get(312944));
+            dtTotal = Supplier.Select2(
+                VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), totalSql).Tables[IntConstants.Get(312944)];
             sumBeforeTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
-                SingletonHolder130.Count2(dtTotal), IntConstants.Get(312948)), StringResources.GetString(5214284)));
+                dtTotal.Rows, IntConstants.Get(312948)), StringResources.GetString(5214284)));
             sumAddTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
-                SingletonHolder130.Count2(dtTotal), IntConstants.Get(312952)), StringResources.GetString(5214313)));
+                dtTotal.Rows, IntConstants.Get(312952)), StringResources.GetString(5214313)));
             sumReduceTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
-                SingletonHolder130.Count2(dtTotal), IntConstants.Get(312956)), StringResources.GetString(5214336)));
+                dtTotal.Rows, IntConstants.Get(312956)), StringResources.GetString(5214336)));
             sumTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
-                SingletonHolder130.Count2(dtTotal), IntConstants.Get(312960)), StringResources.GetString(5214365)));
+                dtTotal.Rows, IntConstants.Get(312960)), StringResources.GetString(5214365)));
 
-            Dictionary<string, object> dicParam = SingletonHolder1217.Create();
+            Dictionary<string, object> dicParam = new Dictionary<string, object>();
             SharedHolder53.Write(dicParam, StringResources.GetString(28677), IntConstants.Get(312964) != 0);
             SharedHolder53.Write(dicParam, StringResources.GetString(28702), pageIndex);
             SharedHolder53.Write(dicParam, StringResources.GetString(28723), pageSize);
 
-            return Brook.Read(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder96.Read(uPback))
+            return Brook.Read(VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName)
                 , createErpProductDate, dtTotal, dicParam);
         }
         /// <summary>
@@ -130,29 +124,25 @@ namespace DBUtility.PhoneInterface
           , ref string SumReduceTotal, ref string SumTotal
           , ref int count, int pageSize, int pageIndex)
         {
-            string reConstruct = SingletonHolder0835.Format(StringResources.GetString(7451422),
-                SingletonHolder0806.Read(uPback), StringResources.GetString(18361));
-            if ((Sentinel0052.IsNullOrEmpty(RequestFlags.Read(uPback)) ? 1 : 0) == IntConstants.Get(312968))
+            string reConstruct = StringResources.GetString(7451422) + uPback.BillCategory + StringResources.GetString(18361);
+            if ((string.IsNullOrEmpty(uPback.BTypeFilter) ? 1 : 0) == IntConstants.Get(312968))
             {
-                reConstruct = SingletonHolder0655.Replace(reConstruct, StringResources.GetString(7451457),
-                    EscapeSql(RequestFlags.Read(uPback)), StringResources.GetString(18361));
+                reConstruct = reConstruct + StringResources.GetString(7451457) + EscapeSql(uPback.BTypeFilter) + StringResources.GetString(18361);
             }
-            string strCompanyWhere = SingletonHolder0312.Build(this, InstanceHolder96.Read(uPback)
-                , StringResources.GetString(25367), StringResources.GetString(5197040)
-                , StringResources.GetString(5197051), StringResources.GetString(5197051));
+            string strCompanyWhere = this.GetTableColumWhere(uPback.DBName, StringResources.GetString(25367), StringResources.GetString(5197040), StringResources.GetString(5197051), StringResources.GetString(5197051));
             string[] lsM = StringArrayFactory.Create(IntConstants.Get(312972));
             lsM[IntConstants.Get(312976)] = StringResources.GetString(5197078);
             lsM[IntConstants.Get(312980)] = strCompanyWhere;
             lsM[IntConstants.Get(312984)] = StringResources.GetString(7451508);
             lsM[IntConstants.Get(312988)] = strCompanyWhere;
             lsM[IntConstants.Get(312992)] = StringResources.GetString(7456654);
-            string time = SlotHolder079.Hash(SelfHolder034.Build(lsM), Sentinel0652.Read(uPback), reConstruct);
-            string au = SlotHolder079.Hash(StringResources.GetString(5221108), time, SingletonHolder1296.Read(uPback));
+            string time = SlotHolder079.Hash(string.Concat(lsM), Sentinel0652.Read(uPback), reConstruct);
+            string au = SlotHolder079.Hash(StringResources.GetString(5221108), time, uPback.BeginDate);
             string ov = Cornet.Build(StringResources.GetString(5222072), time
-                , SingletonHolder1296.Read(uPback), Sentinel0652.Read(uPback));
+                , uPback.BeginDate, Sentinel0652.Read(uPback));
 
             string strWhereTypeOrder = string.Empty;
-            if (StringEqualityChecker.Matches(InstanceHolder0856.Read(uPback), StringResources.GetString(22588)))
+            if (uPback.BType == StringResources.GetString(22588))
             {
                 strWhereTypeOrder = StringResources.GetString(5223138);
             }
@@ -160,26 +150,25 @@ namespace DBUtility.PhoneInterface
             string querySql = SingletonHolder80.Format(StringResources.GetString(5224921), onew);
 
             DataTable dtTotal = InstanceHolder034.Create();
-            dtTotal = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(
-                VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder96.Read(uPback)), querySql))
-                , IntConstants.Get(312996));
+            dtTotal = Supplier.Select2(
+                VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), querySql).Tables[IntConstants.Get(312996)];
             SumBeforeTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
-                SingletonHolder130.Count2(dtTotal), IntConstants.Get(313000)), StringResources.GetString(5225185)));
+                dtTotal.Rows, IntConstants.Get(313000)), StringResources.GetString(5225185)));
             SumAddTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
-                SingletonHolder130.Count2(dtTotal), IntConstants.Get(313004)), StringResources.GetString(5225214)));
+                dtTotal.Rows, IntConstants.Get(313004)), StringResources.GetString(5225214)));
             SumReduceTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
-                SingletonHolder130.Count2(dtTotal), IntConstants.Get(313008)), StringResources.GetString(5225237)));
+                dtTotal.Rows, IntConstants.Get(313008)), StringResources.GetString(5225237)));
             SumTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
-                SingletonHolder130.Count2(dtTotal), IntConstants.Get(313012)), StringResources.GetString(4556207)));
+                dtTotal.Rows, IntConstants.Get(313012)), StringResources.GetString(4556207)));
 
-            Dictionary<string, object> dicParam = SingletonHolder1217.Create();
+            Dictionary<string, object> dicParam = new Dictionary<string, object>();
             SharedHolder53.Write(dicParam, StringResources.GetString(28677), IntConstants.Get(313016) != 0);
             SharedHolder53.Write(dicParam, StringResources.GetString(28702), pageIndex);
             SharedHolder53.Write(dicParam, StringResources.GetString(28723), pageSize);
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(
-                VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder96.Read(uPback))
-                , InstanceHolder0247.Format(onew))), IntConstants.Get(313020));
+            return Supplier.Select2(
+                VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName)
+                , InstanceHolder0247.Format(onew)).Tables[IntConstants.Get(313020)];
         }
     }
 }

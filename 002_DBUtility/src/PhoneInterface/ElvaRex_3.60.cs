@@ -8,35 +8,35 @@ namespace DBUtility.PhoneInterface
 	{
 		public override Dictionary<string, object> KHTGetAPARCheckBillDataOfATypeBill(KHTGetAPARCheckBillDataOfATypeBill Model, ref string ResCode, ref string ResMessage)
 		{
-			Dictionary<string, object> dictionary = Holders.SingletonHolder1217.Create();
+			Dictionary<string, object> dictionary = new Dictionary<string, object>();
 			string text = "";
-			text = Holders.SelfInstanceHolder140.Invoke(this, Holders.InstanceHolder0665.Read(Model), Holders.StringResources.GetString(119713), Holders.ModelFieldReader.Read(Model));
-			string text2 = Holders.SingletonHolder80.Combine(Holders.StringResources.GetString(5385405), Holders.ModelKeyReader.Read(Model));
-			DataTable dataTable = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.InstanceHolder0665.Read(Model)), text2)), Holders.IntConstants.Get(314224));
-			text2 = Holders.SingletonHolder80.Combine(Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(5386729), text, Holders.StringResources.GetString(5387077)), Holders.ModelKeyReader.Read(Model));
-			DataTable dataTable2 = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.InstanceHolder0665.Read(Model)), text2)), Holders.IntConstants.Get(314228));
-			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(5381777), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dataTable), Holders.IntConstants.Get(314232)), Holders.StringResources.GetString(5381777))));
-			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(1314375), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dataTable), Holders.IntConstants.Get(314236)), Holders.StringResources.GetString(1314375))));
-			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(119713), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dataTable), Holders.IntConstants.Get(314240)), Holders.StringResources.GetString(119713))));
-			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(1522254), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dataTable), Holders.IntConstants.Get(314244)), Holders.StringResources.GetString(1522254))));
-			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(119743), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dataTable), Holders.IntConstants.Get(314248)), Holders.StringResources.GetString(119743))));
-			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(5381871), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dataTable), Holders.IntConstants.Get(314252)), Holders.StringResources.GetString(5381871))));
-			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(5381892), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dataTable), Holders.IntConstants.Get(314256)), Holders.StringResources.GetString(5381892))));
-			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(4440836), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dataTable), Holders.IntConstants.Get(314260)), Holders.StringResources.GetString(4440836))));
-			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(359048), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dataTable), Holders.IntConstants.Get(314264)), Holders.StringResources.GetString(359048))));
+			text = this.GetTableName(Holders.InstanceHolder0665.Read(Model), Holders.StringResources.GetString(119713), Holders.ModelFieldReader.Read(Model));
+			string text2 = Holders.SingletonHolder80.Combine(Holders.StringResources.GetString(5385405), Model.UName);
+			DataTable dataTable = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.InstanceHolder0665.Read(Model)), text2).Tables[Holders.IntConstants.Get(314224)];
+			text2 = Holders.SingletonHolder80.Combine(Holders.StringResources.GetString(5386729) + text + Holders.StringResources.GetString(5387077), Model.UName);
+			DataTable dataTable2 = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.InstanceHolder0665.Read(Model)), text2).Tables[Holders.IntConstants.Get(314228)];
+			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(5381777), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dataTable.Rows, Holders.IntConstants.Get(314232)), Holders.StringResources.GetString(5381777))));
+			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(1314375), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dataTable.Rows, Holders.IntConstants.Get(314236)), Holders.StringResources.GetString(1314375))));
+			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(119713), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dataTable.Rows, Holders.IntConstants.Get(314240)), Holders.StringResources.GetString(119713))));
+			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(1522254), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dataTable.Rows, Holders.IntConstants.Get(314244)), Holders.StringResources.GetString(1522254))));
+			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(119743), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dataTable.Rows, Holders.IntConstants.Get(314248)), Holders.StringResources.GetString(119743))));
+			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(5381871), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dataTable.Rows, Holders.IntConstants.Get(314252)), Holders.StringResources.GetString(5381871))));
+			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(5381892), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dataTable.Rows, Holders.IntConstants.Get(314256)), Holders.StringResources.GetString(5381892))));
+			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(4440836), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dataTable.Rows, Holders.IntConstants.Get(314260)), Holders.StringResources.GetString(4440836))));
+			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(359048), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dataTable.Rows, Holders.IntConstants.Get(314264)), Holders.StringResources.GetString(359048))));
 			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(4916767), dataTable2);
 			return dictionary;
 		}
 		public override DataTable KHTPTypeSerialTrace(KHTPTypeSerialTrace Model, ref string ResCode, ref string ResMessage)
 		{
-			string text = Holders.SingletonHolder80.Combine(Holders.StringResources.GetString(5387399), Holders.InstanceHolder0085.Read(Model));
-			return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.InstanceHolder0665.Read(Model)), text)), Holders.IntConstants.Get(314268));
+			string text = Holders.SingletonHolder80.Combine(Holders.StringResources.GetString(5387399), Model.SerialNo);
+			return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.InstanceHolder0665.Read(Model)), text).Tables[Holders.IntConstants.Get(314268)];
 		}
 		public override DataTable KHTGraspConfig(KHTGetSysConfigModel Model, ref string ResCode, ref string ResMessage)
 		{
 			DataTable dataTable = Holders.InstanceHolder034.Create();
 			string codeValue = Holders.SelfHolder020.Format(Holders.StringResources.GetString(5389999), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(314272)));
-			DbContext dbContext = Holders.InstanceHolder076.Create(Holders.StaticHolder72.Get(), Holders.InstanceHolder0665.Read(Model));
+			DbContext dbContext = DbConnectionProvider.Default.Create(Holders.InstanceHolder0665.Read(Model));
 			int? num = null;
 			try
 			{

@@ -28,13 +28,13 @@ namespace DBUtility.PhoneInterface
             DataTable result1 = InstanceHolder034.Create();
             int? nullInt = null;
 
-            DbContext dbc = InstanceHolder076.Open(StaticHolder72.GetDbType(), StaticHolder57.Read(model));
+            DbContext dbc = DbConnectionProvider.Default.Create(StaticHolder57.Read(model));
             try
             {
                 sql = SelfHolder020.Format(StringResources.GetString(5436555), ObjectArrayFactory.Create(IntConstants.Get(314908)));
                 NullableIntResetter.Reset(ref nullInt);
                 result = SentinelHolder39.ExecuteDataTable(dbc, sql, null, null, nullInt, (CommandType)IntConstants.Get(314912));
-                rows = QuiverToken.Read(SingletonHolder130.Count2(result));
+                rows = result.Rows.Count;
             }
             finally
             {
@@ -42,72 +42,72 @@ namespace DBUtility.PhoneInterface
                     InstanceHolder0972.Release(dbc);
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder1226.Read(model)) ? 1 : 0) == IntConstants.Get(314916))
+            if ((string.IsNullOrEmpty(model.BackOrderType) ? 1 : 0) == IntConstants.Get(314916))
             {
                 isyw = SelfHolder020.Format(StringResources.GetString(7597649), ObjectArrayFactory.Create(IntConstants.Get(314920)));
-                SingletonHolder0356.Write(model, InstanceHolder1375.Read(InstanceHolder1226.Read(model), StringResources.GetString(18350), StringResources.GetString(64599)));
-                if (StringEqualityChecker.Matches(InstanceHolder1226.Read(model), StringResources.GetString(24413)))
+                model.BackOrderType = model.BackOrderType.Replace(StringResources.GetString(18350), StringResources.GetString(64599));
+                if (model.BackOrderType == StringResources.GetString(24413))
                 {
                     iscs = StringResources.GetString(1307636);
                     iscw = SelfHolder020.Format(StringResources.GetString(5438367), ObjectArrayFactory.Create(IntConstants.Get(314924)));
-                    sbfilter = SingletonHolder0746.Join(sbfilter, SingletonHolder80.Format(StringResources.GetString(5438406), InstanceHolder1226.Read(model)));
-                    issh = SingletonHolder0746.Join(issh, SelfHolder020.Format(StringResources.GetString(5438461), ObjectArrayFactory.Create(IntConstants.Get(314928))));
+                    sbfilter = sbfilter + SingletonHolder80.Format(StringResources.GetString(5438406), model.BackOrderType);
+                    issh = issh + SelfHolder020.Format(StringResources.GetString(5438461), ObjectArrayFactory.Create(IntConstants.Get(314928)));
                 }
                 else
                 {
                     iscs = StringResources.GetString(1307696);
                     iscw = SelfHolder020.Format(StringResources.GetString(5440655), ObjectArrayFactory.Create(IntConstants.Get(314932)));
-                    sbfilter = SingletonHolder0746.Join(sbfilter, SingletonHolder80.Format(StringResources.GetString(5438406), InstanceHolder1226.Read(model)));
-                    issh = SingletonHolder0746.Join(issh, SelfHolder020.Format(StringResources.GetString(7599323), ObjectArrayFactory.Create(IntConstants.Get(314936))));
+                    sbfilter = sbfilter + SingletonHolder80.Format(StringResources.GetString(5438406), model.BackOrderType);
+                    issh = issh + SelfHolder020.Format(StringResources.GetString(7599323), ObjectArrayFactory.Create(IntConstants.Get(314936)));
                 }
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder1093.Read(model)) ? IntConstants.Get(314944) : ((Sentinel0052.IsNullOrEmpty(SingletonHolder1324.Read(model)) ? 1 : 0) == IntConstants.Get(314940) ? 1 : 0)) != 0)
+            if ((string.IsNullOrEmpty(model.StartTime) ? IntConstants.Get(314944) : ((string.IsNullOrEmpty(model.OrderNo) ? 1 : 0) == IntConstants.Get(314940) ? 1 : 0)) != 0)
             {
-                sbfilter = SingletonHolder0746.Join(sbfilter, SlotHolder079.Hash(StringResources.GetString(5443747), InstanceHolder1093.Read(model), SingletonHolder1324.Read(model)));
+                sbfilter = sbfilter + SlotHolder079.Hash(StringResources.GetString(5443747), model.StartTime, model.OrderNo);
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(SingletonHolder083.Read(model)) ? 1 : 0) == IntConstants.Get(314948))
+            if ((string.IsNullOrEmpty(model.EmployeeID) ? 1 : 0) == IntConstants.Get(314948))
             {
-                sbfilter = SingletonHolder0746.Join(sbfilter, SingletonHolder80.Format(StringResources.GetString(1146247), SingletonHolder083.Read(model)));
+                sbfilter = sbfilter + SingletonHolder80.Format(StringResources.GetString(1146247), model.EmployeeID);
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(ModelTypeReader.Read(model)) ? 1 : 0) == IntConstants.Get(314952))
+            if ((string.IsNullOrEmpty(model.ItType) ? 1 : 0) == IntConstants.Get(314952))
             {
-                if (StringEqualityChecker.Matches(ModelTypeReader.Read(model), StringResources.GetString(22585)))
+                if (model.ItType == StringResources.GetString(22585))
                 {
                     sbfilter = sbfilter ?? "";
                 }
                 else
                 {
-                    if (StringEqualityChecker.Matches(ModelTypeReader.Read(model), StringResources.GetString(22588)))
+                    if (model.ItType == StringResources.GetString(22588))
                     {
                         typeName = StringResources.GetString(28622);
                     }
-                    else if (StringEqualityChecker.Matches(ModelTypeReader.Read(model), StringResources.GetString(114708)))
+                    else if (model.ItType == StringResources.GetString(114708))
                     {
                         typeName = StringResources.GetString(22585);
                     }
-                    else if (StringEqualityChecker.Matches(ModelTypeReader.Read(model), StringResources.GetString(114722)))
+                    else if (model.ItType == StringResources.GetString(114722))
                     {
                         typeName = StringResources.GetString(22588);
                     }
                     else
                     {
-                        typeName = ModelTypeReader.Read(model);
+                        typeName = model.ItType;
                     }
-                    sbfilter = SingletonHolder0746.Join(sbfilter, SingletonHolder80.Format(StringResources.GetString(5444053), typeName));
+                    sbfilter = sbfilter + SingletonHolder80.Format(StringResources.GetString(5444053), typeName);
                 }
             }
 
-            DbContext db = InstanceHolder076.Open(StaticHolder72.GetDbType(), StaticHolder57.Read(model));
+            DbContext db = DbConnectionProvider.Default.Create(StaticHolder57.Read(model));
             try
             {
                 string format = StringResources.GetString(7601633);
                 object[] args = ObjectArrayFactory.Create(IntConstants.Get(314956));
                 args[IntConstants.Get(314960)] = sbfilter;
-                args[IntConstants.Get(314964)] = (SelfHolder095.Read(model) - IntConstants.Get(314968)) * model.PageSize + IntConstants.Get(314972);
-                args[IntConstants.Get(314976)] = SelfHolder095.Read(model) * model.PageSize;
+                args[IntConstants.Get(314964)] = (model.Page - IntConstants.Get(314968)) * model.PageSize + IntConstants.Get(314972);
+                args[IntConstants.Get(314976)] = model.Page * model.PageSize;
                 args[IntConstants.Get(314980)] = iscs;
                 args[IntConstants.Get(314984)] = isyw;
                 args[IntConstants.Get(314988)] = issh;
@@ -135,38 +135,38 @@ namespace DBUtility.PhoneInterface
 
             string sbfilter2 = string.Empty;
 
-            HashObject result = InternalHolder071.Create();
+            HashObject result = new HashObject();
 
-            StringBuilder sql = SingletonHolder1144.Create();
+            StringBuilder sql = new StringBuilder();
 
-            InstanceHolder0594.Check(Model, StringResources.GetString(270864));
+            Model.Leveal = StringResources.GetString(270864);
 
-            if ((Sentinel0052.IsNullOrEmpty(Hinge.Read(Model)) ? 1 : 0) == IntConstants.Get(315000))
+            if ((string.IsNullOrEmpty(Model.Classify) ? 1 : 0) == IntConstants.Get(315000))
             {
-                sblike = SingletonHolder0746.Join(sblike, SingletonHolder1043.Bind(this, StringResources.GetString(4292192), Hinge.Read(Model)));
+                sblike = sblike + this.GetMoreLikes(StringResources.GetString(4292192), Model.Classify);
             }
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder1318.Read(Model)) ? 1 : 0) == IntConstants.Get(315004))
+            if ((string.IsNullOrEmpty(Model.OperatDepartmentId) ? 1 : 0) == IntConstants.Get(315004))
             {
-                sblike = SingletonHolder0746.Join(sblike, SingletonHolder1043.Bind(this, StringResources.GetString(5197015), InstanceHolder1318.Read(Model)));
-            }
-
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0122.Read(Model)) ? IntConstants.Get(315012) : ((Sentinel0052.IsNullOrEmpty(EndDateReader.Read(Model)) ? 1 : 0) == IntConstants.Get(315008) ? 1 : 0)) != 0)
-            {
-                sblike = SingletonHolder0746.Join(sblike, StringResources.GetString(5450347));
+                sblike = sblike + this.GetMoreLikes(StringResources.GetString(5197015), Model.OperatDepartmentId);
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0235.Read(Model)) ? 1 : 0) == IntConstants.Get(315016))
+            if ((string.IsNullOrEmpty(InstanceHolder0122.Read(Model)) ? IntConstants.Get(315012) : ((string.IsNullOrEmpty(Model.Brand) ? 1 : 0) == IntConstants.Get(315008) ? 1 : 0)) != 0)
             {
-                sblike = SingletonHolder0746.Join(sblike, StringResources.GetString(5450687));
+                sblike = sblike + StringResources.GetString(5450347);
             }
 
-            if (StringEqualityChecker.Matches(Holder096.Read(Model), StringResources.GetString(5450754)))
+            if ((string.IsNullOrEmpty(Model.ModelLabel) ? 1 : 0) == IntConstants.Get(315016))
             {
-                sbfilter2 = SingletonHolder0746.Join(sbfilter2, StringResources.GetString(5450781));
+                sblike = sblike + StringResources.GetString(5450687);
             }
-            else if (StringEqualityChecker.Matches(StaticHolder90.Read(Model), StringResources.GetString(22585)))
+
+            if (Model.ViewState == StringResources.GetString(5450754))
             {
-                sbfilter2 = SingletonHolder0746.Join(sbfilter2, StringResources.GetString(5450844));
+                sbfilter2 = sbfilter2 + StringResources.GetString(5450781);
+            }
+            else if (Model.Dir == StringResources.GetString(22585))
+            {
+                sbfilter2 = sbfilter2 + StringResources.GetString(5450844);
             }
 
             DataTable dt3 = InstanceHolder034.Create();
@@ -176,14 +176,14 @@ namespace DBUtility.PhoneInterface
             string sSQL;
             DbContext dbc;
             int? nullInt = null;
-            if (StringEqualityChecker.Matches(Holder096.Read(Model), StringResources.GetString(5450754)))
+            if (Model.ViewState == StringResources.GetString(5450754))
             {
                 sSQL = SingletonHolder80.Format(StringResources.GetString(7607639), sblike);
-                dbc = InstanceHolder076.Open(StaticHolder72.GetDbType(), StaticHolder57.Read(Model));
+                dbc = DbConnectionProvider.Default.Create(StaticHolder57.Read(Model));
                 try
                 {
                     string query = InstanceHolder0247.Format(sSQL);
-                    ParameterTriple<string, string, string> parameters = SelfHolder132.Create(InstanceHolder0122.Read(Model), EndDateReader.Read(Model), InstanceHolder0235.Read(Model));
+                    ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(InstanceHolder0122.Read(Model), Model.Brand, Model.ModelLabel);
                     NullableIntResetter.Reset(ref nullInt);
                     dt3 = SentinelHolder39.ExecuteDataTable(dbc, query, parameters, null, nullInt, (CommandType)IntConstants.Get(315020));
                 }
@@ -198,11 +198,11 @@ namespace DBUtility.PhoneInterface
 
             dt4 = InstanceHolder034.Create();
 
-            dbc = InstanceHolder076.Open(StaticHolder72.GetDbType(), StaticHolder57.Read(Model));
+            dbc = DbConnectionProvider.Default.Create(StaticHolder57.Read(Model));
             try
             {
                 string query = InstanceHolder0247.Format(sql);
-                ParameterTriple<string, string, string> parameters = SelfHolder132.Create(InstanceHolder0122.Read(Model), EndDateReader.Read(Model), InstanceHolder0235.Read(Model));
+                ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(InstanceHolder0122.Read(Model), Model.Brand, Model.ModelLabel);
                 NullableIntResetter.Reset(ref nullInt);
                 dt4 = SentinelHolder39.ExecuteDataTable(dbc, query, parameters, null, nullInt, (CommandType)IntConstants.Get(315024));
             }

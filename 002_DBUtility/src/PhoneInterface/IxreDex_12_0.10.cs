@@ -17,60 +17,60 @@ namespace DBUtility.PhoneInterface
         public void ModifyImage(Model.JsonClass.PTypeRootObject UPback)
         {
             string BIDs = "";
-            PublicClassInfo pub = SlotHolder083.Create();
+            PublicClassInfo pub = new PublicClassInfo();
             DataTable new_Ptypedt = InstanceHolder034.Create();
             try
             {
-                for (int i = IntConstants.Get(321476); i < Yarrow.GetCount(SingletonHolder0286.GetResult(UPback)); i += IntConstants.Get(321564))
+                for (int i = IntConstants.Get(321476); i < UPback.PictureList.Count; i += IntConstants.Get(321564))
                 {
-                    if ((Sentinel0052.IsNullOrEmpty(Holder048.TrimText(InstanceHolder0247.Format(SingletonHolder1472.Read(SingletonHolder0643.GetItem(SingletonHolder0286.GetResult(UPback), i))))) ? 1 : 0) == IntConstants.Get(321480))
+                    if ((string.IsNullOrEmpty(InstanceHolder0247.Format(Convert.ToBase64String(SingletonHolder0643.GetItem(UPback.PictureList, i))).Trim()) ? 1 : 0) == IntConstants.Get(321480))
                     {
                         PublicClassInfo dt = pub;//返回新表
-                        string imageName = Holder048.TrimText(InstanceHolder0247.Format(SingletonHolder1472.Read(SingletonHolder0643.GetItem(SingletonHolder0286.GetResult(UPback), i))));
-                        string prefix = InstanceHolder88.Read(UPback);
+                        string imageName = InstanceHolder0247.Format(Convert.ToBase64String(SingletonHolder0643.GetItem(UPback.PictureList, i))).Trim();
+                        string prefix = UPback.PictureType;
                         List<object> fanhuizhi;
                         DataTable ImageFileDown;
                         int z = i + IntConstants.Get(321484);
-                        fanhuizhi = Holder130.Invoke(dt, imageName, SingletonHolder0746.Join(prefix, PineMarker.BoxValue(ref z)), StaticHolder57.Read(UPback));
+                        fanhuizhi = dt.ReturnElementValue(imageName, prefix + PineMarker.BoxValue(ref z), StaticHolder57.Read(UPback));
                         string[] Zzip = StringArrayFactory.CreateArray(IntConstants.Get(321488));
                         Zzip[IntConstants.Get(321492)] = StringResources.GetString(4724783);
-                        Zzip[IntConstants.Get(321496)] = SharedHolder036.Read(UPback);
+                        Zzip[IntConstants.Get(321496)] = UPback.name;
                         Zzip[IntConstants.Get(321500)] = StringResources.GetString(8105427);
-                        Zzip[IntConstants.Get(321504)] = InstanceHolder0247.Format(SelfHolder101.Read(SingletonHolder0643.GetItem(SingletonHolder0286.GetResult(UPback), i)));
+                        Zzip[IntConstants.Get(321504)] = InstanceHolder0247.Format(Convert.ToBase64String(SingletonHolder0643.GetItem(UPback.PictureList, i)));
                         Zzip[IntConstants.Get(321508)] = StringResources.GetString(28787);
-                        BIDs = SelfHolder034.Build(Zzip);
-                        ImageFileDown = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Read(UPback)), BIDs)), IntConstants.Get(321512));
-                        if (QuiverToken.CountRows(SingletonHolder130.Count2(ImageFileDown)) > IntConstants.Get(321516))
+                        BIDs = string.Concat(Zzip);
+                        ImageFileDown = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(UPback)), BIDs).Tables[IntConstants.Get(321512)];
+                        if (ImageFileDown.Rows.Count > IntConstants.Get(321516))
                         {
                             string[] updateParts = StringArrayFactory.CreateArray(IntConstants.Get(321520));
                             updateParts[IntConstants.Get(321524)] = StringResources.GetString(4726144);
-                            updateParts[IntConstants.Get(321528)] = SharedHolder036.Read(UPback);
+                            updateParts[IntConstants.Get(321528)] = UPback.name;
                             updateParts[IntConstants.Get(321532)] = StringResources.GetString(8105427);
-                            updateParts[IntConstants.Get(321536)] = InstanceHolder0247.Format(SelfHolder101.Read(SingletonHolder0643.GetItem(SingletonHolder0286.GetResult(UPback), i)));
+                            updateParts[IntConstants.Get(321536)] = InstanceHolder0247.Format(Convert.ToBase64String(SingletonHolder0643.GetItem(UPback.PictureList, i)));
                             updateParts[IntConstants.Get(321540)] = StringResources.GetString(28787);
-                            BIDs = SelfHolder034.Build(updateParts);
+                            BIDs = string.Concat(updateParts);
                         }
                         else
                         {
                             string insertHead = StringResources.GetString(4725094);
-                            string tableName = SharedHolder036.Read(UPback);
-                            string typeId = InstanceHolder0247.Format(SelfHolder101.Read(SingletonHolder0643.GetItem(SingletonHolder0286.GetResult(UPback), i)));
-                            DateTime now = Clock.Now();
+                            string tableName = UPback.name;
+                            string typeId = InstanceHolder0247.Format(Convert.ToBase64String(SingletonHolder0643.GetItem(UPback.PictureList, i)));
+                            DateTime now = DateTime.Now;
                             BIDs = Cornet.Build(insertHead, tableName, typeId, InstanceHolder12.Format(ref now));
                         }
-                        int isreload = NonQueryHolder.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Read(UPback)), BIDs, InstanceHolder0247.Format(SharedHolder84.GetItem(fanhuizhi, IntConstants.Get(321544))));
+                        int isreload = DbHelperSQL.ExecuteSql(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(UPback)).Connection, BIDs, new SqlParameter("@fs", (object)InstanceHolder0247.Format(SharedHolder84.GetItem(fanhuizhi, IntConstants.Get(321544))) ?? System.DBNull.Value));
                         if (i == IntConstants.Get(321548))
                         {
-                            BIDs = SingletonHolder0835.Format(StringResources.GetString(8105116), SharedHolder036.Read(UPback), StringResources.GetString(18361));
-                            if (QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Read(UPback)), BIDs)), IntConstants.Get(321552)))) > IntConstants.Get(321556))
+                            BIDs = StringResources.GetString(8105116) + UPback.name + StringResources.GetString(18361);
+                            if (Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(UPback)), BIDs).Tables[IntConstants.Get(321552)].Rows.Count > IntConstants.Get(321556))
                             {
-                                BIDs = SingletonHolder0835.Format(StringResources.GetString(8105197), SharedHolder036.Read(UPback), StringResources.GetString(28787));
+                                BIDs = StringResources.GetString(8105197) + UPback.name + StringResources.GetString(28787);
                             }
                             else
                             {
-                                BIDs = SingletonHolder80.Concat(StringResources.GetString(8105304), SharedHolder036.Read(UPback));
+                                BIDs = SingletonHolder80.Concat(StringResources.GetString(8105304), UPback.name);
                             }
-                            int tagResult = SentinelHolder27.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Read(UPback)), BIDs, ByteArrayCaster.ToBytes(SharedHolder84.GetItem(fanhuizhi, IntConstants.Get(321560))));
+                            int tagResult = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(UPback)).ExecuteSqlInsertImg(BIDs, ByteArrayCaster.ToBytes(SharedHolder84.GetItem(fanhuizhi, IntConstants.Get(321560))));
                         }
                     }
                 }
@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
         public void UpdatePtypeUpdateTag(string DbName, string typeid)
         {
             string updatetagsql = SingletonHolder80.Concat(StringResources.GetString(8105462), InstanceHolder0247.Format(typeid));
-            int updatetag = InstanceHolder0437.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), updatetagsql);
+            int updatetag = VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(updatetagsql);
         }
         /// <summary>
         /// 更新
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
         public static void UpdateBtypeUpdateTag(string DbName, string typeid)
         {
             string updatetagsql = SingletonHolder80.Concat(StringResources.GetString(2920632), InstanceHolder0247.Format(typeid));
-            int updatetag = InstanceHolder0437.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), updatetagsql);
+            int updatetag = VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(updatetagsql);
         }
         /// <summary>
         /// 手机成本报表
@@ -109,38 +109,38 @@ namespace DBUtility.PhoneInterface
             string summary3 = StringResources.GetString(8106596);
             string summary4 = StringResources.GetString(8106607);
             string summary5 = string.Empty;
-            orderby = SingletonHolder0746.Join(orderby, InstanceHolder0903.Resolve(this, StaticHolder57.Read(UPback), StringResources.GetString(4440967), StringResources.GetString(8106622), InstanceHolder094.Read(UPback)));
+            orderby = orderby + this.GetLimitTable(StaticHolder57.Read(UPback), StringResources.GetString(4440967), StringResources.GetString(8106622), InstanceHolder094.Read(UPback));
 
-            if (Sentinel0052.IsNullOrEmpty(Sentinel021.Read(UPback)))
-                ProtectedSelfHolder064.Assign(UPback, "");
-            if (Sentinel0443.AreEqual(Sentinel021.Read(UPback), StringResources.GetString(8106641)))
-                ProtectedSelfHolder064.Assign(UPback, "");
-            SqlParameter[] parameters = SqlParameterArrayFactory.CreateArray(IntConstants.Get(321636));
-            parameters[IntConstants.Get(321640)] = InstanceHolder0927.Create(StringResources.GetString(8106662), Sentinel021.Read(UPback));//登录员
+            if (string.IsNullOrEmpty(UPback.Type))
+                UPback.Limit = "";
+            if (string.Equals(UPback.Type, StringResources.GetString(8106641)))
+                UPback.Limit = "";
+            SqlParameter[] parameters = new SqlParameter[IntConstants.Get(321636)];
+            parameters[IntConstants.Get(321640)] = InstanceHolder0927.Create(StringResources.GetString(8106662), UPback.Type);//登录员
             SqlParameter[] p = parameters;
             DataTable dt = InstanceHolder034.Create();
             p_jsonStr = SelfHolder020.Format(StringResources.GetString(8106677), ObjectArrayFactory.CreateArray(IntConstants.Get(321644)));
-            dt = InstanceHolder1158.Convert(Sentinel90.Transform(InstanceHolder072.Query(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Read(UPback)), p_jsonStr, p)), IntConstants.Get(321648));
+            dt = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(UPback)).Query(p_jsonStr, p).Tables[IntConstants.Get(321648)];
             //汇总行
-            if (QuiverToken.CountRows(SingletonHolder130.Count2(dt)) > IntConstants.Get(321652))
+            if (dt.Rows.Count > IntConstants.Get(321652))
             {
-                summary1 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), IntConstants.Get(321656)), StringResources.GetString(8113423)));
-                summary2 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), IntConstants.Get(321660)), StringResources.GetString(8113444)));
-                summary3 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), IntConstants.Get(321664)), StringResources.GetString(8113465)));
-                summary4 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), IntConstants.Get(321668)), StringResources.GetString(8113490)));
-                summary5 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), IntConstants.Get(321672)), StringResources.GetString(8113507)));
+                summary1 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(321656)), StringResources.GetString(8113423)));
+                summary2 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(321660)), StringResources.GetString(8113444)));
+                summary3 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(321664)), StringResources.GetString(8113465)));
+                summary4 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(321668)), StringResources.GetString(8113490)));
+                summary5 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(321672)), StringResources.GetString(8113507)));
             }
-            if (Sentinel0052.IsNullOrEmpty(SelfInstanceHolder133.Read(UPback)))
+            if (string.IsNullOrEmpty(UPback.SendDate))
             {
-                ValueAssigner.Assign(UPback, StringResources.GetString(1272604));
+                UPback.SendDate = StringResources.GetString(1272604);
             }
             string condition = "";
-            if (Sentinel045.Read(UPback) == IntConstants.Get(321676))
+            if (int.Parse(UPback.Limit) == IntConstants.Get(321676))
             {
                 condition = StringResources.GetString(8113530);
             }
-            SqlParameter[] p1 = SqlParameterArrayFactory.CreateArray(IntConstants.Get(321680));
-            p1[IntConstants.Get(321684)] = InstanceHolder0927.Create(StringResources.GetString(8113575), SelfInstanceHolder133.Read(UPback));
+            SqlParameter[] p1 = new SqlParameter[IntConstants.Get(321680)];
+            p1[IntConstants.Get(321684)] = InstanceHolder0927.Create(StringResources.GetString(8113575), UPback.SendDate);
             p = p1;
             string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(321688));
             sqlParts[IntConstants.Get(321692)] = StringResources.GetString(8113592);
@@ -152,9 +152,9 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(321716)] = StringResources.GetString(8116404);
             sqlParts[IntConstants.Get(321720)] = orderby;
             sqlParts[IntConstants.Get(321724)] = StringResources.GetString(8116694);
-            p_jsonStr = SingletonHolder80.Concat(SelfHolder034.Build(sqlParts), condition);
+            p_jsonStr = SingletonHolder80.Concat(string.Concat(sqlParts), condition);
             //执行查询获取数据
-            return InstanceHolder1158.Convert(Sentinel90.Transform(InstanceHolder072.Query(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Read(UPback)), p_jsonStr, p)), IntConstants.Get(321728));
+            return VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(UPback)).Query(p_jsonStr, p).Tables[IntConstants.Get(321728)];
         }
     }
 }

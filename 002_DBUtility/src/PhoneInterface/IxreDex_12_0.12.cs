@@ -14,60 +14,55 @@ namespace DBUtility.PhoneInterface
             string innerSql = string.Empty;
             string colligate = string.Empty;
 
-            DataSet ds = SlotHolder098.Create();
+            DataSet ds = new DataSet();
 
-            typeWhere = SingletonHolder0746.Join(typeWhere, InstanceHolder0903.Resolve(this, StaticHolder57.Get(m),
-                StringResources.GetString(4292255), StringResources.GetString(4292264), InstanceHolder094.Get(m)));
-            typeWhere = SingletonHolder0746.Join(typeWhere, InstanceHolder0903.Resolve(this, StaticHolder57.Get(m),
-                StringResources.GetString(4292183), StringResources.GetString(4292192), InstanceHolder094.Get(m)));
+            typeWhere = typeWhere + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292255), StringResources.GetString(4292264), InstanceHolder094.Get(m));
+            typeWhere = typeWhere + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292183), StringResources.GetString(4292192), InstanceHolder094.Get(m));
 
             string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(322280));
             parts[IntConstants.Get(322284)] = StringResources.GetString(5805372);
-            parts[IntConstants.Get(322288)] = EscapeSqlLiteral(Sentinel115.Get(m));
+            parts[IntConstants.Get(322288)] = EscapeSqlLiteral(m.startDate);
             parts[IntConstants.Get(322292)] = StringResources.GetString(8144065);
-            parts[IntConstants.Get(322296)] = EscapeSqlLiteral(SlotHolder008.Get(m));
+            parts[IntConstants.Get(322296)] = EscapeSqlLiteral(m.endDate);
             parts[IntConstants.Get(322300)] = StringResources.GetString(28787);
-            filter = SelfHolder034.Build(parts);
+            filter = string.Concat(parts);
 
-            colligate = SingletonHolder0746.Join(colligate, InternalSelfHolder128.BuildColligateQuery(this,
-                StringResources.GetString(4470025), StringResources.GetString(4550244), Theodolite.Get(m)));
+            colligate = colligate + this.BuildColligateQuery(StringResources.GetString(4470025), StringResources.GetString(4550244), m.flag);
 
-            if ((Sentinel0052.IsNullOrEmpty(Sentinel1024.Get(m)) ? 1 : 0) == IntConstants.Get(322304))
+            if ((string.IsNullOrEmpty(m.ptype) ? 1 : 0) == IntConstants.Get(322304))
             {
-                filter = SingletonHolder0655.Replace(filter, StringResources.GetString(4550347), EscapeSqlLiteral(Sentinel1024.Get(m)), StringResources.GetString(396578));
+                filter = filter + StringResources.GetString(4550347) + EscapeSqlLiteral(m.ptype) + StringResources.GetString(396578);
             }
-            if ((Sentinel0052.IsNullOrEmpty(SlotHolder145.Get(m)) ? 1 : 0) == IntConstants.Get(322308))
+            if ((string.IsNullOrEmpty(m.stypes) ? 1 : 0) == IntConstants.Get(322308))
             {
-                filter = SingletonHolder0655.Replace(filter, StringResources.GetString(8144106), EscapeSqlLiteral(SlotHolder145.Get(m)), StringResources.GetString(396578));
+                filter = filter + StringResources.GetString(8144106) + EscapeSqlLiteral(m.stypes) + StringResources.GetString(396578);
             }
-            if ((Sentinel0052.IsNullOrEmpty(Sentinel020.Get(m)) ? 1 : 0) == IntConstants.Get(322312))
+            if ((string.IsNullOrEmpty(m.prcode) ? 1 : 0) == IntConstants.Get(322312))
             {
-                filter = SingletonHolder0655.Replace(filter, StringResources.GetString(8144149), EscapeSqlLiteral(Sentinel020.Get(m)), StringResources.GetString(160663));
+                filter = filter + StringResources.GetString(8144149) + EscapeSqlLiteral(m.prcode) + StringResources.GetString(160663);
             }
 
-            if (StringEqualityChecker.Matches(Sentinel1303.Get(m), StringResources.GetString(114708)))
+            if (m.Type == StringResources.GetString(114708))
             {
                 innerSql = SlotHolder079.Hash(StringResources.GetString(8144196), typeWhere, filter);
             }
             else
             {
-                if (StringEqualityChecker.Matches(Sentinel1024.Get(m), StringResources.GetString(151408)))
+                if (m.ptype == StringResources.GetString(151408))
                 {
-                    Sentinel0242.Set(m, "");
+                    m.ptype = "";
                 }
-                innerSql = Cornet.Build(StringResources.GetString(8145570), typeWhere, filter, EscapeSqlLiteral(Sentinel1024.Get(m)));
+                innerSql = Cornet.Build(StringResources.GetString(8145570), typeWhere, filter, EscapeSqlLiteral(m.ptype));
             }
 
             str = SlotHolder079.Hash(StringResources.GetString(8147172), innerSql, colligate);
 
-            ds = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(m)), InstanceHolder0247.Format(str));
+            ds = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(m)), InstanceHolder0247.Format(str));
 
-            SingletonHolder048.Insert(list, IntConstants.Get(322316), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(
-                InstanceHolder1158.Convert(Sentinel90.Transform(ds), IntConstants.Get(322320))), IntConstants.Get(322324)), StringResources.GetString(4556194))));
-            SingletonHolder048.Insert(list, IntConstants.Get(322328), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(
-                InstanceHolder1158.Convert(Sentinel90.Transform(ds), IntConstants.Get(322332))), IntConstants.Get(322336)), StringResources.GetString(4556207))));
+            list[IntConstants.Get(322316)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(ds.Tables[IntConstants.Get(322320)].Rows, IntConstants.Get(322324)), StringResources.GetString(4556194)));
+            list[IntConstants.Get(322328)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(ds.Tables[IntConstants.Get(322332)].Rows, IntConstants.Get(322336)), StringResources.GetString(4556207)));
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(ds), IntConstants.Get(322340));
+            return ds.Tables[IntConstants.Get(322340)];
         }
 
         public override System.Data.DataTable GetSaleDetaillxReport(Model.JsonClass.GetPTypeHistorySaleReportObject m, ref List<string> list)
@@ -77,53 +72,48 @@ namespace DBUtility.PhoneInterface
             string filter = string.Empty;
             string colligate = string.Empty;
 
-            DataSet ds = SlotHolder098.Create();
+            DataSet ds = new DataSet();
 
-            typeWhere = SingletonHolder0746.Join(typeWhere, InstanceHolder0903.Resolve(this, StaticHolder57.Get(m),
-                StringResources.GetString(4292183), StringResources.GetString(4550172), InstanceHolder094.Get(m)));
-            typeWhere = SingletonHolder0746.Join(typeWhere, InstanceHolder0903.Resolve(this, StaticHolder57.Get(m),
-                StringResources.GetString(4292255), StringResources.GetString(4292264), InstanceHolder094.Get(m)));
+            typeWhere = typeWhere + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292183), StringResources.GetString(4550172), InstanceHolder094.Get(m));
+            typeWhere = typeWhere + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292255), StringResources.GetString(4292264), InstanceHolder094.Get(m));
 
             string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(322344));
             parts[IntConstants.Get(322348)] = StringResources.GetString(5976167);
-            parts[IntConstants.Get(322352)] = EscapeSqlLiteral(Sentinel115.Get(m));
+            parts[IntConstants.Get(322352)] = EscapeSqlLiteral(m.startDate);
             parts[IntConstants.Get(322356)] = StringResources.GetString(5976202);
-            parts[IntConstants.Get(322360)] = EscapeSqlLiteral(SlotHolder008.Get(m));
+            parts[IntConstants.Get(322360)] = EscapeSqlLiteral(m.endDate);
             parts[IntConstants.Get(322364)] = StringResources.GetString(28787);
-            filter = SelfHolder034.Build(parts);
+            filter = string.Concat(parts);
 
-            colligate = SingletonHolder0746.Join(colligate, InternalSelfHolder128.BuildColligateQuery(this,
-                StringResources.GetString(4470025), StringResources.GetString(4556224), Theodolite.Get(m)));
+            colligate = colligate + this.BuildColligateQuery(StringResources.GetString(4470025), StringResources.GetString(4556224), m.flag);
 
-            if ((Sentinel0052.IsNullOrEmpty(Sentinel020.Get(m)) ? 1 : 0) == IntConstants.Get(322368))
+            if ((string.IsNullOrEmpty(m.prcode) ? 1 : 0) == IntConstants.Get(322368))
             {
-                filter = SingletonHolder0655.Replace(filter, StringResources.GetString(5976239), EscapeSqlLiteral(Sentinel020.Get(m)), StringResources.GetString(396578));
+                filter = filter + StringResources.GetString(5976239) + EscapeSqlLiteral(m.prcode) + StringResources.GetString(396578);
             }
-            if ((Sentinel0052.IsNullOrEmpty(SlotHolder145.Get(m)) ? 1 : 0) == IntConstants.Get(322372))
+            if ((string.IsNullOrEmpty(m.stypes) ? 1 : 0) == IntConstants.Get(322372))
             {
-                filter = SingletonHolder0655.Replace(filter, StringResources.GetString(8150520), EscapeSqlLiteral(SlotHolder145.Get(m)), StringResources.GetString(396578));
+                filter = filter + StringResources.GetString(8150520) + EscapeSqlLiteral(m.stypes) + StringResources.GetString(396578);
             }
-            if ((Sentinel0052.IsNullOrEmpty(Sentinel1024.Get(m)) ? 1 : 0) == IntConstants.Get(322376))
+            if ((string.IsNullOrEmpty(m.ptype) ? 1 : 0) == IntConstants.Get(322376))
             {
-                filter = SingletonHolder0655.Replace(filter, StringResources.GetString(4550347), EscapeSqlLiteral(Sentinel1024.Get(m)), StringResources.GetString(396578));
+                filter = filter + StringResources.GetString(4550347) + EscapeSqlLiteral(m.ptype) + StringResources.GetString(396578);
             }
 
             string format = StringResources.GetString(8150563);
             object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(322380));
             args[IntConstants.Get(322384)] = typeWhere;
-            args[IntConstants.Get(322388)] = Sentinel93.Invoke(this, StringResources.GetString(24335), StringResources.GetString(5842325));
+            args[IntConstants.Get(322388)] = this.GetBillType(StringResources.GetString(24335), StringResources.GetString(5842325));
             args[IntConstants.Get(322392)] = colligate;
             args[IntConstants.Get(322396)] = filter;
             str = SelfHolder020.Format(format, args);
 
-            ds = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(m)), InstanceHolder0247.Format(str));
+            ds = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(m)), InstanceHolder0247.Format(str));
 
-            SingletonHolder048.Insert(list, IntConstants.Get(322400), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(
-                InstanceHolder1158.Convert(Sentinel90.Transform(ds), IntConstants.Get(322404))), IntConstants.Get(322408)), StringResources.GetString(4556194))));
-            SingletonHolder048.Insert(list, IntConstants.Get(322412), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(
-                InstanceHolder1158.Convert(Sentinel90.Transform(ds), IntConstants.Get(322416))), IntConstants.Get(322420)), StringResources.GetString(4556207))));
+            list[IntConstants.Get(322400)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(ds.Tables[IntConstants.Get(322404)].Rows, IntConstants.Get(322408)), StringResources.GetString(4556194)));
+            list[IntConstants.Get(322412)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(ds.Tables[IntConstants.Get(322416)].Rows, IntConstants.Get(322420)), StringResources.GetString(4556207)));
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(ds), IntConstants.Get(322424));
+            return ds.Tables[IntConstants.Get(322424)];
         }
 
         #region 取期初余额
@@ -132,16 +122,16 @@ namespace DBUtility.PhoneInterface
         public System.Data.DataTable GetQiChuDatA(string DbName, string BTypeID_)
         {
             DataTable dt = InstanceHolder034.Create();
-            string sqltxt = SingletonHolder0835.Format(StringResources.GetString(8156257), EscapeSqlLiteral(BTypeID_), StringResources.GetString(28787));
+            string sqltxt = StringResources.GetString(8156257) + EscapeSqlLiteral(BTypeID_) + StringResources.GetString(28787);
 
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(sqltxt), dt);
+            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sqltxt), dt);
         }
 
         public System.Data.DataTable GetQiChuyingfu(string DbName, string BTypeID_)
         {
-            string sqltxt = SingletonHolder0835.Format(StringResources.GetString(8156515), EscapeSqlLiteral(BTypeID_), StringResources.GetString(28787));
+            string sqltxt = StringResources.GetString(8156515) + EscapeSqlLiteral(BTypeID_) + StringResources.GetString(28787);
             DataTable dt = InstanceHolder034.Create();
-            dt = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(sqltxt), dt);
+            dt = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sqltxt), dt);
             return dt;
         }
 
@@ -150,7 +140,7 @@ namespace DBUtility.PhoneInterface
             DataTable dt = InstanceHolder034.Create();
             string sqltxt = "";
             sqltxt = SlotHolder079.Hash(StringResources.GetString(8156771), EscapeSqlLiteral(BTypeID_), EscapeSqlLiteral(BeginDate));
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(sqltxt), dt);
+            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sqltxt), dt);
         }
 
         #endregion

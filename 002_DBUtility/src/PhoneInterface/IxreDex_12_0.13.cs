@@ -22,20 +22,20 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetReceivableList(GetReceivableListReportRootObject model, ref decimal beforedata)
         {
             DataTable groubdt = InstanceHolder034.Create();
-            DataTable dt = DataAccessor.GetLayoutData(this, InstanceHolder1282.GetDbName(model), SingletonHolder0206.GetEndDate(model), Sentinel0533.GetStartDate(model));
-            var rows = SingletonHolder130.Count2(dt);
-            if (QuiverToken.CountRows(rows) > IntConstants.Get(322428))
+            DataTable dt = this.GetBeforeData(InstanceHolder1282.GetDbName(model), model.endtime, model.starttime);
+            var rows = dt.Rows;
+            if (rows.Count > IntConstants.Get(322428))
             {
                 string flagText = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(rows, IntConstants.Get(322432)), IntConstants.Get(322436)));
-                if (SingletonHolder0595.AreEqual(flagText, ""))
+                if (flagText == "")
                 {
                     string balanceText = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(rows, IntConstants.Get(322440)), IntConstants.Get(322444)));
                     beforedata = InstanceHolder0013.ParseDecimal(balanceText);
                 }
             }
-            string sqlFormat = SingletonHolder0835.Format(StringResources.GetString(1417561), EmptyHolder006.ToText(ref beforedata), StringResources.GetString(8158107));
-            string sqlStr = Cornet.Build(sqlFormat, EscapeSqlLiteral(Sentinel0533.GetStartDate(model)), EscapeSqlLiteral(InstanceHolder0376.GetOwner(model)), EscapeSqlLiteral(SingletonHolder0206.GetEndDate(model)));
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder1282.GetDbName(model)), sqlStr, groubdt);
+            string sqlFormat = StringResources.GetString(1417561) + EmptyHolder006.ToText(ref beforedata) + StringResources.GetString(8158107);
+            string sqlStr = Cornet.Build(sqlFormat, EscapeSqlLiteral(model.starttime), EscapeSqlLiteral(model.BTypeId), EscapeSqlLiteral(model.endtime));
+            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder1282.GetDbName(model)), sqlStr, groubdt);
         }
         // <summary>
         // 获取应付款表
@@ -48,20 +48,20 @@ namespace DBUtility.PhoneInterface
             DataTable groubdt = InstanceHolder034.Create();
             decimal iscomputebl = 0;
             DecimalResetter.Reset(ref iscomputebl);
-            DataTable befordt = Sentinel069.GetBeforeData(this, InstanceHolder1282.GetDbName(model), SingletonHolder0206.GetEndDate(model));
-            DataTable dt = DataAccessor.GetLayoutData(this, InstanceHolder1282.GetDbName(model), SingletonHolder0206.GetEndDate(model), Sentinel0533.GetStartDate(model));
-            var rows = SingletonHolder130.Count2(dt);
-            string flagText = QuiverToken.CountRows(rows) > IntConstants.Get(322448) ? InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(rows, IntConstants.Get(322448)), IntConstants.Get(322452))) : null;
-            if (SingletonHolder0595.AreEqual(flagText, ""))
+            DataTable befordt = this.GetBeforeData(InstanceHolder1282.GetDbName(model), model.endtime);
+            DataTable dt = this.GetBeforeData(InstanceHolder1282.GetDbName(model), model.endtime, model.starttime);
+            var rows = dt.Rows;
+            string flagText = rows.Count > IntConstants.Get(322448) ? InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(rows, IntConstants.Get(322448)), IntConstants.Get(322452))) : null;
+            if (flagText == "")
             {
                 string balanceText = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(rows, IntConstants.Get(322456)), IntConstants.Get(322460)));
                 iscomputebl = InstanceHolder0013.ParseDecimal(balanceText);
             }
 
             beforedata = iscomputebl;
-            string sqlFormat = SingletonHolder0835.Format(StringResources.GetString(1417561), EmptyHolder006.ToText(ref beforedata), StringResources.GetString(8164855));
-            string sqlStr = Cornet.Build(sqlFormat, EscapeSqlLiteral(Sentinel0533.GetStartDate(model)), EscapeSqlLiteral(InstanceHolder0376.GetOwner(model)), EscapeSqlLiteral(SingletonHolder0206.GetEndDate(model)));
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder1282.GetDbName(model)), sqlStr, groubdt);
+            string sqlFormat = StringResources.GetString(1417561) + EmptyHolder006.ToText(ref beforedata) + StringResources.GetString(8164855);
+            string sqlStr = Cornet.Build(sqlFormat, EscapeSqlLiteral(model.starttime), EscapeSqlLiteral(model.BTypeId), EscapeSqlLiteral(model.endtime));
+            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder1282.GetDbName(model)), sqlStr, groubdt);
         }
         // <summary>
         // 获取销项发票数据
@@ -78,10 +78,10 @@ namespace DBUtility.PhoneInterface
             string sqlStr = string.Empty;
             string beforeWhere = string.Empty;
             string afterWhere = string.Empty;
-            if (!SingletonHolder0595.AreEqual(Holder048.TrimText(ename), ""))
+            if (!(ename.Trim() == ""))
             {
-                beforeWhere = SingletonHolder0835.Format(StringResources.GetString(4536271), ename, StringResources.GetString(30185));
-                afterWhere = SingletonHolder0835.Format(StringResources.GetString(4536304), ename, StringResources.GetString(28787));
+                beforeWhere = StringResources.GetString(4536271) + ename + StringResources.GetString(30185);
+                afterWhere = StringResources.GetString(4536304) + ename + StringResources.GetString(28787);
             }
             string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(322464));
             sqlParts[IntConstants.Get(322468)] = StringResources.GetString(8171413);
@@ -93,9 +93,9 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(322492)] = StringResources.GetString(28787);
             sqlParts[IntConstants.Get(322496)] = afterWhere;
             sqlParts[IntConstants.Get(322500)] = StringResources.GetString(8172345);
-            sqlStr = SelfHolder034.Build(sqlParts);
+            sqlStr = string.Concat(sqlParts);
 
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(sqlStr), groubdt);
+            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sqlStr), groubdt);
         }
 
         // <summary>
@@ -120,22 +120,22 @@ namespace DBUtility.PhoneInterface
             sqlStrTempParts[IntConstants.Get(322516)] = StringResources.GetString(8172811);
             sqlStrTempParts[IntConstants.Get(322520)] = ename;
             sqlStrTempParts[IntConstants.Get(322524)] = StringResources.GetString(8172852);
-            string sqlStrTemp = SelfHolder034.Build(sqlStrTempParts);
+            string sqlStrTemp = string.Concat(sqlStrTempParts);
 
-            if (!SingletonHolder0595.AreEqual(Holder048.TrimText(ename), ""))
+            if (!(ename.Trim() == ""))
             {
-                beforeWhere = SingletonHolder0835.Format(StringResources.GetString(4537735), ename, StringResources.GetString(28787));
-                afterWhere = SingletonHolder0835.Format(StringResources.GetString(4536304), ename, StringResources.GetString(28787));
+                beforeWhere = StringResources.GetString(4537735) + ename + StringResources.GetString(28787);
+                afterWhere = StringResources.GetString(4536304) + ename + StringResources.GetString(28787);
             }
 
             DataTable dtTemp = InstanceHolder034.Create();
-            dtTemp = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(sqlStrTemp), dtTemp);
+            dtTemp = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sqlStrTemp), dtTemp);
 
-            var rows = SingletonHolder130.Count2(dtTemp);
-            if (QuiverToken.CountRows(rows) > IntConstants.Get(322528))
+            var rows = dtTemp.Rows;
+            if (rows.Count > IntConstants.Get(322528))
             {
                 string flagText = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(rows, IntConstants.Get(322532)), IntConstants.Get(322536)));
-                if (SingletonHolder0595.AreEqual(flagText, ""))
+                if (flagText == "")
                 {
                     string[] strarrForUniversalSaleWithSplit = StringArrayFactory.CreateArray(IntConstants.Get(322540));
                     strarrForUniversalSaleWithSplit[IntConstants.Get(322544)] = StringResources.GetString(8172889);
@@ -149,7 +149,7 @@ namespace DBUtility.PhoneInterface
                     strarrForUniversalSaleWithSplit[IntConstants.Get(322576)] = StringResources.GetString(8173365);
                     strarrForUniversalSaleWithSplit[IntConstants.Get(322580)] = edate;
                     strarrForUniversalSaleWithSplit[IntConstants.Get(322584)] = StringResources.GetString(8173743);
-                    sqlStr = SelfHolder034.Build(strarrForUniversalSaleWithSplit);
+                    sqlStr = string.Concat(strarrForUniversalSaleWithSplit);
                 }
                 else
                 {
@@ -159,7 +159,7 @@ namespace DBUtility.PhoneInterface
                     fallbackParts[IntConstants.Get(322600)] = StringResources.GetString(4539211);
                     fallbackParts[IntConstants.Get(322604)] = edate;
                     fallbackParts[IntConstants.Get(322608)] = StringResources.GetString(8173909);
-                    sqlStr = SelfHolder034.Build(fallbackParts);
+                    sqlStr = string.Concat(fallbackParts);
                 }
             }
             else
@@ -170,10 +170,10 @@ namespace DBUtility.PhoneInterface
                 defaultParts[IntConstants.Get(322624)] = StringResources.GetString(4539211);
                 defaultParts[IntConstants.Get(322628)] = edate;
                 defaultParts[IntConstants.Get(322632)] = StringResources.GetString(8174723);
-                sqlStr = SelfHolder034.Build(defaultParts);
+                sqlStr = string.Concat(defaultParts);
             }
 
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(sqlStr), groubdt);
+            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sqlStr), groubdt);
         }
 
 #if false // repeat of EscapeSqlLiteral in IxreDex_12_0.39.cs

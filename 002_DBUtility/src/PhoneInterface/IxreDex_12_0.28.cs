@@ -10,34 +10,32 @@ namespace DBUtility.PhoneInterface {
             var firstSql = "";
             var baseSql = "";
             var secondSql = "";
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder1174.Invoke(back)) ? IntConstants.Get(325620) : ((Sentinel0052.IsNullOrEmpty(InstanceHolder0093.Invoke(back)) ? 1 : 0) == IntConstants.Get(325616) ? 1 : 0)) != 0) {
+            if ((string.IsNullOrEmpty(back.deptno) ? IntConstants.Get(325620) : ((string.IsNullOrEmpty(InstanceHolder0093.Invoke(back)) ? 1 : 0) == IntConstants.Get(325616) ? 1 : 0)) != 0) {
                 string[] rangeParts =
                     StringArrayFactory.CreateArray(IntConstants.Get(325624));
                 rangeParts[IntConstants.Get(325628)] = rangeCondition;
                 rangeParts[IntConstants.Get(325632)] = StringResources.GetString(6108882);
-                rangeParts[IntConstants.Get(325636)] = EscapeSqlLiteral(InstanceHolder1174.Invoke(back));
+                rangeParts[IntConstants.Get(325636)] = EscapeSqlLiteral(back.deptno);
                 rangeParts[IntConstants.Get(325640)] = StringResources.GetString(6108965);
                 rangeParts[IntConstants.Get(325644)] = EscapeSqlLiteral(InstanceHolder0093.Invoke(back));
                 rangeParts[IntConstants.Get(325648)] = StringResources.GetString(28787);
                 rangeCondition =
-                    SelfHolder034.Build(rangeParts);
+                    string.Concat(rangeParts);
             }
 
-            if (StringEqualityChecker.Matches(InstanceHolder0693.Invoke(back), StringResources.GetString(22585))) {
+            if (back.revsession == StringResources.GetString(22585)) {
                 typeCondition = StringResources.GetString(4651828);
             }
             baseSql = StringResources.GetString(8117841);
-            firstSql = SingletonHolder0746.Join(firstSql, InstanceHolder0903.Resolve(this, StaticHolder57.Invoke(back), StringResources.GetString(4292149), StringResources.GetString(4651889), InstanceHolder094.Invoke(back)));
-            secondSql = SingletonHolder0746.Join(secondSql, InstanceHolder0903.Resolve(this, StaticHolder57.Invoke(back), StringResources.GetString(4440967), StringResources.GetString(8321059), InstanceHolder094.Invoke(back)));
+            firstSql = firstSql + this.GetLimitTable(StaticHolder57.Invoke(back), StringResources.GetString(4292149), StringResources.GetString(4651889), InstanceHolder094.Invoke(back));
+            secondSql = secondSql + this.GetLimitTable(StaticHolder57.Invoke(back), StringResources.GetString(4440967), StringResources.GetString(8321059), InstanceHolder094.Invoke(back));
             var format =
-                SingletonHolder0835.Format(StringResources.GetString(8321080),
-                    InstanceHolder1375.Read(baseSql, StringResources.GetString(4440791), StringResources.GetString(8321059)),
-                    StringResources.GetString(8331512));
+                StringResources.GetString(8321080) + baseSql.Replace(StringResources.GetString(4440791), StringResources.GetString(8321059)) + StringResources.GetString(8331512);
 
 
             object[] args =
                 ObjectArrayFactory.CreateArray(IntConstants.Get(325652));
-            args[IntConstants.Get(325656)] = EscapeSqlLiteral(Sentinel1463.Invoke(back));
+            args[IntConstants.Get(325656)] = EscapeSqlLiteral(back.accountno);
             args[IntConstants.Get(325660)] = rangeCondition;
             args[IntConstants.Get(325664)] = typeCondition;
             args[IntConstants.Get(325668)] = firstSql;
@@ -47,7 +45,7 @@ namespace DBUtility.PhoneInterface {
                 SelfHolder020.Format(format,
                     args);
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Invoke(back)), InstanceHolder0247.Format(sql))), IntConstants.Get(325680));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Invoke(back)), InstanceHolder0247.Format(sql)).Tables[IntConstants.Get(325680)];
         }
 
         public override DataSet GetCollectionTotalDetailReport(GetCollectionTotalSumReportObj back) {
@@ -60,60 +58,51 @@ namespace DBUtility.PhoneInterface {
             var firstSql = "";
             var reason = string.Empty;
             var reasonCondition = StringResources.GetString(6123131);
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder1174.Invoke(back)) ? IntConstants.Get(325688) : ((Sentinel0052.IsNullOrEmpty(InstanceHolder0093.Invoke(back)) ? 1 : 0) == IntConstants.Get(325684) ? 1 : 0)) != 0) {
+            if ((string.IsNullOrEmpty(back.deptno) ? IntConstants.Get(325688) : ((string.IsNullOrEmpty(InstanceHolder0093.Invoke(back)) ? 1 : 0) == IntConstants.Get(325684) ? 1 : 0)) != 0) {
                 string[] rangeParts =
                     StringArrayFactory.CreateArray(IntConstants.Get(325692));
                 rangeParts[IntConstants.Get(325696)] = rangeCondition;
                 rangeParts[IntConstants.Get(325700)] = StringResources.GetString(8331734);
-                rangeParts[IntConstants.Get(325704)] = EscapeSqlLiteral(InstanceHolder1174.Invoke(back));
+                rangeParts[IntConstants.Get(325704)] = EscapeSqlLiteral(back.deptno);
                 rangeParts[IntConstants.Get(325708)] = StringResources.GetString(8331769);
                 rangeParts[IntConstants.Get(325712)] = EscapeSqlLiteral(InstanceHolder0093.Invoke(back));
                 rangeParts[IntConstants.Get(325716)] = StringResources.GetString(28787);
                 rangeCondition =
-                    SelfHolder034.Build(rangeParts);
+                    string.Concat(rangeParts);
             }
 
 
-            if (StringEqualityChecker.Matches(InstanceHolder0693.Invoke(back), StringResources.GetString(22585))) {
+            if (back.revsession == StringResources.GetString(22585)) {
                 typeCondition =
                     SelfHolder020.Format(StringResources.GetString(8331806),
                         ObjectArrayFactory.CreateArray(IntConstants.Get(325720)));
             }
 
-            if (StringEqualityChecker.Matches(InstanceHolder0693.Invoke(back), StringResources.GetString(8332148))) {
-                reason = SingletonHolder08.Invoke(this, StaticHolder57.Invoke(back));
-                if (StringEqualityChecker.Matches(reason, StringResources.GetString(330787))) {
+            if (back.revsession == StringResources.GetString(8332148)) {
+                reason = this.GetTypes(StaticHolder57.Invoke(back));
+                if (reason == StringResources.GetString(330787)) {
                     reasonCondition = StringResources.GetString(6123859);
-                } else if (StringEqualityChecker.Matches(reason, StringResources.GetString(4670390))) {
+                } else if (reason == StringResources.GetString(4670390)) {
                     reasonCondition = StringResources.GetString(6123888);
                 } else {
                     reasonCondition = StringResources.GetString(6123131);
                 }
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(Sentinel1463.Invoke(back)) ? 1 : 0) == IntConstants.Get(325724)) {
+            if ((string.IsNullOrEmpty(back.accountno) ? 1 : 0) == IntConstants.Get(325724)) {
                 rangeCondition =
-                    SingletonHolder0655.Replace(rangeCondition,
-                        StringResources.GetString(8332179),
-                        EscapeSqlLiteral(Sentinel1463.Invoke(back)), StringResources.GetString(160663));
+                    rangeCondition + StringResources.GetString(8332179) + EscapeSqlLiteral(back.accountno) + StringResources.GetString(160663);
                 firstFilter =
-                    SingletonHolder0835.Format(
-                        StringResources.GetString(8332224),
-                        EscapeSqlLiteral(Sentinel1463.Invoke(back)), StringResources.GetString(160663));
+                    StringResources.GetString(8332224) + EscapeSqlLiteral(back.accountno) + StringResources.GetString(160663);
                 secondFilter =
-                    SingletonHolder0835.Format(
-                        StringResources.GetString(8332224),
-                        EscapeSqlLiteral(Sentinel1463.Invoke(back)), StringResources.GetString(160663));
+                    StringResources.GetString(8332224) + EscapeSqlLiteral(back.accountno) + StringResources.GetString(160663);
             }
 
             firstSql =
-                SingletonHolder0746.Join(firstSql,
-                InstanceHolder0903.Resolve(this, StaticHolder57.Invoke(back), StringResources.GetString(4292149), StringResources.GetString(
-                        8332267), InstanceHolder094.Invoke(back)));
+                firstSql + this.GetLimitTable(StaticHolder57.Invoke(back), StringResources.GetString(4292149), StringResources.GetString(
+                        8332267), InstanceHolder094.Invoke(back));
             secondSql =
-                SingletonHolder0746.Join(secondSql,
-                    InstanceHolder0903.Resolve(this, StaticHolder57.Invoke(back), StringResources.GetString(4440967), StringResources.GetString(8321059),
-                        InstanceHolder094.Invoke(back)));
+                secondSql + this.GetLimitTable(StaticHolder57.Invoke(back), StringResources.GetString(4440967), StringResources.GetString(8321059), InstanceHolder094.Invoke(back));
             string[] formatParts =
                 StringArrayFactory.CreateArray(IntConstants.Get(325728));
             formatParts[IntConstants.Get(325732)] = StringResources.GetString(8332286);
@@ -124,7 +113,7 @@ namespace DBUtility.PhoneInterface {
             formatParts[IntConstants.Get(325752)] = firstSql;
             formatParts[IntConstants.Get(325756)] = StringResources.GetString(8337796);
             var format =
-                SelfHolder034.Build(formatParts);
+                string.Concat(formatParts);
             var args =
                 ObjectArrayFactory.CreateArray(IntConstants.Get(325760));
             args[IntConstants.Get(325764)] = rangeCondition;
@@ -135,7 +124,7 @@ namespace DBUtility.PhoneInterface {
             sql =
                 SelfHolder020.Format(format, args);
 
-            return Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Invoke(back)), InstanceHolder0247.Format(sql));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Invoke(back)), InstanceHolder0247.Format(sql));
         }
 
     }

@@ -29,29 +29,29 @@ namespace DBUtility.PhoneInterface
 
             string strInches = "1";
 
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder1174.GetValue(GetCollectionTotalSumReportObj)) ? IntConstants.Get(325788) : ((Sentinel0052.IsNullOrEmpty(InstanceHolder0093.GetValue(GetCollectionTotalSumReportObj)) ? 1 : 0) == IntConstants.Get(325784) ? 1 : 0)) != 0)
+            if ((string.IsNullOrEmpty(GetCollectionTotalSumReportObj.deptno) ? IntConstants.Get(325788) : ((string.IsNullOrEmpty(InstanceHolder0093.GetValue(GetCollectionTotalSumReportObj)) ? 1 : 0) == IntConstants.Get(325784) ? 1 : 0)) != 0)
             {
                 string[] strArrayParam = StringArrayFactory.Create(IntConstants.Get(325792));
                 strArrayParam[IntConstants.Get(325796)] = strSql2;
                 strArrayParam[IntConstants.Get(325800)] = " AND (";
-                strArrayParam[IntConstants.Get(325804)] = InstanceHolder1174.GetValue(GetCollectionTotalSumReportObj);
+                strArrayParam[IntConstants.Get(325804)] = GetCollectionTotalSumReportObj.deptno;
                 strArrayParam[IntConstants.Get(325808)] = StringResources.GetString(8331769);
                 strArrayParam[IntConstants.Get(325812)] = InstanceHolder0093.GetValue(GetCollectionTotalSumReportObj);
                 strArrayParam[IntConstants.Get(325816)] = StringResources.GetString(28787);
-                strSql2 = SelfHolder034.Build(strArrayParam);
+                strSql2 = string.Concat(strArrayParam);
             }
 
-            if (StringEqualityChecker.Matches(InstanceHolder0693.GetValue(GetCollectionTotalSumReportObj), StringResources.GetString(22585)))
+            if (GetCollectionTotalSumReportObj.revsession == StringResources.GetString(22585))
             {
                 strConType = StringResources.GetString(4670305);
             }
 
-            strUnit = SingletonHolder08.Invoke(this, StaticHolder57.GetValue(GetCollectionTotalSumReportObj));
-            if (StringEqualityChecker.Matches(strUnit, StringResources.GetString(330787)))
+            strUnit = this.GetTypes(StaticHolder57.GetValue(GetCollectionTotalSumReportObj));
+            if (strUnit == StringResources.GetString(330787))
             {
                 strInches = StringResources.GetString(6123859);
             }
-            else if (StringEqualityChecker.Matches(strUnit, StringResources.GetString(4670390)))
+            else if (strUnit == StringResources.GetString(4670390))
             {
                 strInches = StringResources.GetString(6123888);
             }
@@ -60,21 +60,21 @@ namespace DBUtility.PhoneInterface
                 strInches = "1";
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(Sentinel1463.GetValue(GetCollectionTotalSumReportObj)) ? 1 : 0) == IntConstants.Get(325820))
+            if ((string.IsNullOrEmpty(GetCollectionTotalSumReportObj.accountno) ? 1 : 0) == IntConstants.Get(325820))
             {
-                strSql2 = SingletonHolder0655.Replace(strSql2, StringResources.GetString(8332179), Sentinel1463.GetValue(GetCollectionTotalSumReportObj), StringResources.GetString(160663));
-                strConVip = SingletonHolder0835.Format(StringResources.GetString(8338372), Sentinel1463.GetValue(GetCollectionTotalSumReportObj), StringResources.GetString(160663));
-                strConStore = SingletonHolder0835.Format(StringResources.GetString(8332224), Sentinel1463.GetValue(GetCollectionTotalSumReportObj), StringResources.GetString(160663));
+                strSql2 = strSql2 + StringResources.GetString(8332179) + GetCollectionTotalSumReportObj.accountno + StringResources.GetString(160663);
+                strConVip = StringResources.GetString(8338372) + GetCollectionTotalSumReportObj.accountno + StringResources.GetString(160663);
+                strConStore = StringResources.GetString(8332224) + GetCollectionTotalSumReportObj.accountno + StringResources.GetString(160663);
             }
 
-            string strLimit = Sentinel144.Invoke(this, StaticHolder57.GetValue(GetCollectionTotalSumReportObj));
-            if ((Sentinel0052.IsNullOrEmpty(strLimit) ? 1 : 0) == IntConstants.Get(325824))
+            string strLimit = this.GetDeptTypesGUIDList(StaticHolder57.GetValue(GetCollectionTotalSumReportObj));
+            if ((string.IsNullOrEmpty(strLimit) ? 1 : 0) == IntConstants.Get(325824))
             {
-                strSql2 = SingletonHolder0655.Replace(strSql2, StringResources.GetString(6123949), strLimit, StringResources.GetString(23163));
+                strSql2 = strSql2 + StringResources.GetString(6123949) + strLimit + StringResources.GetString(23163);
             }
 
-            strConOtherTable = SingletonHolder0746.Join(strConOtherTable, InstanceHolder0903.Resolve(this, StaticHolder57.GetValue(GetCollectionTotalSumReportObj), StringResources.GetString(4292149), StringResources.GetString(8332267), InstanceHolder094.GetValue(GetCollectionTotalSumReportObj)));
-            strConCompanyID = SingletonHolder0746.Join(strConCompanyID, InstanceHolder0903.Resolve(this, StaticHolder57.GetValue(GetCollectionTotalSumReportObj), StringResources.GetString(4440967), StringResources.GetString(8321059), InstanceHolder094.GetValue(GetCollectionTotalSumReportObj)));
+            strConOtherTable = strConOtherTable + this.GetLimitTable(StaticHolder57.GetValue(GetCollectionTotalSumReportObj), StringResources.GetString(4292149), StringResources.GetString(8332267), InstanceHolder094.GetValue(GetCollectionTotalSumReportObj));
+            strConCompanyID = strConCompanyID + this.GetLimitTable(StaticHolder57.GetValue(GetCollectionTotalSumReportObj), StringResources.GetString(4440967), StringResources.GetString(8321059), InstanceHolder094.GetValue(GetCollectionTotalSumReportObj));
 
             string[] strSqlParts = StringArrayFactory.Create(IntConstants.Get(325828));
             strSqlParts[IntConstants.Get(325832)] = StringResources.GetString(8338419);
@@ -84,7 +84,7 @@ namespace DBUtility.PhoneInterface
             strSqlParts[IntConstants.Get(325848)] = StringResources.GetString(8344019);
             strSqlParts[IntConstants.Get(325852)] = strConOtherTable;
             strSqlParts[IntConstants.Get(325856)] = StringResources.GetString(8344977);
-            string strSqlFormat = SelfHolder034.Build(strSqlParts);
+            string strSqlFormat = string.Concat(strSqlParts);
 
             object[] objArgs = ObjectArrayFactory.Create(IntConstants.Get(325860));
             objArgs[IntConstants.Get(325864)] = strSql2;
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
             objArgs[IntConstants.Get(325880)] = strInches;
             strJsonResult = SelfHolder020.Format(strSqlFormat, objArgs);
 
-            return Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.GetValue(GetCollectionTotalSumReportObj)), InstanceHolder0247.Format(strJsonResult));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetValue(GetCollectionTotalSumReportObj)), InstanceHolder0247.Format(strJsonResult));
         }
 
         #endregion
@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface
         {
             DataTable dtResult = InstanceHolder034.Create();
             string strWhere = string.Empty;
-            if ((Sentinel0052.IsNullOrEmpty(BillID) ? IntConstants.Get(326068) : ((Sentinel0052.IsNullOrEmpty(BillTypeID) ? 1 : 0) == IntConstants.Get(326064) ? 1 : 0)) != 0)
+            if ((string.IsNullOrEmpty(BillID) ? IntConstants.Get(326068) : ((string.IsNullOrEmpty(BillTypeID) ? 1 : 0) == IntConstants.Get(326064) ? 1 : 0)) != 0)
             {
                 string[] strArrayParam = StringArrayFactory.Create(IntConstants.Get(326072));
                 strArrayParam[IntConstants.Get(326076)] = strWhere;
@@ -112,16 +112,16 @@ namespace DBUtility.PhoneInterface
                 strArrayParam[IntConstants.Get(326088)] = StringResources.GetString(8320076);
                 strArrayParam[IntConstants.Get(326092)] = BillTypeID;
                 strArrayParam[IntConstants.Get(326096)] = StringResources.GetString(18361);
-                strWhere = SelfHolder034.Build(strArrayParam);
+                strWhere = string.Concat(strArrayParam);
             }
             else
             {
                 return dtResult;
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(FileID) ? 1 : 0) == IntConstants.Get(326100))
+            if ((string.IsNullOrEmpty(FileID) ? 1 : 0) == IntConstants.Get(326100))
             {
-                strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(8372462), FileID, StringResources.GetString(18361));
+                strWhere = strWhere + StringResources.GetString(8372462) + FileID + StringResources.GetString(18361);
             }
             else
             {
@@ -129,7 +129,7 @@ namespace DBUtility.PhoneInterface
             }
 
             string strSql = SingletonHolder80.Concat(StringResources.GetString(8372485), strWhere);
-            dtResult = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(326104));
+            dtResult = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql).Tables[IntConstants.Get(326104)];
             return dtResult;
         }
     }

@@ -20,15 +20,15 @@ namespace DBUtility.PhoneInterface
 		public override DataTable GetEmpSaleCollectionReport(JsonClass.EmpSaleCollectionReportModel escrm, ref string SumSaleTotal, ref string SumCollectionTotal, ref string SumARTotal)
 		{
 			DataTable dataTable = InstanceHolder034.Create();
-			IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.Get(326184));
-			parameters[IntConstants.Get(326188)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4787845), SingletonHolder1203.GetValue(escrm));
+			IDataParameter[] parameters = new IDataParameter[IntConstants.Get(326184)];
+			parameters[IntConstants.Get(326188)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4787845), escrm.EmpID);
 			parameters[IntConstants.Get(326192)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492261), SingletonHolder1024.GetValue(escrm));
 			parameters[IntConstants.Get(326196)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492282), InstanceHolder122.GetValue(escrm));
-			parameters[IntConstants.Get(326200)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4787862), SingletonHolder1013.GetValue(escrm));
-			parameters[IntConstants.Get(326204)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4787881), SharedHolder1112.GetValue(escrm));
-			parameters[IntConstants.Get(326208)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4787919), RemarkReader.Read(escrm));
+			parameters[IntConstants.Get(326200)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4787862), escrm.ETypeID);
+			parameters[IntConstants.Get(326204)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4787881), escrm.PageSize);
+			parameters[IntConstants.Get(326208)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4787919), escrm.Remark);
 			string flagValue;
-			if (!StringEqualityChecker.Matches(InstanceHolder0215.GetValue(escrm), StringResources.GetString(22585)))
+			if (!(escrm.IsBalance == StringResources.GetString(22585)))
 			{
 				flagValue = "";
 			}
@@ -37,26 +37,26 @@ namespace DBUtility.PhoneInterface
 				flagValue = StringResources.GetString(4739180);
 			}
 			parameters[IntConstants.Get(326212)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4787940), flagValue);
-			dataTable = WalnutToken.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder1418.GetValue(escrm)), StringResources.GetString(4787959), parameters, dataTable);
+			dataTable = WalnutToken.Execute(VesperMarker.Serialize(new DbHelperFactory(), escrm.DbName), StringResources.GetString(4787959), parameters, dataTable);
 			decimal arTotal = default(decimal);
 			DecimalResetter.Reset(ref arTotal);
 			decimal collectionTotal = default(decimal);
 			DecimalResetter.Reset(ref collectionTotal);
 			decimal saleTotal = default(decimal);
 			DecimalResetter.Reset(ref saleTotal);
-			if (QuiverToken.GetCount(SingletonHolder130.Count2(dataTable)) > IntConstants.Get(326216))
+			if (dataTable.Rows.Count > IntConstants.Get(326216))
 			{
-				if (InstanceHolder1199.Check(SlotHolder026.GetColumns(dataTable), StringResources.GetString(8380049)))
+				if (dataTable.Columns.Contains(StringResources.GetString(8380049)))
 				{
 					return DataTableHolder.Table;
 				}
-				for (int i = IntConstants.Get(326220); i < QuiverToken.GetCount(SingletonHolder130.Count2(dataTable)); i += IntConstants.Get(326224))
+				for (int i = IntConstants.Get(326220); i < dataTable.Rows.Count; i += IntConstants.Get(326224))
 				{
-					arTotal = DecimalAdder.Add(arTotal, InstanceHolder510.Parse(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable), i), StringResources.GetString(4788093)))));
+					arTotal = DecimalAdder.Add(arTotal, InstanceHolder510.Parse(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, i), StringResources.GetString(4788093)))));
 					collectionTotal = DecimalAdder.Add(collectionTotal, DecimalAdder.Add(
-						InstanceHolder510.Parse(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable), i), StringResources.GetString(4788055)))),
-						InstanceHolder510.Parse(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable), i), StringResources.GetString(4788074))))));
-					saleTotal = DecimalAdder.Add(saleTotal, InstanceHolder510.Parse(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable), i), StringResources.GetString(8380058)))));
+						InstanceHolder510.Parse(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, i), StringResources.GetString(4788055)))),
+						InstanceHolder510.Parse(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, i), StringResources.GetString(4788074))))));
+					saleTotal = DecimalAdder.Add(saleTotal, InstanceHolder510.Parse(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, i), StringResources.GetString(8380058)))));
 				}
 			}
 			SumARTotal = EmptyHolder006.ToText(ref arTotal);
@@ -67,59 +67,59 @@ namespace DBUtility.PhoneInterface
 
 		public override DataTable GetPTypeStockQty(JsonClass.GetPTypeStockQtyObject back)
 		{
-			InstanceHolder74.Apply(back, SingletonHolder0835.Format(StringResources.GetString(18361), InstanceHolder1375.Read(SingletonHolder1422.GetValue(back), StringResources.GetString(18350), StringResources.GetString(64599)), StringResources.GetString(18361)));
+			back.lib = StringResources.GetString(18361) + back.lib.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(18361);
 			string empty = "";
 			string arg = string.Empty;
 			string value = string.Empty;
-			if ((Sentinel0052.IsNullOrEmpty(SingletonHolder1422.GetValue(back)) ? 1 : 0) == IntConstants.Get(326724))
+			if ((string.IsNullOrEmpty(back.lib) ? 1 : 0) == IntConstants.Get(326724))
 			{
 				string[] value2 = StringArrayFactory.CreateArray(IntConstants.Get(326728));
 				value2[IntConstants.Get(326732)] = value;
 				value2[IntConstants.Get(326736)] = StringResources.GetString(7698574);
-				value2[IntConstants.Get(326740)] = SingletonHolder1422.GetValue(back);
+				value2[IntConstants.Get(326740)] = back.lib;
 				value2[IntConstants.Get(326744)] = StringResources.GetString(7698619);
-				value2[IntConstants.Get(326748)] = SingletonHolder1422.GetValue(back);
+				value2[IntConstants.Get(326748)] = back.lib;
 				value2[IntConstants.Get(326752)] = StringResources.GetString(7698700);
-				value = SelfHolder034.Build(value2);
+				value = string.Concat(value2);
 			}
 			arg = StringResources.GetString(8257920);
-			if ((Sentinel0052.IsNullOrEmpty(ExposedHolder097.GetValue(back)) ? 1 : 0) == IntConstants.Get(326756))
+			if ((string.IsNullOrEmpty(back.PTypeID) ? 1 : 0) == IntConstants.Get(326756))
 			{
 				arg = StringResources.GetString(8258264);
-				value = SingletonHolder0655.Replace(value, StringResources.GetString(7699589), EscapeSqlLiteral(ExposedHolder097.GetValue(back)), StringResources.GetString(28787));
+				value = value + StringResources.GetString(7699589) + EscapeSqlLiteral(back.PTypeID) + StringResources.GetString(28787);
 			}
-			value = SingletonHolder0746.Join(value, SingletonHolder1043.Bind(this, StringResources.GetString(7701025), InstanceHolder0163.GetValue(back)));
+			value = value + this.GetMoreLikes(StringResources.GetString(7701025), back.KTypeID);
 			empty = SlotHolder079.Hash(StringResources.GetString(8383367), arg, value);
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder068.GetValue(back)), empty)), IntConstants.Get(326760));
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder068.GetValue(back)), empty).Tables[IntConstants.Get(326760)];
 		}
 
 		public override DataTable GetBTypeBrandArApTotalDetail(JsonClass.BTypeBrandYSArApTotalDetail m, ref string beforeTotal, ref int count, int pageSize, int pageIndex)
 		{
-			DataSet dataSet = SlotHolder098.Create();
+			DataSet dataSet = new DataSet();
 			string empty = string.Empty;
 			string value = string.Empty;
-			if ((Sentinel0052.IsNullOrEmpty(SingletonHolder0073.GetValue(m)) ? 1 : 0) == IntConstants.Get(327544))
+			if ((string.IsNullOrEmpty(m.SupplierName) ? 1 : 0) == IntConstants.Get(327544))
 			{
-				value = SingletonHolder0835.Format(StringResources.GetString(8394769), EscapeSqlLiteral(SingletonHolder0073.GetValue(m)), StringResources.GetString(160663));
+				value = StringResources.GetString(8394769) + EscapeSqlLiteral(m.SupplierName) + StringResources.GetString(160663);
 			}
 			string cmdText = StringResources.GetString(8394828);
 			object[] array = ObjectArrayFactory.CreateArray(IntConstants.Get(327548));
-			array[IntConstants.Get(327552)] = EscapeSqlLiteral(SprocketToken.GetValue(m));
-			array[IntConstants.Get(327556)] = EscapeSqlLiteral(SingletonHolder0616.GetValue(m));
-			array[IntConstants.Get(327560)] = EscapeSqlLiteral(MeadowToken.GetValue(m));
-			array[IntConstants.Get(327564)] = Sentinel93.Invoke(this, StringResources.GetString(24335), StringResources.GetString(8398400));
+			array[IntConstants.Get(327552)] = EscapeSqlLiteral(m.BeginDate);
+			array[IntConstants.Get(327556)] = EscapeSqlLiteral(m.EndDate);
+			array[IntConstants.Get(327560)] = EscapeSqlLiteral(m.BillType);
+			array[IntConstants.Get(327564)] = this.GetBillType(StringResources.GetString(24335), StringResources.GetString(8398400));
 			array[IntConstants.Get(327568)] = value;
 			empty = SelfHolder020.Format(cmdText, array);
-			dataSet = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), Sentinel0222.GetValue(m)), InstanceHolder0247.Format(empty));
-			if (QuiverToken.GetCount(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(dataSet), IntConstants.Get(327572)))) > IntConstants.Get(327576))
+			dataSet = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), m.DBName), InstanceHolder0247.Format(empty));
+			if (dataSet.Tables[IntConstants.Get(327572)].Rows.Count > IntConstants.Get(327576))
 			{
-				beforeTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(dataSet), IntConstants.Get(327580))), IntConstants.Get(327584)), StringResources.GetString(8398431)));
+				beforeTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataSet.Tables[IntConstants.Get(327580)].Rows, IntConstants.Get(327584)), StringResources.GetString(8398431)));
 			}
 			else
 			{
 				beforeTotal = StringResources.GetString(22585);
 			}
-			return InstanceHolder1158.Convert(Sentinel90.Transform(dataSet), IntConstants.Get(327588));
+			return dataSet.Tables[IntConstants.Get(327588)];
 		}
 	}
 }

@@ -13,87 +13,87 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetOrderReportOfBType(GetOrderReportOfBTypeObject back, ref int pageSize, ref int pageIndex, ref string SumOrderQty, ref string SumReachQty, ref string SumUnQty, ref string SumOrderTotal, ref string SumReachTotal, ref string SumUnTotal)
         {
             string str = StringResources.GetString(8470627);
-            if ((Sentinel0052.IsNullOrEmpty(BTypeOrderAccessor.Read(back)) ? IntConstants.Get(328216) : (Sentinel0052.IsNullOrEmpty(Sentinel0803.Read(back)) ? 1 : 0)) == IntConstants.Get(328212))
+            if ((string.IsNullOrEmpty(back.StartDate) ? IntConstants.Get(328216) : (string.IsNullOrEmpty(back.EndDate) ? 1 : 0)) == IntConstants.Get(328212))
             {
                 string[] strArray = StringArrayFactory.Create(IntConstants.Get(328220));
                 strArray[IntConstants.Get(328224)] = str;
                 strArray[IntConstants.Get(328228)] = StringResources.GetString(8470670);
-                strArray[IntConstants.Get(328232)] = EscapeSql(BTypeOrderAccessor.Read(back));
+                strArray[IntConstants.Get(328232)] = EscapeSql(back.StartDate);
                 strArray[IntConstants.Get(328236)] = StringResources.GetString(160466);
-                strArray[IntConstants.Get(328240)] = EscapeSql(Sentinel0803.Read(back));
+                strArray[IntConstants.Get(328240)] = EscapeSql(back.EndDate);
                 strArray[IntConstants.Get(328244)] = StringResources.GetString(28787);
-                str = SelfHolder034.Build(strArray);
+                str = string.Concat(strArray);
             }
-            if (StringEqualityChecker.Matches(SharedHolder070.Read(back), StringResources.GetString(22585)))
+            if (back.ISNEEDCLIENTCODE == StringResources.GetString(22585))
             {
-                str = SingletonHolder0746.Join(str, StringResources.GetString(8470719));
+                str = str + StringResources.GetString(8470719);
             }
-            str = SingletonHolder0746.Join(str, SingletonHolder1043.Bind(this, StringResources.GetString(4884962), SelfInstanceHolder144.Read(back)));
+            str = str + this.GetMoreLikes(StringResources.GetString(4884962), back.Category);
             string strSql = StringResources.GetString(35630);
             string str3 = StringResources.GetString(35630);
             string str4 = StringResources.GetString(35630);
             string str5 = StringResources.GetString(35630);
-            strSql = InstanceHolder0903.Resolve(this, StaticHolder57.Read(back), StringResources.GetString(4292325), StringResources.GetString(8470770), InstanceHolder094.Read(back));
-            str3 = InstanceHolder0903.Resolve(this, StaticHolder57.Read(back), StringResources.GetString(4292183), StringResources.GetString(4885016), InstanceHolder094.Read(back));
-            str4 = InstanceHolder0903.Resolve(this, StaticHolder57.Read(back), StringResources.GetString(4292149), StringResources.GetString(4651889), InstanceHolder094.Read(back));
-            str5 = InstanceHolder0903.Resolve(this, StaticHolder57.Read(back), StringResources.GetString(4292255), StringResources.GetString(4885039), InstanceHolder094.Read(back));
-            string str8 = SingletonHolder0655.Replace(strSql, str3, str4, str5);
+            strSql = this.GetLimitTable(StaticHolder57.Read(back), StringResources.GetString(4292325), StringResources.GetString(8470770), InstanceHolder094.Read(back));
+            str3 = this.GetLimitTable(StaticHolder57.Read(back), StringResources.GetString(4292183), StringResources.GetString(4885016), InstanceHolder094.Read(back));
+            str4 = this.GetLimitTable(StaticHolder57.Read(back), StringResources.GetString(4292149), StringResources.GetString(4651889), InstanceHolder094.Read(back));
+            str5 = this.GetLimitTable(StaticHolder57.Read(back), StringResources.GetString(4292255), StringResources.GetString(4885039), InstanceHolder094.Read(back));
+            string str8 = strSql + str3 + str4 + str5;
             string fieldSortType = StringResources.GetString(8470793);
-            if (StringEqualityChecker.Matches(SingletonHolder017.Read(back), StringResources.GetString(31161)))
+            if (back.SortField == StringResources.GetString(31161))
             {
-                if (StringEqualityChecker.Matches(Sentinel1272.Read(back), StringResources.GetString(22585)))
+                if (back.SortType == StringResources.GetString(22585))
                 {
                     fieldSortType = StringResources.GetString(4885132);
                 }
-                if (StringEqualityChecker.Matches(Sentinel1272.Read(back), StringResources.GetString(22588)))
+                if (back.SortType == StringResources.GetString(22588))
                 {
                     fieldSortType = StringResources.GetString(4885183);
                 }
             }
-            if (StringEqualityChecker.Matches(SingletonHolder017.Read(back), StringResources.GetString(4738987)))
+            if (back.SortField == StringResources.GetString(4738987))
             {
-                if (StringEqualityChecker.Matches(Sentinel1272.Read(back), StringResources.GetString(22585)))
+                if (back.SortType == StringResources.GetString(22585))
                 {
                     fieldSortType = StringResources.GetString(4885232);
                 }
-                if (StringEqualityChecker.Matches(Sentinel1272.Read(back), StringResources.GetString(22588)))
+                if (back.SortType == StringResources.GetString(22588))
                 {
                     fieldSortType = StringResources.GetString(4885287);
                 }
             }
             string format = StringResources.GetString(8470834);
             object[] objArray = ObjectArrayFactory.Create(IntConstants.Get(328248));
-            objArray[IntConstants.Get(328252)] = Sentinel92.Read(back);
-            objArray[IntConstants.Get(328256)] = InstanceHolder1387.Read(back);
-            objArray[IntConstants.Get(328260)] = InstanceHolder0736.Read(back);
+            objArray[IntConstants.Get(328252)] = back.CustomerCode;
+            objArray[IntConstants.Get(328256)] = back.StartDate;
+            objArray[IntConstants.Get(328260)] = back.Category;
             objArray[IntConstants.Get(328264)] = str8;
             objArray[IntConstants.Get(328268)] = str;
             string nameValueOFSearch = SelfHolder020.Format(format, objArray);
             string strSumSql = SelfHolder020.Format(StringResources.GetString(8471932), ObjectArrayFactory.Create(IntConstants.Get(328272)));
             string strListSql = SelfHolder020.Format(StringResources.GetString(8473790), ObjectArrayFactory.Create(IntConstants.Get(328276)));
-            strSumSql = SingletonHolder0835.Format(strSumSql, nameValueOFSearch, StringResources.GetString(4890142));
+            strSumSql = strSumSql + nameValueOFSearch + StringResources.GetString(4890142);
             SumOrderQty = StringResources.GetString(22585);
             SumReachQty = StringResources.GetString(22585);
             SumUnQty = StringResources.GetString(22585);
             SumOrderTotal = StringResources.GetString(22585);
             SumReachTotal = StringResources.GetString(22585);
             SumUnTotal = StringResources.GetString(22585);
-            DataTable table = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Read(back)), InstanceHolder0247.Format(strSumSql), InstanceHolder034.Create());
-            if (QuiverToken.CountRows(SingletonHolder130.Count2(table)) > IntConstants.Get(328280))
+            DataTable table = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(back)), InstanceHolder0247.Format(strSumSql), InstanceHolder034.Create());
+            if (table.Rows.Count > IntConstants.Get(328280))
             {
-                SumOrderQty = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(table), IntConstants.Get(328284)), StringResources.GetString(4890157)));
-                SumReachQty = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(table), IntConstants.Get(328288)), StringResources.GetString(4890180)));
-                SumUnQty = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(table), IntConstants.Get(328292)), StringResources.GetString(4890203)));
-                SumOrderTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(table), IntConstants.Get(328296)), StringResources.GetString(4890220)));
-                SumReachTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(table), IntConstants.Get(328300)), StringResources.GetString(4890247)));
-                SumUnTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(table), IntConstants.Get(328304)), StringResources.GetString(4890274)));
+                SumOrderQty = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, IntConstants.Get(328284)), StringResources.GetString(4890157)));
+                SumReachQty = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, IntConstants.Get(328288)), StringResources.GetString(4890180)));
+                SumUnQty = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, IntConstants.Get(328292)), StringResources.GetString(4890203)));
+                SumOrderTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, IntConstants.Get(328296)), StringResources.GetString(4890220)));
+                SumReachTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, IntConstants.Get(328300)), StringResources.GetString(4890247)));
+                SumUnTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, IntConstants.Get(328304)), StringResources.GetString(4890274)));
             }
-            strListSql = SingletonHolder0655.Replace(strListSql, nameValueOFSearch, StringResources.GetString(4890295), fieldSortType);
-            System.Collections.Generic.Dictionary<string, object> CMDTypeAndConditionDict = SingletonHolder1217.Create();
+            strListSql = strListSql + nameValueOFSearch + StringResources.GetString(4890295) + fieldSortType;
+            System.Collections.Generic.Dictionary<string, object> CMDTypeAndConditionDict = new Dictionary<string, object>();
             SharedHolder53.Write(CMDTypeAndConditionDict, StringResources.GetString(28677), IntConstants.Get(328308) != 0);
             SharedHolder53.Write(CMDTypeAndConditionDict, StringResources.GetString(28702), pageIndex);
             SharedHolder53.Write(CMDTypeAndConditionDict, StringResources.GetString(28723), pageSize);
-            return Brook.Query(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Read(back)), InstanceHolder0247.Format(strListSql), InstanceHolder034.Create(), CMDTypeAndConditionDict);
+            return Brook.Query(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(back)), InstanceHolder0247.Format(strListSql), InstanceHolder034.Create(), CMDTypeAndConditionDict);
         }
     }
 }

@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
             {
                 balanceTimeSql += StringResources.GetString(8470719);
             }
-            balanceTimeSql += SingletonHolder1043.Bind(this, StringResources.GetString(4884962), back.ItemNumType);
+            balanceTimeSql += this.GetMoreLikes(StringResources.GetString(4884962), back.ItemNumType);
 
             string cSql = this.EmployeeDirectDistributionAAndBB(back.EmpID, StringResources.GetString(4292325), StringResources.GetString(8470770), back.DateType);
             string dSql = this.EmployeeDirectDistributionAAndBB(back.EmpID, StringResources.GetString(4292183), StringResources.GetString(4885016), back.DateType);

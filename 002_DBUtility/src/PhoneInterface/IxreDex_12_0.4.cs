@@ -16,16 +16,16 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override DataTable GetBillReportOfBillHead(GetBillReportOfBillHeadObject m)
         {
-            string headKey = Holders.InstanceHolder0874.Resolve(Holders.ExposedHolder005.Get(m), Holders.StaticHolder57.Get(m));
+            string headKey = Billtype.GetBillTypeName(Holders.StaticHolder57.Get(m), m.BillType);
             DataTable resultDt = new DataTable();
 
             // 返回DataSet存储解析数据
             DataTable[] dts = new DataTable[Holders.IntConstants.Get(318924)];
             string ProcString = "";
-            string processKey = Holders.SingletonHolder108.Invoke(this, Holders.StaticHolder57.Get(m), Holders.StringResources.GetString(4292924), Holders.ExposedHolder005.Get(m));
-            object queryParams = Holders.SingletonHolder1363.Create(Holders.InstanceHolder094.Get(m), Holders.ExposedHolder005.Get(m), Holders.Sentinel1012.Get(m), Holders.SharedHolder76.Get(m), processKey);
+            string processKey = this.GetFilter_BillReport_OperDateToVoucherDate(Holders.StaticHolder57.Get(m), Holders.StringResources.GetString(4292924), m.BillType);
+            object queryParams = Holders.SingletonHolder1363.Create(Holders.InstanceHolder094.Get(m), m.BillType, m.BillHeadID, m.Payment, processKey);
             string columnValue;
-            using (DbContext dc = Holders.InstanceHolder076.Open(Holders.StaticHolder72.Get(), Holders.StaticHolder57.Get(m)))
+            using (DbContext dc = DbConnectionProvider.Default.Create(Holders.StaticHolder57.Get(m)))
             {
                 ProcString = Holders.SelfHolder020.Format(Holders.StringResources.GetString(7987478), new object[Holders.IntConstants.Get(318928)]);
                 try
@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
 
             // Computed after the connection block has closed, so this lookup does not run inside
             // the open DbContext.
-            columnValue = Holders.SingletonHolder69.Invoke(this, Holders.StaticHolder57.Get(m), headKey, Holders.Sentinel1012.Get(m));
+            columnValue = this.IsDispatchUserBill(Holders.StaticHolder57.Get(m), headKey, m.BillHeadID);
 
             // The column is added only when it is missing, because adding an existing column name
             // to a DataTable throws.
@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
                 }
             }
 
-            if ((Holders.Sentinel120.Evaluate(Holders.StringResources.GetString(7988196), Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(18350), Holders.ExposedHolder005.Get(m), Holders.StringResources.GetString(18350))) ? 1 : 0) == Holders.IntConstants.Get(318956))
+            if ((Holders.StringResources.GetString(7988196).Contains(Holders.StringResources.GetString(18350) + m.BillType + Holders.StringResources.GetString(18350)) ? 1 : 0) == Holders.IntConstants.Get(318956))
             {
                 // Reads dts at a fixed index, but that result-set position is only known to exist
                 // when the query returned more than one table. When resultDt has no rows this
@@ -106,15 +106,15 @@ namespace DBUtility.PhoneInterface
             string DestID = Holders.StringResources.GetString(24340);
             // The destination id depends on the bill type; any type not matched here falls back to
             // the last default.
-            if (Holders.StringEqualityChecker.Matches(billType, Holders.StringResources.GetString(24345)))
+            if (billType == Holders.StringResources.GetString(24345))
             {
                 DestID = Holders.StringResources.GetString(24340);
             }
-            else if (Holders.StringEqualityChecker.Matches(billType, Holders.StringResources.GetString(24467)))
+            else if (billType == Holders.StringResources.GetString(24467))
             {
                 DestID = Holders.StringResources.GetString(24462);
             }
-            else if (Holders.StringEqualityChecker.Matches(billType, Holders.StringResources.GetString(24491)))
+            else if (billType == Holders.StringResources.GetString(24491))
             {
                 DestID = Holders.StringResources.GetString(24484);
             }
@@ -123,15 +123,15 @@ namespace DBUtility.PhoneInterface
                 DestID = Holders.StringResources.GetString(24410);
             }
 
-            string s = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(4431554), EscapeSql(billType), Holders.StringResources.GetString(4431804));
-            DataTable dt = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), s)), Holders.IntConstants.Get(319216));
+            string s = Holders.StringResources.GetString(4431554) + EscapeSql(billType) + Holders.StringResources.GetString(4431804);
+            DataTable dt = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), s).Tables[Holders.IntConstants.Get(319216)];
             // Both parts below read a value from the first row, so they need at least one row to
             // exist.
             if (dt.Rows.Count > Holders.IntConstants.Get(319220))
             {
                 if ((string.IsNullOrEmpty(dt.Rows[Holders.IntConstants.Get(319224)][Holders.StringResources.GetString(1021670)].ToString()) ? 1 : 0) == Holders.IntConstants.Get(319228))
                 {
-                    if (Holders.Sentinel120.Check(Holders.Sentinel0493.Apply(dt.Rows[Holders.IntConstants.Get(319232)][Holders.StringResources.GetString(1021670)].ToString()), Holders.StringResources.GetString(8044526)))
+                    if (dt.Rows[Holders.IntConstants.Get(319232)][Holders.StringResources.GetString(1021670)].ToString().Trim().Contains(Holders.StringResources.GetString(8044526)))
                     {
                         string[] ParmsArry = new string[Holders.IntConstants.Get(319236)];
                         ParmsArry[Holders.IntConstants.Get(319240)] = warehouseCode;
@@ -143,7 +143,7 @@ namespace DBUtility.PhoneInterface
                         ParmsArry[Holders.IntConstants.Get(319264)] = Holders.StringResources.GetString(8044829);
                         // The first built fragment is fed back in as the prefix of the second, so
                         // the two conditions are chained in order into one string.
-                        warehouseCode = Holders.SelfHolder034.Build(ParmsArry);
+                        warehouseCode = string.Concat(ParmsArry);
 
                         string[] ParmsArry2 = new string[Holders.IntConstants.Get(319268)];
                         ParmsArry2[Holders.IntConstants.Get(319272)] = warehouseCode;
@@ -153,7 +153,7 @@ namespace DBUtility.PhoneInterface
                         ParmsArry2[Holders.IntConstants.Get(319288)] = Holders.StringResources.GetString(8044937);
                         ParmsArry2[Holders.IntConstants.Get(319292)] = DestID;
                         ParmsArry2[Holders.IntConstants.Get(319296)] = Holders.StringResources.GetString(8045203);
-                        warehouseCode = Holders.SelfHolder034.Build(ParmsArry2);
+                        warehouseCode = string.Concat(ParmsArry2);
                     }
                 }
             }
@@ -173,17 +173,17 @@ namespace DBUtility.PhoneInterface
             string filter = string.Empty;
             // Each fragment is appended only when its field is set, so an empty field leaves that
             // condition out of the query entirely.
-            if ((string.IsNullOrEmpty(Holders.SlotHolder117.Get(Model)) ? 1 : 0) == Holders.IntConstants.Get(319300))
+            if ((string.IsNullOrEmpty(Model.XSS) ? 1 : 0) == Holders.IntConstants.Get(319300))
             {
                 filter = filter + Holders.StringResources.GetString(5894788);
             }
 
-            if ((string.IsNullOrEmpty(Holders.SharedHolder003.Get(Model)) ? 1 : 0) == Holders.IntConstants.Get(319304))
+            if ((string.IsNullOrEmpty(Model.YWLX) ? 1 : 0) == Holders.IntConstants.Get(319304))
             {
                 filter = filter + Holders.StringResources.GetString(5894839);
             }
 
-            if ((string.IsNullOrEmpty(Holders.StaticHolder62.Get(Model)) ? 1 : 0) == Holders.IntConstants.Get(319308))
+            if ((string.IsNullOrEmpty(Model.KPLX) ? 1 : 0) == Holders.IntConstants.Get(319308))
             {
                 filter = filter + Holders.StringResources.GetString(4433253);
             }
@@ -196,7 +196,7 @@ namespace DBUtility.PhoneInterface
 
             // The table-name trio is switched as a set, so the head, detail and extra tables
             // always belong to the same bill kind.
-            if (Holders.StringEqualityChecker.Matches(Holders.StaticHolder62.Get(Model), Holders.StringResources.GetString(24413)))
+            if (Model.KPLX == Holders.StringResources.GetString(24413))
             {
                 BTableName = Holders.StringResources.GetString(39399);
                 STableName = Holders.StringResources.GetString(8045294);
@@ -208,9 +208,9 @@ namespace DBUtility.PhoneInterface
             StringBuilder sbSql = new StringBuilder();
             sbSql.AppendFormat(Holders.StringResources.GetString(8045462), filter, BTableName, STableName, ATableName);
 
-            using (DbContext dc = Holders.InstanceHolder076.Open(Holders.StaticHolder72.Get(), Holders.StaticHolder57.Get(Model)))
+            using (DbContext dc = DbConnectionProvider.Default.Create(Holders.StaticHolder57.Get(Model)))
             {
-                resultDt = Holders.SentinelHolder39.Query(dc, sbSql.ToString(), Holders.SingletonHolder0355.Create(Holders.StaticHolder62.Get(Model), Holders.SharedHolder003.Get(Model), Holders.SlotHolder117.Get(Model)), null, null, (CommandType)Holders.IntConstants.Get(319332));
+                resultDt = Holders.SentinelHolder39.Query(dc, sbSql.ToString(), Holders.SingletonHolder0355.Create(Model.KPLX, Model.YWLX, Model.XSS), null, null, (CommandType)Holders.IntConstants.Get(319332));
             }
 
             return resultDt;

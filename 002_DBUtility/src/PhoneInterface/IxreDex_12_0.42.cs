@@ -20,8 +20,8 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override Dictionary<string, object> GetBTypeBusinessReport(Model.JsonClass.GetBTypeBusinessReportObject model)
         {
-            Dictionary<string, object> datatable = Holders.SingletonHolder1217.Create();
-            DataSet ds = Holders.SlotHolder098.Create();
+            Dictionary<string, object> datatable = new Dictionary<string, object>();
+            DataSet ds = new DataSet();
             DataTable dt = Holders.InstanceHolder034.Create();
 
             string orderst = Holders.StringResources.GetString(22585);
@@ -39,32 +39,32 @@ namespace DBUtility.PhoneInterface
             @params[Holders.IntConstants.Get(329164)] = Holders.StringResources.GetString(8572778);
             @params[Holders.IntConstants.Get(329168)] = fileCode;
             @params[Holders.IntConstants.Get(329172)] = Holders.StringResources.GetString(6259536);
-            @params[Holders.IntConstants.Get(329176)] = EscapeSql(Holders.Sentinel0403.Select(model));
+            @params[Holders.IntConstants.Get(329176)] = EscapeSql(model.uid);
             @params[Holders.IntConstants.Get(329180)] = Holders.StringResources.GetString(6317751);
-            @params[Holders.IntConstants.Get(329184)] = EscapeSql(Holders.SingletonHolder1087.Select(model));
+            @params[Holders.IntConstants.Get(329184)] = EscapeSql(model.ulevel);
             @params[Holders.IntConstants.Get(329188)] = Holders.StringResources.GetString(6317786);
             @params[Holders.IntConstants.Get(329192)] = EscapeSql(Holders.InstanceHolder077.Select(model));
             @params[Holders.IntConstants.Get(329196)] = Holders.StringResources.GetString(8572998);
-            string strsql = Holders.SelfHolder034.Build(@params);
+            string strsql = string.Concat(@params);
             ds = Holders.Supplier.Select2(
-                Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.Select(model)),
+                Holders.VesperMarker.Serialize(new DbHelperFactory(), model.ugid),
                 strsql);
 
-            if (Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(ds), Holders.IntConstants.Get(329200)))) > Holders.IntConstants.Get(329204))
+            if (ds.Tables[Holders.IntConstants.Get(329200)].Rows.Count > Holders.IntConstants.Get(329204))
             {
                 orderst = Holders.InstanceHolder0247.Format(
                     Holders.Sentinel0053.Round(
                         Holders.InstanceHolder20.Scale(
-                            Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(ds), Holders.IntConstants.Get(329208))),
+                            ds.Tables[Holders.IntConstants.Get(329208)].Rows,
                             Holders.IntConstants.Get(329212)),
                         Holders.StringResources.GetString(4996010)));
             }
-            if (Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(ds), Holders.IntConstants.Get(329216)))) > Holders.IntConstants.Get(329220))
+            if (ds.Tables[Holders.IntConstants.Get(329216)].Rows.Count > Holders.IntConstants.Get(329220))
             {
                 receiveorderst = Holders.InstanceHolder0247.Format(
                     Holders.Sentinel0053.Round(
                         Holders.InstanceHolder20.Scale(
-                            Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(ds), Holders.IntConstants.Get(329224))),
+                            ds.Tables[Holders.IntConstants.Get(329224)].Rows,
                             Holders.IntConstants.Get(329228)),
                         Holders.StringResources.GetString(1469262)));
             }
@@ -76,22 +76,19 @@ namespace DBUtility.PhoneInterface
             string sqlFormat = Holders.StringResources.GetString(8573438);
             object[] args = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(329232));
             args[Holders.IntConstants.Get(329236)] = fileCode;
-            args[Holders.IntConstants.Get(329240)] = EscapeSql(Holders.Sentinel0403.Select(model));
-            args[Holders.IntConstants.Get(329244)] = EscapeSql(Holders.SingletonHolder1087.Select(model));
+            args[Holders.IntConstants.Get(329240)] = EscapeSql(model.uid);
+            args[Holders.IntConstants.Get(329244)] = EscapeSql(model.ulevel);
             args[Holders.IntConstants.Get(329248)] = EscapeSql(Holders.InstanceHolder077.Select(model));
             strsql = Holders.SelfHolder020.Format(sqlFormat, args);
-            dt = Holders.InstanceHolder1158.Convert(
-                Holders.Sentinel90.Transform(
-                    Holders.Supplier.Select2(
-                        Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.Select(model)),
-                        strsql)),
-                Holders.IntConstants.Get(329252));
+            dt = Holders.Supplier.Select2(
+                        Holders.VesperMarker.Serialize(new DbHelperFactory(), model.ugid),
+                        strsql).Tables[Holders.IntConstants.Get(329252)];
 
-            if (Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(dt)) > Holders.IntConstants.Get(329256))
+            if (dt.Rows.Count > Holders.IntConstants.Get(329256))
             {
                 issuedorderst = Holders.InstanceHolder0247.Format(
                     Holders.Sentinel0053.Round(
-                        Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dt), Holders.IntConstants.Get(329260)),
+                        Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(329260)),
                         Holders.StringResources.GetString(4997851)));
             }
             Holders.InstanceHolder0146.Set(datatable, Holders.StringResources.GetString(4996010), orderst);
@@ -104,26 +101,23 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override DataTable GetBTypeBusinessThirtyDayReport(Model.JsonClass.GetBTypeBusinessReportObject model)
         {
-            Dictionary<string, object> datatable = Holders.SingletonHolder1217.Create();
+            Dictionary<string, object> datatable = new Dictionary<string, object>();
             string fileCode = "";
             string ORDER4 = "";
             string whcz = "";
-            whcz = Holders.SingletonHolder0746.Join(whcz, Holders.SingletonHolder1043.Bind(this, Holders.StringResources.GetString(6321052), Holders.InstanceHolder077.Select(model)));
+            whcz = whcz + this.GetMoreLikes(Holders.StringResources.GetString(6321052), Holders.InstanceHolder077.Select(model));
             fileCode = Holders.StringResources.GetString(8572547);
             ORDER4 = Holders.StringResources.GetString(8572233);
-            string sqlFormat = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(8577132), whcz, Holders.StringResources.GetString(8578582));
+            string sqlFormat = Holders.StringResources.GetString(8577132) + whcz + Holders.StringResources.GetString(8578582);
             object[] args = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(329264));
-            args[Holders.IntConstants.Get(329268)] = EscapeSql(Holders.Sentinel0403.Select(model));
-            args[Holders.IntConstants.Get(329272)] = EscapeSql(Holders.SingletonHolder1087.Select(model));
+            args[Holders.IntConstants.Get(329268)] = EscapeSql(model.uid);
+            args[Holders.IntConstants.Get(329272)] = EscapeSql(model.ulevel);
             args[Holders.IntConstants.Get(329276)] = ORDER4;
             args[Holders.IntConstants.Get(329280)] = fileCode;
             string strsql = Holders.SelfHolder020.Format(sqlFormat, args);
-            DataTable dt = Holders.InstanceHolder1158.Convert(
-                Holders.Sentinel90.Transform(
-                    Holders.Supplier.Select2(
-                        Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.Select(model)),
-                        strsql)),
-                Holders.IntConstants.Get(329284));
+            DataTable dt = Holders.Supplier.Select2(
+                        Holders.VesperMarker.Serialize(new DbHelperFactory(), model.ugid),
+                        strsql).Tables[Holders.IntConstants.Get(329284)];
             return dt;
         }
         #endregion

@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetSaleBillDispatchData(Model.JsonClass.GetSaleBillDispatchData model)
         {
-            string whereWx = BaseSaleOrder.WhereWxClient(this, model.UserLoginId, StringResources.GetString(5013892));
+            string whereWx = this.IsGetSysDataValues(model.UserLoginId, StringResources.GetString(5013892));
             //执行状态
             string whereExecuteState = "";
             string whereVchcode = "";

@@ -5,6 +5,7 @@ using System.Linq;
 using Model;
 using Model.JsonClass;
 using DBUtility;
+using System.Reflection;
 
 namespace DBUtility.PhoneInterface
 {
@@ -18,23 +19,23 @@ namespace DBUtility.PhoneInterface
 		public override DataTable GetSendMessageEtypeInfo(DispatchUserGetBillObject model)
 		{
 			string theSql = Holders.StringResources.GetString(39445);
-			if (Holders.StringEqualityChecker.Matches(Holders.SingletonHolder36.Get(model), Holders.StringResources.GetString(24413)))
+			if (model.SubSystem == Holders.StringResources.GetString(24413))
 			{
 				theSql = Holders.StringResources.GetString(39399);
 			}
 
 			DataTable myData = Holders.InstanceHolder034.Create();
-			if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.Cargo.Get(model)) ? 1 : 0) == Holders.IntConstants.Get(331640))
+			if ((string.IsNullOrEmpty(model.CompanyID) ? 1 : 0) == Holders.IntConstants.Get(331640))
 			{
 				string theRetailSql = Holders.StringResources.GetString(6481610);
 				object[] objs = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(331644));
-				objs[Holders.IntConstants.Get(331648)] = Holders.Cargo.Get(model);
-				objs[Holders.IntConstants.Get(331652)] = Holders.SingletonHolder36.Get(model);
-				objs[Holders.IntConstants.Get(331656)] = Holders.InstanceHolder1333.Get(model);
+				objs[Holders.IntConstants.Get(331648)] = model.CompanyID;
+				objs[Holders.IntConstants.Get(331652)] = model.SubSystem;
+				objs[Holders.IntConstants.Get(331656)] = model.BillID;
 				objs[Holders.IntConstants.Get(331660)] = Holders.InstanceHolder094.Get(model);
 				objs[Holders.IntConstants.Get(331664)] = theSql;
 				string sql = Holders.SelfHolder020.Format(theRetailSql, objs);
-				myData = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.Get(model)), sql)), Holders.IntConstants.Get(331668));
+				myData = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(model)), sql).Tables[Holders.IntConstants.Get(331668)];
 			}
 
 			return myData;
@@ -46,7 +47,7 @@ namespace DBUtility.PhoneInterface
 			DataTable myData = Holders.InstanceHolder034.Create();
 			string theSql = string.Empty;
 			string billType = BillTypeID;
-			if (Holders.StringEqualityChecker.Matches(billType, Holders.StringResources.GetString(24410)))
+			if (billType == Holders.StringResources.GetString(24410))
 			{
 				theSql = Holders.SelfHolder020.Format(Holders.StringResources.GetString(6484920), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(331672)));
 			}
@@ -55,12 +56,12 @@ namespace DBUtility.PhoneInterface
 				theSql = Holders.SelfHolder020.Format(Holders.StringResources.GetString(6485104), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(331676)));
 			}
 
-			DbContext db = Holders.InstanceHolder076.Create(Holders.StaticHolder72.Get(), DBName);
+			DbContext db = DbConnectionProvider.Default.Create(DBName);
 			try
 			{
 				DbContext db1 = db;
 				string sql = theSql;
-				KeyValueParameters<string, string> param = Holders.SingletonHolder0674.Create(BillID, BillTypeID);
+				KeyValueParameters<string, string> param = new KeyValueParameters<string, string>(BillID, BillTypeID);
 				Holders.NullableIntResetter.Reset(ref timeout);
 				myData = Holders.SentinelHolder39.Query(db1, sql, param, null, timeout, (CommandType)Holders.IntConstants.Get(331680));
 			}
@@ -78,23 +79,23 @@ namespace DBUtility.PhoneInterface
 		public override DataTable GetSendMessageDispatchInfo(DispatchUserGetBillObject model)
 		{
 			string theSql = Holders.StringResources.GetString(39445);
-			if (Holders.StringEqualityChecker.Matches(Holders.SingletonHolder36.Get(model), Holders.StringResources.GetString(24413)))
+			if (model.SubSystem == Holders.StringResources.GetString(24413))
 			{
 				theSql = Holders.StringResources.GetString(39399);
 			}
 
 			DataTable myData = Holders.InstanceHolder034.Create();
-			if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.Cargo.Get(model)) ? 1 : 0) == Holders.IntConstants.Get(331684))
+			if ((string.IsNullOrEmpty(model.CompanyID) ? 1 : 0) == Holders.IntConstants.Get(331684))
 			{
 				string theRetailSql = Holders.StringResources.GetString(6485278);
 				object[] objs = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(331688));
-				objs[Holders.IntConstants.Get(331692)] = Holders.Cargo.Get(model);
-				objs[Holders.IntConstants.Get(331696)] = Holders.SingletonHolder36.Get(model);
-				objs[Holders.IntConstants.Get(331700)] = Holders.InstanceHolder1333.Get(model);
+				objs[Holders.IntConstants.Get(331692)] = model.CompanyID;
+				objs[Holders.IntConstants.Get(331696)] = model.SubSystem;
+				objs[Holders.IntConstants.Get(331700)] = model.BillID;
 				objs[Holders.IntConstants.Get(331704)] = Holders.InstanceHolder094.Get(model);
 				objs[Holders.IntConstants.Get(331708)] = theSql;
 				string sql = Holders.SelfHolder020.Format(theRetailSql, objs);
-				myData = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.Get(model)), sql)), Holders.IntConstants.Get(331712));
+				myData = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(model)), sql).Tables[Holders.IntConstants.Get(331712)];
 			}
 
 			return myData;
@@ -102,10 +103,10 @@ namespace DBUtility.PhoneInterface
 
 		public override void SendMessageWltOpenBillAssign(SendMessageOpenBill model)
 		{
-			if (Holders.QuiverToken.Invoke(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.Get(model)), Holders.StringResources.GetString(5192963))), Holders.IntConstants.Get(331716)))) > Holders.IntConstants.Get(331720))
+			if (Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(model)), Holders.StringResources.GetString(5192963)).Tables[Holders.IntConstants.Get(331716)].Rows.Count > Holders.IntConstants.Get(331720))
 			{
 				string customToken = "";
-				if (Holders.StringEqualityChecker.Matches(Holders.SingletonHolder38.Get(model), Holders.StringResources.GetString(24413)))
+				if (model.SubSystem == Holders.StringResources.GetString(24413))
 				{
 					customToken = Holders.StringResources.GetString(39399);
 				}
@@ -114,35 +115,35 @@ namespace DBUtility.PhoneInterface
 					customToken = Holders.StringResources.GetString(39445);
 				}
 
-				if ((Holders.Sentinel0052.IsNullOrEmpty(customToken) ? 1 : 0) == Holders.IntConstants.Get(331724))
+				if ((string.IsNullOrEmpty(customToken) ? 1 : 0) == Holders.IntConstants.Get(331724))
 				{
-					string theSql1 = Holders.Cornet.Build(Holders.StringResources.GetString(6488344), Holders.InstanceHolder1465.Get(model), Holders.SingletonHolder38.Get(model), customToken);
-					DataTable myUser = Holders.InternalHolder098.Query(this, theSql1, Holders.StaticHolder57.Get(model));
-					string theSql2 = Holders.Cornet.Build(Holders.StringResources.GetString(6490306), Holders.InstanceHolder1465.Get(model), Holders.SingletonHolder38.Get(model), customToken);
-					DataTable mySaleUser = Holders.InternalHolder098.Query(this, theSql2, Holders.StaticHolder57.Get(model));
-					SendMessageXG xgPush = Holders.Sentinel024.Create();
-					SendMessageXG.SendMessageDispatchModel xgModel = Holders.InstanceHolder1433.Create();
-					Holders.SharedHolder097.Set(xgModel, Holders.IntConstants.Get(331728));
+					string theSql1 = Holders.Cornet.Build(Holders.StringResources.GetString(6488344), model.CompanyID, model.SubSystem, customToken);
+					DataTable myUser = DbHelperSQL.Query(PubConstant.GetConnectionString(Holders.StaticHolder57.Get(model)), theSql1).Tables[0];
+					string theSql2 = Holders.Cornet.Build(Holders.StringResources.GetString(6490306), model.CompanyID, model.SubSystem, customToken);
+					DataTable mySaleUser = DbHelperSQL.Query(PubConstant.GetConnectionString(Holders.StaticHolder57.Get(model)), theSql2).Tables[0];
+					SendMessageXG xgPush = new SendMessageXG();
+					SendMessageXG.SendMessageDispatchModel xgModel = new SendMessageXG.SendMessageDispatchModel();
+					xgModel.carBillOrOther = Holders.IntConstants.Get(331728);
 					Holders.InstanceHolder0922.Set(xgModel, Holders.IntConstants.Get(331732));
-					Holders.InstanceHolder1208.Set(xgModel, Holders.IntConstants.Get(331736));
-					Holders.SingletonHolder56.Set(xgModel, Holders.IntConstants.Get(331740));
-					Holders.SingletonHolder0875.Set(xgModel, Holders.InstanceHolder094.Get(model));
-					Holders.SingletonHolder0734.Set(xgModel, Holders.EchoMarker.Get(this, Holders.InstanceHolder094.Get(model), Holders.StaticHolder57.Get(model)));
-					Holders.InstanceHolder1248.Set(xgModel, Holders.StaticHolder57.Get(model));
-					Holders.Sentinel0612.Set(xgModel, Holders.Holder068.Get(model));
-					Holders.StaticHolder54.Set(xgModel, "");
-					Holders.InstanceHolder0785.Send(xgPush, myUser, xgModel);
-					xgModel = Holders.InstanceHolder1433.Create();
-					Holders.SharedHolder097.Set(xgModel, Holders.IntConstants.Get(331744));
+					xgModel.state = Holders.IntConstants.Get(331736);
+					xgModel.editUserOrDate = Holders.IntConstants.Get(331740);
+					xgModel.LoginId = Holders.InstanceHolder094.Get(model);
+					xgModel.LoginName = this.GetLoginName(Holders.InstanceHolder094.Get(model), Holders.StaticHolder57.Get(model));
+					xgModel.DBName = Holders.StaticHolder57.Get(model);
+					xgModel.EditionName = Holders.Holder068.Get(model);
+					xgModel.ZTCode = "";
+					xgPush.SendDispatchMessage(myUser, xgModel);
+					xgModel = new SendMessageXG.SendMessageDispatchModel();
+					xgModel.carBillOrOther = Holders.IntConstants.Get(331744);
 					Holders.InstanceHolder0922.Set(xgModel, Holders.IntConstants.Get(331748));
-					Holders.InstanceHolder1208.Set(xgModel, Holders.IntConstants.Get(331752));
-					Holders.SingletonHolder56.Set(xgModel, Holders.IntConstants.Get(331756));
-					Holders.SingletonHolder0875.Set(xgModel, Holders.InstanceHolder094.Get(model));
-					Holders.SingletonHolder0734.Set(xgModel, Holders.EchoMarker.Get(this, Holders.InstanceHolder094.Get(model), Holders.StaticHolder57.Get(model)));
-					Holders.InstanceHolder1248.Set(xgModel, Holders.StaticHolder57.Get(model));
-					Holders.Sentinel0612.Set(xgModel, Holders.Holder068.Get(model));
-					Holders.StaticHolder54.Set(xgModel, "");
-					Holders.InstanceHolder0785.Send(xgPush, mySaleUser, xgModel);
+					xgModel.state = Holders.IntConstants.Get(331752);
+					xgModel.editUserOrDate = Holders.IntConstants.Get(331756);
+					xgModel.LoginId = Holders.InstanceHolder094.Get(model);
+					xgModel.LoginName = this.GetLoginName(Holders.InstanceHolder094.Get(model), Holders.StaticHolder57.Get(model));
+					xgModel.DBName = Holders.StaticHolder57.Get(model);
+					xgModel.EditionName = Holders.Holder068.Get(model);
+					xgModel.ZTCode = "";
+					xgPush.SendDispatchMessage(mySaleUser, xgModel);
 				}
 			}
 		}
@@ -151,23 +152,23 @@ namespace DBUtility.PhoneInterface
 		{
 			string ClassrCode = Holders.StringResources.GetString(5119682);
 			string TpOrgID = Holders.StringResources.GetString(35630);
-			if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.InstanceHolder1462.Get(Model)) ? 1 : 0) == Holders.IntConstants.Get(331760))
+			if ((string.IsNullOrEmpty(Model.CompanyCode) ? 1 : 0) == Holders.IntConstants.Get(331760))
 			{
-				TpOrgID = Holders.SingletonHolder0655.Replace(TpOrgID, Holders.StringResources.GetString(5119691), EscapeSqlLiteral(Holders.InstanceHolder1462.Get(Model)), Holders.StringResources.GetString(5119722));
+				TpOrgID = TpOrgID + Holders.StringResources.GetString(5119691) + EscapeSqlLiteral(Model.CompanyCode) + Holders.StringResources.GetString(5119722);
 			}
 
-			if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.Sentinel011.Get(Model)) ? 1 : 0) == Holders.IntConstants.Get(331764))
+			if ((string.IsNullOrEmpty(Model.ClassCode) ? 1 : 0) == Holders.IntConstants.Get(331764))
 			{
-				ClassrCode = Holders.SingletonHolder0655.Replace(ClassrCode, Holders.StringResources.GetString(5093953), EscapeSqlLiteral(Holders.Sentinel011.Get(Model)), Holders.StringResources.GetString(18361));
+				ClassrCode = ClassrCode + Holders.StringResources.GetString(5093953) + EscapeSqlLiteral(Model.ClassCode) + Holders.StringResources.GetString(18361);
 			}
 
-			if (Holders.Sentinel0052.IsNullOrEmpty(Holders.SentinelHolder8.Get(Model)))
+			if (string.IsNullOrEmpty(Model.DateRange))
 			{
-				string StrWarehouse = Holders.YarrowMarker.Get(this, Holders.StaticHolder57.Get(Model), Holders.InstanceHolder094.Get(Model));
-				Holders.SingletonHolder129.Set(Model, StrWarehouse);
+				string StrWarehouse = this.GetDeptTypesGUID(Holders.StaticHolder57.Get(Model), Holders.InstanceHolder094.Get(Model));
+				Model.DateRange = StrWarehouse;
 			}
 
-			ClassrCode = Holders.SingletonHolder0655.Replace(ClassrCode, Holders.StringResources.GetString(5119755), EscapeSqlLiteral(Holders.SentinelHolder8.Get(Model)), Holders.StringResources.GetString(18361));
+			ClassrCode = ClassrCode + Holders.StringResources.GetString(5119755) + EscapeSqlLiteral(Model.DateRange) + Holders.StringResources.GetString(18361);
 			string sqlPart1 = Holders.StringResources.GetString(8699952);
 			string sqlPart2 = Holders.StringResources.GetString(8700176);
 			string sqlPart3 = Holders.StringResources.GetString(8692387);
@@ -175,19 +176,20 @@ namespace DBUtility.PhoneInterface
 			string sqlPart5 = Holders.StringResources.GetString(8692543);
 			string sqlPart6 = Holders.StringResources.GetString(8692632);
 			string sqlPart7 = Holders.StringResources.GetString(8700400);
-			string limitFilter = Holders.Sentinel144.Get(this, Holders.StaticHolder57.Get(Model));
-			if ((Holders.Sentinel0052.IsNullOrEmpty(limitFilter) ? 1 : 0) == Holders.IntConstants.Get(331768))
+			string limitFilter = this.GetDeptTypesGUIDList(Holders.StaticHolder57.Get(Model));
+			if ((string.IsNullOrEmpty(limitFilter) ? 1 : 0) == Holders.IntConstants.Get(331768))
 			{
-				ClassrCode = Holders.SingletonHolder0655.Replace(ClassrCode, Holders.StringResources.GetString(5093920), limitFilter, Holders.StringResources.GetString(23163));
+				ClassrCode = ClassrCode + Holders.StringResources.GetString(5093920) + limitFilter + Holders.StringResources.GetString(23163);
 			}
 
 			string InputGoodsType = "";
 			string InputGoodsAttr = "";
-			InputGoodsType = Holders.InstanceHolder0903.Resolve(this, Holders.StaticHolder57.Get(Model), Holders.StringResources.GetString(4292325), Holders.StringResources.GetString(8692951), Holders.InstanceHolder094.Get(Model));
+			InputGoodsType = this.GetLimitTable(Holders.StaticHolder57.Get(Model), Holders.StringResources.GetString(4292325), Holders.StringResources.GetString(8692951), Holders.InstanceHolder094.Get(Model));
 			InputGoodsAttr = InputGoodsType;
-			string theSql = Holders.StaticHolder67.Build(this, Holders.StringResources.GetString(816484), Holders.StaticHolder57.Get(Model), ClassrCode, TpOrgID, sqlPart1, sqlPart2, sqlPart3, sqlPart4, sqlPart5, sqlPart6, sqlPart7);
-			theSql = Holders.SingletonHolder0746.Join(theSql, Holders.SelfHolder020.Format(Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(8790021), InputGoodsAttr, Holders.StringResources.GetString(8795013)), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(331772))));
-			return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.Get(Model)), Holders.InstanceHolder0247.Format(theSql))), Holders.IntConstants.Get(331776));
+			string theSql = (string)(typeof(IxreDex_12_0).GetMethod("Bill", BindingFlags.Instance | BindingFlags.NonPublic) ?? throw new MissingMethodException("IxreDex_12_0", "Bill"))
+                .Invoke(this, new object[] { Holders.StringResources.GetString(816484), Holders.StaticHolder57.Get(Model), ClassrCode, TpOrgID, sqlPart1, sqlPart2, sqlPart3, sqlPart4, sqlPart5, sqlPart6, sqlPart7 });
+			theSql = theSql + Holders.SelfHolder020.Format(Holders.StringResources.GetString(8790021) + InputGoodsAttr + Holders.StringResources.GetString(8795013), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(331772)));
+			return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(Model)), Holders.InstanceHolder0247.Format(theSql)).Tables[Holders.IntConstants.Get(331776)];
 		}
 	}
 }

@@ -135,7 +135,7 @@ select * from Result where show = 1
                                         new SqlParameter("@userpass", Model.InPassword) ,
                                         new SqlParameter("@userid", Model.LoginId)
                             };
-                resDataTable = Hper.CreatedbContext().QuerySp(SQLStringBuilder.ToString(), par, 300);
+                resDataTable = new DbHelperSQL().QuerySp(SQLStringBuilder.ToString(), par, 300);
 
 
                 if (resDataTable.Rows.Count>=1)
@@ -182,7 +182,7 @@ select * from Result where show = 1
                 {
                     string SelfSupplyInvCode;
                     SQLStringBuilder.AppendFormat(StringResources.GetString(5366515), (Model.Invcode ?? string.Empty).Replace("'", "''"));
-                    resDataTable = Hper.CreatedbContext().UseDatabase(Model.eaz).QueryTable(SQLStringBuilder.ToString());
+                    resDataTable = new DbHelperSQL().UseDatabase(Model.eaz).QueryTable(SQLStringBuilder.ToString());
                     if (resDataTable.Rows.Count > 0)
                     {
                         SelfSupplyInvCode = resDataTable.Rows[0][StringResources.GetString(4472138)].ToString();
@@ -211,7 +211,7 @@ select * from Result where show = 1
                                               new SqlParameter("@InvProductPriceWhere",prepareID)
                                           };
 
-                resDataTable = Hper.CreatedbContext().UseDatabase(Model.eaz).QueryDataSet(sqlText, parameters).Tables[0];
+                resDataTable = new DbHelperSQL().UseDatabase(Model.eaz).QueryDataSet(sqlText, parameters).Tables[0];
 
                 ResCode =Pubilc.Flag.FlagSuccess;
                 ResMessage = "";

@@ -21,9 +21,9 @@ namespace DBUtility.PhoneInterface
             ref string ResMessage, ref string BeforeApArTotal, ref string SumApArTotal)
         {
             string sqlStr = "";
-            bool hasCondition = Sentinel0052.IsNullOrEmpty(Inventory.Read(Model))
+            bool hasCondition = string.IsNullOrEmpty(Inventory.Read(Model))
                 ? IntConstants.Get(332448) != 0
-                : (Sentinel0052.IsNullOrEmpty(InstanceHolder0786.Read(Model)) ? 1 : 0) == IntConstants.Get(332444);
+                : (string.IsNullOrEmpty(Model.BeginDataDate) ? 1 : 0) == IntConstants.Get(332444);
             if (hasCondition)
             {
                 string[] strTemp = StringArrayFactory.CreateArray(IntConstants.Get(332452));
@@ -31,43 +31,39 @@ namespace DBUtility.PhoneInterface
                 strTemp[IntConstants.Get(332460)] = StringResources.GetString(8847958);
                 strTemp[IntConstants.Get(332464)] = EscapeSqlLiteral(Inventory.Read(Model));
                 strTemp[IntConstants.Get(332468)] = StringResources.GetString(6535959);
-                strTemp[IntConstants.Get(332472)] = EscapeSqlLiteral(InstanceHolder0786.Read(Model));
+                strTemp[IntConstants.Get(332472)] = EscapeSqlLiteral(Model.BeginDataDate);
                 strTemp[IntConstants.Get(332476)] = StringResources.GetString(28787);
-                sqlStr = SelfHolder034.Build(strTemp);
+                sqlStr = string.Concat(strTemp);
             }
-            if ((Sentinel0052.IsNullOrEmpty(SingletonHolder13.Read(Model)) ? 1 : 0) == IntConstants.Get(332480))
+            if ((string.IsNullOrEmpty(Model.OpType) ? 1 : 0) == IntConstants.Get(332480))
             {
-                sqlStr = SingletonHolder0655.Replace(sqlStr, StringResources.GetString(8848047),
-                    EscapeSqlLiteral(SingletonHolder13.Read(Model)), StringResources.GetString(28787));
+                sqlStr = sqlStr + StringResources.GetString(8848047) + EscapeSqlLiteral(Model.OpType) + StringResources.GetString(28787);
             }
-            if ((Sentinel0052.IsNullOrEmpty(SingletonHolder1447.Read(Model)) ? 1 : 0) == IntConstants.Get(332484))
+            if ((string.IsNullOrEmpty(Model.BillType) ? 1 : 0) == IntConstants.Get(332484))
             {
-                sqlStr = SingletonHolder0655.Replace(sqlStr, StringResources.GetString(5374484),
-                    EscapeSqlLiteral(SingletonHolder1447.Read(Model)), StringResources.GetString(28787));
+                sqlStr = sqlStr + StringResources.GetString(5374484) + EscapeSqlLiteral(Model.BillType) + StringResources.GetString(28787);
             }
-            if (StringEqualityChecker.Matches(InstanceHolder0082.Read(Model), StringResources.GetString(22588)))
+            if (Model.RefundRange == StringResources.GetString(22588))
             {
-                sqlStr = SingletonHolder0746.Join(sqlStr, StringResources.GetString(6536103));
+                sqlStr = sqlStr + StringResources.GetString(6536103);
             }
-            else if (StringEqualityChecker.Matches(InstanceHolder0082.Read(Model), StringResources.GetString(114708)))
+            else if (Model.RefundRange == StringResources.GetString(114708))
             {
-                sqlStr = SingletonHolder0746.Join(sqlStr, StringResources.GetString(8848088));
+                sqlStr = sqlStr + StringResources.GetString(8848088);
             }
-            else if (StringEqualityChecker.Matches(InstanceHolder0082.Read(Model), StringResources.GetString(114722)))
+            else if (Model.RefundRange == StringResources.GetString(114722))
             {
-                sqlStr = SingletonHolder0746.Join(sqlStr, StringResources.GetString(8848358));
+                sqlStr = sqlStr + StringResources.GetString(8848358);
             }
             string str = SingletonHolder80.Concat(StringResources.GetString(8848572), sqlStr);
-            DataTable dt = InstanceHolder1158.Convert(
-                Sentinel90.Transform(Supplier.Select2(
-                    VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder0665.Read(Model)),
-                    InstanceHolder0247.Format(str))), IntConstants.Get(332488));
-            DataTable dtPaySummary = DataAccessor.Query(this, InstanceHolder0665.Read(Model),
-                SingletonHolder13.Read(Model), Inventory.Read(Model));
-            if (QuiverToken.CountRows(SingletonHolder130.Count2(dtPaySummary)) > IntConstants.Get(332492))
+            DataTable dt = Supplier.Select2(
+                    VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder0665.Read(Model)),
+                    InstanceHolder0247.Format(str)).Tables[IntConstants.Get(332488)];
+            DataTable dtPaySummary = this.GetBeforeData(InstanceHolder0665.Read(Model), Model.OpType, Inventory.Read(Model));
+            if (dtPaySummary.Rows.Count > IntConstants.Get(332492))
             {
                 BeforeApArTotal = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(
-                    InstanceHolder20.Scale(SingletonHolder130.Count2(dtPaySummary), IntConstants.Get(332496)),
+                    InstanceHolder20.Scale(dtPaySummary.Rows, IntConstants.Get(332496)),
                     IntConstants.Get(332500)));
             }
             else
@@ -75,16 +71,16 @@ namespace DBUtility.PhoneInterface
                 BeforeApArTotal = StringResources.GetString(22585);
             }
             string hospitalCode = InstanceHolder0665.Read(Model);
-            string filter = SingletonHolder13.Read(Model);
-            if (!Sentinel0052.IsNullOrEmpty(InstanceHolder0786.Read(Model)))
+            string filter = Model.OpType;
+            if (!string.IsNullOrEmpty(Model.BeginDataDate))
             {
-                DateTime endDate = SingletonHolder0624.Parse(InstanceHolder0786.Read(Model));
+                DateTime endDate = Convert.ToDateTime(Model.BeginDataDate);
                 endDate = EmptyHolder104.AddDays(ref endDate, IntConstants.GetDouble(332504));
-                dtPaySummary = DataAccessor.Query(this, hospitalCode, filter, InstanceHolder12.ToText(ref endDate));
-                if (QuiverToken.CountRows(SingletonHolder130.Count2(dtPaySummary)) > IntConstants.Get(332512))
+                dtPaySummary = this.GetBeforeData(hospitalCode, filter, InstanceHolder12.ToText(ref endDate));
+                if (dtPaySummary.Rows.Count > IntConstants.Get(332512))
                 {
                     SumApArTotal = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(
-                        InstanceHolder20.Scale(SingletonHolder130.Count2(dtPaySummary), IntConstants.Get(332516)),
+                        InstanceHolder20.Scale(dtPaySummary.Rows, IntConstants.Get(332516)),
                         IntConstants.Get(332520)));
                 }
                 else
@@ -98,21 +94,19 @@ namespace DBUtility.PhoneInterface
         public override Dictionary<string, object> KHTGetAPARCheckBillHeadOfPTypeBill(
             KHTGetAPARCheckBillHeadOfPTypeBill Model, ref string ResCode, ref string ResMessage)
         {
-            Dictionary<string, object> dicAPARCheck = SingletonHolder1217.Create();
+            Dictionary<string, object> dicAPARCheck = new Dictionary<string, object>();
 
-            string sqlStr = SlotHolder079.Hash(StringResources.GetString(8852660), SingletonHolder1383.Read(Model),
-                SingletonHolder1346.Read(Model));
-            DataTable dtCheck = InstanceHolder1158.Convert(
-                Sentinel90.Transform(Supplier.Select2(
-                    VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder0665.Read(Model)),
-                    sqlStr)), IntConstants.Get(332524));
+            string sqlStr = SlotHolder079.Hash(StringResources.GetString(8852660), Model.CustomerNo,
+                Model.UserID);
+            DataTable dtCheck = Supplier.Select2(
+                    VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder0665.Read(Model)),
+                    sqlStr).Tables[IntConstants.Get(332524)];
 
-            sqlStr = SlotHolder079.Hash(StringResources.GetString(8855826), SingletonHolder1383.Read(Model),
-                InstanceHolder0874.Combine(SingletonHolder1346.Read(Model), InstanceHolder0665.Read(Model)));
-            DataTable dtDetail = InstanceHolder1158.Convert(
-                Sentinel90.Transform(Supplier.Select2(
-                    VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder0665.Read(Model)),
-                    sqlStr)), IntConstants.Get(332528));
+            sqlStr = SlotHolder079.Hash(StringResources.GetString(8855826), Model.CustomerNo,
+                Billtype.GetBillTypeName(InstanceHolder0665.Read(Model), Model.UserID));
+            DataTable dtDetail = Supplier.Select2(
+                    VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder0665.Read(Model)),
+                    sqlStr).Tables[IntConstants.Get(332528)];
 
             int[] columnIds =
             {
@@ -124,7 +118,7 @@ namespace DBUtility.PhoneInterface
                 string column = StringResources.GetString(columnIds[index]);
                 InstanceHolder0146.Add(dicAPARCheck, column,
                     InstanceHolder0247.Format(Sentinel0053.Round(
-                        InstanceHolder20.Scale(SingletonHolder130.Count2(dtCheck), IntConstants.Get(332532 + index * 4)),
+                        InstanceHolder20.Scale(dtCheck.Rows, IntConstants.Get(332532 + index * 4)),
                         column)));
             }
             InstanceHolder0146.Add(dicAPARCheck, StringResources.GetString(5381969), dtDetail);

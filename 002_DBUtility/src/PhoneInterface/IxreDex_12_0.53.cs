@@ -12,13 +12,9 @@ namespace DBUtility.PhoneInterface
                 string iDCondition = WebDependentAssemblyAccess.getTableIDCondition_KHT(this, Model.FUCompanyID);
                 String sp = string.Format(Holders.StringResources.GetString(8856756)
                                                     , EscapeSqlValue(Model.UName), iDCondition);
-                System.Data.DataTable dt = Holders.InstanceHolder1158.Convert
-                                (
-                                    Holders.Sentinel90.Transform(Holders.Supplier.Select2(
-                                        Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Model.FUCompanyID)
-                                        , sp))
-                                    , Holders.IntConstants.Get(332588)
-                                );
+                System.Data.DataTable dt = Holders.Supplier.Select2(
+                                        Holders.VesperMarker.Serialize(new DbHelperFactory(), Model.FUCompanyID)
+                                        , sp).Tables[Holders.IntConstants.Get(332588)];
                 return dt;
             }
             //根据A单号获取定位签收数据
@@ -27,24 +23,16 @@ namespace DBUtility.PhoneInterface
                 Dictionary<string, object> diResult = new Dictionary<string, object>();
                 String sp = string.Format(Holders.StringResources.GetString(8859636)
                                                     , EscapeSqlValue(Model.UName));
-                System.Data.DataTable dt = Holders.InstanceHolder1158.Convert
-                                (
-                                    Holders.Sentinel90.Transform(Holders.Supplier.Select2(
-                                        Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Model.FUCompanyID)
-                                        , sp))
-                                    , Holders.IntConstants.Get(332592)
-                                );
+                System.Data.DataTable dt = Holders.Supplier.Select2(
+                                        Holders.VesperMarker.Serialize(new DbHelperFactory(), Model.FUCompanyID)
+                                        , sp).Tables[Holders.IntConstants.Get(332592)];
                 //获取AType单号签收品项+串码
                 sp = string.Format(Holders.StringResources.GetString(8861542)
                                                     , EscapeSqlValue(Model.UName)
-                                                    , Holders.InstanceHolder0874.Create(Model.BillNoOfAType, Model.FUCompanyID));
-                System.Data.DataTable dt2 = Holders.InstanceHolder1158.Convert
-                                (
-                                    Holders.Sentinel90.Transform(Holders.Supplier.Select2(
-                                        Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Model.FUCompanyID)
-                                        , sp))
-                                    , Holders.IntConstants.Get(332596)
-                                );
+                                                    , Billtype.GetBillTypeName(Model.FUCompanyID, Model.BillNoOfAType));
+                System.Data.DataTable dt2 = Holders.Supplier.Select2(
+                                        Holders.VesperMarker.Serialize(new DbHelperFactory(), Model.FUCompanyID)
+                                        , sp).Tables[Holders.IntConstants.Get(332596)];
                 //表头字段
                 AddHeaderField(diResult, dt, 332600, 5381777);
                 AddHeaderField(diResult, dt, 332604, 1314375);
@@ -67,13 +55,9 @@ namespace DBUtility.PhoneInterface
                 String sp = string.Format(Holders.StringResources.GetString(8862356)
                                                     , EscapeSqlValue(Model.BillNoOfPType)
                                                     , EscapeSqlValue(Model.NumberIMEI));
-                System.Data.DataTable dt = Holders.InstanceHolder1158.Convert
-                                (
-                                    Holders.Sentinel90.Transform(Holders.Supplier.Select2(
-                                        Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Model.FUCompanyID)
-                                        , sp))
-                                    , Holders.IntConstants.Get(332636)
-                                );
+                System.Data.DataTable dt = Holders.Supplier.Select2(
+                                        Holders.VesperMarker.Serialize(new DbHelperFactory(), Model.FUCompanyID)
+                                        , sp).Tables[Holders.IntConstants.Get(332636)];
 
                 return dt;
             }
@@ -103,7 +87,7 @@ namespace DBUtility.PhoneInterface
                 string field = Holders.StringResources.GetString(fieldKey);
                 diResult.Add(field, Holders.InstanceHolder0247.Format(
                     Holders.Sentinel0053.Round(
-                        Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dt), Holders.IntConstants.Get(rowIndexKey))
+                        Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(rowIndexKey))
                         , field)));
             }
 

@@ -22,10 +22,10 @@ namespace DBUtility.PhoneInterface
 
             if ((string.IsNullOrEmpty(Model.Status) ? 1 : 0) == IntConstants.Get(332852))
             {
-                WhereStr = WhereStr + QueryProvider.GetString(8875400);
+                WhereStr = WhereStr + StringResources.GetString(8875400);
             }
 
-            string cmdText = QueryProvider.GetString(8875435) + WhereStr;
+            string cmdText = StringResources.GetString(8875435) + WhereStr;
 
             using (var db = DbContextFactory.Create(Model.DbName))
             {
@@ -34,24 +34,24 @@ namespace DBUtility.PhoneInterface
 
             if (dt.Rows.Count > IntConstants.Get(332860))
             {
-                if ((dt.Columns.Contains(QueryProvider.GetString(5401647)) ? 1 : 0) == IntConstants.Get(332864))
+                if ((dt.Columns.Contains(StringResources.GetString(5401647)) ? 1 : 0) == IntConstants.Get(332864))
                 {
-                    dt.Columns.Add(QueryProvider.GetString(5401647), typeof(DataTable));
-                    dt.Rows[IntConstants.Get(332868)][QueryProvider.GetString(5401647)] = new DataTable();
+                    dt.Columns.Add(StringResources.GetString(5401647), typeof(DataTable));
+                    dt.Rows[IntConstants.Get(332868)][StringResources.GetString(5401647)] = new DataTable();
                 }
                 for (int i = IntConstants.Get(332872); i < dt.Rows.Count; i = i + IntConstants.Get(332888))
                 {
                     DataTable dt2 = new DataTable();
-                    cmdText = string.Format(QueryProvider.GetString(6559527), new object[IntConstants.Get(332876)]);
+                    cmdText = string.Format(StringResources.GetString(6559527), new object[IntConstants.Get(332876)]);
 
                     using (var dbInner = DbContextFactory.Create(Model.DbName))
                     {
-                        dt2 = dbInner.ExecuteDataTable(cmdText, new QueryArgs<string, string>(Model.SheetMakerID, dt.Rows[i][QueryProvider.GetString(767886)].ToString()), null, null, (CommandType)IntConstants.Get(332880));
+                        dt2 = dbInner.ExecuteDataTable(cmdText, new QueryArgs<string, string>(Model.SheetMakerID, dt.Rows[i][StringResources.GetString(767886)].ToString()), null, null, (CommandType)IntConstants.Get(332880));
                     }
 
                     if (dt2.Rows.Count > IntConstants.Get(332884))
                     {
-                        dt.Rows[i][QueryProvider.GetString(5401647)] = dt2;
+                        dt.Rows[i][StringResources.GetString(5401647)] = dt2;
                     }
                 }
             }
@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
 
             try
             {
-                string cmdText = string.Format(QueryProvider.GetString(8890125), new object[IntConstants.Get(333020)]);
+                string cmdText = string.Format(StringResources.GetString(8890125), new object[IntConstants.Get(333020)]);
 
                 using (var db = DbContextFactory.Create(Model.DbName))
                 {
@@ -80,7 +80,7 @@ namespace DBUtility.PhoneInterface
             }
             catch (Exception ex)
             {
-                Errors.WriteFile(QueryProvider.GetString(5420113), ex.ToString());
+                Errors.WriteFile(StringResources.GetString(5420113), ex.ToString());
             }
 
             return dt;
@@ -102,12 +102,12 @@ namespace DBUtility.PhoneInterface
 
                 if ((string.IsNullOrEmpty(Model.ISDispatching) ? 1 : 0) == IntConstants.Get(333096))
                 {
-                    SqlWhere = SqlWhere + QueryProvider.GetString(8894583);
+                    SqlWhere = SqlWhere + StringResources.GetString(8894583);
                 }
 
-                if ((string.IsNullOrEmpty(Model.ModuleList) ? 1 : 0) == IntConstants.Get(333100)) SqlWhere = SqlWhere + QueryProvider.GetString(8894640);
+                if ((string.IsNullOrEmpty(Model.ModuleList) ? 1 : 0) == IntConstants.Get(333100)) SqlWhere = SqlWhere + StringResources.GetString(8894640);
 
-                string cmdText = string.Format(QueryProvider.GetString(8894741), SqlWhere);
+                string cmdText = string.Format(StringResources.GetString(8894741), SqlWhere);
 
                 using (var db = DbContextFactory.Create(Model.DbName))
                 {
@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
             }
             catch (Exception ex)
             {
-                Errors.WriteFile(Model.DbName, QueryProvider.GetString(5424403), ex.ToString());
+                Errors.WriteFile(Model.DbName, StringResources.GetString(5424403), ex.ToString());
             }
             return BTypeList;
         }
@@ -131,8 +131,8 @@ namespace DBUtility.PhoneInterface
         {
             SqlParameter[] parms = new SqlParameter[IntConstants.Get(333108)];
 
-            parms[IntConstants.Get(333112)] = new SqlParameter(QueryProvider.GetString(4787845), model.UserID);
-            string cmdText = string.Format(QueryProvider.GetString(8895097), new object[IntConstants.Get(333116)]);
+            parms[IntConstants.Get(333112)] = new SqlParameter(StringResources.GetString(4787845), model.UserID);
+            string cmdText = string.Format(StringResources.GetString(8895097), new object[IntConstants.Get(333116)]);
 
             DataSet ds = new DbHelperFactory().GetDbHelper(model.DbName).ExecuteDataSet(cmdText, parms);
             return ds.Tables[IntConstants.Get(333120)];
@@ -153,33 +153,33 @@ namespace DBUtility.PhoneInterface
             //查询元素。如：厂家、品牌、统计维度等
             if ((string.IsNullOrEmpty(Model.Classify) ? 1 : 0) == IntConstants.Get(333124))
             {
-                SqlWhere = SqlWhere + GetWhere(QueryProvider.GetString(4292192), Model.Classify);
+                SqlWhere = SqlWhere + GetWhere(StringResources.GetString(4292192), Model.Classify);
             }
 
             if (string.IsNullOrEmpty(Model.Master) ? IntConstants.Get(333132) != 0 : (string.IsNullOrEmpty(Model.Brand) ? 1 : 0) == IntConstants.Get(333128))
             {
-                SqlWhere = SqlWhere + QueryProvider.GetString(5450347);
+                SqlWhere = SqlWhere + StringResources.GetString(5450347);
             }
 
             if ((string.IsNullOrEmpty(Model.ModelLabel) ? 1 : 0) == IntConstants.Get(333136))
             {
-                SqlWhere = SqlWhere + QueryProvider.GetString(5450687);
+                SqlWhere = SqlWhere + StringResources.GetString(5450687);
             }
 
-            if (Model.ViewState == QueryProvider.GetString(5450754))
+            if (Model.ViewState == StringResources.GetString(5450754))
             {
-                SqlOrder = SqlOrder + QueryProvider.GetString(5450781);
+                SqlOrder = SqlOrder + StringResources.GetString(5450781);
             }
-            else if (Model.Dir == QueryProvider.GetString(22585))
+            else if (Model.Dir == StringResources.GetString(22585))
             {
-                SqlOrder = SqlOrder + QueryProvider.GetString(5450844);
+                SqlOrder = SqlOrder + StringResources.GetString(5450844);
             }
 
             DataTable dt = new DataTable();
 
-            if (Model.ViewState == QueryProvider.GetString(5450754))
+            if (Model.ViewState == StringResources.GetString(5450754))
             {
-                string cmdText = string.Format(QueryProvider.GetString(6597478), SqlWhere);
+                string cmdText = string.Format(StringResources.GetString(6597478), SqlWhere);
 
                 using (var db = DbContextFactory.Create(Model.DbName))
                 {
@@ -187,7 +187,7 @@ namespace DBUtility.PhoneInterface
                 }
             }
 
-            Sb.AppendFormat(QueryProvider.GetString(8895811), SqlWhere, SqlOrder);
+            Sb.AppendFormat(StringResources.GetString(8895811), SqlWhere, SqlOrder);
             DataTable dt3 = new DataTable();
 
             using (var db = DbContextFactory.Create(Model.DbName))

@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using Model.JsonClass;
 using System.Data;
 using Holders;
+using Model.GetAPARStrModel;
+using Newtonsoft.Json;
 
 namespace DBUtility.PhoneInterface
 {
@@ -15,8 +17,8 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override List<object> AddBtype(AddNewBtypeRootObject model, string UpdateReason, string Distance, string DataType)
         {
-            Dictionary<string, object> objReturnMsgDic = SingletonHolder1217.Create();   //函数返回值中的returnMsg字典
-            List<object> returnList = InstanceHolder1359.Create();   //函数返回值
+            Dictionary<string, object> objReturnMsgDic = new Dictionary<string, object>();   //函数返回值中的returnMsg字典
+            List<object> returnList = new List<object>();   //函数返回值
             string code = "";                   //函数返回值中的code
             string msg = "";                    //函数返回值中的msg
             string btypeNo = "";
@@ -24,12 +26,12 @@ namespace DBUtility.PhoneInterface
             // which pair of returnMsg entries is written when the check does not stop the request.
             bool ExistTempOryData = IntConstants.Get(319752) != 0;
             string CheckVipDate = SlotHolder114.CheckVip(this, StaticHolder57.Get(model), StringResources.GetString(358713), StringResources.GetString(2919164),
-                                            SingletonHolder0325.Get(model), StringResources.GetString(358758), ref ExistTempOryData);
+                                            model.Mobile, StringResources.GetString(358758), ref ExistTempOryData);
 
             // When the check result matches this resource, nothing is stored or updated. code, msg
             // and btypeNo get fixed values, and returnMsg still receives both of its keys, so
             // callers see the same shape either way.
-            if (StringEqualityChecker.Matches(CheckVipDate, StringResources.GetString(28622)))
+            if (CheckVipDate == StringResources.GetString(28622))
             {
                 code = StringResources.GetString(22585);
                 msg = StringResources.GetString(358769);
@@ -51,27 +53,27 @@ namespace DBUtility.PhoneInterface
                 }
                 // Applies the check result to the model before the insert map is filled, so every
                 // field read from the model below reflects it.
-                ModelResultApplier.Apply(model, CheckVipDate);
+                model.VipDate = CheckVipDate;
 
-                Dictionary<string, object> objInsertDic = SingletonHolder1217.Create();
+                Dictionary<string, object> objInsertDic = new Dictionary<string, object>();
                 DataTable resultTable = InstanceHolder034.Create();
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(358833), AddBtypeModelSerializer.Serialize(model));
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(358857), InstanceHolder0426.Get(model));
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(358741), SingletonHolder0325.Get(model));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(358833), JsonConvert.SerializeObject(model));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(358857), model.VipDate);
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(358741), model.Mobile);
                 // The value is cut with Slice only when its count is above the limit constant;
                 // shorter values are stored whole.
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(358893), InstanceHolder0575.Count2(InstanceHolder0426.Get(model)) > IntConstants.Get(319756) ? Holder047.Slice(InstanceHolder0426.Get(model), IntConstants.Get(319760), IntConstants.Get(319764)) : InstanceHolder0426.Get(model));
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919183), DateStringFormatter.Format(InstanceHolder0426.Get(model)));
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(139493), SingletonHolder09.Get(model));
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919196), Willow.Get(model));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(358893), model.VipDate.Length > IntConstants.Get(319756) ? model.VipDate.Substring(IntConstants.Get(319760), IntConstants.Get(319764)) : model.VipDate);
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919183), DateStringFormatter.Format(model.VipDate));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(139493), model.Address);
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919196), model.FullName);
                 SharedHolder53.Write(objInsertDic, StringResources.GetString(359185), "");
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919203), ModelStatusFieldReader.Read(model));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919203), model.VipDate);
                 SharedHolder53.Write(objInsertDic, StringResources.GetString(2919218), "");
                 SharedHolder53.Write(objInsertDic, StringResources.GetString(358934), "");
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(358951), SharedHolder137.Get(model));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(358951), model.Contact);
                 SharedHolder53.Write(objInsertDic, StringResources.GetString(2919229), "");
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919244), SingletonHolder1126.Get(model));
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(117475), SelfInstanceHolder012.Get(model));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919244), model.UserCode);
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(117475), model.UserCode);
                 SharedHolder53.Write(objInsertDic, StringResources.GetString(2919261), "");
                 SharedHolder53.Write(objInsertDic, StringResources.GetString(2919286), "");
                 SharedHolder53.Write(objInsertDic, StringResources.GetString(359010), StringResources.GetString(22585));
@@ -79,38 +81,38 @@ namespace DBUtility.PhoneInterface
                 SharedHolder53.Write(objInsertDic, StringResources.GetString(2919297), StringResources.GetString(22585));
                 SharedHolder53.Write(objInsertDic, StringResources.GetString(2919316), StringResources.GetString(22585));
                 SharedHolder53.Write(objInsertDic, StringResources.GetString(2919335), "");
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919356), InstanceHolder0687.Get(model));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919356), model.UserCode);
                 SharedHolder53.Write(objInsertDic, StringResources.GetString(2919365), StringResources.GetString(22585));
                 SharedHolder53.Write(objInsertDic, StringResources.GetString(2919374), "");
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(359048), Sentinel22.Get(model));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(359048), model.Remark);
                 SharedHolder53.Write(objInsertDic, StringResources.GetString(2919383), StringResources.GetString(22585));
                 SharedHolder53.Write(objInsertDic, StringResources.GetString(2919402), StringResources.GetString(2919423));
                 SharedHolder53.Write(objInsertDic, StringResources.GetString(2919430), "");
                 SharedHolder53.Write(objInsertDic, StringResources.GetString(358814), "");
                 SharedHolder53.Write(objInsertDic, StringResources.GetString(2919441), StringResources.GetString(22585));
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919454), InstanceHolder0227.Get(model));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919454), model.Remark);
                 // Writes the same key as the earlier SelfInstanceHolder012 entry with the same
                 // value, so the map holds one entry for it.
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(117475), SelfInstanceHolder012.Get(model));
+                SharedHolder53.Write(objInsertDic, StringResources.GetString(117475), model.UserCode);
                 // Runs the store call on a helper built from the model and replaces resultTable
                 // with its output. Everything read below comes from this table.
-                resultTable = InstanceHolder83.ToTable(Lichen.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), StringResources.GetString(2919481), resultTable, objInsertDic));
+                resultTable = Lichen.Execute(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), StringResources.GetString(2919481), resultTable, objInsertDic).Tables[0];
 
                 try
                 {
                     // The follow-up update only runs when this model field matches the empty
                     // string. Its two values are read from resultTable, so it depends on the store
                     // call above having returned data.
-                    if (StringEqualityChecker.Matches(InstanceHolder0227.Get(model), ""))
+                    if (model.Remark == "")
                     {
-                        DbHelperSQL updateHelper = VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model));
+                        DbHelperSQL updateHelper = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model));
                         string[] updateParameters = StringArrayFactory.CreateArray(IntConstants.Get(319768));
                         updateParameters[IntConstants.Get(319772)] = StringResources.GetString(2919544);
-                        updateParameters[IntConstants.Get(319776)] = Holder048.Trim(InstanceHolder0247.Format(SelfInstanceHolder057.GetValue(InstanceHolder20.Scale(SingletonHolder130.Count2(resultTable), IntConstants.Get(319780)), IntConstants.Get(319784))));
+                        updateParameters[IntConstants.Get(319776)] = InstanceHolder0247.Format(SelfInstanceHolder057.GetValue(InstanceHolder20.Scale(resultTable.Rows, IntConstants.Get(319780)), IntConstants.Get(319784))).Trim();
                         updateParameters[IntConstants.Get(319788)] = StringResources.GetString(512741);
-                        updateParameters[IntConstants.Get(319792)] = Holder048.Trim(InstanceHolder0247.Format(SelfInstanceHolder057.GetValue(InstanceHolder20.Scale(SingletonHolder130.Count2(resultTable), IntConstants.Get(319796)), IntConstants.Get(319800))));
+                        updateParameters[IntConstants.Get(319792)] = InstanceHolder0247.Format(SelfInstanceHolder057.GetValue(InstanceHolder20.Scale(resultTable.Rows, IntConstants.Get(319796)), IntConstants.Get(319800))).Trim();
                         updateParameters[IntConstants.Get(319804)] = StringResources.GetString(30185);
-                        int affected = InstanceHolder0437.Execute(updateHelper, SelfHolder034.Build(updateParameters));
+                        int affected = updateHelper.ExecuteSql(string.Concat(updateParameters));
                     }
                 }
                 catch
@@ -124,36 +126,36 @@ namespace DBUtility.PhoneInterface
                 string resultDetail = "";
                 string resultMsg = "";
                 string extraValue = "";
-                if (QuiverToken.Count(SingletonHolder130.Count2(resultTable)) > IntConstants.Get(319808))
+                if (resultTable.Rows.Count > IntConstants.Get(319808))
                 {
-                    resultNo = Holder048.Trim(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(resultTable), IntConstants.Get(319812)), StringResources.GetString(2919516))));
-                    resultDetail = Holder048.Trim(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(resultTable), IntConstants.Get(319816)), StringResources.GetString(18731))));
-                    resultMsg = Holder048.Trim(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(resultTable), IntConstants.Get(319820)), StringResources.GetString(2919529))));
+                    resultNo = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(resultTable.Rows, IntConstants.Get(319812)), StringResources.GetString(2919516))).Trim();
+                    resultDetail = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(resultTable.Rows, IntConstants.Get(319816)), StringResources.GetString(18731))).Trim();
+                    resultMsg = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(resultTable.Rows, IntConstants.Get(319820)), StringResources.GetString(2919529))).Trim();
                     // The second query is keyed on the same two model fields that were written
                     // into the insert map, so it looks up the entry just stored.
-                    DbHelperSQL queryHelper = VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model));
+                    DbHelperSQL queryHelper = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model));
                     string[] queryParameters = StringArrayFactory.CreateArray(IntConstants.Get(319824));
                     queryParameters[IntConstants.Get(319828)] = StringResources.GetString(8086955);
-                    queryParameters[IntConstants.Get(319832)] = SingletonHolder0325.Get(model);
+                    queryParameters[IntConstants.Get(319832)] = model.Mobile;
                     queryParameters[IntConstants.Get(319836)] = StringResources.GetString(8087036);
-                    queryParameters[IntConstants.Get(319840)] = InstanceHolder0426.Get(model);
+                    queryParameters[IntConstants.Get(319840)] = model.VipDate;
                     queryParameters[IntConstants.Get(319844)] = StringResources.GetString(30185);
-                    DataTable queryTable = SharedHolder022.Query(queryHelper, SelfHolder034.Build(queryParameters));
+                    DataTable queryTable = queryHelper.Query(string.Concat(queryParameters)).Tables[0];
                     // extraValue stays empty when this query returns no rows, and it is still
                     // written into returnMsg.
-                    if (QuiverToken.Count(SingletonHolder130.Count2(queryTable)) > IntConstants.Get(319848))
+                    if (queryTable.Rows.Count > IntConstants.Get(319848))
                     {
-                        extraValue = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(queryTable), IntConstants.Get(319852)), StringResources.GetString(8087071)));
+                        extraValue = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(queryTable.Rows, IntConstants.Get(319852)), StringResources.GetString(8087071)));
                     }
                 }
                 // Releases resultTable only after every value has been read from it. Any new read
                 // of the table must come before this line.
-                SelfInstanceHolder043.Release(resultTable);
+                resultTable.Dispose();
 
                 // Equality with the same resource used for code on the stopped path sends the
                 // stored message and detail straight back as msg and btypeNo, and returnMsg is
                 // left as the check wrote it.
-                if (SingletonHolder0595.AreEqual(resultMsg, StringResources.GetString(22585)))
+                if (resultMsg == StringResources.GetString(22585))
                 {
                     code = StringResources.GetString(22585);
                     msg = resultMsg;
@@ -163,12 +165,12 @@ namespace DBUtility.PhoneInterface
                 {
                     // resultNo is applied to the model's source even when it is empty, for example
                     // when resultTable had no rows.
-                    InternalHolder046.Apply(StaticHolder57.Get(model), resultNo);
+                    IxreDex_12_0.UpdateBtypeUpdateTag(StaticHolder57.Get(model), resultNo);
                     // The second apply only happens when the model key matches the empty string. A
                     // model that already carries a key skips it.
-                    if (SingletonHolder0595.AreEqual(ModelKeyReader.Get(model), ""))
+                    if (model.BTypeID == "")
                     {
-                        InstanceHolder1417.Apply(StaticHolder57.Get(model), resultNo, ModelKeyReader.Get(model));
+                        InstanceHolder1417.Apply(StaticHolder57.Get(model), resultNo, model.BTypeID);
                     }
                     // These three entries are added only on this branch, next to the two entries
                     // written after the check.

@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
     public static void IsBPriceType(string DbName, string btypeId, string pricePtye)
     {
       string sql = SingletonHolder80.Format(StringResources.GetString(8087080), EscapeSql(btypeId));
-      if (Holder073.ToInt32(SingletonHolder0104.GetSingle(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql)) > IntConstants.Get(319856))
+      if (Holder073.ToInt32(SingletonHolder0104.GetSingle(VesperMarker.Serialize(new DbHelperFactory(), DbName), sql)) > IntConstants.Get(319856))
       {
         sql = SlotHolder079.Hash(StringResources.GetString(8087216), EscapeSql(pricePtye), EscapeSql(btypeId));
       }
@@ -27,7 +27,7 @@ namespace DBUtility.PhoneInterface
       }
       //执⾏sql
 
-      int aa = InstanceHolder0437.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql);
+      int aa = VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sql);
     }
     /// <summary>
     /// 获取APP进度
@@ -39,53 +39,53 @@ namespace DBUtility.PhoneInterface
     {
       string[] ParaArray = StringArrayFactory.CreateArray(IntConstants.Get(319996));
       ParaArray[IntConstants.Get(320000)] = StringResources.GetString(5947541);
-      ParaArray[IntConstants.Get(320004)] = SharedHolder111.Get(model);
+      ParaArray[IntConstants.Get(320004)] = model.begin_date;
       ParaArray[IntConstants.Get(320008)] = StringResources.GetString(5947608);
-      ParaArray[IntConstants.Get(320012)] = Palette.Get(model);
+      ParaArray[IntConstants.Get(320012)] = model.end_date;
       ParaArray[IntConstants.Get(320016)] = StringResources.GetString(28787);
 
-      string sql = SelfHolder034.Build(ParaArray);
+      string sql = string.Concat(ParaArray);
       string stype = StringResources.GetString(22585);
-      if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0316.Get(model)) ? 1 : 0) == IntConstants.Get(320020))
+      if ((string.IsNullOrEmpty(model.bill_no) ? 1 : 0) == IntConstants.Get(320020))
       {
-        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947685), EscapeSql(InstanceHolder0316.Get(model)), StringResources.GetString(18361));
+        sql = sql + StringResources.GetString(5947685) + EscapeSql(model.bill_no) + StringResources.GetString(18361);
       }
-      if ((Sentinel0052.IsNullOrEmpty(Sentinel7.Get(model)) ? 1 : 0) == IntConstants.Get(320024))
+      if ((string.IsNullOrEmpty(model.project_name) ? 1 : 0) == IntConstants.Get(320024))
       {
-        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947712), EscapeSql(Sentinel7.Get(model)), StringResources.GetString(18361));
+        sql = sql + StringResources.GetString(5947712) + EscapeSql(model.project_name) + StringResources.GetString(18361);
       }
-      if ((Sentinel0052.IsNullOrEmpty(SingletonHolder008.Get(model)) ? 1 : 0) == IntConstants.Get(320028))
+      if ((string.IsNullOrEmpty(model.customer_name) ? 1 : 0) == IntConstants.Get(320028))
       {
-        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947741), EscapeSql(SingletonHolder008.Get(model)), StringResources.GetString(18361));
+        sql = sql + StringResources.GetString(5947741) + EscapeSql(model.customer_name) + StringResources.GetString(18361);
       }
-      if ((Sentinel0052.IsNullOrEmpty(SingletonHolder1206.Get(model)) ? 1 : 0) == IntConstants.Get(320032))
+      if ((string.IsNullOrEmpty(model.after_project_manager) ? 1 : 0) == IntConstants.Get(320032))
       {
-        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947770), EscapeSql(SingletonHolder1206.Get(model)), StringResources.GetString(18361));
+        sql = sql + StringResources.GetString(5947770) + EscapeSql(model.after_project_manager) + StringResources.GetString(18361);
       }
-      if ((Sentinel0052.IsNullOrEmpty(SelfHolder071.Get(model)) ? 1 : 0) == IntConstants.Get(320036))
+      if ((string.IsNullOrEmpty(model.sale_man) ? 1 : 0) == IntConstants.Get(320036))
       {
-        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947799), EscapeSql(SelfHolder071.Get(model)), StringResources.GetString(18361));
+        sql = sql + StringResources.GetString(5947799) + EscapeSql(model.sale_man) + StringResources.GetString(18361);
       }
-      if ((Sentinel0052.IsNullOrEmpty(SelfInstanceHolder123.Get(model)) ? 1 : 0) == IntConstants.Get(320040))
+      if ((string.IsNullOrEmpty(model.remark) ? 1 : 0) == IntConstants.Get(320040))
       {
-        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5947828), EscapeSql(SelfInstanceHolder123.Get(model)), StringResources.GetString(160663));
+        sql = sql + StringResources.GetString(5947828) + EscapeSql(model.remark) + StringResources.GetString(160663);
       }
-      if (StringEqualityChecker.Matches(Sentinel0322.Get(model), StringResources.GetString(22585)))
+      if (model.audit_state == StringResources.GetString(22585))
       {
         stype = StringResources.GetString(8087682);
       }
-      else if (StringEqualityChecker.Matches(Sentinel0322.Get(model), StringResources.GetString(22588)))
+      else if (model.audit_state == StringResources.GetString(22588))
       {
         stype = StringResources.GetString(8088042);
       }
       string text2 = "";
-      text2 = SingletonHolder0746.Join(text2, InstanceHolder0903.Resolve(this, StaticHolder57.Get(model), StringResources.GetString(4292149), StringResources.GetString(4729591), InstanceHolder094.Get(model)));
-      if (StringEqualityChecker.Matches(InstanceHolder0216.GetValue(this, StaticHolder57.Get(model), StringResources.GetString(582284)), StringResources.GetString(529218)))
+      text2 = text2 + this.GetLimitTable(StaticHolder57.Get(model), StringResources.GetString(4292149), StringResources.GetString(4729591), InstanceHolder094.Get(model));
+      if (this.IsGetSysDataValues(StaticHolder57.Get(model), StringResources.GetString(582284)) == StringResources.GetString(529218))
       {
-        sql = SingletonHolder0655.Replace(sql, StringResources.GetString(5119755), LotusMarker.Build(this, StaticHolder57.Get(model), InstanceHolder094.Get(model)), StringResources.GetString(18361));
+        sql = sql + StringResources.GetString(5119755) + this.GetUserDeptId(StaticHolder57.Get(model), InstanceHolder094.Get(model)) + StringResources.GetString(18361);
       }
       string text3 = Cornet.Build(StringResources.GetString(8088129), sql, text2, stype);
-      return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), text3)), IntConstants.Get(320044));
+      return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), text3).Tables[IntConstants.Get(320044)];
     }
     /// <summary>
     /// 获取单据进度
@@ -96,43 +96,43 @@ namespace DBUtility.PhoneInterface
     {
       DataTable dataTable = InstanceHolder034.Create();
       DataTable dataTable2 = InstanceHolder034.Create();
-      IDataParameter[] array = DataParameterArrayFactory.CreateArray(IntConstants.Get(320048));
+      IDataParameter[] array = new IDataParameter[IntConstants.Get(320048)];
       array[IntConstants.Get(320052)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6027148), StringResources.GetString(8087495));
       array[IntConstants.Get(320056)] = InstanceHolder0927.CreateParameter(StringResources.GetString(8087510), StringResources.GetString(22585));
-      array[IntConstants.Get(320060)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5945061), StaticHolder08.Get(model));
+      array[IntConstants.Get(320060)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5945061), model.BillType);
       array[IntConstants.Get(320064)] = InstanceHolder0927.CreateParameter(StringResources.GetString(8087527), StringResources.GetString(22588));
-      array[IntConstants.Get(320068)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728941), (StringEqualityChecker.Matches(Sentinel20.Get(model), StringResources.GetString(22588)) ? "" : Sentinel20.Get(model)));
+      array[IntConstants.Get(320068)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728941), ((model.status == StringResources.GetString(22588)) ? "" : model.status));
       array[IntConstants.Get(320072)] = InstanceHolder0927.CreateParameter(StringResources.GetString(1217971), "");
-      array[IntConstants.Get(320076)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492261), SentinelHolder35.Get(model));
-      array[IntConstants.Get(320080)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492282), SingletonHolder0536.Get(model));
+      array[IntConstants.Get(320076)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492261), model.FromTime);
+      array[IntConstants.Get(320080)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492282), model.ToTime);
       array[IntConstants.Get(320084)] = InstanceHolder0927.CreateParameter(StringResources.GetString(112228), "");
       array[IntConstants.Get(320088)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728958), "");
       array[IntConstants.Get(320092)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728975), "");
       array[IntConstants.Get(320096)] = InstanceHolder0927.CreateParameter(StringResources.GetString(1406776), "");
       array[IntConstants.Get(320100)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728924), "");
       array[IntConstants.Get(320104)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4729009), StringResources.GetString(22588));
-      dataTable = WalnutToken.Query(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), StringResources.GetString(8087542), array, dataTable);
-      IDataParameter[] array2 = DataParameterArrayFactory.CreateArray(IntConstants.Get(320108));
+      dataTable = WalnutToken.Query(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), StringResources.GetString(8087542), array, dataTable);
+      IDataParameter[] array2 = new IDataParameter[IntConstants.Get(320108)];
       array2[IntConstants.Get(320112)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6027148), StringResources.GetString(8087495));
       array2[IntConstants.Get(320116)] = InstanceHolder0927.CreateParameter(StringResources.GetString(8087510), StringResources.GetString(22585));
-      array2[IntConstants.Get(320120)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5945061), StaticHolder08.Get(model));
+      array2[IntConstants.Get(320120)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5945061), model.BillType);
       array2[IntConstants.Get(320124)] = InstanceHolder0927.CreateParameter(StringResources.GetString(8087527), StringResources.GetString(22588));
-      array2[IntConstants.Get(320128)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728941), (StringEqualityChecker.Matches(Sentinel20.Get(model), StringResources.GetString(22588)) ? "" : Sentinel20.Get(model)));
+      array2[IntConstants.Get(320128)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728941), ((model.status == StringResources.GetString(22588)) ? "" : model.status));
       array2[IntConstants.Get(320132)] = InstanceHolder0927.CreateParameter(StringResources.GetString(1217971), "");
-      array2[IntConstants.Get(320136)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492261), SentinelHolder35.Get(model));
-      array2[IntConstants.Get(320140)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492282), SingletonHolder0536.Get(model));
+      array2[IntConstants.Get(320136)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492261), model.FromTime);
+      array2[IntConstants.Get(320140)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492282), model.ToTime);
       array2[IntConstants.Get(320144)] = InstanceHolder0927.CreateParameter(StringResources.GetString(112228), "");
       array2[IntConstants.Get(320148)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728958), "");
       array2[IntConstants.Get(320152)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728975), "");
       array2[IntConstants.Get(320156)] = InstanceHolder0927.CreateParameter(StringResources.GetString(1406776), "");
       array2[IntConstants.Get(320160)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728924), "");
       array2[IntConstants.Get(320164)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4729009), StringResources.GetString(22588));
-      dataTable2 = WalnutToken.Query(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), StringResources.GetString(8087607), array2, dataTable2);
-      if (QuiverToken.GetCount(SingletonHolder130.Count2(dataTable2)) > IntConstants.Get(320168))
+      dataTable2 = WalnutToken.Query(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), StringResources.GetString(8087607), array2, dataTable2);
+      if (dataTable2.Rows.Count > IntConstants.Get(320168))
       {
-        for (int i = IntConstants.Get(320172); i < QuiverToken.GetCount(SingletonHolder130.Count2(dataTable2)); i += IntConstants.Get(320176))
+        for (int i = IntConstants.Get(320172); i < dataTable2.Rows.Count; i += IntConstants.Get(320176))
         {
-          Sentinel1184.AddRow(dataTable, InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable2), i));
+          dataTable.ImportRow(InstanceHolder20.Scale(dataTable2.Rows, i));
         }
       }
       return dataTable;
@@ -140,7 +140,7 @@ namespace DBUtility.PhoneInterface
 
     public override DataTable GetStockCargoReport(string DbName, string KTypeID_, string LoginID, string CargoID)
     {
-      throw Sentinel0523.Create();
+      throw new NotSupportedException();
     }
 
     }

@@ -20,8 +20,8 @@ namespace DBUtility.PhoneInterface
         public DataSet GebelratorusertCYList(string DbName, string strWhere)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(SingletonHolder0835.Format(StringResources.GetString(9176638), strWhere, StringResources.GetString(30185)));
-            return Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql.ToString());
+            strSql.Append(StringResources.GetString(9176638) + strWhere + StringResources.GetString(30185));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql.ToString());
         }
 
         /// <summary>
@@ -33,8 +33,8 @@ namespace DBUtility.PhoneInterface
         public DataSet GetBelratorUnitsCYList(string DbName, string strWhere)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(SingletonHolder0835.Format(StringResources.GetString(9177302), strWhere, StringResources.GetString(30185)));
-            return Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql.ToString());
+            strSql.Append(StringResources.GetString(9177302) + strWhere + StringResources.GetString(30185));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql.ToString());
         }
 
         /// <summary>
@@ -45,10 +45,10 @@ namespace DBUtility.PhoneInterface
         public DataSet GetAllCYLodeList(string DbName, string xiwamaxtime)
         {
             string strWhere = "";
-            if (SingletonHolder0595.AreEqual(xiwamaxtime.Trim(), ""))
-                strWhere = SingletonHolder0835.Format(StringResources.GetString(9177496), xiwamaxtime.Replace("'", "''"), StringResources.GetString(28787));
-            string strSql = SingletonHolder0746.Join(StringResources.GetString(9177533), strWhere);
-            return Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql.ToString());
+            if (xiwamaxtime.Trim() == "")
+                strWhere = StringResources.GetString(9177496) + xiwamaxtime.Replace("'", "''") + StringResources.GetString(28787);
+            string strSql = StringResources.GetString(9177533) + strWhere;
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql.ToString());
         }
 
         /// <summary>
@@ -59,10 +59,10 @@ namespace DBUtility.PhoneInterface
         public DataSet GetAllCYCusLodeList(string DbName, string xiwamaxtime)
         {
             string strWhere = "";
-            if (SingletonHolder0595.AreEqual(xiwamaxtime.Trim(), ""))
-                strWhere = SingletonHolder0835.Format(StringResources.GetString(9177496), xiwamaxtime.Replace("'", "''"), StringResources.GetString(28787));
-            string strSql = SingletonHolder0746.Join(StringResources.GetString(9177729), strWhere);
-            return Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql.ToString());
+            if (xiwamaxtime.Trim() == "")
+                strWhere = StringResources.GetString(9177496) + xiwamaxtime.Replace("'", "''") + StringResources.GetString(28787);
+            string strSql = StringResources.GetString(9177729) + strWhere;
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql.ToString());
         }
 
         /// <summary>
@@ -73,11 +73,11 @@ namespace DBUtility.PhoneInterface
         public DataSet GetwltbrightCYList(string DbName, string xiwamaxtime, string LoginID)
         {
             string strWhere = "";
-            if (SingletonHolder0595.AreEqual(LoginID.ToString().Trim(), ""))
-                strWhere = SingletonHolder0835.Format(StringResources.GetString(9177939), LoginID.Replace("'", "''"), StringResources.GetString(28787));
+            if (LoginID.ToString().Trim() == "")
+                strWhere = StringResources.GetString(9177939) + LoginID.Replace("'", "''") + StringResources.GetString(28787);
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(SingletonHolder0746.Join(StringResources.GetString(9177970), strWhere));
-            return Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql.ToString());
+            strSql.Append(StringResources.GetString(9177970) + strWhere);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql.ToString());
         }
     }
 }

@@ -53,7 +53,7 @@ namespace DBUtility.PhoneInterface
                 pcond = pcond + Holders.StringResources.GetString(4561273);
             else if (model.Type == Holders.StringResources.GetString(114722))
                 pcond = pcond + Holders.StringResources.GetString(4561312);
-            sql = sql + Holders.InstanceHolder0903.Resolve(this, model.DBName, Holders.StringResources.GetString(4292325), Holders.StringResources.GetString(4561387), model.UserID);
+            sql = sql + this.GetLimitTable(model.DBName, Holders.StringResources.GetString(4292325), Holders.StringResources.GetString(4561387), model.UserID);
             string format = string.Concat(new string[]
             {
                 Holders.StringResources.GetString(5986375), source,
@@ -64,7 +64,7 @@ namespace DBUtility.PhoneInterface
                 Holders.StringResources.GetString(5988469), model.OABegin, model.OAEnd
             });
             string query = string.Format(format, EscapeSqlLiteral(model.OrderStatus), orderstatus, pcond);
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), model.DBName), query)), Holders.IntConstants.Get(281176));
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), model.DBName), query).Tables[Holders.IntConstants.Get(281176)];
         }
         public override DataTable GetBTypeAPTotalLinerReport(GetBTypeAPTotalLinearReportRootObject model)
         {
@@ -105,14 +105,14 @@ namespace DBUtility.PhoneInterface
             else if (model.Type == Holders.StringResources.GetString(114722))
                 pcond = pcond + Holders.StringResources.GetString(4561312);
 
-            sql = sql + Holders.InstanceHolder0903.Resolve(this, model.DBName, Holders.StringResources.GetString(4292325), Holders.StringResources.GetString(4561387), model.UserID);
+            sql = sql + this.GetLimitTable(model.DBName, Holders.StringResources.GetString(4292325), Holders.StringResources.GetString(4561387), model.UserID);
             string format = string.Concat(new string[]
             {
                 Holders.StringResources.GetString(5988631), sql,
                 Holders.StringResources.GetString(5990529), model.OABegin, model.OAEnd
             });
             string query = string.Format(format, EscapeSqlLiteral(model.OrderStatus), pcond);
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), model.DBName), query)), Holders.IntConstants.Get(281248));
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), model.DBName), query).Tables[Holders.IntConstants.Get(281248)];
         }
 
 #if false // repeat of EscapeSqlLiteral in ReportPhoneInterface.29.cs

@@ -39,25 +39,25 @@ namespace DBUtility.PhoneInterface
             sql.Append(Holders.StringResources.GetString(5991936));
             sql.Append(Holders.StringResources.GetString(5991989));
             sql.Append(Holders.StringResources.GetString(5992323) + firstFilter);
-            sql.Append(Holders.StringResources.GetString(5992551) + EscapeSqlLiteral(Holders.SelfInstanceHolder076.Get(back)) + Holders.StringResources.GetString(5992590) + EscapeSqlLiteral(Holders.Sentinel017.Get(back)) + Holders.StringResources.GetString(4606502));
+            sql.Append(Holders.StringResources.GetString(5992551) + EscapeSqlLiteral(back.PUnit_code) + Holders.StringResources.GetString(5992590) + EscapeSqlLiteral(back.departdr) + Holders.StringResources.GetString(4606502));
             sql.Append(Holders.StringResources.GetString(5992633));
             sql.Append(Holders.StringResources.GetString(5992799));
-            sql.Append(Holders.StringResources.GetString(5992957) + secondFilter + Holders.StringResources.GetString(5993149) + EscapeSqlLiteral(Holders.SelfInstanceHolder076.Get(back)) + Holders.StringResources.GetString(396578));
-            sql.Append(Holders.StringResources.GetString(5993190) + EscapeSqlLiteral(Holders.Sentinel017.Get(back)) + Holders.StringResources.GetString(5993243));
+            sql.Append(Holders.StringResources.GetString(5992957) + secondFilter + Holders.StringResources.GetString(5993149) + EscapeSqlLiteral(back.PUnit_code) + Holders.StringResources.GetString(396578));
+            sql.Append(Holders.StringResources.GetString(5993190) + EscapeSqlLiteral(back.departdr) + Holders.StringResources.GetString(5993243));
             sql.Append(Holders.StringResources.GetString(5993455));
             sql.Append(Holders.StringResources.GetString(5993534));
             sql.Append(Holders.StringResources.GetString(5993812) + thirdFilter + Holders.StringResources.GetString(33295));
-            sql.Append(Holders.StringResources.GetString(5993841) + EscapeSqlLiteral(Holders.SelfInstanceHolder076.Get(back)) + Holders.StringResources.GetString(5992590) + EscapeSqlLiteral(Holders.Sentinel017.Get(back)) + Holders.StringResources.GetString(5993888));
+            sql.Append(Holders.StringResources.GetString(5993841) + EscapeSqlLiteral(back.PUnit_code) + Holders.StringResources.GetString(5992590) + EscapeSqlLiteral(back.departdr) + Holders.StringResources.GetString(5993888));
             sql.Append(Holders.StringResources.GetString(5993965));
             sql.Append(Holders.StringResources.GetString(5994151));
             sql.Append(Holders.StringResources.GetString(5994307) + fourthFilter + Holders.StringResources.GetString(33295));
-            sql.Append(Holders.StringResources.GetString(5993841) + EscapeSqlLiteral(Holders.SelfInstanceHolder076.Get(back)) + Holders.StringResources.GetString(5992590) + EscapeSqlLiteral(Holders.Sentinel017.Get(back)) + Holders.StringResources.GetString(5994529));
+            sql.Append(Holders.StringResources.GetString(5993841) + EscapeSqlLiteral(back.PUnit_code) + Holders.StringResources.GetString(5992590) + EscapeSqlLiteral(back.departdr) + Holders.StringResources.GetString(5994529));
             sql.Append(Holders.StringResources.GetString(5994701));
             sql.Append(Holders.StringResources.GetString(5995037));
             sql.Append(Holders.StringResources.GetString(5995385));
             sql.Append(Holders.StringResources.GetString(5995490) + fifthFilter + Holders.StringResources.GetString(5995613));
 
-            return Holders.ProtectedSelfHolder134.FillTable(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.Get(back)), sql.ToString(), table);
+            return Holders.ProtectedSelfHolder134.FillTable(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(back)), sql.ToString(), table);
         }
 
         public override DataTable GetProcurementDetailStat(GetProcurementDetailObject back)
@@ -68,42 +68,42 @@ namespace DBUtility.PhoneInterface
             string thirdCondition = string.Empty;
             string PreSql = string.Empty;
 
-            firstCondition = Holders.InstanceHolder0903.Resolve(this, Holders.LatticeToken.Get(back), Holders.StringResources.GetString(4292255), Holders.StringResources.GetString(4569967), Holders.ProcurementFilterReader.Get(back));
-            secondCondition = Holders.InstanceHolder0903.Resolve(this, Holders.LatticeToken.Get(back), Holders.StringResources.GetString(4292325), Holders.StringResources.GetString(5995654), Holders.ProcurementFilterReader.Get(back));
-            thirdCondition = Holders.InstanceHolder0903.Resolve(this, Holders.LatticeToken.Get(back), Holders.StringResources.GetString(4292149), Holders.StringResources.GetString(4570013), Holders.ProcurementFilterReader.Get(back));
-            fourthCondition = Holders.InstanceHolder0903.Resolve(this, Holders.LatticeToken.Get(back), Holders.StringResources.GetString(4292291), Holders.StringResources.GetString(5995673), Holders.ProcurementFilterReader.Get(back));
+            firstCondition = this.GetLimitTable(back.useID, Holders.StringResources.GetString(4292255), Holders.StringResources.GetString(4569967), back.PUT);
+            secondCondition = this.GetLimitTable(back.useID, Holders.StringResources.GetString(4292325), Holders.StringResources.GetString(5995654), back.PUT);
+            thirdCondition = this.GetLimitTable(back.useID, Holders.StringResources.GetString(4292149), Holders.StringResources.GetString(4570013), back.PUT);
+            fourthCondition = this.GetLimitTable(back.useID, Holders.StringResources.GetString(4292291), Holders.StringResources.GetString(5995673), back.PUT);
             PreSql = firstCondition + secondCondition + thirdCondition + fourthCondition;
 
             string extraCondition = string.Empty;
-            if (Holders.SingletonHolder0494.Get(back) == Holders.IntConstants.Get(281348))
+            if (back.yuecaigou == Holders.IntConstants.Get(281348))
             {
                 extraCondition = Holders.StringResources.GetString(5995696);
             }
 
-            Holders.Relay.Set(back, Holders.SingletonHolder1043.Bind(this, Holders.StringResources.GetString(4570164), Holders.SelfInstanceHolder044.Get(back)));
+            back.CreatorID = this.GetMoreLikes(Holders.StringResources.GetString(4570164), back.CreatorName);
 
             string rankName = "";
-            if (Holders.OysterToken.Get(back) == Holders.StringResources.GetString(22588))
+            if (back.StatType == Holders.StringResources.GetString(22588))
             {
                 rankName = Holders.StringResources.GetString(4570183);
             }
-            else if (Holders.OysterToken.Get(back) == Holders.StringResources.GetString(114708))
+            else if (back.StatType == Holders.StringResources.GetString(114708))
             {
                 rankName = Holders.StringResources.GetString(4570222);
             }
-            else if (Holders.OysterToken.Get(back) == Holders.StringResources.GetString(114722))
+            else if (back.StatType == Holders.StringResources.GetString(114722))
             {
                 rankName = Holders.StringResources.GetString(4570263);
             }
-            else if (Holders.OysterToken.Get(back) == Holders.StringResources.GetString(24680))
+            else if (back.StatType == Holders.StringResources.GetString(24680))
             {
                 rankName = Holders.StringResources.GetString(4570308);
             }
-            else if (Holders.OysterToken.Get(back) == Holders.StringResources.GetString(114747))
+            else if (back.StatType == Holders.StringResources.GetString(114747))
             {
                 rankName = Holders.StringResources.GetString(4570351);
             }
-            else if (Holders.OysterToken.Get(back) == Holders.StringResources.GetString(24444))
+            else if (back.StatType == Holders.StringResources.GetString(24444))
             {
                 rankName = Holders.StringResources.GetString(4570396);
             }
@@ -114,16 +114,16 @@ namespace DBUtility.PhoneInterface
 
             string sqlFormat = Holders.StringResources.GetString(5995830) + PreSql + Holders.StringResources.GetString(5998186);
             string sql = string.Format(sqlFormat,
-                EscapeSqlLiteral(Holders.DriftToken.Get(back)),
-                EscapeSqlLiteral(Holders.SingletonHolder0075.Get(back)),
-                EscapeSqlLiteral(Holders.InstanceHolder1436.Get(back)),
-                EscapeSqlLiteral(Holders.SelfInstanceHolder143.Get(back)),
-                EscapeSqlLiteral(Holders.SelfInstanceHolder044.Get(back)),
-                Holders.ExposedHolder099.Get(back),
-                EscapeSqlLiteral(Holders.SharedHolder101.Get(back)),
+                EscapeSqlLiteral(back.MonthDate),
+                EscapeSqlLiteral(back.YearTaDate),
+                EscapeSqlLiteral(back.StartDate),
+                EscapeSqlLiteral(back.EndDate),
+                EscapeSqlLiteral(back.CreatorName),
+                back.CreatorID,
+                EscapeSqlLiteral(back.DepartmentID),
                 extraCondition,
                 rankName);
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.LatticeToken.Get(back)), sql)), Holders.IntConstants.Get(281392));
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), back.useID), sql).Tables[Holders.IntConstants.Get(281392)];
             
         }
         

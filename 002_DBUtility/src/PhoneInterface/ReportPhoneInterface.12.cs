@@ -18,49 +18,49 @@ namespace DBUtility.PhoneInterface
             string noticeWaitSql = string.Empty;
             string countSql = string.Empty;
             string groupSql = string.Empty;
-            waitSql = InstanceHolder0903.Resolve(this, ProcurementGoodsSearchKey.Get(back), StringResources.GetString(4292255), StringResources.GetString(4569967), Sentinel1123.Get(back));
-            filterWaitSql = InstanceHolder0903.Resolve(this, ProcurementGoodsSearchKey.Get(back), StringResources.GetString(4292325), StringResources.GetString(5995654), Sentinel1123.Get(back));
-            noticeWaitSql = InstanceHolder0903.Resolve(this, ProcurementGoodsSearchKey.Get(back), StringResources.GetString(4292149), StringResources.GetString(4570013), Sentinel1123.Get(back));
-            limitWaitSql = InstanceHolder0903.Resolve(this, ProcurementGoodsSearchKey.Get(back), StringResources.GetString(4292291), StringResources.GetString(5995673), Sentinel1123.Get(back));
+            waitSql = this.GetLimitTable(back.useID, StringResources.GetString(4292255), StringResources.GetString(4569967), back.PUT);
+            filterWaitSql = this.GetLimitTable(back.useID, StringResources.GetString(4292325), StringResources.GetString(5995654), back.PUT);
+            noticeWaitSql = this.GetLimitTable(back.useID, StringResources.GetString(4292149), StringResources.GetString(4570013), back.PUT);
+            limitWaitSql = this.GetLimitTable(back.useID, StringResources.GetString(4292291), StringResources.GetString(5995673), back.PUT);
             //依据返回的SQL语句拼接
-            countSql = SingletonHolder0655.Replace(waitSql, filterWaitSql, noticeWaitSql, limitWaitSql);
+            countSql = waitSql + filterWaitSql + noticeWaitSql + limitWaitSql;
             int order = IntConstants.Get(281396);
             string orderby = string.Empty;
-            if (StringEqualityChecker.Matches(Holder048.TrimText(SharedHolder144.Get(back)), ""))
+            if (back.goodsid.Trim() == "")
             {
-                SingletonHolder51.Set(back, StringResources.GetString(151408));
+                back.goodsid = StringResources.GetString(151408);
             }
             else
             {
                 order = IntConstants.Get(281400);
             }
-            string startValue = SharedHolder069.Get(back);
-            string rangeSql = SingletonHolder1043.Bind(this, StringResources.GetString(4577310), StaticHolder13.Get(back));
-            string endValue = ProcurementGoodsEndDate.Get(back);
-            string extraValue = SlotHolder085.Get(back);
-            orderby = SharedHolder144.Get(back);
-            if (StringEqualityChecker.Matches(orderby, ""))
+            string startValue = back.Where;
+            string rangeSql = this.GetMoreLikes(StringResources.GetString(4577310), back.gysqc);
+            string endValue = back.goodsID;
+            string extraValue = back.RowID;
+            orderby = back.goodsid;
+            if (orderby == "")
             {
                 orderby = StringResources.GetString(151408);
             }
-            string orderSql = SingletonHolder0835.Format(StringResources.GetString(5999200), PineMarker.BoxValue(ref order), StringResources.GetString(23163));
-            if (!SingletonHolder0595.AreEqual(SelfHolder040.Get(back), ""))
+            string orderSql = StringResources.GetString(5999200) + PineMarker.BoxValue(ref order) + StringResources.GetString(23163);
+            if (!(back.Where == ""))
             {
                 string[] groupParts = StringArrayFactory.CreateArray(IntConstants.Get(281404));
                 groupParts[IntConstants.Get(281408)] = StringResources.GetString(5999275);
-                groupParts[IntConstants.Get(281412)] = SelfHolder040.Get(back);
+                groupParts[IntConstants.Get(281412)] = back.Where;
                 groupParts[IntConstants.Get(281416)] = StringResources.GetString(5999324);
-                groupParts[IntConstants.Get(281420)] = SelfHolder040.Get(back);
+                groupParts[IntConstants.Get(281420)] = back.Where;
                 groupParts[IntConstants.Get(281424)] = StringResources.GetString(4471255);
-                groupParts[IntConstants.Get(281428)] = SelfHolder040.Get(back);
+                groupParts[IntConstants.Get(281428)] = back.Where;
                 groupParts[IntConstants.Get(281432)] = StringResources.GetString(5999371);
-                groupParts[IntConstants.Get(281436)] = SelfHolder040.Get(back);
+                groupParts[IntConstants.Get(281436)] = back.Where;
                 groupParts[IntConstants.Get(281440)] = StringResources.GetString(5999418);
-                groupParts[IntConstants.Get(281444)] = SelfHolder040.Get(back);
+                groupParts[IntConstants.Get(281444)] = back.Where;
                 groupParts[IntConstants.Get(281448)] = StringResources.GetString(5999467);
-                groupParts[IntConstants.Get(281452)] = SelfHolder040.Get(back);
+                groupParts[IntConstants.Get(281452)] = back.Where;
                 groupParts[IntConstants.Get(281456)] = StringResources.GetString(4986083);
-                groupSql = SelfHolder034.Build(groupParts);
+                groupSql = string.Concat(groupParts);
                 startValue = StringResources.GetString(139251);
                 endValue = StringResources.GetString(139251);
                 extraValue = StringResources.GetString(139251);
@@ -68,7 +68,7 @@ namespace DBUtility.PhoneInterface
                 orderSql = StringResources.GetString(4577573);
             }
             string extraCondition = string.Empty;
-            if (InstanceHolder0335.Get(back) == IntConstants.Get(281460))
+            if (back.yuecaigou == IntConstants.Get(281460))
             {
                 extraCondition = StringResources.GetString(5999516);
             }
@@ -82,10 +82,10 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(281492)] = StringResources.GetString(4581804);
             sqlParts[IntConstants.Get(281496)] = orderSql;
             sqlParts[IntConstants.Get(281500)] = StringResources.GetString(6003669);
-            string sqlTemplate = SelfHolder034.Build(sqlParts);
+            string sqlTemplate = string.Concat(sqlParts);
             object[] sqlArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(281504));
-            sqlArgs[IntConstants.Get(281508)] = SingletonHolder0384.Get(back);
-            sqlArgs[IntConstants.Get(281512)] = ProcurementQuantityField.Get(back);
+            sqlArgs[IntConstants.Get(281508)] = back.RowID;
+            sqlArgs[IntConstants.Get(281512)] = back.YearTaDate;
             sqlArgs[IntConstants.Get(281516)] = startValue;
             sqlArgs[IntConstants.Get(281520)] = rangeSql;
             sqlArgs[IntConstants.Get(281524)] = endValue;
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
             sqlArgs[IntConstants.Get(281536)] = extraCondition;
             sqlArgs[IntConstants.Get(281540)] = groupSql;
             string sql = SelfHolder020.Format(sqlTemplate, sqlArgs);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), ProcurementGoodsSearchKey.Get(back)), sql)), IntConstants.Get(281544));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), back.useID), sql).Tables[IntConstants.Get(281544)];
         }
 
         /// <summary>
@@ -109,27 +109,27 @@ namespace DBUtility.PhoneInterface
             string filterWaitSql = string.Empty;
             string noticeWaitSql = string.Empty;
             string countSql = string.Empty;
-            waitSql = InstanceHolder0903.Resolve(this, Sentinel1383.Get(back), StringResources.GetString(4292255), StringResources.GetString(2787454), ProcurementSupplierStatEndDate.Get(back));
-            filterWaitSql = InstanceHolder0903.Resolve(this, Sentinel1383.Get(back), StringResources.GetString(4292325), StringResources.GetString(4583119), ProcurementSupplierStatEndDate.Get(back));
-            noticeWaitSql = InstanceHolder0903.Resolve(this, Sentinel1383.Get(back), StringResources.GetString(4292149), StringResources.GetString(4570013), ProcurementSupplierStatEndDate.Get(back));
-            limitWaitSql = InstanceHolder0903.Resolve(this, Sentinel1383.Get(back), StringResources.GetString(4292291), StringResources.GetString(5995673), ProcurementSupplierStatEndDate.Get(back));
+            waitSql = this.GetLimitTable(back.useID, StringResources.GetString(4292255), StringResources.GetString(2787454), back.PUT);
+            filterWaitSql = this.GetLimitTable(back.useID, StringResources.GetString(4292325), StringResources.GetString(4583119), back.PUT);
+            noticeWaitSql = this.GetLimitTable(back.useID, StringResources.GetString(4292149), StringResources.GetString(4570013), back.PUT);
+            limitWaitSql = this.GetLimitTable(back.useID, StringResources.GetString(4292291), StringResources.GetString(5995673), back.PUT);
             //依据返回的SQL语句拼接
-            countSql = SingletonHolder0655.Replace(waitSql, filterWaitSql, noticeWaitSql, limitWaitSql);
+            countSql = waitSql + filterWaitSql + noticeWaitSql + limitWaitSql;
             int order = IntConstants.Get(281548);
-            if (StringEqualityChecker.Matches(Holder048.TrimText(SharedHolder142.Get(back)), ""))
+            if (back.goodsid.Trim() == "")
             {
-                ExposedHolder139.Set(back, StringResources.GetString(151408));
+                back.goodsid = StringResources.GetString(151408);
             }
             else
             {
                 order = IntConstants.Get(281552);
             }
             string extraCondition = string.Empty;
-            if (Elder.Get(back) == IntConstants.Get(281556))
+            if (back.yuecaigou == IntConstants.Get(281556))
             {
                 extraCondition = StringResources.GetString(4577220);
             }
-            SentinelHolder7.Set(back, SingletonHolder1043.Bind(this, StringResources.GetString(4577310), ProcurementSupplierStatRange.Get(back)));
+            back.gysqc = this.GetMoreLikes(StringResources.GetString(4577310), back.gysqc);
             string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(281560));
             sqlParts[IntConstants.Get(281564)] = StringResources.GetString(6004065);
             sqlParts[IntConstants.Get(281568)] = PineMarker.BoxValue(ref order);
@@ -142,17 +142,17 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(281596)] = StringResources.GetString(6007975);
             sqlParts[IntConstants.Get(281600)] = extraCondition;
             sqlParts[IntConstants.Get(281604)] = StringResources.GetString(6008249);
-            string sqlTemplate = SelfHolder034.Build(sqlParts);
+            string sqlTemplate = string.Concat(sqlParts);
             object[] sqlArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(281608));
-            sqlArgs[IntConstants.Get(281612)] = SingletonHolder81.Get(back);
-            sqlArgs[IntConstants.Get(281616)] = Holder061.Get(back);
-            sqlArgs[IntConstants.Get(281620)] = ExposedHolder021.Get(back);
-            sqlArgs[IntConstants.Get(281624)] = ProcurementSupplierStatRange.Get(back);
-            sqlArgs[IntConstants.Get(281628)] = SharedHolder057.Get(back);
-            sqlArgs[IntConstants.Get(281632)] = SingletonHolder0143.Get(back);
-            sqlArgs[IntConstants.Get(281636)] = SharedHolder142.Get(back);
+            sqlArgs[IntConstants.Get(281612)] = back.begindate;
+            sqlArgs[IntConstants.Get(281616)] = back.begindate;
+            sqlArgs[IntConstants.Get(281620)] = back.enddate;
+            sqlArgs[IntConstants.Get(281624)] = back.gysqc;
+            sqlArgs[IntConstants.Get(281628)] = back.goodsID;
+            sqlArgs[IntConstants.Get(281632)] = back.goodsFullName;
+            sqlArgs[IntConstants.Get(281636)] = back.goodsid;
             string sql = SelfHolder020.Format(sqlTemplate, sqlArgs);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), Sentinel1383.Get(back)), sql)), IntConstants.Get(281640));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), back.useID), sql).Tables[IntConstants.Get(281640)];
         }
     }
 }

@@ -14,28 +14,28 @@ namespace DBUtility.PhoneInterface
 			string columns = string.Empty;
 			string billType = string.Empty;
 			string where = string.Empty;
-			string dismantle = ProtectedSelfHolder127.Get(m);
-			if (StringEqualityChecker.Matches(dismantle, StringResources.GetString(22588)))
+			string dismantle = m.Type;
+			if (dismantle == StringResources.GetString(22588))
 			{
 				billType = StringResources.GetString(6022465);
 			}
-			else if (StringEqualityChecker.Matches(dismantle, StringResources.GetString(114708)))
+			else if (dismantle == StringResources.GetString(114708))
 			{
 				billType = StringResources.GetString(6022552);
 			}
-			else if (StringEqualityChecker.Matches(dismantle, StringResources.GetString(114722)))
+			else if (dismantle == StringResources.GetString(114722))
 			{
 				billType = StringResources.GetString(6022651);
 			}
-			else if (StringEqualityChecker.Matches(dismantle, StringResources.GetString(24680)))
+			else if (dismantle == StringResources.GetString(24680))
 			{
 				billType = StringResources.GetString(6022758);
 			}
-			else if (StringEqualityChecker.Matches(dismantle, StringResources.GetString(114747)))
+			else if (dismantle == StringResources.GetString(114747))
 			{
 				billType = StringResources.GetString(6022877);
 			}
-			else if (StringEqualityChecker.Matches(dismantle, StringResources.GetString(24444)))
+			else if (dismantle == StringResources.GetString(24444))
 			{
 				billType = StringResources.GetString(6023007);
 			}
@@ -43,44 +43,44 @@ namespace DBUtility.PhoneInterface
 			{
 				billType = StringResources.GetString(6023106);
 			}
-			where = SingletonHolder0746.Join(where, InstanceHolder0903.Resolve(this, StaticHolder57.Get(m), StringResources.GetString(4292255), StringResources.GetString(4292264), InstanceHolder094.Get(m)));
-			where = SingletonHolder0746.Join(where, InstanceHolder0903.Resolve(this, StaticHolder57.Get(m), StringResources.GetString(4292325), StringResources.GetString(5077191), InstanceHolder094.Get(m)));
-			where = SingletonHolder0746.Join(where, InstanceHolder0903.Resolve(this, StaticHolder57.Get(m), StringResources.GetString(4292149), StringResources.GetString(4748580), InstanceHolder094.Get(m)));
-			where = SingletonHolder0746.Join(where, InstanceHolder0903.Resolve(this, StaticHolder57.Get(m), StringResources.GetString(4292183), StringResources.GetString(4550172), InstanceHolder094.Get(m)));
-			where = SingletonHolder0746.Join(where, InstanceHolder0903.Resolve(this, StaticHolder57.Get(m), StringResources.GetString(4292291), StringResources.GetString(6016855), InstanceHolder094.Get(m)));
+			where = where + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292255), StringResources.GetString(4292264), InstanceHolder094.Get(m));
+			where = where + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292325), StringResources.GetString(5077191), InstanceHolder094.Get(m));
+			where = where + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292149), StringResources.GetString(4748580), InstanceHolder094.Get(m));
+			where = where + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292183), StringResources.GetString(4550172), InstanceHolder094.Get(m));
+			where = where + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292291), StringResources.GetString(6016855), InstanceHolder094.Get(m));
 			string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(282116));
 			parts[IntConstants.Get(282120)] = columns;
 			parts[IntConstants.Get(282124)] = StringResources.GetString(6023175);
-			parts[IntConstants.Get(282128)] = BillReader.Get(m);
+			parts[IntConstants.Get(282128)] = m.BeginDate;
 			parts[IntConstants.Get(282132)] = StringResources.GetString(6008422);
-			parts[IntConstants.Get(282136)] = InstanceHolder0233.Get(m);
+			parts[IntConstants.Get(282136)] = m.EndDate;
 			parts[IntConstants.Get(282140)] = StringResources.GetString(28787);
-			columns = SelfHolder034.Build(parts);
-			columns = SingletonHolder0655.Replace(columns, StringResources.GetString(4755194), SingletonHolder105.Get(m), StringResources.GetString(396578));
-			columns = SingletonHolder0655.Replace(columns, StringResources.GetString(4550347), EscapeSqlText(SingletonHolder1062.Get(m)), StringResources.GetString(396578));
-			columns = SingletonHolder0746.Join(columns, SingletonHolder1043.Bind(this, StringResources.GetString(4550172), SentinelHolder115.Get(m)));
-			if (StringEqualityChecker.Matches(SentinelHolder122.Get(m), StringResources.GetString(6023212)))
+			columns = string.Concat(parts);
+			columns = columns + StringResources.GetString(4755194) + m.btype + StringResources.GetString(396578);
+			columns = columns + StringResources.GetString(4550347) + EscapeSqlText(m.ptype) + StringResources.GetString(396578);
+			columns = columns + this.GetMoreLikes(StringResources.GetString(4550172), m.KtypeID);
+			if (m.SNo == StringResources.GetString(6023212))
 			{
-				columns = SingletonHolder0746.Join(columns, StringResources.GetString(6023227));
+				columns = columns + StringResources.GetString(6023227);
 			}
-			else if ((Sentinel0052.IsNullOrEmpty(SentinelHolder122.Get(m)) ? 1 : 0) == IntConstants.Get(282144))
+			else if ((string.IsNullOrEmpty(m.SNo) ? 1 : 0) == IntConstants.Get(282144))
 			{
-				columns = SingletonHolder0655.Replace(columns, StringResources.GetString(4292714), EscapeSqlText(SentinelHolder122.Get(m)), StringResources.GetString(396578));
+				columns = columns + StringResources.GetString(4292714) + EscapeSqlText(m.SNo) + StringResources.GetString(396578);
 			}
-			if (StringEqualityChecker.Matches(SingletonHolder0805.Get(m), StringResources.GetString(6023212)))
+			if (m.STypeID == StringResources.GetString(6023212))
 			{
-				columns = SingletonHolder0746.Join(columns, StringResources.GetString(6023274));
+				columns = columns + StringResources.GetString(6023274);
 			}
-			else if ((Sentinel0052.IsNullOrEmpty(SingletonHolder0805.Get(m)) ? 1 : 0) == IntConstants.Get(282148))
+			else if ((string.IsNullOrEmpty(m.STypeID) ? 1 : 0) == IntConstants.Get(282148))
 			{
-				columns = SingletonHolder0655.Replace(columns, StringResources.GetString(6008508), EscapeSqlText(SingletonHolder0805.Get(m)), StringResources.GetString(396578));
+				columns = columns + StringResources.GetString(6008508) + EscapeSqlText(m.STypeID) + StringResources.GetString(396578);
 			}
-			if (SingletonHolder0834.Get(m) == IntConstants.Get(282152))
+			if (int.Parse(m.ReportID) == IntConstants.Get(282152))
 			{
-				columns = SingletonHolder0746.Join(columns, StringResources.GetString(6023325));
+				columns = columns + StringResources.GetString(6023325);
 			}
-			sql = SingletonHolder80.Compose(SingletonHolder0835.Format(StringResources.GetString(6023408), where, StringResources.GetString(6025746)), SingletonHolder0746.Join(columns, billType));
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(m)), sql)), IntConstants.Get(282156));
+			sql = SingletonHolder80.Compose(StringResources.GetString(6023408) + where + StringResources.GetString(6025746), columns + billType);
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(m)), sql).Tables[IntConstants.Get(282156)];
 		}
 
 		public string CMUnAuditing(string DbName, string LoginID, string nBillID, string BillIndexType, string OperatorId, string AudExplain, string AudStat)
@@ -94,24 +94,24 @@ namespace DBUtility.PhoneInterface
 			array[IntConstants.Get(282184)] = StringResources.GetString(24432);
 			if (array.Contains(BillIndexType))
 			{
-				SubmitBill submitBill = SingletonHolder0556.Create();
-				string revokeResult = Holder097.Revoke(submitBill, DbName, LoginID, StringResources.GetString(119805), nBillID, EditionName);
-				if ((Sentinel0052.IsNullOrEmpty(revokeResult) ? 1 : 0) == IntConstants.Get(282188))
+				SubmitBill submitBill = new SubmitBill();
+				string revokeResult = submitBill.CMPostingCheck(DbName, LoginID, StringResources.GetString(119805), nBillID, EditionName);
+				if ((string.IsNullOrEmpty(revokeResult) ? 1 : 0) == IntConstants.Get(282188))
 				{
 					return StringResources.GetString(28622);
 				}
 			}
-			DateTime now = Clock.Now();
+			DateTime now = DateTime.Now;
 			string text = InstanceHolder0206.ToText(ref now, StringResources.GetString(115449));
-			IDataParameter[] parameter = DataParameterArrayFactory.CreateArray(IntConstants.Get(282192));
+			IDataParameter[] parameter = new IDataParameter[IntConstants.Get(282192)];
 			parameter[IntConstants.Get(282196)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6027148), StringResources.GetString(119805));
 			parameter[IntConstants.Get(282200)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6027161), nBillID);
 			parameter[IntConstants.Get(282204)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5944954), BillIndexType);
 			parameter[IntConstants.Get(282208)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5944994), OperatorId);
 			parameter[IntConstants.Get(282212)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6027180), text);
 			parameter[IntConstants.Get(282216)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6027195), AudExplain);
-			SlotHolder125.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), StringResources.GetString(6027216), parameter);
-			IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.Get(282228));
+			SlotHolder125.Execute(VesperMarker.Serialize(new DbHelperFactory(), DbName), StringResources.GetString(6027216), parameter);
+			IDataParameter[] parameters = new IDataParameter[IntConstants.Get(282228)];
 			parameters[IntConstants.Get(282232)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5475236), StringResources.GetString(119805));
 			parameters[IntConstants.Get(282236)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4588728), nBillID);
 			parameters[IntConstants.Get(282240)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6027239), BillIndexType);
@@ -119,7 +119,7 @@ namespace DBUtility.PhoneInterface
 			parameters[IntConstants.Get(282248)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6027180), text);
 			parameters[IntConstants.Get(282252)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728941), AudStat);
 			parameters[IntConstants.Get(282256)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6027273), AudExplain);
-			SlotHolder125.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), StringResources.GetString(6027300), parameters);
+			SlotHolder125.Execute(VesperMarker.Serialize(new DbHelperFactory(), DbName), StringResources.GetString(6027300), parameters);
 			return StringResources.GetString(22588);
 		}
 	}

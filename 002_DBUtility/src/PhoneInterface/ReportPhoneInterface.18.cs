@@ -19,9 +19,9 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetWeiBTypeVisitList(string DbName, string LoginID, string ConditionType, string Condition, int CountNub, int PageSize)
         {
             string Sqlstr = "";
-            StringBuilder stb = SingletonHolder1144.Create();
+            StringBuilder stb = new StringBuilder();
             DataTable _dt = InstanceHolder034.Create();
-            if (StringEqualityChecker.Matches(ConditionType, StringResources.GetString(4619090)))
+            if (ConditionType == StringResources.GetString(4619090))
             {
                 string[] strArray = StringArrayFactory.CreateArray(IntConstants.Get(283536));
                 strArray[IntConstants.Get(283540)] = StringResources.GetString(6081927);
@@ -33,36 +33,36 @@ namespace DBUtility.PhoneInterface
                 strArray[IntConstants.Get(283564)] = StringResources.GetString(6081974);
                 strArray[IntConstants.Get(283568)] = Condition;
                 strArray[IntConstants.Get(283572)] = StringResources.GetString(4619285);
-                Sqlstr = SelfHolder034.Build(strArray);
+                Sqlstr = string.Concat(strArray);
             }
-            else if (StringEqualityChecker.Matches(ConditionType, StringResources.GetString(4619300)))
+            else if (ConditionType == StringResources.GetString(4619300))
             {
-                Sqlstr = SingletonHolder0835.Format(StringResources.GetString(6082021), Condition, StringResources.GetString(396578));
+                Sqlstr = StringResources.GetString(6082021) + Condition + StringResources.GetString(396578);
             }
-            else if (StringEqualityChecker.Matches(ConditionType, StringResources.GetString(358741)))
+            else if (ConditionType == StringResources.GetString(358741))
             {
-                Sqlstr = SingletonHolder0835.Format(StringResources.GetString(4619360), Condition, StringResources.GetString(396578));
+                Sqlstr = StringResources.GetString(4619360) + Condition + StringResources.GetString(396578);
             }
-            else if (StringEqualityChecker.Matches(ConditionType, StringResources.GetString(358857)))
+            else if (ConditionType == StringResources.GetString(358857))
             {
-                Sqlstr = SingletonHolder0835.Format(StringResources.GetString(4619411), Condition, StringResources.GetString(396578));
+                Sqlstr = StringResources.GetString(4619411) + Condition + StringResources.GetString(396578);
             }
-            else if (StringEqualityChecker.Matches(ConditionType, StringResources.GetString(4619462)))
+            else if (ConditionType == StringResources.GetString(4619462))
             {
-                Sqlstr = SingletonHolder0835.Format(StringResources.GetString(6082068), Condition, StringResources.GetString(396578));
+                Sqlstr = StringResources.GetString(6082068) + Condition + StringResources.GetString(396578);
             }
 
             string proName = StringResources.GetString(6082115);
             string sqlIF = Sqlstr;
-            DateTime nowDate = Clock.Now();
+            DateTime nowDate = DateTime.Now;
             string sNowDate = InstanceHolder0206.FormatDate(ref nowDate, StringResources.GetString(115449));
             sqlIF = Cornet.Build(proName, sqlIF, sNowDate, LoginID);
             
-            Dictionary<string, Object> _paras = SingletonHolder1217.Create();
+            Dictionary<string, Object> _paras = new Dictionary<string, object>();
             SharedHolder53.Write(_paras, StringResources.GetString(28677), (object)(IntConstants.Get(283576) != 0));
             SharedHolder53.Write(_paras, StringResources.GetString(28702), (object)(CountNub * IntConstants.Get(283580)));
             SharedHolder53.Write(_paras, StringResources.GetString(28723), (object)PageSize);
-            return Brook.ExecuteDataTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sqlIF, _dt, _paras);
+            return Brook.ExecuteDataTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), sqlIF, _dt, _paras);
         }
 
         /// <summary>
@@ -71,14 +71,14 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetBaiFangSaleReport(string DbName, string Btypeid, string BeginDate, string EndDate)
         {
-            StringBuilder stb = SingletonHolder1144.Create();
+            StringBuilder stb = new StringBuilder();
             DataTable _dt = InstanceHolder034.Create();
-            StringBuilder qsfcmd = SentinelHolder109.Append(stb, StringResources.GetString(6091299));
-            StringBuilder rcmd = SentinelHolder109.Append(stb, StringResources.GetString(6091737));
-            StringBuilder czcmd = SentinelHolder109.Append(stb, StringResources.GetString(6091937));
-            StringBuilder fwgscmd = SentinelHolder109.Append(stb, StringResources.GetString(6092032));
-            StringBuilder tt = SentinelHolder109.Append(stb, StringResources.GetString(6092212));
-            StringBuilder yhs = SentinelHolder109.Append(stb, StringResources.GetString(6092410));
+            StringBuilder qsfcmd = stb.Append(StringResources.GetString(6091299));
+            StringBuilder rcmd = stb.Append(StringResources.GetString(6091737));
+            StringBuilder czcmd = stb.Append(StringResources.GetString(6091937));
+            StringBuilder fwgscmd = stb.Append(StringResources.GetString(6092032));
+            StringBuilder tt = stb.Append(StringResources.GetString(6092212));
+            StringBuilder yhs = stb.Append(StringResources.GetString(6092410));
             string[] strArray = StringArrayFactory.CreateArray(IntConstants.Get(283584));
             strArray[IntConstants.Get(283588)] = StringResources.GetString(6092610);
             strArray[IntConstants.Get(283592)] = EscapeSqlLiteral(Btypeid);
@@ -87,10 +87,10 @@ namespace DBUtility.PhoneInterface
             strArray[IntConstants.Get(283604)] = StringResources.GetString(6092712);
             strArray[IntConstants.Get(283608)] = EscapeSqlLiteral(EndDate);
             strArray[IntConstants.Get(283612)] = StringResources.GetString(28787);
-            StringBuilder qt = SentinelHolder109.Append(stb, SelfHolder034.Build(strArray));
-            StringBuilder sb = SentinelHolder109.Append(stb, StringResources.GetString(6092745));
-            StringBuilder add = SentinelHolder109.Append(stb, StringResources.GetString(6092925));
-            return ProtectedSelfHolder134.FillDataTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(stb), _dt);
+            StringBuilder qt = stb.Append(string.Concat(strArray));
+            StringBuilder sb = stb.Append(StringResources.GetString(6092745));
+            StringBuilder add = stb.Append(StringResources.GetString(6092925));
+            return ProtectedSelfHolder134.FillDataTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(stb), _dt);
         }
 
         /// <summary>
@@ -99,31 +99,31 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetBaiFangCusinfo(string DbName, string Btypeid)
         {
-            StringBuilder stb = SingletonHolder1144.Create();
+            StringBuilder stb = new StringBuilder();
             DataTable _dt = InstanceHolder034.Create();
-            StringBuilder cmd = SingletonHolder1144.Create();
+            StringBuilder cmd = new StringBuilder();
             string adso = StringResources.GetString(4631510);
-            string gai = Sentinel0603.QueryValue(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), adso, IntConstants.Get(283616));
-            if (StringEqualityChecker.Matches(gai, StringResources.GetString(22588)))
+            string gai = VesperMarker.Serialize(new DbHelperFactory(), DbName).GetSingleString(adso, IntConstants.Get(283616));
+            if (gai == StringResources.GetString(22588))
             {
-                cmd = SingletonHolder1144.Create();
-                StringBuilder eid = SentinelHolder109.Append(cmd, StringResources.GetString(4631605));
-                int state = InstanceHolder0437.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(cmd)) > IntConstants.Get(283620) ? IntConstants.Get(283628) : IntConstants.Get(283624);
+                cmd = new StringBuilder();
+                StringBuilder eid = cmd.Append(StringResources.GetString(4631605));
+                int state = VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(cmd)) > IntConstants.Get(283620) ? IntConstants.Get(283628) : IntConstants.Get(283624);
             }
-            StringBuilder qs = SentinelHolder109.Append(stb, StringResources.GetString(4631636));
-            StringBuilder qb = SentinelHolder109.Append(stb, StringResources.GetString(6093107));
-            StringBuilder qt = SentinelHolder109.Append(stb, StringResources.GetString(4632152));
-            StringBuilder sb = SentinelHolder109.Append(stb, StringResources.GetString(6093341));
-            StringBuilder @add = SentinelHolder109.Append(stb, StringResources.GetString(6093545));
-            StringBuilder cmd2 = SentinelHolder109.Append(stb, StringResources.GetString(6093741));
-            StringBuilder cus = SentinelHolder109.Append(stb, StringResources.GetString(6093895));
-            StringBuilder eid2 = SentinelHolder109.Append(stb, StringResources.GetString(6094095));
-            StringBuilder fzt = SentinelHolder109.Append(stb, StringResources.GetString(6094365));
-            StringBuilder fzw = SentinelHolder109.Append(stb, StringResources.GetString(4633979));
-            bool flag = (InstanceHolder0437.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(stb)) > IntConstants.Get(283632) ? IntConstants.Get(283640) : IntConstants.Get(283636)) != 0;
-            DataTable result = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), SingletonHolder0835.Format(StringResources.GetString(4634040), EscapeSqlLiteral(Btypeid), StringResources.GetString(28787)))), IntConstants.Get(283644));
+            StringBuilder qs = stb.Append(StringResources.GetString(4631636));
+            StringBuilder qb = stb.Append(StringResources.GetString(6093107));
+            StringBuilder qt = stb.Append(StringResources.GetString(4632152));
+            StringBuilder sb = stb.Append(StringResources.GetString(6093341));
+            StringBuilder @add = stb.Append(StringResources.GetString(6093545));
+            StringBuilder cmd2 = stb.Append(StringResources.GetString(6093741));
+            StringBuilder cus = stb.Append(StringResources.GetString(6093895));
+            StringBuilder eid2 = stb.Append(StringResources.GetString(6094095));
+            StringBuilder fzt = stb.Append(StringResources.GetString(6094365));
+            StringBuilder fzw = stb.Append(StringResources.GetString(4633979));
+            bool flag = (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(stb)) > IntConstants.Get(283632) ? IntConstants.Get(283640) : IntConstants.Get(283636)) != 0;
+            DataTable result = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), StringResources.GetString(4634040) + EscapeSqlLiteral(Btypeid) + StringResources.GetString(28787)).Tables[IntConstants.Get(283644)];
             string lastCmd = StringResources.GetString(4634111);
-            int affected = InstanceHolder0437.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), lastCmd);
+            int affected = VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(lastCmd);
             return result;
         }
     }

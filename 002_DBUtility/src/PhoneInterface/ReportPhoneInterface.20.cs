@@ -15,12 +15,11 @@ namespace DBUtility.PhoneInterface
         {
             string sqlWhere = "";
 
-            sqlWhere = SingletonHolder0746.Join(sqlWhere, InstanceHolder0903.Resolve(this, Sentinel0752.Read(Model),
-                StringResources.GetString(4292291), StringResources.GetString(4440995), Precedent.Read(Model)));
+            sqlWhere = sqlWhere + this.GetLimitTable(Model.DbName, StringResources.GetString(4292291), StringResources.GetString(4440995), Model.LoginName);
 
             string linkorgidwhere = StringResources.GetString(35630);
             string sqlstr = "";
-            if (StringEqualityChecker.Matches(ProtectedSelfHolder081.Read(Model), StringResources.GetString(4634161)))
+            if (Model.SortTypeID == StringResources.GetString(4634161))
             {
                 linkorgidwhere = StringResources.GetString(4634168);
             }
@@ -28,35 +27,35 @@ namespace DBUtility.PhoneInterface
             {
                 string[] arr = StringArrayFactory.CreateArray(IntConstants.Get(284028));
                 arr[IntConstants.Get(284032)] = StringResources.GetString(4635998);
-                arr[IntConstants.Get(284036)] = ProtectedSelfHolder081.Read(Model);
+                arr[IntConstants.Get(284036)] = Model.SortTypeID;
                 arr[IntConstants.Get(284040)] = StringResources.GetString(4634912);
-                arr[IntConstants.Get(284044)] = ProtectedSelfHolder081.Read(Model);
+                arr[IntConstants.Get(284044)] = Model.SortTypeID;
                 arr[IntConstants.Get(284048)] = StringResources.GetString(4636029);
-                linkorgidwhere = SelfHolder034.Build(arr);
+                linkorgidwhere = string.Concat(arr);
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder1163.Read(Model)) ? 1 : 0) == IntConstants.Get(284052))
+            if ((string.IsNullOrEmpty(Model.keyword) ? 1 : 0) == IntConstants.Get(284052))
             {
                 string[] statusArr = StringArrayFactory.CreateArray(IntConstants.Get(284056));
                 statusArr[IntConstants.Get(284060)] = StringResources.GetString(6094587);
-                statusArr[IntConstants.Get(284064)] = InstanceHolder1163.Read(Model);
+                statusArr[IntConstants.Get(284064)] = Model.keyword;
                 statusArr[IntConstants.Get(284068)] = StringResources.GetString(4636068);
-                statusArr[IntConstants.Get(284072)] = InstanceHolder1163.Read(Model);
+                statusArr[IntConstants.Get(284072)] = Model.keyword;
                 statusArr[IntConstants.Get(284076)] = StringResources.GetString(4636117);
-                statusArr[IntConstants.Get(284080)] = InstanceHolder1163.Read(Model);
+                statusArr[IntConstants.Get(284080)] = Model.keyword;
                 statusArr[IntConstants.Get(284084)] = StringResources.GetString(282417);
-                linkorgidwhere = SelfHolder034.Build(statusArr);
+                linkorgidwhere = string.Concat(statusArr);
             }
 
             DataTable tmpdt1 = InstanceHolder034.Create();
-            sqlstr = SingletonHolder0655.Replace(StringResources.GetString(4636343), sqlWhere, StringResources.GetString(4635309), linkorgidwhere);
+            sqlstr = StringResources.GetString(4636343) + sqlWhere + StringResources.GetString(4635309) + linkorgidwhere;
 
-            Dictionary<string, object> countpara = SingletonHolder1217.Create();
+            Dictionary<string, object> countpara = new Dictionary<string, object>();
             SharedHolder53.Write(countpara, StringResources.GetString(28677), IntConstants.Get(284088) != 0);
             SharedHolder53.Write(countpara, StringResources.GetString(28702), pageIndex);
             SharedHolder53.Write(countpara, StringResources.GetString(28723), pageSize);
 
-            return Brook.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), Sentinel0752.Read(Model)), InstanceHolder0247.Format(sqlstr), tmpdt1, countpara);
+            return Brook.Execute(VesperMarker.Serialize(new DbHelperFactory(), Model.DbName), InstanceHolder0247.Format(sqlstr), tmpdt1, countpara);
         }
 
         /// <summary>
@@ -72,28 +71,28 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override DataTable GetBTypeDetailInfo(Model.JsonClass.GetBTypeDetailInfoObject Model)
         {
-            string basesqlstr = SingletonHolder0835.Format(StringResources.GetString(6096005), HollowToken.Read(Model), StringResources.GetString(18361));
+            string basesqlstr = StringResources.GetString(6096005) + Model.BTypeID + StringResources.GetString(18361);
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder058.Read(Model)), basesqlstr)), IntConstants.Get(284092));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), Model.DbName), basesqlstr).Tables[IntConstants.Get(284092)];
         }
 
         public override DataSet GetPtypeInfo(Model.JsonClass.GetPTypeDetailInfoObject model)
         {
             string _where = string.Empty;
             string _UnitName = "";
-            bool bIsNewZT = InstanceHolder0055.Check(this, SharedHolder60.Read(model), ProtectedSelfHolder036.Read(model));
-            bool useUnitName = InstanceHolder0036.Check(this, SharedHolder60.Read(model), ProtectedSelfHolder036.Read(model))
+            bool bIsNewZT = this.IsStockAreaNoContrlInfoLimit(model.DBName, model.UserName);
+            bool useUnitName = this.GetIsLock(model.DBName, model.UserName)
                 ? IntConstants.Get(284100) != 0
                 : (bIsNewZT ? 1 : 0) == IntConstants.Get(284096);
             if (useUnitName)
             {
-                _UnitName = InstanceHolder0903.Resolve(this, SharedHolder60.Read(model), StringResources.GetString(4292183), StringResources.GetString(4504182), ProtectedSelfHolder036.Read(model));
+                _UnitName = this.GetLimitTable(model.DBName, StringResources.GetString(4292183), StringResources.GetString(4504182), model.UserName);
             }
-            _where = SingletonHolder80.Format(StringResources.GetString(6096713), InstanceHolder0417.Read(model));
-            _where = SingletonHolder0746.Join(_where, SingletonHolder80.Format(StringResources.GetString(6098777), InstanceHolder0417.Read(model)));
-            _where = SingletonHolder0746.Join(_where, SlotHolder079.Hash(StringResources.GetString(6099111), InstanceHolder0417.Read(model), ProtectedSelfHolder036.Read(model)));
-            _where = SingletonHolder0746.Join(_where, SlotHolder079.Hash(StringResources.GetString(6102365), _UnitName, InstanceHolder0417.Read(model)));
-            return Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), SharedHolder60.Read(model)), _where);
+            _where = SingletonHolder80.Format(StringResources.GetString(6096713), model.PTypeID);
+            _where = _where + SingletonHolder80.Format(StringResources.GetString(6098777), model.PTypeID);
+            _where = _where + SlotHolder079.Hash(StringResources.GetString(6099111), model.PTypeID, model.UserName);
+            _where = _where + SlotHolder079.Hash(StringResources.GetString(6102365), _UnitName, model.PTypeID);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), model.DBName), _where);
         }
 
         /// <summary>
@@ -102,15 +101,14 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetPTypeInfoList(Model.JsonClass.GetPTypeInfoListObject Model, ref int count, int pageSize, int pageIndex)
         {
             string _where = "";
-            _where = SingletonHolder0746.Join(_where, InstanceHolder0903.Resolve(this, InstanceHolder087.Read(Model),
-                StringResources.GetString(4292255), StringResources.GetString(4440995), SingletonHolder144.Read(Model)));
+            _where = _where + this.GetLimitTable(InstanceHolder087.Read(Model), StringResources.GetString(4292255), StringResources.GetString(4440995), Model.LoginID);
 
-            StringBuilder _sql = SingletonHolder1144.Create();
+            StringBuilder _sql = new StringBuilder();
             string _sqlwhere1 = StringResources.GetString(28770);
 
-            if ((Sentinel0052.IsNullOrEmpty(Holder108.Read(Model)) ? 1 : 0) == IntConstants.Get(284104))
+            if ((string.IsNullOrEmpty(Model.SortTypeID) ? 1 : 0) == IntConstants.Get(284104))
             {
-                if (StringEqualityChecker.Matches(Holder108.Read(Model), StringResources.GetString(4634161)))
+                if (Model.SortTypeID == StringResources.GetString(4634161))
                 {
                     _sqlwhere1 = StringResources.GetString(4634168);
                 }
@@ -118,37 +116,37 @@ namespace DBUtility.PhoneInterface
                 {
                     string[] typeArr = StringArrayFactory.CreateArray(IntConstants.Get(284108));
                     typeArr[IntConstants.Get(284112)] = StringResources.GetString(4634187);
-                    typeArr[IntConstants.Get(284116)] = Holder108.Read(Model);
+                    typeArr[IntConstants.Get(284116)] = Model.SortTypeID;
                     typeArr[IntConstants.Get(284120)] = StringResources.GetString(4634220);
-                    typeArr[IntConstants.Get(284124)] = Holder108.Read(Model);
+                    typeArr[IntConstants.Get(284124)] = Model.SortTypeID;
                     typeArr[IntConstants.Get(284128)] = StringResources.GetString(4634253);
-                    _sqlwhere1 = SelfHolder034.Build(typeArr);
+                    _sqlwhere1 = string.Concat(typeArr);
                 }
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(Holder048.Normalize(SingletonHolder0064.Read(Model))) ? 1 : 0) == IntConstants.Get(284132))
+            if ((string.IsNullOrEmpty(Model.Keyword.Trim()) ? 1 : 0) == IntConstants.Get(284132))
             {
                 string[] inputArr = StringArrayFactory.CreateArray(IntConstants.Get(284136));
                 inputArr[IntConstants.Get(284140)] = StringResources.GetString(4645939);
-                inputArr[IntConstants.Get(284144)] = SingletonHolder0064.Read(Model);
+                inputArr[IntConstants.Get(284144)] = Model.Keyword;
                 inputArr[IntConstants.Get(284148)] = StringResources.GetString(4634424);
-                inputArr[IntConstants.Get(284152)] = SingletonHolder0064.Read(Model);
+                inputArr[IntConstants.Get(284152)] = Model.Keyword;
                 inputArr[IntConstants.Get(284156)] = StringResources.GetString(4634473);
-                inputArr[IntConstants.Get(284160)] = SingletonHolder0064.Read(Model);
+                inputArr[IntConstants.Get(284160)] = Model.Keyword;
                 inputArr[IntConstants.Get(284164)] = StringResources.GetString(4634522);
-                inputArr[IntConstants.Get(284168)] = SingletonHolder0064.Read(Model);
+                inputArr[IntConstants.Get(284168)] = Model.Keyword;
                 inputArr[IntConstants.Get(284172)] = StringResources.GetString(4606665);
-                _sqlwhere1 = SelfHolder034.Build(inputArr);
+                _sqlwhere1 = string.Concat(inputArr);
             }
 
             InstanceHolder0867.AppendFormat(_sql, StringResources.GetString(6103199), _where, _sqlwhere1);
 
-            Dictionary<string, object> countpara = SingletonHolder1217.Create();
+            Dictionary<string, object> countpara = new Dictionary<string, object>();
             SharedHolder53.Write(countpara, StringResources.GetString(28677), IntConstants.Get(284176) != 0);
             SharedHolder53.Write(countpara, StringResources.GetString(28702), pageIndex);
             SharedHolder53.Write(countpara, StringResources.GetString(28723), pageSize);
 
-            return Brook.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder087.Read(Model)), InstanceHolder0247.Format(_sql), InstanceHolder034.Create(), countpara);
+            return Brook.Execute(VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder087.Read(Model)), InstanceHolder0247.Format(_sql), InstanceHolder034.Create(), countpara);
         }
 
         /// <summary> 
@@ -164,31 +162,31 @@ namespace DBUtility.PhoneInterface
             _argsArr[IntConstants.Get(284200)] = StringResources.GetString(6104477);
             _argsArr[IntConstants.Get(284204)] = PTypeID;
             _argsArr[IntConstants.Get(284208)] = StringResources.GetString(321502);
-            string sqlWhere = SelfHolder034.Build(_argsArr);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlWhere)), IntConstants.Get(284212));
+            string sqlWhere = string.Concat(_argsArr);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlWhere).Tables[IntConstants.Get(284212)];
         }
 
         public override DataSet GetBtypeLastUserSign(string DbName, string sqlwhere, string SignType)
         {
             string _where = "";
-            if (SingletonHolder0595.AreEqual(SignType, StringResources.GetString(114708)))
+            if (SignType == StringResources.GetString(114708))
             {
-                _where = SingletonHolder0835.Format(StringResources.GetString(4610617), SignType, StringResources.GetString(28787));
+                _where = StringResources.GetString(4610617) + SignType + StringResources.GetString(28787);
             }
-            StringBuilder sb = SingletonHolder1144.Create();
-            InstanceHolder1064.Append(sb, StringResources.GetString(6104761));
-            InstanceHolder1064.Append(sb, StringResources.GetString(4610918));
-            InstanceHolder1064.Append(sb, StringResources.GetString(4611156));
-            InstanceHolder1064.Append(sb, SingletonHolder0746.Join(StringResources.GetString(4611275), _where));
+            StringBuilder sb = new StringBuilder();
+            sb.Append(StringResources.GetString(6104761));
+            sb.Append(StringResources.GetString(4610918));
+            sb.Append(StringResources.GetString(4611156));
+            sb.Append(StringResources.GetString(4611275) + _where);
 
-            if (SingletonHolder0595.AreEqual(Holder048.Normalize(sqlwhere), ""))
+            if (sqlwhere.Trim() == "")
             {
-                InstanceHolder1064.Append(sb, SingletonHolder0746.Join(StringResources.GetString(28770), sqlwhere));
+                sb.Append(StringResources.GetString(28770) + sqlwhere);
             }
-            InstanceHolder1064.Append(sb, StringResources.GetString(4611350));
-            InstanceHolder1064.Append(sb, StringResources.GetString(4611562));
-            InstanceHolder1064.Append(sb, StringResources.GetString(4611826));
-            return Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(sb));
+            sb.Append(StringResources.GetString(4611350));
+            sb.Append(StringResources.GetString(4611562));
+            sb.Append(StringResources.GetString(4611826));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sb));
         }
     }
 }

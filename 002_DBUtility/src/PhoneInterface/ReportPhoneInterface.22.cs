@@ -14,24 +14,24 @@ namespace DBUtility.PhoneInterface
     {
         public void ModifyImage(PTypeRootObject UPback) {
             DataTable dt = InstanceHolder034.Create();
-            PublicClassInfo Hcls = SlotHolder083.Create();
+            PublicClassInfo Hcls = new PublicClassInfo();
        
             string BGImage = "";
             try
             {
-                for (int i = IntConstants.Get(286036); i < Yarrow.Count(SingletonHolder0286.GetResult(UPback)); i += IntConstants.Get(286248))
+                for (int i = IntConstants.Get(286036); i < UPback.PictureList.Count; i += IntConstants.Get(286248))
                 {
-                    var item = SingletonHolder0643.GetItem(SingletonHolder0286.GetResult(UPback), i);
-                    string psn2 = Holder048.TrimText(InstanceHolder0247.Format(SingletonHolder1472.GetValue(item)));
-                    if ((Sentinel0052.IsNullOrEmpty(psn2) ? 1 : 0) == IntConstants.Get(286040))
+                    var item = SingletonHolder0643.GetItem(UPback.PictureList, i);
+                    string psn2 = InstanceHolder0247.Format(Convert.ToBase64String(item)).Trim();
+                    if ((string.IsNullOrEmpty(psn2) ? 1 : 0) == IntConstants.Get(286040))
                     {
                         PublicClassInfo Hcls2 = Hcls;
-                        string psn3 = InstanceHolder88.GetText(UPback);
-                        var source = StaticHolder57.GetSource(UPback);
+                        string psn3 = UPback.PictureType;
+                        var source = UPback.DBName;
                         int len = i + IntConstants.Get(286044);
-                        List<object> htlist = Holder130.GetList(Hcls2, psn2, SingletonHolder0746.Join(psn3, PineMarker.BoxValue(ref len)), source);
-                        string name = SharedHolder036.GetName(UPback);
-                        string field = InstanceHolder0247.Format(SelfHolder101.GetField(item));
+                        List<object> htlist = Hcls2.ReturnElementValue(psn2, psn3 + PineMarker.BoxValue(ref len), source);
+                        string name = UPback.name;
+                        string field = InstanceHolder0247.Format(Convert.ToBase64String(item));
 
                         string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(286048));
                         parts[IntConstants.Get(286052)] = StringResources.GetString(4724783);
@@ -39,10 +39,10 @@ namespace DBUtility.PhoneInterface
                         parts[IntConstants.Get(286060)] = StringResources.GetString(4724884);
                         parts[IntConstants.Get(286064)] = field;
                         parts[IntConstants.Get(286068)] = StringResources.GetString(30185);
-                        BGImage = SelfHolder034.Build(parts);
-                        dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), source), BGImage)), IntConstants.Get(286072));
+                        BGImage = string.Concat(parts);
+                        dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), source), BGImage).Tables[IntConstants.Get(286072)];
 
-                        if (QuiverToken.CountRows(SingletonHolder130.Count2(dt)) > IntConstants.Get(286076))
+                        if (dt.Rows.Count > IntConstants.Get(286076))
                         {
                             string[] updateParts = StringArrayFactory.CreateArray(IntConstants.Get(286080));
                             updateParts[IntConstants.Get(286084)] = StringResources.GetString(4724919);
@@ -50,29 +50,29 @@ namespace DBUtility.PhoneInterface
                             updateParts[IntConstants.Get(286092)] = StringResources.GetString(4725059);
                             updateParts[IntConstants.Get(286096)] = field;
                             updateParts[IntConstants.Get(286100)] = StringResources.GetString(30185);
-                            BGImage = SelfHolder034.Build(updateParts);
+                            BGImage = string.Concat(updateParts);
                         }
                         else
                         {
-                            DateTime now = Clock.Now();
+                            DateTime now = DateTime.Now;
                             BGImage = Cornet.Build(StringResources.GetString(4725094), name, field, InstanceHolder12.ToText(ref now));
                         }
-                        CommandRunner.Run(VesperMarker.Serialize(InstanceHolder1066.Create(), source), BGImage, InstanceHolder0247.Format(SharedHolder84.ElementAt(htlist, IntConstants.Get(286104))));
+                        CommandRunner.Run(VesperMarker.Serialize(new DbHelperFactory(), source), BGImage, InstanceHolder0247.Format(SharedHolder84.ElementAt(htlist, IntConstants.Get(286104))));
 
                         string[] queryParts = StringArrayFactory.CreateArray(IntConstants.Get(286108));
                         queryParts[IntConstants.Get(286112)] = StringResources.GetString(6165624);
                         queryParts[IntConstants.Get(286116)] = name;
                         queryParts[IntConstants.Get(286120)] = StringResources.GetString(6165733);
-                        len = Sentinel138.ToInt(Holder048.TrimText(field)) - IntConstants.Get(286128);
+                        len = int.Parse(field.Trim()) - IntConstants.Get(286128);
                         queryParts[IntConstants.Get(286124)] = PineMarker.BoxValue(ref len);
                         queryParts[IntConstants.Get(286132)] = StringResources.GetString(30185);
-                        BGImage = SelfHolder034.Build(queryParts);
-                        dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), source), BGImage)), IntConstants.Get(286136));
+                        BGImage = string.Concat(queryParts);
+                        dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), source), BGImage).Tables[IntConstants.Get(286136)];
 
-                        if (QuiverToken.CountRows(SingletonHolder130.Count2(dt)) > IntConstants.Get(286140))
+                        if (dt.Rows.Count > IntConstants.Get(286140))
                         {
-                            BGImage = SingletonHolder0835.Format(StringResources.GetString(6165770), Holder048.TrimText(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), IntConstants.Get(286144)), StringResources.GetString(6165865)))), StringResources.GetString(28787));
-                            SentinelHolder27.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), source), BGImage, ByteArrayCaster.ToBytes(SharedHolder84.ElementAt(htlist, IntConstants.Get(286148))));
+                            BGImage = StringResources.GetString(6165770) + InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(286144)), StringResources.GetString(6165865))).Trim() + StringResources.GetString(28787);
+                            VesperMarker.Serialize(new DbHelperFactory(), source).ExecuteSqlInsertImg(BGImage, ByteArrayCaster.ToBytes(SharedHolder84.ElementAt(htlist, IntConstants.Get(286148))));
                         }
                         else
                         {
@@ -80,21 +80,21 @@ namespace DBUtility.PhoneInterface
                             insertParts[IntConstants.Get(286156)] = StringResources.GetString(6166224);
                             insertParts[IntConstants.Get(286160)] = name;
                             insertParts[IntConstants.Get(286164)] = StringResources.GetString(6166305);
-                            len = Sentinel138.ToInt(Holder048.TrimText(field)) - IntConstants.Get(286172);
+                            len = int.Parse(field.Trim()) - IntConstants.Get(286172);
                             insertParts[IntConstants.Get(286168)] = PineMarker.BoxValue(ref len);
                             insertParts[IntConstants.Get(286176)] = StringResources.GetString(511289);
-                            BGImage = SelfHolder034.Build(insertParts);
-                            InstanceHolder0437.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), source), BGImage);
+                            BGImage = string.Concat(insertParts);
+                            VesperMarker.Serialize(new DbHelperFactory(), source).ExecuteSql(BGImage);
 
                             BGImage = SingletonHolder80.Concat(StringResources.GetString(6165890), name);
-                            SentinelHolder27.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), source), BGImage, ByteArrayCaster.ToBytes(SharedHolder84.ElementAt(htlist, IntConstants.Get(286180))));
+                            VesperMarker.Serialize(new DbHelperFactory(), source).ExecuteSqlInsertImg(BGImage, ByteArrayCaster.ToBytes(SharedHolder84.ElementAt(htlist, IntConstants.Get(286180))));
 
                             int s = IntConstants.Get(286184);
                             string psn = StringResources.GetString(6165981);
-                            DataTable sortTable = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), source), psn)), IntConstants.Get(286188));
-                            if (QuiverToken.CountRows(SingletonHolder130.Count2(sortTable)) > IntConstants.Get(286192))
+                            DataTable sortTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), source), psn).Tables[IntConstants.Get(286188)];
+                            if (sortTable.Rows.Count > IntConstants.Get(286192))
                             {
-                                s = Sentinel138.ToInt(InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(sortTable), IntConstants.Get(286196)), IntConstants.Get(286200))));
+                                s = int.Parse(InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(sortTable.Rows, IntConstants.Get(286196)), IntConstants.Get(286200))));
                             }
                             else
                             {
@@ -105,13 +105,13 @@ namespace DBUtility.PhoneInterface
                             sortParts[IntConstants.Get(286212)] = StringResources.GetString(6166088);
                             sortParts[IntConstants.Get(286216)] = name;
                             sortParts[IntConstants.Get(286220)] = StringResources.GetString(64599);
-                            len = Sentinel138.ToInt(Holder048.TrimText(field)) - IntConstants.Get(286228);
+                            len = int.Parse(field.Trim()) - IntConstants.Get(286228);
                             sortParts[IntConstants.Get(286224)] = PineMarker.BoxValue(ref len);
                             sortParts[IntConstants.Get(286232)] = StringResources.GetString(64599);
                             sortParts[IntConstants.Get(286236)] = PineMarker.BoxValue(ref s);
                             sortParts[IntConstants.Get(286240)] = StringResources.GetString(64606);
-                            BGImage = SelfHolder034.Build(sortParts);
-                            SentinelHolder27.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), source), BGImage, ByteArrayCaster.ToBytes(SharedHolder84.ElementAt(htlist, IntConstants.Get(286244))));
+                            BGImage = string.Concat(sortParts);
+                            VesperMarker.Serialize(new DbHelperFactory(), source).ExecuteSqlInsertImg(BGImage, ByteArrayCaster.ToBytes(SharedHolder84.ElementAt(htlist, IntConstants.Get(286244))));
                         }
                     }
                 }

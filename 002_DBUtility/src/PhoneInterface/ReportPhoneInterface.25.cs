@@ -21,14 +21,11 @@ namespace DBUtility.PhoneInterface
         /// <param name="back">出库货间存量传递的参数</param>
         public override DataTable GetPTypeStockQty(GetPTypeStockQtyObject back)
         {
-            InstanceHolder74.Invoke(back, SingletonHolder0835.Format(StringResources.GetString(18361),
-                InstanceHolder1375.Read(SingletonHolder1422.Invoke(back), StringResources.GetString(18350), StringResources.GetString(64599)),
-                StringResources.GetString(18361)));
+            back.lib = StringResources.GetString(18361) + back.lib.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(18361);
             //得到有效的sql语句
-            string strSql = SlotHolder079.Hash(StringResources.GetString(6182618), SingletonHolder1422.Invoke(back), InstanceHolder0163.Invoke(back));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(
-                VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder068.Invoke(back)), strSql)),
-                IntConstants.Get(286896));
+            string strSql = SlotHolder079.Hash(StringResources.GetString(6182618), back.lib, back.KTypeID);
+            return Supplier.Select2(
+                VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder068.Invoke(back)), strSql).Tables[IntConstants.Get(286896)];
         }
 
         #endregion
@@ -139,58 +136,56 @@ namespace DBUtility.PhoneInterface
             string FMoneyFrom = "";
             string superBTypeQX = string.Empty;
 
-            YSOResultSql = SingletonHolder0746.Join(YSOResultSql, InstanceHolder0903.Resolve(this, StaticHolder57.Invoke(model),
-                StringResources.GetString(4292149), StringResources.GetString(6203581), InstanceHolder094.Invoke(model)));
-            if (StringEqualityChecker.Matches(ModelTypeReader2.Invoke(model), StringResources.GetString(22588)))
+            YSOResultSql = YSOResultSql + this.GetLimitTable(StaticHolder57.Invoke(model), StringResources.GetString(4292149), StringResources.GetString(6203581), InstanceHolder094.Invoke(model));
+            if (model.OperateType == StringResources.GetString(22588))
             {
                 YSJKOrderCol = StringResources.GetString(6203600);
                 superBTypeQX = StringResources.GetString(6203621);
             }
-            else if (StringEqualityChecker.Matches(ModelTypeReader2.Invoke(model), StringResources.GetString(114708)))
+            else if (model.OperateType == StringResources.GetString(114708))
             {
                 YSJKOrderCol = StringResources.GetString(6203638);
                 superBTypeQX = StringResources.GetString(6203649);
             }
-            if (StringEqualityChecker.Matches(SentinelHolder14.Invoke(model), StringResources.GetString(22588)))
+            if (model.OperateType == StringResources.GetString(22588))
             {
-                FMoneyWhere = SingletonHolder0746.Join(FMoneyWhere, StringResources.GetString(6203666));
+                FMoneyWhere = FMoneyWhere + StringResources.GetString(6203666);
             }
-            else if (StringEqualityChecker.Matches(SentinelHolder14.Invoke(model), StringResources.GetString(114708)))
+            else if (model.OperateType == StringResources.GetString(114708))
             {
-                FMoneyWhere = SingletonHolder0746.Join(FMoneyWhere, StringResources.GetString(6203872));
+                FMoneyWhere = FMoneyWhere + StringResources.GetString(6203872);
             }
-            if (StringEqualityChecker.Matches(ExposedHolder091.Invoke(model), StringResources.GetString(22588)))
+            if (model.QueryType == StringResources.GetString(22588))
             {
                 FMoneyWhere = "";
             }
             SearchCol = SingletonHolder80.Invoke(StringResources.GetString(6204111), YSJKOrderCol);
             object[] formatArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(287396));
             formatArgs[IntConstants.Get(287400)] = YSOResultSql;
-            formatArgs[IntConstants.Get(287404)] = Summit.Invoke(model);
+            formatArgs[IntConstants.Get(287404)] = model.SearchKey;
             formatArgs[IntConstants.Get(287408)] = FMoneyWhere;
             formatArgs[IntConstants.Get(287412)] = superBTypeQX;
             FMoneyFrom = SelfHolder020.Format(StringResources.GetString(6207977), formatArgs);
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0524.Invoke(model))
+            if ((string.IsNullOrEmpty(model.VouchId)
                 ? IntConstants.Get(287420)
-                : ((Sentinel0052.IsNullOrEmpty(InstanceHolder0945.Invoke(model)) ? 1 : 0) == IntConstants.Get(287416) ? 1 : 0)) != 0)
+                : ((string.IsNullOrEmpty(model.SearchBType) ? 1 : 0) == IntConstants.Get(287416) ? 1 : 0)) != 0)
             {
                 string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(287424));
                 parts[IntConstants.Get(287428)] = FMoneyFrom;
                 parts[IntConstants.Get(287432)] = StringResources.GetString(6210783);
-                parts[IntConstants.Get(287436)] = InstanceHolder1375.Read(InstanceHolder0524.Invoke(model), StringResources.GetString(18350), StringResources.GetString(64599));
+                parts[IntConstants.Get(287436)] = model.VouchId.Replace(StringResources.GetString(18350), StringResources.GetString(64599));
                 parts[IntConstants.Get(287440)] = StringResources.GetString(6210812);
-                parts[IntConstants.Get(287444)] = InstanceHolder1375.Read(InstanceHolder0945.Invoke(model), StringResources.GetString(18350), StringResources.GetString(64599));
+                parts[IntConstants.Get(287444)] = model.SearchBType.Replace(StringResources.GetString(18350), StringResources.GetString(64599));
                 parts[IntConstants.Get(287448)] = StringResources.GetString(18361);
-                FMoneyFrom = SelfHolder034.Build(parts);
+                FMoneyFrom = string.Concat(parts);
             }
-            int offset = (Sentinel138.Invoke(InstanceHolder1127.Invoke(model)) - IntConstants.Get(287452)) * IntConstants.Get(287456);
-            SearchCol = SingletonHolder0746.Join(SearchCol, SingletonHolder80.Invoke(
-                SingletonHolder0835.Format(StringResources.GetString(6210847), PineMarker.Invoke(ref offset), StringResources.GetString(6212331)),
-                FMoneyFrom));
-            SearchCol = SingletonHolder0746.Join(SearchCol, StringResources.GetString(6212430));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(
-                VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Invoke(model)), SearchCol)),
-                IntConstants.Get(287460));
+            int offset = (int.Parse(model.PageIndex) - IntConstants.Get(287452)) * IntConstants.Get(287456);
+            SearchCol = SearchCol + SingletonHolder80.Invoke(
+                StringResources.GetString(6210847) + PineMarker.Invoke(ref offset) + StringResources.GetString(6212331),
+                FMoneyFrom);
+            SearchCol = SearchCol + StringResources.GetString(6212430);
+            return Supplier.Select2(
+                VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Invoke(model)), SearchCol).Tables[IntConstants.Get(287460)];
         }
         #endregion
 
@@ -204,22 +199,21 @@ namespace DBUtility.PhoneInterface
         {
             string otherCol = "";
 
-            if (StringEqualityChecker.Matches(Sentinel124.Invoke(model), StringResources.GetString(4355251)))
+            if (model.BillType == StringResources.GetString(4355251))
             {
-                SharedHolder1372.Invoke(model, StringResources.GetString(114708));
+                model.BillType = StringResources.GetString(114708);
             }
 
-            if (StringEqualityChecker.Matches(SlotHolder129.Invoke(model), StringResources.GetString(22588)))
+            if (model.BillType == StringResources.GetString(22588))
             {
-                otherCol = SingletonHolder80.Invoke(StringResources.GetString(6212467), InstanceHolder0705.Invoke(model));
+                otherCol = SingletonHolder80.Invoke(StringResources.GetString(6212467), model.BillType);
             }
             else
             {
-                otherCol = SingletonHolder80.Invoke(StringResources.GetString(6215777), InstanceHolder0705.Invoke(model));
+                otherCol = SingletonHolder80.Invoke(StringResources.GetString(6215777), model.BillType);
             }
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(
-                VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Invoke(model)), InstanceHolder0247.Format(otherCol))),
-                IntConstants.Get(287464));
+            return Supplier.Select2(
+                VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Invoke(model)), InstanceHolder0247.Format(otherCol)).Tables[IntConstants.Get(287464)];
         }
         #endregion
     }

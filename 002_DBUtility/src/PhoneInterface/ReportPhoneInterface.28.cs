@@ -26,70 +26,70 @@ namespace DBUtility.PhoneInterface
             InStockSqlWhereForODStrs[Holders.IntConstants.Get(287740)] = Holders.StringResources.GetString(6243817);
             InStockSqlWhereForODStrs[Holders.IntConstants.Get(287744)] = Holders.InstanceHolder0552.GetValue(back);
             InStockSqlWhereForODStrs[Holders.IntConstants.Get(287748)] = Holders.StringResources.GetString(6241039);
-            InStockSqlWhereForODStrs[Holders.IntConstants.Get(287752)] = Holders.Sentinel0042.GetValue(back);
+            InStockSqlWhereForODStrs[Holders.IntConstants.Get(287752)] = back.WorkerID;
             InStockSqlWhereForODStrs[Holders.IntConstants.Get(287756)] = Holders.StringResources.GetString(6241092);
-            InStockSqlWhereForODStrs[Holders.IntConstants.Get(287760)] = Holders.SingletonHolder0826.GetValue(back);
+            InStockSqlWhereForODStrs[Holders.IntConstants.Get(287760)] = back.StatisticsRole;
             InStockSqlWhereForODStrs[Holders.IntConstants.Get(287764)] = Holders.StringResources.GetString(6241147);
-            string resultSql = Holders.SelfHolder034.Build(InStockSqlWhereForODStrs);
+            string resultSql = string.Concat(InStockSqlWhereForODStrs);
 
-            int clientState = Holders.Sentinel0052.IsNullOrEmpty(Holders.SharedHolder57.GetValue(back)) ? Holders.IntConstants.Get(287772) : (Holders.Sentinel0052.IsNullOrEmpty(Holders.InstanceHolder056.GetValue(back)) ? 1 : 0);
+            int clientState = string.IsNullOrEmpty(back.BeginDate) ? Holders.IntConstants.Get(287772) : (string.IsNullOrEmpty(back.EndDate) ? 1 : 0);
             if (clientState == Holders.IntConstants.Get(287768))
             {
                 string[] cmd = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(287776));
                 cmd[Holders.IntConstants.Get(287780)] = resultSql;
                 cmd[Holders.IntConstants.Get(287784)] = Holders.StringResources.GetString(6241192);
-                cmd[Holders.IntConstants.Get(287788)] = Holders.SharedHolder57.GetValue(back);
+                cmd[Holders.IntConstants.Get(287788)] = back.BeginDate;
                 cmd[Holders.IntConstants.Get(287792)] = Holders.StringResources.GetString(160466);
-                cmd[Holders.IntConstants.Get(287796)] = Holders.InstanceHolder056.GetValue(back);
+                cmd[Holders.IntConstants.Get(287796)] = back.EndDate;
                 cmd[Holders.IntConstants.Get(287800)] = Holders.StringResources.GetString(28787);
-                resultSql = Holders.SelfHolder034.Build(cmd);
+                resultSql = string.Concat(cmd);
             }
 
-            resultSql = Holders.SingletonHolder0746.Join(resultSql, Holders.SingletonHolder1043.Bind(this, Holders.StringResources.GetString(6241243), Holders.InstanceHolder0756.GetValue(back)));
-            if (Holders.StringEqualityChecker.Matches(Holders.SingletonHolder1366.GetValue(back), Holders.StringResources.GetString(22585)))
+            resultSql = resultSql + this.GetMoreLikes(Holders.StringResources.GetString(6241243), back.ListID);
+            if (back.StatisticsRole == Holders.StringResources.GetString(22585))
             {
-                resultSql = Holders.SingletonHolder0746.Join(resultSql, Holders.StringResources.GetString(6241270));
+                resultSql = resultSql + Holders.StringResources.GetString(6241270);
             }
             string unitCode = Holders.StringResources.GetString(35630);
             string SzUintCode = Holders.StringResources.GetString(35630);
             string SzUnitMegnifyForAcc = Holders.StringResources.GetString(35630);
             string UnitName = Holders.StringResources.GetString(35630);
-            unitCode = Holders.InstanceHolder0903.Resolve(this,Holders.StaticHolder57.GetValue(back),Holders.StringResources.GetString(4292325),Holders.StringResources.GetString(5002583),Holders.InstanceHolder094.GetValue(back)); 
-            SzUintCode  = Holders.InstanceHolder0903.Resolve(this,Holders.StaticHolder57.GetValue(back),Holders.StringResources.GetString(4292183),Holders.StringResources.GetString(4550172),Holders.InstanceHolder094.GetValue(back)); 
-	        SzUnitMegnifyForAcc = Holders.InstanceHolder0903.Resolve(this,Holders.StaticHolder57.GetValue(back),Holders.StringResources.GetString(4292149),Holders.StringResources.GetString(4292158),Holders.InstanceHolder094.GetValue(back)); 	        
-            UnitName = Holders.InstanceHolder0903.Resolve(this,Holders.StaticHolder57.GetValue(back),Holders.StringResources.GetString(4292255),Holders.StringResources.GetString(4292264),Holders.InstanceHolder094.GetValue(back));                           
-            string SzUnitFiledStr = Holders.SingletonHolder0655.Replace(unitCode, SzUintCode, SzUnitMegnifyForAcc, UnitName);
+            unitCode = this.GetLimitTable(Holders.StaticHolder57.GetValue(back), Holders.StringResources.GetString(4292325), Holders.StringResources.GetString(5002583), Holders.InstanceHolder094.GetValue(back)); 
+            SzUintCode  = this.GetLimitTable(Holders.StaticHolder57.GetValue(back), Holders.StringResources.GetString(4292183), Holders.StringResources.GetString(4550172), Holders.InstanceHolder094.GetValue(back)); 
+	        SzUnitMegnifyForAcc = this.GetLimitTable(Holders.StaticHolder57.GetValue(back), Holders.StringResources.GetString(4292149), Holders.StringResources.GetString(4292158), Holders.InstanceHolder094.GetValue(back)); 	        
+            UnitName = this.GetLimitTable(Holders.StaticHolder57.GetValue(back), Holders.StringResources.GetString(4292255), Holders.StringResources.GetString(4292264), Holders.InstanceHolder094.GetValue(back));                           
+            string SzUnitFiledStr = unitCode + SzUintCode + SzUnitMegnifyForAcc + UnitName;
             string CompleteFiledStr = Holders.StringResources.GetString(6243918);
-           if (Holders.StringEqualityChecker.Matches(Holders.SingletonHolder1082.GetValue(back), Holders.StringResources.GetString(31161)))
+           if (back.Type == Holders.StringResources.GetString(31161))
            {
                CompleteFiledStr = Holders.StringResources.GetString(6243967);
            }
-           if (Holders.StringEqualityChecker.Matches(Holders.SingletonHolder1082.GetValue(back), Holders.StringResources.GetString(4738987)))
+           if (back.Type == Holders.StringResources.GetString(4738987))
            {
                CompleteFiledStr = Holders.StringResources.GetString(6244014);
            }
-            if (Holders.StringEqualityChecker.Matches(Holders.Edelweiss.GetValue(back), Holders.StringResources.GetString(22585)))
+            if (back.SortType == Holders.StringResources.GetString(22585))
            {
-               CompleteFiledStr = Holders.SingletonHolder0746.Join(CompleteFiledStr, Holders.StringResources.GetString(6241452));
+               CompleteFiledStr = CompleteFiledStr + Holders.StringResources.GetString(6241452);
            }
            
            _cmd = Holders.SlotHolder079.Hash(Holders.StringResources.GetString(6244057), SzUnitFiledStr, resultSql);
-           sumCmd = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(6247509), _cmd, Holders.StringResources.GetString(6243793));
+           sumCmd = Holders.StringResources.GetString(6247509) + _cmd + Holders.StringResources.GetString(6243793);
 
             SumOrderQty = Holders.StringResources.GetString(22585); SumReachQty = Holders.StringResources.GetString(22585); SumUnQty = Holders.StringResources.GetString(22585); SumOrderTotal = Holders.StringResources.GetString(22585); SumReachTotal = Holders.StringResources.GetString(22585); SumUnTotal = Holders.StringResources.GetString(22585);
-                DataTable sumDataTable = Holders.ProtectedSelfHolder134.FillTable(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.GetValue(back)), Holders.InstanceHolder0247.Format(sumCmd), Holders.InstanceHolder034.Create());
-                if (Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(sumDataTable)) > Holders.IntConstants.Get(287804))
+                DataTable sumDataTable = Holders.ProtectedSelfHolder134.FillTable(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.GetValue(back)), Holders.InstanceHolder0247.Format(sumCmd), Holders.InstanceHolder034.Create());
+                if (sumDataTable.Rows.Count > Holders.IntConstants.Get(287804))
                 {
-                    SumOrderQty = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(sumDataTable), Holders.IntConstants.Get(287808)), Holders.StringResources.GetString(4890157))); 
-                    SumReachQty = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(sumDataTable), Holders.IntConstants.Get(287812)), Holders.StringResources.GetString(4890180))); SumUnQty = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(sumDataTable), Holders.IntConstants.Get(287816)), Holders.StringResources.GetString(4890203))); 
-                    SumOrderTotal = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(sumDataTable), Holders.IntConstants.Get(287820)), Holders.StringResources.GetString(4890220))); 
-                    SumReachTotal = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(sumDataTable), Holders.IntConstants.Get(287824)), Holders.StringResources.GetString(4890247)));
-                    SumUnTotal = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(sumDataTable), Holders.IntConstants.Get(287828)), Holders.StringResources.GetString(4890274))); 
+                    SumOrderQty = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(sumDataTable.Rows, Holders.IntConstants.Get(287808)), Holders.StringResources.GetString(4890157))); 
+                    SumReachQty = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(sumDataTable.Rows, Holders.IntConstants.Get(287812)), Holders.StringResources.GetString(4890180))); SumUnQty = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(sumDataTable.Rows, Holders.IntConstants.Get(287816)), Holders.StringResources.GetString(4890203))); 
+                    SumOrderTotal = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(sumDataTable.Rows, Holders.IntConstants.Get(287820)), Holders.StringResources.GetString(4890220))); 
+                    SumReachTotal = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(sumDataTable.Rows, Holders.IntConstants.Get(287824)), Holders.StringResources.GetString(4890247)));
+                    SumUnTotal = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(sumDataTable.Rows, Holders.IntConstants.Get(287828)), Holders.StringResources.GetString(4890274))); 
                 }
-            query = Holders.SingletonHolder0655.Replace(Holders.StringResources.GetString(1572849), _cmd, Holders.StringResources.GetString(6243804), CompleteFiledStr); 
-                Dictionary<string, object> para = Holders.SingletonHolder1217.Create(); Holders.SharedHolder53.Write(para, Holders.StringResources.GetString(28677), Holders.IntConstants.Get(287832) != 0); Holders.SharedHolder53.Write(para, Holders.StringResources.GetString(28702), pageIndex); Holders.SharedHolder53.Write(para, Holders.StringResources.GetString(28723), pageSize);
+            query = Holders.StringResources.GetString(1572849) + _cmd + Holders.StringResources.GetString(6243804) + CompleteFiledStr; 
+                Dictionary<string, object> para = new Dictionary<string, object>(); Holders.SharedHolder53.Write(para, Holders.StringResources.GetString(28677), Holders.IntConstants.Get(287832) != 0); Holders.SharedHolder53.Write(para, Holders.StringResources.GetString(28702), pageIndex); Holders.SharedHolder53.Write(para, Holders.StringResources.GetString(28723), pageSize);
 
-                return Holders.Brook.Query(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.GetValue(back)), Holders.InstanceHolder0247.Format(query), Holders.InstanceHolder034.Create(), para);
+                return Holders.Brook.Query(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.GetValue(back)), Holders.InstanceHolder0247.Format(query), Holders.InstanceHolder034.Create(), para);
         }
        
         #endregion

@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
             strCondition = " Select '天波版本:您是否要添加以下往来：'+ "
                 + " Stuff((Select '、'+FName from ICCompany where FStatus!='1' and FName is not null and FBrevity !='undefined' and FBrevity !='' and FBrevity !='0' and FComCatFlag LIKE '%B%' "
                 + " for xml path('')),1,1,'') + '吗'  as ReName  ";
-            dt = MSSQLDbHelper.Query(DBInitialization.ICSqlConnCommString(DbName), strCondition).Tables[0];
+            dt = DbHelperSQL.Query(PubConstant.GetConnectionString(DbName), strCondition).Tables[0];
             strCondition = " select TOP 5 '往来:'+FNumber+''+FName+'' as Title,'天波版本,您是否添加以下往来吗:['+FNumber+']'+FName as Remarks,'','' from ICCompany where FStatus!='1' and FBrevity !='undefined' and FBrevity !='' and FBrevity !='0' and FComCatFlag LIKE '%B%' and FName is not null and FNumber not in ('238','239','17720') ";
             if (dt.Rows.Count > 6)
             {
@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface
                 else
                 { strCondition = " select TOP 5 '往来:'+FAccCode+''+FName+'' as Title,'天波版本,您是否添加以下往来吗:['+FAccCode+']'+FName as Remarks,'','' from ICCompany where FStatus!='1' and FBrevity !='undefined' and FBrevity !='' and FBrevity !='0' and FComCatFlag LIKE '%B%' and FName is not null and FName like '%面%' "; }
             }
-            return MSSQLDbHelper.Query(DBInitialization.ICSqlConnCommString(DbName), strCondition + strWhere).Tables[0];
+            return DbHelperSQL.Query(PubConstant.GetConnectionString(DbName), strCondition + strWhere).Tables[0];
         }
         /// <summary>
         /// 商品加入车点列表
@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = " ";
             }
             string strCondition = " select '添加商品:'+'['+ t1.FNumber +']'+t1.FName+'' as Title,'是否添加以下商品:['+ t1.FNumber +']'+t1.FName+'' as Remarks,'','' from icitem t1 where t1.FDeleted=0 " + strWhere;
-            return MSSQLDbHelper.Query(DBInitialization.ICSqlConnCommString(DbName), strCondition).Tables[0];
+            return DbHelperSQL.Query(PubConstant.GetConnectionString(DbName), strCondition).Tables[0];
         }
         /// <summary>
         /// 商品加入车点列表
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
             }
 
             string strCondition = string.Concat(new string[] { StringResources.GetString(217062), packagingLimit, StringResources.GetString(5788907), strWhere, strWhereDb });
-            return MSSQLDbHelper.Query(DBInitialization.ICSqlConnCommString(DbName), strCondition).Tables[0];
+            return DbHelperSQL.Query(PubConstant.GetConnectionString(DbName), strCondition).Tables[0];
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = " and " + strWhere + " and t1.FDeleted=0";
             }
             string strCondition = StringResources.GetString(5789633) + strWhere + StringResources.GetString(5790183);
-            return MSSQLDbHelper.Query(DBInitialization.ICSqlConnCommString(DbName), strCondition).Tables[0];
+            return DbHelperSQL.Query(PubConstant.GetConnectionString(DbName), strCondition).Tables[0];
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = " and FStatus=0";
             }
             string strCondition = " Select '添加:'+FName+'' as Title,'是否添加以下往来:'+FNumber+'['+FName+']' as Remarks,'','' from ICCompany where FComCatFlag like '%B%' " + strWhere;
-            return MSSQLDbHelper.Query(DBInitialization.ICSqlConnCommString(DbName), strCondition).Tables[0];
+            return DbHelperSQL.Query(PubConstant.GetConnectionString(DbName), strCondition).Tables[0];
         }
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = " and FDeleted=0";
             }
             string strCondition = " select '添加:'+t2.FName+'' as Title,'是否添加以下往来:'+t1.FNumber+'['+ t1.FName+']' as Remarks,'','' from ICStaff  t1 left join ICCompany  t2 on t2.FComID=t1.FCompanyID where t1.FDeleted=0 " + strWhere;
-            return MSSQLDbHelper.Query(DBInitialization.ICSqlConnCommString(DbName), strCondition).Tables[0];
+            return DbHelperSQL.Query(PubConstant.GetConnectionString(DbName), strCondition).Tables[0];
         }
 
         /// <summary>
@@ -179,7 +179,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = " and FDeleted=0";
             }
             string strCondition = " select '添加仓库:'+FName+'' as Title,'是否添加以下数据:['+ FNumber +']'+FName as Remarks,'',FName from ICStock where FDeleted=0 " + strWhere;
-            return MSSQLDbHelper.Query(DBInitialization.ICSqlConnCommString(DbName), strCondition).Tables[0];
+            return DbHelperSQL.Query(PubConstant.GetConnectionString(DbName), strCondition).Tables[0];
         }
 
         /// <summary>
@@ -197,7 +197,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = " and FFlag=0";
             }
             string strCondition = " select '添加部门:'+FName+'' as Title,'是否添加以下数据:['+ FNumber +']'+FName as Remarks,'','' from t_Department where Fflag=0 " + strWhere;
-            return MSSQLDbHelper.Query(DBInitialization.ICSqlConnCommString(DbName), strCondition).Tables[0];
+            return DbHelperSQL.Query(PubConstant.GetConnectionString(DbName), strCondition).Tables[0];
         }
 
         /// <summary>
@@ -206,7 +206,7 @@ namespace DBUtility.PhoneInterface
         public void GoodsStocksCY(string DbName)
         {
             string strCondition = string.Format(StringResources.GetString(5794499), new object[3]);
-            int res = MSSQLDbHelper.ExecuteSql(DBInitialization.ICSqlConnCommString(DbName), strCondition);
+            int res = DbHelperSQL.ExecuteSql(PubConstant.GetConnectionString(DbName), strCondition);
         }
 
         /// <summary>
@@ -217,7 +217,7 @@ namespace DBUtility.PhoneInterface
         {
             this.GoodsStocksCY(DbName);
             string strCondition = StringResources.GetString(5799549);
-            return MSSQLDbHelper.Query(DBInitialization.ICSqlConnCommString(DbName), strCondition).Tables[0];
+            return DbHelperSQL.Query(PubConstant.GetConnectionString(DbName), strCondition).Tables[0];
         }
 
         /// <summary>
@@ -227,7 +227,7 @@ namespace DBUtility.PhoneInterface
         public DataTable GetBelrator_CommentCYList(string DbName, string strWhere)
         {
             string strCondition = StringResources.GetString(5800759);
-            return MSSQLDbHelper.Query(DBInitialization.ICSqlConnCommString(DbName), strCondition).Tables[0];
+            return DbHelperSQL.Query(PubConstant.GetConnectionString(DbName), strCondition).Tables[0];
         }
         public DataTable GetWorkShopCYList(string DbName, string strWhere)
         {
@@ -236,7 +236,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = " and FStatus=0 ";
             }
             string strCondition = StringResources.GetString(5801704);
-            return MSSQLDbHelper.Query(DBInitialization.ICSqlConnCommString(DbName), strCondition).Tables[0];
+            return DbHelperSQL.Query(PubConstant.GetConnectionString(DbName), strCondition).Tables[0];
         }
         /// <summary>
         /// 货位列表
@@ -259,7 +259,7 @@ namespace DBUtility.PhoneInterface
             { strWhere = " and FItemID in (select fitemid from t_Item_3003 where f_101!='undefined' and f_101!='')"; }//默认
 
             string strCondition = StringResources.GetString(5802050) + strWhere;
-            return MSSQLDbHelper.Query(DBInitialization.ICSqlConnCommString(DbName), strCondition).Tables[0];
+            return DbHelperSQL.Query(PubConstant.GetConnectionString(DbName), strCondition).Tables[0];
         }
         public override DataTable GetBelratorVipCardInfoCYList(string DbName, string strWhere)
         {

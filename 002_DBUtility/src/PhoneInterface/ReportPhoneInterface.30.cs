@@ -24,8 +24,8 @@ namespace DBUtility.PhoneInterface
 			string headname = "";
 			string timespanname = "";
 			DataTable dtB = InstanceHolder034.Create();
-			Dictionary<string, object> resultJsonObject = SingletonHolder1217.Create();
-			if (StringEqualityChecker.Matches(Type, StringResources.GetString(4911699)))
+			Dictionary<string, object> resultJsonObject = new Dictionary<string, object>();
+			if (Type == StringResources.GetString(4911699))
 			{
 				headname = StringResources.GetString(6258952);
 				timespanname = StringResources.GetString(6194785);
@@ -45,12 +45,12 @@ namespace DBUtility.PhoneInterface
 			pararr[IntConstants.Get(288052)] = StringResources.GetString(6259573);
 			pararr[IntConstants.Get(288056)] = EndTime;
 			pararr[IntConstants.Get(288060)] = StringResources.GetString(18361);
-			strDataSet = SelfHolder034.Build(pararr);
-			dtB = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.GetContext(model)), strDataSet)), IntConstants.Get(288064));
-			if (QuiverToken.CountRows(SingletonHolder130.Count2(dtB)) > IntConstants.Get(288068)) {
-				datatype = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(dtB), IntConstants.Get(288072)), IntConstants.Get(288076)));
+			strDataSet = string.Concat(pararr);
+			dtB = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetContext(model)), strDataSet).Tables[IntConstants.Get(288064)];
+			if (dtB.Rows.Count > IntConstants.Get(288068)) {
+				datatype = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dtB.Rows, IntConstants.Get(288072)), IntConstants.Get(288076)));
 			}
-			if (SingletonHolder0595.AreEqual(ModelTypeAccessor.GetProcType(model), StringResources.GetString(4913330)))
+			if (model.ProcType == StringResources.GetString(4913330))
 			{
 				string tempProcName = StringResources.GetString(6259608);
 				object[] tempParaArr = ObjectArrayFactory.CreateArray(IntConstants.Get(288080));
@@ -64,7 +64,7 @@ namespace DBUtility.PhoneInterface
 			{
 				strDataSet = Cornet.Build(StringResources.GetString(6261334), BeginTime, timespanname, headname);
 			}
-			dtB = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.GetContext(model)), strDataSet)), IntConstants.Get(288100));
+			dtB = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetContext(model)), strDataSet).Tables[IntConstants.Get(288100)];
 			InstanceHolder0146.Add(resultJsonObject, StringResources.GetString(4556207), datatype);
 			InstanceHolder0146.Add(resultJsonObject, StringResources.GetString(4916767), dtB);
 			return resultJsonObject;
@@ -84,15 +84,15 @@ namespace DBUtility.PhoneInterface
 		{
 			string resultstr = "";
 			string timespanname = "";
-			StringBuilder pubsb = SingletonHolder1144.Create();
+			StringBuilder pubsb = new StringBuilder();
 			string headname = StringResources.GetString(22588);
 			resultstr = StringResources.GetString(6250377);
-			if (StringEqualityChecker.Matches(InstanceHolder0247.Format(SingletonHolder0104.Select(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.GetContext(model)), resultstr)), StringResources.GetString(22585)))
+			if (InstanceHolder0247.Format(SingletonHolder0104.Select(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetContext(model)), resultstr)) == StringResources.GetString(22585))
 			{
 				headname = StringResources.GetString(22585);
 			}
 
-			if ((Sentinel0052.IsNullOrEmpty(SingletonHolder018.GetParameter(model)) ? 1 : 0) == IntConstants.Get(288104))
+			if ((string.IsNullOrEmpty(model.ProcType) ? 1 : 0) == IntConstants.Get(288104))
 			{
 				string[] iArr = StringArrayFactory.CreateArray(IntConstants.Get(288108));
 				iArr[IntConstants.Get(288112)] = StringResources.GetString(6258116);
@@ -101,24 +101,24 @@ namespace DBUtility.PhoneInterface
 				iArr[IntConstants.Get(288124)] = BeginTime;
 				iArr[IntConstants.Get(288128)] = StringResources.GetString(28787);
 
-				timespanname = SelfHolder034.Build(iArr);
+				timespanname = string.Concat(iArr);
 			}
 
-			InstanceHolder1064.AppendText(pubsb, StringResources.GetString(6263292));
-			InstanceHolder1064.AppendText(pubsb, StringResources.GetString(6263450));
-			InstanceHolder1064.AppendText(pubsb, StringResources.GetString(6263756));
-			InstanceHolder1064.AppendText(pubsb, SingletonHolder0746.Join(StringResources.GetString(6264078), timespanname));
-			if (StringEqualityChecker.Matches(headname, StringResources.GetString(22585)))
+			pubsb.Append(StringResources.GetString(6263292));
+			pubsb.Append(StringResources.GetString(6263450));
+			pubsb.Append(StringResources.GetString(6263756));
+			pubsb.Append(StringResources.GetString(6264078) + timespanname);
+			if (headname == StringResources.GetString(22585))
 			{
-				InstanceHolder1064.AppendText(pubsb, SingletonHolder0746.Join(StringResources.GetString(6264264), Sentinel0052.IsNullOrEmpty(SingletonHolder018.GetParameter(model)) ? "" : SingletonHolder0835.Format(StringResources.GetString(6264444), BeginTime, StringResources.GetString(18361))));
+				pubsb.Append(StringResources.GetString(6264264) + (string.IsNullOrEmpty(model.ProcType) ? "" : (StringResources.GetString(6264444) + BeginTime + StringResources.GetString(18361))));
 			}
 			else
 			{
-				InstanceHolder1064.AppendText(pubsb, SingletonHolder0746.Join(StringResources.GetString(6264473), Sentinel0052.IsNullOrEmpty(SingletonHolder018.GetParameter(model)) ? "" : SingletonHolder0835.Format(StringResources.GetString(6264693), BeginTime, StringResources.GetString(18361))));
+				pubsb.Append(StringResources.GetString(6264473) + (string.IsNullOrEmpty(model.ProcType) ? "" : (StringResources.GetString(6264693) + BeginTime + StringResources.GetString(18361))));
 			}
-			InstanceHolder1064.AppendText(pubsb, StringResources.GetString(6264734));
+			pubsb.Append(StringResources.GetString(6264734));
 
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.GetContext(model)), InstanceHolder0247.Format(pubsb))), IntConstants.Get(288132));
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetContext(model)), InstanceHolder0247.Format(pubsb)).Tables[IntConstants.Get(288132)];
 		}
 
 		/// <summary>
@@ -127,18 +127,18 @@ namespace DBUtility.PhoneInterface
 		/// <param name="model">门店ID数组，供应商集团ID</param>
 		public override Dictionary<string, object> GetStatsBoardOfARAPTotalReport(Model.JsonClass.GetStatsBoardOfInstantSumReportsObject model)
 		{
-			DataSet dstB = SlotHolder098.Create();
-			Dictionary<string, object> resultJsonObject = SingletonHolder1217.Create();
-			Dictionary<string, object> dataSource = SingletonHolder1217.Create();
-			Dictionary<string, object> dataSource1 = SingletonHolder1217.Create();
+			DataSet dstB = new DataSet();
+			Dictionary<string, object> resultJsonObject = new Dictionary<string, object>();
+			Dictionary<string, object> dataSource = new Dictionary<string, object>();
+			Dictionary<string, object> dataSource1 = new Dictionary<string, object>();
 
 			string strcode = SelfHolder020.Format(StringResources.GetString(6264980), ObjectArrayFactory.CreateArray(IntConstants.Get(288136)));
-			dstB = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.GetContext(model)), strcode);
+			dstB = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetContext(model)), strcode);
 
-			InstanceHolder0146.Add(dataSource, StringResources.GetString(4556207), InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(dstB), IntConstants.Get(288140))), IntConstants.Get(288144)), IntConstants.Get(288148))));
-			InstanceHolder0146.Add(dataSource, StringResources.GetString(4916767), InstanceHolder1158.Convert(Sentinel90.Transform(dstB), IntConstants.Get(288152)));
-			InstanceHolder0146.Add(dataSource1, StringResources.GetString(4556207), InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(dstB), IntConstants.Get(288156))), IntConstants.Get(288160)), IntConstants.Get(288164))));
-			InstanceHolder0146.Add(dataSource1, StringResources.GetString(4916767), InstanceHolder1158.Convert(Sentinel90.Transform(dstB), IntConstants.Get(288168)));
+			InstanceHolder0146.Add(dataSource, StringResources.GetString(4556207), InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dstB.Tables[IntConstants.Get(288140)].Rows, IntConstants.Get(288144)), IntConstants.Get(288148))));
+			InstanceHolder0146.Add(dataSource, StringResources.GetString(4916767), dstB.Tables[IntConstants.Get(288152)]);
+			InstanceHolder0146.Add(dataSource1, StringResources.GetString(4556207), InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dstB.Tables[IntConstants.Get(288156)].Rows, IntConstants.Get(288160)), IntConstants.Get(288164))));
+			InstanceHolder0146.Add(dataSource1, StringResources.GetString(4916767), dstB.Tables[IntConstants.Get(288168)]);
 			InstanceHolder0146.Add(resultJsonObject, StringResources.GetString(4920909), dataSource);
 			InstanceHolder0146.Add(resultJsonObject, StringResources.GetString(4920936), dataSource1);
 			return resultJsonObject;
@@ -153,7 +153,7 @@ namespace DBUtility.PhoneInterface
 		public override DataTable GetStatsBoardOfBTypeSaleTopReport(Model.JsonClass.GetStatsBoardOfInstantSumReportsObject model, string EndTime)
 		{
 			string strWhereSql = SingletonHolder80.Format(StringResources.GetString(6266262), EndTime);
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.GetContext(model)), strWhereSql)), IntConstants.Get(288172));
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetContext(model)), strWhereSql).Tables[IntConstants.Get(288172)];
 		}
 
 
@@ -163,7 +163,7 @@ namespace DBUtility.PhoneInterface
 		{
 			string strWhereSql = "";
 			strWhereSql = SlotHolder079.Hash(StringResources.GetString(6267720), EndTime, BeginTime);
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.GetContext(model)), strWhereSql)), IntConstants.Get(288176));
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetContext(model)), strWhereSql).Tables[IntConstants.Get(288176)];
 		}
 		#endregion
 	}

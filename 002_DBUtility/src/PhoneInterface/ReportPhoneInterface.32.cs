@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
 
             //添加检索条件
             string commandText = "";
-            if ((Sentinel0052.IsNullOrEmpty(SingletonHolder018.GetValue(model)) ? 1 : 0) == IntConstants.Get(288316))
+            if ((string.IsNullOrEmpty(model.ProcType) ? 1 : 0) == IntConstants.Get(288316))
             {
                 string[] data = StringArrayFactory.CreateArray(IntConstants.Get(288320));
                 data[IntConstants.Get(288324)] = StringResources.GetString(6258116);
@@ -36,14 +36,12 @@ namespace DBUtility.PhoneInterface
                 data[IntConstants.Get(288332)] = StringResources.GetString(6258151);
                 data[IntConstants.Get(288336)] = BeginTime;
                 data[IntConstants.Get(288340)] = StringResources.GetString(28787);
-                commandText = SelfHolder034.Build(data);
+                commandText = string.Concat(data);
             }
 
             sql = SingletonHolder80.Format(StringResources.GetString(6290649), commandText);
 
-            return InstanceHolder1158.Convert(
-                    Sentinel90.Transform(
-                    Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.GetValue(model)), InstanceHolder0247.Format(sql))), IntConstants.Get(288344));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetValue(model)), InstanceHolder0247.Format(sql)).Tables[IntConstants.Get(288344)];
         }
         #endregion
         #region 获取任务排班表
@@ -58,46 +56,44 @@ namespace DBUtility.PhoneInterface
         {
             string time = string.Empty;
             string left = "";
-            if (StringEqualityChecker.Matches(SingletonHolder52.GetValue(back), StringResources.GetString(22585)))
+            if (back.typeid == StringResources.GetString(22585))
             {
-                if (StringEqualityChecker.Matches(SharedHolder088.GetValue(back), StringResources.GetString(4738987)))
+                if (back.CheckType == StringResources.GetString(4738987))
                 {
                     left = StringResources.GetString(5309127);
                 }
             }
             else
             {
-                if (StringEqualityChecker.Matches(SharedHolder088.GetValue(back), StringResources.GetString(4738987)))
+                if (back.CheckType == StringResources.GetString(4738987))
                 {
                     left = StringResources.GetString(5309200);
                 }
             }
             string colName = StringResources.GetString(35630);
-            colName = SingletonHolder0746.Join(colName, InstanceHolder0903.Resolve(this, StaticHolder57.GetValue(back), StringResources.GetString(4292149), StringResources.GetString(5309271), InstanceHolder094.GetValue(back)));
+            colName = colName + this.GetLimitTable(StaticHolder57.GetValue(back), StringResources.GetString(4292149), StringResources.GetString(5309271), InstanceHolder094.GetValue(back));
 
             string[] Array = StringArrayFactory.CreateArray(IntConstants.Get(288348));
             Array[IntConstants.Get(288352)] = StringResources.GetString(6292281);
-            Array[IntConstants.Get(288356)] = InstanceHolder1426.Resolve(this, ReportProjectReader.GetValue(back), InstanceHolder59.GetValue(back), InstanceHolder1077.GetValue(back), StringResources.GetString(18500));
+            Array[IntConstants.Get(288356)] = this.GetTaskColumn(back.BrandID, back.BranchCode, back.typeid, StringResources.GetString(18500));
             Array[IntConstants.Get(288360)] = StringResources.GetString(5310201);
-            Array[IntConstants.Get(288364)] = InstanceHolder1426.Resolve(this, ReportProjectReader.GetValue(back), InstanceHolder59.GetValue(back), InstanceHolder1077.GetValue(back), StringResources.GetString(18509));
+            Array[IntConstants.Get(288364)] = this.GetTaskColumn(back.BrandID, back.BranchCode, back.typeid, StringResources.GetString(18509));
             Array[IntConstants.Get(288368)] = StringResources.GetString(5310523);
-            Array[IntConstants.Get(288372)] = InstanceHolder1426.Resolve(this, ReportProjectReader.GetValue(back), InstanceHolder59.GetValue(back), InstanceHolder1077.GetValue(back), StringResources.GetString(18509));
+            Array[IntConstants.Get(288372)] = this.GetTaskColumn(back.BrandID, back.BranchCode, back.typeid, StringResources.GetString(18509));
             Array[IntConstants.Get(288376)] = StringResources.GetString(6293165);
             Array[IntConstants.Get(288380)] = colName;
             Array[IntConstants.Get(288384)] = StringResources.GetString(6295979);
-            string getsql = SelfHolder034.Build(Array);
+            string getsql = string.Concat(Array);
 
             object[] values = ObjectArrayFactory.CreateArray(IntConstants.Get(288388));
-            values[IntConstants.Get(288392)] = StaticHolder71.GetValue(back);
+            values[IntConstants.Get(288392)] = back.BrandID;
             values[IntConstants.Get(288396)] = begindate;
             values[IntConstants.Get(288400)] = enddate;
-            values[IntConstants.Get(288404)] = SingletonHolder0983.GetValue(back);
-            values[IntConstants.Get(288408)] = SelfInstanceHolder129.GetValue(back);
+            values[IntConstants.Get(288404)] = back.typeid;
+            values[IntConstants.Get(288408)] = back.BranchCode;
             values[IntConstants.Get(288412)] = left;
             time = SelfHolder020.Format(getsql, values);
-            return InstanceHolder1158.Convert(
-                    Sentinel90.Transform(
-                    Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.GetValue(back)), time)), IntConstants.Get(288416));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetValue(back)), time).Tables[IntConstants.Get(288416)];
         }
         #endregion
         #region 流失客户报表
@@ -114,47 +110,47 @@ namespace DBUtility.PhoneInterface
             string strWhere = string.Empty;
             string strWhere1 = string.Empty;
             string strWhere2 = string.Empty;
-            System.Text.StringBuilder stringBuilder = SingletonHolder1144.Create();
-            SqlParameter[] paremeter = SqlParameterArrayFactory.CreateArray(IntConstants.Get(288420));
+            System.Text.StringBuilder stringBuilder = new StringBuilder();
+            SqlParameter[] paremeter = new SqlParameter[IntConstants.Get(288420)];
             paremeter[IntConstants.Get(288424)] = InstanceHolder0927.Create(StringResources.GetString(4728958), SharedHolder068.GetValue(m));
-            paremeter[IntConstants.Get(288428)] = InstanceHolder0927.Create(StringResources.GetString(4790084), InstanceHolder1017.GetValue(m));
-            paremeter[IntConstants.Get(288432)] = InstanceHolder0927.Create(StringResources.GetString(4952142), SharedHolder066.GetValue(m));
-            paremeter[IntConstants.Get(288436)] = InstanceHolder0927.Create(StringResources.GetString(4952179), InstanceHolder0667.GetValue(m));
-            if ((Sentinel0052.IsNullOrEmpty(SharedHolder068.GetValue(m)) ? 1 : 0) == IntConstants.Get(288440))
+            paremeter[IntConstants.Get(288428)] = InstanceHolder0927.Create(StringResources.GetString(4790084), m.CusStatusName);
+            paremeter[IntConstants.Get(288432)] = InstanceHolder0927.Create(StringResources.GetString(4952142), m.CusCode);
+            paremeter[IntConstants.Get(288436)] = InstanceHolder0927.Create(StringResources.GetString(4952179), m.CusCode);
+            if ((string.IsNullOrEmpty(SharedHolder068.GetValue(m)) ? 1 : 0) == IntConstants.Get(288440))
             {
-                SentinelHolder109.Append(stringBuilder, StringResources.GetString(4952214));
+                stringBuilder.Append(StringResources.GetString(4952214));
             }
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder1017.GetValue(m)) ? 1 : 0) == IntConstants.Get(288444))
+            if ((string.IsNullOrEmpty(m.CusStatusName) ? 1 : 0) == IntConstants.Get(288444))
             {
                 strWhere1 = StringResources.GetString(6296207);
-                strWhere2 = SingletonHolder0746.Join(strWhere2, SingletonHolder80.Format(StringResources.GetString(4952415), InstanceHolder1017.GetValue(m)));
+                strWhere2 = strWhere2 + SingletonHolder80.Format(StringResources.GetString(4952415), m.CusStatusName);
             }
-            string @case = SelfInstanceHolder037.GetValue(m);
-            if (StringEqualityChecker.Matches(@case, StringResources.GetString(4952452)))
+            string @case = m.groupby;
+            if ((@case) == StringResources.GetString(4952452))
             {
-                SentinelHolder109.Append(stringBuilder, StringResources.GetString(4952504));
+                stringBuilder.Append(StringResources.GetString(4952504));
             }
-            else if (StringEqualityChecker.Matches(@case, StringResources.GetString(4952479)))
+            else if ((@case) == StringResources.GetString(4952479))
             {
-                SentinelHolder109.Append(stringBuilder, StringResources.GetString(4952567));
+                stringBuilder.Append(StringResources.GetString(4952567));
             }
             else
             {
-                if ((Sentinel0052.IsNullOrEmpty(SharedHolder066.GetValue(m)) ? 1 : 0) == IntConstants.Get(288448))
+                if ((string.IsNullOrEmpty(m.CusCode) ? 1 : 0) == IntConstants.Get(288448))
                 {
-                    SentinelHolder109.Append(stringBuilder, StringResources.GetString(4952616));
+                    stringBuilder.Append(StringResources.GetString(4952616));
                 }
-                if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0667.GetValue(m)) ? 1 : 0) == IntConstants.Get(288452))
+                if ((string.IsNullOrEmpty(m.CusCode) ? 1 : 0) == IntConstants.Get(288452))
                 {
-                    SentinelHolder109.Append(stringBuilder, StringResources.GetString(4952816));
+                    stringBuilder.Append(StringResources.GetString(4952816));
                 }
-                if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0667.GetValue(m)) ? IntConstants.Get(288460) : ((Sentinel0052.IsNullOrEmpty(SharedHolder066.GetValue(m)) ? 1 : 0) == IntConstants.Get(288456) ? 1 : 0)) != 0)
+                if ((string.IsNullOrEmpty(m.CusCode) ? IntConstants.Get(288460) : ((string.IsNullOrEmpty(m.CusCode) ? 1 : 0) == IntConstants.Get(288456) ? 1 : 0)) != 0)
                 {
-                    SentinelHolder109.Append(stringBuilder, StringResources.GetString(4952988));
+                    stringBuilder.Append(StringResources.GetString(4952988));
                 }
             }
-            string type = Sentinel058.GetValue(m);
-            if (StringEqualityChecker.Matches(type, StringResources.GetString(4953356)))
+            string type = m.backtype;
+            if (type == StringResources.GetString(4953356))
             {
                 commandText = StringResources.GetString(6296274);
             }
@@ -162,18 +158,16 @@ namespace DBUtility.PhoneInterface
             {
                 commandText = StringResources.GetString(4953478);
             }
-            commandText = SingletonHolder0746.Join(commandText, StringEqualityChecker.Matches(Bracket.GetValue(m), StringResources.GetString(22588)) ? StringResources.GetString(4739193) : StringResources.GetString(4739180));
-            strWhere = InstanceHolder0903.Resolve(this, StaticHolder57.GetValue(m), StringResources.GetString(4292325), StringResources.GetString(4748563), InstanceHolder094.GetValue(m));
-            string template = SingletonHolder0835.Format(StringResources.GetString(6296365), strWhere, StringResources.GetString(6303857));
+            commandText = commandText + ((m.SortType == StringResources.GetString(22588)) ? StringResources.GetString(4739193) : StringResources.GetString(4739180));
+            strWhere = this.GetLimitTable(StaticHolder57.GetValue(m), StringResources.GetString(4292325), StringResources.GetString(4748563), InstanceHolder094.GetValue(m));
+            string template = StringResources.GetString(6296365) + strWhere + StringResources.GetString(6303857);
             object[] values = ObjectArrayFactory.CreateArray(IntConstants.Get(288464));
             values[IntConstants.Get(288468)] = InstanceHolder0247.Format(stringBuilder);
             values[IntConstants.Get(288472)] = commandText;
             values[IntConstants.Get(288476)] = strWhere1;
             values[IntConstants.Get(288480)] = strWhere2;
             sql = SelfHolder020.Format(template, values);
-            return InstanceHolder1158.Convert(
-                    Sentinel90.Transform(
-                    InstanceHolder072.Select(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.GetValue(m)), sql, paremeter)), IntConstants.Get(288484));
+            return VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetValue(m)).Query(sql, paremeter).Tables[IntConstants.Get(288484)];
         }
         #endregion
     }

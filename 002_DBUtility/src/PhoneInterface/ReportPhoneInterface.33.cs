@@ -22,21 +22,21 @@ namespace DBUtility.PhoneInterface
             string text4 = string.Empty;
             string text5 = string.Empty;
             DataTable dataTable = InstanceHolder034.Create();
-            if (Convert.ToInt32(Sentinel0052.IsNullOrEmpty(AlertCodeReader.Read(m))) == IntConstants.Get(288488))
+            if (Convert.ToInt32(string.IsNullOrEmpty(m.beginDate)) == IntConstants.Get(288488))
             {
-                text3 = SingletonHolder0655.Replace(text3, StringResources.GetString(4965211), InstanceHolder1375.Read(AlertCodeReader.Read(m), StringResources.GetString(18350), StringResources.GetString(64599)), StringResources.GetString(222094));
+                text3 = text3 + StringResources.GetString(4965211) + m.beginDate.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094);
             }
             string b2 = StringResources.GetString(529218);
-            if (Sentinel120.Differs(SelfHolder051.Read(m), StringResources.GetString(24413)))
+            if (m.BillType.Contains(StringResources.GetString(24413)))
             {
                 text5 = StringResources.GetString(4965248);
-                dataTable = SharedHolder022.ExecuteTable(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Read(m)), text5);
-                if (QuiverToken.Count(SingletonHolder130.Count2(dataTable)) > IntConstants.Get(288492))
+                dataTable = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(m)).Query(text5).Tables[0];
+                if (dataTable.Rows.Count > IntConstants.Get(288492))
                 {
-                    b2 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable), IntConstants.Get(288496)), StringResources.GetString(382916)));
+                    b2 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, IntConstants.Get(288496)), StringResources.GetString(382916)));
                 }
             }
-            if (Sentinel0443.Check(b2, StringResources.GetString(153284)))
+            if (string.Equals(b2, StringResources.GetString(153284)))
             {
                 b = StringResources.GetString(4965446);
             }
@@ -46,21 +46,21 @@ namespace DBUtility.PhoneInterface
             }
             string text6 = string.Empty;
             text5 = StringResources.GetString(4965644);
-            dataTable = SharedHolder022.ExecuteTable(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Read(m)), text5);
-            if (QuiverToken.Count(SingletonHolder130.Count2(dataTable)) > IntConstants.Get(288500))
+            dataTable = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(m)).Query(text5).Tables[0];
+            if (dataTable.Rows.Count > IntConstants.Get(288500))
             {
-                text6 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable), IntConstants.Get(288504)), StringResources.GetString(382916)));
+                text6 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, IntConstants.Get(288504)), StringResources.GetString(382916)));
             }
             string text7 = string.Empty;
             text5 = StringResources.GetString(4965848);
-            dataTable = SharedHolder022.ExecuteTable(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Read(m)), text5);
-            if (QuiverToken.Count(SingletonHolder130.Count2(dataTable)) > IntConstants.Get(288508))
+            dataTable = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(m)).Query(text5).Tables[0];
+            if (dataTable.Rows.Count > IntConstants.Get(288508))
             {
-                text7 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable), IntConstants.Get(288512)), StringResources.GetString(382916)));
+                text7 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, IntConstants.Get(288512)), StringResources.GetString(382916)));
             }
-            if (StringEqualityChecker.Matches(text6, StringResources.GetString(153284)))
+            if (text6 == StringResources.GetString(153284))
             {
-                if (StringEqualityChecker.Matches(text7, StringResources.GetString(153284)))
+                if (text7 == StringResources.GetString(153284))
                 {
                     text7 = StringResources.GetString(6304787);
                 }
@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
                     text7 = StringResources.GetString(6305049);
                 }
             }
-            else if (StringEqualityChecker.Matches(text7, StringResources.GetString(153284)))
+            else if (text7 == StringResources.GetString(153284))
             {
                 text7 = StringResources.GetString(6305291);
             }
@@ -77,11 +77,11 @@ namespace DBUtility.PhoneInterface
             {
                 text7 = StringResources.GetString(6305523);
             }
-            if (Sentinel120.Differs(b, SingletonHolder0835.Format(StringResources.GetString(18350), SelfHolder051.Read(m), StringResources.GetString(18350))))
+            if (b.Contains(StringResources.GetString(18350) + m.BillType + StringResources.GetString(18350)))
             {
                 text2 = SelfHolder020.Format(StringResources.GetString(6305735), ObjectArrayFactory.CreateArray(IntConstants.Get(288516)));
-                text = SingletonHolder80.Concat(SingletonHolder0746.Join(text7, StringResources.GetString(6308007)), SumTotal);
-                value = SingletonHolder80.Concat(StringResources.GetString(6308435), Sentinel0052.IsNullOrEmpty(AlertCodeReader.Read(m)) ? "" : SingletonHolder0835.Format(StringResources.GetString(6312509), InstanceHolder1375.Read(AlertCodeReader.Read(m), StringResources.GetString(18350), StringResources.GetString(64599)), StringResources.GetString(222094)));
+                text = SingletonHolder80.Concat(text7 + StringResources.GetString(6308007), SumTotal);
+                value = SingletonHolder80.Concat(StringResources.GetString(6308435), string.IsNullOrEmpty(m.beginDate) ? "" : (StringResources.GetString(6312509) + m.beginDate.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094)));
             }
             else
             {
@@ -94,52 +94,52 @@ namespace DBUtility.PhoneInterface
             parms[IntConstants.Get(288532)] = value;
             parms[IntConstants.Get(288536)] = text3;
             text4 = SelfHolder020.Format(formatName, parms);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Read(m)), text4)), IntConstants.Get(288540));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(m)), text4).Tables[IntConstants.Get(288540)];
         }
 
         public override DataTable BillBodyGetPTypeSerial(JsonClass.BillBodyGetPTypeSerialObject m)
         {
             string text = string.Empty;
             string text2 = string.Empty;
-            if (Convert.ToInt32(Sentinel0052.IsNullOrEmpty(ExposedHolder014.Read(m))) == IntConstants.Get(288544))
+            if (Convert.ToInt32(string.IsNullOrEmpty(m.BillBTypeID)) == IntConstants.Get(288544))
             {
-                text2 = SingletonHolder0746.Join(text2, StringResources.GetString(6313340));
+                text2 = text2 + StringResources.GetString(6313340);
             }
-            if (Convert.ToInt32(Sentinel0052.IsNullOrEmpty(InstanceHolder1148.Read(m))) == IntConstants.Get(288548))
+            if (Convert.ToInt32(string.IsNullOrEmpty(m.BillUserID)) == IntConstants.Get(288548))
             {
-                text2 = SingletonHolder0746.Join(text2, StringResources.GetString(6313395));
+                text2 = text2 + StringResources.GetString(6313395);
             }
-            if (Convert.ToInt32(Sentinel0052.IsNullOrEmpty(InstanceHolder064.Read(m))) == IntConstants.Get(288552))
+            if (Convert.ToInt32(string.IsNullOrEmpty(InstanceHolder064.Read(m))) == IntConstants.Get(288552))
             {
-                text2 = SingletonHolder0746.Join(text2, StringResources.GetString(6313450));
+                text2 = text2 + StringResources.GetString(6313450);
             }
-            if (Convert.ToInt32(Sentinel0052.IsNullOrEmpty(SingletonHolder092.Read(m))) == IntConstants.Get(288556))
+            if (Convert.ToInt32(string.IsNullOrEmpty(m.BillETypeOtherID4)) == IntConstants.Get(288556))
             {
-                text2 = SingletonHolder0746.Join(text2, StringResources.GetString(6313513));
+                text2 = text2 + StringResources.GetString(6313513);
             }
-            if (Convert.ToInt32(Sentinel0052.IsNullOrEmpty(SingletonHolder1357.Read(m))) == IntConstants.Get(288560))
+            if (Convert.ToInt32(string.IsNullOrEmpty(m.BillETypeOtherID5)) == IntConstants.Get(288560))
             {
-                text2 = SingletonHolder0746.Join(text2, StringResources.GetString(6313572));
+                text2 = text2 + StringResources.GetString(6313572);
             }
             text = SingletonHolder80.Concat(StringResources.GetString(6313635), text2);
-            SqlParameter[] array = SqlParameterArrayFactory.CreateArray(IntConstants.Get(288564));
-            array[IntConstants.Get(288568)] = InstanceHolder0927.CreateParameter(StringResources.GetString(30035), ExposedHolder014.Read(m));
-            array[IntConstants.Get(288572)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6313891), InstanceHolder1148.Read(m));
+            SqlParameter[] array = new SqlParameter[IntConstants.Get(288564)];
+            array[IntConstants.Get(288568)] = InstanceHolder0927.CreateParameter(StringResources.GetString(30035), m.BillBTypeID);
+            array[IntConstants.Get(288572)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6313891), m.BillUserID);
             array[IntConstants.Get(288576)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6313908), InstanceHolder064.Read(m));
-            array[IntConstants.Get(288580)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6313933), SingletonHolder092.Read(m));
-            array[IntConstants.Get(288584)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6313954), SingletonHolder1357.Read(m));
-            array[IntConstants.Get(288588)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6313979), InstanceHolder0923.Read(m));
-            array[IntConstants.Get(288592)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6314002), SingletonHolder0835.Format(StringResources.GetString(139251), Quagmire.Read(m), StringResources.GetString(139251)));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(InstanceHolder072.ExecuteTable(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Read(m)), text, array)), IntConstants.Get(288596));
+            array[IntConstants.Get(288580)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6313933), m.BillETypeOtherID4);
+            array[IntConstants.Get(288584)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6313954), m.BillETypeOtherID5);
+            array[IntConstants.Get(288588)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6313979), m.PTypeID);
+            array[IntConstants.Get(288592)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6314002), StringResources.GetString(139251) + m.PTypeID + StringResources.GetString(139251));
+            return VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(m)).Query(text, array).Tables[IntConstants.Get(288596)];
         }
 
         public override DataTable GetPTypeStockCargoQty(JsonClass.GetPTypeStockCargoQtyObject model)
         {
-            throw Sentinel0523.Create();
+            throw new NotSupportedException();
         }
         public override DataTable GetStockHasQtyCargoList(JsonClass.GetStockHasQtyCargoList model)
         {
-            throw Sentinel0523.Create();
+            throw new NotSupportedException();
         }
     }
 }

@@ -56,7 +56,7 @@ namespace DBUtility.PhoneInterface
                 EscapeSqlValue(model.gid),
                 StringResources.GetString(6317833)
             });
-            ds = SQLHelper.ExecuteDataset(VesperMarker.Serialize(InstanceHolder1066.Create(), model.ugid), s);
+            ds = SQLHelper.ExecuteDataset(VesperMarker.Serialize(new DbHelperFactory(), model.ugid), s);
             if (ds.Tables[0].Rows.Count > 0)
             {
                 rate = ds.Tables[0].Rows[0][StringResources.GetString(4996010)].ToString();
@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
                 EscapeSqlValue(model.uid),
                 EscapeSqlValue(model.ulevel)
             });
-            dt = SQLHelper.ExecuteDataset(VesperMarker.Serialize(InstanceHolder1066.Create(), model.ugid), s).Tables[0];
+            dt = SQLHelper.ExecuteDataset(VesperMarker.Serialize(new DbHelperFactory(), model.ugid), s).Tables[0];
             if (dt.Rows.Count > 0)
             {
                 hrate = dt.Rows[0][StringResources.GetString(4997851)].ToString();
@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface
                 yestoday_order_gift_money = StringResources.GetString(6194802);
             }
             string str = "";
-            str += SingletonHolder1043.Bind(this, StringResources.GetString(6321052), model.gid);
+            str += this.GetMoreLikes(StringResources.GetString(6321052), model.gid);
             string strw = StringResources.GetString(6321077) + str + StringResources.GetString(6322667);
             strw = string.Format(strw, new object[]
             {
@@ -113,7 +113,7 @@ namespace DBUtility.PhoneInterface
                 today_order_gift_money
             });
             
-            var  ds = SQLHelper.ExecuteDataset(VesperMarker.Serialize(InstanceHolder1066.Create(), model.ugid), strw);
+            var  ds = SQLHelper.ExecuteDataset(VesperMarker.Serialize(new DbHelperFactory(), model.ugid), strw);
            
             DataTable dt = ds.Tables[0];
             return dt;

@@ -24,8 +24,8 @@ using Model.JsonClass;
             DataSet ds = new DataSet();
             Dictionary<string, object> data = new Dictionary<string, object>();
             string Top = string.Empty;
-            Top = string.Format("BENCHB_DEFAULT_TIME_RANGE", Holders.Holder026.Read(m));
-            ds = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), Holders.StaticHolder57.Read(m)), Top.ToString());
+            Top = string.Format("BENCHB_DEFAULT_TIME_RANGE", m.queryDate);
+            ds = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Read(m)), Top.ToString());
             
             
             string TotalAmount = "DSBARQCW_TOTAL_Amount";
@@ -53,7 +53,7 @@ using Model.JsonClass;
 
         public override Dictionary<string, object> GetBTypeLendPTypeReport(GetBTypeLendPTypeReportObject m)
         {
-            throw Holders.SelfHolder007.Create();
+            throw new NotSupportedException();
         }
 
         public override object GetARAPTotal(string DBName, string BillNumberID, string BillType)
@@ -61,7 +61,7 @@ using Model.JsonClass;
             // Doubling single quotes keeps the bill id inside the SQL literal, and a null id
             // searches for an empty string.
             string sql = string.Format("select top 1 * from JXC_ARAPTotal where BillNumberID='{0}' ", (BillNumberID ?? "").Replace("'", "''"));
-            var query = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sql);
+            var query = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql);
             Model.PrintARAP info = null;
             if (Convert.ToInt32(query.Tables[0].Rows.Count) > 0)
             {

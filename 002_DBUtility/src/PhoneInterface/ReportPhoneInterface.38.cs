@@ -21,33 +21,33 @@ namespace DBUtility.PhoneInterface
             string cmdText = "";
             string cmdText2 = "";
             string text2 = StringResources.GetString(6337013);
-            if (Sentinel120.Compare(ModelSerializer.Read(model), StringResources.GetString(24413)))
+            if (model.TableName.Contains(StringResources.GetString(24413)))
             {
                 text2 = StringResources.GetString(6337026);
             }
-            string jsonByProcNo = InternalSelfHolder005.Resolve(this, StaticHolder57.GetKey(model));
+            string jsonByProcNo = this.GetDispatchBillMode(StaticHolder57.GetKey(model));
             string text3 = jsonByProcNo;
             string text4 = text3;
             int? num = default(int?);
-            if (StringEqualityChecker.Matches(text4, StringResources.GetString(581256)))
+            if (text4 == StringResources.GetString(581256))
             {
                 string[] value = StringArrayFactory.CreateArray(IntConstants.Get(289152));
                 value[IntConstants.Get(289156)] = StringResources.GetString(6337049);
                 value[IntConstants.Get(289160)] = text2;
                 value[IntConstants.Get(289164)] = StringResources.GetString(6338017);
-                value[IntConstants.Get(289168)] = SlotHolder022.Read(model);
+                value[IntConstants.Get(289168)] = model.BID;
                 value[IntConstants.Get(289172)] = StringResources.GetString(5026593);
-                cmdText = SelfHolder020.Format(SelfHolder034.Build(value), ObjectArrayFactory.CreateArray(IntConstants.Get(289176)));
-                dataTable3 = InternalHolder098.Query(this, cmdText, StaticHolder57.GetKey(model));
+                cmdText = SelfHolder020.Format(string.Concat(value), ObjectArrayFactory.CreateArray(IntConstants.Get(289176)));
+                dataTable3 = DbHelperSQL.Query(PubConstant.GetConnectionString(StaticHolder57.GetKey(model)), cmdText).Tables[0];
                 string[] value2 = StringArrayFactory.CreateArray(IntConstants.Get(289180));
                 value2[IntConstants.Get(289184)] = StringResources.GetString(6339675);
                 value2[IntConstants.Get(289188)] = text2;
                 value2[IntConstants.Get(289192)] = StringResources.GetString(6340665);
-                value2[IntConstants.Get(289196)] = SlotHolder022.Read(model);
+                value2[IntConstants.Get(289196)] = model.BID;
                 value2[IntConstants.Get(289200)] = StringResources.GetString(5026593);
-                cmdText2 = SelfHolder020.Format(SelfHolder034.Build(value2), ObjectArrayFactory.CreateArray(IntConstants.Get(289204)));
-                dataTable4 = InternalHolder098.Query(this, cmdText2, StaticHolder57.GetKey(model));
-                DbContext context = InstanceHolder076.Open(StaticHolder72.Current(), StaticHolder57.GetKey(model));
+                cmdText2 = SelfHolder020.Format(string.Concat(value2), ObjectArrayFactory.CreateArray(IntConstants.Get(289204)));
+                dataTable4 = DbHelperSQL.Query(PubConstant.GetConnectionString(StaticHolder57.GetKey(model)), cmdText2).Tables[0];
+                DbContext context = DbConnectionProvider.Default.Create(StaticHolder57.GetKey(model));
                 try
                 {
                     DbContext queryContext = context;
@@ -66,19 +66,19 @@ namespace DBUtility.PhoneInterface
                 value3[IntConstants.Get(289216)] = StringResources.GetString(6342029);
                 value3[IntConstants.Get(289220)] = text2;
                 value3[IntConstants.Get(289224)] = StringResources.GetString(6342835);
-                value3[IntConstants.Get(289228)] = SlotHolder022.Read(model);
+                value3[IntConstants.Get(289228)] = model.BID;
                 value3[IntConstants.Get(289232)] = StringResources.GetString(6345697);
                 value3[IntConstants.Get(289236)] = text2;
                 value3[IntConstants.Get(289240)] = StringResources.GetString(6346805);
-                value3[IntConstants.Get(289244)] = SlotHolder022.Read(model);
+                value3[IntConstants.Get(289244)] = model.BID;
                 value3[IntConstants.Get(289248)] = StringResources.GetString(5032671);
-                text = SelfHolder020.Format(SelfHolder034.Build(value3), ObjectArrayFactory.CreateArray(IntConstants.Get(289252)));
+                text = SelfHolder020.Format(string.Concat(value3), ObjectArrayFactory.CreateArray(IntConstants.Get(289252)));
             }
             if (string.IsNullOrEmpty(text))
             {
                 return;
             }
-            DbContext updateContext = InstanceHolder076.Open(StaticHolder72.Current(), StaticHolder57.GetKey(model));
+            DbContext updateContext = DbConnectionProvider.Default.Create(StaticHolder57.GetKey(model));
             bool updated;
             CommandType? commandType = default(CommandType?);
             try
@@ -86,22 +86,22 @@ namespace DBUtility.PhoneInterface
                 updated = IntConstants.Get(289256) != 0;
                 try
                 {
-                    IDbTransaction transaction = SingletonHolder1282.BeginTransaction(updateContext);
+                    IDbTransaction transaction = updateContext.BeginTransaction();
                     DbContext executeContext = updateContext;
                     string executeText = text;
-                    ParameterSet<string> parameters = ParameterBuilder.Create(InstanceHolder094.Read(model));
-                    IDbTransaction currentTransaction = SingletonHolder0382.GetTransaction(updateContext);
+                    ParameterSet<string> parameters = new ParameterSet<string>(InstanceHolder094.Read(model));
+                    IDbTransaction currentTransaction = updateContext.Transaction;
                     NullableIntResetter.Reset(ref num);
                     int? timeout = num;
                     NullableCommandTypeResetter.Reset(ref commandType);
                     updated = Sentinel0912.Execute(executeContext, executeText, parameters, currentTransaction, timeout, commandType) > IntConstants.Get(289260);
-                    StaticHolder33.Commit(updateContext);
+                    updateContext.Commit();
                 }
                 catch (Exception)
                 {
-                    if (ExposedHolder070.HasTransaction(updateContext))
+                    if (updateContext.Transaction != null)
                     {
-                        SelfHolder048.Rollback(updateContext);
+                        updateContext.Rollback();
                     }
                     throw;
                 }
@@ -109,46 +109,46 @@ namespace DBUtility.PhoneInterface
                 {
                     SendMessageXG sender;
                     SendMessageXG.SendMessageDispatchModel gcz;
-                    IEnumerator enumerator = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(dataTable));
+                    IEnumerator enumerator = dataTable.Rows.GetEnumerator();
                     try
                     {
-                        while (SingletonHolder0866.MoveNext(enumerator))
+                        while (enumerator.MoveNext())
                         {
                             DataRow gc = DataRowCaster.ToDataRow(Inflorescence.Current(enumerator));
-                            bool rowUpdated = Sentinel0073.UpdateState(this, model, InstanceHolder0247.Format(Sentinel0053.Round(gc, StringResources.GetString(5032811))), InstanceHolder0247.Format(Sentinel0053.Round(gc, StringResources.GetString(119730))));
+                            bool rowUpdated = this.GetDispatchBillListSubBtype(model, InstanceHolder0247.Format(Sentinel0053.Round(gc, StringResources.GetString(5032811))), InstanceHolder0247.Format(Sentinel0053.Round(gc, StringResources.GetString(119730))));
                         }
                     }
                     finally
                     {
-                        IDisposable disposable = DisposableConverter.AsDisposable(enumerator);
+                        IDisposable disposable = enumerator as IDisposable;
                         if (disposable != null)
                         {
                             InstanceHolder0972.Dispose(disposable);
                         }
                     }
-                    sender = Sentinel024.Create();
-                    gcz = InstanceHolder1433.Create();
-                    SharedHolder097.Assign(gcz, IntConstants.Get(289264));
+                    sender = new SendMessageXG();
+                    gcz = new SendMessageXG.SendMessageDispatchModel();
+                    gcz.carBillOrOther = IntConstants.Get(289264);
                     InstanceHolder0922.Assign(gcz, IntConstants.Get(289268));
-                    InstanceHolder1208.Assign(gcz, IntConstants.Get(289272));
-                    SingletonHolder56.Assign(gcz, IntConstants.Get(289276));
-                    SingletonHolder0875.Assign(gcz, InstanceHolder094.Read(model));
-                    SingletonHolder0734.Assign(gcz, EchoMarker.Compose(this, InstanceHolder094.Read(model), StaticHolder57.GetKey(model)));
-                    InstanceHolder1248.Assign(gcz, StaticHolder57.GetKey(model));
-                    Sentinel0612.Assign(gcz, Holder068.Read(model));
-                    StaticHolder54.Assign(gcz, "");
-                    InstanceHolder0785.Send(sender, dataTable3, gcz);
-                    gcz = InstanceHolder1433.Create();
-                    SharedHolder097.Assign(gcz, IntConstants.Get(289280));
+                    gcz.state = IntConstants.Get(289272);
+                    gcz.editUserOrDate = IntConstants.Get(289276);
+                    gcz.LoginId = InstanceHolder094.Read(model);
+                    gcz.LoginName = this.GetLoginName(InstanceHolder094.Read(model), StaticHolder57.GetKey(model));
+                    gcz.DBName = StaticHolder57.GetKey(model);
+                    gcz.EditionName = model.EditionName;
+                    gcz.ZTCode = "";
+                    sender.SendDispatchMessage(dataTable3, gcz);
+                    gcz = new SendMessageXG.SendMessageDispatchModel();
+                    gcz.carBillOrOther = IntConstants.Get(289280);
                     InstanceHolder0922.Assign(gcz, IntConstants.Get(289284));
-                    InstanceHolder1208.Assign(gcz, IntConstants.Get(289288));
-                    SingletonHolder56.Assign(gcz, IntConstants.Get(289292));
-                    SingletonHolder0875.Assign(gcz, InstanceHolder094.Read(model));
-                    SingletonHolder0734.Assign(gcz, EchoMarker.Compose(this, InstanceHolder094.Read(model), StaticHolder57.GetKey(model)));
-                    InstanceHolder1248.Assign(gcz, StaticHolder57.GetKey(model));
-                    Sentinel0612.Assign(gcz, Holder068.Read(model));
-                    StaticHolder54.Assign(gcz, "");
-                    InstanceHolder0785.Send(sender, dataTable4, gcz);
+                    gcz.state = IntConstants.Get(289288);
+                    gcz.editUserOrDate = IntConstants.Get(289292);
+                    gcz.LoginId = InstanceHolder094.Read(model);
+                    gcz.LoginName = this.GetLoginName(InstanceHolder094.Read(model), StaticHolder57.GetKey(model));
+                    gcz.DBName = StaticHolder57.GetKey(model);
+                    gcz.EditionName = model.EditionName;
+                    gcz.ZTCode = "";
+                    sender.SendDispatchMessage(dataTable4, gcz);
                 }
             }
             finally

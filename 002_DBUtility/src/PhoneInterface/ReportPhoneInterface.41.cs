@@ -13,12 +13,12 @@ namespace DBUtility.PhoneInterface
          string SetMeetingPreference, string SetMeetingYuColl, string SetMeetingYuPay, string SetMeetingExp, string SetMeetingPre)
         {
             string selectPrefix = string.Empty;
-            string dbKind = SingletonHolder08.Resolve(this, DbName);
-            if (StringEqualityChecker.Matches(dbKind, StringResources.GetString(330787)))
+            string dbKind = this.GetTypes(DbName);
+            if (dbKind == StringResources.GetString(330787))
             {
                 selectPrefix = StringResources.GetString(5132595);
             }
-            else if (StringEqualityChecker.Matches(dbKind, StringResources.GetString(4670390)))
+            else if (dbKind == StringResources.GetString(4670390))
             {
                 selectPrefix = "";
             }
@@ -30,21 +30,21 @@ namespace DBUtility.PhoneInterface
             string periodFilter = string.Empty;
             string firstFilter = SelfHolder020.Format(StringResources.GetString(6427748), ObjectArrayFactory.Create(IntConstants.Get(290760)));
             string secondFilter = SelfHolder020.Format(StringResources.GetString(6429432), ObjectArrayFactory.Create(IntConstants.Get(290764)));
-            string filterKind = SingletonHolder08.Resolve(this, DbName);
-            if (StringEqualityChecker.Matches(filterKind, StringResources.GetString(330787)))
+            string filterKind = this.GetTypes(DbName);
+            if (filterKind == StringResources.GetString(330787))
             {
                 periodFilter = firstFilter;
             }
-            else if (StringEqualityChecker.Matches(filterKind, StringResources.GetString(4670390)))
+            else if (filterKind == StringResources.GetString(4670390))
             {
-                periodFilter = SingletonHolder0835.Format(firstFilter, StringResources.GetString(133814), secondFilter);
+                periodFilter = firstFilter + StringResources.GetString(133814) + secondFilter;
             }
             else
             {
                 periodFilter = secondFilter;
             }
 
-            string result = SlotHolder079.Hash(SelfHolder034.Build(new string[]
+            string result = SlotHolder079.Hash(string.Concat(new string[]
             {
                 StringResources.GetString(6431744),
                 usebtype,
@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
                 StringResources.GetString(35630)
             }), where, kwhere);
 
-            result = SingletonHolder0746.Join(result, SlotHolder079.Hash(SelfHolder034.Build(new string[]
+            result = result + SlotHolder079.Hash(string.Concat(new string[]
             {
                 StringResources.GetString(6434900),
                 usebtype,
@@ -64,9 +64,9 @@ namespace DBUtility.PhoneInterface
                 StringResources.GetString(6436832),
                 usebtype,
                 StringResources.GetString(35630)
-            }), where, kwhere));
+            }), where, kwhere);
 
-            result = SingletonHolder0746.Join(result, SlotHolder079.Hash(SelfHolder034.Build(new string[]
+            result = SingletonHolder0746.Join(result, SlotHolder079.Hash(string.Concat(new string[]
             {
                 StringResources.GetString(6437314),
                 usebtype,
@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
                 usebtype
             }), where, kwhere));
 
-            result = SingletonHolder0746.Join(result, Cornet.Build(SelfHolder034.Build(new string[]
+            result = SingletonHolder0746.Join(result, Cornet.Build(string.Concat(new string[]
             {
                 StringResources.GetString(6441654),
                 usebtype,
@@ -90,7 +90,7 @@ namespace DBUtility.PhoneInterface
                 usebtype
             }), where, kwhere, SetMeeting));
 
-            result = SingletonHolder0746.Join(result, Cornet.Build(SelfHolder034.Build(new string[]
+            result = SingletonHolder0746.Join(result, Cornet.Build(string.Concat(new string[]
             {
                 StringResources.GetString(6445982),
                 usebtype,
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
                 usebtype
             }), where, kwhere, SetMeetingPre));
 
-            result = SingletonHolder0746.Join(result, SlotHolder079.Hash(SelfHolder034.Build(new string[]
+            result = result + SlotHolder079.Hash(string.Concat(new string[]
             {
                 StringResources.GetString(6452090),
                 usebtype,
@@ -110,7 +110,7 @@ namespace DBUtility.PhoneInterface
                 selectPrefix,
                 StringResources.GetString(6453974),
                 usebtype
-            }), where, kwhere));
+            }), where, kwhere);
 
             result = SingletonHolder0746.Join(result, Cornet.Build(SelfHolder034.Build(new string[]
             {
@@ -134,7 +134,7 @@ namespace DBUtility.PhoneInterface
                 usebtype
             }), where, kwhere, SetMeetingExp));
 
-            result = SingletonHolder0746.Join(result, SlotHolder079.Hash(SelfHolder034.Build(new string[]
+            result = result + SlotHolder079.Hash(string.Concat(new string[]
             {
                 StringResources.GetString(5159751),
                 usebtype,
@@ -142,7 +142,7 @@ namespace DBUtility.PhoneInterface
                 selectPrefix,
                 StringResources.GetString(6469832),
                 usebtype
-            }), where, kwhere));
+            }), where, kwhere);
 
             result = SingletonHolder0746.Join(result, Cornet.Build(SelfHolder034.Build(new string[]
             {
@@ -158,13 +158,9 @@ namespace DBUtility.PhoneInterface
                 usebtype
             }), where, kwhere, SetMeetingYuColl));
 
-            result = SingletonHolder0746.Join(result, Cornet.Build(SingletonHolder0655.Replace(
-                StringResources.GetString(6476248),
-                usebtype,
-                StringResources.GetString(6476456),
-                usebtype), where, kwhere, periodFilter));
+            result = result + Cornet.Build(StringResources.GetString(6476248) + usebtype + StringResources.GetString(6476456) + usebtype, where, kwhere, periodFilter);
 
-            result = SingletonHolder0746.Join(result, SlotHolder079.Hash(SelfHolder034.Build(new string[]
+            result = result + SlotHolder079.Hash(string.Concat(new string[]
             {
                 StringResources.GetString(6477036),
                 usebtype,
@@ -173,9 +169,9 @@ namespace DBUtility.PhoneInterface
                 StringResources.GetString(6478916),
                 usebtype,
                 StringResources.GetString(4324411)
-            }), where, kwhere));
+            }), where, kwhere);
 
-            result = SingletonHolder0746.Join(result, SlotHolder079.Hash(SelfHolder034.Build(new string[]
+            result = result + SlotHolder079.Hash(string.Concat(new string[]
             {
                 StringResources.GetString(5184559),
                 usebtype,
@@ -184,7 +180,7 @@ namespace DBUtility.PhoneInterface
                 StringResources.GetString(6481122),
                 usebtype,
                 StringResources.GetString(4324411)
-            }), where, kwhere));
+            }), where, kwhere);
 
             return result;
         }

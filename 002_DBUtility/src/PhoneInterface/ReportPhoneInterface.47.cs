@@ -24,33 +24,33 @@ namespace DBUtility.PhoneInterface
             DataTable dtThird;
             string sql;
             string decodedText = ZenraRo.Invoke(this, InstanceHolder0665.Read(Model));
-            string decodedArg = HazelMarker.Invoke(this, InstanceHolder0665.Read(Model));
+            string decodedArg = WebDependentAssemblyAccess.getTableIDCondition_KHT(this, InstanceHolder0665.Read(Model));
             //返回数据处理结果集
-            Dictionary<string, object> dic = SingletonHolder1217.Create();
+            Dictionary<string, object> dic = new Dictionary<string, object>();
 
             string cartID = "";
             string timeID = "";
 
             Func<string, int, DataTable> queryTable = (query, tableIndex) =>
-                InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), InstanceHolder0665.Read(Model)), query)), tableIndex);
+                Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder0665.Read(Model)), query).Tables[tableIndex];
             Func<DataTable, int, string, string> cellText = (table, rowIndex, column) =>
-                InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(table), rowIndex), column));
+                InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, rowIndex), column));
 
             #endregion
 
             #region 获取购物车ID，和截至时间点
 
-            if (StringEqualityChecker.Matches(SlotHolder103.Read(Model), StringResources.GetString(5366097)))
+            if (Model.ServerType == StringResources.GetString(5366097))
             {
-                cartID = SingletonHolder80.Format(StringResources.GetString(6550998), SelfHolder127.Read(Model));
+                cartID = SingletonHolder80.Format(StringResources.GetString(6550998), Model.UserCode);
                 timeID = StringResources.GetString(6551142);
             }
             else
             {
-                string strWhere = ModelTextReader.Read(Model);
-                string timeSql = SelfHolder020.Format(SingletonHolder0835.Format(StringResources.GetString(5342333), strWhere, StringResources.GetString(5342553)), ObjectArrayFactory.CreateArray(IntConstants.Get(292264)));
+                string strWhere = Model.Flag;
+                string timeSql = SelfHolder020.Format(StringResources.GetString(5342333) + strWhere + StringResources.GetString(5342553), ObjectArrayFactory.CreateArray(IntConstants.Get(292264)));
                 string maxTime = cellText(queryTable(timeSql, IntConstants.Get(292268)), IntConstants.Get(292272), StringResources.GetString(358814));
-                timeID = SingletonHolder0835.Format(StringResources.GetString(5744286), maxTime, StringResources.GetString(5390969));
+                timeID = StringResources.GetString(5744286) + maxTime + StringResources.GetString(5390969);
             }
             #endregion
 
@@ -62,29 +62,29 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(292288)] = StringResources.GetString(6551457);
             sqlParts[IntConstants.Get(292292)] = timeID;
             sqlParts[IntConstants.Get(292296)] = StringResources.GetString(6551817);
-            sqlParts[IntConstants.Get(292300)] = SingletonHolder0686.Read(Model);
+            sqlParts[IntConstants.Get(292300)] = Model.UserCode;
             sqlParts[IntConstants.Get(292304)] = StringResources.GetString(5395644);
-            string sqlFormat = SelfHolder034.Build(sqlParts);
+            string sqlFormat = string.Concat(sqlParts);
 
             //sql参数数组
             object[] sqlArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(292308));
-            sqlArgs[IntConstants.Get(292312)] = EscapeSqlLiteral(InstanceHolder0517.Read(Model));
+            sqlArgs[IntConstants.Get(292312)] = EscapeSqlLiteral(Model.ID);
             sqlArgs[IntConstants.Get(292316)] = decodedArg;
             sqlArgs[IntConstants.Get(292320)] = cartID;
-            sqlArgs[IntConstants.Get(292324)] = SingletonHolder054.Read(Model);
+            sqlArgs[IntConstants.Get(292324)] = Model.KTypeID;
             sql = SelfHolder020.Format(sqlFormat, sqlArgs);
             dt = queryTable(InstanceHolder0247.Format(sql), IntConstants.Get(292328));
-            dt = SingletonHolder0773.Invoke(this, ProtectedSelfHolder113.Read(Model), InstanceHolder0665.Read(Model), SingletonHolder0686.Read(Model), dt, SingletonHolder054.Read(Model), "");
+            dt = this.getStockQty(Model.EditionName, InstanceHolder0665.Read(Model), Model.UserCode, dt, Model.KTypeID, "");
             #endregion
 
-            if (StringEqualityChecker.Matches(SlotHolder103.Read(Model), StringResources.GetString(5366097)))
+            if (Model.ServerType == StringResources.GetString(5366097))
             {
-                sql = SlotHolder079.Hash(StringResources.GetString(6555113), EscapeSqlLiteral(InstanceHolder0517.Read(Model)), SelfHolder127.Read(Model));
+                sql = SlotHolder079.Hash(StringResources.GetString(6555113), EscapeSqlLiteral(Model.ID), Model.UserCode);
             }
             else
             {
-                string strWhere = ModelTextReader.Read(Model);
-                string timeSql = SelfHolder020.Format(SingletonHolder0835.Format(StringResources.GetString(5342333), strWhere, StringResources.GetString(5342553)), ObjectArrayFactory.CreateArray(IntConstants.Get(292332)));
+                string strWhere = Model.Flag;
+                string timeSql = SelfHolder020.Format(StringResources.GetString(5342333) + strWhere + StringResources.GetString(5342553), ObjectArrayFactory.CreateArray(IntConstants.Get(292332)));
                 string maxTime = cellText(queryTable(timeSql, IntConstants.Get(292336)), IntConstants.Get(292340), StringResources.GetString(358814));
                 string[] listParts = StringArrayFactory.CreateArray(IntConstants.Get(292344));
                 listParts[IntConstants.Get(292348)] = StringResources.GetString(6557291);
@@ -94,11 +94,11 @@ namespace DBUtility.PhoneInterface
                 listParts[IntConstants.Get(292364)] = StringResources.GetString(6557615);
                 listParts[IntConstants.Get(292368)] = maxTime;
                 listParts[IntConstants.Get(292372)] = StringResources.GetString(6557708);
-                sql = SingletonHolder80.Format(SelfHolder034.Build(listParts), EscapeSqlLiteral(InstanceHolder0517.Read(Model)));
+                sql = SingletonHolder80.Format(string.Concat(listParts), EscapeSqlLiteral(Model.ID));
             }
             dtSecond = queryTable(InstanceHolder0247.Format(sql), IntConstants.Get(292376));
 
-            sql = SlotHolder079.Hash(StringResources.GetString(5400407), EscapeSqlLiteral(InstanceHolder0517.Read(Model)), decodedArg);
+            sql = SlotHolder079.Hash(StringResources.GetString(5400407), EscapeSqlLiteral(Model.ID), decodedArg);
             dtThird = queryTable(InstanceHolder0247.Format(sql), IntConstants.Get(292380));
 
             Sentinel1252.Assign(Model, cellText(dt, IntConstants.Get(292384), StringResources.GetString(5401165)));

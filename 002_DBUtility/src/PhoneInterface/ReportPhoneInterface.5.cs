@@ -20,7 +20,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBTypeARAPTotalBalance(string dbName, string loginID, string sTypeID_, string bTypeID_)
         {
             string where = string.Format(StringResources.GetString(5899010), bTypeID_);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), dbName), where)), IntConstants.Get(279320));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), dbName), where).Tables[IntConstants.Get(279320)];
         }
 
         public override DataTable GetOrderCallBodyList(GetOrderCallBodyList json)
@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
                 args[3] = TopOuName;
                 cardWhere = string.Format(sqlTemplate, args);
             }
-            return ProtectedSelfHolder134.Fill(VesperMarker.Serialize(InstanceHolder1066.Create(), json.DbName), cardWhere.ToString(), dt_Havecard);
+            return ProtectedSelfHolder134.Fill(VesperMarker.Serialize(new DbHelperFactory(), json.DbName), cardWhere.ToString(), dt_Havecard);
         }
 
         public override DataTable GetStockCargoReport(string DbName, string KTypeID_, string LoginID, string CargoID)
@@ -70,8 +70,8 @@ namespace DBUtility.PhoneInterface
             whereparam.Add(StringResources.GetString(362737), model.LoginID);
             whereparam.Add(StringResources.GetString(5922823), model.KTypeIDStr);
             whereparam.Add(StringResources.GetString(5922842), model.PTypeIDStr);
-            whereparam.Add(StringResources.GetString(5922857), Holder058.Get(model));
-            dataTable = InstanceHolder83.Normalize(Sentinel1134.RunProcedure(VesperMarker.Serialize(InstanceHolder1066.Create(), model.DbName), StringResources.GetString(4440918), dataTable, whereparam));
+            whereparam.Add(StringResources.GetString(5922857), model.SaleEmpId);
+            dataTable = Sentinel1134.RunProcedure(VesperMarker.Serialize(new DbHelperFactory(), model.DbName), StringResources.GetString(4440918), dataTable, whereparam).Tables[0];
 
             return dataTable;
         }
@@ -98,7 +98,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringResources.GetString(5930274));
             sb.Append(StringResources.GetString(5930391));
             sb.Append(string.Concat(StringResources.GetString(35630), Where, StringResources.GetString(5930565)));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sb.ToString())), IntConstants.Get(280124));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), sb.ToString()).Tables[IntConstants.Get(280124)];
         }
 
         public override DataTable GetSerialBill(GetSerialBillRootObject UPback)
@@ -108,12 +108,12 @@ namespace DBUtility.PhoneInterface
             string[] SerialWhere = new string[5];
 
             SerialWhere[0] = StringResources.GetString(5930853);
-            SerialWhere[1] = StaticHolder02.Get(UPback);
+            SerialWhere[1] = UPback.DateBegin;
             SerialWhere[2] = StringResources.GetString(5931077);
-            SerialWhere[3] = SingletonHolder53.Get(UPback);
+            SerialWhere[3] = UPback.DateEnd;
             SerialWhere[4] = StringResources.GetString(5931110);
             string sqlStr = string.Concat(SerialWhere);
-            ProtectedSelfHolder134.Fill(VesperMarker.Serialize(InstanceHolder1066.Create(), UPback.DbName), sqlStr.ToString(), dataTable);
+            ProtectedSelfHolder134.Fill(VesperMarker.Serialize(new DbHelperFactory(), UPback.DbName), sqlStr.ToString(), dataTable);
 
             return dataTable;
         }
@@ -127,8 +127,8 @@ namespace DBUtility.PhoneInterface
             {
                 Where = JoinSqlTemplate(Where, " and p.PSID = {0}", PtypeId);
             }
-            Where = JoinSqlTemplate(Where, SingletonHolder1043.Bind(this, "and ({0})", KtypeId));
-            Where = JoinSqlTemplate(Where, SingletonHolder1043.Bind(this, "and ({0})", STypeID_));
+            Where = JoinSqlTemplate(Where, this.GetMoreLikes("and ({0})", KtypeId));
+            Where = JoinSqlTemplate(Where, this.GetMoreLikes("and ({0})", STypeID_));
             StringBuilder sb = new StringBuilder();
 
             sb.Append($@"select s.SerialNoID,s.BillID,s.BillID as BillIDInt,s.PSID as PTypeID,s.SNNo,p.NUM,p.FullName PTypeName,isnull(p.PYCode, p.PY) PY,p.Systype,p.BarCode,p.Unit as PUnitID,  
@@ -147,10 +147,10 @@ where {Where} and isnull(p.NUM,0) <> 0 and s.AStatus <> 0");
             DataTable dataTable = new DataTable();
 
             string pwhere = "";
-            pwhere = string.Concat(pwhere, InstanceHolder0903.Resolve(this, model.DbName, StringResources.GetString(4292183), StringResources.GetString(4459300), model.LoginID));
-            string sqlStr = string.Format(string.Concat(StringResources.GetString(5938001), pwhere, StringResources.GetString(5938939)), InstanceHolder1406.Get(model));
+            pwhere = string.Concat(pwhere, this.GetLimitTable(model.DbName, StringResources.GetString(4292183), StringResources.GetString(4459300), model.LoginID));
+            string sqlStr = string.Format(string.Concat(StringResources.GetString(5938001), pwhere, StringResources.GetString(5938939)), model.serial);
 
-            return ProtectedSelfHolder134.Fill(VesperMarker.Serialize(InstanceHolder1066.Create(), model.DbName), sqlStr.ToString(), dataTable);
+            return ProtectedSelfHolder134.Fill(VesperMarker.Serialize(new DbHelperFactory(), model.DbName), sqlStr.ToString(), dataTable);
         }
 
         public override DataTable BillHeadGetPTypeBySerial(BillHeadGetPTypeBySerialRootObject Model)
@@ -169,10 +169,10 @@ where {Where} and isnull(p.NUM,0) <> 0 and s.AStatus <> 0");
                 wherestr.Append(StringResources.GetString(5941427));
             }
             SqlParameter[] param = new SqlParameter[2];
-            param[0] = new SqlParameter(StringResources.GetString(4464996), ProtectedSelfHolder121.Get(Model));
-            param[1] = new SqlParameter(StringResources.GetString(4465013), InstanceHolder0706.Get(Model));
+            param[0] = new SqlParameter(StringResources.GetString(4464996), Model.SerialNo);
+            param[1] = new SqlParameter(StringResources.GetString(4465013), Model.Type);
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(InstanceHolder072.Query(VesperMarker.Serialize(InstanceHolder1066.Create(), Model.DbName), wherestr.ToString(), param)), IntConstants.Get(280168));
+            return VesperMarker.Serialize(new DbHelperFactory(), Model.DbName).Query(wherestr.ToString(), param).Tables[IntConstants.Get(280168)];
         }
     }
 }

@@ -11,40 +11,40 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBillDateorPerson(GetBillDateorPersonRootObject UPback)
         {
             string wheresql = StringResources.GetString(1393674);
-            if ((Sentinel0052.IsNullOrEmpty(SelfHolder098.Get(UPback)) ? 1 : 0) == IntConstants.Get(280172))
+            if ((string.IsNullOrEmpty(UPback.LastDate) ? 1 : 0) == IntConstants.Get(280172))
             {
-                wheresql = SingletonHolder0655.Replace(wheresql, StringResources.GetString(5941516), SelfHolder098.Get(UPback), StringResources.GetString(28787));
+                wheresql = wheresql + StringResources.GetString(5941516) + UPback.LastDate + StringResources.GetString(28787);
             }
-            if ((Sentinel0052.IsNullOrEmpty(Obsidian.Get(UPback)) ? 1 : 0) == IntConstants.Get(280176))
+            if ((string.IsNullOrEmpty(UPback.DataClass) ? 1 : 0) == IntConstants.Get(280176))
             {
 
-                string fzr_ygcode = InstanceHolder0874.Resolve(Obsidian.Get(UPback), StaticHolder57.Get(UPback));
-                wheresql = SingletonHolder0655.Replace(wheresql, StringResources.GetString(5941561), fzr_ygcode, StringResources.GetString(28787));
+                string fzr_ygcode = Billtype.GetBillTypeName(StaticHolder57.Get(UPback), UPback.DataClass);
+                wheresql = wheresql + StringResources.GetString(5941561) + fzr_ygcode + StringResources.GetString(28787);
             }
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder1027.Get(UPback)) ? 1 : 0) == IntConstants.Get(280180))
+            if ((string.IsNullOrEmpty(UPback.EntryId) ? 1 : 0) == IntConstants.Get(280180))
             {
-                wheresql = SingletonHolder0655.Replace(wheresql, StringResources.GetString(5941606), InstanceHolder1027.Get(UPback), StringResources.GetString(28787));
+                wheresql = wheresql + StringResources.GetString(5941606) + UPback.EntryId + StringResources.GetString(28787);
             }
-            if (StringEqualityChecker.Matches(Holder121.Get(UPback), StringResources.GetString(22588)))
+            if (UPback.TradeTypeLgn == StringResources.GetString(22588))
             {
-                wheresql = SingletonHolder0746.Join(wheresql, StringResources.GetString(5941643));
+                wheresql = wheresql + StringResources.GetString(5941643);
             }
             string strRow = SingletonHolder80.Compose(StringResources.GetString(5941700), wheresql);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(UPback)), strRow)), IntConstants.Get(280184));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(UPback)), strRow).Tables[IntConstants.Get(280184)];
         }
 
 
         public override DataTable GetAuditBillQty(GetAuditBillQty model)
         {
             DataTable dt = InstanceHolder034.Create();
-            IDataParameter[] para = DataParameterArrayFactory.CreateArray(IntConstants.Get(280392));
+            IDataParameter[] para = new IDataParameter[IntConstants.Get(280392)];
             para[IntConstants.Get(280396)] = InstanceHolder0927.Create(StringResources.GetString(5944954), StringResources.GetString(22585));
             para[IntConstants.Get(280400)] = InstanceHolder0927.Create(StringResources.GetString(5944973), StringResources.GetString(151408));
             para[IntConstants.Get(280404)] = InstanceHolder0927.Create(StringResources.GetString(5944994), StringResources.GetString(151408));
-            para[IntConstants.Get(280408)] = InstanceHolder0927.Create(StringResources.GetString(5945015), SentinelHolder35.Get(model));
-            para[IntConstants.Get(280412)] = InstanceHolder0927.Create(StringResources.GetString(5945040), SingletonHolder0536.Get(model));
-            para[IntConstants.Get(280416)] = InstanceHolder0927.Create(StringResources.GetString(5945061), StaticHolder08.Get(model));
-            para[IntConstants.Get(280420)] = InstanceHolder0927.Create(StringResources.GetString(5945084), Sentinel20.Get(model));
+            para[IntConstants.Get(280408)] = InstanceHolder0927.Create(StringResources.GetString(5945015), model.FromTime);
+            para[IntConstants.Get(280412)] = InstanceHolder0927.Create(StringResources.GetString(5945040), model.ToTime);
+            para[IntConstants.Get(280416)] = InstanceHolder0927.Create(StringResources.GetString(5945061), model.BillType);
+            para[IntConstants.Get(280420)] = InstanceHolder0927.Create(StringResources.GetString(5945084), model.status);
             para[IntConstants.Get(280424)] = InstanceHolder0927.Create(StringResources.GetString(5945105), StringResources.GetString(22585));
             para[IntConstants.Get(280428)] = InstanceHolder0927.Create(StringResources.GetString(5945122), StringResources.GetString(22585));
             para[IntConstants.Get(280432)] = InstanceHolder0927.Create(StringResources.GetString(5945141), StringResources.GetString(5945160));
@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
             para[IntConstants.Get(280460)] = InstanceHolder0927.Create(StringResources.GetString(1406776), "");
             para[IntConstants.Get(280464)] = InstanceHolder0927.Create(StringResources.GetString(4728924), "");
             para[IntConstants.Get(280468)] = InstanceHolder0927.Create(StringResources.GetString(4729009), StringResources.GetString(22588));
-            dt = WalnutToken.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), StringResources.GetString(5945207), para, dt);
+            dt = WalnutToken.Execute(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), StringResources.GetString(5945207), para, dt);
             return dt;
         }
 
@@ -66,43 +66,43 @@ namespace DBUtility.PhoneInterface
         {
             string[] segments = StringArrayFactory.CreateArray(IntConstants.Get(280472));
             segments[IntConstants.Get(280476)] = StringResources.GetString(5947541);
-            segments[IntConstants.Get(280480)] = SharedHolder111.Get(model);
+            segments[IntConstants.Get(280480)] = model.begin_date;
             segments[IntConstants.Get(280484)] = StringResources.GetString(5947608);
-            segments[IntConstants.Get(280488)] = Palette.Get(model);
+            segments[IntConstants.Get(280488)] = model.end_date;
             segments[IntConstants.Get(280492)] = StringResources.GetString(28787);
-            string wheresql = SelfHolder034.Build(segments);
+            string wheresql = string.Concat(segments);
             string strebbcoderc1 = "";
             string strebbcodertlx1 = "";
             string stateWhere = StringResources.GetString(22585);
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0316.Get(model)) ? 1 : 0) == IntConstants.Get(280496))
+            if ((string.IsNullOrEmpty(model.bill_no) ? 1 : 0) == IntConstants.Get(280496))
             {
-                wheresql = SingletonHolder0655.Replace(wheresql, StringResources.GetString(5947685), EscapeSqlValue(InstanceHolder0316.Get(model)), StringResources.GetString(18361));
+                wheresql = wheresql + StringResources.GetString(5947685) + EscapeSqlValue(model.bill_no) + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(Sentinel7.Get(model)) ? 1 : 0) == IntConstants.Get(280500))
+            if ((string.IsNullOrEmpty(model.project_name) ? 1 : 0) == IntConstants.Get(280500))
             {
-                wheresql = SingletonHolder0655.Replace(wheresql, StringResources.GetString(5947712), EscapeSqlValue(Sentinel7.Get(model)), StringResources.GetString(18361));
+                wheresql = wheresql + StringResources.GetString(5947712) + EscapeSqlValue(model.project_name) + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(SingletonHolder008.Get(model)) ? 1 : 0) == IntConstants.Get(280504))
+            if ((string.IsNullOrEmpty(model.customer_name) ? 1 : 0) == IntConstants.Get(280504))
             {
-                strebbcoderc1 = SingletonHolder0655.Replace(strebbcoderc1, StringResources.GetString(5947741), EscapeSqlValue(SingletonHolder008.Get(model)), StringResources.GetString(18361));
+                strebbcoderc1 = strebbcoderc1 + StringResources.GetString(5947741) + EscapeSqlValue(model.customer_name) + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(SingletonHolder1206.Get(model)) ? 1 : 0) == IntConstants.Get(280508))
+            if ((string.IsNullOrEmpty(model.after_project_manager) ? 1 : 0) == IntConstants.Get(280508))
             {
-                strebbcodertlx1 = SingletonHolder0655.Replace(strebbcodertlx1, StringResources.GetString(5947770), EscapeSqlValue(SingletonHolder1206.Get(model)), StringResources.GetString(18361));
+                strebbcodertlx1 = strebbcodertlx1 + StringResources.GetString(5947770) + EscapeSqlValue(model.after_project_manager) + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(SelfHolder071.Get(model)) ? 1 : 0) == IntConstants.Get(280512))
+            if ((string.IsNullOrEmpty(model.sale_man) ? 1 : 0) == IntConstants.Get(280512))
             {
-                wheresql = SingletonHolder0655.Replace(wheresql, StringResources.GetString(5947799), EscapeSqlValue(SelfHolder071.Get(model)), StringResources.GetString(18361));
+                wheresql = wheresql + StringResources.GetString(5947799) + EscapeSqlValue(model.sale_man) + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(SelfInstanceHolder123.Get(model)) ? 1 : 0) == IntConstants.Get(280516))
+            if ((string.IsNullOrEmpty(model.remark) ? 1 : 0) == IntConstants.Get(280516))
             {
-                wheresql = SingletonHolder0655.Replace(wheresql, StringResources.GetString(5947828), EscapeSqlValue(SelfInstanceHolder123.Get(model)), StringResources.GetString(160663));
+                wheresql = wheresql + StringResources.GetString(5947828) + EscapeSqlValue(model.remark) + StringResources.GetString(160663);
             }
-            if (StringEqualityChecker.Matches(Sentinel0322.Get(model), StringResources.GetString(22585)))
+            if (model.audit_state == StringResources.GetString(22585))
             {
                 stateWhere = StringResources.GetString(5947871);
             }
-            else if (StringEqualityChecker.Matches(Sentinel0322.Get(model), StringResources.GetString(22588)))
+            else if (model.audit_state == StringResources.GetString(22588))
             {
                 stateWhere = StringResources.GetString(5947942);
             }
@@ -110,12 +110,12 @@ namespace DBUtility.PhoneInterface
             {
                 stateWhere = StringResources.GetString(5947973);
             }
-            wheresql = SingletonHolder0746.Join(wheresql, stateWhere);
+            wheresql = wheresql + stateWhere;
             string groupWhere = "";
-            groupWhere = SingletonHolder0746.Join(groupWhere, InstanceHolder0903.Resolve(this, StaticHolder57.Get(model), StringResources.GetString(4292149), StringResources.GetString(4729591), InstanceHolder094.Get(model)));
-            if (StringEqualityChecker.Matches(InstanceHolder0216.Lookup(this, StaticHolder57.Get(model), StringResources.GetString(582284)), StringResources.GetString(529218)))
+            groupWhere = groupWhere + this.GetLimitTable(StaticHolder57.Get(model), StringResources.GetString(4292149), StringResources.GetString(4729591), InstanceHolder094.Get(model));
+            if (this.IsGetSysDataValues(StaticHolder57.Get(model), StringResources.GetString(582284)) == StringResources.GetString(529218))
             {
-                wheresql = SingletonHolder0655.Replace(wheresql, StringResources.GetString(5119755), LotusMarker.Resolve(this, StaticHolder57.Get(model), InstanceHolder094.Get(model)), StringResources.GetString(18361));
+                wheresql = wheresql + StringResources.GetString(5119755) + this.GetUserDeptId(StaticHolder57.Get(model), InstanceHolder094.Get(model)) + StringResources.GetString(18361);
             }
             string sqlFormat = StringResources.GetString(5948044);
             object[] sqlArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(280520));
@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
             sqlArgs[IntConstants.Get(280532)] = strebbcoderc1;
             sqlArgs[IntConstants.Get(280536)] = strebbcodertlx1;
             string strRow = SelfHolder020.Format(sqlFormat, sqlArgs);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(model)), strRow)), IntConstants.Get(280540));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), strRow).Tables[IntConstants.Get(280540)];
         }
     }
 }

@@ -1,6 +1,7 @@
 using Holders;
 using Model.JsonClass;
 using System.Data;
+using System;
 
 namespace DBUtility.PhoneInterface
 {
@@ -14,10 +15,10 @@ namespace DBUtility.PhoneInterface
             string pricesql = "";
 
             ename = EscapeSqlLiteral(ename);
-            if (!SingletonHolder0595.AreEqual(Holder048.TrimText(ename), ""))
+            if (!(ename.Trim() == ""))
             {
-                moneysql = SingletonHolder0835.Format(StringResources.GetString(4536271), ename, StringResources.GetString(30185));
-                pricesql = SingletonHolder0835.Format(StringResources.GetString(4536304), ename, StringResources.GetString(28787));
+                moneysql = StringResources.GetString(4536271) + ename + StringResources.GetString(30185);
+                pricesql = StringResources.GetString(4536304) + ename + StringResources.GetString(28787);
             }
 
             edate = EscapeSqlLiteral(edate);
@@ -32,8 +33,8 @@ namespace DBUtility.PhoneInterface
             date[IntConstants.Get(280700)] = pricesql;
             date[IntConstants.Get(280704)] = StringResources.GetString(4537269);
 
-            value = SelfHolder034.Build(date);
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(value), dt);
+            value = string.Concat(date);
+            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(value), dt);
         }
 
         public override System.Data.DataTable GetWeifang(string ename, string edate, string DbName)
@@ -44,11 +45,11 @@ namespace DBUtility.PhoneInterface
             string pricesql = "";
             string nowdate = "";
             ename = EscapeSqlLiteral(ename);
-            if (!SingletonHolder0595.AreEqual(Holder048.TrimText(ename), ""))
+            if (!(ename.Trim() == ""))
             {
-                moneydetailsql = SingletonHolder0835.Format(StringResources.GetString(4537735), ename, StringResources.GetString(28787));
-                nowdate = SingletonHolder0835.Format(StringResources.GetString(4537772), ename, StringResources.GetString(28787));
-                pricesql = SingletonHolder0835.Format(StringResources.GetString(4536304), ename, StringResources.GetString(28787));
+                moneydetailsql = StringResources.GetString(4537735) + ename + StringResources.GetString(28787);
+                nowdate = StringResources.GetString(4537772) + ename + StringResources.GetString(28787);
+                pricesql = StringResources.GetString(4536304) + ename + StringResources.GetString(28787);
             }
 
             edate = EscapeSqlLiteral(edate);
@@ -58,15 +59,15 @@ namespace DBUtility.PhoneInterface
             date[IntConstants.Get(280720)] = StringResources.GetString(30185);
             date[IntConstants.Get(280724)] = nowdate;
             date[IntConstants.Get(280728)] = StringResources.GetString(4537947);
-            string strSQL = SelfHolder034.Build(date);
+            string strSQL = string.Concat(date);
 
             System.Data.DataTable dtprice = InstanceHolder034.Create();
-            dtprice = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(strSQL), dtprice);
+            dtprice = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(strSQL), dtprice);
 
 
-            if (QuiverToken.CountRows(SingletonHolder130.Count2(dtprice)) > IntConstants.Get(280732))
+            if (dtprice.Rows.Count > IntConstants.Get(280732))
             {
-                if (SingletonHolder0595.AreEqual(InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(dtprice), IntConstants.Get(280736)), IntConstants.Get(280740))), ""))
+                if (InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dtprice.Rows, IntConstants.Get(280736)), IntConstants.Get(280740))) == "")
                 {
                     string[] date2 = StringArrayFactory.CreateArray(IntConstants.Get(280744));
                     date2[IntConstants.Get(280748)] = StringResources.GetString(4537984);
@@ -80,7 +81,7 @@ namespace DBUtility.PhoneInterface
                     date2[IntConstants.Get(280780)] = StringResources.GetString(4538673);
                     date2[IntConstants.Get(280784)] = edate;
                     date2[IntConstants.Get(280788)] = StringResources.GetString(4539049);
-                    value = SelfHolder034.Build(date2);
+                    value = string.Concat(date2);
                 }
                 else
                 {
@@ -90,7 +91,7 @@ namespace DBUtility.PhoneInterface
                     date2[IntConstants.Get(280804)] = StringResources.GetString(4539211);
                     date2[IntConstants.Get(280808)] = edate;
                     date2[IntConstants.Get(280812)] = StringResources.GetString(4539248);
-                    value = SelfHolder034.Build(date2);
+                    value = string.Concat(date2);
                 }
             }
             else
@@ -101,9 +102,9 @@ namespace DBUtility.PhoneInterface
                 date5[IntConstants.Get(280828)] = StringResources.GetString(4539211);
                 date5[IntConstants.Get(280832)] = edate;
                 date5[IntConstants.Get(280836)] = StringResources.GetString(4540034);
-                value = SelfHolder034.Build(date5);
+                value = string.Concat(date5);
             }
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(value), dt);
+            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(value), dt);
         }
 
         /// <summary>
@@ -114,29 +115,29 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetATypeTotalDetailList(GetATypeTotalDetailReportRootObject model)
         {
             string dateSectionString = "";
-            dateSectionString = SingletonHolder0746.Join(dateSectionString, InstanceHolder0903.Resolve(this, Tariff.Read(model), StringResources.GetString(4440967), StringResources.GetString(5972373), Sentinel81.Read(model)));
+            dateSectionString = dateSectionString + this.GetLimitTable(model.cfdm, StringResources.GetString(4440967), StringResources.GetString(5972373), model.shandh);
 
             string orderByString = "";
-            if (InstanceHolder1322.Read(model) == IntConstants.Get(280900))
+            if (model.OrderType == IntConstants.Get(280900))
             {
-                orderByString = SingletonHolder0746.Join(orderByString, StringResources.GetString(5972402));
+                orderByString = orderByString + StringResources.GetString(5972402);
             }
 
             string SqlCommand = StringResources.GetString(5972447);
             object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(280904));
-            args[IntConstants.Get(280908)] = InstanceHolder1193.Read(model);
-            args[IntConstants.Get(280912)] = Sentinel64.Read(model);
-            args[IntConstants.Get(280916)] = ProtectedSelfHolder073.Read(model);
+            args[IntConstants.Get(280908)] = model.BillDate;
+            args[IntConstants.Get(280912)] = model.EndDate;
+            args[IntConstants.Get(280916)] = model.StockFID;
             args[IntConstants.Get(280920)] = orderByString;
 
             string valueSql = SelfHolder020.Format(SqlCommand, args);
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), Tariff.Read(model)), valueSql)), IntConstants.Get(280924));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), model.cfdm), valueSql).Tables[IntConstants.Get(280924)];
         }
 
         public override DataTable GetBillLookFujin(string DbName, string BillNumberID)
         {
-            throw Sentinel0523.Create();
+            throw new NotSupportedException();
         }
     }
 }

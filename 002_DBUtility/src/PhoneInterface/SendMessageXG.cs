@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Data;
 using Holders;
+using DBUtility.GTPush;
+using Model;
 
 namespace DBUtility.PhoneInterface
 {
@@ -19,11 +21,11 @@ namespace DBUtility.PhoneInterface
         {
             // The whole method is gated on billID being null or empty, compared against a
             // configured constant. When the gate fails, nothing is queried, saved or sent.
-            if ((Sentinel0052.IsNullOrEmpty(billID) ? 1 : 0) == IntConstants.Get(339728))
+            if ((string.IsNullOrEmpty(billID) ? 1 : 0) == IntConstants.Get(339728))
             {
                 // A single model instance is reused for every recipient. A field not set inside a
                 // given loop keeps whatever an earlier loop or setup step left in it.
-                Model.Belrator_XGPushModel appModel = SelfInstanceHolder067.Create();
+                Model.Belrator_XGPushModel appModel = new Belrator_XGPushModel();
                 string typeName = StringResources.GetString(9048086);
                 string content = "";
                 DataTable dt = InstanceHolder034.Create();
@@ -36,17 +38,17 @@ namespace DBUtility.PhoneInterface
                 // The company is looked up by ZTCode or by DBName, depending on the null-or-empty
                 // test of ZTCode. Both values pass through EscapeSqlValue because they are
                 // concatenated straight into the SQL text.
-                if ((Sentinel0052.IsNullOrEmpty(ZTCode) ? 1 : 0) == IntConstants.Get(339732))
+                if ((string.IsNullOrEmpty(ZTCode) ? 1 : 0) == IntConstants.Get(339732))
                 {
-                    Holder019.SetCompany(appModel, InstanceHolder0247.Format(SingletonHolder0104.Query(VesperMarker.Serialize(InstanceHolder1066.Create(), StringResources.GetString(27210)), SingletonHolder80.Concat(StringResources.GetString(9046529), EscapeSqlValue(ZTCode)))));
+                    appModel.ZTName = InstanceHolder0247.Format(SingletonHolder0104.Query(VesperMarker.Serialize(new DbHelperFactory(), StringResources.GetString(27210)), SingletonHolder80.Concat(StringResources.GetString(9046529), EscapeSqlValue(ZTCode))));
                 }
                 else
                 {
-                    Holder019.SetCompany(appModel, InstanceHolder0247.Format(SingletonHolder0104.Query(VesperMarker.Serialize(InstanceHolder1066.Create(), StringResources.GetString(27210)), SingletonHolder80.Concat(StringResources.GetString(9046628), EscapeSqlValue(DBName)))));
+                    appModel.ZTName = InstanceHolder0247.Format(SingletonHolder0104.Query(VesperMarker.Serialize(new DbHelperFactory(), StringResources.GetString(27210)), SingletonHolder80.Concat(StringResources.GetString(9046628), EscapeSqlValue(DBName))));
                 }
-                InstanceHolder0765.SetModuleName(appModel, StringResources.GetString(9048095));
-                SentinelHolder114.SetBillID(appModel, billID);
-                InstanceHolder0577.SetDBName(appModel, DBName);
+                appModel.BusinessType = StringResources.GetString(9048095);
+                appModel.BillID = billID;
+                appModel.DbName = DBName;
                 // sentIDs is the running list of receiver IDs already queued. It starts as a
                 // separator string so each ID can be stored wrapped in separators. That wrapping
                 // stops one ID matching inside a longer ID, so "12" is not found within "123".
@@ -54,65 +56,65 @@ namespace DBUtility.PhoneInterface
 
                 // First state branch. Recipients come from the bill's rows, and this branch does
                 // nothing unless the bill table passes the row-count comparison.
-                if (StringEqualityChecker.Matches(state, StringResources.GetString(28622)))
+                if (state == StringResources.GetString(28622))
                 {
-                    dt = UplandMarker.Load(this, billID, "", DBName);
-                    if (QuiverToken.Count(SingletonHolder130.Count2(dt)) > IntConstants.Get(339736))
+                    dt = this.GetAuditPigeon(billID, "", DBName);
+                    if (dt.Rows.Count > IntConstants.Get(339736))
                     {
                         // Team rows are looped for their values only. If several rows come back,
                         // the last one's code and name win. If none come back, both stay empty.
-                        teamTable = TeamUsersLoader.Load(this, teamID, DBName);
-                        IEnumerator teamRows = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(teamTable));
+                        teamTable = this.GetTeamName(teamID, DBName);
+                        IEnumerator teamRows = teamTable.Rows.GetEnumerator();
                         try
                         {
-                            while (SingletonHolder0866.MoveNext(teamRows))
+                            while (teamRows.MoveNext())
                             {
                                 DataRow teamRow = DataRowCaster.ToDataRow(Inflorescence.Current(teamRows));
                                 teamCode = InstanceHolder0247.Format(Sentinel0053.Round(teamRow, StringResources.GetString(9048126)));
                                 // The team name read takes two extra resource strings along with
                                 // the raw column value.
-                                teamName = InstanceHolder1375.Read(InstanceHolder0247.Format(Sentinel0053.Round(teamRow, StringResources.GetString(9048139))), StringResources.GetString(9048156), StringResources.GetString(9048161));
+                                teamName = InstanceHolder0247.Format(Sentinel0053.Round(teamRow, StringResources.GetString(9048139))).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
                             }
                         }
                         finally
                         {
-                            IDisposable disposable = DisposableConverter.AsDisposable(teamRows);
+                            IDisposable disposable = teamRows as IDisposable;
                             if (disposable != null) InstanceHolder0972.Dispose(disposable);
                         }
                         submitUserName = InstanceHolder0132.GetUserName(this, submitUserID, DBName);
-                        content = SingletonHolder0655.Replace(submitUserName, StringResources.GetString(9048166), teamName, StringResources.GetString(9048173));
+                        content = submitUserName + StringResources.GetString(9048166) + teamName + StringResources.GetString(9048173);
                         // DBName and sentIDs are set again here. Any loop below starts from an
                         // empty dedupe list no matter what ran before.
-                        InstanceHolder0577.SetDBName(appModel, DBName);
+                        appModel.DbName = DBName;
                         sentIDs = StringResources.GetString(18350);
-                        IEnumerator billRows = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(dt));
+                        IEnumerator billRows = dt.Rows.GetEnumerator();
                         try
                         {
-                            while (SingletonHolder0866.MoveNext(billRows))
+                            while (billRows.MoveNext())
                             {
                                 DataRow dr = DataRowCaster.ToDataRow(Inflorescence.Current(billRows));
-                                SharedHolder079.SetReceiverID(appModel, InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9048184))));
-                                InstanceHolder0765.SetModuleName(appModel, StringResources.GetString(9048095));
-                                SingletonHolder73.SetTeamID(appModel, teamCode);
-                                ProtectedSelfHolder053.SetTypeName(appModel, typeName);
-                                InstanceHolder1246.SetContent(appModel, content);
-                                SingletonHolder1114.SetTitle(appModel, InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9047312))));
+                                appModel.ReceiverID = InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9048184)));
+                                appModel.BusinessType = StringResources.GetString(9048095);
+                                appModel.TeamID = teamCode;
+                                appModel.BillTypeName = typeName;
+                                appModel.Content = content;
+                                appModel.Title = InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9047312)));
                                 // Every row is saved, including rows whose receiver was already
                                 // queued. The dedupe check below only keeps the receiver out of
                                 // the send payload.
-                                SingletonHolder1414.Save(Sentinel0383.Create(), appModel);
-                                string receiverName = InstanceHolder0132.GetUserName(this, SingletonHolder0584.GetReceiverID(appModel), DBName);
+                                Sentinel0383.Create().PushToDevices(appModel);
+                                string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
                                 string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
                                 // The receiver is appended to the payload only when its
                                 // separator-wrapped ID passes the containment test against
                                 // sentIDs. Each receiver therefore appears in the payload at most
                                 // once per loop.
-                                if ((Sentinel120.Contains(sentIDs, SingletonHolder0835.Format(StringResources.GetString(18350), SingletonHolder0584.GetReceiverID(appModel), StringResources.GetString(18350))) ? 1 : 0) == IntConstants.Get(339740))
+                                if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(339740))
                                 {
                                     // Each accepted receiver adds two segments to appIDs: a header
                                     // built from edition, ID and name, then a formatted detail
                                     // line built below.
-                                    appIDs = SingletonHolder0746.Join(appIDs, Cornet.Build(StringResources.GetString(9048199), edition, SingletonHolder0584.GetReceiverID(appModel), receiverName));
+                                    appIDs = appIDs + Cornet.Build(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
                                     string appIDsBefore = appIDs;
                                     string format = StringResources.GetString(9048545);
                                     // The argument order must match the placeholders in the format
@@ -123,37 +125,37 @@ namespace DBUtility.PhoneInterface
                                     args[IntConstants.Get(339752)] = typeName;
                                     args[IntConstants.Get(339756)] = content;
                                     int timeIndex = IntConstants.Get(339760);
-                                    DateTime now = Clock.Now();
+                                    DateTime now = DateTime.Now;
                                     // The time is taken per receiver, so receivers in one call can
                                     // carry slightly different timestamps.
                                     args[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
                                     args[IntConstants.Get(339764)] = submitUserID;
                                     args[IntConstants.Get(339768)] = submitUserName;
                                     args[IntConstants.Get(339772)] = receiverName;
-                                    args[IntConstants.Get(339776)] = SingletonHolder0584.GetReceiverID(appModel);
-                                    appIDs = SingletonHolder0746.Join(appIDsBefore, SelfHolder020.Format(format, args));
+                                    args[IntConstants.Get(339776)] = appModel.ReceiverID;
+                                    appIDs = appIDsBefore + SelfHolder020.Format(format, args);
                                     // Recording the ID here, after appending, is what makes the
                                     // check above skip it the next time it appears.
-                                    sentIDs = SingletonHolder0835.Format(sentIDs, SingletonHolder0584.GetReceiverID(appModel), StringResources.GetString(18350));
+                                    sentIDs = sentIDs + appModel.ReceiverID + StringResources.GetString(18350);
                                 }
                             }
                         }
                         finally
                         {
-                            IDisposable disposable = DisposableConverter.AsDisposable(billRows);
+                            IDisposable disposable = billRows as IDisposable;
                             if (disposable != null) InstanceHolder0972.Dispose(disposable);
                         }
                     }
                 }
-                else if (StringEqualityChecker.Matches(state, StringResources.GetString(114708)))
+                else if (state == StringResources.GetString(114708))
                 {
                     // billID is escaped before it is formatted into the flow query.
-                    string sql = SingletonHolder0835.Format(StringResources.GetString(9051029), EscapeSqlValue(billID), StringResources.GetString(5618644));
-                    DataTable flowTable = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(339780));
-                    IEnumerator flowRows = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(flowTable));
+                    string sql = StringResources.GetString(9051029) + EscapeSqlValue(billID) + StringResources.GetString(5618644);
+                    DataTable flowTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(339780)];
+                    IEnumerator flowRows = flowTable.Rows.GetEnumerator();
                     try
                     {
-                        while (SingletonHolder0866.MoveNext(flowRows))
+                        while (flowRows.MoveNext())
                         {
                             DataRow flowRow = DataRowCaster.ToDataRow(Inflorescence.Current(flowRows));
                             // This overwrites the teamID parameter. The last flow row wins. With
@@ -163,58 +165,58 @@ namespace DBUtility.PhoneInterface
                     }
                     finally
                     {
-                        IDisposable disposable = DisposableConverter.AsDisposable(flowRows);
+                        IDisposable disposable = flowRows as IDisposable;
                         if (disposable != null) InstanceHolder0972.Dispose(disposable);
                     }
-                    teamTable = TeamUsersLoader.Load(this, teamID, DBName);
-                    IEnumerator teamRows = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(teamTable));
+                    teamTable = this.GetTeamName(teamID, DBName);
+                    IEnumerator teamRows = teamTable.Rows.GetEnumerator();
                     try
                     {
-                        while (SingletonHolder0866.MoveNext(teamRows))
+                        while (teamRows.MoveNext())
                         {
                             DataRow teamRow = DataRowCaster.ToDataRow(Inflorescence.Current(teamRows));
                             teamCode = InstanceHolder0247.Format(Sentinel0053.Round(teamRow, StringResources.GetString(9048126)));
-                            teamName = InstanceHolder1375.Read(InstanceHolder0247.Format(Sentinel0053.Round(teamRow, StringResources.GetString(9048139))), StringResources.GetString(9048156), StringResources.GetString(9048161));
+                            teamName = InstanceHolder0247.Format(Sentinel0053.Round(teamRow, StringResources.GetString(9048139))).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
                         }
                     }
                     finally
                     {
-                        IDisposable disposable = DisposableConverter.AsDisposable(teamRows);
+                        IDisposable disposable = teamRows as IDisposable;
                         if (disposable != null) InstanceHolder0972.Dispose(disposable);
                     }
                     submitUserName = InstanceHolder0132.GetUserName(this, submitUserID, DBName);
                     // Inside this state, allAudit chooses between notifying auditors plus the
                     // bill's recipients, or the auditors alone.
-                    if (StringEqualityChecker.Matches(allAudit, StringResources.GetString(22588)))
+                    if (allAudit == StringResources.GetString(22588))
                     {
                         // Auditor rows are loaded for the bill. Each one becomes a receiver and is
                         // saved, then queued if not yet seen.
-                        empTable = Sentinel1343.Load(this, billID, DBName);
-                        content = SingletonHolder0655.Replace(StringResources.GetString(9051197), teamName, submitUserName, StringResources.GetString(9051206));
+                        empTable = this.GetSubmitAuditPigeon(billID, DBName);
+                        content = StringResources.GetString(9051197) + teamName + submitUserName + StringResources.GetString(9051206);
                         // After the loop this holds the last auditor row's name, or stays empty if
                         // there were no rows. The follow-up message below uses that value.
                         string auditorName = "";
                         // The dedupe list is reset for each recipient loop, so a person who is
                         // both an auditor and a bill recipient can be queued once from each loop.
                         sentIDs = StringResources.GetString(18350);
-                        IEnumerator auditRows = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(empTable));
+                        IEnumerator auditRows = empTable.Rows.GetEnumerator();
                         try
                         {
-                            while (SingletonHolder0866.MoveNext(auditRows))
+                            while (auditRows.MoveNext())
                             {
                                 DataRow auditRow = DataRowCaster.ToDataRow(Inflorescence.Current(auditRows));
-                                SharedHolder079.SetReceiverID(appModel, InstanceHolder0247.Format(Sentinel0053.Round(auditRow, StringResources.GetString(9048184))));
+                                appModel.ReceiverID = InstanceHolder0247.Format(Sentinel0053.Round(auditRow, StringResources.GetString(9048184)));
                                 auditorName = InstanceHolder0247.Format(Sentinel0053.Round(auditRow, StringResources.GetString(878770)));
-                                SingletonHolder73.SetTeamID(appModel, teamCode);
-                                ProtectedSelfHolder053.SetTypeName(appModel, typeName);
-                                InstanceHolder1246.SetContent(appModel, content);
-                                SingletonHolder1114.SetTitle(appModel, InstanceHolder0247.Format(Sentinel0053.Round(auditRow, StringResources.GetString(9047312))));
-                                SingletonHolder1414.Save(Sentinel0383.Create(), appModel);
-                                string receiverName = InstanceHolder0132.GetUserName(this, SingletonHolder0584.GetReceiverID(appModel), DBName);
+                                appModel.TeamID = teamCode;
+                                appModel.BillTypeName = typeName;
+                                appModel.Content = content;
+                                appModel.Title = InstanceHolder0247.Format(Sentinel0053.Round(auditRow, StringResources.GetString(9047312)));
+                                Sentinel0383.Create().PushToDevices(appModel);
+                                string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
                                 string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
-                                if ((Sentinel120.Contains(sentIDs, SingletonHolder0835.Format(StringResources.GetString(18350), SingletonHolder0584.GetReceiverID(appModel), StringResources.GetString(18350))) ? 1 : 0) == IntConstants.Get(339784))
+                                if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(339784))
                                 {
-                                    appIDs = SingletonHolder0746.Join(appIDs, Cornet.Build(StringResources.GetString(9048199), edition, SingletonHolder0584.GetReceiverID(appModel), receiverName));
+                                    appIDs = appIDs + Cornet.Build(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
                                     string appIDsBefore = appIDs;
                                     string format = StringResources.GetString(9048545);
                                     object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(339788));
@@ -222,25 +224,25 @@ namespace DBUtility.PhoneInterface
                                     args[IntConstants.Get(339796)] = typeName;
                                     args[IntConstants.Get(339800)] = content;
                                     int timeIndex = IntConstants.Get(339804);
-                                    DateTime now = Clock.Now();
+                                    DateTime now = DateTime.Now;
                                     args[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
                                     args[IntConstants.Get(339808)] = submitUserID;
                                     args[IntConstants.Get(339812)] = submitUserName;
                                     args[IntConstants.Get(339816)] = receiverName;
-                                    args[IntConstants.Get(339820)] = SingletonHolder0584.GetReceiverID(appModel);
-                                    appIDs = SingletonHolder0746.Join(appIDsBefore, SelfHolder020.Format(format, args));
-                                    sentIDs = SingletonHolder0835.Format(sentIDs, SingletonHolder0584.GetReceiverID(appModel), StringResources.GetString(18350));
+                                    args[IntConstants.Get(339820)] = appModel.ReceiverID;
+                                    appIDs = appIDsBefore + SelfHolder020.Format(format, args);
+                                    sentIDs = sentIDs + appModel.ReceiverID + StringResources.GetString(18350);
                                 }
                             }
                         }
                         finally
                         {
-                            IDisposable disposable = DisposableConverter.AsDisposable(auditRows);
+                            IDisposable disposable = auditRows as IDisposable;
                             if (disposable != null) InstanceHolder0972.Dispose(disposable);
                         }
                         // Bill recipients are loaded with an empty user filter, unlike the branch
                         // at 371, which passes submitUserID.
-                        dt = UplandMarker.Load(this, billID, "", DBName);
+                        dt = this.GetAuditPigeon(billID, "", DBName);
                         string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(339824));
                         parts[IntConstants.Get(339828)] = auditorName;
                         parts[IntConstants.Get(339832)] = StringResources.GetString(9051221);
@@ -250,26 +252,26 @@ namespace DBUtility.PhoneInterface
                         // The second message is assembled from five pieces in a fixed order:
                         // auditor name, a resource string, team name, submitter name and a closing
                         // resource string.
-                        content = SelfHolder034.Build(parts);
+                        content = string.Concat(parts);
                         sentIDs = StringResources.GetString(18350);
-                        IEnumerator billRows = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(dt));
+                        IEnumerator billRows = dt.Rows.GetEnumerator();
                         try
                         {
-                            while (SingletonHolder0866.MoveNext(billRows))
+                            while (billRows.MoveNext())
                             {
                                 DataRow dr = DataRowCaster.ToDataRow(Inflorescence.Current(billRows));
-                                SharedHolder079.SetReceiverID(appModel, InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9048184))));
+                                appModel.ReceiverID = InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9048184)));
                                 // The team ID is not set in this loop. It keeps the value from the
                                 // auditor loop above.
-                                ProtectedSelfHolder053.SetTypeName(appModel, typeName);
-                                InstanceHolder1246.SetContent(appModel, content);
-                                SingletonHolder1114.SetTitle(appModel, InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9047312))));
-                                SingletonHolder1414.Save(Sentinel0383.Create(), appModel);
-                                string receiverName = InstanceHolder0132.GetUserName(this, SingletonHolder0584.GetReceiverID(appModel), DBName);
+                                appModel.BillTypeName = typeName;
+                                appModel.Content = content;
+                                appModel.Title = InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9047312)));
+                                Sentinel0383.Create().PushToDevices(appModel);
+                                string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
                                 string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
-                                if ((Sentinel120.Contains(sentIDs, SingletonHolder0835.Format(StringResources.GetString(18350), SingletonHolder0584.GetReceiverID(appModel), StringResources.GetString(18350))) ? 1 : 0) == IntConstants.Get(339848))
+                                if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(339848))
                                 {
-                                    appIDs = SingletonHolder0746.Join(appIDs, Cornet.Build(StringResources.GetString(9048199), edition, SingletonHolder0584.GetReceiverID(appModel), receiverName));
+                                    appIDs = appIDs + Cornet.Build(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
                                     string appIDsBefore = appIDs;
                                     string format = StringResources.GetString(9048545);
                                     object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(339852));
@@ -277,46 +279,46 @@ namespace DBUtility.PhoneInterface
                                     args[IntConstants.Get(339860)] = typeName;
                                     args[IntConstants.Get(339864)] = content;
                                     int timeIndex = IntConstants.Get(339868);
-                                    DateTime now = Clock.Now();
+                                    DateTime now = DateTime.Now;
                                     args[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
                                     args[IntConstants.Get(339872)] = submitUserID;
                                     args[IntConstants.Get(339876)] = submitUserName;
                                     args[IntConstants.Get(339880)] = receiverName;
-                                    args[IntConstants.Get(339884)] = SingletonHolder0584.GetReceiverID(appModel);
-                                    appIDs = SingletonHolder0746.Join(appIDsBefore, SelfHolder020.Format(format, args));
-                                    sentIDs = SingletonHolder0835.Format(sentIDs, SingletonHolder0584.GetReceiverID(appModel), StringResources.GetString(18350));
+                                    args[IntConstants.Get(339884)] = appModel.ReceiverID;
+                                    appIDs = appIDsBefore + SelfHolder020.Format(format, args);
+                                    sentIDs = sentIDs + appModel.ReceiverID + StringResources.GetString(18350);
                                 }
                             }
                         }
                         finally
                         {
-                            IDisposable disposable = DisposableConverter.AsDisposable(billRows);
+                            IDisposable disposable = billRows as IDisposable;
                             if (disposable != null) InstanceHolder0972.Dispose(disposable);
                         }
                     }
-                    else if (StringEqualityChecker.Matches(allAudit, StringResources.GetString(114708)))
+                    else if (allAudit == StringResources.GetString(114708))
                     {
-                        empTable = Sentinel1343.Load(this, billID, DBName);
+                        empTable = this.GetSubmitAuditPigeon(billID, DBName);
                         // This content omits the submitter name, unlike the sibling branch at 150.
-                        content = SingletonHolder0835.Format(StringResources.GetString(9051197), teamName, StringResources.GetString(9051243));
+                        content = StringResources.GetString(9051197) + teamName + StringResources.GetString(9051243);
                         sentIDs = StringResources.GetString(18350);
-                        IEnumerator auditRows = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(empTable));
+                        IEnumerator auditRows = empTable.Rows.GetEnumerator();
                         try
                         {
-                            while (SingletonHolder0866.MoveNext(auditRows))
+                            while (auditRows.MoveNext())
                             {
                                 DataRow auditRow = DataRowCaster.ToDataRow(Inflorescence.Current(auditRows));
-                                SharedHolder079.SetReceiverID(appModel, InstanceHolder0247.Format(Sentinel0053.Round(auditRow, StringResources.GetString(9048184))));
-                                SingletonHolder73.SetTeamID(appModel, teamCode);
-                                ProtectedSelfHolder053.SetTypeName(appModel, typeName);
-                                InstanceHolder1246.SetContent(appModel, content);
-                                SingletonHolder1114.SetTitle(appModel, InstanceHolder0247.Format(Sentinel0053.Round(auditRow, StringResources.GetString(9047312))));
-                                SingletonHolder1414.Save(Sentinel0383.Create(), appModel);
-                                string receiverName = InstanceHolder0132.GetUserName(this, SingletonHolder0584.GetReceiverID(appModel), DBName);
+                                appModel.ReceiverID = InstanceHolder0247.Format(Sentinel0053.Round(auditRow, StringResources.GetString(9048184)));
+                                appModel.TeamID = teamCode;
+                                appModel.BillTypeName = typeName;
+                                appModel.Content = content;
+                                appModel.Title = InstanceHolder0247.Format(Sentinel0053.Round(auditRow, StringResources.GetString(9047312)));
+                                Sentinel0383.Create().PushToDevices(appModel);
+                                string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
                                 string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
-                                if ((Sentinel120.Contains(sentIDs, SingletonHolder0835.Format(StringResources.GetString(18350), SingletonHolder0584.GetReceiverID(appModel), StringResources.GetString(18350))) ? 1 : 0) == IntConstants.Get(339888))
+                                if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(339888))
                                 {
-                                    appIDs = SingletonHolder0746.Join(appIDs, Cornet.Build(StringResources.GetString(9048199), edition, SingletonHolder0584.GetReceiverID(appModel), receiverName));
+                                    appIDs = appIDs + Cornet.Build(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
                                     string appIDsBefore = appIDs;
                                     string format = StringResources.GetString(9048545);
                                     object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(339892));
@@ -324,35 +326,35 @@ namespace DBUtility.PhoneInterface
                                     args[IntConstants.Get(339900)] = typeName;
                                     args[IntConstants.Get(339904)] = content;
                                     int timeIndex = IntConstants.Get(339908);
-                                    DateTime now = Clock.Now();
+                                    DateTime now = DateTime.Now;
                                     args[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
                                     args[IntConstants.Get(339912)] = submitUserID;
                                     args[IntConstants.Get(339916)] = submitUserName;
                                     args[IntConstants.Get(339920)] = receiverName;
-                                    args[IntConstants.Get(339924)] = SingletonHolder0584.GetReceiverID(appModel);
-                                    appIDs = SingletonHolder0746.Join(appIDsBefore, SelfHolder020.Format(format, args));
-                                    sentIDs = SingletonHolder0835.Format(sentIDs, SingletonHolder0584.GetReceiverID(appModel), StringResources.GetString(18350));
+                                    args[IntConstants.Get(339924)] = appModel.ReceiverID;
+                                    appIDs = appIDsBefore + SelfHolder020.Format(format, args);
+                                    sentIDs = sentIDs + appModel.ReceiverID + StringResources.GetString(18350);
                                 }
                             }
                         }
                         finally
                         {
-                            IDisposable disposable = DisposableConverter.AsDisposable(auditRows);
+                            IDisposable disposable = auditRows as IDisposable;
                             if (disposable != null) InstanceHolder0972.Dispose(disposable);
                         }
                     }
                 }
-                else if (StringEqualityChecker.Matches(state, StringResources.GetString(114722)))
+                else if (state == StringResources.GetString(114722))
                 {
-                    string sql = SingletonHolder0835.Format(StringResources.GetString(9051029), EscapeSqlValue(billID), StringResources.GetString(5618644));
-                    DataTable flowTable = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(339928));
+                    string sql = StringResources.GetString(9051029) + EscapeSqlValue(billID) + StringResources.GetString(5618644);
+                    DataTable flowTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(339928)];
                     // Declared without a value, then set to empty at 328 before the loop that may
                     // fill it.
                     string auditorName;
-                    IEnumerator flowRows = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(flowTable));
+                    IEnumerator flowRows = flowTable.Rows.GetEnumerator();
                     try
                     {
-                        while (SingletonHolder0866.MoveNext(flowRows))
+                        while (flowRows.MoveNext())
                         {
                             DataRow flowRow = DataRowCaster.ToDataRow(Inflorescence.Current(flowRows));
                             teamID = InstanceHolder0247.Format(Sentinel0053.Round(flowRow, StringResources.GetString(9048126)));
@@ -360,48 +362,48 @@ namespace DBUtility.PhoneInterface
                     }
                     finally
                     {
-                        IDisposable disposable = DisposableConverter.AsDisposable(flowRows);
+                        IDisposable disposable = flowRows as IDisposable;
                         if (disposable != null) InstanceHolder0972.Dispose(disposable);
                     }
-                    teamTable = TeamUsersLoader.Load(this, teamID, DBName);
-                    IEnumerator teamRows = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(teamTable));
+                    teamTable = this.GetTeamName(teamID, DBName);
+                    IEnumerator teamRows = teamTable.Rows.GetEnumerator();
                     try
                     {
-                        while (SingletonHolder0866.MoveNext(teamRows))
+                        while (teamRows.MoveNext())
                         {
                             DataRow teamRow = DataRowCaster.ToDataRow(Inflorescence.Current(teamRows));
                             teamCode = InstanceHolder0247.Format(Sentinel0053.Round(teamRow, StringResources.GetString(9048126)));
-                            teamName = InstanceHolder1375.Read(InstanceHolder0247.Format(Sentinel0053.Round(teamRow, StringResources.GetString(9048139))), StringResources.GetString(9048156), StringResources.GetString(9048161));
+                            teamName = InstanceHolder0247.Format(Sentinel0053.Round(teamRow, StringResources.GetString(9048139))).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
                         }
                     }
                     finally
                     {
-                        IDisposable disposable = DisposableConverter.AsDisposable(teamRows);
+                        IDisposable disposable = teamRows as IDisposable;
                         if (disposable != null) InstanceHolder0972.Dispose(disposable);
                     }
                     submitUserName = InstanceHolder0132.GetUserName(this, submitUserID, DBName);
-                    empTable = Sentinel1343.Load(this, billID, DBName);
-                    content = SingletonHolder0655.Replace(StringResources.GetString(9051197), teamName, submitUserName, StringResources.GetString(9051266));
+                    empTable = this.GetSubmitAuditPigeon(billID, DBName);
+                    content = StringResources.GetString(9051197) + teamName + submitUserName + StringResources.GetString(9051266);
                     auditorName = "";
                     sentIDs = StringResources.GetString(18350);
-                    IEnumerator auditRows = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(empTable));
+                    IEnumerator auditRows = empTable.Rows.GetEnumerator();
                     try
                     {
-                        while (SingletonHolder0866.MoveNext(auditRows))
+                        while (auditRows.MoveNext())
                         {
                             DataRow auditRow = DataRowCaster.ToDataRow(Inflorescence.Current(auditRows));
-                            SharedHolder079.SetReceiverID(appModel, InstanceHolder0247.Format(Sentinel0053.Round(auditRow, StringResources.GetString(9048184))));
+                            appModel.ReceiverID = InstanceHolder0247.Format(Sentinel0053.Round(auditRow, StringResources.GetString(9048184)));
                             auditorName = InstanceHolder0247.Format(Sentinel0053.Round(auditRow, StringResources.GetString(878770)));
-                            SingletonHolder73.SetTeamID(appModel, teamCode);
-                            ProtectedSelfHolder053.SetTypeName(appModel, typeName);
-                            InstanceHolder1246.SetContent(appModel, content);
-                            SingletonHolder1114.SetTitle(appModel, InstanceHolder0247.Format(Sentinel0053.Round(auditRow, StringResources.GetString(9047312))));
-                            SingletonHolder1414.Save(Sentinel0383.Create(), appModel);
-                            string receiverName = InstanceHolder0132.GetUserName(this, SingletonHolder0584.GetReceiverID(appModel), DBName);
+                            appModel.TeamID = teamCode;
+                            appModel.BillTypeName = typeName;
+                            appModel.Content = content;
+                            appModel.Title = InstanceHolder0247.Format(Sentinel0053.Round(auditRow, StringResources.GetString(9047312)));
+                            Sentinel0383.Create().PushToDevices(appModel);
+                            string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
                             string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
-                            if ((Sentinel120.Contains(sentIDs, SingletonHolder0835.Format(StringResources.GetString(18350), SingletonHolder0584.GetReceiverID(appModel), StringResources.GetString(18350))) ? 1 : 0) == IntConstants.Get(339932))
+                            if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(339932))
                             {
-                                appIDs = SingletonHolder0746.Join(appIDs, Cornet.Build(StringResources.GetString(9048199), edition, SingletonHolder0584.GetReceiverID(appModel), receiverName));
+                                appIDs = appIDs + Cornet.Build(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
                                 string appIDsBefore = appIDs;
                                 string format = StringResources.GetString(9048545);
                                 object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(339936));
@@ -409,50 +411,50 @@ namespace DBUtility.PhoneInterface
                                 args[IntConstants.Get(339944)] = typeName;
                                 args[IntConstants.Get(339948)] = content;
                                 int timeIndex = IntConstants.Get(339952);
-                                DateTime now = Clock.Now();
+                                DateTime now = DateTime.Now;
                                 args[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
                                 args[IntConstants.Get(339956)] = submitUserID;
                                 args[IntConstants.Get(339960)] = submitUserName;
                                 args[IntConstants.Get(339964)] = receiverName;
-                                args[IntConstants.Get(339968)] = SingletonHolder0584.GetReceiverID(appModel);
-                                appIDs = SingletonHolder0746.Join(appIDsBefore, SelfHolder020.Format(format, args));
-                                sentIDs = SingletonHolder0835.Format(sentIDs, SingletonHolder0584.GetReceiverID(appModel), StringResources.GetString(18350));
+                                args[IntConstants.Get(339968)] = appModel.ReceiverID;
+                                appIDs = appIDsBefore + SelfHolder020.Format(format, args);
+                                sentIDs = sentIDs + appModel.ReceiverID + StringResources.GetString(18350);
                             }
                         }
                     }
                     finally
                     {
-                        IDisposable disposable = DisposableConverter.AsDisposable(auditRows);
+                        IDisposable disposable = auditRows as IDisposable;
                         if (disposable != null) InstanceHolder0972.Dispose(disposable);
                     }
                     // Passing submitUserID here limits the bill rows, unlike the empty filter used
                     // at 46 and 194.
-                    dt = UplandMarker.Load(this, billID, submitUserID, DBName);
+                    dt = this.GetAuditPigeon(billID, submitUserID, DBName);
                     string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(339972));
                     parts[IntConstants.Get(339976)] = auditorName;
                     parts[IntConstants.Get(339980)] = StringResources.GetString(9051221);
                     parts[IntConstants.Get(339984)] = teamName;
                     parts[IntConstants.Get(339988)] = submitUserName;
                     parts[IntConstants.Get(339992)] = StringResources.GetString(9051266);
-                    content = SelfHolder034.Build(parts);
+                    content = string.Concat(parts);
                     sentIDs = StringResources.GetString(18350);
-                    IEnumerator billRows = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(dt));
+                    IEnumerator billRows = dt.Rows.GetEnumerator();
                     try
                     {
-                        while (SingletonHolder0866.MoveNext(billRows))
+                        while (billRows.MoveNext())
                         {
                             DataRow dr = DataRowCaster.ToDataRow(Inflorescence.Current(billRows));
-                            SharedHolder079.SetReceiverID(appModel, InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9048184))));
-                            SingletonHolder73.SetTeamID(appModel, teamCode);
-                            ProtectedSelfHolder053.SetTypeName(appModel, typeName);
-                            InstanceHolder1246.SetContent(appModel, content);
-                            SingletonHolder1114.SetTitle(appModel, InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9047312))));
-                            SingletonHolder1414.Save(Sentinel0383.Create(), appModel);
-                            string receiverName = InstanceHolder0132.GetUserName(this, SingletonHolder0584.GetReceiverID(appModel), DBName);
+                            appModel.ReceiverID = InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9048184)));
+                            appModel.TeamID = teamCode;
+                            appModel.BillTypeName = typeName;
+                            appModel.Content = content;
+                            appModel.Title = InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9047312)));
+                            Sentinel0383.Create().PushToDevices(appModel);
+                            string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
                             string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
-                            if ((Sentinel120.Contains(sentIDs, SingletonHolder0835.Format(StringResources.GetString(18350), SingletonHolder0584.GetReceiverID(appModel), StringResources.GetString(18350))) ? 1 : 0) == IntConstants.Get(339996))
+                            if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(339996))
                             {
-                                appIDs = SingletonHolder0746.Join(appIDs, Cornet.Build(StringResources.GetString(9048199), edition, SingletonHolder0584.GetReceiverID(appModel), receiverName));
+                                appIDs = appIDs + Cornet.Build(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
                                 string appIDsBefore = appIDs;
                                 string format = StringResources.GetString(9048545);
                                 object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(340000));
@@ -460,32 +462,32 @@ namespace DBUtility.PhoneInterface
                                 args[IntConstants.Get(340008)] = typeName;
                                 args[IntConstants.Get(340012)] = content;
                                 int timeIndex = IntConstants.Get(340016);
-                                DateTime now = Clock.Now();
+                                DateTime now = DateTime.Now;
                                 args[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
                                 args[IntConstants.Get(340020)] = submitUserID;
                                 args[IntConstants.Get(340024)] = submitUserName;
                                 args[IntConstants.Get(340028)] = receiverName;
-                                args[IntConstants.Get(340032)] = SingletonHolder0584.GetReceiverID(appModel);
-                                appIDs = SingletonHolder0746.Join(appIDsBefore, SelfHolder020.Format(format, args));
-                                sentIDs = SingletonHolder0835.Format(sentIDs, SingletonHolder0584.GetReceiverID(appModel), StringResources.GetString(18350));
+                                args[IntConstants.Get(340032)] = appModel.ReceiverID;
+                                appIDs = appIDsBefore + SelfHolder020.Format(format, args);
+                                sentIDs = sentIDs + appModel.ReceiverID + StringResources.GetString(18350);
                             }
                         }
                     }
                     finally
                     {
-                        IDisposable disposable = DisposableConverter.AsDisposable(billRows);
+                        IDisposable disposable = billRows as IDisposable;
                         if (disposable != null) InstanceHolder0972.Dispose(disposable);
                     }
                 }
-                else if (StringEqualityChecker.Matches(state, StringResources.GetString(24680)))
+                else if (state == StringResources.GetString(24680))
                 {
-                    string sql = SingletonHolder0835.Format(StringResources.GetString(9051029), EscapeSqlValue(billID), StringResources.GetString(28787));
-                    DataTable flowTable = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(340036));
+                    string sql = StringResources.GetString(9051029) + EscapeSqlValue(billID) + StringResources.GetString(28787);
+                    DataTable flowTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(340036)];
                     string billSql;
-                    IEnumerator flowRows = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(flowTable));
+                    IEnumerator flowRows = flowTable.Rows.GetEnumerator();
                     try
                     {
-                        while (SingletonHolder0866.MoveNext(flowRows))
+                        while (flowRows.MoveNext())
                         {
                             DataRow flowRow = DataRowCaster.ToDataRow(Inflorescence.Current(flowRows));
                             teamID = InstanceHolder0247.Format(Sentinel0053.Round(flowRow, StringResources.GetString(9048126)));
@@ -493,52 +495,52 @@ namespace DBUtility.PhoneInterface
                     }
                     finally
                     {
-                        IDisposable disposable = DisposableConverter.AsDisposable(flowRows);
+                        IDisposable disposable = flowRows as IDisposable;
                         if (disposable != null) InstanceHolder0972.Dispose(disposable);
                     }
-                    teamTable = TeamUsersLoader.Load(this, teamID, DBName);
-                    IEnumerator teamRows = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(teamTable));
+                    teamTable = this.GetTeamName(teamID, DBName);
+                    IEnumerator teamRows = teamTable.Rows.GetEnumerator();
                     try
                     {
-                        while (SingletonHolder0866.MoveNext(teamRows))
+                        while (teamRows.MoveNext())
                         {
                             DataRow teamRow = DataRowCaster.ToDataRow(Inflorescence.Current(teamRows));
                             teamCode = InstanceHolder0247.Format(Sentinel0053.Round(teamRow, StringResources.GetString(9048126)));
-                            teamName = InstanceHolder1375.Read(InstanceHolder0247.Format(Sentinel0053.Round(teamRow, StringResources.GetString(9048139))), StringResources.GetString(9048156), StringResources.GetString(9048161));
+                            teamName = InstanceHolder0247.Format(Sentinel0053.Round(teamRow, StringResources.GetString(9048139))).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
                         }
                     }
                     finally
                     {
-                        IDisposable disposable = DisposableConverter.AsDisposable(teamRows);
+                        IDisposable disposable = teamRows as IDisposable;
                         if (disposable != null) InstanceHolder0972.Dispose(disposable);
                     }
                     submitUserName = InstanceHolder0132.GetUserName(this, submitUserID, DBName);
-                    content = SingletonHolder0655.Replace(submitUserName, StringResources.GetString(9051221), teamName, StringResources.GetString(9051281));
+                    content = submitUserName + StringResources.GetString(9051221) + teamName + StringResources.GetString(9051281);
                     // billID is escaped and then concatenated onto the query resource.
                     billSql = SingletonHolder80.Concat(StringResources.GetString(9051296), EscapeSqlValue(billID));
-                    dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), billSql)), IntConstants.Get(340040));
+                    dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), billSql).Tables[IntConstants.Get(340040)];
                     sentIDs = StringResources.GetString(18350);
                     submitUserName = InstanceHolder0132.GetUserName(this, submitUserID, DBName);
                     // Content is reassigned here, so the text built at 457 never reaches any
                     // message in this branch.
-                    content = SingletonHolder0746.Join(submitUserName, StringResources.GetString(9052242));
-                    IEnumerator billRows = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(dt));
+                    content = submitUserName + StringResources.GetString(9052242);
+                    IEnumerator billRows = dt.Rows.GetEnumerator();
                     try
                     {
-                        while (SingletonHolder0866.MoveNext(billRows))
+                        while (billRows.MoveNext())
                         {
                             DataRow dr = DataRowCaster.ToDataRow(Inflorescence.Current(billRows));
-                            SharedHolder079.SetReceiverID(appModel, InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9048184))));
-                            SingletonHolder73.SetTeamID(appModel, teamCode);
-                            ProtectedSelfHolder053.SetTypeName(appModel, typeName);
-                            InstanceHolder1246.SetContent(appModel, content);
-                            SingletonHolder1114.SetTitle(appModel, InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9047312))));
-                            SingletonHolder1414.Save(Sentinel0383.Create(), appModel);
-                            string receiverName = InstanceHolder0132.GetUserName(this, SingletonHolder0584.GetReceiverID(appModel), DBName);
+                            appModel.ReceiverID = InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9048184)));
+                            appModel.TeamID = teamCode;
+                            appModel.BillTypeName = typeName;
+                            appModel.Content = content;
+                            appModel.Title = InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9047312)));
+                            Sentinel0383.Create().PushToDevices(appModel);
+                            string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
                             string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
-                            if ((Sentinel120.Contains(sentIDs, SingletonHolder0835.Format(StringResources.GetString(18350), SingletonHolder0584.GetReceiverID(appModel), StringResources.GetString(18350))) ? 1 : 0) == IntConstants.Get(340044))
+                            if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340044))
                             {
-                                appIDs = SingletonHolder0746.Join(appIDs, Cornet.Build(StringResources.GetString(9048199), edition, SingletonHolder0584.GetReceiverID(appModel), receiverName));
+                                appIDs = appIDs + Cornet.Build(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
                                 string appIDsBefore = appIDs;
                                 string format = StringResources.GetString(9048545);
                                 object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(340048));
@@ -546,30 +548,30 @@ namespace DBUtility.PhoneInterface
                                 args[IntConstants.Get(340056)] = typeName;
                                 args[IntConstants.Get(340060)] = content;
                                 int timeIndex = IntConstants.Get(340064);
-                                DateTime now = Clock.Now();
+                                DateTime now = DateTime.Now;
                                 args[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
                                 args[IntConstants.Get(340068)] = submitUserID;
                                 args[IntConstants.Get(340072)] = submitUserName;
                                 args[IntConstants.Get(340076)] = receiverName;
-                                args[IntConstants.Get(340080)] = SingletonHolder0584.GetReceiverID(appModel);
-                                appIDs = SingletonHolder0746.Join(appIDsBefore, SelfHolder020.Format(format, args));
-                                sentIDs = SingletonHolder0835.Format(sentIDs, SingletonHolder0584.GetReceiverID(appModel), StringResources.GetString(18350));
+                                args[IntConstants.Get(340080)] = appModel.ReceiverID;
+                                appIDs = appIDsBefore + SelfHolder020.Format(format, args);
+                                sentIDs = sentIDs + appModel.ReceiverID + StringResources.GetString(18350);
                             }
                         }
                     }
                     finally
                     {
-                        IDisposable disposable = DisposableConverter.AsDisposable(billRows);
+                        IDisposable disposable = billRows as IDisposable;
                         if (disposable != null) InstanceHolder0972.Dispose(disposable);
                     }
                 }
                 // Sending happens once, after all loops, and only when appIDs passes its
                 // null-or-empty test. Saved records with no queued receivers are not sent.
-                if ((Sentinel0052.IsNullOrEmpty(appIDs) ? 1 : 0) == IntConstants.Get(340084))
+                if ((string.IsNullOrEmpty(appIDs) ? 1 : 0) == IntConstants.Get(340084))
                 {
                     // The whole accumulated payload goes out in one call against the DBName
                     // connection.
-                    SingletonHolder1033.Send(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), appIDs);
+                    VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(appIDs);
                 }
             }
         }

@@ -30,149 +30,145 @@ namespace DBUtility.PhoneInterface
             string AFFileShowName = "";
             bool saved = true;
 
-            List<string> List = SingletonHolder0592.Create();
+            List<string> List = new List<string>();
 
-            if (StringEqualityChecker.Matches(type, StringResources.GetString(9113427)))  //领料申请提交备料
+            if (type == StringResources.GetString(9113427))  //领料申请提交备料
             {
                 DataPickModel = (SubmitPickBillDataByGraspGM)(dynamic)Model;
-                if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0612.Get(ZitherToken.Get(DataPickModel))) ? 1 : 0) == IntConstants.Get(343228))
+                if ((string.IsNullOrEmpty(DataPickModel.BillIndex.C2) ? 1 : 0) == IntConstants.Get(343228))
                 {
-                    InstanceHolder069.Add(List, InstanceHolder0612.Get(ZitherToken.Get(DataPickModel)));
+                    InstanceHolder069.Add(List, DataPickModel.BillIndex.C2);
                 }
-                if ((Sentinel0052.IsNullOrEmpty(ProtectedSelfHolder120.Get(ZitherToken.Get(DataPickModel))) ? 1 : 0) == IntConstants.Get(343232))
+                if ((string.IsNullOrEmpty(DataPickModel.BillIndex.C3) ? 1 : 0) == IntConstants.Get(343232))
                 {
-                    InstanceHolder069.Add(List, ProtectedSelfHolder120.Get(ZitherToken.Get(DataPickModel)));
+                    InstanceHolder069.Add(List, DataPickModel.BillIndex.C3);
                 }
-                if ((Sentinel0052.IsNullOrEmpty(InstanceHolder1476.Get(ZitherToken.Get(DataPickModel))) ? 1 : 0) == IntConstants.Get(343236))
+                if ((string.IsNullOrEmpty(DataPickModel.BillIndex.C4) ? 1 : 0) == IntConstants.Get(343236))
                 {
-                    InstanceHolder069.Add(List, InstanceHolder1476.Get(ZitherToken.Get(DataPickModel)));
+                    InstanceHolder069.Add(List, DataPickModel.BillIndex.C4);
                 }
-                if ((Sentinel0052.IsNullOrEmpty(SingletonHolder0336.Get(ZitherToken.Get(DataPickModel))) ? 1 : 0) == IntConstants.Get(343240))
+                if ((string.IsNullOrEmpty(DataPickModel.BillIndex.C5) ? 1 : 0) == IntConstants.Get(343240))
                 {
-                    InstanceHolder069.Add(List, SingletonHolder0336.Get(ZitherToken.Get(DataPickModel)));
+                    InstanceHolder069.Add(List, DataPickModel.BillIndex.C5);
                 }
-                FSBL = SingletonHolder0835.Format(StringResources.GetString(9140631), SqlText(SelfHolder043.Get(ZitherToken.Get(DataPickModel))), StringResources.GetString(9114618));
+                FSBL = StringResources.GetString(9140631) + SqlText(DataPickModel.BillIndex.HOUMABILL) + StringResources.GetString(9114618);
 
-                var Dt_AF = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(DataPickModel)), FSBL)), IntConstants.Get(343244));
-                if (QuiverToken.Get(SingletonHolder130.Count2(Dt_AF)) > IntConstants.Get(343248))
+                var Dt_AF = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(DataPickModel)), FSBL).Tables[IntConstants.Get(343244)];
+                if (Dt_AF.Rows.Count > IntConstants.Get(343248))
                 {
-                    strAFfilenameList = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(Dt_AF), IntConstants.Get(343252)), StringResources.GetString(9066600)));
-                    strfilename = InstanceHolder0874.Concat(StringResources.GetString(9114665), StaticHolder57.Get(DataPickModel));
+                    strAFfilenameList = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(Dt_AF.Rows, IntConstants.Get(343252)), StringResources.GetString(9066600)));
+                    strfilename = Billtype.GetBillTypeName(StaticHolder57.Get(DataPickModel), StringResources.GetString(9114665));
                     AFFileGUID = StringResources.GetString(9114665);
-                    AFFileName = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(Dt_AF), IntConstants.Get(343256)), StringResources.GetString(9114682)));
-                    AFFileShowName = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(Dt_AF), IntConstants.Get(343260)), StringResources.GetString(362737)));
+                    AFFileName = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(Dt_AF.Rows, IntConstants.Get(343256)), StringResources.GetString(9114682)));
+                    AFFileShowName = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(Dt_AF.Rows, IntConstants.Get(343260)), StringResources.GetString(362737)));
                 }
-                for (int i = IntConstants.Get(343264); i < InstanceHolder0047.Count(List); i += IntConstants.Get(343292))
+                for (int i = IntConstants.Get(343264); i < List.Count; i += IntConstants.Get(343292))
                 {
                     try
                     {
-                        byte[] Image = InternalHolder022.Decode(SingletonHolder0173.GetAt(List, i));
+                        byte[] Image = Convert.FromBase64String(List[i]);
 
-                        MemoryStream mStream = StaticHolder17.Create(Image);
-                        BinaryReader binRead = InstanceHolder0106.Create(mStream);
-                        Image = InstanceHolder3.ReadBytes(binRead, SingletonHolder051.ToInt32(InstanceHolder0084.GetLength(mStream)));
+                        MemoryStream mStream = new MemoryStream(Image);
+                        BinaryReader binRead = new BinaryReader(mStream);
+                        Image = binRead.ReadBytes(SingletonHolder051.ToInt32(InstanceHolder0084.GetLength(mStream)));
 
-                        Dictionary<string, object> Upload_Parameter_JS = SingletonHolder1217.Create();
+                        Dictionary<string, object> Upload_Parameter_JS = new Dictionary<string, object>();
                         SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(6189006), strfilename);
                         SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(6189021), strAFfilenameList);
                         SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(1686962), AFFileShowName);
 
                         string cuAccount = StringResources.GetString(358893);
 
-                        DateTime now = Clock.Now();
-                        SharedHolder53.Write(Upload_Parameter_JS, cuAccount, SingletonHolder0835.Format(AFFileName,
-                                                                                           InstanceHolder1375.Read(InstanceHolder1375.Read(InstanceHolder1375.Read(InstanceHolder0206.ToText(ref now, StringResources.GetString(64649)), StringResources.GetString(26802), ""),
-                                                                                           StringResources.GetString(27119), ""), StringResources.GetString(35630), ""), StringResources.GetString(22588)));
+                        DateTime now = DateTime.Now;
+                        SharedHolder53.Write(Upload_Parameter_JS, cuAccount, AFFileName + InstanceHolder0206.ToText(ref now, StringResources.GetString(64649)).Replace(StringResources.GetString(26802), "").Replace(StringResources.GetString(27119), "").Replace(StringResources.GetString(35630), "") + StringResources.GetString(22588));
                         SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(6189036), StringResources.GetString(6189049));
                         SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(359048), "");
                         SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(6189056), "");
 
-                        var cs = SingletonHolder1184.Upload(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(DataPickModel)), StringResources.GetString(6189075), Upload_Parameter_JS);
+                        var cs = SingletonHolder1184.Upload(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(DataPickModel)), StringResources.GetString(6189075), Upload_Parameter_JS);
                         string[] FileUP_AF = StringArrayFactory.CreateArray(IntConstants.Get(343268));
                         FileUP_AF[IntConstants.Get(343272)] = StringResources.GetString(6189114);
                         FileUP_AF[IntConstants.Get(343276)] = strAFfilenameList;
                         FileUP_AF[IntConstants.Get(343280)] = StringResources.GetString(6189492);
                         FileUP_AF[IntConstants.Get(343284)] = strfilename;
                         FileUP_AF[IntConstants.Get(343288)] = StringResources.GetString(5516633);
-                        string multiArray = SelfHolder034.Build(FileUP_AF);
-                        int loadAF = SentinelHolder27.Save(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(DataPickModel)), multiArray, Image);
+                        string multiArray = string.Concat(FileUP_AF);
+                        int loadAF = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(DataPickModel)).ExecuteSqlInsertImg(multiArray, Image);
                     }
                     catch (Exception ex)
                     { saved = false; }
                 }
                 string data_QRCODE = SingletonHolder80.Concat(StringResources.GetString(9140949), strAFfilenameList);
-                int loadInt = SingletonHolder1033.Update(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(DataPickModel)), data_QRCODE);
+                int loadInt = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(DataPickModel)).ExecuteSql(data_QRCODE);
             }
             else   //完工单提交备料
             {
                 DataCompletionModel = (SubmitCompletionBillDataByGraspGM)(dynamic)Model;
-                if ((Sentinel0052.IsNullOrEmpty(ProtectedSelfHolder136.Get(ExposedHolder119.Get(DataCompletionModel))) ? 1 : 0) == IntConstants.Get(343300))
+                if ((string.IsNullOrEmpty(DataCompletionModel.billIndex.Image1) ? 1 : 0) == IntConstants.Get(343300))
                 {
-                    InstanceHolder069.Add(List, ProtectedSelfHolder136.Get(ExposedHolder119.Get(DataCompletionModel)));
+                    InstanceHolder069.Add(List, DataCompletionModel.billIndex.Image1);
                 }
-                if ((Sentinel0052.IsNullOrEmpty(Holder127.Get(ExposedHolder119.Get(DataCompletionModel))) ? 1 : 0) == IntConstants.Get(343304))
+                if ((string.IsNullOrEmpty(DataCompletionModel.billIndex.Image2) ? 1 : 0) == IntConstants.Get(343304))
                 {
-                    InstanceHolder069.Add(List, Holder127.Get(ExposedHolder119.Get(DataCompletionModel)));
+                    InstanceHolder069.Add(List, DataCompletionModel.billIndex.Image2);
                 }
-                if ((Sentinel0052.IsNullOrEmpty(SingletonHolder0482.Get(ExposedHolder119.Get(DataCompletionModel))) ? 1 : 0) == IntConstants.Get(343308))
+                if ((string.IsNullOrEmpty(DataCompletionModel.billIndex.Image3) ? 1 : 0) == IntConstants.Get(343308))
                 {
-                    InstanceHolder069.Add(List, SingletonHolder0482.Get(ExposedHolder119.Get(DataCompletionModel)));
+                    InstanceHolder069.Add(List, DataCompletionModel.billIndex.Image3);
                 }
-                if ((Sentinel0052.IsNullOrEmpty(Holder144.Get(ExposedHolder119.Get(DataCompletionModel))) ? 1 : 0) == IntConstants.Get(343312))
+                if ((string.IsNullOrEmpty(DataCompletionModel.billIndex.Image4) ? 1 : 0) == IntConstants.Get(343312))
                 {
-                    InstanceHolder069.Add(List, Holder144.Get(ExposedHolder119.Get(DataCompletionModel)));
+                    InstanceHolder069.Add(List, DataCompletionModel.billIndex.Image4);
                 }
-                FSBL = SingletonHolder0835.Format(StringResources.GetString(9141523), SqlText(SharedHolder035.Get(ExposedHolder119.Get(DataCompletionModel))), StringResources.GetString(9114618));
+                FSBL = StringResources.GetString(9141523) + SqlText(DataCompletionModel.billIndex.SourceBillNo) + StringResources.GetString(9114618);
 
-                System.Data.DataTable Dt_AF = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(DataCompletionModel)), FSBL)), IntConstants.Get(343316));
-                if (QuiverToken.Get(SingletonHolder130.Count2(Dt_AF)) > IntConstants.Get(343320))
+                System.Data.DataTable Dt_AF = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(DataCompletionModel)), FSBL).Tables[IntConstants.Get(343316)];
+                if (Dt_AF.Rows.Count > IntConstants.Get(343320))
                 {
-                    strAFfilenameList = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(Dt_AF), IntConstants.Get(343324)), StringResources.GetString(9066600)));
-                    strfilename = InstanceHolder0874.Concat(StringResources.GetString(9115286), StaticHolder57.Get(DataCompletionModel));
+                    strAFfilenameList = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(Dt_AF.Rows, IntConstants.Get(343324)), StringResources.GetString(9066600)));
+                    strfilename = Billtype.GetBillTypeName(StaticHolder57.Get(DataCompletionModel), StringResources.GetString(9115286));
                     AFFileGUID = StringResources.GetString(9115286);
-                    AFFileName = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(Dt_AF), IntConstants.Get(343328)), StringResources.GetString(9114682)));
-                    AFFileShowName = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(Dt_AF), IntConstants.Get(343332)), StringResources.GetString(362737)));
+                    AFFileName = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(Dt_AF.Rows, IntConstants.Get(343328)), StringResources.GetString(9114682)));
+                    AFFileShowName = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(Dt_AF.Rows, IntConstants.Get(343332)), StringResources.GetString(362737)));
                 }
-                for (int i = IntConstants.Get(343336); i < InstanceHolder0047.Count(List); i += IntConstants.Get(343364))
+                for (int i = IntConstants.Get(343336); i < List.Count; i += IntConstants.Get(343364))
                 {
                     try
                     {
-                        byte[] Image = InternalHolder022.Decode(SingletonHolder0173.GetAt(List, i));
+                        byte[] Image = Convert.FromBase64String(List[i]);
 
-                        MemoryStream mStream = StaticHolder17.Create(Image);
-                        BinaryReader binRead = InstanceHolder0106.Create(mStream);
-                        Image = InstanceHolder3.ReadBytes(binRead, SingletonHolder051.ToInt32(InstanceHolder0084.GetLength(mStream)));
+                        MemoryStream mStream = new MemoryStream(Image);
+                        BinaryReader binRead = new BinaryReader(mStream);
+                        Image = binRead.ReadBytes(SingletonHolder051.ToInt32(InstanceHolder0084.GetLength(mStream)));
 
-                        Dictionary<string, object> Upload_Parameter_JS = SingletonHolder1217.Create();
+                        Dictionary<string, object> Upload_Parameter_JS = new Dictionary<string, object>();
                         SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(6189006), strfilename);
                         SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(6189021), strAFfilenameList);
                         SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(1686962), AFFileShowName);
 
                         string cuAccount = StringResources.GetString(358893);
 
-                        DateTime now = Clock.Now();
-                        SharedHolder53.Write(Upload_Parameter_JS, cuAccount, SingletonHolder0835.Format(AFFileName,
-                                                                                           InstanceHolder1375.Read(InstanceHolder1375.Read(InstanceHolder1375.Read(InstanceHolder0206.ToText(ref now, StringResources.GetString(64649)), StringResources.GetString(26802), ""),
-                                                                                           StringResources.GetString(27119), ""), StringResources.GetString(35630), ""), StringResources.GetString(22588)));
+                        DateTime now = DateTime.Now;
+                        SharedHolder53.Write(Upload_Parameter_JS, cuAccount, AFFileName + InstanceHolder0206.ToText(ref now, StringResources.GetString(64649)).Replace(StringResources.GetString(26802), "").Replace(StringResources.GetString(27119), "").Replace(StringResources.GetString(35630), "") + StringResources.GetString(22588));
                         SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(6189036), StringResources.GetString(6189049));
                         SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(359048), "");
                         SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(6189056), "");
 
-                        var cs = SingletonHolder1184.Upload(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(DataCompletionModel)), StringResources.GetString(6189075), Upload_Parameter_JS);
+                        var cs = SingletonHolder1184.Upload(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(DataCompletionModel)), StringResources.GetString(6189075), Upload_Parameter_JS);
                         string[] FileUP_AF = StringArrayFactory.CreateArray(IntConstants.Get(343340));
                         FileUP_AF[IntConstants.Get(343344)] = StringResources.GetString(6189114);
                         FileUP_AF[IntConstants.Get(343348)] = strAFfilenameList;
                         FileUP_AF[IntConstants.Get(343352)] = StringResources.GetString(6189492);
                         FileUP_AF[IntConstants.Get(343356)] = strfilename;
                         FileUP_AF[IntConstants.Get(343360)] = StringResources.GetString(5516633);
-                        string multiArray = SelfHolder034.Build(FileUP_AF);
-                        int loadAF = SentinelHolder27.Save(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(DataCompletionModel)), multiArray, Image);
+                        string multiArray = string.Concat(FileUP_AF);
+                        int loadAF = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(DataCompletionModel)).ExecuteSqlInsertImg(multiArray, Image);
                     }
                     catch (Exception ex)
                     { saved = false; }
                 }
                 string data_QRCODE = SingletonHolder80.Concat(StringResources.GetString(9140949), strAFfilenameList);
-                int loadInt = SingletonHolder1033.Update(VesperMarker.Serialize(InstanceHolder1066.Create(), StaticHolder57.Get(DataCompletionModel)), data_QRCODE);
+                int loadInt = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(DataCompletionModel)).ExecuteSql(data_QRCODE);
             }
             return saved && IntConstants.Get(343368) != 0;
         }

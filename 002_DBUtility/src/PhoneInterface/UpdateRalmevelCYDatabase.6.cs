@@ -10,23 +10,23 @@ namespace DBUtility.PhoneInterface
 
         public static DataTable SqliteBelrator_GraspPayAccountOfSTypeCYH(string DbName, string XW)
         {
-            XW = string.IsNullOrEmpty(XW) ? StringResources.GetString(838386) : SingletonHolder0835.Format(StringResources.GetString(9173849), XW, StringResources.GetString(18361));
+            XW = string.IsNullOrEmpty(XW) ? StringResources.GetString(838386) : (StringResources.GetString(9173849) + XW + StringResources.GetString(18361));
             string XW3 = string.Format(StringResources.GetString(9175053), XW);
-            return Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), XW3).Tables[IntConstants.Get(344732)];
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), XW3).Tables[IntConstants.Get(344732)];
         }
 
         public static DataTable SqliteBelrator_GraspPayAccountOfUserCYH(string DbName, string XW)
         {
-            XW = string.IsNullOrEmpty(XW) ? StringResources.GetString(838386) : SingletonHolder0835.Format(StringResources.GetString(9173849), XW, StringResources.GetString(18361));
+            XW = string.IsNullOrEmpty(XW) ? StringResources.GetString(838386) : (StringResources.GetString(9173849) + XW + StringResources.GetString(18361));
             string XW3 = string.Format(StringResources.GetString(9175283), XW);
-            return Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), XW3).Tables[IntConstants.Get(344736)];
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), XW3).Tables[IntConstants.Get(344736)];
         }
 
         public static DataTable SqliteBelrator_DispatchBillType(string DbName, string XW)
         {
-            XW = string.IsNullOrEmpty(XW) ? StringResources.GetString(838386) : SingletonHolder0835.Format(StringResources.GetString(9173849), XW, StringResources.GetString(18361));
+            XW = string.IsNullOrEmpty(XW) ? StringResources.GetString(838386) : (StringResources.GetString(9173849) + XW + StringResources.GetString(18361));
             string XW3 = string.Format(StringResources.GetString(9175507), XW);
-            return Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), XW3).Tables[IntConstants.Get(344740)];
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), XW3).Tables[IntConstants.Get(344740)];
         }
     }
 }

@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (str.Contains(StringResources.GetString(18633)))
                 {
-                    str = SingletonHolder0746.Join(str, StringResources.GetString(18633));
+                    str = str + StringResources.GetString(18633);
                 }
                 _arg.AppendFormat(StringResources.GetString(9284302), str);
                 _arg.Append(StringResources.GetString(35630));

@@ -28,335 +28,335 @@ namespace DBUtility.PhoneInterface
 
             // Runs before any step and its result is ignored, so nothing here stops the chain if
             // this call fails; later steps rely only on DbName and connectstr.
-            InstanceHolder1416.Create(EditionName, DbName, StringResources.GetString(6931625));
+            LogHelper.Error(EditionName, DbName, StringResources.GetString(6931625));
 
             // Each step follows the same pattern: load the existing data for DbName, then pass
             // that table with a script resource to the same writer over connectstr. The order
             // matters because the method stops at the first false, leaving every later step unrun.
-            gDt = Sentinel097.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9144820), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PricePriorityCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9144820), connectstr);
             // An early return leaves earlier steps applied; nothing is rolled back here, so a
             // rerun starts again from the first step against a partly updated database.
             if (suc == false) { return false; }
 
             gDt = InstanceHolder0472.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9144865), connectstr);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9144865), connectstr);
             if (suc == false) { return false; }
 
-            gDt = SentinelHolder92.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9144924), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_CusPtypeAlarmSetting_listCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9144924), connectstr);
             if (suc == false) { return false; }
 
             // Some loaders take an extra middle argument, always passed as null here; those calls
             // keep the same load-then-write shape as the rest.
             gDt = SourceTableLoaderD.Create(DbName, null, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9144993), connectstr);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9144993), connectstr);
             if (suc == false) { return false; }
 
-            gDt = Sentinel102.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9145030), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_UserTeamCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145030), connectstr);
             if (suc == false) { return false; }
 
             gDt = InstanceHolder1332.Create(DbName, null, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9145065), connectstr);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145065), connectstr);
             if (suc == false) { return false; }
 
-            gDt = InstanceHolder0815.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9145112), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_UserPlatformStyleCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145112), connectstr);
             if (suc == false) { return false; }
 
             // These two calls come after the seventh step and before the first templated step, so
             // the name resolved from DbName and virualName is ready for the statement built
             // further down.
-            Holder015.Create(DbName);
+            UpdateRalmevelCYDatabase.SqliteTrigger(DbName);
             // dbname comes from DbName together with virualName and is used only in the formatted
             // statement below, not by any loader, which all keep using DbName.
-            dbname = VirtualNameResolver.Create(DbName, virualName);
-            gDt = InstanceHolder086.Create(DbName, StringHolder.Text);
+            dbname = string.Concat(DbName, virualName);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_userkaoqindateCYH(DbName, StringHolder.Text);
             // Builds a grid of replacement values sized by the two constants; each of the two
             // writes below sets one cell to a text resource before the script is run.
-            string[,] replaceValues = Sentinel83.Create(IntConstants.Get(343536), IntConstants.Get(343540));
+            string[,] replaceValues = new string[IntConstants.Get(343536), IntConstants.Get(343540)];
             // The two cell writes must come before the templated writer call, which receives the
             // grid and fills the script from it.
-            GridCellWriter.Create(replaceValues, IntConstants.Get(343544), IntConstants.Get(343548), StringResources.GetString(9145165));
-            GridCellWriter.Create(replaceValues, IntConstants.Get(343552), IntConstants.Get(343556), StringResources.GetString(9145184));
+            replaceValues[IntConstants.Get(343544), IntConstants.Get(343548)] = StringResources.GetString(9145165);
+            replaceValues[IntConstants.Get(343552), IntConstants.Get(343556)] = StringResources.GetString(9145184);
             // This step uses a different writer, one that also takes the replacement grid; it
             // fails the chain the same way as the plain steps.
-            suc = SingletonHolder93.Create(gDt, StringResources.GetString(6943276), connectstr, replaceValues);
+            suc = DBUtility.PhoneInterface.SQLiteHelper.SQLiteControlInsert(gDt, StringResources.GetString(6943276), connectstr, replaceValues);
             if (suc == false) { return false; }
 
             // Its result is not checked, so a failure here does not stop the update; the following
             // steps run regardless.
-            SingletonHolder1035.Create(SingletonHolder0835.Format(StringResources.GetString(9145195), dbname, StringResources.GetString(9145276)), connectstr);
+            SQLiteHelper.ExecuteNonQuery(connectstr, StringResources.GetString(9145195) + dbname + StringResources.GetString(9145276));
 
-            gDt = SelfHolder141.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9145357), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_userkaoqindataCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145357), connectstr);
             if (suc == false) { return false; }
 
-            gDt = InstanceHolder0483.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9145406), connectstr);
+            gDt = UpdateRalmevelCYDatabase.Sqlitebelrator_userkaoqinsetCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145406), connectstr);
             if (suc == false) { return false; }
 
-            gDt = Sentinel1253.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9145443), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_SysdataCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145443), connectstr);
             if (suc == false) { return false; }
 
-            gDt = InternalSelfHolder060.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9145486), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_CustomerSetTypeCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145486), connectstr);
             if (suc == false) { return false; }
 
-            gDt = SourceTableLoaderM.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9145539), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BtypeLodeCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145539), connectstr);
             if (suc == false) { return false; }
 
             // This loader takes only DbName, unlike most steps, which also pass StringHolder.Text.
-            gDt = SingletonHolder0563.Create(DbName);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_SealCYH(DbName);
             // A fresh grid replaces the earlier one, so no cells written for the first templated
             // step carry over into this one.
-            replaceValues = Sentinel83.Create(IntConstants.Get(343608), IntConstants.Get(343612));
-            GridCellWriter.Create(replaceValues, IntConstants.Get(343616), IntConstants.Get(343620), StringResources.GetString(9145609));
+            replaceValues = new string[IntConstants.Get(343608), IntConstants.Get(343612)];
+            replaceValues[IntConstants.Get(343616), IntConstants.Get(343620)] = StringResources.GetString(9145609);
             // Same text resource as the second cell write of the first templated step, set in a
             // cell chosen by its own constants.
-            GridCellWriter.Create(replaceValues, IntConstants.Get(343624), IntConstants.Get(343628), StringResources.GetString(9145184));
+            replaceValues[IntConstants.Get(343624), IntConstants.Get(343628)] = StringResources.GetString(9145184);
             // Second templated step; it shares the early-return rule of the plain steps.
-            suc = SingletonHolder93.Create(gDt, StringResources.GetString(9145582), connectstr, replaceValues);
+            suc = DBUtility.PhoneInterface.SQLiteHelper.SQLiteControlInsert(gDt, StringResources.GetString(9145582), connectstr, replaceValues);
             if (suc == false) { return false; }
 
-            gDt = SingletonHolder0034.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9145636), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BtypeCusLodeCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145636), connectstr);
             if (suc == false) { return false; }
 
-            gDt = Sentinel0112.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9145689), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_CustomerUnionTypeCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145689), connectstr);
             if (suc == false) { return false; }
 
-            gDt = StaticHolder36.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9145750), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BTypeCreditCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145750), connectstr);
             if (suc == false) { return false; }
 
-            gDt = SlotHolder033.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9145787), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_IndustryTypeCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145787), connectstr);
             if (suc == false) { return false; }
 
-            gDt = SingletonHolder0476.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9145834), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_MyCustomerCommunicateCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145834), connectstr);
             if (suc == false) { return false; }
 
-            gDt = EmptyHolder018.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9145873), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PromoRuleCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145873), connectstr);
             if (suc == false) { return false; }
 
-            gDt = SlotHolder037.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9145912), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PromoRule_listCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145912), connectstr);
             if (suc == false) { return false; }
 
-            gDt = SingletonHolder0504.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9145951), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PromoPtypeCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145951), connectstr);
             if (suc == false) { return false; }
 
-            gDt = InstanceHolder079.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9145990), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PromoEtypeCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145990), connectstr);
             if (suc == false) { return false; }
 
-            gDt = SingletonHolder0833.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146025), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PromoStockCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146025), connectstr);
             if (suc == false) { return false; }
 
-            gDt = InternalHolder024.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146062), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PromoBtypeCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146062), connectstr);
             if (suc == false) { return false; }
 
-            gDt = Frond.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146107), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BillSaleItemCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146107), connectstr);
             if (suc == false) { return false; }
 
-            gDt = SingletonHolder1374.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146162), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_SignTypeCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146162), connectstr);
             if (suc == false) { return false; }
 
             gDt = InstanceHolder1305.Create(DbName, null, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146189), connectstr);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146189), connectstr);
             if (suc == false) { return false; }
 
-            gDt = InstanceHolder1357.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146234), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BillNameCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146234), connectstr);
             if (suc == false) { return false; }
 
-            gDt = InternalHolder083.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146269), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_UnitsCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146269), connectstr);
             if (suc == false) { return false; }
 
-            gDt = Sentinel8.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(358814), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PriceTypeCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(358814), connectstr);
             if (suc == false) { return false; }
 
             gDt = SingletonHolder0794.Create(DbName, null, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(5485806), connectstr);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(5485806), connectstr);
             if (suc == false) { return false; }
 
             gDt = InstanceHolder662.Create(DbName, null, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146280), connectstr);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146280), connectstr);
             if (suc == false) { return false; }
 
             gDt = InstanceHolder1033.Create(DbName, null, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(5485767), connectstr);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(5485767), connectstr);
             if (suc == false) { return false; }
 
             gDt = InstanceHolder1177.Create(DbName, null, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146319), connectstr);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146319), connectstr);
             if (suc == false) { return false; }
 
             gDt = InternalHolder036.Create(DbName, null, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146358), connectstr);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146358), connectstr);
             if (suc == false) { return false; }
 
             gDt = StaticHolder44.Create(DbName, null, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146397), connectstr);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146397), connectstr);
             if (suc == false) { return false; }
 
             gDt = InstanceHolder040.Create(DbName, null, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146436), connectstr);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146436), connectstr);
             if (suc == false) { return false; }
 
-            gDt = InstanceHolder1016.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146475), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_AutoSignSetCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146475), connectstr);
             if (suc == false) { return false; }
 
             gDt = SingletonHolder1173.Create(DbName, null, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146516), connectstr);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146516), connectstr);
             if (suc == false) { return false; }
 
-            gDt = SelfInstanceHolder011.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146563), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PtypeClassCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146563), connectstr);
             if (suc == false) { return false; }
 
-            gDt = InstanceHolder1243.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146602), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PtypeClass_RelatedCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146602), connectstr);
             if (suc == false) { return false; }
 
-            gDt = InstanceHolder1254.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146657), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PtypeCollectionCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146657), connectstr);
             if (suc == false) { return false; }
 
-            gDt = MesaMarker.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146706), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BTypeClassCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146706), connectstr);
             if (suc == false) { return false; }
 
-            gDt = SingletonHolder1386.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146745), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BTypeAreaCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146745), connectstr);
             if (suc == false) { return false; }
 
-            gDt = InstanceHolder1092.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146782), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BTypeExtendInfoCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146782), connectstr);
             if (suc == false) { return false; }
 
-            gDt = SingletonHolder0126.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146831), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_UserKaoQinTimeCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146831), connectstr);
             if (suc == false) { return false; }
 
-            gDt = InternalSelfHolder102.Create(DbName, StringHolder.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_CusVisitReasonCYH(DbName, StringHolder.Text);
             // Third templated step, again with a new grid and two cell writes that must finish
             // before the writer runs.
-            replaceValues = Sentinel83.Create(IntConstants.Get(343904), IntConstants.Get(343908));
-            GridCellWriter.Create(replaceValues, IntConstants.Get(343912), IntConstants.Get(343916), StringResources.GetString(9146913));
-            GridCellWriter.Create(replaceValues, IntConstants.Get(343920), IntConstants.Get(343924), StringResources.GetString(9146932));
-            suc = SingletonHolder93.Create(gDt, StringResources.GetString(9146878), connectstr, replaceValues);
+            replaceValues = new string[IntConstants.Get(343904), IntConstants.Get(343908)];
+            replaceValues[IntConstants.Get(343912), IntConstants.Get(343916)] = StringResources.GetString(9146913);
+            replaceValues[IntConstants.Get(343920), IntConstants.Get(343924)] = StringResources.GetString(9146932);
+            suc = DBUtility.PhoneInterface.SQLiteHelper.SQLiteControlInsert(gDt, StringResources.GetString(9146878), connectstr, replaceValues);
             if (suc == false) { return false; }
 
-            gDt = SlotHolder039.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146953), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_ContactsCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146953), connectstr);
             if (suc == false) { return false; }
 
-            gDt = LanternMarker.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9146992), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BTypeLevelCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146992), connectstr);
             if (suc == false) { return false; }
 
-            gDt = InstanceHolder118.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9147039), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_MoneyTypeCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147039), connectstr);
             if (suc == false) { return false; }
 
-            gDt = SingletonHolder1482.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9147084), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_MoneyAuditSetCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147084), connectstr);
             if (suc == false) { return false; }
 
-            gDt = SourceTableLoaderBa.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9147137), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BTypeImageTypeCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147137), connectstr);
             if (suc == false) { return false; }
 
-            gDt = Sentinel0122.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9147180), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_UserKaoQinAuditTypeCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147180), connectstr);
             if (suc == false) { return false; }
 
-            gDt = Holder055.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9147215), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_UserKaoQinAuditSetCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147215), connectstr);
             if (suc == false) { return false; }
 
-            gDt = InternalSelfHolder129.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9147260), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_UserKaoQinAuditVehicleCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147260), connectstr);
             if (suc == false) { return false; }
 
-            gDt = SingletonHolder0383.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9147317), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BillNameGraspCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147317), connectstr);
             if (suc == false) { return false; }
 
-            gDt = Sentinel99.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9147370), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_LotteryTicketItemCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147370), connectstr);
             if (suc == false) { return false; }
 
-            gDt = Holder060.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9147405), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_MyCustomerNetworkCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147405), connectstr);
             if (suc == false) { return false; }
 
-            gDt = InstanceHolder0853.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9147464), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_MemoTypeCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147464), connectstr);
             if (suc == false) { return false; }
 
-            gDt = SingletonHolder1147.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9147527), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_WorkBenchTeamCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147527), connectstr);
             if (suc == false) { return false; }
 
-            gDt = SingletonHolder1273.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9147572), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_WorkBenchTeamModuleCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147572), connectstr);
             if (suc == false) { return false; }
 
-            gDt = DuneMarker.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9147629), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_WorkBenchTeamUserCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147629), connectstr);
             if (suc == false) { return false; }
 
-            gDt = InternalHolder093.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9147684), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_ModuleHideConfigMainCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147684), connectstr);
             if (suc == false) { return false; }
 
-            gDt = InternalHolder107.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9147753), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_ModuleHideConfigDetailCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147753), connectstr);
             if (suc == false) { return false; }
 
-            gDt = InstanceHolder1157.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9147820), connectstr);
+            gDt = UpdateRalmevelCYDatabase.GetBelratorLatitudeCYList(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147820), connectstr);
             if (suc == false) { return false; }
 
-            gDt = Sentinel1093.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9147859), connectstr);
+            gDt = UpdateRalmevelCYDatabase.GetBelrator_BillUserFieldCYList(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147859), connectstr);
             if (suc == false) { return false; }
 
-            gDt = SingletonHolder1235.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9147908), connectstr);
+            gDt = UpdateRalmevelCYDatabase.GetBelrator_BluetoothPrintStyleCYList(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147908), connectstr);
             if (suc == false) { return false; }
 
-            gDt = SingletonHolder1205.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9147959), connectstr);
+            gDt = UpdateRalmevelCYDatabase.GetBelrator_BluetoothPrintTeamCYList(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147959), connectstr);
             if (suc == false) { return false; }
 
-            gDt = InstanceHolder0977.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9148016), connectstr);
+            gDt = UpdateRalmevelCYDatabase.GetBelrator_BluetoothPrintTeamOfStyleCYList(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9148016), connectstr);
             if (suc == false) { return false; }
 
-            gDt = InstanceHolder1469.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9148079), connectstr);
+            gDt = UpdateRalmevelCYDatabase.GetBelrator_BluetoothPrintTeamOfUserCYList(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9148079), connectstr);
             if (suc == false) { return false; }
 
-            gDt = SourceTableLoaderBt.Create(DbName, StringHolder.Text);
-            suc = InstanceHolder1368.Create(gDt, StringResources.GetString(9148140), connectstr);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_DailyStyleCYH(DbName, StringHolder.Text);
+            suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9148140), connectstr);
             if (suc == false) { return false; }
 
             // Reached only when every checked step succeeded, so this always returns true; a false

@@ -14,43 +14,43 @@ namespace DBUtility.WEBEditionName
         {
             string resultstr = "";
 
-            carName = SentinelHolder11.Concat(SelfHolder061.Apply(Holder048.TrimText(carName), CharArrayFactory.CreateArray(IntConstants.Get(80812))), CharArrayFactory.CreateArray(IntConstants.Get(80816)));
-            driverUserID = SentinelHolder11.Concat(SelfHolder061.Apply(Holder048.TrimText(driverUserID), CharArrayFactory.CreateArray(IntConstants.Get(80820))), CharArrayFactory.CreateArray(IntConstants.Get(80824)));
+            carName = carName.Trim().TrimStart(CharArrayFactory.CreateArray(IntConstants.Get(80812))).TrimEnd(CharArrayFactory.CreateArray(IntConstants.Get(80816)));
+            driverUserID = driverUserID.Trim().TrimStart(CharArrayFactory.CreateArray(IntConstants.Get(80820))).TrimEnd(CharArrayFactory.CreateArray(IntConstants.Get(80824)));
 
             DateTime now;
 
-            if ((Sentinel0052.IsNullOrEmpty(carID) ? 1 : 0) == IntConstants.Get(80828))
+            if ((string.IsNullOrEmpty(carID) ? 1 : 0) == IntConstants.Get(80828))
             {
-                if ((Sentinel0052.IsNullOrEmpty(carName) ? 1 : 0) == IntConstants.Get(80832))
+                if ((string.IsNullOrEmpty(carName) ? 1 : 0) == IntConstants.Get(80832))
                 {
                     string[] strarr = StringArrayFactory.CreateArray(IntConstants.Get(80836));
                     strarr[IntConstants.Get(80840)] = StringResources.GetString(1411614);
-                    strarr[IntConstants.Get(80844)] = EscapeSqlLiteral(InstanceHolder1375.Read(Holder048.TrimText(carName), StringResources.GetString(35630), ""));
+                    strarr[IntConstants.Get(80844)] = EscapeSqlLiteral(carName.Trim().Replace(StringResources.GetString(35630), ""));
                     strarr[IntConstants.Get(80848)] = StringResources.GetString(1411739);
                     strarr[IntConstants.Get(80852)] = EscapeSqlLiteral(carID);
                     strarr[IntConstants.Get(80856)] = StringResources.GetString(346083);
 
-                    resultstr = SelfHolder034.Build(strarr);
+                    resultstr = string.Concat(strarr);
 
-                    if ((int)SingletonHolder0104.Scalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), resultstr) > IntConstants.Get(80860))
+                    if ((int)SingletonHolder0104.Scalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), resultstr) > IntConstants.Get(80860))
                     {
                         errorcode = IntConstants.Get(80864);
                         return StringResources.GetString(1411796);
                     }
                 }
 
-                if ((Sentinel0052.IsNullOrEmpty(deviceImei) ? 1 : 0) == IntConstants.Get(80868))
+                if ((string.IsNullOrEmpty(deviceImei) ? 1 : 0) == IntConstants.Get(80868))
                 {
                     string[] strarr = StringArrayFactory.CreateArray(IntConstants.Get(80872));
                     strarr[IntConstants.Get(80876)] = StringResources.GetString(1411809);
-                    strarr[IntConstants.Get(80880)] = EscapeSqlLiteral(InstanceHolder1375.Read(Holder048.TrimText(deviceImei), StringResources.GetString(35630), ""));
+                    strarr[IntConstants.Get(80880)] = EscapeSqlLiteral(deviceImei.Trim().Replace(StringResources.GetString(35630), ""));
                     strarr[IntConstants.Get(80884)] = StringResources.GetString(1411739);
                     strarr[IntConstants.Get(80888)] = EscapeSqlLiteral(carID);
                     strarr[IntConstants.Get(80892)] = StringResources.GetString(346083);
 
-                    resultstr = SelfHolder034.Build(strarr);
+                    resultstr = string.Concat(strarr);
 
-                    if ((int)SingletonHolder0104.Scalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), resultstr) > IntConstants.Get(80896))
+                    if ((int)SingletonHolder0104.Scalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), resultstr) > IntConstants.Get(80896))
                     {
                         errorcode = IntConstants.Get(80900);
                         return StringResources.GetString(1411963);
@@ -60,21 +60,21 @@ namespace DBUtility.WEBEditionName
 
                 string sqlFormat = StringResources.GetString(1411990);
                 object[] values = ObjectArrayFactory.CreateArray(IntConstants.Get(80904));
-                values[IntConstants.Get(80908)] = EscapeSqlLiteral(Holder048.TrimText(carName));
+                values[IntConstants.Get(80908)] = EscapeSqlLiteral(carName.Trim());
                 values[IntConstants.Get(80912)] = EscapeSqlLiteral(volume);
                 values[IntConstants.Get(80916)] = EscapeSqlLiteral(weight);
-                values[IntConstants.Get(80920)] = EscapeSqlLiteral(Holder048.TrimText(driverUserID));
-                values[IntConstants.Get(80924)] = EscapeSqlLiteral(Holder048.TrimText(dischargerUserIDs));
-                values[IntConstants.Get(80928)] = EscapeSqlLiteral(Holder048.TrimText(dischargerUserNames));
+                values[IntConstants.Get(80920)] = EscapeSqlLiteral(driverUserID.Trim());
+                values[IntConstants.Get(80924)] = EscapeSqlLiteral(dischargerUserIDs.Trim());
+                values[IntConstants.Get(80928)] = EscapeSqlLiteral(dischargerUserNames.Trim());
                 int timeIndex = IntConstants.Get(80932);
-                now = Clock.Now();
+                now = DateTime.Now;
                 values[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
-                values[IntConstants.Get(80936)] = EscapeSqlLiteral(Holder048.TrimText(carID));
-                values[IntConstants.Get(80940)] = Sentinel0052.IsNullOrEmpty(deviceImei) ? "" : EscapeSqlLiteral(Holder048.TrimText(deviceImei));
+                values[IntConstants.Get(80936)] = EscapeSqlLiteral(carID.Trim());
+                values[IntConstants.Get(80940)] = string.IsNullOrEmpty(deviceImei) ? "" : EscapeSqlLiteral(deviceImei.Trim());
 
                 resultstr = SelfHolder020.Format(sqlFormat, values);
 
-                if (SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), resultstr) > IntConstants.Get(80944))
+                if (VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(resultstr) > IntConstants.Get(80944))
                 {
                     errorcode = IntConstants.Get(80948);
                     return StringResources.GetString(1413200);
@@ -86,24 +86,22 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                if ((Sentinel0052.IsNullOrEmpty(carName) ? 1 : 0) == IntConstants.Get(80956))
+                if ((string.IsNullOrEmpty(carName) ? 1 : 0) == IntConstants.Get(80956))
                 {
-                    resultstr = SingletonHolder0835.Format(StringResources.GetString(1411614),
-                        EscapeSqlLiteral(SentinelHolder11.Concat(SelfHolder061.Apply(Holder048.TrimText(carName), CharArrayFactory.CreateArray(IntConstants.Get(80960))), CharArrayFactory.CreateArray(IntConstants.Get(80964)))), StringResources.GetString(1413218));
+                    resultstr = StringResources.GetString(1411614) + EscapeSqlLiteral(carName.Trim().TrimStart(CharArrayFactory.CreateArray(IntConstants.Get(80960))).TrimEnd(CharArrayFactory.CreateArray(IntConstants.Get(80964)))) + StringResources.GetString(1413218);
 
-                    if ((int)SingletonHolder0104.Scalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), resultstr) > IntConstants.Get(80968))
+                    if ((int)SingletonHolder0104.Scalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), resultstr) > IntConstants.Get(80968))
                     {
                         errorcode = IntConstants.Get(80972);
                         return StringResources.GetString(1411796);
                     }
                 }
 
-                if ((Sentinel0052.IsNullOrEmpty(deviceImei) ? 1 : 0) == IntConstants.Get(80976))
+                if ((string.IsNullOrEmpty(deviceImei) ? 1 : 0) == IntConstants.Get(80976))
                 {
-                    resultstr = SingletonHolder0835.Format(StringResources.GetString(1411809),
-                        EscapeSqlLiteral(InstanceHolder1375.Read(Holder048.TrimText(deviceImei), StringResources.GetString(35630), "")), StringResources.GetString(1413218));
+                    resultstr = StringResources.GetString(1411809) + EscapeSqlLiteral(deviceImei.Trim().Replace(StringResources.GetString(35630), "")) + StringResources.GetString(1413218);
 
-                    if ((int)SingletonHolder0104.Scalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), resultstr) > IntConstants.Get(80980))
+                    if ((int)SingletonHolder0104.Scalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), resultstr) > IntConstants.Get(80980))
                     {
                         errorcode = IntConstants.Get(80984);
                         return StringResources.GetString(1411963);
@@ -111,26 +109,26 @@ namespace DBUtility.WEBEditionName
 
                 }
 
-                Guid id = SingletonHolder1063.NewId();
+                Guid id = Guid.NewGuid();
                 carID = InternalHolder113.Format(ref id, StringResources.GetString(724772));
 
                 string sqlFormat = StringResources.GetString(1413253);
                 object[] values = ObjectArrayFactory.CreateArray(IntConstants.Get(80988));
                 values[IntConstants.Get(80992)] = carID;
-                values[IntConstants.Get(80996)] = EscapeSqlLiteral(SentinelHolder11.Concat(SelfHolder061.Apply(Holder048.TrimText(carName), CharArrayFactory.CreateArray(IntConstants.Get(81000))), CharArrayFactory.CreateArray(IntConstants.Get(81004))));
+                values[IntConstants.Get(80996)] = EscapeSqlLiteral(carName.Trim().TrimStart(CharArrayFactory.CreateArray(IntConstants.Get(81000))).TrimEnd(CharArrayFactory.CreateArray(IntConstants.Get(81004))));
                 values[IntConstants.Get(81008)] = EscapeSqlLiteral(volume);
                 values[IntConstants.Get(81012)] = EscapeSqlLiteral(weight);
                 values[IntConstants.Get(81016)] = EscapeSqlLiteral(driverUserID);
                 values[IntConstants.Get(81020)] = EscapeSqlLiteral(dischargerUserIDs);
                 values[IntConstants.Get(81024)] = EscapeSqlLiteral(dischargerUserNames);
                 int timeIndex = IntConstants.Get(81028);
-                now = Clock.Now();
+                now = DateTime.Now;
                 values[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
-                values[IntConstants.Get(81032)] = Sentinel0052.IsNullOrEmpty(deviceImei) ? "" : EscapeSqlLiteral(Holder048.TrimText(deviceImei));
+                values[IntConstants.Get(81032)] = string.IsNullOrEmpty(deviceImei) ? "" : EscapeSqlLiteral(deviceImei.Trim());
 
                 resultstr = SelfHolder020.Format(sqlFormat, values);
 
-                if (SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), resultstr) > IntConstants.Get(81036))
+                if (VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(resultstr) > IntConstants.Get(81036))
                 {
                     errorcode = IntConstants.Get(81040);
                     return StringResources.GetString(1415137);
@@ -148,9 +146,9 @@ namespace DBUtility.WEBEditionName
         public DataTable GetDeliveryUser(string selType, string nameORcode, int pagesize, int page, ref int count, string DBName)
         {
             string strWhere = StringResources.GetString(35630);
-            if ((Sentinel0052.IsNullOrEmpty(nameORcode) ? 1 : 0) == IntConstants.Get(81048))
+            if ((string.IsNullOrEmpty(nameORcode) ? 1 : 0) == IntConstants.Get(81048))
             {
-                if (StringEqualityChecker.Matches(selType, StringResources.GetString(22588)))
+                if (selType == StringResources.GetString(22588))
                 {
                     strWhere = SingletonHolder80.Format(StringResources.GetString(1415155), EscapeSqlLiteral(nameORcode));
                 }
@@ -160,11 +158,11 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            count = QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder0746.Join(StringResources.GetString(1415275), strWhere))), IntConstants.Get(81052))));
+            count = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(1415275) + strWhere).Tables[IntConstants.Get(81052)].Rows.Count;
 
             string strSql = Cornet.Build(StringResources.GetString(1415443), pagesize, strWhere, page);
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql)), IntConstants.Get(81056));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSql).Tables[IntConstants.Get(81056)];
         }
 
         /// <summary>
@@ -175,7 +173,7 @@ namespace DBUtility.WEBEditionName
             string resultstr = "";
             resultstr = SlotHolder079.Hash(StringResources.GetString(1416023), EscapeSqlLiteral(type), headBody);
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), resultstr)), IntConstants.Get(81060));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), resultstr).Tables[IntConstants.Get(81060)];
         }
 
     }

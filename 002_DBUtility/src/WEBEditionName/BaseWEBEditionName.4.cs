@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using Holders;
+using Model.JsonClass;
 
 namespace DBUtility.WEBEditionName
 {
@@ -37,12 +38,12 @@ namespace DBUtility.WEBEditionName
         {
             int resultsType = IntConstants.Get(78384);
             string sqlNew = StringResources.GetString(533645);
-            string value = Sentinel0603.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlNew, IntConstants.Get(78388));
+            string value = VesperMarker.Serialize(new DbHelperFactory(), DBName).GetSingleString(sqlNew, IntConstants.Get(78388));
             //判断是否有此用户
             if (value == StringResources.GetString(22588))
             {
                 string sqlType = StringResources.GetString(1376250) + loginid + StringResources.GetString(1376361);
-                DataTable d = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlType).Tables[IntConstants.Get(78392)];
+                DataTable d = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlType).Tables[IntConstants.Get(78392)];
                 if (d.Rows.Count > IntConstants.Get(78396))
                 {
                     if (d.Rows[IntConstants.Get(78400)][IntConstants.Get(78404)].ToString() == StringResources.GetString(22588))
@@ -191,7 +192,7 @@ namespace DBUtility.WEBEditionName
                 strSql1.Append(StringResources.GetString(499987) + parid + StringResources.GetString(500157));
             }
 
-            return SingletonHolder1033.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql1.ToString());
+            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strSql1.ToString());
         }
 
         /// <summary>
@@ -205,7 +206,7 @@ namespace DBUtility.WEBEditionName
         {
             using var conn = DBUtilityFactory.DBHelperMHR.GetLocalhost(DBName);
 
-            object row = InternalHolder089.Create(LoginID, DateTime.Now.ToString(StringResources.GetString(555975)));
+            object row = new KeyValueParameters2<string, string>(LoginID, DateTime.Now.ToString(StringResources.GetString(555975)));
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append(StringResources.GetString(1387117));

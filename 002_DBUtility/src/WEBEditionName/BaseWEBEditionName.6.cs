@@ -22,25 +22,25 @@ namespace DBUtility.WEBEditionName
         public bool IsNullRegisterData(string type, string uniqueid, string pcid, string Cusercode, string Company, string Sheng, string Shi, string Person, string Tel, string Usercount, string PayFor, string banben, string virualname, string DbName)
         {
             string where = "";
-            if ((Sentinel0052.IsNullOrEmpty(virualname) ? 1 : 0) == IntConstants.Get(78976))
+            if ((string.IsNullOrEmpty(virualname) ? 1 : 0) == IntConstants.Get(78976))
             {
-                where = SingletonHolder0835.Format(StringResources.GetString(727042), EscapeSqlLiteral(virualname), StringResources.GetString(18361));
+                where = StringResources.GetString(727042) + EscapeSqlLiteral(virualname) + StringResources.GetString(18361);
             }
             else
             {
                 where = StringResources.GetString(727073);
             }
 
-            StringBuilder sbWhere = SingletonHolder1144.Create();
+            StringBuilder sbWhere = new StringBuilder();
             bool returnbool = IntConstants.Get(78980) != 0;
 
 
-            string strSql = SingletonHolder0655.Replace(StringResources.GetString(727150), EscapeSqlLiteral(uniqueid), StringResources.GetString(28787), where);
+            string strSql = StringResources.GetString(727150) + EscapeSqlLiteral(uniqueid) + StringResources.GetString(28787) + where;
 
-            DataTable dtloginInfo = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(78984));
-            if (QuiverToken.CountRows(SingletonHolder130.Count2(dtloginInfo)) > IntConstants.Get(78988))
+            DataTable dtloginInfo = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql).Tables[IntConstants.Get(78984)];
+            if (dtloginInfo.Rows.Count > IntConstants.Get(78988))
             {
-                if (Sentinel138.ToInt(InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(dtloginInfo), IntConstants.Get(78992)), IntConstants.Get(78996)))) > IntConstants.Get(79000))
+                if (int.Parse(InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dtloginInfo.Rows, IntConstants.Get(78992)), IntConstants.Get(78996)))) > IntConstants.Get(79000))
                 {
                     returnbool = IntConstants.Get(79004) != 0;
                 }
@@ -74,10 +74,10 @@ namespace DBUtility.WEBEditionName
                     values[IntConstants.Get(79108)] = StringResources.GetString(499715);
                     values[IntConstants.Get(79112)] = EscapeSqlLiteral(virualname);
                     values[IntConstants.Get(79116)] = StringResources.GetString(222094);
-                    SentinelHolder109.Append(sbWhere, SelfHolder034.Build(values));
+                    sbWhere.Append(string.Concat(values));
 
                     string sql = InstanceHolder0247.Format(sbWhere);
-                    returnbool = (SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql) >= IntConstants.Get(79120) ? IntConstants.Get(79128) : IntConstants.Get(79124)) != 0;
+                    returnbool = (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sql) >= IntConstants.Get(79120) ? IntConstants.Get(79128) : IntConstants.Get(79124)) != 0;
                 }
             }
 
@@ -92,17 +92,17 @@ namespace DBUtility.WEBEditionName
         public bool ClearPromo(string DBName, string ID, string billType, string TypeUseruuID)
         {
             string strSql = Cornet.Build(StringResources.GetString(1391169), EscapeSqlLiteral(ID), EscapeSqlLiteral(TypeUseruuID), EscapeSqlLiteral(billType));
-            int ii = SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql);
+            int ii = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strSql);
             strSql = Cornet.Build(StringResources.GetString(1391663), EscapeSqlLiteral(ID), EscapeSqlLiteral(TypeUseruuID), EscapeSqlLiteral(billType));
-            ii = SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql);
+            ii = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strSql);
             strSql = Cornet.Build(StringResources.GetString(1392155), EscapeSqlLiteral(ID), EscapeSqlLiteral(TypeUseruuID), EscapeSqlLiteral(billType));
-            ii = SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql);
+            ii = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strSql);
 
             strSql = Cornet.Build(StringResources.GetString(1392647), EscapeSqlLiteral(ID), EscapeSqlLiteral(TypeUseruuID), EscapeSqlLiteral(billType));
-            ii = SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql);
+            ii = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strSql);
 
             strSql = Cornet.Build(StringResources.GetString(1393137), EscapeSqlLiteral(ID), EscapeSqlLiteral(TypeUseruuID), EscapeSqlLiteral(billType));
-            ii = SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql);
+            ii = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strSql);
 
 
 
@@ -120,9 +120,9 @@ namespace DBUtility.WEBEditionName
         {
             string where = "";
             string loginWhere = "";
-            if ((Sentinel0052.IsNullOrEmpty(imie) ? 1 : 0) == IntConstants.Get(79136))
+            if ((string.IsNullOrEmpty(imie) ? 1 : 0) == IntConstants.Get(79136))
             {
-                where = SingletonHolder0655.Replace(where, StringResources.GetString(1393649), EscapeSqlLiteral(Holder048.TrimText(imie)), StringResources.GetString(18361));
+                where = where + StringResources.GetString(1393649) + EscapeSqlLiteral(imie.Trim()) + StringResources.GetString(18361);
             }
 
             loginWhere = StringResources.GetString(1393674);
@@ -133,8 +133,8 @@ namespace DBUtility.WEBEditionName
             resStr[IntConstants.Get(79152)] = StringResources.GetString(214220);
             resStr[IntConstants.Get(79156)] = where;
             resStr[IntConstants.Get(79160)] = StringResources.GetString(1394053);
-            string sql = SelfHolder034.Build(resStr);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql)), IntConstants.Get(79164));
+            string sql = string.Concat(resStr);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), sql).Tables[IntConstants.Get(79164)];
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public bool saveLoginData(string str, string DbName)
         {
-            return (SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), str) >= IntConstants.Get(79168) ? IntConstants.Get(79176) : IntConstants.Get(79172)) != 0;
+            return (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(str) >= IntConstants.Get(79168) ? IntConstants.Get(79176) : IntConstants.Get(79172)) != 0;
         }
 
         /// <summary>
@@ -159,9 +159,9 @@ namespace DBUtility.WEBEditionName
             strsql[IntConstants.Get(79192)] = StringResources.GetString(727836);
             strsql[IntConstants.Get(79196)] = EscapeSqlLiteral(Guid);
             strsql[IntConstants.Get(79200)] = StringResources.GetString(30185);
-            string sqlstr = SelfHolder034.Build(strsql);
+            string sqlstr = string.Concat(strsql);
 
-            return (SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sqlstr) >= IntConstants.Get(79204) ? IntConstants.Get(79212) : IntConstants.Get(79208)) != 0;
+            return (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sqlstr) >= IntConstants.Get(79204) ? IntConstants.Get(79212) : IntConstants.Get(79208)) != 0;
 
 
         }
@@ -175,9 +175,9 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public int GetUserRegisterCount(string VirualName, string DbName)
         {
-            if ((Sentinel0052.IsNullOrEmpty(VirualName) ? 1 : 0) == IntConstants.Get(79320))
+            if ((string.IsNullOrEmpty(VirualName) ? 1 : 0) == IntConstants.Get(79320))
             {
-                VirualName = SingletonHolder0835.Format(StringResources.GetString(727042), EscapeSqlLiteral(VirualName), StringResources.GetString(18361));
+                VirualName = StringResources.GetString(727042) + EscapeSqlLiteral(VirualName) + StringResources.GetString(18361);
             }
             else
             {
@@ -186,9 +186,9 @@ namespace DBUtility.WEBEditionName
             int result = IntConstants.Get(79324);
 
 
-            string strsql = SingletonHolder0835.Format(StringResources.GetString(1395414), VirualName, StringResources.GetString(1395582));
-            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strsql)), IntConstants.Get(79328));
-            result = Sentinel138.ToInt(InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), IntConstants.Get(79332)), IntConstants.Get(79336))));
+            string strsql = StringResources.GetString(1395414) + VirualName + StringResources.GetString(1395582);
+            DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strsql).Tables[IntConstants.Get(79328)];
+            result = int.Parse(InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(79332)), IntConstants.Get(79336))));
             return result;
         }
 
@@ -203,9 +203,9 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public bool DelImieInfo(string pcid, string uniqueid, string VirualName, string DbName)
         {
-            if ((Sentinel0052.IsNullOrEmpty(VirualName) ? 1 : 0) == IntConstants.Get(79340))
+            if ((string.IsNullOrEmpty(VirualName) ? 1 : 0) == IntConstants.Get(79340))
             {
-                VirualName = SingletonHolder0835.Format(StringResources.GetString(727042), EscapeSqlLiteral(VirualName), StringResources.GetString(18361));
+                VirualName = StringResources.GetString(727042) + EscapeSqlLiteral(VirualName) + StringResources.GetString(18361);
             }
             else
             {
@@ -218,8 +218,8 @@ namespace DBUtility.WEBEditionName
             strsql[IntConstants.Get(79360)] = StringResources.GetString(28787);
             strsql[IntConstants.Get(79364)] = VirualName;
             strsql[IntConstants.Get(79368)] = StringResources.GetString(838386);
-            string sql = SelfHolder034.Build(strsql);
-            boolresult = (SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(sql)) > IntConstants.Get(79372) ? IntConstants.Get(79380) : IntConstants.Get(79376)) != 0;
+            string sql = string.Concat(strsql);
+            boolresult = (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(sql)) > IntConstants.Get(79372) ? IntConstants.Get(79380) : IntConstants.Get(79376)) != 0;
             return boolresult;
         }
 
@@ -231,17 +231,17 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public bool DelAllRegisterUser(string VirualName, string DbName)
         {
-            if ((Sentinel0052.IsNullOrEmpty(VirualName) ? 1 : 0) == IntConstants.Get(79384))
+            if ((string.IsNullOrEmpty(VirualName) ? 1 : 0) == IntConstants.Get(79384))
             {
-                VirualName = SingletonHolder0835.Format(StringResources.GetString(1395725), EscapeSqlLiteral(VirualName), StringResources.GetString(28787));
+                VirualName = StringResources.GetString(1395725) + EscapeSqlLiteral(VirualName) + StringResources.GetString(28787);
             }
             else
             {
                 VirualName = StringResources.GetString(727680);
             }
             bool boolresult = IntConstants.Get(79388) != 0;
-            string sql = SingletonHolder0835.Format(StringResources.GetString(1395756), VirualName, StringResources.GetString(140093));
-            boolresult = (SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql) > IntConstants.Get(79392) ? IntConstants.Get(79400) : IntConstants.Get(79396)) != 0;
+            string sql = StringResources.GetString(1395756) + VirualName + StringResources.GetString(140093);
+            boolresult = (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sql) > IntConstants.Get(79392) ? IntConstants.Get(79400) : IntConstants.Get(79396)) != 0;
             return boolresult;
         }
 

@@ -16,29 +16,29 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCheckTableListData(string Date, string userID, string ktypeID, string DBName)
         {
             string database = Holders.SelfHolder020.Format(Holders.StringResources.GetString(418662), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55540)));
-            DataTable tableDT = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), database)), Holders.IntConstants.Get(55544));
+            DataTable tableDT = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), database).Tables[Holders.IntConstants.Get(55544)];
             string dataFromRange = "";
-            if (Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(tableDT)) > Holders.IntConstants.Get(55548))
+            if (tableDT.Rows.Count > Holders.IntConstants.Get(55548))
             {
-                if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(tableDT), Holders.IntConstants.Get(55552)), Holders.StringResources.GetString(382916)))) ? 1 : 0) == Holders.IntConstants.Get(55556))
+                if ((string.IsNullOrEmpty(Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(tableDT.Rows, Holders.IntConstants.Get(55552)), Holders.StringResources.GetString(382916)))) ? 1 : 0) == Holders.IntConstants.Get(55556))
                 {
-                    database = Holders.SelfHolder020.Format(Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(418836), Holders.InstanceHolder1375.Read(Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(tableDT), Holders.IntConstants.Get(55560)), Holders.StringResources.GetString(382916))), Holders.StringResources.GetString(18350), Holders.StringResources.GetString(64599)), Holders.StringResources.GetString(222094)), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55564)));
-                    tableDT = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), database)), Holders.IntConstants.Get(55568));
-                    IEnumerator rows = Holders.InstanceHolder1348.GetEnumerator(Holders.SingletonHolder130.Count2(tableDT));
+                    database = Holders.SelfHolder020.Format(Holders.StringResources.GetString(418836) + Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(tableDT.Rows, Holders.IntConstants.Get(55560)), Holders.StringResources.GetString(382916))).Replace(Holders.StringResources.GetString(18350), Holders.StringResources.GetString(64599)) + Holders.StringResources.GetString(222094), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55564)));
+                    tableDT = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), database).Tables[Holders.IntConstants.Get(55568)];
+                    IEnumerator rows = tableDT.Rows.GetEnumerator();
                     try
                     {
-                        while (Holders.SingletonHolder0866.MoveNext(rows))
+                        while (rows.MoveNext())
                         {
                             DataRow row = Holders.DataRowCaster.CastToDataRow(Holders.Inflorescence.GetCurrent(rows));
-                            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(row, Holders.StringResources.GetString(419024)))) ? 1 : 0) == Holders.IntConstants.Get(55572))
+                            if ((string.IsNullOrEmpty(Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(row, Holders.StringResources.GetString(419024)))) ? 1 : 0) == Holders.IntConstants.Get(55572))
                             {
-                                dataFromRange = Holders.SingletonHolder0835.Format(dataFromRange, Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(row, Holders.StringResources.GetString(419024))), Holders.StringResources.GetString(18350));
+                                dataFromRange = dataFromRange + Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(row, Holders.StringResources.GetString(419024))) + Holders.StringResources.GetString(18350);
                             }
                         }
                     }
                     finally
                     {
-                        IDisposable disposable = Holders.DisposableConverter.AsDisposable(rows);
+                        IDisposable disposable = rows as IDisposable;
                         if (disposable != null)
                         {
                             Holders.InstanceHolder0972.Dispose(disposable);
@@ -47,41 +47,41 @@ namespace DBUtility.WEBEditionName
                     string str3 = dataFromRange;
                     char[] trimChars = Holders.CharArrayFactory.CreateCharArray(Holders.IntConstants.Get(55576));
                     trimChars[Holders.IntConstants.Get(55580)] = (char)Holders.IntConstants.Get(55584);
-                    dataFromRange = Holders.SentinelHolder11.Concat(str3, trimChars);
+                    dataFromRange = str3.TrimEnd(trimChars);
                 }
             }
             string str4 = "";
             string str5 = "";
             string str6 = Holders.StringResources.GetString(419045);
-            string str7 = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(419360), Holders.InstanceHolder1375.Read(dataFromRange, Holders.StringResources.GetString(18350), Holders.StringResources.GetString(64599)), Holders.StringResources.GetString(64606));
-            if ((Holders.Sentinel0052.IsNullOrEmpty(Date) ? 1 : 0) == Holders.IntConstants.Get(55588))
+            string str7 = Holders.StringResources.GetString(419360) + dataFromRange.Replace(Holders.StringResources.GetString(18350), Holders.StringResources.GetString(64599)) + Holders.StringResources.GetString(64606);
+            if ((string.IsNullOrEmpty(Date) ? 1 : 0) == Holders.IntConstants.Get(55588))
             {
-                str4 = Holders.SingletonHolder0655.Replace(str4, Holders.StringResources.GetString(467986), EscapeSqlText(Date), Holders.StringResources.GetString(28787));
-                str5 = Holders.SingletonHolder0655.Replace(str5, Holders.StringResources.GetString(467986), EscapeSqlText(Date), Holders.StringResources.GetString(28787));
+                str4 = str4 + Holders.StringResources.GetString(467986) + EscapeSqlText(Date) + Holders.StringResources.GetString(28787);
+                str5 = str5 + Holders.StringResources.GetString(467986) + EscapeSqlText(Date) + Holders.StringResources.GetString(28787);
             }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(userID) ? 1 : 0) == Holders.IntConstants.Get(55592))
+            if ((string.IsNullOrEmpty(userID) ? 1 : 0) == Holders.IntConstants.Get(55592))
             {
-                str4 = Holders.SingletonHolder0655.Replace(str4, Holders.StringResources.GetString(419506), EscapeSqlText(userID), Holders.StringResources.GetString(28787));
-                str5 = Holders.SingletonHolder0655.Replace(str5, Holders.StringResources.GetString(419506), EscapeSqlText(userID), Holders.StringResources.GetString(28787));
+                str4 = str4 + Holders.StringResources.GetString(419506) + EscapeSqlText(userID) + Holders.StringResources.GetString(28787);
+                str5 = str5 + Holders.StringResources.GetString(419506) + EscapeSqlText(userID) + Holders.StringResources.GetString(28787);
             }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(ktypeID) ? 1 : 0) == Holders.IntConstants.Get(55596))
+            if ((string.IsNullOrEmpty(ktypeID) ? 1 : 0) == Holders.IntConstants.Get(55596))
             {
-                str4 = Holders.SingletonHolder0655.Replace(str4, Holders.StringResources.GetString(468071), EscapeSqlText(ktypeID), Holders.StringResources.GetString(28787));
+                str4 = str4 + Holders.StringResources.GetString(468071) + EscapeSqlText(ktypeID) + Holders.StringResources.GetString(28787);
             }
             database = Holders.SelfHolder020.Format(Holders.StringResources.GetString(419086), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55600)));
-            tableDT = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), database)), Holders.IntConstants.Get(55604));
+            tableDT = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), database).Tables[Holders.IntConstants.Get(55604)];
             string jsonflag = Holders.StringResources.GetString(64526);
-            if (Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(tableDT)) > Holders.IntConstants.Get(55608))
+            if (tableDT.Rows.Count > Holders.IntConstants.Get(55608))
             {
-                jsonflag = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(tableDT), Holders.IntConstants.Get(55612)), Holders.StringResources.GetString(382916)));
+                jsonflag = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(tableDT.Rows, Holders.IntConstants.Get(55612)), Holders.StringResources.GetString(382916)));
             }
-            if (Holders.StringEqualityChecker.Matches(jsonflag, Holders.StringResources.GetString(64526)))
+            if (jsonflag == Holders.StringResources.GetString(64526))
             {
-                str6 = Holders.SingletonHolder0746.Join(str6, Holders.StringResources.GetString(468106));
+                str6 = str6 + Holders.StringResources.GetString(468106);
             }
-            else if (Holders.StringEqualityChecker.Matches(jsonflag, Holders.StringResources.GetString(330787)))
+            else if (jsonflag == Holders.StringResources.GetString(330787))
             {
-                str6 = Holders.SingletonHolder0746.Join(str6, Holders.StringResources.GetString(419615));
+                str6 = str6 + Holders.StringResources.GetString(419615);
             }
             string format = Holders.StringResources.GetString(468143);
             object[] args = Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55616));
@@ -90,20 +90,20 @@ namespace DBUtility.WEBEditionName
             args[Holders.IntConstants.Get(55628)] = str5;
             args[Holders.IntConstants.Get(55632)] = str7;
             string sql = Holders.SelfHolder020.Format(format, args);
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sql)), Holders.IntConstants.Get(55636));
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[Holders.IntConstants.Get(55636)];
         }
 
         public override DataTable GetCusNoteList(int page, int pagesize, ref int count, string customerid, string DBName)
         {
-            count = (int)Holders.SingletonHolder0104.GetSingle(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), Holders.SingletonHolder80.Combine(Holders.StringResources.GetString(495887), EscapeSqlText(customerid)));
+            count = (int)Holders.SingletonHolder0104.GetSingle(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.SingletonHolder80.Combine(Holders.StringResources.GetString(495887), EscapeSqlText(customerid)));
             string sql = Holders.StringResources.GetString(496243);
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), Holders.Cornet.Build(sql, (object)pagesize, EscapeSqlText(customerid), (object)page))), Holders.IntConstants.Get(55700));
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.Cornet.Build(sql, (object)pagesize, EscapeSqlText(customerid), (object)page)).Tables[Holders.IntConstants.Get(55700)];
         }
 
         public override DataTable GetMemoList(int page, int pagesize, ref int count, string begindate, string enddate, string userid, string fullname, string state, string typeid, string DBName)
         {
             string str = "";
-            if ((Holders.Sentinel0052.IsNullOrEmpty(begindate) ? Holders.IntConstants.Get(55644) : ((Holders.Sentinel0052.IsNullOrEmpty(enddate) ? 1 : 0) == Holders.IntConstants.Get(55640) ? 1 : 0)) != 0)
+            if ((string.IsNullOrEmpty(begindate) ? Holders.IntConstants.Get(55644) : ((string.IsNullOrEmpty(enddate) ? 1 : 0) == Holders.IntConstants.Get(55640) ? 1 : 0)) != 0)
             {
                 string[] textArray1 = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(55648));
                 textArray1[Holders.IntConstants.Get(55652)] = str;
@@ -112,34 +112,34 @@ namespace DBUtility.WEBEditionName
                 textArray1[Holders.IntConstants.Get(55664)] = Holders.StringResources.GetString(160466);
                 textArray1[Holders.IntConstants.Get(55668)] = EscapeSqlText(enddate);
                 textArray1[Holders.IntConstants.Get(55672)] = Holders.StringResources.GetString(28787);
-                str = Holders.SelfHolder034.Build(textArray1);
+                str = string.Concat(textArray1);
             }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(userid) ? 1 : 0) == Holders.IntConstants.Get(55676))
+            if ((string.IsNullOrEmpty(userid) ? 1 : 0) == Holders.IntConstants.Get(55676))
             {
-                str = Holders.SingletonHolder0655.Replace(str, Holders.StringResources.GetString(493816), EscapeSqlText(userid), Holders.StringResources.GetString(28787));
+                str = str + Holders.StringResources.GetString(493816) + EscapeSqlText(userid) + Holders.StringResources.GetString(28787);
             }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(fullname) ? 1 : 0) == Holders.IntConstants.Get(55680))
+            if ((string.IsNullOrEmpty(fullname) ? 1 : 0) == Holders.IntConstants.Get(55680))
             {
-                str = Holders.SingletonHolder0655.Replace(str, Holders.StringResources.GetString(493849), EscapeSqlText(fullname), Holders.StringResources.GetString(160663));
+                str = str + Holders.StringResources.GetString(493849) + EscapeSqlText(fullname) + Holders.StringResources.GetString(160663);
             }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(state) ? 1 : 0) == Holders.IntConstants.Get(55684))
+            if ((string.IsNullOrEmpty(state) ? 1 : 0) == Holders.IntConstants.Get(55684))
             {
-                if (Holders.StringEqualityChecker.Matches(state, Holders.StringResources.GetString(22585)))
+                if (state == Holders.StringResources.GetString(22585))
                 {
-                    str = Holders.SingletonHolder0746.Join(str, Holders.StringResources.GetString(493896));
+                    str = str + Holders.StringResources.GetString(493896);
                 }
                 else
                 {
-                    str = Holders.SingletonHolder0746.Join(str, Holders.StringResources.GetString(493925));
+                    str = str + Holders.StringResources.GetString(493925);
                 }
             }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(typeid) ? 1 : 0) == Holders.IntConstants.Get(55688))
+            if ((string.IsNullOrEmpty(typeid) ? 1 : 0) == Holders.IntConstants.Get(55688))
             {
-                str = Holders.SingletonHolder0655.Replace(str, Holders.StringResources.GetString(493954), EscapeSqlText(typeid), Holders.StringResources.GetString(18361));
+                str = str + Holders.StringResources.GetString(493954) + EscapeSqlText(typeid) + Holders.StringResources.GetString(18361);
             }
-            count = (int)Holders.SingletonHolder0104.GetSingle(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), Holders.SelfHolder020.Format(Holders.SingletonHolder0746.Join(Holders.StringResources.GetString(493993), str), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55692))));
+            count = (int)Holders.SingletonHolder0104.GetSingle(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.SelfHolder020.Format(Holders.StringResources.GetString(493993) + str, Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55692))));
             string sql = Holders.StringResources.GetString(494459);
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), Holders.Cornet.Build(sql, (object)pagesize, str, (object)page))), Holders.IntConstants.Get(55696));
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.Cornet.Build(sql, (object)pagesize, str, (object)page)).Tables[Holders.IntConstants.Get(55696)];
         }
     }
 }

@@ -16,7 +16,7 @@ namespace DBUtility.WEBEditionName
             sb.Append(ResourceStrings.GetString(500790) + safeNum + ResourceStrings.GetString(501002));
             sb.Append(ResourceStrings.GetString(501007) + safeNum + ResourceStrings.GetString(501002));
             sb.Append(ResourceStrings.GetString(501237) + safeNum + ResourceStrings.GetString(501002));
-            return SingletonHolder1033.ExecuteNonQuery(DbHelperFactory.Serialize(ConnectionStringProvider.Create(), DBName), sb.ToString());
+            return DbHelperFactory.Serialize(ConnectionStringProvider.Create(), DBName).ExecuteSql(sb.ToString());
         }
 
         /// <summary>
@@ -25,7 +25,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetAttenIntervalList(string teamid, string DBName)
         {
             StringBuilder sb = new StringBuilder(ResourceStrings.GetString(501449) + EscapeSqlValue(teamid) + ResourceStrings.GetString(501633));
-            return DataSetQuery.Select2(DbHelperFactory.Serialize(ConnectionStringProvider.Create(), DBName), sb.ToString()).Tables[0];
+            return DbHelperFactory.Serialize(ConnectionStringProvider.Create(), DBName).Query(sb.ToString()).Tables[0];
         }
 
         #endregion
@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
             }
             StringBuilder sb = new StringBuilder();
             sb.Append(ResourceStrings.GetString(501730) + (sbType == null ? null : sbType.ToString()) + ResourceStrings.GetString(501874));
-            return DataSetQuery.Select2(DbHelperFactory.Serialize(ConnectionStringProvider.Create(), DBName), sb.ToString()).Tables[0];
+            return DbHelperFactory.Serialize(ConnectionStringProvider.Create(), DBName).Query(sb.ToString()).Tables[0];
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
             }
             StringBuilder sb = new StringBuilder();
             sb.Append(ResourceStrings.GetString(501909) + sbType + ResourceStrings.GetString(502127));
-            return DataSetQuery.Select2(DbHelperFactory.Serialize(ConnectionStringProvider.Create(), DBName), sb.ToString()).Tables[0];
+            return DbHelperFactory.Serialize(ConnectionStringProvider.Create(), DBName).Query(sb.ToString()).Tables[0];
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace DBUtility.WEBEditionName
             }
             StringBuilder sb = new StringBuilder();
             sb.Append(ResourceStrings.GetString(502199) + sbType + ResourceStrings.GetString(502585));
-            return DataSetQuery.Select2(DbHelperFactory.Serialize(ConnectionStringProvider.Create(), DBName), sb.ToString()).Tables[0];
+            return DbHelperFactory.Serialize(ConnectionStringProvider.Create(), DBName).Query(sb.ToString()).Tables[0];
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetUnitName(string typeid, string DBName)
         {
             string sb = ResourceStrings.GetString(502618) + EscapeSqlValue(typeid);
-            DataTable dt = DataSetQuery.Select2(DbHelperFactory.Serialize(ConnectionStringProvider.Create(), DBName), sb).Tables[0];
+            DataTable dt = DbHelperFactory.Serialize(ConnectionStringProvider.Create(), DBName).Query(sb).Tables[0];
             return dt;
         }
 
@@ -94,7 +94,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetBtypecuslodeExcel(string DBName)
         {
             string sb = string.Format(ResourceStrings.GetString(502764));
-            return DataSetQuery.Select2(DbHelperFactory.Serialize(ConnectionStringProvider.Create(), DBName), sb).Tables[0];
+            return DbHelperFactory.Serialize(ConnectionStringProvider.Create(), DBName).Query(sb).Tables[0];
         }
 
         #endregion

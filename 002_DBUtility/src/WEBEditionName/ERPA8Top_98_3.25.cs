@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
+using System.Globalization;
 
 namespace DBUtility.WEBEditionName
 {
@@ -38,12 +39,12 @@ namespace DBUtility.WEBEditionName
                 {
                     buffer[number(sizeKey + 4 * (k + 1))] = parts[k];
                 }
-                return Holders.SelfHolder034.Build(buffer);
+                return string.Concat(buffer);
             };
             Func<string, int, DataTable> queryTable = (sql, indexKey) =>
-                Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sql)), number(indexKey));
+                Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[number(indexKey)];
             Func<string, int> execute = sql =>
-                Holders.SingletonHolder1033.Execute(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sql);
+                Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql);
 
             string Absent = "";
             string CompensatoryLeave = "";
@@ -53,26 +54,26 @@ namespace DBUtility.WEBEditionName
             string OvertimeThree = "";
             string OvertimeFour = "";
 
-            if ((Holders.Sentinel0052.IsNullOrEmpty(employeeid) ? 1 : 0) == number(61192))
+            if ((string.IsNullOrEmpty(employeeid) ? 1 : 0) == number(61192))
             {
-                OvertimeFour = Holders.SingletonHolder0835.Format(text(681904), EscapeSqlLiteral(employeeid), text(28787));
+                OvertimeFour = text(681904) + EscapeSqlLiteral(employeeid) + text(28787);
             }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(month) ? 1 : 0) == number(61196))
+            if ((string.IsNullOrEmpty(month) ? 1 : 0) == number(61196))
             {
-                OvertimeThree = Holders.SingletonHolder0655.Replace(OvertimeThree, text(681937), EscapeSqlLiteral(month), text(28787));
+                OvertimeThree = OvertimeThree + text(681937) + EscapeSqlLiteral(month) + text(28787);
             }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(teamid) ? 1 : 0) == number(61200))
+            if ((string.IsNullOrEmpty(teamid) ? 1 : 0) == number(61200))
             {
-                OvertimeFour = Holders.SingletonHolder0655.Replace(OvertimeFour, text(682030), EscapeSqlLiteral(teamid), text(222094));
+                OvertimeFour = OvertimeFour + text(682030) + EscapeSqlLiteral(teamid) + text(222094);
             }
             string shiftmonthDay = Holders.InstanceHolder0247.Format(month);
             char[] notes = separators(61204);
-            string[] Cdates = Holders.Sentinel5.Split(shiftmonthDay, notes);
+            string[] Cdates = shiftmonthDay.Split(notes);
 
-            int cdate = Holders.Sentinel138.Parse(Cdates[number(61216)]);
-            int cdate1 = Holders.Sentinel138.Parse(Cdates[number(61220)]);
+            int cdate = int.Parse(Cdates[number(61216)]);
+            int cdate1 = int.Parse(Cdates[number(61220)]);
             //天数不同sql不同
-            int daycount = Holders.ExposedHolder092.Calculate(Holders.SingletonHolder1005.Convert(Holders.InstanceHolder1007.Convert(Holders.InstanceHolder0186.Create())), cdate, cdate1);
+            int daycount = CultureInfo.CurrentCulture.DateTimeFormat.Calendar.GetDaysInMonth(cdate, cdate1);
             if (daycount == number(61224))
             {
                 Absent = text(682194);
@@ -95,57 +96,57 @@ namespace DBUtility.WEBEditionName
                 OvertimeOne = text(683015);
             }
 
-            StringBuilder strSql = Holders.SingletonHolder1144.Create();
+            StringBuilder strSql = new StringBuilder();
             foreach (int key in new[] { 683153, 683519, 683879, 684105 })
             {
-                Holders.SentinelHolder109.Append(strSql, text(key));
+                strSql.Append(text(key));
             }
-            Holders.SentinelHolder109.Append(strSql, Holders.SingletonHolder0746.Join(text(684373), Absent));
+            strSql.Append(text(684373) + Absent);
             foreach (int key in new[] { 684470, 684626, 684788, 684903, 685018, 685135, 685246, 685359, 685497, 685665, 685837, 686011, 686181 })
             {
-                Holders.SentinelHolder109.Append(strSql, text(key));
+                strSql.Append(text(key));
             }
-            Holders.SentinelHolder109.Append(strSql, Holders.SingletonHolder0746.Join(text(686353), CompensatoryLeave));
+            strSql.Append(text(686353) + CompensatoryLeave);
             Holders.InstanceHolder0867.AppendFormat(strSql, text(686394), OvertimeThree, OvertimeFour);
 
             DataTable dt_data = queryTable(Holders.InstanceHolder0247.Format(strSql), 61236);
             DataTable dtNew = Holders.InstanceHolder0722.Process(this, dt_data, text(692524), text(692545), text(692554));
 
-            StringBuilder by = Holders.SingletonHolder1144.Create();
-            string ksw = Holders.Sentinel0603.Query(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), text(692565), number(61240));
-            if (Holders.StringEqualityChecker.Matches(ksw, text(22588)))
+            StringBuilder by = new StringBuilder();
+            string ksw = Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName).GetSingleString(text(692565), number(61240));
+            if (ksw == text(22588))
             {
-                by = Holders.SingletonHolder1144.Create();
-                Holders.SentinelHolder109.Append(by, text(692705));
-                Holders.InstanceHolder0437.Execute(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), Holders.InstanceHolder0247.Format(by));
+                by = new StringBuilder();
+                by.Append(text(692705));
+                Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(Holders.InstanceHolder0247.Format(by));
             }
 
-            by = Holders.SingletonHolder1144.Create();
+            by = new StringBuilder();
             foreach (int key in new[] { 692780, 692861, 692936, 692997 })
             {
-                Holders.SentinelHolder109.Append(by, text(key));
+                by.Append(text(key));
             }
             for (int qb = number(61256); (qb > daycount ? 1 : 0) == number(61264); qb += number(61260))
             {
-                Holders.SentinelHolder109.Append(by, Holders.SingletonHolder0835.Format(text(693054), Holders.PineMarker.ToText(ref qb), text(693061)));
+                by.Append(text(693054) + Holders.PineMarker.ToText(ref qb) + text(693061));
             }
             foreach (int key in new[] { 693098, 693157, 693214, 693267, 693326, 693383 })
             {
-                Holders.SentinelHolder109.Append(by, text(key));
+                by.Append(text(key));
             }
             execute(Holders.InstanceHolder0247.Format(by));
 
             int rowIndex = number(61284);
             Func<string, string> cellText = column =>
-                Holders.Holder048.Trim(Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dtNew), rowIndex), column)));
+                Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dtNew.Rows, rowIndex), column)).Trim();
             Action<string, string> setCell = (column, value) =>
-                Holders.StaticHolder52.Set(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dtNew), rowIndex), column, value);
+                Holders.StaticHolder52.Set(Holders.InstanceHolder20.Scale(dtNew.Rows, rowIndex), column, value);
             Func<string, string> sqlCell = column => EscapeSqlLiteral(cellText(column));
-            Func<string, int, bool> textIs = (value, key) => Holders.StringEqualityChecker.Matches(value, text(key));
+            Func<string, int, bool> textIs = (value, key) => value == text(key);
             Func<int, int, int, string> columnPair = (sizeKey, firstColumn, secondColumn) =>
                 joinParts(sizeKey, new[] { text(33373), sqlCell(text(firstColumn)), text(64599), sqlCell(text(secondColumn)), text(28792) });
 
-            for (; rowIndex < Holders.QuiverToken.Count(Holders.SingletonHolder130.Count2(dtNew)); rowIndex += number(62064))
+            for (; rowIndex < dtNew.Rows.Count; rowIndex += number(62064))
             {
                 double qu = fraction(61288);
                 double rg = fraction(61296);
@@ -157,19 +158,19 @@ namespace DBUtility.WEBEditionName
                 for (int day = number(61324); (day > daycount ? 1 : 0) == number(61516); day += number(61512))
                 {
                     string dayColumn = day < number(61328)
-                        ? Holders.SingletonHolder0746.Join(text(22585), Holders.PineMarker.ToText(ref day))
+                        ? (text(22585) + Holders.PineMarker.ToText(ref day))
                         : Holders.PineMarker.ToText(ref day);
 
-                    if (Holders.Sentinel120.Test(Holders.SingletonHolder1342.Query(this, Holders.SingletonHolder0835.Format(month, text(26802), dayColumn), DBName), dayColumn))
+                    if (this.ifdatecount(month + text(26802) + dayColumn, DBName).Contains(dayColumn))
                     {
                         continue;
                     }
 
-                    DateTime now = Holders.Clock.Create();
+                    DateTime now = DateTime.Now;
                     string today = Holders.InstanceHolder0206.Format(ref now, text(693666));
-                    string[] todayParts = Holders.Sentinel5.Split(today, separators(61332));
+                    string[] todayParts = today.Split(separators(61332));
                     string todayValue = todayParts[number(61344)];
-                    if (now.Year == cdate && now.Month == cdate1 && Holders.Sentinel138.Parse(todayValue) > Holders.Sentinel138.Parse(Holders.PineMarker.ToText(ref day)))
+                    if (now.Year == cdate && now.Month == cdate1 && int.Parse(todayValue) > int.Parse(Holders.PineMarker.ToText(ref day)))
                     {
                         setCell(dayColumn, "");
                     }
@@ -178,12 +179,12 @@ namespace DBUtility.WEBEditionName
                         setCell(dayColumn, text(693685));
                         add += fraction(61348);
                     }
-                    else if (Holders.Sentinel120.Test(cellText(dayColumn), text(32609)))
+                    else if (cellText(dayColumn).Contains(text(32609)))
                     {
-                        string[] halves = Holders.Sentinel5.Split(cellText(dayColumn), separators(61356));
-                        string[] firstHalf = Holders.Sentinel5.Split(halves[number(61368)], separators(61372));
+                        string[] halves = cellText(dayColumn).Split(separators(61356));
+                        string[] firstHalf = halves[number(61368)].Split(separators(61372));
                         string fzx = firstHalf[number(61384)];
-                        string[] secondHalf = Holders.Sentinel5.Split(halves[number(61392)], separators(61396));
+                        string[] secondHalf = halves[number(61392)].Split(separators(61396));
                         string gaa = secondHalf[number(61408)];
 
                         if (textIs(fzx, 22585))
@@ -263,7 +264,7 @@ namespace DBUtility.WEBEditionName
                     }
                 }
 
-                if (Holders.StringEqualityChecker.Matches(cellText(text(692524)), ""))
+                if (cellText(text(692524)) == "")
                 {
                     continue;
                 }
@@ -274,39 +275,39 @@ namespace DBUtility.WEBEditionName
                 }
                 else if (daycount == number(61548))
                 {
-                    OvertimeTwo = Holders.SingletonHolder0835.Format(text(33373), sqlCell(text(693701)), text(18361));
+                    OvertimeTwo = text(33373) + sqlCell(text(693701)) + text(18361);
                 }
                 else if (daycount == number(61552))
                 {
                     OvertimeTwo = joinParts(61556, new[] { text(33373), sqlCell(text(693701)), text(64599), sqlCell(text(693706)), text(64599), sqlCell(text(693711)), text(18361) });
                 }
 
-                by = Holders.SingletonHolder1144.Create();
-                if (Holders.Sentinel0052.IsNullOrEmpty(DelayedTo))
+                by = new StringBuilder();
+                if (string.IsNullOrEmpty(DelayedTo))
                 {
-                    Holders.SentinelHolder109.Append(by, text(693721));
+                    by.Append(text(693721));
                 }
                 else
                 {
-                    Holders.SentinelHolder109.Append(by, Holders.SingletonHolder0835.Format(text(694181), DelayedTo, text(694505)));
+                    by.Append(text(694181) + DelayedTo + text(694505));
                 }
-                Holders.SentinelHolder109.Append(by, columnPair(61588, 692524, 694645));
-                Holders.SentinelHolder109.Append(by, columnPair(61612, 693716, 694670));
-                Holders.SentinelHolder109.Append(by, Holders.SingletonHolder0835.Format(text(33373), sqlCell(text(694675)), text(28792)));
-                Holders.SentinelHolder109.Append(by, columnPair(61636, 694680, 694685));
-                Holders.SentinelHolder109.Append(by, columnPair(61660, 694690, 694695));
-                Holders.SentinelHolder109.Append(by, columnPair(61684, 694700, 694705));
-                Holders.SentinelHolder109.Append(by, columnPair(61708, 694710, 24340));
-                Holders.SentinelHolder109.Append(by, columnPair(61732, 24768, 694715));
-                Holders.SentinelHolder109.Append(by, columnPair(61756, 694720, 694725));
-                Holders.SentinelHolder109.Append(by, columnPair(61780, 24732, 24520));
-                Holders.SentinelHolder109.Append(by, columnPair(61804, 694730, 694735));
-                Holders.SentinelHolder109.Append(by, Holders.SingletonHolder0835.Format(text(694740), sqlCell(text(694747)), text(32659)));
-                Holders.SentinelHolder109.Append(by, columnPair(61828, 24542, 25495));
-                Holders.SentinelHolder109.Append(by, columnPair(61852, 694752, 694757));
-                Holders.SentinelHolder109.Append(by, columnPair(61876, 694762, 694767));
+                by.Append(columnPair(61588, 692524, 694645));
+                by.Append(columnPair(61612, 693716, 694670));
+                by.Append(text(33373) + sqlCell(text(694675)) + text(28792));
+                by.Append(columnPair(61636, 694680, 694685));
+                by.Append(columnPair(61660, 694690, 694695));
+                by.Append(columnPair(61684, 694700, 694705));
+                by.Append(columnPair(61708, 694710, 24340));
+                by.Append(columnPair(61732, 24768, 694715));
+                by.Append(columnPair(61756, 694720, 694725));
+                by.Append(columnPair(61780, 24732, 24520));
+                by.Append(columnPair(61804, 694730, 694735));
+                by.Append(text(694740) + sqlCell(text(694747)) + text(32659));
+                by.Append(columnPair(61828, 24542, 25495));
+                by.Append(columnPair(61852, 694752, 694757));
+                by.Append(columnPair(61876, 694762, 694767));
 
-                if (Holders.Sentinel0052.IsNullOrEmpty(OvertimeTwo))
+                if (string.IsNullOrEmpty(OvertimeTwo))
                 {
                     Holders.SentinelHolder109.Append(by, joinParts(61900, new[]
                     {
@@ -338,10 +339,10 @@ namespace DBUtility.WEBEditionName
                 execute(Holders.InstanceHolder0247.Format(by));
             }
 
-            int totalRows = Holders.ExecutionCounter.Count(this, DBName);
+            int totalRows = this.GetWorkDay(DBName);
             string countSql = text(694782);
             DataTable dt_count = queryTable(countSql, 62068);
-            count = Holders.QuiverToken.Count(Holders.SingletonHolder130.Count2(dt_count));
+            count = dt_count.Rows.Count;
             countSql = joinParts(62072, new[]
             {
                 text(694887), Holders.PineMarker.ToText(ref pagesize),
@@ -351,8 +352,8 @@ namespace DBUtility.WEBEditionName
             });
             dt_count = queryTable(countSql, 62104);
 
-            by = Holders.SingletonHolder1144.Create();
-            Holders.SentinelHolder109.Append(by, text(692705));
+            by = new StringBuilder();
+            by.Append(text(692705));
             execute(Holders.InstanceHolder0247.Format(by));
             return dt_count;
         }

@@ -16,10 +16,8 @@ namespace DBUtility.WEBEditionName {
         /// <returns></returns>
         public override DataTable GetEmployeeSelectN(string DBName) 
         {
-            return InstanceHolder1158.Convert(
-                               Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName),
-                               StringResources.GetString(241439))),
-                               IntConstants.Get(42088));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName),
+                               StringResources.GetString(241439)).Tables[IntConstants.Get(42088)];
 
         }
 
@@ -35,44 +33,44 @@ namespace DBUtility.WEBEditionName {
             string detailWhere = "";
             string aggregateWhere = "";
 
-            if (Sentinel0052.IsNullOrEmpty(InstanceHolder43.IsSaleGiftQuery(qsg))
+            if (string.IsNullOrEmpty(qsg.BeginDate)
                 ? IntConstants.Get(42096) != 0
-                : (Sentinel0052.IsNullOrEmpty(Sentinel094.IsGiveBackQuery(qsg)) ? 1 : 0) == IntConstants.Get(42092))
+                : (string.IsNullOrEmpty(qsg.EndDate) ? 1 : 0) == IntConstants.Get(42092))
             {
                 string[] whereParts = StringArrayFactory.Create(IntConstants.Get(42100));
                 whereParts[IntConstants.Get(42104)] = Where;
                 whereParts[IntConstants.Get(42108)] = StringResources.GetString(241571);
-                whereParts[IntConstants.Get(42112)] = (InstanceHolder43.IsSaleGiftQuery(qsg) ?? "").Replace("'", "''");
+                whereParts[IntConstants.Get(42112)] = (qsg.BeginDate ?? "").Replace("'", "''");
                 whereParts[IntConstants.Get(42116)] = StringResources.GetString(160466);
-                whereParts[IntConstants.Get(42120)] = (Sentinel094.IsGiveBackQuery(qsg) ?? "").Replace("'", "''");
+                whereParts[IntConstants.Get(42120)] = (qsg.EndDate ?? "").Replace("'", "''");
                 whereParts[IntConstants.Get(42124)] = StringResources.GetString(18361);
-                Where = SelfHolder034.Build(whereParts);
+                Where = string.Concat(whereParts);
 
                 string[] aggregateWhereParts = StringArrayFactory.Create(IntConstants.Get(42128));
                 aggregateWhereParts[IntConstants.Get(42132)] = aggregateWhere;
                 aggregateWhereParts[IntConstants.Get(42136)] = StringResources.GetString(241626);
-                aggregateWhereParts[IntConstants.Get(42140)] = (InstanceHolder43.IsSaleGiftQuery(qsg) ?? "").Replace("'", "''");
+                aggregateWhereParts[IntConstants.Get(42140)] = (qsg.BeginDate ?? "").Replace("'", "''");
                 aggregateWhereParts[IntConstants.Get(42144)] = StringResources.GetString(160466);
-                aggregateWhereParts[IntConstants.Get(42148)] = (Sentinel094.IsGiveBackQuery(qsg) ?? "").Replace("'", "''");
+                aggregateWhereParts[IntConstants.Get(42148)] = (qsg.EndDate ?? "").Replace("'", "''");
                 aggregateWhereParts[IntConstants.Get(42152)] = StringResources.GetString(18361);
-                aggregateWhere = SelfHolder034.Build(aggregateWhereParts);
+                aggregateWhere = string.Concat(aggregateWhereParts);
             }
-            if ((Sentinel0052.IsNullOrEmpty(FlagAccessor.IsDetailQuery(qsg)) ? 1 : 0) == IntConstants.Get(42156))
+            if ((string.IsNullOrEmpty(qsg.ETypeID) ? 1 : 0) == IntConstants.Get(42156))
             {
-                detailWhere = SingletonHolder0655.Replace(detailWhere, StringResources.GetString(241683), (FlagAccessor.IsDetailQuery(qsg) ?? "").Replace("'", "''"), StringResources.GetString(18361));
+                detailWhere = detailWhere + StringResources.GetString(241683) + ((qsg.ETypeID ?? "").Replace("'", "''")) + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(GiveBackFlagReader.IsExchangeQuery(qsg)) ? 1 : 0) == IntConstants.Get(42160))
+            if ((string.IsNullOrEmpty(qsg.PtypeID) ? 1 : 0) == IntConstants.Get(42160))
             {
-                exchangeWhere = SingletonHolder0655.Replace(exchangeWhere, StringResources.GetString(241726), (GiveBackFlagReader.IsExchangeQuery(qsg) ?? "").Replace("'", "''"), StringResources.GetString(222094));
+                exchangeWhere = exchangeWhere + StringResources.GetString(241726) + ((qsg.PtypeID ?? "").Replace("'", "''")) + StringResources.GetString(222094);
             }
-            DbHelperSQL _DbHelperSQL = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            DbHelperSQL _DbHelperSQL = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string sqlTemplate = StringResources.GetString(241773);
             object[] sqlArgs = ObjectArrayFactory.Create(IntConstants.Get(42164));
             sqlArgs[IntConstants.Get(42168)] = Where;
             sqlArgs[IntConstants.Get(42172)] = detailWhere;
             sqlArgs[IntConstants.Get(42176)] = aggregateWhere;
             sqlArgs[IntConstants.Get(42180)] = exchangeWhere;
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(_DbHelperSQL, SelfHolder020.Format(sqlTemplate, sqlArgs))), IntConstants.Get(42184));
+            return Supplier.Select2(_DbHelperSQL, SelfHolder020.Format(sqlTemplate, sqlArgs)).Tables[IntConstants.Get(42184)];
         }
 
         /// <summary>
@@ -90,44 +88,44 @@ namespace DBUtility.WEBEditionName {
             string exchangeWhere = "";
             string aggregateWhere = "";
 
-            if (Sentinel0052.IsNullOrEmpty(InstanceHolder43.IsSaleGiftQuery(qsg))
+            if (string.IsNullOrEmpty(qsg.BeginDate)
                 ? IntConstants.Get(42192) != 0
-                : (Sentinel0052.IsNullOrEmpty(Sentinel094.IsGiveBackQuery(qsg)) ? 1 : 0) == IntConstants.Get(42188))
+                : (string.IsNullOrEmpty(qsg.EndDate) ? 1 : 0) == IntConstants.Get(42188))
             {
                 string[] whereParts = StringArrayFactory.Create(IntConstants.Get(42196));
                 whereParts[IntConstants.Get(42200)] = Where;
                 whereParts[IntConstants.Get(42204)] = StringResources.GetString(241571);
-                whereParts[IntConstants.Get(42208)] = (InstanceHolder43.IsSaleGiftQuery(qsg) ?? "").Replace("'", "''");
+                whereParts[IntConstants.Get(42208)] = (qsg.BeginDate ?? "").Replace("'", "''");
                 whereParts[IntConstants.Get(42212)] = StringResources.GetString(160466);
-                whereParts[IntConstants.Get(42216)] = (Sentinel094.IsGiveBackQuery(qsg) ?? "").Replace("'", "''");
+                whereParts[IntConstants.Get(42216)] = (qsg.EndDate ?? "").Replace("'", "''");
                 whereParts[IntConstants.Get(42220)] = StringResources.GetString(18361);
-                Where = SelfHolder034.Build(whereParts);
+                Where = string.Concat(whereParts);
 
                 string[] aggregateWhereParts = StringArrayFactory.Create(IntConstants.Get(42224));
                 aggregateWhereParts[IntConstants.Get(42228)] = aggregateWhere;
                 aggregateWhereParts[IntConstants.Get(42232)] = StringResources.GetString(241626);
-                aggregateWhereParts[IntConstants.Get(42236)] = (InstanceHolder43.IsSaleGiftQuery(qsg) ?? "").Replace("'", "''");
+                aggregateWhereParts[IntConstants.Get(42236)] = (qsg.BeginDate ?? "").Replace("'", "''");
                 aggregateWhereParts[IntConstants.Get(42240)] = StringResources.GetString(160466);
-                aggregateWhereParts[IntConstants.Get(42244)] = (Sentinel094.IsGiveBackQuery(qsg) ?? "").Replace("'", "''");
+                aggregateWhereParts[IntConstants.Get(42244)] = (qsg.EndDate ?? "").Replace("'", "''");
                 aggregateWhereParts[IntConstants.Get(42248)] = StringResources.GetString(18361);
-                aggregateWhere = SelfHolder034.Build(aggregateWhereParts);
+                aggregateWhere = string.Concat(aggregateWhereParts);
             }
-            if ((Sentinel0052.IsNullOrEmpty(FlagAccessor.IsDetailQuery(qsg)) ? 1 : 0) == IntConstants.Get(42252))
+            if ((string.IsNullOrEmpty(qsg.ETypeID) ? 1 : 0) == IntConstants.Get(42252))
             {
-                detailWhere = SingletonHolder0655.Replace(detailWhere, StringResources.GetString(248273), (FlagAccessor.IsDetailQuery(qsg) ?? "").Replace("'", "''"), StringResources.GetString(18361));
+                detailWhere = detailWhere + StringResources.GetString(248273) + ((qsg.ETypeID ?? "").Replace("'", "''")) + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(GiveBackFlagReader.IsExchangeQuery(qsg)) ? 1 : 0) == IntConstants.Get(42256))
+            if ((string.IsNullOrEmpty(qsg.PtypeID) ? 1 : 0) == IntConstants.Get(42256))
             {
-                exchangeWhere = SingletonHolder0655.Replace(exchangeWhere, StringResources.GetString(248312), (GiveBackFlagReader.IsExchangeQuery(qsg) ?? "").Replace("'", "''"), StringResources.GetString(160663));
+                exchangeWhere = exchangeWhere + StringResources.GetString(248312) + ((qsg.PtypeID ?? "").Replace("'", "''")) + StringResources.GetString(160663);
             }
-            DbHelperSQL _DbHelperSQL = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            DbHelperSQL _DbHelperSQL = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string countTemplate = StringResources.GetString(248361);
             object[] countArgs = ObjectArrayFactory.Create(IntConstants.Get(42260));
             countArgs[IntConstants.Get(42264)] = Where;
             countArgs[IntConstants.Get(42268)] = exchangeWhere;
             countArgs[IntConstants.Get(42272)] = aggregateWhere;
             countArgs[IntConstants.Get(42276)] = detailWhere;
-            count = QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(_DbHelperSQL, SelfHolder020.Format(countTemplate, countArgs))), IntConstants.Get(42280))));
+            count = Supplier.Select2(_DbHelperSQL, SelfHolder020.Format(countTemplate, countArgs)).Tables[IntConstants.Get(42280)].Rows.Count;
             string pageTemplate = StringResources.GetString(255171);
             object[] pageArgs = ObjectArrayFactory.Create(IntConstants.Get(42284));
             pageArgs[IntConstants.Get(42288)] = Where;
@@ -137,7 +135,7 @@ namespace DBUtility.WEBEditionName {
             pageArgs[IntConstants.Get(42304)] = page;
             pageArgs[IntConstants.Get(42308)] = pageSize;
             string sqlString = SelfHolder020.Format(pageTemplate, pageArgs);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlString)), IntConstants.Get(42312));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlString).Tables[IntConstants.Get(42312)];
         }
 
         /// <summary>
@@ -146,7 +144,7 @@ namespace DBUtility.WEBEditionName {
         /// <returns></returns>
         public override DataTable GetPtypeSelect(string DBName)
         {
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), StringResources.GetString(269741))), IntConstants.Get(42316));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(269741)).Tables[IntConstants.Get(42316)];
         }
         /// <summary>
         /// 获取彩票列表
@@ -154,14 +152,14 @@ namespace DBUtility.WEBEditionName {
         /// <returns></returns>
         public override DataTable GetBelrator_LotteryTicketType(int pageSize, int page, string ticketType, string DBName)
         {
-            DbHelperSQL _DbHelperSQL = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            DbHelperSQL _DbHelperSQL = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string[] sqlQueryParams2 = StringArrayFactory.Create(IntConstants.Get(42320)); //构建查询语句
             sqlQueryParams2[IntConstants.Get(42324)] = StringResources.GetString(151751);
             sqlQueryParams2[IntConstants.Get(42328)] = PineMarker.BoxValue(ref pageSize);
             sqlQueryParams2[IntConstants.Get(42332)] = StringResources.GetString(269866);
             int unitIndex = IntConstants.Get(42336);
             int unitFlag;
-            if (!StringEqualityChecker.Matches(ticketType, StringResources.GetString(270864)))
+            if (!(ticketType == StringResources.GetString(270864)))
             {
                 unitFlag = IntConstants.Get(42340);
             }
@@ -174,29 +172,29 @@ namespace DBUtility.WEBEditionName {
             sqlQueryParams2[IntConstants.Get(42352)] = PineMarker.BoxValue(ref page);
             sqlQueryParams2[IntConstants.Get(42356)] = StringResources.GetString(270944);
             int filterIndex = IntConstants.Get(42360);
-            int filterFlag = StringEqualityChecker.Matches(ticketType, StringResources.GetString(270864)) ? IntConstants.Get(42368) : IntConstants.Get(42364);
+            int filterFlag = (ticketType == StringResources.GetString(270864)) ? IntConstants.Get(42368) : IntConstants.Get(42364);
             sqlQueryParams2[filterIndex] = PineMarker.BoxValue(ref filterFlag);
             sqlQueryParams2[IntConstants.Get(42372)] = StringResources.GetString(271118);
-            DataTable result2 = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(_DbHelperSQL, SelfHolder034.Build(sqlQueryParams2))), IntConstants.Get(42376));
-            IEnumerator rows = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(result2));
+            DataTable result2 = Supplier.Select2(_DbHelperSQL, string.Concat(sqlQueryParams2)).Tables[IntConstants.Get(42376)];
+            IEnumerator rows = result2.Rows.GetEnumerator();
             try
             {
-                while (SingletonHolder0866.MoveNext(rows))
+                while (rows.MoveNext())
                 {
                     DataRow eid = DataRowCaster.CastToDataRow(Inflorescence.GetCurrent(rows));
                     string columnName = StringResources.GetString(271197);
                     string unitValue = InstanceHolder0247.Format(Sentinel0053.Round(eid, StringResources.GetString(271197)));
                     char[] firstChars = CharArrayFactory.CreateCharArray(IntConstants.Get(42380));
                     firstChars[IntConstants.Get(42384)] = (char)IntConstants.Get(42388);
-                    string trimmedValue = SentinelHolder11.Concat(unitValue, firstChars);
+                    string trimmedValue = unitValue.TrimEnd(firstChars);
                     char[] secondChars = CharArrayFactory.CreateCharArray(IntConstants.Get(42392));
                     secondChars[IntConstants.Get(42396)] = (char)IntConstants.Get(42400);
-                    StaticHolder52.RecordError(eid, columnName, SentinelHolder11.Concat(trimmedValue, secondChars));
+                    StaticHolder52.RecordError(eid, columnName, trimmedValue.TrimEnd(secondChars));
                 }
             }
             finally
             {
-                IDisposable disposable = DisposableConverter.AsDisposable(rows);
+                IDisposable disposable = rows as IDisposable;
                 if (disposable != null)
                 {
                     InstanceHolder0972.Dispose(disposable);
@@ -213,11 +211,11 @@ namespace DBUtility.WEBEditionName {
         public override DataTable GetCollectionAccount(string TypeID, string DBName)
         {
             string subQueryOrderWhere = "";
-            if ((Sentinel0052.IsNullOrEmpty(TypeID) ? 1 : 0) == IntConstants.Get(42404))
+            if ((string.IsNullOrEmpty(TypeID) ? 1 : 0) == IntConstants.Get(42404))
             {
-                subQueryOrderWhere = SingletonHolder0655.Replace(subQueryOrderWhere, StringResources.GetString(271220), (TypeID ?? "").Replace("'", "''"), StringResources.GetString(18361));
+                subQueryOrderWhere = subQueryOrderWhere + StringResources.GetString(271220) + ((TypeID ?? "").Replace("'", "''")) + StringResources.GetString(18361);
             }
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder80.Concat(StringResources.GetString(271253), subQueryOrderWhere))), IntConstants.Get(42408));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), SingletonHolder80.Concat(StringResources.GetString(271253), subQueryOrderWhere)).Tables[IntConstants.Get(42408)];
         }
 
     }

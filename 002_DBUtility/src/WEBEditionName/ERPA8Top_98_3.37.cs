@@ -26,19 +26,19 @@ namespace DBUtility.WEBEditionName
 
             BillNumberID = EscapeSqlLiteral(BillNumberID);
             string SqlCombinedPtdidpzt = string.Empty;
-            SqlCombinedPtdidpzt = SingletonHolder0835.Format(StringResources.GetString(815247), BillNumberID, StringResources.GetString(28787));
-            DataTable dtPtdidpzt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SqlCombinedPtdidpzt)), IntConstants.Get(70308));
-            if (QuiverToken.Count(SingletonHolder130.Count2(dtPtdidpzt)) > IntConstants.Get(70312))
+            SqlCombinedPtdidpzt = StringResources.GetString(815247) + BillNumberID + StringResources.GetString(28787);
+            DataTable dtPtdidpzt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), SqlCombinedPtdidpzt).Tables[IntConstants.Get(70308)];
+            if (dtPtdidpzt.Rows.Count > IntConstants.Get(70312))
             {
-                for (int i = IntConstants.Get(70316); i < QuiverToken.Count(SingletonHolder130.Count2(dtPtdidpzt)); i += IntConstants.Get(70372))
+                for (int i = IntConstants.Get(70316); i < dtPtdidpzt.Rows.Count; i += IntConstants.Get(70372))
                 {
-                    ptdid = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtPtdidpzt), i), StringResources.GetString(814566)));
-                    string SqlCombinedPtdidtop = SingletonHolder0835.Format(StringResources.GetString(767972), EscapeSqlLiteral(ptdid), StringResources.GetString(18361));
-                    DataTable dtPtdidtop = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SqlCombinedPtdidtop)), IntConstants.Get(70320));
-                    if (QuiverToken.Count(SingletonHolder130.Count2(dtPtdidtop)) > IntConstants.Get(70324))
+                    ptdid = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtPtdidpzt.Rows, i), StringResources.GetString(814566)));
+                    string SqlCombinedPtdidtop = StringResources.GetString(767972) + EscapeSqlLiteral(ptdid) + StringResources.GetString(18361);
+                    DataTable dtPtdidtop = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), SqlCombinedPtdidtop).Tables[IntConstants.Get(70320)];
+                    if (dtPtdidtop.Rows.Count > IntConstants.Get(70324))
                     {
-                        ptdidtop = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtPtdidtop), IntConstants.Get(70332)), StringResources.GetString(236217)));
-                        bwtoptdid = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtPtdidtop), IntConstants.Get(70328)), StringResources.GetString(236169)));
+                        ptdidtop = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtPtdidtop.Rows, IntConstants.Get(70332)), StringResources.GetString(236217)));
+                        bwtoptdid = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtPtdidtop.Rows, IntConstants.Get(70328)), StringResources.GetString(236169)));
                     }
                     string strSql = StringResources.GetString(815659);
                     object[] obj = ObjectArrayFactory.CreateArray(IntConstants.Get(70336));
@@ -48,19 +48,19 @@ namespace DBUtility.WEBEditionName
                     obj[IntConstants.Get(70352)] = EscapeSqlLiteral(ptdidtop);
                     obj[IntConstants.Get(70356)] = "";
                     obj[IntConstants.Get(70360)] = EscapeSqlLiteral(ptdid);
-                    obj[IntConstants.Get(70364)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtPtdidpzt), i), StringResources.GetString(816109))));
-                    DateTime now = Clock.Now();
+                    obj[IntConstants.Get(70364)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtPtdidpzt.Rows, i), StringResources.GetString(816109))));
+                    DateTime now = DateTime.Now;
                     obj[IntConstants.Get(70368)] = InstanceHolder12.ToText(ref now);
-                    SqlCombinedPtdidpzt = SingletonHolder0746.Join(SqlCombinedPtdidpzt, SelfHolder020.Format(strSql, obj));
+                    SqlCombinedPtdidpzt = SqlCombinedPtdidpzt + SelfHolder020.Format(strSql, obj);
                 }
 
-                return SingletonHolder1033.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SqlCombinedPtdidpzt);
+                return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(SqlCombinedPtdidpzt);
             }
             else
             {
-                SqlCombinedPtdidpzt = SingletonHolder0835.Format(StringResources.GetString(816122), BillNumberID, StringResources.GetString(518541));
-                SqlCombinedPtdidpzt = SingletonHolder0655.Replace(SqlCombinedPtdidpzt, StringResources.GetString(816229), BillNumberID, StringResources.GetString(518541));
-                int resultRow = SingletonHolder1033.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SqlCombinedPtdidpzt);
+                SqlCombinedPtdidpzt = StringResources.GetString(816122) + BillNumberID + StringResources.GetString(518541);
+                SqlCombinedPtdidpzt = SqlCombinedPtdidpzt + StringResources.GetString(816229) + BillNumberID + StringResources.GetString(518541);
+                int resultRow = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(SqlCombinedPtdidpzt);
                 return IntConstants.Get(70376);
             }
         }
@@ -72,8 +72,8 @@ namespace DBUtility.WEBEditionName
             StringBuilder ssql = new StringBuilder();
             string ismes = string.Empty;
             string sqlIsMes = StringResources.GetString(817165);
-            ismes = InstanceHolder0247.Format(SingletonHolder0104.GetSingle(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlIsMes));
-            if (StringEqualityChecker.Matches(ismes, StringResources.GetString(22588)))
+            ismes = InstanceHolder0247.Format(SingletonHolder0104.GetSingle(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlIsMes));
+            if (ismes == StringResources.GetString(22588))
             {
                 return IntConstants.Get(70512) != 0;
             }
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
                 ssql.Append(StringResources.GetString(771294));
                 ssql.Append(StringResources.GetString(771444));
 
-                int resultRow = InstanceHolder0437.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), ssql.ToString());
+                int resultRow = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(ssql.ToString());
                 return IntConstants.Get(70516) != 0;
             }
         }
@@ -108,10 +108,10 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable SavePromoGive(ref int count, string btypeid, string billNid, int pagesize, int page, string DBName, string BillType, string TypeUseruuID)
         {
-            bool isS2B = Zeugen.IsStandard(this, DBName);
-            if ((Sentinel0052.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(70588))
+            bool isS2B = this.CheckBillNid(this, DBName);
+            if ((string.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(70588))
             {
-                bool XF_isS2B = SingletonHolder1325.DeleteSFLS_CreatePromoPtype_Promogive(this, btypeid, billNid, DBName, BillType, TypeUseruuID);
+                bool XF_isS2B = this.Bb_SetBBillNIDFg(this, btypeid, billNid, DBName, BillType, TypeUseruuID);
             }
             string sqlcount = StringResources.GetString(819352);
             object[] objs = ObjectArrayFactory.CreateArray(IntConstants.Get(70592));
@@ -121,10 +121,10 @@ namespace DBUtility.WEBEditionName
             objs[IntConstants.Get(70612)] = EscapeSqlLiteral(BillType);
             objs[IntConstants.Get(70616)] = EscapeSqlLiteral(TypeUseruuID);
             string querysql = SelfHolder020.Format(sqlcount, objs);
-            count = (int)SingletonHolder0104.GetSingle(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName),
+            count = (int)SingletonHolder0104.GetSingle(VesperMarker.Serialize(new DbHelperFactory(), DBName),
                 SlotHolder079.Hash(StringResources.GetString(820404), EscapeSqlLiteral(BillType), EscapeSqlLiteral(TypeUseruuID)));
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), querysql)), IntConstants.Get(70620));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), querysql).Tables[IntConstants.Get(70620)];
         }
 
         #endregion
@@ -139,41 +139,41 @@ namespace DBUtility.WEBEditionName
             int pageSize, int page, ref int counts, string DBName)
         {
             string where = string.Empty;
-            if ((Sentinel0052.IsNullOrEmpty(ptypeId) ? 1 : 0) == IntConstants.Get(70624))
+            if ((string.IsNullOrEmpty(ptypeId) ? 1 : 0) == IntConstants.Get(70624))
             {
-                where = SingletonHolder0746.Join(where, SingletonHolder80.Format(StringResources.GetString(771533), EscapeSqlLiteral(ptypeId)));
+                where = where + SingletonHolder80.Format(StringResources.GetString(771533), EscapeSqlLiteral(ptypeId));
             }
-            if ((Sentinel0052.IsNullOrEmpty(strDateLD) ? 1 : 0) == IntConstants.Get(70628))
+            if ((string.IsNullOrEmpty(strDateLD) ? 1 : 0) == IntConstants.Get(70628))
             {
-                where = SingletonHolder0746.Join(where, SingletonHolder80.Format(StringResources.GetString(820780), EscapeSqlLiteral(strDateLD)));
+                where = where + SingletonHolder80.Format(StringResources.GetString(820780), EscapeSqlLiteral(strDateLD));
             }
-            if ((Sentinel0052.IsNullOrEmpty(endDateLD) ? 1 : 0) == IntConstants.Get(70632))
+            if ((string.IsNullOrEmpty(endDateLD) ? 1 : 0) == IntConstants.Get(70632))
             {
-                where = SingletonHolder0746.Join(where, SingletonHolder80.Format(StringResources.GetString(820869), EscapeSqlLiteral(endDateLD)));
+                where = where + SingletonHolder80.Format(StringResources.GetString(820869), EscapeSqlLiteral(endDateLD));
             }
-            if ((Sentinel0052.IsNullOrEmpty(strDateCX) ? 1 : 0) == IntConstants.Get(70636))
+            if ((string.IsNullOrEmpty(strDateCX) ? 1 : 0) == IntConstants.Get(70636))
             {
-                where = SingletonHolder0746.Join(where, SingletonHolder80.Format(StringResources.GetString(771746), EscapeSqlLiteral(strDateCX)));
+                where = where + SingletonHolder80.Format(StringResources.GetString(771746), EscapeSqlLiteral(strDateCX));
             }
-            if ((Sentinel0052.IsNullOrEmpty(endDateCX) ? 1 : 0) == IntConstants.Get(70640))
+            if ((string.IsNullOrEmpty(endDateCX) ? 1 : 0) == IntConstants.Get(70640))
             {
-                where = SingletonHolder0746.Join(where, SingletonHolder80.Format(StringResources.GetString(771799), EscapeSqlLiteral(endDateCX)));
+                where = where + SingletonHolder80.Format(StringResources.GetString(771799), EscapeSqlLiteral(endDateCX));
             }
-            if ((Sentinel0052.IsNullOrEmpty(saleitemid) ? 1 : 0) == IntConstants.Get(70644))
+            if ((string.IsNullOrEmpty(saleitemid) ? 1 : 0) == IntConstants.Get(70644))
             {
-                where = SingletonHolder0746.Join(where, SingletonHolder80.Format(StringResources.GetString(820958), EscapeSqlLiteral(saleitemid)));
+                where = where + SingletonHolder80.Format(StringResources.GetString(820958), EscapeSqlLiteral(saleitemid));
             }
-            if ((Sentinel0052.IsNullOrEmpty(promoName) ? 1 : 0) == IntConstants.Get(70648))
+            if ((string.IsNullOrEmpty(promoName) ? 1 : 0) == IntConstants.Get(70648))
             {
-                where = SingletonHolder0746.Join(where, SingletonHolder80.Format(StringResources.GetString(821011), EscapeSqlLiteral(promoName)));
+                where = where + SingletonHolder80.Format(StringResources.GetString(821011), EscapeSqlLiteral(promoName));
             }
 
             string sqlGetPromoGive = Cornet.Build(StringResources.GetString(821076), where, page, pageSize);
 
             string countssql = SingletonHolder80.Format(StringResources.GetString(830322), where);
-            counts = (int)SingletonHolder0104.GetSingle(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), countssql);
+            counts = (int)SingletonHolder0104.GetSingle(VesperMarker.Serialize(new DbHelperFactory(), DBName), countssql);
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlGetPromoGive)), IntConstants.Get(70652));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlGetPromoGive).Tables[IntConstants.Get(70652)];
         }
         #endregion
 
@@ -184,7 +184,7 @@ namespace DBUtility.WEBEditionName
         public override bool SetPtypeqty(string pqty, string billNumberID, string DBName)
         {
             string sqlSetPtypeqty = SlotHolder079.Hash(StringResources.GetString(834282), EscapeSqlLiteral(pqty), EscapeSqlLiteral(billNumberID));
-            return SingletonHolder1033.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlSetPtypeqty) > IntConstants.Get(70656);
+            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sqlSetPtypeqty) > IntConstants.Get(70656);
         }
         #endregion
 

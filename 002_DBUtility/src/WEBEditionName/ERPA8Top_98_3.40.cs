@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
         public override List<Belrator_UpimageModel> GetDataByEmpDetail(string eTypeid, string dateType, string pagetype, string DbName)
         {
             string ondutyonoff = "";
-            if (StringEqualityChecker.Matches(dateType, StringResources.GetString(876494)))
+            if (dateType == StringResources.GetString(876494))
             {
                 ondutyonoff = StringResources.GetString(876505);
             }
@@ -31,116 +31,116 @@ namespace DBUtility.WEBEditionName
             _ondutyname[IntConstants.Get(71728)] = EscapeSqlLiteral(eTypeid);
             _ondutyname[IntConstants.Get(71732)] = StringResources.GetString(880336);
 
-            string appcolumn = SelfHolder034.Build(_ondutyname);
-            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), appcolumn)), IntConstants.Get(71736));
+            string appcolumn = string.Concat(_ondutyname);
+            DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), appcolumn).Tables[IntConstants.Get(71736)];
 
-            StringBuilder strWhere = SingletonHolder1144.Create();
+            StringBuilder strWhere = new StringBuilder();
             string sqlD = StringResources.GetString(877693);
-            string result = Sentinel0603.QueryValue(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sqlD, IntConstants.Get(71740));
+            string result = VesperMarker.Serialize(new DbHelperFactory(), DbName).GetSingleString(sqlD, IntConstants.Get(71740));
 
-            if (StringEqualityChecker.Matches(result, StringResources.GetString(22588)))
+            if (result == StringResources.GetString(22588))
             {
-                strWhere = SingletonHolder1144.Create();
-                SentinelHolder109.Append(strWhere, StringResources.GetString(877827));
-                InstanceHolder0437.GetCount(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(strWhere));
+                strWhere = new StringBuilder();
+                strWhere.Append(StringResources.GetString(877827));
+                VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(strWhere));
             }
 
-            strWhere = SingletonHolder1144.Create();
-            SentinelHolder109.Append(strWhere, StringResources.GetString(877896));
-            SentinelHolder109.Append(strWhere, StringResources.GetString(692861));
-            SentinelHolder109.Append(strWhere, StringResources.GetString(877971));
-            SentinelHolder109.Append(strWhere, StringResources.GetString(878022));
-            SentinelHolder109.Append(strWhere, StringResources.GetString(878071));
-            SentinelHolder109.Append(strWhere, StringResources.GetString(878128));
-            SentinelHolder109.Append(strWhere, StringResources.GetString(878183));
-            SentinelHolder109.Append(strWhere, StringResources.GetString(754923));
-            SentinelHolder109.Append(strWhere, StringResources.GetString(878240));
-            SentinelHolder109.Append(strWhere, StringResources.GetString(878291));
-            SentinelHolder109.Append(strWhere, StringResources.GetString(878346));
-            SentinelHolder109.Append(strWhere, StringResources.GetString(878401));
+            strWhere = new StringBuilder();
+            strWhere.Append(StringResources.GetString(877896));
+            strWhere.Append(StringResources.GetString(692861));
+            strWhere.Append(StringResources.GetString(877971));
+            strWhere.Append(StringResources.GetString(878022));
+            strWhere.Append(StringResources.GetString(878071));
+            strWhere.Append(StringResources.GetString(878128));
+            strWhere.Append(StringResources.GetString(878183));
+            strWhere.Append(StringResources.GetString(754923));
+            strWhere.Append(StringResources.GetString(878240));
+            strWhere.Append(StringResources.GetString(878291));
+            strWhere.Append(StringResources.GetString(878346));
+            strWhere.Append(StringResources.GetString(878401));
 
-            InstanceHolder0437.GetCount(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(strWhere));
+            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(strWhere));
 
-            strWhere = SingletonHolder1144.Create();
-            if (QuiverToken.CountRows(SingletonHolder130.Count2(dt)) > IntConstants.Get(71756))
+            strWhere = new StringBuilder();
+            if (dt.Rows.Count > IntConstants.Get(71756))
             {
-                for (int salf = IntConstants.Get(71760); salf < QuiverToken.CountRows(SingletonHolder130.Count2(dt)); salf += IntConstants.Get(71852))
+                for (int salf = IntConstants.Get(71760); salf < dt.Rows.Count; salf += IntConstants.Get(71852))
                 {
-                    SentinelHolder109.Append(strWhere, StringResources.GetString(878454));
+                    strWhere.Append(StringResources.GetString(878454));
                     string[] rowValues = StringArrayFactory.CreateArray(IntConstants.Get(71764));
                     rowValues[IntConstants.Get(71768)] = StringResources.GetString(878678);
-                    rowValues[IntConstants.Get(71772)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878701))));
+                    rowValues[IntConstants.Get(71772)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, salf), StringResources.GetString(878701))));
                     rowValues[IntConstants.Get(71776)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71780)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878712))));
+                    rowValues[IntConstants.Get(71780)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, salf), StringResources.GetString(878712))));
                     rowValues[IntConstants.Get(71784)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71788)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878721))));
+                    rowValues[IntConstants.Get(71788)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, salf), StringResources.GetString(878721))));
                     rowValues[IntConstants.Get(71792)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71796)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878738))));
+                    rowValues[IntConstants.Get(71796)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, salf), StringResources.GetString(878738))));
                     rowValues[IntConstants.Get(71800)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71804)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878753))));
+                    rowValues[IntConstants.Get(71804)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, salf), StringResources.GetString(878753))));
                     rowValues[IntConstants.Get(71808)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71812)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878770))));
+                    rowValues[IntConstants.Get(71812)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, salf), StringResources.GetString(878770))));
                     rowValues[IntConstants.Get(71816)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71820)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(692554))));
+                    rowValues[IntConstants.Get(71820)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, salf), StringResources.GetString(692554))));
                     rowValues[IntConstants.Get(71824)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71828)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878789))));
+                    rowValues[IntConstants.Get(71828)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, salf), StringResources.GetString(878789))));
                     rowValues[IntConstants.Get(71832)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71836)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), salf), StringResources.GetString(878770))));
+                    rowValues[IntConstants.Get(71836)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, salf), StringResources.GetString(878770))));
                     rowValues[IntConstants.Get(71840)] = StringResources.GetString(64599);
                     rowValues[IntConstants.Get(71844)] = EscapeSqlLiteral(eTypeid);
                     rowValues[IntConstants.Get(71848)] = StringResources.GetString(64606);
-                    SentinelHolder109.Append(strWhere, SelfHolder034.Build(rowValues));
+                    strWhere.Append(string.Concat(rowValues));
                 }
-                SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(strWhere));
+                VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(strWhere));
             }
 
-            strWhere = SingletonHolder1144.Create();
-            SentinelHolder109.Append(strWhere, StringResources.GetString(880459));
-            SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(strWhere));
+            strWhere = new StringBuilder();
+            strWhere.Append(StringResources.GetString(880459));
+            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(strWhere));
 
-            strWhere = SingletonHolder1144.Create();
-            SentinelHolder109.Append(strWhere, StringResources.GetString(879261));
-            DataTable dtOrder1 = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(strWhere))), IntConstants.Get(71880));
+            strWhere = new StringBuilder();
+            strWhere.Append(StringResources.GetString(879261));
+            DataTable dtOrder1 = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(strWhere)).Tables[IntConstants.Get(71880)];
 
-            List<Belrator_UpimageModel> listorder = SingletonHolder32.CreateList();
-            if ((dtOrder1 == null ? IntConstants.Get(71888) : (QuiverToken.CountRows(SingletonHolder130.Count2(dtOrder1)) > IntConstants.Get(71884) ? 1 : 0)) != 0)
+            List<Belrator_UpimageModel> listorder = new List<Belrator_UpimageModel>();
+            if ((dtOrder1 == null ? IntConstants.Get(71888) : (dtOrder1.Rows.Count > IntConstants.Get(71884) ? 1 : 0)) != 0)
             {
-                for (int xs = IntConstants.Get(71892); xs < QuiverToken.CountRows(SingletonHolder130.Count2(dtOrder1)); xs += IntConstants.Get(71916))
+                for (int xs = IntConstants.Get(71892); xs < dtOrder1.Rows.Count; xs += IntConstants.Get(71916))
                 {
-                    if (SingletonHolder0595.AreEqual(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtOrder1), xs), StringResources.GetString(878738))), StringResources.GetString(22588)))
+                    if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtOrder1.Rows, xs), StringResources.GetString(878738))) == StringResources.GetString(22588))
                     {
-                        Belrator_UpimageModel modl = ImageModelFactory.Create();
-                        SharedHolder025.Set(modl, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtOrder1), xs), StringResources.GetString(879362))));
-                        Sentinel134.Set(modl, SingletonHolder0835.Format(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtOrder1), xs), StringResources.GetString(878804))), StringResources.GetString(879373), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtOrder1), xs), StringResources.GetString(878721)))));
-                        SentinelHolder58.Set(modl, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtOrder1), xs), StringResources.GetString(878804))));
-                        string appcolumn1 = SingletonHolder0835.Format(StringResources.GetString(879392), EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtOrder1), xs), StringResources.GetString(878721)))), StringResources.GetString(879497));
-                        DataTable dt11 = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), appcolumn1)), IntConstants.Get(71896));
-                        List<Belrator_UpimageDetaModel> list = Mosaic.CreateList();
-                        if ((dt11 == null ? IntConstants.Get(71904) : (QuiverToken.CountRows(SingletonHolder130.Count2(dt11)) > IntConstants.Get(71900) ? 1 : 0)) != 0)
+                        Belrator_UpimageModel modl = new Belrator_UpimageModel();
+                        modl.pvalue = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtOrder1.Rows, xs), StringResources.GetString(879362)));
+                        modl.txtUrl = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtOrder1.Rows, xs), StringResources.GetString(878804))) + StringResources.GetString(879373) + InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtOrder1.Rows, xs), StringResources.GetString(878721)));
+                        modl.babtitle = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtOrder1.Rows, xs), StringResources.GetString(878804)));
+                        string appcolumn1 = StringResources.GetString(879392) + EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtOrder1.Rows, xs), StringResources.GetString(878721)))) + StringResources.GetString(879497);
+                        DataTable dt11 = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), appcolumn1).Tables[IntConstants.Get(71896)];
+                        List<Belrator_UpimageDetaModel> list = new List<Belrator_UpimageDetaModel>();
+                        if ((dt11 == null ? IntConstants.Get(71904) : (dt11.Rows.Count > IntConstants.Get(71900) ? 1 : 0)) != 0)
                         {
-                            for (int k = IntConstants.Get(71908); k < QuiverToken.CountRows(SingletonHolder130.Count2(dt11)); k += IntConstants.Get(71912))
+                            for (int k = IntConstants.Get(71908); k < dt11.Rows.Count; k += IntConstants.Get(71912))
                             {
-                                Belrator_UpimageDetaModel clist = SingletonHolder59.Create();
-                                SingletonHolder0762.Set(clist, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt11), k), StringResources.GetString(878701))));
-                                SingletonHolder015.Set(clist, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt11), k), StringResources.GetString(878753))));
-                                SharedHolder90.Set(clist, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt11), k), StringResources.GetString(878770))));
-                                Sentinel1434.Set(clist, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt11), k), StringResources.GetString(692554))));
-                                Sentinel1042.Set(clist, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt11), k), StringResources.GetString(878789))));
-                                SelfHolder014.Set(modl, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtOrder1), xs), StringResources.GetString(878721))));
-                                DateSetter.Set(clist, eTypeid);
-                                SingletonHolder0843.Set(clist, pagetype);
-                                InstanceHolder0912.Add(list, clist);
+                                Belrator_UpimageDetaModel clist = new Belrator_UpimageDetaModel();
+                                clist.BType = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt11.Rows, k), StringResources.GetString(878701)));
+                                clist.BaSTypeid = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt11.Rows, k), StringResources.GetString(878753)));
+                                clist.baFilePath = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt11.Rows, k), StringResources.GetString(878770)));
+                                clist.baTitle = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt11.Rows, k), StringResources.GetString(692554)));
+                                clist.baDesc = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt11.Rows, k), StringResources.GetString(878789)));
+                                modl.viewId = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtOrder1.Rows, xs), StringResources.GetString(878721)));
+                                clist.publicId = eTypeid;
+                                clist.pagetype = pagetype;
+                                list.Add(clist);
                             }
                         }
-                        Sentinel109.Set(modl, list);
-                        SingletonHolder1104.Add(listorder, modl);
+                        modl.AMYDpLogPrintList = list;
+                        listorder.Add(modl);
                     }
                 }
             }
 
-            strWhere = SingletonHolder1144.Create();
-            SentinelHolder109.Append(strWhere, StringResources.GetString(877827));
-            SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(strWhere));
+            strWhere = new StringBuilder();
+            strWhere.Append(StringResources.GetString(877827));
+            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(strWhere));
 
             return listorder;
         }

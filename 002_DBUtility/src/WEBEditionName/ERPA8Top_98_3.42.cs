@@ -28,18 +28,18 @@ namespace DBUtility.WEBEditionName
             strParameter[IntConstants.Get(72172)] = StringResources.GetString(883243);
             string strWhere = string.Concat(strParameter);
 
-            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strWhere)), IntConstants.Get(72176));
+            DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strWhere).Tables[IntConstants.Get(72176)];
 
             StringBuilder stringBuilder1 = new StringBuilder();
             string Cid = StringResources.GetString(28622);
             string cids = StringResources.GetString(877693);
-            Cid = Sentinel0603.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), cids, IntConstants.Get(72180));
+            Cid = VesperMarker.Serialize(new DbHelperFactory(), DbName).GetSingleString(cids, IntConstants.Get(72180));
 
             if (Cid == StringResources.GetString(22588))
             {
                 stringBuilder1 = new StringBuilder();
                 stringBuilder1.Append(StringResources.GetString(877827));
-                InstanceHolder0437.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), stringBuilder1.ToString());
+                VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(stringBuilder1.ToString());
             }
 
             stringBuilder1 = new StringBuilder();
@@ -55,7 +55,7 @@ namespace DBUtility.WEBEditionName
             stringBuilder1.Append(StringResources.GetString(878291));
             stringBuilder1.Append(StringResources.GetString(878346));
             stringBuilder1.Append(StringResources.GetString(878401));
-            InstanceHolder0437.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), stringBuilder1.ToString());
+            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(stringBuilder1.ToString());
 
             stringBuilder1 = new StringBuilder();
             if (dt.Rows.Count > IntConstants.Get(72196))
@@ -89,16 +89,16 @@ namespace DBUtility.WEBEditionName
                     iStrs[IntConstants.Get(72288)] = StringResources.GetString(64606);
                     stringBuilder1.Append(string.Concat(iStrs));
                 }
-                SingletonHolder1033.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), stringBuilder1.ToString());
+                VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(stringBuilder1.ToString());
             }
 
             stringBuilder1 = new StringBuilder();
             stringBuilder1.Append(StringResources.GetString(883481));
-            SingletonHolder1033.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), stringBuilder1.ToString());
+            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(stringBuilder1.ToString());
 
             stringBuilder1 = new StringBuilder();
             stringBuilder1.Append(StringResources.GetString(879261));
-            DataTable user = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), stringBuilder1.ToString())), IntConstants.Get(72320));
+            DataTable user = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), stringBuilder1.ToString()).Tables[IntConstants.Get(72320)];
 
             List<Belrator_UpimageModel> modelList = new List<Belrator_UpimageModel>();
             if (user != null && user.Rows.Count > IntConstants.Get(72324))
@@ -110,12 +110,12 @@ namespace DBUtility.WEBEditionName
                     if (Convert.ToString(userRow[StringResources.GetString(878738)]) == StringResources.GetString(22588))
                     {
                         modelAdd = new Belrator_UpimageModel();
-                        SharedHolder025.Invoke(modelAdd, Convert.ToString(userRow[StringResources.GetString(879362)]));
-                        Sentinel134.Invoke(modelAdd, string.Concat(Convert.ToString(userRow[StringResources.GetString(878804)]), StringResources.GetString(879373), Convert.ToString(userRow[StringResources.GetString(878721)])));
-                        SentinelHolder58.Invoke(modelAdd, Convert.ToString(userRow[StringResources.GetString(878804)]));
+                        modelAdd.pvalue = Convert.ToString(userRow[StringResources.GetString(879362)]);
+                        modelAdd.txtUrl = string.Concat(Convert.ToString(userRow[StringResources.GetString(878804)]), StringResources.GetString(879373), Convert.ToString(userRow[StringResources.GetString(878721)]));
+                        modelAdd.babtitle = Convert.ToString(userRow[StringResources.GetString(878804)]);
 
                         string detailSql = string.Concat(StringResources.GetString(879392), EscapeSqlLiteral(Convert.ToString(userRow[StringResources.GetString(878721)])), StringResources.GetString(879497));
-                        DataTable detailTable = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), detailSql)), IntConstants.Get(72336));
+                        DataTable detailTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), detailSql).Tables[IntConstants.Get(72336)];
 
                         List<Belrator_UpimageDetaModel> detailList = new List<Belrator_UpimageDetaModel>();
                         Belrator_UpimageDetaModel detailAdd = null;
@@ -125,18 +125,18 @@ namespace DBUtility.WEBEditionName
                             {
                                 DataRow detailRow = detailTable.Rows[k];
                                 detailAdd = new Belrator_UpimageDetaModel();
-                                SingletonHolder0762.Invoke(detailAdd, Convert.ToString(detailRow[StringResources.GetString(878701)]));
-                                SingletonHolder015.Invoke(detailAdd, Convert.ToString(detailRow[StringResources.GetString(878753)]));
-                                SharedHolder90.Invoke(detailAdd, Convert.ToString(detailRow[StringResources.GetString(878770)]));
-                                Sentinel1434.Invoke(detailAdd, Convert.ToString(detailRow[StringResources.GetString(692554)]));
-                                Sentinel1042.Invoke(detailAdd, Convert.ToString(detailRow[StringResources.GetString(878789)]));
-                                SelfHolder014.Invoke(modelAdd, Convert.ToString(userRow[StringResources.GetString(878721)]));
-                                DateSetter.Invoke(detailAdd, Date);
-                                SingletonHolder0843.Invoke(detailAdd, pagetype);
+                                detailAdd.BType = Convert.ToString(detailRow[StringResources.GetString(878701)]);
+                                detailAdd.BaSTypeid = Convert.ToString(detailRow[StringResources.GetString(878753)]);
+                                detailAdd.baFilePath = Convert.ToString(detailRow[StringResources.GetString(878770)]);
+                                detailAdd.baTitle = Convert.ToString(detailRow[StringResources.GetString(692554)]);
+                                detailAdd.baDesc = Convert.ToString(detailRow[StringResources.GetString(878789)]);
+                                modelAdd.viewId = Convert.ToString(userRow[StringResources.GetString(878721)]);
+                                detailAdd.publicId = Date;
+                                detailAdd.pagetype = pagetype;
                                 detailList.Add(detailAdd);
                             }
                         }
-                        Sentinel109.Invoke(modelAdd, detailList);
+                        modelAdd.AMYDpLogPrintList = detailList;
                         modelList.Add(modelAdd);
                     }
                 }
@@ -144,7 +144,7 @@ namespace DBUtility.WEBEditionName
 
             stringBuilder1 = new StringBuilder();
             stringBuilder1.Append(StringResources.GetString(877827));
-            SingletonHolder1033.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), stringBuilder1.ToString());
+            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(stringBuilder1.ToString());
 
             return modelList;
         }

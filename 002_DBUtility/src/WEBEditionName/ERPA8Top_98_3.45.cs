@@ -16,124 +16,124 @@ namespace DBUtility.WEBEditionName
             string strSql = "";
             string countSql = "";
             int iClientSource = IntConstants.Get(74176);
-            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), StringResources.GetString(220816))), IntConstants.Get(74180));
+            DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(220816)).Tables[IntConstants.Get(74180)];
 
-            int filterState = Sentinel0052.IsNullOrEmpty(StaticHolder19.Get(clbs))
+            int filterState = string.IsNullOrEmpty(clbs.GoodsTypeRef)
                 ? IntConstants.Get(74188)
-                : (Sentinel0052.IsNullOrEmpty(Sentinel0283.Get(clbs)) ? 1 : 0);
+                : (string.IsNullOrEmpty(clbs.QueryEndDate) ? 1 : 0);
             if (filterState == IntConstants.Get(74184))
             {
                 string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(74192));
                 parts[IntConstants.Get(74196)] = FConditionStr;
                 parts[IntConstants.Get(74200)] = StringResources.GetString(504086);
-                parts[IntConstants.Get(74204)] = QuoteSafe(StaticHolder19.Get(clbs));
+                parts[IntConstants.Get(74204)] = QuoteSafe(clbs.GoodsTypeRef);
                 parts[IntConstants.Get(74208)] = StringResources.GetString(160466);
-                parts[IntConstants.Get(74212)] = QuoteSafe(Sentinel0283.Get(clbs));
+                parts[IntConstants.Get(74212)] = QuoteSafe(clbs.QueryEndDate);
                 parts[IntConstants.Get(74216)] = StringResources.GetString(18361);
-                FConditionStr = SelfHolder034.Build(parts);
+                FConditionStr = string.Concat(parts);
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0635.Get(clbs)) ? 1 : 0) == IntConstants.Get(74220))
+            if ((string.IsNullOrEmpty(clbs.LodeID) ? 1 : 0) == IntConstants.Get(74220))
             {
                 string quote = StringResources.GetString(18361);
                 string separator = StringResources.GetString(64599);
-                string values = QuoteSafe(InstanceHolder0635.Get(clbs));
+                string values = QuoteSafe(clbs.LodeID);
                 char[] splitChars = CharArrayFactory.CreateArray(IntConstants.Get(74224));
                 splitChars[IntConstants.Get(74228)] = (char)IntConstants.Get(74232);
-                string quotedList = Dial.Join(separator, Sentinel5.Split(values, splitChars).ToArray());
-                SharedHolder52.Set(clbs, SingletonHolder0835.Format(quote, quotedList, StringResources.GetString(18361)));
-                FConditionStr = SingletonHolder0655.Replace(FConditionStr, StringResources.GetString(1035225), InstanceHolder0635.Get(clbs), StringResources.GetString(23163));
+                string quotedList = string.Join(separator, values.Split(splitChars).ToArray());
+                clbs.LodeID = quote + quotedList + StringResources.GetString(18361);
+                FConditionStr = FConditionStr + StringResources.GetString(1035225) + clbs.LodeID + StringResources.GetString(23163);
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(SlotHolder036.Get(clbs)) ? 1 : 0) == IntConstants.Get(74236))
+            if ((string.IsNullOrEmpty(clbs.GoodsNameRef) ? 1 : 0) == IntConstants.Get(74236))
             {
                 string quote = StringResources.GetString(18361);
                 string separator = StringResources.GetString(64599);
-                string values = QuoteSafe(SlotHolder036.Get(clbs));
+                string values = QuoteSafe(clbs.GoodsNameRef);
                 char[] splitChars = CharArrayFactory.CreateArray(IntConstants.Get(74240));
                 splitChars[IntConstants.Get(74244)] = (char)IntConstants.Get(74248);
-                string quotedList = Dial.Join(separator, Sentinel5.Split(values, splitChars).ToArray());
-                SingletonHolder0753.Set(clbs, SingletonHolder0835.Format(quote, quotedList, StringResources.GetString(18361)));
-                FConditionStr = SingletonHolder0655.Replace(FConditionStr, StringResources.GetString(1035266), SlotHolder036.Get(clbs), StringResources.GetString(23163));
+                string quotedList = string.Join(separator, values.Split(splitChars).ToArray());
+                clbs.Option8 = quote + quotedList + StringResources.GetString(18361);
+                FConditionStr = FConditionStr + StringResources.GetString(1035266) + clbs.GoodsNameRef + StringResources.GetString(23163);
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(CarLoadCodeReader.Get(clbs)) ? 1 : 0) == IntConstants.Get(74252))
+            if ((string.IsNullOrEmpty(clbs.CarLoadCode) ? 1 : 0) == IntConstants.Get(74252))
             {
                 string quote = StringResources.GetString(18361);
                 string separator = StringResources.GetString(64599);
-                string values = QuoteSafe(CarLoadCodeReader.Get(clbs));
+                string values = QuoteSafe(clbs.CarLoadCode);
                 char[] splitChars = CharArrayFactory.CreateArray(IntConstants.Get(74256));
                 splitChars[IntConstants.Get(74260)] = (char)IntConstants.Get(74264);
-                string quotedList = Dial.Join(separator, Sentinel5.Split(values, splitChars).ToArray());
-                Sentinel108.Set(clbs, SingletonHolder0835.Format(quote, quotedList, StringResources.GetString(18361)));
-                FConditionStr = SingletonHolder0655.Replace(FConditionStr, StringResources.GetString(1035424), CarLoadCodeReader.Get(clbs), StringResources.GetString(23163));
+                string quotedList = string.Join(separator, values.Split(splitChars).ToArray());
+                clbs.CarLoadCode = quote + quotedList + StringResources.GetString(18361);
+                FConditionStr = FConditionStr + StringResources.GetString(1035424) + clbs.CarLoadCode + StringResources.GetString(23163);
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(BtypeID) ? 1 : 0) == IntConstants.Get(74268))
+            if ((string.IsNullOrEmpty(BtypeID) ? 1 : 0) == IntConstants.Get(74268))
             {
-                FConditionStr = SingletonHolder0655.Replace(FConditionStr, StringResources.GetString(1035465), QuoteSafe(BtypeID), StringResources.GetString(18361));
+                FConditionStr = FConditionStr + StringResources.GetString(1035465) + QuoteSafe(BtypeID) + StringResources.GetString(18361);
             }
 
-            if (StringEqualityChecker.Matches(DispatchBillType, StringResources.GetString(209635)))
+            if (DispatchBillType == StringResources.GetString(209635))
             {
                 ClientName = StringResources.GetString(24345);
                 T_Check = StringResources.GetString(209543);
                 myWhere = StringResources.GetString(209560);
                 iClientSource = IntConstants.Get(74272);
-                FConditionStr = SingletonHolder0746.Join(FConditionStr, StringResources.GetString(1035508));
+                FConditionStr = FConditionStr + StringResources.GetString(1035508);
             }
-            else if (StringEqualityChecker.Matches(DispatchBillType, StringResources.GetString(209579)))
+            else if (DispatchBillType == StringResources.GetString(209579))
             {
                 ClientName = StringResources.GetString(24345);
                 T_Check = StringResources.GetString(209543);
                 myWhere = StringResources.GetString(209560);
                 iClientSource = IntConstants.Get(74276);
-                FConditionStr = SingletonHolder0746.Join(FConditionStr, StringResources.GetString(1035587));
+                FConditionStr = FConditionStr + StringResources.GetString(1035587);
             }
             else
             {
                 ClientName = StringResources.GetString(24413);
                 T_Check = StringResources.GetString(209687);
                 myWhere = StringResources.GetString(209706);
-                FConditionStr = SingletonHolder0746.Join(FConditionStr, StringResources.GetString(1035670));
+                FConditionStr = FConditionStr + StringResources.GetString(1035670);
                 iClientSource = IntConstants.Get(74280);
-                if (QuiverToken.CountRows(SingletonHolder130.Count2(dt)) > IntConstants.Get(74284))
+                if (dt.Rows.Count > IntConstants.Get(74284))
                 {
-                    FConditionStr = SingletonHolder0746.Join(FConditionStr, StringResources.GetString(1035721));
+                    FConditionStr = FConditionStr + StringResources.GetString(1035721);
                 }
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(SelfInstanceHolder066.Get(clbs)) ? 1 : 0) == IntConstants.Get(74288))
+            if ((string.IsNullOrEmpty(clbs.BillStatus) ? 1 : 0) == IntConstants.Get(74288))
             {
-                string status = SelfInstanceHolder066.Get(clbs);
-                if (StringEqualityChecker.Matches(status, StringResources.GetString(22585)))
+                string status = clbs.BillStatus;
+                if (status == StringResources.GetString(22585))
                 {
-                    FConditionStr = SingletonHolder0655.Replace(FConditionStr, StringResources.GetString(1035756), ClientName, StringResources.GetString(1035966));
+                    FConditionStr = FConditionStr + StringResources.GetString(1035756) + ClientName + StringResources.GetString(1035966);
                 }
-                else if (StringEqualityChecker.Matches(SelfInstanceHolder066.Get(clbs), StringResources.GetString(22588)))
+                else if (clbs.BillStatus == StringResources.GetString(22588))
                 {
-                    FConditionStr = SingletonHolder0655.Replace(FConditionStr, StringResources.GetString(1035756), ClientName, StringResources.GetString(1036015));
+                    FConditionStr = FConditionStr + StringResources.GetString(1035756) + ClientName + StringResources.GetString(1036015);
                 }
-                else if (StringEqualityChecker.Matches(SelfInstanceHolder066.Get(clbs), StringResources.GetString(114708)))
+                else if (clbs.BillStatus == StringResources.GetString(114708))
                 {
-                    FConditionStr = SingletonHolder0655.Replace(FConditionStr, StringResources.GetString(1036064), ClientName, StringResources.GetString(222094));
+                    FConditionStr = FConditionStr + StringResources.GetString(1036064) + ClientName + StringResources.GetString(222094);
                 }
             }
 
-            string[] paramValues = Sentinel028.GetValues(this, DBName);
-            if (Sentinel0052.IsNullOrEmpty(paramValues[IntConstants.Get(74292)]))
+            string[] paramValues = this.GetDisplayFields(DBName);
+            if (string.IsNullOrEmpty(paramValues[IntConstants.Get(74292)]))
             {
                 paramValues[IntConstants.Get(74296)] = StringResources.GetString(139517);
                 paramValues[IntConstants.Get(74300)] = StringResources.GetString(1036290);
             }
-            if (Sentinel0052.IsNullOrEmpty(paramValues[IntConstants.Get(74304)]))
+            if (string.IsNullOrEmpty(paramValues[IntConstants.Get(74304)]))
             {
                 paramValues[IntConstants.Get(74308)] = StringResources.GetString(139517);
                 paramValues[IntConstants.Get(74312)] = StringResources.GetString(1036290);
             }
 
             countSql = SlotHolder079.Hash(StringResources.GetString(1036301), FConditionStr, myWhere);
-            count = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), countSql);
+            count = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), countSql);
 
             string sqlTemplate = StringResources.GetString(1038123);
             object[] formatArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(74316));
@@ -147,7 +147,7 @@ namespace DBUtility.WEBEditionName
             formatArgs[IntConstants.Get(74364)] = ClientName;
             formatArgs[IntConstants.Get(74368)] = iClientSource;
             strSql = SelfHolder020.Format(sqlTemplate, formatArgs);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql)), IntConstants.Get(74372));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSql).Tables[IntConstants.Get(74372)];
         }
 
         private static string QuoteSafe(string value)

@@ -28,25 +28,25 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override Dictionary<string, object> GetSaleTypeReport(bool lastLevel, string graspField, string beginDate, string endDate, string ptypeName, string saleTypeID, string parID, int pageIndex, int pageSize, string dbName, bool isPage)
         {
-            DbHelperSQL dbProject = VesperMarker.Serialize(InstanceHolder1066.Create(), dbName);
+            DbHelperSQL dbProject = VesperMarker.Serialize(new DbHelperFactory(), dbName);
             string strAnd = string.Empty;
             string groupField = string.Empty;
             string safeParID = parID == null ? null : parID.Replace("'", "''");
             string safeBeginDate = beginDate == null ? null : beginDate.Replace("'", "''");
             string safeEndDate = endDate == null ? null : endDate.Replace("'", "''");
             //按所选的销售类别键入的查询条件构造查询语句
-            if (InstanceHolder8.IsNullOrEmpty(Holder048.TrimText(ptypeName)))
+            if (string.IsNullOrEmpty(ptypeName.Trim()))
             {
-                int levelValue = StringEqualityChecker.Matches(parID, StringResources.GetString(151408)) ? IntConstants.Get(74692) : IntConstants.Get(74688);
+                int levelValue = (parID == StringResources.GetString(151408)) ? IntConstants.Get(74692) : IntConstants.Get(74688);
                 if (lastLevel)
                 {
-                    if (StringEqualityChecker.Matches(parID, StringResources.GetString(151408)))
+                    if (parID == StringResources.GetString(151408))
                     {
                         strAnd = StringResources.GetString(1107854);
                     }
                     else
                     {
-                        strAnd = SelfHolder034.Build(new[] {
+                        strAnd = string.Concat(new[] {
                             StringResources.GetString(1107756),
                             safeParID,
                             StringResources.GetString(1107843),
@@ -58,14 +58,14 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    strAnd = SelfHolder034.Build(new[] {
+                    strAnd = string.Concat(new[] {
                         StringResources.GetString(1107881),
                         safeParID,
                         StringResources.GetString(1107908),
                         safeParID,
                         StringResources.GetString(1107937)
                     });
-                    groupField = SelfHolder034.Build(new[] {
+                    groupField = string.Concat(new[] {
                         StringResources.GetString(1107972),
                         safeParID,
                         StringResources.GetString(1108023),
@@ -76,14 +76,14 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                strAnd = SingletonHolder0835.Format(StringResources.GetString(1108030), ptypeName == null ? null : ptypeName.Replace("'", "''"), StringResources.GetString(1108075));
+                strAnd = StringResources.GetString(1108030) + (ptypeName == null ? null : ptypeName.Replace("'", "''")) + StringResources.GetString(1108075);
                 groupField = StringResources.GetString(31146);
             }
 
-            string sqlstr = SingletonHolder0746.Join(StringResources.GetString(1108106), strAnd);
-            DataTable dt = DataTableLoader.Load(dbProject, sqlstr, pageIndex, pageSize, isPage);
-            string[] idList = SingletonHolder54.AsEnumerable(dt).Select(d => d.Field<string>(StringResources.GetString(9284289))).ToArray();
-            string strExport = Dial.Join(StringResources.GetString(18350), idList);
+            string sqlstr = StringResources.GetString(1108106) + strAnd;
+            DataTable dt = dbProject.GetDataWithPagination(sqlstr, pageIndex, pageSize, isPage, out _);
+            string[] idList = dt.Rows.Cast<DataRow>().Select(d => d.Field<string>(StringResources.GetString(9284289))).ToArray();
+            string strExport = string.Join(StringResources.GetString(18350), idList);
             string sumSql = SelfHolder034.Build(new[] {
                     StringResources.GetString(1108236),
                     groupField,
@@ -98,15 +98,15 @@ namespace DBUtility.WEBEditionName
                     StringResources.GetString(1110362),
                     safeEndDate,
                     StringResources.GetString(1110401),
-                    Sentinel086.Invoke(this, IntConstants.Get(74828) != 0, graspField, saleTypeID),
+                    this.StrConverToWhereLikes(IntConstants.Get(74828) != 0, graspField, saleTypeID),
                     StringResources.GetString(1110524),
                     groupField,
                     StringResources.GetString(18350),
                     graspField,
                     StringResources.GetString(1110635),
                     isPage ?
-                        Sentinel086.Invoke(this, IntConstants.Get(74856) != 0, StringResources.GetString(31146), strExport) :
-                        SingletonHolder0835.Format(StringResources.GetString(1110873), sqlstr, StringResources.GetString(1110942))
+                        this.StrConverToWhereLikes(IntConstants.Get(74856) != 0, StringResources.GetString(31146), strExport) :
+                        (StringResources.GetString(1110873) + sqlstr + StringResources.GetString(1110942))
             });
 
             sumSql = SelfHolder034.Build(new[] {
@@ -138,8 +138,8 @@ namespace DBUtility.WEBEditionName
                     groupField,
                     StringResources.GetString(1117300),
                     isPage ?
-                    Sentinel086.Invoke(this, IntConstants.Get(74976) != 0, StringResources.GetString(31146), strExport) :
-                    SingletonHolder0835.Format(StringResources.GetString(1110873), sqlstr, StringResources.GetString(1110942))
+                    this.StrConverToWhereLikes(IntConstants.Get(74976) != 0, StringResources.GetString(31146), strExport) :
+                    (StringResources.GetString(1110873) + sqlstr + StringResources.GetString(1110942))
             });
 
             string totalSql = SelfHolder034.Build(new[] {
@@ -156,7 +156,7 @@ namespace DBUtility.WEBEditionName
                     StringResources.GetString(1110362),
                     safeEndDate,
                     StringResources.GetString(1120130),
-                    Sentinel086.Invoke(this, IntConstants.Get(75040) != 0, graspField, saleTypeID),
+                    this.StrConverToWhereLikes(IntConstants.Get(75040) != 0, graspField, saleTypeID),
                     StringResources.GetString(1120278),
                     groupField,
                     StringResources.GetString(18350),
@@ -198,11 +198,11 @@ namespace DBUtility.WEBEditionName
                     StringResources.GetString(1120630)
             });
 
-            Dictionary<string, object> dic = SingletonHolder1217.Create();
+            Dictionary<string, object> dic = new Dictionary<string, object>();
             InstanceHolder0146.Add(dic, StringResources.GetString(1127936), dt);
-            InstanceHolder0146.Add(dic, StringResources.GetString(1127947), (int)SingletonHolder0104.GetCount(dbProject, SingletonHolder0746.Join(StringResources.GetString(1127958), strAnd)));
-            InstanceHolder0146.Add(dic, StringResources.GetString(1128047), SharedHolder022.Query(dbProject, sumSql));
-            InstanceHolder0146.Add(dic, StringResources.GetString(1128056), SharedHolder022.Query(dbProject, totalSql));
+            InstanceHolder0146.Add(dic, StringResources.GetString(1127947), (int)SingletonHolder0104.GetCount(dbProject, StringResources.GetString(1127958) + strAnd));
+            InstanceHolder0146.Add(dic, StringResources.GetString(1128047), dbProject.Query(sumSql).Tables[0]);
+            InstanceHolder0146.Add(dic, StringResources.GetString(1128056), dbProject.Query(totalSql).Tables[0]);
             return dic;
         }
         #endregion

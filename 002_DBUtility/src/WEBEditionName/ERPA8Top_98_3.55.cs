@@ -16,12 +16,12 @@ namespace DBUtility.WEBEditionName
             string strSum = "";
             string sumCol = "";
             int? timeout = default(int?);
-            if ((Sentinel0052.IsNullOrEmpty(BillCode) ? 1 : 0) == IntConstants.Get(76700)) //表示为指定单
+            if ((string.IsNullOrEmpty(BillCode) ? 1 : 0) == IntConstants.Get(76700)) //表示为指定单
             {
-                strCondition = SingletonHolder0746.Join(strCondition, SingletonHolder80.Format(StringResources.GetString(1307417), BillCode.Replace("'", "''")));
+                strCondition = strCondition + SingletonHolder80.Format(StringResources.GetString(1307417), BillCode.Replace("'", "''"));
             }
 
-            DbContext db = InstanceHolder076.GetDbContext(StaticHolder72.GetFactory(), DBName);
+            DbContext db = DbConnectionProvider.Default.Create(DBName);
             try
             {
                 strTemp = SelfHolder020.Format(StringResources.GetString(1307474), ObjectArrayFactory.Create(IntConstants.Get(76704)));
@@ -33,13 +33,13 @@ namespace DBUtility.WEBEditionName
                 if (db != null) InstanceHolder0972.Release(db);
             }
 
-            if (QuiverToken.Count(SingletonHolder130.Count2(dtSum)) > IntConstants.Get(76712))
+            if (dtSum.Rows.Count > IntConstants.Get(76712))
             {
-                var firstRow = InstanceHolder20.Scale(SingletonHolder130.Count2(dtSum), IntConstants.Get(76716));
+                var firstRow = InstanceHolder20.Scale(dtSum.Rows, IntConstants.Get(76716));
                 string firstKind = InstanceHolder0247.Format(Sentinel0053.Round(firstRow, StringResources.GetString(119713)));
-                bool useDefault = !StringEqualityChecker.Matches(firstKind, StringResources.GetString(24413))
+                bool useDefault = !(firstKind == StringResources.GetString(24413))
                     ? IntConstants.Get(76724) != 0
-                    : QuiverToken.Count(SingletonHolder130.Count2(dtSum)) == IntConstants.Get(76720);
+                    : dtSum.Rows.Count == IntConstants.Get(76720);
                 if (useDefault)
                 {
                     sumCol = StringResources.GetString(1307636);
@@ -48,48 +48,48 @@ namespace DBUtility.WEBEditionName
                 else
                 {
                     sumCol = StringResources.GetString(1307696);
-                    for (int rowIndex = IntConstants.Get(76732); rowIndex < QuiverToken.Count(SingletonHolder130.Count2(dtSum)); rowIndex += IntConstants.Get(76760))
+                    for (int rowIndex = IntConstants.Get(76732); rowIndex < dtSum.Rows.Count; rowIndex += IntConstants.Get(76760))
                     {
-                        var row = InstanceHolder20.Scale(SingletonHolder130.Count2(dtSum), rowIndex);
+                        var row = InstanceHolder20.Scale(dtSum.Rows, rowIndex);
                         string kind = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(119713)));
-                        if (StringEqualityChecker.Matches(kind, StringResources.GetString(24345)))
+                        if (kind == StringResources.GetString(24345))
                         {
-                            if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(64526))), StringResources.GetString(22585)))
+                            if (InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(64526))) == StringResources.GetString(22585))
                             {
-                                strSum = SingletonHolder0746.Join(strSum, SelfHolder020.Format(StringResources.GetString(1307717), ObjectArrayFactory.Create(IntConstants.Get(76736))));
+                                strSum = strSum + SelfHolder020.Format(StringResources.GetString(1307717), ObjectArrayFactory.Create(IntConstants.Get(76736)));
                             }
                             else
                             {
-                                strSum = SingletonHolder0746.Join(strSum, SelfHolder020.Format(StringResources.GetString(1307794), ObjectArrayFactory.Create(IntConstants.Get(76740))));
+                                strSum = strSum + SelfHolder020.Format(StringResources.GetString(1307794), ObjectArrayFactory.Create(IntConstants.Get(76740)));
                             }
                         }
-                        if (StringEqualityChecker.Matches(kind, StringResources.GetString(24467)))
+                        if (kind == StringResources.GetString(24467))
                         {
-                            if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(64526))), StringResources.GetString(22585)))
+                            if (InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(64526))) == StringResources.GetString(22585))
                             {
-                                strSum = SingletonHolder0746.Join(strSum, SelfHolder020.Format(StringResources.GetString(1307873), ObjectArrayFactory.Create(IntConstants.Get(76744))));
+                                strSum = strSum + SelfHolder020.Format(StringResources.GetString(1307873), ObjectArrayFactory.Create(IntConstants.Get(76744)));
                             }
                             else
                             {
-                                strSum = SingletonHolder0746.Join(strSum, SelfHolder020.Format(StringResources.GetString(1307950), ObjectArrayFactory.Create(IntConstants.Get(76748))));
+                                strSum = strSum + SelfHolder020.Format(StringResources.GetString(1307950), ObjectArrayFactory.Create(IntConstants.Get(76748)));
                             }
                         }
-                        if (StringEqualityChecker.Matches(kind, StringResources.GetString(24655)))
+                        if (kind == StringResources.GetString(24655))
                         {
-                            if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(64526))), StringResources.GetString(22585)))
+                            if (InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(64526))) == StringResources.GetString(22585))
                             {
-                                strSum = SingletonHolder0746.Join(strSum, SelfHolder020.Format(StringResources.GetString(1308029), ObjectArrayFactory.Create(IntConstants.Get(76752))));
+                                strSum = strSum + SelfHolder020.Format(StringResources.GetString(1308029), ObjectArrayFactory.Create(IntConstants.Get(76752)));
                             }
                             else
                             {
-                                strSum = SingletonHolder0746.Join(strSum, SelfHolder020.Format(StringResources.GetString(1308112), ObjectArrayFactory.Create(IntConstants.Get(76756))));
+                                strSum = strSum + SelfHolder020.Format(StringResources.GetString(1308112), ObjectArrayFactory.Create(IntConstants.Get(76756)));
                             }
                         }
                     }
-                    strSum = Itinerary.Truncate(strSum, Holder117.Locate(strSum, StringResources.GetString(1308195)));
+                    strSum = strSum.Substring(0, strSum.IndexOf(StringResources.GetString(1308195)));
                 }
 
-                DbContext pageDb = InstanceHolder076.GetDbContext(StaticHolder72.GetFactory(), DBName);
+                DbContext pageDb = DbConnectionProvider.Default.Create(DBName);
                 try
                 {
                     string countSql = Cornet.Build(StringResources.GetString(1308200), strCondition, sumCol, strSum);

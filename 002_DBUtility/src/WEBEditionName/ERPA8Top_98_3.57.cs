@@ -3,6 +3,7 @@ using Model;
 using System;
 using System.Data;
 using System.Linq;
+using Model.JsonClass;
 
 namespace DBUtility.WEBEditionName
 {
@@ -10,16 +11,16 @@ namespace DBUtility.WEBEditionName
     {
         public override DataTable GetQuariMexBillByBillCode(string BillCode, ref int Total, int Page, int PageSize, string DBName)
         {
-            var parm = ValueWrapper.Wrap(SingletonHolder0746.Join(StringResources.GetString(139251), BillCode));
+            var parm = new ParameterSet<string>(StringResources.GetString(139251) + BillCode);
 
             var dataWhere = "";
 
-            if ((Sentinel0052.IsNullOrEmpty(BillCode) ? 1 : 0) == IntConstants.Get(76948))
+            if ((string.IsNullOrEmpty(BillCode) ? 1 : 0) == IntConstants.Get(76948))
             {
-                dataWhere = SingletonHolder0746.Join(dataWhere, StringResources.GetString(1314407));
+                dataWhere = dataWhere + StringResources.GetString(1314407);
             }
 
-            DbContext dd = InstanceHolder076.Create(StaticHolder72.GetConnection(), DBName);
+            DbContext dd = DbConnectionProvider.Default.Create(DBName);
             try
             {
                 var sql = Cornet.Build(StringResources.GetString(1314470), (Page - IntConstants.Get(76952)) * PageSize + IntConstants.Get(76956), Page * PageSize, dataWhere);
@@ -28,7 +29,7 @@ namespace DBUtility.WEBEditionName
                 DataTable[] ds = Sentinel0133.ExecuteDataSet(dd, sql, parm, null, timeout, (CommandType)IntConstants.Get(76960));
                 if (ds.Count() > IntConstants.Get(76964))
                 {
-                    Total = Holder073.ToInt32(SelfInstanceHolder057.GetItem(InstanceHolder20.Scale(SingletonHolder130.Count2(ds[IntConstants.Get(76968)]), IntConstants.Get(76972)), IntConstants.Get(76976)));
+                    Total = Holder073.ToInt32(SelfInstanceHolder057.GetItem(InstanceHolder20.Scale(ds[IntConstants.Get(76968)].Rows, IntConstants.Get(76972)), IntConstants.Get(76976)));
                     return ds[IntConstants.Get(76980)];
                 }
                 else
@@ -52,23 +53,23 @@ namespace DBUtility.WEBEditionName
 
             DataTable Result = InstanceHolder034.Create();
 
-            DataTable[] ds = DataTableArrayFactory.CreateArray(IntConstants.Get(76984));
+            DataTable[] ds = new DataTable[IntConstants.Get(76984)];
 
             var BillTypes = SelfHolder020.Format(StringResources.GetString(1324026), ObjectArrayFactory.CreateArray(IntConstants.Get(76988)));
 
-            if ((Sentinel0052.IsNullOrEmpty(dispatchUserID) ? 1 : 0) == IntConstants.Get(76992))
+            if ((string.IsNullOrEmpty(dispatchUserID) ? 1 : 0) == IntConstants.Get(76992))
             {
                 var userID = dispatchUserID.Replace("'", "''");
-                dataWhere = SingletonHolder0746.Join(dataWhere, SingletonHolder80.FormatOne(StringResources.GetString(1146247), userID));
+                dataWhere = dataWhere + SingletonHolder80.FormatOne(StringResources.GetString(1146247), userID);
             }
-            if ((Sentinel0052.IsNullOrEmpty(dispatchDate_Begin) ? IntConstants.Get(77000) : ((Sentinel0052.IsNullOrEmpty(dispatchDate_End) ? 1 : 0) == IntConstants.Get(76996) ? 1 : 0)) != 0)
+            if ((string.IsNullOrEmpty(dispatchDate_Begin) ? IntConstants.Get(77000) : ((string.IsNullOrEmpty(dispatchDate_End) ? 1 : 0) == IntConstants.Get(76996) ? 1 : 0)) != 0)
             {
                 var dateBegin = dispatchDate_Begin == null ? null : dispatchDate_Begin.Replace("'", "''");
                 var dateEnd = dispatchDate_End == null ? null : dispatchDate_End.Replace("'", "''");
-                dataWhere = SingletonHolder0746.Join(dataWhere, SlotHolder079.Hash(StringResources.GetString(1324852), dateBegin, dateEnd));
+                dataWhere = dataWhere + SlotHolder079.Hash(StringResources.GetString(1324852), dateBegin, dateEnd);
             }
 
-            DbContext dd = InstanceHolder076.Create(StaticHolder72.GetConnection(), dBName);
+            DbContext dd = DbConnectionProvider.Default.Create(dBName);
             try
             {
                 var format = StringResources.GetString(1325160);
@@ -83,7 +84,7 @@ namespace DBUtility.WEBEditionName
                 ds = Sentinel0133.ExecuteDataSet(dd, sql, null, null, timeout, (CommandType)IntConstants.Get(77032));
                 if (ds.Count() > IntConstants.Get(77036))
                 {
-                    total = Holder073.ToInt32(SelfInstanceHolder057.GetItem(InstanceHolder20.Scale(SingletonHolder130.Count2(ds[IntConstants.Get(77040)]), IntConstants.Get(77044)), IntConstants.Get(77048)));
+                    total = Holder073.ToInt32(SelfInstanceHolder057.GetItem(InstanceHolder20.Scale(ds[IntConstants.Get(77040)].Rows, IntConstants.Get(77044)), IntConstants.Get(77048)));
                     Result = ds[IntConstants.Get(77052)];
                 }
             }
@@ -99,7 +100,7 @@ namespace DBUtility.WEBEditionName
 
         public override bool JudgeHaveUnComDispatchBill(string DispatchMode, string DBName)
         {
-            DbContext dd = InstanceHolder076.Create(StaticHolder72.GetConnection(), DBName);
+            DbContext dd = DbConnectionProvider.Default.Create(DBName);
             try
             {
                 var flag = IntConstants.Get(77060);
@@ -128,35 +129,35 @@ namespace DBUtility.WEBEditionName
 
         public override bool JudgeHaveUnComDispatchBillForWorkflow(string WorkflowID, string DispatchMode, string DBName)
         {
-            DbContext dd = InstanceHolder076.Create(StaticHolder72.GetConnection(), DBName);
+            DbContext dd = DbConnectionProvider.Default.Create(DBName);
             try
             {
                 var WhereCase = "";
                 var NoDispatchBillWhere = "";
-                if (StringEqualityChecker.Matches(WorkflowID, StringResources.GetString(1337590)))
+                if (WorkflowID == StringResources.GetString(1337590))
                 {
-                    WhereCase = SingletonHolder0746.Join(WhereCase, StringResources.GetString(1337625));
-                    NoDispatchBillWhere = SingletonHolder0746.Join(NoDispatchBillWhere, StringResources.GetString(1337625));
+                    WhereCase = WhereCase + StringResources.GetString(1337625);
+                    NoDispatchBillWhere = NoDispatchBillWhere + StringResources.GetString(1337625);
                 }
-                else if (StringEqualityChecker.Matches(WorkflowID, StringResources.GetString(1337672)))
+                else if (WorkflowID == StringResources.GetString(1337672))
                 {
-                    WhereCase = SingletonHolder0746.Join(WhereCase, StringResources.GetString(1337693));
-                    NoDispatchBillWhere = SingletonHolder0746.Join(NoDispatchBillWhere, StringResources.GetString(1337693));
+                    WhereCase = WhereCase + StringResources.GetString(1337693);
+                    NoDispatchBillWhere = NoDispatchBillWhere + StringResources.GetString(1337693);
                 }
-                else if (StringEqualityChecker.Matches(WorkflowID, StringResources.GetString(1337740)))
+                else if (WorkflowID == StringResources.GetString(1337740))
                 {
-                    WhereCase = SingletonHolder0746.Join(WhereCase, StringResources.GetString(1337763));
-                    NoDispatchBillWhere = SingletonHolder0746.Join(NoDispatchBillWhere, StringResources.GetString(1337810));
+                    WhereCase = WhereCase + StringResources.GetString(1337763);
+                    NoDispatchBillWhere = NoDispatchBillWhere + StringResources.GetString(1337810);
                 }
-                else if (StringEqualityChecker.Matches(WorkflowID, StringResources.GetString(1337863)))
+                else if (WorkflowID == StringResources.GetString(1337863))
                 {
-                    WhereCase = SingletonHolder0746.Join(WhereCase, StringResources.GetString(1337896));
-                    NoDispatchBillWhere = SingletonHolder0746.Join(NoDispatchBillWhere, StringResources.GetString(1337810));
+                    WhereCase = WhereCase + StringResources.GetString(1337896);
+                    NoDispatchBillWhere = NoDispatchBillWhere + StringResources.GetString(1337810);
                 }
-                else if (StringEqualityChecker.Matches(WorkflowID, StringResources.GetString(1337943)))
+                else if (WorkflowID == StringResources.GetString(1337943))
                 {
-                    WhereCase = SingletonHolder0746.Join(WhereCase, StringResources.GetString(1337966));
-                    NoDispatchBillWhere = SingletonHolder0746.Join(NoDispatchBillWhere, StringResources.GetString(1337810));
+                    WhereCase = WhereCase + StringResources.GetString(1337966);
+                    NoDispatchBillWhere = NoDispatchBillWhere + StringResources.GetString(1337810);
                 }
 
                 string sql = SlotHolder079.Hash(StringResources.GetString(1338027), WhereCase, NoDispatchBillWhere);

@@ -23,7 +23,7 @@ namespace DBUtility.WEBEditionName
                 ref int total, int page, int pageSize, string DBName)
         {
             string sql = string.Format(ResourceStrings.GetString(418662));
-            DataTable dt = DbHelperSQL.Query(DBHelperPlus.GetConnectionString(DBName), sql).Tables[IntConstants.Get(55380)];
+            DataTable dt = DbHelperSQL.Query(PubConstant.GetConnectionString(DBName), sql).Tables[IntConstants.Get(55380)];
 
             string strInvSql = "";
             if (dt.Rows.Count > IntConstants.Get(55384))
@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
                     sql = string.Format(ResourceStrings.GetString(418836)
                         + dt.Rows[IntConstants.Get(55396)][ResourceStrings.GetString(382916)].ToString().Replace(ResourceStrings.GetString(18350), ResourceStrings.GetString(64599))
                         + ResourceStrings.GetString(222094));
-                    dt = DbHelperSQL.Query(DBHelperPlus.GetConnectionString(DBName), sql).Tables[IntConstants.Get(55404)];
+                    dt = DbHelperSQL.Query(PubConstant.GetConnectionString(DBName), sql).Tables[IntConstants.Get(55404)];
                     foreach (DataRow dr in dt.Rows)
                     {
                         if ((string.IsNullOrEmpty(dr[ResourceStrings.GetString(419024)].ToString()) ? 1 : 0) == IntConstants.Get(55408))
@@ -49,7 +49,7 @@ namespace DBUtility.WEBEditionName
 
             string selectSql = ResourceStrings.GetString(419045);
             string sql_1 = string.Format(ResourceStrings.GetString(419086));
-            DataTable dataTable = DbHelperSQL.Query(DBHelperPlus.GetConnectionString(DBName), sql_1).Tables[IntConstants.Get(55428)];
+            DataTable dataTable = DbHelperSQL.Query(PubConstant.GetConnectionString(DBName), sql_1).Tables[IntConstants.Get(55428)];
             string pkeysName = ResourceStrings.GetString(64526);
             if (dataTable.Rows.Count > IntConstants.Get(55432))
             {
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
 
             string sqlall = string.Format(ResourceStrings.GetString(419654), selectSql, wherek, sqlwhere, condicaoCutInv);
 
-            DataTable tabledata = DbHelperSQL.Query(DBHelperPlus.GetConnectionString(DBName), sqlall).Tables[IntConstants.Get(55532)];
+            DataTable tabledata = DbHelperSQL.Query(PubConstant.GetConnectionString(DBName), sqlall).Tables[IntConstants.Get(55532)];
             return tabledata;
         }
         
@@ -100,7 +100,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override DataTable GetCheckTableList(string sql, string DBName)
         {
-            return DbHelperSQL.Query(DBHelperPlus.GetConnectionString(DBName), ResourceStrings.GetString(460598) + sql).Tables[IntConstants.Get(55536)];
+            return DbHelperSQL.Query(PubConstant.GetConnectionString(DBName), ResourceStrings.GetString(460598) + sql).Tables[IntConstants.Get(55536)];
         }
         #endregion
 

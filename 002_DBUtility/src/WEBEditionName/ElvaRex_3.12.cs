@@ -11,9 +11,9 @@ namespace DBUtility.WEBEditionName
         public override bool CheckMobileWhenUpdateBtype(string btypeid, string mobile, string DBName)
         {
             int matched;
-            if (!Sentinel0052.IsNullOrEmpty(mobile))
+            if (!string.IsNullOrEmpty(mobile))
             {
-                DbHelperSQL helper = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+                DbHelperSQL helper = VesperMarker.Serialize(new DbHelperFactory(), DBName);
                 string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(158404));
                 sqlParts[IntConstants.Get(158408)] = StringResources.GetString(365639);
                 sqlParts[IntConstants.Get(158412)] = EscapeSqlText(mobile);
@@ -22,8 +22,8 @@ namespace DBUtility.WEBEditionName
                 sqlParts[IntConstants.Get(158424)] = StringResources.GetString(365834);
                 sqlParts[IntConstants.Get(158428)] = EscapeSqlText(mobile);
                 sqlParts[IntConstants.Get(158432)] = StringResources.GetString(64606);
-                sqlParts[IntConstants.Get(158436)] = !Sentinel0052.IsNullOrEmpty(btypeid) ? SingletonHolder0835.Format(StringResources.GetString(365857), EscapeSqlText(btypeid), StringResources.GetString(365900)) : "";
-                matched = QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(helper, SelfHolder034.Build(sqlParts))), IntConstants.Get(158440)))) > IntConstants.Get(158444) ? 1 : 0;
+                sqlParts[IntConstants.Get(158436)] = !string.IsNullOrEmpty(btypeid) ? (StringResources.GetString(365857) + EscapeSqlText(btypeid) + StringResources.GetString(365900)) : "";
+                matched = Supplier.Select2(helper, string.Concat(sqlParts)).Tables[IntConstants.Get(158440)].Rows.Count > IntConstants.Get(158444) ? 1 : 0;
             }
             else
             {
@@ -42,7 +42,7 @@ namespace DBUtility.WEBEditionName
         public void UpdateBtypeUpdateTag(string DbName,string typeid)
         {
             string CardSql = SingletonHolder80.Concat(StringResources.GetString(365933), InstanceHolder0247.Format(EscapeSqlText(typeid)));
-            var Num = InstanceHolder0437.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), CardSql);
+            var Num = VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(CardSql);
         } 
         /// <summary>
         /// 获取系统往来单位类型和往来单位类型范围
@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
         /// <returns>返回结果集</returns>
         public override DataTable GetBtypeidToSelect(string DBName)
         {
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), StringResources.GetString(366801))), IntConstants.Get(158460));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(366801)).Tables[IntConstants.Get(158460)];
         }
 
         /// <summary>
@@ -69,11 +69,11 @@ namespace DBUtility.WEBEditionName
         {
 
             string Btype = SelfHolder020.Format(StringResources.GetString(382690), ObjectArrayFactory.CreateArray(IntConstants.Get(158628)));
-            DataTable BtypeAllBtypeT = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), Btype)), IntConstants.Get(158632));
+            DataTable BtypeAllBtypeT = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), Btype).Tables[IntConstants.Get(158632)];
             int Btypeid = IntConstants.Get(158636);
-            if (QuiverToken.CountRows(SingletonHolder130.Count2(BtypeAllBtypeT)) > IntConstants.Get(158640))
+            if (BtypeAllBtypeT.Rows.Count > IntConstants.Get(158640))
             {
-                if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(BtypeAllBtypeT), IntConstants.Get(158644)), StringResources.GetString(382916))), StringResources.GetString(153284)))
+                if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(BtypeAllBtypeT.Rows, IntConstants.Get(158644)), StringResources.GetString(382916))) == StringResources.GetString(153284))
                 {
                     Btypeid = IntConstants.Get(158648);
                 }
@@ -83,30 +83,30 @@ namespace DBUtility.WEBEditionName
             string sSlistH = "";
             string sSlistS = "";
             //判断是哪个区间
-            if ((Sentinel0052.IsNullOrEmpty(begindate) ? IntConstants.Get(158656) : ((Sentinel0052.IsNullOrEmpty(enddate) ? 1 : 0) == IntConstants.Get(158652) ? 1 : 0)) != 0)
+            if ((string.IsNullOrEmpty(begindate) ? IntConstants.Get(158656) : ((string.IsNullOrEmpty(enddate) ? 1 : 0) == IntConstants.Get(158652) ? 1 : 0)) != 0)
             {
                 if (Btypeid == IntConstants.Get(158660))
                 {
-                    sSlistQ = SingletonHolder0746.Join(sSlistQ, SlotHolder079.Hash(StringResources.GetString(382937), EscapeSqlText(begindate), EscapeSqlText(enddate)));
+                    sSlistQ = sSlistQ + SlotHolder079.Hash(StringResources.GetString(382937), EscapeSqlText(begindate), EscapeSqlText(enddate));
 
                 }
                 else
                 {
-                    sSlistQ = SingletonHolder0746.Join(sSlistQ, SlotHolder079.Hash(StringResources.GetString(383024), EscapeSqlText(begindate), EscapeSqlText(enddate)));
+                    sSlistQ = sSlistQ + SlotHolder079.Hash(StringResources.GetString(383024), EscapeSqlText(begindate), EscapeSqlText(enddate));
                 }
-                sSlistH = SingletonHolder0746.Join(sSlistH, SlotHolder079.Hash(StringResources.GetString(384138), EscapeSqlText(begindate), EscapeSqlText(enddate)));
-                sSlistS = SingletonHolder0746.Join(sSlistS, SlotHolder079.Hash(StringResources.GetString(384272), EscapeSqlText(begindate), EscapeSqlText(enddate)));
+                sSlistH = sSlistH + SlotHolder079.Hash(StringResources.GetString(384138), EscapeSqlText(begindate), EscapeSqlText(enddate));
+                sSlistS = sSlistS + SlotHolder079.Hash(StringResources.GetString(384272), EscapeSqlText(begindate), EscapeSqlText(enddate));
             }
-            if ((Sentinel0052.IsNullOrEmpty(loginid) ? 1 : 0) == IntConstants.Get(158664))
+            if ((string.IsNullOrEmpty(loginid) ? 1 : 0) == IntConstants.Get(158664))
             {
-                sSlistQ = SingletonHolder0655.Replace(sSlistQ, StringResources.GetString(384402), EscapeSqlText(loginid), StringResources.GetString(28787));
+                sSlistQ = sSlistQ + StringResources.GetString(384402) + EscapeSqlText(loginid) + StringResources.GetString(28787);
             }
-            if ((Sentinel0052.IsNullOrEmpty(lode) ? 1 : 0) == IntConstants.Get(158668))
+            if ((string.IsNullOrEmpty(lode) ? 1 : 0) == IntConstants.Get(158668))
             {
-                sSlistQ = SingletonHolder0655.Replace(sSlistQ, StringResources.GetString(384441), EscapeSqlText(lode), StringResources.GetString(28787));
+                sSlistQ = sSlistQ + StringResources.GetString(384441) + EscapeSqlText(lode) + StringResources.GetString(28787);
             }
             string Sql = Cornet.Build(StringResources.GetString(384506), sSlistQ, sSlistH, sSlistS);
-            count = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), Sql)), IntConstants.Get(158672));
+            count = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), Sql).Tables[IntConstants.Get(158672)];
             string SQLStr = StringResources.GetString(2454371);
             object[] DDDD = ObjectArrayFactory.CreateArray(IntConstants.Get(158676));
             DDDD[IntConstants.Get(158680)] = sSlistQ;
@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
             DDDD[IntConstants.Get(158692)] = pagesize;
             DDDD[IntConstants.Get(158696)] = page;
             string SSQLStr = SelfHolder020.Format(SQLStr, DDDD);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SSQLStr)), IntConstants.Get(158700));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), SSQLStr).Tables[IntConstants.Get(158700)];
         }
 
         /// <summary>
@@ -123,14 +123,14 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetStockAll(string DBName)
         {
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), StringResources.GetString(396036))), IntConstants.Get(158704));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(396036)).Tables[IntConstants.Get(158704)];
         }
         /// <summary>
         /// 获取员工表
         /// </summary>
         public override DataTable GetEmployeeAll(string DBName)
         {
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), StringResources.GetString(396161))), IntConstants.Get(158708));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(396161)).Tables[IntConstants.Get(158708)];
         }
 
 
@@ -145,7 +145,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetMoneyBillTableList(string beginbilldate, string endbilldate, string beginusedate, string endusedate, string loginid, string btypeid, string moneyname, string ExplainName, string billtypeid, string state, string atypeid, string accountid, int page, int pagesize, ref int count, string DBName)
         {
             string sSlist = "";
-            if ((Sentinel0052.IsNullOrEmpty(beginbilldate) ? IntConstants.Get(158716) : ((Sentinel0052.IsNullOrEmpty(endbilldate) ? 1 : 0) == IntConstants.Get(158712) ? 1 : 0)) != 0)
+            if ((string.IsNullOrEmpty(beginbilldate) ? IntConstants.Get(158716) : ((string.IsNullOrEmpty(endbilldate) ? 1 : 0) == IntConstants.Get(158712) ? 1 : 0)) != 0)
             {
                 string[] arr6 = StringArrayFactory.CreateArray(IntConstants.Get(158720));
                 arr6[IntConstants.Get(158724)] = sSlist;
@@ -154,9 +154,9 @@ namespace DBUtility.WEBEditionName
                 arr6[IntConstants.Get(158736)] = StringResources.GetString(366979);
                 arr6[IntConstants.Get(158740)] = EscapeSqlText(endbilldate);
                 arr6[IntConstants.Get(158744)] = StringResources.GetString(28787);
-                sSlist = SelfHolder034.Build(arr6);
+                sSlist = string.Concat(arr6);
             }
-            if ((Sentinel0052.IsNullOrEmpty(beginusedate) ? IntConstants.Get(158752) : ((Sentinel0052.IsNullOrEmpty(endusedate) ? 1 : 0) == IntConstants.Get(158748) ? 1 : 0)) != 0)
+            if ((string.IsNullOrEmpty(beginusedate) ? IntConstants.Get(158752) : ((string.IsNullOrEmpty(endusedate) ? 1 : 0) == IntConstants.Get(158748) ? 1 : 0)) != 0)
             {
                 string[] arr7 = StringArrayFactory.CreateArray(IntConstants.Get(158756));
                 arr7[IntConstants.Get(158760)] = sSlist;
@@ -165,44 +165,44 @@ namespace DBUtility.WEBEditionName
                 arr7[IntConstants.Get(158772)] = StringResources.GetString(366979);
                 arr7[IntConstants.Get(158776)] = EscapeSqlText(endusedate);
                 arr7[IntConstants.Get(158780)] = StringResources.GetString(28787);
-                sSlist = SelfHolder034.Build(arr7);
+                sSlist = string.Concat(arr7);
             }
-            if ((Sentinel0052.IsNullOrEmpty(loginid) ? 1 : 0) == IntConstants.Get(158784))
+            if ((string.IsNullOrEmpty(loginid) ? 1 : 0) == IntConstants.Get(158784))
             {
-                sSlist = SingletonHolder0655.Replace(sSlist, StringResources.GetString(396449), EscapeSqlText(loginid), StringResources.GetString(28787));
+                sSlist = sSlist + StringResources.GetString(396449) + EscapeSqlText(loginid) + StringResources.GetString(28787);
             }
-            if ((Sentinel0052.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(158788))
+            if ((string.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(158788))
             {
-                sSlist = SingletonHolder0655.Replace(sSlist, StringResources.GetString(396488), EscapeSqlText(btypeid), StringResources.GetString(28787));
+                sSlist = sSlist + StringResources.GetString(396488) + EscapeSqlText(btypeid) + StringResources.GetString(28787);
             }
-            if ((Sentinel0052.IsNullOrEmpty(moneyname) ? 1 : 0) == IntConstants.Get(158792))
+            if ((string.IsNullOrEmpty(moneyname) ? 1 : 0) == IntConstants.Get(158792))
             {
-                sSlist = SingletonHolder0655.Replace(sSlist, StringResources.GetString(396527), EscapeSqlText(moneyname), StringResources.GetString(396578));
+                sSlist = sSlist + StringResources.GetString(396527) + EscapeSqlText(moneyname) + StringResources.GetString(396578);
             }
-            if ((Sentinel0052.IsNullOrEmpty(ExplainName) ? 1 : 0) == IntConstants.Get(158796))
+            if ((string.IsNullOrEmpty(ExplainName) ? 1 : 0) == IntConstants.Get(158796))
             {
-                sSlist = SingletonHolder0655.Replace(sSlist, StringResources.GetString(396585), EscapeSqlText(ExplainName), StringResources.GetString(396578));
+                sSlist = sSlist + StringResources.GetString(396585) + EscapeSqlText(ExplainName) + StringResources.GetString(396578);
             }
-            if ((Sentinel0052.IsNullOrEmpty(billtypeid) ? 1 : 0) == IntConstants.Get(158800))
+            if ((string.IsNullOrEmpty(billtypeid) ? 1 : 0) == IntConstants.Get(158800))
             {
-                sSlist = SingletonHolder0655.Replace(sSlist, StringResources.GetString(396632), EscapeSqlText(billtypeid), StringResources.GetString(28787));
+                sSlist = sSlist + StringResources.GetString(396632) + EscapeSqlText(billtypeid) + StringResources.GetString(28787);
             }
-            if ((Sentinel0052.IsNullOrEmpty(state) ? 1 : 0) == IntConstants.Get(158804))
+            if ((string.IsNullOrEmpty(state) ? 1 : 0) == IntConstants.Get(158804))
             {
-                sSlist = SingletonHolder0655.Replace(sSlist, StringResources.GetString(396669), EscapeSqlText(state), StringResources.GetString(28787));
+                sSlist = sSlist + StringResources.GetString(396669) + EscapeSqlText(state) + StringResources.GetString(28787);
             }
-            if ((Sentinel0052.IsNullOrEmpty(atypeid) ? 1 : 0) == IntConstants.Get(158808))
+            if ((string.IsNullOrEmpty(atypeid) ? 1 : 0) == IntConstants.Get(158808))
             {
-                sSlist = SingletonHolder0655.Replace(sSlist, StringResources.GetString(396704), EscapeSqlText(atypeid), StringResources.GetString(18361));
+                sSlist = sSlist + StringResources.GetString(396704) + EscapeSqlText(atypeid) + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(accountid) ? 1 : 0) == IntConstants.Get(158812))
+            if ((string.IsNullOrEmpty(accountid) ? 1 : 0) == IntConstants.Get(158812))
             {
-                sSlist = SingletonHolder0655.Replace(sSlist, StringResources.GetString(396743), EscapeSqlText(accountid), StringResources.GetString(18361));
+                sSlist = sSlist + StringResources.GetString(396743) + EscapeSqlText(accountid) + StringResources.GetString(18361);
             }
 
-            count = QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder80.Concat(StringResources.GetString(2461587), sSlist))), IntConstants.Get(158816))));
+            count = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), SingletonHolder80.Concat(StringResources.GetString(2461587), sSlist)).Tables[IntConstants.Get(158816)].Rows.Count;
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), Cornet.Build(StringResources.GetString(396918), pagesize, sSlist, page))), IntConstants.Get(158820));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), Cornet.Build(StringResources.GetString(396918), pagesize, sSlist, page)).Tables[IntConstants.Get(158820)];
         }
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace DBUtility.WEBEditionName
         public override string GetTypeIDByUserCode(string usercode, string DBName)
         {
 
-            return InstanceHolder0247.Format(SingletonHolder0104.Scalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder0835.Format(StringResources.GetString(360195), EscapeSqlText(usercode), StringResources.GetString(398778))));
+            return InstanceHolder0247.Format(SingletonHolder0104.Scalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(360195) + EscapeSqlText(usercode) + StringResources.GetString(398778)));
         }
 
 #if false // repeat of ElvaRex_3.25.cs (EscapeSqlText): the copy there is built

@@ -35,12 +35,12 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCustomersInfo(int page, int pagesize, ref int count, string typeid, string leveal, string begindate, string enddate, string fullname, string tel, string address, string lodeid, string btypeclass, string levelid, string bfbegindate, string bfenddate, string beginVisitOfMonth, string endVisitOfMonth, string areaID, string etypeID, string DBName)
         {
             string WhereStrTablePV = StringResources.GetString(2462109);
-            if ((Sentinel0052.IsNullOrEmpty(fullname) ? 1 : 0) == IntConstants.Get(160116))
+            if ((string.IsNullOrEmpty(fullname) ? 1 : 0) == IntConstants.Get(160116))
             {
-                WhereStrTablePV = SingletonHolder0655.Replace(WhereStrTablePV, StringResources.GetString(504039), EscapeSql(fullname), StringResources.GetString(160663));
+                WhereStrTablePV = WhereStrTablePV + StringResources.GetString(504039) + EscapeSql(fullname) + StringResources.GetString(160663);
             }
 
-            int dateFilter = Sentinel0052.IsNullOrEmpty(begindate) ? IntConstants.Get(160124) : ((Sentinel0052.IsNullOrEmpty(enddate) ? 1 : 0) == IntConstants.Get(160120) ? 1 : 0);
+            int dateFilter = string.IsNullOrEmpty(begindate) ? IntConstants.Get(160124) : ((string.IsNullOrEmpty(enddate) ? 1 : 0) == IntConstants.Get(160120) ? 1 : 0);
             if ((byte)dateFilter != 0)
             {
                 string[] str = StringArrayFactory.CreateArray(IntConstants.Get(160128));
@@ -50,10 +50,10 @@ namespace DBUtility.WEBEditionName
                 str.SetValue(StringResources.GetString(160466), IntConstants.Get(160144));
                 str.SetValue(enddate, IntConstants.Get(160148));
                 str.SetValue(StringResources.GetString(18361), IntConstants.Get(160152));
-                WhereStrTablePV = SelfHolder034.Build(str);
+                WhereStrTablePV = string.Concat(str);
             }
 
-            int visitDateFilter = Sentinel0052.IsNullOrEmpty(bfbegindate) ? IntConstants.Get(160160) : ((Sentinel0052.IsNullOrEmpty(bfenddate) ? 1 : 0) == IntConstants.Get(160156) ? 1 : 0);
+            int visitDateFilter = string.IsNullOrEmpty(bfbegindate) ? IntConstants.Get(160160) : ((string.IsNullOrEmpty(bfenddate) ? 1 : 0) == IntConstants.Get(160156) ? 1 : 0);
             if ((byte)visitDateFilter != 0)
             {
                 string[] str = StringArrayFactory.CreateArray(IntConstants.Get(160164));
@@ -63,73 +63,73 @@ namespace DBUtility.WEBEditionName
                 str.SetValue(StringResources.GetString(221000), IntConstants.Get(160180));
                 str.SetValue(bfenddate, IntConstants.Get(160184));
                 str.SetValue(StringResources.GetString(221033), IntConstants.Get(160188));
-                WhereStrTablePV = SelfHolder034.Build(str);
+                WhereStrTablePV = string.Concat(str);
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(tel) ? 1 : 0) == IntConstants.Get(160192))
+            if ((string.IsNullOrEmpty(tel) ? 1 : 0) == IntConstants.Get(160192))
             {
-                WhereStrTablePV = SingletonHolder0655.Replace(WhereStrTablePV, StringResources.GetString(504211), EscapeSql(tel), StringResources.GetString(160663));
+                WhereStrTablePV = WhereStrTablePV + StringResources.GetString(504211) + EscapeSql(tel) + StringResources.GetString(160663);
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(address) ? 1 : 0) == IntConstants.Get(160196))
+            if ((string.IsNullOrEmpty(address) ? 1 : 0) == IntConstants.Get(160196))
             {
-                WhereStrTablePV = SingletonHolder0655.Replace(WhereStrTablePV, StringResources.GetString(504264), EscapeSql(address), StringResources.GetString(160663));
+                WhereStrTablePV = WhereStrTablePV + StringResources.GetString(504264) + EscapeSql(address) + StringResources.GetString(160663);
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(lodeid) ? 1 : 0) == IntConstants.Get(160200))
+            if ((string.IsNullOrEmpty(lodeid) ? 1 : 0) == IntConstants.Get(160200))
             {
-                WhereStrTablePV = SingletonHolder0655.Replace(WhereStrTablePV, StringResources.GetString(504321), lodeid, StringResources.GetString(504485));
+                WhereStrTablePV = WhereStrTablePV + StringResources.GetString(504321) + lodeid + StringResources.GetString(504485);
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(btypeclass) ? 1 : 0) == IntConstants.Get(160204))
+            if ((string.IsNullOrEmpty(btypeclass) ? 1 : 0) == IntConstants.Get(160204))
             {
-                WhereStrTablePV = SingletonHolder0655.Replace(WhereStrTablePV, StringResources.GetString(504518), btypeclass, StringResources.GetString(18361));
+                WhereStrTablePV = WhereStrTablePV + StringResources.GetString(504518) + btypeclass + StringResources.GetString(18361);
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(levelid) ? 1 : 0) == IntConstants.Get(160208))
+            if ((string.IsNullOrEmpty(levelid) ? 1 : 0) == IntConstants.Get(160208))
             {
-                WhereStrTablePV = SingletonHolder0655.Replace(WhereStrTablePV, StringResources.GetString(504551), levelid, StringResources.GetString(18361));
+                WhereStrTablePV = WhereStrTablePV + StringResources.GetString(504551) + levelid + StringResources.GetString(18361);
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(typeid) ? 1 : 0) == IntConstants.Get(160212))
+            if ((string.IsNullOrEmpty(typeid) ? 1 : 0) == IntConstants.Get(160212))
             {
-                WhereStrTablePV = SingletonHolder0655.Replace(WhereStrTablePV, StringResources.GetString(504584), typeid, StringResources.GetString(28787));
+                WhereStrTablePV = WhereStrTablePV + StringResources.GetString(504584) + typeid + StringResources.GetString(28787);
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(beginVisitOfMonth) ? 1 : 0) == IntConstants.Get(160216))
+            if ((string.IsNullOrEmpty(beginVisitOfMonth) ? 1 : 0) == IntConstants.Get(160216))
             {
-                if (SingletonHolder0595.AreEqual(beginVisitOfMonth, StringResources.GetString(28622)))
+                if (beginVisitOfMonth == StringResources.GetString(28622))
                 {
-                    WhereStrTablePV = SingletonHolder0655.Replace(WhereStrTablePV, StringResources.GetString(504617), beginVisitOfMonth, StringResources.GetString(28787));
+                    WhereStrTablePV = WhereStrTablePV + StringResources.GetString(504617) + beginVisitOfMonth + StringResources.GetString(28787);
                 }
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(endVisitOfMonth) ? 1 : 0) == IntConstants.Get(160220))
+            if ((string.IsNullOrEmpty(endVisitOfMonth) ? 1 : 0) == IntConstants.Get(160220))
             {
-                if (SingletonHolder0595.AreEqual(endVisitOfMonth, StringResources.GetString(28622)))
+                if (endVisitOfMonth == StringResources.GetString(28622))
                 {
-                    WhereStrTablePV = SingletonHolder0655.Replace(WhereStrTablePV, StringResources.GetString(504666), endVisitOfMonth, StringResources.GetString(28787));
+                    WhereStrTablePV = WhereStrTablePV + StringResources.GetString(504666) + endVisitOfMonth + StringResources.GetString(28787);
                 }
             }
 
-            if ((InstanceHolder8.Check(areaID) ? 1 : 0) == IntConstants.Get(160224))
+            if ((string.IsNullOrEmpty(areaID) ? 1 : 0) == IntConstants.Get(160224))
             {
-                WhereStrTablePV = SingletonHolder0655.Replace(WhereStrTablePV, StringResources.GetString(504715), areaID, StringResources.GetString(28787));
+                WhereStrTablePV = WhereStrTablePV + StringResources.GetString(504715) + areaID + StringResources.GetString(28787);
             }
 
-            if ((InstanceHolder8.Check(etypeID) ? 1 : 0) == IntConstants.Get(160228))
+            if ((string.IsNullOrEmpty(etypeID) ? 1 : 0) == IntConstants.Get(160228))
             {
-                WhereStrTablePV = SingletonHolder0655.Replace(WhereStrTablePV, StringResources.GetString(504748), etypeID, StringResources.GetString(28787));
+                WhereStrTablePV = WhereStrTablePV + StringResources.GetString(504748) + etypeID + StringResources.GetString(28787);
             }
 
 
             string SQLStringCount = SingletonHolder80.Format(StringResources.GetString(2462178), WhereStrTablePV);
-            count = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SQLStringCount);
+            count = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), SQLStringCount);
 
 
-            StringBuilder strSql = SingletonHolder1144.Create();
-            SentinelHolder109.Append(strSql, Cornet.Build(StringResources.GetString(2463954), WhereStrTablePV, page + IntConstants.Get(160232), page + pagesize));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(strSql))), IntConstants.Get(160236));
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append(Cornet.Build(StringResources.GetString(2463954), WhereStrTablePV, page + IntConstants.Get(160232), page + pagesize));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(160236)];
         }
 
         /// <summary>
@@ -148,13 +148,13 @@ namespace DBUtility.WEBEditionName
             SQLString.SetValue(StringResources.GetString(511196), IntConstants.Get(160252));
             SQLString.SetValue(EscapeSql(Lat), IntConstants.Get(160256));
             SQLString.SetValue(StringResources.GetString(511223), IntConstants.Get(160260));
-            DateTime now = Clock.Now();
+            DateTime now = DateTime.Now;
             SQLString.SetValue(InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)), IntConstants.Get(160264));
             SQLString.SetValue(StringResources.GetString(511254), IntConstants.Get(160268));
             SQLString.SetValue(EscapeSql(typeid), IntConstants.Get(160272));
             SQLString.SetValue(StringResources.GetString(511289), IntConstants.Get(160276));
-            string SQLWhere = SelfHolder034.Build(SQLString);
-            int bl = SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SQLWhere);
+            string SQLWhere = string.Concat(SQLString);
+            int bl = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(SQLWhere);
             if (bl == IntConstants.Get(160280))
             {
                 string[] str = StringArrayFactory.CreateArray(IntConstants.Get(160284));
@@ -165,11 +165,11 @@ namespace DBUtility.WEBEditionName
                 str.SetValue(StringResources.GetString(511381), IntConstants.Get(160304));
                 str.SetValue(EscapeSql(Lat), IntConstants.Get(160308));
                 str.SetValue(StringResources.GetString(64599), IntConstants.Get(160312));
-                now = Clock.Now();
+                now = DateTime.Now;
                 str.SetValue(InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)), IntConstants.Get(160316));
                 str.SetValue(StringResources.GetString(2468142), IntConstants.Get(160320));
-                SQLWhere = SelfHolder034.Build(str);
-                bl = SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SQLWhere);
+                SQLWhere = string.Concat(str);
+                bl = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(SQLWhere);
             }
             return bl;
         }
@@ -182,18 +182,18 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override DataTable GetWLTCustomersTreeList(string DBName, string TypeID)
         {
-            StringBuilder strSql = SingletonHolder1144.Create();
+            StringBuilder strSql = new StringBuilder();
 
-            if ((Sentinel0052.IsNullOrEmpty(TypeID) ? 1 : 0) == IntConstants.Get(160324))
+            if ((string.IsNullOrEmpty(TypeID) ? 1 : 0) == IntConstants.Get(160324))
             {
-                SentinelHolder109.Append(strSql, SingletonHolder0835.Format(StringResources.GetString(511399), EscapeSql(TypeID), StringResources.GetString(511841)));
+                strSql.Append(StringResources.GetString(511399) + EscapeSql(TypeID) + StringResources.GetString(511841));
             }
             else
             {
-                SentinelHolder109.Append(strSql, StringResources.GetString(2468155));
+                strSql.Append(StringResources.GetString(2468155));
             }
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(strSql))), IntConstants.Get(160328));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(160328)];
         }
 
         /// <summary>
@@ -206,8 +206,8 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override int GetAddressResolution(string btypeid, string Longitude, string Latitude, string DBName)
         {
-            StringBuilder strSql = SingletonHolder1144.Create();
-            SentinelHolder109.Append(strSql, StringResources.GetString(512476));
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append(StringResources.GetString(512476));
             StringBuilder strSql1 = strSql;
             string[] str = StringArrayFactory.CreateArray(IntConstants.Get(160332));
             str.SetValue(StringResources.GetString(512628), IntConstants.Get(160336));
@@ -217,11 +217,11 @@ namespace DBUtility.WEBEditionName
             str.SetValue(StringResources.GetString(64599), IntConstants.Get(160352));
             str.SetValue(EscapeSql(Latitude), IntConstants.Get(160356));
             str.SetValue(StringResources.GetString(64599), IntConstants.Get(160360));
-            DateTime now = Clock.Now();
+            DateTime now = DateTime.Now;
             str.SetValue(InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)), IntConstants.Get(160364));
             str.SetValue(StringResources.GetString(222094), IntConstants.Get(160368));
-            SentinelHolder109.Append(strSql1, SelfHolder034.Build(str));
-            return SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(strSql));
+            strSql1.Append(string.Concat(str));
+            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(strSql));
         }
     }
 }

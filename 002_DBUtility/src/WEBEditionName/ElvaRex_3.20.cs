@@ -17,20 +17,20 @@ namespace DBUtility.WEBEditionName
         /// <returns>标签名称</returns>
         public override string GetTagsName(string ptypeid, string DBName)
         {
-            StringBuilder sbcmd = SingletonHolder1144.Create();
+            StringBuilder sbcmd = new StringBuilder();
             string tags = "";
-            SentinelHolder109.Append(sbcmd, SingletonHolder0835.Format(StringResources.GetString(523585), SqlText(ptypeid), StringResources.GetString(523819)));
-            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(sbcmd))), IntConstants.Get(160588));
-            if (QuiverToken.CountRows(SingletonHolder130.Count2(dt)) > IntConstants.Get(160592))
+            sbcmd.Append(StringResources.GetString(523585) + SqlText(ptypeid) + StringResources.GetString(523819));
+            DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(sbcmd)).Tables[IntConstants.Get(160588)];
+            if (dt.Rows.Count > IntConstants.Get(160592))
             {
-                for (int i = IntConstants.Get(160596); i < QuiverToken.CountRows(SingletonHolder130.Count2(dt)); i += IntConstants.Get(160600))
+                for (int i = IntConstants.Get(160596); i < dt.Rows.Count; i += IntConstants.Get(160600))
                 {
-                    tags = SingletonHolder0835.Format(tags, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(523896))), StringResources.GetString(142693));
+                    tags = tags + InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(523896))) + StringResources.GetString(142693);
                 }
             }
             char[] trimChars = CharArrayFactory.CreateCharArray(IntConstants.Get(160604));
             trimChars[IntConstants.Get(160608)] = (char)IntConstants.Get(160612);
-            return SentinelHolder11.Concat(tags, trimChars);
+            return tags.TrimEnd(trimChars);
         }
         #endregion
 
@@ -44,23 +44,23 @@ namespace DBUtility.WEBEditionName
         /// <returns>返回影响多少行</returns>
         public override int DeleteCommoditiesPhotoes(string ptypeid, string count, string DBName)
         {
-            StringBuilder sbcmd = SingletonHolder1144.Create();
+            StringBuilder sbcmd = new StringBuilder();
             string[] deleteParts = StringArrayFactory.Create(IntConstants.Get(160616));
             deleteParts[IntConstants.Get(160620)] = StringResources.GetString(523915);
             deleteParts[IntConstants.Get(160624)] = SqlText(ptypeid);
             deleteParts[IntConstants.Get(160628)] = StringResources.GetString(501697);
             deleteParts[IntConstants.Get(160632)] = SqlText(count);
             deleteParts[IntConstants.Get(160636)] = StringResources.GetString(18361);
-            SentinelHolder109.Append(sbcmd, SelfHolder034.Build(deleteParts));
-            int a = SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(sbcmd));
+            sbcmd.Append(string.Concat(deleteParts));
+            int a = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(sbcmd));
             //根据商品查找条数
-            sbcmd = SingletonHolder1144.Create();
-            SentinelHolder109.Append(sbcmd, SingletonHolder0835.Format(StringResources.GetString(524012), SqlText(ptypeid), StringResources.GetString(18361)));
-            int b = QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(sbcmd))), IntConstants.Get(160640))));
-            StringBuilder sbcmd2 = SingletonHolder1144.Create();
+            sbcmd = new StringBuilder();
+            sbcmd.Append(StringResources.GetString(524012) + SqlText(ptypeid) + StringResources.GetString(18361));
+            int b = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(sbcmd)).Tables[IntConstants.Get(160640)].Rows.Count;
+            StringBuilder sbcmd2 = new StringBuilder();
             if (b == IntConstants.Get(160644))
             {
-                if (StringEqualityChecker.Matches(count, StringResources.GetString(22588)))
+                if (count == StringResources.GetString(22588))
                 {
                     string[] insertParts = StringArrayFactory.Create(IntConstants.Get(160648));
                     insertParts[IntConstants.Get(160652)] = StringResources.GetString(524113);
@@ -68,11 +68,11 @@ namespace DBUtility.WEBEditionName
                     insertParts[IntConstants.Get(160660)] = StringResources.GetString(524234);
                     insertParts[IntConstants.Get(160664)] = SqlText(ptypeid);
                     insertParts[IntConstants.Get(160668)] = StringResources.GetString(524402);
-                    SentinelHolder109.Append(sbcmd2, SelfHolder034.Build(insertParts));
+                    sbcmd2.Append(string.Concat(insertParts));
                 }
-                else if (StringEqualityChecker.Matches(count, StringResources.GetString(114708)))
+                else if (count == StringResources.GetString(114708))
                 {
-                    SentinelHolder109.Append(sbcmd2, SingletonHolder0835.Format(StringResources.GetString(524443), SqlText(ptypeid), StringResources.GetString(524402)));
+                    sbcmd2.Append(StringResources.GetString(524443) + SqlText(ptypeid) + StringResources.GetString(524402));
                 }
                 else
                 {
@@ -81,13 +81,13 @@ namespace DBUtility.WEBEditionName
             }
             else if (b == IntConstants.Get(160672))
             {
-                SentinelHolder109.Append(sbcmd2, SingletonHolder0835.Format(StringResources.GetString(524113), SqlText(ptypeid), StringResources.GetString(321502)));
+                sbcmd2.Append(StringResources.GetString(524113) + SqlText(ptypeid) + StringResources.GetString(321502));
             }
             else
             {
                 return a;
             }
-            return SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(sbcmd2));
+            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(sbcmd2));
         }
         #endregion
 
@@ -105,18 +105,18 @@ namespace DBUtility.WEBEditionName
                 int index = IntConstants.Get(160676);
                 string name = "";
                 string cmds = "";
-                PublicClassInfo pub = SlotHolder083.Create();
-                List<object> para = InstanceHolder1359.Create();
+                PublicClassInfo pub = new PublicClassInfo();
+                List<object> para = new List<object>();
                 DataTable dt = InstanceHolder034.Create();
-                cmds = SingletonHolder0835.Format(StringResources.GetString(2471859), SqlText(ptypeId), StringResources.GetString(524983));
-                dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), cmds)), IntConstants.Get(160680));
+                cmds = StringResources.GetString(2471859) + SqlText(ptypeId) + StringResources.GetString(524983);
+                dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), cmds).Tables[IntConstants.Get(160680)];
                 cmds = "";
                 DateTime now;
-                for (int i = IntConstants.Get(160684); i < QuiverToken.CountRows(SingletonHolder130.Count2(dt)); i += IntConstants.Get(160768))
+                for (int i = IntConstants.Get(160684); i < dt.Rows.Count; i += IntConstants.Get(160768))
                 {
                     //将网络图片保存到数据库
-                    para = SingletonHolder88.Process(pub, ByteArrayCaster.ToBytes(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(525030))), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(358857))), DbName);
-                    if (StringEqualityChecker.Matches(name, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(525037)))))
+                    para = pub.getImageHash(ByteArrayCaster.ToBytes(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(525030))), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(358857))), DbName);
+                    if (name == InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(525037))))
                     {
                         index += IntConstants.Get(160688);
                     }
@@ -124,49 +124,49 @@ namespace DBUtility.WEBEditionName
                     {
                         index = IntConstants.Get(160692);
                     }
-                    name = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(525037)));
+                    name = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(525037)));
                     string[] webtag = StringArrayFactory.Create(IntConstants.Get(160696));
                     webtag[IntConstants.Get(160700)] = cmds;
                     webtag[IntConstants.Get(160704)] = StringResources.GetString(525052);
-                    webtag[IntConstants.Get(160708)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(525037)));
+                    webtag[IntConstants.Get(160708)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(525037)));
                     webtag[IntConstants.Get(160712)] = StringResources.GetString(64599);
                     webtag[IntConstants.Get(160716)] = PineMarker.BoxValue(ref index);
                     webtag[IntConstants.Get(160720)] = StringResources.GetString(64599);
                     webtag[IntConstants.Get(160724)] = InstanceHolder0247.Format(SharedHolder84.GetAt(para, IntConstants.Get(160728)));
                     webtag[IntConstants.Get(160732)] = StringResources.GetString(64599);
-                    now = Clock.Now();
+                    now = DateTime.Now;
                     webtag[IntConstants.Get(160736)] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
                     webtag[IntConstants.Get(160740)] = StringResources.GetString(2472269);
-                    cmds = SelfHolder034.Build(webtag);
-                    if (i % IntConstants.Get(160744) == 0 ? IntConstants.Get(160752) != 0 : i == QuiverToken.CountRows(SingletonHolder130.Count2(dt)) - IntConstants.Get(160748))
+                    cmds = string.Concat(webtag);
+                    if (i % IntConstants.Get(160744) == 0 ? IntConstants.Get(160752) != 0 : i == dt.Rows.Count - IntConstants.Get(160748))
                     {
                         string sql = StringResources.GetString(525134);
                         string cmd = cmds;
                         char[] trimChars = CharArrayFactory.CreateCharArray(IntConstants.Get(160756));
                         trimChars[IntConstants.Get(160760)] = (char)IntConstants.Get(160764);
-                        cmds = SingletonHolder0746.Join(sql, SentinelHolder11.Concat(cmd, trimChars));
-                        SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), cmds);
+                        cmds = sql + cmd.TrimEnd(trimChars);
+                        VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(cmds);
                         cmds = "";
                     }
                 }
-                cmds = SingletonHolder0835.Format(StringResources.GetString(525284), SqlText(ptypeId), StringResources.GetString(160663));
-                dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), cmds)), IntConstants.Get(160772));
+                cmds = StringResources.GetString(525284) + SqlText(ptypeId) + StringResources.GetString(160663);
+                dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), cmds).Tables[IntConstants.Get(160772)];
                 cmds = "";
-                for (int i = IntConstants.Get(160776); i < QuiverToken.CountRows(SingletonHolder130.Count2(dt)); i += IntConstants.Get(160796))
+                for (int i = IntConstants.Get(160776); i < dt.Rows.Count; i += IntConstants.Get(160796))
                 {
                     //将网络图片保存到数据库
-                    para = SingletonHolder88.Process(pub, ByteArrayCaster.ToBytes(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(525674))), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(525685))), DbName);
+                    para = pub.getImageHash(ByteArrayCaster.ToBytes(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(525674))), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(525685))), DbName);
                     string head = cmds;
                     string template = StringResources.GetString(2472276);
-                    now = Clock.Now();
+                    now = DateTime.Now;
                     cmds = SingletonHolder0746.Join(head, Cornet.Build(
-                        SingletonHolder0835.Format(template, InstanceHolder0206.Format(ref now, StringResources.GetString(64649)), StringResources.GetString(2472395)),
+                        template + InstanceHolder0206.Format(ref now, StringResources.GetString(64649)) + StringResources.GetString(2472395),
                         InstanceHolder0247.Format(SharedHolder84.GetAt(para, IntConstants.Get(160780))),
-                        InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(525970))),
-                        InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(525987)))));
-                    if (i % IntConstants.Get(160784) == 0 ? IntConstants.Get(160792) != 0 : i == QuiverToken.CountRows(SingletonHolder130.Count2(dt)) - IntConstants.Get(160788))
+                        InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(525970))),
+                        InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(525987)))));
+                    if (i % IntConstants.Get(160784) == 0 ? IntConstants.Get(160792) != 0 : i == dt.Rows.Count - IntConstants.Get(160788))
                     {
-                        SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), cmds);
+                        VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(cmds);
                         cmds = "";
                     }
                 }

@@ -33,70 +33,70 @@ namespace DBUtility.WEBEditionName
         {
             DataTable dt = InstanceHolder034.Create();
             string where = string.Empty;
-            StringBuilder strHtml = SingletonHolder1144.Create();
+            StringBuilder strHtml = new StringBuilder();
 
-            if ((Sentinel0052.IsNullOrEmpty(datatype) ? 1 : 0) == IntConstants.Get(163240))
+            if ((string.IsNullOrEmpty(datatype) ? 1 : 0) == IntConstants.Get(163240))
             {
-                where = SingletonHolder0655.Replace(where, StringResources.GetString(587670), EscapeSql(datatype), StringResources.GetString(18361));
+                where = where + StringResources.GetString(587670) + EscapeSql(datatype) + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(uploadliginid) ? 1 : 0) == IntConstants.Get(163244))
+            if ((string.IsNullOrEmpty(uploadliginid) ? 1 : 0) == IntConstants.Get(163244))
             {
-                where = SingletonHolder0655.Replace(where, StringResources.GetString(587705), EscapeSql(uploadliginid), StringResources.GetString(18361));
+                where = where + StringResources.GetString(587705) + EscapeSql(uploadliginid) + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(shnehezt) ? 1 : 0) == IntConstants.Get(163248))
+            if ((string.IsNullOrEmpty(shnehezt) ? 1 : 0) == IntConstants.Get(163248))
             {
-                if (StringEqualityChecker.Matches(Holder048.TrimText(shnehezt), StringResources.GetString(22588)))
+                if (shnehezt.Trim() == StringResources.GetString(22588))
                 {
-                    where = SingletonHolder0746.Join(where, StringResources.GetString(587738));
+                    where = where + StringResources.GetString(587738);
                 }
                 else
                 {
-                    where = SingletonHolder0746.Join(where, StringResources.GetString(587773));
+                    where = where + StringResources.GetString(587773);
                 }
             }
-            if ((Sentinel0052.IsNullOrEmpty(uploadzt) ? 1 : 0) == IntConstants.Get(163252))
+            if ((string.IsNullOrEmpty(uploadzt) ? 1 : 0) == IntConstants.Get(163252))
             {
-                if (StringEqualityChecker.Matches(Holder048.TrimText(uploadzt), StringResources.GetString(22588)))
+                if (uploadzt.Trim() == StringResources.GetString(22588))
                 {
-                    where = SingletonHolder0746.Join(where, StringResources.GetString(587808));
+                    where = where + StringResources.GetString(587808);
                 }
                 else
                 {
-                    where = SingletonHolder0746.Join(where, StringResources.GetString(587845));
+                    where = where + StringResources.GetString(587845);
                 }
             }
-            if ((Sentinel0052.IsNullOrEmpty(loginUser) ? 1 : 0) == IntConstants.Get(163256))
+            if ((string.IsNullOrEmpty(loginUser) ? 1 : 0) == IntConstants.Get(163256))
             {
-                where = SingletonHolder0655.Replace(where, StringResources.GetString(587882), EscapeSql(loginUser), StringResources.GetString(18361));
+                where = where + StringResources.GetString(587882) + EscapeSql(loginUser) + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(stardate) ? 1 : 0) == IntConstants.Get(163260))
+            if ((string.IsNullOrEmpty(stardate) ? 1 : 0) == IntConstants.Get(163260))
             {
-                where = SingletonHolder0655.Replace(where, StringResources.GetString(587923), EscapeSql(stardate), StringResources.GetString(28787));
+                where = where + StringResources.GetString(587923) + EscapeSql(stardate) + StringResources.GetString(28787);
             }
-            if ((Sentinel0052.IsNullOrEmpty(enddate) ? 1 : 0) == IntConstants.Get(163264))
+            if ((string.IsNullOrEmpty(enddate) ? 1 : 0) == IntConstants.Get(163264))
             {
-                where = SingletonHolder0655.Replace(where, StringResources.GetString(587962), EscapeSql(enddate), StringResources.GetString(28787));
+                where = where + StringResources.GetString(587962) + EscapeSql(enddate) + StringResources.GetString(28787);
             }
-            if ((Sentinel0052.IsNullOrEmpty(customerId) ? 1 : 0) == IntConstants.Get(163268)) where = SingletonHolder0655.Replace(where, StringResources.GetString(588001), EscapeSql(customerId), StringResources.GetString(18361));
+            if ((string.IsNullOrEmpty(customerId) ? 1 : 0) == IntConstants.Get(163268)) where = where + StringResources.GetString(588001) + EscapeSql(customerId) + StringResources.GetString(18361);
 
-            StringBuilder strSql = SentinelHolder109.Append(strHtml, StringResources.GetString(2498206));
-            StringBuilder strSqlFrom = SentinelHolder109.Append(strHtml, StringResources.GetString(2498972));
-            StringBuilder strSqlFromT1 = SentinelHolder109.Append(strHtml, StringResources.GetString(2499250));
-            StringBuilder strSqlFromT2 = SentinelHolder109.Append(strHtml, StringResources.GetString(589658));
-            StringBuilder strSqlFromT3 = SentinelHolder109.Append(strHtml, StringResources.GetString(592791));
-            StringBuilder strSqlFromT4 = SentinelHolder109.Append(strHtml, StringResources.GetString(589960));
-            StringBuilder strSqlFromT5 = SentinelHolder109.Append(strHtml, SingletonHolder0835.Format(StringResources.GetString(590246), where, StringResources.GetString(2499746)));
-            dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(strHtml))), IntConstants.Get(163272));
+            StringBuilder strSql = strHtml.Append(StringResources.GetString(2498206));
+            StringBuilder strSqlFrom = strHtml.Append(StringResources.GetString(2498972));
+            StringBuilder strSqlFromT1 = strHtml.Append(StringResources.GetString(2499250));
+            StringBuilder strSqlFromT2 = strHtml.Append(StringResources.GetString(589658));
+            StringBuilder strSqlFromT3 = strHtml.Append(StringResources.GetString(592791));
+            StringBuilder strSqlFromT4 = strHtml.Append(StringResources.GetString(589960));
+            StringBuilder strSqlFromT5 = strHtml.Append(StringResources.GetString(590246) + where + StringResources.GetString(2499746));
+            dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(strHtml)).Tables[IntConstants.Get(163272)];
             return dt;
         }
         public override int DeleteModifyBtype(string id, string DBName)
         {
             string sql = SingletonHolder80.Format(StringResources.GetString(591136), id);
-            return SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql);
+            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql);
         }
         public override DataTable GetUpdateCustomerImage(string id,string DBName)
         {
-            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder80.Format(StringResources.GetString(2499785), EscapeSql(id)))), IntConstants.Get(163276));
+            DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), SingletonHolder80.Format(StringResources.GetString(2499785), EscapeSql(id))).Tables[IntConstants.Get(163276)];
             return dt;
         }
         /// <summary>
@@ -108,28 +108,28 @@ namespace DBUtility.WEBEditionName
         public override DataTable UpdateBtypeModify(string typeid, string DBName)
         {
             DataTable dt = InstanceHolder034.Create();
-            StringBuilder strHtml = SingletonHolder1144.Create();
-            StringBuilder strSqlSelect = SentinelHolder109.Append(strHtml, StringResources.GetString(591245));
-            StringBuilder strSqlFrom = SentinelHolder109.Append(strHtml, StringResources.GetString(591567));
-            StringBuilder strSqlFromT1 = SentinelHolder109.Append(strHtml, StringResources.GetString(592051));
-            StringBuilder strSqlFromT2 = SentinelHolder109.Append(strHtml, StringResources.GetString(592277));
-            StringBuilder strSqlFromT3 = SentinelHolder109.Append(strHtml, StringResources.GetString(2500059));
-            StringBuilder strSqlFromT4 = SentinelHolder109.Append(strHtml, StringResources.GetString(589658));
-            StringBuilder strSqlFromT5 = SentinelHolder109.Append(strHtml, StringResources.GetString(592791));
-            StringBuilder strSqlFromT6 = SentinelHolder109.Append(strHtml, StringResources.GetString(592945));
-            StringBuilder strSqlFromT7 = SentinelHolder109.Append(strHtml, StringResources.GetString(593183));
-            StringBuilder strSqlFromT8 = SentinelHolder109.Append(strHtml, StringResources.GetString(593298));
-            StringBuilder strSqlFromT9 = SentinelHolder109.Append(strHtml, StringResources.GetString(593387));
-            StringBuilder strSqlFromT10 = SentinelHolder109.Append(strHtml, StringResources.GetString(593502));
-            StringBuilder strSqlFromT11 = SentinelHolder109.Append(strHtml, SingletonHolder0835.Format(StringResources.GetString(593615), EscapeSql(typeid), StringResources.GetString(18361)));
-            dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(strHtml))), IntConstants.Get(163280));
+            StringBuilder strHtml = new StringBuilder();
+            StringBuilder strSqlSelect = strHtml.Append(StringResources.GetString(591245));
+            StringBuilder strSqlFrom = strHtml.Append(StringResources.GetString(591567));
+            StringBuilder strSqlFromT1 = strHtml.Append(StringResources.GetString(592051));
+            StringBuilder strSqlFromT2 = strHtml.Append(StringResources.GetString(592277));
+            StringBuilder strSqlFromT3 = strHtml.Append(StringResources.GetString(2500059));
+            StringBuilder strSqlFromT4 = strHtml.Append(StringResources.GetString(589658));
+            StringBuilder strSqlFromT5 = strHtml.Append(StringResources.GetString(592791));
+            StringBuilder strSqlFromT6 = strHtml.Append(StringResources.GetString(592945));
+            StringBuilder strSqlFromT7 = strHtml.Append(StringResources.GetString(593183));
+            StringBuilder strSqlFromT8 = strHtml.Append(StringResources.GetString(593298));
+            StringBuilder strSqlFromT9 = strHtml.Append(StringResources.GetString(593387));
+            StringBuilder strSqlFromT10 = strHtml.Append(StringResources.GetString(593502));
+            StringBuilder strSqlFromT11 = strHtml.Append(StringResources.GetString(593615) + EscapeSql(typeid) + StringResources.GetString(18361));
+            dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(strHtml)).Tables[IntConstants.Get(163280)];
             return dt;
         }
         public override int SaveModifyBtype(string typeid, string newPerson, string newTel, string newPhone, string newAddress, string btypeName, string btypeClass,
             string btypeArea, string Etypeid, string VisitDay, string ARCredit,  string DBName)
         {
             string NowDate, sql;
-            DateTime EnterDate = Clock.Now();
+            DateTime EnterDate = DateTime.Now;
             NowDate = InstanceHolder0206.Format(ref EnterDate, StringResources.GetString(115449));
             string sql1 = StringResources.GetString(593664);
             object[] sqlArr = ObjectArrayFactory.Create(IntConstants.Get(163284));
@@ -147,7 +147,7 @@ namespace DBUtility.WEBEditionName
             sqlArr[IntConstants.Get(163332)] = ARCredit;//客户信用额度
             for (int i = 0; i < sqlArr.Length; i++) sqlArr[i] = EscapeSql((string)sqlArr[i]);
             sql = SelfHolder020.Format(sql1, sqlArr);
-            return SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql);
+            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql);
 
         }
         /// <summary>
@@ -158,7 +158,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetLoginUserList(string DbName)
         {
             string sql = StringResources.GetString(2500377);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql)), IntConstants.Get(163336));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), sql).Tables[IntConstants.Get(163336)];
         }
         /// <summary>
         /// 获取登录者相关联的清单模板信息
@@ -168,8 +168,8 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override DataTable GetAllLinesTemplateForSelect(string DbName,string loginUser)
         {
-            string sql = SingletonHolder0835.Format(StringResources.GetString(594352), EscapeSql(loginUser), StringResources.GetString(18361));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql)), IntConstants.Get(163340));
+            string sql = StringResources.GetString(594352) + EscapeSql(loginUser) + StringResources.GetString(18361);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), sql).Tables[IntConstants.Get(163340)];
         }
         /// <summary>
         /// 获取客户查询下拉列表
@@ -186,35 +186,35 @@ namespace DBUtility.WEBEditionName
             string sql = "";
             parid = EscapeSql(parid);
             nameORcode = EscapeSql(nameORcode);
-            if (Sentinel0052.IsNullOrEmpty(parid))
+            if (string.IsNullOrEmpty(parid))
             {
                 sql = StringResources.GetString(594490);
             }
             else
             {
-                sql = SingletonHolder0835.Format(StringResources.GetString(594533), parid, StringResources.GetString(18361));
+                sql = StringResources.GetString(594533) + parid + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(nameORcode) ? 1 : 0) == IntConstants.Get(163344))
+            if ((string.IsNullOrEmpty(nameORcode) ? 1 : 0) == IntConstants.Get(163344))
             {
-                if (StringEqualityChecker.Matches(selType, StringResources.GetString(22588)))
+                if (selType == StringResources.GetString(22588))
                 {
-                    sql = SingletonHolder0835.Format(StringResources.GetString(594566), nameORcode, StringResources.GetString(594615));
+                    sql = StringResources.GetString(594566) + nameORcode + StringResources.GetString(594615);
                 }
-                else if (StringEqualityChecker.Matches(selType, StringResources.GetString(114708)))
+                else if (selType == StringResources.GetString(114708))
                 {
-                    sql = SingletonHolder0835.Format(StringResources.GetString(594652), nameORcode, StringResources.GetString(594701));
+                    sql = StringResources.GetString(594652) + nameORcode + StringResources.GetString(594701);
                 }
-                else if (StringEqualityChecker.Matches(selType, StringResources.GetString(114722)))
+                else if (selType == StringResources.GetString(114722))
                 {
-                    sql = SingletonHolder0835.Format(StringResources.GetString(594736), nameORcode, StringResources.GetString(594701));
+                    sql = StringResources.GetString(594736) + nameORcode + StringResources.GetString(594701);
                 }
-                else if (StringEqualityChecker.Matches(selType, StringResources.GetString(24680)))
+                else if (selType == StringResources.GetString(24680))
                 {
-                    sql = SingletonHolder0835.Format(StringResources.GetString(594787), nameORcode, StringResources.GetString(594701));
+                    sql = StringResources.GetString(594787) + nameORcode + StringResources.GetString(594701);
                 }
-                else if (StringEqualityChecker.Matches(selType, StringResources.GetString(114747)))
+                else if (selType == StringResources.GetString(114747))
                 {
-                    sql = SingletonHolder0835.Format(StringResources.GetString(594838), nameORcode, StringResources.GetString(594701));
+                    sql = StringResources.GetString(594838) + nameORcode + StringResources.GetString(594701);
                 }
             }
 
@@ -231,8 +231,8 @@ namespace DBUtility.WEBEditionName
             int endIndex = IntConstants.Get(163376);
             page1 = page + pagesize;
             endArr[endIndex] = PineMarker.BoxValue(ref page1);
-            string sql1 = SelfHolder034.Build(sqlArr);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql1)), IntConstants.Get(163380));
+            string sql1 = string.Concat(sqlArr);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql1).Tables[IntConstants.Get(163380)];
         }
         #endregion
     }

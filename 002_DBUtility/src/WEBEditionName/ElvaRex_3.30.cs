@@ -9,9 +9,9 @@ namespace DBUtility.WEBEditionName
         public override int GetStoreCountBack(string parid,string DBName)
         {
             string filters = "";
-            filters = SingletonHolder0655.Replace(filters, StringResources.GetString(679543), parid, StringResources.GetString(64606));
+            filters = filters + StringResources.GetString(679543) + parid + StringResources.GetString(64606);
 
-            return Holder073.ToInt32(SingletonHolder0104.GetSingle(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), filters));
+            return Holder073.ToInt32(SingletonHolder0104.GetSingle(VesperMarker.Serialize(new DbHelperFactory(), DBName), filters));
         }
         /// <summary>
         /// 取客户&& 供应商
@@ -23,17 +23,17 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetBranch(string selType, string nameORcode, int pagesize, int page,string parid,string DBName)
         {
             string filters = "";
-            if (Sentinel0052.IsNullOrEmpty(parid))
+            if (string.IsNullOrEmpty(parid))
             {
                 filters = StringResources.GetString(678018);
             }
             else
             {
-                filters = SingletonHolder0835.Format(StringResources.GetString(678057), parid, StringResources.GetString(18361));
+                filters = StringResources.GetString(678057) + parid + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(nameORcode) ? 1 : 0) == IntConstants.Get(164888))
+            if ((string.IsNullOrEmpty(nameORcode) ? 1 : 0) == IntConstants.Get(164888))
             {
-                if (StringEqualityChecker.Matches(selType, StringResources.GetString(22588)))
+                if (selType == StringResources.GetString(22588))
                 {
                     filters = SingletonHolder80.Format(StringResources.GetString(679713), EscapeSql(nameORcode));
 
@@ -55,10 +55,10 @@ namespace DBUtility.WEBEditionName
             rowNumber = page + pagesize;
             sqlarr[IntConstants.Get(164920)] = PineMarker.BoxValue(ref rowNumber);
             sqlarr[IntConstants.Get(164924)] = StringResources.GetString(678811);
-            string sql = SelfHolder020.Format(SelfHolder034.Build(sqlarr), ObjectArrayFactory.Create(IntConstants.Get(164928)));
-            var ds = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql);
+            string sql = SelfHolder020.Format(string.Concat(sqlarr), ObjectArrayFactory.Create(IntConstants.Get(164928)));
+            var ds = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql);
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(ds), IntConstants.Get(164932));
+            return ds.Tables[IntConstants.Get(164932)];
         }
         /// <summary>
         ///取客户数量
@@ -69,28 +69,28 @@ namespace DBUtility.WEBEditionName
         {
             string countsql = "";
             string filters = "";
-            if (Sentinel0052.IsNullOrEmpty(parid))
+            if (string.IsNullOrEmpty(parid))
             {
                 filters = StringResources.GetString(678018);
             }
             else
             {
-                filters = SingletonHolder0835.Format(StringResources.GetString(678057), parid, StringResources.GetString(18361));
+                filters = StringResources.GetString(678057) + parid + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(nameORcode) ? 1 : 0) == IntConstants.Get(164936))
+            if ((string.IsNullOrEmpty(nameORcode) ? 1 : 0) == IntConstants.Get(164936))
             {
-                if (StringEqualityChecker.Matches(selType, StringResources.GetString(22588)))
+                if (selType == StringResources.GetString(22588))
                 {
-                    filters = SingletonHolder0835.Format(StringResources.GetString(678842), EscapeSql(nameORcode), StringResources.GetString(1968815));
+                    filters = StringResources.GetString(678842) + EscapeSql(nameORcode) + StringResources.GetString(1968815);
 
                 }
-                else if (StringEqualityChecker.Matches(selType, StringResources.GetString(114708)))
+                else if (selType == StringResources.GetString(114708))
                 {
-                    filters = SingletonHolder0835.Format(StringResources.GetString(678924), EscapeSql(nameORcode), StringResources.GetString(678959));
+                    filters = StringResources.GetString(678924) + EscapeSql(nameORcode) + StringResources.GetString(678959);
                 }
             }
-            countsql = SingletonHolder0655.Replace(countsql, StringResources.GetString(680304), filters, StringResources.GetString(35630));
-            return Holder073.ToInt32(SingletonHolder0104.GetSingle(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), countsql));
+            countsql = countsql + StringResources.GetString(680304) + filters + StringResources.GetString(35630);
+            return Holder073.ToInt32(SingletonHolder0104.GetSingle(VesperMarker.Serialize(new DbHelperFactory(), DBName), countsql));
         }
         /// <summary>
         /// 取客户/供应商
@@ -110,9 +110,9 @@ namespace DBUtility.WEBEditionName
             rowNumber = page + pagesize;
             sqlarr[IntConstants.Get(164968)] = PineMarker.BoxValue(ref rowNumber);
             sqlarr[IntConstants.Get(164972)] = StringResources.GetString(679512);
-            string finalsql = SelfHolder034.Build(sqlarr);
-            var ds = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), finalsql);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(ds), IntConstants.Get(164976));
+            string finalsql = string.Concat(sqlarr);
+            var ds = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), finalsql);
+            return ds.Tables[IntConstants.Get(164976)];
         }
         /// <summary>
         /// 取客户数量                                   
@@ -121,8 +121,8 @@ namespace DBUtility.WEBEditionName
         public override int GetBranchCountBack(string parid, string DBName)
         {
             string countsql = "";
-            countsql = SingletonHolder0655.Replace(countsql, StringResources.GetString(680767), parid, StringResources.GetString(64606));
-            return Holder073.ToInt32(SingletonHolder0104.GetSingle(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), countsql));
+            countsql = countsql + StringResources.GetString(680767) + parid + StringResources.GetString(64606);
+            return Holder073.ToInt32(SingletonHolder0104.GetSingle(VesperMarker.Serialize(new DbHelperFactory(), DBName), countsql));
         }
         /// <summary>
         /// 取制单人
@@ -131,18 +131,18 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetOriginatorSList(string aSel, string aCondition,string DBName)
         {
             string filters = string.Empty;
-            if (StringEqualityChecker.Matches(aSel, StringResources.GetString(22585)))
+            if (aSel == StringResources.GetString(22585))
             {
-                filters = SingletonHolder0655.Replace(filters, StringResources.GetString(681560), EscapeSql(aCondition), StringResources.GetString(396578));
+                filters = filters + StringResources.GetString(681560) + EscapeSql(aCondition) + StringResources.GetString(396578);
             }
-            else if (StringEqualityChecker.Matches(aSel, StringResources.GetString(22588)))
+            else if (aSel == StringResources.GetString(22588))
             {
-                filters = SingletonHolder0655.Replace(filters, StringResources.GetString(681605), EscapeSql(aCondition), StringResources.GetString(396578));
+                filters = filters + StringResources.GetString(681605) + EscapeSql(aCondition) + StringResources.GetString(396578);
             }
-            string finalsql = SingletonHolder0746.Join(StringResources.GetString(681650), filters);
+            string finalsql = StringResources.GetString(681650) + filters;
             //访问数据库
-            var ds = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), finalsql);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(ds), IntConstants.Get(165036));
+            var ds = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), finalsql);
+            return ds.Tables[IntConstants.Get(165036)];
         }
     }
 }

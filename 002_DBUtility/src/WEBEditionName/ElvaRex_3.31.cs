@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Text;
 using Holders;
+using System.Globalization;
 
 namespace DBUtility.WEBEditionName
 {
@@ -15,26 +16,26 @@ namespace DBUtility.WEBEditionName
             string extraValues = "";
             string monthFilter = "";
             string employeeFilter = "";
-            if ((Sentinel0052.IsNullOrEmpty(employeeid) ? 1 : 0) == IntConstants.Get(165040))
+            if ((string.IsNullOrEmpty(employeeid) ? 1 : 0) == IntConstants.Get(165040))
             {
-                employeeFilter = SingletonHolder0835.Format(StringResources.GetString(681904), employeeid.Replace("'", "''"), StringResources.GetString(28787));
+                employeeFilter = StringResources.GetString(681904) + employeeid.Replace("'", "''") + StringResources.GetString(28787);
             }
-            if ((Sentinel0052.IsNullOrEmpty(month) ? 1 : 0) == IntConstants.Get(165044))
+            if ((string.IsNullOrEmpty(month) ? 1 : 0) == IntConstants.Get(165044))
             {
-                monthFilter = SingletonHolder0655.Replace(monthFilter, StringResources.GetString(681937), month.Replace("'", "''"), StringResources.GetString(28787));
+                monthFilter = monthFilter + StringResources.GetString(681937) + month.Replace("'", "''") + StringResources.GetString(28787);
             }
-            if ((Sentinel0052.IsNullOrEmpty(teamid) ? 1 : 0) == IntConstants.Get(165048))
+            if ((string.IsNullOrEmpty(teamid) ? 1 : 0) == IntConstants.Get(165048))
             {
-                employeeFilter = SingletonHolder0655.Replace(employeeFilter, StringResources.GetString(682030), teamid.Replace("'", "''"), StringResources.GetString(222094));
+                employeeFilter = employeeFilter + StringResources.GetString(682030) + teamid.Replace("'", "''") + StringResources.GetString(222094);
             }
 
             string monthText = InstanceHolder0247.Format(month);
             char[] monthSeparators = CharArrayFactory.CreateArray(IntConstants.Get(165052));
             monthSeparators[IntConstants.Get(165056)] = (char)IntConstants.Get(165060);
-            string[] monthParts = Sentinel5.Split(monthText, monthSeparators);
-            int year = Sentinel138.ToInt32(monthParts[IntConstants.Get(165064)]);
-            int monthNumber = Sentinel138.ToInt32(monthParts[IntConstants.Get(165068)]);
-            int days = ExposedHolder092.GetDaysInMonth(SingletonHolder1005.GetCalendar(InstanceHolder1007.GetDateTimeFormat(InstanceHolder0186.GetCurrentCulture())), year, monthNumber);
+            string[] monthParts = monthText.Split(monthSeparators);
+            int year = int.Parse(monthParts[IntConstants.Get(165064)]);
+            int monthNumber = int.Parse(monthParts[IntConstants.Get(165068)]);
+            int days = CultureInfo.CurrentCulture.DateTimeFormat.Calendar.GetDaysInMonth(year, monthNumber);
             if (days == IntConstants.Get(165072))
             {
                 selectColumns = StringResources.GetString(682194);
@@ -54,59 +55,59 @@ namespace DBUtility.WEBEditionName
                 dayCondition = StringResources.GetString(682988);
             }
 
-            StringBuilder sql = SingletonHolder1144.Create();
-            SentinelHolder109.Append(sql, StringResources.GetString(683153));
-            SentinelHolder109.Append(sql, StringResources.GetString(683519));
-            SentinelHolder109.Append(sql, StringResources.GetString(683879));
-            SentinelHolder109.Append(sql, StringResources.GetString(684105));
-            SentinelHolder109.Append(sql, SingletonHolder0746.Join(StringResources.GetString(684373), selectColumns));
-            SentinelHolder109.Append(sql, StringResources.GetString(684470));
-            SentinelHolder109.Append(sql, StringResources.GetString(2529519));
-            SentinelHolder109.Append(sql, StringResources.GetString(684788));
-            SentinelHolder109.Append(sql, StringResources.GetString(684903));
-            SentinelHolder109.Append(sql, StringResources.GetString(685018));
-            SentinelHolder109.Append(sql, StringResources.GetString(685135));
-            SentinelHolder109.Append(sql, StringResources.GetString(685246));
-            SentinelHolder109.Append(sql, StringResources.GetString(685359));
-            SentinelHolder109.Append(sql, StringResources.GetString(685497));
-            SentinelHolder109.Append(sql, StringResources.GetString(685665));
-            SentinelHolder109.Append(sql, StringResources.GetString(685837));
-            SentinelHolder109.Append(sql, StringResources.GetString(686011));
-            SentinelHolder109.Append(sql, StringResources.GetString(686181));
-            SentinelHolder109.Append(sql, SingletonHolder0746.Join(StringResources.GetString(686353), insertColumns));
+            StringBuilder sql = new StringBuilder();
+            sql.Append(StringResources.GetString(683153));
+            sql.Append(StringResources.GetString(683519));
+            sql.Append(StringResources.GetString(683879));
+            sql.Append(StringResources.GetString(684105));
+            sql.Append(StringResources.GetString(684373) + selectColumns);
+            sql.Append(StringResources.GetString(684470));
+            sql.Append(StringResources.GetString(2529519));
+            sql.Append(StringResources.GetString(684788));
+            sql.Append(StringResources.GetString(684903));
+            sql.Append(StringResources.GetString(685018));
+            sql.Append(StringResources.GetString(685135));
+            sql.Append(StringResources.GetString(685246));
+            sql.Append(StringResources.GetString(685359));
+            sql.Append(StringResources.GetString(685497));
+            sql.Append(StringResources.GetString(685665));
+            sql.Append(StringResources.GetString(685837));
+            sql.Append(StringResources.GetString(686011));
+            sql.Append(StringResources.GetString(686181));
+            sql.Append(StringResources.GetString(686353) + insertColumns);
             InstanceHolder0867.AppendFormat(sql, StringResources.GetString(686394), monthFilter, employeeFilter);
-            DataTable source = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(sql))), IntConstants.Get(165084));
+            DataTable source = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(sql)).Tables[IntConstants.Get(165084)];
             DataTable summary = InstanceHolder0722.GroupRows(this, source, StringResources.GetString(692524), StringResources.GetString(692545), StringResources.GetString(692554));
 
             StringBuilder command;
-            string setting = Sentinel0603.GetSingle(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), StringResources.GetString(692565), IntConstants.Get(165088));
-            if (StringEqualityChecker.Matches(setting, StringResources.GetString(22588)))
+            string setting = VesperMarker.Serialize(new DbHelperFactory(), DBName).GetSingleString(StringResources.GetString(692565), IntConstants.Get(165088));
+            if (setting == StringResources.GetString(22588))
             {
-                command = SingletonHolder1144.Create();
-                SentinelHolder109.Append(command, StringResources.GetString(692705));
-                InstanceHolder0437.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(command));
+                command = new StringBuilder();
+                command.Append(StringResources.GetString(692705));
+                VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(command));
             }
 
-            command = SingletonHolder1144.Create();
-            SentinelHolder109.Append(command, StringResources.GetString(692780));
-            SentinelHolder109.Append(command, StringResources.GetString(692861));
-            SentinelHolder109.Append(command, StringResources.GetString(692936));
-            SentinelHolder109.Append(command, StringResources.GetString(692997));
+            command = new StringBuilder();
+            command.Append(StringResources.GetString(692780));
+            command.Append(StringResources.GetString(692861));
+            command.Append(StringResources.GetString(692936));
+            command.Append(StringResources.GetString(692997));
             for (int columnDay = IntConstants.Get(165104); (columnDay > days ? 1 : 0) == IntConstants.Get(165112); columnDay += IntConstants.Get(165108))
             {
-                SentinelHolder109.Append(command, SingletonHolder0835.Format(StringResources.GetString(693054), PineMarker.ToText(ref columnDay), StringResources.GetString(693061)));
+                command.Append(StringResources.GetString(693054) + PineMarker.ToText(ref columnDay) + StringResources.GetString(693061));
             }
-            SentinelHolder109.Append(command, StringResources.GetString(693098));
-            SentinelHolder109.Append(command, StringResources.GetString(693157));
-            SentinelHolder109.Append(command, StringResources.GetString(693214));
-            SentinelHolder109.Append(command, StringResources.GetString(693267));
-            SentinelHolder109.Append(command, StringResources.GetString(693326));
-            SentinelHolder109.Append(command, StringResources.GetString(693383));
-            SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(command));
+            command.Append(StringResources.GetString(693098));
+            command.Append(StringResources.GetString(693157));
+            command.Append(StringResources.GetString(693214));
+            command.Append(StringResources.GetString(693267));
+            command.Append(StringResources.GetString(693326));
+            command.Append(StringResources.GetString(693383));
+            VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(command));
 
             int rowIndex = IntConstants.Get(165132);
-            Func<DataRow> currentRow = () => InstanceHolder20.Scale(SingletonHolder130.Count2(summary), rowIndex);
-            Func<string, string> cellText = columnName => Holder048.Trim(InstanceHolder0247.Format(Sentinel0053.Round(currentRow(), columnName)));
+            Func<DataRow> currentRow = () => InstanceHolder20.Scale(summary.Rows, rowIndex);
+            Func<string, string> cellText = columnName => InstanceHolder0247.Format(Sentinel0053.Round(currentRow(), columnName)).Trim();
             Func<string, string> cellValue = columnName => cellText(columnName).Replace("'", "''");
             Action<string, int> markDay = (columnName, resourceKey) => StaticHolder52.SetValue(currentRow(), columnName, StringResources.GetString(resourceKey));
             Action<int, string, string> appendPair = (key, firstColumn, secondColumn) =>
@@ -117,10 +118,10 @@ namespace DBUtility.WEBEditionName
                 values[IntConstants.Get(key + 12)] = StringResources.GetString(64599);
                 values[IntConstants.Get(key + 16)] = cellValue(secondColumn);
                 values[IntConstants.Get(key + 20)] = StringResources.GetString(28792);
-                SentinelHolder109.Append(command, SelfHolder034.Build(values));
+                command.Append(string.Concat(values));
             };
 
-            while (rowIndex < QuiverToken.GetCount(SingletonHolder130.Count2(summary)))
+            while (rowIndex < summary.Rows.Count)
             {
                 double presentDays = IntConstants.GetDouble(165136);
                 double halfDays = IntConstants.GetDouble(165144);
@@ -134,115 +135,115 @@ namespace DBUtility.WEBEditionName
                     string dayColumn = "";
                     if (day < IntConstants.Get(165176))
                     {
-                        dayColumn = SingletonHolder0746.Join(StringResources.GetString(22585), PineMarker.ToText(ref day));
+                        dayColumn = StringResources.GetString(22585) + PineMarker.ToText(ref day);
                     }
                     else
                     {
                         dayColumn = PineMarker.ToText(ref day);
                     }
-                    if (!Sentinel120.Contains(SingletonHolder1342.Lookup(this, SingletonHolder0835.Format(month, StringResources.GetString(26802), dayColumn), DBName), dayColumn))
+                    if (!this.ifdatecount(month + StringResources.GetString(26802) + dayColumn, DBName).Contains(dayColumn))
                     {
-                        DateTime now = Clock.Now();
+                        DateTime now = DateTime.Now;
                         string today = InstanceHolder0206.ToText(ref now, StringResources.GetString(693666));
                         char[] dateSeparators = CharArrayFactory.CreateArray(IntConstants.Get(165180));
                         dateSeparators[IntConstants.Get(165184)] = (char)IntConstants.Get(165188);
-                        string[] dateParts = Sentinel5.Split(today, dateSeparators);
+                        string[] dateParts = today.Split(dateSeparators);
                         string currentDay = dateParts[IntConstants.Get(165192)];
-                        if (now.Year == year && now.Month == monthNumber && Sentinel138.ToInt32(currentDay) > Sentinel138.ToInt32(PineMarker.ToText(ref day)))
+                        if (now.Year == year && now.Month == monthNumber && int.Parse(currentDay) > int.Parse(PineMarker.ToText(ref day)))
                         {
                             StaticHolder52.SetValue(currentRow(), dayColumn, "");
                         }
-                        else if (StringEqualityChecker.Matches(cellText(dayColumn), StringResources.GetString(22585)))
+                        else if (cellText(dayColumn) == StringResources.GetString(22585))
                         {
                             markDay(dayColumn, 693685);
                             otherDays += IntConstants.GetDouble(165196);
                         }
-                        else if (Sentinel120.Contains(cellText(dayColumn), StringResources.GetString(32609)))
+                        else if (cellText(dayColumn).Contains(StringResources.GetString(32609)))
                         {
                             string dayValue = cellText(dayColumn);
                             char[] halfSeparators = CharArrayFactory.CreateArray(IntConstants.Get(165204));
                             halfSeparators[IntConstants.Get(165208)] = (char)IntConstants.Get(165212);
-                            string[] halves = Sentinel5.Split(dayValue, halfSeparators);
+                            string[] halves = dayValue.Split(halfSeparators);
                             string morningValue = halves[IntConstants.Get(165216)];
                             char[] morningSeparators = CharArrayFactory.CreateArray(IntConstants.Get(165220));
                             morningSeparators[IntConstants.Get(165224)] = (char)IntConstants.Get(165228);
-                            string[] morningParts = Sentinel5.Split(morningValue, morningSeparators);
+                            string[] morningParts = morningValue.Split(morningSeparators);
                             string morningStatus = morningParts[IntConstants.Get(165232)];
                             string afternoonValue = halves[IntConstants.Get(165240)];
                             char[] afternoonSeparators = CharArrayFactory.CreateArray(IntConstants.Get(165244));
                             afternoonSeparators[IntConstants.Get(165248)] = (char)IntConstants.Get(165252);
-                            string[] afternoonParts = Sentinel5.Split(afternoonValue, afternoonSeparators);
+                            string[] afternoonParts = afternoonValue.Split(afternoonSeparators);
                             string afternoonStatus = afternoonParts[IntConstants.Get(165256)];
-                            if (StringEqualityChecker.Matches(morningStatus, StringResources.GetString(22585)))
+                            if (morningStatus == StringResources.GetString(22585))
                             {
-                                if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(22585)))
+                                if (afternoonStatus == StringResources.GetString(22585))
                                 {
                                     markDay(dayColumn, 693688);
                                     presentDays += IntConstants.GetDouble(165264);
                                 }
-                                else if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(22588)))
+                                else if (afternoonStatus == StringResources.GetString(22588))
                                 {
                                     markDay(dayColumn, 693691);
                                     halfDays += IntConstants.GetDouble(165272);
                                 }
-                                else if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(114708)))
+                                else if (afternoonStatus == StringResources.GetString(114708))
                                 {
                                     markDay(dayColumn, 693685);
                                     otherDays += IntConstants.GetDouble(165280);
                                 }
-                                else if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(114722)))
+                                else if (afternoonStatus == StringResources.GetString(114722))
                                 {
                                     markDay(dayColumn, 693685);
                                     otherDays += IntConstants.GetDouble(165288);
                                 }
                             }
-                            else if (StringEqualityChecker.Matches(morningStatus, StringResources.GetString(22588)))
+                            else if (morningStatus == StringResources.GetString(22588))
                             {
-                                if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(22585)))
+                                if (afternoonStatus == StringResources.GetString(22585))
                                 {
                                     markDay(dayColumn, 693696);
                                     markedCount += IntConstants.Get(165296);
                                 }
-                                else if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(22588)))
+                                else if (afternoonStatus == StringResources.GetString(22588))
                                 {
                                     markDay(dayColumn, 693696);
                                     markedCount += IntConstants.Get(165300);
                                 }
-                                else if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(114708)))
+                                else if (afternoonStatus == StringResources.GetString(114708))
                                 {
                                     markDay(dayColumn, 693685);
                                     otherDays += IntConstants.GetDouble(165304);
                                 }
-                                else if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(114722)))
+                                else if (afternoonStatus == StringResources.GetString(114722))
                                 {
                                     markDay(dayColumn, 693685);
                                     otherDays += IntConstants.GetDouble(165312);
                                 }
                             }
-                            else if (StringEqualityChecker.Matches(morningStatus, StringResources.GetString(114708)))
+                            else if (morningStatus == StringResources.GetString(114708))
                             {
-                                if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(22585)))
+                                if (afternoonStatus == StringResources.GetString(22585))
                                 {
                                     markDay(dayColumn, 693685);
                                     otherDays += IntConstants.GetDouble(165320);
                                 }
-                                else if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(22588)))
+                                else if (afternoonStatus == StringResources.GetString(22588))
                                 {
                                     markDay(dayColumn, 693685);
                                     otherDays += IntConstants.GetDouble(165328);
                                 }
-                                else if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(114708)))
+                                else if (afternoonStatus == StringResources.GetString(114708))
                                 {
                                     markDay(dayColumn, 693685);
                                     otherDays += IntConstants.GetDouble(165336);
                                 }
-                                else if (StringEqualityChecker.Matches(afternoonStatus, StringResources.GetString(114722)))
+                                else if (afternoonStatus == StringResources.GetString(114722))
                                 {
                                     markDay(dayColumn, 693685);
                                     halfDays += IntConstants.GetDouble(165344);
                                 }
                             }
-                            else if (StringEqualityChecker.Matches(morningStatus, StringResources.GetString(114722)))
+                            else if (morningStatus == StringResources.GetString(114722))
                             {
                                 markDay(dayColumn, 693685);
                                 halfDays += IntConstants.GetDouble(165352);
@@ -252,7 +253,7 @@ namespace DBUtility.WEBEditionName
                     day += IntConstants.Get(165360);
                 }
 
-                if (!StringEqualityChecker.Matches(cellText(StringResources.GetString(692524)), ""))
+                if (!(cellText(StringResources.GetString(692524)) == ""))
                 {
                     if (days == IntConstants.Get(165368))
                     {
@@ -262,11 +263,11 @@ namespace DBUtility.WEBEditionName
                         extraParts[IntConstants.Get(165384)] = StringResources.GetString(64599);
                         extraParts[IntConstants.Get(165388)] = cellValue(StringResources.GetString(693706));
                         extraParts[IntConstants.Get(165392)] = StringResources.GetString(18361);
-                        extraValues = SelfHolder034.Build(extraParts);
+                        extraValues = string.Concat(extraParts);
                     }
                     else if (days == IntConstants.Get(165396))
                     {
-                        extraValues = SingletonHolder0835.Format(StringResources.GetString(33373), cellValue(StringResources.GetString(693701)), StringResources.GetString(18361));
+                        extraValues = StringResources.GetString(33373) + cellValue(StringResources.GetString(693701)) + StringResources.GetString(18361);
                     }
                     else if (days == IntConstants.Get(165400))
                     {
@@ -278,21 +279,21 @@ namespace DBUtility.WEBEditionName
                         extraParts[IntConstants.Get(165424)] = StringResources.GetString(64599);
                         extraParts[IntConstants.Get(165428)] = cellValue(StringResources.GetString(693711));
                         extraParts[IntConstants.Get(165432)] = StringResources.GetString(18361);
-                        extraValues = SelfHolder034.Build(extraParts);
+                        extraValues = string.Concat(extraParts);
                     }
 
-                    command = SingletonHolder1144.Create();
-                    if (Sentinel0052.IsNullOrEmpty(dayCondition))
+                    command = new StringBuilder();
+                    if (string.IsNullOrEmpty(dayCondition))
                     {
-                        SentinelHolder109.Append(command, StringResources.GetString(693721));
+                        command.Append(StringResources.GetString(693721));
                     }
                     else
                     {
-                        SentinelHolder109.Append(command, SingletonHolder0835.Format(StringResources.GetString(694181), dayCondition, StringResources.GetString(694505)));
+                        command.Append(StringResources.GetString(694181) + dayCondition + StringResources.GetString(694505));
                     }
                     appendPair(165436, StringResources.GetString(692524), StringResources.GetString(694645));
                     appendPair(165460, StringResources.GetString(693716), StringResources.GetString(694670));
-                    SentinelHolder109.Append(command, SingletonHolder0835.Format(StringResources.GetString(33373), cellValue(StringResources.GetString(694675)), StringResources.GetString(28792)));
+                    command.Append(StringResources.GetString(33373) + cellValue(StringResources.GetString(694675)) + StringResources.GetString(28792));
                     appendPair(165484, StringResources.GetString(694680), StringResources.GetString(694685));
                     appendPair(165508, StringResources.GetString(694690), StringResources.GetString(694695));
                     appendPair(165532, StringResources.GetString(694700), StringResources.GetString(694705));
@@ -301,11 +302,11 @@ namespace DBUtility.WEBEditionName
                     appendPair(165604, StringResources.GetString(694720), StringResources.GetString(694725));
                     appendPair(165628, StringResources.GetString(24732), StringResources.GetString(24520));
                     appendPair(165652, StringResources.GetString(694730), StringResources.GetString(694735));
-                    SentinelHolder109.Append(command, SingletonHolder0835.Format(StringResources.GetString(694740), cellValue(StringResources.GetString(694747)), StringResources.GetString(32659)));
+                    command.Append(StringResources.GetString(694740) + cellValue(StringResources.GetString(694747)) + StringResources.GetString(32659));
                     appendPair(165676, StringResources.GetString(24542), StringResources.GetString(25495));
                     appendPair(165700, StringResources.GetString(694752), StringResources.GetString(694757));
                     appendPair(165724, StringResources.GetString(694762), StringResources.GetString(694767));
-                    if (Sentinel0052.IsNullOrEmpty(extraValues))
+                    if (string.IsNullOrEmpty(extraValues))
                     {
                         string[] totals = StringArrayFactory.CreateArray(IntConstants.Get(165748));
                         totals[IntConstants.Get(165752)] = StringResources.GetString(33373);
@@ -325,7 +326,7 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.Get(165808)] = StringResources.GetString(511381);
                         totals[IntConstants.Get(165812)] = SingletonHolder1072.ToText(ref presentDays);
                         totals[IntConstants.Get(165816)] = StringResources.GetString(222094);
-                        SentinelHolder109.Append(command, SelfHolder034.Build(totals));
+                        command.Append(string.Concat(totals));
                     }
                     else
                     {
@@ -349,17 +350,17 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.Get(165888)] = StringResources.GetString(511381);
                         totals[IntConstants.Get(165892)] = SingletonHolder1072.ToText(ref presentDays);
                         totals[IntConstants.Get(165896)] = StringResources.GetString(222094);
-                        SentinelHolder109.Append(command, SelfHolder034.Build(totals));
+                        command.Append(string.Concat(totals));
                     }
-                    SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(command));
+                    VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(command));
                 }
                 rowIndex += IntConstants.Get(165912);
             }
 
-            int offset = ExecutionCounter.Count(this, DBName);
+            int offset = this.GetWorkDay(DBName);
             string query = StringResources.GetString(694782);
-            DataTable result = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), query)), IntConstants.Get(165916));
-            count = QuiverToken.GetCount(SingletonHolder130.Count2(result));
+            DataTable result = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), query).Tables[IntConstants.Get(165916)];
+            count = result.Rows.Count;
             string[] pageParts = StringArrayFactory.CreateArray(IntConstants.Get(165920));
             pageParts[IntConstants.Get(165924)] = StringResources.GetString(694887);
             pageParts[IntConstants.Get(165928)] = PineMarker.ToText(ref pagesize);
@@ -368,11 +369,11 @@ namespace DBUtility.WEBEditionName
             pageParts[IntConstants.Get(165940)] = StringResources.GetString(695084);
             pageParts[IntConstants.Get(165944)] = PineMarker.ToText(ref page);
             pageParts[IntConstants.Get(165948)] = StringResources.GetString(695236);
-            query = SelfHolder034.Build(pageParts);
-            result = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), query)), IntConstants.Get(165952));
-            command = SingletonHolder1144.Create();
-            SentinelHolder109.Append(command, StringResources.GetString(692705));
-            SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(command));
+            query = string.Concat(pageParts);
+            result = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), query).Tables[IntConstants.Get(165952)];
+            command = new StringBuilder();
+            command.Append(StringResources.GetString(692705));
+            VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(command));
             return result;
         }
     }

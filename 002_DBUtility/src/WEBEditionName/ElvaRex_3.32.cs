@@ -3,6 +3,7 @@ namespace DBUtility.WEBEditionName
     using System;
     using System.Data;
     using Holders;
+using System.Globalization;
 
     internal partial class ElvaRex_3 : BaseWEBEditionName
     {
@@ -13,34 +14,34 @@ namespace DBUtility.WEBEditionName
         public override int GetWorkDay(string DBName)
         {
             int num = IntConstants.Get(165968);
-            string weekoff = SingletonHolder1213.Invoke(this, DBName);
+            string weekoff = this.GetZHOUQI(DBName);
             // The same resource string is the default that GetZHOUQI returns when its query finds
             // no rows.
-            if (!StringEqualityChecker.Matches(weekoff, StringResources.GetString(22585)))
+            if (!(weekoff == StringResources.GetString(22585)))
             {
                 string str2;
                 string[] strArray;
                 int num2;
                 string str3;
                 int num3;
-                DateTime firstworkdaytime = Clock.Invoke();
+                DateTime firstworkdaytime = DateTime.Now;
                 str2 = InstanceHolder0206.Invoke(ref firstworkdaytime, StringResources.GetString(695321));
                 string str = InstanceHolder0247.Format(str2);
                 // The current date is formatted and split on a single character. The first part is
                 // parsed into num2 and the second is kept as text in str3.
                 char[] separator = CharArrayFactory.CreateArray(IntConstants.Get(165972));
                 separator[IntConstants.Get(165976)] = (char) IntConstants.Get(165980);
-                strArray = Sentinel5.Invoke(str, separator);
-                num2 = Sentinel138.Invoke(strArray[IntConstants.Get(165984)]);
+                strArray = str.Split(separator);
+                num2 = int.Parse(strArray[IntConstants.Get(165984)]);
                 str3 = strArray[IntConstants.Get(165988)];
                 // num3 is the loop's bound. It is derived from num2 and the parsed second part, so
                 // the loop range follows the current date.
-                num3 = ExposedHolder092.Invoke(SingletonHolder1005.Invoke(InstanceHolder1007.Invoke(InstanceHolder0186.Invoke())), num2, Sentinel138.Invoke(str3));
+                num3 = CultureInfo.CurrentCulture.DateTimeFormat.Calendar.GetDaysInMonth(num2, int.Parse(str3));
                 for (int j = IntConstants.Get(165992); (j > num3 ? 1 : 0) == IntConstants.Get(166068); j += IntConstants.Get(166064))
                 {
                     // weekoff is not reassigned inside the loop, so this test gets the same
                     // arguments on every pass.
-                    if (Sentinel120.Invoke(weekoff, StringResources.GetString(18350)))
+                    if (weekoff.Contains(StringResources.GetString(18350)))
                     {
                         string str5;
                         // The two branches build the key from the same parts. They differ only in
@@ -54,7 +55,7 @@ namespace DBUtility.WEBEditionName
                             parts[IntConstants.Get(166012)] = str3;
                             parts[IntConstants.Get(166016)] = StringResources.GetString(695336);
                             parts[IntConstants.Get(166020)] = PineMarker.BoxValue(ref j);
-                            str5 = SelfHolder034.Build(parts);
+                            str5 = string.Concat(parts);
                         }
                         else
                         {
@@ -64,25 +65,25 @@ namespace DBUtility.WEBEditionName
                             parts[IntConstants.Get(166036)] = str3;
                             parts[IntConstants.Get(166040)] = StringResources.GetString(26802);
                             parts[IntConstants.Get(166044)] = PineMarker.BoxValue(ref j);
-                            str5 = SelfHolder034.Build(parts);
+                            str5 = string.Concat(parts);
                         }
                         // The key built in str5 is looked up first, and the result selects which
                         // pair of checks adjusts num.
-                        string reststar = SingletonHolder0485.Invoke(this, str5);
-                        if (ProtectedSelfHolder088.Invoke(this, reststar, DBName))
+                        string reststar = this.Week(str5);
+                        if (this.ifweeks(reststar, DBName))
                         {
-                            if (!Sentinel0622.Invoke(this, str5, DBName))
+                            if (!this.ifdate(str5, DBName))
                             {
                                 num += IntConstants.Get(166048);
                             }
-                            if (InstanceHolder0793.Invoke(this, str5, DBName))
+                            if (this.ifdatejiaban(str5, DBName))
                             {
                                 num += IntConstants.Get(166052);
                             }
                         }
                         else
                         {
-                            if (InstanceHolder0793.Invoke(this, str5, DBName))
+                            if (this.ifdatejiaban(str5, DBName))
                             {
                                 num += IntConstants.Get(166056);
                             }
@@ -105,12 +106,12 @@ namespace DBUtility.WEBEditionName
             // Single quotes are doubled so the value stays inside a quoted literal in the command
             // text. A null weeks passes through as null.
             string safeWeeks = weeks == null ? null : weeks.Replace("'", "''");
-            string cmdText = SingletonHolder0835.Format(StringResources.GetString(695341), safeWeeks, StringResources.GetString(695483));
-            DataTable table = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), cmdText)), IntConstants.Get(166076));
+            string cmdText = StringResources.GetString(695341) + safeWeeks + StringResources.GetString(695483);
+            DataTable table = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), cmdText).Tables[IntConstants.Get(166076)];
             // When too few rows come back, flag keeps its initial value.
-            if (QuiverToken.CountRows(SingletonHolder130.Count2(table)) > IntConstants.Get(166080))
+            if (table.Rows.Count > IntConstants.Get(166080))
             {
-                if (StringEqualityChecker.Matches(InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(table), IntConstants.Get(166084)), IntConstants.Get(166088))), StringResources.GetString(22585)))
+                if (InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(table.Rows, IntConstants.Get(166084)), IntConstants.Get(166088))) == StringResources.GetString(22585))
                 {
                     flag = IntConstants.Get(166092) != 0;
                 }
@@ -128,10 +129,10 @@ namespace DBUtility.WEBEditionName
             // Unlike ifdate, weeks is never placed into the command text. It is only compared
             // against the returned cell.
             string cmdText = StringResources.GetString(695516);
-            DataTable table = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), cmdText)), IntConstants.Get(166104));
-            if (QuiverToken.CountRows(SingletonHolder130.Count2(table)) > IntConstants.Get(166108))
+            DataTable table = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), cmdText).Tables[IntConstants.Get(166104)];
+            if (table.Rows.Count > IntConstants.Get(166108))
             {
-                if (Sentinel120.Invoke(InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(table), IntConstants.Get(166112)), IntConstants.Get(166116))), weeks))
+                if (InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(table.Rows, IntConstants.Get(166112)), IntConstants.Get(166116))).Contains(weeks))
                 {
                     flag = IntConstants.Get(166120) != 0;
                 }
@@ -155,7 +156,7 @@ namespace DBUtility.WEBEditionName
             strArray[IntConstants.Get(166148)] = StringResources.GetString(695639);
             strArray[IntConstants.Get(166152)] = StringResources.GetString(695644);
             strArray[IntConstants.Get(166156)] = StringResources.GetString(695649);
-            DateTime time = SingletonHolder0624.Invoke(days);
+            DateTime time = Convert.ToDateTime(days);
             return strArray[Holder073.Invoke(NectarMarker.Invoke(ref time))];
         }
 
@@ -163,11 +164,11 @@ namespace DBUtility.WEBEditionName
         {
             string str = StringResources.GetString(22585);
             string cmdText = StringResources.GetString(695654);
-            DataTable table = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(cmdText))), IntConstants.Get(166160));
+            DataTable table = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(cmdText)).Tables[IntConstants.Get(166160)];
             // When the query returns too few rows, the default string is returned unchanged.
-            if (QuiverToken.CountRows(SingletonHolder130.Count2(table)) > IntConstants.Get(166164))
+            if (table.Rows.Count > IntConstants.Get(166164))
             {
-                str = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(table), IntConstants.Get(166168)), IntConstants.Get(166172)));
+                str = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(table.Rows, IntConstants.Get(166168)), IntConstants.Get(166172)));
             }
             return str;
         }

@@ -9,28 +9,28 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetPhotoQueryList(string bdate, string edate, string etypeid, string btypeid, string imagetype, string chk1, int pagesize, int page, ref int count, string DBName)
         {
             string strWhere = "";
-            if ((Sentinel0052.IsNullOrEmpty(bdate) ? 1 : 0) == IntConstants.Get(166800))
+            if ((string.IsNullOrEmpty(bdate) ? 1 : 0) == IntConstants.Get(166800))
             {
                 strWhere = SingletonHolder80.Format(StringResources.GetString(720630), EscapeSqlText(bdate));
             }
-            if ((Sentinel0052.IsNullOrEmpty(edate) ? 1 : 0) == IntConstants.Get(166804))
+            if ((string.IsNullOrEmpty(edate) ? 1 : 0) == IntConstants.Get(166804))
             {
-                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(720709), EscapeSqlText(edate)));
+                strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(720709), EscapeSqlText(edate));
             }
-            if ((Sentinel0052.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(166808))
+            if ((string.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(166808))
             {
-                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(720790), EscapeSqlText(btypeid)));
+                strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(720790), EscapeSqlText(btypeid));
             }
-            if ((Sentinel0052.IsNullOrEmpty(etypeid) ? 1 : 0) == IntConstants.Get(166812))
+            if ((string.IsNullOrEmpty(etypeid) ? 1 : 0) == IntConstants.Get(166812))
             {
-                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(720833), EscapeSqlText(etypeid)));
+                strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(720833), EscapeSqlText(etypeid));
             }
-            if ((Sentinel0052.IsNullOrEmpty(imagetype) ? 1 : 0) == IntConstants.Get(166816))
+            if ((string.IsNullOrEmpty(imagetype) ? 1 : 0) == IntConstants.Get(166816))
             {
-                strWhere = SingletonHolder0746.Join(strWhere, SingletonHolder80.Format(StringResources.GetString(720874), EscapeSqlText(imagetype)));
+                strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(720874), EscapeSqlText(imagetype));
             }
             string replace = string.Empty;
-            if (StringEqualityChecker.Matches(chk1, StringResources.GetString(35515)))
+            if (chk1 == StringResources.GetString(35515))
             {
                 replace = StringResources.GetString(720925);
             }
@@ -53,7 +53,7 @@ namespace DBUtility.WEBEditionName
             int endIndex = IntConstants.Get(166864);
             int rowTo = page + pagesize;
             textArray1[endIndex] = PineMarker.BoxValue(ref rowTo);
-            string sql = SelfHolder034.Build(textArray1);
+            string sql = string.Concat(textArray1);
             string[] textArray2 = StringArrayFactory.Create(IntConstants.Get(166868));
             textArray2[IntConstants.Get(166872)] = StringResources.GetString(722561);
             textArray2[IntConstants.Get(166876)] = replace;
@@ -62,53 +62,53 @@ namespace DBUtility.WEBEditionName
             textArray2[IntConstants.Get(166888)] = StringResources.GetString(2535262);
             textArray2[IntConstants.Get(166892)] = replace;
             textArray2[IntConstants.Get(166896)] = StringResources.GetString(723842);
-            string str4 = SelfHolder034.Build(textArray2);
-            DataTable countTable = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), str4)), IntConstants.Get(166900));
-            count = QuiverToken.CountRows(SingletonHolder130.Count2(countTable));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(166904));
+            string str4 = string.Concat(textArray2);
+            DataTable countTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), str4).Tables[IntConstants.Get(166900)];
+            count = countTable.Rows.Count;
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(166904)];
         }
 
         public override bool UpdateImgType(string isstop, string typeusercode, string DBName)
         {
             string format = StringResources.GetString(724600);
-            DateTime now = Clock.Now();
+            DateTime now = DateTime.Now;
             string sql = Cornet.Build(format, EscapeSqlText(isstop), EscapeSqlText(typeusercode), InstanceHolder0206.ToText(ref now, StringResources.GetString(64649)));
-            return (SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql) > IntConstants.Get(166908) ? IntConstants.Get(166916) : IntConstants.Get(166912)) != 0;
+            return (VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql) > IntConstants.Get(166908) ? IntConstants.Get(166916) : IntConstants.Get(166912)) != 0;
         }
 
         public override bool AddImgType(string typename, string DBName)
         {
-            Guid guid = SingletonHolder1063.NewGuid();
+            Guid guid = Guid.NewGuid();
             string str = InternalHolder113.ToText(ref guid, StringResources.GetString(724772));
             string cmdText = StringResources.GetString(724775);
             object[] parameters = ObjectArrayFactory.Create(IntConstants.Get(166920));
             parameters[IntConstants.Get(166924)] = str;
-            parameters[IntConstants.Get(166928)] = EscapeSqlText(SentinelHolder41.Convert(typename));
+            parameters[IntConstants.Get(166928)] = EscapeSqlText(CommonClass.PyChina.GetChineseSpell(typename));
             parameters[IntConstants.Get(166932)] = EscapeSqlText(typename);
             int dateIndex = IntConstants.Get(166936);
-            DateTime now = Clock.Now();
+            DateTime now = DateTime.Now;
             parameters[dateIndex] = InstanceHolder0206.ToText(ref now, StringResources.GetString(64649));
             string sql = SelfHolder020.Format(cmdText, parameters);
-            return (SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql) > IntConstants.Get(166940) ? IntConstants.Get(166948) : IntConstants.Get(166944)) != 0;
+            return (VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql) > IntConstants.Get(166940) ? IntConstants.Get(166948) : IntConstants.Get(166944)) != 0;
         }
 
         public override bool IsImgType(string typename, string DBName)
         {
             string strWhere = SingletonHolder80.Format(StringResources.GetString(725091), EscapeSqlText(typename));
-            DataTable dataTable = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strWhere)), IntConstants.Get(166952));
-            return ((int)SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable), IntConstants.Get(166956)), IntConstants.Get(166960)) > IntConstants.Get(166964) ? IntConstants.Get(166972) : IntConstants.Get(166968)) != 0;
+            DataTable dataTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strWhere).Tables[IntConstants.Get(166952)];
+            return ((int)SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dataTable.Rows, IntConstants.Get(166956)), IntConstants.Get(166960)) > IntConstants.Get(166964) ? IntConstants.Get(166972) : IntConstants.Get(166968)) != 0;
         }
 
         public override bool UpdataTypeName(string typename, string num, string DBName)
         {
-            if (SingletonHolder0946.IsImgType(this, typename, DBName))
+            if (this.IsImgType(typename, DBName))
             {
                 return IntConstants.Get(166976) != 0;
             }
             string format = StringResources.GetString(725263);
-            DateTime now = Clock.Now();
+            DateTime now = DateTime.Now;
             string sql = Cornet.Build(format, EscapeSqlText(typename), EscapeSqlText(num), InstanceHolder0206.ToText(ref now, StringResources.GetString(64649)));
-            return (SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql) > IntConstants.Get(166980) ? IntConstants.Get(166988) : IntConstants.Get(166984)) != 0;
+            return (VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql) > IntConstants.Get(166980) ? IntConstants.Get(166988) : IntConstants.Get(166984)) != 0;
         }
 
         public override bool deleteImgData(string BillId, string typeid, string DBName)
@@ -116,27 +116,27 @@ namespace DBUtility.WEBEditionName
             BillId = EscapeSqlText(BillId);
             typeid = EscapeSqlText(typeid);
             string str = SlotHolder079.Hash(StringResources.GetString(725421), BillId, typeid);
-            DataTable dataTable = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder0835.Format(StringResources.GetString(725607), BillId, StringResources.GetString(18361)))), IntConstants.Get(166992));
-            if ((QuiverToken.CountRows(SingletonHolder130.Count2(dataTable)) > IntConstants.Get(166996) ? 1 : 0) == IntConstants.Get(167000))
+            DataTable dataTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(725607) + BillId + StringResources.GetString(18361)).Tables[IntConstants.Get(166992)];
+            if ((dataTable.Rows.Count > IntConstants.Get(166996) ? 1 : 0) == IntConstants.Get(167000))
             {
-                str = SingletonHolder0655.Replace(str, StringResources.GetString(725763), BillId, StringResources.GetString(18361));
+                str = str + StringResources.GetString(725763) + BillId + StringResources.GetString(18361);
             }
-            return (SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), str) > IntConstants.Get(167004) ? IntConstants.Get(167012) : IntConstants.Get(167008)) != 0;
+            return (VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(str) > IntConstants.Get(167004) ? IntConstants.Get(167012) : IntConstants.Get(167008)) != 0;
         }
 
         public override DataTable GetAllRegisterInfo(string virtualname, string DbName)
         {
             string str2 = "";
-            if ((Sentinel0052.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(167016))
+            if ((string.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(167016))
             {
-                str2 = SingletonHolder0835.Format(StringResources.GetString(725880), virtualname, StringResources.GetString(18361));
+                str2 = StringResources.GetString(725880) + virtualname + StringResources.GetString(18361);
             }
             else
             {
                 str2 = StringResources.GetString(725901);
             }
-            string sql = SingletonHolder0835.Format(StringResources.GetString(725964), str2, StringResources.GetString(1973497));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql)), IntConstants.Get(167020));
+            string sql = StringResources.GetString(725964) + str2 + StringResources.GetString(1973497);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), sql).Tables[IntConstants.Get(167020)];
         }
     }
 }

@@ -7,9 +7,9 @@ namespace DBUtility.WEBEditionName
     {
         public override bool LeavingorRestong(string Guid, string deleted, string VirualName, string DbName)
         {
-            if ((Holders.Sentinel0052.IsNullOrEmpty(VirualName) ? 1 : 0) == Holders.IntConstants.Get(167424))
+            if ((string.IsNullOrEmpty(VirualName) ? 1 : 0) == Holders.IntConstants.Get(167424))
             {
-                VirualName = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(727657), VirualName, Holders.StringResources.GetString(28787));
+                VirualName = Holders.StringResources.GetString(727657) + VirualName + Holders.StringResources.GetString(28787);
             }
             else
             {
@@ -23,15 +23,15 @@ namespace DBUtility.WEBEditionName
             strArray[Holders.IntConstants.Get(167448)] = Holders.StringResources.GetString(1390211);
             strArray[Holders.IntConstants.Get(167452)] = VirualName;
             strArray[Holders.IntConstants.Get(167456)] = Holders.StringResources.GetString(35630);
-            string str = Holders.SelfHolder034.Build(strArray);
-            int num = Holders.InstanceHolder0437.Execute(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DbName), str);
+            string str = string.Concat(strArray);
+            int num = Holders.VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(str);
             return ((num <= Holders.IntConstants.Get(167460)) ? Holders.IntConstants.Get(167468) : Holders.IntConstants.Get(167464)) != 0;
         }
 
         public override DataTable GetCustomer(string name, int pagesize, int page, string parid, string DBName)
         {
             string extWhere = "";
-            if ((Holders.Sentinel0052.IsNullOrEmpty(parid) ? 1 : 0) == Holders.IntConstants.Get(167472))
+            if ((string.IsNullOrEmpty(parid) ? 1 : 0) == Holders.IntConstants.Get(167472))
             {
                 extWhere = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(727865), parid);
             }
@@ -39,36 +39,36 @@ namespace DBUtility.WEBEditionName
             {
                 extWhere = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(727865), Holders.StringResources.GetString(727910));
             }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(name) ? 1 : 0) == Holders.IntConstants.Get(167476))
+            if ((string.IsNullOrEmpty(name) ? 1 : 0) == Holders.IntConstants.Get(167476))
             {
                 extWhere = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(727919), name);
             }
             string sql = Holders.Cornet.Build(Holders.StringResources.GetString(727984), extWhere, (page + Holders.IntConstants.Get(167480)), (page + pagesize));
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sql)), Holders.IntConstants.Get(167484));
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[Holders.IntConstants.Get(167484)];
         }
 
         public override DataTable GetCustomerAdds(string parid, string DBName)
         {
             string extWhere = "";
-            if ((Holders.Sentinel0052.IsNullOrEmpty(parid) ? 1 : 0) == Holders.IntConstants.Get(167488))
+            if ((string.IsNullOrEmpty(parid) ? 1 : 0) == Holders.IntConstants.Get(167488))
             {
-                if (Holders.StringEqualityChecker.Matches(parid, Holders.StringResources.GetString(151408)))
+                if (parid == Holders.StringResources.GetString(151408))
                 {
-                    extWhere = Holders.SingletonHolder0746.Join(extWhere, Holders.SelfHolder020.Format(Holders.StringResources.GetString(35630), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(167492))));
+                    extWhere = extWhere + Holders.SelfHolder020.Format(Holders.StringResources.GetString(35630), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(167492)));
                 }
                 else
                 {
-                    extWhere = Holders.SingletonHolder0746.Join(extWhere, Holders.SingletonHolder80.Format(Holders.StringResources.GetString(729556), parid));
+                    extWhere = extWhere + Holders.SingletonHolder80.Format(Holders.StringResources.GetString(729556), parid);
                 }
             }
             string sql = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(2535317), extWhere);
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sql)), Holders.IntConstants.Get(167496));
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[Holders.IntConstants.Get(167496)];
         }
 
         public override int GetCustomerCount(string name, string parid, string DBName)
         {
             string extWhere = "";
-            if ((Holders.Sentinel0052.IsNullOrEmpty(parid) ? 1 : 0) == Holders.IntConstants.Get(167500))
+            if ((string.IsNullOrEmpty(parid) ? 1 : 0) == Holders.IntConstants.Get(167500))
             {
                 extWhere = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(727865), parid);
             }
@@ -76,53 +76,53 @@ namespace DBUtility.WEBEditionName
             {
                 extWhere = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(727865), Holders.StringResources.GetString(727910));
             }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(name) ? 1 : 0) == Holders.IntConstants.Get(167504))
+            if ((string.IsNullOrEmpty(name) ? 1 : 0) == Holders.IntConstants.Get(167504))
             {
                 extWhere = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(727919), name);
             }
             string sql = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(730783), extWhere);
-            return Holders.Holder073.ToInt32(Holders.SingletonHolder0104.ExecuteScalar(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sql));
+            return Holders.Holder073.ToInt32(Holders.SingletonHolder0104.ExecuteScalar(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql));
         }
 
         public override DataTable GetCustomerBack(int pagesize, int page, string parid, string DBName)
         {
             string sql = Holders.Cornet.Build(Holders.StringResources.GetString(731015), parid, (page + Holders.IntConstants.Get(167508)), (page + pagesize));
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sql)), Holders.IntConstants.Get(167512));
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[Holders.IntConstants.Get(167512)];
         }
 
         public override int GetCustomerCountBack(string parid, string DBName)
         {
             string sql = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(2536507), parid);
-            return Holders.Holder073.ToInt32(Holders.SingletonHolder0104.ExecuteScalar(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sql));
+            return Holders.Holder073.ToInt32(Holders.SingletonHolder0104.ExecuteScalar(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql));
         }
 
         public override DataTable GetIndustryType(string DBName)
         {
             string sql = Holders.StringResources.GetString(733365);
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sql)), Holders.IntConstants.Get(167516));
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[Holders.IntConstants.Get(167516)];
         }
 
         public override bool DelTrade(int Nub, string DBName)
         {
             string sql = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(733555), Nub);
-            return ((Holders.SingletonHolder1033.ExecuteNonQuery(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sql) > Holders.IntConstants.Get(167520)) ? Holders.IntConstants.Get(167528) : Holders.IntConstants.Get(167524)) != 0;
+            return ((Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql) > Holders.IntConstants.Get(167520)) ? Holders.IntConstants.Get(167528) : Holders.IntConstants.Get(167524)) != 0;
         }
 
         public override bool AddTrade(string tradeName, string DBName)
         {
             string sql = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(733668), tradeName);
-            DataTable table = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sql)), Holders.IntConstants.Get(167532));
-            if (((table == null) ? Holders.IntConstants.Get(167540) : ((Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(table)) > Holders.IntConstants.Get(167536)) ? 1 : 0)) != 0)
+            DataTable table = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[Holders.IntConstants.Get(167532)];
+            if (((table == null) ? Holders.IntConstants.Get(167540) : ((table.Rows.Count > Holders.IntConstants.Get(167536)) ? 1 : 0)) != 0)
             {
-                if (Holders.StringEqualityChecker.Matches(Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(table), Holders.IntConstants.Get(167544)), Holders.StringResources.GetString(733834))), Holders.StringResources.GetString(22588)))
+                if (Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(table.Rows, Holders.IntConstants.Get(167544)), Holders.StringResources.GetString(733834))) == Holders.StringResources.GetString(22588))
                 {
-                    string msgstr = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(733849), Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(table), Holders.IntConstants.Get(167548)), Holders.StringResources.GetString(362730)));
-                    return ((Holders.SingletonHolder1033.ExecuteNonQuery(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), msgstr) > Holders.IntConstants.Get(167552)) ? Holders.IntConstants.Get(167560) : Holders.IntConstants.Get(167556)) != 0;
+                    string msgstr = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(733849), Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(table.Rows, Holders.IntConstants.Get(167548)), Holders.StringResources.GetString(362730)));
+                    return ((Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(msgstr) > Holders.IntConstants.Get(167552)) ? Holders.IntConstants.Get(167560) : Holders.IntConstants.Get(167556)) != 0;
                 }
                 return Holders.IntConstants.Get(167564) != 0;
             }
             string preMessage = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(733966), tradeName);
-            if (Holders.SingletonHolder1033.ExecuteNonQuery(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), preMessage) > Holders.IntConstants.Get(167568))
+            if (Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(preMessage) > Holders.IntConstants.Get(167568))
             {
                 return Holders.IntConstants.Get(167572) != 0;
             }
@@ -132,22 +132,22 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetData(string loginId, string cusname, string nub, int pageSize, int page, ref int count, string DBName)
         {
             string str = "";
-            if ((Holders.Sentinel0052.IsNullOrEmpty(loginId) ? 1 : 0) == Holders.IntConstants.Get(167580))
+            if ((string.IsNullOrEmpty(loginId) ? 1 : 0) == Holders.IntConstants.Get(167580))
             {
-                str = Holders.SingletonHolder0746.Join(str, Holders.SingletonHolder80.Format(Holders.StringResources.GetString(734069), loginId));
+                str = str + Holders.SingletonHolder80.Format(Holders.StringResources.GetString(734069), loginId);
             }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(cusname) ? 1 : 0) == Holders.IntConstants.Get(167584))
+            if ((string.IsNullOrEmpty(cusname) ? 1 : 0) == Holders.IntConstants.Get(167584))
             {
-                str = Holders.SingletonHolder0746.Join(str, Holders.SingletonHolder80.Format(Holders.StringResources.GetString(734112), cusname));
+                str = str + Holders.SingletonHolder80.Format(Holders.StringResources.GetString(734112), cusname);
             }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(nub) ? 1 : 0) == Holders.IntConstants.Get(167588))
+            if ((string.IsNullOrEmpty(nub) ? 1 : 0) == Holders.IntConstants.Get(167588))
             {
-                str = Holders.SingletonHolder0746.Join(str, Holders.SingletonHolder80.Format(Holders.StringResources.GetString(734165), nub));
+                str = str + Holders.SingletonHolder80.Format(Holders.StringResources.GetString(734165), nub);
             }
             string sql = Holders.Cornet.Build(Holders.StringResources.GetString(734204), (page + Holders.IntConstants.Get(167592)), (page + pageSize), str);
-            string sql2 = Holders.SingletonHolder0746.Join(Holders.StringResources.GetString(735660), str);
-            DataTable table = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sql2)), Holders.IntConstants.Get(167596));
-            count = Holders.Sentinel138.ToInt32(Holders.InstanceHolder0247.Format(Holders.SelfInstanceHolder057.GetCellText(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(table), Holders.IntConstants.Get(167600)), Holders.IntConstants.Get(167604))));
+            string sql2 = Holders.StringResources.GetString(735660) + str;
+            DataTable table = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql2).Tables[Holders.IntConstants.Get(167596)];
+            count = int.Parse(Holders.InstanceHolder0247.Format(Holders.SelfInstanceHolder057.GetCellText(Holders.InstanceHolder20.Scale(table.Rows, Holders.IntConstants.Get(167600)), Holders.IntConstants.Get(167604))));
             string[] values = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(167608));
             values[Holders.IntConstants.Get(167612)] = Holders.StringResources.GetString(735892);
             values[Holders.IntConstants.Get(167616)] = Holders.PineMarker.BoxValue(ref pageSize);
@@ -158,14 +158,14 @@ namespace DBUtility.WEBEditionName
             values[Holders.IntConstants.Get(167636)] = Holders.StringResources.GetString(736673);
             values[Holders.IntConstants.Get(167640)] = str;
             values[Holders.IntConstants.Get(167644)] = Holders.StringResources.GetString(736728);
-            sql = Holders.SelfHolder034.Build(values);
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sql)), Holders.IntConstants.Get(167648));
+            sql = string.Concat(values);
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[Holders.IntConstants.Get(167648)];
         }
 
         public override DataTable GetCusName(string DBName)
         {
             string sql = Holders.StringResources.GetString(738261);
-            DataTable table = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sql)), Holders.IntConstants.Get(167676));
+            DataTable table = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[Holders.IntConstants.Get(167676)];
             return table;
         }
     }

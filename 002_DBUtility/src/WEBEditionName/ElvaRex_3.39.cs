@@ -16,7 +16,7 @@ namespace DBUtility.WEBEditionName
             xmlValue[IntConstants.Get(167880)] = StringResources.GetString(747757);
             xmlValue[IntConstants.Get(167884)] = type;
             xmlValue[IntConstants.Get(167888)] = StringResources.GetString(365220);
-            string ConXml = SelfHolder034.Build(xmlValue);
+            string ConXml = string.Concat(xmlValue);
 
             string[] aXml = StringArrayFactory.CreateArray(IntConstants.Get(167892));
             aXml[IntConstants.Get(167896)] = ConXml;
@@ -26,28 +26,28 @@ namespace DBUtility.WEBEditionName
             aXml[IntConstants.Get(167912)] = type;
             aXml[IntConstants.Get(167916)] = StringResources.GetString(64599);
             int dateIndex = IntConstants.Get(167920);
-            DateTime now = Clock.Now();
+            DateTime now = DateTime.Now;
             aXml[dateIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
             aXml[IntConstants.Get(167924)] = StringResources.GetString(64606);
-            string myConXml = SelfHolder034.Build(aXml);
-            return SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), myConXml);
+            string myConXml = string.Concat(aXml);
+            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(myConXml);
         }
 
         //获取OA考勤节假日设置信息
         public override DataTable GetHolidayList(string aType, string teamid, string DBName)
         {
             string safeTeamId = teamid == null ? null : teamid.Replace("'", "''");
-            string aSql = SingletonHolder0835.Format(StringResources.GetString(1979308), safeTeamId, StringResources.GetString(18361));
+            string aSql = StringResources.GetString(1979308) + safeTeamId + StringResources.GetString(18361);
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), aSql)), IntConstants.Get(167928));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), aSql).Tables[IntConstants.Get(167928)];
         }
 
         //删除
         public override int DelHolidayData(string num, string DBName)
         {
             string numValue = num == null ? null : num.Replace("'", "''");
-            string conXML = SingletonHolder0835.Format(StringResources.GetString(748186), numValue, StringResources.GetString(28787));
-            return SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), conXML);
+            string conXML = StringResources.GetString(748186) + numValue + StringResources.GetString(28787);
+            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(conXML);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
          public override bool ImportPeriodPromotionData(string billCode,string staDate, string endDate1, string btypeids, string LoginId, string DBName)
         {
             string sqlTop98 = SlotHolder079.Hash(StringResources.GetString(2541279), endDate1, staDate);
-            DataTable dtTop98 = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlTop98).Tables[0];
+            DataTable dtTop98 = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlTop98).Tables[0];
             string sv1 = string.Empty;
             string sv2 = string.Empty;
             string sv3 = string.Empty;
@@ -33,14 +33,14 @@ namespace DBUtility.WEBEditionName
                     string prefix = StringResources.GetString(766233);
                     string status = dtTop98.Rows[k][StringResources.GetString(358857)].ToString();
                     date = Convert.ToDateTime(dtTop98.Rows[k][StringResources.GetString(766238)].ToString());
-                    sv6 = SingletonHolder0835.Format(prefix, status, date.ToString(StringResources.GetString(139370)));
+                    sv6 = prefix + status + date.ToString(StringResources.GetString(139370));
                     sv1 = string.Format(StringResources.GetString(766257), new object[]
                     {
                         sv5,
                         billCode.Split(new char[] { (char)IntConstants.Get(168612) })[IntConstants.Get(168616)],
                         sv6,
                         LoginId,
-                        InstanceHolder1375.Read(DateTime.Now.ToString(), StringResources.GetString(18625), StringResources.GetString(26802)),
+                        DateTime.Now.ToString().Replace(StringResources.GetString(18625), StringResources.GetString(26802)),
                         sv2,
                         sv3,
                         IntConstants.Get(168644),
@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
                         DateTime.Now
                     });
                     sv1 = string.Concat(new string[] { sv1, StringResources.GetString(767710), sv5, StringResources.GetString(64599), DateTime.Now.ToShortDateString(), StringResources.GetString(767852) });
-                    int inserted = SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sv1);
+                    int inserted = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sv1);
                     string conditionId = dtTop98.Rows[k][StringResources.GetString(31146)].ToString();
                     string conditionType = dtTop98.Rows[k][StringResources.GetString(767861)].ToString();
                     string conditionOption = dtTop98.Rows[k][StringResources.GetString(767886)].ToString();
@@ -75,9 +75,9 @@ namespace DBUtility.WEBEditionName
          private string GetNewBillCode(string DBName)
          {
              string NewBillCode = string.Empty;
-             DataTable newcode = InstanceHolder0423.Read(this, StringResources.GetString(22585), DBName);
+             DataTable newcode = this.GetMaxBIllcode(StringResources.GetString(22585), DBName);
              string bb;
-             if (newcode.Rows.Count > 0 && !StringEqualityChecker.Matches(newcode.Rows[0][IntConstants.Get(168724)].ToString(), ""))//判断最新单号是否为空
+             if (newcode.Rows.Count > 0 && !(newcode.Rows[0][IntConstants.Get(168724)].ToString() == ""))//判断最新单号是否为空
              {
                  bb = newcode.Rows[0][IntConstants.Get(168732)].ToString().Substring(IntConstants.Get(168736));
              }
@@ -86,11 +86,11 @@ namespace DBUtility.WEBEditionName
                  bb = DateTime.Now.ToString(StringResources.GetString(115449));
              }
              string DateTimeNew = string.Empty;
-             if (SingletonHolder0595.AreEqual(bb, StringResources.GetString(22585)))
+             if (bb == StringResources.GetString(22585))
              {
                  string MaxcodePrix = bb.Substring(IntConstants.Get(168740), IntConstants.Get(168744));
                  int num = Convert.ToInt32(bb.Substring(IntConstants.Get(168748)));
-                 if (StringEqualityChecker.Matches(MaxcodePrix, DateTime.Now.ToString(StringResources.GetString(139370))))
+                 if (MaxcodePrix == DateTime.Now.ToString(StringResources.GetString(139370)))
                  {
                      num += IntConstants.Get(168752);
                      DateTimeNew = MaxcodePrix + num.ToString(StringResources.GetString(767929));

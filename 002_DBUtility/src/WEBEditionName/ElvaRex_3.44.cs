@@ -18,30 +18,30 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public bool CreatePromoPtype(string DBName) 
         {
-            StringBuilder sqlSelectCol = SingletonHolder1144.Create();
+            StringBuilder sqlSelectCol = new StringBuilder();
             string strCheck = StringResources.GetString(785718);
-            string strResult = InstanceHolder0247.Format(SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strCheck));
-            if (StringEqualityChecker.Matches(strResult, StringResources.GetString(22588)))
+            string strResult = InstanceHolder0247.Format(SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), strCheck));
+            if (strResult == StringResources.GetString(22588))
             {
                 return IntConstants.Get(169280) != 0;
             }
-            sqlSelectCol = SingletonHolder1144.Create();
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(785858));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(770760));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(770847));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(785943));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(786024));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(786107));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(786194));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(786279));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(786366));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(786453));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(786534));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(2548702));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(771199));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(771294));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(771444));
-            SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(sqlSelectCol));//建表
+            sqlSelectCol = new StringBuilder();
+            sqlSelectCol.Append(StringResources.GetString(785858));
+            sqlSelectCol.Append(StringResources.GetString(770760));
+            sqlSelectCol.Append(StringResources.GetString(770847));
+            sqlSelectCol.Append(StringResources.GetString(785943));
+            sqlSelectCol.Append(StringResources.GetString(786024));
+            sqlSelectCol.Append(StringResources.GetString(786107));
+            sqlSelectCol.Append(StringResources.GetString(786194));
+            sqlSelectCol.Append(StringResources.GetString(786279));
+            sqlSelectCol.Append(StringResources.GetString(786366));
+            sqlSelectCol.Append(StringResources.GetString(786453));
+            sqlSelectCol.Append(StringResources.GetString(786534));
+            sqlSelectCol.Append(StringResources.GetString(2548702));
+            sqlSelectCol.Append(StringResources.GetString(771199));
+            sqlSelectCol.Append(StringResources.GetString(771294));
+            sqlSelectCol.Append(StringResources.GetString(771444));
+            VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(sqlSelectCol));//建表
             return IntConstants.Get(169284) != 0;
         }
 
@@ -60,9 +60,9 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetPromoPtype(string btypeid, string billNid, int pagesize, int page, ref int count, string DBName, string BillType, string TypeUseruuID)
         {
             CreatePromoPtype(DBName);
-            if ((Sentinel0052.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(169364))
+            if ((string.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(169364))
             {
-                InstanceHolder0554.AddCustypeRecord(this, btypeid, billNid, DBName, BillType, TypeUseruuID);
+                this.BoolPtomoPtype(btypeid, billNid, DBName, BillType, TypeUseruuID);
             }
             billNid = EscapeSqlText(billNid);
             BillType = EscapeSqlText(BillType);
@@ -77,8 +77,8 @@ namespace DBUtility.WEBEditionName
             objValue[IntConstants.Get(169396)] = TypeUseruuID;                   //typeUseruuID发型类型UUID
             string stP = SelfHolder020.Format(strSql, objValue);//替换条件参数
             string strC = Cornet.Build(StringResources.GetString(789988), billNid, BillType, TypeUseruuID);
-            count = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strC);//返回总行数
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), stP)), IntConstants.Get(169400));//返回查询结果集
+            count = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), strC);//返回总行数
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), stP).Tables[IntConstants.Get(169400)];//返回查询结果集
         }
 
         /// <summary>
@@ -88,25 +88,25 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public bool CreatePromoEtype(string DBName)
         {
-            StringBuilder sqlSelectCol = SingletonHolder1144.Create();
+            StringBuilder sqlSelectCol = new StringBuilder();
             string strCheck = StringResources.GetString(790582);
-            string strResult = InstanceHolder0247.Format(SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strCheck));
-            if (StringEqualityChecker.Matches(strResult, StringResources.GetString(22588)))
+            string strResult = InstanceHolder0247.Format(SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), strCheck));
+            if (strResult == StringResources.GetString(22588))
             {
                 return IntConstants.Get(169404) != 0;
             }
-            sqlSelectCol = SingletonHolder1144.Create();
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(790722));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(770760));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(770847));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(782857));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(771031));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(790807));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(2551554));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(771199));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(771294));
-            SentinelHolder109.Append(sqlSelectCol, StringResources.GetString(771444));
-            SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(sqlSelectCol));//建表
+            sqlSelectCol = new StringBuilder();
+            sqlSelectCol.Append(StringResources.GetString(790722));
+            sqlSelectCol.Append(StringResources.GetString(770760));
+            sqlSelectCol.Append(StringResources.GetString(770847));
+            sqlSelectCol.Append(StringResources.GetString(782857));
+            sqlSelectCol.Append(StringResources.GetString(771031));
+            sqlSelectCol.Append(StringResources.GetString(790807));
+            sqlSelectCol.Append(StringResources.GetString(2551554));
+            sqlSelectCol.Append(StringResources.GetString(771199));
+            sqlSelectCol.Append(StringResources.GetString(771294));
+            sqlSelectCol.Append(StringResources.GetString(771444));
+            VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(sqlSelectCol));//建表
             return IntConstants.Get(169408) != 0;
         }
 
@@ -125,7 +125,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetPromoEtype(string btypeid, string billNid, int pagesize, int page, ref int count, string DBName, string BillType, string TypeUseruuID)
         {
             CreatePromoEtype(DBName);
-            if ((Sentinel0052.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(169480))
+            if ((string.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(169480))
             {
                 SelfInstanceHolder099.AddCustypeRecord(this, btypeid, billNid, DBName, BillType, TypeUseruuID);
             }
@@ -142,8 +142,8 @@ namespace DBUtility.WEBEditionName
             objValue[IntConstants.Get(169508)] = TypeUseruuID;                   //typeUseruuID发型类型UUID
             string stP = SelfHolder020.Format(strSql, objValue);//替换条件参数
             string strC = Cornet.Build(StringResources.GetString(2553193), billNid, BillType, TypeUseruuID);
-            count = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strC);//返回总行数
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), stP)), IntConstants.Get(169512));//返回查询结果集
+            count = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), strC);//返回总行数
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), stP).Tables[IntConstants.Get(169512)];//返回查询结果集
         }
 
         /// <summary>
@@ -169,7 +169,7 @@ namespace DBUtility.WEBEditionName
             object[] objValue = ObjectArrayFactory.CreateArray(IntConstants.Get(169516));
             objValue[IntConstants.Get(169520)] = billNumberID;
             objValue[IntConstants.Get(169524)] = TypeUseruuID;
-            dtNow = Clock.Now();
+            dtNow = DateTime.Now;
             objValue[IntConstants.Get(169528)] = InstanceHolder0206.FormatDate(ref dtNow, StringResources.GetString(115449)); //系统时间
             objValue[IntConstants.Get(169532)] = billType;
             strSQL = SelfHolder020.Format(strSQL, objValue);
@@ -177,38 +177,38 @@ namespace DBUtility.WEBEditionName
             object[] objValue1 = ObjectArrayFactory.CreateArray(IntConstants.Get(169536));
             objValue1[IntConstants.Get(169540)] = billNumberID;
             objValue1[IntConstants.Get(169544)] = TypeUseruuID;
-            dtNow = Clock.Now();
+            dtNow = DateTime.Now;
             objValue1[IntConstants.Get(169548)] = InstanceHolder0206.FormatDate(ref dtNow, StringResources.GetString(115449)); //系统时间
             objValue1[IntConstants.Get(169552)] = billType;
-            string strSQL1 = SingletonHolder0746.Join(strSQL, SelfHolder020.Format(StringResources.GetString(793914), objValue1));
+            string strSQL1 = strSQL + SelfHolder020.Format(StringResources.GetString(793914), objValue1);
 
             object[] objValue2 = ObjectArrayFactory.CreateArray(IntConstants.Get(169556));
             objValue2[IntConstants.Get(169560)] = billNumberID;
             objValue2[IntConstants.Get(169564)] = TypeUseruuID;
-            dtNow = Clock.Now();
+            dtNow = DateTime.Now;
             objValue2[IntConstants.Get(169568)] = InstanceHolder0206.FormatDate(ref dtNow, StringResources.GetString(115449)); //系统时间
             objValue2[IntConstants.Get(169572)] = billType;
-            string strSQL2 = SingletonHolder0746.Join(strSQL1, SelfHolder020.Format(StringResources.GetString(2554579), objValue2));
+            string strSQL2 = strSQL1 + SelfHolder020.Format(StringResources.GetString(2554579), objValue2);
 
             object[] objValue3 = ObjectArrayFactory.CreateArray(IntConstants.Get(169576));
             objValue3[IntConstants.Get(169580)] = billNumberID;
             objValue3[IntConstants.Get(169584)] = TypeUseruuID;
-            dtNow = Clock.Now();
+            dtNow = DateTime.Now;
             objValue3[IntConstants.Get(169588)] = InstanceHolder0206.FormatDate(ref dtNow, StringResources.GetString(115449)); //系统时间
             objValue3[IntConstants.Get(169592)] = billType;
-            string strSQL4 = SingletonHolder0746.Join(strSQL2, SelfHolder020.Format(StringResources.GetString(2555431), objValue3));
+            string strSQL4 = strSQL2 + SelfHolder020.Format(StringResources.GetString(2555431), objValue3);
 
-            if (StringEqualityChecker.Matches(billType, StringResources.GetString(796524)))//判断单据类型
+            if (billType == StringResources.GetString(796524))//判断单据类型
             {
                 object[] objValue4 = ObjectArrayFactory.CreateArray(IntConstants.Get(169596));
                 objValue4[IntConstants.Get(169600)] = billNumberID;
                 objValue4[IntConstants.Get(169604)] = TypeUseruuID;
-                dtNow = Clock.Now();
+                dtNow = DateTime.Now;
                 objValue4[IntConstants.Get(169608)] = InstanceHolder0206.FormatDate(ref dtNow, StringResources.GetString(115449)); //系统时间
                 objValue4[IntConstants.Get(169612)] = billType;
-                strSQL4 = SingletonHolder0746.Join(strSQL4, SelfHolder020.Format(StringResources.GetString(2556399), objValue4));
+                strSQL4 = strSQL4 + SelfHolder020.Format(StringResources.GetString(2556399), objValue4);
             }
-            return SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSQL4) > IntConstants.Get(169616);//判断操作是否成功执行
+            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strSQL4) > IntConstants.Get(169616);//判断操作是否成功执行
         }
 
         /// <summary>
@@ -222,7 +222,7 @@ namespace DBUtility.WEBEditionName
         public override bool BoolPtomoPtype(string billNumberId, string DBName, string billType, string TypeUseruuID)
         {
             string strSQL = Cornet.Build(StringResources.GetString(2557385), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
-            return Holder073.ToInt32(SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSQL)) > IntConstants.Get(169620);//判断查询语句是否有值
+            return Holder073.ToInt32(SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSQL)) > IntConstants.Get(169620);//判断查询语句是否有值
         }
 
         /// <summary>
@@ -236,7 +236,7 @@ namespace DBUtility.WEBEditionName
         public int SavePromoPtype(string billNumberId, string DBName, string billType, string TypeuseruuID)
         {
             string strSQL = Cornet.Build(StringResources.GetString(2558139), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeuseruuID));
-            return SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSQL);
+            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strSQL);
         }
     }
 }

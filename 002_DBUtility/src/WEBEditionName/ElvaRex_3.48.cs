@@ -45,17 +45,17 @@ namespace DBUtility.WEBEditionName
             sqlParamsDetail[3] = (bTypeid ?? "").Replace("'", "''");
             sqlParamsDetail[4] = Holders.StringResources.GetString(2033568);
             string sqlStrDetail = VALROTECCommon.joinStr(sqlParamsDetail);
-            DataTable tableFind = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DbName), sqlStrDetail)), Holders.IntConstants.Get(175404));
+            DataTable tableFind = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DbName), sqlStrDetail).Tables[Holders.IntConstants.Get(175404)];
 
             StringBuilder sb = new StringBuilder();
             string flagValue = Holders.StringResources.GetString(28622);
             string flagSql = Holders.StringResources.GetString(877693);
-            flagValue = Holders.Sentinel0603.Invoke(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DbName), flagSql, Holders.IntConstants.Get(175408));
+            flagValue = Holders.VesperMarker.Serialize(new DbHelperFactory(), DbName).GetSingleString(flagSql, Holders.IntConstants.Get(175408));
             if (StringTool.InArray(flagValue, "1"))
             {
                 sb = new StringBuilder();
                 sb.Append(Holders.StringResources.GetString(877827));
-                Holders.InstanceHolder0437.Invoke(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DbName), sb.ToString());
+                Holders.VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sb.ToString());
             }
 
             sb = new StringBuilder();
@@ -71,7 +71,7 @@ namespace DBUtility.WEBEditionName
             sb.Append(Holders.StringResources.GetString(878291));
             sb.Append(Holders.StringResources.GetString(878346));
             sb.Append(Holders.StringResources.GetString(878401));
-            Holders.InstanceHolder0437.Invoke(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DbName), sb.ToString());
+            Holders.VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sb.ToString());
 
             sb = new StringBuilder();
             if (tableFind.Rows.Count > 0)
@@ -103,16 +103,16 @@ namespace DBUtility.WEBEditionName
                     sqlParamsInsert[20] = Holders.StringResources.GetString(64606);
                     sb.Append(VALROTECCommon.joinStr(sqlParamsInsert));
                 }
-                Holders.SingletonHolder1033.Invoke(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DbName), sb.ToString());
+                Holders.VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sb.ToString());
             }
 
             sb = new StringBuilder();
             sb.Append(Holders.StringResources.GetString(878819));
-            Holders.SingletonHolder1033.Invoke(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DbName), sb.ToString());
+            Holders.VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sb.ToString());
 
             sb = new StringBuilder();
             sb.Append(Holders.StringResources.GetString(879261));
-            DataTable dt = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DbName), sb.ToString())), Holders.IntConstants.Get(175548));
+            DataTable dt = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DbName), sb.ToString()).Tables[Holders.IntConstants.Get(175548)];
             List<Model.Belrator_UpimageModel> lumList = new List<Model.Belrator_UpimageModel>();
             if (dt != null && dt.Rows.Count > 0)
             {
@@ -121,22 +121,22 @@ namespace DBUtility.WEBEditionName
                     if (StringTool.StrEquals(dt.Rows[i]["BtypeApplyIDStatusID"].ToString(), "1"))
                     {
                         Belrator_UpimageModel upimageModel = new Belrator_UpimageModel();
-                        Holders.SharedHolder025.Invoke(upimageModel, dt.Rows[i][Holders.StringResources.GetString(879362)].ToString());
-                        Holders.Sentinel134.Invoke(upimageModel, dt.Rows[i][Holders.StringResources.GetString(878804)].ToString() + Holders.StringResources.GetString(879373) + dt.Rows[i][Holders.StringResources.GetString(878721)].ToString());
-                        Holders.SentinelHolder58.Invoke(upimageModel, dt.Rows[i][Holders.StringResources.GetString(878804)].ToString());
-                        DataTable dt2 = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DbName), "SELECT * FROM Belrator_Upimage AS w WHERE new_muild = '" + dt.Rows[i][Holders.StringResources.GetString(878721)].ToString().Replace("'", "''") + "'")), Holders.IntConstants.Get(175564));
+                        upimageModel.pvalue = dt.Rows[i][Holders.StringResources.GetString(879362)].ToString();
+                        upimageModel.txtUrl = dt.Rows[i][Holders.StringResources.GetString(878804)].ToString() + Holders.StringResources.GetString(879373) + dt.Rows[i][Holders.StringResources.GetString(878721)].ToString();
+                        upimageModel.babtitle = dt.Rows[i][Holders.StringResources.GetString(878804)].ToString();
+                        DataTable dt2 = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DbName), "SELECT * FROM Belrator_Upimage AS w WHERE new_muild = '" + dt.Rows[i][Holders.StringResources.GetString(878721)].ToString().Replace("'", "''") + "'").Tables[Holders.IntConstants.Get(175564)];
                         List<Belrator_UpimageDetaModel> upimagedetailLis = new List<Belrator_UpimageDetaModel>();
                         if (dt2 != null && dt2.Rows.Count > 0)
                         {
                             for (int j = 0; j < dt2.Rows.Count; j++)
                             {
                                 Belrator_UpimageDetaModel upimagedetailModel = new Belrator_UpimageDetaModel();
-                                Holders.SingletonHolder0762.Invoke(upimagedetailModel, dt2.Rows[j][Holders.StringResources.GetString(878701)].ToString());
-                                Holders.SingletonHolder015.Invoke(upimagedetailModel, dt2.Rows[j][Holders.StringResources.GetString(878753)].ToString());
-                                Holders.SharedHolder90.Invoke(upimagedetailModel, dt2.Rows[j][Holders.StringResources.GetString(878770)].ToString());
-                                Holders.Sentinel1434.Invoke(upimagedetailModel, dt2.Rows[j][Holders.StringResources.GetString(692554)].ToString());
-                                Holders.Sentinel1042.Invoke(upimagedetailModel, dt2.Rows[j][Holders.StringResources.GetString(878789)].ToString());
-                                Holders.SelfHolder014.Invoke(upimageModel, dt.Rows[i][Holders.StringResources.GetString(878721)].ToString());
+                                upimagedetailModel.BType = dt2.Rows[j][Holders.StringResources.GetString(878701)].ToString();
+                                upimagedetailModel.BaSTypeid = dt2.Rows[j][Holders.StringResources.GetString(878753)].ToString();
+                                upimagedetailModel.baFilePath = dt2.Rows[j][Holders.StringResources.GetString(878770)].ToString();
+                                upimagedetailModel.baTitle = dt2.Rows[j][Holders.StringResources.GetString(692554)].ToString();
+                                upimagedetailModel.baDesc = dt2.Rows[j][Holders.StringResources.GetString(878789)].ToString();
+                                upimageModel.viewId = dt.Rows[i][Holders.StringResources.GetString(878721)].ToString();
 
                                 upimagedetailModel.customerref = bTypeid;
                                 upimagedetailModel.pagedetailtype = pagetype;
@@ -151,7 +151,7 @@ namespace DBUtility.WEBEditionName
 
             sb = new StringBuilder();
             sb.Append(Holders.StringResources.GetString(877827));
-            Holders.SingletonHolder1033.Invoke(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DbName), sb.ToString());
+            Holders.VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sb.ToString());
             return lumList;
         }
     }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using Holders;
+using Model;
 
 namespace DBUtility.WEBEditionName
 {
@@ -27,7 +28,7 @@ namespace DBUtility.WEBEditionName
             // doesn't match the first option falls through to the second fragment, so an empty or
             // unknown dateType never fails here.
             string datestr = "";
-            if (StringEqualityChecker.Matches(dateType, StringResources.GetString(876494)))
+            if (dateType == StringResources.GetString(876494))
             {
                 datestr = StringResources.GetString(876505);
             }
@@ -44,52 +45,52 @@ namespace DBUtility.WEBEditionName
             // fixed strings.
             strarr[IntConstants.Get(175836)] = EscapeSqlValue(imgType);
             strarr[IntConstants.Get(175840)] = StringResources.GetString(881565);
-            string _wheres = SelfHolder034.Build(strarr);
+            string _wheres = string.Concat(strarr);
             // This reads the matching source records before the working table is rebuilt, so dt
             // holds the selected range.
-            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), _wheres)), IntConstants.Get(175844));
+            DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), _wheres).Tables[IntConstants.Get(175844)];
 
-            StringBuilder _subHashStr = SingletonHolder1144.Create();
+            StringBuilder _subHashStr = new StringBuilder();
             string res;
             string pstkey = StringResources.GetString(877693);
             // The reply is compared with the same constant that later marks rows for display. On a
             // match, the statement that is also run before returning is executed now, so each call
             // starts from the same state.
-            res = Sentinel0603.Lookup(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), pstkey, IntConstants.Get(175848));
-            if (StringEqualityChecker.Matches(res, StringResources.GetString(22588)))
+            res = VesperMarker.Serialize(new DbHelperFactory(), DbName).GetSingleString(pstkey, IntConstants.Get(175848));
+            if (res == StringResources.GetString(22588))
             {
-                _subHashStr = SingletonHolder1144.Create();
-                SentinelHolder109.Append(_subHashStr, StringResources.GetString(877827));
-                InstanceHolder0437.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(_subHashStr));
+                _subHashStr = new StringBuilder();
+                _subHashStr.Append(StringResources.GetString(877827));
+                VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(_subHashStr));
             }
 
             // These pieces form one statement and are sent in a single Execute call. The text is
             // only valid once all twelve have been appended in this order.
-            _subHashStr = SingletonHolder1144.Create();
-            SentinelHolder109.Append(_subHashStr, StringResources.GetString(877896));
-            SentinelHolder109.Append(_subHashStr, StringResources.GetString(692861));
-            SentinelHolder109.Append(_subHashStr, StringResources.GetString(877971));
-            SentinelHolder109.Append(_subHashStr, StringResources.GetString(878022));
-            SentinelHolder109.Append(_subHashStr, StringResources.GetString(878071));
-            SentinelHolder109.Append(_subHashStr, StringResources.GetString(878128));
-            SentinelHolder109.Append(_subHashStr, StringResources.GetString(878183));
-            SentinelHolder109.Append(_subHashStr, StringResources.GetString(754923));
-            SentinelHolder109.Append(_subHashStr, StringResources.GetString(878240));
-            SentinelHolder109.Append(_subHashStr, StringResources.GetString(878291));
-            SentinelHolder109.Append(_subHashStr, StringResources.GetString(878346));
-            SentinelHolder109.Append(_subHashStr, StringResources.GetString(878401));
-            InstanceHolder0437.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(_subHashStr));
+            _subHashStr = new StringBuilder();
+            _subHashStr.Append(StringResources.GetString(877896));
+            _subHashStr.Append(StringResources.GetString(692861));
+            _subHashStr.Append(StringResources.GetString(877971));
+            _subHashStr.Append(StringResources.GetString(878022));
+            _subHashStr.Append(StringResources.GetString(878071));
+            _subHashStr.Append(StringResources.GetString(878128));
+            _subHashStr.Append(StringResources.GetString(878183));
+            _subHashStr.Append(StringResources.GetString(754923));
+            _subHashStr.Append(StringResources.GetString(878240));
+            _subHashStr.Append(StringResources.GetString(878291));
+            _subHashStr.Append(StringResources.GetString(878346));
+            _subHashStr.Append(StringResources.GetString(878401));
+            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(_subHashStr));
 
-            _subHashStr = SingletonHolder1144.Create();
+            _subHashStr = new StringBuilder();
             // With no source rows, no insert batch is built and nothing is executed for this step.
-            if (QuiverToken.CountRows(SingletonHolder130.Count2(dt)) > IntConstants.Get(175864))
+            if (dt.Rows.Count > IntConstants.Get(175864))
             {
-                for (int i = IntConstants.Get(175868); i < QuiverToken.CountRows(SingletonHolder130.Count2(dt)); i += IntConstants.Get(175960))
+                for (int i = IntConstants.Get(175868); i < dt.Rows.Count; i += IntConstants.Get(175960))
                 {
                     // Each row adds its own statement text to one buffer, and the whole batch runs
                     // once after the loop, not once per row.
-                    SentinelHolder109.Append(_subHashStr, StringResources.GetString(878454));
-                    var row = InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i);
+                    _subHashStr.Append(StringResources.GetString(878454));
+                    var row = InstanceHolder20.Scale(dt.Rows, i);
                     string[] values = StringArrayFactory.CreateArray(IntConstants.Get(175872));
                     values[IntConstants.Get(175876)] = StringResources.GetString(878678);
                     // Every row value is formatted to text and escaped, because it lands inside a
@@ -116,78 +117,78 @@ namespace DBUtility.WEBEditionName
                     // from the source row.
                     values[IntConstants.Get(175952)] = EscapeSqlValue(imgType);
                     values[IntConstants.Get(175956)] = StringResources.GetString(64606);
-                    SentinelHolder109.Append(_subHashStr, SelfHolder034.Build(values));
+                    _subHashStr.Append(string.Concat(values));
                 }
-                InstanceHolder0437.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(_subHashStr));
+                VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(_subHashStr));
             }
 
-            _subHashStr = SingletonHolder1144.Create();
-            SentinelHolder109.Append(_subHashStr, StringResources.GetString(881889));
-            SingletonHolder1033.Run(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(_subHashStr));
+            _subHashStr = new StringBuilder();
+            _subHashStr.Append(StringResources.GetString(881889));
+            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(_subHashStr));
 
-            _subHashStr = SingletonHolder1144.Create();
-            SentinelHolder109.Append(_subHashStr, StringResources.GetString(879261));
+            _subHashStr = new StringBuilder();
+            _subHashStr.Append(StringResources.GetString(879261));
             // This reads back from the working table, so it sees the rows copied above together
             // with the statement run just before.
-            DataTable tableDamp = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(_subHashStr))), IntConstants.Get(175988));
-            List<Model.Belrator_UpimageModel> models = SingletonHolder32.Create();
+            DataTable tableDamp = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(_subHashStr)).Tables[IntConstants.Get(175988)];
+            List<Model.Belrator_UpimageModel> models = new List<Belrator_UpimageModel>();
             // A null or empty result skips the loop, and an empty list is returned.
-            if (tableDamp != null && QuiverToken.CountRows(SingletonHolder130.Count2(tableDamp)) > IntConstants.Get(175992))
+            if (tableDamp != null && tableDamp.Rows.Count > IntConstants.Get(175992))
             {
                 Model.Belrator_UpimageModel model = UpimageModelHolder.Upimage;
-                for (int q_wl = IntConstants.Get(176000); q_wl < QuiverToken.CountRows(SingletonHolder130.Count2(tableDamp)); q_wl += IntConstants.Get(176024))
+                for (int q_wl = IntConstants.Get(176000); q_wl < tableDamp.Rows.Count; q_wl += IntConstants.Get(176024))
                 {
-                    var row = InstanceHolder20.Scale(SingletonHolder130.Count2(tableDamp), q_wl);
+                    var row = InstanceHolder20.Scale(tableDamp.Rows, q_wl);
                     // Only rows whose flag column equals this constant become models. Other rows
                     // are read and skipped.
-                    if (SingletonHolder0595.AreEqual(InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878738))), StringResources.GetString(22588)))
+                    if (InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878738))) == StringResources.GetString(22588))
                     {
-                        model = ImageModelFactory.Create();
-                        SharedHolder025.Set(model, InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(879362))));
-                        Sentinel134.Set(model, SingletonHolder0835.Format(InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878804))), StringResources.GetString(879373), InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878721)))));
-                        SentinelHolder58.Set(model, InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878804))));
+                        model = new Belrator_UpimageModel();
+                        model.pvalue = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(879362)));
+                        model.txtUrl = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878804))) + StringResources.GetString(879373) + InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878721)));
+                        model.babtitle = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878804)));
                         // The detail lookup is keyed on the same column that feeds the model's
                         // second setter, and that key is escaped because it is concatenated into
                         // the WHERE text.
-                        string _wheres_Detail = SingletonHolder0835.Format(StringResources.GetString(879392), EscapeSqlValue(InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878721)))), StringResources.GetString(879497));
-                        DataTable detailTable = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), _wheres_Detail)), IntConstants.Get(176004));
-                        List<Model.Belrator_UpimageDetaModel> details = Mosaic.Create();
+                        string _wheres_Detail = StringResources.GetString(879392) + EscapeSqlValue(InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878721)))) + StringResources.GetString(879497);
+                        DataTable detailTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), _wheres_Detail).Tables[IntConstants.Get(176004)];
+                        List<Model.Belrator_UpimageDetaModel> details = new List<Belrator_UpimageDetaModel>();
                         Model.Belrator_UpimageDetaModel detail = UpimageDetailHolder.Detail;
                         // A model whose detail query returns null or no rows is still added, with
                         // an empty details list.
-                        if (detailTable != null && QuiverToken.CountRows(SingletonHolder130.Count2(detailTable)) > IntConstants.Get(176008))
+                        if (detailTable != null && detailTable.Rows.Count > IntConstants.Get(176008))
                         {
-                            for (int k = IntConstants.Get(176016); k < QuiverToken.CountRows(SingletonHolder130.Count2(detailTable)); k += IntConstants.Get(176020))
+                            for (int k = IntConstants.Get(176016); k < detailTable.Rows.Count; k += IntConstants.Get(176020))
                             {
-                                var detailRow = InstanceHolder20.Scale(SingletonHolder130.Count2(detailTable), k);
-                                detail = SingletonHolder59.Create();
-                                SingletonHolder0762.Set(detail, InstanceHolder0247.Format(Sentinel0053.Round(detailRow, StringResources.GetString(878701))));
-                                SingletonHolder015.Set(detail, InstanceHolder0247.Format(Sentinel0053.Round(detailRow, StringResources.GetString(878753))));
-                                SharedHolder90.Set(detail, InstanceHolder0247.Format(Sentinel0053.Round(detailRow, StringResources.GetString(878770))));
-                                Sentinel1434.Set(detail, InstanceHolder0247.Format(Sentinel0053.Round(detailRow, StringResources.GetString(692554))));
-                                Sentinel1042.Set(detail, InstanceHolder0247.Format(Sentinel0053.Round(detailRow, StringResources.GetString(878789))));
-                                SelfHolder014.Set(model, InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878721))));
+                                var detailRow = InstanceHolder20.Scale(detailTable.Rows, k);
+                                detail = new Belrator_UpimageDetaModel();
+                                detail.BType = InstanceHolder0247.Format(Sentinel0053.Round(detailRow, StringResources.GetString(878701)));
+                                detail.BaSTypeid = InstanceHolder0247.Format(Sentinel0053.Round(detailRow, StringResources.GetString(878753)));
+                                detail.baFilePath = InstanceHolder0247.Format(Sentinel0053.Round(detailRow, StringResources.GetString(878770)));
+                                detail.baTitle = InstanceHolder0247.Format(Sentinel0053.Round(detailRow, StringResources.GetString(692554)));
+                                detail.baDesc = InstanceHolder0247.Format(Sentinel0053.Round(detailRow, StringResources.GetString(878789)));
+                                model.viewId = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878721)));
                                 // Every detail carries the caller's imgType and pagetype, whatever
                                 // its stored row holds.
-                                DateSetter.Set(detail, imgType);
-                                SingletonHolder0843.Set(detail, pagetype);
-                                InstanceHolder0912.Add(details, detail);
+                                detail.publicId = imgType;
+                                detail.pagetype = pagetype;
+                                details.Add(detail);
                             }
                         }
                         // A fresh list is attached per model, so details never leak between
                         // models.
-                        Sentinel109.Set(model, details);
-                        SingletonHolder1104.Add(models, model);
+                        model.AMYDpLogPrintList = details;
+                        models.Add(model);
                     }
                 }
             }
 
-            _subHashStr = SingletonHolder1144.Create();
+            _subHashStr = new StringBuilder();
             // This is the same statement text as the conditional one run at the start. It runs
             // here on every call that reaches this point, after all reads from the working table
             // are done.
-            SentinelHolder109.Append(_subHashStr, StringResources.GetString(877827));
-            SingletonHolder1033.Run(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(_subHashStr));
+            _subHashStr.Append(StringResources.GetString(877827));
+            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(_subHashStr));
             return models;
         }
 

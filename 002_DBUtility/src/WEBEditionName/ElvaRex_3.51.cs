@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
         public override List<Belrator_UpimageModel> GetDataByDateDetail(string Date, string dateType, string pagetype, string DbName)
         {
             string text = "";
-            if (StringEqualityChecker.Matches(dateType, StringResources.GetString(876494)))
+            if (dateType == StringResources.GetString(876494))
             {
                 text = StringResources.GetString(876505);
             }
@@ -26,108 +26,108 @@ namespace DBUtility.WEBEditionName
             nosqlArr[IntConstants.Get(176052)] = StringResources.GetString(882487);
             nosqlArr[IntConstants.Get(176056)] = EscapeSql(Date);
             nosqlArr[IntConstants.Get(176060)] = StringResources.GetString(883243);
-            string nosql = SelfHolder034.Build(nosqlArr);
-            DataTable dataTable = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), nosql)), IntConstants.Get(176064));
+            string nosql = string.Concat(nosqlArr);
+            DataTable dataTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), nosql).Tables[IntConstants.Get(176064)];
             StringBuilder stringBuilder;
             string text3 = StringResources.GetString(877693);
-            string text2 = Sentinel0603.QueryValue(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), text3, IntConstants.Get(176068));
-            if (StringEqualityChecker.Matches(text2, StringResources.GetString(22588)))
+            string text2 = VesperMarker.Serialize(new DbHelperFactory(), DbName).GetSingleString(text3, IntConstants.Get(176068));
+            if (text2 == StringResources.GetString(22588))
             {
-                stringBuilder = SingletonHolder1144.Create();
-                SentinelHolder109.Append(stringBuilder, StringResources.GetString(877827));
-                InstanceHolder0437.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(stringBuilder));
+                stringBuilder = new StringBuilder();
+                stringBuilder.Append(StringResources.GetString(877827));
+                VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
             }
-            stringBuilder = SingletonHolder1144.Create();
-            SentinelHolder109.Append(stringBuilder, StringResources.GetString(877896));
-            SentinelHolder109.Append(stringBuilder, StringResources.GetString(692861));
-            SentinelHolder109.Append(stringBuilder, StringResources.GetString(877971));
-            SentinelHolder109.Append(stringBuilder, StringResources.GetString(878022));
-            SentinelHolder109.Append(stringBuilder, StringResources.GetString(878071));
-            SentinelHolder109.Append(stringBuilder, StringResources.GetString(878128));
-            SentinelHolder109.Append(stringBuilder, StringResources.GetString(878183));
-            SentinelHolder109.Append(stringBuilder, StringResources.GetString(754923));
-            SentinelHolder109.Append(stringBuilder, StringResources.GetString(878240));
-            SentinelHolder109.Append(stringBuilder, StringResources.GetString(878291));
-            SentinelHolder109.Append(stringBuilder, StringResources.GetString(878346));
-            SentinelHolder109.Append(stringBuilder, StringResources.GetString(878401));
-            InstanceHolder0437.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(stringBuilder));
-            stringBuilder = SingletonHolder1144.Create();
-            if (QuiverToken.CountRows(SingletonHolder130.Count2(dataTable)) > IntConstants.Get(176084))
+            stringBuilder = new StringBuilder();
+            stringBuilder.Append(StringResources.GetString(877896));
+            stringBuilder.Append(StringResources.GetString(692861));
+            stringBuilder.Append(StringResources.GetString(877971));
+            stringBuilder.Append(StringResources.GetString(878022));
+            stringBuilder.Append(StringResources.GetString(878071));
+            stringBuilder.Append(StringResources.GetString(878128));
+            stringBuilder.Append(StringResources.GetString(878183));
+            stringBuilder.Append(StringResources.GetString(754923));
+            stringBuilder.Append(StringResources.GetString(878240));
+            stringBuilder.Append(StringResources.GetString(878291));
+            stringBuilder.Append(StringResources.GetString(878346));
+            stringBuilder.Append(StringResources.GetString(878401));
+            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
+            stringBuilder = new StringBuilder();
+            if (dataTable.Rows.Count > IntConstants.Get(176084))
             {
-                for (int i = IntConstants.Get(176088); i < QuiverToken.CountRows(SingletonHolder130.Count2(dataTable)); i += IntConstants.Get(176180))
+                for (int i = IntConstants.Get(176088); i < dataTable.Rows.Count; i += IntConstants.Get(176180))
                 {
-                    SentinelHolder109.Append(stringBuilder, StringResources.GetString(878454));
+                    stringBuilder.Append(StringResources.GetString(878454));
                     StringBuilder stringBuilder2 = stringBuilder;
                     string[] array = StringArrayFactory.CreateArray(IntConstants.Get(176092));
                     array[IntConstants.Get(176096)] = StringResources.GetString(878678);
-                    array[IntConstants.Get(176100)] = EscapeSql(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable), i), StringResources.GetString(878701))));
+                    array[IntConstants.Get(176100)] = EscapeSql(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, i), StringResources.GetString(878701))));
                     array[IntConstants.Get(176104)] = StringResources.GetString(64599);
-                    array[IntConstants.Get(176108)] = EscapeSql(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable), i), StringResources.GetString(878712))));
+                    array[IntConstants.Get(176108)] = EscapeSql(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, i), StringResources.GetString(878712))));
                     array[IntConstants.Get(176112)] = StringResources.GetString(64599);
                     array[IntConstants.Get(176116)] = EscapeSql(Date);
                     array[IntConstants.Get(176120)] = StringResources.GetString(64599);
-                    array[IntConstants.Get(176124)] = EscapeSql(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable), i), StringResources.GetString(878721))));
+                    array[IntConstants.Get(176124)] = EscapeSql(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, i), StringResources.GetString(878721))));
                     array[IntConstants.Get(176128)] = StringResources.GetString(64599);
-                    array[IntConstants.Get(176132)] = EscapeSql(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable), i), StringResources.GetString(878738))));
+                    array[IntConstants.Get(176132)] = EscapeSql(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, i), StringResources.GetString(878738))));
                     array[IntConstants.Get(176136)] = StringResources.GetString(64599);
-                    array[IntConstants.Get(176140)] = EscapeSql(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable), i), StringResources.GetString(878753))));
+                    array[IntConstants.Get(176140)] = EscapeSql(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, i), StringResources.GetString(878753))));
                     array[IntConstants.Get(176144)] = StringResources.GetString(64599);
-                    array[IntConstants.Get(176148)] = EscapeSql(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable), i), StringResources.GetString(878770))));
+                    array[IntConstants.Get(176148)] = EscapeSql(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, i), StringResources.GetString(878770))));
                     array[IntConstants.Get(176152)] = StringResources.GetString(64599);
-                    array[IntConstants.Get(176156)] = EscapeSql(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable), i), StringResources.GetString(692554))));
+                    array[IntConstants.Get(176156)] = EscapeSql(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, i), StringResources.GetString(692554))));
                     array[IntConstants.Get(176160)] = StringResources.GetString(64599);
-                    array[IntConstants.Get(176164)] = EscapeSql(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable), i), StringResources.GetString(878721))));
+                    array[IntConstants.Get(176164)] = EscapeSql(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, i), StringResources.GetString(878721))));
                     array[IntConstants.Get(176168)] = StringResources.GetString(64599);
-                    array[IntConstants.Get(176172)] = EscapeSql(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable), i), StringResources.GetString(878721))));
+                    array[IntConstants.Get(176172)] = EscapeSql(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, i), StringResources.GetString(878721))));
                     array[IntConstants.Get(176176)] = StringResources.GetString(64606);
-                    SentinelHolder109.Append(stringBuilder2, SelfHolder034.Build(array));
+                    stringBuilder2.Append(string.Concat(array));
                 }
-                SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(stringBuilder));
+                VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
             }
-            stringBuilder = SingletonHolder1144.Create();
-            SentinelHolder109.Append(stringBuilder, StringResources.GetString(883481));
-            SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(stringBuilder));
-            stringBuilder = SingletonHolder1144.Create();
-            SentinelHolder109.Append(stringBuilder, StringResources.GetString(879261));
-            DataTable dataTable2 = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(stringBuilder))), IntConstants.Get(176208));
-            List<Belrator_UpimageModel> Belrator_UpimageModels = SingletonHolder32.Create();
-            if ((dataTable2 == null ? IntConstants.Get(176216) : (QuiverToken.CountRows(SingletonHolder130.Count2(dataTable2)) > IntConstants.Get(176212) ? 1 : 0)) != 0)
+            stringBuilder = new StringBuilder();
+            stringBuilder.Append(StringResources.GetString(883481));
+            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
+            stringBuilder = new StringBuilder();
+            stringBuilder.Append(StringResources.GetString(879261));
+            DataTable dataTable2 = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(stringBuilder)).Tables[IntConstants.Get(176208)];
+            List<Belrator_UpimageModel> Belrator_UpimageModels = new List<Belrator_UpimageModel>();
+            if ((dataTable2 == null ? IntConstants.Get(176216) : (dataTable2.Rows.Count > IntConstants.Get(176212) ? 1 : 0)) != 0)
             {
-                for (int k = IntConstants.Get(176220); k < QuiverToken.CountRows(SingletonHolder130.Count2(dataTable2)); k += IntConstants.Get(176244))
+                for (int k = IntConstants.Get(176220); k < dataTable2.Rows.Count; k += IntConstants.Get(176244))
                 {
-                    if (SingletonHolder0595.AreEqual(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable2), k), StringResources.GetString(878738))), StringResources.GetString(22588)))
+                    if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable2.Rows, k), StringResources.GetString(878738))) == StringResources.GetString(22588))
                     {
-                        Belrator_UpimageModel belrator_UpimageModel = ImageModelFactory.Create();
-                        SharedHolder025.Set(belrator_UpimageModel, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable2), k), StringResources.GetString(879362))));
-                        Sentinel134.Set(belrator_UpimageModel, SingletonHolder0835.Format(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable2), k), StringResources.GetString(878804))), StringResources.GetString(879373), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable2), k), StringResources.GetString(878721)))));
-                        SentinelHolder58.Set(belrator_UpimageModel, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable2), k), StringResources.GetString(878804))));
-                        string nosql_str = SingletonHolder0835.Format(StringResources.GetString(879392), EscapeSql(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable2), k), StringResources.GetString(878721)))), StringResources.GetString(879497));
-                        DataTable dataTable3 = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), nosql_str)), IntConstants.Get(176224));
-                        List<Belrator_UpimageDetaModel> list = Mosaic.Create();
-                        if ((dataTable3 == null ? IntConstants.Get(176232) : (QuiverToken.CountRows(SingletonHolder130.Count2(dataTable3)) > IntConstants.Get(176228) ? 1 : 0)) != 0)
+                        Belrator_UpimageModel belrator_UpimageModel = new Belrator_UpimageModel();
+                        belrator_UpimageModel.pvalue = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable2.Rows, k), StringResources.GetString(879362)));
+                        belrator_UpimageModel.txtUrl = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable2.Rows, k), StringResources.GetString(878804))) + StringResources.GetString(879373) + InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable2.Rows, k), StringResources.GetString(878721)));
+                        belrator_UpimageModel.babtitle = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable2.Rows, k), StringResources.GetString(878804)));
+                        string nosql_str = StringResources.GetString(879392) + EscapeSql(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable2.Rows, k), StringResources.GetString(878721)))) + StringResources.GetString(879497);
+                        DataTable dataTable3 = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), nosql_str).Tables[IntConstants.Get(176224)];
+                        List<Belrator_UpimageDetaModel> list = new List<Belrator_UpimageDetaModel>();
+                        if ((dataTable3 == null ? IntConstants.Get(176232) : (dataTable3.Rows.Count > IntConstants.Get(176228) ? 1 : 0)) != 0)
                         {
-                            for (int n = IntConstants.Get(176236); n < QuiverToken.CountRows(SingletonHolder130.Count2(dataTable3)); n += IntConstants.Get(176240))
+                            for (int n = IntConstants.Get(176236); n < dataTable3.Rows.Count; n += IntConstants.Get(176240))
                             {
-                                Belrator_UpimageDetaModel belrator_UpimageDetaModel = SingletonHolder59.Create();
-                                SingletonHolder0762.Set(belrator_UpimageDetaModel, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable3), n), StringResources.GetString(878701))));
-                                SingletonHolder015.Set(belrator_UpimageDetaModel, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable3), n), StringResources.GetString(878753))));
-                                SharedHolder90.Set(belrator_UpimageDetaModel, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable3), n), StringResources.GetString(878770))));
-                                Sentinel1434.Set(belrator_UpimageDetaModel, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable3), n), StringResources.GetString(692554))));
-                                Sentinel1042.Set(belrator_UpimageDetaModel, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable3), n), StringResources.GetString(878789))));
-                                SelfHolder014.Set(belrator_UpimageModel, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dataTable2), k), StringResources.GetString(878721))));
-                                DateSetter.Set(belrator_UpimageDetaModel, Date);
-                                SingletonHolder0843.Set(belrator_UpimageDetaModel, pagetype);
-                                InstanceHolder0912.Add(list, belrator_UpimageDetaModel);
+                                Belrator_UpimageDetaModel belrator_UpimageDetaModel = new Belrator_UpimageDetaModel();
+                                belrator_UpimageDetaModel.BType = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable3.Rows, n), StringResources.GetString(878701)));
+                                belrator_UpimageDetaModel.BaSTypeid = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable3.Rows, n), StringResources.GetString(878753)));
+                                belrator_UpimageDetaModel.baFilePath = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable3.Rows, n), StringResources.GetString(878770)));
+                                belrator_UpimageDetaModel.baTitle = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable3.Rows, n), StringResources.GetString(692554)));
+                                belrator_UpimageDetaModel.baDesc = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable3.Rows, n), StringResources.GetString(878789)));
+                                belrator_UpimageModel.viewId = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable2.Rows, k), StringResources.GetString(878721)));
+                                belrator_UpimageDetaModel.publicId = Date;
+                                belrator_UpimageDetaModel.pagetype = pagetype;
+                                list.Add(belrator_UpimageDetaModel);
                             }
                         }
-                        Sentinel109.Set(belrator_UpimageModel, list);
-                        SingletonHolder1104.Add(Belrator_UpimageModels, belrator_UpimageModel);
+                        belrator_UpimageModel.AMYDpLogPrintList = list;
+                        Belrator_UpimageModels.Add(belrator_UpimageModel);
                     }
                 }
             }
-            stringBuilder = SingletonHolder1144.Create();
-            SentinelHolder109.Append(stringBuilder, StringResources.GetString(877827));
-            SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(stringBuilder));
+            stringBuilder = new StringBuilder();
+            stringBuilder.Append(StringResources.GetString(877827));
+            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
             return Belrator_UpimageModels;
         }
     }

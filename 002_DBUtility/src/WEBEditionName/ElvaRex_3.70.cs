@@ -19,15 +19,15 @@ namespace DBUtility.WEBEditionName
             string strSql = "";
             string strFields = "";
             string strHead = "";
-            if ((string.IsNullOrEmpty(Holder017.Read(model)) ? 1 : 0) == IntConstants.Get(181392))
+            if ((string.IsNullOrEmpty(model.BillBackspace) ? 1 : 0) == IntConstants.Get(181392))
             {
-                strCustomerLimit += string.Format(StringResources.GetString(1307417), EscapeSql(Holder017.Read(model)));
+                strCustomerLimit += string.Format(StringResources.GetString(1307417), EscapeSql(model.BillBackspace));
             }
             else
             {
-                strCustomerLimit += string.Format(StringResources.GetString(1311744), EscapeSql(InstanceHolder1345.Read(model)), EscapeSql(ExposedHolder055.Read(model)));
+                strCustomerLimit += string.Format(StringResources.GetString(1311744), EscapeSql(model.ReceNO), EscapeSql(model.Customer));
             }
-            using (DbContext dc = InstanceHolder076.Create(StaticHolder72.Get(), Sentinel1372.Read(model)))
+            using (DbContext dc = DbConnectionProvider.Default.Create(model.ConfigSettings))
             {
                 strConfigSql = string.Format(StringResources.GetString(1307474), new object[IntConstants.Get(181396)]);
                 dtConfig = SentinelHolder39.Execute(dc, strConfigSql, null, null, null, (CommandType)IntConstants.Get(181400));
@@ -78,9 +78,9 @@ namespace DBUtility.WEBEditionName
                             }
                         }
                     }
-                    strFields = Itinerary.Cut(strFields, Holder117.Locate(strFields, StringResources.GetString(1308195)));
+                    strFields = strFields.Substring(0, strFields.IndexOf(StringResources.GetString(1308195)));
                 }
-                using (DbContext dc1 = InstanceHolder076.Create(StaticHolder72.Get(), Sentinel1372.Read(model)))
+                using (DbContext dc1 = DbConnectionProvider.Default.Create(model.ConfigSettings))
                 {
                     strSql = string.Format(StringResources.GetString(1311839), strCustomerLimit, strHead, strFields);
                     dtResult = SentinelHolder39.Execute(dc1, strSql, null, null, null, (CommandType)IntConstants.Get(181456));
@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
                     {
                         string[] parts = new string[IntConstants.Get(181488)];
                         parts[IntConstants.Get(181492)] = StringResources.GetString(1314153);
-                        parts[IntConstants.Get(181496)] = EscapeSql(Sentinel1374.Read(model));
+                        parts[IntConstants.Get(181496)] = EscapeSql(model.PGIDBillBackspace);
                         parts[IntConstants.Get(181500)] = StringResources.GetString(1314307);
                         parts[IntConstants.Get(181504)] = DateTime.Now.ToString(StringResources.GetString(64649));
                         parts[IntConstants.Get(181508)] = StringResources.GetString(1314344);
@@ -114,7 +114,7 @@ namespace DBUtility.WEBEditionName
                     }
                     if ((string.IsNullOrEmpty(strUpdateSql) ? 1 : 0) == IntConstants.Get(181524))
                     {
-                        using (DbContext dc2 = InstanceHolder076.Create(StaticHolder72.Get(), Sentinel1372.Read(model)))
+                        using (DbContext dc2 = DbConnectionProvider.Default.Create(model.ConfigSettings))
                         {
                             Sentinel0912.Execute(dc2, strUpdateSql, null, null, null, null);
                             try
@@ -122,32 +122,32 @@ namespace DBUtility.WEBEditionName
                                 foreach (DataRow row in dtResult.Rows)
                                 {
                                     DispatchData data = new DispatchData();
-                                    SingletonHolder0156.Set(data, row[StringResources.GetString(119713)].ToString());
-                                    SingletonHolder0996.Set(data, row[StringResources.GetString(119730)].ToString());
-                                    InstanceHolder142.Set(data, row[StringResources.GetString(119743)].ToString());
-                                    SelfInstanceHolder006.Set(data, row[StringResources.GetString(362761)].ToString());
-                                    Sentinel1063.Set(data, row[StringResources.GetString(1314375)].ToString());
+                                    data.BillID = row[StringResources.GetString(119713)].ToString();
+                                    data.BillNO = row[StringResources.GetString(119730)].ToString();
+                                    data.DocuNo = row[StringResources.GetString(119743)].ToString();
+                                    data.MatrixID = row[StringResources.GetString(362761)].ToString();
+                                    data.Qty = row[StringResources.GetString(1314375)].ToString();
                                     BillData.Add(data);
 
                                     DispatchBillPubClass.Belrator_DispatchBillCourse course = new DispatchBillPubClass.Belrator_DispatchBillCourse();
-                                    SharedHolder081.Set(course, Sentinel1372.Read(model));
-                                    InstanceHolder0184.Set(course, row[StringResources.GetString(119713)].ToString());
-                                    Sentinel1052.Set(course, row[StringResources.GetString(119730)].ToString());
-                                    SingletonHolder1245.Set(course, row[StringResources.GetString(119743)].ToString());
-                                    SingletonHolder104.Set(course, (DispatchBillPubClass.Steps)IntConstants.Get(181528));
-                                    InstanceHolder1192.Set(course, StringResources.GetString(119760));
-                                    InstanceHolder0392.Set(course, Sentinel1374.Read(model));
-                                    InstanceHolder0966.Set(course, "");
-                                    InstanceHolder1107.Set(course, StringResources.GetString(2298083));
-                                    InstanceHolder1167.Run(billPub, course);
+                                    course.DbName = model.ConfigSettings;
+                                    course.BillType = row[StringResources.GetString(119713)].ToString();
+                                    course.BillID = row[StringResources.GetString(119730)].ToString();
+                                    course.BillCode = row[StringResources.GetString(119743)].ToString();
+                                    course.StepEnum = (DispatchBillPubClass.Steps)IntConstants.Get(181528);
+                                    course.UserRole = StringResources.GetString(119760);
+                                    course.UserID = model.PGIDBillBackspace;
+                                    course.Content = "";
+                                    course.Comment = StringResources.GetString(2298083);
+                                    billPub.SaveDispatchBillCourse(course);
 
                                     DispatchWriteGraspBillModel grasp = new DispatchWriteGraspBillModel();
-                                    SentinelHolder113.Set(grasp, SingletonHolder1473.Read(model));
-                                    Sentinel0762.Set(grasp, Sentinel1372.Read(model));
-                                    Amber.Set(grasp, row[StringResources.GetString(119730)].ToString());
-                                    InstanceHolder0727.Set(grasp, row[StringResources.GetString(119713)].ToString());
-                                    InstanceHolder149.Set(grasp, "");
-                                    SlotHolder126.Run(billPub, grasp);
+                                    grasp.BackInAndOutStockEntry = model.Data;
+                                    grasp.ConfigSettings = model.ConfigSettings;
+                                    grasp.p_BillNO = row[StringResources.GetString(119730)].ToString();
+                                    grasp.p_Forwarder = row[StringResources.GetString(119713)].ToString();
+                                    grasp.p_Operationtype = "";
+                                    billPub.DispatchWriteGraspBill(grasp);
                                 }
                             }
                             catch (Exception ex)

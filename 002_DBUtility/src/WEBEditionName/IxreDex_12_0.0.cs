@@ -19,17 +19,17 @@ namespace DBUtility.WEBEditionName
                 int iu = IntConstants.Get(196708);
                 string px = "";
                 string cx = "";
-                PublicClassInfo pb = SlotHolder083.Create();
-                List<object> ob = InstanceHolder1359.Create();
+                PublicClassInfo pb = new PublicClassInfo();
+                List<object> ob = new List<object>();
                 DataTable dt = InstanceHolder034.Create();
-                cx = SingletonHolder0835.Format(StringResources.GetString(3187345), EscapeSqlLiteral(ptypeId), StringResources.GetString(3187755));
-                dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), cx)), IntConstants.Get(196712));
+                cx = StringResources.GetString(3187345) + EscapeSqlLiteral(ptypeId) + StringResources.GetString(3187755);
+                dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), cx).Tables[IntConstants.Get(196712)];
                 cx = "";
-                for (int i = IntConstants.Get(196716); i < QuiverToken.CountRows(SingletonHolder130.Count2(dt)); i += IntConstants.Get(196792))
+                for (int i = IntConstants.Get(196716); i < dt.Rows.Count; i += IntConstants.Get(196792))
                 {
-                    ob = SingletonHolder88.ReadData(pb, ByteArrayCaster.ToBytes(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(3187802))), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(3187813))), DbName);
+                    ob = pb.getImageHash(ByteArrayCaster.ToBytes(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(3187802))), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(3187813))), DbName);
 
-                    if (StringEqualityChecker.Matches(px, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(3187832)))))
+                    if (px == InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(3187832))))
                     {
                         iu = iu + IntConstants.Get(196720);
                     }
@@ -37,38 +37,38 @@ namespace DBUtility.WEBEditionName
                     {
                         iu = IntConstants.Get(196724);
                     }
-                    px = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(3187832)));
+                    px = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(3187832)));
                     string[] csinf = StringArrayFactory.CreateArray(IntConstants.Get(196728));
                     csinf[IntConstants.Get(196732)] = cx;
                     csinf[IntConstants.Get(196736)] = StringResources.GetString(525052);
-                    csinf[IntConstants.Get(196740)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(3187832)));
+                    csinf[IntConstants.Get(196740)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(3187832)));
                     csinf[IntConstants.Get(196744)] = StringResources.GetString(64599);
                     csinf[IntConstants.Get(196748)] = PineMarker.BoxValue(ref iu);
                     csinf[IntConstants.Get(196752)] = StringResources.GetString(64599);
                     csinf[IntConstants.Get(196756)] = InstanceHolder0247.Format(SharedHolder84.GetItem(ob, IntConstants.Get(196760)));
                     csinf[IntConstants.Get(196764)] = StringResources.GetString(525057);
-                    cx = SelfHolder034.Build(csinf);
-                    if (i % IntConstants.Get(196768) == 0 || i == QuiverToken.CountRows(SingletonHolder130.Count2(dt)) - IntConstants.Get(196772))
+                    cx = string.Concat(csinf);
+                    if (i % IntConstants.Get(196768) == 0 || i == dt.Rows.Count - IntConstants.Get(196772))
                     {
                         string ss1 = StringResources.GetString(525134);
                         string ss2 = cx;
                         char[] trim = CharArrayFactory.CreateArray(IntConstants.Get(196780));
                         trim[IntConstants.Get(196784)] = (char)IntConstants.Get(196788);
-                        cx = SingletonHolder0746.Join(ss1, SentinelHolder11.Concat(ss2, trim));
-                        SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), cx);
+                        cx = ss1 + ss2.TrimEnd(trim);
+                        VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(cx);
                         cx = "";
                     }
                 }
-                cx = SingletonHolder0835.Format(StringResources.GetString(3187847), EscapeSqlLiteral(ptypeId), StringResources.GetString(160663));
-                dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), cx)), IntConstants.Get(196796));
+                cx = StringResources.GetString(3187847) + EscapeSqlLiteral(ptypeId) + StringResources.GetString(160663);
+                dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), cx).Tables[IntConstants.Get(196796)];
                 cx = "";
-                for (int i = IntConstants.Get(196800); i < QuiverToken.CountRows(SingletonHolder130.Count2(dt)); i += IntConstants.Get(196820))
+                for (int i = IntConstants.Get(196800); i < dt.Rows.Count; i += IntConstants.Get(196820))
                 {
-                    ob = SingletonHolder88.ReadData(pb, ByteArrayCaster.ToBytes(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(525674))), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(3187813))), DbName);
-                    cx = SingletonHolder0746.Join(cx, Cornet.Build(StringResources.GetString(525702), InstanceHolder0247.Format(SharedHolder84.GetItem(ob, IntConstants.Get(196804))), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(525970))), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), i), StringResources.GetString(525987)))));
-                    if (i % IntConstants.Get(196808) == 0 || i == QuiverToken.CountRows(SingletonHolder130.Count2(dt)) - IntConstants.Get(196812))
+                    ob = pb.getImageHash(ByteArrayCaster.ToBytes(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(525674))), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(3187813))), DbName);
+                    cx = cx + Cornet.Build(StringResources.GetString(525702), InstanceHolder0247.Format(SharedHolder84.GetItem(ob, IntConstants.Get(196804))), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(525970))), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(525987))));
+                    if (i % IntConstants.Get(196808) == 0 || i == dt.Rows.Count - IntConstants.Get(196812))
                     {
-                        SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), cx);
+                        VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(cx);
                         cx = "";
                     }
                 }
@@ -82,43 +82,43 @@ namespace DBUtility.WEBEditionName
 
         public override string GetTagsName(string ptypeid, string DBName)
         {
-            StringBuilder sb = SingletonHolder1144.Create();
+            StringBuilder sb = new StringBuilder();
             string righttag = "";
-            SentinelHolder109.Append(sb, SingletonHolder0835.Format(StringResources.GetString(523585), EscapeSqlLiteral(ptypeid), StringResources.GetString(523819)));
-            DataTable d = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(sb))), IntConstants.Get(196832));
-            if (QuiverToken.CountRows(SingletonHolder130.Count2(d)) > IntConstants.Get(196836))
+            sb.Append(StringResources.GetString(523585) + EscapeSqlLiteral(ptypeid) + StringResources.GetString(523819));
+            DataTable d = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(sb)).Tables[IntConstants.Get(196832)];
+            if (d.Rows.Count > IntConstants.Get(196836))
             {
-                for (int i = IntConstants.Get(196840); i < QuiverToken.CountRows(SingletonHolder130.Count2(d)); i += IntConstants.Get(196844))
+                for (int i = IntConstants.Get(196840); i < d.Rows.Count; i += IntConstants.Get(196844))
                 {
-                   righttag = SingletonHolder0835.Format(righttag, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(d), i), StringResources.GetString(523896))), StringResources.GetString(142693));
+                   righttag = righttag + InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(d.Rows, i), StringResources.GetString(523896))) + StringResources.GetString(142693);
                 }
             }
             string tags = righttag;
             char[] trim = CharArrayFactory.CreateArray(IntConstants.Get(196848));
             trim[IntConstants.Get(196852)] = (char)IntConstants.Get(196856);
-            return SentinelHolder11.Concat(tags, trim);
+            return tags.TrimEnd(trim);
         }
 
         public override int DeleteCommoditiesPhotoes(string ptypeid, string count, string DBName)
         {
-            StringBuilder cmd = SingletonHolder1144.Create();
+            StringBuilder cmd = new StringBuilder();
             string[] s1 = StringArrayFactory.CreateArray(IntConstants.Get(196860));
             s1[IntConstants.Get(196864)] = StringResources.GetString(523915);
             s1[IntConstants.Get(196868)] = EscapeSqlLiteral(ptypeid);
             s1[IntConstants.Get(196872)] = StringResources.GetString(501697);
             s1[IntConstants.Get(196876)] = EscapeSqlLiteral(count);
             s1[IntConstants.Get(196880)] = StringResources.GetString(18361);
-            SentinelHolder109.Append(cmd, SelfHolder034.Build(s1));
-            int i = SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(cmd));
+            cmd.Append(string.Concat(s1));
+            int i = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(cmd));
 
-            StringBuilder len = SingletonHolder1144.Create();
-            SentinelHolder109.Append(len, SingletonHolder0835.Format(StringResources.GetString(524012), EscapeSqlLiteral(ptypeid), StringResources.GetString(18361)));
-            int id = QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(len))), IntConstants.Get(196884))));
+            StringBuilder len = new StringBuilder();
+            len.Append(StringResources.GetString(524012) + EscapeSqlLiteral(ptypeid) + StringResources.GetString(18361));
+            int id = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(len)).Tables[IntConstants.Get(196884)].Rows.Count;
 
-            StringBuilder inf = SingletonHolder1144.Create();
+            StringBuilder inf = new StringBuilder();
             if (id == IntConstants.Get(196888))
             {
-                if (StringEqualityChecker.Matches(count, StringResources.GetString(22588)))
+                if (count == StringResources.GetString(22588))
                 {
                     string[] s2 = StringArrayFactory.CreateArray(IntConstants.Get(196892));
                     s2[IntConstants.Get(196896)] = StringResources.GetString(524113);
@@ -126,19 +126,19 @@ namespace DBUtility.WEBEditionName
                     s2[IntConstants.Get(196904)] = StringResources.GetString(524234);
                     s2[IntConstants.Get(196908)] = EscapeSqlLiteral(ptypeid);
                     s2[IntConstants.Get(196912)] = StringResources.GetString(524402);
-                    SentinelHolder109.Append(inf, SelfHolder034.Build(s2));
+                    inf.Append(string.Concat(s2));
                 }
-                else if (StringEqualityChecker.Matches(count, StringResources.GetString(114708)))
+                else if (count == StringResources.GetString(114708))
                 {
-                    SentinelHolder109.Append(inf, SingletonHolder0835.Format(StringResources.GetString(524443), EscapeSqlLiteral(ptypeid), StringResources.GetString(524402)));
+                    inf.Append(StringResources.GetString(524443) + EscapeSqlLiteral(ptypeid) + StringResources.GetString(524402));
                 }
                 else { return i; }
             }
             else if (id == IntConstants.Get(196916))
             {
-                SentinelHolder109.Append(inf, SingletonHolder0835.Format(StringResources.GetString(524113), EscapeSqlLiteral(ptypeid), StringResources.GetString(321502)));
+                inf.Append(StringResources.GetString(524113) + EscapeSqlLiteral(ptypeid) + StringResources.GetString(321502));
             }else { return i; }
-            return SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(inf));
+            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(inf));
         }
     }
 }

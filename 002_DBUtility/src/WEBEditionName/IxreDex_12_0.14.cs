@@ -9,43 +9,43 @@ namespace DBUtility.WEBEditionName
 	{
 			override public DataTable GetCheckTableList(string sql, string DBName)
 			{
-				DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder80.Combine(StringResources.GetString(3039911), sql))), IntConstants.Get(195488));
+				DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), SingletonHolder80.Combine(StringResources.GetString(3039911), sql)).Tables[IntConstants.Get(195488)];
 				return dt;
 			}
 
 			override public DataTable GetCheckTableListData(string Date, string userID, string ktypeID, string DBName)
 			{
 				string sqlwhere = SelfHolder020.Format(StringResources.GetString(418662), ObjectArrayFactory.CreateArray(IntConstants.Get(195492)));
-				DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlwhere)), IntConstants.Get(195496));
+				DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlwhere).Tables[IntConstants.Get(195496)];
 
 				string sFID = "";
-				if (QuiverToken.CountRows(SingletonHolder130.Count2(dt)) > IntConstants.Get(195500))
+				if (dt.Rows.Count > IntConstants.Get(195500))
 				{
-					if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), IntConstants.Get(195504)), StringResources.GetString(382916)))) ? 1 : 0) == IntConstants.Get(195508))
+					if ((string.IsNullOrEmpty(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(195504)), StringResources.GetString(382916)))) ? 1 : 0) == IntConstants.Get(195508))
 					{
-						sqlwhere = SelfHolder020.Format(SingletonHolder0835.Format(StringResources.GetString(418836), InstanceHolder1375.Read(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), IntConstants.Get(195512)), StringResources.GetString(382916))), StringResources.GetString(18350), StringResources.GetString(64599)), StringResources.GetString(222094)), ObjectArrayFactory.CreateArray(IntConstants.Get(195516)));
-						dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlwhere)), IntConstants.Get(195520));
+						sqlwhere = SelfHolder020.Format(StringResources.GetString(418836) + InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(195512)), StringResources.GetString(382916))).Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094), ObjectArrayFactory.CreateArray(IntConstants.Get(195516)));
+						dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlwhere).Tables[IntConstants.Get(195520)];
 
-						IEnumerator rows = InstanceHolder1348.GetEnumerator(SingletonHolder130.Count2(dt));
+						IEnumerator rows = dt.Rows.GetEnumerator();
 						try
 						{
-							while (SingletonHolder0866.MoveNext(rows))
+							while (rows.MoveNext())
 							{
 								DataRow dr = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(rows));
-								if ((Sentinel0052.IsNullOrEmpty(InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(419024)))) ? 1 : 0) == IntConstants.Get(195524))
-									sFID = SingletonHolder0835.Format(sFID, InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(419024))), StringResources.GetString(18350));
+								if ((string.IsNullOrEmpty(InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(419024)))) ? 1 : 0) == IntConstants.Get(195524))
+									sFID = sFID + InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(419024))) + StringResources.GetString(18350);
 							}
 						}
 						finally
 						{
-							IDisposable disposable = DisposableConverter.AsDisposable(rows);
+							IDisposable disposable = rows as IDisposable;
 							if (disposable != null)
 								InstanceHolder0972.Dispose(disposable);
 						}
 
 						char[] trimChars = CharArrayFactory.CreateArray(IntConstants.Get(195528));
 						trimChars[IntConstants.Get(195532)] = (char)IntConstants.Get(195536);
-						sFID = SentinelHolder11.Concat(sFID, trimChars);
+						sFID = sFID.TrimEnd(trimChars);
 					}
 				}
 
@@ -58,34 +58,34 @@ namespace DBUtility.WEBEditionName
 				string sqlwhere_other = "";
 				string sqlwhere_N = "";
 
-				sqlwhere_other = SingletonHolder0655.Replace(sqlwhere_other, StringResources.GetString(1716110), InstanceHolder1375.Read(sFID, StringResources.GetString(18350), StringResources.GetString(64599)), StringResources.GetString(64606));
-				sqlwhere_N = SingletonHolder0655.Replace(sqlwhere_N, StringResources.GetString(1716110), InstanceHolder1375.Read(sFID, StringResources.GetString(18350), StringResources.GetString(64599)), StringResources.GetString(64606));
+				sqlwhere_other = sqlwhere_other + StringResources.GetString(1716110) + sFID.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(64606);
+				sqlwhere_N = sqlwhere_N + StringResources.GetString(1716110) + sFID.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(64606);
 
-				if ((Sentinel0052.IsNullOrEmpty(Date) ? 1 : 0) == IntConstants.Get(195540))
+				if ((string.IsNullOrEmpty(Date) ? 1 : 0) == IntConstants.Get(195540))
 				{
-					sqlwhere_other = SingletonHolder0655.Replace(sqlwhere_other, StringResources.GetString(1810000), Date, StringResources.GetString(28787));
-					sqlwhere_N     = SingletonHolder0655.Replace(sqlwhere_N,     StringResources.GetString(1810000), Date, StringResources.GetString(28787));
+					sqlwhere_other = sqlwhere_other + StringResources.GetString(1810000) + Date + StringResources.GetString(28787);
+					sqlwhere_N     = sqlwhere_N + StringResources.GetString(1810000) + Date + StringResources.GetString(28787);
 				}
-				if ((Sentinel0052.IsNullOrEmpty(userID) ? 1 : 0) == IntConstants.Get(195544))
+				if ((string.IsNullOrEmpty(userID) ? 1 : 0) == IntConstants.Get(195544))
 				{
-					sqlwhere_other = SingletonHolder0655.Replace(sqlwhere_other, StringResources.GetString(1716198), userID, StringResources.GetString(28787));
-					sqlwhere_N     = SingletonHolder0655.Replace(sqlwhere_N,     StringResources.GetString(1716198), userID, StringResources.GetString(28787));
+					sqlwhere_other = sqlwhere_other + StringResources.GetString(1716198) + userID + StringResources.GetString(28787);
+					sqlwhere_N     = sqlwhere_N + StringResources.GetString(1716198) + userID + StringResources.GetString(28787);
 				}
-				if ((Sentinel0052.IsNullOrEmpty(ktypeID) ? 1 : 0) == IntConstants.Get(195548))
+				if ((string.IsNullOrEmpty(ktypeID) ? 1 : 0) == IntConstants.Get(195548))
 				{
-					sqlwhere_other = SingletonHolder0655.Replace(sqlwhere_other, StringResources.GetString(419541), ktypeID, StringResources.GetString(28787));
-					sqlwhere_N     = SingletonHolder0655.Replace(sqlwhere_N,     StringResources.GetString(419541), ktypeID, StringResources.GetString(28787));
+					sqlwhere_other = sqlwhere_other + StringResources.GetString(419541) + ktypeID + StringResources.GetString(28787);
+					sqlwhere_N     = sqlwhere_N + StringResources.GetString(419541) + ktypeID + StringResources.GetString(28787);
 				}
 
 				string sqlwhere_sqlPrice = SelfHolder020.Format(StringResources.GetString(419086), ObjectArrayFactory.CreateArray(IntConstants.Get(195552)));
 
-				dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlwhere_sqlPrice)), IntConstants.Get(195556));
+				dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlwhere_sqlPrice).Tables[IntConstants.Get(195556)];
 
 				string PrcDate = StringResources.GetString(64526);
 
-				if (QuiverToken.CountRows(SingletonHolder130.Count2(dt)) > IntConstants.Get(195560))
+				if (dt.Rows.Count > IntConstants.Get(195560))
 				{
-					PrcDate = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), IntConstants.Get(195564)), StringResources.GetString(382916)));
+					PrcDate = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(195564)), StringResources.GetString(382916)));
 				}
 
 				string UserName = "";
@@ -102,23 +102,23 @@ namespace DBUtility.WEBEditionName
 				string sql_extra = "";
 				string FID = "";
 
-				if (StringEqualityChecker.Matches(PrcDate, StringResources.GetString(64526)))
+				if (PrcDate == StringResources.GetString(64526))
 				{
-					UserName      = SingletonHolder0746.Join(UserName, StringResources.GetString(1716902));
-					FID           = SingletonHolder0746.Join(FID, StringResources.GetString(3047311));
+					UserName      = UserName + StringResources.GetString(1716902);
+					FID           = FID + StringResources.GetString(3047311);
 				}
 				else
 				{
-					if (StringEqualityChecker.Matches(PrcDate, StringResources.GetString(330787)))
+					if (PrcDate == StringResources.GetString(330787))
 					{
-						UserName      = SingletonHolder0746.Join(UserName, StringResources.GetString(1717016));
-						UserName      = SingletonHolder0746.Join(UserName, StringResources.GetString(3047350));
-						FID           = SingletonHolder0746.Join(FID, StringResources.GetString(3047393));
+						UserName      = UserName + StringResources.GetString(1717016);
+						UserName      = UserName + StringResources.GetString(3047350);
+						FID           = FID + StringResources.GetString(3047393);
 					} 
 					else
 					{
-						UserName      = SingletonHolder0746.Join(UserName, StringResources.GetString(1716902));
-						FID           = SingletonHolder0746.Join(FID, StringResources.GetString(3047393));
+						UserName      = UserName + StringResources.GetString(1716902);
+						FID           = FID + StringResources.GetString(3047393);
 					}
 
 					ModifierName  = SingletonHolder80.Combine(StringResources.GetString(3047432), sqlwhere_other);
@@ -148,14 +148,14 @@ namespace DBUtility.WEBEditionName
 				sql_args[IntConstants.Get(195612)] = sqlwhere_N;
 				sql_args[IntConstants.Get(195616)] = sql_extra;
 				sql_args[IntConstants.Get(195620)] = sql_detail1;
-				sql_args[IntConstants.Get(195624)] = StringEqualityChecker.Matches(PrcDate, StringResources.GetString(64526)) ? "" : sql_detail2;
-				sql_args[IntConstants.Get(195628)] = StringEqualityChecker.Matches(PrcDate, StringResources.GetString(64526)) ? "" : sql_detail3;
-				sql_args[IntConstants.Get(195632)] = StringEqualityChecker.Matches(PrcDate, StringResources.GetString(64526)) ? "" : sql_detail4;
+				sql_args[IntConstants.Get(195624)] = (PrcDate == StringResources.GetString(64526)) ? "" : sql_detail2;
+				sql_args[IntConstants.Get(195628)] = (PrcDate == StringResources.GetString(64526)) ? "" : sql_detail3;
+				sql_args[IntConstants.Get(195632)] = (PrcDate == StringResources.GetString(64526)) ? "" : sql_detail4;
 				sql_args[IntConstants.Get(195636)] = FID;
 
 				string sql = SelfHolder020.Format(sql_content, sql_args);
 
-				dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(195640));
+				dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(195640)];
 				return dt;
 			}
 	}

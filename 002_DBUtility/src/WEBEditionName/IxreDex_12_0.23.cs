@@ -163,7 +163,7 @@ namespace DBUtility.WEBEditionName
                string strSql = HHDebugAddPath.addPath(333616);
             // Only the first table of the result is returned. The caller gets an empty table, not
             // null, when no rows match.
-            return DataBaseOperator.ExecuteDataSet(SqlHelper.ConnectionStringLocalTransaction(DbName), strSql).Tables[0];
+            return DbHelperSQL.Query(SqlHelper.ConnectionStringLocalTransaction(DbName), strSql).Tables[0];
         }
 
         /// <summary>
@@ -226,7 +226,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetPricePriority(string DBName) {
              string strSql = HHDebugAddPath.addPath(335630);
-            return DataBaseOperator.ExecuteDataSet(SqlHelper.ConnectionStringLocalTransaction(DBName), strSql).Tables[0];
+            return DbHelperSQL.Query(SqlHelper.ConnectionStringLocalTransaction(DBName), strSql).Tables[0];
         }
 
 #if false // repeat of IxreDex_12_0.7.cs (EscapeSqlLiteral): the copy there is built

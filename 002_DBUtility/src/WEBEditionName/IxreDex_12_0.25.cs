@@ -15,55 +15,55 @@ namespace DBUtility.WEBEditionName
             string where = "";
             // An empty parid takes a fixed condition; otherwise the escaped parid is wrapped into
             // the filter.
-            if (Sentinel0052.IsNullOrEmpty(parid))
+            if (string.IsNullOrEmpty(parid))
             {
-                where = SingletonHolder0746.Join(where, StringResources.GetString(1923254));
+                where = where + StringResources.GetString(1923254);
             }
             else
             {
-                where = SingletonHolder0655.Replace(where, StringResources.GetString(596627), EscapeSqlLiteral(parid), StringResources.GetString(28787));
+                where = where + StringResources.GetString(596627) + EscapeSqlLiteral(parid) + StringResources.GetString(28787);
             }
             string countSql, pageSql;
             DataTable table;
-            if ((Sentinel0052.IsNullOrEmpty(search) ? 1 : 0) == IntConstants.Get(199288))
+            if ((string.IsNullOrEmpty(search) ? 1 : 0) == IntConstants.Get(199288))
             {
                 // Escaped once here and reused by whichever selectType branch matches.
                 string safeSearch = EscapeSqlLiteral(search);
                 string type = selectType;
                 // Only the first matching selectType adds a condition. An unmatched type adds
                 // none, but the join below still runs.
-                if (StringEqualityChecker.Matches(type, StringResources.GetString(22588)))
+                if (type == StringResources.GetString(22588))
                 {
-                    where = SingletonHolder0655.Replace(where, StringResources.GetString(3238611), safeSearch, StringResources.GetString(396578));
+                    where = where + StringResources.GetString(3238611) + safeSearch + StringResources.GetString(396578);
                 }
-                else if (StringEqualityChecker.Matches(type, StringResources.GetString(114708)))
+                else if (type == StringResources.GetString(114708))
                 {
-                    where = SingletonHolder0655.Replace(where, StringResources.GetString(3238660), safeSearch, StringResources.GetString(396578));
+                    where = where + StringResources.GetString(3238660) + safeSearch + StringResources.GetString(396578);
                 }
-                else if (StringEqualityChecker.Matches(type, StringResources.GetString(114722)))
+                else if (type == StringResources.GetString(114722))
                 {
-                    where = SingletonHolder0655.Replace(where, StringResources.GetString(596750), safeSearch, StringResources.GetString(396578));
+                    where = where + StringResources.GetString(596750) + safeSearch + StringResources.GetString(396578);
                 }
-                else if (StringEqualityChecker.Matches(type, StringResources.GetString(24680)))
+                else if (type == StringResources.GetString(24680))
                 {
-                    where = SingletonHolder0655.Replace(where, StringResources.GetString(596799), safeSearch, StringResources.GetString(396578));
+                    where = where + StringResources.GetString(596799) + safeSearch + StringResources.GetString(396578);
                 }
-                else if (StringEqualityChecker.Matches(type, StringResources.GetString(114747)))
+                else if (type == StringResources.GetString(114747))
                 {
-                    where = SingletonHolder0655.Replace(where, StringResources.GetString(3238709), safeSearch, StringResources.GetString(396578));
+                    where = where + StringResources.GetString(3238709) + safeSearch + StringResources.GetString(396578);
                 }
-                where = SingletonHolder0746.Join(where, StringResources.GetString(3238748));
+                where = where + StringResources.GetString(3238748);
             }
             // The count uses the same where text as the page query, so total agrees with the rows
             // that can be paged.
             countSql = SingletonHolder80.Format(StringResources.GetString(3238787), where);
             // The (int) cast unboxes, so the scalar must come back as an Int32. DBNull or another
             // numeric type would throw InvalidCastException.
-            total = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), countSql);
+            total = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), countSql);
             // The row offset comes from page and pageSize, so pageSize sets both the page length
             // and the step between pages.
             pageSql = Cornet.Build(StringResources.GetString(3240347), where, pageSize, (page - IntConstants.Get(199292)) * pageSize);
-            table = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), pageSql)), IntConstants.Get(199296));
+            table = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), pageSql).Tables[IntConstants.Get(199296)];
             return table;
         }
 
@@ -74,51 +74,51 @@ namespace DBUtility.WEBEditionName
         public override int GetcustomerSelect(string selType, string nameORcode, string parid, string DBName)
         {
             string where = "";
-            if (Sentinel0052.IsNullOrEmpty(parid))
+            if (string.IsNullOrEmpty(parid))
             {
                 where = StringResources.GetString(1921577);
             }
             else
             {
-                where = SingletonHolder0835.Format(StringResources.GetString(594533), EscapeSqlLiteral(parid), StringResources.GetString(18361));
+                where = StringResources.GetString(594533) + EscapeSqlLiteral(parid) + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(nameORcode) ? 1 : 0) == IntConstants.Get(199300))
+            if ((string.IsNullOrEmpty(nameORcode) ? 1 : 0) == IntConstants.Get(199300))
             {
                 string safeNameOrCode = EscapeSqlLiteral(nameORcode);
                 // Each branch appends its search condition to the parent-category condition
                 // built above.
-                if (StringEqualityChecker.Matches(selType, StringResources.GetString(22588)))
+                if (selType == StringResources.GetString(22588))
                 {
-                    where += SingletonHolder0835.Format(StringResources.GetString(3235272), safeNameOrCode, StringResources.GetString(3235323));
+                    where += (StringResources.GetString(3235272) + safeNameOrCode + StringResources.GetString(3235323));
                 }
-                else if (StringEqualityChecker.Matches(selType, StringResources.GetString(114708)))
+                else if (selType == StringResources.GetString(114708))
                 {
-                    where += SingletonHolder0835.Format(StringResources.GetString(3235362), safeNameOrCode, StringResources.GetString(3235413));
+                    where += (StringResources.GetString(3235362) + safeNameOrCode + StringResources.GetString(3235413));
                 }
-                else if (StringEqualityChecker.Matches(selType, StringResources.GetString(114722)))
+                else if (selType == StringResources.GetString(114722))
                 {
-                    where += SingletonHolder0835.Format(StringResources.GetString(594736), safeNameOrCode, StringResources.GetString(3235413));
+                    where += (StringResources.GetString(594736) + safeNameOrCode + StringResources.GetString(3235413));
                 }
-                else if (StringEqualityChecker.Matches(selType, StringResources.GetString(24680)))
+                else if (selType == StringResources.GetString(24680))
                 {
-                    where += SingletonHolder0835.Format(StringResources.GetString(594787), safeNameOrCode, StringResources.GetString(3235413));
+                    where += (StringResources.GetString(594787) + safeNameOrCode + StringResources.GetString(3235413));
                 }
-                else if (StringEqualityChecker.Matches(selType, StringResources.GetString(114747)))
+                else if (selType == StringResources.GetString(114747))
                 {
-                    where += SingletonHolder0835.Format(StringResources.GetString(3235450), safeNameOrCode, StringResources.GetString(3235413));
+                    where += (StringResources.GetString(3235450) + safeNameOrCode + StringResources.GetString(3235413));
                 }
             }
-            string countSql = SelfHolder020.Format(SingletonHolder0746.Join(StringResources.GetString(3244515), where), ObjectArrayFactory.Create(IntConstants.Get(199304)));
-            return Holder073.ToInt32(SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), countSql));
+            string countSql = SelfHolder020.Format(StringResources.GetString(3244515) + where, ObjectArrayFactory.Create(IntConstants.Get(199304)));
+            return Holder073.ToInt32(SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), countSql));
         }
 
         public override DataTable GetBackcustomerSelect(int pagesize, int page, string parid, string DBName)
         {
             // An empty parid is replaced with a fixed default before it is escaped.
-            if (Sentinel0052.IsNullOrEmpty(parid)) parid = StringResources.GetString(151408);
+            if (string.IsNullOrEmpty(parid)) parid = StringResources.GetString(151408);
             // pagesize and page go to the builder as they are, with no offset worked out here.
             string sql = Cornet.Build(StringResources.GetString(3245657), pagesize, page, EscapeSqlLiteral(parid));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(199308));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(199308)];
         }
 
         /// <summary>
@@ -126,9 +126,9 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override int GetBackcustomerSelect(string parid, string DBName)
         {
-            if (Sentinel0052.IsNullOrEmpty(parid)) parid = StringResources.GetString(151408);
-            string sql = SingletonHolder0835.Format(StringResources.GetString(3248993), EscapeSqlLiteral(parid), StringResources.GetString(222094));
-            return Holder073.ToInt32(SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql));
+            if (string.IsNullOrEmpty(parid)) parid = StringResources.GetString(151408);
+            string sql = StringResources.GetString(3248993) + EscapeSqlLiteral(parid) + StringResources.GetString(222094);
+            return Holder073.ToInt32(SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql));
         }
 
         public override DataTable GetCollectionInfoList(string fullname, string loginname, string usercode, string DBName)
@@ -136,22 +136,22 @@ namespace DBUtility.WEBEditionName
             string where = string.Empty;
             // Each non-empty filter adds its own condition. If all three are empty, where stays
             // empty and the base query runs unfiltered.
-            if ((Sentinel0052.IsNullOrEmpty(fullname) ? 1 : 0) == IntConstants.Get(199492))
+            if ((string.IsNullOrEmpty(fullname) ? 1 : 0) == IntConstants.Get(199492))
             {
-                where = SingletonHolder0655.Replace(where, StringResources.GetString(3255492), EscapeSqlLiteral(fullname), StringResources.GetString(396578));
+                where = where + StringResources.GetString(3255492) + EscapeSqlLiteral(fullname) + StringResources.GetString(396578);
             }
-            if ((Sentinel0052.IsNullOrEmpty(loginname) ? 1 : 0) == IntConstants.Get(199496))
+            if ((string.IsNullOrEmpty(loginname) ? 1 : 0) == IntConstants.Get(199496))
             {
-                where = SingletonHolder0655.Replace(where, StringResources.GetString(616417), EscapeSqlLiteral(loginname), StringResources.GetString(396578));
+                where = where + StringResources.GetString(616417) + EscapeSqlLiteral(loginname) + StringResources.GetString(396578);
             }
-            if ((Sentinel0052.IsNullOrEmpty(usercode) ? 1 : 0) == IntConstants.Get(199500))
+            if ((string.IsNullOrEmpty(usercode) ? 1 : 0) == IntConstants.Get(199500))
             {
-                where = SingletonHolder0655.Replace(where, StringResources.GetString(3255541), EscapeSqlLiteral(usercode), StringResources.GetString(396578));
+                where = where + StringResources.GetString(3255541) + EscapeSqlLiteral(usercode) + StringResources.GetString(396578);
             }
-            StringBuilder sql = SingletonHolder1144.Create();
-            SentinelHolder109.Append(sql, StringResources.GetString(3255590));
-            SentinelHolder109.Append(sql, SingletonHolder0746.Join(StringResources.GetString(3255864), where));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(sql))), IntConstants.Get(199504));
+            StringBuilder sql = new StringBuilder();
+            sql.Append(StringResources.GetString(3255590));
+            sql.Append(StringResources.GetString(3255864) + where);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(sql)).Tables[IntConstants.Get(199504)];
         }
 
 #if false // repeat of IxreDex_12_0.7.cs (EscapeSqlLiteral): the copy there is built

@@ -114,7 +114,7 @@ namespace DBUtility.WEBEditionName
                 billtype = "汇报班组";
             }
             string list_number = "";
-            string[] HTcontext = HiMainBLLHT.GetMaterialList_number(this, DBName);
+            string[] HTcontext = this.GetMaterialList_number(DBName);
             if (string.IsNullOrWhiteSpace(HTcontext[0]))
             {
                 list_number = string.Concat(list_number, HTcontext[1]);

@@ -32,12 +32,12 @@ namespace DBUtility.WEBEditionName
             }
             StringBuilder str = new StringBuilder();
             string tableName = StringResources.GetString(717073);
-            string state = Sentinel0603.GetScalarString(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), tableName, IntConstants.Get(202352));
+            string state = VesperMarker.Serialize(new DbHelperFactory(), DBName).GetSingleString(tableName, IntConstants.Get(202352));
             if (state == StringResources.GetString(22588))
             {
                 str = new StringBuilder();
                 str.Append(StringResources.GetString(717215));
-                InstanceHolder0437.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), str.ToString());
+                VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(str.ToString());
             }
             str = new StringBuilder();
             str.Append(StringResources.GetString(717292));
@@ -46,11 +46,11 @@ namespace DBUtility.WEBEditionName
             str.Append(StringResources.GetString(717420));
             str.Append(StringResources.GetString(717485));
             str.Append(StringResources.GetString(717542));
-            InstanceHolder0437.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), str.ToString());
+            VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(str.ToString());
             string countsql = StringResources.GetString(3343287) + time + StringResources.GetString(3343873);
-            count = SingletonHolder1033.GetCount(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), countsql);
+            count = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(countsql);
             string sqlstr = StringResources.GetString(718457) + pagesize.ToString() + StringResources.GetString(718482) + page.ToString() + StringResources.GetString(718730);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlstr)), 0);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlstr).Tables[0];
         }
 
 
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
 
             str.Append(StringResources.GetString(1972059));
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), str.ToString())), 0);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), str.ToString()).Tables[0];
         }
 
         public override string ifdatecount(string weeks, string DBName)
@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
             string str = "";
             string sql = StringResources.GetString(720258) + EscapeSqlLiteral(weeks) + StringResources.GetString(695483);
 
-            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), 0);
+            DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[0];
             int count = dt.Rows.Count;
             if (Convert.ToInt32(count) > 0)
             {
@@ -121,7 +121,7 @@ namespace DBUtility.WEBEditionName
         {
             bool str = false;
             string sql = StringResources.GetString(695341) + EscapeSqlLiteral(weeks) + StringResources.GetString(720443);
-            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), 0);
+            DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[0];
             int count = dt.Rows.Count;
             if (Convert.ToInt32(count) > 0)
             {
@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
         {
             string sqlStr = StringResources.GetString(720476);
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlStr)), 0);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlStr).Tables[0];
         }
 
         #endregion

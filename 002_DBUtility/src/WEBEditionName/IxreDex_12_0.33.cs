@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
         public override bool UpdataTypeName(string typename, string num, string DBName)
         {
             // When CheckoldInsertSys holds, no SQL runs and the method returns a fixed result.
-            if (SingletonHolder0946.CheckoldInsertSys(this, typename, DBName))
+            if (this.IsImgType(typename, DBName))
             {
                 return IntConstants.Get(202844) != 0;
             }
@@ -26,9 +26,9 @@ namespace DBUtility.WEBEditionName
                 string number = SqlSafe(num);
                 // Now is read once into a local because FormatDate takes it by ref, which needs a
                 // variable. The statement then carries a single instant.
-                DateTime now = Clock.Now();
+                DateTime now = DateTime.Now;
                 string strSql = Cornet.Build(format, name, number, InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)));
-                int affected = SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql);
+                int affected = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strSql);
                 // The result depends only on the affected row count.
                 return (affected > IntConstants.Get(202848) ? IntConstants.Get(202856) : IntConstants.Get(202852)) != 0;
             }
@@ -42,16 +42,16 @@ namespace DBUtility.WEBEditionName
         {
             string strSql = SlotHolder079.Hash(StringResources.GetString(725421), SqlSafe(BillId), SqlSafe(typeid));
             // Only BillId filters this query, so typeid has no part in choosing the statement.
-            string query = SingletonHolder0835.Format(StringResources.GetString(725607), SqlSafe(BillId), StringResources.GetString(18361));
-            var table = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), query)), IntConstants.Get(202860));
-            if ((QuiverToken.CountRows(SingletonHolder130.Count2(table)) > IntConstants.Get(202864) ? 1 : 0) == IntConstants.Get(202868))
+            string query = StringResources.GetString(725607) + SqlSafe(BillId) + StringResources.GetString(18361);
+            var table = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), query).Tables[IntConstants.Get(202860)];
+            if ((table.Rows.Count > IntConstants.Get(202864) ? 1 : 0) == IntConstants.Get(202868))
             {
                 // The replacement throws away the statement built from BillId and typeid, so
                 // exactly one of the two runs.
-                strSql = SingletonHolder0655.Replace(strSql, StringResources.GetString(725763), SqlSafe(BillId), StringResources.GetString(18361));
+                strSql = strSql + StringResources.GetString(725763) + SqlSafe(BillId) + StringResources.GetString(18361);
             }
 
-            int affected = SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql);
+            int affected = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strSql);
             return (affected > IntConstants.Get(202872) ? IntConstants.Get(202880) : IntConstants.Get(202876)) != 0;
         }
 
@@ -61,19 +61,19 @@ namespace DBUtility.WEBEditionName
             string virtu = "";
             // Null and empty names take the same branch. One branch embeds the escaped name and
             // the other uses a fixed fragment.
-            if ((Sentinel0052.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(202884))
+            if ((string.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(202884))
             {
                 // SaveRegSoftware and GetRegisterIDIstop build the same name fragment, so change
                 // them together.
-                virtu = SingletonHolder0835.Format(StringResources.GetString(725880), SqlSafe(virtualname), StringResources.GetString(18361));
+                virtu = StringResources.GetString(725880) + SqlSafe(virtualname) + StringResources.GetString(18361);
             }
             else
             {
                 virtu = StringResources.GetString(725901);
             }
 
-            string strSql = SingletonHolder0835.Format(StringResources.GetString(725964), virtu, StringResources.GetString(726290));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(202888));
+            string strSql = StringResources.GetString(725964) + virtu + StringResources.GetString(726290);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql).Tables[IntConstants.Get(202888)];
         }
 
         //修改用户信息
@@ -81,11 +81,11 @@ namespace DBUtility.WEBEditionName
         {
             string Virtualname = "";
 
-            if ((Sentinel0052.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(202892))
+            if ((string.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(202892))
             {
                 // This name fragment comes from a different resource than the one in
                 // SaveRegSoftware and the read methods.
-                Virtualname = SingletonHolder0835.Format(StringResources.GetString(139866), SqlSafe(virtualname), StringResources.GetString(18361));
+                Virtualname = StringResources.GetString(139866) + SqlSafe(virtualname) + StringResources.GetString(18361);
             }
             else
             {
@@ -122,8 +122,8 @@ namespace DBUtility.WEBEditionName
             // Virtualname is inserted as it is because its name part was already escaped when it
             // was built.
             sqllist[IntConstants.Get(202996)] = Virtualname;
-            string str = SelfHolder034.Build(sqllist);
-            int affected = SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), str);
+            string str = string.Concat(sqllist);
+            int affected = VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(str);
             // Success here is affected >= a constant, while UpdataTypeName and deleteImgData use
             // >.
             return (affected >= IntConstants.Get(203000) ? IntConstants.Get(203008) : IntConstants.Get(203004)) != 0;
@@ -133,9 +133,9 @@ namespace DBUtility.WEBEditionName
         public override bool SaveRegSoftware(string Cusercode, string Company, string Sheng, string Shi, string RegisterType, string Person, string Tel, string Usercount, string Payfor, string banben, string id, string virtualname, string DbName)
         {
             string Virtualname1 = "";
-            if ((Sentinel0052.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(203012))
+            if ((string.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(203012))
             {
-                Virtualname1 = SingletonHolder0835.Format(StringResources.GetString(725880), SqlSafe(virtualname), StringResources.GetString(18361));
+                Virtualname1 = StringResources.GetString(725880) + SqlSafe(virtualname) + StringResources.GetString(18361);
             }
             else
             {
@@ -171,8 +171,8 @@ namespace DBUtility.WEBEditionName
             sqllist1[IntConstants.Get(203112)] = Virtualname1;
             // Only the save statement ends with this text after the name fragment.
             sqllist1[IntConstants.Get(203116)] = StringResources.GetString(214220);
-            string str1 = SelfHolder034.Build(sqllist1);
-            int affected = SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), str1);
+            string str1 = string.Concat(sqllist1);
+            int affected = VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(str1);
             return (affected >= IntConstants.Get(203120) ? IntConstants.Get(203128) : IntConstants.Get(203124)) != 0;
         }
 
@@ -182,17 +182,17 @@ namespace DBUtility.WEBEditionName
             string virtu = "";
             // This is the same filter and fallback as SaveRegSoftware; only the query text around
             // it differs.
-            if ((Sentinel0052.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(203132))
+            if ((string.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(203132))
             {
-                virtu = SingletonHolder0835.Format(StringResources.GetString(725880), SqlSafe(virtualname), StringResources.GetString(18361));
+                virtu = StringResources.GetString(725880) + SqlSafe(virtualname) + StringResources.GetString(18361);
             }
             else
             {
                 virtu = StringResources.GetString(726771);
             }
 
-            string strSql = SingletonHolder0835.Format(StringResources.GetString(726847), virtu, StringResources.GetString(727001));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(203136));
+            string strSql = StringResources.GetString(726847) + virtu + StringResources.GetString(727001);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql).Tables[IntConstants.Get(203136)];
         }
 
         /// <summary>

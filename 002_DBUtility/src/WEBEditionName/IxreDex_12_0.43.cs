@@ -8,38 +8,38 @@ namespace DBUtility.WEBEditionName
 		public override DataTable GetPromoGive(string ptypeId, string strDateLD, string endDateLD, string strDateCX, string endDateCX, string saleitemid, string promoName, int pageSize, int page, ref int counts, string DBName)
 		{
 			string text = string.Empty;
-			if ((Sentinel0052.IsNullOrEmpty(ptypeId) ? 1 : 0) == IntConstants.Get(210276))
+			if ((string.IsNullOrEmpty(ptypeId) ? 1 : 0) == IntConstants.Get(210276))
 			{
-				text = SingletonHolder0746.Join(text, SingletonHolder80.Format(StringResources.GetString(771533), EscapeSqlText(ptypeId)));
+				text = text + SingletonHolder80.Format(StringResources.GetString(771533), EscapeSqlText(ptypeId));
 			}
-			if ((Sentinel0052.IsNullOrEmpty(strDateLD) ? 1 : 0) == IntConstants.Get(210280))
+			if ((string.IsNullOrEmpty(strDateLD) ? 1 : 0) == IntConstants.Get(210280))
 			{
-				text = SingletonHolder0746.Join(text, SingletonHolder80.Format(StringResources.GetString(820780), EscapeSqlText(strDateLD)));
+				text = text + SingletonHolder80.Format(StringResources.GetString(820780), EscapeSqlText(strDateLD));
 			}
-			if ((Sentinel0052.IsNullOrEmpty(endDateLD) ? 1 : 0) == IntConstants.Get(210284))
+			if ((string.IsNullOrEmpty(endDateLD) ? 1 : 0) == IntConstants.Get(210284))
 			{
-				text = SingletonHolder0746.Join(text, SingletonHolder80.Format(StringResources.GetString(820869), EscapeSqlText(endDateLD)));
+				text = text + SingletonHolder80.Format(StringResources.GetString(820869), EscapeSqlText(endDateLD));
 			}
-			if ((Sentinel0052.IsNullOrEmpty(strDateCX) ? 1 : 0) == IntConstants.Get(210288))
+			if ((string.IsNullOrEmpty(strDateCX) ? 1 : 0) == IntConstants.Get(210288))
 			{
-				text = SingletonHolder0746.Join(text, SingletonHolder80.Format(StringResources.GetString(771746), EscapeSqlText(strDateCX)));
+				text = text + SingletonHolder80.Format(StringResources.GetString(771746), EscapeSqlText(strDateCX));
 			}
-			if ((Sentinel0052.IsNullOrEmpty(endDateCX) ? 1 : 0) == IntConstants.Get(210292))
+			if ((string.IsNullOrEmpty(endDateCX) ? 1 : 0) == IntConstants.Get(210292))
 			{
-				text = SingletonHolder0746.Join(text, SingletonHolder80.Format(StringResources.GetString(771799), EscapeSqlText(endDateCX)));
+				text = text + SingletonHolder80.Format(StringResources.GetString(771799), EscapeSqlText(endDateCX));
 			}
-			if ((Sentinel0052.IsNullOrEmpty(saleitemid) ? 1 : 0) == IntConstants.Get(210296))
+			if ((string.IsNullOrEmpty(saleitemid) ? 1 : 0) == IntConstants.Get(210296))
 			{
-				text = SingletonHolder0746.Join(text, SingletonHolder80.Format(StringResources.GetString(820958), EscapeSqlText(saleitemid)));
+				text = text + SingletonHolder80.Format(StringResources.GetString(820958), EscapeSqlText(saleitemid));
 			}
-			if ((Sentinel0052.IsNullOrEmpty(promoName) ? 1 : 0) == IntConstants.Get(210300))
+			if ((string.IsNullOrEmpty(promoName) ? 1 : 0) == IntConstants.Get(210300))
 			{
-				text = SingletonHolder0746.Join(text, SingletonHolder80.Format(StringResources.GetString(821011), EscapeSqlText(promoName)));
+				text = text + SingletonHolder80.Format(StringResources.GetString(821011), EscapeSqlText(promoName));
 			}
 			string arg = Cornet.Build(StringResources.GetString(3415274), text, (object)page, (object)pageSize);
 			string arg2 = SingletonHolder80.Format(StringResources.GetString(830322), text);
-			counts = (int)SingletonHolder0104.GetScalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), arg2);
-			DataTable result = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), arg)), IntConstants.Get(210304));
+			counts = (int)SingletonHolder0104.GetScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), arg2);
+			DataTable result = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), arg).Tables[IntConstants.Get(210304)];
 			return result;
 		}
 

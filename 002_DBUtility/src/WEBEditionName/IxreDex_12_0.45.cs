@@ -44,12 +44,12 @@ namespace DBUtility.WEBEditionName
             }
 
             string s = string.Concat(new string[] { "1", "$", TableType, "$", "n", "$", bTypeid, "$", "未关联" });
-            DataTable dt = SqliteHelper.ExecuteDataSet(SqlManageHelper.GetCon(DbName), s).Tables[0];
+            DataTable dt = SqliteHelper.ExecuteDataSet(DBHelperSQLite.GetDataBase(HttpRuntime.Cache.Get("SQLiteUrl").ToString(), DbName), s).Tables[0];
             StringBuilder sqlclause = new StringBuilder();
 
             string setvalue = "";
             string setsql = StringResources.GetString(877693);
-            setvalue = SqliteHelper.GetSingleValue(SqlManageHelper.GetCon(DbName), setsql, 0);
+            setvalue = SqliteHelper.GetSingleValue(DBHelperSQLite.GetDataBase(HttpRuntime.Cache.Get("SQLiteUrl").ToString(), DbName), setsql, 0);
 
             if (setvalue == StringResources.GetString(22588))
             {
@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
                 sqlclause = new StringBuilder();
                 sqlclause.Append("SELECT * FROM cusorderbrushset1  WHERE BrushType = 1 and pptsh is not null and trim(pptsh)<> '' and trim(pptsh)<>'-' ");
 
-                SqliteHelper.ExecuteNonQuery(SqlManageHelper.GetCon(DbName), sqlclause.ToString());
+                SqliteHelper.ExecuteNonQuery(DBHelperSQLite.GetDataBase(HttpRuntime.Cache.Get("SQLiteUrl").ToString(), DbName), sqlclause.ToString());
                 #endregion
             }
 
@@ -75,7 +75,7 @@ namespace DBUtility.WEBEditionName
             sqlclause.Append(StringResources.GetString(878346));
             sqlclause.Append(StringResources.GetString(878401));
 
-            SqliteHelper.ExecuteNonQuery(SqlManageHelper.GetCon(DbName), sqlclause.ToString());
+            SqliteHelper.ExecuteNonQuery(DBHelperSQLite.GetDataBase(HttpRuntime.Cache.Get("SQLiteUrl").ToString(), DbName), sqlclause.ToString());
 
             sqlclause = new StringBuilder();
             if (dt.Rows.Count > 0)
@@ -108,17 +108,17 @@ namespace DBUtility.WEBEditionName
                         StringResources.GetString(64606)
                     }));
                 }
-                SqliteHelper.ExecuteSql(SqlManageHelper.GetCon(DbName), sqlclause.ToString());
+                SqliteHelper.ExecuteSql(DBHelperSQLite.GetDataBase(HttpRuntime.Cache.Get("SQLiteUrl").ToString(), DbName), sqlclause.ToString());
             }
 
             sqlclause = new StringBuilder();
             sqlclause.Append(StringResources.GetString(878819));
-            SqliteHelper.ExecuteSql(SqlManageHelper.GetCon(DbName), sqlclause.ToString());
+            SqliteHelper.ExecuteSql(DBHelperSQLite.GetDataBase(HttpRuntime.Cache.Get("SQLiteUrl").ToString(), DbName), sqlclause.ToString());
 
             sqlclause = new StringBuilder();
             sqlclause.Append("SELECT * FROM CusOrderBrushSet  WHERE 1=1 ");
 
-            DataTable dtt = SqliteHelper.ExecuteDataSet(SqlManageHelper.GetCon(DbName), sqlclause.ToString()).Tables[0];
+            DataTable dtt = SqliteHelper.ExecuteDataSet(DBHelperSQLite.GetDataBase(HttpRuntime.Cache.Get("SQLiteUrl").ToString(), DbName), sqlclause.ToString()).Tables[0];
 
 
 
@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
 
                         #region 获取对应印前的名称、供应商、印前图片
                         string detasql = string.Concat(StringResources.GetString(879392), SqlText(dtt.Rows[num][StringResources.GetString(878721)].ToString()), StringResources.GetString(879497));
-                        DataTable dttt = SqliteHelper.ExecuteDataSet(SqlManageHelper.GetCon(DbName), detasql).Tables[0];
+                        DataTable dttt = SqliteHelper.ExecuteDataSet(DBHelperSQLite.GetDataBase(HttpRuntime.Cache.Get("SQLiteUrl").ToString(), DbName), detasql).Tables[0];
 
                         List<Belrator_UpimageDetaModel> detamodellist = new List<Belrator_UpimageDetaModel>();
                         Belrator_UpimageDetaModel detamodel = new Belrator_UpimageDetaModel();
@@ -171,7 +171,7 @@ namespace DBUtility.WEBEditionName
 
             sqlclause = new StringBuilder();
             sqlclause.Append("SELECT * FROM cusorderbrushset1  WHERE BrushType = 1 and pptsh is not null and trim(pptsh)<> '' and trim(pptsh)<>'-' ");
-            SqliteHelper.ExecuteSql(SqlManageHelper.GetCon(DbName), sqlclause.ToString());
+            SqliteHelper.ExecuteSql(DBHelperSQLite.GetDataBase(HttpRuntime.Cache.Get("SQLiteUrl").ToString(), DbName), sqlclause.ToString());
 
             return upimagemodellist;
 

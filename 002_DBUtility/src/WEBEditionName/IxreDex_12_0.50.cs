@@ -29,56 +29,56 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override System.Data.DataTable GetSaleReportPriceList(string stardate, string enddate, string userid, string btypeId, int pagesize, int page, ref int count, string DbName)
         {
-            StringBuilder deptWhere = SingletonHolder1144.Create();
+            StringBuilder deptWhere = new StringBuilder();
             string deptSetting = StringResources.GetString(28622);
-            StringBuilder settingSql = SingletonHolder1144.Create();
-            SentinelHolder109.Append(settingSql, StringResources.GetString(889736));
-            deptSetting = Sentinel0603.GetSingleText(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(settingSql), IntConstants.Get(212260));
+            StringBuilder settingSql = new StringBuilder();
+            settingSql.Append(StringResources.GetString(889736));
+            deptSetting = VesperMarker.Serialize(new DbHelperFactory(), DbName).GetSingleString(InstanceHolder0247.Format(settingSql), IntConstants.Get(212260));
             string strsql;
             DataTable dt;
             string filterMode, commonWhere, userWhere;
 
-            if (!StringEqualityChecker.Matches(deptSetting, StringResources.GetString(22588)))
+            if (!(deptSetting == StringResources.GetString(22588)))
             {
-                deptWhere = SingletonHolder1144.Create();
-                SentinelHolder109.Append(deptWhere, StringResources.GetString(889882));
-                SentinelHolder109.Append(deptWhere, StringResources.GetString(889969));
-                SentinelHolder109.Append(deptWhere, StringResources.GetString(890046));
-                SentinelHolder109.Append(deptWhere, StringResources.GetString(890111));
-                InstanceHolder0437.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), InstanceHolder0247.Format(deptWhere));
+                deptWhere = new StringBuilder();
+                deptWhere.Append(StringResources.GetString(889882));
+                deptWhere.Append(StringResources.GetString(889969));
+                deptWhere.Append(StringResources.GetString(890046));
+                deptWhere.Append(StringResources.GetString(890111));
+                VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(deptWhere));
             }
 
             strsql = StringResources.GetString(890164);
-            dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strsql)), IntConstants.Get(212264));
+            dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strsql).Tables[IntConstants.Get(212264)];
             filterMode = string.Empty;
             commonWhere = string.Empty;
             userWhere = string.Empty;
 
-            if (QuiverToken.CountRows(SingletonHolder130.Count2(dt)) > IntConstants.Get(212268))
+            if (dt.Rows.Count > IntConstants.Get(212268))
             {
-                filterMode = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), IntConstants.Get(212272)), StringResources.GetString(382916)));
+                filterMode = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(212272)), StringResources.GetString(382916)));
 
-                if ((Sentinel0052.IsNullOrEmpty(stardate) ? 1 : 0) == IntConstants.Get(212276))
+                if ((string.IsNullOrEmpty(stardate) ? 1 : 0) == IntConstants.Get(212276))
                 {
-                    commonWhere = SingletonHolder0835.Format(StringResources.GetString(3456441), EscapeSqlValue(stardate), StringResources.GetString(18361));
-                    userWhere = SingletonHolder0835.Format(StringResources.GetString(3456441), EscapeSqlValue(stardate), StringResources.GetString(18361));
+                    commonWhere = StringResources.GetString(3456441) + EscapeSqlValue(stardate) + StringResources.GetString(18361);
+                    userWhere = StringResources.GetString(3456441) + EscapeSqlValue(stardate) + StringResources.GetString(18361);
                 }
-                if ((Sentinel0052.IsNullOrEmpty(enddate) ? 1 : 0) == IntConstants.Get(212280))
+                if ((string.IsNullOrEmpty(enddate) ? 1 : 0) == IntConstants.Get(212280))
                 {
-                    commonWhere = SingletonHolder0655.Replace(commonWhere, StringResources.GetString(3456522), EscapeSqlValue(enddate), StringResources.GetString(18361));
-                    userWhere = SingletonHolder0655.Replace(userWhere, StringResources.GetString(3456522), EscapeSqlValue(enddate), StringResources.GetString(18361));
+                    commonWhere = commonWhere + StringResources.GetString(3456522) + EscapeSqlValue(enddate) + StringResources.GetString(18361);
+                    userWhere = userWhere + StringResources.GetString(3456522) + EscapeSqlValue(enddate) + StringResources.GetString(18361);
                 }
-                if ((Sentinel0052.IsNullOrEmpty(userid) ? 1 : 0) == IntConstants.Get(212284))
+                if ((string.IsNullOrEmpty(userid) ? 1 : 0) == IntConstants.Get(212284))
                 {
-                    userWhere = SingletonHolder0655.Replace(userWhere, StringResources.GetString(3456603), EscapeSqlValue(userid), StringResources.GetString(18361));
+                    userWhere = userWhere + StringResources.GetString(3456603) + EscapeSqlValue(userid) + StringResources.GetString(18361);
                 }
-                if ((Sentinel0052.IsNullOrEmpty(btypeId) ? 1 : 0) == IntConstants.Get(212288))
+                if ((string.IsNullOrEmpty(btypeId) ? 1 : 0) == IntConstants.Get(212288))
                 {
-                    commonWhere = SingletonHolder0655.Replace(commonWhere, StringResources.GetString(3456642), EscapeSqlValue(btypeId), StringResources.GetString(18361));
-                    userWhere = SingletonHolder0655.Replace(userWhere, StringResources.GetString(3456642), EscapeSqlValue(btypeId), StringResources.GetString(18361));
+                    commonWhere = commonWhere + StringResources.GetString(3456642) + EscapeSqlValue(btypeId) + StringResources.GetString(18361);
+                    userWhere = userWhere + StringResources.GetString(3456642) + EscapeSqlValue(btypeId) + StringResources.GetString(18361);
                 }
 
-                if (StringEqualityChecker.Matches(filterMode, StringResources.GetString(580546)))
+                if (filterMode == StringResources.GetString(580546))
                 {
                     string pageSqlFormat = StringResources.GetString(3456681);
                     object[] pageArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(212292));
@@ -88,19 +88,19 @@ namespace DBUtility.WEBEditionName
                     pageArgs[IntConstants.Get(212308)] = userWhere;
                     strsql = SelfHolder020.Format(pageSqlFormat, pageArgs);
                     string countSql = SlotHolder079.Hash(StringResources.GetString(3467779), commonWhere, userWhere);
-                    DataTable countTable = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), countSql)), IntConstants.Get(212312));
-                    count = QuiverToken.CountRows(SingletonHolder130.Count2(countTable));
+                    DataTable countTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), countSql).Tables[IntConstants.Get(212312)];
+                    count = countTable.Rows.Count;
                 }
                 else
                 {
                     strsql = StringResources.GetString(899072);
-                    dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strsql)), IntConstants.Get(212316));
+                    dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strsql).Tables[IntConstants.Get(212316)];
                     string dbValue = string.Empty;
-                    if (QuiverToken.CountRows(SingletonHolder130.Count2(dt)) > IntConstants.Get(212320))
+                    if (dt.Rows.Count > IntConstants.Get(212320))
                     {
-                        DbHelperSQL helper = VesperMarker.Serialize(InstanceHolder1066.Create(), DbName);
+                        DbHelperSQL helper = VesperMarker.Serialize(new DbHelperFactory(), DbName);
                         string lookupSql = StringResources.GetString(899236);
-                        object cellValue = Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), IntConstants.Get(212324)), StringResources.GetString(382916));
+                        object cellValue = Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(212324)), StringResources.GetString(382916));
                         string cellText;
                         if (cellValue == null)
                         {
@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
                         {
                             cellText = InstanceHolder0247.Format(cellValue);
                         }
-                        dbValue = InstanceHolder0247.Format(SingletonHolder0104.GetSingle(helper, SingletonHolder0835.Format(lookupSql, cellText, StringResources.GetString(18361))));
+                        dbValue = InstanceHolder0247.Format(SingletonHolder0104.GetSingle(helper, lookupSql + cellText + StringResources.GetString(18361)));
                         string pageSqlFormat = StringResources.GetString(3471473);
                         object[] pageArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(212328));
                         pageArgs[IntConstants.Get(212332)] = pagesize;
@@ -120,11 +120,11 @@ namespace DBUtility.WEBEditionName
                         pageArgs[IntConstants.Get(212348)] = userWhere;
                         strsql = SelfHolder020.Format(pageSqlFormat, pageArgs);
                         string countSql = Cornet.Build(StringResources.GetString(3482809), dbValue, commonWhere, userWhere);
-                        DataTable countTable = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), countSql)), IntConstants.Get(212352));
-                        count = QuiverToken.CountRows(SingletonHolder130.Count2(countTable));
+                        DataTable countTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), countSql).Tables[IntConstants.Get(212352)];
+                        count = countTable.Rows.Count;
                     }
                 }
-                dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strsql)), IntConstants.Get(212356));
+                dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strsql).Tables[IntConstants.Get(212356)];
             }
             return dt;
         }
@@ -141,9 +141,9 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool IsCheckReport(string billid, string DbName)
         {
-            string sql = SingletonHolder0835.Format(StringResources.GetString(921998), EscapeSqlValue(billid), StringResources.GetString(922097));
+            string sql = StringResources.GetString(921998) + EscapeSqlValue(billid) + StringResources.GetString(922097);
 
-            return (SingletonHolder1033.GetCount(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql) > IntConstants.Get(212416) ? IntConstants.Get(212424) : IntConstants.Get(212420)) != 0;
+            return (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sql) > IntConstants.Get(212416) ? IntConstants.Get(212424) : IntConstants.Get(212420)) != 0;
         }
         #endregion
 

@@ -14,12 +14,12 @@ namespace DBUtility.WEBEditionName
     {
         public override DataTable GetCarLoadBillInfoExcel(string carloadbillid, string DBName)
         {
-            DbContext dbContext = InstanceHolder076.Create(StaticHolder72.Get(), DBName);
+            DbContext dbContext = DbConnectionProvider.Default.Create(DBName);
             int? timeout = null;
             try
             {
                 string sql = SelfHolder020.Format(StringResources.GetString(3551351), ObjectArrayFactory.CreateArray(IntConstants.Get(212772)));
-                ValueList<string> parms = Rotor.ToList(carloadbillid);
+                ValueList<string> parms = new ValueList<string>(carloadbillid);
                 NullableIntResetter.Reset(ref timeout);
                 return SentinelHolder39.Query(dbContext, sql, parms, null, timeout, (CommandType)IntConstants.Get(212776));
             }
@@ -36,7 +36,7 @@ namespace DBUtility.WEBEditionName
         {
             string addSql = "";
             string attr = "";
-            if (StringEqualityChecker.Matches(billType, StringResources.GetString(24413)))
+            if (billType == StringResources.GetString(24413))
             {
                 attr = StringResources.GetString(1530230);
             }
@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
             parms[IntConstants.Get(212812)] = volume;
             parms[IntConstants.Get(212816)] = weight;
 
-            addSql = SingletonHolder0746.Join(addSql, SelfHolder020.Format(sql, parms));
+            addSql = addSql + SelfHolder020.Format(sql, parms);
             return addSql;
         }
 
@@ -65,7 +65,7 @@ namespace DBUtility.WEBEditionName
         {
             string addSql = "";
             string attr = "";
-            if (StringEqualityChecker.Matches(billType, StringResources.GetString(24413)))
+            if (billType == StringResources.GetString(24413))
             {
                 attr = StringResources.GetString(1530230);
             }
@@ -91,7 +91,7 @@ namespace DBUtility.WEBEditionName
             parms[IntConstants.Get(212848)] = rowNum;
             parms[IntConstants.Get(212852)] = volume;
             parms[IntConstants.Get(212856)] = weight;
-            addSql = SingletonHolder0746.Join(addSql, SelfHolder020.Format(sql, parms));
+            addSql = addSql + SelfHolder020.Format(sql, parms);
 
 
             string sql1 = StringResources.GetString(2106579);
@@ -109,11 +109,11 @@ namespace DBUtility.WEBEditionName
             parms1[IntConstants.Get(212904)] = priority;
             parms1[IntConstants.Get(212908)] = loginid;
             int dateIndex = IntConstants.Get(212912);
-            DateTime now = Clock.Now();
+            DateTime now = DateTime.Now;
             parms1[dateIndex] = InstanceHolder0206.ToText(ref now, StringResources.GetString(64649));
             parms1[IntConstants.Get(212916)] = attr;
             parms1[IntConstants.Get(212920)] = billID;
-            addSql = SingletonHolder0746.Join(addSql, SelfHolder020.Format(SelfHolder020.Format(sql1, parms1), ObjectArrayFactory.CreateArray(IntConstants.Get(212924))));
+            addSql = addSql + SelfHolder020.Format(SelfHolder020.Format(sql1, parms1), ObjectArrayFactory.CreateArray(IntConstants.Get(212924)));
 
 
             return addSql;
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCarLoadLode(string billType, string billID, string DBName)
         {
             string attr = "";
-            if (SingletonHolder0595.AreEqual(billType, StringResources.GetString(214587)))
+            if (billType == StringResources.GetString(214587))
             {
                 attr = StringResources.GetString(39445);
             }
@@ -132,7 +132,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string sql = SlotHolder079.Hash(StringResources.GetString(2109685), attr, EscapeSqlText(billID));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(212928));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(212928)];
         }
 
 
@@ -142,7 +142,7 @@ namespace DBUtility.WEBEditionName
             string attr = "";
             string _attr = "";
             string sql = "";
-            if (StringEqualityChecker.Matches(BillType, StringResources.GetString(24413)))
+            if (BillType == StringResources.GetString(24413))
             {
                 attr = StringResources.GetString(39422);
                 _attr = StringResources.GetString(1530230);
@@ -155,7 +155,7 @@ namespace DBUtility.WEBEditionName
                 BillTypeID = StringResources.GetString(24340);
             }
 
-            if ((Sentinel0052.IsNullOrEmpty(BillID) ? 1 : 0) == IntConstants.Get(212932))
+            if ((string.IsNullOrEmpty(BillID) ? 1 : 0) == IntConstants.Get(212932))
             {
                 string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(212936));
                 parts[IntConstants.Get(212940)] = StringResources.GetString(3559635);
@@ -165,15 +165,15 @@ namespace DBUtility.WEBEditionName
                 parts[IntConstants.Get(212956)] = StringResources.GetString(2112175);
                 parts[IntConstants.Get(212960)] = EscapeSqlLiteral(BillID);
                 parts[IntConstants.Get(212964)] = StringResources.GetString(1015752);
-                sql = SelfHolder034.Build(parts);
-                return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(212968));
+                sql = string.Concat(parts);
+                return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(212968)];
             }
             else return InstanceHolder034.Create();
         }
 
         public override DataTable GetCarLoadSourceBillStatusInfo(string CarLoadBillID, string DBName)
         {
-            DbContext dbContext = InstanceHolder076.Create(StaticHolder72.Get(), DBName);
+            DbContext dbContext = DbConnectionProvider.Default.Create(DBName);
             int? timeout = null;
             try
             {

@@ -28,8 +28,8 @@ namespace DBUtility.WEBEditionName
             string Trainnum = "";
             string Join = GetBaseJoin(clbs, DispatchBillType, ref WBillNo, ref Trainnum, DBName);
 
-            string strWhere = SingletonHolder0835.Format(StringResources.GetString(1026084), Join, StringResources.GetString(1026282));
-            count = (int)SingletonHolder0104.Count2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strWhere);
+            string strWhere = StringResources.GetString(1026084) + Join + StringResources.GetString(1026282);
+            count = (int)SingletonHolder0104.Count2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strWhere);
 
             string sql = StringResources.GetString(1026672) + pageSize.ToString()
                 + StringResources.GetString(2118985) + Join
@@ -38,7 +38,7 @@ namespace DBUtility.WEBEditionName
                 + StringResources.GetString(3569324) + WBillNo
                 + StringResources.GetString(1032177) + Trainnum
                 + StringResources.GetString(1032311);
-            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(213844));
+            DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(213844)];
 
             return dt;
         }
@@ -48,8 +48,8 @@ namespace DBUtility.WEBEditionName
             string Trainnum = "";
             string Join = GetBaseJoin(clbs, DispatchBillType, ref WBillNo, ref Trainnum, DBName);
 
-            string strWhere = SingletonHolder0835.Format(StringResources.GetString(3570796), Join, StringResources.GetString(1034577));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strWhere)), IntConstants.Get(213848));
+            string strWhere = StringResources.GetString(3570796) + Join + StringResources.GetString(1034577);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strWhere).Tables[IntConstants.Get(213848)];
         }
 
         public override DataTable GetMapBtypeBillInfo(Model.Web_Query.Query_CarLoadBtypeSummary clbs, string DispatchBillType, string BtypeID, ref int count, string DBName)
@@ -57,15 +57,15 @@ namespace DBUtility.WEBEditionName
             string ckWhere = "", ckclWhere = "", ckbWhere = "";
             string WBillNo = "";
             int flag = IntConstants.Get(213852);
-            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), StringResources.GetString(3572408))), IntConstants.Get(213856));
-            if (!string.IsNullOrEmpty(StaticHolder19.Read(clbs)) && !string.IsNullOrEmpty(Sentinel0283.Read(clbs)))
+            DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(3572408)).Tables[IntConstants.Get(213856)];
+            if (!string.IsNullOrEmpty(clbs.GoodsTypeRef) && !string.IsNullOrEmpty(clbs.QueryEndDate))
             {
-                ckWhere = ckWhere + StringResources.GetString(2125451) + StaticHolder19.Read(clbs).Replace("'", "''")
-                    + StringResources.GetString(160466) + Sentinel0283.Read(clbs).Replace("'", "''")
+                ckWhere = ckWhere + StringResources.GetString(2125451) + clbs.GoodsTypeRef.Replace("'", "''")
+                    + StringResources.GetString(160466) + clbs.QueryEndDate.Replace("'", "''")
                     + StringResources.GetString(18361);
             }
-            ckWhere = ckWhere + Sentinel086.BuildCondition(this, IntConstants.Get(213896) != 0, StringResources.GetString(2125496), CarLoadCodeReader.Read(clbs));
-            ckWhere = ckWhere + Sentinel086.BuildCondition(this, IntConstants.Get(213900) != 0, StringResources.GetString(2125517), SlotHolder036.Read(clbs));
+            ckWhere = ckWhere + this.StrConverToWhereLikes(IntConstants.Get(213896) != 0, StringResources.GetString(2125496), clbs.CarLoadCode);
+            ckWhere = ckWhere + this.StrConverToWhereLikes(IntConstants.Get(213900) != 0, StringResources.GetString(2125517), clbs.GoodsNameRef);
 
             if (!string.IsNullOrEmpty(BtypeID)) ckWhere = ckWhere + StringResources.GetString(2125570) + BtypeID.Replace("'", "''") + StringResources.GetString(18361);
 
@@ -98,23 +98,23 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            if (!string.IsNullOrEmpty(SelfInstanceHolder066.Read(clbs)))
+            if (!string.IsNullOrEmpty(clbs.BillStatus))
             {
-                if (SelfInstanceHolder066.Read(clbs).Equals(StringResources.GetString(22585)))
+                if (clbs.BillStatus.Equals(StringResources.GetString(22585)))
                 {
                     ckWhere = ckWhere + StringResources.GetString(2125883) + WBillNo + StringResources.GetString(1035966);
                 }
-                else if (SelfInstanceHolder066.Read(clbs).Equals(StringResources.GetString(22588)))
+                else if (clbs.BillStatus.Equals(StringResources.GetString(22588)))
                 {
                     ckWhere = ckWhere + StringResources.GetString(2125883) + WBillNo + StringResources.GetString(1036015);
                 }
-                else if (SelfInstanceHolder066.Read(clbs).Equals(StringResources.GetString(114708)))
+                else if (clbs.BillStatus.Equals(StringResources.GetString(114708)))
                 {
                     ckWhere = ckWhere + StringResources.GetString(2126083) + WBillNo + StringResources.GetString(222094);
                 }
             }
 
-            string[] fields = Sentinel1144.GetFields(this, DBName);
+            string[] fields = this.GetDisplayFields(DBName);
             if (string.IsNullOrEmpty(fields[IntConstants.Get(213928)]))
             {
                 fields[IntConstants.Get(213932)] = StringResources.GetString(139517);
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string strWhere = SlotHolder079.Hash(StringResources.GetString(3572597), ckWhere, ckbWhere);
-            count = (int)SingletonHolder0104.Count2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strWhere);
+            count = (int)SingletonHolder0104.Count2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strWhere);
 
             string format = StringResources.GetString(3574407)
                 + (string.Equals(fields[IntConstants.Get(213964)], StringResources.GetString(2787414)) ? StringResources.GetString(2787454) : StringResources.GetString(2787435))
@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
                 WBillNo,
                 flag);
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(214040));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(214040)];
         }
     }
 }

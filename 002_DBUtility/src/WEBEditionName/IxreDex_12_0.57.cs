@@ -25,18 +25,18 @@ namespace DBUtility.WEBEditionName
         /// <param name="isPage">是否需要分页 true/false</param>
         public override Dictionary<string, object> GetSaleTypeReport(bool lastLevel, string graspField, string beginDate, string endDate, string ptypeName, string saleTypeID, string parID, int pageIndex, int pageSize, string dbName, bool isPage)
         {
-            DbHelperSQL dbHelperSQL = VesperMarker.Serialize(InstanceHolder1066.Create(), dbName);
+            DbHelperSQL dbHelperSQL = VesperMarker.Serialize(new DbHelperFactory(), dbName);
 
             #region 加限制条件
             string limitcondition = string.Empty;
             string orderfield = string.Empty;
 
-            if (InstanceHolder8.IsEmpty(Holder048.TrimText(ptypeName)))
+            if (string.IsNullOrEmpty(ptypeName.Trim()))
             {
-                int SaleTypeMark = StringEqualityChecker.Matches(parID, StringResources.GetString(151408)) ? IntConstants.Get(214364) : IntConstants.Get(214360);
+                int SaleTypeMark = (parID == StringResources.GetString(151408)) ? IntConstants.Get(214364) : IntConstants.Get(214360);
                 if (lastLevel)
                 {
-                    if (!StringEqualityChecker.Matches(parID, StringResources.GetString(151408)))
+                    if (!(parID == StringResources.GetString(151408)))
                     {
                         string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(214368));
                         parts[IntConstants.Get(214372)] = StringResources.GetString(3634317);
@@ -44,7 +44,7 @@ namespace DBUtility.WEBEditionName
                         parts[IntConstants.Get(214380)] = StringResources.GetString(1107843);
                         parts[IntConstants.Get(214384)] = EscapeSqlText(parID);
                         parts[IntConstants.Get(214388)] = StringResources.GetString(18361);
-                        limitcondition = SelfHolder034.Build(parts);
+                        limitcondition = string.Concat(parts);
                     }
                     else
                     {
@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
                     conditionParts[IntConstants.Get(214404)] = StringResources.GetString(3634437);
                     conditionParts[IntConstants.Get(214408)] = EscapeSqlText(parID);
                     conditionParts[IntConstants.Get(214412)] = StringResources.GetString(3634468);
-                    limitcondition = SelfHolder034.Build(conditionParts);
+                    limitcondition = string.Concat(conditionParts);
 
                     string[] fieldParts = StringArrayFactory.CreateArray(IntConstants.Get(214416));
                     fieldParts[IntConstants.Get(214420)] = StringResources.GetString(1107972);
@@ -68,21 +68,21 @@ namespace DBUtility.WEBEditionName
                     fieldParts[IntConstants.Get(214428)] = StringResources.GetString(1108023);
                     fieldParts[IntConstants.Get(214432)] = PineMarker.BoxValue(ref SaleTypeMark);
                     fieldParts[IntConstants.Get(214436)] = StringResources.GetString(23163);
-                    orderfield = SelfHolder034.Build(fieldParts);
+                    orderfield = string.Concat(fieldParts);
                 }
             }
             else
             {
-                limitcondition = SingletonHolder0835.Format(StringResources.GetString(3634505), EscapeSqlText(ptypeName), StringResources.GetString(3634552));
+                limitcondition = StringResources.GetString(3634505) + EscapeSqlText(ptypeName) + StringResources.GetString(3634552);
                 orderfield = StringResources.GetString(31146);
             }
-            string sql = SingletonHolder0746.Join(StringResources.GetString(3634585), limitcondition);
+            string sql = StringResources.GetString(3634585) + limitcondition;
             #endregion
 
-            DataTable dt = DataTableLoader.Load(dbHelperSQL, sql, pageIndex, pageSize, isPage);
+            DataTable dt = dbHelperSQL.GetDataWithPagination(sql, pageIndex, pageSize, isPage, out _);
 
-            string[] IDs = SingletonHolder54.AsEnumerable(dt).Select(d => d.Field<string>(StringResources.GetString(9284289))).ToArray();
-            string s = Dial.Join(StringResources.GetString(18350), IDs);
+            string[] IDs = dt.Rows.Cast<DataRow>().Select(d => d.Field<string>(StringResources.GetString(9284289))).ToArray();
+            string s = string.Join(StringResources.GetString(18350), IDs);
 
             //组合字符串
             string[] attrParts = StringArrayFactory.CreateArray(IntConstants.Get(214440));
@@ -99,16 +99,16 @@ namespace DBUtility.WEBEditionName
             attrParts[IntConstants.Get(214484)] = StringResources.GetString(2173096);
             attrParts[IntConstants.Get(214488)] = graspField;
             attrParts[IntConstants.Get(214492)] = StringResources.GetString(3640045);
-            attrParts[IntConstants.Get(214496)] = Sentinel086.Invoke(this, IntConstants.Get(214500) != 0, graspField, saleTypeID);
+            attrParts[IntConstants.Get(214496)] = this.StrConverToWhereLikes(IntConstants.Get(214500) != 0, graspField, saleTypeID);
             attrParts[IntConstants.Get(214504)] = StringResources.GetString(2173532);
             attrParts[IntConstants.Get(214508)] = graspField;
             attrParts[IntConstants.Get(214512)] = StringResources.GetString(2173676);
             attrParts[IntConstants.Get(214516)] = orderfield;
             attrParts[IntConstants.Get(214520)] = StringResources.GetString(3640347);
             attrParts[IntConstants.Get(214524)] = isPage
-                ? Sentinel086.Invoke(this, IntConstants.Get(214528) != 0, StringResources.GetString(31146), s)
-                : SingletonHolder0835.Format(StringResources.GetString(1110873), sql, StringResources.GetString(1110942));
-            string Attr = SelfHolder034.Build(attrParts);
+                ? this.StrConverToWhereLikes(IntConstants.Get(214528) != 0, StringResources.GetString(31146), s)
+                : (StringResources.GetString(1110873) + sql + StringResources.GetString(1110942));
+            string Attr = string.Concat(attrParts);
 
             string[] mdlParts = StringArrayFactory.CreateArray(IntConstants.Get(214532));
             mdlParts[IntConstants.Get(214536)] = StringResources.GetString(3640569);
@@ -124,7 +124,7 @@ namespace DBUtility.WEBEditionName
             mdlParts[IntConstants.Get(214576)] = StringResources.GetString(3646109);
             mdlParts[IntConstants.Get(214580)] = graspField;
             mdlParts[IntConstants.Get(214584)] = StringResources.GetString(3646241);
-            mdlParts[IntConstants.Get(214588)] = Sentinel086.Invoke(this, IntConstants.Get(214592) != 0, graspField, saleTypeID);
+            mdlParts[IntConstants.Get(214588)] = this.StrConverToWhereLikes(IntConstants.Get(214592) != 0, graspField, saleTypeID);
             mdlParts[IntConstants.Get(214596)] = StringResources.GetString(3646535);
             mdlParts[IntConstants.Get(214600)] = graspField;
             mdlParts[IntConstants.Get(214604)] = StringResources.GetString(2178876);
@@ -132,13 +132,13 @@ namespace DBUtility.WEBEditionName
             mdlParts[IntConstants.Get(214612)] = StringResources.GetString(3646675);
             mdlParts[IntConstants.Get(214616)] = sql;
             mdlParts[IntConstants.Get(214620)] = StringResources.GetString(3646885);
-            string Mdl = SelfHolder034.Build(mdlParts);
+            string Mdl = string.Concat(mdlParts);
 
-            Dictionary<string, object> dictionary = SingletonHolder1217.Create();
+            Dictionary<string, object> dictionary = new Dictionary<string, object>();
             InstanceHolder0146.Add(dictionary, StringResources.GetString(1127936), dt);
-            InstanceHolder0146.Add(dictionary, StringResources.GetString(1127947), (int)SingletonHolder0104.ExecuteScalar(dbHelperSQL, SingletonHolder0746.Join(StringResources.GetString(1127958), limitcondition)));
-            InstanceHolder0146.Add(dictionary, StringResources.GetString(1128047), SharedHolder022.Query(dbHelperSQL, Attr));
-            InstanceHolder0146.Add(dictionary, StringResources.GetString(1128056), SharedHolder022.Query(dbHelperSQL, Mdl));
+            InstanceHolder0146.Add(dictionary, StringResources.GetString(1127947), (int)SingletonHolder0104.ExecuteScalar(dbHelperSQL, StringResources.GetString(1127958) + limitcondition));
+            InstanceHolder0146.Add(dictionary, StringResources.GetString(1128047), dbHelperSQL.Query(Attr).Tables[0]);
+            InstanceHolder0146.Add(dictionary, StringResources.GetString(1128056), dbHelperSQL.Query(Mdl).Tables[0]);
 
             return dictionary;
         }

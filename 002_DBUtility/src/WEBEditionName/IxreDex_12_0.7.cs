@@ -10,57 +10,57 @@ namespace DBUtility.WEBEditionName {
         }
         public override System.Data.DataTable GetExchangePrizeReport(Model.Web_Query.Query_SaleGiftExchangeGiveBackReport sgb, int pageSize, int page, ref int count, string DBName) {
             string strSql_5 = "";
-            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.InstanceHolder43.IsSaleGiftQuery(sgb)) ? Holders.IntConstants.Get(183984) : ((Holders.Sentinel0052.IsNullOrEmpty(Holders.Sentinel094.IsGiveBackQuery(sgb)) ? 1 : 0) == Holders.IntConstants.Get(183980) ? 1 : 0)) != 0) {
+            if ((string.IsNullOrEmpty(sgb.BeginDate) ? Holders.IntConstants.Get(183984) : ((string.IsNullOrEmpty(sgb.EndDate) ? 1 : 0) == Holders.IntConstants.Get(183980) ? 1 : 0)) != 0) {
                 string[] strArr_5 = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(183988));
                 strArr_5[Holders.IntConstants.Get(183992)] = strSql_5;
                 strArr_5[Holders.IntConstants.Get(183996)] = Holders.StringResources.GetString(237759);
-                strArr_5[Holders.IntConstants.Get(184000)] = EscapeSqlLiteral(Holders.InstanceHolder43.IsSaleGiftQuery(sgb));
+                strArr_5[Holders.IntConstants.Get(184000)] = EscapeSqlLiteral(sgb.BeginDate);
                 strArr_5[Holders.IntConstants.Get(184004)] = Holders.StringResources.GetString(160466);
-                strArr_5[Holders.IntConstants.Get(184008)] = EscapeSqlLiteral(Holders.Sentinel094.IsGiveBackQuery(sgb));
+                strArr_5[Holders.IntConstants.Get(184008)] = EscapeSqlLiteral(sgb.EndDate);
                 strArr_5[Holders.IntConstants.Get(184012)] = Holders.StringResources.GetString(18361);
-                strSql_5 = Holders.SelfHolder034.Build(strArr_5);
+                strSql_5 = string.Concat(strArr_5);
             }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.FlagAccessor.IsDetailQuery(sgb)) ? 1 : 0) == Holders.IntConstants.Get(184016)) {
-                strSql_5 = Holders.SingletonHolder0655.Replace(strSql_5, Holders.StringResources.GetString(237818), EscapeSqlLiteral(Holders.FlagAccessor.IsDetailQuery(sgb)), Holders.StringResources.GetString(18361));
+            if ((string.IsNullOrEmpty(sgb.ETypeID) ? 1 : 0) == Holders.IntConstants.Get(184016)) {
+                strSql_5 = strSql_5 + Holders.StringResources.GetString(237818) + EscapeSqlLiteral(sgb.ETypeID) + Holders.StringResources.GetString(18361);
             }
-            count = Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), Holders.SingletonHolder80.Combine(Holders.StringResources.GetString(2814975), strSql_5))), Holders.IntConstants.Get(184020))));
+            count = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.SingletonHolder80.Combine(Holders.StringResources.GetString(2814975), strSql_5)).Tables[Holders.IntConstants.Get(184020)].Rows.Count;
             string strSql_6 = Holders.Cornet.Build(Holders.StringResources.GetString(2815365), strSql_5, page, pageSize);
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), strSql_6)), Holders.IntConstants.Get(184024));
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), strSql_6).Tables[Holders.IntConstants.Get(184024)];
         }
         public override System.Data.DataTable GetEmployeeSelect(string DBName) {
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), Holders.StringResources.GetString(2817549))), Holders.IntConstants.Get(184028));
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.StringResources.GetString(2817549)).Tables[Holders.IntConstants.Get(184028)];
         }
         public override System.Data.DataTable GetEmployeeSelectN(string DBName) {
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), Holders.StringResources.GetString(2817719))), Holders.IntConstants.Get(184032));
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.StringResources.GetString(2817719)).Tables[Holders.IntConstants.Get(184032)];
         }
         public override System.Data.DataTable GetSaleGiftExchangeGiveBackReportDetails(Model.Web_Query.Query_SaleGiftExchangeGiveBackReport qsg, string DBName) {
             string strSql_5 = "";
             string strONE1 = "";
             string strONE2 = "";
             string strONE3 = "";
-            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.InstanceHolder43.IsSaleGiftQuery(qsg)) ? Holders.IntConstants.Get(184040) : ((Holders.Sentinel0052.IsNullOrEmpty(Holders.Sentinel094.IsGiveBackQuery(qsg)) ? 1 : 0) == Holders.IntConstants.Get(184036) ? 1 : 0)) != 0) {
+            if ((string.IsNullOrEmpty(qsg.BeginDate) ? Holders.IntConstants.Get(184040) : ((string.IsNullOrEmpty(qsg.EndDate) ? 1 : 0) == Holders.IntConstants.Get(184036) ? 1 : 0)) != 0) {
                 string[] strArr_5 = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(184044));
                 strArr_5[Holders.IntConstants.Get(184048)] = strSql_5;
                 strArr_5[Holders.IntConstants.Get(184052)] = Holders.StringResources.GetString(241571);
-                strArr_5[Holders.IntConstants.Get(184056)] = EscapeSqlLiteral(Holders.InstanceHolder43.IsSaleGiftQuery(qsg));
+                strArr_5[Holders.IntConstants.Get(184056)] = EscapeSqlLiteral(qsg.BeginDate);
                 strArr_5[Holders.IntConstants.Get(184060)] = Holders.StringResources.GetString(160466);
-                strArr_5[Holders.IntConstants.Get(184064)] = EscapeSqlLiteral(Holders.Sentinel094.IsGiveBackQuery(qsg));
+                strArr_5[Holders.IntConstants.Get(184064)] = EscapeSqlLiteral(qsg.EndDate);
                 strArr_5[Holders.IntConstants.Get(184068)] = Holders.StringResources.GetString(18361);
-                strSql_5 = Holders.SelfHolder034.Build(strArr_5);
+                strSql_5 = string.Concat(strArr_5);
                 string[] strArr_ONE3 = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(184072));
                 strArr_ONE3[Holders.IntConstants.Get(184076)] = strONE3;
                 strArr_ONE3[Holders.IntConstants.Get(184080)] = Holders.StringResources.GetString(241626);
-                strArr_ONE3[Holders.IntConstants.Get(184084)] = EscapeSqlLiteral(Holders.InstanceHolder43.IsSaleGiftQuery(qsg));
+                strArr_ONE3[Holders.IntConstants.Get(184084)] = EscapeSqlLiteral(qsg.BeginDate);
                 strArr_ONE3[Holders.IntConstants.Get(184088)] = Holders.StringResources.GetString(160466);
-                strArr_ONE3[Holders.IntConstants.Get(184092)] = EscapeSqlLiteral(Holders.Sentinel094.IsGiveBackQuery(qsg));
+                strArr_ONE3[Holders.IntConstants.Get(184092)] = EscapeSqlLiteral(qsg.EndDate);
                 strArr_ONE3[Holders.IntConstants.Get(184096)] = Holders.StringResources.GetString(18361);
-                strONE3 = Holders.SelfHolder034.Build(strArr_ONE3);
+                strONE3 = string.Concat(strArr_ONE3);
             }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.FlagAccessor.IsDetailQuery(qsg)) ? 1 : 0) == Holders.IntConstants.Get(184100)) {
-                strONE1 = Holders.SingletonHolder0655.Replace(strONE1, Holders.StringResources.GetString(241683), EscapeSqlLiteral(Holders.FlagAccessor.IsDetailQuery(qsg)), Holders.StringResources.GetString(18361));
+            if ((string.IsNullOrEmpty(qsg.ETypeID) ? 1 : 0) == Holders.IntConstants.Get(184100)) {
+                strONE1 = strONE1 + Holders.StringResources.GetString(241683) + EscapeSqlLiteral(qsg.ETypeID) + Holders.StringResources.GetString(18361);
             }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.GiveBackFlagReader.IsExchangeQuery(qsg)) ? 1 : 0) == Holders.IntConstants.Get(184104)) {
-                strONE2 = Holders.SingletonHolder0655.Replace(strONE2, Holders.StringResources.GetString(241726), EscapeSqlLiteral(Holders.GiveBackFlagReader.IsExchangeQuery(qsg)), Holders.StringResources.GetString(222094));
+            if ((string.IsNullOrEmpty(qsg.PtypeID) ? 1 : 0) == Holders.IntConstants.Get(184104)) {
+                strONE2 = strONE2 + Holders.StringResources.GetString(241726) + EscapeSqlLiteral(qsg.PtypeID) + Holders.StringResources.GetString(222094);
             }
             string strSql_6 = Holders.StringResources.GetString(2817889);
             object[] objSql_6 = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(184108));
@@ -69,45 +69,45 @@ namespace DBUtility.WEBEditionName {
             objSql_6[Holders.IntConstants.Get(184120)] = strONE3;
             objSql_6[Holders.IntConstants.Get(184124)] = strONE2;
             string strLTajon = Holders.SelfHolder020.Format(strSql_6, objSql_6);
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), strLTajon)), Holders.IntConstants.Get(184128));
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), strLTajon).Tables[Holders.IntConstants.Get(184128)];
         }
         public override System.Data.DataTable GetSaleGiftExchangeGiveBackReport(Model.Web_Query.Query_SaleGiftExchangeGiveBackReport qsg, int pageSize, int page, ref int count, string DBName) {
             string strSql_5 = "";
             string strONE1 = "";
             string strONE2 = "";
             string strONE3 = "";
-            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.InstanceHolder43.IsSaleGiftQuery(qsg)) ? Holders.IntConstants.Get(184136) : ((Holders.Sentinel0052.IsNullOrEmpty(Holders.Sentinel094.IsGiveBackQuery(qsg)) ? 1 : 0) == Holders.IntConstants.Get(184132) ? 1 : 0)) != 0) {
+            if ((string.IsNullOrEmpty(qsg.BeginDate) ? Holders.IntConstants.Get(184136) : ((string.IsNullOrEmpty(qsg.EndDate) ? 1 : 0) == Holders.IntConstants.Get(184132) ? 1 : 0)) != 0) {
                 string[] strArr_5 = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(184140));
                 strArr_5[Holders.IntConstants.Get(184144)] = strSql_5;
                 strArr_5[Holders.IntConstants.Get(184148)] = Holders.StringResources.GetString(241571);
-                strArr_5[Holders.IntConstants.Get(184152)] = EscapeSqlLiteral(Holders.InstanceHolder43.IsSaleGiftQuery(qsg));
+                strArr_5[Holders.IntConstants.Get(184152)] = EscapeSqlLiteral(qsg.BeginDate);
                 strArr_5[Holders.IntConstants.Get(184156)] = Holders.StringResources.GetString(160466);
-                strArr_5[Holders.IntConstants.Get(184160)] = EscapeSqlLiteral(Holders.Sentinel094.IsGiveBackQuery(qsg));
+                strArr_5[Holders.IntConstants.Get(184160)] = EscapeSqlLiteral(qsg.EndDate);
                 strArr_5[Holders.IntConstants.Get(184164)] = Holders.StringResources.GetString(18361);
-                strSql_5 = Holders.SelfHolder034.Build(strArr_5);
+                strSql_5 = string.Concat(strArr_5);
                 string[] strArr_ONE3 = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(184168));
                 strArr_ONE3[Holders.IntConstants.Get(184172)] = strONE3;
                 strArr_ONE3[Holders.IntConstants.Get(184176)] = Holders.StringResources.GetString(241626);
-                strArr_ONE3[Holders.IntConstants.Get(184180)] = EscapeSqlLiteral(Holders.InstanceHolder43.IsSaleGiftQuery(qsg));
+                strArr_ONE3[Holders.IntConstants.Get(184180)] = EscapeSqlLiteral(qsg.BeginDate);
                 strArr_ONE3[Holders.IntConstants.Get(184184)] = Holders.StringResources.GetString(160466);
-                strArr_ONE3[Holders.IntConstants.Get(184188)] = EscapeSqlLiteral(Holders.Sentinel094.IsGiveBackQuery(qsg));
+                strArr_ONE3[Holders.IntConstants.Get(184188)] = EscapeSqlLiteral(qsg.EndDate);
                 strArr_ONE3[Holders.IntConstants.Get(184192)] = Holders.StringResources.GetString(18361);
-                strONE3 = Holders.SelfHolder034.Build(strArr_ONE3);
+                strONE3 = string.Concat(strArr_ONE3);
             }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.FlagAccessor.IsDetailQuery(qsg)) ? 1 : 0) == Holders.IntConstants.Get(184196)) {
-                strONE1 = Holders.SingletonHolder0655.Replace(strONE1, Holders.StringResources.GetString(2824435), EscapeSqlLiteral(Holders.FlagAccessor.IsDetailQuery(qsg)), Holders.StringResources.GetString(18361));
+            if ((string.IsNullOrEmpty(qsg.ETypeID) ? 1 : 0) == Holders.IntConstants.Get(184196)) {
+                strONE1 = strONE1 + Holders.StringResources.GetString(2824435) + EscapeSqlLiteral(qsg.ETypeID) + Holders.StringResources.GetString(18361);
             }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.GiveBackFlagReader.IsExchangeQuery(qsg)) ? 1 : 0) == Holders.IntConstants.Get(184200)) {
-                strONE2 = Holders.SingletonHolder0655.Replace(strONE2, Holders.StringResources.GetString(248312), EscapeSqlLiteral(Holders.GiveBackFlagReader.IsExchangeQuery(qsg)), Holders.StringResources.GetString(160663));
+            if ((string.IsNullOrEmpty(qsg.PtypeID) ? 1 : 0) == Holders.IntConstants.Get(184200)) {
+                strONE2 = strONE2 + Holders.StringResources.GetString(248312) + EscapeSqlLiteral(qsg.PtypeID) + Holders.StringResources.GetString(160663);
             }
-            DbHelperSQL dbHelper = Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName);
+            DbHelperSQL dbHelper = Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string strSql_6 = Holders.StringResources.GetString(2824476);
             object[] objSql_6 = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(184204));
             objSql_6[Holders.IntConstants.Get(184208)] = strSql_5;
             objSql_6[Holders.IntConstants.Get(184212)] = strONE2;
             objSql_6[Holders.IntConstants.Get(184216)] = strONE3;
             objSql_6[Holders.IntConstants.Get(184220)] = strONE1;
-            count = Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(dbHelper, Holders.SelfHolder020.Format(strSql_6, objSql_6))), Holders.IntConstants.Get(184224))));
+            count = Holders.Supplier.Select2(dbHelper, Holders.SelfHolder020.Format(strSql_6, objSql_6)).Tables[Holders.IntConstants.Get(184224)].Rows.Count;
             string strSql_7 = Holders.StringResources.GetString(2831346);
             object[] objSql_7 = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(184228));
             objSql_7[Holders.IntConstants.Get(184232)] = strSql_5;
@@ -117,10 +117,10 @@ namespace DBUtility.WEBEditionName {
             objSql_7[Holders.IntConstants.Get(184248)] = page;
             objSql_7[Holders.IntConstants.Get(184252)] = pageSize;
             string strLTajon = Holders.SelfHolder020.Format(strSql_7, objSql_7);
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), strLTajon)), Holders.IntConstants.Get(184256));
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), strLTajon).Tables[Holders.IntConstants.Get(184256)];
         }
         public override System.Data.DataTable GetPtypeSelect(string DBName) {
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), Holders.StringResources.GetString(2846332))), Holders.IntConstants.Get(184260));
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.StringResources.GetString(2846332)).Tables[Holders.IntConstants.Get(184260)];
         }
     }
 }

@@ -169,7 +169,7 @@ namespace DBUtility.WEBEditionName
         public override bool ImportPeriodPromotionData(string billCode, string staDate, string endDate1, string btypeids, string LoginId, string DBName)
         {
             string queryPolicy = string.Format(StringResources.GetString(4020363), EscapeSql(endDate1), EscapeSql(staDate));
-            DataTable dtPolicy = DBUtilityG.ExecuteTable(DBUtilityG.GetConnectionString(DBName), queryPolicy);
+            DataTable dtPolicy = DbHelperSQL.Query(PubConstant.GetConnectionString(DBName), queryPolicy).Tables[0];
             string tempSql = string.Empty;
             string staDat2 = string.Empty;
             string endDat2 = string.Empty;
@@ -217,7 +217,7 @@ namespace DBUtility.WEBEditionName
                     sqlArr[4] = DateTime.Now.ToShortDateString();
                     sqlArr[5] = StringResources.GetString(767852);
                     tempSql = string.Concat(sqlArr);
-                    int classQuery = DBUtilityG.ExecuteNonQuery(DBUtilityG.GetConnectionString(DBName), tempSql);
+                    int classQuery = DbHelperSQL.ExecuteSql(PubConstant.GetConnectionString(DBName), tempSql);
                     string btypeid = Convert.ToString(dtPolicy.Rows[i][StringResources.GetString(31146)]);
                     string etypeid = Convert.ToString(dtPolicy.Rows[i][StringResources.GetString(767861)]);
                     string typequery = Convert.ToString(dtPolicy.Rows[i][StringResources.GetString(767899)]);

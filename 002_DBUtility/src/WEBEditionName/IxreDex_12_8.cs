@@ -22,107 +22,107 @@ namespace DBUtility.WEBEditionName
             string pName = string.Empty;
             string pScale = string.Empty;
             string id = string.Empty;
-            if (QuiverToken.Count(SingletonHolder130.Count2(dt)) > IntConstants.Get(217500))
+            if (dt.Rows.Count > IntConstants.Get(217500))
             {
-                for (int t = IntConstants.Get(217504); t < QuiverToken.Count(SingletonHolder130.Count2(dt)); t += IntConstants.Get(217584))
+                for (int t = IntConstants.Get(217504); t < dt.Rows.Count; t += IntConstants.Get(217584))
                 {
-                    pNumber = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), t), StringResources.GetString(3376827))));
-                    pName = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), t), StringResources.GetString(3376838))));
+                    pNumber = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, t), StringResources.GetString(3376827))));
+                    pName = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, t), StringResources.GetString(3376838))));
                     string[] cmParams = StringArrayFactory.CreateArray(IntConstants.Get(217508));
                     cmParams[IntConstants.Get(217512)] = StringResources.GetString(3376853);
                     cmParams[IntConstants.Get(217516)] = pName;
                     cmParams[IntConstants.Get(217520)] = StringResources.GetString(3377071);
                     cmParams[IntConstants.Get(217524)] = pNumber;
                     cmParams[IntConstants.Get(217528)] = StringResources.GetString(28787);
-                    string sqlstr = SelfHolder034.Build(cmParams);
-                    DataTable dsimp = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlstr)), IntConstants.Get(217532));
+                    string sqlstr = string.Concat(cmParams);
+                    DataTable dsimp = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlstr).Tables[IntConstants.Get(217532)];
                     pScale = string.Empty;
                     id = string.Empty;
-                    if (QuiverToken.Count(SingletonHolder130.Count2(dsimp)) > IntConstants.Get(217536))
+                    if (dsimp.Rows.Count > IntConstants.Get(217536))
                     {
-                        pScale = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dsimp), IntConstants.Get(217540)), StringResources.GetString(236169)));
-                        id = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dsimp), IntConstants.Get(217544)), StringResources.GetString(358857)));
+                        pScale = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dsimp.Rows, IntConstants.Get(217540)), StringResources.GetString(236169)));
+                        id = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dsimp.Rows, IntConstants.Get(217544)), StringResources.GetString(358857)));
                     }
                     string rowFormat = StringResources.GetString(3377100);
                     object[] rowArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(217548));
-                    rowArgs[IntConstants.Get(217552)] = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), t), StringResources.GetString(3374831))));
-                    rowArgs[IntConstants.Get(217556)] = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), t), StringResources.GetString(3377580))));
+                    rowArgs[IntConstants.Get(217552)] = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, t), StringResources.GetString(3374831))));
+                    rowArgs[IntConstants.Get(217556)] = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, t), StringResources.GetString(3377580))));
                     rowArgs[IntConstants.Get(217560)] = pScale;
                     rowArgs[IntConstants.Get(217564)] = id;
-                    rowArgs[IntConstants.Get(217568)] = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), t), StringResources.GetString(878738))));
+                    rowArgs[IntConstants.Get(217568)] = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, t), StringResources.GetString(878738))));
                     rowArgs[IntConstants.Get(217572)] = pName;
-                    rowArgs[IntConstants.Get(217576)] = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), t), StringResources.GetString(3377601))));
-                    DateTime now = Clock.Now();
+                    rowArgs[IntConstants.Get(217576)] = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, t), StringResources.GetString(3377601))));
+                    DateTime now = DateTime.Now;
                     rowArgs[IntConstants.Get(217580)] = InstanceHolder12.ToText(ref now);
-                    prcstr = SingletonHolder0746.Join(prcstr, SelfHolder020.Format(rowFormat, rowArgs));
+                    prcstr = prcstr + SelfHolder020.Format(rowFormat, rowArgs);
                 }
             }
-            return SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), prcstr);
+            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(prcstr);
         }
 
         public int InsertEtype(string billNumberID, string etypeid, string DBName)
         {
             string sql;
             DateTime now;
-            if (Sentinel0052.IsNullOrEmpty(etypeid))
+            if (string.IsNullOrEmpty(etypeid))
             {
                 string insertFormat = StringResources.GetString(3378288);
                 object marker = (char)IntConstants.Get(217588);
-                now = Clock.Now();
+                now = DateTime.Now;
                 sql = Cornet.Build(insertFormat, billNumberID, marker, InstanceHolder12.ToText(ref now));
-                return SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql);
+                return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql);
             }
             string relationFormat = StringResources.GetString(770255);
             object[] getBtype = ObjectArrayFactory.CreateArray(IntConstants.Get(217592));
             getBtype[IntConstants.Get(217596)] = billNumberID;
             getBtype[IntConstants.Get(217600)] = etypeid;
             getBtype[IntConstants.Get(217604)] = (char)IntConstants.Get(217608);
-            now = Clock.Now();
+            now = DateTime.Now;
             getBtype[IntConstants.Get(217612)] = InstanceHolder12.ToText(ref now);
             sql = SelfHolder020.Format(relationFormat, getBtype);
-            return SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql);
+            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql);
         }
 
         public int InsertBtype(string billNumberID, string btypeid, string DBName)
         {
             string sql = "";
             DateTime now;
-            if (QuiverToken.Count(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder0835.Format(StringResources.GetString(3857906), billNumberID, StringResources.GetString(3858007)))), IntConstants.Get(217616)))) == IntConstants.Get(217620))
+            if (Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(3857906) + billNumberID + StringResources.GetString(3858007)).Tables[IntConstants.Get(217616)].Rows.Count == IntConstants.Get(217620))
             {
                 string insertFormat = StringResources.GetString(3858046);
                 object marker = (char)IntConstants.Get(217624);
-                now = Clock.Now();
+                now = DateTime.Now;
                 sql = Cornet.Build(insertFormat, billNumberID, marker, InstanceHolder12.ToText(ref now));
             }
             else
             {
                 string updateFormat = StringResources.GetString(3858400);
                 object marker = (char)IntConstants.Get(217628);
-                now = Clock.Now();
+                now = DateTime.Now;
                 sql = Cornet.Build(updateFormat, billNumberID, marker, InstanceHolder12.ToText(ref now));
             }
-            return SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql);
+            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql);
         }
 
         public int InsertStock(string billNumberID, string ktypeid, string DBName)
         {
             string sql = "";
             DateTime now;
-            if (QuiverToken.Count(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder0835.Format(StringResources.GetString(3857906), billNumberID, StringResources.GetString(3858760)))), IntConstants.Get(217632)))) == IntConstants.Get(217636))
+            if (Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(3857906) + billNumberID + StringResources.GetString(3858760)).Tables[IntConstants.Get(217632)].Rows.Count == IntConstants.Get(217636))
             {
                 string insertFormat = StringResources.GetString(3858799);
                 object marker = (char)IntConstants.Get(217640);
-                now = Clock.Now();
+                now = DateTime.Now;
                 sql = Cornet.Build(insertFormat, billNumberID, marker, InstanceHolder12.ToText(ref now));
             }
             else
             {
                 string updateFormat = StringResources.GetString(3859153);
                 object marker = (char)IntConstants.Get(217644);
-                now = Clock.Now();
+                now = DateTime.Now;
                 sql = Cornet.Build(updateFormat, billNumberID, marker, InstanceHolder12.ToText(ref now));
             }
-            return SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql);
+            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql);
         }
     }
 }

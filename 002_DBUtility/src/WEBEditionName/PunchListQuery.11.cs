@@ -44,7 +44,7 @@ namespace DBUtility.WEBEditionName
             {
                 var gaj = dt.Rows[0][StringResources.GetString(330766)].ToString().Trim();
                 char[] gak = new char[1] { ',' };
-                List<string> list1 = Extensions.SplitExEnumerate((string)gaj, gak).ToList();
+                List<string> list1 = (((string)gaj).Split(gak)).ToList();
 
                 for (int i = 0; i < list1.Count; i++)
                 {
@@ -53,38 +53,38 @@ namespace DBUtility.WEBEditionName
 
                 var gav = list2str;
                 char[] gaw = new char[1] { ',' };
-                List<string> list2 = Extensions.SplitExEnumerate((string)gav, gaw).ToList();
+                List<string> list2 = (((string)gav).Split(gaw)).ToList();
                 var gaz = lststr;
                 char[] gba = new char[1] { ',' };
-                List<string> lst = Extensions.SplitExEnumerate((string)gaz, gba).ToList();
+                List<string> lst = (((string)gaz).Split(gba)).ToList();
 
                 var gbd = list3str;
                 char[] gbe = new char[1] { ',' };
-                List<string> list3 = Extensions.SplitExEnumerate((string)gbd, gbe).ToList();
+                List<string> list3 = (((string)gbd).Split(gbe)).ToList();
 
                 var gbh = list4str;
                 char[] gbi = new char[1] { ',' };
-                List<string> list4 = Extensions.SplitExEnumerate((string)gbh, gbi).ToList();
+                List<string> list4 = (((string)gbh).Split(gbi)).ToList();
 
                 var gbl = list5str;
                 char[] gbm = new char[1] { ',' };
-                List<string> list5 = Extensions.SplitExEnumerate((string)gbl, gbm).ToList();
+                List<string> list5 = (((string)gbl).Split(gbm)).ToList();
 
                 var gbp = list6str;
                 char[] gbq = new char[1] { ',' };
-                List<string> list6 = Extensions.SplitExEnumerate((string)gbp, gbq).ToList();
+                List<string> list6 = (((string)gbp).Split(gbq)).ToList();
 
                 var gbt = list7str;
                 char[] gbu = new char[1] { ',' };
-                List<string> list7 = Extensions.SplitExEnumerate((string)gbt, gbu).ToList();
+                List<string> list7 = (((string)gbt).Split(gbu)).ToList();
 
                 var gbx = list8str;
                 char[] gby = new char[1] { ',' };
-                List<string> list8 = Extensions.SplitExEnumerate((string)gbx, gby).ToList();
+                List<string> list8 = (((string)gbx).Split(gby)).ToList();
 
                 var gcb = list9str;
                 char[] gcc = new char[1] { ',' };
-                List<string> list9 = Extensions.SplitExEnumerate((string)gcb, gcc).ToList();
+                List<string> list9 = (((string)gcb).Split(gcc)).ToList();
 
                 if (list1.Count > 0 && !string.IsNullOrEmpty(gaj))
                 {

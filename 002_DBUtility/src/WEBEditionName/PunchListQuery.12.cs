@@ -18,34 +18,34 @@ namespace DBUtility.WEBEditionName
 			}
 			if (!string.IsNullOrEmpty(userid))
 			{
-				s1 = SingletonHolder0655.Replace(s1, "USERID", EscapeSqlLiteral(userid), "'");
+				s1 = s1 + "USERID" + EscapeSqlLiteral(userid) + "'";
 			}
 			if (!string.IsNullOrEmpty(fullname))
 			{
-				s1 = SingletonHolder0655.Replace(s1, "FULLNAME", EscapeSqlLiteral(fullname), "*");
+				s1 = s1 + "FULLNAME" + EscapeSqlLiteral(fullname) + "*";
 			}
 			if (!string.IsNullOrEmpty(state))
 			{
 				if (state == "0")
 				{
-					s1 = SingletonHolder0746.Join(s1, "STATE=0 OR (STATE IS NULL)");
+					s1 = s1 + "STATE=0 OR (STATE IS NULL)";
 				}
 				else
 				{
-					s1 = SingletonHolder0746.Join(s1, "STATE=1");
+					s1 = s1 + "STATE=1";
 				}
 			}
 			if (!string.IsNullOrEmpty(typeid))
 			{
-				s1 = SingletonHolder0655.Replace(s1, "TYPEID", EscapeSqlLiteral(typeid), StringResources.GetString(18361));
+				s1 = s1 + "TYPEID" + EscapeSqlLiteral(typeid) + StringResources.GetString(18361);
 			}
-			count = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SelfHolder020.Format(SingletonHolder0746.Join(StringResources.GetString(1871785), s1), new object[IntConstants.Get(229332)]));
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), Cornet.Build(StringResources.GetString(1872253), pagesize, s1, page))), IntConstants.Get(229336));
+			count = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), SelfHolder020.Format(StringResources.GetString(1871785) + s1, new object[IntConstants.Get(229332)]));
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), Cornet.Build(StringResources.GetString(1872253), pagesize, s1, page)).Tables[IntConstants.Get(229336)];
 		}
 		public override DataTable GetCusNoteList(int page, int pagesize, ref int count, string customerid, string DBName)
 		{
-			count = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder80.Format(StringResources.GetString(495887), EscapeSqlLiteral(customerid)));
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), Cornet.Build(StringResources.GetString(496243), pagesize, EscapeSqlLiteral(customerid), page))), IntConstants.Get(229340));
+			count = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), SingletonHolder80.Format(StringResources.GetString(495887), EscapeSqlLiteral(customerid)));
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), Cornet.Build(StringResources.GetString(496243), pagesize, EscapeSqlLiteral(customerid), page)).Tables[IntConstants.Get(229340)];
 		}
 		public override DataTable GetScheduleList(int page, int pagesize, ref int count, string begindate, string enddate, string userid, string fullname, string DBName)
 		{
@@ -58,14 +58,14 @@ namespace DBUtility.WEBEditionName
 			}
 			if (!string.IsNullOrEmpty(userid))
 			{
-				s1 = SingletonHolder0655.Replace(s1, StringResources.GetString(497481), EscapeSqlLiteral(userid), "'");
+				s1 = s1 + StringResources.GetString(497481) + EscapeSqlLiteral(userid) + "'";
 			}
 			if (!string.IsNullOrEmpty(fullname))
 			{
-				s1 = SingletonHolder0655.Replace(s1, StringResources.GetString(497522), EscapeSqlLiteral(fullname), "*");
+				s1 = s1 + StringResources.GetString(497522) + EscapeSqlLiteral(fullname) + "*";
 			}
-			count = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SelfHolder020.Format(SingletonHolder0746.Join(StringResources.GetString(497577), s1), new object[IntConstants.Get(229388)]));
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), Cornet.Build(StringResources.GetString(497680), pagesize, s1, page))), IntConstants.Get(229392));
+			count = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), SelfHolder020.Format(StringResources.GetString(497577) + s1, new object[IntConstants.Get(229388)]));
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), Cornet.Build(StringResources.GetString(497680), pagesize, s1, page)).Tables[IntConstants.Get(229392)];
 		}
 		public override int NewDocumentClassOrFiles(string type, string typeid, string parid, string classid, string loginid, string fileid, double filesize, string fileurl, string leveal, string fullname, string namepy, string DBName)
 		{
@@ -100,9 +100,9 @@ namespace DBUtility.WEBEditionName
 					StringResources.GetString(322555)
 				};
 				stringBuilder.Append(string.Concat(parts));
-				stringBuilder.Append(SingletonHolder0835.Format(StringResources.GetString(499987), EscapeSqlLiteral(parid), StringResources.GetString(500157)));
+				stringBuilder.Append(StringResources.GetString(499987) + EscapeSqlLiteral(parid) + StringResources.GetString(500157));
 			}
-			return SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), stringBuilder.ToString());
+			return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(stringBuilder.ToString());
 		}
 		public override int UpdateDocumentClass(string type, string operation, string typeid, string newname, string DBName)
 		{
@@ -112,7 +112,7 @@ namespace DBUtility.WEBEditionName
 			}
 			else if (operation == StringResources.GetString(500192))
 			{
-				stringBuilder.Append(SingletonHolder0835.Format(StringResources.GetString(499987), EscapeSqlLiteral(typeid), StringResources.GetString(500157)));
+				stringBuilder.Append(StringResources.GetString(499987) + EscapeSqlLiteral(typeid) + StringResources.GetString(500157));
 			}
 			else if (operation == StringResources.GetString(500199))
 			{
@@ -124,7 +124,7 @@ namespace DBUtility.WEBEditionName
 				};
 				stringBuilder.Append(string.Concat(parts));
 			}
-			return SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), stringBuilder.ToString());
+			return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(stringBuilder.ToString());
 		}
 #if false // repeat of PunchListQuery.3.cs (EscapeSqlLiteral): the copy there is built
 		private static string EscapeSqlLiteral(string value)

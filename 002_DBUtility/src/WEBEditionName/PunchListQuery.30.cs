@@ -1,5 +1,6 @@
 using System.Data;
 using Holders;
+using System;
 
 namespace DBUtility.WEBEditionName
 {
@@ -9,20 +10,20 @@ namespace DBUtility.WEBEditionName
         public override bool AddImgType(string typename, string DBName) //添加图片
         {
             string id, sql;
-            System.Guid guid = SingletonHolder1063.NewGuid();
+            System.Guid guid = Guid.NewGuid();
             id = InternalHolder113.GuidToString(ref guid, StringResources.GetString(724772));
 
             string sqlbuilder = StringResources.GetString(724775);
             object[] p = ObjectArrayFactory.CreateArray(IntConstants.Get(236456));
             p[IntConstants.Get(236460)] = id;
-            p[IntConstants.Get(236464)] = EscapeSqlText(SentinelHolder41.Encode(typename));
+            p[IntConstants.Get(236464)] = EscapeSqlText(CommonClass.PyChina.GetChineseSpell(typename));
             p[IntConstants.Get(236468)] = EscapeSqlText(typename);
-            System.DateTime now = Clock.Now();
+            System.DateTime now = DateTime.Now;
             p[IntConstants.Get(236472)] = InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649));
 
             sql = SelfHolder020.Format(sqlbuilder, p);
 
-            return (SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql) > IntConstants.Get(236476) ? IntConstants.Get(236484) : IntConstants.Get(236480)) != 0;
+            return (VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql) > IntConstants.Get(236476) ? IntConstants.Get(236484) : IntConstants.Get(236480)) != 0;
         }
 
         public override bool IsImgType(string typename, string DBName)
@@ -30,14 +31,14 @@ namespace DBUtility.WEBEditionName
 
             string sql = SingletonHolder80.Format(StringResources.GetString(725091), EscapeSqlText(typename));
 
-            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(236488));
+            DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(236488)];
 
-            return ((int)SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(SingletonHolder130.Count2(dt), IntConstants.Get(236492)), IntConstants.Get(236496)) > IntConstants.Get(236500) ? IntConstants.Get(236508) : IntConstants.Get(236504)) != 0;
+            return ((int)SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(236492)), IntConstants.Get(236496)) > IntConstants.Get(236500) ? IntConstants.Get(236508) : IntConstants.Get(236504)) != 0;
         }
 
         public override bool UpdataTypeName(string typename, string num, string DBName)
         {
-            if (SingletonHolder0946.CallIsImgType(this, typename, DBName))
+            if (this.IsImgType(typename, DBName))
             {
                 return IntConstants.Get(236512) != 0;
             }
@@ -47,9 +48,9 @@ namespace DBUtility.WEBEditionName
                 string name = EscapeSqlText(typename);
                 string number = EscapeSqlText(num);
                 string sql;
-                System.DateTime now = Clock.Now();
+                System.DateTime now = DateTime.Now;
                 sql = Cornet.Build(sqlbuilder, name, number, InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)));
-                return (SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql) > IntConstants.Get(236516) ? IntConstants.Get(236524) : IntConstants.Get(236520)) != 0;
+                return (VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql) > IntConstants.Get(236516) ? IntConstants.Get(236524) : IntConstants.Get(236520)) != 0;
             }
         }
 
@@ -59,38 +60,38 @@ namespace DBUtility.WEBEditionName
             typeid = EscapeSqlText(typeid);
             string sql = SlotHolder079.Hash(StringResources.GetString(725421), BillId, typeid);
 
-            if ((QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder0835.Format(StringResources.GetString(725607), BillId, StringResources.GetString(18361)))), IntConstants.Get(236528)))) > IntConstants.Get(236532) ? 1 : 0) == IntConstants.Get(236536))
+            if ((Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(725607) + BillId + StringResources.GetString(18361)).Tables[IntConstants.Get(236528)].Rows.Count > IntConstants.Get(236532) ? 1 : 0) == IntConstants.Get(236536))
             {
-                sql = SingletonHolder0655.Replace(sql, StringResources.GetString(725763), BillId, StringResources.GetString(18361));
+                sql = sql + StringResources.GetString(725763) + BillId + StringResources.GetString(18361);
             }
 
-            return (SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql) > IntConstants.Get(236540) ? IntConstants.Get(236548) : IntConstants.Get(236544)) != 0;
+            return (VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql) > IntConstants.Get(236540) ? IntConstants.Get(236548) : IntConstants.Get(236544)) != 0;
         }
 
         public override DataTable GetAllRegisterInfo(string virtualname,string DbName)
         {
             string sqlWhere = "";
 
-            if ((Sentinel0052.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(236552))
+            if ((string.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(236552))
             {
-                sqlWhere = SingletonHolder0835.Format(StringResources.GetString(725880), virtualname, StringResources.GetString(18361));
+                sqlWhere = StringResources.GetString(725880) + virtualname + StringResources.GetString(18361);
             }
             else
             {
                 sqlWhere = StringResources.GetString(725901);
             }
 
-            string sql = SingletonHolder0835.Format(StringResources.GetString(725964), sqlWhere, StringResources.GetString(4016589));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql)), IntConstants.Get(236556));
+            string sql = StringResources.GetString(725964) + sqlWhere + StringResources.GetString(4016589);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), sql).Tables[IntConstants.Get(236556)];
         }
 
         public override bool UpdateGetRegisterID(string Cusercode, string Company, string Sheng, string Shi, string RegisterType, string Person, string Tel, string Usercount, string Payfor, string banben, string id, string virtualname,string DbName)
         {
             string sqlWhere = "";
 
-            if ((Sentinel0052.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(236560))
+            if ((string.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(236560))
             {
-                sqlWhere = SingletonHolder0835.Format(StringResources.GetString(139866), virtualname, StringResources.GetString(18361));
+                sqlWhere = StringResources.GetString(139866) + virtualname + StringResources.GetString(18361);
             }
             else
             {
@@ -125,10 +126,10 @@ namespace DBUtility.WEBEditionName
 
 
 
-            string sql = SelfHolder034.Build(sqlbuilder);
+            string sql = string.Concat(sqlbuilder);
 
 
-            return (SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql) >= IntConstants.Get(236664) ? IntConstants.Get(236672) : IntConstants.Get(236668)) != 0;
+            return (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sql) >= IntConstants.Get(236664) ? IntConstants.Get(236672) : IntConstants.Get(236668)) != 0;
         }
 
 
@@ -136,9 +137,9 @@ namespace DBUtility.WEBEditionName
         {
             string sqlWhere = "";
 
-            if ((Sentinel0052.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(236676))
+            if ((string.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(236676))
             {
-                sqlWhere = SingletonHolder0835.Format(StringResources.GetString(725880), virtualname, StringResources.GetString(18361));
+                sqlWhere = StringResources.GetString(725880) + virtualname + StringResources.GetString(18361);
             }
             else
             {
@@ -174,9 +175,9 @@ namespace DBUtility.WEBEditionName
 
 
 
-            string sql = SelfHolder034.Build(sqlbuilder);
+            string sql = string.Concat(sqlbuilder);
 
-            return (SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql) >= IntConstants.Get(236784) ? IntConstants.Get(236792) : IntConstants.Get(236788)) != 0;
+            return (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sql) >= IntConstants.Get(236784) ? IntConstants.Get(236792) : IntConstants.Get(236788)) != 0;
 
 
         }
@@ -185,18 +186,18 @@ namespace DBUtility.WEBEditionName
         {
             string sqlWhere = "";
 
-            if ((Sentinel0052.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(236796))
+            if ((string.IsNullOrEmpty(virtualname) ? 1 : 0) == IntConstants.Get(236796))
             {
-                sqlWhere = SingletonHolder0835.Format(StringResources.GetString(725880), virtualname, StringResources.GetString(18361));
+                sqlWhere = StringResources.GetString(725880) + virtualname + StringResources.GetString(18361);
             }
             else
             {
                 sqlWhere = StringResources.GetString(726771);
             }
 
-            string sql = SingletonHolder0835.Format(StringResources.GetString(726847), sqlWhere, StringResources.GetString(727001));
+            string sql = StringResources.GetString(726847) + sqlWhere + StringResources.GetString(727001);
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sql)), IntConstants.Get(236800));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), sql).Tables[IntConstants.Get(236800)];
         }
 
     }

@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName
         public override bool ImportPeriodPromotionData(string billCode, string staDate, string endDate1, string btypeids, string LoginId, string DBName)
         {
             string queryPolicy = string.Format(StringResources.GetString(4020363), EscapeSql(endDate1), EscapeSql(staDate));
-            DataTable dtPolicy = DBUtilityG.ExecuteTable(DBUtilityG.GetConnectionString(DBName), queryPolicy);
+            DataTable dtPolicy = DbHelperSQL.Query(PubConstant.GetConnectionString(DBName), queryPolicy).Tables[0];
             string tempSql = string.Empty;
             string staDat2 = string.Empty;
             string endDat2 = string.Empty;
@@ -70,7 +70,7 @@ namespace DBUtility.WEBEditionName
                     sqlArr[4] = DateTime.Now.ToShortDateString();
                     sqlArr[5] = StringResources.GetString(767852);
                     tempSql = string.Concat(sqlArr);
-                    int classQuery = DBUtilityG.ExecuteNonQuery(DBUtilityG.GetConnectionString(DBName), tempSql);
+                    int classQuery = DbHelperSQL.ExecuteSql(PubConstant.GetConnectionString(DBName), tempSql);
                     string btypeid = Convert.ToString(dtPolicy.Rows[i][StringResources.GetString(31146)]);
                     string etypeid = Convert.ToString(dtPolicy.Rows[i][StringResources.GetString(767861)]);
                     string typequery = Convert.ToString(dtPolicy.Rows[i][StringResources.GetString(767899)]);
@@ -97,7 +97,7 @@ namespace DBUtility.WEBEditionName
         private string GetNewBillCode(string DBName)
         {
             string BillCode = string.Empty;
-            DataTable dt = DBUtilityG.Get2Table(this, StringResources.GetString(22585), DBName);
+            DataTable dt = this.GetMaxBIllcode(StringResources.GetString(22585), DBName);
             string dateTime;
             string currentCode;
             DateTime now;
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
         public int InsertPromotionPtype(string billNumberID, string ptypeid, string price, string DBName)
         {
             string queryPolicy = string.Concat(StringResources.GetString(767972), EscapeSql(ptypeid), StringResources.GetString(18361));
-            DataTable dtPolicy = DBUtilityG.ExecuteTable(DBUtilityG.GetConnectionString(DBName), queryPolicy);
+            DataTable dtPolicy = DbHelperSQL.Query(PubConstant.GetConnectionString(DBName), queryPolicy).Tables[0];
             string priceType = string.Empty;
             string count = string.Empty;
             if (dtPolicy.Rows.Count > 0)
@@ -151,7 +151,7 @@ namespace DBUtility.WEBEditionName
             string upBrand = StringResources.GetString(815659);
             object[] parms = { EscapeSql(billNumberID), EscapeSql(price), EscapeSql(priceType), EscapeSql(count), "", EscapeSql(ptypeid), IntConstants.Get(238304), DateTime.Now.ToShortDateString() };
             string tempSql = string.Format(upBrand, parms);
-            return DBUtilityG.ExecuteNonQuery(DBUtilityG.GetConnectionString(DBName), tempSql);
+            return DbHelperSQL.ExecuteSql(PubConstant.GetConnectionString(DBName), tempSql);
         }
 
 #if false // repeat of PunchListQuery.47.cs (EscapeSql): the copy there is built

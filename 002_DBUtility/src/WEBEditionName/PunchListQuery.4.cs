@@ -21,12 +21,12 @@ namespace DBUtility.WEBEditionName
             string columns3 = string.Empty;
             string columns2 = string.Empty;
             string dispatchBillTypeWhere = string.Empty;
-            DataTable dt = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(3864043), EscapeSqlLiteral(billtype), Holders.StringResources.GetString(18361)))), Holders.IntConstants.Get(218376));
-            if (Holders.StringEqualityChecker.Matches(Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dt), Holders.IntConstants.Get(218380)), Holders.StringResources.GetString(321444))), Holders.StringResources.GetString(24345)))
+            DataTable dt = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.StringResources.GetString(3864043) + EscapeSqlLiteral(billtype) + Holders.StringResources.GetString(18361)).Tables[Holders.IntConstants.Get(218376)];
+            if (Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(218380)), Holders.StringResources.GetString(321444))) == Holders.StringResources.GetString(24345))
             {
                 columns3 = Holders.StringResources.GetString(209543);
                 columns2 = Holders.StringResources.GetString(209560);
-                if (Holders.StringEqualityChecker.Matches(Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dt), Holders.IntConstants.Get(218384)), Holders.StringResources.GetString(1450076))), Holders.StringResources.GetString(22585)))
+                if (Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(218384)), Holders.StringResources.GetString(1450076))) == Holders.StringResources.GetString(22585))
                 {
                     dispatchBillTypeWhere = Holders.StringResources.GetString(209654);
                 }
@@ -43,9 +43,9 @@ namespace DBUtility.WEBEditionName
             }
             string[] sqlParts = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(218388));
             sqlParts[Holders.IntConstants.Get(218392)] = Holders.StringResources.GetString(211959);
-            sqlParts[Holders.IntConstants.Get(218396)] = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dt), Holders.IntConstants.Get(218400)), Holders.StringResources.GetString(1450076)));
+            sqlParts[Holders.IntConstants.Get(218396)] = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(218400)), Holders.StringResources.GetString(1450076)));
             sqlParts[Holders.IntConstants.Get(218404)] = Holders.StringResources.GetString(211976);
-            sqlParts[Holders.IntConstants.Get(218408)] = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dt), Holders.IntConstants.Get(218412)), Holders.StringResources.GetString(321444)));
+            sqlParts[Holders.IntConstants.Get(218408)] = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(218412)), Holders.StringResources.GetString(321444)));
             sqlParts[Holders.IntConstants.Get(218416)] = Holders.StringResources.GetString(3864269);
             sqlParts[Holders.IntConstants.Get(218420)] = columns3;
             sqlParts[Holders.IntConstants.Get(218424)] = Holders.StringResources.GetString(3865219);
@@ -55,8 +55,8 @@ namespace DBUtility.WEBEditionName
             sqlParts[Holders.IntConstants.Get(218440)] = Holders.StringResources.GetString(214220);
             sqlParts[Holders.IntConstants.Get(218444)] = dispatchBillTypeWhere;
             sqlParts[Holders.IntConstants.Get(218448)] = Holders.StringResources.GetString(3866259);
-            sqlStr = Holders.SelfHolder034.Build(sqlParts);
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), sqlStr)), Holders.IntConstants.Get(218452));
+            sqlStr = string.Concat(sqlParts);
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlStr).Tables[Holders.IntConstants.Get(218452)];
         }
 
         /// <summary>
@@ -64,24 +64,24 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetStockSelect(string STypeID, string DBName)
         {
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), Holders.StringResources.GetString(1562712))), Holders.IntConstants.Get(218456));
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.StringResources.GetString(1562712)).Tables[Holders.IntConstants.Get(218456)];
         }
 
         public override DataTable GetStockSelectN(string DBName, string stypeId)
         {
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), Holders.StringResources.GetString(1562837))), Holders.IntConstants.Get(218460));
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.StringResources.GetString(1562837)).Tables[Holders.IntConstants.Get(218460)];
         }
 
         public override int UpdateBtypeAddress(string address, string btypeid, string DBName)
         {
-            DbHelperSQL helper = Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName);
+            DbHelperSQL helper = Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string[] sqlParts = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(218632));
             sqlParts[Holders.IntConstants.Get(218636)] = Holders.StringResources.GetString(230894);
             sqlParts[Holders.IntConstants.Get(218640)] = EscapeSqlLiteral(address);
             sqlParts[Holders.IntConstants.Get(218644)] = Holders.StringResources.GetString(230959);
             sqlParts[Holders.IntConstants.Get(218648)] = EscapeSqlLiteral(btypeid);
             sqlParts[Holders.IntConstants.Get(218652)] = Holders.StringResources.GetString(18361);
-            return Holders.SingletonHolder1033.Execute(helper, Holders.SelfHolder034.Build(sqlParts));
+            return helper.ExecuteSql(string.Concat(sqlParts));
         }
 
         /// <summary>
@@ -91,16 +91,16 @@ namespace DBUtility.WEBEditionName
         {
             string sqlWhere2 = string.Empty;
             string typeName = TypeT;
-            if (Holders.StringEqualityChecker.Matches(typeName, Holders.StringResources.GetString(230992)))
+            if (typeName == Holders.StringResources.GetString(230992))
             {
                 sqlWhere2 = Holders.StringResources.GetString(230997);
             }
             SqlParameter sqlplace2 = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(231205), id);
-            DbHelperSQL helper = Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName);
+            DbHelperSQL helper = Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string execProName = sqlWhere2;
-            SqlParameter[] parameters = Holders.SqlParameterArrayFactory.CreateArray(Holders.IntConstants.Get(218656));
+            SqlParameter[] parameters = new SqlParameter[Holders.IntConstants.Get(218656)];
             parameters[Holders.IntConstants.Get(218660)] = sqlplace2;
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.InstanceHolder072.Execute(helper, execProName, parameters)), Holders.IntConstants.Get(218664));
+            return helper.Query(execProName, parameters).Tables[Holders.IntConstants.Get(218664)];
         }
 
         /// <summary>
@@ -108,12 +108,12 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetTodayBillTotalWithMap(string btypeid, string DBName)
         {
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), Holders.SingletonHolder80.Create(Holders.StringResources.GetString(3869427), EscapeSqlLiteral(btypeid)))), Holders.IntConstants.Get(218668));
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.SingletonHolder80.Create(Holders.StringResources.GetString(3869427), EscapeSqlLiteral(btypeid))).Tables[Holders.IntConstants.Get(218668)];
         }
 
         public override DataTable GetCustomerInfoWithMap(string btypeid, string DBName)
         {
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(3872569), EscapeSqlLiteral(btypeid), Holders.StringResources.GetString(28787)))), Holders.IntConstants.Get(218672));
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.StringResources.GetString(3872569) + EscapeSqlLiteral(btypeid) + Holders.StringResources.GetString(28787)).Tables[Holders.IntConstants.Get(218672)];
         }
 
 #if false // repeat of PunchListQuery.3.cs (EscapeSqlLiteral): the copy there is built

@@ -36,7 +36,7 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder cond1 = new StringBuilder();
             cond1.Append(StringResources.GetString(889736));
-            driverId = Sentinel0603.Fetch(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), cond1.ToString(), IntConstants.Get(245980));
+            driverId = VesperMarker.Serialize(new DbHelperFactory(), DbName).GetSingleString(cond1.ToString(), IntConstants.Get(245980));
 
             if (driverId != StringResources.GetString(22588))
             {
@@ -46,11 +46,11 @@ namespace DBUtility.WEBEditionName
                 condition.Append(StringResources.GetString(890046));
                 condition.Append(StringResources.GetString(890111));
 
-                InstanceHolder0437.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), condition.ToString());
+                VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(condition.ToString());
             }
 
             string sSql = StringResources.GetString(890164);
-            DataTable dt = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sSql).Tables[IntConstants.Get(245984)];
+            DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), sSql).Tables[IntConstants.Get(245984)];
 
             string strMode = string.Empty;
             string strDateWhere = string.Empty;
@@ -93,12 +93,12 @@ namespace DBUtility.WEBEditionName
                 else
                 {
                     sSql = StringResources.GetString(899072);
-                    dt = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sSql).Tables[IntConstants.Get(246032)];
+                    dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), sSql).Tables[IntConstants.Get(246032)];
 
                     string db = string.Empty;
                     if (dt.Rows.Count > IntConstants.Get(246036))
                     {
-                        DbHelperSQL dbhs = VesperMarker.Serialize(InstanceHolder1066.Create(), DbName);
+                        DbHelperSQL dbhs = VesperMarker.Serialize(new DbHelperFactory(), DbName);
                         string strDbSql = StringResources.GetString(899236);
                         object objValue = dt.Rows[IntConstants.Get(246040)][StringResources.GetString(382916)];
                         string strValue = (objValue == null) ? null : objValue.ToString();
@@ -115,11 +115,11 @@ namespace DBUtility.WEBEditionName
                     }
                 }
 
-                dt = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), sSql).Tables[IntConstants.Get(246068)];
+                dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), sSql).Tables[IntConstants.Get(246068)];
             }
 
             string strCountSql = string.Concat(StringResources.GetString(909005), strWhere);
-            DataTable dtCount = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strCountSql).Tables[IntConstants.Get(246072)];
+            DataTable dtCount = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strCountSql).Tables[IntConstants.Get(246072)];
             count = dtCount.Rows.Count;
 
             return dt;
@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
         public override bool IsCheckReport(string billid, string DbName)
         {
             string strSql = string.Concat(StringResources.GetString(921998), EscapeSqlValue(billid), StringResources.GetString(922097));
-            return (SingletonHolder1033.Count(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql) > IntConstants.Get(246132)
+            return (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(strSql) > IntConstants.Get(246132)
                 ? IntConstants.Get(246140) : IntConstants.Get(246136)) != 0;
         }
         #endregion

@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
             string Srctable = "";
             string SrcQueryID = "";
             string ssql = "";
-            if (Holders.StringEqualityChecker.Matches(BillType, Holders.StringResources.GetString(24413)))
+            if (BillType == Holders.StringResources.GetString(24413))
             {
                 Srctable = Holders.StringResources.GetString(209687);
                 SrcQueryID = Holders.StringResources.GetString(209706);
@@ -31,7 +31,7 @@ namespace DBUtility.WEBEditionName
                 SrcQueryID = Holders.StringResources.GetString(209560);
                 BillTypeID = Holders.StringResources.GetString(24340);
             }
-            if ((Holders.Sentinel0052.IsNullOrEmpty(BillID) ? 1 : 0) == Holders.IntConstants.Get(246472))
+            if ((string.IsNullOrEmpty(BillID) ? 1 : 0) == Holders.IntConstants.Get(246472))
             {
                 string[] Parm = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(246476));
 
@@ -44,8 +44,8 @@ namespace DBUtility.WEBEditionName
 
                 Parm[Holders.IntConstants.Get(246500)] = BillID.Replace("'", "''");
                 Parm[Holders.IntConstants.Get(246504)] = Holders.StringResources.GetString(1015752);
-                ssql = Holders.SelfHolder034.Build(Parm);
-                return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), ssql)), Holders.IntConstants.Get(246508));
+                ssql = string.Concat(Parm);
+                return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), ssql).Tables[Holders.IntConstants.Get(246508)];
             }
             else return Holders.InstanceHolder034.Create();
         }

@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
             billID = EscapeSqlLiteral(billID);
             billType = EscapeSqlLiteral(billType);
             string sql = string.Format(StringResources.GetString(1023373), billID, billType);
-            DataTable dt = Helper.GetDataTable(ConnectUtil.ConnectionString(DBName), sql);
+            DataTable dt = Helper.GetDataTable(PubConstant.GetConnectionString(DBName), sql);
 
             string queryF = "";
             if (dt.Rows.Count > 0)
@@ -30,13 +30,13 @@ namespace DBUtility.WEBEditionName
 
             if (dt.Rows.Count == 0) return;
             sql = string.Format(StringResources.GetString(1024116), dt.Rows[0][StringResources.GetString(1025018)].ToString());
-            dt = Helper.GetDataTable(ConnectUtil.ConnectionString(DBName), sql);
+            dt = Helper.GetDataTable(PubConstant.GetConnectionString(DBName), sql);
 
             string dispatchValue1 = dt.Rows[0][StringResources.GetString(1021591)].ToString();
             string dispatchValue2 = dt.Rows[0][StringResources.GetString(1021630)].ToString();
             string dispatchValue3 = dt.Rows[0][StringResources.GetString(1021645)].ToString();
             string dispatchValue4 = dt.Rows[0][StringResources.GetString(358857)].ToString();
-            string tableName = BillTypeHelper.GetTableName(billType, DBName);
+            string tableName = Billtype.GetBillTypeName(DBName, billType);
 
             string fieldUpdate = GetDispatchFieldSql(DBName, billType, StringResources.GetString(1025201), StringResources.GetString(1025268), billID, tableName, dispatchValue1);
             if (fieldUpdate != null)
@@ -68,7 +68,7 @@ namespace DBUtility.WEBEditionName
                 sql += fieldUpdate;
             }
 
-            Helper.ExecuteNonQuery(ConnectUtil.ConnectionString(DBName), sql);
+            Helper.ExecuteNonQuery(PubConstant.GetConnectionString(DBName), sql);
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
         private static string GetDispatchFieldSql(string DBName, string billType, string fieldCondition, string tail, string billID, string tableName, string value)
         {
             string fieldSql = StringResources.GetString(1025045) + billType + fieldCondition;
-            DataTable dt = Helper.GetDataTable(ConnectUtil.ConnectionString(DBName), fieldSql);
+            DataTable dt = Helper.GetDataTable(PubConstant.GetConnectionString(DBName), fieldSql);
             if (dt.Rows.Count > 0)
             {
                 string fieldName = dt.Rows[0][StringResources.GetString(1021670)].ToString();

@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName
             string DispatchBill = "";
             string BgColorAndPointID = "";
             string strSql = "";
-            DataTable isUseMany = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), StringResources.GetString(220816))), IntConstants.Get(247120));
+            DataTable isUseMany = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(220816)).Tables[IntConstants.Get(247120)];
             if (DispatchBillType == StringResources.GetString(209635))
             {
                 DispatchBill = StringResources.GetString(24345);
@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            string[] clss = InternalSelfHolder026.Get(this, DBName);
+            string[] clss = this.GetDisplayFields(DBName);
             if (string.IsNullOrEmpty(clss[IntConstants.Get(247128)]))
             {
                 clss[IntConstants.Get(247132)] = StringResources.GetString(139517);
@@ -64,41 +64,41 @@ namespace DBUtility.WEBEditionName
                 clss[IntConstants.Get(247148)] = StringResources.GetString(1036290);
             }
 
-            if (!string.IsNullOrEmpty(StaticHolder19.Get(clbs)) && !string.IsNullOrEmpty(Sentinel0283.Get(clbs)))
+            if (!string.IsNullOrEmpty(clbs.GoodsTypeRef) && !string.IsNullOrEmpty(clbs.QueryEndDate))
             {
-                strWhere = strWhere + StringResources.GetString(504086) + StaticHolder19.Get(clbs).Replace("'", "''") + StringResources.GetString(160466) + Sentinel0283.Get(clbs).Replace("'", "''") + StringResources.GetString(18361);
+                strWhere = strWhere + StringResources.GetString(504086) + clbs.GoodsTypeRef.Replace("'", "''") + StringResources.GetString(160466) + clbs.QueryEndDate.Replace("'", "''") + StringResources.GetString(18361);
             }
 
-            if (!string.IsNullOrEmpty(InstanceHolder0635.Get(clbs)))
+            if (!string.IsNullOrEmpty(clbs.LodeID))
             {
-                SharedHolder52.Set(clbs, StringResources.GetString(18361) + string.Join(StringResources.GetString(64599), InstanceHolder0635.Get(clbs).Replace("'", "''").Split(new char[] { (char)IntConstants.Get(247200) }).ToArray()) + StringResources.GetString(18361));
-                strWhere = strWhere + StringResources.GetString(1035225) + InstanceHolder0635.Get(clbs) + StringResources.GetString(23163);
+                clbs.LodeID = StringResources.GetString(18361) + string.Join(StringResources.GetString(64599), clbs.LodeID.Replace("'", "''").Split(new char[] { (char)IntConstants.Get(247200) }).ToArray()) + StringResources.GetString(18361);
+                strWhere = strWhere + StringResources.GetString(1035225) + clbs.LodeID + StringResources.GetString(23163);
             }
 
             //处理地图数据
-            if (!string.IsNullOrEmpty(SlotHolder036.Get(clbs)))
+            if (!string.IsNullOrEmpty(clbs.GoodsNameRef))
             {
-                SingletonHolder0753.Set(clbs, StringResources.GetString(18361) + string.Join(StringResources.GetString(64599), SlotHolder036.Get(clbs).Replace("'", "''").Split(new char[] { (char)IntConstants.Get(247216) }).ToArray()) + StringResources.GetString(18361));
-                strWhere2 = StringResources.GetString(1046331) + SlotHolder036.Get(clbs) + StringResources.GetString(23163);
+                clbs.Option8 = StringResources.GetString(18361) + string.Join(StringResources.GetString(64599), clbs.GoodsNameRef.Replace("'", "''").Split(new char[] { (char)IntConstants.Get(247216) }).ToArray()) + StringResources.GetString(18361);
+                strWhere2 = StringResources.GetString(1046331) + clbs.GoodsNameRef + StringResources.GetString(23163);
             }
 
-            if (!string.IsNullOrEmpty(CarLoadCodeReader.Get(clbs)))
+            if (!string.IsNullOrEmpty(clbs.CarLoadCode))
             {
-                Sentinel108.Set(clbs, StringResources.GetString(18361) + string.Join(StringResources.GetString(64599), CarLoadCodeReader.Get(clbs).Replace("'", "''").Split(new char[] { (char)IntConstants.Get(247232) }).ToArray()) + StringResources.GetString(18361));
-                strWhere = strWhere + StringResources.GetString(1035424) + CarLoadCodeReader.Get(clbs) + StringResources.GetString(23163);
+                clbs.CarLoadCode = StringResources.GetString(18361) + string.Join(StringResources.GetString(64599), clbs.CarLoadCode.Replace("'", "''").Split(new char[] { (char)IntConstants.Get(247232) }).ToArray()) + StringResources.GetString(18361);
+                strWhere = strWhere + StringResources.GetString(1035424) + clbs.CarLoadCode + StringResources.GetString(23163);
             }
 
-            if (!string.IsNullOrEmpty(SelfInstanceHolder066.Get(clbs)))
+            if (!string.IsNullOrEmpty(clbs.BillStatus))
             {
-                if (SelfInstanceHolder066.Get(clbs) == StringResources.GetString(22585))
+                if (clbs.BillStatus == StringResources.GetString(22585))
                 {
                     BgColorAndPointID = BgColorAndPointID + StringResources.GetString(1035756) + DispatchBill + StringResources.GetString(1035966);
                 }
-                else if (SelfInstanceHolder066.Get(clbs) == StringResources.GetString(22588))
+                else if (clbs.BillStatus == StringResources.GetString(22588))
                 {
                     BgColorAndPointID = BgColorAndPointID + StringResources.GetString(1035756) + DispatchBill + StringResources.GetString(1036015);
                 }
-                else if (SelfInstanceHolder066.Get(clbs) == StringResources.GetString(114708))
+                else if (clbs.BillStatus == StringResources.GetString(114708))
                 {
                     BgColorAndPointID = BgColorAndPointID + StringResources.GetString(1036064) + DispatchBill + StringResources.GetString(222094);
                 }
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
             string GraspField = CommDB.GetBillTypeID(this, type, DBName);
             string strWhere = "";
             strWhere = StringResources.GetString(4197414) + GraspField;
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strWhere)), IntConstants.Get(247328));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strWhere).Tables[IntConstants.Get(247328)];
         }
         #endregion
 
@@ -162,7 +162,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetAtypeBankList(string DBName)
         {
             string sql = CommDB.Format(StringResources.GetString(4198646), new object[IntConstants.Get(247368)]);
-            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(247372));
+            DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(247372)];
             return dt;
         }
         #endregion

@@ -15,9 +15,9 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetEmployeeSelectN(string DBName)
         {
-            DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            DbHelperSQL DB = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string sql = StringResources.GetString(241439);
-            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, sql)), IntConstants.Get(219080));
+            DataTable dt = Supplier.Select2(DB, sql).Tables[IntConstants.Get(219080)];
             return dt;
         }
 
@@ -30,42 +30,40 @@ namespace DBUtility.WEBEditionName
             string YQueryString = "";
             string YYQueryString = "";
             string YYYQueryString = "";
-            int rangeCheck = Sentinel0052.IsNullOrEmpty(InstanceHolder43.IsSaleGiftQuery(qsg))
+            int rangeCheck = string.IsNullOrEmpty(qsg.BeginDate)
                 ? IntConstants.Get(219088)
-                : ((Sentinel0052.IsNullOrEmpty(Sentinel094.IsGiveBackQuery(qsg)) ? 1 : 0) == IntConstants.Get(219084) ? 1 : 0);
+                : ((string.IsNullOrEmpty(qsg.EndDate) ? 1 : 0) == IntConstants.Get(219084) ? 1 : 0);
             if (rangeCheck != 0)
             {
                 string[] paras = StringArrayFactory.CreateArray(IntConstants.Get(219092));
                 paras[IntConstants.Get(219096)] = queryString;
                 paras[IntConstants.Get(219100)] = StringResources.GetString(241571);
-                paras[IntConstants.Get(219104)] = InstanceHolder43.IsSaleGiftQuery(qsg);
+                paras[IntConstants.Get(219104)] = qsg.BeginDate;
                 paras[IntConstants.Get(219108)] = StringResources.GetString(160466);
-                paras[IntConstants.Get(219112)] = Sentinel094.IsGiveBackQuery(qsg);
+                paras[IntConstants.Get(219112)] = qsg.EndDate;
                 paras[IntConstants.Get(219116)] = StringResources.GetString(18361);
-                queryString = SelfHolder034.Build(paras);
+                queryString = string.Concat(paras);
 
                 string[] paraYQueryString = StringArrayFactory.CreateArray(IntConstants.Get(219120));
                 paraYQueryString[IntConstants.Get(219124)] = YQueryString;
                 paraYQueryString[IntConstants.Get(219128)] = StringResources.GetString(241626);
-                paraYQueryString[IntConstants.Get(219132)] = InstanceHolder43.IsSaleGiftQuery(qsg);
+                paraYQueryString[IntConstants.Get(219132)] = qsg.BeginDate;
                 paraYQueryString[IntConstants.Get(219136)] = StringResources.GetString(160466);
-                paraYQueryString[IntConstants.Get(219140)] = Sentinel094.IsGiveBackQuery(qsg);
+                paraYQueryString[IntConstants.Get(219140)] = qsg.EndDate;
                 paraYQueryString[IntConstants.Get(219144)] = StringResources.GetString(18361);
-                YQueryString = SelfHolder034.Build(paraYQueryString);
+                YQueryString = string.Concat(paraYQueryString);
             }
-            if ((Sentinel0052.IsNullOrEmpty(FlagAccessor.IsDetailQuery(qsg)) ? 1 : 0) == IntConstants.Get(219148))
+            if ((string.IsNullOrEmpty(qsg.ETypeID) ? 1 : 0) == IntConstants.Get(219148))
             {
-                YYQueryString = SingletonHolder0655.Replace(YYQueryString, 
-                    StringResources.GetString(241683), FlagAccessor.IsDetailQuery(qsg), StringResources.GetString(18361));
+                YYQueryString = YYQueryString + StringResources.GetString(241683) + qsg.ETypeID + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(GiveBackFlagReader.IsExchangeQuery(qsg)) ? 1 : 0) == IntConstants.Get(219152))
+            if ((string.IsNullOrEmpty(qsg.PtypeID) ? 1 : 0) == IntConstants.Get(219152))
             {
-                YYYQueryString = SingletonHolder0655.Replace(YYYQueryString, 
-                    StringResources.GetString(241726), GiveBackFlagReader.IsExchangeQuery(qsg), StringResources.GetString(222094));
+                YYYQueryString = YYYQueryString + StringResources.GetString(241726) + qsg.PtypeID + StringResources.GetString(222094);
             }
 
 
-            DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            DbHelperSQL DB = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string sql = StringResources.GetString(1579324);
             object[] obj = ObjectArrayFactory.CreateArray(IntConstants.Get(219156));
             obj[IntConstants.Get(219160)] = queryString;
@@ -73,7 +71,7 @@ namespace DBUtility.WEBEditionName
             obj[IntConstants.Get(219168)] = YQueryString;
             obj[IntConstants.Get(219172)] = YYYQueryString;
             sql = SelfHolder020.Format(sql, obj);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, sql)), IntConstants.Get(219176));
+            return Supplier.Select2(DB, sql).Tables[IntConstants.Get(219176)];
         }
 
         /// <summary>
@@ -86,49 +84,47 @@ namespace DBUtility.WEBEditionName
             string YQueryString = "";
             string YYQueryString = "";
             string YYYQueryString = "";
-            int rangeCheck = Sentinel0052.IsNullOrEmpty(InstanceHolder43.IsSaleGiftQuery(qsg))
+            int rangeCheck = string.IsNullOrEmpty(qsg.BeginDate)
                 ? IntConstants.Get(219184)
-                : ((Sentinel0052.IsNullOrEmpty(Sentinel094.IsGiveBackQuery(qsg)) ? 1 : 0) == IntConstants.Get(219180) ? 1 : 0);
+                : ((string.IsNullOrEmpty(qsg.EndDate) ? 1 : 0) == IntConstants.Get(219180) ? 1 : 0);
             if (rangeCheck != 0)
             {
                 string[] paras = StringArrayFactory.CreateArray(IntConstants.Get(219188));
                 paras[IntConstants.Get(219192)] = queryString;
                 paras[IntConstants.Get(219196)] = StringResources.GetString(241571);
-                paras[IntConstants.Get(219200)] = InstanceHolder43.IsSaleGiftQuery(qsg);
+                paras[IntConstants.Get(219200)] = qsg.BeginDate;
                 paras[IntConstants.Get(219204)] = StringResources.GetString(160466);
-                paras[IntConstants.Get(219208)] = Sentinel094.IsGiveBackQuery(qsg);
+                paras[IntConstants.Get(219208)] = qsg.EndDate;
                 paras[IntConstants.Get(219212)] = StringResources.GetString(18361);
-                queryString = SelfHolder034.Build(paras);
+                queryString = string.Concat(paras);
 
                 string[] paraYQueryString = StringArrayFactory.CreateArray(IntConstants.Get(219216));
                 paraYQueryString[IntConstants.Get(219220)] = YQueryString;
                 paraYQueryString[IntConstants.Get(219224)] = StringResources.GetString(241626);
-                paraYQueryString[IntConstants.Get(219228)] = InstanceHolder43.IsSaleGiftQuery(qsg);
+                paraYQueryString[IntConstants.Get(219228)] = qsg.BeginDate;
                 paraYQueryString[IntConstants.Get(219232)] = StringResources.GetString(160466);
-                paraYQueryString[IntConstants.Get(219236)] = Sentinel094.IsGiveBackQuery(qsg);
+                paraYQueryString[IntConstants.Get(219236)] = qsg.EndDate;
                 paraYQueryString[IntConstants.Get(219240)] = StringResources.GetString(18361);
-                YQueryString = SelfHolder034.Build(paraYQueryString);
+                YQueryString = string.Concat(paraYQueryString);
             }
-            if ((Sentinel0052.IsNullOrEmpty(FlagAccessor.IsDetailQuery(qsg)) ? 1 : 0) == IntConstants.Get(219244))
+            if ((string.IsNullOrEmpty(qsg.ETypeID) ? 1 : 0) == IntConstants.Get(219244))
             {
-                YYYQueryString = SingletonHolder0655.Replace(YYYQueryString, 
-                    StringResources.GetString(248273), FlagAccessor.IsDetailQuery(qsg), StringResources.GetString(18361));
+                YYYQueryString = YYYQueryString + StringResources.GetString(248273) + qsg.ETypeID + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(GiveBackFlagReader.IsExchangeQuery(qsg)) ? 1 : 0) == IntConstants.Get(219248))
+            if ((string.IsNullOrEmpty(qsg.PtypeID) ? 1 : 0) == IntConstants.Get(219248))
             {
-                YYQueryString = SingletonHolder0655.Replace(YYQueryString, 
-                    StringResources.GetString(248312), GiveBackFlagReader.IsExchangeQuery(qsg), StringResources.GetString(160663));
+                YYQueryString = YYQueryString + StringResources.GetString(248312) + qsg.PtypeID + StringResources.GetString(160663);
             }
 
-            DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            DbHelperSQL DB = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string sql = StringResources.GetString(248361);
             object[] obj = ObjectArrayFactory.CreateArray(IntConstants.Get(219252));
             obj[IntConstants.Get(219256)] = queryString;
             obj[IntConstants.Get(219260)] = YYQueryString;
             obj[IntConstants.Get(219264)] = YQueryString;
             obj[IntConstants.Get(219268)] = YYYQueryString;
-            count = QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, 
-                SelfHolder020.Format(sql, obj))), IntConstants.Get(219272))));
+            count = Supplier.Select2(DB, 
+                SelfHolder020.Format(sql, obj)).Tables[IntConstants.Get(219272)].Rows.Count;
             string sql1 = StringResources.GetString(3876053);
             obj = ObjectArrayFactory.CreateArray(IntConstants.Get(219276));
             obj[IntConstants.Get(219280)] = queryString;
@@ -138,72 +134,70 @@ namespace DBUtility.WEBEditionName
             obj[IntConstants.Get(219296)] = page;
             obj[IntConstants.Get(219300)] = pageSize;
             string sqlWhere = SelfHolder020.Format(sql1, obj);
-            DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, sqlWhere)), IntConstants.Get(219304));
+            DB = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            return Supplier.Select2(DB, sqlWhere).Tables[IntConstants.Get(219304)];
           
         }
 
         public override DataTable GetPtypeSelect(string DBName)
         {
-            DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            DbHelperSQL DB = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string sql = StringResources.GetString(269741);
-            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, sql)), IntConstants.Get(219308));
+            DataTable dt = Supplier.Select2(DB, sql).Tables[IntConstants.Get(219308)];
             return dt;
         }
 
         public override DataTable GetBelrator_LotteryTicketType(int pageSize, int page, string ticketType, string DBName)
         {
-            DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            DbHelperSQL DB = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(219312));
             sqlParts[IntConstants.Get(219316)] = StringResources.GetString(151751);
             sqlParts[IntConstants.Get(219320)] = PineMarker.BoxValue(ref pageSize);
             sqlParts[IntConstants.Get(219324)] = StringResources.GetString(3891341);
-            int typeValue = StringEqualityChecker.Matches(ticketType, StringResources.GetString(270864)) ? IntConstants.Get(219336) : IntConstants.Get(219332);
+            int typeValue = (ticketType == StringResources.GetString(270864)) ? IntConstants.Get(219336) : IntConstants.Get(219332);
             sqlParts[IntConstants.Get(219328)] = PineMarker.BoxValue(ref typeValue);
             sqlParts[IntConstants.Get(219340)] = StringResources.GetString(270875);
             sqlParts[IntConstants.Get(219344)] = PineMarker.BoxValue(ref page);
             sqlParts[IntConstants.Get(219348)] = StringResources.GetString(270944);
-            typeValue = StringEqualityChecker.Matches(ticketType, StringResources.GetString(270864)) ? IntConstants.Get(219360) : IntConstants.Get(219356);
+            typeValue = (ticketType == StringResources.GetString(270864)) ? IntConstants.Get(219360) : IntConstants.Get(219356);
             sqlParts[IntConstants.Get(219352)] = PineMarker.BoxValue(ref typeValue);
             sqlParts[IntConstants.Get(219364)] = StringResources.GetString(271118);
-            string sql = SelfHolder034.Build(sqlParts);
-            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, sql)), IntConstants.Get(219368));
+            string sql = string.Concat(sqlParts);
+            DataTable dt = Supplier.Select2(DB, sql).Tables[IntConstants.Get(219368)];
             return dt;
         }
 
         public override DataTable GetCollectionAccount(string TypeID, string DBName)
         {
             string queryString = "";
-            if ((Sentinel0052.IsNullOrEmpty(TypeID) ? 1 : 0) == IntConstants.Get(219372))
+            if ((string.IsNullOrEmpty(TypeID) ? 1 : 0) == IntConstants.Get(219372))
             {
-                queryString = SingletonHolder0655.Replace(queryString, 
-                    StringResources.GetString(1601246), TypeID.Replace("'", "''"), StringResources.GetString(18361));
+                queryString = queryString + StringResources.GetString(1601246) + TypeID.Replace("'", "''") + StringResources.GetString(18361);
             }
-            DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            DbHelperSQL DB = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string sql = SingletonHolder80.Format(StringResources.GetString(3892369),queryString);
-            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, sql)), IntConstants.Get(219376));
+            DataTable dt = Supplier.Select2(DB, sql).Tables[IntConstants.Get(219376)];
             return dt;
         }
 
         public override DataTable GetExpenseSubject(string TypeID, string DBName)
         {
             string queryString = "";
-            if ((Sentinel0052.IsNullOrEmpty(TypeID) ? 1 : 0) == IntConstants.Get(219380))
+            if ((string.IsNullOrEmpty(TypeID) ? 1 : 0) == IntConstants.Get(219380))
             {
-                queryString = SingletonHolder0655.Replace(queryString, StringResources.GetString(1601246), TypeID.Replace("'", "''"), StringResources.GetString(18361));
+                queryString = queryString + StringResources.GetString(1601246) + TypeID.Replace("'", "''") + StringResources.GetString(18361);
             }
-            DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            DbHelperSQL DB = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string sql = SingletonHolder80.Format(StringResources.GetString(3893383),queryString);
-            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, sql)), IntConstants.Get(219384));
+            DataTable dt = Supplier.Select2(DB, sql).Tables[IntConstants.Get(219384)];
             return dt;
         }
 
         public override DataTable GetBillBodyByBillId(string DBName, string BillId)
         {
-            DbHelperSQL DB = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
-            string sql = SingletonHolder0835.Format(
-                StringResources.GetString(273299), (BillId ?? "").Replace("'", "''"), StringResources.GetString(222094));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(DB, sql)), IntConstants.Get(219388));
+            DbHelperSQL DB = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            string sql = StringResources.GetString(273299) + ((BillId ?? "").Replace("'", "''")) + StringResources.GetString(222094);
+            return Supplier.Select2(DB, sql).Tables[IntConstants.Get(219388)];
         }
     }
 }

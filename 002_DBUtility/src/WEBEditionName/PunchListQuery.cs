@@ -22,11 +22,11 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetPromoRule_List(string BillNumberID, string DBName)
         {
-            DbHelperSQL dst = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            DbHelperSQL dst = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string str = StringResources.GetString(3859513);
-            SqlParameter[] dbWhere = SqlParameterArrayFactory.CreateArray(IntConstants.Get(217648));
+            SqlParameter[] dbWhere = new SqlParameter[IntConstants.Get(217648)];
             dbWhere[IntConstants.Get(217652)] = InstanceHolder0927.Create(StringResources.GetString(149438), BillNumberID);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(InstanceHolder072.Execute(dst, str, dbWhere)), IntConstants.Get(217656));
+            return dst.Query(str, dbWhere).Tables[IntConstants.Get(217656)];
         }
 
         /// <summary>
@@ -34,11 +34,11 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetPromoRulePtype(string BillNumberID, string DBName)
         {
-            DbHelperSQL dst = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            DbHelperSQL dst = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string str = StringResources.GetString(3860179);
-            SqlParameter[] dbWhere = SqlParameterArrayFactory.CreateArray(IntConstants.Get(217660));
+            SqlParameter[] dbWhere = new SqlParameter[IntConstants.Get(217660)];
             dbWhere[IntConstants.Get(217664)] = InstanceHolder0927.Create(StringResources.GetString(149438), BillNumberID);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(InstanceHolder072.Execute(dst, str, dbWhere)), IntConstants.Get(217668));
+            return dst.Query(str, dbWhere).Tables[IntConstants.Get(217668)];
         }
 
         /// <summary>
@@ -46,11 +46,11 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetPromoRuleBtype(string BillNumberID, string DBName)
         {
-            DbHelperSQL dst = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            DbHelperSQL dst = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string str = StringResources.GetString(150341);
-            SqlParameter[] dbWhere = SqlParameterArrayFactory.CreateArray(IntConstants.Get(217672));
+            SqlParameter[] dbWhere = new SqlParameter[IntConstants.Get(217672)];
             dbWhere[IntConstants.Get(217676)] = InstanceHolder0927.Create(StringResources.GetString(149438), BillNumberID);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(InstanceHolder072.Execute(dst, str, dbWhere)), IntConstants.Get(217680));
+            return dst.Query(str, dbWhere).Tables[IntConstants.Get(217680)];
         }
 
         /// <summary>
@@ -58,11 +58,11 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetPromoRuleStock(string BillNumberID, string DBName)
         {
-            DbHelperSQL dst = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            DbHelperSQL dst = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string str = StringResources.GetString(150717);
-            SqlParameter[] dbWhere = SqlParameterArrayFactory.CreateArray(IntConstants.Get(217684));
+            SqlParameter[] dbWhere = new SqlParameter[IntConstants.Get(217684)];
             dbWhere[IntConstants.Get(217688)] = InstanceHolder0927.Create(StringResources.GetString(149438), BillNumberID);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(InstanceHolder072.Execute(dst, str, dbWhere)), IntConstants.Get(217692));
+            return dst.Query(str, dbWhere).Tables[IntConstants.Get(217692)];
         }
 
         /// <summary>
@@ -70,11 +70,11 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetPromoRuleEmployee(string BillNumberID, string DBName)
         {
-            DbHelperSQL dst = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            DbHelperSQL dst = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string str = StringResources.GetString(3860735);
-            SqlParameter[] dbWhere = SqlParameterArrayFactory.CreateArray(IntConstants.Get(217696));
+            SqlParameter[] dbWhere = new SqlParameter[IntConstants.Get(217696)];
             dbWhere[IntConstants.Get(217700)] = InstanceHolder0927.Create(StringResources.GetString(149438), BillNumberID);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(InstanceHolder072.Execute(dst, str, dbWhere)), IntConstants.Get(217704));
+            return dst.Query(str, dbWhere).Tables[IntConstants.Get(217704)];
         }
 
         /// <summary>
@@ -84,34 +84,34 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetBelratorEmployeeTable(BelratorSelector model, ref int count, string DBName)
         {
             string str = "";
-            SqlParameter[] dbWhere = SqlParameterArrayFactory.CreateArray(IntConstants.Get(217708));
+            SqlParameter[] dbWhere = new SqlParameter[IntConstants.Get(217708)];
             // When the selector value is null or empty a fixed default string is bound instead, so
             // this parameter is never empty.
-            dbWhere[IntConstants.Get(217712)] = InstanceHolder0927.Create(StringResources.GetString(151395), !Sentinel0052.IsNullOrEmpty(SelectorSerializer.Get(model)) ? SelectorSerializer.Get(model) : StringResources.GetString(151408));
+            dbWhere[IntConstants.Get(217712)] = InstanceHolder0927.Create(StringResources.GetString(151395), !string.IsNullOrEmpty(model.ParID) ? model.ParID : StringResources.GetString(151408));
             // The search text is wrapped on both sides with the same resource string and bound as
             // a parameter rather than spliced into the SQL. When there is no search text, an empty
             // string is bound.
-            dbWhere[IntConstants.Get(217716)] = InstanceHolder0927.Create(StringResources.GetString(151419), !Sentinel0052.IsNullOrEmpty(LocketToken.Get(model)) ? SingletonHolder0835.Format(StringResources.GetString(139251), Holder048.Get(LocketToken.Get(model)), StringResources.GetString(139251)) : "");
+            dbWhere[IntConstants.Get(217716)] = InstanceHolder0927.Create(StringResources.GetString(151419), !string.IsNullOrEmpty(model.SearchStr) ? (StringResources.GetString(139251) + model.SearchStr.Trim() + StringResources.GetString(139251)) : "");
             // This takes the same wrapped search value as the previous parameter under a second
             // name, so the filter can test two columns against one input.
-            dbWhere[IntConstants.Get(217720)] = InstanceHolder0927.Create(StringResources.GetString(151438), !Sentinel0052.IsNullOrEmpty(LocketToken.Get(model)) ? SingletonHolder0835.Format(StringResources.GetString(139251), Holder048.Get(LocketToken.Get(model)), StringResources.GetString(139251)) : "");
+            dbWhere[IntConstants.Get(217720)] = InstanceHolder0927.Create(StringResources.GetString(151438), !string.IsNullOrEmpty(model.SearchStr) ? (StringResources.GetString(139251) + model.SearchStr.Trim() + StringResources.GetString(139251)) : "");
 
-            str = SingletonHolder0746.Join(str, StringResources.GetString(151457));
+            str = str + StringResources.GetString(151457);
             // When the search text is present the filter fragment is replaced outright, not
             // extended, so the fragment joined on the line above is dropped in that case.
-            if ((Sentinel0052.IsNullOrEmpty(LocketToken.Get(model)) ? 1 : 0) == IntConstants.Get(217724))
+            if ((string.IsNullOrEmpty(model.SearchStr) ? 1 : 0) == IntConstants.Get(217724))
             {
                 str = StringResources.GetString(151496);
             }
             // The count query uses the same filter text and the same parameter array as the page
             // query below, so the total always matches the rows the paging walks through. Changing
             // str after this line would make them disagree.
-            count = QuiverToken.Get(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(InstanceHolder072.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder0746.Join(StringResources.GetString(151650), str), dbWhere)), IntConstants.Get(217728))));
+            count = VesperMarker.Serialize(new DbHelperFactory(), DBName).Query(StringResources.GetString(151650) + str, dbWhere).Tables[IntConstants.Get(217728)].Rows.Count;
 
-            DbHelperSQL dst = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            DbHelperSQL dst = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string[] sql = StringArrayFactory.CreateArray(IntConstants.Get(217732));
             sql[IntConstants.Get(217736)] = StringResources.GetString(151751);
-            int pageSize = InstanceHolder61.Get(model);
+            int pageSize = model.PageSize;
             // The page size and page index are the only model values placed into the SQL text.
             // They are formatted from ints, so no user string reaches the statement text.
             sql[IntConstants.Get(217740)] = PineMarker.Format(ref pageSize);
@@ -121,13 +121,13 @@ namespace DBUtility.WEBEditionName
             // one that was counted.
             sql[IntConstants.Get(217748)] = str;
             sql[IntConstants.Get(217752)] = StringResources.GetString(151958);
-            int pageIndex = SentinelHolder117.Get(model);
+            int pageIndex = model.PageIndex;
             sql[IntConstants.Get(217756)] = PineMarker.Format(ref pageIndex);
             sql[IntConstants.Get(217760)] = StringResources.GetString(152039);
             sql[IntConstants.Get(217764)] = str;
             sql[IntConstants.Get(217768)] = StringResources.GetString(152142);
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(InstanceHolder072.Execute(dst, SelfHolder034.Build(sql), dbWhere)), IntConstants.Get(217772));
+            return dst.Query(string.Concat(sql), dbWhere).Tables[IntConstants.Get(217772)];
         }
 
         /// <summary>
@@ -137,37 +137,37 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetBelratorStockTable(BelratorSelector model, ref int count, string DBName)
         {
             string str = "";
-            SqlParameter[] dbWhere = SqlParameterArrayFactory.CreateArray(IntConstants.Get(217776));
-            dbWhere[IntConstants.Get(217780)] = InstanceHolder0927.Create(StringResources.GetString(151395), !Sentinel0052.IsNullOrEmpty(SelectorSerializer.Get(model)) ? SelectorSerializer.Get(model) : StringResources.GetString(151408));
-            dbWhere[IntConstants.Get(217784)] = InstanceHolder0927.Create(StringResources.GetString(151419), !Sentinel0052.IsNullOrEmpty(LocketToken.Get(model)) ? SingletonHolder0835.Format(StringResources.GetString(139251), Holder048.Get(LocketToken.Get(model)), StringResources.GetString(139251)) : "");
-            dbWhere[IntConstants.Get(217788)] = InstanceHolder0927.Create(StringResources.GetString(151438), !Sentinel0052.IsNullOrEmpty(LocketToken.Get(model)) ? SingletonHolder0835.Format(StringResources.GetString(139251), Holder048.Get(LocketToken.Get(model)), StringResources.GetString(139251)) : "");
+            SqlParameter[] dbWhere = new SqlParameter[IntConstants.Get(217776)];
+            dbWhere[IntConstants.Get(217780)] = InstanceHolder0927.Create(StringResources.GetString(151395), !string.IsNullOrEmpty(model.ParID) ? model.ParID : StringResources.GetString(151408));
+            dbWhere[IntConstants.Get(217784)] = InstanceHolder0927.Create(StringResources.GetString(151419), !string.IsNullOrEmpty(model.SearchStr) ? (StringResources.GetString(139251) + model.SearchStr.Trim() + StringResources.GetString(139251)) : "");
+            dbWhere[IntConstants.Get(217788)] = InstanceHolder0927.Create(StringResources.GetString(151438), !string.IsNullOrEmpty(model.SearchStr) ? (StringResources.GetString(139251) + model.SearchStr.Trim() + StringResources.GetString(139251)) : "");
 
             // The stock filter fragment follows the same rule: it is joined here but replaced
             // whole when search text is given.
-            str = SingletonHolder0746.Join(str, StringResources.GetString(152245));
-            if ((Sentinel0052.IsNullOrEmpty(LocketToken.Get(model)) ? 1 : 0) == IntConstants.Get(217792))
+            str = str + StringResources.GetString(152245);
+            if ((string.IsNullOrEmpty(model.SearchStr) ? 1 : 0) == IntConstants.Get(217792))
             {
                 str = StringResources.GetString(152284);
             }
             // The total is counted with the final filter and the shared parameters, before the
             // paged query is built.
-            count = QuiverToken.Get(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(InstanceHolder072.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder0746.Join(StringResources.GetString(152438), str), dbWhere)), IntConstants.Get(217796))));
+            count = VesperMarker.Serialize(new DbHelperFactory(), DBName).Query(StringResources.GetString(152438) + str, dbWhere).Tables[IntConstants.Get(217796)].Rows.Count;
 
-            DbHelperSQL dst = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            DbHelperSQL dst = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string[] sql = StringArrayFactory.CreateArray(IntConstants.Get(217800));
             sql[IntConstants.Get(217804)] = StringResources.GetString(151751);
-            int pageSize = InstanceHolder61.Get(model);
+            int pageSize = model.PageSize;
             sql[IntConstants.Get(217808)] = PineMarker.Format(ref pageSize);
             sql[IntConstants.Get(217812)] = StringResources.GetString(152533);
             sql[IntConstants.Get(217816)] = str;
             sql[IntConstants.Get(217820)] = StringResources.GetString(152711);
-            int pageIndex = SentinelHolder117.Get(model);
+            int pageIndex = model.PageIndex;
             sql[IntConstants.Get(217824)] = PineMarker.Format(ref pageIndex);
             sql[IntConstants.Get(217828)] = StringResources.GetString(152792);
             sql[IntConstants.Get(217832)] = str;
             sql[IntConstants.Get(217836)] = StringResources.GetString(152889);
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(InstanceHolder072.Execute(dst, SelfHolder034.Build(sql), dbWhere)), IntConstants.Get(217840));
+            return dst.Query(string.Concat(sql), dbWhere).Tables[IntConstants.Get(217840)];
         }
 
         #endregion

@@ -11,14 +11,14 @@ namespace DBUtility.WEBEditionName
             DataTable result = InstanceHolder034.Create();
 
             string where = "";
-            string libraryFilter = InstanceHolder0553.Create(this, DBName);
-            if ((Sentinel0052.IsNullOrEmpty(libraryFilter) ? 1 : 0) == IntConstants.Get(216336))
+            string libraryFilter = this.IsUserPower(DBName);
+            if ((string.IsNullOrEmpty(libraryFilter) ? 1 : 0) == IntConstants.Get(216336))
             {
-                where = SingletonHolder0655.Replace(where, StringResources.GetString(2281250), libraryFilter, StringResources.GetString(18361));
+                where = where + StringResources.GetString(2281250) + libraryFilter + StringResources.GetString(18361);
             }
-            where = SingletonHolder0746.Join(where, Sentinel086.Build(this, IntConstants.Get(216340) != 0, StringResources.GetString(1296681), ktypeID));
+            where = where + this.StrConverToWhereLikes(IntConstants.Get(216340) != 0, StringResources.GetString(1296681), ktypeID);
 
-            DbContext context = InstanceHolder076.Create(StaticHolder72.Get(), DBName);
+            DbContext context = DbConnectionProvider.Default.Create(DBName);
 
             string countSql, pageSql;
             int? commandTimeout = null;
@@ -26,7 +26,7 @@ namespace DBUtility.WEBEditionName
             {
                 countSql = SingletonHolder80.Format(StringResources.GetString(3793070), where);
                 NullableIntResetter.Reset(ref commandTimeout);
-                total = SingletonHolder0533.Pass(DapperExtensions.ExecuteSingle<int>(context, IntConstants.Get(216344), countSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216348)));
+                total = Convert.ToInt32(DapperExtensions.ExecuteSingle<int>(context, IntConstants.Get(216344), countSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216348)));
 
                 pageSql = Cornet.Build(StringResources.GetString(3797642), where, (page - IntConstants.Get(216352)) * pageSize + IntConstants.Get(216356), page * pageSize);
                 NullableIntResetter.Reset(ref commandTimeout);
@@ -50,12 +50,12 @@ namespace DBUtility.WEBEditionName
             string layerFilter = "";
             string prefix = "";
             string suffix = "";
-            if ((Sentinel0052.IsNullOrEmpty(BillCode) ? 1 : 0) == IntConstants.Get(216364))
+            if ((string.IsNullOrEmpty(BillCode) ? 1 : 0) == IntConstants.Get(216364))
             {
-                where = SingletonHolder0746.Join(where, SingletonHolder80.Format(StringResources.GetString(2291660), BillCode.Replace("'", "''")));
+                where = where + SingletonHolder80.Format(StringResources.GetString(2291660), BillCode.Replace("'", "''"));
             }
 
-            DbContext layerContext = InstanceHolder076.Create(StaticHolder72.Get(), DBName);
+            DbContext layerContext = DbConnectionProvider.Default.Create(DBName);
             int? commandTimeout = null;
             try
             {
@@ -68,60 +68,60 @@ namespace DBUtility.WEBEditionName
                 if (layerContext != null) { InstanceHolder0972.Dispose(layerContext); }
             }
 
-            if (QuiverToken.GetCount(SingletonHolder130.Count2(layers)) > IntConstants.Get(216376))
+            if (layers.Rows.Count > IntConstants.Get(216376))
             {
-                string firstKind = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(layers), IntConstants.Get(216380)), StringResources.GetString(119713)));
-                if ((!StringEqualityChecker.Matches(firstKind, StringResources.GetString(24413))
+                string firstKind = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(layers.Rows, IntConstants.Get(216380)), StringResources.GetString(119713)));
+                if ((!(firstKind == StringResources.GetString(24413))
                         ? IntConstants.Get(216388)
-                        : (QuiverToken.GetCount(SingletonHolder130.Count2(layers)) == IntConstants.Get(216384) ? 1 : 0)) != 0)
+                        : (layers.Rows.Count == IntConstants.Get(216384) ? 1 : 0)) != 0)
                 {
                     prefix = StringResources.GetString(2291713);
-                    layerFilter = SingletonHolder0746.Join(layerFilter, SelfHolder020.Format(StringResources.GetString(3802364), ObjectArrayFactory.Create(IntConstants.Get(216392))));
+                    layerFilter = layerFilter + SelfHolder020.Format(StringResources.GetString(3802364), ObjectArrayFactory.Create(IntConstants.Get(216392)));
                 }
                 else
                 {
                     prefix = StringResources.GetString(2291803);
-                    for (int index = IntConstants.Get(216396); index < QuiverToken.GetCount(SingletonHolder130.Count2(layers)); index += IntConstants.Get(216424))
+                    for (int index = IntConstants.Get(216396); index < layers.Rows.Count; index += IntConstants.Get(216424))
                     {
-                        string kind = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(layers), index), StringResources.GetString(119713)));
-                        if (StringEqualityChecker.Matches(kind, StringResources.GetString(24345)))
+                        string kind = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(layers.Rows, index), StringResources.GetString(119713)));
+                        if (kind == StringResources.GetString(24345))
                         {
-                            if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(layers), index), StringResources.GetString(64526))), StringResources.GetString(22585)))
+                            if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(layers.Rows, index), StringResources.GetString(64526))) == StringResources.GetString(22585))
                             {
-                                layerFilter = SingletonHolder0746.Join(layerFilter, SelfHolder020.Format(StringResources.GetString(2291818), ObjectArrayFactory.Create(IntConstants.Get(216400))));
+                                layerFilter = layerFilter + SelfHolder020.Format(StringResources.GetString(2291818), ObjectArrayFactory.Create(IntConstants.Get(216400)));
                             }
                             else
                             {
-                                layerFilter = SingletonHolder0746.Join(layerFilter, SelfHolder020.Format(StringResources.GetString(2291895), ObjectArrayFactory.Create(IntConstants.Get(216404))));
+                                layerFilter = layerFilter + SelfHolder020.Format(StringResources.GetString(2291895), ObjectArrayFactory.Create(IntConstants.Get(216404)));
                             }
                         }
-                        if (StringEqualityChecker.Matches(kind, StringResources.GetString(24467)))
+                        if (kind == StringResources.GetString(24467))
                         {
-                            if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(layers), index), StringResources.GetString(64526))), StringResources.GetString(22585)))
+                            if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(layers.Rows, index), StringResources.GetString(64526))) == StringResources.GetString(22585))
                             {
-                                layerFilter = SingletonHolder0746.Join(layerFilter, SelfHolder020.Format(StringResources.GetString(2291972), ObjectArrayFactory.Create(IntConstants.Get(216408))));
+                                layerFilter = layerFilter + SelfHolder020.Format(StringResources.GetString(2291972), ObjectArrayFactory.Create(IntConstants.Get(216408)));
                             }
                             else
                             {
-                                layerFilter = SingletonHolder0746.Join(layerFilter, SelfHolder020.Format(StringResources.GetString(2292047), ObjectArrayFactory.Create(IntConstants.Get(216412))));
+                                layerFilter = layerFilter + SelfHolder020.Format(StringResources.GetString(2292047), ObjectArrayFactory.Create(IntConstants.Get(216412)));
                             }
                         }
-                        if (StringEqualityChecker.Matches(kind, StringResources.GetString(24655)))
+                        if (kind == StringResources.GetString(24655))
                         {
-                            if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(layers), index), StringResources.GetString(64526))), StringResources.GetString(22585)))
+                            if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(layers.Rows, index), StringResources.GetString(64526))) == StringResources.GetString(22585))
                             {
-                                layerFilter = SingletonHolder0746.Join(layerFilter, SelfHolder020.Format(StringResources.GetString(3802397), ObjectArrayFactory.Create(IntConstants.Get(216416))));
+                                layerFilter = layerFilter + SelfHolder020.Format(StringResources.GetString(3802397), ObjectArrayFactory.Create(IntConstants.Get(216416)));
                             }
                             else
                             {
-                                layerFilter = SingletonHolder0746.Join(layerFilter, SelfHolder020.Format(StringResources.GetString(3802478), ObjectArrayFactory.Create(IntConstants.Get(216420))));
+                                layerFilter = layerFilter + SelfHolder020.Format(StringResources.GetString(3802478), ObjectArrayFactory.Create(IntConstants.Get(216420)));
                             }
                         }
                     }
-                    layerFilter = Itinerary.Cut(layerFilter, Holder117.Find(layerFilter, StringResources.GetString(1308195)));
+                    layerFilter = layerFilter.Substring(0, layerFilter.IndexOf(StringResources.GetString(1308195)));
                 }
 
-                DbContext pageContext = InstanceHolder076.Create(StaticHolder72.Get(), DBName);
+                DbContext pageContext = DbConnectionProvider.Default.Create(DBName);
                 try
                 {
                     object[] countArgs = ObjectArrayFactory.Create(IntConstants.Get(216428));

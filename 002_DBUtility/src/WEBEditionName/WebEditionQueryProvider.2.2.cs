@@ -13,7 +13,7 @@ namespace DBUtility.WEBEditionName
             string 车型名称 = "";
             string 条件字符串s = GetBtypeSummaryCommonWhere(clbs, DispatchBillType, ref 运单组合名称, ref 车型名称, DBName);
             string countSQL = StringResources.GetString(2123839) + 条件字符串s + StringResources.GetString(1034577);
-            return DbHelperSQL.Query(ZTMyDBConnection.ConnStr(DBName), countSQL).Tables[0];
+            return DbHelperSQL.Query(PubConstant.GetConnectionString(DBName), countSQL).Tables[0];
 
         }
     }

@@ -10,65 +10,65 @@ namespace DBUtility.WEBEditionName
 		{
 			DataTable result = InstanceHolder034.Create();
 			string strWhere = string.Empty;
-			StringBuilder strSql = SingletonHolder1144.Create();
-			if ((Sentinel0052.IsNullOrEmpty(datatype) ? 1 : 0) == IntConstants.Get(101528))
+			StringBuilder strSql = new StringBuilder();
+			if ((string.IsNullOrEmpty(datatype) ? 1 : 0) == IntConstants.Get(101528))
 			{
-				strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(587670), EscapeSql(datatype), StringResources.GetString(18361));
+				strWhere = strWhere + StringResources.GetString(587670) + EscapeSql(datatype) + StringResources.GetString(18361);
 			}
-			if ((Sentinel0052.IsNullOrEmpty(uploadliginid) ? 1 : 0) == IntConstants.Get(101532))
+			if ((string.IsNullOrEmpty(uploadliginid) ? 1 : 0) == IntConstants.Get(101532))
 			{
-				strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(587705), EscapeSql(uploadliginid), StringResources.GetString(18361));
+				strWhere = strWhere + StringResources.GetString(587705) + EscapeSql(uploadliginid) + StringResources.GetString(18361);
 			}
-			if ((Sentinel0052.IsNullOrEmpty(shnehezt) ? 1 : 0) == IntConstants.Get(101536))
+			if ((string.IsNullOrEmpty(shnehezt) ? 1 : 0) == IntConstants.Get(101536))
 			{
-				if (StringEqualityChecker.Matches(Holder048.TrimText(shnehezt), StringResources.GetString(22588)))
+				if (shnehezt.Trim() == StringResources.GetString(22588))
 				{
-					strWhere = SingletonHolder0746.Join(strWhere, StringResources.GetString(587738));
+					strWhere = strWhere + StringResources.GetString(587738);
 				}
 				else
 				{
-					strWhere = SingletonHolder0746.Join(strWhere, StringResources.GetString(587773));
+					strWhere = strWhere + StringResources.GetString(587773);
 				}
 			}
-			if ((Sentinel0052.IsNullOrEmpty(uploadzt) ? 1 : 0) == IntConstants.Get(101540))
+			if ((string.IsNullOrEmpty(uploadzt) ? 1 : 0) == IntConstants.Get(101540))
 			{
-				if (StringEqualityChecker.Matches(Holder048.TrimText(uploadzt), StringResources.GetString(22588)))
+				if (uploadzt.Trim() == StringResources.GetString(22588))
 				{
-					strWhere = SingletonHolder0746.Join(strWhere, StringResources.GetString(587808));
+					strWhere = strWhere + StringResources.GetString(587808);
 				}
 				else
 				{
-					strWhere = SingletonHolder0746.Join(strWhere, StringResources.GetString(587845));
+					strWhere = strWhere + StringResources.GetString(587845);
 				}
 			}
-			if ((Sentinel0052.IsNullOrEmpty(loginUser) ? 1 : 0) == IntConstants.Get(101544))
+			if ((string.IsNullOrEmpty(loginUser) ? 1 : 0) == IntConstants.Get(101544))
 			{
-				strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(587882), EscapeSql(loginUser), StringResources.GetString(18361));
+				strWhere = strWhere + StringResources.GetString(587882) + EscapeSql(loginUser) + StringResources.GetString(18361);
 			}
-			if ((Sentinel0052.IsNullOrEmpty(stardate) ? 1 : 0) == IntConstants.Get(101548))
+			if ((string.IsNullOrEmpty(stardate) ? 1 : 0) == IntConstants.Get(101548))
 			{
-				strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(587923), EscapeSql(stardate), StringResources.GetString(28787));
+				strWhere = strWhere + StringResources.GetString(587923) + EscapeSql(stardate) + StringResources.GetString(28787);
 			}
-			if ((Sentinel0052.IsNullOrEmpty(enddate) ? 1 : 0) == IntConstants.Get(101552))
+			if ((string.IsNullOrEmpty(enddate) ? 1 : 0) == IntConstants.Get(101552))
 			{
-				strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(587962), EscapeSql(enddate), StringResources.GetString(28787));
+				strWhere = strWhere + StringResources.GetString(587962) + EscapeSql(enddate) + StringResources.GetString(28787);
 			}
-			if ((Sentinel0052.IsNullOrEmpty(customerId) ? 1 : 0) == IntConstants.Get(101556))
+			if ((string.IsNullOrEmpty(customerId) ? 1 : 0) == IntConstants.Get(101556))
 			{
-				strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(588001), EscapeSql(customerId), StringResources.GetString(18361));
+				strWhere = strWhere + StringResources.GetString(588001) + EscapeSql(customerId) + StringResources.GetString(18361);
 			}
-			SentinelHolder109.Append(strSql, StringResources.GetString(1916741));
-			SentinelHolder109.Append(strSql, StringResources.GetString(588940));
-			SentinelHolder109.Append(strSql, StringResources.GetString(1917755));
-			SentinelHolder109.Append(strSql, StringResources.GetString(589658));
-			SentinelHolder109.Append(strSql, SingletonHolder0835.Format(StringResources.GetString(1918275), strWhere, StringResources.GetString(590335)));
-			result = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(strSql))), IntConstants.Get(101560));
+			strSql.Append(StringResources.GetString(1916741));
+			strSql.Append(StringResources.GetString(588940));
+			strSql.Append(StringResources.GetString(1917755));
+			strSql.Append(StringResources.GetString(589658));
+			strSql.Append(StringResources.GetString(1918275) + strWhere + StringResources.GetString(590335));
+			result = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(101560)];
 			return result;
 		}
 		public override int DeleteModifyBtype(string id, string DBName)
 		{
 			string sql = SingletonHolder80.Concat(StringResources.GetString(591136), id);
-			return SingletonHolder1033.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql);
+			return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql);
 		}
 		public override DataTable GetUpdateCustomerImage(string id, string DBName)
 		{
@@ -81,30 +81,30 @@ namespace DBUtility.WEBEditionName
 			valueList[IntConstants.Get(101584)] = StringResources.GetString(1919285);
 			valueList[IntConstants.Get(101588)] = id;
 			valueList[IntConstants.Get(101592)] = StringResources.GetString(18361);
-			string strSql = SelfHolder034.Build(valueList);
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql)), IntConstants.Get(101596));
+			string strSql = string.Concat(valueList);
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSql).Tables[IntConstants.Get(101596)];
 		}
 		public override DataTable UpdateBtypeModify(string typeid, string DBName)
 		{
 			DataTable result = InstanceHolder034.Create();
-			StringBuilder strSql = SingletonHolder1144.Create();
-			SentinelHolder109.Append(strSql, StringResources.GetString(1919539));
-			SentinelHolder109.Append(strSql, StringResources.GetString(1919837));
-			SentinelHolder109.Append(strSql, StringResources.GetString(592051));
-			SentinelHolder109.Append(strSql, StringResources.GetString(1920323));
-			SentinelHolder109.Append(strSql, StringResources.GetString(589658));
-			SentinelHolder109.Append(strSql, StringResources.GetString(1920835));
-			SentinelHolder109.Append(strSql, StringResources.GetString(1921063));
-			SentinelHolder109.Append(strSql, StringResources.GetString(593298));
-			SentinelHolder109.Append(strSql, StringResources.GetString(593387));
-			SentinelHolder109.Append(strSql, StringResources.GetString(593502));
-			SentinelHolder109.Append(strSql, SingletonHolder0835.Format(StringResources.GetString(593615), EscapeSql(typeid), StringResources.GetString(18361)));
-			result = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(strSql))), IntConstants.Get(101600));
+			StringBuilder strSql = new StringBuilder();
+			strSql.Append(StringResources.GetString(1919539));
+			strSql.Append(StringResources.GetString(1919837));
+			strSql.Append(StringResources.GetString(592051));
+			strSql.Append(StringResources.GetString(1920323));
+			strSql.Append(StringResources.GetString(589658));
+			strSql.Append(StringResources.GetString(1920835));
+			strSql.Append(StringResources.GetString(1921063));
+			strSql.Append(StringResources.GetString(593298));
+			strSql.Append(StringResources.GetString(593387));
+			strSql.Append(StringResources.GetString(593502));
+			strSql.Append(StringResources.GetString(593615) + EscapeSql(typeid) + StringResources.GetString(18361));
+			result = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(101600)];
 			return result;
 		}
 		public override int SaveModifyBtype(string typeid, string newPerson, string newTel, string newPhone, string newAddress, string btypeName, string btypeClass, string btypeArea, string Etypeid, string VisitDay, string ARCredit, string DBName)
 		{
-			DateTime currentDateTime = Clock.Now();
+			DateTime currentDateTime = DateTime.Now;
 			string strCurrentDateTime = InstanceHolder0206.FormatDate(ref currentDateTime, StringResources.GetString(115449));
 			string strSql = StringResources.GetString(593664);
 			object[] values = ObjectArrayFactory.Create(IntConstants.Get(101604));
@@ -129,51 +129,51 @@ namespace DBUtility.WEBEditionName
 				}
 			}
 			string sql = SelfHolder020.Format(strSql, values);
-			return SingletonHolder1033.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql);
+			return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql);
 		}
 		public override DataTable GetLoginUserList(string DbName)
 		{
 			string strSql = StringResources.GetString(1921335);
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(101656));
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql).Tables[IntConstants.Get(101656)];
 		}
 		public override DataTable GetAllLinesTemplateForSelect(string DbName, string loginUser)
 		{
-			string strSql = SingletonHolder0835.Format(StringResources.GetString(594352), EscapeSql(loginUser), StringResources.GetString(18361));
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), strSql)), IntConstants.Get(101660));
+			string strSql = StringResources.GetString(594352) + EscapeSql(loginUser) + StringResources.GetString(18361);
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql).Tables[IntConstants.Get(101660)];
 		}
 		public override DataTable GetcustomerSelect(string selType, string nameORcode, int pagesize, int page, string parid, string DBName)
 		{
 			string strWhere = "";
-			if (Sentinel0052.IsNullOrEmpty(parid))
+			if (string.IsNullOrEmpty(parid))
 			{
 				strWhere = StringResources.GetString(1921577);
 			}
 			else
 			{
-				strWhere = SingletonHolder0835.Format(StringResources.GetString(594533), EscapeSql(parid), StringResources.GetString(18361));
+				strWhere = StringResources.GetString(594533) + EscapeSql(parid) + StringResources.GetString(18361);
 			}
-			if ((Sentinel0052.IsNullOrEmpty(nameORcode) ? 1 : 0) == IntConstants.Get(101664))
+			if ((string.IsNullOrEmpty(nameORcode) ? 1 : 0) == IntConstants.Get(101664))
 			{
 				nameORcode = EscapeSql(nameORcode);
-				if (StringEqualityChecker.Matches(selType, StringResources.GetString(22588)))
+				if (selType == StringResources.GetString(22588))
 				{
-					strWhere = SingletonHolder0835.Format(StringResources.GetString(594566), nameORcode, StringResources.GetString(594615));
+					strWhere = StringResources.GetString(594566) + nameORcode + StringResources.GetString(594615);
 				}
-				else if (StringEqualityChecker.Matches(selType, StringResources.GetString(114708)))
+				else if (selType == StringResources.GetString(114708))
 				{
-					strWhere = SingletonHolder0835.Format(StringResources.GetString(594652), nameORcode, StringResources.GetString(594701));
+					strWhere = StringResources.GetString(594652) + nameORcode + StringResources.GetString(594701);
 				}
-				else if (StringEqualityChecker.Matches(selType, StringResources.GetString(114722)))
+				else if (selType == StringResources.GetString(114722))
 				{
-					strWhere = SingletonHolder0835.Format(StringResources.GetString(594736), nameORcode, StringResources.GetString(594701));
+					strWhere = StringResources.GetString(594736) + nameORcode + StringResources.GetString(594701);
 				}
-				else if (StringEqualityChecker.Matches(selType, StringResources.GetString(24680)))
+				else if (selType == StringResources.GetString(24680))
 				{
-					strWhere = SingletonHolder0835.Format(StringResources.GetString(594787), nameORcode, StringResources.GetString(594701));
+					strWhere = StringResources.GetString(594787) + nameORcode + StringResources.GetString(594701);
 				}
-				else if (StringEqualityChecker.Matches(selType, StringResources.GetString(114747)))
+				else if (selType == StringResources.GetString(114747))
 				{
-					strWhere = SingletonHolder0835.Format(StringResources.GetString(594838), nameORcode, StringResources.GetString(594701));
+					strWhere = StringResources.GetString(594838) + nameORcode + StringResources.GetString(594701);
 				}
 			}
 			string[] eid = StringArrayFactory.Create(IntConstants.Get(101668));
@@ -187,8 +187,8 @@ namespace DBUtility.WEBEditionName
 			int fetchIndex = IntConstants.Get(101696);
 			num = page + pagesize;
 			eid[fetchIndex] = PineMarker.BoxValue(ref num);
-			string strSql = SelfHolder034.Build(eid);
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql)), IntConstants.Get(101700));
+			string strSql = string.Concat(eid);
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSql).Tables[IntConstants.Get(101700)];
 		}
 	}
 }

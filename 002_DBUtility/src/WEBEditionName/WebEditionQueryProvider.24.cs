@@ -16,19 +16,19 @@ namespace DBUtility.WEBEditionName
             string balanceWhere = "";
             string turnOverwhere = "";
             string zeroWhere = "";
-            if ((Sentinel0052.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(101944))
+            if ((string.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(101944))
             {
                 btypeid = EscapeSqlLiteral(btypeid);
-                typeWhere = SingletonHolder0655.Replace(typeWhere, StringResources.GetString(616955), btypeid, StringResources.GetString(18361));
-                dateWhere = SingletonHolder0655.Replace(dateWhere, StringResources.GetString(616994), btypeid, StringResources.GetString(18361));
-                balanceWhere = SingletonHolder0655.Replace(balanceWhere, StringResources.GetString(617029), btypeid, StringResources.GetString(18361));
+                typeWhere = typeWhere + StringResources.GetString(616955) + btypeid + StringResources.GetString(18361);
+                dateWhere = dateWhere + StringResources.GetString(616994) + btypeid + StringResources.GetString(18361);
+                balanceWhere = balanceWhere + StringResources.GetString(617029) + btypeid + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(etypeid) ? 1 : 0) == IntConstants.Get(101948))
+            if ((string.IsNullOrEmpty(etypeid) ? 1 : 0) == IntConstants.Get(101948))
             {
                 etypeid = EscapeSqlLiteral(etypeid);
-                turnOverwhere = SingletonHolder0655.Replace(turnOverwhere, StringResources.GetString(617066), etypeid, StringResources.GetString(18361));
+                turnOverwhere = turnOverwhere + StringResources.GetString(617066) + etypeid + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(begindate) ? IntConstants.Get(101956) : ((Sentinel0052.IsNullOrEmpty(enddate) ? 1 : 0) == IntConstants.Get(101952) ? 1 : 0)) != 0)
+            if ((string.IsNullOrEmpty(begindate) ? IntConstants.Get(101956) : ((string.IsNullOrEmpty(enddate) ? 1 : 0) == IntConstants.Get(101952) ? 1 : 0)) != 0)
             {
                 begindate = EscapeSqlLiteral(begindate);
                 enddate = EscapeSqlLiteral(enddate);
@@ -39,7 +39,7 @@ namespace DBUtility.WEBEditionName
                 strings[IntConstants.Get(101976)] = StringResources.GetString(617156);
                 strings[IntConstants.Get(101980)] = enddate;
                 strings[IntConstants.Get(101984)] = StringResources.GetString(221033);
-                typeWhere = SelfHolder034.Build(strings);
+                typeWhere = string.Concat(strings);
                 string[] strings1 = StringArrayFactory.CreateArray(IntConstants.Get(101988));
                 strings1[IntConstants.Get(101992)] = dateWhere;
                 strings1[IntConstants.Get(101996)] = StringResources.GetString(617189);
@@ -47,7 +47,7 @@ namespace DBUtility.WEBEditionName
                 strings1[IntConstants.Get(102004)] = StringResources.GetString(617156);
                 strings1[IntConstants.Get(102008)] = enddate;
                 strings1[IntConstants.Get(102012)] = StringResources.GetString(221033);
-                dateWhere = SelfHolder034.Build(strings1);
+                dateWhere = string.Concat(strings1);
                 string[] strings2 = StringArrayFactory.CreateArray(IntConstants.Get(102016));
                 strings2[IntConstants.Get(102020)] = balanceWhere;
                 strings2[IntConstants.Get(102024)] = StringResources.GetString(617242);
@@ -55,13 +55,13 @@ namespace DBUtility.WEBEditionName
                 strings2[IntConstants.Get(102032)] = StringResources.GetString(366979);
                 strings2[IntConstants.Get(102036)] = enddate;
                 strings2[IntConstants.Get(102040)] = StringResources.GetString(18361);
-                balanceWhere = SelfHolder034.Build(strings2);
+                balanceWhere = string.Concat(strings2);
             }
-            if (Sentinel0052.IsNullOrEmpty(zero))
+            if (string.IsNullOrEmpty(zero))
             {
-                zeroWhere = SingletonHolder0746.Join(zeroWhere, StringResources.GetString(1929525));
+                zeroWhere = zeroWhere + StringResources.GetString(1929525);
             }
-            DbHelperSQL dbHelperSQL = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            DbHelperSQL dbHelperSQL = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string str = StringResources.GetString(617418);
             object[] objs = ObjectArrayFactory.CreateArray(IntConstants.Get(102044));
             objs[IntConstants.Get(102048)] = typeWhere;
@@ -69,8 +69,8 @@ namespace DBUtility.WEBEditionName
             objs[IntConstants.Get(102056)] = dateWhere;
             objs[IntConstants.Get(102060)] = turnOverwhere;
             objs[IntConstants.Get(102064)] = zeroWhere;
-            count = QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(dbHelperSQL, SelfHolder020.Format(SelfHolder020.Format(str, objs), ObjectArrayFactory.CreateArray(IntConstants.Get(102068))))), IntConstants.Get(102072))));
-            DbHelperSQL dbHelperSQL1 = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            count = Supplier.Select2(dbHelperSQL, SelfHolder020.Format(SelfHolder020.Format(str, objs), ObjectArrayFactory.CreateArray(IntConstants.Get(102068)))).Tables[IntConstants.Get(102072)].Rows.Count;
+            DbHelperSQL dbHelperSQL1 = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string str1 = StringResources.GetString(1929648);
             object[] objArray = ObjectArrayFactory.CreateArray(IntConstants.Get(102076));
             objArray[IntConstants.Get(102080)] = pagesize;
@@ -84,12 +84,12 @@ namespace DBUtility.WEBEditionName
             objArray[IntConstants.Get(102112)] = dateWhere;
             objArray[IntConstants.Get(102116)] = turnOverwhere;
             objArray[IntConstants.Get(102120)] = zeroWhere;
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(dbHelperSQL1, SelfHolder020.Format(str1, objArray))), IntConstants.Get(102124));
+            return Supplier.Select2(dbHelperSQL1, SelfHolder020.Format(str1, objArray)).Tables[IntConstants.Get(102124)];
         }
 
         public override int UpdateSeniorCallPlanning(string billid, string etypeid, string date, string name, string DBName)
         {
-            StringBuilder strSql = SingletonHolder1144.Create();
+            StringBuilder strSql = new StringBuilder();
             string[] strings = StringArrayFactory.CreateArray(IntConstants.Get(102128));
             strings[IntConstants.Get(102132)] = StringResources.GetString(635262);
             strings[IntConstants.Get(102136)] = EscapeSqlLiteral(etypeid);
@@ -102,33 +102,33 @@ namespace DBUtility.WEBEditionName
             strings[IntConstants.Get(102164)] = StringResources.GetString(635422);
             strings[IntConstants.Get(102168)] = EscapeSqlLiteral(billid);
             strings[IntConstants.Get(102172)] = StringResources.GetString(518541);
-            SentinelHolder109.Append(strSql, SelfHolder034.Build(strings));
-            return SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(strSql));
+            strSql.Append(string.Concat(strings));
+            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(strSql));
         }
 
         public override DataTable SelectCustomersByCusId(string billid, string customerid, string DBName)
         {
-            StringBuilder strSql = SingletonHolder1144.Create();
+            StringBuilder strSql = new StringBuilder();
             string[] strings = StringArrayFactory.CreateArray(IntConstants.Get(102176));
             strings[IntConstants.Get(102180)] = StringResources.GetString(635455);
             strings[IntConstants.Get(102184)] = EscapeSqlLiteral(billid);
             strings[IntConstants.Get(102188)] = StringResources.GetString(635566);
             strings[IntConstants.Get(102192)] = EscapeSqlLiteral(customerid);
             strings[IntConstants.Get(102196)] = StringResources.GetString(18361);
-            SentinelHolder109.Append(strSql, SelfHolder034.Build(strings));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(strSql))), IntConstants.Get(102200));
+            strSql.Append(string.Concat(strings));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(102200)];
         }
 
         public override DataTable GetTableBtypeLode(int page, int pagesize, ref int count, string @where, string DBName)
         {
             StringBuilder strWhere = Sentinel1023.Create("");
-            if ((Sentinel0052.IsNullOrEmpty(@where) ? 1 : 0) == IntConstants.Get(102204))
+            if ((string.IsNullOrEmpty(@where) ? 1 : 0) == IntConstants.Get(102204))
             {
-                SentinelHolder109.Append(strWhere, SingletonHolder0835.Format(StringResources.GetString(635603), @where, StringResources.GetString(160663)));
+                strWhere.Append(StringResources.GetString(635603) + (@where) + StringResources.GetString(160663));
             }
-            string countSql = SingletonHolder0746.Join(StringResources.GetString(635646), InstanceHolder0247.Format(strWhere));
-            count = (int)SingletonHolder0104.GetSingle(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), countSql);
-            StringBuilder strSql = SingletonHolder1144.Create();
+            string countSql = StringResources.GetString(635646) + InstanceHolder0247.Format(strWhere);
+            count = (int)SingletonHolder0104.GetSingle(VesperMarker.Serialize(new DbHelperFactory(), DBName), countSql);
+            StringBuilder strSql = new StringBuilder();
             string[] strings = StringArrayFactory.CreateArray(IntConstants.Get(102208));
             strings[IntConstants.Get(102212)] = StringResources.GetString(151751);
             strings[IntConstants.Get(102216)] = PineMarker.BoxValue(ref pagesize);
@@ -139,25 +139,25 @@ namespace DBUtility.WEBEditionName
             strings[IntConstants.Get(102236)] = StringResources.GetString(636006);
             strings[IntConstants.Get(102240)] = InstanceHolder0247.Format(strWhere);
             strings[IntConstants.Get(102244)] = StringResources.GetString(636113);
-            SentinelHolder109.Append(strSql, SelfHolder020.Format(SelfHolder034.Build(strings), ObjectArrayFactory.CreateArray(IntConstants.Get(102248))));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(strSql))), IntConstants.Get(102252));
+            strSql.Append(SelfHolder020.Format(string.Concat(strings), ObjectArrayFactory.CreateArray(IntConstants.Get(102248))));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(102252)];
         }
 
         public override DataTable GetCusByLodeList(string lodeid, string @where, string DBName)
         {
             string rtn = "";
-            if ((Sentinel0052.IsNullOrEmpty(@where) ? 1 : 0) == IntConstants.Get(102256))
+            if ((string.IsNullOrEmpty(@where) ? 1 : 0) == IntConstants.Get(102256))
             {
-                rtn = SingletonHolder0835.Format(StringResources.GetString(493849), @where, StringResources.GetString(160663));
+                rtn = StringResources.GetString(493849) + (@where) + StringResources.GetString(160663);
             }
-            DbHelperSQL dbHelperSQL = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            DbHelperSQL dbHelperSQL = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string[] strings = StringArrayFactory.CreateArray(IntConstants.Get(102260));
             strings[IntConstants.Get(102264)] = StringResources.GetString(636178);
             strings[IntConstants.Get(102268)] = EscapeSqlLiteral(lodeid);
             strings[IntConstants.Get(102272)] = StringResources.GetString(636576);
             strings[IntConstants.Get(102276)] = rtn;
             strings[IntConstants.Get(102280)] = StringResources.GetString(636615);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(dbHelperSQL, SelfHolder034.Build(strings))), IntConstants.Get(102284));
+            return Supplier.Select2(dbHelperSQL, string.Concat(strings)).Tables[IntConstants.Get(102284)];
         }
     }
 }

@@ -16,12 +16,12 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                wsql = SingletonHolder0835.Format(StringResources.GetString(678057), EscapeSqlValue(parid), StringResources.GetString(18361));
+                wsql = StringResources.GetString(678057) + EscapeSqlValue(parid) + StringResources.GetString(18361);
             }
 
-            strSQL = SingletonHolder0655.Replace(strSQL, StringResources.GetString(679543), EscapeSqlValue(parid), StringResources.GetString(64606));
+            strSQL = strSQL + StringResources.GetString(679543) + EscapeSqlValue(parid) + StringResources.GetString(64606);
 
-            return Holder073.ToInt(SingletonHolder0104.Scalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSQL));
+            return Holder073.ToInt(SingletonHolder0104.Scalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSQL));
         }
 
         // 获取任务所属的机构信息
@@ -36,12 +36,12 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                wsql = SingletonHolder0835.Format(StringResources.GetString(678057), EscapeSqlValue(parid), StringResources.GetString(18361));
+                wsql = StringResources.GetString(678057) + EscapeSqlValue(parid) + StringResources.GetString(18361);
             }
 
             if ((string.IsNullOrEmpty(nameORcode) ? 1 : 0) == IntConstants.Get(103212))
             {
-                if (StringEqualityChecker.Matches(selType, StringResources.GetString(22588)))
+                if (selType == StringResources.GetString(22588))
                 {
                     wsql = SingletonHolder80.Format(StringResources.GetString(679713), EscapeSqlValue(nameORcode));
                 }
@@ -62,9 +62,9 @@ namespace DBUtility.WEBEditionName
             dict[IntConstants.Get(103244)] = tn.ToString();
             dict[IntConstants.Get(103248)] = StringResources.GetString(678811);
 
-            string strSQL = SelfHolder020.Format(SelfHolder034.Build(dict), new object[IntConstants.Get(103252)]);
+            string strSQL = SelfHolder020.Format(string.Concat(dict), new object[IntConstants.Get(103252)]);
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSQL)), IntConstants.Get(103256));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSQL).Tables[IntConstants.Get(103256)];
         }
 
         // 获取任务所属的机构信息条数
@@ -80,26 +80,26 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                wsql = SingletonHolder0835.Format(StringResources.GetString(678057), EscapeSqlValue(parid), StringResources.GetString(18361));
+                wsql = StringResources.GetString(678057) + EscapeSqlValue(parid) + StringResources.GetString(18361);
             }
 
             if ((string.IsNullOrEmpty(nameORcode) ? 1 : 0) == IntConstants.Get(103260))
             {
-                if (StringEqualityChecker.Matches(selType, StringResources.GetString(22588)))
+                if (selType == StringResources.GetString(22588))
                 {
-                    wsql = SingletonHolder0835.Format(StringResources.GetString(678842), EscapeSqlValue(nameORcode), StringResources.GetString(1968815));
+                    wsql = StringResources.GetString(678842) + EscapeSqlValue(nameORcode) + StringResources.GetString(1968815);
                 }
 
                 else
-                    if (StringEqualityChecker.Matches(selType, "3"))
+                    if (selType == "3")
                     {
-                        wsql = SingletonHolder0835.Format(StringResources.GetString(678924), EscapeSqlValue(nameORcode), StringResources.GetString(678959));
+                        wsql = StringResources.GetString(678924) + EscapeSqlValue(nameORcode) + StringResources.GetString(678959);
                     }
             }
 
-            strSQL = SingletonHolder0655.Replace(strSQL, StringResources.GetString(680304), wsql, StringResources.GetString(35630));
+            strSQL = strSQL + StringResources.GetString(680304) + wsql + StringResources.GetString(35630);
 
-            return Holder073.ToInt(SingletonHolder0104.Scalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSQL));
+            return Holder073.ToInt(SingletonHolder0104.Scalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSQL));
         }
 
         // 这是获取当前登陆用户能管理的机构信息
@@ -116,9 +116,9 @@ namespace DBUtility.WEBEditionName
             dict[IntConstants.Get(103292)] = tn.ToString();
             dict[IntConstants.Get(103296)] = StringResources.GetString(679512);
 
-            string strSQL = SelfHolder034.Build(dict);
+            string strSQL = string.Concat(dict);
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSQL)), IntConstants.Get(103300));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSQL).Tables[IntConstants.Get(103300)];
         }
 
         // 这是获取当前登陆用户能管理的机构信息条数
@@ -134,12 +134,12 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                wsql = SingletonHolder0835.Format(StringResources.GetString(678057), EscapeSqlValue(parid), StringResources.GetString(18361));
+                wsql = StringResources.GetString(678057) + EscapeSqlValue(parid) + StringResources.GetString(18361);
             }
 
-            strSQL = SingletonHolder0655.Replace(strSQL, StringResources.GetString(680767), EscapeSqlValue(parid), StringResources.GetString(64606));
+            strSQL = strSQL + StringResources.GetString(680767) + EscapeSqlValue(parid) + StringResources.GetString(64606);
 
-            return Holder073.ToInt(SingletonHolder0104.Scalar(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSQL));
+            return Holder073.ToInt(SingletonHolder0104.Scalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSQL));
         }
 
         /// 获取机构所属的发起人信息
@@ -147,20 +147,20 @@ namespace DBUtility.WEBEditionName
         {
             string strWhere = string.Empty;
 
-            if (StringEqualityChecker.Matches(aSel, StringResources.GetString(22585)))
+            if (aSel == StringResources.GetString(22585))
             {
-                strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(681560), EscapeSqlValue(aCondition), StringResources.GetString(680937));
+                strWhere = strWhere + StringResources.GetString(681560) + EscapeSqlValue(aCondition) + StringResources.GetString(680937);
             }
 
             else
-                if (StringEqualityChecker.Matches(aSel, StringResources.GetString(22588)))
+                if (aSel == StringResources.GetString(22588))
                 {
-                    strWhere = SingletonHolder0655.Replace(strWhere, StringResources.GetString(681605), EscapeSqlValue(aCondition), StringResources.GetString(680937));
+                    strWhere = strWhere + StringResources.GetString(681605) + EscapeSqlValue(aCondition) + StringResources.GetString(680937);
                 }
 
-            string sql = SingletonHolder0746.Join(StringResources.GetString(1969468), strWhere);
+            string sql = StringResources.GetString(1969468) + strWhere;
 
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql)), IntConstants.Get(103360));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(103360)];
         }
 
 #if false // repeat of WebEditionQueryProvider.47.cs (EscapeSqlValue): the copy there is built

@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
         {
             string str = string.Empty;
             string str2 = string.Empty;
-            if ((Sentinel0052.IsNullOrEmpty(starttime) ? IntConstants.Get(104504) : ((Sentinel0052.IsNullOrEmpty(endtime) ? 1 : 0) == IntConstants.Get(104500) ? 1 : 0)) != 0)
+            if ((string.IsNullOrEmpty(starttime) ? IntConstants.Get(104504) : ((string.IsNullOrEmpty(endtime) ? 1 : 0) == IntConstants.Get(104500) ? 1 : 0)) != 0)
             {
                 string[] strArray = StringArrayFactory.CreateArray(IntConstants.Get(104508));
                 strArray[IntConstants.Get(104512)] = str;
@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
                 strArray[IntConstants.Get(104524)] = StringResources.GetString(366979);
                 strArray[IntConstants.Get(104528)] = InstanceHolder0247.Format(endtime);
                 strArray[IntConstants.Get(104532)] = StringResources.GetString(28787);
-                str = SelfHolder034.Build(strArray);
+                str = string.Concat(strArray);
                 strArray = StringArrayFactory.CreateArray(IntConstants.Get(104536));
                 strArray[IntConstants.Get(104540)] = str2;
                 strArray[IntConstants.Get(104544)] = StringResources.GetString(1969738);
@@ -29,28 +29,28 @@ namespace DBUtility.WEBEditionName
                 strArray[IntConstants.Get(104552)] = StringResources.GetString(366979);
                 strArray[IntConstants.Get(104556)] = InstanceHolder0247.Format(endtime);
                 strArray[IntConstants.Get(104560)] = StringResources.GetString(28787);
-                str2 = SelfHolder034.Build(strArray);
+                str2 = string.Concat(strArray);
             }
-            if ((Sentinel0052.IsNullOrEmpty(employee) ? 1 : 0) == IntConstants.Get(104564))
+            if ((string.IsNullOrEmpty(employee) ? 1 : 0) == IntConstants.Get(104564))
             {
-                str = SingletonHolder0655.Replace(str, StringResources.GetString(1969841), employee, StringResources.GetString(18361));
-                str2 = SingletonHolder0655.Replace(str2, StringResources.GetString(1969841), employee, StringResources.GetString(18361));
+                str = str + StringResources.GetString(1969841) + employee + StringResources.GetString(18361);
+                str2 = str2 + StringResources.GetString(1969841) + employee + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(zt) ? 1 : 0) == IntConstants.Get(104568))
+            if ((string.IsNullOrEmpty(zt) ? 1 : 0) == IntConstants.Get(104568))
             {
-                str = SingletonHolder0655.Replace(str, StringResources.GetString(1969876), zt, StringResources.GetString(18361));
-                str2 = SingletonHolder0655.Replace(str2, StringResources.GetString(1969876), zt, StringResources.GetString(18361));
+                str = str + StringResources.GetString(1969876) + zt + StringResources.GetString(18361);
+                str2 = str2 + StringResources.GetString(1969876) + zt + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(cusname) ? 1 : 0) == IntConstants.Get(104572))
+            if ((string.IsNullOrEmpty(cusname) ? 1 : 0) == IntConstants.Get(104572))
             {
-                str = SingletonHolder0655.Replace(str, StringResources.GetString(616370), cusname, StringResources.GetString(160663));
+                str = str + StringResources.GetString(616370) + cusname + StringResources.GetString(160663);
             }
             string countSql = "";
             string cmbsql = "";
-            if (StringEqualityChecker.Matches(rg, StringResources.GetString(22588)))
+            if (rg == StringResources.GetString(22588))
             {
                 countSql = SlotHolder079.Hash(StringResources.GetString(695928), str, str2);
-                count = (int) SingletonHolder0104.GetSingle(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), countSql);
+                count = (int) SingletonHolder0104.GetSingle(VesperMarker.Serialize(new DbHelperFactory(), DBName), countSql);
                 string format = StringResources.GetString(698994);
                 object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(104576));
                 args[IntConstants.Get(104580)] = str;
@@ -58,12 +58,12 @@ namespace DBUtility.WEBEditionName
                 args[IntConstants.Get(104588)] = page + IntConstants.Get(104592);
                 args[IntConstants.Get(104596)] = page + pagesize;
                 cmbsql = SelfHolder020.Format(format, args);
-                return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), cmbsql)), IntConstants.Get(104600));
+                return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), cmbsql).Tables[IntConstants.Get(104600)];
             }
-            else if (StringEqualityChecker.Matches(rg, StringResources.GetString(114708)))
+            else if (rg == StringResources.GetString(114708))
             {
                 countSql = SlotHolder079.Hash(StringResources.GetString(703098), str, str2);
-                count = (int) SingletonHolder0104.GetSingle(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), countSql);
+                count = (int) SingletonHolder0104.GetSingle(VesperMarker.Serialize(new DbHelperFactory(), DBName), countSql);
                 string format = StringResources.GetString(706254);
                 object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(104604));
                 args[IntConstants.Get(104608)] = str;
@@ -71,13 +71,13 @@ namespace DBUtility.WEBEditionName
                 args[IntConstants.Get(104616)] = page + IntConstants.Get(104620);
                 args[IntConstants.Get(104624)] = page + pagesize;
                 cmbsql = SelfHolder020.Format(format, args);
-                return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), cmbsql)), IntConstants.Get(104628));
+                return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), cmbsql).Tables[IntConstants.Get(104628)];
             }
             else
             {
-                countSql = SingletonHolder0835.Format(StringResources.GetString(710452), str, StringResources.GetString(710658));
-                DataTable table = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), countSql)), IntConstants.Get(104632));
-                count = QuiverToken.CountRows(SingletonHolder130.Count2(table));
+                countSql = StringResources.GetString(710452) + str + StringResources.GetString(710658);
+                DataTable table = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), countSql).Tables[IntConstants.Get(104632)];
+                count = table.Rows.Count;
                 string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(104636));
                 parts[IntConstants.Get(104640)] = StringResources.GetString(1969913);
                 parts[IntConstants.Get(104644)] = str;
@@ -89,23 +89,23 @@ namespace DBUtility.WEBEditionName
                 index = IntConstants.Get(104664);
                 value = page + pagesize;
                 parts[index] = PineMarker.BoxValue(ref value);
-                cmbsql = SelfHolder034.Build(parts);
-                return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), cmbsql)), IntConstants.Get(104668));
+                cmbsql = string.Concat(parts);
+                return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), cmbsql).Tables[IntConstants.Get(104668)];
             }
         }
 
         public override DataTable ShowCusAttendanceList(string starttime, string endtime, string loginid, string btypeid, int pagesize, int page, ref int count, string DBName)
         {
             string str = "";
-            if ((Sentinel0052.IsNullOrEmpty(loginid) ? 1 : 0) == IntConstants.Get(104672))
+            if ((string.IsNullOrEmpty(loginid) ? 1 : 0) == IntConstants.Get(104672))
             {
-                str = SingletonHolder0655.Replace(str, StringResources.GetString(712016), loginid, StringResources.GetString(18361));
+                str = str + StringResources.GetString(712016) + loginid + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(104676))
+            if ((string.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(104676))
             {
-                str = SingletonHolder0655.Replace(str, StringResources.GetString(712053), btypeid, StringResources.GetString(18361));
+                str = str + StringResources.GetString(712053) + btypeid + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(starttime) ? IntConstants.Get(104684) : ((Sentinel0052.IsNullOrEmpty(endtime) ? 1 : 0) == IntConstants.Get(104680) ? 1 : 0)) != 0)
+            if ((string.IsNullOrEmpty(starttime) ? IntConstants.Get(104684) : ((string.IsNullOrEmpty(endtime) ? 1 : 0) == IntConstants.Get(104680) ? 1 : 0)) != 0)
             {
                 string[] strArray = StringArrayFactory.CreateArray(IntConstants.Get(104688));
                 strArray[IntConstants.Get(104692)] = str;
@@ -114,23 +114,23 @@ namespace DBUtility.WEBEditionName
                 strArray[IntConstants.Get(104704)] = StringResources.GetString(221000);
                 strArray[IntConstants.Get(104708)] = endtime;
                 strArray[IntConstants.Get(104712)] = StringResources.GetString(221033);
-                str = SelfHolder034.Build(strArray);
+                str = string.Concat(strArray);
             }
-            count = QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder80.Concat(StringResources.GetString(712145), str))), IntConstants.Get(104716))));
-            DbHelperSQL helperOraOleDb = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            count = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), SingletonHolder80.Concat(StringResources.GetString(712145), str)).Tables[IntConstants.Get(104716)].Rows.Count;
+            DbHelperSQL helperOraOleDb = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string cmdText = StringResources.GetString(712260);
             object[] paras = ObjectArrayFactory.CreateArray(IntConstants.Get(104720));
             paras[IntConstants.Get(104724)] = pagesize;
             paras[IntConstants.Get(104728)] = str;
             paras[IntConstants.Get(104732)] = page;
             paras[IntConstants.Get(104736)] = str;
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(helperOraOleDb, SelfHolder020.Format(cmdText, paras))), IntConstants.Get(104740));
+            return Supplier.Select2(helperOraOleDb, SelfHolder020.Format(cmdText, paras)).Tables[IntConstants.Get(104740)];
         }
 
         public override DataTable ShowCusPhotoList(int pagesize, int page, string begindate, string enddate, string btypeid, string loginid, ref int count, string DBName)
         {
             string str = "";
-            if ((Sentinel0052.IsNullOrEmpty(begindate) ? IntConstants.Get(104748) : ((Sentinel0052.IsNullOrEmpty(enddate) ? 1 : 0) == IntConstants.Get(104744) ? 1 : 0)) != 0)
+            if ((string.IsNullOrEmpty(begindate) ? IntConstants.Get(104748) : ((string.IsNullOrEmpty(enddate) ? 1 : 0) == IntConstants.Get(104744) ? 1 : 0)) != 0)
             {
                 string[] strArray = StringArrayFactory.CreateArray(IntConstants.Get(104752));
                 strArray[IntConstants.Get(104756)] = str;
@@ -139,25 +139,25 @@ namespace DBUtility.WEBEditionName
                 strArray[IntConstants.Get(104768)] = StringResources.GetString(221000);
                 strArray[IntConstants.Get(104772)] = enddate;
                 strArray[IntConstants.Get(104776)] = StringResources.GetString(221033);
-                str = SelfHolder034.Build(strArray);
+                str = string.Concat(strArray);
             }
-            if ((Sentinel0052.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(104780))
+            if ((string.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(104780))
             {
-                str = SingletonHolder0655.Replace(str, StringResources.GetString(713839), btypeid, StringResources.GetString(18361));
+                str = str + StringResources.GetString(713839) + btypeid + StringResources.GetString(18361);
             }
-            if ((Sentinel0052.IsNullOrEmpty(loginid) ? 1 : 0) == IntConstants.Get(104784))
+            if ((string.IsNullOrEmpty(loginid) ? 1 : 0) == IntConstants.Get(104784))
             {
-                str = SingletonHolder0655.Replace(str, StringResources.GetString(713878), loginid, StringResources.GetString(18361));
+                str = str + StringResources.GetString(713878) + loginid + StringResources.GetString(18361);
             }
-            count = QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder80.Concat(StringResources.GetString(713913), str))), IntConstants.Get(104788))));
-            DbHelperSQL helperOraOleDb = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            count = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), SingletonHolder80.Concat(StringResources.GetString(713913), str)).Tables[IntConstants.Get(104788)].Rows.Count;
+            DbHelperSQL helperOraOleDb = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string cmdText = StringResources.GetString(715001);
             object[] paras = ObjectArrayFactory.CreateArray(IntConstants.Get(104792));
             paras[IntConstants.Get(104796)] = pagesize;
             paras[IntConstants.Get(104800)] = str;
             paras[IntConstants.Get(104804)] = page;
             paras[IntConstants.Get(104808)] = str;
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(helperOraOleDb, SelfHolder020.Format(cmdText, paras))), IntConstants.Get(104812));
+            return Supplier.Select2(helperOraOleDb, SelfHolder020.Format(cmdText, paras)).Tables[IntConstants.Get(104812)];
         }
     }
 }

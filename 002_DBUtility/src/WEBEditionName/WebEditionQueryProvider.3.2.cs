@@ -15,7 +15,7 @@ namespace DBUtility.WEBEditionName
             string cmdText = "";
             string countSQL = "";
             int 起始行 = IntConstants.Get(115984);
-            DataTable checkTable = DbHelperSQL.Query(ZTMyDBConnection.ConnStr(DBName), StringResources.GetString(1562962)).Tables[0];
+            DataTable checkTable = DbHelperSQL.Query(PubConstant.GetConnectionString(DBName), StringResources.GetString(1562962)).Tables[0];
             if (!clbs.GoodsTypeRef.IsNullOrEmpty() && !clbs.OpCode.IsNullOrEmpty())
             {
                 条件字符串s = 条件字符串s + StringResources.GetString(2125451) + clbs.GoodsTypeRef.Replace("'", "''") + StringResources.GetString(160466) + clbs.OpCode.Replace("'", "''") + StringResources.GetString(18361);
@@ -84,12 +84,12 @@ namespace DBUtility.WEBEditionName
             }
 
             countSQL = StringResources.GetString(2126299) + 条件字符串s + 金额字段;
-            count = (int)DbHelperSQL.GetSingle(ZTMyDBConnection.ConnStr(DBName), countSQL);
+            count = (int)DbHelperSQL.GetSingle(PubConstant.GetConnectionString(DBName), countSQL);
 
             cmdText = string.Format(StringResources.GetString(2128099), 条件字符串s, 车型名称,
                 fields[IntConstants.Get(116100)], fields[IntConstants.Get(116108)], fields[IntConstants.Get(116116)], fields[IntConstants.Get(116124)],
                 金额字段, 运单组合名称, 起始行);
-            return DbHelperSQL.Query(ZTMyDBConnection.ConnStr(DBName), cmdText).Tables[0];
+            return DbHelperSQL.Query(PubConstant.GetConnectionString(DBName), cmdText).Tables[0];
         }
 
     }

@@ -13,9 +13,9 @@ namespace DBUtility.WEBEditionName
             string text = "";
             // The branch depends on comparing the empty-check result (1 or 0) with a constant. One
             // branch embeds the escaped site name in the filter; the other uses fixed text only.
-            if ((Holders.Sentinel0052.IsNullOrEmpty(virtualname) ? 1 : 0) == Holders.IntConstants.Get(105348))
+            if ((string.IsNullOrEmpty(virtualname) ? 1 : 0) == Holders.IntConstants.Get(105348))
             {
-                text = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(139866), EscapeSqlLiteral(virtualname), Holders.StringResources.GetString(18361));
+                text = Holders.StringResources.GetString(139866) + EscapeSqlLiteral(virtualname) + Holders.StringResources.GetString(18361);
             }
             else
             {
@@ -49,18 +49,18 @@ namespace DBUtility.WEBEditionName
             array[21] = EscapeSqlLiteral(id);
             array[22] = Holders.StringResources.GetString(28787);
             array[23] = text;
-            string text2 = Holders.SelfHolder034.Build(array);
+            string text2 = string.Concat(array);
             // The execution result is compared with a threshold and mapped to one of two
             // constants, so callers get a bool rather than a count.
-            return (Holders.SingletonHolder1033.ExecuteSql(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DbName), text2) >= Holders.IntConstants.Get(105456) ? Holders.IntConstants.Get(105464) : Holders.IntConstants.Get(105460)) != 0;
+            return (Holders.VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(text2) >= Holders.IntConstants.Get(105456) ? Holders.IntConstants.Get(105464) : Holders.IntConstants.Get(105460)) != 0;
         }
 
         public override bool SaveRegSoftware(string Cusercode, string Company, string Sheng, string Shi, string RegisterType, string Person, string Tel, string Usercount, string Payfor, string banben, string id, string virtualname, string DbName)
         {
             string text = "";
-            if ((Holders.Sentinel0052.IsNullOrEmpty(virtualname) ? 1 : 0) == Holders.IntConstants.Get(105468))
+            if ((string.IsNullOrEmpty(virtualname) ? 1 : 0) == Holders.IntConstants.Get(105468))
             {
-                text = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(725880), EscapeSqlLiteral(virtualname), Holders.StringResources.GetString(18361));
+                text = Holders.StringResources.GetString(725880) + EscapeSqlLiteral(virtualname) + Holders.StringResources.GetString(18361);
             }
             else
             {
@@ -95,16 +95,16 @@ namespace DBUtility.WEBEditionName
             array[22] = Holders.StringResources.GetString(726832);
             array[23] = text;
             array[24] = Holders.StringResources.GetString(214220);
-            string text2 = Holders.SelfHolder034.Build(array);
-            return (Holders.SingletonHolder1033.ExecuteSql(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DbName), text2) >= Holders.IntConstants.Get(105576) ? Holders.IntConstants.Get(105584) : Holders.IntConstants.Get(105580)) != 0;
+            string text2 = string.Concat(array);
+            return (Holders.VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(text2) >= Holders.IntConstants.Get(105576) ? Holders.IntConstants.Get(105584) : Holders.IntConstants.Get(105580)) != 0;
         }
 
         public override DataTable GetRegisterIDIstop(string virtualname, string DbName)
         {
             string text = "";
-            if ((Holders.Sentinel0052.IsNullOrEmpty(virtualname) ? 1 : 0) == Holders.IntConstants.Get(105588))
+            if ((string.IsNullOrEmpty(virtualname) ? 1 : 0) == Holders.IntConstants.Get(105588))
             {
-                text = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(725880), EscapeSqlLiteral(virtualname), Holders.StringResources.GetString(18361));
+                text = Holders.StringResources.GetString(725880) + EscapeSqlLiteral(virtualname) + Holders.StringResources.GetString(18361);
             }
             else
             {
@@ -112,16 +112,16 @@ namespace DBUtility.WEBEditionName
             }
             // The site filter is placed between two fixed fragments, so the filter text must fit
             // the query at that position.
-            string text2 = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(726847), text, Holders.StringResources.GetString(727001));
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DbName), text2)), Holders.IntConstants.Get(105592));
+            string text2 = Holders.StringResources.GetString(726847) + text + Holders.StringResources.GetString(727001);
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DbName), text2).Tables[Holders.IntConstants.Get(105592)];
         }
 
         public override bool UpdateRegisterData(string type, string uniqueid, string pcid, string Cusercode, string Company, string Sheng, string Shi, string Person, string Tel, string Usercount, string PayFor, string banben, string virualname, string DbName)
         {
             string text = "";
-            if ((Holders.Sentinel0052.IsNullOrEmpty(virualname) ? 1 : 0) == Holders.IntConstants.Get(105596))
+            if ((string.IsNullOrEmpty(virualname) ? 1 : 0) == Holders.IntConstants.Get(105596))
             {
-                text = Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(727042), EscapeSqlLiteral(virualname), Holders.StringResources.GetString(18361));
+                text = Holders.StringResources.GetString(727042) + EscapeSqlLiteral(virualname) + Holders.StringResources.GetString(18361);
             }
             else
             {
@@ -132,13 +132,13 @@ namespace DBUtility.WEBEditionName
             bool flag = Holders.IntConstants.Get(105600) != 0;
             // The lookup is keyed on the escaped uniqueid plus the site filter. Its result decides
             // whether the write below runs at all.
-            string text2 = Holders.SingletonHolder0655.Replace(Holders.StringResources.GetString(727150), EscapeSqlLiteral(uniqueid), Holders.StringResources.GetString(727292), text);
-            DataTable dataTable = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(Holders.Supplier.Select2(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DbName), text2)), Holders.IntConstants.Get(105604));
-            if (Holders.QuiverToken.CountRows(Holders.SingletonHolder130.Count2(dataTable)) > Holders.IntConstants.Get(105608))
+            string text2 = Holders.StringResources.GetString(727150) + EscapeSqlLiteral(uniqueid) + Holders.StringResources.GetString(727292) + text;
+            DataTable dataTable = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DbName), text2).Tables[Holders.IntConstants.Get(105604)];
+            if (dataTable.Rows.Count > Holders.IntConstants.Get(105608))
             {
                 // A cell from the lookup result is converted to an integer. Above the constant, no
                 // SQL is executed and flag is set directly. Otherwise the row is written.
-                if (Holders.Sentinel138.ToInt32(Holders.InstanceHolder0247.Format(Holders.SelfInstanceHolder057.GetCellText(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dataTable), Holders.IntConstants.Get(105612)), Holders.IntConstants.Get(105616)))) > Holders.IntConstants.Get(105620))
+                if (int.Parse(Holders.InstanceHolder0247.Format(Holders.SelfInstanceHolder057.GetCellText(Holders.InstanceHolder20.Scale(dataTable.Rows, Holders.IntConstants.Get(105612)), Holders.IntConstants.Get(105616)))) > Holders.IntConstants.Get(105620))
                 {
                     flag = Holders.IntConstants.Get(105624) != 0;
                 }
@@ -176,10 +176,10 @@ namespace DBUtility.WEBEditionName
                     array[24] = Holders.StringResources.GetString(499715);
                     array[25] = EscapeSqlLiteral(virualname);
                     array[26] = Holders.StringResources.GetString(222094);
-                    Holders.SentinelHolder109.Append(stringBuilder, Holders.SelfHolder034.Build(array));
+                    stringBuilder.Append(string.Concat(array));
                     // The write's result is reduced to a bool in the same way as in the other
                     // methods.
-                    flag = (Holders.SingletonHolder1033.ExecuteSql(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DbName), Holders.InstanceHolder0247.Format(stringBuilder)) >= Holders.IntConstants.Get(105740) ? Holders.IntConstants.Get(105748) : Holders.IntConstants.Get(105744)) != 0;
+                    flag = (Holders.VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(Holders.InstanceHolder0247.Format(stringBuilder)) >= Holders.IntConstants.Get(105740) ? Holders.IntConstants.Get(105748) : Holders.IntConstants.Get(105744)) != 0;
                 }
             }
             return flag;

@@ -27,10 +27,10 @@ namespace DBUtility.WEBEditionName
             }
 
             string cdn = string.Concat("WHERE 1=1  ", condition);
-            DataTable dt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), cdn)), 0);
+            DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), cdn).Tables[0];
             count = Convert.ToInt32(dt.Rows[0][0].ToString());
             string sqlstr = string.Format("{2} limit {0},{1} ", (page - 1) * pageSize, pageSize, cdn);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlstr)), 0);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlstr).Tables[0];
         }
 
         public override DataTable GetCustomerCard(string begindate, string enddate, string btypeid, string loginid, int pageSize, int page, ref int count, string DBName)
@@ -49,7 +49,7 @@ namespace DBUtility.WEBEditionName
             if (!string.IsNullOrEmpty(enddate))
                 condition = string.Concat(condition, "  and ymt.DDate<='", EscapeSql(enddate), "' ");
 
-            DbContext dbc = InstanceHolder076.CreateContext(StaticHolder72.GetProvider(), DBName);
+            DbContext dbc = DbConnectionProvider.Default.Create(DBName);
 
             try
             {
@@ -76,14 +76,14 @@ namespace DBUtility.WEBEditionName
             StringBuilder strBuilder = new StringBuilder();
             string sqlCol = "default";
             string sqlTableName = "ztm_custommembercardstat";
-            sqlCol = Sentinel0603.GetValue(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlTableName, 0);
+            sqlCol = VesperMarker.Serialize(new DbHelperFactory(), DBName).GetSingleString(sqlTableName, 0);
             int result;
             bool isRefresh;
             if (sqlCol.Equals("default"))
             {
                 strBuilder = new StringBuilder();
                 strBuilder.Append("CREATE TABLE `ztm_custommembercardstat` ( `MemberCardId` varchar(32) NOT NULL DEFAULT '', `MemberCardName` varchar(30) NOT NULL DEFAULT '' COMMENT '会员卡名称', PRIMARY KEY (`MemberCardId`)) ENGINE=InnoDB DEFAULT CHARSET=utf8;");
-                isRefresh = InstanceHolder0437.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strBuilder.ToString()) > 0;
+                isRefresh = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strBuilder.ToString()) > 0;
             }
 
             strBuilder = new StringBuilder();
@@ -93,11 +93,11 @@ namespace DBUtility.WEBEditionName
             StringBuilder sysDate = strBuilder.Append(" and column_name!='FullName'");
             StringBuilder sysTime = strBuilder.Append(" and column_name!='TableName'");
 
-            result = InstanceHolder0437.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strBuilder.ToString());
+            result = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strBuilder.ToString());
             string sqlstr = string.Concat("insert into ztm_custommembercardstat (`MemberCardId`, `MemberCardName`) ", contion);
-            result = InstanceHolder0437.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlstr);
+            result = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sqlstr);
             string method2 = " pk = ztm_custommembercardstat  ";
-            dtTitle = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), method2)), 0);
+            dtTitle = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), method2).Tables[0];
             strBuilder = new StringBuilder();
             StringBuilder table = strBuilder.Append("SELECT ");
             StringBuilder number = strBuilder.Append("MemberCardId,MemberCardName");
@@ -105,14 +105,14 @@ namespace DBUtility.WEBEditionName
             StringBuilder seriaNo = strBuilder.Append(" from ");
             StringBuilder name = strBuilder.Append("ztm_custommembercardstat");
             StringBuilder tablebillNumber = strBuilder.Append(" group by 1");
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strBuilder.ToString())), 0);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strBuilder.ToString()).Tables[0];
         }
 
         public override DataTable GetDetails(string billnumberid, string DBName)
         {
             DataTable[] dt = new DataTable[0];
             DataTable dtResult = new DataTable();
-            DbContext dbc = InstanceHolder076.CreateContext(StaticHolder72.GetProvider(), DBName);
+            DbContext dbc = DbConnectionProvider.Default.Create(DBName);
 
             try
             {
@@ -134,13 +134,13 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetTableSet(string DBName)
         {
             string method = "SELECT TablesNum,TablesName,Sort from bms_TablesSet where visibility=1 and Hide=0 ORDER BY Sort+0 ASC";
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), method)), 0);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), method).Tables[0];
         }
 
         public override DataTable GetTableSetAll(string DbName)
         {
             string method = "SELECT TablesNum,TablesName,Sort from bms_TablesSet where visibility=1 ORDER BY Sort+0 ASC";
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), method)), 0);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), method).Tables[0];
         }
 
         public override bool TabSetMove(string Num, string Sort, string Numon, string Sorton, string DBName)
@@ -149,7 +149,7 @@ namespace DBUtility.WEBEditionName
             {
                 string sqlstr = string.Format(@"  UPDATE bms_TablesSet SET Sort='{0}' WHERE TablesNum='{1}' ;", (int.Parse(Sort) - 1), EscapeSql(Num));
                 sqlstr = string.Concat(sqlstr, string.Format(@"  UPDATE bms_TablesSet SET Sort='{0}' WHERE TablesNum='{1}' ;", (int.Parse(Sorton) + 1), EscapeSql(Numon)));
-                return SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlstr) > 0;
+                return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sqlstr) > 0;
             }
             else
             {
@@ -172,7 +172,7 @@ namespace DBUtility.WEBEditionName
             s[3] = EscapeSql(whereType);
             s[4] = "'); ";
             string sqlstr = string.Concat(s);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlstr)), 0);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlstr).Tables[0];
         }
     }
 }

@@ -15,7 +15,7 @@ namespace DBUtility.WEBEditionName
 			array[IntConstants.Get(106208)] = StringResources.GetString(747757);
 			array[IntConstants.Get(106212)] = EscapeSqlText(type);
 			array[IntConstants.Get(106216)] = StringResources.GetString(365220);
-			string item = SelfHolder034.Build(array);
+			string item = string.Concat(array);
 			string[] array2 = StringArrayFactory.CreateArray(IntConstants.Get(106220));
 			array2[IntConstants.Get(106224)] = item;
 			array2[IntConstants.Get(106228)] = StringResources.GetString(747782);
@@ -25,21 +25,21 @@ namespace DBUtility.WEBEditionName
 			array2[IntConstants.Get(106244)] = StringResources.GetString(64599);
 			string[] expr_151 = array2;
 			int expr_15F = IntConstants.Get(106248);
-			DateTime datetime = Clock.Now();
+			DateTime datetime = DateTime.Now;
 			expr_151[expr_15F] = datetime.ToString(StringResources.GetString(64649));
 			array2[IntConstants.Get(106252)] = StringResources.GetString(64606);
-			item = SelfHolder034.Build(array2);
-			return SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), item);
+			item = string.Concat(array2);
+			return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(item);
 		}
 		public override DataTable GetHolidayList(string aType, string teamid, string DBName)
 		{
-			string text = SingletonHolder0835.Format(StringResources.GetString(1979308), EscapeSqlText(teamid), StringResources.GetString(18361));
-			return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), text)), IntConstants.Get(106256));
+			string text = StringResources.GetString(1979308) + EscapeSqlText(teamid) + StringResources.GetString(18361);
+			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), text).Tables[IntConstants.Get(106256)];
 		}
 		public override int DelHolidayData(string num, string DBName)
 		{
-			string item = SingletonHolder0835.Format(StringResources.GetString(748186), EscapeSqlText(num), StringResources.GetString(28787));
-			return SingletonHolder1033.ExecuteNonQuery(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), item);
+			string item = StringResources.GetString(748186) + EscapeSqlText(num) + StringResources.GetString(28787);
+			return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(item);
 		}
 #if false // repeat of WebEditionQueryProvider.14.cs (EscapeSqlText): the copy there is built
 		private static string EscapeSqlText(string value)

@@ -11,28 +11,28 @@ namespace DBUtility.WEBEditionName
         public bool CreatePromoPtype(string DBName) 
         {
             string sql_exists = StringResources.GetString(785718);
-            string exists = InstanceHolder0247.Format(SingletonHolder0104.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql_exists));
-            if (StringEqualityChecker.Matches(exists, StringResources.GetString(22588))) 
+            string exists = InstanceHolder0247.Format(SingletonHolder0104.Invoke(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql_exists));
+            if (exists == StringResources.GetString(22588)) 
             {
                 return IntConstants.Get(107596) != 0;
             }
             StringBuilder strSql = new StringBuilder();
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(785858));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(770760));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(770847));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(785943));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(786024));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(786107));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(786194));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(786279));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(786366));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(786453));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(786534));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(786611));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(771199));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(771294));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(771444));
-            SingletonHolder1033.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(strSql));
+            strSql.Append(StringResources.GetString(785858));
+            strSql.Append(StringResources.GetString(770760));
+            strSql.Append(StringResources.GetString(770847));
+            strSql.Append(StringResources.GetString(785943));
+            strSql.Append(StringResources.GetString(786024));
+            strSql.Append(StringResources.GetString(786107));
+            strSql.Append(StringResources.GetString(786194));
+            strSql.Append(StringResources.GetString(786279));
+            strSql.Append(StringResources.GetString(786366));
+            strSql.Append(StringResources.GetString(786453));
+            strSql.Append(StringResources.GetString(786534));
+            strSql.Append(StringResources.GetString(786611));
+            strSql.Append(StringResources.GetString(771199));
+            strSql.Append(StringResources.GetString(771294));
+            strSql.Append(StringResources.GetString(771444));
+            VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(strSql));
 
             return IntConstants.Get(107600) != 0;
         }
@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetPromoPtype(string btypeid, string billNid, int pagesize, int page, ref int count, string DBName, string BillType, string TypeUseruuID)
         {
             SingletonHolder0665.Invoke(this, DBName);
-            if ((Sentinel0052.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(107740))
+            if ((string.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(107740))
             {
                 SingletonHolder0653.Invoke(this, btypeid, billNid, DBName, BillType, TypeUseruuID);
             }
@@ -58,31 +58,31 @@ namespace DBUtility.WEBEditionName
             args[IntConstants.Get(107768)] = TypeUseruuID;
             string strSql = SelfHolder020.Format(format, args);
             string sql_tmp = Cornet.Build(StringResources.GetString(789988), billNid, BillType, TypeUseruuID);
-            count = (int)SingletonHolder0104.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql_tmp);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql)), IntConstants.Get(107772));
+            count = (int)SingletonHolder0104.Invoke(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql_tmp);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSql).Tables[IntConstants.Get(107772)];
 
         }
 
         public bool CreatePromoEtype(string DBName) 
         {
             string sql_exists = StringResources.GetString(790582);
-            string exists = InstanceHolder0247.Format(SingletonHolder0104.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql_exists));
-            if (StringEqualityChecker.Matches(exists, StringResources.GetString(22588))) 
+            string exists = InstanceHolder0247.Format(SingletonHolder0104.Invoke(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql_exists));
+            if (exists == StringResources.GetString(22588)) 
             {
                 return IntConstants.Get(107776) != 0;
             }
             StringBuilder strSql = new StringBuilder();
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(790722));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(770760));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(770847));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(782857));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(771031));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(790807));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(1995461));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(771199));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(771294));
-            SentinelHolder109.Invoke(strSql, StringResources.GetString(771444));
-            SingletonHolder1033.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(strSql));
+            strSql.Append(StringResources.GetString(790722));
+            strSql.Append(StringResources.GetString(770760));
+            strSql.Append(StringResources.GetString(770847));
+            strSql.Append(StringResources.GetString(782857));
+            strSql.Append(StringResources.GetString(771031));
+            strSql.Append(StringResources.GetString(790807));
+            strSql.Append(StringResources.GetString(1995461));
+            strSql.Append(StringResources.GetString(771199));
+            strSql.Append(StringResources.GetString(771294));
+            strSql.Append(StringResources.GetString(771444));
+            VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(strSql));
 
             return IntConstants.Get(107780) != 0;
         }
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetPromoEtype(string btypeid, string billNid, int pagesize, int page, ref int count, string DBName, string BillType, string TypeUseruuID)
         {
             InstanceHolder0147.Invoke(this, DBName);
-            if ((Sentinel0052.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(107848))
+            if ((string.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(107848))
             {
                 StaticHolder61.Invoke(this, btypeid, billNid, DBName, BillType, TypeUseruuID);
             }
@@ -107,8 +107,8 @@ namespace DBUtility.WEBEditionName
             string strSql = SelfHolder020.Format(format, args);
 
             string sql_tmp = Cornet.Build(StringResources.GetString(1996518), billNid, BillType, TypeUseruuID);
-            count = (int)SingletonHolder0104.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sql_tmp);
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql)), IntConstants.Get(107880));
+            count = (int)SingletonHolder0104.Invoke(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql_tmp);
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSql).Tables[IntConstants.Get(107880)];
 
         }
 
@@ -127,63 +127,63 @@ namespace DBUtility.WEBEditionName
             object[] args = new object[IntConstants.Get(107884)];
             args[IntConstants.Get(107888)] = billNumberID;
             args[IntConstants.Get(107892)] = TypeUseruuID;
-            args[IntConstants.Get(107896)] = Clock.Invoke().ToString(StringResources.GetString(115449));
+            args[IntConstants.Get(107896)] = DateTime.Now.ToString(StringResources.GetString(115449));
             args[IntConstants.Get(107900)] = billTypeSql;
             string sql_insert = SelfHolder020.Format(StringResources.GetString(793128), args);
 
             object[] args_1 = new object[IntConstants.Get(107904)];
             args_1[IntConstants.Get(107908)] = billNumberID;
             args_1[IntConstants.Get(107912)] = TypeUseruuID;
-            args_1[IntConstants.Get(107916)] = Clock.Invoke().ToString(StringResources.GetString(115449));
+            args_1[IntConstants.Get(107916)] = DateTime.Now.ToString(StringResources.GetString(115449));
             args_1[IntConstants.Get(107920)] = billTypeSql;
-            string sql_insert_1 = SingletonHolder0746.Join(sql_insert, SelfHolder020.Format(StringResources.GetString(1997118), args_1));
+            string sql_insert_1 = sql_insert + SelfHolder020.Format(StringResources.GetString(1997118), args_1);
 
             object[] args_2 = new object[IntConstants.Get(107924)];
             args_2[IntConstants.Get(107928)] = billNumberID;
             args_2[IntConstants.Get(107932)] = TypeUseruuID;
-            args_2[IntConstants.Get(107936)] = Clock.Invoke().ToString(StringResources.GetString(115449));
+            args_2[IntConstants.Get(107936)] = DateTime.Now.ToString(StringResources.GetString(115449));
             args_2[IntConstants.Get(107940)] = billTypeSql;
-            string sql_insert_2 = SingletonHolder0746.Join(sql_insert_1, SelfHolder020.Format(StringResources.GetString(1997874), args_2));
+            string sql_insert_2 = sql_insert_1 + SelfHolder020.Format(StringResources.GetString(1997874), args_2);
 
             object[] args_3 = new object[IntConstants.Get(107944)];
             args_3[IntConstants.Get(107948)] = billNumberID;
             args_3[IntConstants.Get(107952)] = TypeUseruuID;
-            args_3[IntConstants.Get(107956)] = Clock.Invoke().ToString(StringResources.GetString(115449));
+            args_3[IntConstants.Get(107956)] = DateTime.Now.ToString(StringResources.GetString(115449));
             args_3[IntConstants.Get(107960)] = billTypeSql;
-            string strSql = SingletonHolder0746.Join(sql_insert_2, SelfHolder020.Format(StringResources.GetString(1998724), args_3));
+            string strSql = sql_insert_2 + SelfHolder020.Format(StringResources.GetString(1998724), args_3);
 
-            if (StringEqualityChecker.Matches(billType, StringResources.GetString(796524)))
+            if (billType == StringResources.GetString(796524))
             {
                 object[] args_4 = new object[IntConstants.Get(107964)];
                 args_4[IntConstants.Get(107968)] = billNumberID;
                 args_4[IntConstants.Get(107972)] = TypeUseruuID;
-                args_4[IntConstants.Get(107976)] = Clock.Invoke().ToString(StringResources.GetString(115449));
+                args_4[IntConstants.Get(107976)] = DateTime.Now.ToString(StringResources.GetString(115449));
                 args_4[IntConstants.Get(107980)] = billTypeSql;
-                strSql = SingletonHolder0746.Join(strSql, SelfHolder020.Format(StringResources.GetString(1999656), args_4));
+                strSql = strSql + SelfHolder020.Format(StringResources.GetString(1999656), args_4);
             }
 
 
-            return SingletonHolder1033.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql) > IntConstants.Get(107984);
+            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strSql) > IntConstants.Get(107984);
 
         }
 
         public override bool BoolPtomoPtype(string billNumberId, string DBName, string billType, string TypeUseruuID)
         {
             string strSql = Cornet.Build(StringResources.GetString(797527), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
-            return Holder073.Invoke(SingletonHolder0104.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql)) > IntConstants.Get(107988);
+            return Holder073.Invoke(SingletonHolder0104.Invoke(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSql)) > IntConstants.Get(107988);
         }
 
         public int SavePromoPtype(string billNumberId, string DBName, string billType, string TypeUseruuID)
         {
             string strSql = Cornet.Build(StringResources.GetString(2000610), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
-            int intpromoptype = SingletonHolder1033.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql);
+            int intpromoptype = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strSql);
             return intpromoptype;
         }
 
         public bool SavePromoStock(string billNumberId, string DBName, string billType, string TypeUseruuID)
         {
             string strSql = Cornet.Build(StringResources.GetString(804790), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
-            SingletonHolder1033.Invoke(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), strSql);
+            VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strSql);
 
             return IntConstants.Get(112216) != 0;
         }

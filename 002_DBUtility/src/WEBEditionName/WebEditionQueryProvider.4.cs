@@ -10,94 +10,94 @@ namespace DBUtility.WEBEditionName
     {
         public override DataTable GetCarLoadSourceBillLoading(Model.Web_Query.Query_CarLoadSourceBillLoading csbl,int page,int pageSize, ref int count,string DBName,string dispatchBillType)
         {
-           DataTable tDt = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), StringResources.GetString(1562962))), IntConstants.Get(84040));
+           DataTable tDt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(1562962)).Tables[IntConstants.Get(84040)];
            string mWhereString = "";
-           int bothSet = Sentinel0052.IsNullOrEmpty(MagnetToken.GetValue(csbl)) ? IntConstants.Get(84048) : ((Sentinel0052.IsNullOrEmpty(Ridge.GetValue(csbl)) ? 1 : 0) == IntConstants.Get(84044) ? 1 : 0);
+           int bothSet = string.IsNullOrEmpty(csbl.BeginDate) ? IntConstants.Get(84048) : ((string.IsNullOrEmpty(csbl.EndDate) ? 1 : 0) == IntConstants.Get(84044) ? 1 : 0);
            if(bothSet != 0)
            {
                string[] param = StringArrayFactory.Create(IntConstants.Get(84052));
                param[IntConstants.Get(84056)] = mWhereString;
                param[IntConstants.Get(84060)] = StringResources.GetString(1563094);
-               param[IntConstants.Get(84064)] = EscapeSqlLiteral(MagnetToken.GetValue(csbl));
+               param[IntConstants.Get(84064)] = EscapeSqlLiteral(csbl.BeginDate);
                param[IntConstants.Get(84068)] = StringResources.GetString(160466);
-               param[IntConstants.Get(84072)] = EscapeSqlLiteral(Ridge.GetValue(csbl));
+               param[IntConstants.Get(84072)] = EscapeSqlLiteral(csbl.EndDate);
                param[IntConstants.Get(84076)] = StringResources.GetString(18361);
-               mWhereString = SelfHolder034.Build(param);
+               mWhereString = string.Concat(param);
            }
-           if((Sentinel0052.IsNullOrEmpty(FieldAccessor.GetValue(csbl)) ? 1 : 0) == IntConstants.Get(84080))
+           if((string.IsNullOrEmpty(csbl.BillCode) ? 1 : 0) == IntConstants.Get(84080))
            {
-               mWhereString = SingletonHolder0655.Replace(mWhereString, StringResources.GetString(1563151), EscapeSqlLiteral(Holder048.TrimText(FieldAccessor.GetValue(csbl))), StringResources.GetString(160663));
+               mWhereString = mWhereString + StringResources.GetString(1563151) + EscapeSqlLiteral(csbl.BillCode.Trim()) + StringResources.GetString(160663);
            }
-           mWhereString = SingletonHolder0746.Join(mWhereString, Sentinel086.BuildCondition(this, IntConstants.Get(84084) != 0, StringResources.GetString(221115), StaticHolder09.GetValue(csbl)));
-           mWhereString = SingletonHolder0746.Join(mWhereString, Sentinel086.BuildCondition(this, IntConstants.Get(84088) != 0, StringResources.GetString(1563208), SelfInstanceHolder142.GetValue(csbl)));
-           mWhereString = SingletonHolder0746.Join(mWhereString, Sentinel086.BuildCondition(this, IntConstants.Get(84092) != 0, StringResources.GetString(221189), Sentinel129.GetValue(csbl)));
-           mWhereString = SingletonHolder0746.Join(mWhereString, Sentinel086.BuildCondition(this, IntConstants.Get(84096) != 0, StringResources.GetString(221222), SingletonHolder1154.GetValue(csbl)));
+           mWhereString = mWhereString + this.StrConverToWhereLikes(IntConstants.Get(84084) != 0, StringResources.GetString(221115), csbl.STypeID);
+           mWhereString = mWhereString + this.StrConverToWhereLikes(IntConstants.Get(84088) != 0, StringResources.GetString(1563208), csbl.KTypeID);
+           mWhereString = mWhereString + this.StrConverToWhereLikes(IntConstants.Get(84092) != 0, StringResources.GetString(221189), csbl.licenseplatenumber);
+           mWhereString = mWhereString + this.StrConverToWhereLikes(IntConstants.Get(84096) != 0, StringResources.GetString(221222), csbl.ETypeID);
            string extraWhere = "";
-           extraWhere = SingletonHolder0746.Join(extraWhere, Sentinel086.BuildCondition(this, IntConstants.Get(84100) != 0, StringResources.GetString(221255), SelfInstanceHolder084.GetValue(csbl)));
-           mWhereString = SingletonHolder0746.Join(mWhereString, Sentinel086.BuildCondition(this, IntConstants.Get(84104) != 0, StringResources.GetString(221278), SelfInstanceHolder084.GetValue(csbl)));
+           extraWhere = extraWhere + this.StrConverToWhereLikes(IntConstants.Get(84100) != 0, StringResources.GetString(221255), csbl.LodeID);
+           mWhereString = mWhereString + this.StrConverToWhereLikes(IntConstants.Get(84104) != 0, StringResources.GetString(221278), csbl.LodeID);
 
             string dispatchView = StringResources.GetString(24345);
             string dispatchColumn = StringResources.GetString(39458);
             string dispatchTable = StringResources.GetString(1534682);
             int refObjType = IntConstants.Get(84108);
             string loadingInfoTime = StringResources.GetString(24340);
-            if(StringEqualityChecker.Matches(dispatchBillType, StringResources.GetString(221297)))
+            if(dispatchBillType == StringResources.GetString(221297))
             {
                 dispatchView = StringResources.GetString(24413);
                 dispatchColumn = StringResources.GetString(39422);
                 dispatchTable = StringResources.GetString(1530230);
-                if(QuiverToken.CountRows(SingletonHolder130.Count2(tDt)) > IntConstants.Get(84112))
+                if(tDt.Rows.Count > IntConstants.Get(84112))
                 {
-                    mWhereString = SingletonHolder0746.Join(mWhereString, StringResources.GetString(1563241));
+                    mWhereString = mWhereString + StringResources.GetString(1563241);
                 }
-                mWhereString = SingletonHolder0746.Join(mWhereString, StringResources.GetString(1563294));
-                mWhereString = SingletonHolder0746.Join(mWhereString, StringResources.GetString(1563339));
+                mWhereString = mWhereString + StringResources.GetString(1563294);
+                mWhereString = mWhereString + StringResources.GetString(1563339);
                 loadingInfoTime = StringResources.GetString(25043);
             }
-            else if(StringEqualityChecker.Matches(dispatchBillType, StringResources.GetString(209635)))
+            else if(dispatchBillType == StringResources.GetString(209635))
             {
-                mWhereString = SingletonHolder0746.Join(mWhereString, StringResources.GetString(1563396));
-                mWhereString = SingletonHolder0746.Join(mWhereString, StringResources.GetString(1563441));
+                mWhereString = mWhereString + StringResources.GetString(1563396);
+                mWhereString = mWhereString + StringResources.GetString(1563441);
             }
             else
             {
                 refObjType = IntConstants.Get(84116);
                 dispatchColumn = StringResources.GetString(1530182);
-                mWhereString = SingletonHolder0746.Join(mWhereString, StringResources.GetString(1563294));
-                mWhereString = SingletonHolder0746.Join(mWhereString, StringResources.GetString(1563441));
+                mWhereString = mWhereString + StringResources.GetString(1563294);
+                mWhereString = mWhereString + StringResources.GetString(1563441);
             }
-            if((Sentinel0052.IsNullOrEmpty(JarToken.GetValue(csbl)) ? 1 : 0) == IntConstants.Get(84120))
+            if((string.IsNullOrEmpty(csbl.BillState) ? 1 : 0) == IntConstants.Get(84120))
            {
-               if(StringEqualityChecker.Matches(JarToken.GetValue(csbl), StringResources.GetString(28622)))
+               if(csbl.BillState == StringResources.GetString(28622))
                {
-                   mWhereString = SingletonHolder0655.Replace(mWhereString, StringResources.GetString(1563599), dispatchView, StringResources.GetString(221851));
+                   mWhereString = mWhereString + StringResources.GetString(1563599) + dispatchView + StringResources.GetString(221851);
                }
-               else if(StringEqualityChecker.Matches(JarToken.GetValue(csbl), StringResources.GetString(22588)))
+               else if(csbl.BillState == StringResources.GetString(22588))
                {
-                   mWhereString = SingletonHolder0655.Replace(mWhereString, StringResources.GetString(1563867), dispatchView, StringResources.GetString(222094));
+                   mWhereString = mWhereString + StringResources.GetString(1563867) + dispatchView + StringResources.GetString(222094);
                }
-               else if(StringEqualityChecker.Matches(JarToken.GetValue(csbl), StringResources.GetString(22585)))
+               else if(csbl.BillState == StringResources.GetString(22585))
                {
-                   mWhereString = SingletonHolder0655.Replace(mWhereString, StringResources.GetString(1564091), dispatchView, StringResources.GetString(222094));
+                   mWhereString = mWhereString + StringResources.GetString(1564091) + dispatchView + StringResources.GetString(222094);
                }
            }
            string mDataBase = "";
-           string[] mFrom = InstanceHolder0043.GetSourceTables(this, DBName);
-           if(Sentinel0052.IsNullOrEmpty(mFrom[IntConstants.Get(84124)]))
+           string[] mFrom = this.GetDisplayFields(DBName);
+           if(string.IsNullOrEmpty(mFrom[IntConstants.Get(84124)]))
            {
-               mDataBase = SingletonHolder0746.Join(mDataBase, mFrom[IntConstants.Get(84128)]);
+               mDataBase = mDataBase + mFrom[IntConstants.Get(84128)];
            }
            else
            {
-               mDataBase = SingletonHolder0746.Join(mDataBase, Cornet.Build(StringResources.GetString(1564315), mFrom[IntConstants.Get(84132)], dispatchColumn, mFrom[IntConstants.Get(84136)]));
+               mDataBase = mDataBase + Cornet.Build(StringResources.GetString(1564315), mFrom[IntConstants.Get(84132)], dispatchColumn, mFrom[IntConstants.Get(84136)]);
            }
-           if(Sentinel0052.IsNullOrEmpty(mFrom[IntConstants.Get(84140)]))
+           if(string.IsNullOrEmpty(mFrom[IntConstants.Get(84140)]))
            {
-               mDataBase = SingletonHolder0746.Join(mDataBase, mFrom[IntConstants.Get(84144)]);
+               mDataBase = mDataBase + mFrom[IntConstants.Get(84144)];
            }
            else
            {
-               mDataBase = SingletonHolder0746.Join(mDataBase, Cornet.Build(StringResources.GetString(1565467), mFrom[IntConstants.Get(84148)], dispatchColumn, mFrom[IntConstants.Get(84152)]));
+               mDataBase = mDataBase + Cornet.Build(StringResources.GetString(1565467), mFrom[IntConstants.Get(84148)], dispatchColumn, mFrom[IntConstants.Get(84152)]);
            }
 
            object[] formatArgs = ObjectArrayFactory.Create(IntConstants.Get(84156));
@@ -120,45 +120,45 @@ namespace DBUtility.WEBEditionName
            pageParts[IntConstants.Get(84216)] = StringResources.GetString(230883);
            rowNumber = page + pageSize;
            pageParts[IntConstants.Get(84220)] = PineMarker.BoxValue(ref rowNumber);
-           string pagedSql = SelfHolder034.Build(pageParts);
+           string pagedSql = string.Concat(pageParts);
 
-           count = QuiverToken.CountRows(SingletonHolder130.Count2(InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sQl)), IntConstants.Get(84224))));
-           return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), pagedSql)), IntConstants.Get(84228));
+           count = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sQl).Tables[IntConstants.Get(84224)].Rows.Count;
+           return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), pagedSql).Tables[IntConstants.Get(84228)];
         }
         public override int UpdateBtypeAddress(string address, string btypeid,string DBName)
         {
-            DbHelperSQL db = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
+            DbHelperSQL db = VesperMarker.Serialize(new DbHelperFactory(), DBName);
             string[] sqlParts = StringArrayFactory.Create(IntConstants.Get(84232));
             sqlParts[IntConstants.Get(84236)] = StringResources.GetString(230894);
             sqlParts[IntConstants.Get(84240)] = EscapeSqlLiteral(address);
             sqlParts[IntConstants.Get(84244)] = StringResources.GetString(230959);
             sqlParts[IntConstants.Get(84248)] = EscapeSqlLiteral(btypeid);
             sqlParts[IntConstants.Get(84252)] = StringResources.GetString(18361);
-            return SingletonHolder1033.Execute(db, SelfHolder034.Build(sqlParts));
+            return db.ExecuteSql(string.Concat(sqlParts));
         }
         public override DataTable GetTree(string DBName, string TypeT, string id)
         {
 
             string storeprocedure = string.Empty;
             string ss = TypeT;
-            if (StringEqualityChecker.Matches(ss, StringResources.GetString(230992)))
+            if (ss == StringResources.GetString(230992))
             {
                 storeprocedure = StringResources.GetString(230997);
             }
             SqlParameter param = InstanceHolder0927.CreateParameter(StringResources.GetString(231205), id);
-            DbHelperSQL db = VesperMarker.Serialize(InstanceHolder1066.Create(), DBName);
-            SqlParameter[] parameters = SqlParameterArrayFactory.Create(IntConstants.Get(84256));
+            DbHelperSQL db = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            SqlParameter[] parameters = new SqlParameter[IntConstants.Get(84256)];
             parameters[IntConstants.Get(84260)] = param;
-            return InstanceHolder1158.Convert(Sentinel90.Transform(InstanceHolder072.RunProcedure(db, storeprocedure, parameters)), IntConstants.Get(84264));
+            return db.Query(storeprocedure, parameters).Tables[IntConstants.Get(84264)];
         }
         public override DataTable GetTodayBillTotalWithMap(string btypeid,string DBName)
         {
             string tempSql = SingletonHolder80.Format(StringResources.GetString(1572880), EscapeSqlLiteral(btypeid));
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), tempSql)), IntConstants.Get(84268));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), tempSql).Tables[IntConstants.Get(84268)];
         }
         public override DataTable GetCustomerInfoWithMap(string btypeid,string DBName)
         {
-            return InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), SingletonHolder0835.Format(StringResources.GetString(1576460), EscapeSqlLiteral(btypeid), StringResources.GetString(28787)))), IntConstants.Get(84272));
+            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(1576460) + EscapeSqlLiteral(btypeid) + StringResources.GetString(28787)).Tables[IntConstants.Get(84272)];
         }
     }
 

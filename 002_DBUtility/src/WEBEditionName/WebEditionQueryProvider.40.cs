@@ -26,16 +26,16 @@ namespace DBUtility.WEBEditionName
             args[3] = EscapeSqlValue(bTypeid);
             args[4] = StringResources.GetString(2033568);
             string cmdStr = string.Concat(args);
-            DataTable dtTask = StrUtils.Conn(ConnUtils.GetKCConn(DbName)).Select(cmdStr);
+            DataTable dtTask = StrUtils.Conn(PubConstant.GetConnectionString(DbName)).Select(cmdStr);
 
             string stateSql = StringResources.GetString(877693);
-            string state = StrUtils.Conn(ConnUtils.GetKCConn(DbName)).SelectValue(stateSql, IntConstants.Get(113256));
+            string state = StrUtils.Conn(PubConstant.GetConnectionString(DbName)).SelectValue(stateSql, IntConstants.Get(113256));
             StringBuilder sb;
             if (state == StringResources.GetString(22588))
             {
                 sb = StrUtils.SB();
                 sb.Append(StringResources.GetString(877827));
-                StrUtils.Conn(ConnUtils.GetKCConn(DbName)).RunSql(sb.ToString());
+                StrUtils.Conn(PubConstant.GetConnectionString(DbName)).RunSql(sb.ToString());
             }
 
             sb = StrUtils.SB();
@@ -51,7 +51,7 @@ namespace DBUtility.WEBEditionName
             sb.Append(StringResources.GetString(878291));
             sb.Append(StringResources.GetString(878346));
             sb.Append(StringResources.GetString(878401));
-            StrUtils.Conn(ConnUtils.GetKCConn(DbName)).RunSql(sb.ToString());
+            StrUtils.Conn(PubConstant.GetConnectionString(DbName)).RunSql(sb.ToString());
 
             sb = StrUtils.SB();
             if (dtTask.Rows.Count > 0)
@@ -85,16 +85,16 @@ namespace DBUtility.WEBEditionName
                     values[20] = StringResources.GetString(64606);
                     sb.Append(string.Concat(values));
                 }
-                StrUtils.Conn(ConnUtils.GetKCConn(DbName)).RunSql(sb.ToString());
+                StrUtils.Conn(PubConstant.GetConnectionString(DbName)).RunSql(sb.ToString());
             }
 
             sb = StrUtils.SB();
             sb.Append(StringResources.GetString(878819));
-            StrUtils.Conn(ConnUtils.GetKCConn(DbName)).RunSql(sb.ToString());
+            StrUtils.Conn(PubConstant.GetConnectionString(DbName)).RunSql(sb.ToString());
 
             sb = StrUtils.SB();
             sb.Append(StringResources.GetString(879261));
-            DataTable dtStock = StrUtils.Conn(ConnUtils.GetKCConn(DbName)).Select(sb.ToString());
+            DataTable dtStock = StrUtils.Conn(PubConstant.GetConnectionString(DbName)).Select(sb.ToString());
             List<Belrator_UpimageModel> modelList = new List<Belrator_UpimageModel>();
             if (dtStock != null && dtStock.Rows.Count > 0)
             {
@@ -104,11 +104,11 @@ namespace DBUtility.WEBEditionName
                     if (row[StringResources.GetString(878738)].ToString() == StringResources.GetString(22588))
                     {
                         Belrator_UpimageModel model = new Belrator_UpimageModel();
-                        SharedHolder025.Set(model, row[StringResources.GetString(879362)].ToString());
-                        Sentinel134.Set(model, string.Concat(row[StringResources.GetString(878804)].ToString(), StringResources.GetString(879373), row[StringResources.GetString(878721)].ToString()));
-                        SentinelHolder58.Set(model, row[StringResources.GetString(878804)].ToString());
+                        model.pvalue = row[StringResources.GetString(879362)].ToString();
+                        model.txtUrl = string.Concat(row[StringResources.GetString(878804)].ToString(), StringResources.GetString(879373), row[StringResources.GetString(878721)].ToString());
+                        model.babtitle = row[StringResources.GetString(878804)].ToString();
                         string detailSql = string.Concat(StringResources.GetString(879392), EscapeSqlValue(row[StringResources.GetString(878721)].ToString()), StringResources.GetString(879497));
-                        DataTable dtDetail = StrUtils.Conn(ConnUtils.GetKCConn(DbName)).Select(detailSql);
+                        DataTable dtDetail = StrUtils.Conn(PubConstant.GetConnectionString(DbName)).Select(detailSql);
                         List<Belrator_UpimageDetaModel> details = new List<Belrator_UpimageDetaModel>();
                         if (dtDetail != null && dtDetail.Rows.Count > 0)
                         {
@@ -116,18 +116,18 @@ namespace DBUtility.WEBEditionName
                             {
                                 DataRow detailRow = dtDetail.Rows[k];
                                 Belrator_UpimageDetaModel detail = new Belrator_UpimageDetaModel();
-                                SingletonHolder0762.Set(detail, detailRow[StringResources.GetString(878701)].ToString());
-                                SingletonHolder015.Set(detail, detailRow[StringResources.GetString(878753)].ToString());
-                                SharedHolder90.Set(detail, detailRow[StringResources.GetString(878770)].ToString());
-                                Sentinel1434.Set(detail, detailRow[StringResources.GetString(692554)].ToString());
-                                Sentinel1042.Set(detail, detailRow[StringResources.GetString(878789)].ToString());
-                                SelfHolder014.Set(model, row[StringResources.GetString(878721)].ToString());
-                                DateSetter.Set(detail, bTypeid);
-                                SingletonHolder0843.Set(detail, pagetype);
+                                detail.BType = detailRow[StringResources.GetString(878701)].ToString();
+                                detail.BaSTypeid = detailRow[StringResources.GetString(878753)].ToString();
+                                detail.baFilePath = detailRow[StringResources.GetString(878770)].ToString();
+                                detail.baTitle = detailRow[StringResources.GetString(692554)].ToString();
+                                detail.baDesc = detailRow[StringResources.GetString(878789)].ToString();
+                                model.viewId = row[StringResources.GetString(878721)].ToString();
+                                detail.publicId = bTypeid;
+                                detail.pagetype = pagetype;
                                 details.Add(detail);
                             }
                         }
-                        Sentinel109.Set(model, details);
+                        model.AMYDpLogPrintList = details;
                         modelList.Add(model);
                     }
                 }
@@ -135,7 +135,7 @@ namespace DBUtility.WEBEditionName
 
             sb = StrUtils.SB();
             sb.Append(StringResources.GetString(877827));
-            StrUtils.Conn(ConnUtils.GetKCConn(DbName)).RunSql(sb.ToString());
+            StrUtils.Conn(PubConstant.GetConnectionString(DbName)).RunSql(sb.ToString());
             return modelList;
         }
 

@@ -41,15 +41,15 @@ namespace DBUtility.WEBEditionName
 
             // The upload rows are read before the statements below run, so they reflect the state
             // before this refresh.
-            DataTable upimageinteTb = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), upimageinteid).Tables[0];
+            DataTable upimageinteTb = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), upimageinteid).Tables[0];
             StringBuilder builder = new StringBuilder();
             string checkSql = StringResources.GetString(877693);
-            string flag = Sentinel0603.GetSingle(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), checkSql, 0);
+            string flag = VesperMarker.Serialize(new DbHelperFactory(), DbName).GetSingleString(checkSql, 0);
             if (flag.Equals(StringResources.GetString(22588)))
             {
                 builder = new StringBuilder();
                 builder.Append(StringResources.GetString(877827));
-                InstanceHolder0437.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), builder.ToString());
+                VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(builder.ToString());
             }
             builder = new StringBuilder();
             builder.Append(StringResources.GetString(877896));
@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName
             builder.Append(StringResources.GetString(878291));
             builder.Append(StringResources.GetString(878346));
             builder.Append(StringResources.GetString(878401));
-            InstanceHolder0437.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), builder.ToString());
+            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(builder.ToString());
             builder = new StringBuilder();
             // Skipping an empty table avoids sending an empty batch.
             if (upimageinteTb.Rows.Count > 0)
@@ -98,14 +98,14 @@ namespace DBUtility.WEBEditionName
                     values[20] = StringResources.GetString(64606);
                     builder.Append(string.Concat(values));
                 }
-                SingletonHolder1033.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), builder.ToString());
+                VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(builder.ToString());
             }
             builder = new StringBuilder();
             builder.Append(StringResources.GetString(880459));
-            SingletonHolder1033.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), builder.ToString());
+            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(builder.ToString());
             builder = new StringBuilder();
             builder.Append(StringResources.GetString(879261));
-            DataTable imageTb = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), builder.ToString()).Tables[0];
+            DataTable imageTb = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), builder.ToString()).Tables[0];
             List<Belrator_UpimageModel> _listString = new List<Belrator_UpimageModel>();
             if (imageTb != null && imageTb.Rows.Count > 0)
             {
@@ -117,13 +117,13 @@ namespace DBUtility.WEBEditionName
                     if (imageTb.Rows[i][StringResources.GetString(878738)].ToString() == StringResources.GetString(22588))
                     {
                         image = new Belrator_UpimageModel();
-                        SharedHolder025.Set(image, imageTb.Rows[i][StringResources.GetString(879362)].ToString());
-                        Sentinel134.Set(image, imageTb.Rows[i][StringResources.GetString(878804)].ToString() + StringResources.GetString(879373) + imageTb.Rows[i][StringResources.GetString(878721)].ToString());
-                        SentinelHolder58.Set(image, imageTb.Rows[i][StringResources.GetString(878804)].ToString());
+                        image.pvalue = imageTb.Rows[i][StringResources.GetString(879362)].ToString();
+                        image.txtUrl = imageTb.Rows[i][StringResources.GetString(878804)].ToString() + StringResources.GetString(879373) + imageTb.Rows[i][StringResources.GetString(878721)].ToString();
+                        image.babtitle = imageTb.Rows[i][StringResources.GetString(878804)].ToString();
                         // One extra query runs per returned image. The value is escaped because it
                         // is concatenated into the SQL.
                         string detailSql = StringResources.GetString(879392) + EscapeSqlLiteral(imageTb.Rows[i][StringResources.GetString(878721)].ToString()) + StringResources.GetString(879497);
-                        DataTable detailTb = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), detailSql).Tables[0];
+                        DataTable detailTb = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), detailSql).Tables[0];
                         List<Belrator_UpimageDetaModel> details = new List<Belrator_UpimageDetaModel>();
                         Belrator_UpimageDetaModel detail = null;
                         if (detailTb != null && detailTb.Rows.Count > 0)
@@ -131,27 +131,27 @@ namespace DBUtility.WEBEditionName
                             for (int k = 0; k < detailTb.Rows.Count; k += 1)
                             {
                                 detail = new Belrator_UpimageDetaModel();
-                                SingletonHolder0762.Set(detail, detailTb.Rows[k][StringResources.GetString(878701)].ToString());
-                                SingletonHolder015.Set(detail, detailTb.Rows[k][StringResources.GetString(878753)].ToString());
-                                SharedHolder90.Set(detail, detailTb.Rows[k][StringResources.GetString(878770)].ToString());
-                                Sentinel1434.Set(detail, detailTb.Rows[k][StringResources.GetString(692554)].ToString());
-                                Sentinel1042.Set(detail, detailTb.Rows[k][StringResources.GetString(878789)].ToString());
-                                SelfHolder014.Set(image, imageTb.Rows[i][StringResources.GetString(878721)].ToString());
+                                detail.BType = detailTb.Rows[k][StringResources.GetString(878701)].ToString();
+                                detail.BaSTypeid = detailTb.Rows[k][StringResources.GetString(878753)].ToString();
+                                detail.baFilePath = detailTb.Rows[k][StringResources.GetString(878770)].ToString();
+                                detail.baTitle = detailTb.Rows[k][StringResources.GetString(692554)].ToString();
+                                detail.baDesc = detailTb.Rows[k][StringResources.GetString(878789)].ToString();
+                                image.viewId = imageTb.Rows[i][StringResources.GetString(878721)].ToString();
                                 // The raw eTypeid goes into the model, not the escaped copy.
-                                DateSetter.Set(detail, eTypeid);
-                                SingletonHolder0843.Set(detail, pagetype);
+                                detail.publicId = eTypeid;
+                                detail.pagetype = pagetype;
                                 details.Add(detail);
                             }
                         }
                         // When no detail rows exist, the image gets an empty list, never null.
-                        Sentinel109.Set(image, details);
+                        image.AMYDpLogPrintList = details;
                         _listString.Add(image);
                     }
                 }
             }
             builder = new StringBuilder();
             builder.Append(StringResources.GetString(877827));
-            SingletonHolder1033.ExecuteSql(VesperMarker.Serialize(InstanceHolder1066.Create(), DbName), builder.ToString());
+            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(builder.ToString());
             return _listString;
         }
 

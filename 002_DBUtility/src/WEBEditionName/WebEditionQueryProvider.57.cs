@@ -20,122 +20,122 @@ namespace DBUtility.WEBEditionName
 
             string driverContent = "";
             string flatbedContent = "";
-            string driverType = Holders.ExposedHolder051.Get(data);
+            string driverType = data.DispatchBillType;
             // This folds the driver category into three cases. The first two known values share
             // one judgeStr and the last two fragments; any other value, including empty, falls to
             // the third case.
-            switch (Holders.StringEqualityChecker.Matches(driverType, Holders.StringResources.GetString(209635)) ? 0 : (Holders.StringEqualityChecker.Matches(driverType, Holders.StringResources.GetString(209579)) ? 1 : 2))
+            switch ((driverType == Holders.StringResources.GetString(209635)) ? 0 : ((driverType == Holders.StringResources.GetString(209579)) ? 1 : 2))
             {
                 case 0:
                     judgeStr = Holders.StringResources.GetString(1534682);
-                    driverContent = Holders.SingletonHolder0746.Join(driverContent, Holders.StringResources.GetString(1209892));
-                    driverContent = Holders.SingletonHolder0746.Join(driverContent, Holders.StringResources.GetString(2223796));
-                    driverContent = Holders.SingletonHolder0746.Join(driverContent, Holders.StringResources.GetString(2223839));
+                    driverContent = driverContent + Holders.StringResources.GetString(1209892);
+                    driverContent = driverContent + Holders.StringResources.GetString(2223796);
+                    driverContent = driverContent + Holders.StringResources.GetString(2223839);
 
                     break;
                 case 1:
                     judgeStr = Holders.StringResources.GetString(1534682);
-                    driverContent = Holders.SingletonHolder0746.Join(driverContent, Holders.StringResources.GetString(2223926));
-                    driverContent = Holders.SingletonHolder0746.Join(driverContent, Holders.StringResources.GetString(2223796));
-                    driverContent = Holders.SingletonHolder0746.Join(driverContent, Holders.StringResources.GetString(2223839));
+                    driverContent = driverContent + Holders.StringResources.GetString(2223926);
+                    driverContent = driverContent + Holders.StringResources.GetString(2223796);
+                    driverContent = driverContent + Holders.StringResources.GetString(2223839);
                     break;
                 case 2:
                     judgeStr = Holders.StringResources.GetString(1530230);
-                    driverContent = Holders.SingletonHolder0746.Join(driverContent, Holders.StringResources.GetString(2223963));
+                    driverContent = driverContent + Holders.StringResources.GetString(2223963);
                     break;
             }
 
             // The flatbed filter is added only when this field's emptiness test matches the
             // configured constant. An unset field therefore leaves the filter out.
-            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.SingletonHolder91.Get(data)) ? 1 : 0) == Holders.IntConstants.Get(117672))
+            if ((string.IsNullOrEmpty(data.DispatchGraspBeginDate) ? 1 : 0) == Holders.IntConstants.Get(117672))
             {
-                flatbedContent = Holders.SingletonHolder0746.Join(flatbedContent, Holders.StringResources.GetString(2224008));
+                flatbedContent = flatbedContent + Holders.StringResources.GetString(2224008);
             }
             // When the first field is empty, a constant decides the outcome. Otherwise the
             // emptiness of the second field is compared, so the pair acts as one optional
             // condition.
-            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.SingletonHolder1355.Get(data)) ? Holders.IntConstants.Get(117680) : (Holders.Sentinel0052.IsNullOrEmpty(Holders.Sentinel067.Get(data)) ? 1 : 0) == Holders.IntConstants.Get(117676) ? 1 : 0) != 0)
+            if ((string.IsNullOrEmpty(data.BillDate_Begin) ? Holders.IntConstants.Get(117680) : (string.IsNullOrEmpty(data.BillDate_End) ? 1 : 0) == Holders.IntConstants.Get(117676) ? 1 : 0) != 0)
             {
-                driverContent = Holders.SingletonHolder0746.Join(driverContent, Holders.StringResources.GetString(2224198));
+                driverContent = driverContent + Holders.StringResources.GetString(2224198);
             }
             // This uses the same two-field pattern as above, for the pair that is later bound with
             // suffixes added.
-            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.Osprey.Get(data)) ? Holders.IntConstants.Get(117688) : (Holders.Sentinel0052.IsNullOrEmpty(Holders.Sentinel055.Get(data)) ? 1 : 0) == Holders.IntConstants.Get(117684) ? 1 : 0) != 0)
+            if ((string.IsNullOrEmpty(data.BillDate_Begin) ? Holders.IntConstants.Get(117688) : (string.IsNullOrEmpty(data.DispatchDate_End) ? 1 : 0) == Holders.IntConstants.Get(117684) ? 1 : 0) != 0)
             {
-                flatbedContent = Holders.SingletonHolder0746.Join(flatbedContent, Holders.StringResources.GetString(1211344));
+                flatbedContent = flatbedContent + Holders.StringResources.GetString(1211344);
             }
             // Only two values of this state add a clause. Any other value applies no filter on it.
-            if (Holders.ProtectedSelfHolder098.Get(data) == Holders.IntConstants.Get(117692))
+            if (data.DispathState == Holders.IntConstants.Get(117692))
             {
-                flatbedContent = Holders.SingletonHolder0746.Join(flatbedContent, Holders.StringResources.GetString(2224364));
+                flatbedContent = flatbedContent + Holders.StringResources.GetString(2224364);
             }
-            else if (Holders.ProtectedSelfHolder098.Get(data) == Holders.IntConstants.Get(117696))
+            else if (data.DispathState == Holders.IntConstants.Get(117696))
             {
-                flatbedContent = Holders.SingletonHolder0746.Join(flatbedContent, Holders.StringResources.GetString(2224429));
+                flatbedContent = flatbedContent + Holders.StringResources.GetString(2224429);
             }
-            if (Holders.InstanceHolder1232.Get(data) == Holders.IntConstants.Get(117700))
+            if (data.DistributionState == Holders.IntConstants.Get(117700))
             {
-                flatbedContent = Holders.SingletonHolder0746.Join(flatbedContent, Holders.StringResources.GetString(1211490));
+                flatbedContent = flatbedContent + Holders.StringResources.GetString(1211490);
             }
-            else if (Holders.InstanceHolder1232.Get(data) == Holders.IntConstants.Get(117704))
+            else if (data.DistributionState == Holders.IntConstants.Get(117704))
             {
-                flatbedContent = Holders.SingletonHolder0746.Join(flatbedContent, Holders.StringResources.GetString(1211553));
+                flatbedContent = flatbedContent + Holders.StringResources.GetString(1211553);
             }
             // In the second mode the clause depends on whether the extra flag field is set. The
             // first mode ignores that flag.
-            if (Holders.ModeAccessor.Get(data) == Holders.IntConstants.Get(117708))
+            if (data.OverdueState == Holders.IntConstants.Get(117708))
             {
-                flatbedContent = Holders.SingletonHolder0746.Join(flatbedContent, Holders.SelfHolder020.Format(Holders.StringResources.GetString(1211616), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(117712))));
+                flatbedContent = flatbedContent + Holders.SelfHolder020.Format(Holders.StringResources.GetString(1211616), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(117712)));
             }
-            else if (Holders.ModeAccessor.Get(data) == Holders.IntConstants.Get(117716))
+            else if (data.OverdueState == Holders.IntConstants.Get(117716))
             {
-                if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.FlagAccessor.Get(data)) ? 1 : 0) == Holders.IntConstants.Get(117720))
+                if ((string.IsNullOrEmpty(data.OverdueDay) ? 1 : 0) == Holders.IntConstants.Get(117720))
                 {
-                    flatbedContent = Holders.SingletonHolder0746.Join(flatbedContent, Holders.SelfHolder020.Format(Holders.StringResources.GetString(1213588), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(117724))));
+                    flatbedContent = flatbedContent + Holders.SelfHolder020.Format(Holders.StringResources.GetString(1213588), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(117724)));
                 }
                 else
                 {
-                    flatbedContent = Holders.SingletonHolder0746.Join(flatbedContent, Holders.SelfHolder020.Format(Holders.StringResources.GetString(1215580), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(117728))));
+                    flatbedContent = flatbedContent + Holders.SelfHolder020.Format(Holders.StringResources.GetString(1215580), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(117728)));
                 }
             }
 
             // Each keyword condition is built by the shared helper. The fragment goes into the
             // driver-side or flatbed-side clause, and that choice decides where it lands in the
             // template.
-            driverContent = Holders.SingletonHolder0746.Join(driverContent, Holders.SingletonHolder29.Build(this, Holders.IntConstants.Get(117732) != 0, Holders.StringResources.GetString(1217550), Holders.StringResources.GetString(1465255), Holders.InstanceHolder1356.Get(data)));
-            driverContent = Holders.SingletonHolder0746.Join(driverContent, Holders.SingletonHolder29.Build(this, Holders.IntConstants.Get(117736) != 0, Holders.StringResources.GetString(119805), Holders.StringResources.GetString(2224496), Holders.InstanceHolder0804.Get(data)));
-            driverContent = Holders.SingletonHolder0746.Join(driverContent, Holders.SingletonHolder29.Build(this, Holders.IntConstants.Get(117740) != 0, Holders.StringResources.GetString(119805), Holders.StringResources.GetString(2125496), Holders.Kiln.Get(data)));
-            flatbedContent = Holders.SingletonHolder0746.Join(flatbedContent, Holders.WhereClauseBuilder.Build(this, Holders.IntConstants.Get(117744) != 0, Holders.StringResources.GetString(119805), Holders.StringResources.GetString(1217624), Holders.KeywordAccessor.Get(data)));
+            driverContent = driverContent + Holders.SingletonHolder29.Build(this, Holders.IntConstants.Get(117732) != 0, Holders.StringResources.GetString(1217550), Holders.StringResources.GetString(1465255), data.BtypeID);
+            driverContent = driverContent + Holders.SingletonHolder29.Build(this, Holders.IntConstants.Get(117736) != 0, Holders.StringResources.GetString(119805), Holders.StringResources.GetString(2224496), data.EtypeID);
+            driverContent = driverContent + Holders.SingletonHolder29.Build(this, Holders.IntConstants.Get(117740) != 0, Holders.StringResources.GetString(119805), Holders.StringResources.GetString(2125496), data.KtypeID);
+            flatbedContent = flatbedContent + Holders.WhereClauseBuilder.Build(this, Holders.IntConstants.Get(117744) != 0, Holders.StringResources.GetString(119805), Holders.StringResources.GetString(1217624), data.DispatchUserID);
             // This clause is added only when the keyword field passes the emptiness test. Its
             // parameter below is always bound, whether or not the clause is used.
-            if ((Holders.Sentinel0052.IsNullOrEmpty(Holders.InstanceHolder0835.Get(data)) ? 1 : 0) == Holders.IntConstants.Get(117748))
+            if ((string.IsNullOrEmpty(data.BillCode) ? 1 : 0) == Holders.IntConstants.Get(117748))
             {
-                driverContent = Holders.SingletonHolder0746.Join(driverContent, Holders.StringResources.GetString(2224517));
+                driverContent = driverContent + Holders.StringResources.GetString(2224517);
             }
             // All parameters are created whatever filters are active, so the template can name any
             // of them without a missing-parameter error.
-            SqlParameter[] parameters = Holders.SqlParameterArrayFactory.CreateArray(Holders.IntConstants.Get(117752));
-            parameters[Holders.IntConstants.Get(117756)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217708), Holders.ExposedHolder051.Get(data));
-            parameters[Holders.IntConstants.Get(117760)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217743), Holders.SingletonHolder91.Get(data));
-            parameters[Holders.IntConstants.Get(117764)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217790), Holders.SingletonHolder1355.Get(data));
-            parameters[Holders.IntConstants.Get(117768)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217821), Holders.Sentinel067.Get(data));
+            SqlParameter[] parameters = new SqlParameter[Holders.IntConstants.Get(117752)];
+            parameters[Holders.IntConstants.Get(117756)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217708), data.DispatchBillType);
+            parameters[Holders.IntConstants.Get(117760)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217743), data.DispatchGraspBeginDate);
+            parameters[Holders.IntConstants.Get(117764)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217790), data.BillDate_Begin);
+            parameters[Holders.IntConstants.Get(117768)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217821), data.BillDate_End);
             // A suffix is joined to the value before binding, so the stored pattern is shaped here
             // and not in the SQL.
-            parameters[Holders.IntConstants.Get(117772)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217848), Holders.SingletonHolder0746.Join(Holders.Osprey.Get(data), Holders.StringResources.GetString(1217887)));
-            parameters[Holders.IntConstants.Get(117776)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217900), Holders.SingletonHolder0746.Join(Holders.Sentinel055.Get(data), Holders.StringResources.GetString(1217935)));
-            parameters[Holders.IntConstants.Get(117780)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217948), Holders.FlagAccessor.Get(data));
+            parameters[Holders.IntConstants.Get(117772)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217848), data.BillDate_Begin + Holders.StringResources.GetString(1217887));
+            parameters[Holders.IntConstants.Get(117776)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217900), data.DispatchDate_End + Holders.StringResources.GetString(1217935));
+            parameters[Holders.IntConstants.Get(117780)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217948), data.OverdueDay);
             // The keyword is wrapped with the same string on both sides before binding, giving a
             // pattern match on either side.
-            parameters[Holders.IntConstants.Get(117784)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217971), Holders.SingletonHolder0835.Format(Holders.StringResources.GetString(139251), Holders.InstanceHolder0835.Get(data), Holders.StringResources.GetString(139251)));
+            parameters[Holders.IntConstants.Get(117784)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217971), Holders.StringResources.GetString(139251) + data.BillCode + Holders.StringResources.GetString(139251));
 
             object[] formatArgs = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(117788));
             formatArgs[Holders.IntConstants.Get(117792)] = driverContent;
             formatArgs[Holders.IntConstants.Get(117796)] = flatbedContent;
-            formatArgs[Holders.IntConstants.Get(117800)] = Holders.InstanceHolder1323.Get(data);
+            formatArgs[Holders.IntConstants.Get(117800)] = data.PageSize;
             // Row offset for the page: the page number less a fixed base, times the page size. The
             // page size is also passed alone, so both must come from the same value or pages will
             // overlap or skip rows.
-            formatArgs[Holders.IntConstants.Get(117804)] = (Holders.SingletonHolder1177.Get(data) - Holders.IntConstants.Get(117808)) * Holders.InstanceHolder1323.Get(data);
+            formatArgs[Holders.IntConstants.Get(117804)] = (data.Page - Holders.IntConstants.Get(117808)) * data.PageSize;
             formatArgs[Holders.IntConstants.Get(117812)] = judgeStr;
             // The user values never enter the SQL text here. Only the built clause fragments, the
             // two paging numbers and judgeStr are formatted in, and the values travel as
@@ -144,16 +144,16 @@ namespace DBUtility.WEBEditionName
 
             // A single call returns a set with more than one table. Both the rows and the total
             // are read from this one result, so the query template must keep its table order.
-            DataSet resultSet = Holders.InstanceHolder072.Execute(Holders.VesperMarker.Serialize(Holders.InstanceHolder1066.Create(), DBName), searchSql, parameters);
-            DataTable dt = Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(resultSet), Holders.IntConstants.Get(117816));
+            DataSet resultSet = Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName).Query(searchSql, parameters);
+            DataTable dt = resultSet.Tables[Holders.IntConstants.Get(117816)];
 
             // Total is read from a different table of the same result than the returned rows.
             // Callers get it through the ref argument, and it is overwritten on every call.
-            Total = (int)Holders.SelfInstanceHolder057.Get(Holders.InstanceHolder20.Scale(Holders.SingletonHolder130.Count2(dt), Holders.IntConstants.Get(117820)), Holders.IntConstants.Get(117824));  //获取查询出来的总条数
+            Total = (int)Holders.SelfInstanceHolder057.Get(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(117820)), Holders.IntConstants.Get(117824));  //获取查询出来的总条数
 
             // The page of rows is taken by a fixed table index. Changing the template's statement
             // order changes which table comes back here.
-            return Holders.InstanceHolder1158.Convert(Holders.Sentinel90.Transform(resultSet), Holders.IntConstants.Get(117828));//根据条件获取查询集结果集
+            return resultSet.Tables[Holders.IntConstants.Get(117828)];//根据条件获取查询集结果集
         }
     }
 }

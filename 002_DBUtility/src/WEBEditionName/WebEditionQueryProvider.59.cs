@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName
             // The context is created before the try so the finally block only disposes a context
             // that exists; every return path, including the early empty result, goes through that
             // disposal.
-            DbContext db = InstanceHolder076.Create(StaticHolder72.Get(), DBName);
+            DbContext db = DbConnectionProvider.Default.Create(DBName);
             try
             {
                 var wStr = "";
@@ -109,7 +109,7 @@ namespace DBUtility.WEBEditionName
                 wPtypeStr = wPtypeStr + StringResources.GetString(1260757);
             }
 
-            DbContext db = InstanceHolder076.Create(StaticHolder72.Get(), DBName);
+            DbContext db = DbConnectionProvider.Default.Create(DBName);
             try
             {
                 var wStr = "";
@@ -169,7 +169,7 @@ namespace DBUtility.WEBEditionName
             {
                 wPtypeStr = wPtypeStr + StringResources.GetString(1265416);
             }
-            DbContext db = InstanceHolder076.Create(StaticHolder72.Get(), DBName);
+            DbContext db = DbConnectionProvider.Default.Create(DBName);
             try
             {
                 var wStr = "";
@@ -226,7 +226,7 @@ namespace DBUtility.WEBEditionName
                 wPtypeStr = wPtypeStr + StringResources.GetString(1275840);
             }
 
-            DbContext db = InstanceHolder076.Create(StaticHolder72.Get(), DBName);
+            DbContext db = DbConnectionProvider.Default.Create(DBName);
             try
             {
                 var wStr = "";                

@@ -18,13 +18,13 @@ namespace DBUtility.WEBEditionName
             string ydbh = "";
             string AreaCode = StringResources.GetString(2291621);
 
-            if ((Sentinel0052.IsNullOrEmpty(BillCode) ? 1 : 0) == IntConstants.Get(118360))
+            if ((string.IsNullOrEmpty(BillCode) ? 1 : 0) == IntConstants.Get(118360))
             {
                 string safeBillCode = BillCode == null ? null : BillCode.Replace("'", "''");
-                YLiBangCode = SingletonHolder0746.Join(YLiBangCode, SingletonHolder80.Format(StringResources.GetString(2291660), safeBillCode));
+                YLiBangCode = YLiBangCode + SingletonHolder80.Format(StringResources.GetString(2291660), safeBillCode);
             }
 
-            DbContext mydb = InstanceHolder076.Open(StaticHolder72.GetDbType(), DBName);
+            DbContext mydb = DbConnectionProvider.Default.Create(DBName);
             int? commandTimeout = null;
 
             try
@@ -41,64 +41,64 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            if (QuiverToken.Count(SingletonHolder130.Count2(dtWltLiBang)) > IntConstants.Get(118372))
+            if (dtWltLiBang.Rows.Count > IntConstants.Get(118372))
             {
-                if ((!StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtWltLiBang), IntConstants.Get(118376)), StringResources.GetString(119713))), StringResources.GetString(24413))
+                if ((!(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtWltLiBang.Rows, IntConstants.Get(118376)), StringResources.GetString(119713))) == StringResources.GetString(24413))
                     ? IntConstants.Get(118384)
-                    : (QuiverToken.Count(SingletonHolder130.Count2(dtWltLiBang)) == IntConstants.Get(118380) ? 1 : 0)) != 0)
+                    : (dtWltLiBang.Rows.Count == IntConstants.Get(118380) ? 1 : 0)) != 0)
                 {
                     ydbh = StringResources.GetString(2291713);
                     AreaCode = "";
 
-                    SQLWhere = SingletonHolder0746.Join(SQLWhere, SelfHolder020.Format(StringResources.GetString(2291738), ObjectArrayFactory.Create(IntConstants.Get(118388))));
+                    SQLWhere = SQLWhere + SelfHolder020.Format(StringResources.GetString(2291738), ObjectArrayFactory.Create(IntConstants.Get(118388)));
                 }
                 else
                 {
                     ydbh = StringResources.GetString(2291803);
 
-                    for (int i = IntConstants.Get(118392); i < QuiverToken.Count(SingletonHolder130.Count2(dtWltLiBang)); i += IntConstants.Get(118420))
+                    for (int i = IntConstants.Get(118392); i < dtWltLiBang.Rows.Count; i += IntConstants.Get(118420))
                     {
-                        if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtWltLiBang), i), StringResources.GetString(119713))), StringResources.GetString(24345)))
+                        if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtWltLiBang.Rows, i), StringResources.GetString(119713))) == StringResources.GetString(24345))
                         {
-                            if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtWltLiBang), i), StringResources.GetString(64526))), StringResources.GetString(22585)))
+                            if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtWltLiBang.Rows, i), StringResources.GetString(64526))) == StringResources.GetString(22585))
                             {
-                                SQLWhere = SingletonHolder0746.Join(SQLWhere, SelfHolder020.Format(StringResources.GetString(2291818), ObjectArrayFactory.Create(IntConstants.Get(118396))));
+                                SQLWhere = SQLWhere + SelfHolder020.Format(StringResources.GetString(2291818), ObjectArrayFactory.Create(IntConstants.Get(118396)));
                             }
                             else
                             {
-                                SQLWhere = SingletonHolder0746.Join(SQLWhere, SelfHolder020.Format(StringResources.GetString(2291895), ObjectArrayFactory.Create(IntConstants.Get(118400))));
+                                SQLWhere = SQLWhere + SelfHolder020.Format(StringResources.GetString(2291895), ObjectArrayFactory.Create(IntConstants.Get(118400)));
                             }
                         }
 
-                        if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtWltLiBang), i), StringResources.GetString(119713))), StringResources.GetString(24467)))
+                        if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtWltLiBang.Rows, i), StringResources.GetString(119713))) == StringResources.GetString(24467))
                         {
-                            if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtWltLiBang), i), StringResources.GetString(64526))), StringResources.GetString(22585)))
+                            if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtWltLiBang.Rows, i), StringResources.GetString(64526))) == StringResources.GetString(22585))
                             {
-                                SQLWhere = SingletonHolder0746.Join(SQLWhere, SelfHolder020.Format(StringResources.GetString(2291972), ObjectArrayFactory.Create(IntConstants.Get(118404))));
+                                SQLWhere = SQLWhere + SelfHolder020.Format(StringResources.GetString(2291972), ObjectArrayFactory.Create(IntConstants.Get(118404)));
                             }
                             else
                             {
-                                SQLWhere = SingletonHolder0746.Join(SQLWhere, SelfHolder020.Format(StringResources.GetString(2292047), ObjectArrayFactory.Create(IntConstants.Get(118408))));
+                                SQLWhere = SQLWhere + SelfHolder020.Format(StringResources.GetString(2292047), ObjectArrayFactory.Create(IntConstants.Get(118408)));
                             }
                         }
 
-                        if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtWltLiBang), i), StringResources.GetString(119713))), StringResources.GetString(24655)))
+                        if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtWltLiBang.Rows, i), StringResources.GetString(119713))) == StringResources.GetString(24655))
                         {
-                            if (StringEqualityChecker.Matches(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(SingletonHolder130.Count2(dtWltLiBang), i), StringResources.GetString(64526))), StringResources.GetString(22585)))
+                            if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtWltLiBang.Rows, i), StringResources.GetString(64526))) == StringResources.GetString(22585))
                             {
-                                SQLWhere = SingletonHolder0746.Join(SQLWhere, SelfHolder020.Format(StringResources.GetString(2292124), ObjectArrayFactory.Create(IntConstants.Get(118412))));
+                                SQLWhere = SQLWhere + SelfHolder020.Format(StringResources.GetString(2292124), ObjectArrayFactory.Create(IntConstants.Get(118412)));
                             }
                             else
                             {
-                                SQLWhere = SingletonHolder0746.Join(SQLWhere, SelfHolder020.Format(StringResources.GetString(2292205), ObjectArrayFactory.Create(IntConstants.Get(118416))));
+                                SQLWhere = SQLWhere + SelfHolder020.Format(StringResources.GetString(2292205), ObjectArrayFactory.Create(IntConstants.Get(118416)));
                             }
                         }
                     }
 
-                    SQLWhere = Itinerary.Cut(SQLWhere, Holder117.Find(SQLWhere, StringResources.GetString(1308195)));
+                    SQLWhere = SQLWhere.Substring(0, SQLWhere.IndexOf(StringResources.GetString(1308195)));
                 }
 
-                DbContext pageDb = InstanceHolder076.Open(StaticHolder72.GetDbType(), DBName);
+                DbContext pageDb = DbConnectionProvider.Default.Create(DBName);
 
                 try
                 {

@@ -14,6 +14,7 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Dapper;
 using System.IO;
+using System.Globalization;
 using static Model.WltKhtModel;
 
 namespace DBUtility.WEBEditionName
@@ -131,25 +132,25 @@ namespace DBUtility.WEBEditionName
             string middleN = "";
             string monthStr = "";
             string wherePerson = "";
-            if ((Sentinel0052.IsNullOrEmpty(employeeid) ? 1 : 0) == IntConstants.Get(200860))
+            if ((string.IsNullOrEmpty(employeeid) ? 1 : 0) == IntConstants.Get(200860))
             {
-                wherePerson = SingletonHolder0835.Format(StringResources.GetString(681904), (employeeid ?? "").Replace("'", "''"), StringResources.GetString(28787));
+                wherePerson = StringResources.GetString(681904) + ((employeeid ?? "").Replace("'", "''")) + StringResources.GetString(28787);
             }
-            if ((Sentinel0052.IsNullOrEmpty(month) ? 1 : 0) == IntConstants.Get(200864))
+            if ((string.IsNullOrEmpty(month) ? 1 : 0) == IntConstants.Get(200864))
             {
-                monthStr = SingletonHolder0655.Replace(monthStr, StringResources.GetString(681937), (month ?? "").Replace("'", "''"), StringResources.GetString(28787));
+                monthStr = monthStr + StringResources.GetString(681937) + ((month ?? "").Replace("'", "''")) + StringResources.GetString(28787);
             }
-            if ((Sentinel0052.IsNullOrEmpty(teamid) ? 1 : 0) == IntConstants.Get(200868))
+            if ((string.IsNullOrEmpty(teamid) ? 1 : 0) == IntConstants.Get(200868))
             {
-                wherePerson = SingletonHolder0655.Replace(wherePerson, StringResources.GetString(682030), (teamid ?? "").Replace("'", "''"), StringResources.GetString(222094));
+                wherePerson = wherePerson + StringResources.GetString(682030) + ((teamid ?? "").Replace("'", "''")) + StringResources.GetString(222094);
             }
             string monthText = InstanceHolder0247.Format(month);
             char[] monthSplitter = CharArrayFactory.CreateArray(IntConstants.Get(200872));
             monthSplitter[IntConstants.Get(200876)] = (char)IntConstants.Get(200880);
-            string[] monthArr = Sentinel5.Split(monthText, monthSplitter);
-            int monthint = Sentinel138.ToInt(monthArr[IntConstants.Get(200884)]);
-            int monthestint = Sentinel138.ToInt(monthArr[IntConstants.Get(200888)]);
-            int dayCount = ExposedHolder092.GetDays(SingletonHolder1005.GetYear(InstanceHolder1007.GetDate(InstanceHolder0186.Now())), monthint, monthestint);
+            string[] monthArr = monthText.Split(monthSplitter);
+            int monthint = int.Parse(monthArr[IntConstants.Get(200884)]);
+            int monthestint = int.Parse(monthArr[IntConstants.Get(200888)]);
+            int dayCount = CultureInfo.CurrentCulture.DateTimeFormat.Calendar.GetDaysInMonth(monthint, monthestint);
 
             if (dayCount == IntConstants.Get(200892))
             {
@@ -170,62 +171,62 @@ namespace DBUtility.WEBEditionName
                 type = StringResources.GetString(682988);
             }
             DataTable reday = InstanceHolder034.Create();
-            StringBuilder queerys = SingletonHolder1144.Create();
-            SentinelHolder109.Append(queerys, StringResources.GetString(683153));
-            SentinelHolder109.Append(queerys, StringResources.GetString(683519));
-            SentinelHolder109.Append(queerys, StringResources.GetString(683879));
-            SentinelHolder109.Append(queerys, StringResources.GetString(684105));
-            SentinelHolder109.Append(queerys, SingletonHolder0746.Join(StringResources.GetString(684373), workrankWhere));
-            SentinelHolder109.Append(queerys, StringResources.GetString(684470));
-            SentinelHolder109.Append(queerys, StringResources.GetString(684626));
-            SentinelHolder109.Append(queerys, StringResources.GetString(684788));
-            SentinelHolder109.Append(queerys, StringResources.GetString(684903));
-            SentinelHolder109.Append(queerys, StringResources.GetString(685018));
-            SentinelHolder109.Append(queerys, StringResources.GetString(685135));
-            SentinelHolder109.Append(queerys, StringResources.GetString(685246));
-            SentinelHolder109.Append(queerys, StringResources.GetString(685359));
-            SentinelHolder109.Append(queerys, StringResources.GetString(685497));
-            SentinelHolder109.Append(queerys, StringResources.GetString(685665));
-            SentinelHolder109.Append(queerys, StringResources.GetString(685837));
-            SentinelHolder109.Append(queerys, StringResources.GetString(686011));
-            SentinelHolder109.Append(queerys, StringResources.GetString(686181));
-            SentinelHolder109.Append(queerys, SingletonHolder0746.Join(StringResources.GetString(686353), xbWhere));
+            StringBuilder queerys = new StringBuilder();
+            queerys.Append(StringResources.GetString(683153));
+            queerys.Append(StringResources.GetString(683519));
+            queerys.Append(StringResources.GetString(683879));
+            queerys.Append(StringResources.GetString(684105));
+            queerys.Append(StringResources.GetString(684373) + workrankWhere);
+            queerys.Append(StringResources.GetString(684470));
+            queerys.Append(StringResources.GetString(684626));
+            queerys.Append(StringResources.GetString(684788));
+            queerys.Append(StringResources.GetString(684903));
+            queerys.Append(StringResources.GetString(685018));
+            queerys.Append(StringResources.GetString(685135));
+            queerys.Append(StringResources.GetString(685246));
+            queerys.Append(StringResources.GetString(685359));
+            queerys.Append(StringResources.GetString(685497));
+            queerys.Append(StringResources.GetString(685665));
+            queerys.Append(StringResources.GetString(685837));
+            queerys.Append(StringResources.GetString(686011));
+            queerys.Append(StringResources.GetString(686181));
+            queerys.Append(StringResources.GetString(686353) + xbWhere);
             InstanceHolder0867.AppendFormat(queerys, StringResources.GetString(686394), monthStr, wherePerson);
-            personList = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(queerys))), IntConstants.Get(200904));
+            personList = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(queerys)).Tables[IntConstants.Get(200904)];
             returnDt = InstanceHolder0722.Fill(this, personList, StringResources.GetString(692524), StringResources.GetString(692545), StringResources.GetString(692554));
 
-            StringBuilder queryBuilder = SingletonHolder1144.Create();
+            StringBuilder queryBuilder = new StringBuilder();
             string dt_Attt = StringResources.GetString(692565);
-            string dt_Att = Sentinel0603.GetValue(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), dt_Attt, IntConstants.Get(200908));
+            string dt_Att = VesperMarker.Serialize(new DbHelperFactory(), DBName).GetSingleString(dt_Attt, IntConstants.Get(200908));
 
-            if (StringEqualityChecker.Matches(dt_Att, StringResources.GetString(22588)))
+            if (dt_Att == StringResources.GetString(22588))
             {
-                queryBuilder = SingletonHolder1144.Create();
-                SentinelHolder109.Append(queryBuilder, StringResources.GetString(692705));
-                InstanceHolder0437.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(queryBuilder));
+                queryBuilder = new StringBuilder();
+                queryBuilder.Append(StringResources.GetString(692705));
+                VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(queryBuilder));
             }
-            queryBuilder = SingletonHolder1144.Create();
-            SentinelHolder109.Append(queryBuilder, StringResources.GetString(692780));
-            SentinelHolder109.Append(queryBuilder, StringResources.GetString(692861));
-            SentinelHolder109.Append(queryBuilder, StringResources.GetString(692936));
-            SentinelHolder109.Append(queryBuilder, StringResources.GetString(692997));
+            queryBuilder = new StringBuilder();
+            queryBuilder.Append(StringResources.GetString(692780));
+            queryBuilder.Append(StringResources.GetString(692861));
+            queryBuilder.Append(StringResources.GetString(692936));
+            queryBuilder.Append(StringResources.GetString(692997));
             for (int iDate = IntConstants.Get(200924); (iDate > dayCount ? 1 : 0) == IntConstants.Get(200932); iDate += IntConstants.Get(200928))
             {
-                SentinelHolder109.Append(queryBuilder, SingletonHolder0835.Format(StringResources.GetString(693054), PineMarker.ToText(ref iDate), StringResources.GetString(693061)));
+                queryBuilder.Append(StringResources.GetString(693054) + PineMarker.ToText(ref iDate) + StringResources.GetString(693061));
             }
-            SentinelHolder109.Append(queryBuilder, StringResources.GetString(693098));
-            SentinelHolder109.Append(queryBuilder, StringResources.GetString(693157));
-            SentinelHolder109.Append(queryBuilder, StringResources.GetString(693214));
-            SentinelHolder109.Append(queryBuilder, StringResources.GetString(693267));
-            SentinelHolder109.Append(queryBuilder, StringResources.GetString(693326));
-            SentinelHolder109.Append(queryBuilder, StringResources.GetString(693383));
-            SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(queryBuilder));
+            queryBuilder.Append(StringResources.GetString(693098));
+            queryBuilder.Append(StringResources.GetString(693157));
+            queryBuilder.Append(StringResources.GetString(693214));
+            queryBuilder.Append(StringResources.GetString(693267));
+            queryBuilder.Append(StringResources.GetString(693326));
+            queryBuilder.Append(StringResources.GetString(693383));
+            VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(queryBuilder));
 
             int i = IntConstants.Get(200952);
-            while (i < QuiverToken.GetCount(SingletonHolder130.Count2(returnDt)))
+            while (i < returnDt.Rows.Count)
             {
-                var row = InstanceHolder20.Scale(SingletonHolder130.Count2(returnDt), i);
-                Func<string, string> cellText = name => Holder048.Trim(InstanceHolder0247.Format(Sentinel0053.Round(row, name)));
+                var row = InstanceHolder20.Scale(returnDt.Rows, i);
+                Func<string, string> cellText = name => InstanceHolder0247.Format(Sentinel0053.Round(row, name)).Trim();
                 Func<string, string> sqlText = name => cellText(name).Replace("'", "''");
                 double weekend = IntConstants.GetDouble(200956);
                 double sick = IntConstants.GetDouble(200964);
@@ -239,118 +240,118 @@ namespace DBUtility.WEBEditionName
                     string day = "";
                     if (k < IntConstants.Get(200996))
                     {
-                        day = SingletonHolder0746.Join(StringResources.GetString(22585), PineMarker.ToText(ref k));
+                        day = StringResources.GetString(22585) + PineMarker.ToText(ref k);
                     }
                     else
                     {
                         day = PineMarker.ToText(ref k);
                     }
-                    if (!Sentinel120.Contains(SingletonHolder1342.Lookup(this, SingletonHolder0835.Format(month, StringResources.GetString(26802), day), DBName), day))
+                    if (!this.ifdatecount(month + StringResources.GetString(26802) + day, DBName).Contains(day))
                     {
-                        DateTime now = Clock.Now();
+                        DateTime now = DateTime.Now;
                         string nowText = InstanceHolder0206.Format(ref now, StringResources.GetString(693666));
                         char[] splitter = CharArrayFactory.CreateArray(IntConstants.Get(201000));
                         splitter[IntConstants.Get(201004)] = (char)IntConstants.Get(201008);
-                        string[] tempArr = Sentinel5.Split(nowText, splitter);
+                        string[] tempArr = nowText.Split(splitter);
                         string todayDay = tempArr[IntConstants.Get(201012)];
-                        if (now.Year == monthint && now.Month == monthestint && Sentinel138.ToInt(todayDay) > Sentinel138.ToInt(PineMarker.ToText(ref k)))
+                        if (now.Year == monthint && now.Month == monthestint && int.Parse(todayDay) > int.Parse(PineMarker.ToText(ref k)))
                         {
                             StaticHolder52.SetValue(row, day, "");
                         }
-                        else if (StringEqualityChecker.Matches(cellText(day), StringResources.GetString(22585)))
+                        else if (cellText(day) == StringResources.GetString(22585))
                         {
                             StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
                             dayLength += IntConstants.GetDouble(201016);
                         }
-                        else if (Sentinel120.Contains(cellText(day), StringResources.GetString(32609)))
+                        else if (cellText(day).Contains(StringResources.GetString(32609)))
                         {
                             string tempPeople = cellText(day);
                             char[] splitter1 = CharArrayFactory.CreateArray(IntConstants.Get(201024));
                             splitter1[IntConstants.Get(201028)] = (char)IntConstants.Get(201032);
-                            string[] pArr = Sentinel5.Split(tempPeople, splitter1);
+                            string[] pArr = tempPeople.Split(splitter1);
                             string pgHour = pArr[IntConstants.Get(201036)];
                             char[] splitter2 = CharArrayFactory.CreateArray(IntConstants.Get(201040));
                             splitter2[IntConstants.Get(201044)] = (char)IntConstants.Get(201048);
-                            string[] hArr = Sentinel5.Split(pgHour, splitter2);
+                            string[] hArr = pgHour.Split(splitter2);
                             string dgHour = hArr[IntConstants.Get(201052)];
                             string xgHour = hArr[IntConstants.Get(201056)];
                             string pzHour = pArr[IntConstants.Get(201060)];
                             char[] splitter3 = CharArrayFactory.CreateArray(IntConstants.Get(201064));
                             splitter3[IntConstants.Get(201068)] = (char)IntConstants.Get(201072);
-                            string[] hArr1 = Sentinel5.Split(pzHour, splitter3);
+                            string[] hArr1 = pzHour.Split(splitter3);
                             string dzHour = hArr1[IntConstants.Get(201076)];
                             string xzHour = hArr1[IntConstants.Get(201080)];
 
-                            if (StringEqualityChecker.Matches(dgHour, StringResources.GetString(22585)))
+                            if (dgHour == StringResources.GetString(22585))
                             {
-                                if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(22585)))
+                                if (dzHour == StringResources.GetString(22585))
                                 {
                                     StaticHolder52.SetValue(row, day, StringResources.GetString(693688));
                                     weekend += IntConstants.GetDouble(201084);
                                 }
-                                else if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(22588)))
+                                else if (dzHour == StringResources.GetString(22588))
                                 {
                                     StaticHolder52.SetValue(row, day, StringResources.GetString(693691));
                                     sick += IntConstants.GetDouble(201092);
                                 }
-                                else if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(114708)))
+                                else if (dzHour == StringResources.GetString(114708))
                                 {
                                     StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
                                     dayLength += IntConstants.GetDouble(201100);
                                 }
-                                else if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(114722)))
+                                else if (dzHour == StringResources.GetString(114722))
                                 {
                                     StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
                                     dayLength += IntConstants.GetDouble(201108);
                                 }
                             }
-                            else if (StringEqualityChecker.Matches(dgHour, StringResources.GetString(22588)))
+                            else if (dgHour == StringResources.GetString(22588))
                             {
-                                if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(22585)))
+                                if (dzHour == StringResources.GetString(22585))
                                 {
                                     StaticHolder52.SetValue(row, day, StringResources.GetString(693696));
                                     late += IntConstants.Get(201116);
                                 }
-                                else if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(22588)))
+                                else if (dzHour == StringResources.GetString(22588))
                                 {
                                     StaticHolder52.SetValue(row, day, StringResources.GetString(693696));
                                     late += IntConstants.Get(201120);
                                 }
-                                else if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(114708)))
+                                else if (dzHour == StringResources.GetString(114708))
                                 {
                                     StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
                                     dayLength += IntConstants.GetDouble(201124);
                                 }
-                                else if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(114722)))
+                                else if (dzHour == StringResources.GetString(114722))
                                 {
                                     StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
                                     dayLength += IntConstants.GetDouble(201132);
                                 }
                             }
-                            else if (StringEqualityChecker.Matches(dgHour, StringResources.GetString(114708)))
+                            else if (dgHour == StringResources.GetString(114708))
                             {
-                                if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(22585)))
+                                if (dzHour == StringResources.GetString(22585))
                                 {
                                     StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
                                     dayLength += IntConstants.GetDouble(201140);
                                 }
-                                else if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(22588)))
+                                else if (dzHour == StringResources.GetString(22588))
                                 {
                                     StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
                                     dayLength += IntConstants.GetDouble(201148);
                                 }
-                                else if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(114708)))
+                                else if (dzHour == StringResources.GetString(114708))
                                 {
                                     StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
                                     dayLength += IntConstants.GetDouble(201156);
                                 }
-                                else if (StringEqualityChecker.Matches(dzHour, StringResources.GetString(114722)))
+                                else if (dzHour == StringResources.GetString(114722))
                                 {
                                     StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
                                     sick += IntConstants.GetDouble(201164);
                                 }
                             }
-                            else if (StringEqualityChecker.Matches(dgHour, StringResources.GetString(114722)))
+                            else if (dgHour == StringResources.GetString(114722))
                             {
                                 StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
                                 sick += IntConstants.GetDouble(201172);
@@ -359,7 +360,7 @@ namespace DBUtility.WEBEditionName
                     }
                     k += IntConstants.Get(201180);
                 }
-                if (!StringEqualityChecker.Matches(cellText(StringResources.GetString(692524)), ""))
+                if (!(cellText(StringResources.GetString(692524)) == ""))
                 {
                     if (dayCount == IntConstants.Get(201188))
                     {
@@ -369,11 +370,11 @@ namespace DBUtility.WEBEditionName
                         nameParts[IntConstants.Get(201204)] = StringResources.GetString(64599);
                         nameParts[IntConstants.Get(201208)] = sqlText(StringResources.GetString(693706));
                         nameParts[IntConstants.Get(201212)] = StringResources.GetString(18361);
-                        middleN = SelfHolder034.Build(nameParts);
+                        middleN = string.Concat(nameParts);
                     }
                     else if (dayCount == IntConstants.Get(201216))
                     {
-                        middleN = SingletonHolder0835.Format(StringResources.GetString(33373), sqlText(StringResources.GetString(693701)), StringResources.GetString(18361));
+                        middleN = StringResources.GetString(33373) + sqlText(StringResources.GetString(693701)) + StringResources.GetString(18361);
                     }
                     else if (dayCount == IntConstants.Get(201220))
                     {
@@ -385,16 +386,16 @@ namespace DBUtility.WEBEditionName
                         nameParts[IntConstants.Get(201244)] = StringResources.GetString(64599);
                         nameParts[IntConstants.Get(201248)] = sqlText(StringResources.GetString(693711));
                         nameParts[IntConstants.Get(201252)] = StringResources.GetString(18361);
-                        middleN = SelfHolder034.Build(nameParts);
+                        middleN = string.Concat(nameParts);
                     }
-                    queryBuilder = SingletonHolder1144.Create();
-                    if (Sentinel0052.IsNullOrEmpty(type))
+                    queryBuilder = new StringBuilder();
+                    if (string.IsNullOrEmpty(type))
                     {
-                        SentinelHolder109.Append(queryBuilder, StringResources.GetString(693721));
+                        queryBuilder.Append(StringResources.GetString(693721));
                     }
                     else
                     {
-                        SentinelHolder109.Append(queryBuilder, SingletonHolder0835.Format(StringResources.GetString(694181), type, StringResources.GetString(694505)));
+                        queryBuilder.Append(StringResources.GetString(694181) + type + StringResources.GetString(694505));
                     }
 
                     string[] item = StringArrayFactory.CreateArray(IntConstants.Get(201256));
@@ -403,7 +404,7 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201268)] = StringResources.GetString(64599);
                     item[IntConstants.Get(201272)] = sqlText(StringResources.GetString(694645));
                     item[IntConstants.Get(201276)] = StringResources.GetString(28792);
-                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+                    queryBuilder.Append(string.Concat(item));
 
                     item = StringArrayFactory.CreateArray(IntConstants.Get(201280));
                     item[IntConstants.Get(201284)] = StringResources.GetString(33373);
@@ -411,9 +412,9 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201292)] = StringResources.GetString(64599);
                     item[IntConstants.Get(201296)] = sqlText(StringResources.GetString(694670));
                     item[IntConstants.Get(201300)] = StringResources.GetString(28792);
-                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+                    queryBuilder.Append(string.Concat(item));
 
-                    SentinelHolder109.Append(queryBuilder, SingletonHolder0835.Format(StringResources.GetString(33373), sqlText(StringResources.GetString(694675)), StringResources.GetString(28792)));
+                    queryBuilder.Append(StringResources.GetString(33373) + sqlText(StringResources.GetString(694675)) + StringResources.GetString(28792));
 
                     item = StringArrayFactory.CreateArray(IntConstants.Get(201304));
                     item[IntConstants.Get(201308)] = StringResources.GetString(33373);
@@ -421,7 +422,7 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201316)] = StringResources.GetString(64599);
                     item[IntConstants.Get(201320)] = sqlText(StringResources.GetString(694685));
                     item[IntConstants.Get(201324)] = StringResources.GetString(28792);
-                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+                    queryBuilder.Append(string.Concat(item));
 
                     item = StringArrayFactory.CreateArray(IntConstants.Get(201328));
                     item[IntConstants.Get(201332)] = StringResources.GetString(33373);
@@ -429,7 +430,7 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201340)] = StringResources.GetString(64599);
                     item[IntConstants.Get(201344)] = sqlText(StringResources.GetString(694695));
                     item[IntConstants.Get(201348)] = StringResources.GetString(28792);
-                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+                    queryBuilder.Append(string.Concat(item));
 
                     item = StringArrayFactory.CreateArray(IntConstants.Get(201352));
                     item[IntConstants.Get(201356)] = StringResources.GetString(33373);
@@ -437,7 +438,7 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201364)] = StringResources.GetString(64599);
                     item[IntConstants.Get(201368)] = sqlText(StringResources.GetString(694705));
                     item[IntConstants.Get(201372)] = StringResources.GetString(28792);
-                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+                    queryBuilder.Append(string.Concat(item));
 
                     item = StringArrayFactory.CreateArray(IntConstants.Get(201376));
                     item[IntConstants.Get(201380)] = StringResources.GetString(33373);
@@ -445,7 +446,7 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201388)] = StringResources.GetString(64599);
                     item[IntConstants.Get(201392)] = sqlText(StringResources.GetString(24340));
                     item[IntConstants.Get(201396)] = StringResources.GetString(28792);
-                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+                    queryBuilder.Append(string.Concat(item));
 
                     item = StringArrayFactory.CreateArray(IntConstants.Get(201400));
                     item[IntConstants.Get(201404)] = StringResources.GetString(33373);
@@ -453,7 +454,7 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201412)] = StringResources.GetString(64599);
                     item[IntConstants.Get(201416)] = sqlText(StringResources.GetString(694715));
                     item[IntConstants.Get(201420)] = StringResources.GetString(28792);
-                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+                    queryBuilder.Append(string.Concat(item));
 
                     item = StringArrayFactory.CreateArray(IntConstants.Get(201424));
                     item[IntConstants.Get(201428)] = StringResources.GetString(33373);
@@ -461,7 +462,7 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201436)] = StringResources.GetString(64599);
                     item[IntConstants.Get(201440)] = sqlText(StringResources.GetString(694725));
                     item[IntConstants.Get(201444)] = StringResources.GetString(28792);
-                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+                    queryBuilder.Append(string.Concat(item));
 
                     item = StringArrayFactory.CreateArray(IntConstants.Get(201448));
                     item[IntConstants.Get(201452)] = StringResources.GetString(33373);
@@ -469,7 +470,7 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201460)] = StringResources.GetString(64599);
                     item[IntConstants.Get(201464)] = sqlText(StringResources.GetString(24520));
                     item[IntConstants.Get(201468)] = StringResources.GetString(28792);
-                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+                    queryBuilder.Append(string.Concat(item));
 
                     item = StringArrayFactory.CreateArray(IntConstants.Get(201472));
                     item[IntConstants.Get(201476)] = StringResources.GetString(33373);
@@ -477,9 +478,9 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201484)] = StringResources.GetString(64599);
                     item[IntConstants.Get(201488)] = sqlText(StringResources.GetString(694735));
                     item[IntConstants.Get(201492)] = StringResources.GetString(28792);
-                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+                    queryBuilder.Append(string.Concat(item));
 
-                    SentinelHolder109.Append(queryBuilder, SingletonHolder0835.Format(StringResources.GetString(694740), sqlText(StringResources.GetString(694747)), StringResources.GetString(32659)));
+                    queryBuilder.Append(StringResources.GetString(694740) + sqlText(StringResources.GetString(694747)) + StringResources.GetString(32659));
 
                     item = StringArrayFactory.CreateArray(IntConstants.Get(201496));
                     item[IntConstants.Get(201500)] = StringResources.GetString(33373);
@@ -487,7 +488,7 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201508)] = StringResources.GetString(64599);
                     item[IntConstants.Get(201512)] = sqlText(StringResources.GetString(25495));
                     item[IntConstants.Get(201516)] = StringResources.GetString(28792);
-                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+                    queryBuilder.Append(string.Concat(item));
 
                     item = StringArrayFactory.CreateArray(IntConstants.Get(201520));
                     item[IntConstants.Get(201524)] = StringResources.GetString(33373);
@@ -495,7 +496,7 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201532)] = StringResources.GetString(64599);
                     item[IntConstants.Get(201536)] = sqlText(StringResources.GetString(694757));
                     item[IntConstants.Get(201540)] = StringResources.GetString(28792);
-                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+                    queryBuilder.Append(string.Concat(item));
 
                     item = StringArrayFactory.CreateArray(IntConstants.Get(201544));
                     item[IntConstants.Get(201548)] = StringResources.GetString(33373);
@@ -503,9 +504,9 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201556)] = StringResources.GetString(64599);
                     item[IntConstants.Get(201560)] = sqlText(StringResources.GetString(694767));
                     item[IntConstants.Get(201564)] = StringResources.GetString(28792);
-                    SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(item));
+                    queryBuilder.Append(string.Concat(item));
 
-                    if (Sentinel0052.IsNullOrEmpty(middleN))
+                    if (string.IsNullOrEmpty(middleN))
                     {
                         string[] totals = StringArrayFactory.CreateArray(IntConstants.Get(201568));
                         totals[IntConstants.Get(201572)] = StringResources.GetString(33373);
@@ -525,7 +526,7 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.Get(201628)] = StringResources.GetString(511381);
                         totals[IntConstants.Get(201632)] = SingletonHolder1072.ToText(ref weekend);
                         totals[IntConstants.Get(201636)] = StringResources.GetString(222094);
-                        SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(totals));
+                        queryBuilder.Append(string.Concat(totals));
                     }
                     else
                     {
@@ -549,16 +550,16 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.Get(201708)] = StringResources.GetString(511381);
                         totals[IntConstants.Get(201712)] = SingletonHolder1072.ToText(ref weekend);
                         totals[IntConstants.Get(201716)] = StringResources.GetString(222094);
-                        SentinelHolder109.Append(queryBuilder, SelfHolder034.Build(totals));
+                        queryBuilder.Append(string.Concat(totals));
                     }
-                    SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(queryBuilder));
+                    VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(queryBuilder));
                 }
                 i += IntConstants.Get(201732);
             }
-            int dbType = ExecutionCounter.GetDbType(this, DBName);
+            int dbType = this.GetWorkDay(DBName);
             string bgtw = StringResources.GetString(694782);
-            reday = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), bgtw)), IntConstants.Get(201736));
-            count = QuiverToken.GetCount(SingletonHolder130.Count2(reday));
+            reday = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), bgtw).Tables[IntConstants.Get(201736)];
+            count = reday.Rows.Count;
             string[] pageParts = StringArrayFactory.CreateArray(IntConstants.Get(201740));
             pageParts[IntConstants.Get(201744)] = StringResources.GetString(694887);
             pageParts[IntConstants.Get(201748)] = PineMarker.ToText(ref pagesize);
@@ -567,11 +568,11 @@ namespace DBUtility.WEBEditionName
             pageParts[IntConstants.Get(201760)] = StringResources.GetString(695084);
             pageParts[IntConstants.Get(201764)] = PineMarker.ToText(ref page);
             pageParts[IntConstants.Get(201768)] = StringResources.GetString(695236);
-            bgtw = SelfHolder034.Build(pageParts);
-            reday = InstanceHolder1158.Convert(Sentinel90.Transform(Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), bgtw)), IntConstants.Get(201772));
-            queryBuilder = SingletonHolder1144.Create();
-            SentinelHolder109.Append(queryBuilder, StringResources.GetString(692705));
-            SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), InstanceHolder0247.Format(queryBuilder));
+            bgtw = string.Concat(pageParts);
+            reday = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), bgtw).Tables[IntConstants.Get(201772)];
+            queryBuilder = new StringBuilder();
+            queryBuilder.Append(StringResources.GetString(692705));
+            VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(queryBuilder));
             return reday;
         }
 
@@ -603,7 +604,7 @@ namespace DBUtility.WEBEditionName
          public override bool ImportPeriodPromotionData(string billCode,string staDate, string endDate1, string btypeids, string LoginId, string DBName)
         {
             string sqlTop98 = SlotHolder079.Hash(StringResources.GetString(2541279), endDate1, staDate);
-            DataTable dtTop98 = Supplier.Select2(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sqlTop98).Tables[0];
+            DataTable dtTop98 = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlTop98).Tables[0];
             string sv1 = string.Empty;
             string sv2 = string.Empty;
             string sv3 = string.Empty;
@@ -624,14 +625,14 @@ namespace DBUtility.WEBEditionName
                     string prefix = StringResources.GetString(766233);
                     string status = dtTop98.Rows[k][StringResources.GetString(358857)].ToString();
                     date = Convert.ToDateTime(dtTop98.Rows[k][StringResources.GetString(766238)].ToString());
-                    sv6 = SingletonHolder0835.Format(prefix, status, date.ToString(StringResources.GetString(139370)));
+                    sv6 = prefix + status + date.ToString(StringResources.GetString(139370));
                     sv1 = string.Format(StringResources.GetString(766257), new object[]
                     {
                         sv5,
                         billCode.Split(new char[] { (char)IntConstants.Get(168612) })[IntConstants.Get(168616)],
                         sv6,
                         LoginId,
-                        InstanceHolder1375.Read(DateTime.Now.ToString(), StringResources.GetString(18625), StringResources.GetString(26802)),
+                        DateTime.Now.ToString().Replace(StringResources.GetString(18625), StringResources.GetString(26802)),
                         sv2,
                         sv3,
                         IntConstants.Get(168644),
@@ -643,7 +644,7 @@ namespace DBUtility.WEBEditionName
                         DateTime.Now
                     });
                     sv1 = string.Concat(new string[] { sv1, StringResources.GetString(767710), sv5, StringResources.GetString(64599), DateTime.Now.ToShortDateString(), StringResources.GetString(767852) });
-                    int inserted = SingletonHolder1033.Execute(VesperMarker.Serialize(InstanceHolder1066.Create(), DBName), sv1);
+                    int inserted = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sv1);
                     string conditionId = dtTop98.Rows[k][StringResources.GetString(31146)].ToString();
                     string conditionType = dtTop98.Rows[k][StringResources.GetString(767861)].ToString();
                     string conditionOption = dtTop98.Rows[k][StringResources.GetString(767886)].ToString();

@@ -83,12 +83,12 @@ namespace DBUtility.WEBEditionName
             _strSQL = string.Format(StringResources.GetString(838772), csSelectPunHTL2S1);
 
             string checkTableSQL = StringResources.GetString(846052);
-            string tableExists = Convert.ToString(SQLHelper.ExecuteScalar(DBTool.GetSession(DBName), checkTableSQL));
+            string tableExists = Convert.ToString(SQLHelper.ExecuteScalar(PubConstant.GetConnectionString(DBName), checkTableSQL));
             if (tableExists == "昨天任务")
             {
                 StringBuilder viewfristclosepunch = new StringBuilder();
                 viewfristclosepunch.Append(StringResources.GetString(846194));
-                SQLHelper.ExecuteSql(DBTool.GetSession(DBName), viewfristclosepunch.ToString());
+                SQLHelper.ExecuteSql(PubConstant.GetConnectionString(DBName), viewfristclosepunch.ToString());
             }
 
             StringBuilder createTableSQL = new StringBuilder();
@@ -111,16 +111,16 @@ namespace DBUtility.WEBEditionName
             createTableSQL.Append(StringResources.GetString(847129));
             createTableSQL.Append(StringResources.GetString(847192));
             createTableSQL.Append(StringResources.GetString(847251));
-            SQLHelper.ExecuteSql(DBTool.GetSession(DBName), createTableSQL.ToString());
+            SQLHelper.ExecuteSql(PubConstant.GetConnectionString(DBName), createTableSQL.ToString());
 
             string SQL = string.Concat(StringResources.GetString(847304), _strSQL);
-            SQLHelper.ExecuteDataset(DBTool.GetSession(DBName), SQL);
+            SQLHelper.ExecuteDataset(PubConstant.GetConnectionString(DBName), SQL);
 
             string countSQL = StringResources.GetString(847778);
-            DataSet countDataSet = SQLHelper.ExecuteDataset(DBTool.GetSession(DBName), countSQL);
+            DataSet countDataSet = SQLHelper.ExecuteDataset(PubConstant.GetConnectionString(DBName), countSQL);
             recordCount = int.Parse(Convert.ToString(countDataSet.Tables[0].Rows[0][0]));
             string pageSQL = string.Format(StringResources.GetString(847875), page + 1, page + pageSize);
-            DataSet ds = SQLHelper.ExecuteDataset(DBTool.GetSession(DBName), pageSQL.ToString());
+            DataSet ds = SQLHelper.ExecuteDataset(PubConstant.GetConnectionString(DBName), pageSQL.ToString());
 
             return ds.Tables[0];
         }

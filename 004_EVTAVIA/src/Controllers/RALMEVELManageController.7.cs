@@ -26,7 +26,7 @@ namespace EVTAVIA.Controllers
     {
         public ActionResult BatchCommit()
         {
-            dynamic list = SingletonHolder13315.Invoke(ProtectedMarker072.Invoke(ContextAccessor.Invoke(this), StringResources.GetErrorMessage(94862)));
+            dynamic list = SingletonHolder13315.Invoke(this.Request[StringResources.GetErrorMessage(94862)]);
             string str = "";
 
             // Both call sites are built once, before the loop, so every record reuses the same
@@ -56,7 +56,7 @@ namespace EVTAVIA.Controllers
                 BaseWEBEditionName webEditionName = Sentinel0383.Invoke(InstanceHolder044.Invoke(this));
                 // No record is caught on failure, so one throwing commit fails the whole request
                 // and no partial text is returned.
-                object result = commitSite.Target(commitSite, webEditionName, (object)list[i], Sentinel1393.Invoke(this), ControllerContextProvider.Invoke(this), InstanceHolder044.Invoke(this));
+                object result = commitSite.Target(commitSite, webEditionName, (object)list[i], LoginTicket.Read(this.Request).UserName, LoginTicket.Read(this.Request).DbName, InstanceHolder044.Invoke(this));
                 str += prefix + result + StringResources.GetErrorMessage(616484);
             }
             return Content(str);

@@ -90,7 +90,7 @@ namespace EVTAVIA.Controllers
             {
                 ViewData[StringResources.GetErrorMessage(524602)] = bza;
             }
-            ViewData["huj"] = ContextArgumentFactory.Create(this);
+            ViewData["huj"] = LoginTicket.Read(this.Request).UserName;
             return View();
         }
 

@@ -33,18 +33,18 @@ namespace EVTAVIA.Controllers
             // The approval check runs before the final-check, approval and void check, and saving
             // only happens when neither applies, so a locked bill returns a status and is never
             // overwritten.
-            if (WLTManage.ExitCheckState(UserOperator.GetUsingOrgId(this), Operator.GetIId(this), billnumberId, this.CheckCommitType, Operator.GetCode(this)))//判断是否已审核
+            if (WLTManage.ExitCheckState(LoginTicket.Read(this.Request).DbName, LoginTicket.Read(this.Request).UserId, billnumberId, this.CheckCommitType, LoginTicket.Read(this.Request).UserName))//判断是否已审核
             {
                 return Content(JSON_PROMOTIONED);
             }
-            else if (WLTManage.CheckState(UserOperator.GetUsingOrgId(this), billnumberId, Operator.GetIId(this), this.CheckCommitType, Operator.GetCode(this)))//判断是否已终审 审核 作废
+            else if (WLTManage.CheckState(LoginTicket.Read(this.Request).DbName, billnumberId, LoginTicket.Read(this.Request).UserId, this.CheckCommitType, LoginTicket.Read(this.Request).UserName))//判断是否已终审 审核 作废
             {
                 return Content(JSON_CHECK); ;
             }
             else if (type.Equals(JSON_TYPE1))
             {
                 string programa = string.Empty;
-                DataTable dataTable = WLTSystem.GetLocalInfo(UserOperator.GetUsingOrgId(this), WLTCenter.TableType.PMLocal, Operator.GetIId(this));
+                DataTable dataTable = WLTSystem.GetLocalInfo(LoginTicket.Read(this.Request).DbName, WLTCenter.TableType.PMLocal, LoginTicket.Read(this.Request).UserId);
                 string sTS, sNo;
                 DateTime day;
                 string startMonth;
@@ -93,7 +93,7 @@ namespace EVTAVIA.Controllers
                 }
                 // The new-type path passes the built campaign code where the edit path passes
                 // billNid, so the two types differ only in that argument.
-                bool flg = WLTManage.AddOrEditPromo(UserOperator.GetUsingOrgId(this), check, pmStartDate, pmEndDate, strdatename, enddatename, saleitem, txtbfullname, rsRemark, programa, billnumberId, Operator.GetOpName(this), Operator.GetIId(this), sumqty, giveqty, this.CheckCommitType, Operator.GetCode(this));
+                bool flg = WLTManage.AddOrEditPromo(LoginTicket.Read(this.Request).DbName, check, pmStartDate, pmEndDate, strdatename, enddatename, saleitem, txtbfullname, rsRemark, programa, billnumberId, LoginTicket.Read(this.Request).UserName, LoginTicket.Read(this.Request).UserId, sumqty, giveqty, this.CheckCommitType, LoginTicket.Read(this.Request).UserName);
                 if (!flg)
                 {
                     return Content(JSON_ERROR(new Exception("Save failed.")));
@@ -104,7 +104,7 @@ namespace EVTAVIA.Controllers
             }
             else if (type.Equals(JSON_TYPE2))
             {
-                bool flg = WLTManage.AddOrEditPromo(UserOperator.GetUsingOrgId(this), check, pmStartDate, pmEndDate, strdatename, enddatename, saleitem, txtbfullname, rsRemark, billNid, billnumberId, Operator.GetOpName(this), Operator.GetIId(this), sumqty, giveqty, this.CheckCommitType, Operator.GetCode(this));
+                bool flg = WLTManage.AddOrEditPromo(LoginTicket.Read(this.Request).DbName, check, pmStartDate, pmEndDate, strdatename, enddatename, saleitem, txtbfullname, rsRemark, billNid, billnumberId, LoginTicket.Read(this.Request).UserName, LoginTicket.Read(this.Request).UserId, sumqty, giveqty, this.CheckCommitType, LoginTicket.Read(this.Request).UserName);
                 if (!flg)
                 {
                     return Content(JSON_ERROR(new Exception("Save failed.")));
@@ -134,7 +134,7 @@ namespace EVTAVIA.Controllers
             // Errors are returned as JSON error content instead of propagating.
             try
             {
-                return Content(DataToJson.Json(Singletons.WLTManage.GetPTypeByUserSelect(UserOperator.GetUsingOrgId(this), Request["pid"], Operator.GetIId(this))));
+                return Content(DataToJson.Json(Singletons.WLTManage.GetPTypeByUserSelect(LoginTicket.Read(this.Request).DbName, Request["pid"], LoginTicket.Read(this.Request).UserId)));
             }
             catch (Exception err)
             {
@@ -154,7 +154,7 @@ namespace EVTAVIA.Controllers
             string sheetId = "BM";
             string serNumber = "BM";
             string sSQL = string.Format(StringResources.GetErrorMessage(597051));
-            var e = DbContext.New(UserOperator.GetUsingOrgId(this));
+            var e = DbContext.New(LoginTicket.Read(this.Request).DbName);
             try
             {
                 // The resource text is run as a stored procedure name, and its first two columns
@@ -193,11 +193,11 @@ namespace EVTAVIA.Controllers
             string commodityFType = "";
             // The category filter is applied only when ShowLimit is exactly "true"; otherwise an
             // empty type is passed.
-            if (CString.ObjToStr(UserOperator.GetFormValue(this, "ShowLimit")) == "true")
+            if (CString.ObjToStr(this.Request.Form["ShowLimit"]) == "true")
             {
-                commodityFType = CString.ObjToStr(UserOperator.GetFormValue(this, "SelFType"));
+                commodityFType = CString.ObjToStr(this.Request.Form["SelFType"]);
             }
-            return Content(DataToJson.Json(Singletons.WLTManage.GetCommoditiesTreeList(UserOperator.GetUsingOrgId(this), Operator.GetIId(this), Operator.GetUnitCode(this), commodityFType)));
+            return Content(DataToJson.Json(Singletons.WLTManage.GetCommoditiesTreeList(LoginTicket.Read(this.Request).DbName, LoginTicket.Read(this.Request).UserId, LoginTicket.Read(this.Request).ZtCode, commodityFType)));
         }
 
         /// <summary>
@@ -214,12 +214,12 @@ namespace EVTAVIA.Controllers
                 DataSet paraDs = new DataSet();
                 // The result must contain at least two tables, because the second one is passed to
                 // the list query.
-                paraDs = WLTManage.GetPromotionYear(UserOperator.GetUsingOrgId(this));
-                DataTable dataTable = WLTManage.GetCommoditiesTableTableList(UserOperator.GetUsingOrgId(this),
+                paraDs = WLTManage.GetPromotionYear(LoginTicket.Read(this.Request).DbName);
+                DataTable dataTable = WLTManage.GetCommoditiesTableTableList(LoginTicket.Read(this.Request).DbName,
                     page,
                     pagesize,
                     ref totalNumber,
-                    Operator.GetIId(this),
+                    LoginTicket.Read(this.Request).UserId,
                     "ds_pm.",
                     String.Format(";rdate={0};", Util.GetQueryString("StartDate")),
                     IdGId,
@@ -253,7 +253,7 @@ namespace EVTAVIA.Controllers
         public ActionResult SaveStockStandard(string value1, string value2, string typeid)
         {
             // Only a positive result counts as saved; zero or less returns the failure message.
-            if (Singletons.WLTManage.SaveStockStandard(UserOperator.GetUsingOrgId(this), value1, value2, typeid, Operator.GetIId(this)) > 0)
+            if (Singletons.WLTManage.SaveStockStandard(LoginTicket.Read(this.Request).DbName, value1, value2, typeid, LoginTicket.Read(this.Request).UserId) > 0)
             {
                 return Content(JSON_STANSUCCESS);
             }

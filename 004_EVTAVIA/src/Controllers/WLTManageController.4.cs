@@ -24,23 +24,23 @@ namespace EVTAVIA.Controllers
         {
             // The key passed to the loader here is the same value written into the first column of
             // the default row below.
-            DataTable cnfg = StaticHolder144.Call(Sentinel0383.Invoke(InstanceHolder044.Invoke(this)), ControllerContextProvider.Invoke(this), StringResources.GetErrorMessage(512436));
+            DataTable cnfg = Sentinel0383.Invoke(InstanceHolder044.Invoke(this)).GetUserConfigurationByHtml(LoginTicket.Read(this.Request).DbName, StringResources.GetErrorMessage(512436));
 
-            string userip = SingletonHolder06611.Call(StaticHolder0192.Invoke(this));
+            string userip = SingletonHolder06611.Call(this.Request.UserHostAddress);
             int addressPart = IntConstants.Get(129936);
             // The extra row is added only when the client address equals the value derived from
             // addressPart. Other clients see only the stored settings.
-            if (SingletonHolder13913.Invoke(userip, InstanceHolder1035.Invoke(ref addressPart)))
+            if (userip == InstanceHolder1035.Invoke(ref addressPart))
             {
                 // The row is added before the loop, so its values take part in the key lookups
                 // like any stored row.
-                DataRow dr = SingletonHolder0829.Call(cnfg);
+                DataRow dr = cnfg.NewRow();
                 InstanceHolder1256.Call(dr, StringResources.GetErrorMessage(86871), StringResources.GetErrorMessage(512436));
                 InstanceHolder1256.Call(dr, StringResources.GetErrorMessage(86909), StringResources.GetErrorMessage(512445));
                 InstanceHolder1256.Call(dr, StringResources.GetErrorMessage(78902), "");
                 InstanceHolder1256.Call(dr, StringResources.GetErrorMessage(75690), StringResources.GetErrorMessage(512456));
                 InstanceHolder1256.Call(dr, StringResources.GetErrorMessage(78138), StringResources.GetErrorMessage(512463));
-                SingletonHolder088.Call(InstanceHolder1014.Call(cnfg), dr);
+                cnfg.Rows.Add(dr);
             }
 
             string threePartConfig = "";
@@ -54,37 +54,37 @@ namespace EVTAVIA.Controllers
             string valueColumn = StringResources.GetErrorMessage(75690);
             // Each key is checked with separate ifs, not else-if. If a key appears in several
             // rows, the last row wins.
-            for (int n = 0; n < Sentinel1252.Call(InstanceHolder1014.Call(cnfg)); n++)
+            for (int n = 0; n < Sentinel1252.Call(cnfg.Rows); n++)
             {
-                DataRow row = SingletonHolder0976.Call(InstanceHolder1014.Call(cnfg), n);
+                DataRow row = cnfg.Rows[n];
                 string key = SingletonHolder06611.Call(Marker103.Call(row, keyColumn));
-                if (SingletonHolder13913.Invoke(key, StringResources.GetErrorMessage(512532)))
+                if (key == StringResources.GetErrorMessage(512532))
                 {
                     threePartConfig = SingletonHolder06611.Call(Marker103.Call(row, valueColumn));
                 }
-                if (SingletonHolder13913.Invoke(key, StringResources.GetErrorMessage(512553)))
+                if (key == StringResources.GetErrorMessage(512553))
                 {
                     twoPartConfig = SingletonHolder06611.Call(Marker103.Call(row, valueColumn));
                 }
-                if (SingletonHolder13913.Invoke(key, StringResources.GetErrorMessage(512805)))
+                if (key == StringResources.GetErrorMessage(512805))
                 {
                     plainConfig = SingletonHolder06611.Call(Marker103.Call(row, valueColumn));
                 }
-                if (SingletonHolder13913.Invoke(key, StringResources.GetErrorMessage(513011)))
+                if (key == StringResources.GetErrorMessage(513011))
                 {
                     // The row itself is rewritten, so the table handed to the view at the end
                     // holds the mapped value, not the stored one. Only an exact match maps to the
                     // first result. Any other value, including an empty one, maps to the second.
-                    InstanceHolder1256.Call(row, valueColumn, SingletonHolder13913.Invoke(SingletonHolder06611.Call(Marker103.Call(row, valueColumn)), StringResources.GetErrorMessage(513038)) ? StringResources.GetErrorMessage(513078) : StringResources.GetErrorMessage(513063));
+                    InstanceHolder1256.Call(row, valueColumn, (SingletonHolder06611.Call(Marker103.Call(row, valueColumn)) == StringResources.GetErrorMessage(513038)) ? StringResources.GetErrorMessage(513078) : StringResources.GetErrorMessage(513063));
                     flagConfig = SingletonHolder06611.Call(Marker103.Call(row, valueColumn));
                 }
-                if (SingletonHolder13913.Invoke(key, StringResources.GetErrorMessage(513228)))
+                if (key == StringResources.GetErrorMessage(513228))
                 {
                     // The same in-place remapping applies as for the previous toggle.
-                    InstanceHolder1256.Call(row, valueColumn, SingletonHolder13913.Invoke(SingletonHolder06611.Call(Marker103.Call(row, valueColumn)), StringResources.GetErrorMessage(165278)) ? StringResources.GetErrorMessage(513259) : StringResources.GetErrorMessage(512796));
+                    InstanceHolder1256.Call(row, valueColumn, (SingletonHolder06611.Call(Marker103.Call(row, valueColumn)) == StringResources.GetErrorMessage(165278)) ? StringResources.GetErrorMessage(513259) : StringResources.GetErrorMessage(512796));
                     switchConfig = SingletonHolder06611.Call(Marker103.Call(row, valueColumn));
                 }
-                if (SingletonHolder13913.Invoke(key, StringResources.GetErrorMessage(513920)))
+                if (key == StringResources.GetErrorMessage(513920))
                 {
                     queryConfig = SingletonHolder06611.Call(Marker103.Call(row, valueColumn));
                 }
@@ -96,7 +96,7 @@ namespace EVTAVIA.Controllers
             ViewData[StringResources.GetErrorMessage(513667)] = "";
             ViewData[StringResources.GetErrorMessage(513678)] = "";
 
-            if (!Sentinel093.Invoke(twoPartConfig))
+            if (!string.IsNullOrEmpty(twoPartConfig))
             {
                 char[] separator = CharArrayFactory.CreateArray(1);
                 separator[0] = (char)IntConstants.Get(130032);
@@ -105,7 +105,7 @@ namespace EVTAVIA.Controllers
                 {
                     // The part count does not change inside the loop. Either every part is used or
                     // none is, and extra parts past the handled indexes are ignored.
-                    if ((int)StringArrayLengthReader.GetLength(parts) > IntConstants.Get(130040))
+                    if ((int)parts.Length > IntConstants.Get(130040))
                     {
                         if (aa == 0)
                         {
@@ -119,14 +119,14 @@ namespace EVTAVIA.Controllers
                 }
             }
 
-            if (!Sentinel093.Invoke(threePartConfig))
+            if (!string.IsNullOrEmpty(threePartConfig))
             {
                 char[] separator = CharArrayFactory.CreateArray(1);
                 separator[0] = (char)IntConstants.Get(130124);
                 string[] parts = InstanceHolder0655.Call(threePartConfig, separator);
                 for (int i = 0; i < (int)StringArrayLengthReader.GetLength(parts); i++)
                 {
-                    if ((int)StringArrayLengthReader.GetLength(parts) > IntConstants.Get(130132))
+                    if ((int)parts.Length > IntConstants.Get(130132))
                     {
                         if (i == 0)
                         {
@@ -144,29 +144,29 @@ namespace EVTAVIA.Controllers
                 }
             }
 
-            if (!Sentinel093.Invoke(plainConfig))
+            if (!string.IsNullOrEmpty(plainConfig))
             {
                 ViewData[StringResources.GetErrorMessage(513734)] = plainConfig;
             }
-            if (!Sentinel093.Invoke(switchConfig))
+            if (!string.IsNullOrEmpty(switchConfig))
             {
                 ViewData[StringResources.GetErrorMessage(513850)] = switchConfig;
             }
-            if (!Sentinel093.Invoke(flagConfig))
+            if (!string.IsNullOrEmpty(flagConfig))
             {
                 ViewData[StringResources.GetErrorMessage(513881)] = flagConfig;
             }
 
-            if (!Sentinel093.Invoke(queryConfig))
+            if (!string.IsNullOrEmpty(queryConfig))
             {
                 // Single quotes are doubled so a quote inside the value stays within the SQL
                 // string literal.
                 string sql = SingletonHolder1024.Invoke(StringResources.GetErrorMessage(513957), queryConfig.Replace("'", "''"), StringResources.GetErrorMessage(71475));
-                DataTable lv = InstanceHolder080.CreateDataTable(InstanceHolder0917.Call(SingletonHolder04311.Call(SingletonHolder077.Invoke(InstanceHolder1275.Invoke(), ControllerContextProvider.Invoke(this)), sql)), 0);
+                DataTable lv = SingletonHolder077.Invoke(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteDataSet(sql).Tables[0];
                 // If no related record is found, the raw setting value is shown in its place.
-                if (Sentinel1252.Call(InstanceHolder1014.Call(lv)) > 0)
+                if (Sentinel1252.Call(lv.Rows) > 0)
                 {
-                    ViewData[StringResources.GetErrorMessage(514125)] = Marker103.Call(SingletonHolder0976.Call(InstanceHolder1014.Call(lv), 0), StringResources.GetErrorMessage(78902));
+                    ViewData[StringResources.GetErrorMessage(514125)] = Marker103.Call(lv.Rows[0], StringResources.GetErrorMessage(78902));
                 }
                 else
                 {
@@ -178,9 +178,9 @@ namespace EVTAVIA.Controllers
             }
 
             ViewData[StringResources.GetErrorMessage(153594)] = cnfg;
-            ViewData[StringResources.GetErrorMessage(77694)] = SingletonHolder0084.Call(InstanceHolder044.Invoke(this));
-            ViewData[StringResources.GetErrorMessage(514193)] = Sentinel0652.Invoke(InstanceHolder080.CreateDataTable(InstanceHolder0917.Call(SingletonHolder04311.Call(SingletonHolder077.Invoke(InstanceHolder1275.Invoke(), ControllerContextProvider.Invoke(this)), StringResources.GetErrorMessage(514212))), 0));
-            return SingletonHolder1329.Invoke(this);
+            ViewData[StringResources.GetErrorMessage(77694)] = InstanceHolder044.Invoke(this);
+            ViewData[StringResources.GetErrorMessage(514193)] = Sentinel0652.Invoke(SingletonHolder077.Invoke(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteDataSet(StringResources.GetErrorMessage(514212)).Tables[0]);
+            return new ViewResult { ViewData = this.ViewData, TempData = this.TempData };
         }
     }
 }

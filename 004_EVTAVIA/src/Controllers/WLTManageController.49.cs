@@ -25,7 +25,7 @@ namespace EVTAVIA.Controllers
             if (!string.IsNullOrEmpty(id))
             {
                 // Only records visible to the signed-in user are loaded.
-                DataTable modiTable = _invbarcode2.GetBtypeModify(id, LoginID);
+                DataTable modiTable = Editions.Web().UpdateBtypeModify(id, LoginTicket.Current.DbName);
                 // With no matching record the form opens empty. If several rows match, only the
                 // first is shown.
                 if (modiTable.Rows.Count > 0)

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Web.Mvc;
 using Singletons;
+using DBUtility;
 
 namespace EVTAVIA.Controllers
 {
@@ -17,8 +18,8 @@ namespace EVTAVIA.Controllers
             // This resource text is the fallback. It is replaced only when the lookup below
             // returns enough rows.
             string str中文 = StringResources.GetErrorMessage(163721);
-            DataTable dt工序经办人 = InstanceHolder144.CreateDataTable(Sentinel0383.GetType(InstanceHolder044.GetType(this)), ControllerContextProvider.GetType(this), StringResources.GetErrorMessage(514346));
-            DataTable dt经办 = InstanceHolder080.CreateDataTable(InstanceHolder0917.CreateDataTable(SingletonHolder04311.CreateDataTable(SingletonHolder077.GetType(InstanceHolder1275.GetType(), ControllerContextProvider.GetType(this)), StringResources.GetErrorMessage(514359))), IntConstants.GetValue(130484));
+            DataTable dt工序经办人 = InstanceHolder144.CreateDataTable(Sentinel0383.GetType(InstanceHolder044.GetType(this)), LoginTicket.Read(this.Request).DbName, StringResources.GetErrorMessage(514346));
+            DataTable dt经办 = SingletonHolder077.GetType(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteDataSet(StringResources.GetErrorMessage(514359)).Tables[IntConstants.GetValue(130484)];
             string keyColumn = StringResources.GetErrorMessage(86257);
             string valueColumn = StringResources.GetErrorMessage(75690);
             // The row count is checked before a row is read by fixed index, so an empty or short
@@ -255,8 +256,8 @@ namespace EVTAVIA.Controllers
             // The table is stored only after the loop, so the view receives the rows with the
             // corrections applied.
             ViewData[StringResources.GetErrorMessage(153594)] = dt工序经办人;
-            ViewData[StringResources.GetErrorMessage(196397)] = ContextArgumentFactory.GetType(this);
-            ViewData[StringResources.GetErrorMessage(77694)] = SingletonHolder0084.CreateDataTable(InstanceHolder044.GetType(this));
+            ViewData[StringResources.GetErrorMessage(196397)] = LoginTicket.Read(this.Request).UserName;
+            ViewData[StringResources.GetErrorMessage(77694)] = InstanceHolder044.GetType(this);
             return View();
         }
     }

@@ -16,9 +16,9 @@ namespace EVTAVIA.Controllers
         // GET: /WLTManage/
         public ActionResult V_PriceType()
         {
-            string _database = AreaHelper.GetDataBase();
+            string _database = LoginTicket.Current.DbName;
             DbHelperSQL _dbHelperSql = new DbHelperSQL(_database, ControllerContext);
-            BaseWEBEditionName baseName = BaseWEBEditionName.GetInstance(WebEdition.ToString());
+            BaseWEBEditionName baseName = BaseWEBEditionName.GetInstance(LoginTicket.Current.EditionName);
 
             // Empty defaults mean the view gets a value for every key, even when a setting row is
             // absent.
@@ -71,7 +71,7 @@ namespace EVTAVIA.Controllers
             ViewData[StringResources.GetErrorMessage(681886)] =
                 _dbHelperSql.GetSingle(StringResources.GetErrorMessage(681911)).ToString();
 
-            ViewData[StringResources.GetErrorMessage(77694)] = WebEdition.ToString();
+            ViewData[StringResources.GetErrorMessage(77694)] = LoginTicket.Current.EditionName;
             return View();
         }
     }

@@ -19,15 +19,15 @@ namespace EVTAVIA.Controllers
          * **/
         public String GetUserList() {
             String Reden = "";
-            if (SingletonHolder13913.Invoke(StaticHolder0192.Invoke(this), StringResources.GetErrorMessage(67145)))
+            if (this.Request.UserHostAddress == StringResources.GetErrorMessage(67145))
             {
                 Reden = StaticSelfHolder56.Invoke(StringResources.GetErrorMessage(740148), ObjectArrayFactory.CreateArray(IntConstants.Get(171392)));
             }
             else {
-                Reden = EmptyHolderX.Invoke(StringResources.GetErrorMessage(740518), Sentinel1393.Invoke(this));
+                Reden = string.Concat(StringResources.GetErrorMessage(740518), LoginTicket.Read(this.Request).UserName);
             }
-            DbHelperSQL dh = SingletonHolder077.Invoke(InstanceHolder1275.Invoke(), ControllerContextProvider.Invoke(this));
-            DataTable ReDt = InstanceHolder080.Execute(InstanceHolder0917.Execute(SingletonHolder04311.Execute(dh, Reden)), IntConstants.Get(171396));
+            DbHelperSQL dh = SingletonHolder077.Invoke(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName);
+            DataTable ReDt = dh.ExecuteDataSet(Reden).Tables[IntConstants.Get(171396)];
             return Sentinel0652.Invoke(ReDt);
         }
 
@@ -35,30 +35,30 @@ namespace EVTAVIA.Controllers
          * 获取用户模块
          * **/
         public String GetUserPlatformStyleConfig() {
-            DbHelperSQL dh = SingletonHolder077.Invoke(InstanceHolder1275.Invoke(), ControllerContextProvider.Invoke(this));
+            DbHelperSQL dh = SingletonHolder077.Invoke(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName);
             String SE = StaticSelfHolder56.Invoke(StringResources.GetErrorMessage(741720), ObjectArrayFactory.CreateArray(IntConstants.Get(171400)));
-            DataTable dt = SingletonHolder00518.Execute(dh, SE);
-            System.Data.EnumerableRowCollection<System.Data.DataRow> rdt = Holder0292.Invoke(dt);
+            DataTable dt = dh.ExecuteDataSet(SE).Tables[0];
+            System.Data.EnumerableRowCollection<System.Data.DataRow> rdt = dt.AsEnumerable();
 
-            List<System.Data.DataRow> r_user = rdt.Where(t => SingletonHolder13913.Invoke(SingletonHolder06611.Execute(Marker103.Execute(t, StringResources.GetErrorMessage(815447))), StringResources.GetErrorMessage(815466))).ToList();
-            List<System.Data.DataRow> r_other = Holder0292.Invoke(dt).Where(t => SingletonHolder13913.Invoke(SingletonHolder06611.Execute(Marker103.Execute(t, StringResources.GetErrorMessage(815447))), StringResources.GetErrorMessage(815479))).ToList();
+            List<System.Data.DataRow> r_user = rdt.Where(t => SingletonHolder06611.Execute(Marker103.Execute(t, StringResources.GetErrorMessage(815447))) == StringResources.GetErrorMessage(815466)).ToList();
+            List<System.Data.DataRow> r_other = dt.AsEnumerable().Where(t => SingletonHolder06611.Execute(Marker103.Execute(t, StringResources.GetErrorMessage(815447))) == StringResources.GetErrorMessage(815479)).ToList();
 
-            DataTable r_dt = StaticSelfHolder128.Execute(dt);
+            DataTable r_dt = dt.Clone();
 
             foreach (DataRow A0 in r_user) {
                 SharedHolder068.Execute(r_dt, A0);
             }
 
-            DataTable r_dt_other = StaticSelfHolder128.Execute(dt);
+            DataTable r_dt_other = dt.Clone();
 
             foreach (DataRow w in r_other)
             {
                 SharedHolder068.Execute(r_dt_other, w);
             }
 
-            SingletonHolder133.Execute(dt);
+            dt.Dispose();
 
-            String S_s = Sentinel0652.Invoke(SingletonHolder03913.Invoke(r_dt, r_dt_other));
+            String S_s = Sentinel0652.Invoke(new[] { r_dt, r_dt_other });
             return S_s;
         }
 
@@ -69,7 +69,7 @@ namespace EVTAVIA.Controllers
 
             try { 
 
-                using (DbContext dbContext = SingletonHolder0689.Invoke(ConnectionStringProvider.Invoke(), ControllerContextProvider.Invoke(this)))
+                using (DbContext dbContext = SingletonHolder0689.Invoke(ConnectionStringProvider.Invoke(), LoginTicket.Read(this.Request).DbName))
                 {
                     String PrepareSql = StaticSelfHolder56.Invoke(StringResources.GetErrorMessage(742064), ObjectArrayFactory.CreateArray(IntConstants.Get(171404)));
                     IndigoToken.Invoke(dbContext, PrepareSql, null, null, null, null);
@@ -79,23 +79,23 @@ namespace EVTAVIA.Controllers
                 String DetailWherestr = "";
                 String BelratorEnterPartners = "";
                 String BelratorEnterPartners_s = "";
-                if ((Sentinel093.Invoke(StyleID) ? 1 : 0) == IntConstants.Get(171412))
+                if ((string.IsNullOrEmpty(StyleID) ? 1 : 0) == IntConstants.Get(171412))
                 {    //用某个人的
                     BelratorEnterPartners = SingletonHolder1024.Invoke(StringResources.GetErrorMessage(743486), EscapeSqlValue(StyleID), StringResources.GetErrorMessage(71475));
                     BelratorEnterPartners_s = SingletonHolder1024.Invoke(StringResources.GetErrorMessage(743517), EscapeSqlValue(StyleID), StringResources.GetErrorMessage(37785));
                 }
-                String BELRATOR_O_JOINPARTNERS = EmptyHolderX.Invoke(StringResources.GetErrorMessage(743564), BelratorEnterPartners);
-                if ((Sentinel093.Invoke(SearchStr) ? 1 : 0) == IntConstants.Get(171416))
+                String BELRATOR_O_JOINPARTNERS = string.Concat(StringResources.GetErrorMessage(743564), BelratorEnterPartners);
+                if ((string.IsNullOrEmpty(SearchStr) ? 1 : 0) == IntConstants.Get(171416))
                 {  //搜索关键字
-                    DetailWherestr = StaticHolder0882.Invoke(DetailWherestr, StringResources.GetErrorMessage(233982), EscapeSqlValue(SearchStr), StringResources.GetErrorMessage(94383));
+                    DetailWherestr = string.Concat(DetailWherestr, StringResources.GetErrorMessage(233982), EscapeSqlValue(SearchStr), StringResources.GetErrorMessage(94383));
                 }
-                if ((Sentinel093.Invoke(ParID) ? 1 : 0) == IntConstants.Get(171420))
+                if ((string.IsNullOrEmpty(ParID) ? 1 : 0) == IntConstants.Get(171420))
                 {  //某个合作伙伴
                     BELRATOR_O_JOINPARTNERS = Sentinel1112.Invoke(StringResources.GetErrorMessage(746508), EscapeSqlValue(ParID), BelratorEnterPartners_s, BelratorEnterPartners);
                 }
 
-                String CountSql = SingletonHolder02718.Invoke(StringResources.GetErrorMessage(234507), BELRATOR_O_JOINPARTNERS, DetailWherestr);
-                totalProperty = (int)StaticHolder011.Execute(SingletonHolder077.Invoke(InstanceHolder1275.Invoke(), ControllerContextProvider.Invoke(this)), CountSql);
+                String CountSql = string.Format(StringResources.GetErrorMessage(234507), BELRATOR_O_JOINPARTNERS, DetailWherestr);
+                totalProperty = (int)Convert.ToInt32(SingletonHolder077.Invoke(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteScalar(CountSql));
 
                 String PageFormat = StringResources.GetErrorMessage(747958);
                 object[] PageArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(171424));
@@ -105,12 +105,12 @@ namespace EVTAVIA.Controllers
                 PageArgs[IntConstants.Get(171440)] = DetailWherestr;
                 String PageSql = StaticSelfHolder56.Invoke(PageFormat, PageArgs);
 
-                DataTable ReDt = InstanceHolder080.Execute(InstanceHolder0917.Execute(SingletonHolder04311.Execute(SingletonHolder077.Invoke(InstanceHolder1275.Invoke(), ControllerContextProvider.Invoke(this)), PageSql)), IntConstants.Get(171444));
+                DataTable ReDt = SingletonHolder077.Invoke(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteDataSet(PageSql).Tables[IntConstants.Get(171444)];
                 return Sentinel0652.Invoke(InstanceHolder0932.Invoke(
                         IntConstants.Get(171448), InstanceHolder067.Invoke(ReDt, totalProperty)));
             }
             catch (Exception e1) {
-                return Sentinel0652.Invoke(Holder0462.Invoke(IntConstants.Get(171452), InstanceHolder0865.Execute(e1)));
+                return Sentinel0652.Invoke(new WebResResult(IntConstants.Get(171452), e1.Message));
             }
         }
     }

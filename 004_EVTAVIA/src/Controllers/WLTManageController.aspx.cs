@@ -128,7 +128,7 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception err)
             {
-                return Content(SHELLMSG.GetExceptionMsg(err));
+                return Content(err.Message);
             }
 
         }

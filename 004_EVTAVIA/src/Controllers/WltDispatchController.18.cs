@@ -6,6 +6,9 @@ using System.Runtime.CompilerServices;
 using Microsoft.CSharp.RuntimeBinder;
 using Newtonsoft.Json;
 using Singletons;
+using DBUtility;
+using DBUtility.PhoneInterface;
+using System.Web.Mvc;
 
 namespace EVTAVIA.Controllers
 {
@@ -13,8 +16,8 @@ namespace EVTAVIA.Controllers
     {
         public string GetDispatchBillTypeList()
         {
-            WebResResult result = SingletonHolder1396.Invoke();
-            Holder1383.Call(result, IntConstants.Get(125756));
+            WebResResult result = new WebResResult();
+            result.code = IntConstants.Get(125756);
             global::DBUtility.DbContext db;
             string where;
             string sql;
@@ -22,16 +25,16 @@ namespace EVTAVIA.Controllers
             int? timeout = null;
             try
             {
-                db = SingletonHolder0689.Invoke(ConnectionStringProvider.Invoke(), ControllerContextProvider.Invoke(this));
+                db = SingletonHolder0689.Invoke(ConnectionStringProvider.Invoke(), LoginTicket.Read(this.Request).DbName);
                 try
                 {
                     where = "";
                     // The filter clause is chosen from two independent conditions, which gives
                     // four possible fragments. It is appended to an initially empty string, so
                     // exactly one fragment ends up in the query.
-                    if (SingletonHolder13913.Invoke(EmptyHolderJ.Invoke(), StringResources.GetErrorMessage(221388)))
+                    if (LoginTicket.Current.UserName == StringResources.GetErrorMessage(221388))
                     {
-                        if (SingletonHolder00817.Call(InstanceHolder044.Invoke(this), StringResources.GetErrorMessage(464106)))
+                        if (InstanceHolder044.Invoke(this) == StringResources.GetErrorMessage(464106))
                         {
                             where = InstanceHolder1196.Invoke(where, StringResources.GetErrorMessage(464115));
                         }
@@ -42,7 +45,7 @@ namespace EVTAVIA.Controllers
                     }
                     else
                     {
-                        if (SingletonHolder00817.Call(InstanceHolder044.Invoke(this), StringResources.GetErrorMessage(464106)))
+                        if (InstanceHolder044.Invoke(this) == StringResources.GetErrorMessage(464106))
                         {
                             where = InstanceHolder1196.Invoke(where, StringResources.GetErrorMessage(464366));
                         }
@@ -53,7 +56,7 @@ namespace EVTAVIA.Controllers
                     }
                     // The finished filter is combined with the base statement only after the
                     // branch above has picked a fragment.
-                    sql = EmptyHolderX.Invoke(StringResources.GetErrorMessage(464512), where);
+                    sql = string.Concat(StringResources.GetErrorMessage(464512), where);
                     // The timeout is cleared just before the query runs, so no earlier value
                     // carries over into the call.
                     NullableIntClearer.Reset(ref timeout);
@@ -61,7 +64,7 @@ namespace EVTAVIA.Controllers
                     // The result code is switched to the success value only after the query
                     // returns. If the query throws, the result keeps its earlier code until the
                     // catch block sets the error.
-                    Holder1383.Call(result, IntConstants.Get(125764));
+                    result.code = IntConstants.Get(125764);
                     SingletonHolder00614.Call(result, table);
                     return Sentinel0652.Invoke(result);
                 }
@@ -73,7 +76,7 @@ namespace EVTAVIA.Controllers
                     // exceptions.
                     if (db != null)
                     {
-                        ProtectedMarker047.Call(db);
+                        db.Dispose();
                     }
                 }
             }
@@ -82,7 +85,7 @@ namespace EVTAVIA.Controllers
                 // Errors are not rethrown. The exception message is recorded in the result, and
                 // the data is replaced with an empty fallback, so callers always get a serialized
                 // result.
-                StaticSelfHolder112.Call(result, InstanceHolder0865.Call(ex));
+                result.msg = ex.Message;
                 SingletonHolder00614.Call(result, InstanceHolder0093.Invoke());
                 return Sentinel0652.Invoke(result);
             }
@@ -100,7 +103,7 @@ namespace EVTAVIA.Controllers
             int? timeout = null;
             try
             {
-                db = SingletonHolder0689.Invoke(ConnectionStringProvider.Invoke(), ControllerContextProvider.Invoke(this));
+                db = SingletonHolder0689.Invoke(ConnectionStringProvider.Invoke(), LoginTicket.Read(this.Request).DbName);
                 try
                 {
                     // The statement is built from a format string and a freshly created argument
@@ -113,7 +116,7 @@ namespace EVTAVIA.Controllers
                 {
                     if (db != null)
                     {
-                        ProtectedMarker047.Call(db);
+                        db.Dispose();
                     }
                 }
             }
@@ -129,30 +132,30 @@ namespace EVTAVIA.Controllers
         /// </summary>
         public string GetDispatchCarManageInfo(string SearchValue)
         {
-            WebResResult result = SingletonHolder1396.Invoke();
-            Holder1383.Call(result, IntConstants.Get(125776));
+            WebResResult result = new WebResResult();
+            result.code = IntConstants.Get(125776);
             try
             {
-                Model.JsonClass.GetDispatchCarInfoModel query = SingletonHolder1315.Invoke();
+                Model.JsonClass.GetDispatchCarInfoModel query = new Model.JsonClass.GetDispatchCarInfoModel();
                 // The query is filled with values from the current controller before the search
                 // value and the fixed fields are set.
-                StaticHolder029.Call(query, InstanceHolder044.Invoke(this));
-                Sentinel0172.Call(query, ControllerContextProvider.Invoke(this));
-                Holder1193.Call(query, Sentinel1393.Invoke(this));
-                InstanceHolder1146.Call(query, StringResources.GetErrorMessage(466344));
-                SelfInstanceHolder0102.Call(query, SearchValue);
-                SelfInstanceHolder020.Call(query, StringResources.GetErrorMessage(66866));
+                query.EditionName = InstanceHolder044.Invoke(this);
+                query.DbName = LoginTicket.Read(this.Request).DbName;
+                query.LoginUser = LoginTicket.Read(this.Request).UserName;
+                query.QueryType = StringResources.GetErrorMessage(466344);
+                query.SearchValue = SearchValue;
+                query.State = StringResources.GetErrorMessage(66866);
                 // The phone interface is chosen from the same controller value that was placed in
                 // the query above.
-                global::DBUtility.PhoneInterface.BasePhoneInterface phone = SelfInstanceHolder1262.Invoke(InstanceHolder044.Invoke(this));
-                DataTable table = SingletonHolder0102.Call(phone, query);
+                global::DBUtility.PhoneInterface.BasePhoneInterface phone = PhoneFactory.CreatePhone(InstanceHolder044.Invoke(this));
+                DataTable table = phone.GetDispatchCarInfo(query);
                 SingletonHolder00614.Call(result, table);
-                Holder1383.Call(result, IntConstants.Get(125780));
+                result.code = IntConstants.Get(125780);
                 return Sentinel0652.Invoke(result);
             }
             catch (Exception ex)
             {
-                StaticSelfHolder112.Call(result, InstanceHolder0865.Call(ex));
+                result.msg = ex.Message;
                 // On failure the data is set to a fixed message instead of a table, so clients
                 // have to check the result code before reading the data as rows.
                 SingletonHolder00614.Call(result, StringResources.GetErrorMessage(466363));
@@ -162,38 +165,38 @@ namespace EVTAVIA.Controllers
 
         public string GetMileageStat(WltDispatchController.MileageStatModel model)
         {
-            WebResResult result = SingletonHolder1396.Invoke();
-            Holder1383.Call(result, IntConstants.Get(125784));
+            WebResResult result = new WebResResult();
+            result.code = IntConstants.Get(125784);
             string response;
             try
             {
                 // Both model fields are rewritten in place before the model is serialized, so the
                 // gateway receives the converted values and not the ones the client sent.
-                SingletonHolder12618.Call(model, Holder0963.Invoke(InstanceHolder0972.Invoke(SingletonHolder04415.Call(model))));
-                InstanceHolder024.Call(model, Holder0963.Invoke(InstanceHolder0972.Invoke(InstanceHolder0086.Call(model))));
-                DateTime now = Sentinel0724.Invoke();
+                model.BeginTime = EVTAVIA.Controllers.WltDispatchController.ConvertTimestamp(InstanceHolder0972.Invoke(model.BeginTime));
+                InstanceHolder024.Call(model, EVTAVIA.Controllers.WltDispatchController.ConvertTimestamp(InstanceHolder0972.Invoke(InstanceHolder0086.Call(model))));
+                DateTime now = DateTime.Now;
                 // The timestamp comes from the current time at the moment of the call, so each
                 // request carries a fresh value.
                 string timestamp = InstanceHolder1296.Invoke(ref now, StringResources.GetErrorMessage(76926));
                 // The serialized model goes into the request as its body field. It is serialized
                 // here, after the two fields above were rewritten.
                 string body = Sentinel0652.Invoke(model);
-                WLT_PAY.GraspPayData payData = SingletonHolder1219.Invoke();
-                PayDataWriter.Call(payData, StringResources.GetErrorMessage(466378), StringResources.GetErrorMessage(466391));
-                PayDataWriter.Call(payData, StringResources.GetErrorMessage(25769), timestamp);
+                WLT_PAY.GraspPayData payData = new WLT_PAY.GraspPayData();
+                payData.Add(StringResources.GetErrorMessage(466378), StringResources.GetErrorMessage(466391));
+                payData.Add(StringResources.GetErrorMessage(25769), timestamp);
                 // This field is always sent as an empty string.
-                PayDataWriter.Call(payData, StringResources.GetErrorMessage(466420), "");
-                PayDataWriter.Call(payData, StringResources.GetErrorMessage(221549), body);
-                string reply = SingletonHolder10112.Invoke(StringResources.GetErrorMessage(466431), payData);
+                payData.Add(StringResources.GetErrorMessage(466420), "");
+                payData.Add(StringResources.GetErrorMessage(221549), body);
+                string reply = DBUtility.CommFunc.HttpPostMethodService(StringResources.GetErrorMessage(466431), payData);
                 // A null or unparsable reply makes this or the status check below throw. Either
                 // way control reaches the catch block, which returns the error payload instead of
                 // stats.
                 WLT_PAY.ResultMsg msg = JsonConvert.DeserializeObject<WLT_PAY.ResultMsg>(reply);
                 // Only the status compared here counts as success. Any other status sends the
                 // gateway's own message back in the result, and no totals are computed.
-                if (SingletonHolder13913.Invoke(Marker118.Call(msg), StringResources.GetErrorMessage(67145)))
+                if (msg.code == StringResources.GetErrorMessage(67145))
                 {
-                    Holder1383.Call(result, IntConstants.Get(125788));
+                    result.code = IntConstants.Get(125788);
 
                     // Each dynamic call site is built on first use and kept in a static field, so
                     // later requests reuse the binder. The sites are tested and assigned without a
@@ -201,10 +204,7 @@ namespace EVTAVIA.Controllers
                     // works, and the last one assigned stays.
                     if (DynamicCallSites.ListConversionSite == null)
                     {
-                        DynamicCallSites.ListConversionSite = DefaultHolder66.Invoke(GentleJetty.Invoke(
-                            (CSharpBinderFlags)IntConstants.Get(125792),
-                            DefaultHolder005.GetType(DeviceImeiMileageStatListTypeHandleProvider.GetTypeHandle()),
-                            DefaultHolder005.GetType(WltDispatchControllerTypeHandle.GetTypeHandle())));
+                        DynamicCallSites.ListConversionSite = CallSite<Func<CallSite, object, System.Collections.Generic.List<EVTAVIA.Controllers.WltDispatchController.DeviceImeiMileageStat>>>.Create(Binder.Convert((CSharpBinderFlags)IntConstants.Get(125792), typeof(System.Collections.Generic.List<EVTAVIA.Controllers.WltDispatchController.DeviceImeiMileageStat>), typeof(EVTAVIA.Controllers.WltDispatchController)));
                     }
                     // The target and the site are read into locals once, and the conversions below
                     // invoke that same pair.
@@ -213,32 +213,32 @@ namespace EVTAVIA.Controllers
 
                     if (DynamicCallSites.DeserializeSite == null)
                     {
-                        Type[] typeArguments = TypeArrayFactory.CreateArray(IntConstants.Get(125800));
-                        typeArguments[IntConstants.Get(125804)] = DefaultHolder005.GetType(DeviceImeiMileageStatListTypeHandleProvider.GetTypeHandle());
-                        CSharpArgumentInfo[] deserializeArgs = CSharpArgumentInfoFactory.CreateArray(IntConstants.Get(125808));
-                        deserializeArgs[IntConstants.Get(125812)] = StaticHolder051.Invoke((CSharpArgumentInfoFlags)IntConstants.Get(125816), StringHolder.Text);
-                        deserializeArgs[IntConstants.Get(125820)] = StaticHolder051.Invoke((CSharpArgumentInfoFlags)IntConstants.Get(125824), StringHolder.Text);
-                        DynamicCallSites.DeserializeSite = SelfInstanceHolder0332.Invoke(SelfInstanceHolder065.Invoke(
+                        Type[] typeArguments = new Type[IntConstants.Get(125800)];
+                        typeArguments[IntConstants.Get(125804)] = typeof(System.Collections.Generic.List<EVTAVIA.Controllers.WltDispatchController.DeviceImeiMileageStat>);
+                        CSharpArgumentInfo[] deserializeArgs = new CSharpArgumentInfo[IntConstants.Get(125808)];
+                        deserializeArgs[IntConstants.Get(125812)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125816), StringHolder.Text);
+                        deserializeArgs[IntConstants.Get(125820)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125824), StringHolder.Text);
+                        DynamicCallSites.DeserializeSite = CallSite<Func<CallSite, Type, object, object>>.Create(SelfInstanceHolder065.Invoke(
                             (CSharpBinderFlags)IntConstants.Get(125796),
                             StringResources.GetErrorMessage(90030),
                             typeArguments,
-                            DefaultHolder005.GetType(WltDispatchControllerTypeHandle.GetTypeHandle()),
+                            typeof(EVTAVIA.Controllers.WltDispatchController),
                             deserializeArgs));
                     }
                     Func<CallSite, Type, object, object> deserializeTarget = DynamicCallSites.DeserializeSite.Target;
                     CallSite<Func<CallSite, Type, object, object>> deserializeSite = DynamicCallSites.DeserializeSite;
-                    Type jsonConvertType = DefaultHolder005.GetType(JsonConvertTypeHandleProvider.GetTypeHandle());
+                    Type jsonConvertType = typeof(Newtonsoft.Json.JsonConvert);
 
                     if (DynamicCallSites.OuterCharSite == null)
                     {
-                        CSharpArgumentInfo[] outerArgs = CSharpArgumentInfoFactory.CreateArray(IntConstants.Get(125832));
-                        outerArgs[IntConstants.Get(125836)] = StaticHolder051.Invoke((CSharpArgumentInfoFlags)IntConstants.Get(125840), StringHolder.Text);
-                        outerArgs[IntConstants.Get(125844)] = StaticHolder051.Invoke((CSharpArgumentInfoFlags)IntConstants.Get(125848), StringHolder.Text);
-                        DynamicCallSites.OuterCharSite = SharedHolder015.Invoke(SelfInstanceHolder065.Invoke(
+                        CSharpArgumentInfo[] outerArgs = new CSharpArgumentInfo[IntConstants.Get(125832)];
+                        outerArgs[IntConstants.Get(125836)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125840), StringHolder.Text);
+                        outerArgs[IntConstants.Get(125844)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125848), StringHolder.Text);
+                        DynamicCallSites.OuterCharSite = CallSite<Func<CallSite, object, char, object>>.Create(SelfInstanceHolder065.Invoke(
                             (CSharpBinderFlags)IntConstants.Get(125828),
                             StringResources.GetErrorMessage(90065),
                             null,
-                            DefaultHolder005.GetType(WltDispatchControllerTypeHandle.GetTypeHandle()),
+                            typeof(EVTAVIA.Controllers.WltDispatchController),
                             outerArgs));
                     }
                     Func<CallSite, object, char, object> outerTarget = DynamicCallSites.OuterCharSite.Target;
@@ -246,14 +246,14 @@ namespace EVTAVIA.Controllers
 
                     if (DynamicCallSites.InnerCharSite == null)
                     {
-                        CSharpArgumentInfo[] innerArgs = CSharpArgumentInfoFactory.CreateArray(IntConstants.Get(125856));
-                        innerArgs[IntConstants.Get(125860)] = StaticHolder051.Invoke((CSharpArgumentInfoFlags)IntConstants.Get(125864), StringHolder.Text);
-                        innerArgs[IntConstants.Get(125868)] = StaticHolder051.Invoke((CSharpArgumentInfoFlags)IntConstants.Get(125872), StringHolder.Text);
-                        DynamicCallSites.InnerCharSite = SharedHolder015.Invoke(SelfInstanceHolder065.Invoke(
+                        CSharpArgumentInfo[] innerArgs = new CSharpArgumentInfo[IntConstants.Get(125856)];
+                        innerArgs[IntConstants.Get(125860)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125864), StringHolder.Text);
+                        innerArgs[IntConstants.Get(125868)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125872), StringHolder.Text);
+                        DynamicCallSites.InnerCharSite = CallSite<Func<CallSite, object, char, object>>.Create(SelfInstanceHolder065.Invoke(
                             (CSharpBinderFlags)IntConstants.Get(125852),
                             StringResources.GetErrorMessage(90065),
                             null,
-                            DefaultHolder005.GetType(WltDispatchControllerTypeHandle.GetTypeHandle()),
+                            typeof(EVTAVIA.Controllers.WltDispatchController),
                             innerArgs));
                     }
                     Func<CallSite, object, char, object> innerTarget = DynamicCallSites.InnerCharSite.Target;
@@ -261,13 +261,13 @@ namespace EVTAVIA.Controllers
 
                     if (DynamicCallSites.DataSite == null)
                     {
-                        CSharpArgumentInfo[] dataArgs = CSharpArgumentInfoFactory.CreateArray(IntConstants.Get(125880));
-                        dataArgs[IntConstants.Get(125884)] = StaticHolder051.Invoke((CSharpArgumentInfoFlags)IntConstants.Get(125888), StringHolder.Text);
-                        DynamicCallSites.DataSite = SingletonHolder1255.Invoke(SelfInstanceHolder065.Invoke(
+                        CSharpArgumentInfo[] dataArgs = new CSharpArgumentInfo[IntConstants.Get(125880)];
+                        dataArgs[IntConstants.Get(125884)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125888), StringHolder.Text);
+                        DynamicCallSites.DataSite = CallSite<Func<CallSite, object, object>>.Create(SelfInstanceHolder065.Invoke(
                             (CSharpBinderFlags)IntConstants.Get(125876),
                             StringResources.GetErrorMessage(90074),
                             null,
-                            DefaultHolder005.GetType(WltDispatchControllerTypeHandle.GetTypeHandle()),
+                            typeof(EVTAVIA.Controllers.WltDispatchController),
                             dataArgs));
                     }
 
@@ -287,7 +287,7 @@ namespace EVTAVIA.Controllers
                     // single row. The grouping key is built per record, so records that differ
                     // only in ways the key derivation removes end up in the same group.
                     List<ImeiMileageTotal<string, decimal>> totals = stats
-                        .GroupBy(x => SingletonHolder1475.Invoke(SingletonHolder0923.Call(x)))
+                        .GroupBy(x => new ImeiKey<string>(x.DeviceImei))
                         .Select<IGrouping<ImeiKey<string>, WltDispatchController.DeviceImeiMileageStat>, ImeiMileageTotal<string, decimal>>(SelectorCache.MileageGroupSelector.ToTotal)
                         .ToList();
                     SingletonHolder00614.Call(result, totals);
@@ -295,13 +295,13 @@ namespace EVTAVIA.Controllers
                 }
                 else
                 {
-                    SingletonHolder00614.Call(result, SingletonHolder08715.Call(msg));
+                    SingletonHolder00614.Call(result, msg.desc);
                     response = Sentinel0652.Invoke(result);
                 }
             }
             catch (Exception ex)
             {
-                StaticSelfHolder112.Call(result, InstanceHolder0865.Call(ex));
+                result.msg = ex.Message;
                 // On failure the data is set to a fixed message. The response variable is assigned
                 // on every path, so the single return at the end always has a value.
                 SingletonHolder00614.Call(result, StringResources.GetErrorMessage(466542));

@@ -28,7 +28,7 @@ namespace EVTAVIA.Controllers
         public string GetCreateSameMoveState()
         {
             WebResResult webResResult = new WebResResult();
-            DbHelperSQL dbHelper = BllHelper.HelperFactory(AppCode.GetWltConnect(), SessionUtilities.GetCurrentHttpRequestBase(this));
+            DbHelperSQL dbHelper = BllHelper.HelperFactory(PubConstant.ConnectionString, SessionUtilities.GetCurrentHttpRequestBase(this));
             string sql = StringResources.GetErrorMessage(340193);
             int rowsCount = (int)dbHelper.CountBySql(sql);
             webResResult.result = (rowsCount <= IntConstants.Get(120216) ? IntConstants.Get(120220) : IntConstants.Get(120224));
@@ -52,7 +52,7 @@ namespace EVTAVIA.Controllers
                 args[IntConstants.Get(120240)] = EscapeSqlText(ktypeID);
                 args[IntConstants.Get(120244)] = EscapeSqlText(inKtypeID);
                 string sql = string.Format(sqlFormat, args);
-                DataSet ds = DataSetHelper.CreateDataSet_Sql(BllHelper.HelperFactory(AppCode.GetWltConnect(), SessionUtilities.GetCurrentHttpRequestBase(this)), sql);
+                DataSet ds = DataSetHelper.CreateDataSet_Sql(BllHelper.HelperFactory(PubConstant.ConnectionString, SessionUtilities.GetCurrentHttpRequestBase(this)), sql);
                 if (Convert.ToInt32(ds.Tables[ds.Tables.Count - IntConstants.Get(120248)].Rows[IntConstants.Get(120252)][IntConstants.Get(120256)].ToString().Trim()) > IntConstants.Get(120260))
                 {
                     webResResult.result = (IntConstants.Get(120264));

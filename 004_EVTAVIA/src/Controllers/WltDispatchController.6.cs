@@ -222,7 +222,7 @@ namespace EVTAVIA.Controllers
 
                 //查询是否已经存在
                 string existSql = StringResources.GetErrorMessage(350703) +
-                    SingletonHolder08720.FormatRequest(addressName) + StringResources.GetErrorMessage(350869);
+                    (addressName == null ? "" : addressName.Replace("'", "''")) + StringResources.GetErrorMessage(350869);
 
                 //有id为修改，无id为插入
                 if (!string.IsNullOrEmpty(sysID))
@@ -244,8 +244,8 @@ namespace EVTAVIA.Controllers
                 {
                     //替换sql中的参数
                     sql = string.Format(StringResources.GetErrorMessage(350948),
-                        SingletonHolder08720.FormatRequest(addressName), SingletonHolder08720.FormatRequest(address),
-                        SingletonHolder08720.FormatRequest(longitude), SingletonHolder08720.FormatRequest(latitude));
+                        addressName == null ? "" : addressName.Replace("'", "''"), address == null ? "" : address.Replace("'", "''"),
+                        longitude == null ? "" : longitude.Replace("'", "''"), latitude == null ? "" : latitude.Replace("'", "''"));
 
                     //执行插入
                     if (new DbHelperSQL(Public.GetDbConStrRW(), Public.GetDbProviderName(this)).ExecSqlNonQuery(sql) < 1)

@@ -1,9 +1,0 @@
-using Model;
-
-namespace Holders
-{
-    public static class BtypeModelNameReader
-    {
-        public static string Read(Belrator_Select_Model.BtypeListModel data) => data.SCMType;
-    }
-}

@@ -1,9 +1,0 @@
-using Model.JsonClass;
-
-namespace Holders
-{
-    public static class Cargo
-    {
-        public static string Get(DispatchUserGetBillObject model) => model.CompanyID;
-    }
-}

@@ -1,9 +1,0 @@
-using Model;
-
-namespace Holders
-{
-    public static class CustomerField13
-    {
-        public static string Read(BelratorUpdateCustomerObject model) => model.Value25;
-    }
-}

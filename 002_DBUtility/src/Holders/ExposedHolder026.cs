@@ -1,9 +1,0 @@
-using Model.JsonClass;
-
-namespace Holders
-{
-    public static class ExposedHolder026
-    {
-        public static void Set(GetProcurementGoodsStatObject back, string value) => back.gysqc = value;
-    }
-}

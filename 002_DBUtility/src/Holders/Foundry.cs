@@ -1,9 +1,0 @@
-using Model;
-
-namespace Holders
-{
-    public static class Foundry
-    {
-        public static string Read(BelratorUpdateCustomerObject model) => model.Value45;
-    }
-}

@@ -1,9 +1,0 @@
-using Model.JsonClass;
-
-namespace Holders
-{
-    public static class Holder018
-    {
-        public static string Get(BillHeadGetPTypeBySerialRootObject model) => model.TypeId;
-    }
-}

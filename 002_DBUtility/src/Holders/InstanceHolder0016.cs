@@ -1,9 +1,0 @@
-using Model.JsonClass;
-
-namespace Holders
-{
-    public static class InstanceHolder0016
-    {
-        public static string Get(GetAttendanceTeamSetAndTimeListModel model) => model.TeamID;
-    }
-}

@@ -1,9 +1,0 @@
-using Model.JsonClass;
-
-namespace Holders
-{
-    public static class InstanceHolder0227
-    {
-        public static string Get(AddNewBtypeRootObject model) => model.Remark;
-    }
-}

@@ -1,9 +1,0 @@
-using Model.JsonClass;
-
-namespace Holders
-{
-    public static class InstanceHolder1226
-    {
-        public static string Read(GetDispatchPercentageByEmployee model) => model.BackOrderType;
-    }
-}

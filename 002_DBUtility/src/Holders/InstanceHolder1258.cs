@@ -1,9 +1,0 @@
-using Model.JsonClass;
-
-namespace Holders
-{
-    public static class InstanceHolder1258
-    {
-        public static string Get(ExchangePrizeBillIndex bill) => bill.BillNumber;
-    }
-}

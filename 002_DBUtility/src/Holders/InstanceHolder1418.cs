@@ -1,9 +1,0 @@
-using Model.JsonClass;
-
-namespace Holders
-{
-    public static class InstanceHolder1418
-    {
-        public static string GetValue(EmpSaleCollectionReportModel model) => model.DbName;
-    }
-}

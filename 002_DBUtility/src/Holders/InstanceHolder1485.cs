@@ -1,9 +1,0 @@
-using Model.JsonClass;
-
-namespace Holders
-{
-    public static class InstanceHolder1485
-    {
-        public static string Get(ExchangePrizeBillIndex bill) => bill.Summary;
-    }
-}

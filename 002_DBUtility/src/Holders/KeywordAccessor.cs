@@ -1,9 +1,0 @@
-using Model;
-
-namespace Holders
-{
-    public static class KeywordAccessor
-    {
-        public static string Get(Web_Query.GetDispatchBillSetDataModel data) => data.DispatchUserID;
-    }
-}

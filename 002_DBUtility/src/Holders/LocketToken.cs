@@ -1,9 +1,0 @@
-using Model;
-
-namespace Holders
-{
-    public static class LocketToken
-    {
-        public static string Get(Web_Query.BelratorSelector model) => model.SearchStr;
-    }
-}

@@ -1,9 +1,0 @@
-using Model;
-
-namespace Holders
-{
-    public static class ModeAccessor
-    {
-        public static int Get(Web_Query.GetDispatchBillSetDataModel data) => data.OverdueState;
-    }
-}

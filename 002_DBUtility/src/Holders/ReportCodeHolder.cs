@@ -1,9 +1,0 @@
-using Model.JsonClass;
-
-namespace Holders
-{
-    public static class ReportCodeHolder
-    {
-        public static string GetCustomerCode(GetStockARTotalReport model) => model.CustomerCode;
-    }
-}

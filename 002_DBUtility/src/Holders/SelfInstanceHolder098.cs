@@ -1,9 +1,0 @@
-using Model.JsonClass;
-
-namespace Holders
-{
-    public static class SelfInstanceHolder098
-    {
-        public static string Invoke(GetBTypeLendPTypeReportObject model) => model.Brand;
-    }
-}

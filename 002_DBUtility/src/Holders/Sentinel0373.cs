@@ -1,9 +1,0 @@
-using Model.JsonClass;
-
-namespace Holders
-{
-    public static class Sentinel0373
-    {
-        public static string Get(ExchangePrizeBillBody item) => item.Qty;
-    }
-}

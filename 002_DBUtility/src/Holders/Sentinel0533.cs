@@ -1,9 +1,0 @@
-using Model.JsonClass;
-
-namespace Holders
-{
-    public static class Sentinel0533
-    {
-        public static string GetStartDate(GetReceivableListReportRootObject model) => model.starttime;
-    }
-}

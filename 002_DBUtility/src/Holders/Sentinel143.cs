@@ -1,9 +1,0 @@
-using Model;
-
-namespace Holders
-{
-    public static class Sentinel143
-    {
-        public static string Read(BelratorUpdateCustomerObject model) => model.Value01;
-    }
-}

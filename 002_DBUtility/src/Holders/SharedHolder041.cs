@@ -1,9 +1,0 @@
-using Model;
-
-namespace Holders
-{
-    public static class SharedHolder041
-    {
-        public static string Read(BelratorUpdateCustomerObject model) => model.Value21;
-    }
-}

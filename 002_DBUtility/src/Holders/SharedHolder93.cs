@@ -1,9 +1,0 @@
-using Model;
-
-namespace Holders
-{
-    public static class SharedHolder93
-    {
-        public static string Read(BelratorUpdateCustomerObject model) => model.Value29;
-    }
-}

@@ -1,9 +1,0 @@
-using System.Collections.Generic;
-
-namespace Holders
-{
-    public static class SingletonHolder0592
-    {
-        public static List<string> Create() => new List<string>();
-    }
-}

@@ -1,9 +1,0 @@
-using Model;
-
-namespace Holders
-{
-    public static class SingletonHolder1397
-    {
-        public static string Read(InsertVip m) => m.IsRecognize;
-    }
-}

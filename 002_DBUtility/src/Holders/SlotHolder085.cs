@@ -1,9 +1,0 @@
-using Model.JsonClass;
-
-namespace Holders
-{
-    public static class SlotHolder085
-    {
-        public static string Get(GetProcurementGoodsStatObject m) => m.RowID;
-    }
-}

@@ -1,9 +1,0 @@
-using Model.JsonClass;
-
-namespace Holders
-{
-    public static class SlotHolder129
-    {
-        public static string Invoke(GetBillGatherData m) => m.BillType;
-    }
-}

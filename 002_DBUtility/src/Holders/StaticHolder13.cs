@@ -1,9 +1,0 @@
-using Model.JsonClass;
-
-namespace Holders
-{
-    public static class StaticHolder13
-    {
-        public static string Get(GetProcurementGoodsStatObject m) => m.gysqc;
-    }
-}

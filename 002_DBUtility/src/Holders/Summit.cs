@@ -1,9 +1,0 @@
-using Model.JsonClass;
-
-namespace Holders
-{
-    public static class Summit
-    {
-        public static string Invoke(GetBTypeWaitBillGatherListModel m) => m.SearchKey;
-    }
-}

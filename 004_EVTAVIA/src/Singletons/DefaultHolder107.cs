@@ -1,7 +1,0 @@
-namespace Singletons
-{
-    public static class DefaultHolder107
-    {
-        public static string Invoke(string[] parts) => string.Concat(parts);
-    }
-}

@@ -1,7 +1,0 @@
-namespace Singletons
-{
-    public static class Marker118
-    {
-        public static string Call(WLT_PAY.ResultMsg msg) => msg.code;
-    }
-}

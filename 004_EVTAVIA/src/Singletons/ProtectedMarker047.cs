@@ -1,9 +1,0 @@
-using DBUtility;
-
-namespace Singletons
-{
-    public static class ProtectedMarker047
-    {
-        public static void Call(DbContext db) => db.Dispose();
-    }
-}

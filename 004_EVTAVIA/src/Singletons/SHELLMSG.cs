@@ -1,9 +1,0 @@
-using System;
-
-namespace Singletons
-{
-    public static class SHELLMSG
-    {
-        public static string GetExceptionMsg(Exception error) => error.Message;
-    }
-}

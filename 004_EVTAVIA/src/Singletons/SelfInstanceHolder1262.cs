@@ -1,9 +1,0 @@
-using DBUtility.PhoneInterface;
-
-namespace Singletons
-{
-    public static class SelfInstanceHolder1262
-    {
-        public static BasePhoneInterface Invoke(string editionName) => PhoneFactory.CreatePhone(editionName);
-    }
-}

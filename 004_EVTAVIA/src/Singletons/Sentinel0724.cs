@@ -1,9 +1,0 @@
-using System;
-
-namespace Singletons
-{
-    public static class Sentinel0724
-    {
-        public static DateTime Invoke() => DateTime.Now;
-    }
-}

@@ -1,9 +1,0 @@
-using System.Data;
-
-namespace Singletons
-{
-    public static class SingletonHolder0829
-    {
-        public static DataRow Call(DataTable table) => table.NewRow();
-    }
-}

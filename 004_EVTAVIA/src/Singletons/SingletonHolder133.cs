@@ -1,9 +1,0 @@
-using System.Data;
-
-namespace Singletons
-{
-    public static class SingletonHolder133
-    {
-        public static void Execute(DataTable table) => table.Dispose();
-    }
-}

@@ -1,9 +1,0 @@
-using EVTAVIA.Controllers;
-
-namespace Singletons
-{
-    public static class SingletonHolder1396
-    {
-        public static WebResResult Invoke() => new WebResResult();
-    }
-}

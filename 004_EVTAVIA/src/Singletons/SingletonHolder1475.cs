@@ -1,7 +1,0 @@
-namespace Singletons
-{
-    public static class SingletonHolder1475
-    {
-        public static ImeiKey<string> Invoke(string deviceImei) => new ImeiKey<string>(deviceImei);
-    }
-}

@@ -1,9 +1,0 @@
-using System;
-
-namespace Singletons
-{
-    public static class WltDispatchControllerTypeHandle
-    {
-        public static RuntimeTypeHandle GetTypeHandle() => typeof(EVTAVIA.Controllers.WltDispatchController).TypeHandle;
-    }
-}

@@ -1,9 +1,0 @@
-using WELRENIX;
-
-namespace App.Instances
-{
-    public static class HookPlate
-    {
-        public static bool Invoke(Install install) => install.Initial_Belrator_UserLimitParNew();
-    }
-}

@@ -1,9 +1,0 @@
-using System.Text;
-
-namespace App.Instances
-{
-    public static class InstanceHolder1292
-    {
-        public static StringBuilder Invoke() => new StringBuilder();
-    }
-}

@@ -1,7 +1,0 @@
-namespace App.Instances
-{
-    public static class StringSuffixChecker
-    {
-        public static bool Call(string value, string suffix) => value.EndsWith(suffix);
-    }
-}
