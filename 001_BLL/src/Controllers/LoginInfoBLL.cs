@@ -4,7 +4,7 @@ using System.Data;
 namespace BLL
 {
     /// <summary>
-    /// The login records of the KHT users on the center server (WltKhtWebController.5). LoginBLL has
+    /// The login records of the KHT users on the center server (WltKhtWebController.RegisterAndWechatConfig). LoginBLL has
     /// no CreateLoginInfo and no class in this repository holds the login-record query.
     /// </summary>
     public class LoginInfoBLL

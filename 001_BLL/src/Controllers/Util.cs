@@ -5,7 +5,7 @@ using DBUtility;
 
 namespace BLL
 {
-    /// <summary>Paging over a table or view (the attendance pages of WLTManageController.20).</summary>
+    /// <summary>Paging over a table or view (the attendance pages of WLTManageController.NewHiresAndAttendanceGroups).</summary>
     public class Util
     {
         /// <summary>

@@ -4,7 +4,7 @@ using System.Data;
 namespace BLL
 {
     /// <summary>
-    /// The phone-binding records and the rights list of the WLT users (WLTManageController.11): each goes
+    /// The phone-binding records and the rights list of the WLT users (WLTManageController.PhoneBindingAndRights): each goes
     /// through the edition class of the request on the signed-in user's account set.
     /// </summary>
     public static class WLTHelper

@@ -1,6 +1,6 @@
 namespace Holders
 {
-    /// <summary>Dapper parameter object of the dispatch-bill status query (as IxreDex_12_0.47.cs builds it).</summary>
+    /// <summary>Dapper parameter object of the dispatch-bill status query (as IxreDex_12_0.DispatchStatusAndCollection.cs builds it).</summary>
     public static class InstanceHolder0707
     {
         public static object CreateParameters(string dispatchBillNo, string expressCode, string userId, string isSearch, string action, string isOutStorehouse, string isFCStatus, string searchColumnStr)

@@ -2,7 +2,7 @@ using DBUtility;
 
 namespace Holders
 {
-    /// <summary>The query's parameter object for one id, as WebEditionQueryProvider.47 builds it.</summary>
+    /// <summary>The query's parameter object for one id, as WebEditionQueryProvider.VisitDataAndCarLoad builds it.</summary>
     public static class InstanceHolder50
     {
         public static object Wrap(string value) => new ValueList<string>(value);

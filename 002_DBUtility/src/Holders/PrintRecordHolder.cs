@@ -2,7 +2,7 @@ using Model;
 
 namespace Holders
 {
-    /// <summary>The empty print record a GetARAPTotal starts from (null, as the plain twin IxreDex_12_0.44 starts).</summary>
+    /// <summary>The empty print record a GetARAPTotal starts from (null, as the plain twin IxreDex_12_0.LendReportAndARAPTotal starts).</summary>
     public static class PrintRecordHolder
     {
         public static PrintARAP PrintRecord => null;

@@ -3,7 +3,7 @@ using Model;
 
 namespace Holders
 {
-    /// <summary>self.SetARAPTotal(info) (the print totals), as the plain twin IxreDex_12_0.44 GetARAPTotal returns.</summary>
+    /// <summary>self.SetARAPTotal(info) (the print totals), as the plain twin IxreDex_12_0.LendReportAndARAPTotal GetARAPTotal returns.</summary>
     public static class SelfHolder126
     {
         public static object Build(BasePhoneInterface self, PrintARAP info) => self.SetARAPTotal(info);

@@ -1,6 +1,6 @@
 namespace Holders
 {
-    /// <summary>The Dapper parameter object of GetSaleBillDispatchData (IxreDex_12_0.45.cs builds the same one plainly).</summary>
+    /// <summary>The Dapper parameter object of GetSaleBillDispatchData (IxreDex_12_0.CloudARAPAndDispatch.cs builds the same one plainly).</summary>
     public static class SingletonHolder0332
     {
         public static object Create(string pending, string notExecuted, string clientName, string executing, string uncontrolled, string completed, string controlled, string whereWx, string tranType) =>

@@ -6,7 +6,7 @@ using System.Text;
 namespace Holders
 {
     /// <summary>
-    /// A connection to an account set's SQLite database (the sibling code in IxreDex_12_0.45.cs runs
+    /// A connection to an account set's SQLite database (the sibling code in IxreDex_12_0.UploadImagesByCustomer.cs runs
     /// the same SQL through SqliteHelper), with one-shot query helpers: each call opens and closes it.
     /// </summary>
     public static class StrUtils

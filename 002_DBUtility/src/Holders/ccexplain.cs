@@ -5,8 +5,8 @@ using DBUtility.WEBEditionName;
 namespace Holders
 {
     /// <summary>
-    /// The attendance-settings helper that IxreDex_12_0.30.cs calls. GetDatabaseSet is the edition's
-    /// period setting (the same step in ElvaRex_3.32.cs GetWorkDay calls GetZHOUQI); Select's table
+    /// The attendance-settings helper that IxreDex_12_0.WorkDays.cs calls. GetDatabaseSet is the edition's
+    /// period setting (the same step in ElvaRex_3.WorkDays.cs GetWorkDay calls GetZHOUQI); Select's table
     /// is not in the repository, so it refuses.
     /// </summary>
     public static class ccexplain

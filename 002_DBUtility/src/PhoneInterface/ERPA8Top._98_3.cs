@@ -135,7 +135,7 @@ namespace DBUtility.PhoneInterface
             return Brook.QueryPage(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sb), table, dictionary);
         }
 
-#if false // repeat of EscapeSqlValue in ERPA8Top_98_3.21.cs
+#if false // repeat of EscapeSqlValue in ERPA8Top_98_3.BusinessTrips.cs
         private static string EscapeSqlValue(string value)
         {
             return value == null ? null : value.Replace("'", "''");

@@ -130,7 +130,7 @@ namespace DBUtility.PhoneInterface
             return returnTable;
         }
 
-#if false // repeat of SqlText in ERPA8Top_98_3.28.cs
+#if false // repeat of SqlText in ERPA8Top_98_3.SaveBarCode.cs
         private static object SqlText(object value)
         {
             var text = value as string;

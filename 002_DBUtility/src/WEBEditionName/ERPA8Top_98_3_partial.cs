@@ -39,7 +39,7 @@ namespace DBUtility.WEBEditionName
             string sql = "delete from z_Portal_ApplyAutomationHead where AutomationID='" + EscapeSqlLiteral(num) + "'";
             return AccessMySql(ReturnDBName(DBName), sql);
         }
-#if false // repeat of ERPA8Top_98_3.15.cs (EscapeSqlLiteral): the copy there is built
+#if false // repeat of ERPA8Top_98_3.RightsAndLimitGroups.cs (EscapeSqlLiteral): the copy there is built
         private static string EscapeSqlLiteral(string value)
         {
             // Doubling single quotes keeps a value inside its quoted literal; null passes through

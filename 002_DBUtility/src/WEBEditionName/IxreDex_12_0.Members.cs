@@ -159,7 +159,7 @@ namespace DBUtility.WEBEditionName
             return new WebEditionQueryProvider().ImportWaysOfGivingData(LoginId, staDate, endDate1, DBName);
         }
 
-        // ImportPeriodPromotionData: as PunchListQuery.35.cs
+        // ImportPeriodPromotionData: as PunchListQuery.PeriodPromotionImport.cs
         /// <summary>
         /// 导入周期返利方案数据
         /// </summary>

@@ -118,7 +118,7 @@ namespace DBUtility.WEBEditionName
             return new PunchListQuery().GetEmBaiCusPlanById(billid, ref sort, DBName);
         }
 
-        // GetKaoQianCountList: as IxreDex_12_0.29.cs
+        // GetKaoQianCountList: as IxreDex_12_0.AttendanceCount.cs
         /// <summary>
         /// 考勤统计
         /// </summary>
@@ -600,7 +600,7 @@ namespace DBUtility.WEBEditionName
             return new IxreDex_12_0().GetNewSimpleCallPlanningList(billid, DBName);
         }
 
-        // ImportPeriodPromotionData: as ElvaRex_3.42.cs
+        // ImportPeriodPromotionData: as ElvaRex_3.ImportPeriodPromotion.cs
          public override bool ImportPeriodPromotionData(string billCode,string staDate, string endDate1, string btypeids, string LoginId, string DBName)
         {
             string sqlTop98 = SlotHolder079.Hash(StringResources.GetString(2541279), endDate1, staDate);

@@ -1,7 +1,7 @@
 namespace DBUtility.WEBEditionName
 {
     /// <summary>
-    /// Bill kinds and the sort field of the goods-flow board procedures (BaseWEBEditionName.12): a
+    /// Bill kinds and the sort field of the goods-flow board procedures (BaseWEBEditionName.WltDataBoardReports): a
     /// bill kind is its own name; the sort field is not in this repository, so reading it fails,
     /// naming it.
     /// </summary>

@@ -4,7 +4,7 @@ namespace EVTAVIA.Controllers
 {
     /// <summary>
     /// The answer of the dispatch-team actions, which set its parts through methods (Msg(..),
-    /// Data(..), Count(..)) and return Result(), its JSON text. WLTManageController.79.cs names
+    /// Data(..), Count(..)) and return Result(), its JSON text. WLTManageController.DispatchTeamRights.cs names
     /// this class WebResResult through an alias line.
     /// </summary>
     public class DispatchTeamResult

@@ -1,0 +1,92 @@
+using Model;
+using Model.JsonClass;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Text;
+
+namespace DBUtility.PhoneInterface
+{
+    internal partial class ReportPhoneInterface : BasePhoneInterface
+    {
+        #region 统计板块
+        public override Dictionary<string, object> GetStatsBoardOfSaleDataReport(GetStatsBoardOfBuyReportObject model, string BeginTime, string EndTime, string LastBeginTime, string LastEndTime)
+        {
+            string beginTime = EscapeSqlValue(BeginTime);
+            string endTime = EscapeSqlValue(EndTime);
+            Dictionary<string, object> dataDic = new Dictionary<string, object>();
+            string sql1 = Holders.StringResources.GetString(6272476);
+            object[] array1 = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(288180));
+            array1[Holders.IntConstants.Get(288184)] = beginTime;
+            array1[Holders.IntConstants.Get(288188)] = endTime;
+            array1[Holders.IntConstants.Get(288192)] = EscapeSqlValue(LastBeginTime);
+            array1[Holders.IntConstants.Get(288196)] = EscapeSqlValue(LastEndTime);
+            string sql = Holders.SelfHolder020.Format(sql1, array1);
+            DataTable dt = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.GetSearchParameter(model)), Holders.InstanceHolder0247.Format(sql)).Tables[Holders.IntConstants.Get(288200)];
+            if (dt.Rows.Count > Holders.IntConstants.Get(288204))
+            {
+                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4943961), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288208)), Holders.StringResources.GetString(4943961))));
+                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4943988), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288212)), Holders.StringResources.GetString(4943988))));
+                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944015), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288216)), Holders.StringResources.GetString(4944015))));
+                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944044), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288220)), Holders.StringResources.GetString(4944044))));
+                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944079), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288224)), Holders.StringResources.GetString(4944079))));
+                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944114), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288228)), Holders.StringResources.GetString(4944114))));
+                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944151), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288232)), Holders.StringResources.GetString(4944151))));
+                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944186), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288236)), Holders.StringResources.GetString(4944186))));
+                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944221), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288240)), Holders.StringResources.GetString(4944221))));
+                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944258), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288244)), Holders.StringResources.GetString(4944258))));
+                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944287), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288248)), Holders.StringResources.GetString(4944287))));
+                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944316), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288252)), Holders.StringResources.GetString(4944316))));
+                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944347), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288256)), Holders.StringResources.GetString(4944347))));
+                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944372), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288260)), Holders.StringResources.GetString(4944372))));
+                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944397), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288264)), Holders.StringResources.GetString(4944397))));
+            }
+            string tableSql = Holders.SlotHolder079.Hash(Holders.StringResources.GetString(6287330), beginTime, endTime);
+            string innerSql1 = tableSql;
+            string innerSql2 = tableSql;
+            string innerSql3 = tableSql;
+
+            innerSql1 = innerSql1.Replace(Holders.StringResources.GetString(4946836), Holders.StringResources.GetString(24340));
+            dt = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.GetSearchParameter(model)), Holders.InstanceHolder0247.Format(innerSql1)).Tables[Holders.IntConstants.Get(288268)];
+            Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4946853), dt);
+
+            innerSql2 = innerSql2.Replace(Holders.StringResources.GetString(4946836), Holders.StringResources.GetString(24462));
+            dt = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.GetSearchParameter(model)), Holders.InstanceHolder0247.Format(innerSql2)).Tables[Holders.IntConstants.Get(288272)];
+            Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4946944), dt);
+            Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4946987), Holders.InstanceHolder034.Create());
+
+            innerSql3 = innerSql3.Replace(Holders.StringResources.GetString(4946836), Holders.StringResources.GetString(6289034));
+            dt = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.GetSearchParameter(model)), Holders.InstanceHolder0247.Format(innerSql3)).Tables[Holders.IntConstants.Get(288276)];
+            Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4949017), dt);
+
+            sql = Holders.SlotHolder079.Hash(Holders.StringResources.GetString(6289045), beginTime, endTime);
+            dt = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.GetSearchParameter(model)), Holders.InstanceHolder0247.Format(sql)).Tables[Holders.IntConstants.Get(288280)];
+            Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4948698), dt);
+            return dataDic;
+        }
+        public override DataTable GetStatsBoardOfETypeVistReport(GetStatsBoardOfETypeVistReportObject model,string BeginTime,string EndTime)
+        {
+            string innerSql = "";
+            if ((string.IsNullOrEmpty(model.ETypeID) ? 1 : 0) == Holders.IntConstants.Get(288284))
+            {
+                string[] array1 = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(288288));
+                array1[Holders.IntConstants.Get(288292)] = Holders.StringResources.GetString(4949050);
+                array1[Holders.IntConstants.Get(288296)] = EscapeSqlValue(EndTime);
+                array1[Holders.IntConstants.Get(288300)] = Holders.StringResources.GetString(4949137);
+                array1[Holders.IntConstants.Get(288304)] = EscapeSqlValue(BeginTime);
+                array1[Holders.IntConstants.Get(288308)] = Holders.StringResources.GetString(28787);
+                innerSql = string.Concat(array1);
+            }
+            string sql = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(4949226), innerSql);
+            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.GetSearchParameter(model)), Holders.InstanceHolder0247.Format(sql)).Tables[Holders.IntConstants.Get(288312)];
+        }
+
+#if false // repeat of EscapeSqlValue in ReportPhoneInterface.BTypeBusinessReports.cs
+        private static string EscapeSqlValue(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+#endif
+        #endregion
+    }
+}
