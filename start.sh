@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts the back end as IIS would host it: Mono's ASP.NET (fastcgi-mono-server4) serving the
-# web root 004_EVTAVIA behind nginx on 127.0.0.1, with the SQL Server stand-in (stubs/) when it
+# web root EVTAVIA behind nginx on 127.0.0.1, with the SQL Server stand-in (stubs/) when it
 # is built. Ctrl-C stops all of them.
 # Settings (environment): PORT (8080), FASTCGI_PORT (9000), SQL_PORT (1433), DATA_DIR (./data).
 set -euo pipefail
@@ -9,7 +9,7 @@ PORT="${PORT:-8080}"
 FASTCGI_PORT="${FASTCGI_PORT:-9000}"
 SQL_PORT="${SQL_PORT:-1433}"
 DATA_DIR="${DATA_DIR:-$ROOT/data}"
-WEBROOT="$ROOT/004_EVTAVIA"
+WEBROOT="$ROOT/EVTAVIA"
 RUN="$(mktemp -d /tmp/backend-run.XXXXXX)"
 export MONO_IOMAP=all
 

@@ -11,7 +11,7 @@ using Xunit;
 namespace BackEnd.Tests
 {
     /// <summary>
-    /// Jobs of the configuration tool (006_ZenraRo) on WELRENIX's account-set register, called in-process
+    /// Jobs of the configuration tool (ZenraRo) on WELRENIX's account-set register, called in-process
     /// with the arguments ZenraRo's pages and view models pass (ZenraRo's own DB_Backup from the built ZenraRo.exe).
     /// The register (ERPServer.db) is a temp file, but for the test of its default path; the SQL Server is the started host's.
     /// </summary>
@@ -182,7 +182,7 @@ namespace BackEnd.Tests
             File.WriteAllText(Path.Combine(folder, "1.sql"), "create table " + table + " (id int)\nGO\ninsert into " + table + " values (1)");
             host.Sql("torvelio_test", "select 1");
             DbHelperSQL.connectionStringtext = "Data Source=127.0.0.1;Initial Catalog=torvelio_test;User ID=sa;Password=pw1";
-            var exe = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../006_ZenraRo/bin/Debug/ZenraRo.exe"));
+            var exe = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../ZenraRo/bin/Debug/ZenraRo.exe"));
             Assert.True((bool)exe.GetType("ZenraRo.Core.Helper.DB_Backup").GetMethod("ExecSql").Invoke(null, new object[] { folder }));
             Assert.Equal(1L, Convert.ToInt64(host.Query("torvelio_test", "select count(*) from " + table)));
         }
