@@ -120,7 +120,7 @@ namespace WELRENIX
 					args[IndexTable.Value(1120)] = JumperMarker.Call(limitmodel[i]);
 					args[IndexTable.Value(1124)] = LimitModelIdentifierFormatter.Call(limitmodel[i]);
 					args[IndexTable.Value(1128)] = InstanceHolder0042.Call(limitmodel[i]);
-					stringBuilder.Append(InstanceHolder054.Invoke(format, args));
+					stringBuilder.Append(string.Format(format, args));
 				}
 				DbHelperSQL.ExecuteSql(InstanceHolder1442.Call(stringBuilder));
 				return (InstanceHolder1442.Call(stringBuilder).Length > IndexTable.Value(1136) ? IndexTable.Value(1144) : IndexTable.Value(1140)) != 0;

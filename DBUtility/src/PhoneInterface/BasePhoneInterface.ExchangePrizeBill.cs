@@ -12,15 +12,15 @@ namespace DBUtility.PhoneInterface
         {
             string firstResult = "";
             string secondResult = "";
-            string firstQuery = StringResources.GetString(5662468) + EscapeSqlText(InstanceHolder094.Get(back)) + StringResources.GetString(18361);
-            firstResult = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(back)), firstQuery).Tables[IntConstants.Get(275512)].Rows, IntConstants.Get(275516)), StringResources.GetString(878770)));
+            string firstQuery = StringResources.GetString(5662468) + EscapeSqlText(back.LoginID) + StringResources.GetString(18361);
+            firstResult = InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(firstQuery).Tables[IntConstants.Get(275512)].Rows[IntConstants.Get(275516)][StringResources.GetString(878770)]);
 
             string secondQuery = StringResources.GetString(5662579) + EscapeSqlText(back.BillIndex.KTypeID) + StringResources.GetString(18361);
-            if (Holder068.Get(back).Contains(StringResources.GetString(24335)))
+            if (back.EditionName.Contains(StringResources.GetString(24335)))
             {
                 secondQuery = StringResources.GetString(5662678) + EscapeSqlText(back.BillIndex.KTypeID) + StringResources.GetString(18361);
             }
-            secondResult = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(back)), secondQuery).Tables[IntConstants.Get(275520)].Rows, IntConstants.Get(275524)), StringResources.GetString(358857)));
+            secondResult = InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(secondQuery).Tables[IntConstants.Get(275520)].Rows[IntConstants.Get(275524)][StringResources.GetString(358857)]);
 
             string insertFormat = StringResources.GetString(5662805);
             object[] insertArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(275528));
@@ -30,7 +30,7 @@ namespace DBUtility.PhoneInterface
             insertArgs[IntConstants.Get(275544)] = EscapeSqlText(back.BillIndex.ETypeID);
             insertArgs[IntConstants.Get(275548)] = EscapeSqlText(back.BillIndex.BTypeID);
             insertArgs[IntConstants.Get(275552)] = EscapeSqlText(back.BillIndex.ETypeID);
-            insertArgs[IntConstants.Get(275556)] = EscapeSqlText(InstanceHolder094.Get(back));
+            insertArgs[IntConstants.Get(275556)] = EscapeSqlText(back.LoginID);
             insertArgs[IntConstants.Get(275560)] = EscapeSqlText(back.BillIndex.Total);
             insertArgs[IntConstants.Get(275564)] = firstResult;
             insertArgs[IntConstants.Get(275568)] = EscapeSqlText(back.BillIndex.KTypeID);
@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
             insertArgs[IntConstants.Get(275588)] = EscapeSqlText(back.BillIndex.Comment);
             insertArgs[IntConstants.Get(275592)] = EscapeSqlText(back.BillIndex.Summary);
             insertArgs[IntConstants.Get(275596)] = EscapeSqlText(back.BillIndex.Remark);
-            string mainStatement = SelfHolder020.Format(insertFormat, insertArgs);
+            string mainStatement = string.Format(insertFormat, insertArgs);
 
             string itemStatements = "";
             for (int index = IntConstants.Get(275600); index < Sentinel63.GetLength(back.BillBody); index += IntConstants.Get(275636))
@@ -58,13 +58,13 @@ namespace DBUtility.PhoneInterface
                 itemArgs[IntConstants.Get(275632)] = SingletonHolder0733.At(back.BillBody, index).Remark;
                 for (int argIndex = 0; argIndex < itemArgs.Length; argIndex++)
                     itemArgs[argIndex] = EscapeSqlText(itemArgs[argIndex]);
-                itemStatements = previous + SelfHolder020.Format(itemFormat, itemArgs);
+                itemStatements = previous + string.Format(itemFormat, itemArgs);
             }
 
             List<string> statements = new List<string>();
             InstanceHolder069.Add(statements, mainStatement);
             InstanceHolder069.Add(statements, itemStatements);
-            object executeResult = InstanceHolder1493.Execute(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(back)), statements);
+            object executeResult = InstanceHolder1493.Execute(new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName), statements);
             int affectedRows = IntConstants.Get(275640);
             if (executeResult == ObjectHolder.Value)
             {
@@ -82,22 +82,22 @@ namespace DBUtility.PhoneInterface
             else
             {
                 mainStatement = SingletonHolder80.Format(StringResources.GetString(5668493), EscapeSqlText(back.BillIndex.BillNumber));
-                DataTable table = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(back)), mainStatement).Tables[IntConstants.Get(275660)];
+                DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(mainStatement).Tables[IntConstants.Get(275660)];
                 if (table.Rows.Count > IntConstants.Get(275664))
                 {
                     mainStatement = "";
                     for (int row = IntConstants.Get(275668); row < table.Rows.Count; row += IntConstants.Get(275672))
                     {
-                        if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, row), StringResources.GetString(5669151))) == StringResources.GetString(22588))
+                        if (InstanceHolder0247.Format(table.Rows[row][StringResources.GetString(5669151)]) == StringResources.GetString(22588))
                         {
-                            mainStatement = mainStatement + SlotHolder079.Hash(StringResources.GetString(5669172), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, row), StringResources.GetString(31161))), EscapeSqlText(back.BillIndex.BillNumber));
+                            mainStatement = mainStatement + string.Format(StringResources.GetString(5669172), InstanceHolder0247.Format(table.Rows[row][StringResources.GetString(31161)]), EscapeSqlText(back.BillIndex.BillNumber));
                         }
-                        if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, row), StringResources.GetString(5669151))) == StringResources.GetString(114708))
+                        if (InstanceHolder0247.Format(table.Rows[row][StringResources.GetString(5669151)]) == StringResources.GetString(114708))
                         {
-                            mainStatement = mainStatement + SlotHolder079.Hash(StringResources.GetString(5669330), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, row), StringResources.GetString(31161))), EscapeSqlText(back.BillIndex.BillNumber));
+                            mainStatement = mainStatement + string.Format(StringResources.GetString(5669330), InstanceHolder0247.Format(table.Rows[row][StringResources.GetString(31161)]), EscapeSqlText(back.BillIndex.BillNumber));
                         }
                     }
-                    VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(back)).ExecuteSql(mainStatement);
+                    new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).ExecuteSql(mainStatement);
                 }
                 return IntConstants.Get(275676) != 0;
             }

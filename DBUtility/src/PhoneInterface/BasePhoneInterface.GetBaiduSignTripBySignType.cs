@@ -40,13 +40,13 @@ namespace DBUtility.PhoneInterface
 
             string[] query = StringArrayFactory.CreateArray(IntConstants.Get(274540));
             query[IntConstants.Get(274544)] = StringResources.GetString(5645037);
-            query[IntConstants.Get(274548)] = PubClsQueryBuilder.Build(pubcls, Holder068.Get(model), StringResources.GetString(139482), StringResources.GetString(525685));
+            query[IntConstants.Get(274548)] = PubClsQueryBuilder.Build(pubcls, model.EditionName, StringResources.GetString(139482), StringResources.GetString(525685));
             query[IntConstants.Get(274552)] = StringResources.GetString(5645169);
-            query[IntConstants.Get(274556)] = PubClsQueryBuilder.Build(pubcls, Holder068.Get(model), StringResources.GetString(139482), StringResources.GetString(360311));
+            query[IntConstants.Get(274556)] = PubClsQueryBuilder.Build(pubcls, model.EditionName, StringResources.GetString(139482), StringResources.GetString(360311));
             query[IntConstants.Get(274560)] = StringResources.GetString(5646095);
-            string sql = SingletonHolder80.Concat(string.Concat(query), command);
+            string sql = string.Format(string.Concat(query), command);
 
-            DataTable dt = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), InstanceHolder0247.Format(sql), InstanceHolder034.Create());
+            DataTable dt = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), InstanceHolder0247.Format(sql), InstanceHolder034.Create());
             if (dt.Rows.Count > IntConstants.Get(274564))
             {
                 if ((dt.Columns.Contains(StringResources.GetString(5646269)) ? 1 : 0) == IntConstants.Get(274568))
@@ -55,12 +55,12 @@ namespace DBUtility.PhoneInterface
                 }
                 for (int LineCount = IntConstants.Get(274572); LineCount < dt.Rows.Count; LineCount += IntConstants.Get(274580))
                 {
-                    StaticHolder52.RecordError(InstanceHolder20.Scale(dt.Rows, LineCount), StringResources.GetString(5646269), InstanceHolder034.Create());
-                    if ((string.IsNullOrEmpty(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, LineCount), StringResources.GetString(5646296)))) ? 1 : 0) == IntConstants.Get(274576))
+                    StaticHolder52.RecordError(dt.Rows[LineCount], StringResources.GetString(5646269), InstanceHolder034.Create());
+                    if ((string.IsNullOrEmpty(InstanceHolder0247.Format(dt.Rows[LineCount][StringResources.GetString(5646296)])) ? 1 : 0) == IntConstants.Get(274576))
                     {
-                        sql = SingletonHolder80.Concat(StringResources.GetString(5646331), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, LineCount), StringResources.GetString(5646296))));
-                        DataTable insertTable = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), InstanceHolder0247.Format(sql), InstanceHolder034.Create());
-                        StaticHolder52.RecordError(InstanceHolder20.Scale(dt.Rows, LineCount), StringResources.GetString(5646269), insertTable);
+                        sql = SingletonHolder80.Concat(StringResources.GetString(5646331), InstanceHolder0247.Format(dt.Rows[LineCount][StringResources.GetString(5646296)]));
+                        DataTable insertTable = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), InstanceHolder0247.Format(sql), InstanceHolder034.Create());
+                        StaticHolder52.RecordError(dt.Rows[LineCount], StringResources.GetString(5646269), insertTable);
                     }
                 }
             }

@@ -16,19 +16,19 @@ namespace DBUtility.PhoneInterface
             // appended later can then refer to any of these names whatever subset ends up in the
             // query.
             SqlParameter[] arrPm = new SqlParameter[IntConstants.Get(273904)];
-            arrPm[IntConstants.Get(273908)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4438202), Model.TaskType);
-            arrPm[IntConstants.Get(273912)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492261), Model.BeginDate);
-            arrPm[IntConstants.Get(273916)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492282), Model.EndDate);
+            arrPm[IntConstants.Get(273908)] = new SqlParameter(StringResources.GetString(4438202), Model.TaskType);
+            arrPm[IntConstants.Get(273912)] = new SqlParameter(StringResources.GetString(4492261), Model.BeginDate);
+            arrPm[IntConstants.Get(273916)] = new SqlParameter(StringResources.GetString(4492282), Model.EndDate);
             // This value is joined to a fixed string before binding, so the parameter never holds
             // the raw request value alone.
-            arrPm[IntConstants.Get(273920)] = InstanceHolder0927.CreateParameter(StringResources.GetString(1217971), StringResources.GetString(139251) + Model.bill_no);
-            arrPm[IntConstants.Get(273924)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5620010), Model.EndDate);
-            arrPm[IntConstants.Get(273928)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728975), Model.after_project_manager);
-            arrPm[IntConstants.Get(273932)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5621594), Model.TaskType);
-            arrPm[IntConstants.Get(273936)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5621629), Model.Status);
+            arrPm[IntConstants.Get(273920)] = new SqlParameter(StringResources.GetString(1217971), StringResources.GetString(139251) + Model.bill_no);
+            arrPm[IntConstants.Get(273924)] = new SqlParameter(StringResources.GetString(5620010), Model.EndDate);
+            arrPm[IntConstants.Get(273928)] = new SqlParameter(StringResources.GetString(4728975), Model.after_project_manager);
+            arrPm[IntConstants.Get(273932)] = new SqlParameter(StringResources.GetString(5621594), Model.TaskType);
+            arrPm[IntConstants.Get(273936)] = new SqlParameter(StringResources.GetString(5621629), Model.Status);
             // The same fixed string is put on both sides of this value. The bound text therefore
             // differs from what the request sent.
-            arrPm[IntConstants.Get(273940)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728924), StringResources.GetString(139251) + Model.KeyWord + StringResources.GetString(139251));
+            arrPm[IntConstants.Get(273940)] = new SqlParameter(StringResources.GetString(4728924), StringResources.GetString(139251) + Model.KeyWord + StringResources.GetString(139251));
 
             string sql = "";
             // Both fragments depend on these two values, so each value is checked here and the
@@ -75,12 +75,12 @@ namespace DBUtility.PhoneInterface
             // it does not run, the check-dependent filter at the end of this block is never added.
             if ((string.IsNullOrEmpty(Model.TaskType) ? 1 : 0) == IntConstants.Get(273976))
             {
-                string filter = this.GetTableColumWhere(StaticHolder57.Get(Model), StringResources.GetString(5622404), StringResources.GetString(4230147), StringResources.GetString(5622421), StringResources.GetString(5622421));
-                string authorQuery = SelfHolder020.Format(StringResources.GetString(5622440) + filter + StringResources.GetString(5622473), ObjectArrayFactory.CreateArray(IntConstants.Get(273980)));
+                string filter = this.GetTableColumWhere(Model.DbName, StringResources.GetString(5622404), StringResources.GetString(4230147), StringResources.GetString(5622421), StringResources.GetString(5622421));
+                string authorQuery = string.Format(StringResources.GetString(5622440) + filter + StringResources.GetString(5622473), ObjectArrayFactory.CreateArray(IntConstants.Get(273980)));
                 DataTable dtAuthor = InstanceHolder034.Create();
                 // This connection serves only the authority lookup. The finally block disposes of
                 // it even if the query throws, so no connection is left open.
-                db = DbConnectionProvider.Default.Create(StaticHolder57.Get(Model));
+                db = DbConnectionProvider.Default.Create(Model.DbName);
                 try
                 {
                     string commandText = InstanceHolder0247.Format(authorQuery);
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
                 var rows = dtAuthor.Rows;
                 // Reads one cell of the authority result as text. The first key selects the row
                 // index constant and the second selects the column name.
-                Func<int, int, string> cellText = (indexKey, columnKey) => InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(rows, IntConstants.Get(indexKey)), StringResources.GetString(columnKey)));
+                Func<int, int, string> cellText = (indexKey, columnKey) => InstanceHolder0247.Format(rows[IntConstants.Get(indexKey)][StringResources.GetString(columnKey)]);
 
                 // If the lookup returns too few rows, the user is refused at once with an empty
                 // table. Only access is set in that case, and MsgType and Detail keep whatever the
@@ -179,15 +179,15 @@ namespace DBUtility.PhoneInterface
                 sql = sql + StringResources.GetString(5622921);
                 // This extra fragment is added only inside the same branch, so it never applies
                 // without the filter appended just above.
-                if (this.isCollData(StaticHolder57.Get(Model), StringResources.GetString(5622404), StringResources.GetString(5622421)))
+                if (this.isCollData(Model.DbName, StringResources.GetString(5622404), StringResources.GetString(5622421)))
                 {
                     sql = sql + StringResources.GetString(5622962);
                 }
             }
             // The fixed base query comes first. The fragments collected in sql are placed after it
             // in the order they were appended.
-            string query = SingletonHolder80.Combine(StringResources.GetString(5623005), sql);
-            return VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(Model)).Query(query, arrPm).Tables[IntConstants.Get(274016)];
+            string query = string.Format(StringResources.GetString(5623005), sql);
+            return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).Query(query, arrPm).Tables[IntConstants.Get(274016)];
         }
         /// <summary>
         /// 扫描工单号查询单据头
@@ -195,11 +195,11 @@ namespace DBUtility.PhoneInterface
         public DataTable GetManufactureTaskBillQueryOfBillHead(Model.JsonClass.GetManufactureTaskBillQueryOfBillHead Model)
         {
             SqlParameter[] arrPm = new SqlParameter[IntConstants.Get(274020)];
-            arrPm[IntConstants.Get(274024)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4438202), Model.TaskType);
+            arrPm[IntConstants.Get(274024)] = new SqlParameter(StringResources.GetString(4438202), Model.TaskType);
             // A single parameter identifies the task order here, so this query returns the header
             // rows for that order only.
-            string text = SelfHolder020.Format(StringResources.GetString(5625001), ObjectArrayFactory.CreateArray(IntConstants.Get(274028)));
-            return VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(Model)).Query(text, arrPm).Tables[IntConstants.Get(274032)];
+            string text = string.Format(StringResources.GetString(5625001), ObjectArrayFactory.CreateArray(IntConstants.Get(274028)));
+            return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).Query(text, arrPm).Tables[IntConstants.Get(274032)];
         }
     }
 }

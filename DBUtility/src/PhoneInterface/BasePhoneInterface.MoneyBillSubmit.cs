@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
     {
         public void SubmitMoneyBill(SubmitMoneyBillModel smbm, ref string Success, ref string MsgType, ref string Detail)
         {
-            if (DbHelperSQL.Exists(VesperMarker.Serialize(new DbHelperFactory(), smbm.DbName).Connection, StringResources.GetString(5651175) + EscapeSqlValue(smbm.BillID) + StringResources.GetString(18361)))
+            if (DbHelperSQL.Exists(new DbHelperSQL(PubConstant.GetConnectionString(smbm.DbName), smbm.DbName).Connection, StringResources.GetString(5651175) + EscapeSqlValue(smbm.BillID) + StringResources.GetString(18361)))
             {
                 Success = StringResources.GetString(22585);
                 MsgType = StringResources.GetString(28622);
@@ -31,11 +31,11 @@ namespace DBUtility.PhoneInterface
 
                 DataTable dt = InstanceHolder034.Create();
                 querySql = StringResources.GetString(5651305) + EscapeSqlValue(smbm.BillID) + StringResources.GetString(18361);
-                dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), smbm.DbName), querySql).Tables[IntConstants.Get(274832)];
+                dt = new DbHelperSQL(PubConstant.GetConnectionString(smbm.DbName), smbm.DbName).Query(querySql).Tables[IntConstants.Get(274832)];
                 if (dt.Rows.Count > IntConstants.Get(274836))
                 {
-                    sArray[IntConstants.Get(274840)] = InstanceHolder0247.Format(SelfInstanceHolder057.Invoke(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(274844)), IntConstants.Get(274848)));
-                    sArray[IntConstants.Get(274852)] = InstanceHolder0247.Format(SelfInstanceHolder057.Invoke(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(274856)), IntConstants.Get(274860)));
+                    sArray[IntConstants.Get(274840)] = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(274844)][IntConstants.Get(274848)]);
+                    sArray[IntConstants.Get(274852)] = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(274856)][IntConstants.Get(274860)]);
                 }
 
                 PublicClassInfo cls = new PublicClassInfo();
@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
                             int pictureNo;
                             try
                             {
-                                picturePath = InstanceHolder0247.Format(SharedHolder84.Invoke(cls.ReturnElementValue(smbm.PictureList[i], smbm.BillNumber + PineMarker.Invoke(ref i), smbm.DbName), IntConstants.Get(275044)));
+                                picturePath = InstanceHolder0247.Format(cls.ReturnElementValue(smbm.PictureList[i], smbm.BillNumber + PineMarker.Invoke(ref i), smbm.DbName)[IntConstants.Get(275044)]);
                                 pic_sb.Append(StringResources.GetString(5652244));
 
                                 string[] pictureValues = StringArrayFactory.CreateArray(IntConstants.Get(275048));
@@ -140,7 +140,7 @@ namespace DBUtility.PhoneInterface
                     }
                 }
 
-                VesperMarker.Serialize(new DbHelperFactory(), smbm.DbName).ExecuteSql(InstanceHolder0247.Format(c_sb) + InstanceHolder0247.Format(d_sb) + InstanceHolder0247.Format(pic_sb));
+                new DbHelperSQL(PubConstant.GetConnectionString(smbm.DbName), smbm.DbName).ExecuteSql(InstanceHolder0247.Format(c_sb) + InstanceHolder0247.Format(d_sb) + InstanceHolder0247.Format(pic_sb));
                 Success = StringResources.GetString(22588);
                 MsgType = "";
             }

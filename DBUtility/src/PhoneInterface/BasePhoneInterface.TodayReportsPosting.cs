@@ -34,13 +34,13 @@ namespace DBUtility.PhoneInterface
                 SelectCondition = SelectCondition + StringResources.GetString(5534719) + typename + StringResources.GetString(18361);
             }
             string SqlStr = StringResources.GetString(5534750) + SelectCondition + StringResources.GetString(5534896);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(SqlStr)).Tables[IntConstants.Get(271808)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(SqlStr)).Tables[IntConstants.Get(271808)];
         }
 
         public DataTable GetUserList(string DBName, string weichatid)
         {
             string where = StringResources.GetString(5534929) + weichatid + StringResources.GetString(18361);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(where)).Tables[IntConstants.Get(271812)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(where)).Tables[IntConstants.Get(271812)];
         }
 
         public DataTable GetToDayReport(string DBName, string stradate, string enddate)
@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
             where_param[IntConstants.Get(271864)] = enddate;
             where_param[IntConstants.Get(271868)] = StringResources.GetString(5538338);
             string con = string.Concat(where_param);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(con)).Tables[IntConstants.Get(271872)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(con)).Tables[IntConstants.Get(271872)];
         }
 
         public DataTable GetToDayPaymoneyReport(string DBName, string stradate, string enddate)
@@ -72,13 +72,13 @@ namespace DBUtility.PhoneInterface
             where_param[IntConstants.Get(271892)] = enddate;
             where_param[IntConstants.Get(271896)] = StringResources.GetString(5539130);
             string con = string.Concat(where_param);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(con)).Tables[IntConstants.Get(271900)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(con)).Tables[IntConstants.Get(271900)];
         }
 
         public DataTable GetBelrator_User(string DBName, string where)
         {
             string SqlStr = StringResources.GetString(5539336) + where;
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(SqlStr)).Tables[IntConstants.Get(271904)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(SqlStr)).Tables[IntConstants.Get(271904)];
         }
 
         public DataTable AlonePosting(string LoginID, string DbName, string vchcode, string BillIndexType)
@@ -90,12 +90,12 @@ namespace DBUtility.PhoneInterface
             try
             {
                 SqlDbParameters emp = new SqlDbParameters();
-                InstanceHolder1145.AddValue(emp, StringResources.GetString(4588283), LoginID);
-                InstanceHolder1145.AddValue(emp, StringResources.GetString(4588728), vchcode);
+                emp.Add(StringResources.GetString(4588283), LoginID);
+                emp.Add(StringResources.GetString(4588728), vchcode);
 
                 if ((string.IsNullOrEmpty(BillIndexType) ? 1 : 0) == IntConstants.Get(271908))
                 {
-                    InstanceHolder1145.AddValue(emp, StringResources.GetString(4588363), BillIndexType);
+                    emp.Add(StringResources.GetString(4588363), BillIndexType);
                 }
                 SingletonHolder0244.AddParameter(emp, StringResources.GetString(4588745), string.Empty, (DbType)IntConstants.Get(271912), (ParameterDirection)IntConstants.Get(271916), null, null, null);
                 int result = Sentinel59.Execute(db, StringResources.GetString(4588764), emp, null, null);
@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
         public string AloneCMPostingCheck(string Cmode, GraspBillDlyAccountObject Model)
         {
             string msg = "";
-            msg = InstanceHolder1353.Call(VesperMarker.Serialize(new DbHelperFactory(), Model.DbName), StringResources.GetString(4588764), Model.Hid, Cmode, Model.IsMaxBillCodeChange, Model.AwSequence);
+            msg = InstanceHolder1353.Call(new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName), StringResources.GetString(4588764), Model.Hid, Cmode, Model.IsMaxBillCodeChange, Model.AwSequence);
             if (msg.Contains(StringResources.GetString(5539627)))
             {
                 msg = "";
@@ -127,7 +127,7 @@ namespace DBUtility.PhoneInterface
         public DataTable AloneCMPosting(string Cmode, GraspBillDlyAccountObject Model)
         {
             DataTable receiptTable = InstanceHolder034.Create();
-            receiptTable = BobbinToken.CallTable(VesperMarker.Serialize(new DbHelperFactory(), Model.DbName), StringResources.GetString(4588764), Model.Hid, Cmode, Model.IsMaxBillCodeChange, Model.AwSequence, InstanceHolder034.Create());
+            receiptTable = BobbinToken.CallTable(new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName), StringResources.GetString(4588764), Model.Hid, Cmode, Model.IsMaxBillCodeChange, Model.AwSequence, InstanceHolder034.Create());
             return receiptTable;
         }
         /// <summary>
@@ -144,9 +144,9 @@ namespace DBUtility.PhoneInterface
                 FscheduleType = StringResources.GetString(5545773);
                 FScheduleTypename = StringResources.GetString(5545824);
             }
-            sqlstr = SlotHolder079.Hash(StringResources.GetString(5545931), FscheduleType, FScheduleTypename);
-            sqlstr = sqlstr + SelfHolder020.Format(StringResources.GetString(5546627), ObjectArrayFactory.CreateArray(IntConstants.Get(272100)));
-            DbContext db = DbConnectionProvider.Default.Create(StaticHolder57.GetDbName(model));
+            sqlstr = string.Format(StringResources.GetString(5545931), FscheduleType, FScheduleTypename);
+            sqlstr = sqlstr + string.Format(StringResources.GetString(5546627), ObjectArrayFactory.CreateArray(IntConstants.Get(272100)));
+            DbContext db = DbConnectionProvider.Default.Create(model.DbName);
             try
             {
                 ValueList<string> parameters = new ValueList<string>(model.CheckCode);
@@ -167,10 +167,10 @@ namespace DBUtility.PhoneInterface
         public HashObject ReturnModel(string Success, string MsgType, string Detail, object ResData)
         {
             HashObject ModelResult = new HashObject();
-            HashObjectSetter.Set(ModelResult, StringResources.GetString(5549982), Success);
-            HashObjectSetter.Set(ModelResult, StringResources.GetString(5549997), MsgType);
-            HashObjectSetter.Set(ModelResult, StringResources.GetString(5550012), Detail);
-            HashObjectSetter.Set(ModelResult, StringResources.GetString(5550025), ResData);
+            ModelResult.Add(StringResources.GetString(5549982), Success);
+            ModelResult.Add(StringResources.GetString(5549997), MsgType);
+            ModelResult.Add(StringResources.GetString(5550012), Detail);
+            ModelResult.Add(StringResources.GetString(5550025), ResData);
             return ModelResult;
         }
     }

@@ -10,7 +10,7 @@ public DataTable GetBaiFangLv(string DbName, string eid, string bdate, string ed
 {
 StringBuilder stringBuilder;
 string sql = StringResources.GetString(5511663);
-string checkResult = VesperMarker.Serialize(new DbHelperFactory(), DbName).GetSingleString(sql, IntConstants.Get(270908));
+string checkResult = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(sql, IntConstants.Get(270908));
 string text;
 DataTable firstTable;
 DataTable secondTable;
@@ -18,7 +18,7 @@ if (checkResult == StringResources.GetString(22588))
 {
 stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5511772));
-VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
+new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
 }
 stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5511817));
@@ -28,14 +28,14 @@ stringBuilder.Append(StringResources.GetString(5511923));
 stringBuilder.Append(StringResources.GetString(878071));
 stringBuilder.Append(StringResources.GetString(5511982));
 stringBuilder.Append(StringResources.GetString(5512065));
-VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
+new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
 sql = StringResources.GetString(5512122);
-checkResult = VesperMarker.Serialize(new DbHelperFactory(), DbName).GetSingleString(sql, IntConstants.Get(270924));
+checkResult = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(sql, IntConstants.Get(270924));
 if (checkResult == StringResources.GetString(22588))
 {
 stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5512231));
-VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
+new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
 }
 stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5512276));
@@ -45,7 +45,7 @@ stringBuilder.Append(StringResources.GetString(5511923));
 stringBuilder.Append(StringResources.GetString(878071));
 stringBuilder.Append(StringResources.GetString(5512327));
 stringBuilder.Append(StringResources.GetString(5512065));
-VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
+new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
 text = "";
 if (eid.Trim() == "")
 {
@@ -62,7 +62,7 @@ text = text + StringResources.GetString(5512482) + preHandle(InstanceHolder0247.
 stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5512517) + text);
 stringBuilder.Append(StringResources.GetString(5512817));
-firstTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(stringBuilder)).Tables[IntConstants.Get(270940)];
+firstTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(stringBuilder)).Tables[IntConstants.Get(270940)];
 if (firstTable.Rows.Count > IntConstants.Get(270944))
 {
 for (int index = IntConstants.Get(270948); index < firstTable.Rows.Count; index += IntConstants.Get(270992))
@@ -71,16 +71,16 @@ stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5512906));
 string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(270952));
 parts[IntConstants.Get(270956)] = StringResources.GetString(5513029);
-parts[IntConstants.Get(270960)] = preHandle(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(firstTable.Rows, index), StringResources.GetString(5513048))));
+parts[IntConstants.Get(270960)] = preHandle(InstanceHolder0247.Format(firstTable.Rows[index][StringResources.GetString(5513048)]));
 parts[IntConstants.Get(270964)] = StringResources.GetString(64599);
-parts[IntConstants.Get(270968)] = preHandle(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(firstTable.Rows, index), StringResources.GetString(5513063))));
+parts[IntConstants.Get(270968)] = preHandle(InstanceHolder0247.Format(firstTable.Rows[index][StringResources.GetString(5513063)]));
 parts[IntConstants.Get(270972)] = StringResources.GetString(64599);
-parts[IntConstants.Get(270976)] = preHandle(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(firstTable.Rows, index), StringResources.GetString(5513082))));
+parts[IntConstants.Get(270976)] = preHandle(InstanceHolder0247.Format(firstTable.Rows[index][StringResources.GetString(5513082)]));
 parts[IntConstants.Get(270980)] = StringResources.GetString(64599);
-parts[IntConstants.Get(270984)] = preHandle(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(firstTable.Rows, index), StringResources.GetString(5513099))));
+parts[IntConstants.Get(270984)] = preHandle(InstanceHolder0247.Format(firstTable.Rows[index][StringResources.GetString(5513099)]));
 parts[IntConstants.Get(270988)] = StringResources.GetString(64606);
 stringBuilder.Append(string.Concat(parts));
-VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
+new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
 }
 }
 text = "";
@@ -102,7 +102,7 @@ stringBuilder.Append(StringResources.GetString(5513677));
 stringBuilder.Append(StringResources.GetString(5513748));
 stringBuilder.Append(StringResources.GetString(5513861) + text);
 stringBuilder.Append(StringResources.GetString(5513968));
-secondTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(stringBuilder)).Tables[IntConstants.Get(270996)];
+secondTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(stringBuilder)).Tables[IntConstants.Get(270996)];
 if (secondTable.Rows.Count > IntConstants.Get(271000))
 {
 for (int index = IntConstants.Get(271004); index < secondTable.Rows.Count; index += IntConstants.Get(271048))
@@ -111,21 +111,21 @@ stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5514079));
 string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(271008));
 parts[IntConstants.Get(271012)] = StringResources.GetString(5513029);
-parts[IntConstants.Get(271016)] = preHandle(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(secondTable.Rows, index), StringResources.GetString(5513048))));
+parts[IntConstants.Get(271016)] = preHandle(InstanceHolder0247.Format(secondTable.Rows[index][StringResources.GetString(5513048)]));
 parts[IntConstants.Get(271020)] = StringResources.GetString(64599);
-parts[IntConstants.Get(271024)] = preHandle(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(secondTable.Rows, index), StringResources.GetString(5513063))));
+parts[IntConstants.Get(271024)] = preHandle(InstanceHolder0247.Format(secondTable.Rows[index][StringResources.GetString(5513063)]));
 parts[IntConstants.Get(271028)] = StringResources.GetString(64599);
-parts[IntConstants.Get(271032)] = preHandle(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(secondTable.Rows, index), StringResources.GetString(5513082))));
+parts[IntConstants.Get(271032)] = preHandle(InstanceHolder0247.Format(secondTable.Rows[index][StringResources.GetString(5513082)]));
 parts[IntConstants.Get(271036)] = StringResources.GetString(64599);
-parts[IntConstants.Get(271040)] = preHandle(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(secondTable.Rows, index), StringResources.GetString(5514202))));
+parts[IntConstants.Get(271040)] = preHandle(InstanceHolder0247.Format(secondTable.Rows[index][StringResources.GetString(5514202)]));
 parts[IntConstants.Get(271044)] = StringResources.GetString(64606);
 stringBuilder.Append(string.Concat(parts));
-VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
+new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
 }
 }
 stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5514221));
-return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(stringBuilder)).Tables[IntConstants.Get(271052)];
+return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(stringBuilder)).Tables[IntConstants.Get(271052)];
 }
 
 private string preHandle(string str)

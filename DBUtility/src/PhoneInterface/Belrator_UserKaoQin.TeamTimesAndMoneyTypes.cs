@@ -22,10 +22,10 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                sqlwhere = SingletonHolder80.Format(StringResources.GetString(9265349), InstanceHolder094.Get(model));
+                sqlwhere = SingletonHolder80.Format(StringResources.GetString(9265349), model.LoginID);
             }
             DataTable dataTable_kaoqinTeam =
-                Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sqlwhere).Tables[IntConstants.Get(349740)];
+                new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sqlwhere).Tables[IntConstants.Get(349740)];
 
             DataTable dataTable_akaoqin = DataTableHolder.Table;
             if (dataTable_kaoqinTeam.Rows.Count > IntConstants.Get(349744))
@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
 
                 sqlwhere = SingletonHolder80.Format(StringResources.GetString(9266663), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349748), StringResources.GetString(9048126)));
                 dataTable_akaoqin =
-                    Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sqlwhere).Tables[IntConstants.Get(349752)];
+                    new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sqlwhere).Tables[IntConstants.Get(349752)];
 
                 #endregion
 
@@ -42,27 +42,27 @@ namespace DBUtility.PhoneInterface
 
                 sqlwhere = SingletonHolder80.Format(StringResources.GetString(9267055), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349756), StringResources.GetString(9048126)));
                 DataTable dataTable_ckaoqin =
-                    Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sqlwhere).Tables[IntConstants.Get(349760)];
+                    new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sqlwhere).Tables[IntConstants.Get(349760)];
 
                 #endregion
 
-                HashObjectSetter.Set(hashObject, StringResources.GetString(9048126), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349764), StringResources.GetString(9048126)));
-                HashObjectSetter.Set(hashObject, StringResources.GetString(9267367), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349768), StringResources.GetString(9267367)));
-                HashObjectSetter.Set(hashObject, StringResources.GetString(9048139), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349772), StringResources.GetString(9048139)));
-                HashObjectSetter.Set(hashObject, StringResources.GetString(9267384), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349776), StringResources.GetString(9267384)));
-                HashObjectSetter.Set(hashObject, StringResources.GetString(9267395), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349780), StringResources.GetString(9267395)));
-                HashObjectSetter.Set(hashObject, StringResources.GetString(9267412), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349784), StringResources.GetString(9267412)));
-                HashObjectSetter.Set(hashObject, StringResources.GetString(359048), "");
-                HashObjectSetter.Set(hashObject, StringResources.GetString(9267429), Sentinel1323.ToJson(Catkin.Create(), dataTable_akaoqin));
-                HashObjectSetter.Set(hashObject, StringResources.GetString(9267446), Sentinel1323.ToJson(Catkin.Create(), dataTable_ckaoqin));
+                hashObject.Add(StringResources.GetString(9048126), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349764), StringResources.GetString(9048126)));
+                hashObject.Add(StringResources.GetString(9267367), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349768), StringResources.GetString(9267367)));
+                hashObject.Add(StringResources.GetString(9048139), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349772), StringResources.GetString(9048139)));
+                hashObject.Add(StringResources.GetString(9267384), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349776), StringResources.GetString(9267384)));
+                hashObject.Add(StringResources.GetString(9267395), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349780), StringResources.GetString(9267395)));
+                hashObject.Add(StringResources.GetString(9267412), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349784), StringResources.GetString(9267412)));
+                hashObject.Add(StringResources.GetString(359048), "");
+                hashObject.Add(StringResources.GetString(9267429), Sentinel1323.ToJson(Catkin.Create(), dataTable_akaoqin));
+                hashObject.Add(StringResources.GetString(9267446), Sentinel1323.ToJson(Catkin.Create(), dataTable_ckaoqin));
             }
             return hashObject;
         }
 
         public DataTable GetAttendanceAuditVehicleList(GetAttendanceAuditVehicleListModel model)
         {
-            string sqlWhere = SelfHolder020.Format(StringResources.GetString(9267469), ObjectArrayFactory.CreateArray(IntConstants.Get(349788)));
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sqlWhere).Tables[IntConstants.Get(349792)];
+            string sqlWhere = string.Format(StringResources.GetString(9267469), ObjectArrayFactory.CreateArray(IntConstants.Get(349788)));
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sqlWhere).Tables[IntConstants.Get(349792)];
         }
 
         /// <summary>
@@ -74,9 +74,9 @@ namespace DBUtility.PhoneInterface
         {
             List<HashObject> hashObjectList = InstanceHolder0272.Create();
             HashObject hashObject = HashObjectHolder.Hasher;
-            string sqlWhere = SelfHolder020.Format(StringResources.GetString(9267755), ObjectArrayFactory.CreateArray(IntConstants.Get(349796)));
+            string sqlWhere = string.Format(StringResources.GetString(9267755), ObjectArrayFactory.CreateArray(IntConstants.Get(349796)));
             DataTable dataTableReturn =
-                Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sqlWhere).Tables[IntConstants.Get(349800)];
+                new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sqlWhere).Tables[IntConstants.Get(349800)];
 
             if (dataTableReturn.Rows.Count > IntConstants.Get(349804))
             {
@@ -86,16 +86,16 @@ namespace DBUtility.PhoneInterface
                 {
                     hashObject = new HashObject();
                     string xv_gs = StringResources.GetString(9267983) + ReadCellText(dataTableReturn, xv_number, StringResources.GetString(2919516)) + StringResources.GetString(18361);
-                    sqlWhere = SingletonHolder80.Format(StringResources.GetString(9268014), xv_gs);
+                    sqlWhere = string.Format(StringResources.GetString(9268014), xv_gs);
                     DataTable dataTableDetail =
-                        Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sqlWhere).Tables[IntConstants.Get(349812)];
-                    HashObjectSetter.Set(hashObject, StringResources.GetString(2919516), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(2919516)));
-                    HashObjectSetter.Set(hashObject, StringResources.GetString(9268422), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(9268422)));
-                    HashObjectSetter.Set(hashObject, StringResources.GetString(21272), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(21272)));
-                    HashObjectSetter.Set(hashObject, StringResources.GetString(9268439), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(9268439)));
-                    HashObjectSetter.Set(hashObject, StringResources.GetString(9268472), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(9268472)));
-                    HashObjectSetter.Set(hashObject, StringResources.GetString(359048), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(359048)));
-                    HashObjectSetter.Set(hashObject, StringResources.GetString(9268487), Sentinel1323.ToJson(Catkin.Create(), dataTableDetail));
+                        new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sqlWhere).Tables[IntConstants.Get(349812)];
+                    hashObject.Add(StringResources.GetString(2919516), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(2919516)));
+                    hashObject.Add(StringResources.GetString(9268422), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(9268422)));
+                    hashObject.Add(StringResources.GetString(21272), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(21272)));
+                    hashObject.Add(StringResources.GetString(9268439), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(9268439)));
+                    hashObject.Add(StringResources.GetString(9268472), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(9268472)));
+                    hashObject.Add(StringResources.GetString(359048), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(359048)));
+                    hashObject.Add(StringResources.GetString(9268487), Sentinel1323.ToJson(Catkin.Create(), dataTableDetail));
                     SingletonHolder70.Add(hashObjectList, hashObject);
                 }
             }
@@ -109,13 +109,13 @@ namespace DBUtility.PhoneInterface
             {
                 xv_userlx = xv_userlx + StringResources.GetString(9267983) + StaticHolder105.Get(model) + StringResources.GetString(28787);
             }
-            string sqlWhere = SingletonHolder80.Format(StringResources.GetString(9268514), xv_userlx);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sqlWhere).Tables[IntConstants.Get(349824)];
+            string sqlWhere = string.Format(StringResources.GetString(9268514), xv_userlx);
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sqlWhere).Tables[IntConstants.Get(349824)];
         }
 
         private static string ReadCellText(DataTable table, int rowIndex, string columnName)
         {
-            return InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, rowIndex), columnName));
+            return InstanceHolder0247.Format(table.Rows[rowIndex][columnName]);
         }
     }
 }

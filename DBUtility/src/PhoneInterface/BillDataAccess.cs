@@ -22,23 +22,23 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetBillReportOfBillHead(GetBillReportOfBillHeadObject model)
         {
-            string strSql = Billtype.GetBillTypeName(Holders.StaticHolder57.Invoke(model), model.BillType);
+            string strSql = Billtype.GetBillTypeName(model.DbName, model.BillType);
             DataTable dt = Holders.InstanceHolder034.Create();
             DataTable[] dtBacks = new DataTable[Holders.IntConstants.Get(295180)];
             string dtBackBillName = "";
-            string dtWarename = this.GetFilter_BillReport_OperDateToVoucherDate(Holders.StaticHolder57.Invoke(model), Holders.StringResources.GetString(5805452), model.BillType);
+            string dtWarename = this.GetFilter_BillReport_OperDateToVoucherDate(model.DbName, Holders.StringResources.GetString(5805452), model.BillType);
             object obj = Holders.SingletonHolder1363.Invoke(
-                Holders.InstanceHolder094.Invoke(model),
+                model.ModelName,
                 model.BillType,
                 model.BillHeadID,
                 model.Payment,
                 dtWarename
                 );
-            DbContext beginTransaction = DbConnectionProvider.Default.Create(Holders.StaticHolder57.Invoke(model));
+            DbContext beginTransaction = DbConnectionProvider.Default.Create(model.DbName);
             int? timeout = null;
             try
             {
-                dtBackBillName = Holders.SelfHolder020.Format(Holders.StringResources.GetString(5851208), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(295184)));
+                dtBackBillName = string.Format(Holders.StringResources.GetString(5851208), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(295184)));
                 try
                 {
                     Holders.NullableIntResetter.Reset(ref timeout);
@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
                 if (dt.Rows.Count > Holders.IntConstants.Get(295204))
                 {
                     Holders.StaticHolder52.Invoke(
-                        Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(295208)),
+                        dt.Rows[Holders.IntConstants.Get(295208)],
                         Holders.StringResources.GetString(4353664),
                         Holders.InstanceHolder034.Create());
                 }
@@ -74,7 +74,7 @@ namespace DBUtility.PhoneInterface
             if (fillDetail)
             {
                 Holders.StaticHolder52.Invoke(
-                    Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(295228)),
+                    dt.Rows[Holders.IntConstants.Get(295228)],
                     Holders.StringResources.GetString(4353664),
                     dtBacks[Holders.IntConstants.Get(295232)]);
             }
@@ -98,9 +98,7 @@ namespace DBUtility.PhoneInterface
                 ex = Holders.StringResources.GetString(6668284) + loginId + Holders.StringResources.GetString(18361);
             }
             return Holders.InstanceHolder0247.Format(
-                Holders.SingletonHolder0104.Invoke(
-                    Holders.VesperMarker.Serialize(new DbHelperFactory(), dbName),
-                    ex));
+                new DbHelperSQL(PubConstant.GetConnectionString(dbName), dbName).GetSingle(ex));
         }
 
         private static string EscapeSqlLiteral(string value)
@@ -110,13 +108,13 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable IsNoApproved(GetApprovedRootObject model)
         {
-            model.Operator = GetLoginName(Holders.StaticHolder57.Invoke(model), Holders.InstanceHolder094.Invoke(model), Holders.StringResources.GetString(22588));
+            model.Operator = GetLoginName(model.dbname, model.LoginID, Holders.StringResources.GetString(22588));
             return Holders.SingletonHolder0333.Invoke(this, model);
         }
 
         public override DataTable GetAuditBillQty(GetAuditBillQty model)
         {
-            model.UserName = GetLoginName(Holders.StaticHolder57.Invoke(model), Holders.InstanceHolder094.Invoke(model), Holders.StringResources.GetString(22588));
+            model.UserName = GetLoginName(model.DbName, model.LoginID, Holders.StringResources.GetString(22588));
             return Holders.SingletonHolder1182.Invoke(this, model);
         }
 
@@ -155,9 +153,7 @@ namespace DBUtility.PhoneInterface
             sql.Append(Holders.StringResources.GetString(6062111) + BackAuditingCondition + Holders.StringResources.GetString(6062265));
             sql.Append(Holders.StringResources.GetString(6062312));
             sql.Append(Holders.StringResources.GetString(6062506));
-            return Holders.Supplier.Select2(
-                        Holders.VesperMarker.Serialize(new DbHelperFactory(), DbName),
-                        Holders.InstanceHolder0247.Format(sql)).Tables[Holders.IntConstants.Get(295260)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Holders.InstanceHolder0247.Format(sql)).Tables[Holders.IntConstants.Get(295260)];
         }
 
         public override bool GetReview(
@@ -199,7 +195,7 @@ namespace DBUtility.PhoneInterface
             string strCusWhere;
             if ((string.IsNullOrEmpty(UPback.DataClass) ? 1 : 0) == Holders.IntConstants.Get(295268))
             {
-                strCusWhere = Billtype.GetBillTypeName(Holders.StaticHolder57.Invoke(UPback), UPback.DataClass);
+                strCusWhere = Billtype.GetBillTypeName(UPback.DbName, UPback.DataClass);
                 strEstimateWhere = strEstimateWhere + Holders.StringResources.GetString(5941561) + strCusWhere + Holders.StringResources.GetString(28787);
             }
             if ((string.IsNullOrEmpty(UPback.EntryId) ? 1 : 0) == Holders.IntConstants.Get(295272))
@@ -210,8 +206,8 @@ namespace DBUtility.PhoneInterface
             {
                 strEstimateWhere = strEstimateWhere + Holders.StringResources.GetString(5941643);
             }
-            string strSql = Holders.SingletonHolder80.Invoke(Holders.StringResources.GetString(6668506), strEstimateWhere);
-            DbContext beginTransaction = DbConnectionProvider.Default.Create(Holders.StaticHolder57.Invoke(UPback));
+            string strSql = string.Format(Holders.StringResources.GetString(6668506), strEstimateWhere);
+            DbContext beginTransaction = DbConnectionProvider.Default.Create(UPback.DbName);
             int? timeout = null;
             try
             {
@@ -230,9 +226,7 @@ namespace DBUtility.PhoneInterface
         public override bool IsLoginUser(RootObject mode)
         {
             var sqlString = Holders.SingletonHolder80.Invoke(Holders.StringResources.GetString(6696518), mode.data.Current_user);
-            DataTable dt = Holders.Supplier.Select2(
-                        Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Invoke(mode)),
-                        Holders.InstanceHolder0247.Format(sqlString)).Tables[Holders.IntConstants.Get(296064)];
+            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(mode.DbName), mode.DbName).Query(Holders.InstanceHolder0247.Format(sqlString)).Tables[Holders.IntConstants.Get(296064)];
             if (dt.Rows.Count > Holders.IntConstants.Get(296068))
             {
                 return Holders.IntConstants.Get(296072) != 0;

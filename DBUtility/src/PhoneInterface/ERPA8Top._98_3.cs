@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             totalParts[IntConstants.Get(254116)] = scope3;
             totalParts[IntConstants.Get(254120)] = StringResources.GetString(4596047);
             sqlWhereStr = SingletonHolder80.Merge(string.Concat(totalParts), stypeWhere + ktypeWhere);
-            result = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sqlWhereStr)).Tables[IntConstants.Get(254124)];
+            result = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(sqlWhereStr)).Tables[IntConstants.Get(254124)];
             if (result.Rows.Count > IntConstants.Get(254128))
             {
                 if ((result.Columns.Contains(StringResources.GetString(4596152)) ? 1 : 0) == IntConstants.Get(254132))
@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
             detailParts[IntConstants.Get(254152)] = scope3.Replace(StringResources.GetString(4595549), StringResources.GetString(4596653));
             detailParts[IntConstants.Get(254156)] = StringResources.GetString(4596674);
             sqlWhereStr = SingletonHolder80.Merge(string.Concat(detailParts), stypeWhere.Replace(StringResources.GetString(4595549), StringResources.GetString(4596653)));
-            DataTable detailTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sqlWhereStr)).Tables[IntConstants.Get(254160)];
+            DataTable detailTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(sqlWhereStr)).Tables[IntConstants.Get(254160)];
             DataTable sumTable;
             IDisposable disposable;
             if (detailTable.Rows.Count > IntConstants.Get(254164))
@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
                     while (rows.MoveNext())
                     {
                         DataRow row = DataRowCaster.ToDataRow(Inflorescence.Current(rows));
-                        StaticHolder52.SetValue(row, StringResources.GetString(4596152), InstanceHolder0247.Format(SelfInstanceHolder057.GetValue(InstanceHolder20.Scale(detailTable.Rows, IntConstants.Get(254168)), IntConstants.Get(254172))));
+                        StaticHolder52.SetValue(row, StringResources.GetString(4596152), InstanceHolder0247.Format(detailTable.Rows[IntConstants.Get(254168)][IntConstants.Get(254172)]));
                     }
                 }
                 finally
@@ -83,8 +83,8 @@ namespace DBUtility.PhoneInterface
             sumParts[IntConstants.Get(254196)] = StringResources.GetString(4597642);
             sumParts[IntConstants.Get(254200)] = scope3.Replace(StringResources.GetString(4598266), "");
             sumParts[IntConstants.Get(254204)] = StringResources.GetString(4598271);
-            sqlWhereStr = SelfHolder020.Format(string.Concat(sumParts), ObjectArrayFactory.Create(IntConstants.Get(254208)));
-            sumTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sqlWhereStr)).Tables[IntConstants.Get(254212)];
+            sqlWhereStr = string.Format(string.Concat(sumParts), ObjectArrayFactory.Create(IntConstants.Get(254208)));
+            sumTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(sqlWhereStr)).Tables[IntConstants.Get(254212)];
             if (sumTable.Rows.Count > IntConstants.Get(254216))
             {
                 IEnumerator rows = result.Rows.GetEnumerator();
@@ -93,8 +93,8 @@ namespace DBUtility.PhoneInterface
                     while (rows.MoveNext())
                     {
                         DataRow row = DataRowCaster.ToDataRow(Inflorescence.Current(rows));
-                        StaticHolder52.SetValue(row, StringResources.GetString(4596872), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(sumTable.Rows, IntConstants.Get(254220)), StringResources.GetString(4596872))));
-                        StaticHolder52.SetValue(row, StringResources.GetString(4596887), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(sumTable.Rows, IntConstants.Get(254224)), StringResources.GetString(4596887))));
+                        StaticHolder52.SetValue(row, StringResources.GetString(4596872), InstanceHolder0247.Format(sumTable.Rows[IntConstants.Get(254220)][StringResources.GetString(4596872)]));
+                        StaticHolder52.SetValue(row, StringResources.GetString(4596887), InstanceHolder0247.Format(sumTable.Rows[IntConstants.Get(254224)][StringResources.GetString(4596887)]));
                     }
                 }
                 finally
@@ -129,10 +129,10 @@ namespace DBUtility.PhoneInterface
             sb.Append(string.Concat(fs));
             sb.Append(StringResources.GetString(4600658));
             Dictionary<string, object> dictionary = new Dictionary<string, object>();
-            SharedHolder53.Write(dictionary, StringResources.GetString(28677), IntConstants.Get(254268) != 0);
-            SharedHolder53.Write(dictionary, StringResources.GetString(28702), pageIndex);
-            SharedHolder53.Write(dictionary, StringResources.GetString(28723), pageSize);
-            return Brook.QueryPage(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sb), table, dictionary);
+            dictionary.Add(StringResources.GetString(28677), IntConstants.Get(254268) != 0);
+            dictionary.Add(StringResources.GetString(28702), pageIndex);
+            dictionary.Add(StringResources.GetString(28723), pageSize);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSqlForDataTable(InstanceHolder0247.Format(sb), table, dictionary);
         }
 
 #if false // repeat of EscapeSqlValue in ERPA8Top_98_3.BusinessTrips.cs

@@ -28,9 +28,9 @@ namespace DBUtility.PhoneInterface
             string pheadstr = string.Empty;
             DataSet ds = new DataSet();
             Dictionary<string, object> backDict = new Dictionary<string, object>();
-            sFieldList = sFieldList + this.GetLimitTable(StaticHolder57.Invoke(m), StringResources.GetString(4292255), StringResources.GetString(4292264), InstanceHolder094.Invoke(m));
-            sFieldList = sFieldList + this.GetLimitTable(StaticHolder57.Invoke(m), StringResources.GetString(4292325), StringResources.GetString(5002583), InstanceHolder094.Invoke(m));
-            sFieldList = sFieldList + this.GetLimitTable(StaticHolder57.Invoke(m), StringResources.GetString(4292367), StringResources.GetString(4550265), InstanceHolder094.Invoke(m));
+            sFieldList = sFieldList + this.GetLimitTable(m.DbName, StringResources.GetString(4292255), StringResources.GetString(4292264), m.Mid);
+            sFieldList = sFieldList + this.GetLimitTable(m.DbName, StringResources.GetString(4292325), StringResources.GetString(5002583), m.Mid);
+            sFieldList = sFieldList + this.GetLimitTable(m.DbName, StringResources.GetString(4292367), StringResources.GetString(4550265), m.Mid);
             if ((string.IsNullOrEmpty(m.BTypeTerm) ? 1 : 0) == IntConstants.Get(262540))
             {
                 XQYS = XQYS + StringResources.GetString(5002608) + m.BTypeTerm + StringResources.GetString(222094);
@@ -80,12 +80,12 @@ namespace DBUtility.PhoneInterface
             Doobjarr[IntConstants.Get(262620)] = pheadstr;
             Doobjarr[IntConstants.Get(262624)] = aaa;
             Doobjarr[IntConstants.Get(262628)] = bc98WTH;
-            string DataString = SelfHolder020.Format(sFieldList, Doobjarr);
-            ds = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Invoke(m)), InstanceHolder0247.Format(DataString));
-            InstanceHolder0146.Invoke(backDict, StringResources.GetString(5011816), SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(ds.Tables[IntConstants.Get(262632)].Rows, IntConstants.Get(262636)), IntConstants.Get(262640)));
-            InstanceHolder0146.Invoke(backDict, StringResources.GetString(5011837), SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(ds.Tables[IntConstants.Get(262644)].Rows, IntConstants.Get(262648)), IntConstants.Get(262652)));
-            InstanceHolder0146.Invoke(backDict, StringResources.GetString(5011866), SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(ds.Tables[IntConstants.Get(262656)].Rows, IntConstants.Get(262660)), IntConstants.Get(262664)));
-            InstanceHolder0146.Invoke(backDict, StringResources.GetString(4916767), ds.Tables[IntConstants.Get(262668)]);
+            string DataString = string.Format(sFieldList, Doobjarr);
+            ds = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(InstanceHolder0247.Format(DataString));
+            backDict.Add(StringResources.GetString(5011816), ds.Tables[IntConstants.Get(262632)].Rows[IntConstants.Get(262636)][IntConstants.Get(262640)]);
+            backDict.Add(StringResources.GetString(5011837), ds.Tables[IntConstants.Get(262644)].Rows[IntConstants.Get(262648)][IntConstants.Get(262652)]);
+            backDict.Add(StringResources.GetString(5011866), ds.Tables[IntConstants.Get(262656)].Rows[IntConstants.Get(262660)][IntConstants.Get(262664)]);
+            backDict.Add(StringResources.GetString(4916767), ds.Tables[IntConstants.Get(262668)]);
             return backDict;
         }
         /// <summary>
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
         public override object GetARAPTotal(string DBName, string BillNumberID, string BillType)
         {
             string sqlText = SingletonHolder80.Invoke(StringResources.GetString(5011899), BillNumberID == null ? null : BillNumberID.Replace("'", "''"));
-            DataTable tableARAPTotal = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlText).Tables[IntConstants.Get(262672)];
+            DataTable tableARAPTotal = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlText).Tables[IntConstants.Get(262672)];
             PrintARAP value = PrintRecordHolder.PrintRecord;
             if (tableARAPTotal.Rows.Count > IntConstants.Get(262676)) {
                 PrintARAP printARAPTotal = new PrintARAP();
@@ -102,14 +102,14 @@ namespace DBUtility.PhoneInterface
                 printARAPTotal.DbName = DBName;
                 printARAPTotal.FlwjWh = StringResources.GetString(22585);
                 printARAPTotal.Type = BillType;
-                printARAPTotal.BillNumberID = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(tableARAPTotal.Rows, IntConstants.Get(262680)), StringResources.GetString(5013789)));
-                printARAPTotal.PrName = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(tableARAPTotal.Rows, IntConstants.Get(262684)), StringResources.GetString(5013806)));
-                printARAPTotal.TotalCount = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(tableARAPTotal.Rows, IntConstants.Get(262688)), StringResources.GetString(5013829)));
-                printARAPTotal.TotalWeight = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(tableARAPTotal.Rows, IntConstants.Get(262692)), StringResources.GetString(5013846)));
-                printARAPTotal.TotalMoney = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(tableARAPTotal.Rows, IntConstants.Get(262696)), StringResources.GetString(4596872)));
-                printARAPTotal.CustomerName = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(tableARAPTotal.Rows, IntConstants.Get(262700)), StringResources.GetString(4596887)));
-                printARAPTotal.BillDate = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(tableARAPTotal.Rows, IntConstants.Get(262704)), StringResources.GetString(5013877)));
-                printARAPTotal.Operator = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(tableARAPTotal.Rows, IntConstants.Get(262708)), StringResources.GetString(5002496)));
+                printARAPTotal.BillNumberID = InstanceHolder0247.Format(tableARAPTotal.Rows[IntConstants.Get(262680)][StringResources.GetString(5013789)]);
+                printARAPTotal.PrName = InstanceHolder0247.Format(tableARAPTotal.Rows[IntConstants.Get(262684)][StringResources.GetString(5013806)]);
+                printARAPTotal.TotalCount = InstanceHolder0247.Format(tableARAPTotal.Rows[IntConstants.Get(262688)][StringResources.GetString(5013829)]);
+                printARAPTotal.TotalWeight = InstanceHolder0247.Format(tableARAPTotal.Rows[IntConstants.Get(262692)][StringResources.GetString(5013846)]);
+                printARAPTotal.TotalMoney = InstanceHolder0247.Format(tableARAPTotal.Rows[IntConstants.Get(262696)][StringResources.GetString(4596872)]);
+                printARAPTotal.CustomerName = InstanceHolder0247.Format(tableARAPTotal.Rows[IntConstants.Get(262700)][StringResources.GetString(4596887)]);
+                printARAPTotal.BillDate = InstanceHolder0247.Format(tableARAPTotal.Rows[IntConstants.Get(262704)][StringResources.GetString(5013877)]);
+                printARAPTotal.Operator = InstanceHolder0247.Format(tableARAPTotal.Rows[IntConstants.Get(262708)][StringResources.GetString(5002496)]);
                 value = printARAPTotal;
                 return SelfHolder126.Invoke(this, value);
             } else {

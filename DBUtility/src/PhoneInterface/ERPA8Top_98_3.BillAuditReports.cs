@@ -4,6 +4,7 @@ using System.Data;
 using DBUtility;
 using Holders;
 using Model.JsonClass;
+using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface
 {
@@ -25,7 +26,7 @@ namespace DBUtility.PhoneInterface
             sqlWhereArr[6] = "and";
             string sqlwhere = string.Concat(sqlWhereArr);
             DataTable dt = new DataTable();
-            dt = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), sqlwhere, dt);
+            dt = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), sqlwhere, dt);
             if (dt != null && dt.Rows.Count>0)
             {
                 string str = Convert.ToString(dt.Rows[0]["IsVerification"]);
@@ -46,15 +47,15 @@ namespace DBUtility.PhoneInterface
             bool result = false;
             string corporationId = string.Empty;
             corporationId = string.Format(StringResources.GetString(4589437), EscapeSqlText(BillType), EscapeSqlText(BillNumberId));
-            if (Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), corporationId).Tables[0].Rows.Count > 0)
+            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(corporationId).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
             IDataParameter[] pzs = new IDataParameter[3];
-            pzs[0] = InstanceHolder0927.CreateParameter(StringResources.GetString(4588283), OperatorId);
-            pzs[1] = InstanceHolder0927.CreateParameter(StringResources.GetString(4591367), BillNumberId);
-            pzs[2] = InstanceHolder0927.CreateParameter(StringResources.GetString(112228), BillType);
-            if (SlotHolder125.Execute(VesperMarker.Serialize(new DbHelperFactory(), DbName), StringResources.GetString(4591394), pzs))
+            pzs[0] = new SqlParameter(StringResources.GetString(4588283), OperatorId);
+            pzs[1] = new SqlParameter(StringResources.GetString(4591367), BillNumberId);
+            pzs[2] = new SqlParameter(StringResources.GetString(112228), BillType);
+            if (SlotHolder125.Execute(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), StringResources.GetString(4591394), pzs))
             {
                 result = true;
             }
@@ -146,7 +147,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(string.Concat(StringResources.GetString(4595146), sqlJion));
             strSql.Append(string.Concat(StringResources.GetString(4595298), filter));
             strSql.Append(StringResources.GetString(4595444));
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), m.DbName), strSql.ToString(), sqllist);
+            return ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName), strSql.ToString(), sqllist);
         }
     }
 }

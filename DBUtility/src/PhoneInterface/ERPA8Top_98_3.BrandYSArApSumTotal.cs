@@ -55,10 +55,10 @@ namespace DBUtility.PhoneInterface
                 StringResources.GetString(5207140)
             };
 
-            string sqlArap = Cornet.Build(string.Concat(sqlParts), Sentinel0652.Read(uPback), innerDateCondition, brandCondition);
-            string groupSql = SlotHolder079.Hash(StringResources.GetString(5207634), sqlArap, uPback.BeginDate);
-            string detailSql = Cornet.Build(StringResources.GetString(5208574), sqlArap, uPback.BeginDate, Sentinel0652.Read(uPback));
-            string sqlView = SlotHolder079.Hash(StringResources.GetString(5209616), groupSql, detailSql);
+            string sqlArap = string.Format(string.Concat(sqlParts), Sentinel0652.Read(uPback), innerDateCondition, brandCondition);
+            string groupSql = string.Format(StringResources.GetString(5207634), sqlArap, uPback.BeginDate);
+            string detailSql = string.Format(StringResources.GetString(5208574), sqlArap, uPback.BeginDate, Sentinel0652.Read(uPback));
+            string sqlView = string.Format(StringResources.GetString(5209616), groupSql, detailSql);
 
             int pageStart = IntConstants.Get(264924);
             if (string.IsNullOrEmpty(uPback.BillCategory))
@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
                 statusCondition,
                 innerDateCondition.Replace(StringResources.GetString(5002583), StringResources.GetString(4902009))
             };
-            string retSql = SelfHolder020.Format(sqlPageTmp, pageArgs);
+            string retSql = string.Format(sqlPageTmp, pageArgs);
 
             string sumSqlTmp = StringResources.GetString(5212660);
             object[] sumArgs = new object[]
@@ -93,22 +93,22 @@ namespace DBUtility.PhoneInterface
                 uPback.BillCategory,
                 statusCondition
             };
-            string sumSql = SelfHolder020.Format(sumSqlTmp, sumArgs);
+            string sumSql = string.Format(sumSqlTmp, sumArgs);
 
             DataTable dt_sumTotal = InstanceHolder034.Create();
-            dt_sumTotal = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), sumSql).Tables[IntConstants.Get(264980)];
+            dt_sumTotal = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(sumSql).Tables[IntConstants.Get(264980)];
 
-            sumBeforeTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt_sumTotal.Rows, IntConstants.Get(264984)), StringResources.GetString(5214284)));
-            sumAddTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt_sumTotal.Rows, IntConstants.Get(264988)), StringResources.GetString(5214313)));
-            sumReduceTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt_sumTotal.Rows, IntConstants.Get(264992)), StringResources.GetString(5214336)));
-            sumTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt_sumTotal.Rows, IntConstants.Get(264996)), StringResources.GetString(5214365)));
+            sumBeforeTotal = InstanceHolder0247.Format(dt_sumTotal.Rows[IntConstants.Get(264984)][StringResources.GetString(5214284)]);
+            sumAddTotal = InstanceHolder0247.Format(dt_sumTotal.Rows[IntConstants.Get(264988)][StringResources.GetString(5214313)]);
+            sumReduceTotal = InstanceHolder0247.Format(dt_sumTotal.Rows[IntConstants.Get(264992)][StringResources.GetString(5214336)]);
+            sumTotal = InstanceHolder0247.Format(dt_sumTotal.Rows[IntConstants.Get(264996)][StringResources.GetString(5214365)]);
 
             Dictionary<string, object> dict = new Dictionary<string, object>();
-            SharedHolder53.Write(dict, StringResources.GetString(28677), IntConstants.Get(265000) != 0);
-            SharedHolder53.Write(dict, StringResources.GetString(28702), pageIndex);
-            SharedHolder53.Write(dict, StringResources.GetString(28723), pageSize);
+            dict.Add(StringResources.GetString(28677), IntConstants.Get(265000) != 0);
+            dict.Add(StringResources.GetString(28702), pageIndex);
+            dict.Add(StringResources.GetString(28723), pageSize);
 
-            return Brook.Read(VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), retSql, dt_sumTotal, dict);
+            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).ExecuteSqlForDataTable(retSql, dt_sumTotal, dict);
         }
         #endregion
     }

@@ -43,11 +43,11 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(265044)] = customerTotal;
             sqlParts[IntConstants.Get(265048)] = StringResources.GetString(5220908);
 
-            string WhereNmaeS1 = SlotHolder079.Hash(string.Concat(sqlParts), Sentinel0652.Read(uPback), toqueryCompanyInfoATy);
+            string WhereNmaeS1 = string.Format(string.Concat(sqlParts), Sentinel0652.Read(uPback), toqueryCompanyInfoATy);
 
-            string ToQueryCountQ1 = SlotHolder079.Hash(StringResources.GetString(5221108), WhereNmaeS1, uPback.BeginDate);
+            string ToQueryCountQ1 = string.Format(StringResources.GetString(5221108), WhereNmaeS1, uPback.BeginDate);
 
-            string pageSql = Cornet.Build(StringResources.GetString(5222072), WhereNmaeS1, uPback.BeginDate, Sentinel0652.Read(uPback));
+            string pageSql = string.Format(StringResources.GetString(5222072), WhereNmaeS1, uPback.BeginDate, Sentinel0652.Read(uPback));
 
             string orderBy = string.Empty;
             if (uPback.BType == StringResources.GetString(22588))
@@ -55,26 +55,26 @@ namespace DBUtility.PhoneInterface
                 orderBy = StringResources.GetString(5223138);
             }
 
-            string j11412 = Cornet.Build(StringResources.GetString(5223169), ToQueryCountQ1, pageSql, orderBy);
+            string j11412 = string.Format(StringResources.GetString(5223169), ToQueryCountQ1, pageSql, orderBy);
 
-            string sumSql = SingletonHolder80.Create(StringResources.GetString(5224921), j11412);
+            string sumSql = string.Format(StringResources.GetString(5224921), j11412);
 
             DataTable VtbAllotCount = new DataTable();
-            VtbAllotCount = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), sumSql).Tables[IntConstants.Get(265052)];
-            SumBeforeTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(VtbAllotCount.Rows, IntConstants.Get(265056)), StringResources.GetString(5225185)));
-            SumAddTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(VtbAllotCount.Rows, IntConstants.Get(265060)), StringResources.GetString(5225214)));
-            SumReduceTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(VtbAllotCount.Rows, IntConstants.Get(265064)), StringResources.GetString(5225237)));
-            SumTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(VtbAllotCount.Rows, IntConstants.Get(265068)), StringResources.GetString(4556207)));
+            VtbAllotCount = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(sumSql).Tables[IntConstants.Get(265052)];
+            SumBeforeTotal = InstanceHolder0247.Format(VtbAllotCount.Rows[IntConstants.Get(265056)][StringResources.GetString(5225185)]);
+            SumAddTotal = InstanceHolder0247.Format(VtbAllotCount.Rows[IntConstants.Get(265060)][StringResources.GetString(5225214)]);
+            SumReduceTotal = InstanceHolder0247.Format(VtbAllotCount.Rows[IntConstants.Get(265064)][StringResources.GetString(5225237)]);
+            SumTotal = InstanceHolder0247.Format(VtbAllotCount.Rows[IntConstants.Get(265068)][StringResources.GetString(4556207)]);
 
 
 
             Dictionary<string, object> TheGatewa1 = new Dictionary<string, object>();
-            SharedHolder53.Write(TheGatewa1, StringResources.GetString(28677), IntConstants.Get(265072) != 0);
+            TheGatewa1.Add(StringResources.GetString(28677), IntConstants.Get(265072) != 0);
 
-            SharedHolder53.Write(TheGatewa1, StringResources.GetString(28702), pageIndex);
-            SharedHolder53.Write(TheGatewa1, StringResources.GetString(28723), pageSize);
+            TheGatewa1.Add(StringResources.GetString(28702), pageIndex);
+            TheGatewa1.Add(StringResources.GetString(28723), pageSize);
 
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), InstanceHolder0247.Format(j11412)).Tables[IntConstants.Get(265076)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(InstanceHolder0247.Format(j11412)).Tables[IntConstants.Get(265076)];
         }
 
 
@@ -111,24 +111,24 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(265120)] = customerTotal;
             sqlParts[IntConstants.Get(265124)] = StringResources.GetString(5220908);
 
-            string WhereNmaeS1 = SlotHolder079.Hash(string.Concat(sqlParts), uPback.EndDate, toqueryCompanyInfoATy);
+            string WhereNmaeS1 = string.Format(string.Concat(sqlParts), uPback.EndDate, toqueryCompanyInfoATy);
 
-            string ToQueryCountQ1 = SlotHolder079.Hash(StringResources.GetString(5234425), WhereNmaeS1, uPback.BeginDate);
+            string ToQueryCountQ1 = string.Format(StringResources.GetString(5234425), WhereNmaeS1, uPback.BeginDate);
 
-            string pageSql = Cornet.Build(StringResources.GetString(5235007), WhereNmaeS1, uPback.BeginDate, uPback.EndDate);
+            string pageSql = string.Format(StringResources.GetString(5235007), WhereNmaeS1, uPback.BeginDate, uPback.EndDate);
 
-            string j11412 = SingletonHolder80.Create(StringResources.GetString(5236069), pageSql);
+            string j11412 = string.Format(StringResources.GetString(5236069), pageSql);
 
-            VtbAllotCount = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), ToQueryCountQ1).Tables[IntConstants.Get(265128)];
-            beforeTotal = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(VtbAllotCount.Rows, IntConstants.Get(265132)), IntConstants.Get(265136)));
+            VtbAllotCount = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(ToQueryCountQ1).Tables[IntConstants.Get(265128)];
+            beforeTotal = InstanceHolder0247.Format(VtbAllotCount.Rows[IntConstants.Get(265132)][IntConstants.Get(265136)]);
 
             Dictionary<string, object> TheGatewa1 = new Dictionary<string, object>();
-            SharedHolder53.Write(TheGatewa1, StringResources.GetString(28677), IntConstants.Get(265140) != 0);
+            TheGatewa1.Add(StringResources.GetString(28677), IntConstants.Get(265140) != 0);
 
-            SharedHolder53.Write(TheGatewa1, StringResources.GetString(28702), pageIndex);
-            SharedHolder53.Write(TheGatewa1, StringResources.GetString(28723), pageSize);
+            TheGatewa1.Add(StringResources.GetString(28702), pageIndex);
+            TheGatewa1.Add(StringResources.GetString(28723), pageSize);
 
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), InstanceHolder0247.Format(j11412)).Tables[IntConstants.Get(265144)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(InstanceHolder0247.Format(j11412)).Tables[IntConstants.Get(265144)];
         }
     }
 }

@@ -25,7 +25,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetDaySaleList(GetDaySalePTypeList model)
         {
             string hankKind = string.Empty;
-            string rank_or_jyzc = this.GetTypes(StaticHolder57.Get(model));
+            string rank_or_jyzc = this.GetTypes(model.Base_Guid);
 
             if (rank_or_jyzc == StringResources.GetString(330787))
             {
@@ -51,7 +51,7 @@ namespace DBUtility.PhoneInterface
             //获取条件
             if (string.IsNullOrEmpty(model.PType_TypeGUID))
             {
-                string s = this.GetDeptTypesGUID(StaticHolder57.Get(model), InstanceHolder094.Get(model));
+                string s = this.GetDeptTypesGUID(model.Base_Guid, model.LoginID);
                 model.PType_TypeGUID = s;
             }
 
@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
                 TYypeCondition = TYypeCondition + StringResources.GetString(5093891) + EscapeSqlLiteral(model.PType_TypeGUID) + StringResources.GetString(18361);
             }
 
-            string empKind = this.GetDeptTypesGUIDList(StaticHolder57.Get(model));
+            string empKind = this.GetDeptTypesGUIDList(model.Base_Guid);
             if ((string.IsNullOrEmpty(empKind) ? 1 : 0) == IntConstants.Get(264184))
             {
                 TYypeCondition = TYypeCondition + StringResources.GetString(5093920) + empKind + StringResources.GetString(23163);
@@ -73,27 +73,27 @@ namespace DBUtility.PhoneInterface
                 TYypeCondition = TYypeCondition + StringResources.GetString(5093953) + EscapeSqlLiteral(model.ClassCode) + StringResources.GetString(18361);
             }
 
-            string fieldNames = this.GetLimitTable(StaticHolder57.Get(model), StringResources.GetString(4292325), StringResources.GetString(5093984), InstanceHolder094.Get(model));
+            string fieldNames = this.GetLimitTable(model.Base_Guid, StringResources.GetString(4292325), StringResources.GetString(5093984), model.LoginID);
 
             //初始化表格
             string strSQL = "";
             if (model.OperationType == StringResources.GetString(24345))
             {
-                strSQL = Cornet.Build(StringResources.GetString(5094019), TYypeCondition, hankKind, fieldNames);
+                strSQL = string.Format(StringResources.GetString(5094019), TYypeCondition, hankKind, fieldNames);
             }
             else if (model.OperationType == StringResources.GetString(5102039))
             {
-                strSQL = Cornet.Build(StringResources.GetString(5102048), TYypeCondition, hankKind, fieldNames);
+                strSQL = string.Format(StringResources.GetString(5102048), TYypeCondition, hankKind, fieldNames);
             }
             else
             {
-                strSQL = Cornet.Build(StringResources.GetString(5106600), TYypeCondition, hankKind, fieldNames);
+                strSQL = string.Format(StringResources.GetString(5106600), TYypeCondition, hankKind, fieldNames);
             }
 
-            strSQL = strSQL + SelfHolder020.Format(StringResources.GetString(5118446), ObjectArrayFactory.CreateArray(IntConstants.Get(264192)));
+            strSQL = strSQL + string.Format(StringResources.GetString(5118446), ObjectArrayFactory.CreateArray(IntConstants.Get(264192)));
 
             //生成表的查询结果
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), InstanceHolder0247.Format(strSQL)).Tables[IntConstants.Get(264196)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.Base_Guid), model.Base_Guid).Query(InstanceHolder0247.Format(strSQL)).Tables[IntConstants.Get(264196)];
         }
 
 
@@ -120,7 +120,7 @@ namespace DBUtility.PhoneInterface
 
             if (string.IsNullOrEmpty(InstanceHolder055.Get(back)))
             {
-                string defaultValue = this.GetDeptTypesGUID(StaticHolder57.Get(back), InstanceHolder094.Get(back));
+                string defaultValue = this.GetDeptTypesGUID(back.BillDate, back.LoginID);
                 back.DateRange = defaultValue;
             }
 
@@ -140,17 +140,17 @@ namespace DBUtility.PhoneInterface
             string SQLString5 = StringResources.GetString(5120441);
             string SQLString6 = StringResources.GetString(5120514);
 
-            string s = this.GetDeptTypesGUIDList(StaticHolder57.Get(back));
+            string s = this.GetDeptTypesGUIDList(back.BillDate);
             if ((string.IsNullOrEmpty(s) ? 1 : 0) == IntConstants.Get(264212))
             {
                 baseTypes = baseTypes + StringResources.GetString(5120806) + s + StringResources.GetString(23163);
             }
 
-            string strSQL = SentinelHolder104.Invoke(this, StringResources.GetString(816484), StaticHolder57.Get(back), baseTypes, where, SQLString0, SQLString1, SQLString2, SQLString3, SQLString4, SQLString5, SQLString6);
-            strSQL = strSQL + SelfHolder020.Format(StringResources.GetString(5120841), ObjectArrayFactory.CreateArray(IntConstants.Get(264216)));
+            string strSQL = SentinelHolder104.Invoke(this, StringResources.GetString(816484), back.BillDate, baseTypes, where, SQLString0, SQLString1, SQLString2, SQLString3, SQLString4, SQLString5, SQLString6);
+            strSQL = strSQL + string.Format(StringResources.GetString(5120841), ObjectArrayFactory.CreateArray(IntConstants.Get(264216)));
 
             //生成表的查询结果
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(back)), InstanceHolder0247.Format(strSQL)).Tables[IntConstants.Get(264220)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.BillDate), back.BillDate).Query(InstanceHolder0247.Format(strSQL)).Tables[IntConstants.Get(264220)];
         }
 
 
@@ -177,7 +177,7 @@ namespace DBUtility.PhoneInterface
 
             if (string.IsNullOrEmpty(InstanceHolder055.Get(back)))
             {
-                string defaultValue = this.GetDeptTypesGUID(StaticHolder57.Get(back), InstanceHolder094.Get(back));
+                string defaultValue = this.GetDeptTypesGUID(back.BillDate, back.LoginID);
                 back.DateRange = defaultValue;
             }
 
@@ -197,18 +197,18 @@ namespace DBUtility.PhoneInterface
             string SQLString5 = StringResources.GetString(5120441);
             string SQLString6 = StringResources.GetString(5120514);
 
-            string s = this.GetDeptTypesGUIDList(StaticHolder57.Get(back));
+            string s = this.GetDeptTypesGUIDList(back.BillDate);
             if ((string.IsNullOrEmpty(s) ? 1 : 0) == IntConstants.Get(264236))
             {
                 baseTypes = baseTypes + StringResources.GetString(5120806) + s + StringResources.GetString(23163);
             }
 
-            string strSQL = SentinelHolder104.Invoke(this, StringResources.GetString(359889), StaticHolder57.Get(back), baseTypes, where, SQLString0, SQLString1, SQLString2, SQLString3, SQLString4, SQLString5, SQLString6);
+            string strSQL = SentinelHolder104.Invoke(this, StringResources.GetString(359889), back.BillDate, baseTypes, where, SQLString0, SQLString1, SQLString2, SQLString3, SQLString4, SQLString5, SQLString6);
             string orderFormat = StringResources.GetString(5127605) + InstanceHolder055.Get(back) + StringResources.GetString(5130983);
-            strSQL = strSQL + SelfHolder020.Format(orderFormat, ObjectArrayFactory.CreateArray(IntConstants.Get(264240)));
+            strSQL = strSQL + string.Format(orderFormat, ObjectArrayFactory.CreateArray(IntConstants.Get(264240)));
 
             //生成表的查询结果
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(back)), InstanceHolder0247.Format(strSQL)).Tables[IntConstants.Get(264244)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.BillDate), back.BillDate).Query(InstanceHolder0247.Format(strSQL)).Tables[IntConstants.Get(264244)];
         }
 
     }

@@ -36,7 +36,7 @@ namespace DBUtility.PhoneInterface
             d = "";
             d1 = "";
             ccsb = new StringBuilder();
-            if (this.StockPermissionsFailure(StaticHolder57.Get(back)))
+            if (this.StockPermissionsFailure(back.DbName))
             {
                 if ((string.IsNullOrEmpty(SelfInstanceHolder065.Get(back)) ? 1 : 0) == IntConstants.Get(260152))
                 {
@@ -81,7 +81,7 @@ namespace DBUtility.PhoneInterface
                     arm[IntConstants.Get(260224)] = SqlText(back.IsReCBrandID);
                     arm[IntConstants.Get(260228)] = SqlText(back.IsReEmsNameID);
                     arm[IntConstants.Get(260232)] = InstanceHolder0247.Format(ccsb);
-                    RetuenValue = SelfHolder020.Format(sql, arm);
+                    RetuenValue = string.Format(sql, arm);
                 }
                 else
                 {
@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
                     arm[IntConstants.Get(260248)] = SqlText(back.BillNoCode);
                     arm[IntConstants.Get(260252)] = SqlText(SelfInstanceHolder065.Get(back));
                     arm[IntConstants.Get(260256)] = SqlText(itemid);
-                    RetuenValue = SelfHolder020.Format(sql, arm);
+                    RetuenValue = string.Format(sql, arm);
                 }
             }
             else if (string.Equals(back.Unitary, StringResources.GetString(4464616)))
@@ -110,21 +110,21 @@ namespace DBUtility.PhoneInterface
                 arm[IntConstants.Get(260296)] = SqlText(back.IsReCBrandID);
                 arm[IntConstants.Get(260300)] = SqlText(back.IsReEmsNameID);
                 arm[IntConstants.Get(260304)] = InstanceHolder0247.Format(ccsb);
-                RetuenValue = SelfHolder020.Format(sql, arm);
+                RetuenValue = string.Format(sql, arm);
             }
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(back)), InstanceHolder0247.Format(RetuenValue)).Tables[IntConstants.Get(260308)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(InstanceHolder0247.Format(RetuenValue)).Tables[IntConstants.Get(260308)];
         }
 
         public override DataTable GetBossOneTable(string beginDate, string endDate, string STypeID, string OperatorID, string DBName)
         {
-            DbHelperSQL DBHelperSQL = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL DBHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             var sqlStr = StringResources.GetString(282424);
             object[] arm = ObjectArrayFactory.CreateArray(IntConstants.Get(260312));
             arm[IntConstants.Get(260316)] = SqlText(beginDate);
             arm[IntConstants.Get(260320)] = SqlText(endDate);
             arm[IntConstants.Get(260324)] = SqlText(STypeID);
             arm[IntConstants.Get(260328)] = SqlText(OperatorID);
-            var dt = ProtectedSelfHolder095.Query(DBHelperSQL, SelfHolder020.Format(sqlStr, arm), IntConstants.Get(260332));
+            var dt = ProtectedSelfHolder095.Query(DBHelperSQL, string.Format(sqlStr, arm), IntConstants.Get(260332));
 
             var returnTable = dt.Tables[IntConstants.Get(260336)];
             return returnTable;

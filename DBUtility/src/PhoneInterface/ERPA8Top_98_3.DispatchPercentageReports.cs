@@ -27,12 +27,12 @@ namespace DBUtility.PhoneInterface
             string extraWhere = "";
             string dateWhere = "";
             string dateSql = "";
-            DbContext dbContentidtemp = DbConnectionProvider.Default.Create(StaticHolder57.Read(model));
+            DbContext dbContentidtemp = DbConnectionProvider.Default.Create(model.DbName);
             int? option = null;
             try
             {
                 // 首先获取符合查询条件的记录的总行数
-                sql = SelfHolder020.Format(StringResources.GetString(5436555), ObjectArrayFactory.Create(IntConstants.Get(267012)));
+                sql = string.Format(StringResources.GetString(5436555), ObjectArrayFactory.Create(IntConstants.Get(267012)));
                 NullableIntResetter.Reset(ref option);
                 dt = SentinelHolder39.Query(dbContentidtemp, sql, null, null, option, (CommandType)IntConstants.Get(267016));
                 recordCount = dt.Rows.Count;
@@ -47,26 +47,26 @@ namespace DBUtility.PhoneInterface
 
             if ((string.IsNullOrEmpty(model.BackOrderType) ? 1 : 0) == IntConstants.Get(267020))
             {
-                extraWhere = SelfHolder020.Format(StringResources.GetString(5436693), ObjectArrayFactory.Create(IntConstants.Get(267024)));
+                extraWhere = string.Format(StringResources.GetString(5436693), ObjectArrayFactory.Create(IntConstants.Get(267024)));
                 model.BackOrderType = model.BackOrderType.Replace(StringResources.GetString(18350), StringResources.GetString(64599));
                 if (model.BackOrderType == StringResources.GetString(24413))
                 {
                     strOrderBy = StringResources.GetString(1307636);
-                    dateSql = SelfHolder020.Format(StringResources.GetString(5438367), ObjectArrayFactory.Create(IntConstants.Get(267028)));
+                    dateSql = string.Format(StringResources.GetString(5438367), ObjectArrayFactory.Create(IntConstants.Get(267028)));
                     strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(5438406), model.BackOrderType);
-                    dateWhere = dateWhere + SelfHolder020.Format(StringResources.GetString(5438461), ObjectArrayFactory.Create(IntConstants.Get(267032)));
+                    dateWhere = dateWhere + string.Format(StringResources.GetString(5438461), ObjectArrayFactory.Create(IntConstants.Get(267032)));
                 }
                 else
                 {
                     strOrderBy = StringResources.GetString(1307696);
-                    dateSql = SelfHolder020.Format(StringResources.GetString(5440655), ObjectArrayFactory.Create(IntConstants.Get(267036)));
+                    dateSql = string.Format(StringResources.GetString(5440655), ObjectArrayFactory.Create(IntConstants.Get(267036)));
                     strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(5438406), model.BackOrderType);
-                    dateWhere = dateWhere + SelfHolder020.Format(StringResources.GetString(5441445), ObjectArrayFactory.Create(IntConstants.Get(267040)));
+                    dateWhere = dateWhere + string.Format(StringResources.GetString(5441445), ObjectArrayFactory.Create(IntConstants.Get(267040)));
                 }
             }
             if ((string.IsNullOrEmpty(model.StartTime) ? IntConstants.Get(267048) : ((string.IsNullOrEmpty(model.OrderNo) ? 1 : 0) == IntConstants.Get(267044) ? 1 : 0)) != 0)
             {
-                strWhere = strWhere + SlotHolder079.Hash(StringResources.GetString(5443747), model.StartTime, model.OrderNo);
+                strWhere = strWhere + string.Format(StringResources.GetString(5443747), model.StartTime, model.OrderNo);
             }
             //线上
             if ((string.IsNullOrEmpty(model.EmployeeID) ? 1 : 0) == IntConstants.Get(267052))
@@ -97,7 +97,7 @@ namespace DBUtility.PhoneInterface
                     {
                         tranType = EscapeSqlValue(model.ItType);
                     }
-                    strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(5444053), tranType);
+                    strWhere = strWhere + string.Format(StringResources.GetString(5444053), tranType);
                 }
             }
             //是否零售
@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
             {
                 strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(5444090), EscapeSqlValue(model.IsRetail));
             }
-            DbContext dbContent = DbConnectionProvider.Default.Create(StaticHolder57.Read(model));
+            DbContext dbContent = DbConnectionProvider.Default.Create(model.DbName);
             try
             {
                 string format = StringResources.GetString(5444141);
@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
                 args[IntConstants.Get(267092)] = extraWhere;
                 args[IntConstants.Get(267096)] = dateWhere;
                 args[IntConstants.Get(267100)] = dateSql;
-                sql = SelfHolder020.Format(format, args);
+                sql = string.Format(format, args);
                 NullableIntResetter.Reset(ref option);
                 dt1 = SentinelHolder39.Query(dbContent, sql, null, null, option, (CommandType)IntConstants.Get(267104));
             }
@@ -177,8 +177,8 @@ namespace DBUtility.PhoneInterface
             int? option = null;
             if (Model.ViewState == StringResources.GetString(5450754))
             {
-                sql = SingletonHolder80.Format(StringResources.GetString(5450909), strWher);
-                dbContentM = DbConnectionProvider.Default.Create(StaticHolder57.Read(Model));
+                sql = string.Format(StringResources.GetString(5450909), strWher);
+                dbContentM = DbConnectionProvider.Default.Create(Model.DbName);
                 try
                 {
                     string commandText = InstanceHolder0247.Format(sql);
@@ -197,7 +197,7 @@ namespace DBUtility.PhoneInterface
             }
             InstanceHolder0867.AppendFormat(sb, StringResources.GetString(5454245), strWher, strDel);
             dtall = InstanceHolder034.Create();
-            DbContext dbContentA = DbConnectionProvider.Default.Create(StaticHolder57.Read(Model));
+            DbContext dbContentA = DbConnectionProvider.Default.Create(Model.DbName);
             try
             {
                 string commandText = InstanceHolder0247.Format(sb);

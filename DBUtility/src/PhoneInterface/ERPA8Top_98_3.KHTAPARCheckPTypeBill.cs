@@ -18,20 +18,20 @@ namespace DBUtility.PhoneInterface
         {
             Dictionary<string, Object> dictionaryResult = new Dictionary<string, object>();
             string UserID = "";
-            UserID = this.GetTableName(Holders.InstanceHolder0665.Read(Model), Holders.StringResources.GetString(119713), Model.UserID);
-            string Filter = Holders.SlotHolder079.Hash(Holders.StringResources.GetString(5378059) + UserID + Holders.StringResources.GetString(5380593), Model.CustomerNo, Model.UserID);
-            DataTable dtA1 = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.InstanceHolder0665.Read(Model)), Filter).Tables[Holders.IntConstants.Get(266232)];
-            Filter = Holders.SlotHolder079.Hash(Holders.StringResources.GetString(5380947), Model.CustomerNo, Billtype.GetBillTypeName(Holders.InstanceHolder0665.Read(Model), Model.UserID));
-            DataTable dtA3 = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.InstanceHolder0665.Read(Model)), Filter).Tables[Holders.IntConstants.Get(266236)];
+            UserID = this.GetTableName(Model.FUCompanyID, Holders.StringResources.GetString(119713), Model.UserID);
+            string Filter = string.Format(Holders.StringResources.GetString(5378059) + UserID + Holders.StringResources.GetString(5380593), Model.CustomerNo, Model.UserID);
+            DataTable dtA1 = new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(Filter).Tables[Holders.IntConstants.Get(266232)];
+            Filter = string.Format(Holders.StringResources.GetString(5380947), Model.CustomerNo, Billtype.GetBillTypeName(Model.FUCompanyID, Model.UserID));
+            DataTable dtA3 = new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(Filter).Tables[Holders.IntConstants.Get(266236)];
 
             #region "返回表"
             int[] fieldKeys = { 5381777, 1314375, 119713, 1522254, 119743, 5381800, 5381821, 5381844, 5381871, 5381892, 5381911, 5381938, 4440836, 359048 };
             for (int index = 0; index < fieldKeys.Length; index++)
             {
                 string field = Holders.StringResources.GetString(fieldKeys[index]);
-                Holders.InstanceHolder0146.Add(dictionaryResult, field, Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dtA1.Rows, Holders.IntConstants.Get(266240 + index * 4)), field)));
+                dictionaryResult.Add(field, Holders.InstanceHolder0247.Format(dtA1.Rows[Holders.IntConstants.Get(266240 + index * 4)][field]));
             }
-            Holders.InstanceHolder0146.Add(dictionaryResult, Holders.StringResources.GetString(5381969), dtA3);
+            dictionaryResult.Add(Holders.StringResources.GetString(5381969), dtA3);
             #endregion
             return dictionaryResult;
         }
@@ -45,9 +45,9 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable KHTGetAPARCheckBillBodyOfPTypeBill(Model.GetAPARStrModel.KHTGetAPARCheckBillBodyOfPTypeBill Model, ref string ResCode, ref string ResMessage)
         {
-            string CurrentPeriod = WebDependentAssemblyAccess.getTableIDCondition_KHT(this, Holders.InstanceHolder0665.Read(Model));
+            string CurrentPeriod = WebDependentAssemblyAccess.getTableIDCondition_KHT(this, Model.FUCompanyID);
             string UserID = "";
-            UserID = this.GetTableName(Holders.InstanceHolder0665.Read(Model), Holders.StringResources.GetString(119713), Model.PBizType);
+            UserID = this.GetTableName(Model.FUCompanyID, Holders.StringResources.GetString(119713), Model.PBizType);
             string verifyingDate = "";
             if (Model.PBizType == Holders.StringResources.GetString(24491))
             {
@@ -63,8 +63,8 @@ namespace DBUtility.PhoneInterface
             SetCommVal[Holders.IntConstants.Get(266308)] = Holders.StringResources.GetString(5382937);
             SetCommVal[Holders.IntConstants.Get(266312)] = UserID;
             SetCommVal[Holders.IntConstants.Get(266316)] = Holders.StringResources.GetString(5383999);
-            string Filter = Holders.SlotHolder079.Hash(string.Concat(SetCommVal), Model.CustomerNo, CurrentPeriod);
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.InstanceHolder0665.Read(Model)), Filter).Tables[Holders.IntConstants.Get(266320)];
+            string Filter = string.Format(string.Concat(SetCommVal), Model.CustomerNo, CurrentPeriod);
+            return new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(Filter).Tables[Holders.IntConstants.Get(266320)];
 
         }
     }

@@ -24,13 +24,13 @@ namespace DBUtility.PhoneInterface
             DataTable formTable, listTable, extraTable;
             if (Model.ServerType == StringResources.GetString(5366097))
             {
-                tableSuffix = Cornet.Build(StringResources.GetString(5390415), FormID, UserID, MaterialSerial);
+                tableSuffix = string.Format(StringResources.GetString(5390415), FormID, UserID, MaterialSerial);
                 categoryInColumns = StringResources.GetString(5390701);
             }
             else
             {
                 string goodsTypeValue = getGoodsTypeValue(Model, 266380, 266384, 266388);
-                tableSuffix = SelfHolder020.Format(StringResources.GetString(5390772), ObjectArrayFactory.CreateArray(IntConstants.Get(266392)));
+                tableSuffix = string.Format(StringResources.GetString(5390772), ObjectArrayFactory.CreateArray(IntConstants.Get(266392)));
                 categoryInColumns = StringResources.GetString(5390948) + goodsTypeValue + StringResources.GetString(5390969);
             }
 
@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
             formSqlArgs[IntConstants.Get(266436)] = BID;
             formSqlArgs[IntConstants.Get(266440)] = tableSuffix;
             formSqlArgs[IntConstants.Get(266444)] = Model.KTypeID;
-            sqlCmd = SelfHolder020.Format(formSql, formSqlArgs);
+            sqlCmd = string.Format(formSql, formSqlArgs);
             formTable = queryDetailTable(Model, InstanceHolder0247.Format(sqlCmd), 266448);
             formTable = this.getStockQty(Model.EditionName, Model.FUCompanyID, Model.UserCode, formTable, Model.KTypeID, "");
 
@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
                 listSqlArgs[IntConstants.Get(266460)] = FormID;
                 listSqlArgs[IntConstants.Get(266464)] = UserID;
                 listSqlArgs[IntConstants.Get(266468)] = MaterialSerial;
-                sqlCmd = SelfHolder020.Format(listSql, listSqlArgs);
+                sqlCmd = string.Format(listSql, listSqlArgs);
             }
             else
             {
@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface
                 sqlCmd = SingletonHolder80.Invoke(string.Concat(listSqlParts), EscapeSqlLiteral(Model.ID));
             }
             listTable = queryDetailTable(Model, InstanceHolder0247.Format(sqlCmd), 266516);
-            sqlCmd = SlotHolder079.Hash(StringResources.GetString(5400407), EscapeSqlLiteral(Model.ID), BID);
+            sqlCmd = string.Format(StringResources.GetString(5400407), EscapeSqlLiteral(Model.ID), BID);
             extraTable = queryDetailTable(Model, InstanceHolder0247.Format(sqlCmd), 266520);
 
             Sentinel1252.Apply(Model, getDetailCell(formTable, 266524, StringResources.GetString(5401165)));
@@ -86,10 +86,10 @@ namespace DBUtility.PhoneInterface
             for (int index = 0; index < columnIds.Length; index++)
             {
                 string column = StringResources.GetString(columnIds[index]);
-                InstanceHolder0146.Put(result, column, getDetailCell(formTable, rowIndexIds[index], column));
+                result.Add(column, getDetailCell(formTable, rowIndexIds[index], column));
             }
-            InstanceHolder0146.Put(result, StringResources.GetString(5401403), listTable);
-            InstanceHolder0146.Put(result, StringResources.GetString(5002564), extraTable);
+            result.Add(StringResources.GetString(5401403), listTable);
+            result.Add(StringResources.GetString(5002564), extraTable);
             return result;
         }
 
@@ -99,7 +99,7 @@ namespace DBUtility.PhoneInterface
             string goodsKey = Model.Flag;
             if (goodsKey == StringResources.GetString(4471733))
             {
-                string sqlCmd = SelfHolder020.Format(StringResources.GetString(5342333) + goodsKey + StringResources.GetString(5342553), ObjectArrayFactory.CreateArray(IntConstants.Get(argCountId)));
+                string sqlCmd = string.Format(StringResources.GetString(5342333) + goodsKey + StringResources.GetString(5342553), ObjectArrayFactory.CreateArray(IntConstants.Get(argCountId)));
                 goodsTypeValue = getDetailCell(queryDetailTable(Model, sqlCmd, tableIndexId), rowIndexId, StringResources.GetString(358814));
             }
             return goodsTypeValue;
@@ -107,12 +107,12 @@ namespace DBUtility.PhoneInterface
 
         private DataTable queryDetailTable(Model.KHTGetPTypeDetailInfoByIDModel Model, string sqlCmd, int tableIndexId)
         {
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), Model.FUCompanyID), sqlCmd).Tables[IntConstants.Get(tableIndexId)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(sqlCmd).Tables[IntConstants.Get(tableIndexId)];
         }
 
         private string getDetailCell(DataTable table, int rowIndexId, string column)
         {
-            return InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, IntConstants.Get(rowIndexId)), column));
+            return InstanceHolder0247.Format(table.Rows[IntConstants.Get(rowIndexId)][column]);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace DBUtility.PhoneInterface
             string zsql = string.Empty;       //组合SQL
 
             sql = StringResources.GetString(4243608);
-            if (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sql) < IntConstants.Get(249532))
+            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql) < IntConstants.Get(249532))
                 return IntConstants.Get(249536) != 0;
 
             for (int j = IntConstants.Get(249540); j < IntConstants.Get(249632); j += IntConstants.Get(249628))
@@ -60,26 +60,26 @@ namespace DBUtility.PhoneInterface
             }
 
             sql = cysql + zsql;
-            if (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sql) < IntConstants.Get(249636))
+            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql) < IntConstants.Get(249636))
                 return IntConstants.Get(249640) != 0;
 
             sql = StringResources.GetString(4244248);
-            if (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sql) < IntConstants.Get(249644))
+            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql) < IntConstants.Get(249644))
                 return IntConstants.Get(249648) != 0;
 
             sql = StringResources.GetString(4245202);
-            if (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sql) < IntConstants.Get(249652))
+            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql) < IntConstants.Get(249652))
                 return IntConstants.Get(249656) != 0;
 
             string firstTemplate = StringResources.GetString(4245602);
             DateTime now = DateTime.Now;
             sql = firstTemplate + InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)) + StringResources.GetString(4246052);
-            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sql);
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql);
 
             string secondTemplate = StringResources.GetString(4246147);
             now = DateTime.Now;
             sql = secondTemplate + InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)) + StringResources.GetString(4246565);
-            if (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sql) < IntConstants.Get(249660))
+            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql) < IntConstants.Get(249660))
                 return IntConstants.Get(249664) != 0;
 
             SingletonHolder055.Apply(this, DbName, StringResources.GetString(22588));
@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
             }
             string FromFormatFrom = this.GetTableColumWhere(DbName, StringResources.GetString(4247147), StringResources.GetString(4247172), StringResources.GetString(4247181), StringResources.GetString(4247181));
             string Fromformat = StringResources.GetString(4247196) + FromFormatFrom + StringResources.GetString(4247261) + strWhere;
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(Fromformat)).Tables[IntConstants.Get(249676)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(Fromformat)).Tables[IntConstants.Get(249676)];
         }
         /// <summary>
         /// 得到产品列表
@@ -147,7 +147,7 @@ namespace DBUtility.PhoneInterface
                 _strwhere2 = StringResources.GetString(4247548);
             }
             _strwhere = _strwhere + StringResources.GetString(4247585) + _strwhere2;
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), _strwhere).Tables[IntConstants.Get(249684)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(_strwhere).Tables[IntConstants.Get(249684)];
         }
         /// <summary>
         /// 得到组合销售产品列表(产品类型)
@@ -163,7 +163,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = StringResources.GetString(4250717);
             }
             string Fromformat2 = StringResources.GetString(4250746) + strWhere;
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), Fromformat2).Tables[IntConstants.Get(249688)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Fromformat2).Tables[IntConstants.Get(249688)];
         }
         /// <summary>
         /// 得到组合销售产品列表(明细)(产品类型)
@@ -175,7 +175,7 @@ namespace DBUtility.PhoneInterface
         public DataTable GetGroupSalePTypeDetailCYList(string DbName, string strWhere)
         {
             string Fromformat = StringResources.GetString(4252340);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), Fromformat).Tables[IntConstants.Get(249692)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Fromformat).Tables[IntConstants.Get(249692)];
         }
         /// <summary>
         /// 得到费用
@@ -197,7 +197,7 @@ namespace DBUtility.PhoneInterface
                 _strwhere2 = StringResources.GetString(4253285);
             }
             _strwhere = StringResources.GetString(4253328) + _strwhere2 + StringResources.GetString(4254278);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), _strwhere).Tables[IntConstants.Get(249700)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(_strwhere).Tables[IntConstants.Get(249700)];
         }
         /// <summary>
         /// 得到费用
@@ -219,7 +219,7 @@ namespace DBUtility.PhoneInterface
                 _strwhere2 = StringResources.GetString(4253285);
             }
             _strwhere = StringResources.GetString(4254361) + _strwhere2 + StringResources.GetString(4254278);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), _strwhere).Tables[IntConstants.Get(249708)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(_strwhere).Tables[IntConstants.Get(249708)];
         }
         /// <summary>
         /// 得到收入单类型
@@ -241,7 +241,7 @@ namespace DBUtility.PhoneInterface
                 _strwhere2 = StringResources.GetString(4253285);
             }
             _strwhere = StringResources.GetString(4256093) + _strwhere2 + StringResources.GetString(4254278);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), _strwhere).Tables[IntConstants.Get(249716)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(_strwhere).Tables[IntConstants.Get(249716)];
         }
         /// <summary>
         /// 得到使用类型
@@ -263,7 +263,7 @@ namespace DBUtility.PhoneInterface
                 _strwhere2 = StringResources.GetString(4257330);
             }
             _strwhere = StringResources.GetString(4257373) + _strwhere2 + StringResources.GetString(4258085);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), _strwhere).Tables[IntConstants.Get(249724)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(_strwhere).Tables[IntConstants.Get(249724)];
         }
         /// <summary>
         /// 油墨一手价格使用类型
@@ -274,7 +274,7 @@ namespace DBUtility.PhoneInterface
         public DataTable GetOneSelfPriceSTypeList(string DbName)
         {
             string Fromformat2 = StringResources.GetString(4258136);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), Fromformat2).Tables[IntConstants.Get(249728)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Fromformat2).Tables[IntConstants.Get(249728)];
         }
         /// <summary>
         /// 得到产品自带的单位信息

@@ -42,7 +42,7 @@ namespace DBUtility.PhoneInterface
             list[IntConstants.Get(252728)] = StringResources.GetString(30185);
             string BillSql = string.Concat(list);
             DataTable dt = InstanceHolder034.Create();
-            dt = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(BillSql), dt);
+            dt = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(BillSql), dt);
 
             builder.Append(StringResources.GetString(4523340));
             builder.Append(StringResources.GetString(4523443));
@@ -69,15 +69,15 @@ namespace DBUtility.PhoneInterface
             builder.Append(StringResources.GetString(4527410));
             builder.Append(StringResources.GetString(4527616));
             DataTable resultb = InstanceHolder034.Create();
-            resultb = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(builder), resultb);
+            resultb = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(builder), resultb);
 
             decimal result1 = 0;
             DecimalResetter.Reset(ref result1);
             if (dt.Rows.Count > IntConstants.Get(252732))
             {
-                if (InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(252736)), IntConstants.Get(252740))) == "")
+                if (InstanceHolder0247.Format(dt.Rows[IntConstants.Get(252736)][IntConstants.Get(252740)]) == "")
                 {
-                    result1 = InstanceHolder0013.ParseDecimal(InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(252744)), IntConstants.Get(252748))));
+                    result1 = InstanceHolder0013.ParseDecimal(InstanceHolder0247.Format(dt.Rows[IntConstants.Get(252744)][IntConstants.Get(252748)]));
                 }
             }
             System.Collections.IEnumerator rows = resultb.Rows.GetEnumerator();
@@ -87,8 +87,8 @@ namespace DBUtility.PhoneInterface
                 {
                     DataRow dr = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(rows));
                     result1 = InstanceHolder096.ToDecimal(
-                        DecimalAdder.AddDecimal(result1, InstanceHolder0013.ParseDecimal(InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(4509475))))),
-                        InstanceHolder0013.ParseDecimal(InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(4509494)))));
+                        DecimalAdder.AddDecimal(result1, InstanceHolder0013.ParseDecimal(InstanceHolder0247.Format(dr[StringResources.GetString(4509475)]))),
+                        InstanceHolder0013.ParseDecimal(InstanceHolder0247.Format(dr[StringResources.GetString(4509494)])));
                 }
             }
             finally
@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
             beforedata = GetPayBeforeData(InstanceHolder1282.GetDbName(model), model.starttime, model.btype_id, model.stype_id, model.loginid, ref store);
 
             DataTable payablelist = InstanceHolder034.Create();
-            string sql = Cornet.Build(StringResources.GetString(4527653) + store + StringResources.GetString(4534303), EscapeSql(model.starttime), EscapeSql(model.BTypeId), EscapeSql(model.endtime));
+            string sql = string.Format(StringResources.GetString(4527653) + store + StringResources.GetString(4534303), EscapeSql(model.starttime), EscapeSql(model.BTypeId), EscapeSql(model.endtime));
             return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder1282.GetDbName(model)), sql, payablelist);
         }
         #endregion
@@ -151,7 +151,7 @@ namespace DBUtility.PhoneInterface
             list[IntConstants.Get(252784)] = where2;
             list[IntConstants.Get(252788)] = StringResources.GetString(4537269);
             where = string.Concat(list);
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(where), dt);
+            return ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(where), dt);
         }
         #endregion
     }

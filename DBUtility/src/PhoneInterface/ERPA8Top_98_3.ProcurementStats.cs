@@ -98,8 +98,8 @@ namespace DBUtility.PhoneInterface
             sqlArgs[IntConstants.Get(253684)] = dateFrom;
             sqlArgs[IntConstants.Get(253688)] = taxNo;
             sqlArgs[IntConstants.Get(253692)] = groupSql;
-            string qrysql = SelfHolder020.Format(sqlTemplate, sqlArgs);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), back.useID), qrysql).Tables[IntConstants.Get(253696)];
+            string qrysql = string.Format(sqlTemplate, sqlArgs);
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.useID), back.useID).Query(qrysql).Tables[IntConstants.Get(253696)];
         }
 
         public override DataTable GetProcurementSupplierStat(GetProcurementSupplierStatObject back)
@@ -159,13 +159,13 @@ namespace DBUtility.PhoneInterface
             sqlArgs[IntConstants.Get(253800)] = back.goodsid;
             sqlArgs[IntConstants.Get(253804)] = extraConditions;
             sqlArgs[IntConstants.Get(253808)] = groupSql;
-            string qrysql = SelfHolder020.Format(sqlTemplate, sqlArgs);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), back.useID), qrysql).Tables[IntConstants.Get(253812)];
+            string qrysql = string.Format(sqlTemplate, sqlArgs);
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.useID), back.useID).Query(qrysql).Tables[IntConstants.Get(253812)];
         }
 
         public override string GetTimes(string DbName)
         {
-            string aId = VesperMarker.Serialize(new DbHelperFactory(), DbName).GetSingleString(StringResources.GetString(4588807), IntConstants.Get(253896));
+            string aId = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(StringResources.GetString(4588807), IntConstants.Get(253896));
             if (aId.Length == IntConstants.Get(253900))
                 return StringResources.GetString(28622);
             return aId;

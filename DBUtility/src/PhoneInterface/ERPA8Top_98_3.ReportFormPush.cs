@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
             }
             ReportFrmPushData rpfpd = new ReportFrmPushData();
 
-            string isalsfr = SelfHolder020.Format(StringResources.GetString(4797707), ObjectArrayFactory.CreateArray(IntConstants.Get(259396)));
+            string isalsfr = string.Format(StringResources.GetString(4797707), ObjectArrayFactory.CreateArray(IntConstants.Get(259396)));
             DataTable dt = GetReportTable(DbName, isalsfr, IntConstants.Get(259400));
             InstanceHolder0632.Assign(rpfpd, GetCellText(dt, IntConstants.Get(259404), StringResources.GetString(4800737)));
             rpfpd.ReportNewTotal = GetCellText(dt, IntConstants.Get(259408), StringResources.GetString(4800752));
@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             rpfpd.ReportAuditTotal = GetCellText(dt, IntConstants.Get(259416), StringResources.GetString(4800765));
             rpfpd.ReportDeleteTotal = GetCellText(dt, IntConstants.Get(259420), StringResources.GetString(4800778));
 
-            string clctDPCollectSql = SingletonHolder80.Format(StringResources.GetString(4800791), Date);
+            string clctDPCollectSql = string.Format(StringResources.GetString(4800791), Date);
             DataTable dtCrosCont = GetReportTable(DbName, clctDPCollectSql, IntConstants.Get(259424));
             rpfpd.BuyBillCount = GetCellText(dtCrosCont, IntConstants.Get(259428), StringResources.GetString(4800737));
             rpfpd.BuyBillTotal = GetCellText(dtCrosCont, IntConstants.Get(259432), StringResources.GetString(4800752));
@@ -58,7 +58,7 @@ namespace DBUtility.PhoneInterface
             rpfpd.StockQty = string.IsNullOrEmpty(numberOne) ? StringResources.GetString(22585) : numberOne;
             rpfpd.StockTotal = string.IsNullOrEmpty(numberTwo) ? StringResources.GetString(22585) : numberTwo;
 
-            string clctDPCollectSql10 = SingletonHolder80.Format(StringResources.GetString(4802704), Date);
+            string clctDPCollectSql10 = string.Format(StringResources.GetString(4802704), Date);
             DataTable dtStockProof = GetReportTable(DbName, clctDPCollectSql10, IntConstants.Get(259448));
             rpfpd.LingliaoCount = GetCellText(dtStockProof, IntConstants.Get(259452), StringResources.GetString(4808650));
             rpfpd.LingliaoNewTotal = GetCellText(dtStockProof, IntConstants.Get(259456), StringResources.GetString(4808673));
@@ -87,31 +87,31 @@ namespace DBUtility.PhoneInterface
             {
                 otherSql = otherSql + this.GetMoreLikes(StringResources.GetString(4836729), model.PostWeb);
             }
-            drpReasonsSql = drpReasonsSql + this.GetLimitTable(StaticHolder57.Get(model), StringResources.GetString(4292183), StringResources.GetString(4836748), InstanceHolder094.Get(model));
+            drpReasonsSql = drpReasonsSql + this.GetLimitTable(model.DbName, StringResources.GetString(4292183), StringResources.GetString(4836748), model.LoginID);
 
             if (model.PriceType == "")
             {
                 countSql = SingletonHolder80.Format(StringResources.GetString(4836769), model.PriceType);
-                totalCount = InstanceHolder0247.Format(Sentinel1452.Execute(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), countSql)).Trim();
+                totalCount = InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).GetSingle(countSql)).Trim();
                 totalCount = (totalCount == "") ? StringResources.GetString(4714428) : totalCount;
-                countSql = SlotHolder079.Hash(StringResources.GetString(4836903), totalCount, model.PID.Replace(StringResources.GetString(18350), StringResources.GetString(4838005)));
+                countSql = string.Format(StringResources.GetString(4836903), totalCount, model.PID.Replace(StringResources.GetString(18350), StringResources.GetString(4838005)));
             }
             else
             {
                 countSql = "";
             }
-            countSql = countSql + SlotHolder079.Hash(StringResources.GetString(4838016), drpReasonsSql + otherSql, model.PID.Replace(StringResources.GetString(18350), StringResources.GetString(64599)));
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), countSql);
+            countSql = countSql + string.Format(StringResources.GetString(4838016), drpReasonsSql + otherSql, model.PID.Replace(StringResources.GetString(18350), StringResources.GetString(64599)));
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(countSql);
         }
 
         private static DataTable GetReportTable(string dbName, string sql, int tableIndex)
         {
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), dbName), sql).Tables[tableIndex];
+            return new DbHelperSQL(PubConstant.GetConnectionString(dbName), dbName).Query(sql).Tables[tableIndex];
         }
 
         private static string GetCellText(DataTable table, int rowIndex, string columnName)
         {
-            return InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, rowIndex), columnName));
+            return InstanceHolder0247.Format(table.Rows[rowIndex][columnName]);
         }
     }
 }

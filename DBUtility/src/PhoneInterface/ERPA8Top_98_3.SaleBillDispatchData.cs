@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
     {
         public override System.Data.DataTable GetSaleBillDispatchData(Model.JsonClass.GetSaleBillDispatchData model)
         {
-            string filterValue = this.IsGetSysDataValues(StaticHolder57.Read(model), StringResources.GetString(5013892));
+            string filterValue = this.IsGetSysDataValues(model.DbName, StringResources.GetString(5013892));
             string currSQL = "";
             string codes = "";
             if ((string.IsNullOrEmpty(model.Executing) ? 1 : 0) == IntConstants.Get(262764))
@@ -81,7 +81,7 @@ namespace DBUtility.PhoneInterface
                 parts[IntConstants.Get(262808)] = StringResources.GetString(5018902);
                 parts[IntConstants.Get(262812)] = bilCode;
                 parts[IntConstants.Get(262816)] = StringResources.GetString(5019034);
-                sql = SlotHolder079.Hash(string.Concat(parts), currSQL, codes);
+                sql = string.Format(string.Concat(parts), currSQL, codes);
             }
             else
             {
@@ -91,16 +91,16 @@ namespace DBUtility.PhoneInterface
                 parts[IntConstants.Get(262832)] = StringResources.GetString(5018902);
                 parts[IntConstants.Get(262836)] = bilCode;
                 parts[IntConstants.Get(262840)] = StringResources.GetString(5019034);
-                sql = SlotHolder079.Hash(string.Concat(parts), currSQL, codes);
+                sql = string.Format(string.Concat(parts), currSQL, codes);
             }
-            DbContext dr = DbConnectionProvider.Default.Create(StaticHolder57.Read(model));
+            DbContext dr = DbConnectionProvider.Default.Create(model.DbName);
             System.Data.DataTable ds;
             int? timeout = null;
             try
             {
                 DbContext context = dr;
                 string commandText = InstanceHolder0247.Format(sql);
-                var parms = SingletonHolder0332.Create(model.Pending, model.NotExecuted, InstanceHolder094.Read(model), StringResources.GetString(139251) + model.Executing + StringResources.GetString(139251), model.Uncontrolled, Sentinel1112.Read(model), model.Controlled, filterValue, model.TranType);
+                var parms = SingletonHolder0332.Create(model.Pending, model.NotExecuted, model.UserLoginId, StringResources.GetString(139251) + model.Executing + StringResources.GetString(139251), model.Uncontrolled, Sentinel1112.Read(model), model.Controlled, filterValue, model.TranType);
                 NullableIntResetter.Reset(ref timeout);
                 ds = SentinelHolder39.Query(context, commandText, parms, null, timeout, (CommandType)IntConstants.Get(262844));
                 return ds;

@@ -19,8 +19,8 @@ namespace DBUtility.PhoneInterface
             string whereSqlsign = string.Empty;
             string whereSqlsignone = string.Empty;
             DataSet ds = new DataSet();
-            whereSqlone = whereSqlone + this.GetLimitTable(StaticHolder57.Invoke(m), StringResources.GetString(4292255), StringResources.GetString(4292264), InstanceHolder094.Invoke(m));
-            whereSqlone = whereSqlone + this.GetLimitTable(StaticHolder57.Invoke(m), StringResources.GetString(4292183), StringResources.GetString(4550172), InstanceHolder094.Invoke(m));
+            whereSqlone = whereSqlone + this.GetLimitTable(m.cfdm, StringResources.GetString(4292255), StringResources.GetString(4292264), m.shandh);
+            whereSqlone = whereSqlone + this.GetLimitTable(m.cfdm, StringResources.GetString(4292183), StringResources.GetString(4550172), m.shandh);
             string[] saleorderarray = StringArrayFactory.Create(IntConstants.Get(253132));
             saleorderarray[IntConstants.Get(253136)] = whereSqlsign;
             saleorderarray[IntConstants.Get(253140)] = StringResources.GetString(4550199);
@@ -49,13 +49,10 @@ namespace DBUtility.PhoneInterface
             sqlArgs[IntConstants.Get(253180)] = this.GetBillType(StringResources.GetString(25260), StringResources.GetString(4560341));
             sqlArgs[IntConstants.Get(253184)] = whereSqlsignone;
             sqlArgs[IntConstants.Get(253188)] = whereSqlsign;
-            strSql = SelfHolder020.Format(sqlFormat, sqlArgs);
-            ds = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Invoke(m)),
-                InstanceHolder0247.Format(strSql));
-            list[IntConstants.Get(253192)] = InstanceHolder0247.Format(Sentinel0053.Round(
-                InstanceHolder20.Scale(ds.Tables[IntConstants.Get(253196)].Rows, IntConstants.Get(253200)), StringResources.GetString(4556194)));
-            list[IntConstants.Get(253204)] = InstanceHolder0247.Format(Sentinel0053.Round(
-                InstanceHolder20.Scale(ds.Tables[IntConstants.Get(253208)].Rows, IntConstants.Get(253212)), StringResources.GetString(4556207)));
+            strSql = string.Format(sqlFormat, sqlArgs);
+            ds = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(InstanceHolder0247.Format(strSql));
+            list[IntConstants.Get(253192)] = InstanceHolder0247.Format(ds.Tables[IntConstants.Get(253196)].Rows[IntConstants.Get(253200)][StringResources.GetString(4556194)]);
+            list[IntConstants.Get(253204)] = InstanceHolder0247.Format(ds.Tables[IntConstants.Get(253208)].Rows[IntConstants.Get(253212)][StringResources.GetString(4556207)]);
             return ds.Tables[IntConstants.Get(253216)];
         }
 
@@ -63,7 +60,7 @@ namespace DBUtility.PhoneInterface
         {
             string strSqlBillLook = StringResources.GetString(4560368) + EscapeSqlText(BillNumberID) + StringResources.GetString(4560806);
             DataTable table = InstanceHolder034.Create();
-            return ProtectedSelfHolder134.Invoke(VesperMarker.Serialize(new DbHelperFactory(), DbName),
+            return ProtectedSelfHolder134.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName),
                 InstanceHolder0247.Format(strSqlBillLook), table);
         }
 
@@ -154,9 +151,8 @@ namespace DBUtility.PhoneInterface
             sqlArgs[IntConstants.Get(253336)] = querytype;
             sqlArgs[IntConstants.Get(253340)] = strSql;
             sqlArgs[IntConstants.Get(253344)] = whereSqlCheckagitation;
-            string querySql = SelfHolder020.Format(sqlFormat, sqlArgs);
-            DataTable dt = Supplier.Select2(
-                VesperMarker.Serialize(new DbHelperFactory(), model.DBName), querySql).Tables[IntConstants.Get(253348)];
+            string querySql = string.Format(sqlFormat, sqlArgs);
+            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(querySql).Tables[IntConstants.Get(253348)];
             return dt;
         }
 

@@ -51,12 +51,12 @@ namespace DBUtility.PhoneInterface
                     break;
             }
 
-            salebody += this.GetLimitTable(m.DbName, Holders.StringResources.GetString(4292255), Holders.StringResources.GetString(4751559), Holders.InstanceHolder094.Get(m));
-            salebody += this.GetLimitTable(m.DbName, Holders.StringResources.GetString(4292325), Holders.StringResources.GetString(4755124), Holders.InstanceHolder094.Get(m));
-            salebody += this.GetLimitTable(m.DbName, Holders.StringResources.GetString(4292149), Holders.StringResources.GetString(4739254), Holders.InstanceHolder094.Get(m));
-            salebody += this.GetLimitTable(m.DbName, Holders.StringResources.GetString(4292183), Holders.StringResources.GetString(4550172), Holders.InstanceHolder094.Get(m));
-            salebody += this.GetLimitTable(m.DbName, Holders.StringResources.GetString(4292291), Holders.StringResources.GetString(4745618), Holders.InstanceHolder094.Get(m));
-            salebody += this.GetLimitTable(m.DbName, Holders.StringResources.GetString(4292367), Holders.StringResources.GetString(4745643), Holders.InstanceHolder094.Get(m));
+            salebody += this.GetLimitTable(m.DbName, Holders.StringResources.GetString(4292255), Holders.StringResources.GetString(4751559), m.LoginID);
+            salebody += this.GetLimitTable(m.DbName, Holders.StringResources.GetString(4292325), Holders.StringResources.GetString(4755124), m.LoginID);
+            salebody += this.GetLimitTable(m.DbName, Holders.StringResources.GetString(4292149), Holders.StringResources.GetString(4739254), m.LoginID);
+            salebody += this.GetLimitTable(m.DbName, Holders.StringResources.GetString(4292183), Holders.StringResources.GetString(4550172), m.LoginID);
+            salebody += this.GetLimitTable(m.DbName, Holders.StringResources.GetString(4292291), Holders.StringResources.GetString(4745618), m.LoginID);
+            salebody += this.GetLimitTable(m.DbName, Holders.StringResources.GetString(4292367), Holders.StringResources.GetString(4745643), m.LoginID);
 
             balanceamt = balanceamt
                 + Holders.StringResources.GetString(4755149) + m.BeginDate
@@ -75,7 +75,7 @@ namespace DBUtility.PhoneInterface
 
             Updatetext = string.Format(Holders.StringResources.GetString(4755326) + salebody + Holders.StringResources.GetString(4757486), balanceamt + finalPrice);
 
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), m.DbName), Updatetext).Tables[Holders.IntConstants.Get(258752)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(Updatetext).Tables[Holders.IntConstants.Get(258752)];
 
         }
         #endregion
@@ -141,7 +141,7 @@ namespace DBUtility.PhoneInterface
             }
 
             return Holders.ProtectedSelfHolder134.FillTable(
-                Holders.VesperMarker.Serialize(new DbHelperFactory(), json.DbName),
+                new DbHelperSQL(PubConstant.GetConnectionString(json.DbName), json.DbName),
                 Holders.InstanceHolder0247.Format(Recid),
                 dt);
         }

@@ -37,10 +37,10 @@ namespace DBUtility.PhoneInterface
             SqlContent[IntConstants.Get(252812)] = StringResources.GetString(4537947);
             string text = string.Concat(SqlContent);
             DataTable table3 = InstanceHolder034.Create();
-            table3 = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(text), table3);
+            table3 = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(text), table3);
             if (table3.Rows.Count > IntConstants.Get(252816))
             {
-                if (InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(table3.Rows, IntConstants.Get(252820)), IntConstants.Get(252824))) == "")
+                if (InstanceHolder0247.Format(table3.Rows[IntConstants.Get(252820)][IntConstants.Get(252824)]) == "")
                 {
                     string[] KeepSql = StringArrayFactory.CreateArray(IntConstants.Get(252828));
                     KeepSql[IntConstants.Get(252832)] = StringResources.GetString(4537984);
@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
                 strArray7[IntConstants.Get(252920)] = StringResources.GetString(4540034);
                 sql = string.Concat(strArray7);
             }
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sql), table);
+            return ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(sql), table);
         }
 
         /// <summary>
@@ -91,8 +91,8 @@ namespace DBUtility.PhoneInterface
             string str4 = string.Empty;
             string str5 = string.Empty;
             System.Data.DataSet ds = new DataSet();
-            str2 = str2 + this.GetLimitTable(StaticHolder57.GetDbName(m), StringResources.GetString(4292255), StringResources.GetString(4292264), m.shandh);
-            str2 = str2 + this.GetLimitTable(StaticHolder57.GetDbName(m), StringResources.GetString(4292183), StringResources.GetString(4550172), m.shandh);
+            str2 = str2 + this.GetLimitTable(m.cfdm, StringResources.GetString(4292255), StringResources.GetString(4292264), m.shandh);
+            str2 = str2 + this.GetLimitTable(m.cfdm, StringResources.GetString(4292183), StringResources.GetString(4550172), m.shandh);
             string[] strArray = StringArrayFactory.CreateArray(IntConstants.Get(253064));
             strArray[IntConstants.Get(253068)] = str3;
             strArray[IntConstants.Get(253072)] = StringResources.GetString(4550199);
@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
             }
             if (m.Type == StringResources.GetString(114708))
             {
-                str4 = SlotHolder079.Hash(StringResources.GetString(4550398), str2, str3);
+                str4 = string.Format(StringResources.GetString(4550398), str2, str3);
             }
             else
             {
@@ -125,12 +125,12 @@ namespace DBUtility.PhoneInterface
                 {
                     m.ptype = "";
                 }
-                str4 = Cornet.Build(StringResources.GetString(4551662), str2, str3, EscapeSqlText(m.ptype));
+                str4 = string.Format(StringResources.GetString(4551662), str2, str3, EscapeSqlText(m.ptype));
             }
-            text = SlotHolder079.Hash(StringResources.GetString(4553378), str4, str5);
-            ds = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetDbName(m)), InstanceHolder0247.Format(text));
-            list[IntConstants.Get(253104)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(ds.Tables[IntConstants.Get(253108)].Rows, IntConstants.Get(253112)), StringResources.GetString(4556194)));
-            list[IntConstants.Get(253116)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(ds.Tables[IntConstants.Get(253120)].Rows, IntConstants.Get(253124)), StringResources.GetString(4556207)));
+            text = string.Format(StringResources.GetString(4553378), str4, str5);
+            ds = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(InstanceHolder0247.Format(text));
+            list[IntConstants.Get(253104)] = InstanceHolder0247.Format(ds.Tables[IntConstants.Get(253108)].Rows[IntConstants.Get(253112)][StringResources.GetString(4556194)]);
+            list[IntConstants.Get(253116)] = InstanceHolder0247.Format(ds.Tables[IntConstants.Get(253120)].Rows[IntConstants.Get(253124)][StringResources.GetString(4556207)]);
             return ds.Tables[IntConstants.Get(253128)];
         }
     }

@@ -34,10 +34,8 @@ namespace DBUtility.PhoneInterface
                 companycode = string.Concat(dicItems);
             }
 
-            string Mody = Holders.SingletonHolder80.Concat(Holders.StringResources.GetString(4949226), companycode);
-            return Holders.Supplier.Select2(
-                        Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(model)),
-                        Holders.InstanceHolder0247.Format(Mody)).Tables[Holders.IntConstants.Get(261664)];
+            string Mody = string.Format(Holders.StringResources.GetString(4949226), companycode);
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(Holders.InstanceHolder0247.Format(Mody)).Tables[Holders.IntConstants.Get(261664)];
             #endregion
         }
         #endregion
@@ -66,7 +64,7 @@ namespace DBUtility.PhoneInterface
             dt1 = Holders.InstanceHolder034.Create();
             if (string.IsNullOrEmpty(m.StationValue)) //为空，执行的方法
             {
-                OderbyCol = this.GetLimitTable(Holders.StaticHolder57.Get(m), Holders.StringResources.GetString(4292367), Holders.StringResources.GetString(4504182), Holders.InstanceHolder094.Get(m));
+                OderbyCol = this.GetLimitTable(m.DbName, Holders.StringResources.GetString(4292367), Holders.StringResources.GetString(4504182), m.sid);
             }
             else
             {
@@ -80,10 +78,10 @@ namespace DBUtility.PhoneInterface
             if (m.BillType.Contains(Holders.StringResources.GetString(24413)))
             {
                 result = Holders.StringResources.GetString(4965248);
-                dt1 = Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(m)).Query(result).Tables[0];
+                dt1 = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(result).Tables[0];
                 if (dt1.Rows.Count > Holders.IntConstants.Get(261896))
                 {
-                    BeginDate = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt1.Rows, Holders.IntConstants.Get(261900)), Holders.StringResources.GetString(382916)));
+                    BeginDate = Holders.InstanceHolder0247.Format(dt1.Rows[Holders.IntConstants.Get(261900)][Holders.StringResources.GetString(382916)]);
                 }
             }
             if (string.Equals(BeginDate, Holders.StringResources.GetString(153284)))
@@ -96,17 +94,17 @@ namespace DBUtility.PhoneInterface
             }
             firstFlag = string.Empty;
             result = Holders.StringResources.GetString(4965644);
-            dt1 = Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(m)).Query(result).Tables[0];
+            dt1 = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(result).Tables[0];
             if (dt1.Rows.Count > Holders.IntConstants.Get(261904))
             {
-                firstFlag = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt1.Rows, Holders.IntConstants.Get(261908)), Holders.StringResources.GetString(382916)));
+                firstFlag = Holders.InstanceHolder0247.Format(dt1.Rows[Holders.IntConstants.Get(261908)][Holders.StringResources.GetString(382916)]);
             }
             secondFlag = string.Empty;
             result = Holders.StringResources.GetString(4965848);
-            dt1 = Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(m)).Query(result).Tables[0];
+            dt1 = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(result).Tables[0];
             if (dt1.Rows.Count > Holders.IntConstants.Get(261912))
             {
-                secondFlag = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt1.Rows, Holders.IntConstants.Get(261916)), Holders.StringResources.GetString(382916)));
+                secondFlag = Holders.InstanceHolder0247.Format(dt1.Rows[Holders.IntConstants.Get(261916)][Holders.StringResources.GetString(382916)]);
             }
             if (firstFlag == Holders.StringResources.GetString(153284))
             {
@@ -124,10 +122,10 @@ namespace DBUtility.PhoneInterface
             }
             if (periodSql.Contains(Holders.StringResources.GetString(18350) + m.BillType + Holders.StringResources.GetString(18350)))
             {
-                strState = Holders.SelfHolder020.Format(Holders.StringResources.GetString(4967282), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(261920)));
-                strSql = Holders.SingletonHolder80.Concat(secondFlag + Holders.StringResources.GetString(4968948), SumTotal);
-                filterSql = DbHelperSQL.Exists(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(m)).Connection, Holders.StringResources.GetString(4969370)) ? Holders.StringResources.GetString(4969403) : "";
-                OderbyCol = OderbyCol + Holders.SlotHolder079.Hash(Holders.StringResources.GetString(4970217), nowdate, filterSql);
+                strState = string.Format(Holders.StringResources.GetString(4967282), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(261920)));
+                strSql = string.Format(secondFlag + Holders.StringResources.GetString(4968948), SumTotal);
+                filterSql = DbHelperSQL.Exists(new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Connection, Holders.StringResources.GetString(4969370)) ? Holders.StringResources.GetString(4969403) : "";
+                OderbyCol = OderbyCol + string.Format(Holders.StringResources.GetString(4970217), nowdate, filterSql);
             }
             else
             {
@@ -139,10 +137,8 @@ namespace DBUtility.PhoneInterface
             formatArgs[Holders.IntConstants.Get(261932)] = strSql;
             formatArgs[Holders.IntConstants.Get(261936)] = OderbyCol;
             formatArgs[Holders.IntConstants.Get(261940)] = endSql;
-            fullSql = Holders.SelfHolder020.Format(formatText, formatArgs);
-            return Holders.Supplier.Select2(
-                        Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(m)),
-                        fullSql).Tables[Holders.IntConstants.Get(261944)];
+            fullSql = string.Format(formatText, formatArgs);
+            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(fullSql).Tables[Holders.IntConstants.Get(261944)];
             #endregion
         }
         #endregion
@@ -166,7 +162,7 @@ namespace DBUtility.PhoneInterface
             {
                 strSql = strSql + Holders.StringResources.GetString(4982511) + EscapeSqlText(m.BillUserID) + Holders.StringResources.GetString(28787);
             }
-            if (this.StockPermissionsFailure(Holders.StaticHolder57.Get(m)))
+            if (this.StockPermissionsFailure(m.DbName))
             {
                 if ((string.IsNullOrEmpty(m.BillETypeOtherID) ? 1 : 0) == Holders.IntConstants.Get(261956))
                 {
@@ -189,10 +185,8 @@ namespace DBUtility.PhoneInterface
                     strSql = strSql + Holders.StringResources.GetString(4982706) + EscapeSqlText(m.BillETypeOtherID5) + Holders.StringResources.GetString(18361);
                 }
             }
-            strState = Holders.SlotHolder079.Hash(Holders.StringResources.GetString(4982749), EscapeSqlText(m.PTypeID), strSql);
-            return Holders.Supplier.Select2(
-                        Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(m)),
-                        strState).Tables[Holders.IntConstants.Get(261976)];
+            strState = string.Format(Holders.StringResources.GetString(4982749), EscapeSqlText(m.PTypeID), strSql);
+            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(strState).Tables[Holders.IntConstants.Get(261976)];
             #endregion
         }
         #endregion

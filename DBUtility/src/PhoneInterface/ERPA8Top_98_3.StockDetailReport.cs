@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
             }
             if ((string.IsNullOrEmpty(UPback.DataClass) ? 1 : 0) == IntConstants.Get(252164))
             {
-                string Customername = Billtype.GetBillTypeName(StaticHolder57.Get(UPback), UPback.DataClass);
+                string Customername = Billtype.GetBillTypeName(UPback.DbName, UPback.DataClass);
                 sql = sql + StringResources.GetString(4465083) + EscapeSqlValue(Customername) + StringResources.GetString(28787);
             }
             if ((string.IsNullOrEmpty(UPback.EntryId) ? 1 : 0) == IntConstants.Get(252168))
@@ -44,8 +44,8 @@ namespace DBUtility.PhoneInterface
                 sql = sql + StringResources.GetString(4465315);
             }
 
-            string Main = SingletonHolder80.Invoke(StringResources.GetString(4465541), sql);
-            return ProtectedSelfHolder134.Fill(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(UPback)), InstanceHolder0247.Format(Main), returnData);
+            string Main = string.Format(StringResources.GetString(4465541), sql);
+            return ProtectedSelfHolder134.Fill(new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName), InstanceHolder0247.Format(Main), returnData);
         }
 
 
@@ -56,15 +56,15 @@ namespace DBUtility.PhoneInterface
             string balData = string.Empty;
             string DepALL = string.Empty;
             SqlParameter[] spc = new SqlParameter[IntConstants.Get(252600)];
-            spc[IntConstants.Get(252604)] = InstanceHolder0927.Create(StringResources.GetString(4492261), m.StartDate);
-            spc[IntConstants.Get(252608)] = InstanceHolder0927.Create(StringResources.GetString(4492282), m.EndDate);
-            spc[IntConstants.Get(252612)] = InstanceHolder0927.Create(StringResources.GetString(4492299), m.DepartmentID + StringResources.GetString(139251));
-            spc[IntConstants.Get(252616)] = InstanceHolder0927.Create(StringResources.GetString(4492316), m.PType + StringResources.GetString(139251));
-            spc[IntConstants.Get(252620)] = InstanceHolder0927.Create(StringResources.GetString(4492333), m.PType + StringResources.GetString(139251));
-            spc[IntConstants.Get(252624)] = InstanceHolder0927.Create(StringResources.GetString(4492350), m.CType + StringResources.GetString(139251));
-            spc[IntConstants.Get(252628)] = InstanceHolder0927.Create(StringResources.GetString(4492367), m.CargoWherepara + StringResources.GetString(139251));
+            spc[IntConstants.Get(252604)] = new SqlParameter(StringResources.GetString(4492261), m.StartDate);
+            spc[IntConstants.Get(252608)] = new SqlParameter(StringResources.GetString(4492282), m.EndDate);
+            spc[IntConstants.Get(252612)] = new SqlParameter(StringResources.GetString(4492299), m.DepartmentID + StringResources.GetString(139251));
+            spc[IntConstants.Get(252616)] = new SqlParameter(StringResources.GetString(4492316), m.PType + StringResources.GetString(139251));
+            spc[IntConstants.Get(252620)] = new SqlParameter(StringResources.GetString(4492333), m.PType + StringResources.GetString(139251));
+            spc[IntConstants.Get(252624)] = new SqlParameter(StringResources.GetString(4492350), m.CType + StringResources.GetString(139251));
+            spc[IntConstants.Get(252628)] = new SqlParameter(StringResources.GetString(4492367), m.CargoWherepara + StringResources.GetString(139251));
 
-            balData = balData + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292325), StringResources.GetString(4492384), InstanceHolder094.Get(m));
+            balData = balData + this.GetLimitTable(m.DbName, StringResources.GetString(4292325), StringResources.GetString(4492384), m.LoginID);
 
             string orderTag = m.InvTypeList;
             if (orderTag == StringResources.GetString(22588))
@@ -89,17 +89,13 @@ namespace DBUtility.PhoneInterface
             }
 
             DepALL = DepALL + this.GetMoreLikes(StringResources.GetString(4470004), m.DepartmentID);
-            departanme = SelfHolder020.Format(StringResources.GetString(4492618), ObjectArrayFactory.CreateArray(IntConstants.Get(252632)));
+            departanme = string.Format(StringResources.GetString(4492618), ObjectArrayFactory.CreateArray(IntConstants.Get(252632)));
 
             BeforeData = InstanceHolder0247.Format(
-                SelfInstanceHolder057.Invoke(
-                    InstanceHolder20.Scale(
-                        VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(m)).Query(departanme, spc).Tables[IntConstants.Get(252636)].Rows,
-                        IntConstants.Get(252640)),
-                    IntConstants.Get(252644)));
+                new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(departanme, spc).Tables[IntConstants.Get(252636)].Rows[IntConstants.Get(252640)][IntConstants.Get(252644)]);
 
-            departanme = SlotHolder079.Hash(StringResources.GetString(4495686) + beginBal, balData, DepALL);
-            return VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(m)).Query(departanme, spc).Tables[IntConstants.Get(252648)];
+            departanme = string.Format(StringResources.GetString(4495686) + beginBal, balData, DepALL);
+            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(departanme, spc).Tables[IntConstants.Get(252648)];
         }
     }
 }

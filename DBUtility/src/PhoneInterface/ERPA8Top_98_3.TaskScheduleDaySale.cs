@@ -41,8 +41,8 @@ namespace DBUtility.PhoneInterface
 
             string tbBegin = StringResources.GetString(35630);
             string tbEnd = "";
-            tbBegin = tbBegin + this.GetLimitTable(StaticHolder57.Get(back), StringResources.GetString(4292149), StringResources.GetString(5309271), InstanceHolder094.Get(back));
-            tbEnd = tbEnd + this.GetLimitTable(StaticHolder57.Get(back), StringResources.GetString(4292367), StringResources.GetString(5309290), InstanceHolder094.Get(back));
+            tbBegin = tbBegin + this.GetLimitTable(back.DbName, StringResources.GetString(4292149), StringResources.GetString(5309271), back.LoginID);
+            tbEnd = tbEnd + this.GetLimitTable(back.DbName, StringResources.GetString(4292367), StringResources.GetString(5309290), back.LoginID);
 
             string[] sqlParts = StringArrayFactory.Create(IntConstants.Get(265376));
             sqlParts[IntConstants.Get(265380)] = StringResources.GetString(5309315);
@@ -70,8 +70,8 @@ namespace DBUtility.PhoneInterface
             param[IntConstants.Get(265460)] = back.BrandID;
             param[IntConstants.Get(265464)] = back.BranchCode;
             param[IntConstants.Get(265468)] = strSQLWhereAdd;
-            string result = SelfHolder020.Format(sql, param);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(back)), result).Tables[IntConstants.Get(265472)];
+            string result = string.Format(sql, param);
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(result).Tables[IntConstants.Get(265472)];
         }
 
         public override DataTable GetBTypeDaySaleSumReport(Model.JsonClass.GetBTypeDaySaleModel back)
@@ -88,7 +88,7 @@ namespace DBUtility.PhoneInterface
             }
             if (string.IsNullOrEmpty(back.DateRange))
             {
-                string provinceId = this.GetDeptTypesGUID(StaticHolder57.Get(back), InstanceHolder094.Get(back));
+                string provinceId = this.GetDeptTypesGUID(back.DbName, back.LoginID);
                 back.DateRange = provinceId;
             }
             strSQLWhereAdd = strSQLWhereAdd + StringResources.GetString(5119755) + EscapeSqlLiteral(back.DateRange) + StringResources.GetString(18361);
@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
             string strSQLECTPWhereAdd = StringResources.GetString(5120441);
             string strSQLDCSCWhereAdd = StringResources.GetString(5120514);
 
-            string rePersonInCharge = this.GetDeptTypesGUIDList(StaticHolder57.Get(back));
+            string rePersonInCharge = this.GetDeptTypesGUIDList(back.DbName);
             if ((string.IsNullOrEmpty(rePersonInCharge) ? 1 : 0) == IntConstants.Get(265488))
             {
                 strSQLWhereAdd = strSQLWhereAdd + StringResources.GetString(5120806) + rePersonInCharge + StringResources.GetString(23163);
@@ -113,12 +113,12 @@ namespace DBUtility.PhoneInterface
 
             string strSQLDPWhereAdd = "";
             string strSQLMPWhereAdd = "";
-            strSQLDPWhereAdd = this.GetLimitTable(StaticHolder57.Get(back), StringResources.GetString(4292325), StringResources.GetString(5316923), InstanceHolder094.Get(back));
+            strSQLDPWhereAdd = this.GetLimitTable(back.DbName, StringResources.GetString(4292325), StringResources.GetString(5316923), back.LoginID);
             strSQLMPWhereAdd = strSQLDPWhereAdd;
-            string sql = SentinelHolder104.Format(this, StringResources.GetString(816484), StaticHolder57.Get(back), strSQLWhereAdd, strSQLHARepAllWhereAdd, strSQLSBtpeWhereAdd, strSQLDCTPWhereAdd, strSQLDWTPWhereAdd, strSQLMCTPWhereAdd, strSQLMWTPWhereAdd, strSQLECTPWhereAdd, strSQLDCSCWhereAdd);
-            sql = sql + SelfHolder020.Format(StringResources.GetString(5316940) + strSQLMPWhereAdd + StringResources.GetString(5321830), ObjectArrayFactory.Create(IntConstants.Get(265492)));
+            string sql = SentinelHolder104.Format(this, StringResources.GetString(816484), back.DbName, strSQLWhereAdd, strSQLHARepAllWhereAdd, strSQLSBtpeWhereAdd, strSQLDCTPWhereAdd, strSQLDWTPWhereAdd, strSQLMCTPWhereAdd, strSQLMWTPWhereAdd, strSQLECTPWhereAdd, strSQLDCSCWhereAdd);
+            sql = sql + string.Format(StringResources.GetString(5316940) + strSQLMPWhereAdd + StringResources.GetString(5321830), ObjectArrayFactory.Create(IntConstants.Get(265492)));
 
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(back)), InstanceHolder0247.Format(sql)).Tables[IntConstants.Get(265496)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(InstanceHolder0247.Format(sql)).Tables[IntConstants.Get(265496)];
         }
     }
 }

@@ -22,13 +22,13 @@ namespace DBUtility.PhoneInterface
             string keyInvoiceVal = string.Empty;
             string keyInvoice = string.Empty;
             string keyInvoiceMax = string.Empty;
-            keyAmt = keyAmt + this.GetLimitTable(StaticHolder57.Get(UPback), StringResources.GetString(4292367), StringResources.GetString(4445998), InstanceHolder094.Get(UPback));
-            keyOrder = keyOrder + this.GetLimitTable(StaticHolder57.Get(UPback), StringResources.GetString(4292183), StringResources.GetString(2125496), InstanceHolder094.Get(UPback));
-            keyInvoice = keyInvoice + this.GetLimitTable(StaticHolder57.Get(UPback), StringResources.GetString(4292325), StringResources.GetString(1217553), InstanceHolder094.Get(UPback));
-            keyAmtMax = keyAmtMax + this.GetLimitTable(StaticHolder57.Get(UPback), StringResources.GetString(4292149), StringResources.GetString(4446019), InstanceHolder094.Get(UPback));
-            keyOrderMax = keyOrderMax + this.GetLimitTable(StaticHolder57.Get(UPback), StringResources.GetString(4292291), StringResources.GetString(4446040), InstanceHolder094.Get(UPback));
-            keyInvoiceMax = keyInvoiceMax + this.GetLimitTable(StaticHolder57.Get(UPback), StringResources.GetString(4292255), StringResources.GetString(4446061), InstanceHolder094.Get(UPback));
-            keyOrderMaxV = keyOrderMaxV + this.GetLimitTable(StaticHolder57.Get(UPback), StringResources.GetString(4440967), StringResources.GetString(4446080), InstanceHolder094.Get(UPback));
+            keyAmt = keyAmt + this.GetLimitTable(UPback.DbName, StringResources.GetString(4292367), StringResources.GetString(4445998), UPback.LoginId);
+            keyOrder = keyOrder + this.GetLimitTable(UPback.DbName, StringResources.GetString(4292183), StringResources.GetString(2125496), UPback.LoginId);
+            keyInvoice = keyInvoice + this.GetLimitTable(UPback.DbName, StringResources.GetString(4292325), StringResources.GetString(1217553), UPback.LoginId);
+            keyAmtMax = keyAmtMax + this.GetLimitTable(UPback.DbName, StringResources.GetString(4292149), StringResources.GetString(4446019), UPback.LoginId);
+            keyOrderMax = keyOrderMax + this.GetLimitTable(UPback.DbName, StringResources.GetString(4292291), StringResources.GetString(4446040), UPback.LoginId);
+            keyInvoiceMax = keyInvoiceMax + this.GetLimitTable(UPback.DbName, StringResources.GetString(4292255), StringResources.GetString(4446061), UPback.LoginId);
+            keyOrderMaxV = keyOrderMaxV + this.GetLimitTable(UPback.DbName, StringResources.GetString(4440967), StringResources.GetString(4446080), UPback.LoginId);
             keyInvoiceVal = this.GetMoreLikes(StringResources.GetString(2125496), UPback.UserCode);
             amtVal = this.GetMoreLikes(StringResources.GetString(4445998), UPback.UserID);
             keyOrderVal = keyOrderVal + this.GetMoreLikes(StringResources.GetString(4446101), UPback.UserID);
@@ -304,7 +304,7 @@ namespace DBUtility.PhoneInterface
             parts[IntConstants.Get(252112)] = StringResources.GetString(4455975);
             sqlString.Append(string.Concat(parts));
 
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(UPback)), InstanceHolder0247.Format(sqlString)).Tables[IntConstants.Get(252116)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName).Query(InstanceHolder0247.Format(sqlString)).Tables[IntConstants.Get(252116)];
         }
     }
 }

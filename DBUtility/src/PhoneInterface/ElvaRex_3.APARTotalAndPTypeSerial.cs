@@ -34,9 +34,9 @@ namespace DBUtility.PhoneInterface
             if (m.BillType.Contains(StringResources.GetString(24413)))
             {
                 sql = StringResources.GetString(4965248);
-                CommDt = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(m)).Query(sql).Tables[0];
+                CommDt = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(sql).Tables[0];
                 if (CommDt.Rows.Count > IntConstants.Get(310052))
-                    FnameOne = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(CommDt.Rows, IntConstants.Get(310056)), StringResources.GetString(382916)));
+                    FnameOne = InstanceHolder0247.Format(CommDt.Rows[IntConstants.Get(310056)][StringResources.GetString(382916)]);
             }
             if (string.Equals(FnameOne, StringResources.GetString(153284)))
             {
@@ -48,14 +48,14 @@ namespace DBUtility.PhoneInterface
             }
             sqlCrossPeriodBqsk = string.Empty;
             sql = StringResources.GetString(4965644);
-            CommDt = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(m)).Query(sql).Tables[0];
+            CommDt = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(sql).Tables[0];
             if (CommDt.Rows.Count > IntConstants.Get(310060))
-                sqlCrossPeriodBqsk = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(CommDt.Rows, IntConstants.Get(310064)), StringResources.GetString(382916)));
+                sqlCrossPeriodBqsk = InstanceHolder0247.Format(CommDt.Rows[IntConstants.Get(310064)][StringResources.GetString(382916)]);
             sqlCrossPeriodBqcy = string.Empty;
             sql = StringResources.GetString(4965848);
-            CommDt = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(m)).Query(sql).Tables[0];
+            CommDt = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(sql).Tables[0];
             if (CommDt.Rows.Count > IntConstants.Get(310068))
-                sqlCrossPeriodBqcy = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(CommDt.Rows, IntConstants.Get(310072)), StringResources.GetString(382916)));
+                sqlCrossPeriodBqcy = InstanceHolder0247.Format(CommDt.Rows[IntConstants.Get(310072)][StringResources.GetString(382916)]);
             if (sqlCrossPeriodBqsk == StringResources.GetString(153284))
             {
                 if (sqlCrossPeriodBqcy == StringResources.GetString(153284))
@@ -80,10 +80,10 @@ namespace DBUtility.PhoneInterface
             }
             if (sql1.Contains(StringResources.GetString(18350) + m.BillType + StringResources.GetString(18350)))
             {
-                sqlBase = SelfHolder020.Format(StringResources.GetString(4967282), ObjectArrayFactory.CreateArray(IntConstants.Get(310076)));
-                SumAmtStr = SingletonHolder80.Concat(sqlCrossPeriodBqcy + StringResources.GetString(7374586), SumTotal);
-                sqlAppendWhere = DbHelperSQL.Exists(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(m)).Connection, StringResources.GetString(4969370)) ? StringResources.GetString(7375014) : "";
-                sqlBilltDateRelation = SlotHolder079.Hash(StringResources.GetString(7375802), end, sqlAppendWhere);
+                sqlBase = string.Format(StringResources.GetString(4967282), ObjectArrayFactory.CreateArray(IntConstants.Get(310076)));
+                SumAmtStr = string.Format(sqlCrossPeriodBqcy + StringResources.GetString(7374586), SumTotal);
+                sqlAppendWhere = DbHelperSQL.Exists(new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Connection, StringResources.GetString(4969370)) ? StringResources.GetString(7375014) : "";
+                sqlBilltDateRelation = string.Format(StringResources.GetString(7375802), end, sqlAppendWhere);
             }
             else
             {
@@ -95,8 +95,8 @@ namespace DBUtility.PhoneInterface
             gsaa[IntConstants.Get(310088)] = SumAmtStr;
             gsaa[IntConstants.Get(310092)] = sqlBilltDateRelation;
             gsaa[IntConstants.Get(310096)] = sqlBTypeCodeRelation;
-            start = SelfHolder020.Format(gsz, gsaa);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(m)), start).Tables[IntConstants.Get(310100)];
+            start = string.Format(gsz, gsaa);
+            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(start).Tables[IntConstants.Get(310100)];
         }
         public override DataTable BillBodyGetPTypeSerial(BillBodyGetPTypeSerialObject m)
         {
@@ -108,7 +108,7 @@ namespace DBUtility.PhoneInterface
             if ((string.IsNullOrEmpty(m.BillUserID) ? 1 : 0) == IntConstants.Get(310108)) {
                 sqlWhere = sqlWhere + StringResources.GetString(4982511) + EscapeSql(m.BillUserID) + StringResources.GetString(28787);
             }
-            if (this.StockPermissionsFailure(StaticHolder57.Read(m))) {
+            if (this.StockPermissionsFailure(m.DbName)) {
                 if ((string.IsNullOrEmpty(m.BillETypeOtherID) ? 1 : 0) == IntConstants.Get(310112)) {
                     sqlWhere = sqlWhere + StringResources.GetString(4982548) + EscapeSql(m.BillETypeOtherID) + StringResources.GetString(28787);
                 }
@@ -125,8 +125,8 @@ namespace DBUtility.PhoneInterface
                     sqlWhere = sqlWhere + StringResources.GetString(4982706) + EscapeSql(m.BillETypeOtherID5) + StringResources.GetString(18361);
                 }
             }
-            sql = SlotHolder079.Hash(StringResources.GetString(4982749), EscapeSql(m.PTypeID), sqlWhere);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(m)), sql).Tables[IntConstants.Get(310132)];
+            sql = string.Format(StringResources.GetString(4982749), EscapeSql(m.PTypeID), sqlWhere);
+            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(sql).Tables[IntConstants.Get(310132)];
         }
         public override DataTable GetPTypeStockCargoQty(GetPTypeStockCargoQtyObject model)
         {
@@ -149,8 +149,8 @@ namespace DBUtility.PhoneInterface
             sql[IntConstants.Get(310160)] = StringResources.GetString(4984661);
             sql[IntConstants.Get(310164)] = (model.TPTypeCode ?? string.Empty).Replace("'", "''");
             sql[IntConstants.Get(310168)] = StringResources.GetString(4985243);
-            String start = SingletonHolder80.Concat(string.Concat(sql), sqlPTypeDestinationRelation);
-            return ProtectedSelfHolder134.Query(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(model)), InstanceHolder0247.Format(start), InstanceHolder034.Create());
+            String start = string.Format(string.Concat(sql), sqlPTypeDestinationRelation);
+            return ProtectedSelfHolder134.Query(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), InstanceHolder0247.Format(start), InstanceHolder034.Create());
         }
     }
 }

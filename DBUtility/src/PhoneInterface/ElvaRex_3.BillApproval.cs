@@ -1,6 +1,9 @@
 using System;
 using System.Data;
 using Holders;
+using Model;
+using Model.JsonClass;
+using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface
 {
@@ -17,7 +20,7 @@ namespace DBUtility.PhoneInterface
             String Text;
             if ((string.IsNullOrEmpty(UPback.DataClass) ? 1 : 0) == IntConstants.Get(304140))
             {
-                String QuarterN = Billtype.GetBillTypeName(StaticHolder57.Get(UPback), UPback.DataClass);
+                String QuarterN = Billtype.GetBillTypeName(UPback.DbName, UPback.DataClass);
                 Month = Month + StringResources.GetString(4465083) + QuarterN + StringResources.GetString(28787);
             }
             if ((string.IsNullOrEmpty(UPback.EntryId) ? 1 : 0) == IntConstants.Get(304144))
@@ -25,8 +28,8 @@ namespace DBUtility.PhoneInterface
                 Month = Month + StringResources.GetString(4465138) + EscapeSqlValue(UPback.EntryId) + StringResources.GetString(28787);
             }
             Month = (UPback.TradeTypeLgn == StringResources.GetString(22588)) ? (Month + StringResources.GetString(4465173)) : (Month + StringResources.GetString(4465315));
-            Text = SingletonHolder80.Invoke(StringResources.GetString(4465541), Month);
-            return ProtectedSelfHolder134.Get(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(UPback)), InstanceHolder0247.Format(Text), monthn);
+            Text = string.Format(StringResources.GetString(4465541), Month);
+            return ProtectedSelfHolder134.Get(new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName), InstanceHolder0247.Format(Text), monthn);
         }
         public override DataTable IsNoApproved(Model.JsonClass.GetApprovedRootObject model)
         {
@@ -34,19 +37,19 @@ namespace DBUtility.PhoneInterface
             if (model.types == StringResources.GetString(22588))
             {
                 IDataParameter[] parameters = new IDataParameter[IntConstants.Get(304148)];
-                parameters[IntConstants.Get(304152)] = InstanceHolder0927.Invoke(StringResources.GetString(4588283), model.userid);
-                parameters[IntConstants.Get(304156)] = InstanceHolder0927.Invoke(StringResources.GetString(4728880), model.begin_date);
-                parameters[IntConstants.Get(304160)] = InstanceHolder0927.Invoke(StringResources.GetString(4492282), model.end_date);
-                parameters[IntConstants.Get(304164)] = InstanceHolder0927.Invoke(StringResources.GetString(1217971), model.bill_no);
-                parameters[IntConstants.Get(304168)] = InstanceHolder0927.Invoke(StringResources.GetString(4728901), model.project_name);
-                parameters[IntConstants.Get(304172)] = InstanceHolder0927.Invoke(StringResources.GetString(4728924), model.remark);
-                parameters[IntConstants.Get(304176)] = InstanceHolder0927.Invoke(StringResources.GetString(4728941), model.audit_state);
-                parameters[IntConstants.Get(304180)] = InstanceHolder0927.Invoke(StringResources.GetString(4492367), model.Bustype);
-                parameters[IntConstants.Get(304184)] = InstanceHolder0927.Invoke(StringResources.GetString(4728958), model.customer_name);
-                parameters[IntConstants.Get(304188)] = InstanceHolder0927.Invoke(StringResources.GetString(4728975), model.after_project_manager);
-                parameters[IntConstants.Get(304192)] = InstanceHolder0927.Invoke(StringResources.GetString(4728992), model.sale_man);
-                parameters[IntConstants.Get(304196)] = InstanceHolder0927.Invoke(StringResources.GetString(4729009), StringResources.GetString(22585));
-                return WalnutToken.Get(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), StringResources.GetString(4729034), parameters, nData);
+                parameters[IntConstants.Get(304152)] = new SqlParameter(StringResources.GetString(4588283), model.userid);
+                parameters[IntConstants.Get(304156)] = new SqlParameter(StringResources.GetString(4728880), model.begin_date);
+                parameters[IntConstants.Get(304160)] = new SqlParameter(StringResources.GetString(4492282), model.end_date);
+                parameters[IntConstants.Get(304164)] = new SqlParameter(StringResources.GetString(1217971), model.bill_no);
+                parameters[IntConstants.Get(304168)] = new SqlParameter(StringResources.GetString(4728901), model.project_name);
+                parameters[IntConstants.Get(304172)] = new SqlParameter(StringResources.GetString(4728924), model.remark);
+                parameters[IntConstants.Get(304176)] = new SqlParameter(StringResources.GetString(4728941), model.audit_state);
+                parameters[IntConstants.Get(304180)] = new SqlParameter(StringResources.GetString(4492367), model.Bustype);
+                parameters[IntConstants.Get(304184)] = new SqlParameter(StringResources.GetString(4728958), model.customer_name);
+                parameters[IntConstants.Get(304188)] = new SqlParameter(StringResources.GetString(4728975), model.after_project_manager);
+                parameters[IntConstants.Get(304192)] = new SqlParameter(StringResources.GetString(4728992), model.sale_man);
+                parameters[IntConstants.Get(304196)] = new SqlParameter(StringResources.GetString(4729009), StringResources.GetString(22585));
+                return WalnutToken.Get(new DbHelperSQL(PubConstant.GetConnectionString(model.dbname), model.dbname), StringResources.GetString(4729034), parameters, nData);
             }
             else
             {
@@ -97,13 +100,13 @@ namespace DBUtility.PhoneInterface
             }
             Where = Where + Month;
             String DecapTable = "";
-            DecapTable = DecapTable + this.GetLimitTable(StaticHolder57.Get(model), StringResources.GetString(4292149), StringResources.GetString(4729591), InstanceHolder094.Get(model));
-            if (this.IsGetSysDataValues(StaticHolder57.Get(model), StringResources.GetString(582284)) == StringResources.GetString(529218))
+            DecapTable = DecapTable + this.GetLimitTable(model.dbname, StringResources.GetString(4292149), StringResources.GetString(4729591), model.LoginID);
+            if (this.IsGetSysDataValues(model.dbname, StringResources.GetString(582284)) == StringResources.GetString(529218))
             {
-                Where = Where + StringResources.GetString(4729614) + this.GetUserDeptId(StaticHolder57.Get(model), InstanceHolder094.Get(model)) + StringResources.GetString(18361);
+                Where = Where + StringResources.GetString(4729614) + this.GetUserDeptId(model.dbname, model.LoginID) + StringResources.GetString(18361);
             }
-            String SqlText = SlotHolder079.Hash(StringResources.GetString(7126494), DecapTable, Where);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), SqlText).Tables[IntConstants.Get(304248)];
+            String SqlText = string.Format(StringResources.GetString(7126494), DecapTable, Where);
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.dbname), model.dbname).Query(SqlText).Tables[IntConstants.Get(304248)];
         }
 #if false // repeat of EscapeSqlValue in ElvaRex_3.GatherListAndARAPBalance.cs
         private static string EscapeSqlValue(string value)

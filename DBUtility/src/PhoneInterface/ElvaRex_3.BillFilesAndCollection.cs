@@ -25,8 +25,8 @@ namespace DBUtility.PhoneInterface
             {
                 return dataTable;
             }
-            string sqlString = Holders.SingletonHolder80.Execute(Holders.StringResources.GetString(7227789), str);
-            dataTable = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DbName), sqlString).Tables[Holders.IntConstants.Get(307496)];
+            string sqlString = string.Format(Holders.StringResources.GetString(7227789), str);
+            dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sqlString).Tables[Holders.IntConstants.Get(307496)];
             return dataTable;
         }
 
@@ -56,8 +56,8 @@ namespace DBUtility.PhoneInterface
             {
                 return dataTable;
             }
-            string sqlString = Holders.SingletonHolder80.Execute(Holders.StringResources.GetString(4651389), str);
-            dataTable = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DbName), sqlString).Tables[Holders.IntConstants.Get(307536)];
+            string sqlString = string.Format(Holders.StringResources.GetString(4651389), str);
+            dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sqlString).Tables[Holders.IntConstants.Get(307536)];
             return dataTable;
         }
 
@@ -82,8 +82,8 @@ namespace DBUtility.PhoneInterface
             {
                 str = Holders.StringResources.GetString(4651828);
             }
-            str3 = str3 + this.GetLimitTable(Holders.StaticHolder57.GetValue(back), Holders.StringResources.GetString(4292149), Holders.StringResources.GetString(4651889), Holders.InstanceHolder094.GetValue(back));
-            str4 = str4 + this.GetLimitTable(Holders.StaticHolder57.GetValue(back), Holders.StringResources.GetString(4440967), Holders.StringResources.GetString(4651912), Holders.InstanceHolder094.GetValue(back));
+            str3 = str3 + this.GetLimitTable(back.unitid, Holders.StringResources.GetString(4292149), Holders.StringResources.GetString(4651889), back.printno);
+            str4 = str4 + this.GetLimitTable(back.unitid, Holders.StringResources.GetString(4440967), Holders.StringResources.GetString(4651912), back.printno);
             string format = Holders.StringResources.GetString(7228951);
             object[] objArray1 = Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(307576));
             objArray1[Holders.IntConstants.Get(307580)] = EscapeSqlValue(back.accountno);
@@ -91,8 +91,8 @@ namespace DBUtility.PhoneInterface
             objArray1[Holders.IntConstants.Get(307588)] = str;
             objArray1[Holders.IntConstants.Get(307592)] = str3;
             objArray1[Holders.IntConstants.Get(307596)] = str4;
-            string doc = Holders.SelfHolder020.Format(format, objArray1);
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.GetValue(back)), Holders.InstanceHolder0247.Format(doc)).Tables[Holders.IntConstants.Get(307600)];
+            string doc = string.Format(format, objArray1);
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.unitid), back.unitid).Query(Holders.InstanceHolder0247.Format(doc)).Tables[Holders.IntConstants.Get(307600)];
         }
 
         public override DataSet GetCollectionTotalDetailReport(GetCollectionTotalSumReportObj back)
@@ -121,10 +121,10 @@ namespace DBUtility.PhoneInterface
             }
             if (back.revsession == Holders.StringResources.GetString(22585))
             {
-                DrillSql = Holders.SelfHolder020.Format(Holders.StringResources.GetString(4665510), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(307644)));
+                DrillSql = string.Format(Holders.StringResources.GetString(4665510), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(307644)));
             }
-            whereStr = whereStr + this.GetLimitTable(Holders.StaticHolder57.GetValue(back), Holders.StringResources.GetString(4292149), Holders.StringResources.GetString(4665850), Holders.InstanceHolder094.GetValue(back));
-            left = left + this.GetLimitTable(Holders.StaticHolder57.GetValue(back), Holders.StringResources.GetString(4440967), Holders.StringResources.GetString(4651912), Holders.InstanceHolder094.GetValue(back));
+            whereStr = whereStr + this.GetLimitTable(back.unitid, Holders.StringResources.GetString(4292149), Holders.StringResources.GetString(4665850), back.printno);
+            left = left + this.GetLimitTable(back.unitid, Holders.StringResources.GetString(4440967), Holders.StringResources.GetString(4651912), back.printno);
             string[] textArray2 = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(307648));
             textArray2[Holders.IntConstants.Get(307652)] = Holders.StringResources.GetString(4665888);
             textArray2[Holders.IntConstants.Get(307656)] = left;
@@ -133,8 +133,8 @@ namespace DBUtility.PhoneInterface
             textArray2[Holders.IntConstants.Get(307668)] = Holders.StringResources.GetString(7244671);
             textArray2[Holders.IntConstants.Get(307672)] = whereStr;
             textArray2[Holders.IntConstants.Get(307676)] = Holders.StringResources.GetString(4669934);
-            str = Holders.Cornet.Build(string.Concat(textArray2), integratedQuery, TotalQuery, DrillSql);
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.GetValue(back)), Holders.InstanceHolder0247.Format(str));
+            str = string.Format(string.Concat(textArray2), integratedQuery, TotalQuery, DrillSql);
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.unitid), back.unitid).Query(Holders.InstanceHolder0247.Format(str));
         }
     }
 }

@@ -53,7 +53,7 @@ namespace DBUtility.PhoneInterface
             strerr[num(312360)] = text(5132857);
             strerr[num(312364)] = usebtype;
             strerr[num(312368)] = text(35630);
-            string gvb = SlotHolder079.Hash(string.Concat(strerr), where, kwhere);
+            string gvb = string.Format(string.Concat(strerr), where, kwhere);
 
             string[] strerr1 = StringArrayFactory.Create(num(312372));
             strerr1[num(312376)] = text(5134675);
@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
             strerr1[num(312416)] = text(5139187);
             strerr1[num(312420)] = usebtype;
             strerr1[num(312424)] = text(35630);
-            gvb = gvb + SlotHolder079.Hash(string.Concat(strerr1), where, kwhere);
+            gvb = gvb + string.Format(string.Concat(strerr1), where, kwhere);
 
             string[] strerr2 = StringArrayFactory.Create(num(312428));
             strerr2[num(312432)] = text(5139615);
@@ -80,7 +80,7 @@ namespace DBUtility.PhoneInterface
             strerr2[num(312452)] = Fstallnum;
             strerr2[num(312456)] = text(5142041);
             strerr2[num(312460)] = usebtype;
-            gvb = gvb + SlotHolder079.Hash(string.Concat(strerr2), where, kwhere);
+            gvb = gvb + string.Format(string.Concat(strerr2), where, kwhere);
 
             string[] strerr3 = StringArrayFactory.Create(num(312464));
             strerr3[num(312468)] = text(5142507);
@@ -91,7 +91,7 @@ namespace DBUtility.PhoneInterface
             strerr3[num(312488)] = Fstallnum;
             strerr3[num(312492)] = text(5145283);
             strerr3[num(312496)] = usebtype;
-            gvb = gvb + Cornet.Build(string.Concat(strerr3), where, kwhere, whereatype1);
+            gvb = gvb + string.Format(string.Concat(strerr3), where, kwhere, whereatype1);
 
             string[] strerr4 = StringArrayFactory.Create(num(312500));
             strerr4[num(312504)] = text(5145911);
@@ -110,7 +110,7 @@ namespace DBUtility.PhoneInterface
             strerr4[num(312556)] = Fstallnum;
             strerr4[num(312560)] = text(5157671);
             strerr4[num(312564)] = usebtype;
-            gvb = gvb + Cornet.Build(string.Concat(strerr4), where, kwhere, whereatype7);
+            gvb = gvb + string.Format(string.Concat(strerr4), where, kwhere, whereatype7);
 
             string[] strerr5 = StringArrayFactory.Create(num(312568));
             strerr5[num(312572)] = text(5158129);
@@ -119,7 +119,7 @@ namespace DBUtility.PhoneInterface
             strerr5[num(312584)] = Fstallnum;
             strerr5[num(312588)] = text(5159217);
             strerr5[num(312592)] = usebtype;
-            gvb = gvb + SlotHolder079.Hash(string.Concat(strerr5), where, kwhere);
+            gvb = gvb + string.Format(string.Concat(strerr5), where, kwhere);
 
             string[] strerr6 = StringArrayFactory.Create(num(312596));
             strerr6[num(312600)] = text(5159751);
@@ -128,7 +128,7 @@ namespace DBUtility.PhoneInterface
             strerr6[num(312612)] = Fstallnum;
             strerr6[num(312616)] = text(5160797);
             strerr6[num(312620)] = usebtype;
-            gvb = gvb + SlotHolder079.Hash(string.Concat(strerr6), where, kwhere);
+            gvb = gvb + string.Format(string.Concat(strerr6), where, kwhere);
 
             string[] strerr7 = StringArrayFactory.Create(num(312624));
             strerr7[num(312628)] = text(5161281);
@@ -141,7 +141,7 @@ namespace DBUtility.PhoneInterface
             strerr7[num(312656)] = Fstallnum;
             strerr7[num(312660)] = text(5168745);
             strerr7[num(312664)] = usebtype;
-            gvb = gvb + Cornet.Build(string.Concat(strerr7), where, kwhere, whereatype3);
+            gvb = gvb + string.Format(string.Concat(strerr7), where, kwhere, whereatype3);
 
             string[] strerr8 = StringArrayFactory.Create(num(312668));
             strerr8[num(312672)] = text(5169243);
@@ -153,7 +153,7 @@ namespace DBUtility.PhoneInterface
             strerr8[num(312696)] = text(5171585);
             strerr8[num(312700)] = usebtype;
             strerr8[num(312704)] = text(35630);
-            gvb = gvb + SlotHolder079.Hash(string.Concat(strerr8), where, kwhere);
+            gvb = gvb + string.Format(string.Concat(strerr8), where, kwhere);
 
             string[] strerr9 = StringArrayFactory.Create(num(312708));
             strerr9[num(312712)] = text(7441109);
@@ -178,7 +178,7 @@ namespace DBUtility.PhoneInterface
             strerr9[num(312788)] = Fstallnum;
             strerr9[num(312792)] = text(5182451);
             strerr9[num(312796)] = usebtype;
-            gvb = gvb + SlotHolder079.Hash(string.Concat(strerr9), where, kwhere);
+            gvb = gvb + string.Format(string.Concat(strerr9), where, kwhere);
 
             string[] strerr10 = StringArrayFactory.Create(num(312800));
             strerr10[num(312804)] = text(5182967);
@@ -187,7 +187,7 @@ namespace DBUtility.PhoneInterface
             strerr10[num(312816)] = Fstallnum;
             strerr10[num(312820)] = text(5184073);
             strerr10[num(312824)] = usebtype;
-            gvb = gvb + SlotHolder079.Hash(string.Concat(strerr10), where, kwhere);
+            gvb = gvb + string.Format(string.Concat(strerr10), where, kwhere);
 
             string[] strerr11 = StringArrayFactory.Create(num(312828));
             strerr11[num(312832)] = text(5184559);
@@ -196,7 +196,7 @@ namespace DBUtility.PhoneInterface
             strerr11[num(312844)] = Fstallnum;
             strerr11[num(312848)] = text(5185617);
             strerr11[num(312852)] = usebtype;
-            gvb = gvb + SlotHolder079.Hash(string.Concat(strerr11), where, kwhere);
+            gvb = gvb + string.Format(string.Concat(strerr11), where, kwhere);
             return gvb;
         }
     }

@@ -15,28 +15,28 @@ namespace DBUtility.PhoneInterface
                 strWhe = strWhe + StringResources.GetString(5238405) + uPback.BTypeFilter + StringResources.GetString(18361);
             }
             string sqlTable = this.GetTableColumWhere(uPback.DBName, StringResources.GetString(25367), StringResources.GetString(5197040), StringResources.GetString(5197051), StringResources.GetString(5197051));
-            string sqlArSel = SlotHolder079.Hash(StringResources.GetString(7498126) + sqlTable + StringResources.GetString(7498964), Sentinel0652.Read(uPback), strWhe);
-            string sqlGroup = SlotHolder079.Hash(StringResources.GetString(5270398), sqlArSel, uPback.BeginDate);
-            string sqlDetail = Cornet.Build(StringResources.GetString(5271354), sqlArSel, uPback.BeginDate, Sentinel0652.Read(uPback));
+            string sqlArSel = string.Format(StringResources.GetString(7498126) + sqlTable + StringResources.GetString(7498964), Sentinel0652.Read(uPback), strWhe);
+            string sqlGroup = string.Format(StringResources.GetString(5270398), sqlArSel, uPback.BeginDate);
+            string sqlDetail = string.Format(StringResources.GetString(5271354), sqlArSel, uPback.BeginDate, Sentinel0652.Read(uPback));
             string sqlOrder = string.Empty;
             if (uPback.BType == StringResources.GetString(22588))
             {
                 sqlOrder = StringResources.GetString(5223138);
             }
-            string sqlStatement = Cornet.Build(StringResources.GetString(5272404), sqlGroup, sqlDetail, sqlOrder);
-            string sqlTotal = SingletonHolder80.Combine(StringResources.GetString(7524864), sqlStatement);
+            string sqlStatement = string.Format(StringResources.GetString(5272404), sqlGroup, sqlDetail, sqlOrder);
+            string sqlTotal = string.Format(StringResources.GetString(7524864), sqlStatement);
             DataTable dtTotal = InstanceHolder034.Create();
-            dtTotal = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), sqlTotal).Tables[IntConstants.Get(313164)];
-            SumBeforeTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtTotal.Rows, IntConstants.Get(313168)), StringResources.GetString(5225185)));
-            SumAddTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtTotal.Rows, IntConstants.Get(313172)), StringResources.GetString(5225214)));
-            SumReduceTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtTotal.Rows, IntConstants.Get(313176)), StringResources.GetString(5225237)));
-            SumTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtTotal.Rows, IntConstants.Get(313180)), StringResources.GetString(4556207)));
+            dtTotal = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(sqlTotal).Tables[IntConstants.Get(313164)];
+            SumBeforeTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(313168)][StringResources.GetString(5225185)]);
+            SumAddTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(313172)][StringResources.GetString(5225214)]);
+            SumReduceTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(313176)][StringResources.GetString(5225237)]);
+            SumTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(313180)][StringResources.GetString(4556207)]);
             Dictionary<string, object> p = new Dictionary<string, object>();
-            SharedHolder53.Write(p, StringResources.GetString(28677), IntConstants.Get(313184) != 0);
-            SharedHolder53.Write(p, StringResources.GetString(28702), pageIndex);
-            SharedHolder53.Write(p, StringResources.GetString(28723), pageSize);
+            p.Add(StringResources.GetString(28677), IntConstants.Get(313184) != 0);
+            p.Add(StringResources.GetString(28702), pageIndex);
+            p.Add(StringResources.GetString(28723), pageSize);
             sqlStatement = StringResources.GetString(5274754) + sqlStatement;
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), InstanceHolder0247.Format(sqlStatement)).Tables[IntConstants.Get(313188)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(InstanceHolder0247.Format(sqlStatement)).Tables[IntConstants.Get(313188)];
         }
 
         public override DataTable GetBTypeBrandArApTotalDetail(BTypeBrandYSArApTotalDetail uPback, ref string beforeTotal, ref int count, int pageSize, int pageIndex)
@@ -48,17 +48,17 @@ namespace DBUtility.PhoneInterface
                 strWhe = strWhe + StringResources.GetString(5238405) + uPback.SupplierName + StringResources.GetString(18361);
             }
             string sqlTable = this.GetTableColumWhere(uPback.DBName, StringResources.GetString(25367), StringResources.GetString(5197040), StringResources.GetString(5197051), StringResources.GetString(5197051));
-            string sqlArSel = SlotHolder079.Hash(StringResources.GetString(7525340) + sqlTable + StringResources.GetString(7498964), uPback.EndDate, strWhe);
-            string sqlTotal = SlotHolder079.Hash(StringResources.GetString(7526200), sqlArSel, uPback.BeginDate);
-            string sqlDetail = Cornet.Build(StringResources.GetString(5266170), sqlArSel, uPback.BeginDate, uPback.EndDate);
-            string strSqlOrderBrd = SingletonHolder80.Combine(StringResources.GetString(7526984), sqlDetail);
-            dtTotal = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), sqlTotal).Tables[IntConstants.Get(313196)];
-            beforeTotal = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dtTotal.Rows, IntConstants.Get(313200)), IntConstants.Get(313204)));
+            string sqlArSel = string.Format(StringResources.GetString(7525340) + sqlTable + StringResources.GetString(7498964), uPback.EndDate, strWhe);
+            string sqlTotal = string.Format(StringResources.GetString(7526200), sqlArSel, uPback.BeginDate);
+            string sqlDetail = string.Format(StringResources.GetString(5266170), sqlArSel, uPback.BeginDate, uPback.EndDate);
+            string strSqlOrderBrd = string.Format(StringResources.GetString(7526984), sqlDetail);
+            dtTotal = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(sqlTotal).Tables[IntConstants.Get(313196)];
+            beforeTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(313200)][IntConstants.Get(313204)]);
 			Dictionary<string, object> p = new Dictionary<string, object>();
-            SharedHolder53.Write(p, StringResources.GetString(28677), IntConstants.Get(313208) != 0);
-            SharedHolder53.Write(p, StringResources.GetString(28702), pageIndex);
-            SharedHolder53.Write(p, StringResources.GetString(28723), pageSize);
-			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), strSqlOrderBrd).Tables[IntConstants.Get(313212)];
+            p.Add(StringResources.GetString(28677), IntConstants.Get(313208) != 0);
+            p.Add(StringResources.GetString(28702), pageIndex);
+            p.Add(StringResources.GetString(28723), pageSize);
+			return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(strSqlOrderBrd).Tables[IntConstants.Get(313212)];
 		}
 
 		public override DataTable GetTaskScheduleReport(GetTaskScheduleReportObject back, string begindate, string enddate)
@@ -80,7 +80,7 @@ namespace DBUtility.PhoneInterface
 				}
 			}
 			string sqlArOrderNum = StringResources.GetString(35630);
-			sqlArOrderNum = sqlArOrderNum + this.GetLimitTable(StaticHolder57.Read(back), StringResources.GetString(4292149), StringResources.GetString(5309271), InstanceHolder094.Read(back));
+			sqlArOrderNum = sqlArOrderNum + this.GetLimitTable(back.DbName, StringResources.GetString(4292149), StringResources.GetString(5309271), back.LoginID);
 			string[] sqlBefodd = StringArrayFactory.Create(IntConstants.Get(313216));
 			sqlBefodd[IntConstants.Get(313220)] = StringResources.GetString(6292281);
 			sqlBefodd[IntConstants.Get(313224)] = this.GetTaskColumn(back.BrandID, back.BranchCode, back.typeid, StringResources.GetString(18500));
@@ -99,8 +99,8 @@ namespace DBUtility.PhoneInterface
 			sqlArgs[IntConstants.Get(313272)] = EscapeSql(back.typeid);
 			sqlArgs[IntConstants.Get(313276)] = EscapeSql(back.BranchCode);
 			sqlArgs[IntConstants.Get(313280)] = strGro;
-			strSql = SelfHolder020.Format(sqlTemplate, sqlArgs);
-			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(back)), strSql).Tables[IntConstants.Get(313284)];
+			strSql = string.Format(sqlTemplate, sqlArgs);
+			return new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(strSql).Tables[IntConstants.Get(313284)];
 		}
     }
 }

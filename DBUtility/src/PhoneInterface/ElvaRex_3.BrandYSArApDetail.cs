@@ -28,20 +28,20 @@ namespace DBUtility.PhoneInterface
             parts[IntConstants.Get(313044)] = dateFilter;
             parts[IntConstants.Get(313048)] = StringResources.GetString(7462924);
 
-            string baseSql = SlotHolder079.Hash(string.Concat(parts), uPback.EndDate, billTypeFilter);
-            string beforeSql = SlotHolder079.Hash(StringResources.GetString(5234425), baseSql, uPback.BeginDate);
-            string detailSql = Cornet.Build(StringResources.GetString(5235007), baseSql, uPback.BeginDate, uPback.EndDate);
-            string pagedSql = SingletonHolder80.Combine(StringResources.GetString(7464048), detailSql);
+            string baseSql = string.Format(string.Concat(parts), uPback.EndDate, billTypeFilter);
+            string beforeSql = string.Format(StringResources.GetString(5234425), baseSql, uPback.BeginDate);
+            string detailSql = string.Format(StringResources.GetString(5235007), baseSql, uPback.BeginDate, uPback.EndDate);
+            string pagedSql = string.Format(StringResources.GetString(7464048), detailSql);
 
-            table = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), beforeSql).Tables[IntConstants.Get(313052)];
-            beforeTotal = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(table.Rows, IntConstants.Get(313056)), IntConstants.Get(313060)));
+            table = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(beforeSql).Tables[IntConstants.Get(313052)];
+            beforeTotal = InstanceHolder0247.Format(table.Rows[IntConstants.Get(313056)][IntConstants.Get(313060)]);
 
             Dictionary<string, object> paging = new Dictionary<string, object>();
-            SharedHolder53.Write(paging, StringResources.GetString(28677), (object)(IntConstants.Get(313064) != 0));
-            SharedHolder53.Write(paging, StringResources.GetString(28702), (object)pageIndex);
-            SharedHolder53.Write(paging, StringResources.GetString(28723), (object)pageSize);
+            paging.Add(StringResources.GetString(28677), (object)(IntConstants.Get(313064) != 0));
+            paging.Add(StringResources.GetString(28702), (object)pageIndex);
+            paging.Add(StringResources.GetString(28723), (object)pageSize);
 
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), InstanceHolder0247.Format(pagedSql)).Tables[IntConstants.Get(313068)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(InstanceHolder0247.Format(pagedSql)).Tables[IntConstants.Get(313068)];
         }
 
         public override DataTable GetBTypeBrandArApSumTotal(Model.JsonClass.BTypeBrandYSArApSumTotal uPback, ref string sumBeforeTotal, ref string sumAddTotal, ref string sumReduceTotal, ref string sumTotal, ref int count, int pageSize, int pageIndex)
@@ -59,10 +59,10 @@ namespace DBUtility.PhoneInterface
                 immFilter = StringResources.GetString(5275036);
             }
             string dateFilter = this.GetTableColumWhere(uPback.DBName, StringResources.GetString(25367), StringResources.GetString(5197040), StringResources.GetString(5197051), StringResources.GetString(5197051));
-            string baseSql = Cornet.Build(StringResources.GetString(7466300) + dateFilter + StringResources.GetString(7467152), Sentinel0652.Read(uPback), makeFilter, accountFilterToEnd);
-            string groupedSql = SlotHolder079.Hash(StringResources.GetString(5302128), baseSql, uPback.BeginDate);
-            string detailSql = Cornet.Build(StringResources.GetString(5303060), baseSql, uPback.BeginDate, Sentinel0652.Read(uPback));
-            string unionSql = SlotHolder079.Hash(StringResources.GetString(7493212), groupedSql, detailSql);
+            string baseSql = string.Format(StringResources.GetString(7466300) + dateFilter + StringResources.GetString(7467152), Sentinel0652.Read(uPback), makeFilter, accountFilterToEnd);
+            string groupedSql = string.Format(StringResources.GetString(5302128), baseSql, uPback.BeginDate);
+            string detailSql = string.Format(StringResources.GetString(5303060), baseSql, uPback.BeginDate, Sentinel0652.Read(uPback));
+            string unionSql = string.Format(StringResources.GetString(7493212), groupedSql, detailSql);
 
             int pageLimit = IntConstants.Get(313076);
             if (string.IsNullOrEmpty(uPback.BillCategory))
@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
             pageArgs[IntConstants.Get(313100)] = uPback.BillCategory;
             pageArgs[IntConstants.Get(313104)] = immFilter;
             pageArgs[IntConstants.Get(313108)] = accountFilter;
-            string pageSql = SelfHolder020.Format(pageFormat, pageArgs);
+            string pageSql = string.Format(pageFormat, pageArgs);
 
             string sumFormat = StringResources.GetString(7496340);
             object[] sumArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(313112));
@@ -93,21 +93,21 @@ namespace DBUtility.PhoneInterface
             sumArgs[IntConstants.Get(313120)] = (object)pageLimit;
             sumArgs[IntConstants.Get(313124)] = uPback.BillCategory;
             sumArgs[IntConstants.Get(313128)] = immFilter;
-            string sumSql = SelfHolder020.Format(sumFormat, sumArgs);
+            string sumSql = string.Format(sumFormat, sumArgs);
 
             DataTable sumTable = InstanceHolder034.Create();
-            sumTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), sumSql).Tables[IntConstants.Get(313132)];
-            sumBeforeTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(sumTable.Rows, IntConstants.Get(313136)), StringResources.GetString(5214284)));
-            sumAddTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(sumTable.Rows, IntConstants.Get(313140)), StringResources.GetString(5214313)));
-            sumReduceTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(sumTable.Rows, IntConstants.Get(313144)), StringResources.GetString(5214336)));
-            sumTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(sumTable.Rows, IntConstants.Get(313148)), StringResources.GetString(5214365)));
+            sumTable = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(sumSql).Tables[IntConstants.Get(313132)];
+            sumBeforeTotal = InstanceHolder0247.Format(sumTable.Rows[IntConstants.Get(313136)][StringResources.GetString(5214284)]);
+            sumAddTotal = InstanceHolder0247.Format(sumTable.Rows[IntConstants.Get(313140)][StringResources.GetString(5214313)]);
+            sumReduceTotal = InstanceHolder0247.Format(sumTable.Rows[IntConstants.Get(313144)][StringResources.GetString(5214336)]);
+            sumTotal = InstanceHolder0247.Format(sumTable.Rows[IntConstants.Get(313148)][StringResources.GetString(5214365)]);
 
             Dictionary<string, object> paging = new Dictionary<string, object>();
-            SharedHolder53.Write(paging, StringResources.GetString(28677), (object)(IntConstants.Get(313152) != 0));
-            SharedHolder53.Write(paging, StringResources.GetString(28702), (object)pageIndex);
-            SharedHolder53.Write(paging, StringResources.GetString(28723), (object)pageSize);
+            paging.Add(StringResources.GetString(28677), (object)(IntConstants.Get(313152) != 0));
+            paging.Add(StringResources.GetString(28702), (object)pageIndex);
+            paging.Add(StringResources.GetString(28723), (object)pageSize);
 
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), InstanceHolder0247.Format(pageSql)).Tables[IntConstants.Get(313156)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(InstanceHolder0247.Format(pageSql)).Tables[IntConstants.Get(313156)];
         }
     }
 }

@@ -51,11 +51,10 @@ namespace DBUtility.PhoneInterface
             _value[IntConstants.Get(312876)] = StringResources.GetString(7441456);
             _value[IntConstants.Get(312880)] = strCompanyWhere;
             _value[IntConstants.Get(312884)] = StringResources.GetString(7446708);
-            string time = Cornet.Build(string.Concat(_value), Sentinel0652.Read(uPback), strSqlPartTwo, strAr);
-            string ue = SlotHolder079.Hash(StringResources.GetString(5207634), time, uPback.BeginDate);
-            string ov = Cornet.Build(StringResources.GetString(5208574), time
-                , uPback.BeginDate, Sentinel0652.Read(uPback));
-            string querySql = SlotHolder079.Hash(StringResources.GetString(5209616), ue, ov);
+            string time = string.Format(string.Concat(_value), Sentinel0652.Read(uPback), strSqlPartTwo, strAr);
+            string ue = string.Format(StringResources.GetString(5207634), time, uPback.BeginDate);
+            string ov = string.Format(StringResources.GetString(5208574), time, uPback.BeginDate, Sentinel0652.Read(uPback));
+            string querySql = string.Format(StringResources.GetString(5209616), ue, ov);
             int intPageIndex = IntConstants.Get(312888);
             if (string.IsNullOrEmpty(uPback.BillCategory))
             {
@@ -76,7 +75,7 @@ namespace DBUtility.PhoneInterface
             listArgs[IntConstants.Get(312908)] = intPageIndex;
             listArgs[IntConstants.Get(312912)] = uPback.BillCategory;
             listArgs[IntConstants.Get(312916)] = strWhereTypeOrder;
-            string createErpProductDate = SelfHolder020.Format(strListFormat, listArgs);
+            string createErpProductDate = string.Format(strListFormat, listArgs);
 
             string strTotalFormat = StringResources.GetString(7449656);
             object[] totalArgs = ObjectArrayFactory.Create(IntConstants.Get(312920));
@@ -85,27 +84,21 @@ namespace DBUtility.PhoneInterface
             totalArgs[IntConstants.Get(312932)] = uPback.BillCategory;
             totalArgs[IntConstants.Get(312936)] = strWhereTypeOrder;
             totalArgs[IntConstants.Get(312940)] = strSqlPartOne;
-            string totalSql = SelfHolder020.Format(strTotalFormat, totalArgs);
+            string totalSql = string.Format(strTotalFormat, totalArgs);
 
             DataTable dtTotal = InstanceHolder034.Create();
-            dtTotal = Supplier.Select2(
-                VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), totalSql).Tables[IntConstants.Get(312944)];
-            sumBeforeTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
-                dtTotal.Rows, IntConstants.Get(312948)), StringResources.GetString(5214284)));
-            sumAddTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
-                dtTotal.Rows, IntConstants.Get(312952)), StringResources.GetString(5214313)));
-            sumReduceTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
-                dtTotal.Rows, IntConstants.Get(312956)), StringResources.GetString(5214336)));
-            sumTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
-                dtTotal.Rows, IntConstants.Get(312960)), StringResources.GetString(5214365)));
+            dtTotal = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(totalSql).Tables[IntConstants.Get(312944)];
+            sumBeforeTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(312948)][StringResources.GetString(5214284)]);
+            sumAddTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(312952)][StringResources.GetString(5214313)]);
+            sumReduceTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(312956)][StringResources.GetString(5214336)]);
+            sumTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(312960)][StringResources.GetString(5214365)]);
 
             Dictionary<string, object> dicParam = new Dictionary<string, object>();
-            SharedHolder53.Write(dicParam, StringResources.GetString(28677), IntConstants.Get(312964) != 0);
-            SharedHolder53.Write(dicParam, StringResources.GetString(28702), pageIndex);
-            SharedHolder53.Write(dicParam, StringResources.GetString(28723), pageSize);
+            dicParam.Add(StringResources.GetString(28677), IntConstants.Get(312964) != 0);
+            dicParam.Add(StringResources.GetString(28702), pageIndex);
+            dicParam.Add(StringResources.GetString(28723), pageSize);
 
-            return Brook.Read(VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName)
-                , createErpProductDate, dtTotal, dicParam);
+            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).ExecuteSqlForDataTable(createErpProductDate, dtTotal, dicParam);
         }
         /// <summary>
         /// 往来 品牌应收应付汇总
@@ -136,39 +129,31 @@ namespace DBUtility.PhoneInterface
             lsM[IntConstants.Get(312984)] = StringResources.GetString(7451508);
             lsM[IntConstants.Get(312988)] = strCompanyWhere;
             lsM[IntConstants.Get(312992)] = StringResources.GetString(7456654);
-            string time = SlotHolder079.Hash(string.Concat(lsM), Sentinel0652.Read(uPback), reConstruct);
-            string au = SlotHolder079.Hash(StringResources.GetString(5221108), time, uPback.BeginDate);
-            string ov = Cornet.Build(StringResources.GetString(5222072), time
-                , uPback.BeginDate, Sentinel0652.Read(uPback));
+            string time = string.Format(string.Concat(lsM), Sentinel0652.Read(uPback), reConstruct);
+            string au = string.Format(StringResources.GetString(5221108), time, uPback.BeginDate);
+            string ov = string.Format(StringResources.GetString(5222072), time, uPback.BeginDate, Sentinel0652.Read(uPback));
 
             string strWhereTypeOrder = string.Empty;
             if (uPback.BType == StringResources.GetString(22588))
             {
                 strWhereTypeOrder = StringResources.GetString(5223138);
             }
-            string onew = Cornet.Build(StringResources.GetString(5223169), au, ov, strWhereTypeOrder);
-            string querySql = SingletonHolder80.Format(StringResources.GetString(5224921), onew);
+            string onew = string.Format(StringResources.GetString(5223169), au, ov, strWhereTypeOrder);
+            string querySql = string.Format(StringResources.GetString(5224921), onew);
 
             DataTable dtTotal = InstanceHolder034.Create();
-            dtTotal = Supplier.Select2(
-                VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName), querySql).Tables[IntConstants.Get(312996)];
-            SumBeforeTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
-                dtTotal.Rows, IntConstants.Get(313000)), StringResources.GetString(5225185)));
-            SumAddTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
-                dtTotal.Rows, IntConstants.Get(313004)), StringResources.GetString(5225214)));
-            SumReduceTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
-                dtTotal.Rows, IntConstants.Get(313008)), StringResources.GetString(5225237)));
-            SumTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(
-                dtTotal.Rows, IntConstants.Get(313012)), StringResources.GetString(4556207)));
+            dtTotal = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(querySql).Tables[IntConstants.Get(312996)];
+            SumBeforeTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(313000)][StringResources.GetString(5225185)]);
+            SumAddTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(313004)][StringResources.GetString(5225214)]);
+            SumReduceTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(313008)][StringResources.GetString(5225237)]);
+            SumTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(313012)][StringResources.GetString(4556207)]);
 
             Dictionary<string, object> dicParam = new Dictionary<string, object>();
-            SharedHolder53.Write(dicParam, StringResources.GetString(28677), IntConstants.Get(313016) != 0);
-            SharedHolder53.Write(dicParam, StringResources.GetString(28702), pageIndex);
-            SharedHolder53.Write(dicParam, StringResources.GetString(28723), pageSize);
+            dicParam.Add(StringResources.GetString(28677), IntConstants.Get(313016) != 0);
+            dicParam.Add(StringResources.GetString(28702), pageIndex);
+            dicParam.Add(StringResources.GetString(28723), pageSize);
 
-            return Supplier.Select2(
-                VesperMarker.Serialize(new DbHelperFactory(), uPback.DBName)
-                , InstanceHolder0247.Format(onew)).Tables[IntConstants.Get(313020)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(InstanceHolder0247.Format(onew)).Tables[IntConstants.Get(313020)];
         }
     }
 }

@@ -83,8 +83,7 @@ namespace DBUtility.PhoneInterface
                 {StringResources.GetString(28723), pageSize}
             };
             Dictionary<string, object> diction = pList;
-            return Brook.GetSelectPageByProName(VesperMarker.Serialize(new DbHelperFactory(), DbName),
-                sqlWhere.ToString(), dt, diction);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSqlForDataTable(sqlWhere.ToString(), dt, diction);
         }
 
         /// <summary>
@@ -123,15 +122,15 @@ namespace DBUtility.PhoneInterface
                 sqlwhere = sqlwhere + StringResources.GetString(4616380) + EscapeSqlLiteral(m.ETypeID) + StringResources.GetString(28787);
             }
 
-            string swhere = this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292325), StringResources.GetString(4616453), InstanceHolder094.Get(m));
+            string swhere = this.GetLimitTable(m.DbName, StringResources.GetString(4292325), StringResources.GetString(4616453), m.LoginID);
 
             string ETypes = string.Empty;
             string[] typeValues = new string[IntConstants.Get(306660)];
             typeValues[IntConstants.Get(306664)] = StringResources.GetString(151408);
             typeValues[IntConstants.Get(306668)] = StringResources.GetString(270864);
-            if ((typeValues.Contains(InstanceHolder094.Get(m)) ? 1 : 0) == IntConstants.Get(306672))
+            if ((typeValues.Contains(m.LoginID) ? 1 : 0) == IntConstants.Get(306672))
             {
-                ETypes = string.Format(StringResources.GetString(4616506), EscapeSqlLiteral(InstanceHolder094.Get(m)));
+                ETypes = string.Format(StringResources.GetString(4616506), EscapeSqlLiteral(m.LoginID));
             }
             string[] sqlParts = new string[IntConstants.Get(306676)];
             sqlParts[IntConstants.Get(306680)] = StringResources.GetString(6080741);
@@ -142,7 +141,7 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(306700)] = sqlwhere;
             sqlParts[IntConstants.Get(306704)] = StringResources.GetString(4619039);
             string sqlStr = string.Concat(sqlParts);
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(m)),
+            return ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName),
                 sqlStr, dt);
         }
 

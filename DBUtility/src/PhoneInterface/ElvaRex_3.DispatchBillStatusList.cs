@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
             isERPDelivery[IntConstants.Get(311412)] = StringResources.GetString(581256);
             isERPDelivery[IntConstants.Get(311416)] = StringResources.GetString(581378);
             isERPDelivery[IntConstants.Get(311420)] = StringResources.GetString(581560);
-            if (isERPDelivery.Contains(this.GetDispatchBillMode(StaticHolder57.Invoke(model)))) 
+            if (isERPDelivery.Contains(this.GetDispatchBillMode(model.DbName))) 
             {
                 selectfield = StringResources.GetString(5056887);
                 selectfield = selectfield + StringResources.GetString(5057125);
@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
                 joinsql = StringResources.GetString(5059609);
             }
             string deliverydate = "";
-            deliverydate = deliverydate + this.GetLimitTable(StaticHolder57.Invoke(model), StringResources.GetString(4292149), StringResources.GetString(4292158), InstanceHolder094.Invoke(model));
+            deliverydate = deliverydate + this.GetLimitTable(model.DbName, StringResources.GetString(4292149), StringResources.GetString(4292158), model.LoginID);
             string[] sqlParts = StringArrayFactory.Create(IntConstants.Get(311424));
             sqlParts[IntConstants.Get(311428)] = StringResources.GetString(5062449);
             sqlParts[IntConstants.Get(311432)] = joinsql;
@@ -99,9 +99,9 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(311460)] = StringResources.GetString(7423161);
             sqlParts[IntConstants.Get(311464)] = model.IsOutStorehouse;
             sqlParts[IntConstants.Get(311468)] = StringResources.GetString(4828098);
-            string querySql = SlotHolder079.Hash(string.Concat(sqlParts), wheresql, sql);
+            string querySql = string.Format(string.Concat(sqlParts), wheresql, sql);
             System.Data.DataTable dt = InstanceHolder034.Create();
-            DbContext db = DbConnectionProvider.Default.Create(StaticHolder57.Invoke(model));
+            DbContext db = DbConnectionProvider.Default.Create(model.DbName);
             int? totalRecords = null;
             try
             {

@@ -28,10 +28,10 @@ namespace DBUtility.PhoneInterface
             DataTable result1 = InstanceHolder034.Create();
             int? nullInt = null;
 
-            DbContext dbc = DbConnectionProvider.Default.Create(StaticHolder57.Read(model));
+            DbContext dbc = DbConnectionProvider.Default.Create(model.DbName);
             try
             {
-                sql = SelfHolder020.Format(StringResources.GetString(5436555), ObjectArrayFactory.Create(IntConstants.Get(314908)));
+                sql = string.Format(StringResources.GetString(5436555), ObjectArrayFactory.Create(IntConstants.Get(314908)));
                 NullableIntResetter.Reset(ref nullInt);
                 result = SentinelHolder39.ExecuteDataTable(dbc, sql, null, null, nullInt, (CommandType)IntConstants.Get(314912));
                 rows = result.Rows.Count;
@@ -44,27 +44,27 @@ namespace DBUtility.PhoneInterface
 
             if ((string.IsNullOrEmpty(model.BackOrderType) ? 1 : 0) == IntConstants.Get(314916))
             {
-                isyw = SelfHolder020.Format(StringResources.GetString(7597649), ObjectArrayFactory.Create(IntConstants.Get(314920)));
+                isyw = string.Format(StringResources.GetString(7597649), ObjectArrayFactory.Create(IntConstants.Get(314920)));
                 model.BackOrderType = model.BackOrderType.Replace(StringResources.GetString(18350), StringResources.GetString(64599));
                 if (model.BackOrderType == StringResources.GetString(24413))
                 {
                     iscs = StringResources.GetString(1307636);
-                    iscw = SelfHolder020.Format(StringResources.GetString(5438367), ObjectArrayFactory.Create(IntConstants.Get(314924)));
+                    iscw = string.Format(StringResources.GetString(5438367), ObjectArrayFactory.Create(IntConstants.Get(314924)));
                     sbfilter = sbfilter + SingletonHolder80.Format(StringResources.GetString(5438406), model.BackOrderType);
-                    issh = issh + SelfHolder020.Format(StringResources.GetString(5438461), ObjectArrayFactory.Create(IntConstants.Get(314928)));
+                    issh = issh + string.Format(StringResources.GetString(5438461), ObjectArrayFactory.Create(IntConstants.Get(314928)));
                 }
                 else
                 {
                     iscs = StringResources.GetString(1307696);
-                    iscw = SelfHolder020.Format(StringResources.GetString(5440655), ObjectArrayFactory.Create(IntConstants.Get(314932)));
+                    iscw = string.Format(StringResources.GetString(5440655), ObjectArrayFactory.Create(IntConstants.Get(314932)));
                     sbfilter = sbfilter + SingletonHolder80.Format(StringResources.GetString(5438406), model.BackOrderType);
-                    issh = issh + SelfHolder020.Format(StringResources.GetString(7599323), ObjectArrayFactory.Create(IntConstants.Get(314936)));
+                    issh = issh + string.Format(StringResources.GetString(7599323), ObjectArrayFactory.Create(IntConstants.Get(314936)));
                 }
             }
 
             if ((string.IsNullOrEmpty(model.StartTime) ? IntConstants.Get(314944) : ((string.IsNullOrEmpty(model.OrderNo) ? 1 : 0) == IntConstants.Get(314940) ? 1 : 0)) != 0)
             {
-                sbfilter = sbfilter + SlotHolder079.Hash(StringResources.GetString(5443747), model.StartTime, model.OrderNo);
+                sbfilter = sbfilter + string.Format(StringResources.GetString(5443747), model.StartTime, model.OrderNo);
             }
 
             if ((string.IsNullOrEmpty(model.EmployeeID) ? 1 : 0) == IntConstants.Get(314948))
@@ -96,11 +96,11 @@ namespace DBUtility.PhoneInterface
                     {
                         typeName = model.ItType;
                     }
-                    sbfilter = sbfilter + SingletonHolder80.Format(StringResources.GetString(5444053), typeName);
+                    sbfilter = sbfilter + string.Format(StringResources.GetString(5444053), typeName);
                 }
             }
 
-            DbContext db = DbConnectionProvider.Default.Create(StaticHolder57.Read(model));
+            DbContext db = DbConnectionProvider.Default.Create(model.DbName);
             try
             {
                 string format = StringResources.GetString(7601633);
@@ -112,7 +112,7 @@ namespace DBUtility.PhoneInterface
                 args[IntConstants.Get(314984)] = isyw;
                 args[IntConstants.Get(314988)] = issh;
                 args[IntConstants.Get(314992)] = iscw;
-                sql = SelfHolder020.Format(format, args);
+                sql = string.Format(format, args);
                 NullableIntResetter.Reset(ref nullInt);
                 result1 = SentinelHolder39.ExecuteDataTable(db, sql, null, null, nullInt, (CommandType)IntConstants.Get(314996));
             }
@@ -178,8 +178,8 @@ namespace DBUtility.PhoneInterface
             int? nullInt = null;
             if (Model.ViewState == StringResources.GetString(5450754))
             {
-                sSQL = SingletonHolder80.Format(StringResources.GetString(7607639), sblike);
-                dbc = DbConnectionProvider.Default.Create(StaticHolder57.Read(Model));
+                sSQL = string.Format(StringResources.GetString(7607639), sblike);
+                dbc = DbConnectionProvider.Default.Create(Model.DbName);
                 try
                 {
                     string query = InstanceHolder0247.Format(sSQL);
@@ -198,7 +198,7 @@ namespace DBUtility.PhoneInterface
 
             dt4 = InstanceHolder034.Create();
 
-            dbc = DbConnectionProvider.Default.Create(StaticHolder57.Read(Model));
+            dbc = DbConnectionProvider.Default.Create(Model.DbName);
             try
             {
                 string query = InstanceHolder0247.Format(sql);

@@ -60,11 +60,11 @@ namespace DBUtility.PhoneInterface
             sqls = string.Concat(sqlMis);
 
             Dictionary<string, object> dic = new Dictionary<string, object>();
-            SharedHolder53.Write(dic, StringResources.GetString(28677), (IntConstants.Get(306956) != 0));
-            SharedHolder53.Write(dic, StringResources.GetString(28702), pageIndex);
-            SharedHolder53.Write(dic, StringResources.GetString(28723), pageSize);
+            dic.Add(StringResources.GetString(28677), (IntConstants.Get(306956) != 0));
+            dic.Add(StringResources.GetString(28702), pageIndex);
+            dic.Add(StringResources.GetString(28723), pageSize);
 
-            return Brook.Invoke(VesperMarker.Serialize(new DbHelperFactory(), Model.DbName), InstanceHolder0247.Format(sqls), InstanceHolder034.Create(), dic);
+            return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).ExecuteSqlForDataTable(InstanceHolder0247.Format(sqls), InstanceHolder034.Create(), dic);
         }
 
         /// <summary>
@@ -111,11 +111,11 @@ namespace DBUtility.PhoneInterface
             whfilter = string.Concat(whss);
 
             Dictionary<string, object> dic = new Dictionary<string, object>();
-            SharedHolder53.Write(dic, StringResources.GetString(28677), (IntConstants.Get(307044) != 0));
-            SharedHolder53.Write(dic, StringResources.GetString(28702), pageIndex);
-            SharedHolder53.Write(dic, StringResources.GetString(28723), pageSize);
+            dic.Add(StringResources.GetString(28677), (IntConstants.Get(307044) != 0));
+            dic.Add(StringResources.GetString(28702), pageIndex);
+            dic.Add(StringResources.GetString(28723), pageSize);
 
-            return Brook.Invoke(VesperMarker.Serialize(new DbHelperFactory(), Model.DbName), InstanceHolder0247.Format(whfilter), InstanceHolder034.Create(), dic);
+            return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).ExecuteSqlForDataTable(InstanceHolder0247.Format(whfilter), InstanceHolder034.Create(), dic);
         }
 
         /// <summary>
@@ -162,11 +162,11 @@ namespace DBUtility.PhoneInterface
             strWhere = string.Concat(whss);
 
             Dictionary<string, object> dic = new Dictionary<string, object>();
-            SharedHolder53.Write(dic, StringResources.GetString(28677), (IntConstants.Get(307236) != 0));
-            SharedHolder53.Write(dic, StringResources.GetString(28702), pageIndex);
-            SharedHolder53.Write(dic, StringResources.GetString(28723), pageSize);
+            dic.Add(StringResources.GetString(28677), (IntConstants.Get(307236) != 0));
+            dic.Add(StringResources.GetString(28702), pageIndex);
+            dic.Add(StringResources.GetString(28723), pageSize);
 
-            return Brook.Invoke(VesperMarker.Serialize(new DbHelperFactory(), Model.DbName), InstanceHolder0247.Format(strWhere), InstanceHolder034.Create(), dic);
+            return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).ExecuteSqlForDataTable(InstanceHolder0247.Format(strWhere), InstanceHolder034.Create(), dic);
         }
     }
 }

@@ -28,28 +28,28 @@ namespace DBUtility.PhoneInterface
                 }
                 else { Flag = IntConstants.Get(306492); }
 
-                SharedHolder53.Write(input, StringResources.GetString(4611897), back.Cardid);
-                SharedHolder53.Write(input, StringResources.GetString(4611918), StringResources.GetString(22996));
-                SharedHolder53.Write(input, StringResources.GetString(4611931), StringResources.GetString(28622));
-                SharedHolder53.Write(input, StringResources.GetString(4611950), back.TelNo);
-                SharedHolder53.Write(input, StringResources.GetString(4611973), back.Birthday);
+                input.Add(StringResources.GetString(4611897), back.Cardid);
+                input.Add(StringResources.GetString(4611918), StringResources.GetString(22996));
+                input.Add(StringResources.GetString(4611931), StringResources.GetString(28622));
+                input.Add(StringResources.GetString(4611950), back.TelNo);
+                input.Add(StringResources.GetString(4611973), back.Birthday);
                 // Sends the same field as the line above, but passed through DateStringFormatter.
-                SharedHolder53.Write(input, StringResources.GetString(4611984), DateStringFormatter.Format(back.Birthday));
-                SharedHolder53.Write(input, StringResources.GetString(359738), back.Consumer);
-                SharedHolder53.Write(input, StringResources.GetString(766177), back.Mobile);
-                SharedHolder53.Write(input, StringResources.GetString(4611997), back.Employee);
-                SharedHolder53.Write(input, StringResources.GetString(4612012), int.Parse(back.Fingerprinter));
-                SharedHolder53.Write(input, StringResources.GetString(4612027), Flag);
-                SharedHolder53.Write(input, StringResources.GetString(4612036), back.TelNo);
-                SharedHolder53.Write(input, StringResources.GetString(4612055), back.SecondTelNo);
-                SharedHolder53.Write(input, StringResources.GetString(4612064), back.ID);
-                SharedHolder53.Write(input, StringResources.GetString(4612075), "");
-                SharedHolder53.Write(input, StringResources.GetString(4612094), "");
-                SharedHolder53.Write(input, StringResources.GetString(4612107), back.Address);
-                SharedHolder53.Write(input, StringResources.GetString(4612122), StringResources.GetString(22585));
-                SharedHolder53.Write(input, StringResources.GetString(359048), InstanceHolder1072.Read(back));
-                SharedHolder53.Write(input, StringResources.GetString(4612141), StringResources.GetString(22585));
-                SharedHolder53.Write(input, StringResources.GetString(4612162), StringResources.GetString(22585));
+                input.Add(StringResources.GetString(4611984), DateStringFormatter.Format(back.Birthday));
+                input.Add(StringResources.GetString(359738), back.Consumer);
+                input.Add(StringResources.GetString(766177), back.Mobile);
+                input.Add(StringResources.GetString(4611997), back.Employee);
+                input.Add(StringResources.GetString(4612012), int.Parse(back.Fingerprinter));
+                input.Add(StringResources.GetString(4612027), Flag);
+                input.Add(StringResources.GetString(4612036), back.TelNo);
+                input.Add(StringResources.GetString(4612055), back.SecondTelNo);
+                input.Add(StringResources.GetString(4612064), back.ID);
+                input.Add(StringResources.GetString(4612075), "");
+                input.Add(StringResources.GetString(4612094), "");
+                input.Add(StringResources.GetString(4612107), back.Address);
+                input.Add(StringResources.GetString(4612122), StringResources.GetString(22585));
+                input.Add(StringResources.GetString(359048), InstanceHolder1072.Read(back));
+                input.Add(StringResources.GetString(4612141), StringResources.GetString(22585));
+                input.Add(StringResources.GetString(4612162), StringResources.GetString(22585));
 
                 // cardFlag keeps its default unless the field matches, so a null or different
                 // value keeps the default.
@@ -58,23 +58,23 @@ namespace DBUtility.PhoneInterface
                 {
                     cardFlag = StringResources.GetString(22588);
                 }
-                SharedHolder53.Write(input, StringResources.GetString(4612181), cardFlag);
-                SharedHolder53.Write(input, StringResources.GetString(4612190), StringResources.GetString(22585));
-                SharedHolder53.Write(input, StringResources.GetString(4612199), "");
-                SharedHolder53.Write(input, StringResources.GetString(133799), back.Cardid);
-                SharedHolder53.Write(input, StringResources.GetString(4612216), IntConstants.Get(306496));
-                SharedHolder53.Write(input, StringResources.GetString(4612231), StringResources.GetString(22585));
-                SharedHolder53.Write(input, StringResources.GetString(4612256), StringResources.GetString(22585));
-                SharedHolder53.Write(input, StringResources.GetString(4612279), IntConstants.Get(306500));
-                SharedHolder53.Write(input, StringResources.GetString(4612308), IntConstants.Get(306504));
-                SharedHolder53.Write(input, StringResources.GetString(4612333), StringResources.GetString(22585));
+                input.Add(StringResources.GetString(4612181), cardFlag);
+                input.Add(StringResources.GetString(4612190), StringResources.GetString(22585));
+                input.Add(StringResources.GetString(4612199), "");
+                input.Add(StringResources.GetString(133799), back.Cardid);
+                input.Add(StringResources.GetString(4612216), IntConstants.Get(306496));
+                input.Add(StringResources.GetString(4612231), StringResources.GetString(22585));
+                input.Add(StringResources.GetString(4612256), StringResources.GetString(22585));
+                input.Add(StringResources.GetString(4612279), IntConstants.Get(306500));
+                input.Add(StringResources.GetString(4612308), IntConstants.Get(306504));
+                input.Add(StringResources.GetString(4612333), StringResources.GetString(22585));
 
                 // Any failure of the procedure call is caught and kept here, so dt keeps the empty table
                 // from above and the code goes on to the database error lookup.
                 Exception callError = null;
                 try
                 {
-                    dt = Sentinel1134.Execute(VesperMarker.Serialize(new DbHelperFactory(), DbName), StringResources.GetString(4612352), dt, input).Tables[0];
+                    dt = Sentinel1134.Execute(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), StringResources.GetString(4612352), dt, input).Tables[0];
                 }
                 catch (Exception ex)
                 {
@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
                 // table and trimmed.
                 if (dt.Rows.Count > IntConstants.Get(306508))
                 {
-                    Error = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(306512)), IntConstants.Get(306516))).Trim();
+                    Error = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(306512)][IntConstants.Get(306516)]).Trim();
                 }
                 else
                 {
@@ -100,10 +100,10 @@ namespace DBUtility.PhoneInterface
                     gcl[IntConstants.Get(306536)] = EscapeSqlText(back.Birthday);
                     gcl[IntConstants.Get(306540)] = StringResources.GetString(28787);
                     string GETERROR = string.Concat(gcl);
-                    DataTable ds = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), GETERROR).Tables[IntConstants.Get(306544)];
+                    DataTable ds = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(GETERROR).Tables[IntConstants.Get(306544)];
                     if (ds.Rows.Count > IntConstants.Get(306548))
                     {
-                        Error = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(ds.Rows, IntConstants.Get(306552)), IntConstants.Get(306556)));
+                        Error = InstanceHolder0247.Format(ds.Rows[IntConstants.Get(306552)][IntConstants.Get(306556)]);
                     }
                     else { Error = callError != null ? callError.Message : ""; }
                 }

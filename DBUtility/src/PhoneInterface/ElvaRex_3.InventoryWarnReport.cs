@@ -33,15 +33,15 @@ namespace DBUtility.PhoneInterface
             {
                 if (model.WarnType == StringResources.GetString(4863496))
                 {
-                    sql = Cornet.Build(StringResources.GetString(7299516), conditionSql, showsql, whereSql);
+                    sql = string.Format(StringResources.GetString(7299516), conditionSql, showsql, whereSql);
                 }
                 else if (model.WarnType == StringResources.GetString(4866095))
                 {
-                    sql = Cornet.Build(StringResources.GetString(7302102), conditionSql, showsql, whereSql);
+                    sql = string.Format(StringResources.GetString(7302102), conditionSql, showsql, whereSql);
                 }
                 else
                 {
-                    sql = Cornet.Build(StringResources.GetString(7304602), conditionSql, showsql, whereSql.Replace(StringResources.GetString(4874060), StringResources.GetString(4874073)));
+                    sql = string.Format(StringResources.GetString(7304602), conditionSql, showsql, whereSql.Replace(StringResources.GetString(4874060), StringResources.GetString(4874073)));
                 }
             }
             else
@@ -54,7 +54,7 @@ namespace DBUtility.PhoneInterface
                     args[IntConstants.Get(309224)] = showsql;
                     args[IntConstants.Get(309228)] = this.GetMoreLikes(StringResources.GetString(4876638), model.STypeID);
                     args[IntConstants.Get(309232)] = whereSql;
-                    sql = SelfHolder020.Format(format, args);
+                    sql = string.Format(format, args);
                 }
                 else if (model.WarnType == StringResources.GetString(4866095))
                 {
@@ -64,7 +64,7 @@ namespace DBUtility.PhoneInterface
                     args[IntConstants.Get(309244)] = showsql;
                     args[IntConstants.Get(309248)] = this.GetMoreLikes(StringResources.GetString(4876638), model.STypeID);
                     args[IntConstants.Get(309252)] = whereSql;
-                    sql = SelfHolder020.Format(format, args);
+                    sql = string.Format(format, args);
                 }
                 else
                 {
@@ -74,15 +74,15 @@ namespace DBUtility.PhoneInterface
                     args[IntConstants.Get(309264)] = showsql;
                     args[IntConstants.Get(309268)] = this.GetMoreLikes(StringResources.GetString(4876638), model.STypeID);
                     args[IntConstants.Get(309272)] = whereSql.Replace(StringResources.GetString(4874060), StringResources.GetString(4874073));
-                    sql = SelfHolder020.Format(format, args);
+                    sql = string.Format(format, args);
                 }
             }
             System.Data.DataTable dt = InstanceHolder034.Create();
             Dictionary<string, object> param = new Dictionary<string, object>();
-            SharedHolder53.Write(param, StringResources.GetString(28677), IntConstants.Get(309276) != 0);
-            SharedHolder53.Write(param, StringResources.GetString(28702), pageIndex);
-            SharedHolder53.Write(param, StringResources.GetString(28723), pageSize);
-            return Brook.Read(VesperMarker.Serialize(new DbHelperFactory(), model.DBName), InstanceHolder0247.Format(sql), dt, param);
+            param.Add(StringResources.GetString(28677), IntConstants.Get(309276) != 0);
+            param.Add(StringResources.GetString(28702), pageIndex);
+            param.Add(StringResources.GetString(28723), pageSize);
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).ExecuteSqlForDataTable(InstanceHolder0247.Format(sql), dt, param);
         }
     }
 }

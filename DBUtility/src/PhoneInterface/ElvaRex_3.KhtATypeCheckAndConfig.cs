@@ -10,33 +10,33 @@ namespace DBUtility.PhoneInterface
 		{
 			Dictionary<string, object> dictionary = new Dictionary<string, object>();
 			string text = "";
-			text = this.GetTableName(Holders.InstanceHolder0665.Read(Model), Holders.StringResources.GetString(119713), Holders.ModelFieldReader.Read(Model));
+			text = this.GetTableName(Model.FUCompanyID, Holders.StringResources.GetString(119713), Model.BillNoOfAType);
 			string text2 = Holders.SingletonHolder80.Combine(Holders.StringResources.GetString(5385405), Model.UName);
-			DataTable dataTable = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.InstanceHolder0665.Read(Model)), text2).Tables[Holders.IntConstants.Get(314224)];
+			DataTable dataTable = new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(text2).Tables[Holders.IntConstants.Get(314224)];
 			text2 = Holders.SingletonHolder80.Combine(Holders.StringResources.GetString(5386729) + text + Holders.StringResources.GetString(5387077), Model.UName);
-			DataTable dataTable2 = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.InstanceHolder0665.Read(Model)), text2).Tables[Holders.IntConstants.Get(314228)];
-			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(5381777), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dataTable.Rows, Holders.IntConstants.Get(314232)), Holders.StringResources.GetString(5381777))));
-			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(1314375), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dataTable.Rows, Holders.IntConstants.Get(314236)), Holders.StringResources.GetString(1314375))));
-			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(119713), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dataTable.Rows, Holders.IntConstants.Get(314240)), Holders.StringResources.GetString(119713))));
-			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(1522254), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dataTable.Rows, Holders.IntConstants.Get(314244)), Holders.StringResources.GetString(1522254))));
-			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(119743), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dataTable.Rows, Holders.IntConstants.Get(314248)), Holders.StringResources.GetString(119743))));
-			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(5381871), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dataTable.Rows, Holders.IntConstants.Get(314252)), Holders.StringResources.GetString(5381871))));
-			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(5381892), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dataTable.Rows, Holders.IntConstants.Get(314256)), Holders.StringResources.GetString(5381892))));
-			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(4440836), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dataTable.Rows, Holders.IntConstants.Get(314260)), Holders.StringResources.GetString(4440836))));
-			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(359048), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dataTable.Rows, Holders.IntConstants.Get(314264)), Holders.StringResources.GetString(359048))));
-			Holders.InstanceHolder0146.Add(dictionary, Holders.StringResources.GetString(4916767), dataTable2);
+			DataTable dataTable2 = new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(text2).Tables[Holders.IntConstants.Get(314228)];
+			dictionary.Add(Holders.StringResources.GetString(5381777), Holders.InstanceHolder0247.Format(dataTable.Rows[Holders.IntConstants.Get(314232)][Holders.StringResources.GetString(5381777)]));
+			dictionary.Add(Holders.StringResources.GetString(1314375), Holders.InstanceHolder0247.Format(dataTable.Rows[Holders.IntConstants.Get(314236)][Holders.StringResources.GetString(1314375)]));
+			dictionary.Add(Holders.StringResources.GetString(119713), Holders.InstanceHolder0247.Format(dataTable.Rows[Holders.IntConstants.Get(314240)][Holders.StringResources.GetString(119713)]));
+			dictionary.Add(Holders.StringResources.GetString(1522254), Holders.InstanceHolder0247.Format(dataTable.Rows[Holders.IntConstants.Get(314244)][Holders.StringResources.GetString(1522254)]));
+			dictionary.Add(Holders.StringResources.GetString(119743), Holders.InstanceHolder0247.Format(dataTable.Rows[Holders.IntConstants.Get(314248)][Holders.StringResources.GetString(119743)]));
+			dictionary.Add(Holders.StringResources.GetString(5381871), Holders.InstanceHolder0247.Format(dataTable.Rows[Holders.IntConstants.Get(314252)][Holders.StringResources.GetString(5381871)]));
+			dictionary.Add(Holders.StringResources.GetString(5381892), Holders.InstanceHolder0247.Format(dataTable.Rows[Holders.IntConstants.Get(314256)][Holders.StringResources.GetString(5381892)]));
+			dictionary.Add(Holders.StringResources.GetString(4440836), Holders.InstanceHolder0247.Format(dataTable.Rows[Holders.IntConstants.Get(314260)][Holders.StringResources.GetString(4440836)]));
+			dictionary.Add(Holders.StringResources.GetString(359048), Holders.InstanceHolder0247.Format(dataTable.Rows[Holders.IntConstants.Get(314264)][Holders.StringResources.GetString(359048)]));
+			dictionary.Add(Holders.StringResources.GetString(4916767), dataTable2);
 			return dictionary;
 		}
 		public override DataTable KHTPTypeSerialTrace(KHTPTypeSerialTrace Model, ref string ResCode, ref string ResMessage)
 		{
 			string text = Holders.SingletonHolder80.Combine(Holders.StringResources.GetString(5387399), Model.SerialNo);
-			return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.InstanceHolder0665.Read(Model)), text).Tables[Holders.IntConstants.Get(314268)];
+			return new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(text).Tables[Holders.IntConstants.Get(314268)];
 		}
 		public override DataTable KHTGraspConfig(KHTGetSysConfigModel Model, ref string ResCode, ref string ResMessage)
 		{
 			DataTable dataTable = Holders.InstanceHolder034.Create();
-			string codeValue = Holders.SelfHolder020.Format(Holders.StringResources.GetString(5389999), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(314272)));
-			DbContext dbContext = DbConnectionProvider.Default.Create(Holders.InstanceHolder0665.Read(Model));
+			string codeValue = string.Format(Holders.StringResources.GetString(5389999), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(314272)));
+			DbContext dbContext = DbConnectionProvider.Default.Create(Model.FUCompanyID);
 			int? num = null;
 			try
 			{

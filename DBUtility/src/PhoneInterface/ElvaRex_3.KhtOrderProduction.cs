@@ -10,14 +10,14 @@ namespace DBUtility.PhoneInterface
     {
         public override DataTable KHTGetOrderOfBillBody( Model.OrderClassModel.KHTGetOrderOfBillBody Model, ref string ResCode, ref string ResMessage )
         {
-            string TableName = WebDependentAssemblyAccess.getTableIDCondition_KHT(this, InstanceHolder0665.GetValue( Model ));
+            string TableName = WebDependentAssemblyAccess.getTableIDCondition_KHT(this, Model.ProvinceID);
             string UPD_Dictionary = StringResources.GetString( 1393674 );
             if( ( string.IsNullOrEmpty(Model.EmployeeID) ? 1 : 0 ) == IntConstants.Get( 314068 ) )
             {
                 UPD_Dictionary = UPD_Dictionary + StringResources.GetString( 5371720 ) + (Model.EmployeeID?.Replace( "'" , "''" )) + StringResources.GetString( 18361 );
             }
-            string GetOrderOfBillBody_SQL = SlotHolder079.Hash( StringResources.GetString( 7560025 ) , UPD_Dictionary , TableName );
-            return Supplier.Select2( VesperMarker.Serialize( new DbHelperFactory() , InstanceHolder0665.GetValue( Model ) ) , InstanceHolder0247.Format( GetOrderOfBillBody_SQL ) ).Tables[IntConstants.Get( 314072 )];
+            string GetOrderOfBillBody_SQL = string.Format(StringResources.GetString( 7560025 ), UPD_Dictionary, TableName);
+            return new DbHelperSQL(PubConstant.GetConnectionString(Model.ProvinceID), Model.ProvinceID).Query(InstanceHolder0247.Format( GetOrderOfBillBody_SQL )).Tables[IntConstants.Get( 314072 )];
         }
         public override DataTable KHTGetOrderProductionBillList( Model.OrderClassModel.KHTGetOrderProductionBillListModel Model, ref string ResCode, ref string ResMessage )
         {
@@ -61,17 +61,17 @@ namespace DBUtility.PhoneInterface
             {
                 getDate_SQL = getDate_SQL + StringResources.GetString( 5374908 );
             }
-            string GetAPARCheckReport_SQL = SingletonHolder80.Apply( StringResources.GetString( 7562598 ) , getDate_SQL );
+            string GetAPARCheckReport_SQL = string.Format(StringResources.GetString( 7562598 ), getDate_SQL);
 
-            DataTable DT = Supplier.Select2( VesperMarker.Serialize( new DbHelperFactory() , InstanceHolder0665.GetValue( Model ) ) , InstanceHolder0247.Format( GetAPARCheckReport_SQL ) ).Tables[IntConstants.Get( 314120 )];
-            decimal BeforeApArTotalCount = SingletonHolder0904.Compute( this , InstanceHolder0665.GetValue( Model ) , Inventory.GetValue( Model ) , Model.OpType );
+            DataTable DT = new DbHelperSQL(PubConstant.GetConnectionString(Model.ProvinceID), Model.ProvinceID).Query(InstanceHolder0247.Format( GetAPARCheckReport_SQL )).Tables[IntConstants.Get( 314120 )];
+            decimal BeforeApArTotalCount = SingletonHolder0904.Compute( this , Model.ProvinceID , Inventory.GetValue( Model ) , Model.OpType );
             BeforeApArTotal = EmptyHolder006.ToText( ref BeforeApArTotalCount );
 
             if( !string.IsNullOrEmpty(Model.BeginDataDate) )
             {
                 DateTime CheckDate = Convert.ToDateTime(Model.BeginDataDate);
                 CheckDate = EmptyHolder104.Shift( ref CheckDate , IntConstants.GetDouble( 314124 ) );
-                decimal SumApArTotalCount = SingletonHolder0904.Compute( this , InstanceHolder0665.GetValue( Model ) , InstanceHolder12.ToDateString( ref CheckDate ) , Model.OpType );
+                decimal SumApArTotalCount = SingletonHolder0904.Compute( this , Model.ProvinceID , InstanceHolder12.ToDateString( ref CheckDate ) , Model.OpType );
                 SumApArTotal = EmptyHolder006.ToText( ref SumApArTotalCount );
             }
 

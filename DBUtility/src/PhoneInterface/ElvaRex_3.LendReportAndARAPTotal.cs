@@ -18,8 +18,8 @@ namespace DBUtility.PhoneInterface
             string html = string.Empty, value = string.Empty, str = string.Empty;
             DataSet dsTemplateItems = new DataSet();
             Dictionary<string, object> returnDic = new Dictionary<string, object>();
-            str = str + this.GetLimitTable(StaticHolder57.Read(m), StringResources.GetString(4292255), StringResources.GetString(4292264), InstanceHolder094.Read(m));
-            str = str + this.GetLimitTable(StaticHolder57.Read(m), StringResources.GetString(4292325), StringResources.GetString(5002583), InstanceHolder094.Read(m));
+            str = str + this.GetLimitTable(m.DbName, StringResources.GetString(4292255), StringResources.GetString(4292264), m.Mid);
+            str = str + this.GetLimitTable(m.DbName, StringResources.GetString(4292325), StringResources.GetString(5002583), m.Mid);
 
             if ((string.IsNullOrEmpty(m.BTypeTerm) ? 1 : 0) == IntConstants.Get(310692))
             {
@@ -42,7 +42,7 @@ namespace DBUtility.PhoneInterface
                 parts[IntConstants.Get(310716)] = StringResources.GetString(5002739);
                 parts[IntConstants.Get(310720)] = m.BeginDate;
                 parts[IntConstants.Get(310724)] = StringResources.GetString(160466);
-                parts[IntConstants.Get(310728)] = ModelFieldReader.Read(m);
+                parts[IntConstants.Get(310728)] = m.EndDate;
                 parts[IntConstants.Get(310732)] = StringResources.GetString(18361);
                 html = string.Concat(parts);
             }
@@ -50,24 +50,20 @@ namespace DBUtility.PhoneInterface
             {
                 value = StringResources.GetString(5002941);
             }
-            string sql = SlotHolder079.Hash(
-                StringResources.GetString(7393948) + str + StringResources.GetString(7397352),
-                html,
-                value
-                );
-            dsTemplateItems = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(m)), InstanceHolder0247.Format(sql));
+            string sql = string.Format(StringResources.GetString(7393948) + str + StringResources.GetString(7397352), html, value);
+            dsTemplateItems = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(InstanceHolder0247.Format(sql));
 
-            InstanceHolder0146.Put(returnDic, StringResources.GetString(5011816), SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dsTemplateItems.Tables[IntConstants.Get(310736)].Rows, IntConstants.Get(310740)), IntConstants.Get(310744)));
-            InstanceHolder0146.Put(returnDic, StringResources.GetString(5011837), SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dsTemplateItems.Tables[IntConstants.Get(310748)].Rows, IntConstants.Get(310752)), IntConstants.Get(310756)));
-            InstanceHolder0146.Put(returnDic, StringResources.GetString(5011866), SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dsTemplateItems.Tables[IntConstants.Get(310760)].Rows, IntConstants.Get(310764)), IntConstants.Get(310768)));
-            InstanceHolder0146.Put(returnDic, StringResources.GetString(4916767), dsTemplateItems.Tables[IntConstants.Get(310772)]);
+            returnDic.Add(StringResources.GetString(5011816), dsTemplateItems.Tables[IntConstants.Get(310736)].Rows[IntConstants.Get(310740)][IntConstants.Get(310744)]);
+            returnDic.Add(StringResources.GetString(5011837), dsTemplateItems.Tables[IntConstants.Get(310748)].Rows[IntConstants.Get(310752)][IntConstants.Get(310756)]);
+            returnDic.Add(StringResources.GetString(5011866), dsTemplateItems.Tables[IntConstants.Get(310760)].Rows[IntConstants.Get(310764)][IntConstants.Get(310768)]);
+            returnDic.Add(StringResources.GetString(4916767), dsTemplateItems.Tables[IntConstants.Get(310772)]);
             return returnDic;
         }
 
         public override object GetARAPTotal(string DBName, string BillNumberID, string BillType)
         {
-            string tableName = SingletonHolder80.Concat(StringResources.GetString(5011899), BillNumberID);
-            DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), tableName).Tables[IntConstants.Get(310776)];
+            string tableName = string.Format(StringResources.GetString(5011899), BillNumberID);
+            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(tableName).Tables[IntConstants.Get(310776)];
 
             Model.PrintARAP info = PrintRecordHolder.PrintRecord;
             if (dt.Rows.Count > IntConstants.Get(310780))
@@ -78,17 +74,17 @@ namespace DBUtility.PhoneInterface
                 printInfo.FlwjWh = StringResources.GetString(22585);
                 printInfo.Type = BillType;
 
-                printInfo.BillNumberID = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(310784)), StringResources.GetString(5013789)));
+                printInfo.BillNumberID = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(310784)][StringResources.GetString(5013789)]);
 
-                printInfo.PrName = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(310788)), StringResources.GetString(5013806)));
-                printInfo.TotalCount = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(310792)), StringResources.GetString(5013829)));
-                printInfo.TotalWeight = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(310796)), StringResources.GetString(5013846)));
-                printInfo.TotalMoney = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(310800)), StringResources.GetString(4596872)));
+                printInfo.PrName = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(310788)][StringResources.GetString(5013806)]);
+                printInfo.TotalCount = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(310792)][StringResources.GetString(5013829)]);
+                printInfo.TotalWeight = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(310796)][StringResources.GetString(5013846)]);
+                printInfo.TotalMoney = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(310800)][StringResources.GetString(4596872)]);
 
-                printInfo.CustomerName = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(310804)), StringResources.GetString(4596887)));
-                printInfo.BillDate = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(310808)), StringResources.GetString(5013877)));
+                printInfo.CustomerName = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(310804)][StringResources.GetString(4596887)]);
+                printInfo.BillDate = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(310808)][StringResources.GetString(5013877)]);
 
-                printInfo.Operator = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(310812)), StringResources.GetString(5002496)));
+                printInfo.Operator = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(310812)][StringResources.GetString(5002496)]);
 
                 info = printInfo;
                 return SelfHolder126.Build(this, info);

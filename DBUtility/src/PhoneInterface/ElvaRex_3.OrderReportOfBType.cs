@@ -28,10 +28,10 @@ namespace DBUtility.PhoneInterface {
             string sumOrderQtyName = StringResources.GetString(35630);
             string sumReachTotalName = StringResources.GetString(35630);
             string sumOrderTotalName = StringResources.GetString(35630);
-            sumReachQtyName = this.GetLimitTable(StaticHolder57.Get(back), StringResources.GetString(4292325), StringResources.GetString(4884985), InstanceHolder094.Get(back));
-            sumOrderQtyName = this.GetLimitTable(StaticHolder57.Get(back), StringResources.GetString(4292183), StringResources.GetString(4885016), InstanceHolder094.Get(back));
-            sumReachTotalName = this.GetLimitTable(StaticHolder57.Get(back), StringResources.GetString(4292149), StringResources.GetString(4651889), InstanceHolder094.Get(back));
-            sumOrderTotalName = this.GetLimitTable(StaticHolder57.Get(back), StringResources.GetString(4292255), StringResources.GetString(4885039), InstanceHolder094.Get(back));
+            sumReachQtyName = this.GetLimitTable(back.DbName, StringResources.GetString(4292325), StringResources.GetString(4884985), back.LoginID);
+            sumOrderQtyName = this.GetLimitTable(back.DbName, StringResources.GetString(4292183), StringResources.GetString(4885016), back.LoginID);
+            sumReachTotalName = this.GetLimitTable(back.DbName, StringResources.GetString(4292149), StringResources.GetString(4651889), back.LoginID);
+            sumOrderTotalName = this.GetLimitTable(back.DbName, StringResources.GetString(4292255), StringResources.GetString(4885039), back.LoginID);
             string sumColumns = sumReachQtyName + sumOrderQtyName + sumReachTotalName + sumOrderTotalName;
             string sortText = StringResources.GetString(7320688);
             if(back.SortField == StringResources.GetString(31161)) {
@@ -57,9 +57,9 @@ namespace DBUtility.PhoneInterface {
             as1[IntConstants.Get(309328)] = EscapeSql(back.Category);
             as1[IntConstants.Get(309332)] = sumColumns;
             as1[IntConstants.Get(309336)] = sysType;
-            string filter = SelfHolder020.Format(template,as1);
-            string sumQuery = SelfHolder020.Format(StringResources.GetString(4886654),ObjectArrayFactory.Create(IntConstants.Get(309340)));
-            string listQuery = SelfHolder020.Format(StringResources.GetString(4888388),ObjectArrayFactory.Create(IntConstants.Get(309344)));
+            string filter = string.Format(template, as1);
+            string sumQuery = string.Format(StringResources.GetString(4886654), ObjectArrayFactory.Create(IntConstants.Get(309340)));
+            string listQuery = string.Format(StringResources.GetString(4888388), ObjectArrayFactory.Create(IntConstants.Get(309344)));
             sumQuery = sumQuery + filter + StringResources.GetString(4890142);
             SumOrderQty = StringResources.GetString(22585);
             SumReachQty = StringResources.GetString(22585);
@@ -67,21 +67,21 @@ namespace DBUtility.PhoneInterface {
             SumOrderTotal = StringResources.GetString(22585);
             SumReachTotal = StringResources.GetString(22585);
             SumUnTotal = StringResources.GetString(22585);
-            DataTable dt = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(),StaticHolder57.Get(back)),InstanceHolder0247.Format(sumQuery),InstanceHolder034.Create());
+            DataTable dt = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName),InstanceHolder0247.Format(sumQuery),InstanceHolder034.Create());
             if(dt.Rows.Count > IntConstants.Get(309348)) {
-                SumOrderQty = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows,IntConstants.Get(309352)),StringResources.GetString(4890157)));
-                SumReachQty = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows,IntConstants.Get(309356)),StringResources.GetString(4890180)));
-                SumUnQty = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows,IntConstants.Get(309360)),StringResources.GetString(4890203)));
-                SumOrderTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows,IntConstants.Get(309364)),StringResources.GetString(4890220)));
-                SumReachTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows,IntConstants.Get(309368)),StringResources.GetString(4890247)));
-                SumUnTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows,IntConstants.Get(309372)),StringResources.GetString(4890274)));
+                SumOrderQty = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(309352)][StringResources.GetString(4890157)]);
+                SumReachQty = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(309356)][StringResources.GetString(4890180)]);
+                SumUnQty = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(309360)][StringResources.GetString(4890203)]);
+                SumOrderTotal = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(309364)][StringResources.GetString(4890220)]);
+                SumReachTotal = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(309368)][StringResources.GetString(4890247)]);
+                SumUnTotal = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(309372)][StringResources.GetString(4890274)]);
             }
             listQuery = listQuery + filter + StringResources.GetString(4890295) + sortText;
             Dictionary<string, object> search = new Dictionary<string, object>();
-            SharedHolder53.Write(search,StringResources.GetString(28677),IntConstants.Get(309376) != 0);
-            SharedHolder53.Write(search,StringResources.GetString(28702),pageIndex);
-            SharedHolder53.Write(search,StringResources.GetString(28723),pageSize);
-            return Brook.Query(VesperMarker.Serialize(new DbHelperFactory(),StaticHolder57.Get(back)),InstanceHolder0247.Format(listQuery),InstanceHolder034.Create(),search);
+            search.Add(StringResources.GetString(28677), IntConstants.Get(309376) != 0);
+            search.Add(StringResources.GetString(28702), pageIndex);
+            search.Add(StringResources.GetString(28723), pageSize);
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).ExecuteSqlForDataTable(InstanceHolder0247.Format(listQuery), InstanceHolder034.Create(), search);
         }
     }
 }

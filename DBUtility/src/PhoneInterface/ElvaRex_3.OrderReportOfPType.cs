@@ -35,10 +35,10 @@ namespace DBUtility.PhoneInterface
             string whereStrRecommendProduct = "";
             string OrderProductType = "";
             string ReachProductType = "";
-            whereStrProduct = this.GetLimitTable(StaticHolder57.Invoke(back), StringResources.GetString(4292325), StringResources.GetString(4884985), InstanceHolder094.Invoke(back));
-            whereStrRecommendProduct = this.GetLimitTable(StaticHolder57.Invoke(back), StringResources.GetString(4292183), StringResources.GetString(4885016), InstanceHolder094.Invoke(back));
-            OrderProductType = this.GetLimitTable(StaticHolder57.Invoke(back), StringResources.GetString(4292149), StringResources.GetString(4651889), InstanceHolder094.Invoke(back));
-            ReachProductType = this.GetLimitTable(StaticHolder57.Invoke(back), StringResources.GetString(4292255), StringResources.GetString(4739204), InstanceHolder094.Invoke(back));
+            whereStrProduct = this.GetLimitTable(back.DBName, StringResources.GetString(4292325), StringResources.GetString(4884985), back.PTypeID);
+            whereStrRecommendProduct = this.GetLimitTable(back.DBName, StringResources.GetString(4292183), StringResources.GetString(4885016), back.PTypeID);
+            OrderProductType = this.GetLimitTable(back.DBName, StringResources.GetString(4292149), StringResources.GetString(4651889), back.PTypeID);
+            ReachProductType = this.GetLimitTable(back.DBName, StringResources.GetString(4292255), StringResources.GetString(4739204), back.PTypeID);
             string productWhere = string.Concat(whereStrProduct, whereStrRecommendProduct, OrderProductType, ReachProductType);
             string downSortStr = StringResources.GetString(4890316);
             if (back.Type == StringResources.GetString(31161))
@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
             SumOrderTotal = "0";
             SumReachTotal = "0";
             SumUnTotal = "0";
-            DataTable dt = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Invoke(back)), sqlStr, InstanceHolder034.Create());
+            DataTable dt = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(back.DBName), back.DBName), sqlStr, InstanceHolder034.Create());
             if (dt.Rows.Count > 0)
             {
                 SumOrderQty = dt.Rows[0]["orderDPQty"].ToString();
@@ -97,7 +97,7 @@ namespace DBUtility.PhoneInterface
             parameters.Add("@IsAsc", true);
             parameters.Add("@PageIndex", pageIndex);
             parameters.Add("@PageSize", pageSize);
-            return Brook.Invoke(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Invoke(back)), pageSql, InstanceHolder034.Create(), parameters);
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.DBName), back.DBName).ExecuteSqlForDataTable(pageSql, InstanceHolder034.Create(), parameters);
         }
 
     }

@@ -67,8 +67,8 @@ namespace DBUtility.PhoneInterface
             cdB[IntConstants.Get(304740)] = StringResources.GetString(7164508);
             cdB[IntConstants.Get(304744)] = model.OABegin;
             cdB[IntConstants.Get(304748)] = model.OABegin;
-            string sql = SlotHolder079.Hash(string.Concat(cdB), model.OrderStatus, condition);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), model.DBName), sql).Tables[IntConstants.Get(304752)];
+            string sql = string.Format(string.Concat(cdB), model.OrderStatus, condition);
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(sql).Tables[IntConstants.Get(304752)];
         }
 
         public override DataTable GetSaleSummarylxReport(GetPTypeHistorySaleReportObject m, ref List<string> list)
@@ -79,8 +79,8 @@ namespace DBUtility.PhoneInterface
             string summaryQuery = string.Empty;
             string colligateQuery = string.Empty;
             DataSet ds = new DataSet();
-            detailQuery = detailQuery + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292255), StringResources.GetString(4292264), InstanceHolder094.Get(m));
-            detailQuery = detailQuery + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292183), StringResources.GetString(4550172), InstanceHolder094.Get(m));
+            detailQuery = detailQuery + this.GetLimitTable(m.cfdm, StringResources.GetString(4292255), StringResources.GetString(4292264), m.shandh);
+            detailQuery = detailQuery + this.GetLimitTable(m.cfdm, StringResources.GetString(4292183), StringResources.GetString(4550172), m.shandh);
             string[] @is = StringArrayFactory.CreateArray(IntConstants.Get(304756));
             @is[IntConstants.Get(304760)] = billDetailCondition;
             @is[IntConstants.Get(304764)] = StringResources.GetString(4550199);
@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface
             }
             if (m.Type == StringResources.GetString(114708))
             {
-                summaryQuery = SlotHolder079.Hash(StringResources.GetString(4550398), detailQuery, billDetailCondition);
+                summaryQuery = string.Format(StringResources.GetString(4550398), detailQuery, billDetailCondition);
             }
             else
             {
@@ -112,12 +112,12 @@ namespace DBUtility.PhoneInterface
                 {
                     m.ptype = "";
                 }
-                summaryQuery = Cornet.Build(StringResources.GetString(7164780), detailQuery, billDetailCondition, EscapeSqlText(m.ptype));
+                summaryQuery = string.Format(StringResources.GetString(7164780), detailQuery, billDetailCondition, EscapeSqlText(m.ptype));
             }
-            query = SlotHolder079.Hash(StringResources.GetString(7166234), summaryQuery, colligateQuery);
-            ds = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(m)), InstanceHolder0247.Format(query));
-            list[IntConstants.Get(304796)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(ds.Tables[IntConstants.Get(304800)].Rows, IntConstants.Get(304804)), StringResources.GetString(4556194)));
-            list[IntConstants.Get(304808)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(ds.Tables[IntConstants.Get(304812)].Rows, IntConstants.Get(304816)), StringResources.GetString(4556207)));
+            query = string.Format(StringResources.GetString(7166234), summaryQuery, colligateQuery);
+            ds = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(InstanceHolder0247.Format(query));
+            list[IntConstants.Get(304796)] = InstanceHolder0247.Format(ds.Tables[IntConstants.Get(304800)].Rows[IntConstants.Get(304804)][StringResources.GetString(4556194)]);
+            list[IntConstants.Get(304808)] = InstanceHolder0247.Format(ds.Tables[IntConstants.Get(304812)].Rows[IntConstants.Get(304816)][StringResources.GetString(4556207)]);
             return ds.Tables[IntConstants.Get(304820)];
         }
     }

@@ -26,10 +26,10 @@ namespace DBUtility.PhoneInterface
             StringBuilder sbSql = new StringBuilder();
 
 
-            SearchDateField = this.GetLimitTable(StaticHolder57.Get(model), StringResources.GetString(4440967), StringResources.GetString(4901990), InstanceHolder094.Get(model));
-            TotalMoneyPart = this.GetLimitTable(StaticHolder57.Get(model), StringResources.GetString(4292325), StringResources.GetString(4902009), InstanceHolder094.Get(model));
-            where2 = this.GetLimitTable(StaticHolder57.Get(model), StringResources.GetString(4292255), StringResources.GetString(4863291), InstanceHolder094.Get(model));
-            TotalRevenuePart = this.GetLimitTable(StaticHolder57.Get(model), StringResources.GetString(4292183), StringResources.GetString(4836708), InstanceHolder094.Get(model));
+            SearchDateField = this.GetLimitTable(model.DbName, StringResources.GetString(4440967), StringResources.GetString(4901990), model.LoginID);
+            TotalMoneyPart = this.GetLimitTable(model.DbName, StringResources.GetString(4292325), StringResources.GetString(4902009), model.LoginID);
+            where2 = this.GetLimitTable(model.DbName, StringResources.GetString(4292255), StringResources.GetString(4863291), model.LoginID);
+            TotalRevenuePart = this.GetLimitTable(model.DbName, StringResources.GetString(4292183), StringResources.GetString(4836708), model.LoginID);
 
 
             #region 统计柱形图数据
@@ -72,11 +72,11 @@ namespace DBUtility.PhoneInterface
 
             #endregion
 
-            ds = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sbSql.ToString());
-            InstanceHolder0146.Add(dicInfo, StringResources.GetString(4909791), ds.Tables[IntConstants.Get(309580)]);
-            InstanceHolder0146.Add(dicInfo, StringResources.GetString(4909812), ds.Tables[IntConstants.Get(309584)]);
-            InstanceHolder0146.Add(dicInfo, StringResources.GetString(4909839), ds.Tables[IntConstants.Get(309588)]);
-            InstanceHolder0146.Add(dicInfo, StringResources.GetString(4909870), ds.Tables[IntConstants.Get(309592)]);
+            ds = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sbSql.ToString());
+            dicInfo.Add(StringResources.GetString(4909791), ds.Tables[IntConstants.Get(309580)]);
+            dicInfo.Add(StringResources.GetString(4909812), ds.Tables[IntConstants.Get(309584)]);
+            dicInfo.Add(StringResources.GetString(4909839), ds.Tables[IntConstants.Get(309588)]);
+            dicInfo.Add(StringResources.GetString(4909870), ds.Tables[IntConstants.Get(309592)]);
 
 
             return dicInfo;
@@ -102,9 +102,9 @@ namespace DBUtility.PhoneInterface
                 where = StringResources.GetString(4909899) + EndTime + StringResources.GetString(4909946) + BeginTime + StringResources.GetString(28787);
             }
 
-            sq = SingletonHolder80.Combine(StringResources.GetString(7327220), where);
+            sq = string.Format(StringResources.GetString(7327220), where);
            
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sq).Tables[IntConstants.Get(309624)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(sq).Tables[IntConstants.Get(309624)];
             #endregion
         }
 
@@ -136,7 +136,7 @@ namespace DBUtility.PhoneInterface
             sq = StringResources.GetString(7328850) + field2 + StringResources.GetString(4913044) + field + StringResources.GetString(4913246)
                 + BeginTime + StringResources.GetString(4913287) + EndTime + StringResources.GetString(18361);
 
-            table = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sq).Tables[IntConstants.Get(309668)];
+            table = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(sq).Tables[IntConstants.Get(309668)];
 
 
             if (table.Rows.Count > IntConstants.Get(309672))
@@ -153,13 +153,13 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                sq = Cornet.Build(StringResources.GetString(7330608), BeginTime, field2, field);
+                sq = string.Format(StringResources.GetString(7330608), BeginTime, field2, field);
             }
 
-            table = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sq).Tables[IntConstants.Get(309704)];
+            table = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(sq).Tables[IntConstants.Get(309704)];
 
-            InstanceHolder0146.Add(dataInfo, StringResources.GetString(4556207), td);
-            InstanceHolder0146.Add(dataInfo, StringResources.GetString(4916767), table);
+            dataInfo.Add(StringResources.GetString(4556207), td);
+            dataInfo.Add(StringResources.GetString(4916767), table);
 
             return dataInfo;
             #endregion

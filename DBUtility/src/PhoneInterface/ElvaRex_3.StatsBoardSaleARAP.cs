@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
             System.Text.StringBuilder stringBuilder5 = stringBuilder.Append(StringResources.GetString(4917410) + text);
             System.Text.StringBuilder stringBuilder6 = stringBuilder.Append(StringResources.GetString(7332480) + (string.IsNullOrEmpty(model.ProcType) ? "" : (StringResources.GetString(4917840) + BeginTime + StringResources.GetString(18361))));
             System.Text.StringBuilder stringBuilder7 = stringBuilder.Append(StringResources.GetString(4917881));
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetConnection(model)), InstanceHolder0247.Format(stringBuilder)).Tables[IntConstants.Get(309736)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(InstanceHolder0247.Format(stringBuilder)).Tables[IntConstants.Get(309736)];
         }
         public override Dictionary<string, object> GetStatsBoardOfARAPTotalReport(Model.JsonClass.GetStatsBoardOfInstantSumReportsObject model)
         {
@@ -36,26 +36,26 @@ namespace DBUtility.PhoneInterface
             Dictionary<string, object> dictionary = new Dictionary<string, object>();
             Dictionary<string, object> dictionary2 = new Dictionary<string, object>();
             Dictionary<string, object> dictionary3 = new Dictionary<string, object>();
-            string fMID = SelfHolder020.Format(StringResources.GetString(7332722), ObjectArrayFactory.Create(IntConstants.Get(309740)));
-            dataSet = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetConnection(model)), fMID);
-            InstanceHolder0146.Add(dictionary2, StringResources.GetString(4556207), InstanceHolder0247.Format(SelfInstanceHolder057.GetValue(InstanceHolder20.Scale(dataSet.Tables[IntConstants.Get(309744)].Rows, IntConstants.Get(309748)), IntConstants.Get(309752))));
-            InstanceHolder0146.Add(dictionary2, StringResources.GetString(4916767), dataSet.Tables[IntConstants.Get(309756)]);
-            InstanceHolder0146.Add(dictionary3, StringResources.GetString(4556207), InstanceHolder0247.Format(SelfInstanceHolder057.GetValue(InstanceHolder20.Scale(dataSet.Tables[IntConstants.Get(309760)].Rows, IntConstants.Get(309764)), IntConstants.Get(309768))));
-            InstanceHolder0146.Add(dictionary3, StringResources.GetString(4916767), dataSet.Tables[IntConstants.Get(309772)]);
-            InstanceHolder0146.Add(dictionary, StringResources.GetString(4920909), dictionary2);
-            InstanceHolder0146.Add(dictionary, StringResources.GetString(4920936), dictionary3);
+            string fMID = string.Format(StringResources.GetString(7332722), ObjectArrayFactory.Create(IntConstants.Get(309740)));
+            dataSet = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(fMID);
+            dictionary2.Add(StringResources.GetString(4556207), InstanceHolder0247.Format(dataSet.Tables[IntConstants.Get(309744)].Rows[IntConstants.Get(309748)][IntConstants.Get(309752)]));
+            dictionary2.Add(StringResources.GetString(4916767), dataSet.Tables[IntConstants.Get(309756)]);
+            dictionary3.Add(StringResources.GetString(4556207), InstanceHolder0247.Format(dataSet.Tables[IntConstants.Get(309760)].Rows[IntConstants.Get(309764)][IntConstants.Get(309768)]));
+            dictionary3.Add(StringResources.GetString(4916767), dataSet.Tables[IntConstants.Get(309772)]);
+            dictionary.Add(StringResources.GetString(4920909), dictionary2);
+            dictionary.Add(StringResources.GetString(4920936), dictionary3);
             return dictionary;
         }
         public override System.Data.DataTable GetStatsBoardOfBTypeSaleTopReport(Model.JsonClass.GetStatsBoardOfInstantSumReportsObject model, string EndTime)
         {
-            string info = SingletonHolder80.Concat(StringResources.GetString(7334982), EndTime);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetConnection(model)), info).Tables[IntConstants.Get(309776)];
+            string info = string.Format(StringResources.GetString(7334982), EndTime);
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(info).Tables[IntConstants.Get(309776)];
         }
         public override System.Data.DataTable GetStatsBoardOfPTypeSaleTopReport(Model.JsonClass.GetStatsBoardOfBuyReportObject model, string BeginTime, string EndTime)
         {
             string info = "";
-            info = SlotHolder079.Hash(StringResources.GetString(7336556), EndTime, BeginTime);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetConnection(model)), info).Tables[IntConstants.Get(309780)];
+            info = string.Format(StringResources.GetString(7336556), EndTime, BeginTime);
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(info).Tables[IntConstants.Get(309780)];
         }
     }
 }

@@ -29,11 +29,9 @@ namespace DBUtility.PhoneInterface
             args[IntConstants.Get(309792)] = EndTime;
             args[IntConstants.Get(309796)] = LastBeginTime;
             args[IntConstants.Get(309800)] = LastEndTime;
-            string str = SelfHolder020.Format(sql, args);
+            string str = string.Format(sql, args);
 
-            DataTable value = Supplier.Select2(
-                        VesperMarker.Serialize(new DbHelperFactory(), model.DBName),
-                        InstanceHolder0247.Format(str)).Tables[IntConstants.Get(309804)];
+            DataTable value = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(InstanceHolder0247.Format(str)).Tables[IntConstants.Get(309804)];
 
             var rows = value.Rows;
             if (rows.Count > IntConstants.Get(309808))
@@ -43,39 +41,31 @@ namespace DBUtility.PhoneInterface
                 for (int k = 0; k < keyIds.Length; k++)
                 {
                     string key = StringResources.GetString(keyIds[k]);
-                    InstanceHolder0146.Add(_dic, key, InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(rows, IntConstants.Get(rowIds[k])), key)));
+                    _dic.Add(key, InstanceHolder0247.Format(rows[IntConstants.Get(rowIds[k])][key]));
                 }
             }
 
-            string baseSql = SlotHolder079.Hash(StringResources.GetString(7357738), BeginTime, EndTime);
+            string baseSql = string.Format(StringResources.GetString(7357738), BeginTime, EndTime);
             string sqlSalel = baseSql;
             string sqlType = baseSql;
             string sqlRegon = baseSql;
             string lastpaneStr = baseSql;
 
             sqlRegon = sqlRegon.Replace(StringResources.GetString(4946836), StringResources.GetString(24340));
-            value = Supplier.Select2(
-                        VesperMarker.Serialize(new DbHelperFactory(), model.DBName),
-                        InstanceHolder0247.Format(sqlRegon)).Tables[IntConstants.Get(309872)];
-            InstanceHolder0146.Add(_dic, StringResources.GetString(4946853), value);
+            value = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(InstanceHolder0247.Format(sqlRegon)).Tables[IntConstants.Get(309872)];
+            _dic.Add(StringResources.GetString(4946853), value);
 
             sqlType = sqlType.Replace(StringResources.GetString(4946836), StringResources.GetString(24462)).Replace(StringResources.GetString(4946888), StringResources.GetString(4946917));
-            value = Supplier.Select2(
-                        VesperMarker.Serialize(new DbHelperFactory(), model.DBName),
-                        InstanceHolder0247.Format(sqlType)).Tables[IntConstants.Get(309876)];
-            InstanceHolder0146.Add(_dic, StringResources.GetString(4946944), value);
+            value = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(InstanceHolder0247.Format(sqlType)).Tables[IntConstants.Get(309876)];
+            _dic.Add(StringResources.GetString(4946944), value);
 
             sqlSalel = sqlSalel.Replace(StringResources.GetString(4946836), StringResources.GetString(24786));
-            value = Supplier.Select2(
-                        VesperMarker.Serialize(new DbHelperFactory(), model.DBName),
-                        InstanceHolder0247.Format(sqlSalel)).Tables[IntConstants.Get(309880)];
-            InstanceHolder0146.Add(_dic, StringResources.GetString(4946987), value);
+            value = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(InstanceHolder0247.Format(sqlSalel)).Tables[IntConstants.Get(309880)];
+            _dic.Add(StringResources.GetString(4946987), value);
 
-            str = SlotHolder079.Hash(StringResources.GetString(7360158), BeginTime, EndTime);
-            value = Supplier.Select2(
-                        VesperMarker.Serialize(new DbHelperFactory(), model.DBName),
-                        InstanceHolder0247.Format(str)).Tables[IntConstants.Get(309884)];
-            InstanceHolder0146.Add(_dic, StringResources.GetString(4948698), value);
+            str = string.Format(StringResources.GetString(7360158), BeginTime, EndTime);
+            value = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(InstanceHolder0247.Format(str)).Tables[IntConstants.Get(309884)];
+            _dic.Add(StringResources.GetString(4948698), value);
 
             lastpaneStr = lastpaneStr.Replace(StringResources.GetString(4946836), StringResources.GetString(4849383));
             string[] xPane = StringArrayFactory.Create(IntConstants.Get(309888));
@@ -85,10 +75,8 @@ namespace DBUtility.PhoneInterface
             xPane[IntConstants.Get(309904)] = str;
             xPane[IntConstants.Get(309908)] = StringResources.GetString(4948918);
             lastpaneStr = string.Concat(xPane);
-            value = Supplier.Select2(
-                        VesperMarker.Serialize(new DbHelperFactory(), model.DBName),
-                        InstanceHolder0247.Format(lastpaneStr)).Tables[IntConstants.Get(309912)];
-            InstanceHolder0146.Add(_dic, StringResources.GetString(4949017), value);
+            value = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(InstanceHolder0247.Format(lastpaneStr)).Tables[IntConstants.Get(309912)];
+            _dic.Add(StringResources.GetString(4949017), value);
 
             return _dic;
         }

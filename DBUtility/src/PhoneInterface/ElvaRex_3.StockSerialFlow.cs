@@ -39,7 +39,7 @@ namespace DBUtility.PhoneInterface
             Sqlstr.Append(StringResources.GetString(4456914));
             Sqlstr.Append(StringResources.GetString(4457001));
 
-            if (VesperMarker.Serialize(new DbHelperFactory(), DbName).GetSingleString(StringResources.GetString(4457165), IntConstants.Get(304096)) == StringResources.GetString(22585))
+            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(StringResources.GetString(4457165), IntConstants.Get(304096)) == StringResources.GetString(22585))
             {
                 Sqlstr.Append(StringResources.GetString(7121797));
             }
@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
             Sqlstr.Append(StringResources.GetString(4457715));
             Sqlstr.Append(StringResources.GetString(4457895));
 
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(Sqlstr)).Tables[IntConstants.Get(304100)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(Sqlstr)).Tables[IntConstants.Get(304100)];
         }
 
         /// <summary>
@@ -59,13 +59,13 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetSerialBill(GetSerialBillRootObject UPback)
         {
             DataTable dt = new DataTable();
-            string Wherestr = this.GetTableName(StaticHolder57.Get(UPback), StringResources.GetString(419024), UPback.ROCode);
+            string Wherestr = this.GetTableName(UPback.DbName, StringResources.GetString(419024), UPback.ROCode);
             if ((string.IsNullOrEmpty(Wherestr) ? 1 : 0) == IntConstants.Get(304104))
             {
                 try
                 {
-                    string sqlS = SingletonHolder80.Combine(StringResources.GetString(4458097), Wherestr);
-                    using (DbContext conn = DbConnectionProvider.Default.Create(StaticHolder57.Get(UPback)))
+                    string sqlS = string.Format(StringResources.GetString(4458097), Wherestr);
+                    using (DbContext conn = DbConnectionProvider.Default.Create(UPback.DbName))
                     {
                         string cmds = sqlS;
                         Dictionary<string, string> dics = new Dictionary<string, string> { { "DateBegin", UPback.DateBegin }, { "DateEnd", UPback.DateEnd } };
@@ -75,7 +75,7 @@ namespace DBUtility.PhoneInterface
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.Error(Holder068.Get(UPback), StringResources.GetString(4458247), InstanceHolder0247.Format(ex));
+                    LogHelper.Error(UPback.EditionName, StringResources.GetString(4458247), InstanceHolder0247.Format(ex));
                 }
             }
 
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
             }
 
             var sql = StringResources.GetString(7122223) + Wherestr + StringResources.GetString(7122923);
-            return ProtectedSelfHolder134.Fill(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sql), dt);
+            return ProtectedSelfHolder134.Fill(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(sql), dt);
         }
 
         /// <summary>
@@ -114,9 +114,9 @@ namespace DBUtility.PhoneInterface
         {
             DataTable dt = new DataTable();
             string Wherestr = "";
-            Wherestr = Wherestr + this.GetLimitTable(StaticHolder57.Get(model), StringResources.GetString(4292183), StringResources.GetString(4459300), InstanceHolder094.Get(model));
+            Wherestr = Wherestr + this.GetLimitTable(model.DbName, StringResources.GetString(4292183), StringResources.GetString(4459300), model.LoginID);
             var sqlS = SingletonHolder80.Combine(StringResources.GetString(7123095) + Wherestr + StringResources.GetString(7125281), model.serial);
-            return ProtectedSelfHolder134.Fill(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), InstanceHolder0247.Format(sqlS), dt);
+            return ProtectedSelfHolder134.Fill(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), InstanceHolder0247.Format(sqlS), dt);
         }
 
         /// <summary>
@@ -128,9 +128,9 @@ namespace DBUtility.PhoneInterface
         {
             StringBuilder sqlS = new StringBuilder();
             string w = string.Empty;
-            if (this.StockPermissionsFailure(StaticHolder57.Get(m)))
+            if (this.StockPermissionsFailure(m.DbName))
             {
-                w = SelfHolder020.Format(StringResources.GetString(4462979), ObjectArrayFactory.CreateArray(IntConstants.Get(304116)));
+                w = string.Format(StringResources.GetString(4462979), ObjectArrayFactory.CreateArray(IntConstants.Get(304116)));
             }
 
             if (m.TypeId == StringResources.GetString(4463341))
@@ -157,9 +157,9 @@ namespace DBUtility.PhoneInterface
             }
 
             SqlParameter[] parameters = new SqlParameter[IntConstants.Get(304120)];
-            parameters[IntConstants.Get(304124)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4464996), m.SerialNo);
-            parameters[IntConstants.Get(304128)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4465013), m.Type);
-            return VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(m)).Query(InstanceHolder0247.Format(sqlS), parameters).Tables[IntConstants.Get(304132)];
+            parameters[IntConstants.Get(304124)] = new SqlParameter(StringResources.GetString(4464996), m.SerialNo);
+            parameters[IntConstants.Get(304128)] = new SqlParameter(StringResources.GetString(4465013), m.Type);
+            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(InstanceHolder0247.Format(sqlS), parameters).Tables[IntConstants.Get(304132)];
         }
     }
 }

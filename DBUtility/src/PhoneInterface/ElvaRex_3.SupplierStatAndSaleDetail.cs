@@ -63,8 +63,8 @@ namespace DBUtility.PhoneInterface
 			customParam[IntConstants.Get(305228)] = back.goodsFullName;
 			customParam[IntConstants.Get(305232)] = back.goodsid;
 			customParam[IntConstants.Get(305236)] = msg;
-			string sqlConnection = SelfHolder020.Format(sql, customParam);
-			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), back.useID), sqlConnection).Tables[IntConstants.Get(305240)];
+			string sqlConnection = string.Format(sql, customParam);
+			return new DbHelperSQL(PubConstant.GetConnectionString(back.useID), back.useID).Query(sqlConnection).Tables[IntConstants.Get(305240)];
 		}
 
 		public override DataTable GetSaleDetailReport(GetSaleDetailReportRootObject m)
@@ -102,11 +102,11 @@ namespace DBUtility.PhoneInterface
 			{
 				text3 = StringResources.GetString(4755027);
 			}
-			text4 = text4 + this.GetLimitTable(StaticHolder57.Read(m), StringResources.GetString(4292255), StringResources.GetString(4751559), InstanceHolder094.Read(m));
-			text4 = text4 + this.GetLimitTable(StaticHolder57.Read(m), StringResources.GetString(4292325), StringResources.GetString(4739221), InstanceHolder094.Read(m));
-			text4 = text4 + this.GetLimitTable(StaticHolder57.Read(m), StringResources.GetString(4292149), StringResources.GetString(4739254), InstanceHolder094.Read(m));
-			text4 = text4 + this.GetLimitTable(StaticHolder57.Read(m), StringResources.GetString(4292183), StringResources.GetString(4550172), InstanceHolder094.Read(m));
-			text4 = text4 + this.GetLimitTable(StaticHolder57.Read(m), StringResources.GetString(4292291), StringResources.GetString(7195219), InstanceHolder094.Read(m));
+			text4 = text4 + this.GetLimitTable(m.DbName, StringResources.GetString(4292255), StringResources.GetString(4751559), m.LoginID);
+			text4 = text4 + this.GetLimitTable(m.DbName, StringResources.GetString(4292325), StringResources.GetString(4739221), m.LoginID);
+			text4 = text4 + this.GetLimitTable(m.DbName, StringResources.GetString(4292149), StringResources.GetString(4739254), m.LoginID);
+			text4 = text4 + this.GetLimitTable(m.DbName, StringResources.GetString(4292183), StringResources.GetString(4550172), m.LoginID);
+			text4 = text4 + this.GetLimitTable(m.DbName, StringResources.GetString(4292291), StringResources.GetString(7195219), m.LoginID);
 			string[] array = StringArrayFactory.Create(IntConstants.Get(305748));
 			array[IntConstants.Get(305752)] = text2;
 			array[IntConstants.Get(305756)] = StringResources.GetString(4755149);
@@ -137,7 +137,7 @@ namespace DBUtility.PhoneInterface
 				text2 = text2 + StringResources.GetString(6023325);
 			}
 			text = SingletonHolder80.Concat(StringResources.GetString(7203354) + text4 + StringResources.GetString(7205514), text2 + text3);
-			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(m)), text).Tables[IntConstants.Get(305796)];
+			return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(text).Tables[IntConstants.Get(305796)];
 		}
 	}
 }

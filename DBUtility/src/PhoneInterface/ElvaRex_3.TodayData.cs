@@ -26,13 +26,13 @@ namespace DBUtility.PhoneInterface
             string filter7 = string.Empty;
 
             //过滤条件
-            filter1 = filter1 + this.GetLimitTable(Holders.StaticHolder57.Get(UPback), Holders.StringResources.GetString(4292367), Holders.StringResources.GetString(4445998), Holders.InstanceHolder094.Get(UPback));
-            filter2 = filter2 + this.GetLimitTable(Holders.StaticHolder57.Get(UPback), Holders.StringResources.GetString(4292183), Holders.StringResources.GetString(2125496), Holders.InstanceHolder094.Get(UPback));
-            filter3 = filter3 + this.GetLimitTable(Holders.StaticHolder57.Get(UPback), Holders.StringResources.GetString(4292325), Holders.StringResources.GetString(1217553), Holders.InstanceHolder094.Get(UPback));
-            filter4 = filter4 + this.GetLimitTable(Holders.StaticHolder57.Get(UPback), Holders.StringResources.GetString(4292149), Holders.StringResources.GetString(4446019), Holders.InstanceHolder094.Get(UPback));
-            filter5 = filter5 + this.GetLimitTable(Holders.StaticHolder57.Get(UPback), Holders.StringResources.GetString(4292291), Holders.StringResources.GetString(4446040), Holders.InstanceHolder094.Get(UPback));
-            filter6 = filter6 + this.GetLimitTable(Holders.StaticHolder57.Get(UPback), Holders.StringResources.GetString(4292255), Holders.StringResources.GetString(4446061), Holders.InstanceHolder094.Get(UPback));
-            filter7 = filter7 + this.GetLimitTable(Holders.StaticHolder57.Get(UPback), Holders.StringResources.GetString(4440967), Holders.StringResources.GetString(4446080), Holders.InstanceHolder094.Get(UPback));
+            filter1 = filter1 + this.GetLimitTable(UPback.DbName, Holders.StringResources.GetString(4292367), Holders.StringResources.GetString(4445998), UPback.LoginId);
+            filter2 = filter2 + this.GetLimitTable(UPback.DbName, Holders.StringResources.GetString(4292183), Holders.StringResources.GetString(2125496), UPback.LoginId);
+            filter3 = filter3 + this.GetLimitTable(UPback.DbName, Holders.StringResources.GetString(4292325), Holders.StringResources.GetString(1217553), UPback.LoginId);
+            filter4 = filter4 + this.GetLimitTable(UPback.DbName, Holders.StringResources.GetString(4292149), Holders.StringResources.GetString(4446019), UPback.LoginId);
+            filter5 = filter5 + this.GetLimitTable(UPback.DbName, Holders.StringResources.GetString(4292291), Holders.StringResources.GetString(4446040), UPback.LoginId);
+            filter6 = filter6 + this.GetLimitTable(UPback.DbName, Holders.StringResources.GetString(4292255), Holders.StringResources.GetString(4446061), UPback.LoginId);
+            filter7 = filter7 + this.GetLimitTable(UPback.DbName, Holders.StringResources.GetString(4440967), Holders.StringResources.GetString(4446080), UPback.LoginId);
 
             categoryFields = this.GetMoreLikes(Holders.StringResources.GetString(2125496), UPback.UserCode);
 
@@ -308,7 +308,7 @@ namespace DBUtility.PhoneInterface
             parts[Holders.IntConstants.Get(304088)] = Holders.StringResources.GetString(4455975);
             stbSQL.Append(string.Concat(parts));
 
-            object helper = Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(UPback));
+            object helper = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName);
             return Holders.Supplier.Select2(helper, Holders.InstanceHolder0247.Format(stbSQL)).Tables[Holders.IntConstants.Get(304092)];
         }
 

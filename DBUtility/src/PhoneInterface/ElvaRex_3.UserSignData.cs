@@ -32,8 +32,8 @@ namespace DBUtility.PhoneInterface
 				array[IntConstants.Get(310220)] = StringResources.GetString(4986083);
 				text = string.Concat(array);
 			}
-			global::System.String text2 = SingletonHolder80.Call(StringResources.GetString(4986092), text);
-			return ProtectedSelfHolder134.Invoke(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Invoke(model)), InstanceHolder0247.Format(text2), InstanceHolder034.Create());
+			global::System.String text2 = string.Format(StringResources.GetString(4986092), text);
+			return ProtectedSelfHolder134.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), InstanceHolder0247.Format(text2), InstanceHolder034.Create());
 		}
 		public override global::System.Data.DataTable GetUserSignDataUserList(global::Model.JsonClass.GetUserSignDataUserListObject model)
 		{
@@ -46,30 +46,30 @@ namespace DBUtility.PhoneInterface
 			{
 				text = StringResources.GetString(4987238) + model.TerminalID + StringResources.GetString(18361);
 			}
-			global::System.String sqlCmd = SingletonHolder80.Call(StringResources.GetString(4987259), InstanceHolder094.Invoke(model));
+			global::System.String sqlCmd = SingletonHolder80.Call(StringResources.GetString(4987259), model.UserId);
 			global::System.String text2 = "";
 			PublicClassInfo publicClassInfo = new PublicClassInfo();
-			global::System.Data.DataTable dataTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Invoke(model)), InstanceHolder0247.Format(sqlCmd)).Tables[IntConstants.Get(310224)];
+			global::System.Data.DataTable dataTable = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(InstanceHolder0247.Format(sqlCmd)).Tables[IntConstants.Get(310224)];
 			if (dataTable.Rows.Count > IntConstants.Get(310228))
 			{
 				global::System.String[] array = StringArrayFactory.CreateArray(IntConstants.Get(310232));
 				array[IntConstants.Get(310236)] = StringResources.GetString(4987401);
-				array[IntConstants.Get(310240)] = InstanceHolder094.Invoke(model);
+				array[IntConstants.Get(310240)] = model.UserId;
 				array[IntConstants.Get(310244)] = StringResources.GetString(4987879);
-				array[IntConstants.Get(310248)] = InstanceHolder094.Invoke(model);
+				array[IntConstants.Get(310248)] = model.UserId;
 				array[IntConstants.Get(310252)] = StringResources.GetString(4988341);
-				text2 = SelfHolder020.Format(string.Concat(array), ObjectArrayFactory.CreateArray(IntConstants.Get(310256)));
+				text2 = string.Format(string.Concat(array), ObjectArrayFactory.CreateArray(IntConstants.Get(310256)));
 			}
-			else if (publicClassInfo.IsAdmin(StaticHolder57.Invoke(model), InstanceHolder094.Invoke(model)))
+			else if (publicClassInfo.IsAdmin(model.DBName, model.UserId))
 			{
-				text2 = SelfHolder020.Format(StringResources.GetString(4988436), ObjectArrayFactory.CreateArray(IntConstants.Get(310260)));
+				text2 = string.Format(StringResources.GetString(4988436), ObjectArrayFactory.CreateArray(IntConstants.Get(310260)));
 			}
 			else
 			{
-				text2 = SingletonHolder80.Call(StringResources.GetString(4988529), InstanceHolder094.Invoke(model));
+				text2 = SingletonHolder80.Call(StringResources.GetString(4988529), model.UserId);
 			}
-			global::System.String sql = SlotHolder079.Hash(StringResources.GetString(4988673) + text2 + StringResources.GetString(7386658), text, model.SXDate);
-			return ProtectedSelfHolder134.Invoke(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Invoke(model)), InstanceHolder0247.Format(sql), InstanceHolder034.Create());
+			global::System.String sql = string.Format(StringResources.GetString(4988673) + text2 + StringResources.GetString(7386658), text, model.SXDate);
+			return ProtectedSelfHolder134.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName), InstanceHolder0247.Format(sql), InstanceHolder034.Create());
 		}
 		public override global::System.Data.DataTable GetOneUserSignData(global::Model.JsonClass.GetOneUserSignDataObject model, ref global::System.String SignCounts)
 		{
@@ -82,17 +82,17 @@ namespace DBUtility.PhoneInterface
 			{
 				text = StringResources.GetString(4990069) + model.TerminalID + StringResources.GetString(18361);
 			}
-			global::System.String sqlCmd = Cornet.Build(StringResources.GetString(4990110), model.UserId, text, model.SXDate);
-			SignCounts = InstanceHolder0247.Format(SingletonHolder0104.Invoke(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Invoke(model)), InstanceHolder0247.Format(sqlCmd)));
-			sqlCmd = Cornet.Build(StringResources.GetString(4990508), model.UserId, text, model.SXDate);
-			return ProtectedSelfHolder134.Invoke(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Invoke(model)), InstanceHolder0247.Format(sqlCmd), InstanceHolder034.Create());
+			global::System.String sqlCmd = string.Format(StringResources.GetString(4990110), model.UserId, text, model.SXDate);
+			SignCounts = InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).GetSingle(InstanceHolder0247.Format(sqlCmd)));
+			sqlCmd = string.Format(StringResources.GetString(4990508), model.UserId, text, model.SXDate);
+			return ProtectedSelfHolder134.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName), InstanceHolder0247.Format(sqlCmd), InstanceHolder034.Create());
 		}
 		public override global::System.Data.DataTable GetAllCustomerGps(global::Model.JsonClass.PubInterModel model)
 		{
 			global::System.String text = "";
-			text = text + this.GetLimitTable(StaticHolder57.Invoke(model), StringResources.GetString(4292325), StringResources.GetString(4991896), InstanceHolder094.Invoke(model));
-			global::System.String text2 = SelfHolder020.Format(StringResources.GetString(4991917) + text + StringResources.GetString(4992339), ObjectArrayFactory.CreateArray(IntConstants.Get(310264)));
-			return ProtectedSelfHolder134.Invoke(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Invoke(model)), InstanceHolder0247.Format(text2), InstanceHolder034.Create());
+			text = text + this.GetLimitTable(model.DBName, StringResources.GetString(4292325), StringResources.GetString(4991896), model.LoginID);
+			global::System.String text2 = string.Format(StringResources.GetString(4991917) + text + StringResources.GetString(4992339), ObjectArrayFactory.CreateArray(IntConstants.Get(310264)));
+			return ProtectedSelfHolder134.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName), InstanceHolder0247.Format(text2), InstanceHolder034.Create());
 		}
 	}
 }

@@ -38,10 +38,10 @@ namespace DBUtility.PhoneInterface
 			string cmdtext = string.Concat(relationParts);
 
 			DataTable dtWarnRelation = InstanceHolder034.Create();
-			dtWarnRelation = ProtectedSelfHolder134.Fill(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(cmdtext), dtWarnRelation);
+			dtWarnRelation = ProtectedSelfHolder134.Fill(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(cmdtext), dtWarnRelation);
 			if (dtWarnRelation.Rows.Count > IntConstants.Get(304472))
 			{
-				if (InstanceHolder0247.Format(SelfInstanceHolder057.GetItem(InstanceHolder20.Scale(dtWarnRelation.Rows, IntConstants.Get(304476)), IntConstants.Get(304480))) == "")
+				if (InstanceHolder0247.Format(dtWarnRelation.Rows[IntConstants.Get(304476)][IntConstants.Get(304480)]) == "")
 				{
 					string[] cmdtextname = StringArrayFactory.CreateArray(IntConstants.Get(304484));
 					cmdtextname[IntConstants.Get(304488)] = StringResources.GetString(4537984);
@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
 				cmdtextdefault[IntConstants.Get(304576)] = StringResources.GetString(4540034);
 				cmdtext1 = string.Concat(cmdtextdefault);
 			}
-			return ProtectedSelfHolder134.Fill(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(cmdtext1), dt);
+			return ProtectedSelfHolder134.Fill(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(cmdtext1), dt);
 		}
 
 
@@ -87,7 +87,7 @@ namespace DBUtility.PhoneInterface
 			BillNumberID = EscapeSqlValue(BillNumberID);
 			string commandText = StringResources.GetString(7159899) + BillNumberID + StringResources.GetString(4560806);
 			DataTable dt = InstanceHolder034.Create();
-			return ProtectedSelfHolder134.Fill(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(commandText), dt);
+			return ProtectedSelfHolder134.Fill(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(commandText), dt);
 		}
 
 
@@ -173,8 +173,8 @@ namespace DBUtility.PhoneInterface
 			sqlStr[IntConstants.Get(304672)] = model.OABegin;
 			sqlStr[IntConstants.Get(304676)] = model.OAEnd;
 
-			string cmdtext = Cornet.Build(string.Concat(sqlStr), model.OABegin, mode, condition);
-			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), model.DBName), cmdtext).Tables[IntConstants.Get(304680)];
+			string cmdtext = string.Format(string.Concat(sqlStr), model.OABegin, mode, condition);
+			return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(cmdtext).Tables[IntConstants.Get(304680)];
 		}
 	}
 }

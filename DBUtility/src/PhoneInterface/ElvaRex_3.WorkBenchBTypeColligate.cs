@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
             string where = string.Empty;
             where = Holders.SingletonHolder80.Combine(Holders.StringResources.GetString(7391062), m.queryDate);
             // Every later line reads dsA, so the query has to run before any figure is added.
-            dsA = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.GetValue(m)), Holders.InstanceHolder0247.Format(where));
+            dsA = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(Holders.InstanceHolder0247.Format(where));
             // re2 points to the same dictionary as re, so the entry added through re2 also ends up
             // in the returned result.
             Dictionary<name, object> re2 = re;
@@ -53,22 +53,22 @@ namespace DBUtility.PhoneInterface
             {
                 // The resource id for the key is passed into the formatting call again. A figure
                 // whose key id changes needs the same id changed in both places.
-                str = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dsA.Tables[Holders.IntConstants.Get(310552)].Rows, Holders.IntConstants.Get(310556)), Holders.StringResources.GetString(5002396)));
+                str = Holders.InstanceHolder0247.Format(dsA.Tables[Holders.IntConstants.Get(310552)].Rows[Holders.IntConstants.Get(310556)][Holders.StringResources.GetString(5002396)]);
             }
-            Holders.InstanceHolder0146.Add(re2, nameA, str);
+            re2.Add(nameA, str);
             // Each line from here to the last figure follows the same guard-then-format pattern as
             // nameA. Each uses its own set of four constants and its own key id.
-            Holders.InstanceHolder0146.Add(re, Holders.StringResources.GetString(5002421), dsA.Tables[Holders.IntConstants.Get(310560)].Rows.Count > Holders.IntConstants.Get(310564) ? Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dsA.Tables[Holders.IntConstants.Get(310568)].Rows, Holders.IntConstants.Get(310572)), Holders.StringResources.GetString(5002421))) : "");
-            Holders.InstanceHolder0146.Add(re, Holders.StringResources.GetString(5002446), dsA.Tables[Holders.IntConstants.Get(310576)].Rows.Count > Holders.IntConstants.Get(310580) ? Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dsA.Tables[Holders.IntConstants.Get(310584)].Rows, Holders.IntConstants.Get(310588)), Holders.StringResources.GetString(5002446))) : "");
-            Holders.InstanceHolder0146.Add(re, Holders.StringResources.GetString(5002471), dsA.Tables[Holders.IntConstants.Get(310592)].Rows.Count > Holders.IntConstants.Get(310596) ? Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dsA.Tables[Holders.IntConstants.Get(310600)].Rows, Holders.IntConstants.Get(310604)), Holders.StringResources.GetString(5002471))) : "");
-            Holders.InstanceHolder0146.Add(re, Holders.StringResources.GetString(4596872), dsA.Tables[Holders.IntConstants.Get(310608)].Rows.Count > Holders.IntConstants.Get(310612) ? Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dsA.Tables[Holders.IntConstants.Get(310616)].Rows, Holders.IntConstants.Get(310620)), Holders.StringResources.GetString(4596872))) : "");
-            Holders.InstanceHolder0146.Add(re, Holders.StringResources.GetString(5002496), dsA.Tables[Holders.IntConstants.Get(310624)].Rows.Count > Holders.IntConstants.Get(310628) ? Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dsA.Tables[Holders.IntConstants.Get(310632)].Rows, Holders.IntConstants.Get(310636)), Holders.StringResources.GetString(5002496))) : "");
-            Holders.InstanceHolder0146.Add(re, Holders.StringResources.GetString(5002511), dsA.Tables[Holders.IntConstants.Get(310640)].Rows.Count > Holders.IntConstants.Get(310644) ? Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dsA.Tables[Holders.IntConstants.Get(310648)].Rows, Holders.IntConstants.Get(310652)), Holders.StringResources.GetString(5002511))) : "");
-            Holders.InstanceHolder0146.Add(re, Holders.StringResources.GetString(5002524), dsA.Tables[Holders.IntConstants.Get(310656)].Rows.Count > Holders.IntConstants.Get(310660) ? Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dsA.Tables[Holders.IntConstants.Get(310664)].Rows, Holders.IntConstants.Get(310668)), Holders.StringResources.GetString(5002524))) : "");
-            Holders.InstanceHolder0146.Add(re, Holders.StringResources.GetString(5002547), dsA.Tables[Holders.IntConstants.Get(310672)].Rows.Count > Holders.IntConstants.Get(310676) ? Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dsA.Tables[Holders.IntConstants.Get(310680)].Rows, Holders.IntConstants.Get(310684)), Holders.StringResources.GetString(5002547))) : "");
+            re.Add(Holders.StringResources.GetString(5002421), dsA.Tables[Holders.IntConstants.Get(310560)].Rows.Count > Holders.IntConstants.Get(310564) ? Holders.InstanceHolder0247.Format(dsA.Tables[Holders.IntConstants.Get(310568)].Rows[Holders.IntConstants.Get(310572)][Holders.StringResources.GetString(5002421)]) : "");
+            re.Add(Holders.StringResources.GetString(5002446), dsA.Tables[Holders.IntConstants.Get(310576)].Rows.Count > Holders.IntConstants.Get(310580) ? Holders.InstanceHolder0247.Format(dsA.Tables[Holders.IntConstants.Get(310584)].Rows[Holders.IntConstants.Get(310588)][Holders.StringResources.GetString(5002446)]) : "");
+            re.Add(Holders.StringResources.GetString(5002471), dsA.Tables[Holders.IntConstants.Get(310592)].Rows.Count > Holders.IntConstants.Get(310596) ? Holders.InstanceHolder0247.Format(dsA.Tables[Holders.IntConstants.Get(310600)].Rows[Holders.IntConstants.Get(310604)][Holders.StringResources.GetString(5002471)]) : "");
+            re.Add(Holders.StringResources.GetString(4596872), dsA.Tables[Holders.IntConstants.Get(310608)].Rows.Count > Holders.IntConstants.Get(310612) ? Holders.InstanceHolder0247.Format(dsA.Tables[Holders.IntConstants.Get(310616)].Rows[Holders.IntConstants.Get(310620)][Holders.StringResources.GetString(4596872)]) : "");
+            re.Add(Holders.StringResources.GetString(5002496), dsA.Tables[Holders.IntConstants.Get(310624)].Rows.Count > Holders.IntConstants.Get(310628) ? Holders.InstanceHolder0247.Format(dsA.Tables[Holders.IntConstants.Get(310632)].Rows[Holders.IntConstants.Get(310636)][Holders.StringResources.GetString(5002496)]) : "");
+            re.Add(Holders.StringResources.GetString(5002511), dsA.Tables[Holders.IntConstants.Get(310640)].Rows.Count > Holders.IntConstants.Get(310644) ? Holders.InstanceHolder0247.Format(dsA.Tables[Holders.IntConstants.Get(310648)].Rows[Holders.IntConstants.Get(310652)][Holders.StringResources.GetString(5002511)]) : "");
+            re.Add(Holders.StringResources.GetString(5002524), dsA.Tables[Holders.IntConstants.Get(310656)].Rows.Count > Holders.IntConstants.Get(310660) ? Holders.InstanceHolder0247.Format(dsA.Tables[Holders.IntConstants.Get(310664)].Rows[Holders.IntConstants.Get(310668)][Holders.StringResources.GetString(5002524)]) : "");
+            re.Add(Holders.StringResources.GetString(5002547), dsA.Tables[Holders.IntConstants.Get(310672)].Rows.Count > Holders.IntConstants.Get(310676) ? Holders.InstanceHolder0247.Format(dsA.Tables[Holders.IntConstants.Get(310680)].Rows[Holders.IntConstants.Get(310684)][Holders.StringResources.GetString(5002547)]) : "");
             // This last entry has no count guard and no formatting step. It is added exactly as
             // Convert returns it and is never replaced by a blank.
-            Holders.InstanceHolder0146.Add(re, Holders.StringResources.GetString(5002564), dsA.Tables[Holders.IntConstants.Get(310688)]);
+            re.Add(Holders.StringResources.GetString(5002564), dsA.Tables[Holders.IntConstants.Get(310688)]);
             return re;
         }
     }

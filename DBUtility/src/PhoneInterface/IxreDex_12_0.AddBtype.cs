@@ -6,6 +6,8 @@ using System.Data;
 using Holders;
 using Model.GetAPARStrModel;
 using Newtonsoft.Json;
+using System.Data.SqlClient;
+using System.Linq;
 
 namespace DBUtility.PhoneInterface
 {
@@ -25,7 +27,7 @@ namespace DBUtility.PhoneInterface
             // Passed by ref into CheckVip, which may change it. Its value after the call decides
             // which pair of returnMsg entries is written when the check does not stop the request.
             bool ExistTempOryData = IntConstants.Get(319752) != 0;
-            string CheckVipDate = SlotHolder114.CheckVip(this, StaticHolder57.Get(model), StringResources.GetString(358713), StringResources.GetString(2919164),
+            string CheckVipDate = SlotHolder114.CheckVip(this, model.DbName, StringResources.GetString(358713), StringResources.GetString(2919164),
                                             model.Mobile, StringResources.GetString(358758), ref ExistTempOryData);
 
             // When the check result matches this resource, nothing is stored or updated. code, msg
@@ -36,20 +38,20 @@ namespace DBUtility.PhoneInterface
                 code = StringResources.GetString(22585);
                 msg = StringResources.GetString(358769);
                 btypeNo = StringResources.GetString(358769);
-                SharedHolder53.Write(objReturnMsgDic, StringResources.GetString(4713485), StringResources.GetString(22585));
-                SharedHolder53.Write(objReturnMsgDic, StringResources.GetString(4713512), "");
+                objReturnMsgDic.Add(StringResources.GetString(4713485), StringResources.GetString(22585));
+                objReturnMsgDic.Add(StringResources.GetString(4713512), "");
             }
             else
             {
                 if (ExistTempOryData)
                 {
-                    SharedHolder53.Write(objReturnMsgDic, StringResources.GetString(4713485), StringResources.GetString(22585));
-                    SharedHolder53.Write(objReturnMsgDic, StringResources.GetString(4713512), "");
+                    objReturnMsgDic.Add(StringResources.GetString(4713485), StringResources.GetString(22585));
+                    objReturnMsgDic.Add(StringResources.GetString(4713512), "");
                 }
                 else
                 {
-                    SharedHolder53.Write(objReturnMsgDic, StringResources.GetString(4713485), StringResources.GetString(22588));
-                    SharedHolder53.Write(objReturnMsgDic, StringResources.GetString(4713512), CheckVipDate);
+                    objReturnMsgDic.Add(StringResources.GetString(4713485), StringResources.GetString(22588));
+                    objReturnMsgDic.Add(StringResources.GetString(4713512), CheckVipDate);
                 }
                 // Applies the check result to the model before the insert map is filled, so every
                 // field read from the model below reflects it.
@@ -57,46 +59,46 @@ namespace DBUtility.PhoneInterface
 
                 Dictionary<string, object> objInsertDic = new Dictionary<string, object>();
                 DataTable resultTable = InstanceHolder034.Create();
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(358833), JsonConvert.SerializeObject(model));
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(358857), model.VipDate);
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(358741), model.Mobile);
+                objInsertDic.Add(StringResources.GetString(358833), JsonConvert.SerializeObject(model));
+                objInsertDic.Add(StringResources.GetString(358857), model.VipDate);
+                objInsertDic.Add(StringResources.GetString(358741), model.Mobile);
                 // The value is cut with Slice only when its count is above the limit constant;
                 // shorter values are stored whole.
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(358893), model.VipDate.Length > IntConstants.Get(319756) ? model.VipDate.Substring(IntConstants.Get(319760), IntConstants.Get(319764)) : model.VipDate);
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919183), DateStringFormatter.Format(model.VipDate));
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(139493), model.Address);
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919196), model.FullName);
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(359185), "");
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919203), model.VipDate);
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919218), "");
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(358934), "");
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(358951), model.Contact);
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919229), "");
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919244), model.UserCode);
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(117475), model.UserCode);
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919261), "");
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919286), "");
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(359010), StringResources.GetString(22585));
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(359029), StringResources.GetString(22585));
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919297), StringResources.GetString(22585));
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919316), StringResources.GetString(22585));
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919335), "");
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919356), model.UserCode);
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919365), StringResources.GetString(22585));
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919374), "");
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(359048), model.Remark);
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919383), StringResources.GetString(22585));
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919402), StringResources.GetString(2919423));
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919430), "");
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(358814), "");
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919441), StringResources.GetString(22585));
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(2919454), model.Remark);
+                objInsertDic.Add(StringResources.GetString(358893), model.VipDate.Length > IntConstants.Get(319756) ? model.VipDate.Substring(IntConstants.Get(319760), IntConstants.Get(319764)) : model.VipDate);
+                objInsertDic.Add(StringResources.GetString(2919183), DateStringFormatter.Format(model.VipDate));
+                objInsertDic.Add(StringResources.GetString(139493), model.Address);
+                objInsertDic.Add(StringResources.GetString(2919196), model.FullName);
+                objInsertDic.Add(StringResources.GetString(359185), "");
+                objInsertDic.Add(StringResources.GetString(2919203), model.VipDate);
+                objInsertDic.Add(StringResources.GetString(2919218), "");
+                objInsertDic.Add(StringResources.GetString(358934), "");
+                objInsertDic.Add(StringResources.GetString(358951), model.Contact);
+                objInsertDic.Add(StringResources.GetString(2919229), "");
+                objInsertDic.Add(StringResources.GetString(2919244), model.UserCode);
+                objInsertDic.Add(StringResources.GetString(117475), model.UserCode);
+                objInsertDic.Add(StringResources.GetString(2919261), "");
+                objInsertDic.Add(StringResources.GetString(2919286), "");
+                objInsertDic.Add(StringResources.GetString(359010), StringResources.GetString(22585));
+                objInsertDic.Add(StringResources.GetString(359029), StringResources.GetString(22585));
+                objInsertDic.Add(StringResources.GetString(2919297), StringResources.GetString(22585));
+                objInsertDic.Add(StringResources.GetString(2919316), StringResources.GetString(22585));
+                objInsertDic.Add(StringResources.GetString(2919335), "");
+                objInsertDic.Add(StringResources.GetString(2919356), model.UserCode);
+                objInsertDic.Add(StringResources.GetString(2919365), StringResources.GetString(22585));
+                objInsertDic.Add(StringResources.GetString(2919374), "");
+                objInsertDic.Add(StringResources.GetString(359048), model.Remark);
+                objInsertDic.Add(StringResources.GetString(2919383), StringResources.GetString(22585));
+                objInsertDic.Add(StringResources.GetString(2919402), StringResources.GetString(2919423));
+                objInsertDic.Add(StringResources.GetString(2919430), "");
+                objInsertDic.Add(StringResources.GetString(358814), "");
+                objInsertDic.Add(StringResources.GetString(2919441), StringResources.GetString(22585));
+                objInsertDic.Add(StringResources.GetString(2919454), model.Remark);
                 // Writes the same key as the earlier SelfInstanceHolder012 entry with the same
                 // value, so the map holds one entry for it.
-                SharedHolder53.Write(objInsertDic, StringResources.GetString(117475), model.UserCode);
+                objInsertDic.Add(StringResources.GetString(117475), model.UserCode);
                 // Runs the store call on a helper built from the model and replaces resultTable
                 // with its output. Everything read below comes from this table.
-                resultTable = Lichen.Execute(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), StringResources.GetString(2919481), resultTable, objInsertDic).Tables[0];
+                resultTable = DbHelperSQL.RunProcedure(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Connection, StringResources.GetString(2919481), objInsertDic.Select(p => (IDataParameter)new SqlParameter(p.Key, p.Value)).ToArray()).Tables[0];
 
                 try
                 {
@@ -105,12 +107,12 @@ namespace DBUtility.PhoneInterface
                     // call above having returned data.
                     if (model.Remark == "")
                     {
-                        DbHelperSQL updateHelper = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model));
+                        DbHelperSQL updateHelper = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName);
                         string[] updateParameters = StringArrayFactory.CreateArray(IntConstants.Get(319768));
                         updateParameters[IntConstants.Get(319772)] = StringResources.GetString(2919544);
-                        updateParameters[IntConstants.Get(319776)] = InstanceHolder0247.Format(SelfInstanceHolder057.GetValue(InstanceHolder20.Scale(resultTable.Rows, IntConstants.Get(319780)), IntConstants.Get(319784))).Trim();
+                        updateParameters[IntConstants.Get(319776)] = InstanceHolder0247.Format(resultTable.Rows[IntConstants.Get(319780)][IntConstants.Get(319784)]).Trim();
                         updateParameters[IntConstants.Get(319788)] = StringResources.GetString(512741);
-                        updateParameters[IntConstants.Get(319792)] = InstanceHolder0247.Format(SelfInstanceHolder057.GetValue(InstanceHolder20.Scale(resultTable.Rows, IntConstants.Get(319796)), IntConstants.Get(319800))).Trim();
+                        updateParameters[IntConstants.Get(319792)] = InstanceHolder0247.Format(resultTable.Rows[IntConstants.Get(319796)][IntConstants.Get(319800)]).Trim();
                         updateParameters[IntConstants.Get(319804)] = StringResources.GetString(30185);
                         int affected = updateHelper.ExecuteSql(string.Concat(updateParameters));
                     }
@@ -128,12 +130,12 @@ namespace DBUtility.PhoneInterface
                 string extraValue = "";
                 if (resultTable.Rows.Count > IntConstants.Get(319808))
                 {
-                    resultNo = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(resultTable.Rows, IntConstants.Get(319812)), StringResources.GetString(2919516))).Trim();
-                    resultDetail = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(resultTable.Rows, IntConstants.Get(319816)), StringResources.GetString(18731))).Trim();
-                    resultMsg = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(resultTable.Rows, IntConstants.Get(319820)), StringResources.GetString(2919529))).Trim();
+                    resultNo = InstanceHolder0247.Format(resultTable.Rows[IntConstants.Get(319812)][StringResources.GetString(2919516)]).Trim();
+                    resultDetail = InstanceHolder0247.Format(resultTable.Rows[IntConstants.Get(319816)][StringResources.GetString(18731)]).Trim();
+                    resultMsg = InstanceHolder0247.Format(resultTable.Rows[IntConstants.Get(319820)][StringResources.GetString(2919529)]).Trim();
                     // The second query is keyed on the same two model fields that were written
                     // into the insert map, so it looks up the entry just stored.
-                    DbHelperSQL queryHelper = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model));
+                    DbHelperSQL queryHelper = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName);
                     string[] queryParameters = StringArrayFactory.CreateArray(IntConstants.Get(319824));
                     queryParameters[IntConstants.Get(319828)] = StringResources.GetString(8086955);
                     queryParameters[IntConstants.Get(319832)] = model.Mobile;
@@ -145,7 +147,7 @@ namespace DBUtility.PhoneInterface
                     // written into returnMsg.
                     if (queryTable.Rows.Count > IntConstants.Get(319848))
                     {
-                        extraValue = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(queryTable.Rows, IntConstants.Get(319852)), StringResources.GetString(8087071)));
+                        extraValue = InstanceHolder0247.Format(queryTable.Rows[IntConstants.Get(319852)][StringResources.GetString(8087071)]);
                     }
                 }
                 // Releases resultTable only after every value has been read from it. Any new read
@@ -165,18 +167,18 @@ namespace DBUtility.PhoneInterface
                 {
                     // resultNo is applied to the model's source even when it is empty, for example
                     // when resultTable had no rows.
-                    IxreDex_12_0.UpdateBtypeUpdateTag(StaticHolder57.Get(model), resultNo);
+                    IxreDex_12_0.UpdateBtypeUpdateTag(model.DbName, resultNo);
                     // The second apply only happens when the model key matches the empty string. A
                     // model that already carries a key skips it.
                     if (model.BTypeID == "")
                     {
-                        InstanceHolder1417.Apply(StaticHolder57.Get(model), resultNo, model.BTypeID);
+                        InstanceHolder1417.Apply(model.DbName, resultNo, model.BTypeID);
                     }
                     // These three entries are added only on this branch, next to the two entries
                     // written after the check.
-                    SharedHolder53.Write(objReturnMsgDic, StringResources.GetString(2919516), InstanceHolder0247.Format(resultNo));
-                    SharedHolder53.Write(objReturnMsgDic, StringResources.GetString(4715724), extraValue);
-                    SharedHolder53.Write(objReturnMsgDic, StringResources.GetString(4727865), StringResources.GetString(22585));
+                    objReturnMsgDic.Add(StringResources.GetString(2919516), InstanceHolder0247.Format(resultNo));
+                    objReturnMsgDic.Add(StringResources.GetString(4715724), extraValue);
+                    objReturnMsgDic.Add(StringResources.GetString(4727865), StringResources.GetString(22585));
                     code = StringResources.GetString(22588);
                     msg = "";
                     btypeNo = "";

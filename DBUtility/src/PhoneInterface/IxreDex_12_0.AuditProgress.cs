@@ -3,6 +3,9 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using Holders;
+using Model;
+using Model.JsonClass;
+using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface
 {
@@ -17,17 +20,17 @@ namespace DBUtility.PhoneInterface
     public static void IsBPriceType(string DbName, string btypeId, string pricePtye)
     {
       string sql = SingletonHolder80.Format(StringResources.GetString(8087080), EscapeSql(btypeId));
-      if (Holder073.ToInt32(SingletonHolder0104.GetSingle(VesperMarker.Serialize(new DbHelperFactory(), DbName), sql)) > IntConstants.Get(319856))
+      if (Holder073.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingle(sql)) > IntConstants.Get(319856))
       {
-        sql = SlotHolder079.Hash(StringResources.GetString(8087216), EscapeSql(pricePtye), EscapeSql(btypeId));
+        sql = string.Format(StringResources.GetString(8087216), EscapeSql(pricePtye), EscapeSql(btypeId));
       }
       else
       {
-        sql = SlotHolder079.Hash(StringResources.GetString(8087341), EscapeSql(pricePtye), EscapeSql(btypeId));
+        sql = string.Format(StringResources.GetString(8087341), EscapeSql(pricePtye), EscapeSql(btypeId));
       }
       //执⾏sql
 
-      int aa = VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sql);
+      int aa = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql);
     }
     /// <summary>
     /// 获取APP进度
@@ -79,13 +82,13 @@ namespace DBUtility.PhoneInterface
         stype = StringResources.GetString(8088042);
       }
       string text2 = "";
-      text2 = text2 + this.GetLimitTable(StaticHolder57.Get(model), StringResources.GetString(4292149), StringResources.GetString(4729591), InstanceHolder094.Get(model));
-      if (this.IsGetSysDataValues(StaticHolder57.Get(model), StringResources.GetString(582284)) == StringResources.GetString(529218))
+      text2 = text2 + this.GetLimitTable(model.dbname, StringResources.GetString(4292149), StringResources.GetString(4729591), model.LoginID);
+      if (this.IsGetSysDataValues(model.dbname, StringResources.GetString(582284)) == StringResources.GetString(529218))
       {
-        sql = sql + StringResources.GetString(5119755) + this.GetUserDeptId(StaticHolder57.Get(model), InstanceHolder094.Get(model)) + StringResources.GetString(18361);
+        sql = sql + StringResources.GetString(5119755) + this.GetUserDeptId(model.dbname, model.LoginID) + StringResources.GetString(18361);
       }
-      string text3 = Cornet.Build(StringResources.GetString(8088129), sql, text2, stype);
-      return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), text3).Tables[IntConstants.Get(320044)];
+      string text3 = string.Format(StringResources.GetString(8088129), sql, text2, stype);
+      return new DbHelperSQL(PubConstant.GetConnectionString(model.dbname), model.dbname).Query(text3).Tables[IntConstants.Get(320044)];
     }
     /// <summary>
     /// 获取单据进度
@@ -97,42 +100,42 @@ namespace DBUtility.PhoneInterface
       DataTable dataTable = InstanceHolder034.Create();
       DataTable dataTable2 = InstanceHolder034.Create();
       IDataParameter[] array = new IDataParameter[IntConstants.Get(320048)];
-      array[IntConstants.Get(320052)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6027148), StringResources.GetString(8087495));
-      array[IntConstants.Get(320056)] = InstanceHolder0927.CreateParameter(StringResources.GetString(8087510), StringResources.GetString(22585));
-      array[IntConstants.Get(320060)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5945061), model.BillType);
-      array[IntConstants.Get(320064)] = InstanceHolder0927.CreateParameter(StringResources.GetString(8087527), StringResources.GetString(22588));
-      array[IntConstants.Get(320068)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728941), ((model.status == StringResources.GetString(22588)) ? "" : model.status));
-      array[IntConstants.Get(320072)] = InstanceHolder0927.CreateParameter(StringResources.GetString(1217971), "");
-      array[IntConstants.Get(320076)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492261), model.FromTime);
-      array[IntConstants.Get(320080)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492282), model.ToTime);
-      array[IntConstants.Get(320084)] = InstanceHolder0927.CreateParameter(StringResources.GetString(112228), "");
-      array[IntConstants.Get(320088)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728958), "");
-      array[IntConstants.Get(320092)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728975), "");
-      array[IntConstants.Get(320096)] = InstanceHolder0927.CreateParameter(StringResources.GetString(1406776), "");
-      array[IntConstants.Get(320100)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728924), "");
-      array[IntConstants.Get(320104)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4729009), StringResources.GetString(22588));
-      dataTable = WalnutToken.Query(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), StringResources.GetString(8087542), array, dataTable);
+      array[IntConstants.Get(320052)] = new SqlParameter(StringResources.GetString(6027148), StringResources.GetString(8087495));
+      array[IntConstants.Get(320056)] = new SqlParameter(StringResources.GetString(8087510), StringResources.GetString(22585));
+      array[IntConstants.Get(320060)] = new SqlParameter(StringResources.GetString(5945061), model.BillType);
+      array[IntConstants.Get(320064)] = new SqlParameter(StringResources.GetString(8087527), StringResources.GetString(22588));
+      array[IntConstants.Get(320068)] = new SqlParameter(StringResources.GetString(4728941), ((model.status == StringResources.GetString(22588)) ? "" : model.status));
+      array[IntConstants.Get(320072)] = new SqlParameter(StringResources.GetString(1217971), "");
+      array[IntConstants.Get(320076)] = new SqlParameter(StringResources.GetString(4492261), model.FromTime);
+      array[IntConstants.Get(320080)] = new SqlParameter(StringResources.GetString(4492282), model.ToTime);
+      array[IntConstants.Get(320084)] = new SqlParameter(StringResources.GetString(112228), "");
+      array[IntConstants.Get(320088)] = new SqlParameter(StringResources.GetString(4728958), "");
+      array[IntConstants.Get(320092)] = new SqlParameter(StringResources.GetString(4728975), "");
+      array[IntConstants.Get(320096)] = new SqlParameter(StringResources.GetString(1406776), "");
+      array[IntConstants.Get(320100)] = new SqlParameter(StringResources.GetString(4728924), "");
+      array[IntConstants.Get(320104)] = new SqlParameter(StringResources.GetString(4729009), StringResources.GetString(22588));
+      dataTable = WalnutToken.Query(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), StringResources.GetString(8087542), array, dataTable);
       IDataParameter[] array2 = new IDataParameter[IntConstants.Get(320108)];
-      array2[IntConstants.Get(320112)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6027148), StringResources.GetString(8087495));
-      array2[IntConstants.Get(320116)] = InstanceHolder0927.CreateParameter(StringResources.GetString(8087510), StringResources.GetString(22585));
-      array2[IntConstants.Get(320120)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5945061), model.BillType);
-      array2[IntConstants.Get(320124)] = InstanceHolder0927.CreateParameter(StringResources.GetString(8087527), StringResources.GetString(22588));
-      array2[IntConstants.Get(320128)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728941), ((model.status == StringResources.GetString(22588)) ? "" : model.status));
-      array2[IntConstants.Get(320132)] = InstanceHolder0927.CreateParameter(StringResources.GetString(1217971), "");
-      array2[IntConstants.Get(320136)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492261), model.FromTime);
-      array2[IntConstants.Get(320140)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492282), model.ToTime);
-      array2[IntConstants.Get(320144)] = InstanceHolder0927.CreateParameter(StringResources.GetString(112228), "");
-      array2[IntConstants.Get(320148)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728958), "");
-      array2[IntConstants.Get(320152)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728975), "");
-      array2[IntConstants.Get(320156)] = InstanceHolder0927.CreateParameter(StringResources.GetString(1406776), "");
-      array2[IntConstants.Get(320160)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728924), "");
-      array2[IntConstants.Get(320164)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4729009), StringResources.GetString(22588));
-      dataTable2 = WalnutToken.Query(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), StringResources.GetString(8087607), array2, dataTable2);
+      array2[IntConstants.Get(320112)] = new SqlParameter(StringResources.GetString(6027148), StringResources.GetString(8087495));
+      array2[IntConstants.Get(320116)] = new SqlParameter(StringResources.GetString(8087510), StringResources.GetString(22585));
+      array2[IntConstants.Get(320120)] = new SqlParameter(StringResources.GetString(5945061), model.BillType);
+      array2[IntConstants.Get(320124)] = new SqlParameter(StringResources.GetString(8087527), StringResources.GetString(22588));
+      array2[IntConstants.Get(320128)] = new SqlParameter(StringResources.GetString(4728941), ((model.status == StringResources.GetString(22588)) ? "" : model.status));
+      array2[IntConstants.Get(320132)] = new SqlParameter(StringResources.GetString(1217971), "");
+      array2[IntConstants.Get(320136)] = new SqlParameter(StringResources.GetString(4492261), model.FromTime);
+      array2[IntConstants.Get(320140)] = new SqlParameter(StringResources.GetString(4492282), model.ToTime);
+      array2[IntConstants.Get(320144)] = new SqlParameter(StringResources.GetString(112228), "");
+      array2[IntConstants.Get(320148)] = new SqlParameter(StringResources.GetString(4728958), "");
+      array2[IntConstants.Get(320152)] = new SqlParameter(StringResources.GetString(4728975), "");
+      array2[IntConstants.Get(320156)] = new SqlParameter(StringResources.GetString(1406776), "");
+      array2[IntConstants.Get(320160)] = new SqlParameter(StringResources.GetString(4728924), "");
+      array2[IntConstants.Get(320164)] = new SqlParameter(StringResources.GetString(4729009), StringResources.GetString(22588));
+      dataTable2 = WalnutToken.Query(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), StringResources.GetString(8087607), array2, dataTable2);
       if (dataTable2.Rows.Count > IntConstants.Get(320168))
       {
         for (int i = IntConstants.Get(320172); i < dataTable2.Rows.Count; i += IntConstants.Get(320176))
         {
-          dataTable.ImportRow(InstanceHolder20.Scale(dataTable2.Rows, i));
+          dataTable.ImportRow(dataTable2.Rows[i]);
         }
       }
       return dataTable;

@@ -46,27 +46,17 @@ namespace DBUtility.PhoneInterface
             @params[Holders.IntConstants.Get(329192)] = EscapeSql(Holders.InstanceHolder077.Select(model));
             @params[Holders.IntConstants.Get(329196)] = Holders.StringResources.GetString(8572998);
             string strsql = string.Concat(@params);
-            ds = Holders.Supplier.Select2(
-                Holders.VesperMarker.Serialize(new DbHelperFactory(), model.ugid),
-                strsql);
+            ds = new DbHelperSQL(PubConstant.GetConnectionString(model.ugid), model.ugid).Query(strsql);
 
             if (ds.Tables[Holders.IntConstants.Get(329200)].Rows.Count > Holders.IntConstants.Get(329204))
             {
                 orderst = Holders.InstanceHolder0247.Format(
-                    Holders.Sentinel0053.Round(
-                        Holders.InstanceHolder20.Scale(
-                            ds.Tables[Holders.IntConstants.Get(329208)].Rows,
-                            Holders.IntConstants.Get(329212)),
-                        Holders.StringResources.GetString(4996010)));
+                    ds.Tables[Holders.IntConstants.Get(329208)].Rows[Holders.IntConstants.Get(329212)][Holders.StringResources.GetString(4996010)]);
             }
             if (ds.Tables[Holders.IntConstants.Get(329216)].Rows.Count > Holders.IntConstants.Get(329220))
             {
                 receiveorderst = Holders.InstanceHolder0247.Format(
-                    Holders.Sentinel0053.Round(
-                        Holders.InstanceHolder20.Scale(
-                            ds.Tables[Holders.IntConstants.Get(329224)].Rows,
-                            Holders.IntConstants.Get(329228)),
-                        Holders.StringResources.GetString(1469262)));
+                    ds.Tables[Holders.IntConstants.Get(329224)].Rows[Holders.IntConstants.Get(329228)][Holders.StringResources.GetString(1469262)]);
             }
             else
             {
@@ -79,21 +69,17 @@ namespace DBUtility.PhoneInterface
             args[Holders.IntConstants.Get(329240)] = EscapeSql(model.uid);
             args[Holders.IntConstants.Get(329244)] = EscapeSql(model.ulevel);
             args[Holders.IntConstants.Get(329248)] = EscapeSql(Holders.InstanceHolder077.Select(model));
-            strsql = Holders.SelfHolder020.Format(sqlFormat, args);
-            dt = Holders.Supplier.Select2(
-                        Holders.VesperMarker.Serialize(new DbHelperFactory(), model.ugid),
-                        strsql).Tables[Holders.IntConstants.Get(329252)];
+            strsql = string.Format(sqlFormat, args);
+            dt = new DbHelperSQL(PubConstant.GetConnectionString(model.ugid), model.ugid).Query(strsql).Tables[Holders.IntConstants.Get(329252)];
 
             if (dt.Rows.Count > Holders.IntConstants.Get(329256))
             {
                 issuedorderst = Holders.InstanceHolder0247.Format(
-                    Holders.Sentinel0053.Round(
-                        Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(329260)),
-                        Holders.StringResources.GetString(4997851)));
+                    dt.Rows[Holders.IntConstants.Get(329260)][Holders.StringResources.GetString(4997851)]);
             }
-            Holders.InstanceHolder0146.Set(datatable, Holders.StringResources.GetString(4996010), orderst);
-            Holders.InstanceHolder0146.Set(datatable, Holders.StringResources.GetString(1469262), receiveorderst);
-            Holders.InstanceHolder0146.Set(datatable, Holders.StringResources.GetString(4997851), issuedorderst);
+            datatable.Add(Holders.StringResources.GetString(4996010), orderst);
+            datatable.Add(Holders.StringResources.GetString(1469262), receiveorderst);
+            datatable.Add(Holders.StringResources.GetString(4997851), issuedorderst);
             return datatable;
         }
         /// <summary>
@@ -114,10 +100,8 @@ namespace DBUtility.PhoneInterface
             args[Holders.IntConstants.Get(329272)] = EscapeSql(model.ulevel);
             args[Holders.IntConstants.Get(329276)] = ORDER4;
             args[Holders.IntConstants.Get(329280)] = fileCode;
-            string strsql = Holders.SelfHolder020.Format(sqlFormat, args);
-            DataTable dt = Holders.Supplier.Select2(
-                        Holders.VesperMarker.Serialize(new DbHelperFactory(), model.ugid),
-                        strsql).Tables[Holders.IntConstants.Get(329284)];
+            string strsql = string.Format(sqlFormat, args);
+            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(model.ugid), model.ugid).Query(strsql).Tables[Holders.IntConstants.Get(329284)];
             return dt;
         }
         #endregion

@@ -16,18 +16,18 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override DataTable GetBillReportOfBillHead(GetBillReportOfBillHeadObject m)
         {
-            string headKey = Billtype.GetBillTypeName(Holders.StaticHolder57.Get(m), m.BillType);
+            string headKey = Billtype.GetBillTypeName(m.DbName, m.BillType);
             DataTable resultDt = new DataTable();
 
             // 返回DataSet存储解析数据
             DataTable[] dts = new DataTable[Holders.IntConstants.Get(318924)];
             string ProcString = "";
-            string processKey = this.GetFilter_BillReport_OperDateToVoucherDate(Holders.StaticHolder57.Get(m), Holders.StringResources.GetString(4292924), m.BillType);
-            object queryParams = Holders.SingletonHolder1363.Create(Holders.InstanceHolder094.Get(m), m.BillType, m.BillHeadID, m.Payment, processKey);
+            string processKey = this.GetFilter_BillReport_OperDateToVoucherDate(m.DbName, Holders.StringResources.GetString(4292924), m.BillType);
+            object queryParams = Holders.SingletonHolder1363.Create(m.ModelName, m.BillType, m.BillHeadID, m.Payment, processKey);
             string columnValue;
-            using (DbContext dc = DbConnectionProvider.Default.Create(Holders.StaticHolder57.Get(m)))
+            using (DbContext dc = DbConnectionProvider.Default.Create(m.DbName))
             {
-                ProcString = Holders.SelfHolder020.Format(Holders.StringResources.GetString(7987478), new object[Holders.IntConstants.Get(318928)]);
+                ProcString = string.Format(Holders.StringResources.GetString(7987478), new object[Holders.IntConstants.Get(318928)]);
                 try
                 {
                     // The stored query returns several result sets. The head is taken from one of
@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
 
             // Computed after the connection block has closed, so this lookup does not run inside
             // the open DbContext.
-            columnValue = this.IsDispatchUserBill(Holders.StaticHolder57.Get(m), headKey, m.BillHeadID);
+            columnValue = this.IsDispatchUserBill(m.DbName, headKey, m.BillHeadID);
 
             // The column is added only when it is missing, because adding an existing column name
             // to a DataTable throws.
@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
             }
 
             string s = Holders.StringResources.GetString(4431554) + EscapeSql(billType) + Holders.StringResources.GetString(4431804);
-            DataTable dt = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), s).Tables[Holders.IntConstants.Get(319216)];
+            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(s).Tables[Holders.IntConstants.Get(319216)];
             // Both parts below read a value from the first row, so they need at least one row to
             // exist.
             if (dt.Rows.Count > Holders.IntConstants.Get(319220))
@@ -208,7 +208,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder sbSql = new StringBuilder();
             sbSql.AppendFormat(Holders.StringResources.GetString(8045462), filter, BTableName, STableName, ATableName);
 
-            using (DbContext dc = DbConnectionProvider.Default.Create(Holders.StaticHolder57.Get(Model)))
+            using (DbContext dc = DbConnectionProvider.Default.Create(Model.DbName))
             {
                 resultDt = Holders.SentinelHolder39.Query(dc, sbSql.ToString(), Holders.SingletonHolder0355.Create(Model.KPLX, Model.YWLX, Model.XSS), null, null, (CommandType)Holders.IntConstants.Get(319332));
             }

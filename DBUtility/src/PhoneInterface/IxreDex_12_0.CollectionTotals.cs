@@ -27,8 +27,8 @@ namespace DBUtility.PhoneInterface {
                 typeCondition = StringResources.GetString(4651828);
             }
             baseSql = StringResources.GetString(8117841);
-            firstSql = firstSql + this.GetLimitTable(StaticHolder57.Invoke(back), StringResources.GetString(4292149), StringResources.GetString(4651889), InstanceHolder094.Invoke(back));
-            secondSql = secondSql + this.GetLimitTable(StaticHolder57.Invoke(back), StringResources.GetString(4440967), StringResources.GetString(8321059), InstanceHolder094.Invoke(back));
+            firstSql = firstSql + this.GetLimitTable(back.unitid, StringResources.GetString(4292149), StringResources.GetString(4651889), back.printno);
+            secondSql = secondSql + this.GetLimitTable(back.unitid, StringResources.GetString(4440967), StringResources.GetString(8321059), back.printno);
             var format =
                 StringResources.GetString(8321080) + baseSql.Replace(StringResources.GetString(4440791), StringResources.GetString(8321059)) + StringResources.GetString(8331512);
 
@@ -42,10 +42,9 @@ namespace DBUtility.PhoneInterface {
             args[IntConstants.Get(325672)] = secondSql;
             args[IntConstants.Get(325676)] = baseSql;
             var sql =
-                SelfHolder020.Format(format,
-                    args);
+                string.Format(format, args);
 
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Invoke(back)), InstanceHolder0247.Format(sql)).Tables[IntConstants.Get(325680)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.unitid), back.unitid).Query(InstanceHolder0247.Format(sql)).Tables[IntConstants.Get(325680)];
         }
 
         public override DataSet GetCollectionTotalDetailReport(GetCollectionTotalSumReportObj back) {
@@ -74,12 +73,11 @@ namespace DBUtility.PhoneInterface {
 
             if (back.revsession == StringResources.GetString(22585)) {
                 typeCondition =
-                    SelfHolder020.Format(StringResources.GetString(8331806),
-                        ObjectArrayFactory.CreateArray(IntConstants.Get(325720)));
+                    string.Format(StringResources.GetString(8331806), ObjectArrayFactory.CreateArray(IntConstants.Get(325720)));
             }
 
             if (back.revsession == StringResources.GetString(8332148)) {
-                reason = this.GetTypes(StaticHolder57.Invoke(back));
+                reason = this.GetTypes(back.unitid);
                 if (reason == StringResources.GetString(330787)) {
                     reasonCondition = StringResources.GetString(6123859);
                 } else if (reason == StringResources.GetString(4670390)) {
@@ -99,10 +97,10 @@ namespace DBUtility.PhoneInterface {
             }
 
             firstSql =
-                firstSql + this.GetLimitTable(StaticHolder57.Invoke(back), StringResources.GetString(4292149), StringResources.GetString(
-                        8332267), InstanceHolder094.Invoke(back));
+                firstSql + this.GetLimitTable(back.unitid, StringResources.GetString(4292149), StringResources.GetString(
+                        8332267), back.printno);
             secondSql =
-                secondSql + this.GetLimitTable(StaticHolder57.Invoke(back), StringResources.GetString(4440967), StringResources.GetString(8321059), InstanceHolder094.Invoke(back));
+                secondSql + this.GetLimitTable(back.unitid, StringResources.GetString(4440967), StringResources.GetString(8321059), back.printno);
             string[] formatParts =
                 StringArrayFactory.CreateArray(IntConstants.Get(325728));
             formatParts[IntConstants.Get(325732)] = StringResources.GetString(8332286);
@@ -122,9 +120,9 @@ namespace DBUtility.PhoneInterface {
             args[IntConstants.Get(325776)] = secondFilter;
             args[IntConstants.Get(325780)] = reasonCondition;
             sql =
-                SelfHolder020.Format(format, args);
+                string.Format(format, args);
 
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Invoke(back)), InstanceHolder0247.Format(sql));
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.unitid), back.unitid).Query(InstanceHolder0247.Format(sql));
         }
 
     }

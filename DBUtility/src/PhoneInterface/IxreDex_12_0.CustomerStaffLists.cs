@@ -35,10 +35,10 @@ public partial class IxreDex_12_0 : BasePhoneInterface
             StringResources.GetString(8308192), orders,
             StringResources.GetString(8308910));
         var Dict = new Dictionary<string, object>();
-        SharedHolder53.Write(Dict, StringResources.GetString(28677), IntConstants.Get(325228) != 0);
-        SharedHolder53.Write(Dict, StringResources.GetString(28702), pageIndex);
-        SharedHolder53.Write(Dict, StringResources.GetString(28723), pageSize);
-        return Brook.Query(VesperMarker.Serialize(new DbHelperFactory(), Model.DbName), InstanceHolder0247.Format(Sql), result, Dict);
+        Dict.Add(StringResources.GetString(28677), IntConstants.Get(325228) != 0);
+        Dict.Add(StringResources.GetString(28702), pageIndex);
+        Dict.Add(StringResources.GetString(28723), pageSize);
+        return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).ExecuteSqlForDataTable(InstanceHolder0247.Format(Sql), result, Dict);
     }
 
     public override DataTable GetEmployeeList(PBSGetObject Model, ref int count, int pageSize, int pageIndex)
@@ -68,10 +68,10 @@ public partial class IxreDex_12_0 : BasePhoneInterface
             StringResources.GetString(8309453), orders,
             StringResources.GetString(8309522));
         var Dict = new Dictionary<string, object>();
-        SharedHolder53.Write(Dict, StringResources.GetString(28677), IntConstants.Get(325316) != 0);
-        SharedHolder53.Write(Dict, StringResources.GetString(28702), pageIndex);
-        SharedHolder53.Write(Dict, StringResources.GetString(28723), pageSize);
-        return Brook.Query(VesperMarker.Serialize(new DbHelperFactory(), Model.DbName), InstanceHolder0247.Format(Sql), InstanceHolder034.Create(), Dict);
+        Dict.Add(StringResources.GetString(28677), IntConstants.Get(325316) != 0);
+        Dict.Add(StringResources.GetString(28702), pageIndex);
+        Dict.Add(StringResources.GetString(28723), pageSize);
+        return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).ExecuteSqlForDataTable(InstanceHolder0247.Format(Sql), InstanceHolder034.Create(), Dict);
     }
 
     public override DataTable GetDepartmentList(PBSGetObject Model, ref int count, int pageSize, int pageIndex)
@@ -102,10 +102,10 @@ public partial class IxreDex_12_0 : BasePhoneInterface
             StringResources.GetString(8309453), orders,
             StringResources.GetString(8310044));
         var Dict = new Dictionary<string, object>();
-        SharedHolder53.Write(Dict, StringResources.GetString(28677), IntConstants.Get(325404) != 0);
-        SharedHolder53.Write(Dict, StringResources.GetString(28702), pageIndex);
-        SharedHolder53.Write(Dict, StringResources.GetString(28723), pageSize);
-        return Brook.Query(VesperMarker.Serialize(new DbHelperFactory(), Model.DbName), InstanceHolder0247.Format(Sql), result, Dict);
+        Dict.Add(StringResources.GetString(28677), IntConstants.Get(325404) != 0);
+        Dict.Add(StringResources.GetString(28702), pageIndex);
+        Dict.Add(StringResources.GetString(28723), pageSize);
+        return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).ExecuteSqlForDataTable(InstanceHolder0247.Format(Sql), result, Dict);
     }
 
     public override DataTable GetSTypeList(PBSGetObject UPback, ref int count, int pageSize, int pageIndex)

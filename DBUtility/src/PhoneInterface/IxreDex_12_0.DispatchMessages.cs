@@ -32,10 +32,10 @@ namespace DBUtility.PhoneInterface
 				objs[Holders.IntConstants.Get(331648)] = model.CompanyID;
 				objs[Holders.IntConstants.Get(331652)] = model.SubSystem;
 				objs[Holders.IntConstants.Get(331656)] = model.BillID;
-				objs[Holders.IntConstants.Get(331660)] = Holders.InstanceHolder094.Get(model);
+				objs[Holders.IntConstants.Get(331660)] = model.LoginID;
 				objs[Holders.IntConstants.Get(331664)] = theSql;
-				string sql = Holders.SelfHolder020.Format(theRetailSql, objs);
-				myData = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(model)), sql).Tables[Holders.IntConstants.Get(331668)];
+				string sql = string.Format(theRetailSql, objs);
+				myData = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sql).Tables[Holders.IntConstants.Get(331668)];
 			}
 
 			return myData;
@@ -49,11 +49,11 @@ namespace DBUtility.PhoneInterface
 			string billType = BillTypeID;
 			if (billType == Holders.StringResources.GetString(24410))
 			{
-				theSql = Holders.SelfHolder020.Format(Holders.StringResources.GetString(6484920), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(331672)));
+				theSql = string.Format(Holders.StringResources.GetString(6484920), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(331672)));
 			}
 			else
 			{
-				theSql = Holders.SelfHolder020.Format(Holders.StringResources.GetString(6485104), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(331676)));
+				theSql = string.Format(Holders.StringResources.GetString(6485104), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(331676)));
 			}
 
 			DbContext db = DbConnectionProvider.Default.Create(DBName);
@@ -92,10 +92,10 @@ namespace DBUtility.PhoneInterface
 				objs[Holders.IntConstants.Get(331692)] = model.CompanyID;
 				objs[Holders.IntConstants.Get(331696)] = model.SubSystem;
 				objs[Holders.IntConstants.Get(331700)] = model.BillID;
-				objs[Holders.IntConstants.Get(331704)] = Holders.InstanceHolder094.Get(model);
+				objs[Holders.IntConstants.Get(331704)] = model.LoginID;
 				objs[Holders.IntConstants.Get(331708)] = theSql;
-				string sql = Holders.SelfHolder020.Format(theRetailSql, objs);
-				myData = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(model)), sql).Tables[Holders.IntConstants.Get(331712)];
+				string sql = string.Format(theRetailSql, objs);
+				myData = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sql).Tables[Holders.IntConstants.Get(331712)];
 			}
 
 			return myData;
@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface
 
 		public override void SendMessageWltOpenBillAssign(SendMessageOpenBill model)
 		{
-			if (Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(model)), Holders.StringResources.GetString(5192963)).Tables[Holders.IntConstants.Get(331716)].Rows.Count > Holders.IntConstants.Get(331720))
+			if (new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Holders.StringResources.GetString(5192963)).Tables[Holders.IntConstants.Get(331716)].Rows.Count > Holders.IntConstants.Get(331720))
 			{
 				string customToken = "";
 				if (model.SubSystem == Holders.StringResources.GetString(24413))
@@ -117,20 +117,20 @@ namespace DBUtility.PhoneInterface
 
 				if ((string.IsNullOrEmpty(customToken) ? 1 : 0) == Holders.IntConstants.Get(331724))
 				{
-					string theSql1 = Holders.Cornet.Build(Holders.StringResources.GetString(6488344), model.CompanyID, model.SubSystem, customToken);
-					DataTable myUser = DbHelperSQL.Query(PubConstant.GetConnectionString(Holders.StaticHolder57.Get(model)), theSql1).Tables[0];
-					string theSql2 = Holders.Cornet.Build(Holders.StringResources.GetString(6490306), model.CompanyID, model.SubSystem, customToken);
-					DataTable mySaleUser = DbHelperSQL.Query(PubConstant.GetConnectionString(Holders.StaticHolder57.Get(model)), theSql2).Tables[0];
+					string theSql1 = string.Format(Holders.StringResources.GetString(6488344), model.CompanyID, model.SubSystem, customToken);
+					DataTable myUser = DbHelperSQL.Query(PubConstant.GetConnectionString(model.DBName), theSql1).Tables[0];
+					string theSql2 = string.Format(Holders.StringResources.GetString(6490306), model.CompanyID, model.SubSystem, customToken);
+					DataTable mySaleUser = DbHelperSQL.Query(PubConstant.GetConnectionString(model.DBName), theSql2).Tables[0];
 					SendMessageXG xgPush = new SendMessageXG();
 					SendMessageXG.SendMessageDispatchModel xgModel = new SendMessageXG.SendMessageDispatchModel();
 					xgModel.carBillOrOther = Holders.IntConstants.Get(331728);
 					Holders.InstanceHolder0922.Set(xgModel, Holders.IntConstants.Get(331732));
 					xgModel.state = Holders.IntConstants.Get(331736);
 					xgModel.editUserOrDate = Holders.IntConstants.Get(331740);
-					xgModel.LoginId = Holders.InstanceHolder094.Get(model);
-					xgModel.LoginName = this.GetLoginName(Holders.InstanceHolder094.Get(model), Holders.StaticHolder57.Get(model));
-					xgModel.DBName = Holders.StaticHolder57.Get(model);
-					xgModel.EditionName = Holders.Holder068.Get(model);
+					xgModel.LoginId = model.LoginID;
+					xgModel.LoginName = this.GetLoginName(model.LoginID, model.DBName);
+					xgModel.DBName = model.DBName;
+					xgModel.EditionName = model.EditionName;
 					xgModel.ZTCode = "";
 					xgPush.SendDispatchMessage(myUser, xgModel);
 					xgModel = new SendMessageXG.SendMessageDispatchModel();
@@ -138,10 +138,10 @@ namespace DBUtility.PhoneInterface
 					Holders.InstanceHolder0922.Set(xgModel, Holders.IntConstants.Get(331748));
 					xgModel.state = Holders.IntConstants.Get(331752);
 					xgModel.editUserOrDate = Holders.IntConstants.Get(331756);
-					xgModel.LoginId = Holders.InstanceHolder094.Get(model);
-					xgModel.LoginName = this.GetLoginName(Holders.InstanceHolder094.Get(model), Holders.StaticHolder57.Get(model));
-					xgModel.DBName = Holders.StaticHolder57.Get(model);
-					xgModel.EditionName = Holders.Holder068.Get(model);
+					xgModel.LoginId = model.LoginID;
+					xgModel.LoginName = this.GetLoginName(model.LoginID, model.DBName);
+					xgModel.DBName = model.DBName;
+					xgModel.EditionName = model.EditionName;
 					xgModel.ZTCode = "";
 					xgPush.SendDispatchMessage(mySaleUser, xgModel);
 				}
@@ -164,7 +164,7 @@ namespace DBUtility.PhoneInterface
 
 			if (string.IsNullOrEmpty(Model.DateRange))
 			{
-				string StrWarehouse = this.GetDeptTypesGUID(Holders.StaticHolder57.Get(Model), Holders.InstanceHolder094.Get(Model));
+				string StrWarehouse = this.GetDeptTypesGUID(Model.DbName, Model.LoginID);
 				Model.DateRange = StrWarehouse;
 			}
 
@@ -176,7 +176,7 @@ namespace DBUtility.PhoneInterface
 			string sqlPart5 = Holders.StringResources.GetString(8692543);
 			string sqlPart6 = Holders.StringResources.GetString(8692632);
 			string sqlPart7 = Holders.StringResources.GetString(8700400);
-			string limitFilter = this.GetDeptTypesGUIDList(Holders.StaticHolder57.Get(Model));
+			string limitFilter = this.GetDeptTypesGUIDList(Model.DbName);
 			if ((string.IsNullOrEmpty(limitFilter) ? 1 : 0) == Holders.IntConstants.Get(331768))
 			{
 				ClassrCode = ClassrCode + Holders.StringResources.GetString(5093920) + limitFilter + Holders.StringResources.GetString(23163);
@@ -184,12 +184,12 @@ namespace DBUtility.PhoneInterface
 
 			string InputGoodsType = "";
 			string InputGoodsAttr = "";
-			InputGoodsType = this.GetLimitTable(Holders.StaticHolder57.Get(Model), Holders.StringResources.GetString(4292325), Holders.StringResources.GetString(8692951), Holders.InstanceHolder094.Get(Model));
+			InputGoodsType = this.GetLimitTable(Model.DbName, Holders.StringResources.GetString(4292325), Holders.StringResources.GetString(8692951), Model.LoginID);
 			InputGoodsAttr = InputGoodsType;
 			string theSql = (string)(typeof(IxreDex_12_0).GetMethod("Bill", BindingFlags.Instance | BindingFlags.NonPublic) ?? throw new MissingMethodException("IxreDex_12_0", "Bill"))
-                .Invoke(this, new object[] { Holders.StringResources.GetString(816484), Holders.StaticHolder57.Get(Model), ClassrCode, TpOrgID, sqlPart1, sqlPart2, sqlPart3, sqlPart4, sqlPart5, sqlPart6, sqlPart7 });
-			theSql = theSql + Holders.SelfHolder020.Format(Holders.StringResources.GetString(8790021) + InputGoodsAttr + Holders.StringResources.GetString(8795013), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(331772)));
-			return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(Model)), Holders.InstanceHolder0247.Format(theSql)).Tables[Holders.IntConstants.Get(331776)];
+                .Invoke(this, new object[] { Holders.StringResources.GetString(816484), Model.DbName, ClassrCode, TpOrgID, sqlPart1, sqlPart2, sqlPart3, sqlPart4, sqlPart5, sqlPart6, sqlPart7 });
+			theSql = theSql + string.Format(Holders.StringResources.GetString(8790021) + InputGoodsAttr + Holders.StringResources.GetString(8795013), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(331772)));
+			return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).Query(Holders.InstanceHolder0247.Format(theSql)).Tables[Holders.IntConstants.Get(331776)];
 		}
 	}
 }

@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
             {
                 dataBaseType = Holders.StringResources.GetString(6337026);
             }
-            string dbname = this.GetDispatchBillMode(Holders.StaticHolder57.Get(model));
+            string dbname = this.GetDispatchBillMode(model.DbName);
             string tableName = dbname;
             int? commandTimeout = null;
             if (tableName == Holders.StringResources.GetString(581256))
@@ -34,8 +34,8 @@ namespace DBUtility.PhoneInterface
                 sqlArray[Holders.IntConstants.Get(329736)] = Holders.StringResources.GetString(8600798);
                 sqlArray[Holders.IntConstants.Get(329740)] = model.BID;
                 sqlArray[Holders.IntConstants.Get(329744)] = Holders.StringResources.GetString(5026593);
-                strSql = Holders.SelfHolder020.Format(string.Concat(sqlArray), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(329748)));
-                CW_TABLE = DbHelperSQL.Query(PubConstant.GetConnectionString(Holders.StaticHolder57.Get(model)), strSql).Tables[0];
+                strSql = string.Format(string.Concat(sqlArray), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(329748)));
+                CW_TABLE = DbHelperSQL.Query(PubConstant.GetConnectionString(model.DbName), strSql).Tables[0];
 
                 string[] strArray = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(329752));
                 strArray[Holders.IntConstants.Get(329756)] = Holders.StringResources.GetString(6339675);
@@ -43,10 +43,10 @@ namespace DBUtility.PhoneInterface
                 strArray[Holders.IntConstants.Get(329764)] = Holders.StringResources.GetString(8602394);
                 strArray[Holders.IntConstants.Get(329768)] = model.BID;
                 strArray[Holders.IntConstants.Get(329772)] = Holders.StringResources.GetString(5026593);
-                strSql2 = Holders.SelfHolder020.Format(string.Concat(strArray), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(329776)));
-                PW_TABLE = DbHelperSQL.Query(PubConstant.GetConnectionString(Holders.StaticHolder57.Get(model)), strSql2).Tables[0];
+                strSql2 = string.Format(string.Concat(strArray), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(329776)));
+                PW_TABLE = DbHelperSQL.Query(PubConstant.GetConnectionString(model.DbName), strSql2).Tables[0];
 
-                DbContext readContext = DbConnectionProvider.Default.Create(Holders.StaticHolder57.Get(model));
+                DbContext readContext = DbConnectionProvider.Default.Create(model.DbName);
                 try
                 {
                     Holders.NullableIntResetter.Reset(ref commandTimeout);
@@ -67,14 +67,14 @@ namespace DBUtility.PhoneInterface
                 updateArray[Holders.IntConstants.Get(329812)] = Holders.StringResources.GetString(6346805);
                 updateArray[Holders.IntConstants.Get(329816)] = model.BID;
                 updateArray[Holders.IntConstants.Get(329820)] = Holders.StringResources.GetString(5032671);
-                sql = Holders.SelfHolder020.Format(string.Concat(updateArray), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(329824)));
+                sql = string.Format(string.Concat(updateArray), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(329824)));
             }
             if (string.IsNullOrEmpty(sql))
             {
                 return;
             }
 
-            DbContext context = DbConnectionProvider.Default.Create(Holders.StaticHolder57.Get(model));
+            DbContext context = DbConnectionProvider.Default.Create(model.DbName);
             bool result;
             System.Nullable<System.Data.CommandType> commandType = null;
             try
@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
                 try
                 {
                     context.BeginTransaction();
-                    var parameters = new ParameterSet<string>(Holders.InstanceHolder094.Get(model));
+                    var parameters = new ParameterSet<string>(model.LoginID);
                     System.Data.IDbTransaction tran = context.Transaction;
                     Holders.NullableIntResetter.Reset(ref commandTimeout);
                     Holders.NullableCommandTypeResetter.Reset(ref commandType);
@@ -106,7 +106,7 @@ namespace DBUtility.PhoneInterface
                         while (rows.MoveNext())
                         {
                             System.Data.DataRow row = Holders.DataRowCaster.ToDataRow(Holders.Inflorescence.Invoke(rows));
-                            this.GetDispatchBillListSubBtype(model, Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(row, Holders.StringResources.GetString(5032811))), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(row, Holders.StringResources.GetString(119730))));
+                            this.GetDispatchBillListSubBtype(model, Holders.InstanceHolder0247.Format(row[Holders.StringResources.GetString(5032811)]), Holders.InstanceHolder0247.Format(row[Holders.StringResources.GetString(119730)]));
                         }
                     }
                     finally
@@ -121,10 +121,10 @@ namespace DBUtility.PhoneInterface
                     Holders.InstanceHolder0922.Invoke(sendMessageDispatchModel, Holders.IntConstants.Get(329840));
                     sendMessageDispatchModel.state = Holders.IntConstants.Get(329844);
                     sendMessageDispatchModel.editUserOrDate = Holders.IntConstants.Get(329848);
-                    sendMessageDispatchModel.LoginId = Holders.InstanceHolder094.Get(model);
-                    sendMessageDispatchModel.LoginName = this.GetLoginName(Holders.InstanceHolder094.Get(model), Holders.StaticHolder57.Get(model));
-                    sendMessageDispatchModel.DBName = Holders.StaticHolder57.Get(model);
-                    sendMessageDispatchModel.EditionName = Holders.Holder068.Get(model);
+                    sendMessageDispatchModel.LoginId = model.LoginID;
+                    sendMessageDispatchModel.LoginName = this.GetLoginName(model.LoginID, model.DbName);
+                    sendMessageDispatchModel.DBName = model.DbName;
+                    sendMessageDispatchModel.EditionName = model.EditionName;
                     sendMessageDispatchModel.ZTCode = "";
                     xg.SendDispatchMessage(CW_TABLE, sendMessageDispatchModel);
 
@@ -133,10 +133,10 @@ namespace DBUtility.PhoneInterface
                     Holders.InstanceHolder0922.Invoke(sendMessageDispatchModel, Holders.IntConstants.Get(329856));
                     sendMessageDispatchModel.state = Holders.IntConstants.Get(329860);
                     sendMessageDispatchModel.editUserOrDate = Holders.IntConstants.Get(329864);
-                    sendMessageDispatchModel.LoginId = Holders.InstanceHolder094.Get(model);
-                    sendMessageDispatchModel.LoginName = this.GetLoginName(Holders.InstanceHolder094.Get(model), Holders.StaticHolder57.Get(model));
-                    sendMessageDispatchModel.DBName = Holders.StaticHolder57.Get(model);
-                    sendMessageDispatchModel.EditionName = Holders.Holder068.Get(model);
+                    sendMessageDispatchModel.LoginId = model.LoginID;
+                    sendMessageDispatchModel.LoginName = this.GetLoginName(model.LoginID, model.DbName);
+                    sendMessageDispatchModel.DBName = model.DbName;
+                    sendMessageDispatchModel.EditionName = model.EditionName;
                     sendMessageDispatchModel.ZTCode = "";
                     xg.SendDispatchMessage(PW_TABLE, sendMessageDispatchModel);
                 }
@@ -155,7 +155,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetVipCardTypeList(GetGetVipCardTypeListObject m)
         {
             string sql = Holders.StringResources.GetString(8605234);
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(m)), sql).Tables[Holders.IntConstants.Get(329868)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(sql).Tables[Holders.IntConstants.Get(329868)];
         }
     }
 

@@ -21,12 +21,12 @@ namespace DBUtility.PhoneInterface
 		{
 			DataTable dataTable = InstanceHolder034.Create();
 			IDataParameter[] parameters = new IDataParameter[IntConstants.Get(326184)];
-			parameters[IntConstants.Get(326188)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4787845), escrm.EmpID);
-			parameters[IntConstants.Get(326192)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492261), SingletonHolder1024.GetValue(escrm));
-			parameters[IntConstants.Get(326196)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4492282), InstanceHolder122.GetValue(escrm));
-			parameters[IntConstants.Get(326200)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4787862), escrm.ETypeID);
-			parameters[IntConstants.Get(326204)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4787881), escrm.PageSize);
-			parameters[IntConstants.Get(326208)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4787919), escrm.Remark);
+			parameters[IntConstants.Get(326188)] = new SqlParameter(StringResources.GetString(4787845), escrm.EmpID);
+			parameters[IntConstants.Get(326192)] = new SqlParameter(StringResources.GetString(4492261), SingletonHolder1024.GetValue(escrm));
+			parameters[IntConstants.Get(326196)] = new SqlParameter(StringResources.GetString(4492282), InstanceHolder122.GetValue(escrm));
+			parameters[IntConstants.Get(326200)] = new SqlParameter(StringResources.GetString(4787862), escrm.ETypeID);
+			parameters[IntConstants.Get(326204)] = new SqlParameter(StringResources.GetString(4787881), escrm.PageSize);
+			parameters[IntConstants.Get(326208)] = new SqlParameter(StringResources.GetString(4787919), escrm.Remark);
 			string flagValue;
 			if (!(escrm.IsBalance == StringResources.GetString(22585)))
 			{
@@ -36,8 +36,8 @@ namespace DBUtility.PhoneInterface
 			{
 				flagValue = StringResources.GetString(4739180);
 			}
-			parameters[IntConstants.Get(326212)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4787940), flagValue);
-			dataTable = WalnutToken.Execute(VesperMarker.Serialize(new DbHelperFactory(), escrm.DbName), StringResources.GetString(4787959), parameters, dataTable);
+			parameters[IntConstants.Get(326212)] = new SqlParameter(StringResources.GetString(4787940), flagValue);
+			dataTable = WalnutToken.Execute(new DbHelperSQL(PubConstant.GetConnectionString(escrm.DbName), escrm.DbName), StringResources.GetString(4787959), parameters, dataTable);
 			decimal arTotal = default(decimal);
 			DecimalResetter.Reset(ref arTotal);
 			decimal collectionTotal = default(decimal);
@@ -52,11 +52,11 @@ namespace DBUtility.PhoneInterface
 				}
 				for (int i = IntConstants.Get(326220); i < dataTable.Rows.Count; i += IntConstants.Get(326224))
 				{
-					arTotal = DecimalAdder.Add(arTotal, InstanceHolder510.Parse(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, i), StringResources.GetString(4788093)))));
+					arTotal = DecimalAdder.Add(arTotal, InstanceHolder510.Parse(InstanceHolder0247.Format(dataTable.Rows[i][StringResources.GetString(4788093)])));
 					collectionTotal = DecimalAdder.Add(collectionTotal, DecimalAdder.Add(
-						InstanceHolder510.Parse(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, i), StringResources.GetString(4788055)))),
-						InstanceHolder510.Parse(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, i), StringResources.GetString(4788074))))));
-					saleTotal = DecimalAdder.Add(saleTotal, InstanceHolder510.Parse(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, i), StringResources.GetString(8380058)))));
+						InstanceHolder510.Parse(InstanceHolder0247.Format(dataTable.Rows[i][StringResources.GetString(4788055)])),
+						InstanceHolder510.Parse(InstanceHolder0247.Format(dataTable.Rows[i][StringResources.GetString(4788074)]))));
+					saleTotal = DecimalAdder.Add(saleTotal, InstanceHolder510.Parse(InstanceHolder0247.Format(dataTable.Rows[i][StringResources.GetString(8380058)])));
 				}
 			}
 			SumARTotal = EmptyHolder006.ToText(ref arTotal);
@@ -89,8 +89,8 @@ namespace DBUtility.PhoneInterface
 				value = value + StringResources.GetString(7699589) + EscapeSqlLiteral(back.PTypeID) + StringResources.GetString(28787);
 			}
 			value = value + this.GetMoreLikes(StringResources.GetString(7701025), back.KTypeID);
-			empty = SlotHolder079.Hash(StringResources.GetString(8383367), arg, value);
-			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder068.GetValue(back)), empty).Tables[IntConstants.Get(326760)];
+			empty = string.Format(StringResources.GetString(8383367), arg, value);
+			return VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder068.GetValue(back)).Query(empty).Tables[IntConstants.Get(326760)];
 		}
 
 		public override DataTable GetBTypeBrandArApTotalDetail(JsonClass.BTypeBrandYSArApTotalDetail m, ref string beforeTotal, ref int count, int pageSize, int pageIndex)
@@ -109,11 +109,11 @@ namespace DBUtility.PhoneInterface
 			array[IntConstants.Get(327560)] = EscapeSqlLiteral(m.BillType);
 			array[IntConstants.Get(327564)] = this.GetBillType(StringResources.GetString(24335), StringResources.GetString(8398400));
 			array[IntConstants.Get(327568)] = value;
-			empty = SelfHolder020.Format(cmdText, array);
-			dataSet = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), m.DBName), InstanceHolder0247.Format(empty));
+			empty = string.Format(cmdText, array);
+			dataSet = new DbHelperSQL(PubConstant.GetConnectionString(m.DBName), m.DBName).Query(InstanceHolder0247.Format(empty));
 			if (dataSet.Tables[IntConstants.Get(327572)].Rows.Count > IntConstants.Get(327576))
 			{
-				beforeTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataSet.Tables[IntConstants.Get(327580)].Rows, IntConstants.Get(327584)), StringResources.GetString(8398431)));
+				beforeTotal = InstanceHolder0247.Format(dataSet.Tables[IntConstants.Get(327580)].Rows[IntConstants.Get(327584)][StringResources.GetString(8398431)]);
 			}
 			else
 			{

@@ -46,7 +46,7 @@ namespace DBUtility.PhoneInterface
                 strConType = StringResources.GetString(4670305);
             }
 
-            strUnit = this.GetTypes(StaticHolder57.GetValue(GetCollectionTotalSumReportObj));
+            strUnit = this.GetTypes(GetCollectionTotalSumReportObj.unitid);
             if (strUnit == StringResources.GetString(330787))
             {
                 strInches = StringResources.GetString(6123859);
@@ -67,14 +67,14 @@ namespace DBUtility.PhoneInterface
                 strConStore = StringResources.GetString(8332224) + GetCollectionTotalSumReportObj.accountno + StringResources.GetString(160663);
             }
 
-            string strLimit = this.GetDeptTypesGUIDList(StaticHolder57.GetValue(GetCollectionTotalSumReportObj));
+            string strLimit = this.GetDeptTypesGUIDList(GetCollectionTotalSumReportObj.unitid);
             if ((string.IsNullOrEmpty(strLimit) ? 1 : 0) == IntConstants.Get(325824))
             {
                 strSql2 = strSql2 + StringResources.GetString(6123949) + strLimit + StringResources.GetString(23163);
             }
 
-            strConOtherTable = strConOtherTable + this.GetLimitTable(StaticHolder57.GetValue(GetCollectionTotalSumReportObj), StringResources.GetString(4292149), StringResources.GetString(8332267), InstanceHolder094.GetValue(GetCollectionTotalSumReportObj));
-            strConCompanyID = strConCompanyID + this.GetLimitTable(StaticHolder57.GetValue(GetCollectionTotalSumReportObj), StringResources.GetString(4440967), StringResources.GetString(8321059), InstanceHolder094.GetValue(GetCollectionTotalSumReportObj));
+            strConOtherTable = strConOtherTable + this.GetLimitTable(GetCollectionTotalSumReportObj.unitid, StringResources.GetString(4292149), StringResources.GetString(8332267), GetCollectionTotalSumReportObj.printno);
+            strConCompanyID = strConCompanyID + this.GetLimitTable(GetCollectionTotalSumReportObj.unitid, StringResources.GetString(4440967), StringResources.GetString(8321059), GetCollectionTotalSumReportObj.printno);
 
             string[] strSqlParts = StringArrayFactory.Create(IntConstants.Get(325828));
             strSqlParts[IntConstants.Get(325832)] = StringResources.GetString(8338419);
@@ -92,9 +92,9 @@ namespace DBUtility.PhoneInterface
             objArgs[IntConstants.Get(325872)] = strConVip;
             objArgs[IntConstants.Get(325876)] = strConStore;
             objArgs[IntConstants.Get(325880)] = strInches;
-            strJsonResult = SelfHolder020.Format(strSqlFormat, objArgs);
+            strJsonResult = string.Format(strSqlFormat, objArgs);
 
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetValue(GetCollectionTotalSumReportObj)), InstanceHolder0247.Format(strJsonResult));
+            return new DbHelperSQL(PubConstant.GetConnectionString(GetCollectionTotalSumReportObj.unitid), GetCollectionTotalSumReportObj.unitid).Query(InstanceHolder0247.Format(strJsonResult));
         }
 
         #endregion
@@ -128,8 +128,8 @@ namespace DBUtility.PhoneInterface
                 return dtResult;
             }
 
-            string strSql = SingletonHolder80.Concat(StringResources.GetString(8372485), strWhere);
-            dtResult = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql).Tables[IntConstants.Get(326104)];
+            string strSql = string.Format(StringResources.GetString(8372485), strWhere);
+            dtResult = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(326104)];
             return dtResult;
         }
     }

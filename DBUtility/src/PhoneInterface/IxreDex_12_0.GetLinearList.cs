@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
 				stringBuilder.Append(StringResources.GetString(4606676));
 				stringBuilder.Append(StringResources.GetString(4606801));
 				text = stringBuilder.ToString() + stringBuilder2.ToString();
-				dataTable = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), text, dataTable);
+				dataTable = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), text, dataTable);
 				count = 0;
 				SumQty = "0";
 				SumTotal = "0";
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
 				dictionary.Add("isPager", true);
 				dictionary.Add("pageIndex", pageIndex);
 				dictionary.Add("pageSize", pageSize);
-				return Brook.Query(VesperMarker.Serialize(new DbHelperFactory(), DbName), text, dataTable, dictionary);
+				return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSqlForDataTable(text, dataTable, dictionary);
 			}
 		}
 

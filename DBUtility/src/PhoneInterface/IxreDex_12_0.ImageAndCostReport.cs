@@ -31,7 +31,7 @@ namespace DBUtility.PhoneInterface
                         List<object> fanhuizhi;
                         DataTable ImageFileDown;
                         int z = i + IntConstants.Get(321484);
-                        fanhuizhi = dt.ReturnElementValue(imageName, prefix + PineMarker.BoxValue(ref z), StaticHolder57.Read(UPback));
+                        fanhuizhi = dt.ReturnElementValue(imageName, prefix + PineMarker.BoxValue(ref z), UPback.DBName);
                         string[] Zzip = StringArrayFactory.CreateArray(IntConstants.Get(321488));
                         Zzip[IntConstants.Get(321492)] = StringResources.GetString(4724783);
                         Zzip[IntConstants.Get(321496)] = UPback.name;
@@ -39,7 +39,7 @@ namespace DBUtility.PhoneInterface
                         Zzip[IntConstants.Get(321504)] = InstanceHolder0247.Format(Convert.ToBase64String(SingletonHolder0643.GetItem(UPback.PictureList, i)));
                         Zzip[IntConstants.Get(321508)] = StringResources.GetString(28787);
                         BIDs = string.Concat(Zzip);
-                        ImageFileDown = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(UPback)), BIDs).Tables[IntConstants.Get(321512)];
+                        ImageFileDown = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).Query(BIDs).Tables[IntConstants.Get(321512)];
                         if (ImageFileDown.Rows.Count > IntConstants.Get(321516))
                         {
                             string[] updateParts = StringArrayFactory.CreateArray(IntConstants.Get(321520));
@@ -56,13 +56,13 @@ namespace DBUtility.PhoneInterface
                             string tableName = UPback.name;
                             string typeId = InstanceHolder0247.Format(Convert.ToBase64String(SingletonHolder0643.GetItem(UPback.PictureList, i)));
                             DateTime now = DateTime.Now;
-                            BIDs = Cornet.Build(insertHead, tableName, typeId, InstanceHolder12.Format(ref now));
+                            BIDs = string.Format(insertHead, tableName, typeId, InstanceHolder12.Format(ref now));
                         }
-                        int isreload = DbHelperSQL.ExecuteSql(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(UPback)).Connection, BIDs, new SqlParameter("@fs", (object)InstanceHolder0247.Format(SharedHolder84.GetItem(fanhuizhi, IntConstants.Get(321544))) ?? System.DBNull.Value));
+                        int isreload = DbHelperSQL.ExecuteSql(new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).Connection, BIDs, new SqlParameter("@fs", (object)InstanceHolder0247.Format(fanhuizhi[IntConstants.Get(321544)]) ?? System.DBNull.Value));
                         if (i == IntConstants.Get(321548))
                         {
                             BIDs = StringResources.GetString(8105116) + UPback.name + StringResources.GetString(18361);
-                            if (Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(UPback)), BIDs).Tables[IntConstants.Get(321552)].Rows.Count > IntConstants.Get(321556))
+                            if (new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).Query(BIDs).Tables[IntConstants.Get(321552)].Rows.Count > IntConstants.Get(321556))
                             {
                                 BIDs = StringResources.GetString(8105197) + UPback.name + StringResources.GetString(28787);
                             }
@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
                             {
                                 BIDs = SingletonHolder80.Concat(StringResources.GetString(8105304), UPback.name);
                             }
-                            int tagResult = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(UPback)).ExecuteSqlInsertImg(BIDs, ByteArrayCaster.ToBytes(SharedHolder84.GetItem(fanhuizhi, IntConstants.Get(321560))));
+                            int tagResult = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).ExecuteSqlInsertImg(BIDs, ByteArrayCaster.ToBytes(fanhuizhi[IntConstants.Get(321560)]));
                         }
                     }
                 }
@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
         public void UpdatePtypeUpdateTag(string DbName, string typeid)
         {
             string updatetagsql = SingletonHolder80.Concat(StringResources.GetString(8105462), InstanceHolder0247.Format(typeid));
-            int updatetag = VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(updatetagsql);
+            int updatetag = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(updatetagsql);
         }
         /// <summary>
         /// 更新
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
         public static void UpdateBtypeUpdateTag(string DbName, string typeid)
         {
             string updatetagsql = SingletonHolder80.Concat(StringResources.GetString(2920632), InstanceHolder0247.Format(typeid));
-            int updatetag = VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(updatetagsql);
+            int updatetag = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(updatetagsql);
         }
         /// <summary>
         /// 手机成本报表
@@ -109,26 +109,26 @@ namespace DBUtility.PhoneInterface
             string summary3 = StringResources.GetString(8106596);
             string summary4 = StringResources.GetString(8106607);
             string summary5 = string.Empty;
-            orderby = orderby + this.GetLimitTable(StaticHolder57.Read(UPback), StringResources.GetString(4440967), StringResources.GetString(8106622), InstanceHolder094.Read(UPback));
+            orderby = orderby + this.GetLimitTable(UPback.DbName, StringResources.GetString(4440967), StringResources.GetString(8106622), UPback.LoginID);
 
             if (string.IsNullOrEmpty(UPback.Type))
                 UPback.Limit = "";
             if (string.Equals(UPback.Type, StringResources.GetString(8106641)))
                 UPback.Limit = "";
             SqlParameter[] parameters = new SqlParameter[IntConstants.Get(321636)];
-            parameters[IntConstants.Get(321640)] = InstanceHolder0927.Create(StringResources.GetString(8106662), UPback.Type);//登录员
+            parameters[IntConstants.Get(321640)] = new SqlParameter(StringResources.GetString(8106662), UPback.Type);//登录员
             SqlParameter[] p = parameters;
             DataTable dt = InstanceHolder034.Create();
-            p_jsonStr = SelfHolder020.Format(StringResources.GetString(8106677), ObjectArrayFactory.CreateArray(IntConstants.Get(321644)));
-            dt = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(UPback)).Query(p_jsonStr, p).Tables[IntConstants.Get(321648)];
+            p_jsonStr = string.Format(StringResources.GetString(8106677), ObjectArrayFactory.CreateArray(IntConstants.Get(321644)));
+            dt = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName).Query(p_jsonStr, p).Tables[IntConstants.Get(321648)];
             //汇总行
             if (dt.Rows.Count > IntConstants.Get(321652))
             {
-                summary1 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(321656)), StringResources.GetString(8113423)));
-                summary2 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(321660)), StringResources.GetString(8113444)));
-                summary3 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(321664)), StringResources.GetString(8113465)));
-                summary4 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(321668)), StringResources.GetString(8113490)));
-                summary5 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(321672)), StringResources.GetString(8113507)));
+                summary1 = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(321656)][StringResources.GetString(8113423)]);
+                summary2 = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(321660)][StringResources.GetString(8113444)]);
+                summary3 = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(321664)][StringResources.GetString(8113465)]);
+                summary4 = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(321668)][StringResources.GetString(8113490)]);
+                summary5 = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(321672)][StringResources.GetString(8113507)]);
             }
             if (string.IsNullOrEmpty(UPback.SendDate))
             {
@@ -140,7 +140,7 @@ namespace DBUtility.PhoneInterface
                 condition = StringResources.GetString(8113530);
             }
             SqlParameter[] p1 = new SqlParameter[IntConstants.Get(321680)];
-            p1[IntConstants.Get(321684)] = InstanceHolder0927.Create(StringResources.GetString(8113575), UPback.SendDate);
+            p1[IntConstants.Get(321684)] = new SqlParameter(StringResources.GetString(8113575), UPback.SendDate);
             p = p1;
             string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(321688));
             sqlParts[IntConstants.Get(321692)] = StringResources.GetString(8113592);
@@ -152,9 +152,9 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(321716)] = StringResources.GetString(8116404);
             sqlParts[IntConstants.Get(321720)] = orderby;
             sqlParts[IntConstants.Get(321724)] = StringResources.GetString(8116694);
-            p_jsonStr = SingletonHolder80.Concat(string.Concat(sqlParts), condition);
+            p_jsonStr = string.Format(string.Concat(sqlParts), condition);
             //执行查询获取数据
-            return VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(UPback)).Query(p_jsonStr, p).Tables[IntConstants.Get(321728)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName).Query(p_jsonStr, p).Tables[IntConstants.Get(321728)];
         }
     }
 }

@@ -55,22 +55,18 @@ namespace DBUtility.PhoneInterface
             {
                 sqlStr = sqlStr + StringResources.GetString(8848358);
             }
-            string str = SingletonHolder80.Concat(StringResources.GetString(8848572), sqlStr);
-            DataTable dt = Supplier.Select2(
-                    VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder0665.Read(Model)),
-                    InstanceHolder0247.Format(str)).Tables[IntConstants.Get(332488)];
-            DataTable dtPaySummary = this.GetBeforeData(InstanceHolder0665.Read(Model), Model.OpType, Inventory.Read(Model));
+            string str = string.Format(StringResources.GetString(8848572), sqlStr);
+            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(Model.ProvinceID), Model.ProvinceID).Query(InstanceHolder0247.Format(str)).Tables[IntConstants.Get(332488)];
+            DataTable dtPaySummary = this.GetBeforeData(Model.ProvinceID, Model.OpType, Inventory.Read(Model));
             if (dtPaySummary.Rows.Count > IntConstants.Get(332492))
             {
-                BeforeApArTotal = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(
-                    InstanceHolder20.Scale(dtPaySummary.Rows, IntConstants.Get(332496)),
-                    IntConstants.Get(332500)));
+                BeforeApArTotal = InstanceHolder0247.Format(dtPaySummary.Rows[IntConstants.Get(332496)][IntConstants.Get(332500)]);
             }
             else
             {
                 BeforeApArTotal = StringResources.GetString(22585);
             }
-            string hospitalCode = InstanceHolder0665.Read(Model);
+            string hospitalCode = Model.ProvinceID;
             string filter = Model.OpType;
             if (!string.IsNullOrEmpty(Model.BeginDataDate))
             {
@@ -79,9 +75,7 @@ namespace DBUtility.PhoneInterface
                 dtPaySummary = this.GetBeforeData(hospitalCode, filter, InstanceHolder12.ToText(ref endDate));
                 if (dtPaySummary.Rows.Count > IntConstants.Get(332512))
                 {
-                    SumApArTotal = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(
-                        InstanceHolder20.Scale(dtPaySummary.Rows, IntConstants.Get(332516)),
-                        IntConstants.Get(332520)));
+                    SumApArTotal = InstanceHolder0247.Format(dtPaySummary.Rows[IntConstants.Get(332516)][IntConstants.Get(332520)]);
                 }
                 else
                 {
@@ -96,17 +90,11 @@ namespace DBUtility.PhoneInterface
         {
             Dictionary<string, object> dicAPARCheck = new Dictionary<string, object>();
 
-            string sqlStr = SlotHolder079.Hash(StringResources.GetString(8852660), Model.CustomerNo,
-                Model.UserID);
-            DataTable dtCheck = Supplier.Select2(
-                    VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder0665.Read(Model)),
-                    sqlStr).Tables[IntConstants.Get(332524)];
+            string sqlStr = string.Format(StringResources.GetString(8852660), Model.CustomerNo, Model.UserID);
+            DataTable dtCheck = new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(sqlStr).Tables[IntConstants.Get(332524)];
 
-            sqlStr = SlotHolder079.Hash(StringResources.GetString(8855826), Model.CustomerNo,
-                Billtype.GetBillTypeName(InstanceHolder0665.Read(Model), Model.UserID));
-            DataTable dtDetail = Supplier.Select2(
-                    VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder0665.Read(Model)),
-                    sqlStr).Tables[IntConstants.Get(332528)];
+            sqlStr = string.Format(StringResources.GetString(8855826), Model.CustomerNo, Billtype.GetBillTypeName(Model.FUCompanyID, Model.UserID));
+            DataTable dtDetail = new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(sqlStr).Tables[IntConstants.Get(332528)];
 
             int[] columnIds =
             {
@@ -116,12 +104,9 @@ namespace DBUtility.PhoneInterface
             for (int index = 0; index < columnIds.Length; index++)
             {
                 string column = StringResources.GetString(columnIds[index]);
-                InstanceHolder0146.Add(dicAPARCheck, column,
-                    InstanceHolder0247.Format(Sentinel0053.Round(
-                        InstanceHolder20.Scale(dtCheck.Rows, IntConstants.Get(332532 + index * 4)),
-                        column)));
+                dicAPARCheck.Add(column, InstanceHolder0247.Format(dtCheck.Rows[IntConstants.Get(332532 + index * 4)][column]));
             }
-            InstanceHolder0146.Add(dicAPARCheck, StringResources.GetString(5381969), dtDetail);
+            dicAPARCheck.Add(StringResources.GetString(5381969), dtDetail);
             return dicAPARCheck;
         }
     }

@@ -33,10 +33,10 @@ namespace DBUtility.PhoneInterface
             string str3 = StringResources.GetString(35630);
             string str4 = StringResources.GetString(35630);
             string str5 = StringResources.GetString(35630);
-            strSql = this.GetLimitTable(StaticHolder57.Read(back), StringResources.GetString(4292325), StringResources.GetString(8470770), InstanceHolder094.Read(back));
-            str3 = this.GetLimitTable(StaticHolder57.Read(back), StringResources.GetString(4292183), StringResources.GetString(4885016), InstanceHolder094.Read(back));
-            str4 = this.GetLimitTable(StaticHolder57.Read(back), StringResources.GetString(4292149), StringResources.GetString(4651889), InstanceHolder094.Read(back));
-            str5 = this.GetLimitTable(StaticHolder57.Read(back), StringResources.GetString(4292255), StringResources.GetString(4885039), InstanceHolder094.Read(back));
+            strSql = this.GetLimitTable(back.DbName, StringResources.GetString(4292325), StringResources.GetString(8470770), back.LoginID);
+            str3 = this.GetLimitTable(back.DbName, StringResources.GetString(4292183), StringResources.GetString(4885016), back.LoginID);
+            str4 = this.GetLimitTable(back.DbName, StringResources.GetString(4292149), StringResources.GetString(4651889), back.LoginID);
+            str5 = this.GetLimitTable(back.DbName, StringResources.GetString(4292255), StringResources.GetString(4885039), back.LoginID);
             string str8 = strSql + str3 + str4 + str5;
             string fieldSortType = StringResources.GetString(8470793);
             if (back.SortField == StringResources.GetString(31161))
@@ -68,9 +68,9 @@ namespace DBUtility.PhoneInterface
             objArray[IntConstants.Get(328260)] = back.Category;
             objArray[IntConstants.Get(328264)] = str8;
             objArray[IntConstants.Get(328268)] = str;
-            string nameValueOFSearch = SelfHolder020.Format(format, objArray);
-            string strSumSql = SelfHolder020.Format(StringResources.GetString(8471932), ObjectArrayFactory.Create(IntConstants.Get(328272)));
-            string strListSql = SelfHolder020.Format(StringResources.GetString(8473790), ObjectArrayFactory.Create(IntConstants.Get(328276)));
+            string nameValueOFSearch = string.Format(format, objArray);
+            string strSumSql = string.Format(StringResources.GetString(8471932), ObjectArrayFactory.Create(IntConstants.Get(328272)));
+            string strListSql = string.Format(StringResources.GetString(8473790), ObjectArrayFactory.Create(IntConstants.Get(328276)));
             strSumSql = strSumSql + nameValueOFSearch + StringResources.GetString(4890142);
             SumOrderQty = StringResources.GetString(22585);
             SumReachQty = StringResources.GetString(22585);
@@ -78,22 +78,22 @@ namespace DBUtility.PhoneInterface
             SumOrderTotal = StringResources.GetString(22585);
             SumReachTotal = StringResources.GetString(22585);
             SumUnTotal = StringResources.GetString(22585);
-            DataTable table = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(back)), InstanceHolder0247.Format(strSumSql), InstanceHolder034.Create());
+            DataTable table = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName), InstanceHolder0247.Format(strSumSql), InstanceHolder034.Create());
             if (table.Rows.Count > IntConstants.Get(328280))
             {
-                SumOrderQty = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, IntConstants.Get(328284)), StringResources.GetString(4890157)));
-                SumReachQty = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, IntConstants.Get(328288)), StringResources.GetString(4890180)));
-                SumUnQty = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, IntConstants.Get(328292)), StringResources.GetString(4890203)));
-                SumOrderTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, IntConstants.Get(328296)), StringResources.GetString(4890220)));
-                SumReachTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, IntConstants.Get(328300)), StringResources.GetString(4890247)));
-                SumUnTotal = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, IntConstants.Get(328304)), StringResources.GetString(4890274)));
+                SumOrderQty = InstanceHolder0247.Format(table.Rows[IntConstants.Get(328284)][StringResources.GetString(4890157)]);
+                SumReachQty = InstanceHolder0247.Format(table.Rows[IntConstants.Get(328288)][StringResources.GetString(4890180)]);
+                SumUnQty = InstanceHolder0247.Format(table.Rows[IntConstants.Get(328292)][StringResources.GetString(4890203)]);
+                SumOrderTotal = InstanceHolder0247.Format(table.Rows[IntConstants.Get(328296)][StringResources.GetString(4890220)]);
+                SumReachTotal = InstanceHolder0247.Format(table.Rows[IntConstants.Get(328300)][StringResources.GetString(4890247)]);
+                SumUnTotal = InstanceHolder0247.Format(table.Rows[IntConstants.Get(328304)][StringResources.GetString(4890274)]);
             }
             strListSql = strListSql + nameValueOFSearch + StringResources.GetString(4890295) + fieldSortType;
             System.Collections.Generic.Dictionary<string, object> CMDTypeAndConditionDict = new Dictionary<string, object>();
-            SharedHolder53.Write(CMDTypeAndConditionDict, StringResources.GetString(28677), IntConstants.Get(328308) != 0);
-            SharedHolder53.Write(CMDTypeAndConditionDict, StringResources.GetString(28702), pageIndex);
-            SharedHolder53.Write(CMDTypeAndConditionDict, StringResources.GetString(28723), pageSize);
-            return Brook.Query(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(back)), InstanceHolder0247.Format(strListSql), InstanceHolder034.Create(), CMDTypeAndConditionDict);
+            CMDTypeAndConditionDict.Add(StringResources.GetString(28677), IntConstants.Get(328308) != 0);
+            CMDTypeAndConditionDict.Add(StringResources.GetString(28702), pageIndex);
+            CMDTypeAndConditionDict.Add(StringResources.GetString(28723), pageSize);
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).ExecuteSqlForDataTable(InstanceHolder0247.Format(strListSql), InstanceHolder034.Create(), CMDTypeAndConditionDict);
         }
     }
 }

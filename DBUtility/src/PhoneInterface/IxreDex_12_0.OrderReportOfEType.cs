@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
             data.Add(StringResources.GetString(28677), true);
             data.Add(StringResources.GetString(28702), pageIndex);
             data.Add(StringResources.GetString(28723), pageSize);
-            return Brook.FillPagedTable(GetSortSql(new SortType_12_0(), back.EmpID), backSql, InstanceHolder034.Create(), data);
+            return GetSortSql(new SortType_12_0(), back.EmpID).ExecuteSqlForDataTable(backSql, InstanceHolder034.Create(), data);
         }
 
         private static string EscapeSqlValue(string value)

@@ -94,9 +94,9 @@ namespace DBUtility.PhoneInterface
 			array[Holders.IntConstants.Get(323176)] = fshopsids;
 			array[Holders.IntConstants.Get(323180)] = text2;
 
-			string eXECSql = Holders.SelfHolder020.Format(rptFilter, array);
+			string eXECSql = string.Format(rptFilter, array);
 
-			return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), back.useID), eXECSql).Tables[Holders.IntConstants.Get(323184)];
+			return new DbHelperSQL(PubConstant.GetConnectionString(back.useID), back.useID).Query(eXECSql).Tables[Holders.IntConstants.Get(323184)];
 		}
 
 		
@@ -155,8 +155,8 @@ namespace DBUtility.PhoneInterface
 			array[Holders.IntConstants.Get(323272)] = back.goodsFullName;
 			array[Holders.IntConstants.Get(323276)] = back.goodsid;
 
-			string eXECSql = Holders.SelfHolder020.Format(rptFilter, array);
-			return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), back.useID), eXECSql).Tables[Holders.IntConstants.Get(323280)];
+			string eXECSql = string.Format(rptFilter, array);
+			return new DbHelperSQL(PubConstant.GetConnectionString(back.useID), back.useID).Query(eXECSql).Tables[Holders.IntConstants.Get(323280)];
 		}
 	}
 }

@@ -16,8 +16,8 @@ namespace DBUtility.PhoneInterface
 
             DataSet ds = new DataSet();
 
-            typeWhere = typeWhere + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292255), StringResources.GetString(4292264), InstanceHolder094.Get(m));
-            typeWhere = typeWhere + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292183), StringResources.GetString(4292192), InstanceHolder094.Get(m));
+            typeWhere = typeWhere + this.GetLimitTable(m.cfdm, StringResources.GetString(4292255), StringResources.GetString(4292264), m.shandh);
+            typeWhere = typeWhere + this.GetLimitTable(m.cfdm, StringResources.GetString(4292183), StringResources.GetString(4292192), m.shandh);
 
             string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(322280));
             parts[IntConstants.Get(322284)] = StringResources.GetString(5805372);
@@ -44,7 +44,7 @@ namespace DBUtility.PhoneInterface
 
             if (m.Type == StringResources.GetString(114708))
             {
-                innerSql = SlotHolder079.Hash(StringResources.GetString(8144196), typeWhere, filter);
+                innerSql = string.Format(StringResources.GetString(8144196), typeWhere, filter);
             }
             else
             {
@@ -52,15 +52,15 @@ namespace DBUtility.PhoneInterface
                 {
                     m.ptype = "";
                 }
-                innerSql = Cornet.Build(StringResources.GetString(8145570), typeWhere, filter, EscapeSqlLiteral(m.ptype));
+                innerSql = string.Format(StringResources.GetString(8145570), typeWhere, filter, EscapeSqlLiteral(m.ptype));
             }
 
-            str = SlotHolder079.Hash(StringResources.GetString(8147172), innerSql, colligate);
+            str = string.Format(StringResources.GetString(8147172), innerSql, colligate);
 
-            ds = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(m)), InstanceHolder0247.Format(str));
+            ds = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(InstanceHolder0247.Format(str));
 
-            list[IntConstants.Get(322316)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(ds.Tables[IntConstants.Get(322320)].Rows, IntConstants.Get(322324)), StringResources.GetString(4556194)));
-            list[IntConstants.Get(322328)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(ds.Tables[IntConstants.Get(322332)].Rows, IntConstants.Get(322336)), StringResources.GetString(4556207)));
+            list[IntConstants.Get(322316)] = InstanceHolder0247.Format(ds.Tables[IntConstants.Get(322320)].Rows[IntConstants.Get(322324)][StringResources.GetString(4556194)]);
+            list[IntConstants.Get(322328)] = InstanceHolder0247.Format(ds.Tables[IntConstants.Get(322332)].Rows[IntConstants.Get(322336)][StringResources.GetString(4556207)]);
 
             return ds.Tables[IntConstants.Get(322340)];
         }
@@ -74,8 +74,8 @@ namespace DBUtility.PhoneInterface
 
             DataSet ds = new DataSet();
 
-            typeWhere = typeWhere + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292183), StringResources.GetString(4550172), InstanceHolder094.Get(m));
-            typeWhere = typeWhere + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292255), StringResources.GetString(4292264), InstanceHolder094.Get(m));
+            typeWhere = typeWhere + this.GetLimitTable(m.cfdm, StringResources.GetString(4292183), StringResources.GetString(4550172), m.shandh);
+            typeWhere = typeWhere + this.GetLimitTable(m.cfdm, StringResources.GetString(4292255), StringResources.GetString(4292264), m.shandh);
 
             string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(322344));
             parts[IntConstants.Get(322348)] = StringResources.GetString(5976167);
@@ -106,12 +106,12 @@ namespace DBUtility.PhoneInterface
             args[IntConstants.Get(322388)] = this.GetBillType(StringResources.GetString(24335), StringResources.GetString(5842325));
             args[IntConstants.Get(322392)] = colligate;
             args[IntConstants.Get(322396)] = filter;
-            str = SelfHolder020.Format(format, args);
+            str = string.Format(format, args);
 
-            ds = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(m)), InstanceHolder0247.Format(str));
+            ds = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(InstanceHolder0247.Format(str));
 
-            list[IntConstants.Get(322400)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(ds.Tables[IntConstants.Get(322404)].Rows, IntConstants.Get(322408)), StringResources.GetString(4556194)));
-            list[IntConstants.Get(322412)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(ds.Tables[IntConstants.Get(322416)].Rows, IntConstants.Get(322420)), StringResources.GetString(4556207)));
+            list[IntConstants.Get(322400)] = InstanceHolder0247.Format(ds.Tables[IntConstants.Get(322404)].Rows[IntConstants.Get(322408)][StringResources.GetString(4556194)]);
+            list[IntConstants.Get(322412)] = InstanceHolder0247.Format(ds.Tables[IntConstants.Get(322416)].Rows[IntConstants.Get(322420)][StringResources.GetString(4556207)]);
 
             return ds.Tables[IntConstants.Get(322424)];
         }
@@ -124,14 +124,14 @@ namespace DBUtility.PhoneInterface
             DataTable dt = InstanceHolder034.Create();
             string sqltxt = StringResources.GetString(8156257) + EscapeSqlLiteral(BTypeID_) + StringResources.GetString(28787);
 
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sqltxt), dt);
+            return ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(sqltxt), dt);
         }
 
         public System.Data.DataTable GetQiChuyingfu(string DbName, string BTypeID_)
         {
             string sqltxt = StringResources.GetString(8156515) + EscapeSqlLiteral(BTypeID_) + StringResources.GetString(28787);
             DataTable dt = InstanceHolder034.Create();
-            dt = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sqltxt), dt);
+            dt = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(sqltxt), dt);
             return dt;
         }
 
@@ -139,8 +139,8 @@ namespace DBUtility.PhoneInterface
         {
             DataTable dt = InstanceHolder034.Create();
             string sqltxt = "";
-            sqltxt = SlotHolder079.Hash(StringResources.GetString(8156771), EscapeSqlLiteral(BTypeID_), EscapeSqlLiteral(BeginDate));
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sqltxt), dt);
+            sqltxt = string.Format(StringResources.GetString(8156771), EscapeSqlLiteral(BTypeID_), EscapeSqlLiteral(BeginDate));
+            return ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(sqltxt), dt);
         }
 
         #endregion

@@ -48,9 +48,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringResources.GetString(8211051) + filterSql);
             sb.Append(StringResources.GetString(6029988));
             #endregion
-            return Supplier.Select2(
-                        VesperMarker.Serialize(new DbHelperFactory(), m.DbName),
-                        InstanceHolder0247.Format(sb)).Tables[IntConstants.Get(323308)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(InstanceHolder0247.Format(sb)).Tables[IntConstants.Get(323308)];
         }
 
         /// <summary>
@@ -100,11 +98,11 @@ namespace DBUtility.PhoneInterface
                 }
             }
 
-            strLSaleAssociatedkuSql = this.GetLimitTable(StaticHolder57.Invoke(m), StringResources.GetString(4292325), StringResources.GetString(8218489), InstanceHolder094.Invoke(m));
-            strLSaleAssociatedkuSql2 = this.GetLimitTable(StaticHolder57.Invoke(m), StringResources.GetString(4292255), StringResources.GetString(5804926), InstanceHolder094.Invoke(m));
-            strLSaleAssociatedkuSql3 = this.GetLimitTable(StaticHolder57.Invoke(m), StringResources.GetString(4292183), StringResources.GetString(8218514), InstanceHolder094.Invoke(m));
-            sqlJoinCondition = this.GetLimitTable(StaticHolder57.Invoke(m), StringResources.GetString(4292149), StringResources.GetString(8218539), InstanceHolder094.Invoke(m));
-            sqlJoinCondition2 = this.GetLimitTable(StaticHolder57.Invoke(m), StringResources.GetString(4292291), StringResources.GetString(8211196), InstanceHolder094.Invoke(m));
+            strLSaleAssociatedkuSql = this.GetLimitTable(m.DbName, StringResources.GetString(4292325), StringResources.GetString(8218489), m.LoginID);
+            strLSaleAssociatedkuSql2 = this.GetLimitTable(m.DbName, StringResources.GetString(4292255), StringResources.GetString(5804926), m.LoginID);
+            strLSaleAssociatedkuSql3 = this.GetLimitTable(m.DbName, StringResources.GetString(4292183), StringResources.GetString(8218514), m.LoginID);
+            sqlJoinCondition = this.GetLimitTable(m.DbName, StringResources.GetString(4292149), StringResources.GetString(8218539), m.LoginID);
+            sqlJoinCondition2 = this.GetLimitTable(m.DbName, StringResources.GetString(4292291), StringResources.GetString(8211196), m.LoginID);
 
             strStockSql = strLSaleAssociatedkuSql + strLSaleAssociatedkuSql2 + strLSaleAssociatedkuSql3 + sqlJoinCondition2;
 
@@ -148,20 +146,16 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(323576)] = StringResources.GetString(8224016);
             sqlParts[IntConstants.Get(323580)] = m.PageIndex;
             sqlParts[IntConstants.Get(323584)] = StringResources.GetString(8224053);
-            sqlEnd = Cornet.Build(string.Concat(sqlParts), strStockSql, strWhere, totalrow);
+            sqlEnd = string.Format(string.Concat(sqlParts), strStockSql, strWhere, totalrow);
 
             if (m.PageIndex == StringResources.GetString(151408))
             {
-                sqlEnd = sqlEnd + SlotHolder079.Hash(StringResources.GetString(8224098), strStockSql, strWhere);
+                sqlEnd = sqlEnd + string.Format(StringResources.GetString(8224098), strStockSql, strWhere);
             }
 
-            sqlEnd = SelfHolder020.Format(
-                StringResources.GetString(8228302) + sqlEnd + StringResources.GetString(1927940) + sType,
-                ObjectArrayFactory.Create(IntConstants.Get(323588)));
+            sqlEnd = string.Format(StringResources.GetString(8228302) + sqlEnd + StringResources.GetString(1927940) + sType, ObjectArrayFactory.Create(IntConstants.Get(323588)));
 
-            dbResult = Supplier.Select2(
-                        VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Invoke(m)),
-                        sqlEnd).Tables[IntConstants.Get(323592)];
+            dbResult = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(sqlEnd).Tables[IntConstants.Get(323592)];
             return dbResult;
         }
 

@@ -16,10 +16,10 @@ namespace DBUtility.PhoneInterface
 			DataSet dsInstantSum = new DataSet();
 			StringBuilder strLogbuilder = new StringBuilder();
 			Dictionary<string, object> Result = new Dictionary<string, object>();
-			strWhereSub = this.GetLimitTable(StaticHolder57.Read(model), StringResources.GetString(4440967), StringResources.GetString(6250339), InstanceHolder094.Read(model));
-			strWhereSubZ = this.GetLimitTable(StaticHolder57.Read(model), StringResources.GetString(4292325), StringResources.GetString(8228394), InstanceHolder094.Read(model));
-			strWhereSubZT_ = this.GetLimitTable(StaticHolder57.Read(model), StringResources.GetString(4292255), StringResources.GetString(8211177), InstanceHolder094.Read(model));
-			strWhereSubZT = this.GetLimitTable(StaticHolder57.Read(model), StringResources.GetString(4292183), StringResources.GetString(4836708), InstanceHolder094.Read(model));
+			strWhereSub = this.GetLimitTable(model.DbName, StringResources.GetString(4440967), StringResources.GetString(6250339), model.LoginID);
+			strWhereSubZ = this.GetLimitTable(model.DbName, StringResources.GetString(4292325), StringResources.GetString(8228394), model.LoginID);
+			strWhereSubZT_ = this.GetLimitTable(model.DbName, StringResources.GetString(4292255), StringResources.GetString(8211177), model.LoginID);
+			strWhereSubZT = this.GetLimitTable(model.DbName, StringResources.GetString(4292183), StringResources.GetString(4836708), model.LoginID);
 			strLogbuilder.Append(StringResources.GetString(8485034));
 			strLogbuilder.Append(StringResources.GetString(8485480));
 			strLogbuilder.Append(StringResources.GetString(8485567));
@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
 			strLogbuilder.Append(StringResources.GetString(6257938));
 			strLogbuilder.Append(StringResources.GetString(4909357));
 			strLogbuilder.Append(StringResources.GetString(8491265));
-			dsInstantSum = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(model)), strLogbuilder.ToString());
+			dsInstantSum = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(strLogbuilder.ToString());
 			Result.Add(StringResources.GetString(4909791), dsInstantSum.Tables[IntConstants.Get(328512)]);
 			Result.Add(StringResources.GetString(4909812), dsInstantSum.Tables[IntConstants.Get(328516)]);
 			Result.Add(StringResources.GetString(4909839), dsInstantSum.Tables[IntConstants.Get(328520)]);
@@ -72,7 +72,7 @@ namespace DBUtility.PhoneInterface
 				strWhereSubZT20 = string.Concat(strs);
 			}
 			Sql = string.Format(StringResources.GetString(8491511), strWhereSubZT20);
-			dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(model)), Sql).Tables[IntConstants.Get(328556)];
+			dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Sql).Tables[IntConstants.Get(328556)];
 			return dt;
 		}
 		public override Dictionary<string, object> GetStatsBoardOfBuyTrendReport(GetStatsBoardOfBuyReportObject model, string BeginTime, string EndTime, string Type)
@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface
 			strs[IntConstants.Get(328592)] = EndTime;
 			strs[IntConstants.Get(328596)] = StringResources.GetString(18361);
 			Sql = string.Concat(strs);
-			dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(model)), Sql).Tables[IntConstants.Get(328600)];
+			dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Sql).Tables[IntConstants.Get(328600)];
 			if (dt.Rows.Count > IntConstants.Get(328604))
 			{
 				MaxIndex = dt.Rows[IntConstants.Get(328608)][IntConstants.Get(328612)].ToString();
@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
 				Sql = string.Format(StringResources.GetString(8494721), BeginTime, strText2, strText1);
 			}
 			Sql = string.Concat(Sql, StringResources.GetString(8496941));
-			dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(model)), Sql).Tables[IntConstants.Get(328636)];
+			dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Sql).Tables[IntConstants.Get(328636)];
 			Result.Add(StringResources.GetString(4556207), MaxIndex);
 			Result.Add(StringResources.GetString(4916767), dt);
 			return Result;

@@ -45,17 +45,17 @@ namespace DBUtility.PhoneInterface
                 WhereInvType = StringResources.GetString(8258125);
             }
 
-            bool isDefaultUnit = this.IsStockAreaNoContrlInfoLimit(StaticHolder57.GetValue(m), InstanceHolder094.GetValue(m));
-            bool useUnitField = this.GetIsLock(StaticHolder57.GetValue(m), InstanceHolder094.GetValue(m))
+            bool isDefaultUnit = this.IsStockAreaNoContrlInfoLimit(m.DbName, m.LoginID);
+            bool useUnitField = this.GetIsLock(m.DbName, m.LoginID)
                 ? IntConstants.Get(324156) != 0
                 : (isDefaultUnit ? 1 : 0) == IntConstants.Get(324152);
             if (useUnitField)
             {
-                UnitQtyField = this.GetLimitTable(StaticHolder57.GetValue(m), StringResources.GetString(4292183), StringResources.GetString(8258200), InstanceHolder094.GetValue(m));
+                UnitQtyField = this.GetLimitTable(m.DbName, StringResources.GetString(4292183), StringResources.GetString(8258200), m.LoginID);
                 if (m.ReportTypes == StringResources.GetString(22588))
                 {
-                    AuxUnitCondition = this.IsMoveBillOutKTypeID(StaticHolder57.GetValue(m), InstanceHolder094.GetValue(m));
-                    bool hasAuxUnit = this.HasAuxUnit(StaticHolder57.GetValue(m));
+                    AuxUnitCondition = this.IsMoveBillOutKTypeID(m.DbName, m.LoginID);
+                    bool hasAuxUnit = this.HasAuxUnit(m.DbName);
                     if ((hasAuxUnit ? 1 : 0) == IntConstants.Get(324160))
                     {
                         if ((string.IsNullOrEmpty(AuxUnitCondition) ? 1 : 0) == IntConstants.Get(324164))
@@ -88,17 +88,17 @@ namespace DBUtility.PhoneInterface
             sqlArgs[IntConstants.Get(324204)] = QueryType3;
             sqlArgs[IntConstants.Get(324208)] = m.AreaID;
             sqlArgs[IntConstants.Get(324212)] = strWhere + WhereInvType;
-            strSql = SelfHolder020.Format(sqlTemplate, sqlArgs);
+            strSql = string.Format(sqlTemplate, sqlArgs);
 
             string strBillSql = strSql + StringResources.GetString(4491549);
-            string strSumSql = strSql + SelfHolder020.Format(StringResources.GetString(8262819), ObjectArrayFactory.CreateArray(IntConstants.Get(324216)));
+            string strSumSql = strSql + string.Format(StringResources.GetString(8262819), ObjectArrayFactory.CreateArray(IntConstants.Get(324216)));
 
-            DataTable dtSum = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetValue(m)), strSumSql).Tables[IntConstants.Get(324220)];
+            DataTable dtSum = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(strSumSql).Tables[IntConstants.Get(324220)];
             if (dtSum.Rows.Count > IntConstants.Get(324224))
             {
-                SumAuxUnitQty = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtSum.Rows, IntConstants.Get(324228)), StringResources.GetString(4492234)));
+                SumAuxUnitQty = InstanceHolder0247.Format(dtSum.Rows[IntConstants.Get(324228)][StringResources.GetString(4492234)]);
             }
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetValue(m)), strBillSql).Tables[IntConstants.Get(324232)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(strBillSql).Tables[IntConstants.Get(324232)];
         }
 
         public override DataTable GetStockDetailReport(GetStockDetailReportRootObject m, ref string BeforeData)
@@ -131,36 +131,36 @@ namespace DBUtility.PhoneInterface
                 strWhereSpecialInvType = StringResources.GetString(8264313);
             }
 
-            strWhere = strWhere + this.GetLimitTable(StaticHolder57.GetValue(m), StringResources.GetString(4292325), StringResources.GetString(4492384), InstanceHolder094.GetValue(m));
-            strSql = SelfHolder020.Format(StringResources.GetString(8264360), ObjectArrayFactory.CreateArray(IntConstants.Get(324236)));
+            strWhere = strWhere + this.GetLimitTable(m.DbName, StringResources.GetString(4292325), StringResources.GetString(4492384), m.LoginID);
+            strSql = string.Format(StringResources.GetString(8264360), ObjectArrayFactory.CreateArray(IntConstants.Get(324236)));
 
             SqlParameter[] beforeParas = new SqlParameter[IntConstants.Get(324240)];
-            beforeParas[IntConstants.Get(324244)] = InstanceHolder0927.Create(StringResources.GetString(8269770), m.StartDate);
-            beforeParas[IntConstants.Get(324248)] = InstanceHolder0927.Create(StringResources.GetString(6161806), m.PType);
-            beforeParas[IntConstants.Get(324252)] = InstanceHolder0927.Create(StringResources.GetString(4728975), m.DepartmentID);
+            beforeParas[IntConstants.Get(324244)] = new SqlParameter(StringResources.GetString(8269770), m.StartDate);
+            beforeParas[IntConstants.Get(324248)] = new SqlParameter(StringResources.GetString(6161806), m.PType);
+            beforeParas[IntConstants.Get(324252)] = new SqlParameter(StringResources.GetString(4728975), m.DepartmentID);
             paras = beforeParas;
-            dt = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetValue(m)).Query(strSql, paras).Tables[IntConstants.Get(324256)];
+            dt = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(strSql, paras).Tables[IntConstants.Get(324256)];
 
             if (dt.Rows.Count > IntConstants.Get(324260))
             {
-                BeforeData = InstanceHolder0247.Format(SelfInstanceHolder057.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(324264)), IntConstants.Get(324268)));
+                BeforeData = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(324264)][IntConstants.Get(324268)]);
             }
 
-            strSql = SingletonHolder80.Join(StringResources.GetString(8269793) + strWhereSpecialInvType, strWhere);
+            strSql = string.Format(StringResources.GetString(8269793) + strWhereSpecialInvType, strWhere);
 
             SqlParameter[] detailParas = new SqlParameter[IntConstants.Get(324272)];
-            detailParas[IntConstants.Get(324276)] = InstanceHolder0927.Create(StringResources.GetString(4492261), m.StartDate);
-            detailParas[IntConstants.Get(324280)] = InstanceHolder0927.Create(StringResources.GetString(4492282), m.EndDate);
-            detailParas[IntConstants.Get(324284)] = InstanceHolder0927.Create(StringResources.GetString(1406776), m.PType + StringResources.GetString(139251));
-            detailParas[IntConstants.Get(324288)] = InstanceHolder0927.Create(StringResources.GetString(4728958), m.CType + StringResources.GetString(139251));
-            detailParas[IntConstants.Get(324292)] = InstanceHolder0927.Create(StringResources.GetString(6161806), m.PType + StringResources.GetString(139251));
-            detailParas[IntConstants.Get(324296)] = InstanceHolder0927.Create(StringResources.GetString(4728975), m.DepartmentID + StringResources.GetString(139251));
+            detailParas[IntConstants.Get(324276)] = new SqlParameter(StringResources.GetString(4492261), m.StartDate);
+            detailParas[IntConstants.Get(324280)] = new SqlParameter(StringResources.GetString(4492282), m.EndDate);
+            detailParas[IntConstants.Get(324284)] = new SqlParameter(StringResources.GetString(1406776), m.PType + StringResources.GetString(139251));
+            detailParas[IntConstants.Get(324288)] = new SqlParameter(StringResources.GetString(4728958), m.CType + StringResources.GetString(139251));
+            detailParas[IntConstants.Get(324292)] = new SqlParameter(StringResources.GetString(6161806), m.PType + StringResources.GetString(139251));
+            detailParas[IntConstants.Get(324296)] = new SqlParameter(StringResources.GetString(4728975), m.DepartmentID + StringResources.GetString(139251));
             paras = detailParas;
-            return VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetValue(m)).Query(strSql, paras).Tables[IntConstants.Get(324300)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(strSql, paras).Tables[IntConstants.Get(324300)];
         }
         public override string GetTimes(string DbName)
         {
-            string result = VesperMarker.Serialize(new DbHelperFactory(), DbName).GetSingleString(StringResources.GetString(4588807), IntConstants.Get(324304));
+            string result = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(StringResources.GetString(4588807), IntConstants.Get(324304));
             if (result.Length == IntConstants.Get(324308))
             {
                 return StringResources.GetString(28622);

@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
             System.Text.StringBuilder text2 = conditions.Append(StringResources.GetString(8127096));
             System.Text.StringBuilder strsql10 = conditions.Append(StringResources.GetString(838386) + text);
 
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(conditions)).Tables[IntConstants.Get(322144)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(conditions)).Tables[IntConstants.Get(322144)];
         }
 
         public override System.Data.DataTable GetSerialStock(string DbName, string STypeID_, string KtypeId, string PtypeId)
@@ -48,16 +48,16 @@ namespace DBUtility.PhoneInterface
             }
             string text2 = StringResources.GetString(8128350) + text;
 
-            return ProtectedSelfHolder134.Fill(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(text2), dataTable);
+            return ProtectedSelfHolder134.Fill(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(text2), dataTable);
         }
 
         public override System.Data.DataTable GetSerialTrackOnLine(Model.JsonClass.GetSerialTrackOnLineRootObject model)
         {
             System.Data.DataTable dataTable = InstanceHolder034.Create();
             string text = "";
-            text = text + this.GetLimitTable(StaticHolder57.Get(model), StringResources.GetString(4292183), StringResources.GetString(4459300), InstanceHolder094.Get(model));
+            text = text + this.GetLimitTable(model.DbName, StringResources.GetString(4292183), StringResources.GetString(4459300), model.LoginID);
             string sql = SingletonHolder80.Combine(StringResources.GetString(8128824) + text + StringResources.GetString(8129800), model.serial);
-            return ProtectedSelfHolder134.Fill(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), InstanceHolder0247.Format(sql), dataTable);
+            return ProtectedSelfHolder134.Fill(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), InstanceHolder0247.Format(sql), dataTable);
         }
 
         public override System.Data.DataTable BillHeadGetPTypeBySerial(Model.JsonClass.BillHeadGetPTypeBySerialRootObject m)
@@ -86,10 +86,10 @@ namespace DBUtility.PhoneInterface
                 }
             }
             System.Data.SqlClient.SqlParameter[] cmdParms = new SqlParameter[IntConstants.Get(322168)];
-            cmdParms[IntConstants.Get(322172)] = InstanceHolder0927.Create(StringResources.GetString(4464996), m.SerialNo);
-            cmdParms[IntConstants.Get(322176)] = InstanceHolder0927.Create(StringResources.GetString(4465013), m.Type);
+            cmdParms[IntConstants.Get(322172)] = new SqlParameter(StringResources.GetString(4464996), m.SerialNo);
+            cmdParms[IntConstants.Get(322176)] = new SqlParameter(StringResources.GetString(4465013), m.Type);
             System.Data.SqlClient.SqlParameter[] cmdParams = cmdParms;
-            return VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(m)).Query(InstanceHolder0247.Format(strsql), cmdParams).Tables[IntConstants.Get(322180)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(InstanceHolder0247.Format(strsql), cmdParams).Tables[IntConstants.Get(322180)];
         }
 
         public override System.Data.DataTable GetBillDateorPerson(Model.JsonClass.GetBillDateorPersonRootObject UPback)
@@ -111,7 +111,7 @@ namespace DBUtility.PhoneInterface
             bool flag = (string.IsNullOrEmpty(UPback.DataClass) ? 1 : 0) == IntConstants.Get(322268);
             if (flag)
             {
-                string authority = Billtype.GetBillTypeName(StaticHolder57.Get(UPback), UPback.DataClass);
+                string authority = Billtype.GetBillTypeName(UPback.DbName, UPback.DataClass);
                 sql = sql + StringResources.GetString(8138797) + authority + StringResources.GetString(28787);
             }
             bool flag2 = (string.IsNullOrEmpty(UPback.EntryId) ? 1 : 0) == IntConstants.Get(322272);
@@ -119,8 +119,8 @@ namespace DBUtility.PhoneInterface
             {
                 sql = sql + StringResources.GetString(8138834) + EscapeSqlLiteral(UPback.EntryId) + StringResources.GetString(28787);
             }
-            string sql2 = SingletonHolder80.Combine(StringResources.GetString(8138871), sql);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(UPback)), InstanceHolder0247.Format(sql2)).Tables[IntConstants.Get(322276)];
+            string sql2 = string.Format(StringResources.GetString(8138871), sql);
+            return new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName).Query(InstanceHolder0247.Format(sql2)).Tables[IntConstants.Get(322276)];
         }
     }
 

@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
 
             // When this entry is listed and the row-version check passes, the local data counts as
             // current and the whole sync is skipped.
-            if (CTools.checkIsDateType(TN, StringResources.GetString(4242978)))
+            if (TN.Contains(StringResources.GetString(4242978)))
             {
                 if (P_Poster_RowVersion(DbName, typeid, xiwamaxnumber))
                 {
@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
                 DataTable up_DataTable = new DataTable();
                 // Optional tables like this one are loaded only when their name is listed in TN.
                 // Required tables below are always loaded.
-                if (CTools.checkIsDateType(TN, StringResources.GetString(4243000)))
+                if (TN.Contains(StringResources.GetString(4243000)))
                 {
                     up_DataTable = P_TPP_DevelopInfo(DbName, null);
                     boolcx = InsertDataTableToSqlite(up_DataTable, StringResources.GetString(4243000), connectstr);
@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
                 }
 
                 // Runs the same price query again to fill a second, optional table.
-                if (CTools.checkIsDateType(TN, StringResources.GetString(4243035)))
+                if (TN.Contains(StringResources.GetString(4243035)))
                 {
                     up_DataTable = P_Wareprice_All_New(DbName, null);
                     boolcx = InsertDataTableToSqlite(up_DataTable, StringResources.GetString(4243035), connectstr);
@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
                 while(cxn)
                 {
                    up_DataTable = P_Vipgo(DbName, null, update_i);
-                   if (CTools.checkDataTableHasData_Cou(CTools.nullToDataTable(up_DataTable)) > 0)
+                   if (CTools.checkDataTableHasData_Cou(up_DataTable ?? new DataTable()) > 0)
                    {
                        boolcx = InsertDataTableToSqlite(up_DataTable, StringResources.GetString(4243046), connectstr);
                        if (CTools.nullToInt(boolcx).Equals(0))
@@ -116,7 +116,7 @@ namespace DBUtility.PhoneInterface
                    }
                 }
 
-                if (CTools.checkIsDateType(TN, StringResources.GetString(4243351)))
+                if (TN.Contains(StringResources.GetString(4243351)))
                 {
                     up_DataTable = P_Store_whid(DbName, null);
 
@@ -176,7 +176,7 @@ namespace DBUtility.PhoneInterface
                     return CTools.nullToInt(0) == 1;
                 }
 
-                if (CTools.checkIsDateType(TN, StringResources.GetString(4243065)))
+                if (TN.Contains(StringResources.GetString(4243065)))
                 {
                     up_DataTable = P_beauty_Create_YHQ(DbName, null, EditionName);
                     boolcx = InsertDataTableToSqlite(up_DataTable, StringResources.GetString(4243065), connectstr);
@@ -186,7 +186,7 @@ namespace DBUtility.PhoneInterface
                     }
                 }
 
-                if (CTools.checkIsDateType(TN, StringResources.GetString(4243094)))
+                if (TN.Contains(StringResources.GetString(4243094)))
                 {
                     up_DataTable = P_Toll_List(DbName, null, EditionName);
                     boolcx = InsertDataTableToSqlite(up_DataTable, StringResources.GetString(4243094), connectstr);

@@ -22,13 +22,13 @@ namespace DBUtility.PhoneInterface
 
         public override List<Object> AddBtype(AddNewBtypeRootObject model, string UpdateReason, string Distance, string DataType)
         {
-            Holders.SharedHolder53.Write(insertBtype, Holders.StringResources.GetString(31187), "");
+            insertBtype.Add(Holders.StringResources.GetString(31187), "");
             return Holders.EmptyHolder114.Invoke(this, model, "", "", "");
         }
 
         public override List<Object> InsertPtype(PTypeRootObject UPback)
         {
-            Holders.SharedHolder53.Write(insertPtype, Holders.StringResources.GetString(31187), "");
+            insertPtype.Add(Holders.StringResources.GetString(31187), "");
             return Holders.InstanceHolder1237.Invoke(this, UPback);
         }
     }

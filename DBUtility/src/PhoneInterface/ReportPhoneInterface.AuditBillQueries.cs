@@ -2,6 +2,8 @@ using System;
 using System.Data;
 using Holders;
 using Model.JsonClass;
+using Model;
+using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface
 {
@@ -18,7 +20,7 @@ namespace DBUtility.PhoneInterface
             if ((string.IsNullOrEmpty(UPback.DataClass) ? 1 : 0) == IntConstants.Get(280176))
             {
 
-                string fzr_ygcode = Billtype.GetBillTypeName(StaticHolder57.Get(UPback), UPback.DataClass);
+                string fzr_ygcode = Billtype.GetBillTypeName(UPback.DbName, UPback.DataClass);
                 wheresql = wheresql + StringResources.GetString(5941561) + fzr_ygcode + StringResources.GetString(28787);
             }
             if ((string.IsNullOrEmpty(UPback.EntryId) ? 1 : 0) == IntConstants.Get(280180))
@@ -29,8 +31,8 @@ namespace DBUtility.PhoneInterface
             {
                 wheresql = wheresql + StringResources.GetString(5941643);
             }
-            string strRow = SingletonHolder80.Compose(StringResources.GetString(5941700), wheresql);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(UPback)), strRow).Tables[IntConstants.Get(280184)];
+            string strRow = string.Format(StringResources.GetString(5941700), wheresql);
+            return new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName).Query(strRow).Tables[IntConstants.Get(280184)];
         }
 
 
@@ -38,26 +40,26 @@ namespace DBUtility.PhoneInterface
         {
             DataTable dt = InstanceHolder034.Create();
             IDataParameter[] para = new IDataParameter[IntConstants.Get(280392)];
-            para[IntConstants.Get(280396)] = InstanceHolder0927.Create(StringResources.GetString(5944954), StringResources.GetString(22585));
-            para[IntConstants.Get(280400)] = InstanceHolder0927.Create(StringResources.GetString(5944973), StringResources.GetString(151408));
-            para[IntConstants.Get(280404)] = InstanceHolder0927.Create(StringResources.GetString(5944994), StringResources.GetString(151408));
-            para[IntConstants.Get(280408)] = InstanceHolder0927.Create(StringResources.GetString(5945015), model.FromTime);
-            para[IntConstants.Get(280412)] = InstanceHolder0927.Create(StringResources.GetString(5945040), model.ToTime);
-            para[IntConstants.Get(280416)] = InstanceHolder0927.Create(StringResources.GetString(5945061), model.BillType);
-            para[IntConstants.Get(280420)] = InstanceHolder0927.Create(StringResources.GetString(5945084), model.status);
-            para[IntConstants.Get(280424)] = InstanceHolder0927.Create(StringResources.GetString(5945105), StringResources.GetString(22585));
-            para[IntConstants.Get(280428)] = InstanceHolder0927.Create(StringResources.GetString(5945122), StringResources.GetString(22585));
-            para[IntConstants.Get(280432)] = InstanceHolder0927.Create(StringResources.GetString(5945141), StringResources.GetString(5945160));
-            para[IntConstants.Get(280436)] = InstanceHolder0927.Create(StringResources.GetString(5945165), StringResources.GetString(22585));
-            para[IntConstants.Get(280440)] = InstanceHolder0927.Create(StringResources.GetString(5945186), "");
-            para[IntConstants.Get(280444)] = InstanceHolder0927.Create(StringResources.GetString(1217971), "");
-            para[IntConstants.Get(280448)] = InstanceHolder0927.Create(StringResources.GetString(112228), "");
-            para[IntConstants.Get(280452)] = InstanceHolder0927.Create(StringResources.GetString(4728958), "");
-            para[IntConstants.Get(280456)] = InstanceHolder0927.Create(StringResources.GetString(4728975), "");
-            para[IntConstants.Get(280460)] = InstanceHolder0927.Create(StringResources.GetString(1406776), "");
-            para[IntConstants.Get(280464)] = InstanceHolder0927.Create(StringResources.GetString(4728924), "");
-            para[IntConstants.Get(280468)] = InstanceHolder0927.Create(StringResources.GetString(4729009), StringResources.GetString(22588));
-            dt = WalnutToken.Execute(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), StringResources.GetString(5945207), para, dt);
+            para[IntConstants.Get(280396)] = new SqlParameter(StringResources.GetString(5944954), StringResources.GetString(22585));
+            para[IntConstants.Get(280400)] = new SqlParameter(StringResources.GetString(5944973), StringResources.GetString(151408));
+            para[IntConstants.Get(280404)] = new SqlParameter(StringResources.GetString(5944994), StringResources.GetString(151408));
+            para[IntConstants.Get(280408)] = new SqlParameter(StringResources.GetString(5945015), model.FromTime);
+            para[IntConstants.Get(280412)] = new SqlParameter(StringResources.GetString(5945040), model.ToTime);
+            para[IntConstants.Get(280416)] = new SqlParameter(StringResources.GetString(5945061), model.BillType);
+            para[IntConstants.Get(280420)] = new SqlParameter(StringResources.GetString(5945084), model.status);
+            para[IntConstants.Get(280424)] = new SqlParameter(StringResources.GetString(5945105), StringResources.GetString(22585));
+            para[IntConstants.Get(280428)] = new SqlParameter(StringResources.GetString(5945122), StringResources.GetString(22585));
+            para[IntConstants.Get(280432)] = new SqlParameter(StringResources.GetString(5945141), StringResources.GetString(5945160));
+            para[IntConstants.Get(280436)] = new SqlParameter(StringResources.GetString(5945165), StringResources.GetString(22585));
+            para[IntConstants.Get(280440)] = new SqlParameter(StringResources.GetString(5945186), "");
+            para[IntConstants.Get(280444)] = new SqlParameter(StringResources.GetString(1217971), "");
+            para[IntConstants.Get(280448)] = new SqlParameter(StringResources.GetString(112228), "");
+            para[IntConstants.Get(280452)] = new SqlParameter(StringResources.GetString(4728958), "");
+            para[IntConstants.Get(280456)] = new SqlParameter(StringResources.GetString(4728975), "");
+            para[IntConstants.Get(280460)] = new SqlParameter(StringResources.GetString(1406776), "");
+            para[IntConstants.Get(280464)] = new SqlParameter(StringResources.GetString(4728924), "");
+            para[IntConstants.Get(280468)] = new SqlParameter(StringResources.GetString(4729009), StringResources.GetString(22588));
+            dt = WalnutToken.Execute(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), StringResources.GetString(5945207), para, dt);
             return dt;
         }
 
@@ -112,10 +114,10 @@ namespace DBUtility.PhoneInterface
             }
             wheresql = wheresql + stateWhere;
             string groupWhere = "";
-            groupWhere = groupWhere + this.GetLimitTable(StaticHolder57.Get(model), StringResources.GetString(4292149), StringResources.GetString(4729591), InstanceHolder094.Get(model));
-            if (this.IsGetSysDataValues(StaticHolder57.Get(model), StringResources.GetString(582284)) == StringResources.GetString(529218))
+            groupWhere = groupWhere + this.GetLimitTable(model.dbname, StringResources.GetString(4292149), StringResources.GetString(4729591), model.LoginID);
+            if (this.IsGetSysDataValues(model.dbname, StringResources.GetString(582284)) == StringResources.GetString(529218))
             {
-                wheresql = wheresql + StringResources.GetString(5119755) + this.GetUserDeptId(StaticHolder57.Get(model), InstanceHolder094.Get(model)) + StringResources.GetString(18361);
+                wheresql = wheresql + StringResources.GetString(5119755) + this.GetUserDeptId(model.dbname, model.LoginID) + StringResources.GetString(18361);
             }
             string sqlFormat = StringResources.GetString(5948044);
             object[] sqlArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(280520));
@@ -123,8 +125,8 @@ namespace DBUtility.PhoneInterface
             sqlArgs[IntConstants.Get(280528)] = groupWhere;
             sqlArgs[IntConstants.Get(280532)] = strebbcoderc1;
             sqlArgs[IntConstants.Get(280536)] = strebbcodertlx1;
-            string strRow = SelfHolder020.Format(sqlFormat, sqlArgs);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), strRow).Tables[IntConstants.Get(280540)];
+            string strRow = string.Format(sqlFormat, sqlArgs);
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.dbname), model.dbname).Query(strRow).Tables[IntConstants.Get(280540)];
         }
     }
 }

@@ -30,10 +30,10 @@ namespace DBUtility.PhoneInterface
             if (m.BillType.Contains(StringResources.GetString(24413)))
             {
                 text5 = StringResources.GetString(4965248);
-                dataTable = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(m)).Query(text5).Tables[0];
+                dataTable = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(text5).Tables[0];
                 if (dataTable.Rows.Count > IntConstants.Get(288492))
                 {
-                    b2 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, IntConstants.Get(288496)), StringResources.GetString(382916)));
+                    b2 = InstanceHolder0247.Format(dataTable.Rows[IntConstants.Get(288496)][StringResources.GetString(382916)]);
                 }
             }
             if (string.Equals(b2, StringResources.GetString(153284)))
@@ -46,17 +46,17 @@ namespace DBUtility.PhoneInterface
             }
             string text6 = string.Empty;
             text5 = StringResources.GetString(4965644);
-            dataTable = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(m)).Query(text5).Tables[0];
+            dataTable = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(text5).Tables[0];
             if (dataTable.Rows.Count > IntConstants.Get(288500))
             {
-                text6 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, IntConstants.Get(288504)), StringResources.GetString(382916)));
+                text6 = InstanceHolder0247.Format(dataTable.Rows[IntConstants.Get(288504)][StringResources.GetString(382916)]);
             }
             string text7 = string.Empty;
             text5 = StringResources.GetString(4965848);
-            dataTable = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(m)).Query(text5).Tables[0];
+            dataTable = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(text5).Tables[0];
             if (dataTable.Rows.Count > IntConstants.Get(288508))
             {
-                text7 = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dataTable.Rows, IntConstants.Get(288512)), StringResources.GetString(382916)));
+                text7 = InstanceHolder0247.Format(dataTable.Rows[IntConstants.Get(288512)][StringResources.GetString(382916)]);
             }
             if (text6 == StringResources.GetString(153284))
             {
@@ -79,8 +79,8 @@ namespace DBUtility.PhoneInterface
             }
             if (b.Contains(StringResources.GetString(18350) + m.BillType + StringResources.GetString(18350)))
             {
-                text2 = SelfHolder020.Format(StringResources.GetString(6305735), ObjectArrayFactory.CreateArray(IntConstants.Get(288516)));
-                text = SingletonHolder80.Concat(text7 + StringResources.GetString(6308007), SumTotal);
+                text2 = string.Format(StringResources.GetString(6305735), ObjectArrayFactory.CreateArray(IntConstants.Get(288516)));
+                text = string.Format(text7 + StringResources.GetString(6308007), SumTotal);
                 value = SingletonHolder80.Concat(StringResources.GetString(6308435), string.IsNullOrEmpty(m.beginDate) ? "" : (StringResources.GetString(6312509) + m.beginDate.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094)));
             }
             else
@@ -93,8 +93,8 @@ namespace DBUtility.PhoneInterface
             parms[IntConstants.Get(288528)] = text;
             parms[IntConstants.Get(288532)] = value;
             parms[IntConstants.Get(288536)] = text3;
-            text4 = SelfHolder020.Format(formatName, parms);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(m)), text4).Tables[IntConstants.Get(288540)];
+            text4 = string.Format(formatName, parms);
+            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(text4).Tables[IntConstants.Get(288540)];
         }
 
         public override DataTable BillBodyGetPTypeSerial(JsonClass.BillBodyGetPTypeSerialObject m)
@@ -121,16 +121,16 @@ namespace DBUtility.PhoneInterface
             {
                 text2 = text2 + StringResources.GetString(6313572);
             }
-            text = SingletonHolder80.Concat(StringResources.GetString(6313635), text2);
+            text = string.Format(StringResources.GetString(6313635), text2);
             SqlParameter[] array = new SqlParameter[IntConstants.Get(288564)];
-            array[IntConstants.Get(288568)] = InstanceHolder0927.CreateParameter(StringResources.GetString(30035), m.BillBTypeID);
-            array[IntConstants.Get(288572)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6313891), m.BillUserID);
-            array[IntConstants.Get(288576)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6313908), InstanceHolder064.Read(m));
-            array[IntConstants.Get(288580)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6313933), m.BillETypeOtherID4);
-            array[IntConstants.Get(288584)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6313954), m.BillETypeOtherID5);
-            array[IntConstants.Get(288588)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6313979), m.PTypeID);
-            array[IntConstants.Get(288592)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6314002), StringResources.GetString(139251) + m.PTypeID + StringResources.GetString(139251));
-            return VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Read(m)).Query(text, array).Tables[IntConstants.Get(288596)];
+            array[IntConstants.Get(288568)] = new SqlParameter(StringResources.GetString(30035), m.BillBTypeID);
+            array[IntConstants.Get(288572)] = new SqlParameter(StringResources.GetString(6313891), m.BillUserID);
+            array[IntConstants.Get(288576)] = new SqlParameter(StringResources.GetString(6313908), InstanceHolder064.Read(m));
+            array[IntConstants.Get(288580)] = new SqlParameter(StringResources.GetString(6313933), m.BillETypeOtherID4);
+            array[IntConstants.Get(288584)] = new SqlParameter(StringResources.GetString(6313954), m.BillETypeOtherID5);
+            array[IntConstants.Get(288588)] = new SqlParameter(StringResources.GetString(6313979), m.PTypeID);
+            array[IntConstants.Get(288592)] = new SqlParameter(StringResources.GetString(6314002), StringResources.GetString(139251) + m.PTypeID + StringResources.GetString(139251));
+            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(text, array).Tables[IntConstants.Get(288596)];
         }
 
         public override DataTable GetPTypeStockCargoQty(JsonClass.GetPTypeStockCargoQtyObject model)

@@ -51,11 +51,11 @@ namespace DBUtility.PhoneInterface
             sqlstr = StringResources.GetString(4636343) + sqlWhere + StringResources.GetString(4635309) + linkorgidwhere;
 
             Dictionary<string, object> countpara = new Dictionary<string, object>();
-            SharedHolder53.Write(countpara, StringResources.GetString(28677), IntConstants.Get(284088) != 0);
-            SharedHolder53.Write(countpara, StringResources.GetString(28702), pageIndex);
-            SharedHolder53.Write(countpara, StringResources.GetString(28723), pageSize);
+            countpara.Add(StringResources.GetString(28677), IntConstants.Get(284088) != 0);
+            countpara.Add(StringResources.GetString(28702), pageIndex);
+            countpara.Add(StringResources.GetString(28723), pageSize);
 
-            return Brook.Execute(VesperMarker.Serialize(new DbHelperFactory(), Model.DbName), InstanceHolder0247.Format(sqlstr), tmpdt1, countpara);
+            return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).ExecuteSqlForDataTable(InstanceHolder0247.Format(sqlstr), tmpdt1, countpara);
         }
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
         {
             string basesqlstr = StringResources.GetString(6096005) + Model.BTypeID + StringResources.GetString(18361);
 
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), Model.DbName), basesqlstr).Tables[IntConstants.Get(284092)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).Query(basesqlstr).Tables[IntConstants.Get(284092)];
         }
 
         public override DataSet GetPtypeInfo(Model.JsonClass.GetPTypeDetailInfoObject model)
@@ -90,9 +90,9 @@ namespace DBUtility.PhoneInterface
             }
             _where = SingletonHolder80.Format(StringResources.GetString(6096713), model.PTypeID);
             _where = _where + SingletonHolder80.Format(StringResources.GetString(6098777), model.PTypeID);
-            _where = _where + SlotHolder079.Hash(StringResources.GetString(6099111), model.PTypeID, model.UserName);
-            _where = _where + SlotHolder079.Hash(StringResources.GetString(6102365), _UnitName, model.PTypeID);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), model.DBName), _where);
+            _where = _where + string.Format(StringResources.GetString(6099111), model.PTypeID, model.UserName);
+            _where = _where + string.Format(StringResources.GetString(6102365), _UnitName, model.PTypeID);
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(_where);
         }
 
         /// <summary>
@@ -142,11 +142,11 @@ namespace DBUtility.PhoneInterface
             InstanceHolder0867.AppendFormat(_sql, StringResources.GetString(6103199), _where, _sqlwhere1);
 
             Dictionary<string, object> countpara = new Dictionary<string, object>();
-            SharedHolder53.Write(countpara, StringResources.GetString(28677), IntConstants.Get(284176) != 0);
-            SharedHolder53.Write(countpara, StringResources.GetString(28702), pageIndex);
-            SharedHolder53.Write(countpara, StringResources.GetString(28723), pageSize);
+            countpara.Add(StringResources.GetString(28677), IntConstants.Get(284176) != 0);
+            countpara.Add(StringResources.GetString(28702), pageIndex);
+            countpara.Add(StringResources.GetString(28723), pageSize);
 
-            return Brook.Execute(VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder087.Read(Model)), InstanceHolder0247.Format(_sql), InstanceHolder034.Create(), countpara);
+            return VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder087.Read(Model)).ExecuteSqlForDataTable(InstanceHolder0247.Format(_sql), InstanceHolder034.Create(), countpara);
         }
 
         /// <summary> 
@@ -163,7 +163,7 @@ namespace DBUtility.PhoneInterface
             _argsArr[IntConstants.Get(284204)] = PTypeID;
             _argsArr[IntConstants.Get(284208)] = StringResources.GetString(321502);
             string sqlWhere = string.Concat(_argsArr);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlWhere).Tables[IntConstants.Get(284212)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlWhere).Tables[IntConstants.Get(284212)];
         }
 
         public override DataSet GetBtypeLastUserSign(string DbName, string sqlwhere, string SignType)
@@ -186,7 +186,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringResources.GetString(4611350));
             sb.Append(StringResources.GetString(4611562));
             sb.Append(StringResources.GetString(4611826));
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sb));
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(sb));
         }
     }
 }

@@ -28,8 +28,8 @@ namespace DBUtility.PhoneInterface
             }
 
             string periodFilter = string.Empty;
-            string firstFilter = SelfHolder020.Format(StringResources.GetString(6427748), ObjectArrayFactory.Create(IntConstants.Get(290760)));
-            string secondFilter = SelfHolder020.Format(StringResources.GetString(6429432), ObjectArrayFactory.Create(IntConstants.Get(290764)));
+            string firstFilter = string.Format(StringResources.GetString(6427748), ObjectArrayFactory.Create(IntConstants.Get(290760)));
+            string secondFilter = string.Format(StringResources.GetString(6429432), ObjectArrayFactory.Create(IntConstants.Get(290764)));
             string filterKind = this.GetTypes(DbName);
             if (filterKind == StringResources.GetString(330787))
             {
@@ -44,7 +44,7 @@ namespace DBUtility.PhoneInterface
                 periodFilter = secondFilter;
             }
 
-            string result = SlotHolder079.Hash(string.Concat(new string[]
+            string result = string.Format(string.Concat(new string[]
             {
                 StringResources.GetString(6431744),
                 usebtype,
@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
                 StringResources.GetString(35630)
             }), where, kwhere);
 
-            result = result + SlotHolder079.Hash(string.Concat(new string[]
+            result = result + string.Format(string.Concat(new string[]
             {
                 StringResources.GetString(6434900),
                 usebtype,
@@ -66,7 +66,7 @@ namespace DBUtility.PhoneInterface
                 StringResources.GetString(35630)
             }), where, kwhere);
 
-            result = SingletonHolder0746.Join(result, SlotHolder079.Hash(string.Concat(new string[]
+            result = SingletonHolder0746.Join(result, string.Format(string.Concat(new string[]
             {
                 StringResources.GetString(6437314),
                 usebtype,
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
                 usebtype
             }), where, kwhere, SetMeetingPre));
 
-            result = result + SlotHolder079.Hash(string.Concat(new string[]
+            result = result + string.Format(string.Concat(new string[]
             {
                 StringResources.GetString(6452090),
                 usebtype,
@@ -134,7 +134,7 @@ namespace DBUtility.PhoneInterface
                 usebtype
             }), where, kwhere, SetMeetingExp));
 
-            result = result + SlotHolder079.Hash(string.Concat(new string[]
+            result = result + string.Format(string.Concat(new string[]
             {
                 StringResources.GetString(5159751),
                 usebtype,
@@ -158,9 +158,9 @@ namespace DBUtility.PhoneInterface
                 usebtype
             }), where, kwhere, SetMeetingYuColl));
 
-            result = result + Cornet.Build(StringResources.GetString(6476248) + usebtype + StringResources.GetString(6476456) + usebtype, where, kwhere, periodFilter);
+            result = result + string.Format(StringResources.GetString(6476248) + usebtype + StringResources.GetString(6476456) + usebtype, where, kwhere, periodFilter);
 
-            result = result + SlotHolder079.Hash(string.Concat(new string[]
+            result = result + string.Format(string.Concat(new string[]
             {
                 StringResources.GetString(6477036),
                 usebtype,
@@ -171,7 +171,7 @@ namespace DBUtility.PhoneInterface
                 StringResources.GetString(4324411)
             }), where, kwhere);
 
-            result = result + SlotHolder079.Hash(string.Concat(new string[]
+            result = result + string.Format(string.Concat(new string[]
             {
                 StringResources.GetString(5184559),
                 usebtype,

@@ -23,9 +23,8 @@ namespace DBUtility.PhoneInterface
         {
             back.lib = StringResources.GetString(18361) + back.lib.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(18361);
             //得到有效的sql语句
-            string strSql = SlotHolder079.Hash(StringResources.GetString(6182618), back.lib, back.KTypeID);
-            return Supplier.Select2(
-                VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder068.Invoke(back)), strSql).Tables[IntConstants.Get(286896)];
+            string strSql = string.Format(StringResources.GetString(6182618), back.lib, back.KTypeID);
+            return VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder068.Invoke(back)).Query(strSql).Tables[IntConstants.Get(286896)];
         }
 
         #endregion
@@ -136,7 +135,7 @@ namespace DBUtility.PhoneInterface
             string FMoneyFrom = "";
             string superBTypeQX = string.Empty;
 
-            YSOResultSql = YSOResultSql + this.GetLimitTable(StaticHolder57.Invoke(model), StringResources.GetString(4292149), StringResources.GetString(6203581), InstanceHolder094.Invoke(model));
+            YSOResultSql = YSOResultSql + this.GetLimitTable(model.DbName, StringResources.GetString(4292149), StringResources.GetString(6203581), model.LoginID);
             if (model.OperateType == StringResources.GetString(22588))
             {
                 YSJKOrderCol = StringResources.GetString(6203600);
@@ -159,13 +158,13 @@ namespace DBUtility.PhoneInterface
             {
                 FMoneyWhere = "";
             }
-            SearchCol = SingletonHolder80.Invoke(StringResources.GetString(6204111), YSJKOrderCol);
+            SearchCol = string.Format(StringResources.GetString(6204111), YSJKOrderCol);
             object[] formatArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(287396));
             formatArgs[IntConstants.Get(287400)] = YSOResultSql;
             formatArgs[IntConstants.Get(287404)] = model.SearchKey;
             formatArgs[IntConstants.Get(287408)] = FMoneyWhere;
             formatArgs[IntConstants.Get(287412)] = superBTypeQX;
-            FMoneyFrom = SelfHolder020.Format(StringResources.GetString(6207977), formatArgs);
+            FMoneyFrom = string.Format(StringResources.GetString(6207977), formatArgs);
             if ((string.IsNullOrEmpty(model.VouchId)
                 ? IntConstants.Get(287420)
                 : ((string.IsNullOrEmpty(model.SearchBType) ? 1 : 0) == IntConstants.Get(287416) ? 1 : 0)) != 0)
@@ -180,12 +179,9 @@ namespace DBUtility.PhoneInterface
                 FMoneyFrom = string.Concat(parts);
             }
             int offset = (int.Parse(model.PageIndex) - IntConstants.Get(287452)) * IntConstants.Get(287456);
-            SearchCol = SearchCol + SingletonHolder80.Invoke(
-                StringResources.GetString(6210847) + PineMarker.Invoke(ref offset) + StringResources.GetString(6212331),
-                FMoneyFrom);
+            SearchCol = SearchCol + string.Format(StringResources.GetString(6210847) + PineMarker.Invoke(ref offset) + StringResources.GetString(6212331), FMoneyFrom);
             SearchCol = SearchCol + StringResources.GetString(6212430);
-            return Supplier.Select2(
-                VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Invoke(model)), SearchCol).Tables[IntConstants.Get(287460)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(SearchCol).Tables[IntConstants.Get(287460)];
         }
         #endregion
 
@@ -212,8 +208,7 @@ namespace DBUtility.PhoneInterface
             {
                 otherCol = SingletonHolder80.Invoke(StringResources.GetString(6215777), model.BillType);
             }
-            return Supplier.Select2(
-                VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Invoke(model)), InstanceHolder0247.Format(otherCol)).Tables[IntConstants.Get(287464)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(InstanceHolder0247.Format(otherCol)).Tables[IntConstants.Get(287464)];
         }
         #endregion
     }

@@ -56,13 +56,13 @@ namespace DBUtility.PhoneInterface
             string sqlIF = Sqlstr;
             DateTime nowDate = DateTime.Now;
             string sNowDate = InstanceHolder0206.FormatDate(ref nowDate, StringResources.GetString(115449));
-            sqlIF = Cornet.Build(proName, sqlIF, sNowDate, LoginID);
+            sqlIF = string.Format(proName, sqlIF, sNowDate, LoginID);
             
             Dictionary<string, Object> _paras = new Dictionary<string, object>();
-            SharedHolder53.Write(_paras, StringResources.GetString(28677), (object)(IntConstants.Get(283576) != 0));
-            SharedHolder53.Write(_paras, StringResources.GetString(28702), (object)(CountNub * IntConstants.Get(283580)));
-            SharedHolder53.Write(_paras, StringResources.GetString(28723), (object)PageSize);
-            return Brook.ExecuteDataTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), sqlIF, _dt, _paras);
+            _paras.Add(StringResources.GetString(28677), (object)(IntConstants.Get(283576) != 0));
+            _paras.Add(StringResources.GetString(28702), (object)(CountNub * IntConstants.Get(283580)));
+            _paras.Add(StringResources.GetString(28723), (object)PageSize);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSqlForDataTable(sqlIF, _dt, _paras);
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder qt = stb.Append(string.Concat(strArray));
             StringBuilder sb = stb.Append(StringResources.GetString(6092745));
             StringBuilder add = stb.Append(StringResources.GetString(6092925));
-            return ProtectedSelfHolder134.FillDataTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(stb), _dt);
+            return ProtectedSelfHolder134.FillDataTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(stb), _dt);
         }
 
         /// <summary>
@@ -103,12 +103,12 @@ namespace DBUtility.PhoneInterface
             DataTable _dt = InstanceHolder034.Create();
             StringBuilder cmd = new StringBuilder();
             string adso = StringResources.GetString(4631510);
-            string gai = VesperMarker.Serialize(new DbHelperFactory(), DbName).GetSingleString(adso, IntConstants.Get(283616));
+            string gai = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(adso, IntConstants.Get(283616));
             if (gai == StringResources.GetString(22588))
             {
                 cmd = new StringBuilder();
                 StringBuilder eid = cmd.Append(StringResources.GetString(4631605));
-                int state = VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(cmd)) > IntConstants.Get(283620) ? IntConstants.Get(283628) : IntConstants.Get(283624);
+                int state = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(cmd)) > IntConstants.Get(283620) ? IntConstants.Get(283628) : IntConstants.Get(283624);
             }
             StringBuilder qs = stb.Append(StringResources.GetString(4631636));
             StringBuilder qb = stb.Append(StringResources.GetString(6093107));
@@ -120,10 +120,10 @@ namespace DBUtility.PhoneInterface
             StringBuilder eid2 = stb.Append(StringResources.GetString(6094095));
             StringBuilder fzt = stb.Append(StringResources.GetString(6094365));
             StringBuilder fzw = stb.Append(StringResources.GetString(4633979));
-            bool flag = (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(stb)) > IntConstants.Get(283632) ? IntConstants.Get(283640) : IntConstants.Get(283636)) != 0;
-            DataTable result = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), StringResources.GetString(4634040) + EscapeSqlLiteral(Btypeid) + StringResources.GetString(28787)).Tables[IntConstants.Get(283644)];
+            bool flag = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(stb)) > IntConstants.Get(283632) ? IntConstants.Get(283640) : IntConstants.Get(283636)) != 0;
+            DataTable result = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(StringResources.GetString(4634040) + EscapeSqlLiteral(Btypeid) + StringResources.GetString(28787)).Tables[IntConstants.Get(283644)];
             string lastCmd = StringResources.GetString(4634111);
-            int affected = VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(lastCmd);
+            int affected = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(lastCmd);
             return result;
         }
     }

@@ -25,7 +25,7 @@ namespace DBUtility.PhoneInterface
             {
                 text2 = StringResources.GetString(6337026);
             }
-            string jsonByProcNo = this.GetDispatchBillMode(StaticHolder57.GetKey(model));
+            string jsonByProcNo = this.GetDispatchBillMode(model.DbName);
             string text3 = jsonByProcNo;
             string text4 = text3;
             int? num = default(int?);
@@ -37,17 +37,17 @@ namespace DBUtility.PhoneInterface
                 value[IntConstants.Get(289164)] = StringResources.GetString(6338017);
                 value[IntConstants.Get(289168)] = model.BID;
                 value[IntConstants.Get(289172)] = StringResources.GetString(5026593);
-                cmdText = SelfHolder020.Format(string.Concat(value), ObjectArrayFactory.CreateArray(IntConstants.Get(289176)));
-                dataTable3 = DbHelperSQL.Query(PubConstant.GetConnectionString(StaticHolder57.GetKey(model)), cmdText).Tables[0];
+                cmdText = string.Format(string.Concat(value), ObjectArrayFactory.CreateArray(IntConstants.Get(289176)));
+                dataTable3 = DbHelperSQL.Query(PubConstant.GetConnectionString(model.DbName), cmdText).Tables[0];
                 string[] value2 = StringArrayFactory.CreateArray(IntConstants.Get(289180));
                 value2[IntConstants.Get(289184)] = StringResources.GetString(6339675);
                 value2[IntConstants.Get(289188)] = text2;
                 value2[IntConstants.Get(289192)] = StringResources.GetString(6340665);
                 value2[IntConstants.Get(289196)] = model.BID;
                 value2[IntConstants.Get(289200)] = StringResources.GetString(5026593);
-                cmdText2 = SelfHolder020.Format(string.Concat(value2), ObjectArrayFactory.CreateArray(IntConstants.Get(289204)));
-                dataTable4 = DbHelperSQL.Query(PubConstant.GetConnectionString(StaticHolder57.GetKey(model)), cmdText2).Tables[0];
-                DbContext context = DbConnectionProvider.Default.Create(StaticHolder57.GetKey(model));
+                cmdText2 = string.Format(string.Concat(value2), ObjectArrayFactory.CreateArray(IntConstants.Get(289204)));
+                dataTable4 = DbHelperSQL.Query(PubConstant.GetConnectionString(model.DbName), cmdText2).Tables[0];
+                DbContext context = DbConnectionProvider.Default.Create(model.DbName);
                 try
                 {
                     DbContext queryContext = context;
@@ -72,13 +72,13 @@ namespace DBUtility.PhoneInterface
                 value3[IntConstants.Get(289240)] = StringResources.GetString(6346805);
                 value3[IntConstants.Get(289244)] = model.BID;
                 value3[IntConstants.Get(289248)] = StringResources.GetString(5032671);
-                text = SelfHolder020.Format(string.Concat(value3), ObjectArrayFactory.CreateArray(IntConstants.Get(289252)));
+                text = string.Format(string.Concat(value3), ObjectArrayFactory.CreateArray(IntConstants.Get(289252)));
             }
             if (string.IsNullOrEmpty(text))
             {
                 return;
             }
-            DbContext updateContext = DbConnectionProvider.Default.Create(StaticHolder57.GetKey(model));
+            DbContext updateContext = DbConnectionProvider.Default.Create(model.DbName);
             bool updated;
             CommandType? commandType = default(CommandType?);
             try
@@ -89,7 +89,7 @@ namespace DBUtility.PhoneInterface
                     IDbTransaction transaction = updateContext.BeginTransaction();
                     DbContext executeContext = updateContext;
                     string executeText = text;
-                    ParameterSet<string> parameters = new ParameterSet<string>(InstanceHolder094.Read(model));
+                    ParameterSet<string> parameters = new ParameterSet<string>(model.LoginID);
                     IDbTransaction currentTransaction = updateContext.Transaction;
                     NullableIntResetter.Reset(ref num);
                     int? timeout = num;
@@ -115,7 +115,7 @@ namespace DBUtility.PhoneInterface
                         while (enumerator.MoveNext())
                         {
                             DataRow gc = DataRowCaster.ToDataRow(Inflorescence.Current(enumerator));
-                            bool rowUpdated = this.GetDispatchBillListSubBtype(model, InstanceHolder0247.Format(Sentinel0053.Round(gc, StringResources.GetString(5032811))), InstanceHolder0247.Format(Sentinel0053.Round(gc, StringResources.GetString(119730))));
+                            bool rowUpdated = this.GetDispatchBillListSubBtype(model, InstanceHolder0247.Format(gc[StringResources.GetString(5032811)]), InstanceHolder0247.Format(gc[StringResources.GetString(119730)]));
                         }
                     }
                     finally
@@ -132,9 +132,9 @@ namespace DBUtility.PhoneInterface
                     InstanceHolder0922.Assign(gcz, IntConstants.Get(289268));
                     gcz.state = IntConstants.Get(289272);
                     gcz.editUserOrDate = IntConstants.Get(289276);
-                    gcz.LoginId = InstanceHolder094.Read(model);
-                    gcz.LoginName = this.GetLoginName(InstanceHolder094.Read(model), StaticHolder57.GetKey(model));
-                    gcz.DBName = StaticHolder57.GetKey(model);
+                    gcz.LoginId = model.LoginID;
+                    gcz.LoginName = this.GetLoginName(model.LoginID, model.DbName);
+                    gcz.DBName = model.DbName;
                     gcz.EditionName = model.EditionName;
                     gcz.ZTCode = "";
                     sender.SendDispatchMessage(dataTable3, gcz);
@@ -143,9 +143,9 @@ namespace DBUtility.PhoneInterface
                     InstanceHolder0922.Assign(gcz, IntConstants.Get(289284));
                     gcz.state = IntConstants.Get(289288);
                     gcz.editUserOrDate = IntConstants.Get(289292);
-                    gcz.LoginId = InstanceHolder094.Read(model);
-                    gcz.LoginName = this.GetLoginName(InstanceHolder094.Read(model), StaticHolder57.GetKey(model));
-                    gcz.DBName = StaticHolder57.GetKey(model);
+                    gcz.LoginId = model.LoginID;
+                    gcz.LoginName = this.GetLoginName(model.LoginID, model.DbName);
+                    gcz.DBName = model.DbName;
                     gcz.EditionName = model.EditionName;
                     gcz.ZTCode = "";
                     sender.SendDispatchMessage(dataTable4, gcz);

@@ -88,7 +88,7 @@ namespace DBUtility.PhoneInterface
             specialUnits[IntConstants.Get(289624)] = StringResources.GetString(581256);
             specialUnits[IntConstants.Get(289628)] = StringResources.GetString(581378);
             specialUnits[IntConstants.Get(289632)] = StringResources.GetString(581560);
-            if (specialUnits.Contains(this.GetDispatchBillMode(StaticHolder57.Get(model))))
+            if (specialUnits.Contains(this.GetDispatchBillMode(model.DbName)))
             {
                 fields = StringResources.GetString(6361806);
                 fields = fields + StringResources.GetString(5057125);
@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
             }
 
             string unitFilter = string.Empty;
-            unitFilter = this.GetLimitTable(StaticHolder57.Get(model), StringResources.GetString(4292149), StringResources.GetString(4292158), InstanceHolder094.Get(model));
+            unitFilter = this.GetLimitTable(model.DbName, StringResources.GetString(4292149), StringResources.GetString(4292158), model.LoginID);
 
             string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(289636));
             parts[IntConstants.Get(289640)] = StringResources.GetString(6362446);
@@ -117,10 +117,10 @@ namespace DBUtility.PhoneInterface
             parts[IntConstants.Get(289664)] = StringResources.GetString(6365034);
             parts[IntConstants.Get(289668)] = model.IsOutStorehouse;
             parts[IntConstants.Get(289672)] = StringResources.GetString(4828098);
-            string query = Cornet.Build(string.Concat(parts), source, orderBy, sql);
+            string query = string.Format(string.Concat(parts), source, orderBy, sql);
 
             DataTable dt = InstanceHolder034.Create();
-            DbContext context = DbConnectionProvider.Default.Create(StaticHolder57.Get(model));
+            DbContext context = DbConnectionProvider.Default.Create(model.DbName);
             int? timeout = default(int?);
             try
             {
@@ -140,9 +140,9 @@ namespace DBUtility.PhoneInterface
 
         public override bool SubmitGraspBillPrintSuccess(SubmitGraspBillPrintSuccess model)
         {
-            string Desc = Billtype.GetBillTypeName(StaticHolder57.Get(model), model.PrintInfoCode);
-            string sql = SlotHolder079.Hash(StringResources.GetString(6368171), model.PrintInfoCode, Desc);
-            int result = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)).ExecuteSql(sql);
+            string Desc = Billtype.GetBillTypeName(model.DbName, model.PrintInfoCode);
+            string sql = string.Format(StringResources.GetString(6368171), model.PrintInfoCode, Desc);
+            int result = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).ExecuteSql(sql);
             return IntConstants.Get(289724) != 0;
         }
 
@@ -159,31 +159,31 @@ namespace DBUtility.PhoneInterface
                 sbis_dzjl = sbis_dzjl + StringResources.GetString(5071140) + model.Sign02 + StringResources.GetString(18361);
             }
 
-            string sql = SingletonHolder80.Compose(StringResources.GetString(6369623), sbis_dzjl);
-            DataTable printDataDt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sql).Tables[IntConstants.Get(289736)];
+            string sql = string.Format(StringResources.GetString(6369623), sbis_dzjl);
+            DataTable printDataDt = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sql).Tables[IntConstants.Get(289736)];
             if (printDataDt.Rows.Count > IntConstants.Get(289740))
             {
-                HashObjectSetter.Set(resultHash, StringResources.GetString(5073181), InstanceHolder0827.ToJson(Catkin.Create(), printDataDt, InstanceHolder20.Scale(printDataDt.Rows, IntConstants.Get(289744))));
+                resultHash.Add(StringResources.GetString(5073181), InstanceHolder0827.ToJson(Catkin.Create(), printDataDt, printDataDt.Rows[IntConstants.Get(289744)]));
             }
             else
             {
-                HashObjectSetter.Set(resultHash, StringResources.GetString(5073181), InstanceHolder0827.ToJson(Catkin.Create(), printDataDt, printDataDt.NewRow()));
+                resultHash.Add(StringResources.GetString(5073181), InstanceHolder0827.ToJson(Catkin.Create(), printDataDt, printDataDt.NewRow()));
             }
 
-            sql = SingletonHolder80.Compose(StringResources.GetString(6371597), sbis_dzjl);
-            printDataDt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sql).Tables[IntConstants.Get(289748)];
+            sql = string.Format(StringResources.GetString(6371597), sbis_dzjl);
+            printDataDt = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sql).Tables[IntConstants.Get(289748)];
             if (printDataDt.Rows.Count > IntConstants.Get(289752))
             {
-                HashObjectSetter.Set(resultHash, StringResources.GetString(5076016), InstanceHolder0827.ToJson(Catkin.Create(), printDataDt, InstanceHolder20.Scale(printDataDt.Rows, IntConstants.Get(289756))));
+                resultHash.Add(StringResources.GetString(5076016), InstanceHolder0827.ToJson(Catkin.Create(), printDataDt, printDataDt.Rows[IntConstants.Get(289756)]));
             }
             else
             {
-                HashObjectSetter.Set(resultHash, StringResources.GetString(5076016), InstanceHolder0827.ToJson(Catkin.Create(), printDataDt, printDataDt.NewRow()));
+                resultHash.Add(StringResources.GetString(5076016), InstanceHolder0827.ToJson(Catkin.Create(), printDataDt, printDataDt.NewRow()));
             }
 
-            sql = SingletonHolder80.Compose(StringResources.GetString(5076043), sbis_dzjl);
-            printDataDt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(model)), sql).Tables[IntConstants.Get(289760)];
-            HashObjectSetter.Set(resultHash, StringResources.GetString(5077139), Sentinel1323.ToJson(Catkin.Create(), printDataDt));
+            sql = string.Format(StringResources.GetString(5076043), sbis_dzjl);
+            printDataDt = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sql).Tables[IntConstants.Get(289760)];
+            resultHash.Add(StringResources.GetString(5077139), Sentinel1323.ToJson(Catkin.Create(), printDataDt));
 
             return new ResultHelper().CreateResult(StringResources.GetString(22588), "", "", resultHash);
         }

@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
             sql.Append(Holders.StringResources.GetString(5995385));
             sql.Append(Holders.StringResources.GetString(5995490) + fifthFilter + Holders.StringResources.GetString(5995613));
 
-            return Holders.ProtectedSelfHolder134.FillTable(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Get(back)), sql.ToString(), table);
+            return Holders.ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName), sql.ToString(), table);
         }
 
         public override DataTable GetProcurementDetailStat(GetProcurementDetailObject back)
@@ -123,7 +123,7 @@ namespace DBUtility.PhoneInterface
                 EscapeSqlLiteral(back.DepartmentID),
                 extraCondition,
                 rankName);
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), back.useID), sql).Tables[Holders.IntConstants.Get(281392)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.useID), back.useID).Query(sql).Tables[Holders.IntConstants.Get(281392)];
             
         }
         

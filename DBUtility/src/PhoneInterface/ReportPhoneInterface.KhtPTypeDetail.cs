@@ -23,8 +23,8 @@ namespace DBUtility.PhoneInterface
             DataTable dtSecond;
             DataTable dtThird;
             string sql;
-            string decodedText = ZenraRo.Invoke(this, InstanceHolder0665.Read(Model));
-            string decodedArg = WebDependentAssemblyAccess.getTableIDCondition_KHT(this, InstanceHolder0665.Read(Model));
+            string decodedText = ZenraRo.Invoke(this, Model.FUCompanyID);
+            string decodedArg = WebDependentAssemblyAccess.getTableIDCondition_KHT(this, Model.FUCompanyID);
             //返回数据处理结果集
             Dictionary<string, object> dic = new Dictionary<string, object>();
 
@@ -32,9 +32,9 @@ namespace DBUtility.PhoneInterface
             string timeID = "";
 
             Func<string, int, DataTable> queryTable = (query, tableIndex) =>
-                Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder0665.Read(Model)), query).Tables[tableIndex];
+                new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(query).Tables[tableIndex];
             Func<DataTable, int, string, string> cellText = (table, rowIndex, column) =>
-                InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(table.Rows, rowIndex), column));
+                InstanceHolder0247.Format(table.Rows[rowIndex][column]);
 
             #endregion
 
@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
             else
             {
                 string strWhere = Model.Flag;
-                string timeSql = SelfHolder020.Format(StringResources.GetString(5342333) + strWhere + StringResources.GetString(5342553), ObjectArrayFactory.CreateArray(IntConstants.Get(292264)));
+                string timeSql = string.Format(StringResources.GetString(5342333) + strWhere + StringResources.GetString(5342553), ObjectArrayFactory.CreateArray(IntConstants.Get(292264)));
                 string maxTime = cellText(queryTable(timeSql, IntConstants.Get(292268)), IntConstants.Get(292272), StringResources.GetString(358814));
                 timeID = StringResources.GetString(5744286) + maxTime + StringResources.GetString(5390969);
             }
@@ -72,19 +72,19 @@ namespace DBUtility.PhoneInterface
             sqlArgs[IntConstants.Get(292316)] = decodedArg;
             sqlArgs[IntConstants.Get(292320)] = cartID;
             sqlArgs[IntConstants.Get(292324)] = Model.KTypeID;
-            sql = SelfHolder020.Format(sqlFormat, sqlArgs);
+            sql = string.Format(sqlFormat, sqlArgs);
             dt = queryTable(InstanceHolder0247.Format(sql), IntConstants.Get(292328));
-            dt = this.getStockQty(Model.EditionName, InstanceHolder0665.Read(Model), Model.UserCode, dt, Model.KTypeID, "");
+            dt = this.getStockQty(Model.EditionName, Model.FUCompanyID, Model.UserCode, dt, Model.KTypeID, "");
             #endregion
 
             if (Model.ServerType == StringResources.GetString(5366097))
             {
-                sql = SlotHolder079.Hash(StringResources.GetString(6555113), EscapeSqlLiteral(Model.ID), Model.UserCode);
+                sql = string.Format(StringResources.GetString(6555113), EscapeSqlLiteral(Model.ID), Model.UserCode);
             }
             else
             {
                 string strWhere = Model.Flag;
-                string timeSql = SelfHolder020.Format(StringResources.GetString(5342333) + strWhere + StringResources.GetString(5342553), ObjectArrayFactory.CreateArray(IntConstants.Get(292332)));
+                string timeSql = string.Format(StringResources.GetString(5342333) + strWhere + StringResources.GetString(5342553), ObjectArrayFactory.CreateArray(IntConstants.Get(292332)));
                 string maxTime = cellText(queryTable(timeSql, IntConstants.Get(292336)), IntConstants.Get(292340), StringResources.GetString(358814));
                 string[] listParts = StringArrayFactory.CreateArray(IntConstants.Get(292344));
                 listParts[IntConstants.Get(292348)] = StringResources.GetString(6557291);
@@ -98,13 +98,13 @@ namespace DBUtility.PhoneInterface
             }
             dtSecond = queryTable(InstanceHolder0247.Format(sql), IntConstants.Get(292376));
 
-            sql = SlotHolder079.Hash(StringResources.GetString(5400407), EscapeSqlLiteral(Model.ID), decodedArg);
+            sql = string.Format(StringResources.GetString(5400407), EscapeSqlLiteral(Model.ID), decodedArg);
             dtThird = queryTable(InstanceHolder0247.Format(sql), IntConstants.Get(292380));
 
             Sentinel1252.Assign(Model, cellText(dt, IntConstants.Get(292384), StringResources.GetString(5401165)));
 
             Action<int, int> addColumn = (rowIndexKey, columnKey) =>
-                InstanceHolder0146.Add(dic, StringResources.GetString(columnKey), cellText(dt, IntConstants.Get(rowIndexKey), StringResources.GetString(columnKey)));
+                dic.Add(StringResources.GetString(columnKey), cellText(dt, IntConstants.Get(rowIndexKey), StringResources.GetString(columnKey)));
 
             addColumn(292388, 525037);
             addColumn(292392, 5401165);
@@ -128,8 +128,8 @@ namespace DBUtility.PhoneInterface
             addColumn(292464, 5401367);
             addColumn(292468, 5401386);
 
-            InstanceHolder0146.Add(dic, StringResources.GetString(5401403), dtSecond);
-            InstanceHolder0146.Add(dic, StringResources.GetString(5002564), dtThird);
+            dic.Add(StringResources.GetString(5401403), dtSecond);
+            dic.Add(StringResources.GetString(5002564), dtThird);
             return dic;
         }
         #endregion

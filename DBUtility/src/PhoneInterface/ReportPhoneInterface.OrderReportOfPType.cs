@@ -54,10 +54,10 @@ namespace DBUtility.PhoneInterface
             string SzUintCode = Holders.StringResources.GetString(35630);
             string SzUnitMegnifyForAcc = Holders.StringResources.GetString(35630);
             string UnitName = Holders.StringResources.GetString(35630);
-            unitCode = this.GetLimitTable(Holders.StaticHolder57.GetValue(back), Holders.StringResources.GetString(4292325), Holders.StringResources.GetString(5002583), Holders.InstanceHolder094.GetValue(back)); 
-            SzUintCode  = this.GetLimitTable(Holders.StaticHolder57.GetValue(back), Holders.StringResources.GetString(4292183), Holders.StringResources.GetString(4550172), Holders.InstanceHolder094.GetValue(back)); 
-	        SzUnitMegnifyForAcc = this.GetLimitTable(Holders.StaticHolder57.GetValue(back), Holders.StringResources.GetString(4292149), Holders.StringResources.GetString(4292158), Holders.InstanceHolder094.GetValue(back)); 	        
-            UnitName = this.GetLimitTable(Holders.StaticHolder57.GetValue(back), Holders.StringResources.GetString(4292255), Holders.StringResources.GetString(4292264), Holders.InstanceHolder094.GetValue(back));                           
+            unitCode = this.GetLimitTable(back.DBName, Holders.StringResources.GetString(4292325), Holders.StringResources.GetString(5002583), back.PTypeID); 
+            SzUintCode  = this.GetLimitTable(back.DBName, Holders.StringResources.GetString(4292183), Holders.StringResources.GetString(4550172), back.PTypeID); 
+	        SzUnitMegnifyForAcc = this.GetLimitTable(back.DBName, Holders.StringResources.GetString(4292149), Holders.StringResources.GetString(4292158), back.PTypeID); 	        
+            UnitName = this.GetLimitTable(back.DBName, Holders.StringResources.GetString(4292255), Holders.StringResources.GetString(4292264), back.PTypeID);                           
             string SzUnitFiledStr = unitCode + SzUintCode + SzUnitMegnifyForAcc + UnitName;
             string CompleteFiledStr = Holders.StringResources.GetString(6243918);
            if (back.Type == Holders.StringResources.GetString(31161))
@@ -73,23 +73,23 @@ namespace DBUtility.PhoneInterface
                CompleteFiledStr = CompleteFiledStr + Holders.StringResources.GetString(6241452);
            }
            
-           _cmd = Holders.SlotHolder079.Hash(Holders.StringResources.GetString(6244057), SzUnitFiledStr, resultSql);
+           _cmd = string.Format(Holders.StringResources.GetString(6244057), SzUnitFiledStr, resultSql);
            sumCmd = Holders.StringResources.GetString(6247509) + _cmd + Holders.StringResources.GetString(6243793);
 
             SumOrderQty = Holders.StringResources.GetString(22585); SumReachQty = Holders.StringResources.GetString(22585); SumUnQty = Holders.StringResources.GetString(22585); SumOrderTotal = Holders.StringResources.GetString(22585); SumReachTotal = Holders.StringResources.GetString(22585); SumUnTotal = Holders.StringResources.GetString(22585);
-                DataTable sumDataTable = Holders.ProtectedSelfHolder134.FillTable(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.GetValue(back)), Holders.InstanceHolder0247.Format(sumCmd), Holders.InstanceHolder034.Create());
+                DataTable sumDataTable = Holders.ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(back.DBName), back.DBName), Holders.InstanceHolder0247.Format(sumCmd), Holders.InstanceHolder034.Create());
                 if (sumDataTable.Rows.Count > Holders.IntConstants.Get(287804))
                 {
-                    SumOrderQty = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(sumDataTable.Rows, Holders.IntConstants.Get(287808)), Holders.StringResources.GetString(4890157))); 
-                    SumReachQty = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(sumDataTable.Rows, Holders.IntConstants.Get(287812)), Holders.StringResources.GetString(4890180))); SumUnQty = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(sumDataTable.Rows, Holders.IntConstants.Get(287816)), Holders.StringResources.GetString(4890203))); 
-                    SumOrderTotal = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(sumDataTable.Rows, Holders.IntConstants.Get(287820)), Holders.StringResources.GetString(4890220))); 
-                    SumReachTotal = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(sumDataTable.Rows, Holders.IntConstants.Get(287824)), Holders.StringResources.GetString(4890247)));
-                    SumUnTotal = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(sumDataTable.Rows, Holders.IntConstants.Get(287828)), Holders.StringResources.GetString(4890274))); 
+                    SumOrderQty = Holders.InstanceHolder0247.Format(sumDataTable.Rows[Holders.IntConstants.Get(287808)][Holders.StringResources.GetString(4890157)]); 
+                    SumReachQty = Holders.InstanceHolder0247.Format(sumDataTable.Rows[Holders.IntConstants.Get(287812)][Holders.StringResources.GetString(4890180)]); SumUnQty = Holders.InstanceHolder0247.Format(sumDataTable.Rows[Holders.IntConstants.Get(287816)][Holders.StringResources.GetString(4890203)]); 
+                    SumOrderTotal = Holders.InstanceHolder0247.Format(sumDataTable.Rows[Holders.IntConstants.Get(287820)][Holders.StringResources.GetString(4890220)]); 
+                    SumReachTotal = Holders.InstanceHolder0247.Format(sumDataTable.Rows[Holders.IntConstants.Get(287824)][Holders.StringResources.GetString(4890247)]);
+                    SumUnTotal = Holders.InstanceHolder0247.Format(sumDataTable.Rows[Holders.IntConstants.Get(287828)][Holders.StringResources.GetString(4890274)]); 
                 }
             query = Holders.StringResources.GetString(1572849) + _cmd + Holders.StringResources.GetString(6243804) + CompleteFiledStr; 
-                Dictionary<string, object> para = new Dictionary<string, object>(); Holders.SharedHolder53.Write(para, Holders.StringResources.GetString(28677), Holders.IntConstants.Get(287832) != 0); Holders.SharedHolder53.Write(para, Holders.StringResources.GetString(28702), pageIndex); Holders.SharedHolder53.Write(para, Holders.StringResources.GetString(28723), pageSize);
+                Dictionary<string, object> para = new Dictionary<string, object>(); para.Add(Holders.StringResources.GetString(28677), Holders.IntConstants.Get(287832) != 0); para.Add(Holders.StringResources.GetString(28702), pageIndex); para.Add(Holders.StringResources.GetString(28723), pageSize);
 
-                return Holders.Brook.Query(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.GetValue(back)), Holders.InstanceHolder0247.Format(query), Holders.InstanceHolder034.Create(), para);
+                return new DbHelperSQL(PubConstant.GetConnectionString(back.DBName), back.DBName).ExecuteSqlForDataTable(Holders.InstanceHolder0247.Format(query), Holders.InstanceHolder034.Create(), para);
         }
        
         #endregion

@@ -40,7 +40,7 @@ namespace DBUtility.PhoneInterface
                         parts[IntConstants.Get(286064)] = field;
                         parts[IntConstants.Get(286068)] = StringResources.GetString(30185);
                         BGImage = string.Concat(parts);
-                        dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), source), BGImage).Tables[IntConstants.Get(286072)];
+                        dt = new DbHelperSQL(PubConstant.GetConnectionString(source), source).Query(BGImage).Tables[IntConstants.Get(286072)];
 
                         if (dt.Rows.Count > IntConstants.Get(286076))
                         {
@@ -55,9 +55,9 @@ namespace DBUtility.PhoneInterface
                         else
                         {
                             DateTime now = DateTime.Now;
-                            BGImage = Cornet.Build(StringResources.GetString(4725094), name, field, InstanceHolder12.ToText(ref now));
+                            BGImage = string.Format(StringResources.GetString(4725094), name, field, InstanceHolder12.ToText(ref now));
                         }
-                        CommandRunner.Run(VesperMarker.Serialize(new DbHelperFactory(), source), BGImage, InstanceHolder0247.Format(SharedHolder84.ElementAt(htlist, IntConstants.Get(286104))));
+                        CommandRunner.Run(new DbHelperSQL(PubConstant.GetConnectionString(source), source), BGImage, InstanceHolder0247.Format(htlist[IntConstants.Get(286104)]));
 
                         string[] queryParts = StringArrayFactory.CreateArray(IntConstants.Get(286108));
                         queryParts[IntConstants.Get(286112)] = StringResources.GetString(6165624);
@@ -67,12 +67,12 @@ namespace DBUtility.PhoneInterface
                         queryParts[IntConstants.Get(286124)] = PineMarker.BoxValue(ref len);
                         queryParts[IntConstants.Get(286132)] = StringResources.GetString(30185);
                         BGImage = string.Concat(queryParts);
-                        dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), source), BGImage).Tables[IntConstants.Get(286136)];
+                        dt = new DbHelperSQL(PubConstant.GetConnectionString(source), source).Query(BGImage).Tables[IntConstants.Get(286136)];
 
                         if (dt.Rows.Count > IntConstants.Get(286140))
                         {
-                            BGImage = StringResources.GetString(6165770) + InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(286144)), StringResources.GetString(6165865))).Trim() + StringResources.GetString(28787);
-                            VesperMarker.Serialize(new DbHelperFactory(), source).ExecuteSqlInsertImg(BGImage, ByteArrayCaster.ToBytes(SharedHolder84.ElementAt(htlist, IntConstants.Get(286148))));
+                            BGImage = StringResources.GetString(6165770) + InstanceHolder0247.Format(dt.Rows[IntConstants.Get(286144)][StringResources.GetString(6165865)]).Trim() + StringResources.GetString(28787);
+                            new DbHelperSQL(PubConstant.GetConnectionString(source), source).ExecuteSqlInsertImg(BGImage, ByteArrayCaster.ToBytes(htlist[IntConstants.Get(286148)]));
                         }
                         else
                         {
@@ -84,17 +84,17 @@ namespace DBUtility.PhoneInterface
                             insertParts[IntConstants.Get(286168)] = PineMarker.BoxValue(ref len);
                             insertParts[IntConstants.Get(286176)] = StringResources.GetString(511289);
                             BGImage = string.Concat(insertParts);
-                            VesperMarker.Serialize(new DbHelperFactory(), source).ExecuteSql(BGImage);
+                            new DbHelperSQL(PubConstant.GetConnectionString(source), source).ExecuteSql(BGImage);
 
-                            BGImage = SingletonHolder80.Concat(StringResources.GetString(6165890), name);
-                            VesperMarker.Serialize(new DbHelperFactory(), source).ExecuteSqlInsertImg(BGImage, ByteArrayCaster.ToBytes(SharedHolder84.ElementAt(htlist, IntConstants.Get(286180))));
+                            BGImage = string.Format(StringResources.GetString(6165890), name);
+                            new DbHelperSQL(PubConstant.GetConnectionString(source), source).ExecuteSqlInsertImg(BGImage, ByteArrayCaster.ToBytes(htlist[IntConstants.Get(286180)]));
 
                             int s = IntConstants.Get(286184);
                             string psn = StringResources.GetString(6165981);
-                            DataTable sortTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), source), psn).Tables[IntConstants.Get(286188)];
+                            DataTable sortTable = new DbHelperSQL(PubConstant.GetConnectionString(source), source).Query(psn).Tables[IntConstants.Get(286188)];
                             if (sortTable.Rows.Count > IntConstants.Get(286192))
                             {
-                                s = int.Parse(InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(sortTable.Rows, IntConstants.Get(286196)), IntConstants.Get(286200))));
+                                s = int.Parse(InstanceHolder0247.Format(sortTable.Rows[IntConstants.Get(286196)][IntConstants.Get(286200)]));
                             }
                             else
                             {
@@ -111,7 +111,7 @@ namespace DBUtility.PhoneInterface
                             sortParts[IntConstants.Get(286236)] = PineMarker.BoxValue(ref s);
                             sortParts[IntConstants.Get(286240)] = StringResources.GetString(64606);
                             BGImage = string.Concat(sortParts);
-                            VesperMarker.Serialize(new DbHelperFactory(), source).ExecuteSqlInsertImg(BGImage, ByteArrayCaster.ToBytes(SharedHolder84.ElementAt(htlist, IntConstants.Get(286244))));
+                            new DbHelperSQL(PubConstant.GetConnectionString(source), source).ExecuteSqlInsertImg(BGImage, ByteArrayCaster.ToBytes(htlist[IntConstants.Get(286244)]));
                         }
                     }
                 }

@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
                         string SPath = InstanceHolder0247.Format(Convert.ToBase64String(SingletonHolder0643.GetItem(UPback.PictureList, i))).Trim();
                         string fullName = UPback.PictureType;
                         int next = i + IntConstants.Get(285856);
-                        List<object> pTAll = pCls1.ReturnElementValue(SPath, fullName + PineMarker.BoxValue(ref next), StaticHolder57.GetKey(UPback));
+                        List<object> pTAll = pCls1.ReturnElementValue(SPath, fullName + PineMarker.BoxValue(ref next), UPback.DBName);
 
                         string[] t1 = StringArrayFactory.CreateArray(IntConstants.Get(285860));
                         t1[IntConstants.Get(285864)] = StringResources.GetString(4724783);
@@ -38,7 +38,7 @@ namespace DBUtility.PhoneInterface
                         t1[IntConstants.Get(285876)] = InstanceHolder0247.Format(Convert.ToBase64String(SingletonHolder0643.GetItem(UPback.PictureList, i)));
                         t1[IntConstants.Get(285880)] = StringResources.GetString(30185);
                         returnstr = string.Concat(t1);
-                        dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetKey(UPback)), returnstr).Tables[IntConstants.Get(285884)];
+                        dt = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).Query(returnstr).Tables[IntConstants.Get(285884)];
                         if (dt.Rows.Count > IntConstants.Get(285888))
                         {
                             string[] t2 = StringArrayFactory.CreateArray(IntConstants.Get(285892));
@@ -55,10 +55,10 @@ namespace DBUtility.PhoneInterface
                             string propName = ptypeId;
                             string title = InstanceHolder0247.Format(Convert.ToBase64String(SingletonHolder0643.GetItem(UPback.PictureList, i)));
                             DateTime dt1 = DateTime.Now;
-                            returnstr = Cornet.Build(prefix, propName, title, InstanceHolder12.Create(ref dt1));
+                            returnstr = string.Format(prefix, propName, title, InstanceHolder12.Create(ref dt1));
                         }
 
-                        CommandExecutor.Execute(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetKey(UPback)), returnstr, InstanceHolder0247.Format(SharedHolder84.GetAt(pTAll, IntConstants.Get(285916))));
+                        CommandExecutor.Execute(new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName), returnstr, InstanceHolder0247.Format(pTAll[IntConstants.Get(285916)]));
                         try
                         {
                             string[] t3 = StringArrayFactory.CreateArray(IntConstants.Get(285920));
@@ -70,22 +70,22 @@ namespace DBUtility.PhoneInterface
                             t3[titleIndex] = PineMarker.BoxValue(ref next);
                             t3[IntConstants.Get(285944)] = StringResources.GetString(30185);
                             returnstr = string.Concat(t3);
-                            dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetKey(UPback)), returnstr).Tables[IntConstants.Get(285948)];
+                            dt = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).Query(returnstr).Tables[IntConstants.Get(285948)];
                             if (dt.Rows.Count > IntConstants.Get(285952))
                             {
-                                returnstr = StringResources.GetString(6165770) + InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(285956)), StringResources.GetString(6165865))).Trim() + StringResources.GetString(28787);
-                                VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetKey(UPback)).ExecuteSqlInsertImg(returnstr, ByteArrayCaster.ToBytes(SharedHolder84.GetAt(pTAll, IntConstants.Get(285960))));
+                                returnstr = StringResources.GetString(6165770) + InstanceHolder0247.Format(dt.Rows[IntConstants.Get(285956)][StringResources.GetString(6165865)]).Trim() + StringResources.GetString(28787);
+                                new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).ExecuteSqlInsertImg(returnstr, ByteArrayCaster.ToBytes(pTAll[IntConstants.Get(285960)]));
                             }
                             else
                             {
-                                returnstr = SingletonHolder80.Join(StringResources.GetString(6165890), ptypeId);
-                                VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetKey(UPback)).ExecuteSqlInsertImg(returnstr, ByteArrayCaster.ToBytes(SharedHolder84.GetAt(pTAll, IntConstants.Get(285964))));
+                                returnstr = string.Format(StringResources.GetString(6165890), ptypeId);
+                                new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).ExecuteSqlInsertImg(returnstr, ByteArrayCaster.ToBytes(pTAll[IntConstants.Get(285964)]));
                                 int sortId = IntConstants.Get(285968);
                                 string maxQuery = StringResources.GetString(6165981);
-                                DataTable maxTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetKey(UPback)), maxQuery).Tables[IntConstants.Get(285972)];
+                                DataTable maxTable = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).Query(maxQuery).Tables[IntConstants.Get(285972)];
                                 if (maxTable.Rows.Count > IntConstants.Get(285976))
                                 {
-                                    sortId = int.Parse(InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(maxTable.Rows, IntConstants.Get(285980)), IntConstants.Get(285984))));
+                                    sortId = int.Parse(InstanceHolder0247.Format(maxTable.Rows[IntConstants.Get(285980)][IntConstants.Get(285984)]));
                                 }
                                 else
                                 {
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
                                 t4[IntConstants.Get(286020)] = PineMarker.BoxValue(ref sortId);
                                 t4[IntConstants.Get(286024)] = StringResources.GetString(64606);
                                 returnstr = string.Concat(t4);
-                                VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetKey(UPback)).ExecuteSqlInsertImg(returnstr, ByteArrayCaster.ToBytes(SharedHolder84.GetAt(pTAll, IntConstants.Get(286028))));
+                                new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).ExecuteSqlInsertImg(returnstr, ByteArrayCaster.ToBytes(pTAll[IntConstants.Get(286028)]));
                             }
                         }
                         catch

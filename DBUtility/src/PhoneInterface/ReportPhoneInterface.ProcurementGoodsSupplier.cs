@@ -93,8 +93,8 @@ namespace DBUtility.PhoneInterface
             sqlArgs[IntConstants.Get(281532)] = orderby;
             sqlArgs[IntConstants.Get(281536)] = extraCondition;
             sqlArgs[IntConstants.Get(281540)] = groupSql;
-            string sql = SelfHolder020.Format(sqlTemplate, sqlArgs);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), back.useID), sql).Tables[IntConstants.Get(281544)];
+            string sql = string.Format(sqlTemplate, sqlArgs);
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.useID), back.useID).Query(sql).Tables[IntConstants.Get(281544)];
         }
 
         /// <summary>
@@ -151,8 +151,8 @@ namespace DBUtility.PhoneInterface
             sqlArgs[IntConstants.Get(281628)] = back.goodsID;
             sqlArgs[IntConstants.Get(281632)] = back.goodsFullName;
             sqlArgs[IntConstants.Get(281636)] = back.goodsid;
-            string sql = SelfHolder020.Format(sqlTemplate, sqlArgs);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), back.useID), sql).Tables[IntConstants.Get(281640)];
+            string sql = string.Format(sqlTemplate, sqlArgs);
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.useID), back.useID).Query(sql).Tables[IntConstants.Get(281640)];
         }
     }
 }

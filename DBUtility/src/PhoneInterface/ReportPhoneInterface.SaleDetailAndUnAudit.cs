@@ -3,6 +3,8 @@ using System.Data;
 using System.Linq;
 using Holders;
 using Model.JsonClass;
+using Model;
+using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface
 {
@@ -43,11 +45,11 @@ namespace DBUtility.PhoneInterface
 			{
 				billType = StringResources.GetString(6023106);
 			}
-			where = where + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292255), StringResources.GetString(4292264), InstanceHolder094.Get(m));
-			where = where + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292325), StringResources.GetString(5077191), InstanceHolder094.Get(m));
-			where = where + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292149), StringResources.GetString(4748580), InstanceHolder094.Get(m));
-			where = where + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292183), StringResources.GetString(4550172), InstanceHolder094.Get(m));
-			where = where + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292291), StringResources.GetString(6016855), InstanceHolder094.Get(m));
+			where = where + this.GetLimitTable(m.DbName, StringResources.GetString(4292255), StringResources.GetString(4292264), m.LoginID);
+			where = where + this.GetLimitTable(m.DbName, StringResources.GetString(4292325), StringResources.GetString(5077191), m.LoginID);
+			where = where + this.GetLimitTable(m.DbName, StringResources.GetString(4292149), StringResources.GetString(4748580), m.LoginID);
+			where = where + this.GetLimitTable(m.DbName, StringResources.GetString(4292183), StringResources.GetString(4550172), m.LoginID);
+			where = where + this.GetLimitTable(m.DbName, StringResources.GetString(4292291), StringResources.GetString(6016855), m.LoginID);
 			string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(282116));
 			parts[IntConstants.Get(282120)] = columns;
 			parts[IntConstants.Get(282124)] = StringResources.GetString(6023175);
@@ -80,7 +82,7 @@ namespace DBUtility.PhoneInterface
 				columns = columns + StringResources.GetString(6023325);
 			}
 			sql = SingletonHolder80.Compose(StringResources.GetString(6023408) + where + StringResources.GetString(6025746), columns + billType);
-			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(m)), sql).Tables[IntConstants.Get(282156)];
+			return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(sql).Tables[IntConstants.Get(282156)];
 		}
 
 		public string CMUnAuditing(string DbName, string LoginID, string nBillID, string BillIndexType, string OperatorId, string AudExplain, string AudStat)
@@ -104,22 +106,22 @@ namespace DBUtility.PhoneInterface
 			DateTime now = DateTime.Now;
 			string text = InstanceHolder0206.ToText(ref now, StringResources.GetString(115449));
 			IDataParameter[] parameter = new IDataParameter[IntConstants.Get(282192)];
-			parameter[IntConstants.Get(282196)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6027148), StringResources.GetString(119805));
-			parameter[IntConstants.Get(282200)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6027161), nBillID);
-			parameter[IntConstants.Get(282204)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5944954), BillIndexType);
-			parameter[IntConstants.Get(282208)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5944994), OperatorId);
-			parameter[IntConstants.Get(282212)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6027180), text);
-			parameter[IntConstants.Get(282216)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6027195), AudExplain);
-			SlotHolder125.Execute(VesperMarker.Serialize(new DbHelperFactory(), DbName), StringResources.GetString(6027216), parameter);
+			parameter[IntConstants.Get(282196)] = new SqlParameter(StringResources.GetString(6027148), StringResources.GetString(119805));
+			parameter[IntConstants.Get(282200)] = new SqlParameter(StringResources.GetString(6027161), nBillID);
+			parameter[IntConstants.Get(282204)] = new SqlParameter(StringResources.GetString(5944954), BillIndexType);
+			parameter[IntConstants.Get(282208)] = new SqlParameter(StringResources.GetString(5944994), OperatorId);
+			parameter[IntConstants.Get(282212)] = new SqlParameter(StringResources.GetString(6027180), text);
+			parameter[IntConstants.Get(282216)] = new SqlParameter(StringResources.GetString(6027195), AudExplain);
+			SlotHolder125.Execute(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), StringResources.GetString(6027216), parameter);
 			IDataParameter[] parameters = new IDataParameter[IntConstants.Get(282228)];
-			parameters[IntConstants.Get(282232)] = InstanceHolder0927.CreateParameter(StringResources.GetString(5475236), StringResources.GetString(119805));
-			parameters[IntConstants.Get(282236)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4588728), nBillID);
-			parameters[IntConstants.Get(282240)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6027239), BillIndexType);
-			parameters[IntConstants.Get(282244)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6027256), OperatorId);
-			parameters[IntConstants.Get(282248)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6027180), text);
-			parameters[IntConstants.Get(282252)] = InstanceHolder0927.CreateParameter(StringResources.GetString(4728941), AudStat);
-			parameters[IntConstants.Get(282256)] = InstanceHolder0927.CreateParameter(StringResources.GetString(6027273), AudExplain);
-			SlotHolder125.Execute(VesperMarker.Serialize(new DbHelperFactory(), DbName), StringResources.GetString(6027300), parameters);
+			parameters[IntConstants.Get(282232)] = new SqlParameter(StringResources.GetString(5475236), StringResources.GetString(119805));
+			parameters[IntConstants.Get(282236)] = new SqlParameter(StringResources.GetString(4588728), nBillID);
+			parameters[IntConstants.Get(282240)] = new SqlParameter(StringResources.GetString(6027239), BillIndexType);
+			parameters[IntConstants.Get(282244)] = new SqlParameter(StringResources.GetString(6027256), OperatorId);
+			parameters[IntConstants.Get(282248)] = new SqlParameter(StringResources.GetString(6027180), text);
+			parameters[IntConstants.Get(282252)] = new SqlParameter(StringResources.GetString(4728941), AudStat);
+			parameters[IntConstants.Get(282256)] = new SqlParameter(StringResources.GetString(6027273), AudExplain);
+			SlotHolder125.Execute(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), StringResources.GetString(6027300), parameters);
 			return StringResources.GetString(22588);
 		}
 	}

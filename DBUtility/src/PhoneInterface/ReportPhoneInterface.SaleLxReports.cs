@@ -17,8 +17,8 @@ namespace DBUtility.PhoneInterface
             string szOrderBy = string.Empty;
             DataSet dsReport = new DataSet();
 
-            szWhere = szWhere + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292255), StringResources.GetString(4292264), InstanceHolder094.Get(m));
-            szWhere = szWhere + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292183), StringResources.GetString(4550172), InstanceHolder094.Get(m));
+            szWhere = szWhere + this.GetLimitTable(m.cfdm, StringResources.GetString(4292255), StringResources.GetString(4292264), m.shandh);
+            szWhere = szWhere + this.GetLimitTable(m.cfdm, StringResources.GetString(4292183), StringResources.GetString(4550172), m.shandh);
 
             string[] fields = StringArrayFactory.Create(IntConstants.Get(280928));
             fields[IntConstants.Get(280932)] = StringResources.GetString(5976167);
@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface
 
             if (m.Type == StringResources.GetString(114708))
             {
-                ycsql = SlotHolder079.Hash(StringResources.GetString(5976323), szWhere, ydsql);
+                ycsql = string.Format(StringResources.GetString(5976323), szWhere, ydsql);
             }
             else
             {
@@ -53,15 +53,15 @@ namespace DBUtility.PhoneInterface
                 {
                     m.ptype = "";
                 }
-                ycsql = Cornet.Build(StringResources.GetString(5977681), szWhere, ydsql, EscapeSqlText(m.ptype));
+                ycsql = string.Format(StringResources.GetString(5977681), szWhere, ydsql, EscapeSqlText(m.ptype));
             }
 
-            sql = SlotHolder079.Hash(StringResources.GetString(5979279), ycsql, szOrderBy);
+            sql = string.Format(StringResources.GetString(5979279), ycsql, szOrderBy);
 
-            dsReport = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(m)), InstanceHolder0247.Format(sql));
+            dsReport = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(InstanceHolder0247.Format(sql));
 
-            list[IntConstants.Get(280964)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dsReport.Tables[IntConstants.Get(280968)].Rows[IntConstants.Get(280972)], StringResources.GetString(4556194))));
-            list[IntConstants.Get(280976)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dsReport.Tables[IntConstants.Get(280980)].Rows[IntConstants.Get(280984)], StringResources.GetString(4556207))));
+            list[IntConstants.Get(280964)] = InstanceHolder0247.Format(Sentinel0053.Round(dsReport.Tables[IntConstants.Get(280968)].Rows[IntConstants.Get(280972)][StringResources.GetString(4556194)]));
+            list[IntConstants.Get(280976)] = InstanceHolder0247.Format(Sentinel0053.Round(dsReport.Tables[IntConstants.Get(280980)].Rows[IntConstants.Get(280984)][StringResources.GetString(4556207)]));
 
             return dsReport.Tables[IntConstants.Get(280988)];
         }
@@ -73,8 +73,8 @@ namespace DBUtility.PhoneInterface
             string szOrderBy = string.Empty;
             DataSet dsReport = new DataSet();
 
-            szWhere = szWhere + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292183), StringResources.GetString(4550172), InstanceHolder094.Get(m));
-            szWhere = szWhere + this.GetLimitTable(StaticHolder57.Get(m), StringResources.GetString(4292255), StringResources.GetString(4292264), InstanceHolder094.Get(m));
+            szWhere = szWhere + this.GetLimitTable(m.cfdm, StringResources.GetString(4292183), StringResources.GetString(4550172), m.shandh);
+            szWhere = szWhere + this.GetLimitTable(m.cfdm, StringResources.GetString(4292255), StringResources.GetString(4292264), m.shandh);
 
             string[] fields = StringArrayFactory.Create(IntConstants.Get(280992));
             fields[IntConstants.Get(280996)] = StringResources.GetString(5976167);
@@ -105,12 +105,12 @@ namespace DBUtility.PhoneInterface
             args[IntConstants.Get(281036)] = this.GetBillType(StringResources.GetString(63898), StringResources.GetString(5842325));
             args[IntConstants.Get(281040)] = szOrderBy;
             args[IntConstants.Get(281044)] = outsql;
-            sql = SelfHolder020.Format(format, args);
+            sql = string.Format(format, args);
 
-            dsReport = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(m)), InstanceHolder0247.Format(sql));
+            dsReport = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(InstanceHolder0247.Format(sql));
 
-            list[IntConstants.Get(281048)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dsReport.Tables[IntConstants.Get(281052)].Rows[IntConstants.Get(281056)], StringResources.GetString(4556194))));
-            list[IntConstants.Get(281060)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dsReport.Tables[IntConstants.Get(281064)].Rows[IntConstants.Get(281068)], StringResources.GetString(4556207))));
+            list[IntConstants.Get(281048)] = InstanceHolder0247.Format(Sentinel0053.Round(dsReport.Tables[IntConstants.Get(281052)].Rows[IntConstants.Get(281056)][StringResources.GetString(4556194)]));
+            list[IntConstants.Get(281060)] = InstanceHolder0247.Format(Sentinel0053.Round(dsReport.Tables[IntConstants.Get(281064)].Rows[IntConstants.Get(281068)][StringResources.GetString(4556207)]));
 
             return dsReport.Tables[IntConstants.Get(281072)];
         }

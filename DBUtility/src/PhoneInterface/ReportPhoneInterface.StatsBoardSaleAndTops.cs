@@ -46,9 +46,9 @@ namespace DBUtility.PhoneInterface
 			pararr[IntConstants.Get(288056)] = EndTime;
 			pararr[IntConstants.Get(288060)] = StringResources.GetString(18361);
 			strDataSet = string.Concat(pararr);
-			dtB = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetContext(model)), strDataSet).Tables[IntConstants.Get(288064)];
+			dtB = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(strDataSet).Tables[IntConstants.Get(288064)];
 			if (dtB.Rows.Count > IntConstants.Get(288068)) {
-				datatype = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dtB.Rows, IntConstants.Get(288072)), IntConstants.Get(288076)));
+				datatype = InstanceHolder0247.Format(dtB.Rows[IntConstants.Get(288072)][IntConstants.Get(288076)]);
 			}
 			if (model.ProcType == StringResources.GetString(4913330))
 			{
@@ -58,15 +58,15 @@ namespace DBUtility.PhoneInterface
 				tempParaArr[IntConstants.Get(288088)] = EndTime;
 				tempParaArr[IntConstants.Get(288092)] = timespanname;
 				tempParaArr[IntConstants.Get(288096)] = headname;
-				strDataSet = SelfHolder020.Format(tempProcName, tempParaArr);
+				strDataSet = string.Format(tempProcName, tempParaArr);
 			}
 			else
 			{
-				strDataSet = Cornet.Build(StringResources.GetString(6261334), BeginTime, timespanname, headname);
+				strDataSet = string.Format(StringResources.GetString(6261334), BeginTime, timespanname, headname);
 			}
-			dtB = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetContext(model)), strDataSet).Tables[IntConstants.Get(288100)];
-			InstanceHolder0146.Add(resultJsonObject, StringResources.GetString(4556207), datatype);
-			InstanceHolder0146.Add(resultJsonObject, StringResources.GetString(4916767), dtB);
+			dtB = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(strDataSet).Tables[IntConstants.Get(288100)];
+			resultJsonObject.Add(StringResources.GetString(4556207), datatype);
+			resultJsonObject.Add(StringResources.GetString(4916767), dtB);
 			return resultJsonObject;
 		}
 		#endregion
@@ -87,7 +87,7 @@ namespace DBUtility.PhoneInterface
 			StringBuilder pubsb = new StringBuilder();
 			string headname = StringResources.GetString(22588);
 			resultstr = StringResources.GetString(6250377);
-			if (InstanceHolder0247.Format(SingletonHolder0104.Select(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetContext(model)), resultstr)) == StringResources.GetString(22585))
+			if (InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).GetSingle(resultstr)) == StringResources.GetString(22585))
 			{
 				headname = StringResources.GetString(22585);
 			}
@@ -118,7 +118,7 @@ namespace DBUtility.PhoneInterface
 			}
 			pubsb.Append(StringResources.GetString(6264734));
 
-			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetContext(model)), InstanceHolder0247.Format(pubsb)).Tables[IntConstants.Get(288132)];
+			return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(InstanceHolder0247.Format(pubsb)).Tables[IntConstants.Get(288132)];
 		}
 
 		/// <summary>
@@ -132,15 +132,15 @@ namespace DBUtility.PhoneInterface
 			Dictionary<string, object> dataSource = new Dictionary<string, object>();
 			Dictionary<string, object> dataSource1 = new Dictionary<string, object>();
 
-			string strcode = SelfHolder020.Format(StringResources.GetString(6264980), ObjectArrayFactory.CreateArray(IntConstants.Get(288136)));
-			dstB = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetContext(model)), strcode);
+			string strcode = string.Format(StringResources.GetString(6264980), ObjectArrayFactory.CreateArray(IntConstants.Get(288136)));
+			dstB = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(strcode);
 
-			InstanceHolder0146.Add(dataSource, StringResources.GetString(4556207), InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dstB.Tables[IntConstants.Get(288140)].Rows, IntConstants.Get(288144)), IntConstants.Get(288148))));
-			InstanceHolder0146.Add(dataSource, StringResources.GetString(4916767), dstB.Tables[IntConstants.Get(288152)]);
-			InstanceHolder0146.Add(dataSource1, StringResources.GetString(4556207), InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dstB.Tables[IntConstants.Get(288156)].Rows, IntConstants.Get(288160)), IntConstants.Get(288164))));
-			InstanceHolder0146.Add(dataSource1, StringResources.GetString(4916767), dstB.Tables[IntConstants.Get(288168)]);
-			InstanceHolder0146.Add(resultJsonObject, StringResources.GetString(4920909), dataSource);
-			InstanceHolder0146.Add(resultJsonObject, StringResources.GetString(4920936), dataSource1);
+			dataSource.Add(StringResources.GetString(4556207), InstanceHolder0247.Format(dstB.Tables[IntConstants.Get(288140)].Rows[IntConstants.Get(288144)][IntConstants.Get(288148)]));
+			dataSource.Add(StringResources.GetString(4916767), dstB.Tables[IntConstants.Get(288152)]);
+			dataSource1.Add(StringResources.GetString(4556207), InstanceHolder0247.Format(dstB.Tables[IntConstants.Get(288156)].Rows[IntConstants.Get(288160)][IntConstants.Get(288164)]));
+			dataSource1.Add(StringResources.GetString(4916767), dstB.Tables[IntConstants.Get(288168)]);
+			resultJsonObject.Add(StringResources.GetString(4920909), dataSource);
+			resultJsonObject.Add(StringResources.GetString(4920936), dataSource1);
 			return resultJsonObject;
 		}
 
@@ -152,8 +152,8 @@ namespace DBUtility.PhoneInterface
 		/// <returns>返回及时消费按商品分类汇总的表格</returns>
 		public override DataTable GetStatsBoardOfBTypeSaleTopReport(Model.JsonClass.GetStatsBoardOfInstantSumReportsObject model, string EndTime)
 		{
-			string strWhereSql = SingletonHolder80.Format(StringResources.GetString(6266262), EndTime);
-			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetContext(model)), strWhereSql).Tables[IntConstants.Get(288172)];
+			string strWhereSql = string.Format(StringResources.GetString(6266262), EndTime);
+			return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(strWhereSql).Tables[IntConstants.Get(288172)];
 		}
 
 
@@ -162,8 +162,8 @@ namespace DBUtility.PhoneInterface
 		public override DataTable GetStatsBoardOfPTypeSaleTopReport(Model.JsonClass.GetStatsBoardOfBuyReportObject model, string BeginTime, string EndTime)
 		{
 			string strWhereSql = "";
-			strWhereSql = SlotHolder079.Hash(StringResources.GetString(6267720), EndTime, BeginTime);
-			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetContext(model)), strWhereSql).Tables[IntConstants.Get(288176)];
+			strWhereSql = string.Format(StringResources.GetString(6267720), EndTime, BeginTime);
+			return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(strWhereSql).Tables[IntConstants.Get(288176)];
 		}
 		#endregion
 	}

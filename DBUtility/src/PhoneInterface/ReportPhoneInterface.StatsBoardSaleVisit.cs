@@ -21,47 +21,47 @@ namespace DBUtility.PhoneInterface
             array1[Holders.IntConstants.Get(288188)] = endTime;
             array1[Holders.IntConstants.Get(288192)] = EscapeSqlValue(LastBeginTime);
             array1[Holders.IntConstants.Get(288196)] = EscapeSqlValue(LastEndTime);
-            string sql = Holders.SelfHolder020.Format(sql1, array1);
-            DataTable dt = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.GetSearchParameter(model)), Holders.InstanceHolder0247.Format(sql)).Tables[Holders.IntConstants.Get(288200)];
+            string sql = string.Format(sql1, array1);
+            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Holders.InstanceHolder0247.Format(sql)).Tables[Holders.IntConstants.Get(288200)];
             if (dt.Rows.Count > Holders.IntConstants.Get(288204))
             {
-                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4943961), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288208)), Holders.StringResources.GetString(4943961))));
-                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4943988), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288212)), Holders.StringResources.GetString(4943988))));
-                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944015), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288216)), Holders.StringResources.GetString(4944015))));
-                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944044), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288220)), Holders.StringResources.GetString(4944044))));
-                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944079), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288224)), Holders.StringResources.GetString(4944079))));
-                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944114), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288228)), Holders.StringResources.GetString(4944114))));
-                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944151), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288232)), Holders.StringResources.GetString(4944151))));
-                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944186), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288236)), Holders.StringResources.GetString(4944186))));
-                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944221), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288240)), Holders.StringResources.GetString(4944221))));
-                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944258), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288244)), Holders.StringResources.GetString(4944258))));
-                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944287), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288248)), Holders.StringResources.GetString(4944287))));
-                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944316), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288252)), Holders.StringResources.GetString(4944316))));
-                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944347), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288256)), Holders.StringResources.GetString(4944347))));
-                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944372), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288260)), Holders.StringResources.GetString(4944372))));
-                Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4944397), Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(288264)), Holders.StringResources.GetString(4944397))));
+                dataDic.Add(Holders.StringResources.GetString(4943961), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288208)][Holders.StringResources.GetString(4943961)]));
+                dataDic.Add(Holders.StringResources.GetString(4943988), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288212)][Holders.StringResources.GetString(4943988)]));
+                dataDic.Add(Holders.StringResources.GetString(4944015), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288216)][Holders.StringResources.GetString(4944015)]));
+                dataDic.Add(Holders.StringResources.GetString(4944044), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288220)][Holders.StringResources.GetString(4944044)]));
+                dataDic.Add(Holders.StringResources.GetString(4944079), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288224)][Holders.StringResources.GetString(4944079)]));
+                dataDic.Add(Holders.StringResources.GetString(4944114), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288228)][Holders.StringResources.GetString(4944114)]));
+                dataDic.Add(Holders.StringResources.GetString(4944151), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288232)][Holders.StringResources.GetString(4944151)]));
+                dataDic.Add(Holders.StringResources.GetString(4944186), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288236)][Holders.StringResources.GetString(4944186)]));
+                dataDic.Add(Holders.StringResources.GetString(4944221), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288240)][Holders.StringResources.GetString(4944221)]));
+                dataDic.Add(Holders.StringResources.GetString(4944258), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288244)][Holders.StringResources.GetString(4944258)]));
+                dataDic.Add(Holders.StringResources.GetString(4944287), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288248)][Holders.StringResources.GetString(4944287)]));
+                dataDic.Add(Holders.StringResources.GetString(4944316), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288252)][Holders.StringResources.GetString(4944316)]));
+                dataDic.Add(Holders.StringResources.GetString(4944347), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288256)][Holders.StringResources.GetString(4944347)]));
+                dataDic.Add(Holders.StringResources.GetString(4944372), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288260)][Holders.StringResources.GetString(4944372)]));
+                dataDic.Add(Holders.StringResources.GetString(4944397), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288264)][Holders.StringResources.GetString(4944397)]));
             }
-            string tableSql = Holders.SlotHolder079.Hash(Holders.StringResources.GetString(6287330), beginTime, endTime);
+            string tableSql = string.Format(Holders.StringResources.GetString(6287330), beginTime, endTime);
             string innerSql1 = tableSql;
             string innerSql2 = tableSql;
             string innerSql3 = tableSql;
 
             innerSql1 = innerSql1.Replace(Holders.StringResources.GetString(4946836), Holders.StringResources.GetString(24340));
-            dt = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.GetSearchParameter(model)), Holders.InstanceHolder0247.Format(innerSql1)).Tables[Holders.IntConstants.Get(288268)];
-            Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4946853), dt);
+            dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Holders.InstanceHolder0247.Format(innerSql1)).Tables[Holders.IntConstants.Get(288268)];
+            dataDic.Add(Holders.StringResources.GetString(4946853), dt);
 
             innerSql2 = innerSql2.Replace(Holders.StringResources.GetString(4946836), Holders.StringResources.GetString(24462));
-            dt = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.GetSearchParameter(model)), Holders.InstanceHolder0247.Format(innerSql2)).Tables[Holders.IntConstants.Get(288272)];
-            Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4946944), dt);
-            Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4946987), Holders.InstanceHolder034.Create());
+            dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Holders.InstanceHolder0247.Format(innerSql2)).Tables[Holders.IntConstants.Get(288272)];
+            dataDic.Add(Holders.StringResources.GetString(4946944), dt);
+            dataDic.Add(Holders.StringResources.GetString(4946987), Holders.InstanceHolder034.Create());
 
             innerSql3 = innerSql3.Replace(Holders.StringResources.GetString(4946836), Holders.StringResources.GetString(6289034));
-            dt = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.GetSearchParameter(model)), Holders.InstanceHolder0247.Format(innerSql3)).Tables[Holders.IntConstants.Get(288276)];
-            Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4949017), dt);
+            dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Holders.InstanceHolder0247.Format(innerSql3)).Tables[Holders.IntConstants.Get(288276)];
+            dataDic.Add(Holders.StringResources.GetString(4949017), dt);
 
-            sql = Holders.SlotHolder079.Hash(Holders.StringResources.GetString(6289045), beginTime, endTime);
-            dt = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.GetSearchParameter(model)), Holders.InstanceHolder0247.Format(sql)).Tables[Holders.IntConstants.Get(288280)];
-            Holders.InstanceHolder0146.Add(dataDic, Holders.StringResources.GetString(4948698), dt);
+            sql = string.Format(Holders.StringResources.GetString(6289045), beginTime, endTime);
+            dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Holders.InstanceHolder0247.Format(sql)).Tables[Holders.IntConstants.Get(288280)];
+            dataDic.Add(Holders.StringResources.GetString(4948698), dt);
             return dataDic;
         }
         public override DataTable GetStatsBoardOfETypeVistReport(GetStatsBoardOfETypeVistReportObject model,string BeginTime,string EndTime)
@@ -77,8 +77,8 @@ namespace DBUtility.PhoneInterface
                 array1[Holders.IntConstants.Get(288308)] = Holders.StringResources.GetString(28787);
                 innerSql = string.Concat(array1);
             }
-            string sql = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(4949226), innerSql);
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.GetSearchParameter(model)), Holders.InstanceHolder0247.Format(sql)).Tables[Holders.IntConstants.Get(288312)];
+            string sql = string.Format(Holders.StringResources.GetString(4949226), innerSql);
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(Holders.InstanceHolder0247.Format(sql)).Tables[Holders.IntConstants.Get(288312)];
         }
 
 #if false // repeat of EscapeSqlValue in ReportPhoneInterface.BTypeBusinessReports.cs

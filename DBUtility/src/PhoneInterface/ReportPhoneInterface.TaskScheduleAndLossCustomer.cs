@@ -39,9 +39,9 @@ namespace DBUtility.PhoneInterface
                 commandText = string.Concat(data);
             }
 
-            sql = SingletonHolder80.Format(StringResources.GetString(6290649), commandText);
+            sql = string.Format(StringResources.GetString(6290649), commandText);
 
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetValue(model)), InstanceHolder0247.Format(sql)).Tables[IntConstants.Get(288344)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(InstanceHolder0247.Format(sql)).Tables[IntConstants.Get(288344)];
         }
         #endregion
         #region 获取任务排班表
@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
                 }
             }
             string colName = StringResources.GetString(35630);
-            colName = colName + this.GetLimitTable(StaticHolder57.GetValue(back), StringResources.GetString(4292149), StringResources.GetString(5309271), InstanceHolder094.GetValue(back));
+            colName = colName + this.GetLimitTable(back.DbName, StringResources.GetString(4292149), StringResources.GetString(5309271), back.LoginID);
 
             string[] Array = StringArrayFactory.CreateArray(IntConstants.Get(288348));
             Array[IntConstants.Get(288352)] = StringResources.GetString(6292281);
@@ -92,8 +92,8 @@ namespace DBUtility.PhoneInterface
             values[IntConstants.Get(288404)] = back.typeid;
             values[IntConstants.Get(288408)] = back.BranchCode;
             values[IntConstants.Get(288412)] = left;
-            time = SelfHolder020.Format(getsql, values);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetValue(back)), time).Tables[IntConstants.Get(288416)];
+            time = string.Format(getsql, values);
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(time).Tables[IntConstants.Get(288416)];
         }
         #endregion
         #region 流失客户报表
@@ -112,10 +112,10 @@ namespace DBUtility.PhoneInterface
             string strWhere2 = string.Empty;
             System.Text.StringBuilder stringBuilder = new StringBuilder();
             SqlParameter[] paremeter = new SqlParameter[IntConstants.Get(288420)];
-            paremeter[IntConstants.Get(288424)] = InstanceHolder0927.Create(StringResources.GetString(4728958), SharedHolder068.GetValue(m));
-            paremeter[IntConstants.Get(288428)] = InstanceHolder0927.Create(StringResources.GetString(4790084), m.CusStatusName);
-            paremeter[IntConstants.Get(288432)] = InstanceHolder0927.Create(StringResources.GetString(4952142), m.CusCode);
-            paremeter[IntConstants.Get(288436)] = InstanceHolder0927.Create(StringResources.GetString(4952179), m.CusCode);
+            paremeter[IntConstants.Get(288424)] = new SqlParameter(StringResources.GetString(4728958), SharedHolder068.GetValue(m));
+            paremeter[IntConstants.Get(288428)] = new SqlParameter(StringResources.GetString(4790084), m.CusStatusName);
+            paremeter[IntConstants.Get(288432)] = new SqlParameter(StringResources.GetString(4952142), m.CusCode);
+            paremeter[IntConstants.Get(288436)] = new SqlParameter(StringResources.GetString(4952179), m.CusCode);
             if ((string.IsNullOrEmpty(SharedHolder068.GetValue(m)) ? 1 : 0) == IntConstants.Get(288440))
             {
                 stringBuilder.Append(StringResources.GetString(4952214));
@@ -159,15 +159,15 @@ namespace DBUtility.PhoneInterface
                 commandText = StringResources.GetString(4953478);
             }
             commandText = commandText + ((m.SortType == StringResources.GetString(22588)) ? StringResources.GetString(4739193) : StringResources.GetString(4739180));
-            strWhere = this.GetLimitTable(StaticHolder57.GetValue(m), StringResources.GetString(4292325), StringResources.GetString(4748563), InstanceHolder094.GetValue(m));
+            strWhere = this.GetLimitTable(m.DBName, StringResources.GetString(4292325), StringResources.GetString(4748563), m.UserID);
             string template = StringResources.GetString(6296365) + strWhere + StringResources.GetString(6303857);
             object[] values = ObjectArrayFactory.CreateArray(IntConstants.Get(288464));
             values[IntConstants.Get(288468)] = InstanceHolder0247.Format(stringBuilder);
             values[IntConstants.Get(288472)] = commandText;
             values[IntConstants.Get(288476)] = strWhere1;
             values[IntConstants.Get(288480)] = strWhere2;
-            sql = SelfHolder020.Format(template, values);
-            return VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.GetValue(m)).Query(sql, paremeter).Tables[IntConstants.Get(288484)];
+            sql = string.Format(template, values);
+            return new DbHelperSQL(PubConstant.GetConnectionString(m.DBName), m.DBName).Query(sql, paremeter).Tables[IntConstants.Get(288484)];
         }
         #endregion
     }

@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             date[IntConstants.Get(280704)] = StringResources.GetString(4537269);
 
             value = string.Concat(date);
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(value), dt);
+            return ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(value), dt);
         }
 
         public override System.Data.DataTable GetWeifang(string ename, string edate, string DbName)
@@ -62,12 +62,12 @@ namespace DBUtility.PhoneInterface
             string strSQL = string.Concat(date);
 
             System.Data.DataTable dtprice = InstanceHolder034.Create();
-            dtprice = ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(strSQL), dtprice);
+            dtprice = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(strSQL), dtprice);
 
 
             if (dtprice.Rows.Count > IntConstants.Get(280732))
             {
-                if (InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dtprice.Rows, IntConstants.Get(280736)), IntConstants.Get(280740))) == "")
+                if (InstanceHolder0247.Format(dtprice.Rows[IntConstants.Get(280736)][IntConstants.Get(280740)]) == "")
                 {
                     string[] date2 = StringArrayFactory.CreateArray(IntConstants.Get(280744));
                     date2[IntConstants.Get(280748)] = StringResources.GetString(4537984);
@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface
                 date5[IntConstants.Get(280836)] = StringResources.GetString(4540034);
                 value = string.Concat(date5);
             }
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(value), dt);
+            return ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(value), dt);
         }
 
         /// <summary>
@@ -130,9 +130,9 @@ namespace DBUtility.PhoneInterface
             args[IntConstants.Get(280916)] = model.StockFID;
             args[IntConstants.Get(280920)] = orderByString;
 
-            string valueSql = SelfHolder020.Format(SqlCommand, args);
+            string valueSql = string.Format(SqlCommand, args);
 
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), model.cfdm), valueSql).Tables[IntConstants.Get(280924)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.cfdm), model.cfdm).Query(valueSql).Tables[IntConstants.Get(280924)];
         }
 
         public override DataTable GetBillLookFujin(string DbName, string BillNumberID)

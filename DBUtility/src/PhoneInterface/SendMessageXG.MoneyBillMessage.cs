@@ -12,9 +12,9 @@ namespace DBUtility.PhoneInterface {
                 Model.Belrator_XGPushModel push = new Belrator_XGPushModel();
                 push.DbName = DBName;
                 if ((string.IsNullOrEmpty(ZTCode) ? 1 : 0) == IntConstants.Get(340092)) {
-                    push.ZTName = InstanceHolder0247.Format(SingletonHolder0104.Apply(VesperMarker.Serialize(new DbHelperFactory(), StringResources.GetString(27210)), SingletonHolder80.Concat(StringResources.GetString(9046529), ZTCode)));
+                    push.ZTName = InstanceHolder0247.Format(VesperMarker.Serialize(new DbHelperFactory(), StringResources.GetString(27210)).GetSingle(string.Format(StringResources.GetString(9046529), ZTCode)));
                 } else {
-                    push.ZTName = InstanceHolder0247.Format(SingletonHolder0104.Apply(VesperMarker.Serialize(new DbHelperFactory(), StringResources.GetString(27210)), SingletonHolder80.Concat(StringResources.GetString(9046628), DBName)));
+                    push.ZTName = InstanceHolder0247.Format(VesperMarker.Serialize(new DbHelperFactory(), StringResources.GetString(27210)).GetSingle(string.Format(StringResources.GetString(9046628), DBName)));
                 }
                 push.BusinessType = StringResources.GetString(9048095);
                 push.TeamID = StringResources.GetString(9052271);
@@ -30,21 +30,21 @@ namespace DBUtility.PhoneInterface {
                 string sentUsers = StringResources.GetString(18350);
                 if (state == StringResources.GetString(22585)) {
                     content = submitUserName + StringResources.GetString(9048166) + conditions + StringResources.GetString(9048173);
-                    string sql = SingletonHolder80.Concat(StringResources.GetString(9052291), billID);
-                    dataTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(340096)];
+                    string sql = string.Format(StringResources.GetString(9052291), billID);
+                    dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(340096)];
                     System.Collections.IEnumerator rows = dataTable.Rows.GetEnumerator();
                     try {
                         while (rows.MoveNext()) {
                             System.Data.DataRow row = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(rows));
-                            push.ReceiverID = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(9048184)));
+                            push.ReceiverID = InstanceHolder0247.Format(row[StringResources.GetString(9048184)]);
                             push.BillTypeName = messageValue;
                             push.Content = content;
-                            push.Title = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(9047312)));
+                            push.Title = InstanceHolder0247.Format(row[StringResources.GetString(9047312)]);
                             Sentinel0383.GetList().PushToDevices(push);
                             string receiverName = InstanceHolder0132.Lookup(this, push.ReceiverID, DBName);
                             string billTypeName = SingletonHolder1332.Get(EditionNameWrapper.Create(EditionName));
                             if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340100)) {
-                                batchSql = batchSql + Cornet.Build(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
+                                batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
                                 object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(340104));
                                 args[IntConstants.Get(340108)] = billTypeName;
                                 args[IntConstants.Get(340112)] = messageValue;
@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface {
                                 args[IntConstants.Get(340128)] = submitUserName;
                                 args[IntConstants.Get(340132)] = receiverName;
                                 args[IntConstants.Get(340136)] = push.ReceiverID;
-                                batchSql = batchSql + SelfHolder020.Format(StringResources.GetString(9048545), args);
+                                batchSql = batchSql + string.Format(StringResources.GetString(9048545), args);
                                 sentUsers = sentUsers + push.ReceiverID + StringResources.GetString(18350);
                             }
                         }
@@ -65,8 +65,8 @@ namespace DBUtility.PhoneInterface {
                     }
                 } else if (state == StringResources.GetString(114708)) {
                     if (allAudit == StringResources.GetString(22588)) {
-                        string auditSql = SingletonHolder80.Concat(StringResources.GetString(9053463), billID);
-                        auditTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), auditSql).Tables[IntConstants.Get(340140)];
+                        string auditSql = string.Format(StringResources.GetString(9053463), billID);
+                        auditTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(auditSql).Tables[IntConstants.Get(340140)];
                         content = StringResources.GetString(9051197) + conditions + submitUserName + StringResources.GetString(9051206);
                         string lastRemark = "";
                         sentUsers = StringResources.GetString(18350);
@@ -74,16 +74,16 @@ namespace DBUtility.PhoneInterface {
                         try {
                             while (auditRows.MoveNext()) {
                                 System.Data.DataRow row = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(auditRows));
-                                push.ReceiverID = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(9048184)));
-                                lastRemark = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878770)));
+                                push.ReceiverID = InstanceHolder0247.Format(row[StringResources.GetString(9048184)]);
+                                lastRemark = InstanceHolder0247.Format(row[StringResources.GetString(878770)]);
                                 push.BillTypeName = messageValue;
                                 push.Content = content;
-                                push.Title = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(9047312)));
+                                push.Title = InstanceHolder0247.Format(row[StringResources.GetString(9047312)]);
                                 Sentinel0383.GetList().PushToDevices(push);
                                 string receiverName = InstanceHolder0132.Lookup(this, push.ReceiverID, DBName);
                                 string billTypeName = SingletonHolder1332.Get(EditionNameWrapper.Create(EditionName));
                                 if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340144)) {
-                                    batchSql = batchSql + Cornet.Build(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
+                                    batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
                                     object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(340148));
                                     args[IntConstants.Get(340152)] = billTypeName;
                                     args[IntConstants.Get(340156)] = messageValue;
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface {
                                     args[IntConstants.Get(340172)] = submitUserName;
                                     args[IntConstants.Get(340176)] = receiverName;
                                     args[IntConstants.Get(340180)] = push.ReceiverID;
-                                    batchSql = batchSql + SelfHolder020.Format(StringResources.GetString(9048545), args);
+                                    batchSql = batchSql + string.Format(StringResources.GetString(9048545), args);
                                     sentUsers = sentUsers + push.ReceiverID + StringResources.GetString(18350);
                                 }
                             }
@@ -102,8 +102,8 @@ namespace DBUtility.PhoneInterface {
                             System.IDisposable disposable = auditRows as IDisposable;
                             if (disposable != null) InstanceHolder0972.Dispose(disposable);
                         }
-                        string billSql = SingletonHolder80.Concat(StringResources.GetString(9054735), billID);
-                        dataTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), billSql).Tables[IntConstants.Get(340184)];
+                        string billSql = string.Format(StringResources.GetString(9054735), billID);
+                        dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(billSql).Tables[IntConstants.Get(340184)];
                         string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(340188));
                         parts[IntConstants.Get(340192)] = lastRemark;
                         parts[IntConstants.Get(340196)] = StringResources.GetString(9051221);
@@ -116,15 +116,15 @@ namespace DBUtility.PhoneInterface {
                         try {
                             while (billRows.MoveNext()) {
                                 System.Data.DataRow row = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(billRows));
-                                push.ReceiverID = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(9048184)));
+                                push.ReceiverID = InstanceHolder0247.Format(row[StringResources.GetString(9048184)]);
                                 push.BillTypeName = messageValue;
                                 push.Content = content;
-                                push.Title = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(9047312)));
+                                push.Title = InstanceHolder0247.Format(row[StringResources.GetString(9047312)]);
                                 Sentinel0383.GetList().PushToDevices(push);
                                 string receiverName = InstanceHolder0132.Lookup(this, push.ReceiverID, DBName);
                                 string billTypeName = SingletonHolder1332.Get(EditionNameWrapper.Create(EditionName));
                                 if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340212)) {
-                                    batchSql = batchSql + Cornet.Build(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
+                                    batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
                                     object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(340216));
                                     args[IntConstants.Get(340220)] = billTypeName;
                                     args[IntConstants.Get(340224)] = messageValue;
@@ -135,7 +135,7 @@ namespace DBUtility.PhoneInterface {
                                     args[IntConstants.Get(340240)] = submitUserName;
                                     args[IntConstants.Get(340244)] = receiverName;
                                     args[IntConstants.Get(340248)] = push.ReceiverID;
-                                    batchSql = batchSql + SelfHolder020.Format(StringResources.GetString(9048545), args);
+                                    batchSql = batchSql + string.Format(StringResources.GetString(9048545), args);
                                     sentUsers = sentUsers + push.ReceiverID + StringResources.GetString(18350);
                                 }
                             }
@@ -144,23 +144,23 @@ namespace DBUtility.PhoneInterface {
                             if (disposable != null) InstanceHolder0972.Dispose(disposable);
                         }
                     } else if (allAudit == StringResources.GetString(114708)) {
-                        string auditSql = SingletonHolder80.Concat(StringResources.GetString(9053463), billID);
-                        auditTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), auditSql).Tables[IntConstants.Get(340252)];
+                        string auditSql = string.Format(StringResources.GetString(9053463), billID);
+                        auditTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(auditSql).Tables[IntConstants.Get(340252)];
                         content = StringResources.GetString(9051197) + conditions + StringResources.GetString(9051243);
                         sentUsers = StringResources.GetString(18350);
                         System.Collections.IEnumerator auditRows = auditTable.Rows.GetEnumerator();
                         try {
                             while (auditRows.MoveNext()) {
                                 System.Data.DataRow row = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(auditRows));
-                                push.ReceiverID = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(9048184)));
+                                push.ReceiverID = InstanceHolder0247.Format(row[StringResources.GetString(9048184)]);
                                 push.BillTypeName = messageValue;
                                 push.Content = content;
-                                push.Title = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(9047312)));
+                                push.Title = InstanceHolder0247.Format(row[StringResources.GetString(9047312)]);
                                 Sentinel0383.GetList().PushToDevices(push);
                                 string receiverName = InstanceHolder0132.Lookup(this, push.ReceiverID, DBName);
                                 string billTypeName = SingletonHolder1332.Get(EditionNameWrapper.Create(EditionName));
                                 if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340256)) {
-                                    batchSql = batchSql + Cornet.Build(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
+                                    batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
                                     object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(340260));
                                     args[IntConstants.Get(340264)] = billTypeName;
                                     args[IntConstants.Get(340268)] = messageValue;
@@ -171,7 +171,7 @@ namespace DBUtility.PhoneInterface {
                                     args[IntConstants.Get(340284)] = submitUserName;
                                     args[IntConstants.Get(340288)] = receiverName;
                                     args[IntConstants.Get(340292)] = push.ReceiverID;
-                                    batchSql = batchSql + SelfHolder020.Format(StringResources.GetString(9048545), args);
+                                    batchSql = batchSql + string.Format(StringResources.GetString(9048545), args);
                                     sentUsers = sentUsers + push.ReceiverID + StringResources.GetString(18350);
                                 }
                             }
@@ -181,8 +181,8 @@ namespace DBUtility.PhoneInterface {
                         }
                     }
                 } else if (state == StringResources.GetString(114722)) {
-                    string auditSql = SingletonHolder80.Concat(StringResources.GetString(9053463), billID);
-                    auditTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), auditSql).Tables[IntConstants.Get(340296)];
+                    string auditSql = string.Format(StringResources.GetString(9053463), billID);
+                    auditTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(auditSql).Tables[IntConstants.Get(340296)];
                     content = StringResources.GetString(9051197) + conditions + submitUserName + StringResources.GetString(9051266);
                     string lastRemark = "";
                     sentUsers = StringResources.GetString(18350);
@@ -190,16 +190,16 @@ namespace DBUtility.PhoneInterface {
                     try {
                         while (auditRows.MoveNext()) {
                             System.Data.DataRow row = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(auditRows));
-                            push.ReceiverID = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(9048184)));
-                            lastRemark = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878770)));
+                            push.ReceiverID = InstanceHolder0247.Format(row[StringResources.GetString(9048184)]);
+                            lastRemark = InstanceHolder0247.Format(row[StringResources.GetString(878770)]);
                             push.BillTypeName = messageValue;
                             push.Content = content;
-                            push.Title = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(9047312)));
+                            push.Title = InstanceHolder0247.Format(row[StringResources.GetString(9047312)]);
                             Sentinel0383.GetList().PushToDevices(push);
                             string receiverName = InstanceHolder0132.Lookup(this, push.ReceiverID, DBName);
                             string billTypeName = SingletonHolder1332.Get(EditionNameWrapper.Create(EditionName));
                             if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340300)) {
-                                batchSql = batchSql + Cornet.Build(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
+                                batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
                                 object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(340304));
                                 args[IntConstants.Get(340308)] = billTypeName;
                                 args[IntConstants.Get(340312)] = messageValue;
@@ -210,7 +210,7 @@ namespace DBUtility.PhoneInterface {
                                 args[IntConstants.Get(340328)] = submitUserName;
                                 args[IntConstants.Get(340332)] = receiverName;
                                 args[IntConstants.Get(340336)] = push.ReceiverID;
-                                batchSql = batchSql + SelfHolder020.Format(StringResources.GetString(9048545), args);
+                                batchSql = batchSql + string.Format(StringResources.GetString(9048545), args);
                                 sentUsers = sentUsers + push.ReceiverID + StringResources.GetString(18350);
                             }
                         }
@@ -218,8 +218,8 @@ namespace DBUtility.PhoneInterface {
                         System.IDisposable disposable = auditRows as IDisposable;
                         if (disposable != null) InstanceHolder0972.Dispose(disposable);
                     }
-                    string billSql = SingletonHolder80.Concat(StringResources.GetString(9055971), billID);
-                    dataTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), billSql).Tables[IntConstants.Get(340340)];
+                    string billSql = string.Format(StringResources.GetString(9055971), billID);
+                    dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(billSql).Tables[IntConstants.Get(340340)];
                     string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(340344));
                     parts[IntConstants.Get(340348)] = lastRemark;
                     parts[IntConstants.Get(340352)] = StringResources.GetString(9051221);
@@ -232,15 +232,15 @@ namespace DBUtility.PhoneInterface {
                     try {
                         while (billRows.MoveNext()) {
                             System.Data.DataRow row = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(billRows));
-                            push.ReceiverID = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(9048184)));
+                            push.ReceiverID = InstanceHolder0247.Format(row[StringResources.GetString(9048184)]);
                             push.BillTypeName = messageValue;
                             push.Content = content;
-                            push.Title = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(9047312)));
+                            push.Title = InstanceHolder0247.Format(row[StringResources.GetString(9047312)]);
                             Sentinel0383.GetList().PushToDevices(push);
                             string receiverName = InstanceHolder0132.Lookup(this, push.ReceiverID, DBName);
                             string billTypeName = SingletonHolder1332.Get(EditionNameWrapper.Create(EditionName));
                             if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340368)) {
-                                batchSql = batchSql + Cornet.Build(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
+                                batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
                                 object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(340372));
                                 args[IntConstants.Get(340376)] = billTypeName;
                                 args[IntConstants.Get(340380)] = messageValue;
@@ -251,7 +251,7 @@ namespace DBUtility.PhoneInterface {
                                 args[IntConstants.Get(340396)] = submitUserName;
                                 args[IntConstants.Get(340400)] = receiverName;
                                 args[IntConstants.Get(340404)] = push.ReceiverID;
-                                batchSql = batchSql + SelfHolder020.Format(StringResources.GetString(9048545), args);
+                                batchSql = batchSql + string.Format(StringResources.GetString(9048545), args);
                                 sentUsers = sentUsers + push.ReceiverID + StringResources.GetString(18350);
                             }
                         }
@@ -260,23 +260,23 @@ namespace DBUtility.PhoneInterface {
                         if (disposable != null) InstanceHolder0972.Dispose(disposable);
                     }
                 } else if (state == StringResources.GetString(24680)) {
-                    string sql = SingletonHolder80.Concat(StringResources.GetString(9057179), billID);
-                    dataTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(340408)];
+                    string sql = string.Format(StringResources.GetString(9057179), billID);
+                    dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(340408)];
                     content = submitUserName + StringResources.GetString(9051221) + conditions + StringResources.GetString(9051281);
                     sentUsers = StringResources.GetString(18350);
                     System.Collections.IEnumerator rows = dataTable.Rows.GetEnumerator();
                     try {
                         while (rows.MoveNext()) {
                             System.Data.DataRow row = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(rows));
-                            push.ReceiverID = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(9048184)));
+                            push.ReceiverID = InstanceHolder0247.Format(row[StringResources.GetString(9048184)]);
                             push.BillTypeName = messageValue;
                             push.Content = content;
-                            push.Title = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(9047312)));
+                            push.Title = InstanceHolder0247.Format(row[StringResources.GetString(9047312)]);
                             Sentinel0383.GetList().PushToDevices(push);
                             string receiverName = InstanceHolder0132.Lookup(this, push.ReceiverID, DBName);
                             string billTypeName = SingletonHolder1332.Get(EditionNameWrapper.Create(EditionName));
                             if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340412)) {
-                                batchSql = batchSql + Cornet.Build(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
+                                batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
                                 object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(340416));
                                 args[IntConstants.Get(340420)] = billTypeName;
                                 args[IntConstants.Get(340424)] = messageValue;
@@ -287,7 +287,7 @@ namespace DBUtility.PhoneInterface {
                                 args[IntConstants.Get(340440)] = submitUserName;
                                 args[IntConstants.Get(340444)] = receiverName;
                                 args[IntConstants.Get(340448)] = push.ReceiverID;
-                                batchSql = batchSql + SelfHolder020.Format(StringResources.GetString(9048545), args);
+                                batchSql = batchSql + string.Format(StringResources.GetString(9048545), args);
                                 sentUsers = sentUsers + push.ReceiverID + StringResources.GetString(18350);
                             }
                         }
@@ -297,7 +297,7 @@ namespace DBUtility.PhoneInterface {
                     }
                 }
                 if ((string.IsNullOrEmpty(batchSql) ? 1 : 0) == IntConstants.Get(340452)) {
-                    VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(batchSql);
+                    new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(batchSql);
                 }
             }
         }

@@ -40,11 +40,11 @@ namespace DBUtility.PhoneInterface
                 // concatenated straight into the SQL text.
                 if ((string.IsNullOrEmpty(ZTCode) ? 1 : 0) == IntConstants.Get(339732))
                 {
-                    appModel.ZTName = InstanceHolder0247.Format(SingletonHolder0104.Query(VesperMarker.Serialize(new DbHelperFactory(), StringResources.GetString(27210)), SingletonHolder80.Concat(StringResources.GetString(9046529), EscapeSqlValue(ZTCode))));
+                    appModel.ZTName = InstanceHolder0247.Format(VesperMarker.Serialize(new DbHelperFactory(), StringResources.GetString(27210)).GetSingle(SingletonHolder80.Concat(StringResources.GetString(9046529), EscapeSqlValue(ZTCode))));
                 }
                 else
                 {
-                    appModel.ZTName = InstanceHolder0247.Format(SingletonHolder0104.Query(VesperMarker.Serialize(new DbHelperFactory(), StringResources.GetString(27210)), SingletonHolder80.Concat(StringResources.GetString(9046628), EscapeSqlValue(DBName))));
+                    appModel.ZTName = InstanceHolder0247.Format(VesperMarker.Serialize(new DbHelperFactory(), StringResources.GetString(27210)).GetSingle(SingletonHolder80.Concat(StringResources.GetString(9046628), EscapeSqlValue(DBName))));
                 }
                 appModel.BusinessType = StringResources.GetString(9048095);
                 appModel.BillID = billID;
@@ -70,10 +70,10 @@ namespace DBUtility.PhoneInterface
                             while (teamRows.MoveNext())
                             {
                                 DataRow teamRow = DataRowCaster.ToDataRow(Inflorescence.Current(teamRows));
-                                teamCode = InstanceHolder0247.Format(Sentinel0053.Round(teamRow, StringResources.GetString(9048126)));
+                                teamCode = InstanceHolder0247.Format(teamRow[StringResources.GetString(9048126)]);
                                 // The team name read takes two extra resource strings along with
                                 // the raw column value.
-                                teamName = InstanceHolder0247.Format(Sentinel0053.Round(teamRow, StringResources.GetString(9048139))).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
+                                teamName = InstanceHolder0247.Format(teamRow[StringResources.GetString(9048139)]).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
                             }
                         }
                         finally
@@ -93,12 +93,12 @@ namespace DBUtility.PhoneInterface
                             while (billRows.MoveNext())
                             {
                                 DataRow dr = DataRowCaster.ToDataRow(Inflorescence.Current(billRows));
-                                appModel.ReceiverID = InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9048184)));
+                                appModel.ReceiverID = InstanceHolder0247.Format(dr[StringResources.GetString(9048184)]);
                                 appModel.BusinessType = StringResources.GetString(9048095);
                                 appModel.TeamID = teamCode;
                                 appModel.BillTypeName = typeName;
                                 appModel.Content = content;
-                                appModel.Title = InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9047312)));
+                                appModel.Title = InstanceHolder0247.Format(dr[StringResources.GetString(9047312)]);
                                 // Every row is saved, including rows whose receiver was already
                                 // queued. The dedupe check below only keeps the receiver out of
                                 // the send payload.
@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
                                     // Each accepted receiver adds two segments to appIDs: a header
                                     // built from edition, ID and name, then a formatted detail
                                     // line built below.
-                                    appIDs = appIDs + Cornet.Build(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
+                                    appIDs = appIDs + string.Format(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
                                     string appIDsBefore = appIDs;
                                     string format = StringResources.GetString(9048545);
                                     // The argument order must match the placeholders in the format
@@ -133,7 +133,7 @@ namespace DBUtility.PhoneInterface
                                     args[IntConstants.Get(339768)] = submitUserName;
                                     args[IntConstants.Get(339772)] = receiverName;
                                     args[IntConstants.Get(339776)] = appModel.ReceiverID;
-                                    appIDs = appIDsBefore + SelfHolder020.Format(format, args);
+                                    appIDs = appIDsBefore + string.Format(format, args);
                                     // Recording the ID here, after appending, is what makes the
                                     // check above skip it the next time it appears.
                                     sentIDs = sentIDs + appModel.ReceiverID + StringResources.GetString(18350);
@@ -151,7 +151,7 @@ namespace DBUtility.PhoneInterface
                 {
                     // billID is escaped before it is formatted into the flow query.
                     string sql = StringResources.GetString(9051029) + EscapeSqlValue(billID) + StringResources.GetString(5618644);
-                    DataTable flowTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(339780)];
+                    DataTable flowTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(339780)];
                     IEnumerator flowRows = flowTable.Rows.GetEnumerator();
                     try
                     {
@@ -160,7 +160,7 @@ namespace DBUtility.PhoneInterface
                             DataRow flowRow = DataRowCaster.ToDataRow(Inflorescence.Current(flowRows));
                             // This overwrites the teamID parameter. The last flow row wins. With
                             // no flow rows, the caller's teamID is used unchanged.
-                            teamID = InstanceHolder0247.Format(Sentinel0053.Round(flowRow, StringResources.GetString(9048126)));
+                            teamID = InstanceHolder0247.Format(flowRow[StringResources.GetString(9048126)]);
                         }
                     }
                     finally
@@ -175,8 +175,8 @@ namespace DBUtility.PhoneInterface
                         while (teamRows.MoveNext())
                         {
                             DataRow teamRow = DataRowCaster.ToDataRow(Inflorescence.Current(teamRows));
-                            teamCode = InstanceHolder0247.Format(Sentinel0053.Round(teamRow, StringResources.GetString(9048126)));
-                            teamName = InstanceHolder0247.Format(Sentinel0053.Round(teamRow, StringResources.GetString(9048139))).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
+                            teamCode = InstanceHolder0247.Format(teamRow[StringResources.GetString(9048126)]);
+                            teamName = InstanceHolder0247.Format(teamRow[StringResources.GetString(9048139)]).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
                         }
                     }
                     finally
@@ -205,18 +205,18 @@ namespace DBUtility.PhoneInterface
                             while (auditRows.MoveNext())
                             {
                                 DataRow auditRow = DataRowCaster.ToDataRow(Inflorescence.Current(auditRows));
-                                appModel.ReceiverID = InstanceHolder0247.Format(Sentinel0053.Round(auditRow, StringResources.GetString(9048184)));
-                                auditorName = InstanceHolder0247.Format(Sentinel0053.Round(auditRow, StringResources.GetString(878770)));
+                                appModel.ReceiverID = InstanceHolder0247.Format(auditRow[StringResources.GetString(9048184)]);
+                                auditorName = InstanceHolder0247.Format(auditRow[StringResources.GetString(878770)]);
                                 appModel.TeamID = teamCode;
                                 appModel.BillTypeName = typeName;
                                 appModel.Content = content;
-                                appModel.Title = InstanceHolder0247.Format(Sentinel0053.Round(auditRow, StringResources.GetString(9047312)));
+                                appModel.Title = InstanceHolder0247.Format(auditRow[StringResources.GetString(9047312)]);
                                 Sentinel0383.Create().PushToDevices(appModel);
                                 string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
                                 string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
                                 if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(339784))
                                 {
-                                    appIDs = appIDs + Cornet.Build(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
+                                    appIDs = appIDs + string.Format(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
                                     string appIDsBefore = appIDs;
                                     string format = StringResources.GetString(9048545);
                                     object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(339788));
@@ -230,7 +230,7 @@ namespace DBUtility.PhoneInterface
                                     args[IntConstants.Get(339812)] = submitUserName;
                                     args[IntConstants.Get(339816)] = receiverName;
                                     args[IntConstants.Get(339820)] = appModel.ReceiverID;
-                                    appIDs = appIDsBefore + SelfHolder020.Format(format, args);
+                                    appIDs = appIDsBefore + string.Format(format, args);
                                     sentIDs = sentIDs + appModel.ReceiverID + StringResources.GetString(18350);
                                 }
                             }
@@ -260,18 +260,18 @@ namespace DBUtility.PhoneInterface
                             while (billRows.MoveNext())
                             {
                                 DataRow dr = DataRowCaster.ToDataRow(Inflorescence.Current(billRows));
-                                appModel.ReceiverID = InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9048184)));
+                                appModel.ReceiverID = InstanceHolder0247.Format(dr[StringResources.GetString(9048184)]);
                                 // The team ID is not set in this loop. It keeps the value from the
                                 // auditor loop above.
                                 appModel.BillTypeName = typeName;
                                 appModel.Content = content;
-                                appModel.Title = InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9047312)));
+                                appModel.Title = InstanceHolder0247.Format(dr[StringResources.GetString(9047312)]);
                                 Sentinel0383.Create().PushToDevices(appModel);
                                 string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
                                 string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
                                 if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(339848))
                                 {
-                                    appIDs = appIDs + Cornet.Build(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
+                                    appIDs = appIDs + string.Format(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
                                     string appIDsBefore = appIDs;
                                     string format = StringResources.GetString(9048545);
                                     object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(339852));
@@ -285,7 +285,7 @@ namespace DBUtility.PhoneInterface
                                     args[IntConstants.Get(339876)] = submitUserName;
                                     args[IntConstants.Get(339880)] = receiverName;
                                     args[IntConstants.Get(339884)] = appModel.ReceiverID;
-                                    appIDs = appIDsBefore + SelfHolder020.Format(format, args);
+                                    appIDs = appIDsBefore + string.Format(format, args);
                                     sentIDs = sentIDs + appModel.ReceiverID + StringResources.GetString(18350);
                                 }
                             }
@@ -308,17 +308,17 @@ namespace DBUtility.PhoneInterface
                             while (auditRows.MoveNext())
                             {
                                 DataRow auditRow = DataRowCaster.ToDataRow(Inflorescence.Current(auditRows));
-                                appModel.ReceiverID = InstanceHolder0247.Format(Sentinel0053.Round(auditRow, StringResources.GetString(9048184)));
+                                appModel.ReceiverID = InstanceHolder0247.Format(auditRow[StringResources.GetString(9048184)]);
                                 appModel.TeamID = teamCode;
                                 appModel.BillTypeName = typeName;
                                 appModel.Content = content;
-                                appModel.Title = InstanceHolder0247.Format(Sentinel0053.Round(auditRow, StringResources.GetString(9047312)));
+                                appModel.Title = InstanceHolder0247.Format(auditRow[StringResources.GetString(9047312)]);
                                 Sentinel0383.Create().PushToDevices(appModel);
                                 string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
                                 string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
                                 if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(339888))
                                 {
-                                    appIDs = appIDs + Cornet.Build(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
+                                    appIDs = appIDs + string.Format(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
                                     string appIDsBefore = appIDs;
                                     string format = StringResources.GetString(9048545);
                                     object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(339892));
@@ -332,7 +332,7 @@ namespace DBUtility.PhoneInterface
                                     args[IntConstants.Get(339916)] = submitUserName;
                                     args[IntConstants.Get(339920)] = receiverName;
                                     args[IntConstants.Get(339924)] = appModel.ReceiverID;
-                                    appIDs = appIDsBefore + SelfHolder020.Format(format, args);
+                                    appIDs = appIDsBefore + string.Format(format, args);
                                     sentIDs = sentIDs + appModel.ReceiverID + StringResources.GetString(18350);
                                 }
                             }
@@ -347,7 +347,7 @@ namespace DBUtility.PhoneInterface
                 else if (state == StringResources.GetString(114722))
                 {
                     string sql = StringResources.GetString(9051029) + EscapeSqlValue(billID) + StringResources.GetString(5618644);
-                    DataTable flowTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(339928)];
+                    DataTable flowTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(339928)];
                     // Declared without a value, then set to empty at 328 before the loop that may
                     // fill it.
                     string auditorName;
@@ -357,7 +357,7 @@ namespace DBUtility.PhoneInterface
                         while (flowRows.MoveNext())
                         {
                             DataRow flowRow = DataRowCaster.ToDataRow(Inflorescence.Current(flowRows));
-                            teamID = InstanceHolder0247.Format(Sentinel0053.Round(flowRow, StringResources.GetString(9048126)));
+                            teamID = InstanceHolder0247.Format(flowRow[StringResources.GetString(9048126)]);
                         }
                     }
                     finally
@@ -372,8 +372,8 @@ namespace DBUtility.PhoneInterface
                         while (teamRows.MoveNext())
                         {
                             DataRow teamRow = DataRowCaster.ToDataRow(Inflorescence.Current(teamRows));
-                            teamCode = InstanceHolder0247.Format(Sentinel0053.Round(teamRow, StringResources.GetString(9048126)));
-                            teamName = InstanceHolder0247.Format(Sentinel0053.Round(teamRow, StringResources.GetString(9048139))).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
+                            teamCode = InstanceHolder0247.Format(teamRow[StringResources.GetString(9048126)]);
+                            teamName = InstanceHolder0247.Format(teamRow[StringResources.GetString(9048139)]).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
                         }
                     }
                     finally
@@ -392,18 +392,18 @@ namespace DBUtility.PhoneInterface
                         while (auditRows.MoveNext())
                         {
                             DataRow auditRow = DataRowCaster.ToDataRow(Inflorescence.Current(auditRows));
-                            appModel.ReceiverID = InstanceHolder0247.Format(Sentinel0053.Round(auditRow, StringResources.GetString(9048184)));
-                            auditorName = InstanceHolder0247.Format(Sentinel0053.Round(auditRow, StringResources.GetString(878770)));
+                            appModel.ReceiverID = InstanceHolder0247.Format(auditRow[StringResources.GetString(9048184)]);
+                            auditorName = InstanceHolder0247.Format(auditRow[StringResources.GetString(878770)]);
                             appModel.TeamID = teamCode;
                             appModel.BillTypeName = typeName;
                             appModel.Content = content;
-                            appModel.Title = InstanceHolder0247.Format(Sentinel0053.Round(auditRow, StringResources.GetString(9047312)));
+                            appModel.Title = InstanceHolder0247.Format(auditRow[StringResources.GetString(9047312)]);
                             Sentinel0383.Create().PushToDevices(appModel);
                             string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
                             string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
                             if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(339932))
                             {
-                                appIDs = appIDs + Cornet.Build(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
+                                appIDs = appIDs + string.Format(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
                                 string appIDsBefore = appIDs;
                                 string format = StringResources.GetString(9048545);
                                 object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(339936));
@@ -417,7 +417,7 @@ namespace DBUtility.PhoneInterface
                                 args[IntConstants.Get(339960)] = submitUserName;
                                 args[IntConstants.Get(339964)] = receiverName;
                                 args[IntConstants.Get(339968)] = appModel.ReceiverID;
-                                appIDs = appIDsBefore + SelfHolder020.Format(format, args);
+                                appIDs = appIDsBefore + string.Format(format, args);
                                 sentIDs = sentIDs + appModel.ReceiverID + StringResources.GetString(18350);
                             }
                         }
@@ -444,17 +444,17 @@ namespace DBUtility.PhoneInterface
                         while (billRows.MoveNext())
                         {
                             DataRow dr = DataRowCaster.ToDataRow(Inflorescence.Current(billRows));
-                            appModel.ReceiverID = InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9048184)));
+                            appModel.ReceiverID = InstanceHolder0247.Format(dr[StringResources.GetString(9048184)]);
                             appModel.TeamID = teamCode;
                             appModel.BillTypeName = typeName;
                             appModel.Content = content;
-                            appModel.Title = InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9047312)));
+                            appModel.Title = InstanceHolder0247.Format(dr[StringResources.GetString(9047312)]);
                             Sentinel0383.Create().PushToDevices(appModel);
                             string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
                             string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
                             if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(339996))
                             {
-                                appIDs = appIDs + Cornet.Build(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
+                                appIDs = appIDs + string.Format(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
                                 string appIDsBefore = appIDs;
                                 string format = StringResources.GetString(9048545);
                                 object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(340000));
@@ -468,7 +468,7 @@ namespace DBUtility.PhoneInterface
                                 args[IntConstants.Get(340024)] = submitUserName;
                                 args[IntConstants.Get(340028)] = receiverName;
                                 args[IntConstants.Get(340032)] = appModel.ReceiverID;
-                                appIDs = appIDsBefore + SelfHolder020.Format(format, args);
+                                appIDs = appIDsBefore + string.Format(format, args);
                                 sentIDs = sentIDs + appModel.ReceiverID + StringResources.GetString(18350);
                             }
                         }
@@ -482,7 +482,7 @@ namespace DBUtility.PhoneInterface
                 else if (state == StringResources.GetString(24680))
                 {
                     string sql = StringResources.GetString(9051029) + EscapeSqlValue(billID) + StringResources.GetString(28787);
-                    DataTable flowTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(340036)];
+                    DataTable flowTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(340036)];
                     string billSql;
                     IEnumerator flowRows = flowTable.Rows.GetEnumerator();
                     try
@@ -490,7 +490,7 @@ namespace DBUtility.PhoneInterface
                         while (flowRows.MoveNext())
                         {
                             DataRow flowRow = DataRowCaster.ToDataRow(Inflorescence.Current(flowRows));
-                            teamID = InstanceHolder0247.Format(Sentinel0053.Round(flowRow, StringResources.GetString(9048126)));
+                            teamID = InstanceHolder0247.Format(flowRow[StringResources.GetString(9048126)]);
                         }
                     }
                     finally
@@ -505,8 +505,8 @@ namespace DBUtility.PhoneInterface
                         while (teamRows.MoveNext())
                         {
                             DataRow teamRow = DataRowCaster.ToDataRow(Inflorescence.Current(teamRows));
-                            teamCode = InstanceHolder0247.Format(Sentinel0053.Round(teamRow, StringResources.GetString(9048126)));
-                            teamName = InstanceHolder0247.Format(Sentinel0053.Round(teamRow, StringResources.GetString(9048139))).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
+                            teamCode = InstanceHolder0247.Format(teamRow[StringResources.GetString(9048126)]);
+                            teamName = InstanceHolder0247.Format(teamRow[StringResources.GetString(9048139)]).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
                         }
                     }
                     finally
@@ -518,7 +518,7 @@ namespace DBUtility.PhoneInterface
                     content = submitUserName + StringResources.GetString(9051221) + teamName + StringResources.GetString(9051281);
                     // billID is escaped and then concatenated onto the query resource.
                     billSql = SingletonHolder80.Concat(StringResources.GetString(9051296), EscapeSqlValue(billID));
-                    dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), billSql).Tables[IntConstants.Get(340040)];
+                    dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(billSql).Tables[IntConstants.Get(340040)];
                     sentIDs = StringResources.GetString(18350);
                     submitUserName = InstanceHolder0132.GetUserName(this, submitUserID, DBName);
                     // Content is reassigned here, so the text built at 457 never reaches any
@@ -530,17 +530,17 @@ namespace DBUtility.PhoneInterface
                         while (billRows.MoveNext())
                         {
                             DataRow dr = DataRowCaster.ToDataRow(Inflorescence.Current(billRows));
-                            appModel.ReceiverID = InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9048184)));
+                            appModel.ReceiverID = InstanceHolder0247.Format(dr[StringResources.GetString(9048184)]);
                             appModel.TeamID = teamCode;
                             appModel.BillTypeName = typeName;
                             appModel.Content = content;
-                            appModel.Title = InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(9047312)));
+                            appModel.Title = InstanceHolder0247.Format(dr[StringResources.GetString(9047312)]);
                             Sentinel0383.Create().PushToDevices(appModel);
                             string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
                             string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
                             if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340044))
                             {
-                                appIDs = appIDs + Cornet.Build(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
+                                appIDs = appIDs + string.Format(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
                                 string appIDsBefore = appIDs;
                                 string format = StringResources.GetString(9048545);
                                 object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(340048));
@@ -554,7 +554,7 @@ namespace DBUtility.PhoneInterface
                                 args[IntConstants.Get(340072)] = submitUserName;
                                 args[IntConstants.Get(340076)] = receiverName;
                                 args[IntConstants.Get(340080)] = appModel.ReceiverID;
-                                appIDs = appIDsBefore + SelfHolder020.Format(format, args);
+                                appIDs = appIDsBefore + string.Format(format, args);
                                 sentIDs = sentIDs + appModel.ReceiverID + StringResources.GetString(18350);
                             }
                         }
@@ -571,7 +571,7 @@ namespace DBUtility.PhoneInterface
                 {
                     // The whole accumulated payload goes out in one call against the DBName
                     // connection.
-                    VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(appIDs);
+                    new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(appIDs);
                 }
             }
         }

@@ -53,14 +53,14 @@ namespace DBUtility.PhoneInterface
                 }
                 FSBL = StringResources.GetString(9140631) + SqlText(DataPickModel.BillIndex.HOUMABILL) + StringResources.GetString(9114618);
 
-                var Dt_AF = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(DataPickModel)), FSBL).Tables[IntConstants.Get(343244)];
+                var Dt_AF = new DbHelperSQL(PubConstant.GetConnectionString(DataPickModel.DbName), DataPickModel.DbName).Query(FSBL).Tables[IntConstants.Get(343244)];
                 if (Dt_AF.Rows.Count > IntConstants.Get(343248))
                 {
-                    strAFfilenameList = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(Dt_AF.Rows, IntConstants.Get(343252)), StringResources.GetString(9066600)));
-                    strfilename = Billtype.GetBillTypeName(StaticHolder57.Get(DataPickModel), StringResources.GetString(9114665));
+                    strAFfilenameList = InstanceHolder0247.Format(Dt_AF.Rows[IntConstants.Get(343252)][StringResources.GetString(9066600)]);
+                    strfilename = Billtype.GetBillTypeName(DataPickModel.DbName, StringResources.GetString(9114665));
                     AFFileGUID = StringResources.GetString(9114665);
-                    AFFileName = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(Dt_AF.Rows, IntConstants.Get(343256)), StringResources.GetString(9114682)));
-                    AFFileShowName = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(Dt_AF.Rows, IntConstants.Get(343260)), StringResources.GetString(362737)));
+                    AFFileName = InstanceHolder0247.Format(Dt_AF.Rows[IntConstants.Get(343256)][StringResources.GetString(9114682)]);
+                    AFFileShowName = InstanceHolder0247.Format(Dt_AF.Rows[IntConstants.Get(343260)][StringResources.GetString(362737)]);
                 }
                 for (int i = IntConstants.Get(343264); i < List.Count; i += IntConstants.Get(343292))
                 {
@@ -73,19 +73,19 @@ namespace DBUtility.PhoneInterface
                         Image = binRead.ReadBytes(SingletonHolder051.ToInt32(InstanceHolder0084.GetLength(mStream)));
 
                         Dictionary<string, object> Upload_Parameter_JS = new Dictionary<string, object>();
-                        SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(6189006), strfilename);
-                        SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(6189021), strAFfilenameList);
-                        SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(1686962), AFFileShowName);
+                        Upload_Parameter_JS.Add(StringResources.GetString(6189006), strfilename);
+                        Upload_Parameter_JS.Add(StringResources.GetString(6189021), strAFfilenameList);
+                        Upload_Parameter_JS.Add(StringResources.GetString(1686962), AFFileShowName);
 
                         string cuAccount = StringResources.GetString(358893);
 
                         DateTime now = DateTime.Now;
-                        SharedHolder53.Write(Upload_Parameter_JS, cuAccount, AFFileName + InstanceHolder0206.ToText(ref now, StringResources.GetString(64649)).Replace(StringResources.GetString(26802), "").Replace(StringResources.GetString(27119), "").Replace(StringResources.GetString(35630), "") + StringResources.GetString(22588));
-                        SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(6189036), StringResources.GetString(6189049));
-                        SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(359048), "");
-                        SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(6189056), "");
+                        Upload_Parameter_JS.Add(cuAccount, AFFileName + InstanceHolder0206.ToText(ref now, StringResources.GetString(64649)).Replace(StringResources.GetString(26802), "").Replace(StringResources.GetString(27119), "").Replace(StringResources.GetString(35630), "") + StringResources.GetString(22588));
+                        Upload_Parameter_JS.Add(StringResources.GetString(6189036), StringResources.GetString(6189049));
+                        Upload_Parameter_JS.Add(StringResources.GetString(359048), "");
+                        Upload_Parameter_JS.Add(StringResources.GetString(6189056), "");
 
-                        var cs = SingletonHolder1184.Upload(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(DataPickModel)), StringResources.GetString(6189075), Upload_Parameter_JS);
+                        var cs = SingletonHolder1184.Upload(new DbHelperSQL(PubConstant.GetConnectionString(DataPickModel.DbName), DataPickModel.DbName), StringResources.GetString(6189075), Upload_Parameter_JS);
                         string[] FileUP_AF = StringArrayFactory.CreateArray(IntConstants.Get(343268));
                         FileUP_AF[IntConstants.Get(343272)] = StringResources.GetString(6189114);
                         FileUP_AF[IntConstants.Get(343276)] = strAFfilenameList;
@@ -93,13 +93,13 @@ namespace DBUtility.PhoneInterface
                         FileUP_AF[IntConstants.Get(343284)] = strfilename;
                         FileUP_AF[IntConstants.Get(343288)] = StringResources.GetString(5516633);
                         string multiArray = string.Concat(FileUP_AF);
-                        int loadAF = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(DataPickModel)).ExecuteSqlInsertImg(multiArray, Image);
+                        int loadAF = new DbHelperSQL(PubConstant.GetConnectionString(DataPickModel.DbName), DataPickModel.DbName).ExecuteSqlInsertImg(multiArray, Image);
                     }
                     catch (Exception ex)
                     { saved = false; }
                 }
-                string data_QRCODE = SingletonHolder80.Concat(StringResources.GetString(9140949), strAFfilenameList);
-                int loadInt = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(DataPickModel)).ExecuteSql(data_QRCODE);
+                string data_QRCODE = string.Format(StringResources.GetString(9140949), strAFfilenameList);
+                int loadInt = new DbHelperSQL(PubConstant.GetConnectionString(DataPickModel.DbName), DataPickModel.DbName).ExecuteSql(data_QRCODE);
             }
             else   //完工单提交备料
             {
@@ -122,14 +122,14 @@ namespace DBUtility.PhoneInterface
                 }
                 FSBL = StringResources.GetString(9141523) + SqlText(DataCompletionModel.billIndex.SourceBillNo) + StringResources.GetString(9114618);
 
-                System.Data.DataTable Dt_AF = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(DataCompletionModel)), FSBL).Tables[IntConstants.Get(343316)];
+                System.Data.DataTable Dt_AF = new DbHelperSQL(PubConstant.GetConnectionString(DataCompletionModel.DbName), DataCompletionModel.DbName).Query(FSBL).Tables[IntConstants.Get(343316)];
                 if (Dt_AF.Rows.Count > IntConstants.Get(343320))
                 {
-                    strAFfilenameList = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(Dt_AF.Rows, IntConstants.Get(343324)), StringResources.GetString(9066600)));
-                    strfilename = Billtype.GetBillTypeName(StaticHolder57.Get(DataCompletionModel), StringResources.GetString(9115286));
+                    strAFfilenameList = InstanceHolder0247.Format(Dt_AF.Rows[IntConstants.Get(343324)][StringResources.GetString(9066600)]);
+                    strfilename = Billtype.GetBillTypeName(DataCompletionModel.DbName, StringResources.GetString(9115286));
                     AFFileGUID = StringResources.GetString(9115286);
-                    AFFileName = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(Dt_AF.Rows, IntConstants.Get(343328)), StringResources.GetString(9114682)));
-                    AFFileShowName = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(Dt_AF.Rows, IntConstants.Get(343332)), StringResources.GetString(362737)));
+                    AFFileName = InstanceHolder0247.Format(Dt_AF.Rows[IntConstants.Get(343328)][StringResources.GetString(9114682)]);
+                    AFFileShowName = InstanceHolder0247.Format(Dt_AF.Rows[IntConstants.Get(343332)][StringResources.GetString(362737)]);
                 }
                 for (int i = IntConstants.Get(343336); i < List.Count; i += IntConstants.Get(343364))
                 {
@@ -142,19 +142,19 @@ namespace DBUtility.PhoneInterface
                         Image = binRead.ReadBytes(SingletonHolder051.ToInt32(InstanceHolder0084.GetLength(mStream)));
 
                         Dictionary<string, object> Upload_Parameter_JS = new Dictionary<string, object>();
-                        SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(6189006), strfilename);
-                        SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(6189021), strAFfilenameList);
-                        SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(1686962), AFFileShowName);
+                        Upload_Parameter_JS.Add(StringResources.GetString(6189006), strfilename);
+                        Upload_Parameter_JS.Add(StringResources.GetString(6189021), strAFfilenameList);
+                        Upload_Parameter_JS.Add(StringResources.GetString(1686962), AFFileShowName);
 
                         string cuAccount = StringResources.GetString(358893);
 
                         DateTime now = DateTime.Now;
-                        SharedHolder53.Write(Upload_Parameter_JS, cuAccount, AFFileName + InstanceHolder0206.ToText(ref now, StringResources.GetString(64649)).Replace(StringResources.GetString(26802), "").Replace(StringResources.GetString(27119), "").Replace(StringResources.GetString(35630), "") + StringResources.GetString(22588));
-                        SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(6189036), StringResources.GetString(6189049));
-                        SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(359048), "");
-                        SharedHolder53.Write(Upload_Parameter_JS, StringResources.GetString(6189056), "");
+                        Upload_Parameter_JS.Add(cuAccount, AFFileName + InstanceHolder0206.ToText(ref now, StringResources.GetString(64649)).Replace(StringResources.GetString(26802), "").Replace(StringResources.GetString(27119), "").Replace(StringResources.GetString(35630), "") + StringResources.GetString(22588));
+                        Upload_Parameter_JS.Add(StringResources.GetString(6189036), StringResources.GetString(6189049));
+                        Upload_Parameter_JS.Add(StringResources.GetString(359048), "");
+                        Upload_Parameter_JS.Add(StringResources.GetString(6189056), "");
 
-                        var cs = SingletonHolder1184.Upload(VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(DataCompletionModel)), StringResources.GetString(6189075), Upload_Parameter_JS);
+                        var cs = SingletonHolder1184.Upload(new DbHelperSQL(PubConstant.GetConnectionString(DataCompletionModel.DbName), DataCompletionModel.DbName), StringResources.GetString(6189075), Upload_Parameter_JS);
                         string[] FileUP_AF = StringArrayFactory.CreateArray(IntConstants.Get(343340));
                         FileUP_AF[IntConstants.Get(343344)] = StringResources.GetString(6189114);
                         FileUP_AF[IntConstants.Get(343348)] = strAFfilenameList;
@@ -162,13 +162,13 @@ namespace DBUtility.PhoneInterface
                         FileUP_AF[IntConstants.Get(343356)] = strfilename;
                         FileUP_AF[IntConstants.Get(343360)] = StringResources.GetString(5516633);
                         string multiArray = string.Concat(FileUP_AF);
-                        int loadAF = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(DataCompletionModel)).ExecuteSqlInsertImg(multiArray, Image);
+                        int loadAF = new DbHelperSQL(PubConstant.GetConnectionString(DataCompletionModel.DbName), DataCompletionModel.DbName).ExecuteSqlInsertImg(multiArray, Image);
                     }
                     catch (Exception ex)
                     { saved = false; }
                 }
-                string data_QRCODE = SingletonHolder80.Concat(StringResources.GetString(9140949), strAFfilenameList);
-                int loadInt = VesperMarker.Serialize(new DbHelperFactory(), StaticHolder57.Get(DataCompletionModel)).ExecuteSql(data_QRCODE);
+                string data_QRCODE = string.Format(StringResources.GetString(9140949), strAFfilenameList);
+                int loadInt = new DbHelperSQL(PubConstant.GetConnectionString(DataCompletionModel.DbName), DataCompletionModel.DbName).ExecuteSql(data_QRCODE);
             }
             return saved && IntConstants.Get(343368) != 0;
         }

@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
             Dr[Holders.IntConstants.Get(341948)] = SqlValue(PickData_.HOUMABILL);
             Dr[Holders.IntConstants.Get(341952)] = SqlValue(PickData_.BILLSTATUS);
             Dr[Holders.IntConstants.Get(341956)] = SqlValue(PickData_.WLGSNO);
-            Dr[Holders.IntConstants.Get(341960)] = SqlValue(Holders.InstanceHolder094.Invoke(Model));
+            Dr[Holders.IntConstants.Get(341960)] = SqlValue(Model.LoginID);
             Dr[Holders.IntConstants.Get(341964)] = SqlValue(Model.ComId);
             Dr[Holders.IntConstants.Get(341968)] = Holders.StringResources.GetString(9090630);
             Dr[Holders.IntConstants.Get(341972)] = SqlValue(PickData_.WLGSMC);
@@ -52,7 +52,7 @@ namespace DBUtility.PhoneInterface
             Dr[Holders.IntConstants.Get(342008)] = SqlValue(PickData_.BILLTYPE1);
             Dr[Holders.IntConstants.Get(342012)] = SqlValue(PickData_.C3);
 
-            string strSql = Holders.SelfHolder020.Format(SqlFormat, Dr);
+            string strSql = string.Format(SqlFormat, Dr);
 
             string DetailSql = "";
             List<string> Sqlo;
@@ -99,13 +99,13 @@ namespace DBUtility.PhoneInterface
                 DetailValues[Holders.IntConstants.Get(342104)] = SqlValue(Row.COMPANY);
                 DetailValues[Holders.IntConstants.Get(342108)] = SqlValue(Row.ORDERLOT);
 
-                DetailSql = DetailSql + Holders.SelfHolder020.Format(DetailFormat, DetailValues);
+                DetailSql = DetailSql + string.Format(DetailFormat, DetailValues);
             }
 
             Sqlo = new List<string>();
             Holders.InstanceHolder069.Invoke(Sqlo, strSql);
             Holders.InstanceHolder069.Invoke(Sqlo, DetailSql);
-            PickBillResult = Holders.InstanceHolder1493.Invoke(Holders.VesperMarker.Serialize(new DbHelperFactory(), Holders.StaticHolder57.Invoke(Model)), Sqlo);
+            PickBillResult = Holders.InstanceHolder1493.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName), Sqlo);
             #endregion
 
 

@@ -20,14 +20,14 @@ namespace DBUtility.PhoneInterface
         public override List<object> AddBtype(AddNewBtypeRootObject model, String UpdateReason, string Distance, string DataType)
         {
             insertBtype = new Dictionary<string, object>();
-            Holders.SharedHolder53.Write(insertBtype, Holders.StringResources.GetString(2357991), "");
+            insertBtype.Add(Holders.StringResources.GetString(2357991), "");
             return Holders.SentinelHolder136.Invoke(this, model, "", "", "");
         }
 
         public override List<Object> InsertPtype(PTypeRootObject UPback)
         {
             insertPtype = new Dictionary<string, object>();
-            Holders.SharedHolder53.Write(insertPtype, Holders.StringResources.GetString(2357991), "");
+            insertPtype.Add(Holders.StringResources.GetString(2357991), "");
             return Holders.InstanceHolder98.Invoke(this, UPback);
         }
     }

@@ -32,7 +32,7 @@ namespace DBUtility.WEBEditionName
 
                     resultstr = string.Concat(strarr);
 
-                    if ((int)SingletonHolder0104.Scalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), resultstr) > IntConstants.Get(80860))
+                    if ((int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(resultstr) > IntConstants.Get(80860))
                     {
                         errorcode = IntConstants.Get(80864);
                         return StringResources.GetString(1411796);
@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
 
                     resultstr = string.Concat(strarr);
 
-                    if ((int)SingletonHolder0104.Scalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), resultstr) > IntConstants.Get(80896))
+                    if ((int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(resultstr) > IntConstants.Get(80896))
                     {
                         errorcode = IntConstants.Get(80900);
                         return StringResources.GetString(1411963);
@@ -72,9 +72,9 @@ namespace DBUtility.WEBEditionName
                 values[IntConstants.Get(80936)] = EscapeSqlLiteral(carID.Trim());
                 values[IntConstants.Get(80940)] = string.IsNullOrEmpty(deviceImei) ? "" : EscapeSqlLiteral(deviceImei.Trim());
 
-                resultstr = SelfHolder020.Format(sqlFormat, values);
+                resultstr = string.Format(sqlFormat, values);
 
-                if (VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(resultstr) > IntConstants.Get(80944))
+                if (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(resultstr) > IntConstants.Get(80944))
                 {
                     errorcode = IntConstants.Get(80948);
                     return StringResources.GetString(1413200);
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
                 {
                     resultstr = StringResources.GetString(1411614) + EscapeSqlLiteral(carName.Trim().TrimStart(CharArrayFactory.CreateArray(IntConstants.Get(80960))).TrimEnd(CharArrayFactory.CreateArray(IntConstants.Get(80964)))) + StringResources.GetString(1413218);
 
-                    if ((int)SingletonHolder0104.Scalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), resultstr) > IntConstants.Get(80968))
+                    if ((int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(resultstr) > IntConstants.Get(80968))
                     {
                         errorcode = IntConstants.Get(80972);
                         return StringResources.GetString(1411796);
@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
                 {
                     resultstr = StringResources.GetString(1411809) + EscapeSqlLiteral(deviceImei.Trim().Replace(StringResources.GetString(35630), "")) + StringResources.GetString(1413218);
 
-                    if ((int)SingletonHolder0104.Scalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), resultstr) > IntConstants.Get(80980))
+                    if ((int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(resultstr) > IntConstants.Get(80980))
                     {
                         errorcode = IntConstants.Get(80984);
                         return StringResources.GetString(1411963);
@@ -126,9 +126,9 @@ namespace DBUtility.WEBEditionName
                 values[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
                 values[IntConstants.Get(81032)] = string.IsNullOrEmpty(deviceImei) ? "" : EscapeSqlLiteral(deviceImei.Trim());
 
-                resultstr = SelfHolder020.Format(sqlFormat, values);
+                resultstr = string.Format(sqlFormat, values);
 
-                if (VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(resultstr) > IntConstants.Get(81036))
+                if (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(resultstr) > IntConstants.Get(81036))
                 {
                     errorcode = IntConstants.Get(81040);
                     return StringResources.GetString(1415137);
@@ -158,11 +158,11 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            count = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(1415275) + strWhere).Tables[IntConstants.Get(81052)].Rows.Count;
+            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(1415275) + strWhere).Tables[IntConstants.Get(81052)].Rows.Count;
 
-            string strSql = Cornet.Build(StringResources.GetString(1415443), pagesize, strWhere, page);
+            string strSql = string.Format(StringResources.GetString(1415443), pagesize, strWhere, page);
 
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSql).Tables[IntConstants.Get(81056)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql).Tables[IntConstants.Get(81056)];
         }
 
         /// <summary>
@@ -171,9 +171,9 @@ namespace DBUtility.WEBEditionName
         public DataTable GetBillCustomFieldsByBillType(string type, int headBody, string DBName)
         {
             string resultstr = "";
-            resultstr = SlotHolder079.Hash(StringResources.GetString(1416023), EscapeSqlLiteral(type), headBody);
+            resultstr = string.Format(StringResources.GetString(1416023), EscapeSqlLiteral(type), headBody);
 
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), resultstr).Tables[IntConstants.Get(81060)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(resultstr).Tables[IntConstants.Get(81060)];
         }
 
     }

@@ -42,9 +42,9 @@ namespace DBUtility.WEBEditionName
                 return string.Concat(buffer);
             };
             Func<string, int, DataTable> queryTable = (sql, indexKey) =>
-                Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[number(indexKey)];
+                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[number(indexKey)];
             Func<string, int> execute = sql =>
-                Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql);
+                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
 
             string Absent = "";
             string CompensatoryLeave = "";
@@ -113,12 +113,12 @@ namespace DBUtility.WEBEditionName
             DataTable dtNew = Holders.InstanceHolder0722.Process(this, dt_data, text(692524), text(692545), text(692554));
 
             StringBuilder by = new StringBuilder();
-            string ksw = Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName).GetSingleString(text(692565), number(61240));
+            string ksw = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingleString(text(692565), number(61240));
             if (ksw == text(22588))
             {
                 by = new StringBuilder();
                 by.Append(text(692705));
-                Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(Holders.InstanceHolder0247.Format(by));
+                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Holders.InstanceHolder0247.Format(by));
             }
 
             by = new StringBuilder();
@@ -138,9 +138,9 @@ namespace DBUtility.WEBEditionName
 
             int rowIndex = number(61284);
             Func<string, string> cellText = column =>
-                Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dtNew.Rows, rowIndex), column)).Trim();
+                Holders.InstanceHolder0247.Format(dtNew.Rows[rowIndex][column]).Trim();
             Action<string, string> setCell = (column, value) =>
-                Holders.StaticHolder52.Set(Holders.InstanceHolder20.Scale(dtNew.Rows, rowIndex), column, value);
+                Holders.StaticHolder52.Set(dtNew.Rows[rowIndex], column, value);
             Func<string, string> sqlCell = column => EscapeSqlLiteral(cellText(column));
             Func<string, int, bool> textIs = (value, key) => value == text(key);
             Func<int, int, int, string> columnPair = (sizeKey, firstColumn, secondColumn) =>

@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
             int count;
             if (!string.IsNullOrEmpty(mobile))
             {
-                DbHelperSQL db = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+                DbHelperSQL db = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
                 String[] sp = StringArrayFactory.Create(IntConstants.Get(54528));
                 sp[IntConstants.Get(54532)] = StringResources.GetString(365639);
                 sp[IntConstants.Get(54536)] = EscapeSqlLiteral(mobile);
@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName
                 sp[IntConstants.Get(54552)] = EscapeSqlLiteral(mobile);
                 sp[IntConstants.Get(54556)] = StringResources.GetString(64606);
                 sp[IntConstants.Get(54560)] = !string.IsNullOrEmpty(btypeid) ? (StringResources.GetString(365857) + EscapeSqlLiteral(btypeid) + StringResources.GetString(365900)) : "";
-                count = Supplier.Select2(db, string.Concat(sp)).Tables[IntConstants.Get(54564)].Rows.Count > IntConstants.Get(54568) ? 1 : 0;
+                count = db.Query(string.Concat(sp)).Tables[IntConstants.Get(54564)].Rows.Count > IntConstants.Get(54568) ? 1 : 0;
             }
             else
             {
@@ -40,21 +40,21 @@ namespace DBUtility.WEBEditionName
         public void UpdateBtypeUpdateTag(string DbName, string typeid)
         {
             string sql = SingletonHolder80.Combine(StringResources.GetString(365933), InstanceHolder0247.Format(EscapeSqlLiteral(typeid)));
-            int irows = VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sql);
+            int irows = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql);
         }
         public override DataTable GetBtypeidToSelect(string DBName)
         {
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(366801)).Tables[IntConstants.Get(54584)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(366801)).Tables[IntConstants.Get(54584)];
         }
         public override DataTable GetBtypeFinishTableList(int page, int pagesize, ref DataTable count, String begindate,
            String enddate, String loginid, String lode, String DBName)
         {
-            String sql = SelfHolder020.Format(StringResources.GetString(382690), ObjectArrayFactory.Create(IntConstants.Get(54748)));
-            DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(54752)];
+            String sql = string.Format(StringResources.GetString(382690), ObjectArrayFactory.Create(IntConstants.Get(54748)));
+            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(54752)];
             int num = IntConstants.Get(54756);
             if (dt.Rows.Count > IntConstants.Get(54760))
             {
-                if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(54764)), StringResources.GetString(382916))) == StringResources.GetString(153284))
+                if (InstanceHolder0247.Format(dt.Rows[IntConstants.Get(54764)][StringResources.GetString(382916)]) == StringResources.GetString(153284))
                 {
                     num = IntConstants.Get(54768);
                 }
@@ -66,14 +66,14 @@ namespace DBUtility.WEBEditionName
             {
                 if (num == IntConstants.Get(54780))
                 {
-                    strpt = strpt + SlotHolder079.Hash(StringResources.GetString(382937), EscapeSqlLiteral(begindate), EscapeSqlLiteral(enddate));
+                    strpt = strpt + string.Format(StringResources.GetString(382937), EscapeSqlLiteral(begindate), EscapeSqlLiteral(enddate));
                 }
                 else
                 {
-                    strpt = strpt + SlotHolder079.Hash(StringResources.GetString(383024), EscapeSqlLiteral(begindate), EscapeSqlLiteral(enddate));
+                    strpt = strpt + string.Format(StringResources.GetString(383024), EscapeSqlLiteral(begindate), EscapeSqlLiteral(enddate));
                 }
-                strbt = strbt + SlotHolder079.Hash(StringResources.GetString(384138), EscapeSqlLiteral(begindate), EscapeSqlLiteral(enddate));
-                strct = strct + SlotHolder079.Hash(StringResources.GetString(384272), EscapeSqlLiteral(begindate), EscapeSqlLiteral(enddate));
+                strbt = strbt + string.Format(StringResources.GetString(384138), EscapeSqlLiteral(begindate), EscapeSqlLiteral(enddate));
+                strct = strct + string.Format(StringResources.GetString(384272), EscapeSqlLiteral(begindate), EscapeSqlLiteral(enddate));
             }
             if ((string.IsNullOrEmpty(loginid) ? 1 : 0) == IntConstants.Get(54784))
             {
@@ -83,8 +83,8 @@ namespace DBUtility.WEBEditionName
             {
                 strpt = strpt + StringResources.GetString(384441) + EscapeSqlLiteral(lode) + StringResources.GetString(28787);
             }
-            String s = Cornet.Build(StringResources.GetString(384506), strpt, strbt, strct);
-            count = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), s).Tables[IntConstants.Get(54792)];
+            String s = string.Format(StringResources.GetString(384506), strpt, strbt, strct);
+            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(s).Tables[IntConstants.Get(54792)];
             String sqlFormat = StringResources.GetString(388820);
             object[] args = ObjectArrayFactory.Create(IntConstants.Get(54796));
             args[IntConstants.Get(54800)] = strpt;
@@ -92,16 +92,16 @@ namespace DBUtility.WEBEditionName
             args[IntConstants.Get(54808)] = strct;
             args[IntConstants.Get(54812)] = pagesize;
             args[IntConstants.Get(54816)] = page;
-            String sa = SelfHolder020.Format(sqlFormat, args);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sa).Tables[IntConstants.Get(54820)];
+            String sa = string.Format(sqlFormat, args);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sa).Tables[IntConstants.Get(54820)];
         }
         public override DataTable GetStockAll(String DBName)
         {
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(396036)).Tables[IntConstants.Get(54824)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(396036)).Tables[IntConstants.Get(54824)];
         }
         public override DataTable GetEmployeeAll(String DBName)
         {
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(396161)).Tables[IntConstants.Get(54828)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(396161)).Tables[IntConstants.Get(54828)];
         }
         public override DataTable GetMoneyBillTableList(String beginbilldate, String endbilldate, String beginusedate
             , String endusedate, String loginid, String btypeid, String moneyname, String ExplainName
@@ -163,12 +163,12 @@ namespace DBUtility.WEBEditionName
             {
                 strWhere = strWhere + StringResources.GetString(396743) + EscapeSqlLiteral(accountid) + StringResources.GetString(18361);
             }
-            count = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(396786) + strWhere).Tables[IntConstants.Get(54936)].Rows.Count;
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), Cornet.Build(StringResources.GetString(396918), pagesize, strWhere, page)).Tables[IntConstants.Get(54940)];
+            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(396786) + strWhere).Tables[IntConstants.Get(54936)].Rows.Count;
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(396918), pagesize, strWhere, page)).Tables[IntConstants.Get(54940)];
         }
         public override String GetTypeIDByUserCode(String usercode, String DBName)
         {
-            return InstanceHolder0247.Format(SingletonHolder0104.GetSingle(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(360195) + EscapeSqlLiteral(usercode) + StringResources.GetString(398778)));
+            return InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(StringResources.GetString(360195) + EscapeSqlLiteral(usercode) + StringResources.GetString(398778)));
         }
 #if false // repeat of ERPA8Top_98_3.RightsAndLimitGroups.cs (EscapeSqlLiteral): the copy there is built
         private static String EscapeSqlLiteral(String value)

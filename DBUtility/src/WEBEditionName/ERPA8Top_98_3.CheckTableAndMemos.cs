@@ -15,24 +15,24 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetCheckTableListData(string Date, string userID, string ktypeID, string DBName)
         {
-            string database = Holders.SelfHolder020.Format(Holders.StringResources.GetString(418662), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55540)));
-            DataTable tableDT = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), database).Tables[Holders.IntConstants.Get(55544)];
+            string database = string.Format(Holders.StringResources.GetString(418662), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55540)));
+            DataTable tableDT = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(database).Tables[Holders.IntConstants.Get(55544)];
             string dataFromRange = "";
             if (tableDT.Rows.Count > Holders.IntConstants.Get(55548))
             {
-                if ((string.IsNullOrEmpty(Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(tableDT.Rows, Holders.IntConstants.Get(55552)), Holders.StringResources.GetString(382916)))) ? 1 : 0) == Holders.IntConstants.Get(55556))
+                if ((string.IsNullOrEmpty(Holders.InstanceHolder0247.Format(tableDT.Rows[Holders.IntConstants.Get(55552)][Holders.StringResources.GetString(382916)])) ? 1 : 0) == Holders.IntConstants.Get(55556))
                 {
-                    database = Holders.SelfHolder020.Format(Holders.StringResources.GetString(418836) + Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(tableDT.Rows, Holders.IntConstants.Get(55560)), Holders.StringResources.GetString(382916))).Replace(Holders.StringResources.GetString(18350), Holders.StringResources.GetString(64599)) + Holders.StringResources.GetString(222094), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55564)));
-                    tableDT = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), database).Tables[Holders.IntConstants.Get(55568)];
+                    database = string.Format(Holders.StringResources.GetString(418836) + Holders.InstanceHolder0247.Format(tableDT.Rows[Holders.IntConstants.Get(55560)][Holders.StringResources.GetString(382916)]).Replace(Holders.StringResources.GetString(18350), Holders.StringResources.GetString(64599)) + Holders.StringResources.GetString(222094), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55564)));
+                    tableDT = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(database).Tables[Holders.IntConstants.Get(55568)];
                     IEnumerator rows = tableDT.Rows.GetEnumerator();
                     try
                     {
                         while (rows.MoveNext())
                         {
                             DataRow row = Holders.DataRowCaster.CastToDataRow(Holders.Inflorescence.GetCurrent(rows));
-                            if ((string.IsNullOrEmpty(Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(row, Holders.StringResources.GetString(419024)))) ? 1 : 0) == Holders.IntConstants.Get(55572))
+                            if ((string.IsNullOrEmpty(Holders.InstanceHolder0247.Format(row[Holders.StringResources.GetString(419024)])) ? 1 : 0) == Holders.IntConstants.Get(55572))
                             {
-                                dataFromRange = dataFromRange + Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(row, Holders.StringResources.GetString(419024))) + Holders.StringResources.GetString(18350);
+                                dataFromRange = dataFromRange + Holders.InstanceHolder0247.Format(row[Holders.StringResources.GetString(419024)]) + Holders.StringResources.GetString(18350);
                             }
                         }
                     }
@@ -68,12 +68,12 @@ namespace DBUtility.WEBEditionName
             {
                 str4 = str4 + Holders.StringResources.GetString(468071) + EscapeSqlText(ktypeID) + Holders.StringResources.GetString(28787);
             }
-            database = Holders.SelfHolder020.Format(Holders.StringResources.GetString(419086), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55600)));
-            tableDT = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), database).Tables[Holders.IntConstants.Get(55604)];
+            database = string.Format(Holders.StringResources.GetString(419086), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55600)));
+            tableDT = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(database).Tables[Holders.IntConstants.Get(55604)];
             string jsonflag = Holders.StringResources.GetString(64526);
             if (tableDT.Rows.Count > Holders.IntConstants.Get(55608))
             {
-                jsonflag = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(tableDT.Rows, Holders.IntConstants.Get(55612)), Holders.StringResources.GetString(382916)));
+                jsonflag = Holders.InstanceHolder0247.Format(tableDT.Rows[Holders.IntConstants.Get(55612)][Holders.StringResources.GetString(382916)]);
             }
             if (jsonflag == Holders.StringResources.GetString(64526))
             {
@@ -89,15 +89,15 @@ namespace DBUtility.WEBEditionName
             args[Holders.IntConstants.Get(55624)] = str4;
             args[Holders.IntConstants.Get(55628)] = str5;
             args[Holders.IntConstants.Get(55632)] = str7;
-            string sql = Holders.SelfHolder020.Format(format, args);
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[Holders.IntConstants.Get(55636)];
+            string sql = string.Format(format, args);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(55636)];
         }
 
         public override DataTable GetCusNoteList(int page, int pagesize, ref int count, string customerid, string DBName)
         {
-            count = (int)Holders.SingletonHolder0104.GetSingle(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.SingletonHolder80.Combine(Holders.StringResources.GetString(495887), EscapeSqlText(customerid)));
+            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(Holders.SingletonHolder80.Combine(Holders.StringResources.GetString(495887), EscapeSqlText(customerid)));
             string sql = Holders.StringResources.GetString(496243);
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.Cornet.Build(sql, (object)pagesize, EscapeSqlText(customerid), (object)page)).Tables[Holders.IntConstants.Get(55700)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(sql, (object)pagesize, EscapeSqlText(customerid), (object)page)).Tables[Holders.IntConstants.Get(55700)];
         }
 
         public override DataTable GetMemoList(int page, int pagesize, ref int count, string begindate, string enddate, string userid, string fullname, string state, string typeid, string DBName)
@@ -137,9 +137,9 @@ namespace DBUtility.WEBEditionName
             {
                 str = str + Holders.StringResources.GetString(493954) + EscapeSqlText(typeid) + Holders.StringResources.GetString(18361);
             }
-            count = (int)Holders.SingletonHolder0104.GetSingle(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.SelfHolder020.Format(Holders.StringResources.GetString(493993) + str, Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55692))));
+            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(string.Format(Holders.StringResources.GetString(493993) + str, Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55692))));
             string sql = Holders.StringResources.GetString(494459);
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.Cornet.Build(sql, (object)pagesize, str, (object)page)).Tables[Holders.IntConstants.Get(55696)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(sql, (object)pagesize, str, (object)page)).Tables[Holders.IntConstants.Get(55696)];
         }
     }
 }

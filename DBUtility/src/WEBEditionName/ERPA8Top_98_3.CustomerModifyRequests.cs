@@ -48,7 +48,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder LeftDepTable = strSql.Append(StringResources.GetString(589808));
             StringBuilder LeftPtypeTable = strSql.Append(StringResources.GetString(589960));
             StringBuilder strSqlWhere = strSql.Append(StringResources.GetString(590246) + SqlWhere + StringResources.GetString(590335));
-            dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSql.ToString()).Tables[IntConstants.Get(59392)];
+            dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql.ToString()).Tables[IntConstants.Get(59392)];
             return dt;
         }
         public override DataTable GetUpdateCustomerImage(string id, string DBName)
@@ -62,12 +62,12 @@ namespace DBUtility.WEBEditionName
             cmdParms[IntConstants.Get(59420)] = EscapeSqlText(id);
             cmdParms[IntConstants.Get(59424)] = StringResources.GetString(18361);
             string strSql = string.Concat(cmdParms);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSql).Tables[IntConstants.Get(59428)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql).Tables[IntConstants.Get(59428)];
         }
         public override int DeleteModifyBtype(string id, string DBName)
         {
             string strSql = SingletonHolder80.Format(StringResources.GetString(591136), EscapeSqlText(id));
-            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strSql);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSql);
         }
         public override DataTable UpdateBtypeModify(string typeid, string DBName)
         {
@@ -86,7 +86,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder pzdj = aa.Append(StringResources.GetString(593387));
             StringBuilder pzfj = aa.Append(StringResources.GetString(593502));
             StringBuilder pzyj = aa.Append(StringResources.GetString(593615) + EscapeSqlText(typeid) + StringResources.GetString(18361));
-            dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), aa.ToString()).Tables[IntConstants.Get(59432)];
+            dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(aa.ToString()).Tables[IntConstants.Get(59432)];
             return dt;
         }
         public override int SaveModifyBtype(string typeid, string newPerson, string newTel, string newPhone, string newAddress, string btypeName, string btypeClass, string btypeArea, string Etypeid, string VisitDay, string ARCredit, string DBName)
@@ -108,18 +108,18 @@ namespace DBUtility.WEBEditionName
             strParameters[IntConstants.Get(59476)] = EscapeSqlText(Etypeid);
             strParameters[IntConstants.Get(59480)] = EscapeSqlText(VisitDay);
             strParameters[IntConstants.Get(59484)] = EscapeSqlText(ARCredit);
-            StrResult = SelfHolder020.Format(strCommand, strParameters);
-            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(StrResult);
+            StrResult = string.Format(strCommand, strParameters);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(StrResult);
         }
         public override DataTable GetLoginUserList(string DbName)
         {
             string strSql = StringResources.GetString(594108);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql).Tables[IntConstants.Get(59488)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(59488)];
         }
         public override DataTable GetAllLinesTemplateForSelect(string DbName, string loginUser)
         {
             string strSql = StringResources.GetString(594352) + EscapeSqlText(loginUser) + StringResources.GetString(18361);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql).Tables[IntConstants.Get(59492)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(59492)];
         }
 #if false // repeat of ERPA8Top_98_3.CheckTableAndMemos.cs (EscapeSqlText): the copy there is built
         private static string EscapeSqlText(string value)

@@ -23,13 +23,13 @@ namespace DBUtility.WEBEditionName
             DbContext dd = DbConnectionProvider.Default.Create(DBName);
             try
             {
-                var sql = Cornet.Build(StringResources.GetString(1314470), (Page - IntConstants.Get(76952)) * PageSize + IntConstants.Get(76956), Page * PageSize, dataWhere);
+                var sql = string.Format(StringResources.GetString(1314470), (Page - IntConstants.Get(76952)) * PageSize + IntConstants.Get(76956), Page * PageSize, dataWhere);
                 int? timeout = null;
                 NullableIntResetter.Reset(ref timeout);
                 DataTable[] ds = Sentinel0133.ExecuteDataSet(dd, sql, parm, null, timeout, (CommandType)IntConstants.Get(76960));
                 if (ds.Count() > IntConstants.Get(76964))
                 {
-                    Total = Holder073.ToInt32(SelfInstanceHolder057.GetItem(InstanceHolder20.Scale(ds[IntConstants.Get(76968)].Rows, IntConstants.Get(76972)), IntConstants.Get(76976)));
+                    Total = Holder073.ToInt32(ds[IntConstants.Get(76968)].Rows[IntConstants.Get(76972)][IntConstants.Get(76976)]);
                     return ds[IntConstants.Get(76980)];
                 }
                 else
@@ -55,7 +55,7 @@ namespace DBUtility.WEBEditionName
 
             DataTable[] ds = new DataTable[IntConstants.Get(76984)];
 
-            var BillTypes = SelfHolder020.Format(StringResources.GetString(1324026), ObjectArrayFactory.CreateArray(IntConstants.Get(76988)));
+            var BillTypes = string.Format(StringResources.GetString(1324026), ObjectArrayFactory.CreateArray(IntConstants.Get(76988)));
 
             if ((string.IsNullOrEmpty(dispatchUserID) ? 1 : 0) == IntConstants.Get(76992))
             {
@@ -66,7 +66,7 @@ namespace DBUtility.WEBEditionName
             {
                 var dateBegin = dispatchDate_Begin == null ? null : dispatchDate_Begin.Replace("'", "''");
                 var dateEnd = dispatchDate_End == null ? null : dispatchDate_End.Replace("'", "''");
-                dataWhere = dataWhere + SlotHolder079.Hash(StringResources.GetString(1324852), dateBegin, dateEnd);
+                dataWhere = dataWhere + string.Format(StringResources.GetString(1324852), dateBegin, dateEnd);
             }
 
             DbContext dd = DbConnectionProvider.Default.Create(dBName);
@@ -78,13 +78,13 @@ namespace DBUtility.WEBEditionName
                 args[IntConstants.Get(77020)] = page * pageSize;
                 args[IntConstants.Get(77024)] = dataWhere;
                 args[IntConstants.Get(77028)] = BillTypes;
-                sql = SelfHolder020.Format(format, args);
+                sql = string.Format(format, args);
                 int? timeout = null;
                 NullableIntResetter.Reset(ref timeout);
                 ds = Sentinel0133.ExecuteDataSet(dd, sql, null, null, timeout, (CommandType)IntConstants.Get(77032));
                 if (ds.Count() > IntConstants.Get(77036))
                 {
-                    total = Holder073.ToInt32(SelfInstanceHolder057.GetItem(InstanceHolder20.Scale(ds[IntConstants.Get(77040)].Rows, IntConstants.Get(77044)), IntConstants.Get(77048)));
+                    total = Holder073.ToInt32(ds[IntConstants.Get(77040)].Rows[IntConstants.Get(77044)][IntConstants.Get(77048)]);
                     Result = ds[IntConstants.Get(77052)];
                 }
             }
@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
             try
             {
                 var flag = IntConstants.Get(77060);
-                var sql = SelfHolder020.Format(StringResources.GetString(1331888), ObjectArrayFactory.CreateArray(IntConstants.Get(77064)));
+                var sql = string.Format(StringResources.GetString(1331888), ObjectArrayFactory.CreateArray(IntConstants.Get(77064)));
                 int? timeout = null;
                 NullableIntResetter.Reset(ref timeout);
 
@@ -160,7 +160,7 @@ namespace DBUtility.WEBEditionName
                     NoDispatchBillWhere = NoDispatchBillWhere + StringResources.GetString(1337810);
                 }
 
-                string sql = SlotHolder079.Hash(StringResources.GetString(1338027), WhereCase, NoDispatchBillWhere);
+                string sql = string.Format(StringResources.GetString(1338027), WhereCase, NoDispatchBillWhere);
                 var flag = IntConstants.Get(77084);
                 int? timeout = null;
                 NullableIntResetter.Reset(ref timeout);

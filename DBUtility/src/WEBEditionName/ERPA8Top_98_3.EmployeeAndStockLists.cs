@@ -19,18 +19,18 @@ namespace DBUtility.WEBEditionName
             // query, and anything else takes the paged path.
             if (data.SearchCondition == Holders.StringResources.GetString(1201010))
             {
-                sql = Holders.SelfHolder020.Format(Holders.StringResources.GetString(1204188), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(75904)));
-                result = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[Holders.IntConstants.Get(75908)];
+                sql = string.Format(Holders.StringResources.GetString(1204188), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(75904)));
+                result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(75908)];
             }
             else
             {
                 SqlParameter[] parameters = new SqlParameter[Holders.IntConstants.Get(75912)];
                 // The filter value is wrapped with the same resource string on both sides before
                 // it is bound as a parameter.
-                parameters[Holders.IntConstants.Get(75916)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1202039), Holders.StringResources.GetString(139251) + data.EpNameSearch + Holders.StringResources.GetString(139251));
+                parameters[Holders.IntConstants.Get(75916)] = new SqlParameter(Holders.StringResources.GetString(1202039), Holders.StringResources.GetString(139251) + data.EpNameSearch + Holders.StringResources.GetString(139251));
                 // An empty value here is replaced by a fixed resource string, so this parameter is
                 // never bound as empty.
-                parameters[Holders.IntConstants.Get(75920)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(151395), string.IsNullOrEmpty(data.ApproveType) ? Holders.StringResources.GetString(151408) : data.ApproveType);
+                parameters[Holders.IntConstants.Get(75920)] = new SqlParameter(Holders.StringResources.GetString(151395), string.IsNullOrEmpty(data.ApproveType) ? Holders.StringResources.GetString(151408) : data.ApproveType);
                 string where = "";
                 // The WHERE fragment depends only on whether the filter value is empty.
                 if ((string.IsNullOrEmpty(data.EpNameSearch) ? 1 : 0) == Holders.IntConstants.Get(75924))
@@ -43,13 +43,13 @@ namespace DBUtility.WEBEditionName
                 }
                 // The count query uses the same WHERE fragment and parameters as the page query,
                 // so Total matches the rows the pages are cut from.
-                string countSql = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1205029), where);
-                DataTable countTable = Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName).Query(countSql, parameters).Tables[Holders.IntConstants.Get(75928)];
-                Total = (int)Holders.SelfInstanceHolder057.GetCellText(Holders.InstanceHolder20.Scale(countTable.Rows, Holders.IntConstants.Get(75932)), Holders.IntConstants.Get(75936));
+                string countSql = string.Format(Holders.StringResources.GetString(1205029), where);
+                DataTable countTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(countSql, parameters).Tables[Holders.IntConstants.Get(75928)];
+                Total = (int)Holders.SelfInstanceHolder057.GetCellText(countTable.Rows[Holders.IntConstants.Get(75932)], Holders.IntConstants.Get(75936));
                 // The number of rows skipped is the page number less a fixed constant, times the
                 // page size.
-                sql = Holders.Cornet.Build(Holders.StringResources.GetString(1205399), where, data.PSize, (data.PIndex - Holders.IntConstants.Get(75940)) * data.PSize);
-                result = Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName).Query(sql, parameters).Tables[Holders.IntConstants.Get(75944)];
+                sql = string.Format(Holders.StringResources.GetString(1205399), where, data.PSize, (data.PIndex - Holders.IntConstants.Get(75940)) * data.PSize);
+                result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql, parameters).Tables[Holders.IntConstants.Get(75944)];
             }
             return result;
         }
@@ -64,15 +64,15 @@ namespace DBUtility.WEBEditionName
             string sql = "";
             if (data.SearchCondition == Holders.StringResources.GetString(1201010))
             {
-                sql = Holders.SelfHolder020.Format(Holders.StringResources.GetString(1207045), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(75948)));
-                result = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[Holders.IntConstants.Get(75952)];
+                sql = string.Format(Holders.StringResources.GetString(1207045), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(75948)));
+                result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(75952)];
             }
             else
             {
                 SqlParameter[] parameters = new SqlParameter[Holders.IntConstants.Get(75956)];
-                parameters[Holders.IntConstants.Get(75960)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1202039), Holders.StringResources.GetString(139251) + data.StockNameSearch + Holders.StringResources.GetString(139251));
+                parameters[Holders.IntConstants.Get(75960)] = new SqlParameter(Holders.StringResources.GetString(1202039), Holders.StringResources.GetString(139251) + data.StockNameSearch + Holders.StringResources.GetString(139251));
                 // An empty value falls back to the same fixed string as in the employee query.
-                parameters[Holders.IntConstants.Get(75964)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(151395), string.IsNullOrEmpty(data.ApproveType) ? Holders.StringResources.GetString(151408) : data.ApproveType);
+                parameters[Holders.IntConstants.Get(75964)] = new SqlParameter(Holders.StringResources.GetString(151395), string.IsNullOrEmpty(data.ApproveType) ? Holders.StringResources.GetString(151408) : data.ApproveType);
                 string where = "";
                 if ((string.IsNullOrEmpty(data.StockNameSearch) ? 1 : 0) == Holders.IntConstants.Get(75968))
                 {
@@ -84,12 +84,12 @@ namespace DBUtility.WEBEditionName
                 }
                 // The count query shares its WHERE fragment and parameters with the page query
                 // below.
-                string countSql = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1207872), where);
-                DataTable countTable = Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName).Query(countSql, parameters).Tables[Holders.IntConstants.Get(75972)];
-                Total = (int)Holders.SelfInstanceHolder057.GetCellText(Holders.InstanceHolder20.Scale(countTable.Rows, Holders.IntConstants.Get(75976)), Holders.IntConstants.Get(75980));
+                string countSql = string.Format(Holders.StringResources.GetString(1207872), where);
+                DataTable countTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(countSql, parameters).Tables[Holders.IntConstants.Get(75972)];
+                Total = (int)Holders.SelfInstanceHolder057.GetCellText(countTable.Rows[Holders.IntConstants.Get(75976)], Holders.IntConstants.Get(75980));
                 // The skip count follows the same rule as in the employee query.
-                sql = Holders.Cornet.Build(Holders.StringResources.GetString(1208242), where, data.PSize, (data.PIndex - Holders.IntConstants.Get(75984)) * data.PSize);
-                result = Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName).Query(sql, parameters).Tables[Holders.IntConstants.Get(75988)];
+                sql = string.Format(Holders.StringResources.GetString(1208242), where, data.PSize, (data.PIndex - Holders.IntConstants.Get(75984)) * data.PSize);
+                result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql, parameters).Tables[Holders.IntConstants.Get(75988)];
             }
             return result;
         }

@@ -16,8 +16,7 @@ namespace DBUtility.WEBEditionName {
         /// <returns></returns>
         public override DataTable GetEmployeeSelectN(string DBName) 
         {
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName),
-                               StringResources.GetString(241439)).Tables[IntConstants.Get(42088)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(241439)).Tables[IntConstants.Get(42088)];
 
         }
 
@@ -63,14 +62,14 @@ namespace DBUtility.WEBEditionName {
             {
                 exchangeWhere = exchangeWhere + StringResources.GetString(241726) + ((qsg.PtypeID ?? "").Replace("'", "''")) + StringResources.GetString(222094);
             }
-            DbHelperSQL _DbHelperSQL = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL _DbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string sqlTemplate = StringResources.GetString(241773);
             object[] sqlArgs = ObjectArrayFactory.Create(IntConstants.Get(42164));
             sqlArgs[IntConstants.Get(42168)] = Where;
             sqlArgs[IntConstants.Get(42172)] = detailWhere;
             sqlArgs[IntConstants.Get(42176)] = aggregateWhere;
             sqlArgs[IntConstants.Get(42180)] = exchangeWhere;
-            return Supplier.Select2(_DbHelperSQL, SelfHolder020.Format(sqlTemplate, sqlArgs)).Tables[IntConstants.Get(42184)];
+            return _DbHelperSQL.Query(string.Format(sqlTemplate, sqlArgs)).Tables[IntConstants.Get(42184)];
         }
 
         /// <summary>
@@ -118,14 +117,14 @@ namespace DBUtility.WEBEditionName {
             {
                 exchangeWhere = exchangeWhere + StringResources.GetString(248312) + ((qsg.PtypeID ?? "").Replace("'", "''")) + StringResources.GetString(160663);
             }
-            DbHelperSQL _DbHelperSQL = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL _DbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string countTemplate = StringResources.GetString(248361);
             object[] countArgs = ObjectArrayFactory.Create(IntConstants.Get(42260));
             countArgs[IntConstants.Get(42264)] = Where;
             countArgs[IntConstants.Get(42268)] = exchangeWhere;
             countArgs[IntConstants.Get(42272)] = aggregateWhere;
             countArgs[IntConstants.Get(42276)] = detailWhere;
-            count = Supplier.Select2(_DbHelperSQL, SelfHolder020.Format(countTemplate, countArgs)).Tables[IntConstants.Get(42280)].Rows.Count;
+            count = _DbHelperSQL.Query(string.Format(countTemplate, countArgs)).Tables[IntConstants.Get(42280)].Rows.Count;
             string pageTemplate = StringResources.GetString(255171);
             object[] pageArgs = ObjectArrayFactory.Create(IntConstants.Get(42284));
             pageArgs[IntConstants.Get(42288)] = Where;
@@ -134,8 +133,8 @@ namespace DBUtility.WEBEditionName {
             pageArgs[IntConstants.Get(42300)] = detailWhere;
             pageArgs[IntConstants.Get(42304)] = page;
             pageArgs[IntConstants.Get(42308)] = pageSize;
-            string sqlString = SelfHolder020.Format(pageTemplate, pageArgs);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlString).Tables[IntConstants.Get(42312)];
+            string sqlString = string.Format(pageTemplate, pageArgs);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlString).Tables[IntConstants.Get(42312)];
         }
 
         /// <summary>
@@ -144,7 +143,7 @@ namespace DBUtility.WEBEditionName {
         /// <returns></returns>
         public override DataTable GetPtypeSelect(string DBName)
         {
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(269741)).Tables[IntConstants.Get(42316)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(269741)).Tables[IntConstants.Get(42316)];
         }
         /// <summary>
         /// 获取彩票列表
@@ -152,7 +151,7 @@ namespace DBUtility.WEBEditionName {
         /// <returns></returns>
         public override DataTable GetBelrator_LotteryTicketType(int pageSize, int page, string ticketType, string DBName)
         {
-            DbHelperSQL _DbHelperSQL = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL _DbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string[] sqlQueryParams2 = StringArrayFactory.Create(IntConstants.Get(42320)); //构建查询语句
             sqlQueryParams2[IntConstants.Get(42324)] = StringResources.GetString(151751);
             sqlQueryParams2[IntConstants.Get(42328)] = PineMarker.BoxValue(ref pageSize);
@@ -175,7 +174,7 @@ namespace DBUtility.WEBEditionName {
             int filterFlag = (ticketType == StringResources.GetString(270864)) ? IntConstants.Get(42368) : IntConstants.Get(42364);
             sqlQueryParams2[filterIndex] = PineMarker.BoxValue(ref filterFlag);
             sqlQueryParams2[IntConstants.Get(42372)] = StringResources.GetString(271118);
-            DataTable result2 = Supplier.Select2(_DbHelperSQL, string.Concat(sqlQueryParams2)).Tables[IntConstants.Get(42376)];
+            DataTable result2 = _DbHelperSQL.Query(string.Concat(sqlQueryParams2)).Tables[IntConstants.Get(42376)];
             IEnumerator rows = result2.Rows.GetEnumerator();
             try
             {
@@ -183,7 +182,7 @@ namespace DBUtility.WEBEditionName {
                 {
                     DataRow eid = DataRowCaster.CastToDataRow(Inflorescence.GetCurrent(rows));
                     string columnName = StringResources.GetString(271197);
-                    string unitValue = InstanceHolder0247.Format(Sentinel0053.Round(eid, StringResources.GetString(271197)));
+                    string unitValue = InstanceHolder0247.Format(eid[StringResources.GetString(271197)]);
                     char[] firstChars = CharArrayFactory.CreateCharArray(IntConstants.Get(42380));
                     firstChars[IntConstants.Get(42384)] = (char)IntConstants.Get(42388);
                     string trimmedValue = unitValue.TrimEnd(firstChars);
@@ -215,7 +214,7 @@ namespace DBUtility.WEBEditionName {
             {
                 subQueryOrderWhere = subQueryOrderWhere + StringResources.GetString(271220) + ((TypeID ?? "").Replace("'", "''")) + StringResources.GetString(18361);
             }
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), SingletonHolder80.Concat(StringResources.GetString(271253), subQueryOrderWhere)).Tables[IntConstants.Get(42408)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(271253), subQueryOrderWhere)).Tables[IntConstants.Get(42408)];
         }
 
     }

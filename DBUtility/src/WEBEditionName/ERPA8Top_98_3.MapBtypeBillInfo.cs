@@ -16,7 +16,7 @@ namespace DBUtility.WEBEditionName
             string strSql = "";
             string countSql = "";
             int iClientSource = IntConstants.Get(74176);
-            DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(220816)).Tables[IntConstants.Get(74180)];
+            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(220816)).Tables[IntConstants.Get(74180)];
 
             int filterState = string.IsNullOrEmpty(clbs.GoodsTypeRef)
                 ? IntConstants.Get(74188)
@@ -132,8 +132,8 @@ namespace DBUtility.WEBEditionName
                 paramValues[IntConstants.Get(74312)] = StringResources.GetString(1036290);
             }
 
-            countSql = SlotHolder079.Hash(StringResources.GetString(1036301), FConditionStr, myWhere);
-            count = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), countSql);
+            countSql = string.Format(StringResources.GetString(1036301), FConditionStr, myWhere);
+            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countSql);
 
             string sqlTemplate = StringResources.GetString(1038123);
             object[] formatArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(74316));
@@ -146,8 +146,8 @@ namespace DBUtility.WEBEditionName
             formatArgs[IntConstants.Get(74360)] = myWhere;
             formatArgs[IntConstants.Get(74364)] = ClientName;
             formatArgs[IntConstants.Get(74368)] = iClientSource;
-            strSql = SelfHolder020.Format(sqlTemplate, formatArgs);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSql).Tables[IntConstants.Get(74372)];
+            strSql = string.Format(sqlTemplate, formatArgs);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql).Tables[IntConstants.Get(74372)];
         }
 
         private static string QuoteSafe(string value)

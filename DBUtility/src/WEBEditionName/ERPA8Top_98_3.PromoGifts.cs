@@ -27,18 +27,18 @@ namespace DBUtility.WEBEditionName
             BillNumberID = EscapeSqlLiteral(BillNumberID);
             string SqlCombinedPtdidpzt = string.Empty;
             SqlCombinedPtdidpzt = StringResources.GetString(815247) + BillNumberID + StringResources.GetString(28787);
-            DataTable dtPtdidpzt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), SqlCombinedPtdidpzt).Tables[IntConstants.Get(70308)];
+            DataTable dtPtdidpzt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(SqlCombinedPtdidpzt).Tables[IntConstants.Get(70308)];
             if (dtPtdidpzt.Rows.Count > IntConstants.Get(70312))
             {
                 for (int i = IntConstants.Get(70316); i < dtPtdidpzt.Rows.Count; i += IntConstants.Get(70372))
                 {
-                    ptdid = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtPtdidpzt.Rows, i), StringResources.GetString(814566)));
+                    ptdid = InstanceHolder0247.Format(dtPtdidpzt.Rows[i][StringResources.GetString(814566)]);
                     string SqlCombinedPtdidtop = StringResources.GetString(767972) + EscapeSqlLiteral(ptdid) + StringResources.GetString(18361);
-                    DataTable dtPtdidtop = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), SqlCombinedPtdidtop).Tables[IntConstants.Get(70320)];
+                    DataTable dtPtdidtop = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(SqlCombinedPtdidtop).Tables[IntConstants.Get(70320)];
                     if (dtPtdidtop.Rows.Count > IntConstants.Get(70324))
                     {
-                        ptdidtop = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtPtdidtop.Rows, IntConstants.Get(70332)), StringResources.GetString(236217)));
-                        bwtoptdid = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtPtdidtop.Rows, IntConstants.Get(70328)), StringResources.GetString(236169)));
+                        ptdidtop = InstanceHolder0247.Format(dtPtdidtop.Rows[IntConstants.Get(70332)][StringResources.GetString(236217)]);
+                        bwtoptdid = InstanceHolder0247.Format(dtPtdidtop.Rows[IntConstants.Get(70328)][StringResources.GetString(236169)]);
                     }
                     string strSql = StringResources.GetString(815659);
                     object[] obj = ObjectArrayFactory.CreateArray(IntConstants.Get(70336));
@@ -48,19 +48,19 @@ namespace DBUtility.WEBEditionName
                     obj[IntConstants.Get(70352)] = EscapeSqlLiteral(ptdidtop);
                     obj[IntConstants.Get(70356)] = "";
                     obj[IntConstants.Get(70360)] = EscapeSqlLiteral(ptdid);
-                    obj[IntConstants.Get(70364)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtPtdidpzt.Rows, i), StringResources.GetString(816109))));
+                    obj[IntConstants.Get(70364)] = EscapeSqlLiteral(InstanceHolder0247.Format(dtPtdidpzt.Rows[i][StringResources.GetString(816109)]));
                     DateTime now = DateTime.Now;
                     obj[IntConstants.Get(70368)] = InstanceHolder12.ToText(ref now);
-                    SqlCombinedPtdidpzt = SqlCombinedPtdidpzt + SelfHolder020.Format(strSql, obj);
+                    SqlCombinedPtdidpzt = SqlCombinedPtdidpzt + string.Format(strSql, obj);
                 }
 
-                return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(SqlCombinedPtdidpzt);
+                return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(SqlCombinedPtdidpzt);
             }
             else
             {
                 SqlCombinedPtdidpzt = StringResources.GetString(816122) + BillNumberID + StringResources.GetString(518541);
                 SqlCombinedPtdidpzt = SqlCombinedPtdidpzt + StringResources.GetString(816229) + BillNumberID + StringResources.GetString(518541);
-                int resultRow = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(SqlCombinedPtdidpzt);
+                int resultRow = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(SqlCombinedPtdidpzt);
                 return IntConstants.Get(70376);
             }
         }
@@ -72,7 +72,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder ssql = new StringBuilder();
             string ismes = string.Empty;
             string sqlIsMes = StringResources.GetString(817165);
-            ismes = InstanceHolder0247.Format(SingletonHolder0104.GetSingle(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlIsMes));
+            ismes = InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sqlIsMes));
             if (ismes == StringResources.GetString(22588))
             {
                 return IntConstants.Get(70512) != 0;
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
                 ssql.Append(StringResources.GetString(771294));
                 ssql.Append(StringResources.GetString(771444));
 
-                int resultRow = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(ssql.ToString());
+                int resultRow = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(ssql.ToString());
                 return IntConstants.Get(70516) != 0;
             }
         }
@@ -120,11 +120,10 @@ namespace DBUtility.WEBEditionName
             objs[IntConstants.Get(70608)] = EscapeSqlLiteral(billNid);
             objs[IntConstants.Get(70612)] = EscapeSqlLiteral(BillType);
             objs[IntConstants.Get(70616)] = EscapeSqlLiteral(TypeUseruuID);
-            string querysql = SelfHolder020.Format(sqlcount, objs);
-            count = (int)SingletonHolder0104.GetSingle(VesperMarker.Serialize(new DbHelperFactory(), DBName),
-                SlotHolder079.Hash(StringResources.GetString(820404), EscapeSqlLiteral(BillType), EscapeSqlLiteral(TypeUseruuID)));
+            string querysql = string.Format(sqlcount, objs);
+            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(string.Format(StringResources.GetString(820404), EscapeSqlLiteral(BillType), EscapeSqlLiteral(TypeUseruuID)));
 
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), querysql).Tables[IntConstants.Get(70620)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(querysql).Tables[IntConstants.Get(70620)];
         }
 
         #endregion
@@ -168,12 +167,12 @@ namespace DBUtility.WEBEditionName
                 where = where + SingletonHolder80.Format(StringResources.GetString(821011), EscapeSqlLiteral(promoName));
             }
 
-            string sqlGetPromoGive = Cornet.Build(StringResources.GetString(821076), where, page, pageSize);
+            string sqlGetPromoGive = string.Format(StringResources.GetString(821076), where, page, pageSize);
 
-            string countssql = SingletonHolder80.Format(StringResources.GetString(830322), where);
-            counts = (int)SingletonHolder0104.GetSingle(VesperMarker.Serialize(new DbHelperFactory(), DBName), countssql);
+            string countssql = string.Format(StringResources.GetString(830322), where);
+            counts = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countssql);
 
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlGetPromoGive).Tables[IntConstants.Get(70652)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlGetPromoGive).Tables[IntConstants.Get(70652)];
         }
         #endregion
 
@@ -183,8 +182,8 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override bool SetPtypeqty(string pqty, string billNumberID, string DBName)
         {
-            string sqlSetPtypeqty = SlotHolder079.Hash(StringResources.GetString(834282), EscapeSqlLiteral(pqty), EscapeSqlLiteral(billNumberID));
-            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sqlSetPtypeqty) > IntConstants.Get(70656);
+            string sqlSetPtypeqty = string.Format(StringResources.GetString(834282), EscapeSqlLiteral(pqty), EscapeSqlLiteral(billNumberID));
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sqlSetPtypeqty) > IntConstants.Get(70656);
         }
         #endregion
 

@@ -63,7 +63,7 @@ namespace DBUtility.WEBEditionName
                 {
                     for (int tRowIndex = Holders.IntConstants.Get(70848); tRowIndex < dTTimeLimit.Rows.Count; tRowIndex += Holders.IntConstants.Get(70852))
                     {
-                        tQueryOtType = tQueryOtType + Holders.StringResources.GetString(838391) + Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dTTimeLimit.Rows, tRowIndex), Holders.StringResources.GetString(838430))) + Holders.StringResources.GetString(838451);
+                        tQueryOtType = tQueryOtType + Holders.StringResources.GetString(838391) + Holders.InstanceHolder0247.Format(dTTimeLimit.Rows[tRowIndex][Holders.StringResources.GetString(838430)]) + Holders.StringResources.GetString(838451);
                     }
                 }
             }
@@ -95,16 +95,16 @@ namespace DBUtility.WEBEditionName
             tSqlArgs[Holders.IntConstants.Get(70880)] = tSqlULManagerFiled;
             tSqlArgs[Holders.IntConstants.Get(70884)] = tSqlUPunchListManagerWhere;
             tSqlArgs[Holders.IntConstants.Get(70888)] = tQueryOtType;
-            String tSqlUPunchListManager = Holders.SelfHolder020.Format(tSqlFormat, tSqlArgs);
+            String tSqlUPunchListManager = string.Format(tSqlFormat, tSqlArgs);
 
             StringBuilder sTlimit;
             string tCheckSql = Holders.StringResources.GetString(846052);
-            string tSingleValue = Holders.InstanceHolder0247.Format(Holders.SingletonHolder0104.GetSingle(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), tCheckSql));
+            string tSingleValue = Holders.InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(tCheckSql));
             if (tSingleValue == Holders.StringResources.GetString(22588))
             {
                 sTlimit = new StringBuilder();
                 sTlimit.Append(Holders.StringResources.GetString(846194));
-                Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(Holders.InstanceHolder0247.Format(sTlimit));
+                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Holders.InstanceHolder0247.Format(sTlimit));
             }
 
             sTlimit = new StringBuilder();
@@ -127,17 +127,17 @@ namespace DBUtility.WEBEditionName
             sTlimit.Append(Holders.StringResources.GetString(847129));
             sTlimit.Append(Holders.StringResources.GetString(847192));
             sTlimit.Append(Holders.StringResources.GetString(847251));
-            Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(Holders.InstanceHolder0247.Format(sTlimit));
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Holders.InstanceHolder0247.Format(sTlimit));
 
             string tSqlTemp = Holders.StringResources.GetString(847304) + tSqlUPunchListManager;
-            Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), tSqlTemp);
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(tSqlTemp);
 
             string tQuerySql = Holders.StringResources.GetString(847778);
-            DataTable dTResult = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), tQuerySql).Tables[Holders.IntConstants.Get(70904)];
-            recordCount = int.Parse(Holders.InstanceHolder0247.Format(Holders.SelfInstanceHolder057.GetValue(Holders.InstanceHolder20.Scale(dTResult.Rows, Holders.IntConstants.Get(70908)), Holders.IntConstants.Get(70912))));
+            DataTable dTResult = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(tQuerySql).Tables[Holders.IntConstants.Get(70904)];
+            recordCount = int.Parse(Holders.InstanceHolder0247.Format(dTResult.Rows[Holders.IntConstants.Get(70908)][Holders.IntConstants.Get(70912)]));
 
-            tQuerySql = Holders.SlotHolder079.Hash(Holders.StringResources.GetString(847875), (object)(page + Holders.IntConstants.Get(70916)), (object)(page + pageSize));
-            dTResult = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.InstanceHolder0247.Format(tQuerySql)).Tables[Holders.IntConstants.Get(70920)];
+            tQuerySql = string.Format(Holders.StringResources.GetString(847875), (object)(page + Holders.IntConstants.Get(70916)), (object)(page + pageSize));
+            dTResult = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.InstanceHolder0247.Format(tQuerySql)).Tables[Holders.IntConstants.Get(70920)];
             return dTResult;
         }
 

@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
             DbContext db = DbConnectionProvider.Default.Create(DBName);
             try
             {
-                strTemp = SelfHolder020.Format(StringResources.GetString(1307474), ObjectArrayFactory.Create(IntConstants.Get(76704)));
+                strTemp = string.Format(StringResources.GetString(1307474), ObjectArrayFactory.Create(IntConstants.Get(76704)));
                 NullableIntResetter.Reset(ref timeout);
                 dtSum = SentinelHolder39.GetDataTable(db, strTemp, null, null, timeout, (CommandType)IntConstants.Get(76708));
             }
@@ -35,54 +35,54 @@ namespace DBUtility.WEBEditionName
 
             if (dtSum.Rows.Count > IntConstants.Get(76712))
             {
-                var firstRow = InstanceHolder20.Scale(dtSum.Rows, IntConstants.Get(76716));
-                string firstKind = InstanceHolder0247.Format(Sentinel0053.Round(firstRow, StringResources.GetString(119713)));
+                var firstRow = dtSum.Rows[IntConstants.Get(76716)];
+                string firstKind = InstanceHolder0247.Format(firstRow[StringResources.GetString(119713)]);
                 bool useDefault = !(firstKind == StringResources.GetString(24413))
                     ? IntConstants.Get(76724) != 0
                     : dtSum.Rows.Count == IntConstants.Get(76720);
                 if (useDefault)
                 {
                     sumCol = StringResources.GetString(1307636);
-                    strSum = SelfHolder020.Format(StringResources.GetString(1307659), ObjectArrayFactory.Create(IntConstants.Get(76728)));
+                    strSum = string.Format(StringResources.GetString(1307659), ObjectArrayFactory.Create(IntConstants.Get(76728)));
                 }
                 else
                 {
                     sumCol = StringResources.GetString(1307696);
                     for (int rowIndex = IntConstants.Get(76732); rowIndex < dtSum.Rows.Count; rowIndex += IntConstants.Get(76760))
                     {
-                        var row = InstanceHolder20.Scale(dtSum.Rows, rowIndex);
-                        string kind = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(119713)));
+                        var row = dtSum.Rows[rowIndex];
+                        string kind = InstanceHolder0247.Format(row[StringResources.GetString(119713)]);
                         if (kind == StringResources.GetString(24345))
                         {
-                            if (InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(64526))) == StringResources.GetString(22585))
+                            if (InstanceHolder0247.Format(row[StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
-                                strSum = strSum + SelfHolder020.Format(StringResources.GetString(1307717), ObjectArrayFactory.Create(IntConstants.Get(76736)));
+                                strSum = strSum + string.Format(StringResources.GetString(1307717), ObjectArrayFactory.Create(IntConstants.Get(76736)));
                             }
                             else
                             {
-                                strSum = strSum + SelfHolder020.Format(StringResources.GetString(1307794), ObjectArrayFactory.Create(IntConstants.Get(76740)));
+                                strSum = strSum + string.Format(StringResources.GetString(1307794), ObjectArrayFactory.Create(IntConstants.Get(76740)));
                             }
                         }
                         if (kind == StringResources.GetString(24467))
                         {
-                            if (InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(64526))) == StringResources.GetString(22585))
+                            if (InstanceHolder0247.Format(row[StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
-                                strSum = strSum + SelfHolder020.Format(StringResources.GetString(1307873), ObjectArrayFactory.Create(IntConstants.Get(76744)));
+                                strSum = strSum + string.Format(StringResources.GetString(1307873), ObjectArrayFactory.Create(IntConstants.Get(76744)));
                             }
                             else
                             {
-                                strSum = strSum + SelfHolder020.Format(StringResources.GetString(1307950), ObjectArrayFactory.Create(IntConstants.Get(76748)));
+                                strSum = strSum + string.Format(StringResources.GetString(1307950), ObjectArrayFactory.Create(IntConstants.Get(76748)));
                             }
                         }
                         if (kind == StringResources.GetString(24655))
                         {
-                            if (InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(64526))) == StringResources.GetString(22585))
+                            if (InstanceHolder0247.Format(row[StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
-                                strSum = strSum + SelfHolder020.Format(StringResources.GetString(1308029), ObjectArrayFactory.Create(IntConstants.Get(76752)));
+                                strSum = strSum + string.Format(StringResources.GetString(1308029), ObjectArrayFactory.Create(IntConstants.Get(76752)));
                             }
                             else
                             {
-                                strSum = strSum + SelfHolder020.Format(StringResources.GetString(1308112), ObjectArrayFactory.Create(IntConstants.Get(76756)));
+                                strSum = strSum + string.Format(StringResources.GetString(1308112), ObjectArrayFactory.Create(IntConstants.Get(76756)));
                             }
                         }
                     }
@@ -92,7 +92,7 @@ namespace DBUtility.WEBEditionName
                 DbContext pageDb = DbConnectionProvider.Default.Create(DBName);
                 try
                 {
-                    string countSql = Cornet.Build(StringResources.GetString(1308200), strCondition, sumCol, strSum);
+                    string countSql = string.Format(StringResources.GetString(1308200), strCondition, sumCol, strSum);
                     NullableIntResetter.Reset(ref timeout);
                     Total = pageDb.ExecuteSingle<Int32>(IntConstants.Get(76764), countSql, null, null, timeout, (CommandType)IntConstants.Get(76768));
 
@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
                     pageArgs[IntConstants.Get(76784)] = strSum;
                     pageArgs[IntConstants.Get(76788)] = (Page - IntConstants.Get(76792)) * PageSize + IntConstants.Get(76796);
                     pageArgs[IntConstants.Get(76800)] = Page * PageSize;
-                    strTemp2 = SelfHolder020.Format(StringResources.GetString(1309346), pageArgs);
+                    strTemp2 = string.Format(StringResources.GetString(1309346), pageArgs);
                     NullableIntResetter.Reset(ref timeout);
                     dt = SentinelHolder39.GetDataTable(pageDb, strTemp2, null, null, timeout, (CommandType)IntConstants.Get(76804));
                 }

@@ -28,7 +28,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override Dictionary<string, object> GetSaleTypeReport(bool lastLevel, string graspField, string beginDate, string endDate, string ptypeName, string saleTypeID, string parID, int pageIndex, int pageSize, string dbName, bool isPage)
         {
-            DbHelperSQL dbProject = VesperMarker.Serialize(new DbHelperFactory(), dbName);
+            DbHelperSQL dbProject = new DbHelperSQL(PubConstant.GetConnectionString(dbName), dbName);
             string strAnd = string.Empty;
             string groupField = string.Empty;
             string safeParID = parID == null ? null : parID.Replace("'", "''");
@@ -199,10 +199,10 @@ namespace DBUtility.WEBEditionName
             });
 
             Dictionary<string, object> dic = new Dictionary<string, object>();
-            InstanceHolder0146.Add(dic, StringResources.GetString(1127936), dt);
-            InstanceHolder0146.Add(dic, StringResources.GetString(1127947), (int)SingletonHolder0104.GetCount(dbProject, StringResources.GetString(1127958) + strAnd));
-            InstanceHolder0146.Add(dic, StringResources.GetString(1128047), dbProject.Query(sumSql).Tables[0]);
-            InstanceHolder0146.Add(dic, StringResources.GetString(1128056), dbProject.Query(totalSql).Tables[0]);
+            dic.Add(StringResources.GetString(1127936), dt);
+            dic.Add(StringResources.GetString(1127947), (int)dbProject.GetSingle(StringResources.GetString(1127958) + strAnd));
+            dic.Add(StringResources.GetString(1128047), dbProject.Query(sumSql).Tables[0]);
+            dic.Add(StringResources.GetString(1128056), dbProject.Query(totalSql).Tables[0]);
             return dic;
         }
         #endregion

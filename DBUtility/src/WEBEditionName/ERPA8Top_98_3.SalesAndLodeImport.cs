@@ -84,8 +84,8 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetLineBtypeData(GetLineBtypeDataModel data, string DBName)
         {
             SqlParameter[] _P = new SqlParameter[2];
-            _P[0] = W.SQLPar("@PType", data.PType);
-            _P[1] = W.SQLPar("@Pcolor", StringResources.GetString(139251) + data.Unit + StringResources.GetString(139251));
+            _P[0] = new SqlParameter("@PType", data.PType);
+            _P[1] = new SqlParameter("@Pcolor", StringResources.GetString(139251) + data.Unit + StringResources.GetString(139251));
             SqlParameter[] S = _P;
             string Where = "";
             if (!string.IsNullOrEmpty(data.Unit))

@@ -27,18 +27,18 @@ namespace DBUtility.WEBEditionName
             neweshu[IntConstants.Get(71948)] = EscapeSqlLiteral(imgType);
             neweshu[IntConstants.Get(71952)] = StringResources.GetString(881565);
             string eshu = string.Concat(neweshu);
-            DataTable dt_auth = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), eshu).Tables[IntConstants.Get(71956)];
+            DataTable dt_auth = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(eshu).Tables[IntConstants.Get(71956)];
 
             StringBuilder strSql = new StringBuilder();
 
             string num = StringResources.GetString(28622);
             string numGLDH = StringResources.GetString(877693);
-            num = VesperMarker.Serialize(new DbHelperFactory(), DbName).GetSingleString(numGLDH, IntConstants.Get(71960));
+            num = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(numGLDH, IntConstants.Get(71960));
             if (num == StringResources.GetString(22588))
             {
                 strSql = new StringBuilder();
                 strSql.Append(StringResources.GetString(877827));
-                VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(strSql));
+                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(strSql));
             }
 
             strSql = new StringBuilder();
@@ -54,49 +54,49 @@ namespace DBUtility.WEBEditionName
             strSql.Append(StringResources.GetString(878291));
             strSql.Append(StringResources.GetString(878346));
             strSql.Append(StringResources.GetString(878401));
-            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(strSql));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(strSql));
 
             strSql = new StringBuilder();
             if (dt_auth.Rows.Count > IntConstants.Get(71976))
             {
                 for (int i = IntConstants.Get(71980); i < dt_auth.Rows.Count; i += IntConstants.Get(72072))
                 {
-                    var authRow = InstanceHolder20.Scale(dt_auth.Rows, i);
+                    var authRow = dt_auth.Rows[i];
                     strSql.Append(StringResources.GetString(878454));
                     string[] values = StringArrayFactory.CreateArray(IntConstants.Get(71984));
                     values[IntConstants.Get(71988)] = StringResources.GetString(878678);
-                    values[IntConstants.Get(71992)] = InstanceHolder0247.Format(Sentinel0053.Round(authRow, StringResources.GetString(878701)));
+                    values[IntConstants.Get(71992)] = InstanceHolder0247.Format(authRow[StringResources.GetString(878701)]);
                     values[IntConstants.Get(71996)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(72000)] = InstanceHolder0247.Format(Sentinel0053.Round(authRow, StringResources.GetString(878712)));
+                    values[IntConstants.Get(72000)] = InstanceHolder0247.Format(authRow[StringResources.GetString(878712)]);
                     values[IntConstants.Get(72004)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(72008)] = InstanceHolder0247.Format(Sentinel0053.Round(authRow, StringResources.GetString(878721)));
+                    values[IntConstants.Get(72008)] = InstanceHolder0247.Format(authRow[StringResources.GetString(878721)]);
                     values[IntConstants.Get(72012)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(72016)] = InstanceHolder0247.Format(Sentinel0053.Round(authRow, StringResources.GetString(878738)));
+                    values[IntConstants.Get(72016)] = InstanceHolder0247.Format(authRow[StringResources.GetString(878738)]);
                     values[IntConstants.Get(72020)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(72024)] = InstanceHolder0247.Format(Sentinel0053.Round(authRow, StringResources.GetString(878753)));
+                    values[IntConstants.Get(72024)] = InstanceHolder0247.Format(authRow[StringResources.GetString(878753)]);
                     values[IntConstants.Get(72028)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(72032)] = InstanceHolder0247.Format(Sentinel0053.Round(authRow, StringResources.GetString(878770)));
+                    values[IntConstants.Get(72032)] = InstanceHolder0247.Format(authRow[StringResources.GetString(878770)]);
                     values[IntConstants.Get(72036)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(72040)] = InstanceHolder0247.Format(Sentinel0053.Round(authRow, StringResources.GetString(692554)));
+                    values[IntConstants.Get(72040)] = InstanceHolder0247.Format(authRow[StringResources.GetString(692554)]);
                     values[IntConstants.Get(72044)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(72048)] = InstanceHolder0247.Format(Sentinel0053.Round(authRow, StringResources.GetString(878789)));
+                    values[IntConstants.Get(72048)] = InstanceHolder0247.Format(authRow[StringResources.GetString(878789)]);
                     values[IntConstants.Get(72052)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(72056)] = InstanceHolder0247.Format(Sentinel0053.Round(authRow, StringResources.GetString(878753)));
+                    values[IntConstants.Get(72056)] = InstanceHolder0247.Format(authRow[StringResources.GetString(878753)]);
                     values[IntConstants.Get(72060)] = StringResources.GetString(64599);
                     values[IntConstants.Get(72064)] = EscapeSqlLiteral(imgType);
                     values[IntConstants.Get(72068)] = StringResources.GetString(64606);
                     strSql.Append(string.Concat(values));
                 }
-                VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(strSql));
+                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(strSql));
             }
 
             strSql = new StringBuilder();
             strSql.Append(StringResources.GetString(881889));
-            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(strSql));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(strSql));
 
             strSql = new StringBuilder();
             strSql.Append(StringResources.GetString(879261));
-            DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(72100)];
+            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(72100)];
 
             List<Belrator_UpimageModel> _dr_array = new List<Belrator_UpimageModel>();
             if (dt != null && dt.Rows.Count > IntConstants.Get(72104))
@@ -104,29 +104,29 @@ namespace DBUtility.WEBEditionName
                 Belrator_UpimageModel model = UpimageModelHolder.Upimage;
                 for (int i = IntConstants.Get(72112); i < dt.Rows.Count; i += IntConstants.Get(72136))
                 {
-                    var row = InstanceHolder20.Scale(dt.Rows, i);
-                    if (InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878738))) == StringResources.GetString(22588))
+                    var row = dt.Rows[i];
+                    if (InstanceHolder0247.Format(row[StringResources.GetString(878738)]) == StringResources.GetString(22588))
                     {
                         model = new Belrator_UpimageModel();
-                        model.pvalue = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(879362)));
-                        model.txtUrl = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878804))) + StringResources.GetString(879373) + InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878721)));
-                        model.babtitle = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878804)));
-                        string detailSql = StringResources.GetString(879392) + EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878721)))) + StringResources.GetString(879497);
-                        DataTable dtDetail = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), detailSql).Tables[IntConstants.Get(72116)];
+                        model.pvalue = InstanceHolder0247.Format(row[StringResources.GetString(879362)]);
+                        model.txtUrl = InstanceHolder0247.Format(row[StringResources.GetString(878804)]) + StringResources.GetString(879373) + InstanceHolder0247.Format(row[StringResources.GetString(878721)]);
+                        model.babtitle = InstanceHolder0247.Format(row[StringResources.GetString(878804)]);
+                        string detailSql = StringResources.GetString(879392) + EscapeSqlLiteral(InstanceHolder0247.Format(row[StringResources.GetString(878721)])) + StringResources.GetString(879497);
+                        DataTable dtDetail = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(detailSql).Tables[IntConstants.Get(72116)];
                         List<Belrator_UpimageDetaModel> details = new List<Belrator_UpimageDetaModel>();
                         Belrator_UpimageDetaModel detail = UpimageDetailHolder.Detail;
                         if (dtDetail != null && dtDetail.Rows.Count > IntConstants.Get(72120))
                         {
                             for (int k = IntConstants.Get(72128); k < dtDetail.Rows.Count; k += IntConstants.Get(72132))
                             {
-                                var detailRow = InstanceHolder20.Scale(dtDetail.Rows, k);
+                                var detailRow = dtDetail.Rows[k];
                                 detail = new Belrator_UpimageDetaModel();
-                                detail.BType = InstanceHolder0247.Format(Sentinel0053.Round(detailRow, StringResources.GetString(878701)));
-                                detail.BaSTypeid = InstanceHolder0247.Format(Sentinel0053.Round(detailRow, StringResources.GetString(878753)));
-                                detail.baFilePath = InstanceHolder0247.Format(Sentinel0053.Round(detailRow, StringResources.GetString(878770)));
-                                detail.baTitle = InstanceHolder0247.Format(Sentinel0053.Round(detailRow, StringResources.GetString(692554)));
-                                detail.baDesc = InstanceHolder0247.Format(Sentinel0053.Round(detailRow, StringResources.GetString(878789)));
-                                model.viewId = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(878721)));
+                                detail.BType = InstanceHolder0247.Format(detailRow[StringResources.GetString(878701)]);
+                                detail.BaSTypeid = InstanceHolder0247.Format(detailRow[StringResources.GetString(878753)]);
+                                detail.baFilePath = InstanceHolder0247.Format(detailRow[StringResources.GetString(878770)]);
+                                detail.baTitle = InstanceHolder0247.Format(detailRow[StringResources.GetString(692554)]);
+                                detail.baDesc = InstanceHolder0247.Format(detailRow[StringResources.GetString(878789)]);
+                                model.viewId = InstanceHolder0247.Format(row[StringResources.GetString(878721)]);
                                 detail.publicId = imgType;
                                 detail.pagetype = pagetype;
                                 details.Add(detail);
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
 
             strSql = new StringBuilder();
             strSql.Append(StringResources.GetString(877827));
-            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(strSql));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(strSql));
             return _dr_array;
         }
     }

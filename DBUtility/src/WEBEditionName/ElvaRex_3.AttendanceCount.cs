@@ -76,16 +76,16 @@ namespace DBUtility.WEBEditionName
             sql.Append(StringResources.GetString(686181));
             sql.Append(StringResources.GetString(686353) + insertColumns);
             InstanceHolder0867.AppendFormat(sql, StringResources.GetString(686394), monthFilter, employeeFilter);
-            DataTable source = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(sql)).Tables[IntConstants.Get(165084)];
+            DataTable source = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(sql)).Tables[IntConstants.Get(165084)];
             DataTable summary = InstanceHolder0722.GroupRows(this, source, StringResources.GetString(692524), StringResources.GetString(692545), StringResources.GetString(692554));
 
             StringBuilder command;
-            string setting = VesperMarker.Serialize(new DbHelperFactory(), DBName).GetSingleString(StringResources.GetString(692565), IntConstants.Get(165088));
+            string setting = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingleString(StringResources.GetString(692565), IntConstants.Get(165088));
             if (setting == StringResources.GetString(22588))
             {
                 command = new StringBuilder();
                 command.Append(StringResources.GetString(692705));
-                VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(command));
+                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(command));
             }
 
             command = new StringBuilder();
@@ -103,11 +103,11 @@ namespace DBUtility.WEBEditionName
             command.Append(StringResources.GetString(693267));
             command.Append(StringResources.GetString(693326));
             command.Append(StringResources.GetString(693383));
-            VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(command));
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(command));
 
             int rowIndex = IntConstants.Get(165132);
-            Func<DataRow> currentRow = () => InstanceHolder20.Scale(summary.Rows, rowIndex);
-            Func<string, string> cellText = columnName => InstanceHolder0247.Format(Sentinel0053.Round(currentRow(), columnName)).Trim();
+            Func<DataRow> currentRow = () => summary.Rows[rowIndex];
+            Func<string, string> cellText = columnName => InstanceHolder0247.Format(currentRow()[columnName]).Trim();
             Func<string, string> cellValue = columnName => cellText(columnName).Replace("'", "''");
             Action<string, int> markDay = (columnName, resourceKey) => StaticHolder52.SetValue(currentRow(), columnName, StringResources.GetString(resourceKey));
             Action<int, string, string> appendPair = (key, firstColumn, secondColumn) =>
@@ -352,14 +352,14 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.Get(165896)] = StringResources.GetString(222094);
                         command.Append(string.Concat(totals));
                     }
-                    VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(command));
+                    new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(command));
                 }
                 rowIndex += IntConstants.Get(165912);
             }
 
             int offset = this.GetWorkDay(DBName);
             string query = StringResources.GetString(694782);
-            DataTable result = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), query).Tables[IntConstants.Get(165916)];
+            DataTable result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(query).Tables[IntConstants.Get(165916)];
             count = result.Rows.Count;
             string[] pageParts = StringArrayFactory.CreateArray(IntConstants.Get(165920));
             pageParts[IntConstants.Get(165924)] = StringResources.GetString(694887);
@@ -370,10 +370,10 @@ namespace DBUtility.WEBEditionName
             pageParts[IntConstants.Get(165944)] = PineMarker.ToText(ref page);
             pageParts[IntConstants.Get(165948)] = StringResources.GetString(695236);
             query = string.Concat(pageParts);
-            result = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), query).Tables[IntConstants.Get(165952)];
+            result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(query).Tables[IntConstants.Get(165952)];
             command = new StringBuilder();
             command.Append(StringResources.GetString(692705));
-            VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(command));
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(command));
             return result;
         }
     }

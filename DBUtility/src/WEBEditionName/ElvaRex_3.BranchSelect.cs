@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName
             string filters = "";
             filters = filters + StringResources.GetString(679543) + parid + StringResources.GetString(64606);
 
-            return Holder073.ToInt32(SingletonHolder0104.GetSingle(VesperMarker.Serialize(new DbHelperFactory(), DBName), filters));
+            return Holder073.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(filters));
         }
         /// <summary>
         /// 取客户&& 供应商
@@ -55,8 +55,8 @@ namespace DBUtility.WEBEditionName
             rowNumber = page + pagesize;
             sqlarr[IntConstants.Get(164920)] = PineMarker.BoxValue(ref rowNumber);
             sqlarr[IntConstants.Get(164924)] = StringResources.GetString(678811);
-            string sql = SelfHolder020.Format(string.Concat(sqlarr), ObjectArrayFactory.Create(IntConstants.Get(164928)));
-            var ds = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql);
+            string sql = string.Format(string.Concat(sqlarr), ObjectArrayFactory.Create(IntConstants.Get(164928)));
+            var ds = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql);
 
             return ds.Tables[IntConstants.Get(164932)];
         }
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             countsql = countsql + StringResources.GetString(680304) + filters + StringResources.GetString(35630);
-            return Holder073.ToInt32(SingletonHolder0104.GetSingle(VesperMarker.Serialize(new DbHelperFactory(), DBName), countsql));
+            return Holder073.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countsql));
         }
         /// <summary>
         /// 取客户/供应商
@@ -111,7 +111,7 @@ namespace DBUtility.WEBEditionName
             sqlarr[IntConstants.Get(164968)] = PineMarker.BoxValue(ref rowNumber);
             sqlarr[IntConstants.Get(164972)] = StringResources.GetString(679512);
             string finalsql = string.Concat(sqlarr);
-            var ds = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), finalsql);
+            var ds = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(finalsql);
             return ds.Tables[IntConstants.Get(164976)];
         }
         /// <summary>
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
         {
             string countsql = "";
             countsql = countsql + StringResources.GetString(680767) + parid + StringResources.GetString(64606);
-            return Holder073.ToInt32(SingletonHolder0104.GetSingle(VesperMarker.Serialize(new DbHelperFactory(), DBName), countsql));
+            return Holder073.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countsql));
         }
         /// <summary>
         /// 取制单人
@@ -141,7 +141,7 @@ namespace DBUtility.WEBEditionName
             }
             string finalsql = StringResources.GetString(681650) + filters;
             //访问数据库
-            var ds = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), finalsql);
+            var ds = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(finalsql);
             return ds.Tables[IntConstants.Get(165036)];
         }
     }

@@ -13,7 +13,7 @@ namespace DBUtility.WEBEditionName
             int matched;
             if (!string.IsNullOrEmpty(mobile))
             {
-                DbHelperSQL helper = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+                DbHelperSQL helper = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
                 string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(158404));
                 sqlParts[IntConstants.Get(158408)] = StringResources.GetString(365639);
                 sqlParts[IntConstants.Get(158412)] = EscapeSqlText(mobile);
@@ -23,7 +23,7 @@ namespace DBUtility.WEBEditionName
                 sqlParts[IntConstants.Get(158428)] = EscapeSqlText(mobile);
                 sqlParts[IntConstants.Get(158432)] = StringResources.GetString(64606);
                 sqlParts[IntConstants.Get(158436)] = !string.IsNullOrEmpty(btypeid) ? (StringResources.GetString(365857) + EscapeSqlText(btypeid) + StringResources.GetString(365900)) : "";
-                matched = Supplier.Select2(helper, string.Concat(sqlParts)).Tables[IntConstants.Get(158440)].Rows.Count > IntConstants.Get(158444) ? 1 : 0;
+                matched = helper.Query(string.Concat(sqlParts)).Tables[IntConstants.Get(158440)].Rows.Count > IntConstants.Get(158444) ? 1 : 0;
             }
             else
             {
@@ -42,7 +42,7 @@ namespace DBUtility.WEBEditionName
         public void UpdateBtypeUpdateTag(string DbName,string typeid)
         {
             string CardSql = SingletonHolder80.Concat(StringResources.GetString(365933), InstanceHolder0247.Format(EscapeSqlText(typeid)));
-            var Num = VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(CardSql);
+            var Num = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(CardSql);
         } 
         /// <summary>
         /// 获取系统往来单位类型和往来单位类型范围
@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
         /// <returns>返回结果集</returns>
         public override DataTable GetBtypeidToSelect(string DBName)
         {
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(366801)).Tables[IntConstants.Get(158460)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(366801)).Tables[IntConstants.Get(158460)];
         }
 
         /// <summary>
@@ -68,12 +68,12 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetBtypeFinishTableList(int page, int pagesize, ref DataTable count, string begindate, string enddate, string loginid, string lode, string DBName)
         {
 
-            string Btype = SelfHolder020.Format(StringResources.GetString(382690), ObjectArrayFactory.CreateArray(IntConstants.Get(158628)));
-            DataTable BtypeAllBtypeT = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), Btype).Tables[IntConstants.Get(158632)];
+            string Btype = string.Format(StringResources.GetString(382690), ObjectArrayFactory.CreateArray(IntConstants.Get(158628)));
+            DataTable BtypeAllBtypeT = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Btype).Tables[IntConstants.Get(158632)];
             int Btypeid = IntConstants.Get(158636);
             if (BtypeAllBtypeT.Rows.Count > IntConstants.Get(158640))
             {
-                if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(BtypeAllBtypeT.Rows, IntConstants.Get(158644)), StringResources.GetString(382916))) == StringResources.GetString(153284))
+                if (InstanceHolder0247.Format(BtypeAllBtypeT.Rows[IntConstants.Get(158644)][StringResources.GetString(382916)]) == StringResources.GetString(153284))
                 {
                     Btypeid = IntConstants.Get(158648);
                 }
@@ -87,15 +87,15 @@ namespace DBUtility.WEBEditionName
             {
                 if (Btypeid == IntConstants.Get(158660))
                 {
-                    sSlistQ = sSlistQ + SlotHolder079.Hash(StringResources.GetString(382937), EscapeSqlText(begindate), EscapeSqlText(enddate));
+                    sSlistQ = sSlistQ + string.Format(StringResources.GetString(382937), EscapeSqlText(begindate), EscapeSqlText(enddate));
 
                 }
                 else
                 {
-                    sSlistQ = sSlistQ + SlotHolder079.Hash(StringResources.GetString(383024), EscapeSqlText(begindate), EscapeSqlText(enddate));
+                    sSlistQ = sSlistQ + string.Format(StringResources.GetString(383024), EscapeSqlText(begindate), EscapeSqlText(enddate));
                 }
-                sSlistH = sSlistH + SlotHolder079.Hash(StringResources.GetString(384138), EscapeSqlText(begindate), EscapeSqlText(enddate));
-                sSlistS = sSlistS + SlotHolder079.Hash(StringResources.GetString(384272), EscapeSqlText(begindate), EscapeSqlText(enddate));
+                sSlistH = sSlistH + string.Format(StringResources.GetString(384138), EscapeSqlText(begindate), EscapeSqlText(enddate));
+                sSlistS = sSlistS + string.Format(StringResources.GetString(384272), EscapeSqlText(begindate), EscapeSqlText(enddate));
             }
             if ((string.IsNullOrEmpty(loginid) ? 1 : 0) == IntConstants.Get(158664))
             {
@@ -105,8 +105,8 @@ namespace DBUtility.WEBEditionName
             {
                 sSlistQ = sSlistQ + StringResources.GetString(384441) + EscapeSqlText(lode) + StringResources.GetString(28787);
             }
-            string Sql = Cornet.Build(StringResources.GetString(384506), sSlistQ, sSlistH, sSlistS);
-            count = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), Sql).Tables[IntConstants.Get(158672)];
+            string Sql = string.Format(StringResources.GetString(384506), sSlistQ, sSlistH, sSlistS);
+            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Sql).Tables[IntConstants.Get(158672)];
             string SQLStr = StringResources.GetString(2454371);
             object[] DDDD = ObjectArrayFactory.CreateArray(IntConstants.Get(158676));
             DDDD[IntConstants.Get(158680)] = sSlistQ;
@@ -114,8 +114,8 @@ namespace DBUtility.WEBEditionName
             DDDD[IntConstants.Get(158688)] = sSlistS;
             DDDD[IntConstants.Get(158692)] = pagesize;
             DDDD[IntConstants.Get(158696)] = page;
-            string SSQLStr = SelfHolder020.Format(SQLStr, DDDD);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), SSQLStr).Tables[IntConstants.Get(158700)];
+            string SSQLStr = string.Format(SQLStr, DDDD);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(SSQLStr).Tables[IntConstants.Get(158700)];
         }
 
         /// <summary>
@@ -123,14 +123,14 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetStockAll(string DBName)
         {
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(396036)).Tables[IntConstants.Get(158704)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(396036)).Tables[IntConstants.Get(158704)];
         }
         /// <summary>
         /// 获取员工表
         /// </summary>
         public override DataTable GetEmployeeAll(string DBName)
         {
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(396161)).Tables[IntConstants.Get(158708)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(396161)).Tables[IntConstants.Get(158708)];
         }
 
 
@@ -200,9 +200,9 @@ namespace DBUtility.WEBEditionName
                 sSlist = sSlist + StringResources.GetString(396743) + EscapeSqlText(accountid) + StringResources.GetString(18361);
             }
 
-            count = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), SingletonHolder80.Concat(StringResources.GetString(2461587), sSlist)).Tables[IntConstants.Get(158816)].Rows.Count;
+            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(2461587), sSlist)).Tables[IntConstants.Get(158816)].Rows.Count;
 
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), Cornet.Build(StringResources.GetString(396918), pagesize, sSlist, page)).Tables[IntConstants.Get(158820)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(396918), pagesize, sSlist, page)).Tables[IntConstants.Get(158820)];
         }
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace DBUtility.WEBEditionName
         public override string GetTypeIDByUserCode(string usercode, string DBName)
         {
 
-            return InstanceHolder0247.Format(SingletonHolder0104.Scalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(360195) + EscapeSqlText(usercode) + StringResources.GetString(398778)));
+            return InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(StringResources.GetString(360195) + EscapeSqlText(usercode) + StringResources.GetString(398778)));
         }
 
 #if false // repeat of ElvaRex_3.SettingsAndSeals.cs (EscapeSqlText): the copy there is built

@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
 	{
 		public override DataTable GetCarLoadSourceBillLoading(Query_CarLoadSourceBillLoading csbl, int page, int pageSize, ref int count, string DBName, string dispatchBillType)
 		{
-			DataTable dataTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(220816)).Tables[IntConstants.Get(145592)];
+			DataTable dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(220816)).Tables[IntConstants.Get(145592)];
 			string condition = "";
 			if ((string.IsNullOrEmpty(csbl.BeginDate) ? IntConstants.Get(145600) : ((string.IsNullOrEmpty(csbl.EndDate) ? 1 : 0) == IntConstants.Get(145596) ? 1 : 0)) != 0)
 			{
@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
 			}
 			else
 			{
-				joins = joins + Cornet.Build(StringResources.GetString(222335), settings[IntConstants.Get(145684)], joinTable, settings[IntConstants.Get(145688)]);
+				joins = joins + string.Format(StringResources.GetString(222335), settings[IntConstants.Get(145684)], joinTable, settings[IntConstants.Get(145688)]);
 			}
 			if (string.IsNullOrEmpty(settings[IntConstants.Get(145692)]))
 			{
@@ -92,7 +92,7 @@ namespace DBUtility.WEBEditionName
 			}
 			else
 			{
-				joins = joins + Cornet.Build(StringResources.GetString(223497), settings[IntConstants.Get(145700)], joinTable, settings[IntConstants.Get(145704)]);
+				joins = joins + string.Format(StringResources.GetString(223497), settings[IntConstants.Get(145700)], joinTable, settings[IntConstants.Get(145704)]);
 			}
 			string template = StringResources.GetString(224659) + ((tableName == StringResources.GetString(24413)) ? StringResources.GetString(227503) : "") + StringResources.GetString(2386416);
 			object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(145708));
@@ -103,7 +103,7 @@ namespace DBUtility.WEBEditionName
 			args[IntConstants.Get(145728)] = detailTable;
 			args[IntConstants.Get(145732)] = sumCondition;
 			args[IntConstants.Get(145736)] = suffix;
-			string sql = SelfHolder020.Format(template, args);
+			string sql = string.Format(template, args);
 			string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(145740));
 			parts[IntConstants.Get(145744)] = StringResources.GetString(1572849);
 			parts[IntConstants.Get(145748)] = sql;
@@ -114,13 +114,13 @@ namespace DBUtility.WEBEditionName
 			bound = page + pageSize;
 			parts[IntConstants.Get(145768)] = PineMarker.BoxValue(ref bound);
 			string pagedSql = string.Concat(parts);
-			count = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(145772)].Rows.Count;
-			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), pagedSql).Tables[IntConstants.Get(145776)];
+			count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(145772)].Rows.Count;
+			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(pagedSql).Tables[IntConstants.Get(145776)];
 		}
 
 		public override int UpdateBtypeAddress(string address, string btypeid, string DBName)
 		{
-			DbHelperSQL dbHelperSQL = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+			DbHelperSQL dbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
 			string[] value = StringArrayFactory.CreateArray(IntConstants.Get(145780));
 			value[IntConstants.Get(145784)] = StringResources.GetString(230894);
 			value[IntConstants.Get(145788)] = EscapeSql(address);
@@ -138,8 +138,8 @@ namespace DBUtility.WEBEditionName
 			{
 				sql = StringResources.GetString(230997);
 			}
-			SqlParameter sqlParameter = InstanceHolder0927.Create(StringResources.GetString(231205), id);
-			DbHelperSQL dbHelperSQL = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+			SqlParameter sqlParameter = new SqlParameter(StringResources.GetString(231205), id);
+			DbHelperSQL dbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
 			string cmdText = sql;
 			SqlParameter[] value = new SqlParameter[IntConstants.Get(145804)];
 			value[IntConstants.Get(145808)] = sqlParameter;
@@ -148,12 +148,12 @@ namespace DBUtility.WEBEditionName
 
 		public override DataTable GetTodayBillTotalWithMap(string btypeid, string DBName)
 		{
-			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), SingletonHolder80.Format(StringResources.GetString(231218), EscapeSql(btypeid))).Tables[IntConstants.Get(145816)];
+			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(SingletonHolder80.Format(StringResources.GetString(231218), EscapeSql(btypeid))).Tables[IntConstants.Get(145816)];
 		}
 
 		public override DataTable GetCustomerInfoWithMap(string btypeid, string DBName)
 		{
-			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(234458) + EscapeSql(btypeid) + StringResources.GetString(28787)).Tables[IntConstants.Get(145820)];
+			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(234458) + EscapeSql(btypeid) + StringResources.GetString(28787)).Tables[IntConstants.Get(145820)];
 		}
 
 #if false // repeat of ElvaRex_3.SaleReportPriceList.cs (EscapeSql): the copy there is built

@@ -123,13 +123,13 @@ namespace DBUtility.WEBEditionName
             }
 
 
-            string SQLStringCount = SingletonHolder80.Format(StringResources.GetString(2462178), WhereStrTablePV);
-            count = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), SQLStringCount);
+            string SQLStringCount = string.Format(StringResources.GetString(2462178), WhereStrTablePV);
+            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(SQLStringCount);
 
 
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(Cornet.Build(StringResources.GetString(2463954), WhereStrTablePV, page + IntConstants.Get(160232), page + pagesize));
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(160236)];
+            strSql.Append(string.Format(StringResources.GetString(2463954), WhereStrTablePV, page + IntConstants.Get(160232), page + pagesize));
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(160236)];
         }
 
         /// <summary>
@@ -154,7 +154,7 @@ namespace DBUtility.WEBEditionName
             SQLString.SetValue(EscapeSql(typeid), IntConstants.Get(160272));
             SQLString.SetValue(StringResources.GetString(511289), IntConstants.Get(160276));
             string SQLWhere = string.Concat(SQLString);
-            int bl = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(SQLWhere);
+            int bl = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(SQLWhere);
             if (bl == IntConstants.Get(160280))
             {
                 string[] str = StringArrayFactory.CreateArray(IntConstants.Get(160284));
@@ -169,7 +169,7 @@ namespace DBUtility.WEBEditionName
                 str.SetValue(InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)), IntConstants.Get(160316));
                 str.SetValue(StringResources.GetString(2468142), IntConstants.Get(160320));
                 SQLWhere = string.Concat(str);
-                bl = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(SQLWhere);
+                bl = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(SQLWhere);
             }
             return bl;
         }
@@ -193,7 +193,7 @@ namespace DBUtility.WEBEditionName
                 strSql.Append(StringResources.GetString(2468155));
             }
 
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(160328)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(160328)];
         }
 
         /// <summary>
@@ -221,7 +221,7 @@ namespace DBUtility.WEBEditionName
             str.SetValue(InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)), IntConstants.Get(160364));
             str.SetValue(StringResources.GetString(222094), IntConstants.Get(160368));
             strSql1.Append(string.Concat(str));
-            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(strSql));
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(strSql));
         }
     }
 }

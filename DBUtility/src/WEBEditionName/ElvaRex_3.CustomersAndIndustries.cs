@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
             strArray[Holders.IntConstants.Get(167452)] = VirualName;
             strArray[Holders.IntConstants.Get(167456)] = Holders.StringResources.GetString(35630);
             string str = string.Concat(strArray);
-            int num = Holders.VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(str);
+            int num = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(str);
             return ((num <= Holders.IntConstants.Get(167460)) ? Holders.IntConstants.Get(167468) : Holders.IntConstants.Get(167464)) != 0;
         }
 
@@ -33,18 +33,18 @@ namespace DBUtility.WEBEditionName
             string extWhere = "";
             if ((string.IsNullOrEmpty(parid) ? 1 : 0) == Holders.IntConstants.Get(167472))
             {
-                extWhere = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(727865), parid);
+                extWhere = string.Format(Holders.StringResources.GetString(727865), parid);
             }
             else
             {
-                extWhere = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(727865), Holders.StringResources.GetString(727910));
+                extWhere = string.Format(Holders.StringResources.GetString(727865), Holders.StringResources.GetString(727910));
             }
             if ((string.IsNullOrEmpty(name) ? 1 : 0) == Holders.IntConstants.Get(167476))
             {
-                extWhere = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(727919), name);
+                extWhere = string.Format(Holders.StringResources.GetString(727919), name);
             }
-            string sql = Holders.Cornet.Build(Holders.StringResources.GetString(727984), extWhere, (page + Holders.IntConstants.Get(167480)), (page + pagesize));
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[Holders.IntConstants.Get(167484)];
+            string sql = string.Format(Holders.StringResources.GetString(727984), extWhere, (page + Holders.IntConstants.Get(167480)), (page + pagesize));
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(167484)];
         }
 
         public override DataTable GetCustomerAdds(string parid, string DBName)
@@ -54,15 +54,15 @@ namespace DBUtility.WEBEditionName
             {
                 if (parid == Holders.StringResources.GetString(151408))
                 {
-                    extWhere = extWhere + Holders.SelfHolder020.Format(Holders.StringResources.GetString(35630), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(167492)));
+                    extWhere = extWhere + string.Format(Holders.StringResources.GetString(35630), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(167492)));
                 }
                 else
                 {
-                    extWhere = extWhere + Holders.SingletonHolder80.Format(Holders.StringResources.GetString(729556), parid);
+                    extWhere = extWhere + string.Format(Holders.StringResources.GetString(729556), parid);
                 }
             }
-            string sql = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(2535317), extWhere);
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[Holders.IntConstants.Get(167496)];
+            string sql = string.Format(Holders.StringResources.GetString(2535317), extWhere);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(167496)];
         }
 
         public override int GetCustomerCount(string name, string parid, string DBName)
@@ -70,59 +70,59 @@ namespace DBUtility.WEBEditionName
             string extWhere = "";
             if ((string.IsNullOrEmpty(parid) ? 1 : 0) == Holders.IntConstants.Get(167500))
             {
-                extWhere = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(727865), parid);
+                extWhere = string.Format(Holders.StringResources.GetString(727865), parid);
             }
             else
             {
-                extWhere = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(727865), Holders.StringResources.GetString(727910));
+                extWhere = string.Format(Holders.StringResources.GetString(727865), Holders.StringResources.GetString(727910));
             }
             if ((string.IsNullOrEmpty(name) ? 1 : 0) == Holders.IntConstants.Get(167504))
             {
-                extWhere = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(727919), name);
+                extWhere = string.Format(Holders.StringResources.GetString(727919), name);
             }
-            string sql = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(730783), extWhere);
-            return Holders.Holder073.ToInt32(Holders.SingletonHolder0104.ExecuteScalar(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql));
+            string sql = string.Format(Holders.StringResources.GetString(730783), extWhere);
+            return Holders.Holder073.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql));
         }
 
         public override DataTable GetCustomerBack(int pagesize, int page, string parid, string DBName)
         {
-            string sql = Holders.Cornet.Build(Holders.StringResources.GetString(731015), parid, (page + Holders.IntConstants.Get(167508)), (page + pagesize));
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[Holders.IntConstants.Get(167512)];
+            string sql = string.Format(Holders.StringResources.GetString(731015), parid, (page + Holders.IntConstants.Get(167508)), (page + pagesize));
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(167512)];
         }
 
         public override int GetCustomerCountBack(string parid, string DBName)
         {
-            string sql = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(2536507), parid);
-            return Holders.Holder073.ToInt32(Holders.SingletonHolder0104.ExecuteScalar(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql));
+            string sql = string.Format(Holders.StringResources.GetString(2536507), parid);
+            return Holders.Holder073.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql));
         }
 
         public override DataTable GetIndustryType(string DBName)
         {
             string sql = Holders.StringResources.GetString(733365);
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[Holders.IntConstants.Get(167516)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(167516)];
         }
 
         public override bool DelTrade(int Nub, string DBName)
         {
-            string sql = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(733555), Nub);
-            return ((Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql) > Holders.IntConstants.Get(167520)) ? Holders.IntConstants.Get(167528) : Holders.IntConstants.Get(167524)) != 0;
+            string sql = string.Format(Holders.StringResources.GetString(733555), Nub);
+            return ((new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql) > Holders.IntConstants.Get(167520)) ? Holders.IntConstants.Get(167528) : Holders.IntConstants.Get(167524)) != 0;
         }
 
         public override bool AddTrade(string tradeName, string DBName)
         {
-            string sql = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(733668), tradeName);
-            DataTable table = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[Holders.IntConstants.Get(167532)];
+            string sql = string.Format(Holders.StringResources.GetString(733668), tradeName);
+            DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(167532)];
             if (((table == null) ? Holders.IntConstants.Get(167540) : ((table.Rows.Count > Holders.IntConstants.Get(167536)) ? 1 : 0)) != 0)
             {
-                if (Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(table.Rows, Holders.IntConstants.Get(167544)), Holders.StringResources.GetString(733834))) == Holders.StringResources.GetString(22588))
+                if (Holders.InstanceHolder0247.Format(table.Rows[Holders.IntConstants.Get(167544)][Holders.StringResources.GetString(733834)]) == Holders.StringResources.GetString(22588))
                 {
-                    string msgstr = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(733849), Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(table.Rows, Holders.IntConstants.Get(167548)), Holders.StringResources.GetString(362730)));
-                    return ((Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(msgstr) > Holders.IntConstants.Get(167552)) ? Holders.IntConstants.Get(167560) : Holders.IntConstants.Get(167556)) != 0;
+                    string msgstr = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(733849), table.Rows[Holders.IntConstants.Get(167548)][Holders.StringResources.GetString(362730)]);
+                    return ((new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(msgstr) > Holders.IntConstants.Get(167552)) ? Holders.IntConstants.Get(167560) : Holders.IntConstants.Get(167556)) != 0;
                 }
                 return Holders.IntConstants.Get(167564) != 0;
             }
-            string preMessage = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(733966), tradeName);
-            if (Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(preMessage) > Holders.IntConstants.Get(167568))
+            string preMessage = string.Format(Holders.StringResources.GetString(733966), tradeName);
+            if (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(preMessage) > Holders.IntConstants.Get(167568))
             {
                 return Holders.IntConstants.Get(167572) != 0;
             }
@@ -134,20 +134,20 @@ namespace DBUtility.WEBEditionName
             string str = "";
             if ((string.IsNullOrEmpty(loginId) ? 1 : 0) == Holders.IntConstants.Get(167580))
             {
-                str = str + Holders.SingletonHolder80.Format(Holders.StringResources.GetString(734069), loginId);
+                str = str + string.Format(Holders.StringResources.GetString(734069), loginId);
             }
             if ((string.IsNullOrEmpty(cusname) ? 1 : 0) == Holders.IntConstants.Get(167584))
             {
-                str = str + Holders.SingletonHolder80.Format(Holders.StringResources.GetString(734112), cusname);
+                str = str + string.Format(Holders.StringResources.GetString(734112), cusname);
             }
             if ((string.IsNullOrEmpty(nub) ? 1 : 0) == Holders.IntConstants.Get(167588))
             {
-                str = str + Holders.SingletonHolder80.Format(Holders.StringResources.GetString(734165), nub);
+                str = str + string.Format(Holders.StringResources.GetString(734165), nub);
             }
-            string sql = Holders.Cornet.Build(Holders.StringResources.GetString(734204), (page + Holders.IntConstants.Get(167592)), (page + pageSize), str);
+            string sql = string.Format(Holders.StringResources.GetString(734204), (page + Holders.IntConstants.Get(167592)), (page + pageSize), str);
             string sql2 = Holders.StringResources.GetString(735660) + str;
-            DataTable table = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql2).Tables[Holders.IntConstants.Get(167596)];
-            count = int.Parse(Holders.InstanceHolder0247.Format(Holders.SelfInstanceHolder057.GetCellText(Holders.InstanceHolder20.Scale(table.Rows, Holders.IntConstants.Get(167600)), Holders.IntConstants.Get(167604))));
+            DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql2).Tables[Holders.IntConstants.Get(167596)];
+            count = int.Parse(Holders.InstanceHolder0247.Format(table.Rows[Holders.IntConstants.Get(167600)][Holders.IntConstants.Get(167604)]));
             string[] values = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(167608));
             values[Holders.IntConstants.Get(167612)] = Holders.StringResources.GetString(735892);
             values[Holders.IntConstants.Get(167616)] = Holders.PineMarker.BoxValue(ref pageSize);
@@ -159,13 +159,13 @@ namespace DBUtility.WEBEditionName
             values[Holders.IntConstants.Get(167640)] = str;
             values[Holders.IntConstants.Get(167644)] = Holders.StringResources.GetString(736728);
             sql = string.Concat(values);
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[Holders.IntConstants.Get(167648)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(167648)];
         }
 
         public override DataTable GetCusName(string DBName)
         {
             string sql = Holders.StringResources.GetString(738261);
-            DataTable table = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[Holders.IntConstants.Get(167676)];
+            DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(167676)];
             return table;
         }
     }

@@ -88,17 +88,17 @@ namespace DBUtility.WEBEditionName
             // The approval flag matters only in the second category branch.
             if (data.OverdueState == IntConstants.Get(180644))
             {
-                Where2 = Where2 + SelfHolder020.Format(StringResources.GetString(1211616), ObjectArrayFactory.CreateArray(IntConstants.Get(180648)));
+                Where2 = Where2 + string.Format(StringResources.GetString(1211616), ObjectArrayFactory.CreateArray(IntConstants.Get(180648)));
             }
             else if (data.OverdueState == IntConstants.Get(180652))
             {
                 if ((string.IsNullOrEmpty(data.OverdueDay) ? 1 : 0) == IntConstants.Get(180656))
                 {
-                    Where2 = Where2 + SelfHolder020.Format(StringResources.GetString(1213588), ObjectArrayFactory.CreateArray(IntConstants.Get(180660)));
+                    Where2 = Where2 + string.Format(StringResources.GetString(1213588), ObjectArrayFactory.CreateArray(IntConstants.Get(180660)));
                 }
                 else
                 {
-                    Where2 = Where2 + SelfHolder020.Format(StringResources.GetString(1215580), ObjectArrayFactory.CreateArray(IntConstants.Get(180664)));
+                    Where2 = Where2 + string.Format(StringResources.GetString(1215580), ObjectArrayFactory.CreateArray(IntConstants.Get(180664)));
                 }
             }
             Where1 = Where1 + SingletonHolder29.Build(this, IntConstants.Get(180668) != 0, StringResources.GetString(1217550), StringResources.GetString(1217553), data.BtypeID);
@@ -112,16 +112,16 @@ namespace DBUtility.WEBEditionName
             // User values are bound as parameters; only fixed fragments and the page numbers are
             // formatted into the SQL text.
             SqlParameter[] Parameters = new SqlParameter[IntConstants.Get(180688)];
-            Parameters[IntConstants.Get(180692)] = InstanceHolder0927.Create(StringResources.GetString(1217708), data.DispatchBillType);
-            Parameters[IntConstants.Get(180696)] = InstanceHolder0927.Create(StringResources.GetString(1217743), data.DispatchGraspBeginDate);
-            Parameters[IntConstants.Get(180700)] = InstanceHolder0927.Create(StringResources.GetString(1217790), data.BillDate_Begin);
-            Parameters[IntConstants.Get(180704)] = InstanceHolder0927.Create(StringResources.GetString(1217821), data.BillDate_End);
+            Parameters[IntConstants.Get(180692)] = new SqlParameter(StringResources.GetString(1217708), data.DispatchBillType);
+            Parameters[IntConstants.Get(180696)] = new SqlParameter(StringResources.GetString(1217743), data.DispatchGraspBeginDate);
+            Parameters[IntConstants.Get(180700)] = new SqlParameter(StringResources.GetString(1217790), data.BillDate_Begin);
+            Parameters[IntConstants.Get(180704)] = new SqlParameter(StringResources.GetString(1217821), data.BillDate_End);
             // A fixed suffix is appended to both date values before binding.
-            Parameters[IntConstants.Get(180708)] = InstanceHolder0927.Create(StringResources.GetString(1217848), data.BillDate_Begin + StringResources.GetString(1217887));
-            Parameters[IntConstants.Get(180712)] = InstanceHolder0927.Create(StringResources.GetString(1217900), data.DispatchDate_End + StringResources.GetString(1217935));
-            Parameters[IntConstants.Get(180716)] = InstanceHolder0927.Create(StringResources.GetString(1217948), data.OverdueDay);
+            Parameters[IntConstants.Get(180708)] = new SqlParameter(StringResources.GetString(1217848), data.BillDate_Begin + StringResources.GetString(1217887));
+            Parameters[IntConstants.Get(180712)] = new SqlParameter(StringResources.GetString(1217900), data.DispatchDate_End + StringResources.GetString(1217935));
+            Parameters[IntConstants.Get(180716)] = new SqlParameter(StringResources.GetString(1217948), data.OverdueDay);
             // The value is wrapped in the same fixed string on both sides before binding.
-            Parameters[IntConstants.Get(180720)] = InstanceHolder0927.Create(StringResources.GetString(1217971), StringResources.GetString(139251) + data.BillCode + StringResources.GetString(139251));
+            Parameters[IntConstants.Get(180720)] = new SqlParameter(StringResources.GetString(1217971), StringResources.GetString(139251) + data.BillCode + StringResources.GetString(139251));
             string sqlFormat = StringResources.GetString(1217990);
             object[] formatArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(180724));
             formatArgs[IntConstants.Get(180728)] = Where1;
@@ -131,13 +131,13 @@ namespace DBUtility.WEBEditionName
             // each page step moves it by 20 rows.
             formatArgs[IntConstants.Get(180740)] = (data.Page - IntConstants.Get(180744)) * data.PageSize;
             formatArgs[IntConstants.Get(180748)] = VIP_DH;
-            string sql = SelfHolder020.Format(sqlFormat, formatArgs);
+            string sql = string.Format(sqlFormat, formatArgs);
             // One round trip returns every table; the count and the page rows are taken from it by
             // index.
-            DataSet mainDataSet = VesperMarker.Serialize(new DbHelperFactory(), DBName).Query(sql, Parameters);
+            DataSet mainDataSet = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql, Parameters);
             DataTable dtTotal = mainDataSet.Tables[IntConstants.Get(180752)];
             // Total is set before the page is returned and fails if that cell is not numeric.
-            Total = (int)SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dtTotal.Rows, IntConstants.Get(180756)), IntConstants.Get(180760));
+            Total = (int)SelfInstanceHolder057.GetCellText(dtTotal.Rows[IntConstants.Get(180756)], IntConstants.Get(180760));
             return mainDataSet.Tables[IntConstants.Get(180764)];
         }
     }

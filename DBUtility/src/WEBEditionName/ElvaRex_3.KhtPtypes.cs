@@ -31,7 +31,7 @@ namespace DBUtility.WEBEditionName
             DbContext RF = DbConnectionProvider.Default.Create(DBName);
             try
             {
-                sqlCount = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1160247), searchWhere);
+                sqlCount = string.Format(Holders.StringResources.GetString(1160247), searchWhere);
                 dt = Holders.SentinelHolder39.Query(RF, sqlCount, null, null, null, (CommandType)Holders.IntConstants.Get(179868));
             }
             finally
@@ -49,9 +49,9 @@ namespace DBUtility.WEBEditionName
                 model.KHTGUID = Holders.StringResources.GetString(151408);
             }
             sqlcount = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1171505), EscapeSqlLiteral(model.ParID));
-            sqllist = Holders.Cornet.Build(Holders.StringResources.GetString(1171701), EscapeSqlLiteral(model.ParID), model.PageSize, (model.Page - Holders.IntConstants.Get(179872)) * model.PageSize);
-            Total = (int)Holders.SingletonHolder0104.ExecuteScalar(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlcount);
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sqllist).Tables[Holders.IntConstants.Get(179876)];
+            sqllist = string.Format(Holders.StringResources.GetString(1171701), EscapeSqlLiteral(model.ParID), model.PageSize, (model.Page - Holders.IntConstants.Get(179872)) * model.PageSize);
+            Total = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sqlcount);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqllist).Tables[Holders.IntConstants.Get(179876)];
         }
         public override string BoolKHTPtypeHaveSon(string ParID, string From, string DBName)
         {
@@ -65,7 +65,7 @@ namespace DBUtility.WEBEditionName
             {
                 sql = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1186088), EscapeSqlLiteral(ParID));
             }
-            int ret = (int)Holders.SingletonHolder0104.ExecuteScalar(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql);
+            int ret = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql);
             if (ret > Holders.IntConstants.Get(179912))
             {
                 htmlhave = Holders.StringResources.GetString(22588);
@@ -78,8 +78,8 @@ namespace DBUtility.WEBEditionName
         }
         public override DataTable GetKHTUserPtype(GetKHTUserPtypeModel model, ref int Total, string DBName)
         {
-            string sql = Holders.SelfHolder020.Format(Holders.StringResources.GetString(1182370), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(179916)));
-            int num = (int)Holders.SingletonHolder0104.ExecuteScalar(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql);
+            string sql = string.Format(Holders.StringResources.GetString(1182370), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(179916)));
+            int num = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql);
             DataTable dt = Holders.InstanceHolder034.Create();
             if (num > Holders.IntConstants.Get(179920))
             {
@@ -93,16 +93,16 @@ namespace DBUtility.WEBEditionName
                     number = number + Holders.StringResources.GetString(1182529) + Holders.PineMarker.ToText(ref num) + Holders.StringResources.GetString(28787);
                 }
 
-                string SqlCount = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1182596), number);
-                Total = (int)Holders.SingletonHolder0104.ExecuteScalar(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), SqlCount);
+                string SqlCount = string.Format(Holders.StringResources.GetString(1182596), number);
+                Total = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(SqlCount);
                 string sqlFormat = Holders.StringResources.GetString(1183236);
                 object[] args = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(179928));
                 args[Holders.IntConstants.Get(179932)] = number;
                 args[Holders.IntConstants.Get(179936)] = model.PageSize;
                 args[Holders.IntConstants.Get(179940)] = (model.Page - Holders.IntConstants.Get(179944)) * model.PageSize;
                 args[Holders.IntConstants.Get(179948)] = model.OrderBy;
-                string sqllist = Holders.SelfHolder020.Format(sqlFormat, args);
-                dt = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sqllist).Tables[Holders.IntConstants.Get(179952)];
+                string sqllist = string.Format(sqlFormat, args);
+                dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqllist).Tables[Holders.IntConstants.Get(179952)];
             }
             else
             {
@@ -126,10 +126,10 @@ namespace DBUtility.WEBEditionName
             {
                 searchWhere = searchWhere + Holders.StringResources.GetString(1196293) + EscapeSqlLiteral(searchUserName) + Holders.StringResources.GetString(396578);
             }
-            string sqlCount = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1196340), searchWhere);
-            total = (int)Holders.SingletonHolder0104.ExecuteScalar(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlCount);
-            string sql = Holders.Cornet.Build(Holders.StringResources.GetString(1197038), searchWhere, pageSize, (page - Holders.IntConstants.Get(180440)) * pageSize);
-            DataTable dt = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[Holders.IntConstants.Get(180444)];
+            string sqlCount = string.Format(Holders.StringResources.GetString(1196340), searchWhere);
+            total = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sqlCount);
+            string sql = string.Format(Holders.StringResources.GetString(1197038), searchWhere, pageSize, (page - Holders.IntConstants.Get(180440)) * pageSize);
+            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(180444)];
 
 
             return dt;
@@ -143,7 +143,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetOrderingUnit(string DBName, string PTypeID)
         {
             DataTable dt = Holders.InstanceHolder034.Create();
-            string sql = Holders.SelfHolder020.Format(Holders.StringResources.GetString(2682072), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(180448)));
+            string sql = string.Format(Holders.StringResources.GetString(2682072), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(180448)));
 
             DbContext RF = DbConnectionProvider.Default.Create(DBName);
             try
@@ -175,15 +175,15 @@ namespace DBUtility.WEBEditionName
                     searhWhere = searhWhere + Holders.StringResources.GetString(1201072);
 
                 }
-                string sql = Holders.SelfHolder020.Format(Holders.StringResources.GetString(1201125), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(180464)));
-                DataTable dt = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[Holders.IntConstants.Get(180468)];
+                string sql = string.Format(Holders.StringResources.GetString(1201125), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(180464)));
+                DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(180468)];
                 return dt;
             }
             else
             {
                 SqlParameter[] ps = new SqlParameter[Holders.IntConstants.Get(180472)];
-                ps[Holders.IntConstants.Get(180476)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1202039), Holders.StringResources.GetString(139251) + data.id + Holders.StringResources.GetString(139251));
-                ps[Holders.IntConstants.Get(180480)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(151395), string.IsNullOrEmpty(data.MayOperationAfter) ? Holders.StringResources.GetString(151408) : data.MayOperationAfter);
+                ps[Holders.IntConstants.Get(180476)] = new SqlParameter(Holders.StringResources.GetString(1202039), Holders.StringResources.GetString(139251) + data.id + Holders.StringResources.GetString(139251));
+                ps[Holders.IntConstants.Get(180480)] = new SqlParameter(Holders.StringResources.GetString(151395), string.IsNullOrEmpty(data.MayOperationAfter) ? Holders.StringResources.GetString(151408) : data.MayOperationAfter);
                 string sql = "";
                 if ((string.IsNullOrEmpty(data.id) ? 1 : 0) == Holders.IntConstants.Get(180484))
                 {
@@ -210,11 +210,11 @@ namespace DBUtility.WEBEditionName
                     sql = sql + Holders.StringResources.GetString(2684005);
 
                 }
-                string sqlCount = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1202064), sql);
-                DataTable countTable = Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName).Query(sqlCount, ps).Tables[Holders.IntConstants.Get(180500)];
-                Total = (int)Holders.SelfInstanceHolder057.GetItem(Holders.InstanceHolder20.Scale(countTable.Rows, Holders.IntConstants.Get(180504)), Holders.IntConstants.Get(180508));
-                string sqllist = Holders.Cornet.Build(Holders.StringResources.GetString(2222094), sql, data.PageSize, (data.Page - Holders.IntConstants.Get(180512)) * data.PageSize);
-                DataTable dt = Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName).Query(sqllist, ps).Tables[Holders.IntConstants.Get(180516)];
+                string sqlCount = string.Format(Holders.StringResources.GetString(1202064), sql);
+                DataTable countTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlCount, ps).Tables[Holders.IntConstants.Get(180500)];
+                Total = (int)Holders.SelfInstanceHolder057.GetItem(countTable.Rows[Holders.IntConstants.Get(180504)], Holders.IntConstants.Get(180508));
+                string sqllist = string.Format(Holders.StringResources.GetString(2222094), sql, data.PageSize, (data.Page - Holders.IntConstants.Get(180512)) * data.PageSize);
+                DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqllist, ps).Tables[Holders.IntConstants.Get(180516)];
                 return dt;
             }
         }

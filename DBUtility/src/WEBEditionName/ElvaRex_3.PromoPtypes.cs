@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sqlSelectCol = new StringBuilder();
             string strCheck = StringResources.GetString(785718);
-            string strResult = InstanceHolder0247.Format(SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), strCheck));
+            string strResult = InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strCheck));
             if (strResult == StringResources.GetString(22588))
             {
                 return IntConstants.Get(169280) != 0;
@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
             sqlSelectCol.Append(StringResources.GetString(771199));
             sqlSelectCol.Append(StringResources.GetString(771294));
             sqlSelectCol.Append(StringResources.GetString(771444));
-            VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(sqlSelectCol));//建表
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(sqlSelectCol));//建表
             return IntConstants.Get(169284) != 0;
         }
 
@@ -75,10 +75,10 @@ namespace DBUtility.WEBEditionName
             objValue[IntConstants.Get(169388)] = billNid;                       //父单据ID
             objValue[IntConstants.Get(169392)] = BillType;                       //BillType 判断单据类型
             objValue[IntConstants.Get(169396)] = TypeUseruuID;                   //typeUseruuID发型类型UUID
-            string stP = SelfHolder020.Format(strSql, objValue);//替换条件参数
-            string strC = Cornet.Build(StringResources.GetString(789988), billNid, BillType, TypeUseruuID);
-            count = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), strC);//返回总行数
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), stP).Tables[IntConstants.Get(169400)];//返回查询结果集
+            string stP = string.Format(strSql, objValue);//替换条件参数
+            string strC = string.Format(StringResources.GetString(789988), billNid, BillType, TypeUseruuID);
+            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strC);//返回总行数
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(stP).Tables[IntConstants.Get(169400)];//返回查询结果集
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sqlSelectCol = new StringBuilder();
             string strCheck = StringResources.GetString(790582);
-            string strResult = InstanceHolder0247.Format(SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), strCheck));
+            string strResult = InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strCheck));
             if (strResult == StringResources.GetString(22588))
             {
                 return IntConstants.Get(169404) != 0;
@@ -106,7 +106,7 @@ namespace DBUtility.WEBEditionName
             sqlSelectCol.Append(StringResources.GetString(771199));
             sqlSelectCol.Append(StringResources.GetString(771294));
             sqlSelectCol.Append(StringResources.GetString(771444));
-            VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(sqlSelectCol));//建表
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(sqlSelectCol));//建表
             return IntConstants.Get(169408) != 0;
         }
 
@@ -140,10 +140,10 @@ namespace DBUtility.WEBEditionName
             objValue[IntConstants.Get(169500)] = billNid;                       //父单据ID
             objValue[IntConstants.Get(169504)] = BillType;                       //BillType 判断单据类型
             objValue[IntConstants.Get(169508)] = TypeUseruuID;                   //typeUseruuID发型类型UUID
-            string stP = SelfHolder020.Format(strSql, objValue);//替换条件参数
-            string strC = Cornet.Build(StringResources.GetString(2553193), billNid, BillType, TypeUseruuID);
-            count = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), strC);//返回总行数
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), stP).Tables[IntConstants.Get(169512)];//返回查询结果集
+            string stP = string.Format(strSql, objValue);//替换条件参数
+            string strC = string.Format(StringResources.GetString(2553193), billNid, BillType, TypeUseruuID);
+            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strC);//返回总行数
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(stP).Tables[IntConstants.Get(169512)];//返回查询结果集
         }
 
         /// <summary>
@@ -172,7 +172,7 @@ namespace DBUtility.WEBEditionName
             dtNow = DateTime.Now;
             objValue[IntConstants.Get(169528)] = InstanceHolder0206.FormatDate(ref dtNow, StringResources.GetString(115449)); //系统时间
             objValue[IntConstants.Get(169532)] = billType;
-            strSQL = SelfHolder020.Format(strSQL, objValue);
+            strSQL = string.Format(strSQL, objValue);
 
             object[] objValue1 = ObjectArrayFactory.CreateArray(IntConstants.Get(169536));
             objValue1[IntConstants.Get(169540)] = billNumberID;
@@ -180,7 +180,7 @@ namespace DBUtility.WEBEditionName
             dtNow = DateTime.Now;
             objValue1[IntConstants.Get(169548)] = InstanceHolder0206.FormatDate(ref dtNow, StringResources.GetString(115449)); //系统时间
             objValue1[IntConstants.Get(169552)] = billType;
-            string strSQL1 = strSQL + SelfHolder020.Format(StringResources.GetString(793914), objValue1);
+            string strSQL1 = strSQL + string.Format(StringResources.GetString(793914), objValue1);
 
             object[] objValue2 = ObjectArrayFactory.CreateArray(IntConstants.Get(169556));
             objValue2[IntConstants.Get(169560)] = billNumberID;
@@ -188,7 +188,7 @@ namespace DBUtility.WEBEditionName
             dtNow = DateTime.Now;
             objValue2[IntConstants.Get(169568)] = InstanceHolder0206.FormatDate(ref dtNow, StringResources.GetString(115449)); //系统时间
             objValue2[IntConstants.Get(169572)] = billType;
-            string strSQL2 = strSQL1 + SelfHolder020.Format(StringResources.GetString(2554579), objValue2);
+            string strSQL2 = strSQL1 + string.Format(StringResources.GetString(2554579), objValue2);
 
             object[] objValue3 = ObjectArrayFactory.CreateArray(IntConstants.Get(169576));
             objValue3[IntConstants.Get(169580)] = billNumberID;
@@ -196,7 +196,7 @@ namespace DBUtility.WEBEditionName
             dtNow = DateTime.Now;
             objValue3[IntConstants.Get(169588)] = InstanceHolder0206.FormatDate(ref dtNow, StringResources.GetString(115449)); //系统时间
             objValue3[IntConstants.Get(169592)] = billType;
-            string strSQL4 = strSQL2 + SelfHolder020.Format(StringResources.GetString(2555431), objValue3);
+            string strSQL4 = strSQL2 + string.Format(StringResources.GetString(2555431), objValue3);
 
             if (billType == StringResources.GetString(796524))//判断单据类型
             {
@@ -206,9 +206,9 @@ namespace DBUtility.WEBEditionName
                 dtNow = DateTime.Now;
                 objValue4[IntConstants.Get(169608)] = InstanceHolder0206.FormatDate(ref dtNow, StringResources.GetString(115449)); //系统时间
                 objValue4[IntConstants.Get(169612)] = billType;
-                strSQL4 = strSQL4 + SelfHolder020.Format(StringResources.GetString(2556399), objValue4);
+                strSQL4 = strSQL4 + string.Format(StringResources.GetString(2556399), objValue4);
             }
-            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strSQL4) > IntConstants.Get(169616);//判断操作是否成功执行
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSQL4) > IntConstants.Get(169616);//判断操作是否成功执行
         }
 
         /// <summary>
@@ -221,8 +221,8 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool BoolPtomoPtype(string billNumberId, string DBName, string billType, string TypeUseruuID)
         {
-            string strSQL = Cornet.Build(StringResources.GetString(2557385), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
-            return Holder073.ToInt32(SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSQL)) > IntConstants.Get(169620);//判断查询语句是否有值
+            string strSQL = string.Format(StringResources.GetString(2557385), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
+            return Holder073.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strSQL)) > IntConstants.Get(169620);//判断查询语句是否有值
         }
 
         /// <summary>
@@ -235,8 +235,8 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public int SavePromoPtype(string billNumberId, string DBName, string billType, string TypeuseruuID)
         {
-            string strSQL = Cornet.Build(StringResources.GetString(2558139), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeuseruuID));
-            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strSQL);
+            string strSQL = string.Format(StringResources.GetString(2558139), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeuseruuID));
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSQL);
         }
     }
 }

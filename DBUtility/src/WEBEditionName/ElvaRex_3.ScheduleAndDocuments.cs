@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
 
             count = (int)DalQLQW.ExecuteEditionScalar(new SQLConn().GetConn(DBName), string.Format(StringResources.GetString(497577) + strWhere));
 
-            return DalQLQW.QueryEditionDataSet(new SQLConn().GetConn(DBName), string.Format(StringResources.GetString(497680), pagesize, strWhere, page)).Tables[0];
+            return DbHelperSQL.Query(new SQLConn().GetConn(DBName), string.Format(StringResources.GetString(497680), pagesize, strWhere, page)).Tables[0];
         }
         #endregion
 
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
                     EscapeSqlLiteral(namepy), StringResources.GetString(499715), DateTime.Now.ToString(StringResources.GetString(64649)), StringResources.GetString(322555)));
                 sbsqlstr.Append(string.Concat(StringResources.GetString(499987), EscapeSqlLiteral(parid), StringResources.GetString(500157)));
             }
-            return DalQLQW.DoEditionDB(new SQLConn().GetConn(DBName), (sbsqlstr.ToString()));
+            return DbHelperSQL.ExecuteSql(new SQLConn().GetConn(DBName), (sbsqlstr.ToString()));
         }
         #endregion
 
@@ -130,7 +130,7 @@ namespace DBUtility.WEBEditionName
                         StringResources.GetString(500157)));
                 }
             }
-            return DalQLQW.DoEditionDB(new SQLConn().GetConn(DBName), (sbsqlstr.ToString()));
+            return DbHelperSQL.ExecuteSql(new SQLConn().GetConn(DBName), (sbsqlstr.ToString()));
         }
         #endregion
 
@@ -157,7 +157,7 @@ namespace DBUtility.WEBEditionName
                 sbsqlstr.Append(string.Concat(
                     StringResources.GetString(500429), EscapeSqlLiteral(fullname), StringResources.GetString(500536), EscapeSqlLiteral(leveal), StringResources.GetString(500157)));
             }
-            return DalQLQW.QueryEditionDataSet(new SQLConn().GetConn(DBName), (sbsqlstr.ToString())).Tables[0];
+            return DbHelperSQL.Query(new SQLConn().GetConn(DBName), (sbsqlstr.ToString())).Tables[0];
         }
         #endregion
 
@@ -182,7 +182,7 @@ namespace DBUtility.WEBEditionName
                 sbsqlstr.Append(string.Concat(StringResources.GetString(500212),
                     EscapeSqlLiteral(newname), StringResources.GetString(500301), EscapeSqlLiteral(fileid), StringResources.GetString(500157)));
             }
-            return DalQLQW.DoEditionDB(new SQLConn().GetConn(DBName), (sbsqlstr.ToString()));
+            return DbHelperSQL.ExecuteSql(new SQLConn().GetConn(DBName), (sbsqlstr.ToString()));
         }  
         #endregion
     }

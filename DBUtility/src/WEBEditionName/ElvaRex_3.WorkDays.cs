@@ -107,11 +107,11 @@ using System.Globalization;
             // text. A null weeks passes through as null.
             string safeWeeks = weeks == null ? null : weeks.Replace("'", "''");
             string cmdText = StringResources.GetString(695341) + safeWeeks + StringResources.GetString(695483);
-            DataTable table = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), cmdText).Tables[IntConstants.Get(166076)];
+            DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(cmdText).Tables[IntConstants.Get(166076)];
             // When too few rows come back, flag keeps its initial value.
             if (table.Rows.Count > IntConstants.Get(166080))
             {
-                if (InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(table.Rows, IntConstants.Get(166084)), IntConstants.Get(166088))) == StringResources.GetString(22585))
+                if (InstanceHolder0247.Format(table.Rows[IntConstants.Get(166084)][IntConstants.Get(166088)]) == StringResources.GetString(22585))
                 {
                     flag = IntConstants.Get(166092) != 0;
                 }
@@ -129,10 +129,10 @@ using System.Globalization;
             // Unlike ifdate, weeks is never placed into the command text. It is only compared
             // against the returned cell.
             string cmdText = StringResources.GetString(695516);
-            DataTable table = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), cmdText).Tables[IntConstants.Get(166104)];
+            DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(cmdText).Tables[IntConstants.Get(166104)];
             if (table.Rows.Count > IntConstants.Get(166108))
             {
-                if (InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(table.Rows, IntConstants.Get(166112)), IntConstants.Get(166116))).Contains(weeks))
+                if (InstanceHolder0247.Format(table.Rows[IntConstants.Get(166112)][IntConstants.Get(166116)]).Contains(weeks))
                 {
                     flag = IntConstants.Get(166120) != 0;
                 }
@@ -164,11 +164,11 @@ using System.Globalization;
         {
             string str = StringResources.GetString(22585);
             string cmdText = StringResources.GetString(695654);
-            DataTable table = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(cmdText)).Tables[IntConstants.Get(166160)];
+            DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(cmdText)).Tables[IntConstants.Get(166160)];
             // When the query returns too few rows, the default string is returned unchanged.
             if (table.Rows.Count > IntConstants.Get(166164))
             {
-                str = InstanceHolder0247.Format(SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(table.Rows, IntConstants.Get(166168)), IntConstants.Get(166172)));
+                str = InstanceHolder0247.Format(table.Rows[IntConstants.Get(166168)][IntConstants.Get(166172)]);
             }
             return str;
         }

@@ -18,7 +18,7 @@ namespace DBUtility.WEBEditionName
             int? timeout = null;
             try
             {
-                string sql = SelfHolder020.Format(StringResources.GetString(3551351), ObjectArrayFactory.CreateArray(IntConstants.Get(212772)));
+                string sql = string.Format(StringResources.GetString(3551351), ObjectArrayFactory.CreateArray(IntConstants.Get(212772)));
                 ValueList<string> parms = new ValueList<string>(carloadbillid);
                 NullableIntResetter.Reset(ref timeout);
                 return SentinelHolder39.Query(dbContext, sql, parms, null, timeout, (CommandType)IntConstants.Get(212776));
@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
             parms[IntConstants.Get(212812)] = volume;
             parms[IntConstants.Get(212816)] = weight;
 
-            addSql = addSql + SelfHolder020.Format(sql, parms);
+            addSql = addSql + string.Format(sql, parms);
             return addSql;
         }
 
@@ -91,7 +91,7 @@ namespace DBUtility.WEBEditionName
             parms[IntConstants.Get(212848)] = rowNum;
             parms[IntConstants.Get(212852)] = volume;
             parms[IntConstants.Get(212856)] = weight;
-            addSql = addSql + SelfHolder020.Format(sql, parms);
+            addSql = addSql + string.Format(sql, parms);
 
 
             string sql1 = StringResources.GetString(2106579);
@@ -113,7 +113,7 @@ namespace DBUtility.WEBEditionName
             parms1[dateIndex] = InstanceHolder0206.ToText(ref now, StringResources.GetString(64649));
             parms1[IntConstants.Get(212916)] = attr;
             parms1[IntConstants.Get(212920)] = billID;
-            addSql = addSql + SelfHolder020.Format(SelfHolder020.Format(sql1, parms1), ObjectArrayFactory.CreateArray(IntConstants.Get(212924)));
+            addSql = addSql + string.Format(string.Format(sql1, parms1), ObjectArrayFactory.CreateArray(IntConstants.Get(212924)));
 
 
             return addSql;
@@ -131,8 +131,8 @@ namespace DBUtility.WEBEditionName
                 attr = StringResources.GetString(1530230);
             }
 
-            string sql = SlotHolder079.Hash(StringResources.GetString(2109685), attr, EscapeSqlText(billID));
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(212928)];
+            string sql = string.Format(StringResources.GetString(2109685), attr, EscapeSqlText(billID));
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(212928)];
         }
 
 
@@ -166,7 +166,7 @@ namespace DBUtility.WEBEditionName
                 parts[IntConstants.Get(212960)] = EscapeSqlLiteral(BillID);
                 parts[IntConstants.Get(212964)] = StringResources.GetString(1015752);
                 sql = string.Concat(parts);
-                return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(212968)];
+                return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(212968)];
             }
             else return InstanceHolder034.Create();
         }
@@ -178,7 +178,7 @@ namespace DBUtility.WEBEditionName
             try
             {
                 object accountBill = InstanceHolder50.Wrap(CarLoadBillID);
-                string sql = SelfHolder020.Format(StringResources.GetString(3560865), ObjectArrayFactory.CreateArray(IntConstants.Get(212972)));
+                string sql = string.Format(StringResources.GetString(3560865), ObjectArrayFactory.CreateArray(IntConstants.Get(212972)));
                 NullableIntResetter.Reset(ref timeout);
                 return SentinelHolder39.Query(dbContext, sql, accountBill, null, timeout, (CommandType)IntConstants.Get(212976));
             }

@@ -17,7 +17,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCarLoadSourceBillLoading(Model.Web_Query.Query_CarLoadSourceBillLoading csbl,
                                                               int page, int pageSize, ref int count,string DBName,string dispatchBillType)
         {
-            DataTable SourceBill = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(2798753)).Tables[IntConstants.Get(183348)];
+            DataTable SourceBill = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(2798753)).Tables[IntConstants.Get(183348)];
             string strWhere = "";
             string strWhere2 = "";
             if (string.IsNullOrEmpty(csbl.BeginDate) ? IntConstants.Get(183356) != 0 : (string.IsNullOrEmpty(csbl.EndDate) ? 1 : 0) == IntConstants.Get(183352))
@@ -100,7 +100,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    strData3 = strData3 + Cornet.Build(StringResources.GetString(2786752) + ((RData3[IntConstants.Get(183460)] == StringResources.GetString(2787414)) ? StringResources.GetString(2787454) : StringResources.GetString(2787435)) + StringResources.GetString(2799501), RData3[IntConstants.Get(183464)], strAlias, RData3[IntConstants.Get(183468)]);
+                    strData3 = strData3 + string.Format(StringResources.GetString(2786752) + ((RData3[IntConstants.Get(183460)] == StringResources.GetString(2787414)) ? StringResources.GetString(2787454) : StringResources.GetString(2787435)) + StringResources.GetString(2799501), RData3[IntConstants.Get(183464)], strAlias, RData3[IntConstants.Get(183468)]);
                 }
             }
             if (string.IsNullOrEmpty(RData3[IntConstants.Get(183472)]))
@@ -109,7 +109,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                strData3 = strData3 + Cornet.Build(StringResources.GetString(2787843) + ((RData3[IntConstants.Get(183480)] == StringResources.GetString(2787414)) ? StringResources.GetString(2787454) : StringResources.GetString(2787435)) + StringResources.GetString(2799823), RData3[IntConstants.Get(183484)], strAlias, RData3[IntConstants.Get(183488)]);
+                strData3 = strData3 + string.Format(StringResources.GetString(2787843) + ((RData3[IntConstants.Get(183480)] == StringResources.GetString(2787414)) ? StringResources.GetString(2787454) : StringResources.GetString(2787435)) + StringResources.GetString(2799823), RData3[IntConstants.Get(183484)], strAlias, RData3[IntConstants.Get(183488)]);
             }
             string strCountFormat = StringResources.GetString(2800145);
             object[] strInData = ObjectArrayFactory.CreateArray(IntConstants.Get(183492));
@@ -121,8 +121,8 @@ namespace DBUtility.WEBEditionName
             strInData[IntConstants.Get(183516)] = strData3;
             strInData[IntConstants.Get(183520)] = strWhere2;
             strInData[IntConstants.Get(183524)] = strKind;
-            string strCountSql = SelfHolder020.Format(strCountFormat, strInData);
-            count = (int)SingletonHolder0104.GetSingle(VesperMarker.Serialize(new DbHelperFactory(), DBName), strCountSql);
+            string strCountSql = string.Format(strCountFormat, strInData);
+            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strCountSql);
             string strListFormat = StringResources.GetString(2803227);
             object[] strInData2 = ObjectArrayFactory.CreateArray(IntConstants.Get(183528));
             strInData2[IntConstants.Get(183532)] = strWhere;
@@ -133,8 +133,8 @@ namespace DBUtility.WEBEditionName
             strInData2[IntConstants.Get(183552)] = strData3;
             strInData2[IntConstants.Get(183556)] = strWhere2;
             strInData2[IntConstants.Get(183560)] = strKind;
-            string strSql = SelfHolder020.Format(strListFormat, strInData2);
-            DataTable tempDT = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSql).Tables[IntConstants.Get(183564)];
+            string strSql = string.Format(strListFormat, strInData2);
+            DataTable tempDT = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql).Tables[IntConstants.Get(183564)];
             tempDT = (DataTable)typeof(IxreDex_12_0).GetMethod("GetPageTables", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, new object[] { tempDT, page, pageSize });
             return tempDT;
         }
@@ -160,7 +160,7 @@ namespace DBUtility.WEBEditionName
                 count = count > dt.Rows.Count ? dt.Rows.Count : count;
                 for (int i = beginSize; i < count; i += IntConstants.Get(183580))
                 {
-                    tempDT.ImportRow(InstanceHolder20.Scale(dt.Rows, i));
+                    tempDT.ImportRow(dt.Rows[i]);
                 }
                 return tempDT;
             }
@@ -179,7 +179,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
 
         public override int UpdateBtypeAddress(string address, string btypeid, string DBName) { 
-            DbHelperSQL db = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL db = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string[] Rwhere = StringArrayFactory.CreateArray(IntConstants.Get(183584));
             Rwhere[IntConstants.Get(183588)] = StringResources.GetString(2808333);
             Rwhere[IntConstants.Get(183592)] = EscapeSql(address);

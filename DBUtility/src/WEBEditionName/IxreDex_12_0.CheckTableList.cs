@@ -9,22 +9,22 @@ namespace DBUtility.WEBEditionName
 	{
 			override public DataTable GetCheckTableList(string sql, string DBName)
 			{
-				DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), SingletonHolder80.Combine(StringResources.GetString(3039911), sql)).Tables[IntConstants.Get(195488)];
+				DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(3039911), sql)).Tables[IntConstants.Get(195488)];
 				return dt;
 			}
 
 			override public DataTable GetCheckTableListData(string Date, string userID, string ktypeID, string DBName)
 			{
-				string sqlwhere = SelfHolder020.Format(StringResources.GetString(418662), ObjectArrayFactory.CreateArray(IntConstants.Get(195492)));
-				DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlwhere).Tables[IntConstants.Get(195496)];
+				string sqlwhere = string.Format(StringResources.GetString(418662), ObjectArrayFactory.CreateArray(IntConstants.Get(195492)));
+				DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlwhere).Tables[IntConstants.Get(195496)];
 
 				string sFID = "";
 				if (dt.Rows.Count > IntConstants.Get(195500))
 				{
-					if ((string.IsNullOrEmpty(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(195504)), StringResources.GetString(382916)))) ? 1 : 0) == IntConstants.Get(195508))
+					if ((string.IsNullOrEmpty(InstanceHolder0247.Format(dt.Rows[IntConstants.Get(195504)][StringResources.GetString(382916)])) ? 1 : 0) == IntConstants.Get(195508))
 					{
-						sqlwhere = SelfHolder020.Format(StringResources.GetString(418836) + InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(195512)), StringResources.GetString(382916))).Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094), ObjectArrayFactory.CreateArray(IntConstants.Get(195516)));
-						dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlwhere).Tables[IntConstants.Get(195520)];
+						sqlwhere = string.Format(StringResources.GetString(418836) + InstanceHolder0247.Format(dt.Rows[IntConstants.Get(195512)][StringResources.GetString(382916)]).Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094), ObjectArrayFactory.CreateArray(IntConstants.Get(195516)));
+						dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlwhere).Tables[IntConstants.Get(195520)];
 
 						IEnumerator rows = dt.Rows.GetEnumerator();
 						try
@@ -32,8 +32,8 @@ namespace DBUtility.WEBEditionName
 							while (rows.MoveNext())
 							{
 								DataRow dr = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(rows));
-								if ((string.IsNullOrEmpty(InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(419024)))) ? 1 : 0) == IntConstants.Get(195524))
-									sFID = sFID + InstanceHolder0247.Format(Sentinel0053.Round(dr, StringResources.GetString(419024))) + StringResources.GetString(18350);
+								if ((string.IsNullOrEmpty(InstanceHolder0247.Format(dr[StringResources.GetString(419024)])) ? 1 : 0) == IntConstants.Get(195524))
+									sFID = sFID + InstanceHolder0247.Format(dr[StringResources.GetString(419024)]) + StringResources.GetString(18350);
 							}
 						}
 						finally
@@ -77,15 +77,15 @@ namespace DBUtility.WEBEditionName
 					sqlwhere_N     = sqlwhere_N + StringResources.GetString(419541) + ktypeID + StringResources.GetString(28787);
 				}
 
-				string sqlwhere_sqlPrice = SelfHolder020.Format(StringResources.GetString(419086), ObjectArrayFactory.CreateArray(IntConstants.Get(195552)));
+				string sqlwhere_sqlPrice = string.Format(StringResources.GetString(419086), ObjectArrayFactory.CreateArray(IntConstants.Get(195552)));
 
-				dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlwhere_sqlPrice).Tables[IntConstants.Get(195556)];
+				dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlwhere_sqlPrice).Tables[IntConstants.Get(195556)];
 
 				string PrcDate = StringResources.GetString(64526);
 
 				if (dt.Rows.Count > IntConstants.Get(195560))
 				{
-					PrcDate = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(195564)), StringResources.GetString(382916)));
+					PrcDate = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(195564)][StringResources.GetString(382916)]);
 				}
 
 				string UserName = "";
@@ -121,16 +121,16 @@ namespace DBUtility.WEBEditionName
 						FID           = FID + StringResources.GetString(3047393);
 					}
 
-					ModifierName  = SingletonHolder80.Combine(StringResources.GetString(3047432), sqlwhere_other);
-					ApproverName  = SlotHolder079.Hash(StringResources.GetString(3055900), ModelPara2, sqlwhere_other);
-					ManagerName   = SingletonHolder80.Combine(StringResources.GetString(3067088), sqlwhere_other);
-					PrintName     = SingletonHolder80.Combine(StringResources.GetString(3070314), sqlwhere_other);
-					CheckStatus   = SlotHolder079.Hash(StringResources.GetString(3073620), ModelPara2, sqlwhere_other);
-					sql_item      = SlotHolder079.Hash(StringResources.GetString(3076370), ModelPara2, sqlwhere_other);
-					sql_detail1   = SingletonHolder80.Combine(StringResources.GetString(3081500), sqlwhere_other);
-					sql_detail2   = SingletonHolder80.Combine(StringResources.GetString(3084250), sqlwhere_other);
-					sql_detail3   = SingletonHolder80.Combine(StringResources.GetString(3086730), sqlwhere_other);
-					sql_detail4   = SingletonHolder80.Combine(StringResources.GetString(3089694), sqlwhere_other);
+					ModifierName  = string.Format(StringResources.GetString(3047432), sqlwhere_other);
+					ApproverName  = string.Format(StringResources.GetString(3055900), ModelPara2, sqlwhere_other);
+					ManagerName   = string.Format(StringResources.GetString(3067088), sqlwhere_other);
+					PrintName     = string.Format(StringResources.GetString(3070314), sqlwhere_other);
+					CheckStatus   = string.Format(StringResources.GetString(3073620), ModelPara2, sqlwhere_other);
+					sql_item      = string.Format(StringResources.GetString(3076370), ModelPara2, sqlwhere_other);
+					sql_detail1   = string.Format(StringResources.GetString(3081500), sqlwhere_other);
+					sql_detail2   = string.Format(StringResources.GetString(3084250), sqlwhere_other);
+					sql_detail3   = string.Format(StringResources.GetString(3086730), sqlwhere_other);
+					sql_detail4   = string.Format(StringResources.GetString(3089694), sqlwhere_other);
 				}
 
 				string sql_content = StringResources.GetString(3092624);
@@ -153,9 +153,9 @@ namespace DBUtility.WEBEditionName
 				sql_args[IntConstants.Get(195632)] = (PrcDate == StringResources.GetString(64526)) ? "" : sql_detail4;
 				sql_args[IntConstants.Get(195636)] = FID;
 
-				string sql = SelfHolder020.Format(sql_content, sql_args);
+				string sql = string.Format(sql_content, sql_args);
 
-				dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(195640)];
+				dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(195640)];
 				return dt;
 			}
 	}

@@ -23,13 +23,13 @@ namespace DBUtility.WEBEditionName
                 List<object> ob = new List<object>();
                 DataTable dt = InstanceHolder034.Create();
                 cx = StringResources.GetString(3187345) + EscapeSqlLiteral(ptypeId) + StringResources.GetString(3187755);
-                dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), cx).Tables[IntConstants.Get(196712)];
+                dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(cx).Tables[IntConstants.Get(196712)];
                 cx = "";
                 for (int i = IntConstants.Get(196716); i < dt.Rows.Count; i += IntConstants.Get(196792))
                 {
-                    ob = pb.getImageHash(ByteArrayCaster.ToBytes(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(3187802))), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(3187813))), DbName);
+                    ob = pb.getImageHash(ByteArrayCaster.ToBytes(dt.Rows[i][StringResources.GetString(3187802)]), InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(3187813)]), DbName);
 
-                    if (px == InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(3187832))))
+                    if (px == InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(3187832)]))
                     {
                         iu = iu + IntConstants.Get(196720);
                     }
@@ -37,15 +37,15 @@ namespace DBUtility.WEBEditionName
                     {
                         iu = IntConstants.Get(196724);
                     }
-                    px = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(3187832)));
+                    px = InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(3187832)]);
                     string[] csinf = StringArrayFactory.CreateArray(IntConstants.Get(196728));
                     csinf[IntConstants.Get(196732)] = cx;
                     csinf[IntConstants.Get(196736)] = StringResources.GetString(525052);
-                    csinf[IntConstants.Get(196740)] = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(3187832)));
+                    csinf[IntConstants.Get(196740)] = InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(3187832)]);
                     csinf[IntConstants.Get(196744)] = StringResources.GetString(64599);
                     csinf[IntConstants.Get(196748)] = PineMarker.BoxValue(ref iu);
                     csinf[IntConstants.Get(196752)] = StringResources.GetString(64599);
-                    csinf[IntConstants.Get(196756)] = InstanceHolder0247.Format(SharedHolder84.GetItem(ob, IntConstants.Get(196760)));
+                    csinf[IntConstants.Get(196756)] = InstanceHolder0247.Format(ob[IntConstants.Get(196760)]);
                     csinf[IntConstants.Get(196764)] = StringResources.GetString(525057);
                     cx = string.Concat(csinf);
                     if (i % IntConstants.Get(196768) == 0 || i == dt.Rows.Count - IntConstants.Get(196772))
@@ -55,20 +55,20 @@ namespace DBUtility.WEBEditionName
                         char[] trim = CharArrayFactory.CreateArray(IntConstants.Get(196780));
                         trim[IntConstants.Get(196784)] = (char)IntConstants.Get(196788);
                         cx = ss1 + ss2.TrimEnd(trim);
-                        VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(cx);
+                        new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(cx);
                         cx = "";
                     }
                 }
                 cx = StringResources.GetString(3187847) + EscapeSqlLiteral(ptypeId) + StringResources.GetString(160663);
-                dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), cx).Tables[IntConstants.Get(196796)];
+                dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(cx).Tables[IntConstants.Get(196796)];
                 cx = "";
                 for (int i = IntConstants.Get(196800); i < dt.Rows.Count; i += IntConstants.Get(196820))
                 {
-                    ob = pb.getImageHash(ByteArrayCaster.ToBytes(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(525674))), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(3187813))), DbName);
-                    cx = cx + Cornet.Build(StringResources.GetString(525702), InstanceHolder0247.Format(SharedHolder84.GetItem(ob, IntConstants.Get(196804))), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(525970))), InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, i), StringResources.GetString(525987))));
+                    ob = pb.getImageHash(ByteArrayCaster.ToBytes(dt.Rows[i][StringResources.GetString(525674)]), InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(3187813)]), DbName);
+                    cx = cx + string.Format(StringResources.GetString(525702), InstanceHolder0247.Format(ob[IntConstants.Get(196804)]), InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(525970)]), InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(525987)]));
                     if (i % IntConstants.Get(196808) == 0 || i == dt.Rows.Count - IntConstants.Get(196812))
                     {
-                        VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(cx);
+                        new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(cx);
                         cx = "";
                     }
                 }
@@ -85,12 +85,12 @@ namespace DBUtility.WEBEditionName
             StringBuilder sb = new StringBuilder();
             string righttag = "";
             sb.Append(StringResources.GetString(523585) + EscapeSqlLiteral(ptypeid) + StringResources.GetString(523819));
-            DataTable d = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(sb)).Tables[IntConstants.Get(196832)];
+            DataTable d = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(sb)).Tables[IntConstants.Get(196832)];
             if (d.Rows.Count > IntConstants.Get(196836))
             {
                 for (int i = IntConstants.Get(196840); i < d.Rows.Count; i += IntConstants.Get(196844))
                 {
-                   righttag = righttag + InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(d.Rows, i), StringResources.GetString(523896))) + StringResources.GetString(142693);
+                   righttag = righttag + InstanceHolder0247.Format(d.Rows[i][StringResources.GetString(523896)]) + StringResources.GetString(142693);
                 }
             }
             string tags = righttag;
@@ -109,11 +109,11 @@ namespace DBUtility.WEBEditionName
             s1[IntConstants.Get(196876)] = EscapeSqlLiteral(count);
             s1[IntConstants.Get(196880)] = StringResources.GetString(18361);
             cmd.Append(string.Concat(s1));
-            int i = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(cmd));
+            int i = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(cmd));
 
             StringBuilder len = new StringBuilder();
             len.Append(StringResources.GetString(524012) + EscapeSqlLiteral(ptypeid) + StringResources.GetString(18361));
-            int id = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(len)).Tables[IntConstants.Get(196884)].Rows.Count;
+            int id = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(len)).Tables[IntConstants.Get(196884)].Rows.Count;
 
             StringBuilder inf = new StringBuilder();
             if (id == IntConstants.Get(196888))
@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
             {
                 inf.Append(StringResources.GetString(524113) + EscapeSqlLiteral(ptypeid) + StringResources.GetString(321502));
             }else { return i; }
-            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(inf));
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(inf));
         }
     }
 }

@@ -56,14 +56,14 @@ namespace DBUtility.WEBEditionName
             }
             // The count uses the same where text as the page query, so total agrees with the rows
             // that can be paged.
-            countSql = SingletonHolder80.Format(StringResources.GetString(3238787), where);
+            countSql = string.Format(StringResources.GetString(3238787), where);
             // The (int) cast unboxes, so the scalar must come back as an Int32. DBNull or another
             // numeric type would throw InvalidCastException.
-            total = (int)SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), countSql);
+            total = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countSql);
             // The row offset comes from page and pageSize, so pageSize sets both the page length
             // and the step between pages.
-            pageSql = Cornet.Build(StringResources.GetString(3240347), where, pageSize, (page - IntConstants.Get(199292)) * pageSize);
-            table = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), pageSql).Tables[IntConstants.Get(199296)];
+            pageSql = string.Format(StringResources.GetString(3240347), where, pageSize, (page - IntConstants.Get(199292)) * pageSize);
+            table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(pageSql).Tables[IntConstants.Get(199296)];
             return table;
         }
 
@@ -108,8 +108,8 @@ namespace DBUtility.WEBEditionName
                     where += (StringResources.GetString(3235450) + safeNameOrCode + StringResources.GetString(3235413));
                 }
             }
-            string countSql = SelfHolder020.Format(StringResources.GetString(3244515) + where, ObjectArrayFactory.Create(IntConstants.Get(199304)));
-            return Holder073.ToInt32(SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), countSql));
+            string countSql = string.Format(StringResources.GetString(3244515) + where, ObjectArrayFactory.Create(IntConstants.Get(199304)));
+            return Holder073.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countSql));
         }
 
         public override DataTable GetBackcustomerSelect(int pagesize, int page, string parid, string DBName)
@@ -117,8 +117,8 @@ namespace DBUtility.WEBEditionName
             // An empty parid is replaced with a fixed default before it is escaped.
             if (string.IsNullOrEmpty(parid)) parid = StringResources.GetString(151408);
             // pagesize and page go to the builder as they are, with no offset worked out here.
-            string sql = Cornet.Build(StringResources.GetString(3245657), pagesize, page, EscapeSqlLiteral(parid));
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(199308)];
+            string sql = string.Format(StringResources.GetString(3245657), pagesize, page, EscapeSqlLiteral(parid));
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(199308)];
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace DBUtility.WEBEditionName
         {
             if (string.IsNullOrEmpty(parid)) parid = StringResources.GetString(151408);
             string sql = StringResources.GetString(3248993) + EscapeSqlLiteral(parid) + StringResources.GetString(222094);
-            return Holder073.ToInt32(SingletonHolder0104.ExecuteScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql));
+            return Holder073.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql));
         }
 
         public override DataTable GetCollectionInfoList(string fullname, string loginname, string usercode, string DBName)
@@ -151,7 +151,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder sql = new StringBuilder();
             sql.Append(StringResources.GetString(3255590));
             sql.Append(StringResources.GetString(3255864) + where);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(sql)).Tables[IntConstants.Get(199504)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(sql)).Tables[IntConstants.Get(199504)];
         }
 
 #if false // repeat of IxreDex_12_0.GiftExchangeReports.cs (EscapeSqlLiteral): the copy there is built

@@ -37,17 +37,17 @@ namespace DBUtility.WEBEditionName
 			}
 			if (data.OverdueState == IntConstants.Get(215524))
 			{
-				text4 = text4 + SelfHolder020.Format(StringResources.GetString(1211616), ObjectArrayFactory.CreateArray(IntConstants.Get(215528)));
+				text4 = text4 + string.Format(StringResources.GetString(1211616), ObjectArrayFactory.CreateArray(IntConstants.Get(215528)));
 			}
 			else if (data.OverdueState == IntConstants.Get(215532))
 			{
 				if ((string.IsNullOrEmpty(data.OverdueDay) ? 1 : 0) == IntConstants.Get(215536))
 				{
-					text4 = text4 + SelfHolder020.Format(StringResources.GetString(1213588), ObjectArrayFactory.CreateArray(IntConstants.Get(215540)));
+					text4 = text4 + string.Format(StringResources.GetString(1213588), ObjectArrayFactory.CreateArray(IntConstants.Get(215540)));
 				}
 				else
 				{
-					text4 = text4 + SelfHolder020.Format(StringResources.GetString(1215580), ObjectArrayFactory.CreateArray(IntConstants.Get(215544)));
+					text4 = text4 + string.Format(StringResources.GetString(1215580), ObjectArrayFactory.CreateArray(IntConstants.Get(215544)));
 				}
 			}
 			text3 = text3 + SingletonHolder29.Build(this, IntConstants.Get(215548) != 0, StringResources.GetString(1217550), StringResources.GetString(1465255), data.BtypeID);
@@ -59,14 +59,14 @@ namespace DBUtility.WEBEditionName
 				text3 = text3 + StringResources.GetString(2224517);
 			}
 			SqlParameter[] parameterValue = new SqlParameter[IntConstants.Get(215568)];
-			parameterValue[IntConstants.Get(215572)] = InstanceHolder0927.Create(StringResources.GetString(1217708), data.DispatchBillType);
-			parameterValue[IntConstants.Get(215576)] = InstanceHolder0927.Create(StringResources.GetString(1217743), data.DispatchGraspBeginDate);
-			parameterValue[IntConstants.Get(215580)] = InstanceHolder0927.Create(StringResources.GetString(1217790), data.BillDate_Begin);
-			parameterValue[IntConstants.Get(215584)] = InstanceHolder0927.Create(StringResources.GetString(1217821), data.BillDate_End);
-			parameterValue[IntConstants.Get(215588)] = InstanceHolder0927.Create(StringResources.GetString(1217848), data.BillDate_Begin + StringResources.GetString(1217887));
-			parameterValue[IntConstants.Get(215592)] = InstanceHolder0927.Create(StringResources.GetString(1217900), data.DispatchDate_End + StringResources.GetString(1217935));
-			parameterValue[IntConstants.Get(215596)] = InstanceHolder0927.Create(StringResources.GetString(1217948), data.OverdueDay);
-			parameterValue[IntConstants.Get(215600)] = InstanceHolder0927.Create(StringResources.GetString(1217971), StringResources.GetString(139251) + data.BillCode + StringResources.GetString(139251));
+			parameterValue[IntConstants.Get(215572)] = new SqlParameter(StringResources.GetString(1217708), data.DispatchBillType);
+			parameterValue[IntConstants.Get(215576)] = new SqlParameter(StringResources.GetString(1217743), data.DispatchGraspBeginDate);
+			parameterValue[IntConstants.Get(215580)] = new SqlParameter(StringResources.GetString(1217790), data.BillDate_Begin);
+			parameterValue[IntConstants.Get(215584)] = new SqlParameter(StringResources.GetString(1217821), data.BillDate_End);
+			parameterValue[IntConstants.Get(215588)] = new SqlParameter(StringResources.GetString(1217848), data.BillDate_Begin + StringResources.GetString(1217887));
+			parameterValue[IntConstants.Get(215592)] = new SqlParameter(StringResources.GetString(1217900), data.DispatchDate_End + StringResources.GetString(1217935));
+			parameterValue[IntConstants.Get(215596)] = new SqlParameter(StringResources.GetString(1217948), data.OverdueDay);
+			parameterValue[IntConstants.Get(215600)] = new SqlParameter(StringResources.GetString(1217971), StringResources.GetString(139251) + data.BillCode + StringResources.GetString(139251));
 			SqlParameter[] parameters = parameterValue;
 			string sql = StringResources.GetString(3712678);
 			object[] obj = ObjectArrayFactory.CreateArray(IntConstants.Get(215604));
@@ -75,10 +75,10 @@ namespace DBUtility.WEBEditionName
 			obj[IntConstants.Get(215616)] = data.PageSize;
 			obj[IntConstants.Get(215620)] = (data.Page - IntConstants.Get(215624)) * data.PageSize;
 			obj[IntConstants.Get(215628)] = text;
-			string sqlstring = SelfHolder020.Format(sql, obj);
-			DataSet dataSet = VesperMarker.Serialize(new DbHelperFactory(), DBName).Query(sqlstring, parameters);
+			string sqlstring = string.Format(sql, obj);
+			DataSet dataSet = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlstring, parameters);
 			DataTable dataTable = dataSet.Tables[IntConstants.Get(215632)];
-			Total = (int)SelfInstanceHolder057.GetCellText(InstanceHolder20.Scale(dataTable.Rows, IntConstants.Get(215636)), IntConstants.Get(215640));
+			Total = (int)SelfInstanceHolder057.GetCellText(dataTable.Rows[IntConstants.Get(215636)], IntConstants.Get(215640));
 			return dataSet.Tables[IntConstants.Get(215644)];
 		}
 	}

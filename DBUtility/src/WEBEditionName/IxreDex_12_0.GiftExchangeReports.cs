@@ -23,15 +23,15 @@ namespace DBUtility.WEBEditionName {
             if ((string.IsNullOrEmpty(sgb.ETypeID) ? 1 : 0) == Holders.IntConstants.Get(184016)) {
                 strSql_5 = strSql_5 + Holders.StringResources.GetString(237818) + EscapeSqlLiteral(sgb.ETypeID) + Holders.StringResources.GetString(18361);
             }
-            count = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.SingletonHolder80.Combine(Holders.StringResources.GetString(2814975), strSql_5)).Tables[Holders.IntConstants.Get(184020)].Rows.Count;
-            string strSql_6 = Holders.Cornet.Build(Holders.StringResources.GetString(2815365), strSql_5, page, pageSize);
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), strSql_6).Tables[Holders.IntConstants.Get(184024)];
+            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(Holders.StringResources.GetString(2814975), strSql_5)).Tables[Holders.IntConstants.Get(184020)].Rows.Count;
+            string strSql_6 = string.Format(Holders.StringResources.GetString(2815365), strSql_5, page, pageSize);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql_6).Tables[Holders.IntConstants.Get(184024)];
         }
         public override System.Data.DataTable GetEmployeeSelect(string DBName) {
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.StringResources.GetString(2817549)).Tables[Holders.IntConstants.Get(184028)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.StringResources.GetString(2817549)).Tables[Holders.IntConstants.Get(184028)];
         }
         public override System.Data.DataTable GetEmployeeSelectN(string DBName) {
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.StringResources.GetString(2817719)).Tables[Holders.IntConstants.Get(184032)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.StringResources.GetString(2817719)).Tables[Holders.IntConstants.Get(184032)];
         }
         public override System.Data.DataTable GetSaleGiftExchangeGiveBackReportDetails(Model.Web_Query.Query_SaleGiftExchangeGiveBackReport qsg, string DBName) {
             string strSql_5 = "";
@@ -68,8 +68,8 @@ namespace DBUtility.WEBEditionName {
             objSql_6[Holders.IntConstants.Get(184116)] = strONE1;
             objSql_6[Holders.IntConstants.Get(184120)] = strONE3;
             objSql_6[Holders.IntConstants.Get(184124)] = strONE2;
-            string strLTajon = Holders.SelfHolder020.Format(strSql_6, objSql_6);
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), strLTajon).Tables[Holders.IntConstants.Get(184128)];
+            string strLTajon = string.Format(strSql_6, objSql_6);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strLTajon).Tables[Holders.IntConstants.Get(184128)];
         }
         public override System.Data.DataTable GetSaleGiftExchangeGiveBackReport(Model.Web_Query.Query_SaleGiftExchangeGiveBackReport qsg, int pageSize, int page, ref int count, string DBName) {
             string strSql_5 = "";
@@ -100,14 +100,14 @@ namespace DBUtility.WEBEditionName {
             if ((string.IsNullOrEmpty(qsg.PtypeID) ? 1 : 0) == Holders.IntConstants.Get(184200)) {
                 strONE2 = strONE2 + Holders.StringResources.GetString(248312) + EscapeSqlLiteral(qsg.PtypeID) + Holders.StringResources.GetString(160663);
             }
-            DbHelperSQL dbHelper = Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL dbHelper = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string strSql_6 = Holders.StringResources.GetString(2824476);
             object[] objSql_6 = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(184204));
             objSql_6[Holders.IntConstants.Get(184208)] = strSql_5;
             objSql_6[Holders.IntConstants.Get(184212)] = strONE2;
             objSql_6[Holders.IntConstants.Get(184216)] = strONE3;
             objSql_6[Holders.IntConstants.Get(184220)] = strONE1;
-            count = Holders.Supplier.Select2(dbHelper, Holders.SelfHolder020.Format(strSql_6, objSql_6)).Tables[Holders.IntConstants.Get(184224)].Rows.Count;
+            count = dbHelper.Query(string.Format(strSql_6, objSql_6)).Tables[Holders.IntConstants.Get(184224)].Rows.Count;
             string strSql_7 = Holders.StringResources.GetString(2831346);
             object[] objSql_7 = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(184228));
             objSql_7[Holders.IntConstants.Get(184232)] = strSql_5;
@@ -116,11 +116,11 @@ namespace DBUtility.WEBEditionName {
             objSql_7[Holders.IntConstants.Get(184244)] = strONE1;
             objSql_7[Holders.IntConstants.Get(184248)] = page;
             objSql_7[Holders.IntConstants.Get(184252)] = pageSize;
-            string strLTajon = Holders.SelfHolder020.Format(strSql_7, objSql_7);
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), strLTajon).Tables[Holders.IntConstants.Get(184256)];
+            string strLTajon = string.Format(strSql_7, objSql_7);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strLTajon).Tables[Holders.IntConstants.Get(184256)];
         }
         public override System.Data.DataTable GetPtypeSelect(string DBName) {
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.StringResources.GetString(2846332)).Tables[Holders.IntConstants.Get(184260)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.StringResources.GetString(2846332)).Tables[Holders.IntConstants.Get(184260)];
         }
     }
 }

@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName
             {
                 // A match becomes 1 and a miss 0, so the looked-up constant decides which outcome
                 // returns true.
-                return (mobile.Contains(StringResources.GetString(18350) + InstanceHolder0247.Format(Sentinel0053.Round(T, StringResources.GetString(358519))) + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(351672);
+                return (mobile.Contains(StringResources.GetString(18350) + InstanceHolder0247.Format(T[StringResources.GetString(358519)]) + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(351672);
             }
         }
     }

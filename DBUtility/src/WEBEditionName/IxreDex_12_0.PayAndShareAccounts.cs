@@ -19,21 +19,21 @@ namespace DBUtility.WEBEditionName
       using (DbContext db = DbConnectionProvider.Default.Create(DBName))
       {
         int? timeout = null;
-        string sql = SelfHolder020.Format(StringResources.GetString(3647033), ObjectArrayFactory.CreateArray(IntConstants.Get(214624)));
+        string sql = string.Format(StringResources.GetString(3647033), ObjectArrayFactory.CreateArray(IntConstants.Get(214624)));
         NullableIntResetter.Reset(ref timeout);
         int total = DapperExtensions.ExecuteSingle<int>(db, IntConstants.Get(214628), sql, null, null, timeout, (CommandType)IntConstants.Get(214632));
         string sqlFee = "";
         if (total == IntConstants.Get(214636))
         {
           ListClearer.Clear(gl2);
-          sqlFee = SingletonHolder80.Concat(StringResources.GetString(3647767), Ati1);
+          sqlFee = string.Format(StringResources.GetString(3647767), Ati1);
           NullableIntResetter.Reset(ref timeout);
           DataTable dt = SentinelHolder39.Execute(db, sqlFee, null, null, timeout, (CommandType)IntConstants.Get(214640));
           foreach (DataRow row in dt.Rows)
           {
             string[] item = StringArrayFactory.CreateArray(IntConstants.Get(214644));
-            item[IntConstants.Get(214648)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(3650675)));
-            item[IntConstants.Get(214652)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(3650690)));
+            item[IntConstants.Get(214648)] = InstanceHolder0247.Format(row[StringResources.GetString(3650675)]);
+            item[IntConstants.Get(214652)] = InstanceHolder0247.Format(row[StringResources.GetString(3650690)]);
             gl2.Add(item);
           }
         }
@@ -41,10 +41,10 @@ namespace DBUtility.WEBEditionName
         {
           ListClearer.Clear(gl2);
           sqlFee = StringResources.GetString(3650707) + Ati1 + StringResources.GetString(346083);
-          DataTable dt1 = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlFee).Tables[IntConstants.Get(214656)];
+          DataTable dt1 = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlFee).Tables[IntConstants.Get(214656)];
           if (dt1.Rows.Count > IntConstants.Get(214660))
           {
-            string SearchECodeDetail = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt1.Rows, IntConstants.Get(214664)), StringResources.GetString(3651625)));
+            string SearchECodeDetail = InstanceHolder0247.Format(dt1.Rows[IntConstants.Get(214664)][StringResources.GetString(3651625)]);
             if (SearchECodeDetail.Contains(StringResources.GetString(3651644)))
             {
               string SearchECodeDetailArr = SearchECodeDetail;
@@ -73,8 +73,8 @@ namespace DBUtility.WEBEditionName
 
     public override DataTable GetAtypeBankList(string DBName)
     {
-      string sql = SelfHolder020.Format(StringResources.GetString(3651675), ObjectArrayFactory.CreateArray(IntConstants.Get(214744)));
-      DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(214748)];
+      string sql = string.Format(StringResources.GetString(3651675), ObjectArrayFactory.CreateArray(IntConstants.Get(214744)));
+      DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(214748)];
       return dt;
     }
 
@@ -97,16 +97,16 @@ namespace DBUtility.WEBEditionName
       {
         sqlWhere = sqlWhere + StringResources.GetString(1129289) + UserID.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(1129473);
       }
-      string sql = SingletonHolder80.Concat(StringResources.GetString(3651966), sqlWhere);
-      total = (int)SingletonHolder0104.GetCount(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql);
+      string sql = string.Format(StringResources.GetString(3651966), sqlWhere);
+      total = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql);
       string sqlFormat = StringResources.GetString(3652564);
       object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(214768));
       args[IntConstants.Get(214772)] = sqlWhere;
       args[IntConstants.Get(214776)] = pageSize;
       args[IntConstants.Get(214780)] = (page - IntConstants.Get(214784)) * pageSize;
       args[IntConstants.Get(214788)] = EditionName;
-      sql = SelfHolder020.Format(sqlFormat, args);
-      DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql).Tables[IntConstants.Get(214792)];
+      sql = string.Format(sqlFormat, args);
+      DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(214792)];
       return dt;
     }
 
@@ -151,12 +151,12 @@ namespace DBUtility.WEBEditionName
           sqlWhere = sqlWhere + StringResources.GetString(1133366);
         }
       }
-      string sql = SingletonHolder80.Concat(StringResources.GetString(3655590), sqlWhere);
-      total = (int)SingletonHolder0104.GetCount(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql);
-      string sqlSum = SingletonHolder80.Concat(StringResources.GetString(3656794), sqlWhere);
-      dtSum = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlSum).Tables[IntConstants.Get(214848)];
-      string sqlPage = Cornet.Build(StringResources.GetString(3657928), sqlWhere, pageSize, (page - IntConstants.Get(214852)) * pageSize);
-      return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlPage).Tables[IntConstants.Get(214856)];
+      string sql = string.Format(StringResources.GetString(3655590), sqlWhere);
+      total = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql);
+      string sqlSum = string.Format(StringResources.GetString(3656794), sqlWhere);
+      dtSum = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlSum).Tables[IntConstants.Get(214848)];
+      string sqlPage = string.Format(StringResources.GetString(3657928), sqlWhere, pageSize, (page - IntConstants.Get(214852)) * pageSize);
+      return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlPage).Tables[IntConstants.Get(214856)];
     }
   }
 }

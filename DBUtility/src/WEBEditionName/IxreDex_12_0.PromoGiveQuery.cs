@@ -36,10 +36,10 @@ namespace DBUtility.WEBEditionName
 			{
 				text = text + SingletonHolder80.Format(StringResources.GetString(821011), EscapeSqlText(promoName));
 			}
-			string arg = Cornet.Build(StringResources.GetString(3415274), text, (object)page, (object)pageSize);
-			string arg2 = SingletonHolder80.Format(StringResources.GetString(830322), text);
-			counts = (int)SingletonHolder0104.GetScalar(VesperMarker.Serialize(new DbHelperFactory(), DBName), arg2);
-			DataTable result = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), arg).Tables[IntConstants.Get(210304)];
+			string arg = string.Format(StringResources.GetString(3415274), text, (object)page, (object)pageSize);
+			string arg2 = string.Format(StringResources.GetString(830322), text);
+			counts = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(arg2);
+			DataTable result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(arg).Tables[IntConstants.Get(210304)];
 			return result;
 		}
 

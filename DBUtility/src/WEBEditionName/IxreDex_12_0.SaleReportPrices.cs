@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
             string deptSetting = StringResources.GetString(28622);
             StringBuilder settingSql = new StringBuilder();
             settingSql.Append(StringResources.GetString(889736));
-            deptSetting = VesperMarker.Serialize(new DbHelperFactory(), DbName).GetSingleString(InstanceHolder0247.Format(settingSql), IntConstants.Get(212260));
+            deptSetting = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(InstanceHolder0247.Format(settingSql), IntConstants.Get(212260));
             string strsql;
             DataTable dt;
             string filterMode, commonWhere, userWhere;
@@ -45,18 +45,18 @@ namespace DBUtility.WEBEditionName
                 deptWhere.Append(StringResources.GetString(889969));
                 deptWhere.Append(StringResources.GetString(890046));
                 deptWhere.Append(StringResources.GetString(890111));
-                VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(deptWhere));
+                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(deptWhere));
             }
 
             strsql = StringResources.GetString(890164);
-            dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strsql).Tables[IntConstants.Get(212264)];
+            dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strsql).Tables[IntConstants.Get(212264)];
             filterMode = string.Empty;
             commonWhere = string.Empty;
             userWhere = string.Empty;
 
             if (dt.Rows.Count > IntConstants.Get(212268))
             {
-                filterMode = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(212272)), StringResources.GetString(382916)));
+                filterMode = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(212272)][StringResources.GetString(382916)]);
 
                 if ((string.IsNullOrEmpty(stardate) ? 1 : 0) == IntConstants.Get(212276))
                 {
@@ -86,21 +86,21 @@ namespace DBUtility.WEBEditionName
                     pageArgs[IntConstants.Get(212300)] = page;
                     pageArgs[IntConstants.Get(212304)] = commonWhere;
                     pageArgs[IntConstants.Get(212308)] = userWhere;
-                    strsql = SelfHolder020.Format(pageSqlFormat, pageArgs);
-                    string countSql = SlotHolder079.Hash(StringResources.GetString(3467779), commonWhere, userWhere);
-                    DataTable countTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), countSql).Tables[IntConstants.Get(212312)];
+                    strsql = string.Format(pageSqlFormat, pageArgs);
+                    string countSql = string.Format(StringResources.GetString(3467779), commonWhere, userWhere);
+                    DataTable countTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(countSql).Tables[IntConstants.Get(212312)];
                     count = countTable.Rows.Count;
                 }
                 else
                 {
                     strsql = StringResources.GetString(899072);
-                    dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strsql).Tables[IntConstants.Get(212316)];
+                    dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strsql).Tables[IntConstants.Get(212316)];
                     string dbValue = string.Empty;
                     if (dt.Rows.Count > IntConstants.Get(212320))
                     {
-                        DbHelperSQL helper = VesperMarker.Serialize(new DbHelperFactory(), DbName);
+                        DbHelperSQL helper = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName);
                         string lookupSql = StringResources.GetString(899236);
-                        object cellValue = Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, IntConstants.Get(212324)), StringResources.GetString(382916));
+                        object cellValue = dt.Rows[IntConstants.Get(212324)][StringResources.GetString(382916)];
                         string cellText;
                         if (cellValue == null)
                         {
@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
                         {
                             cellText = InstanceHolder0247.Format(cellValue);
                         }
-                        dbValue = InstanceHolder0247.Format(SingletonHolder0104.GetSingle(helper, lookupSql + cellText + StringResources.GetString(18361)));
+                        dbValue = InstanceHolder0247.Format(helper.GetSingle(lookupSql + cellText + StringResources.GetString(18361)));
                         string pageSqlFormat = StringResources.GetString(3471473);
                         object[] pageArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(212328));
                         pageArgs[IntConstants.Get(212332)] = pagesize;
@@ -118,13 +118,13 @@ namespace DBUtility.WEBEditionName
                         pageArgs[IntConstants.Get(212340)] = dbValue;
                         pageArgs[IntConstants.Get(212344)] = commonWhere;
                         pageArgs[IntConstants.Get(212348)] = userWhere;
-                        strsql = SelfHolder020.Format(pageSqlFormat, pageArgs);
-                        string countSql = Cornet.Build(StringResources.GetString(3482809), dbValue, commonWhere, userWhere);
-                        DataTable countTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), countSql).Tables[IntConstants.Get(212352)];
+                        strsql = string.Format(pageSqlFormat, pageArgs);
+                        string countSql = string.Format(StringResources.GetString(3482809), dbValue, commonWhere, userWhere);
+                        DataTable countTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(countSql).Tables[IntConstants.Get(212352)];
                         count = countTable.Rows.Count;
                     }
                 }
-                dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strsql).Tables[IntConstants.Get(212356)];
+                dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strsql).Tables[IntConstants.Get(212356)];
             }
             return dt;
         }
@@ -143,7 +143,7 @@ namespace DBUtility.WEBEditionName
         {
             string sql = StringResources.GetString(921998) + EscapeSqlValue(billid) + StringResources.GetString(922097);
 
-            return (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(sql) > IntConstants.Get(212416) ? IntConstants.Get(212424) : IntConstants.Get(212420)) != 0;
+            return (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql) > IntConstants.Get(212416) ? IntConstants.Get(212424) : IntConstants.Get(212420)) != 0;
         }
         #endregion
 

@@ -25,7 +25,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="isPage">是否需要分页 true/false</param>
         public override Dictionary<string, object> GetSaleTypeReport(bool lastLevel, string graspField, string beginDate, string endDate, string ptypeName, string saleTypeID, string parID, int pageIndex, int pageSize, string dbName, bool isPage)
         {
-            DbHelperSQL dbHelperSQL = VesperMarker.Serialize(new DbHelperFactory(), dbName);
+            DbHelperSQL dbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(dbName), dbName);
 
             #region 加限制条件
             string limitcondition = string.Empty;
@@ -135,10 +135,10 @@ namespace DBUtility.WEBEditionName
             string Mdl = string.Concat(mdlParts);
 
             Dictionary<string, object> dictionary = new Dictionary<string, object>();
-            InstanceHolder0146.Add(dictionary, StringResources.GetString(1127936), dt);
-            InstanceHolder0146.Add(dictionary, StringResources.GetString(1127947), (int)SingletonHolder0104.ExecuteScalar(dbHelperSQL, StringResources.GetString(1127958) + limitcondition));
-            InstanceHolder0146.Add(dictionary, StringResources.GetString(1128047), dbHelperSQL.Query(Attr).Tables[0]);
-            InstanceHolder0146.Add(dictionary, StringResources.GetString(1128056), dbHelperSQL.Query(Mdl).Tables[0]);
+            dictionary.Add(StringResources.GetString(1127936), dt);
+            dictionary.Add(StringResources.GetString(1127947), (int)dbHelperSQL.GetSingle(StringResources.GetString(1127958) + limitcondition));
+            dictionary.Add(StringResources.GetString(1128047), dbHelperSQL.Query(Attr).Tables[0]);
+            dictionary.Add(StringResources.GetString(1128056), dbHelperSQL.Query(Mdl).Tables[0]);
 
             return dictionary;
         }

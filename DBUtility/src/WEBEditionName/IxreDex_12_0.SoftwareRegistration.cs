@@ -27,8 +27,8 @@ namespace DBUtility.WEBEditionName
                 // Now is read once into a local because FormatDate takes it by ref, which needs a
                 // variable. The statement then carries a single instant.
                 DateTime now = DateTime.Now;
-                string strSql = Cornet.Build(format, name, number, InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)));
-                int affected = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strSql);
+                string strSql = string.Format(format, name, number, InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)));
+                int affected = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSql);
                 // The result depends only on the affected row count.
                 return (affected > IntConstants.Get(202848) ? IntConstants.Get(202856) : IntConstants.Get(202852)) != 0;
             }
@@ -40,10 +40,10 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override bool deleteImgData(string BillId, string typeid, string DBName)
         {
-            string strSql = SlotHolder079.Hash(StringResources.GetString(725421), SqlSafe(BillId), SqlSafe(typeid));
+            string strSql = string.Format(StringResources.GetString(725421), SqlSafe(BillId), SqlSafe(typeid));
             // Only BillId filters this query, so typeid has no part in choosing the statement.
             string query = StringResources.GetString(725607) + SqlSafe(BillId) + StringResources.GetString(18361);
-            var table = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), query).Tables[IntConstants.Get(202860)];
+            var table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(query).Tables[IntConstants.Get(202860)];
             if ((table.Rows.Count > IntConstants.Get(202864) ? 1 : 0) == IntConstants.Get(202868))
             {
                 // The replacement throws away the statement built from BillId and typeid, so
@@ -51,7 +51,7 @@ namespace DBUtility.WEBEditionName
                 strSql = strSql + StringResources.GetString(725763) + SqlSafe(BillId) + StringResources.GetString(18361);
             }
 
-            int affected = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strSql);
+            int affected = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSql);
             return (affected > IntConstants.Get(202872) ? IntConstants.Get(202880) : IntConstants.Get(202876)) != 0;
         }
 
@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string strSql = StringResources.GetString(725964) + virtu + StringResources.GetString(726290);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql).Tables[IntConstants.Get(202888)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(202888)];
         }
 
         //修改用户信息
@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
             // was built.
             sqllist[IntConstants.Get(202996)] = Virtualname;
             string str = string.Concat(sqllist);
-            int affected = VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(str);
+            int affected = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(str);
             // Success here is affected >= a constant, while UpdataTypeName and deleteImgData use
             // >.
             return (affected >= IntConstants.Get(203000) ? IntConstants.Get(203008) : IntConstants.Get(203004)) != 0;
@@ -172,7 +172,7 @@ namespace DBUtility.WEBEditionName
             // Only the save statement ends with this text after the name fragment.
             sqllist1[IntConstants.Get(203116)] = StringResources.GetString(214220);
             string str1 = string.Concat(sqllist1);
-            int affected = VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(str1);
+            int affected = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(str1);
             return (affected >= IntConstants.Get(203120) ? IntConstants.Get(203128) : IntConstants.Get(203124)) != 0;
         }
 
@@ -192,7 +192,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string strSql = StringResources.GetString(726847) + virtu + StringResources.GetString(727001);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql).Tables[IntConstants.Get(203136)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(203136)];
         }
 
         /// <summary>

@@ -48,11 +48,11 @@ namespace DBUtility.WEBEditionName
             sqlParts[IntConstants.Get(211596)] = StringResources.GetString(3455465);
             sqlParts[IntConstants.Get(211600)] = op_type;
             string sql = string.Concat(sqlParts);
-            DataTable dtorder = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), sql).Tables[IntConstants.Get(211604)];
+            DataTable dtorder = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sql).Tables[IntConstants.Get(211604)];
 
             StringBuilder Sbguid = new StringBuilder();
             string checkSql = StringResources.GetString(877693);
-            string checkResult = VesperMarker.Serialize(new DbHelperFactory(), DbName).GetSingleString(checkSql, IntConstants.Get(211608));
+            string checkResult = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(checkSql, IntConstants.Get(211608));
             // The statement run here is the same one that ends the method. Running it first, when
             // the check matches, clears state left by an earlier call that stopped before its last
             // step, so the setup below starts fresh. When the check does not match, setup runs
@@ -61,7 +61,7 @@ namespace DBUtility.WEBEditionName
             {
                 Sbguid = new StringBuilder();
                 Sbguid.Append(StringResources.GetString(877827));
-                VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(Sbguid));
+                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(Sbguid));
             }
 
             Sbguid = new StringBuilder();
@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
             Sbguid.Append(StringResources.GetString(878291));
             Sbguid.Append(StringResources.GetString(878346));
             Sbguid.Append(StringResources.GetString(878401));
-            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(Sbguid));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(Sbguid));
 
             Sbguid = new StringBuilder();
             // The insert batch is built and executed only when dtorder passes this row-count
@@ -95,39 +95,39 @@ namespace DBUtility.WEBEditionName
                     // Every value is escaped because the whole row is spliced into a single SQL
                     // text. A separator fragment sits between values, and the final fragment
                     // closes the row.
-                    rowParts[IntConstants.Get(211640)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtorder.Rows, i), StringResources.GetString(878701))));
+                    rowParts[IntConstants.Get(211640)] = EscapeSqlLiteral(InstanceHolder0247.Format(dtorder.Rows[i][StringResources.GetString(878701)]));
                     rowParts[IntConstants.Get(211644)] = StringResources.GetString(64599);
-                    rowParts[IntConstants.Get(211648)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtorder.Rows, i), StringResources.GetString(878712))));
+                    rowParts[IntConstants.Get(211648)] = EscapeSqlLiteral(InstanceHolder0247.Format(dtorder.Rows[i][StringResources.GetString(878712)]));
                     rowParts[IntConstants.Get(211652)] = StringResources.GetString(64599);
-                    rowParts[IntConstants.Get(211656)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtorder.Rows, i), StringResources.GetString(878721))));
+                    rowParts[IntConstants.Get(211656)] = EscapeSqlLiteral(InstanceHolder0247.Format(dtorder.Rows[i][StringResources.GetString(878721)]));
                     rowParts[IntConstants.Get(211660)] = StringResources.GetString(64599);
-                    rowParts[IntConstants.Get(211664)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtorder.Rows, i), StringResources.GetString(878738))));
+                    rowParts[IntConstants.Get(211664)] = EscapeSqlLiteral(InstanceHolder0247.Format(dtorder.Rows[i][StringResources.GetString(878738)]));
                     rowParts[IntConstants.Get(211668)] = StringResources.GetString(64599);
-                    rowParts[IntConstants.Get(211672)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtorder.Rows, i), StringResources.GetString(878753))));
+                    rowParts[IntConstants.Get(211672)] = EscapeSqlLiteral(InstanceHolder0247.Format(dtorder.Rows[i][StringResources.GetString(878753)]));
                     rowParts[IntConstants.Get(211676)] = StringResources.GetString(64599);
-                    rowParts[IntConstants.Get(211680)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtorder.Rows, i), StringResources.GetString(878770))));
+                    rowParts[IntConstants.Get(211680)] = EscapeSqlLiteral(InstanceHolder0247.Format(dtorder.Rows[i][StringResources.GetString(878770)]));
                     rowParts[IntConstants.Get(211684)] = StringResources.GetString(64599);
-                    rowParts[IntConstants.Get(211688)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtorder.Rows, i), StringResources.GetString(692554))));
+                    rowParts[IntConstants.Get(211688)] = EscapeSqlLiteral(InstanceHolder0247.Format(dtorder.Rows[i][StringResources.GetString(692554)]));
                     rowParts[IntConstants.Get(211692)] = StringResources.GetString(64599);
-                    rowParts[IntConstants.Get(211696)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtorder.Rows, i), StringResources.GetString(878789))));
+                    rowParts[IntConstants.Get(211696)] = EscapeSqlLiteral(InstanceHolder0247.Format(dtorder.Rows[i][StringResources.GetString(878789)]));
                     rowParts[IntConstants.Get(211700)] = StringResources.GetString(64599);
-                    rowParts[IntConstants.Get(211704)] = EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtorder.Rows, i), StringResources.GetString(878753))));
+                    rowParts[IntConstants.Get(211704)] = EscapeSqlLiteral(InstanceHolder0247.Format(dtorder.Rows[i][StringResources.GetString(878753)]));
                     rowParts[IntConstants.Get(211708)] = StringResources.GetString(64599);
                     rowParts[IntConstants.Get(211712)] = EscapeSqlLiteral(imgType);
                     rowParts[IntConstants.Get(211716)] = StringResources.GetString(64606);
                     Sbguidwp.Append(string.Concat(rowParts));
                 }
-                VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(Sbguid));
+                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(Sbguid));
             }
 
             Sbguid = new StringBuilder();
             Sbguid.Append(StringResources.GetString(881889));
             // Keep this order: setup, row inserts, this statement, then the read into dtdb.
-            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(Sbguid));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(Sbguid));
 
             Sbguid = new StringBuilder();
             Sbguid.Append(StringResources.GetString(879261));
-            DataTable dtdb = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(Sbguid)).Tables[IntConstants.Get(211748)];
+            DataTable dtdb = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(Sbguid)).Tables[IntConstants.Get(211748)];
             List<Belrator_UpimageModel> list = new List<Belrator_UpimageModel>();
             if (dtdb != null && dtdb.Rows.Count > IntConstants.Get(211752))
             {
@@ -139,18 +139,18 @@ namespace DBUtility.WEBEditionName
                     // Only rows whose flag column equals this value become summary entries, and
                     // the rest of dtdb is skipped. Detail rows are fetched separately for each
                     // entry below.
-                    if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtdb.Rows, j), StringResources.GetString(878738))) == StringResources.GetString(22588))
+                    if (InstanceHolder0247.Format(dtdb.Rows[j][StringResources.GetString(878738)]) == StringResources.GetString(22588))
                     {
                         lownew = new Belrator_UpimageModel();
-                        lownew.pvalue = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtdb.Rows, j), StringResources.GetString(879362)));
+                        lownew.pvalue = InstanceHolder0247.Format(dtdb.Rows[j][StringResources.GetString(879362)]);
                         // This field joins two columns of the same dtdb row with a separator
                         // fragment between them.
-                        lownew.txtUrl = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtdb.Rows, j), StringResources.GetString(878804))) + StringResources.GetString(879373) + InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtdb.Rows, j), StringResources.GetString(878721)));
-                        lownew.babtitle = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtdb.Rows, j), StringResources.GetString(878804)));
+                        lownew.txtUrl = InstanceHolder0247.Format(dtdb.Rows[j][StringResources.GetString(878804)]) + StringResources.GetString(879373) + InstanceHolder0247.Format(dtdb.Rows[j][StringResources.GetString(878721)]);
+                        lownew.babtitle = InstanceHolder0247.Format(dtdb.Rows[j][StringResources.GetString(878804)]);
                         // The campaign key is escaped before it goes between the fragments of the
                         // detail query.
-                        string id = StringResources.GetString(879392) + EscapeSqlLiteral(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtdb.Rows, j), StringResources.GetString(878721)))) + StringResources.GetString(879497);
-                        DataTable dtk = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), id).Tables[IntConstants.Get(211764)];
+                        string id = StringResources.GetString(879392) + EscapeSqlLiteral(InstanceHolder0247.Format(dtdb.Rows[j][StringResources.GetString(878721)])) + StringResources.GetString(879497);
+                        DataTable dtk = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(id).Tables[IntConstants.Get(211764)];
                         List<Belrator_UpimageDetaModel> ldtxs = new List<Belrator_UpimageDetaModel>();
                         Belrator_UpimageDetaModel wtmd = UpimageDetailHolder.Detail;
                         if (dtk != null && dtk.Rows.Count > IntConstants.Get(211768))
@@ -158,15 +158,15 @@ namespace DBUtility.WEBEditionName
                             for (int k = IntConstants.Get(211776); k < dtk.Rows.Count; k += IntConstants.Get(211780))
                             {
                                 wtmd = new Belrator_UpimageDetaModel();
-                                wtmd.BType = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtk.Rows, k), StringResources.GetString(878701)));
-                                wtmd.BaSTypeid = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtk.Rows, k), StringResources.GetString(878753)));
-                                wtmd.baFilePath = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtk.Rows, k), StringResources.GetString(878770)));
-                                wtmd.baTitle = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtk.Rows, k), StringResources.GetString(692554)));
-                                wtmd.baDesc = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtk.Rows, k), StringResources.GetString(878789)));
+                                wtmd.BType = InstanceHolder0247.Format(dtk.Rows[k][StringResources.GetString(878701)]);
+                                wtmd.BaSTypeid = InstanceHolder0247.Format(dtk.Rows[k][StringResources.GetString(878753)]);
+                                wtmd.baFilePath = InstanceHolder0247.Format(dtk.Rows[k][StringResources.GetString(878770)]);
+                                wtmd.baTitle = InstanceHolder0247.Format(dtk.Rows[k][StringResources.GetString(692554)]);
+                                wtmd.baDesc = InstanceHolder0247.Format(dtk.Rows[k][StringResources.GetString(878789)]);
                                 // This summary field is read from row j of dtdb, so it gets the
                                 // same value on every pass. It is set only when the campaign has
                                 // at least one detail row.
-                                lownew.viewId = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtdb.Rows, j), StringResources.GetString(878721)));
+                                lownew.viewId = InstanceHolder0247.Format(dtdb.Rows[j][StringResources.GetString(878721)]);
                                 // Each detail row carries the caller's imgType and pagetype rather
                                 // than values read from dtk.
                                 wtmd.publicId = imgType;
@@ -186,7 +186,7 @@ namespace DBUtility.WEBEditionName
             // This is the same statement as in the check near the top. It runs on every call that
             // reaches this point, before the list is returned.
             Sbguid.Append(StringResources.GetString(877827));
-            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(Sbguid));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(Sbguid));
             return list;
         }
 

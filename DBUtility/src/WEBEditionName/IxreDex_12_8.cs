@@ -26,8 +26,8 @@ namespace DBUtility.WEBEditionName
             {
                 for (int t = IntConstants.Get(217504); t < dt.Rows.Count; t += IntConstants.Get(217584))
                 {
-                    pNumber = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, t), StringResources.GetString(3376827))));
-                    pName = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, t), StringResources.GetString(3376838))));
+                    pNumber = EscapeQuotes(InstanceHolder0247.Format(dt.Rows[t][StringResources.GetString(3376827)]));
+                    pName = EscapeQuotes(InstanceHolder0247.Format(dt.Rows[t][StringResources.GetString(3376838)]));
                     string[] cmParams = StringArrayFactory.CreateArray(IntConstants.Get(217508));
                     cmParams[IntConstants.Get(217512)] = StringResources.GetString(3376853);
                     cmParams[IntConstants.Get(217516)] = pName;
@@ -35,29 +35,29 @@ namespace DBUtility.WEBEditionName
                     cmParams[IntConstants.Get(217524)] = pNumber;
                     cmParams[IntConstants.Get(217528)] = StringResources.GetString(28787);
                     string sqlstr = string.Concat(cmParams);
-                    DataTable dsimp = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlstr).Tables[IntConstants.Get(217532)];
+                    DataTable dsimp = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlstr).Tables[IntConstants.Get(217532)];
                     pScale = string.Empty;
                     id = string.Empty;
                     if (dsimp.Rows.Count > IntConstants.Get(217536))
                     {
-                        pScale = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dsimp.Rows, IntConstants.Get(217540)), StringResources.GetString(236169)));
-                        id = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dsimp.Rows, IntConstants.Get(217544)), StringResources.GetString(358857)));
+                        pScale = InstanceHolder0247.Format(dsimp.Rows[IntConstants.Get(217540)][StringResources.GetString(236169)]);
+                        id = InstanceHolder0247.Format(dsimp.Rows[IntConstants.Get(217544)][StringResources.GetString(358857)]);
                     }
                     string rowFormat = StringResources.GetString(3377100);
                     object[] rowArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(217548));
-                    rowArgs[IntConstants.Get(217552)] = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, t), StringResources.GetString(3374831))));
-                    rowArgs[IntConstants.Get(217556)] = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, t), StringResources.GetString(3377580))));
+                    rowArgs[IntConstants.Get(217552)] = EscapeQuotes(InstanceHolder0247.Format(dt.Rows[t][StringResources.GetString(3374831)]));
+                    rowArgs[IntConstants.Get(217556)] = EscapeQuotes(InstanceHolder0247.Format(dt.Rows[t][StringResources.GetString(3377580)]));
                     rowArgs[IntConstants.Get(217560)] = pScale;
                     rowArgs[IntConstants.Get(217564)] = id;
-                    rowArgs[IntConstants.Get(217568)] = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, t), StringResources.GetString(878738))));
+                    rowArgs[IntConstants.Get(217568)] = EscapeQuotes(InstanceHolder0247.Format(dt.Rows[t][StringResources.GetString(878738)]));
                     rowArgs[IntConstants.Get(217572)] = pName;
-                    rowArgs[IntConstants.Get(217576)] = EscapeQuotes(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dt.Rows, t), StringResources.GetString(3377601))));
+                    rowArgs[IntConstants.Get(217576)] = EscapeQuotes(InstanceHolder0247.Format(dt.Rows[t][StringResources.GetString(3377601)]));
                     DateTime now = DateTime.Now;
                     rowArgs[IntConstants.Get(217580)] = InstanceHolder12.ToText(ref now);
-                    prcstr = prcstr + SelfHolder020.Format(rowFormat, rowArgs);
+                    prcstr = prcstr + string.Format(rowFormat, rowArgs);
                 }
             }
-            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(prcstr);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(prcstr);
         }
 
         public int InsertEtype(string billNumberID, string etypeid, string DBName)
@@ -69,8 +69,8 @@ namespace DBUtility.WEBEditionName
                 string insertFormat = StringResources.GetString(3378288);
                 object marker = (char)IntConstants.Get(217588);
                 now = DateTime.Now;
-                sql = Cornet.Build(insertFormat, billNumberID, marker, InstanceHolder12.ToText(ref now));
-                return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql);
+                sql = string.Format(insertFormat, billNumberID, marker, InstanceHolder12.ToText(ref now));
+                return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
             }
             string relationFormat = StringResources.GetString(770255);
             object[] getBtype = ObjectArrayFactory.CreateArray(IntConstants.Get(217592));
@@ -79,50 +79,50 @@ namespace DBUtility.WEBEditionName
             getBtype[IntConstants.Get(217604)] = (char)IntConstants.Get(217608);
             now = DateTime.Now;
             getBtype[IntConstants.Get(217612)] = InstanceHolder12.ToText(ref now);
-            sql = SelfHolder020.Format(relationFormat, getBtype);
-            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql);
+            sql = string.Format(relationFormat, getBtype);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
         }
 
         public int InsertBtype(string billNumberID, string btypeid, string DBName)
         {
             string sql = "";
             DateTime now;
-            if (Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(3857906) + billNumberID + StringResources.GetString(3858007)).Tables[IntConstants.Get(217616)].Rows.Count == IntConstants.Get(217620))
+            if (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(3857906) + billNumberID + StringResources.GetString(3858007)).Tables[IntConstants.Get(217616)].Rows.Count == IntConstants.Get(217620))
             {
                 string insertFormat = StringResources.GetString(3858046);
                 object marker = (char)IntConstants.Get(217624);
                 now = DateTime.Now;
-                sql = Cornet.Build(insertFormat, billNumberID, marker, InstanceHolder12.ToText(ref now));
+                sql = string.Format(insertFormat, billNumberID, marker, InstanceHolder12.ToText(ref now));
             }
             else
             {
                 string updateFormat = StringResources.GetString(3858400);
                 object marker = (char)IntConstants.Get(217628);
                 now = DateTime.Now;
-                sql = Cornet.Build(updateFormat, billNumberID, marker, InstanceHolder12.ToText(ref now));
+                sql = string.Format(updateFormat, billNumberID, marker, InstanceHolder12.ToText(ref now));
             }
-            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
         }
 
         public int InsertStock(string billNumberID, string ktypeid, string DBName)
         {
             string sql = "";
             DateTime now;
-            if (Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(3857906) + billNumberID + StringResources.GetString(3858760)).Tables[IntConstants.Get(217632)].Rows.Count == IntConstants.Get(217636))
+            if (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(3857906) + billNumberID + StringResources.GetString(3858760)).Tables[IntConstants.Get(217632)].Rows.Count == IntConstants.Get(217636))
             {
                 string insertFormat = StringResources.GetString(3858799);
                 object marker = (char)IntConstants.Get(217640);
                 now = DateTime.Now;
-                sql = Cornet.Build(insertFormat, billNumberID, marker, InstanceHolder12.ToText(ref now));
+                sql = string.Format(insertFormat, billNumberID, marker, InstanceHolder12.ToText(ref now));
             }
             else
             {
                 string updateFormat = StringResources.GetString(3859153);
                 object marker = (char)IntConstants.Get(217644);
                 now = DateTime.Now;
-                sql = Cornet.Build(updateFormat, billNumberID, marker, InstanceHolder12.ToText(ref now));
+                sql = string.Format(updateFormat, billNumberID, marker, InstanceHolder12.ToText(ref now));
             }
-            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
         }
     }
 }

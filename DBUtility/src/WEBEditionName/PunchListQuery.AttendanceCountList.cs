@@ -83,18 +83,18 @@ namespace DBUtility.WEBEditionName
             summarySql.Append(StringResources.GetString(686181));
             summarySql.Append(StringResources.GetString(686353) + dw);
             InstanceHolder0867.AppendFormat(summarySql, StringResources.GetString(686394), tmpWhere1, tmpTeam);
-            dBetter = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(summarySql)).Tables[IntConstants.Get(234708)];
+            dBetter = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(summarySql)).Tables[IntConstants.Get(234708)];
             data = InstanceHolder0722.Build(this, dBetter, StringResources.GetString(692524), StringResources.GetString(692545), StringResources.GetString(692554));
 
             StringBuilder sb = new StringBuilder();
             string tableState = StringResources.GetString(28622);
             string stateSql = StringResources.GetString(692565);
-            tableState = VesperMarker.Serialize(new DbHelperFactory(), DBName).GetSingleString(stateSql, IntConstants.Get(234712));
+            tableState = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingleString(stateSql, IntConstants.Get(234712));
             if (tableState == StringResources.GetString(22588))
             {
                 sb = new StringBuilder();
                 sb.Append(StringResources.GetString(692705));
-                VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(sb));
+                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(sb));
             }
             sb = new StringBuilder();
             sb.Append(StringResources.GetString(692780));
@@ -111,15 +111,15 @@ namespace DBUtility.WEBEditionName
             sb.Append(StringResources.GetString(693267));
             sb.Append(StringResources.GetString(693326));
             sb.Append(StringResources.GetString(693383));
-            VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(sb));
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(sb));
 
             string settingsSql = StringResources.GetString(693472);
-            InstanceHolder1158.Convert(Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), settingsSql).Tables, IntConstants.Get(234740));
+            InstanceHolder1158.Convert(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(settingsSql).Tables, IntConstants.Get(234740));
 
             int rowIndex = IntConstants.Get(234756);
             while (rowIndex < data.Rows.Count)
             {
-                var row = InstanceHolder20.Scale(data.Rows, rowIndex);
+                var row = data.Rows[rowIndex];
                 double firstTotal = IntConstants.GetDouble(234760);
                 double secondTotal = IntConstants.GetDouble(234768);
                 int stateCount = IntConstants.Get(234776);
@@ -150,14 +150,14 @@ namespace DBUtility.WEBEditionName
                         {
                             StaticHolder52.Set(row, dayColumn, "");
                         }
-                        else if (InstanceHolder0247.Format(Sentinel0053.Round(row, dayColumn)).Trim() == StringResources.GetString(22585))
+                        else if (InstanceHolder0247.Format(row[dayColumn]).Trim() == StringResources.GetString(22585))
                         {
                             StaticHolder52.Set(row, dayColumn, StringResources.GetString(693685));
                             otherTotal += IntConstants.GetDouble(234820);
                         }
-                        else if (InstanceHolder0247.Format(Sentinel0053.Round(row, dayColumn)).Trim().Contains(StringResources.GetString(32609)))
+                        else if (InstanceHolder0247.Format(row[dayColumn]).Trim().Contains(StringResources.GetString(32609)))
                         {
-                            string cellValue = InstanceHolder0247.Format(Sentinel0053.Round(row, dayColumn)).Trim();
+                            string cellValue = InstanceHolder0247.Format(row[dayColumn]).Trim();
                             char[] partSeparators = CharArrayFactory.CreateArray(IntConstants.Get(234828));
                             partSeparators[IntConstants.Get(234832)] = (char)IntConstants.Get(234836);
                             string[] parts = cellValue.Split(partSeparators);
@@ -249,31 +249,31 @@ namespace DBUtility.WEBEditionName
                     }
                     dayNumber += IntConstants.Get(234984);
                 }
-                if (!(InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(692524))).Trim() == ""))
+                if (!(InstanceHolder0247.Format(row[StringResources.GetString(692524)]).Trim() == ""))
                 {
                     if (dateSory == IntConstants.Get(234992))
                     {
                         string[] conditionParts = StringArrayFactory.CreateArray(IntConstants.Get(234996));
                         conditionParts[IntConstants.Get(235000)] = StringResources.GetString(33373);
-                        conditionParts[IntConstants.Get(235004)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(693701))).Trim();
+                        conditionParts[IntConstants.Get(235004)] = InstanceHolder0247.Format(row[StringResources.GetString(693701)]).Trim();
                         conditionParts[IntConstants.Get(235008)] = StringResources.GetString(64599);
-                        conditionParts[IntConstants.Get(235012)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(693706))).Trim();
+                        conditionParts[IntConstants.Get(235012)] = InstanceHolder0247.Format(row[StringResources.GetString(693706)]).Trim();
                         conditionParts[IntConstants.Get(235016)] = StringResources.GetString(18361);
                         rowCondition = string.Concat(conditionParts);
                     }
                     else if (dateSory == IntConstants.Get(235020))
                     {
-                        rowCondition = StringResources.GetString(33373) + InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(693701))).Trim() + StringResources.GetString(18361);
+                        rowCondition = StringResources.GetString(33373) + InstanceHolder0247.Format(row[StringResources.GetString(693701)]).Trim() + StringResources.GetString(18361);
                     }
                     else if (dateSory == IntConstants.Get(235024))
                     {
                         string[] conditionParts = StringArrayFactory.CreateArray(IntConstants.Get(235028));
                         conditionParts[IntConstants.Get(235032)] = StringResources.GetString(33373);
-                        conditionParts[IntConstants.Get(235036)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(693701))).Trim();
+                        conditionParts[IntConstants.Get(235036)] = InstanceHolder0247.Format(row[StringResources.GetString(693701)]).Trim();
                         conditionParts[IntConstants.Get(235040)] = StringResources.GetString(64599);
-                        conditionParts[IntConstants.Get(235044)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(693706))).Trim();
+                        conditionParts[IntConstants.Get(235044)] = InstanceHolder0247.Format(row[StringResources.GetString(693706)]).Trim();
                         conditionParts[IntConstants.Get(235048)] = StringResources.GetString(64599);
-                        conditionParts[IntConstants.Get(235052)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(693711))).Trim();
+                        conditionParts[IntConstants.Get(235052)] = InstanceHolder0247.Format(row[StringResources.GetString(693711)]).Trim();
                         conditionParts[IntConstants.Get(235056)] = StringResources.GetString(18361);
                         rowCondition = string.Concat(conditionParts);
                     }
@@ -289,109 +289,109 @@ namespace DBUtility.WEBEditionName
 
                     string[] pair = StringArrayFactory.CreateArray(IntConstants.Get(235060));
                     pair[IntConstants.Get(235064)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235068)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(692524))).Trim();
+                    pair[IntConstants.Get(235068)] = InstanceHolder0247.Format(row[StringResources.GetString(692524)]).Trim();
                     pair[IntConstants.Get(235072)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235076)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694645))).Trim();
+                    pair[IntConstants.Get(235076)] = InstanceHolder0247.Format(row[StringResources.GetString(694645)]).Trim();
                     pair[IntConstants.Get(235080)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
                     pair = StringArrayFactory.CreateArray(IntConstants.Get(235084));
                     pair[IntConstants.Get(235088)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235092)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(693716))).Trim();
+                    pair[IntConstants.Get(235092)] = InstanceHolder0247.Format(row[StringResources.GetString(693716)]).Trim();
                     pair[IntConstants.Get(235096)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235100)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694670))).Trim();
+                    pair[IntConstants.Get(235100)] = InstanceHolder0247.Format(row[StringResources.GetString(694670)]).Trim();
                     pair[IntConstants.Get(235104)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
-                    sb.Append(StringResources.GetString(33373) + InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694675))).Trim() + StringResources.GetString(28792));
+                    sb.Append(StringResources.GetString(33373) + InstanceHolder0247.Format(row[StringResources.GetString(694675)]).Trim() + StringResources.GetString(28792));
 
                     pair = StringArrayFactory.CreateArray(IntConstants.Get(235108));
                     pair[IntConstants.Get(235112)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235116)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694680))).Trim();
+                    pair[IntConstants.Get(235116)] = InstanceHolder0247.Format(row[StringResources.GetString(694680)]).Trim();
                     pair[IntConstants.Get(235120)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235124)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694685))).Trim();
+                    pair[IntConstants.Get(235124)] = InstanceHolder0247.Format(row[StringResources.GetString(694685)]).Trim();
                     pair[IntConstants.Get(235128)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
                     pair = StringArrayFactory.CreateArray(IntConstants.Get(235132));
                     pair[IntConstants.Get(235136)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235140)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694690))).Trim();
+                    pair[IntConstants.Get(235140)] = InstanceHolder0247.Format(row[StringResources.GetString(694690)]).Trim();
                     pair[IntConstants.Get(235144)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235148)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694695))).Trim();
+                    pair[IntConstants.Get(235148)] = InstanceHolder0247.Format(row[StringResources.GetString(694695)]).Trim();
                     pair[IntConstants.Get(235152)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
                     pair = StringArrayFactory.CreateArray(IntConstants.Get(235156));
                     pair[IntConstants.Get(235160)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235164)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694700))).Trim();
+                    pair[IntConstants.Get(235164)] = InstanceHolder0247.Format(row[StringResources.GetString(694700)]).Trim();
                     pair[IntConstants.Get(235168)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235172)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694705))).Trim();
+                    pair[IntConstants.Get(235172)] = InstanceHolder0247.Format(row[StringResources.GetString(694705)]).Trim();
                     pair[IntConstants.Get(235176)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
                     pair = StringArrayFactory.CreateArray(IntConstants.Get(235180));
                     pair[IntConstants.Get(235184)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235188)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694710))).Trim();
+                    pair[IntConstants.Get(235188)] = InstanceHolder0247.Format(row[StringResources.GetString(694710)]).Trim();
                     pair[IntConstants.Get(235192)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235196)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(24340))).Trim();
+                    pair[IntConstants.Get(235196)] = InstanceHolder0247.Format(row[StringResources.GetString(24340)]).Trim();
                     pair[IntConstants.Get(235200)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
                     pair = StringArrayFactory.CreateArray(IntConstants.Get(235204));
                     pair[IntConstants.Get(235208)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235212)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(24768))).Trim();
+                    pair[IntConstants.Get(235212)] = InstanceHolder0247.Format(row[StringResources.GetString(24768)]).Trim();
                     pair[IntConstants.Get(235216)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235220)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694715))).Trim();
+                    pair[IntConstants.Get(235220)] = InstanceHolder0247.Format(row[StringResources.GetString(694715)]).Trim();
                     pair[IntConstants.Get(235224)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
                     pair = StringArrayFactory.CreateArray(IntConstants.Get(235228));
                     pair[IntConstants.Get(235232)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235236)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694720))).Trim();
+                    pair[IntConstants.Get(235236)] = InstanceHolder0247.Format(row[StringResources.GetString(694720)]).Trim();
                     pair[IntConstants.Get(235240)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235244)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694725))).Trim();
+                    pair[IntConstants.Get(235244)] = InstanceHolder0247.Format(row[StringResources.GetString(694725)]).Trim();
                     pair[IntConstants.Get(235248)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
                     pair = StringArrayFactory.CreateArray(IntConstants.Get(235252));
                     pair[IntConstants.Get(235256)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235260)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(24732))).Trim();
+                    pair[IntConstants.Get(235260)] = InstanceHolder0247.Format(row[StringResources.GetString(24732)]).Trim();
                     pair[IntConstants.Get(235264)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235268)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(24520))).Trim();
+                    pair[IntConstants.Get(235268)] = InstanceHolder0247.Format(row[StringResources.GetString(24520)]).Trim();
                     pair[IntConstants.Get(235272)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
                     pair = StringArrayFactory.CreateArray(IntConstants.Get(235276));
                     pair[IntConstants.Get(235280)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235284)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694730))).Trim();
+                    pair[IntConstants.Get(235284)] = InstanceHolder0247.Format(row[StringResources.GetString(694730)]).Trim();
                     pair[IntConstants.Get(235288)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235292)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694735))).Trim();
+                    pair[IntConstants.Get(235292)] = InstanceHolder0247.Format(row[StringResources.GetString(694735)]).Trim();
                     pair[IntConstants.Get(235296)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
-                    sb.Append(StringResources.GetString(694740) + InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694747))).Trim() + StringResources.GetString(32659));
+                    sb.Append(StringResources.GetString(694740) + InstanceHolder0247.Format(row[StringResources.GetString(694747)]).Trim() + StringResources.GetString(32659));
 
                     pair = StringArrayFactory.CreateArray(IntConstants.Get(235300));
                     pair[IntConstants.Get(235304)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235308)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(24542))).Trim();
+                    pair[IntConstants.Get(235308)] = InstanceHolder0247.Format(row[StringResources.GetString(24542)]).Trim();
                     pair[IntConstants.Get(235312)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235316)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(25495))).Trim();
+                    pair[IntConstants.Get(235316)] = InstanceHolder0247.Format(row[StringResources.GetString(25495)]).Trim();
                     pair[IntConstants.Get(235320)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
                     pair = StringArrayFactory.CreateArray(IntConstants.Get(235324));
                     pair[IntConstants.Get(235328)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235332)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694752))).Trim();
+                    pair[IntConstants.Get(235332)] = InstanceHolder0247.Format(row[StringResources.GetString(694752)]).Trim();
                     pair[IntConstants.Get(235336)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235340)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694757))).Trim();
+                    pair[IntConstants.Get(235340)] = InstanceHolder0247.Format(row[StringResources.GetString(694757)]).Trim();
                     pair[IntConstants.Get(235344)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
                     pair = StringArrayFactory.CreateArray(IntConstants.Get(235348));
                     pair[IntConstants.Get(235352)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235356)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694762))).Trim();
+                    pair[IntConstants.Get(235356)] = InstanceHolder0247.Format(row[StringResources.GetString(694762)]).Trim();
                     pair[IntConstants.Get(235360)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235364)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694767))).Trim();
+                    pair[IntConstants.Get(235364)] = InstanceHolder0247.Format(row[StringResources.GetString(694767)]).Trim();
                     pair[IntConstants.Get(235368)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
@@ -399,9 +399,9 @@ namespace DBUtility.WEBEditionName
                     {
                         string[] updateParts = StringArrayFactory.CreateArray(IntConstants.Get(235372));
                         updateParts[IntConstants.Get(235376)] = StringResources.GetString(33373);
-                        updateParts[IntConstants.Get(235380)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694772))).Trim();
+                        updateParts[IntConstants.Get(235380)] = InstanceHolder0247.Format(row[StringResources.GetString(694772)]).Trim();
                         updateParts[IntConstants.Get(235384)] = StringResources.GetString(64599);
-                        updateParts[IntConstants.Get(235388)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694777))).Trim();
+                        updateParts[IntConstants.Get(235388)] = InstanceHolder0247.Format(row[StringResources.GetString(694777)]).Trim();
                         updateParts[IntConstants.Get(235392)] = StringResources.GetString(64599);
                         updateParts[IntConstants.Get(235396)] = SingletonHolder1072.ToText(ref secondTotal);
                         updateParts[IntConstants.Get(235400)] = StringResources.GetString(64599);
@@ -421,9 +421,9 @@ namespace DBUtility.WEBEditionName
                     {
                         string[] updateParts = StringArrayFactory.CreateArray(IntConstants.Get(235444));
                         updateParts[IntConstants.Get(235448)] = StringResources.GetString(33373);
-                        updateParts[IntConstants.Get(235452)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694772))).Trim();
+                        updateParts[IntConstants.Get(235452)] = InstanceHolder0247.Format(row[StringResources.GetString(694772)]).Trim();
                         updateParts[IntConstants.Get(235456)] = StringResources.GetString(64599);
-                        updateParts[IntConstants.Get(235460)] = InstanceHolder0247.Format(Sentinel0053.Round(row, StringResources.GetString(694777))).Trim();
+                        updateParts[IntConstants.Get(235460)] = InstanceHolder0247.Format(row[StringResources.GetString(694777)]).Trim();
                         updateParts[IntConstants.Get(235464)] = StringResources.GetString(32659);
                         updateParts[IntConstants.Get(235468)] = rowCondition;
                         updateParts[IntConstants.Get(235472)] = StringResources.GetString(499710);
@@ -441,14 +441,14 @@ namespace DBUtility.WEBEditionName
                         updateParts[IntConstants.Get(235520)] = StringResources.GetString(222094);
                         sb.Append(string.Concat(updateParts));
                     }
-                    VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(sb));
+                    new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(sb));
                 }
                 rowIndex += IntConstants.Get(235536);
             }
 
             int dtCount = this.GetWorkDay(DBName);
             string resultSql = StringResources.GetString(694782);
-            DataTable y = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), resultSql).Tables[IntConstants.Get(235540)];
+            DataTable y = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(resultSql).Tables[IntConstants.Get(235540)];
             count = y.Rows.Count;
             string[] pagingParts = StringArrayFactory.CreateArray(IntConstants.Get(235544));
             pagingParts[IntConstants.Get(235548)] = StringResources.GetString(694887);
@@ -459,10 +459,10 @@ namespace DBUtility.WEBEditionName
             pagingParts[IntConstants.Get(235568)] = PineMarker.ToText(ref page);
             pagingParts[IntConstants.Get(235572)] = StringResources.GetString(695236);
             resultSql = string.Concat(pagingParts);
-            y = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), resultSql).Tables[IntConstants.Get(235576)];
+            y = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(resultSql).Tables[IntConstants.Get(235576)];
             sb = new StringBuilder();
             sb.Append(StringResources.GetString(692705));
-            VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(sb));
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(sb));
             return y;
         }
         #endregion

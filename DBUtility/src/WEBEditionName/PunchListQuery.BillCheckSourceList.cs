@@ -17,13 +17,13 @@ namespace DBUtility.WEBEditionName
             string base2where = "";
             string billorderphyswhere = "";
             List<SqlParameter> sqlParameterList = SqlParameterFactory.CreateList();
-            DataTable gridDt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(330592)).Tables[IntConstants.Get(224024)];
+            DataTable gridDt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(330592)).Tables[IntConstants.Get(224024)];
             if (gridDt.Rows.Count > IntConstants.Get(224028))
             {
-                string firstRowValue = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(gridDt.Rows, IntConstants.Get(224032)), StringResources.GetString(330766)));
+                string firstRowValue = InstanceHolder0247.Format(gridDt.Rows[IntConstants.Get(224032)][StringResources.GetString(330766)]);
                 if ((string.IsNullOrEmpty(firstRowValue) ? 1 : 0) == IntConstants.Get(224036))
                 {
-                    string checkedRowValue = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(gridDt.Rows, IntConstants.Get(224040)), StringResources.GetString(330766)));
+                    string checkedRowValue = InstanceHolder0247.Format(gridDt.Rows[IntConstants.Get(224040)][StringResources.GetString(330766)]);
                     if (checkedRowValue == StringResources.GetString(330787))
                     {
                         base2where = base2where + StringResources.GetString(330806);
@@ -44,28 +44,28 @@ namespace DBUtility.WEBEditionName
                 sqlwhere = sqlwhere + StringResources.GetString(2441140);
                 base2where = base2where + StringResources.GetString(2441245);
                 dateValue = Convert.ToDateTime(qbc.BDate);
-                sqlParameterList.Add(InstanceHolder0927.Create(StringResources.GetString(1671905), InstanceHolder0206.Format(ref dateValue, StringResources.GetString(1672131))));
+                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1671905), InstanceHolder0206.Format(ref dateValue, StringResources.GetString(1672131))));
                 dateValue = Convert.ToDateTime(qbc.EDate);
-                sqlParameterList.Add(InstanceHolder0927.Create(StringResources.GetString(1671930), InstanceHolder0206.Format(ref dateValue, StringResources.GetString(1672193))));
+                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1671930), InstanceHolder0206.Format(ref dateValue, StringResources.GetString(1672193))));
                 dateValue = Convert.ToDateTime(qbc.BDate);
-                sqlParameterList.Add(InstanceHolder0927.Create(StringResources.GetString(1671951), InstanceHolder0206.Format(ref dateValue, StringResources.GetString(1672131))));
+                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1671951), InstanceHolder0206.Format(ref dateValue, StringResources.GetString(1672131))));
                 dateValue = Convert.ToDateTime(qbc.EDate);
-                sqlParameterList.Add(InstanceHolder0927.Create(StringResources.GetString(1671976), InstanceHolder0206.Format(ref dateValue, StringResources.GetString(1672193))));
+                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1671976), InstanceHolder0206.Format(ref dateValue, StringResources.GetString(1672193))));
             }
             if ((string.IsNullOrEmpty(qbc.CheckStartDate) ? IntConstants.Get(224056) : ((string.IsNullOrEmpty(qbc.CheckEndDate) ? 1 : 0) == IntConstants.Get(224052) ? 1 : 0)) != 0)
             {
                 billorderphyswhere = billorderphyswhere + StringResources.GetString(1671997);
                 dateValue = Convert.ToDateTime(qbc.CheckStartDate);
-                sqlParameterList.Add(InstanceHolder0927.Create(StringResources.GetString(1672104), InstanceHolder0206.Format(ref dateValue, StringResources.GetString(1672131))));
+                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1672104), InstanceHolder0206.Format(ref dateValue, StringResources.GetString(1672131))));
                 dateValue = Convert.ToDateTime(qbc.CheckEndDate);
-                sqlParameterList.Add(InstanceHolder0927.Create(StringResources.GetString(1672170), InstanceHolder0206.Format(ref dateValue, StringResources.GetString(1672193))));
+                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1672170), InstanceHolder0206.Format(ref dateValue, StringResources.GetString(1672193))));
             }
             if ((string.IsNullOrEmpty(InstanceHolder0192.Get(qbc)) ? 1 : 0) == IntConstants.Get(224060))
             {
                 sqlwhere = sqlwhere + StringResources.GetString(331350);
                 base2where = base2where + StringResources.GetString(331417);
-                sqlParameterList.Add(InstanceHolder0927.Create(StringResources.GetString(1672358), StringResources.GetString(139251) + InstanceHolder0192.Get(qbc) + StringResources.GetString(139251)));
-                sqlParameterList.Add(InstanceHolder0927.Create(StringResources.GetString(1672381), StringResources.GetString(139251) + InstanceHolder0192.Get(qbc) + StringResources.GetString(139251)));
+                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1672358), StringResources.GetString(139251) + InstanceHolder0192.Get(qbc) + StringResources.GetString(139251)));
+                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1672381), StringResources.GetString(139251) + InstanceHolder0192.Get(qbc) + StringResources.GetString(139251)));
             }
             if ((string.IsNullOrEmpty(qbc.companyName) ? 1 : 0) == IntConstants.Get(224064))
             {
@@ -137,8 +137,8 @@ namespace DBUtility.WEBEditionName
             sqlwhere = sqlwhere + StringResources.GetString(331811) + leftFilter + StringResources.GetString(23163);
             base2where = base2where + StringResources.GetString(331854) + rightFilter + StringResources.GetString(23163);
             parameters = SlotHolder051.ToArray(sqlParameterList);
-            count = VesperMarker.Serialize(new DbHelperFactory(), DBName).Query(Cornet.Build(StringResources.GetString(2441350), sqlwhere, base2where, billorderphyswhere), parameters).Tables[IntConstants.Get(224180)].Rows.Count;
-            DbHelperSQL dbHelper = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(2441350), sqlwhere, base2where, billorderphyswhere), parameters).Tables[IntConstants.Get(224180)].Rows.Count;
+            DbHelperSQL dbHelper = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string pageFormat = StringResources.GetString(3918769);
             object[] pageArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(224184));
             pageArgs[IntConstants.Get(224188)] = length;
@@ -149,7 +149,7 @@ namespace DBUtility.WEBEditionName
             pageArgs[IntConstants.Get(224208)] = base2where;
             pageArgs[IntConstants.Get(224212)] = billorderphyswhere;
             pageArgs[IntConstants.Get(224216)] = billorderphyswhere;
-            return dbHelper.Query(SelfHolder020.Format(pageFormat, pageArgs), parameters).Tables[IntConstants.Get(224220)];
+            return dbHelper.Query(string.Format(pageFormat, pageArgs), parameters).Tables[IntConstants.Get(224220)];
         }
     }
 }

@@ -21,12 +21,12 @@ namespace DBUtility.WEBEditionName
             string columns3 = string.Empty;
             string columns2 = string.Empty;
             string dispatchBillTypeWhere = string.Empty;
-            DataTable dt = Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.StringResources.GetString(3864043) + EscapeSqlLiteral(billtype) + Holders.StringResources.GetString(18361)).Tables[Holders.IntConstants.Get(218376)];
-            if (Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(218380)), Holders.StringResources.GetString(321444))) == Holders.StringResources.GetString(24345))
+            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.StringResources.GetString(3864043) + EscapeSqlLiteral(billtype) + Holders.StringResources.GetString(18361)).Tables[Holders.IntConstants.Get(218376)];
+            if (Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(218380)][Holders.StringResources.GetString(321444)]) == Holders.StringResources.GetString(24345))
             {
                 columns3 = Holders.StringResources.GetString(209543);
                 columns2 = Holders.StringResources.GetString(209560);
-                if (Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(218384)), Holders.StringResources.GetString(1450076))) == Holders.StringResources.GetString(22585))
+                if (Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(218384)][Holders.StringResources.GetString(1450076)]) == Holders.StringResources.GetString(22585))
                 {
                     dispatchBillTypeWhere = Holders.StringResources.GetString(209654);
                 }
@@ -43,9 +43,9 @@ namespace DBUtility.WEBEditionName
             }
             string[] sqlParts = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(218388));
             sqlParts[Holders.IntConstants.Get(218392)] = Holders.StringResources.GetString(211959);
-            sqlParts[Holders.IntConstants.Get(218396)] = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(218400)), Holders.StringResources.GetString(1450076)));
+            sqlParts[Holders.IntConstants.Get(218396)] = Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(218400)][Holders.StringResources.GetString(1450076)]);
             sqlParts[Holders.IntConstants.Get(218404)] = Holders.StringResources.GetString(211976);
-            sqlParts[Holders.IntConstants.Get(218408)] = Holders.InstanceHolder0247.Format(Holders.Sentinel0053.Round(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(218412)), Holders.StringResources.GetString(321444)));
+            sqlParts[Holders.IntConstants.Get(218408)] = Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(218412)][Holders.StringResources.GetString(321444)]);
             sqlParts[Holders.IntConstants.Get(218416)] = Holders.StringResources.GetString(3864269);
             sqlParts[Holders.IntConstants.Get(218420)] = columns3;
             sqlParts[Holders.IntConstants.Get(218424)] = Holders.StringResources.GetString(3865219);
@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
             sqlParts[Holders.IntConstants.Get(218444)] = dispatchBillTypeWhere;
             sqlParts[Holders.IntConstants.Get(218448)] = Holders.StringResources.GetString(3866259);
             sqlStr = string.Concat(sqlParts);
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlStr).Tables[Holders.IntConstants.Get(218452)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlStr).Tables[Holders.IntConstants.Get(218452)];
         }
 
         /// <summary>
@@ -64,17 +64,17 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetStockSelect(string STypeID, string DBName)
         {
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.StringResources.GetString(1562712)).Tables[Holders.IntConstants.Get(218456)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.StringResources.GetString(1562712)).Tables[Holders.IntConstants.Get(218456)];
         }
 
         public override DataTable GetStockSelectN(string DBName, string stypeId)
         {
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.StringResources.GetString(1562837)).Tables[Holders.IntConstants.Get(218460)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.StringResources.GetString(1562837)).Tables[Holders.IntConstants.Get(218460)];
         }
 
         public override int UpdateBtypeAddress(string address, string btypeid, string DBName)
         {
-            DbHelperSQL helper = Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL helper = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string[] sqlParts = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(218632));
             sqlParts[Holders.IntConstants.Get(218636)] = Holders.StringResources.GetString(230894);
             sqlParts[Holders.IntConstants.Get(218640)] = EscapeSqlLiteral(address);
@@ -95,8 +95,8 @@ namespace DBUtility.WEBEditionName
             {
                 sqlWhere2 = Holders.StringResources.GetString(230997);
             }
-            SqlParameter sqlplace2 = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(231205), id);
-            DbHelperSQL helper = Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            SqlParameter sqlplace2 = new SqlParameter(Holders.StringResources.GetString(231205), id);
+            DbHelperSQL helper = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string execProName = sqlWhere2;
             SqlParameter[] parameters = new SqlParameter[Holders.IntConstants.Get(218656)];
             parameters[Holders.IntConstants.Get(218660)] = sqlplace2;
@@ -108,12 +108,12 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetTodayBillTotalWithMap(string btypeid, string DBName)
         {
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.SingletonHolder80.Create(Holders.StringResources.GetString(3869427), EscapeSqlLiteral(btypeid))).Tables[Holders.IntConstants.Get(218668)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.SingletonHolder80.Create(Holders.StringResources.GetString(3869427), EscapeSqlLiteral(btypeid))).Tables[Holders.IntConstants.Get(218668)];
         }
 
         public override DataTable GetCustomerInfoWithMap(string btypeid, string DBName)
         {
-            return Holders.Supplier.Select2(Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName), Holders.StringResources.GetString(3872569) + EscapeSqlLiteral(btypeid) + Holders.StringResources.GetString(28787)).Tables[Holders.IntConstants.Get(218672)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.StringResources.GetString(3872569) + EscapeSqlLiteral(btypeid) + Holders.StringResources.GetString(28787)).Tables[Holders.IntConstants.Get(218672)];
         }
 
 #if false // repeat of PunchListQuery.UnfinishedAndCarLoadBills.cs (EscapeSqlLiteral): the copy there is built

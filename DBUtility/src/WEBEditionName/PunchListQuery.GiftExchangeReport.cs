@@ -15,9 +15,9 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetEmployeeSelectN(string DBName)
         {
-            DbHelperSQL DB = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL DB = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string sql = StringResources.GetString(241439);
-            DataTable dt = Supplier.Select2(DB, sql).Tables[IntConstants.Get(219080)];
+            DataTable dt = DB.Query(sql).Tables[IntConstants.Get(219080)];
             return dt;
         }
 
@@ -63,15 +63,15 @@ namespace DBUtility.WEBEditionName
             }
 
 
-            DbHelperSQL DB = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL DB = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string sql = StringResources.GetString(1579324);
             object[] obj = ObjectArrayFactory.CreateArray(IntConstants.Get(219156));
             obj[IntConstants.Get(219160)] = queryString;
             obj[IntConstants.Get(219164)] = YYQueryString;
             obj[IntConstants.Get(219168)] = YQueryString;
             obj[IntConstants.Get(219172)] = YYYQueryString;
-            sql = SelfHolder020.Format(sql, obj);
-            return Supplier.Select2(DB, sql).Tables[IntConstants.Get(219176)];
+            sql = string.Format(sql, obj);
+            return DB.Query(sql).Tables[IntConstants.Get(219176)];
         }
 
         /// <summary>
@@ -116,15 +116,14 @@ namespace DBUtility.WEBEditionName
                 YYQueryString = YYQueryString + StringResources.GetString(248312) + qsg.PtypeID + StringResources.GetString(160663);
             }
 
-            DbHelperSQL DB = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL DB = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string sql = StringResources.GetString(248361);
             object[] obj = ObjectArrayFactory.CreateArray(IntConstants.Get(219252));
             obj[IntConstants.Get(219256)] = queryString;
             obj[IntConstants.Get(219260)] = YYQueryString;
             obj[IntConstants.Get(219264)] = YQueryString;
             obj[IntConstants.Get(219268)] = YYYQueryString;
-            count = Supplier.Select2(DB, 
-                SelfHolder020.Format(sql, obj)).Tables[IntConstants.Get(219272)].Rows.Count;
+            count = DB.Query(string.Format(sql, obj)).Tables[IntConstants.Get(219272)].Rows.Count;
             string sql1 = StringResources.GetString(3876053);
             obj = ObjectArrayFactory.CreateArray(IntConstants.Get(219276));
             obj[IntConstants.Get(219280)] = queryString;
@@ -133,23 +132,23 @@ namespace DBUtility.WEBEditionName
             obj[IntConstants.Get(219292)] = YYYQueryString;
             obj[IntConstants.Get(219296)] = page;
             obj[IntConstants.Get(219300)] = pageSize;
-            string sqlWhere = SelfHolder020.Format(sql1, obj);
-            DB = VesperMarker.Serialize(new DbHelperFactory(), DBName);
-            return Supplier.Select2(DB, sqlWhere).Tables[IntConstants.Get(219304)];
+            string sqlWhere = string.Format(sql1, obj);
+            DB = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            return DB.Query(sqlWhere).Tables[IntConstants.Get(219304)];
           
         }
 
         public override DataTable GetPtypeSelect(string DBName)
         {
-            DbHelperSQL DB = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL DB = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string sql = StringResources.GetString(269741);
-            DataTable dt = Supplier.Select2(DB, sql).Tables[IntConstants.Get(219308)];
+            DataTable dt = DB.Query(sql).Tables[IntConstants.Get(219308)];
             return dt;
         }
 
         public override DataTable GetBelrator_LotteryTicketType(int pageSize, int page, string ticketType, string DBName)
         {
-            DbHelperSQL DB = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL DB = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(219312));
             sqlParts[IntConstants.Get(219316)] = StringResources.GetString(151751);
             sqlParts[IntConstants.Get(219320)] = PineMarker.BoxValue(ref pageSize);
@@ -163,7 +162,7 @@ namespace DBUtility.WEBEditionName
             sqlParts[IntConstants.Get(219352)] = PineMarker.BoxValue(ref typeValue);
             sqlParts[IntConstants.Get(219364)] = StringResources.GetString(271118);
             string sql = string.Concat(sqlParts);
-            DataTable dt = Supplier.Select2(DB, sql).Tables[IntConstants.Get(219368)];
+            DataTable dt = DB.Query(sql).Tables[IntConstants.Get(219368)];
             return dt;
         }
 
@@ -174,9 +173,9 @@ namespace DBUtility.WEBEditionName
             {
                 queryString = queryString + StringResources.GetString(1601246) + TypeID.Replace("'", "''") + StringResources.GetString(18361);
             }
-            DbHelperSQL DB = VesperMarker.Serialize(new DbHelperFactory(), DBName);
-            string sql = SingletonHolder80.Format(StringResources.GetString(3892369),queryString);
-            DataTable dt = Supplier.Select2(DB, sql).Tables[IntConstants.Get(219376)];
+            DbHelperSQL DB = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            string sql = string.Format(StringResources.GetString(3892369), queryString);
+            DataTable dt = DB.Query(sql).Tables[IntConstants.Get(219376)];
             return dt;
         }
 
@@ -187,17 +186,17 @@ namespace DBUtility.WEBEditionName
             {
                 queryString = queryString + StringResources.GetString(1601246) + TypeID.Replace("'", "''") + StringResources.GetString(18361);
             }
-            DbHelperSQL DB = VesperMarker.Serialize(new DbHelperFactory(), DBName);
-            string sql = SingletonHolder80.Format(StringResources.GetString(3893383),queryString);
-            DataTable dt = Supplier.Select2(DB, sql).Tables[IntConstants.Get(219384)];
+            DbHelperSQL DB = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            string sql = string.Format(StringResources.GetString(3893383), queryString);
+            DataTable dt = DB.Query(sql).Tables[IntConstants.Get(219384)];
             return dt;
         }
 
         public override DataTable GetBillBodyByBillId(string DBName, string BillId)
         {
-            DbHelperSQL DB = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL DB = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string sql = StringResources.GetString(273299) + ((BillId ?? "").Replace("'", "''")) + StringResources.GetString(222094);
-            return Supplier.Select2(DB, sql).Tables[IntConstants.Get(219388)];
+            return DB.Query(sql).Tables[IntConstants.Get(219388)];
         }
     }
 }

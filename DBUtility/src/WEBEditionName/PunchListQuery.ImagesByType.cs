@@ -41,14 +41,14 @@ namespace DBUtility.WEBEditionName
 
             string json = string.Concat(param);
 
-            DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), json).Tables[IntConstants.Get(245324)];
+            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(json).Tables[IntConstants.Get(245324)];
 
             StringBuilder sbLayer = new StringBuilder();
             string upFileDBName = StringResources.GetString(28622);
             string tableName = StringResources.GetString(877693);
             // The lookup result replaces the initial value, and only it decides whether the
             // statement below runs.
-            upFileDBName = VesperMarker.Serialize(new DbHelperFactory(), DbName).GetSingleString(tableName, IntConstants.Get(245328));
+            upFileDBName = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(tableName, IntConstants.Get(245328));
 
             // This is the same statement the method runs at the end. Running it here first, and
             // only when the lookup matches, clears whatever an earlier call left behind before the
@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
             {
                 sbLayer = new StringBuilder();
                 sbLayer.Append(StringResources.GetString(877827));
-                VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(sbLayer));
+                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(sbLayer));
             }
 
             // The staging table statement is assembled from fixed fragments in this order;
@@ -75,7 +75,7 @@ namespace DBUtility.WEBEditionName
             sbLayer.Append(StringResources.GetString(878291));
             sbLayer.Append(StringResources.GetString(878346));
             sbLayer.Append(StringResources.GetString(878401));
-            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(sbLayer));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(sbLayer));
 
             sbLayer = new StringBuilder();
             // Inserts are built and executed only when the source table has rows, so an empty
@@ -86,7 +86,7 @@ namespace DBUtility.WEBEditionName
                 // the single Execute call after the loop.
                 for (int _rint = IntConstants.Get(245348); _rint < dt.Rows.Count; _rint += IntConstants.Get(245440))
                 {
-                    var sourceRow = InstanceHolder20.Scale(dt.Rows, _rint);
+                    var sourceRow = dt.Rows[_rint];
                     string separator = StringResources.GetString(64599);
 
                     sbLayer.Append(StringResources.GetString(878454));
@@ -94,41 +94,41 @@ namespace DBUtility.WEBEditionName
                     values[IntConstants.Get(245356)] = StringResources.GetString(878678);
                     // Every column value has its quotes doubled, and a null value becomes an empty
                     // string, because the values are joined straight into the insert text.
-                    values[IntConstants.Get(245360)] = (InstanceHolder0247.Format(Sentinel0053.Round(sourceRow, StringResources.GetString(878701))) ?? string.Empty).Replace("'", "''");
+                    values[IntConstants.Get(245360)] = (InstanceHolder0247.Format(sourceRow[StringResources.GetString(878701)]) ?? string.Empty).Replace("'", "''");
                     values[IntConstants.Get(245364)] = separator;
-                    values[IntConstants.Get(245368)] = (InstanceHolder0247.Format(Sentinel0053.Round(sourceRow, StringResources.GetString(878712))) ?? string.Empty).Replace("'", "''");
+                    values[IntConstants.Get(245368)] = (InstanceHolder0247.Format(sourceRow[StringResources.GetString(878712)]) ?? string.Empty).Replace("'", "''");
                     values[IntConstants.Get(245372)] = separator;
-                    values[IntConstants.Get(245376)] = (InstanceHolder0247.Format(Sentinel0053.Round(sourceRow, StringResources.GetString(878721))) ?? string.Empty).Replace("'", "''");
+                    values[IntConstants.Get(245376)] = (InstanceHolder0247.Format(sourceRow[StringResources.GetString(878721)]) ?? string.Empty).Replace("'", "''");
                     values[IntConstants.Get(245380)] = separator;
-                    values[IntConstants.Get(245384)] = (InstanceHolder0247.Format(Sentinel0053.Round(sourceRow, StringResources.GetString(878738))) ?? string.Empty).Replace("'", "''");
+                    values[IntConstants.Get(245384)] = (InstanceHolder0247.Format(sourceRow[StringResources.GetString(878738)]) ?? string.Empty).Replace("'", "''");
                     values[IntConstants.Get(245388)] = separator;
-                    values[IntConstants.Get(245392)] = (InstanceHolder0247.Format(Sentinel0053.Round(sourceRow, StringResources.GetString(878753))) ?? string.Empty).Replace("'", "''");
+                    values[IntConstants.Get(245392)] = (InstanceHolder0247.Format(sourceRow[StringResources.GetString(878753)]) ?? string.Empty).Replace("'", "''");
                     values[IntConstants.Get(245396)] = separator;
-                    values[IntConstants.Get(245400)] = (InstanceHolder0247.Format(Sentinel0053.Round(sourceRow, StringResources.GetString(878770))) ?? string.Empty).Replace("'", "''");
+                    values[IntConstants.Get(245400)] = (InstanceHolder0247.Format(sourceRow[StringResources.GetString(878770)]) ?? string.Empty).Replace("'", "''");
                     values[IntConstants.Get(245404)] = separator;
-                    values[IntConstants.Get(245408)] = (InstanceHolder0247.Format(Sentinel0053.Round(sourceRow, StringResources.GetString(692554))) ?? string.Empty).Replace("'", "''");
+                    values[IntConstants.Get(245408)] = (InstanceHolder0247.Format(sourceRow[StringResources.GetString(692554)]) ?? string.Empty).Replace("'", "''");
                     values[IntConstants.Get(245412)] = separator;
-                    values[IntConstants.Get(245416)] = (InstanceHolder0247.Format(Sentinel0053.Round(sourceRow, StringResources.GetString(878789))) ?? string.Empty).Replace("'", "''");
+                    values[IntConstants.Get(245416)] = (InstanceHolder0247.Format(sourceRow[StringResources.GetString(878789)]) ?? string.Empty).Replace("'", "''");
                     values[IntConstants.Get(245420)] = separator;
-                    values[IntConstants.Get(245424)] = (InstanceHolder0247.Format(Sentinel0053.Round(sourceRow, StringResources.GetString(878753))) ?? string.Empty).Replace("'", "''");
+                    values[IntConstants.Get(245424)] = (InstanceHolder0247.Format(sourceRow[StringResources.GetString(878753)]) ?? string.Empty).Replace("'", "''");
                     values[IntConstants.Get(245428)] = separator;
                     // Every staged row carries the requested image type.
                     values[IntConstants.Get(245432)] = (imgType ?? string.Empty).Replace("'", "''");
                     values[IntConstants.Get(245436)] = StringResources.GetString(64606);
                     sbLayer.Append(string.Concat(values));
                 }
-                VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(sbLayer));
+                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(sbLayer));
             }
 
             sbLayer = new StringBuilder();
             // This runs only after every insert has executed, so it works on the fully staged set.
             sbLayer.Append(StringResources.GetString(881889));
-            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(sbLayer));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(sbLayer));
 
             sbLayer = new StringBuilder();
             sbLayer.Append(StringResources.GetString(879261));
             // The image list is read only after staging is complete.
-            DataTable dtList = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), InstanceHolder0247.Format(sbLayer)).Tables[IntConstants.Get(245468)];
+            DataTable dtList = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(sbLayer)).Tables[IntConstants.Get(245468)];
 
             List<Belrator_UpimageModel> modelList = new List<Belrator_UpimageModel>();
             // A null table or a table with no rows skips the loop and leaves modelList empty.
@@ -138,23 +138,23 @@ namespace DBUtility.WEBEditionName
 
                 for (int i = IntConstants.Get(245480); i < dtList.Rows.Count; i += IntConstants.Get(245504))
                 {
-                    var listRow = InstanceHolder20.Scale(dtList.Rows, i);
+                    var listRow = dtList.Rows[i];
 
                     // Only rows whose column equals this fixed value become models; all other rows
                     // are skipped.
-                    if (InstanceHolder0247.Format(Sentinel0053.Round(listRow, StringResources.GetString(878738))) == StringResources.GetString(22588))
+                    if (InstanceHolder0247.Format(listRow[StringResources.GetString(878738)]) == StringResources.GetString(22588))
                     {
                         QueryModel = new Belrator_UpimageModel();
-                        QueryModel.pvalue = InstanceHolder0247.Format(Sentinel0053.Round(listRow, StringResources.GetString(879362)));
+                        QueryModel.pvalue = InstanceHolder0247.Format(listRow[StringResources.GetString(879362)]);
                         // The display value is two columns joined by a fixed separator.
-                        QueryModel.txtUrl = InstanceHolder0247.Format(Sentinel0053.Round(listRow, StringResources.GetString(878804))) + StringResources.GetString(879373) + InstanceHolder0247.Format(Sentinel0053.Round(listRow, StringResources.GetString(878721)));
-                        QueryModel.babtitle = InstanceHolder0247.Format(Sentinel0053.Round(listRow, StringResources.GetString(878804)));
+                        QueryModel.txtUrl = InstanceHolder0247.Format(listRow[StringResources.GetString(878804)]) + StringResources.GetString(879373) + InstanceHolder0247.Format(listRow[StringResources.GetString(878721)]);
+                        QueryModel.babtitle = InstanceHolder0247.Format(listRow[StringResources.GetString(878804)]);
 
                         // One detail query runs per qualifying image, so the query count grows
                         // with the list size. The key has its quotes doubled before it is spliced
                         // in.
-                        string detailSql = StringResources.GetString(879392) + ((InstanceHolder0247.Format(Sentinel0053.Round(listRow, StringResources.GetString(878721))) ?? string.Empty).Replace("'", "''")) + StringResources.GetString(879497);
-                        DataTable dtDetail = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), detailSql).Tables[IntConstants.Get(245484)];
+                        string detailSql = StringResources.GetString(879392) + ((InstanceHolder0247.Format(listRow[StringResources.GetString(878721)]) ?? string.Empty).Replace("'", "''")) + StringResources.GetString(879497);
+                        DataTable dtDetail = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(detailSql).Tables[IntConstants.Get(245484)];
 
                         List<Belrator_UpimageDetaModel> tempList = new List<Belrator_UpimageDetaModel>();
                         Belrator_UpimageDetaModel czModel = UpimageDetailHolder.Detail;
@@ -163,15 +163,15 @@ namespace DBUtility.WEBEditionName
                         {
                             for (int j = IntConstants.Get(245496); j < dtDetail.Rows.Count; j += IntConstants.Get(245500))
                             {
-                                var detailRow = InstanceHolder20.Scale(dtDetail.Rows, j);
+                                var detailRow = dtDetail.Rows[j];
 
                                 czModel = new Belrator_UpimageDetaModel();
-                                czModel.BType = InstanceHolder0247.Format(Sentinel0053.Round(detailRow, StringResources.GetString(878701)));
-                                czModel.BaSTypeid = InstanceHolder0247.Format(Sentinel0053.Round(detailRow, StringResources.GetString(878753)));
-                                czModel.baFilePath = InstanceHolder0247.Format(Sentinel0053.Round(detailRow, StringResources.GetString(878770)));
-                                czModel.baTitle = InstanceHolder0247.Format(Sentinel0053.Round(detailRow, StringResources.GetString(692554)));
-                                czModel.baDesc = InstanceHolder0247.Format(Sentinel0053.Round(detailRow, StringResources.GetString(878789)));
-                                QueryModel.viewId = InstanceHolder0247.Format(Sentinel0053.Round(listRow, StringResources.GetString(878721)));
+                                czModel.BType = InstanceHolder0247.Format(detailRow[StringResources.GetString(878701)]);
+                                czModel.BaSTypeid = InstanceHolder0247.Format(detailRow[StringResources.GetString(878753)]);
+                                czModel.baFilePath = InstanceHolder0247.Format(detailRow[StringResources.GetString(878770)]);
+                                czModel.baTitle = InstanceHolder0247.Format(detailRow[StringResources.GetString(692554)]);
+                                czModel.baDesc = InstanceHolder0247.Format(detailRow[StringResources.GetString(878789)]);
+                                QueryModel.viewId = InstanceHolder0247.Format(listRow[StringResources.GetString(878721)]);
                                 // Each detail takes the caller's imgType and pagetype rather than
                                 // values from the row.
                                 czModel.publicId = imgType;
@@ -191,7 +191,7 @@ namespace DBUtility.WEBEditionName
             // The statement that ran conditionally at the start now runs unconditionally, so
             // staged data does not outlive this call.
             sbLayer.Append(StringResources.GetString(877827));
-            VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(InstanceHolder0247.Format(sbLayer));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(sbLayer));
 
             return modelList;
         }

@@ -17,7 +17,7 @@ namespace DBUtility.WEBEditionName
             string PageSql = "";
             string CountSql = "";
             int Top = IntConstants.Get(246920);
-            DataTable Dt_Btype = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(220816)).Tables[IntConstants.Get(246924)];
+            DataTable Dt_Btype = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(220816)).Tables[IntConstants.Get(246924)];
             if ((string.IsNullOrEmpty(clbs.GoodsTypeRef) ? IntConstants.Get(246932) : ((string.IsNullOrEmpty(clbs.QueryEndDate) ? 1 : 0) == IntConstants.Get(246928) ? 1 : 0)) != 0)
             {
                 string[] FZTArray = StringArrayFactory.CreateArray(IntConstants.Get(246936));
@@ -120,8 +120,8 @@ namespace DBUtility.WEBEditionName
                 PageInfo_Array[IntConstants.Get(247052)] = StringResources.GetString(139517);
                 PageInfo_Array[IntConstants.Get(247056)] = StringResources.GetString(1036290);
             }
-            CountSql = SlotHolder079.Hash(StringResources.GetString(4179064), SqlExten, Area_FZT);
-            count = (int)SingletonHolder0104.Invoke(VesperMarker.Serialize(new DbHelperFactory(), DBName), CountSql);
+            CountSql = string.Format(StringResources.GetString(4179064), SqlExten, Area_FZT);
+            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(CountSql);
             string PageSqlFormat = StringResources.GetString(4180554);
             object[] FormatArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(247060));
             FormatArgs[IntConstants.Get(247064)] = SqlExten;
@@ -133,8 +133,8 @@ namespace DBUtility.WEBEditionName
             FormatArgs[IntConstants.Get(247104)] = Area_FZT;
             FormatArgs[IntConstants.Get(247108)] = Btype_FZT;
             FormatArgs[IntConstants.Get(247112)] = Top;
-            PageSql = SelfHolder020.Format(PageSqlFormat, FormatArgs);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), PageSql).Tables[IntConstants.Get(247116)];
+            PageSql = string.Format(PageSqlFormat, FormatArgs);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(PageSql).Tables[IntConstants.Get(247116)];
         }
     }
 }

@@ -36,7 +36,7 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder cond1 = new StringBuilder();
             cond1.Append(StringResources.GetString(889736));
-            driverId = VesperMarker.Serialize(new DbHelperFactory(), DbName).GetSingleString(cond1.ToString(), IntConstants.Get(245980));
+            driverId = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(cond1.ToString(), IntConstants.Get(245980));
 
             if (driverId != StringResources.GetString(22588))
             {
@@ -46,11 +46,11 @@ namespace DBUtility.WEBEditionName
                 condition.Append(StringResources.GetString(890046));
                 condition.Append(StringResources.GetString(890111));
 
-                VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(condition.ToString());
+                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(condition.ToString());
             }
 
             string sSql = StringResources.GetString(890164);
-            DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), sSql).Tables[IntConstants.Get(245984)];
+            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sSql).Tables[IntConstants.Get(245984)];
 
             string strMode = string.Empty;
             string strDateWhere = string.Empty;
@@ -93,16 +93,16 @@ namespace DBUtility.WEBEditionName
                 else
                 {
                     sSql = StringResources.GetString(899072);
-                    dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), sSql).Tables[IntConstants.Get(246032)];
+                    dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sSql).Tables[IntConstants.Get(246032)];
 
                     string db = string.Empty;
                     if (dt.Rows.Count > IntConstants.Get(246036))
                     {
-                        DbHelperSQL dbhs = VesperMarker.Serialize(new DbHelperFactory(), DbName);
+                        DbHelperSQL dbhs = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName);
                         string strDbSql = StringResources.GetString(899236);
                         object objValue = dt.Rows[IntConstants.Get(246040)][StringResources.GetString(382916)];
                         string strValue = (objValue == null) ? null : objValue.ToString();
-                        db = SingletonHolder0104.Scalar(dbhs, string.Concat(strDbSql, EscapeSqlValue(strValue), StringResources.GetString(18361))).ToString();
+                        db = dbhs.GetSingle(string.Concat(strDbSql, EscapeSqlValue(strValue), StringResources.GetString(18361))).ToString();
 
                         string strFormat = StringResources.GetString(4083194);
                         object[] args = new object[IntConstants.Get(246044)];
@@ -115,11 +115,11 @@ namespace DBUtility.WEBEditionName
                     }
                 }
 
-                dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), sSql).Tables[IntConstants.Get(246068)];
+                dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sSql).Tables[IntConstants.Get(246068)];
             }
 
             string strCountSql = string.Concat(StringResources.GetString(909005), strWhere);
-            DataTable dtCount = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strCountSql).Tables[IntConstants.Get(246072)];
+            DataTable dtCount = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strCountSql).Tables[IntConstants.Get(246072)];
             count = dtCount.Rows.Count;
 
             return dt;
@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
         public override bool IsCheckReport(string billid, string DbName)
         {
             string strSql = string.Concat(StringResources.GetString(921998), EscapeSqlValue(billid), StringResources.GetString(922097));
-            return (VesperMarker.Serialize(new DbHelperFactory(), DbName).ExecuteSql(strSql) > IntConstants.Get(246132)
+            return (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(strSql) > IntConstants.Get(246132)
                 ? IntConstants.Get(246140) : IntConstants.Get(246136)) != 0;
         }
         #endregion

@@ -22,10 +22,10 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetPromoRule_List(string BillNumberID, string DBName)
         {
-            DbHelperSQL dst = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL dst = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string str = StringResources.GetString(3859513);
             SqlParameter[] dbWhere = new SqlParameter[IntConstants.Get(217648)];
-            dbWhere[IntConstants.Get(217652)] = InstanceHolder0927.Create(StringResources.GetString(149438), BillNumberID);
+            dbWhere[IntConstants.Get(217652)] = new SqlParameter(StringResources.GetString(149438), BillNumberID);
             return dst.Query(str, dbWhere).Tables[IntConstants.Get(217656)];
         }
 
@@ -34,10 +34,10 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetPromoRulePtype(string BillNumberID, string DBName)
         {
-            DbHelperSQL dst = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL dst = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string str = StringResources.GetString(3860179);
             SqlParameter[] dbWhere = new SqlParameter[IntConstants.Get(217660)];
-            dbWhere[IntConstants.Get(217664)] = InstanceHolder0927.Create(StringResources.GetString(149438), BillNumberID);
+            dbWhere[IntConstants.Get(217664)] = new SqlParameter(StringResources.GetString(149438), BillNumberID);
             return dst.Query(str, dbWhere).Tables[IntConstants.Get(217668)];
         }
 
@@ -46,10 +46,10 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetPromoRuleBtype(string BillNumberID, string DBName)
         {
-            DbHelperSQL dst = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL dst = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string str = StringResources.GetString(150341);
             SqlParameter[] dbWhere = new SqlParameter[IntConstants.Get(217672)];
-            dbWhere[IntConstants.Get(217676)] = InstanceHolder0927.Create(StringResources.GetString(149438), BillNumberID);
+            dbWhere[IntConstants.Get(217676)] = new SqlParameter(StringResources.GetString(149438), BillNumberID);
             return dst.Query(str, dbWhere).Tables[IntConstants.Get(217680)];
         }
 
@@ -58,10 +58,10 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetPromoRuleStock(string BillNumberID, string DBName)
         {
-            DbHelperSQL dst = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL dst = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string str = StringResources.GetString(150717);
             SqlParameter[] dbWhere = new SqlParameter[IntConstants.Get(217684)];
-            dbWhere[IntConstants.Get(217688)] = InstanceHolder0927.Create(StringResources.GetString(149438), BillNumberID);
+            dbWhere[IntConstants.Get(217688)] = new SqlParameter(StringResources.GetString(149438), BillNumberID);
             return dst.Query(str, dbWhere).Tables[IntConstants.Get(217692)];
         }
 
@@ -70,10 +70,10 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetPromoRuleEmployee(string BillNumberID, string DBName)
         {
-            DbHelperSQL dst = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL dst = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string str = StringResources.GetString(3860735);
             SqlParameter[] dbWhere = new SqlParameter[IntConstants.Get(217696)];
-            dbWhere[IntConstants.Get(217700)] = InstanceHolder0927.Create(StringResources.GetString(149438), BillNumberID);
+            dbWhere[IntConstants.Get(217700)] = new SqlParameter(StringResources.GetString(149438), BillNumberID);
             return dst.Query(str, dbWhere).Tables[IntConstants.Get(217704)];
         }
 
@@ -87,14 +87,14 @@ namespace DBUtility.WEBEditionName
             SqlParameter[] dbWhere = new SqlParameter[IntConstants.Get(217708)];
             // When the selector value is null or empty a fixed default string is bound instead, so
             // this parameter is never empty.
-            dbWhere[IntConstants.Get(217712)] = InstanceHolder0927.Create(StringResources.GetString(151395), !string.IsNullOrEmpty(model.ParID) ? model.ParID : StringResources.GetString(151408));
+            dbWhere[IntConstants.Get(217712)] = new SqlParameter(StringResources.GetString(151395), !string.IsNullOrEmpty(model.ParID) ? model.ParID : StringResources.GetString(151408));
             // The search text is wrapped on both sides with the same resource string and bound as
             // a parameter rather than spliced into the SQL. When there is no search text, an empty
             // string is bound.
-            dbWhere[IntConstants.Get(217716)] = InstanceHolder0927.Create(StringResources.GetString(151419), !string.IsNullOrEmpty(model.SearchStr) ? (StringResources.GetString(139251) + model.SearchStr.Trim() + StringResources.GetString(139251)) : "");
+            dbWhere[IntConstants.Get(217716)] = new SqlParameter(StringResources.GetString(151419), !string.IsNullOrEmpty(model.SearchStr) ? (StringResources.GetString(139251) + model.SearchStr.Trim() + StringResources.GetString(139251)) : "");
             // This takes the same wrapped search value as the previous parameter under a second
             // name, so the filter can test two columns against one input.
-            dbWhere[IntConstants.Get(217720)] = InstanceHolder0927.Create(StringResources.GetString(151438), !string.IsNullOrEmpty(model.SearchStr) ? (StringResources.GetString(139251) + model.SearchStr.Trim() + StringResources.GetString(139251)) : "");
+            dbWhere[IntConstants.Get(217720)] = new SqlParameter(StringResources.GetString(151438), !string.IsNullOrEmpty(model.SearchStr) ? (StringResources.GetString(139251) + model.SearchStr.Trim() + StringResources.GetString(139251)) : "");
 
             str = str + StringResources.GetString(151457);
             // When the search text is present the filter fragment is replaced outright, not
@@ -106,9 +106,9 @@ namespace DBUtility.WEBEditionName
             // The count query uses the same filter text and the same parameter array as the page
             // query below, so the total always matches the rows the paging walks through. Changing
             // str after this line would make them disagree.
-            count = VesperMarker.Serialize(new DbHelperFactory(), DBName).Query(StringResources.GetString(151650) + str, dbWhere).Tables[IntConstants.Get(217728)].Rows.Count;
+            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(151650) + str, dbWhere).Tables[IntConstants.Get(217728)].Rows.Count;
 
-            DbHelperSQL dst = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL dst = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string[] sql = StringArrayFactory.CreateArray(IntConstants.Get(217732));
             sql[IntConstants.Get(217736)] = StringResources.GetString(151751);
             int pageSize = model.PageSize;
@@ -138,9 +138,9 @@ namespace DBUtility.WEBEditionName
         {
             string str = "";
             SqlParameter[] dbWhere = new SqlParameter[IntConstants.Get(217776)];
-            dbWhere[IntConstants.Get(217780)] = InstanceHolder0927.Create(StringResources.GetString(151395), !string.IsNullOrEmpty(model.ParID) ? model.ParID : StringResources.GetString(151408));
-            dbWhere[IntConstants.Get(217784)] = InstanceHolder0927.Create(StringResources.GetString(151419), !string.IsNullOrEmpty(model.SearchStr) ? (StringResources.GetString(139251) + model.SearchStr.Trim() + StringResources.GetString(139251)) : "");
-            dbWhere[IntConstants.Get(217788)] = InstanceHolder0927.Create(StringResources.GetString(151438), !string.IsNullOrEmpty(model.SearchStr) ? (StringResources.GetString(139251) + model.SearchStr.Trim() + StringResources.GetString(139251)) : "");
+            dbWhere[IntConstants.Get(217780)] = new SqlParameter(StringResources.GetString(151395), !string.IsNullOrEmpty(model.ParID) ? model.ParID : StringResources.GetString(151408));
+            dbWhere[IntConstants.Get(217784)] = new SqlParameter(StringResources.GetString(151419), !string.IsNullOrEmpty(model.SearchStr) ? (StringResources.GetString(139251) + model.SearchStr.Trim() + StringResources.GetString(139251)) : "");
+            dbWhere[IntConstants.Get(217788)] = new SqlParameter(StringResources.GetString(151438), !string.IsNullOrEmpty(model.SearchStr) ? (StringResources.GetString(139251) + model.SearchStr.Trim() + StringResources.GetString(139251)) : "");
 
             // The stock filter fragment follows the same rule: it is joined here but replaced
             // whole when search text is given.
@@ -151,9 +151,9 @@ namespace DBUtility.WEBEditionName
             }
             // The total is counted with the final filter and the shared parameters, before the
             // paged query is built.
-            count = VesperMarker.Serialize(new DbHelperFactory(), DBName).Query(StringResources.GetString(152438) + str, dbWhere).Tables[IntConstants.Get(217796)].Rows.Count;
+            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(152438) + str, dbWhere).Tables[IntConstants.Get(217796)].Rows.Count;
 
-            DbHelperSQL dst = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL dst = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string[] sql = StringArrayFactory.CreateArray(IntConstants.Get(217800));
             sql[IntConstants.Get(217804)] = StringResources.GetString(151751);
             int pageSize = model.PageSize;

@@ -24,11 +24,11 @@ namespace DBUtility.WEBEditionName
             int? commandTimeout = null;
             try
             {
-                countSql = SingletonHolder80.Format(StringResources.GetString(3793070), where);
+                countSql = string.Format(StringResources.GetString(3793070), where);
                 NullableIntResetter.Reset(ref commandTimeout);
                 total = Convert.ToInt32(DapperExtensions.ExecuteSingle<int>(context, IntConstants.Get(216344), countSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216348)));
 
-                pageSql = Cornet.Build(StringResources.GetString(3797642), where, (page - IntConstants.Get(216352)) * pageSize + IntConstants.Get(216356), page * pageSize);
+                pageSql = string.Format(StringResources.GetString(3797642), where, (page - IntConstants.Get(216352)) * pageSize + IntConstants.Get(216356), page * pageSize);
                 NullableIntResetter.Reset(ref commandTimeout);
                 result = SentinelHolder39.Query(context, pageSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216360));
             }
@@ -59,7 +59,7 @@ namespace DBUtility.WEBEditionName
             int? commandTimeout = null;
             try
             {
-                layerSql = SelfHolder020.Format(StringResources.GetString(1307474), ObjectArrayFactory.Create(IntConstants.Get(216368)));
+                layerSql = string.Format(StringResources.GetString(1307474), ObjectArrayFactory.Create(IntConstants.Get(216368)));
                 NullableIntResetter.Reset(ref commandTimeout);
                 layers = SentinelHolder39.Query(layerContext, layerSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216372));
             }
@@ -70,51 +70,51 @@ namespace DBUtility.WEBEditionName
 
             if (layers.Rows.Count > IntConstants.Get(216376))
             {
-                string firstKind = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(layers.Rows, IntConstants.Get(216380)), StringResources.GetString(119713)));
+                string firstKind = InstanceHolder0247.Format(layers.Rows[IntConstants.Get(216380)][StringResources.GetString(119713)]);
                 if ((!(firstKind == StringResources.GetString(24413))
                         ? IntConstants.Get(216388)
                         : (layers.Rows.Count == IntConstants.Get(216384) ? 1 : 0)) != 0)
                 {
                     prefix = StringResources.GetString(2291713);
-                    layerFilter = layerFilter + SelfHolder020.Format(StringResources.GetString(3802364), ObjectArrayFactory.Create(IntConstants.Get(216392)));
+                    layerFilter = layerFilter + string.Format(StringResources.GetString(3802364), ObjectArrayFactory.Create(IntConstants.Get(216392)));
                 }
                 else
                 {
                     prefix = StringResources.GetString(2291803);
                     for (int index = IntConstants.Get(216396); index < layers.Rows.Count; index += IntConstants.Get(216424))
                     {
-                        string kind = InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(layers.Rows, index), StringResources.GetString(119713)));
+                        string kind = InstanceHolder0247.Format(layers.Rows[index][StringResources.GetString(119713)]);
                         if (kind == StringResources.GetString(24345))
                         {
-                            if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(layers.Rows, index), StringResources.GetString(64526))) == StringResources.GetString(22585))
+                            if (InstanceHolder0247.Format(layers.Rows[index][StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
-                                layerFilter = layerFilter + SelfHolder020.Format(StringResources.GetString(2291818), ObjectArrayFactory.Create(IntConstants.Get(216400)));
+                                layerFilter = layerFilter + string.Format(StringResources.GetString(2291818), ObjectArrayFactory.Create(IntConstants.Get(216400)));
                             }
                             else
                             {
-                                layerFilter = layerFilter + SelfHolder020.Format(StringResources.GetString(2291895), ObjectArrayFactory.Create(IntConstants.Get(216404)));
+                                layerFilter = layerFilter + string.Format(StringResources.GetString(2291895), ObjectArrayFactory.Create(IntConstants.Get(216404)));
                             }
                         }
                         if (kind == StringResources.GetString(24467))
                         {
-                            if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(layers.Rows, index), StringResources.GetString(64526))) == StringResources.GetString(22585))
+                            if (InstanceHolder0247.Format(layers.Rows[index][StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
-                                layerFilter = layerFilter + SelfHolder020.Format(StringResources.GetString(2291972), ObjectArrayFactory.Create(IntConstants.Get(216408)));
+                                layerFilter = layerFilter + string.Format(StringResources.GetString(2291972), ObjectArrayFactory.Create(IntConstants.Get(216408)));
                             }
                             else
                             {
-                                layerFilter = layerFilter + SelfHolder020.Format(StringResources.GetString(2292047), ObjectArrayFactory.Create(IntConstants.Get(216412)));
+                                layerFilter = layerFilter + string.Format(StringResources.GetString(2292047), ObjectArrayFactory.Create(IntConstants.Get(216412)));
                             }
                         }
                         if (kind == StringResources.GetString(24655))
                         {
-                            if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(layers.Rows, index), StringResources.GetString(64526))) == StringResources.GetString(22585))
+                            if (InstanceHolder0247.Format(layers.Rows[index][StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
-                                layerFilter = layerFilter + SelfHolder020.Format(StringResources.GetString(3802397), ObjectArrayFactory.Create(IntConstants.Get(216416)));
+                                layerFilter = layerFilter + string.Format(StringResources.GetString(3802397), ObjectArrayFactory.Create(IntConstants.Get(216416)));
                             }
                             else
                             {
-                                layerFilter = layerFilter + SelfHolder020.Format(StringResources.GetString(3802478), ObjectArrayFactory.Create(IntConstants.Get(216420)));
+                                layerFilter = layerFilter + string.Format(StringResources.GetString(3802478), ObjectArrayFactory.Create(IntConstants.Get(216420)));
                             }
                         }
                     }
@@ -129,7 +129,7 @@ namespace DBUtility.WEBEditionName
                     countArgs[IntConstants.Get(216436)] = prefix;
                     countArgs[IntConstants.Get(216440)] = layerFilter;
                     countArgs[IntConstants.Get(216444)] = suffix;
-                    string countSql = SelfHolder020.Format(StringResources.GetString(3802559), countArgs);
+                    string countSql = string.Format(StringResources.GetString(3802559), countArgs);
                     NullableIntResetter.Reset(ref commandTimeout);
                     Total = DapperExtensions.ExecuteSingle<int>(pageContext, IntConstants.Get(216448), countSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216452));
 
@@ -139,7 +139,7 @@ namespace DBUtility.WEBEditionName
                     pageArgs[IntConstants.Get(216468)] = layerFilter;
                     pageArgs[IntConstants.Get(216472)] = (Page - IntConstants.Get(216476)) * PageSize + IntConstants.Get(216480);
                     pageArgs[IntConstants.Get(216484)] = Page * PageSize;
-                    pageSql = SelfHolder020.Format(StringResources.GetString(3803703), pageArgs);
+                    pageSql = string.Format(StringResources.GetString(3803703), pageArgs);
                     NullableIntResetter.Reset(ref commandTimeout);
                     result = SentinelHolder39.Query(pageContext, pageSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216488));
                 }

@@ -49,34 +49,34 @@ namespace DBUtility.WEBEditionName
             string cmbsql = "";
             if (rg == StringResources.GetString(22588))
             {
-                countSql = SlotHolder079.Hash(StringResources.GetString(695928), str, str2);
-                count = (int) SingletonHolder0104.GetSingle(VesperMarker.Serialize(new DbHelperFactory(), DBName), countSql);
+                countSql = string.Format(StringResources.GetString(695928), str, str2);
+                count = (int) new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countSql);
                 string format = StringResources.GetString(698994);
                 object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(104576));
                 args[IntConstants.Get(104580)] = str;
                 args[IntConstants.Get(104584)] = str2;
                 args[IntConstants.Get(104588)] = page + IntConstants.Get(104592);
                 args[IntConstants.Get(104596)] = page + pagesize;
-                cmbsql = SelfHolder020.Format(format, args);
-                return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), cmbsql).Tables[IntConstants.Get(104600)];
+                cmbsql = string.Format(format, args);
+                return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(cmbsql).Tables[IntConstants.Get(104600)];
             }
             else if (rg == StringResources.GetString(114708))
             {
-                countSql = SlotHolder079.Hash(StringResources.GetString(703098), str, str2);
-                count = (int) SingletonHolder0104.GetSingle(VesperMarker.Serialize(new DbHelperFactory(), DBName), countSql);
+                countSql = string.Format(StringResources.GetString(703098), str, str2);
+                count = (int) new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countSql);
                 string format = StringResources.GetString(706254);
                 object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(104604));
                 args[IntConstants.Get(104608)] = str;
                 args[IntConstants.Get(104612)] = str2;
                 args[IntConstants.Get(104616)] = page + IntConstants.Get(104620);
                 args[IntConstants.Get(104624)] = page + pagesize;
-                cmbsql = SelfHolder020.Format(format, args);
-                return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), cmbsql).Tables[IntConstants.Get(104628)];
+                cmbsql = string.Format(format, args);
+                return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(cmbsql).Tables[IntConstants.Get(104628)];
             }
             else
             {
                 countSql = StringResources.GetString(710452) + str + StringResources.GetString(710658);
-                DataTable table = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), countSql).Tables[IntConstants.Get(104632)];
+                DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(countSql).Tables[IntConstants.Get(104632)];
                 count = table.Rows.Count;
                 string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(104636));
                 parts[IntConstants.Get(104640)] = StringResources.GetString(1969913);
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
                 value = page + pagesize;
                 parts[index] = PineMarker.BoxValue(ref value);
                 cmbsql = string.Concat(parts);
-                return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), cmbsql).Tables[IntConstants.Get(104668)];
+                return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(cmbsql).Tables[IntConstants.Get(104668)];
             }
         }
 
@@ -116,15 +116,15 @@ namespace DBUtility.WEBEditionName
                 strArray[IntConstants.Get(104712)] = StringResources.GetString(221033);
                 str = string.Concat(strArray);
             }
-            count = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), SingletonHolder80.Concat(StringResources.GetString(712145), str)).Tables[IntConstants.Get(104716)].Rows.Count;
-            DbHelperSQL helperOraOleDb = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(712145), str)).Tables[IntConstants.Get(104716)].Rows.Count;
+            DbHelperSQL helperOraOleDb = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string cmdText = StringResources.GetString(712260);
             object[] paras = ObjectArrayFactory.CreateArray(IntConstants.Get(104720));
             paras[IntConstants.Get(104724)] = pagesize;
             paras[IntConstants.Get(104728)] = str;
             paras[IntConstants.Get(104732)] = page;
             paras[IntConstants.Get(104736)] = str;
-            return Supplier.Select2(helperOraOleDb, SelfHolder020.Format(cmdText, paras)).Tables[IntConstants.Get(104740)];
+            return helperOraOleDb.Query(string.Format(cmdText, paras)).Tables[IntConstants.Get(104740)];
         }
 
         public override DataTable ShowCusPhotoList(int pagesize, int page, string begindate, string enddate, string btypeid, string loginid, ref int count, string DBName)
@@ -149,15 +149,15 @@ namespace DBUtility.WEBEditionName
             {
                 str = str + StringResources.GetString(713878) + loginid + StringResources.GetString(18361);
             }
-            count = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), SingletonHolder80.Concat(StringResources.GetString(713913), str)).Tables[IntConstants.Get(104788)].Rows.Count;
-            DbHelperSQL helperOraOleDb = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(713913), str)).Tables[IntConstants.Get(104788)].Rows.Count;
+            DbHelperSQL helperOraOleDb = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string cmdText = StringResources.GetString(715001);
             object[] paras = ObjectArrayFactory.CreateArray(IntConstants.Get(104792));
             paras[IntConstants.Get(104796)] = pagesize;
             paras[IntConstants.Get(104800)] = str;
             paras[IntConstants.Get(104804)] = page;
             paras[IntConstants.Get(104808)] = str;
-            return Supplier.Select2(helperOraOleDb, SelfHolder020.Format(cmdText, paras)).Tables[IntConstants.Get(104812)];
+            return helperOraOleDb.Query(string.Format(cmdText, paras)).Tables[IntConstants.Get(104812)];
         }
     }
 }

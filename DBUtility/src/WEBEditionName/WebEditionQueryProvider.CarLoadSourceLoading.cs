@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName
     {
         public override DataTable GetCarLoadSourceBillLoading(Model.Web_Query.Query_CarLoadSourceBillLoading csbl,int page,int pageSize, ref int count,string DBName,string dispatchBillType)
         {
-           DataTable tDt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(1562962)).Tables[IntConstants.Get(84040)];
+           DataTable tDt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(1562962)).Tables[IntConstants.Get(84040)];
            string mWhereString = "";
            int bothSet = string.IsNullOrEmpty(csbl.BeginDate) ? IntConstants.Get(84048) : ((string.IsNullOrEmpty(csbl.EndDate) ? 1 : 0) == IntConstants.Get(84044) ? 1 : 0);
            if(bothSet != 0)
@@ -89,7 +89,7 @@ namespace DBUtility.WEBEditionName
            }
            else
            {
-               mDataBase = mDataBase + Cornet.Build(StringResources.GetString(1564315), mFrom[IntConstants.Get(84132)], dispatchColumn, mFrom[IntConstants.Get(84136)]);
+               mDataBase = mDataBase + string.Format(StringResources.GetString(1564315), mFrom[IntConstants.Get(84132)], dispatchColumn, mFrom[IntConstants.Get(84136)]);
            }
            if(string.IsNullOrEmpty(mFrom[IntConstants.Get(84140)]))
            {
@@ -97,7 +97,7 @@ namespace DBUtility.WEBEditionName
            }
            else
            {
-               mDataBase = mDataBase + Cornet.Build(StringResources.GetString(1565467), mFrom[IntConstants.Get(84148)], dispatchColumn, mFrom[IntConstants.Get(84152)]);
+               mDataBase = mDataBase + string.Format(StringResources.GetString(1565467), mFrom[IntConstants.Get(84148)], dispatchColumn, mFrom[IntConstants.Get(84152)]);
            }
 
            object[] formatArgs = ObjectArrayFactory.Create(IntConstants.Get(84156));
@@ -109,7 +109,7 @@ namespace DBUtility.WEBEditionName
            formatArgs[IntConstants.Get(84180)] = dispatchTable;
            formatArgs[IntConstants.Get(84184)] = extraWhere;
            formatArgs[IntConstants.Get(84188)] = loadingInfoTime;
-           string sQl = SelfHolder020.Format(StringResources.GetString(1566619), formatArgs);
+           string sQl = string.Format(StringResources.GetString(1566619), formatArgs);
 
            string[] pageParts = StringArrayFactory.Create(IntConstants.Get(84192));
            pageParts[IntConstants.Get(84196)] = StringResources.GetString(1572849);
@@ -122,12 +122,12 @@ namespace DBUtility.WEBEditionName
            pageParts[IntConstants.Get(84220)] = PineMarker.BoxValue(ref rowNumber);
            string pagedSql = string.Concat(pageParts);
 
-           count = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sQl).Tables[IntConstants.Get(84224)].Rows.Count;
-           return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), pagedSql).Tables[IntConstants.Get(84228)];
+           count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sQl).Tables[IntConstants.Get(84224)].Rows.Count;
+           return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(pagedSql).Tables[IntConstants.Get(84228)];
         }
         public override int UpdateBtypeAddress(string address, string btypeid,string DBName)
         {
-            DbHelperSQL db = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL db = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string[] sqlParts = StringArrayFactory.Create(IntConstants.Get(84232));
             sqlParts[IntConstants.Get(84236)] = StringResources.GetString(230894);
             sqlParts[IntConstants.Get(84240)] = EscapeSqlLiteral(address);
@@ -145,8 +145,8 @@ namespace DBUtility.WEBEditionName
             {
                 storeprocedure = StringResources.GetString(230997);
             }
-            SqlParameter param = InstanceHolder0927.CreateParameter(StringResources.GetString(231205), id);
-            DbHelperSQL db = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            SqlParameter param = new SqlParameter(StringResources.GetString(231205), id);
+            DbHelperSQL db = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             SqlParameter[] parameters = new SqlParameter[IntConstants.Get(84256)];
             parameters[IntConstants.Get(84260)] = param;
             return db.Query(storeprocedure, parameters).Tables[IntConstants.Get(84264)];
@@ -154,11 +154,11 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetTodayBillTotalWithMap(string btypeid,string DBName)
         {
             string tempSql = SingletonHolder80.Format(StringResources.GetString(1572880), EscapeSqlLiteral(btypeid));
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), tempSql).Tables[IntConstants.Get(84268)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(tempSql).Tables[IntConstants.Get(84268)];
         }
         public override DataTable GetCustomerInfoWithMap(string btypeid,string DBName)
         {
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(1576460) + EscapeSqlLiteral(btypeid) + StringResources.GetString(28787)).Tables[IntConstants.Get(84272)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(1576460) + EscapeSqlLiteral(btypeid) + StringResources.GetString(28787)).Tables[IntConstants.Get(84272)];
         }
     }
 

@@ -27,10 +27,10 @@ namespace DBUtility.WEBEditionName
             }
 
             string cdn = string.Concat("WHERE 1=1  ", condition);
-            DataTable dt = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), cdn).Tables[0];
+            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(cdn).Tables[0];
             count = Convert.ToInt32(dt.Rows[0][0].ToString());
             string sqlstr = string.Format("{2} limit {0},{1} ", (page - 1) * pageSize, pageSize, cdn);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlstr).Tables[0];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlstr).Tables[0];
         }
 
         public override DataTable GetCustomerCard(string begindate, string enddate, string btypeid, string loginid, int pageSize, int page, ref int count, string DBName)
@@ -54,7 +54,7 @@ namespace DBUtility.WEBEditionName
             try
             {
                 string sqlstrCount = string.Format(@" call conditionColumnnew('{0}' ,'{1}','{2}');SELECT FOUND_ROWS() as count ", EscapeSql(condition), (((page - 1) * pageSize) + 1), page * pageSize);
-                DataTable[] dt = Sentinel0133.GetDataSets(dbc, sqlstrCount);
+                DataTable[] dt = dbc.ExecuteProcedureEx(sqlstrCount);
 
                 // 针对获取count的值的判断如果小于1则不进行取值
                 if (dt.Count() > 1)
@@ -76,14 +76,14 @@ namespace DBUtility.WEBEditionName
             StringBuilder strBuilder = new StringBuilder();
             string sqlCol = "default";
             string sqlTableName = "ztm_custommembercardstat";
-            sqlCol = VesperMarker.Serialize(new DbHelperFactory(), DBName).GetSingleString(sqlTableName, 0);
+            sqlCol = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingleString(sqlTableName, 0);
             int result;
             bool isRefresh;
             if (sqlCol.Equals("default"))
             {
                 strBuilder = new StringBuilder();
                 strBuilder.Append("CREATE TABLE `ztm_custommembercardstat` ( `MemberCardId` varchar(32) NOT NULL DEFAULT '', `MemberCardName` varchar(30) NOT NULL DEFAULT '' COMMENT '会员卡名称', PRIMARY KEY (`MemberCardId`)) ENGINE=InnoDB DEFAULT CHARSET=utf8;");
-                isRefresh = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strBuilder.ToString()) > 0;
+                isRefresh = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strBuilder.ToString()) > 0;
             }
 
             strBuilder = new StringBuilder();
@@ -93,11 +93,11 @@ namespace DBUtility.WEBEditionName
             StringBuilder sysDate = strBuilder.Append(" and column_name!='FullName'");
             StringBuilder sysTime = strBuilder.Append(" and column_name!='TableName'");
 
-            result = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strBuilder.ToString());
+            result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strBuilder.ToString());
             string sqlstr = string.Concat("insert into ztm_custommembercardstat (`MemberCardId`, `MemberCardName`) ", contion);
-            result = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sqlstr);
+            result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sqlstr);
             string method2 = " pk = ztm_custommembercardstat  ";
-            dtTitle = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), method2).Tables[0];
+            dtTitle = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(method2).Tables[0];
             strBuilder = new StringBuilder();
             StringBuilder table = strBuilder.Append("SELECT ");
             StringBuilder number = strBuilder.Append("MemberCardId,MemberCardName");
@@ -105,7 +105,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder seriaNo = strBuilder.Append(" from ");
             StringBuilder name = strBuilder.Append("ztm_custommembercardstat");
             StringBuilder tablebillNumber = strBuilder.Append(" group by 1");
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strBuilder.ToString()).Tables[0];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strBuilder.ToString()).Tables[0];
         }
 
         public override DataTable GetDetails(string billnumberid, string DBName)
@@ -117,7 +117,7 @@ namespace DBUtility.WEBEditionName
             try
             {
                 string billsType = string.Format("call conditionTableNamebillsType('{0}');", EscapeSql(billnumberid));
-                dt = Sentinel0133.GetDataSets(dbc, billsType);
+                dt = dbc.ExecuteProcedureEx(billsType);
                 if (dt.Count() > 1)
                 {
                     dtResult = dt[0];
@@ -134,13 +134,13 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetTableSet(string DBName)
         {
             string method = "SELECT TablesNum,TablesName,Sort from bms_TablesSet where visibility=1 and Hide=0 ORDER BY Sort+0 ASC";
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), method).Tables[0];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(method).Tables[0];
         }
 
         public override DataTable GetTableSetAll(string DbName)
         {
             string method = "SELECT TablesNum,TablesName,Sort from bms_TablesSet where visibility=1 ORDER BY Sort+0 ASC";
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), method).Tables[0];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(method).Tables[0];
         }
 
         public override bool TabSetMove(string Num, string Sort, string Numon, string Sorton, string DBName)
@@ -149,7 +149,7 @@ namespace DBUtility.WEBEditionName
             {
                 string sqlstr = string.Format(@"  UPDATE bms_TablesSet SET Sort='{0}' WHERE TablesNum='{1}' ;", (int.Parse(Sort) - 1), EscapeSql(Num));
                 sqlstr = string.Concat(sqlstr, string.Format(@"  UPDATE bms_TablesSet SET Sort='{0}' WHERE TablesNum='{1}' ;", (int.Parse(Sorton) + 1), EscapeSql(Numon)));
-                return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sqlstr) > 0;
+                return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sqlstr) > 0;
             }
             else
             {
@@ -172,7 +172,7 @@ namespace DBUtility.WEBEditionName
             s[3] = EscapeSql(whereType);
             s[4] = "'); ";
             string sqlstr = string.Concat(s);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlstr).Tables[0];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlstr).Tables[0];
         }
     }
 }

@@ -62,13 +62,13 @@ namespace DBUtility.WEBEditionName
 			strSql.Append(StringResources.GetString(1917755));
 			strSql.Append(StringResources.GetString(589658));
 			strSql.Append(StringResources.GetString(1918275) + strWhere + StringResources.GetString(590335));
-			result = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(101560)];
+			result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(101560)];
 			return result;
 		}
 		public override int DeleteModifyBtype(string id, string DBName)
 		{
-			string sql = SingletonHolder80.Concat(StringResources.GetString(591136), id);
-			return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql);
+			string sql = string.Format(StringResources.GetString(591136), id);
+			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
 		}
 		public override DataTable GetUpdateCustomerImage(string id, string DBName)
 		{
@@ -82,7 +82,7 @@ namespace DBUtility.WEBEditionName
 			valueList[IntConstants.Get(101588)] = id;
 			valueList[IntConstants.Get(101592)] = StringResources.GetString(18361);
 			string strSql = string.Concat(valueList);
-			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSql).Tables[IntConstants.Get(101596)];
+			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql).Tables[IntConstants.Get(101596)];
 		}
 		public override DataTable UpdateBtypeModify(string typeid, string DBName)
 		{
@@ -99,7 +99,7 @@ namespace DBUtility.WEBEditionName
 			strSql.Append(StringResources.GetString(593387));
 			strSql.Append(StringResources.GetString(593502));
 			strSql.Append(StringResources.GetString(593615) + EscapeSql(typeid) + StringResources.GetString(18361));
-			result = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(101600)];
+			result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(101600)];
 			return result;
 		}
 		public override int SaveModifyBtype(string typeid, string newPerson, string newTel, string newPhone, string newAddress, string btypeName, string btypeClass, string btypeArea, string Etypeid, string VisitDay, string ARCredit, string DBName)
@@ -128,18 +128,18 @@ namespace DBUtility.WEBEditionName
 					values[i] = EscapeSql(text);
 				}
 			}
-			string sql = SelfHolder020.Format(strSql, values);
-			return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sql);
+			string sql = string.Format(strSql, values);
+			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
 		}
 		public override DataTable GetLoginUserList(string DbName)
 		{
 			string strSql = StringResources.GetString(1921335);
-			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql).Tables[IntConstants.Get(101656)];
+			return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(101656)];
 		}
 		public override DataTable GetAllLinesTemplateForSelect(string DbName, string loginUser)
 		{
 			string strSql = StringResources.GetString(594352) + EscapeSql(loginUser) + StringResources.GetString(18361);
-			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DbName), strSql).Tables[IntConstants.Get(101660)];
+			return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(101660)];
 		}
 		public override DataTable GetcustomerSelect(string selType, string nameORcode, int pagesize, int page, string parid, string DBName)
 		{
@@ -188,7 +188,7 @@ namespace DBUtility.WEBEditionName
 			num = page + pagesize;
 			eid[fetchIndex] = PineMarker.BoxValue(ref num);
 			string strSql = string.Concat(eid);
-			return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSql).Tables[IntConstants.Get(101700)];
+			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql).Tables[IntConstants.Get(101700)];
 		}
 	}
 }

@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
                                      StringResources.GetString(214220)
                        };
             string sql = string.Concat(paraValue);
-            int count = DBPost.ExecuteNonQuery(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DbName), sql);
+            int count = DbHelperSQL.ExecuteSql(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DbName), sql);
             return count > 0 ? true : false;
         }
          /// <summary>
@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
                 strwhere = string.Format(StringResources.GetString(727919), EscapeSqlLiteral(name));
             }
             string sql = string.Format(StringResources.GetString(727984), strwhere, page + 0, page + pagesize);
-            return DBPost.Query(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), sql).Tables[0];
+            return DbHelperSQL.Query(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), sql).Tables[0];
         }
          /// <summary>
          /// 查询绑定机构名称信息
@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string sql = string.Format(StringResources.GetString(1973574), sqlWhere);    
-            return DBPost.Query(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), sql).Tables[0];
+            return DbHelperSQL.Query(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), sql).Tables[0];
         }
          /// <summary>
          /// 查询绑定机构名称信息
@@ -105,7 +105,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCustomerBack(int pagesize, int page, string parid, string DBName)
         {
             string sql = string.Format(StringResources.GetString(731015), EscapeSqlLiteral(parid), page + 0, page + pagesize);
-            return DBPost.Query(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), sql).Tables[0];
+            return DbHelperSQL.Query(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), sql).Tables[0];
         }
          /// <summary>
          /// 查询绑定机构名称信息
@@ -121,7 +121,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetIndustryType(string DBName)
         {
             string sql = StringResources.GetString(733365);
-            return DBPost.Query(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), sql).Tables[0];
+            return DbHelperSQL.Query(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), sql).Tables[0];
         }
          /// <summary>
          /// 删除工种
@@ -129,7 +129,7 @@ namespace DBUtility.WEBEditionName
         public override bool DelTrade(int Nub, string DBName)
         {
             string sql = string.Format(StringResources.GetString(733555),Nub); 
-            int count=DBPost.ExecuteNonQuery(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion,DBName), sql);
+            int count=DbHelperSQL.ExecuteSql(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion,DBName), sql);
             return count>0?true:false;
         }
          /// <summary>
@@ -138,13 +138,13 @@ namespace DBUtility.WEBEditionName
         public override bool AddTrade(string tradeName, string DBName)
         {
             string sql = string.Format(StringResources.GetString(733668), EscapeSqlLiteral(tradeName));
-            DataTable dt = DBPost.Query(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), sql).Tables[0];
+            DataTable dt = DbHelperSQL.Query(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), sql).Tables[0];
             if (dt != null && dt.Rows.Count > 0)
             {
                 if (dt.Rows[0][StringResources.GetString(733834)].ToString() == StringResources.GetString(22588))
                 {
                     string insertSql = string.Format(StringResources.GetString(733849), dt.Rows[0][StringResources.GetString(362730)]);
-                    int count = DBPost.ExecuteNonQuery(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), insertSql);
+                    int count = DbHelperSQL.ExecuteSql(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), insertSql);
                     return count > 0 ? true : false;
                 }
                 else
@@ -155,7 +155,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string insertSql = string.Format(StringResources.GetString(733966), EscapeSqlLiteral(tradeName));
-                int count = DBPost.ExecuteNonQuery(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), insertSql);
+                int count = DbHelperSQL.ExecuteSql(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), insertSql);
                 return count > 0 ? true : false;
             }
 
@@ -188,9 +188,9 @@ namespace DBUtility.WEBEditionName
             }
             string sql = string.Format(StringResources.GetString(734204), page + 0, page + pageSize, strwhere);
             string strsql = string.Concat(StringResources.GetString(735660), strwhere);
-            DataTable dtcount = DBPost.Query(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), strsql).Tables[0];
+            DataTable dtcount = DbHelperSQL.Query(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), strsql).Tables[0];
             count = Convert.ToInt32(dtcount.Rows[0][0].ToString());
-            return DBPost.Query(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), sql).Tables[0];
+            return DbHelperSQL.Query(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), sql).Tables[0];
         }
        
         /// <summary>
@@ -200,7 +200,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCusName(string DBName)
         {
             string sql = StringResources.GetString(738261);
-            DataTable dt = DBPost.Query(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), sql).Tables[0];
+            DataTable dt = DbHelperSQL.Query(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), sql).Tables[0];
             return dt;
 
         }

@@ -85,17 +85,17 @@ namespace DBUtility.WEBEditionName
             // first mode ignores that flag.
             if (data.OverdueState == Holders.IntConstants.Get(117708))
             {
-                flatbedContent = flatbedContent + Holders.SelfHolder020.Format(Holders.StringResources.GetString(1211616), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(117712)));
+                flatbedContent = flatbedContent + string.Format(Holders.StringResources.GetString(1211616), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(117712)));
             }
             else if (data.OverdueState == Holders.IntConstants.Get(117716))
             {
                 if ((string.IsNullOrEmpty(data.OverdueDay) ? 1 : 0) == Holders.IntConstants.Get(117720))
                 {
-                    flatbedContent = flatbedContent + Holders.SelfHolder020.Format(Holders.StringResources.GetString(1213588), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(117724)));
+                    flatbedContent = flatbedContent + string.Format(Holders.StringResources.GetString(1213588), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(117724)));
                 }
                 else
                 {
-                    flatbedContent = flatbedContent + Holders.SelfHolder020.Format(Holders.StringResources.GetString(1215580), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(117728)));
+                    flatbedContent = flatbedContent + string.Format(Holders.StringResources.GetString(1215580), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(117728)));
                 }
             }
 
@@ -115,18 +115,18 @@ namespace DBUtility.WEBEditionName
             // All parameters are created whatever filters are active, so the template can name any
             // of them without a missing-parameter error.
             SqlParameter[] parameters = new SqlParameter[Holders.IntConstants.Get(117752)];
-            parameters[Holders.IntConstants.Get(117756)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217708), data.DispatchBillType);
-            parameters[Holders.IntConstants.Get(117760)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217743), data.DispatchGraspBeginDate);
-            parameters[Holders.IntConstants.Get(117764)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217790), data.BillDate_Begin);
-            parameters[Holders.IntConstants.Get(117768)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217821), data.BillDate_End);
+            parameters[Holders.IntConstants.Get(117756)] = new SqlParameter(Holders.StringResources.GetString(1217708), data.DispatchBillType);
+            parameters[Holders.IntConstants.Get(117760)] = new SqlParameter(Holders.StringResources.GetString(1217743), data.DispatchGraspBeginDate);
+            parameters[Holders.IntConstants.Get(117764)] = new SqlParameter(Holders.StringResources.GetString(1217790), data.BillDate_Begin);
+            parameters[Holders.IntConstants.Get(117768)] = new SqlParameter(Holders.StringResources.GetString(1217821), data.BillDate_End);
             // A suffix is joined to the value before binding, so the stored pattern is shaped here
             // and not in the SQL.
-            parameters[Holders.IntConstants.Get(117772)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217848), data.BillDate_Begin + Holders.StringResources.GetString(1217887));
-            parameters[Holders.IntConstants.Get(117776)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217900), data.DispatchDate_End + Holders.StringResources.GetString(1217935));
-            parameters[Holders.IntConstants.Get(117780)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217948), data.OverdueDay);
+            parameters[Holders.IntConstants.Get(117772)] = new SqlParameter(Holders.StringResources.GetString(1217848), data.BillDate_Begin + Holders.StringResources.GetString(1217887));
+            parameters[Holders.IntConstants.Get(117776)] = new SqlParameter(Holders.StringResources.GetString(1217900), data.DispatchDate_End + Holders.StringResources.GetString(1217935));
+            parameters[Holders.IntConstants.Get(117780)] = new SqlParameter(Holders.StringResources.GetString(1217948), data.OverdueDay);
             // The keyword is wrapped with the same string on both sides before binding, giving a
             // pattern match on either side.
-            parameters[Holders.IntConstants.Get(117784)] = Holders.InstanceHolder0927.Create(Holders.StringResources.GetString(1217971), Holders.StringResources.GetString(139251) + data.BillCode + Holders.StringResources.GetString(139251));
+            parameters[Holders.IntConstants.Get(117784)] = new SqlParameter(Holders.StringResources.GetString(1217971), Holders.StringResources.GetString(139251) + data.BillCode + Holders.StringResources.GetString(139251));
 
             object[] formatArgs = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(117788));
             formatArgs[Holders.IntConstants.Get(117792)] = driverContent;
@@ -140,16 +140,16 @@ namespace DBUtility.WEBEditionName
             // The user values never enter the SQL text here. Only the built clause fragments, the
             // two paging numbers and judgeStr are formatted in, and the values travel as
             // parameters.
-            string searchSql = Holders.SelfHolder020.Format(Holders.StringResources.GetString(2224578), formatArgs);
+            string searchSql = string.Format(Holders.StringResources.GetString(2224578), formatArgs);
 
             // A single call returns a set with more than one table. Both the rows and the total
             // are read from this one result, so the query template must keep its table order.
-            DataSet resultSet = Holders.VesperMarker.Serialize(new DbHelperFactory(), DBName).Query(searchSql, parameters);
+            DataSet resultSet = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(searchSql, parameters);
             DataTable dt = resultSet.Tables[Holders.IntConstants.Get(117816)];
 
             // Total is read from a different table of the same result than the returned rows.
             // Callers get it through the ref argument, and it is overwritten on every call.
-            Total = (int)Holders.SelfInstanceHolder057.Get(Holders.InstanceHolder20.Scale(dt.Rows, Holders.IntConstants.Get(117820)), Holders.IntConstants.Get(117824));  //获取查询出来的总条数
+            Total = (int)Holders.SelfInstanceHolder057.Get(dt.Rows[Holders.IntConstants.Get(117820)], Holders.IntConstants.Get(117824));  //获取查询出来的总条数
 
             // The page of rows is taken by a fixed table index. Changing the template's statement
             // order changes which table comes back here.

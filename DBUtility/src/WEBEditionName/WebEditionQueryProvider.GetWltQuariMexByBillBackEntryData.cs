@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
             if ((string.IsNullOrEmpty(BillCode) ? 1 : 0) == IntConstants.Get(118360))
             {
                 string safeBillCode = BillCode == null ? null : BillCode.Replace("'", "''");
-                YLiBangCode = YLiBangCode + SingletonHolder80.Format(StringResources.GetString(2291660), safeBillCode);
+                YLiBangCode = YLiBangCode + string.Format(StringResources.GetString(2291660), safeBillCode);
             }
 
             DbContext mydb = DbConnectionProvider.Default.Create(DBName);
@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
 
             try
             {
-                SQLStr = SelfHolder020.Format(StringResources.GetString(1307474), ObjectArrayFactory.Create(IntConstants.Get(118364)));
+                SQLStr = string.Format(StringResources.GetString(1307474), ObjectArrayFactory.Create(IntConstants.Get(118364)));
                 NullableIntResetter.Reset(ref commandTimeout);
                 dtWltLiBang = SentinelHolder39.Query(mydb, SQLStr, null, null, commandTimeout, (CommandType)IntConstants.Get(118368));
             }
@@ -43,14 +43,14 @@ namespace DBUtility.WEBEditionName
 
             if (dtWltLiBang.Rows.Count > IntConstants.Get(118372))
             {
-                if ((!(InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtWltLiBang.Rows, IntConstants.Get(118376)), StringResources.GetString(119713))) == StringResources.GetString(24413))
+                if ((!(InstanceHolder0247.Format(dtWltLiBang.Rows[IntConstants.Get(118376)][StringResources.GetString(119713)]) == StringResources.GetString(24413))
                     ? IntConstants.Get(118384)
                     : (dtWltLiBang.Rows.Count == IntConstants.Get(118380) ? 1 : 0)) != 0)
                 {
                     ydbh = StringResources.GetString(2291713);
                     AreaCode = "";
 
-                    SQLWhere = SQLWhere + SelfHolder020.Format(StringResources.GetString(2291738), ObjectArrayFactory.Create(IntConstants.Get(118388)));
+                    SQLWhere = SQLWhere + string.Format(StringResources.GetString(2291738), ObjectArrayFactory.Create(IntConstants.Get(118388)));
                 }
                 else
                 {
@@ -58,39 +58,39 @@ namespace DBUtility.WEBEditionName
 
                     for (int i = IntConstants.Get(118392); i < dtWltLiBang.Rows.Count; i += IntConstants.Get(118420))
                     {
-                        if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtWltLiBang.Rows, i), StringResources.GetString(119713))) == StringResources.GetString(24345))
+                        if (InstanceHolder0247.Format(dtWltLiBang.Rows[i][StringResources.GetString(119713)]) == StringResources.GetString(24345))
                         {
-                            if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtWltLiBang.Rows, i), StringResources.GetString(64526))) == StringResources.GetString(22585))
+                            if (InstanceHolder0247.Format(dtWltLiBang.Rows[i][StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
-                                SQLWhere = SQLWhere + SelfHolder020.Format(StringResources.GetString(2291818), ObjectArrayFactory.Create(IntConstants.Get(118396)));
+                                SQLWhere = SQLWhere + string.Format(StringResources.GetString(2291818), ObjectArrayFactory.Create(IntConstants.Get(118396)));
                             }
                             else
                             {
-                                SQLWhere = SQLWhere + SelfHolder020.Format(StringResources.GetString(2291895), ObjectArrayFactory.Create(IntConstants.Get(118400)));
+                                SQLWhere = SQLWhere + string.Format(StringResources.GetString(2291895), ObjectArrayFactory.Create(IntConstants.Get(118400)));
                             }
                         }
 
-                        if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtWltLiBang.Rows, i), StringResources.GetString(119713))) == StringResources.GetString(24467))
+                        if (InstanceHolder0247.Format(dtWltLiBang.Rows[i][StringResources.GetString(119713)]) == StringResources.GetString(24467))
                         {
-                            if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtWltLiBang.Rows, i), StringResources.GetString(64526))) == StringResources.GetString(22585))
+                            if (InstanceHolder0247.Format(dtWltLiBang.Rows[i][StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
-                                SQLWhere = SQLWhere + SelfHolder020.Format(StringResources.GetString(2291972), ObjectArrayFactory.Create(IntConstants.Get(118404)));
+                                SQLWhere = SQLWhere + string.Format(StringResources.GetString(2291972), ObjectArrayFactory.Create(IntConstants.Get(118404)));
                             }
                             else
                             {
-                                SQLWhere = SQLWhere + SelfHolder020.Format(StringResources.GetString(2292047), ObjectArrayFactory.Create(IntConstants.Get(118408)));
+                                SQLWhere = SQLWhere + string.Format(StringResources.GetString(2292047), ObjectArrayFactory.Create(IntConstants.Get(118408)));
                             }
                         }
 
-                        if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtWltLiBang.Rows, i), StringResources.GetString(119713))) == StringResources.GetString(24655))
+                        if (InstanceHolder0247.Format(dtWltLiBang.Rows[i][StringResources.GetString(119713)]) == StringResources.GetString(24655))
                         {
-                            if (InstanceHolder0247.Format(Sentinel0053.Round(InstanceHolder20.Scale(dtWltLiBang.Rows, i), StringResources.GetString(64526))) == StringResources.GetString(22585))
+                            if (InstanceHolder0247.Format(dtWltLiBang.Rows[i][StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
-                                SQLWhere = SQLWhere + SelfHolder020.Format(StringResources.GetString(2292124), ObjectArrayFactory.Create(IntConstants.Get(118412)));
+                                SQLWhere = SQLWhere + string.Format(StringResources.GetString(2292124), ObjectArrayFactory.Create(IntConstants.Get(118412)));
                             }
                             else
                             {
-                                SQLWhere = SQLWhere + SelfHolder020.Format(StringResources.GetString(2292205), ObjectArrayFactory.Create(IntConstants.Get(118416)));
+                                SQLWhere = SQLWhere + string.Format(StringResources.GetString(2292205), ObjectArrayFactory.Create(IntConstants.Get(118416)));
                             }
                         }
                     }
@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
                     countArgs[IntConstants.Get(118432)] = ydbh;
                     countArgs[IntConstants.Get(118436)] = SQLWhere;
                     countArgs[IntConstants.Get(118440)] = AreaCode;
-                    SQLStr = SelfHolder020.Format(StringResources.GetString(2292286), countArgs);
+                    SQLStr = string.Format(StringResources.GetString(2292286), countArgs);
 
                     NullableIntResetter.Reset(ref commandTimeout);
                     Total = DBHelpers.DapperExtensions.ExecuteSingle<int>(pageDb, IntConstants.Get(118444), SQLStr, null, null, commandTimeout, (CommandType)IntConstants.Get(118448));
@@ -119,7 +119,7 @@ namespace DBUtility.WEBEditionName
                     pageArgs[IntConstants.Get(118468)] = (Page - IntConstants.Get(118472)) * PageSize + IntConstants.Get(118476);
                     pageArgs[IntConstants.Get(118480)] = Page * PageSize;
                     pageArgs[IntConstants.Get(118484)] = AreaCode;
-                    SQLStr = SelfHolder020.Format(StringResources.GetString(2293512), pageArgs);
+                    SQLStr = string.Format(StringResources.GetString(2293512), pageArgs);
 
                     NullableIntResetter.Reset(ref commandTimeout);
                     dtUnStorageUnionLiBang = SentinelHolder39.Query(pageDb, SQLStr, null, null, commandTimeout, (CommandType)IntConstants.Get(118488));

@@ -18,7 +18,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetKHTUserPtype(GetKHTUserPtypeModel model, ref int Total, string DBName)
         {
             string sqlqry = string.Format(StringResources.GetString(1182370));
-            int Userid = Convert.ToInt32(SqlHelper.ExecuteScalar(jo.GlobalConnString(DBName), sqlqry));
+            int Userid = Convert.ToInt32(SqlHelper.ExecuteScalar(PubConstant.GetConnectionString(DBName), sqlqry));
             DataTable dt = new DataTable();
             if (Userid > 0)
             {
@@ -29,13 +29,13 @@ namespace DBUtility.WEBEditionName
                     qrytpyewhere = $"{qrytpyewhere}{StringResources.GetString(1182529)}{Userid}{StringResources.GetString(28787)}";
 
                 string sqlcount = $"{StringResources.GetString(1182596)}{qrytpyewhere}";
-                Total = Convert.ToInt32(SqlHelper.ExecuteScalar(jo.GlobalConnString(DBName), sqlcount));
+                Total = Convert.ToInt32(SqlHelper.ExecuteScalar(PubConstant.GetConnectionString(DBName), sqlcount));
 
                 string sql = string.Format(StringResources.GetString(2209357), new object[] { qrytpyewhere
                     , model.PageSize
                     , (model.Page - 1) * model.PageSize
                     , model.OrderBy });
-                dt = SqlHelper.ExecuteDataTable(jo.GlobalConnString(DBName), sql);
+                dt = SqlHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), sql);
             }
             else
                 Total = 0;
@@ -51,9 +51,9 @@ namespace DBUtility.WEBEditionName
             }
 
             string sqlqry = $"{StringResources.GetString(1196340)}{usernamewhere}";
-            total = Convert.ToInt32(SqlHelper.ExecuteScalar(jo.GlobalConnString(DBName), sqlqry));
+            total = Convert.ToInt32(SqlHelper.ExecuteScalar(PubConstant.GetConnectionString(DBName), sqlqry));
             string sql = string.Format(StringResources.GetString(1197038), usernamewhere, pageSize, (page - 1) * pageSize);
-            DataTable dt = SqlHelper.ExecuteDataTable(jo.GlobalConnString(DBName), sql);
+            DataTable dt = SqlHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), sql);
             return dt;
         }
 
@@ -92,14 +92,14 @@ namespace DBUtility.WEBEditionName
             if (data.SCMType == StringResources.GetString(1201010))
             {
                 string sqlall = string.Format(StringResources.GetString(2221434));
-                DataTable dt = SqlHelper.ExecuteDataTable(jo.GlobalConnString(DBName), sqlall);
+                DataTable dt = SqlHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), sqlall);
                 return dt;
             }
             else
             {
                 SqlParameter[] parameters = {
-                            jo.chk(StringResources.GetString(1202039), StringResources.GetString(139251) + data.id + StringResources.GetString(139251)),
-                            jo.chk(StringResources.GetString(151395), string.IsNullOrEmpty(data.MayOperationAfter) ? StringResources.GetString(151408) : data.MayOperationAfter)
+                            new SqlParameter(StringResources.GetString(1202039), StringResources.GetString(139251) + data.id + StringResources.GetString(139251)),
+                            new SqlParameter(StringResources.GetString(151395), string.IsNullOrEmpty(data.MayOperationAfter) ? StringResources.GetString(151408) : data.MayOperationAfter)
                         };
 
                 string pytypeorderOnlyPBusinessUnitIDWhere = "";
@@ -125,14 +125,14 @@ namespace DBUtility.WEBEditionName
                 }
                 string sql2 = $"{StringResources.GetString(1202064)}{pytypeorderOnlyPBusinessUnitIDWhere}";
 
-                DataTable dt2 = SqlHelper.ExecuteDataTable(jo.GlobalConnString(DBName)
+                DataTable dt2 = SqlHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName)
                     , sql2
                     , parameters);
 
                 Total = Convert.ToInt32(dt2.Rows[0][0]);
                 string sql = string.Format(StringResources.GetString(2222094), pytypeorderOnlyPBusinessUnitIDWhere, data.PageSize, (data.Page - 1) * data.PageSize);
 
-                DataTable dt = SqlHelper.ExecuteDataTable(jo.GlobalConnString(DBName)
+                DataTable dt = SqlHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName)
                     , sql
                     , parameters);
 
@@ -153,13 +153,13 @@ namespace DBUtility.WEBEditionName
             if (data.SCMType == StringResources.GetString(1201010))
             {
                 sqlcommand = string.Format(StringResources.GetString(1204188));
-                dt = SqlHelper.ExecuteDataTable(jo.GlobalConnString(DBName), sqlcommand);
+                dt = SqlHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), sqlcommand);
             }
             else
             {
                 SqlParameter[] parameters = {
-                        jo.chk(StringResources.GetString(1202039), StringResources.GetString(139251) + data.id + StringResources.GetString(139251)),
-                        jo.chk(StringResources.GetString(151395), string.IsNullOrEmpty(data.Model) ? StringResources.GetString(151408) : data.Model)
+                        new SqlParameter(StringResources.GetString(1202039), StringResources.GetString(139251) + data.id + StringResources.GetString(139251)),
+                        new SqlParameter(StringResources.GetString(151395), string.IsNullOrEmpty(data.Model) ? StringResources.GetString(151408) : data.Model)
                     };
                 string pytypeorderOnlyPBusinessUnitIDWhere = "";
                 if (string.IsNullOrEmpty(data.id) == false)
@@ -171,10 +171,10 @@ namespace DBUtility.WEBEditionName
                     pytypeorderOnlyPBusinessUnitIDWhere = $"{pytypeorderOnlyPBusinessUnitIDWhere}{StringResources.GetString(1204988)}";
                 }
                 sqlcommand = $"{StringResources.GetString(1205029)}{pytypeorderOnlyPBusinessUnitIDWhere}";
-                DataTable tcount = SqlHelper.ExecuteDataTable(jo.GlobalConnString(DBName), sqlcommand, parameters);
+                DataTable tcount = SqlHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), sqlcommand, parameters);
                 Total = Convert.ToInt32(tcount.Rows[0][0]);
                 sqlcommand = string.Format(StringResources.GetString(1205399), pytypeorderOnlyPBusinessUnitIDWhere, data.PageSize, (data.Page - 1) * data.PageSize);
-                dt = SqlHelper.ExecuteDataTable(jo.GlobalConnString(DBName), sqlcommand, parameters);
+                dt = SqlHelper.ExecuteDataTable(PubConstant.GetConnectionString(DBName), sqlcommand, parameters);
             }
             return dt;
         }

@@ -192,18 +192,18 @@ namespace DBUtility.WEBEditionName
             queerys.Append(StringResources.GetString(686181));
             queerys.Append(StringResources.GetString(686353) + xbWhere);
             InstanceHolder0867.AppendFormat(queerys, StringResources.GetString(686394), monthStr, wherePerson);
-            personList = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(queerys)).Tables[IntConstants.Get(200904)];
+            personList = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(queerys)).Tables[IntConstants.Get(200904)];
             returnDt = InstanceHolder0722.Fill(this, personList, StringResources.GetString(692524), StringResources.GetString(692545), StringResources.GetString(692554));
 
             StringBuilder queryBuilder = new StringBuilder();
             string dt_Attt = StringResources.GetString(692565);
-            string dt_Att = VesperMarker.Serialize(new DbHelperFactory(), DBName).GetSingleString(dt_Attt, IntConstants.Get(200908));
+            string dt_Att = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingleString(dt_Attt, IntConstants.Get(200908));
 
             if (dt_Att == StringResources.GetString(22588))
             {
                 queryBuilder = new StringBuilder();
                 queryBuilder.Append(StringResources.GetString(692705));
-                VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(queryBuilder));
+                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(queryBuilder));
             }
             queryBuilder = new StringBuilder();
             queryBuilder.Append(StringResources.GetString(692780));
@@ -220,13 +220,13 @@ namespace DBUtility.WEBEditionName
             queryBuilder.Append(StringResources.GetString(693267));
             queryBuilder.Append(StringResources.GetString(693326));
             queryBuilder.Append(StringResources.GetString(693383));
-            VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(queryBuilder));
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(queryBuilder));
 
             int i = IntConstants.Get(200952);
             while (i < returnDt.Rows.Count)
             {
-                var row = InstanceHolder20.Scale(returnDt.Rows, i);
-                Func<string, string> cellText = name => InstanceHolder0247.Format(Sentinel0053.Round(row, name)).Trim();
+                var row = returnDt.Rows[i];
+                Func<string, string> cellText = name => InstanceHolder0247.Format(row[name]).Trim();
                 Func<string, string> sqlText = name => cellText(name).Replace("'", "''");
                 double weekend = IntConstants.GetDouble(200956);
                 double sick = IntConstants.GetDouble(200964);
@@ -552,13 +552,13 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.Get(201716)] = StringResources.GetString(222094);
                         queryBuilder.Append(string.Concat(totals));
                     }
-                    VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(queryBuilder));
+                    new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(queryBuilder));
                 }
                 i += IntConstants.Get(201732);
             }
             int dbType = this.GetWorkDay(DBName);
             string bgtw = StringResources.GetString(694782);
-            reday = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), bgtw).Tables[IntConstants.Get(201736)];
+            reday = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(bgtw).Tables[IntConstants.Get(201736)];
             count = reday.Rows.Count;
             string[] pageParts = StringArrayFactory.CreateArray(IntConstants.Get(201740));
             pageParts[IntConstants.Get(201744)] = StringResources.GetString(694887);
@@ -569,10 +569,10 @@ namespace DBUtility.WEBEditionName
             pageParts[IntConstants.Get(201764)] = PineMarker.ToText(ref page);
             pageParts[IntConstants.Get(201768)] = StringResources.GetString(695236);
             bgtw = string.Concat(pageParts);
-            reday = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), bgtw).Tables[IntConstants.Get(201772)];
+            reday = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(bgtw).Tables[IntConstants.Get(201772)];
             queryBuilder = new StringBuilder();
             queryBuilder.Append(StringResources.GetString(692705));
-            VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(queryBuilder));
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(queryBuilder));
             return reday;
         }
 
@@ -603,8 +603,8 @@ namespace DBUtility.WEBEditionName
         // ImportPeriodPromotionData: as ElvaRex_3.ImportPeriodPromotion.cs
          public override bool ImportPeriodPromotionData(string billCode,string staDate, string endDate1, string btypeids, string LoginId, string DBName)
         {
-            string sqlTop98 = SlotHolder079.Hash(StringResources.GetString(2541279), endDate1, staDate);
-            DataTable dtTop98 = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), sqlTop98).Tables[0];
+            string sqlTop98 = string.Format(StringResources.GetString(2541279), endDate1, staDate);
+            DataTable dtTop98 = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlTop98).Tables[0];
             string sv1 = string.Empty;
             string sv2 = string.Empty;
             string sv3 = string.Empty;
@@ -644,7 +644,7 @@ namespace DBUtility.WEBEditionName
                         DateTime.Now
                     });
                     sv1 = string.Concat(new string[] { sv1, StringResources.GetString(767710), sv5, StringResources.GetString(64599), DateTime.Now.ToShortDateString(), StringResources.GetString(767852) });
-                    int inserted = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(sv1);
+                    int inserted = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sv1);
                     string conditionId = dtTop98.Rows[k][StringResources.GetString(31146)].ToString();
                     string conditionType = dtTop98.Rows[k][StringResources.GetString(767861)].ToString();
                     string conditionOption = dtTop98.Rows[k][StringResources.GetString(767886)].ToString();

@@ -34,8 +34,8 @@ namespace DBUtility.WEBEditionName
             {
                 StrSql = StrSql + StringResources.GetString(1129289) + UserID.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(1129473);
             }
-            string Sql = SingletonHolder80.Apply(StringResources.GetString(2181545), StrSql);
-            total = (int)SingletonHolder0104.Execute(VesperMarker.Serialize(new DbHelperFactory(), DBName), Sql);
+            string Sql = string.Format(StringResources.GetString(2181545), StrSql);
+            total = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(Sql);
             string cus = StringResources.GetString(2182145);
 
             Object[] doc = ObjectArrayFactory.CreateArray(IntConstants.Get(116736));
@@ -43,8 +43,8 @@ namespace DBUtility.WEBEditionName
             doc[IntConstants.Get(116744)] = pageSize;
             doc[IntConstants.Get(116748)] = (page - IntConstants.Get(116752)) * pageSize;
             doc[IntConstants.Get(116756)] = EditionName;
-            Sql = SelfHolder020.Format(cus, doc);
-            DataTable resultDataTable = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), Sql).Tables[IntConstants.Get(116760)];
+            Sql = string.Format(cus, doc);
+            DataTable resultDataTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Sql).Tables[IntConstants.Get(116760)];
             return resultDataTable;
         }
 
@@ -89,13 +89,13 @@ namespace DBUtility.WEBEditionName
                     StrSql = StrSql + StringResources.GetString(1133366);
             }
 
-            string Sql = SingletonHolder80.Apply(StringResources.GetString(1133415), StrSql);
-            total = (int)SingletonHolder0104.Execute(VesperMarker.Serialize(new DbHelperFactory(), DBName), Sql);
-            Sql = SingletonHolder80.Apply(StringResources.GetString(1134617), StrSql);
-            dtSum = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), Sql).Tables[IntConstants.Get(116816)];
+            string Sql = string.Format(StringResources.GetString(1133415), StrSql);
+            total = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(Sql);
+            Sql = string.Format(StringResources.GetString(1134617), StrSql);
+            dtSum = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Sql).Tables[IntConstants.Get(116816)];
 
-            Sql = Cornet.Build(StringResources.GetString(2184999), StrSql, pageSize, (page - IntConstants.Get(116820)) * pageSize);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), Sql).Tables[IntConstants.Get(116824)];
+            Sql = string.Format(StringResources.GetString(2184999), StrSql, pageSize, (page - IntConstants.Get(116820)) * pageSize);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Sql).Tables[IntConstants.Get(116824)];
         }
 
 
@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
             DataTable dt = InstanceHolder034.Create();
             if ((string.IsNullOrEmpty(dispatchDate_begin) ? IntConstants.Get(116940) : ((string.IsNullOrEmpty(dispatchDate_end) ? 1 : 0) == IntConstants.Get(116936) ? 1 : 0)) != 0)
             {
-                strwhere = strwhere + SlotHolder079.Hash(StringResources.GetString(2195140), dispatchDate_begin.Replace(StringResources.GetString(18350), StringResources.GetString(64599)), dispatchDate_end.Replace(StringResources.GetString(18350), StringResources.GetString(64599)));
+                strwhere = strwhere + string.Format(StringResources.GetString(2195140), dispatchDate_begin.Replace(StringResources.GetString(18350), StringResources.GetString(64599)), dispatchDate_end.Replace(StringResources.GetString(18350), StringResources.GetString(64599)));
             }
             if ((string.IsNullOrEmpty(userid) ? 1 : 0) == IntConstants.Get(116944))
             {
@@ -116,18 +116,18 @@ namespace DBUtility.WEBEditionName
             if ((string.IsNullOrEmpty(dispatchBilltype) ? 1 : 0) == IntConstants.Get(116948))
             {
                 dispatchBilltype = dispatchBilltype.Replace(StringResources.GetString(18350), StringResources.GetString(64599));
-                strwhere = strwhere + SingletonHolder80.Apply(StringResources.GetString(1146586), dispatchBilltype);
+                strwhere = strwhere + string.Format(StringResources.GetString(1146586), dispatchBilltype);
             }
             DbContext contextEDIDB = DbConnectionProvider.Default.Create(DBName);
             int? optionalValue = null;
             try
             {
-                sql = Cornet.Build(StringResources.GetString(2195479), (page - IntConstants.Get(116952)) * pageSize + IntConstants.Get(116956), page * pageSize, strwhere);
+                sql = string.Format(StringResources.GetString(2195479), (page - IntConstants.Get(116952)) * pageSize + IntConstants.Get(116956), page * pageSize, strwhere);
                 NullableIntResetter.Reset(ref optionalValue);
                 dtRelume = Sentinel0133.Query(contextEDIDB, sql, null, null, optionalValue, (CommandType)IntConstants.Get(116960));
                 if (dtRelume.Count() > IntConstants.Get(116964))
                 {
-                    total = Holder073.ToInt(SelfInstanceHolder057.GetItem(InstanceHolder20.Scale(dtRelume[IntConstants.Get(116968)].Rows, IntConstants.Get(116972)), IntConstants.Get(116976)));
+                    total = Holder073.ToInt(dtRelume[IntConstants.Get(116968)].Rows[IntConstants.Get(116972)][IntConstants.Get(116976)]);
                     dt = dtRelume[IntConstants.Get(116980)];
                 }
             }
@@ -157,7 +157,7 @@ namespace DBUtility.WEBEditionName
             int? optionalValue = null;
             try
             {
-                sql = SingletonHolder80.Apply(StringResources.GetString(2199151), strwhere);
+                sql = string.Format(StringResources.GetString(2199151), strwhere);
                 NullableIntResetter.Reset(ref optionalValue);
                 dt = SentinelHolder39.QueryTable(contextEDIDB, sql, null, null, optionalValue, (CommandType)IntConstants.Get(116992));
 
@@ -179,10 +179,10 @@ namespace DBUtility.WEBEditionName
                 model.KHTGUID = StringResources.GetString(151408);
             }
             strwhere = SingletonHolder80.Apply(StringResources.GetString(1171505), model.ParID.Replace(StringResources.GetString(18350), StringResources.GetString(64599)));
-            Sql = Cornet.Build(StringResources.GetString(2200765), model.ParID.Replace(StringResources.GetString(18350), StringResources.GetString(64599)), model.PageSize, (model.Page - IntConstants.Get(116996)) * model.PageSize);
-            Total = (int)SingletonHolder0104.Execute(VesperMarker.Serialize(new DbHelperFactory(), DBName), strwhere);
+            Sql = string.Format(StringResources.GetString(2200765), model.ParID.Replace(StringResources.GetString(18350), StringResources.GetString(64599)), model.PageSize, (model.Page - IntConstants.Get(116996)) * model.PageSize);
+            Total = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strwhere);
 
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), Sql).Tables[IntConstants.Get(117000)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Sql).Tables[IntConstants.Get(117000)];
         }
 
         public override string BoolKHTPtypeHaveSon(string ParID, string From, string DBName)
@@ -197,7 +197,7 @@ namespace DBUtility.WEBEditionName
             {
                 strWhere = SingletonHolder80.Apply(StringResources.GetString(1186088), (ParID ?? "").Replace(StringResources.GetString(18350), StringResources.GetString(64599)));
             }
-            int count = (int)SingletonHolder0104.Execute(VesperMarker.Serialize(new DbHelperFactory(), DBName), strWhere);
+            int count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strWhere);
             if (count > IntConstants.Get(117032))
             {
                 result = StringResources.GetString(22588);

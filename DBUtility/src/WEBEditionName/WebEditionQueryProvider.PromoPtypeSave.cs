@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName
         public bool CreatePromoPtype(string DBName) 
         {
             string sql_exists = StringResources.GetString(785718);
-            string exists = InstanceHolder0247.Format(SingletonHolder0104.Invoke(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql_exists));
+            string exists = InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql_exists));
             if (exists == StringResources.GetString(22588)) 
             {
                 return IntConstants.Get(107596) != 0;
@@ -32,7 +32,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append(StringResources.GetString(771199));
             strSql.Append(StringResources.GetString(771294));
             strSql.Append(StringResources.GetString(771444));
-            VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(strSql));
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(strSql));
 
             return IntConstants.Get(107600) != 0;
         }
@@ -56,17 +56,17 @@ namespace DBUtility.WEBEditionName
             args[IntConstants.Get(107760)] = billNid;
             args[IntConstants.Get(107764)] = BillType;
             args[IntConstants.Get(107768)] = TypeUseruuID;
-            string strSql = SelfHolder020.Format(format, args);
-            string sql_tmp = Cornet.Build(StringResources.GetString(789988), billNid, BillType, TypeUseruuID);
-            count = (int)SingletonHolder0104.Invoke(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql_tmp);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSql).Tables[IntConstants.Get(107772)];
+            string strSql = string.Format(format, args);
+            string sql_tmp = string.Format(StringResources.GetString(789988), billNid, BillType, TypeUseruuID);
+            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql_tmp);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql).Tables[IntConstants.Get(107772)];
 
         }
 
         public bool CreatePromoEtype(string DBName) 
         {
             string sql_exists = StringResources.GetString(790582);
-            string exists = InstanceHolder0247.Format(SingletonHolder0104.Invoke(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql_exists));
+            string exists = InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql_exists));
             if (exists == StringResources.GetString(22588)) 
             {
                 return IntConstants.Get(107776) != 0;
@@ -82,7 +82,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append(StringResources.GetString(771199));
             strSql.Append(StringResources.GetString(771294));
             strSql.Append(StringResources.GetString(771444));
-            VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(strSql));
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(strSql));
 
             return IntConstants.Get(107780) != 0;
         }
@@ -104,11 +104,11 @@ namespace DBUtility.WEBEditionName
             args[IntConstants.Get(107868)] = billNid;
             args[IntConstants.Get(107872)] = BillType;
             args[IntConstants.Get(107876)] = TypeUseruuID;
-            string strSql = SelfHolder020.Format(format, args);
+            string strSql = string.Format(format, args);
 
-            string sql_tmp = Cornet.Build(StringResources.GetString(1996518), billNid, BillType, TypeUseruuID);
-            count = (int)SingletonHolder0104.Invoke(VesperMarker.Serialize(new DbHelperFactory(), DBName), sql_tmp);
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSql).Tables[IntConstants.Get(107880)];
+            string sql_tmp = string.Format(StringResources.GetString(1996518), billNid, BillType, TypeUseruuID);
+            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql_tmp);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql).Tables[IntConstants.Get(107880)];
 
         }
 
@@ -129,28 +129,28 @@ namespace DBUtility.WEBEditionName
             args[IntConstants.Get(107892)] = TypeUseruuID;
             args[IntConstants.Get(107896)] = DateTime.Now.ToString(StringResources.GetString(115449));
             args[IntConstants.Get(107900)] = billTypeSql;
-            string sql_insert = SelfHolder020.Format(StringResources.GetString(793128), args);
+            string sql_insert = string.Format(StringResources.GetString(793128), args);
 
             object[] args_1 = new object[IntConstants.Get(107904)];
             args_1[IntConstants.Get(107908)] = billNumberID;
             args_1[IntConstants.Get(107912)] = TypeUseruuID;
             args_1[IntConstants.Get(107916)] = DateTime.Now.ToString(StringResources.GetString(115449));
             args_1[IntConstants.Get(107920)] = billTypeSql;
-            string sql_insert_1 = sql_insert + SelfHolder020.Format(StringResources.GetString(1997118), args_1);
+            string sql_insert_1 = sql_insert + string.Format(StringResources.GetString(1997118), args_1);
 
             object[] args_2 = new object[IntConstants.Get(107924)];
             args_2[IntConstants.Get(107928)] = billNumberID;
             args_2[IntConstants.Get(107932)] = TypeUseruuID;
             args_2[IntConstants.Get(107936)] = DateTime.Now.ToString(StringResources.GetString(115449));
             args_2[IntConstants.Get(107940)] = billTypeSql;
-            string sql_insert_2 = sql_insert_1 + SelfHolder020.Format(StringResources.GetString(1997874), args_2);
+            string sql_insert_2 = sql_insert_1 + string.Format(StringResources.GetString(1997874), args_2);
 
             object[] args_3 = new object[IntConstants.Get(107944)];
             args_3[IntConstants.Get(107948)] = billNumberID;
             args_3[IntConstants.Get(107952)] = TypeUseruuID;
             args_3[IntConstants.Get(107956)] = DateTime.Now.ToString(StringResources.GetString(115449));
             args_3[IntConstants.Get(107960)] = billTypeSql;
-            string strSql = sql_insert_2 + SelfHolder020.Format(StringResources.GetString(1998724), args_3);
+            string strSql = sql_insert_2 + string.Format(StringResources.GetString(1998724), args_3);
 
             if (billType == StringResources.GetString(796524))
             {
@@ -159,31 +159,31 @@ namespace DBUtility.WEBEditionName
                 args_4[IntConstants.Get(107972)] = TypeUseruuID;
                 args_4[IntConstants.Get(107976)] = DateTime.Now.ToString(StringResources.GetString(115449));
                 args_4[IntConstants.Get(107980)] = billTypeSql;
-                strSql = strSql + SelfHolder020.Format(StringResources.GetString(1999656), args_4);
+                strSql = strSql + string.Format(StringResources.GetString(1999656), args_4);
             }
 
 
-            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strSql) > IntConstants.Get(107984);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSql) > IntConstants.Get(107984);
 
         }
 
         public override bool BoolPtomoPtype(string billNumberId, string DBName, string billType, string TypeUseruuID)
         {
-            string strSql = Cornet.Build(StringResources.GetString(797527), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
-            return Holder073.Invoke(SingletonHolder0104.Invoke(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSql)) > IntConstants.Get(107988);
+            string strSql = string.Format(StringResources.GetString(797527), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
+            return Holder073.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strSql)) > IntConstants.Get(107988);
         }
 
         public int SavePromoPtype(string billNumberId, string DBName, string billType, string TypeUseruuID)
         {
-            string strSql = Cornet.Build(StringResources.GetString(2000610), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
-            int intpromoptype = VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strSql);
+            string strSql = string.Format(StringResources.GetString(2000610), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
+            int intpromoptype = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSql);
             return intpromoptype;
         }
 
         public bool SavePromoStock(string billNumberId, string DBName, string billType, string TypeUseruuID)
         {
-            string strSql = Cornet.Build(StringResources.GetString(804790), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
-            VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(strSql);
+            string strSql = string.Format(StringResources.GetString(804790), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSql);
 
             return IntConstants.Get(112216) != 0;
         }

@@ -62,16 +62,14 @@ namespace DBUtility.WEBEditionName {
             // The initial text is replaced by the result of GetScalarText on the next statement.
             string scalarText = StringResources.GetString(28622);
             string scalarSql = StringResources.GetString(754266);
-            scalarText = VesperMarker.Serialize(
-                    new DbHelperFactory(), DBName).GetSingleString(scalarSql, IntConstants.Get(106276));
+            scalarText = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingleString(scalarSql, IntConstants.Get(106276));
             // The statement in stringBuilder28 runs only when the scalar result matches the
             // compared text. Nothing after this block depends on its outcome.
             if (scalarText == StringResources.GetString(22588)) {
                 stringBuilder28 = new StringBuilder();
                 stringBuilder28.Append(StringResources.GetString(754400));
                 bool flag =
-                    (VesperMarker.Serialize(
-                            new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(stringBuilder28)) >
+                    (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(stringBuilder28)) >
                     IntConstants.Get(106280)
                     ? IntConstants.Get(106288)
                     : IntConstants.Get(106284)) != 0;
@@ -102,32 +100,22 @@ namespace DBUtility.WEBEditionName {
             // This statement runs before the stock select below, so the select sees any rows it
             // has changed.
             int num =
-                VesperMarker.Serialize(
-                        new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(stringBuilder28));
+                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(stringBuilder28));
             // The main query is the fixed prefix followed by everything appended to stringBuilder,
             // filters included.
             string stockSql = StringResources.GetString(755558) + InstanceHolder0247.Format(stringBuilder);
             System.Data.DataSet dataSet =
-                Supplier.Select2(
-                    VesperMarker.Serialize(
-                        new DbHelperFactory(), DBName), stockSql);
+                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(stockSql);
             // This second select reads back the rows the count comes from. It must run after the
             // stock select above.
             string tabName = StringResources.GetString(756008);
             System.Data.DataTable result =
-                Supplier.Select2(
-                            VesperMarker.Serialize(
-                                new DbHelperFactory(), 
-                                DBName), tabName).Tables[IntConstants.Get(106292)];
+                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(tabName).Tables[IntConstants.Get(106292)];
             // count is returned through the ref parameter. It is taken as text from one cell of
             // the count table and converted to int.
             count =
                 int.Parse(InstanceHolder0247.Format(
-                        SelfInstanceHolder057.GetCellText(
-                            InstanceHolder20.Scale(
-                                result.Rows,
-                                IntConstants.Get(106296)),
-                            IntConstants.Get(106300))));
+                        result.Rows[IntConstants.Get(106296)][IntConstants.Get(106300)]));
             // The paging query is five parts: fixed text, pageSize, fixed text, page, fixed text.
             // The array slots are filled from IntConstants, so the index order decides where each
             // value lands.
@@ -147,10 +135,7 @@ namespace DBUtility.WEBEditionName {
             // result is replaced by the requested page, and the count table is dropped. Callers
             // get only the page rows; the total is in count.
             result =
-                Supplier.Select2(
-                            VesperMarker.Serialize(
-                                new DbHelperFactory(), 
-                                DBName), InstanceHolder0247.Format(tabName)).Tables[IntConstants.Get(106328)];
+                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(tabName)).Tables[IntConstants.Get(106328)];
             return result;
         }
 
@@ -161,10 +146,7 @@ namespace DBUtility.WEBEditionName {
         public override System.Data.DataTable GetPtypeById(string typeId, string DBName) {
             string tabName = StringResources.GetString(1979869) + ((typeId ?? "").Replace("'", "''")) + StringResources.GetString(28787);
             return
-                Supplier.Select2(
-                            VesperMarker.Serialize(
-                                new DbHelperFactory(), 
-                                DBName), tabName).Tables[IntConstants.Get(106332)];
+                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(tabName).Tables[IntConstants.Get(106332)];
         }
 
         /// <summary>
@@ -173,9 +155,7 @@ namespace DBUtility.WEBEditionName {
         /// </summary>
         public override bool DelPtypeAlarmSetNull(string DBName) {
             string text = StringResources.GetString(757128);
-            return VesperMarker.Serialize(
-                    new DbHelperFactory(), 
-                    DBName).ExecuteSql(text) > IntConstants.Get(106336);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(text) > IntConstants.Get(106336);
         }
     }
 }

@@ -61,7 +61,7 @@ namespace DBUtility.WEBEditionName
             {
                 zeroWhere = zeroWhere + StringResources.GetString(1929525);
             }
-            DbHelperSQL dbHelperSQL = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL dbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string str = StringResources.GetString(617418);
             object[] objs = ObjectArrayFactory.CreateArray(IntConstants.Get(102044));
             objs[IntConstants.Get(102048)] = typeWhere;
@@ -69,8 +69,8 @@ namespace DBUtility.WEBEditionName
             objs[IntConstants.Get(102056)] = dateWhere;
             objs[IntConstants.Get(102060)] = turnOverwhere;
             objs[IntConstants.Get(102064)] = zeroWhere;
-            count = Supplier.Select2(dbHelperSQL, SelfHolder020.Format(SelfHolder020.Format(str, objs), ObjectArrayFactory.CreateArray(IntConstants.Get(102068)))).Tables[IntConstants.Get(102072)].Rows.Count;
-            DbHelperSQL dbHelperSQL1 = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            count = dbHelperSQL.Query(string.Format(string.Format(str, objs), ObjectArrayFactory.CreateArray(IntConstants.Get(102068)))).Tables[IntConstants.Get(102072)].Rows.Count;
+            DbHelperSQL dbHelperSQL1 = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string str1 = StringResources.GetString(1929648);
             object[] objArray = ObjectArrayFactory.CreateArray(IntConstants.Get(102076));
             objArray[IntConstants.Get(102080)] = pagesize;
@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
             objArray[IntConstants.Get(102112)] = dateWhere;
             objArray[IntConstants.Get(102116)] = turnOverwhere;
             objArray[IntConstants.Get(102120)] = zeroWhere;
-            return Supplier.Select2(dbHelperSQL1, SelfHolder020.Format(str1, objArray)).Tables[IntConstants.Get(102124)];
+            return dbHelperSQL1.Query(string.Format(str1, objArray)).Tables[IntConstants.Get(102124)];
         }
 
         public override int UpdateSeniorCallPlanning(string billid, string etypeid, string date, string name, string DBName)
@@ -103,7 +103,7 @@ namespace DBUtility.WEBEditionName
             strings[IntConstants.Get(102168)] = EscapeSqlLiteral(billid);
             strings[IntConstants.Get(102172)] = StringResources.GetString(518541);
             strSql.Append(string.Concat(strings));
-            return VesperMarker.Serialize(new DbHelperFactory(), DBName).ExecuteSql(InstanceHolder0247.Format(strSql));
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(strSql));
         }
 
         public override DataTable SelectCustomersByCusId(string billid, string customerid, string DBName)
@@ -116,7 +116,7 @@ namespace DBUtility.WEBEditionName
             strings[IntConstants.Get(102192)] = EscapeSqlLiteral(customerid);
             strings[IntConstants.Get(102196)] = StringResources.GetString(18361);
             strSql.Append(string.Concat(strings));
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(102200)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(102200)];
         }
 
         public override DataTable GetTableBtypeLode(int page, int pagesize, ref int count, string @where, string DBName)
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
                 strWhere.Append(StringResources.GetString(635603) + (@where) + StringResources.GetString(160663));
             }
             string countSql = StringResources.GetString(635646) + InstanceHolder0247.Format(strWhere);
-            count = (int)SingletonHolder0104.GetSingle(VesperMarker.Serialize(new DbHelperFactory(), DBName), countSql);
+            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countSql);
             StringBuilder strSql = new StringBuilder();
             string[] strings = StringArrayFactory.CreateArray(IntConstants.Get(102208));
             strings[IntConstants.Get(102212)] = StringResources.GetString(151751);
@@ -139,8 +139,8 @@ namespace DBUtility.WEBEditionName
             strings[IntConstants.Get(102236)] = StringResources.GetString(636006);
             strings[IntConstants.Get(102240)] = InstanceHolder0247.Format(strWhere);
             strings[IntConstants.Get(102244)] = StringResources.GetString(636113);
-            strSql.Append(SelfHolder020.Format(string.Concat(strings), ObjectArrayFactory.CreateArray(IntConstants.Get(102248))));
-            return Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(102252)];
+            strSql.Append(string.Format(string.Concat(strings), ObjectArrayFactory.CreateArray(IntConstants.Get(102248))));
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(102252)];
         }
 
         public override DataTable GetCusByLodeList(string lodeid, string @where, string DBName)
@@ -150,14 +150,14 @@ namespace DBUtility.WEBEditionName
             {
                 rtn = StringResources.GetString(493849) + (@where) + StringResources.GetString(160663);
             }
-            DbHelperSQL dbHelperSQL = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL dbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string[] strings = StringArrayFactory.CreateArray(IntConstants.Get(102260));
             strings[IntConstants.Get(102264)] = StringResources.GetString(636178);
             strings[IntConstants.Get(102268)] = EscapeSqlLiteral(lodeid);
             strings[IntConstants.Get(102272)] = StringResources.GetString(636576);
             strings[IntConstants.Get(102276)] = rtn;
             strings[IntConstants.Get(102280)] = StringResources.GetString(636615);
-            return Supplier.Select2(dbHelperSQL, string.Concat(strings)).Tables[IntConstants.Get(102284)];
+            return dbHelperSQL.Query(string.Concat(strings)).Tables[IntConstants.Get(102284)];
         }
     }
 }

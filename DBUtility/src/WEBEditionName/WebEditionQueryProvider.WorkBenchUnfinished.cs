@@ -20,9 +20,9 @@ namespace DBUtility.WEBEditionName
             {
                 sString = model.ParID;
             }
-            parameters[IntConstants.Get(83036)] = InstanceHolder0927.CreateParameter(StringResources.GetString(151395), sString);
-            parameters[IntConstants.Get(83040)] = InstanceHolder0927.CreateParameter(StringResources.GetString(151419), !string.IsNullOrEmpty(model.SearchStr) ? (StringResources.GetString(139251) + model.SearchStr.Trim() + StringResources.GetString(139251)) : "");
-            parameters[IntConstants.Get(83044)] = InstanceHolder0927.CreateParameter(StringResources.GetString(151438), !string.IsNullOrEmpty(model.SearchStr) ? (StringResources.GetString(139251) + model.SearchStr.Trim() + StringResources.GetString(139251)) : "");
+            parameters[IntConstants.Get(83036)] = new SqlParameter(StringResources.GetString(151395), sString);
+            parameters[IntConstants.Get(83040)] = new SqlParameter(StringResources.GetString(151419), !string.IsNullOrEmpty(model.SearchStr) ? (StringResources.GetString(139251) + model.SearchStr.Trim() + StringResources.GetString(139251)) : "");
+            parameters[IntConstants.Get(83044)] = new SqlParameter(StringResources.GetString(151438), !string.IsNullOrEmpty(model.SearchStr) ? (StringResources.GetString(139251) + model.SearchStr.Trim() + StringResources.GetString(139251)) : "");
 
             #endregion
             strWhere = strWhere + StringResources.GetString(154293);
@@ -31,9 +31,9 @@ namespace DBUtility.WEBEditionName
             {
                 strWhere = StringResources.GetString(154332);
             }
-            count = VesperMarker.Serialize(new DbHelperFactory(), DBName).Query(StringResources.GetString(154486) + strWhere, parameters).Tables[IntConstants.Get(83052)].Rows.Count;
+            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(154486) + strWhere, parameters).Tables[IntConstants.Get(83052)].Rows.Count;
 
-            DbHelperSQL DbHelperSQL = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            DbHelperSQL DbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string[] strField = StringArrayFactory.CreateArray(IntConstants.Get(83056));
             strField[IntConstants.Get(83060)] = StringResources.GetString(151751);
             string[] strField2 = strField;
@@ -56,15 +56,15 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetDepartmentSelect(string DBName)
         {
             string strSql = StringResources.GetString(157327);
-            DataTable Dt_Department = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), strSql).Tables[IntConstants.Get(83496)];
+            DataTable Dt_Department = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql).Tables[IntConstants.Get(83496)];
             return Dt_Department;
         }
 
         public override DataTable GetImagesZipFromBtype(string where, string DBName)
         {
             string WhereFlag = StringResources.GetString(157487);
-            WhereFlag = SingletonHolder80.Concat(WhereFlag, where);
-            DataTable Dt_Image = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), WhereFlag).Tables[IntConstants.Get(83500)];
+            WhereFlag = string.Format(WhereFlag, where);
+            DataTable Dt_Image = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(WhereFlag).Tables[IntConstants.Get(83500)];
             return Dt_Image;
         }
 
@@ -88,8 +88,8 @@ namespace DBUtility.WEBEditionName
                 strWhere = strWhere + StringResources.GetString(159044) + EscapeSqlLiteral(wufb.BillDate) + StringResources.GetString(18361);
             }
 
-            count = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(159085) + strWhere).Tables[IntConstants.Get(83520)].Rows.Count;
-            DbHelperSQL DbHelperSQL = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(159085) + strWhere).Tables[IntConstants.Get(83520)].Rows.Count;
+            DbHelperSQL DbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string[] strField = StringArrayFactory.CreateArray(IntConstants.Get(83524));
             strField[IntConstants.Get(83528)] = StringResources.GetString(151751);
             strField[IntConstants.Get(83532)] = PineMarker.BoxValue(ref pageSize);
@@ -100,7 +100,7 @@ namespace DBUtility.WEBEditionName
             strField[IntConstants.Get(83552)] = StringResources.GetString(160323);
             strField[IntConstants.Get(83556)] = strWhere;
             strField[IntConstants.Get(83560)] = StringResources.GetString(160368);
-            return Supplier.Select2(DbHelperSQL, string.Concat(strField)).Tables[IntConstants.Get(83564)];
+            return DbHelperSQL.Query(string.Concat(strField)).Tables[IntConstants.Get(83564)];
         }
 
         public override DataTable GetBelratorWorkBenchUnfinishedIndex(Model.Web_Query.WorkBenchUnfinishedIndex wufi, ref int count, int page, int pageSize, string DBName)
@@ -134,8 +134,8 @@ namespace DBUtility.WEBEditionName
             {
                 strWhere = strWhere + StringResources.GetString(160612) + EscapeSqlLiteral(wufi.billType) + StringResources.GetString(160663);
             }
-            count = Supplier.Select2(VesperMarker.Serialize(new DbHelperFactory(), DBName), StringResources.GetString(160668) + strWhere).Tables[IntConstants.Get(83620)].Rows.Count;
-            DbHelperSQL DbHelperSQL = VesperMarker.Serialize(new DbHelperFactory(), DBName);
+            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(160668) + strWhere).Tables[IntConstants.Get(83620)].Rows.Count;
+            DbHelperSQL DbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string[] strField = StringArrayFactory.CreateArray(IntConstants.Get(83624));
             strField[IntConstants.Get(83628)] = StringResources.GetString(151751);
             strField[IntConstants.Get(83632)] = PineMarker.BoxValue(ref pageSize);
@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
             strField[IntConstants.Get(83652)] = StringResources.GetString(162172);
             strField[IntConstants.Get(83656)] = strWhere;
             strField[IntConstants.Get(83660)] = StringResources.GetString(162217);
-            return Supplier.Select2(DbHelperSQL, string.Concat(strField)).Tables[IntConstants.Get(83664)];
+            return DbHelperSQL.Query(string.Concat(strField)).Tables[IntConstants.Get(83664)];
         }
     }
 }

@@ -57,36 +57,36 @@ namespace EVTAVIA.Controllers
             for (int n = 0; n < Sentinel1252.Call(cnfg.Rows); n++)
             {
                 DataRow row = cnfg.Rows[n];
-                string key = SingletonHolder06611.Call(Marker103.Call(row, keyColumn));
+                string key = SingletonHolder06611.Call(row[keyColumn]);
                 if (key == StringResources.GetErrorMessage(512532))
                 {
-                    threePartConfig = SingletonHolder06611.Call(Marker103.Call(row, valueColumn));
+                    threePartConfig = SingletonHolder06611.Call(row[valueColumn]);
                 }
                 if (key == StringResources.GetErrorMessage(512553))
                 {
-                    twoPartConfig = SingletonHolder06611.Call(Marker103.Call(row, valueColumn));
+                    twoPartConfig = SingletonHolder06611.Call(row[valueColumn]);
                 }
                 if (key == StringResources.GetErrorMessage(512805))
                 {
-                    plainConfig = SingletonHolder06611.Call(Marker103.Call(row, valueColumn));
+                    plainConfig = SingletonHolder06611.Call(row[valueColumn]);
                 }
                 if (key == StringResources.GetErrorMessage(513011))
                 {
                     // The row itself is rewritten, so the table handed to the view at the end
                     // holds the mapped value, not the stored one. Only an exact match maps to the
                     // first result. Any other value, including an empty one, maps to the second.
-                    InstanceHolder1256.Call(row, valueColumn, (SingletonHolder06611.Call(Marker103.Call(row, valueColumn)) == StringResources.GetErrorMessage(513038)) ? StringResources.GetErrorMessage(513078) : StringResources.GetErrorMessage(513063));
-                    flagConfig = SingletonHolder06611.Call(Marker103.Call(row, valueColumn));
+                    InstanceHolder1256.Call(row, valueColumn, (SingletonHolder06611.Call(row[valueColumn]) == StringResources.GetErrorMessage(513038)) ? StringResources.GetErrorMessage(513078) : StringResources.GetErrorMessage(513063));
+                    flagConfig = SingletonHolder06611.Call(row[valueColumn]);
                 }
                 if (key == StringResources.GetErrorMessage(513228))
                 {
                     // The same in-place remapping applies as for the previous toggle.
-                    InstanceHolder1256.Call(row, valueColumn, (SingletonHolder06611.Call(Marker103.Call(row, valueColumn)) == StringResources.GetErrorMessage(165278)) ? StringResources.GetErrorMessage(513259) : StringResources.GetErrorMessage(512796));
-                    switchConfig = SingletonHolder06611.Call(Marker103.Call(row, valueColumn));
+                    InstanceHolder1256.Call(row, valueColumn, (SingletonHolder06611.Call(row[valueColumn]) == StringResources.GetErrorMessage(165278)) ? StringResources.GetErrorMessage(513259) : StringResources.GetErrorMessage(512796));
+                    switchConfig = SingletonHolder06611.Call(row[valueColumn]);
                 }
                 if (key == StringResources.GetErrorMessage(513920))
                 {
-                    queryConfig = SingletonHolder06611.Call(Marker103.Call(row, valueColumn));
+                    queryConfig = SingletonHolder06611.Call(row[valueColumn]);
                 }
             }
 
@@ -166,7 +166,7 @@ namespace EVTAVIA.Controllers
                 // If no related record is found, the raw setting value is shown in its place.
                 if (Sentinel1252.Call(lv.Rows) > 0)
                 {
-                    ViewData[StringResources.GetErrorMessage(514125)] = Marker103.Call(lv.Rows[0], StringResources.GetErrorMessage(78902));
+                    ViewData[StringResources.GetErrorMessage(514125)] = lv.Rows[0][StringResources.GetErrorMessage(78902)];
                 }
                 else
                 {

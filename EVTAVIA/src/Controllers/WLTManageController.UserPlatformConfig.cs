@@ -21,7 +21,7 @@ namespace EVTAVIA.Controllers
             String Reden = "";
             if (this.Request.UserHostAddress == StringResources.GetErrorMessage(67145))
             {
-                Reden = StaticSelfHolder56.Invoke(StringResources.GetErrorMessage(740148), ObjectArrayFactory.CreateArray(IntConstants.Get(171392)));
+                Reden = string.Format(StringResources.GetErrorMessage(740148), ObjectArrayFactory.CreateArray(IntConstants.Get(171392)));
             }
             else {
                 Reden = string.Concat(StringResources.GetErrorMessage(740518), LoginTicket.Read(this.Request).UserName);
@@ -36,12 +36,12 @@ namespace EVTAVIA.Controllers
          * **/
         public String GetUserPlatformStyleConfig() {
             DbHelperSQL dh = SingletonHolder077.Invoke(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName);
-            String SE = StaticSelfHolder56.Invoke(StringResources.GetErrorMessage(741720), ObjectArrayFactory.CreateArray(IntConstants.Get(171400)));
+            String SE = string.Format(StringResources.GetErrorMessage(741720), ObjectArrayFactory.CreateArray(IntConstants.Get(171400)));
             DataTable dt = dh.ExecuteDataSet(SE).Tables[0];
             System.Data.EnumerableRowCollection<System.Data.DataRow> rdt = dt.AsEnumerable();
 
-            List<System.Data.DataRow> r_user = rdt.Where(t => SingletonHolder06611.Execute(Marker103.Execute(t, StringResources.GetErrorMessage(815447))) == StringResources.GetErrorMessage(815466)).ToList();
-            List<System.Data.DataRow> r_other = dt.AsEnumerable().Where(t => SingletonHolder06611.Execute(Marker103.Execute(t, StringResources.GetErrorMessage(815447))) == StringResources.GetErrorMessage(815479)).ToList();
+            List<System.Data.DataRow> r_user = rdt.Where(t => SingletonHolder06611.Execute(t[StringResources.GetErrorMessage(815447)]) == StringResources.GetErrorMessage(815466)).ToList();
+            List<System.Data.DataRow> r_other = dt.AsEnumerable().Where(t => SingletonHolder06611.Execute(t[StringResources.GetErrorMessage(815447)]) == StringResources.GetErrorMessage(815479)).ToList();
 
             DataTable r_dt = dt.Clone();
 
@@ -71,7 +71,7 @@ namespace EVTAVIA.Controllers
 
                 using (DbContext dbContext = SingletonHolder0689.Invoke(ConnectionStringProvider.Invoke(), LoginTicket.Read(this.Request).DbName))
                 {
-                    String PrepareSql = StaticSelfHolder56.Invoke(StringResources.GetErrorMessage(742064), ObjectArrayFactory.CreateArray(IntConstants.Get(171404)));
+                    String PrepareSql = string.Format(StringResources.GetErrorMessage(742064), ObjectArrayFactory.CreateArray(IntConstants.Get(171404)));
                     IndigoToken.Invoke(dbContext, PrepareSql, null, null, null, null);
                 }
 
@@ -103,7 +103,7 @@ namespace EVTAVIA.Controllers
                 PageArgs[IntConstants.Get(171432)] = PageSize;
                 PageArgs[IntConstants.Get(171436)] = Page * PageSize;
                 PageArgs[IntConstants.Get(171440)] = DetailWherestr;
-                String PageSql = StaticSelfHolder56.Invoke(PageFormat, PageArgs);
+                String PageSql = string.Format(PageFormat, PageArgs);
 
                 DataTable ReDt = SingletonHolder077.Invoke(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteDataSet(PageSql).Tables[IntConstants.Get(171444)];
                 return Sentinel0652.Invoke(InstanceHolder0932.Invoke(

@@ -108,7 +108,7 @@ namespace EVTAVIA.Controllers
                 {
                     // The statement is built from a format string and a freshly created argument
                     // array.
-                    sql = StaticSelfHolder56.Invoke(StringResources.GetErrorMessage(464894), ObjectArrayFactory.CreateArray(IntConstants.Get(125768)));
+                    sql = string.Format(StringResources.GetErrorMessage(464894), ObjectArrayFactory.CreateArray(IntConstants.Get(125768)));
                     NullableIntClearer.Reset(ref timeout);
                     return Sentinel1023.Invoke(db, sql, null, null, timeout, (CommandType)IntConstants.Get(125772));
                 }

@@ -236,7 +236,7 @@ namespace EVTAVIA.Controllers
                 if ((int)dbHelperSQL.ExecuteScalar(existSql + sysIDCondition) > 0)
                 {
                     General.JoinRes(res, 181);
-                    General.AddErrInfo(res, StringResources.GetErrorMessage(350933));
+                    res.Message = StringResources.GetErrorMessage(350933);
                     return JsonHandler.CreateMessage(res);
                 }
 
@@ -275,13 +275,13 @@ namespace EVTAVIA.Controllers
                         resInfo = StringResources.GetErrorMessage(349682);
                     }
                 }
-                General.AddErrInfo(res, resInfo);
+                res.Message = resInfo;
                 return JsonHandler.CreateMessage(res);
             }
             catch (Exception e)
             {
                 General.JoinRes(res, 186);
-                General.AddErrInfo(res, e.ToString());
+                res.Message = e.ToString();
                 return JsonHandler.CreateMessage(res);
             }
         }
@@ -307,20 +307,20 @@ namespace EVTAVIA.Controllers
                     if (new DbHelperSQL(Public.GetDbConStrRW(), Public.GetDbProviderName(this)).ExecSqlNonQuery(sql) > 0)
                     {
                         General.JoinRes(res, 187);
-                        General.AddErrInfo(res, StringResources.GetErrorMessage(293957));
+                        res.Message = StringResources.GetErrorMessage(293957);
                     }
                 }
                 else
                 {
                     General.JoinRes(res, 188);
-                    General.AddErrInfo(res, StringResources.GetErrorMessage(293968));
+                    res.Message = StringResources.GetErrorMessage(293968);
                 }
                 return JsonHandler.CreateMessage(res);
             }
             catch (Exception e)
             {
                 General.JoinRes(res, 189);
-                General.AddErrInfo(res, e.ToString());
+                res.Message = e.ToString();
                 return JsonHandler.CreateMessage(res);
             }
         }
