@@ -13,14 +13,14 @@ namespace DBUtility.PhoneInterface
             string firstResult = "";
             string secondResult = "";
             string firstQuery = StringResources.GetString(5662468) + EscapeSqlText(back.LoginID) + StringResources.GetString(18361);
-            firstResult = InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(firstQuery).Tables[IntConstants.Get(275512)].Rows[IntConstants.Get(275516)][StringResources.GetString(878770)]);
+            firstResult = Convert.ToString(new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(firstQuery).Tables[IntConstants.Get(275512)].Rows[IntConstants.Get(275516)][StringResources.GetString(878770)]);
 
             string secondQuery = StringResources.GetString(5662579) + EscapeSqlText(back.BillIndex.KTypeID) + StringResources.GetString(18361);
             if (back.EditionName.Contains(StringResources.GetString(24335)))
             {
                 secondQuery = StringResources.GetString(5662678) + EscapeSqlText(back.BillIndex.KTypeID) + StringResources.GetString(18361);
             }
-            secondResult = InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(secondQuery).Tables[IntConstants.Get(275520)].Rows[IntConstants.Get(275524)][StringResources.GetString(358857)]);
+            secondResult = Convert.ToString(new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(secondQuery).Tables[IntConstants.Get(275520)].Rows[IntConstants.Get(275524)][StringResources.GetString(358857)]);
 
             string insertFormat = StringResources.GetString(5662805);
             object[] insertArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(275528));
@@ -88,13 +88,13 @@ namespace DBUtility.PhoneInterface
                     mainStatement = "";
                     for (int row = IntConstants.Get(275668); row < table.Rows.Count; row += IntConstants.Get(275672))
                     {
-                        if (InstanceHolder0247.Format(table.Rows[row][StringResources.GetString(5669151)]) == StringResources.GetString(22588))
+                        if (Convert.ToString(table.Rows[row][StringResources.GetString(5669151)]) == StringResources.GetString(22588))
                         {
-                            mainStatement = mainStatement + string.Format(StringResources.GetString(5669172), InstanceHolder0247.Format(table.Rows[row][StringResources.GetString(31161)]), EscapeSqlText(back.BillIndex.BillNumber));
+                            mainStatement = mainStatement + string.Format(StringResources.GetString(5669172), Convert.ToString(table.Rows[row][StringResources.GetString(31161)]), EscapeSqlText(back.BillIndex.BillNumber));
                         }
-                        if (InstanceHolder0247.Format(table.Rows[row][StringResources.GetString(5669151)]) == StringResources.GetString(114708))
+                        if (Convert.ToString(table.Rows[row][StringResources.GetString(5669151)]) == StringResources.GetString(114708))
                         {
-                            mainStatement = mainStatement + string.Format(StringResources.GetString(5669330), InstanceHolder0247.Format(table.Rows[row][StringResources.GetString(31161)]), EscapeSqlText(back.BillIndex.BillNumber));
+                            mainStatement = mainStatement + string.Format(StringResources.GetString(5669330), Convert.ToString(table.Rows[row][StringResources.GetString(31161)]), EscapeSqlText(back.BillIndex.BillNumber));
                         }
                     }
                     new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).ExecuteSql(mainStatement);

@@ -56,9 +56,9 @@ namespace DBUtility.PhoneInterface
                 for (int LineCount = IntConstants.Get(274572); LineCount < dt.Rows.Count; LineCount += IntConstants.Get(274580))
                 {
                     StaticHolder52.RecordError(dt.Rows[LineCount], StringResources.GetString(5646269), InstanceHolder034.Create());
-                    if ((string.IsNullOrEmpty(InstanceHolder0247.Format(dt.Rows[LineCount][StringResources.GetString(5646296)])) ? 1 : 0) == IntConstants.Get(274576))
+                    if ((string.IsNullOrEmpty(Convert.ToString(dt.Rows[LineCount][StringResources.GetString(5646296)])) ? 1 : 0) == IntConstants.Get(274576))
                     {
-                        sql = SingletonHolder80.Concat(StringResources.GetString(5646331), InstanceHolder0247.Format(dt.Rows[LineCount][StringResources.GetString(5646296)]));
+                        sql = SingletonHolder80.Concat(StringResources.GetString(5646331), Convert.ToString(dt.Rows[LineCount][StringResources.GetString(5646296)]));
                         DataTable insertTable = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), InstanceHolder0247.Format(sql), InstanceHolder034.Create());
                         StaticHolder52.RecordError(dt.Rows[LineCount], StringResources.GetString(5646269), insertTable);
                     }

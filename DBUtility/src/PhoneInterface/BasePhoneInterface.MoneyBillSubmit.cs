@@ -34,8 +34,8 @@ namespace DBUtility.PhoneInterface
                 dt = new DbHelperSQL(PubConstant.GetConnectionString(smbm.DbName), smbm.DbName).Query(querySql).Tables[IntConstants.Get(274832)];
                 if (dt.Rows.Count > IntConstants.Get(274836))
                 {
-                    sArray[IntConstants.Get(274840)] = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(274844)][IntConstants.Get(274848)]);
-                    sArray[IntConstants.Get(274852)] = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(274856)][IntConstants.Get(274860)]);
+                    sArray[IntConstants.Get(274840)] = Convert.ToString(dt.Rows[IntConstants.Get(274844)][IntConstants.Get(274848)]);
+                    sArray[IntConstants.Get(274852)] = Convert.ToString(dt.Rows[IntConstants.Get(274856)][IntConstants.Get(274860)]);
                 }
 
                 PublicClassInfo cls = new PublicClassInfo();
@@ -140,7 +140,7 @@ namespace DBUtility.PhoneInterface
                     }
                 }
 
-                new DbHelperSQL(PubConstant.GetConnectionString(smbm.DbName), smbm.DbName).ExecuteSql(InstanceHolder0247.Format(c_sb) + InstanceHolder0247.Format(d_sb) + InstanceHolder0247.Format(pic_sb));
+                new DbHelperSQL(PubConstant.GetConnectionString(smbm.DbName), smbm.DbName).ExecuteSql(Convert.ToString(c_sb) + Convert.ToString(d_sb) + Convert.ToString(pic_sb));
                 Success = StringResources.GetString(22588);
                 MsgType = "";
             }

@@ -1,6 +1,7 @@
 using System.Data;
 using System.Text;
 using Holders;
+using System;
 
 namespace DBUtility.PhoneInterface
 {
@@ -18,7 +19,7 @@ if (checkResult == StringResources.GetString(22588))
 {
 stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5511772));
-new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
+new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder));
 }
 stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5511817));
@@ -28,14 +29,14 @@ stringBuilder.Append(StringResources.GetString(5511923));
 stringBuilder.Append(StringResources.GetString(878071));
 stringBuilder.Append(StringResources.GetString(5511982));
 stringBuilder.Append(StringResources.GetString(5512065));
-new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
+new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder));
 sql = StringResources.GetString(5512122);
 checkResult = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(sql, IntConstants.Get(270924));
 if (checkResult == StringResources.GetString(22588))
 {
 stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5512231));
-new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
+new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder));
 }
 stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5512276));
@@ -45,7 +46,7 @@ stringBuilder.Append(StringResources.GetString(5511923));
 stringBuilder.Append(StringResources.GetString(878071));
 stringBuilder.Append(StringResources.GetString(5512327));
 stringBuilder.Append(StringResources.GetString(5512065));
-new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
+new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder));
 text = "";
 if (eid.Trim() == "")
 {
@@ -62,7 +63,7 @@ text = text + StringResources.GetString(5512482) + preHandle(InstanceHolder0247.
 stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5512517) + text);
 stringBuilder.Append(StringResources.GetString(5512817));
-firstTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(stringBuilder)).Tables[IntConstants.Get(270940)];
+firstTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(stringBuilder)).Tables[IntConstants.Get(270940)];
 if (firstTable.Rows.Count > IntConstants.Get(270944))
 {
 for (int index = IntConstants.Get(270948); index < firstTable.Rows.Count; index += IntConstants.Get(270992))
@@ -71,16 +72,16 @@ stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5512906));
 string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(270952));
 parts[IntConstants.Get(270956)] = StringResources.GetString(5513029);
-parts[IntConstants.Get(270960)] = preHandle(InstanceHolder0247.Format(firstTable.Rows[index][StringResources.GetString(5513048)]));
+parts[IntConstants.Get(270960)] = preHandle(Convert.ToString(firstTable.Rows[index][StringResources.GetString(5513048)]));
 parts[IntConstants.Get(270964)] = StringResources.GetString(64599);
-parts[IntConstants.Get(270968)] = preHandle(InstanceHolder0247.Format(firstTable.Rows[index][StringResources.GetString(5513063)]));
+parts[IntConstants.Get(270968)] = preHandle(Convert.ToString(firstTable.Rows[index][StringResources.GetString(5513063)]));
 parts[IntConstants.Get(270972)] = StringResources.GetString(64599);
-parts[IntConstants.Get(270976)] = preHandle(InstanceHolder0247.Format(firstTable.Rows[index][StringResources.GetString(5513082)]));
+parts[IntConstants.Get(270976)] = preHandle(Convert.ToString(firstTable.Rows[index][StringResources.GetString(5513082)]));
 parts[IntConstants.Get(270980)] = StringResources.GetString(64599);
-parts[IntConstants.Get(270984)] = preHandle(InstanceHolder0247.Format(firstTable.Rows[index][StringResources.GetString(5513099)]));
+parts[IntConstants.Get(270984)] = preHandle(Convert.ToString(firstTable.Rows[index][StringResources.GetString(5513099)]));
 parts[IntConstants.Get(270988)] = StringResources.GetString(64606);
 stringBuilder.Append(string.Concat(parts));
-new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
+new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder));
 }
 }
 text = "";
@@ -102,7 +103,7 @@ stringBuilder.Append(StringResources.GetString(5513677));
 stringBuilder.Append(StringResources.GetString(5513748));
 stringBuilder.Append(StringResources.GetString(5513861) + text);
 stringBuilder.Append(StringResources.GetString(5513968));
-secondTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(stringBuilder)).Tables[IntConstants.Get(270996)];
+secondTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(stringBuilder)).Tables[IntConstants.Get(270996)];
 if (secondTable.Rows.Count > IntConstants.Get(271000))
 {
 for (int index = IntConstants.Get(271004); index < secondTable.Rows.Count; index += IntConstants.Get(271048))
@@ -111,21 +112,21 @@ stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5514079));
 string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(271008));
 parts[IntConstants.Get(271012)] = StringResources.GetString(5513029);
-parts[IntConstants.Get(271016)] = preHandle(InstanceHolder0247.Format(secondTable.Rows[index][StringResources.GetString(5513048)]));
+parts[IntConstants.Get(271016)] = preHandle(Convert.ToString(secondTable.Rows[index][StringResources.GetString(5513048)]));
 parts[IntConstants.Get(271020)] = StringResources.GetString(64599);
-parts[IntConstants.Get(271024)] = preHandle(InstanceHolder0247.Format(secondTable.Rows[index][StringResources.GetString(5513063)]));
+parts[IntConstants.Get(271024)] = preHandle(Convert.ToString(secondTable.Rows[index][StringResources.GetString(5513063)]));
 parts[IntConstants.Get(271028)] = StringResources.GetString(64599);
-parts[IntConstants.Get(271032)] = preHandle(InstanceHolder0247.Format(secondTable.Rows[index][StringResources.GetString(5513082)]));
+parts[IntConstants.Get(271032)] = preHandle(Convert.ToString(secondTable.Rows[index][StringResources.GetString(5513082)]));
 parts[IntConstants.Get(271036)] = StringResources.GetString(64599);
-parts[IntConstants.Get(271040)] = preHandle(InstanceHolder0247.Format(secondTable.Rows[index][StringResources.GetString(5514202)]));
+parts[IntConstants.Get(271040)] = preHandle(Convert.ToString(secondTable.Rows[index][StringResources.GetString(5514202)]));
 parts[IntConstants.Get(271044)] = StringResources.GetString(64606);
 stringBuilder.Append(string.Concat(parts));
-new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
+new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder));
 }
 }
 stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5514221));
-return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(stringBuilder)).Tables[IntConstants.Get(271052)];
+return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(stringBuilder)).Tables[IntConstants.Get(271052)];
 }
 
 private string preHandle(string str)

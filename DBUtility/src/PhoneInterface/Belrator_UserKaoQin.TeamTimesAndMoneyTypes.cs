@@ -5,6 +5,7 @@ using System.Data;
 using Holders;
 using Model.JsonClass;
 using RALMEVEL.HashObject;
+using System;
 
 #endregion
 
@@ -115,7 +116,7 @@ namespace DBUtility.PhoneInterface
 
         private static string ReadCellText(DataTable table, int rowIndex, string columnName)
         {
-            return InstanceHolder0247.Format(table.Rows[rowIndex][columnName]);
+            return Convert.ToString(table.Rows[rowIndex][columnName]);
         }
     }
 }

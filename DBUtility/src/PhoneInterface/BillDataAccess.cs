@@ -153,7 +153,7 @@ namespace DBUtility.PhoneInterface
             sql.Append(Holders.StringResources.GetString(6062111) + BackAuditingCondition + Holders.StringResources.GetString(6062265));
             sql.Append(Holders.StringResources.GetString(6062312));
             sql.Append(Holders.StringResources.GetString(6062506));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Holders.InstanceHolder0247.Format(sql)).Tables[Holders.IntConstants.Get(295260)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(sql)).Tables[Holders.IntConstants.Get(295260)];
         }
 
         public override bool GetReview(

@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
                     while (rows.MoveNext())
                     {
                         DataRow row = DataRowCaster.ToDataRow(Inflorescence.Current(rows));
-                        StaticHolder52.SetValue(row, StringResources.GetString(4596152), InstanceHolder0247.Format(detailTable.Rows[IntConstants.Get(254168)][IntConstants.Get(254172)]));
+                        StaticHolder52.SetValue(row, StringResources.GetString(4596152), Convert.ToString(detailTable.Rows[IntConstants.Get(254168)][IntConstants.Get(254172)]));
                     }
                 }
                 finally
@@ -93,8 +93,8 @@ namespace DBUtility.PhoneInterface
                     while (rows.MoveNext())
                     {
                         DataRow row = DataRowCaster.ToDataRow(Inflorescence.Current(rows));
-                        StaticHolder52.SetValue(row, StringResources.GetString(4596872), InstanceHolder0247.Format(sumTable.Rows[IntConstants.Get(254220)][StringResources.GetString(4596872)]));
-                        StaticHolder52.SetValue(row, StringResources.GetString(4596887), InstanceHolder0247.Format(sumTable.Rows[IntConstants.Get(254224)][StringResources.GetString(4596887)]));
+                        StaticHolder52.SetValue(row, StringResources.GetString(4596872), Convert.ToString(sumTable.Rows[IntConstants.Get(254220)][StringResources.GetString(4596872)]));
+                        StaticHolder52.SetValue(row, StringResources.GetString(4596887), Convert.ToString(sumTable.Rows[IntConstants.Get(254224)][StringResources.GetString(4596887)]));
                     }
                 }
                 finally
@@ -132,7 +132,7 @@ namespace DBUtility.PhoneInterface
             dictionary.Add(StringResources.GetString(28677), IntConstants.Get(254268) != 0);
             dictionary.Add(StringResources.GetString(28702), pageIndex);
             dictionary.Add(StringResources.GetString(28723), pageSize);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSqlForDataTable(InstanceHolder0247.Format(sb), table, dictionary);
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSqlForDataTable(Convert.ToString(sb), table, dictionary);
         }
 
 #if false // repeat of EscapeSqlValue in ERPA8Top_98_3.BusinessTrips.cs

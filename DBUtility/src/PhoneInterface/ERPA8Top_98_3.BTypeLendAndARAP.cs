@@ -102,14 +102,14 @@ namespace DBUtility.PhoneInterface
                 printARAPTotal.DbName = DBName;
                 printARAPTotal.FlwjWh = StringResources.GetString(22585);
                 printARAPTotal.Type = BillType;
-                printARAPTotal.BillNumberID = InstanceHolder0247.Format(tableARAPTotal.Rows[IntConstants.Get(262680)][StringResources.GetString(5013789)]);
-                printARAPTotal.PrName = InstanceHolder0247.Format(tableARAPTotal.Rows[IntConstants.Get(262684)][StringResources.GetString(5013806)]);
-                printARAPTotal.TotalCount = InstanceHolder0247.Format(tableARAPTotal.Rows[IntConstants.Get(262688)][StringResources.GetString(5013829)]);
-                printARAPTotal.TotalWeight = InstanceHolder0247.Format(tableARAPTotal.Rows[IntConstants.Get(262692)][StringResources.GetString(5013846)]);
-                printARAPTotal.TotalMoney = InstanceHolder0247.Format(tableARAPTotal.Rows[IntConstants.Get(262696)][StringResources.GetString(4596872)]);
-                printARAPTotal.CustomerName = InstanceHolder0247.Format(tableARAPTotal.Rows[IntConstants.Get(262700)][StringResources.GetString(4596887)]);
-                printARAPTotal.BillDate = InstanceHolder0247.Format(tableARAPTotal.Rows[IntConstants.Get(262704)][StringResources.GetString(5013877)]);
-                printARAPTotal.Operator = InstanceHolder0247.Format(tableARAPTotal.Rows[IntConstants.Get(262708)][StringResources.GetString(5002496)]);
+                printARAPTotal.BillNumberID = Convert.ToString(tableARAPTotal.Rows[IntConstants.Get(262680)][StringResources.GetString(5013789)]);
+                printARAPTotal.PrName = Convert.ToString(tableARAPTotal.Rows[IntConstants.Get(262684)][StringResources.GetString(5013806)]);
+                printARAPTotal.TotalCount = Convert.ToString(tableARAPTotal.Rows[IntConstants.Get(262688)][StringResources.GetString(5013829)]);
+                printARAPTotal.TotalWeight = Convert.ToString(tableARAPTotal.Rows[IntConstants.Get(262692)][StringResources.GetString(5013846)]);
+                printARAPTotal.TotalMoney = Convert.ToString(tableARAPTotal.Rows[IntConstants.Get(262696)][StringResources.GetString(4596872)]);
+                printARAPTotal.CustomerName = Convert.ToString(tableARAPTotal.Rows[IntConstants.Get(262700)][StringResources.GetString(4596887)]);
+                printARAPTotal.BillDate = Convert.ToString(tableARAPTotal.Rows[IntConstants.Get(262704)][StringResources.GetString(5013877)]);
+                printARAPTotal.Operator = Convert.ToString(tableARAPTotal.Rows[IntConstants.Get(262708)][StringResources.GetString(5002496)]);
                 value = printARAPTotal;
                 return SelfHolder126.Invoke(this, value);
             } else {

@@ -4,6 +4,7 @@ using Model.JsonClass;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
+using System;
 
 namespace DBUtility.PhoneInterface
 {
@@ -98,10 +99,10 @@ namespace DBUtility.PhoneInterface
             DataTable dt_sumTotal = InstanceHolder034.Create();
             dt_sumTotal = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(sumSql).Tables[IntConstants.Get(264980)];
 
-            sumBeforeTotal = InstanceHolder0247.Format(dt_sumTotal.Rows[IntConstants.Get(264984)][StringResources.GetString(5214284)]);
-            sumAddTotal = InstanceHolder0247.Format(dt_sumTotal.Rows[IntConstants.Get(264988)][StringResources.GetString(5214313)]);
-            sumReduceTotal = InstanceHolder0247.Format(dt_sumTotal.Rows[IntConstants.Get(264992)][StringResources.GetString(5214336)]);
-            sumTotal = InstanceHolder0247.Format(dt_sumTotal.Rows[IntConstants.Get(264996)][StringResources.GetString(5214365)]);
+            sumBeforeTotal = Convert.ToString(dt_sumTotal.Rows[IntConstants.Get(264984)][StringResources.GetString(5214284)]);
+            sumAddTotal = Convert.ToString(dt_sumTotal.Rows[IntConstants.Get(264988)][StringResources.GetString(5214313)]);
+            sumReduceTotal = Convert.ToString(dt_sumTotal.Rows[IntConstants.Get(264992)][StringResources.GetString(5214336)]);
+            sumTotal = Convert.ToString(dt_sumTotal.Rows[IntConstants.Get(264996)][StringResources.GetString(5214365)]);
 
             Dictionary<string, object> dict = new Dictionary<string, object>();
             dict.Add(StringResources.GetString(28677), IntConstants.Get(265000) != 0);

@@ -61,10 +61,10 @@ namespace DBUtility.PhoneInterface
 
             DataTable VtbAllotCount = new DataTable();
             VtbAllotCount = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(sumSql).Tables[IntConstants.Get(265052)];
-            SumBeforeTotal = InstanceHolder0247.Format(VtbAllotCount.Rows[IntConstants.Get(265056)][StringResources.GetString(5225185)]);
-            SumAddTotal = InstanceHolder0247.Format(VtbAllotCount.Rows[IntConstants.Get(265060)][StringResources.GetString(5225214)]);
-            SumReduceTotal = InstanceHolder0247.Format(VtbAllotCount.Rows[IntConstants.Get(265064)][StringResources.GetString(5225237)]);
-            SumTotal = InstanceHolder0247.Format(VtbAllotCount.Rows[IntConstants.Get(265068)][StringResources.GetString(4556207)]);
+            SumBeforeTotal = Convert.ToString(VtbAllotCount.Rows[IntConstants.Get(265056)][StringResources.GetString(5225185)]);
+            SumAddTotal = Convert.ToString(VtbAllotCount.Rows[IntConstants.Get(265060)][StringResources.GetString(5225214)]);
+            SumReduceTotal = Convert.ToString(VtbAllotCount.Rows[IntConstants.Get(265064)][StringResources.GetString(5225237)]);
+            SumTotal = Convert.ToString(VtbAllotCount.Rows[IntConstants.Get(265068)][StringResources.GetString(4556207)]);
 
 
 
@@ -120,7 +120,7 @@ namespace DBUtility.PhoneInterface
             string j11412 = string.Format(StringResources.GetString(5236069), pageSql);
 
             VtbAllotCount = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(ToQueryCountQ1).Tables[IntConstants.Get(265128)];
-            beforeTotal = InstanceHolder0247.Format(VtbAllotCount.Rows[IntConstants.Get(265132)][IntConstants.Get(265136)]);
+            beforeTotal = Convert.ToString(VtbAllotCount.Rows[IntConstants.Get(265132)][IntConstants.Get(265136)]);
 
             Dictionary<string, object> TheGatewa1 = new Dictionary<string, object>();
             TheGatewa1.Add(StringResources.GetString(28677), IntConstants.Get(265140) != 0);

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using Holders;
 using Model;
+using System;
 using JsonClass = Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
@@ -80,7 +81,7 @@ namespace DBUtility.PhoneInterface
                     arm[IntConstants.Get(260220)] = SqlText(back.DepartMentID);
                     arm[IntConstants.Get(260224)] = SqlText(back.IsReCBrandID);
                     arm[IntConstants.Get(260228)] = SqlText(back.IsReEmsNameID);
-                    arm[IntConstants.Get(260232)] = InstanceHolder0247.Format(ccsb);
+                    arm[IntConstants.Get(260232)] = Convert.ToString(ccsb);
                     RetuenValue = string.Format(sql, arm);
                 }
                 else
@@ -109,7 +110,7 @@ namespace DBUtility.PhoneInterface
                 arm[IntConstants.Get(260292)] = SqlText(back.DepartMentID);
                 arm[IntConstants.Get(260296)] = SqlText(back.IsReCBrandID);
                 arm[IntConstants.Get(260300)] = SqlText(back.IsReEmsNameID);
-                arm[IntConstants.Get(260304)] = InstanceHolder0247.Format(ccsb);
+                arm[IntConstants.Get(260304)] = Convert.ToString(ccsb);
                 RetuenValue = string.Format(sql, arm);
             }
             return new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(InstanceHolder0247.Format(RetuenValue)).Tables[IntConstants.Get(260308)];

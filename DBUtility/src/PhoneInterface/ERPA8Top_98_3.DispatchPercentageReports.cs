@@ -200,7 +200,7 @@ namespace DBUtility.PhoneInterface
             DbContext dbContentA = DbConnectionProvider.Default.Create(Model.DbName);
             try
             {
-                string commandText = InstanceHolder0247.Format(sb);
+                string commandText = Convert.ToString(sb);
                 ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(InstanceHolder0122.Read(Model), Model.Brand, Model.ModelLabel);
                 NullableIntResetter.Reset(ref option);
                 dtall = SentinelHolder39.Query(dbContentA, commandText, parameters, null, option, (CommandType)IntConstants.Get(267132));

@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
             for (int index = 0; index < fieldKeys.Length; index++)
             {
                 string field = Holders.StringResources.GetString(fieldKeys[index]);
-                dictionaryResult.Add(field, Holders.InstanceHolder0247.Format(dtA1.Rows[Holders.IntConstants.Get(266240 + index * 4)][field]));
+                dictionaryResult.Add(field, Convert.ToString(dtA1.Rows[Holders.IntConstants.Get(266240 + index * 4)][field]));
             }
             dictionaryResult.Add(Holders.StringResources.GetString(5381969), dtA3);
             #endregion

@@ -112,7 +112,7 @@ namespace DBUtility.PhoneInterface
 
         private string getDetailCell(DataTable table, int rowIndexId, string column)
         {
-            return InstanceHolder0247.Format(table.Rows[IntConstants.Get(rowIndexId)][column]);
+            return Convert.ToString(table.Rows[IntConstants.Get(rowIndexId)][column]);
         }
     }
 }

@@ -69,15 +69,15 @@ namespace DBUtility.PhoneInterface
             builder.Append(StringResources.GetString(4527410));
             builder.Append(StringResources.GetString(4527616));
             DataTable resultb = InstanceHolder034.Create();
-            resultb = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(builder), resultb);
+            resultb = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), Convert.ToString(builder), resultb);
 
             decimal result1 = 0;
             DecimalResetter.Reset(ref result1);
             if (dt.Rows.Count > IntConstants.Get(252732))
             {
-                if (InstanceHolder0247.Format(dt.Rows[IntConstants.Get(252736)][IntConstants.Get(252740)]) == "")
+                if (Convert.ToString(dt.Rows[IntConstants.Get(252736)][IntConstants.Get(252740)]) == "")
                 {
-                    result1 = InstanceHolder0013.ParseDecimal(InstanceHolder0247.Format(dt.Rows[IntConstants.Get(252744)][IntConstants.Get(252748)]));
+                    result1 = InstanceHolder0013.ParseDecimal(Convert.ToString(dt.Rows[IntConstants.Get(252744)][IntConstants.Get(252748)]));
                 }
             }
             System.Collections.IEnumerator rows = resultb.Rows.GetEnumerator();
@@ -87,8 +87,8 @@ namespace DBUtility.PhoneInterface
                 {
                     DataRow dr = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(rows));
                     result1 = InstanceHolder096.ToDecimal(
-                        DecimalAdder.AddDecimal(result1, InstanceHolder0013.ParseDecimal(InstanceHolder0247.Format(dr[StringResources.GetString(4509475)]))),
-                        InstanceHolder0013.ParseDecimal(InstanceHolder0247.Format(dr[StringResources.GetString(4509494)])));
+                        DecimalAdder.AddDecimal(result1, InstanceHolder0013.ParseDecimal(Convert.ToString(dr[StringResources.GetString(4509475)]))),
+                        InstanceHolder0013.ParseDecimal(Convert.ToString(dr[StringResources.GetString(4509494)])));
                 }
             }
             finally

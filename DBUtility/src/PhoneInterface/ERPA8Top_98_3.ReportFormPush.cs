@@ -111,7 +111,7 @@ namespace DBUtility.PhoneInterface
 
         private static string GetCellText(DataTable table, int rowIndex, string columnName)
         {
-            return InstanceHolder0247.Format(table.Rows[rowIndex][columnName]);
+            return Convert.ToString(table.Rows[rowIndex][columnName]);
         }
     }
 }

@@ -51,8 +51,8 @@ namespace DBUtility.PhoneInterface
             sqlArgs[IntConstants.Get(253188)] = whereSqlsign;
             strSql = string.Format(sqlFormat, sqlArgs);
             ds = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(InstanceHolder0247.Format(strSql));
-            list[IntConstants.Get(253192)] = InstanceHolder0247.Format(ds.Tables[IntConstants.Get(253196)].Rows[IntConstants.Get(253200)][StringResources.GetString(4556194)]);
-            list[IntConstants.Get(253204)] = InstanceHolder0247.Format(ds.Tables[IntConstants.Get(253208)].Rows[IntConstants.Get(253212)][StringResources.GetString(4556207)]);
+            list[IntConstants.Get(253192)] = Convert.ToString(ds.Tables[IntConstants.Get(253196)].Rows[IntConstants.Get(253200)][StringResources.GetString(4556194)]);
+            list[IntConstants.Get(253204)] = Convert.ToString(ds.Tables[IntConstants.Get(253208)].Rows[IntConstants.Get(253212)][StringResources.GetString(4556207)]);
             return ds.Tables[IntConstants.Get(253216)];
         }
 

@@ -40,7 +40,7 @@ namespace DBUtility.PhoneInterface
             table3 = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(text), table3);
             if (table3.Rows.Count > IntConstants.Get(252816))
             {
-                if (InstanceHolder0247.Format(table3.Rows[IntConstants.Get(252820)][IntConstants.Get(252824)]) == "")
+                if (Convert.ToString(table3.Rows[IntConstants.Get(252820)][IntConstants.Get(252824)]) == "")
                 {
                     string[] KeepSql = StringArrayFactory.CreateArray(IntConstants.Get(252828));
                     KeepSql[IntConstants.Get(252832)] = StringResources.GetString(4537984);
@@ -129,8 +129,8 @@ namespace DBUtility.PhoneInterface
             }
             text = string.Format(StringResources.GetString(4553378), str4, str5);
             ds = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(InstanceHolder0247.Format(text));
-            list[IntConstants.Get(253104)] = InstanceHolder0247.Format(ds.Tables[IntConstants.Get(253108)].Rows[IntConstants.Get(253112)][StringResources.GetString(4556194)]);
-            list[IntConstants.Get(253116)] = InstanceHolder0247.Format(ds.Tables[IntConstants.Get(253120)].Rows[IntConstants.Get(253124)][StringResources.GetString(4556207)]);
+            list[IntConstants.Get(253104)] = Convert.ToString(ds.Tables[IntConstants.Get(253108)].Rows[IntConstants.Get(253112)][StringResources.GetString(4556194)]);
+            list[IntConstants.Get(253116)] = Convert.ToString(ds.Tables[IntConstants.Get(253120)].Rows[IntConstants.Get(253124)][StringResources.GetString(4556207)]);
             return ds.Tables[IntConstants.Get(253128)];
         }
     }

@@ -81,7 +81,7 @@ namespace DBUtility.PhoneInterface
                 dt1 = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(result).Tables[0];
                 if (dt1.Rows.Count > Holders.IntConstants.Get(261896))
                 {
-                    BeginDate = Holders.InstanceHolder0247.Format(dt1.Rows[Holders.IntConstants.Get(261900)][Holders.StringResources.GetString(382916)]);
+                    BeginDate = Convert.ToString(dt1.Rows[Holders.IntConstants.Get(261900)][Holders.StringResources.GetString(382916)]);
                 }
             }
             if (string.Equals(BeginDate, Holders.StringResources.GetString(153284)))
@@ -97,14 +97,14 @@ namespace DBUtility.PhoneInterface
             dt1 = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(result).Tables[0];
             if (dt1.Rows.Count > Holders.IntConstants.Get(261904))
             {
-                firstFlag = Holders.InstanceHolder0247.Format(dt1.Rows[Holders.IntConstants.Get(261908)][Holders.StringResources.GetString(382916)]);
+                firstFlag = Convert.ToString(dt1.Rows[Holders.IntConstants.Get(261908)][Holders.StringResources.GetString(382916)]);
             }
             secondFlag = string.Empty;
             result = Holders.StringResources.GetString(4965848);
             dt1 = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(result).Tables[0];
             if (dt1.Rows.Count > Holders.IntConstants.Get(261912))
             {
-                secondFlag = Holders.InstanceHolder0247.Format(dt1.Rows[Holders.IntConstants.Get(261916)][Holders.StringResources.GetString(382916)]);
+                secondFlag = Convert.ToString(dt1.Rows[Holders.IntConstants.Get(261916)][Holders.StringResources.GetString(382916)]);
             }
             if (firstFlag == Holders.StringResources.GetString(153284))
             {

@@ -36,7 +36,7 @@ namespace DBUtility.PhoneInterface
                 sql = StringResources.GetString(4965248);
                 CommDt = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(sql).Tables[0];
                 if (CommDt.Rows.Count > IntConstants.Get(310052))
-                    FnameOne = InstanceHolder0247.Format(CommDt.Rows[IntConstants.Get(310056)][StringResources.GetString(382916)]);
+                    FnameOne = Convert.ToString(CommDt.Rows[IntConstants.Get(310056)][StringResources.GetString(382916)]);
             }
             if (string.Equals(FnameOne, StringResources.GetString(153284)))
             {
@@ -50,12 +50,12 @@ namespace DBUtility.PhoneInterface
             sql = StringResources.GetString(4965644);
             CommDt = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(sql).Tables[0];
             if (CommDt.Rows.Count > IntConstants.Get(310060))
-                sqlCrossPeriodBqsk = InstanceHolder0247.Format(CommDt.Rows[IntConstants.Get(310064)][StringResources.GetString(382916)]);
+                sqlCrossPeriodBqsk = Convert.ToString(CommDt.Rows[IntConstants.Get(310064)][StringResources.GetString(382916)]);
             sqlCrossPeriodBqcy = string.Empty;
             sql = StringResources.GetString(4965848);
             CommDt = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(sql).Tables[0];
             if (CommDt.Rows.Count > IntConstants.Get(310068))
-                sqlCrossPeriodBqcy = InstanceHolder0247.Format(CommDt.Rows[IntConstants.Get(310072)][StringResources.GetString(382916)]);
+                sqlCrossPeriodBqcy = Convert.ToString(CommDt.Rows[IntConstants.Get(310072)][StringResources.GetString(382916)]);
             if (sqlCrossPeriodBqsk == StringResources.GetString(153284))
             {
                 if (sqlCrossPeriodBqcy == StringResources.GetString(153284))

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using Holders;
 using Model.JsonClass;
+using System;
 
 namespace DBUtility.PhoneInterface
 {
@@ -27,10 +28,10 @@ namespace DBUtility.PhoneInterface
             string sqlTotal = string.Format(StringResources.GetString(7524864), sqlStatement);
             DataTable dtTotal = InstanceHolder034.Create();
             dtTotal = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(sqlTotal).Tables[IntConstants.Get(313164)];
-            SumBeforeTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(313168)][StringResources.GetString(5225185)]);
-            SumAddTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(313172)][StringResources.GetString(5225214)]);
-            SumReduceTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(313176)][StringResources.GetString(5225237)]);
-            SumTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(313180)][StringResources.GetString(4556207)]);
+            SumBeforeTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(313168)][StringResources.GetString(5225185)]);
+            SumAddTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(313172)][StringResources.GetString(5225214)]);
+            SumReduceTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(313176)][StringResources.GetString(5225237)]);
+            SumTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(313180)][StringResources.GetString(4556207)]);
             Dictionary<string, object> p = new Dictionary<string, object>();
             p.Add(StringResources.GetString(28677), IntConstants.Get(313184) != 0);
             p.Add(StringResources.GetString(28702), pageIndex);
@@ -53,7 +54,7 @@ namespace DBUtility.PhoneInterface
             string sqlDetail = string.Format(StringResources.GetString(5266170), sqlArSel, uPback.BeginDate, uPback.EndDate);
             string strSqlOrderBrd = string.Format(StringResources.GetString(7526984), sqlDetail);
             dtTotal = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(sqlTotal).Tables[IntConstants.Get(313196)];
-            beforeTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(313200)][IntConstants.Get(313204)]);
+            beforeTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(313200)][IntConstants.Get(313204)]);
 			Dictionary<string, object> p = new Dictionary<string, object>();
             p.Add(StringResources.GetString(28677), IntConstants.Get(313208) != 0);
             p.Add(StringResources.GetString(28702), pageIndex);

@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             string pagedSql = string.Format(StringResources.GetString(7464048), detailSql);
 
             table = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(beforeSql).Tables[IntConstants.Get(313052)];
-            beforeTotal = InstanceHolder0247.Format(table.Rows[IntConstants.Get(313056)][IntConstants.Get(313060)]);
+            beforeTotal = Convert.ToString(table.Rows[IntConstants.Get(313056)][IntConstants.Get(313060)]);
 
             Dictionary<string, object> paging = new Dictionary<string, object>();
             paging.Add(StringResources.GetString(28677), (object)(IntConstants.Get(313064) != 0));
@@ -97,10 +97,10 @@ namespace DBUtility.PhoneInterface
 
             DataTable sumTable = InstanceHolder034.Create();
             sumTable = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(sumSql).Tables[IntConstants.Get(313132)];
-            sumBeforeTotal = InstanceHolder0247.Format(sumTable.Rows[IntConstants.Get(313136)][StringResources.GetString(5214284)]);
-            sumAddTotal = InstanceHolder0247.Format(sumTable.Rows[IntConstants.Get(313140)][StringResources.GetString(5214313)]);
-            sumReduceTotal = InstanceHolder0247.Format(sumTable.Rows[IntConstants.Get(313144)][StringResources.GetString(5214336)]);
-            sumTotal = InstanceHolder0247.Format(sumTable.Rows[IntConstants.Get(313148)][StringResources.GetString(5214365)]);
+            sumBeforeTotal = Convert.ToString(sumTable.Rows[IntConstants.Get(313136)][StringResources.GetString(5214284)]);
+            sumAddTotal = Convert.ToString(sumTable.Rows[IntConstants.Get(313140)][StringResources.GetString(5214313)]);
+            sumReduceTotal = Convert.ToString(sumTable.Rows[IntConstants.Get(313144)][StringResources.GetString(5214336)]);
+            sumTotal = Convert.ToString(sumTable.Rows[IntConstants.Get(313148)][StringResources.GetString(5214365)]);
 
             Dictionary<string, object> paging = new Dictionary<string, object>();
             paging.Add(StringResources.GetString(28677), (object)(IntConstants.Get(313152) != 0));

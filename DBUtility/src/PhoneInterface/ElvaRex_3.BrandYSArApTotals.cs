@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 using Holders;
+using System;
 
 namespace DBUtility.PhoneInterface
 {
@@ -88,10 +89,10 @@ namespace DBUtility.PhoneInterface
 
             DataTable dtTotal = InstanceHolder034.Create();
             dtTotal = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(totalSql).Tables[IntConstants.Get(312944)];
-            sumBeforeTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(312948)][StringResources.GetString(5214284)]);
-            sumAddTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(312952)][StringResources.GetString(5214313)]);
-            sumReduceTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(312956)][StringResources.GetString(5214336)]);
-            sumTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(312960)][StringResources.GetString(5214365)]);
+            sumBeforeTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(312948)][StringResources.GetString(5214284)]);
+            sumAddTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(312952)][StringResources.GetString(5214313)]);
+            sumReduceTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(312956)][StringResources.GetString(5214336)]);
+            sumTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(312960)][StringResources.GetString(5214365)]);
 
             Dictionary<string, object> dicParam = new Dictionary<string, object>();
             dicParam.Add(StringResources.GetString(28677), IntConstants.Get(312964) != 0);
@@ -143,10 +144,10 @@ namespace DBUtility.PhoneInterface
 
             DataTable dtTotal = InstanceHolder034.Create();
             dtTotal = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(querySql).Tables[IntConstants.Get(312996)];
-            SumBeforeTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(313000)][StringResources.GetString(5225185)]);
-            SumAddTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(313004)][StringResources.GetString(5225214)]);
-            SumReduceTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(313008)][StringResources.GetString(5225237)]);
-            SumTotal = InstanceHolder0247.Format(dtTotal.Rows[IntConstants.Get(313012)][StringResources.GetString(4556207)]);
+            SumBeforeTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(313000)][StringResources.GetString(5225185)]);
+            SumAddTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(313004)][StringResources.GetString(5225214)]);
+            SumReduceTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(313008)][StringResources.GetString(5225237)]);
+            SumTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(313012)][StringResources.GetString(4556207)]);
 
             Dictionary<string, object> dicParam = new Dictionary<string, object>();
             dicParam.Add(StringResources.GetString(28677), IntConstants.Get(313016) != 0);

@@ -4,6 +4,7 @@ using Holders;
 using Model.JsonClass;
 using WLT.HashObject;
 using RALMEVEL.HashObject;
+using System;
 
 namespace DBUtility.PhoneInterface
 {
@@ -201,7 +202,7 @@ namespace DBUtility.PhoneInterface
             dbc = DbConnectionProvider.Default.Create(Model.DbName);
             try
             {
-                string query = InstanceHolder0247.Format(sql);
+                string query = Convert.ToString(sql);
                 ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(InstanceHolder0122.Read(Model), Model.Brand, Model.ModelLabel);
                 NullableIntResetter.Reset(ref nullInt);
                 dt4 = SentinelHolder39.ExecuteDataTable(dbc, query, parameters, null, nullInt, (CommandType)IntConstants.Get(315024));

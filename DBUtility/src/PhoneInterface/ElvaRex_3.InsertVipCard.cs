@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
                 // table and trimmed.
                 if (dt.Rows.Count > IntConstants.Get(306508))
                 {
-                    Error = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(306512)][IntConstants.Get(306516)]).Trim();
+                    Error = Convert.ToString(dt.Rows[IntConstants.Get(306512)][IntConstants.Get(306516)]).Trim();
                 }
                 else
                 {
@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface
                     DataTable ds = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(GETERROR).Tables[IntConstants.Get(306544)];
                     if (ds.Rows.Count > IntConstants.Get(306548))
                     {
-                        Error = InstanceHolder0247.Format(ds.Rows[IntConstants.Get(306552)][IntConstants.Get(306556)]);
+                        Error = Convert.ToString(ds.Rows[IntConstants.Get(306552)][IntConstants.Get(306556)]);
                     }
                     else { Error = callError != null ? callError.Message : ""; }
                 }

@@ -2,6 +2,7 @@ using Model.GetAPARStrModel;
 using Model.UserMgtClassModel;
 using System.Collections.Generic;
 using System.Data;
+using System;
 namespace DBUtility.PhoneInterface
 {
 	public partial class ElvaRex_3 : BasePhoneInterface
@@ -15,15 +16,15 @@ namespace DBUtility.PhoneInterface
 			DataTable dataTable = new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(text2).Tables[Holders.IntConstants.Get(314224)];
 			text2 = Holders.SingletonHolder80.Combine(Holders.StringResources.GetString(5386729) + text + Holders.StringResources.GetString(5387077), Model.UName);
 			DataTable dataTable2 = new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(text2).Tables[Holders.IntConstants.Get(314228)];
-			dictionary.Add(Holders.StringResources.GetString(5381777), Holders.InstanceHolder0247.Format(dataTable.Rows[Holders.IntConstants.Get(314232)][Holders.StringResources.GetString(5381777)]));
-			dictionary.Add(Holders.StringResources.GetString(1314375), Holders.InstanceHolder0247.Format(dataTable.Rows[Holders.IntConstants.Get(314236)][Holders.StringResources.GetString(1314375)]));
-			dictionary.Add(Holders.StringResources.GetString(119713), Holders.InstanceHolder0247.Format(dataTable.Rows[Holders.IntConstants.Get(314240)][Holders.StringResources.GetString(119713)]));
-			dictionary.Add(Holders.StringResources.GetString(1522254), Holders.InstanceHolder0247.Format(dataTable.Rows[Holders.IntConstants.Get(314244)][Holders.StringResources.GetString(1522254)]));
-			dictionary.Add(Holders.StringResources.GetString(119743), Holders.InstanceHolder0247.Format(dataTable.Rows[Holders.IntConstants.Get(314248)][Holders.StringResources.GetString(119743)]));
-			dictionary.Add(Holders.StringResources.GetString(5381871), Holders.InstanceHolder0247.Format(dataTable.Rows[Holders.IntConstants.Get(314252)][Holders.StringResources.GetString(5381871)]));
-			dictionary.Add(Holders.StringResources.GetString(5381892), Holders.InstanceHolder0247.Format(dataTable.Rows[Holders.IntConstants.Get(314256)][Holders.StringResources.GetString(5381892)]));
-			dictionary.Add(Holders.StringResources.GetString(4440836), Holders.InstanceHolder0247.Format(dataTable.Rows[Holders.IntConstants.Get(314260)][Holders.StringResources.GetString(4440836)]));
-			dictionary.Add(Holders.StringResources.GetString(359048), Holders.InstanceHolder0247.Format(dataTable.Rows[Holders.IntConstants.Get(314264)][Holders.StringResources.GetString(359048)]));
+			dictionary.Add(Holders.StringResources.GetString(5381777), Convert.ToString(dataTable.Rows[Holders.IntConstants.Get(314232)][Holders.StringResources.GetString(5381777)]));
+			dictionary.Add(Holders.StringResources.GetString(1314375), Convert.ToString(dataTable.Rows[Holders.IntConstants.Get(314236)][Holders.StringResources.GetString(1314375)]));
+			dictionary.Add(Holders.StringResources.GetString(119713), Convert.ToString(dataTable.Rows[Holders.IntConstants.Get(314240)][Holders.StringResources.GetString(119713)]));
+			dictionary.Add(Holders.StringResources.GetString(1522254), Convert.ToString(dataTable.Rows[Holders.IntConstants.Get(314244)][Holders.StringResources.GetString(1522254)]));
+			dictionary.Add(Holders.StringResources.GetString(119743), Convert.ToString(dataTable.Rows[Holders.IntConstants.Get(314248)][Holders.StringResources.GetString(119743)]));
+			dictionary.Add(Holders.StringResources.GetString(5381871), Convert.ToString(dataTable.Rows[Holders.IntConstants.Get(314252)][Holders.StringResources.GetString(5381871)]));
+			dictionary.Add(Holders.StringResources.GetString(5381892), Convert.ToString(dataTable.Rows[Holders.IntConstants.Get(314256)][Holders.StringResources.GetString(5381892)]));
+			dictionary.Add(Holders.StringResources.GetString(4440836), Convert.ToString(dataTable.Rows[Holders.IntConstants.Get(314260)][Holders.StringResources.GetString(4440836)]));
+			dictionary.Add(Holders.StringResources.GetString(359048), Convert.ToString(dataTable.Rows[Holders.IntConstants.Get(314264)][Holders.StringResources.GetString(359048)]));
 			dictionary.Add(Holders.StringResources.GetString(4916767), dataTable2);
 			return dictionary;
 		}

@@ -74,17 +74,17 @@ namespace DBUtility.PhoneInterface
                 printInfo.FlwjWh = StringResources.GetString(22585);
                 printInfo.Type = BillType;
 
-                printInfo.BillNumberID = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(310784)][StringResources.GetString(5013789)]);
+                printInfo.BillNumberID = Convert.ToString(dt.Rows[IntConstants.Get(310784)][StringResources.GetString(5013789)]);
 
-                printInfo.PrName = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(310788)][StringResources.GetString(5013806)]);
-                printInfo.TotalCount = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(310792)][StringResources.GetString(5013829)]);
-                printInfo.TotalWeight = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(310796)][StringResources.GetString(5013846)]);
-                printInfo.TotalMoney = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(310800)][StringResources.GetString(4596872)]);
+                printInfo.PrName = Convert.ToString(dt.Rows[IntConstants.Get(310788)][StringResources.GetString(5013806)]);
+                printInfo.TotalCount = Convert.ToString(dt.Rows[IntConstants.Get(310792)][StringResources.GetString(5013829)]);
+                printInfo.TotalWeight = Convert.ToString(dt.Rows[IntConstants.Get(310796)][StringResources.GetString(5013846)]);
+                printInfo.TotalMoney = Convert.ToString(dt.Rows[IntConstants.Get(310800)][StringResources.GetString(4596872)]);
 
-                printInfo.CustomerName = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(310804)][StringResources.GetString(4596887)]);
-                printInfo.BillDate = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(310808)][StringResources.GetString(5013877)]);
+                printInfo.CustomerName = Convert.ToString(dt.Rows[IntConstants.Get(310804)][StringResources.GetString(4596887)]);
+                printInfo.BillDate = Convert.ToString(dt.Rows[IntConstants.Get(310808)][StringResources.GetString(5013877)]);
 
-                printInfo.Operator = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(310812)][StringResources.GetString(5002496)]);
+                printInfo.Operator = Convert.ToString(dt.Rows[IntConstants.Get(310812)][StringResources.GetString(5002496)]);
 
                 info = printInfo;
                 return SelfHolder126.Build(this, info);

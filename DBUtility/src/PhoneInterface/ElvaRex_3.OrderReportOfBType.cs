@@ -69,12 +69,12 @@ namespace DBUtility.PhoneInterface {
             SumUnTotal = StringResources.GetString(22585);
             DataTable dt = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName),InstanceHolder0247.Format(sumQuery),InstanceHolder034.Create());
             if(dt.Rows.Count > IntConstants.Get(309348)) {
-                SumOrderQty = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(309352)][StringResources.GetString(4890157)]);
-                SumReachQty = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(309356)][StringResources.GetString(4890180)]);
-                SumUnQty = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(309360)][StringResources.GetString(4890203)]);
-                SumOrderTotal = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(309364)][StringResources.GetString(4890220)]);
-                SumReachTotal = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(309368)][StringResources.GetString(4890247)]);
-                SumUnTotal = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(309372)][StringResources.GetString(4890274)]);
+                SumOrderQty = Convert.ToString(dt.Rows[IntConstants.Get(309352)][StringResources.GetString(4890157)]);
+                SumReachQty = Convert.ToString(dt.Rows[IntConstants.Get(309356)][StringResources.GetString(4890180)]);
+                SumUnQty = Convert.ToString(dt.Rows[IntConstants.Get(309360)][StringResources.GetString(4890203)]);
+                SumOrderTotal = Convert.ToString(dt.Rows[IntConstants.Get(309364)][StringResources.GetString(4890220)]);
+                SumReachTotal = Convert.ToString(dt.Rows[IntConstants.Get(309368)][StringResources.GetString(4890247)]);
+                SumUnTotal = Convert.ToString(dt.Rows[IntConstants.Get(309372)][StringResources.GetString(4890274)]);
             }
             listQuery = listQuery + filter + StringResources.GetString(4890295) + sortText;
             Dictionary<string, object> search = new Dictionary<string, object>();

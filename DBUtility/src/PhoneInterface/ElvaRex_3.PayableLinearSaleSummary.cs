@@ -116,8 +116,8 @@ namespace DBUtility.PhoneInterface
             }
             query = string.Format(StringResources.GetString(7166234), summaryQuery, colligateQuery);
             ds = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(InstanceHolder0247.Format(query));
-            list[IntConstants.Get(304796)] = InstanceHolder0247.Format(ds.Tables[IntConstants.Get(304800)].Rows[IntConstants.Get(304804)][StringResources.GetString(4556194)]);
-            list[IntConstants.Get(304808)] = InstanceHolder0247.Format(ds.Tables[IntConstants.Get(304812)].Rows[IntConstants.Get(304816)][StringResources.GetString(4556207)]);
+            list[IntConstants.Get(304796)] = Convert.ToString(ds.Tables[IntConstants.Get(304800)].Rows[IntConstants.Get(304804)][StringResources.GetString(4556194)]);
+            list[IntConstants.Get(304808)] = Convert.ToString(ds.Tables[IntConstants.Get(304812)].Rows[IntConstants.Get(304816)][StringResources.GetString(4556207)]);
             return ds.Tables[IntConstants.Get(304820)];
         }
     }

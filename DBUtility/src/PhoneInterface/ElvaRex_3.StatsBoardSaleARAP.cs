@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
             System.Text.StringBuilder stringBuilder5 = stringBuilder.Append(StringResources.GetString(4917410) + text);
             System.Text.StringBuilder stringBuilder6 = stringBuilder.Append(StringResources.GetString(7332480) + (string.IsNullOrEmpty(model.ProcType) ? "" : (StringResources.GetString(4917840) + BeginTime + StringResources.GetString(18361))));
             System.Text.StringBuilder stringBuilder7 = stringBuilder.Append(StringResources.GetString(4917881));
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(InstanceHolder0247.Format(stringBuilder)).Tables[IntConstants.Get(309736)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Convert.ToString(stringBuilder)).Tables[IntConstants.Get(309736)];
         }
         public override Dictionary<string, object> GetStatsBoardOfARAPTotalReport(Model.JsonClass.GetStatsBoardOfInstantSumReportsObject model)
         {
@@ -38,9 +38,9 @@ namespace DBUtility.PhoneInterface
             Dictionary<string, object> dictionary3 = new Dictionary<string, object>();
             string fMID = string.Format(StringResources.GetString(7332722), ObjectArrayFactory.Create(IntConstants.Get(309740)));
             dataSet = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(fMID);
-            dictionary2.Add(StringResources.GetString(4556207), InstanceHolder0247.Format(dataSet.Tables[IntConstants.Get(309744)].Rows[IntConstants.Get(309748)][IntConstants.Get(309752)]));
+            dictionary2.Add(StringResources.GetString(4556207), Convert.ToString(dataSet.Tables[IntConstants.Get(309744)].Rows[IntConstants.Get(309748)][IntConstants.Get(309752)]));
             dictionary2.Add(StringResources.GetString(4916767), dataSet.Tables[IntConstants.Get(309756)]);
-            dictionary3.Add(StringResources.GetString(4556207), InstanceHolder0247.Format(dataSet.Tables[IntConstants.Get(309760)].Rows[IntConstants.Get(309764)][IntConstants.Get(309768)]));
+            dictionary3.Add(StringResources.GetString(4556207), Convert.ToString(dataSet.Tables[IntConstants.Get(309760)].Rows[IntConstants.Get(309764)][IntConstants.Get(309768)]));
             dictionary3.Add(StringResources.GetString(4916767), dataSet.Tables[IntConstants.Get(309772)]);
             dictionary.Add(StringResources.GetString(4920909), dictionary2);
             dictionary.Add(StringResources.GetString(4920936), dictionary3);

@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
             Sqlstr.Append(StringResources.GetString(4457715));
             Sqlstr.Append(StringResources.GetString(4457895));
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(Sqlstr)).Tables[IntConstants.Get(304100)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(Sqlstr)).Tables[IntConstants.Get(304100)];
         }
 
         /// <summary>
@@ -159,7 +159,7 @@ namespace DBUtility.PhoneInterface
             SqlParameter[] parameters = new SqlParameter[IntConstants.Get(304120)];
             parameters[IntConstants.Get(304124)] = new SqlParameter(StringResources.GetString(4464996), m.SerialNo);
             parameters[IntConstants.Get(304128)] = new SqlParameter(StringResources.GetString(4465013), m.Type);
-            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(InstanceHolder0247.Format(sqlS), parameters).Tables[IntConstants.Get(304132)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(Convert.ToString(sqlS), parameters).Tables[IntConstants.Get(304132)];
         }
     }
 }

@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
 			dtWarnRelation = ProtectedSelfHolder134.Fill(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(cmdtext), dtWarnRelation);
 			if (dtWarnRelation.Rows.Count > IntConstants.Get(304472))
 			{
-				if (InstanceHolder0247.Format(dtWarnRelation.Rows[IntConstants.Get(304476)][IntConstants.Get(304480)]) == "")
+				if (Convert.ToString(dtWarnRelation.Rows[IntConstants.Get(304476)][IntConstants.Get(304480)]) == "")
 				{
 					string[] cmdtextname = StringArrayFactory.CreateArray(IntConstants.Get(304484));
 					cmdtextname[IntConstants.Get(304488)] = StringResources.GetString(4537984);

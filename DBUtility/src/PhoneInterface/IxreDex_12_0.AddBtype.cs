@@ -110,9 +110,9 @@ namespace DBUtility.PhoneInterface
                         DbHelperSQL updateHelper = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName);
                         string[] updateParameters = StringArrayFactory.CreateArray(IntConstants.Get(319768));
                         updateParameters[IntConstants.Get(319772)] = StringResources.GetString(2919544);
-                        updateParameters[IntConstants.Get(319776)] = InstanceHolder0247.Format(resultTable.Rows[IntConstants.Get(319780)][IntConstants.Get(319784)]).Trim();
+                        updateParameters[IntConstants.Get(319776)] = Convert.ToString(resultTable.Rows[IntConstants.Get(319780)][IntConstants.Get(319784)]).Trim();
                         updateParameters[IntConstants.Get(319788)] = StringResources.GetString(512741);
-                        updateParameters[IntConstants.Get(319792)] = InstanceHolder0247.Format(resultTable.Rows[IntConstants.Get(319796)][IntConstants.Get(319800)]).Trim();
+                        updateParameters[IntConstants.Get(319792)] = Convert.ToString(resultTable.Rows[IntConstants.Get(319796)][IntConstants.Get(319800)]).Trim();
                         updateParameters[IntConstants.Get(319804)] = StringResources.GetString(30185);
                         int affected = updateHelper.ExecuteSql(string.Concat(updateParameters));
                     }
@@ -130,9 +130,9 @@ namespace DBUtility.PhoneInterface
                 string extraValue = "";
                 if (resultTable.Rows.Count > IntConstants.Get(319808))
                 {
-                    resultNo = InstanceHolder0247.Format(resultTable.Rows[IntConstants.Get(319812)][StringResources.GetString(2919516)]).Trim();
-                    resultDetail = InstanceHolder0247.Format(resultTable.Rows[IntConstants.Get(319816)][StringResources.GetString(18731)]).Trim();
-                    resultMsg = InstanceHolder0247.Format(resultTable.Rows[IntConstants.Get(319820)][StringResources.GetString(2919529)]).Trim();
+                    resultNo = Convert.ToString(resultTable.Rows[IntConstants.Get(319812)][StringResources.GetString(2919516)]).Trim();
+                    resultDetail = Convert.ToString(resultTable.Rows[IntConstants.Get(319816)][StringResources.GetString(18731)]).Trim();
+                    resultMsg = Convert.ToString(resultTable.Rows[IntConstants.Get(319820)][StringResources.GetString(2919529)]).Trim();
                     // The second query is keyed on the same two model fields that were written
                     // into the insert map, so it looks up the entry just stored.
                     DbHelperSQL queryHelper = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName);
@@ -147,7 +147,7 @@ namespace DBUtility.PhoneInterface
                     // written into returnMsg.
                     if (queryTable.Rows.Count > IntConstants.Get(319848))
                     {
-                        extraValue = InstanceHolder0247.Format(queryTable.Rows[IntConstants.Get(319852)][StringResources.GetString(8087071)]);
+                        extraValue = Convert.ToString(queryTable.Rows[IntConstants.Get(319852)][StringResources.GetString(8087071)]);
                     }
                 }
                 // Releases resultTable only after every value has been read from it. Any new read

@@ -50,13 +50,11 @@ namespace DBUtility.PhoneInterface
 
             if (ds.Tables[Holders.IntConstants.Get(329200)].Rows.Count > Holders.IntConstants.Get(329204))
             {
-                orderst = Holders.InstanceHolder0247.Format(
-                    ds.Tables[Holders.IntConstants.Get(329208)].Rows[Holders.IntConstants.Get(329212)][Holders.StringResources.GetString(4996010)]);
+                orderst = Convert.ToString(ds.Tables[Holders.IntConstants.Get(329208)].Rows[Holders.IntConstants.Get(329212)][Holders.StringResources.GetString(4996010)]);
             }
             if (ds.Tables[Holders.IntConstants.Get(329216)].Rows.Count > Holders.IntConstants.Get(329220))
             {
-                receiveorderst = Holders.InstanceHolder0247.Format(
-                    ds.Tables[Holders.IntConstants.Get(329224)].Rows[Holders.IntConstants.Get(329228)][Holders.StringResources.GetString(1469262)]);
+                receiveorderst = Convert.ToString(ds.Tables[Holders.IntConstants.Get(329224)].Rows[Holders.IntConstants.Get(329228)][Holders.StringResources.GetString(1469262)]);
             }
             else
             {
@@ -74,8 +72,7 @@ namespace DBUtility.PhoneInterface
 
             if (dt.Rows.Count > Holders.IntConstants.Get(329256))
             {
-                issuedorderst = Holders.InstanceHolder0247.Format(
-                    dt.Rows[Holders.IntConstants.Get(329260)][Holders.StringResources.GetString(4997851)]);
+                issuedorderst = Convert.ToString(dt.Rows[Holders.IntConstants.Get(329260)][Holders.StringResources.GetString(4997851)]);
             }
             datatable.Add(Holders.StringResources.GetString(4996010), orderst);
             datatable.Add(Holders.StringResources.GetString(1469262), receiveorderst);

@@ -106,7 +106,7 @@ namespace DBUtility.PhoneInterface
                         while (rows.MoveNext())
                         {
                             System.Data.DataRow row = Holders.DataRowCaster.ToDataRow(Holders.Inflorescence.Invoke(rows));
-                            this.GetDispatchBillListSubBtype(model, Holders.InstanceHolder0247.Format(row[Holders.StringResources.GetString(5032811)]), Holders.InstanceHolder0247.Format(row[Holders.StringResources.GetString(119730)]));
+                            this.GetDispatchBillListSubBtype(model, Convert.ToString(row[Holders.StringResources.GetString(5032811)]), Convert.ToString(row[Holders.StringResources.GetString(119730)]));
                         }
                     }
                     finally

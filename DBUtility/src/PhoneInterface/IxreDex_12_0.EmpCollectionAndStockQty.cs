@@ -52,11 +52,11 @@ namespace DBUtility.PhoneInterface
 				}
 				for (int i = IntConstants.Get(326220); i < dataTable.Rows.Count; i += IntConstants.Get(326224))
 				{
-					arTotal = DecimalAdder.Add(arTotal, InstanceHolder510.Parse(InstanceHolder0247.Format(dataTable.Rows[i][StringResources.GetString(4788093)])));
+					arTotal = DecimalAdder.Add(arTotal, InstanceHolder510.Parse(Convert.ToString(dataTable.Rows[i][StringResources.GetString(4788093)])));
 					collectionTotal = DecimalAdder.Add(collectionTotal, DecimalAdder.Add(
-						InstanceHolder510.Parse(InstanceHolder0247.Format(dataTable.Rows[i][StringResources.GetString(4788055)])),
-						InstanceHolder510.Parse(InstanceHolder0247.Format(dataTable.Rows[i][StringResources.GetString(4788074)]))));
-					saleTotal = DecimalAdder.Add(saleTotal, InstanceHolder510.Parse(InstanceHolder0247.Format(dataTable.Rows[i][StringResources.GetString(8380058)])));
+						InstanceHolder510.Parse(Convert.ToString(dataTable.Rows[i][StringResources.GetString(4788055)])),
+						InstanceHolder510.Parse(Convert.ToString(dataTable.Rows[i][StringResources.GetString(4788074)]))));
+					saleTotal = DecimalAdder.Add(saleTotal, InstanceHolder510.Parse(Convert.ToString(dataTable.Rows[i][StringResources.GetString(8380058)])));
 				}
 			}
 			SumARTotal = EmptyHolder006.ToText(ref arTotal);
@@ -113,7 +113,7 @@ namespace DBUtility.PhoneInterface
 			dataSet = new DbHelperSQL(PubConstant.GetConnectionString(m.DBName), m.DBName).Query(InstanceHolder0247.Format(empty));
 			if (dataSet.Tables[IntConstants.Get(327572)].Rows.Count > IntConstants.Get(327576))
 			{
-				beforeTotal = InstanceHolder0247.Format(dataSet.Tables[IntConstants.Get(327580)].Rows[IntConstants.Get(327584)][StringResources.GetString(8398431)]);
+				beforeTotal = Convert.ToString(dataSet.Tables[IntConstants.Get(327580)].Rows[IntConstants.Get(327584)][StringResources.GetString(8398431)]);
 			}
 			else
 			{

@@ -124,11 +124,11 @@ namespace DBUtility.PhoneInterface
             //汇总行
             if (dt.Rows.Count > IntConstants.Get(321652))
             {
-                summary1 = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(321656)][StringResources.GetString(8113423)]);
-                summary2 = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(321660)][StringResources.GetString(8113444)]);
-                summary3 = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(321664)][StringResources.GetString(8113465)]);
-                summary4 = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(321668)][StringResources.GetString(8113490)]);
-                summary5 = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(321672)][StringResources.GetString(8113507)]);
+                summary1 = Convert.ToString(dt.Rows[IntConstants.Get(321656)][StringResources.GetString(8113423)]);
+                summary2 = Convert.ToString(dt.Rows[IntConstants.Get(321660)][StringResources.GetString(8113444)]);
+                summary3 = Convert.ToString(dt.Rows[IntConstants.Get(321664)][StringResources.GetString(8113465)]);
+                summary4 = Convert.ToString(dt.Rows[IntConstants.Get(321668)][StringResources.GetString(8113490)]);
+                summary5 = Convert.ToString(dt.Rows[IntConstants.Get(321672)][StringResources.GetString(8113507)]);
             }
             if (string.IsNullOrEmpty(UPback.SendDate))
             {

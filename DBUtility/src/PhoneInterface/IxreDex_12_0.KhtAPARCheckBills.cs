@@ -77,8 +77,7 @@ namespace DBUtility.PhoneInterface
             private static void AddHeaderField(Dictionary<string, object> diResult, System.Data.DataTable dt, int rowIndexKey, int fieldKey)
             {
                 string field = Holders.StringResources.GetString(fieldKey);
-                diResult.Add(field, Holders.InstanceHolder0247.Format(
-                    dt.Rows[Holders.IntConstants.Get(rowIndexKey)][field]));
+                diResult.Add(field, Convert.ToString(dt.Rows[Holders.IntConstants.Get(rowIndexKey)][field]));
             }
 
             //SQL字符串值转义

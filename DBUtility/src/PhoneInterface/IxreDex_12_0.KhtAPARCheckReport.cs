@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
             DataTable dtPaySummary = this.GetBeforeData(Model.ProvinceID, Model.OpType, Inventory.Read(Model));
             if (dtPaySummary.Rows.Count > IntConstants.Get(332492))
             {
-                BeforeApArTotal = InstanceHolder0247.Format(dtPaySummary.Rows[IntConstants.Get(332496)][IntConstants.Get(332500)]);
+                BeforeApArTotal = Convert.ToString(dtPaySummary.Rows[IntConstants.Get(332496)][IntConstants.Get(332500)]);
             }
             else
             {
@@ -75,7 +75,7 @@ namespace DBUtility.PhoneInterface
                 dtPaySummary = this.GetBeforeData(hospitalCode, filter, InstanceHolder12.ToText(ref endDate));
                 if (dtPaySummary.Rows.Count > IntConstants.Get(332512))
                 {
-                    SumApArTotal = InstanceHolder0247.Format(dtPaySummary.Rows[IntConstants.Get(332516)][IntConstants.Get(332520)]);
+                    SumApArTotal = Convert.ToString(dtPaySummary.Rows[IntConstants.Get(332516)][IntConstants.Get(332520)]);
                 }
                 else
                 {
@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface
             for (int index = 0; index < columnIds.Length; index++)
             {
                 string column = StringResources.GetString(columnIds[index]);
-                dicAPARCheck.Add(column, InstanceHolder0247.Format(dtCheck.Rows[IntConstants.Get(332532 + index * 4)][column]));
+                dicAPARCheck.Add(column, Convert.ToString(dtCheck.Rows[IntConstants.Get(332532 + index * 4)][column]));
             }
             dicAPARCheck.Add(StringResources.GetString(5381969), dtDetail);
             return dicAPARCheck;

@@ -81,12 +81,12 @@ namespace DBUtility.PhoneInterface
             DataTable table = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName), InstanceHolder0247.Format(strSumSql), InstanceHolder034.Create());
             if (table.Rows.Count > IntConstants.Get(328280))
             {
-                SumOrderQty = InstanceHolder0247.Format(table.Rows[IntConstants.Get(328284)][StringResources.GetString(4890157)]);
-                SumReachQty = InstanceHolder0247.Format(table.Rows[IntConstants.Get(328288)][StringResources.GetString(4890180)]);
-                SumUnQty = InstanceHolder0247.Format(table.Rows[IntConstants.Get(328292)][StringResources.GetString(4890203)]);
-                SumOrderTotal = InstanceHolder0247.Format(table.Rows[IntConstants.Get(328296)][StringResources.GetString(4890220)]);
-                SumReachTotal = InstanceHolder0247.Format(table.Rows[IntConstants.Get(328300)][StringResources.GetString(4890247)]);
-                SumUnTotal = InstanceHolder0247.Format(table.Rows[IntConstants.Get(328304)][StringResources.GetString(4890274)]);
+                SumOrderQty = Convert.ToString(table.Rows[IntConstants.Get(328284)][StringResources.GetString(4890157)]);
+                SumReachQty = Convert.ToString(table.Rows[IntConstants.Get(328288)][StringResources.GetString(4890180)]);
+                SumUnQty = Convert.ToString(table.Rows[IntConstants.Get(328292)][StringResources.GetString(4890203)]);
+                SumOrderTotal = Convert.ToString(table.Rows[IntConstants.Get(328296)][StringResources.GetString(4890220)]);
+                SumReachTotal = Convert.ToString(table.Rows[IntConstants.Get(328300)][StringResources.GetString(4890247)]);
+                SumUnTotal = Convert.ToString(table.Rows[IntConstants.Get(328304)][StringResources.GetString(4890274)]);
             }
             strListSql = strListSql + nameValueOFSearch + StringResources.GetString(4890295) + fieldSortType;
             System.Collections.Generic.Dictionary<string, object> CMDTypeAndConditionDict = new Dictionary<string, object>();

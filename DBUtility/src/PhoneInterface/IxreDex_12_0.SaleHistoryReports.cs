@@ -59,8 +59,8 @@ namespace DBUtility.PhoneInterface
 
             ds = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(InstanceHolder0247.Format(str));
 
-            list[IntConstants.Get(322316)] = InstanceHolder0247.Format(ds.Tables[IntConstants.Get(322320)].Rows[IntConstants.Get(322324)][StringResources.GetString(4556194)]);
-            list[IntConstants.Get(322328)] = InstanceHolder0247.Format(ds.Tables[IntConstants.Get(322332)].Rows[IntConstants.Get(322336)][StringResources.GetString(4556207)]);
+            list[IntConstants.Get(322316)] = Convert.ToString(ds.Tables[IntConstants.Get(322320)].Rows[IntConstants.Get(322324)][StringResources.GetString(4556194)]);
+            list[IntConstants.Get(322328)] = Convert.ToString(ds.Tables[IntConstants.Get(322332)].Rows[IntConstants.Get(322336)][StringResources.GetString(4556207)]);
 
             return ds.Tables[IntConstants.Get(322340)];
         }
@@ -110,8 +110,8 @@ namespace DBUtility.PhoneInterface
 
             ds = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(InstanceHolder0247.Format(str));
 
-            list[IntConstants.Get(322400)] = InstanceHolder0247.Format(ds.Tables[IntConstants.Get(322404)].Rows[IntConstants.Get(322408)][StringResources.GetString(4556194)]);
-            list[IntConstants.Get(322412)] = InstanceHolder0247.Format(ds.Tables[IntConstants.Get(322416)].Rows[IntConstants.Get(322420)][StringResources.GetString(4556207)]);
+            list[IntConstants.Get(322400)] = Convert.ToString(ds.Tables[IntConstants.Get(322404)].Rows[IntConstants.Get(322408)][StringResources.GetString(4556194)]);
+            list[IntConstants.Get(322412)] = Convert.ToString(ds.Tables[IntConstants.Get(322416)].Rows[IntConstants.Get(322420)][StringResources.GetString(4556207)]);
 
             return ds.Tables[IntConstants.Get(322424)];
         }

@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringResources.GetString(8211051) + filterSql);
             sb.Append(StringResources.GetString(6029988));
             #endregion
-            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(InstanceHolder0247.Format(sb)).Tables[IntConstants.Get(323308)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(Convert.ToString(sb)).Tables[IntConstants.Get(323308)];
         }
 
         /// <summary>

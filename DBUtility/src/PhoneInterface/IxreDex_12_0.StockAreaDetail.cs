@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
             DataTable dtSum = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(strSumSql).Tables[IntConstants.Get(324220)];
             if (dtSum.Rows.Count > IntConstants.Get(324224))
             {
-                SumAuxUnitQty = InstanceHolder0247.Format(dtSum.Rows[IntConstants.Get(324228)][StringResources.GetString(4492234)]);
+                SumAuxUnitQty = Convert.ToString(dtSum.Rows[IntConstants.Get(324228)][StringResources.GetString(4492234)]);
             }
             return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(strBillSql).Tables[IntConstants.Get(324232)];
         }
@@ -143,7 +143,7 @@ namespace DBUtility.PhoneInterface
 
             if (dt.Rows.Count > IntConstants.Get(324260))
             {
-                BeforeData = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(324264)][IntConstants.Get(324268)]);
+                BeforeData = Convert.ToString(dt.Rows[IntConstants.Get(324264)][IntConstants.Get(324268)]);
             }
 
             strSql = string.Format(StringResources.GetString(8269793) + strWhereSpecialInvType, strWhere);

@@ -3,6 +3,7 @@ using Model.JsonClass;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
+using System;
 
 namespace DBUtility.PhoneInterface
 {
@@ -33,7 +34,7 @@ namespace DBUtility.PhoneInterface
             System.Text.StringBuilder text2 = conditions.Append(StringResources.GetString(8127096));
             System.Text.StringBuilder strsql10 = conditions.Append(StringResources.GetString(838386) + text);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(conditions)).Tables[IntConstants.Get(322144)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(conditions)).Tables[IntConstants.Get(322144)];
         }
 
         public override System.Data.DataTable GetSerialStock(string DbName, string STypeID_, string KtypeId, string PtypeId)
@@ -89,7 +90,7 @@ namespace DBUtility.PhoneInterface
             cmdParms[IntConstants.Get(322172)] = new SqlParameter(StringResources.GetString(4464996), m.SerialNo);
             cmdParms[IntConstants.Get(322176)] = new SqlParameter(StringResources.GetString(4465013), m.Type);
             System.Data.SqlClient.SqlParameter[] cmdParams = cmdParms;
-            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(InstanceHolder0247.Format(strsql), cmdParams).Tables[IntConstants.Get(322180)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(Convert.ToString(strsql), cmdParams).Tables[IntConstants.Get(322180)];
         }
 
         public override System.Data.DataTable GetBillDateorPerson(Model.JsonClass.GetBillDateorPersonRootObject UPback)

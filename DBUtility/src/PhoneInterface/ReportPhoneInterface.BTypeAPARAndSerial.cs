@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
                 dataTable = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(text5).Tables[0];
                 if (dataTable.Rows.Count > IntConstants.Get(288492))
                 {
-                    b2 = InstanceHolder0247.Format(dataTable.Rows[IntConstants.Get(288496)][StringResources.GetString(382916)]);
+                    b2 = Convert.ToString(dataTable.Rows[IntConstants.Get(288496)][StringResources.GetString(382916)]);
                 }
             }
             if (string.Equals(b2, StringResources.GetString(153284)))
@@ -49,14 +49,14 @@ namespace DBUtility.PhoneInterface
             dataTable = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(text5).Tables[0];
             if (dataTable.Rows.Count > IntConstants.Get(288500))
             {
-                text6 = InstanceHolder0247.Format(dataTable.Rows[IntConstants.Get(288504)][StringResources.GetString(382916)]);
+                text6 = Convert.ToString(dataTable.Rows[IntConstants.Get(288504)][StringResources.GetString(382916)]);
             }
             string text7 = string.Empty;
             text5 = StringResources.GetString(4965848);
             dataTable = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(text5).Tables[0];
             if (dataTable.Rows.Count > IntConstants.Get(288508))
             {
-                text7 = InstanceHolder0247.Format(dataTable.Rows[IntConstants.Get(288512)][StringResources.GetString(382916)]);
+                text7 = Convert.ToString(dataTable.Rows[IntConstants.Get(288512)][StringResources.GetString(382916)]);
             }
             if (text6 == StringResources.GetString(153284))
             {

@@ -146,7 +146,7 @@ namespace DBUtility.PhoneInterface
             countpara.Add(StringResources.GetString(28702), pageIndex);
             countpara.Add(StringResources.GetString(28723), pageSize);
 
-            return VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder087.Read(Model)).ExecuteSqlForDataTable(InstanceHolder0247.Format(_sql), InstanceHolder034.Create(), countpara);
+            return VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder087.Read(Model)).ExecuteSqlForDataTable(Convert.ToString(_sql), InstanceHolder034.Create(), countpara);
         }
 
         /// <summary> 
@@ -186,7 +186,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringResources.GetString(4611350));
             sb.Append(StringResources.GetString(4611562));
             sb.Append(StringResources.GetString(4611826));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(sb));
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(sb));
         }
     }
 }

@@ -90,7 +90,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder qt = stb.Append(string.Concat(strArray));
             StringBuilder sb = stb.Append(StringResources.GetString(6092745));
             StringBuilder add = stb.Append(StringResources.GetString(6092925));
-            return ProtectedSelfHolder134.FillDataTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(stb), _dt);
+            return ProtectedSelfHolder134.FillDataTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), Convert.ToString(stb), _dt);
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace DBUtility.PhoneInterface
             {
                 cmd = new StringBuilder();
                 StringBuilder eid = cmd.Append(StringResources.GetString(4631605));
-                int state = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(cmd)) > IntConstants.Get(283620) ? IntConstants.Get(283628) : IntConstants.Get(283624);
+                int state = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(cmd)) > IntConstants.Get(283620) ? IntConstants.Get(283628) : IntConstants.Get(283624);
             }
             StringBuilder qs = stb.Append(StringResources.GetString(4631636));
             StringBuilder qb = stb.Append(StringResources.GetString(6093107));
@@ -120,7 +120,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder eid2 = stb.Append(StringResources.GetString(6094095));
             StringBuilder fzt = stb.Append(StringResources.GetString(6094365));
             StringBuilder fzw = stb.Append(StringResources.GetString(4633979));
-            bool flag = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(stb)) > IntConstants.Get(283632) ? IntConstants.Get(283640) : IntConstants.Get(283636)) != 0;
+            bool flag = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stb)) > IntConstants.Get(283632) ? IntConstants.Get(283640) : IntConstants.Get(283636)) != 0;
             DataTable result = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(StringResources.GetString(4634040) + EscapeSqlLiteral(Btypeid) + StringResources.GetString(28787)).Tables[IntConstants.Get(283644)];
             string lastCmd = StringResources.GetString(4634111);
             int affected = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(lastCmd);

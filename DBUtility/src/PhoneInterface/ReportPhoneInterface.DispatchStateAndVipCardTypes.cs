@@ -115,7 +115,7 @@ namespace DBUtility.PhoneInterface
                         while (enumerator.MoveNext())
                         {
                             DataRow gc = DataRowCaster.ToDataRow(Inflorescence.Current(enumerator));
-                            bool rowUpdated = this.GetDispatchBillListSubBtype(model, InstanceHolder0247.Format(gc[StringResources.GetString(5032811)]), InstanceHolder0247.Format(gc[StringResources.GetString(119730)]));
+                            bool rowUpdated = this.GetDispatchBillListSubBtype(model, Convert.ToString(gc[StringResources.GetString(5032811)]), Convert.ToString(gc[StringResources.GetString(119730)]));
                         }
                     }
                     finally

@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             Func<string, int, DataTable> queryTable = (query, tableIndex) =>
                 new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(query).Tables[tableIndex];
             Func<DataTable, int, string, string> cellText = (table, rowIndex, column) =>
-                InstanceHolder0247.Format(table.Rows[rowIndex][column]);
+                Convert.ToString(table.Rows[rowIndex][column]);
 
             #endregion
 

@@ -80,11 +80,11 @@ namespace DBUtility.PhoneInterface
                 DataTable sumDataTable = Holders.ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(back.DBName), back.DBName), Holders.InstanceHolder0247.Format(sumCmd), Holders.InstanceHolder034.Create());
                 if (sumDataTable.Rows.Count > Holders.IntConstants.Get(287804))
                 {
-                    SumOrderQty = Holders.InstanceHolder0247.Format(sumDataTable.Rows[Holders.IntConstants.Get(287808)][Holders.StringResources.GetString(4890157)]); 
-                    SumReachQty = Holders.InstanceHolder0247.Format(sumDataTable.Rows[Holders.IntConstants.Get(287812)][Holders.StringResources.GetString(4890180)]); SumUnQty = Holders.InstanceHolder0247.Format(sumDataTable.Rows[Holders.IntConstants.Get(287816)][Holders.StringResources.GetString(4890203)]); 
-                    SumOrderTotal = Holders.InstanceHolder0247.Format(sumDataTable.Rows[Holders.IntConstants.Get(287820)][Holders.StringResources.GetString(4890220)]); 
-                    SumReachTotal = Holders.InstanceHolder0247.Format(sumDataTable.Rows[Holders.IntConstants.Get(287824)][Holders.StringResources.GetString(4890247)]);
-                    SumUnTotal = Holders.InstanceHolder0247.Format(sumDataTable.Rows[Holders.IntConstants.Get(287828)][Holders.StringResources.GetString(4890274)]); 
+                    SumOrderQty = Convert.ToString(sumDataTable.Rows[Holders.IntConstants.Get(287808)][Holders.StringResources.GetString(4890157)]); 
+                    SumReachQty = Convert.ToString(sumDataTable.Rows[Holders.IntConstants.Get(287812)][Holders.StringResources.GetString(4890180)]); SumUnQty = Convert.ToString(sumDataTable.Rows[Holders.IntConstants.Get(287816)][Holders.StringResources.GetString(4890203)]); 
+                    SumOrderTotal = Convert.ToString(sumDataTable.Rows[Holders.IntConstants.Get(287820)][Holders.StringResources.GetString(4890220)]); 
+                    SumReachTotal = Convert.ToString(sumDataTable.Rows[Holders.IntConstants.Get(287824)][Holders.StringResources.GetString(4890247)]);
+                    SumUnTotal = Convert.ToString(sumDataTable.Rows[Holders.IntConstants.Get(287828)][Holders.StringResources.GetString(4890274)]); 
                 }
             query = Holders.StringResources.GetString(1572849) + _cmd + Holders.StringResources.GetString(6243804) + CompleteFiledStr; 
                 Dictionary<string, object> para = new Dictionary<string, object>(); para.Add(Holders.StringResources.GetString(28677), Holders.IntConstants.Get(287832) != 0); para.Add(Holders.StringResources.GetString(28702), pageIndex); para.Add(Holders.StringResources.GetString(28723), pageSize);

@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
 
                         if (dt.Rows.Count > IntConstants.Get(286140))
                         {
-                            BGImage = StringResources.GetString(6165770) + InstanceHolder0247.Format(dt.Rows[IntConstants.Get(286144)][StringResources.GetString(6165865)]).Trim() + StringResources.GetString(28787);
+                            BGImage = StringResources.GetString(6165770) + Convert.ToString(dt.Rows[IntConstants.Get(286144)][StringResources.GetString(6165865)]).Trim() + StringResources.GetString(28787);
                             new DbHelperSQL(PubConstant.GetConnectionString(source), source).ExecuteSqlInsertImg(BGImage, ByteArrayCaster.ToBytes(htlist[IntConstants.Get(286148)]));
                         }
                         else
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
                             DataTable sortTable = new DbHelperSQL(PubConstant.GetConnectionString(source), source).Query(psn).Tables[IntConstants.Get(286188)];
                             if (sortTable.Rows.Count > IntConstants.Get(286192))
                             {
-                                s = int.Parse(InstanceHolder0247.Format(sortTable.Rows[IntConstants.Get(286196)][IntConstants.Get(286200)]));
+                                s = int.Parse(Convert.ToString(sortTable.Rows[IntConstants.Get(286196)][IntConstants.Get(286200)]));
                             }
                             else
                             {

@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
                             dt = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).Query(returnstr).Tables[IntConstants.Get(285948)];
                             if (dt.Rows.Count > IntConstants.Get(285952))
                             {
-                                returnstr = StringResources.GetString(6165770) + InstanceHolder0247.Format(dt.Rows[IntConstants.Get(285956)][StringResources.GetString(6165865)]).Trim() + StringResources.GetString(28787);
+                                returnstr = StringResources.GetString(6165770) + Convert.ToString(dt.Rows[IntConstants.Get(285956)][StringResources.GetString(6165865)]).Trim() + StringResources.GetString(28787);
                                 new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).ExecuteSqlInsertImg(returnstr, ByteArrayCaster.ToBytes(pTAll[IntConstants.Get(285960)]));
                             }
                             else
@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
                                 DataTable maxTable = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).Query(maxQuery).Tables[IntConstants.Get(285972)];
                                 if (maxTable.Rows.Count > IntConstants.Get(285976))
                                 {
-                                    sortId = int.Parse(InstanceHolder0247.Format(maxTable.Rows[IntConstants.Get(285980)][IntConstants.Get(285984)]));
+                                    sortId = int.Parse(Convert.ToString(maxTable.Rows[IntConstants.Get(285980)][IntConstants.Get(285984)]));
                                 }
                                 else
                                 {

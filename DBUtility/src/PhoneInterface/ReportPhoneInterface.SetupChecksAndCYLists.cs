@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
             sql.Append(StringResources.GetString(5764072));
             // This check and the final state check show a message before returning. The two checks
             // between them return without one.
-            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(sql)) < IntConstants.Get(278244))
+            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(sql)) < IntConstants.Get(278244))
             {
                 string message = StringResources.GetString(119805);
                 string[] messageArgs = StringArrayFactory.CreateArray(IntConstants.Get(278248));
@@ -36,14 +36,14 @@ namespace DBUtility.PhoneInterface
             // alone.
             sql.Length = IntConstants.Get(278264);
             sql.Append(StringResources.GetString(5764332));
-            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(sql)) < IntConstants.Get(278268))
+            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(sql)) < IntConstants.Get(278268))
             {
                 return IntConstants.Get(278272) != 0;
             }
 
             sql.Length = IntConstants.Get(278276);
             sql.Append(StringResources.GetString(5764439));
-            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(sql)) < IntConstants.Get(278280))
+            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(sql)) < IntConstants.Get(278280))
             {
                 return IntConstants.Get(278284) != 0;
             }
@@ -143,7 +143,7 @@ namespace DBUtility.PhoneInterface
             // an empty cell, gets the last.
             if (dt.Rows.Count > IntConstants.Get(278332))
             {
-                string level = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(278336)][IntConstants.Get(278340)]);
+                string level = Convert.ToString(dt.Rows[IntConstants.Get(278336)][IntConstants.Get(278340)]);
 
                 if ((level == StringResources.GetString(1602783)) || (level == StringResources.GetString(1602796)))
                     sql = StringResources.GetString(5769142);
@@ -175,7 +175,7 @@ namespace DBUtility.PhoneInterface
 
             if (dt.Rows.Count > IntConstants.Get(278356))
             {
-                string level = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(278360)][IntConstants.Get(278364)]);
+                string level = Convert.ToString(dt.Rows[IntConstants.Get(278360)][IntConstants.Get(278364)]);
 
                 // The level mapping is the same as in GetATypeCYList, but these queries are for
                 // expense items.

@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
 			strDataSet = string.Concat(pararr);
 			dtB = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(strDataSet).Tables[IntConstants.Get(288064)];
 			if (dtB.Rows.Count > IntConstants.Get(288068)) {
-				datatype = InstanceHolder0247.Format(dtB.Rows[IntConstants.Get(288072)][IntConstants.Get(288076)]);
+				datatype = Convert.ToString(dtB.Rows[IntConstants.Get(288072)][IntConstants.Get(288076)]);
 			}
 			if (model.ProcType == StringResources.GetString(4913330))
 			{
@@ -118,7 +118,7 @@ namespace DBUtility.PhoneInterface
 			}
 			pubsb.Append(StringResources.GetString(6264734));
 
-			return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(InstanceHolder0247.Format(pubsb)).Tables[IntConstants.Get(288132)];
+			return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Convert.ToString(pubsb)).Tables[IntConstants.Get(288132)];
 		}
 
 		/// <summary>
@@ -135,9 +135,9 @@ namespace DBUtility.PhoneInterface
 			string strcode = string.Format(StringResources.GetString(6264980), ObjectArrayFactory.CreateArray(IntConstants.Get(288136)));
 			dstB = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(strcode);
 
-			dataSource.Add(StringResources.GetString(4556207), InstanceHolder0247.Format(dstB.Tables[IntConstants.Get(288140)].Rows[IntConstants.Get(288144)][IntConstants.Get(288148)]));
+			dataSource.Add(StringResources.GetString(4556207), Convert.ToString(dstB.Tables[IntConstants.Get(288140)].Rows[IntConstants.Get(288144)][IntConstants.Get(288148)]));
 			dataSource.Add(StringResources.GetString(4916767), dstB.Tables[IntConstants.Get(288152)]);
-			dataSource1.Add(StringResources.GetString(4556207), InstanceHolder0247.Format(dstB.Tables[IntConstants.Get(288156)].Rows[IntConstants.Get(288160)][IntConstants.Get(288164)]));
+			dataSource1.Add(StringResources.GetString(4556207), Convert.ToString(dstB.Tables[IntConstants.Get(288156)].Rows[IntConstants.Get(288160)][IntConstants.Get(288164)]));
 			dataSource1.Add(StringResources.GetString(4916767), dstB.Tables[IntConstants.Get(288168)]);
 			resultJsonObject.Add(StringResources.GetString(4920909), dataSource);
 			resultJsonObject.Add(StringResources.GetString(4920936), dataSource1);

@@ -25,21 +25,21 @@ namespace DBUtility.PhoneInterface
             DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Holders.InstanceHolder0247.Format(sql)).Tables[Holders.IntConstants.Get(288200)];
             if (dt.Rows.Count > Holders.IntConstants.Get(288204))
             {
-                dataDic.Add(Holders.StringResources.GetString(4943961), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288208)][Holders.StringResources.GetString(4943961)]));
-                dataDic.Add(Holders.StringResources.GetString(4943988), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288212)][Holders.StringResources.GetString(4943988)]));
-                dataDic.Add(Holders.StringResources.GetString(4944015), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288216)][Holders.StringResources.GetString(4944015)]));
-                dataDic.Add(Holders.StringResources.GetString(4944044), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288220)][Holders.StringResources.GetString(4944044)]));
-                dataDic.Add(Holders.StringResources.GetString(4944079), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288224)][Holders.StringResources.GetString(4944079)]));
-                dataDic.Add(Holders.StringResources.GetString(4944114), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288228)][Holders.StringResources.GetString(4944114)]));
-                dataDic.Add(Holders.StringResources.GetString(4944151), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288232)][Holders.StringResources.GetString(4944151)]));
-                dataDic.Add(Holders.StringResources.GetString(4944186), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288236)][Holders.StringResources.GetString(4944186)]));
-                dataDic.Add(Holders.StringResources.GetString(4944221), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288240)][Holders.StringResources.GetString(4944221)]));
-                dataDic.Add(Holders.StringResources.GetString(4944258), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288244)][Holders.StringResources.GetString(4944258)]));
-                dataDic.Add(Holders.StringResources.GetString(4944287), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288248)][Holders.StringResources.GetString(4944287)]));
-                dataDic.Add(Holders.StringResources.GetString(4944316), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288252)][Holders.StringResources.GetString(4944316)]));
-                dataDic.Add(Holders.StringResources.GetString(4944347), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288256)][Holders.StringResources.GetString(4944347)]));
-                dataDic.Add(Holders.StringResources.GetString(4944372), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288260)][Holders.StringResources.GetString(4944372)]));
-                dataDic.Add(Holders.StringResources.GetString(4944397), Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(288264)][Holders.StringResources.GetString(4944397)]));
+                dataDic.Add(Holders.StringResources.GetString(4943961), Convert.ToString(dt.Rows[Holders.IntConstants.Get(288208)][Holders.StringResources.GetString(4943961)]));
+                dataDic.Add(Holders.StringResources.GetString(4943988), Convert.ToString(dt.Rows[Holders.IntConstants.Get(288212)][Holders.StringResources.GetString(4943988)]));
+                dataDic.Add(Holders.StringResources.GetString(4944015), Convert.ToString(dt.Rows[Holders.IntConstants.Get(288216)][Holders.StringResources.GetString(4944015)]));
+                dataDic.Add(Holders.StringResources.GetString(4944044), Convert.ToString(dt.Rows[Holders.IntConstants.Get(288220)][Holders.StringResources.GetString(4944044)]));
+                dataDic.Add(Holders.StringResources.GetString(4944079), Convert.ToString(dt.Rows[Holders.IntConstants.Get(288224)][Holders.StringResources.GetString(4944079)]));
+                dataDic.Add(Holders.StringResources.GetString(4944114), Convert.ToString(dt.Rows[Holders.IntConstants.Get(288228)][Holders.StringResources.GetString(4944114)]));
+                dataDic.Add(Holders.StringResources.GetString(4944151), Convert.ToString(dt.Rows[Holders.IntConstants.Get(288232)][Holders.StringResources.GetString(4944151)]));
+                dataDic.Add(Holders.StringResources.GetString(4944186), Convert.ToString(dt.Rows[Holders.IntConstants.Get(288236)][Holders.StringResources.GetString(4944186)]));
+                dataDic.Add(Holders.StringResources.GetString(4944221), Convert.ToString(dt.Rows[Holders.IntConstants.Get(288240)][Holders.StringResources.GetString(4944221)]));
+                dataDic.Add(Holders.StringResources.GetString(4944258), Convert.ToString(dt.Rows[Holders.IntConstants.Get(288244)][Holders.StringResources.GetString(4944258)]));
+                dataDic.Add(Holders.StringResources.GetString(4944287), Convert.ToString(dt.Rows[Holders.IntConstants.Get(288248)][Holders.StringResources.GetString(4944287)]));
+                dataDic.Add(Holders.StringResources.GetString(4944316), Convert.ToString(dt.Rows[Holders.IntConstants.Get(288252)][Holders.StringResources.GetString(4944316)]));
+                dataDic.Add(Holders.StringResources.GetString(4944347), Convert.ToString(dt.Rows[Holders.IntConstants.Get(288256)][Holders.StringResources.GetString(4944347)]));
+                dataDic.Add(Holders.StringResources.GetString(4944372), Convert.ToString(dt.Rows[Holders.IntConstants.Get(288260)][Holders.StringResources.GetString(4944372)]));
+                dataDic.Add(Holders.StringResources.GetString(4944397), Convert.ToString(dt.Rows[Holders.IntConstants.Get(288264)][Holders.StringResources.GetString(4944397)]));
             }
             string tableSql = string.Format(Holders.StringResources.GetString(6287330), beginTime, endTime);
             string innerSql1 = tableSql;

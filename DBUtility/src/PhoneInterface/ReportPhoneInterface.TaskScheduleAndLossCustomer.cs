@@ -162,7 +162,7 @@ namespace DBUtility.PhoneInterface
             strWhere = this.GetLimitTable(m.DBName, StringResources.GetString(4292325), StringResources.GetString(4748563), m.UserID);
             string template = StringResources.GetString(6296365) + strWhere + StringResources.GetString(6303857);
             object[] values = ObjectArrayFactory.CreateArray(IntConstants.Get(288464));
-            values[IntConstants.Get(288468)] = InstanceHolder0247.Format(stringBuilder);
+            values[IntConstants.Get(288468)] = Convert.ToString(stringBuilder);
             values[IntConstants.Get(288472)] = commandText;
             values[IntConstants.Get(288476)] = strWhere1;
             values[IntConstants.Get(288480)] = strWhere2;

@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface
 
             if (dtprice.Rows.Count > IntConstants.Get(280732))
             {
-                if (InstanceHolder0247.Format(dtprice.Rows[IntConstants.Get(280736)][IntConstants.Get(280740)]) == "")
+                if (Convert.ToString(dtprice.Rows[IntConstants.Get(280736)][IntConstants.Get(280740)]) == "")
                 {
                     string[] date2 = StringArrayFactory.CreateArray(IntConstants.Get(280744));
                     date2[IntConstants.Get(280748)] = StringResources.GetString(4537984);

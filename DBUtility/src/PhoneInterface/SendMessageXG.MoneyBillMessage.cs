@@ -36,10 +36,10 @@ namespace DBUtility.PhoneInterface {
                     try {
                         while (rows.MoveNext()) {
                             System.Data.DataRow row = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(rows));
-                            push.ReceiverID = InstanceHolder0247.Format(row[StringResources.GetString(9048184)]);
+                            push.ReceiverID = Convert.ToString(row[StringResources.GetString(9048184)]);
                             push.BillTypeName = messageValue;
                             push.Content = content;
-                            push.Title = InstanceHolder0247.Format(row[StringResources.GetString(9047312)]);
+                            push.Title = Convert.ToString(row[StringResources.GetString(9047312)]);
                             Sentinel0383.GetList().PushToDevices(push);
                             string receiverName = InstanceHolder0132.Lookup(this, push.ReceiverID, DBName);
                             string billTypeName = SingletonHolder1332.Get(EditionNameWrapper.Create(EditionName));
@@ -74,11 +74,11 @@ namespace DBUtility.PhoneInterface {
                         try {
                             while (auditRows.MoveNext()) {
                                 System.Data.DataRow row = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(auditRows));
-                                push.ReceiverID = InstanceHolder0247.Format(row[StringResources.GetString(9048184)]);
-                                lastRemark = InstanceHolder0247.Format(row[StringResources.GetString(878770)]);
+                                push.ReceiverID = Convert.ToString(row[StringResources.GetString(9048184)]);
+                                lastRemark = Convert.ToString(row[StringResources.GetString(878770)]);
                                 push.BillTypeName = messageValue;
                                 push.Content = content;
-                                push.Title = InstanceHolder0247.Format(row[StringResources.GetString(9047312)]);
+                                push.Title = Convert.ToString(row[StringResources.GetString(9047312)]);
                                 Sentinel0383.GetList().PushToDevices(push);
                                 string receiverName = InstanceHolder0132.Lookup(this, push.ReceiverID, DBName);
                                 string billTypeName = SingletonHolder1332.Get(EditionNameWrapper.Create(EditionName));
@@ -116,10 +116,10 @@ namespace DBUtility.PhoneInterface {
                         try {
                             while (billRows.MoveNext()) {
                                 System.Data.DataRow row = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(billRows));
-                                push.ReceiverID = InstanceHolder0247.Format(row[StringResources.GetString(9048184)]);
+                                push.ReceiverID = Convert.ToString(row[StringResources.GetString(9048184)]);
                                 push.BillTypeName = messageValue;
                                 push.Content = content;
-                                push.Title = InstanceHolder0247.Format(row[StringResources.GetString(9047312)]);
+                                push.Title = Convert.ToString(row[StringResources.GetString(9047312)]);
                                 Sentinel0383.GetList().PushToDevices(push);
                                 string receiverName = InstanceHolder0132.Lookup(this, push.ReceiverID, DBName);
                                 string billTypeName = SingletonHolder1332.Get(EditionNameWrapper.Create(EditionName));
@@ -152,10 +152,10 @@ namespace DBUtility.PhoneInterface {
                         try {
                             while (auditRows.MoveNext()) {
                                 System.Data.DataRow row = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(auditRows));
-                                push.ReceiverID = InstanceHolder0247.Format(row[StringResources.GetString(9048184)]);
+                                push.ReceiverID = Convert.ToString(row[StringResources.GetString(9048184)]);
                                 push.BillTypeName = messageValue;
                                 push.Content = content;
-                                push.Title = InstanceHolder0247.Format(row[StringResources.GetString(9047312)]);
+                                push.Title = Convert.ToString(row[StringResources.GetString(9047312)]);
                                 Sentinel0383.GetList().PushToDevices(push);
                                 string receiverName = InstanceHolder0132.Lookup(this, push.ReceiverID, DBName);
                                 string billTypeName = SingletonHolder1332.Get(EditionNameWrapper.Create(EditionName));
@@ -190,11 +190,11 @@ namespace DBUtility.PhoneInterface {
                     try {
                         while (auditRows.MoveNext()) {
                             System.Data.DataRow row = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(auditRows));
-                            push.ReceiverID = InstanceHolder0247.Format(row[StringResources.GetString(9048184)]);
-                            lastRemark = InstanceHolder0247.Format(row[StringResources.GetString(878770)]);
+                            push.ReceiverID = Convert.ToString(row[StringResources.GetString(9048184)]);
+                            lastRemark = Convert.ToString(row[StringResources.GetString(878770)]);
                             push.BillTypeName = messageValue;
                             push.Content = content;
-                            push.Title = InstanceHolder0247.Format(row[StringResources.GetString(9047312)]);
+                            push.Title = Convert.ToString(row[StringResources.GetString(9047312)]);
                             Sentinel0383.GetList().PushToDevices(push);
                             string receiverName = InstanceHolder0132.Lookup(this, push.ReceiverID, DBName);
                             string billTypeName = SingletonHolder1332.Get(EditionNameWrapper.Create(EditionName));
@@ -232,10 +232,10 @@ namespace DBUtility.PhoneInterface {
                     try {
                         while (billRows.MoveNext()) {
                             System.Data.DataRow row = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(billRows));
-                            push.ReceiverID = InstanceHolder0247.Format(row[StringResources.GetString(9048184)]);
+                            push.ReceiverID = Convert.ToString(row[StringResources.GetString(9048184)]);
                             push.BillTypeName = messageValue;
                             push.Content = content;
-                            push.Title = InstanceHolder0247.Format(row[StringResources.GetString(9047312)]);
+                            push.Title = Convert.ToString(row[StringResources.GetString(9047312)]);
                             Sentinel0383.GetList().PushToDevices(push);
                             string receiverName = InstanceHolder0132.Lookup(this, push.ReceiverID, DBName);
                             string billTypeName = SingletonHolder1332.Get(EditionNameWrapper.Create(EditionName));
@@ -268,10 +268,10 @@ namespace DBUtility.PhoneInterface {
                     try {
                         while (rows.MoveNext()) {
                             System.Data.DataRow row = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(rows));
-                            push.ReceiverID = InstanceHolder0247.Format(row[StringResources.GetString(9048184)]);
+                            push.ReceiverID = Convert.ToString(row[StringResources.GetString(9048184)]);
                             push.BillTypeName = messageValue;
                             push.Content = content;
-                            push.Title = InstanceHolder0247.Format(row[StringResources.GetString(9047312)]);
+                            push.Title = Convert.ToString(row[StringResources.GetString(9047312)]);
                             Sentinel0383.GetList().PushToDevices(push);
                             string receiverName = InstanceHolder0132.Lookup(this, push.ReceiverID, DBName);
                             string billTypeName = SingletonHolder1332.Get(EditionNameWrapper.Create(EditionName));

@@ -70,10 +70,10 @@ namespace DBUtility.PhoneInterface
                             while (teamRows.MoveNext())
                             {
                                 DataRow teamRow = DataRowCaster.ToDataRow(Inflorescence.Current(teamRows));
-                                teamCode = InstanceHolder0247.Format(teamRow[StringResources.GetString(9048126)]);
+                                teamCode = Convert.ToString(teamRow[StringResources.GetString(9048126)]);
                                 // The team name read takes two extra resource strings along with
                                 // the raw column value.
-                                teamName = InstanceHolder0247.Format(teamRow[StringResources.GetString(9048139)]).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
+                                teamName = Convert.ToString(teamRow[StringResources.GetString(9048139)]).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
                             }
                         }
                         finally
@@ -93,12 +93,12 @@ namespace DBUtility.PhoneInterface
                             while (billRows.MoveNext())
                             {
                                 DataRow dr = DataRowCaster.ToDataRow(Inflorescence.Current(billRows));
-                                appModel.ReceiverID = InstanceHolder0247.Format(dr[StringResources.GetString(9048184)]);
+                                appModel.ReceiverID = Convert.ToString(dr[StringResources.GetString(9048184)]);
                                 appModel.BusinessType = StringResources.GetString(9048095);
                                 appModel.TeamID = teamCode;
                                 appModel.BillTypeName = typeName;
                                 appModel.Content = content;
-                                appModel.Title = InstanceHolder0247.Format(dr[StringResources.GetString(9047312)]);
+                                appModel.Title = Convert.ToString(dr[StringResources.GetString(9047312)]);
                                 // Every row is saved, including rows whose receiver was already
                                 // queued. The dedupe check below only keeps the receiver out of
                                 // the send payload.
@@ -160,7 +160,7 @@ namespace DBUtility.PhoneInterface
                             DataRow flowRow = DataRowCaster.ToDataRow(Inflorescence.Current(flowRows));
                             // This overwrites the teamID parameter. The last flow row wins. With
                             // no flow rows, the caller's teamID is used unchanged.
-                            teamID = InstanceHolder0247.Format(flowRow[StringResources.GetString(9048126)]);
+                            teamID = Convert.ToString(flowRow[StringResources.GetString(9048126)]);
                         }
                     }
                     finally
@@ -175,8 +175,8 @@ namespace DBUtility.PhoneInterface
                         while (teamRows.MoveNext())
                         {
                             DataRow teamRow = DataRowCaster.ToDataRow(Inflorescence.Current(teamRows));
-                            teamCode = InstanceHolder0247.Format(teamRow[StringResources.GetString(9048126)]);
-                            teamName = InstanceHolder0247.Format(teamRow[StringResources.GetString(9048139)]).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
+                            teamCode = Convert.ToString(teamRow[StringResources.GetString(9048126)]);
+                            teamName = Convert.ToString(teamRow[StringResources.GetString(9048139)]).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
                         }
                     }
                     finally
@@ -205,12 +205,12 @@ namespace DBUtility.PhoneInterface
                             while (auditRows.MoveNext())
                             {
                                 DataRow auditRow = DataRowCaster.ToDataRow(Inflorescence.Current(auditRows));
-                                appModel.ReceiverID = InstanceHolder0247.Format(auditRow[StringResources.GetString(9048184)]);
-                                auditorName = InstanceHolder0247.Format(auditRow[StringResources.GetString(878770)]);
+                                appModel.ReceiverID = Convert.ToString(auditRow[StringResources.GetString(9048184)]);
+                                auditorName = Convert.ToString(auditRow[StringResources.GetString(878770)]);
                                 appModel.TeamID = teamCode;
                                 appModel.BillTypeName = typeName;
                                 appModel.Content = content;
-                                appModel.Title = InstanceHolder0247.Format(auditRow[StringResources.GetString(9047312)]);
+                                appModel.Title = Convert.ToString(auditRow[StringResources.GetString(9047312)]);
                                 Sentinel0383.Create().PushToDevices(appModel);
                                 string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
                                 string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
@@ -260,12 +260,12 @@ namespace DBUtility.PhoneInterface
                             while (billRows.MoveNext())
                             {
                                 DataRow dr = DataRowCaster.ToDataRow(Inflorescence.Current(billRows));
-                                appModel.ReceiverID = InstanceHolder0247.Format(dr[StringResources.GetString(9048184)]);
+                                appModel.ReceiverID = Convert.ToString(dr[StringResources.GetString(9048184)]);
                                 // The team ID is not set in this loop. It keeps the value from the
                                 // auditor loop above.
                                 appModel.BillTypeName = typeName;
                                 appModel.Content = content;
-                                appModel.Title = InstanceHolder0247.Format(dr[StringResources.GetString(9047312)]);
+                                appModel.Title = Convert.ToString(dr[StringResources.GetString(9047312)]);
                                 Sentinel0383.Create().PushToDevices(appModel);
                                 string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
                                 string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
@@ -308,11 +308,11 @@ namespace DBUtility.PhoneInterface
                             while (auditRows.MoveNext())
                             {
                                 DataRow auditRow = DataRowCaster.ToDataRow(Inflorescence.Current(auditRows));
-                                appModel.ReceiverID = InstanceHolder0247.Format(auditRow[StringResources.GetString(9048184)]);
+                                appModel.ReceiverID = Convert.ToString(auditRow[StringResources.GetString(9048184)]);
                                 appModel.TeamID = teamCode;
                                 appModel.BillTypeName = typeName;
                                 appModel.Content = content;
-                                appModel.Title = InstanceHolder0247.Format(auditRow[StringResources.GetString(9047312)]);
+                                appModel.Title = Convert.ToString(auditRow[StringResources.GetString(9047312)]);
                                 Sentinel0383.Create().PushToDevices(appModel);
                                 string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
                                 string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
@@ -357,7 +357,7 @@ namespace DBUtility.PhoneInterface
                         while (flowRows.MoveNext())
                         {
                             DataRow flowRow = DataRowCaster.ToDataRow(Inflorescence.Current(flowRows));
-                            teamID = InstanceHolder0247.Format(flowRow[StringResources.GetString(9048126)]);
+                            teamID = Convert.ToString(flowRow[StringResources.GetString(9048126)]);
                         }
                     }
                     finally
@@ -372,8 +372,8 @@ namespace DBUtility.PhoneInterface
                         while (teamRows.MoveNext())
                         {
                             DataRow teamRow = DataRowCaster.ToDataRow(Inflorescence.Current(teamRows));
-                            teamCode = InstanceHolder0247.Format(teamRow[StringResources.GetString(9048126)]);
-                            teamName = InstanceHolder0247.Format(teamRow[StringResources.GetString(9048139)]).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
+                            teamCode = Convert.ToString(teamRow[StringResources.GetString(9048126)]);
+                            teamName = Convert.ToString(teamRow[StringResources.GetString(9048139)]).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
                         }
                     }
                     finally
@@ -392,12 +392,12 @@ namespace DBUtility.PhoneInterface
                         while (auditRows.MoveNext())
                         {
                             DataRow auditRow = DataRowCaster.ToDataRow(Inflorescence.Current(auditRows));
-                            appModel.ReceiverID = InstanceHolder0247.Format(auditRow[StringResources.GetString(9048184)]);
-                            auditorName = InstanceHolder0247.Format(auditRow[StringResources.GetString(878770)]);
+                            appModel.ReceiverID = Convert.ToString(auditRow[StringResources.GetString(9048184)]);
+                            auditorName = Convert.ToString(auditRow[StringResources.GetString(878770)]);
                             appModel.TeamID = teamCode;
                             appModel.BillTypeName = typeName;
                             appModel.Content = content;
-                            appModel.Title = InstanceHolder0247.Format(auditRow[StringResources.GetString(9047312)]);
+                            appModel.Title = Convert.ToString(auditRow[StringResources.GetString(9047312)]);
                             Sentinel0383.Create().PushToDevices(appModel);
                             string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
                             string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
@@ -444,11 +444,11 @@ namespace DBUtility.PhoneInterface
                         while (billRows.MoveNext())
                         {
                             DataRow dr = DataRowCaster.ToDataRow(Inflorescence.Current(billRows));
-                            appModel.ReceiverID = InstanceHolder0247.Format(dr[StringResources.GetString(9048184)]);
+                            appModel.ReceiverID = Convert.ToString(dr[StringResources.GetString(9048184)]);
                             appModel.TeamID = teamCode;
                             appModel.BillTypeName = typeName;
                             appModel.Content = content;
-                            appModel.Title = InstanceHolder0247.Format(dr[StringResources.GetString(9047312)]);
+                            appModel.Title = Convert.ToString(dr[StringResources.GetString(9047312)]);
                             Sentinel0383.Create().PushToDevices(appModel);
                             string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
                             string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
@@ -490,7 +490,7 @@ namespace DBUtility.PhoneInterface
                         while (flowRows.MoveNext())
                         {
                             DataRow flowRow = DataRowCaster.ToDataRow(Inflorescence.Current(flowRows));
-                            teamID = InstanceHolder0247.Format(flowRow[StringResources.GetString(9048126)]);
+                            teamID = Convert.ToString(flowRow[StringResources.GetString(9048126)]);
                         }
                     }
                     finally
@@ -505,8 +505,8 @@ namespace DBUtility.PhoneInterface
                         while (teamRows.MoveNext())
                         {
                             DataRow teamRow = DataRowCaster.ToDataRow(Inflorescence.Current(teamRows));
-                            teamCode = InstanceHolder0247.Format(teamRow[StringResources.GetString(9048126)]);
-                            teamName = InstanceHolder0247.Format(teamRow[StringResources.GetString(9048139)]).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
+                            teamCode = Convert.ToString(teamRow[StringResources.GetString(9048126)]);
+                            teamName = Convert.ToString(teamRow[StringResources.GetString(9048139)]).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
                         }
                     }
                     finally
@@ -530,11 +530,11 @@ namespace DBUtility.PhoneInterface
                         while (billRows.MoveNext())
                         {
                             DataRow dr = DataRowCaster.ToDataRow(Inflorescence.Current(billRows));
-                            appModel.ReceiverID = InstanceHolder0247.Format(dr[StringResources.GetString(9048184)]);
+                            appModel.ReceiverID = Convert.ToString(dr[StringResources.GetString(9048184)]);
                             appModel.TeamID = teamCode;
                             appModel.BillTypeName = typeName;
                             appModel.Content = content;
-                            appModel.Title = InstanceHolder0247.Format(dr[StringResources.GetString(9047312)]);
+                            appModel.Title = Convert.ToString(dr[StringResources.GetString(9047312)]);
                             Sentinel0383.Create().PushToDevices(appModel);
                             string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
                             string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));

@@ -56,11 +56,11 @@ namespace DBUtility.PhoneInterface
                 var Dt_AF = new DbHelperSQL(PubConstant.GetConnectionString(DataPickModel.DbName), DataPickModel.DbName).Query(FSBL).Tables[IntConstants.Get(343244)];
                 if (Dt_AF.Rows.Count > IntConstants.Get(343248))
                 {
-                    strAFfilenameList = InstanceHolder0247.Format(Dt_AF.Rows[IntConstants.Get(343252)][StringResources.GetString(9066600)]);
+                    strAFfilenameList = Convert.ToString(Dt_AF.Rows[IntConstants.Get(343252)][StringResources.GetString(9066600)]);
                     strfilename = Billtype.GetBillTypeName(DataPickModel.DbName, StringResources.GetString(9114665));
                     AFFileGUID = StringResources.GetString(9114665);
-                    AFFileName = InstanceHolder0247.Format(Dt_AF.Rows[IntConstants.Get(343256)][StringResources.GetString(9114682)]);
-                    AFFileShowName = InstanceHolder0247.Format(Dt_AF.Rows[IntConstants.Get(343260)][StringResources.GetString(362737)]);
+                    AFFileName = Convert.ToString(Dt_AF.Rows[IntConstants.Get(343256)][StringResources.GetString(9114682)]);
+                    AFFileShowName = Convert.ToString(Dt_AF.Rows[IntConstants.Get(343260)][StringResources.GetString(362737)]);
                 }
                 for (int i = IntConstants.Get(343264); i < List.Count; i += IntConstants.Get(343292))
                 {
@@ -125,11 +125,11 @@ namespace DBUtility.PhoneInterface
                 System.Data.DataTable Dt_AF = new DbHelperSQL(PubConstant.GetConnectionString(DataCompletionModel.DbName), DataCompletionModel.DbName).Query(FSBL).Tables[IntConstants.Get(343316)];
                 if (Dt_AF.Rows.Count > IntConstants.Get(343320))
                 {
-                    strAFfilenameList = InstanceHolder0247.Format(Dt_AF.Rows[IntConstants.Get(343324)][StringResources.GetString(9066600)]);
+                    strAFfilenameList = Convert.ToString(Dt_AF.Rows[IntConstants.Get(343324)][StringResources.GetString(9066600)]);
                     strfilename = Billtype.GetBillTypeName(DataCompletionModel.DbName, StringResources.GetString(9115286));
                     AFFileGUID = StringResources.GetString(9115286);
-                    AFFileName = InstanceHolder0247.Format(Dt_AF.Rows[IntConstants.Get(343328)][StringResources.GetString(9114682)]);
-                    AFFileShowName = InstanceHolder0247.Format(Dt_AF.Rows[IntConstants.Get(343332)][StringResources.GetString(362737)]);
+                    AFFileName = Convert.ToString(Dt_AF.Rows[IntConstants.Get(343328)][StringResources.GetString(9114682)]);
+                    AFFileShowName = Convert.ToString(Dt_AF.Rows[IntConstants.Get(343332)][StringResources.GetString(362737)]);
                 }
                 for (int i = IntConstants.Get(343336); i < List.Count; i += IntConstants.Get(343364))
                 {

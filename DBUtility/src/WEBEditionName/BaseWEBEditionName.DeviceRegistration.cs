@@ -40,7 +40,7 @@ namespace DBUtility.WEBEditionName
             DataTable dtloginInfo = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(78984)];
             if (dtloginInfo.Rows.Count > IntConstants.Get(78988))
             {
-                if (int.Parse(InstanceHolder0247.Format(dtloginInfo.Rows[IntConstants.Get(78992)][IntConstants.Get(78996)])) > IntConstants.Get(79000))
+                if (int.Parse(Convert.ToString(dtloginInfo.Rows[IntConstants.Get(78992)][IntConstants.Get(78996)])) > IntConstants.Get(79000))
                 {
                     returnbool = IntConstants.Get(79004) != 0;
                 }
@@ -76,7 +76,7 @@ namespace DBUtility.WEBEditionName
                     values[IntConstants.Get(79116)] = StringResources.GetString(222094);
                     sbWhere.Append(string.Concat(values));
 
-                    string sql = InstanceHolder0247.Format(sbWhere);
+                    string sql = Convert.ToString(sbWhere);
                     returnbool = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql) >= IntConstants.Get(79120) ? IntConstants.Get(79128) : IntConstants.Get(79124)) != 0;
                 }
             }
@@ -188,7 +188,7 @@ namespace DBUtility.WEBEditionName
 
             string strsql = StringResources.GetString(1395414) + VirualName + StringResources.GetString(1395582);
             DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strsql).Tables[IntConstants.Get(79328)];
-            result = int.Parse(InstanceHolder0247.Format(dt.Rows[IntConstants.Get(79332)][IntConstants.Get(79336)]));
+            result = int.Parse(Convert.ToString(dt.Rows[IntConstants.Get(79332)][IntConstants.Get(79336)]));
             return result;
         }
 

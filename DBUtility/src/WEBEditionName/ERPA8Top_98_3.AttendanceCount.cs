@@ -109,7 +109,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append(text(686353) + CompensatoryLeave);
             Holders.InstanceHolder0867.AppendFormat(strSql, text(686394), OvertimeThree, OvertimeFour);
 
-            DataTable dt_data = queryTable(Holders.InstanceHolder0247.Format(strSql), 61236);
+            DataTable dt_data = queryTable(Convert.ToString(strSql), 61236);
             DataTable dtNew = Holders.InstanceHolder0722.Process(this, dt_data, text(692524), text(692545), text(692554));
 
             StringBuilder by = new StringBuilder();
@@ -118,7 +118,7 @@ namespace DBUtility.WEBEditionName
             {
                 by = new StringBuilder();
                 by.Append(text(692705));
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Holders.InstanceHolder0247.Format(by));
+                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(by));
             }
 
             by = new StringBuilder();
@@ -134,11 +134,11 @@ namespace DBUtility.WEBEditionName
             {
                 by.Append(text(key));
             }
-            execute(Holders.InstanceHolder0247.Format(by));
+            execute(Convert.ToString(by));
 
             int rowIndex = number(61284);
             Func<string, string> cellText = column =>
-                Holders.InstanceHolder0247.Format(dtNew.Rows[rowIndex][column]).Trim();
+                Convert.ToString(dtNew.Rows[rowIndex][column]).Trim();
             Action<string, string> setCell = (column, value) =>
                 Holders.StaticHolder52.Set(dtNew.Rows[rowIndex], column, value);
             Func<string, string> sqlCell = column => EscapeSqlLiteral(cellText(column));
@@ -336,7 +336,7 @@ namespace DBUtility.WEBEditionName
                         text(222094)
                     }));
                 }
-                execute(Holders.InstanceHolder0247.Format(by));
+                execute(Convert.ToString(by));
             }
 
             int totalRows = this.GetWorkDay(DBName);
@@ -354,7 +354,7 @@ namespace DBUtility.WEBEditionName
 
             by = new StringBuilder();
             by.Append(text(692705));
-            execute(Holders.InstanceHolder0247.Format(by));
+            execute(Convert.ToString(by));
             return dt_count;
         }
 

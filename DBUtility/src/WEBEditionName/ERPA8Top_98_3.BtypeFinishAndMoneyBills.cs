@@ -54,7 +54,7 @@ namespace DBUtility.WEBEditionName
             int num = IntConstants.Get(54756);
             if (dt.Rows.Count > IntConstants.Get(54760))
             {
-                if (InstanceHolder0247.Format(dt.Rows[IntConstants.Get(54764)][StringResources.GetString(382916)]) == StringResources.GetString(153284))
+                if (Convert.ToString(dt.Rows[IntConstants.Get(54764)][StringResources.GetString(382916)]) == StringResources.GetString(153284))
                 {
                     num = IntConstants.Get(54768);
                 }

@@ -20,9 +20,9 @@ namespace DBUtility.WEBEditionName
             string dataFromRange = "";
             if (tableDT.Rows.Count > Holders.IntConstants.Get(55548))
             {
-                if ((string.IsNullOrEmpty(Holders.InstanceHolder0247.Format(tableDT.Rows[Holders.IntConstants.Get(55552)][Holders.StringResources.GetString(382916)])) ? 1 : 0) == Holders.IntConstants.Get(55556))
+                if ((string.IsNullOrEmpty(Convert.ToString(tableDT.Rows[Holders.IntConstants.Get(55552)][Holders.StringResources.GetString(382916)])) ? 1 : 0) == Holders.IntConstants.Get(55556))
                 {
-                    database = string.Format(Holders.StringResources.GetString(418836) + Holders.InstanceHolder0247.Format(tableDT.Rows[Holders.IntConstants.Get(55560)][Holders.StringResources.GetString(382916)]).Replace(Holders.StringResources.GetString(18350), Holders.StringResources.GetString(64599)) + Holders.StringResources.GetString(222094), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55564)));
+                    database = string.Format(Holders.StringResources.GetString(418836) + Convert.ToString(tableDT.Rows[Holders.IntConstants.Get(55560)][Holders.StringResources.GetString(382916)]).Replace(Holders.StringResources.GetString(18350), Holders.StringResources.GetString(64599)) + Holders.StringResources.GetString(222094), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55564)));
                     tableDT = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(database).Tables[Holders.IntConstants.Get(55568)];
                     IEnumerator rows = tableDT.Rows.GetEnumerator();
                     try
@@ -30,9 +30,9 @@ namespace DBUtility.WEBEditionName
                         while (rows.MoveNext())
                         {
                             DataRow row = Holders.DataRowCaster.CastToDataRow(Holders.Inflorescence.GetCurrent(rows));
-                            if ((string.IsNullOrEmpty(Holders.InstanceHolder0247.Format(row[Holders.StringResources.GetString(419024)])) ? 1 : 0) == Holders.IntConstants.Get(55572))
+                            if ((string.IsNullOrEmpty(Convert.ToString(row[Holders.StringResources.GetString(419024)])) ? 1 : 0) == Holders.IntConstants.Get(55572))
                             {
-                                dataFromRange = dataFromRange + Holders.InstanceHolder0247.Format(row[Holders.StringResources.GetString(419024)]) + Holders.StringResources.GetString(18350);
+                                dataFromRange = dataFromRange + Convert.ToString(row[Holders.StringResources.GetString(419024)]) + Holders.StringResources.GetString(18350);
                             }
                         }
                     }
@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
             string jsonflag = Holders.StringResources.GetString(64526);
             if (tableDT.Rows.Count > Holders.IntConstants.Get(55608))
             {
-                jsonflag = Holders.InstanceHolder0247.Format(tableDT.Rows[Holders.IntConstants.Get(55612)][Holders.StringResources.GetString(382916)]);
+                jsonflag = Convert.ToString(tableDT.Rows[Holders.IntConstants.Get(55612)][Holders.StringResources.GetString(382916)]);
             }
             if (jsonflag == Holders.StringResources.GetString(64526))
             {

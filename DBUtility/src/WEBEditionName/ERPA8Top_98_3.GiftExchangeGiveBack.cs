@@ -182,7 +182,7 @@ namespace DBUtility.WEBEditionName {
                 {
                     DataRow eid = DataRowCaster.CastToDataRow(Inflorescence.GetCurrent(rows));
                     string columnName = StringResources.GetString(271197);
-                    string unitValue = InstanceHolder0247.Format(eid[StringResources.GetString(271197)]);
+                    string unitValue = Convert.ToString(eid[StringResources.GetString(271197)]);
                     char[] firstChars = CharArrayFactory.CreateCharArray(IntConstants.Get(42380));
                     firstChars[IntConstants.Get(42384)] = (char)IntConstants.Get(42388);
                     string trimmedValue = unitValue.TrimEnd(firstChars);

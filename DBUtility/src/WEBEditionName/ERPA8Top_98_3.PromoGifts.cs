@@ -32,13 +32,13 @@ namespace DBUtility.WEBEditionName
             {
                 for (int i = IntConstants.Get(70316); i < dtPtdidpzt.Rows.Count; i += IntConstants.Get(70372))
                 {
-                    ptdid = InstanceHolder0247.Format(dtPtdidpzt.Rows[i][StringResources.GetString(814566)]);
+                    ptdid = Convert.ToString(dtPtdidpzt.Rows[i][StringResources.GetString(814566)]);
                     string SqlCombinedPtdidtop = StringResources.GetString(767972) + EscapeSqlLiteral(ptdid) + StringResources.GetString(18361);
                     DataTable dtPtdidtop = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(SqlCombinedPtdidtop).Tables[IntConstants.Get(70320)];
                     if (dtPtdidtop.Rows.Count > IntConstants.Get(70324))
                     {
-                        ptdidtop = InstanceHolder0247.Format(dtPtdidtop.Rows[IntConstants.Get(70332)][StringResources.GetString(236217)]);
-                        bwtoptdid = InstanceHolder0247.Format(dtPtdidtop.Rows[IntConstants.Get(70328)][StringResources.GetString(236169)]);
+                        ptdidtop = Convert.ToString(dtPtdidtop.Rows[IntConstants.Get(70332)][StringResources.GetString(236217)]);
+                        bwtoptdid = Convert.ToString(dtPtdidtop.Rows[IntConstants.Get(70328)][StringResources.GetString(236169)]);
                     }
                     string strSql = StringResources.GetString(815659);
                     object[] obj = ObjectArrayFactory.CreateArray(IntConstants.Get(70336));
@@ -48,7 +48,7 @@ namespace DBUtility.WEBEditionName
                     obj[IntConstants.Get(70352)] = EscapeSqlLiteral(ptdidtop);
                     obj[IntConstants.Get(70356)] = "";
                     obj[IntConstants.Get(70360)] = EscapeSqlLiteral(ptdid);
-                    obj[IntConstants.Get(70364)] = EscapeSqlLiteral(InstanceHolder0247.Format(dtPtdidpzt.Rows[i][StringResources.GetString(816109)]));
+                    obj[IntConstants.Get(70364)] = EscapeSqlLiteral(Convert.ToString(dtPtdidpzt.Rows[i][StringResources.GetString(816109)]));
                     DateTime now = DateTime.Now;
                     obj[IntConstants.Get(70368)] = InstanceHolder12.ToText(ref now);
                     SqlCombinedPtdidpzt = SqlCombinedPtdidpzt + string.Format(strSql, obj);

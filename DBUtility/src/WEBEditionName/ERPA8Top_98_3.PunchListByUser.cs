@@ -63,7 +63,7 @@ namespace DBUtility.WEBEditionName
                 {
                     for (int tRowIndex = Holders.IntConstants.Get(70848); tRowIndex < dTTimeLimit.Rows.Count; tRowIndex += Holders.IntConstants.Get(70852))
                     {
-                        tQueryOtType = tQueryOtType + Holders.StringResources.GetString(838391) + Holders.InstanceHolder0247.Format(dTTimeLimit.Rows[tRowIndex][Holders.StringResources.GetString(838430)]) + Holders.StringResources.GetString(838451);
+                        tQueryOtType = tQueryOtType + Holders.StringResources.GetString(838391) + Convert.ToString(dTTimeLimit.Rows[tRowIndex][Holders.StringResources.GetString(838430)]) + Holders.StringResources.GetString(838451);
                     }
                 }
             }
@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
             {
                 sTlimit = new StringBuilder();
                 sTlimit.Append(Holders.StringResources.GetString(846194));
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Holders.InstanceHolder0247.Format(sTlimit));
+                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sTlimit));
             }
 
             sTlimit = new StringBuilder();
@@ -127,14 +127,14 @@ namespace DBUtility.WEBEditionName
             sTlimit.Append(Holders.StringResources.GetString(847129));
             sTlimit.Append(Holders.StringResources.GetString(847192));
             sTlimit.Append(Holders.StringResources.GetString(847251));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Holders.InstanceHolder0247.Format(sTlimit));
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sTlimit));
 
             string tSqlTemp = Holders.StringResources.GetString(847304) + tSqlUPunchListManager;
             new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(tSqlTemp);
 
             string tQuerySql = Holders.StringResources.GetString(847778);
             DataTable dTResult = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(tQuerySql).Tables[Holders.IntConstants.Get(70904)];
-            recordCount = int.Parse(Holders.InstanceHolder0247.Format(dTResult.Rows[Holders.IntConstants.Get(70908)][Holders.IntConstants.Get(70912)]));
+            recordCount = int.Parse(Convert.ToString(dTResult.Rows[Holders.IntConstants.Get(70908)][Holders.IntConstants.Get(70912)]));
 
             tQuerySql = string.Format(Holders.StringResources.GetString(847875), (object)(page + Holders.IntConstants.Get(70916)), (object)(page + pageSize));
             dTResult = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.InstanceHolder0247.Format(tQuerySql)).Tables[Holders.IntConstants.Get(70920)];

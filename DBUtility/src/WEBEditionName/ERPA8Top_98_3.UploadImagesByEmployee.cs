@@ -42,7 +42,7 @@ namespace DBUtility.WEBEditionName
             {
                 strWhere = new StringBuilder();
                 strWhere.Append(StringResources.GetString(877827));
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(strWhere));
+                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(strWhere));
             }
 
             strWhere = new StringBuilder();
@@ -59,7 +59,7 @@ namespace DBUtility.WEBEditionName
             strWhere.Append(StringResources.GetString(878346));
             strWhere.Append(StringResources.GetString(878401));
 
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(strWhere));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(strWhere));
 
             strWhere = new StringBuilder();
             if (dt.Rows.Count > IntConstants.Get(71756))
@@ -69,51 +69,51 @@ namespace DBUtility.WEBEditionName
                     strWhere.Append(StringResources.GetString(878454));
                     string[] rowValues = StringArrayFactory.CreateArray(IntConstants.Get(71764));
                     rowValues[IntConstants.Get(71768)] = StringResources.GetString(878678);
-                    rowValues[IntConstants.Get(71772)] = EscapeSqlLiteral(InstanceHolder0247.Format(dt.Rows[salf][StringResources.GetString(878701)]));
+                    rowValues[IntConstants.Get(71772)] = EscapeSqlLiteral(Convert.ToString(dt.Rows[salf][StringResources.GetString(878701)]));
                     rowValues[IntConstants.Get(71776)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71780)] = EscapeSqlLiteral(InstanceHolder0247.Format(dt.Rows[salf][StringResources.GetString(878712)]));
+                    rowValues[IntConstants.Get(71780)] = EscapeSqlLiteral(Convert.ToString(dt.Rows[salf][StringResources.GetString(878712)]));
                     rowValues[IntConstants.Get(71784)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71788)] = EscapeSqlLiteral(InstanceHolder0247.Format(dt.Rows[salf][StringResources.GetString(878721)]));
+                    rowValues[IntConstants.Get(71788)] = EscapeSqlLiteral(Convert.ToString(dt.Rows[salf][StringResources.GetString(878721)]));
                     rowValues[IntConstants.Get(71792)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71796)] = EscapeSqlLiteral(InstanceHolder0247.Format(dt.Rows[salf][StringResources.GetString(878738)]));
+                    rowValues[IntConstants.Get(71796)] = EscapeSqlLiteral(Convert.ToString(dt.Rows[salf][StringResources.GetString(878738)]));
                     rowValues[IntConstants.Get(71800)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71804)] = EscapeSqlLiteral(InstanceHolder0247.Format(dt.Rows[salf][StringResources.GetString(878753)]));
+                    rowValues[IntConstants.Get(71804)] = EscapeSqlLiteral(Convert.ToString(dt.Rows[salf][StringResources.GetString(878753)]));
                     rowValues[IntConstants.Get(71808)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71812)] = EscapeSqlLiteral(InstanceHolder0247.Format(dt.Rows[salf][StringResources.GetString(878770)]));
+                    rowValues[IntConstants.Get(71812)] = EscapeSqlLiteral(Convert.ToString(dt.Rows[salf][StringResources.GetString(878770)]));
                     rowValues[IntConstants.Get(71816)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71820)] = EscapeSqlLiteral(InstanceHolder0247.Format(dt.Rows[salf][StringResources.GetString(692554)]));
+                    rowValues[IntConstants.Get(71820)] = EscapeSqlLiteral(Convert.ToString(dt.Rows[salf][StringResources.GetString(692554)]));
                     rowValues[IntConstants.Get(71824)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71828)] = EscapeSqlLiteral(InstanceHolder0247.Format(dt.Rows[salf][StringResources.GetString(878789)]));
+                    rowValues[IntConstants.Get(71828)] = EscapeSqlLiteral(Convert.ToString(dt.Rows[salf][StringResources.GetString(878789)]));
                     rowValues[IntConstants.Get(71832)] = StringResources.GetString(64599);
-                    rowValues[IntConstants.Get(71836)] = EscapeSqlLiteral(InstanceHolder0247.Format(dt.Rows[salf][StringResources.GetString(878770)]));
+                    rowValues[IntConstants.Get(71836)] = EscapeSqlLiteral(Convert.ToString(dt.Rows[salf][StringResources.GetString(878770)]));
                     rowValues[IntConstants.Get(71840)] = StringResources.GetString(64599);
                     rowValues[IntConstants.Get(71844)] = EscapeSqlLiteral(eTypeid);
                     rowValues[IntConstants.Get(71848)] = StringResources.GetString(64606);
                     strWhere.Append(string.Concat(rowValues));
                 }
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(strWhere));
+                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(strWhere));
             }
 
             strWhere = new StringBuilder();
             strWhere.Append(StringResources.GetString(880459));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(strWhere));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(strWhere));
 
             strWhere = new StringBuilder();
             strWhere.Append(StringResources.GetString(879261));
-            DataTable dtOrder1 = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(strWhere)).Tables[IntConstants.Get(71880)];
+            DataTable dtOrder1 = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(strWhere)).Tables[IntConstants.Get(71880)];
 
             List<Belrator_UpimageModel> listorder = new List<Belrator_UpimageModel>();
             if ((dtOrder1 == null ? IntConstants.Get(71888) : (dtOrder1.Rows.Count > IntConstants.Get(71884) ? 1 : 0)) != 0)
             {
                 for (int xs = IntConstants.Get(71892); xs < dtOrder1.Rows.Count; xs += IntConstants.Get(71916))
                 {
-                    if (InstanceHolder0247.Format(dtOrder1.Rows[xs][StringResources.GetString(878738)]) == StringResources.GetString(22588))
+                    if (Convert.ToString(dtOrder1.Rows[xs][StringResources.GetString(878738)]) == StringResources.GetString(22588))
                     {
                         Belrator_UpimageModel modl = new Belrator_UpimageModel();
-                        modl.pvalue = InstanceHolder0247.Format(dtOrder1.Rows[xs][StringResources.GetString(879362)]);
-                        modl.txtUrl = InstanceHolder0247.Format(dtOrder1.Rows[xs][StringResources.GetString(878804)]) + StringResources.GetString(879373) + InstanceHolder0247.Format(dtOrder1.Rows[xs][StringResources.GetString(878721)]);
-                        modl.babtitle = InstanceHolder0247.Format(dtOrder1.Rows[xs][StringResources.GetString(878804)]);
-                        string appcolumn1 = StringResources.GetString(879392) + EscapeSqlLiteral(InstanceHolder0247.Format(dtOrder1.Rows[xs][StringResources.GetString(878721)])) + StringResources.GetString(879497);
+                        modl.pvalue = Convert.ToString(dtOrder1.Rows[xs][StringResources.GetString(879362)]);
+                        modl.txtUrl = Convert.ToString(dtOrder1.Rows[xs][StringResources.GetString(878804)]) + StringResources.GetString(879373) + Convert.ToString(dtOrder1.Rows[xs][StringResources.GetString(878721)]);
+                        modl.babtitle = Convert.ToString(dtOrder1.Rows[xs][StringResources.GetString(878804)]);
+                        string appcolumn1 = StringResources.GetString(879392) + EscapeSqlLiteral(Convert.ToString(dtOrder1.Rows[xs][StringResources.GetString(878721)])) + StringResources.GetString(879497);
                         DataTable dt11 = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(appcolumn1).Tables[IntConstants.Get(71896)];
                         List<Belrator_UpimageDetaModel> list = new List<Belrator_UpimageDetaModel>();
                         if ((dt11 == null ? IntConstants.Get(71904) : (dt11.Rows.Count > IntConstants.Get(71900) ? 1 : 0)) != 0)
@@ -121,12 +121,12 @@ namespace DBUtility.WEBEditionName
                             for (int k = IntConstants.Get(71908); k < dt11.Rows.Count; k += IntConstants.Get(71912))
                             {
                                 Belrator_UpimageDetaModel clist = new Belrator_UpimageDetaModel();
-                                clist.BType = InstanceHolder0247.Format(dt11.Rows[k][StringResources.GetString(878701)]);
-                                clist.BaSTypeid = InstanceHolder0247.Format(dt11.Rows[k][StringResources.GetString(878753)]);
-                                clist.baFilePath = InstanceHolder0247.Format(dt11.Rows[k][StringResources.GetString(878770)]);
-                                clist.baTitle = InstanceHolder0247.Format(dt11.Rows[k][StringResources.GetString(692554)]);
-                                clist.baDesc = InstanceHolder0247.Format(dt11.Rows[k][StringResources.GetString(878789)]);
-                                modl.viewId = InstanceHolder0247.Format(dtOrder1.Rows[xs][StringResources.GetString(878721)]);
+                                clist.BType = Convert.ToString(dt11.Rows[k][StringResources.GetString(878701)]);
+                                clist.BaSTypeid = Convert.ToString(dt11.Rows[k][StringResources.GetString(878753)]);
+                                clist.baFilePath = Convert.ToString(dt11.Rows[k][StringResources.GetString(878770)]);
+                                clist.baTitle = Convert.ToString(dt11.Rows[k][StringResources.GetString(692554)]);
+                                clist.baDesc = Convert.ToString(dt11.Rows[k][StringResources.GetString(878789)]);
+                                modl.viewId = Convert.ToString(dtOrder1.Rows[xs][StringResources.GetString(878721)]);
                                 clist.publicId = eTypeid;
                                 clist.pagetype = pagetype;
                                 list.Add(clist);
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
 
             strWhere = new StringBuilder();
             strWhere.Append(StringResources.GetString(877827));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(strWhere));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(strWhere));
 
             return listorder;
         }

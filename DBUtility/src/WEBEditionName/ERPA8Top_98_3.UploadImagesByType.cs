@@ -3,6 +3,7 @@ using Model;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
+using System;
 
 
 namespace DBUtility.WEBEditionName
@@ -38,7 +39,7 @@ namespace DBUtility.WEBEditionName
             {
                 strSql = new StringBuilder();
                 strSql.Append(StringResources.GetString(877827));
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(strSql));
+                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(strSql));
             }
 
             strSql = new StringBuilder();
@@ -54,7 +55,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append(StringResources.GetString(878291));
             strSql.Append(StringResources.GetString(878346));
             strSql.Append(StringResources.GetString(878401));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(strSql));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(strSql));
 
             strSql = new StringBuilder();
             if (dt_auth.Rows.Count > IntConstants.Get(71976))
@@ -87,16 +88,16 @@ namespace DBUtility.WEBEditionName
                     values[IntConstants.Get(72068)] = StringResources.GetString(64606);
                     strSql.Append(string.Concat(values));
                 }
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(strSql));
+                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(strSql));
             }
 
             strSql = new StringBuilder();
             strSql.Append(StringResources.GetString(881889));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(strSql));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(strSql));
 
             strSql = new StringBuilder();
             strSql.Append(StringResources.GetString(879261));
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(72100)];
+            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(strSql)).Tables[IntConstants.Get(72100)];
 
             List<Belrator_UpimageModel> _dr_array = new List<Belrator_UpimageModel>();
             if (dt != null && dt.Rows.Count > IntConstants.Get(72104))
@@ -140,7 +141,7 @@ namespace DBUtility.WEBEditionName
 
             strSql = new StringBuilder();
             strSql.Append(StringResources.GetString(877827));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(strSql));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(strSql));
             return _dr_array;
         }
     }

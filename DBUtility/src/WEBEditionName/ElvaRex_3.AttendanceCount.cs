@@ -76,7 +76,7 @@ namespace DBUtility.WEBEditionName
             sql.Append(StringResources.GetString(686181));
             sql.Append(StringResources.GetString(686353) + insertColumns);
             InstanceHolder0867.AppendFormat(sql, StringResources.GetString(686394), monthFilter, employeeFilter);
-            DataTable source = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(sql)).Tables[IntConstants.Get(165084)];
+            DataTable source = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sql)).Tables[IntConstants.Get(165084)];
             DataTable summary = InstanceHolder0722.GroupRows(this, source, StringResources.GetString(692524), StringResources.GetString(692545), StringResources.GetString(692554));
 
             StringBuilder command;
@@ -85,7 +85,7 @@ namespace DBUtility.WEBEditionName
             {
                 command = new StringBuilder();
                 command.Append(StringResources.GetString(692705));
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(command));
+                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(command));
             }
 
             command = new StringBuilder();
@@ -103,7 +103,7 @@ namespace DBUtility.WEBEditionName
             command.Append(StringResources.GetString(693267));
             command.Append(StringResources.GetString(693326));
             command.Append(StringResources.GetString(693383));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(command));
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(command));
 
             int rowIndex = IntConstants.Get(165132);
             Func<DataRow> currentRow = () => summary.Rows[rowIndex];
@@ -352,7 +352,7 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.Get(165896)] = StringResources.GetString(222094);
                         command.Append(string.Concat(totals));
                     }
-                    new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(command));
+                    new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(command));
                 }
                 rowIndex += IntConstants.Get(165912);
             }
@@ -373,7 +373,7 @@ namespace DBUtility.WEBEditionName
             result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(query).Tables[IntConstants.Get(165952)];
             command = new StringBuilder();
             command.Append(StringResources.GetString(692705));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(command));
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(command));
             return result;
         }
     }

@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
             int Btypeid = IntConstants.Get(158636);
             if (BtypeAllBtypeT.Rows.Count > IntConstants.Get(158640))
             {
-                if (InstanceHolder0247.Format(BtypeAllBtypeT.Rows[IntConstants.Get(158644)][StringResources.GetString(382916)]) == StringResources.GetString(153284))
+                if (Convert.ToString(BtypeAllBtypeT.Rows[IntConstants.Get(158644)][StringResources.GetString(382916)]) == StringResources.GetString(153284))
                 {
                     Btypeid = IntConstants.Get(158648);
                 }

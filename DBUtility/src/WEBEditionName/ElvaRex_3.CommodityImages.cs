@@ -20,12 +20,12 @@ namespace DBUtility.WEBEditionName
             StringBuilder sbcmd = new StringBuilder();
             string tags = "";
             sbcmd.Append(StringResources.GetString(523585) + SqlText(ptypeid) + StringResources.GetString(523819));
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(sbcmd)).Tables[IntConstants.Get(160588)];
+            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sbcmd)).Tables[IntConstants.Get(160588)];
             if (dt.Rows.Count > IntConstants.Get(160592))
             {
                 for (int i = IntConstants.Get(160596); i < dt.Rows.Count; i += IntConstants.Get(160600))
                 {
-                    tags = tags + InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(523896)]) + StringResources.GetString(142693);
+                    tags = tags + Convert.ToString(dt.Rows[i][StringResources.GetString(523896)]) + StringResources.GetString(142693);
                 }
             }
             char[] trimChars = CharArrayFactory.CreateCharArray(IntConstants.Get(160604));
@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
             deleteParts[IntConstants.Get(160632)] = SqlText(count);
             deleteParts[IntConstants.Get(160636)] = StringResources.GetString(18361);
             sbcmd.Append(string.Concat(deleteParts));
-            int a = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(sbcmd));
+            int a = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sbcmd));
             //根据商品查找条数
             sbcmd = new StringBuilder();
             sbcmd.Append(StringResources.GetString(524012) + SqlText(ptypeid) + StringResources.GetString(18361));
@@ -87,7 +87,7 @@ namespace DBUtility.WEBEditionName
             {
                 return a;
             }
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(sbcmd2));
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sbcmd2));
         }
         #endregion
 
@@ -115,8 +115,8 @@ namespace DBUtility.WEBEditionName
                 for (int i = IntConstants.Get(160684); i < dt.Rows.Count; i += IntConstants.Get(160768))
                 {
                     //将网络图片保存到数据库
-                    para = pub.getImageHash(ByteArrayCaster.ToBytes(dt.Rows[i][StringResources.GetString(525030)]), InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(358857)]), DbName);
-                    if (name == InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(525037)]))
+                    para = pub.getImageHash(ByteArrayCaster.ToBytes(dt.Rows[i][StringResources.GetString(525030)]), Convert.ToString(dt.Rows[i][StringResources.GetString(358857)]), DbName);
+                    if (name == Convert.ToString(dt.Rows[i][StringResources.GetString(525037)]))
                     {
                         index += IntConstants.Get(160688);
                     }
@@ -124,11 +124,11 @@ namespace DBUtility.WEBEditionName
                     {
                         index = IntConstants.Get(160692);
                     }
-                    name = InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(525037)]);
+                    name = Convert.ToString(dt.Rows[i][StringResources.GetString(525037)]);
                     string[] webtag = StringArrayFactory.Create(IntConstants.Get(160696));
                     webtag[IntConstants.Get(160700)] = cmds;
                     webtag[IntConstants.Get(160704)] = StringResources.GetString(525052);
-                    webtag[IntConstants.Get(160708)] = InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(525037)]);
+                    webtag[IntConstants.Get(160708)] = Convert.ToString(dt.Rows[i][StringResources.GetString(525037)]);
                     webtag[IntConstants.Get(160712)] = StringResources.GetString(64599);
                     webtag[IntConstants.Get(160716)] = PineMarker.BoxValue(ref index);
                     webtag[IntConstants.Get(160720)] = StringResources.GetString(64599);
@@ -155,15 +155,15 @@ namespace DBUtility.WEBEditionName
                 for (int i = IntConstants.Get(160776); i < dt.Rows.Count; i += IntConstants.Get(160796))
                 {
                     //将网络图片保存到数据库
-                    para = pub.getImageHash(ByteArrayCaster.ToBytes(dt.Rows[i][StringResources.GetString(525674)]), InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(525685)]), DbName);
+                    para = pub.getImageHash(ByteArrayCaster.ToBytes(dt.Rows[i][StringResources.GetString(525674)]), Convert.ToString(dt.Rows[i][StringResources.GetString(525685)]), DbName);
                     string head = cmds;
                     string template = StringResources.GetString(2472276);
                     now = DateTime.Now;
                     cmds = SingletonHolder0746.Join(head, Cornet.Build(
                         template + InstanceHolder0206.Format(ref now, StringResources.GetString(64649)) + StringResources.GetString(2472395),
                         InstanceHolder0247.Format(para[IntConstants.Get(160780)]),
-                        InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(525970)]),
-                        InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(525987)])));
+                        Convert.ToString(dt.Rows[i][StringResources.GetString(525970)]),
+                        Convert.ToString(dt.Rows[i][StringResources.GetString(525987)])));
                     if (i % IntConstants.Get(160784) == 0 ? IntConstants.Get(160792) != 0 : i == dt.Rows.Count - IntConstants.Get(160788))
                     {
                         new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(cmds);

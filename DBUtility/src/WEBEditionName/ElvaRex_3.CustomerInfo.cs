@@ -129,7 +129,7 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append(string.Format(StringResources.GetString(2463954), WhereStrTablePV, page + IntConstants.Get(160232), page + pagesize));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(160236)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(strSql)).Tables[IntConstants.Get(160236)];
         }
 
         /// <summary>
@@ -193,7 +193,7 @@ namespace DBUtility.WEBEditionName
                 strSql.Append(StringResources.GetString(2468155));
             }
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(160328)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(strSql)).Tables[IntConstants.Get(160328)];
         }
 
         /// <summary>
@@ -221,7 +221,7 @@ namespace DBUtility.WEBEditionName
             str.SetValue(InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)), IntConstants.Get(160364));
             str.SetValue(StringResources.GetString(222094), IntConstants.Get(160368));
             strSql1.Append(string.Concat(str));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(strSql));
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(strSql));
         }
     }
 }

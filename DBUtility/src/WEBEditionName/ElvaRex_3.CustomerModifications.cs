@@ -86,7 +86,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSqlFromT3 = strHtml.Append(StringResources.GetString(592791));
             StringBuilder strSqlFromT4 = strHtml.Append(StringResources.GetString(589960));
             StringBuilder strSqlFromT5 = strHtml.Append(StringResources.GetString(590246) + where + StringResources.GetString(2499746));
-            dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(strHtml)).Tables[IntConstants.Get(163272)];
+            dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(strHtml)).Tables[IntConstants.Get(163272)];
             return dt;
         }
         public override int DeleteModifyBtype(string id, string DBName)
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSqlFromT9 = strHtml.Append(StringResources.GetString(593387));
             StringBuilder strSqlFromT10 = strHtml.Append(StringResources.GetString(593502));
             StringBuilder strSqlFromT11 = strHtml.Append(StringResources.GetString(593615) + EscapeSql(typeid) + StringResources.GetString(18361));
-            dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(strHtml)).Tables[IntConstants.Get(163280)];
+            dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(strHtml)).Tables[IntConstants.Get(163280)];
             return dt;
         }
         public override int SaveModifyBtype(string typeid, string newPerson, string newTel, string newPhone, string newAddress, string btypeName, string btypeClass,

@@ -114,7 +114,7 @@ namespace DBUtility.WEBEditionName
             DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(167532)];
             if (((table == null) ? Holders.IntConstants.Get(167540) : ((table.Rows.Count > Holders.IntConstants.Get(167536)) ? 1 : 0)) != 0)
             {
-                if (Holders.InstanceHolder0247.Format(table.Rows[Holders.IntConstants.Get(167544)][Holders.StringResources.GetString(733834)]) == Holders.StringResources.GetString(22588))
+                if (Convert.ToString(table.Rows[Holders.IntConstants.Get(167544)][Holders.StringResources.GetString(733834)]) == Holders.StringResources.GetString(22588))
                 {
                     string msgstr = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(733849), table.Rows[Holders.IntConstants.Get(167548)][Holders.StringResources.GetString(362730)]);
                     return ((new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(msgstr) > Holders.IntConstants.Get(167552)) ? Holders.IntConstants.Get(167560) : Holders.IntConstants.Get(167556)) != 0;
@@ -147,7 +147,7 @@ namespace DBUtility.WEBEditionName
             string sql = string.Format(Holders.StringResources.GetString(734204), (page + Holders.IntConstants.Get(167592)), (page + pageSize), str);
             string sql2 = Holders.StringResources.GetString(735660) + str;
             DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql2).Tables[Holders.IntConstants.Get(167596)];
-            count = int.Parse(Holders.InstanceHolder0247.Format(table.Rows[Holders.IntConstants.Get(167600)][Holders.IntConstants.Get(167604)]));
+            count = int.Parse(Convert.ToString(table.Rows[Holders.IntConstants.Get(167600)][Holders.IntConstants.Get(167604)]));
             string[] values = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(167608));
             values[Holders.IntConstants.Get(167612)] = Holders.StringResources.GetString(735892);
             values[Holders.IntConstants.Get(167616)] = Holders.PineMarker.BoxValue(ref pageSize);

@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
             sqlSelectCol.Append(StringResources.GetString(771199));
             sqlSelectCol.Append(StringResources.GetString(771294));
             sqlSelectCol.Append(StringResources.GetString(771444));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(sqlSelectCol));//建表
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sqlSelectCol));//建表
             return IntConstants.Get(169284) != 0;
         }
 
@@ -106,7 +106,7 @@ namespace DBUtility.WEBEditionName
             sqlSelectCol.Append(StringResources.GetString(771199));
             sqlSelectCol.Append(StringResources.GetString(771294));
             sqlSelectCol.Append(StringResources.GetString(771444));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(sqlSelectCol));//建表
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sqlSelectCol));//建表
             return IntConstants.Get(169408) != 0;
         }
 

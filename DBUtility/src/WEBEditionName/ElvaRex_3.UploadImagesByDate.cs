@@ -35,7 +35,7 @@ namespace DBUtility.WEBEditionName
             {
                 stringBuilder = new StringBuilder();
                 stringBuilder.Append(StringResources.GetString(877827));
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
+                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder));
             }
             stringBuilder = new StringBuilder();
             stringBuilder.Append(StringResources.GetString(877896));
@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
             stringBuilder.Append(StringResources.GetString(878291));
             stringBuilder.Append(StringResources.GetString(878346));
             stringBuilder.Append(StringResources.GetString(878401));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder));
             stringBuilder = new StringBuilder();
             if (dataTable.Rows.Count > IntConstants.Get(176084))
             {
@@ -60,48 +60,48 @@ namespace DBUtility.WEBEditionName
                     StringBuilder stringBuilder2 = stringBuilder;
                     string[] array = StringArrayFactory.CreateArray(IntConstants.Get(176092));
                     array[IntConstants.Get(176096)] = StringResources.GetString(878678);
-                    array[IntConstants.Get(176100)] = EscapeSql(InstanceHolder0247.Format(dataTable.Rows[i][StringResources.GetString(878701)]));
+                    array[IntConstants.Get(176100)] = EscapeSql(Convert.ToString(dataTable.Rows[i][StringResources.GetString(878701)]));
                     array[IntConstants.Get(176104)] = StringResources.GetString(64599);
-                    array[IntConstants.Get(176108)] = EscapeSql(InstanceHolder0247.Format(dataTable.Rows[i][StringResources.GetString(878712)]));
+                    array[IntConstants.Get(176108)] = EscapeSql(Convert.ToString(dataTable.Rows[i][StringResources.GetString(878712)]));
                     array[IntConstants.Get(176112)] = StringResources.GetString(64599);
                     array[IntConstants.Get(176116)] = EscapeSql(Date);
                     array[IntConstants.Get(176120)] = StringResources.GetString(64599);
-                    array[IntConstants.Get(176124)] = EscapeSql(InstanceHolder0247.Format(dataTable.Rows[i][StringResources.GetString(878721)]));
+                    array[IntConstants.Get(176124)] = EscapeSql(Convert.ToString(dataTable.Rows[i][StringResources.GetString(878721)]));
                     array[IntConstants.Get(176128)] = StringResources.GetString(64599);
-                    array[IntConstants.Get(176132)] = EscapeSql(InstanceHolder0247.Format(dataTable.Rows[i][StringResources.GetString(878738)]));
+                    array[IntConstants.Get(176132)] = EscapeSql(Convert.ToString(dataTable.Rows[i][StringResources.GetString(878738)]));
                     array[IntConstants.Get(176136)] = StringResources.GetString(64599);
-                    array[IntConstants.Get(176140)] = EscapeSql(InstanceHolder0247.Format(dataTable.Rows[i][StringResources.GetString(878753)]));
+                    array[IntConstants.Get(176140)] = EscapeSql(Convert.ToString(dataTable.Rows[i][StringResources.GetString(878753)]));
                     array[IntConstants.Get(176144)] = StringResources.GetString(64599);
-                    array[IntConstants.Get(176148)] = EscapeSql(InstanceHolder0247.Format(dataTable.Rows[i][StringResources.GetString(878770)]));
+                    array[IntConstants.Get(176148)] = EscapeSql(Convert.ToString(dataTable.Rows[i][StringResources.GetString(878770)]));
                     array[IntConstants.Get(176152)] = StringResources.GetString(64599);
-                    array[IntConstants.Get(176156)] = EscapeSql(InstanceHolder0247.Format(dataTable.Rows[i][StringResources.GetString(692554)]));
+                    array[IntConstants.Get(176156)] = EscapeSql(Convert.ToString(dataTable.Rows[i][StringResources.GetString(692554)]));
                     array[IntConstants.Get(176160)] = StringResources.GetString(64599);
-                    array[IntConstants.Get(176164)] = EscapeSql(InstanceHolder0247.Format(dataTable.Rows[i][StringResources.GetString(878721)]));
+                    array[IntConstants.Get(176164)] = EscapeSql(Convert.ToString(dataTable.Rows[i][StringResources.GetString(878721)]));
                     array[IntConstants.Get(176168)] = StringResources.GetString(64599);
-                    array[IntConstants.Get(176172)] = EscapeSql(InstanceHolder0247.Format(dataTable.Rows[i][StringResources.GetString(878721)]));
+                    array[IntConstants.Get(176172)] = EscapeSql(Convert.ToString(dataTable.Rows[i][StringResources.GetString(878721)]));
                     array[IntConstants.Get(176176)] = StringResources.GetString(64606);
                     stringBuilder2.Append(string.Concat(array));
                 }
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
+                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder));
             }
             stringBuilder = new StringBuilder();
             stringBuilder.Append(StringResources.GetString(883481));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder));
             stringBuilder = new StringBuilder();
             stringBuilder.Append(StringResources.GetString(879261));
-            DataTable dataTable2 = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(stringBuilder)).Tables[IntConstants.Get(176208)];
+            DataTable dataTable2 = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(stringBuilder)).Tables[IntConstants.Get(176208)];
             List<Belrator_UpimageModel> Belrator_UpimageModels = new List<Belrator_UpimageModel>();
             if ((dataTable2 == null ? IntConstants.Get(176216) : (dataTable2.Rows.Count > IntConstants.Get(176212) ? 1 : 0)) != 0)
             {
                 for (int k = IntConstants.Get(176220); k < dataTable2.Rows.Count; k += IntConstants.Get(176244))
                 {
-                    if (InstanceHolder0247.Format(dataTable2.Rows[k][StringResources.GetString(878738)]) == StringResources.GetString(22588))
+                    if (Convert.ToString(dataTable2.Rows[k][StringResources.GetString(878738)]) == StringResources.GetString(22588))
                     {
                         Belrator_UpimageModel belrator_UpimageModel = new Belrator_UpimageModel();
-                        belrator_UpimageModel.pvalue = InstanceHolder0247.Format(dataTable2.Rows[k][StringResources.GetString(879362)]);
-                        belrator_UpimageModel.txtUrl = InstanceHolder0247.Format(dataTable2.Rows[k][StringResources.GetString(878804)]) + StringResources.GetString(879373) + InstanceHolder0247.Format(dataTable2.Rows[k][StringResources.GetString(878721)]);
-                        belrator_UpimageModel.babtitle = InstanceHolder0247.Format(dataTable2.Rows[k][StringResources.GetString(878804)]);
-                        string nosql_str = StringResources.GetString(879392) + EscapeSql(InstanceHolder0247.Format(dataTable2.Rows[k][StringResources.GetString(878721)])) + StringResources.GetString(879497);
+                        belrator_UpimageModel.pvalue = Convert.ToString(dataTable2.Rows[k][StringResources.GetString(879362)]);
+                        belrator_UpimageModel.txtUrl = Convert.ToString(dataTable2.Rows[k][StringResources.GetString(878804)]) + StringResources.GetString(879373) + Convert.ToString(dataTable2.Rows[k][StringResources.GetString(878721)]);
+                        belrator_UpimageModel.babtitle = Convert.ToString(dataTable2.Rows[k][StringResources.GetString(878804)]);
+                        string nosql_str = StringResources.GetString(879392) + EscapeSql(Convert.ToString(dataTable2.Rows[k][StringResources.GetString(878721)])) + StringResources.GetString(879497);
                         DataTable dataTable3 = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(nosql_str).Tables[IntConstants.Get(176224)];
                         List<Belrator_UpimageDetaModel> list = new List<Belrator_UpimageDetaModel>();
                         if ((dataTable3 == null ? IntConstants.Get(176232) : (dataTable3.Rows.Count > IntConstants.Get(176228) ? 1 : 0)) != 0)
@@ -109,12 +109,12 @@ namespace DBUtility.WEBEditionName
                             for (int n = IntConstants.Get(176236); n < dataTable3.Rows.Count; n += IntConstants.Get(176240))
                             {
                                 Belrator_UpimageDetaModel belrator_UpimageDetaModel = new Belrator_UpimageDetaModel();
-                                belrator_UpimageDetaModel.BType = InstanceHolder0247.Format(dataTable3.Rows[n][StringResources.GetString(878701)]);
-                                belrator_UpimageDetaModel.BaSTypeid = InstanceHolder0247.Format(dataTable3.Rows[n][StringResources.GetString(878753)]);
-                                belrator_UpimageDetaModel.baFilePath = InstanceHolder0247.Format(dataTable3.Rows[n][StringResources.GetString(878770)]);
-                                belrator_UpimageDetaModel.baTitle = InstanceHolder0247.Format(dataTable3.Rows[n][StringResources.GetString(692554)]);
-                                belrator_UpimageDetaModel.baDesc = InstanceHolder0247.Format(dataTable3.Rows[n][StringResources.GetString(878789)]);
-                                belrator_UpimageModel.viewId = InstanceHolder0247.Format(dataTable2.Rows[k][StringResources.GetString(878721)]);
+                                belrator_UpimageDetaModel.BType = Convert.ToString(dataTable3.Rows[n][StringResources.GetString(878701)]);
+                                belrator_UpimageDetaModel.BaSTypeid = Convert.ToString(dataTable3.Rows[n][StringResources.GetString(878753)]);
+                                belrator_UpimageDetaModel.baFilePath = Convert.ToString(dataTable3.Rows[n][StringResources.GetString(878770)]);
+                                belrator_UpimageDetaModel.baTitle = Convert.ToString(dataTable3.Rows[n][StringResources.GetString(692554)]);
+                                belrator_UpimageDetaModel.baDesc = Convert.ToString(dataTable3.Rows[n][StringResources.GetString(878789)]);
+                                belrator_UpimageModel.viewId = Convert.ToString(dataTable2.Rows[k][StringResources.GetString(878721)]);
                                 belrator_UpimageDetaModel.publicId = Date;
                                 belrator_UpimageDetaModel.pagetype = pagetype;
                                 list.Add(belrator_UpimageDetaModel);
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
             }
             stringBuilder = new StringBuilder();
             stringBuilder.Append(StringResources.GetString(877827));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(stringBuilder));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder));
             return Belrator_UpimageModels;
         }
     }

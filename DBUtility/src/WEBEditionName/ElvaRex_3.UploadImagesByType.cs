@@ -61,7 +61,7 @@ namespace DBUtility.WEBEditionName
             {
                 _subHashStr = new StringBuilder();
                 _subHashStr.Append(StringResources.GetString(877827));
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(_subHashStr));
+                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(_subHashStr));
             }
 
             // These pieces form one statement and are sent in a single Execute call. The text is

@@ -111,7 +111,7 @@ using System.Globalization;
             // When too few rows come back, flag keeps its initial value.
             if (table.Rows.Count > IntConstants.Get(166080))
             {
-                if (InstanceHolder0247.Format(table.Rows[IntConstants.Get(166084)][IntConstants.Get(166088)]) == StringResources.GetString(22585))
+                if (Convert.ToString(table.Rows[IntConstants.Get(166084)][IntConstants.Get(166088)]) == StringResources.GetString(22585))
                 {
                     flag = IntConstants.Get(166092) != 0;
                 }
@@ -132,7 +132,7 @@ using System.Globalization;
             DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(cmdText).Tables[IntConstants.Get(166104)];
             if (table.Rows.Count > IntConstants.Get(166108))
             {
-                if (InstanceHolder0247.Format(table.Rows[IntConstants.Get(166112)][IntConstants.Get(166116)]).Contains(weeks))
+                if (Convert.ToString(table.Rows[IntConstants.Get(166112)][IntConstants.Get(166116)]).Contains(weeks))
                 {
                     flag = IntConstants.Get(166120) != 0;
                 }
@@ -168,7 +168,7 @@ using System.Globalization;
             // When the query returns too few rows, the default string is returned unchanged.
             if (table.Rows.Count > IntConstants.Get(166164))
             {
-                str = InstanceHolder0247.Format(table.Rows[IntConstants.Get(166168)][IntConstants.Get(166172)]);
+                str = Convert.ToString(table.Rows[IntConstants.Get(166168)][IntConstants.Get(166172)]);
             }
             return str;
         }

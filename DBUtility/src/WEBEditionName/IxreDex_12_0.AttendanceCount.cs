@@ -81,7 +81,7 @@ namespace DBUtility.WEBEditionName
             queerys.Append(StringResources.GetString(686181));
             queerys.Append(StringResources.GetString(686353) + xbWhere);
             InstanceHolder0867.AppendFormat(queerys, StringResources.GetString(686394), monthStr, wherePerson);
-            personList = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(queerys)).Tables[IntConstants.Get(200904)];
+            personList = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(queerys)).Tables[IntConstants.Get(200904)];
             returnDt = InstanceHolder0722.Fill(this, personList, StringResources.GetString(692524), StringResources.GetString(692545), StringResources.GetString(692554));
 
             StringBuilder queryBuilder = new StringBuilder();
@@ -92,7 +92,7 @@ namespace DBUtility.WEBEditionName
             {
                 queryBuilder = new StringBuilder();
                 queryBuilder.Append(StringResources.GetString(692705));
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(queryBuilder));
+                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(queryBuilder));
             }
             queryBuilder = new StringBuilder();
             queryBuilder.Append(StringResources.GetString(692780));
@@ -109,7 +109,7 @@ namespace DBUtility.WEBEditionName
             queryBuilder.Append(StringResources.GetString(693267));
             queryBuilder.Append(StringResources.GetString(693326));
             queryBuilder.Append(StringResources.GetString(693383));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(queryBuilder));
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(queryBuilder));
 
             int i = IntConstants.Get(200952);
             while (i < returnDt.Rows.Count)
@@ -441,7 +441,7 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.Get(201716)] = StringResources.GetString(222094);
                         queryBuilder.Append(string.Concat(totals));
                     }
-                    new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(queryBuilder));
+                    new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(queryBuilder));
                 }
                 i += IntConstants.Get(201732);
             }
@@ -461,7 +461,7 @@ namespace DBUtility.WEBEditionName
             reday = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(bgtw).Tables[IntConstants.Get(201772)];
             queryBuilder = new StringBuilder();
             queryBuilder.Append(StringResources.GetString(692705));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(queryBuilder));
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(queryBuilder));
             return reday;
         }
     }

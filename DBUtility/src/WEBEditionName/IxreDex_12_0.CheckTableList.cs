@@ -21,9 +21,9 @@ namespace DBUtility.WEBEditionName
 				string sFID = "";
 				if (dt.Rows.Count > IntConstants.Get(195500))
 				{
-					if ((string.IsNullOrEmpty(InstanceHolder0247.Format(dt.Rows[IntConstants.Get(195504)][StringResources.GetString(382916)])) ? 1 : 0) == IntConstants.Get(195508))
+					if ((string.IsNullOrEmpty(Convert.ToString(dt.Rows[IntConstants.Get(195504)][StringResources.GetString(382916)])) ? 1 : 0) == IntConstants.Get(195508))
 					{
-						sqlwhere = string.Format(StringResources.GetString(418836) + InstanceHolder0247.Format(dt.Rows[IntConstants.Get(195512)][StringResources.GetString(382916)]).Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094), ObjectArrayFactory.CreateArray(IntConstants.Get(195516)));
+						sqlwhere = string.Format(StringResources.GetString(418836) + Convert.ToString(dt.Rows[IntConstants.Get(195512)][StringResources.GetString(382916)]).Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094), ObjectArrayFactory.CreateArray(IntConstants.Get(195516)));
 						dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlwhere).Tables[IntConstants.Get(195520)];
 
 						IEnumerator rows = dt.Rows.GetEnumerator();
@@ -32,8 +32,8 @@ namespace DBUtility.WEBEditionName
 							while (rows.MoveNext())
 							{
 								DataRow dr = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(rows));
-								if ((string.IsNullOrEmpty(InstanceHolder0247.Format(dr[StringResources.GetString(419024)])) ? 1 : 0) == IntConstants.Get(195524))
-									sFID = sFID + InstanceHolder0247.Format(dr[StringResources.GetString(419024)]) + StringResources.GetString(18350);
+								if ((string.IsNullOrEmpty(Convert.ToString(dr[StringResources.GetString(419024)])) ? 1 : 0) == IntConstants.Get(195524))
+									sFID = sFID + Convert.ToString(dr[StringResources.GetString(419024)]) + StringResources.GetString(18350);
 							}
 						}
 						finally
@@ -85,7 +85,7 @@ namespace DBUtility.WEBEditionName
 
 				if (dt.Rows.Count > IntConstants.Get(195560))
 				{
-					PrcDate = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(195564)][StringResources.GetString(382916)]);
+					PrcDate = Convert.ToString(dt.Rows[IntConstants.Get(195564)][StringResources.GetString(382916)]);
 				}
 
 				string UserName = "";

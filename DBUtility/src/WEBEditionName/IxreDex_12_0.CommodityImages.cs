@@ -27,9 +27,9 @@ namespace DBUtility.WEBEditionName
                 cx = "";
                 for (int i = IntConstants.Get(196716); i < dt.Rows.Count; i += IntConstants.Get(196792))
                 {
-                    ob = pb.getImageHash(ByteArrayCaster.ToBytes(dt.Rows[i][StringResources.GetString(3187802)]), InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(3187813)]), DbName);
+                    ob = pb.getImageHash(ByteArrayCaster.ToBytes(dt.Rows[i][StringResources.GetString(3187802)]), Convert.ToString(dt.Rows[i][StringResources.GetString(3187813)]), DbName);
 
-                    if (px == InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(3187832)]))
+                    if (px == Convert.ToString(dt.Rows[i][StringResources.GetString(3187832)]))
                     {
                         iu = iu + IntConstants.Get(196720);
                     }
@@ -37,11 +37,11 @@ namespace DBUtility.WEBEditionName
                     {
                         iu = IntConstants.Get(196724);
                     }
-                    px = InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(3187832)]);
+                    px = Convert.ToString(dt.Rows[i][StringResources.GetString(3187832)]);
                     string[] csinf = StringArrayFactory.CreateArray(IntConstants.Get(196728));
                     csinf[IntConstants.Get(196732)] = cx;
                     csinf[IntConstants.Get(196736)] = StringResources.GetString(525052);
-                    csinf[IntConstants.Get(196740)] = InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(3187832)]);
+                    csinf[IntConstants.Get(196740)] = Convert.ToString(dt.Rows[i][StringResources.GetString(3187832)]);
                     csinf[IntConstants.Get(196744)] = StringResources.GetString(64599);
                     csinf[IntConstants.Get(196748)] = PineMarker.BoxValue(ref iu);
                     csinf[IntConstants.Get(196752)] = StringResources.GetString(64599);
@@ -64,8 +64,8 @@ namespace DBUtility.WEBEditionName
                 cx = "";
                 for (int i = IntConstants.Get(196800); i < dt.Rows.Count; i += IntConstants.Get(196820))
                 {
-                    ob = pb.getImageHash(ByteArrayCaster.ToBytes(dt.Rows[i][StringResources.GetString(525674)]), InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(3187813)]), DbName);
-                    cx = cx + string.Format(StringResources.GetString(525702), InstanceHolder0247.Format(ob[IntConstants.Get(196804)]), InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(525970)]), InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(525987)]));
+                    ob = pb.getImageHash(ByteArrayCaster.ToBytes(dt.Rows[i][StringResources.GetString(525674)]), Convert.ToString(dt.Rows[i][StringResources.GetString(3187813)]), DbName);
+                    cx = cx + string.Format(StringResources.GetString(525702), InstanceHolder0247.Format(ob[IntConstants.Get(196804)]), Convert.ToString(dt.Rows[i][StringResources.GetString(525970)]), Convert.ToString(dt.Rows[i][StringResources.GetString(525987)]));
                     if (i % IntConstants.Get(196808) == 0 || i == dt.Rows.Count - IntConstants.Get(196812))
                     {
                         new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(cx);
@@ -85,12 +85,12 @@ namespace DBUtility.WEBEditionName
             StringBuilder sb = new StringBuilder();
             string righttag = "";
             sb.Append(StringResources.GetString(523585) + EscapeSqlLiteral(ptypeid) + StringResources.GetString(523819));
-            DataTable d = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(sb)).Tables[IntConstants.Get(196832)];
+            DataTable d = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sb)).Tables[IntConstants.Get(196832)];
             if (d.Rows.Count > IntConstants.Get(196836))
             {
                 for (int i = IntConstants.Get(196840); i < d.Rows.Count; i += IntConstants.Get(196844))
                 {
-                   righttag = righttag + InstanceHolder0247.Format(d.Rows[i][StringResources.GetString(523896)]) + StringResources.GetString(142693);
+                   righttag = righttag + Convert.ToString(d.Rows[i][StringResources.GetString(523896)]) + StringResources.GetString(142693);
                 }
             }
             string tags = righttag;
@@ -109,11 +109,11 @@ namespace DBUtility.WEBEditionName
             s1[IntConstants.Get(196876)] = EscapeSqlLiteral(count);
             s1[IntConstants.Get(196880)] = StringResources.GetString(18361);
             cmd.Append(string.Concat(s1));
-            int i = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(cmd));
+            int i = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(cmd));
 
             StringBuilder len = new StringBuilder();
             len.Append(StringResources.GetString(524012) + EscapeSqlLiteral(ptypeid) + StringResources.GetString(18361));
-            int id = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(len)).Tables[IntConstants.Get(196884)].Rows.Count;
+            int id = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(len)).Tables[IntConstants.Get(196884)].Rows.Count;
 
             StringBuilder inf = new StringBuilder();
             if (id == IntConstants.Get(196888))
@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
             {
                 inf.Append(StringResources.GetString(524113) + EscapeSqlLiteral(ptypeid) + StringResources.GetString(321502));
             }else { return i; }
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(inf));
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(inf));
         }
     }
 }

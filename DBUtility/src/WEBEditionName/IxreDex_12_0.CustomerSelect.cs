@@ -1,6 +1,7 @@
 using System.Data;
 using System.Text;
 using Holders;
+using System;
 
 namespace DBUtility.WEBEditionName
 {
@@ -151,7 +152,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder sql = new StringBuilder();
             sql.Append(StringResources.GetString(3255590));
             sql.Append(StringResources.GetString(3255864) + where);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(sql)).Tables[IntConstants.Get(199504)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sql)).Tables[IntConstants.Get(199504)];
         }
 
 #if false // repeat of IxreDex_12_0.GiftExchangeReports.cs (EscapeSqlLiteral): the copy there is built

@@ -30,7 +30,7 @@ namespace DBUtility.WEBEditionName
             DataTable ut = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sql).Tables[Holders.IntConstants.Get(203148)];
             if (ut.Rows.Count > Holders.IntConstants.Get(203152))
             {
-                if (int.Parse(Holders.InstanceHolder0247.Format(ut.Rows[Holders.IntConstants.Get(203156)][Holders.IntConstants.Get(203160)])) > Holders.IntConstants.Get(203164))
+                if (int.Parse(Convert.ToString(ut.Rows[Holders.IntConstants.Get(203156)][Holders.IntConstants.Get(203160)])) > Holders.IntConstants.Get(203164))
                 {
                     ret = Holders.IntConstants.Get(203168) != 0;
                 }
@@ -65,7 +65,7 @@ namespace DBUtility.WEBEditionName
                     editionValues[Holders.IntConstants.Get(203276)] = EscapeSqlLiteral(virualname);
                     editionValues[Holders.IntConstants.Get(203280)] = "";
                     editiondate.Append(string.Concat(editionValues));
-                    ret = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Holders.InstanceHolder0247.Format(editiondate)) >= Holders.IntConstants.Get(203284) ? Holders.IntConstants.Get(203292) : Holders.IntConstants.Get(203288)) != 0;
+                    ret = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(editiondate)) >= Holders.IntConstants.Get(203284) ? Holders.IntConstants.Get(203292) : Holders.IntConstants.Get(203288)) != 0;
                 }
             }
             return ret;

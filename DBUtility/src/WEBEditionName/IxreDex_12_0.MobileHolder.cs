@@ -1,5 +1,6 @@
 using System.Data;
 using Holders;
+using System;
 
 namespace DBUtility.WEBEditionName
 {
@@ -11,7 +12,7 @@ namespace DBUtility.WEBEditionName
             {
                 // A match becomes 1 and a miss 0, so the looked-up constant decides which outcome
                 // returns true.
-                return (mobile.Contains(StringResources.GetString(18350) + InstanceHolder0247.Format(T[StringResources.GetString(358519)]) + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(351672);
+                return (mobile.Contains(StringResources.GetString(18350) + Convert.ToString(T[StringResources.GetString(358519)]) + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(351672);
             }
         }
     }

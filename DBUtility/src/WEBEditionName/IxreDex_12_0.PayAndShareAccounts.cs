@@ -32,8 +32,8 @@ namespace DBUtility.WEBEditionName
           foreach (DataRow row in dt.Rows)
           {
             string[] item = StringArrayFactory.CreateArray(IntConstants.Get(214644));
-            item[IntConstants.Get(214648)] = InstanceHolder0247.Format(row[StringResources.GetString(3650675)]);
-            item[IntConstants.Get(214652)] = InstanceHolder0247.Format(row[StringResources.GetString(3650690)]);
+            item[IntConstants.Get(214648)] = Convert.ToString(row[StringResources.GetString(3650675)]);
+            item[IntConstants.Get(214652)] = Convert.ToString(row[StringResources.GetString(3650690)]);
             gl2.Add(item);
           }
         }
@@ -44,7 +44,7 @@ namespace DBUtility.WEBEditionName
           DataTable dt1 = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlFee).Tables[IntConstants.Get(214656)];
           if (dt1.Rows.Count > IntConstants.Get(214660))
           {
-            string SearchECodeDetail = InstanceHolder0247.Format(dt1.Rows[IntConstants.Get(214664)][StringResources.GetString(3651625)]);
+            string SearchECodeDetail = Convert.ToString(dt1.Rows[IntConstants.Get(214664)][StringResources.GetString(3651625)]);
             if (SearchECodeDetail.Contains(StringResources.GetString(3651644)))
             {
               string SearchECodeDetailArr = SearchECodeDetail;

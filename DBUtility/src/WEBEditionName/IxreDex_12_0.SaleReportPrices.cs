@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
             string deptSetting = StringResources.GetString(28622);
             StringBuilder settingSql = new StringBuilder();
             settingSql.Append(StringResources.GetString(889736));
-            deptSetting = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(InstanceHolder0247.Format(settingSql), IntConstants.Get(212260));
+            deptSetting = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(Convert.ToString(settingSql), IntConstants.Get(212260));
             string strsql;
             DataTable dt;
             string filterMode, commonWhere, userWhere;
@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
                 deptWhere.Append(StringResources.GetString(889969));
                 deptWhere.Append(StringResources.GetString(890046));
                 deptWhere.Append(StringResources.GetString(890111));
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(deptWhere));
+                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(deptWhere));
             }
 
             strsql = StringResources.GetString(890164);
@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
 
             if (dt.Rows.Count > IntConstants.Get(212268))
             {
-                filterMode = InstanceHolder0247.Format(dt.Rows[IntConstants.Get(212272)][StringResources.GetString(382916)]);
+                filterMode = Convert.ToString(dt.Rows[IntConstants.Get(212272)][StringResources.GetString(382916)]);
 
                 if ((string.IsNullOrEmpty(stardate) ? 1 : 0) == IntConstants.Get(212276))
                 {
@@ -108,7 +108,7 @@ namespace DBUtility.WEBEditionName
                         }
                         else
                         {
-                            cellText = InstanceHolder0247.Format(cellValue);
+                            cellText = Convert.ToString(cellValue);
                         }
                         dbValue = InstanceHolder0247.Format(helper.GetSingle(lookupSql + cellText + StringResources.GetString(18361)));
                         string pageSqlFormat = StringResources.GetString(3471473);

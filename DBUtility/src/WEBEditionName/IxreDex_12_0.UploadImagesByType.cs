@@ -61,7 +61,7 @@ namespace DBUtility.WEBEditionName
             {
                 Sbguid = new StringBuilder();
                 Sbguid.Append(StringResources.GetString(877827));
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(Sbguid));
+                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(Sbguid));
             }
 
             Sbguid = new StringBuilder();
@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
             Sbguid.Append(StringResources.GetString(878291));
             Sbguid.Append(StringResources.GetString(878346));
             Sbguid.Append(StringResources.GetString(878401));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(Sbguid));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(Sbguid));
 
             Sbguid = new StringBuilder();
             // The insert batch is built and executed only when dtorder passes this row-count
@@ -95,39 +95,39 @@ namespace DBUtility.WEBEditionName
                     // Every value is escaped because the whole row is spliced into a single SQL
                     // text. A separator fragment sits between values, and the final fragment
                     // closes the row.
-                    rowParts[IntConstants.Get(211640)] = EscapeSqlLiteral(InstanceHolder0247.Format(dtorder.Rows[i][StringResources.GetString(878701)]));
+                    rowParts[IntConstants.Get(211640)] = EscapeSqlLiteral(Convert.ToString(dtorder.Rows[i][StringResources.GetString(878701)]));
                     rowParts[IntConstants.Get(211644)] = StringResources.GetString(64599);
-                    rowParts[IntConstants.Get(211648)] = EscapeSqlLiteral(InstanceHolder0247.Format(dtorder.Rows[i][StringResources.GetString(878712)]));
+                    rowParts[IntConstants.Get(211648)] = EscapeSqlLiteral(Convert.ToString(dtorder.Rows[i][StringResources.GetString(878712)]));
                     rowParts[IntConstants.Get(211652)] = StringResources.GetString(64599);
-                    rowParts[IntConstants.Get(211656)] = EscapeSqlLiteral(InstanceHolder0247.Format(dtorder.Rows[i][StringResources.GetString(878721)]));
+                    rowParts[IntConstants.Get(211656)] = EscapeSqlLiteral(Convert.ToString(dtorder.Rows[i][StringResources.GetString(878721)]));
                     rowParts[IntConstants.Get(211660)] = StringResources.GetString(64599);
-                    rowParts[IntConstants.Get(211664)] = EscapeSqlLiteral(InstanceHolder0247.Format(dtorder.Rows[i][StringResources.GetString(878738)]));
+                    rowParts[IntConstants.Get(211664)] = EscapeSqlLiteral(Convert.ToString(dtorder.Rows[i][StringResources.GetString(878738)]));
                     rowParts[IntConstants.Get(211668)] = StringResources.GetString(64599);
-                    rowParts[IntConstants.Get(211672)] = EscapeSqlLiteral(InstanceHolder0247.Format(dtorder.Rows[i][StringResources.GetString(878753)]));
+                    rowParts[IntConstants.Get(211672)] = EscapeSqlLiteral(Convert.ToString(dtorder.Rows[i][StringResources.GetString(878753)]));
                     rowParts[IntConstants.Get(211676)] = StringResources.GetString(64599);
-                    rowParts[IntConstants.Get(211680)] = EscapeSqlLiteral(InstanceHolder0247.Format(dtorder.Rows[i][StringResources.GetString(878770)]));
+                    rowParts[IntConstants.Get(211680)] = EscapeSqlLiteral(Convert.ToString(dtorder.Rows[i][StringResources.GetString(878770)]));
                     rowParts[IntConstants.Get(211684)] = StringResources.GetString(64599);
-                    rowParts[IntConstants.Get(211688)] = EscapeSqlLiteral(InstanceHolder0247.Format(dtorder.Rows[i][StringResources.GetString(692554)]));
+                    rowParts[IntConstants.Get(211688)] = EscapeSqlLiteral(Convert.ToString(dtorder.Rows[i][StringResources.GetString(692554)]));
                     rowParts[IntConstants.Get(211692)] = StringResources.GetString(64599);
-                    rowParts[IntConstants.Get(211696)] = EscapeSqlLiteral(InstanceHolder0247.Format(dtorder.Rows[i][StringResources.GetString(878789)]));
+                    rowParts[IntConstants.Get(211696)] = EscapeSqlLiteral(Convert.ToString(dtorder.Rows[i][StringResources.GetString(878789)]));
                     rowParts[IntConstants.Get(211700)] = StringResources.GetString(64599);
-                    rowParts[IntConstants.Get(211704)] = EscapeSqlLiteral(InstanceHolder0247.Format(dtorder.Rows[i][StringResources.GetString(878753)]));
+                    rowParts[IntConstants.Get(211704)] = EscapeSqlLiteral(Convert.ToString(dtorder.Rows[i][StringResources.GetString(878753)]));
                     rowParts[IntConstants.Get(211708)] = StringResources.GetString(64599);
                     rowParts[IntConstants.Get(211712)] = EscapeSqlLiteral(imgType);
                     rowParts[IntConstants.Get(211716)] = StringResources.GetString(64606);
                     Sbguidwp.Append(string.Concat(rowParts));
                 }
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(Sbguid));
+                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(Sbguid));
             }
 
             Sbguid = new StringBuilder();
             Sbguid.Append(StringResources.GetString(881889));
             // Keep this order: setup, row inserts, this statement, then the read into dtdb.
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(Sbguid));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(Sbguid));
 
             Sbguid = new StringBuilder();
             Sbguid.Append(StringResources.GetString(879261));
-            DataTable dtdb = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(Sbguid)).Tables[IntConstants.Get(211748)];
+            DataTable dtdb = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(Sbguid)).Tables[IntConstants.Get(211748)];
             List<Belrator_UpimageModel> list = new List<Belrator_UpimageModel>();
             if (dtdb != null && dtdb.Rows.Count > IntConstants.Get(211752))
             {
@@ -139,17 +139,17 @@ namespace DBUtility.WEBEditionName
                     // Only rows whose flag column equals this value become summary entries, and
                     // the rest of dtdb is skipped. Detail rows are fetched separately for each
                     // entry below.
-                    if (InstanceHolder0247.Format(dtdb.Rows[j][StringResources.GetString(878738)]) == StringResources.GetString(22588))
+                    if (Convert.ToString(dtdb.Rows[j][StringResources.GetString(878738)]) == StringResources.GetString(22588))
                     {
                         lownew = new Belrator_UpimageModel();
-                        lownew.pvalue = InstanceHolder0247.Format(dtdb.Rows[j][StringResources.GetString(879362)]);
+                        lownew.pvalue = Convert.ToString(dtdb.Rows[j][StringResources.GetString(879362)]);
                         // This field joins two columns of the same dtdb row with a separator
                         // fragment between them.
-                        lownew.txtUrl = InstanceHolder0247.Format(dtdb.Rows[j][StringResources.GetString(878804)]) + StringResources.GetString(879373) + InstanceHolder0247.Format(dtdb.Rows[j][StringResources.GetString(878721)]);
-                        lownew.babtitle = InstanceHolder0247.Format(dtdb.Rows[j][StringResources.GetString(878804)]);
+                        lownew.txtUrl = Convert.ToString(dtdb.Rows[j][StringResources.GetString(878804)]) + StringResources.GetString(879373) + Convert.ToString(dtdb.Rows[j][StringResources.GetString(878721)]);
+                        lownew.babtitle = Convert.ToString(dtdb.Rows[j][StringResources.GetString(878804)]);
                         // The campaign key is escaped before it goes between the fragments of the
                         // detail query.
-                        string id = StringResources.GetString(879392) + EscapeSqlLiteral(InstanceHolder0247.Format(dtdb.Rows[j][StringResources.GetString(878721)])) + StringResources.GetString(879497);
+                        string id = StringResources.GetString(879392) + EscapeSqlLiteral(Convert.ToString(dtdb.Rows[j][StringResources.GetString(878721)])) + StringResources.GetString(879497);
                         DataTable dtk = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(id).Tables[IntConstants.Get(211764)];
                         List<Belrator_UpimageDetaModel> ldtxs = new List<Belrator_UpimageDetaModel>();
                         Belrator_UpimageDetaModel wtmd = UpimageDetailHolder.Detail;
@@ -158,15 +158,15 @@ namespace DBUtility.WEBEditionName
                             for (int k = IntConstants.Get(211776); k < dtk.Rows.Count; k += IntConstants.Get(211780))
                             {
                                 wtmd = new Belrator_UpimageDetaModel();
-                                wtmd.BType = InstanceHolder0247.Format(dtk.Rows[k][StringResources.GetString(878701)]);
-                                wtmd.BaSTypeid = InstanceHolder0247.Format(dtk.Rows[k][StringResources.GetString(878753)]);
-                                wtmd.baFilePath = InstanceHolder0247.Format(dtk.Rows[k][StringResources.GetString(878770)]);
-                                wtmd.baTitle = InstanceHolder0247.Format(dtk.Rows[k][StringResources.GetString(692554)]);
-                                wtmd.baDesc = InstanceHolder0247.Format(dtk.Rows[k][StringResources.GetString(878789)]);
+                                wtmd.BType = Convert.ToString(dtk.Rows[k][StringResources.GetString(878701)]);
+                                wtmd.BaSTypeid = Convert.ToString(dtk.Rows[k][StringResources.GetString(878753)]);
+                                wtmd.baFilePath = Convert.ToString(dtk.Rows[k][StringResources.GetString(878770)]);
+                                wtmd.baTitle = Convert.ToString(dtk.Rows[k][StringResources.GetString(692554)]);
+                                wtmd.baDesc = Convert.ToString(dtk.Rows[k][StringResources.GetString(878789)]);
                                 // This summary field is read from row j of dtdb, so it gets the
                                 // same value on every pass. It is set only when the campaign has
                                 // at least one detail row.
-                                lownew.viewId = InstanceHolder0247.Format(dtdb.Rows[j][StringResources.GetString(878721)]);
+                                lownew.viewId = Convert.ToString(dtdb.Rows[j][StringResources.GetString(878721)]);
                                 // Each detail row carries the caller's imgType and pagetype rather
                                 // than values read from dtk.
                                 wtmd.publicId = imgType;
@@ -186,7 +186,7 @@ namespace DBUtility.WEBEditionName
             // This is the same statement as in the check near the top. It runs on every call that
             // reaches this point, before the list is returned.
             Sbguid.Append(StringResources.GetString(877827));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(Sbguid));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(Sbguid));
             return list;
         }
 

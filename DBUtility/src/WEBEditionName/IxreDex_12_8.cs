@@ -26,8 +26,8 @@ namespace DBUtility.WEBEditionName
             {
                 for (int t = IntConstants.Get(217504); t < dt.Rows.Count; t += IntConstants.Get(217584))
                 {
-                    pNumber = EscapeQuotes(InstanceHolder0247.Format(dt.Rows[t][StringResources.GetString(3376827)]));
-                    pName = EscapeQuotes(InstanceHolder0247.Format(dt.Rows[t][StringResources.GetString(3376838)]));
+                    pNumber = EscapeQuotes(Convert.ToString(dt.Rows[t][StringResources.GetString(3376827)]));
+                    pName = EscapeQuotes(Convert.ToString(dt.Rows[t][StringResources.GetString(3376838)]));
                     string[] cmParams = StringArrayFactory.CreateArray(IntConstants.Get(217508));
                     cmParams[IntConstants.Get(217512)] = StringResources.GetString(3376853);
                     cmParams[IntConstants.Get(217516)] = pName;
@@ -40,18 +40,18 @@ namespace DBUtility.WEBEditionName
                     id = string.Empty;
                     if (dsimp.Rows.Count > IntConstants.Get(217536))
                     {
-                        pScale = InstanceHolder0247.Format(dsimp.Rows[IntConstants.Get(217540)][StringResources.GetString(236169)]);
-                        id = InstanceHolder0247.Format(dsimp.Rows[IntConstants.Get(217544)][StringResources.GetString(358857)]);
+                        pScale = Convert.ToString(dsimp.Rows[IntConstants.Get(217540)][StringResources.GetString(236169)]);
+                        id = Convert.ToString(dsimp.Rows[IntConstants.Get(217544)][StringResources.GetString(358857)]);
                     }
                     string rowFormat = StringResources.GetString(3377100);
                     object[] rowArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(217548));
-                    rowArgs[IntConstants.Get(217552)] = EscapeQuotes(InstanceHolder0247.Format(dt.Rows[t][StringResources.GetString(3374831)]));
-                    rowArgs[IntConstants.Get(217556)] = EscapeQuotes(InstanceHolder0247.Format(dt.Rows[t][StringResources.GetString(3377580)]));
+                    rowArgs[IntConstants.Get(217552)] = EscapeQuotes(Convert.ToString(dt.Rows[t][StringResources.GetString(3374831)]));
+                    rowArgs[IntConstants.Get(217556)] = EscapeQuotes(Convert.ToString(dt.Rows[t][StringResources.GetString(3377580)]));
                     rowArgs[IntConstants.Get(217560)] = pScale;
                     rowArgs[IntConstants.Get(217564)] = id;
-                    rowArgs[IntConstants.Get(217568)] = EscapeQuotes(InstanceHolder0247.Format(dt.Rows[t][StringResources.GetString(878738)]));
+                    rowArgs[IntConstants.Get(217568)] = EscapeQuotes(Convert.ToString(dt.Rows[t][StringResources.GetString(878738)]));
                     rowArgs[IntConstants.Get(217572)] = pName;
-                    rowArgs[IntConstants.Get(217576)] = EscapeQuotes(InstanceHolder0247.Format(dt.Rows[t][StringResources.GetString(3377601)]));
+                    rowArgs[IntConstants.Get(217576)] = EscapeQuotes(Convert.ToString(dt.Rows[t][StringResources.GetString(3377601)]));
                     DateTime now = DateTime.Now;
                     rowArgs[IntConstants.Get(217580)] = InstanceHolder12.ToText(ref now);
                     prcstr = prcstr + string.Format(rowFormat, rowArgs);

@@ -55,7 +55,7 @@ namespace DBUtility.WEBEditionName
                 StringBuilder dropAppended;
                 dropAppended = sqlBuilder.Append(Holders.StringResources.GetString(877827));
                 bool dropped;
-                dropped = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Holders.InstanceHolder0247.Format(sqlBuilder)) > Holders.IntConstants.Get(113920) ? Holders.IntConstants.Get(113928) : Holders.IntConstants.Get(113924)) != 0;
+                dropped = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(sqlBuilder)) > Holders.IntConstants.Get(113920) ? Holders.IntConstants.Get(113928) : Holders.IntConstants.Get(113924)) != 0;
             }
             sqlBuilder = new StringBuilder();
             StringBuilder createStep1;
@@ -82,7 +82,7 @@ namespace DBUtility.WEBEditionName
             createStep11 = sqlBuilder.Append(Holders.StringResources.GetString(878346));
             StringBuilder createStep12;
             createStep12 = sqlBuilder.Append(Holders.StringResources.GetString(878401));
-            affected = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Holders.InstanceHolder0247.Format(sqlBuilder));
+            affected = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(sqlBuilder));
             sqlBuilder = new StringBuilder();
             if (sourceTable.Rows.Count > Holders.IntConstants.Get(113932))
             {
@@ -96,53 +96,53 @@ namespace DBUtility.WEBEditionName
                     string[] rowParts;
                     rowParts = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(113940));
                     rowParts[Holders.IntConstants.Get(113944)] = Holders.StringResources.GetString(878678);
-                    rowParts[Holders.IntConstants.Get(113948)] = EscapeSqlLiteral(Holders.InstanceHolder0247.Format(sourceTable.Rows[rowIndex][Holders.StringResources.GetString(878701)]));
+                    rowParts[Holders.IntConstants.Get(113948)] = EscapeSqlLiteral(Convert.ToString(sourceTable.Rows[rowIndex][Holders.StringResources.GetString(878701)]));
                     rowParts[Holders.IntConstants.Get(113952)] = Holders.StringResources.GetString(64599);
-                    rowParts[Holders.IntConstants.Get(113956)] = EscapeSqlLiteral(Holders.InstanceHolder0247.Format(sourceTable.Rows[rowIndex][Holders.StringResources.GetString(878712)]));
+                    rowParts[Holders.IntConstants.Get(113956)] = EscapeSqlLiteral(Convert.ToString(sourceTable.Rows[rowIndex][Holders.StringResources.GetString(878712)]));
                     rowParts[Holders.IntConstants.Get(113960)] = Holders.StringResources.GetString(64599);
                     rowParts[Holders.IntConstants.Get(113964)] = EscapeSqlLiteral(Date);
                     rowParts[Holders.IntConstants.Get(113968)] = Holders.StringResources.GetString(64599);
-                    rowParts[Holders.IntConstants.Get(113972)] = EscapeSqlLiteral(Holders.InstanceHolder0247.Format(sourceTable.Rows[rowIndex][Holders.StringResources.GetString(878721)]));
+                    rowParts[Holders.IntConstants.Get(113972)] = EscapeSqlLiteral(Convert.ToString(sourceTable.Rows[rowIndex][Holders.StringResources.GetString(878721)]));
                     rowParts[Holders.IntConstants.Get(113976)] = Holders.StringResources.GetString(64599);
-                    rowParts[Holders.IntConstants.Get(113980)] = EscapeSqlLiteral(Holders.InstanceHolder0247.Format(sourceTable.Rows[rowIndex][Holders.StringResources.GetString(878738)]));
+                    rowParts[Holders.IntConstants.Get(113980)] = EscapeSqlLiteral(Convert.ToString(sourceTable.Rows[rowIndex][Holders.StringResources.GetString(878738)]));
                     rowParts[Holders.IntConstants.Get(113984)] = Holders.StringResources.GetString(64599);
-                    rowParts[Holders.IntConstants.Get(113988)] = EscapeSqlLiteral(Holders.InstanceHolder0247.Format(sourceTable.Rows[rowIndex][Holders.StringResources.GetString(878753)]));
+                    rowParts[Holders.IntConstants.Get(113988)] = EscapeSqlLiteral(Convert.ToString(sourceTable.Rows[rowIndex][Holders.StringResources.GetString(878753)]));
                     rowParts[Holders.IntConstants.Get(113992)] = Holders.StringResources.GetString(64599);
-                    rowParts[Holders.IntConstants.Get(113996)] = EscapeSqlLiteral(Holders.InstanceHolder0247.Format(sourceTable.Rows[rowIndex][Holders.StringResources.GetString(878770)]));
+                    rowParts[Holders.IntConstants.Get(113996)] = EscapeSqlLiteral(Convert.ToString(sourceTable.Rows[rowIndex][Holders.StringResources.GetString(878770)]));
                     rowParts[Holders.IntConstants.Get(114000)] = Holders.StringResources.GetString(64599);
-                    rowParts[Holders.IntConstants.Get(114004)] = EscapeSqlLiteral(Holders.InstanceHolder0247.Format(sourceTable.Rows[rowIndex][Holders.StringResources.GetString(692554)]));
+                    rowParts[Holders.IntConstants.Get(114004)] = EscapeSqlLiteral(Convert.ToString(sourceTable.Rows[rowIndex][Holders.StringResources.GetString(692554)]));
                     rowParts[Holders.IntConstants.Get(114008)] = Holders.StringResources.GetString(64599);
-                    rowParts[Holders.IntConstants.Get(114012)] = EscapeSqlLiteral(Holders.InstanceHolder0247.Format(sourceTable.Rows[rowIndex][Holders.StringResources.GetString(878721)]));
+                    rowParts[Holders.IntConstants.Get(114012)] = EscapeSqlLiteral(Convert.ToString(sourceTable.Rows[rowIndex][Holders.StringResources.GetString(878721)]));
                     rowParts[Holders.IntConstants.Get(114016)] = Holders.StringResources.GetString(64599);
-                    rowParts[Holders.IntConstants.Get(114020)] = EscapeSqlLiteral(Holders.InstanceHolder0247.Format(sourceTable.Rows[rowIndex][Holders.StringResources.GetString(878721)]));
+                    rowParts[Holders.IntConstants.Get(114020)] = EscapeSqlLiteral(Convert.ToString(sourceTable.Rows[rowIndex][Holders.StringResources.GetString(878721)]));
                     rowParts[Holders.IntConstants.Get(114024)] = Holders.StringResources.GetString(64606);
                     StringBuilder insertAppended;
                     insertAppended = target.Append(string.Concat(rowParts));
                 }
-                inserted = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Holders.InstanceHolder0247.Format(sqlBuilder)) > Holders.IntConstants.Get(114032) ? Holders.IntConstants.Get(114040) : Holders.IntConstants.Get(114036)) != 0;
+                inserted = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(sqlBuilder)) > Holders.IntConstants.Get(114032) ? Holders.IntConstants.Get(114040) : Holders.IntConstants.Get(114036)) != 0;
             }
             sqlBuilder = new StringBuilder();
             StringBuilder updateAppended;
             updateAppended = sqlBuilder.Append(Holders.StringResources.GetString(883481));
-            executed = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Holders.InstanceHolder0247.Format(sqlBuilder)) > Holders.IntConstants.Get(114044) ? Holders.IntConstants.Get(114052) : Holders.IntConstants.Get(114048)) != 0;
+            executed = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(sqlBuilder)) > Holders.IntConstants.Get(114044) ? Holders.IntConstants.Get(114052) : Holders.IntConstants.Get(114048)) != 0;
             sqlBuilder = new StringBuilder();
             StringBuilder selectAppended;
             selectAppended = sqlBuilder.Append(Holders.StringResources.GetString(879261));
-            resultTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Holders.InstanceHolder0247.Format(sqlBuilder)).Tables[Holders.IntConstants.Get(114056)];
+            resultTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(sqlBuilder)).Tables[Holders.IntConstants.Get(114056)];
             result = new List<Belrator_UpimageModel>();
             if (resultTable != null && resultTable.Rows.Count > Holders.IntConstants.Get(114060))
             {
                 Model.Belrator_UpimageModel model;
                 for (int index = Holders.IntConstants.Get(114068); index < resultTable.Rows.Count; index += Holders.IntConstants.Get(114092))
                 {
-                    if (Holders.InstanceHolder0247.Format(resultTable.Rows[index][Holders.StringResources.GetString(878738)]) == Holders.StringResources.GetString(22588))
+                    if (Convert.ToString(resultTable.Rows[index][Holders.StringResources.GetString(878738)]) == Holders.StringResources.GetString(22588))
                     {
                         model = new Belrator_UpimageModel();
-                        model.pvalue = Holders.InstanceHolder0247.Format(resultTable.Rows[index][Holders.StringResources.GetString(879362)]);
-                        model.txtUrl = Holders.InstanceHolder0247.Format(resultTable.Rows[index][Holders.StringResources.GetString(878804)]) + Holders.StringResources.GetString(879373) + Holders.InstanceHolder0247.Format(resultTable.Rows[index][Holders.StringResources.GetString(878721)]);
-                        model.babtitle = Holders.InstanceHolder0247.Format(resultTable.Rows[index][Holders.StringResources.GetString(878804)]);
+                        model.pvalue = Convert.ToString(resultTable.Rows[index][Holders.StringResources.GetString(879362)]);
+                        model.txtUrl = Convert.ToString(resultTable.Rows[index][Holders.StringResources.GetString(878804)]) + Holders.StringResources.GetString(879373) + Convert.ToString(resultTable.Rows[index][Holders.StringResources.GetString(878721)]);
+                        model.babtitle = Convert.ToString(resultTable.Rows[index][Holders.StringResources.GetString(878804)]);
                         string detailSql;
-                        detailSql = Holders.StringResources.GetString(879392) + EscapeSqlLiteral(Holders.InstanceHolder0247.Format(resultTable.Rows[index][Holders.StringResources.GetString(878721)])) + Holders.StringResources.GetString(879497);
+                        detailSql = Holders.StringResources.GetString(879392) + EscapeSqlLiteral(Convert.ToString(resultTable.Rows[index][Holders.StringResources.GetString(878721)])) + Holders.StringResources.GetString(879497);
                         DataTable detailTable;
                         detailTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(detailSql).Tables[Holders.IntConstants.Get(114072)];
                         List<Model.Belrator_UpimageDetaModel> details;
@@ -153,12 +153,12 @@ namespace DBUtility.WEBEditionName
                             for (int detailIndex = Holders.IntConstants.Get(114084); detailIndex < detailTable.Rows.Count; detailIndex += Holders.IntConstants.Get(114088))
                             {
                                 detail = new Belrator_UpimageDetaModel();
-                                detail.BType = Holders.InstanceHolder0247.Format(detailTable.Rows[detailIndex][Holders.StringResources.GetString(878701)]);
-                                detail.BaSTypeid = Holders.InstanceHolder0247.Format(detailTable.Rows[detailIndex][Holders.StringResources.GetString(878753)]);
-                                detail.baFilePath = Holders.InstanceHolder0247.Format(detailTable.Rows[detailIndex][Holders.StringResources.GetString(878770)]);
-                                detail.baTitle = Holders.InstanceHolder0247.Format(detailTable.Rows[detailIndex][Holders.StringResources.GetString(692554)]);
-                                detail.baDesc = Holders.InstanceHolder0247.Format(detailTable.Rows[detailIndex][Holders.StringResources.GetString(878789)]);
-                                model.viewId = Holders.InstanceHolder0247.Format(resultTable.Rows[index][Holders.StringResources.GetString(878721)]);
+                                detail.BType = Convert.ToString(detailTable.Rows[detailIndex][Holders.StringResources.GetString(878701)]);
+                                detail.BaSTypeid = Convert.ToString(detailTable.Rows[detailIndex][Holders.StringResources.GetString(878753)]);
+                                detail.baFilePath = Convert.ToString(detailTable.Rows[detailIndex][Holders.StringResources.GetString(878770)]);
+                                detail.baTitle = Convert.ToString(detailTable.Rows[detailIndex][Holders.StringResources.GetString(692554)]);
+                                detail.baDesc = Convert.ToString(detailTable.Rows[detailIndex][Holders.StringResources.GetString(878789)]);
+                                model.viewId = Convert.ToString(resultTable.Rows[index][Holders.StringResources.GetString(878721)]);
                                 detail.publicId = Date;
                                 detail.pagetype = pagetype;
                                 details.Add(detail);
@@ -172,7 +172,7 @@ namespace DBUtility.WEBEditionName
             sqlBuilder = new StringBuilder();
             StringBuilder cleanupAppended;
             cleanupAppended = sqlBuilder.Append(Holders.StringResources.GetString(877827));
-            finished = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Holders.InstanceHolder0247.Format(sqlBuilder)) > Holders.IntConstants.Get(114096) ? Holders.IntConstants.Get(114104) : Holders.IntConstants.Get(114100)) != 0;
+            finished = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(sqlBuilder)) > Holders.IntConstants.Get(114096) ? Holders.IntConstants.Get(114104) : Holders.IntConstants.Get(114100)) != 0;
             return result;
         }
     }

@@ -83,7 +83,7 @@ namespace DBUtility.WEBEditionName
             summarySql.Append(StringResources.GetString(686181));
             summarySql.Append(StringResources.GetString(686353) + dw);
             InstanceHolder0867.AppendFormat(summarySql, StringResources.GetString(686394), tmpWhere1, tmpTeam);
-            dBetter = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(summarySql)).Tables[IntConstants.Get(234708)];
+            dBetter = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(summarySql)).Tables[IntConstants.Get(234708)];
             data = InstanceHolder0722.Build(this, dBetter, StringResources.GetString(692524), StringResources.GetString(692545), StringResources.GetString(692554));
 
             StringBuilder sb = new StringBuilder();
@@ -94,7 +94,7 @@ namespace DBUtility.WEBEditionName
             {
                 sb = new StringBuilder();
                 sb.Append(StringResources.GetString(692705));
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(sb));
+                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sb));
             }
             sb = new StringBuilder();
             sb.Append(StringResources.GetString(692780));
@@ -111,7 +111,7 @@ namespace DBUtility.WEBEditionName
             sb.Append(StringResources.GetString(693267));
             sb.Append(StringResources.GetString(693326));
             sb.Append(StringResources.GetString(693383));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(sb));
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sb));
 
             string settingsSql = StringResources.GetString(693472);
             InstanceHolder1158.Convert(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(settingsSql).Tables, IntConstants.Get(234740));
@@ -441,7 +441,7 @@ namespace DBUtility.WEBEditionName
                         updateParts[IntConstants.Get(235520)] = StringResources.GetString(222094);
                         sb.Append(string.Concat(updateParts));
                     }
-                    new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(sb));
+                    new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sb));
                 }
                 rowIndex += IntConstants.Get(235536);
             }
@@ -462,7 +462,7 @@ namespace DBUtility.WEBEditionName
             y = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(resultSql).Tables[IntConstants.Get(235576)];
             sb = new StringBuilder();
             sb.Append(StringResources.GetString(692705));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(sb));
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sb));
             return y;
         }
         #endregion

@@ -20,10 +20,10 @@ namespace DBUtility.WEBEditionName
             DataTable gridDt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(330592)).Tables[IntConstants.Get(224024)];
             if (gridDt.Rows.Count > IntConstants.Get(224028))
             {
-                string firstRowValue = InstanceHolder0247.Format(gridDt.Rows[IntConstants.Get(224032)][StringResources.GetString(330766)]);
+                string firstRowValue = Convert.ToString(gridDt.Rows[IntConstants.Get(224032)][StringResources.GetString(330766)]);
                 if ((string.IsNullOrEmpty(firstRowValue) ? 1 : 0) == IntConstants.Get(224036))
                 {
-                    string checkedRowValue = InstanceHolder0247.Format(gridDt.Rows[IntConstants.Get(224040)][StringResources.GetString(330766)]);
+                    string checkedRowValue = Convert.ToString(gridDt.Rows[IntConstants.Get(224040)][StringResources.GetString(330766)]);
                     if (checkedRowValue == StringResources.GetString(330787))
                     {
                         base2where = base2where + StringResources.GetString(330806);

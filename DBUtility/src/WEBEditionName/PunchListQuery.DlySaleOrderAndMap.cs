@@ -22,11 +22,11 @@ namespace DBUtility.WEBEditionName
             string columns2 = string.Empty;
             string dispatchBillTypeWhere = string.Empty;
             DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.StringResources.GetString(3864043) + EscapeSqlLiteral(billtype) + Holders.StringResources.GetString(18361)).Tables[Holders.IntConstants.Get(218376)];
-            if (Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(218380)][Holders.StringResources.GetString(321444)]) == Holders.StringResources.GetString(24345))
+            if (Convert.ToString(dt.Rows[Holders.IntConstants.Get(218380)][Holders.StringResources.GetString(321444)]) == Holders.StringResources.GetString(24345))
             {
                 columns3 = Holders.StringResources.GetString(209543);
                 columns2 = Holders.StringResources.GetString(209560);
-                if (Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(218384)][Holders.StringResources.GetString(1450076)]) == Holders.StringResources.GetString(22585))
+                if (Convert.ToString(dt.Rows[Holders.IntConstants.Get(218384)][Holders.StringResources.GetString(1450076)]) == Holders.StringResources.GetString(22585))
                 {
                     dispatchBillTypeWhere = Holders.StringResources.GetString(209654);
                 }
@@ -43,9 +43,9 @@ namespace DBUtility.WEBEditionName
             }
             string[] sqlParts = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(218388));
             sqlParts[Holders.IntConstants.Get(218392)] = Holders.StringResources.GetString(211959);
-            sqlParts[Holders.IntConstants.Get(218396)] = Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(218400)][Holders.StringResources.GetString(1450076)]);
+            sqlParts[Holders.IntConstants.Get(218396)] = Convert.ToString(dt.Rows[Holders.IntConstants.Get(218400)][Holders.StringResources.GetString(1450076)]);
             sqlParts[Holders.IntConstants.Get(218404)] = Holders.StringResources.GetString(211976);
-            sqlParts[Holders.IntConstants.Get(218408)] = Holders.InstanceHolder0247.Format(dt.Rows[Holders.IntConstants.Get(218412)][Holders.StringResources.GetString(321444)]);
+            sqlParts[Holders.IntConstants.Get(218408)] = Convert.ToString(dt.Rows[Holders.IntConstants.Get(218412)][Holders.StringResources.GetString(321444)]);
             sqlParts[Holders.IntConstants.Get(218416)] = Holders.StringResources.GetString(3864269);
             sqlParts[Holders.IntConstants.Get(218420)] = columns3;
             sqlParts[Holders.IntConstants.Get(218424)] = Holders.StringResources.GetString(3865219);

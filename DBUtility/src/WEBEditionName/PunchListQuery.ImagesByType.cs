@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
             {
                 sbLayer = new StringBuilder();
                 sbLayer.Append(StringResources.GetString(877827));
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(sbLayer));
+                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(sbLayer));
             }
 
             // The staging table statement is assembled from fixed fragments in this order;

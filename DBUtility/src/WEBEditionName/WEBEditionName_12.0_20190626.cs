@@ -70,7 +70,7 @@ namespace DBUtility.WEBEditionName
 
             if (layers.Rows.Count > IntConstants.Get(216376))
             {
-                string firstKind = InstanceHolder0247.Format(layers.Rows[IntConstants.Get(216380)][StringResources.GetString(119713)]);
+                string firstKind = Convert.ToString(layers.Rows[IntConstants.Get(216380)][StringResources.GetString(119713)]);
                 if ((!(firstKind == StringResources.GetString(24413))
                         ? IntConstants.Get(216388)
                         : (layers.Rows.Count == IntConstants.Get(216384) ? 1 : 0)) != 0)
@@ -83,10 +83,10 @@ namespace DBUtility.WEBEditionName
                     prefix = StringResources.GetString(2291803);
                     for (int index = IntConstants.Get(216396); index < layers.Rows.Count; index += IntConstants.Get(216424))
                     {
-                        string kind = InstanceHolder0247.Format(layers.Rows[index][StringResources.GetString(119713)]);
+                        string kind = Convert.ToString(layers.Rows[index][StringResources.GetString(119713)]);
                         if (kind == StringResources.GetString(24345))
                         {
-                            if (InstanceHolder0247.Format(layers.Rows[index][StringResources.GetString(64526)]) == StringResources.GetString(22585))
+                            if (Convert.ToString(layers.Rows[index][StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
                                 layerFilter = layerFilter + string.Format(StringResources.GetString(2291818), ObjectArrayFactory.Create(IntConstants.Get(216400)));
                             }
@@ -97,7 +97,7 @@ namespace DBUtility.WEBEditionName
                         }
                         if (kind == StringResources.GetString(24467))
                         {
-                            if (InstanceHolder0247.Format(layers.Rows[index][StringResources.GetString(64526)]) == StringResources.GetString(22585))
+                            if (Convert.ToString(layers.Rows[index][StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
                                 layerFilter = layerFilter + string.Format(StringResources.GetString(2291972), ObjectArrayFactory.Create(IntConstants.Get(216408)));
                             }
@@ -108,7 +108,7 @@ namespace DBUtility.WEBEditionName
                         }
                         if (kind == StringResources.GetString(24655))
                         {
-                            if (InstanceHolder0247.Format(layers.Rows[index][StringResources.GetString(64526)]) == StringResources.GetString(22585))
+                            if (Convert.ToString(layers.Rows[index][StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
                                 layerFilter = layerFilter + string.Format(StringResources.GetString(3802397), ObjectArrayFactory.Create(IntConstants.Get(216416)));
                             }

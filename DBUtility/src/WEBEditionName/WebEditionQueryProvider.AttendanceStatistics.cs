@@ -36,7 +36,7 @@ namespace DBUtility.WEBEditionName
             {
                 textbuilder = new StringBuilder();
                 textbuilder.Append(StringResources.GetString(717215));
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(textbuilder));
+                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(textbuilder));
             }
 
             textbuilder = new StringBuilder();
@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
             textbuilder.Append(StringResources.GetString(717420));
             textbuilder.Append(StringResources.GetString(717485));
             textbuilder.Append(StringResources.GetString(717542));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(textbuilder));
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(textbuilder));
 
             //获取总行数
             string totalSql = StringResources.GetString(1970841) + strSqlWhere + StringResources.GetString(1971407);
@@ -94,7 +94,7 @@ namespace DBUtility.WEBEditionName
             }
             textbuilder.Append(StringResources.GetString(1972059));
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(textbuilder)).Tables[IntConstants.Get(104916)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(textbuilder)).Tables[IntConstants.Get(104916)];
         }
 
         public override string ifdatecount(string weeks, string DBName)
@@ -106,7 +106,7 @@ namespace DBUtility.WEBEditionName
             {
                 for (int i = IntConstants.Get(105056); i < dt.Rows.Count; i += IntConstants.Get(105060))
                 {
-                    lsSql = lsSql + (StringResources.GetString(18350) + InstanceHolder0247.Format(dt.Rows[i][StringResources.GetString(720436)]));
+                    lsSql = lsSql + (StringResources.GetString(18350) + Convert.ToString(dt.Rows[i][StringResources.GetString(720436)]));
                 }
                 lsSql = lsSql.TrimEnd((char)IntConstants.Get(105064));
             }
@@ -121,7 +121,7 @@ namespace DBUtility.WEBEditionName
             DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strsql).Tables[IntConstants.Get(105072)];
             if (dt.Rows.Count > IntConstants.Get(105076))
             {
-                if (InstanceHolder0247.Format(dt.Rows[IntConstants.Get(105080)][IntConstants.Get(105084)]) == StringResources.GetString(22585))
+                if (Convert.ToString(dt.Rows[IntConstants.Get(105080)][IntConstants.Get(105084)]) == StringResources.GetString(22585))
                 {
                     ifjia = IntConstants.Get(105088) != 0;
                 }

@@ -62,7 +62,7 @@ namespace DBUtility.WEBEditionName
 			strSql.Append(StringResources.GetString(1917755));
 			strSql.Append(StringResources.GetString(589658));
 			strSql.Append(StringResources.GetString(1918275) + strWhere + StringResources.GetString(590335));
-			result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(101560)];
+			result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(strSql)).Tables[IntConstants.Get(101560)];
 			return result;
 		}
 		public override int DeleteModifyBtype(string id, string DBName)
@@ -99,7 +99,7 @@ namespace DBUtility.WEBEditionName
 			strSql.Append(StringResources.GetString(593387));
 			strSql.Append(StringResources.GetString(593502));
 			strSql.Append(StringResources.GetString(593615) + EscapeSql(typeid) + StringResources.GetString(18361));
-			result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(101600)];
+			result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(strSql)).Tables[IntConstants.Get(101600)];
 			return result;
 		}
 		public override int SaveModifyBtype(string typeid, string newPerson, string newTel, string newPhone, string newAddress, string btypeName, string btypeClass, string btypeArea, string Etypeid, string VisitDay, string ARCredit, string DBName)

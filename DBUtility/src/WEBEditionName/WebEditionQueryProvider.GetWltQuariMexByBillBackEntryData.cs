@@ -43,7 +43,7 @@ namespace DBUtility.WEBEditionName
 
             if (dtWltLiBang.Rows.Count > IntConstants.Get(118372))
             {
-                if ((!(InstanceHolder0247.Format(dtWltLiBang.Rows[IntConstants.Get(118376)][StringResources.GetString(119713)]) == StringResources.GetString(24413))
+                if ((!(Convert.ToString(dtWltLiBang.Rows[IntConstants.Get(118376)][StringResources.GetString(119713)]) == StringResources.GetString(24413))
                     ? IntConstants.Get(118384)
                     : (dtWltLiBang.Rows.Count == IntConstants.Get(118380) ? 1 : 0)) != 0)
                 {
@@ -58,9 +58,9 @@ namespace DBUtility.WEBEditionName
 
                     for (int i = IntConstants.Get(118392); i < dtWltLiBang.Rows.Count; i += IntConstants.Get(118420))
                     {
-                        if (InstanceHolder0247.Format(dtWltLiBang.Rows[i][StringResources.GetString(119713)]) == StringResources.GetString(24345))
+                        if (Convert.ToString(dtWltLiBang.Rows[i][StringResources.GetString(119713)]) == StringResources.GetString(24345))
                         {
-                            if (InstanceHolder0247.Format(dtWltLiBang.Rows[i][StringResources.GetString(64526)]) == StringResources.GetString(22585))
+                            if (Convert.ToString(dtWltLiBang.Rows[i][StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
                                 SQLWhere = SQLWhere + string.Format(StringResources.GetString(2291818), ObjectArrayFactory.Create(IntConstants.Get(118396)));
                             }
@@ -70,9 +70,9 @@ namespace DBUtility.WEBEditionName
                             }
                         }
 
-                        if (InstanceHolder0247.Format(dtWltLiBang.Rows[i][StringResources.GetString(119713)]) == StringResources.GetString(24467))
+                        if (Convert.ToString(dtWltLiBang.Rows[i][StringResources.GetString(119713)]) == StringResources.GetString(24467))
                         {
-                            if (InstanceHolder0247.Format(dtWltLiBang.Rows[i][StringResources.GetString(64526)]) == StringResources.GetString(22585))
+                            if (Convert.ToString(dtWltLiBang.Rows[i][StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
                                 SQLWhere = SQLWhere + string.Format(StringResources.GetString(2291972), ObjectArrayFactory.Create(IntConstants.Get(118404)));
                             }
@@ -82,9 +82,9 @@ namespace DBUtility.WEBEditionName
                             }
                         }
 
-                        if (InstanceHolder0247.Format(dtWltLiBang.Rows[i][StringResources.GetString(119713)]) == StringResources.GetString(24655))
+                        if (Convert.ToString(dtWltLiBang.Rows[i][StringResources.GetString(119713)]) == StringResources.GetString(24655))
                         {
-                            if (InstanceHolder0247.Format(dtWltLiBang.Rows[i][StringResources.GetString(64526)]) == StringResources.GetString(22585))
+                            if (Convert.ToString(dtWltLiBang.Rows[i][StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
                                 SQLWhere = SQLWhere + string.Format(StringResources.GetString(2292124), ObjectArrayFactory.Create(IntConstants.Get(118412)));
                             }

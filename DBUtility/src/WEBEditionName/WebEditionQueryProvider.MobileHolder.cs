@@ -1,5 +1,6 @@
 using System.Data;
 using Holders;
+using System;
 
 namespace DBUtility.WEBEditionName
 {
@@ -14,7 +15,7 @@ namespace DBUtility.WEBEditionName
             {
                 // The row's formatted value gets the same resource string on both sides; the
                 // 1-or-0 match result is then compared with a stored constant.
-                return (mobile.Contains(StringResources.GetString(18350) + InstanceHolder0247.Format(T[StringResources.GetString(358519)]) + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(351652);
+                return (mobile.Contains(StringResources.GetString(18350) + Convert.ToString(T[StringResources.GetString(358519)]) + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(351652);
             }
         }
     }

@@ -32,7 +32,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append(StringResources.GetString(771199));
             strSql.Append(StringResources.GetString(771294));
             strSql.Append(StringResources.GetString(771444));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(strSql));
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(strSql));
 
             return IntConstants.Get(107600) != 0;
         }
@@ -82,7 +82,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append(StringResources.GetString(771199));
             strSql.Append(StringResources.GetString(771294));
             strSql.Append(StringResources.GetString(771444));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(strSql));
+            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(strSql));
 
             return IntConstants.Get(107780) != 0;
         }

@@ -69,7 +69,7 @@ namespace DBUtility.WEBEditionName {
                 stringBuilder28 = new StringBuilder();
                 stringBuilder28.Append(StringResources.GetString(754400));
                 bool flag =
-                    (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(stringBuilder28)) >
+                    (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(stringBuilder28)) >
                     IntConstants.Get(106280)
                     ? IntConstants.Get(106288)
                     : IntConstants.Get(106284)) != 0;
@@ -114,8 +114,7 @@ namespace DBUtility.WEBEditionName {
             // count is returned through the ref parameter. It is taken as text from one cell of
             // the count table and converted to int.
             count =
-                int.Parse(InstanceHolder0247.Format(
-                        result.Rows[IntConstants.Get(106296)][IntConstants.Get(106300)]));
+                int.Parse(Convert.ToString(result.Rows[IntConstants.Get(106296)][IntConstants.Get(106300)]));
             // The paging query is five parts: fixed text, pageSize, fixed text, page, fixed text.
             // The array slots are filled from IntConstants, so the index order decides where each
             // value lands.

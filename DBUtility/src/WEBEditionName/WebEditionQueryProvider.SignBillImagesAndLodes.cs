@@ -103,7 +103,7 @@ namespace DBUtility.WEBEditionName
             strings[IntConstants.Get(102168)] = EscapeSqlLiteral(billid);
             strings[IntConstants.Get(102172)] = StringResources.GetString(518541);
             strSql.Append(string.Concat(strings));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(strSql));
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(strSql));
         }
 
         public override DataTable SelectCustomersByCusId(string billid, string customerid, string DBName)
@@ -116,7 +116,7 @@ namespace DBUtility.WEBEditionName
             strings[IntConstants.Get(102192)] = EscapeSqlLiteral(customerid);
             strings[IntConstants.Get(102196)] = StringResources.GetString(18361);
             strSql.Append(string.Concat(strings));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(102200)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(strSql)).Tables[IntConstants.Get(102200)];
         }
 
         public override DataTable GetTableBtypeLode(int page, int pagesize, ref int count, string @where, string DBName)
@@ -126,21 +126,21 @@ namespace DBUtility.WEBEditionName
             {
                 strWhere.Append(StringResources.GetString(635603) + (@where) + StringResources.GetString(160663));
             }
-            string countSql = StringResources.GetString(635646) + InstanceHolder0247.Format(strWhere);
+            string countSql = StringResources.GetString(635646) + Convert.ToString(strWhere);
             count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countSql);
             StringBuilder strSql = new StringBuilder();
             string[] strings = StringArrayFactory.CreateArray(IntConstants.Get(102208));
             strings[IntConstants.Get(102212)] = StringResources.GetString(151751);
             strings[IntConstants.Get(102216)] = PineMarker.BoxValue(ref pagesize);
             strings[IntConstants.Get(102220)] = StringResources.GetString(635767);
-            strings[IntConstants.Get(102224)] = InstanceHolder0247.Format(strWhere);
+            strings[IntConstants.Get(102224)] = Convert.ToString(strWhere);
             strings[IntConstants.Get(102228)] = StringResources.GetString(635945);
             strings[IntConstants.Get(102232)] = PineMarker.BoxValue(ref page);
             strings[IntConstants.Get(102236)] = StringResources.GetString(636006);
-            strings[IntConstants.Get(102240)] = InstanceHolder0247.Format(strWhere);
+            strings[IntConstants.Get(102240)] = Convert.ToString(strWhere);
             strings[IntConstants.Get(102244)] = StringResources.GetString(636113);
             strSql.Append(string.Format(string.Concat(strings), ObjectArrayFactory.CreateArray(IntConstants.Get(102248))));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(strSql)).Tables[IntConstants.Get(102252)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(strSql)).Tables[IntConstants.Get(102252)];
         }
 
         public override DataTable GetCusByLodeList(string lodeid, string @where, string DBName)

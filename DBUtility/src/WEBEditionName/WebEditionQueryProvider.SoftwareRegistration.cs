@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
             {
                 // A cell from the lookup result is converted to an integer. Above the constant, no
                 // SQL is executed and flag is set directly. Otherwise the row is written.
-                if (int.Parse(Holders.InstanceHolder0247.Format(dataTable.Rows[Holders.IntConstants.Get(105612)][Holders.IntConstants.Get(105616)])) > Holders.IntConstants.Get(105620))
+                if (int.Parse(Convert.ToString(dataTable.Rows[Holders.IntConstants.Get(105612)][Holders.IntConstants.Get(105616)])) > Holders.IntConstants.Get(105620))
                 {
                     flag = Holders.IntConstants.Get(105624) != 0;
                 }
@@ -179,7 +179,7 @@ namespace DBUtility.WEBEditionName
                     stringBuilder.Append(string.Concat(array));
                     // The write's result is reduced to a bool in the same way as in the other
                     // methods.
-                    flag = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Holders.InstanceHolder0247.Format(stringBuilder)) >= Holders.IntConstants.Get(105740) ? Holders.IntConstants.Get(105748) : Holders.IntConstants.Get(105744)) != 0;
+                    flag = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder)) >= Holders.IntConstants.Get(105740) ? Holders.IntConstants.Get(105748) : Holders.IntConstants.Get(105744)) != 0;
                 }
             }
             return flag;
