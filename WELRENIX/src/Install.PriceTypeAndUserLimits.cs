@@ -35,7 +35,7 @@ namespace WELRENIX
 				stringBuilder = new StringBuilder();
 				stringBuilder.Append(string.Concat(StringTable.Get(87222), text, StringTable.Get(87327)));
 				stringBuilder.Append(StringTable.Get(87336));
-				string[] parts = StringArrayFactory.Create(IndexTable.Value(948));
+				string[] parts = new string[IndexTable.Value(948)];
 				parts[IndexTable.Value(952)] = StringTable.Get(87500);
 				parts[IndexTable.Value(956)] = text;
 				parts[IndexTable.Value(960)] = StringTable.Get(87519);
@@ -48,7 +48,7 @@ namespace WELRENIX
 			}
 			stringBuilder.Append(StringTable.Get(87661));
 			stringBuilder.Append(StringTable.Get(87855));
-			string[] parts2 = StringArrayFactory.Create(IndexTable.Value(972));
+			string[] parts2 = new string[IndexTable.Value(972)];
 			parts2[IndexTable.Value(976)] = StringTable.Get(88017);
 			parts2[IndexTable.Value(980)] = text;
 			parts2[IndexTable.Value(984)] = StringTable.Get(88036);
@@ -96,7 +96,7 @@ namespace WELRENIX
 			try {
 				StringBuilder stringBuilder = new StringBuilder();
 				stringBuilder.Append(StringTable.Get(107125));
-				for (int i = IndexTable.Value(1040); i < InstanceHolder0472.Call(limitmodel); i += IndexTable.Value(1132)) {
+				for (int i = IndexTable.Value(1040); i < limitmodel.Count; i += IndexTable.Value(1132)) {
 					stringBuilder.Append(StringTable.Get(107208));
 					string format = StringTable.Get(107756);
 					object[] args = ListSplitter.Create(IndexTable.Value(1044));
@@ -127,7 +127,7 @@ namespace WELRENIX
 			}
 			catch (Exception ex) {
 				string logName = StringTable.Get(2234);
-				string[] message = StringArrayFactory.Create(IndexTable.Value(1148));
+				string[] message = new string[IndexTable.Value(1148)];
 				message[IndexTable.Value(1152)] = StringTable.Get(107984);
 				message[IndexTable.Value(1156)] = ex.ToString();
 				DBManager.WriteLog(logName, message);

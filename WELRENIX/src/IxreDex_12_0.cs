@@ -30,7 +30,7 @@ namespace WELRENIX
             }
             // The array length comes from the lookup at key 108992. It must be larger than every
             // position produced by the loop below, or filling the array fails partway through.
-            string[] array = StringArrayFactory.Create(IndexTable.Get(108992));
+            string[] array = new string[IndexTable.Get(108992)];
             // Each entry reads one value from InstallData. An entry's place in this list fixes its
             // lookup key in the loop below, so entries must only be added or removed at the end.
             Func<Initial_SQLTableInstallData, string>[] readers = new Func<Initial_SQLTableInstallData, string>[]

@@ -14,7 +14,7 @@ namespace WELRENIX
             // The array's size comes from IndexTable at offset 60636. Every slot index the loop
             // writes must fall within that size, or the assignment throws
             // IndexOutOfRangeException.
-            string[] array2 = StringArrayFactory.Create(IndexTable.Value(60636));
+            string[] array2 = new string[IndexTable.Value(60636)];
             // The order of this list sets which table offset each reader uses. It must stay in
             // step with the offsets that IndexTable maps to slots of array2. There are 221
             // readers, one per reader call in the list.

@@ -18,7 +18,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (cus.salesStatus == StringResources.GetString(114708))
                 {
-                    string[] result = StringArrayFactory.Create(69);
+                    string[] result = new string[69];
                     result[0] = StringResources.GetString(5490386);
                     result[1] = cus.Value01;
                     result[2] = StringResources.GetString(64599);
@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    string[] logtemp = StringArrayFactory.Create(103);
+                    string[] logtemp = new string[103];
                     logtemp[0] = StringResources.GetString(5491082);
                     logtemp[1] = cus.Value01;
                     logtemp[2] = StringResources.GetString(64599);

@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
             object[] insertArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(275528));
             insertArgs[IntConstants.Get(275532)] = EscapeSqlText(back.BillIndex.BillNumber);
             insertArgs[IntConstants.Get(275536)] = EscapeSqlText(back.BillIndex.VchType);
-            insertArgs[IntConstants.Get(275540)] = EscapeSqlText(InstanceHolder097.Get(back.BillIndex));
+            insertArgs[IntConstants.Get(275540)] = EscapeSqlText(back.BillIndex.BillDate);
             insertArgs[IntConstants.Get(275544)] = EscapeSqlText(back.BillIndex.ETypeID);
             insertArgs[IntConstants.Get(275548)] = EscapeSqlText(back.BillIndex.BTypeID);
             insertArgs[IntConstants.Get(275552)] = EscapeSqlText(back.BillIndex.ETypeID);
@@ -62,8 +62,8 @@ namespace DBUtility.PhoneInterface
             }
 
             List<string> statements = new List<string>();
-            InstanceHolder069.Add(statements, mainStatement);
-            InstanceHolder069.Add(statements, itemStatements);
+            statements.Add(mainStatement);
+            statements.Add(itemStatements);
             object executeResult = InstanceHolder1493.Execute(new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName), statements);
             int affectedRows = IntConstants.Get(275640);
             if (executeResult == ObjectHolder.Value)

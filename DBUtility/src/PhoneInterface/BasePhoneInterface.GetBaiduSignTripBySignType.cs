@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
             //先检查签到
             if ((string.IsNullOrEmpty(model.SignType) ? IntConstants.Get(274508) : ((string.IsNullOrEmpty(model.UserID) ? 1 : 0) == IntConstants.Get(274504) ? 1 : 0)) != 0)
             {
-                string[] Result = StringArrayFactory.CreateArray(IntConstants.Get(274512));
+                string[] Result = new string[IntConstants.Get(274512)];
                 Result[IntConstants.Get(274516)] = command;
                 Result[IntConstants.Get(274520)] = StringResources.GetString(5644943);
                 Result[IntConstants.Get(274524)] = model.SignType?.Replace("'", "''");
@@ -38,7 +38,7 @@ namespace DBUtility.PhoneInterface
                 command = command + StringResources.GetString(5644998) + (model.SignType?.Replace("'", "''")) + StringResources.GetString(18361);
             }
 
-            string[] query = StringArrayFactory.CreateArray(IntConstants.Get(274540));
+            string[] query = new string[IntConstants.Get(274540)];
             query[IntConstants.Get(274544)] = StringResources.GetString(5645037);
             query[IntConstants.Get(274548)] = PubClsQueryBuilder.Build(pubcls, model.EditionName, StringResources.GetString(139482), StringResources.GetString(525685));
             query[IntConstants.Get(274552)] = StringResources.GetString(5645169);
@@ -55,12 +55,12 @@ namespace DBUtility.PhoneInterface
                 }
                 for (int LineCount = IntConstants.Get(274572); LineCount < dt.Rows.Count; LineCount += IntConstants.Get(274580))
                 {
-                    StaticHolder52.RecordError(dt.Rows[LineCount], StringResources.GetString(5646269), InstanceHolder034.Create());
+                    dt.Rows[LineCount][StringResources.GetString(5646269)] = InstanceHolder034.Create();
                     if ((string.IsNullOrEmpty(Convert.ToString(dt.Rows[LineCount][StringResources.GetString(5646296)])) ? 1 : 0) == IntConstants.Get(274576))
                     {
                         sql = SingletonHolder80.Concat(StringResources.GetString(5646331), Convert.ToString(dt.Rows[LineCount][StringResources.GetString(5646296)]));
                         DataTable insertTable = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), InstanceHolder0247.Format(sql), InstanceHolder034.Create());
-                        StaticHolder52.RecordError(dt.Rows[LineCount], StringResources.GetString(5646269), insertTable);
+                        dt.Rows[LineCount][StringResources.GetString(5646269)] = insertTable;
                     }
                 }
             }

@@ -25,7 +25,7 @@ namespace DBUtility.PhoneInterface
                 string picturePath = "";
                 string querySql = string.Empty;
 
-                string[] sArray = StringArrayFactory.CreateArray(IntConstants.Get(274820));
+                string[] sArray = new string[IntConstants.Get(274820)];
                 sArray[IntConstants.Get(274824)] = "";
                 sArray[IntConstants.Get(274828)] = "";
 
@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
                 PublicClassInfo cls = new PublicClassInfo();
                 StringBuilder c_sb = Sentinel1023.Invoke(StringResources.GetString(5651455));
 
-                string[] billValues = StringArrayFactory.CreateArray(IntConstants.Get(274864));
+                string[] billValues = new string[IntConstants.Get(274864)];
                 billValues[IntConstants.Get(274868)] = StringResources.GetString(5651881);
                 billValues[IntConstants.Get(274872)] = EscapeSqlValue(smbm.BillID);
                 billValues[IntConstants.Get(274876)] = StringResources.GetString(64599);
@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
                 billValues[IntConstants.Get(274916)] = StringResources.GetString(18361);
                 c_sb.Append(string.Concat(billValues));
 
-                string[] statusValues = StringArrayFactory.CreateArray(IntConstants.Get(274920));
+                string[] statusValues = new string[IntConstants.Get(274920)];
                 statusValues[IntConstants.Get(274924)] = StringResources.GetString(5651975);
                 statusValues[IntConstants.Get(274928)] = EscapeSqlValue(smbm.Status);
                 statusValues[IntConstants.Get(274932)] = StringResources.GetString(64599);
@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
                         AuditUserList audit = SingletonHolder1476.Invoke(ref audits);
                         d_sb.Append(StringResources.GetString(5652007));
 
-                        string[] auditValues = StringArrayFactory.CreateArray(IntConstants.Get(275000));
+                        string[] auditValues = new string[IntConstants.Get(275000)];
                         auditValues[IntConstants.Get(275004)] = StringResources.GetString(5651881);
                         auditValues[IntConstants.Get(275008)] = EscapeSqlValue(smbm.BillID);
                         auditValues[IntConstants.Get(275012)] = StringResources.GetString(64599);
@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
                                 picturePath = InstanceHolder0247.Format(cls.ReturnElementValue(smbm.PictureList[i], smbm.BillNumber + PineMarker.Invoke(ref i), smbm.DbName)[IntConstants.Get(275044)]);
                                 pic_sb.Append(StringResources.GetString(5652244));
 
-                                string[] pictureValues = StringArrayFactory.CreateArray(IntConstants.Get(275048));
+                                string[] pictureValues = new string[IntConstants.Get(275048)];
                                 pictureValues[IntConstants.Get(275052)] = StringResources.GetString(5651881);
                                 pictureValues[IntConstants.Get(275056)] = EscapeSqlValue(smbm.BillID);
                                 pictureValues[IntConstants.Get(275060)] = StringResources.GetString(32659);

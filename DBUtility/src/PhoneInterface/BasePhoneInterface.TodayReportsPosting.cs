@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface
 
         public DataTable GetToDayReport(string DBName, string stradate, string enddate)
         {
-            string[] where_param = StringArrayFactory.CreateArray(IntConstants.Get(271816));
+            string[] where_param = new string[IntConstants.Get(271816)];
             where_param[IntConstants.Get(271820)] = StringResources.GetString(5535030);
             where_param[IntConstants.Get(271824)] = stradate;
             where_param[IntConstants.Get(271828)] = StringResources.GetString(366979);
@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
 
         public DataTable GetToDayPaymoneyReport(string DBName, string stradate, string enddate)
         {
-            string[] where_param = StringArrayFactory.CreateArray(IntConstants.Get(271876));
+            string[] where_param = new string[IntConstants.Get(271876)];
             where_param[IntConstants.Get(271880)] = StringResources.GetString(5538742);
             where_param[IntConstants.Get(271884)] = stradate;
             where_param[IntConstants.Get(271888)] = StringResources.GetString(366979);
@@ -100,8 +100,8 @@ namespace DBUtility.PhoneInterface
                 SingletonHolder0244.AddParameter(emp, StringResources.GetString(4588745), string.Empty, (DbType)IntConstants.Get(271912), (ParameterDirection)IntConstants.Get(271916), null, null, null);
                 int result = Sentinel59.Execute(db, StringResources.GetString(4588764), emp, null, null);
                 DataRow newRow = receiptTable.NewRow();
-                StaticHolder52.SetValue(newRow, StringResources.GetString(35492), (object)result);
-                StaticHolder52.SetValue(newRow, StringResources.GetString(5539610), emp.Get<string>(StringResources.GetString(4588745)));
+                newRow[StringResources.GetString(35492)] = (object)result;
+                newRow[StringResources.GetString(5539610)] = emp.Get<string>(StringResources.GetString(4588745));
                 receiptTable.Rows.Add(newRow);
             }
             finally

@@ -70,7 +70,7 @@ for (int index = IntConstants.Get(270948); index < firstTable.Rows.Count; index 
 {
 stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5512906));
-string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(270952));
+string[] parts = new string[IntConstants.Get(270952)];
 parts[IntConstants.Get(270956)] = StringResources.GetString(5513029);
 parts[IntConstants.Get(270960)] = preHandle(Convert.ToString(firstTable.Rows[index][StringResources.GetString(5513048)]));
 parts[IntConstants.Get(270964)] = StringResources.GetString(64599);
@@ -110,7 +110,7 @@ for (int index = IntConstants.Get(271004); index < secondTable.Rows.Count; index
 {
 stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5514079));
-string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(271008));
+string[] parts = new string[IntConstants.Get(271008)];
 parts[IntConstants.Get(271012)] = StringResources.GetString(5513029);
 parts[IntConstants.Get(271016)] = preHandle(Convert.ToString(secondTable.Rows[index][StringResources.GetString(5513048)]));
 parts[IntConstants.Get(271020)] = StringResources.GetString(64599);

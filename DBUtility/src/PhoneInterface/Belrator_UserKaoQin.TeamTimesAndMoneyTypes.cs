@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
         /// <returns>返回结果</returns>
         public List<HashObject> GetMoneyTypeList(GetMoneyTypeListModel model)
         {
-            List<HashObject> hashObjectList = InstanceHolder0272.Create();
+            List<HashObject> hashObjectList = new List<HashObject>();
             HashObject hashObject = HashObjectHolder.Hasher;
             string sqlWhere = string.Format(StringResources.GetString(9267755), ObjectArrayFactory.CreateArray(IntConstants.Get(349796)));
             DataTable dataTableReturn =
@@ -106,9 +106,9 @@ namespace DBUtility.PhoneInterface
         public DataTable GetMoneyTypeAuditUserList(GetMoneyTypeAuditUserListModel model)
         {
             string xv_userlx = "";
-            if ((string.IsNullOrEmpty(StaticHolder105.Get(model)) ? 1 : 0) == IntConstants.Get(349820))
+            if ((string.IsNullOrEmpty(model.MoneyTypeID) ? 1 : 0) == IntConstants.Get(349820))
             {
-                xv_userlx = xv_userlx + StringResources.GetString(9267983) + StaticHolder105.Get(model) + StringResources.GetString(28787);
+                xv_userlx = xv_userlx + StringResources.GetString(9267983) + model.MoneyTypeID + StringResources.GetString(28787);
             }
             string sqlWhere = string.Format(StringResources.GetString(9268514), xv_userlx);
             return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sqlWhere).Tables[IntConstants.Get(349824)];

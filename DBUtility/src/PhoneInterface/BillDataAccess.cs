@@ -62,10 +62,7 @@ namespace DBUtility.PhoneInterface
                 DataColumn colu = dt.Columns.Add(Holders.StringResources.GetString(4353664), typeof(DataTable));
                 if (dt.Rows.Count > Holders.IntConstants.Get(295204))
                 {
-                    Holders.StaticHolder52.Invoke(
-                        dt.Rows[Holders.IntConstants.Get(295208)],
-                        Holders.StringResources.GetString(4353664),
-                        Holders.InstanceHolder034.Create());
+                    dt.Rows[Holders.IntConstants.Get(295208)][Holders.StringResources.GetString(4353664)] = Holders.InstanceHolder034.Create();
                 }
             }
             bool fillDetail = dt.Rows.Count <= Holders.IntConstants.Get(295212)
@@ -73,10 +70,7 @@ namespace DBUtility.PhoneInterface
                 : dtBacks.Length > Holders.IntConstants.Get(295216) && dtBacks.Length > Holders.IntConstants.Get(295232) && dtBacks[Holders.IntConstants.Get(295216)].Rows.Count > Holders.IntConstants.Get(295220);
             if (fillDetail)
             {
-                Holders.StaticHolder52.Invoke(
-                    dt.Rows[Holders.IntConstants.Get(295228)],
-                    Holders.StringResources.GetString(4353664),
-                    dtBacks[Holders.IntConstants.Get(295232)]);
+                dt.Rows[Holders.IntConstants.Get(295228)][Holders.StringResources.GetString(4353664)] = dtBacks[Holders.IntConstants.Get(295232)];
             }
             return dt;
         }
@@ -142,7 +136,7 @@ namespace DBUtility.PhoneInterface
             }
             sql.Append(Holders.StringResources.GetString(6061486));
             sql.Append(Holders.StringResources.GetString(6061696));
-            string[] insertParts = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(295236));
+            string[] insertParts = new string[Holders.IntConstants.Get(295236)];
             insertParts[Holders.IntConstants.Get(295240)] = Holders.StringResources.GetString(6061930);
             insertParts[Holders.IntConstants.Get(295244)] = EscapeSqlLiteral(BillNumberId);
             insertParts[Holders.IntConstants.Get(295248)] = Holders.StringResources.GetString(6061973);
@@ -168,7 +162,7 @@ namespace DBUtility.PhoneInterface
             GetReviewRootObject model
             )
         {
-            OperatorId = GetLoginName(Holders.InstanceHolder0086.Invoke(model), model.LoginID, Holders.StringResources.GetString(22588));
+            OperatorId = GetLoginName(model.DbName, model.LoginID, Holders.StringResources.GetString(22588));
             return Holders.ReviewExecutor.Invoke(this, DbName, STypeID_, OperatorId, nBillID, AudStat, AudExplain, BillIndexType, strReturnBillCode, model);
         }
 

@@ -27,7 +27,7 @@ namespace DBUtility.PhoneInterface
             string ktypeWhere = "";
             stypeWhere = stypeWhere + this.GetMoreLikes(StringResources.GetString(4595549), stypeid);
             ktypeWhere = ktypeWhere + this.GetMoreLikes(StringResources.GetString(4595604), KTypeID_);
-            string[] totalParts = StringArrayFactory.Create(IntConstants.Get(254100));
+            string[] totalParts = new string[IntConstants.Get(254100)];
             totalParts[IntConstants.Get(254104)] = StringResources.GetString(4595621);
             totalParts[IntConstants.Get(254108)] = scope2;
             totalParts[IntConstants.Get(254112)] = scope1;
@@ -42,7 +42,7 @@ namespace DBUtility.PhoneInterface
                     result.Columns.Add(StringResources.GetString(4596152), typeof(string));
                 }
             }
-            string[] detailParts = StringArrayFactory.Create(IntConstants.Get(254136));
+            string[] detailParts = new string[IntConstants.Get(254136)];
             detailParts[IntConstants.Get(254140)] = StringResources.GetString(4596177);
             detailParts[IntConstants.Get(254144)] = scope4;
             detailParts[IntConstants.Get(254148)] = StringResources.GetString(4596411);
@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
                     while (rows.MoveNext())
                     {
                         DataRow row = DataRowCaster.ToDataRow(Inflorescence.Current(rows));
-                        StaticHolder52.SetValue(row, StringResources.GetString(4596152), Convert.ToString(detailTable.Rows[IntConstants.Get(254168)][IntConstants.Get(254172)]));
+                        row[StringResources.GetString(4596152)] = Convert.ToString(detailTable.Rows[IntConstants.Get(254168)][IntConstants.Get(254172)]);
                     }
                 }
                 finally
@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
             {
                 result.Columns.Add(StringResources.GetString(4596887), typeof(string));
             }
-            string[] sumParts = StringArrayFactory.Create(IntConstants.Get(254184));
+            string[] sumParts = new string[IntConstants.Get(254184)];
             sumParts[IntConstants.Get(254188)] = StringResources.GetString(4596902);
             sumParts[IntConstants.Get(254192)] = scope5;
             sumParts[IntConstants.Get(254196)] = StringResources.GetString(4597642);
@@ -93,8 +93,8 @@ namespace DBUtility.PhoneInterface
                     while (rows.MoveNext())
                     {
                         DataRow row = DataRowCaster.ToDataRow(Inflorescence.Current(rows));
-                        StaticHolder52.SetValue(row, StringResources.GetString(4596872), Convert.ToString(sumTable.Rows[IntConstants.Get(254220)][StringResources.GetString(4596872)]));
-                        StaticHolder52.SetValue(row, StringResources.GetString(4596887), Convert.ToString(sumTable.Rows[IntConstants.Get(254224)][StringResources.GetString(4596887)]));
+                        row[StringResources.GetString(4596872)] = Convert.ToString(sumTable.Rows[IntConstants.Get(254220)][StringResources.GetString(4596872)]);
+                        row[StringResources.GetString(4596887)] = Convert.ToString(sumTable.Rows[IntConstants.Get(254224)][StringResources.GetString(4596887)]);
                     }
                 }
                 finally
@@ -116,7 +116,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringResources.GetString(4600043));
             sb.Append(StringResources.GetString(4600191));
             sb.Append(StringResources.GetString(4600292));
-            string[] fs = StringArrayFactory.Create(IntConstants.Get(254228));
+            string[] fs = new string[IntConstants.Get(254228)];
             fs[IntConstants.Get(254232)] = StringResources.GetString(4600426);
             fs[IntConstants.Get(254236)] = EscapeSqlValue(VipCardCode);
             fs[IntConstants.Get(254240)] = StringResources.GetString(4600503);

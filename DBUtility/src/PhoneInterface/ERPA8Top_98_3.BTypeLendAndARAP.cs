@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface
             }
             if ((string.IsNullOrEmpty(m.BeginDate) ? 1 : 0) == IntConstants.Get(262552))
             {
-                string[] DoArraycontrol = StringArrayFactory.Create(IntConstants.Get(262556));
+                string[] DoArraycontrol = new string[IntConstants.Get(262556)];
                 DoArraycontrol[IntConstants.Get(262560)] = aaa;
                 DoArraycontrol[IntConstants.Get(262564)] = StringResources.GetString(5002739);
                 DoArraycontrol[IntConstants.Get(262568)] = m.BeginDate;
@@ -68,7 +68,7 @@ namespace DBUtility.PhoneInterface
             {
                 pheadstr = StringResources.GetString(5002941);
             }
-            string[] DoArray05050 = StringArrayFactory.Create(IntConstants.Get(262588));
+            string[] DoArray05050 = new string[IntConstants.Get(262588)];
             DoArray05050[IntConstants.Get(262592)] = StringResources.GetString(5002996);
             DoArray05050[IntConstants.Get(262596)] = sFieldList;
             DoArray05050[IntConstants.Get(262600)] = StringResources.GetString(5006676);

@@ -40,10 +40,10 @@ namespace DBUtility.PhoneInterface
             sqlParts[2] = Holders.StringResources.GetString(5275962);
             sqlParts[3] = sWhereA;
             sqlParts[4] = Holders.StringResources.GetString(5301616);
-            string strSql = string.Format(string.Concat(sqlParts), Holders.Sentinel0652.Read(uPback), wetherBillYear, sWhereB);
+            string strSql = string.Format(string.Concat(sqlParts), uPback.EndDate, wetherBillYear, sWhereB);
 
             string getBeginBalanceSql = string.Format(Holders.StringResources.GetString(5302128), strSql, uPback.BeginDate);
-            string periodSql = string.Format(Holders.StringResources.GetString(5303060), strSql, uPback.BeginDate, Holders.Sentinel0652.Read(uPback));
+            string periodSql = string.Format(Holders.StringResources.GetString(5303060), strSql, uPback.BeginDate, uPback.EndDate);
             string unionSql = string.Format(Holders.StringResources.GetString(5304086), getBeginBalanceSql, periodSql);
 
             int rowStart = 0;

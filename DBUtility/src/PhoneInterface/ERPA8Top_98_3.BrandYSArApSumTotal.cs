@@ -56,9 +56,9 @@ namespace DBUtility.PhoneInterface
                 StringResources.GetString(5207140)
             };
 
-            string sqlArap = string.Format(string.Concat(sqlParts), Sentinel0652.Read(uPback), innerDateCondition, brandCondition);
+            string sqlArap = string.Format(string.Concat(sqlParts), uPback.EndDate, innerDateCondition, brandCondition);
             string groupSql = string.Format(StringResources.GetString(5207634), sqlArap, uPback.BeginDate);
-            string detailSql = string.Format(StringResources.GetString(5208574), sqlArap, uPback.BeginDate, Sentinel0652.Read(uPback));
+            string detailSql = string.Format(StringResources.GetString(5208574), sqlArap, uPback.BeginDate, uPback.EndDate);
             string sqlView = string.Format(StringResources.GetString(5209616), groupSql, detailSql);
 
             int pageStart = IntConstants.Get(264924);

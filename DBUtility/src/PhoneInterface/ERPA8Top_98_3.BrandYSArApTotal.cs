@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
 
             string customerTotalSum = this.GetTableColumWhere(uPback.DBName, StringResources.GetString(25367), StringResources.GetString(5197040), StringResources.GetString(5197051), StringResources.GetString(5197051));
 
-            string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(265012));
+            string[] sqlParts = new string[IntConstants.Get(265012)];
             sqlParts[IntConstants.Get(265016)] = StringResources.GetString(5197078);
             sqlParts[IntConstants.Get(265020)] = customerTotalSum;
             sqlParts[IntConstants.Get(265024)] = StringResources.GetString(5214634);
@@ -43,11 +43,11 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(265044)] = customerTotal;
             sqlParts[IntConstants.Get(265048)] = StringResources.GetString(5220908);
 
-            string WhereNmaeS1 = string.Format(string.Concat(sqlParts), Sentinel0652.Read(uPback), toqueryCompanyInfoATy);
+            string WhereNmaeS1 = string.Format(string.Concat(sqlParts), uPback.EndDate, toqueryCompanyInfoATy);
 
             string ToQueryCountQ1 = string.Format(StringResources.GetString(5221108), WhereNmaeS1, uPback.BeginDate);
 
-            string pageSql = string.Format(StringResources.GetString(5222072), WhereNmaeS1, uPback.BeginDate, Sentinel0652.Read(uPback));
+            string pageSql = string.Format(StringResources.GetString(5222072), WhereNmaeS1, uPback.BeginDate, uPback.EndDate);
 
             string orderBy = string.Empty;
             if (uPback.BType == StringResources.GetString(22588))
@@ -100,7 +100,7 @@ namespace DBUtility.PhoneInterface
 
             string customerTotalSum = this.GetTableColumWhere(uPback.DBName, StringResources.GetString(25367), StringResources.GetString(5197040), StringResources.GetString(5197051), StringResources.GetString(5197051));
 
-            string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(265088));
+            string[] sqlParts = new string[IntConstants.Get(265088)];
             sqlParts[IntConstants.Get(265092)] = StringResources.GetString(5225313);
             sqlParts[IntConstants.Get(265096)] = customerTotalSum;
             sqlParts[IntConstants.Get(265100)] = StringResources.GetString(5229177);

@@ -118,13 +118,13 @@ namespace DBUtility.PhoneInterface
                 baseTypes = baseTypes + StringResources.GetString(5093953) + EscapeSqlLiteral(back.User_Guid) + StringResources.GetString(18361);
             }
 
-            if (string.IsNullOrEmpty(InstanceHolder055.Get(back)))
+            if (string.IsNullOrEmpty(back.DateRange))
             {
                 string defaultValue = this.GetDeptTypesGUID(back.BillDate, back.LoginID);
                 back.DateRange = defaultValue;
             }
 
-            baseTypes = baseTypes + StringResources.GetString(5119755) + EscapeSqlLiteral(InstanceHolder055.Get(back)) + StringResources.GetString(18361);
+            baseTypes = baseTypes + StringResources.GetString(5119755) + EscapeSqlLiteral(back.DateRange) + StringResources.GetString(18361);
 
             if ((string.IsNullOrEmpty(back.BTypeId) ? 1 : 0) == IntConstants.Get(264208))
             {
@@ -175,13 +175,13 @@ namespace DBUtility.PhoneInterface
                 baseTypes = baseTypes + StringResources.GetString(5093953) + EscapeSqlLiteral(back.User_Guid) + StringResources.GetString(18361);
             }
 
-            if (string.IsNullOrEmpty(InstanceHolder055.Get(back)))
+            if (string.IsNullOrEmpty(back.DateRange))
             {
                 string defaultValue = this.GetDeptTypesGUID(back.BillDate, back.LoginID);
                 back.DateRange = defaultValue;
             }
 
-            baseTypes = baseTypes + StringResources.GetString(5119755) + EscapeSqlLiteral(InstanceHolder055.Get(back)) + StringResources.GetString(18361);
+            baseTypes = baseTypes + StringResources.GetString(5119755) + EscapeSqlLiteral(back.DateRange) + StringResources.GetString(18361);
 
             if ((string.IsNullOrEmpty(back.BTypeId) ? 1 : 0) == IntConstants.Get(264232))
             {
@@ -204,7 +204,7 @@ namespace DBUtility.PhoneInterface
             }
 
             string strSQL = SentinelHolder104.Invoke(this, StringResources.GetString(359889), back.BillDate, baseTypes, where, SQLString0, SQLString1, SQLString2, SQLString3, SQLString4, SQLString5, SQLString6);
-            string orderFormat = StringResources.GetString(5127605) + InstanceHolder055.Get(back) + StringResources.GetString(5130983);
+            string orderFormat = StringResources.GetString(5127605) + back.DateRange + StringResources.GetString(5130983);
             strSQL = strSQL + string.Format(orderFormat, ObjectArrayFactory.CreateArray(IntConstants.Get(264240)));
 
             //生成表的查询结果

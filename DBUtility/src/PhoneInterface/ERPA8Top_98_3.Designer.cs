@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
             var itemid = "";
             string d, d1;
             StringBuilder ccsb;
-            List<string>.Enumerator items = InstanceHolder0655.GetEnumerator(back.PSN);
+            List<string>.Enumerator items = back.PSN.GetEnumerator();
             try
             {
                 while (InstanceHolder1277.MoveNext(ref items))
@@ -31,7 +31,7 @@ namespace DBUtility.PhoneInterface
                 items.Dispose();
             }
             string ids = itemid;
-            char[] trimChars = CharArrayFactory.CreateArray(IntConstants.Get(260140));
+            char[] trimChars = new char[IntConstants.Get(260140)];
             trimChars[IntConstants.Get(260144)] = (char)IntConstants.Get(260148);
             itemid = ids.TrimEnd(trimChars);
             d = "";
@@ -39,7 +39,7 @@ namespace DBUtility.PhoneInterface
             ccsb = new StringBuilder();
             if (this.StockPermissionsFailure(back.DbName))
             {
-                if ((string.IsNullOrEmpty(SelfInstanceHolder065.Get(back)) ? 1 : 0) == IntConstants.Get(260152))
+                if ((string.IsNullOrEmpty(back.K3ID) ? 1 : 0) == IntConstants.Get(260152))
                 {
                     d = StringResources.GetString(4854988);
                 }
@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
 
             if (string.Equals(back.Unitary, StringResources.GetString(4463341)))
             {
-                string[] fzu = StringArrayFactory.CreateArray(IntConstants.Get(260172));
+                string[] fzu = new string[IntConstants.Get(260172)];
                 fzu[IntConstants.Get(260176)] = StringResources.GetString(25842);
                 fzu[IntConstants.Get(260180)] = StringResources.GetString(25872);
                 fzu[IntConstants.Get(260184)] = StringResources.GetString(25911);
@@ -74,7 +74,7 @@ namespace DBUtility.PhoneInterface
                     arm[IntConstants.Get(260192)] = SqlText(back.BillNo);
                     arm[IntConstants.Get(260196)] = SqlText(back.UserID);
                     arm[IntConstants.Get(260200)] = SqlText(back.BillNoCode);
-                    arm[IntConstants.Get(260204)] = SqlText(SelfInstanceHolder065.Get(back));
+                    arm[IntConstants.Get(260204)] = SqlText(back.K3ID);
                     arm[IntConstants.Get(260208)] = SqlText(itemid);
                     arm[IntConstants.Get(260212)] = SqlText(back.IsSum);
                     arm[IntConstants.Get(260216)] = SqlText(back.PTypeID);
@@ -91,7 +91,7 @@ namespace DBUtility.PhoneInterface
                     arm[IntConstants.Get(260240)] = SqlText(back.BillNo);
                     arm[IntConstants.Get(260244)] = SqlText(back.UserID);
                     arm[IntConstants.Get(260248)] = SqlText(back.BillNoCode);
-                    arm[IntConstants.Get(260252)] = SqlText(SelfInstanceHolder065.Get(back));
+                    arm[IntConstants.Get(260252)] = SqlText(back.K3ID);
                     arm[IntConstants.Get(260256)] = SqlText(itemid);
                     RetuenValue = string.Format(sql, arm);
                 }
@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface
                 arm[IntConstants.Get(260264)] = SqlText(back.BillNo);
                 arm[IntConstants.Get(260268)] = SqlText(back.UserID);
                 arm[IntConstants.Get(260272)] = SqlText(back.BillNoCode);
-                arm[IntConstants.Get(260276)] = SqlText(SelfInstanceHolder065.Get(back));
+                arm[IntConstants.Get(260276)] = SqlText(back.K3ID);
                 arm[IntConstants.Get(260280)] = SqlText(itemid);
                 arm[IntConstants.Get(260284)] = SqlText(back.IsSum);
                 arm[IntConstants.Get(260288)] = SqlText(back.PTypeID);

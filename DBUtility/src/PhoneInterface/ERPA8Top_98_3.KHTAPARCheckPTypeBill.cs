@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
             {
                 verifyingDate = Holders.StringResources.GetString(5382168);
             }
-            string[] SetCommVal = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(266296));
+            string[] SetCommVal = new string[Holders.IntConstants.Get(266296)];
             SetCommVal[Holders.IntConstants.Get(266300)] = Holders.StringResources.GetString(5382205);
             SetCommVal[Holders.IntConstants.Get(266304)] = verifyingDate;
             SetCommVal[Holders.IntConstants.Get(266308)] = Holders.StringResources.GetString(5382937);

@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
                 categoryInColumns = StringResources.GetString(5390948) + goodsTypeValue + StringResources.GetString(5390969);
             }
 
-            string[] formSqlParts = StringArrayFactory.CreateArray(IntConstants.Get(266396));
+            string[] formSqlParts = new string[IntConstants.Get(266396)];
             formSqlParts[IntConstants.Get(266400)] = StringResources.GetString(5391008);
             formSqlParts[IntConstants.Get(266404)] = ExtInfo;
             formSqlParts[IntConstants.Get(266408)] = StringResources.GetString(5391248);
@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
             else
             {
                 string goodsTypeValue = getGoodsTypeValue(Model, 266472, 266476, 266480);
-                string[] listSqlParts = StringArrayFactory.CreateArray(IntConstants.Get(266484));
+                string[] listSqlParts = new string[IntConstants.Get(266484)];
                 listSqlParts[IntConstants.Get(266488)] = StringResources.GetString(5397990);
                 listSqlParts[IntConstants.Get(266492)] = goodsTypeValue;
                 listSqlParts[IntConstants.Get(266496)] = StringResources.GetString(5367327);
@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
             sqlCmd = string.Format(StringResources.GetString(5400407), EscapeSqlLiteral(Model.ID), BID);
             extraTable = queryDetailTable(Model, InstanceHolder0247.Format(sqlCmd), 266520);
 
-            Sentinel1252.Apply(Model, getDetailCell(formTable, 266524, StringResources.GetString(5401165)));
+            Model.PTypeName = getDetailCell(formTable, 266524, StringResources.GetString(5401165));
 
             int[] columnIds = { 525037, 5401165, 5401174, 5401193, 1103943, 1103960, 139508, 767886, 1401478, 236267, 236217, 5401212, 5401231, 5401246, 5401271, 359048, 5401296, 5401319, 5401342, 5401367, 5401386 };
             int[] rowIndexIds = { 266528, 266532, 266536, 266540, 266544, 266548, 266552, 266556, 266560, 266564, 266568, 266572, 266576, 266580, 266584, 266588, 266592, 266596, 266600, 266604, 266608 };

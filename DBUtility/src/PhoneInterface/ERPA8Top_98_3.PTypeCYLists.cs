@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
                 sql = StringResources.GetString(4243673) + PineMarker.BoxValue(ref j);
                 sql = sql.Remove(sql.Length - IntConstants.Get(249544), IntConstants.Get(249548));
                 //组合成脚本
-                string[] dt = StringArrayFactory.CreateArray(IntConstants.Get(249552));
+                string[] dt = new string[IntConstants.Get(249552)];
                 dt[IntConstants.Get(249556)] = cysql;
                 dt[IntConstants.Get(249560)] = StringResources.GetString(4243682);
                 dt[IntConstants.Get(249564)] = sql;
@@ -46,7 +46,7 @@ namespace DBUtility.PhoneInterface
                 if (j < IntConstants.Get(249588))
                 {
                     //组合成SQL
-                    string[] zt = StringArrayFactory.CreateArray(IntConstants.Get(249592));
+                    string[] zt = new string[IntConstants.Get(249592)];
                     zt[IntConstants.Get(249596)] = zsql;           //组合SQL
                     zt[IntConstants.Get(249600)] = StringResources.GetString(4243964);
                     zt[IntConstants.Get(249604)] = PineMarker.BoxValue(ref j);

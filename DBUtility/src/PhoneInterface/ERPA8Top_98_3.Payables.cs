@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             }
 
             StringBuilder builder = new StringBuilder();
-            string[] list = StringArrayFactory.CreateArray(IntConstants.Get(252708));
+            string[] list = new string[IntConstants.Get(252708)];
             list[IntConstants.Get(252712)] = StringResources.GetString(4523105);
             list[IntConstants.Get(252716)] = typewhere;
             list[IntConstants.Get(252720)] = StringResources.GetString(4523307);
@@ -114,11 +114,11 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetPayableList(GetReceivableListReportRootObject model, ref decimal beforedata)
         {
             string store = "";
-            beforedata = GetPayBeforeData(InstanceHolder1282.GetDbName(model), model.starttime, model.btype_id, model.stype_id, model.loginid, ref store);
+            beforedata = GetPayBeforeData(model.DbName, model.starttime, model.btype_id, model.stype_id, model.loginid, ref store);
 
             DataTable payablelist = InstanceHolder034.Create();
             string sql = string.Format(StringResources.GetString(4527653) + store + StringResources.GetString(4534303), EscapeSql(model.starttime), EscapeSql(model.BTypeId), EscapeSql(model.endtime));
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder1282.GetDbName(model)), sql, payablelist);
+            return ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), sql, payablelist);
         }
         #endregion
         #region 采购明细
@@ -140,7 +140,7 @@ namespace DBUtility.PhoneInterface
                 where1 = StringResources.GetString(4536271) + EscapeSql(ename) + StringResources.GetString(30185);
                 where2 = StringResources.GetString(4536304) + EscapeSql(ename) + StringResources.GetString(28787);
             }
-            string[] list = StringArrayFactory.CreateArray(IntConstants.Get(252752));
+            string[] list = new string[IntConstants.Get(252752)];
             list[IntConstants.Get(252756)] = StringResources.GetString(4536343);
             list[IntConstants.Get(252760)] = EscapeSql(edate);
             list[IntConstants.Get(252764)] = StringResources.GetString(28787);

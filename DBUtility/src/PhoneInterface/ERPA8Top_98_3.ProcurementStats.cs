@@ -31,7 +31,7 @@ namespace DBUtility.PhoneInterface
             defAppstatSql2 = this.GetLimitTable(back.useID, StringResources.GetString(4292149), StringResources.GetString(4570013), back.PUT);
             defAppstatSql3 = this.GetLimitTable(back.useID, StringResources.GetString(4292367), StringResources.GetString(4570032), back.PUT);
             Orgid = this.GetLimitTable(back.useID, StringResources.GetString(4292291), StringResources.GetString(4570051), back.PUT);
-            string[] qryparms = StringArrayFactory.Create(IntConstants.Get(253532));
+            string[] qryparms = new string[IntConstants.Get(253532)];
             qryparms[IntConstants.Get(253536)] = qryParmsCondition;
             qryparms[IntConstants.Get(253540)] = defAppstatSql1;
             qryparms[IntConstants.Get(253544)] = defAppstatSql2;
@@ -58,7 +58,7 @@ namespace DBUtility.PhoneInterface
             if (!(back.Where == ""))
             {
                 extraConditions = string.Empty;
-                string[] keywordParts = StringArrayFactory.Create(IntConstants.Get(253568));
+                string[] keywordParts = new string[IntConstants.Get(253568)];
                 keywordParts[IntConstants.Get(253572)] = StringResources.GetString(4471157);
                 keywordParts[IntConstants.Get(253576)] = back.Where;
                 keywordParts[IntConstants.Get(253580)] = StringResources.GetString(4471208);
@@ -75,7 +75,7 @@ namespace DBUtility.PhoneInterface
                 taxNo = StringResources.GetString(139251);
                 filterSql = StringResources.GetString(4577573);
             }
-            string[] sqlParts = StringArrayFactory.Create(IntConstants.Get(253608));
+            string[] sqlParts = new string[IntConstants.Get(253608)];
             sqlParts[IntConstants.Get(253612)] = StringResources.GetString(4577592);
             sqlParts[IntConstants.Get(253616)] = filterSql;
             sqlParts[IntConstants.Get(253620)] = StringResources.GetString(4579096);
@@ -116,7 +116,7 @@ namespace DBUtility.PhoneInterface
             defAppstatSql2 = this.GetLimitTable(back.useID, StringResources.GetString(4292149), StringResources.GetString(4570013), back.PUT);
             defAppstatSql3 = this.GetLimitTable(back.useID, StringResources.GetString(4292367), StringResources.GetString(4570032), back.PUT);
             Orgid = this.GetLimitTable(back.useID, StringResources.GetString(4292291), StringResources.GetString(4570051), back.PUT);
-            string[] qryparms = StringArrayFactory.Create(IntConstants.Get(253700));
+            string[] qryparms = new string[IntConstants.Get(253700)];
             qryparms[IntConstants.Get(253704)] = qryParmsCondition;
             qryparms[IntConstants.Get(253708)] = defAppstatSql1;
             qryparms[IntConstants.Get(253712)] = defAppstatSql2;
@@ -139,7 +139,7 @@ namespace DBUtility.PhoneInterface
             }
             extraConditions = extraConditions + this.GetMoreLikes(StringResources.GetString(4577291), back.goodsFullName);
             extraConditions = extraConditions + this.GetMoreLikes(StringResources.GetString(4577310), back.gysqc);
-            string[] sqlParts = StringArrayFactory.Create(IntConstants.Get(253736));
+            string[] sqlParts = new string[IntConstants.Get(253736)];
             sqlParts[IntConstants.Get(253740)] = StringResources.GetString(4583173);
             sqlParts[IntConstants.Get(253744)] = PineMarker.ToText(ref filterFlag);
             sqlParts[IntConstants.Get(253748)] = StringResources.GetString(4584305);

@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
 
             string isalsfr = string.Format(StringResources.GetString(4797707), ObjectArrayFactory.CreateArray(IntConstants.Get(259396)));
             DataTable dt = GetReportTable(DbName, isalsfr, IntConstants.Get(259400));
-            InstanceHolder0632.Assign(rpfpd, GetCellText(dt, IntConstants.Get(259404), StringResources.GetString(4800737)));
+            rpfpd.ReportCount = GetCellText(dt, IntConstants.Get(259404), StringResources.GetString(4800737));
             rpfpd.ReportNewTotal = GetCellText(dt, IntConstants.Get(259408), StringResources.GetString(4800752));
             rpfpd.ReportModifyTotal = GetCellText(dt, IntConstants.Get(259412), StringResources.GetString(4800752));
             rpfpd.ReportAuditTotal = GetCellText(dt, IntConstants.Get(259416), StringResources.GetString(4800765));

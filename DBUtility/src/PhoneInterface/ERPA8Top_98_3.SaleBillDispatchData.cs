@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
             {
                 currSQL = currSQL + StringResources.GetString(5014004);
             }
-            if ((string.IsNullOrEmpty(Sentinel1112.Read(model)) ? 1 : 0) == IntConstants.Get(262772))
+            if ((string.IsNullOrEmpty(model.Completed) ? 1 : 0) == IntConstants.Get(262772))
             {
                 currSQL = currSQL + StringResources.GetString(5014065);
             }
@@ -75,7 +75,7 @@ namespace DBUtility.PhoneInterface
             string sql = string.Empty;
             if (model.MinMaxType.Contains(StringResources.GetString(24413)))
             {
-                string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(262796));
+                string[] parts = new string[IntConstants.Get(262796)];
                 parts[IntConstants.Get(262800)] = StringResources.GetString(5015076);
                 parts[IntConstants.Get(262804)] = model.DepartmentName;
                 parts[IntConstants.Get(262808)] = StringResources.GetString(5018902);
@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(262820));
+                string[] parts = new string[IntConstants.Get(262820)];
                 parts[IntConstants.Get(262824)] = StringResources.GetString(5019131);
                 parts[IntConstants.Get(262828)] = model.DepartmentName;
                 parts[IntConstants.Get(262832)] = StringResources.GetString(5018902);
@@ -100,7 +100,7 @@ namespace DBUtility.PhoneInterface
             {
                 DbContext context = dr;
                 string commandText = InstanceHolder0247.Format(sql);
-                var parms = SingletonHolder0332.Create(model.Pending, model.NotExecuted, model.UserLoginId, StringResources.GetString(139251) + model.Executing + StringResources.GetString(139251), model.Uncontrolled, Sentinel1112.Read(model), model.Controlled, filterValue, model.TranType);
+                var parms = SingletonHolder0332.Create(model.Pending, model.NotExecuted, model.UserLoginId, StringResources.GetString(139251) + model.Executing + StringResources.GetString(139251), model.Uncontrolled, model.Completed, model.Controlled, filterValue, model.TranType);
                 NullableIntResetter.Reset(ref timeout);
                 ds = SentinelHolder39.Query(context, commandText, parms, null, timeout, (CommandType)IntConstants.Get(262844));
                 return ds;

@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
             DataSet ds = new DataSet();
             whereSqlone = whereSqlone + this.GetLimitTable(m.cfdm, StringResources.GetString(4292255), StringResources.GetString(4292264), m.shandh);
             whereSqlone = whereSqlone + this.GetLimitTable(m.cfdm, StringResources.GetString(4292183), StringResources.GetString(4550172), m.shandh);
-            string[] saleorderarray = StringArrayFactory.Create(IntConstants.Get(253132));
+            string[] saleorderarray = new string[IntConstants.Get(253132)];
             saleorderarray[IntConstants.Get(253136)] = whereSqlsign;
             saleorderarray[IntConstants.Get(253140)] = StringResources.GetString(4550199);
             saleorderarray[IntConstants.Get(253144)] = EscapeSqlText(m.startDate);
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
             if (model.UpstreamID == "")
             {
                 model.OrderStatus = StringResources.GetString(139251);
-                string[] accountUnitSqlarray = StringArrayFactory.Create(IntConstants.Get(253228));
+                string[] accountUnitSqlarray = new string[IntConstants.Get(253228)];
                 accountUnitSqlarray[IntConstants.Get(253232)] = StringResources.GetString(4561015);
                 accountUnitSqlarray[IntConstants.Get(253236)] = EscapeSqlText(model.UpstreamID);
                 accountUnitSqlarray[IntConstants.Get(253240)] = StringResources.GetString(4561064);
@@ -129,7 +129,7 @@ namespace DBUtility.PhoneInterface
             whereSqlcheckout = whereSqlcheckout + this.GetLimitTable(model.DBName, StringResources.GetString(4292325), StringResources.GetString(4561387), model.UserID);
             whereSqlSettlement = whereSqlSettlement + this.GetLimitTable(model.DBName, StringResources.GetString(4292325), StringResources.GetString(4561404), model.UserID);
             whereSqlSettlementPay = whereSqlSettlementPay + this.GetLimitTable(model.DBName, StringResources.GetString(4292367), StringResources.GetString(4561451), model.UserID);
-            string[] sqlParts = StringArrayFactory.Create(IntConstants.Get(253264));
+            string[] sqlParts = new string[IntConstants.Get(253264)];
             sqlParts[IntConstants.Get(253268)] = StringResources.GetString(4561472);
             sqlParts[IntConstants.Get(253272)] = filterSql;
             sqlParts[IntConstants.Get(253276)] = StringResources.GetString(4562968);

@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
                 str6 = StringResources.GetString(4537772) + ename + StringResources.GetString(28787);
                 str5 = StringResources.GetString(4536304) + ename + StringResources.GetString(28787);
             }
-            string[] SqlContent = StringArrayFactory.CreateArray(IntConstants.Get(252792));
+            string[] SqlContent = new string[IntConstants.Get(252792)];
             SqlContent[IntConstants.Get(252796)] = StringResources.GetString(4537809);
             SqlContent[IntConstants.Get(252800)] = edate;
             SqlContent[IntConstants.Get(252804)] = StringResources.GetString(30185);
@@ -42,7 +42,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (Convert.ToString(table3.Rows[IntConstants.Get(252820)][IntConstants.Get(252824)]) == "")
                 {
-                    string[] KeepSql = StringArrayFactory.CreateArray(IntConstants.Get(252828));
+                    string[] KeepSql = new string[IntConstants.Get(252828)];
                     KeepSql[IntConstants.Get(252832)] = StringResources.GetString(4537984);
                     KeepSql[IntConstants.Get(252836)] = str4;
                     KeepSql[IntConstants.Get(252840)] = StringResources.GetString(4538440);
@@ -58,7 +58,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    string[] strArray5 = StringArrayFactory.CreateArray(IntConstants.Get(252876));
+                    string[] strArray5 = new string[IntConstants.Get(252876)];
                     strArray5[IntConstants.Get(252880)] = StringResources.GetString(4537984);
                     strArray5[IntConstants.Get(252884)] = str4;
                     strArray5[IntConstants.Get(252888)] = StringResources.GetString(4539211);
@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                string[] strArray7 = StringArrayFactory.CreateArray(IntConstants.Get(252900));
+                string[] strArray7 = new string[IntConstants.Get(252900)];
                 strArray7[IntConstants.Get(252904)] = StringResources.GetString(4539576);
                 strArray7[IntConstants.Get(252908)] = str4;
                 strArray7[IntConstants.Get(252912)] = StringResources.GetString(4539211);
@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
             System.Data.DataSet ds = new DataSet();
             str2 = str2 + this.GetLimitTable(m.cfdm, StringResources.GetString(4292255), StringResources.GetString(4292264), m.shandh);
             str2 = str2 + this.GetLimitTable(m.cfdm, StringResources.GetString(4292183), StringResources.GetString(4550172), m.shandh);
-            string[] strArray = StringArrayFactory.CreateArray(IntConstants.Get(253064));
+            string[] strArray = new string[IntConstants.Get(253064)];
             strArray[IntConstants.Get(253068)] = str3;
             strArray[IntConstants.Get(253072)] = StringResources.GetString(4550199);
             strArray[IntConstants.Get(253076)] = EscapeSqlText(m.startDate);

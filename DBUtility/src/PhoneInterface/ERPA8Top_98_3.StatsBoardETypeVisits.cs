@@ -24,7 +24,7 @@ namespace DBUtility.PhoneInterface
             string companycode = "";
             if ((string.IsNullOrEmpty(model.ETypeID) ? 1 : 0) == Holders.IntConstants.Get(261636))
             {
-                string[] dicItems = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(261640));
+                string[] dicItems = new string[Holders.IntConstants.Get(261640)];
                 dicItems[Holders.IntConstants.Get(261644)] = Holders.StringResources.GetString(4949050);
                 dicItems[Holders.IntConstants.Get(261648)] = EscapeSqlText(EndTime);
                 dicItems[Holders.IntConstants.Get(261652)] = Holders.StringResources.GetString(4949137);
@@ -172,9 +172,9 @@ namespace DBUtility.PhoneInterface
                 {
                     strSql = strSql + Holders.StringResources.GetString(4982583) + EscapeSqlText(m.BillETypeOtherID2) + Holders.StringResources.GetString(28787);
                 }
-                if ((string.IsNullOrEmpty(Holders.InstanceHolder064.Get(m)) ? 1 : 0) == Holders.IntConstants.Get(261964))
+                if ((string.IsNullOrEmpty(m.BillETypeOtherID3) ? 1 : 0) == Holders.IntConstants.Get(261964))
                 {
-                    strSql = strSql + Holders.StringResources.GetString(4982620) + EscapeSqlText(Holders.InstanceHolder064.Get(m)) + Holders.StringResources.GetString(18361);
+                    strSql = strSql + Holders.StringResources.GetString(4982620) + EscapeSqlText(m.BillETypeOtherID3) + Holders.StringResources.GetString(18361);
                 }
                 if ((string.IsNullOrEmpty(m.BillETypeOtherID4) ? 1 : 0) == Holders.IntConstants.Get(261968))
                 {

@@ -44,7 +44,7 @@ namespace DBUtility.PhoneInterface
             tbBegin = tbBegin + this.GetLimitTable(back.DbName, StringResources.GetString(4292149), StringResources.GetString(5309271), back.LoginID);
             tbEnd = tbEnd + this.GetLimitTable(back.DbName, StringResources.GetString(4292367), StringResources.GetString(5309290), back.LoginID);
 
-            string[] sqlParts = StringArrayFactory.Create(IntConstants.Get(265376));
+            string[] sqlParts = new string[IntConstants.Get(265376)];
             sqlParts[IntConstants.Get(265380)] = StringResources.GetString(5309315);
             sqlParts[IntConstants.Get(265384)] = this.GetTaskColumn(back.BrandID, back.BranchCode, back.typeid, StringResources.GetString(18500));
             sqlParts[IntConstants.Get(265388)] = StringResources.GetString(5310201);

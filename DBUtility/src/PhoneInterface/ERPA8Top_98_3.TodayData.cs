@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
             amtVal = this.GetMoreLikes(StringResources.GetString(4445998), UPback.UserID);
             keyOrderVal = keyOrderVal + this.GetMoreLikes(StringResources.GetString(4446101), UPback.UserID);
 
-            string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(251640));
+            string[] parts = new string[IntConstants.Get(251640)];
             parts[IntConstants.Get(251644)] = StringResources.GetString(4446124);
             parts[IntConstants.Get(251648)] = UPback.Startdatetime;
             parts[IntConstants.Get(251652)] = StringResources.GetString(4446288);
@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
             sqlString.Append(StringResources.GetString(4447128));
             sqlString.Append(StringResources.GetString(4447143));
 
-            parts = StringArrayFactory.CreateArray(IntConstants.Get(251668));
+            parts = new string[IntConstants.Get(251668)];
             parts[IntConstants.Get(251672)] = StringResources.GetString(4447461);
             parts[IntConstants.Get(251676)] = UPback.Startdatetime;
             parts[IntConstants.Get(251680)] = StringResources.GetString(4446288);
@@ -97,7 +97,7 @@ namespace DBUtility.PhoneInterface
             sqlString.Append(StringResources.GetString(4448134));
             sqlString.Append(StringResources.GetString(4448745) + x);
 
-            parts = StringArrayFactory.CreateArray(IntConstants.Get(251692));
+            parts = new string[IntConstants.Get(251692)];
             parts[IntConstants.Get(251696)] = StringResources.GetString(4448798);
             parts[IntConstants.Get(251700)] = keyAmt.Replace(StringResources.GetString(4448891), StringResources.GetString(4448898));
             parts[IntConstants.Get(251704)] = keyOrder.Replace(StringResources.GetString(4448891), StringResources.GetString(4448898));
@@ -126,7 +126,7 @@ namespace DBUtility.PhoneInterface
             sqlString.Append(StringResources.GetString(4451535));
             sqlString.Append(StringResources.GetString(4451711));
 
-            parts = StringArrayFactory.CreateArray(IntConstants.Get(251716));
+            parts = new string[IntConstants.Get(251716)];
             parts[IntConstants.Get(251720)] = StringResources.GetString(4451764);
             parts[IntConstants.Get(251724)] = keyAmt;
             parts[IntConstants.Get(251728)] = keyOrder;
@@ -136,7 +136,7 @@ namespace DBUtility.PhoneInterface
             parts[IntConstants.Get(251744)] = keyInvoiceMax;
             sqlString.Append(string.Concat(parts));
 
-            parts = StringArrayFactory.CreateArray(IntConstants.Get(251748));
+            parts = new string[IntConstants.Get(251748)];
             parts[IntConstants.Get(251752)] = StringResources.GetString(4451883);
             parts[IntConstants.Get(251756)] = keyInvoiceVal;
             parts[IntConstants.Get(251760)] = amtVal;
@@ -191,7 +191,7 @@ namespace DBUtility.PhoneInterface
             sqlString.Append(StringResources.GetString(4448134));
             sqlString.Append(StringResources.GetString(4453109) + x);
 
-            parts = StringArrayFactory.CreateArray(IntConstants.Get(251784));
+            parts = new string[IntConstants.Get(251784)];
             parts[IntConstants.Get(251788)] = StringResources.GetString(4448798);
             parts[IntConstants.Get(251792)] = keyAmt.Replace(StringResources.GetString(4448891), StringResources.GetString(4448898));
             parts[IntConstants.Get(251796)] = keyOrder.Replace(StringResources.GetString(4448891), StringResources.GetString(4448898));
@@ -201,7 +201,7 @@ namespace DBUtility.PhoneInterface
 
             sqlString.Append(StringResources.GetString(4453396));
 
-            parts = StringArrayFactory.CreateArray(IntConstants.Get(251808));
+            parts = new string[IntConstants.Get(251808)];
             parts[IntConstants.Get(251812)] = StringResources.GetString(4453423);
             parts[IntConstants.Get(251816)] = keyAmt;
             parts[IntConstants.Get(251820)] = keyOrder;
@@ -212,7 +212,7 @@ namespace DBUtility.PhoneInterface
             parts[IntConstants.Get(251840)] = StringResources.GetString(4453771);
             sqlString.Append(string.Concat(parts));
 
-            parts = StringArrayFactory.CreateArray(IntConstants.Get(251844));
+            parts = new string[IntConstants.Get(251844)];
             parts[IntConstants.Get(251848)] = StringResources.GetString(4453796);
             parts[IntConstants.Get(251852)] = keyInvoiceVal;
             parts[IntConstants.Get(251856)] = amtVal;
@@ -225,7 +225,7 @@ namespace DBUtility.PhoneInterface
 
             sqlString.Append(StringResources.GetString(4453396));
 
-            parts = StringArrayFactory.CreateArray(IntConstants.Get(251880));
+            parts = new string[IntConstants.Get(251880)];
             parts[IntConstants.Get(251884)] = StringResources.GetString(4453908);
             parts[IntConstants.Get(251888)] = keyAmt;
             parts[IntConstants.Get(251892)] = keyAmtMax;
@@ -235,7 +235,7 @@ namespace DBUtility.PhoneInterface
             parts[IntConstants.Get(251908)] = StringResources.GetString(4453771);
             sqlString.Append(string.Concat(parts));
 
-            parts = StringArrayFactory.CreateArray(IntConstants.Get(251912));
+            parts = new string[IntConstants.Get(251912)];
             parts[IntConstants.Get(251916)] = StringResources.GetString(4454238);
             parts[IntConstants.Get(251920)] = keyInvoiceVal;
             parts[IntConstants.Get(251924)] = amtVal;
@@ -248,7 +248,7 @@ namespace DBUtility.PhoneInterface
 
             sqlString.Append(StringResources.GetString(4453396));
 
-            parts = StringArrayFactory.CreateArray(IntConstants.Get(251948));
+            parts = new string[IntConstants.Get(251948)];
             parts[IntConstants.Get(251952)] = StringResources.GetString(4454350);
             parts[IntConstants.Get(251956)] = keyAmt;
             parts[IntConstants.Get(251960)] = keyAmtMax;
@@ -258,7 +258,7 @@ namespace DBUtility.PhoneInterface
             parts[IntConstants.Get(251976)] = StringResources.GetString(4454672);
             sqlString.Append(string.Concat(parts));
 
-            parts = StringArrayFactory.CreateArray(IntConstants.Get(251980));
+            parts = new string[IntConstants.Get(251980)];
             parts[IntConstants.Get(251984)] = StringResources.GetString(4454731);
             parts[IntConstants.Get(251988)] = keyInvoiceVal;
             parts[IntConstants.Get(251992)] = amtVal;
@@ -269,7 +269,7 @@ namespace DBUtility.PhoneInterface
             parts[IntConstants.Get(252012)] = StringResources.GetString(4454808);
             sqlString.Append(string.Concat(parts));
 
-            parts = StringArrayFactory.CreateArray(IntConstants.Get(252016));
+            parts = new string[IntConstants.Get(252016)];
             parts[IntConstants.Get(252020)] = StringResources.GetString(4454831);
             parts[IntConstants.Get(252024)] = keyAmt;
             parts[IntConstants.Get(252028)] = keyAmtMax;
@@ -279,7 +279,7 @@ namespace DBUtility.PhoneInterface
             parts[IntConstants.Get(252044)] = StringResources.GetString(4455175);
             sqlString.Append(string.Concat(parts));
 
-            parts = StringArrayFactory.CreateArray(IntConstants.Get(252048));
+            parts = new string[IntConstants.Get(252048)];
             parts[IntConstants.Get(252052)] = StringResources.GetString(4455230);
             parts[IntConstants.Get(252056)] = keyInvoiceVal;
             parts[IntConstants.Get(252060)] = amtVal;
@@ -294,7 +294,7 @@ namespace DBUtility.PhoneInterface
             sqlString.Append(StringResources.GetString(4455470));
             sqlString.Append(StringResources.GetString(4455595) + keyAmt.Replace(StringResources.GetString(4448891), StringResources.GetString(64613)) + keyOrderMaxV + StringResources.GetString(4455688));
 
-            parts = StringArrayFactory.CreateArray(IntConstants.Get(252084));
+            parts = new string[IntConstants.Get(252084)];
             parts[IntConstants.Get(252088)] = StringResources.GetString(4455747);
             parts[IntConstants.Get(252092)] = keyOrderVal.Replace(StringResources.GetString(4453762), StringResources.GetString(64613));
             parts[IntConstants.Get(252096)] = StringResources.GetString(4455885);

@@ -115,8 +115,8 @@ namespace DBUtility.PhoneInterface
                 if ((string.IsNullOrEmpty(m.BillETypeOtherID2) ? 1 : 0) == IntConstants.Get(310116)) {
                     sqlWhere = sqlWhere + StringResources.GetString(4982583) + EscapeSql(m.BillETypeOtherID2) + StringResources.GetString(28787);
                 }
-                if ((string.IsNullOrEmpty(InstanceHolder064.Read(m)) ? 1 : 0) == IntConstants.Get(310120)) {
-                    sqlWhere = sqlWhere + StringResources.GetString(4982620) + EscapeSql(InstanceHolder064.Read(m)) + StringResources.GetString(18361);
+                if ((string.IsNullOrEmpty(m.BillETypeOtherID3) ? 1 : 0) == IntConstants.Get(310120)) {
+                    sqlWhere = sqlWhere + StringResources.GetString(4982620) + EscapeSql(m.BillETypeOtherID3) + StringResources.GetString(18361);
                 }
                 if ((string.IsNullOrEmpty(m.BillETypeOtherID4) ? 1 : 0) == IntConstants.Get(310124)) {
                     sqlWhere = sqlWhere + StringResources.GetString(4982667) + EscapeSql(m.BillETypeOtherID4) + StringResources.GetString(18361);
@@ -143,7 +143,7 @@ namespace DBUtility.PhoneInterface
             {
                 sqlPTypeDestinationRelation = sqlPTypeDestinationRelation + StringResources.GetString(4983083) + InstanceHolder0212.Read(model).Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094);
             }
-            String[] sql = StringArrayFactory.CreateArray(IntConstants.Get(310148));
+            String[] sql = new string[IntConstants.Get(310148)];
             sql[IntConstants.Get(310152)] = StringResources.GetString(4983167);
             sql[IntConstants.Get(310156)] = (model.TPTypeCode ?? string.Empty).Replace("'", "''");
             sql[IntConstants.Get(310160)] = StringResources.GetString(4984661);

@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
 			if (SelfInstanceHolder127.HasValue(ref index))
             {
                 ct2001 = StringResources.GetString(4266230);
-                string[] strArray5 = StringArrayFactory.Create(IntConstants.Get(299208));
+                string[] strArray5 = new string[IntConstants.Get(299208)];
                 strArray5[IntConstants.Get(299212)] = StringResources.GetString(4260361);
                 int? nullable1 = new int?(SelfInstanceHolder146.GetValue(ref index) * IntConstants.Get(299220));
                 strArray5[IntConstants.Get(299216)] = nullable1.ToString();
@@ -38,7 +38,7 @@ namespace DBUtility.PhoneInterface
                 strArray5[IntConstants.Get(299232)] = StringResources.GetString(4260769);
                 strWhere = string.Concat(strArray5);
             }
-            string[] sqlParts = StringArrayFactory.Create(IntConstants.Get(299236));
+            string[] sqlParts = new string[IntConstants.Get(299236)];
             sqlParts[IntConstants.Get(299240)] = StringResources.GetString(4260925);
             sqlParts[IntConstants.Get(299244)] = ct2001;
             sqlParts[IntConstants.Get(299248)] = StringResources.GetString(4260940);

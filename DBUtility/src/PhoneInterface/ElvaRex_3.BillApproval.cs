@@ -58,7 +58,7 @@ namespace DBUtility.PhoneInterface
         }
         public DataTable GetAuditProgress(Model.JsonClass.GetApprovedRootObject model)
         {
-            string[] parameters = StringArrayFactory.Create(IntConstants.Get(304200));
+            string[] parameters = new string[IntConstants.Get(304200)];
             parameters[IntConstants.Get(304204)] = StringResources.GetString(4729095);
             parameters[IntConstants.Get(304208)] = EscapeSqlValue(model.begin_date);
             parameters[IntConstants.Get(304212)] = StringResources.GetString(4729178);

@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
             string str = string.Empty;
             if (string.IsNullOrEmpty(BillID) ? Holders.IntConstants.Get(307468) != 0 : (string.IsNullOrEmpty(BillTypeID) ? 1 : 0) == Holders.IntConstants.Get(307464))
             {
-                string[] textArray1 = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(307472));
+                string[] textArray1 = new string[Holders.IntConstants.Get(307472)];
                 textArray1[Holders.IntConstants.Get(307476)] = Holders.StringResources.GetString(4650165);
                 textArray1[Holders.IntConstants.Get(307480)] = EscapeSqlValue(BillID);
                 textArray1[Holders.IntConstants.Get(307484)] = Holders.StringResources.GetString(780501);
@@ -36,7 +36,7 @@ namespace DBUtility.PhoneInterface
             string str = string.Empty;
             if (string.IsNullOrEmpty(BillID) ? Holders.IntConstants.Get(307504) != 0 : (string.IsNullOrEmpty(BillTypeID) ? 1 : 0) == Holders.IntConstants.Get(307500))
             {
-                string[] textArray1 = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(307508));
+                string[] textArray1 = new string[Holders.IntConstants.Get(307508)];
                 textArray1[Holders.IntConstants.Get(307512)] = Holders.StringResources.GetString(4650165);
                 textArray1[Holders.IntConstants.Get(307516)] = EscapeSqlValue(BillID);
                 textArray1[Holders.IntConstants.Get(307520)] = Holders.StringResources.GetString(780501);
@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
             string str4 = "";
             if (string.IsNullOrEmpty(back.deptno) ? Holders.IntConstants.Get(307544) != 0 : (string.IsNullOrEmpty(Holders.InstanceHolder0093.GetValue(back)) ? 1 : 0) == Holders.IntConstants.Get(307540))
             {
-                string[] textArray1 = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(307548));
+                string[] textArray1 = new string[Holders.IntConstants.Get(307548)];
                 textArray1[Holders.IntConstants.Get(307552)] = str2;
                 textArray1[Holders.IntConstants.Get(307556)] = Holders.StringResources.GetString(4651621);
                 textArray1[Holders.IntConstants.Get(307560)] = EscapeSqlValue(back.deptno);
@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
             string whereStr = "";
             if (string.IsNullOrEmpty(back.deptno) ? Holders.IntConstants.Get(307608) != 0 : (string.IsNullOrEmpty(Holders.InstanceHolder0093.GetValue(back)) ? 1 : 0) == Holders.IntConstants.Get(307604))
             {
-                string[] textArray1 = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(307612));
+                string[] textArray1 = new string[Holders.IntConstants.Get(307612)];
                 textArray1[Holders.IntConstants.Get(307616)] = integratedQuery;
                 textArray1[Holders.IntConstants.Get(307620)] = Holders.StringResources.GetString(4665221);
                 textArray1[Holders.IntConstants.Get(307624)] = EscapeSqlValue(back.deptno);
@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
             }
             whereStr = whereStr + this.GetLimitTable(back.unitid, Holders.StringResources.GetString(4292149), Holders.StringResources.GetString(4665850), back.printno);
             left = left + this.GetLimitTable(back.unitid, Holders.StringResources.GetString(4440967), Holders.StringResources.GetString(4651912), back.printno);
-            string[] textArray2 = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(307648));
+            string[] textArray2 = new string[Holders.IntConstants.Get(307648)];
             textArray2[Holders.IntConstants.Get(307652)] = Holders.StringResources.GetString(4665888);
             textArray2[Holders.IntConstants.Get(307656)] = left;
             textArray2[Holders.IntConstants.Get(307660)] = Holders.StringResources.GetString(7242227);

@@ -47,7 +47,7 @@ namespace DBUtility.PhoneInterface
                 Fstallnum = text(5132626);
             }
 
-            string[] strerr = StringArrayFactory.Create(num(312348));
+            string[] strerr = new string[num(312348)];
             strerr[num(312352)] = text(5132657);
             strerr[num(312356)] = usebtype;
             strerr[num(312360)] = text(5132857);
@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
             strerr[num(312368)] = text(35630);
             string gvb = string.Format(string.Concat(strerr), where, kwhere);
 
-            string[] strerr1 = StringArrayFactory.Create(num(312372));
+            string[] strerr1 = new string[num(312372)];
             strerr1[num(312376)] = text(5134675);
             strerr1[num(312380)] = usebtype;
             strerr1[num(312384)] = text(5134897);
@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
             strerr1[num(312424)] = text(35630);
             gvb = gvb + string.Format(string.Concat(strerr1), where, kwhere);
 
-            string[] strerr2 = StringArrayFactory.Create(num(312428));
+            string[] strerr2 = new string[num(312428)];
             strerr2[num(312432)] = text(5139615);
             strerr2[num(312436)] = usebtype;
             strerr2[num(312440)] = text(5139815);
@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
             strerr2[num(312460)] = usebtype;
             gvb = gvb + string.Format(string.Concat(strerr2), where, kwhere);
 
-            string[] strerr3 = StringArrayFactory.Create(num(312464));
+            string[] strerr3 = new string[num(312464)];
             strerr3[num(312468)] = text(5142507);
             strerr3[num(312472)] = usebtype;
             strerr3[num(312476)] = text(5142771);
@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
             strerr3[num(312496)] = usebtype;
             gvb = gvb + string.Format(string.Concat(strerr3), where, kwhere, whereatype1);
 
-            string[] strerr4 = StringArrayFactory.Create(num(312500));
+            string[] strerr4 = new string[num(312500)];
             strerr4[num(312504)] = text(5145911);
             strerr4[num(312508)] = usebtype;
             strerr4[num(312512)] = text(5146195);
@@ -112,7 +112,7 @@ namespace DBUtility.PhoneInterface
             strerr4[num(312564)] = usebtype;
             gvb = gvb + string.Format(string.Concat(strerr4), where, kwhere, whereatype7);
 
-            string[] strerr5 = StringArrayFactory.Create(num(312568));
+            string[] strerr5 = new string[num(312568)];
             strerr5[num(312572)] = text(5158129);
             strerr5[num(312576)] = usebtype;
             strerr5[num(312580)] = text(5158307);
@@ -121,7 +121,7 @@ namespace DBUtility.PhoneInterface
             strerr5[num(312592)] = usebtype;
             gvb = gvb + string.Format(string.Concat(strerr5), where, kwhere);
 
-            string[] strerr6 = StringArrayFactory.Create(num(312596));
+            string[] strerr6 = new string[num(312596)];
             strerr6[num(312600)] = text(5159751);
             strerr6[num(312604)] = usebtype;
             strerr6[num(312608)] = text(5159905);
@@ -130,7 +130,7 @@ namespace DBUtility.PhoneInterface
             strerr6[num(312620)] = usebtype;
             gvb = gvb + string.Format(string.Concat(strerr6), where, kwhere);
 
-            string[] strerr7 = StringArrayFactory.Create(num(312624));
+            string[] strerr7 = new string[num(312624)];
             strerr7[num(312628)] = text(5161281);
             strerr7[num(312632)] = usebtype;
             strerr7[num(312636)] = text(7435727);
@@ -143,7 +143,7 @@ namespace DBUtility.PhoneInterface
             strerr7[num(312664)] = usebtype;
             gvb = gvb + string.Format(string.Concat(strerr7), where, kwhere, whereatype3);
 
-            string[] strerr8 = StringArrayFactory.Create(num(312668));
+            string[] strerr8 = new string[num(312668)];
             strerr8[num(312672)] = text(5169243);
             strerr8[num(312676)] = usebtype;
             strerr8[num(312680)] = text(5169423);
@@ -155,7 +155,7 @@ namespace DBUtility.PhoneInterface
             strerr8[num(312704)] = text(35630);
             gvb = gvb + string.Format(string.Concat(strerr8), where, kwhere);
 
-            string[] strerr9 = StringArrayFactory.Create(num(312708));
+            string[] strerr9 = new string[num(312708)];
             strerr9[num(312712)] = text(7441109);
             strerr9[num(312716)] = usebtype;
             strerr9[num(312720)] = text(5172353);
@@ -180,7 +180,7 @@ namespace DBUtility.PhoneInterface
             strerr9[num(312796)] = usebtype;
             gvb = gvb + string.Format(string.Concat(strerr9), where, kwhere);
 
-            string[] strerr10 = StringArrayFactory.Create(num(312800));
+            string[] strerr10 = new string[num(312800)];
             strerr10[num(312804)] = text(5182967);
             strerr10[num(312808)] = usebtype;
             strerr10[num(312812)] = text(5183133);
@@ -189,7 +189,7 @@ namespace DBUtility.PhoneInterface
             strerr10[num(312824)] = usebtype;
             gvb = gvb + string.Format(string.Concat(strerr10), where, kwhere);
 
-            string[] strerr11 = StringArrayFactory.Create(num(312828));
+            string[] strerr11 = new string[num(312828)];
             strerr11[num(312832)] = text(5184559);
             strerr11[num(312836)] = usebtype;
             strerr11[num(312840)] = text(5184719);

@@ -16,9 +16,9 @@ namespace DBUtility.PhoneInterface
                 strWhe = strWhe + StringResources.GetString(5238405) + uPback.BTypeFilter + StringResources.GetString(18361);
             }
             string sqlTable = this.GetTableColumWhere(uPback.DBName, StringResources.GetString(25367), StringResources.GetString(5197040), StringResources.GetString(5197051), StringResources.GetString(5197051));
-            string sqlArSel = string.Format(StringResources.GetString(7498126) + sqlTable + StringResources.GetString(7498964), Sentinel0652.Read(uPback), strWhe);
+            string sqlArSel = string.Format(StringResources.GetString(7498126) + sqlTable + StringResources.GetString(7498964), uPback.EndDate, strWhe);
             string sqlGroup = string.Format(StringResources.GetString(5270398), sqlArSel, uPback.BeginDate);
-            string sqlDetail = string.Format(StringResources.GetString(5271354), sqlArSel, uPback.BeginDate, Sentinel0652.Read(uPback));
+            string sqlDetail = string.Format(StringResources.GetString(5271354), sqlArSel, uPback.BeginDate, uPback.EndDate);
             string sqlOrder = string.Empty;
             if (uPback.BType == StringResources.GetString(22588))
             {
@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
 			}
 			string sqlArOrderNum = StringResources.GetString(35630);
 			sqlArOrderNum = sqlArOrderNum + this.GetLimitTable(back.DbName, StringResources.GetString(4292149), StringResources.GetString(5309271), back.LoginID);
-			string[] sqlBefodd = StringArrayFactory.Create(IntConstants.Get(313216));
+			string[] sqlBefodd = new string[IntConstants.Get(313216)];
 			sqlBefodd[IntConstants.Get(313220)] = StringResources.GetString(6292281);
 			sqlBefodd[IntConstants.Get(313224)] = this.GetTaskColumn(back.BrandID, back.BranchCode, back.typeid, StringResources.GetString(18500));
 			sqlBefodd[IntConstants.Get(313228)] = StringResources.GetString(5310201);

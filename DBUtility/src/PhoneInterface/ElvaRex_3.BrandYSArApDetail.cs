@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
             }
             string dateFilter = this.GetTableColumWhere(uPback.DBName, StringResources.GetString(25367), StringResources.GetString(5197040), StringResources.GetString(5197051), StringResources.GetString(5197051));
 
-            string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(313028));
+            string[] parts = new string[IntConstants.Get(313028)];
             parts[IntConstants.Get(313032)] = StringResources.GetString(5225313);
             parts[IntConstants.Get(313036)] = dateFilter;
             parts[IntConstants.Get(313040)] = StringResources.GetString(7457778);
@@ -59,9 +59,9 @@ namespace DBUtility.PhoneInterface
                 immFilter = StringResources.GetString(5275036);
             }
             string dateFilter = this.GetTableColumWhere(uPback.DBName, StringResources.GetString(25367), StringResources.GetString(5197040), StringResources.GetString(5197051), StringResources.GetString(5197051));
-            string baseSql = string.Format(StringResources.GetString(7466300) + dateFilter + StringResources.GetString(7467152), Sentinel0652.Read(uPback), makeFilter, accountFilterToEnd);
+            string baseSql = string.Format(StringResources.GetString(7466300) + dateFilter + StringResources.GetString(7467152), uPback.EndDate, makeFilter, accountFilterToEnd);
             string groupedSql = string.Format(StringResources.GetString(5302128), baseSql, uPback.BeginDate);
-            string detailSql = string.Format(StringResources.GetString(5303060), baseSql, uPback.BeginDate, Sentinel0652.Read(uPback));
+            string detailSql = string.Format(StringResources.GetString(5303060), baseSql, uPback.BeginDate, uPback.EndDate);
             string unionSql = string.Format(StringResources.GetString(7493212), groupedSql, detailSql);
 
             int pageLimit = IntConstants.Get(313076);

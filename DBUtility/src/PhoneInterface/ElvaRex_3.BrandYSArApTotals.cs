@@ -46,15 +46,15 @@ namespace DBUtility.PhoneInterface
                 strWhereTypeOrder = StringResources.GetString(7441397);
             }
             string strCompanyWhere = this.GetTableColumWhere(uPback.DBName, StringResources.GetString(25367), StringResources.GetString(5197040), StringResources.GetString(5197051), StringResources.GetString(5197051));
-            string[] _value = StringArrayFactory.Create(IntConstants.Get(312864));
+            string[] _value = new string[IntConstants.Get(312864)];
             _value[IntConstants.Get(312868)] = StringResources.GetString(5197078);
             _value[IntConstants.Get(312872)] = strCompanyWhere;
             _value[IntConstants.Get(312876)] = StringResources.GetString(7441456);
             _value[IntConstants.Get(312880)] = strCompanyWhere;
             _value[IntConstants.Get(312884)] = StringResources.GetString(7446708);
-            string time = string.Format(string.Concat(_value), Sentinel0652.Read(uPback), strSqlPartTwo, strAr);
+            string time = string.Format(string.Concat(_value), uPback.EndDate, strSqlPartTwo, strAr);
             string ue = string.Format(StringResources.GetString(5207634), time, uPback.BeginDate);
-            string ov = string.Format(StringResources.GetString(5208574), time, uPback.BeginDate, Sentinel0652.Read(uPback));
+            string ov = string.Format(StringResources.GetString(5208574), time, uPback.BeginDate, uPback.EndDate);
             string querySql = string.Format(StringResources.GetString(5209616), ue, ov);
             int intPageIndex = IntConstants.Get(312888);
             if (string.IsNullOrEmpty(uPback.BillCategory))
@@ -124,15 +124,15 @@ namespace DBUtility.PhoneInterface
                 reConstruct = reConstruct + StringResources.GetString(7451457) + EscapeSql(uPback.BTypeFilter) + StringResources.GetString(18361);
             }
             string strCompanyWhere = this.GetTableColumWhere(uPback.DBName, StringResources.GetString(25367), StringResources.GetString(5197040), StringResources.GetString(5197051), StringResources.GetString(5197051));
-            string[] lsM = StringArrayFactory.Create(IntConstants.Get(312972));
+            string[] lsM = new string[IntConstants.Get(312972)];
             lsM[IntConstants.Get(312976)] = StringResources.GetString(5197078);
             lsM[IntConstants.Get(312980)] = strCompanyWhere;
             lsM[IntConstants.Get(312984)] = StringResources.GetString(7451508);
             lsM[IntConstants.Get(312988)] = strCompanyWhere;
             lsM[IntConstants.Get(312992)] = StringResources.GetString(7456654);
-            string time = string.Format(string.Concat(lsM), Sentinel0652.Read(uPback), reConstruct);
+            string time = string.Format(string.Concat(lsM), uPback.EndDate, reConstruct);
             string au = string.Format(StringResources.GetString(5221108), time, uPback.BeginDate);
-            string ov = string.Format(StringResources.GetString(5222072), time, uPback.BeginDate, Sentinel0652.Read(uPback));
+            string ov = string.Format(StringResources.GetString(5222072), time, uPback.BeginDate, uPback.EndDate);
 
             string strWhereTypeOrder = string.Empty;
             if (uPback.BType == StringResources.GetString(22588))

@@ -94,9 +94,9 @@ namespace DBUtility.PhoneInterface
             DataTable dt = new DataTable();
             string sqlwhere = "";
 
-            if ((string.IsNullOrEmpty(InstanceHolder014.Get(m)) ? 1 : 0) == IntConstants.Get(306612))
+            if ((string.IsNullOrEmpty(m.BTypeID) ? 1 : 0) == IntConstants.Get(306612))
             {
-                sqlwhere = StringResources.GetString(4616153) + EscapeSqlLiteral(InstanceHolder014.Get(m)) + StringResources.GetString(28787);
+                sqlwhere = StringResources.GetString(4616153) + EscapeSqlLiteral(m.BTypeID) + StringResources.GetString(28787);
             }
             if ((string.IsNullOrEmpty(m.BillType) ? 1 : 0) == IntConstants.Get(306616))
             {

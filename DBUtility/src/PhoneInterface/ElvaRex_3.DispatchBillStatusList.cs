@@ -66,7 +66,7 @@ namespace DBUtility.PhoneInterface
             }
             string selectfield = string.Empty;
             string joinsql = "";
-            string[] isERPDelivery = StringArrayFactory.Create(IntConstants.Get(311408));
+            string[] isERPDelivery = new string[IntConstants.Get(311408)];
             isERPDelivery[IntConstants.Get(311412)] = StringResources.GetString(581256);
             isERPDelivery[IntConstants.Get(311416)] = StringResources.GetString(581378);
             isERPDelivery[IntConstants.Get(311420)] = StringResources.GetString(581560);
@@ -87,7 +87,7 @@ namespace DBUtility.PhoneInterface
             }
             string deliverydate = "";
             deliverydate = deliverydate + this.GetLimitTable(model.DbName, StringResources.GetString(4292149), StringResources.GetString(4292158), model.LoginID);
-            string[] sqlParts = StringArrayFactory.Create(IntConstants.Get(311424));
+            string[] sqlParts = new string[IntConstants.Get(311424)];
             sqlParts[IntConstants.Get(311428)] = StringResources.GetString(5062449);
             sqlParts[IntConstants.Get(311432)] = joinsql;
             sqlParts[IntConstants.Get(311436)] = StringResources.GetString(5063637);

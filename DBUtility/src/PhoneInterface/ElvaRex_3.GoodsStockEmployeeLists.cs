@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
                     FKClass = StringResources.GetString(4634168);
                 else
                 {
-                    string[] sqlMs = StringArrayFactory.CreateArray(IntConstants.Get(306856));
+                    string[] sqlMs = new string[IntConstants.Get(306856)];
                     sqlMs[IntConstants.Get(306860)] = StringResources.GetString(4634187);
                     sqlMs[IntConstants.Get(306864)] = EscapeSqlText(Model.SortTypeID);
                     sqlMs[IntConstants.Get(306868)] = StringResources.GetString(4634220);
@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
             }
             if ((string.IsNullOrEmpty(Model.keyword.Trim()) ? 1 : 0) == IntConstants.Get(306880))
             {
-                string[] sqlsMa = StringArrayFactory.CreateArray(IntConstants.Get(306884));
+                string[] sqlsMa = new string[IntConstants.Get(306884)];
                 sqlsMa[IntConstants.Get(306888)] = StringResources.GetString(4634296);
                 sqlsMa[IntConstants.Get(306892)] = EscapeSqlText(Model.keyword);
                 sqlsMa[IntConstants.Get(306896)] = StringResources.GetString(4634375);
@@ -51,7 +51,7 @@ namespace DBUtility.PhoneInterface
                 sqlsMa[IntConstants.Get(306928)] = StringResources.GetString(4606665);
                 FKClass = string.Concat(sqlsMa);
             }
-            string[] sqlMis = StringArrayFactory.CreateArray(IntConstants.Get(306932));
+            string[] sqlMis = new string[IntConstants.Get(306932)];
             sqlMis[IntConstants.Get(306936)] = StringResources.GetString(4634563);
             sqlMis[IntConstants.Get(306940)] = sql;
             sqlMis[IntConstants.Get(306944)] = StringResources.GetString(4634809);
@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                string[] whs = StringArrayFactory.CreateArray(IntConstants.Get(306960));
+                string[] whs = new string[IntConstants.Get(306960)];
                 whs[IntConstants.Get(306964)] = StringResources.GetString(4634883);
                 whs[IntConstants.Get(306968)] = EscapeSqlText(Model.SortTypeID);
                 whs[IntConstants.Get(306972)] = StringResources.GetString(4634912);
@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
             }
             if ((string.IsNullOrEmpty(Model.keyword) ? 1 : 0) == IntConstants.Get(306984))
             {
-                string[] srs = StringArrayFactory.CreateArray(IntConstants.Get(306988));
+                string[] srs = new string[IntConstants.Get(306988)];
                 srs[IntConstants.Get(306992)] = StringResources.GetString(4634982);
                 srs[IntConstants.Get(306996)] = EscapeSqlText(Model.keyword);
                 srs[IntConstants.Get(307000)] = StringResources.GetString(4635065);
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
                 srs[IntConstants.Get(307016)] = StringResources.GetString(4635175);
                 wh = string.Concat(srs);
             }
-            string[] whss = StringArrayFactory.CreateArray(IntConstants.Get(307020));
+            string[] whss = new string[IntConstants.Get(307020)];
             whss[IntConstants.Get(307024)] = StringResources.GetString(4635186);
             whss[IntConstants.Get(307028)] = sql;
             whss[IntConstants.Get(307032)] = StringResources.GetString(4635309);
@@ -133,7 +133,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                string[] whs = StringArrayFactory.CreateArray(IntConstants.Get(307152));
+                string[] whs = new string[IntConstants.Get(307152)];
                 whs[IntConstants.Get(307156)] = StringResources.GetString(4635998);
                 whs[IntConstants.Get(307160)] = EscapeSqlText(Model.SortTypeID);
                 whs[IntConstants.Get(307164)] = StringResources.GetString(4634912);
@@ -143,7 +143,7 @@ namespace DBUtility.PhoneInterface
             }
             if ((string.IsNullOrEmpty(Model.keyword) ? 1 : 0) == IntConstants.Get(307176))
             {
-                string[] srs = StringArrayFactory.CreateArray(IntConstants.Get(307180));
+                string[] srs = new string[IntConstants.Get(307180)];
                 srs[IntConstants.Get(307184)] = StringResources.GetString(4634296);
                 srs[IntConstants.Get(307188)] = EscapeSqlText(Model.keyword);
                 srs[IntConstants.Get(307192)] = StringResources.GetString(4636068);
@@ -153,7 +153,7 @@ namespace DBUtility.PhoneInterface
                 srs[IntConstants.Get(307208)] = StringResources.GetString(282417);
                 wh = string.Concat(srs);
             }
-            string[] whss = StringArrayFactory.CreateArray(IntConstants.Get(307212));
+            string[] whss = new string[IntConstants.Get(307212)];
             whss[IntConstants.Get(307216)] = StringResources.GetString(4636166);
             whss[IntConstants.Get(307220)] = sql;
             whss[IntConstants.Get(307224)] = StringResources.GetString(4635309);

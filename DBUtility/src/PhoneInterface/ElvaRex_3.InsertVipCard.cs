@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
                     // The lookup query is built as plain text from fixed pieces and the two
                     // escaped values that were also passed as parameters above, so both must go
                     // through EscapeSqlText.
-                    string[] gcl = StringArrayFactory.CreateArray(IntConstants.Get(306520));
+                    string[] gcl = new string[IntConstants.Get(306520)];
                     gcl[IntConstants.Get(306524)] = StringResources.GetString(4612395);
                     gcl[IntConstants.Get(306528)] = EscapeSqlText(back.TelNo);
                     gcl[IntConstants.Get(306532)] = StringResources.GetString(4612508);

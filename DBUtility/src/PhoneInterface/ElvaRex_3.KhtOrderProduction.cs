@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
             string getDate_SQL = "";
             if( ( string.IsNullOrEmpty(Inventory.GetValue( Model )) ? IntConstants.Get( 314080 ) : ( ( string.IsNullOrEmpty(Model.BeginDataDate) ? 1 : 0 ) == IntConstants.Get( 314076 ) ? 1 : 0 ) ) != 0 )
             {
-                string[] getDateSQl = StringArrayFactory.CreateArray( IntConstants.Get( 314084 ) );
+                string[] getDateSQl = new string[IntConstants.Get( 314084 )];
                 getDateSQl[ IntConstants.Get( 314088 ) ] = getDate_SQL;
                 getDateSQl[ IntConstants.Get( 314092 ) ] = StringResources.GetString( 5374241 );
                 getDateSQl[ IntConstants.Get( 314096 ) ] = Inventory.GetValue( Model )?.Replace( "'" , "''" );

@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
             html = html + this.GetMoreLikes(StringResources.GetString(4292192), m.PTypeTerm);
             if ((string.IsNullOrEmpty(m.BeginDate) ? 1 : 0) == IntConstants.Get(310704))
             {
-                string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(310708));
+                string[] parts = new string[IntConstants.Get(310708)];
                 parts[IntConstants.Get(310712)] = html;
                 parts[IntConstants.Get(310716)] = StringResources.GetString(5002739);
                 parts[IntConstants.Get(310720)] = m.BeginDate;

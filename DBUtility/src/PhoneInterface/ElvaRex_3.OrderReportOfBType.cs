@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface {
             
             string sysType = StringResources.GetString(4884753);
             if(string.IsNullOrEmpty(back.StartDate) ? IntConstants.Get(309284) != 0 : (string.IsNullOrEmpty(back.EndDate) ? 1 : 0) == IntConstants.Get(309280)) {
-                string[] as0 = StringArrayFactory.Create(IntConstants.Get(309288));
+                string[] as0 = new string[IntConstants.Get(309288)];
                 as0[IntConstants.Get(309292)] = sysType;
                 as0[IntConstants.Get(309296)] = StringResources.GetString(4884802);
                 as0[IntConstants.Get(309300)] = EscapeSql(back.StartDate);

@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
             }
             if ((string.IsNullOrEmpty(model.OAEnd) ? 1 : 0) == IntConstants.Get(304688))
             {
-                string[] dtBuilder = StringArrayFactory.CreateArray(IntConstants.Get(304692));
+                string[] dtBuilder = new string[IntConstants.Get(304692)];
                 dtBuilder[IntConstants.Get(304696)] = condition;
                 dtBuilder[IntConstants.Get(304700)] = StringResources.GetString(4561015);
                 dtBuilder[IntConstants.Get(304704)] = EscapeSqlText(model.OAEnd);
@@ -61,7 +61,7 @@ namespace DBUtility.PhoneInterface
                 condition = condition + StringResources.GetString(4561312);
             }
             query = query + this.GetLimitTable(model.DBName, StringResources.GetString(4292325), StringResources.GetString(7162653), model.UserID);
-            string[] cdB = StringArrayFactory.CreateArray(IntConstants.Get(304728));
+            string[] cdB = new string[IntConstants.Get(304728)];
             cdB[IntConstants.Get(304732)] = StringResources.GetString(7162672);
             cdB[IntConstants.Get(304736)] = query;
             cdB[IntConstants.Get(304740)] = StringResources.GetString(7164508);
@@ -81,7 +81,7 @@ namespace DBUtility.PhoneInterface
             DataSet ds = new DataSet();
             detailQuery = detailQuery + this.GetLimitTable(m.cfdm, StringResources.GetString(4292255), StringResources.GetString(4292264), m.shandh);
             detailQuery = detailQuery + this.GetLimitTable(m.cfdm, StringResources.GetString(4292183), StringResources.GetString(4550172), m.shandh);
-            string[] @is = StringArrayFactory.CreateArray(IntConstants.Get(304756));
+            string[] @is = new string[IntConstants.Get(304756)];
             @is[IntConstants.Get(304760)] = billDetailCondition;
             @is[IntConstants.Get(304764)] = StringResources.GetString(4550199);
             @is[IntConstants.Get(304768)] = EscapeSqlText(m.startDate);

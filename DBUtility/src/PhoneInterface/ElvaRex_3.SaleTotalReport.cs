@@ -27,7 +27,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetSaleTotalReport(GetStockARTotalReport m)
         {
             string sqlLX = string.Empty;
-            string[] str3 = StringArrayFactory.CreateArray(IntConstants.Get(305880));
+            string[] str3 = new string[IntConstants.Get(305880)];
             str3[IntConstants.Get(305884)] = "assets";
             str3[IntConstants.Get(305888)] = Newtonsoft.Json.JsonConvert.SerializeObject(m);
             str3[IntConstants.Get(305892)] = "ART_GrantStockRP";

@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
             System.Text.StringBuilder stringBuilder = new StringBuilder();
             if ((string.IsNullOrEmpty(model.ProcType) ? 1 : 0) == IntConstants.Get(309708))
             {
-                string[] array = StringArrayFactory.Create(IntConstants.Get(309712));
+                string[] array = new string[IntConstants.Get(309712)];
                 array[IntConstants.Get(309716)] = StringResources.GetString(4909899);
                 array[IntConstants.Get(309720)] = EndTime;
                 array[IntConstants.Get(309724)] = StringResources.GetString(4909946);

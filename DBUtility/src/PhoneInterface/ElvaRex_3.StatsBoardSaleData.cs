@@ -68,7 +68,7 @@ namespace DBUtility.PhoneInterface
             _dic.Add(StringResources.GetString(4948698), value);
 
             lastpaneStr = lastpaneStr.Replace(StringResources.GetString(4946836), StringResources.GetString(4849383));
-            string[] xPane = StringArrayFactory.Create(IntConstants.Get(309888));
+            string[] xPane = new string[IntConstants.Get(309888)];
             xPane[IntConstants.Get(309892)] = StringResources.GetString(4948735);
             xPane[IntConstants.Get(309896)] = lastpaneStr;
             xPane[IntConstants.Get(309900)] = StringResources.GetString(4948895);

@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
 			text3 = this.GetLimitTable(back.useID, StringResources.GetString(4292325), StringResources.GetString(4583119), back.PUT);
 			text5 = this.GetLimitTable(back.useID, StringResources.GetString(4292149), StringResources.GetString(4570013), back.PUT);
 			text = this.GetLimitTable(back.useID, StringResources.GetString(4292291), StringResources.GetString(4570051), back.PUT);
-			string[] array = StringArrayFactory.Create(IntConstants.Get(305128));
+			string[] array = new string[IntConstants.Get(305128)];
 			array[IntConstants.Get(305132)] = text2;
 			array[IntConstants.Get(305136)] = text3;
 			array[IntConstants.Get(305140)] = text5;
@@ -43,7 +43,7 @@ namespace DBUtility.PhoneInterface
 				msg = StringResources.GetString(7186853);
 			}
 			back.gysqc = this.GetMoreLikes(StringResources.GetString(4577310), back.gysqc);
-			string[] array2 = StringArrayFactory.Create(IntConstants.Get(305164));
+			string[] array2 = new string[IntConstants.Get(305164)];
 			array2[IntConstants.Get(305168)] = StringResources.GetString(7192047);
 			array2[IntConstants.Get(305172)] = PineMarker.BoxValue(ref num);
 			array2[IntConstants.Get(305176)] = StringResources.GetString(4584305);
@@ -107,7 +107,7 @@ namespace DBUtility.PhoneInterface
 			text4 = text4 + this.GetLimitTable(m.DbName, StringResources.GetString(4292149), StringResources.GetString(4739254), m.LoginID);
 			text4 = text4 + this.GetLimitTable(m.DbName, StringResources.GetString(4292183), StringResources.GetString(4550172), m.LoginID);
 			text4 = text4 + this.GetLimitTable(m.DbName, StringResources.GetString(4292291), StringResources.GetString(7195219), m.LoginID);
-			string[] array = StringArrayFactory.Create(IntConstants.Get(305748));
+			string[] array = new string[IntConstants.Get(305748)];
 			array[IntConstants.Get(305752)] = text2;
 			array[IntConstants.Get(305756)] = StringResources.GetString(4755149);
 			array[IntConstants.Get(305760)] = m.BeginDate;

@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
             categoryFields = this.GetMoreLikes(Holders.StringResources.GetString(2125496), UPback.UserCode);
 
             //公共条件
-            string[] parts = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(303616));
+            string[] parts = new string[Holders.IntConstants.Get(303616)];
             parts[Holders.IntConstants.Get(303620)] = Holders.StringResources.GetString(4446124);
             parts[Holders.IntConstants.Get(303624)] = UPback.Startdatetime;
             parts[Holders.IntConstants.Get(303628)] = Holders.StringResources.GetString(4446288);
@@ -53,7 +53,7 @@ namespace DBUtility.PhoneInterface
             stbSQL.Append(Holders.StringResources.GetString(4447128));
             stbSQL.Append(Holders.StringResources.GetString(4447143));
 
-            parts = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(303644));
+            parts = new string[Holders.IntConstants.Get(303644)];
             parts[Holders.IntConstants.Get(303648)] = Holders.StringResources.GetString(4447461);
             parts[Holders.IntConstants.Get(303652)] = UPback.Startdatetime;
             parts[Holders.IntConstants.Get(303656)] = Holders.StringResources.GetString(4446288);
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
             stbSQL.Append(Holders.StringResources.GetString(4448134));
             stbSQL.Append(Holders.StringResources.GetString(4448745) + commonCondition);
 
-            parts = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(303668));
+            parts = new string[Holders.IntConstants.Get(303668)];
             parts[Holders.IntConstants.Get(303672)] = Holders.StringResources.GetString(4448798);
             parts[Holders.IntConstants.Get(303676)] = filter1.Replace(Holders.StringResources.GetString(4448891), Holders.StringResources.GetString(4448898));
             parts[Holders.IntConstants.Get(303680)] = filter2.Replace(Holders.StringResources.GetString(4448891), Holders.StringResources.GetString(4448898));
@@ -130,7 +130,7 @@ namespace DBUtility.PhoneInterface
             stbSQL.Append(Holders.StringResources.GetString(4451535));
             stbSQL.Append(Holders.StringResources.GetString(4451711));
 
-            parts = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(303692));
+            parts = new string[Holders.IntConstants.Get(303692)];
             parts[Holders.IntConstants.Get(303696)] = Holders.StringResources.GetString(4451764);
             parts[Holders.IntConstants.Get(303700)] = filter1;
             parts[Holders.IntConstants.Get(303704)] = filter2;
@@ -140,7 +140,7 @@ namespace DBUtility.PhoneInterface
             parts[Holders.IntConstants.Get(303720)] = filter6;
             stbSQL.Append(string.Concat(parts));
 
-            parts = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(303724));
+            parts = new string[Holders.IntConstants.Get(303724)];
             parts[Holders.IntConstants.Get(303728)] = Holders.StringResources.GetString(4451883);
             parts[Holders.IntConstants.Get(303732)] = categoryFields;
             parts[Holders.IntConstants.Get(303736)] = extraFields;
@@ -195,7 +195,7 @@ namespace DBUtility.PhoneInterface
             stbSQL.Append(Holders.StringResources.GetString(4448134));
             stbSQL.Append(Holders.StringResources.GetString(4453109) + commonCondition);
 
-            parts = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(303760));
+            parts = new string[Holders.IntConstants.Get(303760)];
             parts[Holders.IntConstants.Get(303764)] = Holders.StringResources.GetString(4448798);
             parts[Holders.IntConstants.Get(303768)] = filter1.Replace(Holders.StringResources.GetString(4448891), Holders.StringResources.GetString(4448898));
             parts[Holders.IntConstants.Get(303772)] = filter2.Replace(Holders.StringResources.GetString(4448891), Holders.StringResources.GetString(4448898));
@@ -205,7 +205,7 @@ namespace DBUtility.PhoneInterface
 
             stbSQL.Append(Holders.StringResources.GetString(4453396));
 
-            parts = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(303784));
+            parts = new string[Holders.IntConstants.Get(303784)];
             parts[Holders.IntConstants.Get(303788)] = Holders.StringResources.GetString(4453423);
             parts[Holders.IntConstants.Get(303792)] = filter1;
             parts[Holders.IntConstants.Get(303796)] = filter2;
@@ -216,7 +216,7 @@ namespace DBUtility.PhoneInterface
             parts[Holders.IntConstants.Get(303816)] = Holders.StringResources.GetString(4453771);
             stbSQL.Append(string.Concat(parts));
 
-            parts = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(303820));
+            parts = new string[Holders.IntConstants.Get(303820)];
             parts[Holders.IntConstants.Get(303824)] = Holders.StringResources.GetString(4453796);
             parts[Holders.IntConstants.Get(303828)] = categoryFields;
             parts[Holders.IntConstants.Get(303832)] = extraFields;
@@ -229,7 +229,7 @@ namespace DBUtility.PhoneInterface
 
             stbSQL.Append(Holders.StringResources.GetString(4453396));
 
-            parts = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(303856));
+            parts = new string[Holders.IntConstants.Get(303856)];
             parts[Holders.IntConstants.Get(303860)] = Holders.StringResources.GetString(4453908);
             parts[Holders.IntConstants.Get(303864)] = filter1;
             parts[Holders.IntConstants.Get(303868)] = filter4;
@@ -239,7 +239,7 @@ namespace DBUtility.PhoneInterface
             parts[Holders.IntConstants.Get(303884)] = Holders.StringResources.GetString(4453771);
             stbSQL.Append(string.Concat(parts));
 
-            parts = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(303888));
+            parts = new string[Holders.IntConstants.Get(303888)];
             parts[Holders.IntConstants.Get(303892)] = Holders.StringResources.GetString(4454238);
             parts[Holders.IntConstants.Get(303896)] = categoryFields;
             parts[Holders.IntConstants.Get(303900)] = extraFields;
@@ -252,7 +252,7 @@ namespace DBUtility.PhoneInterface
 
             stbSQL.Append(Holders.StringResources.GetString(4453396));
 
-            parts = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(303924));
+            parts = new string[Holders.IntConstants.Get(303924)];
             parts[Holders.IntConstants.Get(303928)] = Holders.StringResources.GetString(4454350);
             parts[Holders.IntConstants.Get(303932)] = filter1;
             parts[Holders.IntConstants.Get(303936)] = filter4;
@@ -262,7 +262,7 @@ namespace DBUtility.PhoneInterface
             parts[Holders.IntConstants.Get(303952)] = Holders.StringResources.GetString(4454672);
             stbSQL.Append(string.Concat(parts));
 
-            parts = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(303956));
+            parts = new string[Holders.IntConstants.Get(303956)];
             parts[Holders.IntConstants.Get(303960)] = Holders.StringResources.GetString(4454731);
             parts[Holders.IntConstants.Get(303964)] = categoryFields;
             parts[Holders.IntConstants.Get(303968)] = extraFields;
@@ -273,7 +273,7 @@ namespace DBUtility.PhoneInterface
             parts[Holders.IntConstants.Get(303988)] = Holders.StringResources.GetString(4454808);
             stbSQL.Append(string.Concat(parts));
 
-            parts = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(303992));
+            parts = new string[Holders.IntConstants.Get(303992)];
             parts[Holders.IntConstants.Get(303996)] = Holders.StringResources.GetString(4454831);
             parts[Holders.IntConstants.Get(304000)] = filter1;
             parts[Holders.IntConstants.Get(304004)] = filter4;
@@ -283,7 +283,7 @@ namespace DBUtility.PhoneInterface
             parts[Holders.IntConstants.Get(304020)] = Holders.StringResources.GetString(4455175);
             stbSQL.Append(string.Concat(parts));
 
-            parts = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(304024));
+            parts = new string[Holders.IntConstants.Get(304024)];
             parts[Holders.IntConstants.Get(304028)] = Holders.StringResources.GetString(4455230);
             parts[Holders.IntConstants.Get(304032)] = categoryFields;
             parts[Holders.IntConstants.Get(304036)] = extraFields;
@@ -298,7 +298,7 @@ namespace DBUtility.PhoneInterface
             stbSQL.Append(Holders.StringResources.GetString(4455470));
             stbSQL.Append(Holders.StringResources.GetString(4455595) + filter1.Replace(Holders.StringResources.GetString(4448891), Holders.StringResources.GetString(64613)) + filter7 + Holders.StringResources.GetString(4455688));
 
-            parts = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(304060));
+            parts = new string[Holders.IntConstants.Get(304060)];
             parts[Holders.IntConstants.Get(304064)] = Holders.StringResources.GetString(4455747);
             parts[Holders.IntConstants.Get(304068)] = extraCondition;
             parts[Holders.IntConstants.Get(304072)] = Holders.StringResources.GetString(4455885);

@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
 			}
 			if ((string.IsNullOrEmpty(model.BarcodeId) ? 1 : 0) == IntConstants.Get(310184))
 			{
-				global::System.String[] array = StringArrayFactory.CreateArray(IntConstants.Get(310188));
+				global::System.String[] array = new string[IntConstants.Get(310188)];
 				array[IntConstants.Get(310192)] = text;
 				array[IntConstants.Get(310196)] = StringResources.GetString(4985932);
 				array[IntConstants.Get(310200)] = model.BarcodeId;
@@ -52,7 +52,7 @@ namespace DBUtility.PhoneInterface
 			global::System.Data.DataTable dataTable = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(InstanceHolder0247.Format(sqlCmd)).Tables[IntConstants.Get(310224)];
 			if (dataTable.Rows.Count > IntConstants.Get(310228))
 			{
-				global::System.String[] array = StringArrayFactory.CreateArray(IntConstants.Get(310232));
+				global::System.String[] array = new string[IntConstants.Get(310232)];
 				array[IntConstants.Get(310236)] = StringResources.GetString(4987401);
 				array[IntConstants.Get(310240)] = model.UserId;
 				array[IntConstants.Get(310244)] = StringResources.GetString(4987879);

@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
 				BillNumberIDs = StringResources.GetString(4536304) + ename + StringResources.GetString(28787);
 			}
 
-			string[] relationParts = StringArrayFactory.CreateArray(IntConstants.Get(304448));
+			string[] relationParts = new string[IntConstants.Get(304448)];
 			relationParts[IntConstants.Get(304452)] = StringResources.GetString(4537809);
 			relationParts[IntConstants.Get(304456)] = edate;
 			relationParts[IntConstants.Get(304460)] = StringResources.GetString(30185);
@@ -43,7 +43,7 @@ namespace DBUtility.PhoneInterface
 			{
 				if (Convert.ToString(dtWarnRelation.Rows[IntConstants.Get(304476)][IntConstants.Get(304480)]) == "")
 				{
-					string[] cmdtextname = StringArrayFactory.CreateArray(IntConstants.Get(304484));
+					string[] cmdtextname = new string[IntConstants.Get(304484)];
 					cmdtextname[IntConstants.Get(304488)] = StringResources.GetString(4537984);
 					cmdtextname[IntConstants.Get(304492)] = user_condition;
 					cmdtextname[IntConstants.Get(304496)] = StringResources.GetString(4538440);
@@ -59,7 +59,7 @@ namespace DBUtility.PhoneInterface
 				}
 				else
 				{
-					string[] cmdtextparts = StringArrayFactory.CreateArray(IntConstants.Get(304532));
+					string[] cmdtextparts = new string[IntConstants.Get(304532)];
 					cmdtextparts[IntConstants.Get(304536)] = StringResources.GetString(4537984);
 					cmdtextparts[IntConstants.Get(304540)] = user_condition;
 					cmdtextparts[IntConstants.Get(304544)] = StringResources.GetString(4539211);
@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
 			}
 			else
 			{
-				string[] cmdtextdefault = StringArrayFactory.CreateArray(IntConstants.Get(304556));
+				string[] cmdtextdefault = new string[IntConstants.Get(304556)];
 				cmdtextdefault[IntConstants.Get(304560)] = StringResources.GetString(4539576);
 				cmdtextdefault[IntConstants.Get(304564)] = user_condition;
 				cmdtextdefault[IntConstants.Get(304568)] = StringResources.GetString(4539211);
@@ -131,7 +131,7 @@ namespace DBUtility.PhoneInterface
 			if (model.UpstreamID == "")
 			{
 				model.OrderStatus = StringResources.GetString(139251);
-				string[] sqlString = StringArrayFactory.CreateArray(IntConstants.Get(304588));
+				string[] sqlString = new string[IntConstants.Get(304588)];
 				sqlString[IntConstants.Get(304592)] = StringResources.GetString(4561015);
 				sqlString[IntConstants.Get(304596)] = model.UpstreamID;
 				sqlString[IntConstants.Get(304600)] = StringResources.GetString(4561064);
@@ -158,7 +158,7 @@ namespace DBUtility.PhoneInterface
 			sql = sql + this.GetLimitTable(model.DBName, StringResources.GetString(4292325), StringResources.GetString(4561387), model.UserID);
 			sql2 = sql2 + this.GetLimitTable(model.DBName, StringResources.GetString(4292325), StringResources.GetString(4561404), model.UserID);
 
-			string[] sqlStr = StringArrayFactory.CreateArray(IntConstants.Get(304624));
+			string[] sqlStr = new string[IntConstants.Get(304624)];
 			sqlStr[IntConstants.Get(304628)] = StringResources.GetString(7160410);
 			sqlStr[IntConstants.Get(304632)] = PlanName;
 			sqlStr[IntConstants.Get(304636)] = StringResources.GetString(7161496);

@@ -108,7 +108,7 @@ namespace DBUtility.PhoneInterface
                     if (model.Remark == "")
                     {
                         DbHelperSQL updateHelper = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName);
-                        string[] updateParameters = StringArrayFactory.CreateArray(IntConstants.Get(319768));
+                        string[] updateParameters = new string[IntConstants.Get(319768)];
                         updateParameters[IntConstants.Get(319772)] = StringResources.GetString(2919544);
                         updateParameters[IntConstants.Get(319776)] = Convert.ToString(resultTable.Rows[IntConstants.Get(319780)][IntConstants.Get(319784)]).Trim();
                         updateParameters[IntConstants.Get(319788)] = StringResources.GetString(512741);
@@ -136,7 +136,7 @@ namespace DBUtility.PhoneInterface
                     // The second query is keyed on the same two model fields that were written
                     // into the insert map, so it looks up the entry just stored.
                     DbHelperSQL queryHelper = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName);
-                    string[] queryParameters = StringArrayFactory.CreateArray(IntConstants.Get(319824));
+                    string[] queryParameters = new string[IntConstants.Get(319824)];
                     queryParameters[IntConstants.Get(319828)] = StringResources.GetString(8086955);
                     queryParameters[IntConstants.Get(319832)] = model.Mobile;
                     queryParameters[IntConstants.Get(319836)] = StringResources.GetString(8087036);

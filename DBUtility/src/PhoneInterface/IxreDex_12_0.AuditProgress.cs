@@ -40,7 +40,7 @@ namespace DBUtility.PhoneInterface
     /// <returns></returns>
     public DataTable GetAuditProgress(Model.JsonClass.GetApprovedRootObject model)
     {
-      string[] ParaArray = StringArrayFactory.CreateArray(IntConstants.Get(319996));
+      string[] ParaArray = new string[IntConstants.Get(319996)];
       ParaArray[IntConstants.Get(320000)] = StringResources.GetString(5947541);
       ParaArray[IntConstants.Get(320004)] = model.begin_date;
       ParaArray[IntConstants.Get(320008)] = StringResources.GetString(5947608);

@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
 
             ORDER4 = Holders.StringResources.GetString(8572233);
             fileCode = Holders.StringResources.GetString(8572547);
-            string[] @params = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(329152));
+            string[] @params = new string[Holders.IntConstants.Get(329152)];
             @params[Holders.IntConstants.Get(329156)] = Holders.StringResources.GetString(8572608);
             @params[Holders.IntConstants.Get(329160)] = ORDER4;
             @params[Holders.IntConstants.Get(329164)] = Holders.StringResources.GetString(8572778);
@@ -43,7 +43,7 @@ namespace DBUtility.PhoneInterface
             @params[Holders.IntConstants.Get(329180)] = Holders.StringResources.GetString(6317751);
             @params[Holders.IntConstants.Get(329184)] = EscapeSql(model.ulevel);
             @params[Holders.IntConstants.Get(329188)] = Holders.StringResources.GetString(6317786);
-            @params[Holders.IntConstants.Get(329192)] = EscapeSql(Holders.InstanceHolder077.Select(model));
+            @params[Holders.IntConstants.Get(329192)] = EscapeSql(model.gid);
             @params[Holders.IntConstants.Get(329196)] = Holders.StringResources.GetString(8572998);
             string strsql = string.Concat(@params);
             ds = new DbHelperSQL(PubConstant.GetConnectionString(model.ugid), model.ugid).Query(strsql);
@@ -66,7 +66,7 @@ namespace DBUtility.PhoneInterface
             args[Holders.IntConstants.Get(329236)] = fileCode;
             args[Holders.IntConstants.Get(329240)] = EscapeSql(model.uid);
             args[Holders.IntConstants.Get(329244)] = EscapeSql(model.ulevel);
-            args[Holders.IntConstants.Get(329248)] = EscapeSql(Holders.InstanceHolder077.Select(model));
+            args[Holders.IntConstants.Get(329248)] = EscapeSql(model.gid);
             strsql = string.Format(sqlFormat, args);
             dt = new DbHelperSQL(PubConstant.GetConnectionString(model.ugid), model.ugid).Query(strsql).Tables[Holders.IntConstants.Get(329252)];
 
@@ -88,7 +88,7 @@ namespace DBUtility.PhoneInterface
             string fileCode = "";
             string ORDER4 = "";
             string whcz = "";
-            whcz = whcz + this.GetMoreLikes(Holders.StringResources.GetString(6321052), Holders.InstanceHolder077.Select(model));
+            whcz = whcz + this.GetMoreLikes(Holders.StringResources.GetString(6321052), model.gid);
             fileCode = Holders.StringResources.GetString(8572547);
             ORDER4 = Holders.StringResources.GetString(8572233);
             string sqlFormat = Holders.StringResources.GetString(8577132) + whcz + Holders.StringResources.GetString(8578582);

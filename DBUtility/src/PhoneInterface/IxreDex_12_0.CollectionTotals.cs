@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface {
             var secondSql = "";
             if ((string.IsNullOrEmpty(back.deptno) ? IntConstants.Get(325620) : ((string.IsNullOrEmpty(InstanceHolder0093.Invoke(back)) ? 1 : 0) == IntConstants.Get(325616) ? 1 : 0)) != 0) {
                 string[] rangeParts =
-                    StringArrayFactory.CreateArray(IntConstants.Get(325624));
+                    new string[IntConstants.Get(325624)];
                 rangeParts[IntConstants.Get(325628)] = rangeCondition;
                 rangeParts[IntConstants.Get(325632)] = StringResources.GetString(6108882);
                 rangeParts[IntConstants.Get(325636)] = EscapeSqlLiteral(back.deptno);
@@ -59,7 +59,7 @@ namespace DBUtility.PhoneInterface {
             var reasonCondition = StringResources.GetString(6123131);
             if ((string.IsNullOrEmpty(back.deptno) ? IntConstants.Get(325688) : ((string.IsNullOrEmpty(InstanceHolder0093.Invoke(back)) ? 1 : 0) == IntConstants.Get(325684) ? 1 : 0)) != 0) {
                 string[] rangeParts =
-                    StringArrayFactory.CreateArray(IntConstants.Get(325692));
+                    new string[IntConstants.Get(325692)];
                 rangeParts[IntConstants.Get(325696)] = rangeCondition;
                 rangeParts[IntConstants.Get(325700)] = StringResources.GetString(8331734);
                 rangeParts[IntConstants.Get(325704)] = EscapeSqlLiteral(back.deptno);
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface {
             secondSql =
                 secondSql + this.GetLimitTable(back.unitid, StringResources.GetString(4440967), StringResources.GetString(8321059), back.printno);
             string[] formatParts =
-                StringArrayFactory.CreateArray(IntConstants.Get(325728));
+                new string[IntConstants.Get(325728)];
             formatParts[IntConstants.Get(325732)] = StringResources.GetString(8332286);
             formatParts[IntConstants.Get(325736)] = secondSql;
             formatParts[IntConstants.Get(325740)] = StringResources.GetString(8333060);

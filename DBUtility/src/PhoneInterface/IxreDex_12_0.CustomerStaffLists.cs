@@ -115,7 +115,7 @@ public partial class IxreDex_12_0 : BasePhoneInterface
 
     private static string Compose(int lengthKey, int[] slotKeys, params string[] values)
     {
-        var parts = StringArrayFactory.CreateArray(IntConstants.Get(lengthKey));
+        var parts = new string[IntConstants.Get(lengthKey)];
         for (var k = 0; k < slotKeys.Length && k < values.Length; k++)
             parts[IntConstants.Get(slotKeys[k])] = values[k];
         return string.Concat(parts);

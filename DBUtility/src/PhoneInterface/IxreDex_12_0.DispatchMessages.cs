@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
 					SendMessageXG xgPush = new SendMessageXG();
 					SendMessageXG.SendMessageDispatchModel xgModel = new SendMessageXG.SendMessageDispatchModel();
 					xgModel.carBillOrOther = Holders.IntConstants.Get(331728);
-					Holders.InstanceHolder0922.Set(xgModel, Holders.IntConstants.Get(331732));
+					xgModel.isEtypeOrMore = Holders.IntConstants.Get(331732);
 					xgModel.state = Holders.IntConstants.Get(331736);
 					xgModel.editUserOrDate = Holders.IntConstants.Get(331740);
 					xgModel.LoginId = model.LoginID;
@@ -135,7 +135,7 @@ namespace DBUtility.PhoneInterface
 					xgPush.SendDispatchMessage(myUser, xgModel);
 					xgModel = new SendMessageXG.SendMessageDispatchModel();
 					xgModel.carBillOrOther = Holders.IntConstants.Get(331744);
-					Holders.InstanceHolder0922.Set(xgModel, Holders.IntConstants.Get(331748));
+					xgModel.isEtypeOrMore = Holders.IntConstants.Get(331748);
 					xgModel.state = Holders.IntConstants.Get(331752);
 					xgModel.editUserOrDate = Holders.IntConstants.Get(331756);
 					xgModel.LoginId = model.LoginID;

@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
             int? commandTimeout = null;
             if (tableName == Holders.StringResources.GetString(581256))
             {
-                string[] sqlArray = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(329724));
+                string[] sqlArray = new string[Holders.IntConstants.Get(329724)];
                 sqlArray[Holders.IntConstants.Get(329728)] = Holders.StringResources.GetString(6337049);
                 sqlArray[Holders.IntConstants.Get(329732)] = dataBaseType;
                 sqlArray[Holders.IntConstants.Get(329736)] = Holders.StringResources.GetString(8600798);
@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
                 strSql = string.Format(string.Concat(sqlArray), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(329748)));
                 CW_TABLE = DbHelperSQL.Query(PubConstant.GetConnectionString(model.DbName), strSql).Tables[0];
 
-                string[] strArray = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(329752));
+                string[] strArray = new string[Holders.IntConstants.Get(329752)];
                 strArray[Holders.IntConstants.Get(329756)] = Holders.StringResources.GetString(6339675);
                 strArray[Holders.IntConstants.Get(329760)] = dataBaseType;
                 strArray[Holders.IntConstants.Get(329764)] = Holders.StringResources.GetString(8602394);
@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
                     if (readContext != null) Holders.InstanceHolder0972.Invoke(readContext);
                 }
 
-                string[] updateArray = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(329784));
+                string[] updateArray = new string[Holders.IntConstants.Get(329784)];
                 updateArray[Holders.IntConstants.Get(329788)] = Holders.StringResources.GetString(8603688);
                 updateArray[Holders.IntConstants.Get(329792)] = dataBaseType;
                 updateArray[Holders.IntConstants.Get(329796)] = Holders.StringResources.GetString(8604494);
@@ -118,7 +118,7 @@ namespace DBUtility.PhoneInterface
                     SendMessageXG xg = new SendMessageXG();
                     SendMessageXG.SendMessageDispatchModel sendMessageDispatchModel = new SendMessageXG.SendMessageDispatchModel();
                     sendMessageDispatchModel.carBillOrOther = Holders.IntConstants.Get(329836);
-                    Holders.InstanceHolder0922.Invoke(sendMessageDispatchModel, Holders.IntConstants.Get(329840));
+                    sendMessageDispatchModel.isEtypeOrMore = Holders.IntConstants.Get(329840);
                     sendMessageDispatchModel.state = Holders.IntConstants.Get(329844);
                     sendMessageDispatchModel.editUserOrDate = Holders.IntConstants.Get(329848);
                     sendMessageDispatchModel.LoginId = model.LoginID;
@@ -130,7 +130,7 @@ namespace DBUtility.PhoneInterface
 
                     sendMessageDispatchModel = new SendMessageXG.SendMessageDispatchModel();
                     sendMessageDispatchModel.carBillOrOther = Holders.IntConstants.Get(329852);
-                    Holders.InstanceHolder0922.Invoke(sendMessageDispatchModel, Holders.IntConstants.Get(329856));
+                    sendMessageDispatchModel.isEtypeOrMore = Holders.IntConstants.Get(329856);
                     sendMessageDispatchModel.state = Holders.IntConstants.Get(329860);
                     sendMessageDispatchModel.editUserOrDate = Holders.IntConstants.Get(329864);
                     sendMessageDispatchModel.LoginId = model.LoginID;

@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
 			DataTable dataTable = InstanceHolder034.Create();
 			IDataParameter[] parameters = new IDataParameter[IntConstants.Get(326184)];
 			parameters[IntConstants.Get(326188)] = new SqlParameter(StringResources.GetString(4787845), escrm.EmpID);
-			parameters[IntConstants.Get(326192)] = new SqlParameter(StringResources.GetString(4492261), SingletonHolder1024.GetValue(escrm));
+			parameters[IntConstants.Get(326192)] = new SqlParameter(StringResources.GetString(4492261), escrm.DateS);
 			parameters[IntConstants.Get(326196)] = new SqlParameter(StringResources.GetString(4492282), InstanceHolder122.GetValue(escrm));
 			parameters[IntConstants.Get(326200)] = new SqlParameter(StringResources.GetString(4787862), escrm.ETypeID);
 			parameters[IntConstants.Get(326204)] = new SqlParameter(StringResources.GetString(4787881), escrm.PageSize);
@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
 			string value = string.Empty;
 			if ((string.IsNullOrEmpty(back.lib) ? 1 : 0) == IntConstants.Get(326724))
 			{
-				string[] value2 = StringArrayFactory.CreateArray(IntConstants.Get(326728));
+				string[] value2 = new string[IntConstants.Get(326728)];
 				value2[IntConstants.Get(326732)] = value;
 				value2[IntConstants.Get(326736)] = StringResources.GetString(7698574);
 				value2[IntConstants.Get(326740)] = back.lib;

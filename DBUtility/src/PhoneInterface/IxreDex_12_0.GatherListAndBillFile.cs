@@ -31,7 +31,7 @@ namespace DBUtility.PhoneInterface
 
             if ((string.IsNullOrEmpty(GetCollectionTotalSumReportObj.deptno) ? IntConstants.Get(325788) : ((string.IsNullOrEmpty(InstanceHolder0093.GetValue(GetCollectionTotalSumReportObj)) ? 1 : 0) == IntConstants.Get(325784) ? 1 : 0)) != 0)
             {
-                string[] strArrayParam = StringArrayFactory.Create(IntConstants.Get(325792));
+                string[] strArrayParam = new string[IntConstants.Get(325792)];
                 strArrayParam[IntConstants.Get(325796)] = strSql2;
                 strArrayParam[IntConstants.Get(325800)] = " AND (";
                 strArrayParam[IntConstants.Get(325804)] = GetCollectionTotalSumReportObj.deptno;
@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface
             strConOtherTable = strConOtherTable + this.GetLimitTable(GetCollectionTotalSumReportObj.unitid, StringResources.GetString(4292149), StringResources.GetString(8332267), GetCollectionTotalSumReportObj.printno);
             strConCompanyID = strConCompanyID + this.GetLimitTable(GetCollectionTotalSumReportObj.unitid, StringResources.GetString(4440967), StringResources.GetString(8321059), GetCollectionTotalSumReportObj.printno);
 
-            string[] strSqlParts = StringArrayFactory.Create(IntConstants.Get(325828));
+            string[] strSqlParts = new string[IntConstants.Get(325828)];
             strSqlParts[IntConstants.Get(325832)] = StringResources.GetString(8338419);
             strSqlParts[IntConstants.Get(325836)] = strConCompanyID;
             strSqlParts[IntConstants.Get(325840)] = StringResources.GetString(8339371);
@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
             string strWhere = string.Empty;
             if ((string.IsNullOrEmpty(BillID) ? IntConstants.Get(326068) : ((string.IsNullOrEmpty(BillTypeID) ? 1 : 0) == IntConstants.Get(326064) ? 1 : 0)) != 0)
             {
-                string[] strArrayParam = StringArrayFactory.Create(IntConstants.Get(326072));
+                string[] strArrayParam = new string[IntConstants.Get(326072)];
                 strArrayParam[IntConstants.Get(326076)] = strWhere;
                 strArrayParam[IntConstants.Get(326080)] = StringResources.GetString(8372435);
                 strArrayParam[IntConstants.Get(326084)] = BillID;

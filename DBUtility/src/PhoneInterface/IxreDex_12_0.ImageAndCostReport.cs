@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
                         DataTable ImageFileDown;
                         int z = i + IntConstants.Get(321484);
                         fanhuizhi = dt.ReturnElementValue(imageName, prefix + PineMarker.BoxValue(ref z), UPback.DBName);
-                        string[] Zzip = StringArrayFactory.CreateArray(IntConstants.Get(321488));
+                        string[] Zzip = new string[IntConstants.Get(321488)];
                         Zzip[IntConstants.Get(321492)] = StringResources.GetString(4724783);
                         Zzip[IntConstants.Get(321496)] = UPback.name;
                         Zzip[IntConstants.Get(321500)] = StringResources.GetString(8105427);
@@ -42,7 +42,7 @@ namespace DBUtility.PhoneInterface
                         ImageFileDown = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).Query(BIDs).Tables[IntConstants.Get(321512)];
                         if (ImageFileDown.Rows.Count > IntConstants.Get(321516))
                         {
-                            string[] updateParts = StringArrayFactory.CreateArray(IntConstants.Get(321520));
+                            string[] updateParts = new string[IntConstants.Get(321520)];
                             updateParts[IntConstants.Get(321524)] = StringResources.GetString(4726144);
                             updateParts[IntConstants.Get(321528)] = UPback.name;
                             updateParts[IntConstants.Get(321532)] = StringResources.GetString(8105427);
@@ -142,7 +142,7 @@ namespace DBUtility.PhoneInterface
             SqlParameter[] p1 = new SqlParameter[IntConstants.Get(321680)];
             p1[IntConstants.Get(321684)] = new SqlParameter(StringResources.GetString(8113575), UPback.SendDate);
             p = p1;
-            string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(321688));
+            string[] sqlParts = new string[IntConstants.Get(321688)];
             sqlParts[IntConstants.Get(321692)] = StringResources.GetString(8113592);
             sqlParts[IntConstants.Get(321696)] = summary1;
             sqlParts[IntConstants.Get(321700)] = StringResources.GetString(8113926);

@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
                 : (string.IsNullOrEmpty(Model.BeginDataDate) ? 1 : 0) == IntConstants.Get(332444);
             if (hasCondition)
             {
-                string[] strTemp = StringArrayFactory.CreateArray(IntConstants.Get(332452));
+                string[] strTemp = new string[IntConstants.Get(332452)];
                 strTemp[IntConstants.Get(332456)] = sqlStr;
                 strTemp[IntConstants.Get(332460)] = StringResources.GetString(8847958);
                 strTemp[IntConstants.Get(332464)] = EscapeSqlLiteral(Inventory.Read(Model));

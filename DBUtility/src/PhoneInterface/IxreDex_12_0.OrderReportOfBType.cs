@@ -15,7 +15,7 @@ namespace DBUtility.PhoneInterface
             string str = StringResources.GetString(8470627);
             if ((string.IsNullOrEmpty(back.StartDate) ? IntConstants.Get(328216) : (string.IsNullOrEmpty(back.EndDate) ? 1 : 0)) == IntConstants.Get(328212))
             {
-                string[] strArray = StringArrayFactory.Create(IntConstants.Get(328220));
+                string[] strArray = new string[IntConstants.Get(328220)];
                 strArray[IntConstants.Get(328224)] = str;
                 strArray[IntConstants.Get(328228)] = StringResources.GetString(8470670);
                 strArray[IntConstants.Get(328232)] = EscapeSql(back.StartDate);

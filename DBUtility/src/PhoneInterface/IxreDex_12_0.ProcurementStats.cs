@@ -51,7 +51,7 @@ namespace DBUtility.PhoneInterface
 			string fshopsids = back.goodsid;
 			if (!(back.Where == ""))
 			{
-				string[] filterParts = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(323060));
+				string[] filterParts = new string[Holders.IntConstants.Get(323060)];
 				filterParts[Holders.IntConstants.Get(323064)] = Holders.StringResources.GetString(8197558);
 				filterParts[Holders.IntConstants.Get(323068)] = back.Where;
 				filterParts[Holders.IntConstants.Get(323072)] = Holders.StringResources.GetString(8197609);
@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
 				fclassID = Holders.StringResources.GetString(139251);
 				fshopsids = Holders.StringResources.GetString(139251);
 			}
-			string[] textlist = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(323100));
+			string[] textlist = new string[Holders.IntConstants.Get(323100)];
 			textlist[Holders.IntConstants.Get(323104)] = Holders.StringResources.GetString(8197865);
 			textlist[Holders.IntConstants.Get(323108)] = text3;
 			textlist[Holders.IntConstants.Get(323112)] = Holders.StringResources.GetString(8199525);
@@ -132,7 +132,7 @@ namespace DBUtility.PhoneInterface
 			}
 			back.gysqc = this.GetMoreLikes(Holders.StringResources.GetString(4577310), back.gysqc);
 			
-			string[] textlist = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(323200));
+			string[] textlist = new string[Holders.IntConstants.Get(323200)];
 			textlist[Holders.IntConstants.Get(323204)] = Holders.StringResources.GetString(8203458);
 			textlist[Holders.IntConstants.Get(323208)] = Holders.PineMarker.BoxValue(ref hspid);
 			textlist[Holders.IntConstants.Get(323212)] = Holders.StringResources.GetString(8204532);

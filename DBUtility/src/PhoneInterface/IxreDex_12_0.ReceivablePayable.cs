@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetReceivableList(GetReceivableListReportRootObject model, ref decimal beforedata)
         {
             DataTable groubdt = InstanceHolder034.Create();
-            DataTable dt = this.GetBeforeData(InstanceHolder1282.GetDbName(model), model.endtime, model.starttime);
+            DataTable dt = this.GetBeforeData(model.DbName, model.endtime, model.starttime);
             var rows = dt.Rows;
             if (rows.Count > IntConstants.Get(322428))
             {
@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
             }
             string sqlFormat = StringResources.GetString(1417561) + EmptyHolder006.ToText(ref beforedata) + StringResources.GetString(8158107);
             string sqlStr = string.Format(sqlFormat, EscapeSqlLiteral(model.starttime), EscapeSqlLiteral(model.BTypeId), EscapeSqlLiteral(model.endtime));
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder1282.GetDbName(model)), sqlStr, groubdt);
+            return ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), sqlStr, groubdt);
         }
         // <summary>
         // 获取应付款表
@@ -48,8 +48,8 @@ namespace DBUtility.PhoneInterface
             DataTable groubdt = InstanceHolder034.Create();
             decimal iscomputebl = 0;
             DecimalResetter.Reset(ref iscomputebl);
-            DataTable befordt = this.GetBeforeData(InstanceHolder1282.GetDbName(model), model.endtime);
-            DataTable dt = this.GetBeforeData(InstanceHolder1282.GetDbName(model), model.endtime, model.starttime);
+            DataTable befordt = this.GetBeforeData(model.DbName, model.endtime);
+            DataTable dt = this.GetBeforeData(model.DbName, model.endtime, model.starttime);
             var rows = dt.Rows;
             string flagText = rows.Count > IntConstants.Get(322448) ? InstanceHolder0247.Format(rows[IntConstants.Get(322448)][IntConstants.Get(322452)]) : null;
             if (flagText == "")
@@ -61,7 +61,7 @@ namespace DBUtility.PhoneInterface
             beforedata = iscomputebl;
             string sqlFormat = StringResources.GetString(1417561) + EmptyHolder006.ToText(ref beforedata) + StringResources.GetString(8164855);
             string sqlStr = string.Format(sqlFormat, EscapeSqlLiteral(model.starttime), EscapeSqlLiteral(model.BTypeId), EscapeSqlLiteral(model.endtime));
-            return ProtectedSelfHolder134.FillTable(VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder1282.GetDbName(model)), sqlStr, groubdt);
+            return ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), sqlStr, groubdt);
         }
         // <summary>
         // 获取销项发票数据
@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
                 beforeWhere = StringResources.GetString(4536271) + ename + StringResources.GetString(30185);
                 afterWhere = StringResources.GetString(4536304) + ename + StringResources.GetString(28787);
             }
-            string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(322464));
+            string[] sqlParts = new string[IntConstants.Get(322464)];
             sqlParts[IntConstants.Get(322468)] = StringResources.GetString(8171413);
             sqlParts[IntConstants.Get(322472)] = edate;
             sqlParts[IntConstants.Get(322476)] = StringResources.GetString(28787);
@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
             string beforeWhere = string.Empty;
             string afterWhere = string.Empty;
 
-            string[] sqlStrTempParts = StringArrayFactory.CreateArray(IntConstants.Get(322504));
+            string[] sqlStrTempParts = new string[IntConstants.Get(322504)];
             sqlStrTempParts[IntConstants.Get(322508)] = StringResources.GetString(4537809);
             sqlStrTempParts[IntConstants.Get(322512)] = edate;
             sqlStrTempParts[IntConstants.Get(322516)] = StringResources.GetString(8172811);
@@ -137,7 +137,7 @@ namespace DBUtility.PhoneInterface
                 string flagText = InstanceHolder0247.Format(rows[IntConstants.Get(322532)][IntConstants.Get(322536)]);
                 if (flagText == "")
                 {
-                    string[] strarrForUniversalSaleWithSplit = StringArrayFactory.CreateArray(IntConstants.Get(322540));
+                    string[] strarrForUniversalSaleWithSplit = new string[IntConstants.Get(322540)];
                     strarrForUniversalSaleWithSplit[IntConstants.Get(322544)] = StringResources.GetString(8172889);
                     strarrForUniversalSaleWithSplit[IntConstants.Get(322548)] = beforeWhere;
                     strarrForUniversalSaleWithSplit[IntConstants.Get(322552)] = StringResources.GetString(4539211);
@@ -153,7 +153,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    string[] fallbackParts = StringArrayFactory.CreateArray(IntConstants.Get(322588));
+                    string[] fallbackParts = new string[IntConstants.Get(322588)];
                     fallbackParts[IntConstants.Get(322592)] = StringResources.GetString(8172889);
                     fallbackParts[IntConstants.Get(322596)] = beforeWhere;
                     fallbackParts[IntConstants.Get(322600)] = StringResources.GetString(4539211);
@@ -164,7 +164,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                string[] defaultParts = StringArrayFactory.CreateArray(IntConstants.Get(322612));
+                string[] defaultParts = new string[IntConstants.Get(322612)];
                 defaultParts[IntConstants.Get(322616)] = StringResources.GetString(8174247);
                 defaultParts[IntConstants.Get(322620)] = beforeWhere;
                 defaultParts[IntConstants.Get(322624)] = StringResources.GetString(4539211);

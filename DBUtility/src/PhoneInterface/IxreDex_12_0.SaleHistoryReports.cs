@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
             typeWhere = typeWhere + this.GetLimitTable(m.cfdm, StringResources.GetString(4292255), StringResources.GetString(4292264), m.shandh);
             typeWhere = typeWhere + this.GetLimitTable(m.cfdm, StringResources.GetString(4292183), StringResources.GetString(4292192), m.shandh);
 
-            string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(322280));
+            string[] parts = new string[IntConstants.Get(322280)];
             parts[IntConstants.Get(322284)] = StringResources.GetString(5805372);
             parts[IntConstants.Get(322288)] = EscapeSqlLiteral(m.startDate);
             parts[IntConstants.Get(322292)] = StringResources.GetString(8144065);
@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
             typeWhere = typeWhere + this.GetLimitTable(m.cfdm, StringResources.GetString(4292183), StringResources.GetString(4550172), m.shandh);
             typeWhere = typeWhere + this.GetLimitTable(m.cfdm, StringResources.GetString(4292255), StringResources.GetString(4292264), m.shandh);
 
-            string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(322344));
+            string[] parts = new string[IntConstants.Get(322344)];
             parts[IntConstants.Get(322348)] = StringResources.GetString(5976167);
             parts[IntConstants.Get(322352)] = EscapeSqlLiteral(m.startDate);
             parts[IntConstants.Get(322356)] = StringResources.GetString(5976202);

@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
             var dbResult = InstanceHolder034.Create();
             StringBuilder sb = new StringBuilder();
             string filterSql = string.Empty;
-            string[] filterParts = StringArrayFactory.Create(IntConstants.Get(323284));
+            string[] filterParts = new string[IntConstants.Get(323284)];
             filterParts[IntConstants.Get(323288)] = StringResources.GetString(6027343);
             filterParts[IntConstants.Get(323292)] = m.BeginDate;
             filterParts[IntConstants.Get(323296)] = StringResources.GetString(6027376);
@@ -68,9 +68,9 @@ namespace DBUtility.PhoneInterface
             var totalrow = IntConstants.Get(323500);
             var dbResult = InstanceHolder034.Create();
 
-            if ((string.IsNullOrEmpty(InstanceHolder0882.Invoke(m)) ? 1 : 0) == IntConstants.Get(323504))
+            if ((string.IsNullOrEmpty(m.Type) ? 1 : 0) == IntConstants.Get(323504))
             {
-                var param_Code = InstanceHolder0882.Invoke(m);
+                var param_Code = m.Type;
                 if (param_Code == StringResources.GetString(31161))
                     sType = StringResources.GetString(4739011);
                 else if (param_Code == StringResources.GetString(359825))
@@ -87,7 +87,7 @@ namespace DBUtility.PhoneInterface
                 sType = StringResources.GetString(8218450);
             }
 
-            if (!(InstanceHolder0882.Invoke(m) == StringResources.GetString(4560865)))
+            if (!(m.Type == StringResources.GetString(4560865)))
             {
                 if ((string.IsNullOrEmpty(m.Type) ? 1 : 0) == IntConstants.Get(323508))
                 {
@@ -107,7 +107,7 @@ namespace DBUtility.PhoneInterface
             strStockSql = strLSaleAssociatedkuSql + strLSaleAssociatedkuSql2 + strLSaleAssociatedkuSql3 + sqlJoinCondition2;
 
             strWhere = StringResources.GetString(8218558);
-            string[] whereParts = StringArrayFactory.Create(IntConstants.Get(323512));
+            string[] whereParts = new string[IntConstants.Get(323512)];
             whereParts[IntConstants.Get(323516)] = strWhere;
             whereParts[IntConstants.Get(323520)] = StringResources.GetString(6016884);
             whereParts[IntConstants.Get(323524)] = m.Type;
@@ -138,7 +138,7 @@ namespace DBUtility.PhoneInterface
                 sType = StringResources.GetString(8218821) + sType;
             }
 
-            string[] sqlParts = StringArrayFactory.Create(IntConstants.Get(323556));
+            string[] sqlParts = new string[IntConstants.Get(323556)];
             sqlParts[IntConstants.Get(323560)] = StringResources.GetString(8218922);
             sqlParts[IntConstants.Get(323564)] = sqlJoinCondition;
             sqlParts[IntConstants.Get(323568)] = StringResources.GetString(8223872);

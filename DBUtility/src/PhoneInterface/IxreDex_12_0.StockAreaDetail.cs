@@ -75,7 +75,7 @@ namespace DBUtility.PhoneInterface
 
             strWhere = strWhere + this.GetMoreLikes(StringResources.GetString(8258346), m.BrandIDList);
 
-            string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(324172));
+            string[] sqlParts = new string[IntConstants.Get(324172)];
             sqlParts[IntConstants.Get(324176)] = StringResources.GetString(8258369);
             sqlParts[IntConstants.Get(324180)] = pricelen;
             sqlParts[IntConstants.Get(324184)] = StringResources.GetString(8260729);

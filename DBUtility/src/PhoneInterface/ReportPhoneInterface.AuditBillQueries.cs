@@ -66,7 +66,7 @@ namespace DBUtility.PhoneInterface
 
         public DataTable GetAuditProgress(GetApprovedRootObject model)
         {
-            string[] segments = StringArrayFactory.CreateArray(IntConstants.Get(280472));
+            string[] segments = new string[IntConstants.Get(280472)];
             segments[IntConstants.Get(280476)] = StringResources.GetString(5947541);
             segments[IntConstants.Get(280480)] = model.begin_date;
             segments[IntConstants.Get(280484)] = StringResources.GetString(5947608);

@@ -109,7 +109,7 @@ namespace DBUtility.PhoneInterface
             {
                 text2 = text2 + StringResources.GetString(6313395);
             }
-            if (Convert.ToInt32(string.IsNullOrEmpty(InstanceHolder064.Read(m))) == IntConstants.Get(288552))
+            if (Convert.ToInt32(string.IsNullOrEmpty(m.BillETypeOtherID3)) == IntConstants.Get(288552))
             {
                 text2 = text2 + StringResources.GetString(6313450);
             }
@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
             SqlParameter[] array = new SqlParameter[IntConstants.Get(288564)];
             array[IntConstants.Get(288568)] = new SqlParameter(StringResources.GetString(30035), m.BillBTypeID);
             array[IntConstants.Get(288572)] = new SqlParameter(StringResources.GetString(6313891), m.BillUserID);
-            array[IntConstants.Get(288576)] = new SqlParameter(StringResources.GetString(6313908), InstanceHolder064.Read(m));
+            array[IntConstants.Get(288576)] = new SqlParameter(StringResources.GetString(6313908), m.BillETypeOtherID3);
             array[IntConstants.Get(288580)] = new SqlParameter(StringResources.GetString(6313933), m.BillETypeOtherID4);
             array[IntConstants.Get(288584)] = new SqlParameter(StringResources.GetString(6313954), m.BillETypeOtherID5);
             array[IntConstants.Get(288588)] = new SqlParameter(StringResources.GetString(6313979), m.PTypeID);

@@ -25,7 +25,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                string[] arr = StringArrayFactory.CreateArray(IntConstants.Get(284028));
+                string[] arr = new string[IntConstants.Get(284028)];
                 arr[IntConstants.Get(284032)] = StringResources.GetString(4635998);
                 arr[IntConstants.Get(284036)] = Model.SortTypeID;
                 arr[IntConstants.Get(284040)] = StringResources.GetString(4634912);
@@ -36,7 +36,7 @@ namespace DBUtility.PhoneInterface
 
             if ((string.IsNullOrEmpty(Model.keyword) ? 1 : 0) == IntConstants.Get(284052))
             {
-                string[] statusArr = StringArrayFactory.CreateArray(IntConstants.Get(284056));
+                string[] statusArr = new string[IntConstants.Get(284056)];
                 statusArr[IntConstants.Get(284060)] = StringResources.GetString(6094587);
                 statusArr[IntConstants.Get(284064)] = Model.keyword;
                 statusArr[IntConstants.Get(284068)] = StringResources.GetString(4636068);
@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    string[] typeArr = StringArrayFactory.CreateArray(IntConstants.Get(284108));
+                    string[] typeArr = new string[IntConstants.Get(284108)];
                     typeArr[IntConstants.Get(284112)] = StringResources.GetString(4634187);
                     typeArr[IntConstants.Get(284116)] = Model.SortTypeID;
                     typeArr[IntConstants.Get(284120)] = StringResources.GetString(4634220);
@@ -126,7 +126,7 @@ namespace DBUtility.PhoneInterface
 
             if ((string.IsNullOrEmpty(Model.Keyword.Trim()) ? 1 : 0) == IntConstants.Get(284132))
             {
-                string[] inputArr = StringArrayFactory.CreateArray(IntConstants.Get(284136));
+                string[] inputArr = new string[IntConstants.Get(284136)];
                 inputArr[IntConstants.Get(284140)] = StringResources.GetString(4645939);
                 inputArr[IntConstants.Get(284144)] = Model.Keyword;
                 inputArr[IntConstants.Get(284148)] = StringResources.GetString(4634424);
@@ -154,7 +154,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override DataTable GetPTypeUnitList(string DBName, string LoginID, string PTypeID)
         {
-            string[] _argsArr = StringArrayFactory.CreateArray(IntConstants.Get(284180));
+            string[] _argsArr = new string[IntConstants.Get(284180)];
             _argsArr[IntConstants.Get(284184)] = StringResources.GetString(6103899);
             _argsArr[IntConstants.Get(284188)] = PTypeID;
             _argsArr[IntConstants.Get(284192)] = StringResources.GetString(6104179);

@@ -169,7 +169,7 @@ namespace DBUtility.PhoneInterface
                 ? IntConstants.Get(287420)
                 : ((string.IsNullOrEmpty(model.SearchBType) ? 1 : 0) == IntConstants.Get(287416) ? 1 : 0)) != 0)
             {
-                string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(287424));
+                string[] parts = new string[IntConstants.Get(287424)];
                 parts[IntConstants.Get(287428)] = FMoneyFrom;
                 parts[IntConstants.Get(287432)] = StringResources.GetString(6210783);
                 parts[IntConstants.Get(287436)] = model.VouchId.Replace(StringResources.GetString(18350), StringResources.GetString(64599));

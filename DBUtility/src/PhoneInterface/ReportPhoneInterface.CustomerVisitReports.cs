@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
             DataTable _dt = InstanceHolder034.Create();
             if (ConditionType == StringResources.GetString(4619090))
             {
-                string[] strArray = StringArrayFactory.CreateArray(IntConstants.Get(283536));
+                string[] strArray = new string[IntConstants.Get(283536)];
                 strArray[IntConstants.Get(283540)] = StringResources.GetString(6081927);
                 strArray[IntConstants.Get(283544)] = Condition;
                 strArray[IntConstants.Get(283548)] = StringResources.GetString(4619144);
@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder fwgscmd = stb.Append(StringResources.GetString(6092032));
             StringBuilder tt = stb.Append(StringResources.GetString(6092212));
             StringBuilder yhs = stb.Append(StringResources.GetString(6092410));
-            string[] strArray = StringArrayFactory.CreateArray(IntConstants.Get(283584));
+            string[] strArray = new string[IntConstants.Get(283584)];
             strArray[IntConstants.Get(283588)] = StringResources.GetString(6092610);
             strArray[IntConstants.Get(283592)] = EscapeSqlLiteral(Btypeid);
             strArray[IntConstants.Get(283596)] = StringResources.GetString(6092677);

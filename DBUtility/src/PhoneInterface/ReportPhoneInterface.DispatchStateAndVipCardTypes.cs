@@ -31,7 +31,7 @@ namespace DBUtility.PhoneInterface
             int? num = default(int?);
             if (text4 == StringResources.GetString(581256))
             {
-                string[] value = StringArrayFactory.CreateArray(IntConstants.Get(289152));
+                string[] value = new string[IntConstants.Get(289152)];
                 value[IntConstants.Get(289156)] = StringResources.GetString(6337049);
                 value[IntConstants.Get(289160)] = text2;
                 value[IntConstants.Get(289164)] = StringResources.GetString(6338017);
@@ -39,7 +39,7 @@ namespace DBUtility.PhoneInterface
                 value[IntConstants.Get(289172)] = StringResources.GetString(5026593);
                 cmdText = string.Format(string.Concat(value), ObjectArrayFactory.CreateArray(IntConstants.Get(289176)));
                 dataTable3 = DbHelperSQL.Query(PubConstant.GetConnectionString(model.DbName), cmdText).Tables[0];
-                string[] value2 = StringArrayFactory.CreateArray(IntConstants.Get(289180));
+                string[] value2 = new string[IntConstants.Get(289180)];
                 value2[IntConstants.Get(289184)] = StringResources.GetString(6339675);
                 value2[IntConstants.Get(289188)] = text2;
                 value2[IntConstants.Get(289192)] = StringResources.GetString(6340665);
@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
                         InstanceHolder0972.Dispose(context);
                     }
                 }
-                string[] value3 = StringArrayFactory.CreateArray(IntConstants.Get(289212));
+                string[] value3 = new string[IntConstants.Get(289212)];
                 value3[IntConstants.Get(289216)] = StringResources.GetString(6342029);
                 value3[IntConstants.Get(289220)] = text2;
                 value3[IntConstants.Get(289224)] = StringResources.GetString(6342835);
@@ -129,7 +129,7 @@ namespace DBUtility.PhoneInterface
                     sender = new SendMessageXG();
                     gcz = new SendMessageXG.SendMessageDispatchModel();
                     gcz.carBillOrOther = IntConstants.Get(289264);
-                    InstanceHolder0922.Assign(gcz, IntConstants.Get(289268));
+                    gcz.isEtypeOrMore = IntConstants.Get(289268);
                     gcz.state = IntConstants.Get(289272);
                     gcz.editUserOrDate = IntConstants.Get(289276);
                     gcz.LoginId = model.LoginID;
@@ -140,7 +140,7 @@ namespace DBUtility.PhoneInterface
                     sender.SendDispatchMessage(dataTable3, gcz);
                     gcz = new SendMessageXG.SendMessageDispatchModel();
                     gcz.carBillOrOther = IntConstants.Get(289280);
-                    InstanceHolder0922.Assign(gcz, IntConstants.Get(289284));
+                    gcz.isEtypeOrMore = IntConstants.Get(289284);
                     gcz.state = IntConstants.Get(289288);
                     gcz.editUserOrDate = IntConstants.Get(289292);
                     gcz.LoginId = model.LoginID;

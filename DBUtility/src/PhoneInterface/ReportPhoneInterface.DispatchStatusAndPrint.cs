@@ -84,7 +84,7 @@ namespace DBUtility.PhoneInterface
 
             string fields = string.Empty;
             string source = "";
-            string[] specialUnits = StringArrayFactory.CreateArray(IntConstants.Get(289620));
+            string[] specialUnits = new string[IntConstants.Get(289620)];
             specialUnits[IntConstants.Get(289624)] = StringResources.GetString(581256);
             specialUnits[IntConstants.Get(289628)] = StringResources.GetString(581378);
             specialUnits[IntConstants.Get(289632)] = StringResources.GetString(581560);
@@ -107,7 +107,7 @@ namespace DBUtility.PhoneInterface
             string unitFilter = string.Empty;
             unitFilter = this.GetLimitTable(model.DbName, StringResources.GetString(4292149), StringResources.GetString(4292158), model.LoginID);
 
-            string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(289636));
+            string[] parts = new string[IntConstants.Get(289636)];
             parts[IntConstants.Get(289640)] = StringResources.GetString(6362446);
             parts[IntConstants.Get(289644)] = sort;
             parts[IntConstants.Get(289648)] = StringResources.GetString(6363694);

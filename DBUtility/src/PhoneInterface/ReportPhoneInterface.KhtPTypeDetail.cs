@@ -56,7 +56,7 @@ namespace DBUtility.PhoneInterface
 
             #region 获取商品详情
 
-            string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(292276));
+            string[] sqlParts = new string[IntConstants.Get(292276)];
             sqlParts[IntConstants.Get(292280)] = StringResources.GetString(6551217);
             sqlParts[IntConstants.Get(292284)] = decodedText;
             sqlParts[IntConstants.Get(292288)] = StringResources.GetString(6551457);
@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
                 string strWhere = Model.Flag;
                 string timeSql = string.Format(StringResources.GetString(5342333) + strWhere + StringResources.GetString(5342553), ObjectArrayFactory.CreateArray(IntConstants.Get(292332)));
                 string maxTime = cellText(queryTable(timeSql, IntConstants.Get(292336)), IntConstants.Get(292340), StringResources.GetString(358814));
-                string[] listParts = StringArrayFactory.CreateArray(IntConstants.Get(292344));
+                string[] listParts = new string[IntConstants.Get(292344)];
                 listParts[IntConstants.Get(292348)] = StringResources.GetString(6557291);
                 listParts[IntConstants.Get(292352)] = maxTime;
                 listParts[IntConstants.Get(292356)] = StringResources.GetString(6521908);
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
             sql = string.Format(StringResources.GetString(5400407), EscapeSqlLiteral(Model.ID), decodedArg);
             dtThird = queryTable(InstanceHolder0247.Format(sql), IntConstants.Get(292380));
 
-            Sentinel1252.Assign(Model, cellText(dt, IntConstants.Get(292384), StringResources.GetString(5401165)));
+            Model.PTypeName = cellText(dt, IntConstants.Get(292384), StringResources.GetString(5401165));
 
             Action<int, int> addColumn = (rowIndexKey, columnKey) =>
                 dic.Add(StringResources.GetString(columnKey), cellText(dt, IntConstants.Get(rowIndexKey), StringResources.GetString(columnKey)));

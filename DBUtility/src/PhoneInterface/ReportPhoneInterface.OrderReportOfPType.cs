@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
             string sumCmd = string.Empty;
             string query = string.Empty;
 
-            string[] InStockSqlWhereForODStrs = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(287736));
+            string[] InStockSqlWhereForODStrs = new string[Holders.IntConstants.Get(287736)];
             InStockSqlWhereForODStrs[Holders.IntConstants.Get(287740)] = Holders.StringResources.GetString(6243817);
             InStockSqlWhereForODStrs[Holders.IntConstants.Get(287744)] = Holders.InstanceHolder0552.GetValue(back);
             InStockSqlWhereForODStrs[Holders.IntConstants.Get(287748)] = Holders.StringResources.GetString(6241039);
@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
             int clientState = string.IsNullOrEmpty(back.BeginDate) ? Holders.IntConstants.Get(287772) : (string.IsNullOrEmpty(back.EndDate) ? 1 : 0);
             if (clientState == Holders.IntConstants.Get(287768))
             {
-                string[] cmd = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(287776));
+                string[] cmd = new string[Holders.IntConstants.Get(287776)];
                 cmd[Holders.IntConstants.Get(287780)] = resultSql;
                 cmd[Holders.IntConstants.Get(287784)] = Holders.StringResources.GetString(6241192);
                 cmd[Holders.IntConstants.Get(287788)] = back.BeginDate;

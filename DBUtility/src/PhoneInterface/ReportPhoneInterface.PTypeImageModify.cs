@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
                         string name = UPback.name;
                         string field = InstanceHolder0247.Format(Convert.ToBase64String(item));
 
-                        string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(286048));
+                        string[] parts = new string[IntConstants.Get(286048)];
                         parts[IntConstants.Get(286052)] = StringResources.GetString(4724783);
                         parts[IntConstants.Get(286056)] = name;
                         parts[IntConstants.Get(286060)] = StringResources.GetString(4724884);
@@ -44,7 +44,7 @@ namespace DBUtility.PhoneInterface
 
                         if (dt.Rows.Count > IntConstants.Get(286076))
                         {
-                            string[] updateParts = StringArrayFactory.CreateArray(IntConstants.Get(286080));
+                            string[] updateParts = new string[IntConstants.Get(286080)];
                             updateParts[IntConstants.Get(286084)] = StringResources.GetString(4724919);
                             updateParts[IntConstants.Get(286088)] = name;
                             updateParts[IntConstants.Get(286092)] = StringResources.GetString(4725059);
@@ -59,7 +59,7 @@ namespace DBUtility.PhoneInterface
                         }
                         CommandRunner.Run(new DbHelperSQL(PubConstant.GetConnectionString(source), source), BGImage, InstanceHolder0247.Format(htlist[IntConstants.Get(286104)]));
 
-                        string[] queryParts = StringArrayFactory.CreateArray(IntConstants.Get(286108));
+                        string[] queryParts = new string[IntConstants.Get(286108)];
                         queryParts[IntConstants.Get(286112)] = StringResources.GetString(6165624);
                         queryParts[IntConstants.Get(286116)] = name;
                         queryParts[IntConstants.Get(286120)] = StringResources.GetString(6165733);
@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            string[] insertParts = StringArrayFactory.CreateArray(IntConstants.Get(286152));
+                            string[] insertParts = new string[IntConstants.Get(286152)];
                             insertParts[IntConstants.Get(286156)] = StringResources.GetString(6166224);
                             insertParts[IntConstants.Get(286160)] = name;
                             insertParts[IntConstants.Get(286164)] = StringResources.GetString(6166305);
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
                                 s += IntConstants.Get(286204);
                             }
 
-                            string[] sortParts = StringArrayFactory.CreateArray(IntConstants.Get(286208));
+                            string[] sortParts = new string[IntConstants.Get(286208)];
                             sortParts[IntConstants.Get(286212)] = StringResources.GetString(6166088);
                             sortParts[IntConstants.Get(286216)] = name;
                             sortParts[IntConstants.Get(286220)] = StringResources.GetString(64599);

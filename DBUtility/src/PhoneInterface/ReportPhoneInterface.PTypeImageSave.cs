@@ -31,7 +31,7 @@ namespace DBUtility.PhoneInterface
                         int next = i + IntConstants.Get(285856);
                         List<object> pTAll = pCls1.ReturnElementValue(SPath, fullName + PineMarker.BoxValue(ref next), UPback.DBName);
 
-                        string[] t1 = StringArrayFactory.CreateArray(IntConstants.Get(285860));
+                        string[] t1 = new string[IntConstants.Get(285860)];
                         t1[IntConstants.Get(285864)] = StringResources.GetString(4724783);
                         t1[IntConstants.Get(285868)] = ptypeId;
                         t1[IntConstants.Get(285872)] = StringResources.GetString(4724884);
@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
                         dt = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).Query(returnstr).Tables[IntConstants.Get(285884)];
                         if (dt.Rows.Count > IntConstants.Get(285888))
                         {
-                            string[] t2 = StringArrayFactory.CreateArray(IntConstants.Get(285892));
+                            string[] t2 = new string[IntConstants.Get(285892)];
                             t2[IntConstants.Get(285896)] = StringResources.GetString(4724919);
                             t2[IntConstants.Get(285900)] = ptypeId;
                             t2[IntConstants.Get(285904)] = StringResources.GetString(4725059);
@@ -61,7 +61,7 @@ namespace DBUtility.PhoneInterface
                         CommandExecutor.Execute(new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName), returnstr, InstanceHolder0247.Format(pTAll[IntConstants.Get(285916)]));
                         try
                         {
-                            string[] t3 = StringArrayFactory.CreateArray(IntConstants.Get(285920));
+                            string[] t3 = new string[IntConstants.Get(285920)];
                             t3[IntConstants.Get(285924)] = StringResources.GetString(6165624);
                             t3[IntConstants.Get(285928)] = ptypeId;
                             t3[IntConstants.Get(285932)] = StringResources.GetString(6165733);
@@ -91,7 +91,7 @@ namespace DBUtility.PhoneInterface
                                 {
                                     sortId += IntConstants.Get(285988);
                                 }
-                                string[] t4 = StringArrayFactory.CreateArray(IntConstants.Get(285992));
+                                string[] t4 = new string[IntConstants.Get(285992)];
                                 t4[IntConstants.Get(285996)] = StringResources.GetString(6166088);
                                 t4[IntConstants.Get(286000)] = ptypeId;
                                 t4[IntConstants.Get(286004)] = StringResources.GetString(64599);

@@ -46,7 +46,7 @@ namespace DBUtility.PhoneInterface
             string orderSql = StringResources.GetString(5999200) + PineMarker.BoxValue(ref order) + StringResources.GetString(23163);
             if (!(back.Where == ""))
             {
-                string[] groupParts = StringArrayFactory.CreateArray(IntConstants.Get(281404));
+                string[] groupParts = new string[IntConstants.Get(281404)];
                 groupParts[IntConstants.Get(281408)] = StringResources.GetString(5999275);
                 groupParts[IntConstants.Get(281412)] = back.Where;
                 groupParts[IntConstants.Get(281416)] = StringResources.GetString(5999324);
@@ -72,7 +72,7 @@ namespace DBUtility.PhoneInterface
             {
                 extraCondition = StringResources.GetString(5999516);
             }
-            string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(281464));
+            string[] sqlParts = new string[IntConstants.Get(281464)];
             sqlParts[IntConstants.Get(281468)] = StringResources.GetString(5999583);
             sqlParts[IntConstants.Get(281472)] = orderSql;
             sqlParts[IntConstants.Get(281476)] = StringResources.GetString(6001227);
@@ -130,7 +130,7 @@ namespace DBUtility.PhoneInterface
                 extraCondition = StringResources.GetString(4577220);
             }
             back.gysqc = this.GetMoreLikes(StringResources.GetString(4577310), back.gysqc);
-            string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(281560));
+            string[] sqlParts = new string[IntConstants.Get(281560)];
             sqlParts[IntConstants.Get(281564)] = StringResources.GetString(6004065);
             sqlParts[IntConstants.Get(281568)] = PineMarker.BoxValue(ref order);
             sqlParts[IntConstants.Get(281572)] = StringResources.GetString(6005215);

@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface
 			where = where + this.GetLimitTable(m.DbName, StringResources.GetString(4292149), StringResources.GetString(4748580), m.LoginID);
 			where = where + this.GetLimitTable(m.DbName, StringResources.GetString(4292183), StringResources.GetString(4550172), m.LoginID);
 			where = where + this.GetLimitTable(m.DbName, StringResources.GetString(4292291), StringResources.GetString(6016855), m.LoginID);
-			string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(282116));
+			string[] parts = new string[IntConstants.Get(282116)];
 			parts[IntConstants.Get(282120)] = columns;
 			parts[IntConstants.Get(282124)] = StringResources.GetString(6023175);
 			parts[IntConstants.Get(282128)] = m.BeginDate;
@@ -87,7 +87,7 @@ namespace DBUtility.PhoneInterface
 
 		public string CMUnAuditing(string DbName, string LoginID, string nBillID, string BillIndexType, string OperatorId, string AudExplain, string AudStat)
 		{
-			string[] array = StringArrayFactory.CreateArray(IntConstants.Get(282160));
+			string[] array = new string[IntConstants.Get(282160)];
 			array[IntConstants.Get(282164)] = StringResources.GetString(24340);
 			array[IntConstants.Get(282168)] = StringResources.GetString(24542);
 			array[IntConstants.Get(282172)] = StringResources.GetString(25057);

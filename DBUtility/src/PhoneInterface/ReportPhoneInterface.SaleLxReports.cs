@@ -20,7 +20,7 @@ namespace DBUtility.PhoneInterface
             szWhere = szWhere + this.GetLimitTable(m.cfdm, StringResources.GetString(4292255), StringResources.GetString(4292264), m.shandh);
             szWhere = szWhere + this.GetLimitTable(m.cfdm, StringResources.GetString(4292183), StringResources.GetString(4550172), m.shandh);
 
-            string[] fields = StringArrayFactory.Create(IntConstants.Get(280928));
+            string[] fields = new string[IntConstants.Get(280928)];
             fields[IntConstants.Get(280932)] = StringResources.GetString(5976167);
             fields[IntConstants.Get(280936)] = EscapeSqlText(m.startDate);
             fields[IntConstants.Get(280940)] = StringResources.GetString(5976202);
@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface
             szWhere = szWhere + this.GetLimitTable(m.cfdm, StringResources.GetString(4292183), StringResources.GetString(4550172), m.shandh);
             szWhere = szWhere + this.GetLimitTable(m.cfdm, StringResources.GetString(4292255), StringResources.GetString(4292264), m.shandh);
 
-            string[] fields = StringArrayFactory.Create(IntConstants.Get(280992));
+            string[] fields = new string[IntConstants.Get(280992)];
             fields[IntConstants.Get(280996)] = StringResources.GetString(5976167);
             fields[IntConstants.Get(281000)] = EscapeSqlText(m.startDate);
             fields[IntConstants.Get(281004)] = StringResources.GetString(5976202);

@@ -25,7 +25,7 @@ namespace DBUtility.PhoneInterface
             if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(sql)) < IntConstants.Get(278244))
             {
                 string message = StringResources.GetString(119805);
-                string[] messageArgs = StringArrayFactory.CreateArray(IntConstants.Get(278248));
+                string[] messageArgs = new string[IntConstants.Get(278248)];
                 messageArgs[IntConstants.Get(278252)] = StringResources.GetString(5764270);
                 messageArgs[IntConstants.Get(278256)] = StringResources.GetString(5764307);
                 Console.WriteLine(message, messageArgs);
@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
             if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(sql)) < IntConstants.Get(278288))
             {
                 string message = StringResources.GetString(119805);
-                string[] messageArgs = StringArrayFactory.CreateArray(IntConstants.Get(278292));
+                string[] messageArgs = new string[IntConstants.Get(278292)];
                 messageArgs[IntConstants.Get(278296)] = StringResources.GetString(5766407);
                 messageArgs[IntConstants.Get(278300)] = StringResources.GetString(5766436);
                 Console.WriteLine(message, messageArgs);

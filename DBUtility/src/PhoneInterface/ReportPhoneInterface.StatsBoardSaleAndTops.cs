@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
 				headname = StringResources.GetString(6258969);
 				timespanname = StringResources.GetString(6194802);
 			}
-			string[] pararr = StringArrayFactory.CreateArray(IntConstants.Get(288024));
+			string[] pararr = new string[IntConstants.Get(288024)];
 			pararr[IntConstants.Get(288028)] = StringResources.GetString(6258998);
 			pararr[IntConstants.Get(288032)] = timespanname;
 			pararr[IntConstants.Get(288036)] = StringResources.GetString(6259282);
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
 
 			if ((string.IsNullOrEmpty(model.ProcType) ? 1 : 0) == IntConstants.Get(288104))
 			{
-				string[] iArr = StringArrayFactory.CreateArray(IntConstants.Get(288108));
+				string[] iArr = new string[IntConstants.Get(288108)];
 				iArr[IntConstants.Get(288112)] = StringResources.GetString(6258116);
 				iArr[IntConstants.Get(288116)] = EndTime;
 				iArr[IntConstants.Get(288120)] = StringResources.GetString(6258151);

@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
             string innerSql = "";
             if ((string.IsNullOrEmpty(model.ETypeID) ? 1 : 0) == Holders.IntConstants.Get(288284))
             {
-                string[] array1 = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(288288));
+                string[] array1 = new string[Holders.IntConstants.Get(288288)];
                 array1[Holders.IntConstants.Get(288292)] = Holders.StringResources.GetString(4949050);
                 array1[Holders.IntConstants.Get(288296)] = EscapeSqlValue(EndTime);
                 array1[Holders.IntConstants.Get(288300)] = Holders.StringResources.GetString(4949137);

@@ -30,7 +30,7 @@ namespace DBUtility.PhoneInterface
             string commandText = "";
             if ((string.IsNullOrEmpty(model.ProcType) ? 1 : 0) == IntConstants.Get(288316))
             {
-                string[] data = StringArrayFactory.CreateArray(IntConstants.Get(288320));
+                string[] data = new string[IntConstants.Get(288320)];
                 data[IntConstants.Get(288324)] = StringResources.GetString(6258116);
                 data[IntConstants.Get(288328)] = EndTime;
                 data[IntConstants.Get(288332)] = StringResources.GetString(6258151);
@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
             string colName = StringResources.GetString(35630);
             colName = colName + this.GetLimitTable(back.DbName, StringResources.GetString(4292149), StringResources.GetString(5309271), back.LoginID);
 
-            string[] Array = StringArrayFactory.CreateArray(IntConstants.Get(288348));
+            string[] Array = new string[IntConstants.Get(288348)];
             Array[IntConstants.Get(288352)] = StringResources.GetString(6292281);
             Array[IntConstants.Get(288356)] = this.GetTaskColumn(back.BrandID, back.BranchCode, back.typeid, StringResources.GetString(18500));
             Array[IntConstants.Get(288360)] = StringResources.GetString(5310201);
@@ -112,11 +112,11 @@ namespace DBUtility.PhoneInterface
             string strWhere2 = string.Empty;
             System.Text.StringBuilder stringBuilder = new StringBuilder();
             SqlParameter[] paremeter = new SqlParameter[IntConstants.Get(288420)];
-            paremeter[IntConstants.Get(288424)] = new SqlParameter(StringResources.GetString(4728958), SharedHolder068.GetValue(m));
+            paremeter[IntConstants.Get(288424)] = new SqlParameter(StringResources.GetString(4728958), m.DepartID);
             paremeter[IntConstants.Get(288428)] = new SqlParameter(StringResources.GetString(4790084), m.CusStatusName);
             paremeter[IntConstants.Get(288432)] = new SqlParameter(StringResources.GetString(4952142), m.CusCode);
             paremeter[IntConstants.Get(288436)] = new SqlParameter(StringResources.GetString(4952179), m.CusCode);
-            if ((string.IsNullOrEmpty(SharedHolder068.GetValue(m)) ? 1 : 0) == IntConstants.Get(288440))
+            if ((string.IsNullOrEmpty(m.DepartID) ? 1 : 0) == IntConstants.Get(288440))
             {
                 stringBuilder.Append(StringResources.GetString(4952214));
             }

@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
             }
 
             edate = EscapeSqlLiteral(edate);
-            string[] date = StringArrayFactory.CreateArray(IntConstants.Get(280668));
+            string[] date = new string[IntConstants.Get(280668)];
             date[IntConstants.Get(280672)] = StringResources.GetString(4536343);
             date[IntConstants.Get(280676)] = edate;
             date[IntConstants.Get(280680)] = StringResources.GetString(28787);
@@ -53,7 +53,7 @@ namespace DBUtility.PhoneInterface
             }
 
             edate = EscapeSqlLiteral(edate);
-            string[] date = StringArrayFactory.CreateArray(IntConstants.Get(280708));
+            string[] date = new string[IntConstants.Get(280708)];
             date[IntConstants.Get(280712)] = StringResources.GetString(4537809);
             date[IntConstants.Get(280716)] = edate;
             date[IntConstants.Get(280720)] = StringResources.GetString(30185);
@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (Convert.ToString(dtprice.Rows[IntConstants.Get(280736)][IntConstants.Get(280740)]) == "")
                 {
-                    string[] date2 = StringArrayFactory.CreateArray(IntConstants.Get(280744));
+                    string[] date2 = new string[IntConstants.Get(280744)];
                     date2[IntConstants.Get(280748)] = StringResources.GetString(4537984);
                     date2[IntConstants.Get(280752)] = moneydetailsql;
                     date2[IntConstants.Get(280756)] = StringResources.GetString(4538440);
@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    string[] date2 = StringArrayFactory.CreateArray(IntConstants.Get(280792));
+                    string[] date2 = new string[IntConstants.Get(280792)];
                     date2[IntConstants.Get(280796)] = StringResources.GetString(4537984);
                     date2[IntConstants.Get(280800)] = moneydetailsql;
                     date2[IntConstants.Get(280804)] = StringResources.GetString(4539211);
@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                string[] date5 = StringArrayFactory.CreateArray(IntConstants.Get(280816));
+                string[] date5 = new string[IntConstants.Get(280816)];
                 date5[IntConstants.Get(280820)] = StringResources.GetString(4539576);
                 date5[IntConstants.Get(280824)] = moneydetailsql;
                 date5[IntConstants.Get(280828)] = StringResources.GetString(4539211);

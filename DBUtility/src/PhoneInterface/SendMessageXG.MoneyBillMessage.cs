@@ -20,7 +20,7 @@ namespace DBUtility.PhoneInterface {
                 push.TeamID = StringResources.GetString(9052271);
                 push.BillID = billID;
                 push.BillCode = billCode;
-                string submitUserName = InstanceHolder0132.Lookup(this, submitUserID, DBName);
+                string submitUserName = this.GetLoginName(submitUserID, DBName);
                 string messageValue = StringResources.GetString(9048086);
                 string content = "";
                 string batchSql = "";
@@ -40,8 +40,8 @@ namespace DBUtility.PhoneInterface {
                             push.BillTypeName = messageValue;
                             push.Content = content;
                             push.Title = Convert.ToString(row[StringResources.GetString(9047312)]);
-                            Sentinel0383.GetList().PushToDevices(push);
-                            string receiverName = InstanceHolder0132.Lookup(this, push.ReceiverID, DBName);
+                            new GTPushHelpercs().PushToDevices(push);
+                            string receiverName = this.GetLoginName(push.ReceiverID, DBName);
                             string billTypeName = SingletonHolder1332.Get(EditionNameWrapper.Create(EditionName));
                             if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340100)) {
                                 batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
@@ -79,8 +79,8 @@ namespace DBUtility.PhoneInterface {
                                 push.BillTypeName = messageValue;
                                 push.Content = content;
                                 push.Title = Convert.ToString(row[StringResources.GetString(9047312)]);
-                                Sentinel0383.GetList().PushToDevices(push);
-                                string receiverName = InstanceHolder0132.Lookup(this, push.ReceiverID, DBName);
+                                new GTPushHelpercs().PushToDevices(push);
+                                string receiverName = this.GetLoginName(push.ReceiverID, DBName);
                                 string billTypeName = SingletonHolder1332.Get(EditionNameWrapper.Create(EditionName));
                                 if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340144)) {
                                     batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface {
                         }
                         string billSql = string.Format(StringResources.GetString(9054735), billID);
                         dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(billSql).Tables[IntConstants.Get(340184)];
-                        string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(340188));
+                        string[] parts = new string[IntConstants.Get(340188)];
                         parts[IntConstants.Get(340192)] = lastRemark;
                         parts[IntConstants.Get(340196)] = StringResources.GetString(9051221);
                         parts[IntConstants.Get(340200)] = conditions;
@@ -120,8 +120,8 @@ namespace DBUtility.PhoneInterface {
                                 push.BillTypeName = messageValue;
                                 push.Content = content;
                                 push.Title = Convert.ToString(row[StringResources.GetString(9047312)]);
-                                Sentinel0383.GetList().PushToDevices(push);
-                                string receiverName = InstanceHolder0132.Lookup(this, push.ReceiverID, DBName);
+                                new GTPushHelpercs().PushToDevices(push);
+                                string receiverName = this.GetLoginName(push.ReceiverID, DBName);
                                 string billTypeName = SingletonHolder1332.Get(EditionNameWrapper.Create(EditionName));
                                 if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340212)) {
                                     batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
@@ -156,8 +156,8 @@ namespace DBUtility.PhoneInterface {
                                 push.BillTypeName = messageValue;
                                 push.Content = content;
                                 push.Title = Convert.ToString(row[StringResources.GetString(9047312)]);
-                                Sentinel0383.GetList().PushToDevices(push);
-                                string receiverName = InstanceHolder0132.Lookup(this, push.ReceiverID, DBName);
+                                new GTPushHelpercs().PushToDevices(push);
+                                string receiverName = this.GetLoginName(push.ReceiverID, DBName);
                                 string billTypeName = SingletonHolder1332.Get(EditionNameWrapper.Create(EditionName));
                                 if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340256)) {
                                     batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
@@ -195,8 +195,8 @@ namespace DBUtility.PhoneInterface {
                             push.BillTypeName = messageValue;
                             push.Content = content;
                             push.Title = Convert.ToString(row[StringResources.GetString(9047312)]);
-                            Sentinel0383.GetList().PushToDevices(push);
-                            string receiverName = InstanceHolder0132.Lookup(this, push.ReceiverID, DBName);
+                            new GTPushHelpercs().PushToDevices(push);
+                            string receiverName = this.GetLoginName(push.ReceiverID, DBName);
                             string billTypeName = SingletonHolder1332.Get(EditionNameWrapper.Create(EditionName));
                             if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340300)) {
                                 batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
@@ -220,7 +220,7 @@ namespace DBUtility.PhoneInterface {
                     }
                     string billSql = string.Format(StringResources.GetString(9055971), billID);
                     dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(billSql).Tables[IntConstants.Get(340340)];
-                    string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(340344));
+                    string[] parts = new string[IntConstants.Get(340344)];
                     parts[IntConstants.Get(340348)] = lastRemark;
                     parts[IntConstants.Get(340352)] = StringResources.GetString(9051221);
                     parts[IntConstants.Get(340356)] = conditions;
@@ -236,8 +236,8 @@ namespace DBUtility.PhoneInterface {
                             push.BillTypeName = messageValue;
                             push.Content = content;
                             push.Title = Convert.ToString(row[StringResources.GetString(9047312)]);
-                            Sentinel0383.GetList().PushToDevices(push);
-                            string receiverName = InstanceHolder0132.Lookup(this, push.ReceiverID, DBName);
+                            new GTPushHelpercs().PushToDevices(push);
+                            string receiverName = this.GetLoginName(push.ReceiverID, DBName);
                             string billTypeName = SingletonHolder1332.Get(EditionNameWrapper.Create(EditionName));
                             if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340368)) {
                                 batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
@@ -272,8 +272,8 @@ namespace DBUtility.PhoneInterface {
                             push.BillTypeName = messageValue;
                             push.Content = content;
                             push.Title = Convert.ToString(row[StringResources.GetString(9047312)]);
-                            Sentinel0383.GetList().PushToDevices(push);
-                            string receiverName = InstanceHolder0132.Lookup(this, push.ReceiverID, DBName);
+                            new GTPushHelpercs().PushToDevices(push);
+                            string receiverName = this.GetLoginName(push.ReceiverID, DBName);
                             string billTypeName = SingletonHolder1332.Get(EditionNameWrapper.Create(EditionName));
                             if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340412)) {
                                 batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);

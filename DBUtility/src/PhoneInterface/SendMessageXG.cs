@@ -81,7 +81,7 @@ namespace DBUtility.PhoneInterface
                             IDisposable disposable = teamRows as IDisposable;
                             if (disposable != null) InstanceHolder0972.Dispose(disposable);
                         }
-                        submitUserName = InstanceHolder0132.GetUserName(this, submitUserID, DBName);
+                        submitUserName = this.GetLoginName(submitUserID, DBName);
                         content = submitUserName + StringResources.GetString(9048166) + teamName + StringResources.GetString(9048173);
                         // DBName and sentIDs are set again here. Any loop below starts from an
                         // empty dedupe list no matter what ran before.
@@ -102,8 +102,8 @@ namespace DBUtility.PhoneInterface
                                 // Every row is saved, including rows whose receiver was already
                                 // queued. The dedupe check below only keeps the receiver out of
                                 // the send payload.
-                                Sentinel0383.Create().PushToDevices(appModel);
-                                string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
+                                new GTPushHelpercs().PushToDevices(appModel);
+                                string receiverName = this.GetLoginName(appModel.ReceiverID, DBName);
                                 string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
                                 // The receiver is appended to the payload only when its
                                 // separator-wrapped ID passes the containment test against
@@ -184,7 +184,7 @@ namespace DBUtility.PhoneInterface
                         IDisposable disposable = teamRows as IDisposable;
                         if (disposable != null) InstanceHolder0972.Dispose(disposable);
                     }
-                    submitUserName = InstanceHolder0132.GetUserName(this, submitUserID, DBName);
+                    submitUserName = this.GetLoginName(submitUserID, DBName);
                     // Inside this state, allAudit chooses between notifying auditors plus the
                     // bill's recipients, or the auditors alone.
                     if (allAudit == StringResources.GetString(22588))
@@ -211,8 +211,8 @@ namespace DBUtility.PhoneInterface
                                 appModel.BillTypeName = typeName;
                                 appModel.Content = content;
                                 appModel.Title = Convert.ToString(auditRow[StringResources.GetString(9047312)]);
-                                Sentinel0383.Create().PushToDevices(appModel);
-                                string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
+                                new GTPushHelpercs().PushToDevices(appModel);
+                                string receiverName = this.GetLoginName(appModel.ReceiverID, DBName);
                                 string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
                                 if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(339784))
                                 {
@@ -243,7 +243,7 @@ namespace DBUtility.PhoneInterface
                         // Bill recipients are loaded with an empty user filter, unlike the branch
                         // at 371, which passes submitUserID.
                         dt = this.GetAuditPigeon(billID, "", DBName);
-                        string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(339824));
+                        string[] parts = new string[IntConstants.Get(339824)];
                         parts[IntConstants.Get(339828)] = auditorName;
                         parts[IntConstants.Get(339832)] = StringResources.GetString(9051221);
                         parts[IntConstants.Get(339836)] = teamName;
@@ -266,8 +266,8 @@ namespace DBUtility.PhoneInterface
                                 appModel.BillTypeName = typeName;
                                 appModel.Content = content;
                                 appModel.Title = Convert.ToString(dr[StringResources.GetString(9047312)]);
-                                Sentinel0383.Create().PushToDevices(appModel);
-                                string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
+                                new GTPushHelpercs().PushToDevices(appModel);
+                                string receiverName = this.GetLoginName(appModel.ReceiverID, DBName);
                                 string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
                                 if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(339848))
                                 {
@@ -313,8 +313,8 @@ namespace DBUtility.PhoneInterface
                                 appModel.BillTypeName = typeName;
                                 appModel.Content = content;
                                 appModel.Title = Convert.ToString(auditRow[StringResources.GetString(9047312)]);
-                                Sentinel0383.Create().PushToDevices(appModel);
-                                string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
+                                new GTPushHelpercs().PushToDevices(appModel);
+                                string receiverName = this.GetLoginName(appModel.ReceiverID, DBName);
                                 string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
                                 if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(339888))
                                 {
@@ -381,7 +381,7 @@ namespace DBUtility.PhoneInterface
                         IDisposable disposable = teamRows as IDisposable;
                         if (disposable != null) InstanceHolder0972.Dispose(disposable);
                     }
-                    submitUserName = InstanceHolder0132.GetUserName(this, submitUserID, DBName);
+                    submitUserName = this.GetLoginName(submitUserID, DBName);
                     empTable = this.GetSubmitAuditPigeon(billID, DBName);
                     content = StringResources.GetString(9051197) + teamName + submitUserName + StringResources.GetString(9051266);
                     auditorName = "";
@@ -398,8 +398,8 @@ namespace DBUtility.PhoneInterface
                             appModel.BillTypeName = typeName;
                             appModel.Content = content;
                             appModel.Title = Convert.ToString(auditRow[StringResources.GetString(9047312)]);
-                            Sentinel0383.Create().PushToDevices(appModel);
-                            string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
+                            new GTPushHelpercs().PushToDevices(appModel);
+                            string receiverName = this.GetLoginName(appModel.ReceiverID, DBName);
                             string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
                             if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(339932))
                             {
@@ -430,7 +430,7 @@ namespace DBUtility.PhoneInterface
                     // Passing submitUserID here limits the bill rows, unlike the empty filter used
                     // at 46 and 194.
                     dt = this.GetAuditPigeon(billID, submitUserID, DBName);
-                    string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(339972));
+                    string[] parts = new string[IntConstants.Get(339972)];
                     parts[IntConstants.Get(339976)] = auditorName;
                     parts[IntConstants.Get(339980)] = StringResources.GetString(9051221);
                     parts[IntConstants.Get(339984)] = teamName;
@@ -449,8 +449,8 @@ namespace DBUtility.PhoneInterface
                             appModel.BillTypeName = typeName;
                             appModel.Content = content;
                             appModel.Title = Convert.ToString(dr[StringResources.GetString(9047312)]);
-                            Sentinel0383.Create().PushToDevices(appModel);
-                            string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
+                            new GTPushHelpercs().PushToDevices(appModel);
+                            string receiverName = this.GetLoginName(appModel.ReceiverID, DBName);
                             string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
                             if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(339996))
                             {
@@ -514,13 +514,13 @@ namespace DBUtility.PhoneInterface
                         IDisposable disposable = teamRows as IDisposable;
                         if (disposable != null) InstanceHolder0972.Dispose(disposable);
                     }
-                    submitUserName = InstanceHolder0132.GetUserName(this, submitUserID, DBName);
+                    submitUserName = this.GetLoginName(submitUserID, DBName);
                     content = submitUserName + StringResources.GetString(9051221) + teamName + StringResources.GetString(9051281);
                     // billID is escaped and then concatenated onto the query resource.
                     billSql = SingletonHolder80.Concat(StringResources.GetString(9051296), EscapeSqlValue(billID));
                     dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(billSql).Tables[IntConstants.Get(340040)];
                     sentIDs = StringResources.GetString(18350);
-                    submitUserName = InstanceHolder0132.GetUserName(this, submitUserID, DBName);
+                    submitUserName = this.GetLoginName(submitUserID, DBName);
                     // Content is reassigned here, so the text built at 457 never reaches any
                     // message in this branch.
                     content = submitUserName + StringResources.GetString(9052242);
@@ -535,8 +535,8 @@ namespace DBUtility.PhoneInterface
                             appModel.BillTypeName = typeName;
                             appModel.Content = content;
                             appModel.Title = Convert.ToString(dr[StringResources.GetString(9047312)]);
-                            Sentinel0383.Create().PushToDevices(appModel);
-                            string receiverName = InstanceHolder0132.GetUserName(this, appModel.ReceiverID, DBName);
+                            new GTPushHelpercs().PushToDevices(appModel);
+                            string receiverName = this.GetLoginName(appModel.ReceiverID, DBName);
                             string edition = SingletonHolder1332.Resolve(EditionNameWrapper.Wrap(EditionName));
                             if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340044))
                             {

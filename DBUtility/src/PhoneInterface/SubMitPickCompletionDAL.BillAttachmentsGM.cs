@@ -37,19 +37,19 @@ namespace DBUtility.PhoneInterface
                 DataPickModel = (SubmitPickBillDataByGraspGM)(dynamic)Model;
                 if ((string.IsNullOrEmpty(DataPickModel.BillIndex.C2) ? 1 : 0) == IntConstants.Get(343228))
                 {
-                    InstanceHolder069.Add(List, DataPickModel.BillIndex.C2);
+                    List.Add(DataPickModel.BillIndex.C2);
                 }
                 if ((string.IsNullOrEmpty(DataPickModel.BillIndex.C3) ? 1 : 0) == IntConstants.Get(343232))
                 {
-                    InstanceHolder069.Add(List, DataPickModel.BillIndex.C3);
+                    List.Add(DataPickModel.BillIndex.C3);
                 }
                 if ((string.IsNullOrEmpty(DataPickModel.BillIndex.C4) ? 1 : 0) == IntConstants.Get(343236))
                 {
-                    InstanceHolder069.Add(List, DataPickModel.BillIndex.C4);
+                    List.Add(DataPickModel.BillIndex.C4);
                 }
                 if ((string.IsNullOrEmpty(DataPickModel.BillIndex.C5) ? 1 : 0) == IntConstants.Get(343240))
                 {
-                    InstanceHolder069.Add(List, DataPickModel.BillIndex.C5);
+                    List.Add(DataPickModel.BillIndex.C5);
                 }
                 FSBL = StringResources.GetString(9140631) + SqlText(DataPickModel.BillIndex.HOUMABILL) + StringResources.GetString(9114618);
 
@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
                         Upload_Parameter_JS.Add(StringResources.GetString(6189056), "");
 
                         var cs = SingletonHolder1184.Upload(new DbHelperSQL(PubConstant.GetConnectionString(DataPickModel.DbName), DataPickModel.DbName), StringResources.GetString(6189075), Upload_Parameter_JS);
-                        string[] FileUP_AF = StringArrayFactory.CreateArray(IntConstants.Get(343268));
+                        string[] FileUP_AF = new string[IntConstants.Get(343268)];
                         FileUP_AF[IntConstants.Get(343272)] = StringResources.GetString(6189114);
                         FileUP_AF[IntConstants.Get(343276)] = strAFfilenameList;
                         FileUP_AF[IntConstants.Get(343280)] = StringResources.GetString(6189492);
@@ -106,19 +106,19 @@ namespace DBUtility.PhoneInterface
                 DataCompletionModel = (SubmitCompletionBillDataByGraspGM)(dynamic)Model;
                 if ((string.IsNullOrEmpty(DataCompletionModel.billIndex.Image1) ? 1 : 0) == IntConstants.Get(343300))
                 {
-                    InstanceHolder069.Add(List, DataCompletionModel.billIndex.Image1);
+                    List.Add(DataCompletionModel.billIndex.Image1);
                 }
                 if ((string.IsNullOrEmpty(DataCompletionModel.billIndex.Image2) ? 1 : 0) == IntConstants.Get(343304))
                 {
-                    InstanceHolder069.Add(List, DataCompletionModel.billIndex.Image2);
+                    List.Add(DataCompletionModel.billIndex.Image2);
                 }
                 if ((string.IsNullOrEmpty(DataCompletionModel.billIndex.Image3) ? 1 : 0) == IntConstants.Get(343308))
                 {
-                    InstanceHolder069.Add(List, DataCompletionModel.billIndex.Image3);
+                    List.Add(DataCompletionModel.billIndex.Image3);
                 }
                 if ((string.IsNullOrEmpty(DataCompletionModel.billIndex.Image4) ? 1 : 0) == IntConstants.Get(343312))
                 {
-                    InstanceHolder069.Add(List, DataCompletionModel.billIndex.Image4);
+                    List.Add(DataCompletionModel.billIndex.Image4);
                 }
                 FSBL = StringResources.GetString(9141523) + SqlText(DataCompletionModel.billIndex.SourceBillNo) + StringResources.GetString(9114618);
 
@@ -155,7 +155,7 @@ namespace DBUtility.PhoneInterface
                         Upload_Parameter_JS.Add(StringResources.GetString(6189056), "");
 
                         var cs = SingletonHolder1184.Upload(new DbHelperSQL(PubConstant.GetConnectionString(DataCompletionModel.DbName), DataCompletionModel.DbName), StringResources.GetString(6189075), Upload_Parameter_JS);
-                        string[] FileUP_AF = StringArrayFactory.CreateArray(IntConstants.Get(343340));
+                        string[] FileUP_AF = new string[IntConstants.Get(343340)];
                         FileUP_AF[IntConstants.Get(343344)] = StringResources.GetString(6189114);
                         FileUP_AF[IntConstants.Get(343348)] = strAFfilenameList;
                         FileUP_AF[IntConstants.Get(343352)] = StringResources.GetString(6189492);

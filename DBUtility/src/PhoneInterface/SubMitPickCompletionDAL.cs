@@ -64,9 +64,9 @@ namespace DBUtility.PhoneInterface
                 Row.SNO = string.IsNullOrEmpty(Row.SNO)
                     ? Holders.StringResources.GetString(22585)
                     : Row.SNO;
-                Holders.InstanceHolder0502.Invoke(Row, string.IsNullOrEmpty(Row.PALLETID)
+                Row.PALLETID = string.IsNullOrEmpty(Row.PALLETID)
                     ? Holders.StringResources.GetString(22585)
-                    : Row.PALLETID);
+                    : Row.PALLETID;
                 Row.CASEID = string.IsNullOrEmpty(Row.CASEID)
                     ? Holders.StringResources.GetString(22585)
                     : Row.CASEID;
@@ -103,8 +103,8 @@ namespace DBUtility.PhoneInterface
             }
 
             Sqlo = new List<string>();
-            Holders.InstanceHolder069.Invoke(Sqlo, strSql);
-            Holders.InstanceHolder069.Invoke(Sqlo, DetailSql);
+            Sqlo.Add(strSql);
+            Sqlo.Add(DetailSql);
             PickBillResult = Holders.InstanceHolder1493.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName), Sqlo);
             #endregion
 

@@ -39,7 +39,7 @@ namespace DBUtility.PhoneInterface
             // rerun starts again from the first step against a partly updated database.
             if (suc == false) { return false; }
 
-            gDt = InstanceHolder0472.Create(DbName, StringHolder.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_CusPtypeAlarmSettingCYH(DbName, StringHolder.Text);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9144865), connectstr);
             if (suc == false) { return false; }
 

@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    string[] values = StringArrayFactory.CreateArray(IntConstants.Get(79008));
+                    string[] values = new string[IntConstants.Get(79008)];
                     values[IntConstants.Get(79012)] = StringResources.GetString(727327);
                     values[IntConstants.Get(79016)] = EscapeSqlLiteral(type);
                     values[IntConstants.Get(79020)] = StringResources.GetString(64599);
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
 
             loginWhere = StringResources.GetString(1393674);
 
-            string[] resStr = StringArrayFactory.CreateArray(IntConstants.Get(79140));
+            string[] resStr = new string[IntConstants.Get(79140)];
             resStr[IntConstants.Get(79144)] = StringResources.GetString(1393685);
             resStr[IntConstants.Get(79148)] = loginWhere;
             resStr[IntConstants.Get(79152)] = StringResources.GetString(214220);
@@ -153,7 +153,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public bool UpdateUserUpID(string Guid, string upid, string VirualName, string DbName)
         {
-            string[] strsql = StringArrayFactory.CreateArray(IntConstants.Get(79180));
+            string[] strsql = new string[IntConstants.Get(79180)];
             strsql[IntConstants.Get(79184)] = StringResources.GetString(1394082);
             strsql[IntConstants.Get(79188)] = EscapeSqlLiteral(upid);
             strsql[IntConstants.Get(79192)] = StringResources.GetString(727836);
@@ -212,7 +212,7 @@ namespace DBUtility.WEBEditionName
                 VirualName = StringResources.GetString(1395341);
             }
             bool boolresult = IntConstants.Get(79344) != 0;
-            string[] strsql = StringArrayFactory.CreateArray(IntConstants.Get(79348));
+            string[] strsql = new string[IntConstants.Get(79348)];
             strsql[IntConstants.Get(79352)] = StringResources.GetString(1395587);
             strsql[IntConstants.Get(79356)] = EscapeSqlLiteral(uniqueid);
             strsql[IntConstants.Get(79360)] = StringResources.GetString(28787);

@@ -14,8 +14,8 @@ namespace DBUtility.WEBEditionName
         {
             string resultstr = "";
 
-            carName = carName.Trim().TrimStart(CharArrayFactory.CreateArray(IntConstants.Get(80812))).TrimEnd(CharArrayFactory.CreateArray(IntConstants.Get(80816)));
-            driverUserID = driverUserID.Trim().TrimStart(CharArrayFactory.CreateArray(IntConstants.Get(80820))).TrimEnd(CharArrayFactory.CreateArray(IntConstants.Get(80824)));
+            carName = carName.Trim().TrimStart(new char[IntConstants.Get(80812)]).TrimEnd(new char[IntConstants.Get(80816)]);
+            driverUserID = driverUserID.Trim().TrimStart(new char[IntConstants.Get(80820)]).TrimEnd(new char[IntConstants.Get(80824)]);
 
             DateTime now;
 
@@ -23,7 +23,7 @@ namespace DBUtility.WEBEditionName
             {
                 if ((string.IsNullOrEmpty(carName) ? 1 : 0) == IntConstants.Get(80832))
                 {
-                    string[] strarr = StringArrayFactory.CreateArray(IntConstants.Get(80836));
+                    string[] strarr = new string[IntConstants.Get(80836)];
                     strarr[IntConstants.Get(80840)] = StringResources.GetString(1411614);
                     strarr[IntConstants.Get(80844)] = EscapeSqlLiteral(carName.Trim().Replace(StringResources.GetString(35630), ""));
                     strarr[IntConstants.Get(80848)] = StringResources.GetString(1411739);
@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
 
                 if ((string.IsNullOrEmpty(deviceImei) ? 1 : 0) == IntConstants.Get(80868))
                 {
-                    string[] strarr = StringArrayFactory.CreateArray(IntConstants.Get(80872));
+                    string[] strarr = new string[IntConstants.Get(80872)];
                     strarr[IntConstants.Get(80876)] = StringResources.GetString(1411809);
                     strarr[IntConstants.Get(80880)] = EscapeSqlLiteral(deviceImei.Trim().Replace(StringResources.GetString(35630), ""));
                     strarr[IntConstants.Get(80884)] = StringResources.GetString(1411739);
@@ -88,7 +88,7 @@ namespace DBUtility.WEBEditionName
             {
                 if ((string.IsNullOrEmpty(carName) ? 1 : 0) == IntConstants.Get(80956))
                 {
-                    resultstr = StringResources.GetString(1411614) + EscapeSqlLiteral(carName.Trim().TrimStart(CharArrayFactory.CreateArray(IntConstants.Get(80960))).TrimEnd(CharArrayFactory.CreateArray(IntConstants.Get(80964)))) + StringResources.GetString(1413218);
+                    resultstr = StringResources.GetString(1411614) + EscapeSqlLiteral(carName.Trim().TrimStart(new char[IntConstants.Get(80960)]).TrimEnd(new char[IntConstants.Get(80964)])) + StringResources.GetString(1413218);
 
                     if ((int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(resultstr) > IntConstants.Get(80968))
                     {
@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
                 string sqlFormat = StringResources.GetString(1413253);
                 object[] values = ObjectArrayFactory.CreateArray(IntConstants.Get(80988));
                 values[IntConstants.Get(80992)] = carID;
-                values[IntConstants.Get(80996)] = EscapeSqlLiteral(carName.Trim().TrimStart(CharArrayFactory.CreateArray(IntConstants.Get(81000))).TrimEnd(CharArrayFactory.CreateArray(IntConstants.Get(81004))));
+                values[IntConstants.Get(80996)] = EscapeSqlLiteral(carName.Trim().TrimStart(new char[IntConstants.Get(81000)]).TrimEnd(new char[IntConstants.Get(81004)]));
                 values[IntConstants.Get(81008)] = EscapeSqlLiteral(volume);
                 values[IntConstants.Get(81012)] = EscapeSqlLiteral(weight);
                 values[IntConstants.Get(81016)] = EscapeSqlLiteral(driverUserID);

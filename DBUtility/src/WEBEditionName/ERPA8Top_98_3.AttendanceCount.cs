@@ -28,13 +28,13 @@ namespace DBUtility.WEBEditionName
             Func<int, double> fraction = key => Holders.IntConstants.GetDouble(key);
             Func<int, char[]> separators = baseKey =>
             {
-                char[] chars = Holders.CharArrayFactory.CreateArray(number(baseKey));
+                char[] chars = new char[number(baseKey)];
                 chars[number(baseKey + 4)] = (char)number(baseKey + 8);
                 return chars;
             };
             Func<int, string[], string> joinParts = (sizeKey, parts) =>
             {
-                string[] buffer = Holders.StringArrayFactory.CreateArray(number(sizeKey));
+                string[] buffer = new string[number(sizeKey)];
                 for (int k = 0; k < parts.Length; k++)
                 {
                     buffer[number(sizeKey + 4 * (k + 1))] = parts[k];
@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
             Holders.InstanceHolder0867.AppendFormat(strSql, text(686394), OvertimeThree, OvertimeFour);
 
             DataTable dt_data = queryTable(Convert.ToString(strSql), 61236);
-            DataTable dtNew = Holders.InstanceHolder0722.Process(this, dt_data, text(692524), text(692545), text(692554));
+            DataTable dtNew = this.GetCrossTable(dt_data, text(692524), text(692545), text(692554));
 
             StringBuilder by = new StringBuilder();
             string ksw = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingleString(text(692565), number(61240));
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
             Func<string, string> cellText = column =>
                 Convert.ToString(dtNew.Rows[rowIndex][column]).Trim();
             Action<string, string> setCell = (column, value) =>
-                Holders.StaticHolder52.Set(dtNew.Rows[rowIndex], column, value);
+                dtNew.Rows[rowIndex][column] = value;
             Func<string, string> sqlCell = column => EscapeSqlLiteral(cellText(column));
             Func<string, int, bool> textIs = (value, key) => value == text(key);
             Func<int, int, int, string> columnPair = (sizeKey, firstColumn, secondColumn) =>

@@ -62,7 +62,7 @@ namespace DBUtility.WEBEditionName
         public override int DeleteAutoCheckInPerson(string LoginID, string Num, string DBName)
         {
             StringBuilder sql = new StringBuilder();
-            string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(59112));
+            string[] parts = new string[IntConstants.Get(59112)];
             parts[IntConstants.Get(59116)] = StringResources.GetString(559231);
             parts[IntConstants.Get(59120)] = QuoteSafe(LoginID);
             parts[IntConstants.Get(59124)] = StringResources.GetString(559332);
@@ -113,7 +113,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateAliOrWeChat(string type, byte[] imagebyte, string src, string DBName)
         {
             StringBuilder sql = new StringBuilder();
-            string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(59188));
+            string[] parts = new string[IntConstants.Get(59188)];
             parts[IntConstants.Get(59192)] = StringResources.GetString(560901);
             parts[IntConstants.Get(59196)] = QuoteSafe(src);
             parts[IntConstants.Get(59200)] = StringResources.GetString(561016);

@@ -13,7 +13,7 @@ namespace DBUtility.WEBEditionName
             if (!string.IsNullOrEmpty(mobile))
             {
                 DbHelperSQL db = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
-                String[] sp = StringArrayFactory.Create(IntConstants.Get(54528));
+                String[] sp = new string[IntConstants.Get(54528)];
                 sp[IntConstants.Get(54532)] = StringResources.GetString(365639);
                 sp[IntConstants.Get(54536)] = EscapeSqlLiteral(mobile);
                 sp[IntConstants.Get(54540)] = StringResources.GetString(365811);
@@ -111,7 +111,7 @@ namespace DBUtility.WEBEditionName
             String strWhere = "";
             if ((string.IsNullOrEmpty(beginbilldate) ? IntConstants.Get(54836) : ((string.IsNullOrEmpty(endbilldate) ? 1 : 0) == IntConstants.Get(54832) ? 1 : 0)) != 0)
             {
-                String[] sParams = StringArrayFactory.Create(IntConstants.Get(54840));
+                String[] sParams = new string[IntConstants.Get(54840)];
                 sParams[IntConstants.Get(54844)] = strWhere;
                 sParams[IntConstants.Get(54848)] = StringResources.GetString(396293);
                 sParams[IntConstants.Get(54852)] = EscapeSqlLiteral(beginbilldate);
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
             }
             if ((string.IsNullOrEmpty(beginusedate) ? IntConstants.Get(54872) : ((string.IsNullOrEmpty(endusedate) ? 1 : 0) == IntConstants.Get(54868) ? 1 : 0)) != 0)
             {
-                String[] sParams = StringArrayFactory.Create(IntConstants.Get(54876));
+                String[] sParams = new string[IntConstants.Get(54876)];
                 sParams[IntConstants.Get(54880)] = strWhere;
                 sParams[IntConstants.Get(54884)] = StringResources.GetString(396398);
                 sParams[IntConstants.Get(54888)] = EscapeSqlLiteral(beginusedate);

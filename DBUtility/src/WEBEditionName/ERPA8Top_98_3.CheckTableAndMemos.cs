@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
                         }
                     }
                     string str3 = dataFromRange;
-                    char[] trimChars = Holders.CharArrayFactory.CreateCharArray(Holders.IntConstants.Get(55576));
+                    char[] trimChars = new char[Holders.IntConstants.Get(55576)];
                     trimChars[Holders.IntConstants.Get(55580)] = (char)Holders.IntConstants.Get(55584);
                     dataFromRange = str3.TrimEnd(trimChars);
                 }
@@ -105,7 +105,7 @@ namespace DBUtility.WEBEditionName
             string str = "";
             if ((string.IsNullOrEmpty(begindate) ? Holders.IntConstants.Get(55644) : ((string.IsNullOrEmpty(enddate) ? 1 : 0) == Holders.IntConstants.Get(55640) ? 1 : 0)) != 0)
             {
-                string[] textArray1 = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(55648));
+                string[] textArray1 = new string[Holders.IntConstants.Get(55648)];
                 textArray1[Holders.IntConstants.Get(55652)] = str;
                 textArray1[Holders.IntConstants.Get(55656)] = Holders.StringResources.GetString(493765);
                 textArray1[Holders.IntConstants.Get(55660)] = EscapeSqlText(begindate);

@@ -53,7 +53,7 @@ namespace DBUtility.WEBEditionName
         }
         public override DataTable GetUpdateCustomerImage(string id, string DBName)
         {
-            string[] cmdParms = StringArrayFactory.Create(IntConstants.Get(59396));
+            string[] cmdParms = new string[IntConstants.Get(59396)];
             cmdParms[IntConstants.Get(59400)] = StringResources.GetString(590376);
             cmdParms[IntConstants.Get(59404)] = EscapeSqlText(id);
             cmdParms[IntConstants.Get(59408)] = StringResources.GetString(590620);

@@ -36,7 +36,7 @@ namespace DBUtility.WEBEditionName {
                 ? IntConstants.Get(42096) != 0
                 : (string.IsNullOrEmpty(qsg.EndDate) ? 1 : 0) == IntConstants.Get(42092))
             {
-                string[] whereParts = StringArrayFactory.Create(IntConstants.Get(42100));
+                string[] whereParts = new string[IntConstants.Get(42100)];
                 whereParts[IntConstants.Get(42104)] = Where;
                 whereParts[IntConstants.Get(42108)] = StringResources.GetString(241571);
                 whereParts[IntConstants.Get(42112)] = (qsg.BeginDate ?? "").Replace("'", "''");
@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName {
                 whereParts[IntConstants.Get(42124)] = StringResources.GetString(18361);
                 Where = string.Concat(whereParts);
 
-                string[] aggregateWhereParts = StringArrayFactory.Create(IntConstants.Get(42128));
+                string[] aggregateWhereParts = new string[IntConstants.Get(42128)];
                 aggregateWhereParts[IntConstants.Get(42132)] = aggregateWhere;
                 aggregateWhereParts[IntConstants.Get(42136)] = StringResources.GetString(241626);
                 aggregateWhereParts[IntConstants.Get(42140)] = (qsg.BeginDate ?? "").Replace("'", "''");
@@ -91,7 +91,7 @@ namespace DBUtility.WEBEditionName {
                 ? IntConstants.Get(42192) != 0
                 : (string.IsNullOrEmpty(qsg.EndDate) ? 1 : 0) == IntConstants.Get(42188))
             {
-                string[] whereParts = StringArrayFactory.Create(IntConstants.Get(42196));
+                string[] whereParts = new string[IntConstants.Get(42196)];
                 whereParts[IntConstants.Get(42200)] = Where;
                 whereParts[IntConstants.Get(42204)] = StringResources.GetString(241571);
                 whereParts[IntConstants.Get(42208)] = (qsg.BeginDate ?? "").Replace("'", "''");
@@ -100,7 +100,7 @@ namespace DBUtility.WEBEditionName {
                 whereParts[IntConstants.Get(42220)] = StringResources.GetString(18361);
                 Where = string.Concat(whereParts);
 
-                string[] aggregateWhereParts = StringArrayFactory.Create(IntConstants.Get(42224));
+                string[] aggregateWhereParts = new string[IntConstants.Get(42224)];
                 aggregateWhereParts[IntConstants.Get(42228)] = aggregateWhere;
                 aggregateWhereParts[IntConstants.Get(42232)] = StringResources.GetString(241626);
                 aggregateWhereParts[IntConstants.Get(42236)] = (qsg.BeginDate ?? "").Replace("'", "''");
@@ -152,7 +152,7 @@ namespace DBUtility.WEBEditionName {
         public override DataTable GetBelrator_LotteryTicketType(int pageSize, int page, string ticketType, string DBName)
         {
             DbHelperSQL _DbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
-            string[] sqlQueryParams2 = StringArrayFactory.Create(IntConstants.Get(42320)); //构建查询语句
+            string[] sqlQueryParams2 = new string[IntConstants.Get(42320)]; //构建查询语句
             sqlQueryParams2[IntConstants.Get(42324)] = StringResources.GetString(151751);
             sqlQueryParams2[IntConstants.Get(42328)] = PineMarker.BoxValue(ref pageSize);
             sqlQueryParams2[IntConstants.Get(42332)] = StringResources.GetString(269866);
@@ -183,12 +183,12 @@ namespace DBUtility.WEBEditionName {
                     DataRow eid = DataRowCaster.CastToDataRow(Inflorescence.GetCurrent(rows));
                     string columnName = StringResources.GetString(271197);
                     string unitValue = Convert.ToString(eid[StringResources.GetString(271197)]);
-                    char[] firstChars = CharArrayFactory.CreateCharArray(IntConstants.Get(42380));
+                    char[] firstChars = new char[IntConstants.Get(42380)];
                     firstChars[IntConstants.Get(42384)] = (char)IntConstants.Get(42388);
                     string trimmedValue = unitValue.TrimEnd(firstChars);
-                    char[] secondChars = CharArrayFactory.CreateCharArray(IntConstants.Get(42392));
+                    char[] secondChars = new char[IntConstants.Get(42392)];
                     secondChars[IntConstants.Get(42396)] = (char)IntConstants.Get(42400);
-                    StaticHolder52.RecordError(eid, columnName, trimmedValue.TrimEnd(secondChars));
+                    eid[columnName] = trimmedValue.TrimEnd(secondChars);
                 }
             }
             finally

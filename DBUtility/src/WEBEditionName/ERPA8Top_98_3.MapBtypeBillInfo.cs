@@ -23,7 +23,7 @@ namespace DBUtility.WEBEditionName
                 : (string.IsNullOrEmpty(clbs.QueryEndDate) ? 1 : 0);
             if (filterState == IntConstants.Get(74184))
             {
-                string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(74192));
+                string[] parts = new string[IntConstants.Get(74192)];
                 parts[IntConstants.Get(74196)] = FConditionStr;
                 parts[IntConstants.Get(74200)] = StringResources.GetString(504086);
                 parts[IntConstants.Get(74204)] = QuoteSafe(clbs.GoodsTypeRef);
@@ -38,7 +38,7 @@ namespace DBUtility.WEBEditionName
                 string quote = StringResources.GetString(18361);
                 string separator = StringResources.GetString(64599);
                 string values = QuoteSafe(clbs.LodeID);
-                char[] splitChars = CharArrayFactory.CreateArray(IntConstants.Get(74224));
+                char[] splitChars = new char[IntConstants.Get(74224)];
                 splitChars[IntConstants.Get(74228)] = (char)IntConstants.Get(74232);
                 string quotedList = string.Join(separator, values.Split(splitChars).ToArray());
                 clbs.LodeID = quote + quotedList + StringResources.GetString(18361);
@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
                 string quote = StringResources.GetString(18361);
                 string separator = StringResources.GetString(64599);
                 string values = QuoteSafe(clbs.GoodsNameRef);
-                char[] splitChars = CharArrayFactory.CreateArray(IntConstants.Get(74240));
+                char[] splitChars = new char[IntConstants.Get(74240)];
                 splitChars[IntConstants.Get(74244)] = (char)IntConstants.Get(74248);
                 string quotedList = string.Join(separator, values.Split(splitChars).ToArray());
                 clbs.Option8 = quote + quotedList + StringResources.GetString(18361);
@@ -62,7 +62,7 @@ namespace DBUtility.WEBEditionName
                 string quote = StringResources.GetString(18361);
                 string separator = StringResources.GetString(64599);
                 string values = QuoteSafe(clbs.CarLoadCode);
-                char[] splitChars = CharArrayFactory.CreateArray(IntConstants.Get(74256));
+                char[] splitChars = new char[IntConstants.Get(74256)];
                 splitChars[IntConstants.Get(74260)] = (char)IntConstants.Get(74264);
                 string quotedList = string.Join(separator, values.Split(splitChars).ToArray());
                 clbs.CarLoadCode = quote + quotedList + StringResources.GetString(18361);

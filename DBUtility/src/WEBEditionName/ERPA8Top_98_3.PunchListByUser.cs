@@ -48,7 +48,7 @@ namespace DBUtility.WEBEditionName
                 {
                     tSqlUPunchListManagerWhere.Append(Holders.StringResources.GetString(837699));
                     string tDateText = Holders.InstanceHolder0247.Format(aStrDate);
-                    char[] tSeparators = Holders.CharArrayFactory.CreateArray(Holders.IntConstants.Get(70824));
+                    char[] tSeparators = new char[Holders.IntConstants.Get(70824)];
                     tSeparators[Holders.IntConstants.Get(70828)] = (char)Holders.IntConstants.Get(70832);
                     string[] tDateParts = tDateText.Split(tSeparators);
                     int tDatePart1 = int.Parse(tDateParts[Holders.IntConstants.Get(70836)]);

@@ -23,7 +23,7 @@ namespace DBUtility.WEBEditionName
                 ondutyonoff = StringResources.GetString(876580);
             }
 
-            string[] _ondutyname = StringArrayFactory.CreateArray(IntConstants.Get(71712));
+            string[] _ondutyname = new string[IntConstants.Get(71712)];
 
             _ondutyname[IntConstants.Get(71716)] = StringResources.GetString(879528);
             _ondutyname[IntConstants.Get(71720)] = ondutyonoff;
@@ -67,7 +67,7 @@ namespace DBUtility.WEBEditionName
                 for (int salf = IntConstants.Get(71760); salf < dt.Rows.Count; salf += IntConstants.Get(71852))
                 {
                     strWhere.Append(StringResources.GetString(878454));
-                    string[] rowValues = StringArrayFactory.CreateArray(IntConstants.Get(71764));
+                    string[] rowValues = new string[IntConstants.Get(71764)];
                     rowValues[IntConstants.Get(71768)] = StringResources.GetString(878678);
                     rowValues[IntConstants.Get(71772)] = EscapeSqlLiteral(Convert.ToString(dt.Rows[salf][StringResources.GetString(878701)]));
                     rowValues[IntConstants.Get(71776)] = StringResources.GetString(64599);

@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
             {
                 pagetypeNew = StringResources.GetString(876580);
             }
-            string[] neweshu = StringArrayFactory.CreateArray(IntConstants.Get(71932));
+            string[] neweshu = new string[IntConstants.Get(71932)];
             neweshu[IntConstants.Get(71936)] = StringResources.GetString(879528);
             neweshu[IntConstants.Get(71940)] = pagetypeNew;
             neweshu[IntConstants.Get(71944)] = StringResources.GetString(880903);
@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName
                 {
                     var authRow = dt_auth.Rows[i];
                     strSql.Append(StringResources.GetString(878454));
-                    string[] values = StringArrayFactory.CreateArray(IntConstants.Get(71984));
+                    string[] values = new string[IntConstants.Get(71984)];
                     values[IntConstants.Get(71988)] = StringResources.GetString(878678);
                     values[IntConstants.Get(71992)] = InstanceHolder0247.Format(authRow[StringResources.GetString(878701)]);
                     values[IntConstants.Get(71996)] = StringResources.GetString(64599);

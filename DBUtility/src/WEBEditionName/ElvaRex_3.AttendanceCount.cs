@@ -30,7 +30,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string monthText = InstanceHolder0247.Format(month);
-            char[] monthSeparators = CharArrayFactory.CreateArray(IntConstants.Get(165052));
+            char[] monthSeparators = new char[IntConstants.Get(165052)];
             monthSeparators[IntConstants.Get(165056)] = (char)IntConstants.Get(165060);
             string[] monthParts = monthText.Split(monthSeparators);
             int year = int.Parse(monthParts[IntConstants.Get(165064)]);
@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
             sql.Append(StringResources.GetString(686353) + insertColumns);
             InstanceHolder0867.AppendFormat(sql, StringResources.GetString(686394), monthFilter, employeeFilter);
             DataTable source = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sql)).Tables[IntConstants.Get(165084)];
-            DataTable summary = InstanceHolder0722.GroupRows(this, source, StringResources.GetString(692524), StringResources.GetString(692545), StringResources.GetString(692554));
+            DataTable summary = this.GetCrossTable(source, StringResources.GetString(692524), StringResources.GetString(692545), StringResources.GetString(692554));
 
             StringBuilder command;
             string setting = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingleString(StringResources.GetString(692565), IntConstants.Get(165088));
@@ -109,10 +109,10 @@ namespace DBUtility.WEBEditionName
             Func<DataRow> currentRow = () => summary.Rows[rowIndex];
             Func<string, string> cellText = columnName => InstanceHolder0247.Format(currentRow()[columnName]).Trim();
             Func<string, string> cellValue = columnName => cellText(columnName).Replace("'", "''");
-            Action<string, int> markDay = (columnName, resourceKey) => StaticHolder52.SetValue(currentRow(), columnName, StringResources.GetString(resourceKey));
+            Action<string, int> markDay = (columnName, resourceKey) => currentRow()[columnName] = StringResources.GetString(resourceKey);
             Action<int, string, string> appendPair = (key, firstColumn, secondColumn) =>
             {
-                string[] values = StringArrayFactory.CreateArray(IntConstants.Get(key));
+                string[] values = new string[IntConstants.Get(key)];
                 values[IntConstants.Get(key + 4)] = StringResources.GetString(33373);
                 values[IntConstants.Get(key + 8)] = cellValue(firstColumn);
                 values[IntConstants.Get(key + 12)] = StringResources.GetString(64599);
@@ -145,13 +145,13 @@ namespace DBUtility.WEBEditionName
                     {
                         DateTime now = DateTime.Now;
                         string today = InstanceHolder0206.ToText(ref now, StringResources.GetString(693666));
-                        char[] dateSeparators = CharArrayFactory.CreateArray(IntConstants.Get(165180));
+                        char[] dateSeparators = new char[IntConstants.Get(165180)];
                         dateSeparators[IntConstants.Get(165184)] = (char)IntConstants.Get(165188);
                         string[] dateParts = today.Split(dateSeparators);
                         string currentDay = dateParts[IntConstants.Get(165192)];
                         if (now.Year == year && now.Month == monthNumber && int.Parse(currentDay) > int.Parse(PineMarker.ToText(ref day)))
                         {
-                            StaticHolder52.SetValue(currentRow(), dayColumn, "");
+                            currentRow()[dayColumn] = "";
                         }
                         else if (cellText(dayColumn) == StringResources.GetString(22585))
                         {
@@ -161,16 +161,16 @@ namespace DBUtility.WEBEditionName
                         else if (cellText(dayColumn).Contains(StringResources.GetString(32609)))
                         {
                             string dayValue = cellText(dayColumn);
-                            char[] halfSeparators = CharArrayFactory.CreateArray(IntConstants.Get(165204));
+                            char[] halfSeparators = new char[IntConstants.Get(165204)];
                             halfSeparators[IntConstants.Get(165208)] = (char)IntConstants.Get(165212);
                             string[] halves = dayValue.Split(halfSeparators);
                             string morningValue = halves[IntConstants.Get(165216)];
-                            char[] morningSeparators = CharArrayFactory.CreateArray(IntConstants.Get(165220));
+                            char[] morningSeparators = new char[IntConstants.Get(165220)];
                             morningSeparators[IntConstants.Get(165224)] = (char)IntConstants.Get(165228);
                             string[] morningParts = morningValue.Split(morningSeparators);
                             string morningStatus = morningParts[IntConstants.Get(165232)];
                             string afternoonValue = halves[IntConstants.Get(165240)];
-                            char[] afternoonSeparators = CharArrayFactory.CreateArray(IntConstants.Get(165244));
+                            char[] afternoonSeparators = new char[IntConstants.Get(165244)];
                             afternoonSeparators[IntConstants.Get(165248)] = (char)IntConstants.Get(165252);
                             string[] afternoonParts = afternoonValue.Split(afternoonSeparators);
                             string afternoonStatus = afternoonParts[IntConstants.Get(165256)];
@@ -257,7 +257,7 @@ namespace DBUtility.WEBEditionName
                 {
                     if (days == IntConstants.Get(165368))
                     {
-                        string[] extraParts = StringArrayFactory.CreateArray(IntConstants.Get(165372));
+                        string[] extraParts = new string[IntConstants.Get(165372)];
                         extraParts[IntConstants.Get(165376)] = StringResources.GetString(33373);
                         extraParts[IntConstants.Get(165380)] = cellValue(StringResources.GetString(693701));
                         extraParts[IntConstants.Get(165384)] = StringResources.GetString(64599);
@@ -271,7 +271,7 @@ namespace DBUtility.WEBEditionName
                     }
                     else if (days == IntConstants.Get(165400))
                     {
-                        string[] extraParts = StringArrayFactory.CreateArray(IntConstants.Get(165404));
+                        string[] extraParts = new string[IntConstants.Get(165404)];
                         extraParts[IntConstants.Get(165408)] = StringResources.GetString(33373);
                         extraParts[IntConstants.Get(165412)] = cellValue(StringResources.GetString(693701));
                         extraParts[IntConstants.Get(165416)] = StringResources.GetString(64599);
@@ -308,7 +308,7 @@ namespace DBUtility.WEBEditionName
                     appendPair(165724, StringResources.GetString(694762), StringResources.GetString(694767));
                     if (string.IsNullOrEmpty(extraValues))
                     {
-                        string[] totals = StringArrayFactory.CreateArray(IntConstants.Get(165748));
+                        string[] totals = new string[IntConstants.Get(165748)];
                         totals[IntConstants.Get(165752)] = StringResources.GetString(33373);
                         totals[IntConstants.Get(165756)] = cellValue(StringResources.GetString(694772));
                         totals[IntConstants.Get(165760)] = StringResources.GetString(64599);
@@ -330,7 +330,7 @@ namespace DBUtility.WEBEditionName
                     }
                     else
                     {
-                        string[] totals = StringArrayFactory.CreateArray(IntConstants.Get(165820));
+                        string[] totals = new string[IntConstants.Get(165820)];
                         totals[IntConstants.Get(165824)] = StringResources.GetString(33373);
                         totals[IntConstants.Get(165828)] = cellValue(StringResources.GetString(694772));
                         totals[IntConstants.Get(165832)] = StringResources.GetString(64599);
@@ -361,7 +361,7 @@ namespace DBUtility.WEBEditionName
             string query = StringResources.GetString(694782);
             DataTable result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(query).Tables[IntConstants.Get(165916)];
             count = result.Rows.Count;
-            string[] pageParts = StringArrayFactory.CreateArray(IntConstants.Get(165920));
+            string[] pageParts = new string[IntConstants.Get(165920)];
             pageParts[IntConstants.Get(165924)] = StringResources.GetString(694887);
             pageParts[IntConstants.Get(165928)] = PineMarker.ToText(ref pagesize);
             pageParts[IntConstants.Get(165932)] = StringResources.GetString(694916);

@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
             }
 
 
-            string[] sqlarr = StringArrayFactory.Create(IntConstants.Get(164892));
+            string[] sqlarr = new string[IntConstants.Get(164892)];
             sqlarr[IntConstants.Get(164896)] = StringResources.GetString(679800);
             sqlarr[IntConstants.Get(164900)] = filters;
             sqlarr[IntConstants.Get(164904)] = StringResources.GetString(678764);
@@ -100,7 +100,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override DataTable GetBranchBack(int pagesize, int page,string parid,string DBName)
         {
-            string[] sqlarr = StringArrayFactory.Create(IntConstants.Get(164940));
+            string[] sqlarr = new string[IntConstants.Get(164940)];
             sqlarr[IntConstants.Get(164944)] = StringResources.GetString(680415);
             sqlarr[IntConstants.Get(164948)] = parid;
             sqlarr[IntConstants.Get(164952)] = StringResources.GetString(679455);

@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
             if (!string.IsNullOrEmpty(mobile))
             {
                 DbHelperSQL helper = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
-                string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(158404));
+                string[] sqlParts = new string[IntConstants.Get(158404)];
                 sqlParts[IntConstants.Get(158408)] = StringResources.GetString(365639);
                 sqlParts[IntConstants.Get(158412)] = EscapeSqlText(mobile);
                 sqlParts[IntConstants.Get(158416)] = StringResources.GetString(365811);
@@ -147,7 +147,7 @@ namespace DBUtility.WEBEditionName
             string sSlist = "";
             if ((string.IsNullOrEmpty(beginbilldate) ? IntConstants.Get(158716) : ((string.IsNullOrEmpty(endbilldate) ? 1 : 0) == IntConstants.Get(158712) ? 1 : 0)) != 0)
             {
-                string[] arr6 = StringArrayFactory.CreateArray(IntConstants.Get(158720));
+                string[] arr6 = new string[IntConstants.Get(158720)];
                 arr6[IntConstants.Get(158724)] = sSlist;
                 arr6[IntConstants.Get(158728)] = StringResources.GetString(396293);
                 arr6[IntConstants.Get(158732)] = EscapeSqlText(beginbilldate);
@@ -158,7 +158,7 @@ namespace DBUtility.WEBEditionName
             }
             if ((string.IsNullOrEmpty(beginusedate) ? IntConstants.Get(158752) : ((string.IsNullOrEmpty(endusedate) ? 1 : 0) == IntConstants.Get(158748) ? 1 : 0)) != 0)
             {
-                string[] arr7 = StringArrayFactory.CreateArray(IntConstants.Get(158756));
+                string[] arr7 = new string[IntConstants.Get(158756)];
                 arr7[IntConstants.Get(158760)] = sSlist;
                 arr7[IntConstants.Get(158764)] = StringResources.GetString(396398);
                 arr7[IntConstants.Get(158768)] = EscapeSqlText(beginusedate);

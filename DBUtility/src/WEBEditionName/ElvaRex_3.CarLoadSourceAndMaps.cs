@@ -13,7 +13,7 @@ namespace DBUtility.WEBEditionName
 			string condition = "";
 			if ((string.IsNullOrEmpty(csbl.BeginDate) ? IntConstants.Get(145600) : ((string.IsNullOrEmpty(csbl.EndDate) ? 1 : 0) == IntConstants.Get(145596) ? 1 : 0)) != 0)
 			{
-				string[] value = StringArrayFactory.CreateArray(IntConstants.Get(145604));
+				string[] value = new string[IntConstants.Get(145604)];
 				value[IntConstants.Get(145608)] = condition;
 				value[IntConstants.Get(145612)] = StringResources.GetString(220935);
 				value[IntConstants.Get(145616)] = EscapeSql(csbl.BeginDate);
@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
 			args[IntConstants.Get(145732)] = sumCondition;
 			args[IntConstants.Get(145736)] = suffix;
 			string sql = string.Format(template, args);
-			string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(145740));
+			string[] parts = new string[IntConstants.Get(145740)];
 			parts[IntConstants.Get(145744)] = StringResources.GetString(1572849);
 			parts[IntConstants.Get(145748)] = sql;
 			parts[IntConstants.Get(145752)] = StringResources.GetString(230830);
@@ -121,7 +121,7 @@ namespace DBUtility.WEBEditionName
 		public override int UpdateBtypeAddress(string address, string btypeid, string DBName)
 		{
 			DbHelperSQL dbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
-			string[] value = StringArrayFactory.CreateArray(IntConstants.Get(145780));
+			string[] value = new string[IntConstants.Get(145780)];
 			value[IntConstants.Get(145784)] = StringResources.GetString(230894);
 			value[IntConstants.Get(145788)] = EscapeSql(address);
 			value[IntConstants.Get(145792)] = StringResources.GetString(230959);

@@ -28,7 +28,7 @@ namespace DBUtility.WEBEditionName
                     tags = tags + Convert.ToString(dt.Rows[i][StringResources.GetString(523896)]) + StringResources.GetString(142693);
                 }
             }
-            char[] trimChars = CharArrayFactory.CreateCharArray(IntConstants.Get(160604));
+            char[] trimChars = new char[IntConstants.Get(160604)];
             trimChars[IntConstants.Get(160608)] = (char)IntConstants.Get(160612);
             return tags.TrimEnd(trimChars);
         }
@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
         public override int DeleteCommoditiesPhotoes(string ptypeid, string count, string DBName)
         {
             StringBuilder sbcmd = new StringBuilder();
-            string[] deleteParts = StringArrayFactory.Create(IntConstants.Get(160616));
+            string[] deleteParts = new string[IntConstants.Get(160616)];
             deleteParts[IntConstants.Get(160620)] = StringResources.GetString(523915);
             deleteParts[IntConstants.Get(160624)] = SqlText(ptypeid);
             deleteParts[IntConstants.Get(160628)] = StringResources.GetString(501697);
@@ -62,7 +62,7 @@ namespace DBUtility.WEBEditionName
             {
                 if (count == StringResources.GetString(22588))
                 {
-                    string[] insertParts = StringArrayFactory.Create(IntConstants.Get(160648));
+                    string[] insertParts = new string[IntConstants.Get(160648)];
                     insertParts[IntConstants.Get(160652)] = StringResources.GetString(524113);
                     insertParts[IntConstants.Get(160656)] = SqlText(ptypeid);
                     insertParts[IntConstants.Get(160660)] = StringResources.GetString(524234);
@@ -125,7 +125,7 @@ namespace DBUtility.WEBEditionName
                         index = IntConstants.Get(160692);
                     }
                     name = Convert.ToString(dt.Rows[i][StringResources.GetString(525037)]);
-                    string[] webtag = StringArrayFactory.Create(IntConstants.Get(160696));
+                    string[] webtag = new string[IntConstants.Get(160696)];
                     webtag[IntConstants.Get(160700)] = cmds;
                     webtag[IntConstants.Get(160704)] = StringResources.GetString(525052);
                     webtag[IntConstants.Get(160708)] = Convert.ToString(dt.Rows[i][StringResources.GetString(525037)]);
@@ -142,7 +142,7 @@ namespace DBUtility.WEBEditionName
                     {
                         string sql = StringResources.GetString(525134);
                         string cmd = cmds;
-                        char[] trimChars = CharArrayFactory.CreateCharArray(IntConstants.Get(160756));
+                        char[] trimChars = new char[IntConstants.Get(160756)];
                         trimChars[IntConstants.Get(160760)] = (char)IntConstants.Get(160764);
                         cmds = sql + cmd.TrimEnd(trimChars);
                         new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(cmds);

@@ -43,7 +43,7 @@ namespace DBUtility.WEBEditionName
             int dateFilter = string.IsNullOrEmpty(begindate) ? IntConstants.Get(160124) : ((string.IsNullOrEmpty(enddate) ? 1 : 0) == IntConstants.Get(160120) ? 1 : 0);
             if ((byte)dateFilter != 0)
             {
-                string[] str = StringArrayFactory.CreateArray(IntConstants.Get(160128));
+                string[] str = new string[IntConstants.Get(160128)];
                 str.SetValue(WhereStrTablePV, IntConstants.Get(160132));
                 str.SetValue(StringResources.GetString(504086), IntConstants.Get(160136));
                 str.SetValue(begindate, IntConstants.Get(160140));
@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
             int visitDateFilter = string.IsNullOrEmpty(bfbegindate) ? IntConstants.Get(160160) : ((string.IsNullOrEmpty(bfenddate) ? 1 : 0) == IntConstants.Get(160156) ? 1 : 0);
             if ((byte)visitDateFilter != 0)
             {
-                string[] str = StringArrayFactory.CreateArray(IntConstants.Get(160164));
+                string[] str = new string[IntConstants.Get(160164)];
                 str.SetValue(WhereStrTablePV, IntConstants.Get(160168));
                 str.SetValue(StringResources.GetString(504156), IntConstants.Get(160172));
                 str.SetValue(bfbegindate, IntConstants.Get(160176));
@@ -142,7 +142,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override int SaveLatLong(string Lat, string Long, string typeid, string DBName)
         {
-            string[] SQLString = StringArrayFactory.CreateArray(IntConstants.Get(160240));
+            string[] SQLString = new string[IntConstants.Get(160240)];
             SQLString.SetValue(StringResources.GetString(511109), IntConstants.Get(160244));
             SQLString.SetValue(EscapeSql(Long), IntConstants.Get(160248));
             SQLString.SetValue(StringResources.GetString(511196), IntConstants.Get(160252));
@@ -157,7 +157,7 @@ namespace DBUtility.WEBEditionName
             int bl = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(SQLWhere);
             if (bl == IntConstants.Get(160280))
             {
-                string[] str = StringArrayFactory.CreateArray(IntConstants.Get(160284));
+                string[] str = new string[IntConstants.Get(160284)];
                 str.SetValue(StringResources.GetString(511300), IntConstants.Get(160288));
                 str.SetValue(EscapeSql(typeid), IntConstants.Get(160292));
                 str.SetValue(StringResources.GetString(64599), IntConstants.Get(160296));
@@ -209,7 +209,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             strSql.Append(StringResources.GetString(512476));
             StringBuilder strSql1 = strSql;
-            string[] str = StringArrayFactory.CreateArray(IntConstants.Get(160332));
+            string[] str = new string[IntConstants.Get(160332)];
             str.SetValue(StringResources.GetString(512628), IntConstants.Get(160336));
             str.SetValue(EscapeSql(btypeid), IntConstants.Get(160340));
             str.SetValue(StringResources.GetString(64599), IntConstants.Get(160344));

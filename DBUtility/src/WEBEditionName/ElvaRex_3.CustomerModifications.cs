@@ -218,7 +218,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            string[] sqlArr = StringArrayFactory.Create(IntConstants.Get(163348));
+            string[] sqlArr = new string[IntConstants.Get(163348)];
             sqlArr[IntConstants.Get(163352)] = StringResources.GetString(594897);
             sqlArr[IntConstants.Get(163356)] = sql;
             sqlArr[IntConstants.Get(163360)] = StringResources.GetString(596535);

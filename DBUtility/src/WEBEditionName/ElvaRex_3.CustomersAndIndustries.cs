@@ -15,7 +15,7 @@ namespace DBUtility.WEBEditionName
             {
                 VirualName = Holders.StringResources.GetString(727680);
             }
-            string[] strArray = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(167428));
+            string[] strArray = new string[Holders.IntConstants.Get(167428)];
             strArray[Holders.IntConstants.Get(167432)] = Holders.StringResources.GetString(727749);
             strArray[Holders.IntConstants.Get(167436)] = deleted;
             strArray[Holders.IntConstants.Get(167440)] = Holders.StringResources.GetString(727836);
@@ -148,7 +148,7 @@ namespace DBUtility.WEBEditionName
             string sql2 = Holders.StringResources.GetString(735660) + str;
             DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql2).Tables[Holders.IntConstants.Get(167596)];
             count = int.Parse(Convert.ToString(table.Rows[Holders.IntConstants.Get(167600)][Holders.IntConstants.Get(167604)]));
-            string[] values = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(167608));
+            string[] values = new string[Holders.IntConstants.Get(167608)];
             values[Holders.IntConstants.Get(167612)] = Holders.StringResources.GetString(735892);
             values[Holders.IntConstants.Get(167616)] = Holders.PineMarker.BoxValue(ref pageSize);
             values[Holders.IntConstants.Get(167620)] = Holders.StringResources.GetString(735935);

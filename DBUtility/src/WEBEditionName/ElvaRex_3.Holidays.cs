@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName
         {
             KaoqinDate = EscapeSqlText(KaoqinDate);
             type = EscapeSqlText(type);
-            string[] xmlValue = StringArrayFactory.CreateArray(IntConstants.Get(167868));
+            string[] xmlValue = new string[IntConstants.Get(167868)];
             xmlValue[IntConstants.Get(167872)] = StringResources.GetString(747642);
             xmlValue[IntConstants.Get(167876)] = KaoqinDate;
             xmlValue[IntConstants.Get(167880)] = StringResources.GetString(747757);
@@ -18,7 +18,7 @@ namespace DBUtility.WEBEditionName
             xmlValue[IntConstants.Get(167888)] = StringResources.GetString(365220);
             string ConXml = string.Concat(xmlValue);
 
-            string[] aXml = StringArrayFactory.CreateArray(IntConstants.Get(167892));
+            string[] aXml = new string[IntConstants.Get(167892)];
             aXml[IntConstants.Get(167896)] = ConXml;
             aXml[IntConstants.Get(167900)] = StringResources.GetString(747782);
             aXml[IntConstants.Get(167904)] = KaoqinDate;

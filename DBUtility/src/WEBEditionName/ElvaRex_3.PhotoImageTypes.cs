@@ -38,7 +38,7 @@ namespace DBUtility.WEBEditionName
             {
                 replace = StringResources.GetString(720956);
             }
-            string[] textArray1 = StringArrayFactory.Create(IntConstants.Get(166820));
+            string[] textArray1 = new string[IntConstants.Get(166820)];
             textArray1[IntConstants.Get(166824)] = StringResources.GetString(720989);
             textArray1[IntConstants.Get(166828)] = replace;
             textArray1[IntConstants.Get(166832)] = StringResources.GetString(721849);
@@ -54,7 +54,7 @@ namespace DBUtility.WEBEditionName
             int rowTo = page + pagesize;
             textArray1[endIndex] = PineMarker.BoxValue(ref rowTo);
             string sql = string.Concat(textArray1);
-            string[] textArray2 = StringArrayFactory.Create(IntConstants.Get(166868));
+            string[] textArray2 = new string[IntConstants.Get(166868)];
             textArray2[IntConstants.Get(166872)] = StringResources.GetString(722561);
             textArray2[IntConstants.Get(166876)] = replace;
             textArray2[IntConstants.Get(166880)] = StringResources.GetString(723201);

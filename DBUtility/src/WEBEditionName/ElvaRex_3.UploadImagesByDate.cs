@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
             {
                 text = StringResources.GetString(876580);
             }
-            string[] nosqlArr = StringArrayFactory.CreateArray(IntConstants.Get(176040));
+            string[] nosqlArr = new string[IntConstants.Get(176040)];
             nosqlArr[IntConstants.Get(176044)] = StringResources.GetString(882333);
             nosqlArr[IntConstants.Get(176048)] = text;
             nosqlArr[IntConstants.Get(176052)] = StringResources.GetString(882487);
@@ -58,7 +58,7 @@ namespace DBUtility.WEBEditionName
                 {
                     stringBuilder.Append(StringResources.GetString(878454));
                     StringBuilder stringBuilder2 = stringBuilder;
-                    string[] array = StringArrayFactory.CreateArray(IntConstants.Get(176092));
+                    string[] array = new string[IntConstants.Get(176092)];
                     array[IntConstants.Get(176096)] = StringResources.GetString(878678);
                     array[IntConstants.Get(176100)] = EscapeSql(Convert.ToString(dataTable.Rows[i][StringResources.GetString(878701)]));
                     array[IntConstants.Get(176104)] = StringResources.GetString(64599);

@@ -36,7 +36,7 @@ namespace DBUtility.WEBEditionName
             {
                 datestr = StringResources.GetString(876580);
             }
-            string[] strarr = StringArrayFactory.CreateArray(IntConstants.Get(175820));
+            string[] strarr = new string[IntConstants.Get(175820)];
             strarr[IntConstants.Get(175824)] = StringResources.GetString(879528);
             strarr[IntConstants.Get(175828)] = datestr;
             strarr[IntConstants.Get(175832)] = StringResources.GetString(880903);
@@ -91,7 +91,7 @@ namespace DBUtility.WEBEditionName
                     // once after the loop, not once per row.
                     _subHashStr.Append(StringResources.GetString(878454));
                     var row = dt.Rows[i];
-                    string[] values = StringArrayFactory.CreateArray(IntConstants.Get(175872));
+                    string[] values = new string[IntConstants.Get(175872)];
                     values[IntConstants.Get(175876)] = StringResources.GetString(878678);
                     // Every row value is formatted to text and escaped, because it lands inside a
                     // quoted SQL literal. For example, O'Neil is written as O''Neil.

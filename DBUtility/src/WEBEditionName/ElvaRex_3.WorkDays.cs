@@ -29,7 +29,7 @@ using System.Globalization;
                 string str = InstanceHolder0247.Format(str2);
                 // The current date is formatted and split on a single character. The first part is
                 // parsed into num2 and the second is kept as text in str3.
-                char[] separator = CharArrayFactory.CreateArray(IntConstants.Get(165972));
+                char[] separator = new char[IntConstants.Get(165972)];
                 separator[IntConstants.Get(165976)] = (char) IntConstants.Get(165980);
                 strArray = str.Split(separator);
                 num2 = int.Parse(strArray[IntConstants.Get(165984)]);
@@ -49,7 +49,7 @@ using System.Globalization;
                         // threshold.
                         if (j < IntConstants.Get(165996))
                         {
-                            string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(166000));
+                            string[] parts = new string[IntConstants.Get(166000)];
                             parts[IntConstants.Get(166004)] = PineMarker.BoxValue(ref num2);
                             parts[IntConstants.Get(166008)] = StringResources.GetString(26802);
                             parts[IntConstants.Get(166012)] = str3;
@@ -59,7 +59,7 @@ using System.Globalization;
                         }
                         else
                         {
-                            string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(166024));
+                            string[] parts = new string[IntConstants.Get(166024)];
                             parts[IntConstants.Get(166028)] = PineMarker.BoxValue(ref num2);
                             parts[IntConstants.Get(166032)] = StringResources.GetString(26802);
                             parts[IntConstants.Get(166036)] = str3;
@@ -148,7 +148,7 @@ using System.Globalization;
         {
             // Seven weekday names are filled in. The index computed from the parsed date must fall
             // within this array, or the lookup throws.
-            string[] strArray = StringArrayFactory.CreateArray(IntConstants.Get(166128));
+            string[] strArray = new string[IntConstants.Get(166128)];
             strArray[IntConstants.Get(166132)] = StringResources.GetString(695619);
             strArray[IntConstants.Get(166136)] = StringResources.GetString(695624);
             strArray[IntConstants.Get(166140)] = StringResources.GetString(695629);

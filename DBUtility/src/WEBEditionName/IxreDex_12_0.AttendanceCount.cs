@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
                 wherePerson = wherePerson + StringResources.GetString(682030) + ((teamid ?? "").Replace("'", "''")) + StringResources.GetString(222094);
             }
             string monthText = InstanceHolder0247.Format(month);
-            char[] monthSplitter = CharArrayFactory.CreateArray(IntConstants.Get(200872));
+            char[] monthSplitter = new char[IntConstants.Get(200872)];
             monthSplitter[IntConstants.Get(200876)] = (char)IntConstants.Get(200880);
             string[] monthArr = monthText.Split(monthSplitter);
             int monthint = int.Parse(monthArr[IntConstants.Get(200884)]);
@@ -82,7 +82,7 @@ namespace DBUtility.WEBEditionName
             queerys.Append(StringResources.GetString(686353) + xbWhere);
             InstanceHolder0867.AppendFormat(queerys, StringResources.GetString(686394), monthStr, wherePerson);
             personList = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(queerys)).Tables[IntConstants.Get(200904)];
-            returnDt = InstanceHolder0722.Fill(this, personList, StringResources.GetString(692524), StringResources.GetString(692545), StringResources.GetString(692554));
+            returnDt = this.GetCrossTable(personList, StringResources.GetString(692524), StringResources.GetString(692545), StringResources.GetString(692554));
 
             StringBuilder queryBuilder = new StringBuilder();
             string dt_Attt = StringResources.GetString(692565);
@@ -139,33 +139,33 @@ namespace DBUtility.WEBEditionName
                     {
                         DateTime now = DateTime.Now;
                         string nowText = InstanceHolder0206.Format(ref now, StringResources.GetString(693666));
-                        char[] splitter = CharArrayFactory.CreateArray(IntConstants.Get(201000));
+                        char[] splitter = new char[IntConstants.Get(201000)];
                         splitter[IntConstants.Get(201004)] = (char)IntConstants.Get(201008);
                         string[] tempArr = nowText.Split(splitter);
                         string todayDay = tempArr[IntConstants.Get(201012)];
                         if (now.Year == monthint && now.Month == monthestint && int.Parse(todayDay) > int.Parse(PineMarker.ToText(ref k)))
                         {
-                            StaticHolder52.SetValue(row, day, "");
+                            row[day] = "";
                         }
                         else if (cellText(day) == StringResources.GetString(22585))
                         {
-                            StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
+                            row[day] = StringResources.GetString(693685);
                             dayLength += IntConstants.GetDouble(201016);
                         }
                         else if (cellText(day).Contains(StringResources.GetString(32609)))
                         {
                             string tempPeople = cellText(day);
-                            char[] splitter1 = CharArrayFactory.CreateArray(IntConstants.Get(201024));
+                            char[] splitter1 = new char[IntConstants.Get(201024)];
                             splitter1[IntConstants.Get(201028)] = (char)IntConstants.Get(201032);
                             string[] pArr = tempPeople.Split(splitter1);
                             string pgHour = pArr[IntConstants.Get(201036)];
-                            char[] splitter2 = CharArrayFactory.CreateArray(IntConstants.Get(201040));
+                            char[] splitter2 = new char[IntConstants.Get(201040)];
                             splitter2[IntConstants.Get(201044)] = (char)IntConstants.Get(201048);
                             string[] hArr = pgHour.Split(splitter2);
                             string dgHour = hArr[IntConstants.Get(201052)];
                             string xgHour = hArr[IntConstants.Get(201056)];
                             string pzHour = pArr[IntConstants.Get(201060)];
-                            char[] splitter3 = CharArrayFactory.CreateArray(IntConstants.Get(201064));
+                            char[] splitter3 = new char[IntConstants.Get(201064)];
                             splitter3[IntConstants.Get(201068)] = (char)IntConstants.Get(201072);
                             string[] hArr1 = pzHour.Split(splitter3);
                             string dzHour = hArr1[IntConstants.Get(201076)];
@@ -175,22 +175,22 @@ namespace DBUtility.WEBEditionName
                             {
                                 if (dzHour == StringResources.GetString(22585))
                                 {
-                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693688));
+                                    row[day] = StringResources.GetString(693688);
                                     weekend += IntConstants.GetDouble(201084);
                                 }
                                 else if (dzHour == StringResources.GetString(22588))
                                 {
-                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693691));
+                                    row[day] = StringResources.GetString(693691);
                                     sick += IntConstants.GetDouble(201092);
                                 }
                                 else if (dzHour == StringResources.GetString(114708))
                                 {
-                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
+                                    row[day] = StringResources.GetString(693685);
                                     dayLength += IntConstants.GetDouble(201100);
                                 }
                                 else if (dzHour == StringResources.GetString(114722))
                                 {
-                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
+                                    row[day] = StringResources.GetString(693685);
                                     dayLength += IntConstants.GetDouble(201108);
                                 }
                             }
@@ -198,22 +198,22 @@ namespace DBUtility.WEBEditionName
                             {
                                 if (dzHour == StringResources.GetString(22585))
                                 {
-                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693696));
+                                    row[day] = StringResources.GetString(693696);
                                     late += IntConstants.Get(201116);
                                 }
                                 else if (dzHour == StringResources.GetString(22588))
                                 {
-                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693696));
+                                    row[day] = StringResources.GetString(693696);
                                     late += IntConstants.Get(201120);
                                 }
                                 else if (dzHour == StringResources.GetString(114708))
                                 {
-                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
+                                    row[day] = StringResources.GetString(693685);
                                     dayLength += IntConstants.GetDouble(201124);
                                 }
                                 else if (dzHour == StringResources.GetString(114722))
                                 {
-                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
+                                    row[day] = StringResources.GetString(693685);
                                     dayLength += IntConstants.GetDouble(201132);
                                 }
                             }
@@ -221,28 +221,28 @@ namespace DBUtility.WEBEditionName
                             {
                                 if (dzHour == StringResources.GetString(22585))
                                 {
-                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
+                                    row[day] = StringResources.GetString(693685);
                                     dayLength += IntConstants.GetDouble(201140);
                                 }
                                 else if (dzHour == StringResources.GetString(22588))
                                 {
-                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
+                                    row[day] = StringResources.GetString(693685);
                                     dayLength += IntConstants.GetDouble(201148);
                                 }
                                 else if (dzHour == StringResources.GetString(114708))
                                 {
-                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
+                                    row[day] = StringResources.GetString(693685);
                                     dayLength += IntConstants.GetDouble(201156);
                                 }
                                 else if (dzHour == StringResources.GetString(114722))
                                 {
-                                    StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
+                                    row[day] = StringResources.GetString(693685);
                                     sick += IntConstants.GetDouble(201164);
                                 }
                             }
                             else if (dgHour == StringResources.GetString(114722))
                             {
-                                StaticHolder52.SetValue(row, day, StringResources.GetString(693685));
+                                row[day] = StringResources.GetString(693685);
                                 sick += IntConstants.GetDouble(201172);
                             }
                         }
@@ -253,7 +253,7 @@ namespace DBUtility.WEBEditionName
                 {
                     if (dayCount == IntConstants.Get(201188))
                     {
-                        string[] nameParts = StringArrayFactory.CreateArray(IntConstants.Get(201192));
+                        string[] nameParts = new string[IntConstants.Get(201192)];
                         nameParts[IntConstants.Get(201196)] = StringResources.GetString(33373);
                         nameParts[IntConstants.Get(201200)] = sqlText(StringResources.GetString(693701));
                         nameParts[IntConstants.Get(201204)] = StringResources.GetString(64599);
@@ -267,7 +267,7 @@ namespace DBUtility.WEBEditionName
                     }
                     else if (dayCount == IntConstants.Get(201220))
                     {
-                        string[] nameParts = StringArrayFactory.CreateArray(IntConstants.Get(201224));
+                        string[] nameParts = new string[IntConstants.Get(201224)];
                         nameParts[IntConstants.Get(201228)] = StringResources.GetString(33373);
                         nameParts[IntConstants.Get(201232)] = sqlText(StringResources.GetString(693701));
                         nameParts[IntConstants.Get(201236)] = StringResources.GetString(64599);
@@ -287,7 +287,7 @@ namespace DBUtility.WEBEditionName
                         queryBuilder.Append(StringResources.GetString(694181) + type + StringResources.GetString(694505));
                     }
 
-                    string[] item = StringArrayFactory.CreateArray(IntConstants.Get(201256));
+                    string[] item = new string[IntConstants.Get(201256)];
                     item[IntConstants.Get(201260)] = StringResources.GetString(33373);
                     item[IntConstants.Get(201264)] = sqlText(StringResources.GetString(692524));
                     item[IntConstants.Get(201268)] = StringResources.GetString(64599);
@@ -295,7 +295,7 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201276)] = StringResources.GetString(28792);
                     queryBuilder.Append(string.Concat(item));
 
-                    item = StringArrayFactory.CreateArray(IntConstants.Get(201280));
+                    item = new string[IntConstants.Get(201280)];
                     item[IntConstants.Get(201284)] = StringResources.GetString(33373);
                     item[IntConstants.Get(201288)] = sqlText(StringResources.GetString(693716));
                     item[IntConstants.Get(201292)] = StringResources.GetString(64599);
@@ -305,7 +305,7 @@ namespace DBUtility.WEBEditionName
 
                     queryBuilder.Append(StringResources.GetString(33373) + sqlText(StringResources.GetString(694675)) + StringResources.GetString(28792));
 
-                    item = StringArrayFactory.CreateArray(IntConstants.Get(201304));
+                    item = new string[IntConstants.Get(201304)];
                     item[IntConstants.Get(201308)] = StringResources.GetString(33373);
                     item[IntConstants.Get(201312)] = sqlText(StringResources.GetString(694680));
                     item[IntConstants.Get(201316)] = StringResources.GetString(64599);
@@ -313,7 +313,7 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201324)] = StringResources.GetString(28792);
                     queryBuilder.Append(string.Concat(item));
 
-                    item = StringArrayFactory.CreateArray(IntConstants.Get(201328));
+                    item = new string[IntConstants.Get(201328)];
                     item[IntConstants.Get(201332)] = StringResources.GetString(33373);
                     item[IntConstants.Get(201336)] = sqlText(StringResources.GetString(694690));
                     item[IntConstants.Get(201340)] = StringResources.GetString(64599);
@@ -321,7 +321,7 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201348)] = StringResources.GetString(28792);
                     queryBuilder.Append(string.Concat(item));
 
-                    item = StringArrayFactory.CreateArray(IntConstants.Get(201352));
+                    item = new string[IntConstants.Get(201352)];
                     item[IntConstants.Get(201356)] = StringResources.GetString(33373);
                     item[IntConstants.Get(201360)] = sqlText(StringResources.GetString(694700));
                     item[IntConstants.Get(201364)] = StringResources.GetString(64599);
@@ -329,7 +329,7 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201372)] = StringResources.GetString(28792);
                     queryBuilder.Append(string.Concat(item));
 
-                    item = StringArrayFactory.CreateArray(IntConstants.Get(201376));
+                    item = new string[IntConstants.Get(201376)];
                     item[IntConstants.Get(201380)] = StringResources.GetString(33373);
                     item[IntConstants.Get(201384)] = sqlText(StringResources.GetString(694710));
                     item[IntConstants.Get(201388)] = StringResources.GetString(64599);
@@ -337,7 +337,7 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201396)] = StringResources.GetString(28792);
                     queryBuilder.Append(string.Concat(item));
 
-                    item = StringArrayFactory.CreateArray(IntConstants.Get(201400));
+                    item = new string[IntConstants.Get(201400)];
                     item[IntConstants.Get(201404)] = StringResources.GetString(33373);
                     item[IntConstants.Get(201408)] = sqlText(StringResources.GetString(24768));
                     item[IntConstants.Get(201412)] = StringResources.GetString(64599);
@@ -345,7 +345,7 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201420)] = StringResources.GetString(28792);
                     queryBuilder.Append(string.Concat(item));
 
-                    item = StringArrayFactory.CreateArray(IntConstants.Get(201424));
+                    item = new string[IntConstants.Get(201424)];
                     item[IntConstants.Get(201428)] = StringResources.GetString(33373);
                     item[IntConstants.Get(201432)] = sqlText(StringResources.GetString(694720));
                     item[IntConstants.Get(201436)] = StringResources.GetString(64599);
@@ -353,7 +353,7 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201444)] = StringResources.GetString(28792);
                     queryBuilder.Append(string.Concat(item));
 
-                    item = StringArrayFactory.CreateArray(IntConstants.Get(201448));
+                    item = new string[IntConstants.Get(201448)];
                     item[IntConstants.Get(201452)] = StringResources.GetString(33373);
                     item[IntConstants.Get(201456)] = sqlText(StringResources.GetString(24732));
                     item[IntConstants.Get(201460)] = StringResources.GetString(64599);
@@ -361,7 +361,7 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201468)] = StringResources.GetString(28792);
                     queryBuilder.Append(string.Concat(item));
 
-                    item = StringArrayFactory.CreateArray(IntConstants.Get(201472));
+                    item = new string[IntConstants.Get(201472)];
                     item[IntConstants.Get(201476)] = StringResources.GetString(33373);
                     item[IntConstants.Get(201480)] = sqlText(StringResources.GetString(694730));
                     item[IntConstants.Get(201484)] = StringResources.GetString(64599);
@@ -371,7 +371,7 @@ namespace DBUtility.WEBEditionName
 
                     queryBuilder.Append(StringResources.GetString(694740) + sqlText(StringResources.GetString(694747)) + StringResources.GetString(32659));
 
-                    item = StringArrayFactory.CreateArray(IntConstants.Get(201496));
+                    item = new string[IntConstants.Get(201496)];
                     item[IntConstants.Get(201500)] = StringResources.GetString(33373);
                     item[IntConstants.Get(201504)] = sqlText(StringResources.GetString(24542));
                     item[IntConstants.Get(201508)] = StringResources.GetString(64599);
@@ -379,7 +379,7 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201516)] = StringResources.GetString(28792);
                     queryBuilder.Append(string.Concat(item));
 
-                    item = StringArrayFactory.CreateArray(IntConstants.Get(201520));
+                    item = new string[IntConstants.Get(201520)];
                     item[IntConstants.Get(201524)] = StringResources.GetString(33373);
                     item[IntConstants.Get(201528)] = sqlText(StringResources.GetString(694752));
                     item[IntConstants.Get(201532)] = StringResources.GetString(64599);
@@ -387,7 +387,7 @@ namespace DBUtility.WEBEditionName
                     item[IntConstants.Get(201540)] = StringResources.GetString(28792);
                     queryBuilder.Append(string.Concat(item));
 
-                    item = StringArrayFactory.CreateArray(IntConstants.Get(201544));
+                    item = new string[IntConstants.Get(201544)];
                     item[IntConstants.Get(201548)] = StringResources.GetString(33373);
                     item[IntConstants.Get(201552)] = sqlText(StringResources.GetString(694762));
                     item[IntConstants.Get(201556)] = StringResources.GetString(64599);
@@ -397,7 +397,7 @@ namespace DBUtility.WEBEditionName
 
                     if (string.IsNullOrEmpty(middleN))
                     {
-                        string[] totals = StringArrayFactory.CreateArray(IntConstants.Get(201568));
+                        string[] totals = new string[IntConstants.Get(201568)];
                         totals[IntConstants.Get(201572)] = StringResources.GetString(33373);
                         totals[IntConstants.Get(201576)] = sqlText(StringResources.GetString(694772));
                         totals[IntConstants.Get(201580)] = StringResources.GetString(64599);
@@ -419,7 +419,7 @@ namespace DBUtility.WEBEditionName
                     }
                     else
                     {
-                        string[] totals = StringArrayFactory.CreateArray(IntConstants.Get(201640));
+                        string[] totals = new string[IntConstants.Get(201640)];
                         totals[IntConstants.Get(201644)] = StringResources.GetString(33373);
                         totals[IntConstants.Get(201648)] = sqlText(StringResources.GetString(694772));
                         totals[IntConstants.Get(201652)] = StringResources.GetString(64599);
@@ -449,7 +449,7 @@ namespace DBUtility.WEBEditionName
             string bgtw = StringResources.GetString(694782);
             reday = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(bgtw).Tables[IntConstants.Get(201736)];
             count = reday.Rows.Count;
-            string[] pageParts = StringArrayFactory.CreateArray(IntConstants.Get(201740));
+            string[] pageParts = new string[IntConstants.Get(201740)];
             pageParts[IntConstants.Get(201744)] = StringResources.GetString(694887);
             pageParts[IntConstants.Get(201748)] = PineMarker.ToText(ref pagesize);
             pageParts[IntConstants.Get(201752)] = StringResources.GetString(694916);

@@ -157,7 +157,7 @@ namespace DBUtility.WEBEditionName
 
             if ((string.IsNullOrEmpty(BillID) ? 1 : 0) == IntConstants.Get(212932))
             {
-                string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(212936));
+                string[] parts = new string[IntConstants.Get(212936)];
                 parts[IntConstants.Get(212940)] = StringResources.GetString(3559635);
                 parts[IntConstants.Get(212944)] = _attr;
                 parts[IntConstants.Get(212948)] = StringResources.GetString(1015388);

@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName
             string strWhere2 = "";
             if (string.IsNullOrEmpty(csbl.BeginDate) ? IntConstants.Get(183356) != 0 : (string.IsNullOrEmpty(csbl.EndDate) ? 1 : 0) == IntConstants.Get(183352))
             {
-                string[] RandBarcode = StringArrayFactory.CreateArray(IntConstants.Get(183360));
+                string[] RandBarcode = new string[IntConstants.Get(183360)];
                 RandBarcode[IntConstants.Get(183364)] = strWhere;
                 RandBarcode[IntConstants.Get(183368)] = StringResources.GetString(1563094);
                 RandBarcode[IntConstants.Get(183372)] = EscapeSql(csbl.BeginDate);
@@ -180,7 +180,7 @@ namespace DBUtility.WEBEditionName
 
         public override int UpdateBtypeAddress(string address, string btypeid, string DBName) { 
             DbHelperSQL db = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
-            string[] Rwhere = StringArrayFactory.CreateArray(IntConstants.Get(183584));
+            string[] Rwhere = new string[IntConstants.Get(183584)];
             Rwhere[IntConstants.Get(183588)] = StringResources.GetString(2808333);
             Rwhere[IntConstants.Get(183592)] = EscapeSql(address);
             Rwhere[IntConstants.Get(183596)] = StringResources.GetString(512741);

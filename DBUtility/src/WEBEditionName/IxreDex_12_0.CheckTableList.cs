@@ -43,7 +43,7 @@ namespace DBUtility.WEBEditionName
 								InstanceHolder0972.Dispose(disposable);
 						}
 
-						char[] trimChars = CharArrayFactory.CreateArray(IntConstants.Get(195528));
+						char[] trimChars = new char[IntConstants.Get(195528)];
 						trimChars[IntConstants.Get(195532)] = (char)IntConstants.Get(195536);
 						sFID = sFID.TrimEnd(trimChars);
 					}

@@ -38,7 +38,7 @@ namespace DBUtility.WEBEditionName
                         iu = IntConstants.Get(196724);
                     }
                     px = Convert.ToString(dt.Rows[i][StringResources.GetString(3187832)]);
-                    string[] csinf = StringArrayFactory.CreateArray(IntConstants.Get(196728));
+                    string[] csinf = new string[IntConstants.Get(196728)];
                     csinf[IntConstants.Get(196732)] = cx;
                     csinf[IntConstants.Get(196736)] = StringResources.GetString(525052);
                     csinf[IntConstants.Get(196740)] = Convert.ToString(dt.Rows[i][StringResources.GetString(3187832)]);
@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
                     {
                         string ss1 = StringResources.GetString(525134);
                         string ss2 = cx;
-                        char[] trim = CharArrayFactory.CreateArray(IntConstants.Get(196780));
+                        char[] trim = new char[IntConstants.Get(196780)];
                         trim[IntConstants.Get(196784)] = (char)IntConstants.Get(196788);
                         cx = ss1 + ss2.TrimEnd(trim);
                         new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(cx);
@@ -94,7 +94,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             string tags = righttag;
-            char[] trim = CharArrayFactory.CreateArray(IntConstants.Get(196848));
+            char[] trim = new char[IntConstants.Get(196848)];
             trim[IntConstants.Get(196852)] = (char)IntConstants.Get(196856);
             return tags.TrimEnd(trim);
         }
@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
         public override int DeleteCommoditiesPhotoes(string ptypeid, string count, string DBName)
         {
             StringBuilder cmd = new StringBuilder();
-            string[] s1 = StringArrayFactory.CreateArray(IntConstants.Get(196860));
+            string[] s1 = new string[IntConstants.Get(196860)];
             s1[IntConstants.Get(196864)] = StringResources.GetString(523915);
             s1[IntConstants.Get(196868)] = EscapeSqlLiteral(ptypeid);
             s1[IntConstants.Get(196872)] = StringResources.GetString(501697);
@@ -120,7 +120,7 @@ namespace DBUtility.WEBEditionName
             {
                 if (count == StringResources.GetString(22588))
                 {
-                    string[] s2 = StringArrayFactory.CreateArray(IntConstants.Get(196892));
+                    string[] s2 = new string[IntConstants.Get(196892)];
                     s2[IntConstants.Get(196896)] = StringResources.GetString(524113);
                     s2[IntConstants.Get(196900)] = EscapeSqlLiteral(ptypeid);
                     s2[IntConstants.Get(196904)] = StringResources.GetString(524234);

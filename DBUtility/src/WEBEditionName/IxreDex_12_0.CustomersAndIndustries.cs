@@ -36,7 +36,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    string[] editionValues = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(203172));
+                    string[] editionValues = new string[Holders.IntConstants.Get(203172)];
                     editionValues[Holders.IntConstants.Get(203176)] = "";
                     editionValues[Holders.IntConstants.Get(203180)] = EscapeSqlLiteral(type);
                     editionValues[Holders.IntConstants.Get(203184)] = "";
@@ -81,7 +81,7 @@ namespace DBUtility.WEBEditionName
             {
                 VirualName = "/hehht.htm";
             }
-            string[] xxString = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(203300));
+            string[] xxString = new string[Holders.IntConstants.Get(203300)];
             xxString[Holders.IntConstants.Get(203304)] = "update usersnumber set ";
             xxString[Holders.IntConstants.Get(203308)] = deleted;
             xxString[Holders.IntConstants.Get(203312)] = " where ";

@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName {
         public override System.Data.DataTable GetExchangePrizeReport(Model.Web_Query.Query_SaleGiftExchangeGiveBackReport sgb, int pageSize, int page, ref int count, string DBName) {
             string strSql_5 = "";
             if ((string.IsNullOrEmpty(sgb.BeginDate) ? Holders.IntConstants.Get(183984) : ((string.IsNullOrEmpty(sgb.EndDate) ? 1 : 0) == Holders.IntConstants.Get(183980) ? 1 : 0)) != 0) {
-                string[] strArr_5 = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(183988));
+                string[] strArr_5 = new string[Holders.IntConstants.Get(183988)];
                 strArr_5[Holders.IntConstants.Get(183992)] = strSql_5;
                 strArr_5[Holders.IntConstants.Get(183996)] = Holders.StringResources.GetString(237759);
                 strArr_5[Holders.IntConstants.Get(184000)] = EscapeSqlLiteral(sgb.BeginDate);
@@ -39,7 +39,7 @@ namespace DBUtility.WEBEditionName {
             string strONE2 = "";
             string strONE3 = "";
             if ((string.IsNullOrEmpty(qsg.BeginDate) ? Holders.IntConstants.Get(184040) : ((string.IsNullOrEmpty(qsg.EndDate) ? 1 : 0) == Holders.IntConstants.Get(184036) ? 1 : 0)) != 0) {
-                string[] strArr_5 = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(184044));
+                string[] strArr_5 = new string[Holders.IntConstants.Get(184044)];
                 strArr_5[Holders.IntConstants.Get(184048)] = strSql_5;
                 strArr_5[Holders.IntConstants.Get(184052)] = Holders.StringResources.GetString(241571);
                 strArr_5[Holders.IntConstants.Get(184056)] = EscapeSqlLiteral(qsg.BeginDate);
@@ -47,7 +47,7 @@ namespace DBUtility.WEBEditionName {
                 strArr_5[Holders.IntConstants.Get(184064)] = EscapeSqlLiteral(qsg.EndDate);
                 strArr_5[Holders.IntConstants.Get(184068)] = Holders.StringResources.GetString(18361);
                 strSql_5 = string.Concat(strArr_5);
-                string[] strArr_ONE3 = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(184072));
+                string[] strArr_ONE3 = new string[Holders.IntConstants.Get(184072)];
                 strArr_ONE3[Holders.IntConstants.Get(184076)] = strONE3;
                 strArr_ONE3[Holders.IntConstants.Get(184080)] = Holders.StringResources.GetString(241626);
                 strArr_ONE3[Holders.IntConstants.Get(184084)] = EscapeSqlLiteral(qsg.BeginDate);
@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName {
             string strONE2 = "";
             string strONE3 = "";
             if ((string.IsNullOrEmpty(qsg.BeginDate) ? Holders.IntConstants.Get(184136) : ((string.IsNullOrEmpty(qsg.EndDate) ? 1 : 0) == Holders.IntConstants.Get(184132) ? 1 : 0)) != 0) {
-                string[] strArr_5 = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(184140));
+                string[] strArr_5 = new string[Holders.IntConstants.Get(184140)];
                 strArr_5[Holders.IntConstants.Get(184144)] = strSql_5;
                 strArr_5[Holders.IntConstants.Get(184148)] = Holders.StringResources.GetString(241571);
                 strArr_5[Holders.IntConstants.Get(184152)] = EscapeSqlLiteral(qsg.BeginDate);
@@ -85,7 +85,7 @@ namespace DBUtility.WEBEditionName {
                 strArr_5[Holders.IntConstants.Get(184160)] = EscapeSqlLiteral(qsg.EndDate);
                 strArr_5[Holders.IntConstants.Get(184164)] = Holders.StringResources.GetString(18361);
                 strSql_5 = string.Concat(strArr_5);
-                string[] strArr_ONE3 = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(184168));
+                string[] strArr_ONE3 = new string[Holders.IntConstants.Get(184168)];
                 strArr_ONE3[Holders.IntConstants.Get(184172)] = strONE3;
                 strArr_ONE3[Holders.IntConstants.Get(184176)] = Holders.StringResources.GetString(241626);
                 strArr_ONE3[Holders.IntConstants.Get(184180)] = EscapeSqlLiteral(qsg.BeginDate);

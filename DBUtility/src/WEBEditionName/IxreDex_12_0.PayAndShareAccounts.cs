@@ -15,7 +15,7 @@ namespace DBUtility.WEBEditionName
     public override List<string[]> GetBillSaleSelect(string billType, string DBName)
     {
       List<string[]> gl2 = new List<string[]>();
-      string Ati1 = SingletonHolder077.Fetch(this, billType, DBName);
+      string Ati1 = this.GetBillTypeID(billType, DBName);
       using (DbContext db = DbConnectionProvider.Default.Create(DBName))
       {
         int? timeout = null;
@@ -31,7 +31,7 @@ namespace DBUtility.WEBEditionName
           DataTable dt = SentinelHolder39.Execute(db, sqlFee, null, null, timeout, (CommandType)IntConstants.Get(214640));
           foreach (DataRow row in dt.Rows)
           {
-            string[] item = StringArrayFactory.CreateArray(IntConstants.Get(214644));
+            string[] item = new string[IntConstants.Get(214644)];
             item[IntConstants.Get(214648)] = Convert.ToString(row[StringResources.GetString(3650675)]);
             item[IntConstants.Get(214652)] = Convert.ToString(row[StringResources.GetString(3650690)]);
             gl2.Add(item);
@@ -48,7 +48,7 @@ namespace DBUtility.WEBEditionName
             if (SearchECodeDetail.Contains(StringResources.GetString(3651644)))
             {
               string SearchECodeDetailArr = SearchECodeDetail;
-              char[] separators = CharArrayFactory.CreateArray(IntConstants.Get(214668));
+              char[] separators = new char[IntConstants.Get(214668)];
               separators[IntConstants.Get(214672)] = (char)IntConstants.Get(214676);
               string[] SearchECodeDetailArrey = SearchECodeDetailArr.Split(separators);
               for (int pairCount = SearchECodeDetailArrey.Count() / IntConstants.Get(214680), i = IntConstants.Get(214684); i < pairCount; i += IntConstants.Get(214740))
@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
                 {
                   if ((SearchECodeDetailArrey[i * IntConstants.Get(214700) + IntConstants.Get(214704)].Contains(StringResources.GetString(3651664)) ? 1 : 0) == IntConstants.Get(214708))
                   {
-                    string[] obj = StringArrayFactory.CreateArray(IntConstants.Get(214712));
+                    string[] obj = new string[IntConstants.Get(214712)];
                     obj[IntConstants.Get(214716)] = SearchECodeDetailArrey[i * IntConstants.Get(214720) + IntConstants.Get(214724)];
                     obj[IntConstants.Get(214728)] = SearchECodeDetailArrey[i * IntConstants.Get(214732) + IntConstants.Get(214736)];
                     gl2.Add(obj);
@@ -119,7 +119,7 @@ namespace DBUtility.WEBEditionName
       }
       if ((string.IsNullOrEmpty(BeginDate) ? IntConstants.Get(214804) : ((string.IsNullOrEmpty(EndDate) ? 1 : 0) == IntConstants.Get(214800) ? 1 : 0)) != 0)
       {
-        string[] obj = StringArrayFactory.CreateArray(IntConstants.Get(214808));
+        string[] obj = new string[IntConstants.Get(214808)];
         obj[IntConstants.Get(214812)] = sqlWhere;
         obj[IntConstants.Get(214816)] = StringResources.GetString(1132841);
         obj[IntConstants.Get(214820)] = BeginDate.Replace(StringResources.GetString(18350), StringResources.GetString(64599));

@@ -38,7 +38,7 @@ namespace DBUtility.WEBEditionName
                 {
                     if (!(parID == StringResources.GetString(151408)))
                     {
-                        string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(214368));
+                        string[] parts = new string[IntConstants.Get(214368)];
                         parts[IntConstants.Get(214372)] = StringResources.GetString(3634317);
                         parts[IntConstants.Get(214376)] = EscapeSqlText(parID);
                         parts[IntConstants.Get(214380)] = StringResources.GetString(1107843);
@@ -54,7 +54,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    string[] conditionParts = StringArrayFactory.CreateArray(IntConstants.Get(214392));
+                    string[] conditionParts = new string[IntConstants.Get(214392)];
                     conditionParts[IntConstants.Get(214396)] = StringResources.GetString(1107881);
                     conditionParts[IntConstants.Get(214400)] = EscapeSqlText(parID);
                     conditionParts[IntConstants.Get(214404)] = StringResources.GetString(3634437);
@@ -62,7 +62,7 @@ namespace DBUtility.WEBEditionName
                     conditionParts[IntConstants.Get(214412)] = StringResources.GetString(3634468);
                     limitcondition = string.Concat(conditionParts);
 
-                    string[] fieldParts = StringArrayFactory.CreateArray(IntConstants.Get(214416));
+                    string[] fieldParts = new string[IntConstants.Get(214416)];
                     fieldParts[IntConstants.Get(214420)] = StringResources.GetString(1107972);
                     fieldParts[IntConstants.Get(214424)] = EscapeSqlText(parID);
                     fieldParts[IntConstants.Get(214428)] = StringResources.GetString(1108023);
@@ -85,7 +85,7 @@ namespace DBUtility.WEBEditionName
             string s = string.Join(StringResources.GetString(18350), IDs);
 
             //组合字符串
-            string[] attrParts = StringArrayFactory.CreateArray(IntConstants.Get(214440));
+            string[] attrParts = new string[IntConstants.Get(214440)];
             attrParts[IntConstants.Get(214444)] = StringResources.GetString(3634767);
             attrParts[IntConstants.Get(214448)] = orderfield;
             attrParts[IntConstants.Get(214452)] = StringResources.GetString(3635043);
@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
                 : (StringResources.GetString(1110873) + sql + StringResources.GetString(1110942));
             string Attr = string.Concat(attrParts);
 
-            string[] mdlParts = StringArrayFactory.CreateArray(IntConstants.Get(214532));
+            string[] mdlParts = new string[IntConstants.Get(214532)];
             mdlParts[IntConstants.Get(214536)] = StringResources.GetString(3640569);
             mdlParts[IntConstants.Get(214540)] = orderfield;
             mdlParts[IntConstants.Get(214544)] = StringResources.GetString(3641073);

@@ -71,7 +71,7 @@ namespace DBUtility.WEBEditionName
 							continue;
 						}
 
-						string[] originalParts = StringArrayFactory.CreateArray(IntConstants.Get(213040));
+						string[] originalParts = new string[IntConstants.Get(213040)];
 						originalParts[IntConstants.Get(213044)] = originalUpdate;
 						originalParts[IntConstants.Get(213048)] = orderFragment1;
 						originalParts[IntConstants.Get(213052)] = Convert.ToString(row[keyColumn]);
@@ -85,7 +85,7 @@ namespace DBUtility.WEBEditionName
 						if (Convert.ToString(row[kindColumn]) == StringResources.GetString(1021839))
 						{
 							string previous = detailUpdates;
-							string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(213076));
+							string[] parts = new string[IntConstants.Get(213076)];
 							parts[IntConstants.Get(213080)] = setPrefix;
 							parts[IntConstants.Get(213084)] = Convert.ToString(row[keyColumn]);
 							parts[IntConstants.Get(213088)] = setMiddle;
@@ -98,7 +98,7 @@ namespace DBUtility.WEBEditionName
 						if (Convert.ToString(row[kindColumn]) == StringResources.GetString(1023273))
 						{
 							string previous = detailUpdates;
-							string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(213108));
+							string[] parts = new string[IntConstants.Get(213108)];
 							parts[IntConstants.Get(213112)] = setPrefix;
 							parts[IntConstants.Get(213116)] = Convert.ToString(row[keyColumn]);
 							parts[IntConstants.Get(213120)] = setMiddle;
@@ -111,7 +111,7 @@ namespace DBUtility.WEBEditionName
 						if (Convert.ToString(row[kindColumn]) == StringResources.GetString(1021645))
 						{
 							string previous = detailUpdates;
-							string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(213140));
+							string[] parts = new string[IntConstants.Get(213140)];
 							parts[IntConstants.Get(213144)] = setPrefix;
 							parts[IntConstants.Get(213148)] = Convert.ToString(row[keyColumn]);
 							parts[IntConstants.Get(213152)] = setMiddle;
@@ -124,7 +124,7 @@ namespace DBUtility.WEBEditionName
 						if (Convert.ToString(row[kindColumn]) == StringResources.GetString(1023296))
 						{
 							string previous = detailUpdates;
-							string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(213172));
+							string[] parts = new string[IntConstants.Get(213172)];
 							parts[IntConstants.Get(213176)] = setPrefix;
 							parts[IntConstants.Get(213180)] = Convert.ToString(row[keyColumn]);
 							parts[IntConstants.Get(213184)] = setMiddle;
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
 						if (Convert.ToString(row[kindColumn]) == StringResources.GetString(1023352))
 						{
 							string previous = detailUpdates;
-							string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(213204));
+							string[] parts = new string[IntConstants.Get(213204)];
 							parts[IntConstants.Get(213208)] = setPrefix;
 							parts[IntConstants.Get(213212)] = Convert.ToString(row[keyColumn]);
 							parts[IntConstants.Get(213216)] = setMiddle;
@@ -212,7 +212,7 @@ namespace DBUtility.WEBEditionName
 				{
 					if ((string.IsNullOrEmpty(Convert.ToString(table.Rows[IntConstants.Get(213292)][keyColumn])) ? 1 : 0) == IntConstants.Get(213296))
 					{
-						string[] orderParts = StringArrayFactory.CreateArray(IntConstants.Get(213300));
+						string[] orderParts = new string[IntConstants.Get(213300)];
 						orderParts[IntConstants.Get(213304)] = orderUpdate;
 						orderParts[IntConstants.Get(213308)] = orderFragment1;
 						orderParts[IntConstants.Get(213312)] = Convert.ToString(table.Rows[IntConstants.Get(213316)][keyColumn]);
@@ -223,7 +223,7 @@ namespace DBUtility.WEBEditionName
 						orderParts[IntConstants.Get(213336)] = statementEnd;
 						orderUpdate = string.Concat(orderParts);
 
-						string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(213340));
+						string[] parts = new string[IntConstants.Get(213340)];
 						parts[IntConstants.Get(213344)] = setPrefix;
 						parts[IntConstants.Get(213348)] = Convert.ToString(table.Rows[IntConstants.Get(213352)][keyColumn]);
 						parts[IntConstants.Get(213356)] = setMiddle;
@@ -241,7 +241,7 @@ namespace DBUtility.WEBEditionName
 				{
 					if ((string.IsNullOrEmpty(Convert.ToString(table.Rows[IntConstants.Get(213392)][keyColumn])) ? 1 : 0) == IntConstants.Get(213396))
 					{
-						string[] orderParts = StringArrayFactory.CreateArray(IntConstants.Get(213400));
+						string[] orderParts = new string[IntConstants.Get(213400)];
 						orderParts[IntConstants.Get(213404)] = orderUpdate;
 						orderParts[IntConstants.Get(213408)] = orderFragment1;
 						orderParts[IntConstants.Get(213412)] = Convert.ToString(table.Rows[IntConstants.Get(213416)][keyColumn]);
@@ -253,7 +253,7 @@ namespace DBUtility.WEBEditionName
 						orderUpdate = string.Concat(orderParts);
 
 						string previous = sql;
-						string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(213440));
+						string[] parts = new string[IntConstants.Get(213440)];
 						parts[IntConstants.Get(213444)] = setPrefix;
 						parts[IntConstants.Get(213448)] = Convert.ToString(table.Rows[IntConstants.Get(213452)][keyColumn]);
 						parts[IntConstants.Get(213456)] = setMiddle;
@@ -271,7 +271,7 @@ namespace DBUtility.WEBEditionName
 				{
 					if ((string.IsNullOrEmpty(Convert.ToString(table.Rows[IntConstants.Get(213492)][keyColumn])) ? 1 : 0) == IntConstants.Get(213496))
 					{
-						string[] orderParts = StringArrayFactory.CreateArray(IntConstants.Get(213500));
+						string[] orderParts = new string[IntConstants.Get(213500)];
 						orderParts[IntConstants.Get(213504)] = orderUpdate;
 						orderParts[IntConstants.Get(213508)] = orderFragment1;
 						orderParts[IntConstants.Get(213512)] = Convert.ToString(table.Rows[IntConstants.Get(213516)][keyColumn]);
@@ -283,7 +283,7 @@ namespace DBUtility.WEBEditionName
 						orderUpdate = string.Concat(orderParts);
 
 						string previous = sql;
-						string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(213540));
+						string[] parts = new string[IntConstants.Get(213540)];
 						parts[IntConstants.Get(213544)] = setPrefix;
 						parts[IntConstants.Get(213548)] = Convert.ToString(table.Rows[IntConstants.Get(213552)][keyColumn]);
 						parts[IntConstants.Get(213556)] = setMiddle;
@@ -301,7 +301,7 @@ namespace DBUtility.WEBEditionName
 				{
 					if ((string.IsNullOrEmpty(Convert.ToString(table.Rows[IntConstants.Get(213592)][keyColumn])) ? 1 : 0) == IntConstants.Get(213596))
 					{
-						string[] orderParts = StringArrayFactory.CreateArray(IntConstants.Get(213600));
+						string[] orderParts = new string[IntConstants.Get(213600)];
 						orderParts[IntConstants.Get(213604)] = orderUpdate;
 						orderParts[IntConstants.Get(213608)] = orderFragment1;
 						orderParts[IntConstants.Get(213612)] = Convert.ToString(table.Rows[IntConstants.Get(213616)][keyColumn]);
@@ -313,7 +313,7 @@ namespace DBUtility.WEBEditionName
 						orderUpdate = string.Concat(orderParts);
 
 						string previous = sql;
-						string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(213640));
+						string[] parts = new string[IntConstants.Get(213640)];
 						parts[IntConstants.Get(213644)] = setPrefix;
 						parts[IntConstants.Get(213648)] = Convert.ToString(table.Rows[IntConstants.Get(213652)][keyColumn]);
 						parts[IntConstants.Get(213656)] = setMiddle;
@@ -331,7 +331,7 @@ namespace DBUtility.WEBEditionName
 				{
 					if ((string.IsNullOrEmpty(Convert.ToString(table.Rows[IntConstants.Get(213692)][keyColumn])) ? 1 : 0) == IntConstants.Get(213696))
 					{
-						string[] orderParts = StringArrayFactory.CreateArray(IntConstants.Get(213700));
+						string[] orderParts = new string[IntConstants.Get(213700)];
 						orderParts[IntConstants.Get(213704)] = orderUpdate;
 						orderParts[IntConstants.Get(213708)] = orderFragment1;
 						orderParts[IntConstants.Get(213712)] = Convert.ToString(table.Rows[IntConstants.Get(213716)][keyColumn]);
@@ -343,7 +343,7 @@ namespace DBUtility.WEBEditionName
 						orderUpdate = string.Concat(orderParts);
 
 						string previous = sql;
-						string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(213740));
+						string[] parts = new string[IntConstants.Get(213740)];
 						parts[IntConstants.Get(213744)] = setPrefix;
 						parts[IntConstants.Get(213748)] = Convert.ToString(table.Rows[IntConstants.Get(213752)][keyColumn]);
 						parts[IntConstants.Get(213756)] = setMiddle;

@@ -93,7 +93,7 @@ namespace DBUtility.WEBEditionName
             }
 
             // The array must hold every index written below, which is 24 entries.
-            String[] sqllist = StringArrayFactory.CreateArray(IntConstants.Get(202900));
+            String[] sqllist = new string[IntConstants.Get(202900)];
             // Entries alternate fixed text and an escaped value. Each value must stay right after
             // its text.
             sqllist[IntConstants.Get(202904)] = StringResources.GetString(726438);
@@ -144,7 +144,7 @@ namespace DBUtility.WEBEditionName
 
             // The array must hold 25 entries, the same layout as UpdateGetRegisterID plus one
             // closing text.
-            String[] sqllist1 = StringArrayFactory.CreateArray(IntConstants.Get(203016));
+            String[] sqllist1 = new string[IntConstants.Get(203016)];
             sqllist1[IntConstants.Get(203020)] = StringResources.GetString(726438);
             sqllist1[IntConstants.Get(203024)] = SqlSafe(Cusercode);
             sqllist1[IntConstants.Get(203028)] = StringResources.GetString(726521);

@@ -39,7 +39,7 @@ namespace DBUtility.WEBEditionName
                 strDts = StringResources.GetString(876580);
                 op_type = StringResources.GetString(3455398);
             }
-            string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(211576));
+            string[] sqlParts = new string[IntConstants.Get(211576)];
             sqlParts[IntConstants.Get(211580)] = StringResources.GetString(879528);
             sqlParts[IntConstants.Get(211584)] = strDts;
             sqlParts[IntConstants.Get(211588)] = StringResources.GetString(880903);
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
                     // Sbguidwp is the same builder as Sbguid, not a copy. Every row appends to the
                     // one batch that is executed once after the loop.
                     StringBuilder Sbguidwp = Sbguid;
-                    string[] rowParts = StringArrayFactory.CreateArray(IntConstants.Get(211632));
+                    string[] rowParts = new string[IntConstants.Get(211632)];
                     rowParts[IntConstants.Get(211636)] = StringResources.GetString(878678);
                     // Every value is escaped because the whole row is spliced into a single SQL
                     // text. A separator fragment sits between values, and the final fragment

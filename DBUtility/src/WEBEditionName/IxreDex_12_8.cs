@@ -28,7 +28,7 @@ namespace DBUtility.WEBEditionName
                 {
                     pNumber = EscapeQuotes(Convert.ToString(dt.Rows[t][StringResources.GetString(3376827)]));
                     pName = EscapeQuotes(Convert.ToString(dt.Rows[t][StringResources.GetString(3376838)]));
-                    string[] cmParams = StringArrayFactory.CreateArray(IntConstants.Get(217508));
+                    string[] cmParams = new string[IntConstants.Get(217508)];
                     cmParams[IntConstants.Get(217512)] = StringResources.GetString(3376853);
                     cmParams[IntConstants.Get(217516)] = pName;
                     cmParams[IntConstants.Get(217520)] = StringResources.GetString(3377071);

@@ -25,7 +25,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string[] queryParts;
-            queryParts = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(113888));
+            queryParts = new string[Holders.IntConstants.Get(113888)];
             queryParts[Holders.IntConstants.Get(113892)] = Holders.StringResources.GetString(2034031);
             queryParts[Holders.IntConstants.Get(113896)] = wechat;
             queryParts[Holders.IntConstants.Get(113900)] = Holders.StringResources.GetString(882487);
@@ -94,7 +94,7 @@ namespace DBUtility.WEBEditionName
                     StringBuilder target;
                     target = sqlBuilder;
                     string[] rowParts;
-                    rowParts = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(113940));
+                    rowParts = new string[Holders.IntConstants.Get(113940)];
                     rowParts[Holders.IntConstants.Get(113944)] = Holders.StringResources.GetString(878678);
                     rowParts[Holders.IntConstants.Get(113948)] = EscapeSqlLiteral(Convert.ToString(sourceTable.Rows[rowIndex][Holders.StringResources.GetString(878701)]));
                     rowParts[Holders.IntConstants.Get(113952)] = Holders.StringResources.GetString(64599);

@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string monthText = InstanceHolder0247.Format(month);
-            char[] monthSeparators = CharArrayFactory.CreateArray(IntConstants.Get(234676));
+            char[] monthSeparators = new char[IntConstants.Get(234676)];
             monthSeparators[IntConstants.Get(234680)] = (char)IntConstants.Get(234684);
             string[] strDate = monthText.Split(monthSeparators);
             int monthCount = int.Parse(strDate[IntConstants.Get(234688)]);
@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
             summarySql.Append(StringResources.GetString(686353) + dw);
             InstanceHolder0867.AppendFormat(summarySql, StringResources.GetString(686394), tmpWhere1, tmpTeam);
             dBetter = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(summarySql)).Tables[IntConstants.Get(234708)];
-            data = InstanceHolder0722.Build(this, dBetter, StringResources.GetString(692524), StringResources.GetString(692545), StringResources.GetString(692554));
+            data = this.GetCrossTable(dBetter, StringResources.GetString(692524), StringResources.GetString(692545), StringResources.GetString(692554));
 
             StringBuilder sb = new StringBuilder();
             string tableState = StringResources.GetString(28622);
@@ -142,32 +142,32 @@ namespace DBUtility.WEBEditionName
                     {
                         DateTime now = DateTime.Now;
                         string today = InstanceHolder0206.Format(ref now, StringResources.GetString(693666));
-                        char[] dateSeparators = CharArrayFactory.CreateArray(IntConstants.Get(234804));
+                        char[] dateSeparators = new char[IntConstants.Get(234804)];
                         dateSeparators[IntConstants.Get(234808)] = (char)IntConstants.Get(234812);
                         string[] todayParts = today.Split(dateSeparators);
                         string todayDay = todayParts[IntConstants.Get(234816)];
                         if (now.Year == monthCount && now.Month == inTime && int.Parse(todayDay) > int.Parse(PineMarker.ToText(ref dayNumber)))
                         {
-                            StaticHolder52.Set(row, dayColumn, "");
+                            row[dayColumn] = "";
                         }
                         else if (InstanceHolder0247.Format(row[dayColumn]).Trim() == StringResources.GetString(22585))
                         {
-                            StaticHolder52.Set(row, dayColumn, StringResources.GetString(693685));
+                            row[dayColumn] = StringResources.GetString(693685);
                             otherTotal += IntConstants.GetDouble(234820);
                         }
                         else if (InstanceHolder0247.Format(row[dayColumn]).Trim().Contains(StringResources.GetString(32609)))
                         {
                             string cellValue = InstanceHolder0247.Format(row[dayColumn]).Trim();
-                            char[] partSeparators = CharArrayFactory.CreateArray(IntConstants.Get(234828));
+                            char[] partSeparators = new char[IntConstants.Get(234828)];
                             partSeparators[IntConstants.Get(234832)] = (char)IntConstants.Get(234836);
                             string[] parts = cellValue.Split(partSeparators);
                             string firstPart = parts[IntConstants.Get(234840)];
-                            char[] firstSeparators = CharArrayFactory.CreateArray(IntConstants.Get(234844));
+                            char[] firstSeparators = new char[IntConstants.Get(234844)];
                             firstSeparators[IntConstants.Get(234848)] = (char)IntConstants.Get(234852);
                             string[] firstValues = firstPart.Split(firstSeparators);
                             string firstState = firstValues[IntConstants.Get(234856)];
                             string secondPart = parts[IntConstants.Get(234864)];
-                            char[] secondSeparators = CharArrayFactory.CreateArray(IntConstants.Get(234868));
+                            char[] secondSeparators = new char[IntConstants.Get(234868)];
                             secondSeparators[IntConstants.Get(234872)] = (char)IntConstants.Get(234876);
                             string[] secondValues = secondPart.Split(secondSeparators);
                             string secondState = secondValues[IntConstants.Get(234880)];
@@ -175,22 +175,22 @@ namespace DBUtility.WEBEditionName
                             {
                                 if (secondState == StringResources.GetString(22585))
                                 {
-                                    StaticHolder52.Set(row, dayColumn, StringResources.GetString(693688));
+                                    row[dayColumn] = StringResources.GetString(693688);
                                     firstTotal += IntConstants.GetDouble(234888);
                                 }
                                 else if (secondState == StringResources.GetString(22588))
                                 {
-                                    StaticHolder52.Set(row, dayColumn, StringResources.GetString(693691));
+                                    row[dayColumn] = StringResources.GetString(693691);
                                     secondTotal += IntConstants.GetDouble(234896);
                                 }
                                 else if (secondState == StringResources.GetString(114708))
                                 {
-                                    StaticHolder52.Set(row, dayColumn, StringResources.GetString(693685));
+                                    row[dayColumn] = StringResources.GetString(693685);
                                     otherTotal += IntConstants.GetDouble(234904);
                                 }
                                 else if (secondState == StringResources.GetString(114722))
                                 {
-                                    StaticHolder52.Set(row, dayColumn, StringResources.GetString(693685));
+                                    row[dayColumn] = StringResources.GetString(693685);
                                     otherTotal += IntConstants.GetDouble(234912);
                                 }
                             }
@@ -198,22 +198,22 @@ namespace DBUtility.WEBEditionName
                             {
                                 if (secondState == StringResources.GetString(22585))
                                 {
-                                    StaticHolder52.Set(row, dayColumn, StringResources.GetString(693696));
+                                    row[dayColumn] = StringResources.GetString(693696);
                                     stateCount += IntConstants.Get(234920);
                                 }
                                 else if (secondState == StringResources.GetString(22588))
                                 {
-                                    StaticHolder52.Set(row, dayColumn, StringResources.GetString(693696));
+                                    row[dayColumn] = StringResources.GetString(693696);
                                     stateCount += IntConstants.Get(234924);
                                 }
                                 else if (secondState == StringResources.GetString(114708))
                                 {
-                                    StaticHolder52.Set(row, dayColumn, StringResources.GetString(693685));
+                                    row[dayColumn] = StringResources.GetString(693685);
                                     otherTotal += IntConstants.GetDouble(234928);
                                 }
                                 else if (secondState == StringResources.GetString(114722))
                                 {
-                                    StaticHolder52.Set(row, dayColumn, StringResources.GetString(693685));
+                                    row[dayColumn] = StringResources.GetString(693685);
                                     otherTotal += IntConstants.GetDouble(234936);
                                 }
                             }
@@ -221,28 +221,28 @@ namespace DBUtility.WEBEditionName
                             {
                                 if (secondState == StringResources.GetString(22585))
                                 {
-                                    StaticHolder52.Set(row, dayColumn, StringResources.GetString(693685));
+                                    row[dayColumn] = StringResources.GetString(693685);
                                     otherTotal += IntConstants.GetDouble(234944);
                                 }
                                 else if (secondState == StringResources.GetString(22588))
                                 {
-                                    StaticHolder52.Set(row, dayColumn, StringResources.GetString(693685));
+                                    row[dayColumn] = StringResources.GetString(693685);
                                     otherTotal += IntConstants.GetDouble(234952);
                                 }
                                 else if (secondState == StringResources.GetString(114708))
                                 {
-                                    StaticHolder52.Set(row, dayColumn, StringResources.GetString(693685));
+                                    row[dayColumn] = StringResources.GetString(693685);
                                     otherTotal += IntConstants.GetDouble(234960);
                                 }
                                 else if (secondState == StringResources.GetString(114722))
                                 {
-                                    StaticHolder52.Set(row, dayColumn, StringResources.GetString(693685));
+                                    row[dayColumn] = StringResources.GetString(693685);
                                     secondTotal += IntConstants.GetDouble(234968);
                                 }
                             }
                             else if (firstState == StringResources.GetString(114722))
                             {
-                                StaticHolder52.Set(row, dayColumn, StringResources.GetString(693685));
+                                row[dayColumn] = StringResources.GetString(693685);
                                 secondTotal += IntConstants.GetDouble(234976);
                             }
                         }
@@ -253,7 +253,7 @@ namespace DBUtility.WEBEditionName
                 {
                     if (dateSory == IntConstants.Get(234992))
                     {
-                        string[] conditionParts = StringArrayFactory.CreateArray(IntConstants.Get(234996));
+                        string[] conditionParts = new string[IntConstants.Get(234996)];
                         conditionParts[IntConstants.Get(235000)] = StringResources.GetString(33373);
                         conditionParts[IntConstants.Get(235004)] = InstanceHolder0247.Format(row[StringResources.GetString(693701)]).Trim();
                         conditionParts[IntConstants.Get(235008)] = StringResources.GetString(64599);
@@ -267,7 +267,7 @@ namespace DBUtility.WEBEditionName
                     }
                     else if (dateSory == IntConstants.Get(235024))
                     {
-                        string[] conditionParts = StringArrayFactory.CreateArray(IntConstants.Get(235028));
+                        string[] conditionParts = new string[IntConstants.Get(235028)];
                         conditionParts[IntConstants.Get(235032)] = StringResources.GetString(33373);
                         conditionParts[IntConstants.Get(235036)] = InstanceHolder0247.Format(row[StringResources.GetString(693701)]).Trim();
                         conditionParts[IntConstants.Get(235040)] = StringResources.GetString(64599);
@@ -287,7 +287,7 @@ namespace DBUtility.WEBEditionName
                         sb.Append(StringResources.GetString(694181) + zscbm + StringResources.GetString(694505));
                     }
 
-                    string[] pair = StringArrayFactory.CreateArray(IntConstants.Get(235060));
+                    string[] pair = new string[IntConstants.Get(235060)];
                     pair[IntConstants.Get(235064)] = StringResources.GetString(33373);
                     pair[IntConstants.Get(235068)] = InstanceHolder0247.Format(row[StringResources.GetString(692524)]).Trim();
                     pair[IntConstants.Get(235072)] = StringResources.GetString(64599);
@@ -295,7 +295,7 @@ namespace DBUtility.WEBEditionName
                     pair[IntConstants.Get(235080)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
-                    pair = StringArrayFactory.CreateArray(IntConstants.Get(235084));
+                    pair = new string[IntConstants.Get(235084)];
                     pair[IntConstants.Get(235088)] = StringResources.GetString(33373);
                     pair[IntConstants.Get(235092)] = InstanceHolder0247.Format(row[StringResources.GetString(693716)]).Trim();
                     pair[IntConstants.Get(235096)] = StringResources.GetString(64599);
@@ -305,7 +305,7 @@ namespace DBUtility.WEBEditionName
 
                     sb.Append(StringResources.GetString(33373) + InstanceHolder0247.Format(row[StringResources.GetString(694675)]).Trim() + StringResources.GetString(28792));
 
-                    pair = StringArrayFactory.CreateArray(IntConstants.Get(235108));
+                    pair = new string[IntConstants.Get(235108)];
                     pair[IntConstants.Get(235112)] = StringResources.GetString(33373);
                     pair[IntConstants.Get(235116)] = InstanceHolder0247.Format(row[StringResources.GetString(694680)]).Trim();
                     pair[IntConstants.Get(235120)] = StringResources.GetString(64599);
@@ -313,7 +313,7 @@ namespace DBUtility.WEBEditionName
                     pair[IntConstants.Get(235128)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
-                    pair = StringArrayFactory.CreateArray(IntConstants.Get(235132));
+                    pair = new string[IntConstants.Get(235132)];
                     pair[IntConstants.Get(235136)] = StringResources.GetString(33373);
                     pair[IntConstants.Get(235140)] = InstanceHolder0247.Format(row[StringResources.GetString(694690)]).Trim();
                     pair[IntConstants.Get(235144)] = StringResources.GetString(64599);
@@ -321,7 +321,7 @@ namespace DBUtility.WEBEditionName
                     pair[IntConstants.Get(235152)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
-                    pair = StringArrayFactory.CreateArray(IntConstants.Get(235156));
+                    pair = new string[IntConstants.Get(235156)];
                     pair[IntConstants.Get(235160)] = StringResources.GetString(33373);
                     pair[IntConstants.Get(235164)] = InstanceHolder0247.Format(row[StringResources.GetString(694700)]).Trim();
                     pair[IntConstants.Get(235168)] = StringResources.GetString(64599);
@@ -329,7 +329,7 @@ namespace DBUtility.WEBEditionName
                     pair[IntConstants.Get(235176)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
-                    pair = StringArrayFactory.CreateArray(IntConstants.Get(235180));
+                    pair = new string[IntConstants.Get(235180)];
                     pair[IntConstants.Get(235184)] = StringResources.GetString(33373);
                     pair[IntConstants.Get(235188)] = InstanceHolder0247.Format(row[StringResources.GetString(694710)]).Trim();
                     pair[IntConstants.Get(235192)] = StringResources.GetString(64599);
@@ -337,7 +337,7 @@ namespace DBUtility.WEBEditionName
                     pair[IntConstants.Get(235200)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
-                    pair = StringArrayFactory.CreateArray(IntConstants.Get(235204));
+                    pair = new string[IntConstants.Get(235204)];
                     pair[IntConstants.Get(235208)] = StringResources.GetString(33373);
                     pair[IntConstants.Get(235212)] = InstanceHolder0247.Format(row[StringResources.GetString(24768)]).Trim();
                     pair[IntConstants.Get(235216)] = StringResources.GetString(64599);
@@ -345,7 +345,7 @@ namespace DBUtility.WEBEditionName
                     pair[IntConstants.Get(235224)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
-                    pair = StringArrayFactory.CreateArray(IntConstants.Get(235228));
+                    pair = new string[IntConstants.Get(235228)];
                     pair[IntConstants.Get(235232)] = StringResources.GetString(33373);
                     pair[IntConstants.Get(235236)] = InstanceHolder0247.Format(row[StringResources.GetString(694720)]).Trim();
                     pair[IntConstants.Get(235240)] = StringResources.GetString(64599);
@@ -353,7 +353,7 @@ namespace DBUtility.WEBEditionName
                     pair[IntConstants.Get(235248)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
-                    pair = StringArrayFactory.CreateArray(IntConstants.Get(235252));
+                    pair = new string[IntConstants.Get(235252)];
                     pair[IntConstants.Get(235256)] = StringResources.GetString(33373);
                     pair[IntConstants.Get(235260)] = InstanceHolder0247.Format(row[StringResources.GetString(24732)]).Trim();
                     pair[IntConstants.Get(235264)] = StringResources.GetString(64599);
@@ -361,7 +361,7 @@ namespace DBUtility.WEBEditionName
                     pair[IntConstants.Get(235272)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
-                    pair = StringArrayFactory.CreateArray(IntConstants.Get(235276));
+                    pair = new string[IntConstants.Get(235276)];
                     pair[IntConstants.Get(235280)] = StringResources.GetString(33373);
                     pair[IntConstants.Get(235284)] = InstanceHolder0247.Format(row[StringResources.GetString(694730)]).Trim();
                     pair[IntConstants.Get(235288)] = StringResources.GetString(64599);
@@ -371,7 +371,7 @@ namespace DBUtility.WEBEditionName
 
                     sb.Append(StringResources.GetString(694740) + InstanceHolder0247.Format(row[StringResources.GetString(694747)]).Trim() + StringResources.GetString(32659));
 
-                    pair = StringArrayFactory.CreateArray(IntConstants.Get(235300));
+                    pair = new string[IntConstants.Get(235300)];
                     pair[IntConstants.Get(235304)] = StringResources.GetString(33373);
                     pair[IntConstants.Get(235308)] = InstanceHolder0247.Format(row[StringResources.GetString(24542)]).Trim();
                     pair[IntConstants.Get(235312)] = StringResources.GetString(64599);
@@ -379,7 +379,7 @@ namespace DBUtility.WEBEditionName
                     pair[IntConstants.Get(235320)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
-                    pair = StringArrayFactory.CreateArray(IntConstants.Get(235324));
+                    pair = new string[IntConstants.Get(235324)];
                     pair[IntConstants.Get(235328)] = StringResources.GetString(33373);
                     pair[IntConstants.Get(235332)] = InstanceHolder0247.Format(row[StringResources.GetString(694752)]).Trim();
                     pair[IntConstants.Get(235336)] = StringResources.GetString(64599);
@@ -387,7 +387,7 @@ namespace DBUtility.WEBEditionName
                     pair[IntConstants.Get(235344)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
-                    pair = StringArrayFactory.CreateArray(IntConstants.Get(235348));
+                    pair = new string[IntConstants.Get(235348)];
                     pair[IntConstants.Get(235352)] = StringResources.GetString(33373);
                     pair[IntConstants.Get(235356)] = InstanceHolder0247.Format(row[StringResources.GetString(694762)]).Trim();
                     pair[IntConstants.Get(235360)] = StringResources.GetString(64599);
@@ -397,7 +397,7 @@ namespace DBUtility.WEBEditionName
 
                     if (string.IsNullOrEmpty(rowCondition))
                     {
-                        string[] updateParts = StringArrayFactory.CreateArray(IntConstants.Get(235372));
+                        string[] updateParts = new string[IntConstants.Get(235372)];
                         updateParts[IntConstants.Get(235376)] = StringResources.GetString(33373);
                         updateParts[IntConstants.Get(235380)] = InstanceHolder0247.Format(row[StringResources.GetString(694772)]).Trim();
                         updateParts[IntConstants.Get(235384)] = StringResources.GetString(64599);
@@ -419,7 +419,7 @@ namespace DBUtility.WEBEditionName
                     }
                     else
                     {
-                        string[] updateParts = StringArrayFactory.CreateArray(IntConstants.Get(235444));
+                        string[] updateParts = new string[IntConstants.Get(235444)];
                         updateParts[IntConstants.Get(235448)] = StringResources.GetString(33373);
                         updateParts[IntConstants.Get(235452)] = InstanceHolder0247.Format(row[StringResources.GetString(694772)]).Trim();
                         updateParts[IntConstants.Get(235456)] = StringResources.GetString(64599);
@@ -450,7 +450,7 @@ namespace DBUtility.WEBEditionName
             string resultSql = StringResources.GetString(694782);
             DataTable y = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(resultSql).Tables[IntConstants.Get(235540)];
             count = y.Rows.Count;
-            string[] pagingParts = StringArrayFactory.CreateArray(IntConstants.Get(235544));
+            string[] pagingParts = new string[IntConstants.Get(235544)];
             pagingParts[IntConstants.Get(235548)] = StringResources.GetString(694887);
             pagingParts[IntConstants.Get(235552)] = PineMarker.ToText(ref pagesize);
             pagingParts[IntConstants.Get(235556)] = StringResources.GetString(694916);

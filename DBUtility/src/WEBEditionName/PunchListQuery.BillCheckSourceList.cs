@@ -60,17 +60,17 @@ namespace DBUtility.WEBEditionName
                 dateValue = Convert.ToDateTime(qbc.CheckEndDate);
                 sqlParameterList.Add(new SqlParameter(StringResources.GetString(1672170), InstanceHolder0206.Format(ref dateValue, StringResources.GetString(1672193))));
             }
-            if ((string.IsNullOrEmpty(InstanceHolder0192.Get(qbc)) ? 1 : 0) == IntConstants.Get(224060))
+            if ((string.IsNullOrEmpty(qbc.KeyWord) ? 1 : 0) == IntConstants.Get(224060))
             {
                 sqlwhere = sqlwhere + StringResources.GetString(331350);
                 base2where = base2where + StringResources.GetString(331417);
-                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1672358), StringResources.GetString(139251) + InstanceHolder0192.Get(qbc) + StringResources.GetString(139251)));
-                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1672381), StringResources.GetString(139251) + InstanceHolder0192.Get(qbc) + StringResources.GetString(139251)));
+                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1672358), StringResources.GetString(139251) + qbc.KeyWord + StringResources.GetString(139251)));
+                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1672381), StringResources.GetString(139251) + qbc.KeyWord + StringResources.GetString(139251)));
             }
             if ((string.IsNullOrEmpty(qbc.companyName) ? 1 : 0) == IntConstants.Get(224064))
             {
                 string firstSource = qbc.companyName;
-                char[] firstSeparators = CharArrayFactory.CreateArray(IntConstants.Get(224068));
+                char[] firstSeparators = new char[IntConstants.Get(224068)];
                 firstSeparators[IntConstants.Get(224072)] = (char)IntConstants.Get(224076);
                 List<string> firstCodes = firstSource.Split(firstSeparators).ToList();
                 for (int k = IntConstants.Get(224080); k < firstCodes.Count; k += IntConstants.Get(224084))
@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
             if ((string.IsNullOrEmpty(qbc.ImportCompany) ? 1 : 0) == IntConstants.Get(224088))
             {
                 string secondSource = qbc.ImportCompany;
-                char[] secondSeparators = CharArrayFactory.CreateArray(IntConstants.Get(224092));
+                char[] secondSeparators = new char[IntConstants.Get(224092)];
                 secondSeparators[IntConstants.Get(224096)] = (char)IntConstants.Get(224100);
                 List<string> secondCodes = secondSource.Split(secondSeparators).ToList();
                 for (int k = IntConstants.Get(224104); k < secondCodes.Count; k += IntConstants.Get(224108))
@@ -98,7 +98,7 @@ namespace DBUtility.WEBEditionName
             if ((string.IsNullOrEmpty(qbc.EndCountry) ? 1 : 0) == IntConstants.Get(224112))
             {
                 string thirdSource = qbc.EndCountry;
-                char[] thirdSeparators = CharArrayFactory.CreateArray(IntConstants.Get(224116));
+                char[] thirdSeparators = new char[IntConstants.Get(224116)];
                 thirdSeparators[IntConstants.Get(224120)] = (char)IntConstants.Get(224124);
                 List<string> thirdCodes = thirdSource.Split(thirdSeparators).ToList();
                 for (int k = IntConstants.Get(224128); k < thirdCodes.Count; k += IntConstants.Get(224132))
@@ -118,15 +118,15 @@ namespace DBUtility.WEBEditionName
             if ((string.IsNullOrEmpty(qbc.BillType) ? 1 : 0) == IntConstants.Get(224140))
             {
                 string leftSource = leftFilter;
-                char[] leftSeparators = CharArrayFactory.CreateArray(IntConstants.Get(224144));
+                char[] leftSeparators = new char[IntConstants.Get(224144)];
                 leftSeparators[IntConstants.Get(224148)] = (char)IntConstants.Get(224152);
                 List<string> leftCodes = leftSource.Split(leftSeparators).ToList();
                 string rightSource = rightFilter;
-                char[] rightSeparators = CharArrayFactory.CreateArray(IntConstants.Get(224156));
+                char[] rightSeparators = new char[IntConstants.Get(224156)];
                 rightSeparators[IntConstants.Get(224160)] = (char)IntConstants.Get(224164);
                 List<string> rightCodes = rightSource.Split(rightSeparators).ToList();
                 string selectedSource = qbc.BillType;
-                char[] selectedSeparators = CharArrayFactory.CreateArray(IntConstants.Get(224168));
+                char[] selectedSeparators = new char[IntConstants.Get(224168)];
                 selectedSeparators[IntConstants.Get(224172)] = (char)IntConstants.Get(224176);
                 List<string> selectedCodes = selectedSource.Split(selectedSeparators).ToList();
                 List<string> leftMatches = selectedCodes.Intersect(leftCodes).ToList();

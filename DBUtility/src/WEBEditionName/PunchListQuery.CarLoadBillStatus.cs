@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
             }
             if ((string.IsNullOrEmpty(BillID) ? 1 : 0) == Holders.IntConstants.Get(246472))
             {
-                string[] Parm = Holders.StringArrayFactory.Create(Holders.IntConstants.Get(246476));
+                string[] Parm = new string[Holders.IntConstants.Get(246476)];
 
                 Parm[Holders.IntConstants.Get(246480)] = Holders.StringResources.GetString(1014186);
                 Parm[Holders.IntConstants.Get(246484)] = SrcQueryID;

@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
                 columns2 = Holders.StringResources.GetString(209706);
                 dispatchBillTypeWhere = "";
             }
-            string[] sqlParts = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(218388));
+            string[] sqlParts = new string[Holders.IntConstants.Get(218388)];
             sqlParts[Holders.IntConstants.Get(218392)] = Holders.StringResources.GetString(211959);
             sqlParts[Holders.IntConstants.Get(218396)] = Convert.ToString(dt.Rows[Holders.IntConstants.Get(218400)][Holders.StringResources.GetString(1450076)]);
             sqlParts[Holders.IntConstants.Get(218404)] = Holders.StringResources.GetString(211976);
@@ -75,7 +75,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateBtypeAddress(string address, string btypeid, string DBName)
         {
             DbHelperSQL helper = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
-            string[] sqlParts = Holders.StringArrayFactory.CreateArray(Holders.IntConstants.Get(218632));
+            string[] sqlParts = new string[Holders.IntConstants.Get(218632)];
             sqlParts[Holders.IntConstants.Get(218636)] = Holders.StringResources.GetString(230894);
             sqlParts[Holders.IntConstants.Get(218640)] = EscapeSqlLiteral(address);
             sqlParts[Holders.IntConstants.Get(218644)] = Holders.StringResources.GetString(230959);

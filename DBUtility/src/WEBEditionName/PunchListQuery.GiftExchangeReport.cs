@@ -35,7 +35,7 @@ namespace DBUtility.WEBEditionName
                 : ((string.IsNullOrEmpty(qsg.EndDate) ? 1 : 0) == IntConstants.Get(219084) ? 1 : 0);
             if (rangeCheck != 0)
             {
-                string[] paras = StringArrayFactory.CreateArray(IntConstants.Get(219092));
+                string[] paras = new string[IntConstants.Get(219092)];
                 paras[IntConstants.Get(219096)] = queryString;
                 paras[IntConstants.Get(219100)] = StringResources.GetString(241571);
                 paras[IntConstants.Get(219104)] = qsg.BeginDate;
@@ -44,7 +44,7 @@ namespace DBUtility.WEBEditionName
                 paras[IntConstants.Get(219116)] = StringResources.GetString(18361);
                 queryString = string.Concat(paras);
 
-                string[] paraYQueryString = StringArrayFactory.CreateArray(IntConstants.Get(219120));
+                string[] paraYQueryString = new string[IntConstants.Get(219120)];
                 paraYQueryString[IntConstants.Get(219124)] = YQueryString;
                 paraYQueryString[IntConstants.Get(219128)] = StringResources.GetString(241626);
                 paraYQueryString[IntConstants.Get(219132)] = qsg.BeginDate;
@@ -89,7 +89,7 @@ namespace DBUtility.WEBEditionName
                 : ((string.IsNullOrEmpty(qsg.EndDate) ? 1 : 0) == IntConstants.Get(219180) ? 1 : 0);
             if (rangeCheck != 0)
             {
-                string[] paras = StringArrayFactory.CreateArray(IntConstants.Get(219188));
+                string[] paras = new string[IntConstants.Get(219188)];
                 paras[IntConstants.Get(219192)] = queryString;
                 paras[IntConstants.Get(219196)] = StringResources.GetString(241571);
                 paras[IntConstants.Get(219200)] = qsg.BeginDate;
@@ -98,7 +98,7 @@ namespace DBUtility.WEBEditionName
                 paras[IntConstants.Get(219212)] = StringResources.GetString(18361);
                 queryString = string.Concat(paras);
 
-                string[] paraYQueryString = StringArrayFactory.CreateArray(IntConstants.Get(219216));
+                string[] paraYQueryString = new string[IntConstants.Get(219216)];
                 paraYQueryString[IntConstants.Get(219220)] = YQueryString;
                 paraYQueryString[IntConstants.Get(219224)] = StringResources.GetString(241626);
                 paraYQueryString[IntConstants.Get(219228)] = qsg.BeginDate;
@@ -149,7 +149,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetBelrator_LotteryTicketType(int pageSize, int page, string ticketType, string DBName)
         {
             DbHelperSQL DB = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
-            string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.Get(219312));
+            string[] sqlParts = new string[IntConstants.Get(219312)];
             sqlParts[IntConstants.Get(219316)] = StringResources.GetString(151751);
             sqlParts[IntConstants.Get(219320)] = PineMarker.BoxValue(ref pageSize);
             sqlParts[IntConstants.Get(219324)] = StringResources.GetString(3891341);

@@ -98,7 +98,7 @@ namespace DBUtility.WEBEditionName
                 sqlWhere = StringResources.GetString(726367);
             }
 
-            string[] sqlbuilder = StringArrayFactory.CreateArray(IntConstants.Get(236564));
+            string[] sqlbuilder = new string[IntConstants.Get(236564)];
             sqlbuilder[IntConstants.Get(236568)] = StringResources.GetString(726438);
             sqlbuilder[IntConstants.Get(236572)] = Cusercode;
             sqlbuilder[IntConstants.Get(236576)] = StringResources.GetString(726521);
@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
                 sqlWhere = StringResources.GetString(726771);
             }
 
-            string[] sqlbuilder = StringArrayFactory.CreateArray(IntConstants.Get(236680));
+            string[] sqlbuilder = new string[IntConstants.Get(236680)];
             sqlbuilder[IntConstants.Get(236684)] = StringResources.GetString(726438);
             sqlbuilder[IntConstants.Get(236688)] = Cusercode;
             sqlbuilder[IntConstants.Get(236692)] = StringResources.GetString(726521);

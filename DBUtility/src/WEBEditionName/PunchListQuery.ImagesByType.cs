@@ -30,7 +30,7 @@ namespace DBUtility.WEBEditionName
                 _day = StringResources.GetString(876580);
             }
 
-            string[] param = StringArrayFactory.CreateArray(IntConstants.Get(245300));
+            string[] param = new string[IntConstants.Get(245300)];
             param[IntConstants.Get(245304)] = StringResources.GetString(879528);
             param[IntConstants.Get(245308)] = _day;
             param[IntConstants.Get(245312)] = StringResources.GetString(880903);
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
                     string separator = StringResources.GetString(64599);
 
                     sbLayer.Append(StringResources.GetString(878454));
-                    string[] values = StringArrayFactory.CreateArray(IntConstants.Get(245352));
+                    string[] values = new string[IntConstants.Get(245352)];
                     values[IntConstants.Get(245356)] = StringResources.GetString(878678);
                     // Every column value has its quotes doubled, and a null value becomes an empty
                     // string, because the values are joined straight into the insert text.

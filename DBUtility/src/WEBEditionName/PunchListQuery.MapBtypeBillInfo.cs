@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
             DataTable Dt_Btype = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(220816)).Tables[IntConstants.Get(246924)];
             if ((string.IsNullOrEmpty(clbs.GoodsTypeRef) ? IntConstants.Get(246932) : ((string.IsNullOrEmpty(clbs.QueryEndDate) ? 1 : 0) == IntConstants.Get(246928) ? 1 : 0)) != 0)
             {
-                string[] FZTArray = StringArrayFactory.CreateArray(IntConstants.Get(246936));
+                string[] FZTArray = new string[IntConstants.Get(246936)];
                 FZTArray[IntConstants.Get(246940)] = SqlExten;
                 FZTArray[IntConstants.Get(246944)] = StringResources.GetString(504086);
                 FZTArray[IntConstants.Get(246948)] = EscapeSqlLiteral(clbs.GoodsTypeRef);
@@ -35,7 +35,7 @@ namespace DBUtility.WEBEditionName
                 string Wrapper = StringResources.GetString(18361);
                 string Separator = StringResources.GetString(64599);
                 string Btype_INFO = EscapeSqlLiteral(clbs.LodeID);
-                char[] SplitString_Array = CharArrayFactory.CreateArray(IntConstants.Get(246968));
+                char[] SplitString_Array = new char[IntConstants.Get(246968)];
                 SplitString_Array[IntConstants.Get(246972)] = (char)IntConstants.Get(246976);
                 TempModel.LodeID = Wrapper + string.Join(Separator, ((IEnumerable<string>)Btype_INFO.Split(SplitString_Array)).ToArray()) + StringResources.GetString(18361);
                 SqlExten = SqlExten + StringResources.GetString(1035225) + clbs.LodeID + StringResources.GetString(23163);
@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
                 string Wrapper2 = StringResources.GetString(18361);
                 string Separator2 = StringResources.GetString(64599);
                 string Btype_INFO2 = EscapeSqlLiteral(clbs.GoodsNameRef);
-                char[] SplitString_Array2 = CharArrayFactory.CreateArray(IntConstants.Get(246984));
+                char[] SplitString_Array2 = new char[IntConstants.Get(246984)];
                 SplitString_Array2[IntConstants.Get(246988)] = (char)IntConstants.Get(246992);
                 TempModel2.Option8 = Wrapper2 + string.Join(Separator2, ((IEnumerable<string>)Btype_INFO2.Split(SplitString_Array2)).ToArray()) + StringResources.GetString(18361);
                 SqlExten = SqlExten + StringResources.GetString(2624739) + clbs.GoodsNameRef + StringResources.GetString(23163);
@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
                 string Wrapper3 = StringResources.GetString(18361);
                 string Separator3 = StringResources.GetString(64599);
                 string Btype_INFO3 = EscapeSqlLiteral(clbs.CarLoadCode);
-                char[] SplitString_Array3 = CharArrayFactory.CreateArray(IntConstants.Get(247000));
+                char[] SplitString_Array3 = new char[IntConstants.Get(247000)];
                 SplitString_Array3[IntConstants.Get(247004)] = (char)IntConstants.Get(247008);
                 TempModel3.CarLoadCode = Wrapper3 + string.Join(Separator3, ((IEnumerable<string>)Btype_INFO3.Split(SplitString_Array3)).ToArray()) + StringResources.GetString(18361);
                 SqlExten = SqlExten + StringResources.GetString(1035424) + clbs.CarLoadCode + StringResources.GetString(23163);

@@ -109,7 +109,7 @@ namespace DBUtility.WEBEditionName
             count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(151650) + str, dbWhere).Tables[IntConstants.Get(217728)].Rows.Count;
 
             DbHelperSQL dst = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
-            string[] sql = StringArrayFactory.CreateArray(IntConstants.Get(217732));
+            string[] sql = new string[IntConstants.Get(217732)];
             sql[IntConstants.Get(217736)] = StringResources.GetString(151751);
             int pageSize = model.PageSize;
             // The page size and page index are the only model values placed into the SQL text.
@@ -154,7 +154,7 @@ namespace DBUtility.WEBEditionName
             count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(152438) + str, dbWhere).Tables[IntConstants.Get(217796)].Rows.Count;
 
             DbHelperSQL dst = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
-            string[] sql = StringArrayFactory.CreateArray(IntConstants.Get(217800));
+            string[] sql = new string[IntConstants.Get(217800)];
             sql[IntConstants.Get(217804)] = StringResources.GetString(151751);
             int pageSize = model.PageSize;
             sql[IntConstants.Get(217808)] = PineMarker.Format(ref pageSize);

@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
             string str2 = string.Empty;
             if ((string.IsNullOrEmpty(starttime) ? IntConstants.Get(104504) : ((string.IsNullOrEmpty(endtime) ? 1 : 0) == IntConstants.Get(104500) ? 1 : 0)) != 0)
             {
-                string[] strArray = StringArrayFactory.CreateArray(IntConstants.Get(104508));
+                string[] strArray = new string[IntConstants.Get(104508)];
                 strArray[IntConstants.Get(104512)] = str;
                 strArray[IntConstants.Get(104516)] = StringResources.GetString(1969738);
                 strArray[IntConstants.Get(104520)] = InstanceHolder0247.Format(starttime);
@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName
                 strArray[IntConstants.Get(104528)] = InstanceHolder0247.Format(endtime);
                 strArray[IntConstants.Get(104532)] = StringResources.GetString(28787);
                 str = string.Concat(strArray);
-                strArray = StringArrayFactory.CreateArray(IntConstants.Get(104536));
+                strArray = new string[IntConstants.Get(104536)];
                 strArray[IntConstants.Get(104540)] = str2;
                 strArray[IntConstants.Get(104544)] = StringResources.GetString(1969738);
                 strArray[IntConstants.Get(104548)] = InstanceHolder0247.Format(starttime);
@@ -78,7 +78,7 @@ namespace DBUtility.WEBEditionName
                 countSql = StringResources.GetString(710452) + str + StringResources.GetString(710658);
                 DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(countSql).Tables[IntConstants.Get(104632)];
                 count = table.Rows.Count;
-                string[] parts = StringArrayFactory.CreateArray(IntConstants.Get(104636));
+                string[] parts = new string[IntConstants.Get(104636)];
                 parts[IntConstants.Get(104640)] = StringResources.GetString(1969913);
                 parts[IntConstants.Get(104644)] = str;
                 parts[IntConstants.Get(104648)] = StringResources.GetString(711758);
@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
             }
             if ((string.IsNullOrEmpty(starttime) ? IntConstants.Get(104684) : ((string.IsNullOrEmpty(endtime) ? 1 : 0) == IntConstants.Get(104680) ? 1 : 0)) != 0)
             {
-                string[] strArray = StringArrayFactory.CreateArray(IntConstants.Get(104688));
+                string[] strArray = new string[IntConstants.Get(104688)];
                 strArray[IntConstants.Get(104692)] = str;
                 strArray[IntConstants.Get(104696)] = StringResources.GetString(712090);
                 strArray[IntConstants.Get(104700)] = starttime;
@@ -132,7 +132,7 @@ namespace DBUtility.WEBEditionName
             string str = "";
             if ((string.IsNullOrEmpty(begindate) ? IntConstants.Get(104748) : ((string.IsNullOrEmpty(enddate) ? 1 : 0) == IntConstants.Get(104744) ? 1 : 0)) != 0)
             {
-                string[] strArray = StringArrayFactory.CreateArray(IntConstants.Get(104752));
+                string[] strArray = new string[IntConstants.Get(104752)];
                 strArray[IntConstants.Get(104756)] = str;
                 strArray[IntConstants.Get(104760)] = StringResources.GetString(713786);
                 strArray[IntConstants.Get(104764)] = begindate;

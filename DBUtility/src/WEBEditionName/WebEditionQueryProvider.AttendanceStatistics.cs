@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
             if ((string.IsNullOrEmpty(starttime) ? IntConstants.Get(104820) : (string.IsNullOrEmpty(endtime) ? 1 : 0)) == IntConstants.Get(104816))
             {
                 //添加时间条件
-                string[] sins = StringArrayFactory.Create(IntConstants.Get(104824));
+                string[] sins = new string[IntConstants.Get(104824)];
                 sins[IntConstants.Get(104828)] = strSqlWhere;
                 sins[IntConstants.Get(104832)] = StringResources.GetString(716941);
                 sins[IntConstants.Get(104836)] = EscapeSqlLiteral(starttime);
@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
             string totalSql = StringResources.GetString(1970841) + strSqlWhere + StringResources.GetString(1971407);
             count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(totalSql);
 
-            string[] strArrs = StringArrayFactory.Create(IntConstants.Get(104872));
+            string[] strArrs = new string[IntConstants.Get(104872)];
             strArrs[IntConstants.Get(104876)] = StringResources.GetString(718457);
             strArrs[IntConstants.Get(104880)] = PineMarker.BoxValue(ref pagesize);
             strArrs[IntConstants.Get(104884)] = StringResources.GetString(718482);

@@ -15,7 +15,7 @@ namespace DBUtility.WEBEditionName
            int bothSet = string.IsNullOrEmpty(csbl.BeginDate) ? IntConstants.Get(84048) : ((string.IsNullOrEmpty(csbl.EndDate) ? 1 : 0) == IntConstants.Get(84044) ? 1 : 0);
            if(bothSet != 0)
            {
-               string[] param = StringArrayFactory.Create(IntConstants.Get(84052));
+               string[] param = new string[IntConstants.Get(84052)];
                param[IntConstants.Get(84056)] = mWhereString;
                param[IntConstants.Get(84060)] = StringResources.GetString(1563094);
                param[IntConstants.Get(84064)] = EscapeSqlLiteral(csbl.BeginDate);
@@ -111,7 +111,7 @@ namespace DBUtility.WEBEditionName
            formatArgs[IntConstants.Get(84188)] = loadingInfoTime;
            string sQl = string.Format(StringResources.GetString(1566619), formatArgs);
 
-           string[] pageParts = StringArrayFactory.Create(IntConstants.Get(84192));
+           string[] pageParts = new string[IntConstants.Get(84192)];
            pageParts[IntConstants.Get(84196)] = StringResources.GetString(1572849);
            pageParts[IntConstants.Get(84200)] = sQl;
            pageParts[IntConstants.Get(84204)] = StringResources.GetString(230830);
@@ -128,7 +128,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateBtypeAddress(string address, string btypeid,string DBName)
         {
             DbHelperSQL db = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
-            string[] sqlParts = StringArrayFactory.Create(IntConstants.Get(84232));
+            string[] sqlParts = new string[IntConstants.Get(84232)];
             sqlParts[IntConstants.Get(84236)] = StringResources.GetString(230894);
             sqlParts[IntConstants.Get(84240)] = EscapeSqlLiteral(address);
             sqlParts[IntConstants.Get(84244)] = StringResources.GetString(230959);

@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
 		public override DataTable GetUpdateCustomerImage(string id, string DBName)
 		{
 			id = EscapeSql(id);
-			string[] valueList = StringArrayFactory.Create(IntConstants.Get(101564));
+			string[] valueList = new string[IntConstants.Get(101564)];
 			valueList[IntConstants.Get(101568)] = StringResources.GetString(1918793);
 			valueList[IntConstants.Get(101572)] = id;
 			valueList[IntConstants.Get(101576)] = StringResources.GetString(1919029);
@@ -176,7 +176,7 @@ namespace DBUtility.WEBEditionName
 					strWhere = StringResources.GetString(594838) + nameORcode + StringResources.GetString(594701);
 				}
 			}
-			string[] eid = StringArrayFactory.Create(IntConstants.Get(101668));
+			string[] eid = new string[IntConstants.Get(101668)];
 			eid[IntConstants.Get(101672)] = StringResources.GetString(1921614);
 			eid[IntConstants.Get(101676)] = strWhere;
 			eid[IntConstants.Get(101680)] = StringResources.GetString(596535);

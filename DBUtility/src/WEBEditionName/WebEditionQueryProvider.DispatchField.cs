@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
                             continue;
                         }
 
-                        string[] mainParts = StringArrayFactory.CreateArray(IntConstants.Get(115120));
+                        string[] mainParts = new string[IntConstants.Get(115120)];
                         mainParts[IntConstants.Get(115124)] = StringResources.GetString(2115621);
                         mainParts[IntConstants.Get(115128)] = Convert.ToString(row[StringResources.GetString(1021670)]);
                         mainParts[IntConstants.Get(115132)] = StringResources.GetString(2116001);
@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
 
                         if (Convert.ToString(row[StringResources.GetString(1021691)]) == StringResources.GetString(1021839))
                         {
-                            string[] expenseParts = StringArrayFactory.CreateArray(IntConstants.Get(115144));
+                            string[] expenseParts = new string[IntConstants.Get(115144)];
                             expenseParts[IntConstants.Get(115148)] = StringResources.GetString(2116765);
                             expenseParts[IntConstants.Get(115152)] = Convert.ToString(row[StringResources.GetString(1021670)]);
                             expenseParts[IntConstants.Get(115156)] = StringResources.GetString(1022982);
@@ -74,7 +74,7 @@ namespace DBUtility.WEBEditionName
                         }
                         if (Convert.ToString(row[StringResources.GetString(1021691)]) == StringResources.GetString(1023273))
                         {
-                            string[] expenseParts = StringArrayFactory.CreateArray(IntConstants.Get(115184));
+                            string[] expenseParts = new string[IntConstants.Get(115184)];
                             expenseParts[IntConstants.Get(115188)] = StringResources.GetString(2116765);
                             expenseParts[IntConstants.Get(115192)] = Convert.ToString(row[StringResources.GetString(1021670)]);
                             expenseParts[IntConstants.Get(115196)] = StringResources.GetString(1022982);
@@ -88,7 +88,7 @@ namespace DBUtility.WEBEditionName
                         }
                         if (Convert.ToString(row[StringResources.GetString(1021691)]) == StringResources.GetString(1021645))
                         {
-                            string[] expenseParts = StringArrayFactory.CreateArray(IntConstants.Get(115224));
+                            string[] expenseParts = new string[IntConstants.Get(115224)];
                             expenseParts[IntConstants.Get(115228)] = StringResources.GetString(2116765);
                             expenseParts[IntConstants.Get(115232)] = Convert.ToString(row[StringResources.GetString(1021670)]);
                             expenseParts[IntConstants.Get(115236)] = StringResources.GetString(1022982);
@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
                         }
                         if (Convert.ToString(row[StringResources.GetString(1021691)]) == StringResources.GetString(1023296))
                         {
-                            string[] expenseParts = StringArrayFactory.CreateArray(IntConstants.Get(115264));
+                            string[] expenseParts = new string[IntConstants.Get(115264)];
                             expenseParts[IntConstants.Get(115268)] = StringResources.GetString(2116765);
                             expenseParts[IntConstants.Get(115272)] = Convert.ToString(row[StringResources.GetString(1021670)]);
                             expenseParts[IntConstants.Get(115276)] = StringResources.GetString(1022982);
@@ -119,7 +119,7 @@ namespace DBUtility.WEBEditionName
                         }
                         if (Convert.ToString(row[StringResources.GetString(1021691)]) == StringResources.GetString(1023352))
                         {
-                            string[] expenseParts = StringArrayFactory.CreateArray(IntConstants.Get(115304));
+                            string[] expenseParts = new string[IntConstants.Get(115304)];
                             expenseParts[IntConstants.Get(115308)] = StringResources.GetString(2116765);
                             expenseParts[IntConstants.Get(115312)] = Convert.ToString(row[StringResources.GetString(1021670)]);
                             expenseParts[IntConstants.Get(115316)] = StringResources.GetString(1022982);
@@ -182,7 +182,7 @@ namespace DBUtility.WEBEditionName
                 {
                     if ((string.IsNullOrEmpty(Convert.ToString(table.Rows[IntConstants.Get(115400)][StringResources.GetString(1021670)])) ? 1 : 0) == IntConstants.Get(115404))
                     {
-                        string[] mainParts = StringArrayFactory.CreateArray(IntConstants.Get(115408));
+                        string[] mainParts = new string[IntConstants.Get(115408)];
                         mainParts[IntConstants.Get(115412)] = StringResources.GetString(2115621);
                         mainParts[IntConstants.Get(115416)] = Convert.ToString(table.Rows[IntConstants.Get(115420)][StringResources.GetString(1021670)]);
                         mainParts[IntConstants.Get(115424)] = StringResources.GetString(2116001);
@@ -190,7 +190,7 @@ namespace DBUtility.WEBEditionName
                         mainParts[IntConstants.Get(115436)] = StringResources.GetString(2116495);
                         mainUpdateSql = mainUpdateSql + string.Format(string.Concat(mainParts), billID, currency);
 
-                        string[] expenseParts = StringArrayFactory.CreateArray(IntConstants.Get(115440));
+                        string[] expenseParts = new string[IntConstants.Get(115440)];
                         expenseParts[IntConstants.Get(115444)] = StringResources.GetString(2116765);
                         expenseParts[IntConstants.Get(115448)] = Convert.ToString(table.Rows[IntConstants.Get(115452)][StringResources.GetString(1021670)]);
                         expenseParts[IntConstants.Get(115456)] = StringResources.GetString(1022982);
@@ -210,7 +210,7 @@ namespace DBUtility.WEBEditionName
                 {
                     if ((string.IsNullOrEmpty(Convert.ToString(table.Rows[IntConstants.Get(115504)][StringResources.GetString(1021670)])) ? 1 : 0) == IntConstants.Get(115508))
                     {
-                        string[] mainParts = StringArrayFactory.CreateArray(IntConstants.Get(115512));
+                        string[] mainParts = new string[IntConstants.Get(115512)];
                         mainParts[IntConstants.Get(115516)] = StringResources.GetString(2115621);
                         mainParts[IntConstants.Get(115520)] = Convert.ToString(table.Rows[IntConstants.Get(115524)][StringResources.GetString(1021670)]);
                         mainParts[IntConstants.Get(115528)] = StringResources.GetString(2116001);
@@ -218,7 +218,7 @@ namespace DBUtility.WEBEditionName
                         mainParts[IntConstants.Get(115540)] = StringResources.GetString(2116495);
                         mainUpdateSql = mainUpdateSql + string.Format(string.Concat(mainParts), billID, currency);
 
-                        string[] expenseParts = StringArrayFactory.CreateArray(IntConstants.Get(115544));
+                        string[] expenseParts = new string[IntConstants.Get(115544)];
                         expenseParts[IntConstants.Get(115548)] = StringResources.GetString(2116765);
                         expenseParts[IntConstants.Get(115552)] = Convert.ToString(table.Rows[IntConstants.Get(115556)][StringResources.GetString(1021670)]);
                         expenseParts[IntConstants.Get(115560)] = StringResources.GetString(1022982);
@@ -238,7 +238,7 @@ namespace DBUtility.WEBEditionName
                 {
                     if ((string.IsNullOrEmpty(Convert.ToString(table.Rows[IntConstants.Get(115608)][StringResources.GetString(1021670)])) ? 1 : 0) == IntConstants.Get(115612))
                     {
-                        string[] mainParts = StringArrayFactory.CreateArray(IntConstants.Get(115616));
+                        string[] mainParts = new string[IntConstants.Get(115616)];
                         mainParts[IntConstants.Get(115620)] = StringResources.GetString(2115621);
                         mainParts[IntConstants.Get(115624)] = Convert.ToString(table.Rows[IntConstants.Get(115628)][StringResources.GetString(1021670)]);
                         mainParts[IntConstants.Get(115632)] = StringResources.GetString(2116001);
@@ -246,7 +246,7 @@ namespace DBUtility.WEBEditionName
                         mainParts[IntConstants.Get(115644)] = StringResources.GetString(2116495);
                         mainUpdateSql = mainUpdateSql + string.Format(string.Concat(mainParts), billID, currency);
 
-                        string[] expenseParts = StringArrayFactory.CreateArray(IntConstants.Get(115648));
+                        string[] expenseParts = new string[IntConstants.Get(115648)];
                         expenseParts[IntConstants.Get(115652)] = StringResources.GetString(2116765);
                         expenseParts[IntConstants.Get(115656)] = Convert.ToString(table.Rows[IntConstants.Get(115660)][StringResources.GetString(1021670)]);
                         expenseParts[IntConstants.Get(115664)] = StringResources.GetString(1022982);
@@ -266,7 +266,7 @@ namespace DBUtility.WEBEditionName
                 {
                     if ((string.IsNullOrEmpty(Convert.ToString(table.Rows[IntConstants.Get(115712)][StringResources.GetString(1021670)])) ? 1 : 0) == IntConstants.Get(115716))
                     {
-                        string[] mainParts = StringArrayFactory.CreateArray(IntConstants.Get(115720));
+                        string[] mainParts = new string[IntConstants.Get(115720)];
                         mainParts[IntConstants.Get(115724)] = StringResources.GetString(2115621);
                         mainParts[IntConstants.Get(115728)] = Convert.ToString(table.Rows[IntConstants.Get(115732)][StringResources.GetString(1021670)]);
                         mainParts[IntConstants.Get(115736)] = StringResources.GetString(2116001);
@@ -274,7 +274,7 @@ namespace DBUtility.WEBEditionName
                         mainParts[IntConstants.Get(115748)] = StringResources.GetString(2116495);
                         mainUpdateSql = mainUpdateSql + string.Format(string.Concat(mainParts), billID, currency);
 
-                        string[] expenseParts = StringArrayFactory.CreateArray(IntConstants.Get(115752));
+                        string[] expenseParts = new string[IntConstants.Get(115752)];
                         expenseParts[IntConstants.Get(115756)] = StringResources.GetString(2116765);
                         expenseParts[IntConstants.Get(115760)] = Convert.ToString(table.Rows[IntConstants.Get(115764)][StringResources.GetString(1021670)]);
                         expenseParts[IntConstants.Get(115768)] = StringResources.GetString(1022982);
@@ -294,7 +294,7 @@ namespace DBUtility.WEBEditionName
                 {
                     if ((string.IsNullOrEmpty(Convert.ToString(table.Rows[IntConstants.Get(115816)][StringResources.GetString(1021670)])) ? 1 : 0) == IntConstants.Get(115820))
                     {
-                        string[] mainParts = StringArrayFactory.CreateArray(IntConstants.Get(115824));
+                        string[] mainParts = new string[IntConstants.Get(115824)];
                         mainParts[IntConstants.Get(115828)] = StringResources.GetString(2115621);
                         mainParts[IntConstants.Get(115832)] = Convert.ToString(table.Rows[IntConstants.Get(115836)][StringResources.GetString(1021670)]);
                         mainParts[IntConstants.Get(115840)] = StringResources.GetString(2116001);
@@ -302,7 +302,7 @@ namespace DBUtility.WEBEditionName
                         mainParts[IntConstants.Get(115852)] = StringResources.GetString(2116495);
                         mainUpdateSql = mainUpdateSql + string.Format(string.Concat(mainParts), billID, currency);
 
-                        string[] expenseParts = StringArrayFactory.CreateArray(IntConstants.Get(115856));
+                        string[] expenseParts = new string[IntConstants.Get(115856)];
                         expenseParts[IntConstants.Get(115860)] = StringResources.GetString(2116765);
                         expenseParts[IntConstants.Get(115864)] = Convert.ToString(table.Rows[IntConstants.Get(115868)][StringResources.GetString(1021670)]);
                         expenseParts[IntConstants.Get(115872)] = StringResources.GetString(1022982);

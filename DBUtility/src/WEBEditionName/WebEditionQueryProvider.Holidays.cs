@@ -9,14 +9,14 @@ namespace DBUtility.WEBEditionName
 	{
 		public override int SaveHoliday(string KaoqinDate, string type, string DBName)
 		{
-			string[] array = StringArrayFactory.CreateArray(IntConstants.Get(106196));
+			string[] array = new string[IntConstants.Get(106196)];
 			array[IntConstants.Get(106200)] = StringResources.GetString(747642);
 			array[IntConstants.Get(106204)] = EscapeSqlText(KaoqinDate);
 			array[IntConstants.Get(106208)] = StringResources.GetString(747757);
 			array[IntConstants.Get(106212)] = EscapeSqlText(type);
 			array[IntConstants.Get(106216)] = StringResources.GetString(365220);
 			string item = string.Concat(array);
-			string[] array2 = StringArrayFactory.CreateArray(IntConstants.Get(106220));
+			string[] array2 = new string[IntConstants.Get(106220)];
 			array2[IntConstants.Get(106224)] = item;
 			array2[IntConstants.Get(106228)] = StringResources.GetString(747782);
 			array2[IntConstants.Get(106232)] = EscapeSqlText(KaoqinDate);

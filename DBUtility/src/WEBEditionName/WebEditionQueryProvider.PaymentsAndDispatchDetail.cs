@@ -59,7 +59,7 @@ namespace DBUtility.WEBEditionName
 
             if ((string.IsNullOrEmpty(BeginDate) ? IntConstants.Get(116772) : ((string.IsNullOrEmpty(EndDate) ? 1 : 0) == IntConstants.Get(116768) ? 1 : 0)) != 0)
             {
-                string[] str = StringArrayFactory.CreateArray(IntConstants.Get(116776));
+                string[] str = new string[IntConstants.Get(116776)];
                 str[IntConstants.Get(116780)] = StrSql;
                 str[IntConstants.Get(116784)] = StringResources.GetString(1132841);
                 str[IntConstants.Get(116788)] = BeginDate.Replace(StringResources.GetString(18350), StringResources.GetString(64599));

@@ -118,8 +118,7 @@ namespace DBUtility.WEBEditionName {
             // The paging query is five parts: fixed text, pageSize, fixed text, page, fixed text.
             // The array slots are filled from IntConstants, so the index order decides where each
             // value lands.
-            string[] array = StringArrayFactory.CreateArray(
-                IntConstants.Get(106304));
+            string[] array = new string[IntConstants.Get(106304)];
             array[IntConstants.Get(106308)] =
                 StringResources.GetString(718457);
             array[IntConstants.Get(106312)] =

@@ -32,7 +32,7 @@ namespace DBUtility.WEBEditionName
             {
                 begindate = EscapeSqlLiteral(begindate);
                 enddate = EscapeSqlLiteral(enddate);
-                string[] strings = StringArrayFactory.CreateArray(IntConstants.Get(101960));
+                string[] strings = new string[IntConstants.Get(101960)];
                 strings[IntConstants.Get(101964)] = typeWhere;
                 strings[IntConstants.Get(101968)] = StringResources.GetString(617099);
                 strings[IntConstants.Get(101972)] = begindate;
@@ -40,7 +40,7 @@ namespace DBUtility.WEBEditionName
                 strings[IntConstants.Get(101980)] = enddate;
                 strings[IntConstants.Get(101984)] = StringResources.GetString(221033);
                 typeWhere = string.Concat(strings);
-                string[] strings1 = StringArrayFactory.CreateArray(IntConstants.Get(101988));
+                string[] strings1 = new string[IntConstants.Get(101988)];
                 strings1[IntConstants.Get(101992)] = dateWhere;
                 strings1[IntConstants.Get(101996)] = StringResources.GetString(617189);
                 strings1[IntConstants.Get(102000)] = begindate;
@@ -48,7 +48,7 @@ namespace DBUtility.WEBEditionName
                 strings1[IntConstants.Get(102008)] = enddate;
                 strings1[IntConstants.Get(102012)] = StringResources.GetString(221033);
                 dateWhere = string.Concat(strings1);
-                string[] strings2 = StringArrayFactory.CreateArray(IntConstants.Get(102016));
+                string[] strings2 = new string[IntConstants.Get(102016)];
                 strings2[IntConstants.Get(102020)] = balanceWhere;
                 strings2[IntConstants.Get(102024)] = StringResources.GetString(617242);
                 strings2[IntConstants.Get(102028)] = begindate;
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateSeniorCallPlanning(string billid, string etypeid, string date, string name, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            string[] strings = StringArrayFactory.CreateArray(IntConstants.Get(102128));
+            string[] strings = new string[IntConstants.Get(102128)];
             strings[IntConstants.Get(102132)] = StringResources.GetString(635262);
             strings[IntConstants.Get(102136)] = EscapeSqlLiteral(etypeid);
             strings[IntConstants.Get(102140)] = StringResources.GetString(635347);
@@ -109,7 +109,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable SelectCustomersByCusId(string billid, string customerid, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            string[] strings = StringArrayFactory.CreateArray(IntConstants.Get(102176));
+            string[] strings = new string[IntConstants.Get(102176)];
             strings[IntConstants.Get(102180)] = StringResources.GetString(635455);
             strings[IntConstants.Get(102184)] = EscapeSqlLiteral(billid);
             strings[IntConstants.Get(102188)] = StringResources.GetString(635566);
@@ -129,7 +129,7 @@ namespace DBUtility.WEBEditionName
             string countSql = StringResources.GetString(635646) + Convert.ToString(strWhere);
             count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countSql);
             StringBuilder strSql = new StringBuilder();
-            string[] strings = StringArrayFactory.CreateArray(IntConstants.Get(102208));
+            string[] strings = new string[IntConstants.Get(102208)];
             strings[IntConstants.Get(102212)] = StringResources.GetString(151751);
             strings[IntConstants.Get(102216)] = PineMarker.BoxValue(ref pagesize);
             strings[IntConstants.Get(102220)] = StringResources.GetString(635767);
@@ -151,7 +151,7 @@ namespace DBUtility.WEBEditionName
                 rtn = StringResources.GetString(493849) + (@where) + StringResources.GetString(160663);
             }
             DbHelperSQL dbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
-            string[] strings = StringArrayFactory.CreateArray(IntConstants.Get(102260));
+            string[] strings = new string[IntConstants.Get(102260)];
             strings[IntConstants.Get(102264)] = StringResources.GetString(636178);
             strings[IntConstants.Get(102268)] = EscapeSqlLiteral(lodeid);
             strings[IntConstants.Get(102272)] = StringResources.GetString(636576);

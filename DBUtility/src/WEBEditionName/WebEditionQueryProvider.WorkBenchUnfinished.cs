@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
             count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(154486) + strWhere, parameters).Tables[IntConstants.Get(83052)].Rows.Count;
 
             DbHelperSQL DbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
-            string[] strField = StringArrayFactory.CreateArray(IntConstants.Get(83056));
+            string[] strField = new string[IntConstants.Get(83056)];
             strField[IntConstants.Get(83060)] = StringResources.GetString(151751);
             string[] strField2 = strField;
             int index2 = IntConstants.Get(83064);
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
 
             count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(159085) + strWhere).Tables[IntConstants.Get(83520)].Rows.Count;
             DbHelperSQL DbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
-            string[] strField = StringArrayFactory.CreateArray(IntConstants.Get(83524));
+            string[] strField = new string[IntConstants.Get(83524)];
             strField[IntConstants.Get(83528)] = StringResources.GetString(151751);
             strField[IntConstants.Get(83532)] = PineMarker.BoxValue(ref pageSize);
             strField[IntConstants.Get(83536)] = StringResources.GetString(159229);
@@ -109,7 +109,7 @@ namespace DBUtility.WEBEditionName
             if ((string.IsNullOrEmpty(wufi.posId) ? IntConstants.Get(83572) :
                 ((string.IsNullOrEmpty(wufi.EndDate) ? 1 : 0) == IntConstants.Get(83568) ? 1 : 0)) != 0)
             {
-                string[] temp = StringArrayFactory.CreateArray(IntConstants.Get(83576));
+                string[] temp = new string[IntConstants.Get(83576)];
                 temp[IntConstants.Get(83580)] = strWhere;
                 temp[IntConstants.Get(83584)] = StringResources.GetString(160409);
                 temp[IntConstants.Get(83588)] = EscapeSqlLiteral(wufi.posId);
@@ -136,7 +136,7 @@ namespace DBUtility.WEBEditionName
             }
             count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(160668) + strWhere).Tables[IntConstants.Get(83620)].Rows.Count;
             DbHelperSQL DbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
-            string[] strField = StringArrayFactory.CreateArray(IntConstants.Get(83624));
+            string[] strField = new string[IntConstants.Get(83624)];
             strField[IntConstants.Get(83628)] = StringResources.GetString(151751);
             strField[IntConstants.Get(83632)] = PineMarker.BoxValue(ref pageSize);
             strField[IntConstants.Get(83636)] = StringResources.GetString(160814);

@@ -41,14 +41,14 @@ namespace EVTAVIA.Controllers
                 {
                     if ((string.IsNullOrEmpty(CfgValue) ? 1 : 0) == IntConstants.GetValue(126348))
                     {
-                        string[] parts = StringArrayFactory.CreateArray(IntConstants.GetValue(126352));
+                        string[] parts = new string[IntConstants.GetValue(126352)];
                         parts[IntConstants.GetValue(126356)] = StringResources.GetErrorMessage(472206);
                         parts[IntConstants.GetValue(126360)] = CfgValue;
                         parts[IntConstants.GetValue(126364)] = StringResources.GetErrorMessage(472323);
                         parts[IntConstants.GetValue(126368)] = LoginTicket.Read(this.Request).DbName;
                         parts[IntConstants.GetValue(126372)] = StringResources.GetErrorMessage(71475);
                         string checkSql = string.Concat(parts);
-                        if ((int)Convert.ToInt32(SingletonHolder077.Invoke(PubConstant.ConnectionString, StringResources.GetErrorMessage(72434)).ExecuteScalar(checkSql)) > IntConstants.GetValue(126376))
+                        if ((int)Convert.ToInt32(new DbHelperSQL(PubConstant.ConnectionString, StringResources.GetErrorMessage(72434)).ExecuteScalar(checkSql)) > IntConstants.GetValue(126376))
                         {
                             return Sentinel0652.Invoke(new WebResResult(IntConstants.GetValue(126380), "", StringResources.GetErrorMessage(472354)));
                         }
@@ -61,7 +61,7 @@ namespace EVTAVIA.Controllers
                     }
 
                     string insertSql = string.Format(StringResources.GetErrorMessage(472399), LoginTicket.Read(this.Request).DbName, CfgValue);
-                    if (SingletonHolder077.Invoke(PubConstant.ConnectionString, StringResources.GetErrorMessage(72434)).ExecuteNonQuery(insertSql) > IntConstants.GetValue(126388))
+                    if (new DbHelperSQL(PubConstant.ConnectionString, StringResources.GetErrorMessage(72434)).ExecuteNonQuery(insertSql) > IntConstants.GetValue(126388))
                     {
                         return Sentinel0652.Invoke(new WebResResult(IntConstants.GetValue(126392), "", StringResources.GetErrorMessage(143847)));
                     }
@@ -83,11 +83,11 @@ namespace EVTAVIA.Controllers
 
                     string logFormat = StringResources.GetErrorMessage(472570);
                     now = DateTime.Now;
-                    string logSql = Sentinel1112.Invoke(logFormat, InstanceHolder1296.Invoke(ref now, StringResources.GetErrorMessage(70919)), CfgName == null ? "" : CfgName.Replace("'", "''"), CfgValue);
-                    if (SingletonHolder077.Invoke(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteNonQuery(logSql) > IntConstants.GetValue(126404))
+                    string logSql = string.Format(logFormat, InstanceHolder1296.Invoke(ref now, StringResources.GetErrorMessage(70919)), CfgName == null ? "" : CfgName.Replace("'", "''"), CfgValue);
+                    if (new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteNonQuery(logSql) > IntConstants.GetValue(126404))
                     {
                         logSql = string.Format(StringResources.GetErrorMessage(472784), LoginTicket.Read(this.Request).DbName, CfgValue);
-                        int affected = SingletonHolder077.Invoke(PubConstant.ConnectionString, StringResources.GetErrorMessage(72434)).ExecuteNonQuery(logSql);
+                        int affected = new DbHelperSQL(PubConstant.ConnectionString, StringResources.GetErrorMessage(72434)).ExecuteNonQuery(logSql);
                         return Sentinel0652.Invoke(new WebResResult(IntConstants.GetValue(126408), "", StringResources.GetErrorMessage(143847)));
                     }
                     return Sentinel0652.Invoke(new WebResResult(IntConstants.GetValue(126412), "", StringResources.GetErrorMessage(143856)));
@@ -99,7 +99,7 @@ namespace EVTAVIA.Controllers
                     if ((string.IsNullOrEmpty(CfgValue) ? 1 : 0) == IntConstants.GetValue(126416))
                     {
                         string value = CfgValue;
-                        char[] trimChars = CharArrayFactory.CreateArray(IntConstants.GetValue(126420));
+                        char[] trimChars = new char[IntConstants.GetValue(126420)];
                         trimChars[IntConstants.GetValue(126424)] = (char)IntConstants.GetValue(126428);
                         CfgValue = value.Trim(trimChars);
                         CfgValue = InstanceHolder1196.Invoke(CfgValue, StringResources.GetErrorMessage(49414));
@@ -124,8 +124,8 @@ namespace EVTAVIA.Controllers
 
                 string format = StringResources.GetErrorMessage(472570);
                 now = DateTime.Now;
-                string changeSql = Sentinel1112.Invoke(format, InstanceHolder1296.Invoke(ref now, StringResources.GetErrorMessage(70919)), CfgName == null ? "" : CfgName.Replace("'", "''"), CfgValue);
-                if (SingletonHolder077.Invoke(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteNonQuery(changeSql) > IntConstants.GetValue(126444))
+                string changeSql = string.Format(format, InstanceHolder1296.Invoke(ref now, StringResources.GetErrorMessage(70919)), CfgName == null ? "" : CfgName.Replace("'", "''"), CfgValue);
+                if (new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteNonQuery(changeSql) > IntConstants.GetValue(126444))
                 {
                     return Sentinel0652.Invoke(new WebResResult(IntConstants.GetValue(126448), "", StringResources.GetErrorMessage(143847)));
                 }

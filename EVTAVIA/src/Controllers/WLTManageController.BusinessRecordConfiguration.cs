@@ -3,6 +3,8 @@ using System.Data;
 using System.Web.Mvc;
 using Singletons;
 using DBUtility;
+using DBUtility.GTPush;
+using DBUtility.WEBEditionName;
 
 namespace EVTAVIA.Controllers
 {
@@ -18,8 +20,8 @@ namespace EVTAVIA.Controllers
             // This resource text is the fallback. It is replaced only when the lookup below
             // returns enough rows.
             string str中文 = StringResources.GetErrorMessage(163721);
-            DataTable dt工序经办人 = InstanceHolder144.CreateDataTable(Sentinel0383.GetType(InstanceHolder044.GetType(this)), LoginTicket.Read(this.Request).DbName, StringResources.GetErrorMessage(514346));
-            DataTable dt经办 = SingletonHolder077.GetType(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteDataSet(StringResources.GetErrorMessage(514359)).Tables[IntConstants.GetValue(130484)];
+            DataTable dt工序经办人 = InstanceHolder144.CreateDataTable(BaseWEBEditionName.GetInstance(InstanceHolder044.GetType(this)), LoginTicket.Read(this.Request).DbName, StringResources.GetErrorMessage(514346));
+            DataTable dt经办 = new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteDataSet(StringResources.GetErrorMessage(514359)).Tables[IntConstants.GetValue(130484)];
             string keyColumn = StringResources.GetErrorMessage(86257);
             string valueColumn = StringResources.GetErrorMessage(75690);
             // The row count is checked before a row is read by fixed index, so an empty or short

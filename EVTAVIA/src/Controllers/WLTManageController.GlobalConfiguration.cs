@@ -10,6 +10,11 @@ using System.Web.UI;
 using Singletons;
 
 using System.Security.Cryptography;
+using DBUtility.GTPush;
+using DBUtility.WEBEditionName;
+using Model;
+using Model.JsonClass;
+using System.Collections.Generic;
 
 namespace EVTAVIA.Controllers
 {
@@ -24,7 +29,7 @@ namespace EVTAVIA.Controllers
         {
             // The key passed to the loader here is the same value written into the first column of
             // the default row below.
-            DataTable cnfg = Sentinel0383.Invoke(InstanceHolder044.Invoke(this)).GetUserConfigurationByHtml(LoginTicket.Read(this.Request).DbName, StringResources.GetErrorMessage(512436));
+            DataTable cnfg = BaseWEBEditionName.GetInstance(InstanceHolder044.Invoke(this)).GetUserConfigurationByHtml(LoginTicket.Read(this.Request).DbName, StringResources.GetErrorMessage(512436));
 
             string userip = SingletonHolder06611.Call(this.Request.UserHostAddress);
             int addressPart = IntConstants.Get(129936);
@@ -54,7 +59,7 @@ namespace EVTAVIA.Controllers
             string valueColumn = StringResources.GetErrorMessage(75690);
             // Each key is checked with separate ifs, not else-if. If a key appears in several
             // rows, the last row wins.
-            for (int n = 0; n < Sentinel1252.Call(cnfg.Rows); n++)
+            for (int n = 0; n < cnfg.Rows.Count; n++)
             {
                 DataRow row = cnfg.Rows[n];
                 string key = SingletonHolder06611.Call(row[keyColumn]);
@@ -98,9 +103,9 @@ namespace EVTAVIA.Controllers
 
             if (!string.IsNullOrEmpty(twoPartConfig))
             {
-                char[] separator = CharArrayFactory.CreateArray(1);
+                char[] separator = new char[1];
                 separator[0] = (char)IntConstants.Get(130032);
-                string[] parts = InstanceHolder0655.Call(twoPartConfig, separator);
+                string[] parts = twoPartConfig.Split(separator);
                 for (int aa = 0; aa < (int)StringArrayLengthReader.GetLength(parts); aa++)
                 {
                     // The part count does not change inside the loop. Either every part is used or
@@ -121,9 +126,9 @@ namespace EVTAVIA.Controllers
 
             if (!string.IsNullOrEmpty(threePartConfig))
             {
-                char[] separator = CharArrayFactory.CreateArray(1);
+                char[] separator = new char[1];
                 separator[0] = (char)IntConstants.Get(130124);
-                string[] parts = InstanceHolder0655.Call(threePartConfig, separator);
+                string[] parts = threePartConfig.Split(separator);
                 for (int i = 0; i < (int)StringArrayLengthReader.GetLength(parts); i++)
                 {
                     if ((int)parts.Length > IntConstants.Get(130132))
@@ -161,10 +166,10 @@ namespace EVTAVIA.Controllers
             {
                 // Single quotes are doubled so a quote inside the value stays within the SQL
                 // string literal.
-                string sql = SingletonHolder1024.Invoke(StringResources.GetErrorMessage(513957), queryConfig.Replace("'", "''"), StringResources.GetErrorMessage(71475));
-                DataTable lv = SingletonHolder077.Invoke(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteDataSet(sql).Tables[0];
+                string sql = string.Concat(StringResources.GetErrorMessage(513957), queryConfig.Replace("'", "''"), StringResources.GetErrorMessage(71475));
+                DataTable lv = new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteDataSet(sql).Tables[0];
                 // If no related record is found, the raw setting value is shown in its place.
-                if (Sentinel1252.Call(lv.Rows) > 0)
+                if (lv.Rows.Count > 0)
                 {
                     ViewData[StringResources.GetErrorMessage(514125)] = lv.Rows[0][StringResources.GetErrorMessage(78902)];
                 }
@@ -179,7 +184,7 @@ namespace EVTAVIA.Controllers
 
             ViewData[StringResources.GetErrorMessage(153594)] = cnfg;
             ViewData[StringResources.GetErrorMessage(77694)] = InstanceHolder044.Invoke(this);
-            ViewData[StringResources.GetErrorMessage(514193)] = Sentinel0652.Invoke(SingletonHolder077.Invoke(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteDataSet(StringResources.GetErrorMessage(514212)).Tables[0]);
+            ViewData[StringResources.GetErrorMessage(514193)] = Sentinel0652.Invoke(new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteDataSet(StringResources.GetErrorMessage(514212)).Tables[0]);
             return new ViewResult { ViewData = this.ViewData, TempData = this.TempData };
         }
     }

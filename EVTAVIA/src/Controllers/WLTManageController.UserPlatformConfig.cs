@@ -26,7 +26,7 @@ namespace EVTAVIA.Controllers
             else {
                 Reden = string.Concat(StringResources.GetErrorMessage(740518), LoginTicket.Read(this.Request).UserName);
             }
-            DbHelperSQL dh = SingletonHolder077.Invoke(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName);
+            DbHelperSQL dh = new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName);
             DataTable ReDt = dh.ExecuteDataSet(Reden).Tables[IntConstants.Get(171396)];
             return Sentinel0652.Invoke(ReDt);
         }
@@ -35,7 +35,7 @@ namespace EVTAVIA.Controllers
          * 获取用户模块
          * **/
         public String GetUserPlatformStyleConfig() {
-            DbHelperSQL dh = SingletonHolder077.Invoke(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName);
+            DbHelperSQL dh = new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName);
             String SE = string.Format(StringResources.GetErrorMessage(741720), ObjectArrayFactory.CreateArray(IntConstants.Get(171400)));
             DataTable dt = dh.ExecuteDataSet(SE).Tables[0];
             System.Data.EnumerableRowCollection<System.Data.DataRow> rdt = dt.AsEnumerable();
@@ -46,14 +46,14 @@ namespace EVTAVIA.Controllers
             DataTable r_dt = dt.Clone();
 
             foreach (DataRow A0 in r_user) {
-                SharedHolder068.Execute(r_dt, A0);
+                r_dt.ImportRow(A0);
             }
 
             DataTable r_dt_other = dt.Clone();
 
             foreach (DataRow w in r_other)
             {
-                SharedHolder068.Execute(r_dt_other, w);
+                r_dt_other.ImportRow(w);
             }
 
             dt.Dispose();
@@ -81,8 +81,8 @@ namespace EVTAVIA.Controllers
                 String BelratorEnterPartners_s = "";
                 if ((string.IsNullOrEmpty(StyleID) ? 1 : 0) == IntConstants.Get(171412))
                 {    //用某个人的
-                    BelratorEnterPartners = SingletonHolder1024.Invoke(StringResources.GetErrorMessage(743486), EscapeSqlValue(StyleID), StringResources.GetErrorMessage(71475));
-                    BelratorEnterPartners_s = SingletonHolder1024.Invoke(StringResources.GetErrorMessage(743517), EscapeSqlValue(StyleID), StringResources.GetErrorMessage(37785));
+                    BelratorEnterPartners = string.Concat(StringResources.GetErrorMessage(743486), EscapeSqlValue(StyleID), StringResources.GetErrorMessage(71475));
+                    BelratorEnterPartners_s = string.Concat(StringResources.GetErrorMessage(743517), EscapeSqlValue(StyleID), StringResources.GetErrorMessage(37785));
                 }
                 String BELRATOR_O_JOINPARTNERS = string.Concat(StringResources.GetErrorMessage(743564), BelratorEnterPartners);
                 if ((string.IsNullOrEmpty(SearchStr) ? 1 : 0) == IntConstants.Get(171416))
@@ -91,11 +91,11 @@ namespace EVTAVIA.Controllers
                 }
                 if ((string.IsNullOrEmpty(ParID) ? 1 : 0) == IntConstants.Get(171420))
                 {  //某个合作伙伴
-                    BELRATOR_O_JOINPARTNERS = Sentinel1112.Invoke(StringResources.GetErrorMessage(746508), EscapeSqlValue(ParID), BelratorEnterPartners_s, BelratorEnterPartners);
+                    BELRATOR_O_JOINPARTNERS = string.Format(StringResources.GetErrorMessage(746508), EscapeSqlValue(ParID), BelratorEnterPartners_s, BelratorEnterPartners);
                 }
 
                 String CountSql = string.Format(StringResources.GetErrorMessage(234507), BELRATOR_O_JOINPARTNERS, DetailWherestr);
-                totalProperty = (int)Convert.ToInt32(SingletonHolder077.Invoke(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteScalar(CountSql));
+                totalProperty = (int)Convert.ToInt32(new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteScalar(CountSql));
 
                 String PageFormat = StringResources.GetErrorMessage(747958);
                 object[] PageArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(171424));
@@ -105,7 +105,7 @@ namespace EVTAVIA.Controllers
                 PageArgs[IntConstants.Get(171440)] = DetailWherestr;
                 String PageSql = string.Format(PageFormat, PageArgs);
 
-                DataTable ReDt = SingletonHolder077.Invoke(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteDataSet(PageSql).Tables[IntConstants.Get(171444)];
+                DataTable ReDt = new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteDataSet(PageSql).Tables[IntConstants.Get(171444)];
                 return Sentinel0652.Invoke(InstanceHolder0932.Invoke(
                         IntConstants.Get(171448), InstanceHolder067.Invoke(ReDt, totalProperty)));
             }

@@ -173,7 +173,7 @@ namespace EVTAVIA.Controllers
                 // Both model fields are rewritten in place before the model is serialized, so the
                 // gateway receives the converted values and not the ones the client sent.
                 model.BeginTime = EVTAVIA.Controllers.WltDispatchController.ConvertTimestamp(InstanceHolder0972.Invoke(model.BeginTime));
-                InstanceHolder024.Call(model, EVTAVIA.Controllers.WltDispatchController.ConvertTimestamp(InstanceHolder0972.Invoke(InstanceHolder0086.Call(model))));
+                model.EndTime = EVTAVIA.Controllers.WltDispatchController.ConvertTimestamp(InstanceHolder0972.Invoke(model.EndTime));
                 DateTime now = DateTime.Now;
                 // The timestamp comes from the current time at the moment of the call, so each
                 // request carries a fresh value.
@@ -218,12 +218,7 @@ namespace EVTAVIA.Controllers
                         CSharpArgumentInfo[] deserializeArgs = new CSharpArgumentInfo[IntConstants.Get(125808)];
                         deserializeArgs[IntConstants.Get(125812)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125816), StringHolder.Text);
                         deserializeArgs[IntConstants.Get(125820)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125824), StringHolder.Text);
-                        DynamicCallSites.DeserializeSite = CallSite<Func<CallSite, Type, object, object>>.Create(SelfInstanceHolder065.Invoke(
-                            (CSharpBinderFlags)IntConstants.Get(125796),
-                            StringResources.GetErrorMessage(90030),
-                            typeArguments,
-                            typeof(EVTAVIA.Controllers.WltDispatchController),
-                            deserializeArgs));
+                        DynamicCallSites.DeserializeSite = CallSite<Func<CallSite, Type, object, object>>.Create(Binder.InvokeMember((CSharpBinderFlags)IntConstants.Get(125796), StringResources.GetErrorMessage(90030), typeArguments, typeof(EVTAVIA.Controllers.WltDispatchController), deserializeArgs));
                     }
                     Func<CallSite, Type, object, object> deserializeTarget = DynamicCallSites.DeserializeSite.Target;
                     CallSite<Func<CallSite, Type, object, object>> deserializeSite = DynamicCallSites.DeserializeSite;
