@@ -41,7 +41,7 @@ namespace WELRENIX
 				parts[IndexTable.Value(960)] = StringTable.Get(87519);
 				int dateIndex = IndexTable.Value(964);
 				now = DateTime.Now;
-				parts[dateIndex] = DateTimeFormatter.Invoke(ref now, StringTable.Get(2485));
+				parts[dateIndex] = now.ToString(StringTable.Get(2485));
 				parts[IndexTable.Value(968)] = StringTable.Get(87566);
 				stringBuilder.Append(string.Concat(parts));
 				int num = InstanceHolder1442.Call(stringBuilder).Length;
@@ -54,7 +54,7 @@ namespace WELRENIX
 			parts2[IndexTable.Value(984)] = StringTable.Get(88036);
 			int dateIndex2 = IndexTable.Value(988);
 			now = DateTime.Now;
-			parts2[dateIndex2] = DateTimeFormatter.Invoke(ref now, StringTable.Get(2485));
+			parts2[dateIndex2] = now.ToString(StringTable.Get(2485));
 			parts2[IndexTable.Value(992)] = StringTable.Get(88081);
 			parts2[IndexTable.Value(996)] = text;
 			parts2[IndexTable.Value(1000)] = StringTable.Get(88311);

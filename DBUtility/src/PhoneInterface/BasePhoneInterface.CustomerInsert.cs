@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
         {
             bool flag = false;
             DateTime now = DateTime.Now;
-            string timeText = InstanceHolder0206.Format(ref now, StringResources.GetString(115449));
+            string timeText = now.ToString(StringResources.GetString(115449));
             string sign = "";
             try
             {
@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
                     result[33] = cus.Value33;
                     result[34] = StringResources.GetString(64599);
                     now = DateTime.Now;
-                    result[35] = InstanceHolder0206.Format(ref now, StringResources.GetString(115449));
+                    result[35] = now.ToString(StringResources.GetString(115449));
                     result[36] = StringResources.GetString(64599);
                     result[37] = cus.UserId;
                     result[38] = StringResources.GetString(64599);
@@ -130,7 +130,7 @@ namespace DBUtility.PhoneInterface
                     logtemp[33] = cus.Value33;
                     logtemp[34] = StringResources.GetString(64599);
                     now = DateTime.Now;
-                    logtemp[35] = InstanceHolder0206.Format(ref now, StringResources.GetString(115449));
+                    logtemp[35] = now.ToString(StringResources.GetString(115449));
                     logtemp[36] = StringResources.GetString(64599);
                     logtemp[37] = cus.UserId;
                     logtemp[38] = StringResources.GetString(64599);

@@ -87,7 +87,7 @@ namespace DBUtility.PhoneInterface
                     ValueList<string> values = new ValueList<string>(Model.TaskType);
                     // The timeout is reset before the call, so the query never reuses a value set
                     // elsewhere.
-                    NullableIntResetter.Reset(ref timeout);
+                    timeout = null;
                     dtAuthor = SentinelHolder39.Query(db, commandText, values, null, timeout, (CommandType)IntConstants.Get(273984));
                 }
                 finally

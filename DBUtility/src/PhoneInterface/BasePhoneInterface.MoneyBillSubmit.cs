@@ -81,7 +81,7 @@ namespace DBUtility.PhoneInterface
                 List<AuditUserList>.Enumerator audits = SlotHolder137.Invoke(smbm.AuditUserList);
                 try
                 {
-                    while (InstanceHolder1108.Invoke(ref audits))
+                    while (audits.MoveNext())
                     {
                         AuditUserList audit = SingletonHolder1476.Invoke(ref audits);
                         d_sb.Append(StringResources.GetString(5652007));
@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
                             int pictureNo;
                             try
                             {
-                                picturePath = InstanceHolder0247.Format(cls.ReturnElementValue(smbm.PictureList[i], smbm.BillNumber + PineMarker.Invoke(ref i), smbm.DbName)[IntConstants.Get(275044)]);
+                                picturePath = InstanceHolder0247.Format(cls.ReturnElementValue(smbm.PictureList[i], smbm.BillNumber + i.ToString(), smbm.DbName)[IntConstants.Get(275044)]);
                                 pic_sb.Append(StringResources.GetString(5652244));
 
                                 string[] pictureValues = new string[IntConstants.Get(275048)];
@@ -122,7 +122,7 @@ namespace DBUtility.PhoneInterface
                                 pictureValues[IntConstants.Get(275056)] = EscapeSqlValue(smbm.BillID);
                                 pictureValues[IntConstants.Get(275060)] = StringResources.GetString(32659);
                                 pictureNo = i + IntConstants.Get(275068);
-                                pictureValues[IntConstants.Get(275064)] = PineMarker.Invoke(ref pictureNo);
+                                pictureValues[IntConstants.Get(275064)] = pictureNo.ToString();
                                 pictureValues[IntConstants.Get(275072)] = StringResources.GetString(499710);
                                 pictureValues[IntConstants.Get(275076)] = EscapeSqlValue(picturePath);
                                 pictureValues[IntConstants.Get(275080)] = StringResources.GetString(5652410);
@@ -133,7 +133,7 @@ namespace DBUtility.PhoneInterface
                                 Success = StringResources.GetString(22585);
                                 MsgType = StringResources.GetString(134112);
                                 pictureNo = i + IntConstants.Get(275084);
-                                Detail = StringResources.GetString(5652421) + PineMarker.Invoke(ref pictureNo) + StringResources.GetString(5652432) + ex.Message;
+                                Detail = StringResources.GetString(5652421) + pictureNo.ToString() + StringResources.GetString(5652432) + ex.Message;
                                 return;
                             }
                         }

@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
                 dtBackBillName = string.Format(Holders.StringResources.GetString(5851208), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(295184)));
                 try
                 {
-                    Holders.NullableIntResetter.Reset(ref timeout);
+                    timeout = null;
                     dtBacks = Holders.Sentinel0133.Invoke(beginTransaction, dtBackBillName, obj, null, timeout, (CommandType)Holders.IntConstants.Get(295188));
                     if (dtBacks.Count() > Holders.IntConstants.Get(295192))
                     {
@@ -206,7 +206,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 var parameters = Holders.SelfInstanceHolder121.Invoke(UPback.LastDate, UPback.EntryId);
-                Holders.NullableIntResetter.Reset(ref timeout);
+                timeout = null;
                 dt = Holders.SentinelHolder39.Invoke(beginTransaction, strSql, parameters, null, timeout, (CommandType)Holders.IntConstants.Get(295276));
             }
             finally

@@ -20,9 +20,9 @@ namespace DBUtility.PhoneInterface
             List<string>.Enumerator items = back.PSN.GetEnumerator();
             try
             {
-                while (InstanceHolder1277.MoveNext(ref items))
+                while (items.MoveNext())
                 {
-                    string item = Sentinel101.GetCurrent(ref items);
+                    string item = items.Current;
                     itemid = itemid + item + StringResources.GetString(18350);
                 }
             }

@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
             {
                 // 首先获取符合查询条件的记录的总行数
                 sql = string.Format(StringResources.GetString(5436555), ObjectArrayFactory.Create(IntConstants.Get(267012)));
-                NullableIntResetter.Reset(ref option);
+                option = null;
                 dt = SentinelHolder39.Query(dbContentidtemp, sql, null, null, option, (CommandType)IntConstants.Get(267016));
                 recordCount = dt.Rows.Count;
             }
@@ -118,7 +118,7 @@ namespace DBUtility.PhoneInterface
                 args[IntConstants.Get(267096)] = dateWhere;
                 args[IntConstants.Get(267100)] = dateSql;
                 sql = string.Format(format, args);
-                NullableIntResetter.Reset(ref option);
+                option = null;
                 dt1 = SentinelHolder39.Query(dbContent, sql, null, null, option, (CommandType)IntConstants.Get(267104));
             }
             finally
@@ -183,7 +183,7 @@ namespace DBUtility.PhoneInterface
                 {
                     string commandText = InstanceHolder0247.Format(sql);
                     ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(InstanceHolder0122.Read(Model), Model.Brand, Model.ModelLabel);
-                    NullableIntResetter.Reset(ref option);
+                    option = null;
                     dtMany = SentinelHolder39.Query(dbContentM, commandText, parameters, null, option, (CommandType)IntConstants.Get(267128));
                 }
                 finally
@@ -202,7 +202,7 @@ namespace DBUtility.PhoneInterface
             {
                 string commandText = Convert.ToString(sb);
                 ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(InstanceHolder0122.Read(Model), Model.Brand, Model.ModelLabel);
-                NullableIntResetter.Reset(ref option);
+                option = null;
                 dtall = SentinelHolder39.Query(dbContentA, commandText, parameters, null, option, (CommandType)IntConstants.Get(267132));
 
             }

@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
             string BID = WebDependentAssemblyAccess.getTableIDCondition_KHT(this, Model.FUCompanyID);
             string UserID = StringResources.GetString(22588);
             string FormID = Model.UserCode;
-            EmptyHolder042.Invoke(this, Model.FUCompanyID, ref FormID, ref UserID);
+            this.getBtypePriceTrackConfig(Model.FUCompanyID, ref FormID, ref UserID);
             string MaterialSerial = Pollen.Invoke(this, Model.FUCompanyID, Model.UserCode);
             string tableSuffix = "", categoryInColumns = "";
             Dictionary<string, object> result = new Dictionary<string, object>();

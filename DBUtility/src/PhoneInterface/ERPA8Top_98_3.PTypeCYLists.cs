@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
 
             for (int j = IntConstants.Get(249540); j < IntConstants.Get(249632); j += IntConstants.Get(249628))
             {
-                sql = StringResources.GetString(4243673) + PineMarker.BoxValue(ref j);
+                sql = StringResources.GetString(4243673) + j.ToString();
                 sql = sql.Remove(sql.Length - IntConstants.Get(249544), IntConstants.Get(249548));
                 //组合成脚本
                 string[] dt = new string[IntConstants.Get(249552)];
@@ -37,9 +37,9 @@ namespace DBUtility.PhoneInterface
                 dt[IntConstants.Get(249560)] = StringResources.GetString(4243682);
                 dt[IntConstants.Get(249564)] = sql;
                 dt[IntConstants.Get(249568)] = StringResources.GetString(4243904);
-                dt[IntConstants.Get(249572)] = PineMarker.BoxValue(ref j);
+                dt[IntConstants.Get(249572)] = j.ToString();
                 dt[IntConstants.Get(249576)] = StringResources.GetString(4243935);
-                dt[IntConstants.Get(249580)] = PineMarker.BoxValue(ref j);
+                dt[IntConstants.Get(249580)] = j.ToString();
                 dt[IntConstants.Get(249584)] = StringResources.GetString(346083);
                 cysql = string.Concat(dt);             //合并脚本
 
@@ -49,11 +49,11 @@ namespace DBUtility.PhoneInterface
                     string[] zt = new string[IntConstants.Get(249592)];
                     zt[IntConstants.Get(249596)] = zsql;           //组合SQL
                     zt[IntConstants.Get(249600)] = StringResources.GetString(4243964);
-                    zt[IntConstants.Get(249604)] = PineMarker.BoxValue(ref j);
+                    zt[IntConstants.Get(249604)] = j.ToString();
                     zt[IntConstants.Get(249608)] = StringResources.GetString(4244192);
-                    zt[IntConstants.Get(249612)] = PineMarker.BoxValue(ref j);
+                    zt[IntConstants.Get(249612)] = j.ToString();
                     zt[IntConstants.Get(249616)] = StringResources.GetString(4244221);
-                    zt[IntConstants.Get(249620)] = PineMarker.BoxValue(ref j);
+                    zt[IntConstants.Get(249620)] = j.ToString();
                     zt[IntConstants.Get(249624)] = StringResources.GetString(346083);
                     zsql = string.Concat(zt);          //合并脚本
                 }
@@ -73,12 +73,12 @@ namespace DBUtility.PhoneInterface
 
             string firstTemplate = StringResources.GetString(4245602);
             DateTime now = DateTime.Now;
-            sql = firstTemplate + InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)) + StringResources.GetString(4246052);
+            sql = firstTemplate + now.ToString(StringResources.GetString(64649)) + StringResources.GetString(4246052);
             new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql);
 
             string secondTemplate = StringResources.GetString(4246147);
             now = DateTime.Now;
-            sql = secondTemplate + InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)) + StringResources.GetString(4246565);
+            sql = secondTemplate + now.ToString(StringResources.GetString(64649)) + StringResources.GetString(4246565);
             if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql) < IntConstants.Get(249660))
                 return IntConstants.Get(249664) != 0;
 
@@ -286,7 +286,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetPTypeUnitCYList(string DbName, string XiwaMaxNumber)
         {
             int? option = default(int?);
-            NullableIntResetter.Reset(ref option);
+            option = null;
             return UnitListLoader.Load(this, DbName, XiwaMaxNumber, option);
         }
     }

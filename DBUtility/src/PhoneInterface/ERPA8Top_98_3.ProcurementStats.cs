@@ -54,7 +54,7 @@ namespace DBUtility.PhoneInterface
             }
             extraConditions = extraConditions + this.GetMoreLikes(StringResources.GetString(4577291), back.goodsFullName);
             extraConditions = extraConditions + this.GetMoreLikes(StringResources.GetString(4577310), back.gysqc);
-            string filterSql = StringResources.GetString(4577329) + PineMarker.ToText(ref filterFlag) + StringResources.GetString(23163);
+            string filterSql = StringResources.GetString(4577329) + filterFlag.ToString() + StringResources.GetString(23163);
             if (!(back.Where == ""))
             {
                 extraConditions = string.Empty;
@@ -141,13 +141,13 @@ namespace DBUtility.PhoneInterface
             extraConditions = extraConditions + this.GetMoreLikes(StringResources.GetString(4577310), back.gysqc);
             string[] sqlParts = new string[IntConstants.Get(253736)];
             sqlParts[IntConstants.Get(253740)] = StringResources.GetString(4583173);
-            sqlParts[IntConstants.Get(253744)] = PineMarker.ToText(ref filterFlag);
+            sqlParts[IntConstants.Get(253744)] = filterFlag.ToString();
             sqlParts[IntConstants.Get(253748)] = StringResources.GetString(4584305);
             sqlParts[IntConstants.Get(253752)] = cnt;
             sqlParts[IntConstants.Get(253756)] = StringResources.GetString(4586113);
-            sqlParts[IntConstants.Get(253760)] = PineMarker.ToText(ref filterFlag);
+            sqlParts[IntConstants.Get(253760)] = filterFlag.ToString();
             sqlParts[IntConstants.Get(253764)] = StringResources.GetString(4587631);
-            sqlParts[IntConstants.Get(253768)] = PineMarker.ToText(ref filterFlag);
+            sqlParts[IntConstants.Get(253768)] = filterFlag.ToString();
             sqlParts[IntConstants.Get(253772)] = StringResources.GetString(4587857);
             string sqlTemplate = string.Concat(sqlParts);
             object[] sqlArgs = ObjectArrayFactory.Create(IntConstants.Get(253776));

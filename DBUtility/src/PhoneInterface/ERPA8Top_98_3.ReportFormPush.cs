@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
             catch (Exception)
             {
                 dtNew = DateTime.Now;
-                Date = InstanceHolder0206.FormatDate(ref dtNew, StringResources.GetString(115449));
+                Date = dtNew.ToString(StringResources.GetString(115449));
             }
             ReportFrmPushData rpfpd = new ReportFrmPushData();
 
@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
 
             string str = "";
             string str2 = "";
-            DataTable dtRevenueReport = InstanceHolder1395.GetRevenueReport(this, stockReport, ref str, ref str2);
+            DataTable dtRevenueReport = this.GetStockReport(stockReport, ref str, ref str2);
             if (dtRevenueReport.Rows.Count > IntConstants.Get(259444))
             {
                 numberOne = InstanceHolder0247.Format(Sentinel0323.Compute(dtRevenueReport, StringResources.GetString(4802666), ""));

@@ -58,7 +58,7 @@ namespace DBUtility.PhoneInterface
             DataTable dt1;
             string BeginDate, firstFlag, secondFlag;
             DateTime NowTime = DateTime.Now;
-            nowdate = Holders.InstanceHolder0206.Format(ref NowTime, Holders.StringResources.GetString(115449));
+            nowdate = NowTime.ToString(Holders.StringResources.GetString(115449));
             periodSql = string.Empty;
             result = string.Empty;
             dt1 = Holders.InstanceHolder034.Create();

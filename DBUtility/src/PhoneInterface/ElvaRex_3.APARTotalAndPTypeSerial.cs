@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
             DataTable CommDt;
             String FnameOne, sqlCrossPeriodBqsk, sqlCrossPeriodBqcy;
             DateTime now = DateTime.Now;
-            end = InstanceHolder0206.FormatDate(ref now, StringResources.GetString(115449));
+            end = now.ToString(StringResources.GetString(115449));
             sql1 = string.Empty;
             sql = string.Empty;
             CommDt = InstanceHolder034.Create();

@@ -26,12 +26,12 @@ namespace DBUtility.PhoneInterface
                 selHt = StringResources.GetString(4260052) + IxverixMaxNumber + StringResources.GetString(183790);
                 schbh = StringResources.GetString(4260200) + IxverixMaxNumber + StringResources.GetString(214220);
             }
-			if (SelfInstanceHolder127.HasValue(ref index))
+			if (index.HasValue)
             {
                 ct2001 = StringResources.GetString(4266230);
                 string[] strArray5 = new string[IntConstants.Get(299208)];
                 strArray5[IntConstants.Get(299212)] = StringResources.GetString(4260361);
-                int? nullable1 = new int?(SelfInstanceHolder146.GetValue(ref index) * IntConstants.Get(299220));
+                int? nullable1 = new int?(index.Value * IntConstants.Get(299220));
                 strArray5[IntConstants.Get(299216)] = nullable1.ToString();
                 strArray5[IntConstants.Get(299224)] = StringResources.GetString(4260493);
                 strArray5[IntConstants.Get(299228)] = schbh;
@@ -98,7 +98,7 @@ namespace DBUtility.PhoneInterface
             using (DbContext dbContext = DbConnectionProvider.Default.Create(DbName))
             {
                 int? timeout = null;
-                NullableIntResetter.Reset(ref timeout);
+                timeout = null;
                 dataTable = SentinelHolder39.Exec(dbContext, strSql, null, null, timeout, (CommandType)IntConstants.Get(299284));
             }
             return dataTable;

@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
             int? totalRecords = null;
             try
             {
-                NullableIntResetter.Reset(ref totalRecords);
+                totalRecords = null;
                 dt = SentinelHolder39.Invoke(db, querySql, parameter, null, totalRecords, System.Data.CommandType.Text);
             }
             finally

@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 sql = string.Format(StringResources.GetString(5436555), ObjectArrayFactory.Create(IntConstants.Get(314908)));
-                NullableIntResetter.Reset(ref nullInt);
+                nullInt = null;
                 result = SentinelHolder39.ExecuteDataTable(dbc, sql, null, null, nullInt, (CommandType)IntConstants.Get(314912));
                 rows = result.Rows.Count;
             }
@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
                 args[IntConstants.Get(314988)] = issh;
                 args[IntConstants.Get(314992)] = iscw;
                 sql = string.Format(format, args);
-                NullableIntResetter.Reset(ref nullInt);
+                nullInt = null;
                 result1 = SentinelHolder39.ExecuteDataTable(db, sql, null, null, nullInt, (CommandType)IntConstants.Get(314996));
             }
             finally
@@ -185,7 +185,7 @@ namespace DBUtility.PhoneInterface
                 {
                     string query = InstanceHolder0247.Format(sSQL);
                     ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(InstanceHolder0122.Read(Model), Model.Brand, Model.ModelLabel);
-                    NullableIntResetter.Reset(ref nullInt);
+                    nullInt = null;
                     dt3 = SentinelHolder39.ExecuteDataTable(dbc, query, parameters, null, nullInt, (CommandType)IntConstants.Get(315020));
                 }
                 finally
@@ -204,7 +204,7 @@ namespace DBUtility.PhoneInterface
             {
                 string query = Convert.ToString(sql);
                 ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(InstanceHolder0122.Read(Model), Model.Brand, Model.ModelLabel);
-                NullableIntResetter.Reset(ref nullInt);
+                nullInt = null;
                 dt4 = SentinelHolder39.ExecuteDataTable(dbc, query, parameters, null, nullInt, (CommandType)IntConstants.Get(315024));
             }
             finally

@@ -42,7 +42,7 @@ namespace DBUtility.PhoneInterface
 			try
 			{
 				string sql = Holders.InstanceHolder0247.Format(codeValue);
-				Holders.NullableIntResetter.Reset(ref num);
+				num = null;
 				dataTable = Holders.SentinelHolder39.Query(dbContext, sql, null, null, num, (CommandType)Holders.IntConstants.Get(314276));
 			}
 			finally

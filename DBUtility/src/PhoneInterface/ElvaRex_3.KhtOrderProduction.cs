@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
             {
                 DateTime CheckDate = Convert.ToDateTime(Model.BeginDataDate);
                 CheckDate = EmptyHolder104.Shift( ref CheckDate , IntConstants.GetDouble( 314124 ) );
-                decimal SumApArTotalCount = SingletonHolder0904.Compute( this , Model.ProvinceID , InstanceHolder12.ToDateString( ref CheckDate ) , Model.OpType );
+                decimal SumApArTotalCount = SingletonHolder0904.Compute( this , Model.ProvinceID , CheckDate.ToShortDateString() , Model.OpType );
                 SumApArTotal = EmptyHolder006.ToText( ref SumApArTotalCount );
             }
 

@@ -45,13 +45,13 @@ namespace DBUtility.PhoneInterface
 			back.gysqc = this.GetMoreLikes(StringResources.GetString(4577310), back.gysqc);
 			string[] array2 = new string[IntConstants.Get(305164)];
 			array2[IntConstants.Get(305168)] = StringResources.GetString(7192047);
-			array2[IntConstants.Get(305172)] = PineMarker.BoxValue(ref num);
+			array2[IntConstants.Get(305172)] = num.ToString();
 			array2[IntConstants.Get(305176)] = StringResources.GetString(4584305);
 			array2[IntConstants.Get(305180)] = value;
 			array2[IntConstants.Get(305184)] = StringResources.GetString(7193179);
-			array2[IntConstants.Get(305188)] = PineMarker.BoxValue(ref num);
+			array2[IntConstants.Get(305188)] = num.ToString();
 			array2[IntConstants.Get(305192)] = StringResources.GetString(7194567);
-			array2[IntConstants.Get(305196)] = PineMarker.BoxValue(ref num);
+			array2[IntConstants.Get(305196)] = num.ToString();
 			array2[IntConstants.Get(305200)] = StringResources.GetString(7194793);
 			string sql = string.Concat(array2);
 			object[] customParam = ObjectArrayFactory.Create(IntConstants.Get(305204));

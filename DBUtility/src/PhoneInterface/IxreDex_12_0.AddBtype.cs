@@ -27,8 +27,7 @@ namespace DBUtility.PhoneInterface
             // Passed by ref into CheckVip, which may change it. Its value after the call decides
             // which pair of returnMsg entries is written when the check does not stop the request.
             bool ExistTempOryData = IntConstants.Get(319752) != 0;
-            string CheckVipDate = SlotHolder114.CheckVip(this, model.DbName, StringResources.GetString(358713), StringResources.GetString(2919164),
-                                            model.Mobile, StringResources.GetString(358758), ref ExistTempOryData);
+            string CheckVipDate = this.ExisteBarCode(model.DbName, StringResources.GetString(358713), StringResources.GetString(2919164), model.Mobile, StringResources.GetString(358758), ref ExistTempOryData);
 
             // When the check result matches this resource, nothing is stored or updated. code, msg
             // and btypeNo get fixed values, and returnMsg still receives both of its keys, so

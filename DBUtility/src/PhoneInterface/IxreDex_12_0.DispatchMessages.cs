@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
 				DbContext db1 = db;
 				string sql = theSql;
 				KeyValueParameters<string, string> param = new KeyValueParameters<string, string>(BillID, BillTypeID);
-				Holders.NullableIntResetter.Reset(ref timeout);
+				timeout = null;
 				myData = Holders.SentinelHolder39.Query(db1, sql, param, null, timeout, (CommandType)Holders.IntConstants.Get(331680));
 			}
 			finally

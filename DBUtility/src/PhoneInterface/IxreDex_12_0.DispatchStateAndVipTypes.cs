@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
                 DbContext readContext = DbConnectionProvider.Default.Create(model.DbName);
                 try
                 {
-                    Holders.NullableIntResetter.Reset(ref commandTimeout);
+                    commandTimeout = null;
                     bill = Holders.SentinelHolder39.Invoke(readContext, strSql2, null, null, commandTimeout, (System.Data.CommandType)Holders.IntConstants.Get(329780));
                 }
                 finally
@@ -84,8 +84,8 @@ namespace DBUtility.PhoneInterface
                     context.BeginTransaction();
                     var parameters = new ParameterSet<string>(model.LoginID);
                     System.Data.IDbTransaction tran = context.Transaction;
-                    Holders.NullableIntResetter.Reset(ref commandTimeout);
-                    Holders.NullableCommandTypeResetter.Reset(ref commandType);
+                    commandTimeout = null;
+                    commandType = null;
                     result = Holders.Sentinel0912.Invoke(context, sql, parameters, tran, commandTimeout, commandType) > Holders.IntConstants.Get(329832);
                     context.Commit();
                 }

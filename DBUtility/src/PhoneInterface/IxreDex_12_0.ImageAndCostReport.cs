@@ -31,7 +31,7 @@ namespace DBUtility.PhoneInterface
                         List<object> fanhuizhi;
                         DataTable ImageFileDown;
                         int z = i + IntConstants.Get(321484);
-                        fanhuizhi = dt.ReturnElementValue(imageName, prefix + PineMarker.BoxValue(ref z), UPback.DBName);
+                        fanhuizhi = dt.ReturnElementValue(imageName, prefix + z.ToString(), UPback.DBName);
                         string[] Zzip = new string[IntConstants.Get(321488)];
                         Zzip[IntConstants.Get(321492)] = StringResources.GetString(4724783);
                         Zzip[IntConstants.Get(321496)] = UPback.name;
@@ -56,7 +56,7 @@ namespace DBUtility.PhoneInterface
                             string tableName = UPback.name;
                             string typeId = InstanceHolder0247.Format(Convert.ToBase64String(SingletonHolder0643.GetItem(UPback.PictureList, i)));
                             DateTime now = DateTime.Now;
-                            BIDs = string.Format(insertHead, tableName, typeId, InstanceHolder12.Format(ref now));
+                            BIDs = string.Format(insertHead, tableName, typeId, now.ToShortDateString());
                         }
                         int isreload = DbHelperSQL.ExecuteSql(new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).Connection, BIDs, new SqlParameter("@fs", (object)InstanceHolder0247.Format(fanhuizhi[IntConstants.Get(321544)]) ?? System.DBNull.Value));
                         if (i == IntConstants.Get(321548))

@@ -72,7 +72,7 @@ namespace DBUtility.PhoneInterface
             {
                 DateTime endDate = Convert.ToDateTime(Model.BeginDataDate);
                 endDate = EmptyHolder104.AddDays(ref endDate, IntConstants.GetDouble(332504));
-                dtPaySummary = this.GetBeforeData(hospitalCode, filter, InstanceHolder12.ToText(ref endDate));
+                dtPaySummary = this.GetBeforeData(hospitalCode, filter, endDate.ToShortDateString());
                 if (dtPaySummary.Rows.Count > IntConstants.Get(332512))
                 {
                     SumApArTotal = Convert.ToString(dtPaySummary.Rows[IntConstants.Get(332516)][IntConstants.Get(332520)]);

@@ -43,7 +43,7 @@ namespace DBUtility.PhoneInterface
 				text2 = Holders.StringResources.GetString(4577220);
 			}
 			
-			string text3 = Holders.StringResources.GetString(5999200) + Holders.PineMarker.BoxValue(ref hspid) + Holders.StringResources.GetString(23163);
+			string text3 = Holders.StringResources.GetString(5999200) + hspid.ToString() + Holders.StringResources.GetString(23163);
 			string searchString = back.Where;
 			string range = back.gysqc;
 			string edate = back.goodsID;
@@ -134,13 +134,13 @@ namespace DBUtility.PhoneInterface
 			
 			string[] textlist = new string[Holders.IntConstants.Get(323200)];
 			textlist[Holders.IntConstants.Get(323204)] = Holders.StringResources.GetString(8203458);
-			textlist[Holders.IntConstants.Get(323208)] = Holders.PineMarker.BoxValue(ref hspid);
+			textlist[Holders.IntConstants.Get(323208)] = hspid.ToString();
 			textlist[Holders.IntConstants.Get(323212)] = Holders.StringResources.GetString(8204532);
 			textlist[Holders.IntConstants.Get(323216)] = f_sql_go;
 			textlist[Holders.IntConstants.Get(323220)] = Holders.StringResources.GetString(8206100);
-			textlist[Holders.IntConstants.Get(323224)] = Holders.PineMarker.BoxValue(ref hspid);
+			textlist[Holders.IntConstants.Get(323224)] = hspid.ToString();
 			textlist[Holders.IntConstants.Get(323228)] = Holders.StringResources.GetString(8207758);
-			textlist[Holders.IntConstants.Get(323232)] = Holders.PineMarker.BoxValue(ref hspid);
+			textlist[Holders.IntConstants.Get(323232)] = hspid.ToString();
 			textlist[Holders.IntConstants.Get(323236)] = Holders.StringResources.GetString(8207990);
 			textlist[Holders.IntConstants.Get(323240)] = text2;
 			textlist[Holders.IntConstants.Get(323244)] = Holders.StringResources.GetString(8208240);

@@ -179,7 +179,7 @@ namespace DBUtility.PhoneInterface
                 FMoneyFrom = string.Concat(parts);
             }
             int offset = (int.Parse(model.PageIndex) - IntConstants.Get(287452)) * IntConstants.Get(287456);
-            SearchCol = SearchCol + string.Format(StringResources.GetString(6210847) + PineMarker.Invoke(ref offset) + StringResources.GetString(6212331), FMoneyFrom);
+            SearchCol = SearchCol + string.Format(StringResources.GetString(6210847) + offset.ToString() + StringResources.GetString(6212331), FMoneyFrom);
             SearchCol = SearchCol + StringResources.GetString(6212430);
             return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(SearchCol).Tables[IntConstants.Get(287460)];
         }

@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
             string proName = StringResources.GetString(6082115);
             string sqlIF = Sqlstr;
             DateTime nowDate = DateTime.Now;
-            string sNowDate = InstanceHolder0206.FormatDate(ref nowDate, StringResources.GetString(115449));
+            string sNowDate = nowDate.ToString(StringResources.GetString(115449));
             sqlIF = string.Format(proName, sqlIF, sNowDate, LoginID);
             
             Dictionary<string, Object> _paras = new Dictionary<string, object>();

@@ -52,7 +52,7 @@ namespace DBUtility.PhoneInterface
                 {
                     DbContext queryContext = context;
                     string queryText = cmdText2;
-                    NullableIntResetter.Reset(ref num);
+                    num = null;
                     dataTable = SentinelHolder39.Fill(queryContext, queryText, null, null, num, (CommandType)IntConstants.Get(289208));
                 }
                 finally
@@ -91,9 +91,9 @@ namespace DBUtility.PhoneInterface
                     string executeText = text;
                     ParameterSet<string> parameters = new ParameterSet<string>(model.LoginID);
                     IDbTransaction currentTransaction = updateContext.Transaction;
-                    NullableIntResetter.Reset(ref num);
+                    num = null;
                     int? timeout = num;
-                    NullableCommandTypeResetter.Reset(ref commandType);
+                    commandType = null;
                     updated = Sentinel0912.Execute(executeContext, executeText, parameters, currentTransaction, timeout, commandType) > IntConstants.Get(289260);
                     updateContext.Commit();
                 }

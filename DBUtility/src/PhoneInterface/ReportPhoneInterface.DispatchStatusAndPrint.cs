@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
             int? timeout = default(int?);
             try
             {
-                NullableIntResetter.Reset(ref timeout);
+                timeout = null;
                 dt = SentinelHolder39.Execute(context, query, parameters, null, timeout, (CommandType)IntConstants.Get(289676));
             }
             finally

@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
                         string psn3 = UPback.PictureType;
                         var source = UPback.DBName;
                         int len = i + IntConstants.Get(286044);
-                        List<object> htlist = Hcls2.ReturnElementValue(psn2, psn3 + PineMarker.BoxValue(ref len), source);
+                        List<object> htlist = Hcls2.ReturnElementValue(psn2, psn3 + len.ToString(), source);
                         string name = UPback.name;
                         string field = InstanceHolder0247.Format(Convert.ToBase64String(item));
 
@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
                         else
                         {
                             DateTime now = DateTime.Now;
-                            BGImage = string.Format(StringResources.GetString(4725094), name, field, InstanceHolder12.ToText(ref now));
+                            BGImage = string.Format(StringResources.GetString(4725094), name, field, now.ToShortDateString());
                         }
                         CommandRunner.Run(new DbHelperSQL(PubConstant.GetConnectionString(source), source), BGImage, InstanceHolder0247.Format(htlist[IntConstants.Get(286104)]));
 
@@ -64,7 +64,7 @@ namespace DBUtility.PhoneInterface
                         queryParts[IntConstants.Get(286116)] = name;
                         queryParts[IntConstants.Get(286120)] = StringResources.GetString(6165733);
                         len = int.Parse(field.Trim()) - IntConstants.Get(286128);
-                        queryParts[IntConstants.Get(286124)] = PineMarker.BoxValue(ref len);
+                        queryParts[IntConstants.Get(286124)] = len.ToString();
                         queryParts[IntConstants.Get(286132)] = StringResources.GetString(30185);
                         BGImage = string.Concat(queryParts);
                         dt = new DbHelperSQL(PubConstant.GetConnectionString(source), source).Query(BGImage).Tables[IntConstants.Get(286136)];
@@ -81,7 +81,7 @@ namespace DBUtility.PhoneInterface
                             insertParts[IntConstants.Get(286160)] = name;
                             insertParts[IntConstants.Get(286164)] = StringResources.GetString(6166305);
                             len = int.Parse(field.Trim()) - IntConstants.Get(286172);
-                            insertParts[IntConstants.Get(286168)] = PineMarker.BoxValue(ref len);
+                            insertParts[IntConstants.Get(286168)] = len.ToString();
                             insertParts[IntConstants.Get(286176)] = StringResources.GetString(511289);
                             BGImage = string.Concat(insertParts);
                             new DbHelperSQL(PubConstant.GetConnectionString(source), source).ExecuteSql(BGImage);
@@ -106,9 +106,9 @@ namespace DBUtility.PhoneInterface
                             sortParts[IntConstants.Get(286216)] = name;
                             sortParts[IntConstants.Get(286220)] = StringResources.GetString(64599);
                             len = int.Parse(field.Trim()) - IntConstants.Get(286228);
-                            sortParts[IntConstants.Get(286224)] = PineMarker.BoxValue(ref len);
+                            sortParts[IntConstants.Get(286224)] = len.ToString();
                             sortParts[IntConstants.Get(286232)] = StringResources.GetString(64599);
-                            sortParts[IntConstants.Get(286236)] = PineMarker.BoxValue(ref s);
+                            sortParts[IntConstants.Get(286236)] = s.ToString();
                             sortParts[IntConstants.Get(286240)] = StringResources.GetString(64606);
                             BGImage = string.Concat(sortParts);
                             new DbHelperSQL(PubConstant.GetConnectionString(source), source).ExecuteSqlInsertImg(BGImage, ByteArrayCaster.ToBytes(htlist[IntConstants.Get(286244)]));

@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
                         string SPath = InstanceHolder0247.Format(Convert.ToBase64String(SingletonHolder0643.GetItem(UPback.PictureList, i))).Trim();
                         string fullName = UPback.PictureType;
                         int next = i + IntConstants.Get(285856);
-                        List<object> pTAll = pCls1.ReturnElementValue(SPath, fullName + PineMarker.BoxValue(ref next), UPback.DBName);
+                        List<object> pTAll = pCls1.ReturnElementValue(SPath, fullName + next.ToString(), UPback.DBName);
 
                         string[] t1 = new string[IntConstants.Get(285860)];
                         t1[IntConstants.Get(285864)] = StringResources.GetString(4724783);
@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
                             string propName = ptypeId;
                             string title = InstanceHolder0247.Format(Convert.ToBase64String(SingletonHolder0643.GetItem(UPback.PictureList, i)));
                             DateTime dt1 = DateTime.Now;
-                            returnstr = string.Format(prefix, propName, title, InstanceHolder12.Create(ref dt1));
+                            returnstr = string.Format(prefix, propName, title, dt1.ToShortDateString());
                         }
 
                         CommandExecutor.Execute(new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName), returnstr, InstanceHolder0247.Format(pTAll[IntConstants.Get(285916)]));
@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface
                             t3[IntConstants.Get(285932)] = StringResources.GetString(6165733);
                             int titleIndex = IntConstants.Get(285936);
                             next = int.Parse(InstanceHolder0247.Format(Convert.ToBase64String(SingletonHolder0643.GetItem(UPback.PictureList, i))).Trim()) - IntConstants.Get(285940);
-                            t3[titleIndex] = PineMarker.BoxValue(ref next);
+                            t3[titleIndex] = next.ToString();
                             t3[IntConstants.Get(285944)] = StringResources.GetString(30185);
                             returnstr = string.Concat(t3);
                             dt = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).Query(returnstr).Tables[IntConstants.Get(285948)];
@@ -97,9 +97,9 @@ namespace DBUtility.PhoneInterface
                                 t4[IntConstants.Get(286004)] = StringResources.GetString(64599);
                                 int parentIndex = IntConstants.Get(286008);
                                 next = int.Parse(InstanceHolder0247.Format(Convert.ToBase64String(SingletonHolder0643.GetItem(UPback.PictureList, i))).Trim()) - IntConstants.Get(286012);
-                                t4[parentIndex] = PineMarker.BoxValue(ref next);
+                                t4[parentIndex] = next.ToString();
                                 t4[IntConstants.Get(286016)] = StringResources.GetString(64599);
-                                t4[IntConstants.Get(286020)] = PineMarker.BoxValue(ref sortId);
+                                t4[IntConstants.Get(286020)] = sortId.ToString();
                                 t4[IntConstants.Get(286024)] = StringResources.GetString(64606);
                                 returnstr = string.Concat(t4);
                                 new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).ExecuteSqlInsertImg(returnstr, ByteArrayCaster.ToBytes(pTAll[IntConstants.Get(286028)]));

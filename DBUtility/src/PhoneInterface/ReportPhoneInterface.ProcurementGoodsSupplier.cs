@@ -43,7 +43,7 @@ namespace DBUtility.PhoneInterface
             {
                 orderby = StringResources.GetString(151408);
             }
-            string orderSql = StringResources.GetString(5999200) + PineMarker.BoxValue(ref order) + StringResources.GetString(23163);
+            string orderSql = StringResources.GetString(5999200) + order.ToString() + StringResources.GetString(23163);
             if (!(back.Where == ""))
             {
                 string[] groupParts = new string[IntConstants.Get(281404)];
@@ -132,13 +132,13 @@ namespace DBUtility.PhoneInterface
             back.gysqc = this.GetMoreLikes(StringResources.GetString(4577310), back.gysqc);
             string[] sqlParts = new string[IntConstants.Get(281560)];
             sqlParts[IntConstants.Get(281564)] = StringResources.GetString(6004065);
-            sqlParts[IntConstants.Get(281568)] = PineMarker.BoxValue(ref order);
+            sqlParts[IntConstants.Get(281568)] = order.ToString();
             sqlParts[IntConstants.Get(281572)] = StringResources.GetString(6005215);
             sqlParts[IntConstants.Get(281576)] = countSql;
             sqlParts[IntConstants.Get(281580)] = StringResources.GetString(6006601);
-            sqlParts[IntConstants.Get(281584)] = PineMarker.BoxValue(ref order);
+            sqlParts[IntConstants.Get(281584)] = order.ToString();
             sqlParts[IntConstants.Get(281588)] = StringResources.GetString(6007747);
-            sqlParts[IntConstants.Get(281592)] = PineMarker.BoxValue(ref order);
+            sqlParts[IntConstants.Get(281592)] = order.ToString();
             sqlParts[IntConstants.Get(281596)] = StringResources.GetString(6007975);
             sqlParts[IntConstants.Get(281600)] = extraCondition;
             sqlParts[IntConstants.Get(281604)] = StringResources.GetString(6008249);

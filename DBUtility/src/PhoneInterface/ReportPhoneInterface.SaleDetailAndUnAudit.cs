@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface
 				}
 			}
 			DateTime now = DateTime.Now;
-			string text = InstanceHolder0206.ToText(ref now, StringResources.GetString(115449));
+			string text = now.ToString(StringResources.GetString(115449));
 			IDataParameter[] parameter = new IDataParameter[IntConstants.Get(282192)];
 			parameter[IntConstants.Get(282196)] = new SqlParameter(StringResources.GetString(6027148), StringResources.GetString(119805));
 			parameter[IntConstants.Get(282200)] = new SqlParameter(StringResources.GetString(6027161), nBillID);

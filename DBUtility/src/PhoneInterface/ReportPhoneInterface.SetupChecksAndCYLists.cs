@@ -64,7 +64,7 @@ namespace DBUtility.PhoneInterface
             DateTime now = DateTime.Now;
             // The current time is formatted with the same format key used for the state statement
             // below.
-            sql.Append(dateStatement + InstanceHolder0206.ToText(ref now, StringResources.GetString(64649)) + StringResources.GetString(5765632));
+            sql.Append(dateStatement + now.ToString(StringResources.GetString(64649)) + StringResources.GetString(5765632));
             new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(sql));
 
             sql = new StringBuilder();
@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
             // The clock is read again, so this stamp can be later than the one written by the date
             // statement.
             now = DateTime.Now;
-            sql.Append(stateStatement + InstanceHolder0206.ToText(ref now, StringResources.GetString(64649)) + StringResources.GetString(5766069));
+            sql.Append(stateStatement + now.ToString(StringResources.GetString(64649)) + StringResources.GetString(5766069));
             sql.Append(StringResources.GetString(5766118));
             sql.Append(StringResources.GetString(5766243));
             sql.Append(StringResources.GetString(5766340));

@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface {
                                 args[IntConstants.Get(340112)] = messageValue;
                                 args[IntConstants.Get(340116)] = content;
                                 System.DateTime now = DateTime.Now;
-                                args[IntConstants.Get(340120)] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
+                                args[IntConstants.Get(340120)] = now.ToString(StringResources.GetString(64649));
                                 args[IntConstants.Get(340124)] = submitUserID;
                                 args[IntConstants.Get(340128)] = submitUserName;
                                 args[IntConstants.Get(340132)] = receiverName;
@@ -89,7 +89,7 @@ namespace DBUtility.PhoneInterface {
                                     args[IntConstants.Get(340156)] = messageValue;
                                     args[IntConstants.Get(340160)] = content;
                                     System.DateTime now = DateTime.Now;
-                                    args[IntConstants.Get(340164)] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
+                                    args[IntConstants.Get(340164)] = now.ToString(StringResources.GetString(64649));
                                     args[IntConstants.Get(340168)] = submitUserID;
                                     args[IntConstants.Get(340172)] = submitUserName;
                                     args[IntConstants.Get(340176)] = receiverName;
@@ -130,7 +130,7 @@ namespace DBUtility.PhoneInterface {
                                     args[IntConstants.Get(340224)] = messageValue;
                                     args[IntConstants.Get(340228)] = content;
                                     System.DateTime now = DateTime.Now;
-                                    args[IntConstants.Get(340232)] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
+                                    args[IntConstants.Get(340232)] = now.ToString(StringResources.GetString(64649));
                                     args[IntConstants.Get(340236)] = submitUserID;
                                     args[IntConstants.Get(340240)] = submitUserName;
                                     args[IntConstants.Get(340244)] = receiverName;
@@ -166,7 +166,7 @@ namespace DBUtility.PhoneInterface {
                                     args[IntConstants.Get(340268)] = messageValue;
                                     args[IntConstants.Get(340272)] = content;
                                     System.DateTime now = DateTime.Now;
-                                    args[IntConstants.Get(340276)] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
+                                    args[IntConstants.Get(340276)] = now.ToString(StringResources.GetString(64649));
                                     args[IntConstants.Get(340280)] = submitUserID;
                                     args[IntConstants.Get(340284)] = submitUserName;
                                     args[IntConstants.Get(340288)] = receiverName;
@@ -205,7 +205,7 @@ namespace DBUtility.PhoneInterface {
                                 args[IntConstants.Get(340312)] = messageValue;
                                 args[IntConstants.Get(340316)] = content;
                                 System.DateTime now = DateTime.Now;
-                                args[IntConstants.Get(340320)] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
+                                args[IntConstants.Get(340320)] = now.ToString(StringResources.GetString(64649));
                                 args[IntConstants.Get(340324)] = submitUserID;
                                 args[IntConstants.Get(340328)] = submitUserName;
                                 args[IntConstants.Get(340332)] = receiverName;
@@ -246,7 +246,7 @@ namespace DBUtility.PhoneInterface {
                                 args[IntConstants.Get(340380)] = messageValue;
                                 args[IntConstants.Get(340384)] = content;
                                 System.DateTime now = DateTime.Now;
-                                args[IntConstants.Get(340388)] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
+                                args[IntConstants.Get(340388)] = now.ToString(StringResources.GetString(64649));
                                 args[IntConstants.Get(340392)] = submitUserID;
                                 args[IntConstants.Get(340396)] = submitUserName;
                                 args[IntConstants.Get(340400)] = receiverName;
@@ -282,7 +282,7 @@ namespace DBUtility.PhoneInterface {
                                 args[IntConstants.Get(340424)] = messageValue;
                                 args[IntConstants.Get(340428)] = content;
                                 System.DateTime now = DateTime.Now;
-                                args[IntConstants.Get(340432)] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
+                                args[IntConstants.Get(340432)] = now.ToString(StringResources.GetString(64649));
                                 args[IntConstants.Get(340436)] = submitUserID;
                                 args[IntConstants.Get(340440)] = submitUserName;
                                 args[IntConstants.Get(340444)] = receiverName;

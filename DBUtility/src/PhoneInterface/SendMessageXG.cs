@@ -128,7 +128,7 @@ namespace DBUtility.PhoneInterface
                                     DateTime now = DateTime.Now;
                                     // The time is taken per receiver, so receivers in one call can
                                     // carry slightly different timestamps.
-                                    args[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
+                                    args[timeIndex] = now.ToString(StringResources.GetString(64649));
                                     args[IntConstants.Get(339764)] = submitUserID;
                                     args[IntConstants.Get(339768)] = submitUserName;
                                     args[IntConstants.Get(339772)] = receiverName;
@@ -225,7 +225,7 @@ namespace DBUtility.PhoneInterface
                                     args[IntConstants.Get(339800)] = content;
                                     int timeIndex = IntConstants.Get(339804);
                                     DateTime now = DateTime.Now;
-                                    args[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
+                                    args[timeIndex] = now.ToString(StringResources.GetString(64649));
                                     args[IntConstants.Get(339808)] = submitUserID;
                                     args[IntConstants.Get(339812)] = submitUserName;
                                     args[IntConstants.Get(339816)] = receiverName;
@@ -280,7 +280,7 @@ namespace DBUtility.PhoneInterface
                                     args[IntConstants.Get(339864)] = content;
                                     int timeIndex = IntConstants.Get(339868);
                                     DateTime now = DateTime.Now;
-                                    args[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
+                                    args[timeIndex] = now.ToString(StringResources.GetString(64649));
                                     args[IntConstants.Get(339872)] = submitUserID;
                                     args[IntConstants.Get(339876)] = submitUserName;
                                     args[IntConstants.Get(339880)] = receiverName;
@@ -327,7 +327,7 @@ namespace DBUtility.PhoneInterface
                                     args[IntConstants.Get(339904)] = content;
                                     int timeIndex = IntConstants.Get(339908);
                                     DateTime now = DateTime.Now;
-                                    args[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
+                                    args[timeIndex] = now.ToString(StringResources.GetString(64649));
                                     args[IntConstants.Get(339912)] = submitUserID;
                                     args[IntConstants.Get(339916)] = submitUserName;
                                     args[IntConstants.Get(339920)] = receiverName;
@@ -412,7 +412,7 @@ namespace DBUtility.PhoneInterface
                                 args[IntConstants.Get(339948)] = content;
                                 int timeIndex = IntConstants.Get(339952);
                                 DateTime now = DateTime.Now;
-                                args[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
+                                args[timeIndex] = now.ToString(StringResources.GetString(64649));
                                 args[IntConstants.Get(339956)] = submitUserID;
                                 args[IntConstants.Get(339960)] = submitUserName;
                                 args[IntConstants.Get(339964)] = receiverName;
@@ -463,7 +463,7 @@ namespace DBUtility.PhoneInterface
                                 args[IntConstants.Get(340012)] = content;
                                 int timeIndex = IntConstants.Get(340016);
                                 DateTime now = DateTime.Now;
-                                args[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
+                                args[timeIndex] = now.ToString(StringResources.GetString(64649));
                                 args[IntConstants.Get(340020)] = submitUserID;
                                 args[IntConstants.Get(340024)] = submitUserName;
                                 args[IntConstants.Get(340028)] = receiverName;
@@ -549,7 +549,7 @@ namespace DBUtility.PhoneInterface
                                 args[IntConstants.Get(340060)] = content;
                                 int timeIndex = IntConstants.Get(340064);
                                 DateTime now = DateTime.Now;
-                                args[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
+                                args[timeIndex] = now.ToString(StringResources.GetString(64649));
                                 args[IntConstants.Get(340068)] = submitUserID;
                                 args[IntConstants.Get(340072)] = submitUserName;
                                 args[IntConstants.Get(340076)] = receiverName;

@@ -80,7 +80,7 @@ namespace DBUtility.PhoneInterface
                         string cuAccount = StringResources.GetString(358893);
 
                         DateTime now = DateTime.Now;
-                        Upload_Parameter_JS.Add(cuAccount, AFFileName + InstanceHolder0206.ToText(ref now, StringResources.GetString(64649)).Replace(StringResources.GetString(26802), "").Replace(StringResources.GetString(27119), "").Replace(StringResources.GetString(35630), "") + StringResources.GetString(22588));
+                        Upload_Parameter_JS.Add(cuAccount, AFFileName + now.ToString(StringResources.GetString(64649)).Replace(StringResources.GetString(26802), "").Replace(StringResources.GetString(27119), "").Replace(StringResources.GetString(35630), "") + StringResources.GetString(22588));
                         Upload_Parameter_JS.Add(StringResources.GetString(6189036), StringResources.GetString(6189049));
                         Upload_Parameter_JS.Add(StringResources.GetString(359048), "");
                         Upload_Parameter_JS.Add(StringResources.GetString(6189056), "");
@@ -149,7 +149,7 @@ namespace DBUtility.PhoneInterface
                         string cuAccount = StringResources.GetString(358893);
 
                         DateTime now = DateTime.Now;
-                        Upload_Parameter_JS.Add(cuAccount, AFFileName + InstanceHolder0206.ToText(ref now, StringResources.GetString(64649)).Replace(StringResources.GetString(26802), "").Replace(StringResources.GetString(27119), "").Replace(StringResources.GetString(35630), "") + StringResources.GetString(22588));
+                        Upload_Parameter_JS.Add(cuAccount, AFFileName + now.ToString(StringResources.GetString(64649)).Replace(StringResources.GetString(26802), "").Replace(StringResources.GetString(27119), "").Replace(StringResources.GetString(35630), "") + StringResources.GetString(22588));
                         Upload_Parameter_JS.Add(StringResources.GetString(6189036), StringResources.GetString(6189049));
                         Upload_Parameter_JS.Add(StringResources.GetString(359048), "");
                         Upload_Parameter_JS.Add(StringResources.GetString(6189056), "");

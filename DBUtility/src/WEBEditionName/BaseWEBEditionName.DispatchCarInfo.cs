@@ -68,7 +68,7 @@ namespace DBUtility.WEBEditionName
                 values[IntConstants.Get(80928)] = EscapeSqlLiteral(dischargerUserNames.Trim());
                 int timeIndex = IntConstants.Get(80932);
                 now = DateTime.Now;
-                values[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
+                values[timeIndex] = now.ToString(StringResources.GetString(64649));
                 values[IntConstants.Get(80936)] = EscapeSqlLiteral(carID.Trim());
                 values[IntConstants.Get(80940)] = string.IsNullOrEmpty(deviceImei) ? "" : EscapeSqlLiteral(deviceImei.Trim());
 
@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
                 }
 
                 Guid id = Guid.NewGuid();
-                carID = InternalHolder113.Format(ref id, StringResources.GetString(724772));
+                carID = id.ToString(StringResources.GetString(724772));
 
                 string sqlFormat = StringResources.GetString(1413253);
                 object[] values = ObjectArrayFactory.CreateArray(IntConstants.Get(80988));
@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
                 values[IntConstants.Get(81024)] = EscapeSqlLiteral(dischargerUserNames);
                 int timeIndex = IntConstants.Get(81028);
                 now = DateTime.Now;
-                values[timeIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
+                values[timeIndex] = now.ToString(StringResources.GetString(64649));
                 values[IntConstants.Get(81032)] = string.IsNullOrEmpty(deviceImei) ? "" : EscapeSqlLiteral(deviceImei.Trim());
 
                 resultstr = string.Format(sqlFormat, values);

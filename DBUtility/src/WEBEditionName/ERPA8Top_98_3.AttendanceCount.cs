@@ -128,7 +128,7 @@ namespace DBUtility.WEBEditionName
             }
             for (int qb = number(61256); (qb > daycount ? 1 : 0) == number(61264); qb += number(61260))
             {
-                by.Append(text(693054) + Holders.PineMarker.ToText(ref qb) + text(693061));
+                by.Append(text(693054) + qb.ToString() + text(693061));
             }
             foreach (int key in new[] { 693098, 693157, 693214, 693267, 693326, 693383 })
             {
@@ -158,8 +158,8 @@ namespace DBUtility.WEBEditionName
                 for (int day = number(61324); (day > daycount ? 1 : 0) == number(61516); day += number(61512))
                 {
                     string dayColumn = day < number(61328)
-                        ? (text(22585) + Holders.PineMarker.ToText(ref day))
-                        : Holders.PineMarker.ToText(ref day);
+                        ? (text(22585) + day.ToString())
+                        : day.ToString();
 
                     if (this.ifdatecount(month + text(26802) + dayColumn, DBName).Contains(dayColumn))
                     {
@@ -167,10 +167,10 @@ namespace DBUtility.WEBEditionName
                     }
 
                     DateTime now = DateTime.Now;
-                    string today = Holders.InstanceHolder0206.Format(ref now, text(693666));
+                    string today = now.ToString(text(693666));
                     string[] todayParts = today.Split(separators(61332));
                     string todayValue = todayParts[number(61344)];
-                    if (now.Year == cdate && now.Month == cdate1 && int.Parse(todayValue) > int.Parse(Holders.PineMarker.ToText(ref day)))
+                    if (now.Year == cdate && now.Month == cdate1 && int.Parse(todayValue) > int.Parse(day.ToString()))
                     {
                         setCell(dayColumn, "");
                     }
@@ -313,10 +313,10 @@ namespace DBUtility.WEBEditionName
                     {
                         text(33373), sqlCell(text(694772)), text(64599), sqlCell(text(694777)),
                         text(64599), Holders.SingletonHolder1072.ToText(ref rg),
-                        text(64599), Holders.PineMarker.ToText(ref sb),
+                        text(64599), sb.ToString(),
                         text(64599), Holders.SingletonHolder1072.ToText(ref add),
-                        text(64599), Holders.PineMarker.ToText(ref to),
-                        text(64599), Holders.PineMarker.ToText(ref zt),
+                        text(64599), to.ToString(),
+                        text(64599), zt.ToString(),
                         text(511381), Holders.SingletonHolder1072.ToText(ref qu),
                         text(222094)
                     }));
@@ -328,10 +328,10 @@ namespace DBUtility.WEBEditionName
                         text(33373), sqlCell(text(694772)), text(64599), sqlCell(text(694777)),
                         text(32659), OvertimeTwo,
                         text(499710), Holders.SingletonHolder1072.ToText(ref rg),
-                        text(64599), Holders.PineMarker.ToText(ref sb),
+                        text(64599), sb.ToString(),
                         text(64599), Holders.SingletonHolder1072.ToText(ref add),
-                        text(64599), Holders.PineMarker.ToText(ref to),
-                        text(64599), Holders.PineMarker.ToText(ref zt),
+                        text(64599), to.ToString(),
+                        text(64599), zt.ToString(),
                         text(511381), Holders.SingletonHolder1072.ToText(ref qu),
                         text(222094)
                     }));
@@ -345,9 +345,9 @@ namespace DBUtility.WEBEditionName
             count = dt_count.Rows.Count;
             countSql = joinParts(62072, new[]
             {
-                text(694887), Holders.PineMarker.ToText(ref pagesize),
-                text(694916), Holders.PineMarker.ToText(ref totalRows),
-                text(695084), Holders.PineMarker.ToText(ref page),
+                text(694887), pagesize.ToString(),
+                text(694916), totalRows.ToString(),
+                text(695084), page.ToString(),
                 text(695236)
             });
             dt_count = queryTable(countSql, 62104);

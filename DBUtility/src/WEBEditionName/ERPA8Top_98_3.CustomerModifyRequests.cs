@@ -93,7 +93,7 @@ namespace DBUtility.WEBEditionName
         {
             string RegisterDate, StrResult;
             DateTime RegisterDateDate = DateTime.Now;
-            RegisterDate = InstanceHolder0206.ToDateString(ref RegisterDateDate, StringResources.GetString(115449));
+            RegisterDate = RegisterDateDate.ToString(StringResources.GetString(115449));
             string strCommand = StringResources.GetString(593664);
             object[] strParameters = ObjectArrayFactory.Create(IntConstants.Get(59436));
             strParameters[IntConstants.Get(59440)] = EscapeSqlText(newPerson);

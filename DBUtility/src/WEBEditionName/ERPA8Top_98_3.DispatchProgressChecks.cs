@@ -25,7 +25,7 @@ namespace DBUtility.WEBEditionName
             {
                 var sql = string.Format(StringResources.GetString(1314470), (Page - IntConstants.Get(76952)) * PageSize + IntConstants.Get(76956), Page * PageSize, dataWhere);
                 int? timeout = null;
-                NullableIntResetter.Reset(ref timeout);
+                timeout = null;
                 DataTable[] ds = Sentinel0133.ExecuteDataSet(dd, sql, parm, null, timeout, (CommandType)IntConstants.Get(76960));
                 if (ds.Count() > IntConstants.Get(76964))
                 {
@@ -80,7 +80,7 @@ namespace DBUtility.WEBEditionName
                 args[IntConstants.Get(77028)] = BillTypes;
                 sql = string.Format(format, args);
                 int? timeout = null;
-                NullableIntResetter.Reset(ref timeout);
+                timeout = null;
                 ds = Sentinel0133.ExecuteDataSet(dd, sql, null, null, timeout, (CommandType)IntConstants.Get(77032));
                 if (ds.Count() > IntConstants.Get(77036))
                 {
@@ -106,7 +106,7 @@ namespace DBUtility.WEBEditionName
                 var flag = IntConstants.Get(77060);
                 var sql = string.Format(StringResources.GetString(1331888), ObjectArrayFactory.CreateArray(IntConstants.Get(77064)));
                 int? timeout = null;
-                NullableIntResetter.Reset(ref timeout);
+                timeout = null;
 
                 var Count = DapperExtensions.ExecuteSingle<int>(dd, flag, sql, null, null, timeout, (CommandType)IntConstants.Get(77068));
                 if (Count > IntConstants.Get(77072))
@@ -163,7 +163,7 @@ namespace DBUtility.WEBEditionName
                 string sql = string.Format(StringResources.GetString(1338027), WhereCase, NoDispatchBillWhere);
                 var flag = IntConstants.Get(77084);
                 int? timeout = null;
-                NullableIntResetter.Reset(ref timeout);
+                timeout = null;
                 var Count = DapperExtensions.ExecuteSingle<int>(dd, flag, sql, null, null, timeout, (CommandType)IntConstants.Get(77088));
                 if (Count > IntConstants.Get(77092))
                 {

@@ -154,7 +154,7 @@ namespace DBUtility.WEBEditionName {
             DbHelperSQL _DbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string[] sqlQueryParams2 = new string[IntConstants.Get(42320)]; //构建查询语句
             sqlQueryParams2[IntConstants.Get(42324)] = StringResources.GetString(151751);
-            sqlQueryParams2[IntConstants.Get(42328)] = PineMarker.BoxValue(ref pageSize);
+            sqlQueryParams2[IntConstants.Get(42328)] = pageSize.ToString();
             sqlQueryParams2[IntConstants.Get(42332)] = StringResources.GetString(269866);
             int unitIndex = IntConstants.Get(42336);
             int unitFlag;
@@ -166,13 +166,13 @@ namespace DBUtility.WEBEditionName {
             {
                 unitFlag = IntConstants.Get(42344);
             }
-            sqlQueryParams2[unitIndex] = PineMarker.BoxValue(ref unitFlag);
+            sqlQueryParams2[unitIndex] = unitFlag.ToString();
             sqlQueryParams2[IntConstants.Get(42348)] = StringResources.GetString(270875);
-            sqlQueryParams2[IntConstants.Get(42352)] = PineMarker.BoxValue(ref page);
+            sqlQueryParams2[IntConstants.Get(42352)] = page.ToString();
             sqlQueryParams2[IntConstants.Get(42356)] = StringResources.GetString(270944);
             int filterIndex = IntConstants.Get(42360);
             int filterFlag = (ticketType == StringResources.GetString(270864)) ? IntConstants.Get(42368) : IntConstants.Get(42364);
-            sqlQueryParams2[filterIndex] = PineMarker.BoxValue(ref filterFlag);
+            sqlQueryParams2[filterIndex] = filterFlag.ToString();
             sqlQueryParams2[IntConstants.Get(42372)] = StringResources.GetString(271118);
             DataTable result2 = _DbHelperSQL.Query(string.Concat(sqlQueryParams2)).Tables[IntConstants.Get(42376)];
             IEnumerator rows = result2.Rows.GetEnumerator();

@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
                     obj[IntConstants.Get(70360)] = EscapeSqlLiteral(ptdid);
                     obj[IntConstants.Get(70364)] = EscapeSqlLiteral(Convert.ToString(dtPtdidpzt.Rows[i][StringResources.GetString(816109)]));
                     DateTime now = DateTime.Now;
-                    obj[IntConstants.Get(70368)] = InstanceHolder12.ToText(ref now);
+                    obj[IntConstants.Get(70368)] = now.ToShortDateString();
                     SqlCombinedPtdidpzt = SqlCombinedPtdidpzt + string.Format(strSql, obj);
                 }
 

@@ -14,14 +14,14 @@ namespace DBUtility.WEBEditionName
             if (string.IsNullOrEmpty(aStrDate))
             {
                 tTimeUlDate = DateTime.Now;
-                tStrDateTemp = Holders.SingletonHolder0932.ToText(ref tTimeUlDate);
+                tStrDateTemp = tTimeUlDate.ToString();
             }
             else
                 tStrDateTemp = aStrDate;
 
             tTimeUlDate = Convert.ToDateTime(tStrDateTemp);
 
-            string sUDate = Holders.InstanceHolder0206.Format(ref tTimeUlDate, Holders.StringResources.GetString(695321));
+            string sUDate = tTimeUlDate.ToString(Holders.StringResources.GetString(695321));
 
             string tQueryOtType = "";
 

@@ -25,7 +25,7 @@ namespace DBUtility.WEBEditionName
             try
             {
                 strTemp = string.Format(StringResources.GetString(1307474), ObjectArrayFactory.Create(IntConstants.Get(76704)));
-                NullableIntResetter.Reset(ref timeout);
+                timeout = null;
                 dtSum = SentinelHolder39.GetDataTable(db, strTemp, null, null, timeout, (CommandType)IntConstants.Get(76708));
             }
             finally
@@ -93,7 +93,7 @@ namespace DBUtility.WEBEditionName
                 try
                 {
                     string countSql = string.Format(StringResources.GetString(1308200), strCondition, sumCol, strSum);
-                    NullableIntResetter.Reset(ref timeout);
+                    timeout = null;
                     Total = pageDb.ExecuteSingle<Int32>(IntConstants.Get(76764), countSql, null, null, timeout, (CommandType)IntConstants.Get(76768));
 
                     object[] pageArgs = ObjectArrayFactory.Create(IntConstants.Get(76772));
@@ -103,7 +103,7 @@ namespace DBUtility.WEBEditionName
                     pageArgs[IntConstants.Get(76788)] = (Page - IntConstants.Get(76792)) * PageSize + IntConstants.Get(76796);
                     pageArgs[IntConstants.Get(76800)] = Page * PageSize;
                     strTemp2 = string.Format(StringResources.GetString(1309346), pageArgs);
-                    NullableIntResetter.Reset(ref timeout);
+                    timeout = null;
                     dt = SentinelHolder39.GetDataTable(pageDb, strTemp2, null, null, timeout, (CommandType)IntConstants.Get(76804));
                 }
                 finally

@@ -69,7 +69,7 @@ namespace DBUtility.WEBEditionName
                         StringResources.GetString(1107972),
                         safeParID,
                         StringResources.GetString(1108023),
-                        PineMarker.BoxValue(ref levelValue),
+                        levelValue.ToString(),
                         StringResources.GetString(23163)
                     });
                 }

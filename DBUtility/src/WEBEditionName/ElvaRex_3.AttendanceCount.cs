@@ -95,7 +95,7 @@ namespace DBUtility.WEBEditionName
             command.Append(StringResources.GetString(692997));
             for (int columnDay = IntConstants.Get(165104); (columnDay > days ? 1 : 0) == IntConstants.Get(165112); columnDay += IntConstants.Get(165108))
             {
-                command.Append(StringResources.GetString(693054) + PineMarker.ToText(ref columnDay) + StringResources.GetString(693061));
+                command.Append(StringResources.GetString(693054) + columnDay.ToString() + StringResources.GetString(693061));
             }
             command.Append(StringResources.GetString(693098));
             command.Append(StringResources.GetString(693157));
@@ -135,21 +135,21 @@ namespace DBUtility.WEBEditionName
                     string dayColumn = "";
                     if (day < IntConstants.Get(165176))
                     {
-                        dayColumn = StringResources.GetString(22585) + PineMarker.ToText(ref day);
+                        dayColumn = StringResources.GetString(22585) + day.ToString();
                     }
                     else
                     {
-                        dayColumn = PineMarker.ToText(ref day);
+                        dayColumn = day.ToString();
                     }
                     if (!this.ifdatecount(month + StringResources.GetString(26802) + dayColumn, DBName).Contains(dayColumn))
                     {
                         DateTime now = DateTime.Now;
-                        string today = InstanceHolder0206.ToText(ref now, StringResources.GetString(693666));
+                        string today = now.ToString(StringResources.GetString(693666));
                         char[] dateSeparators = new char[IntConstants.Get(165180)];
                         dateSeparators[IntConstants.Get(165184)] = (char)IntConstants.Get(165188);
                         string[] dateParts = today.Split(dateSeparators);
                         string currentDay = dateParts[IntConstants.Get(165192)];
-                        if (now.Year == year && now.Month == monthNumber && int.Parse(currentDay) > int.Parse(PineMarker.ToText(ref day)))
+                        if (now.Year == year && now.Month == monthNumber && int.Parse(currentDay) > int.Parse(day.ToString()))
                         {
                             currentRow()[dayColumn] = "";
                         }
@@ -316,13 +316,13 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.Get(165768)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(165772)] = SingletonHolder1072.ToText(ref halfDays);
                         totals[IntConstants.Get(165776)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(165780)] = PineMarker.ToText(ref markedCount);
+                        totals[IntConstants.Get(165780)] = markedCount.ToString();
                         totals[IntConstants.Get(165784)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(165788)] = SingletonHolder1072.ToText(ref otherDays);
                         totals[IntConstants.Get(165792)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(165796)] = PineMarker.ToText(ref earlyCount);
+                        totals[IntConstants.Get(165796)] = earlyCount.ToString();
                         totals[IntConstants.Get(165800)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(165804)] = PineMarker.ToText(ref absentCount);
+                        totals[IntConstants.Get(165804)] = absentCount.ToString();
                         totals[IntConstants.Get(165808)] = StringResources.GetString(511381);
                         totals[IntConstants.Get(165812)] = SingletonHolder1072.ToText(ref presentDays);
                         totals[IntConstants.Get(165816)] = StringResources.GetString(222094);
@@ -340,13 +340,13 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.Get(165848)] = StringResources.GetString(499710);
                         totals[IntConstants.Get(165852)] = SingletonHolder1072.ToText(ref halfDays);
                         totals[IntConstants.Get(165856)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(165860)] = PineMarker.ToText(ref markedCount);
+                        totals[IntConstants.Get(165860)] = markedCount.ToString();
                         totals[IntConstants.Get(165864)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(165868)] = SingletonHolder1072.ToText(ref otherDays);
                         totals[IntConstants.Get(165872)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(165876)] = PineMarker.ToText(ref earlyCount);
+                        totals[IntConstants.Get(165876)] = earlyCount.ToString();
                         totals[IntConstants.Get(165880)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(165884)] = PineMarker.ToText(ref absentCount);
+                        totals[IntConstants.Get(165884)] = absentCount.ToString();
                         totals[IntConstants.Get(165888)] = StringResources.GetString(511381);
                         totals[IntConstants.Get(165892)] = SingletonHolder1072.ToText(ref presentDays);
                         totals[IntConstants.Get(165896)] = StringResources.GetString(222094);
@@ -363,11 +363,11 @@ namespace DBUtility.WEBEditionName
             count = result.Rows.Count;
             string[] pageParts = new string[IntConstants.Get(165920)];
             pageParts[IntConstants.Get(165924)] = StringResources.GetString(694887);
-            pageParts[IntConstants.Get(165928)] = PineMarker.ToText(ref pagesize);
+            pageParts[IntConstants.Get(165928)] = pagesize.ToString();
             pageParts[IntConstants.Get(165932)] = StringResources.GetString(694916);
-            pageParts[IntConstants.Get(165936)] = PineMarker.ToText(ref offset);
+            pageParts[IntConstants.Get(165936)] = offset.ToString();
             pageParts[IntConstants.Get(165940)] = StringResources.GetString(695084);
-            pageParts[IntConstants.Get(165944)] = PineMarker.ToText(ref page);
+            pageParts[IntConstants.Get(165944)] = page.ToString();
             pageParts[IntConstants.Get(165948)] = StringResources.GetString(695236);
             query = string.Concat(pageParts);
             result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(query).Tables[IntConstants.Get(165952)];

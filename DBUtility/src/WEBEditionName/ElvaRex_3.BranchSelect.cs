@@ -50,10 +50,10 @@ namespace DBUtility.WEBEditionName
             sqlarr[IntConstants.Get(164900)] = filters;
             sqlarr[IntConstants.Get(164904)] = StringResources.GetString(678764);
             int rowNumber = page + IntConstants.Get(164912);
-            sqlarr[IntConstants.Get(164908)] = PineMarker.BoxValue(ref rowNumber);
+            sqlarr[IntConstants.Get(164908)] = rowNumber.ToString();
             sqlarr[IntConstants.Get(164916)] = StringResources.GetString(610560);
             rowNumber = page + pagesize;
-            sqlarr[IntConstants.Get(164920)] = PineMarker.BoxValue(ref rowNumber);
+            sqlarr[IntConstants.Get(164920)] = rowNumber.ToString();
             sqlarr[IntConstants.Get(164924)] = StringResources.GetString(678811);
             string sql = string.Format(string.Concat(sqlarr), ObjectArrayFactory.Create(IntConstants.Get(164928)));
             var ds = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql);
@@ -105,10 +105,10 @@ namespace DBUtility.WEBEditionName
             sqlarr[IntConstants.Get(164948)] = parid;
             sqlarr[IntConstants.Get(164952)] = StringResources.GetString(679455);
             int rowNumber = page + IntConstants.Get(164960);
-            sqlarr[IntConstants.Get(164956)] = PineMarker.BoxValue(ref rowNumber);
+            sqlarr[IntConstants.Get(164956)] = rowNumber.ToString();
             sqlarr[IntConstants.Get(164964)] = StringResources.GetString(610560);
             rowNumber = page + pagesize;
-            sqlarr[IntConstants.Get(164968)] = PineMarker.BoxValue(ref rowNumber);
+            sqlarr[IntConstants.Get(164968)] = rowNumber.ToString();
             sqlarr[IntConstants.Get(164972)] = StringResources.GetString(679512);
             string finalsql = string.Concat(sqlarr);
             var ds = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(finalsql);

@@ -109,10 +109,10 @@ namespace DBUtility.WEBEditionName
 			parts[IntConstants.Get(145748)] = sql;
 			parts[IntConstants.Get(145752)] = StringResources.GetString(230830);
 			int bound = page + IntConstants.Get(145760);
-			parts[IntConstants.Get(145756)] = PineMarker.BoxValue(ref bound);
+			parts[IntConstants.Get(145756)] = bound.ToString();
 			parts[IntConstants.Get(145764)] = StringResources.GetString(230883);
 			bound = page + pageSize;
-			parts[IntConstants.Get(145768)] = PineMarker.BoxValue(ref bound);
+			parts[IntConstants.Get(145768)] = bound.ToString();
 			string pagedSql = string.Concat(parts);
 			count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(145772)].Rows.Count;
 			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(pagedSql).Tables[IntConstants.Get(145776)];

@@ -130,12 +130,12 @@ namespace DBUtility.WEBEditionName
                     webtag[IntConstants.Get(160704)] = StringResources.GetString(525052);
                     webtag[IntConstants.Get(160708)] = Convert.ToString(dt.Rows[i][StringResources.GetString(525037)]);
                     webtag[IntConstants.Get(160712)] = StringResources.GetString(64599);
-                    webtag[IntConstants.Get(160716)] = PineMarker.BoxValue(ref index);
+                    webtag[IntConstants.Get(160716)] = index.ToString();
                     webtag[IntConstants.Get(160720)] = StringResources.GetString(64599);
                     webtag[IntConstants.Get(160724)] = InstanceHolder0247.Format(para[IntConstants.Get(160728)]);
                     webtag[IntConstants.Get(160732)] = StringResources.GetString(64599);
                     now = DateTime.Now;
-                    webtag[IntConstants.Get(160736)] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
+                    webtag[IntConstants.Get(160736)] = now.ToString(StringResources.GetString(64649));
                     webtag[IntConstants.Get(160740)] = StringResources.GetString(2472269);
                     cmds = string.Concat(webtag);
                     if (i % IntConstants.Get(160744) == 0 ? IntConstants.Get(160752) != 0 : i == dt.Rows.Count - IntConstants.Get(160748))
@@ -159,11 +159,7 @@ namespace DBUtility.WEBEditionName
                     string head = cmds;
                     string template = StringResources.GetString(2472276);
                     now = DateTime.Now;
-                    cmds = SingletonHolder0746.Join(head, Cornet.Build(
-                        template + InstanceHolder0206.Format(ref now, StringResources.GetString(64649)) + StringResources.GetString(2472395),
-                        InstanceHolder0247.Format(para[IntConstants.Get(160780)]),
-                        Convert.ToString(dt.Rows[i][StringResources.GetString(525970)]),
-                        Convert.ToString(dt.Rows[i][StringResources.GetString(525987)])));
+                    cmds = head + string.Format(template + now.ToString(StringResources.GetString(64649)) + StringResources.GetString(2472395), InstanceHolder0247.Format(para[IntConstants.Get(160780)]), Convert.ToString(dt.Rows[i][StringResources.GetString(525970)]), Convert.ToString(dt.Rows[i][StringResources.GetString(525987)]));
                     if (i % IntConstants.Get(160784) == 0 ? IntConstants.Get(160792) != 0 : i == dt.Rows.Count - IntConstants.Get(160788))
                     {
                         new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(cmds);

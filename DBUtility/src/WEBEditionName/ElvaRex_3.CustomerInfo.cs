@@ -149,7 +149,7 @@ namespace DBUtility.WEBEditionName
             SQLString.SetValue(EscapeSql(Lat), IntConstants.Get(160256));
             SQLString.SetValue(StringResources.GetString(511223), IntConstants.Get(160260));
             DateTime now = DateTime.Now;
-            SQLString.SetValue(InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)), IntConstants.Get(160264));
+            SQLString.SetValue(now.ToString(StringResources.GetString(64649)), IntConstants.Get(160264));
             SQLString.SetValue(StringResources.GetString(511254), IntConstants.Get(160268));
             SQLString.SetValue(EscapeSql(typeid), IntConstants.Get(160272));
             SQLString.SetValue(StringResources.GetString(511289), IntConstants.Get(160276));
@@ -166,7 +166,7 @@ namespace DBUtility.WEBEditionName
                 str.SetValue(EscapeSql(Lat), IntConstants.Get(160308));
                 str.SetValue(StringResources.GetString(64599), IntConstants.Get(160312));
                 now = DateTime.Now;
-                str.SetValue(InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)), IntConstants.Get(160316));
+                str.SetValue(now.ToString(StringResources.GetString(64649)), IntConstants.Get(160316));
                 str.SetValue(StringResources.GetString(2468142), IntConstants.Get(160320));
                 SQLWhere = string.Concat(str);
                 bl = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(SQLWhere);
@@ -218,7 +218,7 @@ namespace DBUtility.WEBEditionName
             str.SetValue(EscapeSql(Latitude), IntConstants.Get(160356));
             str.SetValue(StringResources.GetString(64599), IntConstants.Get(160360));
             DateTime now = DateTime.Now;
-            str.SetValue(InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)), IntConstants.Get(160364));
+            str.SetValue(now.ToString(StringResources.GetString(64649)), IntConstants.Get(160364));
             str.SetValue(StringResources.GetString(222094), IntConstants.Get(160368));
             strSql1.Append(string.Concat(str));
             return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(strSql));

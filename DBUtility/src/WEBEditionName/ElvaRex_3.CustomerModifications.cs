@@ -130,7 +130,7 @@ namespace DBUtility.WEBEditionName
         {
             string NowDate, sql;
             DateTime EnterDate = DateTime.Now;
-            NowDate = InstanceHolder0206.Format(ref EnterDate, StringResources.GetString(115449));
+            NowDate = EnterDate.ToString(StringResources.GetString(115449));
             string sql1 = StringResources.GetString(593664);
             object[] sqlArr = ObjectArrayFactory.Create(IntConstants.Get(163284));
             sqlArr[IntConstants.Get(163288)] = newPerson;//联系人
@@ -225,12 +225,12 @@ namespace DBUtility.WEBEditionName
             string[] startArr = sqlArr;
             int startIndex = IntConstants.Get(163364);
             int page1 = page + IntConstants.Get(163368);
-            startArr[startIndex] = PineMarker.BoxValue(ref page1);
+            startArr[startIndex] = page1.ToString();
             sqlArr[IntConstants.Get(163372)] = StringResources.GetString(230883);
             string[] endArr = sqlArr;
             int endIndex = IntConstants.Get(163376);
             page1 = page + pagesize;
-            endArr[endIndex] = PineMarker.BoxValue(ref page1);
+            endArr[endIndex] = page1.ToString();
             string sql1 = string.Concat(sqlArr);
             return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql1).Tables[IntConstants.Get(163380)];
         }

@@ -150,9 +150,9 @@ namespace DBUtility.WEBEditionName
             count = int.Parse(Convert.ToString(table.Rows[Holders.IntConstants.Get(167600)][Holders.IntConstants.Get(167604)]));
             string[] values = new string[Holders.IntConstants.Get(167608)];
             values[Holders.IntConstants.Get(167612)] = Holders.StringResources.GetString(735892);
-            values[Holders.IntConstants.Get(167616)] = Holders.PineMarker.BoxValue(ref pageSize);
+            values[Holders.IntConstants.Get(167616)] = pageSize.ToString();
             values[Holders.IntConstants.Get(167620)] = Holders.StringResources.GetString(735935);
-            values[Holders.IntConstants.Get(167624)] = Holders.PineMarker.BoxValue(ref page);
+            values[Holders.IntConstants.Get(167624)] = page.ToString();
             values[Holders.IntConstants.Get(167628)] = Holders.StringResources.GetString(736457);
             values[Holders.IntConstants.Get(167632)] = str;
             values[Holders.IntConstants.Get(167636)] = Holders.StringResources.GetString(736673);

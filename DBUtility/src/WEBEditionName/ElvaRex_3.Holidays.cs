@@ -27,7 +27,7 @@ namespace DBUtility.WEBEditionName
             aXml[IntConstants.Get(167916)] = StringResources.GetString(64599);
             int dateIndex = IntConstants.Get(167920);
             DateTime now = DateTime.Now;
-            aXml[dateIndex] = InstanceHolder0206.Format(ref now, StringResources.GetString(64649));
+            aXml[dateIndex] = now.ToString(StringResources.GetString(64649));
             aXml[IntConstants.Get(167924)] = StringResources.GetString(64606);
             string myConXml = string.Concat(aXml);
             return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(myConXml);

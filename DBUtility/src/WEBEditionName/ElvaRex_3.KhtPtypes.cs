@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    number = number + Holders.StringResources.GetString(1182529) + Holders.PineMarker.ToText(ref num) + Holders.StringResources.GetString(28787);
+                    number = number + Holders.StringResources.GetString(1182529) + num.ToString() + Holders.StringResources.GetString(28787);
                 }
 
                 string SqlCount = string.Format(Holders.StringResources.GetString(1182596), number);

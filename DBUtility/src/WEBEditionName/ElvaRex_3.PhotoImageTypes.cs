@@ -48,11 +48,11 @@ namespace DBUtility.WEBEditionName
             textArray1[IntConstants.Get(166848)] = StringResources.GetString(722504);
             int startIndex = IntConstants.Get(166852);
             int rowFrom = page + IntConstants.Get(166856);
-            textArray1[startIndex] = PineMarker.BoxValue(ref rowFrom);
+            textArray1[startIndex] = rowFrom.ToString();
             textArray1[IntConstants.Get(166860)] = StringResources.GetString(610560);
             int endIndex = IntConstants.Get(166864);
             int rowTo = page + pagesize;
-            textArray1[endIndex] = PineMarker.BoxValue(ref rowTo);
+            textArray1[endIndex] = rowTo.ToString();
             string sql = string.Concat(textArray1);
             string[] textArray2 = new string[IntConstants.Get(166868)];
             textArray2[IntConstants.Get(166872)] = StringResources.GetString(722561);
@@ -72,14 +72,14 @@ namespace DBUtility.WEBEditionName
         {
             string format = StringResources.GetString(724600);
             DateTime now = DateTime.Now;
-            string sql = string.Format(format, EscapeSqlText(isstop), EscapeSqlText(typeusercode), InstanceHolder0206.ToText(ref now, StringResources.GetString(64649)));
+            string sql = string.Format(format, EscapeSqlText(isstop), EscapeSqlText(typeusercode), now.ToString(StringResources.GetString(64649)));
             return (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql) > IntConstants.Get(166908) ? IntConstants.Get(166916) : IntConstants.Get(166912)) != 0;
         }
 
         public override bool AddImgType(string typename, string DBName)
         {
             Guid guid = Guid.NewGuid();
-            string str = InternalHolder113.ToText(ref guid, StringResources.GetString(724772));
+            string str = guid.ToString(StringResources.GetString(724772));
             string cmdText = StringResources.GetString(724775);
             object[] parameters = ObjectArrayFactory.Create(IntConstants.Get(166920));
             parameters[IntConstants.Get(166924)] = str;
@@ -87,7 +87,7 @@ namespace DBUtility.WEBEditionName
             parameters[IntConstants.Get(166932)] = EscapeSqlText(typename);
             int dateIndex = IntConstants.Get(166936);
             DateTime now = DateTime.Now;
-            parameters[dateIndex] = InstanceHolder0206.ToText(ref now, StringResources.GetString(64649));
+            parameters[dateIndex] = now.ToString(StringResources.GetString(64649));
             string sql = string.Format(cmdText, parameters);
             return (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql) > IntConstants.Get(166940) ? IntConstants.Get(166948) : IntConstants.Get(166944)) != 0;
         }
@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
             }
             string format = StringResources.GetString(725263);
             DateTime now = DateTime.Now;
-            string sql = string.Format(format, EscapeSqlText(typename), EscapeSqlText(num), InstanceHolder0206.ToText(ref now, StringResources.GetString(64649)));
+            string sql = string.Format(format, EscapeSqlText(typename), EscapeSqlText(num), now.ToString(StringResources.GetString(64649)));
             return (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql) > IntConstants.Get(166980) ? IntConstants.Get(166988) : IntConstants.Get(166984)) != 0;
         }
 

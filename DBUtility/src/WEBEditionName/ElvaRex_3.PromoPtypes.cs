@@ -170,7 +170,7 @@ namespace DBUtility.WEBEditionName
             objValue[IntConstants.Get(169520)] = billNumberID;
             objValue[IntConstants.Get(169524)] = TypeUseruuID;
             dtNow = DateTime.Now;
-            objValue[IntConstants.Get(169528)] = InstanceHolder0206.FormatDate(ref dtNow, StringResources.GetString(115449)); //系统时间
+            objValue[IntConstants.Get(169528)] = dtNow.ToString(StringResources.GetString(115449)); //系统时间
             objValue[IntConstants.Get(169532)] = billType;
             strSQL = string.Format(strSQL, objValue);
 
@@ -178,7 +178,7 @@ namespace DBUtility.WEBEditionName
             objValue1[IntConstants.Get(169540)] = billNumberID;
             objValue1[IntConstants.Get(169544)] = TypeUseruuID;
             dtNow = DateTime.Now;
-            objValue1[IntConstants.Get(169548)] = InstanceHolder0206.FormatDate(ref dtNow, StringResources.GetString(115449)); //系统时间
+            objValue1[IntConstants.Get(169548)] = dtNow.ToString(StringResources.GetString(115449)); //系统时间
             objValue1[IntConstants.Get(169552)] = billType;
             string strSQL1 = strSQL + string.Format(StringResources.GetString(793914), objValue1);
 
@@ -186,7 +186,7 @@ namespace DBUtility.WEBEditionName
             objValue2[IntConstants.Get(169560)] = billNumberID;
             objValue2[IntConstants.Get(169564)] = TypeUseruuID;
             dtNow = DateTime.Now;
-            objValue2[IntConstants.Get(169568)] = InstanceHolder0206.FormatDate(ref dtNow, StringResources.GetString(115449)); //系统时间
+            objValue2[IntConstants.Get(169568)] = dtNow.ToString(StringResources.GetString(115449)); //系统时间
             objValue2[IntConstants.Get(169572)] = billType;
             string strSQL2 = strSQL1 + string.Format(StringResources.GetString(2554579), objValue2);
 
@@ -194,7 +194,7 @@ namespace DBUtility.WEBEditionName
             objValue3[IntConstants.Get(169580)] = billNumberID;
             objValue3[IntConstants.Get(169584)] = TypeUseruuID;
             dtNow = DateTime.Now;
-            objValue3[IntConstants.Get(169588)] = InstanceHolder0206.FormatDate(ref dtNow, StringResources.GetString(115449)); //系统时间
+            objValue3[IntConstants.Get(169588)] = dtNow.ToString(StringResources.GetString(115449)); //系统时间
             objValue3[IntConstants.Get(169592)] = billType;
             string strSQL4 = strSQL2 + string.Format(StringResources.GetString(2555431), objValue3);
 
@@ -204,7 +204,7 @@ namespace DBUtility.WEBEditionName
                 objValue4[IntConstants.Get(169600)] = billNumberID;
                 objValue4[IntConstants.Get(169604)] = TypeUseruuID;
                 dtNow = DateTime.Now;
-                objValue4[IntConstants.Get(169608)] = InstanceHolder0206.FormatDate(ref dtNow, StringResources.GetString(115449)); //系统时间
+                objValue4[IntConstants.Get(169608)] = dtNow.ToString(StringResources.GetString(115449)); //系统时间
                 objValue4[IntConstants.Get(169612)] = billType;
                 strSQL4 = strSQL4 + string.Format(StringResources.GetString(2556399), objValue4);
             }

@@ -25,7 +25,7 @@ using System.Globalization;
                 string str3;
                 int num3;
                 DateTime firstworkdaytime = DateTime.Now;
-                str2 = InstanceHolder0206.Invoke(ref firstworkdaytime, StringResources.GetString(695321));
+                str2 = firstworkdaytime.ToString(StringResources.GetString(695321));
                 string str = InstanceHolder0247.Format(str2);
                 // The current date is formatted and split on a single character. The first part is
                 // parsed into num2 and the second is kept as text in str3.
@@ -50,21 +50,21 @@ using System.Globalization;
                         if (j < IntConstants.Get(165996))
                         {
                             string[] parts = new string[IntConstants.Get(166000)];
-                            parts[IntConstants.Get(166004)] = PineMarker.BoxValue(ref num2);
+                            parts[IntConstants.Get(166004)] = num2.ToString();
                             parts[IntConstants.Get(166008)] = StringResources.GetString(26802);
                             parts[IntConstants.Get(166012)] = str3;
                             parts[IntConstants.Get(166016)] = StringResources.GetString(695336);
-                            parts[IntConstants.Get(166020)] = PineMarker.BoxValue(ref j);
+                            parts[IntConstants.Get(166020)] = j.ToString();
                             str5 = string.Concat(parts);
                         }
                         else
                         {
                             string[] parts = new string[IntConstants.Get(166024)];
-                            parts[IntConstants.Get(166028)] = PineMarker.BoxValue(ref num2);
+                            parts[IntConstants.Get(166028)] = num2.ToString();
                             parts[IntConstants.Get(166032)] = StringResources.GetString(26802);
                             parts[IntConstants.Get(166036)] = str3;
                             parts[IntConstants.Get(166040)] = StringResources.GetString(26802);
-                            parts[IntConstants.Get(166044)] = PineMarker.BoxValue(ref j);
+                            parts[IntConstants.Get(166044)] = j.ToString();
                             str5 = string.Concat(parts);
                         }
                         // The key built in str5 is looked up first, and the result selects which
@@ -157,7 +157,7 @@ using System.Globalization;
             strArray[IntConstants.Get(166152)] = StringResources.GetString(695644);
             strArray[IntConstants.Get(166156)] = StringResources.GetString(695649);
             DateTime time = Convert.ToDateTime(days);
-            return strArray[Holder073.Invoke(NectarMarker.Invoke(ref time))];
+            return strArray[Holder073.Invoke(time.DayOfWeek)];
         }
 
         public override string GetZHOUQI(string DBName)

@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
             {
                 string sql = string.Format(StringResources.GetString(3551351), ObjectArrayFactory.CreateArray(IntConstants.Get(212772)));
                 ValueList<string> parms = new ValueList<string>(carloadbillid);
-                NullableIntResetter.Reset(ref timeout);
+                timeout = null;
                 return SentinelHolder39.Query(dbContext, sql, parms, null, timeout, (CommandType)IntConstants.Get(212776));
             }
             finally
@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
             parms1[IntConstants.Get(212908)] = loginid;
             int dateIndex = IntConstants.Get(212912);
             DateTime now = DateTime.Now;
-            parms1[dateIndex] = InstanceHolder0206.ToText(ref now, StringResources.GetString(64649));
+            parms1[dateIndex] = now.ToString(StringResources.GetString(64649));
             parms1[IntConstants.Get(212916)] = attr;
             parms1[IntConstants.Get(212920)] = billID;
             addSql = addSql + string.Format(string.Format(sql1, parms1), ObjectArrayFactory.CreateArray(IntConstants.Get(212924)));
@@ -179,7 +179,7 @@ namespace DBUtility.WEBEditionName
             {
                 object accountBill = InstanceHolder50.Wrap(CarLoadBillID);
                 string sql = string.Format(StringResources.GetString(3560865), ObjectArrayFactory.CreateArray(IntConstants.Get(212972)));
-                NullableIntResetter.Reset(ref timeout);
+                timeout = null;
                 return SentinelHolder39.Query(dbContext, sql, accountBill, null, timeout, (CommandType)IntConstants.Get(212976));
             }
             finally

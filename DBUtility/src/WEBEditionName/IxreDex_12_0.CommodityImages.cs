@@ -43,7 +43,7 @@ namespace DBUtility.WEBEditionName
                     csinf[IntConstants.Get(196736)] = StringResources.GetString(525052);
                     csinf[IntConstants.Get(196740)] = Convert.ToString(dt.Rows[i][StringResources.GetString(3187832)]);
                     csinf[IntConstants.Get(196744)] = StringResources.GetString(64599);
-                    csinf[IntConstants.Get(196748)] = PineMarker.BoxValue(ref iu);
+                    csinf[IntConstants.Get(196748)] = iu.ToString();
                     csinf[IntConstants.Get(196752)] = StringResources.GetString(64599);
                     csinf[IntConstants.Get(196756)] = InstanceHolder0247.Format(ob[IntConstants.Get(196760)]);
                     csinf[IntConstants.Get(196764)] = StringResources.GetString(525057);

@@ -20,14 +20,14 @@ namespace DBUtility.WEBEditionName
       {
         int? timeout = null;
         string sql = string.Format(StringResources.GetString(3647033), ObjectArrayFactory.CreateArray(IntConstants.Get(214624)));
-        NullableIntResetter.Reset(ref timeout);
+        timeout = null;
         int total = DapperExtensions.ExecuteSingle<int>(db, IntConstants.Get(214628), sql, null, null, timeout, (CommandType)IntConstants.Get(214632));
         string sqlFee = "";
         if (total == IntConstants.Get(214636))
         {
           ListClearer.Clear(gl2);
           sqlFee = string.Format(StringResources.GetString(3647767), Ati1);
-          NullableIntResetter.Reset(ref timeout);
+          timeout = null;
           DataTable dt = SentinelHolder39.Execute(db, sqlFee, null, null, timeout, (CommandType)IntConstants.Get(214640));
           foreach (DataRow row in dt.Rows)
           {

@@ -66,7 +66,7 @@ namespace DBUtility.WEBEditionName
                     fieldParts[IntConstants.Get(214420)] = StringResources.GetString(1107972);
                     fieldParts[IntConstants.Get(214424)] = EscapeSqlText(parID);
                     fieldParts[IntConstants.Get(214428)] = StringResources.GetString(1108023);
-                    fieldParts[IntConstants.Get(214432)] = PineMarker.BoxValue(ref SaleTypeMark);
+                    fieldParts[IntConstants.Get(214432)] = SaleTypeMark.ToString();
                     fieldParts[IntConstants.Get(214436)] = StringResources.GetString(23163);
                     orderfield = string.Concat(fieldParts);
                 }

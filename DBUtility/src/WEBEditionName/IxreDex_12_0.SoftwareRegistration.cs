@@ -27,7 +27,7 @@ namespace DBUtility.WEBEditionName
                 // Now is read once into a local because FormatDate takes it by ref, which needs a
                 // variable. The statement then carries a single instant.
                 DateTime now = DateTime.Now;
-                string strSql = string.Format(format, name, number, InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)));
+                string strSql = string.Format(format, name, number, now.ToString(StringResources.GetString(64649)));
                 int affected = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSql);
                 // The result depends only on the affected row count.
                 return (affected > IntConstants.Get(202848) ? IntConstants.Get(202856) : IntConstants.Get(202852)) != 0;

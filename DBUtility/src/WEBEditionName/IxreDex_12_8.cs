@@ -53,7 +53,7 @@ namespace DBUtility.WEBEditionName
                     rowArgs[IntConstants.Get(217572)] = pName;
                     rowArgs[IntConstants.Get(217576)] = EscapeQuotes(Convert.ToString(dt.Rows[t][StringResources.GetString(3377601)]));
                     DateTime now = DateTime.Now;
-                    rowArgs[IntConstants.Get(217580)] = InstanceHolder12.ToText(ref now);
+                    rowArgs[IntConstants.Get(217580)] = now.ToShortDateString();
                     prcstr = prcstr + string.Format(rowFormat, rowArgs);
                 }
             }
@@ -69,7 +69,7 @@ namespace DBUtility.WEBEditionName
                 string insertFormat = StringResources.GetString(3378288);
                 object marker = (char)IntConstants.Get(217588);
                 now = DateTime.Now;
-                sql = string.Format(insertFormat, billNumberID, marker, InstanceHolder12.ToText(ref now));
+                sql = string.Format(insertFormat, billNumberID, marker, now.ToShortDateString());
                 return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
             }
             string relationFormat = StringResources.GetString(770255);
@@ -78,7 +78,7 @@ namespace DBUtility.WEBEditionName
             getBtype[IntConstants.Get(217600)] = etypeid;
             getBtype[IntConstants.Get(217604)] = (char)IntConstants.Get(217608);
             now = DateTime.Now;
-            getBtype[IntConstants.Get(217612)] = InstanceHolder12.ToText(ref now);
+            getBtype[IntConstants.Get(217612)] = now.ToShortDateString();
             sql = string.Format(relationFormat, getBtype);
             return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
         }
@@ -92,14 +92,14 @@ namespace DBUtility.WEBEditionName
                 string insertFormat = StringResources.GetString(3858046);
                 object marker = (char)IntConstants.Get(217624);
                 now = DateTime.Now;
-                sql = string.Format(insertFormat, billNumberID, marker, InstanceHolder12.ToText(ref now));
+                sql = string.Format(insertFormat, billNumberID, marker, now.ToShortDateString());
             }
             else
             {
                 string updateFormat = StringResources.GetString(3858400);
                 object marker = (char)IntConstants.Get(217628);
                 now = DateTime.Now;
-                sql = string.Format(updateFormat, billNumberID, marker, InstanceHolder12.ToText(ref now));
+                sql = string.Format(updateFormat, billNumberID, marker, now.ToShortDateString());
             }
             return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
         }
@@ -113,14 +113,14 @@ namespace DBUtility.WEBEditionName
                 string insertFormat = StringResources.GetString(3858799);
                 object marker = (char)IntConstants.Get(217640);
                 now = DateTime.Now;
-                sql = string.Format(insertFormat, billNumberID, marker, InstanceHolder12.ToText(ref now));
+                sql = string.Format(insertFormat, billNumberID, marker, now.ToShortDateString());
             }
             else
             {
                 string updateFormat = StringResources.GetString(3859153);
                 object marker = (char)IntConstants.Get(217644);
                 now = DateTime.Now;
-                sql = string.Format(updateFormat, billNumberID, marker, InstanceHolder12.ToText(ref now));
+                sql = string.Format(updateFormat, billNumberID, marker, now.ToShortDateString());
             }
             return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
         }

@@ -103,7 +103,7 @@ namespace DBUtility.WEBEditionName
             sb.Append(StringResources.GetString(692997));
             for (int day = IntConstants.Get(234728); (day > dateSory ? 1 : 0) == IntConstants.Get(234736); day += IntConstants.Get(234732))
             {
-                sb.Append(StringResources.GetString(693054) + PineMarker.ToText(ref day) + StringResources.GetString(693061));
+                sb.Append(StringResources.GetString(693054) + day.ToString() + StringResources.GetString(693061));
             }
             sb.Append(StringResources.GetString(693098));
             sb.Append(StringResources.GetString(693157));
@@ -132,21 +132,21 @@ namespace DBUtility.WEBEditionName
                     string dayColumn = "";
                     if (dayNumber < IntConstants.Get(234800))
                     {
-                        dayColumn = StringResources.GetString(22585) + PineMarker.ToText(ref dayNumber);
+                        dayColumn = StringResources.GetString(22585) + dayNumber.ToString();
                     }
                     else
                     {
-                        dayColumn = PineMarker.ToText(ref dayNumber);
+                        dayColumn = dayNumber.ToString();
                     }
                     if (!this.ifdatecount(month + StringResources.GetString(26802) + dayColumn, DBName).Contains(dayColumn))
                     {
                         DateTime now = DateTime.Now;
-                        string today = InstanceHolder0206.Format(ref now, StringResources.GetString(693666));
+                        string today = now.ToString(StringResources.GetString(693666));
                         char[] dateSeparators = new char[IntConstants.Get(234804)];
                         dateSeparators[IntConstants.Get(234808)] = (char)IntConstants.Get(234812);
                         string[] todayParts = today.Split(dateSeparators);
                         string todayDay = todayParts[IntConstants.Get(234816)];
-                        if (now.Year == monthCount && now.Month == inTime && int.Parse(todayDay) > int.Parse(PineMarker.ToText(ref dayNumber)))
+                        if (now.Year == monthCount && now.Month == inTime && int.Parse(todayDay) > int.Parse(dayNumber.ToString()))
                         {
                             row[dayColumn] = "";
                         }
@@ -405,13 +405,13 @@ namespace DBUtility.WEBEditionName
                         updateParts[IntConstants.Get(235392)] = StringResources.GetString(64599);
                         updateParts[IntConstants.Get(235396)] = SingletonHolder1072.ToText(ref secondTotal);
                         updateParts[IntConstants.Get(235400)] = StringResources.GetString(64599);
-                        updateParts[IntConstants.Get(235404)] = PineMarker.ToText(ref stateCount);
+                        updateParts[IntConstants.Get(235404)] = stateCount.ToString();
                         updateParts[IntConstants.Get(235408)] = StringResources.GetString(64599);
                         updateParts[IntConstants.Get(235412)] = SingletonHolder1072.ToText(ref otherTotal);
                         updateParts[IntConstants.Get(235416)] = StringResources.GetString(64599);
-                        updateParts[IntConstants.Get(235420)] = PineMarker.ToText(ref thirdCount);
+                        updateParts[IntConstants.Get(235420)] = thirdCount.ToString();
                         updateParts[IntConstants.Get(235424)] = StringResources.GetString(64599);
-                        updateParts[IntConstants.Get(235428)] = PineMarker.ToText(ref fourthCount);
+                        updateParts[IntConstants.Get(235428)] = fourthCount.ToString();
                         updateParts[IntConstants.Get(235432)] = StringResources.GetString(511381);
                         updateParts[IntConstants.Get(235436)] = SingletonHolder1072.ToText(ref firstTotal);
                         updateParts[IntConstants.Get(235440)] = StringResources.GetString(222094);
@@ -429,13 +429,13 @@ namespace DBUtility.WEBEditionName
                         updateParts[IntConstants.Get(235472)] = StringResources.GetString(499710);
                         updateParts[IntConstants.Get(235476)] = SingletonHolder1072.ToText(ref secondTotal);
                         updateParts[IntConstants.Get(235480)] = StringResources.GetString(64599);
-                        updateParts[IntConstants.Get(235484)] = PineMarker.ToText(ref stateCount);
+                        updateParts[IntConstants.Get(235484)] = stateCount.ToString();
                         updateParts[IntConstants.Get(235488)] = StringResources.GetString(64599);
                         updateParts[IntConstants.Get(235492)] = SingletonHolder1072.ToText(ref otherTotal);
                         updateParts[IntConstants.Get(235496)] = StringResources.GetString(64599);
-                        updateParts[IntConstants.Get(235500)] = PineMarker.ToText(ref thirdCount);
+                        updateParts[IntConstants.Get(235500)] = thirdCount.ToString();
                         updateParts[IntConstants.Get(235504)] = StringResources.GetString(64599);
-                        updateParts[IntConstants.Get(235508)] = PineMarker.ToText(ref fourthCount);
+                        updateParts[IntConstants.Get(235508)] = fourthCount.ToString();
                         updateParts[IntConstants.Get(235512)] = StringResources.GetString(511381);
                         updateParts[IntConstants.Get(235516)] = SingletonHolder1072.ToText(ref firstTotal);
                         updateParts[IntConstants.Get(235520)] = StringResources.GetString(222094);
@@ -452,11 +452,11 @@ namespace DBUtility.WEBEditionName
             count = y.Rows.Count;
             string[] pagingParts = new string[IntConstants.Get(235544)];
             pagingParts[IntConstants.Get(235548)] = StringResources.GetString(694887);
-            pagingParts[IntConstants.Get(235552)] = PineMarker.ToText(ref pagesize);
+            pagingParts[IntConstants.Get(235552)] = pagesize.ToString();
             pagingParts[IntConstants.Get(235556)] = StringResources.GetString(694916);
-            pagingParts[IntConstants.Get(235560)] = PineMarker.ToText(ref dtCount);
+            pagingParts[IntConstants.Get(235560)] = dtCount.ToString();
             pagingParts[IntConstants.Get(235564)] = StringResources.GetString(695084);
-            pagingParts[IntConstants.Get(235568)] = PineMarker.ToText(ref page);
+            pagingParts[IntConstants.Get(235568)] = page.ToString();
             pagingParts[IntConstants.Get(235572)] = StringResources.GetString(695236);
             resultSql = string.Concat(pagingParts);
             y = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(resultSql).Tables[IntConstants.Get(235576)];

@@ -44,21 +44,21 @@ namespace DBUtility.WEBEditionName
                 sqlwhere = sqlwhere + StringResources.GetString(2441140);
                 base2where = base2where + StringResources.GetString(2441245);
                 dateValue = Convert.ToDateTime(qbc.BDate);
-                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1671905), InstanceHolder0206.Format(ref dateValue, StringResources.GetString(1672131))));
+                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1671905), dateValue.ToString(StringResources.GetString(1672131))));
                 dateValue = Convert.ToDateTime(qbc.EDate);
-                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1671930), InstanceHolder0206.Format(ref dateValue, StringResources.GetString(1672193))));
+                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1671930), dateValue.ToString(StringResources.GetString(1672193))));
                 dateValue = Convert.ToDateTime(qbc.BDate);
-                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1671951), InstanceHolder0206.Format(ref dateValue, StringResources.GetString(1672131))));
+                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1671951), dateValue.ToString(StringResources.GetString(1672131))));
                 dateValue = Convert.ToDateTime(qbc.EDate);
-                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1671976), InstanceHolder0206.Format(ref dateValue, StringResources.GetString(1672193))));
+                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1671976), dateValue.ToString(StringResources.GetString(1672193))));
             }
             if ((string.IsNullOrEmpty(qbc.CheckStartDate) ? IntConstants.Get(224056) : ((string.IsNullOrEmpty(qbc.CheckEndDate) ? 1 : 0) == IntConstants.Get(224052) ? 1 : 0)) != 0)
             {
                 billorderphyswhere = billorderphyswhere + StringResources.GetString(1671997);
                 dateValue = Convert.ToDateTime(qbc.CheckStartDate);
-                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1672104), InstanceHolder0206.Format(ref dateValue, StringResources.GetString(1672131))));
+                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1672104), dateValue.ToString(StringResources.GetString(1672131))));
                 dateValue = Convert.ToDateTime(qbc.CheckEndDate);
-                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1672170), InstanceHolder0206.Format(ref dateValue, StringResources.GetString(1672193))));
+                sqlParameterList.Add(new SqlParameter(StringResources.GetString(1672170), dateValue.ToString(StringResources.GetString(1672193))));
             }
             if ((string.IsNullOrEmpty(qbc.KeyWord) ? 1 : 0) == IntConstants.Get(224060))
             {

@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName
         {
             string id, sql;
             System.Guid guid = Guid.NewGuid();
-            id = InternalHolder113.GuidToString(ref guid, StringResources.GetString(724772));
+            id = guid.ToString(StringResources.GetString(724772));
 
             string sqlbuilder = StringResources.GetString(724775);
             object[] p = ObjectArrayFactory.CreateArray(IntConstants.Get(236456));
@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
             p[IntConstants.Get(236464)] = EscapeSqlText(CommonClass.PyChina.GetChineseSpell(typename));
             p[IntConstants.Get(236468)] = EscapeSqlText(typename);
             System.DateTime now = DateTime.Now;
-            p[IntConstants.Get(236472)] = InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649));
+            p[IntConstants.Get(236472)] = now.ToString(StringResources.GetString(64649));
 
             sql = string.Format(sqlbuilder, p);
 
@@ -49,7 +49,7 @@ namespace DBUtility.WEBEditionName
                 string number = EscapeSqlText(num);
                 string sql;
                 System.DateTime now = DateTime.Now;
-                sql = string.Format(sqlbuilder, name, number, InstanceHolder0206.FormatDate(ref now, StringResources.GetString(64649)));
+                sql = string.Format(sqlbuilder, name, number, now.ToString(StringResources.GetString(64649)));
                 return (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql) > IntConstants.Get(236516) ? IntConstants.Get(236524) : IntConstants.Get(236520)) != 0;
             }
         }

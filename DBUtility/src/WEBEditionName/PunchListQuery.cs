@@ -114,7 +114,7 @@ namespace DBUtility.WEBEditionName
             int pageSize = model.PageSize;
             // The page size and page index are the only model values placed into the SQL text.
             // They are formatted from ints, so no user string reaches the statement text.
-            sql[IntConstants.Get(217740)] = PineMarker.Format(ref pageSize);
+            sql[IntConstants.Get(217740)] = pageSize.ToString();
             sql[IntConstants.Get(217744)] = StringResources.GetString(151774);
             // The filter fragment is placed twice in the paged statement, here and again below.
             // Both copies must stay the same or the page would draw from a different set than the
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
             sql[IntConstants.Get(217748)] = str;
             sql[IntConstants.Get(217752)] = StringResources.GetString(151958);
             int pageIndex = model.PageIndex;
-            sql[IntConstants.Get(217756)] = PineMarker.Format(ref pageIndex);
+            sql[IntConstants.Get(217756)] = pageIndex.ToString();
             sql[IntConstants.Get(217760)] = StringResources.GetString(152039);
             sql[IntConstants.Get(217764)] = str;
             sql[IntConstants.Get(217768)] = StringResources.GetString(152142);
@@ -157,12 +157,12 @@ namespace DBUtility.WEBEditionName
             string[] sql = new string[IntConstants.Get(217800)];
             sql[IntConstants.Get(217804)] = StringResources.GetString(151751);
             int pageSize = model.PageSize;
-            sql[IntConstants.Get(217808)] = PineMarker.Format(ref pageSize);
+            sql[IntConstants.Get(217808)] = pageSize.ToString();
             sql[IntConstants.Get(217812)] = StringResources.GetString(152533);
             sql[IntConstants.Get(217816)] = str;
             sql[IntConstants.Get(217820)] = StringResources.GetString(152711);
             int pageIndex = model.PageIndex;
-            sql[IntConstants.Get(217824)] = PineMarker.Format(ref pageIndex);
+            sql[IntConstants.Get(217824)] = pageIndex.ToString();
             sql[IntConstants.Get(217828)] = StringResources.GetString(152792);
             sql[IntConstants.Get(217832)] = str;
             sql[IntConstants.Get(217836)] = StringResources.GetString(152889);

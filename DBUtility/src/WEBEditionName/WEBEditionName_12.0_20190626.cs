@@ -25,11 +25,11 @@ namespace DBUtility.WEBEditionName
             try
             {
                 countSql = string.Format(StringResources.GetString(3793070), where);
-                NullableIntResetter.Reset(ref commandTimeout);
+                commandTimeout = null;
                 total = Convert.ToInt32(DapperExtensions.ExecuteSingle<int>(context, IntConstants.Get(216344), countSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216348)));
 
                 pageSql = string.Format(StringResources.GetString(3797642), where, (page - IntConstants.Get(216352)) * pageSize + IntConstants.Get(216356), page * pageSize);
-                NullableIntResetter.Reset(ref commandTimeout);
+                commandTimeout = null;
                 result = SentinelHolder39.Query(context, pageSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216360));
             }
             finally
@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
             try
             {
                 layerSql = string.Format(StringResources.GetString(1307474), ObjectArrayFactory.Create(IntConstants.Get(216368)));
-                NullableIntResetter.Reset(ref commandTimeout);
+                commandTimeout = null;
                 layers = SentinelHolder39.Query(layerContext, layerSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216372));
             }
             finally
@@ -130,7 +130,7 @@ namespace DBUtility.WEBEditionName
                     countArgs[IntConstants.Get(216440)] = layerFilter;
                     countArgs[IntConstants.Get(216444)] = suffix;
                     string countSql = string.Format(StringResources.GetString(3802559), countArgs);
-                    NullableIntResetter.Reset(ref commandTimeout);
+                    commandTimeout = null;
                     Total = DapperExtensions.ExecuteSingle<int>(pageContext, IntConstants.Get(216448), countSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216452));
 
                     object[] pageArgs = ObjectArrayFactory.Create(IntConstants.Get(216456));
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
                     pageArgs[IntConstants.Get(216472)] = (Page - IntConstants.Get(216476)) * PageSize + IntConstants.Get(216480);
                     pageArgs[IntConstants.Get(216484)] = Page * PageSize;
                     pageSql = string.Format(StringResources.GetString(3803703), pageArgs);
-                    NullableIntResetter.Reset(ref commandTimeout);
+                    commandTimeout = null;
                     result = SentinelHolder39.Query(pageContext, pageSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216488));
                 }
                 finally

@@ -84,11 +84,11 @@ namespace DBUtility.WEBEditionName
                 parts[IntConstants.Get(104648)] = StringResources.GetString(711758);
                 int index = IntConstants.Get(104652);
                 int value = page + IntConstants.Get(104656);
-                parts[index] = PineMarker.BoxValue(ref value);
+                parts[index] = value.ToString();
                 parts[IntConstants.Get(104660)] = StringResources.GetString(610560);
                 index = IntConstants.Get(104664);
                 value = page + pagesize;
-                parts[index] = PineMarker.BoxValue(ref value);
+                parts[index] = value.ToString();
                 cmbsql = string.Concat(parts);
                 return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(cmbsql).Tables[IntConstants.Get(104668)];
             }

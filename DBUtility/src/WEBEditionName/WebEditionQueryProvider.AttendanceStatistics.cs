@@ -54,9 +54,9 @@ namespace DBUtility.WEBEditionName
 
             string[] strArrs = new string[IntConstants.Get(104872)];
             strArrs[IntConstants.Get(104876)] = StringResources.GetString(718457);
-            strArrs[IntConstants.Get(104880)] = PineMarker.BoxValue(ref pagesize);
+            strArrs[IntConstants.Get(104880)] = pagesize.ToString();
             strArrs[IntConstants.Get(104884)] = StringResources.GetString(718482);
-            strArrs[IntConstants.Get(104888)] = PineMarker.BoxValue(ref page);
+            strArrs[IntConstants.Get(104888)] = page.ToString();
             strArrs[IntConstants.Get(104892)] = StringResources.GetString(718730);
             string strsql = string.Concat(strArrs);
 

@@ -116,10 +116,10 @@ namespace DBUtility.WEBEditionName
            pageParts[IntConstants.Get(84200)] = sQl;
            pageParts[IntConstants.Get(84204)] = StringResources.GetString(230830);
            int rowNumber = page + IntConstants.Get(84212);
-           pageParts[IntConstants.Get(84208)] = PineMarker.BoxValue(ref rowNumber);
+           pageParts[IntConstants.Get(84208)] = rowNumber.ToString();
            pageParts[IntConstants.Get(84216)] = StringResources.GetString(230883);
            rowNumber = page + pageSize;
-           pageParts[IntConstants.Get(84220)] = PineMarker.BoxValue(ref rowNumber);
+           pageParts[IntConstants.Get(84220)] = rowNumber.ToString();
            string pagedSql = string.Concat(pageParts);
 
            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sQl).Tables[IntConstants.Get(84224)].Rows.Count;

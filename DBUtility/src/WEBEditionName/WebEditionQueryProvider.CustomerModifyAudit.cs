@@ -105,7 +105,7 @@ namespace DBUtility.WEBEditionName
 		public override int SaveModifyBtype(string typeid, string newPerson, string newTel, string newPhone, string newAddress, string btypeName, string btypeClass, string btypeArea, string Etypeid, string VisitDay, string ARCredit, string DBName)
 		{
 			DateTime currentDateTime = DateTime.Now;
-			string strCurrentDateTime = InstanceHolder0206.FormatDate(ref currentDateTime, StringResources.GetString(115449));
+			string strCurrentDateTime = currentDateTime.ToString(StringResources.GetString(115449));
 			string strSql = StringResources.GetString(593664);
 			object[] values = ObjectArrayFactory.Create(IntConstants.Get(101604));
 			values[IntConstants.Get(101608)] = newPerson;
@@ -182,11 +182,11 @@ namespace DBUtility.WEBEditionName
 			eid[IntConstants.Get(101680)] = StringResources.GetString(596535);
 			int offsetIndex = IntConstants.Get(101684);
 			int num = page + IntConstants.Get(101688);
-			eid[offsetIndex] = PineMarker.BoxValue(ref num);
+			eid[offsetIndex] = num.ToString();
 			eid[IntConstants.Get(101692)] = StringResources.GetString(230883);
 			int fetchIndex = IntConstants.Get(101696);
 			num = page + pagesize;
-			eid[fetchIndex] = PineMarker.BoxValue(ref num);
+			eid[fetchIndex] = num.ToString();
 			string strSql = string.Concat(eid);
 			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql).Tables[IntConstants.Get(101700)];
 		}

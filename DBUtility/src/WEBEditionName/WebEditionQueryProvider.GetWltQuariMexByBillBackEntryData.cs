@@ -30,7 +30,7 @@ namespace DBUtility.WEBEditionName
             try
             {
                 SQLStr = string.Format(StringResources.GetString(1307474), ObjectArrayFactory.Create(IntConstants.Get(118364)));
-                NullableIntResetter.Reset(ref commandTimeout);
+                commandTimeout = null;
                 dtWltLiBang = SentinelHolder39.Query(mydb, SQLStr, null, null, commandTimeout, (CommandType)IntConstants.Get(118368));
             }
             finally
@@ -109,7 +109,7 @@ namespace DBUtility.WEBEditionName
                     countArgs[IntConstants.Get(118440)] = AreaCode;
                     SQLStr = string.Format(StringResources.GetString(2292286), countArgs);
 
-                    NullableIntResetter.Reset(ref commandTimeout);
+                    commandTimeout = null;
                     Total = DBHelpers.DapperExtensions.ExecuteSingle<int>(pageDb, IntConstants.Get(118444), SQLStr, null, null, commandTimeout, (CommandType)IntConstants.Get(118448));
 
                     object[] pageArgs = ObjectArrayFactory.Create(IntConstants.Get(118452));
@@ -121,7 +121,7 @@ namespace DBUtility.WEBEditionName
                     pageArgs[IntConstants.Get(118484)] = AreaCode;
                     SQLStr = string.Format(StringResources.GetString(2293512), pageArgs);
 
-                    NullableIntResetter.Reset(ref commandTimeout);
+                    commandTimeout = null;
                     dtUnStorageUnionLiBang = SentinelHolder39.Query(pageDb, SQLStr, null, null, commandTimeout, (CommandType)IntConstants.Get(118488));
                 }
                 finally

@@ -212,7 +212,7 @@ namespace DBUtility.WEBEditionName
             queryBuilder.Append(StringResources.GetString(692997));
             for (int iDate = IntConstants.Get(200924); (iDate > dayCount ? 1 : 0) == IntConstants.Get(200932); iDate += IntConstants.Get(200928))
             {
-                queryBuilder.Append(StringResources.GetString(693054) + PineMarker.ToText(ref iDate) + StringResources.GetString(693061));
+                queryBuilder.Append(StringResources.GetString(693054) + iDate.ToString() + StringResources.GetString(693061));
             }
             queryBuilder.Append(StringResources.GetString(693098));
             queryBuilder.Append(StringResources.GetString(693157));
@@ -240,21 +240,21 @@ namespace DBUtility.WEBEditionName
                     string day = "";
                     if (k < IntConstants.Get(200996))
                     {
-                        day = StringResources.GetString(22585) + PineMarker.ToText(ref k);
+                        day = StringResources.GetString(22585) + k.ToString();
                     }
                     else
                     {
-                        day = PineMarker.ToText(ref k);
+                        day = k.ToString();
                     }
                     if (!this.ifdatecount(month + StringResources.GetString(26802) + day, DBName).Contains(day))
                     {
                         DateTime now = DateTime.Now;
-                        string nowText = InstanceHolder0206.Format(ref now, StringResources.GetString(693666));
+                        string nowText = now.ToString(StringResources.GetString(693666));
                         char[] splitter = new char[IntConstants.Get(201000)];
                         splitter[IntConstants.Get(201004)] = (char)IntConstants.Get(201008);
                         string[] tempArr = nowText.Split(splitter);
                         string todayDay = tempArr[IntConstants.Get(201012)];
-                        if (now.Year == monthint && now.Month == monthestint && int.Parse(todayDay) > int.Parse(PineMarker.ToText(ref k)))
+                        if (now.Year == monthint && now.Month == monthestint && int.Parse(todayDay) > int.Parse(k.ToString()))
                         {
                             row[day] = "";
                         }
@@ -516,13 +516,13 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.Get(201588)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(201592)] = SingletonHolder1072.ToText(ref sick);
                         totals[IntConstants.Get(201596)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(201600)] = PineMarker.ToText(ref late);
+                        totals[IntConstants.Get(201600)] = late.ToString();
                         totals[IntConstants.Get(201604)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(201608)] = SingletonHolder1072.ToText(ref dayLength);
                         totals[IntConstants.Get(201612)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(201616)] = PineMarker.ToText(ref leave);
+                        totals[IntConstants.Get(201616)] = leave.ToString();
                         totals[IntConstants.Get(201620)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(201624)] = PineMarker.ToText(ref qingjia);
+                        totals[IntConstants.Get(201624)] = qingjia.ToString();
                         totals[IntConstants.Get(201628)] = StringResources.GetString(511381);
                         totals[IntConstants.Get(201632)] = SingletonHolder1072.ToText(ref weekend);
                         totals[IntConstants.Get(201636)] = StringResources.GetString(222094);
@@ -540,13 +540,13 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.Get(201668)] = StringResources.GetString(499710);
                         totals[IntConstants.Get(201672)] = SingletonHolder1072.ToText(ref sick);
                         totals[IntConstants.Get(201676)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(201680)] = PineMarker.ToText(ref late);
+                        totals[IntConstants.Get(201680)] = late.ToString();
                         totals[IntConstants.Get(201684)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(201688)] = SingletonHolder1072.ToText(ref dayLength);
                         totals[IntConstants.Get(201692)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(201696)] = PineMarker.ToText(ref leave);
+                        totals[IntConstants.Get(201696)] = leave.ToString();
                         totals[IntConstants.Get(201700)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(201704)] = PineMarker.ToText(ref qingjia);
+                        totals[IntConstants.Get(201704)] = qingjia.ToString();
                         totals[IntConstants.Get(201708)] = StringResources.GetString(511381);
                         totals[IntConstants.Get(201712)] = SingletonHolder1072.ToText(ref weekend);
                         totals[IntConstants.Get(201716)] = StringResources.GetString(222094);
@@ -562,11 +562,11 @@ namespace DBUtility.WEBEditionName
             count = reday.Rows.Count;
             string[] pageParts = new string[IntConstants.Get(201740)];
             pageParts[IntConstants.Get(201744)] = StringResources.GetString(694887);
-            pageParts[IntConstants.Get(201748)] = PineMarker.ToText(ref pagesize);
+            pageParts[IntConstants.Get(201748)] = pagesize.ToString();
             pageParts[IntConstants.Get(201752)] = StringResources.GetString(694916);
-            pageParts[IntConstants.Get(201756)] = PineMarker.ToText(ref dbType);
+            pageParts[IntConstants.Get(201756)] = dbType.ToString();
             pageParts[IntConstants.Get(201760)] = StringResources.GetString(695084);
-            pageParts[IntConstants.Get(201764)] = PineMarker.ToText(ref page);
+            pageParts[IntConstants.Get(201764)] = page.ToString();
             pageParts[IntConstants.Get(201768)] = StringResources.GetString(695236);
             bgtw = string.Concat(pageParts);
             reday = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(bgtw).Tables[IntConstants.Get(201772)];

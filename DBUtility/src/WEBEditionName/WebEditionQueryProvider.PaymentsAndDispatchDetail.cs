@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
             try
             {
                 sql = string.Format(StringResources.GetString(2195479), (page - IntConstants.Get(116952)) * pageSize + IntConstants.Get(116956), page * pageSize, strwhere);
-                NullableIntResetter.Reset(ref optionalValue);
+                optionalValue = null;
                 dtRelume = Sentinel0133.Query(contextEDIDB, sql, null, null, optionalValue, (CommandType)IntConstants.Get(116960));
                 if (dtRelume.Count() > IntConstants.Get(116964))
                 {
@@ -158,7 +158,7 @@ namespace DBUtility.WEBEditionName
             try
             {
                 sql = string.Format(StringResources.GetString(2199151), strwhere);
-                NullableIntResetter.Reset(ref optionalValue);
+                optionalValue = null;
                 dt = SentinelHolder39.QueryTable(contextEDIDB, sql, null, null, optionalValue, (CommandType)IntConstants.Get(116992));
 
             }

@@ -122,11 +122,11 @@ namespace DBUtility.WEBEditionName {
             array[IntConstants.Get(106308)] =
                 StringResources.GetString(718457);
             array[IntConstants.Get(106312)] =
-                PineMarker.BoxValue(ref pageSize);
+                pageSize.ToString();
             array[IntConstants.Get(106316)] =
                 StringResources.GetString(756097);
             array[IntConstants.Get(106320)] =
-                PineMarker.BoxValue(ref page);
+                page.ToString();
             array[IntConstants.Get(106324)] =
                 StringResources.GetString(756871);
             tabName = string.Concat(array);

@@ -131,11 +131,11 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             string[] strings = new string[IntConstants.Get(102208)];
             strings[IntConstants.Get(102212)] = StringResources.GetString(151751);
-            strings[IntConstants.Get(102216)] = PineMarker.BoxValue(ref pagesize);
+            strings[IntConstants.Get(102216)] = pagesize.ToString();
             strings[IntConstants.Get(102220)] = StringResources.GetString(635767);
             strings[IntConstants.Get(102224)] = Convert.ToString(strWhere);
             strings[IntConstants.Get(102228)] = StringResources.GetString(635945);
-            strings[IntConstants.Get(102232)] = PineMarker.BoxValue(ref page);
+            strings[IntConstants.Get(102232)] = page.ToString();
             strings[IntConstants.Get(102236)] = StringResources.GetString(636006);
             strings[IntConstants.Get(102240)] = Convert.ToString(strWhere);
             strings[IntConstants.Get(102244)] = StringResources.GetString(636113);

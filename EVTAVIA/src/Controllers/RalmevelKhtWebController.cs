@@ -83,7 +83,7 @@ namespace EVTAVIA.Controllers
 
                     string logFormat = StringResources.GetErrorMessage(472570);
                     now = DateTime.Now;
-                    string logSql = string.Format(logFormat, InstanceHolder1296.Invoke(ref now, StringResources.GetErrorMessage(70919)), CfgName == null ? "" : CfgName.Replace("'", "''"), CfgValue);
+                    string logSql = string.Format(logFormat, now.ToString(StringResources.GetErrorMessage(70919)), CfgName == null ? "" : CfgName.Replace("'", "''"), CfgValue);
                     if (new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteNonQuery(logSql) > IntConstants.GetValue(126404))
                     {
                         logSql = string.Format(StringResources.GetErrorMessage(472784), LoginTicket.Read(this.Request).DbName, CfgValue);
@@ -124,7 +124,7 @@ namespace EVTAVIA.Controllers
 
                 string format = StringResources.GetErrorMessage(472570);
                 now = DateTime.Now;
-                string changeSql = string.Format(format, InstanceHolder1296.Invoke(ref now, StringResources.GetErrorMessage(70919)), CfgName == null ? "" : CfgName.Replace("'", "''"), CfgValue);
+                string changeSql = string.Format(format, now.ToString(StringResources.GetErrorMessage(70919)), CfgName == null ? "" : CfgName.Replace("'", "''"), CfgValue);
                 if (new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteNonQuery(changeSql) > IntConstants.GetValue(126444))
                 {
                     return Sentinel0652.Invoke(new WebResResult(IntConstants.GetValue(126448), "", StringResources.GetErrorMessage(143847)));

@@ -35,7 +35,7 @@ namespace EVTAVIA.Controllers
             int addressPart = IntConstants.Get(129936);
             // The extra row is added only when the client address equals the value derived from
             // addressPart. Other clients see only the stored settings.
-            if (userip == InstanceHolder1035.Invoke(ref addressPart))
+            if (userip == addressPart.ToString())
             {
                 // The row is added before the loop, so its values take part in the key lookups
                 // like any stored row.

@@ -59,7 +59,7 @@ namespace EVTAVIA.Controllers
                     sql = string.Concat(StringResources.GetErrorMessage(464512), where);
                     // The timeout is cleared just before the query runs, so no earlier value
                     // carries over into the call.
-                    NullableIntClearer.Reset(ref timeout);
+                    timeout = null;
                     table = Sentinel1023.Invoke(db, sql, null, null, timeout, (CommandType)IntConstants.Get(125760));
                     // The result code is switched to the success value only after the query
                     // returns. If the query throws, the result keeps its earlier code until the
@@ -109,7 +109,7 @@ namespace EVTAVIA.Controllers
                     // The statement is built from a format string and a freshly created argument
                     // array.
                     sql = string.Format(StringResources.GetErrorMessage(464894), ObjectArrayFactory.CreateArray(IntConstants.Get(125768)));
-                    NullableIntClearer.Reset(ref timeout);
+                    timeout = null;
                     return Sentinel1023.Invoke(db, sql, null, null, timeout, (CommandType)IntConstants.Get(125772));
                 }
                 finally
@@ -177,7 +177,7 @@ namespace EVTAVIA.Controllers
                 DateTime now = DateTime.Now;
                 // The timestamp comes from the current time at the moment of the call, so each
                 // request carries a fresh value.
-                string timestamp = InstanceHolder1296.Invoke(ref now, StringResources.GetErrorMessage(76926));
+                string timestamp = now.ToString(StringResources.GetErrorMessage(76926));
                 // The serialized model goes into the request as its body field. It is serialized
                 // here, after the two fields above were rewritten.
                 string body = Sentinel0652.Invoke(model);
