@@ -72,7 +72,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                affectedRows = Holder073.ToInt(executeResult);
+                affectedRows = Convert.ToInt32(executeResult);
             }
 
             if ((affectedRows > IntConstants.Get(275648) ? 1 : 0) == IntConstants.Get(275652))

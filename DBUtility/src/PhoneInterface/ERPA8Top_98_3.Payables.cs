@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
             {
                 while (rows.MoveNext())
                 {
-                    DataRow dr = DataRowCaster.ToDataRow(Inflorescence.GetCurrent(rows));
+                    DataRow dr = (DataRow)Inflorescence.GetCurrent(rows);
                     result1 = InstanceHolder096.ToDecimal(
                         DecimalAdder.AddDecimal(result1, InstanceHolder0013.ParseDecimal(Convert.ToString(dr[StringResources.GetString(4509475)]))),
                         InstanceHolder0013.ParseDecimal(Convert.ToString(dr[StringResources.GetString(4509494)])));

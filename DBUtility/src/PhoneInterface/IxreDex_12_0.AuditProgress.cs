@@ -20,7 +20,7 @@ namespace DBUtility.PhoneInterface
     public static void IsBPriceType(string DbName, string btypeId, string pricePtye)
     {
       string sql = SingletonHolder80.Format(StringResources.GetString(8087080), EscapeSql(btypeId));
-      if (Holder073.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingle(sql)) > IntConstants.Get(319856))
+      if (Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingle(sql)) > IntConstants.Get(319856))
       {
         sql = string.Format(StringResources.GetString(8087216), EscapeSql(pricePtye), EscapeSql(btypeId));
       }

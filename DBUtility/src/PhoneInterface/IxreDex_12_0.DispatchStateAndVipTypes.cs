@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (rows.MoveNext())
                         {
-                            System.Data.DataRow row = Holders.DataRowCaster.ToDataRow(Holders.Inflorescence.Invoke(rows));
+                            System.Data.DataRow row = (DataRow)Holders.Inflorescence.Invoke(rows);
                             this.GetDispatchBillListSubBtype(model, Convert.ToString(row[Holders.StringResources.GetString(5032811)]), Convert.ToString(row[Holders.StringResources.GetString(119730)]));
                         }
                     }

@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (enumerator.MoveNext())
                         {
-                            DataRow gc = DataRowCaster.ToDataRow(Inflorescence.Current(enumerator));
+                            DataRow gc = (DataRow)Inflorescence.Current(enumerator);
                             bool rowUpdated = this.GetDispatchBillListSubBtype(model, Convert.ToString(gc[StringResources.GetString(5032811)]), Convert.ToString(gc[StringResources.GetString(119730)]));
                         }
                     }

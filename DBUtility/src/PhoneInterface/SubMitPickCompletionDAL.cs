@@ -116,7 +116,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                return Holders.Holder073.Convert(PickBillResult);
+                return Convert.ToInt32(PickBillResult);
             }
             #endregion
         }

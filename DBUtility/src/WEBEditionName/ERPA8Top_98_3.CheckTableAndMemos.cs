@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
                     {
                         while (rows.MoveNext())
                         {
-                            DataRow row = Holders.DataRowCaster.CastToDataRow(Holders.Inflorescence.GetCurrent(rows));
+                            DataRow row = (DataRow)Holders.Inflorescence.GetCurrent(rows);
                             if ((string.IsNullOrEmpty(Convert.ToString(row[Holders.StringResources.GetString(419024)])) ? 1 : 0) == Holders.IntConstants.Get(55572))
                             {
                                 dataFromRange = dataFromRange + Convert.ToString(row[Holders.StringResources.GetString(419024)]) + Holders.StringResources.GetString(18350);

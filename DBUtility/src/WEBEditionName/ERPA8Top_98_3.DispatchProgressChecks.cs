@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
                 DataTable[] ds = Sentinel0133.ExecuteDataSet(dd, sql, parm, null, timeout, (CommandType)IntConstants.Get(76960));
                 if (ds.Count() > IntConstants.Get(76964))
                 {
-                    Total = Holder073.ToInt32(ds[IntConstants.Get(76968)].Rows[IntConstants.Get(76972)][IntConstants.Get(76976)]);
+                    Total = Convert.ToInt32(ds[IntConstants.Get(76968)].Rows[IntConstants.Get(76972)][IntConstants.Get(76976)]);
                     return ds[IntConstants.Get(76980)];
                 }
                 else
@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
                 ds = Sentinel0133.ExecuteDataSet(dd, sql, null, null, timeout, (CommandType)IntConstants.Get(77032));
                 if (ds.Count() > IntConstants.Get(77036))
                 {
-                    total = Holder073.ToInt32(ds[IntConstants.Get(77040)].Rows[IntConstants.Get(77044)][IntConstants.Get(77048)]);
+                    total = Convert.ToInt32(ds[IntConstants.Get(77040)].Rows[IntConstants.Get(77044)][IntConstants.Get(77048)]);
                     Result = ds[IntConstants.Get(77052)];
                 }
             }

@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName
             string filters = "";
             filters = filters + StringResources.GetString(679543) + parid + StringResources.GetString(64606);
 
-            return Holder073.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(filters));
+            return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(filters));
         }
         /// <summary>
         /// 取客户&& 供应商
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             countsql = countsql + StringResources.GetString(680304) + filters + StringResources.GetString(35630);
-            return Holder073.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countsql));
+            return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countsql));
         }
         /// <summary>
         /// 取客户/供应商
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
         {
             string countsql = "";
             countsql = countsql + StringResources.GetString(680767) + parid + StringResources.GetString(64606);
-            return Holder073.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countsql));
+            return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countsql));
         }
         /// <summary>
         /// 取制单人

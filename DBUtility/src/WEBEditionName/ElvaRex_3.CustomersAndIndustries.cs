@@ -81,7 +81,7 @@ namespace DBUtility.WEBEditionName
                 extWhere = string.Format(Holders.StringResources.GetString(727919), name);
             }
             string sql = string.Format(Holders.StringResources.GetString(730783), extWhere);
-            return Holders.Holder073.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql));
+            return System.Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql));
         }
 
         public override DataTable GetCustomerBack(int pagesize, int page, string parid, string DBName)
@@ -93,7 +93,7 @@ namespace DBUtility.WEBEditionName
         public override int GetCustomerCountBack(string parid, string DBName)
         {
             string sql = string.Format(Holders.StringResources.GetString(2536507), parid);
-            return Holders.Holder073.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql));
+            return System.Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql));
         }
 
         public override DataTable GetIndustryType(string DBName)

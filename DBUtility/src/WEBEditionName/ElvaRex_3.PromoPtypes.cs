@@ -222,7 +222,7 @@ namespace DBUtility.WEBEditionName
         public override bool BoolPtomoPtype(string billNumberId, string DBName, string billType, string TypeUseruuID)
         {
             string strSQL = string.Format(StringResources.GetString(2557385), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
-            return Holder073.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strSQL)) > IntConstants.Get(169620);//判断查询语句是否有值
+            return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strSQL)) > IntConstants.Get(169620);//判断查询语句是否有值
         }
 
         /// <summary>

@@ -88,11 +88,11 @@ namespace DBUtility.WEBEditionName
             }
             if (dtResult.Rows.Count > IntConstants.Get(181460))
             {
-                if (Holder073.ToNumber(dtResult.Rows[IntConstants.Get(181464)][IntConstants.Get(181468)]) < IntConstants.Get(181472))
+                if (Convert.ToInt32(dtResult.Rows[IntConstants.Get(181464)][IntConstants.Get(181468)]) < IntConstants.Get(181472))
                 {
                     return StringResources.GetString(22588);
                 }
-                else if (Holder073.ToNumber(dtResult.Rows[IntConstants.Get(181476)][IntConstants.Get(181480)]) > IntConstants.Get(181484))
+                else if (Convert.ToInt32(dtResult.Rows[IntConstants.Get(181476)][IntConstants.Get(181480)]) > IntConstants.Get(181484))
                 {
                     return StringResources.GetString(114708);
                 }

@@ -157,7 +157,7 @@ using System.Globalization;
             strArray[IntConstants.Get(166152)] = StringResources.GetString(695644);
             strArray[IntConstants.Get(166156)] = StringResources.GetString(695649);
             DateTime time = Convert.ToDateTime(days);
-            return strArray[Holder073.Invoke(time.DayOfWeek)];
+            return strArray[System.Convert.ToInt32(time.DayOfWeek)];
         }
 
         public override string GetZHOUQI(string DBName)

@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             string countSql = string.Format(StringResources.GetString(3244515) + where, ObjectArrayFactory.Create(IntConstants.Get(199304)));
-            return Holder073.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countSql));
+            return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countSql));
         }
 
         public override DataTable GetBackcustomerSelect(int pagesize, int page, string parid, string DBName)
@@ -129,7 +129,7 @@ namespace DBUtility.WEBEditionName
         {
             if (string.IsNullOrEmpty(parid)) parid = StringResources.GetString(151408);
             string sql = StringResources.GetString(3248993) + EscapeSqlLiteral(parid) + StringResources.GetString(222094);
-            return Holder073.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql));
+            return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql));
         }
 
         public override DataTable GetCollectionInfoList(string fullname, string loginname, string usercode, string DBName)

@@ -174,7 +174,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string sql = string.Format("select count(*) from ({0})as a", sqlVirualname);
-            return Holders.Holder073.ToInt(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql));
+            return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql));
         }
 
         /// <summary>
@@ -198,7 +198,7 @@ namespace DBUtility.WEBEditionName
         {
 
             string sqlVirualname = Holders.SingletonHolder80.Format("with customer_temp(Customer_Id,Customer_Quote_name,Customer_Name,Customer_Code,Customer_Linkman,Customer_LinkTel,Customer_Tel,Customer_Workarea,Customer_bz,Customer_bz1,Customer_bz2,Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,Customer_Marketsell,Customer_Address,Customer_Legalperson,Customer_Linkqq,Customer_RegistId,Customer_Website,Customer_Website_visit,Customer_Company_size,Customer_InvoiceType_Code,Customer_Marketstyle,Customer_Purchasbudget,Customer_PurchasCycle,Customer_IsActive,Customer_Type,IndustryTypeNo,Quote_Id,VirualName,Cusername,lev) as ( select a.Customer_Id,a.Customer_Quote_name,a.Customer_Name,a.Customer_Code,a.Customer_Linkman,a.Customer_LinkTel,a.Customer_Tel,a.Customer_Workarea,a.Customer_bz,a.Customer_bz1,a.Customer_bz2,a.Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,a.Customer_Marketsell,a.Customer_Address,a.Customer_Legalperson,a.Customer_Linkqq,a.Customer_RegistId,a.Customer_Website,a.Customer_Website_visit,a.Customer_Company_size,a.Customer_InvoiceType_Code,a.Customer_Marketstyle,a.Customer_Purchasbudget,a.Customer_PurchasCycle,a.Customer_IsActive,a.Customer_Type,a.IndustryTypeNo,a.Quote_Id,a.VirualName,a.Cusername,0 as lev from Customer_tb a where Customer_Id in (select Customer_Id from Customer_tb where Quote_Id={0}) union all select b.Customer_Id,b.Customer_Quote_name,b.Customer_Name,b.Customer_Code,b.Customer_Linkman,b.Customer_LinkTel,b.Customer_Tel,b.Customer_Workarea,b.Customer_bz,b.Customer_bz1,b.Customer_bz2,b.Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,b.Customer_Marketsell,b.Customer_Address,Customer_Legalperson,Customer_Linkqq,Customer_RegistId,Customer_Website,Customer_Website_visit,Customer_Company_size,Customer_InvoiceType_Code,Customer_Marketstyle,Customer_Purchasbudget,Customer_PurchasCycle,Customer_IsActive,b.Customer_Type,b.IndustryTypeNo,b.Quote_Id,b.VirualName,b.Cusername,lev+1 as lev from Customer_tb b,customer_temp c where b.Customer_Id=c.Quote_Id) select * from customer_temp", EscapeSqlLiteral(parid));
-            return Holders.Holder073.ToInt(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sqlVirualname));
+            return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sqlVirualname));
         }
 
         /// <summary>

@@ -136,7 +136,7 @@ namespace DBUtility.WEBEditionName
 
                 row[StringResources.GetString(236350)] = Convert.ToString(row[StringResources.GetString(236350)]) == StringResources.GetString(22585);
                 row[StringResources.GetString(236357)] = sqlcmd.Replace(StringResources.GetString(18633), "");
-                row[StringResources.GetString(236366)] = SingletonHolder1332.Invoke(this);
+                row[StringResources.GetString(236366)] = this.ToString();
             }
 
             return table;

@@ -61,7 +61,7 @@ namespace DBUtility.WEBEditionName
 				{
 					while (enumerator.MoveNext())
 					{
-						DataRow row = DataRowCaster.ToDataRow(Inflorescence.Current(enumerator));
+						DataRow row = (DataRow)Inflorescence.Current(enumerator);
 						if ((string.IsNullOrEmpty(Convert.ToString(row[keyColumn])) ? 1 : 0) != IntConstants.Get(213032))
 						{
 							continue;

@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
 
             strSQL = strSQL + StringResources.GetString(679543) + EscapeSqlValue(parid) + StringResources.GetString(64606);
 
-            return Holder073.ToInt(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strSQL));
+            return System.Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strSQL));
         }
 
         // 获取任务所属的机构信息
@@ -99,7 +99,7 @@ namespace DBUtility.WEBEditionName
 
             strSQL = strSQL + StringResources.GetString(680304) + wsql + StringResources.GetString(35630);
 
-            return Holder073.ToInt(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strSQL));
+            return System.Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strSQL));
         }
 
         // 这是获取当前登陆用户能管理的机构信息
@@ -139,7 +139,7 @@ namespace DBUtility.WEBEditionName
 
             strSQL = strSQL + StringResources.GetString(680767) + EscapeSqlValue(parid) + StringResources.GetString(64606);
 
-            return Holder073.ToInt(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strSQL));
+            return System.Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strSQL));
         }
 
         /// 获取机构所属的发起人信息

@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
                 dtRelume = Sentinel0133.Query(contextEDIDB, sql, null, null, optionalValue, (CommandType)IntConstants.Get(116960));
                 if (dtRelume.Count() > IntConstants.Get(116964))
                 {
-                    total = Holder073.ToInt(dtRelume[IntConstants.Get(116968)].Rows[IntConstants.Get(116972)][IntConstants.Get(116976)]);
+                    total = Convert.ToInt32(dtRelume[IntConstants.Get(116968)].Rows[IntConstants.Get(116972)][IntConstants.Get(116976)]);
                     dt = dtRelume[IntConstants.Get(116980)];
                 }
             }

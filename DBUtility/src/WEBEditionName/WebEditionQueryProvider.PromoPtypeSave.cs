@@ -170,7 +170,7 @@ namespace DBUtility.WEBEditionName
         public override bool BoolPtomoPtype(string billNumberId, string DBName, string billType, string TypeUseruuID)
         {
             string strSql = string.Format(StringResources.GetString(797527), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
-            return Holder073.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strSql)) > IntConstants.Get(107988);
+            return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strSql)) > IntConstants.Get(107988);
         }
 
         public int SavePromoPtype(string billNumberId, string DBName, string billType, string TypeUseruuID)

@@ -50,22 +50,22 @@ namespace EVTAVIA.Controllers
                         string checkSql = string.Concat(parts);
                         if ((int)Convert.ToInt32(new DbHelperSQL(PubConstant.ConnectionString, StringResources.GetErrorMessage(72434)).ExecuteScalar(checkSql)) > IntConstants.GetValue(126376))
                         {
-                            return Sentinel0652.Invoke(new WebResResult(IntConstants.GetValue(126380), "", StringResources.GetErrorMessage(472354)));
+                            return JsonConvert.SerializeObject(new WebResResult(IntConstants.GetValue(126380), "", StringResources.GetErrorMessage(472354)));
                         }
                     }
 
                     ResultCode ret = WeChatAppInfoRequester.Invoke(this, "", CfgValue, "", StringResources.GetErrorMessage(472183), StringResources.GetErrorMessage(67145));
                     if (ret.code == StringResources.GetErrorMessage(66866))
                     {
-                        return Sentinel0652.Invoke(new WebResResult(IntConstants.GetValue(126384), "", ret.message));
+                        return JsonConvert.SerializeObject(new WebResResult(IntConstants.GetValue(126384), "", ret.message));
                     }
 
                     string insertSql = string.Format(StringResources.GetErrorMessage(472399), LoginTicket.Read(this.Request).DbName, CfgValue);
                     if (new DbHelperSQL(PubConstant.ConnectionString, StringResources.GetErrorMessage(72434)).ExecuteNonQuery(insertSql) > IntConstants.GetValue(126388))
                     {
-                        return Sentinel0652.Invoke(new WebResResult(IntConstants.GetValue(126392), "", StringResources.GetErrorMessage(143847)));
+                        return JsonConvert.SerializeObject(new WebResResult(IntConstants.GetValue(126392), "", StringResources.GetErrorMessage(143847)));
                     }
-                    return Sentinel0652.Invoke(new WebResResult(IntConstants.GetValue(126396), "", StringResources.GetErrorMessage(143856)));
+                    return JsonConvert.SerializeObject(new WebResResult(IntConstants.GetValue(126396), "", StringResources.GetErrorMessage(143856)));
                 }
 
                 DateTime now;
@@ -78,7 +78,7 @@ namespace EVTAVIA.Controllers
                     }
                     if (result.code == StringResources.GetErrorMessage(66866))
                     {
-                        return Sentinel0652.Invoke(new WebResResult(IntConstants.GetValue(126400), "", result.message));
+                        return JsonConvert.SerializeObject(new WebResResult(IntConstants.GetValue(126400), "", result.message));
                     }
 
                     string logFormat = StringResources.GetErrorMessage(472570);
@@ -88,9 +88,9 @@ namespace EVTAVIA.Controllers
                     {
                         logSql = string.Format(StringResources.GetErrorMessage(472784), LoginTicket.Read(this.Request).DbName, CfgValue);
                         int affected = new DbHelperSQL(PubConstant.ConnectionString, StringResources.GetErrorMessage(72434)).ExecuteNonQuery(logSql);
-                        return Sentinel0652.Invoke(new WebResResult(IntConstants.GetValue(126408), "", StringResources.GetErrorMessage(143847)));
+                        return JsonConvert.SerializeObject(new WebResResult(IntConstants.GetValue(126408), "", StringResources.GetErrorMessage(143847)));
                     }
-                    return Sentinel0652.Invoke(new WebResResult(IntConstants.GetValue(126412), "", StringResources.GetErrorMessage(143856)));
+                    return JsonConvert.SerializeObject(new WebResResult(IntConstants.GetValue(126412), "", StringResources.GetErrorMessage(143856)));
                 }
 
                 ResultCode saveResult = new ResultCode();
@@ -119,7 +119,7 @@ namespace EVTAVIA.Controllers
                 }
                 if (saveResult.code == StringResources.GetErrorMessage(66866))
                 {
-                    return Sentinel0652.Invoke(new WebResResult(IntConstants.GetValue(126440), "", saveResult.message));
+                    return JsonConvert.SerializeObject(new WebResResult(IntConstants.GetValue(126440), "", saveResult.message));
                 }
 
                 string format = StringResources.GetErrorMessage(472570);
@@ -127,13 +127,13 @@ namespace EVTAVIA.Controllers
                 string changeSql = string.Format(format, now.ToString(StringResources.GetErrorMessage(70919)), CfgName == null ? "" : CfgName.Replace("'", "''"), CfgValue);
                 if (new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteNonQuery(changeSql) > IntConstants.GetValue(126444))
                 {
-                    return Sentinel0652.Invoke(new WebResResult(IntConstants.GetValue(126448), "", StringResources.GetErrorMessage(143847)));
+                    return JsonConvert.SerializeObject(new WebResResult(IntConstants.GetValue(126448), "", StringResources.GetErrorMessage(143847)));
                 }
-                return Sentinel0652.Invoke(new WebResResult(IntConstants.GetValue(126452), "", StringResources.GetErrorMessage(143856)));
+                return JsonConvert.SerializeObject(new WebResResult(IntConstants.GetValue(126452), "", StringResources.GetErrorMessage(143856)));
             }
             catch (Exception error)
             {
-                return Sentinel0652.Invoke(new WebResResult(IntConstants.GetValue(126456), error.Message, StringResources.GetErrorMessage(349693)));
+                return JsonConvert.SerializeObject(new WebResResult(IntConstants.GetValue(126456), error.Message, StringResources.GetErrorMessage(349693)));
             }
         }
 

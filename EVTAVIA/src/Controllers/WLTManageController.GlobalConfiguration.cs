@@ -184,7 +184,7 @@ namespace EVTAVIA.Controllers
 
             ViewData[StringResources.GetErrorMessage(153594)] = cnfg;
             ViewData[StringResources.GetErrorMessage(77694)] = InstanceHolder044.Invoke(this);
-            ViewData[StringResources.GetErrorMessage(514193)] = Sentinel0652.Invoke(new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteDataSet(StringResources.GetErrorMessage(514212)).Tables[0]);
+            ViewData[StringResources.GetErrorMessage(514193)] = JsonConvert.SerializeObject(new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteDataSet(StringResources.GetErrorMessage(514212)).Tables[0]);
             return new ViewResult { ViewData = this.ViewData, TempData = this.TempData };
         }
     }

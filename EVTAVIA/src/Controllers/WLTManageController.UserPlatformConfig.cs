@@ -28,7 +28,7 @@ namespace EVTAVIA.Controllers
             }
             DbHelperSQL dh = new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName);
             DataTable ReDt = dh.ExecuteDataSet(Reden).Tables[IntConstants.Get(171396)];
-            return Sentinel0652.Invoke(ReDt);
+            return JsonConvert.SerializeObject(ReDt);
         }
 
         /**
@@ -58,7 +58,7 @@ namespace EVTAVIA.Controllers
 
             dt.Dispose();
 
-            String S_s = Sentinel0652.Invoke(new[] { r_dt, r_dt_other });
+            String S_s = JsonConvert.SerializeObject(new[] { r_dt, r_dt_other });
             return S_s;
         }
 
@@ -106,11 +106,11 @@ namespace EVTAVIA.Controllers
                 String PageSql = string.Format(PageFormat, PageArgs);
 
                 DataTable ReDt = new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteDataSet(PageSql).Tables[IntConstants.Get(171444)];
-                return Sentinel0652.Invoke(InstanceHolder0932.Invoke(
+                return JsonConvert.SerializeObject(InstanceHolder0932.Invoke(
                         IntConstants.Get(171448), InstanceHolder067.Invoke(ReDt, totalProperty)));
             }
             catch (Exception e1) {
-                return Sentinel0652.Invoke(new WebResResult(IntConstants.Get(171452), e1.Message));
+                return JsonConvert.SerializeObject(new WebResResult(IntConstants.Get(171452), e1.Message));
             }
         }
     }

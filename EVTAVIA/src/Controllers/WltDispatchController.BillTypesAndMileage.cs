@@ -66,7 +66,7 @@ namespace EVTAVIA.Controllers
                     // catch block sets the error.
                     result.code = IntConstants.Get(125764);
                     SingletonHolder00614.Call(result, table);
-                    return Sentinel0652.Invoke(result);
+                    return JsonConvert.SerializeObject(result);
                 }
                 finally
                 {
@@ -87,7 +87,7 @@ namespace EVTAVIA.Controllers
                 // result.
                 result.msg = ex.Message;
                 SingletonHolder00614.Call(result, InstanceHolder0093.Invoke());
-                return Sentinel0652.Invoke(result);
+                return JsonConvert.SerializeObject(result);
             }
         }
 
@@ -151,7 +151,7 @@ namespace EVTAVIA.Controllers
                 DataTable table = phone.GetDispatchCarInfo(query);
                 SingletonHolder00614.Call(result, table);
                 result.code = IntConstants.Get(125780);
-                return Sentinel0652.Invoke(result);
+                return JsonConvert.SerializeObject(result);
             }
             catch (Exception ex)
             {
@@ -159,7 +159,7 @@ namespace EVTAVIA.Controllers
                 // On failure the data is set to a fixed message instead of a table, so clients
                 // have to check the result code before reading the data as rows.
                 SingletonHolder00614.Call(result, StringResources.GetErrorMessage(466363));
-                return Sentinel0652.Invoke(result);
+                return JsonConvert.SerializeObject(result);
             }
         }
 
@@ -180,7 +180,7 @@ namespace EVTAVIA.Controllers
                 string timestamp = now.ToString(StringResources.GetErrorMessage(76926));
                 // The serialized model goes into the request as its body field. It is serialized
                 // here, after the two fields above were rewritten.
-                string body = Sentinel0652.Invoke(model);
+                string body = JsonConvert.SerializeObject(model);
                 WLT_PAY.GraspPayData payData = new WLT_PAY.GraspPayData();
                 payData.Add(StringResources.GetErrorMessage(466378), StringResources.GetErrorMessage(466391));
                 payData.Add(StringResources.GetErrorMessage(25769), timestamp);
@@ -286,12 +286,12 @@ namespace EVTAVIA.Controllers
                         .Select<IGrouping<ImeiKey<string>, WltDispatchController.DeviceImeiMileageStat>, ImeiMileageTotal<string, decimal>>(SelectorCache.MileageGroupSelector.ToTotal)
                         .ToList();
                     SingletonHolder00614.Call(result, totals);
-                    response = Sentinel0652.Invoke(result);
+                    response = JsonConvert.SerializeObject(result);
                 }
                 else
                 {
                     SingletonHolder00614.Call(result, msg.desc);
-                    response = Sentinel0652.Invoke(result);
+                    response = JsonConvert.SerializeObject(result);
                 }
             }
             catch (Exception ex)
@@ -300,7 +300,7 @@ namespace EVTAVIA.Controllers
                 // On failure the data is set to a fixed message. The response variable is assigned
                 // on every path, so the single return at the end always has a value.
                 SingletonHolder00614.Call(result, StringResources.GetErrorMessage(466542));
-                response = Sentinel0652.Invoke(result);
+                response = JsonConvert.SerializeObject(result);
             }
             return response;
         }

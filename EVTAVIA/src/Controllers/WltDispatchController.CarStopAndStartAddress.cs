@@ -88,7 +88,7 @@ namespace EVTAVIA.Controllers
                     }
                     //返回前端信息
                     General.JoinRes(res, resInfo);
-                    return JsonHandler.CreateMessage(res);
+                    return JsonConvert.SerializeObject(res);
                 }
                 finally
                 {
@@ -102,7 +102,7 @@ namespace EVTAVIA.Controllers
             {
                 General.JoinRes(res, 172);
                 General.JoinRes(res, e.ToString());
-                return JsonHandler.CreateMessage(res);
+                return JsonConvert.SerializeObject(res);
             }
         }
 
@@ -164,7 +164,7 @@ namespace EVTAVIA.Controllers
                     }
                     //返回前端信息
                     General.JoinRes(res, resInfo);
-                    return JsonHandler.CreateMessage(res);
+                    return JsonConvert.SerializeObject(res);
                 }
                 finally
                 {
@@ -178,7 +178,7 @@ namespace EVTAVIA.Controllers
             {
                 General.JoinRes(res, 177);
                 General.JoinRes(res, e.ToString());
-                return JsonHandler.CreateMessage(res);
+                return JsonConvert.SerializeObject(res);
             }
         }
 
@@ -193,7 +193,7 @@ namespace EVTAVIA.Controllers
             DataTable dt = new DbHelperSQL(Public.GetDbConStrRW(), Public.GetDbProviderName(this))
                 .ExecuteDataSet(sql).Tables[0];
 
-            return JsonHandler.CreateMessage(dt);
+            return JsonConvert.SerializeObject(dt);
         }
 
         /// <summary>
@@ -237,7 +237,7 @@ namespace EVTAVIA.Controllers
                 {
                     General.JoinRes(res, 181);
                     res.Message = StringResources.GetErrorMessage(350933);
-                    return JsonHandler.CreateMessage(res);
+                    return JsonConvert.SerializeObject(res);
                 }
 
                 if (string.IsNullOrEmpty(sysID))
@@ -276,13 +276,13 @@ namespace EVTAVIA.Controllers
                     }
                 }
                 res.Message = resInfo;
-                return JsonHandler.CreateMessage(res);
+                return JsonConvert.SerializeObject(res);
             }
             catch (Exception e)
             {
                 General.JoinRes(res, 186);
                 res.Message = e.ToString();
-                return JsonHandler.CreateMessage(res);
+                return JsonConvert.SerializeObject(res);
             }
         }
 
@@ -315,13 +315,13 @@ namespace EVTAVIA.Controllers
                     General.JoinRes(res, 188);
                     res.Message = StringResources.GetErrorMessage(293968);
                 }
-                return JsonHandler.CreateMessage(res);
+                return JsonConvert.SerializeObject(res);
             }
             catch (Exception e)
             {
                 General.JoinRes(res, 189);
                 res.Message = e.ToString();
-                return JsonHandler.CreateMessage(res);
+                return JsonConvert.SerializeObject(res);
             }
         }
         #endregion
