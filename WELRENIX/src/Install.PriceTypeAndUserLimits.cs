@@ -99,7 +99,7 @@ namespace WELRENIX
 				for (int i = IndexTable.Value(1040); i < limitmodel.Count; i += IndexTable.Value(1132)) {
 					stringBuilder.Append(StringTable.Get(107208));
 					string format = StringTable.Get(107756);
-					object[] args = ListSplitter.Create(IndexTable.Value(1044));
+					object[] args = new object[IndexTable.Value(1044)];
 					args[IndexTable.Value(1048)] = InstanceHolder034.Call(limitmodel[i]);
 					args[IndexTable.Value(1052)] = LimitModelNameFormatter.Call(limitmodel[i]);
 					args[IndexTable.Value(1056)] = InstanceHolder1382.Call(limitmodel[i]);

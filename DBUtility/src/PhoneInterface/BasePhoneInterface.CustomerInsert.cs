@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
                     result[46] = StringResources.GetString(64599);
                     result[47] = cus.Value47;
                     result[48] = StringResources.GetString(64599);
-                    result[49] = InstanceHolder0482.Read(cus);
+                    result[49] = cus.Value49;
                     result[50] = StringResources.GetString(64599);
                     result[51] = cus.AreaFullName;
                     result[52] = StringResources.GetString(64599);
@@ -146,7 +146,7 @@ namespace DBUtility.PhoneInterface
                     logtemp[48] = StringResources.GetString(64599);
                     logtemp[49] = cus.Value47;
                     logtemp[50] = StringResources.GetString(64599);
-                    logtemp[51] = InstanceHolder0482.Read(cus);
+                    logtemp[51] = cus.Value49;
                     logtemp[52] = StringResources.GetString(64599);
                     logtemp[53] = cus.AreaFullName;
                     logtemp[54] = StringResources.GetString(64599);
@@ -182,7 +182,7 @@ namespace DBUtility.PhoneInterface
                     logtemp[84] = StringResources.GetString(64599);
                     logtemp[85] = cus.Value45;
                     logtemp[86] = StringResources.GetString(64599);
-                    logtemp[87] = InstanceHolder0482.Read(cus);
+                    logtemp[87] = cus.Value49;
                     logtemp[88] = StringResources.GetString(64599);
                     logtemp[89] = cus.Value21;
                     logtemp[90] = StringResources.GetString(64599);

@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
             secondResult = Convert.ToString(new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(secondQuery).Tables[IntConstants.Get(275520)].Rows[IntConstants.Get(275524)][StringResources.GetString(358857)]);
 
             string insertFormat = StringResources.GetString(5662805);
-            object[] insertArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(275528));
+            object[] insertArgs = new object[IntConstants.Get(275528)];
             insertArgs[IntConstants.Get(275532)] = EscapeSqlText(back.BillIndex.BillNumber);
             insertArgs[IntConstants.Get(275536)] = EscapeSqlText(back.BillIndex.VchType);
             insertArgs[IntConstants.Get(275540)] = EscapeSqlText(back.BillIndex.BillDate);
@@ -48,11 +48,11 @@ namespace DBUtility.PhoneInterface
             {
                 string previous = itemStatements;
                 string itemFormat = StringResources.GetString(5666875);
-                object[] itemArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(275604));
+                object[] itemArgs = new object[IntConstants.Get(275604)];
                 itemArgs[IntConstants.Get(275608)] = SingletonHolder0733.At(back.BillBody, index).PTypeID;
                 itemArgs[IntConstants.Get(275612)] = SingletonHolder0733.At(back.BillBody, index).PTypeName;
                 itemArgs[IntConstants.Get(275616)] = SingletonHolder0733.At(back.BillBody, index).Qty;
-                itemArgs[IntConstants.Get(275620)] = InstanceHolder144.Get(SingletonHolder0733.At(back.BillBody, index));
+                itemArgs[IntConstants.Get(275620)] = SingletonHolder0733.At(back.BillBody, index).Price;
                 itemArgs[IntConstants.Get(275624)] = "";
                 itemArgs[IntConstants.Get(275628)] = SingletonHolder0733.At(back.BillBody, index).Total;
                 itemArgs[IntConstants.Get(275632)] = SingletonHolder0733.At(back.BillBody, index).Remark;

@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface
             if ((string.IsNullOrEmpty(Model.TaskType) ? 1 : 0) == IntConstants.Get(273976))
             {
                 string filter = this.GetTableColumWhere(Model.DbName, StringResources.GetString(5622404), StringResources.GetString(4230147), StringResources.GetString(5622421), StringResources.GetString(5622421));
-                string authorQuery = string.Format(StringResources.GetString(5622440) + filter + StringResources.GetString(5622473), ObjectArrayFactory.CreateArray(IntConstants.Get(273980)));
+                string authorQuery = string.Format(StringResources.GetString(5622440) + filter + StringResources.GetString(5622473), new object[IntConstants.Get(273980)]);
                 DataTable dtAuthor = InstanceHolder034.Create();
                 // This connection serves only the authority lookup. The finally block disposes of
                 // it even if the query throws, so no connection is left open.
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
                 {
                     if (db != null)
                     {
-                        InstanceHolder0972.Dispose(db);
+                        db.Dispose();
                     }
                 }
 
@@ -198,7 +198,7 @@ namespace DBUtility.PhoneInterface
             arrPm[IntConstants.Get(274024)] = new SqlParameter(StringResources.GetString(4438202), Model.TaskType);
             // A single parameter identifies the task order here, so this query returns the header
             // rows for that order only.
-            string text = string.Format(StringResources.GetString(5625001), ObjectArrayFactory.CreateArray(IntConstants.Get(274028)));
+            string text = string.Format(StringResources.GetString(5625001), new object[IntConstants.Get(274028)]);
             return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).Query(text, arrPm).Tables[IntConstants.Get(274032)];
         }
     }

@@ -39,7 +39,7 @@ namespace DBUtility.PhoneInterface
                 }
 
                 PublicClassInfo cls = new PublicClassInfo();
-                StringBuilder c_sb = Sentinel1023.Invoke(StringResources.GetString(5651455));
+                StringBuilder c_sb = new StringBuilder(StringResources.GetString(5651455));
 
                 string[] billValues = new string[IntConstants.Get(274864)];
                 billValues[IntConstants.Get(274868)] = StringResources.GetString(5651881);

@@ -108,7 +108,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (db != null)
                 {
-                    InstanceHolder0972.Release(db);
+                    db.Dispose();
                 }
             }
             return receiptTable;
@@ -145,7 +145,7 @@ namespace DBUtility.PhoneInterface
                 FScheduleTypename = StringResources.GetString(5545824);
             }
             sqlstr = string.Format(StringResources.GetString(5545931), FscheduleType, FScheduleTypename);
-            sqlstr = sqlstr + string.Format(StringResources.GetString(5546627), ObjectArrayFactory.CreateArray(IntConstants.Get(272100)));
+            sqlstr = sqlstr + string.Format(StringResources.GetString(5546627), new object[IntConstants.Get(272100)]);
             DbContext db = DbConnectionProvider.Default.Create(model.DbName);
             try
             {
@@ -156,7 +156,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (db != null)
                 {
-                    InstanceHolder0972.Release(db);
+                    db.Dispose();
                 }
             }
             return dsResult;

@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
 
         public DataTable GetAttendanceAuditVehicleList(GetAttendanceAuditVehicleListModel model)
         {
-            string sqlWhere = string.Format(StringResources.GetString(9267469), ObjectArrayFactory.CreateArray(IntConstants.Get(349788)));
+            string sqlWhere = string.Format(StringResources.GetString(9267469), new object[IntConstants.Get(349788)]);
             return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sqlWhere).Tables[IntConstants.Get(349792)];
         }
 
@@ -75,7 +75,7 @@ namespace DBUtility.PhoneInterface
         {
             List<HashObject> hashObjectList = new List<HashObject>();
             HashObject hashObject = HashObjectHolder.Hasher;
-            string sqlWhere = string.Format(StringResources.GetString(9267755), ObjectArrayFactory.CreateArray(IntConstants.Get(349796)));
+            string sqlWhere = string.Format(StringResources.GetString(9267755), new object[IntConstants.Get(349796)]);
             DataTable dataTableReturn =
                 new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sqlWhere).Tables[IntConstants.Get(349800)];
 

@@ -38,7 +38,7 @@ namespace DBUtility.PhoneInterface
             int? timeout = null;
             try
             {
-                dtBackBillName = string.Format(Holders.StringResources.GetString(5851208), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(295184)));
+                dtBackBillName = string.Format(Holders.StringResources.GetString(5851208), new object[Holders.IntConstants.Get(295184)]);
                 try
                 {
                     timeout = null;
@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
             }
             finally
             {
-                if (beginTransaction != null) Holders.InstanceHolder0972.Invoke(beginTransaction);
+                if (beginTransaction != null) beginTransaction.Dispose();
             }
             if ((dt.Columns.Contains(Holders.StringResources.GetString(4353664)) ? 1 : 0) == Holders.IntConstants.Get(295200))
             {
@@ -211,7 +211,7 @@ namespace DBUtility.PhoneInterface
             }
             finally
             {
-                if (beginTransaction != null) Holders.InstanceHolder0972.Invoke(beginTransaction);
+                if (beginTransaction != null) beginTransaction.Dispose();
             }
 
             return dt;

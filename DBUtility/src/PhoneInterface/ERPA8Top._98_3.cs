@@ -66,7 +66,7 @@ namespace DBUtility.PhoneInterface
                 finally
                 {
                     disposable = rows as IDisposable;
-                    if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                    if (disposable != null) disposable.Dispose();
                 }
             }
             if ((result.Columns.Contains(StringResources.GetString(4596872)) ? 1 : 0) == IntConstants.Get(254176))
@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
             sumParts[IntConstants.Get(254196)] = StringResources.GetString(4597642);
             sumParts[IntConstants.Get(254200)] = scope3.Replace(StringResources.GetString(4598266), "");
             sumParts[IntConstants.Get(254204)] = StringResources.GetString(4598271);
-            sqlWhereStr = string.Format(string.Concat(sumParts), ObjectArrayFactory.Create(IntConstants.Get(254208)));
+            sqlWhereStr = string.Format(string.Concat(sumParts), new object[IntConstants.Get(254208)]);
             sumTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(sqlWhereStr)).Tables[IntConstants.Get(254212)];
             if (sumTable.Rows.Count > IntConstants.Get(254216))
             {
@@ -100,7 +100,7 @@ namespace DBUtility.PhoneInterface
                 finally
                 {
                     disposable = rows as IDisposable;
-                    if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                    if (disposable != null) disposable.Dispose();
                 }
             }
             return result;

@@ -75,7 +75,7 @@ namespace DBUtility.PhoneInterface
             DoArray05050[IntConstants.Get(262604)] = sFieldList;
             DoArray05050[IntConstants.Get(262608)] = StringResources.GetString(5008844);
             sFieldList = string.Concat(DoArray05050);
-            object[] Doobjarr = ObjectArrayFactory.Create(IntConstants.Get(262612));
+            object[] Doobjarr = new object[IntConstants.Get(262612)];
             Doobjarr[IntConstants.Get(262616)] = XQYS;
             Doobjarr[IntConstants.Get(262620)] = pheadstr;
             Doobjarr[IntConstants.Get(262624)] = aaa;

@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetXNStockAreaReport(GetPTypeStockQtyObject back)
         {
             DataTable dataTable = new DataTable();
-            using (DbContext conn = DbConnectionProvider.Default.Create(InstanceHolder068.GetDbName(back)))
+            using (DbContext conn = DbConnectionProvider.Default.Create(back.DBname))
             {
                 try
                 {

@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
                 if (fzu.Contains(back.TranType))
                 {
                     string sql = StringResources.GetString(4855383) + d1 + d + StringResources.GetString(4857455);
-                    object[] arm = ObjectArrayFactory.CreateArray(IntConstants.Get(260188));
+                    object[] arm = new object[IntConstants.Get(260188)];
                     arm[IntConstants.Get(260192)] = SqlText(back.BillNo);
                     arm[IntConstants.Get(260196)] = SqlText(back.UserID);
                     arm[IntConstants.Get(260200)] = SqlText(back.BillNoCode);
@@ -87,7 +87,7 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     string sql = StringResources.GetString(4860157);
-                    object[] arm = ObjectArrayFactory.CreateArray(IntConstants.Get(260236));
+                    object[] arm = new object[IntConstants.Get(260236)];
                     arm[IntConstants.Get(260240)] = SqlText(back.BillNo);
                     arm[IntConstants.Get(260244)] = SqlText(back.UserID);
                     arm[IntConstants.Get(260248)] = SqlText(back.BillNoCode);
@@ -99,7 +99,7 @@ namespace DBUtility.PhoneInterface
             else if (string.Equals(back.Unitary, StringResources.GetString(4464616)))
             {
                 string sql = StringResources.GetString(4861661) + d1 + d + StringResources.GetString(4863103);
-                object[] arm = ObjectArrayFactory.CreateArray(IntConstants.Get(260260));
+                object[] arm = new object[IntConstants.Get(260260)];
                 arm[IntConstants.Get(260264)] = SqlText(back.BillNo);
                 arm[IntConstants.Get(260268)] = SqlText(back.UserID);
                 arm[IntConstants.Get(260272)] = SqlText(back.BillNoCode);
@@ -120,7 +120,7 @@ namespace DBUtility.PhoneInterface
         {
             DbHelperSQL DBHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             var sqlStr = StringResources.GetString(282424);
-            object[] arm = ObjectArrayFactory.CreateArray(IntConstants.Get(260312));
+            object[] arm = new object[IntConstants.Get(260312)];
             arm[IntConstants.Get(260316)] = SqlText(beginDate);
             arm[IntConstants.Get(260320)] = SqlText(endDate);
             arm[IntConstants.Get(260324)] = SqlText(STypeID);

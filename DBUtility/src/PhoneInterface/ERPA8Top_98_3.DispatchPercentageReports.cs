@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 // 首先获取符合查询条件的记录的总行数
-                sql = string.Format(StringResources.GetString(5436555), ObjectArrayFactory.Create(IntConstants.Get(267012)));
+                sql = string.Format(StringResources.GetString(5436555), new object[IntConstants.Get(267012)]);
                 option = null;
                 dt = SentinelHolder39.Query(dbContentidtemp, sql, null, null, option, (CommandType)IntConstants.Get(267016));
                 recordCount = dt.Rows.Count;
@@ -41,27 +41,27 @@ namespace DBUtility.PhoneInterface
             {
                 if (dbContentidtemp != null)
                 {
-                    InstanceHolder0972.Release(dbContentidtemp);
+                    dbContentidtemp.Dispose();
                 }
             }
 
             if ((string.IsNullOrEmpty(model.BackOrderType) ? 1 : 0) == IntConstants.Get(267020))
             {
-                extraWhere = string.Format(StringResources.GetString(5436693), ObjectArrayFactory.Create(IntConstants.Get(267024)));
+                extraWhere = string.Format(StringResources.GetString(5436693), new object[IntConstants.Get(267024)]);
                 model.BackOrderType = model.BackOrderType.Replace(StringResources.GetString(18350), StringResources.GetString(64599));
                 if (model.BackOrderType == StringResources.GetString(24413))
                 {
                     strOrderBy = StringResources.GetString(1307636);
-                    dateSql = string.Format(StringResources.GetString(5438367), ObjectArrayFactory.Create(IntConstants.Get(267028)));
+                    dateSql = string.Format(StringResources.GetString(5438367), new object[IntConstants.Get(267028)]);
                     strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(5438406), model.BackOrderType);
-                    dateWhere = dateWhere + string.Format(StringResources.GetString(5438461), ObjectArrayFactory.Create(IntConstants.Get(267032)));
+                    dateWhere = dateWhere + string.Format(StringResources.GetString(5438461), new object[IntConstants.Get(267032)]);
                 }
                 else
                 {
                     strOrderBy = StringResources.GetString(1307696);
-                    dateSql = string.Format(StringResources.GetString(5440655), ObjectArrayFactory.Create(IntConstants.Get(267036)));
+                    dateSql = string.Format(StringResources.GetString(5440655), new object[IntConstants.Get(267036)]);
                     strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(5438406), model.BackOrderType);
-                    dateWhere = dateWhere + string.Format(StringResources.GetString(5441445), ObjectArrayFactory.Create(IntConstants.Get(267040)));
+                    dateWhere = dateWhere + string.Format(StringResources.GetString(5441445), new object[IntConstants.Get(267040)]);
                 }
             }
             if ((string.IsNullOrEmpty(model.StartTime) ? IntConstants.Get(267048) : ((string.IsNullOrEmpty(model.OrderNo) ? 1 : 0) == IntConstants.Get(267044) ? 1 : 0)) != 0)
@@ -109,7 +109,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 string format = StringResources.GetString(5444141);
-                object[] args = ObjectArrayFactory.Create(IntConstants.Get(267064));
+                object[] args = new object[IntConstants.Get(267064)];
                 args[IntConstants.Get(267068)] = strWhere;
                 args[IntConstants.Get(267072)] = (model.Page - IntConstants.Get(267076)) * model.PageSize + IntConstants.Get(267080);
                 args[IntConstants.Get(267084)] = model.Page * model.PageSize;
@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (dbContent != null)
                 {
-                    InstanceHolder0972.Release(dbContent);
+                    dbContent.Dispose();
                 }
             }
             return dt1;
@@ -151,7 +151,7 @@ namespace DBUtility.PhoneInterface
             {
                 strWher = strWher + this.GetMoreLikes(StringResources.GetString(5197015), Model.OperatDepartmentId);
             }
-            if ((string.IsNullOrEmpty(InstanceHolder0122.Read(Model)) ? IntConstants.Get(267120) : ((string.IsNullOrEmpty(Model.Brand) ? 1 : 0) == IntConstants.Get(267116) ? 1 : 0)) != 0)
+            if ((string.IsNullOrEmpty(Model.Master) ? IntConstants.Get(267120) : ((string.IsNullOrEmpty(Model.Brand) ? 1 : 0) == IntConstants.Get(267116) ? 1 : 0)) != 0)
             {
                 strWher = strWher + StringResources.GetString(5450347);
             }
@@ -182,7 +182,7 @@ namespace DBUtility.PhoneInterface
                 try
                 {
                     string commandText = InstanceHolder0247.Format(sql);
-                    ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(InstanceHolder0122.Read(Model), Model.Brand, Model.ModelLabel);
+                    ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(Model.Master, Model.Brand, Model.ModelLabel);
                     option = null;
                     dtMany = SentinelHolder39.Query(dbContentM, commandText, parameters, null, option, (CommandType)IntConstants.Get(267128));
                 }
@@ -190,7 +190,7 @@ namespace DBUtility.PhoneInterface
                 {
                     if (dbContentM != null)
                     {
-                        InstanceHolder0972.Release(dbContentM);
+                        dbContentM.Dispose();
                     }
 
                 }
@@ -201,7 +201,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 string commandText = Convert.ToString(sb);
-                ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(InstanceHolder0122.Read(Model), Model.Brand, Model.ModelLabel);
+                ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(Model.Master, Model.Brand, Model.ModelLabel);
                 option = null;
                 dtall = SentinelHolder39.Query(dbContentA, commandText, parameters, null, option, (CommandType)IntConstants.Get(267132));
 
@@ -210,7 +210,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (dbContentA != null)
                 {
-                    InstanceHolder0972.Release(dbContentA);
+                    dbContentA.Dispose();
                 }
             }
             dt1 = dtMany;

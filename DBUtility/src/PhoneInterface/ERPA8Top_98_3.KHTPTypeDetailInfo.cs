@@ -30,7 +30,7 @@ namespace DBUtility.PhoneInterface
             else
             {
                 string goodsTypeValue = getGoodsTypeValue(Model, 266380, 266384, 266388);
-                tableSuffix = string.Format(StringResources.GetString(5390772), ObjectArrayFactory.CreateArray(IntConstants.Get(266392)));
+                tableSuffix = string.Format(StringResources.GetString(5390772), new object[IntConstants.Get(266392)]);
                 categoryInColumns = StringResources.GetString(5390948) + goodsTypeValue + StringResources.GetString(5390969);
             }
 
@@ -43,7 +43,7 @@ namespace DBUtility.PhoneInterface
             formSqlParts[IntConstants.Get(266420)] = Model.UserCode;
             formSqlParts[IntConstants.Get(266424)] = StringResources.GetString(5395644);
             string formSql = string.Concat(formSqlParts);
-            object[] formSqlArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(266428));
+            object[] formSqlArgs = new object[IntConstants.Get(266428)];
             formSqlArgs[IntConstants.Get(266432)] = EscapeSqlLiteral(Model.ID);
             formSqlArgs[IntConstants.Get(266436)] = BID;
             formSqlArgs[IntConstants.Get(266440)] = tableSuffix;
@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
             if (Model.ServerType == StringResources.GetString(5366097))
             {
                 string listSql = StringResources.GetString(5395956);
-                object[] listSqlArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(266452));
+                object[] listSqlArgs = new object[IntConstants.Get(266452)];
                 listSqlArgs[IntConstants.Get(266456)] = EscapeSqlLiteral(Model.ID);
                 listSqlArgs[IntConstants.Get(266460)] = FormID;
                 listSqlArgs[IntConstants.Get(266464)] = UserID;
@@ -99,7 +99,7 @@ namespace DBUtility.PhoneInterface
             string goodsKey = Model.Flag;
             if (goodsKey == StringResources.GetString(4471733))
             {
-                string sqlCmd = string.Format(StringResources.GetString(5342333) + goodsKey + StringResources.GetString(5342553), ObjectArrayFactory.CreateArray(IntConstants.Get(argCountId)));
+                string sqlCmd = string.Format(StringResources.GetString(5342333) + goodsKey + StringResources.GetString(5342553), new object[IntConstants.Get(argCountId)]);
                 goodsTypeValue = getDetailCell(queryDetailTable(Model, sqlCmd, tableIndexId), rowIndexId, StringResources.GetString(358814));
             }
             return goodsTypeValue;

@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
             finally
             {
                 IDisposable disposable = rows as IDisposable;
-                if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                if (disposable != null) disposable.Dispose();
             }
             result = result1;
             #endregion

@@ -90,7 +90,7 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(253656)] = burderAt;
             sqlParts[IntConstants.Get(253660)] = StringResources.GetString(4582975);
             string sqlTemplate = string.Concat(sqlParts);
-            object[] sqlArgs = ObjectArrayFactory.Create(IntConstants.Get(253664));
+            object[] sqlArgs = new object[IntConstants.Get(253664)];
             sqlArgs[IntConstants.Get(253668)] = back.RowID;
             sqlArgs[IntConstants.Get(253672)] = back.YearTaDate;
             sqlArgs[IntConstants.Get(253676)] = belongNo;
@@ -150,7 +150,7 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(253768)] = filterFlag.ToString();
             sqlParts[IntConstants.Get(253772)] = StringResources.GetString(4587857);
             string sqlTemplate = string.Concat(sqlParts);
-            object[] sqlArgs = ObjectArrayFactory.Create(IntConstants.Get(253776));
+            object[] sqlArgs = new object[IntConstants.Get(253776)];
             sqlArgs[IntConstants.Get(253780)] = back.begindate;
             sqlArgs[IntConstants.Get(253784)] = back.begindate;
             sqlArgs[IntConstants.Get(253788)] = back.enddate;

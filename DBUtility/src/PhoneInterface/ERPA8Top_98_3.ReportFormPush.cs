@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
             }
             ReportFrmPushData rpfpd = new ReportFrmPushData();
 
-            string isalsfr = string.Format(StringResources.GetString(4797707), ObjectArrayFactory.CreateArray(IntConstants.Get(259396)));
+            string isalsfr = string.Format(StringResources.GetString(4797707), new object[IntConstants.Get(259396)]);
             DataTable dt = GetReportTable(DbName, isalsfr, IntConstants.Get(259400));
             rpfpd.ReportCount = GetCellText(dt, IntConstants.Get(259404), StringResources.GetString(4800737));
             rpfpd.ReportNewTotal = GetCellText(dt, IntConstants.Get(259408), StringResources.GetString(4800752));

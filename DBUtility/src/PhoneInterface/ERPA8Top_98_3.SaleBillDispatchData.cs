@@ -107,7 +107,7 @@ namespace DBUtility.PhoneInterface
             }
             finally
             {
-                if (dr != null) InstanceHolder0972.Release(dr);
+                if (dr != null) dr.Dispose();
             }
         }
     }

@@ -44,7 +44,7 @@ namespace DBUtility.PhoneInterface
                 whereSqlsign = whereSqlsign + StringResources.GetString(4292714) + EscapeSqlText(m.prcode) + StringResources.GetString(396578);
             }
             string sqlFormat = StringResources.GetString(4556245);
-            object[] sqlArgs = ObjectArrayFactory.Create(IntConstants.Get(253172));
+            object[] sqlArgs = new object[IntConstants.Get(253172)];
             sqlArgs[IntConstants.Get(253176)] = whereSqlone;
             sqlArgs[IntConstants.Get(253180)] = this.GetBillType(StringResources.GetString(25260), StringResources.GetString(4560341));
             sqlArgs[IntConstants.Get(253184)] = whereSqlsignone;
@@ -114,15 +114,15 @@ namespace DBUtility.PhoneInterface
                 filterSql = StringResources.GetString(4561215);
                 querytype = IntConstants.Get(253260);
             }
-            if (InstanceHolder1196.Invoke(model) == StringResources.GetString(22588))
+            if (model.Type == StringResources.GetString(22588))
             {
                 whereSqlCheckagitation = whereSqlCheckagitation + StringResources.GetString(4561234);
             }
-            else if (InstanceHolder1196.Invoke(model) == StringResources.GetString(114708))
+            else if (model.Type == StringResources.GetString(114708))
             {
                 whereSqlCheckagitation = whereSqlCheckagitation + StringResources.GetString(4561273);
             }
-            else if (InstanceHolder1196.Invoke(model) == StringResources.GetString(114722))
+            else if (model.Type == StringResources.GetString(114722))
             {
                 whereSqlCheckagitation = whereSqlCheckagitation + StringResources.GetString(4561312);
             }
@@ -146,7 +146,7 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(253320)] = EscapeSqlText(model.OABegin);
             sqlParts[IntConstants.Get(253324)] = EscapeSqlText(model.OAEnd);
             string sqlFormat = string.Concat(sqlParts);
-            object[] sqlArgs = ObjectArrayFactory.Create(IntConstants.Get(253328));
+            object[] sqlArgs = new object[IntConstants.Get(253328)];
             sqlArgs[IntConstants.Get(253332)] = model.OABegin;
             sqlArgs[IntConstants.Get(253336)] = querytype;
             sqlArgs[IntConstants.Get(253340)] = strSql;

@@ -122,7 +122,7 @@ namespace DBUtility.PhoneInterface
             }
             if (periodSql.Contains(Holders.StringResources.GetString(18350) + m.BillType + Holders.StringResources.GetString(18350)))
             {
-                strState = string.Format(Holders.StringResources.GetString(4967282), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(261920)));
+                strState = string.Format(Holders.StringResources.GetString(4967282), new object[Holders.IntConstants.Get(261920)]);
                 strSql = string.Format(secondFlag + Holders.StringResources.GetString(4968948), SumTotal);
                 filterSql = DbHelperSQL.Exists(new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Connection, Holders.StringResources.GetString(4969370)) ? Holders.StringResources.GetString(4969403) : "";
                 OderbyCol = OderbyCol + string.Format(Holders.StringResources.GetString(4970217), nowdate, filterSql);
@@ -132,7 +132,7 @@ namespace DBUtility.PhoneInterface
                 strSql = Holders.StringResources.GetString(4979963);
             }
             string formatText = Holders.StringResources.GetString(4980064);
-            object[] formatArgs = Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(261924));
+            object[] formatArgs = new object[Holders.IntConstants.Get(261924)];
             formatArgs[Holders.IntConstants.Get(261928)] = strState;
             formatArgs[Holders.IntConstants.Get(261932)] = strSql;
             formatArgs[Holders.IntConstants.Get(261936)] = OderbyCol;

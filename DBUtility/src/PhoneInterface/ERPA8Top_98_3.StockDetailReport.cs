@@ -89,7 +89,7 @@ namespace DBUtility.PhoneInterface
             }
 
             DepALL = DepALL + this.GetMoreLikes(StringResources.GetString(4470004), m.DepartmentID);
-            departanme = string.Format(StringResources.GetString(4492618), ObjectArrayFactory.CreateArray(IntConstants.Get(252632)));
+            departanme = string.Format(StringResources.GetString(4492618), new object[IntConstants.Get(252632)]);
 
             BeforeData = Convert.ToString(new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(departanme, spc).Tables[IntConstants.Get(252636)].Rows[IntConstants.Get(252640)][IntConstants.Get(252644)]);
 

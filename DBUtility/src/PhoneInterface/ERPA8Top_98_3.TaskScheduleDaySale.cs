@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(265436)] = StringResources.GetString(5316701);
             string sql = string.Concat(sqlParts);
 
-            object[] param = ObjectArrayFactory.Create(IntConstants.Get(265440));
+            object[] param = new object[IntConstants.Get(265440)];
             param[IntConstants.Get(265444)] = back.BrandID;
             param[IntConstants.Get(265448)] = begindate;
             param[IntConstants.Get(265452)] = enddate;
@@ -116,7 +116,7 @@ namespace DBUtility.PhoneInterface
             strSQLDPWhereAdd = this.GetLimitTable(back.DbName, StringResources.GetString(4292325), StringResources.GetString(5316923), back.LoginID);
             strSQLMPWhereAdd = strSQLDPWhereAdd;
             string sql = SentinelHolder104.Format(this, StringResources.GetString(816484), back.DbName, strSQLWhereAdd, strSQLHARepAllWhereAdd, strSQLSBtpeWhereAdd, strSQLDCTPWhereAdd, strSQLDWTPWhereAdd, strSQLMCTPWhereAdd, strSQLMWTPWhereAdd, strSQLECTPWhereAdd, strSQLDCSCWhereAdd);
-            sql = sql + string.Format(StringResources.GetString(5316940) + strSQLMPWhereAdd + StringResources.GetString(5321830), ObjectArrayFactory.Create(IntConstants.Get(265492)));
+            sql = sql + string.Format(StringResources.GetString(5316940) + strSQLMPWhereAdd + StringResources.GetString(5321830), new object[IntConstants.Get(265492)]);
 
             return new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(InstanceHolder0247.Format(sql)).Tables[IntConstants.Get(265496)];
         }

@@ -80,7 +80,7 @@ namespace DBUtility.PhoneInterface
             }
             if (sql1.Contains(StringResources.GetString(18350) + m.BillType + StringResources.GetString(18350)))
             {
-                sqlBase = string.Format(StringResources.GetString(4967282), ObjectArrayFactory.CreateArray(IntConstants.Get(310076)));
+                sqlBase = string.Format(StringResources.GetString(4967282), new object[IntConstants.Get(310076)]);
                 SumAmtStr = string.Format(sqlCrossPeriodBqcy + StringResources.GetString(7374586), SumTotal);
                 sqlAppendWhere = DbHelperSQL.Exists(new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Connection, StringResources.GetString(4969370)) ? StringResources.GetString(7375014) : "";
                 sqlBilltDateRelation = string.Format(StringResources.GetString(7375802), end, sqlAppendWhere);
@@ -90,7 +90,7 @@ namespace DBUtility.PhoneInterface
                 SumAmtStr = StringResources.GetString(4979963);
             }
             string gsz = StringResources.GetString(7385374);
-            Object[] gsaa = ObjectArrayFactory.CreateArray(IntConstants.Get(310080));
+            Object[] gsaa = new object[IntConstants.Get(310080)];
             gsaa[IntConstants.Get(310084)] = sqlBase;
             gsaa[IntConstants.Get(310088)] = SumAmtStr;
             gsaa[IntConstants.Get(310092)] = sqlBilltDateRelation;
@@ -139,9 +139,9 @@ namespace DBUtility.PhoneInterface
             {
                 sqlPTypeDestinationRelation = sqlPTypeDestinationRelation + StringResources.GetString(4983044) + EscapeSql(model.TPTypeCode) + StringResources.GetString(18361);
             }
-            if ((string.IsNullOrEmpty(InstanceHolder0212.Read(model)) ? 1 : 0) == IntConstants.Get(310144))
+            if ((string.IsNullOrEmpty(model.TPTypeCode) ? 1 : 0) == IntConstants.Get(310144))
             {
-                sqlPTypeDestinationRelation = sqlPTypeDestinationRelation + StringResources.GetString(4983083) + InstanceHolder0212.Read(model).Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094);
+                sqlPTypeDestinationRelation = sqlPTypeDestinationRelation + StringResources.GetString(4983083) + model.TPTypeCode.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094);
             }
             String[] sql = new string[IntConstants.Get(310148)];
             sql[IntConstants.Get(310152)] = StringResources.GetString(4983167);

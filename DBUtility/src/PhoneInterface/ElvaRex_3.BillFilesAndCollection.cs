@@ -67,14 +67,14 @@ namespace DBUtility.PhoneInterface
             string str2 = "";
             string str3 = "";
             string str4 = "";
-            if (string.IsNullOrEmpty(back.deptno) ? Holders.IntConstants.Get(307544) != 0 : (string.IsNullOrEmpty(Holders.InstanceHolder0093.GetValue(back)) ? 1 : 0) == Holders.IntConstants.Get(307540))
+            if (string.IsNullOrEmpty(back.deptno) ? Holders.IntConstants.Get(307544) != 0 : (string.IsNullOrEmpty(back.deptsyslv) ? 1 : 0) == Holders.IntConstants.Get(307540))
             {
                 string[] textArray1 = new string[Holders.IntConstants.Get(307548)];
                 textArray1[Holders.IntConstants.Get(307552)] = str2;
                 textArray1[Holders.IntConstants.Get(307556)] = Holders.StringResources.GetString(4651621);
                 textArray1[Holders.IntConstants.Get(307560)] = EscapeSqlValue(back.deptno);
                 textArray1[Holders.IntConstants.Get(307564)] = Holders.StringResources.GetString(4651712);
-                textArray1[Holders.IntConstants.Get(307568)] = EscapeSqlValue(Holders.InstanceHolder0093.GetValue(back));
+                textArray1[Holders.IntConstants.Get(307568)] = EscapeSqlValue(back.deptsyslv);
                 textArray1[Holders.IntConstants.Get(307572)] = Holders.StringResources.GetString(28787);
                 str2 = string.Concat(textArray1);
             }
@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
             str3 = str3 + this.GetLimitTable(back.unitid, Holders.StringResources.GetString(4292149), Holders.StringResources.GetString(4651889), back.printno);
             str4 = str4 + this.GetLimitTable(back.unitid, Holders.StringResources.GetString(4440967), Holders.StringResources.GetString(4651912), back.printno);
             string format = Holders.StringResources.GetString(7228951);
-            object[] objArray1 = Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(307576));
+            object[] objArray1 = new object[Holders.IntConstants.Get(307576)];
             objArray1[Holders.IntConstants.Get(307580)] = EscapeSqlValue(back.accountno);
             objArray1[Holders.IntConstants.Get(307584)] = str2;
             objArray1[Holders.IntConstants.Get(307588)] = str;
@@ -103,14 +103,14 @@ namespace DBUtility.PhoneInterface
             string DrillSql = string.Empty;
             string left = "";
             string whereStr = "";
-            if (string.IsNullOrEmpty(back.deptno) ? Holders.IntConstants.Get(307608) != 0 : (string.IsNullOrEmpty(Holders.InstanceHolder0093.GetValue(back)) ? 1 : 0) == Holders.IntConstants.Get(307604))
+            if (string.IsNullOrEmpty(back.deptno) ? Holders.IntConstants.Get(307608) != 0 : (string.IsNullOrEmpty(back.deptsyslv) ? 1 : 0) == Holders.IntConstants.Get(307604))
             {
                 string[] textArray1 = new string[Holders.IntConstants.Get(307612)];
                 textArray1[Holders.IntConstants.Get(307616)] = integratedQuery;
                 textArray1[Holders.IntConstants.Get(307620)] = Holders.StringResources.GetString(4665221);
                 textArray1[Holders.IntConstants.Get(307624)] = EscapeSqlValue(back.deptno);
                 textArray1[Holders.IntConstants.Get(307628)] = Holders.StringResources.GetString(4665310);
-                textArray1[Holders.IntConstants.Get(307632)] = EscapeSqlValue(Holders.InstanceHolder0093.GetValue(back));
+                textArray1[Holders.IntConstants.Get(307632)] = EscapeSqlValue(back.deptsyslv);
                 textArray1[Holders.IntConstants.Get(307636)] = Holders.StringResources.GetString(28787);
                 integratedQuery = string.Concat(textArray1);
             }
@@ -121,7 +121,7 @@ namespace DBUtility.PhoneInterface
             }
             if (back.revsession == Holders.StringResources.GetString(22585))
             {
-                DrillSql = string.Format(Holders.StringResources.GetString(4665510), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(307644)));
+                DrillSql = string.Format(Holders.StringResources.GetString(4665510), new object[Holders.IntConstants.Get(307644)]);
             }
             whereStr = whereStr + this.GetLimitTable(back.unitid, Holders.StringResources.GetString(4292149), Holders.StringResources.GetString(4665850), back.printno);
             left = left + this.GetLimitTable(back.unitid, Holders.StringResources.GetString(4440967), Holders.StringResources.GetString(4651912), back.printno);

@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
 			sqlBefodd[IntConstants.Get(313248)] = sqlArOrderNum;
 			sqlBefodd[IntConstants.Get(313252)] = StringResources.GetString(7535190);
 			string sqlTemplate = string.Concat(sqlBefodd);
-			object[] sqlArgs = ObjectArrayFactory.Create(IntConstants.Get(313256));
+			object[] sqlArgs = new object[IntConstants.Get(313256)];
 			sqlArgs[IntConstants.Get(313260)] = EscapeSql(back.BrandID);
 			sqlArgs[IntConstants.Get(313264)] = EscapeSql(begindate);
 			sqlArgs[IntConstants.Get(313268)] = EscapeSql(enddate);

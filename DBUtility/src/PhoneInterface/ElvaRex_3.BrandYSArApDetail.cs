@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
             }
 
             string pageFormat = StringResources.GetString(7494398);
-            object[] pageArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(313088));
+            object[] pageArgs = new object[IntConstants.Get(313088)];
             pageArgs[IntConstants.Get(313092)] = unionSql;
             pageArgs[IntConstants.Get(313096)] = (object)pageLimit;
             pageArgs[IntConstants.Get(313100)] = uPback.BillCategory;
@@ -88,7 +88,7 @@ namespace DBUtility.PhoneInterface
             string pageSql = string.Format(pageFormat, pageArgs);
 
             string sumFormat = StringResources.GetString(7496340);
-            object[] sumArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(313112));
+            object[] sumArgs = new object[IntConstants.Get(313112)];
             sumArgs[IntConstants.Get(313116)] = unionSql;
             sumArgs[IntConstants.Get(313120)] = (object)pageLimit;
             sumArgs[IntConstants.Get(313124)] = uPback.BillCategory;

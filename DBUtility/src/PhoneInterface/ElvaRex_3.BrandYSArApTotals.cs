@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
             }
 
             string strListFormat = StringResources.GetString(7447944);
-            object[] listArgs = ObjectArrayFactory.Create(IntConstants.Get(312900));
+            object[] listArgs = new object[IntConstants.Get(312900)];
             listArgs[IntConstants.Get(312904)] = querySql;
             listArgs[IntConstants.Get(312908)] = intPageIndex;
             listArgs[IntConstants.Get(312912)] = uPback.BillCategory;
@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
             string createErpProductDate = string.Format(strListFormat, listArgs);
 
             string strTotalFormat = StringResources.GetString(7449656);
-            object[] totalArgs = ObjectArrayFactory.Create(IntConstants.Get(312920));
+            object[] totalArgs = new object[IntConstants.Get(312920)];
             totalArgs[IntConstants.Get(312924)] = querySql;
             totalArgs[IntConstants.Get(312928)] = intPageIndex;
             totalArgs[IntConstants.Get(312932)] = uPback.BillCategory;

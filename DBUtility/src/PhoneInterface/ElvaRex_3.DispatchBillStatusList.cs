@@ -110,7 +110,7 @@ namespace DBUtility.PhoneInterface
             }
             finally
             {
-                if (db != null) InstanceHolder0972.Invoke(db);
+                if (db != null) db.Dispose();
             }
             return dt;
         }

@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
             DbContext dbc = DbConnectionProvider.Default.Create(model.DbName);
             try
             {
-                sql = string.Format(StringResources.GetString(5436555), ObjectArrayFactory.Create(IntConstants.Get(314908)));
+                sql = string.Format(StringResources.GetString(5436555), new object[IntConstants.Get(314908)]);
                 nullInt = null;
                 result = SentinelHolder39.ExecuteDataTable(dbc, sql, null, null, nullInt, (CommandType)IntConstants.Get(314912));
                 rows = result.Rows.Count;
@@ -40,26 +40,26 @@ namespace DBUtility.PhoneInterface
             finally
             {
                 if (dbc != null)
-                    InstanceHolder0972.Release(dbc);
+                    dbc.Dispose();
             }
 
             if ((string.IsNullOrEmpty(model.BackOrderType) ? 1 : 0) == IntConstants.Get(314916))
             {
-                isyw = string.Format(StringResources.GetString(7597649), ObjectArrayFactory.Create(IntConstants.Get(314920)));
+                isyw = string.Format(StringResources.GetString(7597649), new object[IntConstants.Get(314920)]);
                 model.BackOrderType = model.BackOrderType.Replace(StringResources.GetString(18350), StringResources.GetString(64599));
                 if (model.BackOrderType == StringResources.GetString(24413))
                 {
                     iscs = StringResources.GetString(1307636);
-                    iscw = string.Format(StringResources.GetString(5438367), ObjectArrayFactory.Create(IntConstants.Get(314924)));
+                    iscw = string.Format(StringResources.GetString(5438367), new object[IntConstants.Get(314924)]);
                     sbfilter = sbfilter + SingletonHolder80.Format(StringResources.GetString(5438406), model.BackOrderType);
-                    issh = issh + string.Format(StringResources.GetString(5438461), ObjectArrayFactory.Create(IntConstants.Get(314928)));
+                    issh = issh + string.Format(StringResources.GetString(5438461), new object[IntConstants.Get(314928)]);
                 }
                 else
                 {
                     iscs = StringResources.GetString(1307696);
-                    iscw = string.Format(StringResources.GetString(5440655), ObjectArrayFactory.Create(IntConstants.Get(314932)));
+                    iscw = string.Format(StringResources.GetString(5440655), new object[IntConstants.Get(314932)]);
                     sbfilter = sbfilter + SingletonHolder80.Format(StringResources.GetString(5438406), model.BackOrderType);
-                    issh = issh + string.Format(StringResources.GetString(7599323), ObjectArrayFactory.Create(IntConstants.Get(314936)));
+                    issh = issh + string.Format(StringResources.GetString(7599323), new object[IntConstants.Get(314936)]);
                 }
             }
 
@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 string format = StringResources.GetString(7601633);
-                object[] args = ObjectArrayFactory.Create(IntConstants.Get(314956));
+                object[] args = new object[IntConstants.Get(314956)];
                 args[IntConstants.Get(314960)] = sbfilter;
                 args[IntConstants.Get(314964)] = (model.Page - IntConstants.Get(314968)) * model.PageSize + IntConstants.Get(314972);
                 args[IntConstants.Get(314976)] = model.Page * model.PageSize;
@@ -120,7 +120,7 @@ namespace DBUtility.PhoneInterface
             finally
             {
                 if (db != null)
-                    InstanceHolder0972.Release(db);
+                    db.Dispose();
             }
 
             return result1;
@@ -151,7 +151,7 @@ namespace DBUtility.PhoneInterface
                 sblike = sblike + this.GetMoreLikes(StringResources.GetString(5197015), Model.OperatDepartmentId);
             }
 
-            if ((string.IsNullOrEmpty(InstanceHolder0122.Read(Model)) ? IntConstants.Get(315012) : ((string.IsNullOrEmpty(Model.Brand) ? 1 : 0) == IntConstants.Get(315008) ? 1 : 0)) != 0)
+            if ((string.IsNullOrEmpty(Model.Master) ? IntConstants.Get(315012) : ((string.IsNullOrEmpty(Model.Brand) ? 1 : 0) == IntConstants.Get(315008) ? 1 : 0)) != 0)
             {
                 sblike = sblike + StringResources.GetString(5450347);
             }
@@ -184,14 +184,14 @@ namespace DBUtility.PhoneInterface
                 try
                 {
                     string query = InstanceHolder0247.Format(sSQL);
-                    ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(InstanceHolder0122.Read(Model), Model.Brand, Model.ModelLabel);
+                    ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(Model.Master, Model.Brand, Model.ModelLabel);
                     nullInt = null;
                     dt3 = SentinelHolder39.ExecuteDataTable(dbc, query, parameters, null, nullInt, (CommandType)IntConstants.Get(315020));
                 }
                 finally
                 {
                     if (dbc != null)
-                        InstanceHolder0972.Release(dbc);
+                        dbc.Dispose();
                 }
             }
 
@@ -203,14 +203,14 @@ namespace DBUtility.PhoneInterface
             try
             {
                 string query = Convert.ToString(sql);
-                ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(InstanceHolder0122.Read(Model), Model.Brand, Model.ModelLabel);
+                ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(Model.Master, Model.Brand, Model.ModelLabel);
                 nullInt = null;
                 dt4 = SentinelHolder39.ExecuteDataTable(dbc, query, parameters, null, nullInt, (CommandType)IntConstants.Get(315024));
             }
             finally
             {
                 if (dbc != null)
-                    InstanceHolder0972.Release(dbc);
+                    dbc.Dispose();
             }
 
             dt1 = dt3;

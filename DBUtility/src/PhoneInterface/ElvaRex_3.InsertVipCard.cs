@@ -47,7 +47,7 @@ namespace DBUtility.PhoneInterface
                 input.Add(StringResources.GetString(4612094), "");
                 input.Add(StringResources.GetString(4612107), back.Address);
                 input.Add(StringResources.GetString(4612122), StringResources.GetString(22585));
-                input.Add(StringResources.GetString(359048), InstanceHolder1072.Read(back));
+                input.Add(StringResources.GetString(359048), back.Reimark);
                 input.Add(StringResources.GetString(4612141), StringResources.GetString(22585));
                 input.Add(StringResources.GetString(4612162), StringResources.GetString(22585));
 

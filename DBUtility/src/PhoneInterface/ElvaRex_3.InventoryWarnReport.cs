@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
                 if (model.WarnType == StringResources.GetString(4863496))
                 {
                     string format = StringResources.GetString(7310046);
-                    object[] args = ObjectArrayFactory.Create(IntConstants.Get(309216));
+                    object[] args = new object[IntConstants.Get(309216)];
                     args[IntConstants.Get(309220)] = conditionSql;
                     args[IntConstants.Get(309224)] = showsql;
                     args[IntConstants.Get(309228)] = this.GetMoreLikes(StringResources.GetString(4876638), model.STypeID);
@@ -59,7 +59,7 @@ namespace DBUtility.PhoneInterface
                 else if (model.WarnType == StringResources.GetString(4866095))
                 {
                     string format = StringResources.GetString(7312592);
-                    object[] args = ObjectArrayFactory.Create(IntConstants.Get(309236));
+                    object[] args = new object[IntConstants.Get(309236)];
                     args[IntConstants.Get(309240)] = conditionSql;
                     args[IntConstants.Get(309244)] = showsql;
                     args[IntConstants.Get(309248)] = this.GetMoreLikes(StringResources.GetString(4876638), model.STypeID);
@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     string format = StringResources.GetString(7315146);
-                    object[] args = ObjectArrayFactory.Create(IntConstants.Get(309256));
+                    object[] args = new object[IntConstants.Get(309256)];
                     args[IntConstants.Get(309260)] = conditionSql;
                     args[IntConstants.Get(309264)] = showsql;
                     args[IntConstants.Get(309268)] = this.GetMoreLikes(StringResources.GetString(4876638), model.STypeID);

@@ -36,7 +36,7 @@ namespace DBUtility.PhoneInterface
 		public override DataTable KHTGraspConfig(KHTGetSysConfigModel Model, ref string ResCode, ref string ResMessage)
 		{
 			DataTable dataTable = Holders.InstanceHolder034.Create();
-			string codeValue = string.Format(Holders.StringResources.GetString(5389999), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(314272)));
+			string codeValue = string.Format(Holders.StringResources.GetString(5389999), new object[Holders.IntConstants.Get(314272)]);
 			DbContext dbContext = DbConnectionProvider.Default.Create(Model.FUCompanyID);
 			int? num = null;
 			try
@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
 			{
 				if (dbContext != null)
 				{
-					Holders.InstanceHolder0972.Dispose(dbContext);
+					dbContext.Dispose();
 				}
 			}
 			return dataTable;

@@ -51,15 +51,15 @@ namespace DBUtility.PhoneInterface {
                 }
             }
             string template = StringResources.GetString(4885340);
-            object[] as1 = ObjectArrayFactory.Create(IntConstants.Get(309316));
+            object[] as1 = new object[IntConstants.Get(309316)];
             as1[IntConstants.Get(309320)] = EscapeSql(back.CustomerCode);
             as1[IntConstants.Get(309324)] = EscapeSql(back.StartDate);
             as1[IntConstants.Get(309328)] = EscapeSql(back.Category);
             as1[IntConstants.Get(309332)] = sumColumns;
             as1[IntConstants.Get(309336)] = sysType;
             string filter = string.Format(template, as1);
-            string sumQuery = string.Format(StringResources.GetString(4886654), ObjectArrayFactory.Create(IntConstants.Get(309340)));
-            string listQuery = string.Format(StringResources.GetString(4888388), ObjectArrayFactory.Create(IntConstants.Get(309344)));
+            string sumQuery = string.Format(StringResources.GetString(4886654), new object[IntConstants.Get(309340)]);
+            string listQuery = string.Format(StringResources.GetString(4888388), new object[IntConstants.Get(309344)]);
             sumQuery = sumQuery + filter + StringResources.GetString(4890142);
             SumOrderQty = StringResources.GetString(22585);
             SumReachQty = StringResources.GetString(22585);

@@ -66,7 +66,7 @@ namespace DBUtility.PhoneInterface
             string sqlFormat = StringResources.GetString(7320725);
             object[] sqlArgs = new object[]
             {
-              EscapeSql(InstanceHolder0552.Invoke(back)),
+              EscapeSql(back.UserID),
               EscapeSql(back.WorkerID),
               EscapeSql(back.StatisticsRole),
               productWhere,

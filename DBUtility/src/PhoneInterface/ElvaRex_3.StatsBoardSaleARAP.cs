@@ -36,7 +36,7 @@ namespace DBUtility.PhoneInterface
             Dictionary<string, object> dictionary = new Dictionary<string, object>();
             Dictionary<string, object> dictionary2 = new Dictionary<string, object>();
             Dictionary<string, object> dictionary3 = new Dictionary<string, object>();
-            string fMID = string.Format(StringResources.GetString(7332722), ObjectArrayFactory.Create(IntConstants.Get(309740)));
+            string fMID = string.Format(StringResources.GetString(7332722), new object[IntConstants.Get(309740)]);
             dataSet = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(fMID);
             dictionary2.Add(StringResources.GetString(4556207), Convert.ToString(dataSet.Tables[IntConstants.Get(309744)].Rows[IntConstants.Get(309748)][IntConstants.Get(309752)]));
             dictionary2.Add(StringResources.GetString(4916767), dataSet.Tables[IntConstants.Get(309756)]);

@@ -24,7 +24,7 @@ namespace DBUtility.PhoneInterface
         {
             Dictionary<string, object> _dic = new Dictionary<string, object>();
             string sql = StringResources.GetString(7340444);
-            object[] args = ObjectArrayFactory.Create(IntConstants.Get(309784));
+            object[] args = new object[IntConstants.Get(309784)];
             args[IntConstants.Get(309788)] = BeginTime;
             args[IntConstants.Get(309792)] = EndTime;
             args[IntConstants.Get(309796)] = LastBeginTime;

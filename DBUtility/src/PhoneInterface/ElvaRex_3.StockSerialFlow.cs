@@ -130,7 +130,7 @@ namespace DBUtility.PhoneInterface
             string w = string.Empty;
             if (this.StockPermissionsFailure(m.DbName))
             {
-                w = string.Format(StringResources.GetString(4462979), ObjectArrayFactory.CreateArray(IntConstants.Get(304116)));
+                w = string.Format(StringResources.GetString(4462979), new object[IntConstants.Get(304116)]);
             }
 
             if (m.TypeId == StringResources.GetString(4463341))

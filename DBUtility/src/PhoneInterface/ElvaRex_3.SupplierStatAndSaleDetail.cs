@@ -54,7 +54,7 @@ namespace DBUtility.PhoneInterface
 			array2[IntConstants.Get(305196)] = num.ToString();
 			array2[IntConstants.Get(305200)] = StringResources.GetString(7194793);
 			string sql = string.Concat(array2);
-			object[] customParam = ObjectArrayFactory.Create(IntConstants.Get(305204));
+			object[] customParam = new object[IntConstants.Get(305204)];
 			customParam[IntConstants.Get(305208)] = back.begindate;
 			customParam[IntConstants.Get(305212)] = back.begindate;
 			customParam[IntConstants.Get(305216)] = back.enddate;

@@ -58,11 +58,11 @@ namespace DBUtility.PhoneInterface
 				array[IntConstants.Get(310244)] = StringResources.GetString(4987879);
 				array[IntConstants.Get(310248)] = model.UserId;
 				array[IntConstants.Get(310252)] = StringResources.GetString(4988341);
-				text2 = string.Format(string.Concat(array), ObjectArrayFactory.CreateArray(IntConstants.Get(310256)));
+				text2 = string.Format(string.Concat(array), new object[IntConstants.Get(310256)]);
 			}
 			else if (publicClassInfo.IsAdmin(model.DBName, model.UserId))
 			{
-				text2 = string.Format(StringResources.GetString(4988436), ObjectArrayFactory.CreateArray(IntConstants.Get(310260)));
+				text2 = string.Format(StringResources.GetString(4988436), new object[IntConstants.Get(310260)]);
 			}
 			else
 			{
@@ -91,7 +91,7 @@ namespace DBUtility.PhoneInterface
 		{
 			global::System.String text = "";
 			text = text + this.GetLimitTable(model.DBName, StringResources.GetString(4292325), StringResources.GetString(4991896), model.LoginID);
-			global::System.String text2 = string.Format(StringResources.GetString(4991917) + text + StringResources.GetString(4992339), ObjectArrayFactory.CreateArray(IntConstants.Get(310264)));
+			global::System.String text2 = string.Format(StringResources.GetString(4991917) + text + StringResources.GetString(4992339), new object[IntConstants.Get(310264)]);
 			return ProtectedSelfHolder134.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName), InstanceHolder0247.Format(text2), InstanceHolder034.Create());
 		}
 	}

@@ -143,15 +143,15 @@ namespace DBUtility.PhoneInterface
 				PlanName = StringResources.GetString(4561215);
 				mode = IntConstants.Get(304620);
 			}
-			if (InstanceHolder1196.Get(model) == StringResources.GetString(22588))
+			if (model.Type == StringResources.GetString(22588))
 			{
 				condition = condition + StringResources.GetString(4561234);
 			}
-			else if (InstanceHolder1196.Get(model) == StringResources.GetString(114708))
+			else if (model.Type == StringResources.GetString(114708))
 			{
 				condition = condition + StringResources.GetString(4561273);
 			}
-			else if (InstanceHolder1196.Get(model) == StringResources.GetString(114722))
+			else if (model.Type == StringResources.GetString(114722))
 			{
 				condition = condition + StringResources.GetString(4561312);
 			}

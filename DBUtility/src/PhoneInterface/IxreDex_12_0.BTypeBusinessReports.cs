@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
             }
 
             string sqlFormat = Holders.StringResources.GetString(8573438);
-            object[] args = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(329232));
+            object[] args = new object[Holders.IntConstants.Get(329232)];
             args[Holders.IntConstants.Get(329236)] = fileCode;
             args[Holders.IntConstants.Get(329240)] = EscapeSql(model.uid);
             args[Holders.IntConstants.Get(329244)] = EscapeSql(model.ulevel);
@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
             fileCode = Holders.StringResources.GetString(8572547);
             ORDER4 = Holders.StringResources.GetString(8572233);
             string sqlFormat = Holders.StringResources.GetString(8577132) + whcz + Holders.StringResources.GetString(8578582);
-            object[] args = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(329264));
+            object[] args = new object[Holders.IntConstants.Get(329264)];
             args[Holders.IntConstants.Get(329268)] = EscapeSql(model.uid);
             args[Holders.IntConstants.Get(329272)] = EscapeSql(model.ulevel);
             args[Holders.IntConstants.Get(329276)] = ORDER4;

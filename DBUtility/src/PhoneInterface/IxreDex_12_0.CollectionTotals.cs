@@ -10,14 +10,14 @@ namespace DBUtility.PhoneInterface {
             var firstSql = "";
             var baseSql = "";
             var secondSql = "";
-            if ((string.IsNullOrEmpty(back.deptno) ? IntConstants.Get(325620) : ((string.IsNullOrEmpty(InstanceHolder0093.Invoke(back)) ? 1 : 0) == IntConstants.Get(325616) ? 1 : 0)) != 0) {
+            if ((string.IsNullOrEmpty(back.deptno) ? IntConstants.Get(325620) : ((string.IsNullOrEmpty(back.deptsyslv) ? 1 : 0) == IntConstants.Get(325616) ? 1 : 0)) != 0) {
                 string[] rangeParts =
                     new string[IntConstants.Get(325624)];
                 rangeParts[IntConstants.Get(325628)] = rangeCondition;
                 rangeParts[IntConstants.Get(325632)] = StringResources.GetString(6108882);
                 rangeParts[IntConstants.Get(325636)] = EscapeSqlLiteral(back.deptno);
                 rangeParts[IntConstants.Get(325640)] = StringResources.GetString(6108965);
-                rangeParts[IntConstants.Get(325644)] = EscapeSqlLiteral(InstanceHolder0093.Invoke(back));
+                rangeParts[IntConstants.Get(325644)] = EscapeSqlLiteral(back.deptsyslv);
                 rangeParts[IntConstants.Get(325648)] = StringResources.GetString(28787);
                 rangeCondition =
                     string.Concat(rangeParts);
@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface {
 
 
             object[] args =
-                ObjectArrayFactory.CreateArray(IntConstants.Get(325652));
+                new object[IntConstants.Get(325652)];
             args[IntConstants.Get(325656)] = EscapeSqlLiteral(back.accountno);
             args[IntConstants.Get(325660)] = rangeCondition;
             args[IntConstants.Get(325664)] = typeCondition;
@@ -57,14 +57,14 @@ namespace DBUtility.PhoneInterface {
             var firstSql = "";
             var reason = string.Empty;
             var reasonCondition = StringResources.GetString(6123131);
-            if ((string.IsNullOrEmpty(back.deptno) ? IntConstants.Get(325688) : ((string.IsNullOrEmpty(InstanceHolder0093.Invoke(back)) ? 1 : 0) == IntConstants.Get(325684) ? 1 : 0)) != 0) {
+            if ((string.IsNullOrEmpty(back.deptno) ? IntConstants.Get(325688) : ((string.IsNullOrEmpty(back.deptsyslv) ? 1 : 0) == IntConstants.Get(325684) ? 1 : 0)) != 0) {
                 string[] rangeParts =
                     new string[IntConstants.Get(325692)];
                 rangeParts[IntConstants.Get(325696)] = rangeCondition;
                 rangeParts[IntConstants.Get(325700)] = StringResources.GetString(8331734);
                 rangeParts[IntConstants.Get(325704)] = EscapeSqlLiteral(back.deptno);
                 rangeParts[IntConstants.Get(325708)] = StringResources.GetString(8331769);
-                rangeParts[IntConstants.Get(325712)] = EscapeSqlLiteral(InstanceHolder0093.Invoke(back));
+                rangeParts[IntConstants.Get(325712)] = EscapeSqlLiteral(back.deptsyslv);
                 rangeParts[IntConstants.Get(325716)] = StringResources.GetString(28787);
                 rangeCondition =
                     string.Concat(rangeParts);
@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface {
 
             if (back.revsession == StringResources.GetString(22585)) {
                 typeCondition =
-                    string.Format(StringResources.GetString(8331806), ObjectArrayFactory.CreateArray(IntConstants.Get(325720)));
+                    string.Format(StringResources.GetString(8331806), new object[IntConstants.Get(325720)]);
             }
 
             if (back.revsession == StringResources.GetString(8332148)) {
@@ -113,7 +113,7 @@ namespace DBUtility.PhoneInterface {
             var format =
                 string.Concat(formatParts);
             var args =
-                ObjectArrayFactory.CreateArray(IntConstants.Get(325760));
+                new object[IntConstants.Get(325760)];
             args[IntConstants.Get(325764)] = rangeCondition;
             args[IntConstants.Get(325768)] = typeCondition;
             args[IntConstants.Get(325772)] = firstFilter;

@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
 			if ((string.IsNullOrEmpty(model.CompanyID) ? 1 : 0) == Holders.IntConstants.Get(331640))
 			{
 				string theRetailSql = Holders.StringResources.GetString(6481610);
-				object[] objs = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(331644));
+				object[] objs = new object[Holders.IntConstants.Get(331644)];
 				objs[Holders.IntConstants.Get(331648)] = model.CompanyID;
 				objs[Holders.IntConstants.Get(331652)] = model.SubSystem;
 				objs[Holders.IntConstants.Get(331656)] = model.BillID;
@@ -49,11 +49,11 @@ namespace DBUtility.PhoneInterface
 			string billType = BillTypeID;
 			if (billType == Holders.StringResources.GetString(24410))
 			{
-				theSql = string.Format(Holders.StringResources.GetString(6484920), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(331672)));
+				theSql = string.Format(Holders.StringResources.GetString(6484920), new object[Holders.IntConstants.Get(331672)]);
 			}
 			else
 			{
-				theSql = string.Format(Holders.StringResources.GetString(6485104), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(331676)));
+				theSql = string.Format(Holders.StringResources.GetString(6485104), new object[Holders.IntConstants.Get(331676)]);
 			}
 
 			DbContext db = DbConnectionProvider.Default.Create(DBName);
@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
 			{
 				if (db != null)
 				{
-					Holders.InstanceHolder0972.Dispose(db);
+					db.Dispose();
 				}
 			}
 
@@ -88,7 +88,7 @@ namespace DBUtility.PhoneInterface
 			if ((string.IsNullOrEmpty(model.CompanyID) ? 1 : 0) == Holders.IntConstants.Get(331684))
 			{
 				string theRetailSql = Holders.StringResources.GetString(6485278);
-				object[] objs = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(331688));
+				object[] objs = new object[Holders.IntConstants.Get(331688)];
 				objs[Holders.IntConstants.Get(331692)] = model.CompanyID;
 				objs[Holders.IntConstants.Get(331696)] = model.SubSystem;
 				objs[Holders.IntConstants.Get(331700)] = model.BillID;
@@ -188,7 +188,7 @@ namespace DBUtility.PhoneInterface
 			InputGoodsAttr = InputGoodsType;
 			string theSql = (string)(typeof(IxreDex_12_0).GetMethod("Bill", BindingFlags.Instance | BindingFlags.NonPublic) ?? throw new MissingMethodException("IxreDex_12_0", "Bill"))
                 .Invoke(this, new object[] { Holders.StringResources.GetString(816484), Model.DbName, ClassrCode, TpOrgID, sqlPart1, sqlPart2, sqlPart3, sqlPart4, sqlPart5, sqlPart6, sqlPart7 });
-			theSql = theSql + string.Format(Holders.StringResources.GetString(8790021) + InputGoodsAttr + Holders.StringResources.GetString(8795013), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(331772)));
+			theSql = theSql + string.Format(Holders.StringResources.GetString(8790021) + InputGoodsAttr + Holders.StringResources.GetString(8795013), new object[Holders.IntConstants.Get(331772)]);
 			return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).Query(Holders.InstanceHolder0247.Format(theSql)).Tables[Holders.IntConstants.Get(331776)];
 		}
 	}

@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
                 sqlArray[Holders.IntConstants.Get(329736)] = Holders.StringResources.GetString(8600798);
                 sqlArray[Holders.IntConstants.Get(329740)] = model.BID;
                 sqlArray[Holders.IntConstants.Get(329744)] = Holders.StringResources.GetString(5026593);
-                strSql = string.Format(string.Concat(sqlArray), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(329748)));
+                strSql = string.Format(string.Concat(sqlArray), new object[Holders.IntConstants.Get(329748)]);
                 CW_TABLE = DbHelperSQL.Query(PubConstant.GetConnectionString(model.DbName), strSql).Tables[0];
 
                 string[] strArray = new string[Holders.IntConstants.Get(329752)];
@@ -43,7 +43,7 @@ namespace DBUtility.PhoneInterface
                 strArray[Holders.IntConstants.Get(329764)] = Holders.StringResources.GetString(8602394);
                 strArray[Holders.IntConstants.Get(329768)] = model.BID;
                 strArray[Holders.IntConstants.Get(329772)] = Holders.StringResources.GetString(5026593);
-                strSql2 = string.Format(string.Concat(strArray), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(329776)));
+                strSql2 = string.Format(string.Concat(strArray), new object[Holders.IntConstants.Get(329776)]);
                 PW_TABLE = DbHelperSQL.Query(PubConstant.GetConnectionString(model.DbName), strSql2).Tables[0];
 
                 DbContext readContext = DbConnectionProvider.Default.Create(model.DbName);
@@ -54,7 +54,7 @@ namespace DBUtility.PhoneInterface
                 }
                 finally
                 {
-                    if (readContext != null) Holders.InstanceHolder0972.Invoke(readContext);
+                    if (readContext != null) readContext.Dispose();
                 }
 
                 string[] updateArray = new string[Holders.IntConstants.Get(329784)];
@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface
                 updateArray[Holders.IntConstants.Get(329812)] = Holders.StringResources.GetString(6346805);
                 updateArray[Holders.IntConstants.Get(329816)] = model.BID;
                 updateArray[Holders.IntConstants.Get(329820)] = Holders.StringResources.GetString(5032671);
-                sql = string.Format(string.Concat(updateArray), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(329824)));
+                sql = string.Format(string.Concat(updateArray), new object[Holders.IntConstants.Get(329824)]);
             }
             if (string.IsNullOrEmpty(sql))
             {
@@ -112,7 +112,7 @@ namespace DBUtility.PhoneInterface
                     finally
                     {
                         IDisposable disposable = rows as IDisposable;
-                        if (disposable != null) Holders.InstanceHolder0972.Invoke(disposable);
+                        if (disposable != null) disposable.Dispose();
                     }
 
                     SendMessageXG xg = new SendMessageXG();
@@ -143,7 +143,7 @@ namespace DBUtility.PhoneInterface
             }
             finally
             {
-                if (context != null) Holders.InstanceHolder0972.Invoke(context);
+                if (context != null) context.Dispose();
             }
         }
 

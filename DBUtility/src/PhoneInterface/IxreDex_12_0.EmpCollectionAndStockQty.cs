@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
 			IDataParameter[] parameters = new IDataParameter[IntConstants.Get(326184)];
 			parameters[IntConstants.Get(326188)] = new SqlParameter(StringResources.GetString(4787845), escrm.EmpID);
 			parameters[IntConstants.Get(326192)] = new SqlParameter(StringResources.GetString(4492261), escrm.DateS);
-			parameters[IntConstants.Get(326196)] = new SqlParameter(StringResources.GetString(4492282), InstanceHolder122.GetValue(escrm));
+			parameters[IntConstants.Get(326196)] = new SqlParameter(StringResources.GetString(4492282), escrm.ShopID);
 			parameters[IntConstants.Get(326200)] = new SqlParameter(StringResources.GetString(4787862), escrm.ETypeID);
 			parameters[IntConstants.Get(326204)] = new SqlParameter(StringResources.GetString(4787881), escrm.PageSize);
 			parameters[IntConstants.Get(326208)] = new SqlParameter(StringResources.GetString(4787919), escrm.Remark);
@@ -90,7 +90,7 @@ namespace DBUtility.PhoneInterface
 			}
 			value = value + this.GetMoreLikes(StringResources.GetString(7701025), back.KTypeID);
 			empty = string.Format(StringResources.GetString(8383367), arg, value);
-			return VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder068.GetValue(back)).Query(empty).Tables[IntConstants.Get(326760)];
+			return new DbHelperSQL(PubConstant.GetConnectionString(back.DBname), back.DBname).Query(empty).Tables[IntConstants.Get(326760)];
 		}
 
 		public override DataTable GetBTypeBrandArApTotalDetail(JsonClass.BTypeBrandYSArApTotalDetail m, ref string beforeTotal, ref int count, int pageSize, int pageIndex)
@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface
 				value = StringResources.GetString(8394769) + EscapeSqlLiteral(m.SupplierName) + StringResources.GetString(160663);
 			}
 			string cmdText = StringResources.GetString(8394828);
-			object[] array = ObjectArrayFactory.CreateArray(IntConstants.Get(327548));
+			object[] array = new object[IntConstants.Get(327548)];
 			array[IntConstants.Get(327552)] = EscapeSqlLiteral(m.BeginDate);
 			array[IntConstants.Get(327556)] = EscapeSqlLiteral(m.EndDate);
 			array[IntConstants.Get(327560)] = EscapeSqlLiteral(m.BillType);

@@ -29,14 +29,14 @@ namespace DBUtility.PhoneInterface
 
             string strInches = "1";
 
-            if ((string.IsNullOrEmpty(GetCollectionTotalSumReportObj.deptno) ? IntConstants.Get(325788) : ((string.IsNullOrEmpty(InstanceHolder0093.GetValue(GetCollectionTotalSumReportObj)) ? 1 : 0) == IntConstants.Get(325784) ? 1 : 0)) != 0)
+            if ((string.IsNullOrEmpty(GetCollectionTotalSumReportObj.deptno) ? IntConstants.Get(325788) : ((string.IsNullOrEmpty(GetCollectionTotalSumReportObj.deptsyslv) ? 1 : 0) == IntConstants.Get(325784) ? 1 : 0)) != 0)
             {
                 string[] strArrayParam = new string[IntConstants.Get(325792)];
                 strArrayParam[IntConstants.Get(325796)] = strSql2;
                 strArrayParam[IntConstants.Get(325800)] = " AND (";
                 strArrayParam[IntConstants.Get(325804)] = GetCollectionTotalSumReportObj.deptno;
                 strArrayParam[IntConstants.Get(325808)] = StringResources.GetString(8331769);
-                strArrayParam[IntConstants.Get(325812)] = InstanceHolder0093.GetValue(GetCollectionTotalSumReportObj);
+                strArrayParam[IntConstants.Get(325812)] = GetCollectionTotalSumReportObj.deptsyslv;
                 strArrayParam[IntConstants.Get(325816)] = StringResources.GetString(28787);
                 strSql2 = string.Concat(strArrayParam);
             }
@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
             strSqlParts[IntConstants.Get(325856)] = StringResources.GetString(8344977);
             string strSqlFormat = string.Concat(strSqlParts);
 
-            object[] objArgs = ObjectArrayFactory.Create(IntConstants.Get(325860));
+            object[] objArgs = new object[IntConstants.Get(325860)];
             objArgs[IntConstants.Get(325864)] = strSql2;
             objArgs[IntConstants.Get(325868)] = strConType;
             objArgs[IntConstants.Get(325872)] = strConVip;

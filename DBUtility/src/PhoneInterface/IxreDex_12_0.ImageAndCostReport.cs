@@ -119,7 +119,7 @@ namespace DBUtility.PhoneInterface
             parameters[IntConstants.Get(321640)] = new SqlParameter(StringResources.GetString(8106662), UPback.Type);//登录员
             SqlParameter[] p = parameters;
             DataTable dt = InstanceHolder034.Create();
-            p_jsonStr = string.Format(StringResources.GetString(8106677), ObjectArrayFactory.CreateArray(IntConstants.Get(321644)));
+            p_jsonStr = string.Format(StringResources.GetString(8106677), new object[IntConstants.Get(321644)]);
             dt = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName).Query(p_jsonStr, p).Tables[IntConstants.Get(321648)];
             //汇总行
             if (dt.Rows.Count > IntConstants.Get(321652))

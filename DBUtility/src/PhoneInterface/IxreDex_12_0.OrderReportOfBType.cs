@@ -62,15 +62,15 @@ namespace DBUtility.PhoneInterface
                 }
             }
             string format = StringResources.GetString(8470834);
-            object[] objArray = ObjectArrayFactory.Create(IntConstants.Get(328248));
+            object[] objArray = new object[IntConstants.Get(328248)];
             objArray[IntConstants.Get(328252)] = back.CustomerCode;
             objArray[IntConstants.Get(328256)] = back.StartDate;
             objArray[IntConstants.Get(328260)] = back.Category;
             objArray[IntConstants.Get(328264)] = str8;
             objArray[IntConstants.Get(328268)] = str;
             string nameValueOFSearch = string.Format(format, objArray);
-            string strSumSql = string.Format(StringResources.GetString(8471932), ObjectArrayFactory.Create(IntConstants.Get(328272)));
-            string strListSql = string.Format(StringResources.GetString(8473790), ObjectArrayFactory.Create(IntConstants.Get(328276)));
+            string strSumSql = string.Format(StringResources.GetString(8471932), new object[IntConstants.Get(328272)]);
+            string strListSql = string.Format(StringResources.GetString(8473790), new object[IntConstants.Get(328276)]);
             strSumSql = strSumSql + nameValueOFSearch + StringResources.GetString(4890142);
             SumOrderQty = StringResources.GetString(22585);
             SumReachQty = StringResources.GetString(22585);

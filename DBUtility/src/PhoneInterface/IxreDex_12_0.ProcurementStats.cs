@@ -84,7 +84,7 @@ namespace DBUtility.PhoneInterface
 			string rptFilter = string.Concat(textlist);
 
 			
-			object[] array = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(323148));
+			object[] array = new object[Holders.IntConstants.Get(323148)];
 			array[Holders.IntConstants.Get(323152)] = back.RowID;
 			array[Holders.IntConstants.Get(323156)] = back.YearTaDate;
 			array[Holders.IntConstants.Get(323160)] = searchString;
@@ -146,7 +146,7 @@ namespace DBUtility.PhoneInterface
 			textlist[Holders.IntConstants.Get(323244)] = Holders.StringResources.GetString(8208240);
 			string rptFilter = string.Concat(textlist);
 
-			object[] array = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(323248));
+			object[] array = new object[Holders.IntConstants.Get(323248)];
 			array[Holders.IntConstants.Get(323252)] = back.begindate;
 			array[Holders.IntConstants.Get(323256)] = back.begindate;
 			array[Holders.IntConstants.Get(323260)] = back.enddate;

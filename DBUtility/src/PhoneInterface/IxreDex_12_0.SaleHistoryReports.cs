@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
             }
 
             string format = StringResources.GetString(8150563);
-            object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(322380));
+            object[] args = new object[IntConstants.Get(322380)];
             args[IntConstants.Get(322384)] = typeWhere;
             args[IntConstants.Get(322388)] = this.GetBillType(StringResources.GetString(24335), StringResources.GetString(5842325));
             args[IntConstants.Get(322392)] = colligate;

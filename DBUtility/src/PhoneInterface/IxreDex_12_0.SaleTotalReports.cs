@@ -153,7 +153,7 @@ namespace DBUtility.PhoneInterface
                 sqlEnd = sqlEnd + string.Format(StringResources.GetString(8224098), strStockSql, strWhere);
             }
 
-            sqlEnd = string.Format(StringResources.GetString(8228302) + sqlEnd + StringResources.GetString(1927940) + sType, ObjectArrayFactory.Create(IntConstants.Get(323588)));
+            sqlEnd = string.Format(StringResources.GetString(8228302) + sqlEnd + StringResources.GetString(1927940) + sType, new object[IntConstants.Get(323588)]);
 
             dbResult = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(sqlEnd).Tables[IntConstants.Get(323592)];
             return dbResult;

@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(324192)] = StringResources.GetString(8261421);
             string sqlTemplate = string.Concat(sqlParts);
 
-            object[] sqlArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(324196));
+            object[] sqlArgs = new object[IntConstants.Get(324196)];
             sqlArgs[IntConstants.Get(324200)] = QueryType1;
             sqlArgs[IntConstants.Get(324204)] = QueryType3;
             sqlArgs[IntConstants.Get(324208)] = m.AreaID;
@@ -91,7 +91,7 @@ namespace DBUtility.PhoneInterface
             strSql = string.Format(sqlTemplate, sqlArgs);
 
             string strBillSql = strSql + StringResources.GetString(4491549);
-            string strSumSql = strSql + string.Format(StringResources.GetString(8262819), ObjectArrayFactory.CreateArray(IntConstants.Get(324216)));
+            string strSumSql = strSql + string.Format(StringResources.GetString(8262819), new object[IntConstants.Get(324216)]);
 
             DataTable dtSum = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(strSumSql).Tables[IntConstants.Get(324220)];
             if (dtSum.Rows.Count > IntConstants.Get(324224))
@@ -132,7 +132,7 @@ namespace DBUtility.PhoneInterface
             }
 
             strWhere = strWhere + this.GetLimitTable(m.DbName, StringResources.GetString(4292325), StringResources.GetString(4492384), m.LoginID);
-            strSql = string.Format(StringResources.GetString(8264360), ObjectArrayFactory.CreateArray(IntConstants.Get(324236)));
+            strSql = string.Format(StringResources.GetString(8264360), new object[IntConstants.Get(324236)]);
 
             SqlParameter[] beforeParas = new SqlParameter[IntConstants.Get(324240)];
             beforeParas[IntConstants.Get(324244)] = new SqlParameter(StringResources.GetString(8269770), m.StartDate);

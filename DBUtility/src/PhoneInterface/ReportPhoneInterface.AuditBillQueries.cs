@@ -120,7 +120,7 @@ namespace DBUtility.PhoneInterface
                 wheresql = wheresql + StringResources.GetString(5119755) + this.GetUserDeptId(model.dbname, model.LoginID) + StringResources.GetString(18361);
             }
             string sqlFormat = StringResources.GetString(5948044);
-            object[] sqlArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(280520));
+            object[] sqlArgs = new object[IntConstants.Get(280520)];
             sqlArgs[IntConstants.Get(280524)] = wheresql;
             sqlArgs[IntConstants.Get(280528)] = groupWhere;
             sqlArgs[IntConstants.Get(280532)] = strebbcoderc1;

@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
             }
             if (b.Contains(StringResources.GetString(18350) + m.BillType + StringResources.GetString(18350)))
             {
-                text2 = string.Format(StringResources.GetString(6305735), ObjectArrayFactory.CreateArray(IntConstants.Get(288516)));
+                text2 = string.Format(StringResources.GetString(6305735), new object[IntConstants.Get(288516)]);
                 text = string.Format(text7 + StringResources.GetString(6308007), SumTotal);
                 value = SingletonHolder80.Concat(StringResources.GetString(6308435), string.IsNullOrEmpty(m.beginDate) ? "" : (StringResources.GetString(6312509) + m.beginDate.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094)));
             }
@@ -88,7 +88,7 @@ namespace DBUtility.PhoneInterface
                 text = StringResources.GetString(4979963);
             }
             string formatName = StringResources.GetString(6312552);
-            object[] parms = ObjectArrayFactory.CreateArray(IntConstants.Get(288520));
+            object[] parms = new object[IntConstants.Get(288520)];
             parms[IntConstants.Get(288524)] = text2;
             parms[IntConstants.Get(288528)] = text;
             parms[IntConstants.Get(288532)] = value;

@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetPTypeInfoList(Model.JsonClass.GetPTypeInfoListObject Model, ref int count, int pageSize, int pageIndex)
         {
             string _where = "";
-            _where = _where + this.GetLimitTable(InstanceHolder087.Read(Model), StringResources.GetString(4292255), StringResources.GetString(4440995), Model.LoginID);
+            _where = _where + this.GetLimitTable(Model.DbName, StringResources.GetString(4292255), StringResources.GetString(4440995), Model.LoginID);
 
             StringBuilder _sql = new StringBuilder();
             string _sqlwhere1 = StringResources.GetString(28770);
@@ -146,7 +146,7 @@ namespace DBUtility.PhoneInterface
             countpara.Add(StringResources.GetString(28702), pageIndex);
             countpara.Add(StringResources.GetString(28723), pageSize);
 
-            return VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder087.Read(Model)).ExecuteSqlForDataTable(Convert.ToString(_sql), InstanceHolder034.Create(), countpara);
+            return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).ExecuteSqlForDataTable(Convert.ToString(_sql), InstanceHolder034.Create(), countpara);
         }
 
         /// <summary> 

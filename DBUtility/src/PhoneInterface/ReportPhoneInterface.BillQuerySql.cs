@@ -28,8 +28,8 @@ namespace DBUtility.PhoneInterface
             }
 
             string periodFilter = string.Empty;
-            string firstFilter = string.Format(StringResources.GetString(6427748), ObjectArrayFactory.Create(IntConstants.Get(290760)));
-            string secondFilter = string.Format(StringResources.GetString(6429432), ObjectArrayFactory.Create(IntConstants.Get(290764)));
+            string firstFilter = string.Format(StringResources.GetString(6427748), new object[IntConstants.Get(290760)]);
+            string secondFilter = string.Format(StringResources.GetString(6429432), new object[IntConstants.Get(290764)]);
             string filterKind = this.GetTypes(DbName);
             if (filterKind == StringResources.GetString(330787))
             {

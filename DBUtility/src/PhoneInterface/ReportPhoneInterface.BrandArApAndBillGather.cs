@@ -24,7 +24,7 @@ namespace DBUtility.PhoneInterface
             back.lib = StringResources.GetString(18361) + back.lib.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(18361);
             //得到有效的sql语句
             string strSql = string.Format(StringResources.GetString(6182618), back.lib, back.KTypeID);
-            return VesperMarker.Serialize(new DbHelperFactory(), InstanceHolder068.Invoke(back)).Query(strSql).Tables[IntConstants.Get(286896)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.DBname), back.DBname).Query(strSql).Tables[IntConstants.Get(286896)];
         }
 
         #endregion
@@ -159,7 +159,7 @@ namespace DBUtility.PhoneInterface
                 FMoneyWhere = "";
             }
             SearchCol = string.Format(StringResources.GetString(6204111), YSJKOrderCol);
-            object[] formatArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(287396));
+            object[] formatArgs = new object[IntConstants.Get(287396)];
             formatArgs[IntConstants.Get(287400)] = YSOResultSql;
             formatArgs[IntConstants.Get(287404)] = model.SearchKey;
             formatArgs[IntConstants.Get(287408)] = FMoneyWhere;

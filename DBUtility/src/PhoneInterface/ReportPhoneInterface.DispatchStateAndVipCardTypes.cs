@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
                 value[IntConstants.Get(289164)] = StringResources.GetString(6338017);
                 value[IntConstants.Get(289168)] = model.BID;
                 value[IntConstants.Get(289172)] = StringResources.GetString(5026593);
-                cmdText = string.Format(string.Concat(value), ObjectArrayFactory.CreateArray(IntConstants.Get(289176)));
+                cmdText = string.Format(string.Concat(value), new object[IntConstants.Get(289176)]);
                 dataTable3 = DbHelperSQL.Query(PubConstant.GetConnectionString(model.DbName), cmdText).Tables[0];
                 string[] value2 = new string[IntConstants.Get(289180)];
                 value2[IntConstants.Get(289184)] = StringResources.GetString(6339675);
@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface
                 value2[IntConstants.Get(289192)] = StringResources.GetString(6340665);
                 value2[IntConstants.Get(289196)] = model.BID;
                 value2[IntConstants.Get(289200)] = StringResources.GetString(5026593);
-                cmdText2 = string.Format(string.Concat(value2), ObjectArrayFactory.CreateArray(IntConstants.Get(289204)));
+                cmdText2 = string.Format(string.Concat(value2), new object[IntConstants.Get(289204)]);
                 dataTable4 = DbHelperSQL.Query(PubConstant.GetConnectionString(model.DbName), cmdText2).Tables[0];
                 DbContext context = DbConnectionProvider.Default.Create(model.DbName);
                 try
@@ -59,7 +59,7 @@ namespace DBUtility.PhoneInterface
                 {
                     if (context != null)
                     {
-                        InstanceHolder0972.Dispose(context);
+                        context.Dispose();
                     }
                 }
                 string[] value3 = new string[IntConstants.Get(289212)];
@@ -72,7 +72,7 @@ namespace DBUtility.PhoneInterface
                 value3[IntConstants.Get(289240)] = StringResources.GetString(6346805);
                 value3[IntConstants.Get(289244)] = model.BID;
                 value3[IntConstants.Get(289248)] = StringResources.GetString(5032671);
-                text = string.Format(string.Concat(value3), ObjectArrayFactory.CreateArray(IntConstants.Get(289252)));
+                text = string.Format(string.Concat(value3), new object[IntConstants.Get(289252)]);
             }
             if (string.IsNullOrEmpty(text))
             {
@@ -123,7 +123,7 @@ namespace DBUtility.PhoneInterface
                         IDisposable disposable = enumerator as IDisposable;
                         if (disposable != null)
                         {
-                            InstanceHolder0972.Dispose(disposable);
+                            disposable.Dispose();
                         }
                     }
                     sender = new SendMessageXG();
@@ -155,7 +155,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (updateContext != null)
                 {
-                    InstanceHolder0972.Dispose(updateContext);
+                    updateContext.Dispose();
                 }
             }
         }

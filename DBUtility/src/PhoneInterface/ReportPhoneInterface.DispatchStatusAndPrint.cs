@@ -131,7 +131,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (context != null)
                 {
-                    InstanceHolder0972.Release(context);
+                    context.Dispose();
                 }
             }
 

@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
             else
             {
                 string strWhere = Model.Flag;
-                string timeSql = string.Format(StringResources.GetString(5342333) + strWhere + StringResources.GetString(5342553), ObjectArrayFactory.CreateArray(IntConstants.Get(292264)));
+                string timeSql = string.Format(StringResources.GetString(5342333) + strWhere + StringResources.GetString(5342553), new object[IntConstants.Get(292264)]);
                 string maxTime = cellText(queryTable(timeSql, IntConstants.Get(292268)), IntConstants.Get(292272), StringResources.GetString(358814));
                 timeID = StringResources.GetString(5744286) + maxTime + StringResources.GetString(5390969);
             }
@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface
             string sqlFormat = string.Concat(sqlParts);
 
             //sql参数数组
-            object[] sqlArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(292308));
+            object[] sqlArgs = new object[IntConstants.Get(292308)];
             sqlArgs[IntConstants.Get(292312)] = EscapeSqlLiteral(Model.ID);
             sqlArgs[IntConstants.Get(292316)] = decodedArg;
             sqlArgs[IntConstants.Get(292320)] = cartID;
@@ -84,7 +84,7 @@ namespace DBUtility.PhoneInterface
             else
             {
                 string strWhere = Model.Flag;
-                string timeSql = string.Format(StringResources.GetString(5342333) + strWhere + StringResources.GetString(5342553), ObjectArrayFactory.CreateArray(IntConstants.Get(292332)));
+                string timeSql = string.Format(StringResources.GetString(5342333) + strWhere + StringResources.GetString(5342553), new object[IntConstants.Get(292332)]);
                 string maxTime = cellText(queryTable(timeSql, IntConstants.Get(292336)), IntConstants.Get(292340), StringResources.GetString(358814));
                 string[] listParts = new string[IntConstants.Get(292344)];
                 listParts[IntConstants.Get(292348)] = StringResources.GetString(6557291);

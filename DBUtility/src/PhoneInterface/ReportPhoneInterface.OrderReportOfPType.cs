@@ -24,7 +24,7 @@ namespace DBUtility.PhoneInterface
 
             string[] InStockSqlWhereForODStrs = new string[Holders.IntConstants.Get(287736)];
             InStockSqlWhereForODStrs[Holders.IntConstants.Get(287740)] = Holders.StringResources.GetString(6243817);
-            InStockSqlWhereForODStrs[Holders.IntConstants.Get(287744)] = Holders.InstanceHolder0552.GetValue(back);
+            InStockSqlWhereForODStrs[Holders.IntConstants.Get(287744)] = back.UserID;
             InStockSqlWhereForODStrs[Holders.IntConstants.Get(287748)] = Holders.StringResources.GetString(6241039);
             InStockSqlWhereForODStrs[Holders.IntConstants.Get(287752)] = back.WorkerID;
             InStockSqlWhereForODStrs[Holders.IntConstants.Get(287756)] = Holders.StringResources.GetString(6241092);

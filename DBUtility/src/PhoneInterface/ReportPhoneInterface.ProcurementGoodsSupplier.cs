@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(281496)] = orderSql;
             sqlParts[IntConstants.Get(281500)] = StringResources.GetString(6003669);
             string sqlTemplate = string.Concat(sqlParts);
-            object[] sqlArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(281504));
+            object[] sqlArgs = new object[IntConstants.Get(281504)];
             sqlArgs[IntConstants.Get(281508)] = back.RowID;
             sqlArgs[IntConstants.Get(281512)] = back.YearTaDate;
             sqlArgs[IntConstants.Get(281516)] = startValue;
@@ -143,7 +143,7 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(281600)] = extraCondition;
             sqlParts[IntConstants.Get(281604)] = StringResources.GetString(6008249);
             string sqlTemplate = string.Concat(sqlParts);
-            object[] sqlArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(281608));
+            object[] sqlArgs = new object[IntConstants.Get(281608)];
             sqlArgs[IntConstants.Get(281612)] = back.begindate;
             sqlArgs[IntConstants.Get(281616)] = back.begindate;
             sqlArgs[IntConstants.Get(281620)] = back.enddate;

@@ -100,7 +100,7 @@ namespace DBUtility.PhoneInterface
             }
 
             string format = StringResources.GetString(5981956);
-            object[] args = ObjectArrayFactory.Create(IntConstants.Get(281028));
+            object[] args = new object[IntConstants.Get(281028)];
             args[IntConstants.Get(281032)] = szWhere;
             args[IntConstants.Get(281036)] = this.GetBillType(StringResources.GetString(63898), StringResources.GetString(5842325));
             args[IntConstants.Get(281040)] = szOrderBy;

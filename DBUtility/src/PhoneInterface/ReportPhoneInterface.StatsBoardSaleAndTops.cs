@@ -53,7 +53,7 @@ namespace DBUtility.PhoneInterface
 			if (model.ProcType == StringResources.GetString(4913330))
 			{
 				string tempProcName = StringResources.GetString(6259608);
-				object[] tempParaArr = ObjectArrayFactory.CreateArray(IntConstants.Get(288080));
+				object[] tempParaArr = new object[IntConstants.Get(288080)];
 				tempParaArr[IntConstants.Get(288084)] = BeginTime;
 				tempParaArr[IntConstants.Get(288088)] = EndTime;
 				tempParaArr[IntConstants.Get(288092)] = timespanname;
@@ -132,7 +132,7 @@ namespace DBUtility.PhoneInterface
 			Dictionary<string, object> dataSource = new Dictionary<string, object>();
 			Dictionary<string, object> dataSource1 = new Dictionary<string, object>();
 
-			string strcode = string.Format(StringResources.GetString(6264980), ObjectArrayFactory.CreateArray(IntConstants.Get(288136)));
+			string strcode = string.Format(StringResources.GetString(6264980), new object[IntConstants.Get(288136)]);
 			dstB = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(strcode);
 
 			dataSource.Add(StringResources.GetString(4556207), Convert.ToString(dstB.Tables[IntConstants.Get(288140)].Rows[IntConstants.Get(288144)][IntConstants.Get(288148)]));

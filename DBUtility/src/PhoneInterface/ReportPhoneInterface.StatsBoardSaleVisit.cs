@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
             string endTime = EscapeSqlValue(EndTime);
             Dictionary<string, object> dataDic = new Dictionary<string, object>();
             string sql1 = Holders.StringResources.GetString(6272476);
-            object[] array1 = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(288180));
+            object[] array1 = new object[Holders.IntConstants.Get(288180)];
             array1[Holders.IntConstants.Get(288184)] = beginTime;
             array1[Holders.IntConstants.Get(288188)] = endTime;
             array1[Holders.IntConstants.Get(288192)] = EscapeSqlValue(LastBeginTime);

@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
             Array[IntConstants.Get(288384)] = StringResources.GetString(6295979);
             string getsql = string.Concat(Array);
 
-            object[] values = ObjectArrayFactory.CreateArray(IntConstants.Get(288388));
+            object[] values = new object[IntConstants.Get(288388)];
             values[IntConstants.Get(288392)] = back.BrandID;
             values[IntConstants.Get(288396)] = begindate;
             values[IntConstants.Get(288400)] = enddate;
@@ -161,7 +161,7 @@ namespace DBUtility.PhoneInterface
             commandText = commandText + ((m.SortType == StringResources.GetString(22588)) ? StringResources.GetString(4739193) : StringResources.GetString(4739180));
             strWhere = this.GetLimitTable(m.DBName, StringResources.GetString(4292325), StringResources.GetString(4748563), m.UserID);
             string template = StringResources.GetString(6296365) + strWhere + StringResources.GetString(6303857);
-            object[] values = ObjectArrayFactory.CreateArray(IntConstants.Get(288464));
+            object[] values = new object[IntConstants.Get(288464)];
             values[IntConstants.Get(288468)] = Convert.ToString(stringBuilder);
             values[IntConstants.Get(288472)] = commandText;
             values[IntConstants.Get(288476)] = strWhere1;

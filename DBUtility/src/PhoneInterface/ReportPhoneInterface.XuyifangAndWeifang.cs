@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
             }
 
             string SqlCommand = StringResources.GetString(5972447);
-            object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(280904));
+            object[] args = new object[IntConstants.Get(280904)];
             args[IntConstants.Get(280908)] = model.BillDate;
             args[IntConstants.Get(280912)] = model.EndDate;
             args[IntConstants.Get(280916)] = model.StockFID;

@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface {
                             string billTypeName = EditionNameWrapper.Create(EditionName).ToString();
                             if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340100)) {
                                 batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
-                                object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(340104));
+                                object[] args = new object[IntConstants.Get(340104)];
                                 args[IntConstants.Get(340108)] = billTypeName;
                                 args[IntConstants.Get(340112)] = messageValue;
                                 args[IntConstants.Get(340116)] = content;
@@ -61,7 +61,7 @@ namespace DBUtility.PhoneInterface {
                         }
                     } finally {
                         System.IDisposable disposable = rows as IDisposable;
-                        if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                        if (disposable != null) disposable.Dispose();
                     }
                 } else if (state == StringResources.GetString(114708)) {
                     if (allAudit == StringResources.GetString(22588)) {
@@ -84,7 +84,7 @@ namespace DBUtility.PhoneInterface {
                                 string billTypeName = EditionNameWrapper.Create(EditionName).ToString();
                                 if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340144)) {
                                     batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
-                                    object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(340148));
+                                    object[] args = new object[IntConstants.Get(340148)];
                                     args[IntConstants.Get(340152)] = billTypeName;
                                     args[IntConstants.Get(340156)] = messageValue;
                                     args[IntConstants.Get(340160)] = content;
@@ -100,7 +100,7 @@ namespace DBUtility.PhoneInterface {
                             }
                         } finally {
                             System.IDisposable disposable = auditRows as IDisposable;
-                            if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                            if (disposable != null) disposable.Dispose();
                         }
                         string billSql = string.Format(StringResources.GetString(9054735), billID);
                         dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(billSql).Tables[IntConstants.Get(340184)];
@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface {
                                 string billTypeName = EditionNameWrapper.Create(EditionName).ToString();
                                 if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340212)) {
                                     batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
-                                    object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(340216));
+                                    object[] args = new object[IntConstants.Get(340216)];
                                     args[IntConstants.Get(340220)] = billTypeName;
                                     args[IntConstants.Get(340224)] = messageValue;
                                     args[IntConstants.Get(340228)] = content;
@@ -141,7 +141,7 @@ namespace DBUtility.PhoneInterface {
                             }
                         } finally {
                             System.IDisposable disposable = billRows as IDisposable;
-                            if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                            if (disposable != null) disposable.Dispose();
                         }
                     } else if (allAudit == StringResources.GetString(114708)) {
                         string auditSql = string.Format(StringResources.GetString(9053463), billID);
@@ -161,7 +161,7 @@ namespace DBUtility.PhoneInterface {
                                 string billTypeName = EditionNameWrapper.Create(EditionName).ToString();
                                 if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340256)) {
                                     batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
-                                    object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(340260));
+                                    object[] args = new object[IntConstants.Get(340260)];
                                     args[IntConstants.Get(340264)] = billTypeName;
                                     args[IntConstants.Get(340268)] = messageValue;
                                     args[IntConstants.Get(340272)] = content;
@@ -177,7 +177,7 @@ namespace DBUtility.PhoneInterface {
                             }
                         } finally {
                             System.IDisposable disposable = auditRows as IDisposable;
-                            if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                            if (disposable != null) disposable.Dispose();
                         }
                     }
                 } else if (state == StringResources.GetString(114722)) {
@@ -200,7 +200,7 @@ namespace DBUtility.PhoneInterface {
                             string billTypeName = EditionNameWrapper.Create(EditionName).ToString();
                             if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340300)) {
                                 batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
-                                object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(340304));
+                                object[] args = new object[IntConstants.Get(340304)];
                                 args[IntConstants.Get(340308)] = billTypeName;
                                 args[IntConstants.Get(340312)] = messageValue;
                                 args[IntConstants.Get(340316)] = content;
@@ -216,7 +216,7 @@ namespace DBUtility.PhoneInterface {
                         }
                     } finally {
                         System.IDisposable disposable = auditRows as IDisposable;
-                        if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                        if (disposable != null) disposable.Dispose();
                     }
                     string billSql = string.Format(StringResources.GetString(9055971), billID);
                     dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(billSql).Tables[IntConstants.Get(340340)];
@@ -241,7 +241,7 @@ namespace DBUtility.PhoneInterface {
                             string billTypeName = EditionNameWrapper.Create(EditionName).ToString();
                             if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340368)) {
                                 batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
-                                object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(340372));
+                                object[] args = new object[IntConstants.Get(340372)];
                                 args[IntConstants.Get(340376)] = billTypeName;
                                 args[IntConstants.Get(340380)] = messageValue;
                                 args[IntConstants.Get(340384)] = content;
@@ -257,7 +257,7 @@ namespace DBUtility.PhoneInterface {
                         }
                     } finally {
                         System.IDisposable disposable = billRows as IDisposable;
-                        if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                        if (disposable != null) disposable.Dispose();
                     }
                 } else if (state == StringResources.GetString(24680)) {
                     string sql = string.Format(StringResources.GetString(9057179), billID);
@@ -277,7 +277,7 @@ namespace DBUtility.PhoneInterface {
                             string billTypeName = EditionNameWrapper.Create(EditionName).ToString();
                             if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340412)) {
                                 batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
-                                object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(340416));
+                                object[] args = new object[IntConstants.Get(340416)];
                                 args[IntConstants.Get(340420)] = billTypeName;
                                 args[IntConstants.Get(340424)] = messageValue;
                                 args[IntConstants.Get(340428)] = content;
@@ -293,7 +293,7 @@ namespace DBUtility.PhoneInterface {
                         }
                     } finally {
                         System.IDisposable disposable = rows as IDisposable;
-                        if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                        if (disposable != null) disposable.Dispose();
                     }
                 }
                 if ((string.IsNullOrEmpty(batchSql) ? 1 : 0) == IntConstants.Get(340452)) {

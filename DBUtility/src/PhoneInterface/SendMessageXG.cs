@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
                         finally
                         {
                             IDisposable disposable = teamRows as IDisposable;
-                            if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                            if (disposable != null) disposable.Dispose();
                         }
                         submitUserName = this.GetLoginName(submitUserID, DBName);
                         content = submitUserName + StringResources.GetString(9048166) + teamName + StringResources.GetString(9048173);
@@ -120,7 +120,7 @@ namespace DBUtility.PhoneInterface
                                     // The argument order must match the placeholders in the format
                                     // resource at 9048545. The slot indexes come from constants,
                                     // so reordering them here changes the output text.
-                                    object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(339744));
+                                    object[] args = new object[IntConstants.Get(339744)];
                                     args[IntConstants.Get(339748)] = edition;
                                     args[IntConstants.Get(339752)] = typeName;
                                     args[IntConstants.Get(339756)] = content;
@@ -143,7 +143,7 @@ namespace DBUtility.PhoneInterface
                         finally
                         {
                             IDisposable disposable = billRows as IDisposable;
-                            if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                            if (disposable != null) disposable.Dispose();
                         }
                     }
                 }
@@ -166,7 +166,7 @@ namespace DBUtility.PhoneInterface
                     finally
                     {
                         IDisposable disposable = flowRows as IDisposable;
-                        if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                        if (disposable != null) disposable.Dispose();
                     }
                     teamTable = this.GetTeamName(teamID, DBName);
                     IEnumerator teamRows = teamTable.Rows.GetEnumerator();
@@ -182,7 +182,7 @@ namespace DBUtility.PhoneInterface
                     finally
                     {
                         IDisposable disposable = teamRows as IDisposable;
-                        if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                        if (disposable != null) disposable.Dispose();
                     }
                     submitUserName = this.GetLoginName(submitUserID, DBName);
                     // Inside this state, allAudit chooses between notifying auditors plus the
@@ -219,7 +219,7 @@ namespace DBUtility.PhoneInterface
                                     appIDs = appIDs + string.Format(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
                                     string appIDsBefore = appIDs;
                                     string format = StringResources.GetString(9048545);
-                                    object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(339788));
+                                    object[] args = new object[IntConstants.Get(339788)];
                                     args[IntConstants.Get(339792)] = edition;
                                     args[IntConstants.Get(339796)] = typeName;
                                     args[IntConstants.Get(339800)] = content;
@@ -238,7 +238,7 @@ namespace DBUtility.PhoneInterface
                         finally
                         {
                             IDisposable disposable = auditRows as IDisposable;
-                            if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                            if (disposable != null) disposable.Dispose();
                         }
                         // Bill recipients are loaded with an empty user filter, unlike the branch
                         // at 371, which passes submitUserID.
@@ -274,7 +274,7 @@ namespace DBUtility.PhoneInterface
                                     appIDs = appIDs + string.Format(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
                                     string appIDsBefore = appIDs;
                                     string format = StringResources.GetString(9048545);
-                                    object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(339852));
+                                    object[] args = new object[IntConstants.Get(339852)];
                                     args[IntConstants.Get(339856)] = edition;
                                     args[IntConstants.Get(339860)] = typeName;
                                     args[IntConstants.Get(339864)] = content;
@@ -293,7 +293,7 @@ namespace DBUtility.PhoneInterface
                         finally
                         {
                             IDisposable disposable = billRows as IDisposable;
-                            if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                            if (disposable != null) disposable.Dispose();
                         }
                     }
                     else if (allAudit == StringResources.GetString(114708))
@@ -321,7 +321,7 @@ namespace DBUtility.PhoneInterface
                                     appIDs = appIDs + string.Format(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
                                     string appIDsBefore = appIDs;
                                     string format = StringResources.GetString(9048545);
-                                    object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(339892));
+                                    object[] args = new object[IntConstants.Get(339892)];
                                     args[IntConstants.Get(339896)] = edition;
                                     args[IntConstants.Get(339900)] = typeName;
                                     args[IntConstants.Get(339904)] = content;
@@ -340,7 +340,7 @@ namespace DBUtility.PhoneInterface
                         finally
                         {
                             IDisposable disposable = auditRows as IDisposable;
-                            if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                            if (disposable != null) disposable.Dispose();
                         }
                     }
                 }
@@ -363,7 +363,7 @@ namespace DBUtility.PhoneInterface
                     finally
                     {
                         IDisposable disposable = flowRows as IDisposable;
-                        if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                        if (disposable != null) disposable.Dispose();
                     }
                     teamTable = this.GetTeamName(teamID, DBName);
                     IEnumerator teamRows = teamTable.Rows.GetEnumerator();
@@ -379,7 +379,7 @@ namespace DBUtility.PhoneInterface
                     finally
                     {
                         IDisposable disposable = teamRows as IDisposable;
-                        if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                        if (disposable != null) disposable.Dispose();
                     }
                     submitUserName = this.GetLoginName(submitUserID, DBName);
                     empTable = this.GetSubmitAuditPigeon(billID, DBName);
@@ -406,7 +406,7 @@ namespace DBUtility.PhoneInterface
                                 appIDs = appIDs + string.Format(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
                                 string appIDsBefore = appIDs;
                                 string format = StringResources.GetString(9048545);
-                                object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(339936));
+                                object[] args = new object[IntConstants.Get(339936)];
                                 args[IntConstants.Get(339940)] = edition;
                                 args[IntConstants.Get(339944)] = typeName;
                                 args[IntConstants.Get(339948)] = content;
@@ -425,7 +425,7 @@ namespace DBUtility.PhoneInterface
                     finally
                     {
                         IDisposable disposable = auditRows as IDisposable;
-                        if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                        if (disposable != null) disposable.Dispose();
                     }
                     // Passing submitUserID here limits the bill rows, unlike the empty filter used
                     // at 46 and 194.
@@ -457,7 +457,7 @@ namespace DBUtility.PhoneInterface
                                 appIDs = appIDs + string.Format(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
                                 string appIDsBefore = appIDs;
                                 string format = StringResources.GetString(9048545);
-                                object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(340000));
+                                object[] args = new object[IntConstants.Get(340000)];
                                 args[IntConstants.Get(340004)] = edition;
                                 args[IntConstants.Get(340008)] = typeName;
                                 args[IntConstants.Get(340012)] = content;
@@ -476,7 +476,7 @@ namespace DBUtility.PhoneInterface
                     finally
                     {
                         IDisposable disposable = billRows as IDisposable;
-                        if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                        if (disposable != null) disposable.Dispose();
                     }
                 }
                 else if (state == StringResources.GetString(24680))
@@ -496,7 +496,7 @@ namespace DBUtility.PhoneInterface
                     finally
                     {
                         IDisposable disposable = flowRows as IDisposable;
-                        if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                        if (disposable != null) disposable.Dispose();
                     }
                     teamTable = this.GetTeamName(teamID, DBName);
                     IEnumerator teamRows = teamTable.Rows.GetEnumerator();
@@ -512,7 +512,7 @@ namespace DBUtility.PhoneInterface
                     finally
                     {
                         IDisposable disposable = teamRows as IDisposable;
-                        if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                        if (disposable != null) disposable.Dispose();
                     }
                     submitUserName = this.GetLoginName(submitUserID, DBName);
                     content = submitUserName + StringResources.GetString(9051221) + teamName + StringResources.GetString(9051281);
@@ -543,7 +543,7 @@ namespace DBUtility.PhoneInterface
                                 appIDs = appIDs + string.Format(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
                                 string appIDsBefore = appIDs;
                                 string format = StringResources.GetString(9048545);
-                                object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(340048));
+                                object[] args = new object[IntConstants.Get(340048)];
                                 args[IntConstants.Get(340052)] = edition;
                                 args[IntConstants.Get(340056)] = typeName;
                                 args[IntConstants.Get(340060)] = content;
@@ -562,7 +562,7 @@ namespace DBUtility.PhoneInterface
                     finally
                     {
                         IDisposable disposable = billRows as IDisposable;
-                        if (disposable != null) InstanceHolder0972.Dispose(disposable);
+                        if (disposable != null) disposable.Dispose();
                     }
                 }
                 // Sending happens once, after all loops, and only when appIDs passes its

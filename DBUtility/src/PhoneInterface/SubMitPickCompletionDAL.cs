@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
 
             #region 组合SQL语句
             string SqlFormat = Holders.StringResources.GetString(9085664);
-            object[] Dr = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(341944)); //初始化参数
+            object[] Dr = new object[Holders.IntConstants.Get(341944)]; //初始化参数
 
             Dr[Holders.IntConstants.Get(341948)] = SqlValue(PickData_.HOUMABILL);
             Dr[Holders.IntConstants.Get(341952)] = SqlValue(PickData_.BILLSTATUS);
@@ -75,12 +75,12 @@ namespace DBUtility.PhoneInterface
                     : Row.SEQNO;
 
                 string DetailFormat = Holders.StringResources.GetString(9090661);
-                object[] DetailValues = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(342020));
+                object[] DetailValues = new object[Holders.IntConstants.Get(342020)];
                 DetailValues[Holders.IntConstants.Get(342024)] = SqlValue(Row.HOUMABILL);
                 DetailValues[Holders.IntConstants.Get(342028)] = SqlValue(Row.WLNO);
                 DetailValues[Holders.IntConstants.Get(342032)] = SqlValue(Row.ORGNO);
                 DetailValues[Holders.IntConstants.Get(342036)] = SqlValue(Row.CAUSESNO);
-                DetailValues[Holders.IntConstants.Get(342040)] = SqlValue(Holders.InstanceHolder044.Invoke(Row));
+                DetailValues[Holders.IntConstants.Get(342040)] = SqlValue(Row.DAYBILLNO);
                 DetailValues[Holders.IntConstants.Get(342044)] = SqlValue(Row.OUTBILLNO);
                 DetailValues[Holders.IntConstants.Get(342048)] = SqlValue(Row.COMMODITYCODE);
                 DetailValues[Holders.IntConstants.Get(342052)] = SqlValue(Row.SUPORGNO);

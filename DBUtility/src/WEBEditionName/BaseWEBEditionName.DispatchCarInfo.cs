@@ -59,7 +59,7 @@ namespace DBUtility.WEBEditionName
                 }
 
                 string sqlFormat = StringResources.GetString(1411990);
-                object[] values = ObjectArrayFactory.CreateArray(IntConstants.Get(80904));
+                object[] values = new object[IntConstants.Get(80904)];
                 values[IntConstants.Get(80908)] = EscapeSqlLiteral(carName.Trim());
                 values[IntConstants.Get(80912)] = EscapeSqlLiteral(volume);
                 values[IntConstants.Get(80916)] = EscapeSqlLiteral(weight);
@@ -113,7 +113,7 @@ namespace DBUtility.WEBEditionName
                 carID = id.ToString(StringResources.GetString(724772));
 
                 string sqlFormat = StringResources.GetString(1413253);
-                object[] values = ObjectArrayFactory.CreateArray(IntConstants.Get(80988));
+                object[] values = new object[IntConstants.Get(80988)];
                 values[IntConstants.Get(80992)] = carID;
                 values[IntConstants.Get(80996)] = EscapeSqlLiteral(carName.Trim().TrimStart(new char[IntConstants.Get(81000)]).TrimEnd(new char[IntConstants.Get(81004)]));
                 values[IntConstants.Get(81008)] = EscapeSqlLiteral(volume);

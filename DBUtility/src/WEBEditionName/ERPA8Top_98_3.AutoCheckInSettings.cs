@@ -125,7 +125,7 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetUserConfiguration(string DBName)
         {
-            StringBuilder sql = Sentinel1023.Create(StringResources.GetString(561053));
+            StringBuilder sql = new StringBuilder(StringResources.GetString(561053));
             var data = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sql));
             return data.Tables[IntConstants.Get(59212)];
         }
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
         #region 获取用户配置表
         public override DataTable GetUserConfigurationByHtml(string DBName, string ConfigurationName)
         {
-            StringBuilder sql = Sentinel1023.Create(StringResources.GetString(561399) + QuoteSafe(ConfigurationName) + StringResources.GetString(561777));
+            StringBuilder sql = new StringBuilder(StringResources.GetString(561399) + QuoteSafe(ConfigurationName) + StringResources.GetString(561777));
             var data = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sql));
             return data.Tables[IntConstants.Get(59216)];
         }
@@ -143,7 +143,7 @@ namespace DBUtility.WEBEditionName
         #region 充值预警
         public override DataTable GetAlertUserConfiguration(string DBName)
         {
-            StringBuilder sql = Sentinel1023.Create(StringResources.GetString(561995));
+            StringBuilder sql = new StringBuilder(StringResources.GetString(561995));
             var data = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sql));
             return data.Tables[IntConstants.Get(59220)];
         }
@@ -151,7 +151,7 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetFrontDeskGlobalConfiguration(string DBName)
         {
-            StringBuilder sql = Sentinel1023.Create(StringResources.GetString(571309));
+            StringBuilder sql = new StringBuilder(StringResources.GetString(571309));
             var data = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sql));
             return data.Tables[IntConstants.Get(59224)];
         }

@@ -49,7 +49,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetBtypeFinishTableList(int page, int pagesize, ref DataTable count, String begindate,
            String enddate, String loginid, String lode, String DBName)
         {
-            String sql = string.Format(StringResources.GetString(382690), ObjectArrayFactory.Create(IntConstants.Get(54748)));
+            String sql = string.Format(StringResources.GetString(382690), new object[IntConstants.Get(54748)]);
             DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(54752)];
             int num = IntConstants.Get(54756);
             if (dt.Rows.Count > IntConstants.Get(54760))
@@ -86,7 +86,7 @@ namespace DBUtility.WEBEditionName
             String s = string.Format(StringResources.GetString(384506), strpt, strbt, strct);
             count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(s).Tables[IntConstants.Get(54792)];
             String sqlFormat = StringResources.GetString(388820);
-            object[] args = ObjectArrayFactory.Create(IntConstants.Get(54796));
+            object[] args = new object[IntConstants.Get(54796)];
             args[IntConstants.Get(54800)] = strpt;
             args[IntConstants.Get(54804)] = strbt;
             args[IntConstants.Get(54808)] = strct;

@@ -15,14 +15,14 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetCheckTableListData(string Date, string userID, string ktypeID, string DBName)
         {
-            string database = string.Format(Holders.StringResources.GetString(418662), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55540)));
+            string database = string.Format(Holders.StringResources.GetString(418662), new object[Holders.IntConstants.Get(55540)]);
             DataTable tableDT = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(database).Tables[Holders.IntConstants.Get(55544)];
             string dataFromRange = "";
             if (tableDT.Rows.Count > Holders.IntConstants.Get(55548))
             {
                 if ((string.IsNullOrEmpty(Convert.ToString(tableDT.Rows[Holders.IntConstants.Get(55552)][Holders.StringResources.GetString(382916)])) ? 1 : 0) == Holders.IntConstants.Get(55556))
                 {
-                    database = string.Format(Holders.StringResources.GetString(418836) + Convert.ToString(tableDT.Rows[Holders.IntConstants.Get(55560)][Holders.StringResources.GetString(382916)]).Replace(Holders.StringResources.GetString(18350), Holders.StringResources.GetString(64599)) + Holders.StringResources.GetString(222094), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55564)));
+                    database = string.Format(Holders.StringResources.GetString(418836) + Convert.ToString(tableDT.Rows[Holders.IntConstants.Get(55560)][Holders.StringResources.GetString(382916)]).Replace(Holders.StringResources.GetString(18350), Holders.StringResources.GetString(64599)) + Holders.StringResources.GetString(222094), new object[Holders.IntConstants.Get(55564)]);
                     tableDT = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(database).Tables[Holders.IntConstants.Get(55568)];
                     IEnumerator rows = tableDT.Rows.GetEnumerator();
                     try
@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
                         IDisposable disposable = rows as IDisposable;
                         if (disposable != null)
                         {
-                            Holders.InstanceHolder0972.Dispose(disposable);
+                            disposable.Dispose();
                         }
                     }
                     string str3 = dataFromRange;
@@ -68,7 +68,7 @@ namespace DBUtility.WEBEditionName
             {
                 str4 = str4 + Holders.StringResources.GetString(468071) + EscapeSqlText(ktypeID) + Holders.StringResources.GetString(28787);
             }
-            database = string.Format(Holders.StringResources.GetString(419086), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55600)));
+            database = string.Format(Holders.StringResources.GetString(419086), new object[Holders.IntConstants.Get(55600)]);
             tableDT = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(database).Tables[Holders.IntConstants.Get(55604)];
             string jsonflag = Holders.StringResources.GetString(64526);
             if (tableDT.Rows.Count > Holders.IntConstants.Get(55608))
@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
                 str6 = str6 + Holders.StringResources.GetString(419615);
             }
             string format = Holders.StringResources.GetString(468143);
-            object[] args = Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55616));
+            object[] args = new object[Holders.IntConstants.Get(55616)];
             args[Holders.IntConstants.Get(55620)] = str6;
             args[Holders.IntConstants.Get(55624)] = str4;
             args[Holders.IntConstants.Get(55628)] = str5;
@@ -137,7 +137,7 @@ namespace DBUtility.WEBEditionName
             {
                 str = str + Holders.StringResources.GetString(493954) + EscapeSqlText(typeid) + Holders.StringResources.GetString(18361);
             }
-            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(string.Format(Holders.StringResources.GetString(493993) + str, Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(55692))));
+            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(string.Format(Holders.StringResources.GetString(493993) + str, new object[Holders.IntConstants.Get(55692)]));
             string sql = Holders.StringResources.GetString(494459);
             return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(sql, (object)pagesize, str, (object)page)).Tables[Holders.IntConstants.Get(55696)];
         }

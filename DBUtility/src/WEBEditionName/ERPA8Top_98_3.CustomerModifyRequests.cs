@@ -95,7 +95,7 @@ namespace DBUtility.WEBEditionName
             DateTime RegisterDateDate = DateTime.Now;
             RegisterDate = RegisterDateDate.ToString(StringResources.GetString(115449));
             string strCommand = StringResources.GetString(593664);
-            object[] strParameters = ObjectArrayFactory.Create(IntConstants.Get(59436));
+            object[] strParameters = new object[IntConstants.Get(59436)];
             strParameters[IntConstants.Get(59440)] = EscapeSqlText(newPerson);
             strParameters[IntConstants.Get(59444)] = EscapeSqlText(newTel);
             strParameters[IntConstants.Get(59448)] = EscapeSqlText(newAddress);

@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
             {
                 if (dd != null)
                 {
-                    InstanceHolder0972.Release(dd);
+                    dd.Dispose();
                 }
             }
         }
@@ -55,7 +55,7 @@ namespace DBUtility.WEBEditionName
 
             DataTable[] ds = new DataTable[IntConstants.Get(76984)];
 
-            var BillTypes = string.Format(StringResources.GetString(1324026), ObjectArrayFactory.CreateArray(IntConstants.Get(76988)));
+            var BillTypes = string.Format(StringResources.GetString(1324026), new object[IntConstants.Get(76988)]);
 
             if ((string.IsNullOrEmpty(dispatchUserID) ? 1 : 0) == IntConstants.Get(76992))
             {
@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
             try
             {
                 var format = StringResources.GetString(1325160);
-                object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(77004));
+                object[] args = new object[IntConstants.Get(77004)];
                 args[IntConstants.Get(77008)] = (page - IntConstants.Get(77012)) * pageSize + IntConstants.Get(77016);
                 args[IntConstants.Get(77020)] = page * pageSize;
                 args[IntConstants.Get(77024)] = dataWhere;
@@ -92,7 +92,7 @@ namespace DBUtility.WEBEditionName
             {
                 if (dd != null)
                 {
-                    InstanceHolder0972.Release(dd);
+                    dd.Dispose();
                 }
             }
             return Result;
@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
             try
             {
                 var flag = IntConstants.Get(77060);
-                var sql = string.Format(StringResources.GetString(1331888), ObjectArrayFactory.CreateArray(IntConstants.Get(77064)));
+                var sql = string.Format(StringResources.GetString(1331888), new object[IntConstants.Get(77064)]);
                 int? timeout = null;
                 timeout = null;
 
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
             {
                 if (dd != null)
                 {
-                    InstanceHolder0972.Release(dd);
+                    dd.Dispose();
                 }
             }
         }
@@ -178,7 +178,7 @@ namespace DBUtility.WEBEditionName
             {
                 if (dd != null)
                 {
-                    InstanceHolder0972.Release(dd);
+                    dd.Dispose();
                 }
             }
         }

@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
             // query, and anything else takes the paged path.
             if (data.SearchCondition == Holders.StringResources.GetString(1201010))
             {
-                sql = string.Format(Holders.StringResources.GetString(1204188), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(75904)));
+                sql = string.Format(Holders.StringResources.GetString(1204188), new object[Holders.IntConstants.Get(75904)]);
                 result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(75908)];
             }
             else
@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName
             string sql = "";
             if (data.SearchCondition == Holders.StringResources.GetString(1201010))
             {
-                sql = string.Format(Holders.StringResources.GetString(1207045), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(75948)));
+                sql = string.Format(Holders.StringResources.GetString(1207045), new object[Holders.IntConstants.Get(75948)]);
                 result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(75952)];
             }
             else

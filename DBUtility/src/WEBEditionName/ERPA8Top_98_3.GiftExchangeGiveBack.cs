@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName {
             }
             DbHelperSQL _DbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string sqlTemplate = StringResources.GetString(241773);
-            object[] sqlArgs = ObjectArrayFactory.Create(IntConstants.Get(42164));
+            object[] sqlArgs = new object[IntConstants.Get(42164)];
             sqlArgs[IntConstants.Get(42168)] = Where;
             sqlArgs[IntConstants.Get(42172)] = detailWhere;
             sqlArgs[IntConstants.Get(42176)] = aggregateWhere;
@@ -119,14 +119,14 @@ namespace DBUtility.WEBEditionName {
             }
             DbHelperSQL _DbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string countTemplate = StringResources.GetString(248361);
-            object[] countArgs = ObjectArrayFactory.Create(IntConstants.Get(42260));
+            object[] countArgs = new object[IntConstants.Get(42260)];
             countArgs[IntConstants.Get(42264)] = Where;
             countArgs[IntConstants.Get(42268)] = exchangeWhere;
             countArgs[IntConstants.Get(42272)] = aggregateWhere;
             countArgs[IntConstants.Get(42276)] = detailWhere;
             count = _DbHelperSQL.Query(string.Format(countTemplate, countArgs)).Tables[IntConstants.Get(42280)].Rows.Count;
             string pageTemplate = StringResources.GetString(255171);
-            object[] pageArgs = ObjectArrayFactory.Create(IntConstants.Get(42284));
+            object[] pageArgs = new object[IntConstants.Get(42284)];
             pageArgs[IntConstants.Get(42288)] = Where;
             pageArgs[IntConstants.Get(42292)] = exchangeWhere;
             pageArgs[IntConstants.Get(42296)] = aggregateWhere;
@@ -196,7 +196,7 @@ namespace DBUtility.WEBEditionName {
                 IDisposable disposable = rows as IDisposable;
                 if (disposable != null)
                 {
-                    InstanceHolder0972.Dispose(disposable);
+                    disposable.Dispose();
                 }
             }
             return result2;

@@ -136,7 +136,7 @@ namespace DBUtility.WEBEditionName
             count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countSql);
 
             string sqlTemplate = StringResources.GetString(1038123);
-            object[] formatArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(74316));
+            object[] formatArgs = new object[IntConstants.Get(74316)];
             formatArgs[IntConstants.Get(74320)] = FConditionStr;
             formatArgs[IntConstants.Get(74324)] = T_Check;
             formatArgs[IntConstants.Get(74328)] = paramValues[IntConstants.Get(74332)];

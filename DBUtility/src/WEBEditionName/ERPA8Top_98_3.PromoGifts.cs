@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
                         bwtoptdid = Convert.ToString(dtPtdidtop.Rows[IntConstants.Get(70328)][StringResources.GetString(236169)]);
                     }
                     string strSql = StringResources.GetString(815659);
-                    object[] obj = ObjectArrayFactory.CreateArray(IntConstants.Get(70336));
+                    object[] obj = new object[IntConstants.Get(70336)];
                     obj[IntConstants.Get(70340)] = BillNumberID;
                     obj[IntConstants.Get(70344)] = "";
                     obj[IntConstants.Get(70348)] = EscapeSqlLiteral(bwtoptdid);
@@ -114,7 +114,7 @@ namespace DBUtility.WEBEditionName
                 bool XF_isS2B = this.Bb_SetBBillNIDFg(this, btypeid, billNid, DBName, BillType, TypeUseruuID);
             }
             string sqlcount = StringResources.GetString(819352);
-            object[] objs = ObjectArrayFactory.CreateArray(IntConstants.Get(70592));
+            object[] objs = new object[IntConstants.Get(70592)];
             objs[IntConstants.Get(70596)] = page + IntConstants.Get(70600);
             objs[IntConstants.Get(70604)] = page + pagesize;
             objs[IntConstants.Get(70608)] = EscapeSqlLiteral(billNid);

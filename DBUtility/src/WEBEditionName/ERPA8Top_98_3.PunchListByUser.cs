@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
 
             // 拼装SQL
             string tSqlFormat = Holders.StringResources.GetString(838772);
-            object[] tSqlArgs = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(70872));
+            object[] tSqlArgs = new object[Holders.IntConstants.Get(70872)];
             tSqlArgs[Holders.IntConstants.Get(70876)] = tSqlULManagerWhere;
             tSqlArgs[Holders.IntConstants.Get(70880)] = tSqlULManagerFiled;
             tSqlArgs[Holders.IntConstants.Get(70884)] = tSqlUPunchListManagerWhere;

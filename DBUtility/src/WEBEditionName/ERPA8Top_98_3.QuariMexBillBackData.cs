@@ -24,13 +24,13 @@ namespace DBUtility.WEBEditionName
             DbContext db = DbConnectionProvider.Default.Create(DBName);
             try
             {
-                strTemp = string.Format(StringResources.GetString(1307474), ObjectArrayFactory.Create(IntConstants.Get(76704)));
+                strTemp = string.Format(StringResources.GetString(1307474), new object[IntConstants.Get(76704)]);
                 timeout = null;
                 dtSum = SentinelHolder39.GetDataTable(db, strTemp, null, null, timeout, (CommandType)IntConstants.Get(76708));
             }
             finally
             {
-                if (db != null) InstanceHolder0972.Release(db);
+                if (db != null) db.Dispose();
             }
 
             if (dtSum.Rows.Count > IntConstants.Get(76712))
@@ -43,7 +43,7 @@ namespace DBUtility.WEBEditionName
                 if (useDefault)
                 {
                     sumCol = StringResources.GetString(1307636);
-                    strSum = string.Format(StringResources.GetString(1307659), ObjectArrayFactory.Create(IntConstants.Get(76728)));
+                    strSum = string.Format(StringResources.GetString(1307659), new object[IntConstants.Get(76728)]);
                 }
                 else
                 {
@@ -56,33 +56,33 @@ namespace DBUtility.WEBEditionName
                         {
                             if (InstanceHolder0247.Format(row[StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
-                                strSum = strSum + string.Format(StringResources.GetString(1307717), ObjectArrayFactory.Create(IntConstants.Get(76736)));
+                                strSum = strSum + string.Format(StringResources.GetString(1307717), new object[IntConstants.Get(76736)]);
                             }
                             else
                             {
-                                strSum = strSum + string.Format(StringResources.GetString(1307794), ObjectArrayFactory.Create(IntConstants.Get(76740)));
+                                strSum = strSum + string.Format(StringResources.GetString(1307794), new object[IntConstants.Get(76740)]);
                             }
                         }
                         if (kind == StringResources.GetString(24467))
                         {
                             if (InstanceHolder0247.Format(row[StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
-                                strSum = strSum + string.Format(StringResources.GetString(1307873), ObjectArrayFactory.Create(IntConstants.Get(76744)));
+                                strSum = strSum + string.Format(StringResources.GetString(1307873), new object[IntConstants.Get(76744)]);
                             }
                             else
                             {
-                                strSum = strSum + string.Format(StringResources.GetString(1307950), ObjectArrayFactory.Create(IntConstants.Get(76748)));
+                                strSum = strSum + string.Format(StringResources.GetString(1307950), new object[IntConstants.Get(76748)]);
                             }
                         }
                         if (kind == StringResources.GetString(24655))
                         {
                             if (InstanceHolder0247.Format(row[StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
-                                strSum = strSum + string.Format(StringResources.GetString(1308029), ObjectArrayFactory.Create(IntConstants.Get(76752)));
+                                strSum = strSum + string.Format(StringResources.GetString(1308029), new object[IntConstants.Get(76752)]);
                             }
                             else
                             {
-                                strSum = strSum + string.Format(StringResources.GetString(1308112), ObjectArrayFactory.Create(IntConstants.Get(76756)));
+                                strSum = strSum + string.Format(StringResources.GetString(1308112), new object[IntConstants.Get(76756)]);
                             }
                         }
                     }
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
                     timeout = null;
                     Total = pageDb.ExecuteSingle<Int32>(IntConstants.Get(76764), countSql, null, null, timeout, (CommandType)IntConstants.Get(76768));
 
-                    object[] pageArgs = ObjectArrayFactory.Create(IntConstants.Get(76772));
+                    object[] pageArgs = new object[IntConstants.Get(76772)];
                     pageArgs[IntConstants.Get(76776)] = strCondition;
                     pageArgs[IntConstants.Get(76780)] = sumCol;
                     pageArgs[IntConstants.Get(76784)] = strSum;
@@ -108,7 +108,7 @@ namespace DBUtility.WEBEditionName
                 }
                 finally
                 {
-                    if (pageDb != null) InstanceHolder0972.Release(pageDb);
+                    if (pageDb != null) pageDb.Dispose();
                 }
             }
             return dt;

@@ -55,7 +55,7 @@ namespace DBUtility.WEBEditionName
             rowNumber = page + pagesize;
             sqlarr[IntConstants.Get(164920)] = rowNumber.ToString();
             sqlarr[IntConstants.Get(164924)] = StringResources.GetString(678811);
-            string sql = string.Format(string.Concat(sqlarr), ObjectArrayFactory.Create(IntConstants.Get(164928)));
+            string sql = string.Format(string.Concat(sqlarr), new object[IntConstants.Get(164928)]);
             var ds = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql);
 
             return ds.Tables[IntConstants.Get(164932)];

@@ -68,7 +68,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetBtypeFinishTableList(int page, int pagesize, ref DataTable count, string begindate, string enddate, string loginid, string lode, string DBName)
         {
 
-            string Btype = string.Format(StringResources.GetString(382690), ObjectArrayFactory.CreateArray(IntConstants.Get(158628)));
+            string Btype = string.Format(StringResources.GetString(382690), new object[IntConstants.Get(158628)]);
             DataTable BtypeAllBtypeT = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Btype).Tables[IntConstants.Get(158632)];
             int Btypeid = IntConstants.Get(158636);
             if (BtypeAllBtypeT.Rows.Count > IntConstants.Get(158640))
@@ -108,7 +108,7 @@ namespace DBUtility.WEBEditionName
             string Sql = string.Format(StringResources.GetString(384506), sSlistQ, sSlistH, sSlistS);
             count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Sql).Tables[IntConstants.Get(158672)];
             string SQLStr = StringResources.GetString(2454371);
-            object[] DDDD = ObjectArrayFactory.CreateArray(IntConstants.Get(158676));
+            object[] DDDD = new object[IntConstants.Get(158676)];
             DDDD[IntConstants.Get(158680)] = sSlistQ;
             DDDD[IntConstants.Get(158684)] = sSlistH;
             DDDD[IntConstants.Get(158688)] = sSlistS;

@@ -95,7 +95,7 @@ namespace DBUtility.WEBEditionName
 				joins = joins + string.Format(StringResources.GetString(223497), settings[IntConstants.Get(145700)], joinTable, settings[IntConstants.Get(145704)]);
 			}
 			string template = StringResources.GetString(224659) + ((tableName == StringResources.GetString(24413)) ? StringResources.GetString(227503) : "") + StringResources.GetString(2386416);
-			object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(145708));
+			object[] args = new object[IntConstants.Get(145708)];
 			args[IntConstants.Get(145712)] = condition;
 			args[IntConstants.Get(145716)] = tableName;
 			args[IntConstants.Get(145720)] = number;

@@ -132,7 +132,7 @@ namespace DBUtility.WEBEditionName
             DateTime EnterDate = DateTime.Now;
             NowDate = EnterDate.ToString(StringResources.GetString(115449));
             string sql1 = StringResources.GetString(593664);
-            object[] sqlArr = ObjectArrayFactory.Create(IntConstants.Get(163284));
+            object[] sqlArr = new object[IntConstants.Get(163284)];
             sqlArr[IntConstants.Get(163288)] = newPerson;//联系人
             sqlArr[IntConstants.Get(163292)] = newTel;//电话
             sqlArr[IntConstants.Get(163296)] = newAddress;

@@ -54,7 +54,7 @@ namespace DBUtility.WEBEditionName
             {
                 if (parid == Holders.StringResources.GetString(151408))
                 {
-                    extWhere = extWhere + string.Format(Holders.StringResources.GetString(35630), Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(167492)));
+                    extWhere = extWhere + string.Format(Holders.StringResources.GetString(35630), new object[Holders.IntConstants.Get(167492)]);
                 }
                 else
                 {

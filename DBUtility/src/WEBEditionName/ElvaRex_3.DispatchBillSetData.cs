@@ -88,17 +88,17 @@ namespace DBUtility.WEBEditionName
             // The approval flag matters only in the second category branch.
             if (data.OverdueState == IntConstants.Get(180644))
             {
-                Where2 = Where2 + string.Format(StringResources.GetString(1211616), ObjectArrayFactory.CreateArray(IntConstants.Get(180648)));
+                Where2 = Where2 + string.Format(StringResources.GetString(1211616), new object[IntConstants.Get(180648)]);
             }
             else if (data.OverdueState == IntConstants.Get(180652))
             {
                 if ((string.IsNullOrEmpty(data.OverdueDay) ? 1 : 0) == IntConstants.Get(180656))
                 {
-                    Where2 = Where2 + string.Format(StringResources.GetString(1213588), ObjectArrayFactory.CreateArray(IntConstants.Get(180660)));
+                    Where2 = Where2 + string.Format(StringResources.GetString(1213588), new object[IntConstants.Get(180660)]);
                 }
                 else
                 {
-                    Where2 = Where2 + string.Format(StringResources.GetString(1215580), ObjectArrayFactory.CreateArray(IntConstants.Get(180664)));
+                    Where2 = Where2 + string.Format(StringResources.GetString(1215580), new object[IntConstants.Get(180664)]);
                 }
             }
             Where1 = Where1 + SingletonHolder29.Build(this, IntConstants.Get(180668) != 0, StringResources.GetString(1217550), StringResources.GetString(1217553), data.BtypeID);
@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
             // The value is wrapped in the same fixed string on both sides before binding.
             Parameters[IntConstants.Get(180720)] = new SqlParameter(StringResources.GetString(1217971), StringResources.GetString(139251) + data.BillCode + StringResources.GetString(139251));
             string sqlFormat = StringResources.GetString(1217990);
-            object[] formatArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(180724));
+            object[] formatArgs = new object[IntConstants.Get(180724)];
             formatArgs[IntConstants.Get(180728)] = Where1;
             formatArgs[IntConstants.Get(180732)] = Where2;
             formatArgs[IntConstants.Get(180736)] = data.PageSize;

@@ -36,7 +36,7 @@ namespace DBUtility.WEBEditionName
             }
             finally
             {
-                if (RF != null) { Holders.InstanceHolder0972.Release(RF); }
+                if (RF != null) { RF.Dispose(); }
             }
             return dt;
         }
@@ -78,7 +78,7 @@ namespace DBUtility.WEBEditionName
         }
         public override DataTable GetKHTUserPtype(GetKHTUserPtypeModel model, ref int Total, string DBName)
         {
-            string sql = string.Format(Holders.StringResources.GetString(1182370), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(179916)));
+            string sql = string.Format(Holders.StringResources.GetString(1182370), new object[Holders.IntConstants.Get(179916)]);
             int num = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql);
             DataTable dt = Holders.InstanceHolder034.Create();
             if (num > Holders.IntConstants.Get(179920))
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
                 string SqlCount = string.Format(Holders.StringResources.GetString(1182596), number);
                 Total = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(SqlCount);
                 string sqlFormat = Holders.StringResources.GetString(1183236);
-                object[] args = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(179928));
+                object[] args = new object[Holders.IntConstants.Get(179928)];
                 args[Holders.IntConstants.Get(179932)] = number;
                 args[Holders.IntConstants.Get(179936)] = model.PageSize;
                 args[Holders.IntConstants.Get(179940)] = (model.Page - Holders.IntConstants.Get(179944)) * model.PageSize;
@@ -143,7 +143,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetOrderingUnit(string DBName, string PTypeID)
         {
             DataTable dt = Holders.InstanceHolder034.Create();
-            string sql = string.Format(Holders.StringResources.GetString(2682072), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(180448)));
+            string sql = string.Format(Holders.StringResources.GetString(2682072), new object[Holders.IntConstants.Get(180448)]);
 
             DbContext RF = DbConnectionProvider.Default.Create(DBName);
             try
@@ -153,7 +153,7 @@ namespace DBUtility.WEBEditionName
             }
             finally
             {
-                if (RF != null) { Holders.InstanceHolder0972.Release(RF); }
+                if (RF != null) { RF.Dispose(); }
             }
 
 
@@ -175,7 +175,7 @@ namespace DBUtility.WEBEditionName
                     searhWhere = searhWhere + Holders.StringResources.GetString(1201072);
 
                 }
-                string sql = string.Format(Holders.StringResources.GetString(1201125), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(180464)));
+                string sql = string.Format(Holders.StringResources.GetString(1201125), new object[Holders.IntConstants.Get(180464)]);
                 DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(180468)];
                 return dt;
             }

@@ -81,7 +81,7 @@ namespace DBUtility.WEBEditionName
             Guid guid = Guid.NewGuid();
             string str = guid.ToString(StringResources.GetString(724772));
             string cmdText = StringResources.GetString(724775);
-            object[] parameters = ObjectArrayFactory.Create(IntConstants.Get(166920));
+            object[] parameters = new object[IntConstants.Get(166920)];
             parameters[IntConstants.Get(166924)] = str;
             parameters[IntConstants.Get(166928)] = EscapeSqlText(CommonClass.PyChina.GetChineseSpell(typename));
             parameters[IntConstants.Get(166932)] = EscapeSqlText(typename);

@@ -69,7 +69,7 @@ namespace DBUtility.WEBEditionName
             TypeUseruuID = EscapeSqlText(TypeUseruuID);
             string strSql = StringResources.GetString(788742);
             //where条件参数
-            object[] objValue = ObjectArrayFactory.CreateArray(IntConstants.Get(169372));
+            object[] objValue = new object[IntConstants.Get(169372)];
             objValue[IntConstants.Get(169376)] = page + IntConstants.Get(169380);  //记录起始id
             objValue[IntConstants.Get(169384)] = page + pagesize;               //记录数量
             objValue[IntConstants.Get(169388)] = billNid;                       //父单据ID
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
             TypeUseruuID = EscapeSqlText(TypeUseruuID);
             string strSql = StringResources.GetString(2552219);
             //where条件参数
-            object[] objValue = ObjectArrayFactory.CreateArray(IntConstants.Get(169484));
+            object[] objValue = new object[IntConstants.Get(169484)];
             objValue[IntConstants.Get(169488)] = page + IntConstants.Get(169492);  //记录起始id
             objValue[IntConstants.Get(169496)] = page + pagesize;               //记录数量
             objValue[IntConstants.Get(169500)] = billNid;                       //父单据ID
@@ -166,7 +166,7 @@ namespace DBUtility.WEBEditionName
             TypeUseruuID = EscapeSqlText(TypeUseruuID);
             DateTime dtNow;
             string strSQL = StringResources.GetString(2553791);
-            object[] objValue = ObjectArrayFactory.CreateArray(IntConstants.Get(169516));
+            object[] objValue = new object[IntConstants.Get(169516)];
             objValue[IntConstants.Get(169520)] = billNumberID;
             objValue[IntConstants.Get(169524)] = TypeUseruuID;
             dtNow = DateTime.Now;
@@ -174,7 +174,7 @@ namespace DBUtility.WEBEditionName
             objValue[IntConstants.Get(169532)] = billType;
             strSQL = string.Format(strSQL, objValue);
 
-            object[] objValue1 = ObjectArrayFactory.CreateArray(IntConstants.Get(169536));
+            object[] objValue1 = new object[IntConstants.Get(169536)];
             objValue1[IntConstants.Get(169540)] = billNumberID;
             objValue1[IntConstants.Get(169544)] = TypeUseruuID;
             dtNow = DateTime.Now;
@@ -182,7 +182,7 @@ namespace DBUtility.WEBEditionName
             objValue1[IntConstants.Get(169552)] = billType;
             string strSQL1 = strSQL + string.Format(StringResources.GetString(793914), objValue1);
 
-            object[] objValue2 = ObjectArrayFactory.CreateArray(IntConstants.Get(169556));
+            object[] objValue2 = new object[IntConstants.Get(169556)];
             objValue2[IntConstants.Get(169560)] = billNumberID;
             objValue2[IntConstants.Get(169564)] = TypeUseruuID;
             dtNow = DateTime.Now;
@@ -190,7 +190,7 @@ namespace DBUtility.WEBEditionName
             objValue2[IntConstants.Get(169572)] = billType;
             string strSQL2 = strSQL1 + string.Format(StringResources.GetString(2554579), objValue2);
 
-            object[] objValue3 = ObjectArrayFactory.CreateArray(IntConstants.Get(169576));
+            object[] objValue3 = new object[IntConstants.Get(169576)];
             objValue3[IntConstants.Get(169580)] = billNumberID;
             objValue3[IntConstants.Get(169584)] = TypeUseruuID;
             dtNow = DateTime.Now;
@@ -200,7 +200,7 @@ namespace DBUtility.WEBEditionName
 
             if (billType == StringResources.GetString(796524))//判断单据类型
             {
-                object[] objValue4 = ObjectArrayFactory.CreateArray(IntConstants.Get(169596));
+                object[] objValue4 = new object[IntConstants.Get(169596)];
                 objValue4[IntConstants.Get(169600)] = billNumberID;
                 objValue4[IntConstants.Get(169604)] = TypeUseruuID;
                 dtNow = DateTime.Now;

@@ -18,7 +18,7 @@ namespace DBUtility.WEBEditionName
             int? timeout = null;
             try
             {
-                string sql = string.Format(StringResources.GetString(3551351), ObjectArrayFactory.CreateArray(IntConstants.Get(212772)));
+                string sql = string.Format(StringResources.GetString(3551351), new object[IntConstants.Get(212772)]);
                 ValueList<string> parms = new ValueList<string>(carloadbillid);
                 timeout = null;
                 return SentinelHolder39.Query(dbContext, sql, parms, null, timeout, (CommandType)IntConstants.Get(212776));
@@ -27,7 +27,7 @@ namespace DBUtility.WEBEditionName
             {
                 if (dbContext != null)
                 {
-                    InstanceHolder0972.Dispose(dbContext);
+                    dbContext.Dispose();
                 }
             }
         }
@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string sql = StringResources.GetString(3556091);
-            object[] parms = ObjectArrayFactory.CreateArray(IntConstants.Get(212780));
+            object[] parms = new object[IntConstants.Get(212780)];
             parms[IntConstants.Get(212784)] = attr;
             parms[IntConstants.Get(212788)] = billType;
             parms[IntConstants.Get(212792)] = accountBill;
@@ -81,7 +81,7 @@ namespace DBUtility.WEBEditionName
             weight = EscapeSqlLiteral(weight);
 
             string sql = StringResources.GetString(3556091);
-            object[] parms = ObjectArrayFactory.CreateArray(IntConstants.Get(212820));
+            object[] parms = new object[IntConstants.Get(212820)];
             parms[IntConstants.Get(212824)] = attr;
             parms[IntConstants.Get(212828)] = billType;
             parms[IntConstants.Get(212832)] = accountBill;
@@ -95,7 +95,7 @@ namespace DBUtility.WEBEditionName
 
 
             string sql1 = StringResources.GetString(2106579);
-            object[] parms1 = ObjectArrayFactory.CreateArray(IntConstants.Get(212860));
+            object[] parms1 = new object[IntConstants.Get(212860)];
             parms1[IntConstants.Get(212864)] = billID;
             parms1[IntConstants.Get(212868)] = billType;
             parms1[IntConstants.Get(212872)] = guid;
@@ -113,7 +113,7 @@ namespace DBUtility.WEBEditionName
             parms1[dateIndex] = now.ToString(StringResources.GetString(64649));
             parms1[IntConstants.Get(212916)] = attr;
             parms1[IntConstants.Get(212920)] = billID;
-            addSql = addSql + string.Format(string.Format(sql1, parms1), ObjectArrayFactory.CreateArray(IntConstants.Get(212924)));
+            addSql = addSql + string.Format(string.Format(sql1, parms1), new object[IntConstants.Get(212924)]);
 
 
             return addSql;
@@ -178,7 +178,7 @@ namespace DBUtility.WEBEditionName
             try
             {
                 object accountBill = InstanceHolder50.Wrap(CarLoadBillID);
-                string sql = string.Format(StringResources.GetString(3560865), ObjectArrayFactory.CreateArray(IntConstants.Get(212972)));
+                string sql = string.Format(StringResources.GetString(3560865), new object[IntConstants.Get(212972)]);
                 timeout = null;
                 return SentinelHolder39.Query(dbContext, sql, accountBill, null, timeout, (CommandType)IntConstants.Get(212976));
             }
@@ -186,7 +186,7 @@ namespace DBUtility.WEBEditionName
             {
                 if (dbContext != null)
                 {
-                    InstanceHolder0972.Dispose(dbContext);
+                    dbContext.Dispose();
                 }
             }
         }

@@ -112,7 +112,7 @@ namespace DBUtility.WEBEditionName
                 strData3 = strData3 + string.Format(StringResources.GetString(2787843) + ((RData3[IntConstants.Get(183480)] == StringResources.GetString(2787414)) ? StringResources.GetString(2787454) : StringResources.GetString(2787435)) + StringResources.GetString(2799823), RData3[IntConstants.Get(183484)], strAlias, RData3[IntConstants.Get(183488)]);
             }
             string strCountFormat = StringResources.GetString(2800145);
-            object[] strInData = ObjectArrayFactory.CreateArray(IntConstants.Get(183492));
+            object[] strInData = new object[IntConstants.Get(183492)];
             strInData[IntConstants.Get(183496)] = strWhere;
             strInData[IntConstants.Get(183500)] = strTable;
             strInData[IntConstants.Get(183504)] = strAlias;
@@ -124,7 +124,7 @@ namespace DBUtility.WEBEditionName
             string strCountSql = string.Format(strCountFormat, strInData);
             count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strCountSql);
             string strListFormat = StringResources.GetString(2803227);
-            object[] strInData2 = ObjectArrayFactory.CreateArray(IntConstants.Get(183528));
+            object[] strInData2 = new object[IntConstants.Get(183528)];
             strInData2[IntConstants.Get(183532)] = strWhere;
             strInData2[IntConstants.Get(183536)] = strTable;
             strInData2[IntConstants.Get(183540)] = strAlias;

@@ -15,7 +15,7 @@ namespace DBUtility.WEBEditionName
 
 			override public DataTable GetCheckTableListData(string Date, string userID, string ktypeID, string DBName)
 			{
-				string sqlwhere = string.Format(StringResources.GetString(418662), ObjectArrayFactory.CreateArray(IntConstants.Get(195492)));
+				string sqlwhere = string.Format(StringResources.GetString(418662), new object[IntConstants.Get(195492)]);
 				DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlwhere).Tables[IntConstants.Get(195496)];
 
 				string sFID = "";
@@ -23,7 +23,7 @@ namespace DBUtility.WEBEditionName
 				{
 					if ((string.IsNullOrEmpty(Convert.ToString(dt.Rows[IntConstants.Get(195504)][StringResources.GetString(382916)])) ? 1 : 0) == IntConstants.Get(195508))
 					{
-						sqlwhere = string.Format(StringResources.GetString(418836) + Convert.ToString(dt.Rows[IntConstants.Get(195512)][StringResources.GetString(382916)]).Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094), ObjectArrayFactory.CreateArray(IntConstants.Get(195516)));
+						sqlwhere = string.Format(StringResources.GetString(418836) + Convert.ToString(dt.Rows[IntConstants.Get(195512)][StringResources.GetString(382916)]).Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094), new object[IntConstants.Get(195516)]);
 						dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlwhere).Tables[IntConstants.Get(195520)];
 
 						IEnumerator rows = dt.Rows.GetEnumerator();
@@ -40,7 +40,7 @@ namespace DBUtility.WEBEditionName
 						{
 							IDisposable disposable = rows as IDisposable;
 							if (disposable != null)
-								InstanceHolder0972.Dispose(disposable);
+								disposable.Dispose();
 						}
 
 						char[] trimChars = new char[IntConstants.Get(195528)];
@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
 					sqlwhere_N     = sqlwhere_N + StringResources.GetString(419541) + ktypeID + StringResources.GetString(28787);
 				}
 
-				string sqlwhere_sqlPrice = string.Format(StringResources.GetString(419086), ObjectArrayFactory.CreateArray(IntConstants.Get(195552)));
+				string sqlwhere_sqlPrice = string.Format(StringResources.GetString(419086), new object[IntConstants.Get(195552)]);
 
 				dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlwhere_sqlPrice).Tables[IntConstants.Get(195556)];
 
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
 				}
 
 				string sql_content = StringResources.GetString(3092624);
-				object[] sql_args = ObjectArrayFactory.CreateArray(IntConstants.Get(195568));
+				object[] sql_args = new object[IntConstants.Get(195568)];
 				sql_args[IntConstants.Get(195572)] = sqlwhere_other;
 				sql_args[IntConstants.Get(195576)] = ModelPara0;
 				sql_args[IntConstants.Get(195580)] = ModelPara1;

@@ -109,7 +109,7 @@ namespace DBUtility.WEBEditionName
                     where += (StringResources.GetString(3235450) + safeNameOrCode + StringResources.GetString(3235413));
                 }
             }
-            string countSql = string.Format(StringResources.GetString(3244515) + where, ObjectArrayFactory.Create(IntConstants.Get(199304)));
+            string countSql = string.Format(StringResources.GetString(3244515) + where, new object[IntConstants.Get(199304)]);
             return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countSql));
         }
 

@@ -137,7 +137,7 @@ namespace DBUtility.WEBEditionName
             {
                 if (parid == "0")
                 {
-                    strWhere = strWhere + string.Format(" 1=2 ", Holders.ObjectArrayFactory.Create(Holders.IntConstants.Get(203360)));
+                    strWhere = strWhere + string.Format(" 1=2 ", new object[Holders.IntConstants.Get(203360)]);
                 }
                 else
                 {

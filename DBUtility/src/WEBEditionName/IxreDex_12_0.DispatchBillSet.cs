@@ -37,17 +37,17 @@ namespace DBUtility.WEBEditionName
 			}
 			if (data.OverdueState == IntConstants.Get(215524))
 			{
-				text4 = text4 + string.Format(StringResources.GetString(1211616), ObjectArrayFactory.CreateArray(IntConstants.Get(215528)));
+				text4 = text4 + string.Format(StringResources.GetString(1211616), new object[IntConstants.Get(215528)]);
 			}
 			else if (data.OverdueState == IntConstants.Get(215532))
 			{
 				if ((string.IsNullOrEmpty(data.OverdueDay) ? 1 : 0) == IntConstants.Get(215536))
 				{
-					text4 = text4 + string.Format(StringResources.GetString(1213588), ObjectArrayFactory.CreateArray(IntConstants.Get(215540)));
+					text4 = text4 + string.Format(StringResources.GetString(1213588), new object[IntConstants.Get(215540)]);
 				}
 				else
 				{
-					text4 = text4 + string.Format(StringResources.GetString(1215580), ObjectArrayFactory.CreateArray(IntConstants.Get(215544)));
+					text4 = text4 + string.Format(StringResources.GetString(1215580), new object[IntConstants.Get(215544)]);
 				}
 			}
 			text3 = text3 + SingletonHolder29.Build(this, IntConstants.Get(215548) != 0, StringResources.GetString(1217550), StringResources.GetString(1465255), data.BtypeID);
@@ -69,7 +69,7 @@ namespace DBUtility.WEBEditionName
 			parameterValue[IntConstants.Get(215600)] = new SqlParameter(StringResources.GetString(1217971), StringResources.GetString(139251) + data.BillCode + StringResources.GetString(139251));
 			SqlParameter[] parameters = parameterValue;
 			string sql = StringResources.GetString(3712678);
-			object[] obj = ObjectArrayFactory.CreateArray(IntConstants.Get(215604));
+			object[] obj = new object[IntConstants.Get(215604)];
 			obj[IntConstants.Get(215608)] = text3;
 			obj[IntConstants.Get(215612)] = text4;
 			obj[IntConstants.Get(215616)] = data.PageSize;

@@ -63,7 +63,7 @@ namespace DBUtility.WEBEditionName {
                 strONE2 = strONE2 + Holders.StringResources.GetString(241726) + EscapeSqlLiteral(qsg.PtypeID) + Holders.StringResources.GetString(222094);
             }
             string strSql_6 = Holders.StringResources.GetString(2817889);
-            object[] objSql_6 = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(184108));
+            object[] objSql_6 = new object[Holders.IntConstants.Get(184108)];
             objSql_6[Holders.IntConstants.Get(184112)] = strSql_5;
             objSql_6[Holders.IntConstants.Get(184116)] = strONE1;
             objSql_6[Holders.IntConstants.Get(184120)] = strONE3;
@@ -102,14 +102,14 @@ namespace DBUtility.WEBEditionName {
             }
             DbHelperSQL dbHelper = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string strSql_6 = Holders.StringResources.GetString(2824476);
-            object[] objSql_6 = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(184204));
+            object[] objSql_6 = new object[Holders.IntConstants.Get(184204)];
             objSql_6[Holders.IntConstants.Get(184208)] = strSql_5;
             objSql_6[Holders.IntConstants.Get(184212)] = strONE2;
             objSql_6[Holders.IntConstants.Get(184216)] = strONE3;
             objSql_6[Holders.IntConstants.Get(184220)] = strONE1;
             count = dbHelper.Query(string.Format(strSql_6, objSql_6)).Tables[Holders.IntConstants.Get(184224)].Rows.Count;
             string strSql_7 = Holders.StringResources.GetString(2831346);
-            object[] objSql_7 = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(184228));
+            object[] objSql_7 = new object[Holders.IntConstants.Get(184228)];
             objSql_7[Holders.IntConstants.Get(184232)] = strSql_5;
             objSql_7[Holders.IntConstants.Get(184236)] = strONE2;
             objSql_7[Holders.IntConstants.Get(184240)] = strONE3;

@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
       using (DbContext db = DbConnectionProvider.Default.Create(DBName))
       {
         int? timeout = null;
-        string sql = string.Format(StringResources.GetString(3647033), ObjectArrayFactory.CreateArray(IntConstants.Get(214624)));
+        string sql = string.Format(StringResources.GetString(3647033), new object[IntConstants.Get(214624)]);
         timeout = null;
         int total = DapperExtensions.ExecuteSingle<int>(db, IntConstants.Get(214628), sql, null, null, timeout, (CommandType)IntConstants.Get(214632));
         string sqlFee = "";
@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
 
     public override DataTable GetAtypeBankList(string DBName)
     {
-      string sql = string.Format(StringResources.GetString(3651675), ObjectArrayFactory.CreateArray(IntConstants.Get(214744)));
+      string sql = string.Format(StringResources.GetString(3651675), new object[IntConstants.Get(214744)]);
       DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(214748)];
       return dt;
     }
@@ -100,7 +100,7 @@ namespace DBUtility.WEBEditionName
       string sql = string.Format(StringResources.GetString(3651966), sqlWhere);
       total = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql);
       string sqlFormat = StringResources.GetString(3652564);
-      object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(214768));
+      object[] args = new object[IntConstants.Get(214768)];
       args[IntConstants.Get(214772)] = sqlWhere;
       args[IntConstants.Get(214776)] = pageSize;
       args[IntConstants.Get(214780)] = (page - IntConstants.Get(214784)) * pageSize;

@@ -81,7 +81,7 @@ namespace DBUtility.WEBEditionName
                 if (filterMode == StringResources.GetString(580546))
                 {
                     string pageSqlFormat = StringResources.GetString(3456681);
-                    object[] pageArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(212292));
+                    object[] pageArgs = new object[IntConstants.Get(212292)];
                     pageArgs[IntConstants.Get(212296)] = pagesize;
                     pageArgs[IntConstants.Get(212300)] = page;
                     pageArgs[IntConstants.Get(212304)] = commonWhere;
@@ -112,7 +112,7 @@ namespace DBUtility.WEBEditionName
                         }
                         dbValue = InstanceHolder0247.Format(helper.GetSingle(lookupSql + cellText + StringResources.GetString(18361)));
                         string pageSqlFormat = StringResources.GetString(3471473);
-                        object[] pageArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(212328));
+                        object[] pageArgs = new object[IntConstants.Get(212328)];
                         pageArgs[IntConstants.Get(212332)] = pagesize;
                         pageArgs[IntConstants.Get(212336)] = page;
                         pageArgs[IntConstants.Get(212340)] = dbValue;

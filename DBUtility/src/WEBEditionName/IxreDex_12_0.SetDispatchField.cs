@@ -157,7 +157,7 @@ namespace DBUtility.WEBEditionName
 					IDisposable disposable = enumerator as IDisposable;
 					if (disposable != null)
 					{
-						InstanceHolder0972.Dispose(disposable);
+						disposable.Dispose();
 					}
 				}
 

@@ -44,7 +44,7 @@ namespace DBUtility.WEBEditionName
                         id = Convert.ToString(dsimp.Rows[IntConstants.Get(217544)][StringResources.GetString(358857)]);
                     }
                     string rowFormat = StringResources.GetString(3377100);
-                    object[] rowArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(217548));
+                    object[] rowArgs = new object[IntConstants.Get(217548)];
                     rowArgs[IntConstants.Get(217552)] = EscapeQuotes(Convert.ToString(dt.Rows[t][StringResources.GetString(3374831)]));
                     rowArgs[IntConstants.Get(217556)] = EscapeQuotes(Convert.ToString(dt.Rows[t][StringResources.GetString(3377580)]));
                     rowArgs[IntConstants.Get(217560)] = pScale;
@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
                 return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
             }
             string relationFormat = StringResources.GetString(770255);
-            object[] getBtype = ObjectArrayFactory.CreateArray(IntConstants.Get(217592));
+            object[] getBtype = new object[IntConstants.Get(217592)];
             getBtype[IntConstants.Get(217596)] = billNumberID;
             getBtype[IntConstants.Get(217600)] = etypeid;
             getBtype[IntConstants.Get(217604)] = (char)IntConstants.Get(217608);

@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
             count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(2441350), sqlwhere, base2where, billorderphyswhere), parameters).Tables[IntConstants.Get(224180)].Rows.Count;
             DbHelperSQL dbHelper = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string pageFormat = StringResources.GetString(3918769);
-            object[] pageArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(224184));
+            object[] pageArgs = new object[IntConstants.Get(224184)];
             pageArgs[IntConstants.Get(224188)] = length;
             pageArgs[IntConstants.Get(224192)] = sqlwhere;
             pageArgs[IntConstants.Get(224196)] = base2where;

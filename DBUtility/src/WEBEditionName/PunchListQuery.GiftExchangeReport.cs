@@ -65,7 +65,7 @@ namespace DBUtility.WEBEditionName
 
             DbHelperSQL DB = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string sql = StringResources.GetString(1579324);
-            object[] obj = ObjectArrayFactory.CreateArray(IntConstants.Get(219156));
+            object[] obj = new object[IntConstants.Get(219156)];
             obj[IntConstants.Get(219160)] = queryString;
             obj[IntConstants.Get(219164)] = YYQueryString;
             obj[IntConstants.Get(219168)] = YQueryString;
@@ -118,14 +118,14 @@ namespace DBUtility.WEBEditionName
 
             DbHelperSQL DB = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string sql = StringResources.GetString(248361);
-            object[] obj = ObjectArrayFactory.CreateArray(IntConstants.Get(219252));
+            object[] obj = new object[IntConstants.Get(219252)];
             obj[IntConstants.Get(219256)] = queryString;
             obj[IntConstants.Get(219260)] = YYQueryString;
             obj[IntConstants.Get(219264)] = YQueryString;
             obj[IntConstants.Get(219268)] = YYYQueryString;
             count = DB.Query(string.Format(sql, obj)).Tables[IntConstants.Get(219272)].Rows.Count;
             string sql1 = StringResources.GetString(3876053);
-            obj = ObjectArrayFactory.CreateArray(IntConstants.Get(219276));
+            obj = new object[IntConstants.Get(219276)];
             obj[IntConstants.Get(219280)] = queryString;
             obj[IntConstants.Get(219284)] = YYQueryString;
             obj[IntConstants.Get(219288)] = YQueryString;

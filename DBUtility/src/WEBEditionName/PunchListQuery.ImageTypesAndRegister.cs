@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
             id = guid.ToString(StringResources.GetString(724772));
 
             string sqlbuilder = StringResources.GetString(724775);
-            object[] p = ObjectArrayFactory.CreateArray(IntConstants.Get(236456));
+            object[] p = new object[IntConstants.Get(236456)];
             p[IntConstants.Get(236460)] = id;
             p[IntConstants.Get(236464)] = EscapeSqlText(CommonClass.PyChina.GetChineseSpell(typename));
             p[IntConstants.Get(236468)] = EscapeSqlText(typename);

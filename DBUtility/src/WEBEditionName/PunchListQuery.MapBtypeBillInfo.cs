@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
             CountSql = string.Format(StringResources.GetString(4179064), SqlExten, Area_FZT);
             count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(CountSql);
             string PageSqlFormat = StringResources.GetString(4180554);
-            object[] FormatArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(247060));
+            object[] FormatArgs = new object[IntConstants.Get(247060)];
             FormatArgs[IntConstants.Get(247064)] = SqlExten;
             FormatArgs[IntConstants.Get(247068)] = LineCode_FZT;
             FormatArgs[IntConstants.Get(247072)] = PageInfo_Array[IntConstants.Get(247076)];

@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
             }
             finally
             {
-                if (context != null) { InstanceHolder0972.Dispose(context); }
+                if (context != null) { context.Dispose(); }
             }
             return result;
         }
@@ -59,13 +59,13 @@ namespace DBUtility.WEBEditionName
             int? commandTimeout = null;
             try
             {
-                layerSql = string.Format(StringResources.GetString(1307474), ObjectArrayFactory.Create(IntConstants.Get(216368)));
+                layerSql = string.Format(StringResources.GetString(1307474), new object[IntConstants.Get(216368)]);
                 commandTimeout = null;
                 layers = SentinelHolder39.Query(layerContext, layerSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216372));
             }
             finally
             {
-                if (layerContext != null) { InstanceHolder0972.Dispose(layerContext); }
+                if (layerContext != null) { layerContext.Dispose(); }
             }
 
             if (layers.Rows.Count > IntConstants.Get(216376))
@@ -76,7 +76,7 @@ namespace DBUtility.WEBEditionName
                         : (layers.Rows.Count == IntConstants.Get(216384) ? 1 : 0)) != 0)
                 {
                     prefix = StringResources.GetString(2291713);
-                    layerFilter = layerFilter + string.Format(StringResources.GetString(3802364), ObjectArrayFactory.Create(IntConstants.Get(216392)));
+                    layerFilter = layerFilter + string.Format(StringResources.GetString(3802364), new object[IntConstants.Get(216392)]);
                 }
                 else
                 {
@@ -88,33 +88,33 @@ namespace DBUtility.WEBEditionName
                         {
                             if (Convert.ToString(layers.Rows[index][StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
-                                layerFilter = layerFilter + string.Format(StringResources.GetString(2291818), ObjectArrayFactory.Create(IntConstants.Get(216400)));
+                                layerFilter = layerFilter + string.Format(StringResources.GetString(2291818), new object[IntConstants.Get(216400)]);
                             }
                             else
                             {
-                                layerFilter = layerFilter + string.Format(StringResources.GetString(2291895), ObjectArrayFactory.Create(IntConstants.Get(216404)));
+                                layerFilter = layerFilter + string.Format(StringResources.GetString(2291895), new object[IntConstants.Get(216404)]);
                             }
                         }
                         if (kind == StringResources.GetString(24467))
                         {
                             if (Convert.ToString(layers.Rows[index][StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
-                                layerFilter = layerFilter + string.Format(StringResources.GetString(2291972), ObjectArrayFactory.Create(IntConstants.Get(216408)));
+                                layerFilter = layerFilter + string.Format(StringResources.GetString(2291972), new object[IntConstants.Get(216408)]);
                             }
                             else
                             {
-                                layerFilter = layerFilter + string.Format(StringResources.GetString(2292047), ObjectArrayFactory.Create(IntConstants.Get(216412)));
+                                layerFilter = layerFilter + string.Format(StringResources.GetString(2292047), new object[IntConstants.Get(216412)]);
                             }
                         }
                         if (kind == StringResources.GetString(24655))
                         {
                             if (Convert.ToString(layers.Rows[index][StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
-                                layerFilter = layerFilter + string.Format(StringResources.GetString(3802397), ObjectArrayFactory.Create(IntConstants.Get(216416)));
+                                layerFilter = layerFilter + string.Format(StringResources.GetString(3802397), new object[IntConstants.Get(216416)]);
                             }
                             else
                             {
-                                layerFilter = layerFilter + string.Format(StringResources.GetString(3802478), ObjectArrayFactory.Create(IntConstants.Get(216420)));
+                                layerFilter = layerFilter + string.Format(StringResources.GetString(3802478), new object[IntConstants.Get(216420)]);
                             }
                         }
                     }
@@ -124,7 +124,7 @@ namespace DBUtility.WEBEditionName
                 DbContext pageContext = DbConnectionProvider.Default.Create(DBName);
                 try
                 {
-                    object[] countArgs = ObjectArrayFactory.Create(IntConstants.Get(216428));
+                    object[] countArgs = new object[IntConstants.Get(216428)];
                     countArgs[IntConstants.Get(216432)] = where;
                     countArgs[IntConstants.Get(216436)] = prefix;
                     countArgs[IntConstants.Get(216440)] = layerFilter;
@@ -133,7 +133,7 @@ namespace DBUtility.WEBEditionName
                     commandTimeout = null;
                     Total = DapperExtensions.ExecuteSingle<int>(pageContext, IntConstants.Get(216448), countSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216452));
 
-                    object[] pageArgs = ObjectArrayFactory.Create(IntConstants.Get(216456));
+                    object[] pageArgs = new object[IntConstants.Get(216456)];
                     pageArgs[IntConstants.Get(216460)] = where;
                     pageArgs[IntConstants.Get(216464)] = prefix;
                     pageArgs[IntConstants.Get(216468)] = layerFilter;
@@ -145,7 +145,7 @@ namespace DBUtility.WEBEditionName
                 }
                 finally
                 {
-                    if (pageContext != null) { InstanceHolder0972.Dispose(pageContext); }
+                    if (pageContext != null) { pageContext.Dispose(); }
                 }
             }
             return result;

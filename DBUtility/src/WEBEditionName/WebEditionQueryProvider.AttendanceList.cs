@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
                 countSql = string.Format(StringResources.GetString(695928), str, str2);
                 count = (int) new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countSql);
                 string format = StringResources.GetString(698994);
-                object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(104576));
+                object[] args = new object[IntConstants.Get(104576)];
                 args[IntConstants.Get(104580)] = str;
                 args[IntConstants.Get(104584)] = str2;
                 args[IntConstants.Get(104588)] = page + IntConstants.Get(104592);
@@ -65,7 +65,7 @@ namespace DBUtility.WEBEditionName
                 countSql = string.Format(StringResources.GetString(703098), str, str2);
                 count = (int) new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countSql);
                 string format = StringResources.GetString(706254);
-                object[] args = ObjectArrayFactory.CreateArray(IntConstants.Get(104604));
+                object[] args = new object[IntConstants.Get(104604)];
                 args[IntConstants.Get(104608)] = str;
                 args[IntConstants.Get(104612)] = str2;
                 args[IntConstants.Get(104616)] = page + IntConstants.Get(104620);
@@ -119,7 +119,7 @@ namespace DBUtility.WEBEditionName
             count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(712145), str)).Tables[IntConstants.Get(104716)].Rows.Count;
             DbHelperSQL helperOraOleDb = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string cmdText = StringResources.GetString(712260);
-            object[] paras = ObjectArrayFactory.CreateArray(IntConstants.Get(104720));
+            object[] paras = new object[IntConstants.Get(104720)];
             paras[IntConstants.Get(104724)] = pagesize;
             paras[IntConstants.Get(104728)] = str;
             paras[IntConstants.Get(104732)] = page;
@@ -152,7 +152,7 @@ namespace DBUtility.WEBEditionName
             count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(713913), str)).Tables[IntConstants.Get(104788)].Rows.Count;
             DbHelperSQL helperOraOleDb = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string cmdText = StringResources.GetString(715001);
-            object[] paras = ObjectArrayFactory.CreateArray(IntConstants.Get(104792));
+            object[] paras = new object[IntConstants.Get(104792)];
             paras[IntConstants.Get(104796)] = pagesize;
             paras[IntConstants.Get(104800)] = str;
             paras[IntConstants.Get(104804)] = page;

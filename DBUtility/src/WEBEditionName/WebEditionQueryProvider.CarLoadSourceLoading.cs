@@ -100,7 +100,7 @@ namespace DBUtility.WEBEditionName
                mDataBase = mDataBase + string.Format(StringResources.GetString(1565467), mFrom[IntConstants.Get(84148)], dispatchColumn, mFrom[IntConstants.Get(84152)]);
            }
 
-           object[] formatArgs = ObjectArrayFactory.Create(IntConstants.Get(84156));
+           object[] formatArgs = new object[IntConstants.Get(84156)];
            formatArgs[IntConstants.Get(84160)] = mWhereString;
            formatArgs[IntConstants.Get(84164)] = mDataBase;
            formatArgs[IntConstants.Get(84168)] = dispatchView;

@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
 			DateTime currentDateTime = DateTime.Now;
 			string strCurrentDateTime = currentDateTime.ToString(StringResources.GetString(115449));
 			string strSql = StringResources.GetString(593664);
-			object[] values = ObjectArrayFactory.Create(IntConstants.Get(101604));
+			object[] values = new object[IntConstants.Get(101604)];
 			values[IntConstants.Get(101608)] = newPerson;
 			values[IntConstants.Get(101612)] = newTel;
 			values[IntConstants.Get(101616)] = newAddress;

@@ -85,17 +85,17 @@ namespace DBUtility.WEBEditionName
             // first mode ignores that flag.
             if (data.OverdueState == Holders.IntConstants.Get(117708))
             {
-                flatbedContent = flatbedContent + string.Format(Holders.StringResources.GetString(1211616), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(117712)));
+                flatbedContent = flatbedContent + string.Format(Holders.StringResources.GetString(1211616), new object[Holders.IntConstants.Get(117712)]);
             }
             else if (data.OverdueState == Holders.IntConstants.Get(117716))
             {
                 if ((string.IsNullOrEmpty(data.OverdueDay) ? 1 : 0) == Holders.IntConstants.Get(117720))
                 {
-                    flatbedContent = flatbedContent + string.Format(Holders.StringResources.GetString(1213588), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(117724)));
+                    flatbedContent = flatbedContent + string.Format(Holders.StringResources.GetString(1213588), new object[Holders.IntConstants.Get(117724)]);
                 }
                 else
                 {
-                    flatbedContent = flatbedContent + string.Format(Holders.StringResources.GetString(1215580), Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(117728)));
+                    flatbedContent = flatbedContent + string.Format(Holders.StringResources.GetString(1215580), new object[Holders.IntConstants.Get(117728)]);
                 }
             }
 
@@ -128,7 +128,7 @@ namespace DBUtility.WEBEditionName
             // pattern match on either side.
             parameters[Holders.IntConstants.Get(117784)] = new SqlParameter(Holders.StringResources.GetString(1217971), Holders.StringResources.GetString(139251) + data.BillCode + Holders.StringResources.GetString(139251));
 
-            object[] formatArgs = Holders.ObjectArrayFactory.CreateArray(Holders.IntConstants.Get(117788));
+            object[] formatArgs = new object[Holders.IntConstants.Get(117788)];
             formatArgs[Holders.IntConstants.Get(117792)] = driverContent;
             formatArgs[Holders.IntConstants.Get(117796)] = flatbedContent;
             formatArgs[Holders.IntConstants.Get(117800)] = data.PageSize;

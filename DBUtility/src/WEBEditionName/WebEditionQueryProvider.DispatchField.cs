@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
                     IDisposable disposable = rowEnumerator as IDisposable;
                     if (disposable != null)
                     {
-                        InstanceHolder0972.Dispose(disposable);
+                        disposable.Dispose();
                     }
                 }
 

@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
 
             try
             {
-                SQLStr = string.Format(StringResources.GetString(1307474), ObjectArrayFactory.Create(IntConstants.Get(118364)));
+                SQLStr = string.Format(StringResources.GetString(1307474), new object[IntConstants.Get(118364)]);
                 commandTimeout = null;
                 dtWltLiBang = SentinelHolder39.Query(mydb, SQLStr, null, null, commandTimeout, (CommandType)IntConstants.Get(118368));
             }
@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName
             {
                 if (mydb != null)
                 {
-                    InstanceHolder0972.Close(mydb);
+                    mydb.Dispose();
                 }
             }
 
@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
                     ydbh = StringResources.GetString(2291713);
                     AreaCode = "";
 
-                    SQLWhere = SQLWhere + string.Format(StringResources.GetString(2291738), ObjectArrayFactory.Create(IntConstants.Get(118388)));
+                    SQLWhere = SQLWhere + string.Format(StringResources.GetString(2291738), new object[IntConstants.Get(118388)]);
                 }
                 else
                 {
@@ -62,11 +62,11 @@ namespace DBUtility.WEBEditionName
                         {
                             if (Convert.ToString(dtWltLiBang.Rows[i][StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
-                                SQLWhere = SQLWhere + string.Format(StringResources.GetString(2291818), ObjectArrayFactory.Create(IntConstants.Get(118396)));
+                                SQLWhere = SQLWhere + string.Format(StringResources.GetString(2291818), new object[IntConstants.Get(118396)]);
                             }
                             else
                             {
-                                SQLWhere = SQLWhere + string.Format(StringResources.GetString(2291895), ObjectArrayFactory.Create(IntConstants.Get(118400)));
+                                SQLWhere = SQLWhere + string.Format(StringResources.GetString(2291895), new object[IntConstants.Get(118400)]);
                             }
                         }
 
@@ -74,11 +74,11 @@ namespace DBUtility.WEBEditionName
                         {
                             if (Convert.ToString(dtWltLiBang.Rows[i][StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
-                                SQLWhere = SQLWhere + string.Format(StringResources.GetString(2291972), ObjectArrayFactory.Create(IntConstants.Get(118404)));
+                                SQLWhere = SQLWhere + string.Format(StringResources.GetString(2291972), new object[IntConstants.Get(118404)]);
                             }
                             else
                             {
-                                SQLWhere = SQLWhere + string.Format(StringResources.GetString(2292047), ObjectArrayFactory.Create(IntConstants.Get(118408)));
+                                SQLWhere = SQLWhere + string.Format(StringResources.GetString(2292047), new object[IntConstants.Get(118408)]);
                             }
                         }
 
@@ -86,11 +86,11 @@ namespace DBUtility.WEBEditionName
                         {
                             if (Convert.ToString(dtWltLiBang.Rows[i][StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
-                                SQLWhere = SQLWhere + string.Format(StringResources.GetString(2292124), ObjectArrayFactory.Create(IntConstants.Get(118412)));
+                                SQLWhere = SQLWhere + string.Format(StringResources.GetString(2292124), new object[IntConstants.Get(118412)]);
                             }
                             else
                             {
-                                SQLWhere = SQLWhere + string.Format(StringResources.GetString(2292205), ObjectArrayFactory.Create(IntConstants.Get(118416)));
+                                SQLWhere = SQLWhere + string.Format(StringResources.GetString(2292205), new object[IntConstants.Get(118416)]);
                             }
                         }
                     }
@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
 
                 try
                 {
-                    object[] countArgs = ObjectArrayFactory.Create(IntConstants.Get(118424));
+                    object[] countArgs = new object[IntConstants.Get(118424)];
                     countArgs[IntConstants.Get(118428)] = YLiBangCode;
                     countArgs[IntConstants.Get(118432)] = ydbh;
                     countArgs[IntConstants.Get(118436)] = SQLWhere;
@@ -112,7 +112,7 @@ namespace DBUtility.WEBEditionName
                     commandTimeout = null;
                     Total = DBHelpers.DapperExtensions.ExecuteSingle<int>(pageDb, IntConstants.Get(118444), SQLStr, null, null, commandTimeout, (CommandType)IntConstants.Get(118448));
 
-                    object[] pageArgs = ObjectArrayFactory.Create(IntConstants.Get(118452));
+                    object[] pageArgs = new object[IntConstants.Get(118452)];
                     pageArgs[IntConstants.Get(118456)] = YLiBangCode;
                     pageArgs[IntConstants.Get(118460)] = ydbh;
                     pageArgs[IntConstants.Get(118464)] = SQLWhere;
@@ -128,7 +128,7 @@ namespace DBUtility.WEBEditionName
                 {
                     if (pageDb != null)
                     {
-                        InstanceHolder0972.Close(pageDb);
+                        pageDb.Dispose();
                     }
                 }
             }

@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
         {
             using (DbContext DB = DBHelper.GetContext(DBHelper.CurrentSystemId, DBName))
             {
-                string sqlLine = string.Format(StringResources.GetString(1353078), ObjectArrayFactory.CreateArray(IntConstants.Get(119012)));
+                string sqlLine = string.Format(StringResources.GetString(1353078), new object[IntConstants.Get(119012)]);
                 return DB.Query(sqlLine, null, null, null, CommandType.Text);
             }
         }
@@ -23,7 +23,7 @@ namespace DBUtility.WEBEditionName
         {
             using (DbContext DB = DBHelper.GetContext(DBHelper.CurrentSystemId, DBName))
             {
-                string sqlLine = string.Format(StringResources.GetString(2331934), ObjectArrayFactory.CreateArray(IntConstants.Get(119020)));
+                string sqlLine = string.Format(StringResources.GetString(2331934), new object[IntConstants.Get(119020)]);
                 return DB.Query(sqlLine, null, null, null, CommandType.Text);
             }
         }
@@ -32,7 +32,7 @@ namespace DBUtility.WEBEditionName
         {
             using (DbContext DB = DBHelper.GetContext(DBHelper.CurrentSystemId, DBName))
             {
-                string sqlLine = string.Format(StringResources.GetString(2332272), ObjectArrayFactory.CreateArray(IntConstants.Get(119028)));
+                string sqlLine = string.Format(StringResources.GetString(2332272), new object[IntConstants.Get(119028)]);
                 return DB.Query(sqlLine, null, null, null, CommandType.Text);
             }
         }
@@ -99,18 +99,18 @@ namespace DBUtility.WEBEditionName
                 string ptypeJson = data.PtypeJson.Replace(StringResources.GetString(18350), StringResources.GetString(64599)).Replace("{", "{{").Replace("}", "}}");
                 if (data.OperationType == StringResources.GetString(1361078))
                 {
-                    string sqlLine = string.Format(StringResources.GetString(2338958) + ptypeJson + StringResources.GetString(64606), ObjectArrayFactory.CreateArray(IntConstants.Get(119120)));
+                    string sqlLine = string.Format(StringResources.GetString(2338958) + ptypeJson + StringResources.GetString(64606), new object[IntConstants.Get(119120)]);
                     DB.Execute(sqlLine, parameters, null, null, null);
                 }
                 else if (data.OperationType == StringResources.GetString(1363081))
                 {
-                    string name = string.Format(StringResources.GetString(2340932) + ptypeJson + StringResources.GetString(64606), ObjectArrayFactory.CreateArray(IntConstants.Get(119124)));
+                    string name = string.Format(StringResources.GetString(2340932) + ptypeJson + StringResources.GetString(64606), new object[IntConstants.Get(119124)]);
                     DB.Execute(name, parameters, null, null, null);
                 }
                 else
                 {
-                    string str2 = string.Format(StringResources.GetString(1365070) + ptypeJson + StringResources.GetString(64606), ObjectArrayFactory.CreateArray(IntConstants.Get(119128)));
-                    str2 += string.Format(StringResources.GetString(2342890) + ptypeJson + StringResources.GetString(64606), ObjectArrayFactory.CreateArray(IntConstants.Get(119132)));
+                    string str2 = string.Format(StringResources.GetString(1365070) + ptypeJson + StringResources.GetString(64606), new object[IntConstants.Get(119128)]);
+                    str2 += string.Format(StringResources.GetString(2342890) + ptypeJson + StringResources.GetString(64606), new object[IntConstants.Get(119132)]);
                     DB.Execute(str2, parameters, null, null, null);
                 }
                 return true;

@@ -38,7 +38,7 @@ namespace DBUtility.WEBEditionName
             total = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(Sql);
             string cus = StringResources.GetString(2182145);
 
-            Object[] doc = ObjectArrayFactory.CreateArray(IntConstants.Get(116736));
+            Object[] doc = new object[IntConstants.Get(116736)];
             doc[IntConstants.Get(116740)] = StrSql;
             doc[IntConstants.Get(116744)] = pageSize;
             doc[IntConstants.Get(116748)] = (page - IntConstants.Get(116752)) * pageSize;
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
             finally
             {
                 if (contextEDIDB != null)
-                    InstanceHolder0972.Close(contextEDIDB);
+                    contextEDIDB.Dispose();
             }
             return dt;
         }
@@ -165,7 +165,7 @@ namespace DBUtility.WEBEditionName
             finally
             {
                 if (contextEDIDB != null)
-                    InstanceHolder0972.Close(contextEDIDB);
+                    contextEDIDB.Dispose();
             }
             return dt;
 

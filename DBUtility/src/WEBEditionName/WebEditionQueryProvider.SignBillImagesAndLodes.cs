@@ -63,16 +63,16 @@ namespace DBUtility.WEBEditionName
             }
             DbHelperSQL dbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string str = StringResources.GetString(617418);
-            object[] objs = ObjectArrayFactory.CreateArray(IntConstants.Get(102044));
+            object[] objs = new object[IntConstants.Get(102044)];
             objs[IntConstants.Get(102048)] = typeWhere;
             objs[IntConstants.Get(102052)] = balanceWhere;
             objs[IntConstants.Get(102056)] = dateWhere;
             objs[IntConstants.Get(102060)] = turnOverwhere;
             objs[IntConstants.Get(102064)] = zeroWhere;
-            count = dbHelperSQL.Query(string.Format(string.Format(str, objs), ObjectArrayFactory.CreateArray(IntConstants.Get(102068)))).Tables[IntConstants.Get(102072)].Rows.Count;
+            count = dbHelperSQL.Query(string.Format(string.Format(str, objs), new object[IntConstants.Get(102068)])).Tables[IntConstants.Get(102072)].Rows.Count;
             DbHelperSQL dbHelperSQL1 = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string str1 = StringResources.GetString(1929648);
-            object[] objArray = ObjectArrayFactory.CreateArray(IntConstants.Get(102076));
+            object[] objArray = new object[IntConstants.Get(102076)];
             objArray[IntConstants.Get(102080)] = pagesize;
             objArray[IntConstants.Get(102084)] = typeWhere;
             objArray[IntConstants.Get(102088)] = balanceWhere;
@@ -121,7 +121,7 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetTableBtypeLode(int page, int pagesize, ref int count, string @where, string DBName)
         {
-            StringBuilder strWhere = Sentinel1023.Create("");
+            StringBuilder strWhere = new StringBuilder("");
             if ((string.IsNullOrEmpty(@where) ? 1 : 0) == IntConstants.Get(102204))
             {
                 strWhere.Append(StringResources.GetString(635603) + (@where) + StringResources.GetString(160663));
@@ -139,7 +139,7 @@ namespace DBUtility.WEBEditionName
             strings[IntConstants.Get(102236)] = StringResources.GetString(636006);
             strings[IntConstants.Get(102240)] = Convert.ToString(strWhere);
             strings[IntConstants.Get(102244)] = StringResources.GetString(636113);
-            strSql.Append(string.Format(string.Concat(strings), ObjectArrayFactory.CreateArray(IntConstants.Get(102248))));
+            strSql.Append(string.Format(string.Concat(strings), new object[IntConstants.Get(102248)]));
             return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(strSql)).Tables[IntConstants.Get(102252)];
         }
 

@@ -53,10 +53,10 @@ namespace EVTAVIA.Controllers
             for (int i = 0; i < (dynamic)countSite.Target(countSite, (object)list); i++)
             {
                 dynamic prefix = list[i][StringResources.GetErrorMessage(81227)] + StringResources.GetErrorMessage(616213);
-                BaseWEBEditionName webEditionName = BaseWEBEditionName.GetInstance(InstanceHolder044.Invoke(this));
+                BaseWEBEditionName webEditionName = BaseWEBEditionName.GetInstance(LoginTicket.Read(this.Request).EditionName);
                 // No record is caught on failure, so one throwing commit fails the whole request
                 // and no partial text is returned.
-                object result = commitSite.Target(commitSite, webEditionName, (object)list[i], LoginTicket.Read(this.Request).UserName, LoginTicket.Read(this.Request).DbName, InstanceHolder044.Invoke(this));
+                object result = commitSite.Target(commitSite, webEditionName, (object)list[i], LoginTicket.Read(this.Request).UserName, LoginTicket.Read(this.Request).DbName, LoginTicket.Read(this.Request).EditionName);
                 str += prefix + result + StringResources.GetErrorMessage(616484);
             }
             return Content(str);

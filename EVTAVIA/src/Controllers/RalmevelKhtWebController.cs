@@ -102,10 +102,10 @@ namespace EVTAVIA.Controllers
                         char[] trimChars = new char[IntConstants.GetValue(126420)];
                         trimChars[IntConstants.GetValue(126424)] = (char)IntConstants.GetValue(126428);
                         CfgValue = value.Trim(trimChars);
-                        CfgValue = InstanceHolder1196.Invoke(CfgValue, StringResources.GetErrorMessage(49414));
+                        CfgValue = string.Concat(CfgValue, StringResources.GetErrorMessage(49414));
                         if (CfgValue.Substring(IntConstants.GetValue(126432), IntConstants.GetValue(126436)) == StringResources.GetErrorMessage(472934))
                         {
-                            CfgValue = InstanceHolder1196.Invoke(StringResources.GetErrorMessage(77783), CfgValue);
+                            CfgValue = string.Concat(StringResources.GetErrorMessage(77783), CfgValue);
                         }
                     }
                 }

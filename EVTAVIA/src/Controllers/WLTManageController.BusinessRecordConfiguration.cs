@@ -20,7 +20,7 @@ namespace EVTAVIA.Controllers
             // This resource text is the fallback. It is replaced only when the lookup below
             // returns enough rows.
             string str中文 = StringResources.GetErrorMessage(163721);
-            DataTable dt工序经办人 = InstanceHolder144.CreateDataTable(BaseWEBEditionName.GetInstance(InstanceHolder044.GetType(this)), LoginTicket.Read(this.Request).DbName, StringResources.GetErrorMessage(514346));
+            DataTable dt工序经办人 = BaseWEBEditionName.GetInstance(LoginTicket.Read(this.Request).EditionName).GetUserConfigurationByHtml(LoginTicket.Read(this.Request).DbName, StringResources.GetErrorMessage(514346));
             DataTable dt经办 = new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteDataSet(StringResources.GetErrorMessage(514359)).Tables[IntConstants.GetValue(130484)];
             string keyColumn = StringResources.GetErrorMessage(86257);
             string valueColumn = StringResources.GetErrorMessage(75690);
@@ -259,7 +259,7 @@ namespace EVTAVIA.Controllers
             // corrections applied.
             ViewData[StringResources.GetErrorMessage(153594)] = dt工序经办人;
             ViewData[StringResources.GetErrorMessage(196397)] = LoginTicket.Read(this.Request).UserName;
-            ViewData[StringResources.GetErrorMessage(77694)] = InstanceHolder044.GetType(this);
+            ViewData[StringResources.GetErrorMessage(77694)] = LoginTicket.Read(this.Request).EditionName;
             return View();
         }
     }

@@ -29,7 +29,7 @@ namespace EVTAVIA.Controllers
         {
             // The key passed to the loader here is the same value written into the first column of
             // the default row below.
-            DataTable cnfg = BaseWEBEditionName.GetInstance(InstanceHolder044.Invoke(this)).GetUserConfigurationByHtml(LoginTicket.Read(this.Request).DbName, StringResources.GetErrorMessage(512436));
+            DataTable cnfg = BaseWEBEditionName.GetInstance(LoginTicket.Read(this.Request).EditionName).GetUserConfigurationByHtml(LoginTicket.Read(this.Request).DbName, StringResources.GetErrorMessage(512436));
 
             string userip = SingletonHolder06611.Call(this.Request.UserHostAddress);
             int addressPart = IntConstants.Get(129936);
@@ -40,11 +40,11 @@ namespace EVTAVIA.Controllers
                 // The row is added before the loop, so its values take part in the key lookups
                 // like any stored row.
                 DataRow dr = cnfg.NewRow();
-                InstanceHolder1256.Call(dr, StringResources.GetErrorMessage(86871), StringResources.GetErrorMessage(512436));
-                InstanceHolder1256.Call(dr, StringResources.GetErrorMessage(86909), StringResources.GetErrorMessage(512445));
-                InstanceHolder1256.Call(dr, StringResources.GetErrorMessage(78902), "");
-                InstanceHolder1256.Call(dr, StringResources.GetErrorMessage(75690), StringResources.GetErrorMessage(512456));
-                InstanceHolder1256.Call(dr, StringResources.GetErrorMessage(78138), StringResources.GetErrorMessage(512463));
+                dr[StringResources.GetErrorMessage(86871)] = StringResources.GetErrorMessage(512436);
+                dr[StringResources.GetErrorMessage(86909)] = StringResources.GetErrorMessage(512445);
+                dr[StringResources.GetErrorMessage(78902)] = "";
+                dr[StringResources.GetErrorMessage(75690)] = StringResources.GetErrorMessage(512456);
+                dr[StringResources.GetErrorMessage(78138)] = StringResources.GetErrorMessage(512463);
                 cnfg.Rows.Add(dr);
             }
 
@@ -80,13 +80,13 @@ namespace EVTAVIA.Controllers
                     // The row itself is rewritten, so the table handed to the view at the end
                     // holds the mapped value, not the stored one. Only an exact match maps to the
                     // first result. Any other value, including an empty one, maps to the second.
-                    InstanceHolder1256.Call(row, valueColumn, (SingletonHolder06611.Call(row[valueColumn]) == StringResources.GetErrorMessage(513038)) ? StringResources.GetErrorMessage(513078) : StringResources.GetErrorMessage(513063));
+                    row[valueColumn] = (SingletonHolder06611.Call(row[valueColumn]) == StringResources.GetErrorMessage(513038)) ? StringResources.GetErrorMessage(513078) : StringResources.GetErrorMessage(513063);
                     flagConfig = SingletonHolder06611.Call(row[valueColumn]);
                 }
                 if (key == StringResources.GetErrorMessage(513228))
                 {
                     // The same in-place remapping applies as for the previous toggle.
-                    InstanceHolder1256.Call(row, valueColumn, (SingletonHolder06611.Call(row[valueColumn]) == StringResources.GetErrorMessage(165278)) ? StringResources.GetErrorMessage(513259) : StringResources.GetErrorMessage(512796));
+                    row[valueColumn] = (SingletonHolder06611.Call(row[valueColumn]) == StringResources.GetErrorMessage(165278)) ? StringResources.GetErrorMessage(513259) : StringResources.GetErrorMessage(512796);
                     switchConfig = SingletonHolder06611.Call(row[valueColumn]);
                 }
                 if (key == StringResources.GetErrorMessage(513920))
@@ -183,7 +183,7 @@ namespace EVTAVIA.Controllers
             }
 
             ViewData[StringResources.GetErrorMessage(153594)] = cnfg;
-            ViewData[StringResources.GetErrorMessage(77694)] = InstanceHolder044.Invoke(this);
+            ViewData[StringResources.GetErrorMessage(77694)] = LoginTicket.Read(this.Request).EditionName;
             ViewData[StringResources.GetErrorMessage(514193)] = JsonConvert.SerializeObject(new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteDataSet(StringResources.GetErrorMessage(514212)).Tables[0]);
             return new ViewResult { ViewData = this.ViewData, TempData = this.TempData };
         }

@@ -21,7 +21,7 @@ namespace EVTAVIA.Controllers
             String Reden = "";
             if (this.Request.UserHostAddress == StringResources.GetErrorMessage(67145))
             {
-                Reden = string.Format(StringResources.GetErrorMessage(740148), ObjectArrayFactory.CreateArray(IntConstants.Get(171392)));
+                Reden = string.Format(StringResources.GetErrorMessage(740148), new object[IntConstants.Get(171392)]);
             }
             else {
                 Reden = string.Concat(StringResources.GetErrorMessage(740518), LoginTicket.Read(this.Request).UserName);
@@ -36,7 +36,7 @@ namespace EVTAVIA.Controllers
          * **/
         public String GetUserPlatformStyleConfig() {
             DbHelperSQL dh = new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName);
-            String SE = string.Format(StringResources.GetErrorMessage(741720), ObjectArrayFactory.CreateArray(IntConstants.Get(171400)));
+            String SE = string.Format(StringResources.GetErrorMessage(741720), new object[IntConstants.Get(171400)]);
             DataTable dt = dh.ExecuteDataSet(SE).Tables[0];
             System.Data.EnumerableRowCollection<System.Data.DataRow> rdt = dt.AsEnumerable();
 
@@ -71,7 +71,7 @@ namespace EVTAVIA.Controllers
 
                 using (DbContext dbContext = SingletonHolder0689.Invoke(ConnectionStringProvider.Invoke(), LoginTicket.Read(this.Request).DbName))
                 {
-                    String PrepareSql = string.Format(StringResources.GetErrorMessage(742064), ObjectArrayFactory.CreateArray(IntConstants.Get(171404)));
+                    String PrepareSql = string.Format(StringResources.GetErrorMessage(742064), new object[IntConstants.Get(171404)]);
                     IndigoToken.Invoke(dbContext, PrepareSql, null, null, null, null);
                 }
 
@@ -98,7 +98,7 @@ namespace EVTAVIA.Controllers
                 totalProperty = (int)Convert.ToInt32(new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteScalar(CountSql));
 
                 String PageFormat = StringResources.GetErrorMessage(747958);
-                object[] PageArgs = ObjectArrayFactory.CreateArray(IntConstants.Get(171424));
+                object[] PageArgs = new object[IntConstants.Get(171424)];
                 PageArgs[IntConstants.Get(171428)] = BELRATOR_O_JOINPARTNERS;
                 PageArgs[IntConstants.Get(171432)] = PageSize;
                 PageArgs[IntConstants.Get(171436)] = Page * PageSize;

@@ -34,24 +34,24 @@ namespace EVTAVIA.Controllers
                     // exactly one fragment ends up in the query.
                     if (LoginTicket.Current.UserName == StringResources.GetErrorMessage(221388))
                     {
-                        if (InstanceHolder044.Invoke(this) == StringResources.GetErrorMessage(464106))
+                        if (LoginTicket.Read(this.Request).EditionName == StringResources.GetErrorMessage(464106))
                         {
-                            where = InstanceHolder1196.Invoke(where, StringResources.GetErrorMessage(464115));
+                            where = string.Concat(where, StringResources.GetErrorMessage(464115));
                         }
                         else
                         {
-                            where = InstanceHolder1196.Invoke(where, StringResources.GetErrorMessage(464228));
+                            where = string.Concat(where, StringResources.GetErrorMessage(464228));
                         }
                     }
                     else
                     {
-                        if (InstanceHolder044.Invoke(this) == StringResources.GetErrorMessage(464106))
+                        if (LoginTicket.Read(this.Request).EditionName == StringResources.GetErrorMessage(464106))
                         {
-                            where = InstanceHolder1196.Invoke(where, StringResources.GetErrorMessage(464366));
+                            where = string.Concat(where, StringResources.GetErrorMessage(464366));
                         }
                         else
                         {
-                            where = InstanceHolder1196.Invoke(where, StringResources.GetErrorMessage(464427));
+                            where = string.Concat(where, StringResources.GetErrorMessage(464427));
                         }
                     }
                     // The finished filter is combined with the base statement only after the
@@ -86,7 +86,7 @@ namespace EVTAVIA.Controllers
                 // the data is replaced with an empty fallback, so callers always get a serialized
                 // result.
                 result.msg = ex.Message;
-                SingletonHolder00614.Call(result, InstanceHolder0093.Invoke());
+                SingletonHolder00614.Call(result, new DataTable());
                 return JsonConvert.SerializeObject(result);
             }
         }
@@ -108,7 +108,7 @@ namespace EVTAVIA.Controllers
                 {
                     // The statement is built from a format string and a freshly created argument
                     // array.
-                    sql = string.Format(StringResources.GetErrorMessage(464894), ObjectArrayFactory.CreateArray(IntConstants.Get(125768)));
+                    sql = string.Format(StringResources.GetErrorMessage(464894), new object[IntConstants.Get(125768)]);
                     timeout = null;
                     return Sentinel1023.Invoke(db, sql, null, null, timeout, (CommandType)IntConstants.Get(125772));
                 }
@@ -122,7 +122,7 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception)
             {
-                return InstanceHolder0093.Invoke();
+                return new DataTable();
             }
         }
 
@@ -139,7 +139,7 @@ namespace EVTAVIA.Controllers
                 Model.JsonClass.GetDispatchCarInfoModel query = new Model.JsonClass.GetDispatchCarInfoModel();
                 // The query is filled with values from the current controller before the search
                 // value and the fixed fields are set.
-                query.EditionName = InstanceHolder044.Invoke(this);
+                query.EditionName = LoginTicket.Read(this.Request).EditionName;
                 query.DbName = LoginTicket.Read(this.Request).DbName;
                 query.LoginUser = LoginTicket.Read(this.Request).UserName;
                 query.QueryType = StringResources.GetErrorMessage(466344);
@@ -147,7 +147,7 @@ namespace EVTAVIA.Controllers
                 query.State = StringResources.GetErrorMessage(66866);
                 // The phone interface is chosen from the same controller value that was placed in
                 // the query above.
-                global::DBUtility.PhoneInterface.BasePhoneInterface phone = PhoneFactory.CreatePhone(InstanceHolder044.Invoke(this));
+                global::DBUtility.PhoneInterface.BasePhoneInterface phone = PhoneFactory.CreatePhone(LoginTicket.Read(this.Request).EditionName);
                 DataTable table = phone.GetDispatchCarInfo(query);
                 SingletonHolder00614.Call(result, table);
                 result.code = IntConstants.Get(125780);
@@ -172,8 +172,8 @@ namespace EVTAVIA.Controllers
             {
                 // Both model fields are rewritten in place before the model is serialized, so the
                 // gateway receives the converted values and not the ones the client sent.
-                model.BeginTime = EVTAVIA.Controllers.WltDispatchController.ConvertTimestamp(InstanceHolder0972.Invoke(model.BeginTime));
-                model.EndTime = EVTAVIA.Controllers.WltDispatchController.ConvertTimestamp(InstanceHolder0972.Invoke(model.EndTime));
+                model.BeginTime = EVTAVIA.Controllers.WltDispatchController.ConvertTimestamp(Convert.ToDateTime(model.BeginTime));
+                model.EndTime = EVTAVIA.Controllers.WltDispatchController.ConvertTimestamp(Convert.ToDateTime(model.EndTime));
                 DateTime now = DateTime.Now;
                 // The timestamp comes from the current time at the moment of the call, so each
                 // request carries a fresh value.

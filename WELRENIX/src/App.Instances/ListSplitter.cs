@@ -1,7 +1,0 @@
-namespace App.Instances
-{
-    public static class ListSplitter
-    {
-        public static object[] Create(int length) => new object[length];
-    }
-}
