@@ -44,7 +44,7 @@ namespace WELRENIX
 				parts[dateIndex] = now.ToString(StringTable.Get(2485));
 				parts[IndexTable.Value(968)] = StringTable.Get(87566);
 				stringBuilder.Append(string.Concat(parts));
-				int num = InstanceHolder1442.Call(stringBuilder).Length;
+				int num = stringBuilder.ToString().Length;
 			}
 			stringBuilder.Append(StringTable.Get(87661));
 			stringBuilder.Append(StringTable.Get(87855));
@@ -60,8 +60,8 @@ namespace WELRENIX
 			parts2[IndexTable.Value(1000)] = StringTable.Get(88311);
 			stringBuilder.Append(string.Concat(parts2));
 			stringBuilder.Append(StringTable.Get(88318));
-			DbHelperSQL.ExecuteSql(InstanceHolder1442.Call(stringBuilder));
-			int num2 = InstanceHolder1442.Call(stringBuilder).Length;
+			DbHelperSQL.ExecuteSql(stringBuilder.ToString());
+			int num2 = stringBuilder.ToString().Length;
 			return result;
 		}
 
@@ -88,7 +88,7 @@ namespace WELRENIX
 		{
 			string sql = StringTable.Get(90305);
 			DbHelperSQL.ExecuteSql(sql);
-			return (InstanceHolder1442.Call(sql).Length > IndexTable.Value(1028) ? IndexTable.Value(1036) : IndexTable.Value(1032)) != 0;
+			return (sql.ToString().Length > IndexTable.Value(1028) ? IndexTable.Value(1036) : IndexTable.Value(1032)) != 0;
 		}
 
 		public bool SetBelrator_UserLimit(List<Initial_Belrator_UserLimitNewModel> limitmodel)
@@ -122,8 +122,8 @@ namespace WELRENIX
 					args[IndexTable.Value(1128)] = InstanceHolder0042.Call(limitmodel[i]);
 					stringBuilder.Append(string.Format(format, args));
 				}
-				DbHelperSQL.ExecuteSql(InstanceHolder1442.Call(stringBuilder));
-				return (InstanceHolder1442.Call(stringBuilder).Length > IndexTable.Value(1136) ? IndexTable.Value(1144) : IndexTable.Value(1140)) != 0;
+				DbHelperSQL.ExecuteSql(stringBuilder.ToString());
+				return (stringBuilder.ToString().Length > IndexTable.Value(1136) ? IndexTable.Value(1144) : IndexTable.Value(1140)) != 0;
 			}
 			catch (Exception ex) {
 				string logName = StringTable.Get(2234);

@@ -104,7 +104,7 @@ namespace WELRENIX
             // The return value depends only on the lookup picked by the length comparison against
             // the key 109912 threshold: it is true when that lookup is non-zero. The text from the
             // call above plays no part in it.
-            return (InstanceHolder1442.GetValue(text).Length > IndexTable.Get(109912) ? IndexTable.Get(109920) : IndexTable.Get(109916)) != 0;
+            return (text.ToString().Length > IndexTable.Get(109912) ? IndexTable.Get(109920) : IndexTable.Get(109916)) != 0;
         }
     }
 }

@@ -92,7 +92,7 @@ namespace WELRENIX
             // the value at 61476 is chosen, otherwise the value at 61472. The method returns true
             // when the chosen value is nonzero. This check runs after the script has already been
             // applied, so a false result does not undo it.
-            return (InstanceHolder1442.Read(result).Length > IndexTable.Value(61468) ? IndexTable.Value(61476) : IndexTable.Value(61472)) != 0;
+            return (result.ToString().Length > IndexTable.Value(61468) ? IndexTable.Value(61476) : IndexTable.Value(61472)) != 0;
         }
     }
 }

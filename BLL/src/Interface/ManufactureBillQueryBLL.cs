@@ -3,6 +3,7 @@ using Model.JsonClass;
 using System;
 using System.Data;
 using RALMEVEL.HashObject;
+using Newtonsoft.Json;
 
 namespace BLL.Interface
 {
@@ -20,7 +21,7 @@ namespace BLL.Interface
         {
             // The request model is serialized to JSON to build the phone-interface context that
             // every query call below receives.
-            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = GetPhoneInterface(JsonConverter.ObjectToJsonString(Model));
+            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = GetPhoneInterface(JsonConvert.SerializeObject(Model));
             DataTable dt = BLLFactory.ManufactureBillQuery.GetManufactureBillQueryOfBillList(PhoneInterface, Model);
 
             // Adds the version column named by string 17998 to a copy of the list table before it
@@ -33,7 +34,7 @@ namespace BLL.Interface
 
         public HashObject GetManufactureBillQueryOfBillHead(GetManufactureBillQueryOfBillHead Model)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = GetPhoneInterface(JsonConverter.ObjectToJsonString(Model));
+            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = GetPhoneInterface(JsonConvert.SerializeObject(Model));
             DataTable dt = BLLFactory.ManufactureBillQuery.GetManufactureBillQueryOfBillHead(PhoneInterface, Model);
 
             dt = HashObjectHelper.SetQueryDataTableVersionColumn(new DataTable(), dt, StringTable.ReadString(18065));
@@ -46,7 +47,7 @@ namespace BLL.Interface
 
         public HashObject GetManufactureBillQueryOfBillBody(GetManufactureBillQueryOfBillBody Model)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = GetPhoneInterface(JsonConverter.ObjectToJsonString(Model));
+            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = GetPhoneInterface(JsonConvert.SerializeObject(Model));
             DataTable dt = BLLFactory.ManufactureBillQuery.GetManufactureBillQueryOfBillBody(PhoneInterface, Model);
 
             dt = HashObjectHelper.SetQueryDataTableVersionColumn(new DataTable(), dt, StringTable.ReadString(18132));
@@ -130,7 +131,7 @@ namespace BLL.Interface
 
         public HashObject GetWorkShopList(GetWorkShopList Model)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = GetPhoneInterface(JsonConverter.ObjectToJsonString(Model));
+            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = GetPhoneInterface(JsonConvert.SerializeObject(Model));
 
             DataTable dt = BLLFactory.ManufactureBillQuery.GetWorkShopList(PhoneInterface, Model);
 
@@ -151,7 +152,7 @@ namespace BLL.Interface
 
         public HashObject GetBillHeadBusineTypeList(GetBillHeadBusineTypeList Model)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = GetPhoneInterface(JsonConverter.ObjectToJsonString(Model));
+            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = GetPhoneInterface(JsonConvert.SerializeObject(Model));
 
             DataTable dt = BLLFactory.ManufactureBillQuery.GetBillHeadBusineTypeList(PhoneInterface, Model);
 
@@ -171,7 +172,7 @@ namespace BLL.Interface
         /// </summary>
         public HashObject GetPTypeCostPriceData(GetPTypeCostPriceData Model)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = GetPhoneInterface(JsonConverter.ObjectToJsonString(Model));
+            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = GetPhoneInterface(JsonConvert.SerializeObject(Model));
             DataTable dt = BLLFactory.ManufactureBillQuery.GetPTypeCostPriceData(PhoneInterface, Model);
 
             dt = HashObjectHelper.SetQueryDataTableVersionColumn(new DataTable(), dt, StringTable.ReadString(18353));
@@ -184,7 +185,7 @@ namespace BLL.Interface
             string ResultCode = StringTable.ReadString(3006);
             string ResultNote = "";
             string ResultTrace = "";
-            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = GetPhoneInterface(JsonConverter.ObjectToJsonString(Model));
+            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = GetPhoneInterface(JsonConvert.SerializeObject(Model));
             // ResultCode, ResultNote and ResultTrace set at the top are overwritten by the out
             // arguments, so the code and notes returned come from the query layer, not these
             // defaults.
@@ -204,7 +205,7 @@ namespace BLL.Interface
 
         public HashObject GetManufactureTaskBillQueryOfBillHead(GetManufactureTaskBillQueryOfBillHead Model)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = GetPhoneInterface(JsonConverter.ObjectToJsonString(Model));
+            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = GetPhoneInterface(JsonConvert.SerializeObject(Model));
             DataTable dt = BLLFactory.ManufactureBillQuery.GetManufactureTaskBillQueryOfBillHead(PhoneInterface, Model);
 
             dt = HashObjectHelper.SetQueryDataTableVersionColumn(new DataTable(), dt, StringTable.ReadString(18471));
@@ -216,7 +217,7 @@ namespace BLL.Interface
 
         public HashObject GetManufactureTaskBillQueryOfBillBody(GetManufactureTaskBillQueryOfBillBody Model)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = GetPhoneInterface(JsonConverter.ObjectToJsonString(Model));
+            DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = GetPhoneInterface(JsonConvert.SerializeObject(Model));
             DataTable dt = BLLFactory.ManufactureBillQuery.GetManufactureTaskBillQueryOfBillBody(PhoneInterface, Model);
 
             if (Model.Language == StringTable.ReadString(3059))

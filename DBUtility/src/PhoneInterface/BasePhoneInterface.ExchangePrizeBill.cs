@@ -44,18 +44,18 @@ namespace DBUtility.PhoneInterface
             string mainStatement = string.Format(insertFormat, insertArgs);
 
             string itemStatements = "";
-            for (int index = IntConstants.Get(275600); index < Sentinel63.GetLength(back.BillBody); index += IntConstants.Get(275636))
+            for (int index = IntConstants.Get(275600); index < back.BillBody.Count; index += IntConstants.Get(275636))
             {
                 string previous = itemStatements;
                 string itemFormat = StringResources.GetString(5666875);
                 object[] itemArgs = new object[IntConstants.Get(275604)];
-                itemArgs[IntConstants.Get(275608)] = SingletonHolder0733.At(back.BillBody, index).PTypeID;
-                itemArgs[IntConstants.Get(275612)] = SingletonHolder0733.At(back.BillBody, index).PTypeName;
-                itemArgs[IntConstants.Get(275616)] = SingletonHolder0733.At(back.BillBody, index).Qty;
-                itemArgs[IntConstants.Get(275620)] = SingletonHolder0733.At(back.BillBody, index).Price;
+                itemArgs[IntConstants.Get(275608)] = back.BillBody[index].PTypeID;
+                itemArgs[IntConstants.Get(275612)] = back.BillBody[index].PTypeName;
+                itemArgs[IntConstants.Get(275616)] = back.BillBody[index].Qty;
+                itemArgs[IntConstants.Get(275620)] = back.BillBody[index].Price;
                 itemArgs[IntConstants.Get(275624)] = "";
-                itemArgs[IntConstants.Get(275628)] = SingletonHolder0733.At(back.BillBody, index).Total;
-                itemArgs[IntConstants.Get(275632)] = SingletonHolder0733.At(back.BillBody, index).Remark;
+                itemArgs[IntConstants.Get(275628)] = back.BillBody[index].Total;
+                itemArgs[IntConstants.Get(275632)] = back.BillBody[index].Remark;
                 for (int argIndex = 0; argIndex < itemArgs.Length; argIndex++)
                     itemArgs[argIndex] = EscapeSqlText(itemArgs[argIndex]);
                 itemStatements = previous + string.Format(itemFormat, itemArgs);

@@ -78,12 +78,12 @@ namespace DBUtility.PhoneInterface
                 c_sb.Append(string.Concat(statusValues));
 
                 StringBuilder d_sb = new StringBuilder();
-                List<AuditUserList>.Enumerator audits = SlotHolder137.Invoke(smbm.AuditUserList);
+                List<AuditUserList>.Enumerator audits = smbm.AuditUserList.GetEnumerator();
                 try
                 {
                     while (audits.MoveNext())
                     {
-                        AuditUserList audit = SingletonHolder1476.Invoke(ref audits);
+                        AuditUserList audit = audits.Current;
                         d_sb.Append(StringResources.GetString(5652007));
 
                         string[] auditValues = new string[IntConstants.Get(275000)];

@@ -54,8 +54,8 @@ namespace DBUtility.PhoneInterface
                 hashObject.Add(StringResources.GetString(9267395), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349780), StringResources.GetString(9267395)));
                 hashObject.Add(StringResources.GetString(9267412), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349784), StringResources.GetString(9267412)));
                 hashObject.Add(StringResources.GetString(359048), "");
-                hashObject.Add(StringResources.GetString(9267429), Sentinel1323.ToJson(Catkin.Create(), dataTable_akaoqin));
-                hashObject.Add(StringResources.GetString(9267446), Sentinel1323.ToJson(Catkin.Create(), dataTable_ckaoqin));
+                hashObject.Add(StringResources.GetString(9267429), Sentinel1323.ToJson(new JsonUtility(), dataTable_akaoqin));
+                hashObject.Add(StringResources.GetString(9267446), Sentinel1323.ToJson(new JsonUtility(), dataTable_ckaoqin));
             }
             return hashObject;
         }
@@ -96,8 +96,8 @@ namespace DBUtility.PhoneInterface
                     hashObject.Add(StringResources.GetString(9268439), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(9268439)));
                     hashObject.Add(StringResources.GetString(9268472), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(9268472)));
                     hashObject.Add(StringResources.GetString(359048), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(359048)));
-                    hashObject.Add(StringResources.GetString(9268487), Sentinel1323.ToJson(Catkin.Create(), dataTableDetail));
-                    SingletonHolder70.Add(hashObjectList, hashObject);
+                    hashObject.Add(StringResources.GetString(9268487), Sentinel1323.ToJson(new JsonUtility(), dataTableDetail));
+                    hashObjectList.Add(hashObject);
                 }
             }
             return hashObjectList;

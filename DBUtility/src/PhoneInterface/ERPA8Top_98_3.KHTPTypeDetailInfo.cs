@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
             string UserID = StringResources.GetString(22588);
             string FormID = Model.UserCode;
             this.getBtypePriceTrackConfig(Model.FUCompanyID, ref FormID, ref UserID);
-            string MaterialSerial = Pollen.Invoke(this, Model.FUCompanyID, Model.UserCode);
+            string MaterialSerial = this.GetData(Model.FUCompanyID, Model.UserCode);
             string tableSuffix = "", categoryInColumns = "";
             Dictionary<string, object> result = new Dictionary<string, object>();
             string sqlCmd;

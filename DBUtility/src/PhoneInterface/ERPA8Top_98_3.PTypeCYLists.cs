@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
             if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql) < IntConstants.Get(249660))
                 return IntConstants.Get(249664) != 0;
 
-            SingletonHolder055.Apply(this, DbName, StringResources.GetString(22588));
+            this.UpdatePtypeUpdateTag(DbName, StringResources.GetString(22588));
             return IntConstants.Get(249668) != 0;
         }
         /// <summary>
@@ -287,7 +287,7 @@ namespace DBUtility.PhoneInterface
         {
             int? option = default(int?);
             option = null;
-            return UnitListLoader.Load(this, DbName, XiwaMaxNumber, option);
+            return this.GetPTypeUnitCYList(DbName, XiwaMaxNumber, option);
         }
     }
 }

@@ -135,7 +135,7 @@ namespace DBUtility.PhoneInterface
                 string date = "";
                 if (json.typeflag == "1")
                 {
-                    date = Holders.Ledger2.Compose(this, json.typeflag, json.DbName);
+                    date = this.GetSaleItemIDAndName(json.typeflag, json.DbName);
                 }
                 Recid = string.Format(Holders.StringResources.GetString(4782677) + FieldGroupIdInfo + Holders.StringResources.GetString(4782955), json.CustomerNumber, date);
             }

@@ -163,27 +163,27 @@ namespace DBUtility.PhoneInterface
             DataTable printDataDt = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sql).Tables[IntConstants.Get(289736)];
             if (printDataDt.Rows.Count > IntConstants.Get(289740))
             {
-                resultHash.Add(StringResources.GetString(5073181), InstanceHolder0827.ToJson(Catkin.Create(), printDataDt, printDataDt.Rows[IntConstants.Get(289744)]));
+                resultHash.Add(StringResources.GetString(5073181), new JsonUtility().SerializerToHashObject(printDataDt, printDataDt.Rows[IntConstants.Get(289744)]));
             }
             else
             {
-                resultHash.Add(StringResources.GetString(5073181), InstanceHolder0827.ToJson(Catkin.Create(), printDataDt, printDataDt.NewRow()));
+                resultHash.Add(StringResources.GetString(5073181), new JsonUtility().SerializerToHashObject(printDataDt, printDataDt.NewRow()));
             }
 
             sql = string.Format(StringResources.GetString(6371597), sbis_dzjl);
             printDataDt = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sql).Tables[IntConstants.Get(289748)];
             if (printDataDt.Rows.Count > IntConstants.Get(289752))
             {
-                resultHash.Add(StringResources.GetString(5076016), InstanceHolder0827.ToJson(Catkin.Create(), printDataDt, printDataDt.Rows[IntConstants.Get(289756)]));
+                resultHash.Add(StringResources.GetString(5076016), new JsonUtility().SerializerToHashObject(printDataDt, printDataDt.Rows[IntConstants.Get(289756)]));
             }
             else
             {
-                resultHash.Add(StringResources.GetString(5076016), InstanceHolder0827.ToJson(Catkin.Create(), printDataDt, printDataDt.NewRow()));
+                resultHash.Add(StringResources.GetString(5076016), new JsonUtility().SerializerToHashObject(printDataDt, printDataDt.NewRow()));
             }
 
             sql = string.Format(StringResources.GetString(5076043), sbis_dzjl);
             printDataDt = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sql).Tables[IntConstants.Get(289760)];
-            resultHash.Add(StringResources.GetString(5077139), Sentinel1323.ToJson(Catkin.Create(), printDataDt));
+            resultHash.Add(StringResources.GetString(5077139), Sentinel1323.ToJson(new JsonUtility(), printDataDt));
 
             return new ResultHelper().CreateResult(StringResources.GetString(22588), "", "", resultHash);
         }

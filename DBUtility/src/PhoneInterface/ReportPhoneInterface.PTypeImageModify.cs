@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
             {
                 for (int i = IntConstants.Get(286036); i < UPback.PictureList.Count; i += IntConstants.Get(286248))
                 {
-                    var item = SingletonHolder0643.GetItem(UPback.PictureList, i);
+                    var item = UPback.PictureList[i];
                     string psn2 = InstanceHolder0247.Format(Convert.ToBase64String(item)).Trim();
                     if ((string.IsNullOrEmpty(psn2) ? 1 : 0) == IntConstants.Get(286040))
                     {

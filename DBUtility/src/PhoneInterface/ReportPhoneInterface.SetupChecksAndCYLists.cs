@@ -90,7 +90,7 @@ namespace DBUtility.PhoneInterface
             }
 
             // Runs only once every check above has passed and the state batch has run.
-            SingletonHolder055.Execute(this, DbName, StringResources.GetString(22588));
+            this.UpdatePtypeUpdateTag(DbName, StringResources.GetString(22588));
             return IntConstants.Get(278308) != 0;
         }
 

@@ -57,9 +57,9 @@ namespace DBUtility.PhoneInterface
             string DetailSql = "";
             List<string> Sqlo;
             object PickBillResult;
-            for (int i = Holders.IntConstants.Get(342016); i < Holders.Sentinel29.Invoke(Model.ChildData); i += Holders.IntConstants.Get(342112))
+            for (int i = Holders.IntConstants.Get(342016); i < Model.ChildData.Count; i += Holders.IntConstants.Get(342112))
             {
-                var Row = Holders.SingletonHolder0814.Invoke(Model.ChildData, i);
+                var Row = Model.ChildData[i];
 
                 Row.SNO = string.IsNullOrEmpty(Row.SNO)
                     ? Holders.StringResources.GetString(22585)

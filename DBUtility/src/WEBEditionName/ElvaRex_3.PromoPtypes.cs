@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
             CreatePromoEtype(DBName);
             if ((string.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(169480))
             {
-                SelfInstanceHolder099.AddCustypeRecord(this, btypeid, billNid, DBName, BillType, TypeUseruuID);
+                this.BoolEtomoEtype(btypeid, billNid, DBName, BillType, TypeUseruuID);
             }
             billNid = EscapeSqlText(billNid);
             BillType = EscapeSqlText(BillType);
@@ -156,11 +156,11 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool InsertIntoPromo(string billNumberID, string DBName, string billType, string TypeUseruuID)
         {
-            SingletonHolder032.CreateTable(this, DBName);
-            Xylophone.CreateTable(this, DBName);
+            this.Boolmarkdown(DBName);
+            this.BoolUntitledFW(DBName);
             CreatePromoPtype(DBName);
             CreatePromoEtype(DBName);
-            StaticHolder49.CreateTable(this, DBName);
+            this.BoolPtomoLengthClass(DBName);
             billNumberID = EscapeSqlText(billNumberID);
             billType = EscapeSqlText(billType);
             TypeUseruuID = EscapeSqlText(TypeUseruuID);

@@ -25,7 +25,7 @@ namespace DBUtility.WEBEditionName
         string sqlFee = "";
         if (total == IntConstants.Get(214636))
         {
-          ListClearer.Clear(gl2);
+          gl2.Clear();
           sqlFee = string.Format(StringResources.GetString(3647767), Ati1);
           timeout = null;
           DataTable dt = SentinelHolder39.Execute(db, sqlFee, null, null, timeout, (CommandType)IntConstants.Get(214640));
@@ -39,7 +39,7 @@ namespace DBUtility.WEBEditionName
         }
         else
         {
-          ListClearer.Clear(gl2);
+          gl2.Clear();
           sqlFee = StringResources.GetString(3650707) + Ati1 + StringResources.GetString(346083);
           DataTable dt1 = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlFee).Tables[IntConstants.Get(214656)];
           if (dt1.Rows.Count > IntConstants.Get(214660))

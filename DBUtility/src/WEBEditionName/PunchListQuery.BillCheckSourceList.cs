@@ -136,7 +136,7 @@ namespace DBUtility.WEBEditionName
             }
             sqlwhere = sqlwhere + StringResources.GetString(331811) + leftFilter + StringResources.GetString(23163);
             base2where = base2where + StringResources.GetString(331854) + rightFilter + StringResources.GetString(23163);
-            parameters = SlotHolder051.ToArray(sqlParameterList);
+            parameters = sqlParameterList.ToArray();
             count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(2441350), sqlwhere, base2where, billorderphyswhere), parameters).Tables[IntConstants.Get(224180)].Rows.Count;
             DbHelperSQL dbHelper = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
             string pageFormat = StringResources.GetString(3918769);

@@ -40,10 +40,10 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetPromoPtype(string btypeid, string billNid, int pagesize, int page, ref int count, string DBName, string BillType, string TypeUseruuID)
         {
-            SingletonHolder0665.Invoke(this, DBName);
+            this.CreatePromoPtype(DBName);
             if ((string.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(107740))
             {
-                SingletonHolder0653.Invoke(this, btypeid, billNid, DBName, BillType, TypeUseruuID);
+                this.BoolPtomoPtype(btypeid, billNid, DBName, BillType, TypeUseruuID);
             }
             billNid = EscapeSqlText(billNid);
             BillType = EscapeSqlText(BillType);
@@ -89,10 +89,10 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetPromoEtype(string btypeid, string billNid, int pagesize, int page, ref int count, string DBName, string BillType, string TypeUseruuID)
         {
-            InstanceHolder0147.Invoke(this, DBName);
+            this.CreatePromoEtype(DBName);
             if ((string.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(107848))
             {
-                StaticHolder61.Invoke(this, btypeid, billNid, DBName, BillType, TypeUseruuID);
+                this.BoolEtomoEtype(btypeid, billNid, DBName, BillType, TypeUseruuID);
             }
             billNid = EscapeSqlText(billNid);
             BillType = EscapeSqlText(BillType);
@@ -115,11 +115,11 @@ namespace DBUtility.WEBEditionName
         public override bool InsertIntoPromo(string billNumberID, string DBName, string billType, string TypeUseruuID)
         {
 
-            SelfInstanceHolder090.Invoke(this, DBName);
-            Sentinel1164.Invoke(this, DBName);
-            SingletonHolder0665.Invoke(this, DBName);
-            InstanceHolder0147.Invoke(this, DBName);
-            SelfInstanceHolder019.Invoke(this, DBName);
+            this.Boolmarkdown(DBName);
+            this.BoolUntitledFW(DBName);
+            this.CreatePromoPtype(DBName);
+            this.CreatePromoEtype(DBName);
+            this.BoolPtomoLengthClass(DBName);
             billNumberID = EscapeSqlText(billNumberID);
             TypeUseruuID = EscapeSqlText(TypeUseruuID);
             string billTypeSql = EscapeSqlText(billType);
