@@ -103,13 +103,13 @@ namespace DBUtility.PhoneInterface
         public override DataTable IsNoApproved(GetApprovedRootObject model)
         {
             model.Operator = GetLoginName(model.dbname, model.LoginID, Holders.StringResources.GetString(22588));
-            return Holders.SingletonHolder0333.Invoke(this, model);
+            return base.IsNoApproved(model);
         }
 
         public override DataTable GetAuditBillQty(GetAuditBillQty model)
         {
             model.UserName = GetLoginName(model.DbName, model.LoginID, Holders.StringResources.GetString(22588));
-            return Holders.SingletonHolder1182.Invoke(this, model);
+            return base.GetAuditBillQty(model);
         }
 
         public override DataTable IsAndits(
@@ -163,7 +163,7 @@ namespace DBUtility.PhoneInterface
             )
         {
             OperatorId = GetLoginName(model.DbName, model.LoginID, Holders.StringResources.GetString(22588));
-            return Holders.ReviewExecutor.Invoke(this, DbName, STypeID_, OperatorId, nBillID, AudStat, AudExplain, BillIndexType, strReturnBillCode, model);
+            return base.GetReview(DbName, STypeID_, OperatorId, nBillID, AudStat, AudExplain, BillIndexType, strReturnBillCode, model);
         }
 
         public override bool IsAudit(
@@ -175,7 +175,7 @@ namespace DBUtility.PhoneInterface
             string AudExplain)
         {
             OperatorId = GetLoginName(DbName, OperatorId, Holders.StringResources.GetString(114722));
-            return Holders.SingletonHolder0205.Invoke(this, DbName, STypeID_, OperatorId, BillNumberId, BillType, AudExplain);
+            return base.IsAudit(DbName, STypeID_, OperatorId, BillNumberId, BillType, AudExplain);
         }
 
         public override DataTable GetBillDateorPerson(GetBillDateorPersonRootObject UPback)

@@ -23,13 +23,13 @@ namespace DBUtility.PhoneInterface
         public override List<Object> AddBtype(AddNewBtypeRootObject model, string UpdateReason, string Distance, string DataType)
         {
             insertBtype.Add(Holders.StringResources.GetString(31187), "");
-            return Holders.EmptyHolder114.Invoke(this, model, "", "", "");
+            return base.AddBtype(model, "", "", "");
         }
 
         public override List<Object> InsertPtype(PTypeRootObject UPback)
         {
             insertPtype.Add(Holders.StringResources.GetString(31187), "");
-            return Holders.InstanceHolder1237.Invoke(this, UPback);
+            return base.InsertPtype(UPback);
         }
     }
 }

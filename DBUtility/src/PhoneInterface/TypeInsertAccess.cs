@@ -21,14 +21,14 @@ namespace DBUtility.PhoneInterface
         {
             insertBtype = new Dictionary<string, object>();
             insertBtype.Add(Holders.StringResources.GetString(2357991), "");
-            return Holders.SentinelHolder136.Invoke(this, model, "", "", "");
+            return base.AddBtype(model, "", "", "");
         }
 
         public override List<Object> InsertPtype(PTypeRootObject UPback)
         {
             insertPtype = new Dictionary<string, object>();
             insertPtype.Add(Holders.StringResources.GetString(2357991), "");
-            return Holders.InstanceHolder98.Invoke(this, UPback);
+            return base.InsertPtype(UPback);
         }
     }
 }
