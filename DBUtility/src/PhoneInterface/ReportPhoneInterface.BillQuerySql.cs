@@ -66,7 +66,7 @@ namespace DBUtility.PhoneInterface
                 StringResources.GetString(35630)
             }), where, kwhere);
 
-            result = SingletonHolder0746.Join(result, string.Format(string.Concat(new string[]
+            result = result + string.Format(string.Concat(new string[]
             {
                 StringResources.GetString(6437314),
                 usebtype,
@@ -76,9 +76,9 @@ namespace DBUtility.PhoneInterface
                 selectPrefix,
                 StringResources.GetString(6441184),
                 usebtype
-            }), where, kwhere));
+            }), where, kwhere);
 
-            result = SingletonHolder0746.Join(result, Cornet.Build(string.Concat(new string[]
+            result = result + string.Format(string.Concat(new string[]
             {
                 StringResources.GetString(6441654),
                 usebtype,
@@ -88,9 +88,9 @@ namespace DBUtility.PhoneInterface
                 selectPrefix,
                 StringResources.GetString(6445514),
                 usebtype
-            }), where, kwhere, SetMeeting));
+            }), where, kwhere, SetMeeting);
 
-            result = SingletonHolder0746.Join(result, Cornet.Build(string.Concat(new string[]
+            result = result + string.Format(string.Concat(new string[]
             {
                 StringResources.GetString(6445982),
                 usebtype,
@@ -100,7 +100,7 @@ namespace DBUtility.PhoneInterface
                 selectPrefix,
                 StringResources.GetString(6451642),
                 usebtype
-            }), where, kwhere, SetMeetingPre));
+            }), where, kwhere, SetMeetingPre);
 
             result = result + string.Format(string.Concat(new string[]
             {
@@ -112,7 +112,7 @@ namespace DBUtility.PhoneInterface
                 usebtype
             }), where, kwhere);
 
-            result = SingletonHolder0746.Join(result, Cornet.Build(SelfHolder034.Build(new string[]
+            result = result + string.Format(string.Concat(new string[]
             {
                 StringResources.GetString(6454542),
                 usebtype,
@@ -132,7 +132,7 @@ namespace DBUtility.PhoneInterface
                 selectPrefix,
                 StringResources.GetString(6467724),
                 usebtype
-            }), where, kwhere, SetMeetingExp));
+            }), where, kwhere, SetMeetingExp);
 
             result = result + string.Format(string.Concat(new string[]
             {
@@ -144,7 +144,7 @@ namespace DBUtility.PhoneInterface
                 usebtype
             }), where, kwhere);
 
-            result = SingletonHolder0746.Join(result, Cornet.Build(SelfHolder034.Build(new string[]
+            result = result + string.Format(string.Concat(new string[]
             {
                 StringResources.GetString(5161281),
                 usebtype,
@@ -156,7 +156,7 @@ namespace DBUtility.PhoneInterface
                 selectPrefix,
                 StringResources.GetString(6475822),
                 usebtype
-            }), where, kwhere, SetMeetingYuColl));
+            }), where, kwhere, SetMeetingYuColl);
 
             result = result + string.Format(StringResources.GetString(6476248) + usebtype + StringResources.GetString(6476456) + usebtype, where, kwhere, periodFilter);
 

@@ -309,7 +309,7 @@ namespace DBUtility.WEBEditionName
 
                 if (string.IsNullOrEmpty(OvertimeTwo))
                 {
-                    Holders.SentinelHolder109.Append(by, joinParts(61900, new[]
+                    by.Append(joinParts(61900, new[]
                     {
                         text(33373), sqlCell(text(694772)), text(64599), sqlCell(text(694777)),
                         text(64599), Holders.SingletonHolder1072.ToText(ref rg),
@@ -323,7 +323,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    Holders.SentinelHolder109.Append(by, joinParts(61972, new[]
+                    by.Append(joinParts(61972, new[]
                     {
                         text(33373), sqlCell(text(694772)), text(64599), sqlCell(text(694777)),
                         text(32659), OvertimeTwo,

@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
             DataTable dt = dbProject.GetDataWithPagination(sqlstr, pageIndex, pageSize, isPage, out _);
             string[] idList = dt.Rows.Cast<DataRow>().Select(d => d.Field<string>(StringResources.GetString(9284289))).ToArray();
             string strExport = string.Join(StringResources.GetString(18350), idList);
-            string sumSql = SelfHolder034.Build(new[] {
+            string sumSql = string.Concat(new[] {
                     StringResources.GetString(1108236),
                     groupField,
                     StringResources.GetString(1108516),
@@ -109,7 +109,7 @@ namespace DBUtility.WEBEditionName
                         (StringResources.GetString(1110873) + sqlstr + StringResources.GetString(1110942))
             });
 
-            sumSql = SelfHolder034.Build(new[] {
+            sumSql = string.Concat(new[] {
                     StringResources.GetString(1110953),
                     groupField,
                     StringResources.GetString(1111225),
@@ -142,7 +142,7 @@ namespace DBUtility.WEBEditionName
                     (StringResources.GetString(1110873) + sqlstr + StringResources.GetString(1110942))
             });
 
-            string totalSql = SelfHolder034.Build(new[] {
+            string totalSql = string.Concat(new[] {
                     StringResources.GetString(1117546),
                     groupField,
                     StringResources.GetString(1118170),
@@ -166,7 +166,7 @@ namespace DBUtility.WEBEditionName
                     StringResources.GetString(1120630)
             });
 
-            totalSql = SelfHolder034.Build(new[] {
+            totalSql = string.Concat(new[] {
                     StringResources.GetString(1117546),
                     groupField,
                     StringResources.GetString(1120786),

@@ -1,7 +1,0 @@
-namespace Holders
-{
-    public static class StringEqualityChecker
-    {
-        public static bool Matches(string a, string b) => a == b;
-    }
-}
