@@ -27,7 +27,7 @@ namespace WELRENIX
             strsql += InstallData.InstallDataSql_Errors_Base_Tables_String;  //单据提醒中英文对应的提示错误内容表
 
 
-            // Supplier support tables come before the supplier table itself; keep this order if
+            // HelperDataSetQuery support tables come before the supplier table itself; keep this order if
             // their statements reference one another.
             strsql += InstallData.InstallDataSql_Addr_Base_Tables_String;  // 供应商地址表地区表
 

@@ -88,7 +88,7 @@ namespace WELRENIX
             // check on its length or content happens before this call.
             DbHelperSQL.ExecuteSql(string.Format(InstallDataScript, result));
             // The result depends only on the length of the merged script, taken after
-            // InstanceHolder1442 processes it. If that length exceeds the value at offset 61468,
+            // ValueToStringConverter processes it. If that length exceeds the value at offset 61468,
             // the value at 61476 is chosen, otherwise the value at 61472. The method returns true
             // when the chosen value is nonzero. This check runs after the script has already been
             // applied, so a false result does not undo it.

@@ -64,9 +64,9 @@ namespace DBUtility.PhoneInterface
             List<string> statements = new List<string>();
             statements.Add(mainStatement);
             statements.Add(itemStatements);
-            object executeResult = InstanceHolder1493.Execute(new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName), statements);
+            object executeResult = SqlTransactionRunner.Execute(new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName), statements);
             int affectedRows = IntConstants.Get(275640);
-            if (executeResult == ObjectHolder.Value)
+            if (executeResult == NullExecuteResult.Value)
             {
                 affectedRows = IntConstants.Get(275644);
             }
@@ -81,7 +81,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                mainStatement = SingletonHolder80.Format(StringResources.GetString(5668493), EscapeSqlText(back.BillIndex.BillNumber));
+                mainStatement = SingleArgFormatter.Format(StringResources.GetString(5668493), EscapeSqlText(back.BillIndex.BillNumber));
                 DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(mainStatement).Tables[IntConstants.Get(275660)];
                 if (table.Rows.Count > IntConstants.Get(275664))
                 {

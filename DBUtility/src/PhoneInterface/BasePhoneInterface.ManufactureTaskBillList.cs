@@ -83,12 +83,12 @@ namespace DBUtility.PhoneInterface
                 db = DbConnectionProvider.Default.Create(Model.DbName);
                 try
                 {
-                    string commandText = InstanceHolder0247.Format(authorQuery);
+                    string commandText = ObjectTextFormatter.Format(authorQuery);
                     ValueList<string> values = new ValueList<string>(Model.TaskType);
                     // The timeout is reset before the call, so the query never reuses a value set
                     // elsewhere.
                     timeout = null;
-                    dtAuthor = SentinelHolder39.Query(db, commandText, values, null, timeout, (CommandType)IntConstants.Get(273984));
+                    dtAuthor = DataTableQueryRunner.Query(db, commandText, values, null, timeout, (CommandType)IntConstants.Get(273984));
                 }
                 finally
                 {
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
                 var rows = dtAuthor.Rows;
                 // Reads one cell of the authority result as text. The first key selects the row
                 // index constant and the second selects the column name.
-                Func<int, int, string> cellText = (indexKey, columnKey) => InstanceHolder0247.Format(rows[IntConstants.Get(indexKey)][StringResources.GetString(columnKey)]);
+                Func<int, int, string> cellText = (indexKey, columnKey) => ObjectTextFormatter.Format(rows[IntConstants.Get(indexKey)][StringResources.GetString(columnKey)]);
 
                 // If the lookup returns too few rows, the user is refused at once with an empty
                 // table. Only access is set in that case, and MsgType and Detail keep whatever the

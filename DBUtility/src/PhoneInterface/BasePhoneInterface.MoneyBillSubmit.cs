@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
                             int pictureNo;
                             try
                             {
-                                picturePath = InstanceHolder0247.Format(cls.ReturnElementValue(smbm.PictureList[i], smbm.BillNumber + i.ToString(), smbm.DbName)[IntConstants.Get(275044)]);
+                                picturePath = ObjectTextFormatter.Format(cls.ReturnElementValue(smbm.PictureList[i], smbm.BillNumber + i.ToString(), smbm.DbName)[IntConstants.Get(275044)]);
                                 pic_sb.Append(StringResources.GetString(5652244));
 
                                 string[] pictureValues = new string[IntConstants.Get(275048)];

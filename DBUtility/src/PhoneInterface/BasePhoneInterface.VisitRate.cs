@@ -52,13 +52,13 @@ if (eid.Trim() == "")
 {
 text = text + StringResources.GetString(5512410) + preHandle(eid) + StringResources.GetString(28787);
 }
-if (InstanceHolder0247.Format(bdate).Trim() == "")
+if (ObjectTextFormatter.Format(bdate).Trim() == "")
 {
-text = text + StringResources.GetString(5512445) + preHandle(InstanceHolder0247.Format(bdate)) + StringResources.GetString(28787);
+text = text + StringResources.GetString(5512445) + preHandle(ObjectTextFormatter.Format(bdate)) + StringResources.GetString(28787);
 }
-if (InstanceHolder0247.Format(edate).Trim() == "")
+if (ObjectTextFormatter.Format(edate).Trim() == "")
 {
-text = text + StringResources.GetString(5512482) + preHandle(InstanceHolder0247.Format(edate)) + StringResources.GetString(28787);
+text = text + StringResources.GetString(5512482) + preHandle(ObjectTextFormatter.Format(edate)) + StringResources.GetString(28787);
 }
 stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5512517) + text);
@@ -89,13 +89,13 @@ if (eid.Trim() == "")
 {
 text = text + StringResources.GetString(5513118) + preHandle(eid) + StringResources.GetString(28787);
 }
-if (InstanceHolder0247.Format(bdate).Trim() == "")
+if (ObjectTextFormatter.Format(bdate).Trim() == "")
 {
-text = text + StringResources.GetString(5513159) + preHandle(InstanceHolder0247.Format(bdate)) + StringResources.GetString(28787);
+text = text + StringResources.GetString(5513159) + preHandle(ObjectTextFormatter.Format(bdate)) + StringResources.GetString(28787);
 }
-if (InstanceHolder0247.Format(edate).Trim() == "")
+if (ObjectTextFormatter.Format(edate).Trim() == "")
 {
-text = text + StringResources.GetString(5513220) + preHandle(InstanceHolder0247.Format(edate)) + StringResources.GetString(28787);
+text = text + StringResources.GetString(5513220) + preHandle(ObjectTextFormatter.Format(edate)) + StringResources.GetString(28787);
 }
 stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5513281));

@@ -19,21 +19,21 @@ namespace DBUtility.PhoneInterface
             string sqlwhere = "";
             if ((string.IsNullOrEmpty(model.TeamID) ? 1 : 0) == IntConstants.Get(349736))
             {
-                sqlwhere = SingletonHolder80.Format(StringResources.GetString(9264889), model.TeamID);
+                sqlwhere = SingleArgFormatter.Format(StringResources.GetString(9264889), model.TeamID);
             }
             else
             {
-                sqlwhere = SingletonHolder80.Format(StringResources.GetString(9265349), model.LoginID);
+                sqlwhere = SingleArgFormatter.Format(StringResources.GetString(9265349), model.LoginID);
             }
             DataTable dataTable_kaoqinTeam =
                 new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sqlwhere).Tables[IntConstants.Get(349740)];
 
-            DataTable dataTable_akaoqin = DataTableHolder.Table;
+            DataTable dataTable_akaoqin = EmptyDataTableFactory.Table;
             if (dataTable_kaoqinTeam.Rows.Count > IntConstants.Get(349744))
             {
                 #region 考勤班制
 
-                sqlwhere = SingletonHolder80.Format(StringResources.GetString(9266663), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349748), StringResources.GetString(9048126)));
+                sqlwhere = SingleArgFormatter.Format(StringResources.GetString(9266663), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349748), StringResources.GetString(9048126)));
                 dataTable_akaoqin =
                     new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sqlwhere).Tables[IntConstants.Get(349752)];
 
@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
 
                 #region 考勤时间
 
-                sqlwhere = SingletonHolder80.Format(StringResources.GetString(9267055), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349756), StringResources.GetString(9048126)));
+                sqlwhere = SingleArgFormatter.Format(StringResources.GetString(9267055), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349756), StringResources.GetString(9048126)));
                 DataTable dataTable_ckaoqin =
                     new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sqlwhere).Tables[IntConstants.Get(349760)];
 
@@ -54,8 +54,8 @@ namespace DBUtility.PhoneInterface
                 hashObject.Add(StringResources.GetString(9267395), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349780), StringResources.GetString(9267395)));
                 hashObject.Add(StringResources.GetString(9267412), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349784), StringResources.GetString(9267412)));
                 hashObject.Add(StringResources.GetString(359048), "");
-                hashObject.Add(StringResources.GetString(9267429), Sentinel1323.ToJson(new JsonUtility(), dataTable_akaoqin));
-                hashObject.Add(StringResources.GetString(9267446), Sentinel1323.ToJson(new JsonUtility(), dataTable_ckaoqin));
+                hashObject.Add(StringResources.GetString(9267429), DataTableJsonSerializer.ToJson(new JsonUtility(), dataTable_akaoqin));
+                hashObject.Add(StringResources.GetString(9267446), DataTableJsonSerializer.ToJson(new JsonUtility(), dataTable_ckaoqin));
             }
             return hashObject;
         }
@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
                     hashObject.Add(StringResources.GetString(9268439), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(9268439)));
                     hashObject.Add(StringResources.GetString(9268472), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(9268472)));
                     hashObject.Add(StringResources.GetString(359048), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(359048)));
-                    hashObject.Add(StringResources.GetString(9268487), Sentinel1323.ToJson(new JsonUtility(), dataTableDetail));
+                    hashObject.Add(StringResources.GetString(9268487), DataTableJsonSerializer.ToJson(new JsonUtility(), dataTableDetail));
                     hashObjectList.Add(hashObject);
                 }
             }

@@ -27,7 +27,7 @@ namespace DBUtility.PhoneInterface
             DataTable[] dtBacks = new DataTable[Holders.IntConstants.Get(295180)];
             string dtBackBillName = "";
             string dtWarename = this.GetFilter_BillReport_OperDateToVoucherDate(model.DbName, Holders.StringResources.GetString(5805452), model.BillType);
-            object obj = Holders.SingletonHolder1363.Invoke(
+            object obj = Holders.BillReportQueryParams.Invoke(
                 model.ModelName,
                 model.BillType,
                 model.BillHeadID,
@@ -42,7 +42,7 @@ namespace DBUtility.PhoneInterface
                 try
                 {
                     timeout = null;
-                    dtBacks = Holders.Sentinel0133.Invoke(beginTransaction, dtBackBillName, obj, null, timeout, (CommandType)Holders.IntConstants.Get(295188));
+                    dtBacks = Holders.ProcedureTablesRunner.Invoke(beginTransaction, dtBackBillName, obj, null, timeout, (CommandType)Holders.IntConstants.Get(295188));
                     if (dtBacks.Count() > Holders.IntConstants.Get(295192))
                     {
                         dt = dtBacks[Holders.IntConstants.Get(295196)];//返回的单据表
@@ -91,7 +91,7 @@ namespace DBUtility.PhoneInterface
             {
                 ex = Holders.StringResources.GetString(6668284) + loginId + Holders.StringResources.GetString(18361);
             }
-            return Holders.InstanceHolder0247.Format(
+            return Holders.ObjectTextFormatter.Format(
                 new DbHelperSQL(PubConstant.GetConnectionString(dbName), dbName).GetSingle(ex));
         }
 
@@ -205,9 +205,9 @@ namespace DBUtility.PhoneInterface
             int? timeout = null;
             try
             {
-                var parameters = Holders.SelfInstanceHolder121.Invoke(UPback.LastDate, UPback.EntryId);
+                var parameters = Holders.LastDateEntryParameters.Invoke(UPback.LastDate, UPback.EntryId);
                 timeout = null;
-                dt = Holders.SentinelHolder39.Invoke(beginTransaction, strSql, parameters, null, timeout, (CommandType)Holders.IntConstants.Get(295276));
+                dt = Holders.DataTableQueryRunner.Invoke(beginTransaction, strSql, parameters, null, timeout, (CommandType)Holders.IntConstants.Get(295276));
             }
             finally
             {
@@ -219,8 +219,8 @@ namespace DBUtility.PhoneInterface
 
         public override bool IsLoginUser(RootObject mode)
         {
-            var sqlString = Holders.SingletonHolder80.Invoke(Holders.StringResources.GetString(6696518), mode.data.Current_user);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(mode.DbName), mode.DbName).Query(Holders.InstanceHolder0247.Format(sqlString)).Tables[Holders.IntConstants.Get(296064)];
+            var sqlString = Holders.SingleArgFormatter.Invoke(Holders.StringResources.GetString(6696518), mode.data.Current_user);
+            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(mode.DbName), mode.DbName).Query(Holders.ObjectTextFormatter.Format(sqlString)).Tables[Holders.IntConstants.Get(296064)];
             if (dt.Rows.Count > Holders.IntConstants.Get(296068))
             {
                 return Holders.IntConstants.Get(296072) != 0;

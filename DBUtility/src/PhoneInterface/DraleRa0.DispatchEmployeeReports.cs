@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetDispatchPercentageBillList(GetDispatchPercentageByEmployee model)
         {
-            return DataTableHolder.Table;
+            return EmptyDataTableFactory.Table;
         }
         public override HashObject GetDispatchGiveBackGoodsReport(GetDispatchGiveBackGoodsReportModel Model, ref DataTable dt1, ref DataTable dt2)
         {

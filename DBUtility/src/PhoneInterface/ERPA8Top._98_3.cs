@@ -33,8 +33,8 @@ namespace DBUtility.PhoneInterface
             totalParts[IntConstants.Get(254112)] = scope1;
             totalParts[IntConstants.Get(254116)] = scope3;
             totalParts[IntConstants.Get(254120)] = StringResources.GetString(4596047);
-            sqlWhereStr = SingletonHolder80.Merge(string.Concat(totalParts), stypeWhere + ktypeWhere);
-            result = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(sqlWhereStr)).Tables[IntConstants.Get(254124)];
+            sqlWhereStr = SingleArgFormatter.Merge(string.Concat(totalParts), stypeWhere + ktypeWhere);
+            result = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(ObjectTextFormatter.Format(sqlWhereStr)).Tables[IntConstants.Get(254124)];
             if (result.Rows.Count > IntConstants.Get(254128))
             {
                 if ((result.Columns.Contains(StringResources.GetString(4596152)) ? 1 : 0) == IntConstants.Get(254132))
@@ -48,8 +48,8 @@ namespace DBUtility.PhoneInterface
             detailParts[IntConstants.Get(254148)] = StringResources.GetString(4596411);
             detailParts[IntConstants.Get(254152)] = scope3.Replace(StringResources.GetString(4595549), StringResources.GetString(4596653));
             detailParts[IntConstants.Get(254156)] = StringResources.GetString(4596674);
-            sqlWhereStr = SingletonHolder80.Merge(string.Concat(detailParts), stypeWhere.Replace(StringResources.GetString(4595549), StringResources.GetString(4596653)));
-            DataTable detailTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(sqlWhereStr)).Tables[IntConstants.Get(254160)];
+            sqlWhereStr = SingleArgFormatter.Merge(string.Concat(detailParts), stypeWhere.Replace(StringResources.GetString(4595549), StringResources.GetString(4596653)));
+            DataTable detailTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(ObjectTextFormatter.Format(sqlWhereStr)).Tables[IntConstants.Get(254160)];
             DataTable sumTable;
             IDisposable disposable;
             if (detailTable.Rows.Count > IntConstants.Get(254164))
@@ -59,7 +59,7 @@ namespace DBUtility.PhoneInterface
                 {
                     while (rows.MoveNext())
                     {
-                        DataRow row = (DataRow)Inflorescence.Current(rows);
+                        DataRow row = (DataRow)EnumeratorCurrentReader.Current(rows);
                         row[StringResources.GetString(4596152)] = Convert.ToString(detailTable.Rows[IntConstants.Get(254168)][IntConstants.Get(254172)]);
                     }
                 }
@@ -84,7 +84,7 @@ namespace DBUtility.PhoneInterface
             sumParts[IntConstants.Get(254200)] = scope3.Replace(StringResources.GetString(4598266), "");
             sumParts[IntConstants.Get(254204)] = StringResources.GetString(4598271);
             sqlWhereStr = string.Format(string.Concat(sumParts), new object[IntConstants.Get(254208)]);
-            sumTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(sqlWhereStr)).Tables[IntConstants.Get(254212)];
+            sumTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(ObjectTextFormatter.Format(sqlWhereStr)).Tables[IntConstants.Get(254212)];
             if (sumTable.Rows.Count > IntConstants.Get(254216))
             {
                 IEnumerator rows = result.Rows.GetEnumerator();
@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
                 {
                     while (rows.MoveNext())
                     {
-                        DataRow row = (DataRow)Inflorescence.Current(rows);
+                        DataRow row = (DataRow)EnumeratorCurrentReader.Current(rows);
                         row[StringResources.GetString(4596872)] = Convert.ToString(sumTable.Rows[IntConstants.Get(254220)][StringResources.GetString(4596872)]);
                         row[StringResources.GetString(4596887)] = Convert.ToString(sumTable.Rows[IntConstants.Get(254224)][StringResources.GetString(4596887)]);
                     }

@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
             sqlWhereArr[6] = "and";
             string sqlwhere = string.Concat(sqlWhereArr);
             DataTable dt = new DataTable();
-            dt = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), sqlwhere, dt);
+            dt = QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), sqlwhere, dt);
             if (dt != null && dt.Rows.Count>0)
             {
                 string str = Convert.ToString(dt.Rows[0]["IsVerification"]);
@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
             pzs[0] = new SqlParameter(StringResources.GetString(4588283), OperatorId);
             pzs[1] = new SqlParameter(StringResources.GetString(4591367), BillNumberId);
             pzs[2] = new SqlParameter(StringResources.GetString(112228), BillType);
-            if (SlotHolder125.Execute(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), StringResources.GetString(4591394), pzs))
+            if (StoredProcedureExecutor.Execute(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), StringResources.GetString(4591394), pzs))
             {
                 result = true;
             }
@@ -80,8 +80,8 @@ namespace DBUtility.PhoneInterface
                     string S_TaskID = conn.ExecuteSingle<string>("Bus_GetSTaskIDByQRCode", StringResources.GetString(4591643), null, null, null, System.Data.CommandType.StoredProcedure);
                     conn.BeginTransaction();
                     //调用erp生产接口
-                    var args = InstanceHolder0596.CreateArguments(back.InTime, back.lib, back.KTypeID, StringResources.GetString(35630), "", S_TaskID, StringResources.GetString(114722), StringResources.GetString(4591848), "", "", StringResources.GetString(22585));
-                    dataTable = SentinelHolder39.Query(conn, "Bus_BarCodeERPXN", args, conn.Transaction, null, System.Data.CommandType.StoredProcedure);
+                    var args = BarCodeErpParameters.CreateArguments(back.InTime, back.lib, back.KTypeID, StringResources.GetString(35630), "", S_TaskID, StringResources.GetString(114722), StringResources.GetString(4591848), "", "", StringResources.GetString(22585));
+                    dataTable = DataTableQueryRunner.Query(conn, "Bus_BarCodeERPXN", args, conn.Transaction, null, System.Data.CommandType.StoredProcedure);
                     conn.Commit();
                 }
                 catch (Exception)
@@ -147,7 +147,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(string.Concat(StringResources.GetString(4595146), sqlJion));
             strSql.Append(string.Concat(StringResources.GetString(4595298), filter));
             strSql.Append(StringResources.GetString(4595444));
-            return ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName), strSql.ToString(), sqllist);
+            return QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName), strSql.ToString(), sqllist);
         }
     }
 }

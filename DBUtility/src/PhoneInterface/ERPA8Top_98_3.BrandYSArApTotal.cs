@@ -74,7 +74,7 @@ namespace DBUtility.PhoneInterface
             TheGatewa1.Add(StringResources.GetString(28702), pageIndex);
             TheGatewa1.Add(StringResources.GetString(28723), pageSize);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(InstanceHolder0247.Format(j11412)).Tables[IntConstants.Get(265076)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(ObjectTextFormatter.Format(j11412)).Tables[IntConstants.Get(265076)];
         }
 
 
@@ -128,7 +128,7 @@ namespace DBUtility.PhoneInterface
             TheGatewa1.Add(StringResources.GetString(28702), pageIndex);
             TheGatewa1.Add(StringResources.GetString(28723), pageSize);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(InstanceHolder0247.Format(j11412)).Tables[IntConstants.Get(265144)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(ObjectTextFormatter.Format(j11412)).Tables[IntConstants.Get(265144)];
         }
     }
 }

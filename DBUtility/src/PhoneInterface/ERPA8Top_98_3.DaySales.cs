@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
             strSQL = strSQL + string.Format(StringResources.GetString(5118446), new object[IntConstants.Get(264192)]);
 
             //生成表的查询结果
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.Base_Guid), model.Base_Guid).Query(InstanceHolder0247.Format(strSQL)).Tables[IntConstants.Get(264196)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.Base_Guid), model.Base_Guid).Query(ObjectTextFormatter.Format(strSQL)).Tables[IntConstants.Get(264196)];
         }
 
 
@@ -146,11 +146,11 @@ namespace DBUtility.PhoneInterface
                 baseTypes = baseTypes + StringResources.GetString(5120806) + s + StringResources.GetString(23163);
             }
 
-            string strSQL = SentinelHolder104.Invoke(this, StringResources.GetString(816484), back.BillDate, baseTypes, where, SQLString0, SQLString1, SQLString2, SQLString3, SQLString4, SQLString5, SQLString6);
+            string strSQL = BillSqlReflectionCaller.Invoke(this, StringResources.GetString(816484), back.BillDate, baseTypes, where, SQLString0, SQLString1, SQLString2, SQLString3, SQLString4, SQLString5, SQLString6);
             strSQL = strSQL + string.Format(StringResources.GetString(5120841), new object[IntConstants.Get(264216)]);
 
             //生成表的查询结果
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.BillDate), back.BillDate).Query(InstanceHolder0247.Format(strSQL)).Tables[IntConstants.Get(264220)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.BillDate), back.BillDate).Query(ObjectTextFormatter.Format(strSQL)).Tables[IntConstants.Get(264220)];
         }
 
 
@@ -203,12 +203,12 @@ namespace DBUtility.PhoneInterface
                 baseTypes = baseTypes + StringResources.GetString(5120806) + s + StringResources.GetString(23163);
             }
 
-            string strSQL = SentinelHolder104.Invoke(this, StringResources.GetString(359889), back.BillDate, baseTypes, where, SQLString0, SQLString1, SQLString2, SQLString3, SQLString4, SQLString5, SQLString6);
+            string strSQL = BillSqlReflectionCaller.Invoke(this, StringResources.GetString(359889), back.BillDate, baseTypes, where, SQLString0, SQLString1, SQLString2, SQLString3, SQLString4, SQLString5, SQLString6);
             string orderFormat = StringResources.GetString(5127605) + back.DateRange + StringResources.GetString(5130983);
             strSQL = strSQL + string.Format(orderFormat, new object[IntConstants.Get(264240)]);
 
             //生成表的查询结果
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.BillDate), back.BillDate).Query(InstanceHolder0247.Format(strSQL)).Tables[IntConstants.Get(264244)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.BillDate), back.BillDate).Query(ObjectTextFormatter.Format(strSQL)).Tables[IntConstants.Get(264244)];
         }
 
     }

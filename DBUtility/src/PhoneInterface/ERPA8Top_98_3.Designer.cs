@@ -113,7 +113,7 @@ namespace DBUtility.PhoneInterface
                 arm[IntConstants.Get(260304)] = Convert.ToString(ccsb);
                 RetuenValue = string.Format(sql, arm);
             }
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(InstanceHolder0247.Format(RetuenValue)).Tables[IntConstants.Get(260308)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(ObjectTextFormatter.Format(RetuenValue)).Tables[IntConstants.Get(260308)];
         }
 
         public override DataTable GetBossOneTable(string beginDate, string endDate, string STypeID, string OperatorID, string DBName)
@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
             arm[IntConstants.Get(260320)] = SqlText(endDate);
             arm[IntConstants.Get(260324)] = SqlText(STypeID);
             arm[IntConstants.Get(260328)] = SqlText(OperatorID);
-            var dt = ProtectedSelfHolder095.Query(DBHelperSQL, string.Format(sqlStr, arm), IntConstants.Get(260332));
+            var dt = TimeoutIgnoringQuery.Query(DBHelperSQL, string.Format(sqlStr, arm), IntConstants.Get(260332));
 
             var returnTable = dt.Tables[IntConstants.Get(260336)];
             return returnTable;

@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
                 // 首先获取符合查询条件的记录的总行数
                 sql = string.Format(StringResources.GetString(5436555), new object[IntConstants.Get(267012)]);
                 option = null;
-                dt = SentinelHolder39.Query(dbContentidtemp, sql, null, null, option, (CommandType)IntConstants.Get(267016));
+                dt = DataTableQueryRunner.Query(dbContentidtemp, sql, null, null, option, (CommandType)IntConstants.Get(267016));
                 recordCount = dt.Rows.Count;
             }
             finally
@@ -53,14 +53,14 @@ namespace DBUtility.PhoneInterface
                 {
                     strOrderBy = StringResources.GetString(1307636);
                     dateSql = string.Format(StringResources.GetString(5438367), new object[IntConstants.Get(267028)]);
-                    strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(5438406), model.BackOrderType);
+                    strWhere = strWhere + SingleArgFormatter.Format(StringResources.GetString(5438406), model.BackOrderType);
                     dateWhere = dateWhere + string.Format(StringResources.GetString(5438461), new object[IntConstants.Get(267032)]);
                 }
                 else
                 {
                     strOrderBy = StringResources.GetString(1307696);
                     dateSql = string.Format(StringResources.GetString(5440655), new object[IntConstants.Get(267036)]);
-                    strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(5438406), model.BackOrderType);
+                    strWhere = strWhere + SingleArgFormatter.Format(StringResources.GetString(5438406), model.BackOrderType);
                     dateWhere = dateWhere + string.Format(StringResources.GetString(5441445), new object[IntConstants.Get(267040)]);
                 }
             }
@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
             //线上
             if ((string.IsNullOrEmpty(model.EmployeeID) ? 1 : 0) == IntConstants.Get(267052))
             {
-                strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(1146247), EscapeSqlValue(model.EmployeeID));
+                strWhere = strWhere + SingleArgFormatter.Format(StringResources.GetString(1146247), EscapeSqlValue(model.EmployeeID));
             }
             if ((string.IsNullOrEmpty(model.ItType) ? 1 : 0) == IntConstants.Get(267056))
             {
@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface
             //是否零售
             if ((string.IsNullOrEmpty(model.IsRetail) ? 1 : 0) == IntConstants.Get(267060))
             {
-                strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(5444090), EscapeSqlValue(model.IsRetail));
+                strWhere = strWhere + SingleArgFormatter.Format(StringResources.GetString(5444090), EscapeSqlValue(model.IsRetail));
             }
             DbContext dbContent = DbConnectionProvider.Default.Create(model.DbName);
             try
@@ -119,7 +119,7 @@ namespace DBUtility.PhoneInterface
                 args[IntConstants.Get(267100)] = dateSql;
                 sql = string.Format(format, args);
                 option = null;
-                dt1 = SentinelHolder39.Query(dbContent, sql, null, null, option, (CommandType)IntConstants.Get(267104));
+                dt1 = DataTableQueryRunner.Query(dbContent, sql, null, null, option, (CommandType)IntConstants.Get(267104));
             }
             finally
             {
@@ -181,10 +181,10 @@ namespace DBUtility.PhoneInterface
                 dbContentM = DbConnectionProvider.Default.Create(Model.DbName);
                 try
                 {
-                    string commandText = InstanceHolder0247.Format(sql);
+                    string commandText = ObjectTextFormatter.Format(sql);
                     ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(Model.Master, Model.Brand, Model.ModelLabel);
                     option = null;
-                    dtMany = SentinelHolder39.Query(dbContentM, commandText, parameters, null, option, (CommandType)IntConstants.Get(267128));
+                    dtMany = DataTableQueryRunner.Query(dbContentM, commandText, parameters, null, option, (CommandType)IntConstants.Get(267128));
                 }
                 finally
                 {
@@ -195,7 +195,7 @@ namespace DBUtility.PhoneInterface
 
                 }
             }
-            InstanceHolder0867.AppendFormat(sb, StringResources.GetString(5454245), strWher, strDel);
+            StringBuilderFormatAppender.AppendFormat(sb, StringResources.GetString(5454245), strWher, strDel);
             dtall = InstanceHolder034.Create();
             DbContext dbContentA = DbConnectionProvider.Default.Create(Model.DbName);
             try
@@ -203,7 +203,7 @@ namespace DBUtility.PhoneInterface
                 string commandText = Convert.ToString(sb);
                 ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(Model.Master, Model.Brand, Model.ModelLabel);
                 option = null;
-                dtall = SentinelHolder39.Query(dbContentA, commandText, parameters, null, option, (CommandType)IntConstants.Get(267132));
+                dtall = DataTableQueryRunner.Query(dbContentA, commandText, parameters, null, option, (CommandType)IntConstants.Get(267132));
 
             }
             finally

@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
             formSqlArgs[IntConstants.Get(266440)] = tableSuffix;
             formSqlArgs[IntConstants.Get(266444)] = Model.KTypeID;
             sqlCmd = string.Format(formSql, formSqlArgs);
-            formTable = queryDetailTable(Model, InstanceHolder0247.Format(sqlCmd), 266448);
+            formTable = queryDetailTable(Model, ObjectTextFormatter.Format(sqlCmd), 266448);
             formTable = this.getStockQty(Model.EditionName, Model.FUCompanyID, Model.UserCode, formTable, Model.KTypeID, "");
 
             if (Model.ServerType == StringResources.GetString(5366097))
@@ -73,11 +73,11 @@ namespace DBUtility.PhoneInterface
                 listSqlParts[IntConstants.Get(266504)] = StringResources.GetString(5398310);
                 listSqlParts[IntConstants.Get(266508)] = goodsTypeValue;
                 listSqlParts[IntConstants.Get(266512)] = StringResources.GetString(5398393);
-                sqlCmd = SingletonHolder80.Invoke(string.Concat(listSqlParts), EscapeSqlLiteral(Model.ID));
+                sqlCmd = SingleArgFormatter.Invoke(string.Concat(listSqlParts), EscapeSqlLiteral(Model.ID));
             }
-            listTable = queryDetailTable(Model, InstanceHolder0247.Format(sqlCmd), 266516);
+            listTable = queryDetailTable(Model, ObjectTextFormatter.Format(sqlCmd), 266516);
             sqlCmd = string.Format(StringResources.GetString(5400407), EscapeSqlLiteral(Model.ID), BID);
-            extraTable = queryDetailTable(Model, InstanceHolder0247.Format(sqlCmd), 266520);
+            extraTable = queryDetailTable(Model, ObjectTextFormatter.Format(sqlCmd), 266520);
 
             Model.PTypeName = getDetailCell(formTable, 266524, StringResources.GetString(5401165));
 

@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
             }
             string FromFormatFrom = this.GetTableColumWhere(DbName, StringResources.GetString(4247147), StringResources.GetString(4247172), StringResources.GetString(4247181), StringResources.GetString(4247181));
             string Fromformat = StringResources.GetString(4247196) + FromFormatFrom + StringResources.GetString(4247261) + strWhere;
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(Fromformat)).Tables[IntConstants.Get(249676)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(ObjectTextFormatter.Format(Fromformat)).Tables[IntConstants.Get(249676)];
         }
         /// <summary>
         /// 得到产品列表

@@ -42,7 +42,7 @@ namespace DBUtility.PhoneInterface
             list[IntConstants.Get(252728)] = StringResources.GetString(30185);
             string BillSql = string.Concat(list);
             DataTable dt = InstanceHolder034.Create();
-            dt = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(BillSql), dt);
+            dt = QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(BillSql), dt);
 
             builder.Append(StringResources.GetString(4523340));
             builder.Append(StringResources.GetString(4523443));
@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
             builder.Append(StringResources.GetString(4527410));
             builder.Append(StringResources.GetString(4527616));
             DataTable resultb = InstanceHolder034.Create();
-            resultb = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), Convert.ToString(builder), resultb);
+            resultb = QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), Convert.ToString(builder), resultb);
 
             decimal result1 = 0;
             DecimalResetter.Reset(ref result1);
@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (Convert.ToString(dt.Rows[IntConstants.Get(252736)][IntConstants.Get(252740)]) == "")
                 {
-                    result1 = InstanceHolder0013.ParseDecimal(Convert.ToString(dt.Rows[IntConstants.Get(252744)][IntConstants.Get(252748)]));
+                    result1 = DecimalParser.ParseDecimal(Convert.ToString(dt.Rows[IntConstants.Get(252744)][IntConstants.Get(252748)]));
                 }
             }
             System.Collections.IEnumerator rows = resultb.Rows.GetEnumerator();
@@ -85,10 +85,10 @@ namespace DBUtility.PhoneInterface
             {
                 while (rows.MoveNext())
                 {
-                    DataRow dr = (DataRow)Inflorescence.GetCurrent(rows);
+                    DataRow dr = (DataRow)EnumeratorCurrentReader.GetCurrent(rows);
                     result1 = InstanceHolder096.ToDecimal(
-                        DecimalAdder.AddDecimal(result1, InstanceHolder0013.ParseDecimal(Convert.ToString(dr[StringResources.GetString(4509475)]))),
-                        InstanceHolder0013.ParseDecimal(Convert.ToString(dr[StringResources.GetString(4509494)])));
+                        DecimalAdder.AddDecimal(result1, DecimalParser.ParseDecimal(Convert.ToString(dr[StringResources.GetString(4509475)]))),
+                        DecimalParser.ParseDecimal(Convert.ToString(dr[StringResources.GetString(4509494)])));
                 }
             }
             finally
@@ -118,7 +118,7 @@ namespace DBUtility.PhoneInterface
 
             DataTable payablelist = InstanceHolder034.Create();
             string sql = string.Format(StringResources.GetString(4527653) + store + StringResources.GetString(4534303), EscapeSql(model.starttime), EscapeSql(model.BTypeId), EscapeSql(model.endtime));
-            return ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), sql, payablelist);
+            return QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), sql, payablelist);
         }
         #endregion
         #region 采购明细
@@ -151,7 +151,7 @@ namespace DBUtility.PhoneInterface
             list[IntConstants.Get(252784)] = where2;
             list[IntConstants.Get(252788)] = StringResources.GetString(4537269);
             where = string.Concat(list);
-            return ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(where), dt);
+            return QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(where), dt);
         }
         #endregion
     }

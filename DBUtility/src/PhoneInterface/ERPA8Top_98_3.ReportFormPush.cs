@@ -52,8 +52,8 @@ namespace DBUtility.PhoneInterface
             DataTable dtRevenueReport = this.GetStockReport(stockReport, ref str, ref str2);
             if (dtRevenueReport.Rows.Count > IntConstants.Get(259444))
             {
-                numberOne = InstanceHolder0247.Format(Sentinel0323.Compute(dtRevenueReport, StringResources.GetString(4802666), ""));
-                numberTwo = InstanceHolder0247.Format(Sentinel0323.Compute(dtRevenueReport, StringResources.GetString(4802683), ""));
+                numberOne = ObjectTextFormatter.Format(DataTableExpressionEvaluator.Compute(dtRevenueReport, StringResources.GetString(4802666), ""));
+                numberTwo = ObjectTextFormatter.Format(DataTableExpressionEvaluator.Compute(dtRevenueReport, StringResources.GetString(4802683), ""));
             }
             rpfpd.StockQty = string.IsNullOrEmpty(numberOne) ? StringResources.GetString(22585) : numberOne;
             rpfpd.StockTotal = string.IsNullOrEmpty(numberTwo) ? StringResources.GetString(22585) : numberTwo;
@@ -91,8 +91,8 @@ namespace DBUtility.PhoneInterface
 
             if (model.PriceType == "")
             {
-                countSql = SingletonHolder80.Format(StringResources.GetString(4836769), model.PriceType);
-                totalCount = InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).GetSingle(countSql)).Trim();
+                countSql = SingleArgFormatter.Format(StringResources.GetString(4836769), model.PriceType);
+                totalCount = ObjectTextFormatter.Format(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).GetSingle(countSql)).Trim();
                 totalCount = (totalCount == "") ? StringResources.GetString(4714428) : totalCount;
                 countSql = string.Format(StringResources.GetString(4836903), totalCount, model.PID.Replace(StringResources.GetString(18350), StringResources.GetString(4838005)));
             }

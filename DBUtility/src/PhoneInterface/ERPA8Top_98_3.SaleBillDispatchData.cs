@@ -99,10 +99,10 @@ namespace DBUtility.PhoneInterface
             try
             {
                 DbContext context = dr;
-                string commandText = InstanceHolder0247.Format(sql);
-                var parms = SingletonHolder0332.Create(model.Pending, model.NotExecuted, model.UserLoginId, StringResources.GetString(139251) + model.Executing + StringResources.GetString(139251), model.Uncontrolled, model.Completed, model.Controlled, filterValue, model.TranType);
+                string commandText = ObjectTextFormatter.Format(sql);
+                var parms = SaleBillDispatchParameters.Create(model.Pending, model.NotExecuted, model.UserLoginId, StringResources.GetString(139251) + model.Executing + StringResources.GetString(139251), model.Uncontrolled, model.Completed, model.Controlled, filterValue, model.TranType);
                 timeout = null;
-                ds = SentinelHolder39.Query(context, commandText, parms, null, timeout, (CommandType)IntConstants.Get(262844));
+                ds = DataTableQueryRunner.Query(context, commandText, parms, null, timeout, (CommandType)IntConstants.Get(262844));
                 return ds;
             }
             finally

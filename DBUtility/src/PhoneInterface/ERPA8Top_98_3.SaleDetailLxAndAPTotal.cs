@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface
             sqlArgs[IntConstants.Get(253184)] = whereSqlsignone;
             sqlArgs[IntConstants.Get(253188)] = whereSqlsign;
             strSql = string.Format(sqlFormat, sqlArgs);
-            ds = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(InstanceHolder0247.Format(strSql));
+            ds = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(ObjectTextFormatter.Format(strSql));
             list[IntConstants.Get(253192)] = Convert.ToString(ds.Tables[IntConstants.Get(253196)].Rows[IntConstants.Get(253200)][StringResources.GetString(4556194)]);
             list[IntConstants.Get(253204)] = Convert.ToString(ds.Tables[IntConstants.Get(253208)].Rows[IntConstants.Get(253212)][StringResources.GetString(4556207)]);
             return ds.Tables[IntConstants.Get(253216)];
@@ -60,8 +60,8 @@ namespace DBUtility.PhoneInterface
         {
             string strSqlBillLook = StringResources.GetString(4560368) + EscapeSqlText(BillNumberID) + StringResources.GetString(4560806);
             DataTable table = InstanceHolder034.Create();
-            return ProtectedSelfHolder134.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName),
-                InstanceHolder0247.Format(strSqlBillLook), table);
+            return QueryTableFiller.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName),
+                ObjectTextFormatter.Format(strSqlBillLook), table);
         }
 
         public override DataTable GetBTypeAPTotalReport(Model.JsonClass.GetBTypeAPTotalReportRootObject model)

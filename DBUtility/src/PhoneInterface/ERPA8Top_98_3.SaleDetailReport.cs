@@ -140,9 +140,9 @@ namespace DBUtility.PhoneInterface
                 Recid = string.Format(Holders.StringResources.GetString(4782677) + FieldGroupIdInfo + Holders.StringResources.GetString(4782955), json.CustomerNumber, date);
             }
 
-            return Holders.ProtectedSelfHolder134.FillTable(
+            return Holders.QueryTableFiller.FillTable(
                 new DbHelperSQL(PubConstant.GetConnectionString(json.DbName), json.DbName),
-                Holders.InstanceHolder0247.Format(Recid),
+                Holders.ObjectTextFormatter.Format(Recid),
                 dt);
         }
 

@@ -42,7 +42,7 @@ namespace DBUtility.PhoneInterface
             strArray1[IntConstants.Get(261284)] = StringResources.GetString(4920591);
             string sql1 = Global.CombinHandStr(string.Concat(strArray1), join);
 
-            ds = VesperMarker.Serialize(new DbHelperFactory(), A8AccountDatabase(model)).Query(sql1);
+            ds = AccountDbHelperFactory.Serialize(new DbHelperFactory(), A8AccountDatabase(model)).Query(sql1);
             retList1.Add(StringResources.GetString(4556207), Convert.ToDouble(ds.Tables[IntConstants.Get(261288)].Rows[IntConstants.Get(261292)][IntConstants.Get(261296)]));
             retList1.Add(StringResources.GetString(4916767), ds.Tables[IntConstants.Get(261300)]);
 

@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
             }
 
             string Mody = string.Format(Holders.StringResources.GetString(4949226), companycode);
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(Holders.InstanceHolder0247.Format(Mody)).Tables[Holders.IntConstants.Get(261664)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(Holders.ObjectTextFormatter.Format(Mody)).Tables[Holders.IntConstants.Get(261664)];
             #endregion
         }
         #endregion

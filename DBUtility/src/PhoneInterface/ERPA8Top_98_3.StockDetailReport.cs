@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface
             }
 
             string Main = string.Format(StringResources.GetString(4465541), sql);
-            return ProtectedSelfHolder134.Fill(new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName), InstanceHolder0247.Format(Main), returnData);
+            return QueryTableFiller.Fill(new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName), ObjectTextFormatter.Format(Main), returnData);
         }
 
 

@@ -115,10 +115,10 @@ namespace DBUtility.PhoneInterface
             string strSQLMPWhereAdd = "";
             strSQLDPWhereAdd = this.GetLimitTable(back.DbName, StringResources.GetString(4292325), StringResources.GetString(5316923), back.LoginID);
             strSQLMPWhereAdd = strSQLDPWhereAdd;
-            string sql = SentinelHolder104.Format(this, StringResources.GetString(816484), back.DbName, strSQLWhereAdd, strSQLHARepAllWhereAdd, strSQLSBtpeWhereAdd, strSQLDCTPWhereAdd, strSQLDWTPWhereAdd, strSQLMCTPWhereAdd, strSQLMWTPWhereAdd, strSQLECTPWhereAdd, strSQLDCSCWhereAdd);
+            string sql = BillSqlReflectionCaller.Format(this, StringResources.GetString(816484), back.DbName, strSQLWhereAdd, strSQLHARepAllWhereAdd, strSQLSBtpeWhereAdd, strSQLDCTPWhereAdd, strSQLDWTPWhereAdd, strSQLMCTPWhereAdd, strSQLMWTPWhereAdd, strSQLECTPWhereAdd, strSQLDCSCWhereAdd);
             sql = sql + string.Format(StringResources.GetString(5316940) + strSQLMPWhereAdd + StringResources.GetString(5321830), new object[IntConstants.Get(265492)]);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(InstanceHolder0247.Format(sql)).Tables[IntConstants.Get(265496)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(ObjectTextFormatter.Format(sql)).Tables[IntConstants.Get(265496)];
         }
     }
 }

@@ -150,7 +150,7 @@ namespace DBUtility.PhoneInterface
             sql[IntConstants.Get(310164)] = (model.TPTypeCode ?? string.Empty).Replace("'", "''");
             sql[IntConstants.Get(310168)] = StringResources.GetString(4985243);
             String start = string.Format(string.Concat(sql), sqlPTypeDestinationRelation);
-            return ProtectedSelfHolder134.Query(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), InstanceHolder0247.Format(start), InstanceHolder034.Create());
+            return QueryTableFiller.Query(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), ObjectTextFormatter.Format(start), InstanceHolder034.Create());
         }
     }
 }

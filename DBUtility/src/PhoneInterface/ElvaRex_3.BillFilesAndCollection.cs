@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
             objArray1[Holders.IntConstants.Get(307592)] = str3;
             objArray1[Holders.IntConstants.Get(307596)] = str4;
             string doc = string.Format(format, objArray1);
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.unitid), back.unitid).Query(Holders.InstanceHolder0247.Format(doc)).Tables[Holders.IntConstants.Get(307600)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.unitid), back.unitid).Query(Holders.ObjectTextFormatter.Format(doc)).Tables[Holders.IntConstants.Get(307600)];
         }
 
         public override DataSet GetCollectionTotalDetailReport(GetCollectionTotalSumReportObj back)
@@ -134,7 +134,7 @@ namespace DBUtility.PhoneInterface
             textArray2[Holders.IntConstants.Get(307672)] = whereStr;
             textArray2[Holders.IntConstants.Get(307676)] = Holders.StringResources.GetString(4669934);
             str = string.Format(string.Concat(textArray2), integratedQuery, TotalQuery, DrillSql);
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.unitid), back.unitid).Query(Holders.InstanceHolder0247.Format(str));
+            return new DbHelperSQL(PubConstant.GetConnectionString(back.unitid), back.unitid).Query(Holders.ObjectTextFormatter.Format(str));
         }
     }
 }

@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
             p.Add(StringResources.GetString(28702), pageIndex);
             p.Add(StringResources.GetString(28723), pageSize);
             sqlStatement = StringResources.GetString(5274754) + sqlStatement;
-            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(InstanceHolder0247.Format(sqlStatement)).Tables[IntConstants.Get(313188)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(ObjectTextFormatter.Format(sqlStatement)).Tables[IntConstants.Get(313188)];
         }
 
         public override DataTable GetBTypeBrandArApTotalDetail(BTypeBrandYSArApTotalDetail uPback, ref string beforeTotal, ref int count, int pageSize, int pageIndex)

@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
             paging.Add(StringResources.GetString(28702), (object)pageIndex);
             paging.Add(StringResources.GetString(28723), (object)pageSize);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(InstanceHolder0247.Format(pagedSql)).Tables[IntConstants.Get(313068)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(ObjectTextFormatter.Format(pagedSql)).Tables[IntConstants.Get(313068)];
         }
 
         public override DataTable GetBTypeBrandArApSumTotal(Model.JsonClass.BTypeBrandYSArApSumTotal uPback, ref string sumBeforeTotal, ref string sumAddTotal, ref string sumReduceTotal, ref string sumTotal, ref int count, int pageSize, int pageIndex)
@@ -107,7 +107,7 @@ namespace DBUtility.PhoneInterface
             paging.Add(StringResources.GetString(28702), (object)pageIndex);
             paging.Add(StringResources.GetString(28723), (object)pageSize);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(InstanceHolder0247.Format(pageSql)).Tables[IntConstants.Get(313156)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(ObjectTextFormatter.Format(pageSql)).Tables[IntConstants.Get(313156)];
         }
     }
 }

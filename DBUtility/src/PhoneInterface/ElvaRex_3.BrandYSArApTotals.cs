@@ -154,7 +154,7 @@ namespace DBUtility.PhoneInterface
             dicParam.Add(StringResources.GetString(28702), pageIndex);
             dicParam.Add(StringResources.GetString(28723), pageSize);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(InstanceHolder0247.Format(onew)).Tables[IntConstants.Get(313020)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(ObjectTextFormatter.Format(onew)).Tables[IntConstants.Get(313020)];
         }
     }
 }

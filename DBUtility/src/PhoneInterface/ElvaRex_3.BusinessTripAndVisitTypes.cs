@@ -141,7 +141,7 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(306700)] = sqlwhere;
             sqlParts[IntConstants.Get(306704)] = StringResources.GetString(4619039);
             string sqlStr = string.Concat(sqlParts);
-            return ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName),
+            return QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName),
                 sqlStr, dt);
         }
 

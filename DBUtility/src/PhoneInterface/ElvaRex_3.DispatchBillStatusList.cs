@@ -15,7 +15,7 @@ namespace DBUtility.PhoneInterface
                 wheresql = StringResources.GetString(209706);
                 mobileUIDname = StringResources.GetString(5056244);
             }
-            sql = sql + SingletonHolder80.Invoke(StringResources.GetString(5056255), model.Method);
+            sql = sql + SingleArgFormatter.Invoke(StringResources.GetString(5056255), model.Method);
             if (model.IsOutStorehouse == StringResources.GetString(22585)) 
             {
                 model.IsOutStorehouse = StringResources.GetString(5056308);
@@ -24,7 +24,7 @@ namespace DBUtility.PhoneInterface
             {
                 model.IsOutStorehouse = StringResources.GetString(114722);
             }
-            object parameter = InstanceHolder0707.Invoke(
+            object parameter = DispatchStatusParameters.Invoke(
                 model.BeginDate,
                 model.ExpressCode,
                 model.UserId,
@@ -106,7 +106,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 totalRecords = null;
-                dt = SentinelHolder39.Invoke(db, querySql, parameter, null, totalRecords, System.Data.CommandType.Text);
+                dt = DataTableQueryRunner.Invoke(db, querySql, parameter, null, totalRecords, System.Data.CommandType.Text);
             }
             finally
             {

@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             {
                 sql = string.Format(StringResources.GetString(5436555), new object[IntConstants.Get(314908)]);
                 nullInt = null;
-                result = SentinelHolder39.ExecuteDataTable(dbc, sql, null, null, nullInt, (CommandType)IntConstants.Get(314912));
+                result = DataTableQueryRunner.ExecuteDataTable(dbc, sql, null, null, nullInt, (CommandType)IntConstants.Get(314912));
                 rows = result.Rows.Count;
             }
             finally
@@ -51,14 +51,14 @@ namespace DBUtility.PhoneInterface
                 {
                     iscs = StringResources.GetString(1307636);
                     iscw = string.Format(StringResources.GetString(5438367), new object[IntConstants.Get(314924)]);
-                    sbfilter = sbfilter + SingletonHolder80.Format(StringResources.GetString(5438406), model.BackOrderType);
+                    sbfilter = sbfilter + SingleArgFormatter.Format(StringResources.GetString(5438406), model.BackOrderType);
                     issh = issh + string.Format(StringResources.GetString(5438461), new object[IntConstants.Get(314928)]);
                 }
                 else
                 {
                     iscs = StringResources.GetString(1307696);
                     iscw = string.Format(StringResources.GetString(5440655), new object[IntConstants.Get(314932)]);
-                    sbfilter = sbfilter + SingletonHolder80.Format(StringResources.GetString(5438406), model.BackOrderType);
+                    sbfilter = sbfilter + SingleArgFormatter.Format(StringResources.GetString(5438406), model.BackOrderType);
                     issh = issh + string.Format(StringResources.GetString(7599323), new object[IntConstants.Get(314936)]);
                 }
             }
@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
 
             if ((string.IsNullOrEmpty(model.EmployeeID) ? 1 : 0) == IntConstants.Get(314948))
             {
-                sbfilter = sbfilter + SingletonHolder80.Format(StringResources.GetString(1146247), model.EmployeeID);
+                sbfilter = sbfilter + SingleArgFormatter.Format(StringResources.GetString(1146247), model.EmployeeID);
             }
 
             if ((string.IsNullOrEmpty(model.ItType) ? 1 : 0) == IntConstants.Get(314952))
@@ -115,7 +115,7 @@ namespace DBUtility.PhoneInterface
                 args[IntConstants.Get(314992)] = iscw;
                 sql = string.Format(format, args);
                 nullInt = null;
-                result1 = SentinelHolder39.ExecuteDataTable(db, sql, null, null, nullInt, (CommandType)IntConstants.Get(314996));
+                result1 = DataTableQueryRunner.ExecuteDataTable(db, sql, null, null, nullInt, (CommandType)IntConstants.Get(314996));
             }
             finally
             {
@@ -183,10 +183,10 @@ namespace DBUtility.PhoneInterface
                 dbc = DbConnectionProvider.Default.Create(Model.DbName);
                 try
                 {
-                    string query = InstanceHolder0247.Format(sSQL);
+                    string query = ObjectTextFormatter.Format(sSQL);
                     ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(Model.Master, Model.Brand, Model.ModelLabel);
                     nullInt = null;
-                    dt3 = SentinelHolder39.ExecuteDataTable(dbc, query, parameters, null, nullInt, (CommandType)IntConstants.Get(315020));
+                    dt3 = DataTableQueryRunner.ExecuteDataTable(dbc, query, parameters, null, nullInt, (CommandType)IntConstants.Get(315020));
                 }
                 finally
                 {
@@ -195,7 +195,7 @@ namespace DBUtility.PhoneInterface
                 }
             }
 
-            InstanceHolder0867.Append(sql, StringResources.GetString(7611103), sblike, sbfilter2);
+            StringBuilderFormatAppender.Append(sql, StringResources.GetString(7611103), sblike, sbfilter2);
 
             dt4 = InstanceHolder034.Create();
 
@@ -205,7 +205,7 @@ namespace DBUtility.PhoneInterface
                 string query = Convert.ToString(sql);
                 ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(Model.Master, Model.Brand, Model.ModelLabel);
                 nullInt = null;
-                dt4 = SentinelHolder39.ExecuteDataTable(dbc, query, parameters, null, nullInt, (CommandType)IntConstants.Get(315024));
+                dt4 = DataTableQueryRunner.ExecuteDataTable(dbc, query, parameters, null, nullInt, (CommandType)IntConstants.Get(315024));
             }
             finally
             {

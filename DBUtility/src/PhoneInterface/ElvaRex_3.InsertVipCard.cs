@@ -74,7 +74,7 @@ namespace DBUtility.PhoneInterface
                 Exception callError = null;
                 try
                 {
-                    dt = Sentinel1134.Execute(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), StringResources.GetString(4612352), dt, input).Tables[0];
+                    dt = DictionaryProcedureRunner.Execute(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), StringResources.GetString(4612352), dt, input).Tables[0];
                 }
                 catch (Exception ex)
                 {

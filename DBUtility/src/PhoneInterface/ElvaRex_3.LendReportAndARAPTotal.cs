@@ -51,7 +51,7 @@ namespace DBUtility.PhoneInterface
                 value = StringResources.GetString(5002941);
             }
             string sql = string.Format(StringResources.GetString(7393948) + str + StringResources.GetString(7397352), html, value);
-            dsTemplateItems = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(InstanceHolder0247.Format(sql));
+            dsTemplateItems = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(ObjectTextFormatter.Format(sql));
 
             returnDic.Add(StringResources.GetString(5011816), dsTemplateItems.Tables[IntConstants.Get(310736)].Rows[IntConstants.Get(310740)][IntConstants.Get(310744)]);
             returnDic.Add(StringResources.GetString(5011837), dsTemplateItems.Tables[IntConstants.Get(310748)].Rows[IntConstants.Get(310752)][IntConstants.Get(310756)]);
@@ -87,7 +87,7 @@ namespace DBUtility.PhoneInterface
                 printInfo.Operator = Convert.ToString(dt.Rows[IntConstants.Get(310812)][StringResources.GetString(5002496)]);
 
                 info = printInfo;
-                return SelfHolder126.Build(this, info);
+                return ArapTotalBuilder.Build(this, info);
             }
             return IntConstants.Get(310816) != 0;
         }

@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
             SumOrderTotal = "0";
             SumReachTotal = "0";
             SumUnTotal = "0";
-            DataTable dt = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(back.DBName), back.DBName), sqlStr, InstanceHolder034.Create());
+            DataTable dt = QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(back.DBName), back.DBName), sqlStr, InstanceHolder034.Create());
             if (dt.Rows.Count > 0)
             {
                 SumOrderQty = dt.Rows[0]["orderDPQty"].ToString();

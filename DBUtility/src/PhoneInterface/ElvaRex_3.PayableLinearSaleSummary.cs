@@ -115,7 +115,7 @@ namespace DBUtility.PhoneInterface
                 summaryQuery = string.Format(StringResources.GetString(7164780), detailQuery, billDetailCondition, EscapeSqlText(m.ptype));
             }
             query = string.Format(StringResources.GetString(7166234), summaryQuery, colligateQuery);
-            ds = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(InstanceHolder0247.Format(query));
+            ds = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(ObjectTextFormatter.Format(query));
             list[IntConstants.Get(304796)] = Convert.ToString(ds.Tables[IntConstants.Get(304800)].Rows[IntConstants.Get(304804)][StringResources.GetString(4556194)]);
             list[IntConstants.Get(304808)] = Convert.ToString(ds.Tables[IntConstants.Get(304812)].Rows[IntConstants.Get(304816)][StringResources.GetString(4556207)]);
             return ds.Tables[IntConstants.Get(304820)];

@@ -137,7 +137,7 @@ namespace DBUtility.PhoneInterface
             }
             catch (Exception)
             {
-                return DataTableHolder.Table;
+                return EmptyDataTableFactory.Table;
             }
         }
     }

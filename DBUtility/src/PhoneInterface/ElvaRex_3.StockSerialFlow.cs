@@ -21,12 +21,12 @@ namespace DBUtility.PhoneInterface
         {
             string Wherestr = "";
             StringBuilder Sqlstr = new StringBuilder();
-            if (InstanceHolder0247.Format(PTypeid).Trim() == "")
+            if (ObjectTextFormatter.Format(PTypeid).Trim() == "")
             {
                 Wherestr = Wherestr + StringResources.GetString(4456000) + PTypeid + StringResources.GetString(4456035);
             }
 
-            if (InstanceHolder0247.Format(KTypeid).Trim() == "")
+            if (ObjectTextFormatter.Format(KTypeid).Trim() == "")
             {
                 Wherestr = Wherestr + StringResources.GetString(4456048) + KTypeid + StringResources.GetString(30185);
             }
@@ -70,12 +70,12 @@ namespace DBUtility.PhoneInterface
                         string cmds = sqlS;
                         Dictionary<string, string> dics = new Dictionary<string, string> { { "DateBegin", UPback.DateBegin }, { "DateEnd", UPback.DateEnd } };
                         int? cmdt = null;
-                        dt = SentinelHolder39.Query(conn, cmds, dics, null, cmdt, (CommandType)IntConstants.Get(304108));
+                        dt = DataTableQueryRunner.Query(conn, cmds, dics, null, cmdt, (CommandType)IntConstants.Get(304108));
                     }
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.Error(UPback.EditionName, StringResources.GetString(4458247), InstanceHolder0247.Format(ex));
+                    LogHelper.Error(UPback.EditionName, StringResources.GetString(4458247), ObjectTextFormatter.Format(ex));
                 }
             }
 
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
             }
 
             var sql = StringResources.GetString(7122223) + Wherestr + StringResources.GetString(7122923);
-            return ProtectedSelfHolder134.Fill(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(sql), dt);
+            return QueryTableFiller.Fill(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(sql), dt);
         }
 
         /// <summary>
@@ -115,8 +115,8 @@ namespace DBUtility.PhoneInterface
             DataTable dt = new DataTable();
             string Wherestr = "";
             Wherestr = Wherestr + this.GetLimitTable(model.DbName, StringResources.GetString(4292183), StringResources.GetString(4459300), model.LoginID);
-            var sqlS = SingletonHolder80.Combine(StringResources.GetString(7123095) + Wherestr + StringResources.GetString(7125281), model.serial);
-            return ProtectedSelfHolder134.Fill(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), InstanceHolder0247.Format(sqlS), dt);
+            var sqlS = SingleArgFormatter.Combine(StringResources.GetString(7123095) + Wherestr + StringResources.GetString(7125281), model.serial);
+            return QueryTableFiller.Fill(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), ObjectTextFormatter.Format(sqlS), dt);
         }
 
         /// <summary>

@@ -309,7 +309,7 @@ namespace DBUtility.PhoneInterface
             stbSQL.Append(string.Concat(parts));
 
             object helper = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName);
-            return Holders.Supplier.Select2(helper, Convert.ToString(stbSQL)).Tables[Holders.IntConstants.Get(304092)];
+            return Holders.HelperDataSetQuery.Select2(helper, Convert.ToString(stbSQL)).Tables[Holders.IntConstants.Get(304092)];
         }
 
     }

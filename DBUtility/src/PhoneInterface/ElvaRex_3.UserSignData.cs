@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
 				text = string.Concat(array);
 			}
 			global::System.String text2 = string.Format(StringResources.GetString(4986092), text);
-			return ProtectedSelfHolder134.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), InstanceHolder0247.Format(text2), InstanceHolder034.Create());
+			return QueryTableFiller.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), ObjectTextFormatter.Format(text2), InstanceHolder034.Create());
 		}
 		public override global::System.Data.DataTable GetUserSignDataUserList(global::Model.JsonClass.GetUserSignDataUserListObject model)
 		{
@@ -46,10 +46,10 @@ namespace DBUtility.PhoneInterface
 			{
 				text = StringResources.GetString(4987238) + model.TerminalID + StringResources.GetString(18361);
 			}
-			global::System.String sqlCmd = SingletonHolder80.Call(StringResources.GetString(4987259), model.UserId);
+			global::System.String sqlCmd = SingleArgFormatter.Call(StringResources.GetString(4987259), model.UserId);
 			global::System.String text2 = "";
 			PublicClassInfo publicClassInfo = new PublicClassInfo();
-			global::System.Data.DataTable dataTable = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(InstanceHolder0247.Format(sqlCmd)).Tables[IntConstants.Get(310224)];
+			global::System.Data.DataTable dataTable = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(ObjectTextFormatter.Format(sqlCmd)).Tables[IntConstants.Get(310224)];
 			if (dataTable.Rows.Count > IntConstants.Get(310228))
 			{
 				global::System.String[] array = new string[IntConstants.Get(310232)];
@@ -66,10 +66,10 @@ namespace DBUtility.PhoneInterface
 			}
 			else
 			{
-				text2 = SingletonHolder80.Call(StringResources.GetString(4988529), model.UserId);
+				text2 = SingleArgFormatter.Call(StringResources.GetString(4988529), model.UserId);
 			}
 			global::System.String sql = string.Format(StringResources.GetString(4988673) + text2 + StringResources.GetString(7386658), text, model.SXDate);
-			return ProtectedSelfHolder134.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName), InstanceHolder0247.Format(sql), InstanceHolder034.Create());
+			return QueryTableFiller.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName), ObjectTextFormatter.Format(sql), InstanceHolder034.Create());
 		}
 		public override global::System.Data.DataTable GetOneUserSignData(global::Model.JsonClass.GetOneUserSignDataObject model, ref global::System.String SignCounts)
 		{
@@ -83,16 +83,16 @@ namespace DBUtility.PhoneInterface
 				text = StringResources.GetString(4990069) + model.TerminalID + StringResources.GetString(18361);
 			}
 			global::System.String sqlCmd = string.Format(StringResources.GetString(4990110), model.UserId, text, model.SXDate);
-			SignCounts = InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).GetSingle(InstanceHolder0247.Format(sqlCmd)));
+			SignCounts = ObjectTextFormatter.Format(new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).GetSingle(ObjectTextFormatter.Format(sqlCmd)));
 			sqlCmd = string.Format(StringResources.GetString(4990508), model.UserId, text, model.SXDate);
-			return ProtectedSelfHolder134.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName), InstanceHolder0247.Format(sqlCmd), InstanceHolder034.Create());
+			return QueryTableFiller.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName), ObjectTextFormatter.Format(sqlCmd), InstanceHolder034.Create());
 		}
 		public override global::System.Data.DataTable GetAllCustomerGps(global::Model.JsonClass.PubInterModel model)
 		{
 			global::System.String text = "";
 			text = text + this.GetLimitTable(model.DBName, StringResources.GetString(4292325), StringResources.GetString(4991896), model.LoginID);
 			global::System.String text2 = string.Format(StringResources.GetString(4991917) + text + StringResources.GetString(4992339), new object[IntConstants.Get(310264)]);
-			return ProtectedSelfHolder134.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName), InstanceHolder0247.Format(text2), InstanceHolder034.Create());
+			return QueryTableFiller.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName), ObjectTextFormatter.Format(text2), InstanceHolder034.Create());
 		}
 	}
 }

@@ -33,9 +33,9 @@ namespace DBUtility.PhoneInterface
             DataSet dsA = new DataSet();
             Dictionary<name, object> re = new Dictionary<name, object>();
             string where = string.Empty;
-            where = Holders.SingletonHolder80.Combine(Holders.StringResources.GetString(7391062), m.queryDate);
+            where = Holders.SingleArgFormatter.Combine(Holders.StringResources.GetString(7391062), m.queryDate);
             // Every later line reads dsA, so the query has to run before any figure is added.
-            dsA = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(Holders.InstanceHolder0247.Format(where));
+            dsA = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(Holders.ObjectTextFormatter.Format(where));
             // re2 points to the same dictionary as re, so the entry added through re2 also ends up
             // in the returned result.
             Dictionary<name, object> re2 = re;

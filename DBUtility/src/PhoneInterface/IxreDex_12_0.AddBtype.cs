@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
                 objInsertDic.Add(StringResources.GetString(358814), "");
                 objInsertDic.Add(StringResources.GetString(2919441), StringResources.GetString(22585));
                 objInsertDic.Add(StringResources.GetString(2919454), model.Remark);
-                // Writes the same key as the earlier SelfInstanceHolder012 entry with the same
+                // Writes the same key as the earlier BtypeUserCodeReader entry with the same
                 // value, so the map holds one entry for it.
                 objInsertDic.Add(StringResources.GetString(117475), model.UserCode);
                 // Runs the store call on a helper built from the model and replaces resultTable
@@ -175,7 +175,7 @@ namespace DBUtility.PhoneInterface
                     }
                     // These three entries are added only on this branch, next to the two entries
                     // written after the check.
-                    objReturnMsgDic.Add(StringResources.GetString(2919516), InstanceHolder0247.Format(resultNo));
+                    objReturnMsgDic.Add(StringResources.GetString(2919516), ObjectTextFormatter.Format(resultNo));
                     objReturnMsgDic.Add(StringResources.GetString(4715724), extraValue);
                     objReturnMsgDic.Add(StringResources.GetString(4727865), StringResources.GetString(22585));
                     code = StringResources.GetString(22588);
@@ -186,10 +186,10 @@ namespace DBUtility.PhoneInterface
 
             // The list order is fixed: code, msg, btypeNo, then the dictionary. All paths reach
             // here, so the positions never change.
-            InstanceHolder1214.Add(returnList, code);
-            InstanceHolder1214.Add(returnList, msg);
-            InstanceHolder1214.Add(returnList, btypeNo);
-            InstanceHolder1214.Add(returnList, objReturnMsgDic);
+            ObjectListAppender.Add(returnList, code);
+            ObjectListAppender.Add(returnList, msg);
+            ObjectListAppender.Add(returnList, btypeNo);
+            ObjectListAppender.Add(returnList, objReturnMsgDic);
 
             return returnList;
         }

@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
             DataTable[] dts = new DataTable[Holders.IntConstants.Get(318924)];
             string ProcString = "";
             string processKey = this.GetFilter_BillReport_OperDateToVoucherDate(m.DbName, Holders.StringResources.GetString(4292924), m.BillType);
-            object queryParams = Holders.SingletonHolder1363.Create(m.ModelName, m.BillType, m.BillHeadID, m.Payment, processKey);
+            object queryParams = Holders.BillReportQueryParams.Create(m.ModelName, m.BillType, m.BillHeadID, m.Payment, processKey);
             string columnValue;
             using (DbContext dc = DbConnectionProvider.Default.Create(m.DbName))
             {
@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
                 {
                     // The stored query returns several result sets. The head is taken from one of
                     // them, and resultDt stays an empty table when none come back.
-                    dts = Holders.Sentinel0133.Query(dc, ProcString, queryParams, null, null, (CommandType)Holders.IntConstants.Get(318932));
+                    dts = Holders.ProcedureTablesRunner.Query(dc, ProcString, queryParams, null, null, (CommandType)Holders.IntConstants.Get(318932));
                     // Guards the index read below, so an empty result leaves resultDt as an empty
                     // table instead of throwing.
                     if (dts.Count() > Holders.IntConstants.Get(318936))
@@ -210,7 +210,7 @@ namespace DBUtility.PhoneInterface
 
             using (DbContext dc = DbConnectionProvider.Default.Create(Model.DbName))
             {
-                resultDt = Holders.SentinelHolder39.Query(dc, sbSql.ToString(), Holders.SingletonHolder0355.Create(Model.KPLX, Model.YWLX, Model.XSS), null, null, (CommandType)Holders.IntConstants.Get(319332));
+                resultDt = Holders.DataTableQueryRunner.Query(dc, sbSql.ToString(), Holders.BillListQueryParams.Create(Model.KPLX, Model.YWLX, Model.XSS), null, null, (CommandType)Holders.IntConstants.Get(319332));
             }
 
             return resultDt;

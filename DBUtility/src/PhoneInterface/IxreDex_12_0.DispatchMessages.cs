@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
 				string sql = theSql;
 				KeyValueParameters<string, string> param = new KeyValueParameters<string, string>(BillID, BillTypeID);
 				timeout = null;
-				myData = Holders.SentinelHolder39.Query(db1, sql, param, null, timeout, (CommandType)Holders.IntConstants.Get(331680));
+				myData = Holders.DataTableQueryRunner.Query(db1, sql, param, null, timeout, (CommandType)Holders.IntConstants.Get(331680));
 			}
 			finally
 			{
@@ -189,7 +189,7 @@ namespace DBUtility.PhoneInterface
 			string theSql = (string)(typeof(IxreDex_12_0).GetMethod("Bill", BindingFlags.Instance | BindingFlags.NonPublic) ?? throw new MissingMethodException("IxreDex_12_0", "Bill"))
                 .Invoke(this, new object[] { Holders.StringResources.GetString(816484), Model.DbName, ClassrCode, TpOrgID, sqlPart1, sqlPart2, sqlPart3, sqlPart4, sqlPart5, sqlPart6, sqlPart7 });
 			theSql = theSql + string.Format(Holders.StringResources.GetString(8790021) + InputGoodsAttr + Holders.StringResources.GetString(8795013), new object[Holders.IntConstants.Get(331772)]);
-			return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).Query(Holders.InstanceHolder0247.Format(theSql)).Tables[Holders.IntConstants.Get(331776)];
+			return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).Query(Holders.ObjectTextFormatter.Format(theSql)).Tables[Holders.IntConstants.Get(331776)];
 		}
 	}
 }

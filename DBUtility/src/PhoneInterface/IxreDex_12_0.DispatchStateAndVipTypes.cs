@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface
                 try
                 {
                     commandTimeout = null;
-                    bill = Holders.SentinelHolder39.Invoke(readContext, strSql2, null, null, commandTimeout, (System.Data.CommandType)Holders.IntConstants.Get(329780));
+                    bill = Holders.DataTableQueryRunner.Invoke(readContext, strSql2, null, null, commandTimeout, (System.Data.CommandType)Holders.IntConstants.Get(329780));
                 }
                 finally
                 {
@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
                     System.Data.IDbTransaction tran = context.Transaction;
                     commandTimeout = null;
                     commandType = null;
-                    result = Holders.Sentinel0912.Invoke(context, sql, parameters, tran, commandTimeout, commandType) > Holders.IntConstants.Get(329832);
+                    result = Holders.ConnectionSqlExecutor.Invoke(context, sql, parameters, tran, commandTimeout, commandType) > Holders.IntConstants.Get(329832);
                     context.Commit();
                 }
                 catch (Exception)
@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (rows.MoveNext())
                         {
-                            System.Data.DataRow row = (DataRow)Holders.Inflorescence.Invoke(rows);
+                            System.Data.DataRow row = (DataRow)Holders.EnumeratorCurrentReader.Invoke(rows);
                             this.GetDispatchBillListSubBtype(model, Convert.ToString(row[Holders.StringResources.GetString(5032811)]), Convert.ToString(row[Holders.StringResources.GetString(119730)]));
                         }
                     }

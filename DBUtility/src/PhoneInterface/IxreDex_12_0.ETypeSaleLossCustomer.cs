@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
                 where = StringResources.GetString(6258116) + EndTime + StringResources.GetString(6258151) + BeginTime + StringResources.GetString(28787);
             }
             sql = string.Format(StringResources.GetString(8545572), where);
-            return SqlCommandInfo.Query(new DbConStr().Con(model.DBName), sql).Tables[0];
+            return ConnectionStringQuery.Query(new DbConStr().Con(model.DBName), sql).Tables[0];
         }
         public override DataTable LossCustomerReport(Model.JsonClass.LossCustomerReportObject m)
         {
@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
             sqlgroupby = sqlgroupby + (m.SortField == StringResources.GetString(22588) ? StringResources.GetString(4739193) : StringResources.GetString(4739180));
             sql5 = GetUserRightSql(m.DBName, StringResources.GetString(4292325), StringResources.GetString(8548668), m.UserID);
             sql = string.Format(StringResources.GetString(8548687) + sql5 + StringResources.GetString(8558369), sb1.ToString(), sqlgroupby, sql6, sql2);
-            return SqlCommandInfo.Query(new DbConStr().Con(m.DBName), sql, p).Tables[0];
+            return ConnectionStringQuery.Query(new DbConStr().Con(m.DBName), sql, p).Tables[0];
         }
         public override DataTable GetBTypeAPARTotal(Model.JsonClass.GetBTypeAPARTotalObject m, string SumTotal)
         {
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
             if (m.DsType.Contains(StringResources.GetString(24413)))
             {
                 querysql = StringResources.GetString(4965248);
-                forsql = SqlCommandInfo.QueryTable(new DbConStr().Con(m.DBName), querysql);
+                forsql = ConnectionStringQuery.QueryTable(new DbConStr().Con(m.DBName), querysql);
                 if (forsql.Rows.Count > 0) number = forsql.Rows[0][StringResources.GetString(382916)].ToString();
             }
             if (number != StringResources.GetString(153284))
@@ -107,11 +107,11 @@ namespace DBUtility.PhoneInterface
             }
             sqlvalue5 = string.Empty;
             querysql = StringResources.GetString(4965644);
-            forsql = SqlCommandInfo.QueryTable(new DbConStr().Con(m.DBName), querysql);
+            forsql = ConnectionStringQuery.QueryTable(new DbConStr().Con(m.DBName), querysql);
             if (forsql.Rows.Count > 0) sqlvalue5 = forsql.Rows[0][StringResources.GetString(382916)].ToString();
             sqlvalue2 = string.Empty;
             querysql = StringResources.GetString(4965848);
-            forsql = SqlCommandInfo.QueryTable(new DbConStr().Con(m.DBName), querysql);
+            forsql = ConnectionStringQuery.QueryTable(new DbConStr().Con(m.DBName), querysql);
             if (forsql.Rows.Count > 0) sqlvalue2 = forsql.Rows[0][StringResources.GetString(382916)].ToString();
             if (sqlvalue5 == StringResources.GetString(153284))
             {
@@ -133,7 +133,7 @@ namespace DBUtility.PhoneInterface
             }
             basesql = string.Format(StringResources.GetString(7907748), sql, sumsql, wheresql,
                 string.IsNullOrEmpty(m.LocalWareList) ? "" : StringResources.GetString(7908526) + EscapeSql(m.LocalWareList).Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094));
-            return SqlCommandInfo.Query(new DbConStr().Con(m.DBName), basesql).Tables[0];
+            return ConnectionStringQuery.Query(new DbConStr().Con(m.DBName), basesql).Tables[0];
         }
     }
 }

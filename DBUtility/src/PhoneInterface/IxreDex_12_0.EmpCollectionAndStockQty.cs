@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
 				flagValue = StringResources.GetString(4739180);
 			}
 			parameters[IntConstants.Get(326212)] = new SqlParameter(StringResources.GetString(4787940), flagValue);
-			dataTable = WalnutToken.Execute(new DbHelperSQL(PubConstant.GetConnectionString(escrm.DbName), escrm.DbName), StringResources.GetString(4787959), parameters, dataTable);
+			dataTable = ProcedureTableFiller.Execute(new DbHelperSQL(PubConstant.GetConnectionString(escrm.DbName), escrm.DbName), StringResources.GetString(4787959), parameters, dataTable);
 			decimal arTotal = default(decimal);
 			DecimalResetter.Reset(ref arTotal);
 			decimal collectionTotal = default(decimal);
@@ -48,20 +48,20 @@ namespace DBUtility.PhoneInterface
 			{
 				if (dataTable.Columns.Contains(StringResources.GetString(8380049)))
 				{
-					return DataTableHolder.Table;
+					return EmptyDataTableFactory.Table;
 				}
 				for (int i = IntConstants.Get(326220); i < dataTable.Rows.Count; i += IntConstants.Get(326224))
 				{
-					arTotal = DecimalAdder.Add(arTotal, InstanceHolder510.Parse(Convert.ToString(dataTable.Rows[i][StringResources.GetString(4788093)])));
+					arTotal = DecimalAdder.Add(arTotal, DecimalTextParser.Parse(Convert.ToString(dataTable.Rows[i][StringResources.GetString(4788093)])));
 					collectionTotal = DecimalAdder.Add(collectionTotal, DecimalAdder.Add(
-						InstanceHolder510.Parse(Convert.ToString(dataTable.Rows[i][StringResources.GetString(4788055)])),
-						InstanceHolder510.Parse(Convert.ToString(dataTable.Rows[i][StringResources.GetString(4788074)]))));
-					saleTotal = DecimalAdder.Add(saleTotal, InstanceHolder510.Parse(Convert.ToString(dataTable.Rows[i][StringResources.GetString(8380058)])));
+						DecimalTextParser.Parse(Convert.ToString(dataTable.Rows[i][StringResources.GetString(4788055)])),
+						DecimalTextParser.Parse(Convert.ToString(dataTable.Rows[i][StringResources.GetString(4788074)]))));
+					saleTotal = DecimalAdder.Add(saleTotal, DecimalTextParser.Parse(Convert.ToString(dataTable.Rows[i][StringResources.GetString(8380058)])));
 				}
 			}
-			SumARTotal = EmptyHolder006.ToText(ref arTotal);
-			SumSaleTotal = EmptyHolder006.ToText(ref saleTotal);
-			SumCollectionTotal = EmptyHolder006.ToText(ref collectionTotal);
+			SumARTotal = DecimalTextConverter.ToText(ref arTotal);
+			SumSaleTotal = DecimalTextConverter.ToText(ref saleTotal);
+			SumCollectionTotal = DecimalTextConverter.ToText(ref collectionTotal);
 			return dataTable;
 		}
 
@@ -110,7 +110,7 @@ namespace DBUtility.PhoneInterface
 			array[IntConstants.Get(327564)] = this.GetBillType(StringResources.GetString(24335), StringResources.GetString(8398400));
 			array[IntConstants.Get(327568)] = value;
 			empty = string.Format(cmdText, array);
-			dataSet = new DbHelperSQL(PubConstant.GetConnectionString(m.DBName), m.DBName).Query(InstanceHolder0247.Format(empty));
+			dataSet = new DbHelperSQL(PubConstant.GetConnectionString(m.DBName), m.DBName).Query(ObjectTextFormatter.Format(empty));
 			if (dataSet.Tables[IntConstants.Get(327572)].Rows.Count > IntConstants.Get(327576))
 			{
 				beforeTotal = Convert.ToString(dataSet.Tables[IntConstants.Get(327580)].Rows[IntConstants.Get(327584)][StringResources.GetString(8398431)]);

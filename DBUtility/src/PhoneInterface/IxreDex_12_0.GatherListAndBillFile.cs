@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
             objArgs[IntConstants.Get(325880)] = strInches;
             strJsonResult = string.Format(strSqlFormat, objArgs);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(GetCollectionTotalSumReportObj.unitid), GetCollectionTotalSumReportObj.unitid).Query(InstanceHolder0247.Format(strJsonResult));
+            return new DbHelperSQL(PubConstant.GetConnectionString(GetCollectionTotalSumReportObj.unitid), GetCollectionTotalSumReportObj.unitid).Query(ObjectTextFormatter.Format(strJsonResult));
         }
 
         #endregion

@@ -23,10 +23,10 @@ namespace DBUtility.PhoneInterface
             {
                 for (int i = IntConstants.Get(321476); i < UPback.PictureList.Count; i += IntConstants.Get(321564))
                 {
-                    if ((string.IsNullOrEmpty(InstanceHolder0247.Format(Convert.ToBase64String(UPback.PictureList[i])).Trim()) ? 1 : 0) == IntConstants.Get(321480))
+                    if ((string.IsNullOrEmpty(ObjectTextFormatter.Format(Convert.ToBase64String(UPback.PictureList[i])).Trim()) ? 1 : 0) == IntConstants.Get(321480))
                     {
                         PublicClassInfo dt = pub;//返回新表
-                        string imageName = InstanceHolder0247.Format(Convert.ToBase64String(UPback.PictureList[i])).Trim();
+                        string imageName = ObjectTextFormatter.Format(Convert.ToBase64String(UPback.PictureList[i])).Trim();
                         string prefix = UPback.PictureType;
                         List<object> fanhuizhi;
                         DataTable ImageFileDown;
@@ -36,7 +36,7 @@ namespace DBUtility.PhoneInterface
                         Zzip[IntConstants.Get(321492)] = StringResources.GetString(4724783);
                         Zzip[IntConstants.Get(321496)] = UPback.name;
                         Zzip[IntConstants.Get(321500)] = StringResources.GetString(8105427);
-                        Zzip[IntConstants.Get(321504)] = InstanceHolder0247.Format(Convert.ToBase64String(UPback.PictureList[i]));
+                        Zzip[IntConstants.Get(321504)] = ObjectTextFormatter.Format(Convert.ToBase64String(UPback.PictureList[i]));
                         Zzip[IntConstants.Get(321508)] = StringResources.GetString(28787);
                         BIDs = string.Concat(Zzip);
                         ImageFileDown = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).Query(BIDs).Tables[IntConstants.Get(321512)];
@@ -46,7 +46,7 @@ namespace DBUtility.PhoneInterface
                             updateParts[IntConstants.Get(321524)] = StringResources.GetString(4726144);
                             updateParts[IntConstants.Get(321528)] = UPback.name;
                             updateParts[IntConstants.Get(321532)] = StringResources.GetString(8105427);
-                            updateParts[IntConstants.Get(321536)] = InstanceHolder0247.Format(Convert.ToBase64String(UPback.PictureList[i]));
+                            updateParts[IntConstants.Get(321536)] = ObjectTextFormatter.Format(Convert.ToBase64String(UPback.PictureList[i]));
                             updateParts[IntConstants.Get(321540)] = StringResources.GetString(28787);
                             BIDs = string.Concat(updateParts);
                         }
@@ -54,11 +54,11 @@ namespace DBUtility.PhoneInterface
                         {
                             string insertHead = StringResources.GetString(4725094);
                             string tableName = UPback.name;
-                            string typeId = InstanceHolder0247.Format(Convert.ToBase64String(UPback.PictureList[i]));
+                            string typeId = ObjectTextFormatter.Format(Convert.ToBase64String(UPback.PictureList[i]));
                             DateTime now = DateTime.Now;
                             BIDs = string.Format(insertHead, tableName, typeId, now.ToShortDateString());
                         }
-                        int isreload = DbHelperSQL.ExecuteSql(new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).Connection, BIDs, new SqlParameter("@fs", (object)InstanceHolder0247.Format(fanhuizhi[IntConstants.Get(321544)]) ?? System.DBNull.Value));
+                        int isreload = DbHelperSQL.ExecuteSql(new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).Connection, BIDs, new SqlParameter("@fs", (object)ObjectTextFormatter.Format(fanhuizhi[IntConstants.Get(321544)]) ?? System.DBNull.Value));
                         if (i == IntConstants.Get(321548))
                         {
                             BIDs = StringResources.GetString(8105116) + UPback.name + StringResources.GetString(18361);
@@ -68,7 +68,7 @@ namespace DBUtility.PhoneInterface
                             }
                             else
                             {
-                                BIDs = SingletonHolder80.Concat(StringResources.GetString(8105304), UPback.name);
+                                BIDs = SingleArgFormatter.Concat(StringResources.GetString(8105304), UPback.name);
                             }
                             int tagResult = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).ExecuteSqlInsertImg(BIDs, ByteArrayCaster.ToBytes(fanhuizhi[IntConstants.Get(321560)]));
                         }
@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public void UpdatePtypeUpdateTag(string DbName, string typeid)
         {
-            string updatetagsql = SingletonHolder80.Concat(StringResources.GetString(8105462), InstanceHolder0247.Format(typeid));
+            string updatetagsql = SingleArgFormatter.Concat(StringResources.GetString(8105462), ObjectTextFormatter.Format(typeid));
             int updatetag = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(updatetagsql);
         }
         /// <summary>
@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public static void UpdateBtypeUpdateTag(string DbName, string typeid)
         {
-            string updatetagsql = SingletonHolder80.Concat(StringResources.GetString(2920632), InstanceHolder0247.Format(typeid));
+            string updatetagsql = SingleArgFormatter.Concat(StringResources.GetString(2920632), ObjectTextFormatter.Format(typeid));
             int updatetag = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(updatetagsql);
         }
         /// <summary>

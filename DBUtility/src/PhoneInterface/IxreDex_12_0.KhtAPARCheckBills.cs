@@ -68,7 +68,7 @@ namespace DBUtility.PhoneInterface
                 {
                     //手持抓取使用标准库
                     int? OID = null;
-                    Result = ExecuteTransactDataTable(StandardDbContext, Holders.InstanceHolder0247.Format(sp), null, null, OID, CommandType.Text);
+                    Result = ExecuteTransactDataTable(StandardDbContext, Holders.ObjectTextFormatter.Format(sp), null, null, OID, CommandType.Text);
                 }
                 return Result;
             }

@@ -56,7 +56,7 @@ namespace DBUtility.PhoneInterface
                 sqlStr = sqlStr + StringResources.GetString(8848358);
             }
             string str = string.Format(StringResources.GetString(8848572), sqlStr);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(Model.ProvinceID), Model.ProvinceID).Query(InstanceHolder0247.Format(str)).Tables[IntConstants.Get(332488)];
+            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(Model.ProvinceID), Model.ProvinceID).Query(ObjectTextFormatter.Format(str)).Tables[IntConstants.Get(332488)];
             DataTable dtPaySummary = this.GetBeforeData(Model.ProvinceID, Model.OpType, Inventory.Read(Model));
             if (dtPaySummary.Rows.Count > IntConstants.Get(332492))
             {
@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
             if (!string.IsNullOrEmpty(Model.BeginDataDate))
             {
                 DateTime endDate = Convert.ToDateTime(Model.BeginDataDate);
-                endDate = EmptyHolder104.AddDays(ref endDate, IntConstants.GetDouble(332504));
+                endDate = DateDayShifter.AddDays(ref endDate, IntConstants.GetDouble(332504));
                 dtPaySummary = this.GetBeforeData(hospitalCode, filter, endDate.ToShortDateString());
                 if (dtPaySummary.Rows.Count > IntConstants.Get(332512))
                 {

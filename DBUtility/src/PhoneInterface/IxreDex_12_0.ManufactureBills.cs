@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable SubmitPickBillData(SubmitPickBillData Model)
         {
-            return DataTableHolder.EmptyTypeList;
+            return EmptyDataTableFactory.EmptyTypeList;
         }
 
 
@@ -136,7 +136,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable SubmitCompletionBillData(SubmitCompletionBillData Model)
         {
-            return DataTableHolder.EmptyTypeList;
+            return EmptyDataTableFactory.EmptyTypeList;
         }
 
         /// <summary>

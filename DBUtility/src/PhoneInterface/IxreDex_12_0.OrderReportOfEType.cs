@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
             SumOrderTotal = "0";
             SumReachTotal = "0";
             SumUnTotal = "0";
-            DataTable sumDt = ProtectedSelfHolder134.FillTable(GetSortSql(new SortType_12_0(), back.EmpID), sumsql, InstanceHolder034.Create());
+            DataTable sumDt = QueryTableFiller.FillTable(GetSortSql(new SortType_12_0(), back.EmpID), sumsql, InstanceHolder034.Create());
             if (sumDt.Rows.Count > 0)
             {
                 SumOrderQty = sumDt.Rows[0][StringResources.GetString(4890157)].ToString();

@@ -26,16 +26,16 @@ namespace DBUtility.PhoneInterface
             var rows = dt.Rows;
             if (rows.Count > IntConstants.Get(322428))
             {
-                string flagText = InstanceHolder0247.Format(rows[IntConstants.Get(322432)][IntConstants.Get(322436)]);
+                string flagText = ObjectTextFormatter.Format(rows[IntConstants.Get(322432)][IntConstants.Get(322436)]);
                 if (flagText == "")
                 {
-                    string balanceText = InstanceHolder0247.Format(rows[IntConstants.Get(322440)][IntConstants.Get(322444)]);
-                    beforedata = InstanceHolder0013.ParseDecimal(balanceText);
+                    string balanceText = ObjectTextFormatter.Format(rows[IntConstants.Get(322440)][IntConstants.Get(322444)]);
+                    beforedata = DecimalParser.ParseDecimal(balanceText);
                 }
             }
-            string sqlFormat = StringResources.GetString(1417561) + EmptyHolder006.ToText(ref beforedata) + StringResources.GetString(8158107);
+            string sqlFormat = StringResources.GetString(1417561) + DecimalTextConverter.ToText(ref beforedata) + StringResources.GetString(8158107);
             string sqlStr = string.Format(sqlFormat, EscapeSqlLiteral(model.starttime), EscapeSqlLiteral(model.BTypeId), EscapeSqlLiteral(model.endtime));
-            return ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), sqlStr, groubdt);
+            return QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), sqlStr, groubdt);
         }
         // <summary>
         // 获取应付款表
@@ -51,17 +51,17 @@ namespace DBUtility.PhoneInterface
             DataTable befordt = this.GetBeforeData(model.DbName, model.endtime);
             DataTable dt = this.GetBeforeData(model.DbName, model.endtime, model.starttime);
             var rows = dt.Rows;
-            string flagText = rows.Count > IntConstants.Get(322448) ? InstanceHolder0247.Format(rows[IntConstants.Get(322448)][IntConstants.Get(322452)]) : null;
+            string flagText = rows.Count > IntConstants.Get(322448) ? ObjectTextFormatter.Format(rows[IntConstants.Get(322448)][IntConstants.Get(322452)]) : null;
             if (flagText == "")
             {
-                string balanceText = InstanceHolder0247.Format(rows[IntConstants.Get(322456)][IntConstants.Get(322460)]);
-                iscomputebl = InstanceHolder0013.ParseDecimal(balanceText);
+                string balanceText = ObjectTextFormatter.Format(rows[IntConstants.Get(322456)][IntConstants.Get(322460)]);
+                iscomputebl = DecimalParser.ParseDecimal(balanceText);
             }
 
             beforedata = iscomputebl;
-            string sqlFormat = StringResources.GetString(1417561) + EmptyHolder006.ToText(ref beforedata) + StringResources.GetString(8164855);
+            string sqlFormat = StringResources.GetString(1417561) + DecimalTextConverter.ToText(ref beforedata) + StringResources.GetString(8164855);
             string sqlStr = string.Format(sqlFormat, EscapeSqlLiteral(model.starttime), EscapeSqlLiteral(model.BTypeId), EscapeSqlLiteral(model.endtime));
-            return ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), sqlStr, groubdt);
+            return QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), sqlStr, groubdt);
         }
         // <summary>
         // 获取销项发票数据
@@ -95,7 +95,7 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(322500)] = StringResources.GetString(8172345);
             sqlStr = string.Concat(sqlParts);
 
-            return ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(sqlStr), groubdt);
+            return QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(sqlStr), groubdt);
         }
 
         // <summary>
@@ -129,12 +129,12 @@ namespace DBUtility.PhoneInterface
             }
 
             DataTable dtTemp = InstanceHolder034.Create();
-            dtTemp = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(sqlStrTemp), dtTemp);
+            dtTemp = QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(sqlStrTemp), dtTemp);
 
             var rows = dtTemp.Rows;
             if (rows.Count > IntConstants.Get(322528))
             {
-                string flagText = InstanceHolder0247.Format(rows[IntConstants.Get(322532)][IntConstants.Get(322536)]);
+                string flagText = ObjectTextFormatter.Format(rows[IntConstants.Get(322532)][IntConstants.Get(322536)]);
                 if (flagText == "")
                 {
                     string[] strarrForUniversalSaleWithSplit = new string[IntConstants.Get(322540)];
@@ -173,7 +173,7 @@ namespace DBUtility.PhoneInterface
                 sqlStr = string.Concat(defaultParts);
             }
 
-            return ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(sqlStr), groubdt);
+            return QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(sqlStr), groubdt);
         }
 
 #if false // repeat of EscapeSqlLiteral in IxreDex_12_0.StatsBoardSaleData.cs

@@ -14,11 +14,11 @@ namespace DBUtility.PhoneInterface
             System.Data.DataTable dataTable = InstanceHolder034.Create();
             string text = "";
             System.Text.StringBuilder conditions = new StringBuilder();
-            if (InstanceHolder0247.Format(PTypeid).Trim() == "")
+            if (ObjectTextFormatter.Format(PTypeid).Trim() == "")
             {
                 text = text + StringResources.GetString(7702532) + PTypeid + StringResources.GetString(838451);
             }
-            if (InstanceHolder0247.Format(KTypeid).Trim() == "")
+            if (ObjectTextFormatter.Format(KTypeid).Trim() == "")
             {
                 text = text + StringResources.GetString(7702569) + KTypeid + StringResources.GetString(511289);
             }
@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
             }
             string text2 = StringResources.GetString(8128350) + text;
 
-            return ProtectedSelfHolder134.Fill(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(text2), dataTable);
+            return QueryTableFiller.Fill(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(text2), dataTable);
         }
 
         public override System.Data.DataTable GetSerialTrackOnLine(Model.JsonClass.GetSerialTrackOnLineRootObject model)
@@ -57,8 +57,8 @@ namespace DBUtility.PhoneInterface
             System.Data.DataTable dataTable = InstanceHolder034.Create();
             string text = "";
             text = text + this.GetLimitTable(model.DbName, StringResources.GetString(4292183), StringResources.GetString(4459300), model.LoginID);
-            string sql = SingletonHolder80.Combine(StringResources.GetString(8128824) + text + StringResources.GetString(8129800), model.serial);
-            return ProtectedSelfHolder134.Fill(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), InstanceHolder0247.Format(sql), dataTable);
+            string sql = SingleArgFormatter.Combine(StringResources.GetString(8128824) + text + StringResources.GetString(8129800), model.serial);
+            return QueryTableFiller.Fill(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), ObjectTextFormatter.Format(sql), dataTable);
         }
 
         public override System.Data.DataTable BillHeadGetPTypeBySerial(Model.JsonClass.BillHeadGetPTypeBySerialRootObject m)
@@ -121,7 +121,7 @@ namespace DBUtility.PhoneInterface
                 sql = sql + StringResources.GetString(8138834) + EscapeSqlLiteral(UPback.EntryId) + StringResources.GetString(28787);
             }
             string sql2 = string.Format(StringResources.GetString(8138871), sql);
-            return new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName).Query(InstanceHolder0247.Format(sql2)).Tables[IntConstants.Get(322276)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName).Query(ObjectTextFormatter.Format(sql2)).Tables[IntConstants.Get(322276)];
         }
     }
 

@@ -59,7 +59,7 @@ namespace DBUtility.PhoneInterface
             para[IntConstants.Get(280460)] = new SqlParameter(StringResources.GetString(1406776), "");
             para[IntConstants.Get(280464)] = new SqlParameter(StringResources.GetString(4728924), "");
             para[IntConstants.Get(280468)] = new SqlParameter(StringResources.GetString(4729009), StringResources.GetString(22588));
-            dt = WalnutToken.Execute(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), StringResources.GetString(5945207), para, dt);
+            dt = ProcedureTableFiller.Execute(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), StringResources.GetString(5945207), para, dt);
             return dt;
         }
 

@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
             countpara.Add(StringResources.GetString(28702), pageIndex);
             countpara.Add(StringResources.GetString(28723), pageSize);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).ExecuteSqlForDataTable(InstanceHolder0247.Format(sqlstr), tmpdt1, countpara);
+            return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(sqlstr), tmpdt1, countpara);
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override DataTable GetSTypeList(Model.JsonClass.PBSGetObject UPback, ref int count, int pageSize, int pageIndex)
         {
-            return DataTableHolder.EmptyTypeList;
+            return EmptyDataTableFactory.EmptyTypeList;
         }
 
         /// <summary>
@@ -88,8 +88,8 @@ namespace DBUtility.PhoneInterface
             {
                 _UnitName = this.GetLimitTable(model.DBName, StringResources.GetString(4292183), StringResources.GetString(4504182), model.UserName);
             }
-            _where = SingletonHolder80.Format(StringResources.GetString(6096713), model.PTypeID);
-            _where = _where + SingletonHolder80.Format(StringResources.GetString(6098777), model.PTypeID);
+            _where = SingleArgFormatter.Format(StringResources.GetString(6096713), model.PTypeID);
+            _where = _where + SingleArgFormatter.Format(StringResources.GetString(6098777), model.PTypeID);
             _where = _where + string.Format(StringResources.GetString(6099111), model.PTypeID, model.UserName);
             _where = _where + string.Format(StringResources.GetString(6102365), _UnitName, model.PTypeID);
             return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(_where);
@@ -139,7 +139,7 @@ namespace DBUtility.PhoneInterface
                 _sqlwhere1 = string.Concat(inputArr);
             }
 
-            InstanceHolder0867.AppendFormat(_sql, StringResources.GetString(6103199), _where, _sqlwhere1);
+            StringBuilderFormatAppender.AppendFormat(_sql, StringResources.GetString(6103199), _where, _sqlwhere1);
 
             Dictionary<string, object> countpara = new Dictionary<string, object>();
             countpara.Add(StringResources.GetString(28677), IntConstants.Get(284176) != 0);

@@ -202,13 +202,13 @@ namespace DBUtility.PhoneInterface
 
             if (model.BillType == StringResources.GetString(22588))
             {
-                otherCol = SingletonHolder80.Invoke(StringResources.GetString(6212467), model.BillType);
+                otherCol = SingleArgFormatter.Invoke(StringResources.GetString(6212467), model.BillType);
             }
             else
             {
-                otherCol = SingletonHolder80.Invoke(StringResources.GetString(6215777), model.BillType);
+                otherCol = SingleArgFormatter.Invoke(StringResources.GetString(6215777), model.BillType);
             }
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(InstanceHolder0247.Format(otherCol)).Tables[IntConstants.Get(287464)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(ObjectTextFormatter.Format(otherCol)).Tables[IntConstants.Get(287464)];
         }
         #endregion
     }

@@ -90,7 +90,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder qt = stb.Append(string.Concat(strArray));
             StringBuilder sb = stb.Append(StringResources.GetString(6092745));
             StringBuilder add = stb.Append(StringResources.GetString(6092925));
-            return ProtectedSelfHolder134.FillDataTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), Convert.ToString(stb), _dt);
+            return QueryTableFiller.FillDataTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), Convert.ToString(stb), _dt);
         }
 
         /// <summary>

@@ -53,7 +53,7 @@ namespace DBUtility.PhoneInterface
                     DbContext queryContext = context;
                     string queryText = cmdText2;
                     num = null;
-                    dataTable = SentinelHolder39.Fill(queryContext, queryText, null, null, num, (CommandType)IntConstants.Get(289208));
+                    dataTable = DataTableQueryRunner.Fill(queryContext, queryText, null, null, num, (CommandType)IntConstants.Get(289208));
                 }
                 finally
                 {
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
                     num = null;
                     int? timeout = num;
                     commandType = null;
-                    updated = Sentinel0912.Execute(executeContext, executeText, parameters, currentTransaction, timeout, commandType) > IntConstants.Get(289260);
+                    updated = ConnectionSqlExecutor.Execute(executeContext, executeText, parameters, currentTransaction, timeout, commandType) > IntConstants.Get(289260);
                     updateContext.Commit();
                 }
                 catch (Exception)
@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (enumerator.MoveNext())
                         {
-                            DataRow gc = (DataRow)Inflorescence.Current(enumerator);
+                            DataRow gc = (DataRow)EnumeratorCurrentReader.Current(enumerator);
                             bool rowUpdated = this.GetDispatchBillListSubBtype(model, Convert.ToString(gc[StringResources.GetString(5032811)]), Convert.ToString(gc[StringResources.GetString(119730)]));
                         }
                     }

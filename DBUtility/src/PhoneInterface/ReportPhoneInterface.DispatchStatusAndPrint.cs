@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
                 sql = sql + StringResources.GetString(6361443);
             }
 
-            sql = sql + SingletonHolder80.Compose(StringResources.GetString(5056255), model.Method);
+            sql = sql + SingleArgFormatter.Compose(StringResources.GetString(5056255), model.Method);
 
             if (model.IsOutStorehouse == StringResources.GetString(22585))
             {
@@ -40,7 +40,7 @@ namespace DBUtility.PhoneInterface
                 model.IsOutStorehouse = StringResources.GetString(114722);
             }
 
-            object parameters = InstanceHolder0707.CreateParameters(
+            object parameters = DispatchStatusParameters.CreateParameters(
                 model.BeginDate,
                 model.ExpressCode,
                 model.UserId,
@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 timeout = null;
-                dt = SentinelHolder39.Execute(context, query, parameters, null, timeout, (CommandType)IntConstants.Get(289676));
+                dt = DataTableQueryRunner.Execute(context, query, parameters, null, timeout, (CommandType)IntConstants.Get(289676));
             }
             finally
             {
@@ -183,7 +183,7 @@ namespace DBUtility.PhoneInterface
 
             sql = string.Format(StringResources.GetString(5076043), sbis_dzjl);
             printDataDt = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sql).Tables[IntConstants.Get(289760)];
-            resultHash.Add(StringResources.GetString(5077139), Sentinel1323.ToJson(new JsonUtility(), printDataDt));
+            resultHash.Add(StringResources.GetString(5077139), DataTableJsonSerializer.ToJson(new JsonUtility(), printDataDt));
 
             return new ResultHelper().CreateResult(StringResources.GetString(22588), "", "", resultHash);
         }

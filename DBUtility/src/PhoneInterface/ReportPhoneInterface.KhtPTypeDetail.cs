@@ -42,7 +42,7 @@ namespace DBUtility.PhoneInterface
 
             if (Model.ServerType == StringResources.GetString(5366097))
             {
-                cartID = SingletonHolder80.Format(StringResources.GetString(6550998), Model.UserCode);
+                cartID = SingleArgFormatter.Format(StringResources.GetString(6550998), Model.UserCode);
                 timeID = StringResources.GetString(6551142);
             }
             else
@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
             sqlArgs[IntConstants.Get(292320)] = cartID;
             sqlArgs[IntConstants.Get(292324)] = Model.KTypeID;
             sql = string.Format(sqlFormat, sqlArgs);
-            dt = queryTable(InstanceHolder0247.Format(sql), IntConstants.Get(292328));
+            dt = queryTable(ObjectTextFormatter.Format(sql), IntConstants.Get(292328));
             dt = this.getStockQty(Model.EditionName, Model.FUCompanyID, Model.UserCode, dt, Model.KTypeID, "");
             #endregion
 
@@ -94,12 +94,12 @@ namespace DBUtility.PhoneInterface
                 listParts[IntConstants.Get(292364)] = StringResources.GetString(6557615);
                 listParts[IntConstants.Get(292368)] = maxTime;
                 listParts[IntConstants.Get(292372)] = StringResources.GetString(6557708);
-                sql = SingletonHolder80.Format(string.Concat(listParts), EscapeSqlLiteral(Model.ID));
+                sql = SingleArgFormatter.Format(string.Concat(listParts), EscapeSqlLiteral(Model.ID));
             }
-            dtSecond = queryTable(InstanceHolder0247.Format(sql), IntConstants.Get(292376));
+            dtSecond = queryTable(ObjectTextFormatter.Format(sql), IntConstants.Get(292376));
 
             sql = string.Format(StringResources.GetString(5400407), EscapeSqlLiteral(Model.ID), decodedArg);
-            dtThird = queryTable(InstanceHolder0247.Format(sql), IntConstants.Get(292380));
+            dtThird = queryTable(ObjectTextFormatter.Format(sql), IntConstants.Get(292380));
 
             Model.PTypeName = cellText(dt, IntConstants.Get(292384), StringResources.GetString(5401165));
 

@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
                 for (int i = IntConstants.Get(286036); i < UPback.PictureList.Count; i += IntConstants.Get(286248))
                 {
                     var item = UPback.PictureList[i];
-                    string psn2 = InstanceHolder0247.Format(Convert.ToBase64String(item)).Trim();
+                    string psn2 = ObjectTextFormatter.Format(Convert.ToBase64String(item)).Trim();
                     if ((string.IsNullOrEmpty(psn2) ? 1 : 0) == IntConstants.Get(286040))
                     {
                         PublicClassInfo Hcls2 = Hcls;
@@ -31,7 +31,7 @@ namespace DBUtility.PhoneInterface
                         int len = i + IntConstants.Get(286044);
                         List<object> htlist = Hcls2.ReturnElementValue(psn2, psn3 + len.ToString(), source);
                         string name = UPback.name;
-                        string field = InstanceHolder0247.Format(Convert.ToBase64String(item));
+                        string field = ObjectTextFormatter.Format(Convert.ToBase64String(item));
 
                         string[] parts = new string[IntConstants.Get(286048)];
                         parts[IntConstants.Get(286052)] = StringResources.GetString(4724783);
@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
                             DateTime now = DateTime.Now;
                             BGImage = string.Format(StringResources.GetString(4725094), name, field, now.ToShortDateString());
                         }
-                        CommandRunner.Run(new DbHelperSQL(PubConstant.GetConnectionString(source), source), BGImage, InstanceHolder0247.Format(htlist[IntConstants.Get(286104)]));
+                        CommandRunner.Run(new DbHelperSQL(PubConstant.GetConnectionString(source), source), BGImage, ObjectTextFormatter.Format(htlist[IntConstants.Get(286104)]));
 
                         string[] queryParts = new string[IntConstants.Get(286108)];
                         queryParts[IntConstants.Get(286112)] = StringResources.GetString(6165624);

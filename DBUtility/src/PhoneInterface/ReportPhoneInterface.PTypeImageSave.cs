@@ -22,11 +22,11 @@ namespace DBUtility.PhoneInterface
             {
                 for (int i = IntConstants.Get(285848); i < UPback.PictureList.Count; i += IntConstants.Get(286032))
                 {
-                    if ((string.IsNullOrEmpty(InstanceHolder0247.Format(Convert.ToBase64String(UPback.PictureList[i])).Trim()) ? 1 : 0) == IntConstants.Get(285852))
+                    if ((string.IsNullOrEmpty(ObjectTextFormatter.Format(Convert.ToBase64String(UPback.PictureList[i])).Trim()) ? 1 : 0) == IntConstants.Get(285852))
                     {
                         PublicClassInfo pCls1 = pCls;
 
-                        string SPath = InstanceHolder0247.Format(Convert.ToBase64String(UPback.PictureList[i])).Trim();
+                        string SPath = ObjectTextFormatter.Format(Convert.ToBase64String(UPback.PictureList[i])).Trim();
                         string fullName = UPback.PictureType;
                         int next = i + IntConstants.Get(285856);
                         List<object> pTAll = pCls1.ReturnElementValue(SPath, fullName + next.ToString(), UPback.DBName);
@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
                         t1[IntConstants.Get(285864)] = StringResources.GetString(4724783);
                         t1[IntConstants.Get(285868)] = ptypeId;
                         t1[IntConstants.Get(285872)] = StringResources.GetString(4724884);
-                        t1[IntConstants.Get(285876)] = InstanceHolder0247.Format(Convert.ToBase64String(UPback.PictureList[i]));
+                        t1[IntConstants.Get(285876)] = ObjectTextFormatter.Format(Convert.ToBase64String(UPback.PictureList[i]));
                         t1[IntConstants.Get(285880)] = StringResources.GetString(30185);
                         returnstr = string.Concat(t1);
                         dt = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).Query(returnstr).Tables[IntConstants.Get(285884)];
@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface
                             t2[IntConstants.Get(285896)] = StringResources.GetString(4724919);
                             t2[IntConstants.Get(285900)] = ptypeId;
                             t2[IntConstants.Get(285904)] = StringResources.GetString(4725059);
-                            t2[IntConstants.Get(285908)] = InstanceHolder0247.Format(Convert.ToBase64String(UPback.PictureList[i]));
+                            t2[IntConstants.Get(285908)] = ObjectTextFormatter.Format(Convert.ToBase64String(UPback.PictureList[i]));
                             t2[IntConstants.Get(285912)] = StringResources.GetString(30185);
                             returnstr = string.Concat(t2);
                         }
@@ -53,12 +53,12 @@ namespace DBUtility.PhoneInterface
                         {
                             string prefix = StringResources.GetString(4725094);
                             string propName = ptypeId;
-                            string title = InstanceHolder0247.Format(Convert.ToBase64String(UPback.PictureList[i]));
+                            string title = ObjectTextFormatter.Format(Convert.ToBase64String(UPback.PictureList[i]));
                             DateTime dt1 = DateTime.Now;
                             returnstr = string.Format(prefix, propName, title, dt1.ToShortDateString());
                         }
 
-                        CommandExecutor.Execute(new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName), returnstr, InstanceHolder0247.Format(pTAll[IntConstants.Get(285916)]));
+                        CommandExecutor.Execute(new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName), returnstr, ObjectTextFormatter.Format(pTAll[IntConstants.Get(285916)]));
                         try
                         {
                             string[] t3 = new string[IntConstants.Get(285920)];
@@ -66,7 +66,7 @@ namespace DBUtility.PhoneInterface
                             t3[IntConstants.Get(285928)] = ptypeId;
                             t3[IntConstants.Get(285932)] = StringResources.GetString(6165733);
                             int titleIndex = IntConstants.Get(285936);
-                            next = int.Parse(InstanceHolder0247.Format(Convert.ToBase64String(UPback.PictureList[i])).Trim()) - IntConstants.Get(285940);
+                            next = int.Parse(ObjectTextFormatter.Format(Convert.ToBase64String(UPback.PictureList[i])).Trim()) - IntConstants.Get(285940);
                             t3[titleIndex] = next.ToString();
                             t3[IntConstants.Get(285944)] = StringResources.GetString(30185);
                             returnstr = string.Concat(t3);
@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
                                 t4[IntConstants.Get(286000)] = ptypeId;
                                 t4[IntConstants.Get(286004)] = StringResources.GetString(64599);
                                 int parentIndex = IntConstants.Get(286008);
-                                next = int.Parse(InstanceHolder0247.Format(Convert.ToBase64String(UPback.PictureList[i])).Trim()) - IntConstants.Get(286012);
+                                next = int.Parse(ObjectTextFormatter.Format(Convert.ToBase64String(UPback.PictureList[i])).Trim()) - IntConstants.Get(286012);
                                 t4[parentIndex] = next.ToString();
                                 t4[IntConstants.Get(286016)] = StringResources.GetString(64599);
                                 t4[IntConstants.Get(286020)] = sortId.ToString();

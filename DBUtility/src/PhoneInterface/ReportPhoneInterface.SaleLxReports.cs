@@ -58,10 +58,10 @@ namespace DBUtility.PhoneInterface
 
             sql = string.Format(StringResources.GetString(5979279), ycsql, szOrderBy);
 
-            dsReport = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(InstanceHolder0247.Format(sql));
+            dsReport = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(ObjectTextFormatter.Format(sql));
 
-            list[IntConstants.Get(280964)] = InstanceHolder0247.Format(Sentinel0053.Round(dsReport.Tables[IntConstants.Get(280968)].Rows[IntConstants.Get(280972)][StringResources.GetString(4556194)]));
-            list[IntConstants.Get(280976)] = InstanceHolder0247.Format(Sentinel0053.Round(dsReport.Tables[IntConstants.Get(280980)].Rows[IntConstants.Get(280984)][StringResources.GetString(4556207)]));
+            list[IntConstants.Get(280964)] = ObjectTextFormatter.Format(RowCellReader.Round(dsReport.Tables[IntConstants.Get(280968)].Rows[IntConstants.Get(280972)][StringResources.GetString(4556194)]));
+            list[IntConstants.Get(280976)] = ObjectTextFormatter.Format(RowCellReader.Round(dsReport.Tables[IntConstants.Get(280980)].Rows[IntConstants.Get(280984)][StringResources.GetString(4556207)]));
 
             return dsReport.Tables[IntConstants.Get(280988)];
         }
@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
             }
             if ((string.IsNullOrEmpty(m.ptype) ? 1 : 0) == IntConstants.Get(281024))
             {
-                outsql = outsql + SingletonHolder80.Format(StringResources.GetString(5981893), EscapeSqlText(m.ptype));
+                outsql = outsql + SingleArgFormatter.Format(StringResources.GetString(5981893), EscapeSqlText(m.ptype));
             }
 
             string format = StringResources.GetString(5981956);
@@ -107,10 +107,10 @@ namespace DBUtility.PhoneInterface
             args[IntConstants.Get(281044)] = outsql;
             sql = string.Format(format, args);
 
-            dsReport = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(InstanceHolder0247.Format(sql));
+            dsReport = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(ObjectTextFormatter.Format(sql));
 
-            list[IntConstants.Get(281048)] = InstanceHolder0247.Format(Sentinel0053.Round(dsReport.Tables[IntConstants.Get(281052)].Rows[IntConstants.Get(281056)][StringResources.GetString(4556194)]));
-            list[IntConstants.Get(281060)] = InstanceHolder0247.Format(Sentinel0053.Round(dsReport.Tables[IntConstants.Get(281064)].Rows[IntConstants.Get(281068)][StringResources.GetString(4556207)]));
+            list[IntConstants.Get(281048)] = ObjectTextFormatter.Format(RowCellReader.Round(dsReport.Tables[IntConstants.Get(281052)].Rows[IntConstants.Get(281056)][StringResources.GetString(4556194)]));
+            list[IntConstants.Get(281060)] = ObjectTextFormatter.Format(RowCellReader.Round(dsReport.Tables[IntConstants.Get(281064)].Rows[IntConstants.Get(281068)][StringResources.GetString(4556207)]));
 
             return dsReport.Tables[IntConstants.Get(281072)];
         }

@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
                 args[3] = TopOuName;
                 cardWhere = string.Format(sqlTemplate, args);
             }
-            return ProtectedSelfHolder134.Fill(new DbHelperSQL(PubConstant.GetConnectionString(json.DbName), json.DbName), cardWhere.ToString(), dt_Havecard);
+            return QueryTableFiller.Fill(new DbHelperSQL(PubConstant.GetConnectionString(json.DbName), json.DbName), cardWhere.ToString(), dt_Havecard);
         }
 
         public override DataTable GetStockCargoReport(string DbName, string KTypeID_, string LoginID, string CargoID)
@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
             whereparam.Add(StringResources.GetString(5922823), model.KTypeIDStr);
             whereparam.Add(StringResources.GetString(5922842), model.PTypeIDStr);
             whereparam.Add(StringResources.GetString(5922857), model.SaleEmpId);
-            dataTable = Sentinel1134.RunProcedure(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), StringResources.GetString(4440918), dataTable, whereparam).Tables[0];
+            dataTable = DictionaryProcedureRunner.RunProcedure(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), StringResources.GetString(4440918), dataTable, whereparam).Tables[0];
 
             return dataTable;
         }
@@ -113,7 +113,7 @@ namespace DBUtility.PhoneInterface
             SerialWhere[3] = UPback.DateEnd;
             SerialWhere[4] = StringResources.GetString(5931110);
             string sqlStr = string.Concat(SerialWhere);
-            ProtectedSelfHolder134.Fill(new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName), sqlStr.ToString(), dataTable);
+            QueryTableFiller.Fill(new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName), sqlStr.ToString(), dataTable);
 
             return dataTable;
         }
@@ -150,7 +150,7 @@ where {Where} and isnull(p.NUM,0) <> 0 and s.AStatus <> 0");
             pwhere = string.Concat(pwhere, this.GetLimitTable(model.DbName, StringResources.GetString(4292183), StringResources.GetString(4459300), model.LoginID));
             string sqlStr = string.Format(string.Concat(StringResources.GetString(5938001), pwhere, StringResources.GetString(5938939)), model.serial);
 
-            return ProtectedSelfHolder134.Fill(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), sqlStr.ToString(), dataTable);
+            return QueryTableFiller.Fill(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), sqlStr.ToString(), dataTable);
         }
 
         public override DataTable BillHeadGetPTypeBySerial(BillHeadGetPTypeBySerialRootObject Model)

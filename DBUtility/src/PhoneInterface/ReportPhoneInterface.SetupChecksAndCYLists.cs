@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
             sql.Append(StringResources.GetString(5765240));
             sql.Append(StringResources.GetString(5765291));
             sql.Append(StringResources.GetString(5765400));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(sql));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(sql));
 
             sql = new StringBuilder();
             string dateStatement = StringResources.GetString(5765525);
@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
             // The current time is formatted with the same format key used for the state statement
             // below.
             sql.Append(dateStatement + now.ToString(StringResources.GetString(64649)) + StringResources.GetString(5765632));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(sql));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(sql));
 
             sql = new StringBuilder();
             sql.Append(StringResources.GetString(5765699));
@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
             sql.Append(StringResources.GetString(5766340));
             // This check covers the whole batch built above. A result below the limit is reported
             // like the first check.
-            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(sql)) < IntConstants.Get(278288))
+            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(sql)) < IntConstants.Get(278288))
             {
                 string message = StringResources.GetString(119805);
                 string[] messageArgs = new string[IntConstants.Get(278292)];
@@ -115,13 +115,13 @@ namespace DBUtility.PhoneInterface
 
             string sql = StringResources.GetString(5766500) + strWhere;
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(sql)).Tables[IntConstants.Get(278316)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(ObjectTextFormatter.Format(sql)).Tables[IntConstants.Get(278316)];
         }
         public DataTable GetBillBusineTypeCYList(string DbName, string strWhere)
         {
             string sql = StringResources.GetString(5766724);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(sql)).Tables[IntConstants.Get(278320)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(ObjectTextFormatter.Format(sql)).Tables[IntConstants.Get(278320)];
         }
         public override DataTable GetATypeCYList(string DbName, string strWhere)
         {
@@ -155,7 +155,7 @@ namespace DBUtility.PhoneInterface
                     sql = StringResources.GetString(5775728);
             }
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(sql) + strWhere).Tables[IntConstants.Get(278344)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(ObjectTextFormatter.Format(sql) + strWhere).Tables[IntConstants.Get(278344)];
         }
         public override DataTable GetFeiYongCYList(string DbName, string strWhere)
         {
@@ -189,7 +189,7 @@ namespace DBUtility.PhoneInterface
                     sql = StringResources.GetString(5780876);
             }
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(sql) + strWhere).Tables[IntConstants.Get(278368)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(ObjectTextFormatter.Format(sql) + strWhere).Tables[IntConstants.Get(278368)];
         }
 
         /// <summary>

@@ -87,7 +87,7 @@ namespace DBUtility.PhoneInterface
 			StringBuilder pubsb = new StringBuilder();
 			string headname = StringResources.GetString(22588);
 			resultstr = StringResources.GetString(6250377);
-			if (InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).GetSingle(resultstr)) == StringResources.GetString(22585))
+			if (ObjectTextFormatter.Format(new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).GetSingle(resultstr)) == StringResources.GetString(22585))
 			{
 				headname = StringResources.GetString(22585);
 			}

@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
 
             sql = string.Format(StringResources.GetString(6290649), commandText);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(InstanceHolder0247.Format(sql)).Tables[IntConstants.Get(288344)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(ObjectTextFormatter.Format(sql)).Tables[IntConstants.Get(288344)];
         }
         #endregion
         #region 获取任务排班表
@@ -123,7 +123,7 @@ namespace DBUtility.PhoneInterface
             if ((string.IsNullOrEmpty(m.CusStatusName) ? 1 : 0) == IntConstants.Get(288444))
             {
                 strWhere1 = StringResources.GetString(6296207);
-                strWhere2 = strWhere2 + SingletonHolder80.Format(StringResources.GetString(4952415), m.CusStatusName);
+                strWhere2 = strWhere2 + SingleArgFormatter.Format(StringResources.GetString(4952415), m.CusStatusName);
             }
             string @case = m.groupby;
             if ((@case) == StringResources.GetString(4952452))

@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             date[IntConstants.Get(280704)] = StringResources.GetString(4537269);
 
             value = string.Concat(date);
-            return ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(value), dt);
+            return QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(value), dt);
         }
 
         public override System.Data.DataTable GetWeifang(string ename, string edate, string DbName)
@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
             string strSQL = string.Concat(date);
 
             System.Data.DataTable dtprice = InstanceHolder034.Create();
-            dtprice = ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(strSQL), dtprice);
+            dtprice = QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(strSQL), dtprice);
 
 
             if (dtprice.Rows.Count > IntConstants.Get(280732))
@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface
                 date5[IntConstants.Get(280836)] = StringResources.GetString(4540034);
                 value = string.Concat(date5);
             }
-            return ProtectedSelfHolder134.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), InstanceHolder0247.Format(value), dt);
+            return QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(value), dt);
         }
 
         /// <summary>

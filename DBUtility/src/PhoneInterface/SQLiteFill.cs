@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
 
         public static bool SQLiteDataFill(DataTable dt, string TablesName, string connectstr)
         {
-            return DBUtility.PhoneInterface.SQLiteHelper.SQLiteControlInsert(dt, TablesName, connectstr, StringGridHolder.Grid);
+            return DBUtility.PhoneInterface.SQLiteHelper.SQLiteControlInsert(dt, TablesName, connectstr, NoReplacementGrid.Grid);
         }
 
         private static DataTable SQLitePicDataFill(DataTable dt, string ImageAddress, string Img)

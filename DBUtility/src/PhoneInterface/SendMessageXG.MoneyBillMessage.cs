@@ -12,9 +12,9 @@ namespace DBUtility.PhoneInterface {
                 Model.Belrator_XGPushModel push = new Belrator_XGPushModel();
                 push.DbName = DBName;
                 if ((string.IsNullOrEmpty(ZTCode) ? 1 : 0) == IntConstants.Get(340092)) {
-                    push.ZTName = InstanceHolder0247.Format(VesperMarker.Serialize(new DbHelperFactory(), StringResources.GetString(27210)).GetSingle(string.Format(StringResources.GetString(9046529), ZTCode)));
+                    push.ZTName = ObjectTextFormatter.Format(AccountDbHelperFactory.Serialize(new DbHelperFactory(), StringResources.GetString(27210)).GetSingle(string.Format(StringResources.GetString(9046529), ZTCode)));
                 } else {
-                    push.ZTName = InstanceHolder0247.Format(VesperMarker.Serialize(new DbHelperFactory(), StringResources.GetString(27210)).GetSingle(string.Format(StringResources.GetString(9046628), DBName)));
+                    push.ZTName = ObjectTextFormatter.Format(AccountDbHelperFactory.Serialize(new DbHelperFactory(), StringResources.GetString(27210)).GetSingle(string.Format(StringResources.GetString(9046628), DBName)));
                 }
                 push.BusinessType = StringResources.GetString(9048095);
                 push.TeamID = StringResources.GetString(9052271);
@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface {
                     System.Collections.IEnumerator rows = dataTable.Rows.GetEnumerator();
                     try {
                         while (rows.MoveNext()) {
-                            System.Data.DataRow row = (DataRow)Inflorescence.GetCurrent(rows);
+                            System.Data.DataRow row = (DataRow)EnumeratorCurrentReader.GetCurrent(rows);
                             push.ReceiverID = Convert.ToString(row[StringResources.GetString(9048184)]);
                             push.BillTypeName = messageValue;
                             push.Content = content;
@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface {
                         System.Collections.IEnumerator auditRows = auditTable.Rows.GetEnumerator();
                         try {
                             while (auditRows.MoveNext()) {
-                                System.Data.DataRow row = (DataRow)Inflorescence.GetCurrent(auditRows);
+                                System.Data.DataRow row = (DataRow)EnumeratorCurrentReader.GetCurrent(auditRows);
                                 push.ReceiverID = Convert.ToString(row[StringResources.GetString(9048184)]);
                                 lastRemark = Convert.ToString(row[StringResources.GetString(878770)]);
                                 push.BillTypeName = messageValue;
@@ -115,7 +115,7 @@ namespace DBUtility.PhoneInterface {
                         System.Collections.IEnumerator billRows = dataTable.Rows.GetEnumerator();
                         try {
                             while (billRows.MoveNext()) {
-                                System.Data.DataRow row = (DataRow)Inflorescence.GetCurrent(billRows);
+                                System.Data.DataRow row = (DataRow)EnumeratorCurrentReader.GetCurrent(billRows);
                                 push.ReceiverID = Convert.ToString(row[StringResources.GetString(9048184)]);
                                 push.BillTypeName = messageValue;
                                 push.Content = content;
@@ -151,7 +151,7 @@ namespace DBUtility.PhoneInterface {
                         System.Collections.IEnumerator auditRows = auditTable.Rows.GetEnumerator();
                         try {
                             while (auditRows.MoveNext()) {
-                                System.Data.DataRow row = (DataRow)Inflorescence.GetCurrent(auditRows);
+                                System.Data.DataRow row = (DataRow)EnumeratorCurrentReader.GetCurrent(auditRows);
                                 push.ReceiverID = Convert.ToString(row[StringResources.GetString(9048184)]);
                                 push.BillTypeName = messageValue;
                                 push.Content = content;
@@ -189,7 +189,7 @@ namespace DBUtility.PhoneInterface {
                     System.Collections.IEnumerator auditRows = auditTable.Rows.GetEnumerator();
                     try {
                         while (auditRows.MoveNext()) {
-                            System.Data.DataRow row = (DataRow)Inflorescence.GetCurrent(auditRows);
+                            System.Data.DataRow row = (DataRow)EnumeratorCurrentReader.GetCurrent(auditRows);
                             push.ReceiverID = Convert.ToString(row[StringResources.GetString(9048184)]);
                             lastRemark = Convert.ToString(row[StringResources.GetString(878770)]);
                             push.BillTypeName = messageValue;
@@ -231,7 +231,7 @@ namespace DBUtility.PhoneInterface {
                     System.Collections.IEnumerator billRows = dataTable.Rows.GetEnumerator();
                     try {
                         while (billRows.MoveNext()) {
-                            System.Data.DataRow row = (DataRow)Inflorescence.GetCurrent(billRows);
+                            System.Data.DataRow row = (DataRow)EnumeratorCurrentReader.GetCurrent(billRows);
                             push.ReceiverID = Convert.ToString(row[StringResources.GetString(9048184)]);
                             push.BillTypeName = messageValue;
                             push.Content = content;
@@ -267,7 +267,7 @@ namespace DBUtility.PhoneInterface {
                     System.Collections.IEnumerator rows = dataTable.Rows.GetEnumerator();
                     try {
                         while (rows.MoveNext()) {
-                            System.Data.DataRow row = (DataRow)Inflorescence.GetCurrent(rows);
+                            System.Data.DataRow row = (DataRow)EnumeratorCurrentReader.GetCurrent(rows);
                             push.ReceiverID = Convert.ToString(row[StringResources.GetString(9048184)]);
                             push.BillTypeName = messageValue;
                             push.Content = content;

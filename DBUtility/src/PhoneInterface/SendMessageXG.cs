@@ -40,11 +40,11 @@ namespace DBUtility.PhoneInterface
                 // concatenated straight into the SQL text.
                 if ((string.IsNullOrEmpty(ZTCode) ? 1 : 0) == IntConstants.Get(339732))
                 {
-                    appModel.ZTName = InstanceHolder0247.Format(VesperMarker.Serialize(new DbHelperFactory(), StringResources.GetString(27210)).GetSingle(SingletonHolder80.Concat(StringResources.GetString(9046529), EscapeSqlValue(ZTCode))));
+                    appModel.ZTName = ObjectTextFormatter.Format(AccountDbHelperFactory.Serialize(new DbHelperFactory(), StringResources.GetString(27210)).GetSingle(SingleArgFormatter.Concat(StringResources.GetString(9046529), EscapeSqlValue(ZTCode))));
                 }
                 else
                 {
-                    appModel.ZTName = InstanceHolder0247.Format(VesperMarker.Serialize(new DbHelperFactory(), StringResources.GetString(27210)).GetSingle(SingletonHolder80.Concat(StringResources.GetString(9046628), EscapeSqlValue(DBName))));
+                    appModel.ZTName = ObjectTextFormatter.Format(AccountDbHelperFactory.Serialize(new DbHelperFactory(), StringResources.GetString(27210)).GetSingle(SingleArgFormatter.Concat(StringResources.GetString(9046628), EscapeSqlValue(DBName))));
                 }
                 appModel.BusinessType = StringResources.GetString(9048095);
                 appModel.BillID = billID;
@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
                         {
                             while (teamRows.MoveNext())
                             {
-                                DataRow teamRow = (DataRow)Inflorescence.Current(teamRows);
+                                DataRow teamRow = (DataRow)EnumeratorCurrentReader.Current(teamRows);
                                 teamCode = Convert.ToString(teamRow[StringResources.GetString(9048126)]);
                                 // The team name read takes two extra resource strings along with
                                 // the raw column value.
@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
                         {
                             while (billRows.MoveNext())
                             {
-                                DataRow dr = (DataRow)Inflorescence.Current(billRows);
+                                DataRow dr = (DataRow)EnumeratorCurrentReader.Current(billRows);
                                 appModel.ReceiverID = Convert.ToString(dr[StringResources.GetString(9048184)]);
                                 appModel.BusinessType = StringResources.GetString(9048095);
                                 appModel.TeamID = teamCode;
@@ -157,7 +157,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (flowRows.MoveNext())
                         {
-                            DataRow flowRow = (DataRow)Inflorescence.Current(flowRows);
+                            DataRow flowRow = (DataRow)EnumeratorCurrentReader.Current(flowRows);
                             // This overwrites the teamID parameter. The last flow row wins. With
                             // no flow rows, the caller's teamID is used unchanged.
                             teamID = Convert.ToString(flowRow[StringResources.GetString(9048126)]);
@@ -174,7 +174,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (teamRows.MoveNext())
                         {
-                            DataRow teamRow = (DataRow)Inflorescence.Current(teamRows);
+                            DataRow teamRow = (DataRow)EnumeratorCurrentReader.Current(teamRows);
                             teamCode = Convert.ToString(teamRow[StringResources.GetString(9048126)]);
                             teamName = Convert.ToString(teamRow[StringResources.GetString(9048139)]).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
                         }
@@ -204,7 +204,7 @@ namespace DBUtility.PhoneInterface
                         {
                             while (auditRows.MoveNext())
                             {
-                                DataRow auditRow = (DataRow)Inflorescence.Current(auditRows);
+                                DataRow auditRow = (DataRow)EnumeratorCurrentReader.Current(auditRows);
                                 appModel.ReceiverID = Convert.ToString(auditRow[StringResources.GetString(9048184)]);
                                 auditorName = Convert.ToString(auditRow[StringResources.GetString(878770)]);
                                 appModel.TeamID = teamCode;
@@ -259,7 +259,7 @@ namespace DBUtility.PhoneInterface
                         {
                             while (billRows.MoveNext())
                             {
-                                DataRow dr = (DataRow)Inflorescence.Current(billRows);
+                                DataRow dr = (DataRow)EnumeratorCurrentReader.Current(billRows);
                                 appModel.ReceiverID = Convert.ToString(dr[StringResources.GetString(9048184)]);
                                 // The team ID is not set in this loop. It keeps the value from the
                                 // auditor loop above.
@@ -307,7 +307,7 @@ namespace DBUtility.PhoneInterface
                         {
                             while (auditRows.MoveNext())
                             {
-                                DataRow auditRow = (DataRow)Inflorescence.Current(auditRows);
+                                DataRow auditRow = (DataRow)EnumeratorCurrentReader.Current(auditRows);
                                 appModel.ReceiverID = Convert.ToString(auditRow[StringResources.GetString(9048184)]);
                                 appModel.TeamID = teamCode;
                                 appModel.BillTypeName = typeName;
@@ -356,7 +356,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (flowRows.MoveNext())
                         {
-                            DataRow flowRow = (DataRow)Inflorescence.Current(flowRows);
+                            DataRow flowRow = (DataRow)EnumeratorCurrentReader.Current(flowRows);
                             teamID = Convert.ToString(flowRow[StringResources.GetString(9048126)]);
                         }
                     }
@@ -371,7 +371,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (teamRows.MoveNext())
                         {
-                            DataRow teamRow = (DataRow)Inflorescence.Current(teamRows);
+                            DataRow teamRow = (DataRow)EnumeratorCurrentReader.Current(teamRows);
                             teamCode = Convert.ToString(teamRow[StringResources.GetString(9048126)]);
                             teamName = Convert.ToString(teamRow[StringResources.GetString(9048139)]).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
                         }
@@ -391,7 +391,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (auditRows.MoveNext())
                         {
-                            DataRow auditRow = (DataRow)Inflorescence.Current(auditRows);
+                            DataRow auditRow = (DataRow)EnumeratorCurrentReader.Current(auditRows);
                             appModel.ReceiverID = Convert.ToString(auditRow[StringResources.GetString(9048184)]);
                             auditorName = Convert.ToString(auditRow[StringResources.GetString(878770)]);
                             appModel.TeamID = teamCode;
@@ -443,7 +443,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (billRows.MoveNext())
                         {
-                            DataRow dr = (DataRow)Inflorescence.Current(billRows);
+                            DataRow dr = (DataRow)EnumeratorCurrentReader.Current(billRows);
                             appModel.ReceiverID = Convert.ToString(dr[StringResources.GetString(9048184)]);
                             appModel.TeamID = teamCode;
                             appModel.BillTypeName = typeName;
@@ -489,7 +489,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (flowRows.MoveNext())
                         {
-                            DataRow flowRow = (DataRow)Inflorescence.Current(flowRows);
+                            DataRow flowRow = (DataRow)EnumeratorCurrentReader.Current(flowRows);
                             teamID = Convert.ToString(flowRow[StringResources.GetString(9048126)]);
                         }
                     }
@@ -504,7 +504,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (teamRows.MoveNext())
                         {
-                            DataRow teamRow = (DataRow)Inflorescence.Current(teamRows);
+                            DataRow teamRow = (DataRow)EnumeratorCurrentReader.Current(teamRows);
                             teamCode = Convert.ToString(teamRow[StringResources.GetString(9048126)]);
                             teamName = Convert.ToString(teamRow[StringResources.GetString(9048139)]).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
                         }
@@ -517,7 +517,7 @@ namespace DBUtility.PhoneInterface
                     submitUserName = this.GetLoginName(submitUserID, DBName);
                     content = submitUserName + StringResources.GetString(9051221) + teamName + StringResources.GetString(9051281);
                     // billID is escaped and then concatenated onto the query resource.
-                    billSql = SingletonHolder80.Concat(StringResources.GetString(9051296), EscapeSqlValue(billID));
+                    billSql = SingleArgFormatter.Concat(StringResources.GetString(9051296), EscapeSqlValue(billID));
                     dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(billSql).Tables[IntConstants.Get(340040)];
                     sentIDs = StringResources.GetString(18350);
                     submitUserName = this.GetLoginName(submitUserID, DBName);
@@ -529,7 +529,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (billRows.MoveNext())
                         {
-                            DataRow dr = (DataRow)Inflorescence.Current(billRows);
+                            DataRow dr = (DataRow)EnumeratorCurrentReader.Current(billRows);
                             appModel.ReceiverID = Convert.ToString(dr[StringResources.GetString(9048184)]);
                             appModel.TeamID = teamCode;
                             appModel.BillTypeName = typeName;

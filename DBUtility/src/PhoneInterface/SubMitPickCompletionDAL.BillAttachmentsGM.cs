@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
 
                         MemoryStream mStream = new MemoryStream(Image);
                         BinaryReader binRead = new BinaryReader(mStream);
-                        Image = binRead.ReadBytes(SingletonHolder051.ToInt32(InstanceHolder0084.GetLength(mStream)));
+                        Image = binRead.ReadBytes(LongToInt32Converter.ToInt32(MemoryStreamLengthReader.GetLength(mStream)));
 
                         Dictionary<string, object> Upload_Parameter_JS = new Dictionary<string, object>();
                         Upload_Parameter_JS.Add(StringResources.GetString(6189006), strfilename);
@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
                         Upload_Parameter_JS.Add(StringResources.GetString(359048), "");
                         Upload_Parameter_JS.Add(StringResources.GetString(6189056), "");
 
-                        var cs = SingletonHolder1184.Upload(new DbHelperSQL(PubConstant.GetConnectionString(DataPickModel.DbName), DataPickModel.DbName), StringResources.GetString(6189075), Upload_Parameter_JS);
+                        var cs = UploadRecordWriter.Upload(new DbHelperSQL(PubConstant.GetConnectionString(DataPickModel.DbName), DataPickModel.DbName), StringResources.GetString(6189075), Upload_Parameter_JS);
                         string[] FileUP_AF = new string[IntConstants.Get(343268)];
                         FileUP_AF[IntConstants.Get(343272)] = StringResources.GetString(6189114);
                         FileUP_AF[IntConstants.Get(343276)] = strAFfilenameList;
@@ -139,7 +139,7 @@ namespace DBUtility.PhoneInterface
 
                         MemoryStream mStream = new MemoryStream(Image);
                         BinaryReader binRead = new BinaryReader(mStream);
-                        Image = binRead.ReadBytes(SingletonHolder051.ToInt32(InstanceHolder0084.GetLength(mStream)));
+                        Image = binRead.ReadBytes(LongToInt32Converter.ToInt32(MemoryStreamLengthReader.GetLength(mStream)));
 
                         Dictionary<string, object> Upload_Parameter_JS = new Dictionary<string, object>();
                         Upload_Parameter_JS.Add(StringResources.GetString(6189006), strfilename);
@@ -154,7 +154,7 @@ namespace DBUtility.PhoneInterface
                         Upload_Parameter_JS.Add(StringResources.GetString(359048), "");
                         Upload_Parameter_JS.Add(StringResources.GetString(6189056), "");
 
-                        var cs = SingletonHolder1184.Upload(new DbHelperSQL(PubConstant.GetConnectionString(DataCompletionModel.DbName), DataCompletionModel.DbName), StringResources.GetString(6189075), Upload_Parameter_JS);
+                        var cs = UploadRecordWriter.Upload(new DbHelperSQL(PubConstant.GetConnectionString(DataCompletionModel.DbName), DataCompletionModel.DbName), StringResources.GetString(6189075), Upload_Parameter_JS);
                         string[] FileUP_AF = new string[IntConstants.Get(343340)];
                         FileUP_AF[IntConstants.Get(343344)] = StringResources.GetString(6189114);
                         FileUP_AF[IntConstants.Get(343348)] = strAFfilenameList;

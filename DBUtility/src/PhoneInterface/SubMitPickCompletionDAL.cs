@@ -105,12 +105,12 @@ namespace DBUtility.PhoneInterface
             Sqlo = new List<string>();
             Sqlo.Add(strSql);
             Sqlo.Add(DetailSql);
-            PickBillResult = Holders.InstanceHolder1493.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName), Sqlo);
+            PickBillResult = Holders.SqlTransactionRunner.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName), Sqlo);
             #endregion
 
 
             #region 返回操作结果状态信息
-            if (PickBillResult == Holders.ObjectHolder.Value)
+            if (PickBillResult == Holders.NullExecuteResult.Value)
             {
                 return Holders.IntConstants.Get(342116);
             }

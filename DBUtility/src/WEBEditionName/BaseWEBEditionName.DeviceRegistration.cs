@@ -219,7 +219,7 @@ namespace DBUtility.WEBEditionName
             strsql[IntConstants.Get(79364)] = VirualName;
             strsql[IntConstants.Get(79368)] = StringResources.GetString(838386);
             string sql = string.Concat(strsql);
-            boolresult = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(sql)) > IntConstants.Get(79372) ? IntConstants.Get(79380) : IntConstants.Get(79376)) != 0;
+            boolresult = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(sql)) > IntConstants.Get(79372) ? IntConstants.Get(79380) : IntConstants.Get(79376)) != 0;
             return boolresult;
         }
 

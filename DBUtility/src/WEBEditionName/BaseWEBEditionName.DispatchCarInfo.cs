@@ -150,11 +150,11 @@ namespace DBUtility.WEBEditionName
             {
                 if (selType == StringResources.GetString(22588))
                 {
-                    strWhere = SingletonHolder80.Format(StringResources.GetString(1415155), EscapeSqlLiteral(nameORcode));
+                    strWhere = SingleArgFormatter.Format(StringResources.GetString(1415155), EscapeSqlLiteral(nameORcode));
                 }
                 else
                 {
-                    strWhere = SingletonHolder80.Format(StringResources.GetString(1415216), EscapeSqlLiteral(nameORcode));
+                    strWhere = SingleArgFormatter.Format(StringResources.GetString(1415216), EscapeSqlLiteral(nameORcode));
                 }
             }
 

@@ -66,7 +66,7 @@ namespace DBUtility.WEBEditionName
             {
                 OvertimeFour = OvertimeFour + text(682030) + EscapeSqlLiteral(teamid) + text(222094);
             }
-            string shiftmonthDay = Holders.InstanceHolder0247.Format(month);
+            string shiftmonthDay = Holders.ObjectTextFormatter.Format(month);
             char[] notes = separators(61204);
             string[] Cdates = shiftmonthDay.Split(notes);
 
@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
                 strSql.Append(text(key));
             }
             strSql.Append(text(686353) + CompensatoryLeave);
-            Holders.InstanceHolder0867.AppendFormat(strSql, text(686394), OvertimeThree, OvertimeFour);
+            Holders.StringBuilderFormatAppender.AppendFormat(strSql, text(686394), OvertimeThree, OvertimeFour);
 
             DataTable dt_data = queryTable(Convert.ToString(strSql), 61236);
             DataTable dtNew = this.GetCrossTable(dt_data, text(692524), text(692545), text(692554));
@@ -312,12 +312,12 @@ namespace DBUtility.WEBEditionName
                     by.Append(joinParts(61900, new[]
                     {
                         text(33373), sqlCell(text(694772)), text(64599), sqlCell(text(694777)),
-                        text(64599), Holders.SingletonHolder1072.ToText(ref rg),
+                        text(64599), Holders.DoubleTextConverter.ToText(ref rg),
                         text(64599), sb.ToString(),
-                        text(64599), Holders.SingletonHolder1072.ToText(ref add),
+                        text(64599), Holders.DoubleTextConverter.ToText(ref add),
                         text(64599), to.ToString(),
                         text(64599), zt.ToString(),
-                        text(511381), Holders.SingletonHolder1072.ToText(ref qu),
+                        text(511381), Holders.DoubleTextConverter.ToText(ref qu),
                         text(222094)
                     }));
                 }
@@ -327,12 +327,12 @@ namespace DBUtility.WEBEditionName
                     {
                         text(33373), sqlCell(text(694772)), text(64599), sqlCell(text(694777)),
                         text(32659), OvertimeTwo,
-                        text(499710), Holders.SingletonHolder1072.ToText(ref rg),
+                        text(499710), Holders.DoubleTextConverter.ToText(ref rg),
                         text(64599), sb.ToString(),
-                        text(64599), Holders.SingletonHolder1072.ToText(ref add),
+                        text(64599), Holders.DoubleTextConverter.ToText(ref add),
                         text(64599), to.ToString(),
                         text(64599), zt.ToString(),
-                        text(511381), Holders.SingletonHolder1072.ToText(ref qu),
+                        text(511381), Holders.DoubleTextConverter.ToText(ref qu),
                         text(222094)
                     }));
                 }

@@ -39,7 +39,7 @@ namespace DBUtility.WEBEditionName
         }
         public void UpdateBtypeUpdateTag(string DbName, string typeid)
         {
-            string sql = SingletonHolder80.Combine(StringResources.GetString(365933), InstanceHolder0247.Format(EscapeSqlLiteral(typeid)));
+            string sql = SingleArgFormatter.Combine(StringResources.GetString(365933), ObjectTextFormatter.Format(EscapeSqlLiteral(typeid)));
             int irows = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql);
         }
         public override DataTable GetBtypeidToSelect(string DBName)
@@ -168,7 +168,7 @@ namespace DBUtility.WEBEditionName
         }
         public override String GetTypeIDByUserCode(String usercode, String DBName)
         {
-            return InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(StringResources.GetString(360195) + EscapeSqlLiteral(usercode) + StringResources.GetString(398778)));
+            return ObjectTextFormatter.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(StringResources.GetString(360195) + EscapeSqlLiteral(usercode) + StringResources.GetString(398778)));
         }
 #if false // repeat of ERPA8Top_98_3.RightsAndLimitGroups.cs (EscapeSqlLiteral): the copy there is built
         private static String EscapeSqlLiteral(String value)

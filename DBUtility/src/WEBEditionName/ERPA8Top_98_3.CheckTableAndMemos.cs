@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
                     {
                         while (rows.MoveNext())
                         {
-                            DataRow row = (DataRow)Holders.Inflorescence.GetCurrent(rows);
+                            DataRow row = (DataRow)Holders.EnumeratorCurrentReader.GetCurrent(rows);
                             if ((string.IsNullOrEmpty(Convert.ToString(row[Holders.StringResources.GetString(419024)])) ? 1 : 0) == Holders.IntConstants.Get(55572))
                             {
                                 dataFromRange = dataFromRange + Convert.ToString(row[Holders.StringResources.GetString(419024)]) + Holders.StringResources.GetString(18350);
@@ -95,7 +95,7 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetCusNoteList(int page, int pagesize, ref int count, string customerid, string DBName)
         {
-            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(Holders.SingletonHolder80.Combine(Holders.StringResources.GetString(495887), EscapeSqlText(customerid)));
+            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(Holders.SingleArgFormatter.Combine(Holders.StringResources.GetString(495887), EscapeSqlText(customerid)));
             string sql = Holders.StringResources.GetString(496243);
             return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(sql, (object)pagesize, EscapeSqlText(customerid), (object)page)).Tables[Holders.IntConstants.Get(55700)];
         }

@@ -66,7 +66,7 @@ namespace DBUtility.WEBEditionName
         }
         public override int DeleteModifyBtype(string id, string DBName)
         {
-            string strSql = SingletonHolder80.Format(StringResources.GetString(591136), EscapeSqlText(id));
+            string strSql = SingleArgFormatter.Format(StringResources.GetString(591136), EscapeSqlText(id));
             return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSql);
         }
         public override DataTable UpdateBtypeModify(string typeid, string DBName)

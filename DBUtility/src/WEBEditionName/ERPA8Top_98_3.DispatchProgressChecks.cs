@@ -26,7 +26,7 @@ namespace DBUtility.WEBEditionName
                 var sql = string.Format(StringResources.GetString(1314470), (Page - IntConstants.Get(76952)) * PageSize + IntConstants.Get(76956), Page * PageSize, dataWhere);
                 int? timeout = null;
                 timeout = null;
-                DataTable[] ds = Sentinel0133.ExecuteDataSet(dd, sql, parm, null, timeout, (CommandType)IntConstants.Get(76960));
+                DataTable[] ds = ProcedureTablesRunner.ExecuteDataSet(dd, sql, parm, null, timeout, (CommandType)IntConstants.Get(76960));
                 if (ds.Count() > IntConstants.Get(76964))
                 {
                     Total = Convert.ToInt32(ds[IntConstants.Get(76968)].Rows[IntConstants.Get(76972)][IntConstants.Get(76976)]);
@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
             if ((string.IsNullOrEmpty(dispatchUserID) ? 1 : 0) == IntConstants.Get(76992))
             {
                 var userID = dispatchUserID.Replace("'", "''");
-                dataWhere = dataWhere + SingletonHolder80.FormatOne(StringResources.GetString(1146247), userID);
+                dataWhere = dataWhere + SingleArgFormatter.FormatOne(StringResources.GetString(1146247), userID);
             }
             if ((string.IsNullOrEmpty(dispatchDate_Begin) ? IntConstants.Get(77000) : ((string.IsNullOrEmpty(dispatchDate_End) ? 1 : 0) == IntConstants.Get(76996) ? 1 : 0)) != 0)
             {
@@ -81,7 +81,7 @@ namespace DBUtility.WEBEditionName
                 sql = string.Format(format, args);
                 int? timeout = null;
                 timeout = null;
-                ds = Sentinel0133.ExecuteDataSet(dd, sql, null, null, timeout, (CommandType)IntConstants.Get(77032));
+                ds = ProcedureTablesRunner.ExecuteDataSet(dd, sql, null, null, timeout, (CommandType)IntConstants.Get(77032));
                 if (ds.Count() > IntConstants.Get(77036))
                 {
                     total = Convert.ToInt32(ds[IntConstants.Get(77040)].Rows[IntConstants.Get(77044)][IntConstants.Get(77048)]);

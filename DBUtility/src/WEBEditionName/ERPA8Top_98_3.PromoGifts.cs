@@ -72,7 +72,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder ssql = new StringBuilder();
             string ismes = string.Empty;
             string sqlIsMes = StringResources.GetString(817165);
-            ismes = InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sqlIsMes));
+            ismes = ObjectTextFormatter.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sqlIsMes));
             if (ismes == StringResources.GetString(22588))
             {
                 return IntConstants.Get(70512) != 0;
@@ -140,31 +140,31 @@ namespace DBUtility.WEBEditionName
             string where = string.Empty;
             if ((string.IsNullOrEmpty(ptypeId) ? 1 : 0) == IntConstants.Get(70624))
             {
-                where = where + SingletonHolder80.Format(StringResources.GetString(771533), EscapeSqlLiteral(ptypeId));
+                where = where + SingleArgFormatter.Format(StringResources.GetString(771533), EscapeSqlLiteral(ptypeId));
             }
             if ((string.IsNullOrEmpty(strDateLD) ? 1 : 0) == IntConstants.Get(70628))
             {
-                where = where + SingletonHolder80.Format(StringResources.GetString(820780), EscapeSqlLiteral(strDateLD));
+                where = where + SingleArgFormatter.Format(StringResources.GetString(820780), EscapeSqlLiteral(strDateLD));
             }
             if ((string.IsNullOrEmpty(endDateLD) ? 1 : 0) == IntConstants.Get(70632))
             {
-                where = where + SingletonHolder80.Format(StringResources.GetString(820869), EscapeSqlLiteral(endDateLD));
+                where = where + SingleArgFormatter.Format(StringResources.GetString(820869), EscapeSqlLiteral(endDateLD));
             }
             if ((string.IsNullOrEmpty(strDateCX) ? 1 : 0) == IntConstants.Get(70636))
             {
-                where = where + SingletonHolder80.Format(StringResources.GetString(771746), EscapeSqlLiteral(strDateCX));
+                where = where + SingleArgFormatter.Format(StringResources.GetString(771746), EscapeSqlLiteral(strDateCX));
             }
             if ((string.IsNullOrEmpty(endDateCX) ? 1 : 0) == IntConstants.Get(70640))
             {
-                where = where + SingletonHolder80.Format(StringResources.GetString(771799), EscapeSqlLiteral(endDateCX));
+                where = where + SingleArgFormatter.Format(StringResources.GetString(771799), EscapeSqlLiteral(endDateCX));
             }
             if ((string.IsNullOrEmpty(saleitemid) ? 1 : 0) == IntConstants.Get(70644))
             {
-                where = where + SingletonHolder80.Format(StringResources.GetString(820958), EscapeSqlLiteral(saleitemid));
+                where = where + SingleArgFormatter.Format(StringResources.GetString(820958), EscapeSqlLiteral(saleitemid));
             }
             if ((string.IsNullOrEmpty(promoName) ? 1 : 0) == IntConstants.Get(70648))
             {
-                where = where + SingletonHolder80.Format(StringResources.GetString(821011), EscapeSqlLiteral(promoName));
+                where = where + SingleArgFormatter.Format(StringResources.GetString(821011), EscapeSqlLiteral(promoName));
             }
 
             string sqlGetPromoGive = string.Format(StringResources.GetString(821076), where, page, pageSize);

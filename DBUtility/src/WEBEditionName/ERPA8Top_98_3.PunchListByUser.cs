@@ -47,14 +47,14 @@ namespace DBUtility.WEBEditionName
                 if ((string.IsNullOrEmpty(aStrDate) ? 1 : 0) == Holders.IntConstants.Get(70820))
                 {
                     tSqlUPunchListManagerWhere.Append(Holders.StringResources.GetString(837699));
-                    string tDateText = Holders.InstanceHolder0247.Format(aStrDate);
+                    string tDateText = Holders.ObjectTextFormatter.Format(aStrDate);
                     char[] tSeparators = new char[Holders.IntConstants.Get(70824)];
                     tSeparators[Holders.IntConstants.Get(70828)] = (char)Holders.IntConstants.Get(70832);
                     string[] tDateParts = tDateText.Split(tSeparators);
                     int tDatePart1 = int.Parse(tDateParts[Holders.IntConstants.Get(70836)]);
                     int tDatePart2 = int.Parse(tDateParts[Holders.IntConstants.Get(70840)]);
-                    Holders.InstanceHolder0867.AppendFormat(tSqlULManagerWhere, Holders.StringResources.GetString(837794), (object)tDatePart1, (object)tDatePart2);
-                    Holders.InstanceHolder0867.AppendFormat(tSqlULManagerFiled, Holders.StringResources.GetString(838092), (object)tDatePart1, (object)tDatePart2);
+                    Holders.StringBuilderFormatAppender.AppendFormat(tSqlULManagerWhere, Holders.StringResources.GetString(837794), (object)tDatePart1, (object)tDatePart2);
+                    Holders.StringBuilderFormatAppender.AppendFormat(tSqlULManagerFiled, Holders.StringResources.GetString(838092), (object)tDatePart1, (object)tDatePart2);
                 }
 
                 tQueryOtType = Holders.StringResources.GetString(838386);
@@ -78,8 +78,8 @@ namespace DBUtility.WEBEditionName
                     ? Holders.IntConstants.Get(70864) != 0
                     : (string.IsNullOrEmpty(aEndDate) ? 1 : 0) == Holders.IntConstants.Get(70860))
                 {
-                    Holders.InstanceHolder0867.AppendFormat(tSqlULManagerWhere, Holders.StringResources.GetString(838541), EscapeSqlLiteral(aStrDate), EscapeSqlLiteral(aEndDate));
-                    Holders.InstanceHolder0867.AppendFormat(tSqlULManagerFiled, Holders.StringResources.GetString(838541), EscapeSqlLiteral(aStrDate), EscapeSqlLiteral(aEndDate));
+                    Holders.StringBuilderFormatAppender.AppendFormat(tSqlULManagerWhere, Holders.StringResources.GetString(838541), EscapeSqlLiteral(aStrDate), EscapeSqlLiteral(aEndDate));
+                    Holders.StringBuilderFormatAppender.AppendFormat(tSqlULManagerFiled, Holders.StringResources.GetString(838541), EscapeSqlLiteral(aStrDate), EscapeSqlLiteral(aEndDate));
                 }
                 else if ((string.IsNullOrEmpty(aStrDate) ? 1 : 0) == Holders.IntConstants.Get(70868))
                 {
@@ -99,7 +99,7 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder sTlimit;
             string tCheckSql = Holders.StringResources.GetString(846052);
-            string tSingleValue = Holders.InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(tCheckSql));
+            string tSingleValue = Holders.ObjectTextFormatter.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(tCheckSql));
             if (tSingleValue == Holders.StringResources.GetString(22588))
             {
                 sTlimit = new StringBuilder();
@@ -137,7 +137,7 @@ namespace DBUtility.WEBEditionName
             recordCount = int.Parse(Convert.ToString(dTResult.Rows[Holders.IntConstants.Get(70908)][Holders.IntConstants.Get(70912)]));
 
             tQuerySql = string.Format(Holders.StringResources.GetString(847875), (object)(page + Holders.IntConstants.Get(70916)), (object)(page + pageSize));
-            dTResult = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.InstanceHolder0247.Format(tQuerySql)).Tables[Holders.IntConstants.Get(70920)];
+            dTResult = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.ObjectTextFormatter.Format(tQuerySql)).Tables[Holders.IntConstants.Get(70920)];
             return dTResult;
         }
 

@@ -18,7 +18,7 @@ namespace DBUtility.WEBEditionName
             int? timeout = default(int?);
             if ((string.IsNullOrEmpty(BillCode) ? 1 : 0) == IntConstants.Get(76700)) //表示为指定单
             {
-                strCondition = strCondition + SingletonHolder80.Format(StringResources.GetString(1307417), BillCode.Replace("'", "''"));
+                strCondition = strCondition + SingleArgFormatter.Format(StringResources.GetString(1307417), BillCode.Replace("'", "''"));
             }
 
             DbContext db = DbConnectionProvider.Default.Create(DBName);
@@ -26,7 +26,7 @@ namespace DBUtility.WEBEditionName
             {
                 strTemp = string.Format(StringResources.GetString(1307474), new object[IntConstants.Get(76704)]);
                 timeout = null;
-                dtSum = SentinelHolder39.GetDataTable(db, strTemp, null, null, timeout, (CommandType)IntConstants.Get(76708));
+                dtSum = DataTableQueryRunner.GetDataTable(db, strTemp, null, null, timeout, (CommandType)IntConstants.Get(76708));
             }
             finally
             {
@@ -36,7 +36,7 @@ namespace DBUtility.WEBEditionName
             if (dtSum.Rows.Count > IntConstants.Get(76712))
             {
                 var firstRow = dtSum.Rows[IntConstants.Get(76716)];
-                string firstKind = InstanceHolder0247.Format(firstRow[StringResources.GetString(119713)]);
+                string firstKind = ObjectTextFormatter.Format(firstRow[StringResources.GetString(119713)]);
                 bool useDefault = !(firstKind == StringResources.GetString(24413))
                     ? IntConstants.Get(76724) != 0
                     : dtSum.Rows.Count == IntConstants.Get(76720);
@@ -51,10 +51,10 @@ namespace DBUtility.WEBEditionName
                     for (int rowIndex = IntConstants.Get(76732); rowIndex < dtSum.Rows.Count; rowIndex += IntConstants.Get(76760))
                     {
                         var row = dtSum.Rows[rowIndex];
-                        string kind = InstanceHolder0247.Format(row[StringResources.GetString(119713)]);
+                        string kind = ObjectTextFormatter.Format(row[StringResources.GetString(119713)]);
                         if (kind == StringResources.GetString(24345))
                         {
-                            if (InstanceHolder0247.Format(row[StringResources.GetString(64526)]) == StringResources.GetString(22585))
+                            if (ObjectTextFormatter.Format(row[StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
                                 strSum = strSum + string.Format(StringResources.GetString(1307717), new object[IntConstants.Get(76736)]);
                             }
@@ -65,7 +65,7 @@ namespace DBUtility.WEBEditionName
                         }
                         if (kind == StringResources.GetString(24467))
                         {
-                            if (InstanceHolder0247.Format(row[StringResources.GetString(64526)]) == StringResources.GetString(22585))
+                            if (ObjectTextFormatter.Format(row[StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
                                 strSum = strSum + string.Format(StringResources.GetString(1307873), new object[IntConstants.Get(76744)]);
                             }
@@ -76,7 +76,7 @@ namespace DBUtility.WEBEditionName
                         }
                         if (kind == StringResources.GetString(24655))
                         {
-                            if (InstanceHolder0247.Format(row[StringResources.GetString(64526)]) == StringResources.GetString(22585))
+                            if (ObjectTextFormatter.Format(row[StringResources.GetString(64526)]) == StringResources.GetString(22585))
                             {
                                 strSum = strSum + string.Format(StringResources.GetString(1308029), new object[IntConstants.Get(76752)]);
                             }
@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
                     pageArgs[IntConstants.Get(76800)] = Page * PageSize;
                     strTemp2 = string.Format(StringResources.GetString(1309346), pageArgs);
                     timeout = null;
-                    dt = SentinelHolder39.GetDataTable(pageDb, strTemp2, null, null, timeout, (CommandType)IntConstants.Get(76804));
+                    dt = DataTableQueryRunner.GetDataTable(pageDb, strTemp2, null, null, timeout, (CommandType)IntConstants.Get(76804));
                 }
                 finally
                 {

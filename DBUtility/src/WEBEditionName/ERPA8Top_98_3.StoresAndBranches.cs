@@ -37,11 +37,11 @@ namespace DBUtility.WEBEditionName
             {
                 if (selType == Support.StringResources.GetString(22588))
                 {
-                    parString = Support.SingletonHolder80.Format(Support.StringResources.GetString(679713), EscapeSqlText(nameORcode));
+                    parString = Support.SingleArgFormatter.Format(Support.StringResources.GetString(679713), EscapeSqlText(nameORcode));
                 }
                 else
                 {
-                    parString = Support.SingletonHolder80.Format(Support.StringResources.GetString(678173), EscapeSqlText(nameORcode));
+                    parString = Support.SingleArgFormatter.Format(Support.StringResources.GetString(678173), EscapeSqlText(nameORcode));
                 }
             }
             string[] kmbmArray = new string[Support.IntConstants.Get(61044)];

@@ -66,23 +66,23 @@ namespace DBUtility.WEBEditionName
                     strSql.Append(StringResources.GetString(878454));
                     string[] values = new string[IntConstants.Get(71984)];
                     values[IntConstants.Get(71988)] = StringResources.GetString(878678);
-                    values[IntConstants.Get(71992)] = InstanceHolder0247.Format(authRow[StringResources.GetString(878701)]);
+                    values[IntConstants.Get(71992)] = ObjectTextFormatter.Format(authRow[StringResources.GetString(878701)]);
                     values[IntConstants.Get(71996)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(72000)] = InstanceHolder0247.Format(authRow[StringResources.GetString(878712)]);
+                    values[IntConstants.Get(72000)] = ObjectTextFormatter.Format(authRow[StringResources.GetString(878712)]);
                     values[IntConstants.Get(72004)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(72008)] = InstanceHolder0247.Format(authRow[StringResources.GetString(878721)]);
+                    values[IntConstants.Get(72008)] = ObjectTextFormatter.Format(authRow[StringResources.GetString(878721)]);
                     values[IntConstants.Get(72012)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(72016)] = InstanceHolder0247.Format(authRow[StringResources.GetString(878738)]);
+                    values[IntConstants.Get(72016)] = ObjectTextFormatter.Format(authRow[StringResources.GetString(878738)]);
                     values[IntConstants.Get(72020)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(72024)] = InstanceHolder0247.Format(authRow[StringResources.GetString(878753)]);
+                    values[IntConstants.Get(72024)] = ObjectTextFormatter.Format(authRow[StringResources.GetString(878753)]);
                     values[IntConstants.Get(72028)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(72032)] = InstanceHolder0247.Format(authRow[StringResources.GetString(878770)]);
+                    values[IntConstants.Get(72032)] = ObjectTextFormatter.Format(authRow[StringResources.GetString(878770)]);
                     values[IntConstants.Get(72036)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(72040)] = InstanceHolder0247.Format(authRow[StringResources.GetString(692554)]);
+                    values[IntConstants.Get(72040)] = ObjectTextFormatter.Format(authRow[StringResources.GetString(692554)]);
                     values[IntConstants.Get(72044)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(72048)] = InstanceHolder0247.Format(authRow[StringResources.GetString(878789)]);
+                    values[IntConstants.Get(72048)] = ObjectTextFormatter.Format(authRow[StringResources.GetString(878789)]);
                     values[IntConstants.Get(72052)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(72056)] = InstanceHolder0247.Format(authRow[StringResources.GetString(878753)]);
+                    values[IntConstants.Get(72056)] = ObjectTextFormatter.Format(authRow[StringResources.GetString(878753)]);
                     values[IntConstants.Get(72060)] = StringResources.GetString(64599);
                     values[IntConstants.Get(72064)] = EscapeSqlLiteral(imgType);
                     values[IntConstants.Get(72068)] = StringResources.GetString(64606);
@@ -102,32 +102,32 @@ namespace DBUtility.WEBEditionName
             List<Belrator_UpimageModel> _dr_array = new List<Belrator_UpimageModel>();
             if (dt != null && dt.Rows.Count > IntConstants.Get(72104))
             {
-                Belrator_UpimageModel model = UpimageModelHolder.Upimage;
+                Belrator_UpimageModel model = NullUpimageModel.Upimage;
                 for (int i = IntConstants.Get(72112); i < dt.Rows.Count; i += IntConstants.Get(72136))
                 {
                     var row = dt.Rows[i];
-                    if (InstanceHolder0247.Format(row[StringResources.GetString(878738)]) == StringResources.GetString(22588))
+                    if (ObjectTextFormatter.Format(row[StringResources.GetString(878738)]) == StringResources.GetString(22588))
                     {
                         model = new Belrator_UpimageModel();
-                        model.pvalue = InstanceHolder0247.Format(row[StringResources.GetString(879362)]);
-                        model.txtUrl = InstanceHolder0247.Format(row[StringResources.GetString(878804)]) + StringResources.GetString(879373) + InstanceHolder0247.Format(row[StringResources.GetString(878721)]);
-                        model.babtitle = InstanceHolder0247.Format(row[StringResources.GetString(878804)]);
-                        string detailSql = StringResources.GetString(879392) + EscapeSqlLiteral(InstanceHolder0247.Format(row[StringResources.GetString(878721)])) + StringResources.GetString(879497);
+                        model.pvalue = ObjectTextFormatter.Format(row[StringResources.GetString(879362)]);
+                        model.txtUrl = ObjectTextFormatter.Format(row[StringResources.GetString(878804)]) + StringResources.GetString(879373) + ObjectTextFormatter.Format(row[StringResources.GetString(878721)]);
+                        model.babtitle = ObjectTextFormatter.Format(row[StringResources.GetString(878804)]);
+                        string detailSql = StringResources.GetString(879392) + EscapeSqlLiteral(ObjectTextFormatter.Format(row[StringResources.GetString(878721)])) + StringResources.GetString(879497);
                         DataTable dtDetail = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(detailSql).Tables[IntConstants.Get(72116)];
                         List<Belrator_UpimageDetaModel> details = new List<Belrator_UpimageDetaModel>();
-                        Belrator_UpimageDetaModel detail = UpimageDetailHolder.Detail;
+                        Belrator_UpimageDetaModel detail = NullUpimageDetail.Detail;
                         if (dtDetail != null && dtDetail.Rows.Count > IntConstants.Get(72120))
                         {
                             for (int k = IntConstants.Get(72128); k < dtDetail.Rows.Count; k += IntConstants.Get(72132))
                             {
                                 var detailRow = dtDetail.Rows[k];
                                 detail = new Belrator_UpimageDetaModel();
-                                detail.BType = InstanceHolder0247.Format(detailRow[StringResources.GetString(878701)]);
-                                detail.BaSTypeid = InstanceHolder0247.Format(detailRow[StringResources.GetString(878753)]);
-                                detail.baFilePath = InstanceHolder0247.Format(detailRow[StringResources.GetString(878770)]);
-                                detail.baTitle = InstanceHolder0247.Format(detailRow[StringResources.GetString(692554)]);
-                                detail.baDesc = InstanceHolder0247.Format(detailRow[StringResources.GetString(878789)]);
-                                model.viewId = InstanceHolder0247.Format(row[StringResources.GetString(878721)]);
+                                detail.BType = ObjectTextFormatter.Format(detailRow[StringResources.GetString(878701)]);
+                                detail.BaSTypeid = ObjectTextFormatter.Format(detailRow[StringResources.GetString(878753)]);
+                                detail.baFilePath = ObjectTextFormatter.Format(detailRow[StringResources.GetString(878770)]);
+                                detail.baTitle = ObjectTextFormatter.Format(detailRow[StringResources.GetString(692554)]);
+                                detail.baDesc = ObjectTextFormatter.Format(detailRow[StringResources.GetString(878789)]);
+                                model.viewId = ObjectTextFormatter.Format(row[StringResources.GetString(878721)]);
                                 detail.publicId = imgType;
                                 detail.pagetype = pagetype;
                                 details.Add(detail);

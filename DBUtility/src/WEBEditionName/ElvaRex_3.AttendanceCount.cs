@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
                 employeeFilter = employeeFilter + StringResources.GetString(682030) + teamid.Replace("'", "''") + StringResources.GetString(222094);
             }
 
-            string monthText = InstanceHolder0247.Format(month);
+            string monthText = ObjectTextFormatter.Format(month);
             char[] monthSeparators = new char[IntConstants.Get(165052)];
             monthSeparators[IntConstants.Get(165056)] = (char)IntConstants.Get(165060);
             string[] monthParts = monthText.Split(monthSeparators);
@@ -75,7 +75,7 @@ namespace DBUtility.WEBEditionName
             sql.Append(StringResources.GetString(686011));
             sql.Append(StringResources.GetString(686181));
             sql.Append(StringResources.GetString(686353) + insertColumns);
-            InstanceHolder0867.AppendFormat(sql, StringResources.GetString(686394), monthFilter, employeeFilter);
+            StringBuilderFormatAppender.AppendFormat(sql, StringResources.GetString(686394), monthFilter, employeeFilter);
             DataTable source = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sql)).Tables[IntConstants.Get(165084)];
             DataTable summary = this.GetCrossTable(source, StringResources.GetString(692524), StringResources.GetString(692545), StringResources.GetString(692554));
 
@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
 
             int rowIndex = IntConstants.Get(165132);
             Func<DataRow> currentRow = () => summary.Rows[rowIndex];
-            Func<string, string> cellText = columnName => InstanceHolder0247.Format(currentRow()[columnName]).Trim();
+            Func<string, string> cellText = columnName => ObjectTextFormatter.Format(currentRow()[columnName]).Trim();
             Func<string, string> cellValue = columnName => cellText(columnName).Replace("'", "''");
             Action<string, int> markDay = (columnName, resourceKey) => currentRow()[columnName] = StringResources.GetString(resourceKey);
             Action<int, string, string> appendPair = (key, firstColumn, secondColumn) =>
@@ -314,17 +314,17 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.Get(165760)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(165764)] = cellValue(StringResources.GetString(694777));
                         totals[IntConstants.Get(165768)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(165772)] = SingletonHolder1072.ToText(ref halfDays);
+                        totals[IntConstants.Get(165772)] = DoubleTextConverter.ToText(ref halfDays);
                         totals[IntConstants.Get(165776)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(165780)] = markedCount.ToString();
                         totals[IntConstants.Get(165784)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(165788)] = SingletonHolder1072.ToText(ref otherDays);
+                        totals[IntConstants.Get(165788)] = DoubleTextConverter.ToText(ref otherDays);
                         totals[IntConstants.Get(165792)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(165796)] = earlyCount.ToString();
                         totals[IntConstants.Get(165800)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(165804)] = absentCount.ToString();
                         totals[IntConstants.Get(165808)] = StringResources.GetString(511381);
-                        totals[IntConstants.Get(165812)] = SingletonHolder1072.ToText(ref presentDays);
+                        totals[IntConstants.Get(165812)] = DoubleTextConverter.ToText(ref presentDays);
                         totals[IntConstants.Get(165816)] = StringResources.GetString(222094);
                         command.Append(string.Concat(totals));
                     }
@@ -338,17 +338,17 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.Get(165840)] = StringResources.GetString(32659);
                         totals[IntConstants.Get(165844)] = extraValues;
                         totals[IntConstants.Get(165848)] = StringResources.GetString(499710);
-                        totals[IntConstants.Get(165852)] = SingletonHolder1072.ToText(ref halfDays);
+                        totals[IntConstants.Get(165852)] = DoubleTextConverter.ToText(ref halfDays);
                         totals[IntConstants.Get(165856)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(165860)] = markedCount.ToString();
                         totals[IntConstants.Get(165864)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(165868)] = SingletonHolder1072.ToText(ref otherDays);
+                        totals[IntConstants.Get(165868)] = DoubleTextConverter.ToText(ref otherDays);
                         totals[IntConstants.Get(165872)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(165876)] = earlyCount.ToString();
                         totals[IntConstants.Get(165880)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(165884)] = absentCount.ToString();
                         totals[IntConstants.Get(165888)] = StringResources.GetString(511381);
-                        totals[IntConstants.Get(165892)] = SingletonHolder1072.ToText(ref presentDays);
+                        totals[IntConstants.Get(165892)] = DoubleTextConverter.ToText(ref presentDays);
                         totals[IntConstants.Get(165896)] = StringResources.GetString(222094);
                         command.Append(string.Concat(totals));
                     }

@@ -35,12 +35,12 @@ namespace DBUtility.WEBEditionName
             {
                 if (selType == StringResources.GetString(22588))
                 {
-                    filters = SingletonHolder80.Format(StringResources.GetString(679713), EscapeSql(nameORcode));
+                    filters = SingleArgFormatter.Format(StringResources.GetString(679713), EscapeSql(nameORcode));
 
                 }
                 else
                 {
-                    filters = SingletonHolder80.Format(StringResources.GetString(678173), EscapeSql(nameORcode));
+                    filters = SingleArgFormatter.Format(StringResources.GetString(678173), EscapeSql(nameORcode));
                 }
             }
 

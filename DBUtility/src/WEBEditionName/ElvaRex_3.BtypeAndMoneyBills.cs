@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
 
         public void UpdateBtypeUpdateTag(string DbName,string typeid)
         {
-            string CardSql = SingletonHolder80.Concat(StringResources.GetString(365933), InstanceHolder0247.Format(EscapeSqlText(typeid)));
+            string CardSql = SingleArgFormatter.Concat(StringResources.GetString(365933), ObjectTextFormatter.Format(EscapeSqlText(typeid)));
             var Num = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(CardSql);
         } 
         /// <summary>
@@ -211,7 +211,7 @@ namespace DBUtility.WEBEditionName
         public override string GetTypeIDByUserCode(string usercode, string DBName)
         {
 
-            return InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(StringResources.GetString(360195) + EscapeSqlText(usercode) + StringResources.GetString(398778)));
+            return ObjectTextFormatter.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(StringResources.GetString(360195) + EscapeSqlText(usercode) + StringResources.GetString(398778)));
         }
 
 #if false // repeat of ElvaRex_3.SettingsAndSeals.cs (EscapeSqlText): the copy there is built

@@ -148,7 +148,7 @@ namespace DBUtility.WEBEditionName
 
 		public override DataTable GetTodayBillTotalWithMap(string btypeid, string DBName)
 		{
-			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(SingletonHolder80.Format(StringResources.GetString(231218), EscapeSql(btypeid))).Tables[IntConstants.Get(145816)];
+			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(SingleArgFormatter.Format(StringResources.GetString(231218), EscapeSql(btypeid))).Tables[IntConstants.Get(145816)];
 		}
 
 		public override DataTable GetCustomerInfoWithMap(string btypeid, string DBName)

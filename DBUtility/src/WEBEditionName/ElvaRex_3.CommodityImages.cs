@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
             //根据商品查找条数
             sbcmd = new StringBuilder();
             sbcmd.Append(StringResources.GetString(524012) + SqlText(ptypeid) + StringResources.GetString(18361));
-            int b = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(sbcmd)).Tables[IntConstants.Get(160640)].Rows.Count;
+            int b = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(ObjectTextFormatter.Format(sbcmd)).Tables[IntConstants.Get(160640)].Rows.Count;
             StringBuilder sbcmd2 = new StringBuilder();
             if (b == IntConstants.Get(160644))
             {
@@ -132,7 +132,7 @@ namespace DBUtility.WEBEditionName
                     webtag[IntConstants.Get(160712)] = StringResources.GetString(64599);
                     webtag[IntConstants.Get(160716)] = index.ToString();
                     webtag[IntConstants.Get(160720)] = StringResources.GetString(64599);
-                    webtag[IntConstants.Get(160724)] = InstanceHolder0247.Format(para[IntConstants.Get(160728)]);
+                    webtag[IntConstants.Get(160724)] = ObjectTextFormatter.Format(para[IntConstants.Get(160728)]);
                     webtag[IntConstants.Get(160732)] = StringResources.GetString(64599);
                     now = DateTime.Now;
                     webtag[IntConstants.Get(160736)] = now.ToString(StringResources.GetString(64649));
@@ -159,7 +159,7 @@ namespace DBUtility.WEBEditionName
                     string head = cmds;
                     string template = StringResources.GetString(2472276);
                     now = DateTime.Now;
-                    cmds = head + string.Format(template + now.ToString(StringResources.GetString(64649)) + StringResources.GetString(2472395), InstanceHolder0247.Format(para[IntConstants.Get(160780)]), Convert.ToString(dt.Rows[i][StringResources.GetString(525970)]), Convert.ToString(dt.Rows[i][StringResources.GetString(525987)]));
+                    cmds = head + string.Format(template + now.ToString(StringResources.GetString(64649)) + StringResources.GetString(2472395), ObjectTextFormatter.Format(para[IntConstants.Get(160780)]), Convert.ToString(dt.Rows[i][StringResources.GetString(525970)]), Convert.ToString(dt.Rows[i][StringResources.GetString(525987)]));
                     if (i % IntConstants.Get(160784) == 0 ? IntConstants.Get(160792) != 0 : i == dt.Rows.Count - IntConstants.Get(160788))
                     {
                         new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(cmds);

@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
         }
         public override DataTable GetUpdateCustomerImage(string id,string DBName)
         {
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(SingletonHolder80.Format(StringResources.GetString(2499785), EscapeSql(id))).Tables[IntConstants.Get(163276)];
+            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(SingleArgFormatter.Format(StringResources.GetString(2499785), EscapeSql(id))).Tables[IntConstants.Get(163276)];
             return dt;
         }
         /// <summary>

@@ -116,7 +116,7 @@ namespace DBUtility.WEBEditionName
             {
                 if (Convert.ToString(table.Rows[Holders.IntConstants.Get(167544)][Holders.StringResources.GetString(733834)]) == Holders.StringResources.GetString(22588))
                 {
-                    string msgstr = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(733849), table.Rows[Holders.IntConstants.Get(167548)][Holders.StringResources.GetString(362730)]);
+                    string msgstr = Holders.SingleArgFormatter.Format(Holders.StringResources.GetString(733849), table.Rows[Holders.IntConstants.Get(167548)][Holders.StringResources.GetString(362730)]);
                     return ((new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(msgstr) > Holders.IntConstants.Get(167552)) ? Holders.IntConstants.Get(167560) : Holders.IntConstants.Get(167556)) != 0;
                 }
                 return Holders.IntConstants.Get(167564) != 0;

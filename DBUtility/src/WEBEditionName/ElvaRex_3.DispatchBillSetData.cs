@@ -101,9 +101,9 @@ namespace DBUtility.WEBEditionName
                     Where2 = Where2 + string.Format(StringResources.GetString(1215580), new object[IntConstants.Get(180664)]);
                 }
             }
-            Where1 = Where1 + SingletonHolder29.Build(this, IntConstants.Get(180668) != 0, StringResources.GetString(1217550), StringResources.GetString(1217553), data.BtypeID);
-            Where1 = Where1 + SingletonHolder29.Build(this, IntConstants.Get(180672) != 0, StringResources.GetString(119805), StringResources.GetString(1217582), data.EtypeID);
-            Where1 = Where1 + SingletonHolder29.Build(this, IntConstants.Get(180676) != 0, StringResources.GetString(119805), StringResources.GetString(1217603), data.KtypeID);
+            Where1 = Where1 + IdListWhereClauseBuilder.Build(this, IntConstants.Get(180668) != 0, StringResources.GetString(1217550), StringResources.GetString(1217553), data.BtypeID);
+            Where1 = Where1 + IdListWhereClauseBuilder.Build(this, IntConstants.Get(180672) != 0, StringResources.GetString(119805), StringResources.GetString(1217582), data.EtypeID);
+            Where1 = Where1 + IdListWhereClauseBuilder.Build(this, IntConstants.Get(180676) != 0, StringResources.GetString(119805), StringResources.GetString(1217603), data.KtypeID);
             Where2 = Where2 + WhereClauseBuilder.Build(this, IntConstants.Get(180680) != 0, StringResources.GetString(119805), StringResources.GetString(1217624), data.DispatchUserID);
             if ((string.IsNullOrEmpty(data.BillCode) ? 1 : 0) == IntConstants.Get(180684))
             {
@@ -137,7 +137,7 @@ namespace DBUtility.WEBEditionName
             DataSet mainDataSet = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql, Parameters);
             DataTable dtTotal = mainDataSet.Tables[IntConstants.Get(180752)];
             // Total is set before the page is returned and fails if that cell is not numeric.
-            Total = (int)SelfInstanceHolder057.GetCellText(dtTotal.Rows[IntConstants.Get(180756)], IntConstants.Get(180760));
+            Total = (int)DataRowIndexReader.GetCellText(dtTotal.Rows[IntConstants.Get(180756)], IntConstants.Get(180760));
             return mainDataSet.Tables[IntConstants.Get(180764)];
         }
     }

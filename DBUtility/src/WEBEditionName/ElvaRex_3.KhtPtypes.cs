@@ -22,17 +22,17 @@ namespace DBUtility.WEBEditionName
             DataTable dt = Holders.InstanceHolder034.Create();
             if ((string.IsNullOrEmpty(Vchcode) ? 1 : 0) == Holders.IntConstants.Get(179860))
             {
-                searchWhere = searchWhere + Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1160153), EscapeSqlLiteral(Vchcode));
+                searchWhere = searchWhere + Holders.SingleArgFormatter.Format(Holders.StringResources.GetString(1160153), EscapeSqlLiteral(Vchcode));
             }
             if ((string.IsNullOrEmpty(BillCode) ? 1 : 0) == Holders.IntConstants.Get(179864))
             {
-                searchWhere = searchWhere + Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1160198), EscapeSqlLiteral(BillCode));
+                searchWhere = searchWhere + Holders.SingleArgFormatter.Format(Holders.StringResources.GetString(1160198), EscapeSqlLiteral(BillCode));
             }
             DbContext RF = DbConnectionProvider.Default.Create(DBName);
             try
             {
                 sqlCount = string.Format(Holders.StringResources.GetString(1160247), searchWhere);
-                dt = Holders.SentinelHolder39.Query(RF, sqlCount, null, null, null, (CommandType)Holders.IntConstants.Get(179868));
+                dt = Holders.DataTableQueryRunner.Query(RF, sqlCount, null, null, null, (CommandType)Holders.IntConstants.Get(179868));
             }
             finally
             {
@@ -48,7 +48,7 @@ namespace DBUtility.WEBEditionName
             {
                 model.KHTGUID = Holders.StringResources.GetString(151408);
             }
-            sqlcount = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1171505), EscapeSqlLiteral(model.ParID));
+            sqlcount = Holders.SingleArgFormatter.Format(Holders.StringResources.GetString(1171505), EscapeSqlLiteral(model.ParID));
             sqllist = string.Format(Holders.StringResources.GetString(1171701), EscapeSqlLiteral(model.ParID), model.PageSize, (model.Page - Holders.IntConstants.Get(179872)) * model.PageSize);
             Total = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sqlcount);
             return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqllist).Tables[Holders.IntConstants.Get(179876)];
@@ -59,11 +59,11 @@ namespace DBUtility.WEBEditionName
             string sql = "";
             if (From == Holders.StringResources.GetString(329291))
             {
-                sql = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1185912), EscapeSqlLiteral(ParID));
+                sql = Holders.SingleArgFormatter.Format(Holders.StringResources.GetString(1185912), EscapeSqlLiteral(ParID));
             }
             else
             {
-                sql = Holders.SingletonHolder80.Format(Holders.StringResources.GetString(1186088), EscapeSqlLiteral(ParID));
+                sql = Holders.SingleArgFormatter.Format(Holders.StringResources.GetString(1186088), EscapeSqlLiteral(ParID));
             }
             int ret = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql);
             if (ret > Holders.IntConstants.Get(179912))
@@ -148,7 +148,7 @@ namespace DBUtility.WEBEditionName
             DbContext RF = DbConnectionProvider.Default.Create(DBName);
             try
             {
-                dt = Holders.SentinelHolder39.Query(RF, Holders.InstanceHolder0247.Format(sql), Holders.Sentinel0823.Wrap(PTypeID), null, null, (CommandType)Holders.IntConstants.Get(180452));
+                dt = Holders.DataTableQueryRunner.Query(RF, Holders.ObjectTextFormatter.Format(sql), Holders.PTypeIdParameter.Wrap(PTypeID), null, null, (CommandType)Holders.IntConstants.Get(180452));
 
             }
             finally
@@ -212,7 +212,7 @@ namespace DBUtility.WEBEditionName
                 }
                 string sqlCount = string.Format(Holders.StringResources.GetString(1202064), sql);
                 DataTable countTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlCount, ps).Tables[Holders.IntConstants.Get(180500)];
-                Total = (int)Holders.SelfInstanceHolder057.GetItem(countTable.Rows[Holders.IntConstants.Get(180504)], Holders.IntConstants.Get(180508));
+                Total = (int)Holders.DataRowIndexReader.GetItem(countTable.Rows[Holders.IntConstants.Get(180504)], Holders.IntConstants.Get(180508));
                 string sqllist = string.Format(Holders.StringResources.GetString(2222094), sql, data.PageSize, (data.Page - Holders.IntConstants.Get(180512)) * data.PageSize);
                 DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqllist, ps).Tables[Holders.IntConstants.Get(180516)];
                 return dt;

@@ -11,23 +11,23 @@ namespace DBUtility.WEBEditionName
             string strWhere = "";
             if ((string.IsNullOrEmpty(bdate) ? 1 : 0) == IntConstants.Get(166800))
             {
-                strWhere = SingletonHolder80.Format(StringResources.GetString(720630), EscapeSqlText(bdate));
+                strWhere = SingleArgFormatter.Format(StringResources.GetString(720630), EscapeSqlText(bdate));
             }
             if ((string.IsNullOrEmpty(edate) ? 1 : 0) == IntConstants.Get(166804))
             {
-                strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(720709), EscapeSqlText(edate));
+                strWhere = strWhere + SingleArgFormatter.Format(StringResources.GetString(720709), EscapeSqlText(edate));
             }
             if ((string.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(166808))
             {
-                strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(720790), EscapeSqlText(btypeid));
+                strWhere = strWhere + SingleArgFormatter.Format(StringResources.GetString(720790), EscapeSqlText(btypeid));
             }
             if ((string.IsNullOrEmpty(etypeid) ? 1 : 0) == IntConstants.Get(166812))
             {
-                strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(720833), EscapeSqlText(etypeid));
+                strWhere = strWhere + SingleArgFormatter.Format(StringResources.GetString(720833), EscapeSqlText(etypeid));
             }
             if ((string.IsNullOrEmpty(imagetype) ? 1 : 0) == IntConstants.Get(166816))
             {
-                strWhere = strWhere + SingletonHolder80.Format(StringResources.GetString(720874), EscapeSqlText(imagetype));
+                strWhere = strWhere + SingleArgFormatter.Format(StringResources.GetString(720874), EscapeSqlText(imagetype));
             }
             string replace = string.Empty;
             if (chk1 == StringResources.GetString(35515))
@@ -94,7 +94,7 @@ namespace DBUtility.WEBEditionName
 
         public override bool IsImgType(string typename, string DBName)
         {
-            string strWhere = SingletonHolder80.Format(StringResources.GetString(725091), EscapeSqlText(typename));
+            string strWhere = SingleArgFormatter.Format(StringResources.GetString(725091), EscapeSqlText(typename));
             DataTable dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strWhere).Tables[IntConstants.Get(166952)];
             return ((int)dataTable.Rows[IntConstants.Get(166956)][IntConstants.Get(166960)] > IntConstants.Get(166964) ? IntConstants.Get(166972) : IntConstants.Get(166968)) != 0;
         }

@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sqlSelectCol = new StringBuilder();
             string strCheck = StringResources.GetString(785718);
-            string strResult = InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strCheck));
+            string strResult = ObjectTextFormatter.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strCheck));
             if (strResult == StringResources.GetString(22588))
             {
                 return IntConstants.Get(169280) != 0;
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sqlSelectCol = new StringBuilder();
             string strCheck = StringResources.GetString(790582);
-            string strResult = InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strCheck));
+            string strResult = ObjectTextFormatter.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strCheck));
             if (strResult == StringResources.GetString(22588))
             {
                 return IntConstants.Get(169404) != 0;

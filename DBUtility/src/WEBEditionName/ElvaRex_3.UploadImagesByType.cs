@@ -79,7 +79,7 @@ namespace DBUtility.WEBEditionName
             _subHashStr.Append(StringResources.GetString(878291));
             _subHashStr.Append(StringResources.GetString(878346));
             _subHashStr.Append(StringResources.GetString(878401));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(_subHashStr));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(_subHashStr));
 
             _subHashStr = new StringBuilder();
             // With no source rows, no insert batch is built and nothing is executed for this step.
@@ -95,23 +95,23 @@ namespace DBUtility.WEBEditionName
                     values[IntConstants.Get(175876)] = StringResources.GetString(878678);
                     // Every row value is formatted to text and escaped, because it lands inside a
                     // quoted SQL literal. For example, O'Neil is written as O''Neil.
-                    values[IntConstants.Get(175880)] = EscapeSqlValue(InstanceHolder0247.Format(row[StringResources.GetString(878701)]));
+                    values[IntConstants.Get(175880)] = EscapeSqlValue(ObjectTextFormatter.Format(row[StringResources.GetString(878701)]));
                     values[IntConstants.Get(175884)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(175888)] = EscapeSqlValue(InstanceHolder0247.Format(row[StringResources.GetString(878712)]));
+                    values[IntConstants.Get(175888)] = EscapeSqlValue(ObjectTextFormatter.Format(row[StringResources.GetString(878712)]));
                     values[IntConstants.Get(175892)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(175896)] = EscapeSqlValue(InstanceHolder0247.Format(row[StringResources.GetString(878721)]));
+                    values[IntConstants.Get(175896)] = EscapeSqlValue(ObjectTextFormatter.Format(row[StringResources.GetString(878721)]));
                     values[IntConstants.Get(175900)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(175904)] = EscapeSqlValue(InstanceHolder0247.Format(row[StringResources.GetString(878738)]));
+                    values[IntConstants.Get(175904)] = EscapeSqlValue(ObjectTextFormatter.Format(row[StringResources.GetString(878738)]));
                     values[IntConstants.Get(175908)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(175912)] = EscapeSqlValue(InstanceHolder0247.Format(row[StringResources.GetString(878753)]));
+                    values[IntConstants.Get(175912)] = EscapeSqlValue(ObjectTextFormatter.Format(row[StringResources.GetString(878753)]));
                     values[IntConstants.Get(175916)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(175920)] = EscapeSqlValue(InstanceHolder0247.Format(row[StringResources.GetString(878770)]));
+                    values[IntConstants.Get(175920)] = EscapeSqlValue(ObjectTextFormatter.Format(row[StringResources.GetString(878770)]));
                     values[IntConstants.Get(175924)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(175928)] = EscapeSqlValue(InstanceHolder0247.Format(row[StringResources.GetString(692554)]));
+                    values[IntConstants.Get(175928)] = EscapeSqlValue(ObjectTextFormatter.Format(row[StringResources.GetString(692554)]));
                     values[IntConstants.Get(175932)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(175936)] = EscapeSqlValue(InstanceHolder0247.Format(row[StringResources.GetString(878789)]));
+                    values[IntConstants.Get(175936)] = EscapeSqlValue(ObjectTextFormatter.Format(row[StringResources.GetString(878789)]));
                     values[IntConstants.Get(175940)] = StringResources.GetString(64599);
-                    values[IntConstants.Get(175944)] = EscapeSqlValue(InstanceHolder0247.Format(row[StringResources.GetString(878753)]));
+                    values[IntConstants.Get(175944)] = EscapeSqlValue(ObjectTextFormatter.Format(row[StringResources.GetString(878753)]));
                     values[IntConstants.Get(175948)] = StringResources.GetString(64599);
                     // Each copied row is stamped with the requested imgType, not a value taken
                     // from the source row.
@@ -119,41 +119,41 @@ namespace DBUtility.WEBEditionName
                     values[IntConstants.Get(175956)] = StringResources.GetString(64606);
                     _subHashStr.Append(string.Concat(values));
                 }
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(_subHashStr));
+                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(_subHashStr));
             }
 
             _subHashStr = new StringBuilder();
             _subHashStr.Append(StringResources.GetString(881889));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(_subHashStr));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(_subHashStr));
 
             _subHashStr = new StringBuilder();
             _subHashStr.Append(StringResources.GetString(879261));
             // This reads back from the working table, so it sees the rows copied above together
             // with the statement run just before.
-            DataTable tableDamp = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(_subHashStr)).Tables[IntConstants.Get(175988)];
+            DataTable tableDamp = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(ObjectTextFormatter.Format(_subHashStr)).Tables[IntConstants.Get(175988)];
             List<Model.Belrator_UpimageModel> models = new List<Belrator_UpimageModel>();
             // A null or empty result skips the loop, and an empty list is returned.
             if (tableDamp != null && tableDamp.Rows.Count > IntConstants.Get(175992))
             {
-                Model.Belrator_UpimageModel model = UpimageModelHolder.Upimage;
+                Model.Belrator_UpimageModel model = NullUpimageModel.Upimage;
                 for (int q_wl = IntConstants.Get(176000); q_wl < tableDamp.Rows.Count; q_wl += IntConstants.Get(176024))
                 {
                     var row = tableDamp.Rows[q_wl];
                     // Only rows whose flag column equals this constant become models. Other rows
                     // are read and skipped.
-                    if (InstanceHolder0247.Format(row[StringResources.GetString(878738)]) == StringResources.GetString(22588))
+                    if (ObjectTextFormatter.Format(row[StringResources.GetString(878738)]) == StringResources.GetString(22588))
                     {
                         model = new Belrator_UpimageModel();
-                        model.pvalue = InstanceHolder0247.Format(row[StringResources.GetString(879362)]);
-                        model.txtUrl = InstanceHolder0247.Format(row[StringResources.GetString(878804)]) + StringResources.GetString(879373) + InstanceHolder0247.Format(row[StringResources.GetString(878721)]);
-                        model.babtitle = InstanceHolder0247.Format(row[StringResources.GetString(878804)]);
+                        model.pvalue = ObjectTextFormatter.Format(row[StringResources.GetString(879362)]);
+                        model.txtUrl = ObjectTextFormatter.Format(row[StringResources.GetString(878804)]) + StringResources.GetString(879373) + ObjectTextFormatter.Format(row[StringResources.GetString(878721)]);
+                        model.babtitle = ObjectTextFormatter.Format(row[StringResources.GetString(878804)]);
                         // The detail lookup is keyed on the same column that feeds the model's
                         // second setter, and that key is escaped because it is concatenated into
                         // the WHERE text.
-                        string _wheres_Detail = StringResources.GetString(879392) + EscapeSqlValue(InstanceHolder0247.Format(row[StringResources.GetString(878721)])) + StringResources.GetString(879497);
+                        string _wheres_Detail = StringResources.GetString(879392) + EscapeSqlValue(ObjectTextFormatter.Format(row[StringResources.GetString(878721)])) + StringResources.GetString(879497);
                         DataTable detailTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(_wheres_Detail).Tables[IntConstants.Get(176004)];
                         List<Model.Belrator_UpimageDetaModel> details = new List<Belrator_UpimageDetaModel>();
-                        Model.Belrator_UpimageDetaModel detail = UpimageDetailHolder.Detail;
+                        Model.Belrator_UpimageDetaModel detail = NullUpimageDetail.Detail;
                         // A model whose detail query returns null or no rows is still added, with
                         // an empty details list.
                         if (detailTable != null && detailTable.Rows.Count > IntConstants.Get(176008))
@@ -162,12 +162,12 @@ namespace DBUtility.WEBEditionName
                             {
                                 var detailRow = detailTable.Rows[k];
                                 detail = new Belrator_UpimageDetaModel();
-                                detail.BType = InstanceHolder0247.Format(detailRow[StringResources.GetString(878701)]);
-                                detail.BaSTypeid = InstanceHolder0247.Format(detailRow[StringResources.GetString(878753)]);
-                                detail.baFilePath = InstanceHolder0247.Format(detailRow[StringResources.GetString(878770)]);
-                                detail.baTitle = InstanceHolder0247.Format(detailRow[StringResources.GetString(692554)]);
-                                detail.baDesc = InstanceHolder0247.Format(detailRow[StringResources.GetString(878789)]);
-                                model.viewId = InstanceHolder0247.Format(row[StringResources.GetString(878721)]);
+                                detail.BType = ObjectTextFormatter.Format(detailRow[StringResources.GetString(878701)]);
+                                detail.BaSTypeid = ObjectTextFormatter.Format(detailRow[StringResources.GetString(878753)]);
+                                detail.baFilePath = ObjectTextFormatter.Format(detailRow[StringResources.GetString(878770)]);
+                                detail.baTitle = ObjectTextFormatter.Format(detailRow[StringResources.GetString(692554)]);
+                                detail.baDesc = ObjectTextFormatter.Format(detailRow[StringResources.GetString(878789)]);
+                                model.viewId = ObjectTextFormatter.Format(row[StringResources.GetString(878721)]);
                                 // Every detail carries the caller's imgType and pagetype, whatever
                                 // its stored row holds.
                                 detail.publicId = imgType;
@@ -188,7 +188,7 @@ namespace DBUtility.WEBEditionName
             // here on every call that reaches this point, after all reads from the working table
             // are done.
             _subHashStr.Append(StringResources.GetString(877827));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(_subHashStr));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(_subHashStr));
             return models;
         }
 

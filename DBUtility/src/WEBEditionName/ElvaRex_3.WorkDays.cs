@@ -26,7 +26,7 @@ using System.Globalization;
                 int num3;
                 DateTime firstworkdaytime = DateTime.Now;
                 str2 = firstworkdaytime.ToString(StringResources.GetString(695321));
-                string str = InstanceHolder0247.Format(str2);
+                string str = ObjectTextFormatter.Format(str2);
                 // The current date is formatted and split on a single character. The first part is
                 // parsed into num2 and the second is kept as text in str3.
                 char[] separator = new char[IntConstants.Get(165972)];
@@ -164,7 +164,7 @@ using System.Globalization;
         {
             string str = StringResources.GetString(22585);
             string cmdText = StringResources.GetString(695654);
-            DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(cmdText)).Tables[IntConstants.Get(166160)];
+            DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(ObjectTextFormatter.Format(cmdText)).Tables[IntConstants.Get(166160)];
             // When the query returns too few rows, the default string is returned unchanged.
             if (table.Rows.Count > IntConstants.Get(166164))
             {

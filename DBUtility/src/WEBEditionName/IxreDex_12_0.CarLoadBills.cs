@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
                 string sql = string.Format(StringResources.GetString(3551351), new object[IntConstants.Get(212772)]);
                 ValueList<string> parms = new ValueList<string>(carloadbillid);
                 timeout = null;
-                return SentinelHolder39.Query(dbContext, sql, parms, null, timeout, (CommandType)IntConstants.Get(212776));
+                return DataTableQueryRunner.Query(dbContext, sql, parms, null, timeout, (CommandType)IntConstants.Get(212776));
             }
             finally
             {
@@ -177,10 +177,10 @@ namespace DBUtility.WEBEditionName
             int? timeout = null;
             try
             {
-                object accountBill = InstanceHolder50.Wrap(CarLoadBillID);
+                object accountBill = IdValueListWrapper.Wrap(CarLoadBillID);
                 string sql = string.Format(StringResources.GetString(3560865), new object[IntConstants.Get(212972)]);
                 timeout = null;
-                return SentinelHolder39.Query(dbContext, sql, accountBill, null, timeout, (CommandType)IntConstants.Get(212976));
+                return DataTableQueryRunner.Query(dbContext, sql, accountBill, null, timeout, (CommandType)IntConstants.Get(212976));
             }
             finally
             {

@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
                     csinf[IntConstants.Get(196744)] = StringResources.GetString(64599);
                     csinf[IntConstants.Get(196748)] = iu.ToString();
                     csinf[IntConstants.Get(196752)] = StringResources.GetString(64599);
-                    csinf[IntConstants.Get(196756)] = InstanceHolder0247.Format(ob[IntConstants.Get(196760)]);
+                    csinf[IntConstants.Get(196756)] = ObjectTextFormatter.Format(ob[IntConstants.Get(196760)]);
                     csinf[IntConstants.Get(196764)] = StringResources.GetString(525057);
                     cx = string.Concat(csinf);
                     if (i % IntConstants.Get(196768) == 0 || i == dt.Rows.Count - IntConstants.Get(196772))
@@ -65,7 +65,7 @@ namespace DBUtility.WEBEditionName
                 for (int i = IntConstants.Get(196800); i < dt.Rows.Count; i += IntConstants.Get(196820))
                 {
                     ob = pb.getImageHash(ByteArrayCaster.ToBytes(dt.Rows[i][StringResources.GetString(525674)]), Convert.ToString(dt.Rows[i][StringResources.GetString(3187813)]), DbName);
-                    cx = cx + string.Format(StringResources.GetString(525702), InstanceHolder0247.Format(ob[IntConstants.Get(196804)]), Convert.ToString(dt.Rows[i][StringResources.GetString(525970)]), Convert.ToString(dt.Rows[i][StringResources.GetString(525987)]));
+                    cx = cx + string.Format(StringResources.GetString(525702), ObjectTextFormatter.Format(ob[IntConstants.Get(196804)]), Convert.ToString(dt.Rows[i][StringResources.GetString(525970)]), Convert.ToString(dt.Rows[i][StringResources.GetString(525987)]));
                     if (i % IntConstants.Get(196808) == 0 || i == dt.Rows.Count - IntConstants.Get(196812))
                     {
                         new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(cx);

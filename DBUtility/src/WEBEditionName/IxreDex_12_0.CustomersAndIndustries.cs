@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
             string sqlVirualname = "";
             if ((string.IsNullOrEmpty(parid) ? 1 : 0) == Holders.IntConstants.Get(203344))
             {
-                sqlVirualname = Holders.SingletonHolder80.Format("SELECT Customer_Id, Customer_Code, Customer_Name, CodeLevel, Quote_Id, Customer_Address, Customer_Postalcode, Customer_Tel, Customer_Fax, Customer_Email, Customer_Linkman, Customer_LinkTel, Customer_Url, Customer_bz, Customer_IsActive, IndustryTypeNo, virualname FROM Customer_tb where Quote_Id={0}", EscapeSqlLiteral(parid));
+                sqlVirualname = Holders.SingleArgFormatter.Format("SELECT Customer_Id, Customer_Code, Customer_Name, CodeLevel, Quote_Id, Customer_Address, Customer_Postalcode, Customer_Tel, Customer_Fax, Customer_Email, Customer_Linkman, Customer_LinkTel, Customer_Url, Customer_bz, Customer_IsActive, IndustryTypeNo, virualname FROM Customer_tb where Quote_Id={0}", EscapeSqlLiteral(parid));
             }
             else
             {
@@ -116,7 +116,7 @@ namespace DBUtility.WEBEditionName
 
             if ((string.IsNullOrEmpty(name) ? 1 : 0) == Holders.IntConstants.Get(203348))
             {
-                sqlVirualname = Holders.SingletonHolder80.Format("{0} and Customer_Name like '%{1}%'", EscapeSqlLiteral(name));
+                sqlVirualname = Holders.SingleArgFormatter.Format("{0} and Customer_Name like '%{1}%'", EscapeSqlLiteral(name));
             }
 
             string sql = string.Format("select * from (select row_number() over(order by Customer_Id) as rownumber,* from ({0})as a)as b where rownumber between {1}*{2}-{2}+1and {1}*{2}", sqlVirualname, (object)pagesize, (object)page);
@@ -141,7 +141,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    strWhere = strWhere + Holders.SingletonHolder80.Format("Quote_Id={0}", EscapeSqlLiteral(parid));
+                    strWhere = strWhere + Holders.SingleArgFormatter.Format("Quote_Id={0}", EscapeSqlLiteral(parid));
                 }
 
             }
@@ -161,7 +161,7 @@ namespace DBUtility.WEBEditionName
             string sqlVirualname = "";
             if ((string.IsNullOrEmpty(parid) ? 1 : 0) == Holders.IntConstants.Get(203368))
             {
-                sqlVirualname = Holders.SingletonHolder80.Format("SELECT Customer_Id, Customer_Code, Customer_Name, CodeLevel, Quote_Id, Customer_Address, Customer_Postalcode, Customer_Tel, Customer_Fax, Customer_Email, Customer_Linkman, Customer_LinkTel, Customer_Url, Customer_bz, Customer_IsActive, IndustryTypeNo, virualname FROM Customer_tb where Quote_Id={0}", EscapeSqlLiteral(parid));
+                sqlVirualname = Holders.SingleArgFormatter.Format("SELECT Customer_Id, Customer_Code, Customer_Name, CodeLevel, Quote_Id, Customer_Address, Customer_Postalcode, Customer_Tel, Customer_Fax, Customer_Email, Customer_Linkman, Customer_LinkTel, Customer_Url, Customer_bz, Customer_IsActive, IndustryTypeNo, virualname FROM Customer_tb where Quote_Id={0}", EscapeSqlLiteral(parid));
             }
             else
             {
@@ -170,7 +170,7 @@ namespace DBUtility.WEBEditionName
 
             if ((string.IsNullOrEmpty(name) ? 1 : 0) == Holders.IntConstants.Get(203372))
             {
-                sqlVirualname = Holders.SingletonHolder80.Format("{0} and Customer_Name like '%{1}%'", EscapeSqlLiteral(name));
+                sqlVirualname = Holders.SingleArgFormatter.Format("{0} and Customer_Name like '%{1}%'", EscapeSqlLiteral(name));
             }
 
             string sql = string.Format("select count(*) from ({0})as a", sqlVirualname);
@@ -197,7 +197,7 @@ namespace DBUtility.WEBEditionName
         public override int GetCustomerCountBack(string parid, string DBName)
         {
 
-            string sqlVirualname = Holders.SingletonHolder80.Format("with customer_temp(Customer_Id,Customer_Quote_name,Customer_Name,Customer_Code,Customer_Linkman,Customer_LinkTel,Customer_Tel,Customer_Workarea,Customer_bz,Customer_bz1,Customer_bz2,Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,Customer_Marketsell,Customer_Address,Customer_Legalperson,Customer_Linkqq,Customer_RegistId,Customer_Website,Customer_Website_visit,Customer_Company_size,Customer_InvoiceType_Code,Customer_Marketstyle,Customer_Purchasbudget,Customer_PurchasCycle,Customer_IsActive,Customer_Type,IndustryTypeNo,Quote_Id,VirualName,Cusername,lev) as ( select a.Customer_Id,a.Customer_Quote_name,a.Customer_Name,a.Customer_Code,a.Customer_Linkman,a.Customer_LinkTel,a.Customer_Tel,a.Customer_Workarea,a.Customer_bz,a.Customer_bz1,a.Customer_bz2,a.Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,a.Customer_Marketsell,a.Customer_Address,a.Customer_Legalperson,a.Customer_Linkqq,a.Customer_RegistId,a.Customer_Website,a.Customer_Website_visit,a.Customer_Company_size,a.Customer_InvoiceType_Code,a.Customer_Marketstyle,a.Customer_Purchasbudget,a.Customer_PurchasCycle,a.Customer_IsActive,a.Customer_Type,a.IndustryTypeNo,a.Quote_Id,a.VirualName,a.Cusername,0 as lev from Customer_tb a where Customer_Id in (select Customer_Id from Customer_tb where Quote_Id={0}) union all select b.Customer_Id,b.Customer_Quote_name,b.Customer_Name,b.Customer_Code,b.Customer_Linkman,b.Customer_LinkTel,b.Customer_Tel,b.Customer_Workarea,b.Customer_bz,b.Customer_bz1,b.Customer_bz2,b.Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,b.Customer_Marketsell,b.Customer_Address,Customer_Legalperson,Customer_Linkqq,Customer_RegistId,Customer_Website,Customer_Website_visit,Customer_Company_size,Customer_InvoiceType_Code,Customer_Marketstyle,Customer_Purchasbudget,Customer_PurchasCycle,Customer_IsActive,b.Customer_Type,b.IndustryTypeNo,b.Quote_Id,b.VirualName,b.Cusername,lev+1 as lev from Customer_tb b,customer_temp c where b.Customer_Id=c.Quote_Id) select * from customer_temp", EscapeSqlLiteral(parid));
+            string sqlVirualname = Holders.SingleArgFormatter.Format("with customer_temp(Customer_Id,Customer_Quote_name,Customer_Name,Customer_Code,Customer_Linkman,Customer_LinkTel,Customer_Tel,Customer_Workarea,Customer_bz,Customer_bz1,Customer_bz2,Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,Customer_Marketsell,Customer_Address,Customer_Legalperson,Customer_Linkqq,Customer_RegistId,Customer_Website,Customer_Website_visit,Customer_Company_size,Customer_InvoiceType_Code,Customer_Marketstyle,Customer_Purchasbudget,Customer_PurchasCycle,Customer_IsActive,Customer_Type,IndustryTypeNo,Quote_Id,VirualName,Cusername,lev) as ( select a.Customer_Id,a.Customer_Quote_name,a.Customer_Name,a.Customer_Code,a.Customer_Linkman,a.Customer_LinkTel,a.Customer_Tel,a.Customer_Workarea,a.Customer_bz,a.Customer_bz1,a.Customer_bz2,a.Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,a.Customer_Marketsell,a.Customer_Address,a.Customer_Legalperson,a.Customer_Linkqq,a.Customer_RegistId,a.Customer_Website,a.Customer_Website_visit,a.Customer_Company_size,a.Customer_InvoiceType_Code,a.Customer_Marketstyle,a.Customer_Purchasbudget,a.Customer_PurchasCycle,a.Customer_IsActive,a.Customer_Type,a.IndustryTypeNo,a.Quote_Id,a.VirualName,a.Cusername,0 as lev from Customer_tb a where Customer_Id in (select Customer_Id from Customer_tb where Quote_Id={0}) union all select b.Customer_Id,b.Customer_Quote_name,b.Customer_Name,b.Customer_Code,b.Customer_Linkman,b.Customer_LinkTel,b.Customer_Tel,b.Customer_Workarea,b.Customer_bz,b.Customer_bz1,b.Customer_bz2,b.Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,b.Customer_Marketsell,b.Customer_Address,Customer_Legalperson,Customer_Linkqq,Customer_RegistId,Customer_Website,Customer_Website_visit,Customer_Company_size,Customer_InvoiceType_Code,Customer_Marketstyle,Customer_Purchasbudget,Customer_PurchasCycle,Customer_IsActive,b.Customer_Type,b.IndustryTypeNo,b.Quote_Id,b.VirualName,b.Cusername,lev+1 as lev from Customer_tb b,customer_temp c where b.Customer_Id=c.Quote_Id) select * from customer_temp", EscapeSqlLiteral(parid));
             return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sqlVirualname));
         }
 
@@ -216,7 +216,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override bool DelTrade(int Nub, string DBName)
         {
-            string sql = Holders.SingletonHolder80.Format("delete from BaseOrder_tb where Order_Id={0} and TimeStamper is null", (object)Nub);
+            string sql = Holders.SingleArgFormatter.Format("delete from BaseOrder_tb where Order_Id={0} and TimeStamper is null", (object)Nub);
             return (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql) > Holders.IntConstants.Get(203384) ? Holders.IntConstants.Get(203392) : Holders.IntConstants.Get(203388)) != 0;
         }
 

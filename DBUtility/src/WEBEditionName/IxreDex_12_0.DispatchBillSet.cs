@@ -50,9 +50,9 @@ namespace DBUtility.WEBEditionName
 					text4 = text4 + string.Format(StringResources.GetString(1215580), new object[IntConstants.Get(215544)]);
 				}
 			}
-			text3 = text3 + SingletonHolder29.Build(this, IntConstants.Get(215548) != 0, StringResources.GetString(1217550), StringResources.GetString(1465255), data.BtypeID);
-			text3 = text3 + SingletonHolder29.Build(this, IntConstants.Get(215552) != 0, StringResources.GetString(119805), StringResources.GetString(2224496), data.EtypeID);
-			text3 = text3 + SingletonHolder29.Build(this, IntConstants.Get(215556) != 0, StringResources.GetString(119805), StringResources.GetString(2125496), data.KtypeID);
+			text3 = text3 + IdListWhereClauseBuilder.Build(this, IntConstants.Get(215548) != 0, StringResources.GetString(1217550), StringResources.GetString(1465255), data.BtypeID);
+			text3 = text3 + IdListWhereClauseBuilder.Build(this, IntConstants.Get(215552) != 0, StringResources.GetString(119805), StringResources.GetString(2224496), data.EtypeID);
+			text3 = text3 + IdListWhereClauseBuilder.Build(this, IntConstants.Get(215556) != 0, StringResources.GetString(119805), StringResources.GetString(2125496), data.KtypeID);
 			text4 = text4 + WhereClauseBuilder.Build(this, IntConstants.Get(215560) != 0, StringResources.GetString(119805), StringResources.GetString(1217624), data.DispatchUserID);
 			if ((string.IsNullOrEmpty(data.BillCode) ? 1 : 0) == IntConstants.Get(215564))
 			{
@@ -78,7 +78,7 @@ namespace DBUtility.WEBEditionName
 			string sqlstring = string.Format(sql, obj);
 			DataSet dataSet = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlstring, parameters);
 			DataTable dataTable = dataSet.Tables[IntConstants.Get(215632)];
-			Total = (int)SelfInstanceHolder057.GetCellText(dataTable.Rows[IntConstants.Get(215636)], IntConstants.Get(215640));
+			Total = (int)DataRowIndexReader.GetCellText(dataTable.Rows[IntConstants.Get(215636)], IntConstants.Get(215640));
 			return dataSet.Tables[IntConstants.Get(215644)];
 		}
 	}

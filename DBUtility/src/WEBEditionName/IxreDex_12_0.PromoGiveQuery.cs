@@ -10,31 +10,31 @@ namespace DBUtility.WEBEditionName
 			string text = string.Empty;
 			if ((string.IsNullOrEmpty(ptypeId) ? 1 : 0) == IntConstants.Get(210276))
 			{
-				text = text + SingletonHolder80.Format(StringResources.GetString(771533), EscapeSqlText(ptypeId));
+				text = text + SingleArgFormatter.Format(StringResources.GetString(771533), EscapeSqlText(ptypeId));
 			}
 			if ((string.IsNullOrEmpty(strDateLD) ? 1 : 0) == IntConstants.Get(210280))
 			{
-				text = text + SingletonHolder80.Format(StringResources.GetString(820780), EscapeSqlText(strDateLD));
+				text = text + SingleArgFormatter.Format(StringResources.GetString(820780), EscapeSqlText(strDateLD));
 			}
 			if ((string.IsNullOrEmpty(endDateLD) ? 1 : 0) == IntConstants.Get(210284))
 			{
-				text = text + SingletonHolder80.Format(StringResources.GetString(820869), EscapeSqlText(endDateLD));
+				text = text + SingleArgFormatter.Format(StringResources.GetString(820869), EscapeSqlText(endDateLD));
 			}
 			if ((string.IsNullOrEmpty(strDateCX) ? 1 : 0) == IntConstants.Get(210288))
 			{
-				text = text + SingletonHolder80.Format(StringResources.GetString(771746), EscapeSqlText(strDateCX));
+				text = text + SingleArgFormatter.Format(StringResources.GetString(771746), EscapeSqlText(strDateCX));
 			}
 			if ((string.IsNullOrEmpty(endDateCX) ? 1 : 0) == IntConstants.Get(210292))
 			{
-				text = text + SingletonHolder80.Format(StringResources.GetString(771799), EscapeSqlText(endDateCX));
+				text = text + SingleArgFormatter.Format(StringResources.GetString(771799), EscapeSqlText(endDateCX));
 			}
 			if ((string.IsNullOrEmpty(saleitemid) ? 1 : 0) == IntConstants.Get(210296))
 			{
-				text = text + SingletonHolder80.Format(StringResources.GetString(820958), EscapeSqlText(saleitemid));
+				text = text + SingleArgFormatter.Format(StringResources.GetString(820958), EscapeSqlText(saleitemid));
 			}
 			if ((string.IsNullOrEmpty(promoName) ? 1 : 0) == IntConstants.Get(210300))
 			{
-				text = text + SingletonHolder80.Format(StringResources.GetString(821011), EscapeSqlText(promoName));
+				text = text + SingleArgFormatter.Format(StringResources.GetString(821011), EscapeSqlText(promoName));
 			}
 			string arg = string.Format(StringResources.GetString(3415274), text, (object)page, (object)pageSize);
 			string arg2 = string.Format(StringResources.GetString(830322), text);

@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
                         {
                             cellText = Convert.ToString(cellValue);
                         }
-                        dbValue = InstanceHolder0247.Format(helper.GetSingle(lookupSql + cellText + StringResources.GetString(18361)));
+                        dbValue = ObjectTextFormatter.Format(helper.GetSingle(lookupSql + cellText + StringResources.GetString(18361)));
                         string pageSqlFormat = StringResources.GetString(3471473);
                         object[] pageArgs = new object[IntConstants.Get(212328)];
                         pageArgs[IntConstants.Get(212332)] = pagesize;

@@ -61,7 +61,7 @@ namespace DBUtility.WEBEditionName
 				{
 					while (enumerator.MoveNext())
 					{
-						DataRow row = (DataRow)Inflorescence.Current(enumerator);
+						DataRow row = (DataRow)EnumeratorCurrentReader.Current(enumerator);
 						if ((string.IsNullOrEmpty(Convert.ToString(row[keyColumn])) ? 1 : 0) != IntConstants.Get(213032))
 						{
 							continue;
@@ -194,7 +194,7 @@ namespace DBUtility.WEBEditionName
 				}
 
 				if (table.Rows.Count == 0) return;
-				sql = SingletonHolder80.Format(StringResources.GetString(2623853), Convert.ToString(table.Rows[IntConstants.Get(213260)][StringResources.GetString(1025018)]));
+				sql = SingleArgFormatter.Format(StringResources.GetString(2623853), Convert.ToString(table.Rows[IntConstants.Get(213260)][StringResources.GetString(1025018)]));
 				table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(213264)];
 
 				string pathValue1 = Convert.ToString(table.Rows[IntConstants.Get(213268)][StringResources.GetString(1021591)]);

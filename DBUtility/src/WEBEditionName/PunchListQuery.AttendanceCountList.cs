@@ -36,7 +36,7 @@ namespace DBUtility.WEBEditionName
                 tmpTeam = tmpTeam + StringResources.GetString(682030) + teamid.Replace("'", "''") + StringResources.GetString(222094);
             }
 
-            string monthText = InstanceHolder0247.Format(month);
+            string monthText = ObjectTextFormatter.Format(month);
             char[] monthSeparators = new char[IntConstants.Get(234676)];
             monthSeparators[IntConstants.Get(234680)] = (char)IntConstants.Get(234684);
             string[] strDate = monthText.Split(monthSeparators);
@@ -82,7 +82,7 @@ namespace DBUtility.WEBEditionName
             summarySql.Append(StringResources.GetString(686011));
             summarySql.Append(StringResources.GetString(686181));
             summarySql.Append(StringResources.GetString(686353) + dw);
-            InstanceHolder0867.AppendFormat(summarySql, StringResources.GetString(686394), tmpWhere1, tmpTeam);
+            StringBuilderFormatAppender.AppendFormat(summarySql, StringResources.GetString(686394), tmpWhere1, tmpTeam);
             dBetter = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(summarySql)).Tables[IntConstants.Get(234708)];
             data = this.GetCrossTable(dBetter, StringResources.GetString(692524), StringResources.GetString(692545), StringResources.GetString(692554));
 
@@ -114,7 +114,7 @@ namespace DBUtility.WEBEditionName
             new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sb));
 
             string settingsSql = StringResources.GetString(693472);
-            InstanceHolder1158.Convert(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(settingsSql).Tables, IntConstants.Get(234740));
+            DataTablePicker.Convert(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(settingsSql).Tables, IntConstants.Get(234740));
 
             int rowIndex = IntConstants.Get(234756);
             while (rowIndex < data.Rows.Count)
@@ -150,14 +150,14 @@ namespace DBUtility.WEBEditionName
                         {
                             row[dayColumn] = "";
                         }
-                        else if (InstanceHolder0247.Format(row[dayColumn]).Trim() == StringResources.GetString(22585))
+                        else if (ObjectTextFormatter.Format(row[dayColumn]).Trim() == StringResources.GetString(22585))
                         {
                             row[dayColumn] = StringResources.GetString(693685);
                             otherTotal += IntConstants.GetDouble(234820);
                         }
-                        else if (InstanceHolder0247.Format(row[dayColumn]).Trim().Contains(StringResources.GetString(32609)))
+                        else if (ObjectTextFormatter.Format(row[dayColumn]).Trim().Contains(StringResources.GetString(32609)))
                         {
-                            string cellValue = InstanceHolder0247.Format(row[dayColumn]).Trim();
+                            string cellValue = ObjectTextFormatter.Format(row[dayColumn]).Trim();
                             char[] partSeparators = new char[IntConstants.Get(234828)];
                             partSeparators[IntConstants.Get(234832)] = (char)IntConstants.Get(234836);
                             string[] parts = cellValue.Split(partSeparators);
@@ -249,31 +249,31 @@ namespace DBUtility.WEBEditionName
                     }
                     dayNumber += IntConstants.Get(234984);
                 }
-                if (!(InstanceHolder0247.Format(row[StringResources.GetString(692524)]).Trim() == ""))
+                if (!(ObjectTextFormatter.Format(row[StringResources.GetString(692524)]).Trim() == ""))
                 {
                     if (dateSory == IntConstants.Get(234992))
                     {
                         string[] conditionParts = new string[IntConstants.Get(234996)];
                         conditionParts[IntConstants.Get(235000)] = StringResources.GetString(33373);
-                        conditionParts[IntConstants.Get(235004)] = InstanceHolder0247.Format(row[StringResources.GetString(693701)]).Trim();
+                        conditionParts[IntConstants.Get(235004)] = ObjectTextFormatter.Format(row[StringResources.GetString(693701)]).Trim();
                         conditionParts[IntConstants.Get(235008)] = StringResources.GetString(64599);
-                        conditionParts[IntConstants.Get(235012)] = InstanceHolder0247.Format(row[StringResources.GetString(693706)]).Trim();
+                        conditionParts[IntConstants.Get(235012)] = ObjectTextFormatter.Format(row[StringResources.GetString(693706)]).Trim();
                         conditionParts[IntConstants.Get(235016)] = StringResources.GetString(18361);
                         rowCondition = string.Concat(conditionParts);
                     }
                     else if (dateSory == IntConstants.Get(235020))
                     {
-                        rowCondition = StringResources.GetString(33373) + InstanceHolder0247.Format(row[StringResources.GetString(693701)]).Trim() + StringResources.GetString(18361);
+                        rowCondition = StringResources.GetString(33373) + ObjectTextFormatter.Format(row[StringResources.GetString(693701)]).Trim() + StringResources.GetString(18361);
                     }
                     else if (dateSory == IntConstants.Get(235024))
                     {
                         string[] conditionParts = new string[IntConstants.Get(235028)];
                         conditionParts[IntConstants.Get(235032)] = StringResources.GetString(33373);
-                        conditionParts[IntConstants.Get(235036)] = InstanceHolder0247.Format(row[StringResources.GetString(693701)]).Trim();
+                        conditionParts[IntConstants.Get(235036)] = ObjectTextFormatter.Format(row[StringResources.GetString(693701)]).Trim();
                         conditionParts[IntConstants.Get(235040)] = StringResources.GetString(64599);
-                        conditionParts[IntConstants.Get(235044)] = InstanceHolder0247.Format(row[StringResources.GetString(693706)]).Trim();
+                        conditionParts[IntConstants.Get(235044)] = ObjectTextFormatter.Format(row[StringResources.GetString(693706)]).Trim();
                         conditionParts[IntConstants.Get(235048)] = StringResources.GetString(64599);
-                        conditionParts[IntConstants.Get(235052)] = InstanceHolder0247.Format(row[StringResources.GetString(693711)]).Trim();
+                        conditionParts[IntConstants.Get(235052)] = ObjectTextFormatter.Format(row[StringResources.GetString(693711)]).Trim();
                         conditionParts[IntConstants.Get(235056)] = StringResources.GetString(18361);
                         rowCondition = string.Concat(conditionParts);
                     }
@@ -289,109 +289,109 @@ namespace DBUtility.WEBEditionName
 
                     string[] pair = new string[IntConstants.Get(235060)];
                     pair[IntConstants.Get(235064)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235068)] = InstanceHolder0247.Format(row[StringResources.GetString(692524)]).Trim();
+                    pair[IntConstants.Get(235068)] = ObjectTextFormatter.Format(row[StringResources.GetString(692524)]).Trim();
                     pair[IntConstants.Get(235072)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235076)] = InstanceHolder0247.Format(row[StringResources.GetString(694645)]).Trim();
+                    pair[IntConstants.Get(235076)] = ObjectTextFormatter.Format(row[StringResources.GetString(694645)]).Trim();
                     pair[IntConstants.Get(235080)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
                     pair = new string[IntConstants.Get(235084)];
                     pair[IntConstants.Get(235088)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235092)] = InstanceHolder0247.Format(row[StringResources.GetString(693716)]).Trim();
+                    pair[IntConstants.Get(235092)] = ObjectTextFormatter.Format(row[StringResources.GetString(693716)]).Trim();
                     pair[IntConstants.Get(235096)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235100)] = InstanceHolder0247.Format(row[StringResources.GetString(694670)]).Trim();
+                    pair[IntConstants.Get(235100)] = ObjectTextFormatter.Format(row[StringResources.GetString(694670)]).Trim();
                     pair[IntConstants.Get(235104)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
-                    sb.Append(StringResources.GetString(33373) + InstanceHolder0247.Format(row[StringResources.GetString(694675)]).Trim() + StringResources.GetString(28792));
+                    sb.Append(StringResources.GetString(33373) + ObjectTextFormatter.Format(row[StringResources.GetString(694675)]).Trim() + StringResources.GetString(28792));
 
                     pair = new string[IntConstants.Get(235108)];
                     pair[IntConstants.Get(235112)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235116)] = InstanceHolder0247.Format(row[StringResources.GetString(694680)]).Trim();
+                    pair[IntConstants.Get(235116)] = ObjectTextFormatter.Format(row[StringResources.GetString(694680)]).Trim();
                     pair[IntConstants.Get(235120)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235124)] = InstanceHolder0247.Format(row[StringResources.GetString(694685)]).Trim();
+                    pair[IntConstants.Get(235124)] = ObjectTextFormatter.Format(row[StringResources.GetString(694685)]).Trim();
                     pair[IntConstants.Get(235128)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
                     pair = new string[IntConstants.Get(235132)];
                     pair[IntConstants.Get(235136)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235140)] = InstanceHolder0247.Format(row[StringResources.GetString(694690)]).Trim();
+                    pair[IntConstants.Get(235140)] = ObjectTextFormatter.Format(row[StringResources.GetString(694690)]).Trim();
                     pair[IntConstants.Get(235144)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235148)] = InstanceHolder0247.Format(row[StringResources.GetString(694695)]).Trim();
+                    pair[IntConstants.Get(235148)] = ObjectTextFormatter.Format(row[StringResources.GetString(694695)]).Trim();
                     pair[IntConstants.Get(235152)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
                     pair = new string[IntConstants.Get(235156)];
                     pair[IntConstants.Get(235160)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235164)] = InstanceHolder0247.Format(row[StringResources.GetString(694700)]).Trim();
+                    pair[IntConstants.Get(235164)] = ObjectTextFormatter.Format(row[StringResources.GetString(694700)]).Trim();
                     pair[IntConstants.Get(235168)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235172)] = InstanceHolder0247.Format(row[StringResources.GetString(694705)]).Trim();
+                    pair[IntConstants.Get(235172)] = ObjectTextFormatter.Format(row[StringResources.GetString(694705)]).Trim();
                     pair[IntConstants.Get(235176)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
                     pair = new string[IntConstants.Get(235180)];
                     pair[IntConstants.Get(235184)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235188)] = InstanceHolder0247.Format(row[StringResources.GetString(694710)]).Trim();
+                    pair[IntConstants.Get(235188)] = ObjectTextFormatter.Format(row[StringResources.GetString(694710)]).Trim();
                     pair[IntConstants.Get(235192)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235196)] = InstanceHolder0247.Format(row[StringResources.GetString(24340)]).Trim();
+                    pair[IntConstants.Get(235196)] = ObjectTextFormatter.Format(row[StringResources.GetString(24340)]).Trim();
                     pair[IntConstants.Get(235200)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
                     pair = new string[IntConstants.Get(235204)];
                     pair[IntConstants.Get(235208)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235212)] = InstanceHolder0247.Format(row[StringResources.GetString(24768)]).Trim();
+                    pair[IntConstants.Get(235212)] = ObjectTextFormatter.Format(row[StringResources.GetString(24768)]).Trim();
                     pair[IntConstants.Get(235216)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235220)] = InstanceHolder0247.Format(row[StringResources.GetString(694715)]).Trim();
+                    pair[IntConstants.Get(235220)] = ObjectTextFormatter.Format(row[StringResources.GetString(694715)]).Trim();
                     pair[IntConstants.Get(235224)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
                     pair = new string[IntConstants.Get(235228)];
                     pair[IntConstants.Get(235232)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235236)] = InstanceHolder0247.Format(row[StringResources.GetString(694720)]).Trim();
+                    pair[IntConstants.Get(235236)] = ObjectTextFormatter.Format(row[StringResources.GetString(694720)]).Trim();
                     pair[IntConstants.Get(235240)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235244)] = InstanceHolder0247.Format(row[StringResources.GetString(694725)]).Trim();
+                    pair[IntConstants.Get(235244)] = ObjectTextFormatter.Format(row[StringResources.GetString(694725)]).Trim();
                     pair[IntConstants.Get(235248)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
                     pair = new string[IntConstants.Get(235252)];
                     pair[IntConstants.Get(235256)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235260)] = InstanceHolder0247.Format(row[StringResources.GetString(24732)]).Trim();
+                    pair[IntConstants.Get(235260)] = ObjectTextFormatter.Format(row[StringResources.GetString(24732)]).Trim();
                     pair[IntConstants.Get(235264)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235268)] = InstanceHolder0247.Format(row[StringResources.GetString(24520)]).Trim();
+                    pair[IntConstants.Get(235268)] = ObjectTextFormatter.Format(row[StringResources.GetString(24520)]).Trim();
                     pair[IntConstants.Get(235272)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
                     pair = new string[IntConstants.Get(235276)];
                     pair[IntConstants.Get(235280)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235284)] = InstanceHolder0247.Format(row[StringResources.GetString(694730)]).Trim();
+                    pair[IntConstants.Get(235284)] = ObjectTextFormatter.Format(row[StringResources.GetString(694730)]).Trim();
                     pair[IntConstants.Get(235288)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235292)] = InstanceHolder0247.Format(row[StringResources.GetString(694735)]).Trim();
+                    pair[IntConstants.Get(235292)] = ObjectTextFormatter.Format(row[StringResources.GetString(694735)]).Trim();
                     pair[IntConstants.Get(235296)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
-                    sb.Append(StringResources.GetString(694740) + InstanceHolder0247.Format(row[StringResources.GetString(694747)]).Trim() + StringResources.GetString(32659));
+                    sb.Append(StringResources.GetString(694740) + ObjectTextFormatter.Format(row[StringResources.GetString(694747)]).Trim() + StringResources.GetString(32659));
 
                     pair = new string[IntConstants.Get(235300)];
                     pair[IntConstants.Get(235304)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235308)] = InstanceHolder0247.Format(row[StringResources.GetString(24542)]).Trim();
+                    pair[IntConstants.Get(235308)] = ObjectTextFormatter.Format(row[StringResources.GetString(24542)]).Trim();
                     pair[IntConstants.Get(235312)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235316)] = InstanceHolder0247.Format(row[StringResources.GetString(25495)]).Trim();
+                    pair[IntConstants.Get(235316)] = ObjectTextFormatter.Format(row[StringResources.GetString(25495)]).Trim();
                     pair[IntConstants.Get(235320)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
                     pair = new string[IntConstants.Get(235324)];
                     pair[IntConstants.Get(235328)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235332)] = InstanceHolder0247.Format(row[StringResources.GetString(694752)]).Trim();
+                    pair[IntConstants.Get(235332)] = ObjectTextFormatter.Format(row[StringResources.GetString(694752)]).Trim();
                     pair[IntConstants.Get(235336)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235340)] = InstanceHolder0247.Format(row[StringResources.GetString(694757)]).Trim();
+                    pair[IntConstants.Get(235340)] = ObjectTextFormatter.Format(row[StringResources.GetString(694757)]).Trim();
                     pair[IntConstants.Get(235344)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
                     pair = new string[IntConstants.Get(235348)];
                     pair[IntConstants.Get(235352)] = StringResources.GetString(33373);
-                    pair[IntConstants.Get(235356)] = InstanceHolder0247.Format(row[StringResources.GetString(694762)]).Trim();
+                    pair[IntConstants.Get(235356)] = ObjectTextFormatter.Format(row[StringResources.GetString(694762)]).Trim();
                     pair[IntConstants.Get(235360)] = StringResources.GetString(64599);
-                    pair[IntConstants.Get(235364)] = InstanceHolder0247.Format(row[StringResources.GetString(694767)]).Trim();
+                    pair[IntConstants.Get(235364)] = ObjectTextFormatter.Format(row[StringResources.GetString(694767)]).Trim();
                     pair[IntConstants.Get(235368)] = StringResources.GetString(28792);
                     sb.Append(string.Concat(pair));
 
@@ -399,21 +399,21 @@ namespace DBUtility.WEBEditionName
                     {
                         string[] updateParts = new string[IntConstants.Get(235372)];
                         updateParts[IntConstants.Get(235376)] = StringResources.GetString(33373);
-                        updateParts[IntConstants.Get(235380)] = InstanceHolder0247.Format(row[StringResources.GetString(694772)]).Trim();
+                        updateParts[IntConstants.Get(235380)] = ObjectTextFormatter.Format(row[StringResources.GetString(694772)]).Trim();
                         updateParts[IntConstants.Get(235384)] = StringResources.GetString(64599);
-                        updateParts[IntConstants.Get(235388)] = InstanceHolder0247.Format(row[StringResources.GetString(694777)]).Trim();
+                        updateParts[IntConstants.Get(235388)] = ObjectTextFormatter.Format(row[StringResources.GetString(694777)]).Trim();
                         updateParts[IntConstants.Get(235392)] = StringResources.GetString(64599);
-                        updateParts[IntConstants.Get(235396)] = SingletonHolder1072.ToText(ref secondTotal);
+                        updateParts[IntConstants.Get(235396)] = DoubleTextConverter.ToText(ref secondTotal);
                         updateParts[IntConstants.Get(235400)] = StringResources.GetString(64599);
                         updateParts[IntConstants.Get(235404)] = stateCount.ToString();
                         updateParts[IntConstants.Get(235408)] = StringResources.GetString(64599);
-                        updateParts[IntConstants.Get(235412)] = SingletonHolder1072.ToText(ref otherTotal);
+                        updateParts[IntConstants.Get(235412)] = DoubleTextConverter.ToText(ref otherTotal);
                         updateParts[IntConstants.Get(235416)] = StringResources.GetString(64599);
                         updateParts[IntConstants.Get(235420)] = thirdCount.ToString();
                         updateParts[IntConstants.Get(235424)] = StringResources.GetString(64599);
                         updateParts[IntConstants.Get(235428)] = fourthCount.ToString();
                         updateParts[IntConstants.Get(235432)] = StringResources.GetString(511381);
-                        updateParts[IntConstants.Get(235436)] = SingletonHolder1072.ToText(ref firstTotal);
+                        updateParts[IntConstants.Get(235436)] = DoubleTextConverter.ToText(ref firstTotal);
                         updateParts[IntConstants.Get(235440)] = StringResources.GetString(222094);
                         sb.Append(string.Concat(updateParts));
                     }
@@ -421,23 +421,23 @@ namespace DBUtility.WEBEditionName
                     {
                         string[] updateParts = new string[IntConstants.Get(235444)];
                         updateParts[IntConstants.Get(235448)] = StringResources.GetString(33373);
-                        updateParts[IntConstants.Get(235452)] = InstanceHolder0247.Format(row[StringResources.GetString(694772)]).Trim();
+                        updateParts[IntConstants.Get(235452)] = ObjectTextFormatter.Format(row[StringResources.GetString(694772)]).Trim();
                         updateParts[IntConstants.Get(235456)] = StringResources.GetString(64599);
-                        updateParts[IntConstants.Get(235460)] = InstanceHolder0247.Format(row[StringResources.GetString(694777)]).Trim();
+                        updateParts[IntConstants.Get(235460)] = ObjectTextFormatter.Format(row[StringResources.GetString(694777)]).Trim();
                         updateParts[IntConstants.Get(235464)] = StringResources.GetString(32659);
                         updateParts[IntConstants.Get(235468)] = rowCondition;
                         updateParts[IntConstants.Get(235472)] = StringResources.GetString(499710);
-                        updateParts[IntConstants.Get(235476)] = SingletonHolder1072.ToText(ref secondTotal);
+                        updateParts[IntConstants.Get(235476)] = DoubleTextConverter.ToText(ref secondTotal);
                         updateParts[IntConstants.Get(235480)] = StringResources.GetString(64599);
                         updateParts[IntConstants.Get(235484)] = stateCount.ToString();
                         updateParts[IntConstants.Get(235488)] = StringResources.GetString(64599);
-                        updateParts[IntConstants.Get(235492)] = SingletonHolder1072.ToText(ref otherTotal);
+                        updateParts[IntConstants.Get(235492)] = DoubleTextConverter.ToText(ref otherTotal);
                         updateParts[IntConstants.Get(235496)] = StringResources.GetString(64599);
                         updateParts[IntConstants.Get(235500)] = thirdCount.ToString();
                         updateParts[IntConstants.Get(235504)] = StringResources.GetString(64599);
                         updateParts[IntConstants.Get(235508)] = fourthCount.ToString();
                         updateParts[IntConstants.Get(235512)] = StringResources.GetString(511381);
-                        updateParts[IntConstants.Get(235516)] = SingletonHolder1072.ToText(ref firstTotal);
+                        updateParts[IntConstants.Get(235516)] = DoubleTextConverter.ToText(ref firstTotal);
                         updateParts[IntConstants.Get(235520)] = StringResources.GetString(222094);
                         sb.Append(string.Concat(updateParts));
                     }

@@ -108,7 +108,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetTodayBillTotalWithMap(string btypeid, string DBName)
         {
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.SingletonHolder80.Create(Holders.StringResources.GetString(3869427), EscapeSqlLiteral(btypeid))).Tables[Holders.IntConstants.Get(218668)];
+            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.SingleArgFormatter.Create(Holders.StringResources.GetString(3869427), EscapeSqlLiteral(btypeid))).Tables[Holders.IntConstants.Get(218668)];
         }
 
         public override DataTable GetCustomerInfoWithMap(string btypeid, string DBName)

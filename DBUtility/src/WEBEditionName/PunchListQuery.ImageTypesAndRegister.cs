@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
         public override bool IsImgType(string typename, string DBName)
         {
 
-            string sql = SingletonHolder80.Format(StringResources.GetString(725091), EscapeSqlText(typename));
+            string sql = SingleArgFormatter.Format(StringResources.GetString(725091), EscapeSqlText(typename));
 
             DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(236488)];
 

@@ -75,7 +75,7 @@ namespace DBUtility.WEBEditionName
             sbLayer.Append(StringResources.GetString(878291));
             sbLayer.Append(StringResources.GetString(878346));
             sbLayer.Append(StringResources.GetString(878401));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(sbLayer));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(sbLayer));
 
             sbLayer = new StringBuilder();
             // Inserts are built and executed only when the source table has rows, so an empty
@@ -94,47 +94,47 @@ namespace DBUtility.WEBEditionName
                     values[IntConstants.Get(245356)] = StringResources.GetString(878678);
                     // Every column value has its quotes doubled, and a null value becomes an empty
                     // string, because the values are joined straight into the insert text.
-                    values[IntConstants.Get(245360)] = (InstanceHolder0247.Format(sourceRow[StringResources.GetString(878701)]) ?? string.Empty).Replace("'", "''");
+                    values[IntConstants.Get(245360)] = (ObjectTextFormatter.Format(sourceRow[StringResources.GetString(878701)]) ?? string.Empty).Replace("'", "''");
                     values[IntConstants.Get(245364)] = separator;
-                    values[IntConstants.Get(245368)] = (InstanceHolder0247.Format(sourceRow[StringResources.GetString(878712)]) ?? string.Empty).Replace("'", "''");
+                    values[IntConstants.Get(245368)] = (ObjectTextFormatter.Format(sourceRow[StringResources.GetString(878712)]) ?? string.Empty).Replace("'", "''");
                     values[IntConstants.Get(245372)] = separator;
-                    values[IntConstants.Get(245376)] = (InstanceHolder0247.Format(sourceRow[StringResources.GetString(878721)]) ?? string.Empty).Replace("'", "''");
+                    values[IntConstants.Get(245376)] = (ObjectTextFormatter.Format(sourceRow[StringResources.GetString(878721)]) ?? string.Empty).Replace("'", "''");
                     values[IntConstants.Get(245380)] = separator;
-                    values[IntConstants.Get(245384)] = (InstanceHolder0247.Format(sourceRow[StringResources.GetString(878738)]) ?? string.Empty).Replace("'", "''");
+                    values[IntConstants.Get(245384)] = (ObjectTextFormatter.Format(sourceRow[StringResources.GetString(878738)]) ?? string.Empty).Replace("'", "''");
                     values[IntConstants.Get(245388)] = separator;
-                    values[IntConstants.Get(245392)] = (InstanceHolder0247.Format(sourceRow[StringResources.GetString(878753)]) ?? string.Empty).Replace("'", "''");
+                    values[IntConstants.Get(245392)] = (ObjectTextFormatter.Format(sourceRow[StringResources.GetString(878753)]) ?? string.Empty).Replace("'", "''");
                     values[IntConstants.Get(245396)] = separator;
-                    values[IntConstants.Get(245400)] = (InstanceHolder0247.Format(sourceRow[StringResources.GetString(878770)]) ?? string.Empty).Replace("'", "''");
+                    values[IntConstants.Get(245400)] = (ObjectTextFormatter.Format(sourceRow[StringResources.GetString(878770)]) ?? string.Empty).Replace("'", "''");
                     values[IntConstants.Get(245404)] = separator;
-                    values[IntConstants.Get(245408)] = (InstanceHolder0247.Format(sourceRow[StringResources.GetString(692554)]) ?? string.Empty).Replace("'", "''");
+                    values[IntConstants.Get(245408)] = (ObjectTextFormatter.Format(sourceRow[StringResources.GetString(692554)]) ?? string.Empty).Replace("'", "''");
                     values[IntConstants.Get(245412)] = separator;
-                    values[IntConstants.Get(245416)] = (InstanceHolder0247.Format(sourceRow[StringResources.GetString(878789)]) ?? string.Empty).Replace("'", "''");
+                    values[IntConstants.Get(245416)] = (ObjectTextFormatter.Format(sourceRow[StringResources.GetString(878789)]) ?? string.Empty).Replace("'", "''");
                     values[IntConstants.Get(245420)] = separator;
-                    values[IntConstants.Get(245424)] = (InstanceHolder0247.Format(sourceRow[StringResources.GetString(878753)]) ?? string.Empty).Replace("'", "''");
+                    values[IntConstants.Get(245424)] = (ObjectTextFormatter.Format(sourceRow[StringResources.GetString(878753)]) ?? string.Empty).Replace("'", "''");
                     values[IntConstants.Get(245428)] = separator;
                     // Every staged row carries the requested image type.
                     values[IntConstants.Get(245432)] = (imgType ?? string.Empty).Replace("'", "''");
                     values[IntConstants.Get(245436)] = StringResources.GetString(64606);
                     sbLayer.Append(string.Concat(values));
                 }
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(sbLayer));
+                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(sbLayer));
             }
 
             sbLayer = new StringBuilder();
             // This runs only after every insert has executed, so it works on the fully staged set.
             sbLayer.Append(StringResources.GetString(881889));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(sbLayer));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(sbLayer));
 
             sbLayer = new StringBuilder();
             sbLayer.Append(StringResources.GetString(879261));
             // The image list is read only after staging is complete.
-            DataTable dtList = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(InstanceHolder0247.Format(sbLayer)).Tables[IntConstants.Get(245468)];
+            DataTable dtList = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(ObjectTextFormatter.Format(sbLayer)).Tables[IntConstants.Get(245468)];
 
             List<Belrator_UpimageModel> modelList = new List<Belrator_UpimageModel>();
             // A null table or a table with no rows skips the loop and leaves modelList empty.
             if ((dtList == null ? IntConstants.Get(245476) : (dtList.Rows.Count > IntConstants.Get(245472) ? 1 : 0)) != 0)
             {
-                Belrator_UpimageModel QueryModel = UpimageModelHolder.Upimage;
+                Belrator_UpimageModel QueryModel = NullUpimageModel.Upimage;
 
                 for (int i = IntConstants.Get(245480); i < dtList.Rows.Count; i += IntConstants.Get(245504))
                 {
@@ -142,22 +142,22 @@ namespace DBUtility.WEBEditionName
 
                     // Only rows whose column equals this fixed value become models; all other rows
                     // are skipped.
-                    if (InstanceHolder0247.Format(listRow[StringResources.GetString(878738)]) == StringResources.GetString(22588))
+                    if (ObjectTextFormatter.Format(listRow[StringResources.GetString(878738)]) == StringResources.GetString(22588))
                     {
                         QueryModel = new Belrator_UpimageModel();
-                        QueryModel.pvalue = InstanceHolder0247.Format(listRow[StringResources.GetString(879362)]);
+                        QueryModel.pvalue = ObjectTextFormatter.Format(listRow[StringResources.GetString(879362)]);
                         // The display value is two columns joined by a fixed separator.
-                        QueryModel.txtUrl = InstanceHolder0247.Format(listRow[StringResources.GetString(878804)]) + StringResources.GetString(879373) + InstanceHolder0247.Format(listRow[StringResources.GetString(878721)]);
-                        QueryModel.babtitle = InstanceHolder0247.Format(listRow[StringResources.GetString(878804)]);
+                        QueryModel.txtUrl = ObjectTextFormatter.Format(listRow[StringResources.GetString(878804)]) + StringResources.GetString(879373) + ObjectTextFormatter.Format(listRow[StringResources.GetString(878721)]);
+                        QueryModel.babtitle = ObjectTextFormatter.Format(listRow[StringResources.GetString(878804)]);
 
                         // One detail query runs per qualifying image, so the query count grows
                         // with the list size. The key has its quotes doubled before it is spliced
                         // in.
-                        string detailSql = StringResources.GetString(879392) + ((InstanceHolder0247.Format(listRow[StringResources.GetString(878721)]) ?? string.Empty).Replace("'", "''")) + StringResources.GetString(879497);
+                        string detailSql = StringResources.GetString(879392) + ((ObjectTextFormatter.Format(listRow[StringResources.GetString(878721)]) ?? string.Empty).Replace("'", "''")) + StringResources.GetString(879497);
                         DataTable dtDetail = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(detailSql).Tables[IntConstants.Get(245484)];
 
                         List<Belrator_UpimageDetaModel> tempList = new List<Belrator_UpimageDetaModel>();
-                        Belrator_UpimageDetaModel czModel = UpimageDetailHolder.Detail;
+                        Belrator_UpimageDetaModel czModel = NullUpimageDetail.Detail;
                         // An image with no detail rows is still added, with an empty detail list.
                         if ((dtDetail == null ? IntConstants.Get(245492) : (dtDetail.Rows.Count > IntConstants.Get(245488) ? 1 : 0)) != 0)
                         {
@@ -166,12 +166,12 @@ namespace DBUtility.WEBEditionName
                                 var detailRow = dtDetail.Rows[j];
 
                                 czModel = new Belrator_UpimageDetaModel();
-                                czModel.BType = InstanceHolder0247.Format(detailRow[StringResources.GetString(878701)]);
-                                czModel.BaSTypeid = InstanceHolder0247.Format(detailRow[StringResources.GetString(878753)]);
-                                czModel.baFilePath = InstanceHolder0247.Format(detailRow[StringResources.GetString(878770)]);
-                                czModel.baTitle = InstanceHolder0247.Format(detailRow[StringResources.GetString(692554)]);
-                                czModel.baDesc = InstanceHolder0247.Format(detailRow[StringResources.GetString(878789)]);
-                                QueryModel.viewId = InstanceHolder0247.Format(listRow[StringResources.GetString(878721)]);
+                                czModel.BType = ObjectTextFormatter.Format(detailRow[StringResources.GetString(878701)]);
+                                czModel.BaSTypeid = ObjectTextFormatter.Format(detailRow[StringResources.GetString(878753)]);
+                                czModel.baFilePath = ObjectTextFormatter.Format(detailRow[StringResources.GetString(878770)]);
+                                czModel.baTitle = ObjectTextFormatter.Format(detailRow[StringResources.GetString(692554)]);
+                                czModel.baDesc = ObjectTextFormatter.Format(detailRow[StringResources.GetString(878789)]);
+                                QueryModel.viewId = ObjectTextFormatter.Format(listRow[StringResources.GetString(878721)]);
                                 // Each detail takes the caller's imgType and pagetype rather than
                                 // values from the row.
                                 czModel.publicId = imgType;
@@ -191,7 +191,7 @@ namespace DBUtility.WEBEditionName
             // The statement that ran conditionally at the start now runs unconditionally, so
             // staged data does not outlive this call.
             sbLayer.Append(StringResources.GetString(877827));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(InstanceHolder0247.Format(sbLayer));
+            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(sbLayer));
 
             return modelList;
         }

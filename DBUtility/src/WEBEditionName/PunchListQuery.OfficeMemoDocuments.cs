@@ -44,7 +44,7 @@ namespace DBUtility.WEBEditionName
 		}
 		public override DataTable GetCusNoteList(int page, int pagesize, ref int count, string customerid, string DBName)
 		{
-			count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(SingletonHolder80.Format(StringResources.GetString(495887), EscapeSqlLiteral(customerid)));
+			count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(SingleArgFormatter.Format(StringResources.GetString(495887), EscapeSqlLiteral(customerid)));
 			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(496243), pagesize, EscapeSqlLiteral(customerid), page)).Tables[IntConstants.Get(229340)];
 		}
 		public override DataTable GetScheduleList(int page, int pagesize, ref int count, string begindate, string enddate, string userid, string fullname, string DBName)

@@ -30,7 +30,7 @@ namespace DBUtility.WEBEditionName
 
                 pageSql = string.Format(StringResources.GetString(3797642), where, (page - IntConstants.Get(216352)) * pageSize + IntConstants.Get(216356), page * pageSize);
                 commandTimeout = null;
-                result = SentinelHolder39.Query(context, pageSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216360));
+                result = DataTableQueryRunner.Query(context, pageSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216360));
             }
             finally
             {
@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
             string suffix = "";
             if ((string.IsNullOrEmpty(BillCode) ? 1 : 0) == IntConstants.Get(216364))
             {
-                where = where + SingletonHolder80.Format(StringResources.GetString(2291660), BillCode.Replace("'", "''"));
+                where = where + SingleArgFormatter.Format(StringResources.GetString(2291660), BillCode.Replace("'", "''"));
             }
 
             DbContext layerContext = DbConnectionProvider.Default.Create(DBName);
@@ -61,7 +61,7 @@ namespace DBUtility.WEBEditionName
             {
                 layerSql = string.Format(StringResources.GetString(1307474), new object[IntConstants.Get(216368)]);
                 commandTimeout = null;
-                layers = SentinelHolder39.Query(layerContext, layerSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216372));
+                layers = DataTableQueryRunner.Query(layerContext, layerSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216372));
             }
             finally
             {
@@ -141,7 +141,7 @@ namespace DBUtility.WEBEditionName
                     pageArgs[IntConstants.Get(216484)] = Page * PageSize;
                     pageSql = string.Format(StringResources.GetString(3803703), pageArgs);
                     commandTimeout = null;
-                    result = SentinelHolder39.Query(pageContext, pageSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216488));
+                    result = DataTableQueryRunner.Query(pageContext, pageSql, null, null, commandTimeout, (CommandType)IntConstants.Get(216488));
                 }
                 finally
                 {

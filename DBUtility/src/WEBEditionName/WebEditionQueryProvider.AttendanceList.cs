@@ -17,17 +17,17 @@ namespace DBUtility.WEBEditionName
                 string[] strArray = new string[IntConstants.Get(104508)];
                 strArray[IntConstants.Get(104512)] = str;
                 strArray[IntConstants.Get(104516)] = StringResources.GetString(1969738);
-                strArray[IntConstants.Get(104520)] = InstanceHolder0247.Format(starttime);
+                strArray[IntConstants.Get(104520)] = ObjectTextFormatter.Format(starttime);
                 strArray[IntConstants.Get(104524)] = StringResources.GetString(366979);
-                strArray[IntConstants.Get(104528)] = InstanceHolder0247.Format(endtime);
+                strArray[IntConstants.Get(104528)] = ObjectTextFormatter.Format(endtime);
                 strArray[IntConstants.Get(104532)] = StringResources.GetString(28787);
                 str = string.Concat(strArray);
                 strArray = new string[IntConstants.Get(104536)];
                 strArray[IntConstants.Get(104540)] = str2;
                 strArray[IntConstants.Get(104544)] = StringResources.GetString(1969738);
-                strArray[IntConstants.Get(104548)] = InstanceHolder0247.Format(starttime);
+                strArray[IntConstants.Get(104548)] = ObjectTextFormatter.Format(starttime);
                 strArray[IntConstants.Get(104552)] = StringResources.GetString(366979);
-                strArray[IntConstants.Get(104556)] = InstanceHolder0247.Format(endtime);
+                strArray[IntConstants.Get(104556)] = ObjectTextFormatter.Format(endtime);
                 strArray[IntConstants.Get(104560)] = StringResources.GetString(28787);
                 str2 = string.Concat(strArray);
             }

@@ -43,11 +43,11 @@ namespace DBUtility.WEBEditionName
             {
                 if (selType == StringResources.GetString(22588))
                 {
-                    wsql = SingletonHolder80.Format(StringResources.GetString(679713), EscapeSqlValue(nameORcode));
+                    wsql = SingleArgFormatter.Format(StringResources.GetString(679713), EscapeSqlValue(nameORcode));
                 }
                 else
                 {
-                    wsql = SingletonHolder80.Format(StringResources.GetString(1968850), EscapeSqlValue(nameORcode));
+                    wsql = SingleArgFormatter.Format(StringResources.GetString(1968850), EscapeSqlValue(nameORcode));
                 }
             }
 

@@ -153,7 +153,7 @@ namespace DBUtility.WEBEditionName
         }
         public override DataTable GetTodayBillTotalWithMap(string btypeid,string DBName)
         {
-            string tempSql = SingletonHolder80.Format(StringResources.GetString(1572880), EscapeSqlLiteral(btypeid));
+            string tempSql = SingleArgFormatter.Format(StringResources.GetString(1572880), EscapeSqlLiteral(btypeid));
             return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(tempSql).Tables[IntConstants.Get(84268)];
         }
         public override DataTable GetCustomerInfoWithMap(string btypeid,string DBName)

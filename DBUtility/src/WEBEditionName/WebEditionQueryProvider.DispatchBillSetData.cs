@@ -102,9 +102,9 @@ namespace DBUtility.WEBEditionName
             // Each keyword condition is built by the shared helper. The fragment goes into the
             // driver-side or flatbed-side clause, and that choice decides where it lands in the
             // template.
-            driverContent = driverContent + Holders.SingletonHolder29.Build(this, Holders.IntConstants.Get(117732) != 0, Holders.StringResources.GetString(1217550), Holders.StringResources.GetString(1465255), data.BtypeID);
-            driverContent = driverContent + Holders.SingletonHolder29.Build(this, Holders.IntConstants.Get(117736) != 0, Holders.StringResources.GetString(119805), Holders.StringResources.GetString(2224496), data.EtypeID);
-            driverContent = driverContent + Holders.SingletonHolder29.Build(this, Holders.IntConstants.Get(117740) != 0, Holders.StringResources.GetString(119805), Holders.StringResources.GetString(2125496), data.KtypeID);
+            driverContent = driverContent + Holders.IdListWhereClauseBuilder.Build(this, Holders.IntConstants.Get(117732) != 0, Holders.StringResources.GetString(1217550), Holders.StringResources.GetString(1465255), data.BtypeID);
+            driverContent = driverContent + Holders.IdListWhereClauseBuilder.Build(this, Holders.IntConstants.Get(117736) != 0, Holders.StringResources.GetString(119805), Holders.StringResources.GetString(2224496), data.EtypeID);
+            driverContent = driverContent + Holders.IdListWhereClauseBuilder.Build(this, Holders.IntConstants.Get(117740) != 0, Holders.StringResources.GetString(119805), Holders.StringResources.GetString(2125496), data.KtypeID);
             flatbedContent = flatbedContent + Holders.WhereClauseBuilder.Build(this, Holders.IntConstants.Get(117744) != 0, Holders.StringResources.GetString(119805), Holders.StringResources.GetString(1217624), data.DispatchUserID);
             // This clause is added only when the keyword field passes the emptiness test. Its
             // parameter below is always bound, whether or not the clause is used.
@@ -149,7 +149,7 @@ namespace DBUtility.WEBEditionName
 
             // Total is read from a different table of the same result than the returned rows.
             // Callers get it through the ref argument, and it is overwritten on every call.
-            Total = (int)Holders.SelfInstanceHolder057.Get(dt.Rows[Holders.IntConstants.Get(117820)], Holders.IntConstants.Get(117824));  //获取查询出来的总条数
+            Total = (int)Holders.DataRowIndexReader.Get(dt.Rows[Holders.IntConstants.Get(117820)], Holders.IntConstants.Get(117824));  //获取查询出来的总条数
 
             // The page of rows is taken by a fixed table index. Changing the template's statement
             // order changes which table comes back here.

@@ -40,7 +40,7 @@ namespace DBUtility.WEBEditionName
                 {
                     while (rowEnumerator.MoveNext())
                     {
-                        DataRow row = (DataRow)Inflorescence.Current(rowEnumerator);
+                        DataRow row = (DataRow)EnumeratorCurrentReader.Current(rowEnumerator);
                         if ((string.IsNullOrEmpty(Convert.ToString(row[StringResources.GetString(1021670)])) ? 1 : 0) != IntConstants.Get(115112))
                         {
                             continue;
@@ -166,7 +166,7 @@ namespace DBUtility.WEBEditionName
                 }
 
                 if (table.Rows.Count == 0) return;
-                sql = SingletonHolder80.Format(StringResources.GetString(1024116), Convert.ToString(table.Rows[IntConstants.Get(115368)][StringResources.GetString(1025018)]));
+                sql = SingleArgFormatter.Format(StringResources.GetString(1024116), Convert.ToString(table.Rows[IntConstants.Get(115368)][StringResources.GetString(1025018)]));
                 table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(115372)];
                 string firstValue = Convert.ToString(table.Rows[IntConstants.Get(115376)][StringResources.GetString(1021591)]);
                 string secondValue = Convert.ToString(table.Rows[IntConstants.Get(115380)][StringResources.GetString(1021630)]);

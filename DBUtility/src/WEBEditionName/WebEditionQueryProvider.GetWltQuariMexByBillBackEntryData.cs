@@ -31,7 +31,7 @@ namespace DBUtility.WEBEditionName
             {
                 SQLStr = string.Format(StringResources.GetString(1307474), new object[IntConstants.Get(118364)]);
                 commandTimeout = null;
-                dtWltLiBang = SentinelHolder39.Query(mydb, SQLStr, null, null, commandTimeout, (CommandType)IntConstants.Get(118368));
+                dtWltLiBang = DataTableQueryRunner.Query(mydb, SQLStr, null, null, commandTimeout, (CommandType)IntConstants.Get(118368));
             }
             finally
             {
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
                     SQLStr = string.Format(StringResources.GetString(2293512), pageArgs);
 
                     commandTimeout = null;
-                    dtUnStorageUnionLiBang = SentinelHolder39.Query(pageDb, SQLStr, null, null, commandTimeout, (CommandType)IntConstants.Get(118488));
+                    dtUnStorageUnionLiBang = DataTableQueryRunner.Query(pageDb, SQLStr, null, null, commandTimeout, (CommandType)IntConstants.Get(118488));
                 }
                 finally
                 {

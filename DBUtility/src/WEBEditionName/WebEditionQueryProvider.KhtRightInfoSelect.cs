@@ -167,7 +167,7 @@ namespace DBUtility.WEBEditionName
                     }
 
                     string CountSql = "";
-                    // Supplier mode unions the real suppliers of UseType SiteId with the distinct
+                    // HelperDataSetQuery mode unions the real suppliers of UseType SiteId with the distinct
                     // tbpdu names not already in tbkh_c0. Those extra rows all carry SiteId as
                     // CsId and an empty code.
                     if (data.IsSupplier)

@@ -144,7 +144,7 @@ namespace DBUtility.WEBEditionName
             {
                 wherePerson = wherePerson + StringResources.GetString(682030) + ((teamid ?? "").Replace("'", "''")) + StringResources.GetString(222094);
             }
-            string monthText = InstanceHolder0247.Format(month);
+            string monthText = ObjectTextFormatter.Format(month);
             char[] monthSplitter = new char[IntConstants.Get(200872)];
             monthSplitter[IntConstants.Get(200876)] = (char)IntConstants.Get(200880);
             string[] monthArr = monthText.Split(monthSplitter);
@@ -191,7 +191,7 @@ namespace DBUtility.WEBEditionName
             queerys.Append(StringResources.GetString(686011));
             queerys.Append(StringResources.GetString(686181));
             queerys.Append(StringResources.GetString(686353) + xbWhere);
-            InstanceHolder0867.AppendFormat(queerys, StringResources.GetString(686394), monthStr, wherePerson);
+            StringBuilderFormatAppender.AppendFormat(queerys, StringResources.GetString(686394), monthStr, wherePerson);
             personList = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(queerys)).Tables[IntConstants.Get(200904)];
             returnDt = this.GetCrossTable(personList, StringResources.GetString(692524), StringResources.GetString(692545), StringResources.GetString(692554));
 
@@ -226,7 +226,7 @@ namespace DBUtility.WEBEditionName
             while (i < returnDt.Rows.Count)
             {
                 var row = returnDt.Rows[i];
-                Func<string, string> cellText = name => InstanceHolder0247.Format(row[name]).Trim();
+                Func<string, string> cellText = name => ObjectTextFormatter.Format(row[name]).Trim();
                 Func<string, string> sqlText = name => cellText(name).Replace("'", "''");
                 double weekend = IntConstants.GetDouble(200956);
                 double sick = IntConstants.GetDouble(200964);
@@ -514,17 +514,17 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.Get(201580)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(201584)] = sqlText(StringResources.GetString(694777));
                         totals[IntConstants.Get(201588)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(201592)] = SingletonHolder1072.ToText(ref sick);
+                        totals[IntConstants.Get(201592)] = DoubleTextConverter.ToText(ref sick);
                         totals[IntConstants.Get(201596)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(201600)] = late.ToString();
                         totals[IntConstants.Get(201604)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(201608)] = SingletonHolder1072.ToText(ref dayLength);
+                        totals[IntConstants.Get(201608)] = DoubleTextConverter.ToText(ref dayLength);
                         totals[IntConstants.Get(201612)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(201616)] = leave.ToString();
                         totals[IntConstants.Get(201620)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(201624)] = qingjia.ToString();
                         totals[IntConstants.Get(201628)] = StringResources.GetString(511381);
-                        totals[IntConstants.Get(201632)] = SingletonHolder1072.ToText(ref weekend);
+                        totals[IntConstants.Get(201632)] = DoubleTextConverter.ToText(ref weekend);
                         totals[IntConstants.Get(201636)] = StringResources.GetString(222094);
                         queryBuilder.Append(string.Concat(totals));
                     }
@@ -538,17 +538,17 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.Get(201660)] = StringResources.GetString(32659);
                         totals[IntConstants.Get(201664)] = middleN;
                         totals[IntConstants.Get(201668)] = StringResources.GetString(499710);
-                        totals[IntConstants.Get(201672)] = SingletonHolder1072.ToText(ref sick);
+                        totals[IntConstants.Get(201672)] = DoubleTextConverter.ToText(ref sick);
                         totals[IntConstants.Get(201676)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(201680)] = late.ToString();
                         totals[IntConstants.Get(201684)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(201688)] = SingletonHolder1072.ToText(ref dayLength);
+                        totals[IntConstants.Get(201688)] = DoubleTextConverter.ToText(ref dayLength);
                         totals[IntConstants.Get(201692)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(201696)] = leave.ToString();
                         totals[IntConstants.Get(201700)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(201704)] = qingjia.ToString();
                         totals[IntConstants.Get(201708)] = StringResources.GetString(511381);
-                        totals[IntConstants.Get(201712)] = SingletonHolder1072.ToText(ref weekend);
+                        totals[IntConstants.Get(201712)] = DoubleTextConverter.ToText(ref weekend);
                         totals[IntConstants.Get(201716)] = StringResources.GetString(222094);
                         queryBuilder.Append(string.Concat(totals));
                     }

@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName
         public bool CreatePromoPtype(string DBName) 
         {
             string sql_exists = StringResources.GetString(785718);
-            string exists = InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql_exists));
+            string exists = ObjectTextFormatter.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql_exists));
             if (exists == StringResources.GetString(22588)) 
             {
                 return IntConstants.Get(107596) != 0;
@@ -66,7 +66,7 @@ namespace DBUtility.WEBEditionName
         public bool CreatePromoEtype(string DBName) 
         {
             string sql_exists = StringResources.GetString(790582);
-            string exists = InstanceHolder0247.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql_exists));
+            string exists = ObjectTextFormatter.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql_exists));
             if (exists == StringResources.GetString(22588)) 
             {
                 return IntConstants.Get(107776) != 0;

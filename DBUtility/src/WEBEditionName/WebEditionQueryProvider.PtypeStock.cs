@@ -100,10 +100,10 @@ namespace DBUtility.WEBEditionName {
             // This statement runs before the stock select below, so the select sees any rows it
             // has changed.
             int num =
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(InstanceHolder0247.Format(stringBuilder28));
+                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(ObjectTextFormatter.Format(stringBuilder28));
             // The main query is the fixed prefix followed by everything appended to stringBuilder,
             // filters included.
-            string stockSql = StringResources.GetString(755558) + InstanceHolder0247.Format(stringBuilder);
+            string stockSql = StringResources.GetString(755558) + ObjectTextFormatter.Format(stringBuilder);
             System.Data.DataSet dataSet =
                 new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(stockSql);
             // This second select reads back the rows the count comes from. It must run after the
@@ -133,7 +133,7 @@ namespace DBUtility.WEBEditionName {
             // result is replaced by the requested page, and the count table is dropped. Callers
             // get only the page rows; the total is in count.
             result =
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(InstanceHolder0247.Format(tabName)).Tables[IntConstants.Get(106328)];
+                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(ObjectTextFormatter.Format(tabName)).Tables[IntConstants.Get(106328)];
             return result;
         }
 

@@ -51,7 +51,7 @@ namespace DBUtility.WEBEditionName
                 wStr = string.Concat(StringResources.GetString(139251), data.InputCode, StringResources.GetString(139251));
                 // The same parameter object is shared by the check, count and page queries, so all
                 // three see the same parent, search code and TS.
-                var wExtra = InstanceHolder1256.Create(str1, wStr, data.TS);
+                var wExtra = TypeSearchParameters.Create(str1, wStr, data.TS);
 
                 // The existence check and the extra filter apply only when TS has a value; without
                 // TS the listing is unfiltered by it.
@@ -117,7 +117,7 @@ namespace DBUtility.WEBEditionName
 
                 var str1 = string.IsNullOrWhiteSpace(data.ParTypeId) ? StringResources.GetString(22585) : data.ParTypeId;
                 wStr = string.Concat(StringResources.GetString(139251), data.InputCode, StringResources.GetString(139251));
-                var wExtra = InstanceHolder1256.Create(str1, wStr, data.TS);
+                var wExtra = TypeSearchParameters.Create(str1, wStr, data.TS);
 
                 if (data.TS.HasValue)
                 {
@@ -177,7 +177,7 @@ namespace DBUtility.WEBEditionName
 
                 var str1 = string.IsNullOrWhiteSpace(data.ParTypeId) ? StringResources.GetString(22585) : data.ParTypeId;
                 wStr = string.Concat(StringResources.GetString(139251), data.InputCode, StringResources.GetString(139251));
-                var wExtra = InstanceHolder1256.Create(str1, wStr, data.TS);
+                var wExtra = TypeSearchParameters.Create(str1, wStr, data.TS);
 
                 if (data.TS.HasValue)
                 {
@@ -233,7 +233,7 @@ namespace DBUtility.WEBEditionName
 
                 var str1 = string.IsNullOrWhiteSpace(data.ParTypeId) ? StringResources.GetString(22585) : data.ParTypeId;
                 wStr = string.Concat(StringResources.GetString(139251), data.InputCode, StringResources.GetString(139251));
-                var wExtra = InstanceHolder1256.Create(str1, wStr, data.TS);
+                var wExtra = TypeSearchParameters.Create(str1, wStr, data.TS);
 
                 if (data.TS.HasValue)
                 {

@@ -18,16 +18,16 @@ namespace EVTAVIA.Controllers
         }
 
         /// <summary>
-        /// The view comes from SingletonHolder1329 built on this controller, not from View().
+        /// The view comes from ControllerViewFactory built on this controller, not from View().
         /// </summary>
         public ActionResult AlertUserConfiguration()
         {
-            return SingletonHolder1329.GetView(this);
+            return ControllerViewFactory.GetView(this);
         }
 
         public ActionResult FrontDeskGlobalConfiguration()
         {
-            return SingletonHolder1329.GetView(this);
+            return ControllerViewFactory.GetView(this);
         }
     }
 }

@@ -31,7 +31,7 @@ namespace EVTAVIA.Controllers
             // the default row below.
             DataTable cnfg = BaseWEBEditionName.GetInstance(LoginTicket.Read(this.Request).EditionName).GetUserConfigurationByHtml(LoginTicket.Read(this.Request).DbName, StringResources.GetErrorMessage(512436));
 
-            string userip = SingletonHolder06611.Call(this.Request.UserHostAddress);
+            string userip = ValueStringConverter.Call(this.Request.UserHostAddress);
             int addressPart = IntConstants.Get(129936);
             // The extra row is added only when the client address equals the value derived from
             // addressPart. Other clients see only the stored settings.
@@ -62,36 +62,36 @@ namespace EVTAVIA.Controllers
             for (int n = 0; n < cnfg.Rows.Count; n++)
             {
                 DataRow row = cnfg.Rows[n];
-                string key = SingletonHolder06611.Call(row[keyColumn]);
+                string key = ValueStringConverter.Call(row[keyColumn]);
                 if (key == StringResources.GetErrorMessage(512532))
                 {
-                    threePartConfig = SingletonHolder06611.Call(row[valueColumn]);
+                    threePartConfig = ValueStringConverter.Call(row[valueColumn]);
                 }
                 if (key == StringResources.GetErrorMessage(512553))
                 {
-                    twoPartConfig = SingletonHolder06611.Call(row[valueColumn]);
+                    twoPartConfig = ValueStringConverter.Call(row[valueColumn]);
                 }
                 if (key == StringResources.GetErrorMessage(512805))
                 {
-                    plainConfig = SingletonHolder06611.Call(row[valueColumn]);
+                    plainConfig = ValueStringConverter.Call(row[valueColumn]);
                 }
                 if (key == StringResources.GetErrorMessage(513011))
                 {
                     // The row itself is rewritten, so the table handed to the view at the end
                     // holds the mapped value, not the stored one. Only an exact match maps to the
                     // first result. Any other value, including an empty one, maps to the second.
-                    row[valueColumn] = (SingletonHolder06611.Call(row[valueColumn]) == StringResources.GetErrorMessage(513038)) ? StringResources.GetErrorMessage(513078) : StringResources.GetErrorMessage(513063);
-                    flagConfig = SingletonHolder06611.Call(row[valueColumn]);
+                    row[valueColumn] = (ValueStringConverter.Call(row[valueColumn]) == StringResources.GetErrorMessage(513038)) ? StringResources.GetErrorMessage(513078) : StringResources.GetErrorMessage(513063);
+                    flagConfig = ValueStringConverter.Call(row[valueColumn]);
                 }
                 if (key == StringResources.GetErrorMessage(513228))
                 {
                     // The same in-place remapping applies as for the previous toggle.
-                    row[valueColumn] = (SingletonHolder06611.Call(row[valueColumn]) == StringResources.GetErrorMessage(165278)) ? StringResources.GetErrorMessage(513259) : StringResources.GetErrorMessage(512796);
-                    switchConfig = SingletonHolder06611.Call(row[valueColumn]);
+                    row[valueColumn] = (ValueStringConverter.Call(row[valueColumn]) == StringResources.GetErrorMessage(165278)) ? StringResources.GetErrorMessage(513259) : StringResources.GetErrorMessage(512796);
+                    switchConfig = ValueStringConverter.Call(row[valueColumn]);
                 }
                 if (key == StringResources.GetErrorMessage(513920))
                 {
-                    queryConfig = SingletonHolder06611.Call(row[valueColumn]);
+                    queryConfig = ValueStringConverter.Call(row[valueColumn]);
                 }
             }
 

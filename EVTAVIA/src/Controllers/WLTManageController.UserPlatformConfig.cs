@@ -40,8 +40,8 @@ namespace EVTAVIA.Controllers
             DataTable dt = dh.ExecuteDataSet(SE).Tables[0];
             System.Data.EnumerableRowCollection<System.Data.DataRow> rdt = dt.AsEnumerable();
 
-            List<System.Data.DataRow> r_user = rdt.Where(t => SingletonHolder06611.Execute(t[StringResources.GetErrorMessage(815447)]) == StringResources.GetErrorMessage(815466)).ToList();
-            List<System.Data.DataRow> r_other = dt.AsEnumerable().Where(t => SingletonHolder06611.Execute(t[StringResources.GetErrorMessage(815447)]) == StringResources.GetErrorMessage(815479)).ToList();
+            List<System.Data.DataRow> r_user = rdt.Where(t => ValueStringConverter.Execute(t[StringResources.GetErrorMessage(815447)]) == StringResources.GetErrorMessage(815466)).ToList();
+            List<System.Data.DataRow> r_other = dt.AsEnumerable().Where(t => ValueStringConverter.Execute(t[StringResources.GetErrorMessage(815447)]) == StringResources.GetErrorMessage(815479)).ToList();
 
             DataTable r_dt = dt.Clone();
 
@@ -69,10 +69,10 @@ namespace EVTAVIA.Controllers
 
             try { 
 
-                using (DbContext dbContext = SingletonHolder0689.Invoke(ConnectionStringProvider.Invoke(), LoginTicket.Read(this.Request).DbName))
+                using (DbContext dbContext = DbContextCreator.Invoke(ConnectionStringProvider.Invoke(), LoginTicket.Read(this.Request).DbName))
                 {
                     String PrepareSql = string.Format(StringResources.GetErrorMessage(742064), new object[IntConstants.Get(171404)]);
-                    IndigoToken.Invoke(dbContext, PrepareSql, null, null, null, null);
+                    ContextSqlExecutor.Invoke(dbContext, PrepareSql, null, null, null, null);
                 }
 
                 int totalProperty = IntConstants.Get(171408);
@@ -106,7 +106,7 @@ namespace EVTAVIA.Controllers
                 String PageSql = string.Format(PageFormat, PageArgs);
 
                 DataTable ReDt = new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteDataSet(PageSql).Tables[IntConstants.Get(171444)];
-                return JsonConvert.SerializeObject(InstanceHolder0932.Invoke(
+                return JsonConvert.SerializeObject(WebResultFactory.Invoke(
                         IntConstants.Get(171448), InstanceHolder067.Invoke(ReDt, totalProperty)));
             }
             catch (Exception e1) {

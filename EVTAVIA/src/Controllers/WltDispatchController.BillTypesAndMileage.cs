@@ -25,7 +25,7 @@ namespace EVTAVIA.Controllers
             int? timeout = null;
             try
             {
-                db = SingletonHolder0689.Invoke(ConnectionStringProvider.Invoke(), LoginTicket.Read(this.Request).DbName);
+                db = DbContextCreator.Invoke(ConnectionStringProvider.Invoke(), LoginTicket.Read(this.Request).DbName);
                 try
                 {
                     where = "";
@@ -65,7 +65,7 @@ namespace EVTAVIA.Controllers
                     // returns. If the query throws, the result keeps its earlier code until the
                     // catch block sets the error.
                     result.code = IntConstants.Get(125764);
-                    SingletonHolder00614.Call(result, table);
+                    WebResultDataSetter.Call(result, table);
                     return JsonConvert.SerializeObject(result);
                 }
                 finally
@@ -86,7 +86,7 @@ namespace EVTAVIA.Controllers
                 // the data is replaced with an empty fallback, so callers always get a serialized
                 // result.
                 result.msg = ex.Message;
-                SingletonHolder00614.Call(result, new DataTable());
+                WebResultDataSetter.Call(result, new DataTable());
                 return JsonConvert.SerializeObject(result);
             }
         }
@@ -103,7 +103,7 @@ namespace EVTAVIA.Controllers
             int? timeout = null;
             try
             {
-                db = SingletonHolder0689.Invoke(ConnectionStringProvider.Invoke(), LoginTicket.Read(this.Request).DbName);
+                db = DbContextCreator.Invoke(ConnectionStringProvider.Invoke(), LoginTicket.Read(this.Request).DbName);
                 try
                 {
                     // The statement is built from a format string and a freshly created argument
@@ -149,7 +149,7 @@ namespace EVTAVIA.Controllers
                 // the query above.
                 global::DBUtility.PhoneInterface.BasePhoneInterface phone = PhoneFactory.CreatePhone(LoginTicket.Read(this.Request).EditionName);
                 DataTable table = phone.GetDispatchCarInfo(query);
-                SingletonHolder00614.Call(result, table);
+                WebResultDataSetter.Call(result, table);
                 result.code = IntConstants.Get(125780);
                 return JsonConvert.SerializeObject(result);
             }
@@ -158,7 +158,7 @@ namespace EVTAVIA.Controllers
                 result.msg = ex.Message;
                 // On failure the data is set to a fixed message instead of a table, so clients
                 // have to check the result code before reading the data as rows.
-                SingletonHolder00614.Call(result, StringResources.GetErrorMessage(466363));
+                WebResultDataSetter.Call(result, StringResources.GetErrorMessage(466363));
                 return JsonConvert.SerializeObject(result);
             }
         }
@@ -216,8 +216,8 @@ namespace EVTAVIA.Controllers
                         Type[] typeArguments = new Type[IntConstants.Get(125800)];
                         typeArguments[IntConstants.Get(125804)] = typeof(System.Collections.Generic.List<EVTAVIA.Controllers.WltDispatchController.DeviceImeiMileageStat>);
                         CSharpArgumentInfo[] deserializeArgs = new CSharpArgumentInfo[IntConstants.Get(125808)];
-                        deserializeArgs[IntConstants.Get(125812)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125816), StringHolder.Text);
-                        deserializeArgs[IntConstants.Get(125820)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125824), StringHolder.Text);
+                        deserializeArgs[IntConstants.Get(125812)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125816), BlankText.Text);
+                        deserializeArgs[IntConstants.Get(125820)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125824), BlankText.Text);
                         DynamicCallSites.DeserializeSite = CallSite<Func<CallSite, Type, object, object>>.Create(Binder.InvokeMember((CSharpBinderFlags)IntConstants.Get(125796), StringResources.GetErrorMessage(90030), typeArguments, typeof(EVTAVIA.Controllers.WltDispatchController), deserializeArgs));
                     }
                     Func<CallSite, Type, object, object> deserializeTarget = DynamicCallSites.DeserializeSite.Target;
@@ -227,9 +227,9 @@ namespace EVTAVIA.Controllers
                     if (DynamicCallSites.OuterCharSite == null)
                     {
                         CSharpArgumentInfo[] outerArgs = new CSharpArgumentInfo[IntConstants.Get(125832)];
-                        outerArgs[IntConstants.Get(125836)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125840), StringHolder.Text);
-                        outerArgs[IntConstants.Get(125844)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125848), StringHolder.Text);
-                        DynamicCallSites.OuterCharSite = CallSite<Func<CallSite, object, char, object>>.Create(SelfInstanceHolder065.Invoke(
+                        outerArgs[IntConstants.Get(125836)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125840), BlankText.Text);
+                        outerArgs[IntConstants.Get(125844)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125848), BlankText.Text);
+                        DynamicCallSites.OuterCharSite = CallSite<Func<CallSite, object, char, object>>.Create(InvokeMemberBinderFactory.Invoke(
                             (CSharpBinderFlags)IntConstants.Get(125828),
                             StringResources.GetErrorMessage(90065),
                             null,
@@ -242,9 +242,9 @@ namespace EVTAVIA.Controllers
                     if (DynamicCallSites.InnerCharSite == null)
                     {
                         CSharpArgumentInfo[] innerArgs = new CSharpArgumentInfo[IntConstants.Get(125856)];
-                        innerArgs[IntConstants.Get(125860)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125864), StringHolder.Text);
-                        innerArgs[IntConstants.Get(125868)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125872), StringHolder.Text);
-                        DynamicCallSites.InnerCharSite = CallSite<Func<CallSite, object, char, object>>.Create(SelfInstanceHolder065.Invoke(
+                        innerArgs[IntConstants.Get(125860)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125864), BlankText.Text);
+                        innerArgs[IntConstants.Get(125868)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125872), BlankText.Text);
+                        DynamicCallSites.InnerCharSite = CallSite<Func<CallSite, object, char, object>>.Create(InvokeMemberBinderFactory.Invoke(
                             (CSharpBinderFlags)IntConstants.Get(125852),
                             StringResources.GetErrorMessage(90065),
                             null,
@@ -257,8 +257,8 @@ namespace EVTAVIA.Controllers
                     if (DynamicCallSites.DataSite == null)
                     {
                         CSharpArgumentInfo[] dataArgs = new CSharpArgumentInfo[IntConstants.Get(125880)];
-                        dataArgs[IntConstants.Get(125884)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125888), StringHolder.Text);
-                        DynamicCallSites.DataSite = CallSite<Func<CallSite, object, object>>.Create(SelfInstanceHolder065.Invoke(
+                        dataArgs[IntConstants.Get(125884)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)IntConstants.Get(125888), BlankText.Text);
+                        DynamicCallSites.DataSite = CallSite<Func<CallSite, object, object>>.Create(InvokeMemberBinderFactory.Invoke(
                             (CSharpBinderFlags)IntConstants.Get(125876),
                             StringResources.GetErrorMessage(90074),
                             null,
@@ -271,11 +271,11 @@ namespace EVTAVIA.Controllers
                     // the list type through the cached sites. Reversing the two trims changes
                     // which characters are removed, because the outer pass runs on what the inner
                     // pass has already left.
-                    object data = SingletonHolder0463.Call(DynamicCallSites.DataSite.Target, DynamicCallSites.DataSite, SingletonHolder09313.Call(msg));
+                    object data = SingleArgCallSiteInvoker.Call(DynamicCallSites.DataSite.Target, DynamicCallSites.DataSite, PayDataReader.Call(msg));
                     object trimmedInner = StaticHolder105.Call(innerTarget, innerSite, data, (char)IntConstants.Get(125892));
                     object trimmedOuter = StaticHolder105.Call(outerTarget, outerSite, trimmedInner, (char)IntConstants.Get(125896));
-                    object deserialized = ProtectedMarker031.Call(deserializeTarget, deserializeSite, jsonConvertType, trimmedOuter);
-                    List<WltDispatchController.DeviceImeiMileageStat> stats = InstanceHolder92.Call(convertTarget, convertSite, deserialized);
+                    object deserialized = CallSiteInvoker.Call(deserializeTarget, deserializeSite, jsonConvertType, trimmedOuter);
+                    List<WltDispatchController.DeviceImeiMileageStat> stats = MileageStatListConverter.Call(convertTarget, convertSite, deserialized);
 
                     // Group by the key derived from each record and reduce each group to one
                     // total, so a device that shows up in several records of the range yields a
@@ -285,12 +285,12 @@ namespace EVTAVIA.Controllers
                         .GroupBy(x => new ImeiKey<string>(x.DeviceImei))
                         .Select<IGrouping<ImeiKey<string>, WltDispatchController.DeviceImeiMileageStat>, ImeiMileageTotal<string, decimal>>(SelectorCache.MileageGroupSelector.ToTotal)
                         .ToList();
-                    SingletonHolder00614.Call(result, totals);
+                    WebResultDataSetter.Call(result, totals);
                     response = JsonConvert.SerializeObject(result);
                 }
                 else
                 {
-                    SingletonHolder00614.Call(result, msg.desc);
+                    WebResultDataSetter.Call(result, msg.desc);
                     response = JsonConvert.SerializeObject(result);
                 }
             }
@@ -299,7 +299,7 @@ namespace EVTAVIA.Controllers
                 result.msg = ex.Message;
                 // On failure the data is set to a fixed message. The response variable is assigned
                 // on every path, so the single return at the end always has a value.
-                SingletonHolder00614.Call(result, StringResources.GetErrorMessage(466542));
+                WebResultDataSetter.Call(result, StringResources.GetErrorMessage(466542));
                 response = JsonConvert.SerializeObject(result);
             }
             return response;

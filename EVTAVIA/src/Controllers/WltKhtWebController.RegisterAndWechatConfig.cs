@@ -234,7 +234,7 @@ namespace EVTAVIA.Controllers
             {
                 // The full exception text is written only to the debug trace; the caller still
                 // gets an empty string.
-                string error = "SaveBelratorZTInfo ex : " + ((ex == null) ? StringHolder.Text : ex.ToString());
+                string error = "SaveBelratorZTInfo ex : " + ((ex == null) ? BlankText.Text : ex.ToString());
                 Tracer.Debug(error);
                 return "";
             }     

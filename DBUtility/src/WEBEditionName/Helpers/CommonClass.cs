@@ -2,7 +2,7 @@ using System.Data;
 
 namespace DBUtility
 {
-    /// <summary>Shared pieces of the web editions' queries (also read by Holders.SentinelHolder41).</summary>
+    /// <summary>Shared pieces of the web editions' queries (also read by Holders.ChineseSpellConverter).</summary>
     internal static class CommonClass
     {
         /// <summary>Pinyin initials of Chinese text.</summary>

@@ -1,0 +1,10 @@
+using DBUtility;
+
+namespace Holders
+{
+    /// <summary>The DB helper bound to an account-set database (the factory's GetDbHelper).</summary>
+    public static class AccountDbHelperFactory
+    {
+        public static DbHelperSQL Serialize(DbHelperFactory factory, string dbName) => new DbHelperSQL(PubConstant.GetConnectionString(dbName), dbName);
+    }
+}

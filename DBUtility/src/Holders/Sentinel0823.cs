@@ -1,8 +1,0 @@
-namespace Holders
-{
-    /// <summary>The query's parameter object (Dapper reads its property name).</summary>
-    public static class Sentinel0823
-    {
-        public static object Wrap(string pTypeID) => new { PTypeID = pTypeID };
-    }
-}

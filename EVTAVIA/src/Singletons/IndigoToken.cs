@@ -1,9 +1,0 @@
-using DBUtility;
-
-namespace Singletons
-{
-    public static class IndigoToken
-    {
-        public static int Invoke(DbContext db, string sql, object param, object transaction, object timeout, System.Data.CommandType? commandType) => db.ExecuteNonQuery(sql, param, transaction, timeout, commandType);
-    }
-}

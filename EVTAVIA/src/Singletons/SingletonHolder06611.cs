@@ -1,8 +1,0 @@
-namespace Singletons
-{
-    public static class SingletonHolder06611
-    {
-        public static string Call(object value) => System.Convert.ToString(value);
-        public static string Execute(object value) => System.Convert.ToString(value);
-    }
-}

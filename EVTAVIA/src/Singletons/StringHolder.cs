@@ -1,8 +1,0 @@
-namespace Singletons
-{
-    /// <summary>The absent text: the name of an unnamed argument, the text of a missing exception.</summary>
-    public static class StringHolder
-    {
-        public const string Text = null;
-    }
-}
