@@ -200,7 +200,7 @@ namespace DBUtility.PhoneInterface
                     logtemp[102] = StringResources.GetString(322555);
                     sign = string.Concat(logtemp);
                 }
-                flag = new DbHelperSQL(PubConstant.GetConnectionString(cus.DbName), cus.DbName).ExecuteSql(sign) > 0;
+                flag = DtHelper.GetWebSQLHelper(cus.DbName).ExecuteSql(sign) > 0;
             }
             catch
             {

@@ -13,14 +13,14 @@ namespace DBUtility.PhoneInterface
             string firstResult = "";
             string secondResult = "";
             string firstQuery = StringResources.GetString(5662468) + EscapeSqlText(back.LoginID) + StringResources.GetString(18361);
-            firstResult = Convert.ToString(new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(firstQuery).Tables[IntConstants.Get(275512)].Rows[IntConstants.Get(275516)][StringResources.GetString(878770)]);
+            firstResult = Convert.ToString(DtHelper.GetWebSQLHelper(back.DbName).Query(firstQuery).Tables[IntConstants.Get(275512)].Rows[IntConstants.Get(275516)][StringResources.GetString(878770)]);
 
             string secondQuery = StringResources.GetString(5662579) + EscapeSqlText(back.BillIndex.KTypeID) + StringResources.GetString(18361);
             if (back.EditionName.Contains(StringResources.GetString(24335)))
             {
                 secondQuery = StringResources.GetString(5662678) + EscapeSqlText(back.BillIndex.KTypeID) + StringResources.GetString(18361);
             }
-            secondResult = Convert.ToString(new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(secondQuery).Tables[IntConstants.Get(275520)].Rows[IntConstants.Get(275524)][StringResources.GetString(358857)]);
+            secondResult = Convert.ToString(DtHelper.GetWebSQLHelper(back.DbName).Query(secondQuery).Tables[IntConstants.Get(275520)].Rows[IntConstants.Get(275524)][StringResources.GetString(358857)]);
 
             string insertFormat = StringResources.GetString(5662805);
             object[] insertArgs = new object[IntConstants.Get(275528)];
@@ -64,7 +64,7 @@ namespace DBUtility.PhoneInterface
             List<string> statements = new List<string>();
             statements.Add(mainStatement);
             statements.Add(itemStatements);
-            object executeResult = SqlTransactionRunner.Execute(new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName), statements);
+            object executeResult = SqlTransactionRunner.Execute(DtHelper.GetWebSQLHelper(back.DbName), statements);
             int affectedRows = IntConstants.Get(275640);
             if (executeResult == NullExecuteResult.Value)
             {
@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
             else
             {
                 mainStatement = SingleArgFormatter.Format(StringResources.GetString(5668493), EscapeSqlText(back.BillIndex.BillNumber));
-                DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(mainStatement).Tables[IntConstants.Get(275660)];
+                DataTable table = DtHelper.GetWebSQLHelper(back.DbName).Query(mainStatement).Tables[IntConstants.Get(275660)];
                 if (table.Rows.Count > IntConstants.Get(275664))
                 {
                     mainStatement = "";
@@ -97,7 +97,7 @@ namespace DBUtility.PhoneInterface
                             mainStatement = mainStatement + string.Format(StringResources.GetString(5669330), Convert.ToString(table.Rows[row][StringResources.GetString(31161)]), EscapeSqlText(back.BillIndex.BillNumber));
                         }
                     }
-                    new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).ExecuteSql(mainStatement);
+                    DtHelper.GetWebSQLHelper(back.DbName).ExecuteSql(mainStatement);
                 }
                 return IntConstants.Get(275676) != 0;
             }

@@ -46,7 +46,7 @@ namespace DBUtility.PhoneInterface
             query[IntConstants.Get(274560)] = StringResources.GetString(5646095);
             string sql = string.Format(string.Concat(query), command);
 
-            DataTable dt = QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), ObjectTextFormatter.Format(sql), InstanceHolder034.Create());
+            DataTable dt = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(sql), InstanceHolder034.Create());
             if (dt.Rows.Count > IntConstants.Get(274564))
             {
                 if ((dt.Columns.Contains(StringResources.GetString(5646269)) ? 1 : 0) == IntConstants.Get(274568))
@@ -59,7 +59,7 @@ namespace DBUtility.PhoneInterface
                     if ((string.IsNullOrEmpty(Convert.ToString(dt.Rows[LineCount][StringResources.GetString(5646296)])) ? 1 : 0) == IntConstants.Get(274576))
                     {
                         sql = SingleArgFormatter.Concat(StringResources.GetString(5646331), Convert.ToString(dt.Rows[LineCount][StringResources.GetString(5646296)]));
-                        DataTable insertTable = QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), ObjectTextFormatter.Format(sql), InstanceHolder034.Create());
+                        DataTable insertTable = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(sql), InstanceHolder034.Create());
                         dt.Rows[LineCount][StringResources.GetString(5646269)] = insertTable;
                     }
                 }

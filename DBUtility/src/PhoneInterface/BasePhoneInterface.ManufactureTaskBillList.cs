@@ -187,7 +187,7 @@ namespace DBUtility.PhoneInterface
             // The fixed base query comes first. The fragments collected in sql are placed after it
             // in the order they were appended.
             string query = string.Format(StringResources.GetString(5623005), sql);
-            return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).Query(query, arrPm).Tables[IntConstants.Get(274016)];
+            return DtHelper.GetWebSQLHelper(Model.DbName).Query(query, arrPm).Tables[IntConstants.Get(274016)];
         }
         /// <summary>
         /// 扫描工单号查询单据头
@@ -199,7 +199,7 @@ namespace DBUtility.PhoneInterface
             // A single parameter identifies the task order here, so this query returns the header
             // rows for that order only.
             string text = string.Format(StringResources.GetString(5625001), new object[IntConstants.Get(274028)]);
-            return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).Query(text, arrPm).Tables[IntConstants.Get(274032)];
+            return DtHelper.GetWebSQLHelper(Model.DbName).Query(text, arrPm).Tables[IntConstants.Get(274032)];
         }
     }
 }

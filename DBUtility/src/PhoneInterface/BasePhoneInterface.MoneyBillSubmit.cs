@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
     {
         public void SubmitMoneyBill(SubmitMoneyBillModel smbm, ref string Success, ref string MsgType, ref string Detail)
         {
-            if (DbHelperSQL.Exists(new DbHelperSQL(PubConstant.GetConnectionString(smbm.DbName), smbm.DbName).Connection, StringResources.GetString(5651175) + EscapeSqlValue(smbm.BillID) + StringResources.GetString(18361)))
+            if (DbHelperSQL.Exists(DtHelper.GetWebSQLHelper(smbm.DbName).Connection, StringResources.GetString(5651175) + EscapeSqlValue(smbm.BillID) + StringResources.GetString(18361)))
             {
                 Success = StringResources.GetString(22585);
                 MsgType = StringResources.GetString(28622);
@@ -31,7 +31,7 @@ namespace DBUtility.PhoneInterface
 
                 DataTable dt = InstanceHolder034.Create();
                 querySql = StringResources.GetString(5651305) + EscapeSqlValue(smbm.BillID) + StringResources.GetString(18361);
-                dt = new DbHelperSQL(PubConstant.GetConnectionString(smbm.DbName), smbm.DbName).Query(querySql).Tables[IntConstants.Get(274832)];
+                dt = DtHelper.GetWebSQLHelper(smbm.DbName).Query(querySql).Tables[IntConstants.Get(274832)];
                 if (dt.Rows.Count > IntConstants.Get(274836))
                 {
                     sArray[IntConstants.Get(274840)] = Convert.ToString(dt.Rows[IntConstants.Get(274844)][IntConstants.Get(274848)]);
@@ -140,7 +140,7 @@ namespace DBUtility.PhoneInterface
                     }
                 }
 
-                new DbHelperSQL(PubConstant.GetConnectionString(smbm.DbName), smbm.DbName).ExecuteSql(Convert.ToString(c_sb) + Convert.ToString(d_sb) + Convert.ToString(pic_sb));
+                DtHelper.GetWebSQLHelper(smbm.DbName).ExecuteSql(Convert.ToString(c_sb) + Convert.ToString(d_sb) + Convert.ToString(pic_sb));
                 Success = StringResources.GetString(22588);
                 MsgType = "";
             }

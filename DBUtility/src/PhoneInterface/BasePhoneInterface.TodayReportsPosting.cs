@@ -34,13 +34,13 @@ namespace DBUtility.PhoneInterface
                 SelectCondition = SelectCondition + StringResources.GetString(5534719) + typename + StringResources.GetString(18361);
             }
             string SqlStr = StringResources.GetString(5534750) + SelectCondition + StringResources.GetString(5534896);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(ObjectTextFormatter.Format(SqlStr)).Tables[IntConstants.Get(271808)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(ObjectTextFormatter.Format(SqlStr)).Tables[IntConstants.Get(271808)];
         }
 
         public DataTable GetUserList(string DBName, string weichatid)
         {
             string where = StringResources.GetString(5534929) + weichatid + StringResources.GetString(18361);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(ObjectTextFormatter.Format(where)).Tables[IntConstants.Get(271812)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(ObjectTextFormatter.Format(where)).Tables[IntConstants.Get(271812)];
         }
 
         public DataTable GetToDayReport(string DBName, string stradate, string enddate)
@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
             where_param[IntConstants.Get(271864)] = enddate;
             where_param[IntConstants.Get(271868)] = StringResources.GetString(5538338);
             string con = string.Concat(where_param);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(ObjectTextFormatter.Format(con)).Tables[IntConstants.Get(271872)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(ObjectTextFormatter.Format(con)).Tables[IntConstants.Get(271872)];
         }
 
         public DataTable GetToDayPaymoneyReport(string DBName, string stradate, string enddate)
@@ -72,13 +72,13 @@ namespace DBUtility.PhoneInterface
             where_param[IntConstants.Get(271892)] = enddate;
             where_param[IntConstants.Get(271896)] = StringResources.GetString(5539130);
             string con = string.Concat(where_param);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(ObjectTextFormatter.Format(con)).Tables[IntConstants.Get(271900)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(ObjectTextFormatter.Format(con)).Tables[IntConstants.Get(271900)];
         }
 
         public DataTable GetBelrator_User(string DBName, string where)
         {
             string SqlStr = StringResources.GetString(5539336) + where;
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(ObjectTextFormatter.Format(SqlStr)).Tables[IntConstants.Get(271904)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(ObjectTextFormatter.Format(SqlStr)).Tables[IntConstants.Get(271904)];
         }
 
         public DataTable AlonePosting(string LoginID, string DbName, string vchcode, string BillIndexType)
@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
         public string AloneCMPostingCheck(string Cmode, GraspBillDlyAccountObject Model)
         {
             string msg = "";
-            msg = PositionalProcedureScalarRunner.Call(new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName), StringResources.GetString(4588764), Model.Hid, Cmode, Model.IsMaxBillCodeChange, Model.AwSequence);
+            msg = PositionalProcedureScalarRunner.Call(DtHelper.GetWebSQLHelper(Model.DbName), StringResources.GetString(4588764), Model.Hid, Cmode, Model.IsMaxBillCodeChange, Model.AwSequence);
             if (msg.Contains(StringResources.GetString(5539627)))
             {
                 msg = "";
@@ -127,7 +127,7 @@ namespace DBUtility.PhoneInterface
         public DataTable AloneCMPosting(string Cmode, GraspBillDlyAccountObject Model)
         {
             DataTable receiptTable = InstanceHolder034.Create();
-            receiptTable = PositionalProcedureTableFiller.CallTable(new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName), StringResources.GetString(4588764), Model.Hid, Cmode, Model.IsMaxBillCodeChange, Model.AwSequence, InstanceHolder034.Create());
+            receiptTable = PositionalProcedureTableFiller.CallTable(DtHelper.GetWebSQLHelper(Model.DbName), StringResources.GetString(4588764), Model.Hid, Cmode, Model.IsMaxBillCodeChange, Model.AwSequence, InstanceHolder034.Create());
             return receiptTable;
         }
         /// <summary>

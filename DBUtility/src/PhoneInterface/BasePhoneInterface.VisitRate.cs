@@ -11,7 +11,7 @@ public DataTable GetBaiFangLv(string DbName, string eid, string bdate, string ed
 {
 StringBuilder stringBuilder;
 string sql = StringResources.GetString(5511663);
-string checkResult = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(sql, IntConstants.Get(270908));
+string checkResult = DtHelper.GetWebSQLHelper(DbName).GetSingleString(sql, IntConstants.Get(270908));
 string text;
 DataTable firstTable;
 DataTable secondTable;
@@ -19,7 +19,7 @@ if (checkResult == StringResources.GetString(22588))
 {
 stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5511772));
-new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder));
+DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(stringBuilder));
 }
 stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5511817));
@@ -29,14 +29,14 @@ stringBuilder.Append(StringResources.GetString(5511923));
 stringBuilder.Append(StringResources.GetString(878071));
 stringBuilder.Append(StringResources.GetString(5511982));
 stringBuilder.Append(StringResources.GetString(5512065));
-new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder));
+DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(stringBuilder));
 sql = StringResources.GetString(5512122);
-checkResult = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(sql, IntConstants.Get(270924));
+checkResult = DtHelper.GetWebSQLHelper(DbName).GetSingleString(sql, IntConstants.Get(270924));
 if (checkResult == StringResources.GetString(22588))
 {
 stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5512231));
-new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder));
+DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(stringBuilder));
 }
 stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5512276));
@@ -46,7 +46,7 @@ stringBuilder.Append(StringResources.GetString(5511923));
 stringBuilder.Append(StringResources.GetString(878071));
 stringBuilder.Append(StringResources.GetString(5512327));
 stringBuilder.Append(StringResources.GetString(5512065));
-new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder));
+DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(stringBuilder));
 text = "";
 if (eid.Trim() == "")
 {
@@ -63,7 +63,7 @@ text = text + StringResources.GetString(5512482) + preHandle(ObjectTextFormatter
 stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5512517) + text);
 stringBuilder.Append(StringResources.GetString(5512817));
-firstTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(stringBuilder)).Tables[IntConstants.Get(270940)];
+firstTable = DtHelper.GetWebSQLHelper(DbName).Query(Convert.ToString(stringBuilder)).Tables[IntConstants.Get(270940)];
 if (firstTable.Rows.Count > IntConstants.Get(270944))
 {
 for (int index = IntConstants.Get(270948); index < firstTable.Rows.Count; index += IntConstants.Get(270992))
@@ -81,7 +81,7 @@ parts[IntConstants.Get(270980)] = StringResources.GetString(64599);
 parts[IntConstants.Get(270984)] = preHandle(Convert.ToString(firstTable.Rows[index][StringResources.GetString(5513099)]));
 parts[IntConstants.Get(270988)] = StringResources.GetString(64606);
 stringBuilder.Append(string.Concat(parts));
-new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder));
+DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(stringBuilder));
 }
 }
 text = "";
@@ -103,7 +103,7 @@ stringBuilder.Append(StringResources.GetString(5513677));
 stringBuilder.Append(StringResources.GetString(5513748));
 stringBuilder.Append(StringResources.GetString(5513861) + text);
 stringBuilder.Append(StringResources.GetString(5513968));
-secondTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(stringBuilder)).Tables[IntConstants.Get(270996)];
+secondTable = DtHelper.GetWebSQLHelper(DbName).Query(Convert.ToString(stringBuilder)).Tables[IntConstants.Get(270996)];
 if (secondTable.Rows.Count > IntConstants.Get(271000))
 {
 for (int index = IntConstants.Get(271004); index < secondTable.Rows.Count; index += IntConstants.Get(271048))
@@ -121,12 +121,12 @@ parts[IntConstants.Get(271036)] = StringResources.GetString(64599);
 parts[IntConstants.Get(271040)] = preHandle(Convert.ToString(secondTable.Rows[index][StringResources.GetString(5514202)]));
 parts[IntConstants.Get(271044)] = StringResources.GetString(64606);
 stringBuilder.Append(string.Concat(parts));
-new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder));
+DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(stringBuilder));
 }
 }
 stringBuilder = new StringBuilder();
 stringBuilder.Append(StringResources.GetString(5514221));
-return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(stringBuilder)).Tables[IntConstants.Get(271052)];
+return DtHelper.GetWebSQLHelper(DbName).Query(Convert.ToString(stringBuilder)).Tables[IntConstants.Get(271052)];
 }
 
 private string preHandle(string str)

@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
         {
             string sql = "";
             sql = Holders.StringResources.GetString(1716268);
-            DataTable dataTable = DbHelperSQL.Query(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), sql, Holders.InstanceHolder034.Create());
+            DataTable dataTable = DbHelperSQL.Query(Holders.DtHelper.GetWebSQLHelper(DbName), sql, Holders.InstanceHolder034.Create());
             return dataTable.Rows[Holders.IntConstants.Get(273128)][Holders.StringResources.GetString(382916)].ToString();
         }
         /// <summary>
@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
             string sqlFormat = Holders.StringResources.GetString(5608880);
             object[] args = new object[] { EscapeSql(WorkBenchID), EscapeSql(EventTime), EscapeSql(EventID), EscapeSql(EventName), EscapeSql(EventDetailID) };
             string sql = string.Format(sqlFormat, args);
-            return Convert.ToInt32(CommonCommand.ExecuteSql(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), sql)) > 0 ? true : false;
+            return Convert.ToInt32(CommonCommand.ExecuteSql(Holders.DtHelper.GetWebSQLHelper(DbName), sql)) > 0 ? true : false;
         }
         /// <summary>
         /// 品牌信用额度
@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
         public string brandarcontrollineofcredit(string DbName)
         {
             string sql = Holders.StringResources.GetString(5619705);
-            return DbHelperSQL.GetSingle(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), sql).ToString();
+            return DbHelperSQL.GetSingle(Holders.DtHelper.GetWebSQLHelper(DbName), sql).ToString();
         }
         /// <summary>
         /// 打印处理
@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
                 _value[7] = EscapeSql(pr.BillID);
                 _value[8] = Holders.StringResources.GetString(28787);
                 string sqlStr = string.Concat(_value);
-                return Convert.ToInt32(CommonCommand.ExecuteSql(new DbHelperSQL(PubConstant.GetConnectionString(pr.DbName), pr.DbName), sqlStr)) > 0 ? true : false;
+                return Convert.ToInt32(CommonCommand.ExecuteSql(Holders.DtHelper.GetWebSQLHelper(pr.DbName), sqlStr)) > 0 ? true : false;
             }
         }
 

@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
                 sqlwhere = SingleArgFormatter.Format(StringResources.GetString(9265349), model.LoginID);
             }
             DataTable dataTable_kaoqinTeam =
-                new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sqlwhere).Tables[IntConstants.Get(349740)];
+                DtHelper.GetWebSQLHelper(model.DbName).Query(sqlwhere).Tables[IntConstants.Get(349740)];
 
             DataTable dataTable_akaoqin = EmptyDataTableFactory.Table;
             if (dataTable_kaoqinTeam.Rows.Count > IntConstants.Get(349744))
@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
 
                 sqlwhere = SingleArgFormatter.Format(StringResources.GetString(9266663), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349748), StringResources.GetString(9048126)));
                 dataTable_akaoqin =
-                    new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sqlwhere).Tables[IntConstants.Get(349752)];
+                    DtHelper.GetWebSQLHelper(model.DbName).Query(sqlwhere).Tables[IntConstants.Get(349752)];
 
                 #endregion
 
@@ -43,7 +43,7 @@ namespace DBUtility.PhoneInterface
 
                 sqlwhere = SingleArgFormatter.Format(StringResources.GetString(9267055), ReadCellText(dataTable_kaoqinTeam, IntConstants.Get(349756), StringResources.GetString(9048126)));
                 DataTable dataTable_ckaoqin =
-                    new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sqlwhere).Tables[IntConstants.Get(349760)];
+                    DtHelper.GetWebSQLHelper(model.DbName).Query(sqlwhere).Tables[IntConstants.Get(349760)];
 
                 #endregion
 
@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
         public DataTable GetAttendanceAuditVehicleList(GetAttendanceAuditVehicleListModel model)
         {
             string sqlWhere = string.Format(StringResources.GetString(9267469), new object[IntConstants.Get(349788)]);
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sqlWhere).Tables[IntConstants.Get(349792)];
+            return DtHelper.GetWebSQLHelper(model.DbName).Query(sqlWhere).Tables[IntConstants.Get(349792)];
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
             HashObject hashObject = HashObjectHolder.Hasher;
             string sqlWhere = string.Format(StringResources.GetString(9267755), new object[IntConstants.Get(349796)]);
             DataTable dataTableReturn =
-                new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sqlWhere).Tables[IntConstants.Get(349800)];
+                DtHelper.GetWebSQLHelper(model.DbName).Query(sqlWhere).Tables[IntConstants.Get(349800)];
 
             if (dataTableReturn.Rows.Count > IntConstants.Get(349804))
             {
@@ -89,7 +89,7 @@ namespace DBUtility.PhoneInterface
                     string xv_gs = StringResources.GetString(9267983) + ReadCellText(dataTableReturn, xv_number, StringResources.GetString(2919516)) + StringResources.GetString(18361);
                     sqlWhere = string.Format(StringResources.GetString(9268014), xv_gs);
                     DataTable dataTableDetail =
-                        new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sqlWhere).Tables[IntConstants.Get(349812)];
+                        DtHelper.GetWebSQLHelper(model.DbName).Query(sqlWhere).Tables[IntConstants.Get(349812)];
                     hashObject.Add(StringResources.GetString(2919516), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(2919516)));
                     hashObject.Add(StringResources.GetString(9268422), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(9268422)));
                     hashObject.Add(StringResources.GetString(21272), ReadCellText(dataTableReturn, xv_number, StringResources.GetString(21272)));
@@ -111,7 +111,7 @@ namespace DBUtility.PhoneInterface
                 xv_userlx = xv_userlx + StringResources.GetString(9267983) + model.MoneyTypeID + StringResources.GetString(28787);
             }
             string sqlWhere = string.Format(StringResources.GetString(9268514), xv_userlx);
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sqlWhere).Tables[IntConstants.Get(349824)];
+            return DtHelper.GetWebSQLHelper(model.DbName).Query(sqlWhere).Tables[IntConstants.Get(349824)];
         }
 
         private static string ReadCellText(DataTable table, int rowIndex, string columnName)

@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
                 ex = Holders.StringResources.GetString(6668284) + loginId + Holders.StringResources.GetString(18361);
             }
             return Holders.ObjectTextFormatter.Format(
-                new DbHelperSQL(PubConstant.GetConnectionString(dbName), dbName).GetSingle(ex));
+                Holders.DtHelper.GetWebSQLHelper(dbName).GetSingle(ex));
         }
 
         private static string EscapeSqlLiteral(string value)
@@ -147,7 +147,7 @@ namespace DBUtility.PhoneInterface
             sql.Append(Holders.StringResources.GetString(6062111) + BackAuditingCondition + Holders.StringResources.GetString(6062265));
             sql.Append(Holders.StringResources.GetString(6062312));
             sql.Append(Holders.StringResources.GetString(6062506));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(sql)).Tables[Holders.IntConstants.Get(295260)];
+            return Holders.DtHelper.GetWebSQLHelper(DbName).Query(Convert.ToString(sql)).Tables[Holders.IntConstants.Get(295260)];
         }
 
         public override bool GetReview(
@@ -220,7 +220,7 @@ namespace DBUtility.PhoneInterface
         public override bool IsLoginUser(RootObject mode)
         {
             var sqlString = Holders.SingleArgFormatter.Invoke(Holders.StringResources.GetString(6696518), mode.data.Current_user);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(mode.DbName), mode.DbName).Query(Holders.ObjectTextFormatter.Format(sqlString)).Tables[Holders.IntConstants.Get(296064)];
+            DataTable dt = Holders.DtHelper.GetWebSQLHelper(mode.DbName).Query(Holders.ObjectTextFormatter.Format(sqlString)).Tables[Holders.IntConstants.Get(296064)];
             if (dt.Rows.Count > Holders.IntConstants.Get(296068))
             {
                 return Holders.IntConstants.Get(296072) != 0;

@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             totalParts[IntConstants.Get(254116)] = scope3;
             totalParts[IntConstants.Get(254120)] = StringResources.GetString(4596047);
             sqlWhereStr = SingleArgFormatter.Merge(string.Concat(totalParts), stypeWhere + ktypeWhere);
-            result = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(ObjectTextFormatter.Format(sqlWhereStr)).Tables[IntConstants.Get(254124)];
+            result = Holders.DtHelper.GetWebSQLHelper(DbName).Query(ObjectTextFormatter.Format(sqlWhereStr)).Tables[IntConstants.Get(254124)];
             if (result.Rows.Count > IntConstants.Get(254128))
             {
                 if ((result.Columns.Contains(StringResources.GetString(4596152)) ? 1 : 0) == IntConstants.Get(254132))
@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
             detailParts[IntConstants.Get(254152)] = scope3.Replace(StringResources.GetString(4595549), StringResources.GetString(4596653));
             detailParts[IntConstants.Get(254156)] = StringResources.GetString(4596674);
             sqlWhereStr = SingleArgFormatter.Merge(string.Concat(detailParts), stypeWhere.Replace(StringResources.GetString(4595549), StringResources.GetString(4596653)));
-            DataTable detailTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(ObjectTextFormatter.Format(sqlWhereStr)).Tables[IntConstants.Get(254160)];
+            DataTable detailTable = Holders.DtHelper.GetWebSQLHelper(DbName).Query(ObjectTextFormatter.Format(sqlWhereStr)).Tables[IntConstants.Get(254160)];
             DataTable sumTable;
             IDisposable disposable;
             if (detailTable.Rows.Count > IntConstants.Get(254164))
@@ -84,7 +84,7 @@ namespace DBUtility.PhoneInterface
             sumParts[IntConstants.Get(254200)] = scope3.Replace(StringResources.GetString(4598266), "");
             sumParts[IntConstants.Get(254204)] = StringResources.GetString(4598271);
             sqlWhereStr = string.Format(string.Concat(sumParts), new object[IntConstants.Get(254208)]);
-            sumTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(ObjectTextFormatter.Format(sqlWhereStr)).Tables[IntConstants.Get(254212)];
+            sumTable = Holders.DtHelper.GetWebSQLHelper(DbName).Query(ObjectTextFormatter.Format(sqlWhereStr)).Tables[IntConstants.Get(254212)];
             if (sumTable.Rows.Count > IntConstants.Get(254216))
             {
                 IEnumerator rows = result.Rows.GetEnumerator();
@@ -132,7 +132,7 @@ namespace DBUtility.PhoneInterface
             dictionary.Add(StringResources.GetString(28677), IntConstants.Get(254268) != 0);
             dictionary.Add(StringResources.GetString(28702), pageIndex);
             dictionary.Add(StringResources.GetString(28723), pageSize);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSqlForDataTable(Convert.ToString(sb), table, dictionary);
+            return Holders.DtHelper.GetWebSQLHelper(DbName).ExecuteSqlForDataTable(Convert.ToString(sb), table, dictionary);
         }
 
 #if false // repeat of EscapeSqlValue in ERPA8Top_98_3.BusinessTrips.cs

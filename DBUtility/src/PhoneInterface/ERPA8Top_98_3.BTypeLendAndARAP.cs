@@ -81,7 +81,7 @@ namespace DBUtility.PhoneInterface
             Doobjarr[IntConstants.Get(262624)] = aaa;
             Doobjarr[IntConstants.Get(262628)] = bc98WTH;
             string DataString = string.Format(sFieldList, Doobjarr);
-            ds = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(ObjectTextFormatter.Format(DataString));
+            ds = DtHelper.GetWebSQLHelper(m.DbName).Query(ObjectTextFormatter.Format(DataString));
             backDict.Add(StringResources.GetString(5011816), ds.Tables[IntConstants.Get(262632)].Rows[IntConstants.Get(262636)][IntConstants.Get(262640)]);
             backDict.Add(StringResources.GetString(5011837), ds.Tables[IntConstants.Get(262644)].Rows[IntConstants.Get(262648)][IntConstants.Get(262652)]);
             backDict.Add(StringResources.GetString(5011866), ds.Tables[IntConstants.Get(262656)].Rows[IntConstants.Get(262660)][IntConstants.Get(262664)]);
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
         public override object GetARAPTotal(string DBName, string BillNumberID, string BillType)
         {
             string sqlText = SingleArgFormatter.Invoke(StringResources.GetString(5011899), BillNumberID == null ? null : BillNumberID.Replace("'", "''"));
-            DataTable tableARAPTotal = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlText).Tables[IntConstants.Get(262672)];
+            DataTable tableARAPTotal = DtHelper.GetWebSQLHelper(DBName).Query(sqlText).Tables[IntConstants.Get(262672)];
             PrintARAP value = PrintRecordHolder.PrintRecord;
             if (tableARAPTotal.Rows.Count > IntConstants.Get(262676)) {
                 PrintARAP printARAPTotal = new PrintARAP();

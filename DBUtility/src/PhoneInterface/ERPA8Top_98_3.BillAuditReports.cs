@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
             sqlWhereArr[6] = "and";
             string sqlwhere = string.Concat(sqlWhereArr);
             DataTable dt = new DataTable();
-            dt = QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), sqlwhere, dt);
+            dt = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), sqlwhere, dt);
             if (dt != null && dt.Rows.Count>0)
             {
                 string str = Convert.ToString(dt.Rows[0]["IsVerification"]);
@@ -47,7 +47,7 @@ namespace DBUtility.PhoneInterface
             bool result = false;
             string corporationId = string.Empty;
             corporationId = string.Format(StringResources.GetString(4589437), EscapeSqlText(BillType), EscapeSqlText(BillNumberId));
-            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(corporationId).Tables[0].Rows.Count > 0)
+            if (DtHelper.GetWebSQLHelper(DbName).Query(corporationId).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
             pzs[0] = new SqlParameter(StringResources.GetString(4588283), OperatorId);
             pzs[1] = new SqlParameter(StringResources.GetString(4591367), BillNumberId);
             pzs[2] = new SqlParameter(StringResources.GetString(112228), BillType);
-            if (StoredProcedureExecutor.Execute(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), StringResources.GetString(4591394), pzs))
+            if (StoredProcedureExecutor.Execute(DtHelper.GetWebSQLHelper(DbName), StringResources.GetString(4591394), pzs))
             {
                 result = true;
             }
@@ -147,7 +147,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(string.Concat(StringResources.GetString(4595146), sqlJion));
             strSql.Append(string.Concat(StringResources.GetString(4595298), filter));
             strSql.Append(StringResources.GetString(4595444));
-            return QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName), strSql.ToString(), sqllist);
+            return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(m.DbName), strSql.ToString(), sqllist);
         }
     }
 }

@@ -76,12 +76,12 @@ namespace DBUtility.PhoneInterface
             string sumSql = string.Format(Holders.StringResources.GetString(5307258), sumArgs);
 
             DataTable sumTable = new DataTable();
-            sumTable = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(sumSql).Tables[0];
+            sumTable = Holders.DtHelper.GetWebSQLHelper(uPback.DBName).Query(sumSql).Tables[0];
             sumBeforeTotal = sumTable.Rows[0][Holders.StringResources.GetString(5214284)].ToString();
             sumAddTotal = sumTable.Rows[0][Holders.StringResources.GetString(5214313)].ToString();
             sumReduceTotal = sumTable.Rows[0][Holders.StringResources.GetString(5214336)].ToString();
             sumTotal = sumTable.Rows[0][Holders.StringResources.GetString(5214365)].ToString();
-            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(strSqlRentPage).Tables[0];
+            return Holders.DtHelper.GetWebSQLHelper(uPback.DBName).Query(strSqlRentPage).Tables[0];
         }
     }
 }

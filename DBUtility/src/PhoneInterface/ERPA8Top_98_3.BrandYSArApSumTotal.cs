@@ -97,7 +97,7 @@ namespace DBUtility.PhoneInterface
             string sumSql = string.Format(sumSqlTmp, sumArgs);
 
             DataTable dt_sumTotal = InstanceHolder034.Create();
-            dt_sumTotal = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(sumSql).Tables[IntConstants.Get(264980)];
+            dt_sumTotal = DtHelper.GetWebSQLHelper(uPback.DBName).Query(sumSql).Tables[IntConstants.Get(264980)];
 
             sumBeforeTotal = Convert.ToString(dt_sumTotal.Rows[IntConstants.Get(264984)][StringResources.GetString(5214284)]);
             sumAddTotal = Convert.ToString(dt_sumTotal.Rows[IntConstants.Get(264988)][StringResources.GetString(5214313)]);
@@ -109,7 +109,7 @@ namespace DBUtility.PhoneInterface
             dict.Add(StringResources.GetString(28702), pageIndex);
             dict.Add(StringResources.GetString(28723), pageSize);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).ExecuteSqlForDataTable(retSql, dt_sumTotal, dict);
+            return DtHelper.GetWebSQLHelper(uPback.DBName).ExecuteSqlForDataTable(retSql, dt_sumTotal, dict);
         }
         #endregion
     }

@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
             string sumSql = string.Format(StringResources.GetString(5224921), j11412);
 
             DataTable VtbAllotCount = new DataTable();
-            VtbAllotCount = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(sumSql).Tables[IntConstants.Get(265052)];
+            VtbAllotCount = DtHelper.GetWebSQLHelper(uPback.DBName).Query(sumSql).Tables[IntConstants.Get(265052)];
             SumBeforeTotal = Convert.ToString(VtbAllotCount.Rows[IntConstants.Get(265056)][StringResources.GetString(5225185)]);
             SumAddTotal = Convert.ToString(VtbAllotCount.Rows[IntConstants.Get(265060)][StringResources.GetString(5225214)]);
             SumReduceTotal = Convert.ToString(VtbAllotCount.Rows[IntConstants.Get(265064)][StringResources.GetString(5225237)]);
@@ -74,7 +74,7 @@ namespace DBUtility.PhoneInterface
             TheGatewa1.Add(StringResources.GetString(28702), pageIndex);
             TheGatewa1.Add(StringResources.GetString(28723), pageSize);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(ObjectTextFormatter.Format(j11412)).Tables[IntConstants.Get(265076)];
+            return DtHelper.GetWebSQLHelper(uPback.DBName).Query(ObjectTextFormatter.Format(j11412)).Tables[IntConstants.Get(265076)];
         }
 
 
@@ -119,7 +119,7 @@ namespace DBUtility.PhoneInterface
 
             string j11412 = string.Format(StringResources.GetString(5236069), pageSql);
 
-            VtbAllotCount = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(ToQueryCountQ1).Tables[IntConstants.Get(265128)];
+            VtbAllotCount = DtHelper.GetWebSQLHelper(uPback.DBName).Query(ToQueryCountQ1).Tables[IntConstants.Get(265128)];
             beforeTotal = Convert.ToString(VtbAllotCount.Rows[IntConstants.Get(265132)][IntConstants.Get(265136)]);
 
             Dictionary<string, object> TheGatewa1 = new Dictionary<string, object>();
@@ -128,7 +128,7 @@ namespace DBUtility.PhoneInterface
             TheGatewa1.Add(StringResources.GetString(28702), pageIndex);
             TheGatewa1.Add(StringResources.GetString(28723), pageSize);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(ObjectTextFormatter.Format(j11412)).Tables[IntConstants.Get(265144)];
+            return DtHelper.GetWebSQLHelper(uPback.DBName).Query(ObjectTextFormatter.Format(j11412)).Tables[IntConstants.Get(265144)];
         }
     }
 }

@@ -59,7 +59,7 @@ namespace DBUtility.PhoneInterface
             sqlParts[7] = retsessionfilter;
             sqlParts[8] = StringResources.GetString(4669934);
             files = string.Format(string.Concat(sqlParts), deptfilter, revaccountfilter, period);
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.unitid), back.unitid).Query(ObjectTextFormatter.Format(files));
+            return DtHelper.GetWebSQLHelper(back.unitid).Query(ObjectTextFormatter.Format(files));
         }
 
         public override DataSet GetATypeGatherListReport(GetCollectionTotalSumReportObj back)
@@ -144,7 +144,7 @@ namespace DBUtility.PhoneInterface
             args[2] = period;
             args[3] = cxzscj;
             s = string.Format(template, args);
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.unitid), back.unitid).Query(ObjectTextFormatter.Format(s));
+            return DtHelper.GetWebSQLHelper(back.unitid).Query(ObjectTextFormatter.Format(s));
         }
     }
 }

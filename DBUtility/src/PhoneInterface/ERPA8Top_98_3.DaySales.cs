@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
             strSQL = strSQL + string.Format(StringResources.GetString(5118446), new object[IntConstants.Get(264192)]);
 
             //生成表的查询结果
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.Base_Guid), model.Base_Guid).Query(ObjectTextFormatter.Format(strSQL)).Tables[IntConstants.Get(264196)];
+            return DtHelper.GetWebSQLHelper(model.Base_Guid).Query(ObjectTextFormatter.Format(strSQL)).Tables[IntConstants.Get(264196)];
         }
 
 
@@ -150,7 +150,7 @@ namespace DBUtility.PhoneInterface
             strSQL = strSQL + string.Format(StringResources.GetString(5120841), new object[IntConstants.Get(264216)]);
 
             //生成表的查询结果
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.BillDate), back.BillDate).Query(ObjectTextFormatter.Format(strSQL)).Tables[IntConstants.Get(264220)];
+            return DtHelper.GetWebSQLHelper(back.BillDate).Query(ObjectTextFormatter.Format(strSQL)).Tables[IntConstants.Get(264220)];
         }
 
 
@@ -208,7 +208,7 @@ namespace DBUtility.PhoneInterface
             strSQL = strSQL + string.Format(orderFormat, new object[IntConstants.Get(264240)]);
 
             //生成表的查询结果
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.BillDate), back.BillDate).Query(ObjectTextFormatter.Format(strSQL)).Tables[IntConstants.Get(264244)];
+            return DtHelper.GetWebSQLHelper(back.BillDate).Query(ObjectTextFormatter.Format(strSQL)).Tables[IntConstants.Get(264244)];
         }
 
     }

@@ -113,12 +113,12 @@ namespace DBUtility.PhoneInterface
                 arm[IntConstants.Get(260304)] = Convert.ToString(ccsb);
                 RetuenValue = string.Format(sql, arm);
             }
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(ObjectTextFormatter.Format(RetuenValue)).Tables[IntConstants.Get(260308)];
+            return DtHelper.GetWebSQLHelper(back.DbName).Query(ObjectTextFormatter.Format(RetuenValue)).Tables[IntConstants.Get(260308)];
         }
 
         public override DataTable GetBossOneTable(string beginDate, string endDate, string STypeID, string OperatorID, string DBName)
         {
-            DbHelperSQL DBHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL DBHelperSQL = DtHelper.GetWebSQLHelper(DBName);
             var sqlStr = StringResources.GetString(282424);
             object[] arm = new object[IntConstants.Get(260312)];
             arm[IntConstants.Get(260316)] = SqlText(beginDate);

@@ -20,9 +20,9 @@ namespace DBUtility.PhoneInterface
             string UserID = "";
             UserID = this.GetTableName(Model.FUCompanyID, Holders.StringResources.GetString(119713), Model.UserID);
             string Filter = string.Format(Holders.StringResources.GetString(5378059) + UserID + Holders.StringResources.GetString(5380593), Model.CustomerNo, Model.UserID);
-            DataTable dtA1 = new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(Filter).Tables[Holders.IntConstants.Get(266232)];
+            DataTable dtA1 = Holders.DtHelper.GetWebSQLHelper(Model.FUCompanyID).Query(Filter).Tables[Holders.IntConstants.Get(266232)];
             Filter = string.Format(Holders.StringResources.GetString(5380947), Model.CustomerNo, Billtype.GetBillTypeName(Model.FUCompanyID, Model.UserID));
-            DataTable dtA3 = new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(Filter).Tables[Holders.IntConstants.Get(266236)];
+            DataTable dtA3 = Holders.DtHelper.GetWebSQLHelper(Model.FUCompanyID).Query(Filter).Tables[Holders.IntConstants.Get(266236)];
 
             #region "返回表"
             int[] fieldKeys = { 5381777, 1314375, 119713, 1522254, 119743, 5381800, 5381821, 5381844, 5381871, 5381892, 5381911, 5381938, 4440836, 359048 };
@@ -64,7 +64,7 @@ namespace DBUtility.PhoneInterface
             SetCommVal[Holders.IntConstants.Get(266312)] = UserID;
             SetCommVal[Holders.IntConstants.Get(266316)] = Holders.StringResources.GetString(5383999);
             string Filter = string.Format(string.Concat(SetCommVal), Model.CustomerNo, CurrentPeriod);
-            return new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(Filter).Tables[Holders.IntConstants.Get(266320)];
+            return Holders.DtHelper.GetWebSQLHelper(Model.FUCompanyID).Query(Filter).Tables[Holders.IntConstants.Get(266320)];
 
         }
     }

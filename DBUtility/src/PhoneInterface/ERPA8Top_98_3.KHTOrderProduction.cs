@@ -20,7 +20,7 @@ namespace DBUtility.PhoneInterface
             }
             string temp = string.Format(StringResources.GetString(5371765), Sql, OrderSql);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(Model.ProvinceID), Model.ProvinceID).Query(ObjectTextFormatter.Format(temp)).Tables[IntConstants.Get(266144)];
+            return DtHelper.GetWebSQLHelper(Model.ProvinceID).Query(ObjectTextFormatter.Format(temp)).Tables[IntConstants.Get(266144)];
         }
         public override DataTable KHTGetOrderProductionBillList(KHTGetOrderProductionBillListModel Model, ref string ResCode, ref string ResMessage)
         {
@@ -68,7 +68,7 @@ namespace DBUtility.PhoneInterface
             string temp = GetWhere(Model.ProvinceID, Model.MMOrgID);
             OrderSql = string.Concat(OrderSql, StringResources.GetString(5375128), temp, StringResources.GetString(18361));
             string Sql = string.Format(StringResources.GetString(5375165), OrderSql);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(Model.ProvinceID), Model.ProvinceID).Query(ObjectTextFormatter.Format(Sql)).Tables[IntConstants.Get(266192)];
+            DataTable dt = DtHelper.GetWebSQLHelper(Model.ProvinceID).Query(ObjectTextFormatter.Format(Sql)).Tables[IntConstants.Get(266192)];
 
             decimal SumBeforeApArTotal = GetBeforeApArTotal(Model.ProvinceID, Model.AreaID, Model.OpType, temp);
             BeforeApArTotal = SumBeforeApArTotal.ToString();

@@ -107,7 +107,7 @@ namespace DBUtility.PhoneInterface
 
         private DataTable queryDetailTable(Model.KHTGetPTypeDetailInfoByIDModel Model, string sqlCmd, int tableIndexId)
         {
-            return new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(sqlCmd).Tables[IntConstants.Get(tableIndexId)];
+            return DtHelper.GetWebSQLHelper(Model.FUCompanyID).Query(sqlCmd).Tables[IntConstants.Get(tableIndexId)];
         }
 
         private string getDetailCell(DataTable table, int rowIndexId, string column)

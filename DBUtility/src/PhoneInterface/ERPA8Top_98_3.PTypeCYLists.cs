@@ -24,7 +24,7 @@ namespace DBUtility.PhoneInterface
             string zsql = string.Empty;       //组合SQL
 
             sql = StringResources.GetString(4243608);
-            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql) < IntConstants.Get(249532))
+            if (DtHelper.GetWebSQLHelper(DbName).ExecuteSql(sql) < IntConstants.Get(249532))
                 return IntConstants.Get(249536) != 0;
 
             for (int j = IntConstants.Get(249540); j < IntConstants.Get(249632); j += IntConstants.Get(249628))
@@ -60,26 +60,26 @@ namespace DBUtility.PhoneInterface
             }
 
             sql = cysql + zsql;
-            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql) < IntConstants.Get(249636))
+            if (DtHelper.GetWebSQLHelper(DbName).ExecuteSql(sql) < IntConstants.Get(249636))
                 return IntConstants.Get(249640) != 0;
 
             sql = StringResources.GetString(4244248);
-            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql) < IntConstants.Get(249644))
+            if (DtHelper.GetWebSQLHelper(DbName).ExecuteSql(sql) < IntConstants.Get(249644))
                 return IntConstants.Get(249648) != 0;
 
             sql = StringResources.GetString(4245202);
-            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql) < IntConstants.Get(249652))
+            if (DtHelper.GetWebSQLHelper(DbName).ExecuteSql(sql) < IntConstants.Get(249652))
                 return IntConstants.Get(249656) != 0;
 
             string firstTemplate = StringResources.GetString(4245602);
             DateTime now = DateTime.Now;
             sql = firstTemplate + now.ToString(StringResources.GetString(64649)) + StringResources.GetString(4246052);
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql);
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(sql);
 
             string secondTemplate = StringResources.GetString(4246147);
             now = DateTime.Now;
             sql = secondTemplate + now.ToString(StringResources.GetString(64649)) + StringResources.GetString(4246565);
-            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql) < IntConstants.Get(249660))
+            if (DtHelper.GetWebSQLHelper(DbName).ExecuteSql(sql) < IntConstants.Get(249660))
                 return IntConstants.Get(249664) != 0;
 
             this.UpdatePtypeUpdateTag(DbName, StringResources.GetString(22588));
@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
             }
             string FromFormatFrom = this.GetTableColumWhere(DbName, StringResources.GetString(4247147), StringResources.GetString(4247172), StringResources.GetString(4247181), StringResources.GetString(4247181));
             string Fromformat = StringResources.GetString(4247196) + FromFormatFrom + StringResources.GetString(4247261) + strWhere;
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(ObjectTextFormatter.Format(Fromformat)).Tables[IntConstants.Get(249676)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(ObjectTextFormatter.Format(Fromformat)).Tables[IntConstants.Get(249676)];
         }
         /// <summary>
         /// 得到产品列表
@@ -147,7 +147,7 @@ namespace DBUtility.PhoneInterface
                 _strwhere2 = StringResources.GetString(4247548);
             }
             _strwhere = _strwhere + StringResources.GetString(4247585) + _strwhere2;
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(_strwhere).Tables[IntConstants.Get(249684)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(_strwhere).Tables[IntConstants.Get(249684)];
         }
         /// <summary>
         /// 得到组合销售产品列表(产品类型)
@@ -163,7 +163,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = StringResources.GetString(4250717);
             }
             string Fromformat2 = StringResources.GetString(4250746) + strWhere;
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Fromformat2).Tables[IntConstants.Get(249688)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(Fromformat2).Tables[IntConstants.Get(249688)];
         }
         /// <summary>
         /// 得到组合销售产品列表(明细)(产品类型)
@@ -175,7 +175,7 @@ namespace DBUtility.PhoneInterface
         public DataTable GetGroupSalePTypeDetailCYList(string DbName, string strWhere)
         {
             string Fromformat = StringResources.GetString(4252340);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Fromformat).Tables[IntConstants.Get(249692)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(Fromformat).Tables[IntConstants.Get(249692)];
         }
         /// <summary>
         /// 得到费用
@@ -197,7 +197,7 @@ namespace DBUtility.PhoneInterface
                 _strwhere2 = StringResources.GetString(4253285);
             }
             _strwhere = StringResources.GetString(4253328) + _strwhere2 + StringResources.GetString(4254278);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(_strwhere).Tables[IntConstants.Get(249700)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(_strwhere).Tables[IntConstants.Get(249700)];
         }
         /// <summary>
         /// 得到费用
@@ -219,7 +219,7 @@ namespace DBUtility.PhoneInterface
                 _strwhere2 = StringResources.GetString(4253285);
             }
             _strwhere = StringResources.GetString(4254361) + _strwhere2 + StringResources.GetString(4254278);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(_strwhere).Tables[IntConstants.Get(249708)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(_strwhere).Tables[IntConstants.Get(249708)];
         }
         /// <summary>
         /// 得到收入单类型
@@ -241,7 +241,7 @@ namespace DBUtility.PhoneInterface
                 _strwhere2 = StringResources.GetString(4253285);
             }
             _strwhere = StringResources.GetString(4256093) + _strwhere2 + StringResources.GetString(4254278);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(_strwhere).Tables[IntConstants.Get(249716)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(_strwhere).Tables[IntConstants.Get(249716)];
         }
         /// <summary>
         /// 得到使用类型
@@ -263,7 +263,7 @@ namespace DBUtility.PhoneInterface
                 _strwhere2 = StringResources.GetString(4257330);
             }
             _strwhere = StringResources.GetString(4257373) + _strwhere2 + StringResources.GetString(4258085);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(_strwhere).Tables[IntConstants.Get(249724)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(_strwhere).Tables[IntConstants.Get(249724)];
         }
         /// <summary>
         /// 油墨一手价格使用类型
@@ -274,7 +274,7 @@ namespace DBUtility.PhoneInterface
         public DataTable GetOneSelfPriceSTypeList(string DbName)
         {
             string Fromformat2 = StringResources.GetString(4258136);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Fromformat2).Tables[IntConstants.Get(249728)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(Fromformat2).Tables[IntConstants.Get(249728)];
         }
         /// <summary>
         /// 得到产品自带的单位信息

@@ -42,7 +42,7 @@ namespace DBUtility.PhoneInterface
             list[IntConstants.Get(252728)] = StringResources.GetString(30185);
             string BillSql = string.Concat(list);
             DataTable dt = InstanceHolder034.Create();
-            dt = QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(BillSql), dt);
+            dt = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(BillSql), dt);
 
             builder.Append(StringResources.GetString(4523340));
             builder.Append(StringResources.GetString(4523443));
@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
             builder.Append(StringResources.GetString(4527410));
             builder.Append(StringResources.GetString(4527616));
             DataTable resultb = InstanceHolder034.Create();
-            resultb = QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), Convert.ToString(builder), resultb);
+            resultb = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), Convert.ToString(builder), resultb);
 
             decimal result1 = 0;
             DecimalResetter.Reset(ref result1);
@@ -118,7 +118,7 @@ namespace DBUtility.PhoneInterface
 
             DataTable payablelist = InstanceHolder034.Create();
             string sql = string.Format(StringResources.GetString(4527653) + store + StringResources.GetString(4534303), EscapeSql(model.starttime), EscapeSql(model.BTypeId), EscapeSql(model.endtime));
-            return QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), sql, payablelist);
+            return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(model.DbName), sql, payablelist);
         }
         #endregion
         #region 采购明细
@@ -151,7 +151,7 @@ namespace DBUtility.PhoneInterface
             list[IntConstants.Get(252784)] = where2;
             list[IntConstants.Get(252788)] = StringResources.GetString(4537269);
             where = string.Concat(list);
-            return QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(where), dt);
+            return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(where), dt);
         }
         #endregion
     }

@@ -99,7 +99,7 @@ namespace DBUtility.PhoneInterface
             sqlArgs[IntConstants.Get(253688)] = taxNo;
             sqlArgs[IntConstants.Get(253692)] = groupSql;
             string qrysql = string.Format(sqlTemplate, sqlArgs);
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.useID), back.useID).Query(qrysql).Tables[IntConstants.Get(253696)];
+            return DtHelper.GetWebSQLHelper(back.useID).Query(qrysql).Tables[IntConstants.Get(253696)];
         }
 
         public override DataTable GetProcurementSupplierStat(GetProcurementSupplierStatObject back)
@@ -160,12 +160,12 @@ namespace DBUtility.PhoneInterface
             sqlArgs[IntConstants.Get(253804)] = extraConditions;
             sqlArgs[IntConstants.Get(253808)] = groupSql;
             string qrysql = string.Format(sqlTemplate, sqlArgs);
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.useID), back.useID).Query(qrysql).Tables[IntConstants.Get(253812)];
+            return DtHelper.GetWebSQLHelper(back.useID).Query(qrysql).Tables[IntConstants.Get(253812)];
         }
 
         public override string GetTimes(string DbName)
         {
-            string aId = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(StringResources.GetString(4588807), IntConstants.Get(253896));
+            string aId = DtHelper.GetWebSQLHelper(DbName).GetSingleString(StringResources.GetString(4588807), IntConstants.Get(253896));
             if (aId.Length == IntConstants.Get(253900))
                 return StringResources.GetString(28622);
             return aId;

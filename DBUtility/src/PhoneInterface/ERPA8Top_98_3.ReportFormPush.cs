@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
             if (model.PriceType == "")
             {
                 countSql = SingleArgFormatter.Format(StringResources.GetString(4836769), model.PriceType);
-                totalCount = ObjectTextFormatter.Format(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).GetSingle(countSql)).Trim();
+                totalCount = ObjectTextFormatter.Format(DtHelper.GetWebSQLHelper(model.DbName).GetSingle(countSql)).Trim();
                 totalCount = (totalCount == "") ? StringResources.GetString(4714428) : totalCount;
                 countSql = string.Format(StringResources.GetString(4836903), totalCount, model.PID.Replace(StringResources.GetString(18350), StringResources.GetString(4838005)));
             }
@@ -101,12 +101,12 @@ namespace DBUtility.PhoneInterface
                 countSql = "";
             }
             countSql = countSql + string.Format(StringResources.GetString(4838016), drpReasonsSql + otherSql, model.PID.Replace(StringResources.GetString(18350), StringResources.GetString(64599)));
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(countSql);
+            return DtHelper.GetWebSQLHelper(model.DbName).Query(countSql);
         }
 
         private static DataTable GetReportTable(string dbName, string sql, int tableIndex)
         {
-            return new DbHelperSQL(PubConstant.GetConnectionString(dbName), dbName).Query(sql).Tables[tableIndex];
+            return DtHelper.GetWebSQLHelper(dbName).Query(sql).Tables[tableIndex];
         }
 
         private static string GetCellText(DataTable table, int rowIndex, string columnName)

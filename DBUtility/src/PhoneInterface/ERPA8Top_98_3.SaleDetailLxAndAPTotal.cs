@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface
             sqlArgs[IntConstants.Get(253184)] = whereSqlsignone;
             sqlArgs[IntConstants.Get(253188)] = whereSqlsign;
             strSql = string.Format(sqlFormat, sqlArgs);
-            ds = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(ObjectTextFormatter.Format(strSql));
+            ds = DtHelper.GetWebSQLHelper(m.cfdm).Query(ObjectTextFormatter.Format(strSql));
             list[IntConstants.Get(253192)] = Convert.ToString(ds.Tables[IntConstants.Get(253196)].Rows[IntConstants.Get(253200)][StringResources.GetString(4556194)]);
             list[IntConstants.Get(253204)] = Convert.ToString(ds.Tables[IntConstants.Get(253208)].Rows[IntConstants.Get(253212)][StringResources.GetString(4556207)]);
             return ds.Tables[IntConstants.Get(253216)];
@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
         {
             string strSqlBillLook = StringResources.GetString(4560368) + EscapeSqlText(BillNumberID) + StringResources.GetString(4560806);
             DataTable table = InstanceHolder034.Create();
-            return QueryTableFiller.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName),
+            return QueryTableFiller.Invoke(DtHelper.GetWebSQLHelper(DbName),
                 ObjectTextFormatter.Format(strSqlBillLook), table);
         }
 
@@ -152,7 +152,7 @@ namespace DBUtility.PhoneInterface
             sqlArgs[IntConstants.Get(253340)] = strSql;
             sqlArgs[IntConstants.Get(253344)] = whereSqlCheckagitation;
             string querySql = string.Format(sqlFormat, sqlArgs);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(querySql).Tables[IntConstants.Get(253348)];
+            DataTable dt = DtHelper.GetWebSQLHelper(model.DBName).Query(querySql).Tables[IntConstants.Get(253348)];
             return dt;
         }
 

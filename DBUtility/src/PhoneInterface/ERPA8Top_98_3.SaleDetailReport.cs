@@ -75,7 +75,7 @@ namespace DBUtility.PhoneInterface
 
             Updatetext = string.Format(Holders.StringResources.GetString(4755326) + salebody + Holders.StringResources.GetString(4757486), balanceamt + finalPrice);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(Updatetext).Tables[Holders.IntConstants.Get(258752)];
+            return Holders.DtHelper.GetWebSQLHelper(m.DbName).Query(Updatetext).Tables[Holders.IntConstants.Get(258752)];
 
         }
         #endregion
@@ -141,7 +141,7 @@ namespace DBUtility.PhoneInterface
             }
 
             return Holders.QueryTableFiller.FillTable(
-                new DbHelperSQL(PubConstant.GetConnectionString(json.DbName), json.DbName),
+                Holders.DtHelper.GetWebSQLHelper(json.DbName),
                 Holders.ObjectTextFormatter.Format(Recid),
                 dt);
         }

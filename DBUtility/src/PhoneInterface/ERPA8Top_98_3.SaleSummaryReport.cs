@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
             SqlContent[IntConstants.Get(252812)] = StringResources.GetString(4537947);
             string text = string.Concat(SqlContent);
             DataTable table3 = InstanceHolder034.Create();
-            table3 = QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(text), table3);
+            table3 = QueryTableFiller.FillTable(Holders.DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(text), table3);
             if (table3.Rows.Count > IntConstants.Get(252816))
             {
                 if (Convert.ToString(table3.Rows[IntConstants.Get(252820)][IntConstants.Get(252824)]) == "")
@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
                 strArray7[IntConstants.Get(252920)] = StringResources.GetString(4540034);
                 sql = string.Concat(strArray7);
             }
-            return QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(sql), table);
+            return QueryTableFiller.FillTable(Holders.DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sql), table);
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace DBUtility.PhoneInterface
                 str4 = string.Format(StringResources.GetString(4551662), str2, str3, EscapeSqlText(m.ptype));
             }
             text = string.Format(StringResources.GetString(4553378), str4, str5);
-            ds = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(ObjectTextFormatter.Format(text));
+            ds = Holders.DtHelper.GetWebSQLHelper(m.cfdm).Query(ObjectTextFormatter.Format(text));
             list[IntConstants.Get(253104)] = Convert.ToString(ds.Tables[IntConstants.Get(253108)].Rows[IntConstants.Get(253112)][StringResources.GetString(4556194)]);
             list[IntConstants.Get(253116)] = Convert.ToString(ds.Tables[IntConstants.Get(253120)].Rows[IntConstants.Get(253124)][StringResources.GetString(4556207)]);
             return ds.Tables[IntConstants.Get(253128)];

@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
             }
 
             string Mody = string.Format(Holders.StringResources.GetString(4949226), companycode);
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(Holders.ObjectTextFormatter.Format(Mody)).Tables[Holders.IntConstants.Get(261664)];
+            return Holders.DtHelper.GetWebSQLHelper(model.DbName).Query(Holders.ObjectTextFormatter.Format(Mody)).Tables[Holders.IntConstants.Get(261664)];
             #endregion
         }
         #endregion
@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
             if (m.BillType.Contains(Holders.StringResources.GetString(24413)))
             {
                 result = Holders.StringResources.GetString(4965248);
-                dt1 = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(result).Tables[0];
+                dt1 = Holders.DtHelper.GetWebSQLHelper(m.DbName).Query(result).Tables[0];
                 if (dt1.Rows.Count > Holders.IntConstants.Get(261896))
                 {
                     BeginDate = Convert.ToString(dt1.Rows[Holders.IntConstants.Get(261900)][Holders.StringResources.GetString(382916)]);
@@ -94,14 +94,14 @@ namespace DBUtility.PhoneInterface
             }
             firstFlag = string.Empty;
             result = Holders.StringResources.GetString(4965644);
-            dt1 = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(result).Tables[0];
+            dt1 = Holders.DtHelper.GetWebSQLHelper(m.DbName).Query(result).Tables[0];
             if (dt1.Rows.Count > Holders.IntConstants.Get(261904))
             {
                 firstFlag = Convert.ToString(dt1.Rows[Holders.IntConstants.Get(261908)][Holders.StringResources.GetString(382916)]);
             }
             secondFlag = string.Empty;
             result = Holders.StringResources.GetString(4965848);
-            dt1 = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(result).Tables[0];
+            dt1 = Holders.DtHelper.GetWebSQLHelper(m.DbName).Query(result).Tables[0];
             if (dt1.Rows.Count > Holders.IntConstants.Get(261912))
             {
                 secondFlag = Convert.ToString(dt1.Rows[Holders.IntConstants.Get(261916)][Holders.StringResources.GetString(382916)]);
@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
             {
                 strState = string.Format(Holders.StringResources.GetString(4967282), new object[Holders.IntConstants.Get(261920)]);
                 strSql = string.Format(secondFlag + Holders.StringResources.GetString(4968948), SumTotal);
-                filterSql = DbHelperSQL.Exists(new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Connection, Holders.StringResources.GetString(4969370)) ? Holders.StringResources.GetString(4969403) : "";
+                filterSql = DbHelperSQL.Exists(Holders.DtHelper.GetWebSQLHelper(m.DbName).Connection, Holders.StringResources.GetString(4969370)) ? Holders.StringResources.GetString(4969403) : "";
                 OderbyCol = OderbyCol + string.Format(Holders.StringResources.GetString(4970217), nowdate, filterSql);
             }
             else
@@ -138,7 +138,7 @@ namespace DBUtility.PhoneInterface
             formatArgs[Holders.IntConstants.Get(261936)] = OderbyCol;
             formatArgs[Holders.IntConstants.Get(261940)] = endSql;
             fullSql = string.Format(formatText, formatArgs);
-            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(fullSql).Tables[Holders.IntConstants.Get(261944)];
+            return Holders.DtHelper.GetWebSQLHelper(m.DbName).Query(fullSql).Tables[Holders.IntConstants.Get(261944)];
             #endregion
         }
         #endregion
@@ -186,7 +186,7 @@ namespace DBUtility.PhoneInterface
                 }
             }
             strState = string.Format(Holders.StringResources.GetString(4982749), EscapeSqlText(m.PTypeID), strSql);
-            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(strState).Tables[Holders.IntConstants.Get(261976)];
+            return Holders.DtHelper.GetWebSQLHelper(m.DbName).Query(strState).Tables[Holders.IntConstants.Get(261976)];
             #endregion
         }
         #endregion

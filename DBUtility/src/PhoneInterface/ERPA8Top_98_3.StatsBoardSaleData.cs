@@ -42,7 +42,7 @@ namespace DBUtility.PhoneInterface
                         BeginTime, EndTime, LastBeginTime, LastEndTime, text
                     };
             string sql = string.Format(strSql, par);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(sql).Tables[0];
+            DataTable dt = DtHelper.GetWebSQLHelper(model.DBName).Query(sql).Tables[0];
             if (dt.Rows.Count > 0)
             {
                 rdic.Add(StringResources.GetString(4943961), dt.Rows[0][StringResources.GetString(4943961)].ToString());
@@ -69,19 +69,19 @@ namespace DBUtility.PhoneInterface
             string sql4 = godsSql;
 
             sql1 = sql1.Replace(StringResources.GetString(4946836), StringResources.GetString(24340));
-            dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(sql1).Tables[0];
+            dt = DtHelper.GetWebSQLHelper(model.DBName).Query(sql1).Tables[0];
             rdic.Add(StringResources.GetString(4946853), dt);
 
             sql2 = sql2.Replace(StringResources.GetString(4946836), StringResources.GetString(24462)).Replace(StringResources.GetString(4946888), StringResources.GetString(4946917));
-            dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(sql2).Tables[0];
+            dt = DtHelper.GetWebSQLHelper(model.DBName).Query(sql2).Tables[0];
             rdic.Add(StringResources.GetString(4946944), dt);
 
             sql3 = sql3.Replace(StringResources.GetString(4946836), StringResources.GetString(24786));
-            dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(sql3).Tables[0];
+            dt = DtHelper.GetWebSQLHelper(model.DBName).Query(sql3).Tables[0];
             rdic.Add(StringResources.GetString(4946987), dt);
 
             sql = string.Format(StringResources.GetString(4947030) + tj + StringResources.GetString(4948190), BeginTime, EndTime, text);
-            dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(sql).Tables[0];
+            dt = DtHelper.GetWebSQLHelper(model.DBName).Query(sql).Tables[0];
             rdic.Add(StringResources.GetString(4948698), dt);
 
             sql4 = sql4.Replace(StringResources.GetString(4946836), StringResources.GetString(4849383));
@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
                         StringResources.GetString(4948918)
                     };
             sql4 = string.Concat(gridParts);
-            dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(sql4).Tables[0];
+            dt = DtHelper.GetWebSQLHelper(model.DBName).Query(sql4).Tables[0];
             rdic.Add(StringResources.GetString(4949017), dt);
 
             return rdic;

@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface
             }
 
             string Main = string.Format(StringResources.GetString(4465541), sql);
-            return QueryTableFiller.Fill(new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName), ObjectTextFormatter.Format(Main), returnData);
+            return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(UPback.DbName), ObjectTextFormatter.Format(Main), returnData);
         }
 
 
@@ -91,10 +91,10 @@ namespace DBUtility.PhoneInterface
             DepALL = DepALL + this.GetMoreLikes(StringResources.GetString(4470004), m.DepartmentID);
             departanme = string.Format(StringResources.GetString(4492618), new object[IntConstants.Get(252632)]);
 
-            BeforeData = Convert.ToString(new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(departanme, spc).Tables[IntConstants.Get(252636)].Rows[IntConstants.Get(252640)][IntConstants.Get(252644)]);
+            BeforeData = Convert.ToString(DtHelper.GetWebSQLHelper(m.DbName).Query(departanme, spc).Tables[IntConstants.Get(252636)].Rows[IntConstants.Get(252640)][IntConstants.Get(252644)]);
 
             departanme = string.Format(StringResources.GetString(4495686) + beginBal, balData, DepALL);
-            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(departanme, spc).Tables[IntConstants.Get(252648)];
+            return DtHelper.GetWebSQLHelper(m.DbName).Query(departanme, spc).Tables[IntConstants.Get(252648)];
         }
     }
 }

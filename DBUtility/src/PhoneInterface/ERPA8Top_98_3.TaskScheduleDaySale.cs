@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
             param[IntConstants.Get(265464)] = back.BranchCode;
             param[IntConstants.Get(265468)] = strSQLWhereAdd;
             string result = string.Format(sql, param);
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(result).Tables[IntConstants.Get(265472)];
+            return DtHelper.GetWebSQLHelper(back.DbName).Query(result).Tables[IntConstants.Get(265472)];
         }
 
         public override DataTable GetBTypeDaySaleSumReport(Model.JsonClass.GetBTypeDaySaleModel back)
@@ -118,7 +118,7 @@ namespace DBUtility.PhoneInterface
             string sql = BillSqlReflectionCaller.Format(this, StringResources.GetString(816484), back.DbName, strSQLWhereAdd, strSQLHARepAllWhereAdd, strSQLSBtpeWhereAdd, strSQLDCTPWhereAdd, strSQLDWTPWhereAdd, strSQLMCTPWhereAdd, strSQLMWTPWhereAdd, strSQLECTPWhereAdd, strSQLDCSCWhereAdd);
             sql = sql + string.Format(StringResources.GetString(5316940) + strSQLMPWhereAdd + StringResources.GetString(5321830), new object[IntConstants.Get(265492)]);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(ObjectTextFormatter.Format(sql)).Tables[IntConstants.Get(265496)];
+            return DtHelper.GetWebSQLHelper(back.DbName).Query(ObjectTextFormatter.Format(sql)).Tables[IntConstants.Get(265496)];
         }
     }
 }

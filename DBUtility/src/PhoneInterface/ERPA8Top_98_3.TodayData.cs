@@ -304,7 +304,7 @@ namespace DBUtility.PhoneInterface
             parts[IntConstants.Get(252112)] = StringResources.GetString(4455975);
             sqlString.Append(string.Concat(parts));
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName).Query(Convert.ToString(sqlString)).Tables[IntConstants.Get(252116)];
+            return DtHelper.GetWebSQLHelper(UPback.DbName).Query(Convert.ToString(sqlString)).Tables[IntConstants.Get(252116)];
         }
     }
 }

@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             if (m.BillType.Contains(StringResources.GetString(24413)))
             {
                 sql = StringResources.GetString(4965248);
-                CommDt = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(sql).Tables[0];
+                CommDt = DtHelper.GetWebSQLHelper(m.DbName).Query(sql).Tables[0];
                 if (CommDt.Rows.Count > IntConstants.Get(310052))
                     FnameOne = Convert.ToString(CommDt.Rows[IntConstants.Get(310056)][StringResources.GetString(382916)]);
             }
@@ -48,12 +48,12 @@ namespace DBUtility.PhoneInterface
             }
             sqlCrossPeriodBqsk = string.Empty;
             sql = StringResources.GetString(4965644);
-            CommDt = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(sql).Tables[0];
+            CommDt = DtHelper.GetWebSQLHelper(m.DbName).Query(sql).Tables[0];
             if (CommDt.Rows.Count > IntConstants.Get(310060))
                 sqlCrossPeriodBqsk = Convert.ToString(CommDt.Rows[IntConstants.Get(310064)][StringResources.GetString(382916)]);
             sqlCrossPeriodBqcy = string.Empty;
             sql = StringResources.GetString(4965848);
-            CommDt = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(sql).Tables[0];
+            CommDt = DtHelper.GetWebSQLHelper(m.DbName).Query(sql).Tables[0];
             if (CommDt.Rows.Count > IntConstants.Get(310068))
                 sqlCrossPeriodBqcy = Convert.ToString(CommDt.Rows[IntConstants.Get(310072)][StringResources.GetString(382916)]);
             if (sqlCrossPeriodBqsk == StringResources.GetString(153284))
@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
             {
                 sqlBase = string.Format(StringResources.GetString(4967282), new object[IntConstants.Get(310076)]);
                 SumAmtStr = string.Format(sqlCrossPeriodBqcy + StringResources.GetString(7374586), SumTotal);
-                sqlAppendWhere = DbHelperSQL.Exists(new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Connection, StringResources.GetString(4969370)) ? StringResources.GetString(7375014) : "";
+                sqlAppendWhere = DbHelperSQL.Exists(DtHelper.GetWebSQLHelper(m.DbName).Connection, StringResources.GetString(4969370)) ? StringResources.GetString(7375014) : "";
                 sqlBilltDateRelation = string.Format(StringResources.GetString(7375802), end, sqlAppendWhere);
             }
             else
@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
             gsaa[IntConstants.Get(310092)] = sqlBilltDateRelation;
             gsaa[IntConstants.Get(310096)] = sqlBTypeCodeRelation;
             start = string.Format(gsz, gsaa);
-            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(start).Tables[IntConstants.Get(310100)];
+            return DtHelper.GetWebSQLHelper(m.DbName).Query(start).Tables[IntConstants.Get(310100)];
         }
         public override DataTable BillBodyGetPTypeSerial(BillBodyGetPTypeSerialObject m)
         {
@@ -126,7 +126,7 @@ namespace DBUtility.PhoneInterface
                 }
             }
             sql = string.Format(StringResources.GetString(4982749), EscapeSql(m.PTypeID), sqlWhere);
-            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(sql).Tables[IntConstants.Get(310132)];
+            return DtHelper.GetWebSQLHelper(m.DbName).Query(sql).Tables[IntConstants.Get(310132)];
         }
         public override DataTable GetPTypeStockCargoQty(GetPTypeStockCargoQtyObject model)
         {
@@ -150,7 +150,7 @@ namespace DBUtility.PhoneInterface
             sql[IntConstants.Get(310164)] = (model.TPTypeCode ?? string.Empty).Replace("'", "''");
             sql[IntConstants.Get(310168)] = StringResources.GetString(4985243);
             String start = string.Format(string.Concat(sql), sqlPTypeDestinationRelation);
-            return QueryTableFiller.Query(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), ObjectTextFormatter.Format(start), InstanceHolder034.Create());
+            return QueryTableFiller.Query(DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(start), InstanceHolder034.Create());
         }
     }
 }

@@ -46,7 +46,7 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(299256)] = strWhere;
             strSql = string.Concat(sqlParts);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(299260)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(strSql).Tables[IntConstants.Get(299260)];
 		}
 
 
@@ -61,7 +61,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = StringResources.GetString(4277649) + strWhere;
             }
             string sql4 = StringResources.GetString(4277696) + strWhere + StringResources.GetString(4278446) + strWhere;
-			return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sql4).Tables[IntConstants.Get(299268)];
+			return DtHelper.GetWebSQLHelper(DbName).Query(sql4).Tables[IntConstants.Get(299268)];
 		}
 
 
@@ -80,7 +80,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = StringResources.GetString(6952723);
             }
             string strSql = StringResources.GetString(6952758) + strWhere + StringResources.GetString(6956724);
-			return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(299276)];
+			return DtHelper.GetWebSQLHelper(DbName).Query(strSql).Tables[IntConstants.Get(299276)];
 		}
 
 		public override DataTable GetBType_Credit(string DbName, string strWhere)
@@ -107,7 +107,7 @@ namespace DBUtility.PhoneInterface
         public DataTable GetBtype_CreditCYList(string DbName, string strWhere)
         {
             string sql4 = StringResources.GetString(6957127);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sql4).Tables[IntConstants.Get(299288)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(sql4).Tables[IntConstants.Get(299288)];
         }
 
 
@@ -126,7 +126,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = StringResources.GetString(6952723);
             }
             string strSql = StringResources.GetString(6957226) + strWhere;
-			return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(299296)];
+			return DtHelper.GetWebSQLHelper(DbName).Query(strSql).Tables[IntConstants.Get(299296)];
 		}
 
 
@@ -145,7 +145,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = StringResources.GetString(6952723);
             }
             string strSql = StringResources.GetString(6958154) + strWhere + StringResources.GetString(4285849);
-			return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(299304)];
+			return DtHelper.GetWebSQLHelper(DbName).Query(strSql).Tables[IntConstants.Get(299304)];
 		}
 
 
@@ -164,7 +164,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = StringResources.GetString(6952723);
             }
             string sql4 = StringResources.GetString(6958784) + strWhere;
-			return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sql4).Tables[IntConstants.Get(299312)];
+			return DtHelper.GetWebSQLHelper(DbName).Query(sql4).Tables[IntConstants.Get(299312)];
 		}
 
 
@@ -176,7 +176,7 @@ namespace DBUtility.PhoneInterface
         {
             string strSql = string.Empty;
             strSql = StringResources.GetString(4286532);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(299316)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(strSql).Tables[IntConstants.Get(299316)];
         }
 
 
@@ -188,13 +188,13 @@ namespace DBUtility.PhoneInterface
         {
             strWhere = string.IsNullOrEmpty(strWhere) ? StringResources.GetString(6959424) : strWhere;
             string strSql = StringResources.GetString(4288389) + strWhere;
-			return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(299320)];
+			return DtHelper.GetWebSQLHelper(DbName).Query(strSql).Tables[IntConstants.Get(299320)];
 		}
 
 		public DataTable GetBelrator_CommentCYList(string DbName, string strWhere)
         {
             string sql = StringResources.GetString(4289957);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sql).Tables[IntConstants.Get(299324)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(sql).Tables[IntConstants.Get(299324)];
         }
 
 
@@ -213,7 +213,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = StringResources.GetString(4290250);
             }
             string strSql = StringResources.GetString(4290285) + strWhere;
-			return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(299332)];
+			return DtHelper.GetWebSQLHelper(DbName).Query(strSql).Tables[IntConstants.Get(299332)];
 		}
 
 
@@ -228,7 +228,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = StringResources.GetString(4290957) + strWhere;
             }
             string sql4 = StringResources.GetString(4291000);
-			return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sql4).Tables[IntConstants.Get(299340)];
+			return DtHelper.GetWebSQLHelper(DbName).Query(sql4).Tables[IntConstants.Get(299340)];
 		}
 
 
@@ -243,7 +243,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = StringResources.GetString(4291864) + strWhere;
             }
             string strSql = StringResources.GetString(4291911) + strWhere;
-			return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(299348)];
+			return DtHelper.GetWebSQLHelper(DbName).Query(strSql).Tables[IntConstants.Get(299348)];
 		}
 
 		#endregion

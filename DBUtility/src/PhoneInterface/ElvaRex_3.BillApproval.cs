@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
             }
             Month = (UPback.TradeTypeLgn == StringResources.GetString(22588)) ? (Month + StringResources.GetString(4465173)) : (Month + StringResources.GetString(4465315));
             Text = string.Format(StringResources.GetString(4465541), Month);
-            return QueryTableFiller.Get(new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName), ObjectTextFormatter.Format(Text), monthn);
+            return QueryTableFiller.Get(DtHelper.GetWebSQLHelper(UPback.DbName), ObjectTextFormatter.Format(Text), monthn);
         }
         public override DataTable IsNoApproved(Model.JsonClass.GetApprovedRootObject model)
         {
@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
                 parameters[IntConstants.Get(304188)] = new SqlParameter(StringResources.GetString(4728975), model.after_project_manager);
                 parameters[IntConstants.Get(304192)] = new SqlParameter(StringResources.GetString(4728992), model.sale_man);
                 parameters[IntConstants.Get(304196)] = new SqlParameter(StringResources.GetString(4729009), StringResources.GetString(22585));
-                return ProcedureTableFiller.Get(new DbHelperSQL(PubConstant.GetConnectionString(model.dbname), model.dbname), StringResources.GetString(4729034), parameters, nData);
+                return ProcedureTableFiller.Get(DtHelper.GetWebSQLHelper(model.dbname), StringResources.GetString(4729034), parameters, nData);
             }
             else
             {
@@ -106,7 +106,7 @@ namespace DBUtility.PhoneInterface
                 Where = Where + StringResources.GetString(4729614) + this.GetUserDeptId(model.dbname, model.LoginID) + StringResources.GetString(18361);
             }
             String SqlText = string.Format(StringResources.GetString(7126494), DecapTable, Where);
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.dbname), model.dbname).Query(SqlText).Tables[IntConstants.Get(304248)];
+            return DtHelper.GetWebSQLHelper(model.dbname).Query(SqlText).Tables[IntConstants.Get(304248)];
         }
 #if false // repeat of EscapeSqlValue in ElvaRex_3.GatherListAndARAPBalance.cs
         private static string EscapeSqlValue(string value)

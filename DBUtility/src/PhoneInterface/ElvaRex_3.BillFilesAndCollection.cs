@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
                 return dataTable;
             }
             string sqlString = string.Format(Holders.StringResources.GetString(7227789), str);
-            dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sqlString).Tables[Holders.IntConstants.Get(307496)];
+            dataTable = Holders.DtHelper.GetWebSQLHelper(DbName).Query(sqlString).Tables[Holders.IntConstants.Get(307496)];
             return dataTable;
         }
 
@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
                 return dataTable;
             }
             string sqlString = string.Format(Holders.StringResources.GetString(4651389), str);
-            dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sqlString).Tables[Holders.IntConstants.Get(307536)];
+            dataTable = Holders.DtHelper.GetWebSQLHelper(DbName).Query(sqlString).Tables[Holders.IntConstants.Get(307536)];
             return dataTable;
         }
 
@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
             objArray1[Holders.IntConstants.Get(307592)] = str3;
             objArray1[Holders.IntConstants.Get(307596)] = str4;
             string doc = string.Format(format, objArray1);
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.unitid), back.unitid).Query(Holders.ObjectTextFormatter.Format(doc)).Tables[Holders.IntConstants.Get(307600)];
+            return Holders.DtHelper.GetWebSQLHelper(back.unitid).Query(Holders.ObjectTextFormatter.Format(doc)).Tables[Holders.IntConstants.Get(307600)];
         }
 
         public override DataSet GetCollectionTotalDetailReport(GetCollectionTotalSumReportObj back)
@@ -134,7 +134,7 @@ namespace DBUtility.PhoneInterface
             textArray2[Holders.IntConstants.Get(307672)] = whereStr;
             textArray2[Holders.IntConstants.Get(307676)] = Holders.StringResources.GetString(4669934);
             str = string.Format(string.Concat(textArray2), integratedQuery, TotalQuery, DrillSql);
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.unitid), back.unitid).Query(Holders.ObjectTextFormatter.Format(str));
+            return Holders.DtHelper.GetWebSQLHelper(back.unitid).Query(Holders.ObjectTextFormatter.Format(str));
         }
     }
 }

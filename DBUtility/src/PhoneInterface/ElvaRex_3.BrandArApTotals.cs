@@ -27,7 +27,7 @@ namespace DBUtility.PhoneInterface
             string sqlStatement = string.Format(StringResources.GetString(5272404), sqlGroup, sqlDetail, sqlOrder);
             string sqlTotal = string.Format(StringResources.GetString(7524864), sqlStatement);
             DataTable dtTotal = InstanceHolder034.Create();
-            dtTotal = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(sqlTotal).Tables[IntConstants.Get(313164)];
+            dtTotal = DtHelper.GetWebSQLHelper(uPback.DBName).Query(sqlTotal).Tables[IntConstants.Get(313164)];
             SumBeforeTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(313168)][StringResources.GetString(5225185)]);
             SumAddTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(313172)][StringResources.GetString(5225214)]);
             SumReduceTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(313176)][StringResources.GetString(5225237)]);
@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
             p.Add(StringResources.GetString(28702), pageIndex);
             p.Add(StringResources.GetString(28723), pageSize);
             sqlStatement = StringResources.GetString(5274754) + sqlStatement;
-            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(ObjectTextFormatter.Format(sqlStatement)).Tables[IntConstants.Get(313188)];
+            return DtHelper.GetWebSQLHelper(uPback.DBName).Query(ObjectTextFormatter.Format(sqlStatement)).Tables[IntConstants.Get(313188)];
         }
 
         public override DataTable GetBTypeBrandArApTotalDetail(BTypeBrandYSArApTotalDetail uPback, ref string beforeTotal, ref int count, int pageSize, int pageIndex)
@@ -53,13 +53,13 @@ namespace DBUtility.PhoneInterface
             string sqlTotal = string.Format(StringResources.GetString(7526200), sqlArSel, uPback.BeginDate);
             string sqlDetail = string.Format(StringResources.GetString(5266170), sqlArSel, uPback.BeginDate, uPback.EndDate);
             string strSqlOrderBrd = string.Format(StringResources.GetString(7526984), sqlDetail);
-            dtTotal = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(sqlTotal).Tables[IntConstants.Get(313196)];
+            dtTotal = DtHelper.GetWebSQLHelper(uPback.DBName).Query(sqlTotal).Tables[IntConstants.Get(313196)];
             beforeTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(313200)][IntConstants.Get(313204)]);
 			Dictionary<string, object> p = new Dictionary<string, object>();
             p.Add(StringResources.GetString(28677), IntConstants.Get(313208) != 0);
             p.Add(StringResources.GetString(28702), pageIndex);
             p.Add(StringResources.GetString(28723), pageSize);
-			return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(strSqlOrderBrd).Tables[IntConstants.Get(313212)];
+			return DtHelper.GetWebSQLHelper(uPback.DBName).Query(strSqlOrderBrd).Tables[IntConstants.Get(313212)];
 		}
 
 		public override DataTable GetTaskScheduleReport(GetTaskScheduleReportObject back, string begindate, string enddate)
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
 			sqlArgs[IntConstants.Get(313276)] = EscapeSql(back.BranchCode);
 			sqlArgs[IntConstants.Get(313280)] = strGro;
 			strSql = string.Format(sqlTemplate, sqlArgs);
-			return new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(strSql).Tables[IntConstants.Get(313284)];
+			return DtHelper.GetWebSQLHelper(back.DbName).Query(strSql).Tables[IntConstants.Get(313284)];
 		}
     }
 }

@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
             string detailSql = string.Format(StringResources.GetString(5235007), baseSql, uPback.BeginDate, uPback.EndDate);
             string pagedSql = string.Format(StringResources.GetString(7464048), detailSql);
 
-            table = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(beforeSql).Tables[IntConstants.Get(313052)];
+            table = DtHelper.GetWebSQLHelper(uPback.DBName).Query(beforeSql).Tables[IntConstants.Get(313052)];
             beforeTotal = Convert.ToString(table.Rows[IntConstants.Get(313056)][IntConstants.Get(313060)]);
 
             Dictionary<string, object> paging = new Dictionary<string, object>();
@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
             paging.Add(StringResources.GetString(28702), (object)pageIndex);
             paging.Add(StringResources.GetString(28723), (object)pageSize);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(ObjectTextFormatter.Format(pagedSql)).Tables[IntConstants.Get(313068)];
+            return DtHelper.GetWebSQLHelper(uPback.DBName).Query(ObjectTextFormatter.Format(pagedSql)).Tables[IntConstants.Get(313068)];
         }
 
         public override DataTable GetBTypeBrandArApSumTotal(Model.JsonClass.BTypeBrandYSArApSumTotal uPback, ref string sumBeforeTotal, ref string sumAddTotal, ref string sumReduceTotal, ref string sumTotal, ref int count, int pageSize, int pageIndex)
@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
             string sumSql = string.Format(sumFormat, sumArgs);
 
             DataTable sumTable = InstanceHolder034.Create();
-            sumTable = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(sumSql).Tables[IntConstants.Get(313132)];
+            sumTable = DtHelper.GetWebSQLHelper(uPback.DBName).Query(sumSql).Tables[IntConstants.Get(313132)];
             sumBeforeTotal = Convert.ToString(sumTable.Rows[IntConstants.Get(313136)][StringResources.GetString(5214284)]);
             sumAddTotal = Convert.ToString(sumTable.Rows[IntConstants.Get(313140)][StringResources.GetString(5214313)]);
             sumReduceTotal = Convert.ToString(sumTable.Rows[IntConstants.Get(313144)][StringResources.GetString(5214336)]);
@@ -107,7 +107,7 @@ namespace DBUtility.PhoneInterface
             paging.Add(StringResources.GetString(28702), (object)pageIndex);
             paging.Add(StringResources.GetString(28723), (object)pageSize);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(ObjectTextFormatter.Format(pageSql)).Tables[IntConstants.Get(313156)];
+            return DtHelper.GetWebSQLHelper(uPback.DBName).Query(ObjectTextFormatter.Format(pageSql)).Tables[IntConstants.Get(313156)];
         }
     }
 }

@@ -88,7 +88,7 @@ namespace DBUtility.PhoneInterface
             string totalSql = string.Format(strTotalFormat, totalArgs);
 
             DataTable dtTotal = InstanceHolder034.Create();
-            dtTotal = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(totalSql).Tables[IntConstants.Get(312944)];
+            dtTotal = DtHelper.GetWebSQLHelper(uPback.DBName).Query(totalSql).Tables[IntConstants.Get(312944)];
             sumBeforeTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(312948)][StringResources.GetString(5214284)]);
             sumAddTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(312952)][StringResources.GetString(5214313)]);
             sumReduceTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(312956)][StringResources.GetString(5214336)]);
@@ -99,7 +99,7 @@ namespace DBUtility.PhoneInterface
             dicParam.Add(StringResources.GetString(28702), pageIndex);
             dicParam.Add(StringResources.GetString(28723), pageSize);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).ExecuteSqlForDataTable(createErpProductDate, dtTotal, dicParam);
+            return DtHelper.GetWebSQLHelper(uPback.DBName).ExecuteSqlForDataTable(createErpProductDate, dtTotal, dicParam);
         }
         /// <summary>
         /// 往来 品牌应收应付汇总
@@ -143,7 +143,7 @@ namespace DBUtility.PhoneInterface
             string querySql = string.Format(StringResources.GetString(5224921), onew);
 
             DataTable dtTotal = InstanceHolder034.Create();
-            dtTotal = new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(querySql).Tables[IntConstants.Get(312996)];
+            dtTotal = DtHelper.GetWebSQLHelper(uPback.DBName).Query(querySql).Tables[IntConstants.Get(312996)];
             SumBeforeTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(313000)][StringResources.GetString(5225185)]);
             SumAddTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(313004)][StringResources.GetString(5225214)]);
             SumReduceTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(313008)][StringResources.GetString(5225237)]);
@@ -154,7 +154,7 @@ namespace DBUtility.PhoneInterface
             dicParam.Add(StringResources.GetString(28702), pageIndex);
             dicParam.Add(StringResources.GetString(28723), pageSize);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(uPback.DBName), uPback.DBName).Query(ObjectTextFormatter.Format(onew)).Tables[IntConstants.Get(313020)];
+            return DtHelper.GetWebSQLHelper(uPback.DBName).Query(ObjectTextFormatter.Format(onew)).Tables[IntConstants.Get(313020)];
         }
     }
 }

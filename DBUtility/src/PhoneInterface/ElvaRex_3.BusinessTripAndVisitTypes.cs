@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
                 {StringResources.GetString(28723), pageSize}
             };
             Dictionary<string, object> diction = pList;
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSqlForDataTable(sqlWhere.ToString(), dt, diction);
+            return DtHelper.GetWebSQLHelper(DbName).ExecuteSqlForDataTable(sqlWhere.ToString(), dt, diction);
         }
 
         /// <summary>
@@ -141,7 +141,7 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(306700)] = sqlwhere;
             sqlParts[IntConstants.Get(306704)] = StringResources.GetString(4619039);
             string sqlStr = string.Concat(sqlParts);
-            return QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName),
+            return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(m.DbName),
                 sqlStr, dt);
         }
 

@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
                 sqlCode4 = string.Format(" select * from (select GG.Number,ROW_NUMBER() OVER(order by YGID desc) T1,E.SalePrice,K.Barcode,G.ClientSimpCode,(isnull(P.Tel1, 0) + isnull(P.C5,0) + isnull(P.C10,0) + isnull(P.C12,0) + isnull(P.C13,0) + isnull(P.C16,0) + isnull(P.EP2,0)) ProStock , B.CodeBarseq,B.C1ColorGUID,A.* from V_DaySaleData A left outer join TB_BarCode B ON A.GoodsID = B.GoodsID inner join TB_Client G on G.RecordID = A.ClientID left outer join View_PridatiasProperty B5 on A.GoodsID=B5.GoodsID left outer join TB_ProductList P on A.GoodsID=P.s1 inner join TB_Employee GG on GG.Number = A.X1 left outer join TB_BarCode BB on A.BarCode=BB.CodeBarseq left outer join V_GoodsPrice E on BB.CodeBarseq = E.CodeBarseq LEFT OUTER JOIN TB_KeHuChuKouLi K ON A.BarCode=K.BarCode AND K.ClientID='{5}' where 1=1  and A.Depid = '{0}' {1} {2} and GDate>= '{3}' and GDate <='{4}') A  where 1=1 ", sqlCode, img, sqlCode3);
             }
             sqlCode4 = sqlCode4 + string.Format("", new object[IntConstants.Get(312292)]);
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.Base_Guid), model.Base_Guid).Query(ObjectTextFormatter.Format(sqlCode4)).Tables[IntConstants.Get(312296)];
+            return DtHelper.GetWebSQLHelper(model.Base_Guid).Query(ObjectTextFormatter.Format(sqlCode4)).Tables[IntConstants.Get(312296)];
         }
         /// <summary>
         /// 按日期查询商品业绩统计-按品牌
@@ -110,7 +110,7 @@ namespace DBUtility.PhoneInterface
             }
             string sql = BuildDaySaleSql("", back.Base_Guid, text, text2, text4, text5, text6, text7, text8, text9, text10);
             sql = sql + string.Format("", new object[IntConstants.Get(312316)]);
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.Base_Guid), back.Base_Guid).Query(ObjectTextFormatter.Format(sql)).Tables[IntConstants.Get(312320)];
+            return DtHelper.GetWebSQLHelper(back.Base_Guid).Query(ObjectTextFormatter.Format(sql)).Tables[IntConstants.Get(312320)];
         }
         /// <summary>
         /// 按日期查询商品业绩统计-按顾问
@@ -151,7 +151,7 @@ namespace DBUtility.PhoneInterface
             }
             string sql = BuildDaySaleSql("", back.Base_Guid, text, text2, text4, text5, text6, text7, text8, text9, text10);
             sql = sql + string.Format(" and E.X1='" + EscapeSqlValue(back.PType_TypeGUID) + "' ", new object[IntConstants.Get(312340)]);
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.Base_Guid), back.Base_Guid).Query(ObjectTextFormatter.Format(sql)).Tables[IntConstants.Get(312344)];
+            return DtHelper.GetWebSQLHelper(back.Base_Guid).Query(ObjectTextFormatter.Format(sql)).Tables[IntConstants.Get(312344)];
         }
 
 #if false // repeat of EscapeSqlValue in ElvaRex_3.GatherListAndARAPBalance.cs

@@ -74,7 +74,7 @@ namespace DBUtility.PhoneInterface
                 Exception callError = null;
                 try
                 {
-                    dt = DictionaryProcedureRunner.Execute(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), StringResources.GetString(4612352), dt, input).Tables[0];
+                    dt = DictionaryProcedureRunner.Execute(DtHelper.GetWebSQLHelper(DbName), StringResources.GetString(4612352), dt, input).Tables[0];
                 }
                 catch (Exception ex)
                 {
@@ -100,7 +100,7 @@ namespace DBUtility.PhoneInterface
                     gcl[IntConstants.Get(306536)] = EscapeSqlText(back.Birthday);
                     gcl[IntConstants.Get(306540)] = StringResources.GetString(28787);
                     string GETERROR = string.Concat(gcl);
-                    DataTable ds = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(GETERROR).Tables[IntConstants.Get(306544)];
+                    DataTable ds = DtHelper.GetWebSQLHelper(DbName).Query(GETERROR).Tables[IntConstants.Get(306544)];
                     if (ds.Rows.Count > IntConstants.Get(306548))
                     {
                         Error = Convert.ToString(ds.Rows[IntConstants.Get(306552)][IntConstants.Get(306556)]);

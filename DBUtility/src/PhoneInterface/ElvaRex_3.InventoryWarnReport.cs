@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
             param.Add(StringResources.GetString(28677), IntConstants.Get(309276) != 0);
             param.Add(StringResources.GetString(28702), pageIndex);
             param.Add(StringResources.GetString(28723), pageSize);
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(sql), dt, param);
+            return DtHelper.GetWebSQLHelper(model.DBName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(sql), dt, param);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
                 UPD_Dictionary = UPD_Dictionary + StringResources.GetString( 5371720 ) + (Model.EmployeeID?.Replace( "'" , "''" )) + StringResources.GetString( 18361 );
             }
             string GetOrderOfBillBody_SQL = string.Format(StringResources.GetString( 7560025 ), UPD_Dictionary, TableName);
-            return new DbHelperSQL(PubConstant.GetConnectionString(Model.ProvinceID), Model.ProvinceID).Query(ObjectTextFormatter.Format( GetOrderOfBillBody_SQL )).Tables[IntConstants.Get( 314072 )];
+            return DtHelper.GetWebSQLHelper(Model.ProvinceID).Query(ObjectTextFormatter.Format( GetOrderOfBillBody_SQL )).Tables[IntConstants.Get( 314072 )];
         }
         public override DataTable KHTGetOrderProductionBillList( Model.OrderClassModel.KHTGetOrderProductionBillListModel Model, ref string ResCode, ref string ResMessage )
         {
@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
             }
             string GetAPARCheckReport_SQL = string.Format(StringResources.GetString( 7562598 ), getDate_SQL);
 
-            DataTable DT = new DbHelperSQL(PubConstant.GetConnectionString(Model.ProvinceID), Model.ProvinceID).Query(ObjectTextFormatter.Format( GetAPARCheckReport_SQL )).Tables[IntConstants.Get( 314120 )];
+            DataTable DT = DtHelper.GetWebSQLHelper(Model.ProvinceID).Query(ObjectTextFormatter.Format( GetAPARCheckReport_SQL )).Tables[IntConstants.Get( 314120 )];
             decimal BeforeApArTotalCount = PriorReceivableReader.Compute( this , Model.ProvinceID , Inventory.GetValue( Model ) , Model.OpType );
             BeforeApArTotal = DecimalTextConverter.ToText( ref BeforeApArTotalCount );
 

@@ -51,7 +51,7 @@ namespace DBUtility.PhoneInterface
                 value = StringResources.GetString(5002941);
             }
             string sql = string.Format(StringResources.GetString(7393948) + str + StringResources.GetString(7397352), html, value);
-            dsTemplateItems = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(ObjectTextFormatter.Format(sql));
+            dsTemplateItems = DtHelper.GetWebSQLHelper(m.DbName).Query(ObjectTextFormatter.Format(sql));
 
             returnDic.Add(StringResources.GetString(5011816), dsTemplateItems.Tables[IntConstants.Get(310736)].Rows[IntConstants.Get(310740)][IntConstants.Get(310744)]);
             returnDic.Add(StringResources.GetString(5011837), dsTemplateItems.Tables[IntConstants.Get(310748)].Rows[IntConstants.Get(310752)][IntConstants.Get(310756)]);
@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
         public override object GetARAPTotal(string DBName, string BillNumberID, string BillType)
         {
             string tableName = string.Format(StringResources.GetString(5011899), BillNumberID);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(tableName).Tables[IntConstants.Get(310776)];
+            DataTable dt = DtHelper.GetWebSQLHelper(DBName).Query(tableName).Tables[IntConstants.Get(310776)];
 
             Model.PrintARAP info = PrintRecordHolder.PrintRecord;
             if (dt.Rows.Count > IntConstants.Get(310780))

@@ -68,7 +68,7 @@ namespace DBUtility.PhoneInterface
             cdB[IntConstants.Get(304744)] = model.OABegin;
             cdB[IntConstants.Get(304748)] = model.OABegin;
             string sql = string.Format(string.Concat(cdB), model.OrderStatus, condition);
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(sql).Tables[IntConstants.Get(304752)];
+            return DtHelper.GetWebSQLHelper(model.DBName).Query(sql).Tables[IntConstants.Get(304752)];
         }
 
         public override DataTable GetSaleSummarylxReport(GetPTypeHistorySaleReportObject m, ref List<string> list)
@@ -115,7 +115,7 @@ namespace DBUtility.PhoneInterface
                 summaryQuery = string.Format(StringResources.GetString(7164780), detailQuery, billDetailCondition, EscapeSqlText(m.ptype));
             }
             query = string.Format(StringResources.GetString(7166234), summaryQuery, colligateQuery);
-            ds = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(ObjectTextFormatter.Format(query));
+            ds = DtHelper.GetWebSQLHelper(m.cfdm).Query(ObjectTextFormatter.Format(query));
             list[IntConstants.Get(304796)] = Convert.ToString(ds.Tables[IntConstants.Get(304800)].Rows[IntConstants.Get(304804)][StringResources.GetString(4556194)]);
             list[IntConstants.Get(304808)] = Convert.ToString(ds.Tables[IntConstants.Get(304812)].Rows[IntConstants.Get(304816)][StringResources.GetString(4556207)]);
             return ds.Tables[IntConstants.Get(304820)];

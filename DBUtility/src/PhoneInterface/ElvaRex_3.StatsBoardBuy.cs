@@ -72,7 +72,7 @@ namespace DBUtility.PhoneInterface
 
             #endregion
 
-            ds = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sbSql.ToString());
+            ds = DtHelper.GetWebSQLHelper(model.DbName).Query(sbSql.ToString());
             dicInfo.Add(StringResources.GetString(4909791), ds.Tables[IntConstants.Get(309580)]);
             dicInfo.Add(StringResources.GetString(4909812), ds.Tables[IntConstants.Get(309584)]);
             dicInfo.Add(StringResources.GetString(4909839), ds.Tables[IntConstants.Get(309588)]);
@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface
 
             sq = string.Format(StringResources.GetString(7327220), where);
            
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(sq).Tables[IntConstants.Get(309624)];
+            return DtHelper.GetWebSQLHelper(model.DBName).Query(sq).Tables[IntConstants.Get(309624)];
             #endregion
         }
 
@@ -136,7 +136,7 @@ namespace DBUtility.PhoneInterface
             sq = StringResources.GetString(7328850) + field2 + StringResources.GetString(4913044) + field + StringResources.GetString(4913246)
                 + BeginTime + StringResources.GetString(4913287) + EndTime + StringResources.GetString(18361);
 
-            table = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(sq).Tables[IntConstants.Get(309668)];
+            table = DtHelper.GetWebSQLHelper(model.DBName).Query(sq).Tables[IntConstants.Get(309668)];
 
 
             if (table.Rows.Count > IntConstants.Get(309672))
@@ -156,7 +156,7 @@ namespace DBUtility.PhoneInterface
                 sq = string.Format(StringResources.GetString(7330608), BeginTime, field2, field);
             }
 
-            table = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(sq).Tables[IntConstants.Get(309704)];
+            table = DtHelper.GetWebSQLHelper(model.DBName).Query(sq).Tables[IntConstants.Get(309704)];
 
             dataInfo.Add(StringResources.GetString(4556207), td);
             dataInfo.Add(StringResources.GetString(4916767), table);

@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
             System.Text.StringBuilder stringBuilder5 = stringBuilder.Append(StringResources.GetString(4917410) + text);
             System.Text.StringBuilder stringBuilder6 = stringBuilder.Append(StringResources.GetString(7332480) + (string.IsNullOrEmpty(model.ProcType) ? "" : (StringResources.GetString(4917840) + BeginTime + StringResources.GetString(18361))));
             System.Text.StringBuilder stringBuilder7 = stringBuilder.Append(StringResources.GetString(4917881));
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Convert.ToString(stringBuilder)).Tables[IntConstants.Get(309736)];
+            return DtHelper.GetWebSQLHelper(model.DBName).Query(Convert.ToString(stringBuilder)).Tables[IntConstants.Get(309736)];
         }
         public override Dictionary<string, object> GetStatsBoardOfARAPTotalReport(Model.JsonClass.GetStatsBoardOfInstantSumReportsObject model)
         {
@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
             Dictionary<string, object> dictionary2 = new Dictionary<string, object>();
             Dictionary<string, object> dictionary3 = new Dictionary<string, object>();
             string fMID = string.Format(StringResources.GetString(7332722), new object[IntConstants.Get(309740)]);
-            dataSet = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(fMID);
+            dataSet = DtHelper.GetWebSQLHelper(model.DbName).Query(fMID);
             dictionary2.Add(StringResources.GetString(4556207), Convert.ToString(dataSet.Tables[IntConstants.Get(309744)].Rows[IntConstants.Get(309748)][IntConstants.Get(309752)]));
             dictionary2.Add(StringResources.GetString(4916767), dataSet.Tables[IntConstants.Get(309756)]);
             dictionary3.Add(StringResources.GetString(4556207), Convert.ToString(dataSet.Tables[IntConstants.Get(309760)].Rows[IntConstants.Get(309764)][IntConstants.Get(309768)]));
@@ -49,13 +49,13 @@ namespace DBUtility.PhoneInterface
         public override System.Data.DataTable GetStatsBoardOfBTypeSaleTopReport(Model.JsonClass.GetStatsBoardOfInstantSumReportsObject model, string EndTime)
         {
             string info = string.Format(StringResources.GetString(7334982), EndTime);
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(info).Tables[IntConstants.Get(309776)];
+            return DtHelper.GetWebSQLHelper(model.DbName).Query(info).Tables[IntConstants.Get(309776)];
         }
         public override System.Data.DataTable GetStatsBoardOfPTypeSaleTopReport(Model.JsonClass.GetStatsBoardOfBuyReportObject model, string BeginTime, string EndTime)
         {
             string info = "";
             info = string.Format(StringResources.GetString(7336556), EndTime, BeginTime);
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(info).Tables[IntConstants.Get(309780)];
+            return DtHelper.GetWebSQLHelper(model.DBName).Query(info).Tables[IntConstants.Get(309780)];
         }
     }
 }

@@ -31,7 +31,7 @@ namespace DBUtility.PhoneInterface
             args[IntConstants.Get(309800)] = LastEndTime;
             string str = string.Format(sql, args);
 
-            DataTable value = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(ObjectTextFormatter.Format(str)).Tables[IntConstants.Get(309804)];
+            DataTable value = DtHelper.GetWebSQLHelper(model.DBName).Query(ObjectTextFormatter.Format(str)).Tables[IntConstants.Get(309804)];
 
             var rows = value.Rows;
             if (rows.Count > IntConstants.Get(309808))
@@ -52,19 +52,19 @@ namespace DBUtility.PhoneInterface
             string lastpaneStr = baseSql;
 
             sqlRegon = sqlRegon.Replace(StringResources.GetString(4946836), StringResources.GetString(24340));
-            value = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(ObjectTextFormatter.Format(sqlRegon)).Tables[IntConstants.Get(309872)];
+            value = DtHelper.GetWebSQLHelper(model.DBName).Query(ObjectTextFormatter.Format(sqlRegon)).Tables[IntConstants.Get(309872)];
             _dic.Add(StringResources.GetString(4946853), value);
 
             sqlType = sqlType.Replace(StringResources.GetString(4946836), StringResources.GetString(24462)).Replace(StringResources.GetString(4946888), StringResources.GetString(4946917));
-            value = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(ObjectTextFormatter.Format(sqlType)).Tables[IntConstants.Get(309876)];
+            value = DtHelper.GetWebSQLHelper(model.DBName).Query(ObjectTextFormatter.Format(sqlType)).Tables[IntConstants.Get(309876)];
             _dic.Add(StringResources.GetString(4946944), value);
 
             sqlSalel = sqlSalel.Replace(StringResources.GetString(4946836), StringResources.GetString(24786));
-            value = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(ObjectTextFormatter.Format(sqlSalel)).Tables[IntConstants.Get(309880)];
+            value = DtHelper.GetWebSQLHelper(model.DBName).Query(ObjectTextFormatter.Format(sqlSalel)).Tables[IntConstants.Get(309880)];
             _dic.Add(StringResources.GetString(4946987), value);
 
             str = string.Format(StringResources.GetString(7360158), BeginTime, EndTime);
-            value = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(ObjectTextFormatter.Format(str)).Tables[IntConstants.Get(309884)];
+            value = DtHelper.GetWebSQLHelper(model.DBName).Query(ObjectTextFormatter.Format(str)).Tables[IntConstants.Get(309884)];
             _dic.Add(StringResources.GetString(4948698), value);
 
             lastpaneStr = lastpaneStr.Replace(StringResources.GetString(4946836), StringResources.GetString(4849383));
@@ -75,7 +75,7 @@ namespace DBUtility.PhoneInterface
             xPane[IntConstants.Get(309904)] = str;
             xPane[IntConstants.Get(309908)] = StringResources.GetString(4948918);
             lastpaneStr = string.Concat(xPane);
-            value = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(ObjectTextFormatter.Format(lastpaneStr)).Tables[IntConstants.Get(309912)];
+            value = DtHelper.GetWebSQLHelper(model.DBName).Query(ObjectTextFormatter.Format(lastpaneStr)).Tables[IntConstants.Get(309912)];
             _dic.Add(StringResources.GetString(4949017), value);
 
             return _dic;

@@ -39,7 +39,7 @@ namespace DBUtility.PhoneInterface
             Sqlstr.Append(StringResources.GetString(4456914));
             Sqlstr.Append(StringResources.GetString(4457001));
 
-            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(StringResources.GetString(4457165), IntConstants.Get(304096)) == StringResources.GetString(22585))
+            if (Holders.DtHelper.GetWebSQLHelper(DbName).GetSingleString(StringResources.GetString(4457165), IntConstants.Get(304096)) == StringResources.GetString(22585))
             {
                 Sqlstr.Append(StringResources.GetString(7121797));
             }
@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
             Sqlstr.Append(StringResources.GetString(4457715));
             Sqlstr.Append(StringResources.GetString(4457895));
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(Sqlstr)).Tables[IntConstants.Get(304100)];
+            return Holders.DtHelper.GetWebSQLHelper(DbName).Query(Convert.ToString(Sqlstr)).Tables[IntConstants.Get(304100)];
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
             }
 
             var sql = StringResources.GetString(7122223) + Wherestr + StringResources.GetString(7122923);
-            return QueryTableFiller.Fill(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(sql), dt);
+            return QueryTableFiller.Fill(Holders.DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sql), dt);
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace DBUtility.PhoneInterface
             string Wherestr = "";
             Wherestr = Wherestr + this.GetLimitTable(model.DbName, StringResources.GetString(4292183), StringResources.GetString(4459300), model.LoginID);
             var sqlS = SingleArgFormatter.Combine(StringResources.GetString(7123095) + Wherestr + StringResources.GetString(7125281), model.serial);
-            return QueryTableFiller.Fill(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), ObjectTextFormatter.Format(sqlS), dt);
+            return QueryTableFiller.Fill(Holders.DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(sqlS), dt);
         }
 
         /// <summary>
@@ -159,7 +159,7 @@ namespace DBUtility.PhoneInterface
             SqlParameter[] parameters = new SqlParameter[IntConstants.Get(304120)];
             parameters[IntConstants.Get(304124)] = new SqlParameter(StringResources.GetString(4464996), m.SerialNo);
             parameters[IntConstants.Get(304128)] = new SqlParameter(StringResources.GetString(4465013), m.Type);
-            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(Convert.ToString(sqlS), parameters).Tables[IntConstants.Get(304132)];
+            return Holders.DtHelper.GetWebSQLHelper(m.DbName).Query(Convert.ToString(sqlS), parameters).Tables[IntConstants.Get(304132)];
         }
     }
 }

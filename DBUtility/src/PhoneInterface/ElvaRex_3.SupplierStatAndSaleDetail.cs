@@ -64,7 +64,7 @@ namespace DBUtility.PhoneInterface
 			customParam[IntConstants.Get(305232)] = back.goodsid;
 			customParam[IntConstants.Get(305236)] = msg;
 			string sqlConnection = string.Format(sql, customParam);
-			return new DbHelperSQL(PubConstant.GetConnectionString(back.useID), back.useID).Query(sqlConnection).Tables[IntConstants.Get(305240)];
+			return DtHelper.GetWebSQLHelper(back.useID).Query(sqlConnection).Tables[IntConstants.Get(305240)];
 		}
 
 		public override DataTable GetSaleDetailReport(GetSaleDetailReportRootObject m)
@@ -137,7 +137,7 @@ namespace DBUtility.PhoneInterface
 				text2 = text2 + StringResources.GetString(6023325);
 			}
 			text = SingleArgFormatter.Concat(StringResources.GetString(7203354) + text4 + StringResources.GetString(7205514), text2 + text3);
-			return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(text).Tables[IntConstants.Get(305796)];
+			return DtHelper.GetWebSQLHelper(m.DbName).Query(text).Tables[IntConstants.Get(305796)];
 		}
 	}
 }

@@ -308,7 +308,7 @@ namespace DBUtility.PhoneInterface
             parts[Holders.IntConstants.Get(304088)] = Holders.StringResources.GetString(4455975);
             stbSQL.Append(string.Concat(parts));
 
-            object helper = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName);
+            object helper = Holders.DtHelper.GetWebSQLHelper(UPback.DbName);
             return Holders.HelperDataSetQuery.Select2(helper, Convert.ToString(stbSQL)).Tables[Holders.IntConstants.Get(304092)];
         }
 

@@ -38,7 +38,7 @@ namespace DBUtility.PhoneInterface
 			string cmdtext = string.Concat(relationParts);
 
 			DataTable dtWarnRelation = InstanceHolder034.Create();
-			dtWarnRelation = QueryTableFiller.Fill(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(cmdtext), dtWarnRelation);
+			dtWarnRelation = QueryTableFiller.Fill(Holders.DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(cmdtext), dtWarnRelation);
 			if (dtWarnRelation.Rows.Count > IntConstants.Get(304472))
 			{
 				if (Convert.ToString(dtWarnRelation.Rows[IntConstants.Get(304476)][IntConstants.Get(304480)]) == "")
@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
 				cmdtextdefault[IntConstants.Get(304576)] = StringResources.GetString(4540034);
 				cmdtext1 = string.Concat(cmdtextdefault);
 			}
-			return QueryTableFiller.Fill(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(cmdtext1), dt);
+			return QueryTableFiller.Fill(Holders.DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(cmdtext1), dt);
 		}
 
 
@@ -87,7 +87,7 @@ namespace DBUtility.PhoneInterface
 			BillNumberID = EscapeSqlValue(BillNumberID);
 			string commandText = StringResources.GetString(7159899) + BillNumberID + StringResources.GetString(4560806);
 			DataTable dt = InstanceHolder034.Create();
-			return QueryTableFiller.Fill(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(commandText), dt);
+			return QueryTableFiller.Fill(Holders.DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(commandText), dt);
 		}
 
 
@@ -174,7 +174,7 @@ namespace DBUtility.PhoneInterface
 			sqlStr[IntConstants.Get(304676)] = model.OAEnd;
 
 			string cmdtext = string.Format(string.Concat(sqlStr), model.OABegin, mode, condition);
-			return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(cmdtext).Tables[IntConstants.Get(304680)];
+			return Holders.DtHelper.GetWebSQLHelper(model.DBName).Query(cmdtext).Tables[IntConstants.Get(304680)];
 		}
 	}
 }

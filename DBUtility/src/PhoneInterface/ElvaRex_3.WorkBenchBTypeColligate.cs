@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
             string where = string.Empty;
             where = Holders.SingleArgFormatter.Combine(Holders.StringResources.GetString(7391062), m.queryDate);
             // Every later line reads dsA, so the query has to run before any figure is added.
-            dsA = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(Holders.ObjectTextFormatter.Format(where));
+            dsA = Holders.DtHelper.GetWebSQLHelper(m.DbName).Query(Holders.ObjectTextFormatter.Format(where));
             // re2 points to the same dictionary as re, so the entry added through re2 also ends up
             // in the returned result.
             Dictionary<name, object> re2 = re;

@@ -97,7 +97,7 @@ namespace DBUtility.PhoneInterface
                 objInsertDic.Add(StringResources.GetString(117475), model.UserCode);
                 // Runs the store call on a helper built from the model and replaces resultTable
                 // with its output. Everything read below comes from this table.
-                resultTable = DbHelperSQL.RunProcedure(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Connection, StringResources.GetString(2919481), objInsertDic.Select(p => (IDataParameter)new SqlParameter(p.Key, p.Value)).ToArray()).Tables[0];
+                resultTable = DbHelperSQL.RunProcedure(DtHelper.GetWebSQLHelper(model.DbName).Connection, StringResources.GetString(2919481), objInsertDic.Select(p => (IDataParameter)new SqlParameter(p.Key, p.Value)).ToArray()).Tables[0];
 
                 try
                 {
@@ -106,7 +106,7 @@ namespace DBUtility.PhoneInterface
                     // call above having returned data.
                     if (model.Remark == "")
                     {
-                        DbHelperSQL updateHelper = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName);
+                        DbHelperSQL updateHelper = DtHelper.GetWebSQLHelper(model.DbName);
                         string[] updateParameters = new string[IntConstants.Get(319768)];
                         updateParameters[IntConstants.Get(319772)] = StringResources.GetString(2919544);
                         updateParameters[IntConstants.Get(319776)] = Convert.ToString(resultTable.Rows[IntConstants.Get(319780)][IntConstants.Get(319784)]).Trim();
@@ -134,7 +134,7 @@ namespace DBUtility.PhoneInterface
                     resultMsg = Convert.ToString(resultTable.Rows[IntConstants.Get(319820)][StringResources.GetString(2919529)]).Trim();
                     // The second query is keyed on the same two model fields that were written
                     // into the insert map, so it looks up the entry just stored.
-                    DbHelperSQL queryHelper = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName);
+                    DbHelperSQL queryHelper = DtHelper.GetWebSQLHelper(model.DbName);
                     string[] queryParameters = new string[IntConstants.Get(319824)];
                     queryParameters[IntConstants.Get(319828)] = StringResources.GetString(8086955);
                     queryParameters[IntConstants.Get(319832)] = model.Mobile;

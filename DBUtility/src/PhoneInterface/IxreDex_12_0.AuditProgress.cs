@@ -20,7 +20,7 @@ namespace DBUtility.PhoneInterface
     public static void IsBPriceType(string DbName, string btypeId, string pricePtye)
     {
       string sql = SingleArgFormatter.Format(StringResources.GetString(8087080), EscapeSql(btypeId));
-      if (Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingle(sql)) > IntConstants.Get(319856))
+      if (Convert.ToInt32(DtHelper.GetWebSQLHelper(DbName).GetSingle(sql)) > IntConstants.Get(319856))
       {
         sql = string.Format(StringResources.GetString(8087216), EscapeSql(pricePtye), EscapeSql(btypeId));
       }
@@ -30,7 +30,7 @@ namespace DBUtility.PhoneInterface
       }
       //执⾏sql
 
-      int aa = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql);
+      int aa = DtHelper.GetWebSQLHelper(DbName).ExecuteSql(sql);
     }
     /// <summary>
     /// 获取APP进度
@@ -88,7 +88,7 @@ namespace DBUtility.PhoneInterface
         sql = sql + StringResources.GetString(5119755) + this.GetUserDeptId(model.dbname, model.LoginID) + StringResources.GetString(18361);
       }
       string text3 = string.Format(StringResources.GetString(8088129), sql, text2, stype);
-      return new DbHelperSQL(PubConstant.GetConnectionString(model.dbname), model.dbname).Query(text3).Tables[IntConstants.Get(320044)];
+      return DtHelper.GetWebSQLHelper(model.dbname).Query(text3).Tables[IntConstants.Get(320044)];
     }
     /// <summary>
     /// 获取单据进度
@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
       array[IntConstants.Get(320096)] = new SqlParameter(StringResources.GetString(1406776), "");
       array[IntConstants.Get(320100)] = new SqlParameter(StringResources.GetString(4728924), "");
       array[IntConstants.Get(320104)] = new SqlParameter(StringResources.GetString(4729009), StringResources.GetString(22588));
-      dataTable = ProcedureTableFiller.Query(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), StringResources.GetString(8087542), array, dataTable);
+      dataTable = ProcedureTableFiller.Query(DtHelper.GetWebSQLHelper(model.DbName), StringResources.GetString(8087542), array, dataTable);
       IDataParameter[] array2 = new IDataParameter[IntConstants.Get(320108)];
       array2[IntConstants.Get(320112)] = new SqlParameter(StringResources.GetString(6027148), StringResources.GetString(8087495));
       array2[IntConstants.Get(320116)] = new SqlParameter(StringResources.GetString(8087510), StringResources.GetString(22585));
@@ -130,7 +130,7 @@ namespace DBUtility.PhoneInterface
       array2[IntConstants.Get(320156)] = new SqlParameter(StringResources.GetString(1406776), "");
       array2[IntConstants.Get(320160)] = new SqlParameter(StringResources.GetString(4728924), "");
       array2[IntConstants.Get(320164)] = new SqlParameter(StringResources.GetString(4729009), StringResources.GetString(22588));
-      dataTable2 = ProcedureTableFiller.Query(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), StringResources.GetString(8087607), array2, dataTable2);
+      dataTable2 = ProcedureTableFiller.Query(DtHelper.GetWebSQLHelper(model.DbName), StringResources.GetString(8087607), array2, dataTable2);
       if (dataTable2.Rows.Count > IntConstants.Get(320168))
       {
         for (int i = IntConstants.Get(320172); i < dataTable2.Rows.Count; i += IntConstants.Get(320176))

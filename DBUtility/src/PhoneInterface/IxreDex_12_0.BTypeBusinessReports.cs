@@ -46,7 +46,7 @@ namespace DBUtility.PhoneInterface
             @params[Holders.IntConstants.Get(329192)] = EscapeSql(model.gid);
             @params[Holders.IntConstants.Get(329196)] = Holders.StringResources.GetString(8572998);
             string strsql = string.Concat(@params);
-            ds = new DbHelperSQL(PubConstant.GetConnectionString(model.ugid), model.ugid).Query(strsql);
+            ds = Holders.DtHelper.GetWebSQLHelper(model.ugid).Query(strsql);
 
             if (ds.Tables[Holders.IntConstants.Get(329200)].Rows.Count > Holders.IntConstants.Get(329204))
             {
@@ -68,7 +68,7 @@ namespace DBUtility.PhoneInterface
             args[Holders.IntConstants.Get(329244)] = EscapeSql(model.ulevel);
             args[Holders.IntConstants.Get(329248)] = EscapeSql(model.gid);
             strsql = string.Format(sqlFormat, args);
-            dt = new DbHelperSQL(PubConstant.GetConnectionString(model.ugid), model.ugid).Query(strsql).Tables[Holders.IntConstants.Get(329252)];
+            dt = Holders.DtHelper.GetWebSQLHelper(model.ugid).Query(strsql).Tables[Holders.IntConstants.Get(329252)];
 
             if (dt.Rows.Count > Holders.IntConstants.Get(329256))
             {
@@ -98,7 +98,7 @@ namespace DBUtility.PhoneInterface
             args[Holders.IntConstants.Get(329276)] = ORDER4;
             args[Holders.IntConstants.Get(329280)] = fileCode;
             string strsql = string.Format(sqlFormat, args);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(model.ugid), model.ugid).Query(strsql).Tables[Holders.IntConstants.Get(329284)];
+            DataTable dt = Holders.DtHelper.GetWebSQLHelper(model.ugid).Query(strsql).Tables[Holders.IntConstants.Get(329284)];
             return dt;
         }
         #endregion

@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
             }
 
             string s = Holders.StringResources.GetString(4431554) + EscapeSql(billType) + Holders.StringResources.GetString(4431804);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(s).Tables[Holders.IntConstants.Get(319216)];
+            DataTable dt = Holders.DtHelper.GetWebSQLHelper(DBName).Query(s).Tables[Holders.IntConstants.Get(319216)];
             // Both parts below read a value from the first row, so they need at least one row to
             // exist.
             if (dt.Rows.Count > Holders.IntConstants.Get(319220))

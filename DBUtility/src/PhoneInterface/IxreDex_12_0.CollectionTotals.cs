@@ -44,7 +44,7 @@ namespace DBUtility.PhoneInterface {
             var sql =
                 string.Format(format, args);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.unitid), back.unitid).Query(ObjectTextFormatter.Format(sql)).Tables[IntConstants.Get(325680)];
+            return Holders.DtHelper.GetWebSQLHelper(back.unitid).Query(ObjectTextFormatter.Format(sql)).Tables[IntConstants.Get(325680)];
         }
 
         public override DataSet GetCollectionTotalDetailReport(GetCollectionTotalSumReportObj back) {
@@ -122,7 +122,7 @@ namespace DBUtility.PhoneInterface {
             sql =
                 string.Format(format, args);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.unitid), back.unitid).Query(ObjectTextFormatter.Format(sql));
+            return Holders.DtHelper.GetWebSQLHelper(back.unitid).Query(ObjectTextFormatter.Format(sql));
         }
 
     }

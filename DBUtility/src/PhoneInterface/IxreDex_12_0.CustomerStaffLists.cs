@@ -38,7 +38,7 @@ public partial class IxreDex_12_0 : BasePhoneInterface
         Dict.Add(StringResources.GetString(28677), IntConstants.Get(325228) != 0);
         Dict.Add(StringResources.GetString(28702), pageIndex);
         Dict.Add(StringResources.GetString(28723), pageSize);
-        return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(Sql), result, Dict);
+        return DtHelper.GetWebSQLHelper(Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(Sql), result, Dict);
     }
 
     public override DataTable GetEmployeeList(PBSGetObject Model, ref int count, int pageSize, int pageIndex)
@@ -71,7 +71,7 @@ public partial class IxreDex_12_0 : BasePhoneInterface
         Dict.Add(StringResources.GetString(28677), IntConstants.Get(325316) != 0);
         Dict.Add(StringResources.GetString(28702), pageIndex);
         Dict.Add(StringResources.GetString(28723), pageSize);
-        return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(Sql), InstanceHolder034.Create(), Dict);
+        return DtHelper.GetWebSQLHelper(Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(Sql), InstanceHolder034.Create(), Dict);
     }
 
     public override DataTable GetDepartmentList(PBSGetObject Model, ref int count, int pageSize, int pageIndex)
@@ -105,7 +105,7 @@ public partial class IxreDex_12_0 : BasePhoneInterface
         Dict.Add(StringResources.GetString(28677), IntConstants.Get(325404) != 0);
         Dict.Add(StringResources.GetString(28702), pageIndex);
         Dict.Add(StringResources.GetString(28723), pageSize);
-        return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(Sql), result, Dict);
+        return DtHelper.GetWebSQLHelper(Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(Sql), result, Dict);
     }
 
     public override DataTable GetSTypeList(PBSGetObject UPback, ref int count, int pageSize, int pageIndex)

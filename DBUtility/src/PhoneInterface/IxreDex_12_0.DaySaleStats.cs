@@ -102,7 +102,7 @@ string strSql = this.GetStatSql(Holders.StringResources.GetString(816484), back.
 
 strSql = strSql + string.Format(Holders.StringResources.GetString(8692970) + ret + Holders.StringResources.GetString(8696452));
 
-return new DbHelperSQL(PubConstant.GetConnectionString(back.BillDate), back.BillDate).Query(Holders.ObjectTextFormatter.Format(strSql)).Tables[Holders.IntConstants.Get(331172)];
+return Holders.DtHelper.GetWebSQLHelper(back.BillDate).Query(Holders.ObjectTextFormatter.Format(strSql)).Tables[Holders.IntConstants.Get(331172)];
 
 }
 
@@ -182,7 +182,7 @@ string strSql = this.GetStatSql(Holders.StringResources.GetString(359889), back.
 
 strSql = strSql + string.Format(Holders.StringResources.GetString(8700708) + ret + Holders.StringResources.GetString(8704076) + EscapeSql(back.DateRange) + Holders.StringResources.GetString(8704187));
 
- return new DbHelperSQL(PubConstant.GetConnectionString(back.BillDate), back.BillDate).Query(Holders.ObjectTextFormatter.Format(strSql)).Tables[Holders.IntConstants.Get(331172)];
+ return Holders.DtHelper.GetWebSQLHelper(back.BillDate).Query(Holders.ObjectTextFormatter.Format(strSql)).Tables[Holders.IntConstants.Get(331172)];
 
 }
 

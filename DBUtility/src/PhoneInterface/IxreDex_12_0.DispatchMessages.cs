@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
 				objs[Holders.IntConstants.Get(331660)] = model.LoginID;
 				objs[Holders.IntConstants.Get(331664)] = theSql;
 				string sql = string.Format(theRetailSql, objs);
-				myData = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sql).Tables[Holders.IntConstants.Get(331668)];
+				myData = Holders.DtHelper.GetWebSQLHelper(model.DbName).Query(sql).Tables[Holders.IntConstants.Get(331668)];
 			}
 
 			return myData;
@@ -95,7 +95,7 @@ namespace DBUtility.PhoneInterface
 				objs[Holders.IntConstants.Get(331704)] = model.LoginID;
 				objs[Holders.IntConstants.Get(331708)] = theSql;
 				string sql = string.Format(theRetailSql, objs);
-				myData = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sql).Tables[Holders.IntConstants.Get(331712)];
+				myData = Holders.DtHelper.GetWebSQLHelper(model.DbName).Query(sql).Tables[Holders.IntConstants.Get(331712)];
 			}
 
 			return myData;
@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface
 
 		public override void SendMessageWltOpenBillAssign(SendMessageOpenBill model)
 		{
-			if (new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Holders.StringResources.GetString(5192963)).Tables[Holders.IntConstants.Get(331716)].Rows.Count > Holders.IntConstants.Get(331720))
+			if (Holders.DtHelper.GetWebSQLHelper(model.DBName).Query(Holders.StringResources.GetString(5192963)).Tables[Holders.IntConstants.Get(331716)].Rows.Count > Holders.IntConstants.Get(331720))
 			{
 				string customToken = "";
 				if (model.SubSystem == Holders.StringResources.GetString(24413))
@@ -189,7 +189,7 @@ namespace DBUtility.PhoneInterface
 			string theSql = (string)(typeof(IxreDex_12_0).GetMethod("Bill", BindingFlags.Instance | BindingFlags.NonPublic) ?? throw new MissingMethodException("IxreDex_12_0", "Bill"))
                 .Invoke(this, new object[] { Holders.StringResources.GetString(816484), Model.DbName, ClassrCode, TpOrgID, sqlPart1, sqlPart2, sqlPart3, sqlPart4, sqlPart5, sqlPart6, sqlPart7 });
 			theSql = theSql + string.Format(Holders.StringResources.GetString(8790021) + InputGoodsAttr + Holders.StringResources.GetString(8795013), new object[Holders.IntConstants.Get(331772)]);
-			return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).Query(Holders.ObjectTextFormatter.Format(theSql)).Tables[Holders.IntConstants.Get(331776)];
+			return Holders.DtHelper.GetWebSQLHelper(Model.DbName).Query(Holders.ObjectTextFormatter.Format(theSql)).Tables[Holders.IntConstants.Get(331776)];
 		}
 	}
 }

@@ -155,7 +155,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetVipCardTypeList(GetGetVipCardTypeListObject m)
         {
             string sql = Holders.StringResources.GetString(8605234);
-            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(sql).Tables[Holders.IntConstants.Get(329868)];
+            return Holders.DtHelper.GetWebSQLHelper(m.DbName).Query(sql).Tables[Holders.IntConstants.Get(329868)];
         }
     }
 

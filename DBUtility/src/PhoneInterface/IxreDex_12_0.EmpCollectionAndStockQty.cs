@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
 				flagValue = StringResources.GetString(4739180);
 			}
 			parameters[IntConstants.Get(326212)] = new SqlParameter(StringResources.GetString(4787940), flagValue);
-			dataTable = ProcedureTableFiller.Execute(new DbHelperSQL(PubConstant.GetConnectionString(escrm.DbName), escrm.DbName), StringResources.GetString(4787959), parameters, dataTable);
+			dataTable = ProcedureTableFiller.Execute(DtHelper.GetWebSQLHelper(escrm.DbName), StringResources.GetString(4787959), parameters, dataTable);
 			decimal arTotal = default(decimal);
 			DecimalResetter.Reset(ref arTotal);
 			decimal collectionTotal = default(decimal);
@@ -90,7 +90,7 @@ namespace DBUtility.PhoneInterface
 			}
 			value = value + this.GetMoreLikes(StringResources.GetString(7701025), back.KTypeID);
 			empty = string.Format(StringResources.GetString(8383367), arg, value);
-			return new DbHelperSQL(PubConstant.GetConnectionString(back.DBname), back.DBname).Query(empty).Tables[IntConstants.Get(326760)];
+			return DtHelper.GetWebSQLHelper(back.DBname).Query(empty).Tables[IntConstants.Get(326760)];
 		}
 
 		public override DataTable GetBTypeBrandArApTotalDetail(JsonClass.BTypeBrandYSArApTotalDetail m, ref string beforeTotal, ref int count, int pageSize, int pageIndex)
@@ -110,7 +110,7 @@ namespace DBUtility.PhoneInterface
 			array[IntConstants.Get(327564)] = this.GetBillType(StringResources.GetString(24335), StringResources.GetString(8398400));
 			array[IntConstants.Get(327568)] = value;
 			empty = string.Format(cmdText, array);
-			dataSet = new DbHelperSQL(PubConstant.GetConnectionString(m.DBName), m.DBName).Query(ObjectTextFormatter.Format(empty));
+			dataSet = DtHelper.GetWebSQLHelper(m.DBName).Query(ObjectTextFormatter.Format(empty));
 			if (dataSet.Tables[IntConstants.Get(327572)].Rows.Count > IntConstants.Get(327576))
 			{
 				beforeTotal = Convert.ToString(dataSet.Tables[IntConstants.Get(327580)].Rows[IntConstants.Get(327584)][StringResources.GetString(8398431)]);

@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
             objArgs[IntConstants.Get(325880)] = strInches;
             strJsonResult = string.Format(strSqlFormat, objArgs);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(GetCollectionTotalSumReportObj.unitid), GetCollectionTotalSumReportObj.unitid).Query(ObjectTextFormatter.Format(strJsonResult));
+            return DtHelper.GetWebSQLHelper(GetCollectionTotalSumReportObj.unitid).Query(ObjectTextFormatter.Format(strJsonResult));
         }
 
         #endregion
@@ -129,7 +129,7 @@ namespace DBUtility.PhoneInterface
             }
 
             string strSql = string.Format(StringResources.GetString(8372485), strWhere);
-            dtResult = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(326104)];
+            dtResult = DtHelper.GetWebSQLHelper(DbName).Query(strSql).Tables[IntConstants.Get(326104)];
             return dtResult;
         }
     }

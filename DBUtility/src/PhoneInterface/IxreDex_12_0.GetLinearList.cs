@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
 				stringBuilder.Append(StringResources.GetString(4606676));
 				stringBuilder.Append(StringResources.GetString(4606801));
 				text = stringBuilder.ToString() + stringBuilder2.ToString();
-				dataTable = QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), text, dataTable);
+				dataTable = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), text, dataTable);
 				count = 0;
 				SumQty = "0";
 				SumTotal = "0";
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
 				dictionary.Add("isPager", true);
 				dictionary.Add("pageIndex", pageIndex);
 				dictionary.Add("pageSize", pageSize);
-				return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSqlForDataTable(text, dataTable, dictionary);
+				return DtHelper.GetWebSQLHelper(DbName).ExecuteSqlForDataTable(text, dataTable, dictionary);
 			}
 		}
 

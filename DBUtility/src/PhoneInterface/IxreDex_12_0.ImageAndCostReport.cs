@@ -39,7 +39,7 @@ namespace DBUtility.PhoneInterface
                         Zzip[IntConstants.Get(321504)] = ObjectTextFormatter.Format(Convert.ToBase64String(UPback.PictureList[i]));
                         Zzip[IntConstants.Get(321508)] = StringResources.GetString(28787);
                         BIDs = string.Concat(Zzip);
-                        ImageFileDown = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).Query(BIDs).Tables[IntConstants.Get(321512)];
+                        ImageFileDown = DtHelper.GetWebSQLHelper(UPback.DBName).Query(BIDs).Tables[IntConstants.Get(321512)];
                         if (ImageFileDown.Rows.Count > IntConstants.Get(321516))
                         {
                             string[] updateParts = new string[IntConstants.Get(321520)];
@@ -58,11 +58,11 @@ namespace DBUtility.PhoneInterface
                             DateTime now = DateTime.Now;
                             BIDs = string.Format(insertHead, tableName, typeId, now.ToShortDateString());
                         }
-                        int isreload = DbHelperSQL.ExecuteSql(new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).Connection, BIDs, new SqlParameter("@fs", (object)ObjectTextFormatter.Format(fanhuizhi[IntConstants.Get(321544)]) ?? System.DBNull.Value));
+                        int isreload = DbHelperSQL.ExecuteSql(DtHelper.GetWebSQLHelper(UPback.DBName).Connection, BIDs, new SqlParameter("@fs", (object)ObjectTextFormatter.Format(fanhuizhi[IntConstants.Get(321544)]) ?? System.DBNull.Value));
                         if (i == IntConstants.Get(321548))
                         {
                             BIDs = StringResources.GetString(8105116) + UPback.name + StringResources.GetString(18361);
-                            if (new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).Query(BIDs).Tables[IntConstants.Get(321552)].Rows.Count > IntConstants.Get(321556))
+                            if (DtHelper.GetWebSQLHelper(UPback.DBName).Query(BIDs).Tables[IntConstants.Get(321552)].Rows.Count > IntConstants.Get(321556))
                             {
                                 BIDs = StringResources.GetString(8105197) + UPback.name + StringResources.GetString(28787);
                             }
@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
                             {
                                 BIDs = SingleArgFormatter.Concat(StringResources.GetString(8105304), UPback.name);
                             }
-                            int tagResult = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).ExecuteSqlInsertImg(BIDs, ByteArrayCaster.ToBytes(fanhuizhi[IntConstants.Get(321560)]));
+                            int tagResult = DtHelper.GetWebSQLHelper(UPback.DBName).ExecuteSqlInsertImg(BIDs, ByteArrayCaster.ToBytes(fanhuizhi[IntConstants.Get(321560)]));
                         }
                     }
                 }
@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
         public void UpdatePtypeUpdateTag(string DbName, string typeid)
         {
             string updatetagsql = SingleArgFormatter.Concat(StringResources.GetString(8105462), ObjectTextFormatter.Format(typeid));
-            int updatetag = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(updatetagsql);
+            int updatetag = DtHelper.GetWebSQLHelper(DbName).ExecuteSql(updatetagsql);
         }
         /// <summary>
         /// 更新
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
         public static void UpdateBtypeUpdateTag(string DbName, string typeid)
         {
             string updatetagsql = SingleArgFormatter.Concat(StringResources.GetString(2920632), ObjectTextFormatter.Format(typeid));
-            int updatetag = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(updatetagsql);
+            int updatetag = DtHelper.GetWebSQLHelper(DbName).ExecuteSql(updatetagsql);
         }
         /// <summary>
         /// 手机成本报表
@@ -120,7 +120,7 @@ namespace DBUtility.PhoneInterface
             SqlParameter[] p = parameters;
             DataTable dt = InstanceHolder034.Create();
             p_jsonStr = string.Format(StringResources.GetString(8106677), new object[IntConstants.Get(321644)]);
-            dt = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName).Query(p_jsonStr, p).Tables[IntConstants.Get(321648)];
+            dt = DtHelper.GetWebSQLHelper(UPback.DbName).Query(p_jsonStr, p).Tables[IntConstants.Get(321648)];
             //汇总行
             if (dt.Rows.Count > IntConstants.Get(321652))
             {
@@ -154,7 +154,7 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(321724)] = StringResources.GetString(8116694);
             p_jsonStr = string.Format(string.Concat(sqlParts), condition);
             //执行查询获取数据
-            return new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName).Query(p_jsonStr, p).Tables[IntConstants.Get(321728)];
+            return DtHelper.GetWebSQLHelper(UPback.DbName).Query(p_jsonStr, p).Tables[IntConstants.Get(321728)];
         }
     }
 }

@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
                 string iDCondition = WebDependentAssemblyAccess.getTableIDCondition_KHT(this, Model.FUCompanyID);
                 String sp = string.Format(Holders.StringResources.GetString(8856756)
                                                     , EscapeSqlValue(Model.UName), iDCondition);
-                System.Data.DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(sp).Tables[Holders.IntConstants.Get(332588)];
+                System.Data.DataTable dt = Holders.DtHelper.GetWebSQLHelper(Model.FUCompanyID).Query(sp).Tables[Holders.IntConstants.Get(332588)];
                 return dt;
             }
             //根据A单号获取定位签收数据
@@ -21,12 +21,12 @@ namespace DBUtility.PhoneInterface
                 Dictionary<string, object> diResult = new Dictionary<string, object>();
                 String sp = string.Format(Holders.StringResources.GetString(8859636)
                                                     , EscapeSqlValue(Model.UName));
-                System.Data.DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(sp).Tables[Holders.IntConstants.Get(332592)];
+                System.Data.DataTable dt = Holders.DtHelper.GetWebSQLHelper(Model.FUCompanyID).Query(sp).Tables[Holders.IntConstants.Get(332592)];
                 //获取AType单号签收品项+串码
                 sp = string.Format(Holders.StringResources.GetString(8861542)
                                                     , EscapeSqlValue(Model.UName)
                                                     , Billtype.GetBillTypeName(Model.FUCompanyID, Model.BillNoOfAType));
-                System.Data.DataTable dt2 = new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(sp).Tables[Holders.IntConstants.Get(332596)];
+                System.Data.DataTable dt2 = Holders.DtHelper.GetWebSQLHelper(Model.FUCompanyID).Query(sp).Tables[Holders.IntConstants.Get(332596)];
                 //表头字段
                 AddHeaderField(diResult, dt, 332600, 5381777);
                 AddHeaderField(diResult, dt, 332604, 1314375);
@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
                 String sp = string.Format(Holders.StringResources.GetString(8862356)
                                                     , EscapeSqlValue(Model.BillNoOfPType)
                                                     , EscapeSqlValue(Model.NumberIMEI));
-                System.Data.DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(sp).Tables[Holders.IntConstants.Get(332636)];
+                System.Data.DataTable dt = Holders.DtHelper.GetWebSQLHelper(Model.FUCompanyID).Query(sp).Tables[Holders.IntConstants.Get(332636)];
 
                 return dt;
             }

@@ -56,7 +56,7 @@ namespace DBUtility.PhoneInterface
                 sqlStr = sqlStr + StringResources.GetString(8848358);
             }
             string str = string.Format(StringResources.GetString(8848572), sqlStr);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(Model.ProvinceID), Model.ProvinceID).Query(ObjectTextFormatter.Format(str)).Tables[IntConstants.Get(332488)];
+            DataTable dt = DtHelper.GetWebSQLHelper(Model.ProvinceID).Query(ObjectTextFormatter.Format(str)).Tables[IntConstants.Get(332488)];
             DataTable dtPaySummary = this.GetBeforeData(Model.ProvinceID, Model.OpType, Inventory.Read(Model));
             if (dtPaySummary.Rows.Count > IntConstants.Get(332492))
             {
@@ -91,10 +91,10 @@ namespace DBUtility.PhoneInterface
             Dictionary<string, object> dicAPARCheck = new Dictionary<string, object>();
 
             string sqlStr = string.Format(StringResources.GetString(8852660), Model.CustomerNo, Model.UserID);
-            DataTable dtCheck = new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(sqlStr).Tables[IntConstants.Get(332524)];
+            DataTable dtCheck = DtHelper.GetWebSQLHelper(Model.FUCompanyID).Query(sqlStr).Tables[IntConstants.Get(332524)];
 
             sqlStr = string.Format(StringResources.GetString(8855826), Model.CustomerNo, Billtype.GetBillTypeName(Model.FUCompanyID, Model.UserID));
-            DataTable dtDetail = new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(sqlStr).Tables[IntConstants.Get(332528)];
+            DataTable dtDetail = DtHelper.GetWebSQLHelper(Model.FUCompanyID).Query(sqlStr).Tables[IntConstants.Get(332528)];
 
             int[] columnIds =
             {

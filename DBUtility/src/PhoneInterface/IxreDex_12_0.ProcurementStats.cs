@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
 
 			string eXECSql = string.Format(rptFilter, array);
 
-			return new DbHelperSQL(PubConstant.GetConnectionString(back.useID), back.useID).Query(eXECSql).Tables[Holders.IntConstants.Get(323184)];
+			return Holders.DtHelper.GetWebSQLHelper(back.useID).Query(eXECSql).Tables[Holders.IntConstants.Get(323184)];
 		}
 
 		
@@ -156,7 +156,7 @@ namespace DBUtility.PhoneInterface
 			array[Holders.IntConstants.Get(323276)] = back.goodsid;
 
 			string eXECSql = string.Format(rptFilter, array);
-			return new DbHelperSQL(PubConstant.GetConnectionString(back.useID), back.useID).Query(eXECSql).Tables[Holders.IntConstants.Get(323280)];
+			return Holders.DtHelper.GetWebSQLHelper(back.useID).Query(eXECSql).Tables[Holders.IntConstants.Get(323280)];
 		}
 	}
 }

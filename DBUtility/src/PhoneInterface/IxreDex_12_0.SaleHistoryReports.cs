@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
 
             str = string.Format(StringResources.GetString(8147172), innerSql, colligate);
 
-            ds = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(ObjectTextFormatter.Format(str));
+            ds = DtHelper.GetWebSQLHelper(m.cfdm).Query(ObjectTextFormatter.Format(str));
 
             list[IntConstants.Get(322316)] = Convert.ToString(ds.Tables[IntConstants.Get(322320)].Rows[IntConstants.Get(322324)][StringResources.GetString(4556194)]);
             list[IntConstants.Get(322328)] = Convert.ToString(ds.Tables[IntConstants.Get(322332)].Rows[IntConstants.Get(322336)][StringResources.GetString(4556207)]);
@@ -108,7 +108,7 @@ namespace DBUtility.PhoneInterface
             args[IntConstants.Get(322396)] = filter;
             str = string.Format(format, args);
 
-            ds = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(ObjectTextFormatter.Format(str));
+            ds = DtHelper.GetWebSQLHelper(m.cfdm).Query(ObjectTextFormatter.Format(str));
 
             list[IntConstants.Get(322400)] = Convert.ToString(ds.Tables[IntConstants.Get(322404)].Rows[IntConstants.Get(322408)][StringResources.GetString(4556194)]);
             list[IntConstants.Get(322412)] = Convert.ToString(ds.Tables[IntConstants.Get(322416)].Rows[IntConstants.Get(322420)][StringResources.GetString(4556207)]);
@@ -124,14 +124,14 @@ namespace DBUtility.PhoneInterface
             DataTable dt = InstanceHolder034.Create();
             string sqltxt = StringResources.GetString(8156257) + EscapeSqlLiteral(BTypeID_) + StringResources.GetString(28787);
 
-            return QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(sqltxt), dt);
+            return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sqltxt), dt);
         }
 
         public System.Data.DataTable GetQiChuyingfu(string DbName, string BTypeID_)
         {
             string sqltxt = StringResources.GetString(8156515) + EscapeSqlLiteral(BTypeID_) + StringResources.GetString(28787);
             DataTable dt = InstanceHolder034.Create();
-            dt = QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(sqltxt), dt);
+            dt = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sqltxt), dt);
             return dt;
         }
 
@@ -140,7 +140,7 @@ namespace DBUtility.PhoneInterface
             DataTable dt = InstanceHolder034.Create();
             string sqltxt = "";
             sqltxt = string.Format(StringResources.GetString(8156771), EscapeSqlLiteral(BTypeID_), EscapeSqlLiteral(BeginDate));
-            return QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(sqltxt), dt);
+            return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sqltxt), dt);
         }
 
         #endregion

@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringResources.GetString(8211051) + filterSql);
             sb.Append(StringResources.GetString(6029988));
             #endregion
-            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(Convert.ToString(sb)).Tables[IntConstants.Get(323308)];
+            return DtHelper.GetWebSQLHelper(m.DbName).Query(Convert.ToString(sb)).Tables[IntConstants.Get(323308)];
         }
 
         /// <summary>
@@ -155,7 +155,7 @@ namespace DBUtility.PhoneInterface
 
             sqlEnd = string.Format(StringResources.GetString(8228302) + sqlEnd + StringResources.GetString(1927940) + sType, new object[IntConstants.Get(323588)]);
 
-            dbResult = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(sqlEnd).Tables[IntConstants.Get(323592)];
+            dbResult = DtHelper.GetWebSQLHelper(m.DbName).Query(sqlEnd).Tables[IntConstants.Get(323592)];
             return dbResult;
         }
 

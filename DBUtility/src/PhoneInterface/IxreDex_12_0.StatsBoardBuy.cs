@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
 			strLogbuilder.Append(StringResources.GetString(6257938));
 			strLogbuilder.Append(StringResources.GetString(4909357));
 			strLogbuilder.Append(StringResources.GetString(8491265));
-			dsInstantSum = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(strLogbuilder.ToString());
+			dsInstantSum = DtHelper.GetWebSQLHelper(model.DbName).Query(strLogbuilder.ToString());
 			Result.Add(StringResources.GetString(4909791), dsInstantSum.Tables[IntConstants.Get(328512)]);
 			Result.Add(StringResources.GetString(4909812), dsInstantSum.Tables[IntConstants.Get(328516)]);
 			Result.Add(StringResources.GetString(4909839), dsInstantSum.Tables[IntConstants.Get(328520)]);
@@ -72,7 +72,7 @@ namespace DBUtility.PhoneInterface
 				strWhereSubZT20 = string.Concat(strs);
 			}
 			Sql = string.Format(StringResources.GetString(8491511), strWhereSubZT20);
-			dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Sql).Tables[IntConstants.Get(328556)];
+			dt = DtHelper.GetWebSQLHelper(model.DBName).Query(Sql).Tables[IntConstants.Get(328556)];
 			return dt;
 		}
 		public override Dictionary<string, object> GetStatsBoardOfBuyTrendReport(GetStatsBoardOfBuyReportObject model, string BeginTime, string EndTime, string Type)
@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface
 			strs[IntConstants.Get(328592)] = EndTime;
 			strs[IntConstants.Get(328596)] = StringResources.GetString(18361);
 			Sql = string.Concat(strs);
-			dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Sql).Tables[IntConstants.Get(328600)];
+			dt = DtHelper.GetWebSQLHelper(model.DBName).Query(Sql).Tables[IntConstants.Get(328600)];
 			if (dt.Rows.Count > IntConstants.Get(328604))
 			{
 				MaxIndex = dt.Rows[IntConstants.Get(328608)][IntConstants.Get(328612)].ToString();
@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
 				Sql = string.Format(StringResources.GetString(8494721), BeginTime, strText2, strText1);
 			}
 			Sql = string.Concat(Sql, StringResources.GetString(8496941));
-			dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Sql).Tables[IntConstants.Get(328636)];
+			dt = DtHelper.GetWebSQLHelper(model.DBName).Query(Sql).Tables[IntConstants.Get(328636)];
 			Result.Add(StringResources.GetString(4556207), MaxIndex);
 			Result.Add(StringResources.GetString(4916767), dt);
 			return Result;

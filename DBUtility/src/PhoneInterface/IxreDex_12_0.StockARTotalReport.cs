@@ -31,14 +31,14 @@ namespace DBUtility.PhoneInterface {
 			cmd[IntConstants.Get(323876)]=StringResources.GetString(139843);
 			cmd[IntConstants.Get(323880)]=bothendType;
 			api.Append(BuildPostData(cmd));
-			retds=new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(postStr.ToString()).Tables[IntConstants.Get(323884)];
+			retds=DtHelper.GetWebSQLHelper(DbName).Query(postStr.ToString()).Tables[IntConstants.Get(323884)];
 			if((retds.Columns.Contains(StringResources.GetString(4596152))?1:0)==IntConstants.Get(323888)) {
 				retds.Columns.Add(StringResources.GetString(4596152),typeof(string));
 			}
 			// A fresh builder keeps the main query's post data out of the opening query.
 			postStr=new System.Text.StringBuilder();
 			postStr.Append(string.Format(StringResources.GetString(8244519),YEtland,StringResources.GetString(8244628)));
-			DataTable beginDt=new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(postStr.ToString()).Tables[IntConstants.Get(323892)];
+			DataTable beginDt=DtHelper.GetWebSQLHelper(DbName).Query(postStr.ToString()).Tables[IntConstants.Get(323892)];
 			// Below the row threshold the loop is skipped, and a newly added column stays DBNull.
 			if(beginDt.Rows.Count>IntConstants.Get(323896)) {
 				foreach(DataRow dbrow in retds.Rows) {
@@ -54,7 +54,7 @@ namespace DBUtility.PhoneInterface {
 			}
 			postStr=new System.Text.StringBuilder();
 			postStr.Append(string.Format(StringResources.GetString(8244764),YEland,StringResources.GetString(8244918)));
-			DataTable endDt=new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(postStr.ToString()).Tables[IntConstants.Get(323916)];
+			DataTable endDt=DtHelper.GetWebSQLHelper(DbName).Query(postStr.ToString()).Tables[IntConstants.Get(323916)];
 			if(endDt.Rows.Count>IntConstants.Get(323920)) {
 				foreach(DataRow drow1 in retds.Rows) {
 					// Both closing columns come from the same result row.

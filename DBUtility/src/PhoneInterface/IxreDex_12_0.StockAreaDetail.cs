@@ -93,12 +93,12 @@ namespace DBUtility.PhoneInterface
             string strBillSql = strSql + StringResources.GetString(4491549);
             string strSumSql = strSql + string.Format(StringResources.GetString(8262819), new object[IntConstants.Get(324216)]);
 
-            DataTable dtSum = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(strSumSql).Tables[IntConstants.Get(324220)];
+            DataTable dtSum = DtHelper.GetWebSQLHelper(m.DbName).Query(strSumSql).Tables[IntConstants.Get(324220)];
             if (dtSum.Rows.Count > IntConstants.Get(324224))
             {
                 SumAuxUnitQty = Convert.ToString(dtSum.Rows[IntConstants.Get(324228)][StringResources.GetString(4492234)]);
             }
-            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(strBillSql).Tables[IntConstants.Get(324232)];
+            return DtHelper.GetWebSQLHelper(m.DbName).Query(strBillSql).Tables[IntConstants.Get(324232)];
         }
 
         public override DataTable GetStockDetailReport(GetStockDetailReportRootObject m, ref string BeforeData)
@@ -139,7 +139,7 @@ namespace DBUtility.PhoneInterface
             beforeParas[IntConstants.Get(324248)] = new SqlParameter(StringResources.GetString(6161806), m.PType);
             beforeParas[IntConstants.Get(324252)] = new SqlParameter(StringResources.GetString(4728975), m.DepartmentID);
             paras = beforeParas;
-            dt = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(strSql, paras).Tables[IntConstants.Get(324256)];
+            dt = DtHelper.GetWebSQLHelper(m.DbName).Query(strSql, paras).Tables[IntConstants.Get(324256)];
 
             if (dt.Rows.Count > IntConstants.Get(324260))
             {
@@ -156,11 +156,11 @@ namespace DBUtility.PhoneInterface
             detailParas[IntConstants.Get(324292)] = new SqlParameter(StringResources.GetString(6161806), m.PType + StringResources.GetString(139251));
             detailParas[IntConstants.Get(324296)] = new SqlParameter(StringResources.GetString(4728975), m.DepartmentID + StringResources.GetString(139251));
             paras = detailParas;
-            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(strSql, paras).Tables[IntConstants.Get(324300)];
+            return DtHelper.GetWebSQLHelper(m.DbName).Query(strSql, paras).Tables[IntConstants.Get(324300)];
         }
         public override string GetTimes(string DbName)
         {
-            string result = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(StringResources.GetString(4588807), IntConstants.Get(324304));
+            string result = DtHelper.GetWebSQLHelper(DbName).GetSingleString(StringResources.GetString(4588807), IntConstants.Get(324304));
             if (result.Length == IntConstants.Get(324308))
             {
                 return StringResources.GetString(28622);

@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             System.Text.StringBuilder text2 = conditions.Append(StringResources.GetString(8127096));
             System.Text.StringBuilder strsql10 = conditions.Append(StringResources.GetString(838386) + text);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(conditions)).Tables[IntConstants.Get(322144)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(Convert.ToString(conditions)).Tables[IntConstants.Get(322144)];
         }
 
         public override System.Data.DataTable GetSerialStock(string DbName, string STypeID_, string KtypeId, string PtypeId)
@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
             }
             string text2 = StringResources.GetString(8128350) + text;
 
-            return QueryTableFiller.Fill(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(text2), dataTable);
+            return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(text2), dataTable);
         }
 
         public override System.Data.DataTable GetSerialTrackOnLine(Model.JsonClass.GetSerialTrackOnLineRootObject model)
@@ -58,7 +58,7 @@ namespace DBUtility.PhoneInterface
             string text = "";
             text = text + this.GetLimitTable(model.DbName, StringResources.GetString(4292183), StringResources.GetString(4459300), model.LoginID);
             string sql = SingleArgFormatter.Combine(StringResources.GetString(8128824) + text + StringResources.GetString(8129800), model.serial);
-            return QueryTableFiller.Fill(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), ObjectTextFormatter.Format(sql), dataTable);
+            return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(sql), dataTable);
         }
 
         public override System.Data.DataTable BillHeadGetPTypeBySerial(Model.JsonClass.BillHeadGetPTypeBySerialRootObject m)
@@ -90,7 +90,7 @@ namespace DBUtility.PhoneInterface
             cmdParms[IntConstants.Get(322172)] = new SqlParameter(StringResources.GetString(4464996), m.SerialNo);
             cmdParms[IntConstants.Get(322176)] = new SqlParameter(StringResources.GetString(4465013), m.Type);
             System.Data.SqlClient.SqlParameter[] cmdParams = cmdParms;
-            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(Convert.ToString(strsql), cmdParams).Tables[IntConstants.Get(322180)];
+            return DtHelper.GetWebSQLHelper(m.DbName).Query(Convert.ToString(strsql), cmdParams).Tables[IntConstants.Get(322180)];
         }
 
         public override System.Data.DataTable GetBillDateorPerson(Model.JsonClass.GetBillDateorPersonRootObject UPback)
@@ -121,7 +121,7 @@ namespace DBUtility.PhoneInterface
                 sql = sql + StringResources.GetString(8138834) + EscapeSqlLiteral(UPback.EntryId) + StringResources.GetString(28787);
             }
             string sql2 = string.Format(StringResources.GetString(8138871), sql);
-            return new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName).Query(ObjectTextFormatter.Format(sql2)).Tables[IntConstants.Get(322276)];
+            return DtHelper.GetWebSQLHelper(UPback.DbName).Query(ObjectTextFormatter.Format(sql2)).Tables[IntConstants.Get(322276)];
         }
     }
 

@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(StringResources.GetString(9176638) + strWhere + StringResources.GetString(30185));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql.ToString());
+            return DtHelper.GetWebSQLHelper(DbName).Query(strSql.ToString());
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(StringResources.GetString(9177302) + strWhere + StringResources.GetString(30185));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql.ToString());
+            return DtHelper.GetWebSQLHelper(DbName).Query(strSql.ToString());
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
             if (xiwamaxtime.Trim() == "")
                 strWhere = StringResources.GetString(9177496) + xiwamaxtime.Replace("'", "''") + StringResources.GetString(28787);
             string strSql = StringResources.GetString(9177533) + strWhere;
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql.ToString());
+            return DtHelper.GetWebSQLHelper(DbName).Query(strSql.ToString());
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
             if (xiwamaxtime.Trim() == "")
                 strWhere = StringResources.GetString(9177496) + xiwamaxtime.Replace("'", "''") + StringResources.GetString(28787);
             string strSql = StringResources.GetString(9177729) + strWhere;
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql.ToString());
+            return DtHelper.GetWebSQLHelper(DbName).Query(strSql.ToString());
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = StringResources.GetString(9177939) + LoginID.Replace("'", "''") + StringResources.GetString(28787);
             StringBuilder strSql = new StringBuilder();
             strSql.Append(StringResources.GetString(9177970) + strWhere);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql.ToString());
+            return DtHelper.GetWebSQLHelper(DbName).Query(strSql.ToString());
         }
     }
 }

@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
                 wheresql = wheresql + StringResources.GetString(5941643);
             }
             string strRow = string.Format(StringResources.GetString(5941700), wheresql);
-            return new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName).Query(strRow).Tables[IntConstants.Get(280184)];
+            return DtHelper.GetWebSQLHelper(UPback.DbName).Query(strRow).Tables[IntConstants.Get(280184)];
         }
 
 
@@ -59,7 +59,7 @@ namespace DBUtility.PhoneInterface
             para[IntConstants.Get(280460)] = new SqlParameter(StringResources.GetString(1406776), "");
             para[IntConstants.Get(280464)] = new SqlParameter(StringResources.GetString(4728924), "");
             para[IntConstants.Get(280468)] = new SqlParameter(StringResources.GetString(4729009), StringResources.GetString(22588));
-            dt = ProcedureTableFiller.Execute(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), StringResources.GetString(5945207), para, dt);
+            dt = ProcedureTableFiller.Execute(DtHelper.GetWebSQLHelper(model.DbName), StringResources.GetString(5945207), para, dt);
             return dt;
         }
 
@@ -126,7 +126,7 @@ namespace DBUtility.PhoneInterface
             sqlArgs[IntConstants.Get(280532)] = strebbcoderc1;
             sqlArgs[IntConstants.Get(280536)] = strebbcodertlx1;
             string strRow = string.Format(sqlFormat, sqlArgs);
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.dbname), model.dbname).Query(strRow).Tables[IntConstants.Get(280540)];
+            return DtHelper.GetWebSQLHelper(model.dbname).Query(strRow).Tables[IntConstants.Get(280540)];
         }
     }
 }

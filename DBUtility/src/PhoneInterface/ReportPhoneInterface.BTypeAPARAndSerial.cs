@@ -30,7 +30,7 @@ namespace DBUtility.PhoneInterface
             if (m.BillType.Contains(StringResources.GetString(24413)))
             {
                 text5 = StringResources.GetString(4965248);
-                dataTable = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(text5).Tables[0];
+                dataTable = DtHelper.GetWebSQLHelper(m.DbName).Query(text5).Tables[0];
                 if (dataTable.Rows.Count > IntConstants.Get(288492))
                 {
                     b2 = Convert.ToString(dataTable.Rows[IntConstants.Get(288496)][StringResources.GetString(382916)]);
@@ -46,14 +46,14 @@ namespace DBUtility.PhoneInterface
             }
             string text6 = string.Empty;
             text5 = StringResources.GetString(4965644);
-            dataTable = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(text5).Tables[0];
+            dataTable = DtHelper.GetWebSQLHelper(m.DbName).Query(text5).Tables[0];
             if (dataTable.Rows.Count > IntConstants.Get(288500))
             {
                 text6 = Convert.ToString(dataTable.Rows[IntConstants.Get(288504)][StringResources.GetString(382916)]);
             }
             string text7 = string.Empty;
             text5 = StringResources.GetString(4965848);
-            dataTable = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(text5).Tables[0];
+            dataTable = DtHelper.GetWebSQLHelper(m.DbName).Query(text5).Tables[0];
             if (dataTable.Rows.Count > IntConstants.Get(288508))
             {
                 text7 = Convert.ToString(dataTable.Rows[IntConstants.Get(288512)][StringResources.GetString(382916)]);
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
             parms[IntConstants.Get(288532)] = value;
             parms[IntConstants.Get(288536)] = text3;
             text4 = string.Format(formatName, parms);
-            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(text4).Tables[IntConstants.Get(288540)];
+            return DtHelper.GetWebSQLHelper(m.DbName).Query(text4).Tables[IntConstants.Get(288540)];
         }
 
         public override DataTable BillBodyGetPTypeSerial(JsonClass.BillBodyGetPTypeSerialObject m)
@@ -130,7 +130,7 @@ namespace DBUtility.PhoneInterface
             array[IntConstants.Get(288584)] = new SqlParameter(StringResources.GetString(6313954), m.BillETypeOtherID5);
             array[IntConstants.Get(288588)] = new SqlParameter(StringResources.GetString(6313979), m.PTypeID);
             array[IntConstants.Get(288592)] = new SqlParameter(StringResources.GetString(6314002), StringResources.GetString(139251) + m.PTypeID + StringResources.GetString(139251));
-            return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(text, array).Tables[IntConstants.Get(288596)];
+            return DtHelper.GetWebSQLHelper(m.DbName).Query(text, array).Tables[IntConstants.Get(288596)];
         }
 
         public override DataTable GetPTypeStockCargoQty(JsonClass.GetPTypeStockCargoQtyObject model)

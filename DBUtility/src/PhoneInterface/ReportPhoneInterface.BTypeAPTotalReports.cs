@@ -64,7 +64,7 @@ namespace DBUtility.PhoneInterface
                 Holders.StringResources.GetString(5988469), model.OABegin, model.OAEnd
             });
             string query = string.Format(format, EscapeSqlLiteral(model.OrderStatus), orderstatus, pcond);
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(query).Tables[Holders.IntConstants.Get(281176)];
+            return Holders.DtHelper.GetWebSQLHelper(model.DBName).Query(query).Tables[Holders.IntConstants.Get(281176)];
         }
         public override DataTable GetBTypeAPTotalLinerReport(GetBTypeAPTotalLinearReportRootObject model)
         {
@@ -112,7 +112,7 @@ namespace DBUtility.PhoneInterface
                 Holders.StringResources.GetString(5990529), model.OABegin, model.OAEnd
             });
             string query = string.Format(format, EscapeSqlLiteral(model.OrderStatus), pcond);
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(query).Tables[Holders.IntConstants.Get(281248)];
+            return Holders.DtHelper.GetWebSQLHelper(model.DBName).Query(query).Tables[Holders.IntConstants.Get(281248)];
         }
 
 #if false // repeat of EscapeSqlLiteral in ReportPhoneInterface.ETypeOrderAndBuyStats.cs

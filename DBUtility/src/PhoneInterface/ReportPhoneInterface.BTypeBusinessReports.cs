@@ -56,7 +56,7 @@ namespace DBUtility.PhoneInterface
                 EscapeSqlValue(model.gid),
                 StringResources.GetString(6317833)
             });
-            ds = SQLHelper.ExecuteDataset(new DbHelperSQL(PubConstant.GetConnectionString(model.ugid), model.ugid), s);
+            ds = SQLHelper.ExecuteDataset(DtHelper.GetWebSQLHelper(model.ugid), s);
             if (ds.Tables[0].Rows.Count > 0)
             {
                 rate = ds.Tables[0].Rows[0][StringResources.GetString(4996010)].ToString();
@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
                 EscapeSqlValue(model.uid),
                 EscapeSqlValue(model.ulevel)
             });
-            dt = SQLHelper.ExecuteDataset(new DbHelperSQL(PubConstant.GetConnectionString(model.ugid), model.ugid), s).Tables[0];
+            dt = SQLHelper.ExecuteDataset(DtHelper.GetWebSQLHelper(model.ugid), s).Tables[0];
             if (dt.Rows.Count > 0)
             {
                 hrate = dt.Rows[0][StringResources.GetString(4997851)].ToString();
@@ -113,7 +113,7 @@ namespace DBUtility.PhoneInterface
                 today_order_gift_money
             });
             
-            var  ds = SQLHelper.ExecuteDataset(new DbHelperSQL(PubConstant.GetConnectionString(model.ugid), model.ugid), strw);
+            var  ds = SQLHelper.ExecuteDataset(DtHelper.GetWebSQLHelper(model.ugid), strw);
            
             DataTable dt = ds.Tables[0];
             return dt;

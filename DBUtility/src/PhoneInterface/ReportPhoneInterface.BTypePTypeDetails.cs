@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
             countpara.Add(StringResources.GetString(28702), pageIndex);
             countpara.Add(StringResources.GetString(28723), pageSize);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(sqlstr), tmpdt1, countpara);
+            return DtHelper.GetWebSQLHelper(Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(sqlstr), tmpdt1, countpara);
         }
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
         {
             string basesqlstr = StringResources.GetString(6096005) + Model.BTypeID + StringResources.GetString(18361);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).Query(basesqlstr).Tables[IntConstants.Get(284092)];
+            return DtHelper.GetWebSQLHelper(Model.DbName).Query(basesqlstr).Tables[IntConstants.Get(284092)];
         }
 
         public override DataSet GetPtypeInfo(Model.JsonClass.GetPTypeDetailInfoObject model)
@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
             _where = _where + SingleArgFormatter.Format(StringResources.GetString(6098777), model.PTypeID);
             _where = _where + string.Format(StringResources.GetString(6099111), model.PTypeID, model.UserName);
             _where = _where + string.Format(StringResources.GetString(6102365), _UnitName, model.PTypeID);
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(_where);
+            return DtHelper.GetWebSQLHelper(model.DBName).Query(_where);
         }
 
         /// <summary>
@@ -146,7 +146,7 @@ namespace DBUtility.PhoneInterface
             countpara.Add(StringResources.GetString(28702), pageIndex);
             countpara.Add(StringResources.GetString(28723), pageSize);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).ExecuteSqlForDataTable(Convert.ToString(_sql), InstanceHolder034.Create(), countpara);
+            return DtHelper.GetWebSQLHelper(Model.DbName).ExecuteSqlForDataTable(Convert.ToString(_sql), InstanceHolder034.Create(), countpara);
         }
 
         /// <summary> 
@@ -163,7 +163,7 @@ namespace DBUtility.PhoneInterface
             _argsArr[IntConstants.Get(284204)] = PTypeID;
             _argsArr[IntConstants.Get(284208)] = StringResources.GetString(321502);
             string sqlWhere = string.Concat(_argsArr);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlWhere).Tables[IntConstants.Get(284212)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(sqlWhere).Tables[IntConstants.Get(284212)];
         }
 
         public override DataSet GetBtypeLastUserSign(string DbName, string sqlwhere, string SignType)
@@ -186,7 +186,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringResources.GetString(4611350));
             sb.Append(StringResources.GetString(4611562));
             sb.Append(StringResources.GetString(4611826));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(sb));
+            return DtHelper.GetWebSQLHelper(DbName).Query(Convert.ToString(sb));
         }
     }
 }

@@ -24,7 +24,7 @@ namespace DBUtility.PhoneInterface
             back.lib = StringResources.GetString(18361) + back.lib.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(18361);
             //得到有效的sql语句
             string strSql = string.Format(StringResources.GetString(6182618), back.lib, back.KTypeID);
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.DBname), back.DBname).Query(strSql).Tables[IntConstants.Get(286896)];
+            return DtHelper.GetWebSQLHelper(back.DBname).Query(strSql).Tables[IntConstants.Get(286896)];
         }
 
         #endregion
@@ -181,7 +181,7 @@ namespace DBUtility.PhoneInterface
             int offset = (int.Parse(model.PageIndex) - IntConstants.Get(287452)) * IntConstants.Get(287456);
             SearchCol = SearchCol + string.Format(StringResources.GetString(6210847) + offset.ToString() + StringResources.GetString(6212331), FMoneyFrom);
             SearchCol = SearchCol + StringResources.GetString(6212430);
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(SearchCol).Tables[IntConstants.Get(287460)];
+            return DtHelper.GetWebSQLHelper(model.DbName).Query(SearchCol).Tables[IntConstants.Get(287460)];
         }
         #endregion
 
@@ -208,7 +208,7 @@ namespace DBUtility.PhoneInterface
             {
                 otherCol = SingleArgFormatter.Invoke(StringResources.GetString(6215777), model.BillType);
             }
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(ObjectTextFormatter.Format(otherCol)).Tables[IntConstants.Get(287464)];
+            return DtHelper.GetWebSQLHelper(model.DbName).Query(ObjectTextFormatter.Format(otherCol)).Tables[IntConstants.Get(287464)];
         }
         #endregion
     }

@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
             _paras.Add(StringResources.GetString(28677), (object)(IntConstants.Get(283576) != 0));
             _paras.Add(StringResources.GetString(28702), (object)(CountNub * IntConstants.Get(283580)));
             _paras.Add(StringResources.GetString(28723), (object)PageSize);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSqlForDataTable(sqlIF, _dt, _paras);
+            return DtHelper.GetWebSQLHelper(DbName).ExecuteSqlForDataTable(sqlIF, _dt, _paras);
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder qt = stb.Append(string.Concat(strArray));
             StringBuilder sb = stb.Append(StringResources.GetString(6092745));
             StringBuilder add = stb.Append(StringResources.GetString(6092925));
-            return QueryTableFiller.FillDataTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), Convert.ToString(stb), _dt);
+            return QueryTableFiller.FillDataTable(DtHelper.GetWebSQLHelper(DbName), Convert.ToString(stb), _dt);
         }
 
         /// <summary>
@@ -103,12 +103,12 @@ namespace DBUtility.PhoneInterface
             DataTable _dt = InstanceHolder034.Create();
             StringBuilder cmd = new StringBuilder();
             string adso = StringResources.GetString(4631510);
-            string gai = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(adso, IntConstants.Get(283616));
+            string gai = DtHelper.GetWebSQLHelper(DbName).GetSingleString(adso, IntConstants.Get(283616));
             if (gai == StringResources.GetString(22588))
             {
                 cmd = new StringBuilder();
                 StringBuilder eid = cmd.Append(StringResources.GetString(4631605));
-                int state = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(cmd)) > IntConstants.Get(283620) ? IntConstants.Get(283628) : IntConstants.Get(283624);
+                int state = DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(cmd)) > IntConstants.Get(283620) ? IntConstants.Get(283628) : IntConstants.Get(283624);
             }
             StringBuilder qs = stb.Append(StringResources.GetString(4631636));
             StringBuilder qb = stb.Append(StringResources.GetString(6093107));
@@ -120,10 +120,10 @@ namespace DBUtility.PhoneInterface
             StringBuilder eid2 = stb.Append(StringResources.GetString(6094095));
             StringBuilder fzt = stb.Append(StringResources.GetString(6094365));
             StringBuilder fzw = stb.Append(StringResources.GetString(4633979));
-            bool flag = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stb)) > IntConstants.Get(283632) ? IntConstants.Get(283640) : IntConstants.Get(283636)) != 0;
-            DataTable result = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(StringResources.GetString(4634040) + EscapeSqlLiteral(Btypeid) + StringResources.GetString(28787)).Tables[IntConstants.Get(283644)];
+            bool flag = (DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(stb)) > IntConstants.Get(283632) ? IntConstants.Get(283640) : IntConstants.Get(283636)) != 0;
+            DataTable result = DtHelper.GetWebSQLHelper(DbName).Query(StringResources.GetString(4634040) + EscapeSqlLiteral(Btypeid) + StringResources.GetString(28787)).Tables[IntConstants.Get(283644)];
             string lastCmd = StringResources.GetString(4634111);
-            int affected = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(lastCmd);
+            int affected = DtHelper.GetWebSQLHelper(DbName).ExecuteSql(lastCmd);
             return result;
         }
     }

@@ -142,7 +142,7 @@ namespace DBUtility.PhoneInterface
         {
             string Desc = Billtype.GetBillTypeName(model.DbName, model.PrintInfoCode);
             string sql = string.Format(StringResources.GetString(6368171), model.PrintInfoCode, Desc);
-            int result = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).ExecuteSql(sql);
+            int result = DtHelper.GetWebSQLHelper(model.DbName).ExecuteSql(sql);
             return IntConstants.Get(289724) != 0;
         }
 
@@ -160,7 +160,7 @@ namespace DBUtility.PhoneInterface
             }
 
             string sql = string.Format(StringResources.GetString(6369623), sbis_dzjl);
-            DataTable printDataDt = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sql).Tables[IntConstants.Get(289736)];
+            DataTable printDataDt = DtHelper.GetWebSQLHelper(model.DbName).Query(sql).Tables[IntConstants.Get(289736)];
             if (printDataDt.Rows.Count > IntConstants.Get(289740))
             {
                 resultHash.Add(StringResources.GetString(5073181), new JsonUtility().SerializerToHashObject(printDataDt, printDataDt.Rows[IntConstants.Get(289744)]));
@@ -171,7 +171,7 @@ namespace DBUtility.PhoneInterface
             }
 
             sql = string.Format(StringResources.GetString(6371597), sbis_dzjl);
-            printDataDt = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sql).Tables[IntConstants.Get(289748)];
+            printDataDt = DtHelper.GetWebSQLHelper(model.DbName).Query(sql).Tables[IntConstants.Get(289748)];
             if (printDataDt.Rows.Count > IntConstants.Get(289752))
             {
                 resultHash.Add(StringResources.GetString(5076016), new JsonUtility().SerializerToHashObject(printDataDt, printDataDt.Rows[IntConstants.Get(289756)]));
@@ -182,7 +182,7 @@ namespace DBUtility.PhoneInterface
             }
 
             sql = string.Format(StringResources.GetString(5076043), sbis_dzjl);
-            printDataDt = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(sql).Tables[IntConstants.Get(289760)];
+            printDataDt = DtHelper.GetWebSQLHelper(model.DbName).Query(sql).Tables[IntConstants.Get(289760)];
             resultHash.Add(StringResources.GetString(5077139), DataTableJsonSerializer.ToJson(new JsonUtility(), printDataDt));
 
             return new ResultHelper().CreateResult(StringResources.GetString(22588), "", "", resultHash);

@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
             sql.Append(Holders.StringResources.GetString(5995385));
             sql.Append(Holders.StringResources.GetString(5995490) + fifthFilter + Holders.StringResources.GetString(5995613));
 
-            return Holders.QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName), sql.ToString(), table);
+            return Holders.QueryTableFiller.FillTable(Holders.DtHelper.GetWebSQLHelper(back.DbName), sql.ToString(), table);
         }
 
         public override DataTable GetProcurementDetailStat(GetProcurementDetailObject back)
@@ -123,7 +123,7 @@ namespace DBUtility.PhoneInterface
                 EscapeSqlLiteral(back.DepartmentID),
                 extraCondition,
                 rankName);
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.useID), back.useID).Query(sql).Tables[Holders.IntConstants.Get(281392)];
+            return Holders.DtHelper.GetWebSQLHelper(back.useID).Query(sql).Tables[Holders.IntConstants.Get(281392)];
             
         }
         

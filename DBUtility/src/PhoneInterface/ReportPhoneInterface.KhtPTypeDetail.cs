@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
             string timeID = "";
 
             Func<string, int, DataTable> queryTable = (query, tableIndex) =>
-                new DbHelperSQL(PubConstant.GetConnectionString(Model.FUCompanyID), Model.FUCompanyID).Query(query).Tables[tableIndex];
+                DtHelper.GetWebSQLHelper(Model.FUCompanyID).Query(query).Tables[tableIndex];
             Func<DataTable, int, string, string> cellText = (table, rowIndex, column) =>
                 Convert.ToString(table.Rows[rowIndex][column]);
 

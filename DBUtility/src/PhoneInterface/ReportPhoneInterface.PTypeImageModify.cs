@@ -40,7 +40,7 @@ namespace DBUtility.PhoneInterface
                         parts[IntConstants.Get(286064)] = field;
                         parts[IntConstants.Get(286068)] = StringResources.GetString(30185);
                         BGImage = string.Concat(parts);
-                        dt = new DbHelperSQL(PubConstant.GetConnectionString(source), source).Query(BGImage).Tables[IntConstants.Get(286072)];
+                        dt = DtHelper.GetWebSQLHelper(source).Query(BGImage).Tables[IntConstants.Get(286072)];
 
                         if (dt.Rows.Count > IntConstants.Get(286076))
                         {
@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
                             DateTime now = DateTime.Now;
                             BGImage = string.Format(StringResources.GetString(4725094), name, field, now.ToShortDateString());
                         }
-                        CommandRunner.Run(new DbHelperSQL(PubConstant.GetConnectionString(source), source), BGImage, ObjectTextFormatter.Format(htlist[IntConstants.Get(286104)]));
+                        CommandRunner.Run(DtHelper.GetWebSQLHelper(source), BGImage, ObjectTextFormatter.Format(htlist[IntConstants.Get(286104)]));
 
                         string[] queryParts = new string[IntConstants.Get(286108)];
                         queryParts[IntConstants.Get(286112)] = StringResources.GetString(6165624);
@@ -67,12 +67,12 @@ namespace DBUtility.PhoneInterface
                         queryParts[IntConstants.Get(286124)] = len.ToString();
                         queryParts[IntConstants.Get(286132)] = StringResources.GetString(30185);
                         BGImage = string.Concat(queryParts);
-                        dt = new DbHelperSQL(PubConstant.GetConnectionString(source), source).Query(BGImage).Tables[IntConstants.Get(286136)];
+                        dt = DtHelper.GetWebSQLHelper(source).Query(BGImage).Tables[IntConstants.Get(286136)];
 
                         if (dt.Rows.Count > IntConstants.Get(286140))
                         {
                             BGImage = StringResources.GetString(6165770) + Convert.ToString(dt.Rows[IntConstants.Get(286144)][StringResources.GetString(6165865)]).Trim() + StringResources.GetString(28787);
-                            new DbHelperSQL(PubConstant.GetConnectionString(source), source).ExecuteSqlInsertImg(BGImage, ByteArrayCaster.ToBytes(htlist[IntConstants.Get(286148)]));
+                            DtHelper.GetWebSQLHelper(source).ExecuteSqlInsertImg(BGImage, ByteArrayCaster.ToBytes(htlist[IntConstants.Get(286148)]));
                         }
                         else
                         {
@@ -84,14 +84,14 @@ namespace DBUtility.PhoneInterface
                             insertParts[IntConstants.Get(286168)] = len.ToString();
                             insertParts[IntConstants.Get(286176)] = StringResources.GetString(511289);
                             BGImage = string.Concat(insertParts);
-                            new DbHelperSQL(PubConstant.GetConnectionString(source), source).ExecuteSql(BGImage);
+                            DtHelper.GetWebSQLHelper(source).ExecuteSql(BGImage);
 
                             BGImage = string.Format(StringResources.GetString(6165890), name);
-                            new DbHelperSQL(PubConstant.GetConnectionString(source), source).ExecuteSqlInsertImg(BGImage, ByteArrayCaster.ToBytes(htlist[IntConstants.Get(286180)]));
+                            DtHelper.GetWebSQLHelper(source).ExecuteSqlInsertImg(BGImage, ByteArrayCaster.ToBytes(htlist[IntConstants.Get(286180)]));
 
                             int s = IntConstants.Get(286184);
                             string psn = StringResources.GetString(6165981);
-                            DataTable sortTable = new DbHelperSQL(PubConstant.GetConnectionString(source), source).Query(psn).Tables[IntConstants.Get(286188)];
+                            DataTable sortTable = DtHelper.GetWebSQLHelper(source).Query(psn).Tables[IntConstants.Get(286188)];
                             if (sortTable.Rows.Count > IntConstants.Get(286192))
                             {
                                 s = int.Parse(Convert.ToString(sortTable.Rows[IntConstants.Get(286196)][IntConstants.Get(286200)]));
@@ -111,7 +111,7 @@ namespace DBUtility.PhoneInterface
                             sortParts[IntConstants.Get(286236)] = s.ToString();
                             sortParts[IntConstants.Get(286240)] = StringResources.GetString(64606);
                             BGImage = string.Concat(sortParts);
-                            new DbHelperSQL(PubConstant.GetConnectionString(source), source).ExecuteSqlInsertImg(BGImage, ByteArrayCaster.ToBytes(htlist[IntConstants.Get(286244)]));
+                            DtHelper.GetWebSQLHelper(source).ExecuteSqlInsertImg(BGImage, ByteArrayCaster.ToBytes(htlist[IntConstants.Get(286244)]));
                         }
                     }
                 }

@@ -38,7 +38,7 @@ namespace DBUtility.PhoneInterface
                         t1[IntConstants.Get(285876)] = ObjectTextFormatter.Format(Convert.ToBase64String(UPback.PictureList[i]));
                         t1[IntConstants.Get(285880)] = StringResources.GetString(30185);
                         returnstr = string.Concat(t1);
-                        dt = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).Query(returnstr).Tables[IntConstants.Get(285884)];
+                        dt = DtHelper.GetWebSQLHelper(UPback.DBName).Query(returnstr).Tables[IntConstants.Get(285884)];
                         if (dt.Rows.Count > IntConstants.Get(285888))
                         {
                             string[] t2 = new string[IntConstants.Get(285892)];
@@ -58,7 +58,7 @@ namespace DBUtility.PhoneInterface
                             returnstr = string.Format(prefix, propName, title, dt1.ToShortDateString());
                         }
 
-                        CommandExecutor.Execute(new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName), returnstr, ObjectTextFormatter.Format(pTAll[IntConstants.Get(285916)]));
+                        CommandExecutor.Execute(DtHelper.GetWebSQLHelper(UPback.DBName), returnstr, ObjectTextFormatter.Format(pTAll[IntConstants.Get(285916)]));
                         try
                         {
                             string[] t3 = new string[IntConstants.Get(285920)];
@@ -70,19 +70,19 @@ namespace DBUtility.PhoneInterface
                             t3[titleIndex] = next.ToString();
                             t3[IntConstants.Get(285944)] = StringResources.GetString(30185);
                             returnstr = string.Concat(t3);
-                            dt = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).Query(returnstr).Tables[IntConstants.Get(285948)];
+                            dt = DtHelper.GetWebSQLHelper(UPback.DBName).Query(returnstr).Tables[IntConstants.Get(285948)];
                             if (dt.Rows.Count > IntConstants.Get(285952))
                             {
                                 returnstr = StringResources.GetString(6165770) + Convert.ToString(dt.Rows[IntConstants.Get(285956)][StringResources.GetString(6165865)]).Trim() + StringResources.GetString(28787);
-                                new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).ExecuteSqlInsertImg(returnstr, ByteArrayCaster.ToBytes(pTAll[IntConstants.Get(285960)]));
+                                DtHelper.GetWebSQLHelper(UPback.DBName).ExecuteSqlInsertImg(returnstr, ByteArrayCaster.ToBytes(pTAll[IntConstants.Get(285960)]));
                             }
                             else
                             {
                                 returnstr = string.Format(StringResources.GetString(6165890), ptypeId);
-                                new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).ExecuteSqlInsertImg(returnstr, ByteArrayCaster.ToBytes(pTAll[IntConstants.Get(285964)]));
+                                DtHelper.GetWebSQLHelper(UPback.DBName).ExecuteSqlInsertImg(returnstr, ByteArrayCaster.ToBytes(pTAll[IntConstants.Get(285964)]));
                                 int sortId = IntConstants.Get(285968);
                                 string maxQuery = StringResources.GetString(6165981);
-                                DataTable maxTable = new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).Query(maxQuery).Tables[IntConstants.Get(285972)];
+                                DataTable maxTable = DtHelper.GetWebSQLHelper(UPback.DBName).Query(maxQuery).Tables[IntConstants.Get(285972)];
                                 if (maxTable.Rows.Count > IntConstants.Get(285976))
                                 {
                                     sortId = int.Parse(Convert.ToString(maxTable.Rows[IntConstants.Get(285980)][IntConstants.Get(285984)]));
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
                                 t4[IntConstants.Get(286020)] = sortId.ToString();
                                 t4[IntConstants.Get(286024)] = StringResources.GetString(64606);
                                 returnstr = string.Concat(t4);
-                                new DbHelperSQL(PubConstant.GetConnectionString(UPback.DBName), UPback.DBName).ExecuteSqlInsertImg(returnstr, ByteArrayCaster.ToBytes(pTAll[IntConstants.Get(286028)]));
+                                DtHelper.GetWebSQLHelper(UPback.DBName).ExecuteSqlInsertImg(returnstr, ByteArrayCaster.ToBytes(pTAll[IntConstants.Get(286028)]));
                             }
                         }
                         catch

@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
             sqlArgs[IntConstants.Get(281536)] = extraCondition;
             sqlArgs[IntConstants.Get(281540)] = groupSql;
             string sql = string.Format(sqlTemplate, sqlArgs);
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.useID), back.useID).Query(sql).Tables[IntConstants.Get(281544)];
+            return DtHelper.GetWebSQLHelper(back.useID).Query(sql).Tables[IntConstants.Get(281544)];
         }
 
         /// <summary>
@@ -152,7 +152,7 @@ namespace DBUtility.PhoneInterface
             sqlArgs[IntConstants.Get(281632)] = back.goodsFullName;
             sqlArgs[IntConstants.Get(281636)] = back.goodsid;
             string sql = string.Format(sqlTemplate, sqlArgs);
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.useID), back.useID).Query(sql).Tables[IntConstants.Get(281640)];
+            return DtHelper.GetWebSQLHelper(back.useID).Query(sql).Tables[IntConstants.Get(281640)];
         }
     }
 }

@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
 				columns = columns + StringResources.GetString(6023325);
 			}
 			sql = SingleArgFormatter.Compose(StringResources.GetString(6023408) + where + StringResources.GetString(6025746), columns + billType);
-			return new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(sql).Tables[IntConstants.Get(282156)];
+			return DtHelper.GetWebSQLHelper(m.DbName).Query(sql).Tables[IntConstants.Get(282156)];
 		}
 
 		public string CMUnAuditing(string DbName, string LoginID, string nBillID, string BillIndexType, string OperatorId, string AudExplain, string AudStat)
@@ -112,7 +112,7 @@ namespace DBUtility.PhoneInterface
 			parameter[IntConstants.Get(282208)] = new SqlParameter(StringResources.GetString(5944994), OperatorId);
 			parameter[IntConstants.Get(282212)] = new SqlParameter(StringResources.GetString(6027180), text);
 			parameter[IntConstants.Get(282216)] = new SqlParameter(StringResources.GetString(6027195), AudExplain);
-			StoredProcedureExecutor.Execute(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), StringResources.GetString(6027216), parameter);
+			StoredProcedureExecutor.Execute(DtHelper.GetWebSQLHelper(DbName), StringResources.GetString(6027216), parameter);
 			IDataParameter[] parameters = new IDataParameter[IntConstants.Get(282228)];
 			parameters[IntConstants.Get(282232)] = new SqlParameter(StringResources.GetString(5475236), StringResources.GetString(119805));
 			parameters[IntConstants.Get(282236)] = new SqlParameter(StringResources.GetString(4588728), nBillID);
@@ -121,7 +121,7 @@ namespace DBUtility.PhoneInterface
 			parameters[IntConstants.Get(282248)] = new SqlParameter(StringResources.GetString(6027180), text);
 			parameters[IntConstants.Get(282252)] = new SqlParameter(StringResources.GetString(4728941), AudStat);
 			parameters[IntConstants.Get(282256)] = new SqlParameter(StringResources.GetString(6027273), AudExplain);
-			StoredProcedureExecutor.Execute(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), StringResources.GetString(6027300), parameters);
+			StoredProcedureExecutor.Execute(DtHelper.GetWebSQLHelper(DbName), StringResources.GetString(6027300), parameters);
 			return StringResources.GetString(22588);
 		}
 	}

@@ -58,7 +58,7 @@ namespace DBUtility.PhoneInterface
 
             sql = string.Format(StringResources.GetString(5979279), ycsql, szOrderBy);
 
-            dsReport = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(ObjectTextFormatter.Format(sql));
+            dsReport = DtHelper.GetWebSQLHelper(m.cfdm).Query(ObjectTextFormatter.Format(sql));
 
             list[IntConstants.Get(280964)] = ObjectTextFormatter.Format(RowCellReader.Round(dsReport.Tables[IntConstants.Get(280968)].Rows[IntConstants.Get(280972)][StringResources.GetString(4556194)]));
             list[IntConstants.Get(280976)] = ObjectTextFormatter.Format(RowCellReader.Round(dsReport.Tables[IntConstants.Get(280980)].Rows[IntConstants.Get(280984)][StringResources.GetString(4556207)]));
@@ -107,7 +107,7 @@ namespace DBUtility.PhoneInterface
             args[IntConstants.Get(281044)] = outsql;
             sql = string.Format(format, args);
 
-            dsReport = new DbHelperSQL(PubConstant.GetConnectionString(m.cfdm), m.cfdm).Query(ObjectTextFormatter.Format(sql));
+            dsReport = DtHelper.GetWebSQLHelper(m.cfdm).Query(ObjectTextFormatter.Format(sql));
 
             list[IntConstants.Get(281048)] = ObjectTextFormatter.Format(RowCellReader.Round(dsReport.Tables[IntConstants.Get(281052)].Rows[IntConstants.Get(281056)][StringResources.GetString(4556194)]));
             list[IntConstants.Get(281060)] = ObjectTextFormatter.Format(RowCellReader.Round(dsReport.Tables[IntConstants.Get(281064)].Rows[IntConstants.Get(281068)][StringResources.GetString(4556207)]));

@@ -20,7 +20,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBTypeARAPTotalBalance(string dbName, string loginID, string sTypeID_, string bTypeID_)
         {
             string where = string.Format(StringResources.GetString(5899010), bTypeID_);
-            return new DbHelperSQL(PubConstant.GetConnectionString(dbName), dbName).Query(where).Tables[IntConstants.Get(279320)];
+            return DtHelper.GetWebSQLHelper(dbName).Query(where).Tables[IntConstants.Get(279320)];
         }
 
         public override DataTable GetOrderCallBodyList(GetOrderCallBodyList json)
@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
                 args[3] = TopOuName;
                 cardWhere = string.Format(sqlTemplate, args);
             }
-            return QueryTableFiller.Fill(new DbHelperSQL(PubConstant.GetConnectionString(json.DbName), json.DbName), cardWhere.ToString(), dt_Havecard);
+            return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(json.DbName), cardWhere.ToString(), dt_Havecard);
         }
 
         public override DataTable GetStockCargoReport(string DbName, string KTypeID_, string LoginID, string CargoID)
@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
             whereparam.Add(StringResources.GetString(5922823), model.KTypeIDStr);
             whereparam.Add(StringResources.GetString(5922842), model.PTypeIDStr);
             whereparam.Add(StringResources.GetString(5922857), model.SaleEmpId);
-            dataTable = DictionaryProcedureRunner.RunProcedure(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), StringResources.GetString(4440918), dataTable, whereparam).Tables[0];
+            dataTable = DictionaryProcedureRunner.RunProcedure(DtHelper.GetWebSQLHelper(model.DbName), StringResources.GetString(4440918), dataTable, whereparam).Tables[0];
 
             return dataTable;
         }
@@ -98,7 +98,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringResources.GetString(5930274));
             sb.Append(StringResources.GetString(5930391));
             sb.Append(string.Concat(StringResources.GetString(35630), Where, StringResources.GetString(5930565)));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sb.ToString()).Tables[IntConstants.Get(280124)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(sb.ToString()).Tables[IntConstants.Get(280124)];
         }
 
         public override DataTable GetSerialBill(GetSerialBillRootObject UPback)
@@ -113,7 +113,7 @@ namespace DBUtility.PhoneInterface
             SerialWhere[3] = UPback.DateEnd;
             SerialWhere[4] = StringResources.GetString(5931110);
             string sqlStr = string.Concat(SerialWhere);
-            QueryTableFiller.Fill(new DbHelperSQL(PubConstant.GetConnectionString(UPback.DbName), UPback.DbName), sqlStr.ToString(), dataTable);
+            QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(UPback.DbName), sqlStr.ToString(), dataTable);
 
             return dataTable;
         }
@@ -150,7 +150,7 @@ where {Where} and isnull(p.NUM,0) <> 0 and s.AStatus <> 0");
             pwhere = string.Concat(pwhere, this.GetLimitTable(model.DbName, StringResources.GetString(4292183), StringResources.GetString(4459300), model.LoginID));
             string sqlStr = string.Format(string.Concat(StringResources.GetString(5938001), pwhere, StringResources.GetString(5938939)), model.serial);
 
-            return QueryTableFiller.Fill(new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName), sqlStr.ToString(), dataTable);
+            return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(model.DbName), sqlStr.ToString(), dataTable);
         }
 
         public override DataTable BillHeadGetPTypeBySerial(BillHeadGetPTypeBySerialRootObject Model)
@@ -172,7 +172,7 @@ where {Where} and isnull(p.NUM,0) <> 0 and s.AStatus <> 0");
             param[0] = new SqlParameter(StringResources.GetString(4464996), Model.SerialNo);
             param[1] = new SqlParameter(StringResources.GetString(4465013), Model.Type);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName).Query(wherestr.ToString(), param).Tables[IntConstants.Get(280168)];
+            return DtHelper.GetWebSQLHelper(Model.DbName).Query(wherestr.ToString(), param).Tables[IntConstants.Get(280168)];
         }
     }
 }

@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
             sql.Append(StringResources.GetString(5764072));
             // This check and the final state check show a message before returning. The two checks
             // between them return without one.
-            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(sql)) < IntConstants.Get(278244))
+            if (DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(sql)) < IntConstants.Get(278244))
             {
                 string message = StringResources.GetString(119805);
                 string[] messageArgs = new string[IntConstants.Get(278248)];
@@ -36,14 +36,14 @@ namespace DBUtility.PhoneInterface
             // alone.
             sql.Length = IntConstants.Get(278264);
             sql.Append(StringResources.GetString(5764332));
-            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(sql)) < IntConstants.Get(278268))
+            if (DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(sql)) < IntConstants.Get(278268))
             {
                 return IntConstants.Get(278272) != 0;
             }
 
             sql.Length = IntConstants.Get(278276);
             sql.Append(StringResources.GetString(5764439));
-            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(sql)) < IntConstants.Get(278280))
+            if (DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(sql)) < IntConstants.Get(278280))
             {
                 return IntConstants.Get(278284) != 0;
             }
@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
             sql.Append(StringResources.GetString(5765240));
             sql.Append(StringResources.GetString(5765291));
             sql.Append(StringResources.GetString(5765400));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(sql));
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(ObjectTextFormatter.Format(sql));
 
             sql = new StringBuilder();
             string dateStatement = StringResources.GetString(5765525);
@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
             // The current time is formatted with the same format key used for the state statement
             // below.
             sql.Append(dateStatement + now.ToString(StringResources.GetString(64649)) + StringResources.GetString(5765632));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(sql));
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(ObjectTextFormatter.Format(sql));
 
             sql = new StringBuilder();
             sql.Append(StringResources.GetString(5765699));
@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
             sql.Append(StringResources.GetString(5766340));
             // This check covers the whole batch built above. A result below the limit is reported
             // like the first check.
-            if (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(sql)) < IntConstants.Get(278288))
+            if (DtHelper.GetWebSQLHelper(DbName).ExecuteSql(ObjectTextFormatter.Format(sql)) < IntConstants.Get(278288))
             {
                 string message = StringResources.GetString(119805);
                 string[] messageArgs = new string[IntConstants.Get(278292)];
@@ -115,13 +115,13 @@ namespace DBUtility.PhoneInterface
 
             string sql = StringResources.GetString(5766500) + strWhere;
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(ObjectTextFormatter.Format(sql)).Tables[IntConstants.Get(278316)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(ObjectTextFormatter.Format(sql)).Tables[IntConstants.Get(278316)];
         }
         public DataTable GetBillBusineTypeCYList(string DbName, string strWhere)
         {
             string sql = StringResources.GetString(5766724);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(ObjectTextFormatter.Format(sql)).Tables[IntConstants.Get(278320)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(ObjectTextFormatter.Format(sql)).Tables[IntConstants.Get(278320)];
         }
         public override DataTable GetATypeCYList(string DbName, string strWhere)
         {
@@ -136,7 +136,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = StringResources.GetString(5768961);
 
             sql = StringResources.GetString(5769004);
-            dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sql).Tables[IntConstants.Get(278328)];
+            dt = DtHelper.GetWebSQLHelper(DbName).Query(sql).Tables[IntConstants.Get(278328)];
 
             // The first lookup's cell picks one of four queries. Two level values share the first
             // query, two share the second, one selects the third, and any other value, including
@@ -155,7 +155,7 @@ namespace DBUtility.PhoneInterface
                     sql = StringResources.GetString(5775728);
             }
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(ObjectTextFormatter.Format(sql) + strWhere).Tables[IntConstants.Get(278344)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(ObjectTextFormatter.Format(sql) + strWhere).Tables[IntConstants.Get(278344)];
         }
         public override DataTable GetFeiYongCYList(string DbName, string strWhere)
         {
@@ -168,7 +168,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = StringResources.GetString(5776977);
 
             sql = StringResources.GetString(5769004);
-            dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sql).Tables[IntConstants.Get(278352)];
+            dt = DtHelper.GetWebSQLHelper(DbName).Query(sql).Tables[IntConstants.Get(278352)];
 
             // This is the fallback query, used when the level lookup does not pass the row check.
             sql = StringResources.GetString(5777016);
@@ -189,7 +189,7 @@ namespace DBUtility.PhoneInterface
                     sql = StringResources.GetString(5780876);
             }
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(ObjectTextFormatter.Format(sql) + strWhere).Tables[IntConstants.Get(278368)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(ObjectTextFormatter.Format(sql) + strWhere).Tables[IntConstants.Get(278368)];
         }
 
         /// <summary>

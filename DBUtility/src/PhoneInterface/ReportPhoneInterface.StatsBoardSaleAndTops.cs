@@ -46,7 +46,7 @@ namespace DBUtility.PhoneInterface
 			pararr[IntConstants.Get(288056)] = EndTime;
 			pararr[IntConstants.Get(288060)] = StringResources.GetString(18361);
 			strDataSet = string.Concat(pararr);
-			dtB = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(strDataSet).Tables[IntConstants.Get(288064)];
+			dtB = DtHelper.GetWebSQLHelper(model.DBName).Query(strDataSet).Tables[IntConstants.Get(288064)];
 			if (dtB.Rows.Count > IntConstants.Get(288068)) {
 				datatype = Convert.ToString(dtB.Rows[IntConstants.Get(288072)][IntConstants.Get(288076)]);
 			}
@@ -64,7 +64,7 @@ namespace DBUtility.PhoneInterface
 			{
 				strDataSet = string.Format(StringResources.GetString(6261334), BeginTime, timespanname, headname);
 			}
-			dtB = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(strDataSet).Tables[IntConstants.Get(288100)];
+			dtB = DtHelper.GetWebSQLHelper(model.DBName).Query(strDataSet).Tables[IntConstants.Get(288100)];
 			resultJsonObject.Add(StringResources.GetString(4556207), datatype);
 			resultJsonObject.Add(StringResources.GetString(4916767), dtB);
 			return resultJsonObject;
@@ -87,7 +87,7 @@ namespace DBUtility.PhoneInterface
 			StringBuilder pubsb = new StringBuilder();
 			string headname = StringResources.GetString(22588);
 			resultstr = StringResources.GetString(6250377);
-			if (ObjectTextFormatter.Format(new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).GetSingle(resultstr)) == StringResources.GetString(22585))
+			if (ObjectTextFormatter.Format(DtHelper.GetWebSQLHelper(model.DBName).GetSingle(resultstr)) == StringResources.GetString(22585))
 			{
 				headname = StringResources.GetString(22585);
 			}
@@ -118,7 +118,7 @@ namespace DBUtility.PhoneInterface
 			}
 			pubsb.Append(StringResources.GetString(6264734));
 
-			return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Convert.ToString(pubsb)).Tables[IntConstants.Get(288132)];
+			return DtHelper.GetWebSQLHelper(model.DBName).Query(Convert.ToString(pubsb)).Tables[IntConstants.Get(288132)];
 		}
 
 		/// <summary>
@@ -133,7 +133,7 @@ namespace DBUtility.PhoneInterface
 			Dictionary<string, object> dataSource1 = new Dictionary<string, object>();
 
 			string strcode = string.Format(StringResources.GetString(6264980), new object[IntConstants.Get(288136)]);
-			dstB = new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(strcode);
+			dstB = DtHelper.GetWebSQLHelper(model.DbName).Query(strcode);
 
 			dataSource.Add(StringResources.GetString(4556207), Convert.ToString(dstB.Tables[IntConstants.Get(288140)].Rows[IntConstants.Get(288144)][IntConstants.Get(288148)]));
 			dataSource.Add(StringResources.GetString(4916767), dstB.Tables[IntConstants.Get(288152)]);
@@ -153,7 +153,7 @@ namespace DBUtility.PhoneInterface
 		public override DataTable GetStatsBoardOfBTypeSaleTopReport(Model.JsonClass.GetStatsBoardOfInstantSumReportsObject model, string EndTime)
 		{
 			string strWhereSql = string.Format(StringResources.GetString(6266262), EndTime);
-			return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(strWhereSql).Tables[IntConstants.Get(288172)];
+			return DtHelper.GetWebSQLHelper(model.DbName).Query(strWhereSql).Tables[IntConstants.Get(288172)];
 		}
 
 
@@ -163,7 +163,7 @@ namespace DBUtility.PhoneInterface
 		{
 			string strWhereSql = "";
 			strWhereSql = string.Format(StringResources.GetString(6267720), EndTime, BeginTime);
-			return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(strWhereSql).Tables[IntConstants.Get(288176)];
+			return DtHelper.GetWebSQLHelper(model.DBName).Query(strWhereSql).Tables[IntConstants.Get(288176)];
 		}
 		#endregion
 	}

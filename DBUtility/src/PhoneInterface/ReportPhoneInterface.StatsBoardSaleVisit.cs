@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
             array1[Holders.IntConstants.Get(288192)] = EscapeSqlValue(LastBeginTime);
             array1[Holders.IntConstants.Get(288196)] = EscapeSqlValue(LastEndTime);
             string sql = string.Format(sql1, array1);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Holders.ObjectTextFormatter.Format(sql)).Tables[Holders.IntConstants.Get(288200)];
+            DataTable dt = Holders.DtHelper.GetWebSQLHelper(model.DBName).Query(Holders.ObjectTextFormatter.Format(sql)).Tables[Holders.IntConstants.Get(288200)];
             if (dt.Rows.Count > Holders.IntConstants.Get(288204))
             {
                 dataDic.Add(Holders.StringResources.GetString(4943961), Convert.ToString(dt.Rows[Holders.IntConstants.Get(288208)][Holders.StringResources.GetString(4943961)]));
@@ -47,20 +47,20 @@ namespace DBUtility.PhoneInterface
             string innerSql3 = tableSql;
 
             innerSql1 = innerSql1.Replace(Holders.StringResources.GetString(4946836), Holders.StringResources.GetString(24340));
-            dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Holders.ObjectTextFormatter.Format(innerSql1)).Tables[Holders.IntConstants.Get(288268)];
+            dt = Holders.DtHelper.GetWebSQLHelper(model.DBName).Query(Holders.ObjectTextFormatter.Format(innerSql1)).Tables[Holders.IntConstants.Get(288268)];
             dataDic.Add(Holders.StringResources.GetString(4946853), dt);
 
             innerSql2 = innerSql2.Replace(Holders.StringResources.GetString(4946836), Holders.StringResources.GetString(24462));
-            dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Holders.ObjectTextFormatter.Format(innerSql2)).Tables[Holders.IntConstants.Get(288272)];
+            dt = Holders.DtHelper.GetWebSQLHelper(model.DBName).Query(Holders.ObjectTextFormatter.Format(innerSql2)).Tables[Holders.IntConstants.Get(288272)];
             dataDic.Add(Holders.StringResources.GetString(4946944), dt);
             dataDic.Add(Holders.StringResources.GetString(4946987), Holders.InstanceHolder034.Create());
 
             innerSql3 = innerSql3.Replace(Holders.StringResources.GetString(4946836), Holders.StringResources.GetString(6289034));
-            dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Holders.ObjectTextFormatter.Format(innerSql3)).Tables[Holders.IntConstants.Get(288276)];
+            dt = Holders.DtHelper.GetWebSQLHelper(model.DBName).Query(Holders.ObjectTextFormatter.Format(innerSql3)).Tables[Holders.IntConstants.Get(288276)];
             dataDic.Add(Holders.StringResources.GetString(4949017), dt);
 
             sql = string.Format(Holders.StringResources.GetString(6289045), beginTime, endTime);
-            dt = new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(Holders.ObjectTextFormatter.Format(sql)).Tables[Holders.IntConstants.Get(288280)];
+            dt = Holders.DtHelper.GetWebSQLHelper(model.DBName).Query(Holders.ObjectTextFormatter.Format(sql)).Tables[Holders.IntConstants.Get(288280)];
             dataDic.Add(Holders.StringResources.GetString(4948698), dt);
             return dataDic;
         }
@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
                 innerSql = string.Concat(array1);
             }
             string sql = string.Format(Holders.StringResources.GetString(4949226), innerSql);
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.DbName), model.DbName).Query(Holders.ObjectTextFormatter.Format(sql)).Tables[Holders.IntConstants.Get(288312)];
+            return Holders.DtHelper.GetWebSQLHelper(model.DbName).Query(Holders.ObjectTextFormatter.Format(sql)).Tables[Holders.IntConstants.Get(288312)];
         }
 
 #if false // repeat of EscapeSqlValue in ReportPhoneInterface.BTypeBusinessReports.cs

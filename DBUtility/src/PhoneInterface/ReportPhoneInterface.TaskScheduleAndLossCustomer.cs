@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
 
             sql = string.Format(StringResources.GetString(6290649), commandText);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.DBName), model.DBName).Query(ObjectTextFormatter.Format(sql)).Tables[IntConstants.Get(288344)];
+            return DtHelper.GetWebSQLHelper(model.DBName).Query(ObjectTextFormatter.Format(sql)).Tables[IntConstants.Get(288344)];
         }
         #endregion
         #region 获取任务排班表
@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
             values[IntConstants.Get(288408)] = back.BranchCode;
             values[IntConstants.Get(288412)] = left;
             time = string.Format(getsql, values);
-            return new DbHelperSQL(PubConstant.GetConnectionString(back.DbName), back.DbName).Query(time).Tables[IntConstants.Get(288416)];
+            return DtHelper.GetWebSQLHelper(back.DbName).Query(time).Tables[IntConstants.Get(288416)];
         }
         #endregion
         #region 流失客户报表
@@ -167,7 +167,7 @@ namespace DBUtility.PhoneInterface
             values[IntConstants.Get(288476)] = strWhere1;
             values[IntConstants.Get(288480)] = strWhere2;
             sql = string.Format(template, values);
-            return new DbHelperSQL(PubConstant.GetConnectionString(m.DBName), m.DBName).Query(sql, paremeter).Tables[IntConstants.Get(288484)];
+            return DtHelper.GetWebSQLHelper(m.DBName).Query(sql, paremeter).Tables[IntConstants.Get(288484)];
         }
         #endregion
     }

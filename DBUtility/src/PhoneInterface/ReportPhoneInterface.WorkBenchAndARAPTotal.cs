@@ -25,7 +25,7 @@ using Model.JsonClass;
             Dictionary<string, object> data = new Dictionary<string, object>();
             string Top = string.Empty;
             Top = string.Format("BENCHB_DEFAULT_TIME_RANGE", m.queryDate);
-            ds = new DbHelperSQL(PubConstant.GetConnectionString(m.DbName), m.DbName).Query(Top.ToString());
+            ds = Holders.DtHelper.GetWebSQLHelper(m.DbName).Query(Top.ToString());
             
             
             string TotalAmount = "DSBARQCW_TOTAL_Amount";
@@ -61,7 +61,7 @@ using Model.JsonClass;
             // Doubling single quotes keeps the bill id inside the SQL literal, and a null id
             // searches for an empty string.
             string sql = string.Format("select top 1 * from JXC_ARAPTotal where BillNumberID='{0}' ", (BillNumberID ?? "").Replace("'", "''"));
-            var query = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql);
+            var query = Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql);
             Model.PrintARAP info = null;
             if (Convert.ToInt32(query.Tables[0].Rows.Count) > 0)
             {

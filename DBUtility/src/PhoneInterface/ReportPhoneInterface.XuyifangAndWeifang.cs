@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             date[IntConstants.Get(280704)] = StringResources.GetString(4537269);
 
             value = string.Concat(date);
-            return QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(value), dt);
+            return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(value), dt);
         }
 
         public override System.Data.DataTable GetWeifang(string ename, string edate, string DbName)
@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
             string strSQL = string.Concat(date);
 
             System.Data.DataTable dtprice = InstanceHolder034.Create();
-            dtprice = QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(strSQL), dtprice);
+            dtprice = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(strSQL), dtprice);
 
 
             if (dtprice.Rows.Count > IntConstants.Get(280732))
@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface
                 date5[IntConstants.Get(280836)] = StringResources.GetString(4540034);
                 value = string.Concat(date5);
             }
-            return QueryTableFiller.FillTable(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName), ObjectTextFormatter.Format(value), dt);
+            return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(value), dt);
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace DBUtility.PhoneInterface
 
             string valueSql = string.Format(SqlCommand, args);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(model.cfdm), model.cfdm).Query(valueSql).Tables[IntConstants.Get(280924)];
+            return DtHelper.GetWebSQLHelper(model.cfdm).Query(valueSql).Tables[IntConstants.Get(280924)];
         }
 
         public override DataTable GetBillLookFujin(string DbName, string BillNumberID)

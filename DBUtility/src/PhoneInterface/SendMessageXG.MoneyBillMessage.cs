@@ -31,7 +31,7 @@ namespace DBUtility.PhoneInterface {
                 if (state == StringResources.GetString(22585)) {
                     content = submitUserName + StringResources.GetString(9048166) + conditions + StringResources.GetString(9048173);
                     string sql = string.Format(StringResources.GetString(9052291), billID);
-                    dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(340096)];
+                    dataTable = DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(340096)];
                     System.Collections.IEnumerator rows = dataTable.Rows.GetEnumerator();
                     try {
                         while (rows.MoveNext()) {
@@ -66,7 +66,7 @@ namespace DBUtility.PhoneInterface {
                 } else if (state == StringResources.GetString(114708)) {
                     if (allAudit == StringResources.GetString(22588)) {
                         string auditSql = string.Format(StringResources.GetString(9053463), billID);
-                        auditTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(auditSql).Tables[IntConstants.Get(340140)];
+                        auditTable = DtHelper.GetWebSQLHelper(DBName).Query(auditSql).Tables[IntConstants.Get(340140)];
                         content = StringResources.GetString(9051197) + conditions + submitUserName + StringResources.GetString(9051206);
                         string lastRemark = "";
                         sentUsers = StringResources.GetString(18350);
@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface {
                             if (disposable != null) disposable.Dispose();
                         }
                         string billSql = string.Format(StringResources.GetString(9054735), billID);
-                        dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(billSql).Tables[IntConstants.Get(340184)];
+                        dataTable = DtHelper.GetWebSQLHelper(DBName).Query(billSql).Tables[IntConstants.Get(340184)];
                         string[] parts = new string[IntConstants.Get(340188)];
                         parts[IntConstants.Get(340192)] = lastRemark;
                         parts[IntConstants.Get(340196)] = StringResources.GetString(9051221);
@@ -145,7 +145,7 @@ namespace DBUtility.PhoneInterface {
                         }
                     } else if (allAudit == StringResources.GetString(114708)) {
                         string auditSql = string.Format(StringResources.GetString(9053463), billID);
-                        auditTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(auditSql).Tables[IntConstants.Get(340252)];
+                        auditTable = DtHelper.GetWebSQLHelper(DBName).Query(auditSql).Tables[IntConstants.Get(340252)];
                         content = StringResources.GetString(9051197) + conditions + StringResources.GetString(9051243);
                         sentUsers = StringResources.GetString(18350);
                         System.Collections.IEnumerator auditRows = auditTable.Rows.GetEnumerator();
@@ -182,7 +182,7 @@ namespace DBUtility.PhoneInterface {
                     }
                 } else if (state == StringResources.GetString(114722)) {
                     string auditSql = string.Format(StringResources.GetString(9053463), billID);
-                    auditTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(auditSql).Tables[IntConstants.Get(340296)];
+                    auditTable = DtHelper.GetWebSQLHelper(DBName).Query(auditSql).Tables[IntConstants.Get(340296)];
                     content = StringResources.GetString(9051197) + conditions + submitUserName + StringResources.GetString(9051266);
                     string lastRemark = "";
                     sentUsers = StringResources.GetString(18350);
@@ -219,7 +219,7 @@ namespace DBUtility.PhoneInterface {
                         if (disposable != null) disposable.Dispose();
                     }
                     string billSql = string.Format(StringResources.GetString(9055971), billID);
-                    dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(billSql).Tables[IntConstants.Get(340340)];
+                    dataTable = DtHelper.GetWebSQLHelper(DBName).Query(billSql).Tables[IntConstants.Get(340340)];
                     string[] parts = new string[IntConstants.Get(340344)];
                     parts[IntConstants.Get(340348)] = lastRemark;
                     parts[IntConstants.Get(340352)] = StringResources.GetString(9051221);
@@ -261,7 +261,7 @@ namespace DBUtility.PhoneInterface {
                     }
                 } else if (state == StringResources.GetString(24680)) {
                     string sql = string.Format(StringResources.GetString(9057179), billID);
-                    dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(340408)];
+                    dataTable = DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(340408)];
                     content = submitUserName + StringResources.GetString(9051221) + conditions + StringResources.GetString(9051281);
                     sentUsers = StringResources.GetString(18350);
                     System.Collections.IEnumerator rows = dataTable.Rows.GetEnumerator();
@@ -297,7 +297,7 @@ namespace DBUtility.PhoneInterface {
                     }
                 }
                 if ((string.IsNullOrEmpty(batchSql) ? 1 : 0) == IntConstants.Get(340452)) {
-                    new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(batchSql);
+                    DtHelper.GetWebSQLHelper(DBName).ExecuteSql(batchSql);
                 }
             }
         }

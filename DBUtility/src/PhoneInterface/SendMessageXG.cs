@@ -151,7 +151,7 @@ namespace DBUtility.PhoneInterface
                 {
                     // billID is escaped before it is formatted into the flow query.
                     string sql = StringResources.GetString(9051029) + EscapeSqlValue(billID) + StringResources.GetString(5618644);
-                    DataTable flowTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(339780)];
+                    DataTable flowTable = DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(339780)];
                     IEnumerator flowRows = flowTable.Rows.GetEnumerator();
                     try
                     {
@@ -347,7 +347,7 @@ namespace DBUtility.PhoneInterface
                 else if (state == StringResources.GetString(114722))
                 {
                     string sql = StringResources.GetString(9051029) + EscapeSqlValue(billID) + StringResources.GetString(5618644);
-                    DataTable flowTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(339928)];
+                    DataTable flowTable = DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(339928)];
                     // Declared without a value, then set to empty at 328 before the loop that may
                     // fill it.
                     string auditorName;
@@ -482,7 +482,7 @@ namespace DBUtility.PhoneInterface
                 else if (state == StringResources.GetString(24680))
                 {
                     string sql = StringResources.GetString(9051029) + EscapeSqlValue(billID) + StringResources.GetString(28787);
-                    DataTable flowTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(340036)];
+                    DataTable flowTable = DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(340036)];
                     string billSql;
                     IEnumerator flowRows = flowTable.Rows.GetEnumerator();
                     try
@@ -518,7 +518,7 @@ namespace DBUtility.PhoneInterface
                     content = submitUserName + StringResources.GetString(9051221) + teamName + StringResources.GetString(9051281);
                     // billID is escaped and then concatenated onto the query resource.
                     billSql = SingleArgFormatter.Concat(StringResources.GetString(9051296), EscapeSqlValue(billID));
-                    dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(billSql).Tables[IntConstants.Get(340040)];
+                    dt = DtHelper.GetWebSQLHelper(DBName).Query(billSql).Tables[IntConstants.Get(340040)];
                     sentIDs = StringResources.GetString(18350);
                     submitUserName = this.GetLoginName(submitUserID, DBName);
                     // Content is reassigned here, so the text built at 457 never reaches any
@@ -571,7 +571,7 @@ namespace DBUtility.PhoneInterface
                 {
                     // The whole accumulated payload goes out in one call against the DBName
                     // connection.
-                    new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(appIDs);
+                    DtHelper.GetWebSQLHelper(DBName).ExecuteSql(appIDs);
                 }
             }
         }

@@ -53,7 +53,7 @@ namespace DBUtility.PhoneInterface
                 }
                 FSBL = StringResources.GetString(9140631) + SqlText(DataPickModel.BillIndex.HOUMABILL) + StringResources.GetString(9114618);
 
-                var Dt_AF = new DbHelperSQL(PubConstant.GetConnectionString(DataPickModel.DbName), DataPickModel.DbName).Query(FSBL).Tables[IntConstants.Get(343244)];
+                var Dt_AF = DtHelper.GetWebSQLHelper(DataPickModel.DbName).Query(FSBL).Tables[IntConstants.Get(343244)];
                 if (Dt_AF.Rows.Count > IntConstants.Get(343248))
                 {
                     strAFfilenameList = Convert.ToString(Dt_AF.Rows[IntConstants.Get(343252)][StringResources.GetString(9066600)]);
@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
                         Upload_Parameter_JS.Add(StringResources.GetString(359048), "");
                         Upload_Parameter_JS.Add(StringResources.GetString(6189056), "");
 
-                        var cs = UploadRecordWriter.Upload(new DbHelperSQL(PubConstant.GetConnectionString(DataPickModel.DbName), DataPickModel.DbName), StringResources.GetString(6189075), Upload_Parameter_JS);
+                        var cs = UploadRecordWriter.Upload(DtHelper.GetWebSQLHelper(DataPickModel.DbName), StringResources.GetString(6189075), Upload_Parameter_JS);
                         string[] FileUP_AF = new string[IntConstants.Get(343268)];
                         FileUP_AF[IntConstants.Get(343272)] = StringResources.GetString(6189114);
                         FileUP_AF[IntConstants.Get(343276)] = strAFfilenameList;
@@ -93,13 +93,13 @@ namespace DBUtility.PhoneInterface
                         FileUP_AF[IntConstants.Get(343284)] = strfilename;
                         FileUP_AF[IntConstants.Get(343288)] = StringResources.GetString(5516633);
                         string multiArray = string.Concat(FileUP_AF);
-                        int loadAF = new DbHelperSQL(PubConstant.GetConnectionString(DataPickModel.DbName), DataPickModel.DbName).ExecuteSqlInsertImg(multiArray, Image);
+                        int loadAF = DtHelper.GetWebSQLHelper(DataPickModel.DbName).ExecuteSqlInsertImg(multiArray, Image);
                     }
                     catch (Exception ex)
                     { saved = false; }
                 }
                 string data_QRCODE = string.Format(StringResources.GetString(9140949), strAFfilenameList);
-                int loadInt = new DbHelperSQL(PubConstant.GetConnectionString(DataPickModel.DbName), DataPickModel.DbName).ExecuteSql(data_QRCODE);
+                int loadInt = DtHelper.GetWebSQLHelper(DataPickModel.DbName).ExecuteSql(data_QRCODE);
             }
             else   //完工单提交备料
             {
@@ -122,7 +122,7 @@ namespace DBUtility.PhoneInterface
                 }
                 FSBL = StringResources.GetString(9141523) + SqlText(DataCompletionModel.billIndex.SourceBillNo) + StringResources.GetString(9114618);
 
-                System.Data.DataTable Dt_AF = new DbHelperSQL(PubConstant.GetConnectionString(DataCompletionModel.DbName), DataCompletionModel.DbName).Query(FSBL).Tables[IntConstants.Get(343316)];
+                System.Data.DataTable Dt_AF = DtHelper.GetWebSQLHelper(DataCompletionModel.DbName).Query(FSBL).Tables[IntConstants.Get(343316)];
                 if (Dt_AF.Rows.Count > IntConstants.Get(343320))
                 {
                     strAFfilenameList = Convert.ToString(Dt_AF.Rows[IntConstants.Get(343324)][StringResources.GetString(9066600)]);
@@ -154,7 +154,7 @@ namespace DBUtility.PhoneInterface
                         Upload_Parameter_JS.Add(StringResources.GetString(359048), "");
                         Upload_Parameter_JS.Add(StringResources.GetString(6189056), "");
 
-                        var cs = UploadRecordWriter.Upload(new DbHelperSQL(PubConstant.GetConnectionString(DataCompletionModel.DbName), DataCompletionModel.DbName), StringResources.GetString(6189075), Upload_Parameter_JS);
+                        var cs = UploadRecordWriter.Upload(DtHelper.GetWebSQLHelper(DataCompletionModel.DbName), StringResources.GetString(6189075), Upload_Parameter_JS);
                         string[] FileUP_AF = new string[IntConstants.Get(343340)];
                         FileUP_AF[IntConstants.Get(343344)] = StringResources.GetString(6189114);
                         FileUP_AF[IntConstants.Get(343348)] = strAFfilenameList;
@@ -162,13 +162,13 @@ namespace DBUtility.PhoneInterface
                         FileUP_AF[IntConstants.Get(343356)] = strfilename;
                         FileUP_AF[IntConstants.Get(343360)] = StringResources.GetString(5516633);
                         string multiArray = string.Concat(FileUP_AF);
-                        int loadAF = new DbHelperSQL(PubConstant.GetConnectionString(DataCompletionModel.DbName), DataCompletionModel.DbName).ExecuteSqlInsertImg(multiArray, Image);
+                        int loadAF = DtHelper.GetWebSQLHelper(DataCompletionModel.DbName).ExecuteSqlInsertImg(multiArray, Image);
                     }
                     catch (Exception ex)
                     { saved = false; }
                 }
                 string data_QRCODE = string.Format(StringResources.GetString(9140949), strAFfilenameList);
-                int loadInt = new DbHelperSQL(PubConstant.GetConnectionString(DataCompletionModel.DbName), DataCompletionModel.DbName).ExecuteSql(data_QRCODE);
+                int loadInt = DtHelper.GetWebSQLHelper(DataCompletionModel.DbName).ExecuteSql(data_QRCODE);
             }
             return saved && IntConstants.Get(343368) != 0;
         }

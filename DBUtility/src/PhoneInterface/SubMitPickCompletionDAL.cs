@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
             Sqlo = new List<string>();
             Sqlo.Add(strSql);
             Sqlo.Add(DetailSql);
-            PickBillResult = Holders.SqlTransactionRunner.Invoke(new DbHelperSQL(PubConstant.GetConnectionString(Model.DbName), Model.DbName), Sqlo);
+            PickBillResult = Holders.SqlTransactionRunner.Invoke(Holders.DtHelper.GetWebSQLHelper(Model.DbName), Sqlo);
             #endregion
 
 

@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName
 
             string strSql = StringResources.GetString(727150) + EscapeSqlLiteral(uniqueid) + StringResources.GetString(28787) + where;
 
-            DataTable dtloginInfo = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(78984)];
+            DataTable dtloginInfo = DtHelper.GetWebSQLHelper(DbName).Query(strSql).Tables[IntConstants.Get(78984)];
             if (dtloginInfo.Rows.Count > IntConstants.Get(78988))
             {
                 if (int.Parse(Convert.ToString(dtloginInfo.Rows[IntConstants.Get(78992)][IntConstants.Get(78996)])) > IntConstants.Get(79000))
@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
                     sbWhere.Append(string.Concat(values));
 
                     string sql = Convert.ToString(sbWhere);
-                    returnbool = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql) >= IntConstants.Get(79120) ? IntConstants.Get(79128) : IntConstants.Get(79124)) != 0;
+                    returnbool = (DtHelper.GetWebSQLHelper(DbName).ExecuteSql(sql) >= IntConstants.Get(79120) ? IntConstants.Get(79128) : IntConstants.Get(79124)) != 0;
                 }
             }
 
@@ -92,17 +92,17 @@ namespace DBUtility.WEBEditionName
         public bool ClearPromo(string DBName, string ID, string billType, string TypeUseruuID)
         {
             string strSql = string.Format(StringResources.GetString(1391169), EscapeSqlLiteral(ID), EscapeSqlLiteral(TypeUseruuID), EscapeSqlLiteral(billType));
-            int ii = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSql);
+            int ii = DtHelper.GetWebSQLHelper(DBName).ExecuteSql(strSql);
             strSql = string.Format(StringResources.GetString(1391663), EscapeSqlLiteral(ID), EscapeSqlLiteral(TypeUseruuID), EscapeSqlLiteral(billType));
-            ii = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSql);
+            ii = DtHelper.GetWebSQLHelper(DBName).ExecuteSql(strSql);
             strSql = string.Format(StringResources.GetString(1392155), EscapeSqlLiteral(ID), EscapeSqlLiteral(TypeUseruuID), EscapeSqlLiteral(billType));
-            ii = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSql);
+            ii = DtHelper.GetWebSQLHelper(DBName).ExecuteSql(strSql);
 
             strSql = string.Format(StringResources.GetString(1392647), EscapeSqlLiteral(ID), EscapeSqlLiteral(TypeUseruuID), EscapeSqlLiteral(billType));
-            ii = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSql);
+            ii = DtHelper.GetWebSQLHelper(DBName).ExecuteSql(strSql);
 
             strSql = string.Format(StringResources.GetString(1393137), EscapeSqlLiteral(ID), EscapeSqlLiteral(TypeUseruuID), EscapeSqlLiteral(billType));
-            ii = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSql);
+            ii = DtHelper.GetWebSQLHelper(DBName).ExecuteSql(strSql);
 
 
 
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
             resStr[IntConstants.Get(79156)] = where;
             resStr[IntConstants.Get(79160)] = StringResources.GetString(1394053);
             string sql = string.Concat(resStr);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sql).Tables[IntConstants.Get(79164)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(sql).Tables[IntConstants.Get(79164)];
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public bool saveLoginData(string str, string DbName)
         {
-            return (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(str) >= IntConstants.Get(79168) ? IntConstants.Get(79176) : IntConstants.Get(79172)) != 0;
+            return (DtHelper.GetWebSQLHelper(DbName).ExecuteSql(str) >= IntConstants.Get(79168) ? IntConstants.Get(79176) : IntConstants.Get(79172)) != 0;
         }
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace DBUtility.WEBEditionName
             strsql[IntConstants.Get(79200)] = StringResources.GetString(30185);
             string sqlstr = string.Concat(strsql);
 
-            return (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sqlstr) >= IntConstants.Get(79204) ? IntConstants.Get(79212) : IntConstants.Get(79208)) != 0;
+            return (DtHelper.GetWebSQLHelper(DbName).ExecuteSql(sqlstr) >= IntConstants.Get(79204) ? IntConstants.Get(79212) : IntConstants.Get(79208)) != 0;
 
 
         }
@@ -187,7 +187,7 @@ namespace DBUtility.WEBEditionName
 
 
             string strsql = StringResources.GetString(1395414) + VirualName + StringResources.GetString(1395582);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strsql).Tables[IntConstants.Get(79328)];
+            DataTable dt = DtHelper.GetWebSQLHelper(DbName).Query(strsql).Tables[IntConstants.Get(79328)];
             result = int.Parse(Convert.ToString(dt.Rows[IntConstants.Get(79332)][IntConstants.Get(79336)]));
             return result;
         }
@@ -219,7 +219,7 @@ namespace DBUtility.WEBEditionName
             strsql[IntConstants.Get(79364)] = VirualName;
             strsql[IntConstants.Get(79368)] = StringResources.GetString(838386);
             string sql = string.Concat(strsql);
-            boolresult = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(sql)) > IntConstants.Get(79372) ? IntConstants.Get(79380) : IntConstants.Get(79376)) != 0;
+            boolresult = (DtHelper.GetWebSQLHelper(DbName).ExecuteSql(ObjectTextFormatter.Format(sql)) > IntConstants.Get(79372) ? IntConstants.Get(79380) : IntConstants.Get(79376)) != 0;
             return boolresult;
         }
 
@@ -241,7 +241,7 @@ namespace DBUtility.WEBEditionName
             }
             bool boolresult = IntConstants.Get(79388) != 0;
             string sql = StringResources.GetString(1395756) + VirualName + StringResources.GetString(140093);
-            boolresult = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql) > IntConstants.Get(79392) ? IntConstants.Get(79400) : IntConstants.Get(79396)) != 0;
+            boolresult = (DtHelper.GetWebSQLHelper(DbName).ExecuteSql(sql) > IntConstants.Get(79392) ? IntConstants.Get(79400) : IntConstants.Get(79396)) != 0;
             return boolresult;
         }
 

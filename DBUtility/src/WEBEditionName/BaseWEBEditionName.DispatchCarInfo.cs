@@ -32,7 +32,7 @@ namespace DBUtility.WEBEditionName
 
                     resultstr = string.Concat(strarr);
 
-                    if ((int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(resultstr) > IntConstants.Get(80860))
+                    if ((int)DtHelper.GetWebSQLHelper(DBName).GetSingle(resultstr) > IntConstants.Get(80860))
                     {
                         errorcode = IntConstants.Get(80864);
                         return StringResources.GetString(1411796);
@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
 
                     resultstr = string.Concat(strarr);
 
-                    if ((int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(resultstr) > IntConstants.Get(80896))
+                    if ((int)DtHelper.GetWebSQLHelper(DBName).GetSingle(resultstr) > IntConstants.Get(80896))
                     {
                         errorcode = IntConstants.Get(80900);
                         return StringResources.GetString(1411963);
@@ -74,7 +74,7 @@ namespace DBUtility.WEBEditionName
 
                 resultstr = string.Format(sqlFormat, values);
 
-                if (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(resultstr) > IntConstants.Get(80944))
+                if (DtHelper.GetWebSQLHelper(DBName).ExecuteSql(resultstr) > IntConstants.Get(80944))
                 {
                     errorcode = IntConstants.Get(80948);
                     return StringResources.GetString(1413200);
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
                 {
                     resultstr = StringResources.GetString(1411614) + EscapeSqlLiteral(carName.Trim().TrimStart(new char[IntConstants.Get(80960)]).TrimEnd(new char[IntConstants.Get(80964)])) + StringResources.GetString(1413218);
 
-                    if ((int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(resultstr) > IntConstants.Get(80968))
+                    if ((int)DtHelper.GetWebSQLHelper(DBName).GetSingle(resultstr) > IntConstants.Get(80968))
                     {
                         errorcode = IntConstants.Get(80972);
                         return StringResources.GetString(1411796);
@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
                 {
                     resultstr = StringResources.GetString(1411809) + EscapeSqlLiteral(deviceImei.Trim().Replace(StringResources.GetString(35630), "")) + StringResources.GetString(1413218);
 
-                    if ((int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(resultstr) > IntConstants.Get(80980))
+                    if ((int)DtHelper.GetWebSQLHelper(DBName).GetSingle(resultstr) > IntConstants.Get(80980))
                     {
                         errorcode = IntConstants.Get(80984);
                         return StringResources.GetString(1411963);
@@ -128,7 +128,7 @@ namespace DBUtility.WEBEditionName
 
                 resultstr = string.Format(sqlFormat, values);
 
-                if (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(resultstr) > IntConstants.Get(81036))
+                if (DtHelper.GetWebSQLHelper(DBName).ExecuteSql(resultstr) > IntConstants.Get(81036))
                 {
                     errorcode = IntConstants.Get(81040);
                     return StringResources.GetString(1415137);
@@ -158,11 +158,11 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(1415275) + strWhere).Tables[IntConstants.Get(81052)].Rows.Count;
+            count = DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(1415275) + strWhere).Tables[IntConstants.Get(81052)].Rows.Count;
 
             string strSql = string.Format(StringResources.GetString(1415443), pagesize, strWhere, page);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql).Tables[IntConstants.Get(81056)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(strSql).Tables[IntConstants.Get(81056)];
         }
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace DBUtility.WEBEditionName
             string resultstr = "";
             resultstr = string.Format(StringResources.GetString(1416023), EscapeSqlLiteral(type), headBody);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(resultstr).Tables[IntConstants.Get(81060)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(resultstr).Tables[IntConstants.Get(81060)];
         }
 
     }

@@ -38,12 +38,12 @@ namespace DBUtility.WEBEditionName
         {
             int resultsType = IntConstants.Get(78384);
             string sqlNew = StringResources.GetString(533645);
-            string value = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingleString(sqlNew, IntConstants.Get(78388));
+            string value = DtHelper.GetWebSQLHelper(DBName).GetSingleString(sqlNew, IntConstants.Get(78388));
             //判断是否有此用户
             if (value == StringResources.GetString(22588))
             {
                 string sqlType = StringResources.GetString(1376250) + loginid + StringResources.GetString(1376361);
-                DataTable d = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlType).Tables[IntConstants.Get(78392)];
+                DataTable d = DtHelper.GetWebSQLHelper(DBName).Query(sqlType).Tables[IntConstants.Get(78392)];
                 if (d.Rows.Count > IntConstants.Get(78396))
                 {
                     if (d.Rows[IntConstants.Get(78400)][IntConstants.Get(78404)].ToString() == StringResources.GetString(22588))
@@ -192,7 +192,7 @@ namespace DBUtility.WEBEditionName
                 strSql1.Append(StringResources.GetString(499987) + parid + StringResources.GetString(500157));
             }
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSql1.ToString());
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(strSql1.ToString());
         }
 
         /// <summary>

@@ -42,9 +42,9 @@ namespace DBUtility.WEBEditionName
                 return string.Concat(buffer);
             };
             Func<string, int, DataTable> queryTable = (sql, indexKey) =>
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[number(indexKey)];
+                Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[number(indexKey)];
             Func<string, int> execute = sql =>
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
+                Holders.DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql);
 
             string Absent = "";
             string CompensatoryLeave = "";
@@ -113,12 +113,12 @@ namespace DBUtility.WEBEditionName
             DataTable dtNew = this.GetCrossTable(dt_data, text(692524), text(692545), text(692554));
 
             StringBuilder by = new StringBuilder();
-            string ksw = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingleString(text(692565), number(61240));
+            string ksw = Holders.DtHelper.GetWebSQLHelper(DBName).GetSingleString(text(692565), number(61240));
             if (ksw == text(22588))
             {
                 by = new StringBuilder();
                 by.Append(text(692705));
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(by));
+                Holders.DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(by));
             }
 
             by = new StringBuilder();

@@ -14,10 +14,10 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetAutoCheckInList(int page, int pagesize, ref int count, string DBName)
         {
             string countSql = StringResources.GetString(556801);
-            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countSql);
+            count = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(countSql);
             StringBuilder sql = new StringBuilder();
             sql.Append(string.Format(StringResources.GetString(557147), page + IntConstants.Get(59092), page + pagesize));
-            var data = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sql));
+            var data = DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(sql));
             return data.Tables[IntConstants.Get(59096)];
         }
 
@@ -25,7 +25,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sql = new StringBuilder();
             sql.Append(StringResources.GetString(558003));
-            var data = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sql));
+            var data = DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(sql));
             return data.Tables[IntConstants.Get(59100)];
         }
 
@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sql = new StringBuilder();
             sql.Append(StringResources.GetString(558319));
-            var data = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sql));
+            var data = DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(sql));
             return data.Tables[IntConstants.Get(59104)];
         }
 
@@ -41,14 +41,14 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sql = new StringBuilder();
             sql.Append(StringResources.GetString(558446) + QuoteSafe(tine) + StringResources.GetString(558527));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sql));
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(sql));
         }
 
         public override DataTable GetTimeset(string DBName)
         {
             StringBuilder sql = new StringBuilder();
             sql.Append(StringResources.GetString(558681));
-            var data = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sql));
+            var data = DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(sql));
             return data.Tables[IntConstants.Get(59108)];
         }
 
@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sql = new StringBuilder();
             sql.Append(StringResources.GetString(558446) + QuoteSafe(tine) + StringResources.GetString(559087));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sql));
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(sql));
         }
 
         public override int DeleteAutoCheckInPerson(string LoginID, string Num, string DBName)
@@ -69,14 +69,14 @@ namespace DBUtility.WEBEditionName
             parts[IntConstants.Get(59128)] = QuoteSafe(Num);
             parts[IntConstants.Get(59132)] = StringResources.GetString(18361);
             sql.Append(string.Concat(parts));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sql));
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(sql));
         }
 
         public override int isrecord(string LoginID, string DBName)
         {
             StringBuilder sql = new StringBuilder();
             sql.Append(StringResources.GetString(559476) + QuoteSafe(LoginID) + StringResources.GetString(18361));
-            var data = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sql));
+            var data = DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(sql));
             var table = data.Tables[IntConstants.Get(59172)];
             return table.Rows.Count;
         }
@@ -84,10 +84,10 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetNewAutoCheckInPersonList(int page, int pagesize, ref int count, string @where, string DBName)
         {
             string countSql = StringResources.GetString(559579) + (@where);
-            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countSql);
+            count = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(countSql);
             StringBuilder sql = new StringBuilder();
             sql.Append(string.Format(StringResources.GetString(559847), @where, page + IntConstants.Get(59176), page + pagesize));
-            var data = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sql));
+            var data = DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(sql));
             return data.Tables[IntConstants.Get(59180)];
         }
         #endregion
@@ -97,7 +97,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sql = new StringBuilder();
             sql.Append(StringResources.GetString(560439));
-            var data = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sql));
+            var data = DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(sql));
             return data.Tables[IntConstants.Get(59184)];
         }
         #endregion
@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sql = new StringBuilder();
             sql.Append(StringResources.GetString(560671) + QuoteSafe(typename) + StringResources.GetString(18361));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sql));
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(sql));
         }
 
         public override int UpdateAliOrWeChat(string type, byte[] imagebyte, string src, string DBName)
@@ -120,13 +120,13 @@ namespace DBUtility.WEBEditionName
             parts[IntConstants.Get(59204)] = QuoteSafe(type);
             parts[IntConstants.Get(59208)] = StringResources.GetString(18361);
             sql.Append(string.Concat(parts));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSqlInsertImg(Convert.ToString(sql), imagebyte);
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSqlInsertImg(Convert.ToString(sql), imagebyte);
         }
 
         public override DataTable GetUserConfiguration(string DBName)
         {
             StringBuilder sql = new StringBuilder(StringResources.GetString(561053));
-            var data = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sql));
+            var data = DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(sql));
             return data.Tables[IntConstants.Get(59212)];
         }
         #endregion
@@ -135,7 +135,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetUserConfigurationByHtml(string DBName, string ConfigurationName)
         {
             StringBuilder sql = new StringBuilder(StringResources.GetString(561399) + QuoteSafe(ConfigurationName) + StringResources.GetString(561777));
-            var data = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sql));
+            var data = DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(sql));
             return data.Tables[IntConstants.Get(59216)];
         }
         #endregion
@@ -144,7 +144,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetAlertUserConfiguration(string DBName)
         {
             StringBuilder sql = new StringBuilder(StringResources.GetString(561995));
-            var data = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sql));
+            var data = DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(sql));
             return data.Tables[IntConstants.Get(59220)];
         }
         #endregion
@@ -152,7 +152,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetFrontDeskGlobalConfiguration(string DBName)
         {
             StringBuilder sql = new StringBuilder(StringResources.GetString(571309));
-            var data = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sql));
+            var data = DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(sql));
             return data.Tables[IntConstants.Get(59224)];
         }
 

@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
             int count;
             if (!string.IsNullOrEmpty(mobile))
             {
-                DbHelperSQL db = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+                DbHelperSQL db = DtHelper.GetWebSQLHelper(DBName);
                 String[] sp = new string[IntConstants.Get(54528)];
                 sp[IntConstants.Get(54532)] = StringResources.GetString(365639);
                 sp[IntConstants.Get(54536)] = EscapeSqlLiteral(mobile);
@@ -40,17 +40,17 @@ namespace DBUtility.WEBEditionName
         public void UpdateBtypeUpdateTag(string DbName, string typeid)
         {
             string sql = SingleArgFormatter.Combine(StringResources.GetString(365933), ObjectTextFormatter.Format(EscapeSqlLiteral(typeid)));
-            int irows = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql);
+            int irows = DtHelper.GetWebSQLHelper(DbName).ExecuteSql(sql);
         }
         public override DataTable GetBtypeidToSelect(string DBName)
         {
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(366801)).Tables[IntConstants.Get(54584)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(366801)).Tables[IntConstants.Get(54584)];
         }
         public override DataTable GetBtypeFinishTableList(int page, int pagesize, ref DataTable count, String begindate,
            String enddate, String loginid, String lode, String DBName)
         {
             String sql = string.Format(StringResources.GetString(382690), new object[IntConstants.Get(54748)]);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(54752)];
+            DataTable dt = DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(54752)];
             int num = IntConstants.Get(54756);
             if (dt.Rows.Count > IntConstants.Get(54760))
             {
@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
                 strpt = strpt + StringResources.GetString(384441) + EscapeSqlLiteral(lode) + StringResources.GetString(28787);
             }
             String s = string.Format(StringResources.GetString(384506), strpt, strbt, strct);
-            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(s).Tables[IntConstants.Get(54792)];
+            count = DtHelper.GetWebSQLHelper(DBName).Query(s).Tables[IntConstants.Get(54792)];
             String sqlFormat = StringResources.GetString(388820);
             object[] args = new object[IntConstants.Get(54796)];
             args[IntConstants.Get(54800)] = strpt;
@@ -93,15 +93,15 @@ namespace DBUtility.WEBEditionName
             args[IntConstants.Get(54812)] = pagesize;
             args[IntConstants.Get(54816)] = page;
             String sa = string.Format(sqlFormat, args);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sa).Tables[IntConstants.Get(54820)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(sa).Tables[IntConstants.Get(54820)];
         }
         public override DataTable GetStockAll(String DBName)
         {
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(396036)).Tables[IntConstants.Get(54824)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(396036)).Tables[IntConstants.Get(54824)];
         }
         public override DataTable GetEmployeeAll(String DBName)
         {
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(396161)).Tables[IntConstants.Get(54828)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(396161)).Tables[IntConstants.Get(54828)];
         }
         public override DataTable GetMoneyBillTableList(String beginbilldate, String endbilldate, String beginusedate
             , String endusedate, String loginid, String btypeid, String moneyname, String ExplainName
@@ -163,12 +163,12 @@ namespace DBUtility.WEBEditionName
             {
                 strWhere = strWhere + StringResources.GetString(396743) + EscapeSqlLiteral(accountid) + StringResources.GetString(18361);
             }
-            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(396786) + strWhere).Tables[IntConstants.Get(54936)].Rows.Count;
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(396918), pagesize, strWhere, page)).Tables[IntConstants.Get(54940)];
+            count = DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(396786) + strWhere).Tables[IntConstants.Get(54936)].Rows.Count;
+            return DtHelper.GetWebSQLHelper(DBName).Query(string.Format(StringResources.GetString(396918), pagesize, strWhere, page)).Tables[IntConstants.Get(54940)];
         }
         public override String GetTypeIDByUserCode(String usercode, String DBName)
         {
-            return ObjectTextFormatter.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(StringResources.GetString(360195) + EscapeSqlLiteral(usercode) + StringResources.GetString(398778)));
+            return ObjectTextFormatter.Format(DtHelper.GetWebSQLHelper(DBName).GetSingle(StringResources.GetString(360195) + EscapeSqlLiteral(usercode) + StringResources.GetString(398778)));
         }
 #if false // repeat of ERPA8Top_98_3.RightsAndLimitGroups.cs (EscapeSqlLiteral): the copy there is built
         private static String EscapeSqlLiteral(String value)

@@ -16,14 +16,14 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCheckTableListData(string Date, string userID, string ktypeID, string DBName)
         {
             string database = string.Format(Holders.StringResources.GetString(418662), new object[Holders.IntConstants.Get(55540)]);
-            DataTable tableDT = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(database).Tables[Holders.IntConstants.Get(55544)];
+            DataTable tableDT = Holders.DtHelper.GetWebSQLHelper(DBName).Query(database).Tables[Holders.IntConstants.Get(55544)];
             string dataFromRange = "";
             if (tableDT.Rows.Count > Holders.IntConstants.Get(55548))
             {
                 if ((string.IsNullOrEmpty(Convert.ToString(tableDT.Rows[Holders.IntConstants.Get(55552)][Holders.StringResources.GetString(382916)])) ? 1 : 0) == Holders.IntConstants.Get(55556))
                 {
                     database = string.Format(Holders.StringResources.GetString(418836) + Convert.ToString(tableDT.Rows[Holders.IntConstants.Get(55560)][Holders.StringResources.GetString(382916)]).Replace(Holders.StringResources.GetString(18350), Holders.StringResources.GetString(64599)) + Holders.StringResources.GetString(222094), new object[Holders.IntConstants.Get(55564)]);
-                    tableDT = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(database).Tables[Holders.IntConstants.Get(55568)];
+                    tableDT = Holders.DtHelper.GetWebSQLHelper(DBName).Query(database).Tables[Holders.IntConstants.Get(55568)];
                     IEnumerator rows = tableDT.Rows.GetEnumerator();
                     try
                     {
@@ -69,7 +69,7 @@ namespace DBUtility.WEBEditionName
                 str4 = str4 + Holders.StringResources.GetString(468071) + EscapeSqlText(ktypeID) + Holders.StringResources.GetString(28787);
             }
             database = string.Format(Holders.StringResources.GetString(419086), new object[Holders.IntConstants.Get(55600)]);
-            tableDT = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(database).Tables[Holders.IntConstants.Get(55604)];
+            tableDT = Holders.DtHelper.GetWebSQLHelper(DBName).Query(database).Tables[Holders.IntConstants.Get(55604)];
             string jsonflag = Holders.StringResources.GetString(64526);
             if (tableDT.Rows.Count > Holders.IntConstants.Get(55608))
             {
@@ -90,14 +90,14 @@ namespace DBUtility.WEBEditionName
             args[Holders.IntConstants.Get(55628)] = str5;
             args[Holders.IntConstants.Get(55632)] = str7;
             string sql = string.Format(format, args);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(55636)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[Holders.IntConstants.Get(55636)];
         }
 
         public override DataTable GetCusNoteList(int page, int pagesize, ref int count, string customerid, string DBName)
         {
-            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(Holders.SingleArgFormatter.Combine(Holders.StringResources.GetString(495887), EscapeSqlText(customerid)));
+            count = (int)Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(Holders.SingleArgFormatter.Combine(Holders.StringResources.GetString(495887), EscapeSqlText(customerid)));
             string sql = Holders.StringResources.GetString(496243);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(sql, (object)pagesize, EscapeSqlText(customerid), (object)page)).Tables[Holders.IntConstants.Get(55700)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(string.Format(sql, (object)pagesize, EscapeSqlText(customerid), (object)page)).Tables[Holders.IntConstants.Get(55700)];
         }
 
         public override DataTable GetMemoList(int page, int pagesize, ref int count, string begindate, string enddate, string userid, string fullname, string state, string typeid, string DBName)
@@ -137,9 +137,9 @@ namespace DBUtility.WEBEditionName
             {
                 str = str + Holders.StringResources.GetString(493954) + EscapeSqlText(typeid) + Holders.StringResources.GetString(18361);
             }
-            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(string.Format(Holders.StringResources.GetString(493993) + str, new object[Holders.IntConstants.Get(55692)]));
+            count = (int)Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(string.Format(Holders.StringResources.GetString(493993) + str, new object[Holders.IntConstants.Get(55692)]));
             string sql = Holders.StringResources.GetString(494459);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(sql, (object)pagesize, str, (object)page)).Tables[Holders.IntConstants.Get(55696)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(string.Format(sql, (object)pagesize, str, (object)page)).Tables[Holders.IntConstants.Get(55696)];
         }
     }
 }

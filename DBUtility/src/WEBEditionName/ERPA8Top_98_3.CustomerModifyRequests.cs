@@ -48,7 +48,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder LeftDepTable = strSql.Append(StringResources.GetString(589808));
             StringBuilder LeftPtypeTable = strSql.Append(StringResources.GetString(589960));
             StringBuilder strSqlWhere = strSql.Append(StringResources.GetString(590246) + SqlWhere + StringResources.GetString(590335));
-            dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql.ToString()).Tables[IntConstants.Get(59392)];
+            dt = DtHelper.GetWebSQLHelper(DBName).Query(strSql.ToString()).Tables[IntConstants.Get(59392)];
             return dt;
         }
         public override DataTable GetUpdateCustomerImage(string id, string DBName)
@@ -62,12 +62,12 @@ namespace DBUtility.WEBEditionName
             cmdParms[IntConstants.Get(59420)] = EscapeSqlText(id);
             cmdParms[IntConstants.Get(59424)] = StringResources.GetString(18361);
             string strSql = string.Concat(cmdParms);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql).Tables[IntConstants.Get(59428)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(strSql).Tables[IntConstants.Get(59428)];
         }
         public override int DeleteModifyBtype(string id, string DBName)
         {
             string strSql = SingleArgFormatter.Format(StringResources.GetString(591136), EscapeSqlText(id));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSql);
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(strSql);
         }
         public override DataTable UpdateBtypeModify(string typeid, string DBName)
         {
@@ -86,7 +86,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder pzdj = aa.Append(StringResources.GetString(593387));
             StringBuilder pzfj = aa.Append(StringResources.GetString(593502));
             StringBuilder pzyj = aa.Append(StringResources.GetString(593615) + EscapeSqlText(typeid) + StringResources.GetString(18361));
-            dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(aa.ToString()).Tables[IntConstants.Get(59432)];
+            dt = DtHelper.GetWebSQLHelper(DBName).Query(aa.ToString()).Tables[IntConstants.Get(59432)];
             return dt;
         }
         public override int SaveModifyBtype(string typeid, string newPerson, string newTel, string newPhone, string newAddress, string btypeName, string btypeClass, string btypeArea, string Etypeid, string VisitDay, string ARCredit, string DBName)
@@ -109,17 +109,17 @@ namespace DBUtility.WEBEditionName
             strParameters[IntConstants.Get(59480)] = EscapeSqlText(VisitDay);
             strParameters[IntConstants.Get(59484)] = EscapeSqlText(ARCredit);
             StrResult = string.Format(strCommand, strParameters);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(StrResult);
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(StrResult);
         }
         public override DataTable GetLoginUserList(string DbName)
         {
             string strSql = StringResources.GetString(594108);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(59488)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(strSql).Tables[IntConstants.Get(59488)];
         }
         public override DataTable GetAllLinesTemplateForSelect(string DbName, string loginUser)
         {
             string strSql = StringResources.GetString(594352) + EscapeSqlText(loginUser) + StringResources.GetString(18361);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(59492)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(strSql).Tables[IntConstants.Get(59492)];
         }
 #if false // repeat of ERPA8Top_98_3.CheckTableAndMemos.cs (EscapeSqlText): the copy there is built
         private static string EscapeSqlText(string value)

@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
             if (data.SearchCondition == Holders.StringResources.GetString(1201010))
             {
                 sql = string.Format(Holders.StringResources.GetString(1204188), new object[Holders.IntConstants.Get(75904)]);
-                result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(75908)];
+                result = Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[Holders.IntConstants.Get(75908)];
             }
             else
             {
@@ -44,12 +44,12 @@ namespace DBUtility.WEBEditionName
                 // The count query uses the same WHERE fragment and parameters as the page query,
                 // so Total matches the rows the pages are cut from.
                 string countSql = string.Format(Holders.StringResources.GetString(1205029), where);
-                DataTable countTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(countSql, parameters).Tables[Holders.IntConstants.Get(75928)];
+                DataTable countTable = Holders.DtHelper.GetWebSQLHelper(DBName).Query(countSql, parameters).Tables[Holders.IntConstants.Get(75928)];
                 Total = (int)Holders.DataRowIndexReader.GetCellText(countTable.Rows[Holders.IntConstants.Get(75932)], Holders.IntConstants.Get(75936));
                 // The number of rows skipped is the page number less a fixed constant, times the
                 // page size.
                 sql = string.Format(Holders.StringResources.GetString(1205399), where, data.PSize, (data.PIndex - Holders.IntConstants.Get(75940)) * data.PSize);
-                result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql, parameters).Tables[Holders.IntConstants.Get(75944)];
+                result = Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql, parameters).Tables[Holders.IntConstants.Get(75944)];
             }
             return result;
         }
@@ -65,7 +65,7 @@ namespace DBUtility.WEBEditionName
             if (data.SearchCondition == Holders.StringResources.GetString(1201010))
             {
                 sql = string.Format(Holders.StringResources.GetString(1207045), new object[Holders.IntConstants.Get(75948)]);
-                result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(75952)];
+                result = Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[Holders.IntConstants.Get(75952)];
             }
             else
             {
@@ -85,11 +85,11 @@ namespace DBUtility.WEBEditionName
                 // The count query shares its WHERE fragment and parameters with the page query
                 // below.
                 string countSql = string.Format(Holders.StringResources.GetString(1207872), where);
-                DataTable countTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(countSql, parameters).Tables[Holders.IntConstants.Get(75972)];
+                DataTable countTable = Holders.DtHelper.GetWebSQLHelper(DBName).Query(countSql, parameters).Tables[Holders.IntConstants.Get(75972)];
                 Total = (int)Holders.DataRowIndexReader.GetCellText(countTable.Rows[Holders.IntConstants.Get(75976)], Holders.IntConstants.Get(75980));
                 // The skip count follows the same rule as in the employee query.
                 sql = string.Format(Holders.StringResources.GetString(1208242), where, data.PSize, (data.PIndex - Holders.IntConstants.Get(75984)) * data.PSize);
-                result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql, parameters).Tables[Holders.IntConstants.Get(75988)];
+                result = Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql, parameters).Tables[Holders.IntConstants.Get(75988)];
             }
             return result;
         }

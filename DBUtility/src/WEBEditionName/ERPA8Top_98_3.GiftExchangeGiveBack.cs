@@ -16,7 +16,7 @@ namespace DBUtility.WEBEditionName {
         /// <returns></returns>
         public override DataTable GetEmployeeSelectN(string DBName) 
         {
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(241439)).Tables[IntConstants.Get(42088)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(241439)).Tables[IntConstants.Get(42088)];
 
         }
 
@@ -62,7 +62,7 @@ namespace DBUtility.WEBEditionName {
             {
                 exchangeWhere = exchangeWhere + StringResources.GetString(241726) + ((qsg.PtypeID ?? "").Replace("'", "''")) + StringResources.GetString(222094);
             }
-            DbHelperSQL _DbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL _DbHelperSQL = DtHelper.GetWebSQLHelper(DBName);
             string sqlTemplate = StringResources.GetString(241773);
             object[] sqlArgs = new object[IntConstants.Get(42164)];
             sqlArgs[IntConstants.Get(42168)] = Where;
@@ -117,7 +117,7 @@ namespace DBUtility.WEBEditionName {
             {
                 exchangeWhere = exchangeWhere + StringResources.GetString(248312) + ((qsg.PtypeID ?? "").Replace("'", "''")) + StringResources.GetString(160663);
             }
-            DbHelperSQL _DbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL _DbHelperSQL = DtHelper.GetWebSQLHelper(DBName);
             string countTemplate = StringResources.GetString(248361);
             object[] countArgs = new object[IntConstants.Get(42260)];
             countArgs[IntConstants.Get(42264)] = Where;
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName {
             pageArgs[IntConstants.Get(42304)] = page;
             pageArgs[IntConstants.Get(42308)] = pageSize;
             string sqlString = string.Format(pageTemplate, pageArgs);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlString).Tables[IntConstants.Get(42312)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(sqlString).Tables[IntConstants.Get(42312)];
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace DBUtility.WEBEditionName {
         /// <returns></returns>
         public override DataTable GetPtypeSelect(string DBName)
         {
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(269741)).Tables[IntConstants.Get(42316)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(269741)).Tables[IntConstants.Get(42316)];
         }
         /// <summary>
         /// 获取彩票列表
@@ -151,7 +151,7 @@ namespace DBUtility.WEBEditionName {
         /// <returns></returns>
         public override DataTable GetBelrator_LotteryTicketType(int pageSize, int page, string ticketType, string DBName)
         {
-            DbHelperSQL _DbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL _DbHelperSQL = DtHelper.GetWebSQLHelper(DBName);
             string[] sqlQueryParams2 = new string[IntConstants.Get(42320)]; //构建查询语句
             sqlQueryParams2[IntConstants.Get(42324)] = StringResources.GetString(151751);
             sqlQueryParams2[IntConstants.Get(42328)] = pageSize.ToString();
@@ -214,7 +214,7 @@ namespace DBUtility.WEBEditionName {
             {
                 subQueryOrderWhere = subQueryOrderWhere + StringResources.GetString(271220) + ((TypeID ?? "").Replace("'", "''")) + StringResources.GetString(18361);
             }
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(271253), subQueryOrderWhere)).Tables[IntConstants.Get(42408)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(string.Format(StringResources.GetString(271253), subQueryOrderWhere)).Tables[IntConstants.Get(42408)];
         }
 
     }

@@ -16,7 +16,7 @@ namespace DBUtility.WEBEditionName
             string strSql = "";
             string countSql = "";
             int iClientSource = IntConstants.Get(74176);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(220816)).Tables[IntConstants.Get(74180)];
+            DataTable dt = DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(220816)).Tables[IntConstants.Get(74180)];
 
             int filterState = string.IsNullOrEmpty(clbs.GoodsTypeRef)
                 ? IntConstants.Get(74188)
@@ -133,7 +133,7 @@ namespace DBUtility.WEBEditionName
             }
 
             countSql = string.Format(StringResources.GetString(1036301), FConditionStr, myWhere);
-            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countSql);
+            count = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(countSql);
 
             string sqlTemplate = StringResources.GetString(1038123);
             object[] formatArgs = new object[IntConstants.Get(74316)];
@@ -147,7 +147,7 @@ namespace DBUtility.WEBEditionName
             formatArgs[IntConstants.Get(74364)] = ClientName;
             formatArgs[IntConstants.Get(74368)] = iClientSource;
             strSql = string.Format(sqlTemplate, formatArgs);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql).Tables[IntConstants.Get(74372)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(strSql).Tables[IntConstants.Get(74372)];
         }
 
         private static string QuoteSafe(string value)

@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
                     SQLStr.AppendLine(StringResources.GetString(586181) + DateTime.Now.ToString(StringResources.GetString(64649)));
                 }
             }
-            if (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(SQLStr.ToString()) > 0)
+            if (DtHelper.GetWebSQLHelper(DBName).ExecuteSql(SQLStr.ToString()) > 0)
             {
                 return true;
             }
@@ -120,7 +120,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetDefPriceID(string DbName)
         {
             string SQLstr = StringResources.GetString(586431);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(SQLstr).Tables[IntConstants.Get(59308)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(SQLstr).Tables[IntConstants.Get(59308)];
         }
         /// <summary>
         /// 同步图片至数据库
@@ -132,12 +132,12 @@ namespace DBUtility.WEBEditionName
         public override bool UploadImageSeals(string imgsrc, byte[] imgimageBytes, string DBName)
         {
             string sql = string.Format(StringResources.GetString(586663));
-            if (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSqlInsertImg(sql, imgimageBytes) <= 0)
+            if (DtHelper.GetWebSQLHelper(DBName).ExecuteSqlInsertImg(sql, imgimageBytes) <= 0)
             {
                 return false;
             }
             sql = StringResources.GetString(586788) + imgsrc;
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql) > 0;
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql) > 0;
         }
 
         /// <summary>
@@ -150,7 +150,7 @@ namespace DBUtility.WEBEditionName
         public override bool UploadImageSealsGy(string imgsrc, byte[] imgimageBytes, string DBName)
         {
             string sql = StringResources.GetString(587034) + imgsrc;
-            if (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql) > 0)
+            if (DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql) > 0)
             {
                 return true;
             }
@@ -168,7 +168,7 @@ namespace DBUtility.WEBEditionName
         public override bool DelImageSealsGy(string DBName)
         {
             string sql = string.Format(StringResources.GetString(587278));
-            if (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql) > 0)
+            if (DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql) > 0)
             {
                 return true;
             }
@@ -186,7 +186,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetPricePriority(string DBName)
         {
             string SQLstr = StringResources.GetString(587516);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(SQLstr).Tables[IntConstants.Get(59356)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(SQLstr).Tables[IntConstants.Get(59356)];
         }
     }
 }

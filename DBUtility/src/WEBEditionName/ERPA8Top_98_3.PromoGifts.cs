@@ -27,14 +27,14 @@ namespace DBUtility.WEBEditionName
             BillNumberID = EscapeSqlLiteral(BillNumberID);
             string SqlCombinedPtdidpzt = string.Empty;
             SqlCombinedPtdidpzt = StringResources.GetString(815247) + BillNumberID + StringResources.GetString(28787);
-            DataTable dtPtdidpzt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(SqlCombinedPtdidpzt).Tables[IntConstants.Get(70308)];
+            DataTable dtPtdidpzt = DtHelper.GetWebSQLHelper(DBName).Query(SqlCombinedPtdidpzt).Tables[IntConstants.Get(70308)];
             if (dtPtdidpzt.Rows.Count > IntConstants.Get(70312))
             {
                 for (int i = IntConstants.Get(70316); i < dtPtdidpzt.Rows.Count; i += IntConstants.Get(70372))
                 {
                     ptdid = Convert.ToString(dtPtdidpzt.Rows[i][StringResources.GetString(814566)]);
                     string SqlCombinedPtdidtop = StringResources.GetString(767972) + EscapeSqlLiteral(ptdid) + StringResources.GetString(18361);
-                    DataTable dtPtdidtop = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(SqlCombinedPtdidtop).Tables[IntConstants.Get(70320)];
+                    DataTable dtPtdidtop = DtHelper.GetWebSQLHelper(DBName).Query(SqlCombinedPtdidtop).Tables[IntConstants.Get(70320)];
                     if (dtPtdidtop.Rows.Count > IntConstants.Get(70324))
                     {
                         ptdidtop = Convert.ToString(dtPtdidtop.Rows[IntConstants.Get(70332)][StringResources.GetString(236217)]);
@@ -54,13 +54,13 @@ namespace DBUtility.WEBEditionName
                     SqlCombinedPtdidpzt = SqlCombinedPtdidpzt + string.Format(strSql, obj);
                 }
 
-                return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(SqlCombinedPtdidpzt);
+                return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(SqlCombinedPtdidpzt);
             }
             else
             {
                 SqlCombinedPtdidpzt = StringResources.GetString(816122) + BillNumberID + StringResources.GetString(518541);
                 SqlCombinedPtdidpzt = SqlCombinedPtdidpzt + StringResources.GetString(816229) + BillNumberID + StringResources.GetString(518541);
-                int resultRow = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(SqlCombinedPtdidpzt);
+                int resultRow = DtHelper.GetWebSQLHelper(DBName).ExecuteSql(SqlCombinedPtdidpzt);
                 return IntConstants.Get(70376);
             }
         }
@@ -72,7 +72,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder ssql = new StringBuilder();
             string ismes = string.Empty;
             string sqlIsMes = StringResources.GetString(817165);
-            ismes = ObjectTextFormatter.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sqlIsMes));
+            ismes = ObjectTextFormatter.Format(DtHelper.GetWebSQLHelper(DBName).GetSingle(sqlIsMes));
             if (ismes == StringResources.GetString(22588))
             {
                 return IntConstants.Get(70512) != 0;
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
                 ssql.Append(StringResources.GetString(771294));
                 ssql.Append(StringResources.GetString(771444));
 
-                int resultRow = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(ssql.ToString());
+                int resultRow = DtHelper.GetWebSQLHelper(DBName).ExecuteSql(ssql.ToString());
                 return IntConstants.Get(70516) != 0;
             }
         }
@@ -121,9 +121,9 @@ namespace DBUtility.WEBEditionName
             objs[IntConstants.Get(70612)] = EscapeSqlLiteral(BillType);
             objs[IntConstants.Get(70616)] = EscapeSqlLiteral(TypeUseruuID);
             string querysql = string.Format(sqlcount, objs);
-            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(string.Format(StringResources.GetString(820404), EscapeSqlLiteral(BillType), EscapeSqlLiteral(TypeUseruuID)));
+            count = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(string.Format(StringResources.GetString(820404), EscapeSqlLiteral(BillType), EscapeSqlLiteral(TypeUseruuID)));
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(querysql).Tables[IntConstants.Get(70620)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(querysql).Tables[IntConstants.Get(70620)];
         }
 
         #endregion
@@ -170,9 +170,9 @@ namespace DBUtility.WEBEditionName
             string sqlGetPromoGive = string.Format(StringResources.GetString(821076), where, page, pageSize);
 
             string countssql = string.Format(StringResources.GetString(830322), where);
-            counts = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countssql);
+            counts = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(countssql);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlGetPromoGive).Tables[IntConstants.Get(70652)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(sqlGetPromoGive).Tables[IntConstants.Get(70652)];
         }
         #endregion
 
@@ -183,7 +183,7 @@ namespace DBUtility.WEBEditionName
         public override bool SetPtypeqty(string pqty, string billNumberID, string DBName)
         {
             string sqlSetPtypeqty = string.Format(StringResources.GetString(834282), EscapeSqlLiteral(pqty), EscapeSqlLiteral(billNumberID));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sqlSetPtypeqty) > IntConstants.Get(70656);
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sqlSetPtypeqty) > IntConstants.Get(70656);
         }
         #endregion
 

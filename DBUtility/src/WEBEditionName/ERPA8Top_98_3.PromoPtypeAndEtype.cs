@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
         public bool CreatePromoPtype(string DBName)
         {
             string str = ResourceStrings.GetString(785718);
-            string result = SqlHelper.ExecuteScalar(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName), str).ToString();
+            string result = SqlHelper.ExecuteScalar(DtHelper.GetWebSQLHelper(DBName), str).ToString();
             if (result == ResourceStrings.GetString(22588))
                 return IntConstants.Get(65472) != 0;
 
@@ -39,7 +39,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append(ResourceStrings.GetString(771199));
             strSql.Append(ResourceStrings.GetString(771294));
             strSql.Append(ResourceStrings.GetString(771444));
-            int i = SqlHelper.ExecuteSql(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName), strSql.ToString());
+            int i = SqlHelper.ExecuteSql(DtHelper.GetWebSQLHelper(DBName), strSql.ToString());
             return IntConstants.Get(65476) != 0;
         }
         /// <summary>
@@ -59,8 +59,8 @@ namespace DBUtility.WEBEditionName
 
             string strSql = ResourceStrings.GetString(788742);
             string strSql_1 = string.Format(ResourceStrings.GetString(789988), billNid, BillType, TypeUseruuID);
-            count = (int)SqlHelper.ExecuteScalar(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName), strSql_1);
-            return SqlHelper.Query(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName), string.Format(strSql, new object[]
+            count = (int)SqlHelper.ExecuteScalar(DtHelper.GetWebSQLHelper(DBName), strSql_1);
+            return SqlHelper.Query(DtHelper.GetWebSQLHelper(DBName), string.Format(strSql, new object[]
 			{
 				page + 1,
 				page + pagesize,
@@ -80,7 +80,7 @@ namespace DBUtility.WEBEditionName
         public bool CreatePromoEtype(string DBName)
         {
             string str = ResourceStrings.GetString(790582);
-            string result = SqlHelper.ExecuteScalar(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName), str).ToString();
+            string result = SqlHelper.ExecuteScalar(DtHelper.GetWebSQLHelper(DBName), str).ToString();
 
             if (result == ResourceStrings.GetString(22588))
                 return IntConstants.Get(65596) != 0;
@@ -97,7 +97,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append(ResourceStrings.GetString(771294));
             strSql.Append(ResourceStrings.GetString(771444));
 
-            int i = SqlHelper.ExecuteSql(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName), strSql.ToString());
+            int i = SqlHelper.ExecuteSql(DtHelper.GetWebSQLHelper(DBName), strSql.ToString());
             return IntConstants.Get(65600) != 0;
         }
 
@@ -118,9 +118,9 @@ namespace DBUtility.WEBEditionName
 
             string strSql = ResourceStrings.GetString(791554);
             string strSql_1 = string.Format(ResourceStrings.GetString(792526), billNid, BillType, TypeUseruuID);
-            count = (int)SqlHelper.ExecuteScalar(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName), strSql_1);
+            count = (int)SqlHelper.ExecuteScalar(DtHelper.GetWebSQLHelper(DBName), strSql_1);
 
-            return SqlHelper.Query(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName), string.Format(strSql, new object[]
+            return SqlHelper.Query(DtHelper.GetWebSQLHelper(DBName), string.Format(strSql, new object[]
 			{
 				page + 1,
 				page + pagesize,
@@ -189,7 +189,7 @@ namespace DBUtility.WEBEditionName
 				});
             }
 
-            return SqlHelper.ExecuteSql(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName), strSql) > 0;
+            return SqlHelper.ExecuteSql(DtHelper.GetWebSQLHelper(DBName), strSql) > 0;
         }
 
         /// <summary>
@@ -199,7 +199,7 @@ namespace DBUtility.WEBEditionName
         {
             string strSql = string.Format(ResourceStrings.GetString(797527), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
 
-            return Convert.ToInt32(SqlHelper.ExecuteScalar(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName), strSql)) > 0;
+            return Convert.ToInt32(SqlHelper.ExecuteScalar(DtHelper.GetWebSQLHelper(DBName), strSql)) > 0;
         }
         #endregion 执行促销商品的设置
     }

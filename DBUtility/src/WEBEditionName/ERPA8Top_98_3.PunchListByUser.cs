@@ -99,12 +99,12 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder sTlimit;
             string tCheckSql = Holders.StringResources.GetString(846052);
-            string tSingleValue = Holders.ObjectTextFormatter.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(tCheckSql));
+            string tSingleValue = Holders.ObjectTextFormatter.Format(Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(tCheckSql));
             if (tSingleValue == Holders.StringResources.GetString(22588))
             {
                 sTlimit = new StringBuilder();
                 sTlimit.Append(Holders.StringResources.GetString(846194));
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sTlimit));
+                Holders.DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(sTlimit));
             }
 
             sTlimit = new StringBuilder();
@@ -127,17 +127,17 @@ namespace DBUtility.WEBEditionName
             sTlimit.Append(Holders.StringResources.GetString(847129));
             sTlimit.Append(Holders.StringResources.GetString(847192));
             sTlimit.Append(Holders.StringResources.GetString(847251));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sTlimit));
+            Holders.DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(sTlimit));
 
             string tSqlTemp = Holders.StringResources.GetString(847304) + tSqlUPunchListManager;
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(tSqlTemp);
+            Holders.DtHelper.GetWebSQLHelper(DBName).Query(tSqlTemp);
 
             string tQuerySql = Holders.StringResources.GetString(847778);
-            DataTable dTResult = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(tQuerySql).Tables[Holders.IntConstants.Get(70904)];
+            DataTable dTResult = Holders.DtHelper.GetWebSQLHelper(DBName).Query(tQuerySql).Tables[Holders.IntConstants.Get(70904)];
             recordCount = int.Parse(Convert.ToString(dTResult.Rows[Holders.IntConstants.Get(70908)][Holders.IntConstants.Get(70912)]));
 
             tQuerySql = string.Format(Holders.StringResources.GetString(847875), (object)(page + Holders.IntConstants.Get(70916)), (object)(page + pageSize));
-            dTResult = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.ObjectTextFormatter.Format(tQuerySql)).Tables[Holders.IntConstants.Get(70920)];
+            dTResult = Holders.DtHelper.GetWebSQLHelper(DBName).Query(Holders.ObjectTextFormatter.Format(tQuerySql)).Tables[Holders.IntConstants.Get(70920)];
             return dTResult;
         }
 

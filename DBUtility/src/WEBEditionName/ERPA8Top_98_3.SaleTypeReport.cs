@@ -28,7 +28,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override Dictionary<string, object> GetSaleTypeReport(bool lastLevel, string graspField, string beginDate, string endDate, string ptypeName, string saleTypeID, string parID, int pageIndex, int pageSize, string dbName, bool isPage)
         {
-            DbHelperSQL dbProject = new DbHelperSQL(PubConstant.GetConnectionString(dbName), dbName);
+            DbHelperSQL dbProject = DtHelper.GetWebSQLHelper(dbName);
             string strAnd = string.Empty;
             string groupField = string.Empty;
             string safeParID = parID == null ? null : parID.Replace("'", "''");

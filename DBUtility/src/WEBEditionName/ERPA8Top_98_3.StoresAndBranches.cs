@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
                 parString = Support.StringResources.GetString(678057) + EscapeSqlText(parid) + Support.StringResources.GetString(18361);
             }
             kmbmSql = kmbmSql + Support.StringResources.GetString(679543) + EscapeSqlText(parid) + Support.StringResources.GetString(64606);
-            return System.Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(kmbmSql));
+            return System.Convert.ToInt32(Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(kmbmSql));
         }
 
         public override DataTable GetBranch(string selType, string nameORcode, int pagesize, int page, string parid, string DBName)
@@ -58,7 +58,7 @@ namespace DBUtility.WEBEditionName
             kmbmArray[Support.IntConstants.Get(61076)] = Support.StringResources.GetString(678811);
             string strSQLC;
             strSQLC = string.Format(string.Concat(kmbmArray), new object[Support.IntConstants.Get(61080)]);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSQLC).Tables[Support.IntConstants.Get(61084)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(strSQLC).Tables[Support.IntConstants.Get(61084)];
         }
 
         public override int GetBranchCount(string selType, string nameORcode, string parid, string DBName)
@@ -86,7 +86,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             strSQL = strSQL + Support.StringResources.GetString(680304) + parORid + Support.StringResources.GetString(35630);
-            return System.Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strSQL));
+            return System.Convert.ToInt32(Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(strSQL));
         }
 
         public override DataTable GetBranchBack(int pagesize, int page, string parid, string DBName)
@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
             kmArray[endIndex] = interval.ToString();
             kmArray[Support.IntConstants.Get(61124)] = Support.StringResources.GetString(679512);
             string bxString = string.Concat(kmArray);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(bxString).Tables[Support.IntConstants.Get(61128)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(bxString).Tables[Support.IntConstants.Get(61128)];
         }
 
         public override int GetBranchCountBack(string parid, string DBName)
@@ -120,7 +120,7 @@ namespace DBUtility.WEBEditionName
                 parORid = Support.StringResources.GetString(678057) + EscapeSqlText(parid) + Support.StringResources.GetString(18361);
             }
             strSQL = strSQL + Support.StringResources.GetString(680767) + EscapeSqlText(parid) + Support.StringResources.GetString(64606);
-            return System.Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strSQL));
+            return System.Convert.ToInt32(Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(strSQL));
         }
 
         public override DataTable GetOriginatorSList(string aSel, string aCondition, string DBName)
@@ -129,7 +129,7 @@ namespace DBUtility.WEBEditionName
             if (aSel == Support.StringResources.GetString(22585)) { sql = sql + Support.StringResources.GetString(681560) + EscapeSqlText(aCondition) + Support.StringResources.GetString(678887); }
             else if (aSel == Support.StringResources.GetString(22588)) { sql = sql + Support.StringResources.GetString(681605) + EscapeSqlText(aCondition) + Support.StringResources.GetString(678887); }
             string sqlAll = Support.StringResources.GetString(681650) + sql;
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlAll).Tables[Support.IntConstants.Get(61188)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(sqlAll).Tables[Support.IntConstants.Get(61188)];
         }
 
 #if false // repeat of ERPA8Top_98_3.CheckTableAndMemos.cs (EscapeSqlText): the copy there is built

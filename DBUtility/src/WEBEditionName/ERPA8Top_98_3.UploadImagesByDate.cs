@@ -28,18 +28,18 @@ namespace DBUtility.WEBEditionName
             strParameter[IntConstants.Get(72172)] = StringResources.GetString(883243);
             string strWhere = string.Concat(strParameter);
 
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strWhere).Tables[IntConstants.Get(72176)];
+            DataTable dt = DtHelper.GetWebSQLHelper(DbName).Query(strWhere).Tables[IntConstants.Get(72176)];
 
             StringBuilder stringBuilder1 = new StringBuilder();
             string Cid = StringResources.GetString(28622);
             string cids = StringResources.GetString(877693);
-            Cid = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(cids, IntConstants.Get(72180));
+            Cid = DtHelper.GetWebSQLHelper(DbName).GetSingleString(cids, IntConstants.Get(72180));
 
             if (Cid == StringResources.GetString(22588))
             {
                 stringBuilder1 = new StringBuilder();
                 stringBuilder1.Append(StringResources.GetString(877827));
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(stringBuilder1.ToString());
+                DtHelper.GetWebSQLHelper(DbName).ExecuteSql(stringBuilder1.ToString());
             }
 
             stringBuilder1 = new StringBuilder();
@@ -55,7 +55,7 @@ namespace DBUtility.WEBEditionName
             stringBuilder1.Append(StringResources.GetString(878291));
             stringBuilder1.Append(StringResources.GetString(878346));
             stringBuilder1.Append(StringResources.GetString(878401));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(stringBuilder1.ToString());
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(stringBuilder1.ToString());
 
             stringBuilder1 = new StringBuilder();
             if (dt.Rows.Count > IntConstants.Get(72196))
@@ -89,16 +89,16 @@ namespace DBUtility.WEBEditionName
                     iStrs[IntConstants.Get(72288)] = StringResources.GetString(64606);
                     stringBuilder1.Append(string.Concat(iStrs));
                 }
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(stringBuilder1.ToString());
+                DtHelper.GetWebSQLHelper(DbName).ExecuteSql(stringBuilder1.ToString());
             }
 
             stringBuilder1 = new StringBuilder();
             stringBuilder1.Append(StringResources.GetString(883481));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(stringBuilder1.ToString());
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(stringBuilder1.ToString());
 
             stringBuilder1 = new StringBuilder();
             stringBuilder1.Append(StringResources.GetString(879261));
-            DataTable user = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(stringBuilder1.ToString()).Tables[IntConstants.Get(72320)];
+            DataTable user = DtHelper.GetWebSQLHelper(DbName).Query(stringBuilder1.ToString()).Tables[IntConstants.Get(72320)];
 
             List<Belrator_UpimageModel> modelList = new List<Belrator_UpimageModel>();
             if (user != null && user.Rows.Count > IntConstants.Get(72324))
@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
                         modelAdd.babtitle = Convert.ToString(userRow[StringResources.GetString(878804)]);
 
                         string detailSql = string.Concat(StringResources.GetString(879392), EscapeSqlLiteral(Convert.ToString(userRow[StringResources.GetString(878721)])), StringResources.GetString(879497));
-                        DataTable detailTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(detailSql).Tables[IntConstants.Get(72336)];
+                        DataTable detailTable = DtHelper.GetWebSQLHelper(DbName).Query(detailSql).Tables[IntConstants.Get(72336)];
 
                         List<Belrator_UpimageDetaModel> detailList = new List<Belrator_UpimageDetaModel>();
                         Belrator_UpimageDetaModel detailAdd = null;
@@ -144,7 +144,7 @@ namespace DBUtility.WEBEditionName
 
             stringBuilder1 = new StringBuilder();
             stringBuilder1.Append(StringResources.GetString(877827));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(stringBuilder1.ToString());
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(stringBuilder1.ToString());
 
             return modelList;
         }

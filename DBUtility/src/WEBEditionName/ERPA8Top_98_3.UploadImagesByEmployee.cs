@@ -32,17 +32,17 @@ namespace DBUtility.WEBEditionName
             _ondutyname[IntConstants.Get(71732)] = StringResources.GetString(880336);
 
             string appcolumn = string.Concat(_ondutyname);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(appcolumn).Tables[IntConstants.Get(71736)];
+            DataTable dt = DtHelper.GetWebSQLHelper(DbName).Query(appcolumn).Tables[IntConstants.Get(71736)];
 
             StringBuilder strWhere = new StringBuilder();
             string sqlD = StringResources.GetString(877693);
-            string result = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(sqlD, IntConstants.Get(71740));
+            string result = DtHelper.GetWebSQLHelper(DbName).GetSingleString(sqlD, IntConstants.Get(71740));
 
             if (result == StringResources.GetString(22588))
             {
                 strWhere = new StringBuilder();
                 strWhere.Append(StringResources.GetString(877827));
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(strWhere));
+                DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(strWhere));
             }
 
             strWhere = new StringBuilder();
@@ -59,7 +59,7 @@ namespace DBUtility.WEBEditionName
             strWhere.Append(StringResources.GetString(878346));
             strWhere.Append(StringResources.GetString(878401));
 
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(strWhere));
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(strWhere));
 
             strWhere = new StringBuilder();
             if (dt.Rows.Count > IntConstants.Get(71756))
@@ -91,16 +91,16 @@ namespace DBUtility.WEBEditionName
                     rowValues[IntConstants.Get(71848)] = StringResources.GetString(64606);
                     strWhere.Append(string.Concat(rowValues));
                 }
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(strWhere));
+                DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(strWhere));
             }
 
             strWhere = new StringBuilder();
             strWhere.Append(StringResources.GetString(880459));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(strWhere));
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(strWhere));
 
             strWhere = new StringBuilder();
             strWhere.Append(StringResources.GetString(879261));
-            DataTable dtOrder1 = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(strWhere)).Tables[IntConstants.Get(71880)];
+            DataTable dtOrder1 = DtHelper.GetWebSQLHelper(DbName).Query(Convert.ToString(strWhere)).Tables[IntConstants.Get(71880)];
 
             List<Belrator_UpimageModel> listorder = new List<Belrator_UpimageModel>();
             if ((dtOrder1 == null ? IntConstants.Get(71888) : (dtOrder1.Rows.Count > IntConstants.Get(71884) ? 1 : 0)) != 0)
@@ -114,7 +114,7 @@ namespace DBUtility.WEBEditionName
                         modl.txtUrl = Convert.ToString(dtOrder1.Rows[xs][StringResources.GetString(878804)]) + StringResources.GetString(879373) + Convert.ToString(dtOrder1.Rows[xs][StringResources.GetString(878721)]);
                         modl.babtitle = Convert.ToString(dtOrder1.Rows[xs][StringResources.GetString(878804)]);
                         string appcolumn1 = StringResources.GetString(879392) + EscapeSqlLiteral(Convert.ToString(dtOrder1.Rows[xs][StringResources.GetString(878721)])) + StringResources.GetString(879497);
-                        DataTable dt11 = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(appcolumn1).Tables[IntConstants.Get(71896)];
+                        DataTable dt11 = DtHelper.GetWebSQLHelper(DbName).Query(appcolumn1).Tables[IntConstants.Get(71896)];
                         List<Belrator_UpimageDetaModel> list = new List<Belrator_UpimageDetaModel>();
                         if ((dt11 == null ? IntConstants.Get(71904) : (dt11.Rows.Count > IntConstants.Get(71900) ? 1 : 0)) != 0)
                         {
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
 
             strWhere = new StringBuilder();
             strWhere.Append(StringResources.GetString(877827));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(strWhere));
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(strWhere));
 
             return listorder;
         }

@@ -28,18 +28,18 @@ namespace DBUtility.WEBEditionName
             neweshu[IntConstants.Get(71948)] = EscapeSqlLiteral(imgType);
             neweshu[IntConstants.Get(71952)] = StringResources.GetString(881565);
             string eshu = string.Concat(neweshu);
-            DataTable dt_auth = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(eshu).Tables[IntConstants.Get(71956)];
+            DataTable dt_auth = DtHelper.GetWebSQLHelper(DbName).Query(eshu).Tables[IntConstants.Get(71956)];
 
             StringBuilder strSql = new StringBuilder();
 
             string num = StringResources.GetString(28622);
             string numGLDH = StringResources.GetString(877693);
-            num = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(numGLDH, IntConstants.Get(71960));
+            num = DtHelper.GetWebSQLHelper(DbName).GetSingleString(numGLDH, IntConstants.Get(71960));
             if (num == StringResources.GetString(22588))
             {
                 strSql = new StringBuilder();
                 strSql.Append(StringResources.GetString(877827));
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(strSql));
+                DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(strSql));
             }
 
             strSql = new StringBuilder();
@@ -55,7 +55,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append(StringResources.GetString(878291));
             strSql.Append(StringResources.GetString(878346));
             strSql.Append(StringResources.GetString(878401));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(strSql));
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(strSql));
 
             strSql = new StringBuilder();
             if (dt_auth.Rows.Count > IntConstants.Get(71976))
@@ -88,16 +88,16 @@ namespace DBUtility.WEBEditionName
                     values[IntConstants.Get(72068)] = StringResources.GetString(64606);
                     strSql.Append(string.Concat(values));
                 }
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(strSql));
+                DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(strSql));
             }
 
             strSql = new StringBuilder();
             strSql.Append(StringResources.GetString(881889));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(strSql));
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(strSql));
 
             strSql = new StringBuilder();
             strSql.Append(StringResources.GetString(879261));
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(strSql)).Tables[IntConstants.Get(72100)];
+            DataTable dt = DtHelper.GetWebSQLHelper(DbName).Query(Convert.ToString(strSql)).Tables[IntConstants.Get(72100)];
 
             List<Belrator_UpimageModel> _dr_array = new List<Belrator_UpimageModel>();
             if (dt != null && dt.Rows.Count > IntConstants.Get(72104))
@@ -113,7 +113,7 @@ namespace DBUtility.WEBEditionName
                         model.txtUrl = ObjectTextFormatter.Format(row[StringResources.GetString(878804)]) + StringResources.GetString(879373) + ObjectTextFormatter.Format(row[StringResources.GetString(878721)]);
                         model.babtitle = ObjectTextFormatter.Format(row[StringResources.GetString(878804)]);
                         string detailSql = StringResources.GetString(879392) + EscapeSqlLiteral(ObjectTextFormatter.Format(row[StringResources.GetString(878721)])) + StringResources.GetString(879497);
-                        DataTable dtDetail = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(detailSql).Tables[IntConstants.Get(72116)];
+                        DataTable dtDetail = DtHelper.GetWebSQLHelper(DbName).Query(detailSql).Tables[IntConstants.Get(72116)];
                         List<Belrator_UpimageDetaModel> details = new List<Belrator_UpimageDetaModel>();
                         Belrator_UpimageDetaModel detail = NullUpimageDetail.Detail;
                         if (dtDetail != null && dtDetail.Rows.Count > IntConstants.Get(72120))
@@ -141,7 +141,7 @@ namespace DBUtility.WEBEditionName
 
             strSql = new StringBuilder();
             strSql.Append(StringResources.GetString(877827));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(strSql));
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(strSql));
             return _dr_array;
         }
     }

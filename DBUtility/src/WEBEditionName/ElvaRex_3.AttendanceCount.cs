@@ -76,16 +76,16 @@ namespace DBUtility.WEBEditionName
             sql.Append(StringResources.GetString(686181));
             sql.Append(StringResources.GetString(686353) + insertColumns);
             StringBuilderFormatAppender.AppendFormat(sql, StringResources.GetString(686394), monthFilter, employeeFilter);
-            DataTable source = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sql)).Tables[IntConstants.Get(165084)];
+            DataTable source = DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(sql)).Tables[IntConstants.Get(165084)];
             DataTable summary = this.GetCrossTable(source, StringResources.GetString(692524), StringResources.GetString(692545), StringResources.GetString(692554));
 
             StringBuilder command;
-            string setting = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingleString(StringResources.GetString(692565), IntConstants.Get(165088));
+            string setting = DtHelper.GetWebSQLHelper(DBName).GetSingleString(StringResources.GetString(692565), IntConstants.Get(165088));
             if (setting == StringResources.GetString(22588))
             {
                 command = new StringBuilder();
                 command.Append(StringResources.GetString(692705));
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(command));
+                DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(command));
             }
 
             command = new StringBuilder();
@@ -103,7 +103,7 @@ namespace DBUtility.WEBEditionName
             command.Append(StringResources.GetString(693267));
             command.Append(StringResources.GetString(693326));
             command.Append(StringResources.GetString(693383));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(command));
+            DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(command));
 
             int rowIndex = IntConstants.Get(165132);
             Func<DataRow> currentRow = () => summary.Rows[rowIndex];
@@ -352,14 +352,14 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.Get(165896)] = StringResources.GetString(222094);
                         command.Append(string.Concat(totals));
                     }
-                    new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(command));
+                    DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(command));
                 }
                 rowIndex += IntConstants.Get(165912);
             }
 
             int offset = this.GetWorkDay(DBName);
             string query = StringResources.GetString(694782);
-            DataTable result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(query).Tables[IntConstants.Get(165916)];
+            DataTable result = DtHelper.GetWebSQLHelper(DBName).Query(query).Tables[IntConstants.Get(165916)];
             count = result.Rows.Count;
             string[] pageParts = new string[IntConstants.Get(165920)];
             pageParts[IntConstants.Get(165924)] = StringResources.GetString(694887);
@@ -370,10 +370,10 @@ namespace DBUtility.WEBEditionName
             pageParts[IntConstants.Get(165944)] = page.ToString();
             pageParts[IntConstants.Get(165948)] = StringResources.GetString(695236);
             query = string.Concat(pageParts);
-            result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(query).Tables[IntConstants.Get(165952)];
+            result = DtHelper.GetWebSQLHelper(DBName).Query(query).Tables[IntConstants.Get(165952)];
             command = new StringBuilder();
             command.Append(StringResources.GetString(692705));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(command));
+            DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(command));
             return result;
         }
     }

@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName
             string filters = "";
             filters = filters + StringResources.GetString(679543) + parid + StringResources.GetString(64606);
 
-            return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(filters));
+            return Convert.ToInt32(DtHelper.GetWebSQLHelper(DBName).GetSingle(filters));
         }
         /// <summary>
         /// 取客户&& 供应商
@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
             sqlarr[IntConstants.Get(164920)] = rowNumber.ToString();
             sqlarr[IntConstants.Get(164924)] = StringResources.GetString(678811);
             string sql = string.Format(string.Concat(sqlarr), new object[IntConstants.Get(164928)]);
-            var ds = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql);
+            var ds = DtHelper.GetWebSQLHelper(DBName).Query(sql);
 
             return ds.Tables[IntConstants.Get(164932)];
         }
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             countsql = countsql + StringResources.GetString(680304) + filters + StringResources.GetString(35630);
-            return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countsql));
+            return Convert.ToInt32(DtHelper.GetWebSQLHelper(DBName).GetSingle(countsql));
         }
         /// <summary>
         /// 取客户/供应商
@@ -111,7 +111,7 @@ namespace DBUtility.WEBEditionName
             sqlarr[IntConstants.Get(164968)] = rowNumber.ToString();
             sqlarr[IntConstants.Get(164972)] = StringResources.GetString(679512);
             string finalsql = string.Concat(sqlarr);
-            var ds = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(finalsql);
+            var ds = DtHelper.GetWebSQLHelper(DBName).Query(finalsql);
             return ds.Tables[IntConstants.Get(164976)];
         }
         /// <summary>
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
         {
             string countsql = "";
             countsql = countsql + StringResources.GetString(680767) + parid + StringResources.GetString(64606);
-            return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countsql));
+            return Convert.ToInt32(DtHelper.GetWebSQLHelper(DBName).GetSingle(countsql));
         }
         /// <summary>
         /// 取制单人
@@ -141,7 +141,7 @@ namespace DBUtility.WEBEditionName
             }
             string finalsql = StringResources.GetString(681650) + filters;
             //访问数据库
-            var ds = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(finalsql);
+            var ds = DtHelper.GetWebSQLHelper(DBName).Query(finalsql);
             return ds.Tables[IntConstants.Get(165036)];
         }
     }

@@ -13,7 +13,7 @@ namespace DBUtility.WEBEditionName
             int matched;
             if (!string.IsNullOrEmpty(mobile))
             {
-                DbHelperSQL helper = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+                DbHelperSQL helper = DtHelper.GetWebSQLHelper(DBName);
                 string[] sqlParts = new string[IntConstants.Get(158404)];
                 sqlParts[IntConstants.Get(158408)] = StringResources.GetString(365639);
                 sqlParts[IntConstants.Get(158412)] = EscapeSqlText(mobile);
@@ -42,7 +42,7 @@ namespace DBUtility.WEBEditionName
         public void UpdateBtypeUpdateTag(string DbName,string typeid)
         {
             string CardSql = SingleArgFormatter.Concat(StringResources.GetString(365933), ObjectTextFormatter.Format(EscapeSqlText(typeid)));
-            var Num = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(CardSql);
+            var Num = DtHelper.GetWebSQLHelper(DbName).ExecuteSql(CardSql);
         } 
         /// <summary>
         /// 获取系统往来单位类型和往来单位类型范围
@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
         /// <returns>返回结果集</returns>
         public override DataTable GetBtypeidToSelect(string DBName)
         {
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(366801)).Tables[IntConstants.Get(158460)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(366801)).Tables[IntConstants.Get(158460)];
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace DBUtility.WEBEditionName
         {
 
             string Btype = string.Format(StringResources.GetString(382690), new object[IntConstants.Get(158628)]);
-            DataTable BtypeAllBtypeT = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Btype).Tables[IntConstants.Get(158632)];
+            DataTable BtypeAllBtypeT = DtHelper.GetWebSQLHelper(DBName).Query(Btype).Tables[IntConstants.Get(158632)];
             int Btypeid = IntConstants.Get(158636);
             if (BtypeAllBtypeT.Rows.Count > IntConstants.Get(158640))
             {
@@ -106,7 +106,7 @@ namespace DBUtility.WEBEditionName
                 sSlistQ = sSlistQ + StringResources.GetString(384441) + EscapeSqlText(lode) + StringResources.GetString(28787);
             }
             string Sql = string.Format(StringResources.GetString(384506), sSlistQ, sSlistH, sSlistS);
-            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Sql).Tables[IntConstants.Get(158672)];
+            count = DtHelper.GetWebSQLHelper(DBName).Query(Sql).Tables[IntConstants.Get(158672)];
             string SQLStr = StringResources.GetString(2454371);
             object[] DDDD = new object[IntConstants.Get(158676)];
             DDDD[IntConstants.Get(158680)] = sSlistQ;
@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
             DDDD[IntConstants.Get(158692)] = pagesize;
             DDDD[IntConstants.Get(158696)] = page;
             string SSQLStr = string.Format(SQLStr, DDDD);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(SSQLStr).Tables[IntConstants.Get(158700)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(SSQLStr).Tables[IntConstants.Get(158700)];
         }
 
         /// <summary>
@@ -123,14 +123,14 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetStockAll(string DBName)
         {
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(396036)).Tables[IntConstants.Get(158704)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(396036)).Tables[IntConstants.Get(158704)];
         }
         /// <summary>
         /// 获取员工表
         /// </summary>
         public override DataTable GetEmployeeAll(string DBName)
         {
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(396161)).Tables[IntConstants.Get(158708)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(396161)).Tables[IntConstants.Get(158708)];
         }
 
 
@@ -200,9 +200,9 @@ namespace DBUtility.WEBEditionName
                 sSlist = sSlist + StringResources.GetString(396743) + EscapeSqlText(accountid) + StringResources.GetString(18361);
             }
 
-            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(2461587), sSlist)).Tables[IntConstants.Get(158816)].Rows.Count;
+            count = DtHelper.GetWebSQLHelper(DBName).Query(string.Format(StringResources.GetString(2461587), sSlist)).Tables[IntConstants.Get(158816)].Rows.Count;
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(396918), pagesize, sSlist, page)).Tables[IntConstants.Get(158820)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(string.Format(StringResources.GetString(396918), pagesize, sSlist, page)).Tables[IntConstants.Get(158820)];
         }
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace DBUtility.WEBEditionName
         public override string GetTypeIDByUserCode(string usercode, string DBName)
         {
 
-            return ObjectTextFormatter.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(StringResources.GetString(360195) + EscapeSqlText(usercode) + StringResources.GetString(398778)));
+            return ObjectTextFormatter.Format(DtHelper.GetWebSQLHelper(DBName).GetSingle(StringResources.GetString(360195) + EscapeSqlText(usercode) + StringResources.GetString(398778)));
         }
 
 #if false // repeat of ElvaRex_3.SettingsAndSeals.cs (EscapeSqlText): the copy there is built

@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
 	{
 		public override DataTable GetCarLoadSourceBillLoading(Query_CarLoadSourceBillLoading csbl, int page, int pageSize, ref int count, string DBName, string dispatchBillType)
 		{
-			DataTable dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(220816)).Tables[IntConstants.Get(145592)];
+			DataTable dataTable = DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(220816)).Tables[IntConstants.Get(145592)];
 			string condition = "";
 			if ((string.IsNullOrEmpty(csbl.BeginDate) ? IntConstants.Get(145600) : ((string.IsNullOrEmpty(csbl.EndDate) ? 1 : 0) == IntConstants.Get(145596) ? 1 : 0)) != 0)
 			{
@@ -114,13 +114,13 @@ namespace DBUtility.WEBEditionName
 			bound = page + pageSize;
 			parts[IntConstants.Get(145768)] = bound.ToString();
 			string pagedSql = string.Concat(parts);
-			count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(145772)].Rows.Count;
-			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(pagedSql).Tables[IntConstants.Get(145776)];
+			count = DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(145772)].Rows.Count;
+			return DtHelper.GetWebSQLHelper(DBName).Query(pagedSql).Tables[IntConstants.Get(145776)];
 		}
 
 		public override int UpdateBtypeAddress(string address, string btypeid, string DBName)
 		{
-			DbHelperSQL dbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+			DbHelperSQL dbHelperSQL = DtHelper.GetWebSQLHelper(DBName);
 			string[] value = new string[IntConstants.Get(145780)];
 			value[IntConstants.Get(145784)] = StringResources.GetString(230894);
 			value[IntConstants.Get(145788)] = EscapeSql(address);
@@ -139,7 +139,7 @@ namespace DBUtility.WEBEditionName
 				sql = StringResources.GetString(230997);
 			}
 			SqlParameter sqlParameter = new SqlParameter(StringResources.GetString(231205), id);
-			DbHelperSQL dbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+			DbHelperSQL dbHelperSQL = DtHelper.GetWebSQLHelper(DBName);
 			string cmdText = sql;
 			SqlParameter[] value = new SqlParameter[IntConstants.Get(145804)];
 			value[IntConstants.Get(145808)] = sqlParameter;
@@ -148,12 +148,12 @@ namespace DBUtility.WEBEditionName
 
 		public override DataTable GetTodayBillTotalWithMap(string btypeid, string DBName)
 		{
-			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(SingleArgFormatter.Format(StringResources.GetString(231218), EscapeSql(btypeid))).Tables[IntConstants.Get(145816)];
+			return DtHelper.GetWebSQLHelper(DBName).Query(SingleArgFormatter.Format(StringResources.GetString(231218), EscapeSql(btypeid))).Tables[IntConstants.Get(145816)];
 		}
 
 		public override DataTable GetCustomerInfoWithMap(string btypeid, string DBName)
 		{
-			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(234458) + EscapeSql(btypeid) + StringResources.GetString(28787)).Tables[IntConstants.Get(145820)];
+			return DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(234458) + EscapeSql(btypeid) + StringResources.GetString(28787)).Tables[IntConstants.Get(145820)];
 		}
 
 #if false // repeat of ElvaRex_3.SaleReportPriceList.cs (EscapeSql): the copy there is built

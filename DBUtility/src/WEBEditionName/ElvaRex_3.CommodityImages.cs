@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder sbcmd = new StringBuilder();
             string tags = "";
             sbcmd.Append(StringResources.GetString(523585) + SqlText(ptypeid) + StringResources.GetString(523819));
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sbcmd)).Tables[IntConstants.Get(160588)];
+            DataTable dt = DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(sbcmd)).Tables[IntConstants.Get(160588)];
             if (dt.Rows.Count > IntConstants.Get(160592))
             {
                 for (int i = IntConstants.Get(160596); i < dt.Rows.Count; i += IntConstants.Get(160600))
@@ -52,11 +52,11 @@ namespace DBUtility.WEBEditionName
             deleteParts[IntConstants.Get(160632)] = SqlText(count);
             deleteParts[IntConstants.Get(160636)] = StringResources.GetString(18361);
             sbcmd.Append(string.Concat(deleteParts));
-            int a = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sbcmd));
+            int a = DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(sbcmd));
             //根据商品查找条数
             sbcmd = new StringBuilder();
             sbcmd.Append(StringResources.GetString(524012) + SqlText(ptypeid) + StringResources.GetString(18361));
-            int b = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(ObjectTextFormatter.Format(sbcmd)).Tables[IntConstants.Get(160640)].Rows.Count;
+            int b = DtHelper.GetWebSQLHelper(DBName).Query(ObjectTextFormatter.Format(sbcmd)).Tables[IntConstants.Get(160640)].Rows.Count;
             StringBuilder sbcmd2 = new StringBuilder();
             if (b == IntConstants.Get(160644))
             {
@@ -87,7 +87,7 @@ namespace DBUtility.WEBEditionName
             {
                 return a;
             }
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sbcmd2));
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(sbcmd2));
         }
         #endregion
 
@@ -109,7 +109,7 @@ namespace DBUtility.WEBEditionName
                 List<object> para = new List<object>();
                 DataTable dt = InstanceHolder034.Create();
                 cmds = StringResources.GetString(2471859) + SqlText(ptypeId) + StringResources.GetString(524983);
-                dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(cmds).Tables[IntConstants.Get(160680)];
+                dt = DtHelper.GetWebSQLHelper(DbName).Query(cmds).Tables[IntConstants.Get(160680)];
                 cmds = "";
                 DateTime now;
                 for (int i = IntConstants.Get(160684); i < dt.Rows.Count; i += IntConstants.Get(160768))
@@ -145,12 +145,12 @@ namespace DBUtility.WEBEditionName
                         char[] trimChars = new char[IntConstants.Get(160756)];
                         trimChars[IntConstants.Get(160760)] = (char)IntConstants.Get(160764);
                         cmds = sql + cmd.TrimEnd(trimChars);
-                        new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(cmds);
+                        DtHelper.GetWebSQLHelper(DbName).ExecuteSql(cmds);
                         cmds = "";
                     }
                 }
                 cmds = StringResources.GetString(525284) + SqlText(ptypeId) + StringResources.GetString(160663);
-                dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(cmds).Tables[IntConstants.Get(160772)];
+                dt = DtHelper.GetWebSQLHelper(DbName).Query(cmds).Tables[IntConstants.Get(160772)];
                 cmds = "";
                 for (int i = IntConstants.Get(160776); i < dt.Rows.Count; i += IntConstants.Get(160796))
                 {
@@ -162,7 +162,7 @@ namespace DBUtility.WEBEditionName
                     cmds = head + string.Format(template + now.ToString(StringResources.GetString(64649)) + StringResources.GetString(2472395), ObjectTextFormatter.Format(para[IntConstants.Get(160780)]), Convert.ToString(dt.Rows[i][StringResources.GetString(525970)]), Convert.ToString(dt.Rows[i][StringResources.GetString(525987)]));
                     if (i % IntConstants.Get(160784) == 0 ? IntConstants.Get(160792) != 0 : i == dt.Rows.Count - IntConstants.Get(160788))
                     {
-                        new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(cmds);
+                        DtHelper.GetWebSQLHelper(DbName).ExecuteSql(cmds);
                         cmds = "";
                     }
                 }

@@ -124,12 +124,12 @@ namespace DBUtility.WEBEditionName
 
 
             string SQLStringCount = string.Format(StringResources.GetString(2462178), WhereStrTablePV);
-            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(SQLStringCount);
+            count = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(SQLStringCount);
 
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append(string.Format(StringResources.GetString(2463954), WhereStrTablePV, page + IntConstants.Get(160232), page + pagesize));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(strSql)).Tables[IntConstants.Get(160236)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(strSql)).Tables[IntConstants.Get(160236)];
         }
 
         /// <summary>
@@ -154,7 +154,7 @@ namespace DBUtility.WEBEditionName
             SQLString.SetValue(EscapeSql(typeid), IntConstants.Get(160272));
             SQLString.SetValue(StringResources.GetString(511289), IntConstants.Get(160276));
             string SQLWhere = string.Concat(SQLString);
-            int bl = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(SQLWhere);
+            int bl = DtHelper.GetWebSQLHelper(DBName).ExecuteSql(SQLWhere);
             if (bl == IntConstants.Get(160280))
             {
                 string[] str = new string[IntConstants.Get(160284)];
@@ -169,7 +169,7 @@ namespace DBUtility.WEBEditionName
                 str.SetValue(now.ToString(StringResources.GetString(64649)), IntConstants.Get(160316));
                 str.SetValue(StringResources.GetString(2468142), IntConstants.Get(160320));
                 SQLWhere = string.Concat(str);
-                bl = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(SQLWhere);
+                bl = DtHelper.GetWebSQLHelper(DBName).ExecuteSql(SQLWhere);
             }
             return bl;
         }
@@ -193,7 +193,7 @@ namespace DBUtility.WEBEditionName
                 strSql.Append(StringResources.GetString(2468155));
             }
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(strSql)).Tables[IntConstants.Get(160328)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(strSql)).Tables[IntConstants.Get(160328)];
         }
 
         /// <summary>
@@ -221,7 +221,7 @@ namespace DBUtility.WEBEditionName
             str.SetValue(now.ToString(StringResources.GetString(64649)), IntConstants.Get(160364));
             str.SetValue(StringResources.GetString(222094), IntConstants.Get(160368));
             strSql1.Append(string.Concat(str));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(strSql));
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(strSql));
         }
     }
 }

@@ -86,17 +86,17 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSqlFromT3 = strHtml.Append(StringResources.GetString(592791));
             StringBuilder strSqlFromT4 = strHtml.Append(StringResources.GetString(589960));
             StringBuilder strSqlFromT5 = strHtml.Append(StringResources.GetString(590246) + where + StringResources.GetString(2499746));
-            dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(strHtml)).Tables[IntConstants.Get(163272)];
+            dt = DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(strHtml)).Tables[IntConstants.Get(163272)];
             return dt;
         }
         public override int DeleteModifyBtype(string id, string DBName)
         {
             string sql = string.Format(StringResources.GetString(591136), id);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql);
         }
         public override DataTable GetUpdateCustomerImage(string id,string DBName)
         {
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(SingleArgFormatter.Format(StringResources.GetString(2499785), EscapeSql(id))).Tables[IntConstants.Get(163276)];
+            DataTable dt = DtHelper.GetWebSQLHelper(DBName).Query(SingleArgFormatter.Format(StringResources.GetString(2499785), EscapeSql(id))).Tables[IntConstants.Get(163276)];
             return dt;
         }
         /// <summary>
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSqlFromT9 = strHtml.Append(StringResources.GetString(593387));
             StringBuilder strSqlFromT10 = strHtml.Append(StringResources.GetString(593502));
             StringBuilder strSqlFromT11 = strHtml.Append(StringResources.GetString(593615) + EscapeSql(typeid) + StringResources.GetString(18361));
-            dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(strHtml)).Tables[IntConstants.Get(163280)];
+            dt = DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(strHtml)).Tables[IntConstants.Get(163280)];
             return dt;
         }
         public override int SaveModifyBtype(string typeid, string newPerson, string newTel, string newPhone, string newAddress, string btypeName, string btypeClass,
@@ -147,7 +147,7 @@ namespace DBUtility.WEBEditionName
             sqlArr[IntConstants.Get(163332)] = ARCredit;//客户信用额度
             for (int i = 0; i < sqlArr.Length; i++) sqlArr[i] = EscapeSql((string)sqlArr[i]);
             sql = string.Format(sql1, sqlArr);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql);
 
         }
         /// <summary>
@@ -158,7 +158,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetLoginUserList(string DbName)
         {
             string sql = StringResources.GetString(2500377);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sql).Tables[IntConstants.Get(163336)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(sql).Tables[IntConstants.Get(163336)];
         }
         /// <summary>
         /// 获取登录者相关联的清单模板信息
@@ -169,7 +169,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetAllLinesTemplateForSelect(string DbName,string loginUser)
         {
             string sql = StringResources.GetString(594352) + EscapeSql(loginUser) + StringResources.GetString(18361);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sql).Tables[IntConstants.Get(163340)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(sql).Tables[IntConstants.Get(163340)];
         }
         /// <summary>
         /// 获取客户查询下拉列表
@@ -232,7 +232,7 @@ namespace DBUtility.WEBEditionName
             page1 = page + pagesize;
             endArr[endIndex] = page1.ToString();
             string sql1 = string.Concat(sqlArr);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql1).Tables[IntConstants.Get(163380)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(sql1).Tables[IntConstants.Get(163380)];
         }
         #endregion
     }

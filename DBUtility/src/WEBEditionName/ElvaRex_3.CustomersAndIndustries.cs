@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
             strArray[Holders.IntConstants.Get(167452)] = VirualName;
             strArray[Holders.IntConstants.Get(167456)] = Holders.StringResources.GetString(35630);
             string str = string.Concat(strArray);
-            int num = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(str);
+            int num = Holders.DtHelper.GetWebSQLHelper(DbName).ExecuteSql(str);
             return ((num <= Holders.IntConstants.Get(167460)) ? Holders.IntConstants.Get(167468) : Holders.IntConstants.Get(167464)) != 0;
         }
 
@@ -44,7 +44,7 @@ namespace DBUtility.WEBEditionName
                 extWhere = string.Format(Holders.StringResources.GetString(727919), name);
             }
             string sql = string.Format(Holders.StringResources.GetString(727984), extWhere, (page + Holders.IntConstants.Get(167480)), (page + pagesize));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(167484)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[Holders.IntConstants.Get(167484)];
         }
 
         public override DataTable GetCustomerAdds(string parid, string DBName)
@@ -62,7 +62,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             string sql = string.Format(Holders.StringResources.GetString(2535317), extWhere);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(167496)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[Holders.IntConstants.Get(167496)];
         }
 
         public override int GetCustomerCount(string name, string parid, string DBName)
@@ -81,48 +81,48 @@ namespace DBUtility.WEBEditionName
                 extWhere = string.Format(Holders.StringResources.GetString(727919), name);
             }
             string sql = string.Format(Holders.StringResources.GetString(730783), extWhere);
-            return System.Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql));
+            return System.Convert.ToInt32(Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(sql));
         }
 
         public override DataTable GetCustomerBack(int pagesize, int page, string parid, string DBName)
         {
             string sql = string.Format(Holders.StringResources.GetString(731015), parid, (page + Holders.IntConstants.Get(167508)), (page + pagesize));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(167512)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[Holders.IntConstants.Get(167512)];
         }
 
         public override int GetCustomerCountBack(string parid, string DBName)
         {
             string sql = string.Format(Holders.StringResources.GetString(2536507), parid);
-            return System.Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql));
+            return System.Convert.ToInt32(Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(sql));
         }
 
         public override DataTable GetIndustryType(string DBName)
         {
             string sql = Holders.StringResources.GetString(733365);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(167516)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[Holders.IntConstants.Get(167516)];
         }
 
         public override bool DelTrade(int Nub, string DBName)
         {
             string sql = string.Format(Holders.StringResources.GetString(733555), Nub);
-            return ((new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql) > Holders.IntConstants.Get(167520)) ? Holders.IntConstants.Get(167528) : Holders.IntConstants.Get(167524)) != 0;
+            return ((Holders.DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql) > Holders.IntConstants.Get(167520)) ? Holders.IntConstants.Get(167528) : Holders.IntConstants.Get(167524)) != 0;
         }
 
         public override bool AddTrade(string tradeName, string DBName)
         {
             string sql = string.Format(Holders.StringResources.GetString(733668), tradeName);
-            DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(167532)];
+            DataTable table = Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[Holders.IntConstants.Get(167532)];
             if (((table == null) ? Holders.IntConstants.Get(167540) : ((table.Rows.Count > Holders.IntConstants.Get(167536)) ? 1 : 0)) != 0)
             {
                 if (Convert.ToString(table.Rows[Holders.IntConstants.Get(167544)][Holders.StringResources.GetString(733834)]) == Holders.StringResources.GetString(22588))
                 {
                     string msgstr = Holders.SingleArgFormatter.Format(Holders.StringResources.GetString(733849), table.Rows[Holders.IntConstants.Get(167548)][Holders.StringResources.GetString(362730)]);
-                    return ((new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(msgstr) > Holders.IntConstants.Get(167552)) ? Holders.IntConstants.Get(167560) : Holders.IntConstants.Get(167556)) != 0;
+                    return ((Holders.DtHelper.GetWebSQLHelper(DBName).ExecuteSql(msgstr) > Holders.IntConstants.Get(167552)) ? Holders.IntConstants.Get(167560) : Holders.IntConstants.Get(167556)) != 0;
                 }
                 return Holders.IntConstants.Get(167564) != 0;
             }
             string preMessage = string.Format(Holders.StringResources.GetString(733966), tradeName);
-            if (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(preMessage) > Holders.IntConstants.Get(167568))
+            if (Holders.DtHelper.GetWebSQLHelper(DBName).ExecuteSql(preMessage) > Holders.IntConstants.Get(167568))
             {
                 return Holders.IntConstants.Get(167572) != 0;
             }
@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
             }
             string sql = string.Format(Holders.StringResources.GetString(734204), (page + Holders.IntConstants.Get(167592)), (page + pageSize), str);
             string sql2 = Holders.StringResources.GetString(735660) + str;
-            DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql2).Tables[Holders.IntConstants.Get(167596)];
+            DataTable table = Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql2).Tables[Holders.IntConstants.Get(167596)];
             count = int.Parse(Convert.ToString(table.Rows[Holders.IntConstants.Get(167600)][Holders.IntConstants.Get(167604)]));
             string[] values = new string[Holders.IntConstants.Get(167608)];
             values[Holders.IntConstants.Get(167612)] = Holders.StringResources.GetString(735892);
@@ -159,13 +159,13 @@ namespace DBUtility.WEBEditionName
             values[Holders.IntConstants.Get(167640)] = str;
             values[Holders.IntConstants.Get(167644)] = Holders.StringResources.GetString(736728);
             sql = string.Concat(values);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(167648)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[Holders.IntConstants.Get(167648)];
         }
 
         public override DataTable GetCusName(string DBName)
         {
             string sql = Holders.StringResources.GetString(738261);
-            DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(167676)];
+            DataTable table = Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[Holders.IntConstants.Get(167676)];
             return table;
         }
     }

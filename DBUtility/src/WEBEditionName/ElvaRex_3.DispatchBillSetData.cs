@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
             string sql = string.Format(sqlFormat, formatArgs);
             // One round trip returns every table; the count and the page rows are taken from it by
             // index.
-            DataSet mainDataSet = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql, Parameters);
+            DataSet mainDataSet = DtHelper.GetWebSQLHelper(DBName).Query(sql, Parameters);
             DataTable dtTotal = mainDataSet.Tables[IntConstants.Get(180752)];
             // Total is set before the page is returned and fails if that cell is not numeric.
             Total = (int)DataRowIndexReader.GetCellText(dtTotal.Rows[IntConstants.Get(180756)], IntConstants.Get(180760));

@@ -15,7 +15,7 @@ namespace DBUtility.WEBEditionName
             if (data.SearchCondition == StringResources.GetString(1201010))
             {
                 sql = string.Format(StringResources.GetString(1204188));
-                t = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[0];
+                t = DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[0];
             }
             else
             {
@@ -38,7 +38,7 @@ namespace DBUtility.WEBEditionName
                     where += StringResources.GetString(1204988);
                 }
                 string countSql = StringResources.GetString(1205029) + where;
-                DataTable countTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(countSql, paramList).Tables[0];
+                DataTable countTable = DtHelper.GetWebSQLHelper(DBName).Query(countSql, paramList).Tables[0];
                 // The cast needs the count query's first cell to be an Int32. An empty result
                 // throws here.
                 Total = (int)countTable.Rows[0][0];
@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
                 // 40 rows and takes the next 20. The page reuses the count's where clause, so
                 // Total and the page stay in step.
                 sql = string.Format(StringResources.GetString(1205399), where, data.PSize, (data.PIndex - 1) * data.PSize);
-                t = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql, paramList).Tables[0];
+                t = DtHelper.GetWebSQLHelper(DBName).Query(sql, paramList).Tables[0];
             }
             return t;
         }
@@ -58,7 +58,7 @@ namespace DBUtility.WEBEditionName
             if (data.SearchCondition == StringResources.GetString(1201010))
             {
                 sql = string.Format(StringResources.GetString(1207045));
-                t = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[0];
+                t = DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[0];
             }
             else
             {
@@ -77,10 +77,10 @@ namespace DBUtility.WEBEditionName
                     where += StringResources.GetString(1207831);
                 }
                 string countSql = StringResources.GetString(1207872) + where;
-                DataTable countTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(countSql, paramList).Tables[0];
+                DataTable countTable = DtHelper.GetWebSQLHelper(DBName).Query(countSql, paramList).Tables[0];
                 Total = (int)countTable.Rows[0][0];
                 sql = string.Format(StringResources.GetString(1208242), where, data.PSize, (data.PIndex - 1) * data.PSize);
-                t = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql, paramList).Tables[0];
+                t = DtHelper.GetWebSQLHelper(DBName).Query(sql, paramList).Tables[0];
             }
             return t;
         }

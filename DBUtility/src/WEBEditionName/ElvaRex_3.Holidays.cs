@@ -30,7 +30,7 @@ namespace DBUtility.WEBEditionName
             aXml[dateIndex] = now.ToString(StringResources.GetString(64649));
             aXml[IntConstants.Get(167924)] = StringResources.GetString(64606);
             string myConXml = string.Concat(aXml);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(myConXml);
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(myConXml);
         }
 
         //获取OA考勤节假日设置信息
@@ -39,7 +39,7 @@ namespace DBUtility.WEBEditionName
             string safeTeamId = teamid == null ? null : teamid.Replace("'", "''");
             string aSql = StringResources.GetString(1979308) + safeTeamId + StringResources.GetString(18361);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(aSql).Tables[IntConstants.Get(167928)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(aSql).Tables[IntConstants.Get(167928)];
         }
 
         //删除
@@ -47,7 +47,7 @@ namespace DBUtility.WEBEditionName
         {
             string numValue = num == null ? null : num.Replace("'", "''");
             string conXML = StringResources.GetString(748186) + numValue + StringResources.GetString(28787);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(conXML);
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(conXML);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
          public override bool ImportPeriodPromotionData(string billCode,string staDate, string endDate1, string btypeids, string LoginId, string DBName)
         {
             string sqlTop98 = string.Format(StringResources.GetString(2541279), endDate1, staDate);
-            DataTable dtTop98 = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlTop98).Tables[0];
+            DataTable dtTop98 = DtHelper.GetWebSQLHelper(DBName).Query(sqlTop98).Tables[0];
             string sv1 = string.Empty;
             string sv2 = string.Empty;
             string sv3 = string.Empty;
@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
                         DateTime.Now
                     });
                     sv1 = string.Concat(new string[] { sv1, StringResources.GetString(767710), sv5, StringResources.GetString(64599), DateTime.Now.ToShortDateString(), StringResources.GetString(767852) });
-                    int inserted = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sv1);
+                    int inserted = DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sv1);
                     string conditionId = dtTop98.Rows[k][StringResources.GetString(31146)].ToString();
                     string conditionType = dtTop98.Rows[k][StringResources.GetString(767861)].ToString();
                     string conditionOption = dtTop98.Rows[k][StringResources.GetString(767886)].ToString();

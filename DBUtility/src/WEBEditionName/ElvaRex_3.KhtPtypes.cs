@@ -50,8 +50,8 @@ namespace DBUtility.WEBEditionName
             }
             sqlcount = Holders.SingleArgFormatter.Format(Holders.StringResources.GetString(1171505), EscapeSqlLiteral(model.ParID));
             sqllist = string.Format(Holders.StringResources.GetString(1171701), EscapeSqlLiteral(model.ParID), model.PageSize, (model.Page - Holders.IntConstants.Get(179872)) * model.PageSize);
-            Total = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sqlcount);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqllist).Tables[Holders.IntConstants.Get(179876)];
+            Total = (int)Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(sqlcount);
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(sqllist).Tables[Holders.IntConstants.Get(179876)];
         }
         public override string BoolKHTPtypeHaveSon(string ParID, string From, string DBName)
         {
@@ -65,7 +65,7 @@ namespace DBUtility.WEBEditionName
             {
                 sql = Holders.SingleArgFormatter.Format(Holders.StringResources.GetString(1186088), EscapeSqlLiteral(ParID));
             }
-            int ret = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql);
+            int ret = (int)Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(sql);
             if (ret > Holders.IntConstants.Get(179912))
             {
                 htmlhave = Holders.StringResources.GetString(22588);
@@ -79,7 +79,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetKHTUserPtype(GetKHTUserPtypeModel model, ref int Total, string DBName)
         {
             string sql = string.Format(Holders.StringResources.GetString(1182370), new object[Holders.IntConstants.Get(179916)]);
-            int num = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql);
+            int num = (int)Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(sql);
             DataTable dt = Holders.InstanceHolder034.Create();
             if (num > Holders.IntConstants.Get(179920))
             {
@@ -94,7 +94,7 @@ namespace DBUtility.WEBEditionName
                 }
 
                 string SqlCount = string.Format(Holders.StringResources.GetString(1182596), number);
-                Total = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(SqlCount);
+                Total = (int)Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(SqlCount);
                 string sqlFormat = Holders.StringResources.GetString(1183236);
                 object[] args = new object[Holders.IntConstants.Get(179928)];
                 args[Holders.IntConstants.Get(179932)] = number;
@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
                 args[Holders.IntConstants.Get(179940)] = (model.Page - Holders.IntConstants.Get(179944)) * model.PageSize;
                 args[Holders.IntConstants.Get(179948)] = model.OrderBy;
                 string sqllist = string.Format(sqlFormat, args);
-                dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqllist).Tables[Holders.IntConstants.Get(179952)];
+                dt = Holders.DtHelper.GetWebSQLHelper(DBName).Query(sqllist).Tables[Holders.IntConstants.Get(179952)];
             }
             else
             {
@@ -127,9 +127,9 @@ namespace DBUtility.WEBEditionName
                 searchWhere = searchWhere + Holders.StringResources.GetString(1196293) + EscapeSqlLiteral(searchUserName) + Holders.StringResources.GetString(396578);
             }
             string sqlCount = string.Format(Holders.StringResources.GetString(1196340), searchWhere);
-            total = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sqlCount);
+            total = (int)Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(sqlCount);
             string sql = string.Format(Holders.StringResources.GetString(1197038), searchWhere, pageSize, (page - Holders.IntConstants.Get(180440)) * pageSize);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(180444)];
+            DataTable dt = Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[Holders.IntConstants.Get(180444)];
 
 
             return dt;
@@ -176,7 +176,7 @@ namespace DBUtility.WEBEditionName
 
                 }
                 string sql = string.Format(Holders.StringResources.GetString(1201125), new object[Holders.IntConstants.Get(180464)]);
-                DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(180468)];
+                DataTable dt = Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[Holders.IntConstants.Get(180468)];
                 return dt;
             }
             else
@@ -211,10 +211,10 @@ namespace DBUtility.WEBEditionName
 
                 }
                 string sqlCount = string.Format(Holders.StringResources.GetString(1202064), sql);
-                DataTable countTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlCount, ps).Tables[Holders.IntConstants.Get(180500)];
+                DataTable countTable = Holders.DtHelper.GetWebSQLHelper(DBName).Query(sqlCount, ps).Tables[Holders.IntConstants.Get(180500)];
                 Total = (int)Holders.DataRowIndexReader.GetItem(countTable.Rows[Holders.IntConstants.Get(180504)], Holders.IntConstants.Get(180508));
                 string sqllist = string.Format(Holders.StringResources.GetString(2222094), sql, data.PageSize, (data.Page - Holders.IntConstants.Get(180512)) * data.PageSize);
-                DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqllist, ps).Tables[Holders.IntConstants.Get(180516)];
+                DataTable dt = Holders.DtHelper.GetWebSQLHelper(DBName).Query(sqllist, ps).Tables[Holders.IntConstants.Get(180516)];
                 return dt;
             }
         }

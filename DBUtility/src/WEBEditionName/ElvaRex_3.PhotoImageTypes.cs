@@ -63,9 +63,9 @@ namespace DBUtility.WEBEditionName
             textArray2[IntConstants.Get(166892)] = replace;
             textArray2[IntConstants.Get(166896)] = StringResources.GetString(723842);
             string str4 = string.Concat(textArray2);
-            DataTable countTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(str4).Tables[IntConstants.Get(166900)];
+            DataTable countTable = Holders.DtHelper.GetWebSQLHelper(DBName).Query(str4).Tables[IntConstants.Get(166900)];
             count = countTable.Rows.Count;
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(166904)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(166904)];
         }
 
         public override bool UpdateImgType(string isstop, string typeusercode, string DBName)
@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
             string format = StringResources.GetString(724600);
             DateTime now = DateTime.Now;
             string sql = string.Format(format, EscapeSqlText(isstop), EscapeSqlText(typeusercode), now.ToString(StringResources.GetString(64649)));
-            return (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql) > IntConstants.Get(166908) ? IntConstants.Get(166916) : IntConstants.Get(166912)) != 0;
+            return (Holders.DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql) > IntConstants.Get(166908) ? IntConstants.Get(166916) : IntConstants.Get(166912)) != 0;
         }
 
         public override bool AddImgType(string typename, string DBName)
@@ -89,13 +89,13 @@ namespace DBUtility.WEBEditionName
             DateTime now = DateTime.Now;
             parameters[dateIndex] = now.ToString(StringResources.GetString(64649));
             string sql = string.Format(cmdText, parameters);
-            return (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql) > IntConstants.Get(166940) ? IntConstants.Get(166948) : IntConstants.Get(166944)) != 0;
+            return (Holders.DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql) > IntConstants.Get(166940) ? IntConstants.Get(166948) : IntConstants.Get(166944)) != 0;
         }
 
         public override bool IsImgType(string typename, string DBName)
         {
             string strWhere = SingleArgFormatter.Format(StringResources.GetString(725091), EscapeSqlText(typename));
-            DataTable dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strWhere).Tables[IntConstants.Get(166952)];
+            DataTable dataTable = Holders.DtHelper.GetWebSQLHelper(DBName).Query(strWhere).Tables[IntConstants.Get(166952)];
             return ((int)dataTable.Rows[IntConstants.Get(166956)][IntConstants.Get(166960)] > IntConstants.Get(166964) ? IntConstants.Get(166972) : IntConstants.Get(166968)) != 0;
         }
 
@@ -108,7 +108,7 @@ namespace DBUtility.WEBEditionName
             string format = StringResources.GetString(725263);
             DateTime now = DateTime.Now;
             string sql = string.Format(format, EscapeSqlText(typename), EscapeSqlText(num), now.ToString(StringResources.GetString(64649)));
-            return (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql) > IntConstants.Get(166980) ? IntConstants.Get(166988) : IntConstants.Get(166984)) != 0;
+            return (Holders.DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql) > IntConstants.Get(166980) ? IntConstants.Get(166988) : IntConstants.Get(166984)) != 0;
         }
 
         public override bool deleteImgData(string BillId, string typeid, string DBName)
@@ -116,12 +116,12 @@ namespace DBUtility.WEBEditionName
             BillId = EscapeSqlText(BillId);
             typeid = EscapeSqlText(typeid);
             string str = string.Format(StringResources.GetString(725421), BillId, typeid);
-            DataTable dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(725607) + BillId + StringResources.GetString(18361)).Tables[IntConstants.Get(166992)];
+            DataTable dataTable = Holders.DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(725607) + BillId + StringResources.GetString(18361)).Tables[IntConstants.Get(166992)];
             if ((dataTable.Rows.Count > IntConstants.Get(166996) ? 1 : 0) == IntConstants.Get(167000))
             {
                 str = str + StringResources.GetString(725763) + BillId + StringResources.GetString(18361);
             }
-            return (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(str) > IntConstants.Get(167004) ? IntConstants.Get(167012) : IntConstants.Get(167008)) != 0;
+            return (Holders.DtHelper.GetWebSQLHelper(DBName).ExecuteSql(str) > IntConstants.Get(167004) ? IntConstants.Get(167012) : IntConstants.Get(167008)) != 0;
         }
 
         public override DataTable GetAllRegisterInfo(string virtualname, string DbName)
@@ -136,7 +136,7 @@ namespace DBUtility.WEBEditionName
                 str2 = StringResources.GetString(725901);
             }
             string sql = StringResources.GetString(725964) + str2 + StringResources.GetString(1973497);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sql).Tables[IntConstants.Get(167020)];
+            return Holders.DtHelper.GetWebSQLHelper(DbName).Query(sql).Tables[IntConstants.Get(167020)];
         }
     }
 }

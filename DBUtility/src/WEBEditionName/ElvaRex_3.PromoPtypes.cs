@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sqlSelectCol = new StringBuilder();
             string strCheck = StringResources.GetString(785718);
-            string strResult = ObjectTextFormatter.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strCheck));
+            string strResult = ObjectTextFormatter.Format(DtHelper.GetWebSQLHelper(DBName).GetSingle(strCheck));
             if (strResult == StringResources.GetString(22588))
             {
                 return IntConstants.Get(169280) != 0;
@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
             sqlSelectCol.Append(StringResources.GetString(771199));
             sqlSelectCol.Append(StringResources.GetString(771294));
             sqlSelectCol.Append(StringResources.GetString(771444));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sqlSelectCol));//建表
+            DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(sqlSelectCol));//建表
             return IntConstants.Get(169284) != 0;
         }
 
@@ -77,8 +77,8 @@ namespace DBUtility.WEBEditionName
             objValue[IntConstants.Get(169396)] = TypeUseruuID;                   //typeUseruuID发型类型UUID
             string stP = string.Format(strSql, objValue);//替换条件参数
             string strC = string.Format(StringResources.GetString(789988), billNid, BillType, TypeUseruuID);
-            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strC);//返回总行数
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(stP).Tables[IntConstants.Get(169400)];//返回查询结果集
+            count = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(strC);//返回总行数
+            return DtHelper.GetWebSQLHelper(DBName).Query(stP).Tables[IntConstants.Get(169400)];//返回查询结果集
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sqlSelectCol = new StringBuilder();
             string strCheck = StringResources.GetString(790582);
-            string strResult = ObjectTextFormatter.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strCheck));
+            string strResult = ObjectTextFormatter.Format(DtHelper.GetWebSQLHelper(DBName).GetSingle(strCheck));
             if (strResult == StringResources.GetString(22588))
             {
                 return IntConstants.Get(169404) != 0;
@@ -106,7 +106,7 @@ namespace DBUtility.WEBEditionName
             sqlSelectCol.Append(StringResources.GetString(771199));
             sqlSelectCol.Append(StringResources.GetString(771294));
             sqlSelectCol.Append(StringResources.GetString(771444));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sqlSelectCol));//建表
+            DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(sqlSelectCol));//建表
             return IntConstants.Get(169408) != 0;
         }
 
@@ -142,8 +142,8 @@ namespace DBUtility.WEBEditionName
             objValue[IntConstants.Get(169508)] = TypeUseruuID;                   //typeUseruuID发型类型UUID
             string stP = string.Format(strSql, objValue);//替换条件参数
             string strC = string.Format(StringResources.GetString(2553193), billNid, BillType, TypeUseruuID);
-            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strC);//返回总行数
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(stP).Tables[IntConstants.Get(169512)];//返回查询结果集
+            count = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(strC);//返回总行数
+            return DtHelper.GetWebSQLHelper(DBName).Query(stP).Tables[IntConstants.Get(169512)];//返回查询结果集
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace DBUtility.WEBEditionName
                 objValue4[IntConstants.Get(169612)] = billType;
                 strSQL4 = strSQL4 + string.Format(StringResources.GetString(2556399), objValue4);
             }
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSQL4) > IntConstants.Get(169616);//判断操作是否成功执行
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(strSQL4) > IntConstants.Get(169616);//判断操作是否成功执行
         }
 
         /// <summary>
@@ -222,7 +222,7 @@ namespace DBUtility.WEBEditionName
         public override bool BoolPtomoPtype(string billNumberId, string DBName, string billType, string TypeUseruuID)
         {
             string strSQL = string.Format(StringResources.GetString(2557385), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
-            return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strSQL)) > IntConstants.Get(169620);//判断查询语句是否有值
+            return Convert.ToInt32(DtHelper.GetWebSQLHelper(DBName).GetSingle(strSQL)) > IntConstants.Get(169620);//判断查询语句是否有值
         }
 
         /// <summary>
@@ -236,7 +236,7 @@ namespace DBUtility.WEBEditionName
         public int SavePromoPtype(string billNumberId, string DBName, string billType, string TypeuseruuID)
         {
             string strSQL = string.Format(StringResources.GetString(2558139), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeuseruuID));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSQL);
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(strSQL);
         }
     }
 }

@@ -89,12 +89,12 @@ namespace DBUtility.WEBEditionName
             formatArgs[IntConstants.Get(174776)] = TeamIDSql;
             string _vSql = String.Format(StringResources.GetString(2568273), formatArgs);
 
-            string pageOrder = Convert.ToString(DbHelperSQL.GetSingle(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName), StringResources.GetString(846052)));
+            string pageOrder = Convert.ToString(DbHelperSQL.GetSingle(DtHelper.GetWebSQLHelper(DBName), StringResources.GetString(846052)));
             if (pageOrder.Equals(StringResources.GetString(22588)))
             {
                 StringBuilder updateSql = new StringBuilder();
                 updateSql.Append(StringResources.GetString(846194));
-                DbHelperSQL.ExecuteSql(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName), Convert.ToString(updateSql));
+                DbHelperSQL.ExecuteSql(DtHelper.GetWebSQLHelper(DBName), Convert.ToString(updateSql));
             }
 
             StringBuilder @for = new StringBuilder();
@@ -117,16 +117,16 @@ namespace DBUtility.WEBEditionName
             @for.Append(StringResources.GetString(847129));
             @for.Append(StringResources.GetString(847192));
             @for.Append(StringResources.GetString(847251));
-            DbHelperSQL.ExecuteSql(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName), Convert.ToString(@for));
+            DbHelperSQL.ExecuteSql(DtHelper.GetWebSQLHelper(DBName), Convert.ToString(@for));
 
             string strSql = string.Concat(StringResources.GetString(847304), _vSql);
-            DataSet WorkSetY = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql);
+            DataSet WorkSetY = DtHelper.GetWebSQLHelper(DBName).Query(strSql);
 
             string ccp = StringResources.GetString(847778);
-            DataTable UserSet = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(ccp).Tables[IntConstants.Get(174792)];
+            DataTable UserSet = DtHelper.GetWebSQLHelper(DBName).Query(ccp).Tables[IntConstants.Get(174792)];
             recordCount = Convert.ToInt32(Convert.ToString(UserSet.Rows[IntConstants.Get(174796)][IntConstants.Get(174800)]));
             ccp = string.Format(StringResources.GetString(847875), page + IntConstants.Get(174804), page + pageSize);
-            UserSet = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(ccp)).Tables[IntConstants.Get(174808)];
+            UserSet = DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(ccp)).Tables[IntConstants.Get(174808)];
             return UserSet;
         }
 

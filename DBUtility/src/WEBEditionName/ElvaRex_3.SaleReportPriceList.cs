@@ -17,7 +17,7 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder otherWhere = new StringBuilder();
             otherWhere.Append(StringResources.GetString(889736));
-            sql = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(otherWhere.ToString(), IntConstants.Get(176500));
+            sql = Holders.DtHelper.GetWebSQLHelper(DbName).GetSingleString(otherWhere.ToString(), IntConstants.Get(176500));
 
             if (sql != StringResources.GetString(22588))
             {
@@ -26,10 +26,10 @@ namespace DBUtility.WEBEditionName
                 strRownum.Append(StringResources.GetString(889969));
                 strRownum.Append(StringResources.GetString(890046));
                 strRownum.Append(StringResources.GetString(890111));
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(strRownum.ToString());
+                Holders.DtHelper.GetWebSQLHelper(DbName).ExecuteSql(strRownum.ToString());
             }
             string wsql = StringResources.GetString(890164);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(wsql).Tables[0];
+            DataTable dt = Holders.DtHelper.GetWebSQLHelper(DbName).Query(wsql).Tables[0];
             string sqlWhere = string.Empty;
             string sqlWhere1 = string.Empty;
             string sqlWhere2 = string.Empty;
@@ -64,18 +64,18 @@ namespace DBUtility.WEBEditionName
                 else
                 {
                     sql = StringResources.GetString(899072);
-                    dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sql).Tables[0];
+                    dt = Holders.DtHelper.GetWebSQLHelper(DbName).Query(sql).Tables[0];
                     string strCd = string.Empty;
                     if (dt.Rows.Count > 0)
                     {
-                        strCd = Convert.ToString(new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingle(StringResources.GetString(899236) + Convert.ToString(dt.Rows[0][StringResources.GetString(382916)]) + StringResources.GetString(18361)));
+                        strCd = Convert.ToString(Holders.DtHelper.GetWebSQLHelper(DbName).GetSingle(StringResources.GetString(899236) + Convert.ToString(dt.Rows[0][StringResources.GetString(382916)]) + StringResources.GetString(18361)));
                         sql = string.Format(StringResources.GetString(2591594), pagesize, page, strCd, sqlWhere1, sqlWhere2);
                     }
                 }
-                dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sql).Tables[0];
+                dt = Holders.DtHelper.GetWebSQLHelper(DbName).Query(sql).Tables[0];
             }
             wsql = StringResources.GetString(909005) + sqlWhere2;
-            count = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(wsql).Tables[0].Rows.Count;
+            count = Holders.DtHelper.GetWebSQLHelper(DbName).Query(wsql).Tables[0].Rows.Count;
             return dt;
         }
 
@@ -88,7 +88,7 @@ namespace DBUtility.WEBEditionName
         public override bool IsCheckReport(string billid, string DbName)
         {
             string wsql = StringResources.GetString(921998) + EscapeSql(billid) + StringResources.GetString(922097);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(wsql) > 0;
+            return Holders.DtHelper.GetWebSQLHelper(DbName).ExecuteSql(wsql) > 0;
         }
 
         /// <summary>
@@ -130,7 +130,7 @@ namespace DBUtility.WEBEditionName
                 tempsb.Append(StringResources.GetString(925121));
                 tempsb.Append(StringResources.GetString(925311));
             }
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(tempsb.ToString()).Tables[0];
+            DataTable dt = Holders.DtHelper.GetWebSQLHelper(DbName).Query(tempsb.ToString()).Tables[0];
             return dt;
         }
 

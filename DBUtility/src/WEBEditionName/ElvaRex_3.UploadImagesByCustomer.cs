@@ -45,17 +45,17 @@ namespace DBUtility.WEBEditionName
             sqlParamsDetail[3] = (bTypeid ?? "").Replace("'", "''");
             sqlParamsDetail[4] = Holders.StringResources.GetString(2033568);
             string sqlStrDetail = VALROTECCommon.joinStr(sqlParamsDetail);
-            DataTable tableFind = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sqlStrDetail).Tables[Holders.IntConstants.Get(175404)];
+            DataTable tableFind = Holders.DtHelper.GetWebSQLHelper(DbName).Query(sqlStrDetail).Tables[Holders.IntConstants.Get(175404)];
 
             StringBuilder sb = new StringBuilder();
             string flagValue = Holders.StringResources.GetString(28622);
             string flagSql = Holders.StringResources.GetString(877693);
-            flagValue = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(flagSql, Holders.IntConstants.Get(175408));
+            flagValue = Holders.DtHelper.GetWebSQLHelper(DbName).GetSingleString(flagSql, Holders.IntConstants.Get(175408));
             if (StringTool.InArray(flagValue, "1"))
             {
                 sb = new StringBuilder();
                 sb.Append(Holders.StringResources.GetString(877827));
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sb.ToString());
+                Holders.DtHelper.GetWebSQLHelper(DbName).ExecuteSql(sb.ToString());
             }
 
             sb = new StringBuilder();
@@ -71,7 +71,7 @@ namespace DBUtility.WEBEditionName
             sb.Append(Holders.StringResources.GetString(878291));
             sb.Append(Holders.StringResources.GetString(878346));
             sb.Append(Holders.StringResources.GetString(878401));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sb.ToString());
+            Holders.DtHelper.GetWebSQLHelper(DbName).ExecuteSql(sb.ToString());
 
             sb = new StringBuilder();
             if (tableFind.Rows.Count > 0)
@@ -103,16 +103,16 @@ namespace DBUtility.WEBEditionName
                     sqlParamsInsert[20] = Holders.StringResources.GetString(64606);
                     sb.Append(VALROTECCommon.joinStr(sqlParamsInsert));
                 }
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sb.ToString());
+                Holders.DtHelper.GetWebSQLHelper(DbName).ExecuteSql(sb.ToString());
             }
 
             sb = new StringBuilder();
             sb.Append(Holders.StringResources.GetString(878819));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sb.ToString());
+            Holders.DtHelper.GetWebSQLHelper(DbName).ExecuteSql(sb.ToString());
 
             sb = new StringBuilder();
             sb.Append(Holders.StringResources.GetString(879261));
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sb.ToString()).Tables[Holders.IntConstants.Get(175548)];
+            DataTable dt = Holders.DtHelper.GetWebSQLHelper(DbName).Query(sb.ToString()).Tables[Holders.IntConstants.Get(175548)];
             List<Model.Belrator_UpimageModel> lumList = new List<Model.Belrator_UpimageModel>();
             if (dt != null && dt.Rows.Count > 0)
             {
@@ -124,7 +124,7 @@ namespace DBUtility.WEBEditionName
                         upimageModel.pvalue = dt.Rows[i][Holders.StringResources.GetString(879362)].ToString();
                         upimageModel.txtUrl = dt.Rows[i][Holders.StringResources.GetString(878804)].ToString() + Holders.StringResources.GetString(879373) + dt.Rows[i][Holders.StringResources.GetString(878721)].ToString();
                         upimageModel.babtitle = dt.Rows[i][Holders.StringResources.GetString(878804)].ToString();
-                        DataTable dt2 = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query("SELECT * FROM Belrator_Upimage AS w WHERE new_muild = '" + dt.Rows[i][Holders.StringResources.GetString(878721)].ToString().Replace("'", "''") + "'").Tables[Holders.IntConstants.Get(175564)];
+                        DataTable dt2 = Holders.DtHelper.GetWebSQLHelper(DbName).Query("SELECT * FROM Belrator_Upimage AS w WHERE new_muild = '" + dt.Rows[i][Holders.StringResources.GetString(878721)].ToString().Replace("'", "''") + "'").Tables[Holders.IntConstants.Get(175564)];
                         List<Belrator_UpimageDetaModel> upimagedetailLis = new List<Belrator_UpimageDetaModel>();
                         if (dt2 != null && dt2.Rows.Count > 0)
                         {
@@ -151,7 +151,7 @@ namespace DBUtility.WEBEditionName
 
             sb = new StringBuilder();
             sb.Append(Holders.StringResources.GetString(877827));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sb.ToString());
+            Holders.DtHelper.GetWebSQLHelper(DbName).ExecuteSql(sb.ToString());
             return lumList;
         }
     }

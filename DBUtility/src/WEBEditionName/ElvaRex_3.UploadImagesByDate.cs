@@ -27,15 +27,15 @@ namespace DBUtility.WEBEditionName
             nosqlArr[IntConstants.Get(176056)] = EscapeSql(Date);
             nosqlArr[IntConstants.Get(176060)] = StringResources.GetString(883243);
             string nosql = string.Concat(nosqlArr);
-            DataTable dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(nosql).Tables[IntConstants.Get(176064)];
+            DataTable dataTable = DtHelper.GetWebSQLHelper(DbName).Query(nosql).Tables[IntConstants.Get(176064)];
             StringBuilder stringBuilder;
             string text3 = StringResources.GetString(877693);
-            string text2 = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(text3, IntConstants.Get(176068));
+            string text2 = DtHelper.GetWebSQLHelper(DbName).GetSingleString(text3, IntConstants.Get(176068));
             if (text2 == StringResources.GetString(22588))
             {
                 stringBuilder = new StringBuilder();
                 stringBuilder.Append(StringResources.GetString(877827));
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder));
+                DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(stringBuilder));
             }
             stringBuilder = new StringBuilder();
             stringBuilder.Append(StringResources.GetString(877896));
@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
             stringBuilder.Append(StringResources.GetString(878291));
             stringBuilder.Append(StringResources.GetString(878346));
             stringBuilder.Append(StringResources.GetString(878401));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder));
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(stringBuilder));
             stringBuilder = new StringBuilder();
             if (dataTable.Rows.Count > IntConstants.Get(176084))
             {
@@ -82,14 +82,14 @@ namespace DBUtility.WEBEditionName
                     array[IntConstants.Get(176176)] = StringResources.GetString(64606);
                     stringBuilder2.Append(string.Concat(array));
                 }
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder));
+                DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(stringBuilder));
             }
             stringBuilder = new StringBuilder();
             stringBuilder.Append(StringResources.GetString(883481));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder));
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(stringBuilder));
             stringBuilder = new StringBuilder();
             stringBuilder.Append(StringResources.GetString(879261));
-            DataTable dataTable2 = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(stringBuilder)).Tables[IntConstants.Get(176208)];
+            DataTable dataTable2 = DtHelper.GetWebSQLHelper(DbName).Query(Convert.ToString(stringBuilder)).Tables[IntConstants.Get(176208)];
             List<Belrator_UpimageModel> Belrator_UpimageModels = new List<Belrator_UpimageModel>();
             if ((dataTable2 == null ? IntConstants.Get(176216) : (dataTable2.Rows.Count > IntConstants.Get(176212) ? 1 : 0)) != 0)
             {
@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
                         belrator_UpimageModel.txtUrl = Convert.ToString(dataTable2.Rows[k][StringResources.GetString(878804)]) + StringResources.GetString(879373) + Convert.ToString(dataTable2.Rows[k][StringResources.GetString(878721)]);
                         belrator_UpimageModel.babtitle = Convert.ToString(dataTable2.Rows[k][StringResources.GetString(878804)]);
                         string nosql_str = StringResources.GetString(879392) + EscapeSql(Convert.ToString(dataTable2.Rows[k][StringResources.GetString(878721)])) + StringResources.GetString(879497);
-                        DataTable dataTable3 = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(nosql_str).Tables[IntConstants.Get(176224)];
+                        DataTable dataTable3 = DtHelper.GetWebSQLHelper(DbName).Query(nosql_str).Tables[IntConstants.Get(176224)];
                         List<Belrator_UpimageDetaModel> list = new List<Belrator_UpimageDetaModel>();
                         if ((dataTable3 == null ? IntConstants.Get(176232) : (dataTable3.Rows.Count > IntConstants.Get(176228) ? 1 : 0)) != 0)
                         {
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
             }
             stringBuilder = new StringBuilder();
             stringBuilder.Append(StringResources.GetString(877827));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder));
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(stringBuilder));
             return Belrator_UpimageModels;
         }
     }

@@ -48,7 +48,7 @@ namespace DBUtility.WEBEditionName
             string _wheres = string.Concat(strarr);
             // This reads the matching source records before the working table is rebuilt, so dt
             // holds the selected range.
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(_wheres).Tables[IntConstants.Get(175844)];
+            DataTable dt = DtHelper.GetWebSQLHelper(DbName).Query(_wheres).Tables[IntConstants.Get(175844)];
 
             StringBuilder _subHashStr = new StringBuilder();
             string res;
@@ -56,12 +56,12 @@ namespace DBUtility.WEBEditionName
             // The reply is compared with the same constant that later marks rows for display. On a
             // match, the statement that is also run before returning is executed now, so each call
             // starts from the same state.
-            res = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(pstkey, IntConstants.Get(175848));
+            res = DtHelper.GetWebSQLHelper(DbName).GetSingleString(pstkey, IntConstants.Get(175848));
             if (res == StringResources.GetString(22588))
             {
                 _subHashStr = new StringBuilder();
                 _subHashStr.Append(StringResources.GetString(877827));
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(_subHashStr));
+                DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(_subHashStr));
             }
 
             // These pieces form one statement and are sent in a single Execute call. The text is
@@ -79,7 +79,7 @@ namespace DBUtility.WEBEditionName
             _subHashStr.Append(StringResources.GetString(878291));
             _subHashStr.Append(StringResources.GetString(878346));
             _subHashStr.Append(StringResources.GetString(878401));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(_subHashStr));
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(ObjectTextFormatter.Format(_subHashStr));
 
             _subHashStr = new StringBuilder();
             // With no source rows, no insert batch is built and nothing is executed for this step.
@@ -119,18 +119,18 @@ namespace DBUtility.WEBEditionName
                     values[IntConstants.Get(175956)] = StringResources.GetString(64606);
                     _subHashStr.Append(string.Concat(values));
                 }
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(_subHashStr));
+                DtHelper.GetWebSQLHelper(DbName).ExecuteSql(ObjectTextFormatter.Format(_subHashStr));
             }
 
             _subHashStr = new StringBuilder();
             _subHashStr.Append(StringResources.GetString(881889));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(_subHashStr));
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(ObjectTextFormatter.Format(_subHashStr));
 
             _subHashStr = new StringBuilder();
             _subHashStr.Append(StringResources.GetString(879261));
             // This reads back from the working table, so it sees the rows copied above together
             // with the statement run just before.
-            DataTable tableDamp = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(ObjectTextFormatter.Format(_subHashStr)).Tables[IntConstants.Get(175988)];
+            DataTable tableDamp = DtHelper.GetWebSQLHelper(DbName).Query(ObjectTextFormatter.Format(_subHashStr)).Tables[IntConstants.Get(175988)];
             List<Model.Belrator_UpimageModel> models = new List<Belrator_UpimageModel>();
             // A null or empty result skips the loop, and an empty list is returned.
             if (tableDamp != null && tableDamp.Rows.Count > IntConstants.Get(175992))
@@ -151,7 +151,7 @@ namespace DBUtility.WEBEditionName
                         // second setter, and that key is escaped because it is concatenated into
                         // the WHERE text.
                         string _wheres_Detail = StringResources.GetString(879392) + EscapeSqlValue(ObjectTextFormatter.Format(row[StringResources.GetString(878721)])) + StringResources.GetString(879497);
-                        DataTable detailTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(_wheres_Detail).Tables[IntConstants.Get(176004)];
+                        DataTable detailTable = DtHelper.GetWebSQLHelper(DbName).Query(_wheres_Detail).Tables[IntConstants.Get(176004)];
                         List<Model.Belrator_UpimageDetaModel> details = new List<Belrator_UpimageDetaModel>();
                         Model.Belrator_UpimageDetaModel detail = NullUpimageDetail.Detail;
                         // A model whose detail query returns null or no rows is still added, with
@@ -188,7 +188,7 @@ namespace DBUtility.WEBEditionName
             // here on every call that reaches this point, after all reads from the working table
             // are done.
             _subHashStr.Append(StringResources.GetString(877827));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(_subHashStr));
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(ObjectTextFormatter.Format(_subHashStr));
             return models;
         }
 

@@ -107,7 +107,7 @@ using System.Globalization;
             // text. A null weeks passes through as null.
             string safeWeeks = weeks == null ? null : weeks.Replace("'", "''");
             string cmdText = StringResources.GetString(695341) + safeWeeks + StringResources.GetString(695483);
-            DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(cmdText).Tables[IntConstants.Get(166076)];
+            DataTable table = Holders.DtHelper.GetWebSQLHelper(DBName).Query(cmdText).Tables[IntConstants.Get(166076)];
             // When too few rows come back, flag keeps its initial value.
             if (table.Rows.Count > IntConstants.Get(166080))
             {
@@ -129,7 +129,7 @@ using System.Globalization;
             // Unlike ifdate, weeks is never placed into the command text. It is only compared
             // against the returned cell.
             string cmdText = StringResources.GetString(695516);
-            DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(cmdText).Tables[IntConstants.Get(166104)];
+            DataTable table = Holders.DtHelper.GetWebSQLHelper(DBName).Query(cmdText).Tables[IntConstants.Get(166104)];
             if (table.Rows.Count > IntConstants.Get(166108))
             {
                 if (Convert.ToString(table.Rows[IntConstants.Get(166112)][IntConstants.Get(166116)]).Contains(weeks))
@@ -164,7 +164,7 @@ using System.Globalization;
         {
             string str = StringResources.GetString(22585);
             string cmdText = StringResources.GetString(695654);
-            DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(ObjectTextFormatter.Format(cmdText)).Tables[IntConstants.Get(166160)];
+            DataTable table = Holders.DtHelper.GetWebSQLHelper(DBName).Query(ObjectTextFormatter.Format(cmdText)).Tables[IntConstants.Get(166160)];
             // When the query returns too few rows, the default string is returned unchanged.
             if (table.Rows.Count > IntConstants.Get(166164))
             {

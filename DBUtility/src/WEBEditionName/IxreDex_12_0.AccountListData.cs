@@ -13,14 +13,14 @@ namespace DBUtility.WEBEditionName
             string sqlPart1 = StringResources.GetString(2952965);
             string sqlPart4 = StringResources.GetString(2953026);
             string query = string.Format(StringResources.GetString(418662));
-            DataTable queryinfo = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(query).Tables[0];
+            DataTable queryinfo = DtHelper.GetWebSQLHelper(DBName).Query(query).Tables[0];
             string strFiles = "";
             if (queryinfo.Rows.Count > 0)
             {
                 if (!string.IsNullOrEmpty(queryinfo.Rows[0][StringResources.GetString(382916)].ToString()))
                 {
                     query = string.Format(StringResources.GetString(418836) + queryinfo.Rows[0][StringResources.GetString(382916)].ToString().Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094));
-                    queryinfo = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(query).Tables[0];
+                    queryinfo = DtHelper.GetWebSQLHelper(DBName).Query(query).Tables[0];
                     foreach (DataRow row in queryinfo.Rows)
                     {
                         if (!string.IsNullOrEmpty(row[StringResources.GetString(419024)].ToString()))
@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
             }
             string strSelect = "";
             string strSearchSql = string.Format(StringResources.GetString(419086));
-            DataTable dtSearchType = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSearchSql).Tables[0];
+            DataTable dtSearchType = DtHelper.GetWebSQLHelper(DBName).Query(strSearchSql).Tables[0];
             string strSearchType = StringResources.GetString(64526);
             if (dtSearchType.Rows.Count > 0)
             {
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
                 strWhereC,
                 strAppend
             });
-            DataTable dtResult = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSqlAll).Tables[0];
+            DataTable dtResult = DtHelper.GetWebSQLHelper(DBName).Query(strSqlAll).Tables[0];
             return dtResult;
         }
     }

@@ -32,12 +32,12 @@ namespace DBUtility.WEBEditionName
             }
             StringBuilder str = new StringBuilder();
             string tableName = StringResources.GetString(717073);
-            string state = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingleString(tableName, IntConstants.Get(202352));
+            string state = DtHelper.GetWebSQLHelper(DBName).GetSingleString(tableName, IntConstants.Get(202352));
             if (state == StringResources.GetString(22588))
             {
                 str = new StringBuilder();
                 str.Append(StringResources.GetString(717215));
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(str.ToString());
+                DtHelper.GetWebSQLHelper(DBName).ExecuteSql(str.ToString());
             }
             str = new StringBuilder();
             str.Append(StringResources.GetString(717292));
@@ -46,11 +46,11 @@ namespace DBUtility.WEBEditionName
             str.Append(StringResources.GetString(717420));
             str.Append(StringResources.GetString(717485));
             str.Append(StringResources.GetString(717542));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(str.ToString());
+            DtHelper.GetWebSQLHelper(DBName).ExecuteSql(str.ToString());
             string countsql = StringResources.GetString(3343287) + time + StringResources.GetString(3343873);
-            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(countsql);
+            count = DtHelper.GetWebSQLHelper(DBName).ExecuteSql(countsql);
             string sqlstr = StringResources.GetString(718457) + pagesize.ToString() + StringResources.GetString(718482) + page.ToString() + StringResources.GetString(718730);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlstr).Tables[0];
+            return DtHelper.GetWebSQLHelper(DBName).Query(sqlstr).Tables[0];
         }
 
 
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
 
             str.Append(StringResources.GetString(1972059));
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(str.ToString()).Tables[0];
+            return DtHelper.GetWebSQLHelper(DBName).Query(str.ToString()).Tables[0];
         }
 
         public override string ifdatecount(string weeks, string DBName)
@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
             string str = "";
             string sql = StringResources.GetString(720258) + EscapeSqlLiteral(weeks) + StringResources.GetString(695483);
 
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[0];
+            DataTable dt = DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[0];
             int count = dt.Rows.Count;
             if (Convert.ToInt32(count) > 0)
             {
@@ -121,7 +121,7 @@ namespace DBUtility.WEBEditionName
         {
             bool str = false;
             string sql = StringResources.GetString(695341) + EscapeSqlLiteral(weeks) + StringResources.GetString(720443);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[0];
+            DataTable dt = DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[0];
             int count = dt.Rows.Count;
             if (Convert.ToInt32(count) > 0)
             {
@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
         {
             string sqlStr = StringResources.GetString(720476);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlStr).Tables[0];
+            return DtHelper.GetWebSQLHelper(DBName).Query(sqlStr).Tables[0];
         }
 
         #endregion

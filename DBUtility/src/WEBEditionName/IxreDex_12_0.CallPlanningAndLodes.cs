@@ -59,7 +59,7 @@ namespace DBUtility.WEBEditionName
 			{
 				text5 = string.Concat(text5, StringResources.GetString(617295));
 			}
-			DbHelperSQL sqlHelper = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+			DbHelperSQL sqlHelper = DtHelper.GetWebSQLHelper(DBName);
 			count = sqlHelper.Query(string.Format(string.Format(StringResources.GetString(3256008), new object[]
 			{
 				text,
@@ -69,7 +69,7 @@ namespace DBUtility.WEBEditionName
 				text5
 			}), new object[0])).Tables[0].Rows.Count;
 
-			DbHelperSQL mySqlHelper = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+			DbHelperSQL mySqlHelper = DtHelper.GetWebSQLHelper(DBName);
 			return mySqlHelper.Query(string.Format(StringResources.GetString(3261914), new object[]
 			{
 				pagesize,
@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
 				billid,
 				StringResources.GetString(518541)
 			}));
-			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(stringBuilder.ToString());
+			return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(stringBuilder.ToString());
 		}
 
 		public override System.Data.DataTable SelectCustomersByCusId(string billid, string customerid, string DBName)
@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
 				customerid,
 				StringResources.GetString(18361)
 			}));
-			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(stringBuilder.ToString()).Tables[0];
+			return DtHelper.GetWebSQLHelper(DBName).Query(stringBuilder.ToString()).Tables[0];
 		}
 
 		public override System.Data.DataTable GetTableBtypeLode(int page, int pagesize, ref int count, string where, string DBName)
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
 				stringBuilder.Append(string.Concat(StringResources.GetString(635603), where, StringResources.GetString(160663)));
 			}
 			string sql = string.Concat(StringResources.GetString(635646), (stringBuilder != null) ? stringBuilder.ToString() : "");
-			count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql);
+			count = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(sql);
 			System.Text.StringBuilder stringBuilder2 = new System.Text.StringBuilder();
 			stringBuilder2.Append(string.Format(string.Concat(new string[]
 			{
@@ -148,7 +148,7 @@ namespace DBUtility.WEBEditionName
 				(stringBuilder != null) ? stringBuilder.ToString() : null,
 				StringResources.GetString(636113)
 			}), new object[0]));
-			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(stringBuilder2.ToString()).Tables[0];
+			return DtHelper.GetWebSQLHelper(DBName).Query(stringBuilder2.ToString()).Tables[0];
 		}
 
 		public override int ifExistLodeName(string lodeName, string lodecode, string DBName)
@@ -171,7 +171,7 @@ namespace DBUtility.WEBEditionName
 			{
 				return 0;
 			}
-			System.Data.DataTable dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[0];
+			System.Data.DataTable dataTable = DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[0];
 			return dataTable.Rows.Count;
 		}
 	}

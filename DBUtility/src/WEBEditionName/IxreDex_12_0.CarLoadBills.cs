@@ -132,7 +132,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string sql = string.Format(StringResources.GetString(2109685), attr, EscapeSqlText(billID));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(212928)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(212928)];
         }
 
 
@@ -166,7 +166,7 @@ namespace DBUtility.WEBEditionName
                 parts[IntConstants.Get(212960)] = EscapeSqlLiteral(BillID);
                 parts[IntConstants.Get(212964)] = StringResources.GetString(1015752);
                 sql = string.Concat(parts);
-                return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(212968)];
+                return DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(212968)];
             }
             else return InstanceHolder034.Create();
         }

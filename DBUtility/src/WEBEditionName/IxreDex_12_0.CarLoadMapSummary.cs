@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
             string Join = GetBaseJoin(clbs, DispatchBillType, ref WBillNo, ref Trainnum, DBName);
 
             string strWhere = StringResources.GetString(1026084) + Join + StringResources.GetString(1026282);
-            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strWhere);
+            count = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(strWhere);
 
             string sql = StringResources.GetString(1026672) + pageSize.ToString()
                 + StringResources.GetString(2118985) + Join
@@ -38,7 +38,7 @@ namespace DBUtility.WEBEditionName
                 + StringResources.GetString(3569324) + WBillNo
                 + StringResources.GetString(1032177) + Trainnum
                 + StringResources.GetString(1032311);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(213844)];
+            DataTable dt = DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(213844)];
 
             return dt;
         }
@@ -49,7 +49,7 @@ namespace DBUtility.WEBEditionName
             string Join = GetBaseJoin(clbs, DispatchBillType, ref WBillNo, ref Trainnum, DBName);
 
             string strWhere = StringResources.GetString(3570796) + Join + StringResources.GetString(1034577);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strWhere).Tables[IntConstants.Get(213848)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(strWhere).Tables[IntConstants.Get(213848)];
         }
 
         public override DataTable GetMapBtypeBillInfo(Model.Web_Query.Query_CarLoadBtypeSummary clbs, string DispatchBillType, string BtypeID, ref int count, string DBName)
@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
             string ckWhere = "", ckclWhere = "", ckbWhere = "";
             string WBillNo = "";
             int flag = IntConstants.Get(213852);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(3572408)).Tables[IntConstants.Get(213856)];
+            DataTable dt = DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(3572408)).Tables[IntConstants.Get(213856)];
             if (!string.IsNullOrEmpty(clbs.GoodsTypeRef) && !string.IsNullOrEmpty(clbs.QueryEndDate))
             {
                 ckWhere = ckWhere + StringResources.GetString(2125451) + clbs.GoodsTypeRef.Replace("'", "''")
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string strWhere = string.Format(StringResources.GetString(3572597), ckWhere, ckbWhere);
-            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strWhere);
+            count = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(strWhere);
 
             string format = StringResources.GetString(3574407)
                 + (string.Equals(fields[IntConstants.Get(213964)], StringResources.GetString(2787414)) ? StringResources.GetString(2787454) : StringResources.GetString(2787435))
@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
                 WBillNo,
                 flag);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(214040)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(214040)];
         }
     }
 }

@@ -17,7 +17,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCarLoadSourceBillLoading(Model.Web_Query.Query_CarLoadSourceBillLoading csbl,
                                                               int page, int pageSize, ref int count,string DBName,string dispatchBillType)
         {
-            DataTable SourceBill = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(2798753)).Tables[IntConstants.Get(183348)];
+            DataTable SourceBill = DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(2798753)).Tables[IntConstants.Get(183348)];
             string strWhere = "";
             string strWhere2 = "";
             if (string.IsNullOrEmpty(csbl.BeginDate) ? IntConstants.Get(183356) != 0 : (string.IsNullOrEmpty(csbl.EndDate) ? 1 : 0) == IntConstants.Get(183352))
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
             strInData[IntConstants.Get(183520)] = strWhere2;
             strInData[IntConstants.Get(183524)] = strKind;
             string strCountSql = string.Format(strCountFormat, strInData);
-            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strCountSql);
+            count = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(strCountSql);
             string strListFormat = StringResources.GetString(2803227);
             object[] strInData2 = new object[IntConstants.Get(183528)];
             strInData2[IntConstants.Get(183532)] = strWhere;
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
             strInData2[IntConstants.Get(183556)] = strWhere2;
             strInData2[IntConstants.Get(183560)] = strKind;
             string strSql = string.Format(strListFormat, strInData2);
-            DataTable tempDT = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql).Tables[IntConstants.Get(183564)];
+            DataTable tempDT = DtHelper.GetWebSQLHelper(DBName).Query(strSql).Tables[IntConstants.Get(183564)];
             tempDT = (DataTable)typeof(IxreDex_12_0).GetMethod("GetPageTables", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, new object[] { tempDT, page, pageSize });
             return tempDT;
         }
@@ -179,7 +179,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
 
         public override int UpdateBtypeAddress(string address, string btypeid, string DBName) { 
-            DbHelperSQL db = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL db = DtHelper.GetWebSQLHelper(DBName);
             string[] Rwhere = new string[IntConstants.Get(183584)];
             Rwhere[IntConstants.Get(183588)] = StringResources.GetString(2808333);
             Rwhere[IntConstants.Get(183592)] = EscapeSql(address);

@@ -9,14 +9,14 @@ namespace DBUtility.WEBEditionName
 	{
 			override public DataTable GetCheckTableList(string sql, string DBName)
 			{
-				DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(3039911), sql)).Tables[IntConstants.Get(195488)];
+				DataTable dt = DtHelper.GetWebSQLHelper(DBName).Query(string.Format(StringResources.GetString(3039911), sql)).Tables[IntConstants.Get(195488)];
 				return dt;
 			}
 
 			override public DataTable GetCheckTableListData(string Date, string userID, string ktypeID, string DBName)
 			{
 				string sqlwhere = string.Format(StringResources.GetString(418662), new object[IntConstants.Get(195492)]);
-				DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlwhere).Tables[IntConstants.Get(195496)];
+				DataTable dt = DtHelper.GetWebSQLHelper(DBName).Query(sqlwhere).Tables[IntConstants.Get(195496)];
 
 				string sFID = "";
 				if (dt.Rows.Count > IntConstants.Get(195500))
@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
 					if ((string.IsNullOrEmpty(Convert.ToString(dt.Rows[IntConstants.Get(195504)][StringResources.GetString(382916)])) ? 1 : 0) == IntConstants.Get(195508))
 					{
 						sqlwhere = string.Format(StringResources.GetString(418836) + Convert.ToString(dt.Rows[IntConstants.Get(195512)][StringResources.GetString(382916)]).Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094), new object[IntConstants.Get(195516)]);
-						dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlwhere).Tables[IntConstants.Get(195520)];
+						dt = DtHelper.GetWebSQLHelper(DBName).Query(sqlwhere).Tables[IntConstants.Get(195520)];
 
 						IEnumerator rows = dt.Rows.GetEnumerator();
 						try
@@ -79,7 +79,7 @@ namespace DBUtility.WEBEditionName
 
 				string sqlwhere_sqlPrice = string.Format(StringResources.GetString(419086), new object[IntConstants.Get(195552)]);
 
-				dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlwhere_sqlPrice).Tables[IntConstants.Get(195556)];
+				dt = DtHelper.GetWebSQLHelper(DBName).Query(sqlwhere_sqlPrice).Tables[IntConstants.Get(195556)];
 
 				string PrcDate = StringResources.GetString(64526);
 
@@ -155,7 +155,7 @@ namespace DBUtility.WEBEditionName
 
 				string sql = string.Format(sql_content, sql_args);
 
-				dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(195640)];
+				dt = DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(195640)];
 				return dt;
 			}
 	}

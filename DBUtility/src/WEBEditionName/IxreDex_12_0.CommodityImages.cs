@@ -23,7 +23,7 @@ namespace DBUtility.WEBEditionName
                 List<object> ob = new List<object>();
                 DataTable dt = InstanceHolder034.Create();
                 cx = StringResources.GetString(3187345) + EscapeSqlLiteral(ptypeId) + StringResources.GetString(3187755);
-                dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(cx).Tables[IntConstants.Get(196712)];
+                dt = DtHelper.GetWebSQLHelper(DbName).Query(cx).Tables[IntConstants.Get(196712)];
                 cx = "";
                 for (int i = IntConstants.Get(196716); i < dt.Rows.Count; i += IntConstants.Get(196792))
                 {
@@ -55,12 +55,12 @@ namespace DBUtility.WEBEditionName
                         char[] trim = new char[IntConstants.Get(196780)];
                         trim[IntConstants.Get(196784)] = (char)IntConstants.Get(196788);
                         cx = ss1 + ss2.TrimEnd(trim);
-                        new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(cx);
+                        DtHelper.GetWebSQLHelper(DbName).ExecuteSql(cx);
                         cx = "";
                     }
                 }
                 cx = StringResources.GetString(3187847) + EscapeSqlLiteral(ptypeId) + StringResources.GetString(160663);
-                dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(cx).Tables[IntConstants.Get(196796)];
+                dt = DtHelper.GetWebSQLHelper(DbName).Query(cx).Tables[IntConstants.Get(196796)];
                 cx = "";
                 for (int i = IntConstants.Get(196800); i < dt.Rows.Count; i += IntConstants.Get(196820))
                 {
@@ -68,7 +68,7 @@ namespace DBUtility.WEBEditionName
                     cx = cx + string.Format(StringResources.GetString(525702), ObjectTextFormatter.Format(ob[IntConstants.Get(196804)]), Convert.ToString(dt.Rows[i][StringResources.GetString(525970)]), Convert.ToString(dt.Rows[i][StringResources.GetString(525987)]));
                     if (i % IntConstants.Get(196808) == 0 || i == dt.Rows.Count - IntConstants.Get(196812))
                     {
-                        new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(cx);
+                        DtHelper.GetWebSQLHelper(DbName).ExecuteSql(cx);
                         cx = "";
                     }
                 }
@@ -85,7 +85,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder sb = new StringBuilder();
             string righttag = "";
             sb.Append(StringResources.GetString(523585) + EscapeSqlLiteral(ptypeid) + StringResources.GetString(523819));
-            DataTable d = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sb)).Tables[IntConstants.Get(196832)];
+            DataTable d = DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(sb)).Tables[IntConstants.Get(196832)];
             if (d.Rows.Count > IntConstants.Get(196836))
             {
                 for (int i = IntConstants.Get(196840); i < d.Rows.Count; i += IntConstants.Get(196844))
@@ -109,11 +109,11 @@ namespace DBUtility.WEBEditionName
             s1[IntConstants.Get(196876)] = EscapeSqlLiteral(count);
             s1[IntConstants.Get(196880)] = StringResources.GetString(18361);
             cmd.Append(string.Concat(s1));
-            int i = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(cmd));
+            int i = DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(cmd));
 
             StringBuilder len = new StringBuilder();
             len.Append(StringResources.GetString(524012) + EscapeSqlLiteral(ptypeid) + StringResources.GetString(18361));
-            int id = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(len)).Tables[IntConstants.Get(196884)].Rows.Count;
+            int id = DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(len)).Tables[IntConstants.Get(196884)].Rows.Count;
 
             StringBuilder inf = new StringBuilder();
             if (id == IntConstants.Get(196888))
@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
             {
                 inf.Append(StringResources.GetString(524113) + EscapeSqlLiteral(ptypeid) + StringResources.GetString(321502));
             }else { return i; }
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(inf));
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(inf));
         }
     }
 }

@@ -60,11 +60,11 @@ namespace DBUtility.WEBEditionName
             countSql = string.Format(StringResources.GetString(3238787), where);
             // The (int) cast unboxes, so the scalar must come back as an Int32. DBNull or another
             // numeric type would throw InvalidCastException.
-            total = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countSql);
+            total = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(countSql);
             // The row offset comes from page and pageSize, so pageSize sets both the page length
             // and the step between pages.
             pageSql = string.Format(StringResources.GetString(3240347), where, pageSize, (page - IntConstants.Get(199292)) * pageSize);
-            table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(pageSql).Tables[IntConstants.Get(199296)];
+            table = DtHelper.GetWebSQLHelper(DBName).Query(pageSql).Tables[IntConstants.Get(199296)];
             return table;
         }
 
@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             string countSql = string.Format(StringResources.GetString(3244515) + where, new object[IntConstants.Get(199304)]);
-            return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countSql));
+            return Convert.ToInt32(DtHelper.GetWebSQLHelper(DBName).GetSingle(countSql));
         }
 
         public override DataTable GetBackcustomerSelect(int pagesize, int page, string parid, string DBName)
@@ -119,7 +119,7 @@ namespace DBUtility.WEBEditionName
             if (string.IsNullOrEmpty(parid)) parid = StringResources.GetString(151408);
             // pagesize and page go to the builder as they are, with no offset worked out here.
             string sql = string.Format(StringResources.GetString(3245657), pagesize, page, EscapeSqlLiteral(parid));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(199308)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(199308)];
         }
 
         /// <summary>
@@ -129,7 +129,7 @@ namespace DBUtility.WEBEditionName
         {
             if (string.IsNullOrEmpty(parid)) parid = StringResources.GetString(151408);
             string sql = StringResources.GetString(3248993) + EscapeSqlLiteral(parid) + StringResources.GetString(222094);
-            return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql));
+            return Convert.ToInt32(DtHelper.GetWebSQLHelper(DBName).GetSingle(sql));
         }
 
         public override DataTable GetCollectionInfoList(string fullname, string loginname, string usercode, string DBName)
@@ -152,7 +152,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder sql = new StringBuilder();
             sql.Append(StringResources.GetString(3255590));
             sql.Append(StringResources.GetString(3255864) + where);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(sql)).Tables[IntConstants.Get(199504)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(sql)).Tables[IntConstants.Get(199504)];
         }
 
 #if false // repeat of IxreDex_12_0.GiftExchangeReports.cs (EscapeSqlLiteral): the copy there is built

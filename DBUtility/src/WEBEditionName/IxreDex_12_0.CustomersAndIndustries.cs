@@ -27,7 +27,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder editiondate = new StringBuilder();
             bool ret = Holders.IntConstants.Get(203144) != 0;
             string sql = "select endtime from usersnumber where uniqueid='" + EscapeSqlLiteral(uniqueid) + "' and virualname='" + shortname;
-            DataTable ut = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sql).Tables[Holders.IntConstants.Get(203148)];
+            DataTable ut = Holders.DtHelper.GetWebSQLHelper(DbName).Query(sql).Tables[Holders.IntConstants.Get(203148)];
             if (ut.Rows.Count > Holders.IntConstants.Get(203152))
             {
                 if (int.Parse(Convert.ToString(ut.Rows[Holders.IntConstants.Get(203156)][Holders.IntConstants.Get(203160)])) > Holders.IntConstants.Get(203164))
@@ -65,7 +65,7 @@ namespace DBUtility.WEBEditionName
                     editionValues[Holders.IntConstants.Get(203276)] = EscapeSqlLiteral(virualname);
                     editionValues[Holders.IntConstants.Get(203280)] = "";
                     editiondate.Append(string.Concat(editionValues));
-                    ret = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(editiondate)) >= Holders.IntConstants.Get(203284) ? Holders.IntConstants.Get(203292) : Holders.IntConstants.Get(203288)) != 0;
+                    ret = (Holders.DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(editiondate)) >= Holders.IntConstants.Get(203284) ? Holders.IntConstants.Get(203292) : Holders.IntConstants.Get(203288)) != 0;
                 }
             }
             return ret;
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
             xxString[Holders.IntConstants.Get(203324)] = VirualName;
             xxString[Holders.IntConstants.Get(203328)] = "";
             string update = string.Concat(xxString);
-            int count = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(update);
+            int count = Holders.DtHelper.GetWebSQLHelper(DbName).ExecuteSql(update);
             return (count <= Holders.IntConstants.Get(203332) ? Holders.IntConstants.Get(203340) : Holders.IntConstants.Get(203336)) != 0;
         }
 
@@ -121,7 +121,7 @@ namespace DBUtility.WEBEditionName
 
             string sql = string.Format("select * from (select row_number() over(order by Customer_Id) as rownumber,* from ({0})as a)as b where rownumber between {1}*{2}-{2}+1and {1}*{2}", sqlVirualname, (object)pagesize, (object)page);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(203352)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[Holders.IntConstants.Get(203352)];
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string sql = string.Format("select Customer_Id,Customer_Name,Customer_Code,Customer_Linkman,Customer_LinkTel,Customer_Tel,Customer_Workarea,Customer_bz,Customer_bz1,Customer_bz2,Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Marketsell,Customer_Address,Customer_Legalperson,Customer_Linkqq,Customer_RegistId,Customer_Website,Customer_Website_visit,Customer_Company_size,Customer_InvoiceType_Code,Customer_Marketstyle,Customer_Purchasbudget,Customer_PurchasCycle,Customer_IsActive,Customer_Type,IndustryTypeNo,virualname from Customer_tb where {0}", strWhere);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(203364)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[Holders.IntConstants.Get(203364)];
         }
 
         /// <summary>
@@ -174,7 +174,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string sql = string.Format("select count(*) from ({0})as a", sqlVirualname);
-            return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql));
+            return Convert.ToInt32(Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(sql));
         }
 
         /// <summary>
@@ -187,7 +187,7 @@ namespace DBUtility.WEBEditionName
         {
 
             string sqlVirualname = string.Format("with customer_temp(Customer_Id,Customer_Quote_name,Customer_Name,Customer_Code,Customer_Linkman,Customer_LinkTel,Customer_Tel,Customer_Workarea,Customer_bz,Customer_bz1,Customer_bz2,Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,Customer_Marketsell,Customer_Address,Customer_Legalperson,Customer_Linkqq,Customer_RegistId,Customer_Website,Customer_Website_visit,Customer_Company_size,Customer_InvoiceType_Code,Customer_Marketstyle,Customer_Purchasbudget,Customer_PurchasCycle,Customer_IsActive,Customer_Type,IndustryTypeNo,Quote_Id,VirualName,Cusername,lev) as ( select a.Customer_Id,a.Customer_Quote_name,a.Customer_Name,a.Customer_Code,a.Customer_Linkman,a.Customer_LinkTel,a.Customer_Tel,a.Customer_Workarea,a.Customer_bz,a.Customer_bz1,a.Customer_bz2,a.Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,a.Customer_Marketsell,a.Customer_Address,a.Customer_Legalperson,a.Customer_Linkqq,a.Customer_RegistId,a.Customer_Website,a.Customer_Website_visit,a.Customer_Company_size,a.Customer_InvoiceType_Code,a.Customer_Marketstyle,a.Customer_Purchasbudget,a.Customer_PurchasCycle,a.Customer_IsActive,a.Customer_Type,a.IndustryTypeNo,a.Quote_Id,a.VirualName,a.Cusername,0 as lev from Customer_tb a where Customer_Id in (select Customer_Id from Customer_tb where Quote_Id={0}) union all select b.Customer_Id,b.Customer_Quote_name,b.Customer_Name,b.Customer_Code,b.Customer_Linkman,b.Customer_LinkTel,b.Customer_Tel,b.Customer_Workarea,b.Customer_bz,b.Customer_bz1,b.Customer_bz2,b.Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,b.Customer_Marketsell,b.Customer_Address,Customer_Legalperson,Customer_Linkqq,Customer_RegistId,Customer_Website,Customer_Website_visit,Customer_Company_size,Customer_InvoiceType_Code,Customer_Marketstyle,Customer_Purchasbudget,Customer_PurchasCycle,Customer_IsActive,b.Customer_Type,b.IndustryTypeNo,b.Quote_Id,b.VirualName,b.Cusername,lev+1 as lev from Customer_tb b,customer_temp c where b.Customer_Id=c.Quote_Id) select * from (select row_number() over(order by Customer_Id) as rownumber,* from (select * from customer_temp)as a)as b where rownumber between {1}*{2}-{2}+1and {1}*{2}", EscapeSqlLiteral(parid), (object)pagesize, (object)page);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlVirualname).Tables[Holders.IntConstants.Get(203376)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(sqlVirualname).Tables[Holders.IntConstants.Get(203376)];
         }
 
         /// <summary>
@@ -198,7 +198,7 @@ namespace DBUtility.WEBEditionName
         {
 
             string sqlVirualname = Holders.SingleArgFormatter.Format("with customer_temp(Customer_Id,Customer_Quote_name,Customer_Name,Customer_Code,Customer_Linkman,Customer_LinkTel,Customer_Tel,Customer_Workarea,Customer_bz,Customer_bz1,Customer_bz2,Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,Customer_Marketsell,Customer_Address,Customer_Legalperson,Customer_Linkqq,Customer_RegistId,Customer_Website,Customer_Website_visit,Customer_Company_size,Customer_InvoiceType_Code,Customer_Marketstyle,Customer_Purchasbudget,Customer_PurchasCycle,Customer_IsActive,Customer_Type,IndustryTypeNo,Quote_Id,VirualName,Cusername,lev) as ( select a.Customer_Id,a.Customer_Quote_name,a.Customer_Name,a.Customer_Code,a.Customer_Linkman,a.Customer_LinkTel,a.Customer_Tel,a.Customer_Workarea,a.Customer_bz,a.Customer_bz1,a.Customer_bz2,a.Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,a.Customer_Marketsell,a.Customer_Address,a.Customer_Legalperson,a.Customer_Linkqq,a.Customer_RegistId,a.Customer_Website,a.Customer_Website_visit,a.Customer_Company_size,a.Customer_InvoiceType_Code,a.Customer_Marketstyle,a.Customer_Purchasbudget,a.Customer_PurchasCycle,a.Customer_IsActive,a.Customer_Type,a.IndustryTypeNo,a.Quote_Id,a.VirualName,a.Cusername,0 as lev from Customer_tb a where Customer_Id in (select Customer_Id from Customer_tb where Quote_Id={0}) union all select b.Customer_Id,b.Customer_Quote_name,b.Customer_Name,b.Customer_Code,b.Customer_Linkman,b.Customer_LinkTel,b.Customer_Tel,b.Customer_Workarea,b.Customer_bz,b.Customer_bz1,b.Customer_bz2,b.Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,b.Customer_Marketsell,b.Customer_Address,Customer_Legalperson,Customer_Linkqq,Customer_RegistId,Customer_Website,Customer_Website_visit,Customer_Company_size,Customer_InvoiceType_Code,Customer_Marketstyle,Customer_Purchasbudget,Customer_PurchasCycle,Customer_IsActive,b.Customer_Type,b.IndustryTypeNo,b.Quote_Id,b.VirualName,b.Cusername,lev+1 as lev from Customer_tb b,customer_temp c where b.Customer_Id=c.Quote_Id) select * from customer_temp", EscapeSqlLiteral(parid));
-            return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sqlVirualname));
+            return Convert.ToInt32(Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(sqlVirualname));
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetIndustryType(string DBName)
         {
             string sql = "SELECT IndustryTypeNo, IndustryType, IndustryTypeBZ, TimeStamper FROM IndustryType_tb";
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[Holders.IntConstants.Get(203380)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[Holders.IntConstants.Get(203380)];
         }
 
         /// <summary>
@@ -217,7 +217,7 @@ namespace DBUtility.WEBEditionName
         public override bool DelTrade(int Nub, string DBName)
         {
             string sql = Holders.SingleArgFormatter.Format("delete from BaseOrder_tb where Order_Id={0} and TimeStamper is null", (object)Nub);
-            return (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql) > Holders.IntConstants.Get(203384) ? Holders.IntConstants.Get(203392) : Holders.IntConstants.Get(203388)) != 0;
+            return (Holders.DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql) > Holders.IntConstants.Get(203384) ? Holders.IntConstants.Get(203392) : Holders.IntConstants.Get(203388)) != 0;
         }
 
 #if false // repeat of IxreDex_12_0.GiftExchangeReports.cs (EscapeSqlLiteral): the copy there is built

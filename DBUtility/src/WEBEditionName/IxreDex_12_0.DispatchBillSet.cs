@@ -76,7 +76,7 @@ namespace DBUtility.WEBEditionName
 			obj[IntConstants.Get(215620)] = (data.Page - IntConstants.Get(215624)) * data.PageSize;
 			obj[IntConstants.Get(215628)] = text;
 			string sqlstring = string.Format(sql, obj);
-			DataSet dataSet = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlstring, parameters);
+			DataSet dataSet = DtHelper.GetWebSQLHelper(DBName).Query(sqlstring, parameters);
 			DataTable dataTable = dataSet.Tables[IntConstants.Get(215632)];
 			Total = (int)DataRowIndexReader.GetCellText(dataTable.Rows[IntConstants.Get(215636)], IntConstants.Get(215640));
 			return dataSet.Tables[IntConstants.Get(215644)];

@@ -23,15 +23,15 @@ namespace DBUtility.WEBEditionName {
             if ((string.IsNullOrEmpty(sgb.ETypeID) ? 1 : 0) == Holders.IntConstants.Get(184016)) {
                 strSql_5 = strSql_5 + Holders.StringResources.GetString(237818) + EscapeSqlLiteral(sgb.ETypeID) + Holders.StringResources.GetString(18361);
             }
-            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(Holders.StringResources.GetString(2814975), strSql_5)).Tables[Holders.IntConstants.Get(184020)].Rows.Count;
+            count = Holders.DtHelper.GetWebSQLHelper(DBName).Query(string.Format(Holders.StringResources.GetString(2814975), strSql_5)).Tables[Holders.IntConstants.Get(184020)].Rows.Count;
             string strSql_6 = string.Format(Holders.StringResources.GetString(2815365), strSql_5, page, pageSize);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql_6).Tables[Holders.IntConstants.Get(184024)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(strSql_6).Tables[Holders.IntConstants.Get(184024)];
         }
         public override System.Data.DataTable GetEmployeeSelect(string DBName) {
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.StringResources.GetString(2817549)).Tables[Holders.IntConstants.Get(184028)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(Holders.StringResources.GetString(2817549)).Tables[Holders.IntConstants.Get(184028)];
         }
         public override System.Data.DataTable GetEmployeeSelectN(string DBName) {
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.StringResources.GetString(2817719)).Tables[Holders.IntConstants.Get(184032)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(Holders.StringResources.GetString(2817719)).Tables[Holders.IntConstants.Get(184032)];
         }
         public override System.Data.DataTable GetSaleGiftExchangeGiveBackReportDetails(Model.Web_Query.Query_SaleGiftExchangeGiveBackReport qsg, string DBName) {
             string strSql_5 = "";
@@ -69,7 +69,7 @@ namespace DBUtility.WEBEditionName {
             objSql_6[Holders.IntConstants.Get(184120)] = strONE3;
             objSql_6[Holders.IntConstants.Get(184124)] = strONE2;
             string strLTajon = string.Format(strSql_6, objSql_6);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strLTajon).Tables[Holders.IntConstants.Get(184128)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(strLTajon).Tables[Holders.IntConstants.Get(184128)];
         }
         public override System.Data.DataTable GetSaleGiftExchangeGiveBackReport(Model.Web_Query.Query_SaleGiftExchangeGiveBackReport qsg, int pageSize, int page, ref int count, string DBName) {
             string strSql_5 = "";
@@ -100,7 +100,7 @@ namespace DBUtility.WEBEditionName {
             if ((string.IsNullOrEmpty(qsg.PtypeID) ? 1 : 0) == Holders.IntConstants.Get(184200)) {
                 strONE2 = strONE2 + Holders.StringResources.GetString(248312) + EscapeSqlLiteral(qsg.PtypeID) + Holders.StringResources.GetString(160663);
             }
-            DbHelperSQL dbHelper = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL dbHelper = Holders.DtHelper.GetWebSQLHelper(DBName);
             string strSql_6 = Holders.StringResources.GetString(2824476);
             object[] objSql_6 = new object[Holders.IntConstants.Get(184204)];
             objSql_6[Holders.IntConstants.Get(184208)] = strSql_5;
@@ -117,10 +117,10 @@ namespace DBUtility.WEBEditionName {
             objSql_7[Holders.IntConstants.Get(184248)] = page;
             objSql_7[Holders.IntConstants.Get(184252)] = pageSize;
             string strLTajon = string.Format(strSql_7, objSql_7);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strLTajon).Tables[Holders.IntConstants.Get(184256)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(strLTajon).Tables[Holders.IntConstants.Get(184256)];
         }
         public override System.Data.DataTable GetPtypeSelect(string DBName) {
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.StringResources.GetString(2846332)).Tables[Holders.IntConstants.Get(184260)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(Holders.StringResources.GetString(2846332)).Tables[Holders.IntConstants.Get(184260)];
         }
     }
 }

@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
         {
           gl2.Clear();
           sqlFee = StringResources.GetString(3650707) + Ati1 + StringResources.GetString(346083);
-          DataTable dt1 = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlFee).Tables[IntConstants.Get(214656)];
+          DataTable dt1 = DtHelper.GetWebSQLHelper(DBName).Query(sqlFee).Tables[IntConstants.Get(214656)];
           if (dt1.Rows.Count > IntConstants.Get(214660))
           {
             string SearchECodeDetail = Convert.ToString(dt1.Rows[IntConstants.Get(214664)][StringResources.GetString(3651625)]);
@@ -74,7 +74,7 @@ namespace DBUtility.WEBEditionName
     public override DataTable GetAtypeBankList(string DBName)
     {
       string sql = string.Format(StringResources.GetString(3651675), new object[IntConstants.Get(214744)]);
-      DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(214748)];
+      DataTable dt = DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(214748)];
       return dt;
     }
 
@@ -98,7 +98,7 @@ namespace DBUtility.WEBEditionName
         sqlWhere = sqlWhere + StringResources.GetString(1129289) + UserID.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(1129473);
       }
       string sql = string.Format(StringResources.GetString(3651966), sqlWhere);
-      total = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql);
+      total = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(sql);
       string sqlFormat = StringResources.GetString(3652564);
       object[] args = new object[IntConstants.Get(214768)];
       args[IntConstants.Get(214772)] = sqlWhere;
@@ -106,7 +106,7 @@ namespace DBUtility.WEBEditionName
       args[IntConstants.Get(214780)] = (page - IntConstants.Get(214784)) * pageSize;
       args[IntConstants.Get(214788)] = EditionName;
       sql = string.Format(sqlFormat, args);
-      DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(214792)];
+      DataTable dt = DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(214792)];
       return dt;
     }
 
@@ -152,11 +152,11 @@ namespace DBUtility.WEBEditionName
         }
       }
       string sql = string.Format(StringResources.GetString(3655590), sqlWhere);
-      total = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql);
+      total = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(sql);
       string sqlSum = string.Format(StringResources.GetString(3656794), sqlWhere);
-      dtSum = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlSum).Tables[IntConstants.Get(214848)];
+      dtSum = DtHelper.GetWebSQLHelper(DBName).Query(sqlSum).Tables[IntConstants.Get(214848)];
       string sqlPage = string.Format(StringResources.GetString(3657928), sqlWhere, pageSize, (page - IntConstants.Get(214852)) * pageSize);
-      return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlPage).Tables[IntConstants.Get(214856)];
+      return DtHelper.GetWebSQLHelper(DBName).Query(sqlPage).Tables[IntConstants.Get(214856)];
     }
   }
 }

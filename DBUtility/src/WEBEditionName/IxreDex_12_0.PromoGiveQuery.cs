@@ -38,8 +38,8 @@ namespace DBUtility.WEBEditionName
 			}
 			string arg = string.Format(StringResources.GetString(3415274), text, (object)page, (object)pageSize);
 			string arg2 = string.Format(StringResources.GetString(830322), text);
-			counts = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(arg2);
-			DataTable result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(arg).Tables[IntConstants.Get(210304)];
+			counts = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(arg2);
+			DataTable result = DtHelper.GetWebSQLHelper(DBName).Query(arg).Tables[IntConstants.Get(210304)];
 			return result;
 		}
 

@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
             string deptSetting = StringResources.GetString(28622);
             StringBuilder settingSql = new StringBuilder();
             settingSql.Append(StringResources.GetString(889736));
-            deptSetting = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(Convert.ToString(settingSql), IntConstants.Get(212260));
+            deptSetting = DtHelper.GetWebSQLHelper(DbName).GetSingleString(Convert.ToString(settingSql), IntConstants.Get(212260));
             string strsql;
             DataTable dt;
             string filterMode, commonWhere, userWhere;
@@ -45,11 +45,11 @@ namespace DBUtility.WEBEditionName
                 deptWhere.Append(StringResources.GetString(889969));
                 deptWhere.Append(StringResources.GetString(890046));
                 deptWhere.Append(StringResources.GetString(890111));
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(deptWhere));
+                DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(deptWhere));
             }
 
             strsql = StringResources.GetString(890164);
-            dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strsql).Tables[IntConstants.Get(212264)];
+            dt = DtHelper.GetWebSQLHelper(DbName).Query(strsql).Tables[IntConstants.Get(212264)];
             filterMode = string.Empty;
             commonWhere = string.Empty;
             userWhere = string.Empty;
@@ -88,17 +88,17 @@ namespace DBUtility.WEBEditionName
                     pageArgs[IntConstants.Get(212308)] = userWhere;
                     strsql = string.Format(pageSqlFormat, pageArgs);
                     string countSql = string.Format(StringResources.GetString(3467779), commonWhere, userWhere);
-                    DataTable countTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(countSql).Tables[IntConstants.Get(212312)];
+                    DataTable countTable = DtHelper.GetWebSQLHelper(DbName).Query(countSql).Tables[IntConstants.Get(212312)];
                     count = countTable.Rows.Count;
                 }
                 else
                 {
                     strsql = StringResources.GetString(899072);
-                    dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strsql).Tables[IntConstants.Get(212316)];
+                    dt = DtHelper.GetWebSQLHelper(DbName).Query(strsql).Tables[IntConstants.Get(212316)];
                     string dbValue = string.Empty;
                     if (dt.Rows.Count > IntConstants.Get(212320))
                     {
-                        DbHelperSQL helper = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName);
+                        DbHelperSQL helper = DtHelper.GetWebSQLHelper(DbName);
                         string lookupSql = StringResources.GetString(899236);
                         object cellValue = dt.Rows[IntConstants.Get(212324)][StringResources.GetString(382916)];
                         string cellText;
@@ -120,11 +120,11 @@ namespace DBUtility.WEBEditionName
                         pageArgs[IntConstants.Get(212348)] = userWhere;
                         strsql = string.Format(pageSqlFormat, pageArgs);
                         string countSql = string.Format(StringResources.GetString(3482809), dbValue, commonWhere, userWhere);
-                        DataTable countTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(countSql).Tables[IntConstants.Get(212352)];
+                        DataTable countTable = DtHelper.GetWebSQLHelper(DbName).Query(countSql).Tables[IntConstants.Get(212352)];
                         count = countTable.Rows.Count;
                     }
                 }
-                dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strsql).Tables[IntConstants.Get(212356)];
+                dt = DtHelper.GetWebSQLHelper(DbName).Query(strsql).Tables[IntConstants.Get(212356)];
             }
             return dt;
         }
@@ -143,7 +143,7 @@ namespace DBUtility.WEBEditionName
         {
             string sql = StringResources.GetString(921998) + EscapeSqlValue(billid) + StringResources.GetString(922097);
 
-            return (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql) > IntConstants.Get(212416) ? IntConstants.Get(212424) : IntConstants.Get(212420)) != 0;
+            return (DtHelper.GetWebSQLHelper(DbName).ExecuteSql(sql) > IntConstants.Get(212416) ? IntConstants.Get(212424) : IntConstants.Get(212420)) != 0;
         }
         #endregion
 

@@ -25,7 +25,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="isPage">是否需要分页 true/false</param>
         public override Dictionary<string, object> GetSaleTypeReport(bool lastLevel, string graspField, string beginDate, string endDate, string ptypeName, string saleTypeID, string parID, int pageIndex, int pageSize, string dbName, bool isPage)
         {
-            DbHelperSQL dbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(dbName), dbName);
+            DbHelperSQL dbHelperSQL = DtHelper.GetWebSQLHelper(dbName);
 
             #region 加限制条件
             string limitcondition = string.Empty;

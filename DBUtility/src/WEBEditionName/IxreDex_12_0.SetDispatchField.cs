@@ -23,10 +23,10 @@ namespace DBUtility.WEBEditionName
 			{
 				carLoadBillID = EscapeSqlLiteral(carLoadBillID);
 				string orderQuery = StringResources.GetString(1019306) + carLoadBillID + StringResources.GetString(1020480);
-				DataTable orders = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(orderQuery).Tables[IntConstants.Get(212984)];
+				DataTable orders = DtHelper.GetWebSQLHelper(DBName).Query(orderQuery).Tables[IntConstants.Get(212984)];
 
 				string pathQuery = string.Format(StringResources.GetString(1020555), carLoadBillID);
-				DataTable paths = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(pathQuery).Tables[IntConstants.Get(212988)];
+				DataTable paths = DtHelper.GetWebSQLHelper(DBName).Query(pathQuery).Tables[IntConstants.Get(212988)];
 
 				string separator = StringResources.GetString(32609);
 				string pathColumn1 = StringResources.GetString(1021591);
@@ -163,11 +163,11 @@ namespace DBUtility.WEBEditionName
 
 				if ((string.IsNullOrEmpty(originalUpdate) ? 1 : 0) == IntConstants.Get(213236))
 				{
-					new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(originalUpdate);
+					DtHelper.GetWebSQLHelper(DBName).ExecuteSql(originalUpdate);
 				}
 				if ((string.IsNullOrEmpty(detailUpdates) ? 1 : 0) == IntConstants.Get(213240))
 				{
-					new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(detailUpdates);
+					DtHelper.GetWebSQLHelper(DBName).ExecuteSql(detailUpdates);
 				}
 			}
 			else
@@ -175,7 +175,7 @@ namespace DBUtility.WEBEditionName
 				billID = EscapeSqlLiteral(billID);
 				billType = EscapeSqlLiteral(billType);
 				string sql = string.Format(StringResources.GetString(1023373), billID, billType);
-				DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(213244)];
+				DataTable table = DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(213244)];
 
 				string templatePath = "";
 				if (table.Rows.Count > IntConstants.Get(213248))
@@ -195,7 +195,7 @@ namespace DBUtility.WEBEditionName
 
 				if (table.Rows.Count == 0) return;
 				sql = SingleArgFormatter.Format(StringResources.GetString(2623853), Convert.ToString(table.Rows[IntConstants.Get(213260)][StringResources.GetString(1025018)]));
-				table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(213264)];
+				table = DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(213264)];
 
 				string pathValue1 = Convert.ToString(table.Rows[IntConstants.Get(213268)][StringResources.GetString(1021591)]);
 				string pathValue2 = Convert.ToString(table.Rows[IntConstants.Get(213272)][StringResources.GetString(1021630)]);
@@ -207,7 +207,7 @@ namespace DBUtility.WEBEditionName
 				string itemQuery = "";
 
 				itemQuery = StringResources.GetString(1025045) + billType + StringResources.GetString(1025201);
-				table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(itemQuery).Tables[IntConstants.Get(213284)];
+				table = DtHelper.GetWebSQLHelper(DBName).Query(itemQuery).Tables[IntConstants.Get(213284)];
 				if (table.Rows.Count > IntConstants.Get(213288))
 				{
 					if ((string.IsNullOrEmpty(Convert.ToString(table.Rows[IntConstants.Get(213292)][keyColumn])) ? 1 : 0) == IntConstants.Get(213296))
@@ -236,7 +236,7 @@ namespace DBUtility.WEBEditionName
 				}
 
 				itemQuery = StringResources.GetString(1025045) + billType + StringResources.GetString(1025544);
-				table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(itemQuery).Tables[IntConstants.Get(213384)];
+				table = DtHelper.GetWebSQLHelper(DBName).Query(itemQuery).Tables[IntConstants.Get(213384)];
 				if (table.Rows.Count > IntConstants.Get(213388))
 				{
 					if ((string.IsNullOrEmpty(Convert.ToString(table.Rows[IntConstants.Get(213392)][keyColumn])) ? 1 : 0) == IntConstants.Get(213396))
@@ -266,7 +266,7 @@ namespace DBUtility.WEBEditionName
 				}
 
 				itemQuery = StringResources.GetString(1025045) + billType + StringResources.GetString(1025605);
-				table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(itemQuery).Tables[IntConstants.Get(213484)];
+				table = DtHelper.GetWebSQLHelper(DBName).Query(itemQuery).Tables[IntConstants.Get(213484)];
 				if (table.Rows.Count > IntConstants.Get(213488))
 				{
 					if ((string.IsNullOrEmpty(Convert.ToString(table.Rows[IntConstants.Get(213492)][keyColumn])) ? 1 : 0) == IntConstants.Get(213496))
@@ -296,7 +296,7 @@ namespace DBUtility.WEBEditionName
 				}
 
 				itemQuery = StringResources.GetString(1025045) + billType + StringResources.GetString(1025668);
-				table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(itemQuery).Tables[IntConstants.Get(213584)];
+				table = DtHelper.GetWebSQLHelper(DBName).Query(itemQuery).Tables[IntConstants.Get(213584)];
 				if (table.Rows.Count > IntConstants.Get(213588))
 				{
 					if ((string.IsNullOrEmpty(Convert.ToString(table.Rows[IntConstants.Get(213592)][keyColumn])) ? 1 : 0) == IntConstants.Get(213596))
@@ -326,7 +326,7 @@ namespace DBUtility.WEBEditionName
 				}
 
 				itemQuery = StringResources.GetString(1025045) + billType + StringResources.GetString(1026025);
-				table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(itemQuery).Tables[IntConstants.Get(213684)];
+				table = DtHelper.GetWebSQLHelper(DBName).Query(itemQuery).Tables[IntConstants.Get(213684)];
 				if (table.Rows.Count > IntConstants.Get(213688))
 				{
 					if ((string.IsNullOrEmpty(Convert.ToString(table.Rows[IntConstants.Get(213692)][keyColumn])) ? 1 : 0) == IntConstants.Get(213696))
@@ -355,8 +355,8 @@ namespace DBUtility.WEBEditionName
 					}
 				}
 
-				new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(orderUpdate);
-				new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
+				DtHelper.GetWebSQLHelper(DBName).ExecuteSql(orderUpdate);
+				DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql);
 			}
 		}
 	}

@@ -28,7 +28,7 @@ namespace DBUtility.WEBEditionName
                 // variable. The statement then carries a single instant.
                 DateTime now = DateTime.Now;
                 string strSql = string.Format(format, name, number, now.ToString(StringResources.GetString(64649)));
-                int affected = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSql);
+                int affected = DtHelper.GetWebSQLHelper(DBName).ExecuteSql(strSql);
                 // The result depends only on the affected row count.
                 return (affected > IntConstants.Get(202848) ? IntConstants.Get(202856) : IntConstants.Get(202852)) != 0;
             }
@@ -43,7 +43,7 @@ namespace DBUtility.WEBEditionName
             string strSql = string.Format(StringResources.GetString(725421), SqlSafe(BillId), SqlSafe(typeid));
             // Only BillId filters this query, so typeid has no part in choosing the statement.
             string query = StringResources.GetString(725607) + SqlSafe(BillId) + StringResources.GetString(18361);
-            var table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(query).Tables[IntConstants.Get(202860)];
+            var table = DtHelper.GetWebSQLHelper(DBName).Query(query).Tables[IntConstants.Get(202860)];
             if ((table.Rows.Count > IntConstants.Get(202864) ? 1 : 0) == IntConstants.Get(202868))
             {
                 // The replacement throws away the statement built from BillId and typeid, so
@@ -51,7 +51,7 @@ namespace DBUtility.WEBEditionName
                 strSql = strSql + StringResources.GetString(725763) + SqlSafe(BillId) + StringResources.GetString(18361);
             }
 
-            int affected = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSql);
+            int affected = DtHelper.GetWebSQLHelper(DBName).ExecuteSql(strSql);
             return (affected > IntConstants.Get(202872) ? IntConstants.Get(202880) : IntConstants.Get(202876)) != 0;
         }
 
@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string strSql = StringResources.GetString(725964) + virtu + StringResources.GetString(726290);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(202888)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(strSql).Tables[IntConstants.Get(202888)];
         }
 
         //修改用户信息
@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
             // was built.
             sqllist[IntConstants.Get(202996)] = Virtualname;
             string str = string.Concat(sqllist);
-            int affected = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(str);
+            int affected = DtHelper.GetWebSQLHelper(DbName).ExecuteSql(str);
             // Success here is affected >= a constant, while UpdataTypeName and deleteImgData use
             // >.
             return (affected >= IntConstants.Get(203000) ? IntConstants.Get(203008) : IntConstants.Get(203004)) != 0;
@@ -172,7 +172,7 @@ namespace DBUtility.WEBEditionName
             // Only the save statement ends with this text after the name fragment.
             sqllist1[IntConstants.Get(203116)] = StringResources.GetString(214220);
             string str1 = string.Concat(sqllist1);
-            int affected = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(str1);
+            int affected = DtHelper.GetWebSQLHelper(DbName).ExecuteSql(str1);
             return (affected >= IntConstants.Get(203120) ? IntConstants.Get(203128) : IntConstants.Get(203124)) != 0;
         }
 
@@ -192,7 +192,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string strSql = StringResources.GetString(726847) + virtu + StringResources.GetString(727001);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(203136)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(strSql).Tables[IntConstants.Get(203136)];
         }
 
         /// <summary>

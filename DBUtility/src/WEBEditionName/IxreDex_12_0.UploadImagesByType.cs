@@ -48,11 +48,11 @@ namespace DBUtility.WEBEditionName
             sqlParts[IntConstants.Get(211596)] = StringResources.GetString(3455465);
             sqlParts[IntConstants.Get(211600)] = op_type;
             string sql = string.Concat(sqlParts);
-            DataTable dtorder = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sql).Tables[IntConstants.Get(211604)];
+            DataTable dtorder = DtHelper.GetWebSQLHelper(DbName).Query(sql).Tables[IntConstants.Get(211604)];
 
             StringBuilder Sbguid = new StringBuilder();
             string checkSql = StringResources.GetString(877693);
-            string checkResult = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(checkSql, IntConstants.Get(211608));
+            string checkResult = DtHelper.GetWebSQLHelper(DbName).GetSingleString(checkSql, IntConstants.Get(211608));
             // The statement run here is the same one that ends the method. Running it first, when
             // the check matches, clears state left by an earlier call that stopped before its last
             // step, so the setup below starts fresh. When the check does not match, setup runs
@@ -61,7 +61,7 @@ namespace DBUtility.WEBEditionName
             {
                 Sbguid = new StringBuilder();
                 Sbguid.Append(StringResources.GetString(877827));
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(Sbguid));
+                DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(Sbguid));
             }
 
             Sbguid = new StringBuilder();
@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
             Sbguid.Append(StringResources.GetString(878291));
             Sbguid.Append(StringResources.GetString(878346));
             Sbguid.Append(StringResources.GetString(878401));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(Sbguid));
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(Sbguid));
 
             Sbguid = new StringBuilder();
             // The insert batch is built and executed only when dtorder passes this row-count
@@ -117,17 +117,17 @@ namespace DBUtility.WEBEditionName
                     rowParts[IntConstants.Get(211716)] = StringResources.GetString(64606);
                     Sbguidwp.Append(string.Concat(rowParts));
                 }
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(Sbguid));
+                DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(Sbguid));
             }
 
             Sbguid = new StringBuilder();
             Sbguid.Append(StringResources.GetString(881889));
             // Keep this order: setup, row inserts, this statement, then the read into dtdb.
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(Sbguid));
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(Sbguid));
 
             Sbguid = new StringBuilder();
             Sbguid.Append(StringResources.GetString(879261));
-            DataTable dtdb = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(Sbguid)).Tables[IntConstants.Get(211748)];
+            DataTable dtdb = DtHelper.GetWebSQLHelper(DbName).Query(Convert.ToString(Sbguid)).Tables[IntConstants.Get(211748)];
             List<Belrator_UpimageModel> list = new List<Belrator_UpimageModel>();
             if (dtdb != null && dtdb.Rows.Count > IntConstants.Get(211752))
             {
@@ -150,7 +150,7 @@ namespace DBUtility.WEBEditionName
                         // The campaign key is escaped before it goes between the fragments of the
                         // detail query.
                         string id = StringResources.GetString(879392) + EscapeSqlLiteral(Convert.ToString(dtdb.Rows[j][StringResources.GetString(878721)])) + StringResources.GetString(879497);
-                        DataTable dtk = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(id).Tables[IntConstants.Get(211764)];
+                        DataTable dtk = DtHelper.GetWebSQLHelper(DbName).Query(id).Tables[IntConstants.Get(211764)];
                         List<Belrator_UpimageDetaModel> ldtxs = new List<Belrator_UpimageDetaModel>();
                         Belrator_UpimageDetaModel wtmd = NullUpimageDetail.Detail;
                         if (dtk != null && dtk.Rows.Count > IntConstants.Get(211768))
@@ -186,7 +186,7 @@ namespace DBUtility.WEBEditionName
             // This is the same statement as in the check near the top. It runs on every call that
             // reaches this point, before the list is returned.
             Sbguid.Append(StringResources.GetString(877827));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(Sbguid));
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(Sbguid));
             return list;
         }
 

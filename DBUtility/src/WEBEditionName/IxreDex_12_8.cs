@@ -35,7 +35,7 @@ namespace DBUtility.WEBEditionName
                     cmParams[IntConstants.Get(217524)] = pNumber;
                     cmParams[IntConstants.Get(217528)] = StringResources.GetString(28787);
                     string sqlstr = string.Concat(cmParams);
-                    DataTable dsimp = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlstr).Tables[IntConstants.Get(217532)];
+                    DataTable dsimp = Holders.DtHelper.GetWebSQLHelper(DBName).Query(sqlstr).Tables[IntConstants.Get(217532)];
                     pScale = string.Empty;
                     id = string.Empty;
                     if (dsimp.Rows.Count > IntConstants.Get(217536))
@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
                     prcstr = prcstr + string.Format(rowFormat, rowArgs);
                 }
             }
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(prcstr);
+            return Holders.DtHelper.GetWebSQLHelper(DBName).ExecuteSql(prcstr);
         }
 
         public int InsertEtype(string billNumberID, string etypeid, string DBName)
@@ -70,7 +70,7 @@ namespace DBUtility.WEBEditionName
                 object marker = (char)IntConstants.Get(217588);
                 now = DateTime.Now;
                 sql = string.Format(insertFormat, billNumberID, marker, now.ToShortDateString());
-                return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
+                return Holders.DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql);
             }
             string relationFormat = StringResources.GetString(770255);
             object[] getBtype = new object[IntConstants.Get(217592)];
@@ -80,14 +80,14 @@ namespace DBUtility.WEBEditionName
             now = DateTime.Now;
             getBtype[IntConstants.Get(217612)] = now.ToShortDateString();
             sql = string.Format(relationFormat, getBtype);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
+            return Holders.DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql);
         }
 
         public int InsertBtype(string billNumberID, string btypeid, string DBName)
         {
             string sql = "";
             DateTime now;
-            if (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(3857906) + billNumberID + StringResources.GetString(3858007)).Tables[IntConstants.Get(217616)].Rows.Count == IntConstants.Get(217620))
+            if (Holders.DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(3857906) + billNumberID + StringResources.GetString(3858007)).Tables[IntConstants.Get(217616)].Rows.Count == IntConstants.Get(217620))
             {
                 string insertFormat = StringResources.GetString(3858046);
                 object marker = (char)IntConstants.Get(217624);
@@ -101,14 +101,14 @@ namespace DBUtility.WEBEditionName
                 now = DateTime.Now;
                 sql = string.Format(updateFormat, billNumberID, marker, now.ToShortDateString());
             }
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
+            return Holders.DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql);
         }
 
         public int InsertStock(string billNumberID, string ktypeid, string DBName)
         {
             string sql = "";
             DateTime now;
-            if (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(3857906) + billNumberID + StringResources.GetString(3858760)).Tables[IntConstants.Get(217632)].Rows.Count == IntConstants.Get(217636))
+            if (Holders.DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(3857906) + billNumberID + StringResources.GetString(3858760)).Tables[IntConstants.Get(217632)].Rows.Count == IntConstants.Get(217636))
             {
                 string insertFormat = StringResources.GetString(3858799);
                 object marker = (char)IntConstants.Get(217640);
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
                 now = DateTime.Now;
                 sql = string.Format(updateFormat, billNumberID, marker, now.ToShortDateString());
             }
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
+            return Holders.DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql);
         }
     }
 }

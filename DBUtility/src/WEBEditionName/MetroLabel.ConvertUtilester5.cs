@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
             string query;
             query = string.Concat(queryParts);
             DataTable sourceTable;
-            sourceTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(query).Tables[Holders.IntConstants.Get(113912)];
+            sourceTable = Holders.DtHelper.GetWebSQLHelper(DbName).Query(query).Tables[Holders.IntConstants.Get(113912)];
             StringBuilder builder;
             builder = new StringBuilder();
             StringBuilder sqlBuilder;
@@ -43,7 +43,7 @@ namespace DBUtility.WEBEditionName
             checkResult = Holders.StringResources.GetString(28622);
             string checkSql;
             checkSql = Holders.StringResources.GetString(877693);
-            checkResult = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(checkSql, Holders.IntConstants.Get(113916));
+            checkResult = Holders.DtHelper.GetWebSQLHelper(DbName).GetSingleString(checkSql, Holders.IntConstants.Get(113916));
             int affected;
             bool executed;
             DataTable resultTable;
@@ -55,7 +55,7 @@ namespace DBUtility.WEBEditionName
                 StringBuilder dropAppended;
                 dropAppended = sqlBuilder.Append(Holders.StringResources.GetString(877827));
                 bool dropped;
-                dropped = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(sqlBuilder)) > Holders.IntConstants.Get(113920) ? Holders.IntConstants.Get(113928) : Holders.IntConstants.Get(113924)) != 0;
+                dropped = (Holders.DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(sqlBuilder)) > Holders.IntConstants.Get(113920) ? Holders.IntConstants.Get(113928) : Holders.IntConstants.Get(113924)) != 0;
             }
             sqlBuilder = new StringBuilder();
             StringBuilder createStep1;
@@ -82,7 +82,7 @@ namespace DBUtility.WEBEditionName
             createStep11 = sqlBuilder.Append(Holders.StringResources.GetString(878346));
             StringBuilder createStep12;
             createStep12 = sqlBuilder.Append(Holders.StringResources.GetString(878401));
-            affected = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(sqlBuilder));
+            affected = Holders.DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(sqlBuilder));
             sqlBuilder = new StringBuilder();
             if (sourceTable.Rows.Count > Holders.IntConstants.Get(113932))
             {
@@ -119,16 +119,16 @@ namespace DBUtility.WEBEditionName
                     StringBuilder insertAppended;
                     insertAppended = target.Append(string.Concat(rowParts));
                 }
-                inserted = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(sqlBuilder)) > Holders.IntConstants.Get(114032) ? Holders.IntConstants.Get(114040) : Holders.IntConstants.Get(114036)) != 0;
+                inserted = (Holders.DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(sqlBuilder)) > Holders.IntConstants.Get(114032) ? Holders.IntConstants.Get(114040) : Holders.IntConstants.Get(114036)) != 0;
             }
             sqlBuilder = new StringBuilder();
             StringBuilder updateAppended;
             updateAppended = sqlBuilder.Append(Holders.StringResources.GetString(883481));
-            executed = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(sqlBuilder)) > Holders.IntConstants.Get(114044) ? Holders.IntConstants.Get(114052) : Holders.IntConstants.Get(114048)) != 0;
+            executed = (Holders.DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(sqlBuilder)) > Holders.IntConstants.Get(114044) ? Holders.IntConstants.Get(114052) : Holders.IntConstants.Get(114048)) != 0;
             sqlBuilder = new StringBuilder();
             StringBuilder selectAppended;
             selectAppended = sqlBuilder.Append(Holders.StringResources.GetString(879261));
-            resultTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(Convert.ToString(sqlBuilder)).Tables[Holders.IntConstants.Get(114056)];
+            resultTable = Holders.DtHelper.GetWebSQLHelper(DbName).Query(Convert.ToString(sqlBuilder)).Tables[Holders.IntConstants.Get(114056)];
             result = new List<Belrator_UpimageModel>();
             if (resultTable != null && resultTable.Rows.Count > Holders.IntConstants.Get(114060))
             {
@@ -144,7 +144,7 @@ namespace DBUtility.WEBEditionName
                         string detailSql;
                         detailSql = Holders.StringResources.GetString(879392) + EscapeSqlLiteral(Convert.ToString(resultTable.Rows[index][Holders.StringResources.GetString(878721)])) + Holders.StringResources.GetString(879497);
                         DataTable detailTable;
-                        detailTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(detailSql).Tables[Holders.IntConstants.Get(114072)];
+                        detailTable = Holders.DtHelper.GetWebSQLHelper(DbName).Query(detailSql).Tables[Holders.IntConstants.Get(114072)];
                         List<Model.Belrator_UpimageDetaModel> details;
                         details = new List<Belrator_UpimageDetaModel>();
                         Model.Belrator_UpimageDetaModel detail;
@@ -172,7 +172,7 @@ namespace DBUtility.WEBEditionName
             sqlBuilder = new StringBuilder();
             StringBuilder cleanupAppended;
             cleanupAppended = sqlBuilder.Append(Holders.StringResources.GetString(877827));
-            finished = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(sqlBuilder)) > Holders.IntConstants.Get(114096) ? Holders.IntConstants.Get(114104) : Holders.IntConstants.Get(114100)) != 0;
+            finished = (Holders.DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(sqlBuilder)) > Holders.IntConstants.Get(114096) ? Holders.IntConstants.Get(114104) : Holders.IntConstants.Get(114100)) != 0;
             return result;
         }
     }

@@ -83,18 +83,18 @@ namespace DBUtility.WEBEditionName
             summarySql.Append(StringResources.GetString(686181));
             summarySql.Append(StringResources.GetString(686353) + dw);
             StringBuilderFormatAppender.AppendFormat(summarySql, StringResources.GetString(686394), tmpWhere1, tmpTeam);
-            dBetter = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(summarySql)).Tables[IntConstants.Get(234708)];
+            dBetter = DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(summarySql)).Tables[IntConstants.Get(234708)];
             data = this.GetCrossTable(dBetter, StringResources.GetString(692524), StringResources.GetString(692545), StringResources.GetString(692554));
 
             StringBuilder sb = new StringBuilder();
             string tableState = StringResources.GetString(28622);
             string stateSql = StringResources.GetString(692565);
-            tableState = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingleString(stateSql, IntConstants.Get(234712));
+            tableState = DtHelper.GetWebSQLHelper(DBName).GetSingleString(stateSql, IntConstants.Get(234712));
             if (tableState == StringResources.GetString(22588))
             {
                 sb = new StringBuilder();
                 sb.Append(StringResources.GetString(692705));
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sb));
+                DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(sb));
             }
             sb = new StringBuilder();
             sb.Append(StringResources.GetString(692780));
@@ -111,10 +111,10 @@ namespace DBUtility.WEBEditionName
             sb.Append(StringResources.GetString(693267));
             sb.Append(StringResources.GetString(693326));
             sb.Append(StringResources.GetString(693383));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sb));
+            DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(sb));
 
             string settingsSql = StringResources.GetString(693472);
-            DataTablePicker.Convert(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(settingsSql).Tables, IntConstants.Get(234740));
+            DataTablePicker.Convert(DtHelper.GetWebSQLHelper(DBName).Query(settingsSql).Tables, IntConstants.Get(234740));
 
             int rowIndex = IntConstants.Get(234756);
             while (rowIndex < data.Rows.Count)
@@ -441,14 +441,14 @@ namespace DBUtility.WEBEditionName
                         updateParts[IntConstants.Get(235520)] = StringResources.GetString(222094);
                         sb.Append(string.Concat(updateParts));
                     }
-                    new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sb));
+                    DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(sb));
                 }
                 rowIndex += IntConstants.Get(235536);
             }
 
             int dtCount = this.GetWorkDay(DBName);
             string resultSql = StringResources.GetString(694782);
-            DataTable y = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(resultSql).Tables[IntConstants.Get(235540)];
+            DataTable y = DtHelper.GetWebSQLHelper(DBName).Query(resultSql).Tables[IntConstants.Get(235540)];
             count = y.Rows.Count;
             string[] pagingParts = new string[IntConstants.Get(235544)];
             pagingParts[IntConstants.Get(235548)] = StringResources.GetString(694887);
@@ -459,10 +459,10 @@ namespace DBUtility.WEBEditionName
             pagingParts[IntConstants.Get(235568)] = page.ToString();
             pagingParts[IntConstants.Get(235572)] = StringResources.GetString(695236);
             resultSql = string.Concat(pagingParts);
-            y = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(resultSql).Tables[IntConstants.Get(235576)];
+            y = DtHelper.GetWebSQLHelper(DBName).Query(resultSql).Tables[IntConstants.Get(235576)];
             sb = new StringBuilder();
             sb.Append(StringResources.GetString(692705));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(sb));
+            DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(sb));
             return y;
         }
         #endregion

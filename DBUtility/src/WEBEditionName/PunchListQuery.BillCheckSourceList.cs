@@ -17,7 +17,7 @@ namespace DBUtility.WEBEditionName
             string base2where = "";
             string billorderphyswhere = "";
             List<SqlParameter> sqlParameterList = SqlParameterFactory.CreateList();
-            DataTable gridDt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(330592)).Tables[IntConstants.Get(224024)];
+            DataTable gridDt = DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(330592)).Tables[IntConstants.Get(224024)];
             if (gridDt.Rows.Count > IntConstants.Get(224028))
             {
                 string firstRowValue = Convert.ToString(gridDt.Rows[IntConstants.Get(224032)][StringResources.GetString(330766)]);
@@ -137,8 +137,8 @@ namespace DBUtility.WEBEditionName
             sqlwhere = sqlwhere + StringResources.GetString(331811) + leftFilter + StringResources.GetString(23163);
             base2where = base2where + StringResources.GetString(331854) + rightFilter + StringResources.GetString(23163);
             parameters = sqlParameterList.ToArray();
-            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(2441350), sqlwhere, base2where, billorderphyswhere), parameters).Tables[IntConstants.Get(224180)].Rows.Count;
-            DbHelperSQL dbHelper = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            count = DtHelper.GetWebSQLHelper(DBName).Query(string.Format(StringResources.GetString(2441350), sqlwhere, base2where, billorderphyswhere), parameters).Tables[IntConstants.Get(224180)].Rows.Count;
+            DbHelperSQL dbHelper = DtHelper.GetWebSQLHelper(DBName);
             string pageFormat = StringResources.GetString(3918769);
             object[] pageArgs = new object[IntConstants.Get(224184)];
             pageArgs[IntConstants.Get(224188)] = length;

@@ -32,7 +32,7 @@ namespace DBUtility.WEBEditionName
                 strFL = DbHelperSQL.GetSQLFilter("2", parid, "D.Stoid");
             }
             strSql = strSql.ConnectSqlString("Select Count( * ) As StoreCount From DJ_Store As D Inner Join DF_Business As B On D.BID = B.CompanyID Where ", strFL, " And d.Sdel <> '1' and d.Checkout <> '1'  and B.ACenter='1' ");
-            return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteScalar(strSql));
+            return Convert.ToInt32(Holders.DtHelper.GetWebSQLHelper(DBName).ExecuteScalar(strSql));
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace DBUtility.WEBEditionName
                 "Order By D.Sdel Desc, D.Checkout Asc, D.Stoid Asc",
                  "Limit " + (page + Holders.IntConstants.Get(234552)).ToString() + "," + pagesize.ToString() + "");
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql).Tables[Holders.IntConstants.Get(234572)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(strSql).Tables[Holders.IntConstants.Get(234572)];
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace DBUtility.WEBEditionName
             }
             strSql = strSql.ConnectSqlString("Select Count( * ) As StoreCount", "From DJ_Store As D ", "Inner Join DF_Business As B On D.BID = B.CompanyID", "Where " + strFL + " and d.Sdel <> '1' and d.Checkout <> '1' and B.ACenter='1'  ");
 
-            return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteScalar(strSql));
+            return Convert.ToInt32(Holders.DtHelper.GetWebSQLHelper(DBName).ExecuteScalar(strSql));
         }
         /// <summary>
         /// 获取门店资料
@@ -133,7 +133,7 @@ namespace DBUtility.WEBEditionName
                 (page + Holders.IntConstants.Get(234600)).ToString() + Holders.StringResources.GetString(610560) +
                 (page + pagesize).ToString() + Holders.StringResources.GetString(679512);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql).Tables[Holders.IntConstants.Get(234616)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(strSql).Tables[Holders.IntConstants.Get(234616)];
         }
 
         /// <summary>
@@ -156,7 +156,7 @@ namespace DBUtility.WEBEditionName
             }
             strSql = strSql.ConnectSqlString(Holders.StringResources.GetString(680767), strFL, " And d.Sdel <> '1' and d.Checkout <> '1'  and B.ACenter='1' ");
 
-            return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteScalar(strSql));
+            return Convert.ToInt32(Holders.DtHelper.GetWebSQLHelper(DBName).ExecuteScalar(strSql));
         }
 
         public override DataTable GetOriginatorSList(string aSel, string aCondition, string DBName)
@@ -167,7 +167,7 @@ namespace DBUtility.WEBEditionName
             else if (aSel == Holders.StringResources.GetString(22588))
                 strProCoding = strProCoding.ConnectSqlString(Holders.StringResources.GetString(681605), aCondition, "''");
             string disppagecmd = Holders.StringResources.GetString(681650) + strProCoding;
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(disppagecmd).Tables[Holders.IntConstants.Get(234660)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(disppagecmd).Tables[Holders.IntConstants.Get(234660)];
         }
     }
 }

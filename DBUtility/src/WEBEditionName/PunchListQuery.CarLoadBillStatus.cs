@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
                 Parm[Holders.IntConstants.Get(246500)] = BillID.Replace("'", "''");
                 Parm[Holders.IntConstants.Get(246504)] = Holders.StringResources.GetString(1015752);
                 ssql = string.Concat(Parm);
-                return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(ssql).Tables[Holders.IntConstants.Get(246508)];
+                return Holders.DtHelper.GetWebSQLHelper(DBName).Query(ssql).Tables[Holders.IntConstants.Get(246508)];
             }
             else return Holders.InstanceHolder034.Create();
         }

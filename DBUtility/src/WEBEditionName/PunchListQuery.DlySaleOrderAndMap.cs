@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
             string columns3 = string.Empty;
             string columns2 = string.Empty;
             string dispatchBillTypeWhere = string.Empty;
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.StringResources.GetString(3864043) + EscapeSqlLiteral(billtype) + Holders.StringResources.GetString(18361)).Tables[Holders.IntConstants.Get(218376)];
+            DataTable dt = Holders.DtHelper.GetWebSQLHelper(DBName).Query(Holders.StringResources.GetString(3864043) + EscapeSqlLiteral(billtype) + Holders.StringResources.GetString(18361)).Tables[Holders.IntConstants.Get(218376)];
             if (Convert.ToString(dt.Rows[Holders.IntConstants.Get(218380)][Holders.StringResources.GetString(321444)]) == Holders.StringResources.GetString(24345))
             {
                 columns3 = Holders.StringResources.GetString(209543);
@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
             sqlParts[Holders.IntConstants.Get(218444)] = dispatchBillTypeWhere;
             sqlParts[Holders.IntConstants.Get(218448)] = Holders.StringResources.GetString(3866259);
             sqlStr = string.Concat(sqlParts);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlStr).Tables[Holders.IntConstants.Get(218452)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(sqlStr).Tables[Holders.IntConstants.Get(218452)];
         }
 
         /// <summary>
@@ -64,17 +64,17 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetStockSelect(string STypeID, string DBName)
         {
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.StringResources.GetString(1562712)).Tables[Holders.IntConstants.Get(218456)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(Holders.StringResources.GetString(1562712)).Tables[Holders.IntConstants.Get(218456)];
         }
 
         public override DataTable GetStockSelectN(string DBName, string stypeId)
         {
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.StringResources.GetString(1562837)).Tables[Holders.IntConstants.Get(218460)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(Holders.StringResources.GetString(1562837)).Tables[Holders.IntConstants.Get(218460)];
         }
 
         public override int UpdateBtypeAddress(string address, string btypeid, string DBName)
         {
-            DbHelperSQL helper = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL helper = Holders.DtHelper.GetWebSQLHelper(DBName);
             string[] sqlParts = new string[Holders.IntConstants.Get(218632)];
             sqlParts[Holders.IntConstants.Get(218636)] = Holders.StringResources.GetString(230894);
             sqlParts[Holders.IntConstants.Get(218640)] = EscapeSqlLiteral(address);
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
                 sqlWhere2 = Holders.StringResources.GetString(230997);
             }
             SqlParameter sqlplace2 = new SqlParameter(Holders.StringResources.GetString(231205), id);
-            DbHelperSQL helper = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL helper = Holders.DtHelper.GetWebSQLHelper(DBName);
             string execProName = sqlWhere2;
             SqlParameter[] parameters = new SqlParameter[Holders.IntConstants.Get(218656)];
             parameters[Holders.IntConstants.Get(218660)] = sqlplace2;
@@ -108,12 +108,12 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetTodayBillTotalWithMap(string btypeid, string DBName)
         {
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.SingleArgFormatter.Create(Holders.StringResources.GetString(3869427), EscapeSqlLiteral(btypeid))).Tables[Holders.IntConstants.Get(218668)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(Holders.SingleArgFormatter.Create(Holders.StringResources.GetString(3869427), EscapeSqlLiteral(btypeid))).Tables[Holders.IntConstants.Get(218668)];
         }
 
         public override DataTable GetCustomerInfoWithMap(string btypeid, string DBName)
         {
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Holders.StringResources.GetString(3872569) + EscapeSqlLiteral(btypeid) + Holders.StringResources.GetString(28787)).Tables[Holders.IntConstants.Get(218672)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(Holders.StringResources.GetString(3872569) + EscapeSqlLiteral(btypeid) + Holders.StringResources.GetString(28787)).Tables[Holders.IntConstants.Get(218672)];
         }
 
 #if false // repeat of PunchListQuery.UnfinishedAndCarLoadBills.cs (EscapeSqlLiteral): the copy there is built

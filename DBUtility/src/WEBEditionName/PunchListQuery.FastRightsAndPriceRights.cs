@@ -26,12 +26,12 @@ namespace DBUtility.WEBEditionName
                                    };
             string sqlInsertLimitGroupCmd =
                 String.Format(sqlInsertLimitGroup, paras);
-            bool isSuccess = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sqlInsertLimitGroupCmd) > 0;
+            bool isSuccess = DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sqlInsertLimitGroupCmd) > 0;
             if (isSuccess)
             {
                 string sqlAssignUser =
                     String.Format(StringResources.GetString(3967948), EscapeSqlValue(limitCode), EscapeSqlValue(LoginID));
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sqlAssignUser);
+                DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sqlAssignUser);
             }
             return isSuccess;
         }
@@ -47,7 +47,7 @@ namespace DBUtility.WEBEditionName
             // 判断该角色是否已被配置
             string sqlLimitIsExist =
                 String.Format(StringResources.GetString(540430), EscapeSqlValue(limitCode), EscapeSqlValue(limitName), EscapeSqlValue(LimitId));
-            return (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sqlLimitIsExist) > 0;
+            return (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(sqlLimitIsExist) > 0;
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder sbSql = new StringBuilder();
             sbSql.Append(StringResources.GetString(540660));
             string sql = sbSql.ToString();
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[0];
+            return DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[0];
         }
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace DBUtility.WEBEditionName
             sbSql.Append(String.Format(StringResources.GetString(540806), EscapeSqlValue(id),
                 StringResources.GetString(540915)));
             string sql = sbSql.ToString();
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[0];
+            return DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[0];
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override int UpdateFastSetRightsGroup(string sql, string DBName)
         {
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql);
         }
 
         /// <summary>
@@ -136,7 +136,7 @@ namespace DBUtility.WEBEditionName
                 EscapeSqlValue(userid),
                 StringResources.GetString(541940) }));
             string sql = sbSql.ToString();
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[0];
+            return DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[0];
         }
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace DBUtility.WEBEditionName
                      EscapeSqlValue(pricetypeid),
                      StringResources.GetString(321502) }));
             }
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(ParameStr.ToString());
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(ParameStr.ToString());
         }
 
         /// <summary>
@@ -188,7 +188,7 @@ namespace DBUtility.WEBEditionName
             sbSql.Append(String.Format(StringResources.GetString(542376), where,
                 StringResources.GetString(542966)));
             string sql = sbSql.ToString();
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[0];
+            return DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[0];
         }
 
 #if false // repeat of PunchListQuery.SaleReportPriceList.cs (EscapeSqlValue): the copy there is built

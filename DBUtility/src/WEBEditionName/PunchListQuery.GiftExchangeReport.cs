@@ -15,7 +15,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetEmployeeSelectN(string DBName)
         {
-            DbHelperSQL DB = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL DB = DtHelper.GetWebSQLHelper(DBName);
             string sql = StringResources.GetString(241439);
             DataTable dt = DB.Query(sql).Tables[IntConstants.Get(219080)];
             return dt;
@@ -63,7 +63,7 @@ namespace DBUtility.WEBEditionName
             }
 
 
-            DbHelperSQL DB = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL DB = DtHelper.GetWebSQLHelper(DBName);
             string sql = StringResources.GetString(1579324);
             object[] obj = new object[IntConstants.Get(219156)];
             obj[IntConstants.Get(219160)] = queryString;
@@ -116,7 +116,7 @@ namespace DBUtility.WEBEditionName
                 YYQueryString = YYQueryString + StringResources.GetString(248312) + qsg.PtypeID + StringResources.GetString(160663);
             }
 
-            DbHelperSQL DB = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL DB = DtHelper.GetWebSQLHelper(DBName);
             string sql = StringResources.GetString(248361);
             object[] obj = new object[IntConstants.Get(219252)];
             obj[IntConstants.Get(219256)] = queryString;
@@ -133,14 +133,14 @@ namespace DBUtility.WEBEditionName
             obj[IntConstants.Get(219296)] = page;
             obj[IntConstants.Get(219300)] = pageSize;
             string sqlWhere = string.Format(sql1, obj);
-            DB = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DB = DtHelper.GetWebSQLHelper(DBName);
             return DB.Query(sqlWhere).Tables[IntConstants.Get(219304)];
           
         }
 
         public override DataTable GetPtypeSelect(string DBName)
         {
-            DbHelperSQL DB = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL DB = DtHelper.GetWebSQLHelper(DBName);
             string sql = StringResources.GetString(269741);
             DataTable dt = DB.Query(sql).Tables[IntConstants.Get(219308)];
             return dt;
@@ -148,7 +148,7 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetBelrator_LotteryTicketType(int pageSize, int page, string ticketType, string DBName)
         {
-            DbHelperSQL DB = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL DB = DtHelper.GetWebSQLHelper(DBName);
             string[] sqlParts = new string[IntConstants.Get(219312)];
             sqlParts[IntConstants.Get(219316)] = StringResources.GetString(151751);
             sqlParts[IntConstants.Get(219320)] = pageSize.ToString();
@@ -173,7 +173,7 @@ namespace DBUtility.WEBEditionName
             {
                 queryString = queryString + StringResources.GetString(1601246) + TypeID.Replace("'", "''") + StringResources.GetString(18361);
             }
-            DbHelperSQL DB = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL DB = DtHelper.GetWebSQLHelper(DBName);
             string sql = string.Format(StringResources.GetString(3892369), queryString);
             DataTable dt = DB.Query(sql).Tables[IntConstants.Get(219376)];
             return dt;
@@ -186,7 +186,7 @@ namespace DBUtility.WEBEditionName
             {
                 queryString = queryString + StringResources.GetString(1601246) + TypeID.Replace("'", "''") + StringResources.GetString(18361);
             }
-            DbHelperSQL DB = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL DB = DtHelper.GetWebSQLHelper(DBName);
             string sql = string.Format(StringResources.GetString(3893383), queryString);
             DataTable dt = DB.Query(sql).Tables[IntConstants.Get(219384)];
             return dt;
@@ -194,7 +194,7 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetBillBodyByBillId(string DBName, string BillId)
         {
-            DbHelperSQL DB = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL DB = DtHelper.GetWebSQLHelper(DBName);
             string sql = StringResources.GetString(273299) + ((BillId ?? "").Replace("'", "''")) + StringResources.GetString(222094);
             return DB.Query(sql).Tables[IntConstants.Get(219388)];
         }

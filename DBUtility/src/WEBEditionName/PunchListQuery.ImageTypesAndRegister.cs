@@ -23,7 +23,7 @@ namespace DBUtility.WEBEditionName
 
             sql = string.Format(sqlbuilder, p);
 
-            return (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql) > IntConstants.Get(236476) ? IntConstants.Get(236484) : IntConstants.Get(236480)) != 0;
+            return (DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql) > IntConstants.Get(236476) ? IntConstants.Get(236484) : IntConstants.Get(236480)) != 0;
         }
 
         public override bool IsImgType(string typename, string DBName)
@@ -31,7 +31,7 @@ namespace DBUtility.WEBEditionName
 
             string sql = SingleArgFormatter.Format(StringResources.GetString(725091), EscapeSqlText(typename));
 
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(236488)];
+            DataTable dt = DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(236488)];
 
             return ((int)dt.Rows[IntConstants.Get(236492)][IntConstants.Get(236496)] > IntConstants.Get(236500) ? IntConstants.Get(236508) : IntConstants.Get(236504)) != 0;
         }
@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
                 string sql;
                 System.DateTime now = DateTime.Now;
                 sql = string.Format(sqlbuilder, name, number, now.ToString(StringResources.GetString(64649)));
-                return (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql) > IntConstants.Get(236516) ? IntConstants.Get(236524) : IntConstants.Get(236520)) != 0;
+                return (DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql) > IntConstants.Get(236516) ? IntConstants.Get(236524) : IntConstants.Get(236520)) != 0;
             }
         }
 
@@ -60,12 +60,12 @@ namespace DBUtility.WEBEditionName
             typeid = EscapeSqlText(typeid);
             string sql = string.Format(StringResources.GetString(725421), BillId, typeid);
 
-            if ((new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(725607) + BillId + StringResources.GetString(18361)).Tables[IntConstants.Get(236528)].Rows.Count > IntConstants.Get(236532) ? 1 : 0) == IntConstants.Get(236536))
+            if ((DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(725607) + BillId + StringResources.GetString(18361)).Tables[IntConstants.Get(236528)].Rows.Count > IntConstants.Get(236532) ? 1 : 0) == IntConstants.Get(236536))
             {
                 sql = sql + StringResources.GetString(725763) + BillId + StringResources.GetString(18361);
             }
 
-            return (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql) > IntConstants.Get(236540) ? IntConstants.Get(236548) : IntConstants.Get(236544)) != 0;
+            return (DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql) > IntConstants.Get(236540) ? IntConstants.Get(236548) : IntConstants.Get(236544)) != 0;
         }
 
         public override DataTable GetAllRegisterInfo(string virtualname,string DbName)
@@ -82,7 +82,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string sql = StringResources.GetString(725964) + sqlWhere + StringResources.GetString(4016589);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sql).Tables[IntConstants.Get(236556)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(sql).Tables[IntConstants.Get(236556)];
         }
 
         public override bool UpdateGetRegisterID(string Cusercode, string Company, string Sheng, string Shi, string RegisterType, string Person, string Tel, string Usercount, string Payfor, string banben, string id, string virtualname,string DbName)
@@ -129,7 +129,7 @@ namespace DBUtility.WEBEditionName
             string sql = string.Concat(sqlbuilder);
 
 
-            return (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql) >= IntConstants.Get(236664) ? IntConstants.Get(236672) : IntConstants.Get(236668)) != 0;
+            return (DtHelper.GetWebSQLHelper(DbName).ExecuteSql(sql) >= IntConstants.Get(236664) ? IntConstants.Get(236672) : IntConstants.Get(236668)) != 0;
         }
 
 
@@ -177,7 +177,7 @@ namespace DBUtility.WEBEditionName
 
             string sql = string.Concat(sqlbuilder);
 
-            return (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(sql) >= IntConstants.Get(236784) ? IntConstants.Get(236792) : IntConstants.Get(236788)) != 0;
+            return (DtHelper.GetWebSQLHelper(DbName).ExecuteSql(sql) >= IntConstants.Get(236784) ? IntConstants.Get(236792) : IntConstants.Get(236788)) != 0;
 
 
         }
@@ -197,7 +197,7 @@ namespace DBUtility.WEBEditionName
 
             string sql = StringResources.GetString(726847) + sqlWhere + StringResources.GetString(727001);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sql).Tables[IntConstants.Get(236800)];
+            return DtHelper.GetWebSQLHelper(DbName).Query(sql).Tables[IntConstants.Get(236800)];
         }
 
     }

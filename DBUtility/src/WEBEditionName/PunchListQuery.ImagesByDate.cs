@@ -28,13 +28,13 @@ namespace DBUtility.WEBEditionName
             keyTemp[3] = EscapeSql(Date);
             keyTemp[4] = StringResources.GetString(883243);
             string tableName = string.Concat(keyTemp);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(tableName).Tables[IntConstants.Get(245544)];
+            DataTable dt = DtHelper.GetWebSQLHelper(DbName).Query(tableName).Tables[IntConstants.Get(245544)];
 
             StringBuilder builder = new StringBuilder();
             StringBuilder builder1 = new StringBuilder();
             string showType = "masterArrange";
             string PaperXML = StringResources.GetString(877693);
-            showType = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(PaperXML, IntConstants.Get(245548));
+            showType = DtHelper.GetWebSQLHelper(DbName).GetSingleString(PaperXML, IntConstants.Get(245548));
             int result;
             bool flag1;
             DataTable dt1;
@@ -44,7 +44,7 @@ namespace DBUtility.WEBEditionName
             {
                 builder1 = new StringBuilder();
                 builder1.Append(StringResources.GetString(877827));
-                bool flag = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(builder1.ToString()) > 0;
+                bool flag = DtHelper.GetWebSQLHelper(DbName).ExecuteSql(builder1.ToString()) > 0;
             }
             builder1 = new StringBuilder();
             builder1.Append(StringResources.GetString(877896));
@@ -59,7 +59,7 @@ namespace DBUtility.WEBEditionName
             builder1.Append(StringResources.GetString(878291));
             builder1.Append(StringResources.GetString(878346));
             builder1.Append(StringResources.GetString(878401));
-            result = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(builder1.ToString());
+            result = DtHelper.GetWebSQLHelper(DbName).ExecuteSql(builder1.ToString());
             builder1 = new StringBuilder();
 
             if (dt.Rows.Count > 0)
@@ -92,14 +92,14 @@ namespace DBUtility.WEBEditionName
                     values[20] = StringResources.GetString(64606);
                     builder1.Append(string.Concat(values));
                 }
-                flag = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(builder1.ToString()) > 0;
+                flag = DtHelper.GetWebSQLHelper(DbName).ExecuteSql(builder1.ToString()) > 0;
             }
             builder1 = new StringBuilder();
             builder1.Append(StringResources.GetString(883481));
-            flag1 = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(builder1.ToString()) > 0;
+            flag1 = DtHelper.GetWebSQLHelper(DbName).ExecuteSql(builder1.ToString()) > 0;
             builder1 = new StringBuilder();
             builder1.Append(StringResources.GetString(879261));
-            dt1 = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(builder1.ToString()).Tables[IntConstants.Get(245688)];
+            dt1 = DtHelper.GetWebSQLHelper(DbName).Query(builder1.ToString()).Tables[IntConstants.Get(245688)];
             list = new List<Model.Belrator_UpimageModel>();
             if (dt1 != null && dt1.Rows.Count > 0)
             {
@@ -113,7 +113,7 @@ namespace DBUtility.WEBEditionName
                         model.imagename = string.Concat(dt1.Rows[k]["pagenum"].ToString(), StringResources.GetString(879373), dt1.Rows[k]["pageactual"].ToString());
                         model.pagenum = dt1.Rows[k]["pagenum"].ToString();
                         string tableSql = string.Concat(StringResources.GetString(879392), EscapeSql(dt1.Rows[k]["pageactual"].ToString()), StringResources.GetString(879497));
-                        DataTable dt2 = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(tableSql).Tables[IntConstants.Get(245704)];
+                        DataTable dt2 = DtHelper.GetWebSQLHelper(DbName).Query(tableSql).Tables[IntConstants.Get(245704)];
                         List<Model.Belrator_UpimageDetaModel> listDe = new List<Model.Belrator_UpimageDetaModel>();
                         Model.Belrator_UpimageDetaModel model1 = null;
                         if (dt2 != null && dt2.Rows.Count > 0)
@@ -139,7 +139,7 @@ namespace DBUtility.WEBEditionName
             }
             builder1 = new StringBuilder();
             builder1.Append(StringResources.GetString(877827));
-            flag2 = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(builder1.ToString()) > 0;
+            flag2 = DtHelper.GetWebSQLHelper(DbName).ExecuteSql(builder1.ToString()) > 0;
             return list;
         }
 

@@ -41,14 +41,14 @@ namespace DBUtility.WEBEditionName
 
             string json = string.Concat(param);
 
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(json).Tables[IntConstants.Get(245324)];
+            DataTable dt = DtHelper.GetWebSQLHelper(DbName).Query(json).Tables[IntConstants.Get(245324)];
 
             StringBuilder sbLayer = new StringBuilder();
             string upFileDBName = StringResources.GetString(28622);
             string tableName = StringResources.GetString(877693);
             // The lookup result replaces the initial value, and only it decides whether the
             // statement below runs.
-            upFileDBName = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(tableName, IntConstants.Get(245328));
+            upFileDBName = DtHelper.GetWebSQLHelper(DbName).GetSingleString(tableName, IntConstants.Get(245328));
 
             // This is the same statement the method runs at the end. Running it here first, and
             // only when the lookup matches, clears whatever an earlier call left behind before the
@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
             {
                 sbLayer = new StringBuilder();
                 sbLayer.Append(StringResources.GetString(877827));
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(sbLayer));
+                DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(sbLayer));
             }
 
             // The staging table statement is assembled from fixed fragments in this order;
@@ -75,7 +75,7 @@ namespace DBUtility.WEBEditionName
             sbLayer.Append(StringResources.GetString(878291));
             sbLayer.Append(StringResources.GetString(878346));
             sbLayer.Append(StringResources.GetString(878401));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(sbLayer));
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(ObjectTextFormatter.Format(sbLayer));
 
             sbLayer = new StringBuilder();
             // Inserts are built and executed only when the source table has rows, so an empty
@@ -117,18 +117,18 @@ namespace DBUtility.WEBEditionName
                     values[IntConstants.Get(245436)] = StringResources.GetString(64606);
                     sbLayer.Append(string.Concat(values));
                 }
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(sbLayer));
+                DtHelper.GetWebSQLHelper(DbName).ExecuteSql(ObjectTextFormatter.Format(sbLayer));
             }
 
             sbLayer = new StringBuilder();
             // This runs only after every insert has executed, so it works on the fully staged set.
             sbLayer.Append(StringResources.GetString(881889));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(sbLayer));
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(ObjectTextFormatter.Format(sbLayer));
 
             sbLayer = new StringBuilder();
             sbLayer.Append(StringResources.GetString(879261));
             // The image list is read only after staging is complete.
-            DataTable dtList = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(ObjectTextFormatter.Format(sbLayer)).Tables[IntConstants.Get(245468)];
+            DataTable dtList = DtHelper.GetWebSQLHelper(DbName).Query(ObjectTextFormatter.Format(sbLayer)).Tables[IntConstants.Get(245468)];
 
             List<Belrator_UpimageModel> modelList = new List<Belrator_UpimageModel>();
             // A null table or a table with no rows skips the loop and leaves modelList empty.
@@ -154,7 +154,7 @@ namespace DBUtility.WEBEditionName
                         // with the list size. The key has its quotes doubled before it is spliced
                         // in.
                         string detailSql = StringResources.GetString(879392) + ((ObjectTextFormatter.Format(listRow[StringResources.GetString(878721)]) ?? string.Empty).Replace("'", "''")) + StringResources.GetString(879497);
-                        DataTable dtDetail = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(detailSql).Tables[IntConstants.Get(245484)];
+                        DataTable dtDetail = DtHelper.GetWebSQLHelper(DbName).Query(detailSql).Tables[IntConstants.Get(245484)];
 
                         List<Belrator_UpimageDetaModel> tempList = new List<Belrator_UpimageDetaModel>();
                         Belrator_UpimageDetaModel czModel = NullUpimageDetail.Detail;
@@ -191,7 +191,7 @@ namespace DBUtility.WEBEditionName
             // The statement that ran conditionally at the start now runs unconditionally, so
             // staged data does not outlive this call.
             sbLayer.Append(StringResources.GetString(877827));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(ObjectTextFormatter.Format(sbLayer));
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(ObjectTextFormatter.Format(sbLayer));
 
             return modelList;
         }

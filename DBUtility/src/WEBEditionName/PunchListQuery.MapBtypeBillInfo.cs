@@ -17,7 +17,7 @@ namespace DBUtility.WEBEditionName
             string PageSql = "";
             string CountSql = "";
             int Top = IntConstants.Get(246920);
-            DataTable Dt_Btype = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(220816)).Tables[IntConstants.Get(246924)];
+            DataTable Dt_Btype = DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(220816)).Tables[IntConstants.Get(246924)];
             if ((string.IsNullOrEmpty(clbs.GoodsTypeRef) ? IntConstants.Get(246932) : ((string.IsNullOrEmpty(clbs.QueryEndDate) ? 1 : 0) == IntConstants.Get(246928) ? 1 : 0)) != 0)
             {
                 string[] FZTArray = new string[IntConstants.Get(246936)];
@@ -121,7 +121,7 @@ namespace DBUtility.WEBEditionName
                 PageInfo_Array[IntConstants.Get(247056)] = StringResources.GetString(1036290);
             }
             CountSql = string.Format(StringResources.GetString(4179064), SqlExten, Area_FZT);
-            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(CountSql);
+            count = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(CountSql);
             string PageSqlFormat = StringResources.GetString(4180554);
             object[] FormatArgs = new object[IntConstants.Get(247060)];
             FormatArgs[IntConstants.Get(247064)] = SqlExten;
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
             FormatArgs[IntConstants.Get(247108)] = Btype_FZT;
             FormatArgs[IntConstants.Get(247112)] = Top;
             PageSql = string.Format(PageSqlFormat, FormatArgs);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(PageSql).Tables[IntConstants.Get(247116)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(PageSql).Tables[IntConstants.Get(247116)];
         }
     }
 }

@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName
             string DispatchBill = "";
             string BgColorAndPointID = "";
             string strSql = "";
-            DataTable isUseMany = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(220816)).Tables[IntConstants.Get(247120)];
+            DataTable isUseMany = DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(220816)).Tables[IntConstants.Get(247120)];
             if (DispatchBillType == StringResources.GetString(209635))
             {
                 DispatchBill = StringResources.GetString(24345);
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
             string GraspField = CommDB.GetBillTypeID(this, type, DBName);
             string strWhere = "";
             strWhere = StringResources.GetString(4197414) + GraspField;
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strWhere).Tables[IntConstants.Get(247328)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(strWhere).Tables[IntConstants.Get(247328)];
         }
         #endregion
 
@@ -162,7 +162,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetAtypeBankList(string DBName)
         {
             string sql = CommDB.Format(StringResources.GetString(4198646), new object[IntConstants.Get(247368)]);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(247372)];
+            DataTable dt = DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(247372)];
             return dt;
         }
         #endregion

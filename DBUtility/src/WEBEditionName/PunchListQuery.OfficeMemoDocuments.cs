@@ -39,13 +39,13 @@ namespace DBUtility.WEBEditionName
 			{
 				s1 = s1 + "TYPEID" + EscapeSqlLiteral(typeid) + StringResources.GetString(18361);
 			}
-			count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(string.Format(StringResources.GetString(1871785) + s1, new object[IntConstants.Get(229332)]));
-			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(1872253), pagesize, s1, page)).Tables[IntConstants.Get(229336)];
+			count = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(string.Format(StringResources.GetString(1871785) + s1, new object[IntConstants.Get(229332)]));
+			return DtHelper.GetWebSQLHelper(DBName).Query(string.Format(StringResources.GetString(1872253), pagesize, s1, page)).Tables[IntConstants.Get(229336)];
 		}
 		public override DataTable GetCusNoteList(int page, int pagesize, ref int count, string customerid, string DBName)
 		{
-			count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(SingleArgFormatter.Format(StringResources.GetString(495887), EscapeSqlLiteral(customerid)));
-			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(496243), pagesize, EscapeSqlLiteral(customerid), page)).Tables[IntConstants.Get(229340)];
+			count = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(SingleArgFormatter.Format(StringResources.GetString(495887), EscapeSqlLiteral(customerid)));
+			return DtHelper.GetWebSQLHelper(DBName).Query(string.Format(StringResources.GetString(496243), pagesize, EscapeSqlLiteral(customerid), page)).Tables[IntConstants.Get(229340)];
 		}
 		public override DataTable GetScheduleList(int page, int pagesize, ref int count, string begindate, string enddate, string userid, string fullname, string DBName)
 		{
@@ -64,8 +64,8 @@ namespace DBUtility.WEBEditionName
 			{
 				s1 = s1 + StringResources.GetString(497522) + EscapeSqlLiteral(fullname) + "*";
 			}
-			count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(string.Format(StringResources.GetString(497577) + s1, new object[IntConstants.Get(229388)]));
-			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(497680), pagesize, s1, page)).Tables[IntConstants.Get(229392)];
+			count = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(string.Format(StringResources.GetString(497577) + s1, new object[IntConstants.Get(229388)]));
+			return DtHelper.GetWebSQLHelper(DBName).Query(string.Format(StringResources.GetString(497680), pagesize, s1, page)).Tables[IntConstants.Get(229392)];
 		}
 		public override int NewDocumentClassOrFiles(string type, string typeid, string parid, string classid, string loginid, string fileid, double filesize, string fileurl, string leveal, string fullname, string namepy, string DBName)
 		{
@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
 				stringBuilder.Append(string.Concat(parts));
 				stringBuilder.Append(StringResources.GetString(499987) + EscapeSqlLiteral(parid) + StringResources.GetString(500157));
 			}
-			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(stringBuilder.ToString());
+			return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(stringBuilder.ToString());
 		}
 		public override int UpdateDocumentClass(string type, string operation, string typeid, string newname, string DBName)
 		{
@@ -124,7 +124,7 @@ namespace DBUtility.WEBEditionName
 				};
 				stringBuilder.Append(string.Concat(parts));
 			}
-			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(stringBuilder.ToString());
+			return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(stringBuilder.ToString());
 		}
 #if false // repeat of PunchListQuery.UnfinishedAndCarLoadBills.cs (EscapeSqlLiteral): the copy there is built
 		private static string EscapeSqlLiteral(string value)

@@ -36,7 +36,7 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder cond1 = new StringBuilder();
             cond1.Append(StringResources.GetString(889736));
-            driverId = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(cond1.ToString(), IntConstants.Get(245980));
+            driverId = DtHelper.GetWebSQLHelper(DbName).GetSingleString(cond1.ToString(), IntConstants.Get(245980));
 
             if (driverId != StringResources.GetString(22588))
             {
@@ -46,11 +46,11 @@ namespace DBUtility.WEBEditionName
                 condition.Append(StringResources.GetString(890046));
                 condition.Append(StringResources.GetString(890111));
 
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(condition.ToString());
+                DtHelper.GetWebSQLHelper(DbName).ExecuteSql(condition.ToString());
             }
 
             string sSql = StringResources.GetString(890164);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sSql).Tables[IntConstants.Get(245984)];
+            DataTable dt = DtHelper.GetWebSQLHelper(DbName).Query(sSql).Tables[IntConstants.Get(245984)];
 
             string strMode = string.Empty;
             string strDateWhere = string.Empty;
@@ -93,12 +93,12 @@ namespace DBUtility.WEBEditionName
                 else
                 {
                     sSql = StringResources.GetString(899072);
-                    dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sSql).Tables[IntConstants.Get(246032)];
+                    dt = DtHelper.GetWebSQLHelper(DbName).Query(sSql).Tables[IntConstants.Get(246032)];
 
                     string db = string.Empty;
                     if (dt.Rows.Count > IntConstants.Get(246036))
                     {
-                        DbHelperSQL dbhs = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName);
+                        DbHelperSQL dbhs = DtHelper.GetWebSQLHelper(DbName);
                         string strDbSql = StringResources.GetString(899236);
                         object objValue = dt.Rows[IntConstants.Get(246040)][StringResources.GetString(382916)];
                         string strValue = (objValue == null) ? null : objValue.ToString();
@@ -115,11 +115,11 @@ namespace DBUtility.WEBEditionName
                     }
                 }
 
-                dt = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(sSql).Tables[IntConstants.Get(246068)];
+                dt = DtHelper.GetWebSQLHelper(DbName).Query(sSql).Tables[IntConstants.Get(246068)];
             }
 
             string strCountSql = string.Concat(StringResources.GetString(909005), strWhere);
-            DataTable dtCount = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strCountSql).Tables[IntConstants.Get(246072)];
+            DataTable dtCount = DtHelper.GetWebSQLHelper(DbName).Query(strCountSql).Tables[IntConstants.Get(246072)];
             count = dtCount.Rows.Count;
 
             return dt;
@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
         public override bool IsCheckReport(string billid, string DbName)
         {
             string strSql = string.Concat(StringResources.GetString(921998), EscapeSqlValue(billid), StringResources.GetString(922097));
-            return (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(strSql) > IntConstants.Get(246132)
+            return (DtHelper.GetWebSQLHelper(DbName).ExecuteSql(strSql) > IntConstants.Get(246132)
                 ? IntConstants.Get(246140) : IntConstants.Get(246136)) != 0;
         }
         #endregion

@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetPromoRule_List(string BillNumberID, string DBName)
         {
-            DbHelperSQL dst = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL dst = DtHelper.GetWebSQLHelper(DBName);
             string str = StringResources.GetString(3859513);
             SqlParameter[] dbWhere = new SqlParameter[IntConstants.Get(217648)];
             dbWhere[IntConstants.Get(217652)] = new SqlParameter(StringResources.GetString(149438), BillNumberID);
@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetPromoRulePtype(string BillNumberID, string DBName)
         {
-            DbHelperSQL dst = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL dst = DtHelper.GetWebSQLHelper(DBName);
             string str = StringResources.GetString(3860179);
             SqlParameter[] dbWhere = new SqlParameter[IntConstants.Get(217660)];
             dbWhere[IntConstants.Get(217664)] = new SqlParameter(StringResources.GetString(149438), BillNumberID);
@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetPromoRuleBtype(string BillNumberID, string DBName)
         {
-            DbHelperSQL dst = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL dst = DtHelper.GetWebSQLHelper(DBName);
             string str = StringResources.GetString(150341);
             SqlParameter[] dbWhere = new SqlParameter[IntConstants.Get(217672)];
             dbWhere[IntConstants.Get(217676)] = new SqlParameter(StringResources.GetString(149438), BillNumberID);
@@ -58,7 +58,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetPromoRuleStock(string BillNumberID, string DBName)
         {
-            DbHelperSQL dst = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL dst = DtHelper.GetWebSQLHelper(DBName);
             string str = StringResources.GetString(150717);
             SqlParameter[] dbWhere = new SqlParameter[IntConstants.Get(217684)];
             dbWhere[IntConstants.Get(217688)] = new SqlParameter(StringResources.GetString(149438), BillNumberID);
@@ -70,7 +70,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetPromoRuleEmployee(string BillNumberID, string DBName)
         {
-            DbHelperSQL dst = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL dst = DtHelper.GetWebSQLHelper(DBName);
             string str = StringResources.GetString(3860735);
             SqlParameter[] dbWhere = new SqlParameter[IntConstants.Get(217696)];
             dbWhere[IntConstants.Get(217700)] = new SqlParameter(StringResources.GetString(149438), BillNumberID);
@@ -106,9 +106,9 @@ namespace DBUtility.WEBEditionName
             // The count query uses the same filter text and the same parameter array as the page
             // query below, so the total always matches the rows the paging walks through. Changing
             // str after this line would make them disagree.
-            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(151650) + str, dbWhere).Tables[IntConstants.Get(217728)].Rows.Count;
+            count = DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(151650) + str, dbWhere).Tables[IntConstants.Get(217728)].Rows.Count;
 
-            DbHelperSQL dst = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL dst = DtHelper.GetWebSQLHelper(DBName);
             string[] sql = new string[IntConstants.Get(217732)];
             sql[IntConstants.Get(217736)] = StringResources.GetString(151751);
             int pageSize = model.PageSize;
@@ -151,9 +151,9 @@ namespace DBUtility.WEBEditionName
             }
             // The total is counted with the final filter and the shared parameters, before the
             // paged query is built.
-            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(152438) + str, dbWhere).Tables[IntConstants.Get(217796)].Rows.Count;
+            count = DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(152438) + str, dbWhere).Tables[IntConstants.Get(217796)].Rows.Count;
 
-            DbHelperSQL dst = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL dst = DtHelper.GetWebSQLHelper(DBName);
             string[] sql = new string[IntConstants.Get(217800)];
             sql[IntConstants.Get(217804)] = StringResources.GetString(151751);
             int pageSize = model.PageSize;

@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
             if (rg == StringResources.GetString(22588))
             {
                 countSql = string.Format(StringResources.GetString(695928), str, str2);
-                count = (int) new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countSql);
+                count = (int) Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(countSql);
                 string format = StringResources.GetString(698994);
                 object[] args = new object[IntConstants.Get(104576)];
                 args[IntConstants.Get(104580)] = str;
@@ -58,12 +58,12 @@ namespace DBUtility.WEBEditionName
                 args[IntConstants.Get(104588)] = page + IntConstants.Get(104592);
                 args[IntConstants.Get(104596)] = page + pagesize;
                 cmbsql = string.Format(format, args);
-                return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(cmbsql).Tables[IntConstants.Get(104600)];
+                return Holders.DtHelper.GetWebSQLHelper(DBName).Query(cmbsql).Tables[IntConstants.Get(104600)];
             }
             else if (rg == StringResources.GetString(114708))
             {
                 countSql = string.Format(StringResources.GetString(703098), str, str2);
-                count = (int) new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countSql);
+                count = (int) Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(countSql);
                 string format = StringResources.GetString(706254);
                 object[] args = new object[IntConstants.Get(104604)];
                 args[IntConstants.Get(104608)] = str;
@@ -71,12 +71,12 @@ namespace DBUtility.WEBEditionName
                 args[IntConstants.Get(104616)] = page + IntConstants.Get(104620);
                 args[IntConstants.Get(104624)] = page + pagesize;
                 cmbsql = string.Format(format, args);
-                return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(cmbsql).Tables[IntConstants.Get(104628)];
+                return Holders.DtHelper.GetWebSQLHelper(DBName).Query(cmbsql).Tables[IntConstants.Get(104628)];
             }
             else
             {
                 countSql = StringResources.GetString(710452) + str + StringResources.GetString(710658);
-                DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(countSql).Tables[IntConstants.Get(104632)];
+                DataTable table = Holders.DtHelper.GetWebSQLHelper(DBName).Query(countSql).Tables[IntConstants.Get(104632)];
                 count = table.Rows.Count;
                 string[] parts = new string[IntConstants.Get(104636)];
                 parts[IntConstants.Get(104640)] = StringResources.GetString(1969913);
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
                 value = page + pagesize;
                 parts[index] = value.ToString();
                 cmbsql = string.Concat(parts);
-                return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(cmbsql).Tables[IntConstants.Get(104668)];
+                return Holders.DtHelper.GetWebSQLHelper(DBName).Query(cmbsql).Tables[IntConstants.Get(104668)];
             }
         }
 
@@ -116,8 +116,8 @@ namespace DBUtility.WEBEditionName
                 strArray[IntConstants.Get(104712)] = StringResources.GetString(221033);
                 str = string.Concat(strArray);
             }
-            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(712145), str)).Tables[IntConstants.Get(104716)].Rows.Count;
-            DbHelperSQL helperOraOleDb = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            count = Holders.DtHelper.GetWebSQLHelper(DBName).Query(string.Format(StringResources.GetString(712145), str)).Tables[IntConstants.Get(104716)].Rows.Count;
+            DbHelperSQL helperOraOleDb = Holders.DtHelper.GetWebSQLHelper(DBName);
             string cmdText = StringResources.GetString(712260);
             object[] paras = new object[IntConstants.Get(104720)];
             paras[IntConstants.Get(104724)] = pagesize;
@@ -149,8 +149,8 @@ namespace DBUtility.WEBEditionName
             {
                 str = str + StringResources.GetString(713878) + loginid + StringResources.GetString(18361);
             }
-            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(string.Format(StringResources.GetString(713913), str)).Tables[IntConstants.Get(104788)].Rows.Count;
-            DbHelperSQL helperOraOleDb = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            count = Holders.DtHelper.GetWebSQLHelper(DBName).Query(string.Format(StringResources.GetString(713913), str)).Tables[IntConstants.Get(104788)].Rows.Count;
+            DbHelperSQL helperOraOleDb = Holders.DtHelper.GetWebSQLHelper(DBName);
             string cmdText = StringResources.GetString(715001);
             object[] paras = new object[IntConstants.Get(104792)];
             paras[IntConstants.Get(104796)] = pagesize;

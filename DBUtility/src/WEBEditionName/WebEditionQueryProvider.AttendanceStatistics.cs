@@ -31,12 +31,12 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder textbuilder = new StringBuilder();
             string tableKey = StringResources.GetString(717073);
-            string tableState = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingleString(tableKey, IntConstants.Get(104856));
+            string tableState = DtHelper.GetWebSQLHelper(DBName).GetSingleString(tableKey, IntConstants.Get(104856));
             if (tableState == StringResources.GetString(22588))
             {
                 textbuilder = new StringBuilder();
                 textbuilder.Append(StringResources.GetString(717215));
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(textbuilder));
+                DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(textbuilder));
             }
 
             textbuilder = new StringBuilder();
@@ -46,11 +46,11 @@ namespace DBUtility.WEBEditionName
             textbuilder.Append(StringResources.GetString(717420));
             textbuilder.Append(StringResources.GetString(717485));
             textbuilder.Append(StringResources.GetString(717542));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(textbuilder));
+            DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(textbuilder));
 
             //获取总行数
             string totalSql = StringResources.GetString(1970841) + strSqlWhere + StringResources.GetString(1971407);
-            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(totalSql);
+            count = DtHelper.GetWebSQLHelper(DBName).ExecuteSql(totalSql);
 
             string[] strArrs = new string[IntConstants.Get(104872)];
             strArrs[IntConstants.Get(104876)] = StringResources.GetString(718457);
@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
             strArrs[IntConstants.Get(104892)] = StringResources.GetString(718730);
             string strsql = string.Concat(strArrs);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strsql).Tables[IntConstants.Get(104896)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(strsql).Tables[IntConstants.Get(104896)];
         }
 
         public override DataTable GetAttendanceStatLat(string employeeid, string btypeid, string starttime, string DBName)
@@ -94,14 +94,14 @@ namespace DBUtility.WEBEditionName
             }
             textbuilder.Append(StringResources.GetString(1972059));
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(textbuilder)).Tables[IntConstants.Get(104916)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(textbuilder)).Tables[IntConstants.Get(104916)];
         }
 
         public override string ifdatecount(string weeks, string DBName)
         {
             string lsSql = "";
             string lsSql2 = StringResources.GetString(720258) + EscapeSqlLiteral(weeks) + StringResources.GetString(695483);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(lsSql2).Tables[IntConstants.Get(105048)];
+            DataTable dt = DtHelper.GetWebSQLHelper(DBName).Query(lsSql2).Tables[IntConstants.Get(105048)];
             if (dt.Rows.Count > IntConstants.Get(105052))
             {
                 for (int i = IntConstants.Get(105056); i < dt.Rows.Count; i += IntConstants.Get(105060))
@@ -118,7 +118,7 @@ namespace DBUtility.WEBEditionName
         {
             bool ifjia = IntConstants.Get(105068) != 0;
             string strsql = StringResources.GetString(695341) + EscapeSqlLiteral(weeks) + StringResources.GetString(720443);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strsql).Tables[IntConstants.Get(105072)];
+            DataTable dt = DtHelper.GetWebSQLHelper(DBName).Query(strsql).Tables[IntConstants.Get(105072)];
             if (dt.Rows.Count > IntConstants.Get(105076))
             {
                 if (Convert.ToString(dt.Rows[IntConstants.Get(105080)][IntConstants.Get(105084)]) == StringResources.GetString(22585))
@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetUserDataTable(string DBName)
         {
             string strsql = StringResources.GetString(720476);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strsql).Tables[IntConstants.Get(105096)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(strsql).Tables[IntConstants.Get(105096)];
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace DBUtility.WEBEditionName
             else
                 ChkWhere = StringResources.GetString(720956);
             string SearchSql = string.Format(StringResources.GetString(723962), strWhere) + ChkWhere;
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(SearchSql).Tables[IntConstants.Get(105120)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(SearchSql).Tables[IntConstants.Get(105120)];
         }
     }
 }

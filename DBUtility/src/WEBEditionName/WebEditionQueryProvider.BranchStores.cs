@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
 
             strSQL = strSQL + StringResources.GetString(679543) + EscapeSqlValue(parid) + StringResources.GetString(64606);
 
-            return System.Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strSQL));
+            return System.Convert.ToInt32(DtHelper.GetWebSQLHelper(DBName).GetSingle(strSQL));
         }
 
         // 获取任务所属的机构信息
@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName
 
             string strSQL = string.Format(string.Concat(dict), new object[IntConstants.Get(103252)]);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSQL).Tables[IntConstants.Get(103256)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(strSQL).Tables[IntConstants.Get(103256)];
         }
 
         // 获取任务所属的机构信息条数
@@ -99,7 +99,7 @@ namespace DBUtility.WEBEditionName
 
             strSQL = strSQL + StringResources.GetString(680304) + wsql + StringResources.GetString(35630);
 
-            return System.Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strSQL));
+            return System.Convert.ToInt32(DtHelper.GetWebSQLHelper(DBName).GetSingle(strSQL));
         }
 
         // 这是获取当前登陆用户能管理的机构信息
@@ -118,7 +118,7 @@ namespace DBUtility.WEBEditionName
 
             string strSQL = string.Concat(dict);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSQL).Tables[IntConstants.Get(103300)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(strSQL).Tables[IntConstants.Get(103300)];
         }
 
         // 这是获取当前登陆用户能管理的机构信息条数
@@ -139,7 +139,7 @@ namespace DBUtility.WEBEditionName
 
             strSQL = strSQL + StringResources.GetString(680767) + EscapeSqlValue(parid) + StringResources.GetString(64606);
 
-            return System.Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strSQL));
+            return System.Convert.ToInt32(DtHelper.GetWebSQLHelper(DBName).GetSingle(strSQL));
         }
 
         /// 获取机构所属的发起人信息
@@ -160,7 +160,7 @@ namespace DBUtility.WEBEditionName
 
             string sql = StringResources.GetString(1969468) + strWhere;
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(103360)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(103360)];
         }
 
 #if false // repeat of WebEditionQueryProvider.VisitDataAndCarLoad.cs (EscapeSqlValue): the copy there is built

@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName
     {
         public override DataTable GetCarLoadSourceBillLoading(Model.Web_Query.Query_CarLoadSourceBillLoading csbl,int page,int pageSize, ref int count,string DBName,string dispatchBillType)
         {
-           DataTable tDt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(1562962)).Tables[IntConstants.Get(84040)];
+           DataTable tDt = DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(1562962)).Tables[IntConstants.Get(84040)];
            string mWhereString = "";
            int bothSet = string.IsNullOrEmpty(csbl.BeginDate) ? IntConstants.Get(84048) : ((string.IsNullOrEmpty(csbl.EndDate) ? 1 : 0) == IntConstants.Get(84044) ? 1 : 0);
            if(bothSet != 0)
@@ -122,12 +122,12 @@ namespace DBUtility.WEBEditionName
            pageParts[IntConstants.Get(84220)] = rowNumber.ToString();
            string pagedSql = string.Concat(pageParts);
 
-           count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sQl).Tables[IntConstants.Get(84224)].Rows.Count;
-           return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(pagedSql).Tables[IntConstants.Get(84228)];
+           count = DtHelper.GetWebSQLHelper(DBName).Query(sQl).Tables[IntConstants.Get(84224)].Rows.Count;
+           return DtHelper.GetWebSQLHelper(DBName).Query(pagedSql).Tables[IntConstants.Get(84228)];
         }
         public override int UpdateBtypeAddress(string address, string btypeid,string DBName)
         {
-            DbHelperSQL db = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL db = DtHelper.GetWebSQLHelper(DBName);
             string[] sqlParts = new string[IntConstants.Get(84232)];
             sqlParts[IntConstants.Get(84236)] = StringResources.GetString(230894);
             sqlParts[IntConstants.Get(84240)] = EscapeSqlLiteral(address);
@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
                 storeprocedure = StringResources.GetString(230997);
             }
             SqlParameter param = new SqlParameter(StringResources.GetString(231205), id);
-            DbHelperSQL db = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL db = DtHelper.GetWebSQLHelper(DBName);
             SqlParameter[] parameters = new SqlParameter[IntConstants.Get(84256)];
             parameters[IntConstants.Get(84260)] = param;
             return db.Query(storeprocedure, parameters).Tables[IntConstants.Get(84264)];
@@ -154,11 +154,11 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetTodayBillTotalWithMap(string btypeid,string DBName)
         {
             string tempSql = SingleArgFormatter.Format(StringResources.GetString(1572880), EscapeSqlLiteral(btypeid));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(tempSql).Tables[IntConstants.Get(84268)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(tempSql).Tables[IntConstants.Get(84268)];
         }
         public override DataTable GetCustomerInfoWithMap(string btypeid,string DBName)
         {
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(1576460) + EscapeSqlLiteral(btypeid) + StringResources.GetString(28787)).Tables[IntConstants.Get(84272)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(1576460) + EscapeSqlLiteral(btypeid) + StringResources.GetString(28787)).Tables[IntConstants.Get(84272)];
         }
     }
 

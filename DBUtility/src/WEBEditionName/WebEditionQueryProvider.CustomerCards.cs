@@ -27,10 +27,10 @@ namespace DBUtility.WEBEditionName
             }
 
             string cdn = string.Concat("WHERE 1=1  ", condition);
-            DataTable dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(cdn).Tables[0];
+            DataTable dt = DtHelper.GetWebSQLHelper(DBName).Query(cdn).Tables[0];
             count = Convert.ToInt32(dt.Rows[0][0].ToString());
             string sqlstr = string.Format("{2} limit {0},{1} ", (page - 1) * pageSize, pageSize, cdn);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlstr).Tables[0];
+            return DtHelper.GetWebSQLHelper(DBName).Query(sqlstr).Tables[0];
         }
 
         public override DataTable GetCustomerCard(string begindate, string enddate, string btypeid, string loginid, int pageSize, int page, ref int count, string DBName)
@@ -76,14 +76,14 @@ namespace DBUtility.WEBEditionName
             StringBuilder strBuilder = new StringBuilder();
             string sqlCol = "default";
             string sqlTableName = "ztm_custommembercardstat";
-            sqlCol = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingleString(sqlTableName, 0);
+            sqlCol = DtHelper.GetWebSQLHelper(DBName).GetSingleString(sqlTableName, 0);
             int result;
             bool isRefresh;
             if (sqlCol.Equals("default"))
             {
                 strBuilder = new StringBuilder();
                 strBuilder.Append("CREATE TABLE `ztm_custommembercardstat` ( `MemberCardId` varchar(32) NOT NULL DEFAULT '', `MemberCardName` varchar(30) NOT NULL DEFAULT '' COMMENT '会员卡名称', PRIMARY KEY (`MemberCardId`)) ENGINE=InnoDB DEFAULT CHARSET=utf8;");
-                isRefresh = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strBuilder.ToString()) > 0;
+                isRefresh = DtHelper.GetWebSQLHelper(DBName).ExecuteSql(strBuilder.ToString()) > 0;
             }
 
             strBuilder = new StringBuilder();
@@ -93,11 +93,11 @@ namespace DBUtility.WEBEditionName
             StringBuilder sysDate = strBuilder.Append(" and column_name!='FullName'");
             StringBuilder sysTime = strBuilder.Append(" and column_name!='TableName'");
 
-            result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strBuilder.ToString());
+            result = DtHelper.GetWebSQLHelper(DBName).ExecuteSql(strBuilder.ToString());
             string sqlstr = string.Concat("insert into ztm_custommembercardstat (`MemberCardId`, `MemberCardName`) ", contion);
-            result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sqlstr);
+            result = DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sqlstr);
             string method2 = " pk = ztm_custommembercardstat  ";
-            dtTitle = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(method2).Tables[0];
+            dtTitle = DtHelper.GetWebSQLHelper(DBName).Query(method2).Tables[0];
             strBuilder = new StringBuilder();
             StringBuilder table = strBuilder.Append("SELECT ");
             StringBuilder number = strBuilder.Append("MemberCardId,MemberCardName");
@@ -105,7 +105,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder seriaNo = strBuilder.Append(" from ");
             StringBuilder name = strBuilder.Append("ztm_custommembercardstat");
             StringBuilder tablebillNumber = strBuilder.Append(" group by 1");
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strBuilder.ToString()).Tables[0];
+            return DtHelper.GetWebSQLHelper(DBName).Query(strBuilder.ToString()).Tables[0];
         }
 
         public override DataTable GetDetails(string billnumberid, string DBName)
@@ -134,13 +134,13 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetTableSet(string DBName)
         {
             string method = "SELECT TablesNum,TablesName,Sort from bms_TablesSet where visibility=1 and Hide=0 ORDER BY Sort+0 ASC";
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(method).Tables[0];
+            return DtHelper.GetWebSQLHelper(DBName).Query(method).Tables[0];
         }
 
         public override DataTable GetTableSetAll(string DbName)
         {
             string method = "SELECT TablesNum,TablesName,Sort from bms_TablesSet where visibility=1 ORDER BY Sort+0 ASC";
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(method).Tables[0];
+            return DtHelper.GetWebSQLHelper(DbName).Query(method).Tables[0];
         }
 
         public override bool TabSetMove(string Num, string Sort, string Numon, string Sorton, string DBName)
@@ -149,7 +149,7 @@ namespace DBUtility.WEBEditionName
             {
                 string sqlstr = string.Format(@"  UPDATE bms_TablesSet SET Sort='{0}' WHERE TablesNum='{1}' ;", (int.Parse(Sort) - 1), EscapeSql(Num));
                 sqlstr = string.Concat(sqlstr, string.Format(@"  UPDATE bms_TablesSet SET Sort='{0}' WHERE TablesNum='{1}' ;", (int.Parse(Sorton) + 1), EscapeSql(Numon)));
-                return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sqlstr) > 0;
+                return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sqlstr) > 0;
             }
             else
             {
@@ -172,7 +172,7 @@ namespace DBUtility.WEBEditionName
             s[3] = EscapeSql(whereType);
             s[4] = "'); ";
             string sqlstr = string.Concat(s);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlstr).Tables[0];
+            return DtHelper.GetWebSQLHelper(DBName).Query(sqlstr).Tables[0];
         }
     }
 }

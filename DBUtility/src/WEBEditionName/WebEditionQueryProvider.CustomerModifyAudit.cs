@@ -62,13 +62,13 @@ namespace DBUtility.WEBEditionName
 			strSql.Append(StringResources.GetString(1917755));
 			strSql.Append(StringResources.GetString(589658));
 			strSql.Append(StringResources.GetString(1918275) + strWhere + StringResources.GetString(590335));
-			result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(strSql)).Tables[IntConstants.Get(101560)];
+			result = DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(strSql)).Tables[IntConstants.Get(101560)];
 			return result;
 		}
 		public override int DeleteModifyBtype(string id, string DBName)
 		{
 			string sql = string.Format(StringResources.GetString(591136), id);
-			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
+			return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql);
 		}
 		public override DataTable GetUpdateCustomerImage(string id, string DBName)
 		{
@@ -82,7 +82,7 @@ namespace DBUtility.WEBEditionName
 			valueList[IntConstants.Get(101588)] = id;
 			valueList[IntConstants.Get(101592)] = StringResources.GetString(18361);
 			string strSql = string.Concat(valueList);
-			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql).Tables[IntConstants.Get(101596)];
+			return DtHelper.GetWebSQLHelper(DBName).Query(strSql).Tables[IntConstants.Get(101596)];
 		}
 		public override DataTable UpdateBtypeModify(string typeid, string DBName)
 		{
@@ -99,7 +99,7 @@ namespace DBUtility.WEBEditionName
 			strSql.Append(StringResources.GetString(593387));
 			strSql.Append(StringResources.GetString(593502));
 			strSql.Append(StringResources.GetString(593615) + EscapeSql(typeid) + StringResources.GetString(18361));
-			result = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(strSql)).Tables[IntConstants.Get(101600)];
+			result = DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(strSql)).Tables[IntConstants.Get(101600)];
 			return result;
 		}
 		public override int SaveModifyBtype(string typeid, string newPerson, string newTel, string newPhone, string newAddress, string btypeName, string btypeClass, string btypeArea, string Etypeid, string VisitDay, string ARCredit, string DBName)
@@ -129,17 +129,17 @@ namespace DBUtility.WEBEditionName
 				}
 			}
 			string sql = string.Format(strSql, values);
-			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
+			return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql);
 		}
 		public override DataTable GetLoginUserList(string DbName)
 		{
 			string strSql = StringResources.GetString(1921335);
-			return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(101656)];
+			return DtHelper.GetWebSQLHelper(DbName).Query(strSql).Tables[IntConstants.Get(101656)];
 		}
 		public override DataTable GetAllLinesTemplateForSelect(string DbName, string loginUser)
 		{
 			string strSql = StringResources.GetString(594352) + EscapeSql(loginUser) + StringResources.GetString(18361);
-			return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(strSql).Tables[IntConstants.Get(101660)];
+			return DtHelper.GetWebSQLHelper(DbName).Query(strSql).Tables[IntConstants.Get(101660)];
 		}
 		public override DataTable GetcustomerSelect(string selType, string nameORcode, int pagesize, int page, string parid, string DBName)
 		{
@@ -188,7 +188,7 @@ namespace DBUtility.WEBEditionName
 			num = page + pagesize;
 			eid[fetchIndex] = num.ToString();
 			string strSql = string.Concat(eid);
-			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql).Tables[IntConstants.Get(101700)];
+			return DtHelper.GetWebSQLHelper(DBName).Query(strSql).Tables[IntConstants.Get(101700)];
 		}
 	}
 }

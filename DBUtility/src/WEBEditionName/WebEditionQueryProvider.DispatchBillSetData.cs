@@ -144,7 +144,7 @@ namespace DBUtility.WEBEditionName
 
             // A single call returns a set with more than one table. Both the rows and the total
             // are read from this one result, so the query template must keep its table order.
-            DataSet resultSet = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(searchSql, parameters);
+            DataSet resultSet = Holders.DtHelper.GetWebSQLHelper(DBName).Query(searchSql, parameters);
             DataTable dt = resultSet.Tables[Holders.IntConstants.Get(117816)];
 
             // Total is read from a different table of the same result than the returned rows.

@@ -13,9 +13,9 @@ namespace DBUtility.WEBEditionName
             {
                 carLoadBillID = EscapeSqlLiteral(carLoadBillID);
                 string detailsSelectSql = StringResources.GetString(1019306) + carLoadBillID + StringResources.GetString(1020480);
-                DataTable detailData = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(detailsSelectSql).Tables[IntConstants.Get(115064)];
+                DataTable detailData = DtHelper.GetWebSQLHelper(DBName).Query(detailsSelectSql).Tables[IntConstants.Get(115064)];
                 string expenseSelectSql = string.Format(StringResources.GetString(1020555), carLoadBillID);
-                DataTable expenseData = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(expenseSelectSql).Tables[IntConstants.Get(115068)];
+                DataTable expenseData = DtHelper.GetWebSQLHelper(DBName).Query(expenseSelectSql).Tables[IntConstants.Get(115068)];
 
                 string firstValue = string.IsNullOrEmpty(Convert.ToString(expenseData.Rows[IntConstants.Get(115072)][StringResources.GetString(1021591)]))
                     ? ""
@@ -144,11 +144,11 @@ namespace DBUtility.WEBEditionName
 
                 if ((string.IsNullOrEmpty(mainUpdateSql) ? 1 : 0) == IntConstants.Get(115344))
                 {
-                    new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(mainUpdateSql);
+                    DtHelper.GetWebSQLHelper(DBName).ExecuteSql(mainUpdateSql);
                 }
                 if ((string.IsNullOrEmpty(expenseUpdateSql) ? 1 : 0) == IntConstants.Get(115348))
                 {
-                    new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(expenseUpdateSql);
+                    DtHelper.GetWebSQLHelper(DBName).ExecuteSql(expenseUpdateSql);
                 }
             }
             else
@@ -156,7 +156,7 @@ namespace DBUtility.WEBEditionName
                 billID = EscapeSqlLiteral(billID);
                 billType = EscapeSqlLiteral(billType);
                 string sql = string.Format(StringResources.GetString(1023373), billID, billType);
-                DataTable table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(115352)];
+                DataTable table = DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(115352)];
                 string resolvedTemplate = "";
                 if (table.Rows.Count > IntConstants.Get(115356))
                 {
@@ -167,7 +167,7 @@ namespace DBUtility.WEBEditionName
 
                 if (table.Rows.Count == 0) return;
                 sql = SingleArgFormatter.Format(StringResources.GetString(1024116), Convert.ToString(table.Rows[IntConstants.Get(115368)][StringResources.GetString(1025018)]));
-                table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sql).Tables[IntConstants.Get(115372)];
+                table = DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(115372)];
                 string firstValue = Convert.ToString(table.Rows[IntConstants.Get(115376)][StringResources.GetString(1021591)]);
                 string secondValue = Convert.ToString(table.Rows[IntConstants.Get(115380)][StringResources.GetString(1021630)]);
                 string thirdValue = Convert.ToString(table.Rows[IntConstants.Get(115384)][StringResources.GetString(1021645)]);
@@ -177,7 +177,7 @@ namespace DBUtility.WEBEditionName
                 string mainUpdateSql = "";
 
                 categorySql = StringResources.GetString(1025045) + billType + StringResources.GetString(1025201);
-                table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(categorySql).Tables[IntConstants.Get(115392)];
+                table = DtHelper.GetWebSQLHelper(DBName).Query(categorySql).Tables[IntConstants.Get(115392)];
                 if (table.Rows.Count > IntConstants.Get(115396))
                 {
                     if ((string.IsNullOrEmpty(Convert.ToString(table.Rows[IntConstants.Get(115400)][StringResources.GetString(1021670)])) ? 1 : 0) == IntConstants.Get(115404))
@@ -205,7 +205,7 @@ namespace DBUtility.WEBEditionName
                 }
 
                 categorySql = StringResources.GetString(1025045) + billType + StringResources.GetString(1025544);
-                table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(categorySql).Tables[IntConstants.Get(115496)];
+                table = DtHelper.GetWebSQLHelper(DBName).Query(categorySql).Tables[IntConstants.Get(115496)];
                 if (table.Rows.Count > IntConstants.Get(115500))
                 {
                     if ((string.IsNullOrEmpty(Convert.ToString(table.Rows[IntConstants.Get(115504)][StringResources.GetString(1021670)])) ? 1 : 0) == IntConstants.Get(115508))
@@ -233,7 +233,7 @@ namespace DBUtility.WEBEditionName
                 }
 
                 categorySql = StringResources.GetString(1025045) + billType + StringResources.GetString(1025605);
-                table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(categorySql).Tables[IntConstants.Get(115600)];
+                table = DtHelper.GetWebSQLHelper(DBName).Query(categorySql).Tables[IntConstants.Get(115600)];
                 if (table.Rows.Count > IntConstants.Get(115604))
                 {
                     if ((string.IsNullOrEmpty(Convert.ToString(table.Rows[IntConstants.Get(115608)][StringResources.GetString(1021670)])) ? 1 : 0) == IntConstants.Get(115612))
@@ -261,7 +261,7 @@ namespace DBUtility.WEBEditionName
                 }
 
                 categorySql = StringResources.GetString(1025045) + billType + StringResources.GetString(1025668);
-                table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(categorySql).Tables[IntConstants.Get(115704)];
+                table = DtHelper.GetWebSQLHelper(DBName).Query(categorySql).Tables[IntConstants.Get(115704)];
                 if (table.Rows.Count > IntConstants.Get(115708))
                 {
                     if ((string.IsNullOrEmpty(Convert.ToString(table.Rows[IntConstants.Get(115712)][StringResources.GetString(1021670)])) ? 1 : 0) == IntConstants.Get(115716))
@@ -289,7 +289,7 @@ namespace DBUtility.WEBEditionName
                 }
 
                 categorySql = StringResources.GetString(1025045) + billType + StringResources.GetString(1026025);
-                table = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(categorySql).Tables[IntConstants.Get(115808)];
+                table = DtHelper.GetWebSQLHelper(DBName).Query(categorySql).Tables[IntConstants.Get(115808)];
                 if (table.Rows.Count > IntConstants.Get(115812))
                 {
                     if ((string.IsNullOrEmpty(Convert.ToString(table.Rows[IntConstants.Get(115816)][StringResources.GetString(1021670)])) ? 1 : 0) == IntConstants.Get(115820))
@@ -318,9 +318,9 @@ namespace DBUtility.WEBEditionName
 
                 if ((string.IsNullOrEmpty(mainUpdateSql) ? 1 : 0) == IntConstants.Get(115912))
                 {
-                    new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(mainUpdateSql);
+                    DtHelper.GetWebSQLHelper(DBName).ExecuteSql(mainUpdateSql);
                 }
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sql);
+                DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sql);
             }
         }
     }

@@ -29,17 +29,17 @@ namespace DBUtility.WEBEditionName
 			expr_151[expr_15F] = datetime.ToString(StringResources.GetString(64649));
 			array2[IntConstants.Get(106252)] = StringResources.GetString(64606);
 			item = string.Concat(array2);
-			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(item);
+			return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(item);
 		}
 		public override DataTable GetHolidayList(string aType, string teamid, string DBName)
 		{
 			string text = StringResources.GetString(1979308) + EscapeSqlText(teamid) + StringResources.GetString(18361);
-			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(text).Tables[IntConstants.Get(106256)];
+			return DtHelper.GetWebSQLHelper(DBName).Query(text).Tables[IntConstants.Get(106256)];
 		}
 		public override int DelHolidayData(string num, string DBName)
 		{
 			string item = StringResources.GetString(748186) + EscapeSqlText(num) + StringResources.GetString(28787);
-			return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(item);
+			return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(item);
 		}
 #if false // repeat of WebEditionQueryProvider.CustomerInfoLocation.cs (EscapeSqlText): the copy there is built
 		private static string EscapeSqlText(string value)

@@ -41,15 +41,15 @@ namespace DBUtility.WEBEditionName
 
             // The upload rows are read before the statements below run, so they reflect the state
             // before this refresh.
-            DataTable upimageinteTb = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(upimageinteid).Tables[0];
+            DataTable upimageinteTb = DtHelper.GetWebSQLHelper(DbName).Query(upimageinteid).Tables[0];
             StringBuilder builder = new StringBuilder();
             string checkSql = StringResources.GetString(877693);
-            string flag = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).GetSingleString(checkSql, 0);
+            string flag = DtHelper.GetWebSQLHelper(DbName).GetSingleString(checkSql, 0);
             if (flag.Equals(StringResources.GetString(22588)))
             {
                 builder = new StringBuilder();
                 builder.Append(StringResources.GetString(877827));
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(builder.ToString());
+                DtHelper.GetWebSQLHelper(DbName).ExecuteSql(builder.ToString());
             }
             builder = new StringBuilder();
             builder.Append(StringResources.GetString(877896));
@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName
             builder.Append(StringResources.GetString(878291));
             builder.Append(StringResources.GetString(878346));
             builder.Append(StringResources.GetString(878401));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(builder.ToString());
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(builder.ToString());
             builder = new StringBuilder();
             // Skipping an empty table avoids sending an empty batch.
             if (upimageinteTb.Rows.Count > 0)
@@ -98,14 +98,14 @@ namespace DBUtility.WEBEditionName
                     values[20] = StringResources.GetString(64606);
                     builder.Append(string.Concat(values));
                 }
-                new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(builder.ToString());
+                DtHelper.GetWebSQLHelper(DbName).ExecuteSql(builder.ToString());
             }
             builder = new StringBuilder();
             builder.Append(StringResources.GetString(880459));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(builder.ToString());
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(builder.ToString());
             builder = new StringBuilder();
             builder.Append(StringResources.GetString(879261));
-            DataTable imageTb = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(builder.ToString()).Tables[0];
+            DataTable imageTb = DtHelper.GetWebSQLHelper(DbName).Query(builder.ToString()).Tables[0];
             List<Belrator_UpimageModel> _listString = new List<Belrator_UpimageModel>();
             if (imageTb != null && imageTb.Rows.Count > 0)
             {
@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
                         // One extra query runs per returned image. The value is escaped because it
                         // is concatenated into the SQL.
                         string detailSql = StringResources.GetString(879392) + EscapeSqlLiteral(imageTb.Rows[i][StringResources.GetString(878721)].ToString()) + StringResources.GetString(879497);
-                        DataTable detailTb = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(detailSql).Tables[0];
+                        DataTable detailTb = DtHelper.GetWebSQLHelper(DbName).Query(detailSql).Tables[0];
                         List<Belrator_UpimageDetaModel> details = new List<Belrator_UpimageDetaModel>();
                         Belrator_UpimageDetaModel detail = null;
                         if (detailTb != null && detailTb.Rows.Count > 0)
@@ -151,7 +151,7 @@ namespace DBUtility.WEBEditionName
             }
             builder = new StringBuilder();
             builder.Append(StringResources.GetString(877827));
-            new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(builder.ToString());
+            DtHelper.GetWebSQLHelper(DbName).ExecuteSql(builder.ToString());
             return _listString;
         }
 

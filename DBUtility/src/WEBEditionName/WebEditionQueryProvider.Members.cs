@@ -192,18 +192,18 @@ namespace DBUtility.WEBEditionName
             queerys.Append(StringResources.GetString(686181));
             queerys.Append(StringResources.GetString(686353) + xbWhere);
             StringBuilderFormatAppender.AppendFormat(queerys, StringResources.GetString(686394), monthStr, wherePerson);
-            personList = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(queerys)).Tables[IntConstants.Get(200904)];
+            personList = DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(queerys)).Tables[IntConstants.Get(200904)];
             returnDt = this.GetCrossTable(personList, StringResources.GetString(692524), StringResources.GetString(692545), StringResources.GetString(692554));
 
             StringBuilder queryBuilder = new StringBuilder();
             string dt_Attt = StringResources.GetString(692565);
-            string dt_Att = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingleString(dt_Attt, IntConstants.Get(200908));
+            string dt_Att = DtHelper.GetWebSQLHelper(DBName).GetSingleString(dt_Attt, IntConstants.Get(200908));
 
             if (dt_Att == StringResources.GetString(22588))
             {
                 queryBuilder = new StringBuilder();
                 queryBuilder.Append(StringResources.GetString(692705));
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(queryBuilder));
+                DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(queryBuilder));
             }
             queryBuilder = new StringBuilder();
             queryBuilder.Append(StringResources.GetString(692780));
@@ -220,7 +220,7 @@ namespace DBUtility.WEBEditionName
             queryBuilder.Append(StringResources.GetString(693267));
             queryBuilder.Append(StringResources.GetString(693326));
             queryBuilder.Append(StringResources.GetString(693383));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(queryBuilder));
+            DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(queryBuilder));
 
             int i = IntConstants.Get(200952);
             while (i < returnDt.Rows.Count)
@@ -552,13 +552,13 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.Get(201716)] = StringResources.GetString(222094);
                         queryBuilder.Append(string.Concat(totals));
                     }
-                    new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(queryBuilder));
+                    DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(queryBuilder));
                 }
                 i += IntConstants.Get(201732);
             }
             int dbType = this.GetWorkDay(DBName);
             string bgtw = StringResources.GetString(694782);
-            reday = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(bgtw).Tables[IntConstants.Get(201736)];
+            reday = DtHelper.GetWebSQLHelper(DBName).Query(bgtw).Tables[IntConstants.Get(201736)];
             count = reday.Rows.Count;
             string[] pageParts = new string[IntConstants.Get(201740)];
             pageParts[IntConstants.Get(201744)] = StringResources.GetString(694887);
@@ -569,10 +569,10 @@ namespace DBUtility.WEBEditionName
             pageParts[IntConstants.Get(201764)] = page.ToString();
             pageParts[IntConstants.Get(201768)] = StringResources.GetString(695236);
             bgtw = string.Concat(pageParts);
-            reday = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(bgtw).Tables[IntConstants.Get(201772)];
+            reday = DtHelper.GetWebSQLHelper(DBName).Query(bgtw).Tables[IntConstants.Get(201772)];
             queryBuilder = new StringBuilder();
             queryBuilder.Append(StringResources.GetString(692705));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(queryBuilder));
+            DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(queryBuilder));
             return reday;
         }
 
@@ -604,7 +604,7 @@ namespace DBUtility.WEBEditionName
          public override bool ImportPeriodPromotionData(string billCode,string staDate, string endDate1, string btypeids, string LoginId, string DBName)
         {
             string sqlTop98 = string.Format(StringResources.GetString(2541279), endDate1, staDate);
-            DataTable dtTop98 = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(sqlTop98).Tables[0];
+            DataTable dtTop98 = DtHelper.GetWebSQLHelper(DBName).Query(sqlTop98).Tables[0];
             string sv1 = string.Empty;
             string sv2 = string.Empty;
             string sv3 = string.Empty;
@@ -644,7 +644,7 @@ namespace DBUtility.WEBEditionName
                         DateTime.Now
                     });
                     sv1 = string.Concat(new string[] { sv1, StringResources.GetString(767710), sv5, StringResources.GetString(64599), DateTime.Now.ToShortDateString(), StringResources.GetString(767852) });
-                    int inserted = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(sv1);
+                    int inserted = DtHelper.GetWebSQLHelper(DBName).ExecuteSql(sv1);
                     string conditionId = dtTop98.Rows[k][StringResources.GetString(31146)].ToString();
                     string conditionType = dtTop98.Rows[k][StringResources.GetString(767861)].ToString();
                     string conditionOption = dtTop98.Rows[k][StringResources.GetString(767886)].ToString();

@@ -35,7 +35,7 @@ namespace DBUtility.WEBEditionName
                 StrSql = StrSql + StringResources.GetString(1129289) + UserID.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(1129473);
             }
             string Sql = string.Format(StringResources.GetString(2181545), StrSql);
-            total = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(Sql);
+            total = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(Sql);
             string cus = StringResources.GetString(2182145);
 
             Object[] doc = new object[IntConstants.Get(116736)];
@@ -44,7 +44,7 @@ namespace DBUtility.WEBEditionName
             doc[IntConstants.Get(116748)] = (page - IntConstants.Get(116752)) * pageSize;
             doc[IntConstants.Get(116756)] = EditionName;
             Sql = string.Format(cus, doc);
-            DataTable resultDataTable = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Sql).Tables[IntConstants.Get(116760)];
+            DataTable resultDataTable = DtHelper.GetWebSQLHelper(DBName).Query(Sql).Tables[IntConstants.Get(116760)];
             return resultDataTable;
         }
 
@@ -90,12 +90,12 @@ namespace DBUtility.WEBEditionName
             }
 
             string Sql = string.Format(StringResources.GetString(1133415), StrSql);
-            total = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(Sql);
+            total = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(Sql);
             Sql = string.Format(StringResources.GetString(1134617), StrSql);
-            dtSum = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Sql).Tables[IntConstants.Get(116816)];
+            dtSum = DtHelper.GetWebSQLHelper(DBName).Query(Sql).Tables[IntConstants.Get(116816)];
 
             Sql = string.Format(StringResources.GetString(2184999), StrSql, pageSize, (page - IntConstants.Get(116820)) * pageSize);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Sql).Tables[IntConstants.Get(116824)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(Sql).Tables[IntConstants.Get(116824)];
         }
 
 
@@ -180,9 +180,9 @@ namespace DBUtility.WEBEditionName
             }
             strwhere = SingleArgFormatter.Apply(StringResources.GetString(1171505), model.ParID.Replace(StringResources.GetString(18350), StringResources.GetString(64599)));
             Sql = string.Format(StringResources.GetString(2200765), model.ParID.Replace(StringResources.GetString(18350), StringResources.GetString(64599)), model.PageSize, (model.Page - IntConstants.Get(116996)) * model.PageSize);
-            Total = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strwhere);
+            Total = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(strwhere);
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Sql).Tables[IntConstants.Get(117000)];
+            return DtHelper.GetWebSQLHelper(DBName).Query(Sql).Tables[IntConstants.Get(117000)];
         }
 
         public override string BoolKHTPtypeHaveSon(string ParID, string From, string DBName)
@@ -197,7 +197,7 @@ namespace DBUtility.WEBEditionName
             {
                 strWhere = SingleArgFormatter.Apply(StringResources.GetString(1186088), (ParID ?? "").Replace(StringResources.GetString(18350), StringResources.GetString(64599)));
             }
-            int count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strWhere);
+            int count = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(strWhere);
             if (count > IntConstants.Get(117032))
             {
                 result = StringResources.GetString(22588);

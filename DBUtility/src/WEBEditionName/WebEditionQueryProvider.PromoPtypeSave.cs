@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName
         public bool CreatePromoPtype(string DBName) 
         {
             string sql_exists = StringResources.GetString(785718);
-            string exists = ObjectTextFormatter.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql_exists));
+            string exists = ObjectTextFormatter.Format(DtHelper.GetWebSQLHelper(DBName).GetSingle(sql_exists));
             if (exists == StringResources.GetString(22588)) 
             {
                 return IntConstants.Get(107596) != 0;
@@ -32,7 +32,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append(StringResources.GetString(771199));
             strSql.Append(StringResources.GetString(771294));
             strSql.Append(StringResources.GetString(771444));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(strSql));
+            DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(strSql));
 
             return IntConstants.Get(107600) != 0;
         }
@@ -58,15 +58,15 @@ namespace DBUtility.WEBEditionName
             args[IntConstants.Get(107768)] = TypeUseruuID;
             string strSql = string.Format(format, args);
             string sql_tmp = string.Format(StringResources.GetString(789988), billNid, BillType, TypeUseruuID);
-            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql_tmp);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql).Tables[IntConstants.Get(107772)];
+            count = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(sql_tmp);
+            return DtHelper.GetWebSQLHelper(DBName).Query(strSql).Tables[IntConstants.Get(107772)];
 
         }
 
         public bool CreatePromoEtype(string DBName) 
         {
             string sql_exists = StringResources.GetString(790582);
-            string exists = ObjectTextFormatter.Format(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql_exists));
+            string exists = ObjectTextFormatter.Format(DtHelper.GetWebSQLHelper(DBName).GetSingle(sql_exists));
             if (exists == StringResources.GetString(22588)) 
             {
                 return IntConstants.Get(107776) != 0;
@@ -82,7 +82,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append(StringResources.GetString(771199));
             strSql.Append(StringResources.GetString(771294));
             strSql.Append(StringResources.GetString(771444));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(strSql));
+            DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(strSql));
 
             return IntConstants.Get(107780) != 0;
         }
@@ -107,8 +107,8 @@ namespace DBUtility.WEBEditionName
             string strSql = string.Format(format, args);
 
             string sql_tmp = string.Format(StringResources.GetString(1996518), billNid, BillType, TypeUseruuID);
-            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(sql_tmp);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql).Tables[IntConstants.Get(107880)];
+            count = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(sql_tmp);
+            return DtHelper.GetWebSQLHelper(DBName).Query(strSql).Tables[IntConstants.Get(107880)];
 
         }
 
@@ -163,27 +163,27 @@ namespace DBUtility.WEBEditionName
             }
 
 
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSql) > IntConstants.Get(107984);
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(strSql) > IntConstants.Get(107984);
 
         }
 
         public override bool BoolPtomoPtype(string billNumberId, string DBName, string billType, string TypeUseruuID)
         {
             string strSql = string.Format(StringResources.GetString(797527), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
-            return Convert.ToInt32(new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(strSql)) > IntConstants.Get(107988);
+            return Convert.ToInt32(DtHelper.GetWebSQLHelper(DBName).GetSingle(strSql)) > IntConstants.Get(107988);
         }
 
         public int SavePromoPtype(string billNumberId, string DBName, string billType, string TypeUseruuID)
         {
             string strSql = string.Format(StringResources.GetString(2000610), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
-            int intpromoptype = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSql);
+            int intpromoptype = DtHelper.GetWebSQLHelper(DBName).ExecuteSql(strSql);
             return intpromoptype;
         }
 
         public bool SavePromoStock(string billNumberId, string DBName, string billType, string TypeUseruuID)
         {
             string strSql = string.Format(StringResources.GetString(804790), EscapeSqlText(billNumberId), EscapeSqlText(billType), EscapeSqlText(TypeUseruuID));
-            new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(strSql);
+            DtHelper.GetWebSQLHelper(DBName).ExecuteSql(strSql);
 
             return IntConstants.Get(112216) != 0;
         }

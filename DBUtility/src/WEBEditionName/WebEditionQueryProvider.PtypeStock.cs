@@ -62,14 +62,14 @@ namespace DBUtility.WEBEditionName {
             // The initial text is replaced by the result of GetScalarText on the next statement.
             string scalarText = StringResources.GetString(28622);
             string scalarSql = StringResources.GetString(754266);
-            scalarText = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingleString(scalarSql, IntConstants.Get(106276));
+            scalarText = DtHelper.GetWebSQLHelper(DBName).GetSingleString(scalarSql, IntConstants.Get(106276));
             // The statement in stringBuilder28 runs only when the scalar result matches the
             // compared text. Nothing after this block depends on its outcome.
             if (scalarText == StringResources.GetString(22588)) {
                 stringBuilder28 = new StringBuilder();
                 stringBuilder28.Append(StringResources.GetString(754400));
                 bool flag =
-                    (new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(stringBuilder28)) >
+                    (DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(stringBuilder28)) >
                     IntConstants.Get(106280)
                     ? IntConstants.Get(106288)
                     : IntConstants.Get(106284)) != 0;
@@ -100,17 +100,17 @@ namespace DBUtility.WEBEditionName {
             // This statement runs before the stock select below, so the select sees any rows it
             // has changed.
             int num =
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(ObjectTextFormatter.Format(stringBuilder28));
+                DtHelper.GetWebSQLHelper(DBName).ExecuteSql(ObjectTextFormatter.Format(stringBuilder28));
             // The main query is the fixed prefix followed by everything appended to stringBuilder,
             // filters included.
             string stockSql = StringResources.GetString(755558) + ObjectTextFormatter.Format(stringBuilder);
             System.Data.DataSet dataSet =
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(stockSql);
+                DtHelper.GetWebSQLHelper(DBName).Query(stockSql);
             // This second select reads back the rows the count comes from. It must run after the
             // stock select above.
             string tabName = StringResources.GetString(756008);
             System.Data.DataTable result =
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(tabName).Tables[IntConstants.Get(106292)];
+                DtHelper.GetWebSQLHelper(DBName).Query(tabName).Tables[IntConstants.Get(106292)];
             // count is returned through the ref parameter. It is taken as text from one cell of
             // the count table and converted to int.
             count =
@@ -133,7 +133,7 @@ namespace DBUtility.WEBEditionName {
             // result is replaced by the requested page, and the count table is dropped. Callers
             // get only the page rows; the total is in count.
             result =
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(ObjectTextFormatter.Format(tabName)).Tables[IntConstants.Get(106328)];
+                DtHelper.GetWebSQLHelper(DBName).Query(ObjectTextFormatter.Format(tabName)).Tables[IntConstants.Get(106328)];
             return result;
         }
 
@@ -144,7 +144,7 @@ namespace DBUtility.WEBEditionName {
         public override System.Data.DataTable GetPtypeById(string typeId, string DBName) {
             string tabName = StringResources.GetString(1979869) + ((typeId ?? "").Replace("'", "''")) + StringResources.GetString(28787);
             return
-                new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(tabName).Tables[IntConstants.Get(106332)];
+                DtHelper.GetWebSQLHelper(DBName).Query(tabName).Tables[IntConstants.Get(106332)];
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace DBUtility.WEBEditionName {
         /// </summary>
         public override bool DelPtypeAlarmSetNull(string DBName) {
             string text = StringResources.GetString(757128);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(text) > IntConstants.Get(106336);
+            return DtHelper.GetWebSQLHelper(DBName).ExecuteSql(text) > IntConstants.Get(106336);
         }
     }
 }

@@ -61,7 +61,7 @@ namespace DBUtility.WEBEditionName
             {
                 zeroWhere = zeroWhere + StringResources.GetString(1929525);
             }
-            DbHelperSQL dbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL dbHelperSQL = Holders.DtHelper.GetWebSQLHelper(DBName);
             string str = StringResources.GetString(617418);
             object[] objs = new object[IntConstants.Get(102044)];
             objs[IntConstants.Get(102048)] = typeWhere;
@@ -70,7 +70,7 @@ namespace DBUtility.WEBEditionName
             objs[IntConstants.Get(102060)] = turnOverwhere;
             objs[IntConstants.Get(102064)] = zeroWhere;
             count = dbHelperSQL.Query(string.Format(string.Format(str, objs), new object[IntConstants.Get(102068)])).Tables[IntConstants.Get(102072)].Rows.Count;
-            DbHelperSQL dbHelperSQL1 = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL dbHelperSQL1 = Holders.DtHelper.GetWebSQLHelper(DBName);
             string str1 = StringResources.GetString(1929648);
             object[] objArray = new object[IntConstants.Get(102076)];
             objArray[IntConstants.Get(102080)] = pagesize;
@@ -103,7 +103,7 @@ namespace DBUtility.WEBEditionName
             strings[IntConstants.Get(102168)] = EscapeSqlLiteral(billid);
             strings[IntConstants.Get(102172)] = StringResources.GetString(518541);
             strSql.Append(string.Concat(strings));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).ExecuteSql(Convert.ToString(strSql));
+            return Holders.DtHelper.GetWebSQLHelper(DBName).ExecuteSql(Convert.ToString(strSql));
         }
 
         public override DataTable SelectCustomersByCusId(string billid, string customerid, string DBName)
@@ -116,7 +116,7 @@ namespace DBUtility.WEBEditionName
             strings[IntConstants.Get(102192)] = EscapeSqlLiteral(customerid);
             strings[IntConstants.Get(102196)] = StringResources.GetString(18361);
             strSql.Append(string.Concat(strings));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(strSql)).Tables[IntConstants.Get(102200)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(strSql)).Tables[IntConstants.Get(102200)];
         }
 
         public override DataTable GetTableBtypeLode(int page, int pagesize, ref int count, string @where, string DBName)
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
                 strWhere.Append(StringResources.GetString(635603) + (@where) + StringResources.GetString(160663));
             }
             string countSql = StringResources.GetString(635646) + Convert.ToString(strWhere);
-            count = (int)new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).GetSingle(countSql);
+            count = (int)Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(countSql);
             StringBuilder strSql = new StringBuilder();
             string[] strings = new string[IntConstants.Get(102208)];
             strings[IntConstants.Get(102212)] = StringResources.GetString(151751);
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
             strings[IntConstants.Get(102240)] = Convert.ToString(strWhere);
             strings[IntConstants.Get(102244)] = StringResources.GetString(636113);
             strSql.Append(string.Format(string.Concat(strings), new object[IntConstants.Get(102248)]));
-            return new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(Convert.ToString(strSql)).Tables[IntConstants.Get(102252)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(Convert.ToString(strSql)).Tables[IntConstants.Get(102252)];
         }
 
         public override DataTable GetCusByLodeList(string lodeid, string @where, string DBName)
@@ -150,7 +150,7 @@ namespace DBUtility.WEBEditionName
             {
                 rtn = StringResources.GetString(493849) + (@where) + StringResources.GetString(160663);
             }
-            DbHelperSQL dbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL dbHelperSQL = Holders.DtHelper.GetWebSQLHelper(DBName);
             string[] strings = new string[IntConstants.Get(102260)];
             strings[IntConstants.Get(102264)] = StringResources.GetString(636178);
             strings[IntConstants.Get(102268)] = EscapeSqlLiteral(lodeid);

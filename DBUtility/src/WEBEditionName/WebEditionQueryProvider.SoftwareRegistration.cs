@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
             string text2 = string.Concat(array);
             // The execution result is compared with a threshold and mapped to one of two
             // constants, so callers get a bool rather than a count.
-            return (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(text2) >= Holders.IntConstants.Get(105456) ? Holders.IntConstants.Get(105464) : Holders.IntConstants.Get(105460)) != 0;
+            return (Holders.DtHelper.GetWebSQLHelper(DbName).ExecuteSql(text2) >= Holders.IntConstants.Get(105456) ? Holders.IntConstants.Get(105464) : Holders.IntConstants.Get(105460)) != 0;
         }
 
         public override bool SaveRegSoftware(string Cusercode, string Company, string Sheng, string Shi, string RegisterType, string Person, string Tel, string Usercount, string Payfor, string banben, string id, string virtualname, string DbName)
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
             array[23] = text;
             array[24] = Holders.StringResources.GetString(214220);
             string text2 = string.Concat(array);
-            return (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(text2) >= Holders.IntConstants.Get(105576) ? Holders.IntConstants.Get(105584) : Holders.IntConstants.Get(105580)) != 0;
+            return (Holders.DtHelper.GetWebSQLHelper(DbName).ExecuteSql(text2) >= Holders.IntConstants.Get(105576) ? Holders.IntConstants.Get(105584) : Holders.IntConstants.Get(105580)) != 0;
         }
 
         public override DataTable GetRegisterIDIstop(string virtualname, string DbName)
@@ -113,7 +113,7 @@ namespace DBUtility.WEBEditionName
             // The site filter is placed between two fixed fragments, so the filter text must fit
             // the query at that position.
             string text2 = Holders.StringResources.GetString(726847) + text + Holders.StringResources.GetString(727001);
-            return new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(text2).Tables[Holders.IntConstants.Get(105592)];
+            return Holders.DtHelper.GetWebSQLHelper(DbName).Query(text2).Tables[Holders.IntConstants.Get(105592)];
         }
 
         public override bool UpdateRegisterData(string type, string uniqueid, string pcid, string Cusercode, string Company, string Sheng, string Shi, string Person, string Tel, string Usercount, string PayFor, string banben, string virualname, string DbName)
@@ -133,7 +133,7 @@ namespace DBUtility.WEBEditionName
             // The lookup is keyed on the escaped uniqueid plus the site filter. Its result decides
             // whether the write below runs at all.
             string text2 = Holders.StringResources.GetString(727150) + EscapeSqlLiteral(uniqueid) + Holders.StringResources.GetString(727292) + text;
-            DataTable dataTable = new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).Query(text2).Tables[Holders.IntConstants.Get(105604)];
+            DataTable dataTable = Holders.DtHelper.GetWebSQLHelper(DbName).Query(text2).Tables[Holders.IntConstants.Get(105604)];
             if (dataTable.Rows.Count > Holders.IntConstants.Get(105608))
             {
                 // A cell from the lookup result is converted to an integer. Above the constant, no
@@ -179,7 +179,7 @@ namespace DBUtility.WEBEditionName
                     stringBuilder.Append(string.Concat(array));
                     // The write's result is reduced to a bool in the same way as in the other
                     // methods.
-                    flag = (new DbHelperSQL(PubConstant.GetConnectionString(DbName), DbName).ExecuteSql(Convert.ToString(stringBuilder)) >= Holders.IntConstants.Get(105740) ? Holders.IntConstants.Get(105748) : Holders.IntConstants.Get(105744)) != 0;
+                    flag = (Holders.DtHelper.GetWebSQLHelper(DbName).ExecuteSql(Convert.ToString(stringBuilder)) >= Holders.IntConstants.Get(105740) ? Holders.IntConstants.Get(105748) : Holders.IntConstants.Get(105744)) != 0;
                 }
             }
             return flag;

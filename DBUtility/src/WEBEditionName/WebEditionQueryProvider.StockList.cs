@@ -25,7 +25,7 @@ namespace DBUtility.WEBEditionName
             if (data.Productattr == StringResources.GetString(1201010))
             {
                 strAttrCls = string.Format(StringResources.GetString(1207045));
-                dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strAttrCls).Tables[IntConstants.Get(117632)];
+                dt = DtHelper.GetWebSQLHelper(DBName).Query(strAttrCls).Tables[IntConstants.Get(117632)];
             }
             else
             {
@@ -46,14 +46,14 @@ namespace DBUtility.WEBEditionName
                     proWhere += StringResources.GetString(1207831);
                 }
                 string WebPagingprocname = StringResources.GetString(1207872) + proWhere;
-                DataTable dtTotal = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(WebPagingprocname, parameters).Tables[IntConstants.Get(117652)];
+                DataTable dtTotal = DtHelper.GetWebSQLHelper(DBName).Query(WebPagingprocname, parameters).Tables[IntConstants.Get(117652)];
                 // The cast unboxes, so the first cell of the count result must hold an Int32; a
                 // long or DBNull there throws instead of converting.
                 Total = (int)dtTotal.Rows[IntConstants.Get(117656)][IntConstants.Get(117660)]; //取得总笔数
                 // Pagecount is used as a 1-based page number. For example, page size 20 and page 3
                 // skip 40 rows.
                 strAttrCls = string.Format(StringResources.GetString(1208242), proWhere, data.Pagesize, (data.Pagecount - 1) * data.Pagesize);
-                dt = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strAttrCls, parameters).Tables[IntConstants.Get(117668)];//查询库存列表
+                dt = DtHelper.GetWebSQLHelper(DBName).Query(strAttrCls, parameters).Tables[IntConstants.Get(117668)];//查询库存列表
             }
             return dt;
         }

@@ -31,9 +31,9 @@ namespace DBUtility.WEBEditionName
             {
                 strWhere = StringResources.GetString(154332);
             }
-            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(154486) + strWhere, parameters).Tables[IntConstants.Get(83052)].Rows.Count;
+            count = DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(154486) + strWhere, parameters).Tables[IntConstants.Get(83052)].Rows.Count;
 
-            DbHelperSQL DbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            DbHelperSQL DbHelperSQL = DtHelper.GetWebSQLHelper(DBName);
             string[] strField = new string[IntConstants.Get(83056)];
             strField[IntConstants.Get(83060)] = StringResources.GetString(151751);
             string[] strField2 = strField;
@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetDepartmentSelect(string DBName)
         {
             string strSql = StringResources.GetString(157327);
-            DataTable Dt_Department = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(strSql).Tables[IntConstants.Get(83496)];
+            DataTable Dt_Department = DtHelper.GetWebSQLHelper(DBName).Query(strSql).Tables[IntConstants.Get(83496)];
             return Dt_Department;
         }
 
@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName
         {
             string WhereFlag = StringResources.GetString(157487);
             WhereFlag = string.Format(WhereFlag, where);
-            DataTable Dt_Image = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(WhereFlag).Tables[IntConstants.Get(83500)];
+            DataTable Dt_Image = DtHelper.GetWebSQLHelper(DBName).Query(WhereFlag).Tables[IntConstants.Get(83500)];
             return Dt_Image;
         }
 
@@ -88,8 +88,8 @@ namespace DBUtility.WEBEditionName
                 strWhere = strWhere + StringResources.GetString(159044) + EscapeSqlLiteral(wufb.BillDate) + StringResources.GetString(18361);
             }
 
-            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(159085) + strWhere).Tables[IntConstants.Get(83520)].Rows.Count;
-            DbHelperSQL DbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            count = DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(159085) + strWhere).Tables[IntConstants.Get(83520)].Rows.Count;
+            DbHelperSQL DbHelperSQL = DtHelper.GetWebSQLHelper(DBName);
             string[] strField = new string[IntConstants.Get(83524)];
             strField[IntConstants.Get(83528)] = StringResources.GetString(151751);
             strField[IntConstants.Get(83532)] = pageSize.ToString();
@@ -134,8 +134,8 @@ namespace DBUtility.WEBEditionName
             {
                 strWhere = strWhere + StringResources.GetString(160612) + EscapeSqlLiteral(wufi.billType) + StringResources.GetString(160663);
             }
-            count = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName).Query(StringResources.GetString(160668) + strWhere).Tables[IntConstants.Get(83620)].Rows.Count;
-            DbHelperSQL DbHelperSQL = new DbHelperSQL(PubConstant.GetConnectionString(DBName), DBName);
+            count = DtHelper.GetWebSQLHelper(DBName).Query(StringResources.GetString(160668) + strWhere).Tables[IntConstants.Get(83620)].Rows.Count;
+            DbHelperSQL DbHelperSQL = DtHelper.GetWebSQLHelper(DBName);
             string[] strField = new string[IntConstants.Get(83624)];
             strField[IntConstants.Get(83628)] = StringResources.GetString(151751);
             strField[IntConstants.Get(83632)] = pageSize.ToString();
