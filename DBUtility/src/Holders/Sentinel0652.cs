@@ -1,9 +1,0 @@
-using Model.JsonClass;
-
-namespace Holders
-{
-    public static class Sentinel0652
-    {
-        public static string Read(BTypeBrandYSArApSumTotal model) => model.EndDate;
-    }
-}

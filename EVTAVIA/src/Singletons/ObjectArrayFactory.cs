@@ -1,7 +1,0 @@
-namespace Singletons
-{
-    public static class ObjectArrayFactory
-    {
-        public static object[] CreateArray(int length) => new object[length];
-    }
-}
