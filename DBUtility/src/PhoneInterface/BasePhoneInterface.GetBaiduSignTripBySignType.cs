@@ -46,7 +46,7 @@ namespace DBUtility.PhoneInterface
             query[IntConstants.Get(274560)] = StringResources.GetString(5646095);
             string sql = string.Format(string.Concat(query), command);
 
-            DataTable dt = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(sql), InstanceHolder034.Create());
+            DataTable dt = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(sql), new DataTable());
             if (dt.Rows.Count > IntConstants.Get(274564))
             {
                 if ((dt.Columns.Contains(StringResources.GetString(5646269)) ? 1 : 0) == IntConstants.Get(274568))
@@ -55,11 +55,11 @@ namespace DBUtility.PhoneInterface
                 }
                 for (int LineCount = IntConstants.Get(274572); LineCount < dt.Rows.Count; LineCount += IntConstants.Get(274580))
                 {
-                    dt.Rows[LineCount][StringResources.GetString(5646269)] = InstanceHolder034.Create();
+                    dt.Rows[LineCount][StringResources.GetString(5646269)] = new DataTable();
                     if ((string.IsNullOrEmpty(Convert.ToString(dt.Rows[LineCount][StringResources.GetString(5646296)])) ? 1 : 0) == IntConstants.Get(274576))
                     {
                         sql = SingleArgFormatter.Concat(StringResources.GetString(5646331), Convert.ToString(dt.Rows[LineCount][StringResources.GetString(5646296)]));
-                        DataTable insertTable = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(sql), InstanceHolder034.Create());
+                        DataTable insertTable = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(sql), new DataTable());
                         dt.Rows[LineCount][StringResources.GetString(5646269)] = insertTable;
                     }
                 }

@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
             {
                 string filter = this.GetTableColumWhere(Model.DbName, StringResources.GetString(5622404), StringResources.GetString(4230147), StringResources.GetString(5622421), StringResources.GetString(5622421));
                 string authorQuery = string.Format(StringResources.GetString(5622440) + filter + StringResources.GetString(5622473), new object[IntConstants.Get(273980)]);
-                DataTable dtAuthor = InstanceHolder034.Create();
+                DataTable dtAuthor = new DataTable();
                 // This connection serves only the authority lookup. The finally block disposes of
                 // it even if the query throws, so no connection is left open.
                 db = DbConnectionProvider.Default.Create(Model.DbName);
@@ -120,21 +120,21 @@ namespace DBUtility.PhoneInterface
                             access = StringResources.GetString(22585);
                             MsgType = StringResources.GetString(5622634);
                             Detail = StringResources.GetString(5622634);
-                            return InstanceHolder034.Create();
+                            return new DataTable();
                         }
                         if (cellText(273996, 5622665) == StringResources.GetString(114708))
                         {
                             access = StringResources.GetString(22585);
                             MsgType = StringResources.GetString(5622676);
                             Detail = StringResources.GetString(5622676);
-                            return InstanceHolder034.Create();
+                            return new DataTable();
                         }
                         if (cellText(274000, 5622713) == StringResources.GetString(22585))
                         {
                             access = StringResources.GetString(22585);
                             MsgType = StringResources.GetString(5622730);
                             Detail = StringResources.GetString(5622730);
-                            return InstanceHolder034.Create();
+                            return new DataTable();
                         }
                         // If the cell text cannot be read as expected, the fallback argument is
                         // used. That fallback is the value that counts as a failure, so an
@@ -144,7 +144,7 @@ namespace DBUtility.PhoneInterface
                             access = StringResources.GetString(22585);
                             MsgType = StringResources.GetString(5622781);
                             Detail = StringResources.GetString(5622781);
-                            return InstanceHolder034.Create();
+                            return new DataTable();
                         }
                     }
                     else
@@ -154,21 +154,21 @@ namespace DBUtility.PhoneInterface
                             access = StringResources.GetString(22585);
                             MsgType = StringResources.GetString(5622810);
                             Detail = StringResources.GetString(5622810);
-                            return InstanceHolder034.Create();
+                            return new DataTable();
                         }
                         if (cellText(274012, 5622665) == StringResources.GetString(114708))
                         {
                             access = StringResources.GetString(22585);
                             MsgType = StringResources.GetString(5622837);
                             Detail = StringResources.GetString(5622837);
-                            return InstanceHolder034.Create();
+                            return new DataTable();
                         }
                     }
                 }
                 else
                 {
                     access = StringResources.GetString(22585);
-                    return InstanceHolder034.Create();
+                    return new DataTable();
                 }
                 // This point is reached only when every authority check has passed. The
                 // restricting fragment is added only for users who were allowed through.

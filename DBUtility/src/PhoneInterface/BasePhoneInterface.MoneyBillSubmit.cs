@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
                 sArray[IntConstants.Get(274824)] = "";
                 sArray[IntConstants.Get(274828)] = "";
 
-                DataTable dt = InstanceHolder034.Create();
+                DataTable dt = new DataTable();
                 querySql = StringResources.GetString(5651305) + EscapeSqlValue(smbm.BillID) + StringResources.GetString(18361);
                 dt = DtHelper.GetWebSQLHelper(smbm.DbName).Query(querySql).Tables[IntConstants.Get(274832)];
                 if (dt.Rows.Count > IntConstants.Get(274836))

@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
 
         public DataTable AlonePosting(string LoginID, string DbName, string vchcode, string BillIndexType)
         {
-            DataTable receiptTable = InstanceHolder034.Create();
+            DataTable receiptTable = new DataTable();
             receiptTable.Columns.Add(StringResources.GetString(35492), typeof(string));
             receiptTable.Columns.Add(StringResources.GetString(5539610), typeof(string));
             DbContext db = DbConnectionProvider.Default.Create(DbName);
@@ -126,8 +126,8 @@ namespace DBUtility.PhoneInterface
         }
         public DataTable AloneCMPosting(string Cmode, GraspBillDlyAccountObject Model)
         {
-            DataTable receiptTable = InstanceHolder034.Create();
-            receiptTable = PositionalProcedureTableFiller.CallTable(DtHelper.GetWebSQLHelper(Model.DbName), StringResources.GetString(4588764), Model.Hid, Cmode, Model.IsMaxBillCodeChange, Model.AwSequence, InstanceHolder034.Create());
+            DataTable receiptTable = new DataTable();
+            receiptTable = PositionalProcedureTableFiller.CallTable(DtHelper.GetWebSQLHelper(Model.DbName), StringResources.GetString(4588764), Model.Hid, Cmode, Model.IsMaxBillCodeChange, Model.AwSequence, new DataTable());
             return receiptTable;
         }
         /// <summary>

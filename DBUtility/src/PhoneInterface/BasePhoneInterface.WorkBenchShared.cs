@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
         {
             string sql = "";
             sql = Holders.StringResources.GetString(1716268);
-            DataTable dataTable = DbHelperSQL.Query(Holders.DtHelper.GetWebSQLHelper(DbName), sql, Holders.InstanceHolder034.Create());
+            DataTable dataTable = DbHelperSQL.Query(Holders.DtHelper.GetWebSQLHelper(DbName), sql, new DataTable());
             return dataTable.Rows[Holders.IntConstants.Get(273128)][Holders.StringResources.GetString(382916)].ToString();
         }
         /// <summary>

@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBillReportOfBillHead(GetBillReportOfBillHeadObject model)
         {
             string strSql = Billtype.GetBillTypeName(model.DbName, model.BillType);
-            DataTable dt = Holders.InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             DataTable[] dtBacks = new DataTable[Holders.IntConstants.Get(295180)];
             string dtBackBillName = "";
             string dtWarename = this.GetFilter_BillReport_OperDateToVoucherDate(model.DbName, Holders.StringResources.GetString(5805452), model.BillType);
@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
                 DataColumn colu = dt.Columns.Add(Holders.StringResources.GetString(4353664), typeof(DataTable));
                 if (dt.Rows.Count > Holders.IntConstants.Get(295204))
                 {
-                    dt.Rows[Holders.IntConstants.Get(295208)][Holders.StringResources.GetString(4353664)] = Holders.InstanceHolder034.Create();
+                    dt.Rows[Holders.IntConstants.Get(295208)][Holders.StringResources.GetString(4353664)] = new DataTable();
                 }
             }
             bool fillDetail = dt.Rows.Count <= Holders.IntConstants.Get(295212)
@@ -181,7 +181,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBillDateorPerson(GetBillDateorPersonRootObject UPback)
         {
             string strEstimateWhere = Holders.StringResources.GetString(1393674);
-            DataTable dt = Holders.InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             if ((string.IsNullOrEmpty(UPback.LastDate) ? 1 : 0) == Holders.IntConstants.Get(295264))
             {
                 strEstimateWhere = strEstimateWhere + Holders.StringResources.GetString(6738222);

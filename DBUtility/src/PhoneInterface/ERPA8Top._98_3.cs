@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
             scope3 = this.GetLimitTable(DbName, StringResources.GetString(4292367), StringResources.GetString(4595549), Loginid);
             scope4 = this.GetLimitTable(DbName, StringResources.GetString(4440967), StringResources.GetString(4595568), Loginid);
             scope5 = this.GetLimitTable(DbName, StringResources.GetString(4292325), StringResources.GetString(4595587), Loginid);
-            DataTable result = InstanceHolder034.Create();
+            DataTable result = new DataTable();
             string sqlWhereStr = "";
             string stypeWhere = "";
             string ktypeWhere = "";
@@ -108,7 +108,7 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetVipCard(string DbName, string VipCardCode, string VipCardName, string VipCardPhone, string BeginDate, string EndDate, string STypeID_, string CardType, string CardZT, ref int count, int pageSize, int pageIndex)
         {
-            DataTable table = InstanceHolder034.Create();
+            DataTable table = new DataTable();
             StringBuilder sb = new StringBuilder();
             sb.Append(StringResources.GetString(4598947));
             sb.Append(StringResources.GetString(4599525));

@@ -58,7 +58,7 @@ namespace DBUtility.PhoneInterface
         outCountParams.Add(StringResources.GetString(28702), pageIndex);
         outCountParams.Add(StringResources.GetString(28723), pageSize);
 
-        return DtHelper.GetWebSQLHelper(Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(strSql), InstanceHolder034.Create(), outCountParams);
+        return DtHelper.GetWebSQLHelper(Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(strSql), new DataTable(), outCountParams);
     }
     
     //获取仓库列表
@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
         outCountParams.Add(StringResources.GetString(28702), pageIndex);
         outCountParams.Add(StringResources.GetString(28723), pageSize);
 
-        return DtHelper.GetWebSQLHelper(Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(strSql), InstanceHolder034.Create(), outCountParams);
+        return DtHelper.GetWebSQLHelper(Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(strSql), new DataTable(), outCountParams);
     }
 
     //获取员工列表
@@ -138,7 +138,7 @@ namespace DBUtility.PhoneInterface
         outCountParams.Add(StringResources.GetString(28702), pageIndex);
         outCountParams.Add(StringResources.GetString(28723), pageSize);
 
-        return DtHelper.GetWebSQLHelper(Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(strSql), InstanceHolder034.Create(), outCountParams);
+        return DtHelper.GetWebSQLHelper(Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(strSql), new DataTable(), outCountParams);
     }
     }
 

@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
             };
             string sumSql = string.Format(sumSqlTmp, sumArgs);
 
-            DataTable dt_sumTotal = InstanceHolder034.Create();
+            DataTable dt_sumTotal = new DataTable();
             dt_sumTotal = DtHelper.GetWebSQLHelper(uPback.DBName).Query(sumSql).Tables[IntConstants.Get(264980)];
 
             sumBeforeTotal = Convert.ToString(dt_sumTotal.Rows[IntConstants.Get(264984)][StringResources.GetString(5214284)]);

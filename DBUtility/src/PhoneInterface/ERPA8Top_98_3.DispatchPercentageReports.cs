@@ -20,9 +20,9 @@ namespace DBUtility.PhoneInterface
             String sql = String.Empty;
             int recordCount = IntConstants.Get(267008);
             string strWhere = String.Empty;
-            DataTable dt = InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             string tranType = String.Empty;
-            DataTable dt1 = InstanceHolder034.Create();
+            DataTable dt1 = new DataTable();
             string strOrderBy = "";
             string extraWhere = "";
             string dateWhere = "";
@@ -170,7 +170,7 @@ namespace DBUtility.PhoneInterface
                     strDel = strDel + StringResources.GetString(5450844);
                 }
             }
-            DataTable dtMany = InstanceHolder034.Create();
+            DataTable dtMany = new DataTable();
             DataTable dtall;
             string sql;
             DbContext dbContentM;
@@ -196,7 +196,7 @@ namespace DBUtility.PhoneInterface
                 }
             }
             StringBuilderFormatAppender.AppendFormat(sb, StringResources.GetString(5454245), strWher, strDel);
-            dtall = InstanceHolder034.Create();
+            dtall = new DataTable();
             DbContext dbContentA = DbConnectionProvider.Default.Create(Model.DbName);
             try
             {

@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetKWTypeCYList(string DbName, string strWhere)
         {
-            return InstanceHolder034.Create();
+            return new DataTable();
         }
         /// <summary>
         /// 改色类型(产品类型)
@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetPTypeKWTypeCYList(string DbName, string strWhere)
         {
-            return InstanceHolder034.Create();
+            return new DataTable();
         }
         /// <summary>
         /// 得到产品默认库存货位列表

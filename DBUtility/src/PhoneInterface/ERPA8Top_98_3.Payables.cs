@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
             list[IntConstants.Get(252724)] = EscapeSql(BTypeID_);// 往来单位
             list[IntConstants.Get(252728)] = StringResources.GetString(30185);
             string BillSql = string.Concat(list);
-            DataTable dt = InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             dt = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(BillSql), dt);
 
             builder.Append(StringResources.GetString(4523340));
@@ -68,7 +68,7 @@ namespace DBUtility.PhoneInterface
             builder.Append(StringResources.GetString(4527248) + EscapeSql(starttime) + StringResources.GetString(4527347));
             builder.Append(StringResources.GetString(4527410));
             builder.Append(StringResources.GetString(4527616));
-            DataTable resultb = InstanceHolder034.Create();
+            DataTable resultb = new DataTable();
             resultb = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), Convert.ToString(builder), resultb);
 
             decimal result1 = 0;
@@ -86,9 +86,7 @@ namespace DBUtility.PhoneInterface
                 while (rows.MoveNext())
                 {
                     DataRow dr = (DataRow)EnumeratorCurrentReader.GetCurrent(rows);
-                    result1 = InstanceHolder096.ToDecimal(
-                        DecimalAdder.AddDecimal(result1, DecimalParser.ParseDecimal(Convert.ToString(dr[StringResources.GetString(4509475)]))),
-                        DecimalParser.ParseDecimal(Convert.ToString(dr[StringResources.GetString(4509494)])));
+                    result1 = DecimalAdder.AddDecimal(result1, DecimalParser.ParseDecimal(Convert.ToString(dr[StringResources.GetString(4509475)]))) - DecimalParser.ParseDecimal(Convert.ToString(dr[StringResources.GetString(4509494)]));
                 }
             }
             finally
@@ -116,7 +114,7 @@ namespace DBUtility.PhoneInterface
             string store = "";
             beforedata = GetPayBeforeData(model.DbName, model.starttime, model.btype_id, model.stype_id, model.loginid, ref store);
 
-            DataTable payablelist = InstanceHolder034.Create();
+            DataTable payablelist = new DataTable();
             string sql = string.Format(StringResources.GetString(4527653) + store + StringResources.GetString(4534303), EscapeSql(model.starttime), EscapeSql(model.BTypeId), EscapeSql(model.endtime));
             return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(model.DbName), sql, payablelist);
         }
@@ -131,7 +129,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetRalvetix(string ename, string edate, string DbName)
         {
-            DataTable dt = InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             string where = "";
             string where1 = "";
             string where2 = "";

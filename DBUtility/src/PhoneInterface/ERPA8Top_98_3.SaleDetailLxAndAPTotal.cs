@@ -59,7 +59,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBillLookFujin(string DbName, string BillNumberID)
         {
             string strSqlBillLook = StringResources.GetString(4560368) + EscapeSqlText(BillNumberID) + StringResources.GetString(4560806);
-            DataTable table = InstanceHolder034.Create();
+            DataTable table = new DataTable();
             return QueryTableFiller.Invoke(DtHelper.GetWebSQLHelper(DbName),
                 ObjectTextFormatter.Format(strSqlBillLook), table);
         }

@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="edate">日期 格式yyyy-MM-dd</param>
         public override DataTable GetWeifang(string ename, string edate, string DbName)
         {
-            DataTable table = InstanceHolder034.Create();
+            DataTable table = new DataTable();
             string sql = "";
             string str4 = "";
             string str5 = "";
@@ -36,7 +36,7 @@ namespace DBUtility.PhoneInterface
             SqlContent[IntConstants.Get(252808)] = str6;
             SqlContent[IntConstants.Get(252812)] = StringResources.GetString(4537947);
             string text = string.Concat(SqlContent);
-            DataTable table3 = InstanceHolder034.Create();
+            DataTable table3 = new DataTable();
             table3 = QueryTableFiller.FillTable(Holders.DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(text), table3);
             if (table3.Rows.Count > IntConstants.Get(252816))
             {

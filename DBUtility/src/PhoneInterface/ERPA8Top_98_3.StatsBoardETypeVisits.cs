@@ -61,7 +61,7 @@ namespace DBUtility.PhoneInterface
             nowdate = NowTime.ToString(Holders.StringResources.GetString(115449));
             periodSql = string.Empty;
             result = string.Empty;
-            dt1 = Holders.InstanceHolder034.Create();
+            dt1 = new DataTable();
             if (string.IsNullOrEmpty(m.StationValue)) //为空，执行的方法
             {
                 OderbyCol = this.GetLimitTable(m.DbName, Holders.StringResources.GetString(4292367), Holders.StringResources.GetString(4504182), m.sid);

@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
     {
         public override System.Data.DataTable GetBillDateorPerson(GetBillDateorPersonRootObject UPback)
         {
-            DataTable returnData = InstanceHolder034.Create();
+            DataTable returnData = new DataTable();
             string sql = StringResources.GetString(1393674);
 
             if ((string.IsNullOrEmpty(UPback.LastDate) ? 1 : 0) == IntConstants.Get(252160))

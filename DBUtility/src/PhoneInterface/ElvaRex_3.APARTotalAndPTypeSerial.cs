@@ -25,7 +25,7 @@ namespace DBUtility.PhoneInterface
             end = now.ToString(StringResources.GetString(115449));
             sql1 = string.Empty;
             sql = string.Empty;
-            CommDt = InstanceHolder034.Create();
+            CommDt = new DataTable();
             if ((string.IsNullOrEmpty(m.beginDate) ? 1 : 0) == IntConstants.Get(310048))
             {
                 sqlBTypeCodeRelation = sqlBTypeCodeRelation + StringResources.GetString(4965211) + m.beginDate.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094);
@@ -150,7 +150,7 @@ namespace DBUtility.PhoneInterface
             sql[IntConstants.Get(310164)] = (model.TPTypeCode ?? string.Empty).Replace("'", "''");
             sql[IntConstants.Get(310168)] = StringResources.GetString(4985243);
             String start = string.Format(string.Concat(sql), sqlPTypeDestinationRelation);
-            return QueryTableFiller.Query(DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(start), InstanceHolder034.Create());
+            return QueryTableFiller.Query(DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(start), new DataTable());
         }
     }
 }

@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
 
 		public override DataTable GetBType_Credit(string DbName, string strWhere)
         {
-            DataTable dataTable = InstanceHolder034.Create();
+            DataTable dataTable = new DataTable();
             if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(299280))
             {
                 strWhere = StringResources.GetString(4279282) + strWhere;

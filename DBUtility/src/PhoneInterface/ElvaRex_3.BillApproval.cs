@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
     {
         public override DataTable GetBillDateorPerson(Model.JsonClass.GetBillDateorPersonRootObject UPback)
         {
-            DataTable monthn = InstanceHolder034.Create();
+            DataTable monthn = new DataTable();
             String Month = StringResources.GetString(1393674);
             if ((string.IsNullOrEmpty(UPback.LastDate) ? 1 : 0) == IntConstants.Get(304136))
             {
@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
         }
         public override DataTable IsNoApproved(Model.JsonClass.GetApprovedRootObject model)
         {
-            DataTable nData = InstanceHolder034.Create();
+            DataTable nData = new DataTable();
             if (model.types == StringResources.GetString(22588))
             {
                 IDataParameter[] parameters = new IDataParameter[IntConstants.Get(304148)];

@@ -9,7 +9,7 @@ namespace DBUtility.PhoneInterface
     {
         public override DataTable GetBillFileList(string DbName, string IsBusiness, string LoginID, string BillID, string BillType, string BillTypeID)
         {
-            DataTable dataTable = Holders.InstanceHolder034.Create();
+            DataTable dataTable = new DataTable();
             string str = string.Empty;
             if (string.IsNullOrEmpty(BillID) ? Holders.IntConstants.Get(307468) != 0 : (string.IsNullOrEmpty(BillTypeID) ? 1 : 0) == Holders.IntConstants.Get(307464))
             {
@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetGraspBillFile(string DbName, string IsBusiness, string LoginID, string BillID, string BillType, string BillTypeID, string FileID)
         {
-            DataTable dataTable = Holders.InstanceHolder034.Create();
+            DataTable dataTable = new DataTable();
             string str = string.Empty;
             if (string.IsNullOrEmpty(BillID) ? Holders.IntConstants.Get(307504) != 0 : (string.IsNullOrEmpty(BillTypeID) ? 1 : 0) == Holders.IntConstants.Get(307500))
             {

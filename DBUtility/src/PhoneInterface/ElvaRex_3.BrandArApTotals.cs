@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
             }
             string sqlStatement = string.Format(StringResources.GetString(5272404), sqlGroup, sqlDetail, sqlOrder);
             string sqlTotal = string.Format(StringResources.GetString(7524864), sqlStatement);
-            DataTable dtTotal = InstanceHolder034.Create();
+            DataTable dtTotal = new DataTable();
             dtTotal = DtHelper.GetWebSQLHelper(uPback.DBName).Query(sqlTotal).Tables[IntConstants.Get(313164)];
             SumBeforeTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(313168)][StringResources.GetString(5225185)]);
             SumAddTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(313172)][StringResources.GetString(5225214)]);
@@ -42,7 +42,7 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetBTypeBrandArApTotalDetail(BTypeBrandYSArApTotalDetail uPback, ref string beforeTotal, ref int count, int pageSize, int pageIndex)
 		{
-            DataTable dtTotal = InstanceHolder034.Create();
+            DataTable dtTotal = new DataTable();
             string strWhe = StringResources.GetString(5238321) + uPback.BillType + StringResources.GetString(160663);
             if ((string.IsNullOrEmpty(uPback.SupplierName) ? 1 : 0) == IntConstants.Get(313192))
             {

@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
     {
         public override DataTable GetBTypeBrandYSArApTotalDetail(Model.JsonClass.BTypeBrandYSArApTotalDetail uPback, ref string beforeTotal, ref int count, int pageSize, int pageIndex)
         {
-            DataTable table = InstanceHolder034.Create();
+            DataTable table = new DataTable();
             string billTypeFilter = StringResources.GetString(5214382) + uPback.BillType + StringResources.GetString(18361);
             if ((string.IsNullOrEmpty(uPback.SupplierName) ? 1 : 0) == IntConstants.Get(313024))
             {
@@ -95,7 +95,7 @@ namespace DBUtility.PhoneInterface
             sumArgs[IntConstants.Get(313128)] = immFilter;
             string sumSql = string.Format(sumFormat, sumArgs);
 
-            DataTable sumTable = InstanceHolder034.Create();
+            DataTable sumTable = new DataTable();
             sumTable = DtHelper.GetWebSQLHelper(uPback.DBName).Query(sumSql).Tables[IntConstants.Get(313132)];
             sumBeforeTotal = Convert.ToString(sumTable.Rows[IntConstants.Get(313136)][StringResources.GetString(5214284)]);
             sumAddTotal = Convert.ToString(sumTable.Rows[IntConstants.Get(313140)][StringResources.GetString(5214313)]);

@@ -87,7 +87,7 @@ namespace DBUtility.PhoneInterface
             totalArgs[IntConstants.Get(312940)] = strSqlPartOne;
             string totalSql = string.Format(strTotalFormat, totalArgs);
 
-            DataTable dtTotal = InstanceHolder034.Create();
+            DataTable dtTotal = new DataTable();
             dtTotal = DtHelper.GetWebSQLHelper(uPback.DBName).Query(totalSql).Tables[IntConstants.Get(312944)];
             sumBeforeTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(312948)][StringResources.GetString(5214284)]);
             sumAddTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(312952)][StringResources.GetString(5214313)]);
@@ -142,7 +142,7 @@ namespace DBUtility.PhoneInterface
             string onew = string.Format(StringResources.GetString(5223169), au, ov, strWhereTypeOrder);
             string querySql = string.Format(StringResources.GetString(5224921), onew);
 
-            DataTable dtTotal = InstanceHolder034.Create();
+            DataTable dtTotal = new DataTable();
             dtTotal = DtHelper.GetWebSQLHelper(uPback.DBName).Query(querySql).Tables[IntConstants.Get(312996)];
             SumBeforeTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(313000)][StringResources.GetString(5225185)]);
             SumAddTotal = Convert.ToString(dtTotal.Rows[IntConstants.Get(313004)][StringResources.GetString(5225214)]);

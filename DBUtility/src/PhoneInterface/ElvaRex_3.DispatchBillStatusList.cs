@@ -1,3 +1,4 @@
+using System.Data;
 using System.Linq;
 using Holders;
 
@@ -100,7 +101,7 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(311464)] = model.IsOutStorehouse;
             sqlParts[IntConstants.Get(311468)] = StringResources.GetString(4828098);
             string querySql = string.Format(string.Concat(sqlParts), wheresql, sql);
-            System.Data.DataTable dt = InstanceHolder034.Create();
+            System.Data.DataTable dt = new DataTable();
             DbContext db = DbConnectionProvider.Default.Create(model.DbName);
             int? totalRecords = null;
             try

@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
         {
             string sql = string.Empty;
             int rows = IntConstants.Get(314904);
-            DataTable result = InstanceHolder034.Create();
+            DataTable result = new DataTable();
 
             string sbfilter = string.Empty;
             string typeName = string.Empty;
@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
             string issh = "";
             string iscw = "";
 
-            DataTable result1 = InstanceHolder034.Create();
+            DataTable result1 = new DataTable();
             int? nullInt = null;
 
             DbContext dbc = DbConnectionProvider.Default.Create(model.DbName);
@@ -170,7 +170,7 @@ namespace DBUtility.PhoneInterface
                 sbfilter2 = sbfilter2 + StringResources.GetString(5450844);
             }
 
-            DataTable dt3 = InstanceHolder034.Create();
+            DataTable dt3 = new DataTable();
 
             DataTable dt4;
 
@@ -197,7 +197,7 @@ namespace DBUtility.PhoneInterface
 
             StringBuilderFormatAppender.Append(sql, StringResources.GetString(7611103), sblike, sbfilter2);
 
-            dt4 = InstanceHolder034.Create();
+            dt4 = new DataTable();
 
             dbc = DbConnectionProvider.Default.Create(Model.DbName);
             try

@@ -64,7 +64,7 @@ namespace DBUtility.PhoneInterface
             dic.Add(StringResources.GetString(28702), pageIndex);
             dic.Add(StringResources.GetString(28723), pageSize);
 
-            return DtHelper.GetWebSQLHelper(Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(sqls), InstanceHolder034.Create(), dic);
+            return DtHelper.GetWebSQLHelper(Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(sqls), new DataTable(), dic);
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace DBUtility.PhoneInterface
             dic.Add(StringResources.GetString(28702), pageIndex);
             dic.Add(StringResources.GetString(28723), pageSize);
 
-            return DtHelper.GetWebSQLHelper(Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(whfilter), InstanceHolder034.Create(), dic);
+            return DtHelper.GetWebSQLHelper(Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(whfilter), new DataTable(), dic);
         }
 
         /// <summary>
@@ -166,7 +166,7 @@ namespace DBUtility.PhoneInterface
             dic.Add(StringResources.GetString(28702), pageIndex);
             dic.Add(StringResources.GetString(28723), pageSize);
 
-            return DtHelper.GetWebSQLHelper(Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(strWhere), InstanceHolder034.Create(), dic);
+            return DtHelper.GetWebSQLHelper(Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(strWhere), new DataTable(), dic);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 Dictionary<string, object> input = new Dictionary<string, object>();
-                DataTable dt = InstanceHolder034.Create();
+                DataTable dt = new DataTable();
                 int Flag = IntConstants.Get(306484);
 
                 // Flag takes one of two values, depending on whether this field of back matches

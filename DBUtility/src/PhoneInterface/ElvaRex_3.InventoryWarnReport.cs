@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Text;
 using Holders;
@@ -77,7 +78,7 @@ namespace DBUtility.PhoneInterface
                     sql = string.Format(format, args);
                 }
             }
-            System.Data.DataTable dt = InstanceHolder034.Create();
+            System.Data.DataTable dt = new DataTable();
             Dictionary<string, object> param = new Dictionary<string, object>();
             param.Add(StringResources.GetString(28677), IntConstants.Get(309276) != 0);
             param.Add(StringResources.GetString(28702), pageIndex);

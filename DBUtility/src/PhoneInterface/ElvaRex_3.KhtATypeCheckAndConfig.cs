@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
 		}
 		public override DataTable KHTGraspConfig(KHTGetSysConfigModel Model, ref string ResCode, ref string ResMessage)
 		{
-			DataTable dataTable = Holders.InstanceHolder034.Create();
+			DataTable dataTable = new DataTable();
 			string codeValue = string.Format(Holders.StringResources.GetString(5389999), new object[Holders.IntConstants.Get(314272)]);
 			DbContext dbContext = DbConnectionProvider.Default.Create(Model.FUCompanyID);
 			int? num = null;

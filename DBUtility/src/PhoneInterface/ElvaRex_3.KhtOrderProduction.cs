@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
         }
         public override DataTable KHTGetOrderProductionBillList( Model.OrderClassModel.KHTGetOrderProductionBillListModel Model, ref string ResCode, ref string ResMessage )
         {
-            return InstanceHolder034.Create( );
+            return new DataTable();
         }
         public override Dictionary< string , object > KHTGetOrderProductionData( Model.OrderClassModel.KHTGetOrderProductionDataModel Model, ref string ResCode, ref string ResMessage )
         {

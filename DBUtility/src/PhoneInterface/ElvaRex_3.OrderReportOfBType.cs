@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface {
             SumOrderTotal = StringResources.GetString(22585);
             SumReachTotal = StringResources.GetString(22585);
             SumUnTotal = StringResources.GetString(22585);
-            DataTable dt = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(back.DbName),ObjectTextFormatter.Format(sumQuery),InstanceHolder034.Create());
+            DataTable dt = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(back.DbName),ObjectTextFormatter.Format(sumQuery),new DataTable());
             if(dt.Rows.Count > IntConstants.Get(309348)) {
                 SumOrderQty = Convert.ToString(dt.Rows[IntConstants.Get(309352)][StringResources.GetString(4890157)]);
                 SumReachQty = Convert.ToString(dt.Rows[IntConstants.Get(309356)][StringResources.GetString(4890180)]);
@@ -81,7 +81,7 @@ namespace DBUtility.PhoneInterface {
             search.Add(StringResources.GetString(28677), IntConstants.Get(309376) != 0);
             search.Add(StringResources.GetString(28702), pageIndex);
             search.Add(StringResources.GetString(28723), pageSize);
-            return DtHelper.GetWebSQLHelper(back.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(listQuery), InstanceHolder034.Create(), search);
+            return DtHelper.GetWebSQLHelper(back.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(listQuery), new DataTable(), search);
         }
     }
 }

@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
             SumOrderTotal = "0";
             SumReachTotal = "0";
             SumUnTotal = "0";
-            DataTable dt = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(back.DBName), sqlStr, InstanceHolder034.Create());
+            DataTable dt = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(back.DBName), sqlStr, new DataTable());
             if (dt.Rows.Count > 0)
             {
                 SumOrderQty = dt.Rows[0]["orderDPQty"].ToString();
@@ -97,7 +97,7 @@ namespace DBUtility.PhoneInterface
             parameters.Add("@IsAsc", true);
             parameters.Add("@PageIndex", pageIndex);
             parameters.Add("@PageSize", pageSize);
-            return DtHelper.GetWebSQLHelper(back.DBName).ExecuteSqlForDataTable(pageSql, InstanceHolder034.Create(), parameters);
+            return DtHelper.GetWebSQLHelper(back.DBName).ExecuteSqlForDataTable(pageSql, new DataTable(), parameters);
         }
 
     }

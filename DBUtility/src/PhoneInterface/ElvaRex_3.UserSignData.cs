@@ -1,3 +1,4 @@
+using System.Data;
 using Holders;
 
 namespace DBUtility.PhoneInterface
@@ -33,7 +34,7 @@ namespace DBUtility.PhoneInterface
 				text = string.Concat(array);
 			}
 			global::System.String text2 = string.Format(StringResources.GetString(4986092), text);
-			return QueryTableFiller.Invoke(DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(text2), InstanceHolder034.Create());
+			return QueryTableFiller.Invoke(DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(text2), new DataTable());
 		}
 		public override global::System.Data.DataTable GetUserSignDataUserList(global::Model.JsonClass.GetUserSignDataUserListObject model)
 		{
@@ -69,7 +70,7 @@ namespace DBUtility.PhoneInterface
 				text2 = SingleArgFormatter.Call(StringResources.GetString(4988529), model.UserId);
 			}
 			global::System.String sql = string.Format(StringResources.GetString(4988673) + text2 + StringResources.GetString(7386658), text, model.SXDate);
-			return QueryTableFiller.Invoke(DtHelper.GetWebSQLHelper(model.DBName), ObjectTextFormatter.Format(sql), InstanceHolder034.Create());
+			return QueryTableFiller.Invoke(DtHelper.GetWebSQLHelper(model.DBName), ObjectTextFormatter.Format(sql), new DataTable());
 		}
 		public override global::System.Data.DataTable GetOneUserSignData(global::Model.JsonClass.GetOneUserSignDataObject model, ref global::System.String SignCounts)
 		{
@@ -85,14 +86,14 @@ namespace DBUtility.PhoneInterface
 			global::System.String sqlCmd = string.Format(StringResources.GetString(4990110), model.UserId, text, model.SXDate);
 			SignCounts = ObjectTextFormatter.Format(DtHelper.GetWebSQLHelper(model.DBName).GetSingle(ObjectTextFormatter.Format(sqlCmd)));
 			sqlCmd = string.Format(StringResources.GetString(4990508), model.UserId, text, model.SXDate);
-			return QueryTableFiller.Invoke(DtHelper.GetWebSQLHelper(model.DBName), ObjectTextFormatter.Format(sqlCmd), InstanceHolder034.Create());
+			return QueryTableFiller.Invoke(DtHelper.GetWebSQLHelper(model.DBName), ObjectTextFormatter.Format(sqlCmd), new DataTable());
 		}
 		public override global::System.Data.DataTable GetAllCustomerGps(global::Model.JsonClass.PubInterModel model)
 		{
 			global::System.String text = "";
 			text = text + this.GetLimitTable(model.DBName, StringResources.GetString(4292325), StringResources.GetString(4991896), model.LoginID);
 			global::System.String text2 = string.Format(StringResources.GetString(4991917) + text + StringResources.GetString(4992339), new object[IntConstants.Get(310264)]);
-			return QueryTableFiller.Invoke(DtHelper.GetWebSQLHelper(model.DBName), ObjectTextFormatter.Format(text2), InstanceHolder034.Create());
+			return QueryTableFiller.Invoke(DtHelper.GetWebSQLHelper(model.DBName), ObjectTextFormatter.Format(text2), new DataTable());
 		}
 	}
 }

@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
 	{
 		public override DataTable GetWeifang(string ename, string edate, string DbName)
 		{
-			DataTable dt = InstanceHolder034.Create();
+			DataTable dt = new DataTable();
 			string cmdtext1 = "";
 			string user_condition = "";
 			string BillNumberIDs = "";
@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
 			relationParts[IntConstants.Get(304468)] = StringResources.GetString(4537947);
 			string cmdtext = string.Concat(relationParts);
 
-			DataTable dtWarnRelation = InstanceHolder034.Create();
+			DataTable dtWarnRelation = new DataTable();
 			dtWarnRelation = QueryTableFiller.Fill(Holders.DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(cmdtext), dtWarnRelation);
 			if (dtWarnRelation.Rows.Count > IntConstants.Get(304472))
 			{
@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
 		{
 			BillNumberID = EscapeSqlValue(BillNumberID);
 			string commandText = StringResources.GetString(7159899) + BillNumberID + StringResources.GetString(4560806);
-			DataTable dt = InstanceHolder034.Create();
+			DataTable dt = new DataTable();
 			return QueryTableFiller.Fill(Holders.DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(commandText), dt);
 		}
 

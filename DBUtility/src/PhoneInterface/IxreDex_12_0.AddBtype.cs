@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
                 model.VipDate = CheckVipDate;
 
                 Dictionary<string, object> objInsertDic = new Dictionary<string, object>();
-                DataTable resultTable = InstanceHolder034.Create();
+                DataTable resultTable = new DataTable();
                 objInsertDic.Add(StringResources.GetString(358833), JsonConvert.SerializeObject(model));
                 objInsertDic.Add(StringResources.GetString(358857), model.VipDate);
                 objInsertDic.Add(StringResources.GetString(358741), model.Mobile);

@@ -97,8 +97,8 @@ namespace DBUtility.PhoneInterface
     /// <returns></returns>
     public override DataTable GetAuditBillQty(Model.JsonClass.GetAuditBillQty model)
     {
-      DataTable dataTable = InstanceHolder034.Create();
-      DataTable dataTable2 = InstanceHolder034.Create();
+      DataTable dataTable = new DataTable();
+      DataTable dataTable2 = new DataTable();
       IDataParameter[] array = new IDataParameter[IntConstants.Get(320048)];
       array[IntConstants.Get(320052)] = new SqlParameter(StringResources.GetString(6027148), StringResources.GetString(8087495));
       array[IntConstants.Get(320056)] = new SqlParameter(StringResources.GetString(8087510), StringResources.GetString(22585));

@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
         {
             Dictionary<string, object> datatable = new Dictionary<string, object>();
             DataSet ds = new DataSet();
-            DataTable dt = Holders.InstanceHolder034.Create();
+            DataTable dt = new DataTable();
 
             string orderst = Holders.StringResources.GetString(22585);
             string receiveorderst = Holders.StringResources.GetString(22585);

@@ -9,7 +9,7 @@ public partial class IxreDex_12_0 : BasePhoneInterface
 {
     public override DataTable GetCustomerList(PBSGetObject Model, ref int count, int pageSize, int pageIndex)
     {
-        var result = InstanceHolder034.Create();
+        var result = new DataTable();
         var str = "";
         str = str + this.GetLimitTable(Model.DbName, StringResources.GetString(4292325), StringResources.GetString(5275089), Model.LoginName);
         var orders = StringResources.GetString(35630);
@@ -71,7 +71,7 @@ public partial class IxreDex_12_0 : BasePhoneInterface
         Dict.Add(StringResources.GetString(28677), IntConstants.Get(325316) != 0);
         Dict.Add(StringResources.GetString(28702), pageIndex);
         Dict.Add(StringResources.GetString(28723), pageSize);
-        return DtHelper.GetWebSQLHelper(Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(Sql), InstanceHolder034.Create(), Dict);
+        return DtHelper.GetWebSQLHelper(Model.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(Sql), new DataTable(), Dict);
     }
 
     public override DataTable GetDepartmentList(PBSGetObject Model, ref int count, int pageSize, int pageIndex)
@@ -96,7 +96,7 @@ public partial class IxreDex_12_0 : BasePhoneInterface
                 StringResources.GetString(8309720), Model.keyword,
                 StringResources.GetString(8309771), Model.keyword,
                 StringResources.GetString(282417));
-        var result = InstanceHolder034.Create();
+        var result = new DataTable();
         var Sql = Compose(325380, new[] { 325384, 325388, 325392, 325396, 325400 },
             StringResources.GetString(8309822), str,
             StringResources.GetString(8309453), orders,

@@ -24,7 +24,7 @@ namespace DBUtility.PhoneInterface
 				theSql = Holders.StringResources.GetString(39399);
 			}
 
-			DataTable myData = Holders.InstanceHolder034.Create();
+			DataTable myData = new DataTable();
 			if ((string.IsNullOrEmpty(model.CompanyID) ? 1 : 0) == Holders.IntConstants.Get(331640))
 			{
 				string theRetailSql = Holders.StringResources.GetString(6481610);
@@ -44,7 +44,7 @@ namespace DBUtility.PhoneInterface
 		public override DataTable GetBillInfo(string BillTypeID, string BillID, string DBName)
 		{
 			int? timeout = null;
-			DataTable myData = Holders.InstanceHolder034.Create();
+			DataTable myData = new DataTable();
 			string theSql = string.Empty;
 			string billType = BillTypeID;
 			if (billType == Holders.StringResources.GetString(24410))
@@ -84,7 +84,7 @@ namespace DBUtility.PhoneInterface
 				theSql = Holders.StringResources.GetString(39399);
 			}
 
-			DataTable myData = Holders.InstanceHolder034.Create();
+			DataTable myData = new DataTable();
 			if ((string.IsNullOrEmpty(model.CompanyID) ? 1 : 0) == Holders.IntConstants.Get(331684))
 			{
 				string theRetailSql = Holders.StringResources.GetString(6485278);

@@ -13,9 +13,9 @@ namespace DBUtility.PhoneInterface
         public override void UpdateBIllDispatchState(GetDispatchBillListModel model)
         {
             string sql = string.Empty;
-            System.Data.DataTable CW_TABLE = Holders.InstanceHolder034.Create();
-            System.Data.DataTable PW_TABLE = Holders.InstanceHolder034.Create();
-            System.Data.DataTable bill = Holders.InstanceHolder034.Create();
+            System.Data.DataTable CW_TABLE = new DataTable();
+            System.Data.DataTable PW_TABLE = new DataTable();
+            System.Data.DataTable bill = new DataTable();
             string strSql = "";
             string strSql2 = "";
             string dataBaseType = Holders.StringResources.GetString(6337013);

@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
 	{
 		public override DataTable GetEmpSaleCollectionReport(JsonClass.EmpSaleCollectionReportModel escrm, ref string SumSaleTotal, ref string SumCollectionTotal, ref string SumARTotal)
 		{
-			DataTable dataTable = InstanceHolder034.Create();
+			DataTable dataTable = new DataTable();
 			IDataParameter[] parameters = new IDataParameter[IntConstants.Get(326184)];
 			parameters[IntConstants.Get(326188)] = new SqlParameter(StringResources.GetString(4787845), escrm.EmpID);
 			parameters[IntConstants.Get(326192)] = new SqlParameter(StringResources.GetString(4492261), escrm.DateS);

@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
 
         public override System.Data.DataTable GetGraspBillFile(string DbName, string IsBusiness, string LoginID, string BillID, string BillType, string BillTypeID, string FileID)
         {
-            DataTable dtResult = InstanceHolder034.Create();
+            DataTable dtResult = new DataTable();
             string strWhere = string.Empty;
             if ((string.IsNullOrEmpty(BillID) ? IntConstants.Get(326068) : ((string.IsNullOrEmpty(BillTypeID) ? 1 : 0) == IntConstants.Get(326064) ? 1 : 0)) != 0)
             {

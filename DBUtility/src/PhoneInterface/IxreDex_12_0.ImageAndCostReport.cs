@@ -18,7 +18,7 @@ namespace DBUtility.PhoneInterface
         {
             string BIDs = "";
             PublicClassInfo pub = new PublicClassInfo();
-            DataTable new_Ptypedt = InstanceHolder034.Create();
+            DataTable new_Ptypedt = new DataTable();
             try
             {
                 for (int i = IntConstants.Get(321476); i < UPback.PictureList.Count; i += IntConstants.Get(321564))
@@ -118,7 +118,7 @@ namespace DBUtility.PhoneInterface
             SqlParameter[] parameters = new SqlParameter[IntConstants.Get(321636)];
             parameters[IntConstants.Get(321640)] = new SqlParameter(StringResources.GetString(8106662), UPback.Type);//登录员
             SqlParameter[] p = parameters;
-            DataTable dt = InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             p_jsonStr = string.Format(StringResources.GetString(8106677), new object[IntConstants.Get(321644)]);
             dt = DtHelper.GetWebSQLHelper(UPback.DbName).Query(p_jsonStr, p).Tables[IntConstants.Get(321648)];
             //汇总行

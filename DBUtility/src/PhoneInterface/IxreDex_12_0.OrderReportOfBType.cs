@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
             SumOrderTotal = StringResources.GetString(22585);
             SumReachTotal = StringResources.GetString(22585);
             SumUnTotal = StringResources.GetString(22585);
-            DataTable table = QueryTableFiller.FillTable(Holders.DtHelper.GetWebSQLHelper(back.DbName), ObjectTextFormatter.Format(strSumSql), InstanceHolder034.Create());
+            DataTable table = QueryTableFiller.FillTable(Holders.DtHelper.GetWebSQLHelper(back.DbName), ObjectTextFormatter.Format(strSumSql), new DataTable());
             if (table.Rows.Count > IntConstants.Get(328280))
             {
                 SumOrderQty = Convert.ToString(table.Rows[IntConstants.Get(328284)][StringResources.GetString(4890157)]);
@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
             CMDTypeAndConditionDict.Add(StringResources.GetString(28677), IntConstants.Get(328308) != 0);
             CMDTypeAndConditionDict.Add(StringResources.GetString(28702), pageIndex);
             CMDTypeAndConditionDict.Add(StringResources.GetString(28723), pageSize);
-            return Holders.DtHelper.GetWebSQLHelper(back.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(strListSql), InstanceHolder034.Create(), CMDTypeAndConditionDict);
+            return Holders.DtHelper.GetWebSQLHelper(back.DbName).ExecuteSqlForDataTable(ObjectTextFormatter.Format(strListSql), new DataTable(), CMDTypeAndConditionDict);
         }
     }
 }

@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
             SumOrderTotal = "0";
             SumReachTotal = "0";
             SumUnTotal = "0";
-            DataTable sumDt = QueryTableFiller.FillTable(GetSortSql(new SortType_12_0(), back.EmpID), sumsql, InstanceHolder034.Create());
+            DataTable sumDt = QueryTableFiller.FillTable(GetSortSql(new SortType_12_0(), back.EmpID), sumsql, new DataTable());
             if (sumDt.Rows.Count > 0)
             {
                 SumOrderQty = sumDt.Rows[0][StringResources.GetString(4890157)].ToString();
@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
             data.Add(StringResources.GetString(28677), true);
             data.Add(StringResources.GetString(28702), pageIndex);
             data.Add(StringResources.GetString(28723), pageSize);
-            return GetSortSql(new SortType_12_0(), back.EmpID).ExecuteSqlForDataTable(backSql, InstanceHolder034.Create(), data);
+            return GetSortSql(new SortType_12_0(), back.EmpID).ExecuteSqlForDataTable(backSql, new DataTable(), data);
         }
 
         private static string EscapeSqlValue(string value)

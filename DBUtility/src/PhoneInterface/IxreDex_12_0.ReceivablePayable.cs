@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
         // <returns></returns>
         public override DataTable GetReceivableList(GetReceivableListReportRootObject model, ref decimal beforedata)
         {
-            DataTable groubdt = InstanceHolder034.Create();
+            DataTable groubdt = new DataTable();
             DataTable dt = this.GetBeforeData(model.DbName, model.endtime, model.starttime);
             var rows = dt.Rows;
             if (rows.Count > IntConstants.Get(322428))
@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface
         // <returns></returns>
         public override DataTable GetPayableList(GetReceivableListReportRootObject model, ref decimal beforedata)
         {
-            DataTable groubdt = InstanceHolder034.Create();
+            DataTable groubdt = new DataTable();
             decimal iscomputebl = 0;
             DecimalResetter.Reset(ref iscomputebl);
             DataTable befordt = this.GetBeforeData(model.DbName, model.endtime);
@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
         {
             ename = EscapeSqlLiteral(ename);
             edate = EscapeSqlLiteral(edate);
-            DataTable groubdt = InstanceHolder034.Create();
+            DataTable groubdt = new DataTable();
 
             string sqlStr = string.Empty;
             string beforeWhere = string.Empty;
@@ -108,7 +108,7 @@ namespace DBUtility.PhoneInterface
         {
             ename = EscapeSqlLiteral(ename);
             edate = EscapeSqlLiteral(edate);
-            DataTable groubdt = InstanceHolder034.Create();
+            DataTable groubdt = new DataTable();
             string sqlStr = string.Empty;
 
             string beforeWhere = string.Empty;
@@ -128,7 +128,7 @@ namespace DBUtility.PhoneInterface
                 afterWhere = StringResources.GetString(4536304) + ename + StringResources.GetString(28787);
             }
 
-            DataTable dtTemp = InstanceHolder034.Create();
+            DataTable dtTemp = new DataTable();
             dtTemp = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sqlStrTemp), dtTemp);
 
             var rows = dtTemp.Rows;

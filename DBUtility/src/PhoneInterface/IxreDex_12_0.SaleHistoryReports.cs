@@ -121,7 +121,7 @@ namespace DBUtility.PhoneInterface
         //取期初余额
         public System.Data.DataTable GetQiChuDatA(string DbName, string BTypeID_)
         {
-            DataTable dt = InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             string sqltxt = StringResources.GetString(8156257) + EscapeSqlLiteral(BTypeID_) + StringResources.GetString(28787);
 
             return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sqltxt), dt);
@@ -130,14 +130,14 @@ namespace DBUtility.PhoneInterface
         public System.Data.DataTable GetQiChuyingfu(string DbName, string BTypeID_)
         {
             string sqltxt = StringResources.GetString(8156515) + EscapeSqlLiteral(BTypeID_) + StringResources.GetString(28787);
-            DataTable dt = InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             dt = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sqltxt), dt);
             return dt;
         }
 
         public System.Data.DataTable GetBeforeData(string DbName, string BTypeID_, string BeginDate)
         {
-            DataTable dt = InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             string sqltxt = "";
             sqltxt = string.Format(StringResources.GetString(8156771), EscapeSqlLiteral(BTypeID_), EscapeSqlLiteral(BeginDate));
             return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sqltxt), dt);

@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
         public override System.Data.DataTable GetSaleTotalReport(Model.JsonClass.GetStockARTotalReport m)
         {
             #region 销售数据
-            var dbResult = InstanceHolder034.Create();
+            var dbResult = new DataTable();
             StringBuilder sb = new StringBuilder();
             string filterSql = string.Empty;
             string[] filterParts = new string[IntConstants.Get(323284)];
@@ -66,7 +66,7 @@ namespace DBUtility.PhoneInterface
             var strLSaleAssociatedkuSql = string.Empty;
             var strLSaleAssociatedkuSql3 = string.Empty;
             var totalrow = IntConstants.Get(323500);
-            var dbResult = InstanceHolder034.Create();
+            var dbResult = new DataTable();
 
             if ((string.IsNullOrEmpty(m.Type) ? 1 : 0) == IntConstants.Get(323504))
             {

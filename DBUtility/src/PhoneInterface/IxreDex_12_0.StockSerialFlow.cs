@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
     {
         public override System.Data.DataTable GetStockGoodsNumber(string DbName, string KTypeid, string PTypeid)
         {
-            System.Data.DataTable dataTable = InstanceHolder034.Create();
+            System.Data.DataTable dataTable = new DataTable();
             string text = "";
             System.Text.StringBuilder conditions = new StringBuilder();
             if (ObjectTextFormatter.Format(PTypeid).Trim() == "")
@@ -39,7 +39,7 @@ namespace DBUtility.PhoneInterface
 
         public override System.Data.DataTable GetSerialStock(string DbName, string STypeID_, string KtypeId, string PtypeId)
         {
-            System.Data.DataTable dataTable = InstanceHolder034.Create();
+            System.Data.DataTable dataTable = new DataTable();
             string text = "";
             text = this.GetMoreLikes(StringResources.GetString(4458274), KtypeId);
             text = text + this.GetMoreLikes(StringResources.GetString(4458293), STypeID_);
@@ -54,7 +54,7 @@ namespace DBUtility.PhoneInterface
 
         public override System.Data.DataTable GetSerialTrackOnLine(Model.JsonClass.GetSerialTrackOnLineRootObject model)
         {
-            System.Data.DataTable dataTable = InstanceHolder034.Create();
+            System.Data.DataTable dataTable = new DataTable();
             string text = "";
             text = text + this.GetLimitTable(model.DbName, StringResources.GetString(4292183), StringResources.GetString(4459300), model.LoginID);
             string sql = SingleArgFormatter.Combine(StringResources.GetString(8128824) + text + StringResources.GetString(8129800), model.serial);
@@ -95,7 +95,7 @@ namespace DBUtility.PhoneInterface
 
         public override System.Data.DataTable GetBillDateorPerson(Model.JsonClass.GetBillDateorPersonRootObject UPback)
         {
-            System.Data.DataTable dataTable = InstanceHolder034.Create();
+            System.Data.DataTable dataTable = new DataTable();
             System.Data.DataRow dataRow = DataRowHolder.CurrentRow;
             System.Data.DataColumn column = dataTable.Columns.Add(StringResources.GetString(1314375));
             System.Data.DataColumn column2 = dataTable.Columns.Add(StringResources.GetString(8138630));

@@ -38,7 +38,7 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetAuditBillQty(GetAuditBillQty model)
         {
-            DataTable dt = InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             IDataParameter[] para = new IDataParameter[IntConstants.Get(280392)];
             para[IntConstants.Get(280396)] = new SqlParameter(StringResources.GetString(5944954), StringResources.GetString(22585));
             para[IntConstants.Get(280400)] = new SqlParameter(StringResources.GetString(5944973), StringResources.GetString(151408));

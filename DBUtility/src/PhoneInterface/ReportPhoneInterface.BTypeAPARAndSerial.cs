@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
             string text3 = string.Empty;
             string text4 = string.Empty;
             string text5 = string.Empty;
-            DataTable dataTable = InstanceHolder034.Create();
+            DataTable dataTable = new DataTable();
             if (Convert.ToInt32(string.IsNullOrEmpty(m.beginDate)) == IntConstants.Get(288488))
             {
                 text3 = text3 + StringResources.GetString(4965211) + m.beginDate.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094);

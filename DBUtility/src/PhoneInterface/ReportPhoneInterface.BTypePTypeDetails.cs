@@ -47,7 +47,7 @@ namespace DBUtility.PhoneInterface
                 linkorgidwhere = string.Concat(statusArr);
             }
 
-            DataTable tmpdt1 = InstanceHolder034.Create();
+            DataTable tmpdt1 = new DataTable();
             sqlstr = StringResources.GetString(4636343) + sqlWhere + StringResources.GetString(4635309) + linkorgidwhere;
 
             Dictionary<string, object> countpara = new Dictionary<string, object>();
@@ -146,7 +146,7 @@ namespace DBUtility.PhoneInterface
             countpara.Add(StringResources.GetString(28702), pageIndex);
             countpara.Add(StringResources.GetString(28723), pageSize);
 
-            return DtHelper.GetWebSQLHelper(Model.DbName).ExecuteSqlForDataTable(Convert.ToString(_sql), InstanceHolder034.Create(), countpara);
+            return DtHelper.GetWebSQLHelper(Model.DbName).ExecuteSqlForDataTable(Convert.ToString(_sql), new DataTable(), countpara);
         }
 
         /// <summary> 

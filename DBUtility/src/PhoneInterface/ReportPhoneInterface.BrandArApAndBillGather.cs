@@ -43,7 +43,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBTypeBrandArApTotalDetail(BTypeBrandYSArApTotalDetail uPback, ref string beforeTotal, ref int count, int pageSize, int pageIndex)
         {
 
-            return InstanceHolder034.Create();
+            return new DataTable();
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBTypeBrandArApTotal(BTypeBrandYSArApSumTotal uPback, ref string SumBeforeTotal, ref string SumAddTotal, ref string SumReduceTotal, ref string SumTotal, ref int count, int pageSize, int pageIndex)
         {
 
-            return InstanceHolder034.Create();
+            return new DataTable();
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBTypeBrandArApSumTotal(BTypeBrandYSArApSumTotal uPback, ref string sumBeforeTotal, ref string sumAddTotal,
           ref string sumReduceTotal, ref string sumTotal, ref int count, int pageSize, int pageIndex)
         {
-            return InstanceHolder034.Create();
+            return new DataTable();
         }
 
         #endregion
@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetStockCargoAreaReport(GetStockCargoAreaReportObject back, int pageSize, int pageIndex, ref string SumQty, ref string SumTotal)
         {
-            return InstanceHolder034.Create();
+            return new DataTable();
         }
 
         #endregion
@@ -109,7 +109,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="back">查询条件</param>
         public override DataTable GetCargoPTypeReport(GetCargoPTypeReportObject back, int pageSize, int pageIndex, ref string SumQty, ref string SumTotal)
         {
-            return InstanceHolder034.Create();
+            return new DataTable();
         }
 
 

@@ -20,7 +20,7 @@ namespace DBUtility.PhoneInterface
         {
             string Sqlstr = "";
             StringBuilder stb = new StringBuilder();
-            DataTable _dt = InstanceHolder034.Create();
+            DataTable _dt = new DataTable();
             if (ConditionType == StringResources.GetString(4619090))
             {
                 string[] strArray = new string[IntConstants.Get(283536)];
@@ -72,7 +72,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBaiFangSaleReport(string DbName, string Btypeid, string BeginDate, string EndDate)
         {
             StringBuilder stb = new StringBuilder();
-            DataTable _dt = InstanceHolder034.Create();
+            DataTable _dt = new DataTable();
             StringBuilder qsfcmd = stb.Append(StringResources.GetString(6091299));
             StringBuilder rcmd = stb.Append(StringResources.GetString(6091737));
             StringBuilder czcmd = stb.Append(StringResources.GetString(6091937));
@@ -100,7 +100,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBaiFangCusinfo(string DbName, string Btypeid)
         {
             StringBuilder stb = new StringBuilder();
-            DataTable _dt = InstanceHolder034.Create();
+            DataTable _dt = new DataTable();
             StringBuilder cmd = new StringBuilder();
             string adso = StringResources.GetString(4631510);
             string gai = DtHelper.GetWebSQLHelper(DbName).GetSingleString(adso, IntConstants.Get(283616));

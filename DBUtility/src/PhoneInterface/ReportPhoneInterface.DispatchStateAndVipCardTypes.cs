@@ -14,10 +14,10 @@ namespace DBUtility.PhoneInterface
         public override void UpdateBIllDispatchState(GetDispatchBillListModel model)
         {
             string text = string.Empty;
-            DataTable dataTable = InstanceHolder034.Create();
-            DataTable dataTable2 = InstanceHolder034.Create();
-            DataTable dataTable3 = InstanceHolder034.Create();
-            DataTable dataTable4 = InstanceHolder034.Create();
+            DataTable dataTable = new DataTable();
+            DataTable dataTable2 = new DataTable();
+            DataTable dataTable3 = new DataTable();
+            DataTable dataTable4 = new DataTable();
             string cmdText = "";
             string cmdText2 = "";
             string text2 = StringResources.GetString(6337013);
@@ -161,7 +161,7 @@ namespace DBUtility.PhoneInterface
         }
         public override DataTable GetVipCardTypeList(GetGetVipCardTypeListObject m)
         {
-            return InstanceHolder034.Create();
+            return new DataTable();
         }
     }
 }

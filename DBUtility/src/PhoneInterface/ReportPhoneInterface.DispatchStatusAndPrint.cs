@@ -119,7 +119,7 @@ namespace DBUtility.PhoneInterface
             parts[IntConstants.Get(289672)] = StringResources.GetString(4828098);
             string query = string.Format(string.Concat(parts), source, orderBy, sql);
 
-            DataTable dt = InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             DbContext context = DbConnectionProvider.Default.Create(model.DbName);
             int? timeout = default(int?);
             try

@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
            sumCmd = Holders.StringResources.GetString(6247509) + _cmd + Holders.StringResources.GetString(6243793);
 
             SumOrderQty = Holders.StringResources.GetString(22585); SumReachQty = Holders.StringResources.GetString(22585); SumUnQty = Holders.StringResources.GetString(22585); SumOrderTotal = Holders.StringResources.GetString(22585); SumReachTotal = Holders.StringResources.GetString(22585); SumUnTotal = Holders.StringResources.GetString(22585);
-                DataTable sumDataTable = Holders.QueryTableFiller.FillTable(Holders.DtHelper.GetWebSQLHelper(back.DBName), Holders.ObjectTextFormatter.Format(sumCmd), Holders.InstanceHolder034.Create());
+                DataTable sumDataTable = Holders.QueryTableFiller.FillTable(Holders.DtHelper.GetWebSQLHelper(back.DBName), Holders.ObjectTextFormatter.Format(sumCmd), new DataTable());
                 if (sumDataTable.Rows.Count > Holders.IntConstants.Get(287804))
                 {
                     SumOrderQty = Convert.ToString(sumDataTable.Rows[Holders.IntConstants.Get(287808)][Holders.StringResources.GetString(4890157)]); 
@@ -89,7 +89,7 @@ namespace DBUtility.PhoneInterface
             query = Holders.StringResources.GetString(1572849) + _cmd + Holders.StringResources.GetString(6243804) + CompleteFiledStr; 
                 Dictionary<string, object> para = new Dictionary<string, object>(); para.Add(Holders.StringResources.GetString(28677), Holders.IntConstants.Get(287832) != 0); para.Add(Holders.StringResources.GetString(28702), pageIndex); para.Add(Holders.StringResources.GetString(28723), pageSize);
 
-                return Holders.DtHelper.GetWebSQLHelper(back.DBName).ExecuteSqlForDataTable(Holders.ObjectTextFormatter.Format(query), Holders.InstanceHolder034.Create(), para);
+                return Holders.DtHelper.GetWebSQLHelper(back.DBName).ExecuteSqlForDataTable(Holders.ObjectTextFormatter.Format(query), new DataTable(), para);
         }
        
         #endregion

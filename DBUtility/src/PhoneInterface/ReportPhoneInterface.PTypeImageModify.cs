@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
     internal partial class ReportPhoneInterface : BasePhoneInterface
     {
         public void ModifyImage(PTypeRootObject UPback) {
-            DataTable dt = InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             PublicClassInfo Hcls = new PublicClassInfo();
        
             string BGImage = "";

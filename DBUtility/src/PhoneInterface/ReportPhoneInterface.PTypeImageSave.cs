@@ -15,7 +15,7 @@ namespace DBUtility.PhoneInterface
     {
         public void SaveImage(PTypeRootObject UPback, string ptypeId)
         {
-            DataTable dt = InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             PublicClassInfo pCls = new PublicClassInfo();
             string returnstr = "";
             try

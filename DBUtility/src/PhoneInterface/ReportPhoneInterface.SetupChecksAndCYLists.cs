@@ -97,11 +97,11 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetKWTypeCYList(string DbName, string strWhere)
         {
             // Always returns an empty table, whatever DbName and strWhere hold.
-            return InstanceHolder034.Create();
+            return new DataTable();
         }
         public override System.Data.DataTable GetPTypeKWTypeCYList(string DbName, string strWhere)
         {
-            return InstanceHolder034.Create();
+            return new DataTable();
         }
         public override DataTable GetPTypeDefaultStockCargoCYList(string DbName, string strWhere)
         {
@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
         }
         public override DataTable GetATypeCYList(string DbName, string strWhere)
         {
-            DataTable dt = InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             string sql = String.Empty;
 
             // Quotes in the search text are doubled before they are placed in the filter, for
@@ -159,7 +159,7 @@ namespace DBUtility.PhoneInterface
         }
         public override DataTable GetFeiYongCYList(string DbName, string strWhere)
         {
-            DataTable dt = InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             string sql = String.Empty;
 
             if ((string.IsNullOrEmpty(strWhere) ? 1 : 0) == IntConstants.Get(278348))

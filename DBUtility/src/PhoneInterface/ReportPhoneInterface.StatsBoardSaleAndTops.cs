@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
 			string datatype = StringResources.GetString(22585);
 			string headname = "";
 			string timespanname = "";
-			DataTable dtB = InstanceHolder034.Create();
+			DataTable dtB = new DataTable();
 			Dictionary<string, object> resultJsonObject = new Dictionary<string, object>();
 			if (Type == StringResources.GetString(4911699))
 			{

@@ -53,7 +53,7 @@ namespace DBUtility.PhoneInterface
             innerSql2 = innerSql2.Replace(Holders.StringResources.GetString(4946836), Holders.StringResources.GetString(24462));
             dt = Holders.DtHelper.GetWebSQLHelper(model.DBName).Query(Holders.ObjectTextFormatter.Format(innerSql2)).Tables[Holders.IntConstants.Get(288272)];
             dataDic.Add(Holders.StringResources.GetString(4946944), dt);
-            dataDic.Add(Holders.StringResources.GetString(4946987), Holders.InstanceHolder034.Create());
+            dataDic.Add(Holders.StringResources.GetString(4946987), new DataTable());
 
             innerSql3 = innerSql3.Replace(Holders.StringResources.GetString(4946836), Holders.StringResources.GetString(6289034));
             dt = Holders.DtHelper.GetWebSQLHelper(model.DBName).Query(Holders.ObjectTextFormatter.Format(innerSql3)).Tables[Holders.IntConstants.Get(288276)];

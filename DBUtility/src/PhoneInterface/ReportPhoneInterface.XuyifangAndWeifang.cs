@@ -9,7 +9,7 @@ namespace DBUtility.PhoneInterface
     {
         public override System.Data.DataTable GetXuyifang(string ename, string edate, string DbName)
         {
-            DataTable dt = InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             string value = "";
             string moneysql = "";
             string pricesql = "";
@@ -39,7 +39,7 @@ namespace DBUtility.PhoneInterface
 
         public override System.Data.DataTable GetWeifang(string ename, string edate, string DbName)
         {
-            DataTable dt = InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             string value = "";
             string moneydetailsql = "";
             string pricesql = "";
@@ -61,7 +61,7 @@ namespace DBUtility.PhoneInterface
             date[IntConstants.Get(280728)] = StringResources.GetString(4537947);
             string strSQL = string.Concat(date);
 
-            System.Data.DataTable dtprice = InstanceHolder034.Create();
+            System.Data.DataTable dtprice = new DataTable();
             dtprice = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(strSQL), dtprice);
 
 

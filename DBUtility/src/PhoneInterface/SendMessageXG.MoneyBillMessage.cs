@@ -25,8 +25,8 @@ namespace DBUtility.PhoneInterface {
                 string content = "";
                 string batchSql = "";
                 string conditions = StringResources.GetString(9052282);
-                System.Data.DataTable dataTable = InstanceHolder034.Create();
-                System.Data.DataTable auditTable = InstanceHolder034.Create();
+                System.Data.DataTable dataTable = new DataTable();
+                System.Data.DataTable auditTable = new DataTable();
                 string sentUsers = StringResources.GetString(18350);
                 if (state == StringResources.GetString(22585)) {
                     content = submitUserName + StringResources.GetString(9048166) + conditions + StringResources.GetString(9048173);

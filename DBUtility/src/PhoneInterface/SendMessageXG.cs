@@ -28,9 +28,9 @@ namespace DBUtility.PhoneInterface
                 Model.Belrator_XGPushModel appModel = new Belrator_XGPushModel();
                 string typeName = StringResources.GetString(9048086);
                 string content = "";
-                DataTable dt = InstanceHolder034.Create();
-                DataTable empTable = InstanceHolder034.Create();
-                DataTable teamTable = InstanceHolder034.Create();
+                DataTable dt = new DataTable();
+                DataTable empTable = new DataTable();
+                DataTable teamTable = new DataTable();
                 string teamCode = "";
                 string teamName = "";
                 string submitUserName = "";

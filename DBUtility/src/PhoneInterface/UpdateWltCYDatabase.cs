@@ -214,7 +214,7 @@ namespace DBUtility.PhoneInterface
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146397), connectstr);
             if (suc == false) { return false; }
 
-            gDt = InstanceHolder040.Create(DbName, null, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_DTypeRightCYH(DbName, null, BlankText.Text);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146436), connectstr);
             if (suc == false) { return false; }
 

@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    return InstanceHolder034.Create();
+                    return new DataTable();
                 }
             }
             finally
@@ -51,7 +51,7 @@ namespace DBUtility.WEBEditionName
             var dataWhere = string.Empty;
             var sql = string.Empty;
 
-            DataTable Result = InstanceHolder034.Create();
+            DataTable Result = new DataTable();
 
             DataTable[] ds = new DataTable[IntConstants.Get(76984)];
 

@@ -13,7 +13,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetEmployeeList(EmployeeListModel data, ref int Total, string DBName)
         {
-            DataTable result = Holders.InstanceHolder034.Create();
+            DataTable result = new DataTable();
             string sql = "";
             // The mode string decides the path. A match runs one unfiltered, unparameterised
             // query, and anything else takes the paged path.
@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetStockList(StockListModel data, ref int Total, string DBName)
         {
-            DataTable result = Holders.InstanceHolder034.Create();
+            DataTable result = new DataTable();
             string sql = "";
             if (data.SearchCondition == Holders.StringResources.GetString(1201010))
             {

@@ -8,8 +8,8 @@ namespace DBUtility.WEBEditionName
     {
         public override DataTable GetWltQuariMexByBillBackEntryData(string BillCode, ref Int32 Total, int Page, int PageSize, string DBName)
         {
-            DataTable dt = InstanceHolder034.Create();
-            DataTable dtSum = InstanceHolder034.Create();
+            DataTable dt = new DataTable();
+            DataTable dtSum = new DataTable();
             string strCondition = "";
             string strTemp = "";
             string strTemp2 = "";

@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
                 string cmds = "";
                 PublicClassInfo pub = new PublicClassInfo();
                 List<object> para = new List<object>();
-                DataTable dt = InstanceHolder034.Create();
+                DataTable dt = new DataTable();
                 cmds = StringResources.GetString(2471859) + SqlText(ptypeId) + StringResources.GetString(524983);
                 dt = DtHelper.GetWebSQLHelper(DbName).Query(cmds).Tables[IntConstants.Get(160680)];
                 cmds = "";

@@ -31,7 +31,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetModifyCustomerList(string datatype, string uploadliginid, string shnehezt, string uploadzt, string stardate, string enddate,
             string customerId, string loginUser, string DBName)
         {
-            DataTable dt = InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             string where = string.Empty;
             StringBuilder strHtml = new StringBuilder();
 
@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override DataTable UpdateBtypeModify(string typeid, string DBName)
         {
-            DataTable dt = InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             StringBuilder strHtml = new StringBuilder();
             StringBuilder strSqlSelect = strHtml.Append(StringResources.GetString(591245));
             StringBuilder strSqlFrom = strHtml.Append(StringResources.GetString(591567));

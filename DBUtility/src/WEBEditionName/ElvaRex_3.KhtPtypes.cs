@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
         {
             string sqlCount = "";
             string searchWhere = "";
-            DataTable dt = Holders.InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             if ((string.IsNullOrEmpty(Vchcode) ? 1 : 0) == Holders.IntConstants.Get(179860))
             {
                 searchWhere = searchWhere + Holders.SingleArgFormatter.Format(Holders.StringResources.GetString(1160153), EscapeSqlLiteral(Vchcode));
@@ -80,7 +80,7 @@ namespace DBUtility.WEBEditionName
         {
             string sql = string.Format(Holders.StringResources.GetString(1182370), new object[Holders.IntConstants.Get(179916)]);
             int num = (int)Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(sql);
-            DataTable dt = Holders.InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             if (num > Holders.IntConstants.Get(179920))
             {
                 string number = "";
@@ -142,7 +142,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override DataTable GetOrderingUnit(string DBName, string PTypeID)
         {
-            DataTable dt = Holders.InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             string sql = string.Format(Holders.StringResources.GetString(2682072), new object[Holders.IntConstants.Get(180448)]);
 
             DbContext RF = DbConnectionProvider.Default.Create(DBName);

@@ -13,8 +13,8 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetKaoQianCountList(string month, string employeeid, int pagesize, int page, ref int count, string teamid, string DBName)
         {
-            DataTable personList = InstanceHolder034.Create();
-            DataTable returnDt = InstanceHolder034.Create();
+            DataTable personList = new DataTable();
+            DataTable returnDt = new DataTable();
             string workrankWhere = "";
             string xbWhere = "";
             string type = "";
@@ -59,7 +59,7 @@ namespace DBUtility.WEBEditionName
                 xbWhere = StringResources.GetString(682818);
                 type = StringResources.GetString(682988);
             }
-            DataTable reday = InstanceHolder034.Create();
+            DataTable reday = new DataTable();
             StringBuilder queerys = new StringBuilder();
             queerys.Append(StringResources.GetString(683153));
             queerys.Append(StringResources.GetString(683519));

@@ -168,7 +168,7 @@ namespace DBUtility.WEBEditionName
                 sql = string.Concat(parts);
                 return DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[IntConstants.Get(212968)];
             }
-            else return InstanceHolder034.Create();
+            else return new DataTable();
         }
 
         public override DataTable GetCarLoadSourceBillStatusInfo(string CarLoadBillID, string DBName)

@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
                 string cx = "";
                 PublicClassInfo pb = new PublicClassInfo();
                 List<object> ob = new List<object>();
-                DataTable dt = InstanceHolder034.Create();
+                DataTable dt = new DataTable();
                 cx = StringResources.GetString(3187345) + EscapeSqlLiteral(ptypeId) + StringResources.GetString(3187755);
                 dt = DtHelper.GetWebSQLHelper(DbName).Query(cx).Tables[IntConstants.Get(196712)];
                 cx = "";

@@ -15,8 +15,8 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetKaoQianCountList(string month, string employeeid, int pagesize, int page, ref int count, string teamid, string DBName)
         {
-            DataTable dBetter = InstanceHolder034.Create();
-            DataTable data = InstanceHolder034.Create();
+            DataTable dBetter = new DataTable();
+            DataTable data = new DataTable();
             string ss = "";
             string dw = "";
             string zscbm = "";

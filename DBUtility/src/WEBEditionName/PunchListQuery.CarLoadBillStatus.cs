@@ -47,7 +47,7 @@ namespace DBUtility.WEBEditionName
                 ssql = string.Concat(Parm);
                 return Holders.DtHelper.GetWebSQLHelper(DBName).Query(ssql).Tables[Holders.IntConstants.Get(246508)];
             }
-            else return Holders.InstanceHolder034.Create();
+            else return new DataTable();
         }
 
         public override DataTable GetCarLoadSourceBillStatusInfo(string CarLoadBillID, string DBName)

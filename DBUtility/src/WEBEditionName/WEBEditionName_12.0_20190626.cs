@@ -8,7 +8,7 @@ namespace DBUtility.WEBEditionName
     {
         public override DataTable GetWltQuariMexByBuyOrderGathering(string ktypeID, string stypeID, ref int total, int page, int pageSize, string DBName)
         {
-            DataTable result = InstanceHolder034.Create();
+            DataTable result = new DataTable();
 
             string where = "";
             string libraryFilter = this.IsUserPower(DBName);
@@ -41,8 +41,8 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetWltQuariMexByBillBackEntryData(string BillCode, ref int Total, int Page, int PageSize, string DBName)
         {
-            DataTable result = InstanceHolder034.Create();
-            DataTable layers = InstanceHolder034.Create();
+            DataTable result = new DataTable();
+            DataTable layers = new DataTable();
 
             string where = "";
             string layerSql = "";

@@ -8,7 +8,7 @@ namespace DBUtility.WEBEditionName
 	{
 		public override DataTable GetModifyCustomerList(string datatype, string uploadliginid, string shnehezt, string uploadzt, string stardate, string enddate, string customerId, string loginUser, string DBName)
 		{
-			DataTable result = InstanceHolder034.Create();
+			DataTable result = new DataTable();
 			string strWhere = string.Empty;
 			StringBuilder strSql = new StringBuilder();
 			if ((string.IsNullOrEmpty(datatype) ? 1 : 0) == IntConstants.Get(101528))
@@ -86,7 +86,7 @@ namespace DBUtility.WEBEditionName
 		}
 		public override DataTable UpdateBtypeModify(string typeid, string DBName)
 		{
-			DataTable result = InstanceHolder034.Create();
+			DataTable result = new DataTable();
 			StringBuilder strSql = new StringBuilder();
 			strSql.Append(StringResources.GetString(1919539));
 			strSql.Append(StringResources.GetString(1919837));

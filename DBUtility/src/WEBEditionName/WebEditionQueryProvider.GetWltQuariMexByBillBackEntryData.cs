@@ -10,8 +10,8 @@ namespace DBUtility.WEBEditionName
     {
         public override DataTable GetWltQuariMexByBillBackEntryData(string BillCode, ref int Total, int Page, int PageSize, string DBName)
         {
-            DataTable dtUnStorageUnionLiBang = InstanceHolder034.Create();
-            DataTable dtWltLiBang = InstanceHolder034.Create();
+            DataTable dtUnStorageUnionLiBang = new DataTable();
+            DataTable dtWltLiBang = new DataTable();
             string YLiBangCode = "";
             string SQLStr = "";
             string SQLWhere = "";

@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
             DataTable[] dtRelume = new DataTable[IntConstants.Get(116932)];
             string sql = string.Empty;
             string strwhere = string.Empty;
-            DataTable dt = InstanceHolder034.Create();
+            DataTable dt = new DataTable();
             if ((string.IsNullOrEmpty(dispatchDate_begin) ? IntConstants.Get(116940) : ((string.IsNullOrEmpty(dispatchDate_end) ? 1 : 0) == IntConstants.Get(116936) ? 1 : 0)) != 0)
             {
                 strwhere = strwhere + string.Format(StringResources.GetString(2195140), dispatchDate_begin.Replace(StringResources.GetString(18350), StringResources.GetString(64599)), dispatchDate_end.Replace(StringResources.GetString(18350), StringResources.GetString(64599)));
@@ -143,7 +143,7 @@ namespace DBUtility.WEBEditionName
         {
             string sql = "";
             string strwhere = "";
-            DataTable dt = InstanceHolder034.Create();
+            DataTable dt = new DataTable();
 
             if ((string.IsNullOrEmpty(Vchcode) ? 1 : 0) == IntConstants.Get(116984))
             {

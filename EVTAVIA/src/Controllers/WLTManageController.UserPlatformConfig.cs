@@ -107,7 +107,7 @@ namespace EVTAVIA.Controllers
 
                 DataTable ReDt = new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteDataSet(PageSql).Tables[IntConstants.Get(171444)];
                 return JsonConvert.SerializeObject(WebResultFactory.Invoke(
-                        IntConstants.Get(171448), InstanceHolder067.Invoke(ReDt, totalProperty)));
+                        IntConstants.Get(171448), new { total = totalProperty, rows = ReDt }));
             }
             catch (Exception e1) {
                 return JsonConvert.SerializeObject(new WebResResult(IntConstants.Get(171452), e1.Message));

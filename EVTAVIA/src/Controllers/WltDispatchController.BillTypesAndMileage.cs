@@ -60,7 +60,7 @@ namespace EVTAVIA.Controllers
                     // The timeout is cleared just before the query runs, so no earlier value
                     // carries over into the call.
                     timeout = null;
-                    table = Sentinel1023.Invoke(db, sql, null, null, timeout, (CommandType)IntConstants.Get(125760));
+                    table = db.ExecuteDataTable(sql, null, null, timeout, (CommandType)IntConstants.Get(125760));
                     // The result code is switched to the success value only after the query
                     // returns. If the query throws, the result keeps its earlier code until the
                     // catch block sets the error.
@@ -110,7 +110,7 @@ namespace EVTAVIA.Controllers
                     // array.
                     sql = string.Format(StringResources.GetErrorMessage(464894), new object[IntConstants.Get(125768)]);
                     timeout = null;
-                    return Sentinel1023.Invoke(db, sql, null, null, timeout, (CommandType)IntConstants.Get(125772));
+                    return db.ExecuteDataTable(sql, null, null, timeout, (CommandType)IntConstants.Get(125772));
                 }
                 finally
                 {
@@ -272,8 +272,8 @@ namespace EVTAVIA.Controllers
                     // which characters are removed, because the outer pass runs on what the inner
                     // pass has already left.
                     object data = SingleArgCallSiteInvoker.Call(DynamicCallSites.DataSite.Target, DynamicCallSites.DataSite, PayDataReader.Call(msg));
-                    object trimmedInner = StaticHolder105.Call(innerTarget, innerSite, data, (char)IntConstants.Get(125892));
-                    object trimmedOuter = StaticHolder105.Call(outerTarget, outerSite, trimmedInner, (char)IntConstants.Get(125896));
+                    object trimmedInner = innerTarget(innerSite, data, (char)IntConstants.Get(125892));
+                    object trimmedOuter = outerTarget(outerSite, trimmedInner, (char)IntConstants.Get(125896));
                     object deserialized = CallSiteInvoker.Call(deserializeTarget, deserializeSite, jsonConvertType, trimmedOuter);
                     List<WltDispatchController.DeviceImeiMileageStat> stats = MileageStatListConverter.Call(convertTarget, convertSite, deserialized);
 

@@ -1,9 +1,0 @@
-using Model.JsonClass;
-
-namespace Holders
-{
-    public static class InstanceHolder0212
-    {
-        public static string Read(GetPTypeStockCargoQtyObject model) => model.TPTypeCode;
-    }
-}
