@@ -1,9 +1,0 @@
-using DBUtility;
-
-namespace Singletons
-{
-    public static class AppCode
-    {
-        public static string GetWltConnect() => PubConstant.ConnectionString;
-    }
-}
