@@ -64,9 +64,9 @@ namespace DBUtility.PhoneInterface
             List<string> statements = new List<string>();
             statements.Add(mainStatement);
             statements.Add(itemStatements);
-            object executeResult = SqlTransactionRunner.Execute(DtHelper.GetWebSQLHelper(back.DbName), statements);
+            object executeResult = DbHelperSQL.ExecuteSqlTran(DtHelper.GetWebSQLHelper(back.DbName).Connection, statements);
             int affectedRows = IntConstants.Get(275640);
-            if (executeResult == NullExecuteResult.Value)
+            if (executeResult == null)
             {
                 affectedRows = IntConstants.Get(275644);
             }

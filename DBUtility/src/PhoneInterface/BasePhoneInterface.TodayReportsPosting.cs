@@ -136,7 +136,7 @@ namespace DBUtility.PhoneInterface
         public DataTable[] GetDispatchBillDetail(GetDispatchBillDetailObject model)
         {
             string sqlstr = string.Empty;
-            DataTable[] dsResult = DataTableArrayHolder.Tables;
+            DataTable[] dsResult = null;
             string FscheduleType = StringResources.GetString(5545619);
             string FScheduleTypename = StringResources.GetString(5545668);
             if (model.EditionName.Contains(StringResources.GetString(24335)))

@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
             DataTable dataTable_kaoqinTeam =
                 DtHelper.GetWebSQLHelper(model.DbName).Query(sqlwhere).Tables[IntConstants.Get(349740)];
 
-            DataTable dataTable_akaoqin = EmptyDataTableFactory.Table;
+            DataTable dataTable_akaoqin = new DataTable();
             if (dataTable_kaoqinTeam.Rows.Count > IntConstants.Get(349744))
             {
                 #region 考勤班制
@@ -74,7 +74,7 @@ namespace DBUtility.PhoneInterface
         public List<HashObject> GetMoneyTypeList(GetMoneyTypeListModel model)
         {
             List<HashObject> hashObjectList = new List<HashObject>();
-            HashObject hashObject = HashObjectHolder.Hasher;
+            HashObject hashObject = new HashObject();
             string sqlWhere = string.Format(StringResources.GetString(9267755), new object[IntConstants.Get(349796)]);
             DataTable dataTableReturn =
                 DtHelper.GetWebSQLHelper(model.DbName).Query(sqlWhere).Tables[IntConstants.Get(349800)];

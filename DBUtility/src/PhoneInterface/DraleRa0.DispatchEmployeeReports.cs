@@ -92,11 +92,11 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetDispatchPercentageBillList(GetDispatchPercentageByEmployee model)
         {
-            return EmptyDataTableFactory.Table;
+            return new DataTable();
         }
         public override HashObject GetDispatchGiveBackGoodsReport(GetDispatchGiveBackGoodsReportModel Model, ref DataTable dt1, ref DataTable dt2)
         {
-            return HashObjectHolder.Hasher;
+            return new HashObject();
         }
     }
 }

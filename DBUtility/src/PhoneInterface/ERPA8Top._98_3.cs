@@ -59,7 +59,7 @@ namespace DBUtility.PhoneInterface
                 {
                     while (rows.MoveNext())
                     {
-                        DataRow row = (DataRow)EnumeratorCurrentReader.Current(rows);
+                        DataRow row = (DataRow)rows.Current;
                         row[StringResources.GetString(4596152)] = Convert.ToString(detailTable.Rows[IntConstants.Get(254168)][IntConstants.Get(254172)]);
                     }
                 }
@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
                 {
                     while (rows.MoveNext())
                     {
-                        DataRow row = (DataRow)EnumeratorCurrentReader.Current(rows);
+                        DataRow row = (DataRow)rows.Current;
                         row[StringResources.GetString(4596872)] = Convert.ToString(sumTable.Rows[IntConstants.Get(254220)][StringResources.GetString(4596872)]);
                         row[StringResources.GetString(4596887)] = Convert.ToString(sumTable.Rows[IntConstants.Get(254224)][StringResources.GetString(4596887)]);
                     }

@@ -95,7 +95,7 @@ namespace DBUtility.PhoneInterface
         {
             string sqlText = SingleArgFormatter.Invoke(StringResources.GetString(5011899), BillNumberID == null ? null : BillNumberID.Replace("'", "''"));
             DataTable tableARAPTotal = DtHelper.GetWebSQLHelper(DBName).Query(sqlText).Tables[IntConstants.Get(262672)];
-            PrintARAP value = PrintRecordHolder.PrintRecord;
+            PrintARAP value = null;
             if (tableARAPTotal.Rows.Count > IntConstants.Get(262676)) {
                 PrintARAP printARAPTotal = new PrintARAP();
                 printARAPTotal.BillNumber = BillNumberID;
@@ -111,7 +111,7 @@ namespace DBUtility.PhoneInterface
                 printARAPTotal.BillDate = Convert.ToString(tableARAPTotal.Rows[IntConstants.Get(262704)][StringResources.GetString(5013877)]);
                 printARAPTotal.Operator = Convert.ToString(tableARAPTotal.Rows[IntConstants.Get(262708)][StringResources.GetString(5002496)]);
                 value = printARAPTotal;
-                return ArapTotalBuilder.Invoke(this, value);
+                return this.SetARAPTotal(value);
             } else {
                 return (object)(IntConstants.Get(262712) != 0);
             }

@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
         public decimal GetPayBeforeData(string DbName, string starttime, string BTypeID_, string STypeID_, string LoginID, ref string stypewhere)
         {
             decimal result = 0;
-            DecimalResetter.Reset(ref result);
+            result = 0m;
 
             #region 通用版本
             string typewhere = "";
@@ -72,12 +72,12 @@ namespace DBUtility.PhoneInterface
             resultb = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), Convert.ToString(builder), resultb);
 
             decimal result1 = 0;
-            DecimalResetter.Reset(ref result1);
+            result1 = 0m;
             if (dt.Rows.Count > IntConstants.Get(252732))
             {
                 if (Convert.ToString(dt.Rows[IntConstants.Get(252736)][IntConstants.Get(252740)]) == "")
                 {
-                    result1 = DecimalParser.ParseDecimal(Convert.ToString(dt.Rows[IntConstants.Get(252744)][IntConstants.Get(252748)]));
+                    result1 = decimal.Parse(Convert.ToString(dt.Rows[IntConstants.Get(252744)][IntConstants.Get(252748)]));
                 }
             }
             System.Collections.IEnumerator rows = resultb.Rows.GetEnumerator();
@@ -85,8 +85,8 @@ namespace DBUtility.PhoneInterface
             {
                 while (rows.MoveNext())
                 {
-                    DataRow dr = (DataRow)EnumeratorCurrentReader.GetCurrent(rows);
-                    result1 = DecimalAdder.AddDecimal(result1, DecimalParser.ParseDecimal(Convert.ToString(dr[StringResources.GetString(4509475)]))) - DecimalParser.ParseDecimal(Convert.ToString(dr[StringResources.GetString(4509494)]));
+                    DataRow dr = (DataRow)rows.Current;
+                    result1 = (result1 + decimal.Parse(Convert.ToString(dr[StringResources.GetString(4509475)]))) - decimal.Parse(Convert.ToString(dr[StringResources.GetString(4509494)]));
                 }
             }
             finally

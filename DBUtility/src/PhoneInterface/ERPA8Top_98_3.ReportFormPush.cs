@@ -52,8 +52,8 @@ namespace DBUtility.PhoneInterface
             DataTable dtRevenueReport = this.GetStockReport(stockReport, ref str, ref str2);
             if (dtRevenueReport.Rows.Count > IntConstants.Get(259444))
             {
-                numberOne = ObjectTextFormatter.Format(DataTableExpressionEvaluator.Compute(dtRevenueReport, StringResources.GetString(4802666), ""));
-                numberTwo = ObjectTextFormatter.Format(DataTableExpressionEvaluator.Compute(dtRevenueReport, StringResources.GetString(4802683), ""));
+                numberOne = ObjectTextFormatter.Format(dtRevenueReport.Compute(StringResources.GetString(4802666), ""));
+                numberTwo = ObjectTextFormatter.Format(dtRevenueReport.Compute(StringResources.GetString(4802683), ""));
             }
             rpfpd.StockQty = string.IsNullOrEmpty(numberOne) ? StringResources.GetString(22585) : numberOne;
             rpfpd.StockTotal = string.IsNullOrEmpty(numberTwo) ? StringResources.GetString(22585) : numberTwo;

@@ -30,12 +30,12 @@ namespace DBUtility.PhoneInterface
         public override DataTable KHTGetAPARCheckReport( Model.GetAPARStrModel.KHTGetAPARCheckReport Model, ref string ResCode, ref string ResMessage, ref string BeforeApArTotal, ref string SumApArTotal )
         {
             string getDate_SQL = "";
-            if( ( string.IsNullOrEmpty(Inventory.GetValue( Model )) ? IntConstants.Get( 314080 ) : ( ( string.IsNullOrEmpty(Model.BeginDataDate) ? 1 : 0 ) == IntConstants.Get( 314076 ) ? 1 : 0 ) ) != 0 )
+            if( ( string.IsNullOrEmpty(Model.AreaID) ? IntConstants.Get( 314080 ) : ( ( string.IsNullOrEmpty(Model.BeginDataDate) ? 1 : 0 ) == IntConstants.Get( 314076 ) ? 1 : 0 ) ) != 0 )
             {
                 string[] getDateSQl = new string[IntConstants.Get( 314084 )];
                 getDateSQl[ IntConstants.Get( 314088 ) ] = getDate_SQL;
                 getDateSQl[ IntConstants.Get( 314092 ) ] = StringResources.GetString( 5374241 );
-                getDateSQl[ IntConstants.Get( 314096 ) ] = Inventory.GetValue( Model )?.Replace( "'" , "''" );
+                getDateSQl[ IntConstants.Get( 314096 ) ] = Model.AreaID?.Replace( "'" , "''" );
                 getDateSQl[ IntConstants.Get( 314100 ) ] = StringResources.GetString( 5374336 );
                 getDateSQl[ IntConstants.Get( 314104 ) ] = Model.BeginDataDate?.Replace( "'" , "''" );
                 getDateSQl[ IntConstants.Get( 314108 ) ] = StringResources.GetString( 28787 );
@@ -64,15 +64,15 @@ namespace DBUtility.PhoneInterface
             string GetAPARCheckReport_SQL = string.Format(StringResources.GetString( 7562598 ), getDate_SQL);
 
             DataTable DT = DtHelper.GetWebSQLHelper(Model.ProvinceID).Query(ObjectTextFormatter.Format( GetAPARCheckReport_SQL )).Tables[IntConstants.Get( 314120 )];
-            decimal BeforeApArTotalCount = PriorReceivableReader.Compute( this , Model.ProvinceID , Inventory.GetValue( Model ) , Model.OpType );
-            BeforeApArTotal = DecimalTextConverter.ToText( ref BeforeApArTotalCount );
+            decimal BeforeApArTotalCount = this.GetReceivBeforeData(Model.ProvinceID, Model.AreaID, Model.OpType);
+            BeforeApArTotal = BeforeApArTotalCount.ToString();
 
             if( !string.IsNullOrEmpty(Model.BeginDataDate) )
             {
                 DateTime CheckDate = Convert.ToDateTime(Model.BeginDataDate);
-                CheckDate = DateDayShifter.Shift( ref CheckDate , IntConstants.GetDouble( 314124 ) );
-                decimal SumApArTotalCount = PriorReceivableReader.Compute( this , Model.ProvinceID , CheckDate.ToShortDateString() , Model.OpType );
-                SumApArTotal = DecimalTextConverter.ToText( ref SumApArTotalCount );
+                CheckDate = CheckDate.AddDays(IntConstants.GetDouble( 314124 ));
+                decimal SumApArTotalCount = this.GetReceivBeforeData(Model.ProvinceID, CheckDate.ToShortDateString(), Model.OpType);
+                SumApArTotal = SumApArTotalCount.ToString();
             }
 
             return DT;

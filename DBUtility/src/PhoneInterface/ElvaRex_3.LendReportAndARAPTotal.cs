@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
             string tableName = string.Format(StringResources.GetString(5011899), BillNumberID);
             DataTable dt = DtHelper.GetWebSQLHelper(DBName).Query(tableName).Tables[IntConstants.Get(310776)];
 
-            Model.PrintARAP info = PrintRecordHolder.PrintRecord;
+            Model.PrintARAP info = null;
             if (dt.Rows.Count > IntConstants.Get(310780))
             {
                 Model.PrintARAP printInfo = new PrintARAP();
@@ -87,7 +87,7 @@ namespace DBUtility.PhoneInterface
                 printInfo.Operator = Convert.ToString(dt.Rows[IntConstants.Get(310812)][StringResources.GetString(5002496)]);
 
                 info = printInfo;
-                return ArapTotalBuilder.Build(this, info);
+                return this.SetARAPTotal(info);
             }
             return IntConstants.Get(310816) != 0;
         }

@@ -137,7 +137,7 @@ namespace DBUtility.PhoneInterface
             }
             catch (Exception)
             {
-                return EmptyDataTableFactory.Table;
+                return new DataTable();
             }
         }
     }

@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
         {
             string bar1 = "";
             string unitHead = "", unitValues = "";
-            string unit1 = BlankText.Text, unit2 = BlankText.Text, unit3 = BlankText.Text;
+            string unit1 = string.Empty, unit2 = string.Empty, unit3 = string.Empty;
             string dtValue = string.Empty, barCode1 = string.Empty, barCode2 = string.Empty, barCode3 = string.Empty, rate2 = string.Empty, rate3 = string.Empty;
             string price1 = StringResources.GetString(22585), price2 = StringResources.GetString(22585), price3 = StringResources.GetString(22585), price4 = StringResources.GetString(22585), price5 = StringResources.GetString(22585);
             string price6 = StringResources.GetString(22585), price7 = StringResources.GetString(22585), price8 = StringResources.GetString(22585), price9 = StringResources.GetString(22585), price10 = StringResources.GetString(22585);

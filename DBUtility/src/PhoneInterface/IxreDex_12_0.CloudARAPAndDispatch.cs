@@ -111,7 +111,7 @@ namespace DBUtility.PhoneInterface
                 wh[IntConstants.Get(329716)] = StringResources.GetString(5019034);
                 whereCKName = string.Format(string.Concat(wh), whereExecuteState, whereVchcode);
             }
-            DbContext conn = SqlSugarHelper.Instance.GetDbContext(model.UserLoginId);
+            DbContext conn = DbConnectionProvider.Default.Create(model.UserLoginId);
             int? commandTimeout = null;
             try
             {
@@ -132,7 +132,7 @@ namespace DBUtility.PhoneInterface
             }
             finally
             {
-                if (conn != null) SqlSugarHelper.InstanceRules(conn);
+                if (conn != null) conn.Dispose();
             }
         }
     }

@@ -110,7 +110,7 @@ public partial class IxreDex_12_0 : BasePhoneInterface
 
     public override DataTable GetSTypeList(PBSGetObject UPback, ref int count, int pageSize, int pageIndex)
     {
-        return EmptyDataTableFactory.Table;
+        return new DataTable();
     }
 
     private static string Compose(int lengthKey, int[] slotKeys, params string[] values)

@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (rows.MoveNext())
                         {
-                            System.Data.DataRow row = (DataRow)Holders.EnumeratorCurrentReader.Invoke(rows);
+                            System.Data.DataRow row = (DataRow)rows.Current;
                             this.GetDispatchBillListSubBtype(model, Convert.ToString(row[Holders.StringResources.GetString(5032811)]), Convert.ToString(row[Holders.StringResources.GetString(119730)]));
                         }
                     }

@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
             if (m.DsType.Contains(StringResources.GetString(24413)))
             {
                 querysql = StringResources.GetString(4965248);
-                forsql = ConnectionStringQuery.QueryTable(new DbConStr().Con(m.DBName), querysql);
+                forsql = DbHelperSQL.Query(new DbConStr().Con(m.DBName), querysql).Tables[0];
                 if (forsql.Rows.Count > 0) number = forsql.Rows[0][StringResources.GetString(382916)].ToString();
             }
             if (number != StringResources.GetString(153284))
@@ -107,11 +107,11 @@ namespace DBUtility.PhoneInterface
             }
             sqlvalue5 = string.Empty;
             querysql = StringResources.GetString(4965644);
-            forsql = ConnectionStringQuery.QueryTable(new DbConStr().Con(m.DBName), querysql);
+            forsql = DbHelperSQL.Query(new DbConStr().Con(m.DBName), querysql).Tables[0];
             if (forsql.Rows.Count > 0) sqlvalue5 = forsql.Rows[0][StringResources.GetString(382916)].ToString();
             sqlvalue2 = string.Empty;
             querysql = StringResources.GetString(4965848);
-            forsql = ConnectionStringQuery.QueryTable(new DbConStr().Con(m.DBName), querysql);
+            forsql = DbHelperSQL.Query(new DbConStr().Con(m.DBName), querysql).Tables[0];
             if (forsql.Rows.Count > 0) sqlvalue2 = forsql.Rows[0][StringResources.GetString(382916)].ToString();
             if (sqlvalue5 == StringResources.GetString(153284))
             {

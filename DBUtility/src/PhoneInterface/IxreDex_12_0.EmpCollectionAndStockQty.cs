@@ -39,29 +39,27 @@ namespace DBUtility.PhoneInterface
 			parameters[IntConstants.Get(326212)] = new SqlParameter(StringResources.GetString(4787940), flagValue);
 			dataTable = ProcedureTableFiller.Execute(DtHelper.GetWebSQLHelper(escrm.DbName), StringResources.GetString(4787959), parameters, dataTable);
 			decimal arTotal = default(decimal);
-			DecimalResetter.Reset(ref arTotal);
+			arTotal = 0m;
 			decimal collectionTotal = default(decimal);
-			DecimalResetter.Reset(ref collectionTotal);
+			collectionTotal = 0m;
 			decimal saleTotal = default(decimal);
-			DecimalResetter.Reset(ref saleTotal);
+			saleTotal = 0m;
 			if (dataTable.Rows.Count > IntConstants.Get(326216))
 			{
 				if (dataTable.Columns.Contains(StringResources.GetString(8380049)))
 				{
-					return EmptyDataTableFactory.Table;
+					return new DataTable();
 				}
 				for (int i = IntConstants.Get(326220); i < dataTable.Rows.Count; i += IntConstants.Get(326224))
 				{
-					arTotal = DecimalAdder.Add(arTotal, DecimalTextParser.Parse(Convert.ToString(dataTable.Rows[i][StringResources.GetString(4788093)])));
-					collectionTotal = DecimalAdder.Add(collectionTotal, DecimalAdder.Add(
-						DecimalTextParser.Parse(Convert.ToString(dataTable.Rows[i][StringResources.GetString(4788055)])),
-						DecimalTextParser.Parse(Convert.ToString(dataTable.Rows[i][StringResources.GetString(4788074)]))));
-					saleTotal = DecimalAdder.Add(saleTotal, DecimalTextParser.Parse(Convert.ToString(dataTable.Rows[i][StringResources.GetString(8380058)])));
+					arTotal = arTotal + decimal.Parse(Convert.ToString(dataTable.Rows[i][StringResources.GetString(4788093)]));
+					collectionTotal = collectionTotal + (decimal.Parse(Convert.ToString(dataTable.Rows[i][StringResources.GetString(4788055)])) + decimal.Parse(Convert.ToString(dataTable.Rows[i][StringResources.GetString(4788074)])));
+					saleTotal = saleTotal + decimal.Parse(Convert.ToString(dataTable.Rows[i][StringResources.GetString(8380058)]));
 				}
 			}
-			SumARTotal = DecimalTextConverter.ToText(ref arTotal);
-			SumSaleTotal = DecimalTextConverter.ToText(ref saleTotal);
-			SumCollectionTotal = DecimalTextConverter.ToText(ref collectionTotal);
+			SumARTotal = arTotal.ToString();
+			SumSaleTotal = saleTotal.ToString();
+			SumCollectionTotal = collectionTotal.ToString();
 			return dataTable;
 		}
 

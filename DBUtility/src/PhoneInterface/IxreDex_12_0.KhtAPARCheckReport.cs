@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
             ref string ResMessage, ref string BeforeApArTotal, ref string SumApArTotal)
         {
             string sqlStr = "";
-            bool hasCondition = string.IsNullOrEmpty(Inventory.Read(Model))
+            bool hasCondition = string.IsNullOrEmpty(Model.AreaID)
                 ? IntConstants.Get(332448) != 0
                 : (string.IsNullOrEmpty(Model.BeginDataDate) ? 1 : 0) == IntConstants.Get(332444);
             if (hasCondition)
@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
                 string[] strTemp = new string[IntConstants.Get(332452)];
                 strTemp[IntConstants.Get(332456)] = sqlStr;
                 strTemp[IntConstants.Get(332460)] = StringResources.GetString(8847958);
-                strTemp[IntConstants.Get(332464)] = EscapeSqlLiteral(Inventory.Read(Model));
+                strTemp[IntConstants.Get(332464)] = EscapeSqlLiteral(Model.AreaID);
                 strTemp[IntConstants.Get(332468)] = StringResources.GetString(6535959);
                 strTemp[IntConstants.Get(332472)] = EscapeSqlLiteral(Model.BeginDataDate);
                 strTemp[IntConstants.Get(332476)] = StringResources.GetString(28787);
@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
             }
             string str = string.Format(StringResources.GetString(8848572), sqlStr);
             DataTable dt = DtHelper.GetWebSQLHelper(Model.ProvinceID).Query(ObjectTextFormatter.Format(str)).Tables[IntConstants.Get(332488)];
-            DataTable dtPaySummary = this.GetBeforeData(Model.ProvinceID, Model.OpType, Inventory.Read(Model));
+            DataTable dtPaySummary = this.GetBeforeData(Model.ProvinceID, Model.OpType, Model.AreaID);
             if (dtPaySummary.Rows.Count > IntConstants.Get(332492))
             {
                 BeforeApArTotal = Convert.ToString(dtPaySummary.Rows[IntConstants.Get(332496)][IntConstants.Get(332500)]);
@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
             if (!string.IsNullOrEmpty(Model.BeginDataDate))
             {
                 DateTime endDate = Convert.ToDateTime(Model.BeginDataDate);
-                endDate = DateDayShifter.AddDays(ref endDate, IntConstants.GetDouble(332504));
+                endDate = endDate.AddDays(IntConstants.GetDouble(332504));
                 dtPaySummary = this.GetBeforeData(hospitalCode, filter, endDate.ToShortDateString());
                 if (dtPaySummary.Rows.Count > IntConstants.Get(332512))
                 {

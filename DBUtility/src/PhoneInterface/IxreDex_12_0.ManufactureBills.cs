@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable SubmitPickBillData(SubmitPickBillData Model)
         {
-            return EmptyDataTableFactory.EmptyTypeList;
+            return new DataTable();
         }
 
 
@@ -136,7 +136,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable SubmitCompletionBillData(SubmitCompletionBillData Model)
         {
-            return EmptyDataTableFactory.EmptyTypeList;
+            return new DataTable();
         }
 
         /// <summary>

@@ -30,10 +30,10 @@ namespace DBUtility.PhoneInterface
                 if (flagText == "")
                 {
                     string balanceText = ObjectTextFormatter.Format(rows[IntConstants.Get(322440)][IntConstants.Get(322444)]);
-                    beforedata = DecimalParser.ParseDecimal(balanceText);
+                    beforedata = decimal.Parse(balanceText);
                 }
             }
-            string sqlFormat = StringResources.GetString(1417561) + DecimalTextConverter.ToText(ref beforedata) + StringResources.GetString(8158107);
+            string sqlFormat = StringResources.GetString(1417561) + beforedata.ToString() + StringResources.GetString(8158107);
             string sqlStr = string.Format(sqlFormat, EscapeSqlLiteral(model.starttime), EscapeSqlLiteral(model.BTypeId), EscapeSqlLiteral(model.endtime));
             return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(model.DbName), sqlStr, groubdt);
         }
@@ -47,7 +47,7 @@ namespace DBUtility.PhoneInterface
         {
             DataTable groubdt = new DataTable();
             decimal iscomputebl = 0;
-            DecimalResetter.Reset(ref iscomputebl);
+            iscomputebl = 0m;
             DataTable befordt = this.GetBeforeData(model.DbName, model.endtime);
             DataTable dt = this.GetBeforeData(model.DbName, model.endtime, model.starttime);
             var rows = dt.Rows;
@@ -55,11 +55,11 @@ namespace DBUtility.PhoneInterface
             if (flagText == "")
             {
                 string balanceText = ObjectTextFormatter.Format(rows[IntConstants.Get(322456)][IntConstants.Get(322460)]);
-                iscomputebl = DecimalParser.ParseDecimal(balanceText);
+                iscomputebl = decimal.Parse(balanceText);
             }
 
             beforedata = iscomputebl;
-            string sqlFormat = StringResources.GetString(1417561) + DecimalTextConverter.ToText(ref beforedata) + StringResources.GetString(8164855);
+            string sqlFormat = StringResources.GetString(1417561) + beforedata.ToString() + StringResources.GetString(8164855);
             string sqlStr = string.Format(sqlFormat, EscapeSqlLiteral(model.starttime), EscapeSqlLiteral(model.BTypeId), EscapeSqlLiteral(model.endtime));
             return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(model.DbName), sqlStr, groubdt);
         }

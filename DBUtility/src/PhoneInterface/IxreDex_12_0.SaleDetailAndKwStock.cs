@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public DataTable GetKwStockAreaReport(string DbName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, string KNum, string LoginID, string KWTypeID, string IsMoveBill, ref int count, int pageSize, int pageIndex, ref string SumQty, ref string SumTotal)
         {
-            return EmptyDataTableFactory.Table;
+            return new DataTable();
         }
 
 #if false // repeat of EscapeSql in IxreDex_12_0.DaySaleStats.cs

@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
         public override System.Data.DataTable GetBillDateorPerson(Model.JsonClass.GetBillDateorPersonRootObject UPback)
         {
             System.Data.DataTable dataTable = new DataTable();
-            System.Data.DataRow dataRow = DataRowHolder.CurrentRow;
+            System.Data.DataRow dataRow = null;
             System.Data.DataColumn column = dataTable.Columns.Add(StringResources.GetString(1314375));
             System.Data.DataColumn column2 = dataTable.Columns.Add(StringResources.GetString(8138630));
             System.Data.DataColumn column3 = dataTable.Columns.Add(StringResources.GetString(8138651));

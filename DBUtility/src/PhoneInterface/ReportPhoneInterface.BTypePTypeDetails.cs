@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override DataTable GetSTypeList(Model.JsonClass.PBSGetObject UPback, ref int count, int pageSize, int pageIndex)
         {
-            return EmptyDataTableFactory.EmptyTypeList;
+            return new DataTable();
         }
 
         /// <summary>

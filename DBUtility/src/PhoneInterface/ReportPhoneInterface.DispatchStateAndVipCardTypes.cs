@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (enumerator.MoveNext())
                         {
-                            DataRow gc = (DataRow)EnumeratorCurrentReader.Current(enumerator);
+                            DataRow gc = (DataRow)enumerator.Current;
                             bool rowUpdated = this.GetDispatchBillListSubBtype(model, Convert.ToString(gc[StringResources.GetString(5032811)]), Convert.ToString(gc[StringResources.GetString(119730)]));
                         }
                     }

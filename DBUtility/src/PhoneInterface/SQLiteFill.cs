@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
 
         public static bool SQLiteDataFill(DataTable dt, string TablesName, string connectstr)
         {
-            return DBUtility.PhoneInterface.SQLiteHelper.SQLiteControlInsert(dt, TablesName, connectstr, NoReplacementGrid.Grid);
+            return DBUtility.PhoneInterface.SQLiteHelper.SQLiteControlInsert(dt, TablesName, connectstr, null);
         }
 
         private static DataTable SQLitePicDataFill(DataTable dt, string ImageAddress, string Img)

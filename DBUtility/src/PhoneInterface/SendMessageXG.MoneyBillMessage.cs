@@ -35,14 +35,14 @@ namespace DBUtility.PhoneInterface {
                     System.Collections.IEnumerator rows = dataTable.Rows.GetEnumerator();
                     try {
                         while (rows.MoveNext()) {
-                            System.Data.DataRow row = (DataRow)EnumeratorCurrentReader.GetCurrent(rows);
+                            System.Data.DataRow row = (DataRow)rows.Current;
                             push.ReceiverID = Convert.ToString(row[StringResources.GetString(9048184)]);
                             push.BillTypeName = messageValue;
                             push.Content = content;
                             push.Title = Convert.ToString(row[StringResources.GetString(9047312)]);
                             new GTPushHelpercs().PushToDevices(push);
                             string receiverName = this.GetLoginName(push.ReceiverID, DBName);
-                            string billTypeName = EditionNameWrapper.Create(EditionName).ToString();
+                            string billTypeName = EditionName.ToString();
                             if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340100)) {
                                 batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
                                 object[] args = new object[IntConstants.Get(340104)];
@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface {
                         System.Collections.IEnumerator auditRows = auditTable.Rows.GetEnumerator();
                         try {
                             while (auditRows.MoveNext()) {
-                                System.Data.DataRow row = (DataRow)EnumeratorCurrentReader.GetCurrent(auditRows);
+                                System.Data.DataRow row = (DataRow)auditRows.Current;
                                 push.ReceiverID = Convert.ToString(row[StringResources.GetString(9048184)]);
                                 lastRemark = Convert.ToString(row[StringResources.GetString(878770)]);
                                 push.BillTypeName = messageValue;
@@ -81,7 +81,7 @@ namespace DBUtility.PhoneInterface {
                                 push.Title = Convert.ToString(row[StringResources.GetString(9047312)]);
                                 new GTPushHelpercs().PushToDevices(push);
                                 string receiverName = this.GetLoginName(push.ReceiverID, DBName);
-                                string billTypeName = EditionNameWrapper.Create(EditionName).ToString();
+                                string billTypeName = EditionName.ToString();
                                 if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340144)) {
                                     batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
                                     object[] args = new object[IntConstants.Get(340148)];
@@ -115,14 +115,14 @@ namespace DBUtility.PhoneInterface {
                         System.Collections.IEnumerator billRows = dataTable.Rows.GetEnumerator();
                         try {
                             while (billRows.MoveNext()) {
-                                System.Data.DataRow row = (DataRow)EnumeratorCurrentReader.GetCurrent(billRows);
+                                System.Data.DataRow row = (DataRow)billRows.Current;
                                 push.ReceiverID = Convert.ToString(row[StringResources.GetString(9048184)]);
                                 push.BillTypeName = messageValue;
                                 push.Content = content;
                                 push.Title = Convert.ToString(row[StringResources.GetString(9047312)]);
                                 new GTPushHelpercs().PushToDevices(push);
                                 string receiverName = this.GetLoginName(push.ReceiverID, DBName);
-                                string billTypeName = EditionNameWrapper.Create(EditionName).ToString();
+                                string billTypeName = EditionName.ToString();
                                 if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340212)) {
                                     batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
                                     object[] args = new object[IntConstants.Get(340216)];
@@ -151,14 +151,14 @@ namespace DBUtility.PhoneInterface {
                         System.Collections.IEnumerator auditRows = auditTable.Rows.GetEnumerator();
                         try {
                             while (auditRows.MoveNext()) {
-                                System.Data.DataRow row = (DataRow)EnumeratorCurrentReader.GetCurrent(auditRows);
+                                System.Data.DataRow row = (DataRow)auditRows.Current;
                                 push.ReceiverID = Convert.ToString(row[StringResources.GetString(9048184)]);
                                 push.BillTypeName = messageValue;
                                 push.Content = content;
                                 push.Title = Convert.ToString(row[StringResources.GetString(9047312)]);
                                 new GTPushHelpercs().PushToDevices(push);
                                 string receiverName = this.GetLoginName(push.ReceiverID, DBName);
-                                string billTypeName = EditionNameWrapper.Create(EditionName).ToString();
+                                string billTypeName = EditionName.ToString();
                                 if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340256)) {
                                     batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
                                     object[] args = new object[IntConstants.Get(340260)];
@@ -189,7 +189,7 @@ namespace DBUtility.PhoneInterface {
                     System.Collections.IEnumerator auditRows = auditTable.Rows.GetEnumerator();
                     try {
                         while (auditRows.MoveNext()) {
-                            System.Data.DataRow row = (DataRow)EnumeratorCurrentReader.GetCurrent(auditRows);
+                            System.Data.DataRow row = (DataRow)auditRows.Current;
                             push.ReceiverID = Convert.ToString(row[StringResources.GetString(9048184)]);
                             lastRemark = Convert.ToString(row[StringResources.GetString(878770)]);
                             push.BillTypeName = messageValue;
@@ -197,7 +197,7 @@ namespace DBUtility.PhoneInterface {
                             push.Title = Convert.ToString(row[StringResources.GetString(9047312)]);
                             new GTPushHelpercs().PushToDevices(push);
                             string receiverName = this.GetLoginName(push.ReceiverID, DBName);
-                            string billTypeName = EditionNameWrapper.Create(EditionName).ToString();
+                            string billTypeName = EditionName.ToString();
                             if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340300)) {
                                 batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
                                 object[] args = new object[IntConstants.Get(340304)];
@@ -231,14 +231,14 @@ namespace DBUtility.PhoneInterface {
                     System.Collections.IEnumerator billRows = dataTable.Rows.GetEnumerator();
                     try {
                         while (billRows.MoveNext()) {
-                            System.Data.DataRow row = (DataRow)EnumeratorCurrentReader.GetCurrent(billRows);
+                            System.Data.DataRow row = (DataRow)billRows.Current;
                             push.ReceiverID = Convert.ToString(row[StringResources.GetString(9048184)]);
                             push.BillTypeName = messageValue;
                             push.Content = content;
                             push.Title = Convert.ToString(row[StringResources.GetString(9047312)]);
                             new GTPushHelpercs().PushToDevices(push);
                             string receiverName = this.GetLoginName(push.ReceiverID, DBName);
-                            string billTypeName = EditionNameWrapper.Create(EditionName).ToString();
+                            string billTypeName = EditionName.ToString();
                             if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340368)) {
                                 batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
                                 object[] args = new object[IntConstants.Get(340372)];
@@ -267,14 +267,14 @@ namespace DBUtility.PhoneInterface {
                     System.Collections.IEnumerator rows = dataTable.Rows.GetEnumerator();
                     try {
                         while (rows.MoveNext()) {
-                            System.Data.DataRow row = (DataRow)EnumeratorCurrentReader.GetCurrent(rows);
+                            System.Data.DataRow row = (DataRow)rows.Current;
                             push.ReceiverID = Convert.ToString(row[StringResources.GetString(9048184)]);
                             push.BillTypeName = messageValue;
                             push.Content = content;
                             push.Title = Convert.ToString(row[StringResources.GetString(9047312)]);
                             new GTPushHelpercs().PushToDevices(push);
                             string receiverName = this.GetLoginName(push.ReceiverID, DBName);
-                            string billTypeName = EditionNameWrapper.Create(EditionName).ToString();
+                            string billTypeName = EditionName.ToString();
                             if ((sentUsers.Contains(StringResources.GetString(18350) + push.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340412)) {
                                 batchSql = batchSql + string.Format(StringResources.GetString(9048199), billTypeName, push.ReceiverID, receiverName);
                                 object[] args = new object[IntConstants.Get(340416)];

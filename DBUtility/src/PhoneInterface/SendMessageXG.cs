@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
                         {
                             while (teamRows.MoveNext())
                             {
-                                DataRow teamRow = (DataRow)EnumeratorCurrentReader.Current(teamRows);
+                                DataRow teamRow = (DataRow)teamRows.Current;
                                 teamCode = Convert.ToString(teamRow[StringResources.GetString(9048126)]);
                                 // The team name read takes two extra resource strings along with
                                 // the raw column value.
@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
                         {
                             while (billRows.MoveNext())
                             {
-                                DataRow dr = (DataRow)EnumeratorCurrentReader.Current(billRows);
+                                DataRow dr = (DataRow)billRows.Current;
                                 appModel.ReceiverID = Convert.ToString(dr[StringResources.GetString(9048184)]);
                                 appModel.BusinessType = StringResources.GetString(9048095);
                                 appModel.TeamID = teamCode;
@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface
                                 // the send payload.
                                 new GTPushHelpercs().PushToDevices(appModel);
                                 string receiverName = this.GetLoginName(appModel.ReceiverID, DBName);
-                                string edition = EditionNameWrapper.Wrap(EditionName).ToString();
+                                string edition = EditionName.ToString();
                                 // The receiver is appended to the payload only when its
                                 // separator-wrapped ID passes the containment test against
                                 // sentIDs. Each receiver therefore appears in the payload at most
@@ -157,7 +157,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (flowRows.MoveNext())
                         {
-                            DataRow flowRow = (DataRow)EnumeratorCurrentReader.Current(flowRows);
+                            DataRow flowRow = (DataRow)flowRows.Current;
                             // This overwrites the teamID parameter. The last flow row wins. With
                             // no flow rows, the caller's teamID is used unchanged.
                             teamID = Convert.ToString(flowRow[StringResources.GetString(9048126)]);
@@ -174,7 +174,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (teamRows.MoveNext())
                         {
-                            DataRow teamRow = (DataRow)EnumeratorCurrentReader.Current(teamRows);
+                            DataRow teamRow = (DataRow)teamRows.Current;
                             teamCode = Convert.ToString(teamRow[StringResources.GetString(9048126)]);
                             teamName = Convert.ToString(teamRow[StringResources.GetString(9048139)]).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
                         }
@@ -204,7 +204,7 @@ namespace DBUtility.PhoneInterface
                         {
                             while (auditRows.MoveNext())
                             {
-                                DataRow auditRow = (DataRow)EnumeratorCurrentReader.Current(auditRows);
+                                DataRow auditRow = (DataRow)auditRows.Current;
                                 appModel.ReceiverID = Convert.ToString(auditRow[StringResources.GetString(9048184)]);
                                 auditorName = Convert.ToString(auditRow[StringResources.GetString(878770)]);
                                 appModel.TeamID = teamCode;
@@ -213,7 +213,7 @@ namespace DBUtility.PhoneInterface
                                 appModel.Title = Convert.ToString(auditRow[StringResources.GetString(9047312)]);
                                 new GTPushHelpercs().PushToDevices(appModel);
                                 string receiverName = this.GetLoginName(appModel.ReceiverID, DBName);
-                                string edition = EditionNameWrapper.Wrap(EditionName).ToString();
+                                string edition = EditionName.ToString();
                                 if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(339784))
                                 {
                                     appIDs = appIDs + string.Format(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
@@ -259,7 +259,7 @@ namespace DBUtility.PhoneInterface
                         {
                             while (billRows.MoveNext())
                             {
-                                DataRow dr = (DataRow)EnumeratorCurrentReader.Current(billRows);
+                                DataRow dr = (DataRow)billRows.Current;
                                 appModel.ReceiverID = Convert.ToString(dr[StringResources.GetString(9048184)]);
                                 // The team ID is not set in this loop. It keeps the value from the
                                 // auditor loop above.
@@ -268,7 +268,7 @@ namespace DBUtility.PhoneInterface
                                 appModel.Title = Convert.ToString(dr[StringResources.GetString(9047312)]);
                                 new GTPushHelpercs().PushToDevices(appModel);
                                 string receiverName = this.GetLoginName(appModel.ReceiverID, DBName);
-                                string edition = EditionNameWrapper.Wrap(EditionName).ToString();
+                                string edition = EditionName.ToString();
                                 if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(339848))
                                 {
                                     appIDs = appIDs + string.Format(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
@@ -307,7 +307,7 @@ namespace DBUtility.PhoneInterface
                         {
                             while (auditRows.MoveNext())
                             {
-                                DataRow auditRow = (DataRow)EnumeratorCurrentReader.Current(auditRows);
+                                DataRow auditRow = (DataRow)auditRows.Current;
                                 appModel.ReceiverID = Convert.ToString(auditRow[StringResources.GetString(9048184)]);
                                 appModel.TeamID = teamCode;
                                 appModel.BillTypeName = typeName;
@@ -315,7 +315,7 @@ namespace DBUtility.PhoneInterface
                                 appModel.Title = Convert.ToString(auditRow[StringResources.GetString(9047312)]);
                                 new GTPushHelpercs().PushToDevices(appModel);
                                 string receiverName = this.GetLoginName(appModel.ReceiverID, DBName);
-                                string edition = EditionNameWrapper.Wrap(EditionName).ToString();
+                                string edition = EditionName.ToString();
                                 if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(339888))
                                 {
                                     appIDs = appIDs + string.Format(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
@@ -356,7 +356,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (flowRows.MoveNext())
                         {
-                            DataRow flowRow = (DataRow)EnumeratorCurrentReader.Current(flowRows);
+                            DataRow flowRow = (DataRow)flowRows.Current;
                             teamID = Convert.ToString(flowRow[StringResources.GetString(9048126)]);
                         }
                     }
@@ -371,7 +371,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (teamRows.MoveNext())
                         {
-                            DataRow teamRow = (DataRow)EnumeratorCurrentReader.Current(teamRows);
+                            DataRow teamRow = (DataRow)teamRows.Current;
                             teamCode = Convert.ToString(teamRow[StringResources.GetString(9048126)]);
                             teamName = Convert.ToString(teamRow[StringResources.GetString(9048139)]).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
                         }
@@ -391,7 +391,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (auditRows.MoveNext())
                         {
-                            DataRow auditRow = (DataRow)EnumeratorCurrentReader.Current(auditRows);
+                            DataRow auditRow = (DataRow)auditRows.Current;
                             appModel.ReceiverID = Convert.ToString(auditRow[StringResources.GetString(9048184)]);
                             auditorName = Convert.ToString(auditRow[StringResources.GetString(878770)]);
                             appModel.TeamID = teamCode;
@@ -400,7 +400,7 @@ namespace DBUtility.PhoneInterface
                             appModel.Title = Convert.ToString(auditRow[StringResources.GetString(9047312)]);
                             new GTPushHelpercs().PushToDevices(appModel);
                             string receiverName = this.GetLoginName(appModel.ReceiverID, DBName);
-                            string edition = EditionNameWrapper.Wrap(EditionName).ToString();
+                            string edition = EditionName.ToString();
                             if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(339932))
                             {
                                 appIDs = appIDs + string.Format(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
@@ -443,7 +443,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (billRows.MoveNext())
                         {
-                            DataRow dr = (DataRow)EnumeratorCurrentReader.Current(billRows);
+                            DataRow dr = (DataRow)billRows.Current;
                             appModel.ReceiverID = Convert.ToString(dr[StringResources.GetString(9048184)]);
                             appModel.TeamID = teamCode;
                             appModel.BillTypeName = typeName;
@@ -451,7 +451,7 @@ namespace DBUtility.PhoneInterface
                             appModel.Title = Convert.ToString(dr[StringResources.GetString(9047312)]);
                             new GTPushHelpercs().PushToDevices(appModel);
                             string receiverName = this.GetLoginName(appModel.ReceiverID, DBName);
-                            string edition = EditionNameWrapper.Wrap(EditionName).ToString();
+                            string edition = EditionName.ToString();
                             if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(339996))
                             {
                                 appIDs = appIDs + string.Format(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);
@@ -489,7 +489,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (flowRows.MoveNext())
                         {
-                            DataRow flowRow = (DataRow)EnumeratorCurrentReader.Current(flowRows);
+                            DataRow flowRow = (DataRow)flowRows.Current;
                             teamID = Convert.ToString(flowRow[StringResources.GetString(9048126)]);
                         }
                     }
@@ -504,7 +504,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (teamRows.MoveNext())
                         {
-                            DataRow teamRow = (DataRow)EnumeratorCurrentReader.Current(teamRows);
+                            DataRow teamRow = (DataRow)teamRows.Current;
                             teamCode = Convert.ToString(teamRow[StringResources.GetString(9048126)]);
                             teamName = Convert.ToString(teamRow[StringResources.GetString(9048139)]).Replace(StringResources.GetString(9048156), StringResources.GetString(9048161));
                         }
@@ -529,7 +529,7 @@ namespace DBUtility.PhoneInterface
                     {
                         while (billRows.MoveNext())
                         {
-                            DataRow dr = (DataRow)EnumeratorCurrentReader.Current(billRows);
+                            DataRow dr = (DataRow)billRows.Current;
                             appModel.ReceiverID = Convert.ToString(dr[StringResources.GetString(9048184)]);
                             appModel.TeamID = teamCode;
                             appModel.BillTypeName = typeName;
@@ -537,7 +537,7 @@ namespace DBUtility.PhoneInterface
                             appModel.Title = Convert.ToString(dr[StringResources.GetString(9047312)]);
                             new GTPushHelpercs().PushToDevices(appModel);
                             string receiverName = this.GetLoginName(appModel.ReceiverID, DBName);
-                            string edition = EditionNameWrapper.Wrap(EditionName).ToString();
+                            string edition = EditionName.ToString();
                             if ((sentIDs.Contains(StringResources.GetString(18350) + appModel.ReceiverID + StringResources.GetString(18350)) ? 1 : 0) == IntConstants.Get(340044))
                             {
                                 appIDs = appIDs + string.Format(StringResources.GetString(9048199), edition, appModel.ReceiverID, receiverName);

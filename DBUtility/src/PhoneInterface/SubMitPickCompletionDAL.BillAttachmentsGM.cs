@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
 
                         MemoryStream mStream = new MemoryStream(Image);
                         BinaryReader binRead = new BinaryReader(mStream);
-                        Image = binRead.ReadBytes(LongToInt32Converter.ToInt32(MemoryStreamLengthReader.GetLength(mStream)));
+                        Image = binRead.ReadBytes(Convert.ToInt32(mStream.Length));
 
                         Dictionary<string, object> Upload_Parameter_JS = new Dictionary<string, object>();
                         Upload_Parameter_JS.Add(StringResources.GetString(6189006), strfilename);
@@ -139,7 +139,7 @@ namespace DBUtility.PhoneInterface
 
                         MemoryStream mStream = new MemoryStream(Image);
                         BinaryReader binRead = new BinaryReader(mStream);
-                        Image = binRead.ReadBytes(LongToInt32Converter.ToInt32(MemoryStreamLengthReader.GetLength(mStream)));
+                        Image = binRead.ReadBytes(Convert.ToInt32(mStream.Length));
 
                         Dictionary<string, object> Upload_Parameter_JS = new Dictionary<string, object>();
                         Upload_Parameter_JS.Add(StringResources.GetString(6189006), strfilename);

@@ -105,12 +105,12 @@ namespace DBUtility.PhoneInterface
             Sqlo = new List<string>();
             Sqlo.Add(strSql);
             Sqlo.Add(DetailSql);
-            PickBillResult = Holders.SqlTransactionRunner.Invoke(Holders.DtHelper.GetWebSQLHelper(Model.DbName), Sqlo);
+            PickBillResult = DbHelperSQL.ExecuteSqlTran(Holders.DtHelper.GetWebSQLHelper(Model.DbName).Connection, Sqlo);
             #endregion
 
 
             #region 返回操作结果状态信息
-            if (PickBillResult == Holders.NullExecuteResult.Value)
+            if (PickBillResult == null)
             {
                 return Holders.IntConstants.Get(342116);
             }

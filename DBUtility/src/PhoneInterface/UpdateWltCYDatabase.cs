@@ -33,35 +33,35 @@ namespace DBUtility.PhoneInterface
             // Each step follows the same pattern: load the existing data for DbName, then pass
             // that table with a script resource to the same writer over connectstr. The order
             // matters because the method stops at the first false, leaving every later step unrun.
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PricePriorityCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PricePriorityCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9144820), connectstr);
             // An early return leaves earlier steps applied; nothing is rolled back here, so a
             // rerun starts again from the first step against a partly updated database.
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_CusPtypeAlarmSettingCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_CusPtypeAlarmSettingCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9144865), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_CusPtypeAlarmSetting_listCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_CusPtypeAlarmSetting_listCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9144924), connectstr);
             if (suc == false) { return false; }
 
             // Some loaders take an extra middle argument, always passed as null here; those calls
             // keep the same load-then-write shape as the rest.
-            gDt = UserRightTableLoader.Create(DbName, null, BlankText.Text);
+            gDt = UserRightTableLoader.Create(DbName, null, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9144993), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_UserTeamCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_UserTeamCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145030), connectstr);
             if (suc == false) { return false; }
 
-            gDt = TeamLeaderTableLoader.Create(DbName, null, BlankText.Text);
+            gDt = TeamLeaderTableLoader.Create(DbName, null, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145065), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_UserPlatformStyleCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_UserPlatformStyleCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145112), connectstr);
             if (suc == false) { return false; }
 
@@ -72,7 +72,7 @@ namespace DBUtility.PhoneInterface
             // dbname comes from DbName together with virualName and is used only in the formatted
             // statement below, not by any loader, which all keep using DbName.
             dbname = string.Concat(DbName, virualName);
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_userkaoqindateCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_userkaoqindateCYH(DbName, string.Empty);
             // Builds a grid of replacement values sized by the two constants; each of the two
             // writes below sets one cell to a text resource before the script is run.
             string[,] replaceValues = new string[IntConstants.Get(343536), IntConstants.Get(343540)];
@@ -89,27 +89,27 @@ namespace DBUtility.PhoneInterface
             // steps run regardless.
             SQLiteHelper.ExecuteNonQuery(connectstr, StringResources.GetString(9145195) + dbname + StringResources.GetString(9145276));
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_userkaoqindataCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_userkaoqindataCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145357), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.Sqlitebelrator_userkaoqinsetCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.Sqlitebelrator_userkaoqinsetCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145406), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_SysdataCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_SysdataCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145443), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_CustomerSetTypeCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_CustomerSetTypeCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145486), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BtypeLodeCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BtypeLodeCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145539), connectstr);
             if (suc == false) { return false; }
 
-            // This loader takes only DbName, unlike most steps, which also pass BlankText.Text.
+            // This loader takes only DbName, unlike most steps, which also pass string.Empty.
             gDt = UpdateRalmevelCYDatabase.SqliteBelrator_SealCYH(DbName);
             // A fresh grid replaces the earlier one, so no cells written for the first templated
             // step carry over into this one.
@@ -122,139 +122,139 @@ namespace DBUtility.PhoneInterface
             suc = DBUtility.PhoneInterface.SQLiteHelper.SQLiteControlInsert(gDt, StringResources.GetString(9145582), connectstr, replaceValues);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BtypeCusLodeCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BtypeCusLodeCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145636), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_CustomerUnionTypeCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_CustomerUnionTypeCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145689), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BTypeCreditCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BTypeCreditCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145750), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_IndustryTypeCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_IndustryTypeCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145787), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_MyCustomerCommunicateCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_MyCustomerCommunicateCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145834), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PromoRuleCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PromoRuleCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145873), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PromoRule_listCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PromoRule_listCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145912), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PromoPtypeCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PromoPtypeCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145951), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PromoEtypeCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PromoEtypeCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9145990), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PromoStockCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PromoStockCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146025), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PromoBtypeCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PromoBtypeCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146062), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BillSaleItemCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BillSaleItemCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146107), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_SignTypeCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_SignTypeCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146162), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UserLimitMainTableLoader.Create(DbName, null, BlankText.Text);
+            gDt = UserLimitMainTableLoader.Create(DbName, null, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146189), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BillNameCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BillNameCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146234), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_UnitsCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_UnitsCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146269), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PriceTypeCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PriceTypeCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(358814), connectstr);
             if (suc == false) { return false; }
 
-            gDt = BTypeRightLoader.Create(DbName, null, BlankText.Text);
+            gDt = BTypeRightLoader.Create(DbName, null, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(5485806), connectstr);
             if (suc == false) { return false; }
 
-            gDt = ETypeRightTableBuilder.Create(DbName, null, BlankText.Text);
+            gDt = ETypeRightTableBuilder.Create(DbName, null, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146280), connectstr);
             if (suc == false) { return false; }
 
-            gDt = PTypeRightTableLoader.Create(DbName, null, BlankText.Text);
+            gDt = PTypeRightTableLoader.Create(DbName, null, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(5485767), connectstr);
             if (suc == false) { return false; }
 
-            gDt = KTypeRightLoader.Create(DbName, null, BlankText.Text);
+            gDt = KTypeRightLoader.Create(DbName, null, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146319), connectstr);
             if (suc == false) { return false; }
 
-            gDt = ATypeRightLoader.Create(DbName, null, BlankText.Text);
+            gDt = ATypeRightLoader.Create(DbName, null, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146358), connectstr);
             if (suc == false) { return false; }
 
-            gDt = STypeRightTableBuilder.Create(DbName, null, BlankText.Text);
+            gDt = STypeRightTableBuilder.Create(DbName, null, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146397), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_DTypeRightCYH(DbName, null, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_DTypeRightCYH(DbName, null, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146436), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_AutoSignSetCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_AutoSignSetCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146475), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UserPriceLimitTableLoader.Create(DbName, null, BlankText.Text);
+            gDt = UserPriceLimitTableLoader.Create(DbName, null, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146516), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PtypeClassCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PtypeClassCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146563), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PtypeClass_RelatedCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PtypeClass_RelatedCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146602), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PtypeCollectionCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_PtypeCollectionCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146657), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BTypeClassCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BTypeClassCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146706), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BTypeAreaCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BTypeAreaCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146745), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BTypeExtendInfoCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BTypeExtendInfoCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146782), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_UserKaoQinTimeCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_UserKaoQinTimeCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146831), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_CusVisitReasonCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_CusVisitReasonCYH(DbName, string.Empty);
             // Third templated step, again with a new grid and two cell writes that must finish
             // before the writer runs.
             replaceValues = new string[IntConstants.Get(343904), IntConstants.Get(343908)];
@@ -263,99 +263,99 @@ namespace DBUtility.PhoneInterface
             suc = DBUtility.PhoneInterface.SQLiteHelper.SQLiteControlInsert(gDt, StringResources.GetString(9146878), connectstr, replaceValues);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_ContactsCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_ContactsCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146953), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BTypeLevelCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BTypeLevelCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9146992), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_MoneyTypeCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_MoneyTypeCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147039), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_MoneyAuditSetCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_MoneyAuditSetCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147084), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BTypeImageTypeCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BTypeImageTypeCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147137), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_UserKaoQinAuditTypeCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_UserKaoQinAuditTypeCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147180), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_UserKaoQinAuditSetCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_UserKaoQinAuditSetCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147215), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_UserKaoQinAuditVehicleCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_UserKaoQinAuditVehicleCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147260), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BillNameGraspCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_BillNameGraspCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147317), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_LotteryTicketItemCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_LotteryTicketItemCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147370), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_MyCustomerNetworkCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_MyCustomerNetworkCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147405), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_MemoTypeCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_MemoTypeCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147464), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_WorkBenchTeamCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_WorkBenchTeamCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147527), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_WorkBenchTeamModuleCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_WorkBenchTeamModuleCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147572), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_WorkBenchTeamUserCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_WorkBenchTeamUserCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147629), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_ModuleHideConfigMainCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_ModuleHideConfigMainCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147684), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_ModuleHideConfigDetailCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_ModuleHideConfigDetailCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147753), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.GetBelratorLatitudeCYList(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.GetBelratorLatitudeCYList(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147820), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.GetBelrator_BillUserFieldCYList(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.GetBelrator_BillUserFieldCYList(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147859), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.GetBelrator_BluetoothPrintStyleCYList(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.GetBelrator_BluetoothPrintStyleCYList(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147908), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.GetBelrator_BluetoothPrintTeamCYList(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.GetBelrator_BluetoothPrintTeamCYList(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9147959), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.GetBelrator_BluetoothPrintTeamOfStyleCYList(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.GetBelrator_BluetoothPrintTeamOfStyleCYList(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9148016), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.GetBelrator_BluetoothPrintTeamOfUserCYList(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.GetBelrator_BluetoothPrintTeamOfUserCYList(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9148079), connectstr);
             if (suc == false) { return false; }
 
-            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_DailyStyleCYH(DbName, BlankText.Text);
+            gDt = UpdateRalmevelCYDatabase.SqliteBelrator_DailyStyleCYH(DbName, string.Empty);
             suc = SQLiteFill.SQLiteDataFill(gDt, StringResources.GetString(9148140), connectstr);
             if (suc == false) { return false; }
 

@@ -312,12 +312,12 @@ namespace DBUtility.WEBEditionName
                     by.Append(joinParts(61900, new[]
                     {
                         text(33373), sqlCell(text(694772)), text(64599), sqlCell(text(694777)),
-                        text(64599), Holders.DoubleTextConverter.ToText(ref rg),
+                        text(64599), rg.ToString(),
                         text(64599), sb.ToString(),
-                        text(64599), Holders.DoubleTextConverter.ToText(ref add),
+                        text(64599), add.ToString(),
                         text(64599), to.ToString(),
                         text(64599), zt.ToString(),
-                        text(511381), Holders.DoubleTextConverter.ToText(ref qu),
+                        text(511381), qu.ToString(),
                         text(222094)
                     }));
                 }
@@ -327,12 +327,12 @@ namespace DBUtility.WEBEditionName
                     {
                         text(33373), sqlCell(text(694772)), text(64599), sqlCell(text(694777)),
                         text(32659), OvertimeTwo,
-                        text(499710), Holders.DoubleTextConverter.ToText(ref rg),
+                        text(499710), rg.ToString(),
                         text(64599), sb.ToString(),
-                        text(64599), Holders.DoubleTextConverter.ToText(ref add),
+                        text(64599), add.ToString(),
                         text(64599), to.ToString(),
                         text(64599), zt.ToString(),
-                        text(511381), Holders.DoubleTextConverter.ToText(ref qu),
+                        text(511381), qu.ToString(),
                         text(222094)
                     }));
                 }

@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
                     {
                         while (rows.MoveNext())
                         {
-                            DataRow row = (DataRow)Holders.EnumeratorCurrentReader.GetCurrent(rows);
+                            DataRow row = (DataRow)rows.Current;
                             if ((string.IsNullOrEmpty(Convert.ToString(row[Holders.StringResources.GetString(419024)])) ? 1 : 0) == Holders.IntConstants.Get(55572))
                             {
                                 dataFromRange = dataFromRange + Convert.ToString(row[Holders.StringResources.GetString(419024)]) + Holders.StringResources.GetString(18350);

@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
                 // so Total matches the rows the pages are cut from.
                 string countSql = string.Format(Holders.StringResources.GetString(1205029), where);
                 DataTable countTable = Holders.DtHelper.GetWebSQLHelper(DBName).Query(countSql, parameters).Tables[Holders.IntConstants.Get(75928)];
-                Total = (int)Holders.DataRowIndexReader.GetCellText(countTable.Rows[Holders.IntConstants.Get(75932)], Holders.IntConstants.Get(75936));
+                Total = (int)countTable.Rows[Holders.IntConstants.Get(75932)][Holders.IntConstants.Get(75936)];
                 // The number of rows skipped is the page number less a fixed constant, times the
                 // page size.
                 sql = string.Format(Holders.StringResources.GetString(1205399), where, data.PSize, (data.PIndex - Holders.IntConstants.Get(75940)) * data.PSize);
@@ -86,7 +86,7 @@ namespace DBUtility.WEBEditionName
                 // below.
                 string countSql = string.Format(Holders.StringResources.GetString(1207872), where);
                 DataTable countTable = Holders.DtHelper.GetWebSQLHelper(DBName).Query(countSql, parameters).Tables[Holders.IntConstants.Get(75972)];
-                Total = (int)Holders.DataRowIndexReader.GetCellText(countTable.Rows[Holders.IntConstants.Get(75976)], Holders.IntConstants.Get(75980));
+                Total = (int)countTable.Rows[Holders.IntConstants.Get(75976)][Holders.IntConstants.Get(75980)];
                 // The skip count follows the same rule as in the employee query.
                 sql = string.Format(Holders.StringResources.GetString(1208242), where, data.PSize, (data.PIndex - Holders.IntConstants.Get(75984)) * data.PSize);
                 result = Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql, parameters).Tables[Holders.IntConstants.Get(75988)];

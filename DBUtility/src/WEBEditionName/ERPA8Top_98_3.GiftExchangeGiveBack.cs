@@ -180,7 +180,7 @@ namespace DBUtility.WEBEditionName {
             {
                 while (rows.MoveNext())
                 {
-                    DataRow eid = (DataRow)EnumeratorCurrentReader.GetCurrent(rows);
+                    DataRow eid = (DataRow)rows.Current;
                     string columnName = StringResources.GetString(271197);
                     string unitValue = Convert.ToString(eid[StringResources.GetString(271197)]);
                     char[] firstChars = new char[IntConstants.Get(42380)];

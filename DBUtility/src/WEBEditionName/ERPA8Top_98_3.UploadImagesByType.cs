@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
             List<Belrator_UpimageModel> _dr_array = new List<Belrator_UpimageModel>();
             if (dt != null && dt.Rows.Count > IntConstants.Get(72104))
             {
-                Belrator_UpimageModel model = NullUpimageModel.Upimage;
+                Belrator_UpimageModel model = null;
                 for (int i = IntConstants.Get(72112); i < dt.Rows.Count; i += IntConstants.Get(72136))
                 {
                     var row = dt.Rows[i];
@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
                         string detailSql = StringResources.GetString(879392) + EscapeSqlLiteral(ObjectTextFormatter.Format(row[StringResources.GetString(878721)])) + StringResources.GetString(879497);
                         DataTable dtDetail = DtHelper.GetWebSQLHelper(DbName).Query(detailSql).Tables[IntConstants.Get(72116)];
                         List<Belrator_UpimageDetaModel> details = new List<Belrator_UpimageDetaModel>();
-                        Belrator_UpimageDetaModel detail = NullUpimageDetail.Detail;
+                        Belrator_UpimageDetaModel detail = null;
                         if (dtDetail != null && dtDetail.Rows.Count > IntConstants.Get(72120))
                         {
                             for (int k = IntConstants.Get(72128); k < dtDetail.Rows.Count; k += IntConstants.Get(72132))

@@ -314,17 +314,17 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.Get(165760)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(165764)] = cellValue(StringResources.GetString(694777));
                         totals[IntConstants.Get(165768)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(165772)] = DoubleTextConverter.ToText(ref halfDays);
+                        totals[IntConstants.Get(165772)] = halfDays.ToString();
                         totals[IntConstants.Get(165776)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(165780)] = markedCount.ToString();
                         totals[IntConstants.Get(165784)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(165788)] = DoubleTextConverter.ToText(ref otherDays);
+                        totals[IntConstants.Get(165788)] = otherDays.ToString();
                         totals[IntConstants.Get(165792)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(165796)] = earlyCount.ToString();
                         totals[IntConstants.Get(165800)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(165804)] = absentCount.ToString();
                         totals[IntConstants.Get(165808)] = StringResources.GetString(511381);
-                        totals[IntConstants.Get(165812)] = DoubleTextConverter.ToText(ref presentDays);
+                        totals[IntConstants.Get(165812)] = presentDays.ToString();
                         totals[IntConstants.Get(165816)] = StringResources.GetString(222094);
                         command.Append(string.Concat(totals));
                     }
@@ -338,17 +338,17 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.Get(165840)] = StringResources.GetString(32659);
                         totals[IntConstants.Get(165844)] = extraValues;
                         totals[IntConstants.Get(165848)] = StringResources.GetString(499710);
-                        totals[IntConstants.Get(165852)] = DoubleTextConverter.ToText(ref halfDays);
+                        totals[IntConstants.Get(165852)] = halfDays.ToString();
                         totals[IntConstants.Get(165856)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(165860)] = markedCount.ToString();
                         totals[IntConstants.Get(165864)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(165868)] = DoubleTextConverter.ToText(ref otherDays);
+                        totals[IntConstants.Get(165868)] = otherDays.ToString();
                         totals[IntConstants.Get(165872)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(165876)] = earlyCount.ToString();
                         totals[IntConstants.Get(165880)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(165884)] = absentCount.ToString();
                         totals[IntConstants.Get(165888)] = StringResources.GetString(511381);
-                        totals[IntConstants.Get(165892)] = DoubleTextConverter.ToText(ref presentDays);
+                        totals[IntConstants.Get(165892)] = presentDays.ToString();
                         totals[IntConstants.Get(165896)] = StringResources.GetString(222094);
                         command.Append(string.Concat(totals));
                     }

@@ -137,7 +137,7 @@ namespace DBUtility.WEBEditionName
             DataSet mainDataSet = DtHelper.GetWebSQLHelper(DBName).Query(sql, Parameters);
             DataTable dtTotal = mainDataSet.Tables[IntConstants.Get(180752)];
             // Total is set before the page is returned and fails if that cell is not numeric.
-            Total = (int)DataRowIndexReader.GetCellText(dtTotal.Rows[IntConstants.Get(180756)], IntConstants.Get(180760));
+            Total = (int)dtTotal.Rows[IntConstants.Get(180756)][IntConstants.Get(180760)];
             return mainDataSet.Tables[IntConstants.Get(180764)];
         }
     }

@@ -212,7 +212,7 @@ namespace DBUtility.WEBEditionName
                 }
                 string sqlCount = string.Format(Holders.StringResources.GetString(1202064), sql);
                 DataTable countTable = Holders.DtHelper.GetWebSQLHelper(DBName).Query(sqlCount, ps).Tables[Holders.IntConstants.Get(180500)];
-                Total = (int)Holders.DataRowIndexReader.GetItem(countTable.Rows[Holders.IntConstants.Get(180504)], Holders.IntConstants.Get(180508));
+                Total = (int)countTable.Rows[Holders.IntConstants.Get(180504)][Holders.IntConstants.Get(180508)];
                 string sqllist = string.Format(Holders.StringResources.GetString(2222094), sql, data.PageSize, (data.Page - Holders.IntConstants.Get(180512)) * data.PageSize);
                 DataTable dt = Holders.DtHelper.GetWebSQLHelper(DBName).Query(sqllist, ps).Tables[Holders.IntConstants.Get(180516)];
                 return dt;

@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
                 strWhere = string.Concat(strWhere, StringResources.GetString(497522), EscapeSqlLiteral(fullname), StringResources.GetString(160663));
             }
 
-            count = (int)DalQLQW.ExecuteEditionScalar(new SQLConn().GetConn(DBName), string.Format(StringResources.GetString(497577) + strWhere));
+            count = (int)DbHelperSQL.GetSingle(new SQLConn().GetConn(DBName), string.Format(StringResources.GetString(497577) + strWhere));
 
             return DbHelperSQL.Query(new SQLConn().GetConn(DBName), string.Format(StringResources.GetString(497680), pagesize, strWhere, page)).Tables[0];
         }

@@ -135,7 +135,7 @@ namespace DBUtility.WEBEditionName
             // A null or empty result skips the loop, and an empty list is returned.
             if (tableDamp != null && tableDamp.Rows.Count > IntConstants.Get(175992))
             {
-                Model.Belrator_UpimageModel model = NullUpimageModel.Upimage;
+                Model.Belrator_UpimageModel model = null;
                 for (int q_wl = IntConstants.Get(176000); q_wl < tableDamp.Rows.Count; q_wl += IntConstants.Get(176024))
                 {
                     var row = tableDamp.Rows[q_wl];
@@ -153,7 +153,7 @@ namespace DBUtility.WEBEditionName
                         string _wheres_Detail = StringResources.GetString(879392) + EscapeSqlValue(ObjectTextFormatter.Format(row[StringResources.GetString(878721)])) + StringResources.GetString(879497);
                         DataTable detailTable = DtHelper.GetWebSQLHelper(DbName).Query(_wheres_Detail).Tables[IntConstants.Get(176004)];
                         List<Model.Belrator_UpimageDetaModel> details = new List<Belrator_UpimageDetaModel>();
-                        Model.Belrator_UpimageDetaModel detail = NullUpimageDetail.Detail;
+                        Model.Belrator_UpimageDetaModel detail = null;
                         // A model whose detail query returns null or no rows is still added, with
                         // an empty details list.
                         if (detailTable != null && detailTable.Rows.Count > IntConstants.Get(176008))

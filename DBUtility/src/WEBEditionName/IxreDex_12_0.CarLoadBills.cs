@@ -177,7 +177,7 @@ namespace DBUtility.WEBEditionName
             int? timeout = null;
             try
             {
-                object accountBill = IdValueListWrapper.Wrap(CarLoadBillID);
+                object accountBill = new ValueList<string>(CarLoadBillID);
                 string sql = string.Format(StringResources.GetString(3560865), new object[IntConstants.Get(212972)]);
                 timeout = null;
                 return DataTableQueryRunner.Query(dbContext, sql, accountBill, null, timeout, (CommandType)IntConstants.Get(212976));

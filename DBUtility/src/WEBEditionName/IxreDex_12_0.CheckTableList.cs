@@ -31,7 +31,7 @@ namespace DBUtility.WEBEditionName
 						{
 							while (rows.MoveNext())
 							{
-								DataRow dr = (DataRow)EnumeratorCurrentReader.GetCurrent(rows);
+								DataRow dr = (DataRow)rows.Current;
 								if ((string.IsNullOrEmpty(Convert.ToString(dr[StringResources.GetString(419024)])) ? 1 : 0) == IntConstants.Get(195524))
 									sFID = sFID + Convert.ToString(dr[StringResources.GetString(419024)]) + StringResources.GetString(18350);
 							}

@@ -78,7 +78,7 @@ namespace DBUtility.WEBEditionName
 			string sqlstring = string.Format(sql, obj);
 			DataSet dataSet = DtHelper.GetWebSQLHelper(DBName).Query(sqlstring, parameters);
 			DataTable dataTable = dataSet.Tables[IntConstants.Get(215632)];
-			Total = (int)DataRowIndexReader.GetCellText(dataTable.Rows[IntConstants.Get(215636)], IntConstants.Get(215640));
+			Total = (int)dataTable.Rows[IntConstants.Get(215636)][IntConstants.Get(215640)];
 			return dataSet.Tables[IntConstants.Get(215644)];
 		}
 	}

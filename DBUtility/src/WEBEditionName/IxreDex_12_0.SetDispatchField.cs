@@ -61,7 +61,7 @@ namespace DBUtility.WEBEditionName
 				{
 					while (enumerator.MoveNext())
 					{
-						DataRow row = (DataRow)EnumeratorCurrentReader.Current(enumerator);
+						DataRow row = (DataRow)enumerator.Current;
 						if ((string.IsNullOrEmpty(Convert.ToString(row[keyColumn])) ? 1 : 0) != IntConstants.Get(213032))
 						{
 							continue;

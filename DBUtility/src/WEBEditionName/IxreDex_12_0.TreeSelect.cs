@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName
             else if (TypeT == StringResources.GetString(329297)) SelectSql = StringResources.GetString(330396);
             // The node id is bound as a parameter, not joined into the query text.
             SqlParameter ParaID = new SqlParameter(StringResources.GetString(231205), id);
-            DbHelperSQL helper = BaseDBConnection.GetSQLHelper(BaseDBConnection.Conn, DBName);
+            DbHelperSQL helper = new DbHelperSQL(PubConstant.ConnectionString, DBName);
             SqlParameter[] ParaList = { ParaID };
             // Only the first result table is returned; any further result sets are dropped.
             return helper.GetDataSet(SelectSql, ParaList).Tables[0];

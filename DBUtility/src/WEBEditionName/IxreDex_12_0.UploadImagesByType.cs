@@ -133,7 +133,7 @@ namespace DBUtility.WEBEditionName
             {
                 // This is a placeholder that is replaced by a new model before use for each
                 // matching row.
-                Belrator_UpimageModel lownew = NullUpimageModel.Upimage;
+                Belrator_UpimageModel lownew = null;
                 for (int j = IntConstants.Get(211760); j < dtdb.Rows.Count; j += IntConstants.Get(211784))
                 {
                     // Only rows whose flag column equals this value become summary entries, and
@@ -152,7 +152,7 @@ namespace DBUtility.WEBEditionName
                         string id = StringResources.GetString(879392) + EscapeSqlLiteral(Convert.ToString(dtdb.Rows[j][StringResources.GetString(878721)])) + StringResources.GetString(879497);
                         DataTable dtk = DtHelper.GetWebSQLHelper(DbName).Query(id).Tables[IntConstants.Get(211764)];
                         List<Belrator_UpimageDetaModel> ldtxs = new List<Belrator_UpimageDetaModel>();
-                        Belrator_UpimageDetaModel wtmd = NullUpimageDetail.Detail;
+                        Belrator_UpimageDetaModel wtmd = null;
                         if (dtk != null && dtk.Rows.Count > IntConstants.Get(211768))
                         {
                             for (int k = IntConstants.Get(211776); k < dtk.Rows.Count; k += IntConstants.Get(211780))

@@ -403,17 +403,17 @@ namespace DBUtility.WEBEditionName
                         updateParts[IntConstants.Get(235384)] = StringResources.GetString(64599);
                         updateParts[IntConstants.Get(235388)] = ObjectTextFormatter.Format(row[StringResources.GetString(694777)]).Trim();
                         updateParts[IntConstants.Get(235392)] = StringResources.GetString(64599);
-                        updateParts[IntConstants.Get(235396)] = DoubleTextConverter.ToText(ref secondTotal);
+                        updateParts[IntConstants.Get(235396)] = secondTotal.ToString();
                         updateParts[IntConstants.Get(235400)] = StringResources.GetString(64599);
                         updateParts[IntConstants.Get(235404)] = stateCount.ToString();
                         updateParts[IntConstants.Get(235408)] = StringResources.GetString(64599);
-                        updateParts[IntConstants.Get(235412)] = DoubleTextConverter.ToText(ref otherTotal);
+                        updateParts[IntConstants.Get(235412)] = otherTotal.ToString();
                         updateParts[IntConstants.Get(235416)] = StringResources.GetString(64599);
                         updateParts[IntConstants.Get(235420)] = thirdCount.ToString();
                         updateParts[IntConstants.Get(235424)] = StringResources.GetString(64599);
                         updateParts[IntConstants.Get(235428)] = fourthCount.ToString();
                         updateParts[IntConstants.Get(235432)] = StringResources.GetString(511381);
-                        updateParts[IntConstants.Get(235436)] = DoubleTextConverter.ToText(ref firstTotal);
+                        updateParts[IntConstants.Get(235436)] = firstTotal.ToString();
                         updateParts[IntConstants.Get(235440)] = StringResources.GetString(222094);
                         sb.Append(string.Concat(updateParts));
                     }
@@ -427,17 +427,17 @@ namespace DBUtility.WEBEditionName
                         updateParts[IntConstants.Get(235464)] = StringResources.GetString(32659);
                         updateParts[IntConstants.Get(235468)] = rowCondition;
                         updateParts[IntConstants.Get(235472)] = StringResources.GetString(499710);
-                        updateParts[IntConstants.Get(235476)] = DoubleTextConverter.ToText(ref secondTotal);
+                        updateParts[IntConstants.Get(235476)] = secondTotal.ToString();
                         updateParts[IntConstants.Get(235480)] = StringResources.GetString(64599);
                         updateParts[IntConstants.Get(235484)] = stateCount.ToString();
                         updateParts[IntConstants.Get(235488)] = StringResources.GetString(64599);
-                        updateParts[IntConstants.Get(235492)] = DoubleTextConverter.ToText(ref otherTotal);
+                        updateParts[IntConstants.Get(235492)] = otherTotal.ToString();
                         updateParts[IntConstants.Get(235496)] = StringResources.GetString(64599);
                         updateParts[IntConstants.Get(235500)] = thirdCount.ToString();
                         updateParts[IntConstants.Get(235504)] = StringResources.GetString(64599);
                         updateParts[IntConstants.Get(235508)] = fourthCount.ToString();
                         updateParts[IntConstants.Get(235512)] = StringResources.GetString(511381);
-                        updateParts[IntConstants.Get(235516)] = DoubleTextConverter.ToText(ref firstTotal);
+                        updateParts[IntConstants.Get(235516)] = firstTotal.ToString();
                         updateParts[IntConstants.Get(235520)] = StringResources.GetString(222094);
                         sb.Append(string.Concat(updateParts));
                     }

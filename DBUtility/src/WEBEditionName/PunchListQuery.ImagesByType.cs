@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
             // A null table or a table with no rows skips the loop and leaves modelList empty.
             if ((dtList == null ? IntConstants.Get(245476) : (dtList.Rows.Count > IntConstants.Get(245472) ? 1 : 0)) != 0)
             {
-                Belrator_UpimageModel QueryModel = NullUpimageModel.Upimage;
+                Belrator_UpimageModel QueryModel = null;
 
                 for (int i = IntConstants.Get(245480); i < dtList.Rows.Count; i += IntConstants.Get(245504))
                 {
@@ -157,7 +157,7 @@ namespace DBUtility.WEBEditionName
                         DataTable dtDetail = DtHelper.GetWebSQLHelper(DbName).Query(detailSql).Tables[IntConstants.Get(245484)];
 
                         List<Belrator_UpimageDetaModel> tempList = new List<Belrator_UpimageDetaModel>();
-                        Belrator_UpimageDetaModel czModel = NullUpimageDetail.Detail;
+                        Belrator_UpimageDetaModel czModel = null;
                         // An image with no detail rows is still added, with an empty detail list.
                         if ((dtDetail == null ? IntConstants.Get(245492) : (dtDetail.Rows.Count > IntConstants.Get(245488) ? 1 : 0)) != 0)
                         {

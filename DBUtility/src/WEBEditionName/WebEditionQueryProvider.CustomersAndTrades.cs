@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
                 strwhere = string.Format(StringResources.GetString(727919), EscapeSqlLiteral(name));
             }
             string sql = string.Format(StringResources.GetString(730783), strwhere);
-            return Convert.ToInt32(DBPost.ExecuteScalar(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), sql));
+            return Convert.ToInt32(DbHelperSQL.GetSingle(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), sql));
 
         }
          /// <summary>
@@ -113,7 +113,7 @@ namespace DBUtility.WEBEditionName
         public override int GetCustomerCountBack(string parid, string DBName)
         {
             string sql = string.Format(StringResources.GetString(732607), EscapeSqlLiteral(parid));
-            return Convert.ToInt32(DBPost.ExecuteScalar(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), sql));
+            return Convert.ToInt32(DbHelperSQL.GetSingle(DBHelper.GetConnection(BelmeTra.DESEncrypt.RealVersion, DBName), sql));
         }
          /// <summary>
          /// 获取行业类型

@@ -149,7 +149,7 @@ namespace DBUtility.WEBEditionName
 
             // Total is read from a different table of the same result than the returned rows.
             // Callers get it through the ref argument, and it is overwritten on every call.
-            Total = (int)Holders.DataRowIndexReader.Get(dt.Rows[Holders.IntConstants.Get(117820)], Holders.IntConstants.Get(117824));  //获取查询出来的总条数
+            Total = (int)dt.Rows[Holders.IntConstants.Get(117820)][Holders.IntConstants.Get(117824)];  //获取查询出来的总条数
 
             // The page of rows is taken by a fixed table index. Changing the template's statement
             // order changes which table comes back here.

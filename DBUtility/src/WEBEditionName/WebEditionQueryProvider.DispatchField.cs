@@ -40,7 +40,7 @@ namespace DBUtility.WEBEditionName
                 {
                     while (rowEnumerator.MoveNext())
                     {
-                        DataRow row = (DataRow)EnumeratorCurrentReader.Current(rowEnumerator);
+                        DataRow row = (DataRow)rowEnumerator.Current;
                         if ((string.IsNullOrEmpty(Convert.ToString(row[StringResources.GetString(1021670)])) ? 1 : 0) != IntConstants.Get(115112))
                         {
                             continue;

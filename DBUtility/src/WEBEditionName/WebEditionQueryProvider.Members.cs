@@ -514,17 +514,17 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.Get(201580)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(201584)] = sqlText(StringResources.GetString(694777));
                         totals[IntConstants.Get(201588)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(201592)] = DoubleTextConverter.ToText(ref sick);
+                        totals[IntConstants.Get(201592)] = sick.ToString();
                         totals[IntConstants.Get(201596)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(201600)] = late.ToString();
                         totals[IntConstants.Get(201604)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(201608)] = DoubleTextConverter.ToText(ref dayLength);
+                        totals[IntConstants.Get(201608)] = dayLength.ToString();
                         totals[IntConstants.Get(201612)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(201616)] = leave.ToString();
                         totals[IntConstants.Get(201620)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(201624)] = qingjia.ToString();
                         totals[IntConstants.Get(201628)] = StringResources.GetString(511381);
-                        totals[IntConstants.Get(201632)] = DoubleTextConverter.ToText(ref weekend);
+                        totals[IntConstants.Get(201632)] = weekend.ToString();
                         totals[IntConstants.Get(201636)] = StringResources.GetString(222094);
                         queryBuilder.Append(string.Concat(totals));
                     }
@@ -538,17 +538,17 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.Get(201660)] = StringResources.GetString(32659);
                         totals[IntConstants.Get(201664)] = middleN;
                         totals[IntConstants.Get(201668)] = StringResources.GetString(499710);
-                        totals[IntConstants.Get(201672)] = DoubleTextConverter.ToText(ref sick);
+                        totals[IntConstants.Get(201672)] = sick.ToString();
                         totals[IntConstants.Get(201676)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(201680)] = late.ToString();
                         totals[IntConstants.Get(201684)] = StringResources.GetString(64599);
-                        totals[IntConstants.Get(201688)] = DoubleTextConverter.ToText(ref dayLength);
+                        totals[IntConstants.Get(201688)] = dayLength.ToString();
                         totals[IntConstants.Get(201692)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(201696)] = leave.ToString();
                         totals[IntConstants.Get(201700)] = StringResources.GetString(64599);
                         totals[IntConstants.Get(201704)] = qingjia.ToString();
                         totals[IntConstants.Get(201708)] = StringResources.GetString(511381);
-                        totals[IntConstants.Get(201712)] = DoubleTextConverter.ToText(ref weekend);
+                        totals[IntConstants.Get(201712)] = weekend.ToString();
                         totals[IntConstants.Get(201716)] = StringResources.GetString(222094);
                         queryBuilder.Append(string.Concat(totals));
                     }

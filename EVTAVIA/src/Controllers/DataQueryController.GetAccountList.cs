@@ -56,7 +56,7 @@ namespace EVTAVIA.Controllers
                 DataTable dtSource = new DataTable();
                 int count = 0;
 
-                DataTable list = accountQuery_ser.getAccountList(accountQuery_ser.getInterfaceModel(this), sAccountId, sOrderType, custNo, custOrgCode, ref dtSource, ref count, page, pagesize, CurrentUser);
+                DataTable list = accountQuery_ser.getAccountList(LoginTicket.Read(this.Request), sAccountId, sOrderType, custNo, custOrgCode, ref dtSource, ref count, page, pagesize, CurrentUser);
 
                 PublicRet_ser.CreateLog(this.getUserPara(), StringResources.GetErrorMessage(164203), list);//写入操作日志
 

@@ -26,7 +26,7 @@ namespace EVTAVIA.Controllers
     {
         public ActionResult BatchCommit()
         {
-            dynamic list = DynamicJsonParser.Invoke(this.Request[StringResources.GetErrorMessage(94862)]);
+            dynamic list = JsonConvert.DeserializeObject(this.Request[StringResources.GetErrorMessage(94862)]);
             string str = "";
 
             // Both call sites are built once, before the loop, so every record reuses the same

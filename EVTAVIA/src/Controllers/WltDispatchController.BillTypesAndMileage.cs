@@ -271,7 +271,7 @@ namespace EVTAVIA.Controllers
                     // the list type through the cached sites. Reversing the two trims changes
                     // which characters are removed, because the outer pass runs on what the inner
                     // pass has already left.
-                    object data = SingleArgCallSiteInvoker.Call(DynamicCallSites.DataSite.Target, DynamicCallSites.DataSite, PayDataReader.Call(msg));
+                    object data = SingleArgCallSiteInvoker.Call(DynamicCallSites.DataSite.Target, DynamicCallSites.DataSite, msg.payData);
                     object trimmedInner = innerTarget(innerSite, data, (char)IntConstants.Get(125892));
                     object trimmedOuter = outerTarget(outerSite, trimmedInner, (char)IntConstants.Get(125896));
                     object deserialized = CallSiteInvoker.Call(deserializeTarget, deserializeSite, jsonConvertType, trimmedOuter);

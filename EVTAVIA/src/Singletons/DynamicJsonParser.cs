@@ -1,9 +1,0 @@
-using Newtonsoft.Json;
-
-namespace Singletons
-{
-    public static class DynamicJsonParser
-    {
-        public static dynamic Invoke(string json) => JsonConvert.DeserializeObject(json);
-    }
-}

@@ -1,7 +1,0 @@
-namespace Singletons
-{
-    public static class PayDataReader
-    {
-        public static object Call(WLT_PAY.ResultMsg msg) => msg.payData;
-    }
-}

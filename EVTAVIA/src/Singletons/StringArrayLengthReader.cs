@@ -1,7 +1,0 @@
-namespace Singletons
-{
-    public static class StringArrayLengthReader
-    {
-        public static int GetLength(string[] parts) => parts.Length;
-    }
-}
