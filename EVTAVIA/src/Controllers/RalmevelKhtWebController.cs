@@ -48,7 +48,7 @@ namespace EVTAVIA.Controllers
                         parts[IntConstants.GetValue(126368)] = LoginTicket.Read(this.Request).DbName;
                         parts[IntConstants.GetValue(126372)] = StringResources.GetErrorMessage(71475);
                         string checkSql = string.Concat(parts);
-                        if ((int)Convert.ToInt32(new DbHelperSQL(PubConstant.ConnectionString, StringResources.GetErrorMessage(72434)).ExecuteScalar(checkSql)) > IntConstants.GetValue(126376))
+                        if (Convert.ToInt32(new DbHelperSQL(PubConstant.ConnectionString, StringResources.GetErrorMessage(72434)).ExecuteScalar(checkSql)) > IntConstants.GetValue(126376))
                         {
                             return JsonConvert.SerializeObject(new WebResResult(IntConstants.GetValue(126380), "", StringResources.GetErrorMessage(472354)));
                         }

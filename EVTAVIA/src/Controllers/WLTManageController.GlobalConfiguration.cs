@@ -106,11 +106,11 @@ namespace EVTAVIA.Controllers
                 char[] separator = new char[1];
                 separator[0] = (char)IntConstants.Get(130032);
                 string[] parts = twoPartConfig.Split(separator);
-                for (int aa = 0; aa < (int)parts.Length; aa++)
+                for (int aa = 0; aa < parts.Length; aa++)
                 {
                     // The part count does not change inside the loop. Either every part is used or
                     // none is, and extra parts past the handled indexes are ignored.
-                    if ((int)parts.Length > IntConstants.Get(130040))
+                    if (parts.Length > IntConstants.Get(130040))
                     {
                         if (aa == 0)
                         {
@@ -129,9 +129,9 @@ namespace EVTAVIA.Controllers
                 char[] separator = new char[1];
                 separator[0] = (char)IntConstants.Get(130124);
                 string[] parts = threePartConfig.Split(separator);
-                for (int i = 0; i < (int)parts.Length; i++)
+                for (int i = 0; i < parts.Length; i++)
                 {
-                    if ((int)parts.Length > IntConstants.Get(130132))
+                    if (parts.Length > IntConstants.Get(130132))
                     {
                         if (i == 0)
                         {

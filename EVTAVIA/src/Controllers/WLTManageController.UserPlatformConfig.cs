@@ -95,7 +95,7 @@ namespace EVTAVIA.Controllers
                 }
 
                 String CountSql = string.Format(StringResources.GetErrorMessage(234507), BELRATOR_O_JOINPARTNERS, DetailWherestr);
-                totalProperty = (int)Convert.ToInt32(new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteScalar(CountSql));
+                totalProperty = Convert.ToInt32(new DbHelperSQL(PubConstant.ConnectionString, LoginTicket.Read(this.Request).DbName).ExecuteScalar(CountSql));
 
                 String PageFormat = StringResources.GetErrorMessage(747958);
                 object[] PageArgs = new object[IntConstants.Get(171424)];
