@@ -97,7 +97,7 @@ namespace WELRENIX
             // SqlStr is merged only after the whole array has been combined into one text, so the
             // caller's table key is never seen by the readers.
             text = string.Format(text, SqlStr);
-            // This call's result is handed straight to AccountSetSqlRunner and is not kept. The text
+            // This call's result is handed straight to DbHelperSQL.ExecuteSql and is not kept. The text
             // variable is not changed, so the return check below still measures the script as
             // built on the lines above.
             DbHelperSQL.ExecuteSql(string.Format(InstallDataScript, text));

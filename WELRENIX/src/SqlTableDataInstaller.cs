@@ -82,13 +82,13 @@ namespace WELRENIX
                 array2[IndexTable.Value(60640 + n * 4)] = readers[n](cinsertsql);
             }
             // The merge takes array2 after every reader has filled its slot. Slots that no reader
-            // wrote still hold whatever StringArrayFactory put there.
+            // wrote still hold whatever new string[] put there (null).
             string result = string.Concat(array2);
             // The merged script is combined with InstallDataScript and passed straight on. No
             // check on its length or content happens before this call.
             DbHelperSQL.ExecuteSql(string.Format(InstallDataScript, result));
             // The result depends only on the length of the merged script, taken after
-            // ValueToStringConverter processes it. If that length exceeds the value at offset 61468,
+            // ToString() is called on it. If that length exceeds the value at offset 61468,
             // the value at 61476 is chosen, otherwise the value at 61472. The method returns true
             // when the chosen value is nonzero. This check runs after the script has already been
             // applied, so a false result does not undo it.

@@ -7,7 +7,7 @@ namespace DBUtility.PhoneInterface
 
     partial class ERPA8Top_98_3
     {
-        /// <summary>The material serial of a user's company (ERPA8Top_98_3's own GetData, which hides the base's unit-class query for this class; Holders.CompanyDataReader calls it).</summary>
+        /// <summary>The material serial of a user's company (ERPA8Top_98_3's own GetData, which hides the base's unit-class query for this class).</summary>
         internal new string GetData(string dbName, string companyCode) { throw NotInRepository.Rule("ERPA8Top_98_3.GetData"); }
     }
 

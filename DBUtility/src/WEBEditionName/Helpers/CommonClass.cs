@@ -2,7 +2,7 @@ using System.Data;
 
 namespace DBUtility
 {
-    /// <summary>Shared pieces of the web editions' queries (also read by Holders.ChineseSpellConverter).</summary>
+    /// <summary>Shared pieces of the web editions' queries.</summary>
     internal static class CommonClass
     {
         /// <summary>Pinyin initials of Chinese text.</summary>
