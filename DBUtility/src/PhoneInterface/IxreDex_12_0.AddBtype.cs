@@ -92,9 +92,9 @@ namespace DBUtility.PhoneInterface
                 objInsertDic.Add(StringResources.GetString(358814), "");
                 objInsertDic.Add(StringResources.GetString(2919441), StringResources.GetString(22585));
                 objInsertDic.Add(StringResources.GetString(2919454), model.Remark);
-                // Writes the same key as the earlier BtypeUserCodeReader entry with the same
+                // Writes the same key as the earlier model.UserCode entry with the same
                 // value, so the map holds one entry for it.
-                objInsertDic.Add(StringResources.GetString(117475), model.UserCode);
+                objInsertDic[StringResources.GetString(117475)] = model.UserCode;
                 // Runs the store call on a helper built from the model and replaces resultTable
                 // with its output. Everything read below comes from this table.
                 resultTable = DbHelperSQL.RunProcedure(DtHelper.GetWebSQLHelper(model.DbName).Connection, StringResources.GetString(2919481), objInsertDic.Select(p => (IDataParameter)new SqlParameter(p.Key, p.Value)).ToArray()).Tables[0];
