@@ -7,9 +7,6 @@ namespace Holders
     public static class ProcedureTablesRunner
     {
         public static DataTable[] ExecuteDataSet(DbContext db, string sql, object param, IDbTransaction transaction, int? timeout, CommandType commandType) => db.ExecuteProcedureEx(sql, param, transaction, timeout, commandType);
-        public static DataTable[] FillTables(DbContext db, string sql, object param, IDbTransaction transaction, int? timeout, CommandType commandType) => db.ExecuteProcedureEx(sql, param, transaction, timeout, commandType);
         public static DataTable[] GetDataSets(DbContext db, string sql) => db.ExecuteProcedureEx(sql);
-        public static DataTable[] Invoke(DbContext db, string sql, object param, IDbTransaction transaction, int? timeout, CommandType commandType) => db.ExecuteProcedureEx(sql, param, transaction, timeout, commandType);
-        public static DataTable[] Query(DbContext db, string sql, object param, IDbTransaction transaction, int? timeout, CommandType commandType) => db.ExecuteProcedureEx(sql, param, transaction, timeout, commandType);
     }
 }

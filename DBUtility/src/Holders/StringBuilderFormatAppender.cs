@@ -6,6 +6,5 @@ namespace Holders
     {
         public static StringBuilder AppendFormat(StringBuilder sb, string format, object arg0, object arg1) => sb.AppendFormat(format, arg0, arg1);
 
-        public static StringBuilder Append(StringBuilder sb, string format, object arg0, object arg1) => sb.AppendFormat(format, arg0, arg1);
     }
 }

@@ -46,7 +46,7 @@ namespace DBUtility.PhoneInterface
             query[IntConstants.Get(274560)] = StringResources.GetString(5646095);
             string sql = string.Format(string.Concat(query), command);
 
-            DataTable dt = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(sql), new DataTable());
+            DataTable dt = QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(sql), new DataTable());
             if (dt.Rows.Count > IntConstants.Get(274564))
             {
                 if ((dt.Columns.Contains(StringResources.GetString(5646269)) ? 1 : 0) == IntConstants.Get(274568))
@@ -58,8 +58,8 @@ namespace DBUtility.PhoneInterface
                     dt.Rows[LineCount][StringResources.GetString(5646269)] = new DataTable();
                     if ((string.IsNullOrEmpty(Convert.ToString(dt.Rows[LineCount][StringResources.GetString(5646296)])) ? 1 : 0) == IntConstants.Get(274576))
                     {
-                        sql = SingleArgFormatter.Concat(StringResources.GetString(5646331), Convert.ToString(dt.Rows[LineCount][StringResources.GetString(5646296)]));
-                        DataTable insertTable = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(sql), new DataTable());
+                        sql = SingleArgFormatter.Format(StringResources.GetString(5646331), Convert.ToString(dt.Rows[LineCount][StringResources.GetString(5646296)]));
+                        DataTable insertTable = QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(sql), new DataTable());
                         dt.Rows[LineCount][StringResources.GetString(5646269)] = insertTable;
                     }
                 }

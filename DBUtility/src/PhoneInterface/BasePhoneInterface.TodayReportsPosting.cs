@@ -150,7 +150,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 ValueList<string> parameters = new ValueList<string>(model.CheckCode);
-                dsResult = ProcedureTablesRunner.FillTables(db, sqlstr, parameters, null, null, (CommandType)IntConstants.Get(272104));
+                dsResult = ProcedureTablesRunner.ExecuteDataSet(db, sqlstr, parameters, null, null, (CommandType)IntConstants.Get(272104));
             }
             finally
             {

@@ -42,7 +42,7 @@ namespace DBUtility.PhoneInterface
                 try
                 {
                     timeout = null;
-                    dtBacks = Holders.ProcedureTablesRunner.Invoke(beginTransaction, dtBackBillName, obj, null, timeout, (CommandType)Holders.IntConstants.Get(295188));
+                    dtBacks = Holders.ProcedureTablesRunner.ExecuteDataSet(beginTransaction, dtBackBillName, obj, null, timeout, (CommandType)Holders.IntConstants.Get(295188));
                     if (dtBacks.Count() > Holders.IntConstants.Get(295192))
                     {
                         dt = dtBacks[Holders.IntConstants.Get(295196)];//返回的单据表
@@ -207,7 +207,7 @@ namespace DBUtility.PhoneInterface
             {
                 var parameters = Holders.LastDateEntryParameters.Invoke(UPback.LastDate, UPback.EntryId);
                 timeout = null;
-                dt = Holders.DataTableQueryRunner.Invoke(beginTransaction, strSql, parameters, null, timeout, (CommandType)Holders.IntConstants.Get(295276));
+                dt = Holders.DataTableQueryRunner.Query(beginTransaction, strSql, parameters, null, timeout, (CommandType)Holders.IntConstants.Get(295276));
             }
             finally
             {
@@ -219,7 +219,7 @@ namespace DBUtility.PhoneInterface
 
         public override bool IsLoginUser(RootObject mode)
         {
-            var sqlString = Holders.SingleArgFormatter.Invoke(Holders.StringResources.GetString(6696518), mode.data.Current_user);
+            var sqlString = Holders.SingleArgFormatter.Format(Holders.StringResources.GetString(6696518), mode.data.Current_user);
             DataTable dt = Holders.DtHelper.GetWebSQLHelper(mode.DbName).Query(Holders.ObjectTextFormatter.Format(sqlString)).Tables[Holders.IntConstants.Get(296064)];
             if (dt.Rows.Count > Holders.IntConstants.Get(296068))
             {

@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
             totalParts[IntConstants.Get(254112)] = scope1;
             totalParts[IntConstants.Get(254116)] = scope3;
             totalParts[IntConstants.Get(254120)] = StringResources.GetString(4596047);
-            sqlWhereStr = SingleArgFormatter.Merge(string.Concat(totalParts), stypeWhere + ktypeWhere);
+            sqlWhereStr = SingleArgFormatter.Format(string.Concat(totalParts), stypeWhere + ktypeWhere);
             result = Holders.DtHelper.GetWebSQLHelper(DbName).Query(ObjectTextFormatter.Format(sqlWhereStr)).Tables[IntConstants.Get(254124)];
             if (result.Rows.Count > IntConstants.Get(254128))
             {
@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
             detailParts[IntConstants.Get(254148)] = StringResources.GetString(4596411);
             detailParts[IntConstants.Get(254152)] = scope3.Replace(StringResources.GetString(4595549), StringResources.GetString(4596653));
             detailParts[IntConstants.Get(254156)] = StringResources.GetString(4596674);
-            sqlWhereStr = SingleArgFormatter.Merge(string.Concat(detailParts), stypeWhere.Replace(StringResources.GetString(4595549), StringResources.GetString(4596653)));
+            sqlWhereStr = SingleArgFormatter.Format(string.Concat(detailParts), stypeWhere.Replace(StringResources.GetString(4595549), StringResources.GetString(4596653)));
             DataTable detailTable = Holders.DtHelper.GetWebSQLHelper(DbName).Query(ObjectTextFormatter.Format(sqlWhereStr)).Tables[IntConstants.Get(254160)];
             DataTable sumTable;
             IDisposable disposable;

@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override object GetARAPTotal(string DBName, string BillNumberID, string BillType)
         {
-            string sqlText = SingleArgFormatter.Invoke(StringResources.GetString(5011899), BillNumberID == null ? null : BillNumberID.Replace("'", "''"));
+            string sqlText = SingleArgFormatter.Format(StringResources.GetString(5011899), BillNumberID == null ? null : BillNumberID.Replace("'", "''"));
             DataTable tableARAPTotal = DtHelper.GetWebSQLHelper(DBName).Query(sqlText).Tables[IntConstants.Get(262672)];
             PrintARAP value = null;
             if (tableARAPTotal.Rows.Count > IntConstants.Get(262676)) {

@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
             sqlWhereArr[6] = "and";
             string sqlwhere = string.Concat(sqlWhereArr);
             DataTable dt = new DataTable();
-            dt = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), sqlwhere, dt);
+            dt = QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(DbName), sqlwhere, dt);
             if (dt != null && dt.Rows.Count>0)
             {
                 string str = Convert.ToString(dt.Rows[0]["IsVerification"]);
@@ -147,7 +147,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(string.Concat(StringResources.GetString(4595146), sqlJion));
             strSql.Append(string.Concat(StringResources.GetString(4595298), filter));
             strSql.Append(StringResources.GetString(4595444));
-            return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(m.DbName), strSql.ToString(), sqllist);
+            return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(m.DbName), strSql.ToString(), sqllist);
         }
     }
 }

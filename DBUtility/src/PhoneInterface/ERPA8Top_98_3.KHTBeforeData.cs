@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
 
             string sql = @"select sum(FBegin) from ICInventoryInitInitBalanceYear where FItemID in (SELECT FItemID from t_item WHERE " + BTypeID + ")" + BBilltypelist;
             DataTable dt = new DataTable();
-            dt = Holders.QueryTableFiller.FillTable(Holders.DtHelper.GetWebSQLHelper(DbName), sql.ToString(), dt);
+            dt = Holders.QueryTableFiller.Fill(Holders.DtHelper.GetWebSQLHelper(DbName), sql.ToString(), dt);
 
             WhereParams.Length = 0;
             WhereParams.Append(" select case when sum(FBegin) <0 then sum(FBegin*-1) when sum(FBegin) >=0 then sum(fbegin) end Z,VI.FItemID,0 g,VI.FName VIFName from(");
@@ -52,7 +52,7 @@ namespace DBUtility.PhoneInterface
             WhereParams.Append(" GROUP BY T1.FItemId,VI.FItemID,VI.FName");
 
             DataTable dt2 = new DataTable();
-            dt2 = Holders.QueryTableFiller.FillTable(Holders.DtHelper.GetWebSQLHelper(DbName), WhereParams.ToString(), dt2);
+            dt2 = Holders.QueryTableFiller.Fill(Holders.DtHelper.GetWebSQLHelper(DbName), WhereParams.ToString(), dt2);
 
             Before = 0;
             if (dt.Rows.Count > 0)

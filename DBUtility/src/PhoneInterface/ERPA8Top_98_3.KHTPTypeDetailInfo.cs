@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
                 listSqlParts[IntConstants.Get(266504)] = StringResources.GetString(5398310);
                 listSqlParts[IntConstants.Get(266508)] = goodsTypeValue;
                 listSqlParts[IntConstants.Get(266512)] = StringResources.GetString(5398393);
-                sqlCmd = SingleArgFormatter.Invoke(string.Concat(listSqlParts), EscapeSqlLiteral(Model.ID));
+                sqlCmd = SingleArgFormatter.Format(string.Concat(listSqlParts), EscapeSqlLiteral(Model.ID));
             }
             listTable = queryDetailTable(Model, ObjectTextFormatter.Format(sqlCmd), 266516);
             sqlCmd = string.Format(StringResources.GetString(5400407), EscapeSqlLiteral(Model.ID), BID);

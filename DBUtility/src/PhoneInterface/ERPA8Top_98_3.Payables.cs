@@ -42,7 +42,7 @@ namespace DBUtility.PhoneInterface
             list[IntConstants.Get(252728)] = StringResources.GetString(30185);
             string BillSql = string.Concat(list);
             DataTable dt = new DataTable();
-            dt = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(BillSql), dt);
+            dt = QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(BillSql), dt);
 
             builder.Append(StringResources.GetString(4523340));
             builder.Append(StringResources.GetString(4523443));
@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
             builder.Append(StringResources.GetString(4527410));
             builder.Append(StringResources.GetString(4527616));
             DataTable resultb = new DataTable();
-            resultb = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), Convert.ToString(builder), resultb);
+            resultb = QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(DbName), Convert.ToString(builder), resultb);
 
             decimal result1 = 0;
             result1 = 0m;
@@ -116,7 +116,7 @@ namespace DBUtility.PhoneInterface
 
             DataTable payablelist = new DataTable();
             string sql = string.Format(StringResources.GetString(4527653) + store + StringResources.GetString(4534303), EscapeSql(model.starttime), EscapeSql(model.BTypeId), EscapeSql(model.endtime));
-            return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(model.DbName), sql, payablelist);
+            return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(model.DbName), sql, payablelist);
         }
         #endregion
         #region 采购明细
@@ -149,7 +149,7 @@ namespace DBUtility.PhoneInterface
             list[IntConstants.Get(252784)] = where2;
             list[IntConstants.Get(252788)] = StringResources.GetString(4537269);
             where = string.Concat(list);
-            return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(where), dt);
+            return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(where), dt);
         }
         #endregion
     }

@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
         {
             string strSqlBillLook = StringResources.GetString(4560368) + EscapeSqlText(BillNumberID) + StringResources.GetString(4560806);
             DataTable table = new DataTable();
-            return QueryTableFiller.Invoke(DtHelper.GetWebSQLHelper(DbName),
+            return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(DbName),
                 ObjectTextFormatter.Format(strSqlBillLook), table);
         }
 

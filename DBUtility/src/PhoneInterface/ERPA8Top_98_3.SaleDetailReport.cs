@@ -140,7 +140,7 @@ namespace DBUtility.PhoneInterface
                 Recid = string.Format(Holders.StringResources.GetString(4782677) + FieldGroupIdInfo + Holders.StringResources.GetString(4782955), json.CustomerNumber, date);
             }
 
-            return Holders.QueryTableFiller.FillTable(
+            return Holders.QueryTableFiller.Fill(
                 Holders.DtHelper.GetWebSQLHelper(json.DbName),
                 Holders.ObjectTextFormatter.Format(Recid),
                 dt);

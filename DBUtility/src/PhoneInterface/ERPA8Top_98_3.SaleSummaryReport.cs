@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
             SqlContent[IntConstants.Get(252812)] = StringResources.GetString(4537947);
             string text = string.Concat(SqlContent);
             DataTable table3 = new DataTable();
-            table3 = QueryTableFiller.FillTable(Holders.DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(text), table3);
+            table3 = QueryTableFiller.Fill(Holders.DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(text), table3);
             if (table3.Rows.Count > IntConstants.Get(252816))
             {
                 if (Convert.ToString(table3.Rows[IntConstants.Get(252820)][IntConstants.Get(252824)]) == "")
@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
                 strArray7[IntConstants.Get(252920)] = StringResources.GetString(4540034);
                 sql = string.Concat(strArray7);
             }
-            return QueryTableFiller.FillTable(Holders.DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sql), table);
+            return QueryTableFiller.Fill(Holders.DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sql), table);
         }
 
         /// <summary>

@@ -150,7 +150,7 @@ namespace DBUtility.PhoneInterface
             sql[IntConstants.Get(310164)] = (model.TPTypeCode ?? string.Empty).Replace("'", "''");
             sql[IntConstants.Get(310168)] = StringResources.GetString(4985243);
             String start = string.Format(string.Concat(sql), sqlPTypeDestinationRelation);
-            return QueryTableFiller.Query(DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(start), new DataTable());
+            return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(start), new DataTable());
         }
     }
 }

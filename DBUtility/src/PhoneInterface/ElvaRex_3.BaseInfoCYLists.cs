@@ -99,7 +99,7 @@ namespace DBUtility.PhoneInterface
             {
                 int? timeout = null;
                 timeout = null;
-                dataTable = DataTableQueryRunner.Exec(dbContext, strSql, null, null, timeout, (CommandType)IntConstants.Get(299284));
+                dataTable = DataTableQueryRunner.Query(dbContext, strSql, null, null, timeout, (CommandType)IntConstants.Get(299284));
             }
             return dataTable;
         }

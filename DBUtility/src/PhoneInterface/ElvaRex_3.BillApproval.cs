@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
             }
             Month = (UPback.TradeTypeLgn == StringResources.GetString(22588)) ? (Month + StringResources.GetString(4465173)) : (Month + StringResources.GetString(4465315));
             Text = string.Format(StringResources.GetString(4465541), Month);
-            return QueryTableFiller.Get(DtHelper.GetWebSQLHelper(UPback.DbName), ObjectTextFormatter.Format(Text), monthn);
+            return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(UPback.DbName), ObjectTextFormatter.Format(Text), monthn);
         }
         public override DataTable IsNoApproved(Model.JsonClass.GetApprovedRootObject model)
         {
@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
                 parameters[IntConstants.Get(304188)] = new SqlParameter(StringResources.GetString(4728975), model.after_project_manager);
                 parameters[IntConstants.Get(304192)] = new SqlParameter(StringResources.GetString(4728992), model.sale_man);
                 parameters[IntConstants.Get(304196)] = new SqlParameter(StringResources.GetString(4729009), StringResources.GetString(22585));
-                return ProcedureTableFiller.Get(DtHelper.GetWebSQLHelper(model.dbname), StringResources.GetString(4729034), parameters, nData);
+                return ProcedureTableFiller.Execute(DtHelper.GetWebSQLHelper(model.dbname), StringResources.GetString(4729034), parameters, nData);
             }
             else
             {

@@ -141,7 +141,7 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(306700)] = sqlwhere;
             sqlParts[IntConstants.Get(306704)] = StringResources.GetString(4619039);
             string sqlStr = string.Concat(sqlParts);
-            return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(m.DbName),
+            return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(m.DbName),
                 sqlStr, dt);
         }
 

@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
                 wheresql = StringResources.GetString(209706);
                 mobileUIDname = StringResources.GetString(5056244);
             }
-            sql = sql + SingleArgFormatter.Invoke(StringResources.GetString(5056255), model.Method);
+            sql = sql + SingleArgFormatter.Format(StringResources.GetString(5056255), model.Method);
             if (model.IsOutStorehouse == StringResources.GetString(22585)) 
             {
                 model.IsOutStorehouse = StringResources.GetString(5056308);
@@ -107,7 +107,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 totalRecords = null;
-                dt = DataTableQueryRunner.Invoke(db, querySql, parameter, null, totalRecords, System.Data.CommandType.Text);
+                dt = DataTableQueryRunner.Query(db, querySql, parameter, null, totalRecords, System.Data.CommandType.Text);
             }
             finally
             {

@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             {
                 sql = string.Format(StringResources.GetString(5436555), new object[IntConstants.Get(314908)]);
                 nullInt = null;
-                result = DataTableQueryRunner.ExecuteDataTable(dbc, sql, null, null, nullInt, (CommandType)IntConstants.Get(314912));
+                result = DataTableQueryRunner.Query(dbc, sql, null, null, nullInt, (CommandType)IntConstants.Get(314912));
                 rows = result.Rows.Count;
             }
             finally
@@ -115,7 +115,7 @@ namespace DBUtility.PhoneInterface
                 args[IntConstants.Get(314992)] = iscw;
                 sql = string.Format(format, args);
                 nullInt = null;
-                result1 = DataTableQueryRunner.ExecuteDataTable(db, sql, null, null, nullInt, (CommandType)IntConstants.Get(314996));
+                result1 = DataTableQueryRunner.Query(db, sql, null, null, nullInt, (CommandType)IntConstants.Get(314996));
             }
             finally
             {
@@ -186,7 +186,7 @@ namespace DBUtility.PhoneInterface
                     string query = ObjectTextFormatter.Format(sSQL);
                     ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(Model.Master, Model.Brand, Model.ModelLabel);
                     nullInt = null;
-                    dt3 = DataTableQueryRunner.ExecuteDataTable(dbc, query, parameters, null, nullInt, (CommandType)IntConstants.Get(315020));
+                    dt3 = DataTableQueryRunner.Query(dbc, query, parameters, null, nullInt, (CommandType)IntConstants.Get(315020));
                 }
                 finally
                 {
@@ -195,7 +195,7 @@ namespace DBUtility.PhoneInterface
                 }
             }
 
-            StringBuilderFormatAppender.Append(sql, StringResources.GetString(7611103), sblike, sbfilter2);
+            StringBuilderFormatAppender.AppendFormat(sql, StringResources.GetString(7611103), sblike, sbfilter2);
 
             dt4 = new DataTable();
 
@@ -205,7 +205,7 @@ namespace DBUtility.PhoneInterface
                 string query = Convert.ToString(sql);
                 ParameterTriple<string, string, string> parameters = new ParameterTriple<string, string, string>(Model.Master, Model.Brand, Model.ModelLabel);
                 nullInt = null;
-                dt4 = DataTableQueryRunner.ExecuteDataTable(dbc, query, parameters, null, nullInt, (CommandType)IntConstants.Get(315024));
+                dt4 = DataTableQueryRunner.Query(dbc, query, parameters, null, nullInt, (CommandType)IntConstants.Get(315024));
             }
             finally
             {

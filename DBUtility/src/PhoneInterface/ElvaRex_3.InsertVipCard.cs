@@ -74,7 +74,7 @@ namespace DBUtility.PhoneInterface
                 Exception callError = null;
                 try
                 {
-                    dt = DictionaryProcedureRunner.Execute(DtHelper.GetWebSQLHelper(DbName), StringResources.GetString(4612352), dt, input).Tables[0];
+                    dt = DictionaryProcedureRunner.RunProcedure(DtHelper.GetWebSQLHelper(DbName), StringResources.GetString(4612352), dt, input).Tables[0];
                 }
                 catch (Exception ex)
                 {

@@ -12,9 +12,9 @@ namespace DBUtility.PhoneInterface
 			Dictionary<string, object> dictionary = new Dictionary<string, object>();
 			string text = "";
 			text = this.GetTableName(Model.FUCompanyID, Holders.StringResources.GetString(119713), Model.BillNoOfAType);
-			string text2 = Holders.SingleArgFormatter.Combine(Holders.StringResources.GetString(5385405), Model.UName);
+			string text2 = Holders.SingleArgFormatter.Format(Holders.StringResources.GetString(5385405), Model.UName);
 			DataTable dataTable = Holders.DtHelper.GetWebSQLHelper(Model.FUCompanyID).Query(text2).Tables[Holders.IntConstants.Get(314224)];
-			text2 = Holders.SingleArgFormatter.Combine(Holders.StringResources.GetString(5386729) + text + Holders.StringResources.GetString(5387077), Model.UName);
+			text2 = Holders.SingleArgFormatter.Format(Holders.StringResources.GetString(5386729) + text + Holders.StringResources.GetString(5387077), Model.UName);
 			DataTable dataTable2 = Holders.DtHelper.GetWebSQLHelper(Model.FUCompanyID).Query(text2).Tables[Holders.IntConstants.Get(314228)];
 			dictionary.Add(Holders.StringResources.GetString(5381777), Convert.ToString(dataTable.Rows[Holders.IntConstants.Get(314232)][Holders.StringResources.GetString(5381777)]));
 			dictionary.Add(Holders.StringResources.GetString(1314375), Convert.ToString(dataTable.Rows[Holders.IntConstants.Get(314236)][Holders.StringResources.GetString(1314375)]));
@@ -30,7 +30,7 @@ namespace DBUtility.PhoneInterface
 		}
 		public override DataTable KHTPTypeSerialTrace(KHTPTypeSerialTrace Model, ref string ResCode, ref string ResMessage)
 		{
-			string text = Holders.SingleArgFormatter.Combine(Holders.StringResources.GetString(5387399), Model.SerialNo);
+			string text = Holders.SingleArgFormatter.Format(Holders.StringResources.GetString(5387399), Model.SerialNo);
 			return Holders.DtHelper.GetWebSQLHelper(Model.FUCompanyID).Query(text).Tables[Holders.IntConstants.Get(314268)];
 		}
 		public override DataTable KHTGraspConfig(KHTGetSysConfigModel Model, ref string ResCode, ref string ResMessage)

@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface {
             SumOrderTotal = StringResources.GetString(22585);
             SumReachTotal = StringResources.GetString(22585);
             SumUnTotal = StringResources.GetString(22585);
-            DataTable dt = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(back.DbName),ObjectTextFormatter.Format(sumQuery),new DataTable());
+            DataTable dt = QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(back.DbName),ObjectTextFormatter.Format(sumQuery),new DataTable());
             if(dt.Rows.Count > IntConstants.Get(309348)) {
                 SumOrderQty = Convert.ToString(dt.Rows[IntConstants.Get(309352)][StringResources.GetString(4890157)]);
                 SumReachQty = Convert.ToString(dt.Rows[IntConstants.Get(309356)][StringResources.GetString(4890180)]);

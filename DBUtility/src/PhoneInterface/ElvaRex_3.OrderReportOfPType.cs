@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
             SumOrderTotal = "0";
             SumReachTotal = "0";
             SumUnTotal = "0";
-            DataTable dt = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(back.DBName), sqlStr, new DataTable());
+            DataTable dt = QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(back.DBName), sqlStr, new DataTable());
             if (dt.Rows.Count > 0)
             {
                 SumOrderQty = dt.Rows[0]["orderDPQty"].ToString();

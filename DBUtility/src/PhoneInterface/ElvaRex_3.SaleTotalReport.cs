@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
             strTmp.Append("<tr>");
             strTmp.Append(DESEncrypt.EncryptString("\\x3cbr/\\x3e<a href=\"{0}", sqlLX));
             strTmp.Append("/CWBaoB.aspx/CWEven'\" onclick=\"$c('CWBaoB_Main_Form','CWBaoB3_Main_Form','_su','headID='+$('#CWBaoB_BodyGrid tr.gridRowHover td:eq(0)').text()+'&multi=1&maxWork=1&single=1&title=';cus;'-'+fzt+'-'+fzw+'',undefined,event,'Btn_Open5','CWBaoB_BodyGrid',$(this).closest('tr'),false); closeCWBaoB()>Work</a>\\x3cbr/>\\x3cbr/>");
-            return QueryTableFiller.Invoke(DtHelper.GetWebSQLHelper(m.DbName), Convert.ToString(strTmp), dt);
+            return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(m.DbName), Convert.ToString(strTmp), dt);
         }
     }
 }

@@ -115,7 +115,7 @@ namespace DBUtility.PhoneInterface
             DataTable dt = new DataTable();
             string Wherestr = "";
             Wherestr = Wherestr + this.GetLimitTable(model.DbName, StringResources.GetString(4292183), StringResources.GetString(4459300), model.LoginID);
-            var sqlS = SingleArgFormatter.Combine(StringResources.GetString(7123095) + Wherestr + StringResources.GetString(7125281), model.serial);
+            var sqlS = SingleArgFormatter.Format(StringResources.GetString(7123095) + Wherestr + StringResources.GetString(7125281), model.serial);
             return QueryTableFiller.Fill(Holders.DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(sqlS), dt);
         }
 

@@ -136,7 +136,7 @@ namespace DBUtility.PhoneInterface
 			{
 				text2 = text2 + StringResources.GetString(6023325);
 			}
-			text = SingleArgFormatter.Concat(StringResources.GetString(7203354) + text4 + StringResources.GetString(7205514), text2 + text3);
+			text = SingleArgFormatter.Format(StringResources.GetString(7203354) + text4 + StringResources.GetString(7205514), text2 + text3);
 			return DtHelper.GetWebSQLHelper(m.DbName).Query(text).Tables[IntConstants.Get(305796)];
 		}
 	}

@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
 				text = string.Concat(array);
 			}
 			global::System.String text2 = string.Format(StringResources.GetString(4986092), text);
-			return QueryTableFiller.Invoke(DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(text2), new DataTable());
+			return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(text2), new DataTable());
 		}
 		public override global::System.Data.DataTable GetUserSignDataUserList(global::Model.JsonClass.GetUserSignDataUserListObject model)
 		{
@@ -47,7 +47,7 @@ namespace DBUtility.PhoneInterface
 			{
 				text = StringResources.GetString(4987238) + model.TerminalID + StringResources.GetString(18361);
 			}
-			global::System.String sqlCmd = SingleArgFormatter.Call(StringResources.GetString(4987259), model.UserId);
+			global::System.String sqlCmd = SingleArgFormatter.Format(StringResources.GetString(4987259), model.UserId);
 			global::System.String text2 = "";
 			PublicClassInfo publicClassInfo = new PublicClassInfo();
 			global::System.Data.DataTable dataTable = DtHelper.GetWebSQLHelper(model.DBName).Query(ObjectTextFormatter.Format(sqlCmd)).Tables[IntConstants.Get(310224)];
@@ -67,10 +67,10 @@ namespace DBUtility.PhoneInterface
 			}
 			else
 			{
-				text2 = SingleArgFormatter.Call(StringResources.GetString(4988529), model.UserId);
+				text2 = SingleArgFormatter.Format(StringResources.GetString(4988529), model.UserId);
 			}
 			global::System.String sql = string.Format(StringResources.GetString(4988673) + text2 + StringResources.GetString(7386658), text, model.SXDate);
-			return QueryTableFiller.Invoke(DtHelper.GetWebSQLHelper(model.DBName), ObjectTextFormatter.Format(sql), new DataTable());
+			return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(model.DBName), ObjectTextFormatter.Format(sql), new DataTable());
 		}
 		public override global::System.Data.DataTable GetOneUserSignData(global::Model.JsonClass.GetOneUserSignDataObject model, ref global::System.String SignCounts)
 		{
@@ -86,14 +86,14 @@ namespace DBUtility.PhoneInterface
 			global::System.String sqlCmd = string.Format(StringResources.GetString(4990110), model.UserId, text, model.SXDate);
 			SignCounts = ObjectTextFormatter.Format(DtHelper.GetWebSQLHelper(model.DBName).GetSingle(ObjectTextFormatter.Format(sqlCmd)));
 			sqlCmd = string.Format(StringResources.GetString(4990508), model.UserId, text, model.SXDate);
-			return QueryTableFiller.Invoke(DtHelper.GetWebSQLHelper(model.DBName), ObjectTextFormatter.Format(sqlCmd), new DataTable());
+			return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(model.DBName), ObjectTextFormatter.Format(sqlCmd), new DataTable());
 		}
 		public override global::System.Data.DataTable GetAllCustomerGps(global::Model.JsonClass.PubInterModel model)
 		{
 			global::System.String text = "";
 			text = text + this.GetLimitTable(model.DBName, StringResources.GetString(4292325), StringResources.GetString(4991896), model.LoginID);
 			global::System.String text2 = string.Format(StringResources.GetString(4991917) + text + StringResources.GetString(4992339), new object[IntConstants.Get(310264)]);
-			return QueryTableFiller.Invoke(DtHelper.GetWebSQLHelper(model.DBName), ObjectTextFormatter.Format(text2), new DataTable());
+			return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(model.DBName), ObjectTextFormatter.Format(text2), new DataTable());
 		}
 	}
 }

@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
             DataSet dsA = new DataSet();
             Dictionary<name, object> re = new Dictionary<name, object>();
             string where = string.Empty;
-            where = Holders.SingleArgFormatter.Combine(Holders.StringResources.GetString(7391062), m.queryDate);
+            where = Holders.SingleArgFormatter.Format(Holders.StringResources.GetString(7391062), m.queryDate);
             // Every later line reads dsA, so the query has to run before any figure is added.
             dsA = Holders.DtHelper.GetWebSQLHelper(m.DbName).Query(Holders.ObjectTextFormatter.Format(where));
             // re2 points to the same dictionary as re, so the entry added through re2 also ends up

@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
       array[IntConstants.Get(320096)] = new SqlParameter(StringResources.GetString(1406776), "");
       array[IntConstants.Get(320100)] = new SqlParameter(StringResources.GetString(4728924), "");
       array[IntConstants.Get(320104)] = new SqlParameter(StringResources.GetString(4729009), StringResources.GetString(22588));
-      dataTable = ProcedureTableFiller.Query(DtHelper.GetWebSQLHelper(model.DbName), StringResources.GetString(8087542), array, dataTable);
+      dataTable = ProcedureTableFiller.Execute(DtHelper.GetWebSQLHelper(model.DbName), StringResources.GetString(8087542), array, dataTable);
       IDataParameter[] array2 = new IDataParameter[IntConstants.Get(320108)];
       array2[IntConstants.Get(320112)] = new SqlParameter(StringResources.GetString(6027148), StringResources.GetString(8087495));
       array2[IntConstants.Get(320116)] = new SqlParameter(StringResources.GetString(8087510), StringResources.GetString(22585));
@@ -130,7 +130,7 @@ namespace DBUtility.PhoneInterface
       array2[IntConstants.Get(320156)] = new SqlParameter(StringResources.GetString(1406776), "");
       array2[IntConstants.Get(320160)] = new SqlParameter(StringResources.GetString(4728924), "");
       array2[IntConstants.Get(320164)] = new SqlParameter(StringResources.GetString(4729009), StringResources.GetString(22588));
-      dataTable2 = ProcedureTableFiller.Query(DtHelper.GetWebSQLHelper(model.DbName), StringResources.GetString(8087607), array2, dataTable2);
+      dataTable2 = ProcedureTableFiller.Execute(DtHelper.GetWebSQLHelper(model.DbName), StringResources.GetString(8087607), array2, dataTable2);
       if (dataTable2.Rows.Count > IntConstants.Get(320168))
       {
         for (int i = IntConstants.Get(320172); i < dataTable2.Rows.Count; i += IntConstants.Get(320176))

@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
                 {
                     // The stored query returns several result sets. The head is taken from one of
                     // them, and resultDt stays an empty table when none come back.
-                    dts = Holders.ProcedureTablesRunner.Query(dc, ProcString, queryParams, null, null, (CommandType)Holders.IntConstants.Get(318932));
+                    dts = Holders.ProcedureTablesRunner.ExecuteDataSet(dc, ProcString, queryParams, null, null, (CommandType)Holders.IntConstants.Get(318932));
                     // Guards the index read below, so an empty result leaves resultDt as an empty
                     // table instead of throwing.
                     if (dts.Count() > Holders.IntConstants.Get(318936))

@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface
                 try
                 {
                     commandTimeout = null;
-                    bill = Holders.DataTableQueryRunner.Invoke(readContext, strSql2, null, null, commandTimeout, (System.Data.CommandType)Holders.IntConstants.Get(329780));
+                    bill = Holders.DataTableQueryRunner.Query(readContext, strSql2, null, null, commandTimeout, (System.Data.CommandType)Holders.IntConstants.Get(329780));
                 }
                 finally
                 {
@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
                     System.Data.IDbTransaction tran = context.Transaction;
                     commandTimeout = null;
                     commandType = null;
-                    result = Holders.ConnectionSqlExecutor.Invoke(context, sql, parameters, tran, commandTimeout, commandType) > Holders.IntConstants.Get(329832);
+                    result = Holders.ConnectionSqlExecutor.Execute(context, sql, parameters, tran, commandTimeout, commandType) > Holders.IntConstants.Get(329832);
                     context.Commit();
                 }
                 catch (Exception)

@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
 				stringBuilder.Append(StringResources.GetString(4606676));
 				stringBuilder.Append(StringResources.GetString(4606801));
 				text = stringBuilder.ToString() + stringBuilder2.ToString();
-				dataTable = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), text, dataTable);
+				dataTable = QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(DbName), text, dataTable);
 				count = 0;
 				SumQty = "0";
 				SumTotal = "0";

@@ -68,7 +68,7 @@ namespace DBUtility.PhoneInterface
                             }
                             else
                             {
-                                BIDs = SingleArgFormatter.Concat(StringResources.GetString(8105304), UPback.name);
+                                BIDs = SingleArgFormatter.Format(StringResources.GetString(8105304), UPback.name);
                             }
                             int tagResult = DtHelper.GetWebSQLHelper(UPback.DBName).ExecuteSqlInsertImg(BIDs, ByteArrayCaster.ToBytes(fanhuizhi[IntConstants.Get(321560)]));
                         }
@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public void UpdatePtypeUpdateTag(string DbName, string typeid)
         {
-            string updatetagsql = SingleArgFormatter.Concat(StringResources.GetString(8105462), ObjectTextFormatter.Format(typeid));
+            string updatetagsql = SingleArgFormatter.Format(StringResources.GetString(8105462), ObjectTextFormatter.Format(typeid));
             int updatetag = DtHelper.GetWebSQLHelper(DbName).ExecuteSql(updatetagsql);
         }
         /// <summary>
@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public static void UpdateBtypeUpdateTag(string DbName, string typeid)
         {
-            string updatetagsql = SingleArgFormatter.Concat(StringResources.GetString(2920632), ObjectTextFormatter.Format(typeid));
+            string updatetagsql = SingleArgFormatter.Format(StringResources.GetString(2920632), ObjectTextFormatter.Format(typeid));
             int updatetag = DtHelper.GetWebSQLHelper(DbName).ExecuteSql(updatetagsql);
         }
         /// <summary>

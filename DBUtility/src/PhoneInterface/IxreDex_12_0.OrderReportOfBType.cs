@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
             SumOrderTotal = StringResources.GetString(22585);
             SumReachTotal = StringResources.GetString(22585);
             SumUnTotal = StringResources.GetString(22585);
-            DataTable table = QueryTableFiller.FillTable(Holders.DtHelper.GetWebSQLHelper(back.DbName), ObjectTextFormatter.Format(strSumSql), new DataTable());
+            DataTable table = QueryTableFiller.Fill(Holders.DtHelper.GetWebSQLHelper(back.DbName), ObjectTextFormatter.Format(strSumSql), new DataTable());
             if (table.Rows.Count > IntConstants.Get(328280))
             {
                 SumOrderQty = Convert.ToString(table.Rows[IntConstants.Get(328284)][StringResources.GetString(4890157)]);

@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
             SumOrderTotal = "0";
             SumReachTotal = "0";
             SumUnTotal = "0";
-            DataTable sumDt = QueryTableFiller.FillTable(GetSortSql(new SortType_12_0(), back.EmpID), sumsql, new DataTable());
+            DataTable sumDt = QueryTableFiller.Fill(GetSortSql(new SortType_12_0(), back.EmpID), sumsql, new DataTable());
             if (sumDt.Rows.Count > 0)
             {
                 SumOrderQty = sumDt.Rows[0][StringResources.GetString(4890157)].ToString();

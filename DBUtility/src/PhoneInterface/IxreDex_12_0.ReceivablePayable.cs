@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
             }
             string sqlFormat = StringResources.GetString(1417561) + beforedata.ToString() + StringResources.GetString(8158107);
             string sqlStr = string.Format(sqlFormat, EscapeSqlLiteral(model.starttime), EscapeSqlLiteral(model.BTypeId), EscapeSqlLiteral(model.endtime));
-            return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(model.DbName), sqlStr, groubdt);
+            return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(model.DbName), sqlStr, groubdt);
         }
         // <summary>
         // 获取应付款表
@@ -61,7 +61,7 @@ namespace DBUtility.PhoneInterface
             beforedata = iscomputebl;
             string sqlFormat = StringResources.GetString(1417561) + beforedata.ToString() + StringResources.GetString(8164855);
             string sqlStr = string.Format(sqlFormat, EscapeSqlLiteral(model.starttime), EscapeSqlLiteral(model.BTypeId), EscapeSqlLiteral(model.endtime));
-            return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(model.DbName), sqlStr, groubdt);
+            return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(model.DbName), sqlStr, groubdt);
         }
         // <summary>
         // 获取销项发票数据
@@ -95,7 +95,7 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.Get(322500)] = StringResources.GetString(8172345);
             sqlStr = string.Concat(sqlParts);
 
-            return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sqlStr), groubdt);
+            return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sqlStr), groubdt);
         }
 
         // <summary>
@@ -129,7 +129,7 @@ namespace DBUtility.PhoneInterface
             }
 
             DataTable dtTemp = new DataTable();
-            dtTemp = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sqlStrTemp), dtTemp);
+            dtTemp = QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sqlStrTemp), dtTemp);
 
             var rows = dtTemp.Rows;
             if (rows.Count > IntConstants.Get(322528))
@@ -173,7 +173,7 @@ namespace DBUtility.PhoneInterface
                 sqlStr = string.Concat(defaultParts);
             }
 
-            return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sqlStr), groubdt);
+            return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sqlStr), groubdt);
         }
 
 #if false // repeat of EscapeSqlLiteral in IxreDex_12_0.StatsBoardSaleData.cs

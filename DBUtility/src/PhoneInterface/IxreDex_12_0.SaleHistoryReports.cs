@@ -124,14 +124,14 @@ namespace DBUtility.PhoneInterface
             DataTable dt = new DataTable();
             string sqltxt = StringResources.GetString(8156257) + EscapeSqlLiteral(BTypeID_) + StringResources.GetString(28787);
 
-            return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sqltxt), dt);
+            return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sqltxt), dt);
         }
 
         public System.Data.DataTable GetQiChuyingfu(string DbName, string BTypeID_)
         {
             string sqltxt = StringResources.GetString(8156515) + EscapeSqlLiteral(BTypeID_) + StringResources.GetString(28787);
             DataTable dt = new DataTable();
-            dt = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sqltxt), dt);
+            dt = QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sqltxt), dt);
             return dt;
         }
 
@@ -140,7 +140,7 @@ namespace DBUtility.PhoneInterface
             DataTable dt = new DataTable();
             string sqltxt = "";
             sqltxt = string.Format(StringResources.GetString(8156771), EscapeSqlLiteral(BTypeID_), EscapeSqlLiteral(BeginDate));
-            return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sqltxt), dt);
+            return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(sqltxt), dt);
         }
 
         #endregion

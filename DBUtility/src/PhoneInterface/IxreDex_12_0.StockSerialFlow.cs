@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
             System.Data.DataTable dataTable = new DataTable();
             string text = "";
             text = text + this.GetLimitTable(model.DbName, StringResources.GetString(4292183), StringResources.GetString(4459300), model.LoginID);
-            string sql = SingleArgFormatter.Combine(StringResources.GetString(8128824) + text + StringResources.GetString(8129800), model.serial);
+            string sql = SingleArgFormatter.Format(StringResources.GetString(8128824) + text + StringResources.GetString(8129800), model.serial);
             return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(model.DbName), ObjectTextFormatter.Format(sql), dataTable);
         }
 

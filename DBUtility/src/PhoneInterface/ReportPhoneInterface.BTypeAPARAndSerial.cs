@@ -81,7 +81,7 @@ namespace DBUtility.PhoneInterface
             {
                 text2 = string.Format(StringResources.GetString(6305735), new object[IntConstants.Get(288516)]);
                 text = string.Format(text7 + StringResources.GetString(6308007), SumTotal);
-                value = SingleArgFormatter.Concat(StringResources.GetString(6308435), string.IsNullOrEmpty(m.beginDate) ? "" : (StringResources.GetString(6312509) + m.beginDate.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094)));
+                value = SingleArgFormatter.Format(StringResources.GetString(6308435), string.IsNullOrEmpty(m.beginDate) ? "" : (StringResources.GetString(6312509) + m.beginDate.Replace(StringResources.GetString(18350), StringResources.GetString(64599)) + StringResources.GetString(222094)));
             }
             else
             {

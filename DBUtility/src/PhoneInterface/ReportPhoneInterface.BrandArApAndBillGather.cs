@@ -202,11 +202,11 @@ namespace DBUtility.PhoneInterface
 
             if (model.BillType == StringResources.GetString(22588))
             {
-                otherCol = SingleArgFormatter.Invoke(StringResources.GetString(6212467), model.BillType);
+                otherCol = SingleArgFormatter.Format(StringResources.GetString(6212467), model.BillType);
             }
             else
             {
-                otherCol = SingleArgFormatter.Invoke(StringResources.GetString(6215777), model.BillType);
+                otherCol = SingleArgFormatter.Format(StringResources.GetString(6215777), model.BillType);
             }
             return DtHelper.GetWebSQLHelper(model.DbName).Query(ObjectTextFormatter.Format(otherCol)).Tables[IntConstants.Get(287464)];
         }

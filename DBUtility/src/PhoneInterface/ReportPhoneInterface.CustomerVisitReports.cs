@@ -90,7 +90,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder qt = stb.Append(string.Concat(strArray));
             StringBuilder sb = stb.Append(StringResources.GetString(6092745));
             StringBuilder add = stb.Append(StringResources.GetString(6092925));
-            return QueryTableFiller.FillDataTable(DtHelper.GetWebSQLHelper(DbName), Convert.ToString(stb), _dt);
+            return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(DbName), Convert.ToString(stb), _dt);
         }
 
         /// <summary>

@@ -53,7 +53,7 @@ namespace DBUtility.PhoneInterface
                     DbContext queryContext = context;
                     string queryText = cmdText2;
                     num = null;
-                    dataTable = DataTableQueryRunner.Fill(queryContext, queryText, null, null, num, (CommandType)IntConstants.Get(289208));
+                    dataTable = DataTableQueryRunner.Query(queryContext, queryText, null, null, num, (CommandType)IntConstants.Get(289208));
                 }
                 finally
                 {

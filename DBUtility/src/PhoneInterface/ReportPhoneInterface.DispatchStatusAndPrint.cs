@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
                 sql = sql + StringResources.GetString(6361443);
             }
 
-            sql = sql + SingleArgFormatter.Compose(StringResources.GetString(5056255), model.Method);
+            sql = sql + SingleArgFormatter.Format(StringResources.GetString(5056255), model.Method);
 
             if (model.IsOutStorehouse == StringResources.GetString(22585))
             {
@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 timeout = null;
-                dt = DataTableQueryRunner.Execute(context, query, parameters, null, timeout, (CommandType)IntConstants.Get(289676));
+                dt = DataTableQueryRunner.Query(context, query, parameters, null, timeout, (CommandType)IntConstants.Get(289676));
             }
             finally
             {

@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
             sql.Append(Holders.StringResources.GetString(5995385));
             sql.Append(Holders.StringResources.GetString(5995490) + fifthFilter + Holders.StringResources.GetString(5995613));
 
-            return Holders.QueryTableFiller.FillTable(Holders.DtHelper.GetWebSQLHelper(back.DbName), sql.ToString(), table);
+            return Holders.QueryTableFiller.Fill(Holders.DtHelper.GetWebSQLHelper(back.DbName), sql.ToString(), table);
         }
 
         public override DataTable GetProcurementDetailStat(GetProcurementDetailObject back)

@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
            sumCmd = Holders.StringResources.GetString(6247509) + _cmd + Holders.StringResources.GetString(6243793);
 
             SumOrderQty = Holders.StringResources.GetString(22585); SumReachQty = Holders.StringResources.GetString(22585); SumUnQty = Holders.StringResources.GetString(22585); SumOrderTotal = Holders.StringResources.GetString(22585); SumReachTotal = Holders.StringResources.GetString(22585); SumUnTotal = Holders.StringResources.GetString(22585);
-                DataTable sumDataTable = Holders.QueryTableFiller.FillTable(Holders.DtHelper.GetWebSQLHelper(back.DBName), Holders.ObjectTextFormatter.Format(sumCmd), new DataTable());
+                DataTable sumDataTable = Holders.QueryTableFiller.Fill(Holders.DtHelper.GetWebSQLHelper(back.DBName), Holders.ObjectTextFormatter.Format(sumCmd), new DataTable());
                 if (sumDataTable.Rows.Count > Holders.IntConstants.Get(287804))
                 {
                     SumOrderQty = Convert.ToString(sumDataTable.Rows[Holders.IntConstants.Get(287808)][Holders.StringResources.GetString(4890157)]); 

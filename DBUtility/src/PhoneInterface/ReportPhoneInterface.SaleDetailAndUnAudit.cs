@@ -81,7 +81,7 @@ namespace DBUtility.PhoneInterface
 			{
 				columns = columns + StringResources.GetString(6023325);
 			}
-			sql = SingleArgFormatter.Compose(StringResources.GetString(6023408) + where + StringResources.GetString(6025746), columns + billType);
+			sql = SingleArgFormatter.Format(StringResources.GetString(6023408) + where + StringResources.GetString(6025746), columns + billType);
 			return DtHelper.GetWebSQLHelper(m.DbName).Query(sql).Tables[IntConstants.Get(282156)];
 		}
 

@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             date[IntConstants.Get(280704)] = StringResources.GetString(4537269);
 
             value = string.Concat(date);
-            return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(value), dt);
+            return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(value), dt);
         }
 
         public override System.Data.DataTable GetWeifang(string ename, string edate, string DbName)
@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
             string strSQL = string.Concat(date);
 
             System.Data.DataTable dtprice = new DataTable();
-            dtprice = QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(strSQL), dtprice);
+            dtprice = QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(strSQL), dtprice);
 
 
             if (dtprice.Rows.Count > IntConstants.Get(280732))
@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface
                 date5[IntConstants.Get(280836)] = StringResources.GetString(4540034);
                 value = string.Concat(date5);
             }
-            return QueryTableFiller.FillTable(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(value), dt);
+            return QueryTableFiller.Fill(DtHelper.GetWebSQLHelper(DbName), ObjectTextFormatter.Format(value), dt);
         }
 
         /// <summary>

@@ -40,11 +40,11 @@ namespace DBUtility.PhoneInterface
                 // concatenated straight into the SQL text.
                 if ((string.IsNullOrEmpty(ZTCode) ? 1 : 0) == IntConstants.Get(339732))
                 {
-                    appModel.ZTName = ObjectTextFormatter.Format(AccountDbHelperFactory.Serialize(new DbHelperFactory(), StringResources.GetString(27210)).GetSingle(SingleArgFormatter.Concat(StringResources.GetString(9046529), EscapeSqlValue(ZTCode))));
+                    appModel.ZTName = ObjectTextFormatter.Format(AccountDbHelperFactory.Serialize(new DbHelperFactory(), StringResources.GetString(27210)).GetSingle(SingleArgFormatter.Format(StringResources.GetString(9046529), EscapeSqlValue(ZTCode))));
                 }
                 else
                 {
-                    appModel.ZTName = ObjectTextFormatter.Format(AccountDbHelperFactory.Serialize(new DbHelperFactory(), StringResources.GetString(27210)).GetSingle(SingleArgFormatter.Concat(StringResources.GetString(9046628), EscapeSqlValue(DBName))));
+                    appModel.ZTName = ObjectTextFormatter.Format(AccountDbHelperFactory.Serialize(new DbHelperFactory(), StringResources.GetString(27210)).GetSingle(SingleArgFormatter.Format(StringResources.GetString(9046628), EscapeSqlValue(DBName))));
                 }
                 appModel.BusinessType = StringResources.GetString(9048095);
                 appModel.BillID = billID;
@@ -517,7 +517,7 @@ namespace DBUtility.PhoneInterface
                     submitUserName = this.GetLoginName(submitUserID, DBName);
                     content = submitUserName + StringResources.GetString(9051221) + teamName + StringResources.GetString(9051281);
                     // billID is escaped and then concatenated onto the query resource.
-                    billSql = SingleArgFormatter.Concat(StringResources.GetString(9051296), EscapeSqlValue(billID));
+                    billSql = SingleArgFormatter.Format(StringResources.GetString(9051296), EscapeSqlValue(billID));
                     dt = DtHelper.GetWebSQLHelper(DBName).Query(billSql).Tables[IntConstants.Get(340040)];
                     sentIDs = StringResources.GetString(18350);
                     submitUserName = this.GetLoginName(submitUserID, DBName);

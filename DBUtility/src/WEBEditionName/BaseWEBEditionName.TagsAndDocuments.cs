@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
             using var conn = DBUtilityFactory.DBHelperMHR.GetLocalhost(DBName);
             int? count = null;
             CommandType? flag = null;
-            x = ConnectionSqlExecutor.Invoke(conn, strSql.ToString(), new
+            x = ConnectionSqlExecutor.Execute(conn, strSql.ToString(), new
             {
                 PTypeID = PTypeID
             }, null, count, flag);

@@ -39,7 +39,7 @@ namespace DBUtility.WEBEditionName
         }
         public void UpdateBtypeUpdateTag(string DbName, string typeid)
         {
-            string sql = SingleArgFormatter.Combine(StringResources.GetString(365933), ObjectTextFormatter.Format(EscapeSqlLiteral(typeid)));
+            string sql = SingleArgFormatter.Format(StringResources.GetString(365933), ObjectTextFormatter.Format(EscapeSqlLiteral(typeid)));
             int irows = DtHelper.GetWebSQLHelper(DbName).ExecuteSql(sql);
         }
         public override DataTable GetBtypeidToSelect(string DBName)

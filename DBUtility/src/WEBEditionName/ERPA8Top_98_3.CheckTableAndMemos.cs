@@ -95,7 +95,7 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetCusNoteList(int page, int pagesize, ref int count, string customerid, string DBName)
         {
-            count = (int)Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(Holders.SingleArgFormatter.Combine(Holders.StringResources.GetString(495887), EscapeSqlText(customerid)));
+            count = (int)Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(Holders.SingleArgFormatter.Format(Holders.StringResources.GetString(495887), EscapeSqlText(customerid)));
             string sql = Holders.StringResources.GetString(496243);
             return Holders.DtHelper.GetWebSQLHelper(DBName).Query(string.Format(sql, (object)pagesize, EscapeSqlText(customerid), (object)page)).Tables[Holders.IntConstants.Get(55700)];
         }

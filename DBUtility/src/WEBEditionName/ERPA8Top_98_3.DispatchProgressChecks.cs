@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
             if ((string.IsNullOrEmpty(dispatchUserID) ? 1 : 0) == IntConstants.Get(76992))
             {
                 var userID = dispatchUserID.Replace("'", "''");
-                dataWhere = dataWhere + SingleArgFormatter.FormatOne(StringResources.GetString(1146247), userID);
+                dataWhere = dataWhere + SingleArgFormatter.Format(StringResources.GetString(1146247), userID);
             }
             if ((string.IsNullOrEmpty(dispatchDate_Begin) ? IntConstants.Get(77000) : ((string.IsNullOrEmpty(dispatchDate_End) ? 1 : 0) == IntConstants.Get(76996) ? 1 : 0)) != 0)
             {

@@ -26,7 +26,7 @@ namespace DBUtility.WEBEditionName
             {
                 strTemp = string.Format(StringResources.GetString(1307474), new object[IntConstants.Get(76704)]);
                 timeout = null;
-                dtSum = DataTableQueryRunner.GetDataTable(db, strTemp, null, null, timeout, (CommandType)IntConstants.Get(76708));
+                dtSum = DataTableQueryRunner.Query(db, strTemp, null, null, timeout, (CommandType)IntConstants.Get(76708));
             }
             finally
             {
@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
                     pageArgs[IntConstants.Get(76800)] = Page * PageSize;
                     strTemp2 = string.Format(StringResources.GetString(1309346), pageArgs);
                     timeout = null;
-                    dt = DataTableQueryRunner.GetDataTable(pageDb, strTemp2, null, null, timeout, (CommandType)IntConstants.Get(76804));
+                    dt = DataTableQueryRunner.Query(pageDb, strTemp2, null, null, timeout, (CommandType)IntConstants.Get(76804));
                 }
                 finally
                 {

@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
 
         public void UpdateBtypeUpdateTag(string DbName,string typeid)
         {
-            string CardSql = SingleArgFormatter.Concat(StringResources.GetString(365933), ObjectTextFormatter.Format(EscapeSqlText(typeid)));
+            string CardSql = SingleArgFormatter.Format(StringResources.GetString(365933), ObjectTextFormatter.Format(EscapeSqlText(typeid)));
             var Num = DtHelper.GetWebSQLHelper(DbName).ExecuteSql(CardSql);
         } 
         /// <summary>

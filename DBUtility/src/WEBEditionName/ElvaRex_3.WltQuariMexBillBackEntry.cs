@@ -30,7 +30,7 @@ namespace DBUtility.WEBEditionName
             using (DbContext dc = DbConnectionProvider.Default.Create(model.ConfigSettings))
             {
                 strConfigSql = string.Format(StringResources.GetString(1307474), new object[IntConstants.Get(181396)]);
-                dtConfig = DataTableQueryRunner.Execute(dc, strConfigSql, null, null, null, (CommandType)IntConstants.Get(181400));
+                dtConfig = DataTableQueryRunner.Query(dc, strConfigSql, null, null, null, (CommandType)IntConstants.Get(181400));
             }
             if (dtConfig.Rows.Count > IntConstants.Get(181404))
             {
@@ -83,7 +83,7 @@ namespace DBUtility.WEBEditionName
                 using (DbContext dc1 = DbConnectionProvider.Default.Create(model.ConfigSettings))
                 {
                     strSql = string.Format(StringResources.GetString(1311839), strCustomerLimit, strHead, strFields);
-                    dtResult = DataTableQueryRunner.Execute(dc1, strSql, null, null, null, (CommandType)IntConstants.Get(181456));
+                    dtResult = DataTableQueryRunner.Query(dc1, strSql, null, null, null, (CommandType)IntConstants.Get(181456));
                 }
             }
             if (dtResult.Rows.Count > IntConstants.Get(181460))

@@ -28,7 +28,7 @@ namespace DBUtility.WEBEditionName
           gl2.Clear();
           sqlFee = string.Format(StringResources.GetString(3647767), Ati1);
           timeout = null;
-          DataTable dt = DataTableQueryRunner.Execute(db, sqlFee, null, null, timeout, (CommandType)IntConstants.Get(214640));
+          DataTable dt = DataTableQueryRunner.Query(db, sqlFee, null, null, timeout, (CommandType)IntConstants.Get(214640));
           foreach (DataRow row in dt.Rows)
           {
             string[] item = new string[IntConstants.Get(214644)];

@@ -108,7 +108,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetTodayBillTotalWithMap(string btypeid, string DBName)
         {
-            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(Holders.SingleArgFormatter.Create(Holders.StringResources.GetString(3869427), EscapeSqlLiteral(btypeid))).Tables[Holders.IntConstants.Get(218668)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(Holders.SingleArgFormatter.Format(Holders.StringResources.GetString(3869427), EscapeSqlLiteral(btypeid))).Tables[Holders.IntConstants.Get(218668)];
         }
 
         public override DataTable GetCustomerInfoWithMap(string btypeid, string DBName)

@@ -149,23 +149,23 @@ namespace DBUtility.WEBEditionName
             string strWhere = "";
             if ((string.IsNullOrEmpty(bdate) ? 1 : 0) == IntConstants.Get(105100))
             {
-                strWhere = SingleArgFormatter.Concat(StringResources.GetString(720630), EscapeSqlLiteral(bdate));
+                strWhere = SingleArgFormatter.Format(StringResources.GetString(720630), EscapeSqlLiteral(bdate));
             }
             if ((string.IsNullOrEmpty(edate) ? 1 : 0) == IntConstants.Get(105104))
             {
-                strWhere = strWhere + SingleArgFormatter.Concat(StringResources.GetString(720709), EscapeSqlLiteral(edate));
+                strWhere = strWhere + SingleArgFormatter.Format(StringResources.GetString(720709), EscapeSqlLiteral(edate));
             }
             if ((string.IsNullOrEmpty(btypeid) ? 1 : 0) == IntConstants.Get(105108))
             {
-                strWhere = strWhere + SingleArgFormatter.Concat(StringResources.GetString(720790), EscapeSqlLiteral(btypeid));
+                strWhere = strWhere + SingleArgFormatter.Format(StringResources.GetString(720790), EscapeSqlLiteral(btypeid));
             }
             if ((string.IsNullOrEmpty(etypeid) ? 1 : 0) == IntConstants.Get(105112))
             {
-                strWhere = strWhere + SingleArgFormatter.Concat(StringResources.GetString(723917), EscapeSqlLiteral(etypeid));
+                strWhere = strWhere + SingleArgFormatter.Format(StringResources.GetString(723917), EscapeSqlLiteral(etypeid));
             }
             if ((string.IsNullOrEmpty(imagetype) ? 1 : 0) == IntConstants.Get(105116))
             {
-                strWhere = strWhere + SingleArgFormatter.Concat(StringResources.GetString(720874), EscapeSqlLiteral(imagetype));
+                strWhere = strWhere + SingleArgFormatter.Format(StringResources.GetString(720874), EscapeSqlLiteral(imagetype));
             }
             string ChkWhere = string.Empty;
             if (chk1 == StringResources.GetString(35515))

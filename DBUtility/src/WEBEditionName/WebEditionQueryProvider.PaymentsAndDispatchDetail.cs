@@ -111,7 +111,7 @@ namespace DBUtility.WEBEditionName
             }
             if ((string.IsNullOrEmpty(userid) ? 1 : 0) == IntConstants.Get(116944))
             {
-                strwhere = strwhere + SingleArgFormatter.Apply(StringResources.GetString(2195434), userid.Replace(StringResources.GetString(18350), StringResources.GetString(64599)));
+                strwhere = strwhere + SingleArgFormatter.Format(StringResources.GetString(2195434), userid.Replace(StringResources.GetString(18350), StringResources.GetString(64599)));
             }
             if ((string.IsNullOrEmpty(dispatchBilltype) ? 1 : 0) == IntConstants.Get(116948))
             {
@@ -124,7 +124,7 @@ namespace DBUtility.WEBEditionName
             {
                 sql = string.Format(StringResources.GetString(2195479), (page - IntConstants.Get(116952)) * pageSize + IntConstants.Get(116956), page * pageSize, strwhere);
                 optionalValue = null;
-                dtRelume = ProcedureTablesRunner.Query(contextEDIDB, sql, null, null, optionalValue, (CommandType)IntConstants.Get(116960));
+                dtRelume = ProcedureTablesRunner.ExecuteDataSet(contextEDIDB, sql, null, null, optionalValue, (CommandType)IntConstants.Get(116960));
                 if (dtRelume.Count() > IntConstants.Get(116964))
                 {
                     total = Convert.ToInt32(dtRelume[IntConstants.Get(116968)].Rows[IntConstants.Get(116972)][IntConstants.Get(116976)]);
@@ -147,11 +147,11 @@ namespace DBUtility.WEBEditionName
 
             if ((string.IsNullOrEmpty(Vchcode) ? 1 : 0) == IntConstants.Get(116984))
             {
-                strwhere = strwhere + SingleArgFormatter.Apply(StringResources.GetString(1160153), Vchcode.Replace(StringResources.GetString(18350), StringResources.GetString(64599)));
+                strwhere = strwhere + SingleArgFormatter.Format(StringResources.GetString(1160153), Vchcode.Replace(StringResources.GetString(18350), StringResources.GetString(64599)));
             }
             if ((string.IsNullOrEmpty(BillCode) ? 1 : 0) == IntConstants.Get(116988))
             {
-                strwhere = strwhere + SingleArgFormatter.Apply(StringResources.GetString(1160198), BillCode.Replace(StringResources.GetString(18350), StringResources.GetString(64599)));
+                strwhere = strwhere + SingleArgFormatter.Format(StringResources.GetString(1160198), BillCode.Replace(StringResources.GetString(18350), StringResources.GetString(64599)));
             }
             DbContext contextEDIDB = DbConnectionProvider.Default.Create(DBName);
             int? optionalValue = null;
@@ -159,7 +159,7 @@ namespace DBUtility.WEBEditionName
             {
                 sql = string.Format(StringResources.GetString(2199151), strwhere);
                 optionalValue = null;
-                dt = DataTableQueryRunner.QueryTable(contextEDIDB, sql, null, null, optionalValue, (CommandType)IntConstants.Get(116992));
+                dt = DataTableQueryRunner.Query(contextEDIDB, sql, null, null, optionalValue, (CommandType)IntConstants.Get(116992));
 
             }
             finally
@@ -178,7 +178,7 @@ namespace DBUtility.WEBEditionName
             {
                 model.KHTGUID = StringResources.GetString(151408);
             }
-            strwhere = SingleArgFormatter.Apply(StringResources.GetString(1171505), model.ParID.Replace(StringResources.GetString(18350), StringResources.GetString(64599)));
+            strwhere = SingleArgFormatter.Format(StringResources.GetString(1171505), model.ParID.Replace(StringResources.GetString(18350), StringResources.GetString(64599)));
             Sql = string.Format(StringResources.GetString(2200765), model.ParID.Replace(StringResources.GetString(18350), StringResources.GetString(64599)), model.PageSize, (model.Page - IntConstants.Get(116996)) * model.PageSize);
             Total = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(strwhere);
 
@@ -191,11 +191,11 @@ namespace DBUtility.WEBEditionName
             string strWhere = "";
             if (From == StringResources.GetString(329291))
             {
-                strWhere = SingleArgFormatter.Apply(StringResources.GetString(1185912), (ParID ?? "").Replace(StringResources.GetString(18350), StringResources.GetString(64599)));
+                strWhere = SingleArgFormatter.Format(StringResources.GetString(1185912), (ParID ?? "").Replace(StringResources.GetString(18350), StringResources.GetString(64599)));
             }
             else
             {
-                strWhere = SingleArgFormatter.Apply(StringResources.GetString(1186088), (ParID ?? "").Replace(StringResources.GetString(18350), StringResources.GetString(64599)));
+                strWhere = SingleArgFormatter.Format(StringResources.GetString(1186088), (ParID ?? "").Replace(StringResources.GetString(18350), StringResources.GetString(64599)));
             }
             int count = (int)DtHelper.GetWebSQLHelper(DBName).GetSingle(strWhere);
             if (count > IntConstants.Get(117032))

@@ -40,8 +40,8 @@ namespace EVTAVIA.Controllers
             DataTable dt = dh.ExecuteDataSet(SE).Tables[0];
             System.Data.EnumerableRowCollection<System.Data.DataRow> rdt = dt.AsEnumerable();
 
-            List<System.Data.DataRow> r_user = rdt.Where(t => ValueStringConverter.Execute(t[StringResources.GetErrorMessage(815447)]) == StringResources.GetErrorMessage(815466)).ToList();
-            List<System.Data.DataRow> r_other = dt.AsEnumerable().Where(t => ValueStringConverter.Execute(t[StringResources.GetErrorMessage(815447)]) == StringResources.GetErrorMessage(815479)).ToList();
+            List<System.Data.DataRow> r_user = rdt.Where(t => ValueStringConverter.Call(t[StringResources.GetErrorMessage(815447)]) == StringResources.GetErrorMessage(815466)).ToList();
+            List<System.Data.DataRow> r_other = dt.AsEnumerable().Where(t => ValueStringConverter.Call(t[StringResources.GetErrorMessage(815447)]) == StringResources.GetErrorMessage(815479)).ToList();
 
             DataTable r_dt = dt.Clone();
 
