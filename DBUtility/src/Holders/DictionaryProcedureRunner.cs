@@ -9,8 +9,7 @@ namespace Holders
     /// <summary>Runs a stored procedure with the dictionary's entries as parameters: <c>DbHelperSQL.RunProcedure(db.Connection, name, parameters)</c>.</summary>
     public static class DictionaryProcedureRunner
     {
-        public static DataSet RunProcedure(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => Run(db, procName, parameters);
-        private static DataSet Run(DbHelperSQL db, string procName, Dictionary<string, object> parameters) =>
+        public static DataSet RunProcedure(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) =>
             DbHelperSQL.RunProcedure(db.Connection, procName, parameters.Select(p => (IDataParameter)new SqlParameter(p.Key, p.Value)).ToArray());
     }
 }
