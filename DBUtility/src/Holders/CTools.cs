@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Data;
 
 namespace Holders
@@ -7,13 +6,9 @@ namespace Holders
     /// <summary>Null-safe conversions used by the SQLite fill jobs.</summary>
     public static class CTools
     {
-        public static bool checkIsDateType(ArrayList list, string name) => list.Contains(name);
-
         public static int nullToInt(object value) => value == null || value == DBNull.Value ? 0 : Convert.ToInt32(value);
 
         public static string nullToString(object value) => value == null ? "" : value.ToString();
-
-        public static DataTable nullToDataTable(DataTable table) => table ?? new DataTable();
 
         public static int checkDataTableHasData_Cou(DataTable table) => table == null ? 0 : table.Rows.Count;
     }

@@ -7,6 +7,5 @@ namespace Holders
     public static class ProcedureTablesRunner
     {
         public static DataTable[] ExecuteDataSet(DbContext db, string sql, object param, IDbTransaction transaction, int? timeout, CommandType commandType) => db.ExecuteProcedureEx(sql, param, transaction, timeout, commandType);
-        public static DataTable[] GetDataSets(DbContext db, string sql) => db.ExecuteProcedureEx(sql);
     }
 }

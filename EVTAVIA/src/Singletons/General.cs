@@ -8,7 +8,5 @@ namespace Singletons
         public static void JoinRes(WebResResult result, object part) => result.msg = string.IsNullOrEmpty((string)result.msg) ? part.ToString() : result.msg + ";" + part;
         
         public static void JoinRes(ResponseData result, object part) => result.msg = string.IsNullOrEmpty(result.msg) ? part.ToString() : result.msg + ";" + part;
-        
-        public static void AddErrInfo(ResponseData result, string message) => result.Message = message;
     }
 }

@@ -1,13 +1,10 @@
 using System.Data;
-using System.Web.Mvc;
 using EVTAVIA.Controllers;
 
 namespace Singletons
 {
     public static class accountQuery_ser
     {
-        public static LoginTicket getInterfaceModel(Controller controller) => LoginTicket.Read(controller.Request);
-        
         public static DataTable getAccountList(LoginTicket login, string accountId, string orderType, string custNo, string custOrgCode, ref DataTable source, ref int count, int page, int pageSize, WebUser user) { throw new System.InvalidOperationException("accountQuery_ser.getAccountList: the query it runs is not in this repository"); }
     }
 }
