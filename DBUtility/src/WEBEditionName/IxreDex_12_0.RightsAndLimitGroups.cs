@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Data;
+using System.Data.SqlClient;
 using Model;
 
 namespace DBUtility.WEBEditionName
@@ -40,14 +41,14 @@ namespace DBUtility.WEBEditionName
             {
                 sb.AppendFormat(@" AND {0} )
 
-                     OR  DeptJC LIKE  '%{1}%' ", where, where);
+                     OR  DeptJC LIKE  '%' + @where + '%' ", where);
             }
             else
             {
                 sb.Append(" ) ");
             }
             string limitWhere = string.Format(@"IsMgr='1' AND ( RecordState<>0 {0} ", sb.ToString());
-            count = int.Parse(DbHelperSQL.GetSingle(PathHelper.CallHistoryDBNameByGuid(DBName), @"SELECT COUNT(0) FROM  WLT_UserLimit  WITH (NOLOCK) WHERE  " + limitWhere).ToString());
+            count = int.Parse(DbHelperSQL.GetSingle(PathHelper.CallHistoryDBNameByGuid(DBName), @"SELECT COUNT(0) FROM  WLT_UserLimit  WITH (NOLOCK) WHERE  " + limitWhere, new SqlParameter("@where", where)).ToString());
 
             string fastSql = string.Format(@"SELECT  TOP {0}  UserGUID
                                             ,UserLoginID
@@ -61,7 +62,7 @@ namespace DBUtility.WEBEditionName
                                             DeptID,JobGUID,DeptJC,JobID,DeptNO,
                                             UserLevel,CompanyName FROM (SELECT *, ROW_NUMBER() OVER (ORDER BY RecordState desc) AS RowNo FROM WLT_UserLimit  WITH ( NOLOCK )  WHERE({1})) AS T WHERE RowNo > {2} ORDER BY RowNo",
                                   pagesize, limitWhere, page);
-            return DbHelperSQL.Query(PathHelper.CallHistoryDBNameByGuid(DBName), fastSql).Tables[0];
+            return DbHelperSQL.Query(PathHelper.CallHistoryDBNameByGuid(DBName), fastSql, new SqlParameter("@where", where)).Tables[0];
         }
 
         public override DataTable GetisstopUserRegister(string typeid, string VirualName, string DBName)
