@@ -1,6 +1,7 @@
 using Model;
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 
@@ -168,18 +169,19 @@ namespace DBUtility.WEBEditionName
             StringBuilder strwhere = new StringBuilder(@"");
             if (!string.IsNullOrEmpty(where))
             {
-                strwhere.Append(@"and bulidingName like '%" + where + "%'");
+                strwhere.Append(@"and bulidingName like '%' + @where + '%'");
             }
 
 
-            string strWherecount = @"	select *  from t_Customer where (ISNULL(UsingContractText,'')!='' or ISNULL(UsingContractImages,'')!='' )  " + strwhere;
+            SqlParameter[] ps = { new SqlParameter("@where", where) };
+            string strWherecount = @"	select count(*)  from t_Customer where (ISNULL(UsingContractText,'')!='' or ISNULL(UsingContractImages,'')!='' )  " + strwhere;
 
-            count = (int)new DbHelperSQL(Connection.Constr(), DBName).GetSingle(strWherecount);
+            count = (int)new DbHelperSQL(Connection.Constr(), DBName).GetSingle(strWherecount, ps);
 
             StringBuilder strSql = new StringBuilder();
             StringBuilder strSql2 = strSql;
             string[] auxKey5 = new string[9];
-            auxKey5[0] = @"select TOP";
+            auxKey5[0] = @"select TOP ";
             auxKey5[1] = pagesize.ToString().Trim();
             auxKey5[2] = @" id,name,ImgUrl,UsingContractText,UsingContractImages,
  (STUFF((SELECT ', ' + CustomerName  FROM [dbo].[v_btypelode] WHERE LodeID =[t_Customer].id and  IsDelivery=1 and  ISNULL(CustomerStatus,'')!='标记垃圾'
@@ -187,15 +189,15 @@ namespace DBUtility.WEBEditionName
               from [t_Customer]   WHERE (ISNULL(UsingContractText,'')!=''  OR ISNULL(UsingContractImages,'') !='')  ";
             auxKey5[3] = strwhere.ToString();
             auxKey5[4] = @" AND id NOT IN (
-        SELECT TOP *(";
+        SELECT TOP (" + pagesize + "*(";
             auxKey5[5] = page.ToString();
-            auxKey5[6] = @"-1) id FROM [t_Customer] WHERE (ISNULL(UsingContractText,'')!='' OR ISNULL(UsingContractImages,'')!='')  ";
+            auxKey5[6] = @"-1)) id FROM [t_Customer] WHERE (ISNULL(UsingContractText,'')!='' OR ISNULL(UsingContractImages,'')!='')  ";
             auxKey5[7] = strwhere.ToString();
-            auxKey5[8] = @" ORDER BY id DESC
+            auxKey5[8] = @" ORDER BY id ASC
         ) ORDER BY id ASC";
             string[] auxKey = auxKey5;
             strSql2.Append(string.Format(string.Concat(auxKey), new object[0]));
-            return new DbHelperSQL(Connection.Constr(), DBName).Query(strSql.ToString()).Tables[0];
+            return new DbHelperSQL(Connection.Constr(), DBName).Query(strSql.ToString(), ps).Tables[0];
 
 
 
@@ -213,18 +215,16 @@ namespace DBUtility.WEBEditionName
             string wheregl = "";
             if (!string.IsNullOrEmpty(where))
             {
-                wheregl = @"and c.Name like '%" + where + "%'";
+                wheregl = @"and c.Name like '%" + where.Replace("'", "''") + "%'";
             }
             DbHelperSQL newdb = new DbHelperSQL(Connection.Constr(), DBName);
             string[] auxKey6 = {
                 "exec [proc_btypelode] "
-                , lodeid
-                , ",'"
-                , wheregl
-                , "'"
+                , "@lodeid"
+                , ",@wheregl"
             };
             string strSql = string.Concat(auxKey6);
-            return newdb.Query(strSql).Tables[0];
+            return newdb.Query(strSql, new SqlParameter("@lodeid", lodeid), new SqlParameter("@wheregl", wheregl)).Tables[0];
 
 
         }
