@@ -99,6 +99,25 @@ namespace BackEnd.Tests
             Assert.Equal("PO-" + bill, (string)Assert.Single((JArray)reply["contextData"])["PurchaseOrderBillNo"]);
         }
 
+        // WltDispatch 3b. A visitor who has not signed in is sent to the login instead of reading the car-load data.
+        [Fact]
+        public void TheCarLoadBindingTypesSendAVisitorWhoHasNotSignedInToTheLogin()
+        {
+            using (var r = new Browser(host).Get("WltDispatch/GetBelratorCarLoadSourceBillType"))
+            {
+                Assert.Equal(HttpStatusCode.Found, r.StatusCode);
+                Assert.Equal("/Login/V_login", r.Headers.Location.OriginalString);
+            }
+        }
+
+        // WltDispatch 3c. The dispatch-info helper is no action a request can call.
+        [Fact]
+        public void TheDispatchInfoHelperIsNotAnAction()
+        {
+            using (var r = browser.Get("WltDispatch/GetDispatchInfo"))
+                Assert.Equal(HttpStatusCode.NotFound, r.StatusCode);
+        }
+
         // WltDispatch 4. Dispatch operations
         [Theory]
         [InlineData("DSP-T|1|DSP-N1|5", 2, "DSP blocked")]

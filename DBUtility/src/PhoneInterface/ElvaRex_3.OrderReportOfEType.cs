@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
                 INNER JOIN [Order] o ON a.OrderNumber=o.OrderNumber and a.AreaCode=o.AreaCode and a.Productcode=o.Productcode and o.BillCode is null
                 LEFT JOIN returndetail r ON r.productcode=o.productcode AND r.areacode=o.areacode and r.OrderNumber=o.OrderNumber and r.ReferNumber=o.OrderNumber AND r.IsStatus='1' AND r.OItem = o.oitem 
                 and r.ReturnNumber IN (SELECT ReturnNumber FROM [return] WHERE [return].isstatus = '1' AND [return].OrderNumber = o.OrderNumber AND [return].ReferNumber = o.OrderNumber) and r.IsStatus='1'
-                WHERE o.IsStatus = '1' AND a.IsParent is null AND a.rowid = '{0}' {1} AND customer.cgrouppcode IN ({2})
+                WHERE o.IsStatus = '1' AND a.IsParent is null AND a.rowid = @UserID {1} AND customer.cgrouppcode IN ({2})
                 UNION ALL
                 SELECT columnKey=case when pd.BillStatus='1' and pd.InvoiceStatus='1' then 
                 convert(nvarchar(4000), ROW_NUMBER() OVER(ORDER BY p.Createdate desc))+'' order by isnull((case when pd.BillStatus='1' and pd.InvoiceStatus='1' and pd.AssistCode<>'' then pd.AssistCode else convert(nvarchar(4000), ROW_NUMBER() OVER(ORDER BY p.Createdate desc))+'' end),1) desc,1 asc
@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
                 LEFT JOIN dbo.product p ON p.ProductCode = pd.ProductCode and p.AreaCode = pd.AreaCode AND p.IsStatus = '1'
                 LEFT JOIN dbo.role Ro ON Ro.IsStatus = '1' AND Ro.Rowid = p.AdoptRole
                 LEFT JOIN dbo.status s ON s.name = 'Return' AND s.no = o.IsStatus
-                INNER JOIN dbo.usersite Site ON Site.AreaCode = o.AreaCode AND Site.UserCode = o.UserCode AND Site.Rowid = '{0}'
+                INNER JOIN dbo.usersite Site ON Site.AreaCode = o.AreaCode AND Site.UserCode = o.UserCode AND Site.Rowid = @UserID
                 {2}
                 UNION ALL
                 SELECT convert(nvarchar(4000), '')columnKey,Ro.name AS oid,row_number() over(order by d.Oitem)OrderCode,
@@ -111,7 +111,7 @@ namespace DBUtility.PhoneInterface
                 LEFT JOIN dbo.customer customer ON customer.Customerid=o.CustomerID AND customer.Areacode=o.Areacode 
                 LEFT JOIN dbo.product p ON p.ProductCode = d.ProductCode and p.AreaCode = d.AreaCode AND p.IsStatus = '1'
                 LEFT JOIN dbo.role Ro ON Ro.IsStatus = '1' AND Ro.Rowid = p.AdoptRole
-                LEFT JOIN dbo.usersite Site ON Site.AreaCode = o.AreaCode AND Site.UserCode = o.SaleCode AND Site.Rowid = '{0}'
+                LEFT JOIN dbo.usersite Site ON Site.AreaCode = o.AreaCode AND Site.UserCode = o.SaleCode AND Site.Rowid = @UserID
                 WHERE o.IsStatus = '1' {2}", 
                 back.UserID, back.RowID, back.MarketerCode, StateString, dateFrom);
             string SumSql = String.Format(@"select isnull(sum(Qty),0) SumOrderQty,isnull(sum(ActualQty),0) SumReachQty,isnull(sum(Qty-ActualQty),0) SumUnQty,isnull(sum(BillTotalSum),0) SumOrderTotal,isnull(sum(readTotal),0) SumReachTotal,isnull(sum(BillTotalSum-readTotal),0) SumUnTotal from (");
@@ -123,7 +123,7 @@ namespace DBUtility.PhoneInterface
             SumOrderTotal = "0";
             SumReachTotal = "0";
             SumUnTotal = "0";
-            DataTable s = DBUtility.PageDataHelper.GetDataTable(new SettingConfigFile().GetConfigString(back.AreaCode), SumSql, new PageDataParams());
+            DataTable s = DBUtility.PageDataHelper.GetDataTable(new SettingConfigFile().GetConfigString(back.AreaCode), SumSql, new PageDataParams { new SqlParameter("@UserID", back.UserID) });
             if (s.Rows.Count > 0)
             {
                 SumOrderQty = s.Rows[0]["SumOrderQty"].ToString();
@@ -138,7 +138,7 @@ namespace DBUtility.PhoneInterface
             pdps.Add("@Flag", true);
             pdps.Add("@pageIndex", pageIndex);
             pdps.Add("@pageSize", pageSize);
-            return DBUtility.PageDataHelper.GetPageData(new SettingConfigFile().GetConfigString(back.AreaCode), PageSql, new PageDataParams(), pdps);
+            return DBUtility.PageDataHelper.GetPageData(new SettingConfigFile().GetConfigString(back.AreaCode), PageSql, new PageDataParams { new SqlParameter("@UserID", back.UserID) }, pdps);
         }
     }
 }

@@ -94,7 +94,7 @@ namespace EVTAVIA.Controllers
         {
             if (Common.CheckLogin(UserID))
             {
-                RedirectToAction("V_login", "Login");
+                return RedirectToAction("V_login", "Login");
             }
             try
             {
@@ -115,7 +115,7 @@ namespace EVTAVIA.Controllers
         {
             if (Common.CheckLogin(UserID))
             {
-                RedirectToAction("V_login", "Login");
+                return RedirectToAction("V_login", "Login");
             }
             try
             {
@@ -162,6 +162,9 @@ namespace EVTAVIA.Controllers
             if (Common.CheckLogin(UserID))
             {
                 RedirectToAction("V_login", "Login");
+                returnModel.state = StateCode.ERROR;
+                returnModel.message = Resources.Lang.登录超时;
+                return JsonConvert.SerializeObject(returnModel);
             }
             try
             {
@@ -206,6 +209,9 @@ namespace EVTAVIA.Controllers
             if (Common.CheckLogin(UserID))
             {
                 RedirectToAction("V_login", "Login");
+                returnModel.state = StateCode.ERROR;
+                returnModel.message = Resources.Lang.登录超时;
+                return JsonConvert.SerializeObject(returnModel);
             }
             try
             {

@@ -53,10 +53,10 @@ namespace EVTAVIA.Controllers
             return ip == null ? "" : ip.ToString();
         }
 
-        /// <summary>Whether a user is signed in (the id is not empty).</summary>
+        /// <summary>Whether the user must sign in first (the id is empty), as its caller reads it.</summary>
         public static bool CheckLogin(string userId)
         {
-            return !string.IsNullOrEmpty(userId);
+            return string.IsNullOrEmpty(userId);
         }
 
         /// <summary>The where text with "and field op 'value'" appended (value already made safe by the caller).</summary>
