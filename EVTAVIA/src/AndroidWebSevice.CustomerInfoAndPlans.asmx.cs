@@ -115,14 +115,14 @@ namespace EVTAVIA
             models.CreateUID = jsonvalueclass.CreateUID;
             models.IsStop = jsonvalueclass.IsStop;
             models.IsShare = jsonvalueclass.IsShare;
+            if (GetToken.GetUserToken(jsonvalueclass.UserCode) != jsonvalueclass.Token)
+            {
+                return Newtonsoft.Json.JsonConvert.SerializeObject(JsonToFormat.FormatJson(70975));
+            }
             if (string.IsNullOrEmpty(jsonvalueclass.PlanOID) == false)
             {
                 BLL.Interface.SubmitBill IsubmitBillBLL = BLL.Factory.BLLInterfaceFactory.GetSubmitBill();
                 IsubmitBillBLL.UpdateSingelBill("Plan", jsonvalueclass.Token, jsonvalueclass.PlanOID, "创建", jsonvalueclass.CompanyOID);
-            }
-            if (GetToken.GetUserToken(jsonvalueclass.UserCode) != jsonvalueclass.Token)
-            {
-                return Newtonsoft.Json.JsonConvert.SerializeObject(JsonToFormat.FormatJson(70975));
             }
             if (blls.Add(jsonvalueclass.Token, models) > 0)
             {

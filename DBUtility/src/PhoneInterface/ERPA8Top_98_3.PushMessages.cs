@@ -53,12 +53,15 @@ namespace DBUtility.PhoneInterface
             DataTable dt = new DataTable();
             if (!string.IsNullOrEmpty(model.gDNumber))
             {
-                string sql = @"select EmpID as FSupplierID,EmpName as FName,Sem.FMobilePhone,'{0}' as CustomType,
+                string sql = @"select EmpID as FSupplierID,EmpName as FName,Sem.FMobilePhone,{0} as CustomType,
     (select top 1 {4}.Fname from {4} where {4}.FNumber = {0} and {4}.FIsDelete = 0) as CustomName
     from t_Emp Sem where   Sem.EmpID = {1}  and Sem.FIsBan = 0 and Sem.FIsDelete<>1 
 ";
-                sql = sql.RepString(model.gDNumber, model.ModelForRelease, model.FormID, model.BillID, viewCustomerOrigin);
-                dt = DAL.DAL1.GetDbHelper(model.DBName).Query(sql).Tables[0];
+                sql = sql.RepString("@gDNumber", "@ModelForRelease", model.FormID, model.BillID, viewCustomerOrigin);
+                using (DbContext context = DalSingle.GetDbContextByDbName(ConstValue.ConfigDBType, model.DBName))
+                {
+                    dt = context.GetDataTable(sql, new { model.gDNumber, model.ModelForRelease }, null, null);
+                }
             }
             return dt;
         }
@@ -76,7 +79,7 @@ namespace DBUtility.PhoneInterface
             DataTable dt = new DataTable();
             if (!string.IsNullOrEmpty(model.gDNumber))
             {
-                string sql = @"select T_Cus_IxmeRoDispatch_PersonList.FEid as FSupplierID,CUES.FName as FName,CUES.FMobilePhone,'{0}' as CustomType,
+                string sql = @"select T_Cus_IxmeRoDispatch_PersonList.FEid as FSupplierID,CUES.FName as FName,CUES.FMobilePhone,{0} as CustomType,
     (select top 1 {4}.Fname from {4} where {4}.FNumber = {0} and {4}.FIsDelete = 0) as CustomName
     from T_Cus_IxmeRoDispatch_PersonList 
     LEFT JOIN T_PM_ProjectManagementPhase ON T_Cus_IxmeRoDispatch_PersonList.FClassID = T_PM_ProjectManagementPhase.FitemID
@@ -87,8 +90,11 @@ namespace DBUtility.PhoneInterface
     and T_Cus_IxmeRoDispatch_PersonList.FEid is not null and T_Cus_IxmeRoDispatch_PersonList.FEid<>0
     and T_Cus_IxmeRoDispatch_PersonList.FParentID = {1}  and {1} <> 0 and {1} is not null and CUES.FIsBan = 0 and CUES.FIsDelete<>1 
 ";
-                sql = sql.RepString(model.gDNumber, model.ModelForRelease, model.FormID, model.BillID, viewCustomerOrigin);
-                dt = DAL.DAL1.GetDbHelper(model.DBName).Query(sql).Tables[0];
+                sql = sql.RepString("@gDNumber", "@ModelForRelease", model.FormID, model.BillID, viewCustomerOrigin);
+                using (DbContext context = DalSingle.GetDbContextByDbName(ConstValue.ConfigDBType, model.DBName))
+                {
+                    dt = context.GetDataTable(sql, new { model.gDNumber, model.ModelForRelease }, null, null);
+                }
             }
             return dt;
         }
