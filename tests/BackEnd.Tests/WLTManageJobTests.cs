@@ -111,6 +111,17 @@ namespace BackEnd.Tests
             Assert.Equal(0, Convert.ToInt32(host.Query("TESTDB", "select SalePrice from WLTPriceRights where LoginID='" + other + "'")));
         }
 
+        // A visitor who has not signed in (no account set, so the default connection's database) changes no price rights.
+        [Fact]
+        public void PriceRightsAreNotChangedByAVisitorWhoHasNotSignedIn()
+        {
+            string login = NewId();
+            host.Sql("WLTMAIN", "create table if not exists WLTPriceRights(LoginID nvarchar(50), SalePrice int)");
+            host.Sql("WLTMAIN", "insert into WLTPriceRights values('" + login + "', 0)");
+            new Browser(host).Post("WLTManage/UpdateWLTPriceRights", "LoginID=" + login + "&Type=Rights&PriceList[0].Name=SalePrice&PriceList[0].Value=1");
+            Assert.Equal(0, Convert.ToInt32(host.Query("WLTMAIN", "select SalePrice from WLTPriceRights where LoginID='" + login + "'")));
+        }
+
         // Group 4: attendance (new hires).
         [Fact]
         public void TheNewHireListFindsAPersonByName()

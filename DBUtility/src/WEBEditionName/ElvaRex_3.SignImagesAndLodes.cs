@@ -30,38 +30,38 @@ namespace DBUtility.WEBEditionName
             string whereString = "";
             if (!string.IsNullOrEmpty(btypeid))
             {
-                btypenameWhere = btypenameWhere + " and b.Id=" + btypeid + "";
-                etypenameWhere = etypenameWhere + " and e.Id=" + btypeid + "";
-                depotnameWhere = depotnameWhere + " and d.Id=" + btypeid + "";
+                btypenameWhere = btypenameWhere + " and b.Id=@btypeid";
+                etypenameWhere = etypenameWhere + " and e.Id=@btypeid";
+                depotnameWhere = depotnameWhere + " and d.Id=@btypeid";
             }
             if (!string.IsNullOrEmpty(etypeid))
             {
-                gyWhere = gyWhere + " and e.Id=" + etypeid + "";
+                gyWhere = gyWhere + " and e.Id=@etypeid";
             }
             if (!string.IsNullOrEmpty(begindate) && !string.IsNullOrEmpty(enddate))
             {
                 string[] auxKey = new string[6];
                 auxKey[0] = btypenameWhere;
                 auxKey[1] = " and a.Date >= ";
-                auxKey[2] = begindate;
+                auxKey[2] = "@begindate";
                 auxKey[3] = " and a.Date <= ";
-                auxKey[4] = enddate;
+                auxKey[4] = "@enddate";
                 auxKey[5] = "";
                 btypenameWhere = string.Concat(auxKey);
                 string[] auxKey2 = new string[6];
                 auxKey2[0] = etypenameWhere;
                 auxKey2[1] = " and a.Date >= ";
-                auxKey2[2] = begindate;
+                auxKey2[2] = "@begindate";
                 auxKey2[3] = " and a.Date <= ";
-                auxKey2[4] = enddate;
+                auxKey2[4] = "@enddate";
                 auxKey2[5] = "";
                 etypenameWhere = string.Concat(auxKey2);
                 string[] auxKey3 = new string[6];
                 auxKey3[0] = depotnameWhere;
                 auxKey3[1] = " and a.Date >= ";
-                auxKey3[2] = begindate;
+                auxKey3[2] = "@begindate";
                 auxKey3[3] = " and a.Date <= ";
-                auxKey3[4] = enddate;
+                auxKey3[4] = "@enddate";
                 auxKey3[5] = "";
                 depotnameWhere = string.Concat(auxKey3);
             }
@@ -70,6 +70,7 @@ namespace DBUtility.WEBEditionName
                 whereString += " and ISNULL(d.Remark,'')<>'' ";
             }
 
+            SqlParameter[] ps = { new SqlParameter("@btypeid", btypeid), new SqlParameter("@etypeid", etypeid), new SqlParameter("@begindate", begindate), new SqlParameter("@enddate", enddate) };
             DbHelperSQL newdb = new DbHelperSQL(Connection.Constr(), DBName);
             string strWhere = string.Format(string.Format(
                         @"     SELECT item.ItemID AS 行号,item.CustomerID AS 客户编号,item.CustomerName AS 客户多级目录名称,item.CustomerNumber AS 客户编码,item.KDBillNumber AS 金蝶客户编码,item.Name AS 客户名称,
@@ -121,14 +122,14 @@ namespace DBUtility.WEBEditionName
                                     {3} {4} 
                                       order by item.Name",
                         btypenameWhere, depotnameWhere, etypenameWhere, gyWhere, whereString), new object[0]);
-            count = newdb.Query(strWhere).Tables[0].Rows.Count;
+            count = newdb.Query(strWhere, ps).Tables[0].Rows.Count;
             DbHelperSQL newdb2 = new DbHelperSQL(Connection.Constr(), DBName);
             string sql = string.Format(
 "     SELECT item.ItemID AS 行号,item.CustomerID AS 客户编号,item.CustomerName AS 客户多级目录名称,item.CustomerNumber AS 客户编码,item.KDBillNumber AS 金蝶客户编码,item.Name AS 客户名称,item.Linkman AS 联系人,item.PhoneNumber AS 联系人电话,item.Principal AS 负责人,item.RecommendTel AS 推荐人电话,item.SignedDate AS 签约时间,item.GPSLiveDate AS GPS到期时间,item.Name AS 客户简称,item.CompanyAddress AS 客户地址,item.Mobile AS 移动电话,item.Remark AS 客户备注,item.ImgUrl AS 客户图片路径 FROM (SELECT 0 AS ItemID, b.Id AS CustomerID, wholeName 客户多级目录名称,b.Number AS CustomerNumber,c.Number AS KDBillNumber, b.Name AS Name,b.Linkman,b.PhoneNumber,Principal,b.RecommendTel,b.SignedDate,b.GPSLiveDate,ShortName,b.CompanyAddress,b.Mobile,b.Remark,Enable ,b.KDBillNumber AS KDNumber,SellAreaName AS SellAreaName,ImgUrl FROM dbo.t_Customer AS b left join dbo.t_KDCustomer c on b.ID=c.CustomerID  LEFT JOIN (SELECT distinct(RelationName),RelationCompanyID,RelationCompanyNumber,Date as IssueTime from v_Company where id!=RelationCompanyID)  AS CC ON b.id=CC.RelationCompanyID where    1=1     {1}  union all  SELECT 0 AS ItemID, e.Id AS CustomerID, wholeName 客户多级目录名称,e.Number AS CustomerNumber 客户编码,c.Number AS KDBillNumber, e.Name AS Name,e.Linkman,e.PhoneNumber,Principal,e.RecommendTel,e.SignedDate,e.GPSLiveDate,ShortName,e.CompanyAddress,e.Mobile,e.Remark,Enable,e.KDBillNumber AS KDNumber,SellAreaName AS SellAreaName,ImgUrl FROM dbo.t_Customer AS e left join dbo.t_KDCustomer c on e.ID=c.CustomerID LEFT JOIN (SELECT distinct(RelationName),RelationCompanyID,RelationCompanyNumber,Date as IssueTime from v_Company where id!=RelationCompanyID)  AS CC ON e.id=CC.RelationCompanyID where    1=1     {3}        union all  SELECT 0 AS ItemID, d.Id AS CustomerID, wholeName 客户多级目录名称,d.Number AS CustomerNumber 客户编码,c.Number AS KDBillNumber, d.Name AS Name,d.Linkman,d.PhoneNumber,Principal,d.RecommendTel,d.SignedDate,d.GPSLiveDate,ShortName,d.CompanyAddress,d.Mobile,d.Remark,Enable,d.KDBillNumber AS KDNumber,SellAreaName AS SellAreaName,ImgUrl FROM dbo.t_Customer AS d left join dbo.t_KDCustomer c on d.ID=c.CustomerID LEFT JOIN (SELECT distinct(RelationName),RelationCompanyID,RelationCompanyNumber,Date as IssueTime from v_Company where id!=RelationCompanyID)  AS CC ON d.id=CC.RelationCompanyID where 1=1     {2} ) item where 1=1 {4} {10} order by item.Name",
                             pagesize, btypenameWhere, depotnameWhere, etypenameWhere, gyWhere, page, btypenameWhere, depotnameWhere, etypenameWhere, gyWhere, whereString);
 
 
-            return newdb2.Query(sql).Tables[0];
+            return newdb2.Query(sql, ps).Tables[0];
         }
 
         /// <summary>

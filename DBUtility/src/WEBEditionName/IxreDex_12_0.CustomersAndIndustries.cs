@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
             string sqlVirualname = "";
             if ((string.IsNullOrEmpty(parid) ? 1 : 0) == Holders.IntConstants.Get(203344))
             {
-                sqlVirualname = Holders.SingleArgFormatter.Format("SELECT Customer_Id, Customer_Code, Customer_Name, CodeLevel, Quote_Id, Customer_Address, Customer_Postalcode, Customer_Tel, Customer_Fax, Customer_Email, Customer_Linkman, Customer_LinkTel, Customer_Url, Customer_bz, Customer_IsActive, IndustryTypeNo, virualname FROM Customer_tb where Quote_Id={0}", EscapeSqlLiteral(parid));
+                sqlVirualname = "SELECT Customer_Id, Customer_Code, Customer_Name, CodeLevel, Quote_Id, Customer_Address, Customer_Postalcode, Customer_Tel, Customer_Fax, Customer_Email, Customer_Linkman, Customer_LinkTel, Customer_Url, Customer_bz, Customer_IsActive, IndustryTypeNo, virualname FROM Customer_tb where Quote_Id=@parid";
             }
             else
             {
@@ -116,12 +116,12 @@ namespace DBUtility.WEBEditionName
 
             if ((string.IsNullOrEmpty(name) ? 1 : 0) == Holders.IntConstants.Get(203348))
             {
-                sqlVirualname = Holders.SingleArgFormatter.Format("{0} and Customer_Name like '%{1}%'", EscapeSqlLiteral(name));
+                sqlVirualname = string.Format("{0} and Customer_Name like '%{1}%'", sqlVirualname, EscapeSqlLiteral(name));
             }
 
             string sql = string.Format("select * from (select row_number() over(order by Customer_Id) as rownumber,* from ({0})as a)as b where rownumber between {1}*{2}-{2}+1and {1}*{2}", sqlVirualname, (object)pagesize, (object)page);
 
-            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[Holders.IntConstants.Get(203352)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql, new SqlParameter("@parid", parid)).Tables[Holders.IntConstants.Get(203352)];
         }
 
         /// <summary>
@@ -141,13 +141,13 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    strWhere = strWhere + Holders.SingleArgFormatter.Format("Quote_Id={0}", EscapeSqlLiteral(parid));
+                    strWhere = strWhere + "Quote_Id=@parid";
                 }
 
             }
 
             string sql = string.Format("select Customer_Id,Customer_Name,Customer_Code,Customer_Linkman,Customer_LinkTel,Customer_Tel,Customer_Workarea,Customer_bz,Customer_bz1,Customer_bz2,Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Marketsell,Customer_Address,Customer_Legalperson,Customer_Linkqq,Customer_RegistId,Customer_Website,Customer_Website_visit,Customer_Company_size,Customer_InvoiceType_Code,Customer_Marketstyle,Customer_Purchasbudget,Customer_PurchasCycle,Customer_IsActive,Customer_Type,IndustryTypeNo,virualname from Customer_tb where {0}", strWhere);
-            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql).Tables[Holders.IntConstants.Get(203364)];
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(sql, new SqlParameter("@parid", parid)).Tables[Holders.IntConstants.Get(203364)];
         }
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace DBUtility.WEBEditionName
             string sqlVirualname = "";
             if ((string.IsNullOrEmpty(parid) ? 1 : 0) == Holders.IntConstants.Get(203368))
             {
-                sqlVirualname = Holders.SingleArgFormatter.Format("SELECT Customer_Id, Customer_Code, Customer_Name, CodeLevel, Quote_Id, Customer_Address, Customer_Postalcode, Customer_Tel, Customer_Fax, Customer_Email, Customer_Linkman, Customer_LinkTel, Customer_Url, Customer_bz, Customer_IsActive, IndustryTypeNo, virualname FROM Customer_tb where Quote_Id={0}", EscapeSqlLiteral(parid));
+                sqlVirualname = "SELECT Customer_Id, Customer_Code, Customer_Name, CodeLevel, Quote_Id, Customer_Address, Customer_Postalcode, Customer_Tel, Customer_Fax, Customer_Email, Customer_Linkman, Customer_LinkTel, Customer_Url, Customer_bz, Customer_IsActive, IndustryTypeNo, virualname FROM Customer_tb where Quote_Id=@parid";
             }
             else
             {
@@ -170,11 +170,11 @@ namespace DBUtility.WEBEditionName
 
             if ((string.IsNullOrEmpty(name) ? 1 : 0) == Holders.IntConstants.Get(203372))
             {
-                sqlVirualname = Holders.SingleArgFormatter.Format("{0} and Customer_Name like '%{1}%'", EscapeSqlLiteral(name));
+                sqlVirualname = string.Format("{0} and Customer_Name like '%{1}%'", sqlVirualname, EscapeSqlLiteral(name));
             }
 
             string sql = string.Format("select count(*) from ({0})as a", sqlVirualname);
-            return Convert.ToInt32(Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(sql));
+            return Convert.ToInt32(Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(sql, new SqlParameter("@parid", parid)));
         }
 
         /// <summary>
@@ -186,8 +186,8 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCustomerBack(int pagesize, int page, string parid, string DBName)
         {
 
-            string sqlVirualname = string.Format("with customer_temp(Customer_Id,Customer_Quote_name,Customer_Name,Customer_Code,Customer_Linkman,Customer_LinkTel,Customer_Tel,Customer_Workarea,Customer_bz,Customer_bz1,Customer_bz2,Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,Customer_Marketsell,Customer_Address,Customer_Legalperson,Customer_Linkqq,Customer_RegistId,Customer_Website,Customer_Website_visit,Customer_Company_size,Customer_InvoiceType_Code,Customer_Marketstyle,Customer_Purchasbudget,Customer_PurchasCycle,Customer_IsActive,Customer_Type,IndustryTypeNo,Quote_Id,VirualName,Cusername,lev) as ( select a.Customer_Id,a.Customer_Quote_name,a.Customer_Name,a.Customer_Code,a.Customer_Linkman,a.Customer_LinkTel,a.Customer_Tel,a.Customer_Workarea,a.Customer_bz,a.Customer_bz1,a.Customer_bz2,a.Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,a.Customer_Marketsell,a.Customer_Address,a.Customer_Legalperson,a.Customer_Linkqq,a.Customer_RegistId,a.Customer_Website,a.Customer_Website_visit,a.Customer_Company_size,a.Customer_InvoiceType_Code,a.Customer_Marketstyle,a.Customer_Purchasbudget,a.Customer_PurchasCycle,a.Customer_IsActive,a.Customer_Type,a.IndustryTypeNo,a.Quote_Id,a.VirualName,a.Cusername,0 as lev from Customer_tb a where Customer_Id in (select Customer_Id from Customer_tb where Quote_Id={0}) union all select b.Customer_Id,b.Customer_Quote_name,b.Customer_Name,b.Customer_Code,b.Customer_Linkman,b.Customer_LinkTel,b.Customer_Tel,b.Customer_Workarea,b.Customer_bz,b.Customer_bz1,b.Customer_bz2,b.Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,b.Customer_Marketsell,b.Customer_Address,Customer_Legalperson,Customer_Linkqq,Customer_RegistId,Customer_Website,Customer_Website_visit,Customer_Company_size,Customer_InvoiceType_Code,Customer_Marketstyle,Customer_Purchasbudget,Customer_PurchasCycle,Customer_IsActive,b.Customer_Type,b.IndustryTypeNo,b.Quote_Id,b.VirualName,b.Cusername,lev+1 as lev from Customer_tb b,customer_temp c where b.Customer_Id=c.Quote_Id) select * from (select row_number() over(order by Customer_Id) as rownumber,* from (select * from customer_temp)as a)as b where rownumber between {1}*{2}-{2}+1and {1}*{2}", EscapeSqlLiteral(parid), (object)pagesize, (object)page);
-            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(sqlVirualname).Tables[Holders.IntConstants.Get(203376)];
+            string sqlVirualname = string.Format("with customer_temp(Customer_Id,Customer_Quote_name,Customer_Name,Customer_Code,Customer_Linkman,Customer_LinkTel,Customer_Tel,Customer_Workarea,Customer_bz,Customer_bz1,Customer_bz2,Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,Customer_Marketsell,Customer_Address,Customer_Legalperson,Customer_Linkqq,Customer_RegistId,Customer_Website,Customer_Website_visit,Customer_Company_size,Customer_InvoiceType_Code,Customer_Marketstyle,Customer_Purchasbudget,Customer_PurchasCycle,Customer_IsActive,Customer_Type,IndustryTypeNo,Quote_Id,VirualName,Cusername,lev) as ( select a.Customer_Id,a.Customer_Quote_name,a.Customer_Name,a.Customer_Code,a.Customer_Linkman,a.Customer_LinkTel,a.Customer_Tel,a.Customer_Workarea,a.Customer_bz,a.Customer_bz1,a.Customer_bz2,a.Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,a.Customer_Marketsell,a.Customer_Address,a.Customer_Legalperson,a.Customer_Linkqq,a.Customer_RegistId,a.Customer_Website,a.Customer_Website_visit,a.Customer_Company_size,a.Customer_InvoiceType_Code,a.Customer_Marketstyle,a.Customer_Purchasbudget,a.Customer_PurchasCycle,a.Customer_IsActive,a.Customer_Type,a.IndustryTypeNo,a.Quote_Id,a.VirualName,a.Cusername,0 as lev from Customer_tb a where Customer_Id in (select Customer_Id from Customer_tb where Quote_Id=@parid) union all select b.Customer_Id,b.Customer_Quote_name,b.Customer_Name,b.Customer_Code,b.Customer_Linkman,b.Customer_LinkTel,b.Customer_Tel,b.Customer_Workarea,b.Customer_bz,b.Customer_bz1,b.Customer_bz2,b.Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,b.Customer_Marketsell,b.Customer_Address,Customer_Legalperson,Customer_Linkqq,Customer_RegistId,Customer_Website,Customer_Website_visit,Customer_Company_size,Customer_InvoiceType_Code,Customer_Marketstyle,Customer_Purchasbudget,Customer_PurchasCycle,Customer_IsActive,b.Customer_Type,b.IndustryTypeNo,b.Quote_Id,b.VirualName,b.Cusername,lev+1 as lev from Customer_tb b,customer_temp c where b.Customer_Id=c.Quote_Id) select * from (select row_number() over(order by Customer_Id) as rownumber,* from (select * from customer_temp)as a)as b where rownumber between {0}*{1}-{1}+1and {0}*{1}", (object)pagesize, (object)page);
+            return Holders.DtHelper.GetWebSQLHelper(DBName).Query(sqlVirualname, new SqlParameter("@parid", parid)).Tables[Holders.IntConstants.Get(203376)];
         }
 
         /// <summary>
@@ -197,8 +197,8 @@ namespace DBUtility.WEBEditionName
         public override int GetCustomerCountBack(string parid, string DBName)
         {
 
-            string sqlVirualname = Holders.SingleArgFormatter.Format("with customer_temp(Customer_Id,Customer_Quote_name,Customer_Name,Customer_Code,Customer_Linkman,Customer_LinkTel,Customer_Tel,Customer_Workarea,Customer_bz,Customer_bz1,Customer_bz2,Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,Customer_Marketsell,Customer_Address,Customer_Legalperson,Customer_Linkqq,Customer_RegistId,Customer_Website,Customer_Website_visit,Customer_Company_size,Customer_InvoiceType_Code,Customer_Marketstyle,Customer_Purchasbudget,Customer_PurchasCycle,Customer_IsActive,Customer_Type,IndustryTypeNo,Quote_Id,VirualName,Cusername,lev) as ( select a.Customer_Id,a.Customer_Quote_name,a.Customer_Name,a.Customer_Code,a.Customer_Linkman,a.Customer_LinkTel,a.Customer_Tel,a.Customer_Workarea,a.Customer_bz,a.Customer_bz1,a.Customer_bz2,a.Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,a.Customer_Marketsell,a.Customer_Address,a.Customer_Legalperson,a.Customer_Linkqq,a.Customer_RegistId,a.Customer_Website,a.Customer_Website_visit,a.Customer_Company_size,a.Customer_InvoiceType_Code,a.Customer_Marketstyle,a.Customer_Purchasbudget,a.Customer_PurchasCycle,a.Customer_IsActive,a.Customer_Type,a.IndustryTypeNo,a.Quote_Id,a.VirualName,a.Cusername,0 as lev from Customer_tb a where Customer_Id in (select Customer_Id from Customer_tb where Quote_Id={0}) union all select b.Customer_Id,b.Customer_Quote_name,b.Customer_Name,b.Customer_Code,b.Customer_Linkman,b.Customer_LinkTel,b.Customer_Tel,b.Customer_Workarea,b.Customer_bz,b.Customer_bz1,b.Customer_bz2,b.Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,b.Customer_Marketsell,b.Customer_Address,Customer_Legalperson,Customer_Linkqq,Customer_RegistId,Customer_Website,Customer_Website_visit,Customer_Company_size,Customer_InvoiceType_Code,Customer_Marketstyle,Customer_Purchasbudget,Customer_PurchasCycle,Customer_IsActive,b.Customer_Type,b.IndustryTypeNo,b.Quote_Id,b.VirualName,b.Cusername,lev+1 as lev from Customer_tb b,customer_temp c where b.Customer_Id=c.Quote_Id) select * from customer_temp", EscapeSqlLiteral(parid));
-            return Convert.ToInt32(Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(sqlVirualname));
+            string sqlVirualname = "with customer_temp(Customer_Id,Customer_Quote_name,Customer_Name,Customer_Code,Customer_Linkman,Customer_LinkTel,Customer_Tel,Customer_Workarea,Customer_bz,Customer_bz1,Customer_bz2,Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,Customer_Marketsell,Customer_Address,Customer_Legalperson,Customer_Linkqq,Customer_RegistId,Customer_Website,Customer_Website_visit,Customer_Company_size,Customer_InvoiceType_Code,Customer_Marketstyle,Customer_Purchasbudget,Customer_PurchasCycle,Customer_IsActive,Customer_Type,IndustryTypeNo,Quote_Id,VirualName,Cusername,lev) as ( select a.Customer_Id,a.Customer_Quote_name,a.Customer_Name,a.Customer_Code,a.Customer_Linkman,a.Customer_LinkTel,a.Customer_Tel,a.Customer_Workarea,a.Customer_bz,a.Customer_bz1,a.Customer_bz2,a.Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,a.Customer_Marketsell,a.Customer_Address,a.Customer_Legalperson,a.Customer_Linkqq,a.Customer_RegistId,a.Customer_Website,a.Customer_Website_visit,a.Customer_Company_size,a.Customer_InvoiceType_Code,a.Customer_Marketstyle,a.Customer_Purchasbudget,a.Customer_PurchasCycle,a.Customer_IsActive,a.Customer_Type,a.IndustryTypeNo,a.Quote_Id,a.VirualName,a.Cusername,0 as lev from Customer_tb a where Customer_Id in (select Customer_Id from Customer_tb where Quote_Id=@parid) union all select b.Customer_Id,b.Customer_Quote_name,b.Customer_Name,b.Customer_Code,b.Customer_Linkman,b.Customer_LinkTel,b.Customer_Tel,b.Customer_Workarea,b.Customer_bz,b.Customer_bz1,b.Customer_bz2,b.Customer_bz3,Customer_Postalcode,Customer_Email,Customer_Fax,Customer_Url,Customer_Lxzlno,Customer_inputtime,Customer_Smallbase,b.Customer_Marketsell,b.Customer_Address,Customer_Legalperson,Customer_Linkqq,Customer_RegistId,Customer_Website,Customer_Website_visit,Customer_Company_size,Customer_InvoiceType_Code,Customer_Marketstyle,Customer_Purchasbudget,Customer_PurchasCycle,Customer_IsActive,b.Customer_Type,b.IndustryTypeNo,b.Quote_Id,b.VirualName,b.Cusername,lev+1 as lev from Customer_tb b,customer_temp c where b.Customer_Id=c.Quote_Id) select count(*) from customer_temp";
+            return Convert.ToInt32(Holders.DtHelper.GetWebSQLHelper(DBName).GetSingle(sqlVirualname, new SqlParameter("@parid", parid)));
         }
 
         /// <summary>

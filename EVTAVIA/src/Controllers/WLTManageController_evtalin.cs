@@ -107,6 +107,7 @@ namespace EVTAVIA.Controllers
         /// <summary>
         /// 我的WLT > 更新网络通设置权限
         /// </summary>
+        [LoginFilter]
         public string UpdateWLTPriceRights(string LoginID, string Type, List<PriceList> PriceList)
         {
             WebResResult result = new WebResResult();
